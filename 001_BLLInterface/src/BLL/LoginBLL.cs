@@ -1,0 +1,46 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Data.SqlClient;
+
+namespace BLL
+{
+    /// <summary>
+    /// Reads account-set rows from Sys_Database through the connection selected by "1"; NewLoginBLL
+    /// does the same through "2".
+    /// </summary>
+    public class LoginBLL
+    {
+        /// <summary>
+        /// 获取账套信息
+        /// </summary>
+        /// <param name="virtualname"></param>
+        /// <returns></returns>
+        public DataTable getZTInfo(string virtualname)
+        {
+            // A null or empty name returns every account set instead of none.
+            if (!(string.IsNullOrEmpty(virtualname)))
+            {
+                // Doubling single quotes keeps a name such as O'Neil inside the SQL string
+                // literal.
+                return new DBUtility.DbHelperSQL("1").Query("select * from Sys_Database where name='" + virtualname.Replace("'", "''") + "'").Tables[0];
+            }
+            else
+            {
+                return new DBUtility.DbHelperSQL("1").Query("select * from Sys_Database ").Tables[0];
+            }
+        }
+
+        /// <summary>
+        /// 根据账套编码查账套信息
+        /// </summary>
+        /// <param name="ZTCode"></param>
+        /// <returns></returns>
+        public DataTable getZTInfoWithZTCode(string ZTCode)
+        {
+            // A null code is queried as an empty code rather than throwing.
+            return new DBUtility.DbHelperSQL("1").Query("select * from Sys_Database where code='" + (ZTCode ?? "").Replace("'", "''") + "'").Tables[0];
+        }
+       
+    }
+}

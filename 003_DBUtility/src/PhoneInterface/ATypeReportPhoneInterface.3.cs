@@ -1,0 +1,549 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Data;
+using System.Drawing;
+using System.Text;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data.SqlClient;
+using System.Web.UI.HtmlControls;
+using System.Security.Cryptography;
+using DBUtility;
+using Support;
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// 手机端到货登记修改包材接口
+    /// </summary>
+    internal partial class ATypeReportPhoneInterface : SaleReportPhoneInterface
+    {
+        /// <summary>
+        /// 手机端到货登记修改包材接口
+        /// </summary>
+        public override string UpdatePtypeFZ(string DbName, string BelratorValue)
+        {
+            string Message = "";
+            string AI010 = "";
+            Dictionary<string, object> Htable = new Dictionary<string, object>();
+            DataTable Ptypetable = new DataTable();
+            Model.JsonClass.UpdatePFZ jsondata = (Model.JsonClass.UpdatePFZ)Holder0692.Deserialize(BelratorValue, typeof(Model.JsonClass.UpdatePFZ));
+            Dictionary<String, Object> fzlisttable = new Dictionary<string, object>();
+            string AA002 = StringTable.GetString(39499);
+            try
+            {
+                string[] SqlP = new string[IntConstants.GetIndex(233952)];
+                SqlP[IntConstants.GetIndex(233956)] = StringTable.GetString(2029717);
+                SqlP[IntConstants.GetIndex(233960)] = IdFormatter.GetValue(jsondata);
+                SqlP[IntConstants.GetIndex(233964)] = StringTable.GetString(2028941);
+                SqlP[IntConstants.GetIndex(233968)] = StringConverter.GetValue(jsondata);
+                SqlP[IntConstants.GetIndex(233972)] = StringTable.GetString(3626);
+                string SQL = StringJoiner.Join(SqlP);
+                DataTable Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(233976));
+                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(233980)), IntConstants.GetIndex(233984)))) > IntConstants.GetIndex(233988))
+                {
+                    return StringTable.GetString(2027848);
+                }
+
+                string foundCode = "";
+                SQL = SentinelHolder013.Format(StringTable.GetString(2029816), StringConverter.GetValue(jsondata), StringTable.GetString(3626));
+                Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(233992));
+                if (RowCounter.CountOf(Holder1342.GetRows(Enotable)) > IntConstants.GetIndex(233996))
+                {
+                    foundCode = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234000)), StringTable.GetString(2029887)));
+                    string foundName = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234004)), StringTable.GetString(2028447)));
+                }
+
+                string[] SqlcP = new string[IntConstants.GetIndex(234008)];
+                SqlcP[IntConstants.GetIndex(234012)] = StringTable.GetString(2027863);
+                SqlcP[IntConstants.GetIndex(234016)] = StringConverter.GetValue(jsondata);
+                SqlcP[IntConstants.GetIndex(234020)] = StringTable.GetString(2028941);
+                SqlcP[IntConstants.GetIndex(234024)] = StringConverter.GetValue(jsondata);
+                SqlcP[IntConstants.GetIndex(234028)] = StringTable.GetString(4546);
+                SQL = StringJoiner.Join(SqlcP);
+                Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(234032));
+                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234036)), IntConstants.GetIndex(234040)))) > IntConstants.GetIndex(234044))
+                {
+                    return StringTable.GetString(2029906);
+                }
+
+                if (Holder028.IsEqual(SingletonHolder116.ToText(IdFormatter.GetValue(jsondata)), ""))
+                {
+                    string[] SqldP = new string[IntConstants.GetIndex(234048)];
+                    SqldP[IntConstants.GetIndex(234052)] = StringTable.GetString(2029921);
+                    SqldP[IntConstants.GetIndex(234056)] = IdFormatter.GetValue(jsondata);
+                    SqldP[IntConstants.GetIndex(234060)] = StringTable.GetString(2029978);
+                    SqldP[IntConstants.GetIndex(234064)] = StringConverter.GetValue(jsondata);
+                    SqldP[IntConstants.GetIndex(234068)] = StringTable.GetString(3626);
+                    SQL = StringJoiner.Join(SqldP);
+                    int ret1 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SQL);
+                }
+                if (Holder028.IsEqual(SingletonHolder116.ToText(SharedHolder142.GetValue(jsondata)), ""))
+                {
+                    string[] SqleP = new string[IntConstants.GetIndex(234072)];
+                    SqleP[IntConstants.GetIndex(234076)] = StringTable.GetString(2030015);
+                    SqleP[IntConstants.GetIndex(234080)] = SharedHolder142.GetValue(jsondata);
+                    SqleP[IntConstants.GetIndex(234084)] = StringTable.GetString(2029978);
+                    SqleP[IntConstants.GetIndex(234088)] = StringConverter.GetValue(jsondata);
+                    SqleP[IntConstants.GetIndex(234092)] = StringTable.GetString(3626);
+                    SQL = StringJoiner.Join(SqleP);
+                    int ret2 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SQL);
+                }
+                if (Holder028.IsEqual(SingletonHolder116.ToText(InstanceHolder018.GetValue(jsondata)), ""))
+                {
+                    string[] SqlfP = new string[IntConstants.GetIndex(234096)];
+                    SqlfP[IntConstants.GetIndex(234100)] = StringTable.GetString(2030072);
+                    SqlfP[IntConstants.GetIndex(234104)] = InstanceHolder018.GetValue(jsondata);
+                    SqlfP[IntConstants.GetIndex(234108)] = StringTable.GetString(2029978);
+                    SqlfP[IntConstants.GetIndex(234112)] = StringConverter.GetValue(jsondata);
+                    SqlfP[IntConstants.GetIndex(234116)] = StringTable.GetString(3626);
+                    SQL = StringJoiner.Join(SqlfP);
+                    int ret3 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SQL);
+                }
+
+                string typeKey = "";
+                if (Holder1332.AreEqual(Verbena.GetValue(jsondata), StringTable.GetString(12982)))
+                {
+                    typeKey = StringTable.GetString(2027985);
+                }
+                else if (Holder1332.AreEqual(Verbena.GetValue(jsondata), StringTable.GetString(14008)))
+                {
+                    typeKey = StringTable.GetString(2027990);
+                }
+                else if (Holder1332.AreEqual(Verbena.GetValue(jsondata), StringTable.GetString(14197)))
+                {
+                    typeKey = StringTable.GetString(2028007);
+                }
+                DataTable Typetable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), typeKey, StringTable.GetString(75)))), IntConstants.GetIndex(234120));
+                if (RowCounter.CountOf(Holder1342.GetRows(Typetable)) > IntConstants.GetIndex(234124))
+                {
+                    if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Typetable), IntConstants.GetIndex(234128)), IntConstants.GetIndex(234132))), ""))
+                    {
+                        AI010 = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Typetable), IntConstants.GetIndex(234136)), IntConstants.GetIndex(234140)));
+                    }
+                    else
+                    {
+                        AI010 = StringTable.GetString(12982);
+                    }
+                }
+                else
+                {
+                    AI010 = StringTable.GetString(12982);
+                }
+
+                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata))), ""))
+                {
+                    SingletonHolder010.SetValue(jsondata, StringTable.GetString(12982));
+                }
+                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SecondFieldGetter.GetValue(jsondata))), ""))
+                {
+                    Holder1133.SetValue(jsondata, StringTable.GetString(12982));
+                }
+                if (Holder1332.AreEqual(FirstFieldGetter.GetValue(jsondata), StringTable.GetString(12982)))
+                {
+                    if (Holder1332.AreEqual(SecondFieldGetter.GetValue(jsondata), StringTable.GetString(12982)))
+                    {
+                        AA002 = StringTable.GetString(14197);
+                    }
+                    else
+                    {
+                        AA002 = StringTable.GetString(14008);
+                    }
+                }
+                else if (Holder1332.AreEqual(SecondFieldGetter.GetValue(jsondata), StringTable.GetString(12982)))
+                {
+                    AA002 = StringTable.GetString(12982);
+                }
+
+                Holder0542.Add(fzlisttable, StringTable.GetString(248932), StringConverter.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1226544), StringTable.GetString(2028123));
+                Holder0542.Add(fzlisttable, StringTable.GetString(29112), SharedHolder142.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1226581), ParameterGetter.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(29095), IdFormatter.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1226590), FieldGetter06.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1226607), SentinelHolder135.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1226616), FieldGetter08.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554190), FieldGetter09.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554201), FieldGetter10.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1226644), StringTable.GetString(12982));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1226663), SentinelHolder130.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554300), SharedHolder078.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554319), Holder003.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554338), FourthFileNameGetter.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554357), FifthFileNameGetter.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0222.GetValue(jsondata), "") ? StringTable.GetString(39499) : Holder0222.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028157), Holder1332.AreEqual(Holder0222.GetValue(jsondata), "") ? StringTable.GetString(39499) : Holder0353.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554236), StringTable.GetString(12982));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554255), StringTable.GetString(12982));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554270), StringTable.GetString(39499));
+                Holder0542.Add(fzlisttable, StringTable.GetString(29375), Holder019.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554287), ParameterGetter.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028174), InstanceHolder018.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028189), Holder1042.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028212), StringTable.GetString(12982));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028237), StringTable.GetString(39499));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028273), AA002);
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028297), "");
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028314), IntConstants.GetIndex(234144));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028327), IntConstants.GetIndex(234148));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028344), IntConstants.GetIndex(234152));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2030190), AI010);
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028353), IntConstants.GetIndex(234156));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028364), IntConstants.GetIndex(234160));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028373), IntConstants.GetIndex(234164));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028390), IntConstants.GetIndex(234168));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028409), IntConstants.GetIndex(234172));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028428), IntConstants.GetIndex(234176));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2030207), IntConstants.GetIndex(234180));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028447), StringTable.GetString(2028464));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028485), FirstFieldGetter.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028508), SecondFieldGetter.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028529), IntConstants.GetIndex(234184));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028538), IntConstants.GetIndex(234188));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028547), IntConstants.GetIndex(234192));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028556), IntConstants.GetIndex(234196));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2029887), foundCode);
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554685), "");
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554700), "");
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554715), "");
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554730), "");
+                Holder0542.Add(fzlisttable, StringTable.GetString(1554745), "");
+                Holder0542.Add(fzlisttable, StringTable.GetString(96339), SentinelHolder035.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028584), IntConstants.GetIndex(234200));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028605), IntConstants.GetIndex(234204));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028626), IntConstants.GetIndex(234208));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028641), IntConstants.GetIndex(234212));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028658), IntConstants.GetIndex(234216));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028671), IntConstants.GetIndex(234220));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028690), IntConstants.GetIndex(234224));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028715), IntConstants.GetIndex(234228));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028740), IntConstants.GetIndex(234232));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028765), IntConstants.GetIndex(234236));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028790), IntConstants.GetIndex(234240));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028815), IntConstants.GetIndex(234244));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028840), IntConstants.GetIndex(234248));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028865), IntConstants.GetIndex(234252));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2030230), IntConstants.GetIndex(234256));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028890), IntConstants.GetIndex(234260));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028905), IntConstants.GetIndex(234264));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2030255), IntConstants.GetIndex(234268));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2416423), IntConstants.GetIndex(234272));
+                Ptypetable = ProcedureExecutor.Run(SharedHolder022.Execute(Holder135.Resolve(DbName), StringTable.GetString(2030262), Ptypetable, fzlisttable));
+
+                string[] SqlPs = new string[IntConstants.GetIndex(234276)];
+                SqlPs[IntConstants.GetIndex(234280)] = StringTable.GetString(2030281);
+                SqlPs[IntConstants.GetIndex(234284)] = SentinelHolder035.GetValue(jsondata);
+                SqlPs[IntConstants.GetIndex(234288)] = StringTable.GetString(2030336);
+                SqlPs[IntConstants.GetIndex(234292)] = StringConverter.GetValue(jsondata);
+                SqlPs[IntConstants.GetIndex(234296)] = StringTable.GetString(75);
+                string strsql = StringJoiner.Join(SqlPs);
+                int ret = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strsql);
+            }
+            catch
+            {
+            }
+
+            try
+            {
+                string accSql = SentinelHolder013.Format(StringTable.GetString(2416448), StringConverter.GetValue(jsondata), StringTable.GetString(4546));
+                DataTable ACCtable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), accSql)), IntConstants.GetIndex(234300));
+                if (RowCounter.CountOf(Holder1342.GetRows(ACCtable)) == IntConstants.GetIndex(234304))
+                {
+                    try
+                    {
+                        fzlisttable = new Dictionary<string, object>();
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028256), AI010);
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234308)), IntConstants.GetIndex(234312))));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028273), AA002);
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028174), InstanceHolder018.GetValue(jsondata));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata)));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028508), Holder1332.AreEqual(SecondFieldGetter.GetValue(jsondata), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.GetValue(jsondata)));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028690), StringTable.GetString(39499));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028715), StringTable.GetString(39499));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028740), StringTable.GetString(39499));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028765), StringTable.GetString(39499));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028790), StringTable.GetString(39499));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028815), StringTable.GetString(39499));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028840), StringTable.GetString(39499));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028865), StringTable.GetString(39499));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(1554116), "");
+                        Holder0542.Add(fzlisttable, StringTable.GetString(7168), "");
+                        Holder0542.Add(fzlisttable, StringTable.GetString(1226590), "");
+                        Holder0542.Add(fzlisttable, StringTable.GetString(3607), "");
+                        bool isSaved = SentinelHolder074.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028987), fzlisttable);
+                    }
+                    catch
+                    {
+                    }
+                    try
+                    {
+                        Htable = new Dictionary<string, object>();
+                        Holder0542.Add(Htable, StringTable.GetString(1174317), StringTable.GetString(1226557));
+                        Holder0542.Add(Htable, StringTable.GetString(1174345), "");
+                        DataTable codeTable = new DataTable();
+                        codeTable = ProcedureExecutor.Run(SharedHolder077.Execute(Holder135.Resolve(DbName), StringTable.GetString(1174364), codeTable, Htable));
+                        string[] SqlTq = new string[IntConstants.GetIndex(234316)];
+                        SqlTq[IntConstants.GetIndex(234320)] = StringTable.GetString(2030127);
+                        SqlTq[IntConstants.GetIndex(234324)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(codeTable), IntConstants.GetIndex(234328)), IntConstants.GetIndex(234332)));
+                        SqlTq[IntConstants.GetIndex(234336)] = StringTable.GetString(1174458);
+                        SqlTq[IntConstants.GetIndex(234340)] = StringConverter.GetValue(jsondata);
+                        SqlTq[IntConstants.GetIndex(234344)] = StringTable.GetString(1173964);
+                        string sqlText = StringJoiner.Join(SqlTq);
+                        int updated = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlText);
+                        try
+                        {
+                            if (Holder0612.LengthOf(StaticHolder010.Normalize(FirstFieldGetter.GetValue(jsondata))) > IntConstants.GetIndex(234348))
+                            {
+                                if (SingletonHolder058.Contains(FirstFieldGetter.GetValue(jsondata), StringTable.GetString(64)))
+                                {
+                                    string codes = FirstFieldGetter.GetValue(jsondata);
+                                    char[] delimiter = new char[IntConstants.GetIndex(234352)];
+                                    delimiter[IntConstants.GetIndex(234356)] = (char)IntConstants.GetIndex(234360);
+                                    string[] str1 = Holder0532.Split(codes, delimiter);
+                                    int i = IntConstants.GetIndex(234364);
+                                    while (i < str1.Length)
+                                    {
+                                        DbHelperSQL helper = Holder135.Resolve(DbName);
+                                        string[] SqlU = new string[IntConstants.GetIndex(234368)];
+                                        SqlU[IntConstants.GetIndex(234372)] = StringTable.GetString(2030369);
+                                        SqlU[IntConstants.GetIndex(234376)] = StringConverter.GetValue(jsondata);
+                                        SqlU[IntConstants.GetIndex(234380)] = StringTable.GetString(2030446);
+                                        SqlU[IntConstants.GetIndex(234384)] = SingletonHolder116.ToText(str1[i]);
+                                        SqlU[IntConstants.GetIndex(234388)] = StringTable.GetString(2030477);
+                                        SqlU[IntConstants.GetIndex(234392)] = StringConverter.GetValue(jsondata);
+                                        SqlU[IntConstants.GetIndex(234396)] = StringTable.GetString(13738);
+                                        SqlU[IntConstants.GetIndex(234400)] = SingletonHolder116.ToText(str1[i]);
+                                        SqlU[IntConstants.GetIndex(234404)] = StringTable.GetString(21909);
+                                        int ye = SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(SqlU));
+                                        i += IntConstants.GetIndex(234408);
+                                    }
+                                }
+                                else
+                                {
+                                    DbHelperSQL helper = Holder135.Resolve(DbName);
+                                    string[] SqlW = new string[IntConstants.GetIndex(234412)];
+                                    SqlW[IntConstants.GetIndex(234416)] = StringTable.GetString(2030369);
+                                    SqlW[IntConstants.GetIndex(234420)] = StringConverter.GetValue(jsondata);
+                                    SqlW[IntConstants.GetIndex(234424)] = StringTable.GetString(2030446);
+                                    SqlW[IntConstants.GetIndex(234428)] = FirstFieldGetter.GetValue(jsondata);
+                                    SqlW[IntConstants.GetIndex(234432)] = StringTable.GetString(2416527);
+                                    SqlW[IntConstants.GetIndex(234436)] = StringConverter.GetValue(jsondata);
+                                    SqlW[IntConstants.GetIndex(234440)] = StringTable.GetString(13738);
+                                    SqlW[IntConstants.GetIndex(234444)] = FirstFieldGetter.GetValue(jsondata);
+                                    SqlW[IntConstants.GetIndex(234448)] = StringTable.GetString(21909);
+                                    int ye = SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(SqlW));
+                                }
+                            }
+                        }
+                        catch
+                        {
+                        }
+                        try
+                        {
+                            if (Holder0612.LengthOf(StaticHolder010.Normalize(SecondFieldGetter.GetValue(jsondata))) > IntConstants.GetIndex(234452))
+                            {
+                                if (SingletonHolder058.Contains(SecondFieldGetter.GetValue(jsondata), StringTable.GetString(64)))
+                                {
+                                    string codes = SecondFieldGetter.GetValue(jsondata);
+                                    char[] delimiter = new char[IntConstants.GetIndex(234456)];
+                                    delimiter[IntConstants.GetIndex(234460)] = (char)IntConstants.GetIndex(234464);
+                                    string[] str1 = Holder0532.Split(codes, delimiter);
+                                    int i = IntConstants.GetIndex(234468);
+                                    while (i < str1.Length)
+                                    {
+                                        DbHelperSQL helper = Holder135.Resolve(DbName);
+                                        string[] SqlX = new string[IntConstants.GetIndex(234472)];
+                                        SqlX[IntConstants.GetIndex(234476)] = StringTable.GetString(2084304);
+                                        SqlX[IntConstants.GetIndex(234480)] = StringConverter.GetValue(jsondata);
+                                        SqlX[IntConstants.GetIndex(234484)] = StringTable.GetString(2030760);
+                                        SqlX[IntConstants.GetIndex(234488)] = SingletonHolder116.ToText(str1[i]);
+                                        SqlX[IntConstants.GetIndex(234492)] = StringTable.GetString(2084379);
+                                        SqlX[IntConstants.GetIndex(234496)] = StringConverter.GetValue(jsondata);
+                                        SqlX[IntConstants.GetIndex(234500)] = StringTable.GetString(13738);
+                                        SqlX[IntConstants.GetIndex(234504)] = SingletonHolder116.ToText(str1[i]);
+                                        SqlX[IntConstants.GetIndex(234508)] = StringTable.GetString(21909);
+                                        int ye = SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(SqlX));
+                                        i += IntConstants.GetIndex(234512);
+                                    }
+                                }
+                                else
+                                {
+                                    DbHelperSQL helper = Holder135.Resolve(DbName);
+                                    string[] SqlY = new string[IntConstants.GetIndex(234516)];
+                                    SqlY[IntConstants.GetIndex(234520)] = StringTable.GetString(2084304);
+                                    SqlY[IntConstants.GetIndex(234524)] = StringConverter.GetValue(jsondata);
+                                    SqlY[IntConstants.GetIndex(234528)] = StringTable.GetString(2030760);
+                                    SqlY[IntConstants.GetIndex(234532)] = SecondFieldGetter.GetValue(jsondata);
+                                    SqlY[IntConstants.GetIndex(234536)] = StringTable.GetString(2084379);
+                                    SqlY[IntConstants.GetIndex(234540)] = StringConverter.GetValue(jsondata);
+                                    SqlY[IntConstants.GetIndex(234544)] = StringTable.GetString(13738);
+                                    SqlY[IntConstants.GetIndex(234548)] = SecondFieldGetter.GetValue(jsondata);
+                                    SqlY[IntConstants.GetIndex(234552)] = StringTable.GetString(97044);
+                                    int ye = SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(SqlY));
+                                }
+                            }
+                        }
+                        catch
+                        {
+                        }
+                        if (Holder028.IsEqual(Holder0222.GetValue(jsondata), ""))
+                        {
+                            fzlisttable = new Dictionary<string, object>();
+                            Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(1173423));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(3666), Holder0222.GetValue(jsondata));
+                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                        }
+                        if (Holder028.IsEqual(SharedHolder078.GetValue(jsondata), ""))
+                        {
+                            fzlisttable = new Dictionary<string, object>();
+                            Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029424));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(3666), SharedHolder078.GetValue(jsondata));
+                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                        }
+                        if (Holder028.IsEqual(Holder003.GetValue(jsondata), ""))
+                        {
+                            fzlisttable = new Dictionary<string, object>();
+                            Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029435));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(3666), Holder003.GetValue(jsondata));
+                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                        }
+                        if (Holder028.IsEqual(FourthFileNameGetter.GetValue(jsondata), ""))
+                        {
+                            fzlisttable = new Dictionary<string, object>();
+                            Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029446));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(3666), FourthFileNameGetter.GetValue(jsondata));
+                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                        }
+                        if (Holder028.IsEqual(FifthFileNameGetter.GetValue(jsondata), ""))
+                        {
+                            fzlisttable = new Dictionary<string, object>();
+                            Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029457));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(3666), FifthFileNameGetter.GetValue(jsondata));
+                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                        }
+                        if (Holder028.IsEqual(EighthFileNameGetter.GetValue(jsondata), ""))
+                        {
+                            fzlisttable = new Dictionary<string, object>();
+                            Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2030910));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234556)), IntConstants.GetIndex(234560))));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(3666), EighthFileNameGetter.GetValue(jsondata));
+                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                        }
+                        if (Holder028.IsEqual(InstanceHolder01.GetValue(jsondata), ""))
+                        {
+                            fzlisttable = new Dictionary<string, object>();
+                            Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029468));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(3666), InstanceHolder01.GetValue(jsondata));
+                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                        }
+                        if (Holder028.IsEqual(Holder1273.GetValue(jsondata), ""))
+                        {
+                            fzlisttable = new Dictionary<string, object>();
+                            Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029479));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(3666), Holder1273.GetValue(jsondata));
+                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                        }
+                        if (Holder028.IsEqual(Holder1023.GetValue(jsondata), ""))
+                        {
+                            try
+                            {
+                                Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Create(Base64Decoder.Decode(ImageBytesReader.Read(Holder1023.GetValue(jsondata)))));
+                                string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
+                                if (!SentinelHolder132.Exists(folder))
+                                {
+                                    DirectoryInfo dir = ScopedHolder109.Create(folder);
+                                }
+                                string[] pathParts = new string[IntConstants.GetIndex(234564)];
+                                pathParts[IntConstants.GetIndex(234568)] = ScopedHolder088.GetPath();
+                                pathParts[IntConstants.GetIndex(234572)] = StringTable.GetString(1224075);
+                                pathParts[IntConstants.GetIndex(234576)] = SharedHolder142.GetValue(jsondata);
+                                pathParts[IntConstants.GetIndex(234580)] = IdFormatter.GetValue(jsondata);
+                                pathParts[IntConstants.GetIndex(234584)] = StringTable.GetString(1224127);
+                                string fullPath = StringJoiner.Join(pathParts);
+                                string fileName = Nimbus.Append(StringTable.GetString(1224136), SharedHolder142.GetValue(jsondata), IdFormatter.GetValue(jsondata), StringTable.GetString(1224127));
+                                SingletonHolder002.Save(picture, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
+                                InstanceHolder067.Release(picture);
+                                FileStream stream = Fenugreek.Open(fullPath, (FileMode)IntConstants.GetIndex(234588));
+                                byte[] bytes = new byte[Sage.LengthOf(stream)];
+                                bytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.Get(Sage.LengthOf(stream)));
+                                try
+                                {
+                                    object[] SelectParts = new object[IntConstants.GetIndex(234592)];
+                                    SelectParts[IntConstants.GetIndex(234596)] = StringTable.GetString(1224167);
+                                    SelectParts[IntConstants.GetIndex(234600)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234604)), IntConstants.GetIndex(234608)));
+                                    SelectParts[IntConstants.GetIndex(234612)] = StringTable.GetString(1224268);
+                                    SelectParts[IntConstants.GetIndex(234616)] = IntConstants.GetIndex(234620);
+                                    SelectParts[IntConstants.GetIndex(234624)] = StringTable.GetString(4546);
+                                    string picSql = ScopedHolder093.Join(SelectParts);
+                                    if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), picSql)), IntConstants.GetIndex(234628)))) > IntConstants.GetIndex(234632))
+                                    {
+                                        object[] UpdateParts = new object[IntConstants.GetIndex(234636)];
+                                        UpdateParts[IntConstants.GetIndex(234640)] = StringTable.GetString(1224303);
+                                        UpdateParts[IntConstants.GetIndex(234644)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234648)), IntConstants.GetIndex(234652)));
+                                        UpdateParts[IntConstants.GetIndex(234656)] = StringTable.GetString(1224430);
+                                        UpdateParts[IntConstants.GetIndex(234660)] = IntConstants.GetIndex(234664);
+                                        UpdateParts[IntConstants.GetIndex(234668)] = StringTable.GetString(4546);
+                                        picSql = ScopedHolder093.Join(UpdateParts);
+                                    }
+                                    else
+                                    {
+                                        string insertHead = StringTable.GetString(1224465);
+                                        string insertCode = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234672)), IntConstants.GetIndex(234676)));
+                                        object insertKind = IntConstants.GetIndex(234680);
+                                        DateTime now = InstanceHolder044.Now();
+                                        picSql = SqlFormatter.Format(insertHead, insertCode, insertKind, DateFormatter.Format(ref now));
+                                    }
+                                    int saved = SharedSlot012.Execute(Holder135.Resolve(DbName), picSql, bytes);
+                                }
+                                catch
+                                {
+                                }
+                            }
+                            catch (Exception)
+                            {
+                            }
+                            try
+                            {
+                                byte[] bDataAcc = ImageBytesReader.Read(Holder1023.GetValue(jsondata));
+                                SqlParameter[] ParAcc = new SqlParameter[IntConstants.GetIndex(234684)];
+                                ParAcc[IntConstants.GetIndex(234688)] = ParameterFactory.Create(StringTable.GetString(3258), bDataAcc);
+                                sqlText = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234692)), IntConstants.GetIndex(234696))), StringTable.GetString(97044));
+                                int ret = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlText);
+                                string[] SqlAcc = new string[IntConstants.GetIndex(234700)];
+                                SqlAcc[IntConstants.GetIndex(234704)] = StringTable.GetString(2029579);
+                                SqlAcc[IntConstants.GetIndex(234708)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234712)), IntConstants.GetIndex(234716)));
+                                SqlAcc[IntConstants.GetIndex(234720)] = StringTable.GetString(2029652);
+                                SqlAcc[IntConstants.GetIndex(234724)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234728)), IntConstants.GetIndex(234732)));
+                                SqlAcc[IntConstants.GetIndex(234736)] = StringTable.GetString(75);
+                                sqlText = StringJoiner.Join(SqlAcc);
+                                int inserted = BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqlText), ParAcc);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        Message = StringTable.GetString(1179186);
+                    }
+                    catch
+                    {
+                        Message = StringTable.GetString(1179193);
+                    }
+                }
+            }
+            catch
+            {
+                Message = StringTable.GetString(1179193);
+            }
+            return Message;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DBUtility.PhoneInterface
+{
+	internal partial class BTypeSaleReportProvider2 : PhoneReportService
+	{
+
+	}
+}

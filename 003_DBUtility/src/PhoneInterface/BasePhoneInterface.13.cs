@@ -1,0 +1,99 @@
+using Model;
+using Support;
+using System;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Web;
+
+namespace DBUtility.PhoneInterface
+{
+    public abstract class BasePhoneInterface
+    {
+        #region 判断是否绑定
+        public bool ifbang(string DbName, string guid, string IfUpdate, string imie, string Loginid, string UserName, string UsePeople, string PhoneType, string PhoneTel)
+        {
+            bool result = false;
+
+            string sqld = SentinelHolder013.Format(StringTable.GetString(1186511), imie, StringTable.GetString(1187874));
+            DataTable Dtd = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqld)), 0);
+            if (RowCounter.CountOf(Holder1342.GetRows(Dtd)) > 0)
+            {
+                DateTime now;
+                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0))) > 0)
+                {
+                    now = InstanceHolder044.GetNow();
+                    string[] cl = { StringTable.GetString(1188030), Loginid, StringTable.GetString(1188131), UserName, StringTable.GetString(1188156), UsePeople, StringTable.GetString(1188183), PhoneType, StringTable.GetString(1188210), PhoneTel, StringTable.GetString(1188235), ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773)), StringTable.GetString(1188262), imie, StringTable.GetString(1188291) };
+                    string csql = StringJoiner.Join(cl);
+                    if ((SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) >= IntConstants.GetIndex(134836) ? IntConstants.GetIndex(134844) : IntConstants.GetIndex(134840)) != 0)
+                    {
+                        result = true;
+                    }
+                }
+                else
+                {
+                    now = InstanceHolder044.GetNow();
+                    string[] cl = { StringTable.GetString(1188451), guid, StringTable.GetString(13738), Loginid, StringTable.GetString(13738), UserName, StringTable.GetString(13738), imie, StringTable.GetString(13738), PhoneType, StringTable.GetString(13738), PhoneTel, StringTable.GetString(13738), UsePeople, StringTable.GetString(13738), ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773)), StringTable.GetString(97044) };
+                    string csql = StringJoiner.Join(cl);
+                    if ((SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) >= IntConstants.GetIndex(134924) ? IntConstants.GetIndex(134932) : IntConstants.GetIndex(134928)) != 0)
+                    {
+                        result = true;
+                    }
+                }
+            }
+
+            return result;
+        }
+        #endregion
+
+        #region 添加新绑定
+        public bool InsertUser(string DbName, string Guid, string Loginid, string UserName, string Imie, string PhoneType, string PhoneTel, string isstop, string UsePeople)
+        {
+            DateTime now = InstanceHolder044.GetNow();
+            string ZhuceTime = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
+            string csql = "";
+            if (Holder1332.AreEqual(StaticHolder010.Normalize(isstop), ""))
+            {
+                string[] cl = { StringTable.GetString(1188451), Guid, StringTable.GetString(13738), Loginid, StringTable.GetString(13738), UserName, StringTable.GetString(13738), Imie, StringTable.GetString(13738), PhoneType, StringTable.GetString(13738), PhoneTel, StringTable.GetString(13738), UsePeople, StringTable.GetString(13738), ZhuceTime, StringTable.GetString(97044) };
+                csql = StringJoiner.Join(cl);
+            }
+            else
+            {
+                string[] cl = { StringTable.GetString(1188687), Guid, StringTable.GetString(13738), Loginid, StringTable.GetString(13738), UserName, StringTable.GetString(13738), Imie, StringTable.GetString(13738), PhoneType, StringTable.GetString(13738), PhoneTel, StringTable.GetString(13738), isstop, StringTable.GetString(13738), UsePeople, StringTable.GetString(13738), ZhuceTime, StringTable.GetString(97044) };
+                csql = StringJoiner.Join(cl);
+            }
+            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) <= 0)
+            {
+                return false;
+            }
+            return true;
+        }
+        #endregion
+
+        #region 判断被绑定
+        public bool ifbangding(string DbName, string imie)
+        {
+            bool result = false;
+
+            string sqld = SentinelHolder013.Format(StringTable.GetString(1188937), imie, StringTable.GetString(1188291));
+            DataTable Dtd = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqld)), 0);
+            if (RowCounter.CountOf(Holder1342.GetRows(Dtd)) > 0)
+            {
+                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0))) > 0)
+                {
+                    result = true;
+                }
+            }
+            return result;
+        }
+        #endregion
+
+        #region 获取注册数
+        public string GetZhuceCount(string DbName)
+        {
+            string sql = "select count(*) from zhuce where  IsStop=0";
+            return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), 0)), 0), 0));
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Collections.Generic;
+using System.Web.Security;
+using System.Text;
+using Model;
+using System.Web.UI.WebControls;
+using System.Data.SqlClient;
+using System.Data.OleDb;
+using System.Web.UI;
+using Support;
+namespace DBUtility.PhoneInterface
+{
+    public abstract partial class BasePhoneInterface
+    {
+        #region  客户资料上传
+        /// <summary>
+        /// 客户资料上传
+        /// </summary>
+        public string fzUploadData(string DbName, string EditionName, string BTypeID_, string LoginID, string Address, string Person, string Mobile, string BTypeName, string Phone, string Comment, string PriceTypeid, string UserCode)
+        {           
+
+            string flag = "";
+            string sql = "";
+            try
+            {
+                string check = StringTable.GetString(1173247) + EscapeSqlText(UserCode) + StringTable.GetString(1173356) + EscapeSqlText(BTypeID_) + StringTable.GetString(4546);
+                DataTable vCheck = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), check)), 0);
+                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vCheck), 0), 0))) > 0)
+                {
+                    flag = "调用至账套主认证数据上传成功";
+                }
+                else
+                {
+                    if (Holder1332.AreEqual(PriceTypeid, ""))
+                    {
+                        PriceTypeid = "1";
+                    }
+
+                    string master = "select isnull(max(MasterFlag),1) from btype where  MasterFlag in(0,1)  and BTypeID='" +
+                     EscapeSqlText(BTypeID_) + "'" + StringTable.GetString(3626);
+                    DataTable vMaster = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), master)), 0);
+                    if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vMaster), 0), 0))) > 1)
+                    {
+                        sql = "update BType SET PriceTypeID='" + EscapeSqlText(PriceTypeid) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "'" + StringTable.GetString(3626);
+                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                    }
+                    else
+                    {
+
+                        sql = "insert into BType(BTypeID,PriceTypeID,feeType,CreditLevel,CreditValue,SendDays,SortFullName,SortNumber,FullName,AccountIDs,RelationsID,ShopID,Immortal,FrozenFlag,CarAuto,CarDay,SystemType) " +
+                   "values ('" + EscapeSqlText(BTypeID_) + "','" + EscapeSqlText(PriceTypeid) + "'" + StringTable.GetString(1173839);
+                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                    }
+
+
+
+                    sql = "";
+                    if (Holder028.IsEqual(SingletonHolder116.ToText(Address), ""))
+                    {
+                        sql = sql + " update btype set Address = '" + EscapeSqlText(Address) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
+                    }
+                    if (Holder028.IsEqual(SingletonHolder116.ToText(Mobile), ""))
+                    {
+                        sql = sql + " update btype set Mobile = '" + EscapeSqlText(Mobile) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
+                    }
+                    if (Holder028.IsEqual(SingletonHolder116.ToText(Person), ""))
+                    {
+                        sql = sql + " update btype set Contact = '" + EscapeSqlText(Person) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
+                    }
+                    if (Holder028.IsEqual(SingletonHolder116.ToText(Phone), ""))
+                    {
+                        sql = sql + " update btype set Phone = '" + EscapeSqlText(Phone) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
+                    }
+                    if (Holder028.IsEqual(SingletonHolder116.ToText(Comment), ""))
+                    {
+                        sql = sql + " update btype set Comment = '" + EscapeSqlText(Comment) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
+                    }
+                    if (Holder028.IsEqual(SingletonHolder116.ToText(BTypeName), ""))
+                    {
+                        sql = sql + " update btype set FullName = '" + EscapeSqlText(BTypeName) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
+                    }
+                    if (Holder028.IsEqual(SingletonHolder116.ToText(UserCode), ""))
+                    {
+                        sql = sql + " update btype set Logo = '" + EscapeSqlText(UserCode) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
+                    }
+                    if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql) > 0)
+                    {
+                        flag = "修改成功";
+                    }
+
+                    try
+                    {
+                        Dictionary<string, object> hparameter = new Dictionary<string, object>();
+                        hparameter.Add("@LoginID", "子账号添加客户");
+                        hparameter.Add("@Mobile", "");
+                        DataTable vTable = new DataTable();
+                        vTable = ProcedureExecutor.Execute(SharedHolder077.RunProcedure(Holder135.Resolve(DbName), "procBtypeTonghua", vTable, hparameter));
+                        sql = StringTable.GetString(1174395) + EscapeSqlText(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vTable), 0), 0))) + StringTable.GetString(1174458) + EscapeSqlText(BTypeID_) + "' ";
+                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                flag = ErrorFormatter.getMessage(e);
+            }
+            return flag;
+        }
+        #endregion
+
+        private static string EscapeSqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        public DataTable GetData(string DbName,string BTypeID)
+        {
+            DateTime vDt = InstanceHolder044.getSystemTime(); string vDateTime = ScopedHolder101.DateTimeToStr(ref vDt, StringTable.GetString(94773)); string sql;
+
+                    sql = "select a.*,c.TypeName,(case when b.Picture is Null then 'NoPhoto.jpg' else b.Picture end) as Picture,(select FactoryCode from Factory where FactoryID=b.BrandID) as FactoryCode "
+                    + "from Goods a "
+                    + "left join GoodsPicture b on a.GoodsID=b.GoodsID "
+                    + "left join GoodsType c on a.TypeID=c.TypeID where a.Visible=0 and a.UseFlag=0 and a.GoodsCode <>'000' "
+                    + "and (a.Launch=21 or a.Launch in (select LaunchID from Launch where BTypeID='" + EscapeSqlText(BTypeID) + "' and FrozenFlag=0))";
+
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), 0);
+
+        }
+
+        #region 增加新的btype购货资料
+        /// <summary>
+        /// 增加新的btype购货资料
+        /// </summary>
+        public bool insertnewbtypeid(string DbName,string Btypeid,string Lodeid,string loginid)
+        {
+            string sql = StringTable.GetString(1174655) + EscapeSqlText(Btypeid) + ",'" + EscapeSqlText(Lodeid) + "'," + EscapeSqlText(loginid) + StringTable.GetString(1174809);
+            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql) > 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        #endregion
+    }
+}

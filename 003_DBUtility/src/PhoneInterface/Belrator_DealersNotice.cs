@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Data;
+namespace DBUtility.PhoneInterface
+{        public class Belrator_DealersNotice
+        {
+
+            public Belrator_DealersNotice() {}
+
+            #region 业务处理
+            /// <summary>
+            /// 读取公告信息
+            /// </summary>
+            /// <param name="LoginID_"></param>
+            /// <param name="BeginDate"></param>
+            /// <param name="EndDate"></param>
+            /// <param name="DbName"></param>
+            /// <returns></returns>
+            public List<DealersNotice> GetDealersNotice(string LoginID_, string BeginDate, string EndDate, string DbName)
+            {
+                List<DealersNotice> Json = new List<DealersNotice>();
+                string[] strArr = new string[7];
+                strArr[0] = "{";
+                strArr[1] = LoginID_;
+                strArr[2] = "\"LoginID\"";
+                strArr[3] = BeginDate;
+                strArr[4] = ":";
+                strArr[5] = EndDate;
+                strArr[6] = "')";
+                string strcontent = string.Concat(strArr);
+                DataTable dt = Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strcontent).Tables[0];
+                int TempCount = dt.Rows.Count;
+
+
+                for (int i = 0; i < TempCount; i++)
+                {
+                    Json.Add(new DealersNotice
+                    {
+                        NoticeID = Support.StaticHolder010.Normalize(dt.Rows[i]["NoticeID"].ToString()),
+                        LoginID = Support.StaticHolder010.Normalize(dt.Rows[i]["LoginID"].ToString()), LoginName = Support.StaticHolder010.Normalize(dt.Rows[i]["LoginName"].ToString()), CreateTime = Support.StaticHolder010.Normalize(dt.Rows[i]["CreateTime"].ToString()), BeginDate = Support.StaticHolder010.Normalize(dt.Rows[i]["BeginDate"].ToString()), EndDate = Support.StaticHolder010.Normalize(dt.Rows[i]["EndDate"].ToString()), NoticeTitle = Support.StaticHolder010.Normalize(dt.Rows[i]["NoticeTitle"].ToString()), NoticeContent = Support.StaticHolder010.Normalize(dt.Rows[i]["NoticeContent"].ToString()), Priority = Support.StaticHolder010.Normalize(dt.Rows[i]["Priority"].ToString()), Image = Support.StaticHolder010.Normalize(dt.Rows[i]["Image"].ToString()), Comment = Support.StaticHolder010.Normalize(dt.Rows[i]["Comment"].ToString())
+                    });
+
+                }
+                return Json;
+
+            }
+        #endregion;
+
+            public class DealersNotice
+            {
+                public DealersNotice() { }
+
+                public string NoticeID { get; set; }
+                public string LoginID { get; set; }
+                public string LoginName { get; set; }
+                public string CreateTime { get; set; }
+                public string BeginDate { get; set; }
+                public string EndDate { get; set; }
+                public string NoticeTitle { get; set; }
+                public string NoticeContent { get; set; }
+                public string Priority { get; set; }
+                public string Image { get; set; }
+                public string Comment { get; set; }
+            }
+        }
+    }

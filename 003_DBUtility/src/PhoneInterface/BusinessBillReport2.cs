@@ -1,0 +1,6 @@
+namespace DBUtility.PhoneInterface
+{
+    internal partial class BusinessBillReport2:SolnoRenPhoneInterface
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System.Data.SqlClient;
+namespace DBUtility.PhoneInterface
+{
+  public class DRABEVOOrTop103 : LanriRix
+  {
+    public DRABEVOOrTop103()
+    {
+    }
+  }
+}

@@ -1,0 +1,582 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Web.Services;
+using System.Web.Security;
+using System.Web.SessionState;
+using DBUtility;
+using Newtonsoft.Json;
+using System.Data.SqlClient;
+using System.Text;
+using Aspose.Cells;
+using Model.JsonClass;
+using System.Security.Cryptography;
+using Model;
+using Support;
+namespace DBUtility.PhoneInterface
+{
+	internal partial class DefaultPhoneInterface : SaleReportPhoneInterface
+	{
+		public override string UpdatePtypeFZ(string DbName, string BelratorValue)
+		{
+			Dictionary<string, object> param = Holder010.Create();
+			DataTable strRetDt = SharedSlot139.CreateTable();
+			UpdatePFZ jsonObj = (UpdatePFZ)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(UpdatePFZ).TypeHandle));
+			Dictionary<string, object> param1 = Holder010.Create();
+			try
+			{
+				string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(203756));
+				sqlParts[IntConstants.GetIndex(203760)] = StringTable.GetString(2029717);
+				sqlParts[IntConstants.GetIndex(203764)] = IdFormatter.Get(jsonObj);
+				sqlParts[IntConstants.GetIndex(203768)] = StringTable.GetString(2028941);
+				sqlParts[IntConstants.GetIndex(203772)] = StringConverter.Get(jsonObj);
+				sqlParts[IntConstants.GetIndex(203776)] = StringTable.GetString(3626);
+				string sql = StringJoiner.Join(sqlParts);
+				DataTable ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203780));
+				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203784)), IntConstants.GetIndex(203788)))) > IntConstants.GetIndex(203792))
+				{
+					return StringTable.GetString(2027848);
+				}
+				string serial = "";
+				sql = SentinelHolder013.Format(StringTable.GetString(2029816), StringConverter.Get(jsonObj), StringTable.GetString(3626));
+				ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203796));
+				if (RowCounter.CountOf(Holder1342.GetRows(ds)) > IntConstants.GetIndex(203800))
+				{
+					serial = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203804)), StringTable.GetString(2029887)));
+					string rowText = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203808)), StringTable.GetString(2028447)));
+				}
+				string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(203812));
+				checkParts[IntConstants.GetIndex(203816)] = StringTable.GetString(2027863);
+				checkParts[IntConstants.GetIndex(203820)] = StringConverter.Get(jsonObj);
+				checkParts[IntConstants.GetIndex(203824)] = StringTable.GetString(2028941);
+				checkParts[IntConstants.GetIndex(203828)] = StringConverter.Get(jsonObj);
+				checkParts[IntConstants.GetIndex(203832)] = StringTable.GetString(4546);
+				sql = StringJoiner.Join(checkParts);
+				ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203836));
+				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203840)), IntConstants.GetIndex(203844)))) > IntConstants.GetIndex(203848))
+				{
+					return StringTable.GetString(2029906);
+				}
+				if (Holder028.IsEqual(SingletonHolder116.ToText(IdFormatter.Get(jsonObj)), ""))
+				{
+					string[] updateParts1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(203852));
+					updateParts1[IntConstants.GetIndex(203856)] = StringTable.GetString(2029921);
+					updateParts1[IntConstants.GetIndex(203860)] = IdFormatter.Get(jsonObj);
+					updateParts1[IntConstants.GetIndex(203864)] = StringTable.GetString(2029978);
+					updateParts1[IntConstants.GetIndex(203868)] = StringConverter.Get(jsonObj);
+					updateParts1[IntConstants.GetIndex(203872)] = StringTable.GetString(3626);
+					sql = StringJoiner.Join(updateParts1);
+					int affected1 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+				}
+				if (Holder028.IsEqual(SingletonHolder116.ToText(SharedHolder142.Get(jsonObj)), ""))
+				{
+					string[] updateParts2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(203876));
+					updateParts2[IntConstants.GetIndex(203880)] = StringTable.GetString(2030015);
+					updateParts2[IntConstants.GetIndex(203884)] = SharedHolder142.Get(jsonObj);
+					updateParts2[IntConstants.GetIndex(203888)] = StringTable.GetString(2029978);
+					updateParts2[IntConstants.GetIndex(203892)] = StringConverter.Get(jsonObj);
+					updateParts2[IntConstants.GetIndex(203896)] = StringTable.GetString(3626);
+					sql = StringJoiner.Join(updateParts2);
+					int affected2 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+				}
+				if (Holder028.IsEqual(SingletonHolder116.ToText(InstanceHolder018.Get(jsonObj)), ""))
+				{
+					string[] updateParts3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(203900));
+					updateParts3[IntConstants.GetIndex(203904)] = StringTable.GetString(2030072);
+					updateParts3[IntConstants.GetIndex(203908)] = InstanceHolder018.Get(jsonObj);
+					updateParts3[IntConstants.GetIndex(203912)] = StringTable.GetString(2029978);
+					updateParts3[IntConstants.GetIndex(203916)] = StringConverter.Get(jsonObj);
+					updateParts3[IntConstants.GetIndex(203920)] = StringTable.GetString(3626);
+					sql = StringJoiner.Join(updateParts3);
+					int affected3 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+				}
+				string typeValue, typeKey;
+				DataTable typeTable;
+				string flagValue, modeValue, deleteSql, selectSql;
+				DataTable dt;
+				try
+				{
+					param = Holder010.Create();
+					Holder0542.Add(param, StringTable.GetString(1174317), StringTable.GetString(1226557));
+					Holder0542.Add(param, StringTable.GetString(1174345), "");
+					DataTable procResult = SharedSlot139.CreateTable();
+					procResult = ProcedureExecutor.Run(SharedHolder077.Execute(Holder135.Resolve(DbName), StringTable.GetString(1174364), procResult, param));
+					string[] logParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(203924));
+					logParts[IntConstants.GetIndex(203928)] = StringTable.GetString(2030127);
+					logParts[IntConstants.GetIndex(203932)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(procResult), IntConstants.GetIndex(203936)), IntConstants.GetIndex(203940)));
+					logParts[IntConstants.GetIndex(203944)] = StringTable.GetString(1174458);
+					logParts[IntConstants.GetIndex(203948)] = StringConverter.Get(jsonObj);
+					logParts[IntConstants.GetIndex(203952)] = StringTable.GetString(1173964);
+					sql = StringJoiner.Join(logParts);
+					int logged = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+				}
+				catch
+				{
+				}
+				typeValue = "";
+				typeKey = "";
+				if (Holder1332.AreEqual(Verbena.Get(jsonObj), StringTable.GetString(12982)))
+				{
+					typeKey = StringTable.GetString(2027985);
+				}
+				else if (Holder1332.AreEqual(Verbena.Get(jsonObj), StringTable.GetString(14008)))
+				{
+					typeKey = StringTable.GetString(2027990);
+				}
+				else if (Holder1332.AreEqual(Verbena.Get(jsonObj), StringTable.GetString(14197)))
+				{
+					typeKey = StringTable.GetString(2028007);
+				}
+				typeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), typeKey, StringTable.GetString(75)))), IntConstants.GetIndex(203956));
+				if (RowCounter.CountOf(Holder1342.GetRows(typeTable)) > IntConstants.GetIndex(203960))
+				{
+					if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(203964)), IntConstants.GetIndex(203968))), ""))
+					{
+						typeValue = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(203972)), IntConstants.GetIndex(203976)));
+					}
+					else
+					{
+						typeValue = StringTable.GetString(12982);
+					}
+				}
+				else
+				{
+					typeValue = StringTable.GetString(12982);
+				}
+				flagValue = StringTable.GetString(12982);
+				if (Holder0612.LengthOf(FirstFieldGetter.Get(jsonObj)) == 0)
+				{
+					if (Holder0612.LengthOf(SecondFieldGetter.Get(jsonObj)) == 0)
+					{
+						flagValue = StringTable.GetString(12982);
+					}
+					else
+					{
+						flagValue = StringTable.GetString(12982);
+					}
+				}
+				else if (Holder0612.LengthOf(SecondFieldGetter.Get(jsonObj)) == 0)
+				{
+					flagValue = StringTable.GetString(12982);
+				}
+				else
+				{
+					flagValue = StringTable.GetString(12982);
+				}
+				modeValue = StringTable.GetString(39499);
+				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj))), ""))
+				{
+					SingletonHolder010.Set(jsonObj, StringTable.GetString(12982));
+				}
+				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SecondFieldGetter.Get(jsonObj))), ""))
+				{
+					Holder1133.Set(jsonObj, StringTable.GetString(12982));
+				}
+				if (Holder1332.AreEqual(FirstFieldGetter.Get(jsonObj), StringTable.GetString(12982)))
+				{
+					if (Holder1332.AreEqual(SecondFieldGetter.Get(jsonObj), StringTable.GetString(12982)))
+					{
+						modeValue = StringTable.GetString(14197);
+					}
+					else
+					{
+						modeValue = StringTable.GetString(14008);
+					}
+				}
+				else if (Holder1332.AreEqual(SecondFieldGetter.Get(jsonObj), StringTable.GetString(12982)))
+				{
+					modeValue = StringTable.GetString(12982);
+				}
+				try
+				{
+					Holder0542.Add(param1, StringTable.GetString(248932), StringConverter.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1226544), StringTable.GetString(2028123));
+					Holder0542.Add(param1, StringTable.GetString(29112), SharedHolder142.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1226581), ParameterGetter.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(29095), IdFormatter.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1226590), ExtraFieldGetter1.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1226607), SentinelHolder135.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1226616), ExtraFieldGetter2.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1554190), ExtraFieldGetter3.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1554201), ExtraFieldGetter4.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1226644), StringTable.GetString(12982));
+					Holder0542.Add(param1, StringTable.GetString(1226663), SentinelHolder130.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1554300), SharedHolder078.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1554319), Holder003.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1554338), FourthFileNameGetter.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1554357), FifthFileNameGetter.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0222.Get(jsonObj), "") ? StringTable.GetString(39499) : Holder0222.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(2028157), Holder1332.AreEqual(Holder0222.Get(jsonObj), "") ? StringTable.GetString(39499) : Holder0353.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1554236), IntConstants.GetIndex(203980));
+					Holder0542.Add(param1, StringTable.GetString(1554255), IntConstants.GetIndex(203984));
+					Holder0542.Add(param1, StringTable.GetString(1554270), IntConstants.GetIndex(203988));
+					Holder0542.Add(param1, StringTable.GetString(29375), Holder019.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(1554287), ParameterGetter.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(2028174), InstanceHolder018.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(2028189), Holder1042.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(2028212), flagValue);
+					Holder0542.Add(param1, StringTable.GetString(2028237), IntConstants.GetIndex(203992));
+					Holder0542.Add(param1, StringTable.GetString(2028273), modeValue);
+					Holder0542.Add(param1, StringTable.GetString(2028297), IntConstants.GetIndex(203996));
+					Holder0542.Add(param1, StringTable.GetString(2028314), IntConstants.GetIndex(204000));
+					Holder0542.Add(param1, StringTable.GetString(2028327), IntConstants.GetIndex(204004));
+					Holder0542.Add(param1, StringTable.GetString(2028344), IntConstants.GetIndex(204008));
+					Holder0542.Add(param1, StringTable.GetString(2030190), typeValue);
+					Holder0542.Add(param1, StringTable.GetString(2028353), IntConstants.GetIndex(204012));
+					Holder0542.Add(param1, StringTable.GetString(2028364), IntConstants.GetIndex(204016));
+					Holder0542.Add(param1, StringTable.GetString(2028373), IntConstants.GetIndex(204020));
+					Holder0542.Add(param1, StringTable.GetString(2028390), IntConstants.GetIndex(204024));
+					Holder0542.Add(param1, StringTable.GetString(2028409), IntConstants.GetIndex(204028));
+					Holder0542.Add(param1, StringTable.GetString(2028428), IntConstants.GetIndex(204032));
+					Holder0542.Add(param1, StringTable.GetString(2030207), IntConstants.GetIndex(204036));
+					Holder0542.Add(param1, StringTable.GetString(2028447), StringTable.GetString(2028464));
+					Holder0542.Add(param1, StringTable.GetString(2028485), FirstFieldGetter.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(2028508), SecondFieldGetter.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(2028529), IntConstants.GetIndex(204040));
+					Holder0542.Add(param1, StringTable.GetString(2028538), IntConstants.GetIndex(204044));
+					Holder0542.Add(param1, StringTable.GetString(2028547), IntConstants.GetIndex(204048));
+					Holder0542.Add(param1, StringTable.GetString(2028556), IntConstants.GetIndex(204052));
+					Holder0542.Add(param1, StringTable.GetString(2029887), serial);
+					Holder0542.Add(param1, StringTable.GetString(1554685), "");
+					Holder0542.Add(param1, StringTable.GetString(1554700), "");
+					Holder0542.Add(param1, StringTable.GetString(1554715), "");
+					Holder0542.Add(param1, StringTable.GetString(1554730), "");
+					Holder0542.Add(param1, StringTable.GetString(1554745), "");
+					Holder0542.Add(param1, StringTable.GetString(96339), SentinelHolder035.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(2028584), IntConstants.GetIndex(204056));
+					Holder0542.Add(param1, StringTable.GetString(2028605), IntConstants.GetIndex(204060));
+					Holder0542.Add(param1, StringTable.GetString(2028626), IntConstants.GetIndex(204064));
+					Holder0542.Add(param1, StringTable.GetString(2028641), IntConstants.GetIndex(204068));
+					Holder0542.Add(param1, StringTable.GetString(2028658), IntConstants.GetIndex(204072));
+					Holder0542.Add(param1, StringTable.GetString(2028671), IntConstants.GetIndex(204076));
+					Holder0542.Add(param1, StringTable.GetString(2028690), IntConstants.GetIndex(204080));
+					Holder0542.Add(param1, StringTable.GetString(2028715), IntConstants.GetIndex(204084));
+					Holder0542.Add(param1, StringTable.GetString(2028740), IntConstants.GetIndex(204088));
+					Holder0542.Add(param1, StringTable.GetString(2028765), IntConstants.GetIndex(204092));
+					Holder0542.Add(param1, StringTable.GetString(2028790), IntConstants.GetIndex(204096));
+					Holder0542.Add(param1, StringTable.GetString(2028815), IntConstants.GetIndex(204100));
+					Holder0542.Add(param1, StringTable.GetString(2028840), IntConstants.GetIndex(204104));
+					Holder0542.Add(param1, StringTable.GetString(2028865), IntConstants.GetIndex(204108));
+					Holder0542.Add(param1, StringTable.GetString(2030230), IntConstants.GetIndex(204112));
+					Holder0542.Add(param1, StringTable.GetString(2028890), StringTable.GetString(39499));
+					Holder0542.Add(param1, StringTable.GetString(2028905), StringTable.GetString(39499));
+					Holder0542.Add(param1, StringTable.GetString(2030255), StringTable.GetString(39499));
+					strRetDt = ProcedureExecutor.Run(StoredProcWrapper.Execute(Holder135.Resolve(DbName), StringTable.GetString(2030262), strRetDt, param1));
+				}
+				catch
+				{
+				}
+				string[] deleteParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204116));
+				deleteParts[IntConstants.GetIndex(204120)] = StringTable.GetString(2030281);
+				deleteParts[IntConstants.GetIndex(204124)] = SentinelHolder035.Get(jsonObj);
+				deleteParts[IntConstants.GetIndex(204128)] = StringTable.GetString(2030336);
+				deleteParts[IntConstants.GetIndex(204132)] = StringConverter.Get(jsonObj);
+				deleteParts[IntConstants.GetIndex(204136)] = StringTable.GetString(75);
+				deleteSql = StringJoiner.Join(deleteParts);
+				int deleted = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), deleteSql);
+				string[] selectParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204140));
+				selectParts[IntConstants.GetIndex(204144)] = StringTable.GetString(1227818);
+				selectParts[IntConstants.GetIndex(204148)] = IdFormatter.Get(jsonObj);
+				selectParts[IntConstants.GetIndex(204152)] = StringTable.GetString(1227901);
+				selectParts[IntConstants.GetIndex(204156)] = SharedHolder142.Get(jsonObj);
+				selectParts[IntConstants.GetIndex(204160)] = StringTable.GetString(3626);
+				selectSql = StringJoiner.Join(selectParts);
+				dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), selectSql)), IntConstants.GetIndex(204164));
+				if (RowCounter.CountOf(Holder1342.GetRows(dt)) == IntConstants.GetIndex(204168))
+				{
+					string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204172));
+					countParts[IntConstants.GetIndex(204176)] = StringTable.GetString(2027863);
+					countParts[IntConstants.GetIndex(204180)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204184)), IntConstants.GetIndex(204188)));
+					countParts[IntConstants.GetIndex(204192)] = StringTable.GetString(2028941);
+					countParts[IntConstants.GetIndex(204196)] = StringConverter.Get(jsonObj);
+					countParts[IntConstants.GetIndex(204200)] = StringTable.GetString(4546);
+					string countSql = StringJoiner.Join(countParts);
+					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(204204))), IntConstants.GetIndex(204208)), IntConstants.GetIndex(204212)))) <= IntConstants.GetIndex(204216))
+					{
+						try
+						{
+							param1 = Holder010.Create();
+							Holder0542.Add(param1, StringTable.GetString(2028256), typeValue);
+							Holder0542.Add(param1, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204220)), IntConstants.GetIndex(204224))));
+							Holder0542.Add(param1, StringTable.GetString(2028273), modeValue);
+							Holder0542.Add(param1, StringTable.GetString(2028174), InstanceHolder018.Get(jsonObj));
+							Holder0542.Add(param1, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj)));
+							Holder0542.Add(param1, StringTable.GetString(2028508), Holder1332.AreEqual(SecondFieldGetter.Get(jsonObj), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.Get(jsonObj)));
+							Holder0542.Add(param1, StringTable.GetString(2028690), StringTable.GetString(39499));
+							Holder0542.Add(param1, StringTable.GetString(2028715), StringTable.GetString(39499));
+							Holder0542.Add(param1, StringTable.GetString(2028740), StringTable.GetString(39499));
+							Holder0542.Add(param1, StringTable.GetString(2028765), StringTable.GetString(39499));
+							Holder0542.Add(param1, StringTable.GetString(2028790), StringTable.GetString(39499));
+							Holder0542.Add(param1, StringTable.GetString(2028815), StringTable.GetString(39499));
+							Holder0542.Add(param1, StringTable.GetString(2028840), StringTable.GetString(39499));
+							Holder0542.Add(param1, StringTable.GetString(2028865), StringTable.GetString(39499));
+							Holder0542.Add(param1, StringTable.GetString(1554116), "");
+							Holder0542.Add(param1, StringTable.GetString(7168), "");
+							Holder0542.Add(param1, StringTable.GetString(1226590), "");
+							Holder0542.Add(param1, StringTable.GetString(3607), "");
+							bool saved = SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028987), param1);
+						}
+						catch
+						{
+						}
+					}
+					try
+					{
+						if (Holder0612.LengthOf(StaticHolder010.Normalize(FirstFieldGetter.Get(jsonObj))) > IntConstants.GetIndex(204228))
+						{
+							if (SingletonHolder058.Contains(FirstFieldGetter.Get(jsonObj), StringTable.GetString(64)))
+							{
+								string firstValue = FirstFieldGetter.Get(jsonObj);
+								char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(204232));
+								separators[IntConstants.GetIndex(204236)] = (char)IntConstants.GetIndex(204240);
+								string[] firstItems = Holder0532.Split(firstValue, separators);
+								int index = IntConstants.GetIndex(204244);
+								while (index < StringArrayLength.GetLength(firstItems))
+								{
+									DbHelperSQL db = Holder135.Resolve(DbName);
+									string[] itemParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204248));
+									itemParts[IntConstants.GetIndex(204252)] = StringTable.GetString(2030369);
+									itemParts[IntConstants.GetIndex(204256)] = StringConverter.Get(jsonObj);
+									itemParts[IntConstants.GetIndex(204260)] = StringTable.GetString(2030446);
+									itemParts[IntConstants.GetIndex(204264)] = SingletonHolder116.ToText(firstItems[index]);
+									itemParts[IntConstants.GetIndex(204268)] = StringTable.GetString(2030477);
+									itemParts[IntConstants.GetIndex(204272)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204276)), IntConstants.GetIndex(204280)));
+									itemParts[IntConstants.GetIndex(204284)] = StringTable.GetString(13738);
+									itemParts[IntConstants.GetIndex(204288)] = SingletonHolder116.ToText(firstItems[index]);
+									itemParts[IntConstants.GetIndex(204292)] = StringTable.GetString(21909);
+									int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+									index += IntConstants.GetIndex(204296);
+								}
+							}
+							else
+							{
+								DbHelperSQL db = Holder135.Resolve(DbName);
+								string[] itemParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204300));
+								itemParts[IntConstants.GetIndex(204304)] = StringTable.GetString(2030602);
+								itemParts[IntConstants.GetIndex(204308)] = StringConverter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204312)] = StringTable.GetString(2030446);
+								itemParts[IntConstants.GetIndex(204316)] = FirstFieldGetter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204320)] = StringTable.GetString(2030477);
+								itemParts[IntConstants.GetIndex(204324)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204328)), IntConstants.GetIndex(204332)));
+								itemParts[IntConstants.GetIndex(204336)] = StringTable.GetString(13738);
+								itemParts[IntConstants.GetIndex(204340)] = FirstFieldGetter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204344)] = StringTable.GetString(21909);
+								int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+							}
+						}
+					}
+					catch
+					{
+					}
+					try
+					{
+						if (Holder0612.LengthOf(StaticHolder010.Normalize(SecondFieldGetter.Get(jsonObj))) > IntConstants.GetIndex(204348))
+						{
+							if (SingletonHolder058.Contains(SecondFieldGetter.Get(jsonObj), StringTable.GetString(64)))
+							{
+								string secondValue = SecondFieldGetter.Get(jsonObj);
+								char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(204352));
+								separators[IntConstants.GetIndex(204356)] = (char)IntConstants.GetIndex(204360);
+								string[] secondItems = Holder0532.Split(secondValue, separators);
+								int index = IntConstants.GetIndex(204364);
+								while (index < StringArrayLength.GetLength(secondItems))
+								{
+									DbHelperSQL db = Holder135.Resolve(DbName);
+									string[] itemParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204368));
+									itemParts[IntConstants.GetIndex(204372)] = StringTable.GetString(2030681);
+									itemParts[IntConstants.GetIndex(204376)] = StringConverter.Get(jsonObj);
+									itemParts[IntConstants.GetIndex(204380)] = StringTable.GetString(2030760);
+									itemParts[IntConstants.GetIndex(204384)] = SingletonHolder116.ToText(secondItems[index]);
+									itemParts[IntConstants.GetIndex(204388)] = StringTable.GetString(2030789);
+									itemParts[IntConstants.GetIndex(204392)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204396)), IntConstants.GetIndex(204400)));
+									itemParts[IntConstants.GetIndex(204404)] = StringTable.GetString(13738);
+									itemParts[IntConstants.GetIndex(204408)] = SingletonHolder116.ToText(secondItems[index]);
+									itemParts[IntConstants.GetIndex(204412)] = StringTable.GetString(21909);
+									int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+									index += IntConstants.GetIndex(204416);
+								}
+							}
+							else
+							{
+								DbHelperSQL db = Holder135.Resolve(DbName);
+								string[] itemParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204420));
+								itemParts[IntConstants.GetIndex(204424)] = StringTable.GetString(2030681);
+								itemParts[IntConstants.GetIndex(204428)] = StringConverter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204432)] = StringTable.GetString(2030760);
+								itemParts[IntConstants.GetIndex(204436)] = SecondFieldGetter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204440)] = StringTable.GetString(2030789);
+								itemParts[IntConstants.GetIndex(204444)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204448)), IntConstants.GetIndex(204452)));
+								itemParts[IntConstants.GetIndex(204456)] = StringTable.GetString(13738);
+								itemParts[IntConstants.GetIndex(204460)] = SecondFieldGetter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204464)] = StringTable.GetString(97044);
+								int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+							}
+						}
+					}
+					catch
+					{
+					}
+					try
+					{
+						param1 = Holder010.Create();
+						Holder0542.Add(param1, StringTable.GetString(17660), StringConverter.Get(jsonObj));
+						bool registered = SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), param1);
+						if (Holder028.IsEqual(Holder0222.Get(jsonObj), ""))
+						{
+							param1 = Holder010.Create();
+							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(1173423));
+							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
+							Holder0542.Add(param1, StringTable.GetString(3666), Holder0222.Get(jsonObj));
+							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+						}
+						if (Holder028.IsEqual(SharedHolder078.Get(jsonObj), ""))
+						{
+							param1 = Holder010.Create();
+							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029424));
+							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
+							Holder0542.Add(param1, StringTable.GetString(3666), SharedHolder078.Get(jsonObj));
+							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+						}
+						if (Holder028.IsEqual(Holder003.Get(jsonObj), ""))
+						{
+							param1 = Holder010.Create();
+							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029435));
+							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
+							Holder0542.Add(param1, StringTable.GetString(3666), Holder003.Get(jsonObj));
+							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+						}
+						if (Holder028.IsEqual(FourthFileNameGetter.Get(jsonObj), ""))
+						{
+							param1 = Holder010.Create();
+							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029446));
+							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
+							Holder0542.Add(param1, StringTable.GetString(3666), FourthFileNameGetter.Get(jsonObj));
+							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+						}
+						if (Holder028.IsEqual(FifthFileNameGetter.Get(jsonObj), ""))
+						{
+							param1 = Holder010.Create();
+							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029457));
+							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
+							Holder0542.Add(param1, StringTable.GetString(3666), FifthFileNameGetter.Get(jsonObj));
+							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+						}
+						if (Holder028.IsEqual(InstanceHolder01.Get(jsonObj), ""))
+						{
+							param1 = Holder010.Create();
+							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029468));
+							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
+							Holder0542.Add(param1, StringTable.GetString(3666), InstanceHolder01.Get(jsonObj));
+							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+						}
+						if (Holder028.IsEqual(EighthFileNameGetter.Get(jsonObj), ""))
+						{
+							param1 = Holder010.Create();
+							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2030910));
+							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
+							Holder0542.Add(param1, StringTable.GetString(3666), EighthFileNameGetter.Get(jsonObj));
+							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+						}
+						if (Holder028.IsEqual(Holder1273.Get(jsonObj), ""))
+						{
+							param1 = Holder010.Create();
+							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029479));
+							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
+							Holder0542.Add(param1, StringTable.GetString(3666), Holder1273.Get(jsonObj));
+							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+						}
+					}
+					catch
+					{
+					}
+				}
+				if (Holder028.IsEqual(Holder1023.Get(jsonObj), ""))
+				{
+					try
+					{
+						System.Drawing.Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(ImageBytesReader.Read(Holder1023.Get(jsonObj)))));
+						string folder = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
+						if (!SentinelHolder132.Exists(folder))
+						{
+							DirectoryInfo directory = ScopedHolder109.CreateDirectory(folder);
+						}
+						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204468));
+						pathParts[IntConstants.GetIndex(204472)] = ScopedHolder088.GetBasePath();
+						pathParts[IntConstants.GetIndex(204476)] = StringTable.GetString(1224075);
+						pathParts[IntConstants.GetIndex(204480)] = SharedHolder142.Get(jsonObj);
+						pathParts[IntConstants.GetIndex(204484)] = IdFormatter.Get(jsonObj);
+						pathParts[IntConstants.GetIndex(204488)] = StringTable.GetString(1224127);
+						string filePath = StringJoiner.Join(pathParts);
+						string fileName = Nimbus.Append(StringTable.GetString(1224136), SharedHolder142.Get(jsonObj), IdFormatter.Get(jsonObj), StringTable.GetString(1224127));
+						SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.GetDirectory()), fileName));
+						InstanceHolder067.Dispose(image);
+						FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(204492));
+						byte[] bytes = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(stream)));
+						bytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToInt(Sage.GetLength(stream)));
+						try
+						{
+							object[] queryParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(204496));
+							queryParts[IntConstants.GetIndex(204500)] = StringTable.GetString(1224167);
+							queryParts[IntConstants.GetIndex(204504)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204508)), IntConstants.GetIndex(204512)));
+							queryParts[IntConstants.GetIndex(204516)] = StringTable.GetString(1224268);
+							queryParts[IntConstants.GetIndex(204520)] = IntConstants.GetIndex(204524);
+							queryParts[IntConstants.GetIndex(204528)] = StringTable.GetString(4546);
+							string imageSql = ScopedHolder093.Join(queryParts);
+							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(204532)))) > IntConstants.GetIndex(204536))
+							{
+								object[] updateParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(204540));
+								updateParts[IntConstants.GetIndex(204544)] = StringTable.GetString(1224303);
+								updateParts[IntConstants.GetIndex(204548)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204552)), IntConstants.GetIndex(204556)));
+								updateParts[IntConstants.GetIndex(204560)] = StringTable.GetString(1224430);
+								updateParts[IntConstants.GetIndex(204564)] = IntConstants.GetIndex(204568);
+								updateParts[IntConstants.GetIndex(204572)] = StringTable.GetString(4546);
+								imageSql = ScopedHolder093.Join(updateParts);
+							}
+							else
+							{
+								string insertFormat = StringTable.GetString(1224465);
+								string key = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204576)), IntConstants.GetIndex(204580)));
+								object flag = IntConstants.GetIndex(204584);
+								DateTime now = InstanceHolder044.Now();
+								imageSql = SqlFormatter.Format(insertFormat, key, flag, DateFormatter.Format(ref now));
+							}
+							int stored = SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, bytes);
+						}
+						catch
+						{
+						}
+					}
+					catch (Exception)
+					{
+					}
+					try
+					{
+						byte[] imageBytes = ImageBytesReader.Read(Holder1023.Get(jsonObj));
+						SqlParameter[] parameters = SqlParameterArrayFactory.CreateArray(IntConstants.GetIndex(204588));
+						parameters[IntConstants.GetIndex(204592)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
+						sql = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204596)), IntConstants.GetIndex(204600))), StringTable.GetString(97044));
+						int removed = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+						string[] insertParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204604));
+						insertParts[IntConstants.GetIndex(204608)] = StringTable.GetString(2029579);
+						insertParts[IntConstants.GetIndex(204612)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204616)), IntConstants.GetIndex(204620)));
+						insertParts[IntConstants.GetIndex(204624)] = StringTable.GetString(2029652);
+						insertParts[IntConstants.GetIndex(204628)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204632)), IntConstants.GetIndex(204636)));
+						insertParts[IntConstants.GetIndex(204640)] = StringTable.GetString(75);
+						sql = StringJoiner.Join(insertParts);
+						int inserted = BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), parameters);
+					}
+					catch
+					{
+					}
+				}
+			}
+			catch
+			{
+			}
+			return StringTable.GetString(1179186);
+		}
+	}
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Data.SQLite;
+using Model.Phone;
+using Support;
+namespace DBUtility.PhoneInterface
+{
+    public  class DraviDexV40 : BasePhoneInterface
+    {
+        /// <summary>
+        /// Builds the statement for one customer between starttime and endtime, with a running
+        /// balance on each line.
+        /// </summary>
+        public override DataTable GetPayableList(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_)
+        {
+            DataTable newtable = SharedSlot139.CreateTable();
+            string sqlstr = SqlFormatter.Format(StringTable.GetString(2934904), EscapeSql(BTypeID_), EscapeSql(endtime), EscapeSql(starttime));
+            newtable = InstanceHolder099.Build(Holder135.Resolve(DbName), sqlstr, newtable);
+
+            sqlstr = SentinelHolder013.Format(StringTable.GetString(1304323), EscapeSql(BTypeID_), StringTable.GetString(75));
+            DataTable GUID_Table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlstr)), IntConstants.GetIndex(265772));
+
+            sqlstr = InstanceHolder012.FormatCommand(StringTable.GetString(2942508), EscapeSql(BTypeID_), EscapeSql(starttime));
+            DataTable tableAdjust = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlstr)), IntConstants.GetIndex(265776));
+
+            // Stays zero when the opening-balance query returns no usable row.
+            Decimal currentprice = 0;
+            // Columns are added only when the query did not return them, so the writes in the loop
+            // below find them.
+            if (!InstanceHolder077.HasColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301444)))
+            {
+                DataColumn dc7 = Larkspur.AddColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301444), ScopedHolder048.ToClrType(DecimalTypeHandle.GetTypeHandle()));
+            }
+            if (!InstanceHolder077.HasColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301465)))
+            {
+                DataColumn dc8 = Larkspur.AddColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301465), ScopedHolder048.ToClrType(DecimalTypeHandle.GetTypeHandle()));
+            }
+
+            // The opening value is read only when the first row passes this check.
+            if (RowCounter.CountOf(Holder1342.GetRows(GUID_Table)) > IntConstants.GetIndex(265780))
+            {
+                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265784)), IntConstants.GetIndex(265788))), ""))
+                {
+                    currentprice = InstanceHolder21.ToDecimal(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265792)), IntConstants.GetIndex(265796))));
+                }
+            }
+            // Adjustments are folded into the opening value before any period line, so the first
+            // line's running balance already includes them.
+            foreach (DataRow dr in Holder1342.GetRows(tableAdjust))
+            {
+                currentprice = InstanceHolder091.Combine(DecimalAdder.Add(currentprice, InstanceHolder21.ToDecimal(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367))))), InstanceHolder21.ToDecimal(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)))));
+            }
+            // Each line's balance depends on all rows before it, so row order from the query sets
+            // every value.
+            foreach (DataRow dr in Holder1342.GetRows(newtable))
+            {
+                currentprice = InstanceHolder091.Combine(DecimalAdder.Add(currentprice, InstanceHolder21.ToDecimal(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367))))), InstanceHolder21.ToDecimal(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)))));
+                RowValueSetter.SetValue(dr, StringTable.GetString(1301465), currentprice);
+                RowValueSetter.SetValue(dr, StringTable.GetString(1301482), InstanceHolder21.ToDecimal(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)))));
+            }
+            return newtable;
+        }
+        public override DataTable GetSaleInfo(string DbName, string StypeId, string Cmode, string Operatorid)
+        {
+            throw Ash.Create();
+        }
+
+        /// <summary>
+        /// Doubles each single quote so a value stays inside its SQL string literal; null is
+        /// returned as null.
+        /// </summary>
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data.OleDb;
+using System.Data;
+using Support;
+
+namespace DBUtility.PhoneInterface
+{
+    public class ERPA8Solrarel : DBUtility.BasePhoneInterface
+    {
+        /// <summary>
+        /// 销售明细表
+        /// </summary>
+        public override DataTable GetSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
+        {
+            GetUserQX(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            DataTable dt = DBHelper.GetNullTable();
+            StringBuilder builder = new StringBuilder();
+            string scontact = string.Empty;
+            string strKType1 = "";
+            string strKType2 = "";
+            string strKType, strQX, strQX3, strQX2;
+            //构造款台
+            if (string.IsNullOrWhiteSpace(KTypeID_.CheckNullToNo().Trim()))
+            {
+                strKType1 = StringTable.GetString(1319431) + KTypeID_ + StringTable.GetString(472134);
+                strKType2 = StringTable.GetString(1319478) + STypeID_ + StringTable.GetString(472134);
+            }
+            else
+            {
+                string[] strKTypeList = KTypeID_.Split('|');
+                for (int i = 0; i < strKTypeList.Length; i++)
+                {
+                    if (i == 0)
+                    {
+                        strKType1 = strKType1 + StringTable.GetString(1319527) + strKTypeList[i] + StringTable.GetString(102952);
+                    }
+                    else if (i == strKTypeList.Length - 1)
+                    {
+                        strKType1 = strKType1 + StringTable.GetString(1319576) + strKTypeList[i] + StringTable.GetString(1228787);
+                    }
+                    else
+                    {
+                        strKType1 = strKType1 + StringTable.GetString(1319576) + strKTypeList[i] + StringTable.GetString(472134);
+                    }
+                }
+                string[] strKTypeList2 = STypeID_.Split('|');
+                for (int i = 0; i < strKTypeList2.Length; i++)
+                {
+                    if (i == 0)
+                    {
+                        strKType2 = strKType2 + StringTable.GetString(1319619) + strKTypeList2[i] + StringTable.GetString(472134);
+                    }
+                    else if (i == strKTypeList2.Length - 1)
+                    {
+                        strKType2 = strKType2 + StringTable.GetString(1319668) + strKTypeList2[i] + StringTable.GetString(1228787);
+                    }
+                    else
+                    {
+                        strKType2 = strKType2 + StringTable.GetString(1319668) + strKTypeList2[i] + StringTable.GetString(472134);
+                    }
+                }
+            }
+            strQX2 = string.Empty;
+            if (PNum == StringTable.GetString(12982))
+            {
+                scontact = StringTable.GetString(1319711);
+                strQX = StringTable.GetString(1319730);
+                strQX2 = StringTable.GetString(1319769);
+            }
+            else
+            {
+                scontact = StringTable.GetString(1284801) + UserId + StringTable.GetString(75);
+                strQX = StringTable.GetString(1319806);
+                strQX2 = StringTable.GetString(1319847);
+            }
+            if (BNum == StringTable.GetString(12982))
+            {
+                strKType = StringTable.GetString(195092);
+                strQX3 = "";
+            }
+            else
+            {
+                strKType = StringTable.GetString(1319884) + UserId + StringTable.GetString(3626);
+                strQX3 = StringTable.GetString(1320050);
+            }
+            builder.Append(StringTable.GetString(1320107));
+            builder.Append(StringTable.GetString(1320623));
+            builder.Append(StringTable.GetString(1320985) + scontact + StringTable.GetString(45231));
+            builder.Append(StringTable.GetString(1321108));
+            builder.Append(StringTable.GetString(1322028));
+            builder.Append(StringTable.GetString(1322236));
+            builder.Append(StringTable.GetString(1322576));
+            builder.Append(StringTable.GetString(1322920));
+            builder.Append(StringTable.GetString(1323272));
+            builder.Append(StringTable.GetString(1323510));
+            builder.Append(StringTable.GetString(1323730));
+            builder.Append(StringTable.GetString(1323926));
+            builder.Append(StringTable.GetString(1324228) + BeginDate + StringTable.GetString(1324267) + EndDate + StringTable.GetString(3626));
+            builder.Append(StringTable.GetString(1324306) + PTypeID_ + StringTable.GetString(1324347) + BTypeID_ + StringTable.GetString(1324400) + strKType1 + strKType2);
+            builder.Append(StringTable.GetString(1324411) + ETypeID + StringTable.GetString(1324462));
+            builder.Append(StringTable.GetString(1324531) + strQX + StringTable.GetString(45231) + strKType + StringTable.GetString(45231));
+            builder.Append(StringTable.GetString(389705) + strQX2 + StringTable.GetString(45231) + strQX3 + StringTable.GetString(1324552));
+            dt = InstanceHolder099.Build(Holder135.Resolve(DbName), builder.ToString(), dt);
+            return dt;
+        }
+
+        public override DataTable GetBillLookFujin(string DbName, string BillNumberID)
+        {
+            string strsql = StringTable.GetString(1324611) + BillNumberID + StringTable.GetString(1325049);
+            DataTable dt = DBHelper.GetNullTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), strsql, dt);
+        }
+    }
+}

@@ -1,0 +1,192 @@
+using DBUtility;
+using Model;
+using Support;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+
+namespace DBUtility.PhoneInterface
+{
+    public class ERPA8Solrarel : BasePhoneInterface
+    {
+
+        public override string InsertVipCard(string DbName, InsertVip back)
+        {
+            try
+            {
+                Dictionary<string, object> dictionary = new Dictionary<string, object>();
+                Dictionary<string, object> execParam = new Dictionary<string, object>();
+                DataTable dataTable = new DataTable();
+                int num = IntConstants.GetIndex(144984);
+                if (Holder1332.AreEqual(CardDateConverter.Get(back), StringTable.GetString(1445094)))
+                {
+                    num = IntConstants.GetIndex(144988);
+                }
+                else
+                {
+                    num = IntConstants.GetIndex(144992);
+                }
+                Holder0542.Set(dictionary, StringTable.GetString(1429019), VipModelMapper.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445097), StringTable.GetString(1445110));
+                Holder0542.Set(dictionary, StringTable.GetString(1445117), StringTable.GetString(3519));
+                Holder0542.Set(dictionary, StringTable.GetString(1445136), CardNoExtractor.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445159), CardNoConverter.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445170), SingletonHolder131.Convert(CardNoConverter.Get(back)));
+                Holder0542.Set(dictionary, StringTable.GetString(1236126), CardTypeExtractor.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(234937), SharedHolder031.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445183), VipPhoneReader.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445198), InstanceHolder50.ParseInt(AmountExtractor.Get(back)));
+                Holder0542.Set(dictionary, StringTable.GetString(1445213), num);
+                Holder0542.Set(dictionary, StringTable.GetString(1445222), Holder0892.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445241), SentinelHolder096.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445250), Holder0372.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445261), "");
+                Holder0542.Set(dictionary, StringTable.GetString(1445280), "");
+                Holder0542.Set(dictionary, StringTable.GetString(1445293), SentinelHolder060.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445308), StringTable.GetString(39499));
+                Holder0542.Set(dictionary, StringTable.GetString(29375), InstanceHolder26.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445327), StringTable.GetString(39499));
+                Holder0542.Set(dictionary, StringTable.GetString(1445348), StringTable.GetString(39499));
+                Holder0542.Set(dictionary, StringTable.GetString(1445367), StringTable.GetString(12982));
+                Holder0542.Set(dictionary, StringTable.GetString(1445376), StringTable.GetString(39499));
+                Holder0542.Set(dictionary, StringTable.GetString(1445385), "");
+                Holder0542.Set(dictionary, StringTable.GetString(1227504), SentinelHolder055.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445402), IntConstants.GetIndex(144996));
+                Holder0542.Set(dictionary, StringTable.GetString(1445417), StringTable.GetString(39499));
+                Holder0542.Set(dictionary, StringTable.GetString(1445442), StringTable.GetString(39499));
+                Holder0542.Set(dictionary, StringTable.GetString(1445465), IntConstants.GetIndex(145000));
+                Holder0542.Set(dictionary, StringTable.GetString(1445494), IntConstants.GetIndex(145004));
+                Holder0542.Set(dictionary, StringTable.GetString(1445519), StringTable.GetString(39499));
+                try
+                {
+                    dataTable = ProcedureExecutor.Execute(Holder0552.CreateSqlInfo(Holder135.Resolve(DbName), StringTable.GetString(1445538), dataTable, dictionary));
+                }
+                catch
+                {
+
+                }
+                string result = "";
+                if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(145008))
+                {
+                    result = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(145012)), IntConstants.GetIndex(145016))));
+                }
+                else
+                {
+                    string[] textBuilder = StringArrayFactory.CreateArray(5);
+                    textBuilder[0] = StringTable.GetString(1445581);
+                    textBuilder[1] = EscapeSql(CardNoExtractor.Get(back));
+                    textBuilder[2] = StringTable.GetString(1445694);
+                    textBuilder[3] = EscapeSql(CardNoConverter.Get(back));
+                    textBuilder[4] = StringTable.GetString(3626);
+                    string where = StringJoiner.Join(textBuilder);
+                    DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), where)), IntConstants.GetIndex(145044));
+                    if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(145048))
+                    {
+                        result = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(145052)), IntConstants.GetIndex(145056)));
+                    }
+                    else
+                    {
+                        result = "";
+                    }
+                }
+                if (Holder1332.AreEqual(StaticHolder010.Normalize(result), ""))
+                {
+                    string source = StringTable.GetString(1445721);
+                    return source;
+                }
+                SentinelHolder111.Release(dataTable);
+                return result;
+            }
+            catch
+            {
+
+            }
+            string source2 = StringTable.GetString(3519);
+            return source2;
+        }
+
+        public override DataTable GetBtypeSignData(string DbName, string BeginTime, string EndTime, string EtypeId, string BtypeId, string loginid)
+        {
+            BeginTime = EscapeSql(BeginTime);
+            EndTime = EscapeSql(EndTime);
+            EtypeId = EscapeSql(EtypeId);
+            BtypeId = EscapeSql(BtypeId);
+            loginid = EscapeSql(loginid);
+            DataTable dataTable = new DataTable();
+            StringBuilder stringBuilder = new StringBuilder();
+            string text = "";
+            string text2 = "";
+            string text3 = "";
+            if (Holder028.IsEqual(loginid, ""))
+            {
+                if (Holder028.IsEqual(EtypeId, ""))
+                {
+                    if (Holder1332.AreEqual(EtypeId, loginid))
+                    {
+                        text3 = SentinelHolder013.Format(StringTable.GetString(1190223), EtypeId, StringTable.GetString(3626));
+                        string[] textBuilder = StringArrayFactory.CreateArray(7);
+                        textBuilder[0] = StringTable.GetString(1445734);
+                        textBuilder[1] = loginid;
+                        textBuilder[2] = StringTable.GetString(1445777);
+                        textBuilder[3] = loginid;
+                        textBuilder[4] = StringTable.GetString(3626);
+                        textBuilder[5] = text3;
+                        textBuilder[6] = StringTable.GetString(99769);
+                        text2 = StringJoiner.Join(textBuilder);
+                    }
+                    else
+                    {
+                        text3 = SentinelHolder013.Format(StringTable.GetString(1190223), EtypeId, StringTable.GetString(3626));
+                        string[] textBuilder2 = StringArrayFactory.CreateArray(5);
+                        textBuilder2[0] = StringTable.GetString(1445945);
+                        textBuilder2[1] = loginid;
+                        textBuilder2[2] = StringTable.GetString(3626);
+                        textBuilder2[3] = text3;
+                        textBuilder2[4] = StringTable.GetString(99948);
+                        text2 = StringJoiner.Join(textBuilder2);
+                    }
+                }
+                else
+                {
+                    string[] textBuilder3 = StringArrayFactory.CreateArray(7);
+                    textBuilder3[0] = StringTable.GetString(1445734);
+                    textBuilder3[1] = loginid;
+                    textBuilder3[2] = StringTable.GetString(1446113);
+                    textBuilder3[3] = loginid;
+                    textBuilder3[4] = StringTable.GetString(3626);
+                    textBuilder3[5] = text3;
+                    textBuilder3[6] = StringTable.GetString(100129);
+                    text2 = StringJoiner.Join(textBuilder3);
+                }
+            }
+            if (Holder028.IsEqual(loginid, ""))
+            {
+                text = StringConcatenator3.Concat(text, StringTable.GetString(195092));
+            }
+            if (Holder028.IsEqual(BtypeId, ""))
+            {
+                text = Nimbus.Append(text, StringTable.GetString(1446277), BtypeId, StringTable.GetString(75));
+            }
+            StringBuilder textBuilder4 = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1446308));
+            StringBuilder textBuilder5 = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1447548));
+            StringBuilder target = stringBuilder;
+            string[] textBuilder6 = StringArrayFactory.CreateArray(8);
+            textBuilder6[0] = StringTable.GetString(1447635);
+            textBuilder6[1] = BeginTime;
+            textBuilder6[2] = StringTable.GetString(1447702);
+            textBuilder6[3] = EndTime;
+            textBuilder6[4] = StringTable.GetString(3626);
+            textBuilder6[5] = text;
+            textBuilder6[6] = text2;
+            textBuilder6[7] = StringTable.GetString(1447765);
+            StringBuilder textBuilder7 = StringBuilderAppender.Append(target, StringJoiner.Join(textBuilder6));
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
+        }
+
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

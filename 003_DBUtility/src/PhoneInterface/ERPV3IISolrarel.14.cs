@@ -1,0 +1,116 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data;
+using Support;
+
+namespace DBUtility.PhoneInterface
+{
+    public class ERPV3IISolrarel : BasePhoneInterface
+    {
+        public override DataTable GetXuyifang(string ename, string edate, string DbName)
+        {
+            DataTable res = SharedSlot139.CreateTable();
+            string sqtext = "";
+
+            string WorkContentWhere = "";
+            string WorkOperationWhere = "";
+            string safeName = EscapeSql(ename);
+            string safeDate = EscapeSql(edate);
+            if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+            {
+                WorkContentWhere = SentinelHolder013.Format(StringTable.GetString(1308763), safeName, StringTable.GetString(4546));
+                WorkOperationWhere = SentinelHolder013.Format(StringTable.GetString(1308796), safeName, StringTable.GetString(3626));
+            }
+        
+            string[] Sqls = StringArrayFactory.Create(IntConstants.GetIndex(195196));
+            Sqls[IntConstants.GetIndex(195200)] = StringTable.GetString(1308835);
+            Sqls[IntConstants.GetIndex(195204)] = safeDate;
+            Sqls[IntConstants.GetIndex(195208)] = StringTable.GetString(3626);
+            Sqls[IntConstants.GetIndex(195212)] = WorkContentWhere;
+            Sqls[IntConstants.GetIndex(195216)] = StringTable.GetString(1309467);
+            Sqls[IntConstants.GetIndex(195220)] = safeDate;
+            Sqls[IntConstants.GetIndex(195224)] = StringTable.GetString(3626);
+            Sqls[IntConstants.GetIndex(195228)] = WorkOperationWhere;
+            Sqls[IntConstants.GetIndex(195232)] = StringTable.GetString(1309761);
+            sqtext = StringJoiner.Join(Sqls);
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqtext), res);
+        }
+        
+        public override DataTable GetWeifang(string ename, string edate, string DbName)
+        {
+            DataTable res = SharedSlot139.CreateTable();
+            string sqtext = "";
+
+            string WorkContentWhere = "";
+            string WorkOperationWhere = "";
+            string LookupWhere = "";
+            string safeName = EscapeSql(ename);
+            string safeDate = EscapeSql(edate);
+            if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+            {
+                WorkContentWhere = SentinelHolder013.Format(StringTable.GetString(1310227), safeName, StringTable.GetString(3626));
+                LookupWhere = SentinelHolder013.Format(StringTable.GetString(1310264), safeName, StringTable.GetString(3626));
+                WorkOperationWhere = SentinelHolder013.Format(StringTable.GetString(1308796), safeName, StringTable.GetString(3626));
+            }
+
+            string[] LookupStrs = StringArrayFactory.Create(IntConstants.GetIndex(195236));
+            LookupStrs[IntConstants.GetIndex(195240)] = StringTable.GetString(1310301);
+            LookupStrs[IntConstants.GetIndex(195244)] = safeDate;
+            LookupStrs[IntConstants.GetIndex(195248)] = StringTable.GetString(4546);
+            LookupStrs[IntConstants.GetIndex(195252)] = LookupWhere;
+            LookupStrs[IntConstants.GetIndex(195256)] = StringTable.GetString(1310439);
+            string lookupSql = StringJoiner.Join(LookupStrs);
+            DataTable lookup = SharedSlot139.CreateTable();
+            lookup = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(lookupSql), lookup);
+
+            if (RowCounter.CountOf(Holder1342.GetRows(lookup)) > IntConstants.GetIndex(195260))
+            {
+                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(lookup), IntConstants.GetIndex(195264)), IntConstants.GetIndex(195268))), ""))
+                {
+                    string[] SqlStrs = StringArrayFactory.Create(IntConstants.GetIndex(195272));
+                    SqlStrs[IntConstants.GetIndex(195276)] = StringTable.GetString(1310476);
+                    SqlStrs[IntConstants.GetIndex(195280)] = WorkContentWhere;
+                    SqlStrs[IntConstants.GetIndex(195284)] = StringTable.GetString(1310932);
+                    SqlStrs[IntConstants.GetIndex(195288)] = safeDate;
+                    SqlStrs[IntConstants.GetIndex(195292)] = StringTable.GetString(1310971);
+                    SqlStrs[IntConstants.GetIndex(195296)] = safeDate;
+                    SqlStrs[IntConstants.GetIndex(195300)] = StringTable.GetString(4546);
+                    SqlStrs[IntConstants.GetIndex(195304)] = WorkOperationWhere;
+                    SqlStrs[IntConstants.GetIndex(195308)] = StringTable.GetString(1311165);
+                    SqlStrs[IntConstants.GetIndex(195312)] = safeDate;
+                    SqlStrs[IntConstants.GetIndex(195316)] = StringTable.GetString(1311541);
+                    sqtext = StringJoiner.Join(SqlStrs);
+                }
+                else
+                {
+                    string[] SqlStrs = StringArrayFactory.Create(IntConstants.GetIndex(195320));
+                    SqlStrs[IntConstants.GetIndex(195324)] = StringTable.GetString(1310476);
+                    SqlStrs[IntConstants.GetIndex(195328)] = WorkContentWhere;
+                    SqlStrs[IntConstants.GetIndex(195332)] = StringTable.GetString(1311703);
+                    SqlStrs[IntConstants.GetIndex(195336)] = safeDate;
+                    SqlStrs[IntConstants.GetIndex(195340)] = StringTable.GetString(1311740);
+                    sqtext = StringJoiner.Join(SqlStrs);
+                }
+            }
+            else
+            {
+                string[] SqlStrs = StringArrayFactory.Create(IntConstants.GetIndex(195344));
+                SqlStrs[IntConstants.GetIndex(195348)] = StringTable.GetString(1312068);
+                SqlStrs[IntConstants.GetIndex(195352)] = WorkContentWhere;
+                SqlStrs[IntConstants.GetIndex(195356)] = StringTable.GetString(1311703);
+                SqlStrs[IntConstants.GetIndex(195360)] = safeDate;
+                SqlStrs[IntConstants.GetIndex(195364)] = StringTable.GetString(1312526);
+                sqtext = StringJoiner.Join(SqlStrs);
+            }
+            
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqtext), res);
+        }
+
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+        
+    }
+}

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Data;
+using Support;
+
+namespace DBUtility.PhoneInterface
+{
+	public class ERPV3IISolrarel : BasePhoneInterface
+	{
+		public override DataTable GetVipCardConsumption(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate, string CardType, string VipCardName, string VipCardPhone)
+		{
+	
+			DataTable table = new DataTable();
+			string Sql_SelectStock = "";
+			string text = "";
+			if (!SingletonHolder091.IsEmpty(VipCardCode))
+			{
+				text = Nimbus.Append(text, StringTable.GetString(2009813), VipCardCode, StringTable.GetString(3626));
+			}
+			if (!SingletonHolder091.IsEmpty(StratDate))
+			{
+				if (!SingletonHolder091.IsEmpty(EndDate))
+				{
+					string[] strCondition = StringArrayFactory.CreateArray(IntConstants.GetIndex(200004));
+					strCondition[IntConstants.GetIndex(200008)] = text;
+					strCondition[IntConstants.GetIndex(200012)] = StringTable.GetString(1439029);
+					strCondition[IntConstants.GetIndex(200016)] = SingletonHolder116.ToText(StratDate);
+					strCondition[IntConstants.GetIndex(200020)] = StringTable.GetString(181597);
+					strCondition[IntConstants.GetIndex(200024)] = SingletonHolder116.ToText(EndDate);
+					strCondition[IntConstants.GetIndex(200028)] = StringTable.GetString(3626);
+					text = StringJoiner.Join(strCondition);
+				}
+			}
+			Sql_SelectStock = Nimbus.Append(StringTable.GetString(2009854), text, StringTable.GetString(2011106), text);
+			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_SelectStock), table);
+		}
+
+		public override DataTable GetVipCardRecharge(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate)
+		{
+	
+			DataTable table = new DataTable();
+			string Sql_Select = "";
+			string text = "";
+			if (!SingletonHolder091.IsEmpty(VipCardCode))
+			{
+				text = Nimbus.Append(text, StringTable.GetString(1438988), VipCardCode, StringTable.GetString(3626));
+			}
+			if (!SingletonHolder091.IsEmpty(StratDate))
+			{
+				if (!SingletonHolder091.IsEmpty(EndDate))
+				{
+					string[] strCondition = StringArrayFactory.CreateArray(IntConstants.GetIndex(200032));
+					strCondition[IntConstants.GetIndex(200036)] = text;
+					strCondition[IntConstants.GetIndex(200040)] = StringTable.GetString(1439029);
+					strCondition[IntConstants.GetIndex(200044)] = SingletonHolder116.ToText(StratDate);
+					strCondition[IntConstants.GetIndex(200048)] = StringTable.GetString(181597);
+					strCondition[IntConstants.GetIndex(200052)] = SingletonHolder116.ToText(EndDate);
+					strCondition[IntConstants.GetIndex(200056)] = StringTable.GetString(3626);
+					text = StringJoiner.Join(strCondition);
+				}
+			}
+			Sql_Select = StringConcatenator3.Concat(StringTable.GetString(1439134), text);
+			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_Select), table);
+		}
+
+		public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
+		{
+	
+			StringBuilder Sql_SelectStock = new StringBuilder();
+			string sqlAgent_3 = "";
+			if (Holder1332.AreEqual(KTypeID_, ""))
+			{
+				sqlAgent_3 = StringTable.GetString(2012284);
+			}
+			else
+			{
+				string[] strCondition = StringArrayFactory.CreateArray(IntConstants.GetIndex(200060));
+				strCondition[IntConstants.GetIndex(200064)] = StringTable.GetString(2012770);
+				strCondition[IntConstants.GetIndex(200068)] = KTypeID_;
+				strCondition[IntConstants.GetIndex(200072)] = StringTable.GetString(1426639);
+				strCondition[IntConstants.GetIndex(200076)] = KTypeID_;
+				strCondition[IntConstants.GetIndex(200080)] = StringTable.GetString(166666);
+				sqlAgent_3 = StringJoiner.Join(strCondition);
+			}
+			StringBuilder tmpStockCondition = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(2013320));
+			StringBuilder tmpPCategoryCondition = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427062));
+			StringBuilder tmpGoodType = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1291631));
+			StringBuilder tmpGoodBrand = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1234000));
+			StringBuilder tmpGoodRank = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427222));
+			StringBuilder tmpGoodUnit = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427440));
+			StringBuilder tmpGoodMaterial = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427461));
+			StringBuilder tmpGoodLocation = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427743));
+			StringBuilder tmpGoodStock = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427915));
+			StringBuilder tmpGoodStockTail = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(2013684));
+			StringBuilder row = StringBuilderAppender.Append(Sql_SelectStock, SentinelHolder013.Format(StringTable.GetString(45231), sqlAgent_3, StringTable.GetString(1428076)));
+			StringBuilder tmpGoodRow = Sql_SelectStock;
+			string[] strCondition2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(200084));
+			strCondition2[IntConstants.GetIndex(200088)] = StringTable.GetString(1428139);
+			strCondition2[IntConstants.GetIndex(200092)] = PTypeID_;
+			strCondition2[IntConstants.GetIndex(200096)] = StringTable.GetString(1428186);
+			strCondition2[IntConstants.GetIndex(200100)] = KTypeID_;
+			strCondition2[IntConstants.GetIndex(200104)] = StringTable.GetString(102952);
+			StringBuilder tmpGoodSubType = StringBuilderAppender.Append(tmpGoodRow, StringJoiner.Join(strCondition2));
+			StringBuilder tmpDcmp = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1428235));
+			StringBuilder tmpGoodSize = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1428314));
+			StringBuilder tmpStockList = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(2013713));
+			DataTable table = new DataTable();
+			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_SelectStock), table);
+		}
+
+		public override DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
+		{
+	
+			string Sql_Where = "";
+			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(12982)))
+			{
+				Sql_Where = StringTable.GetString(1256633);
+			}
+			else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14008)))
+			{
+				Sql_Where = StringTable.GetString(1256718);
+			}
+			else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+			{
+				Sql_Where = StringTable.GetString(1256803);
+			}
+			else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+			{
+				Sql_Where = StringTable.GetString(1256894);
+			}
+			else
+			{
+				Sql_Where = StringTable.GetString(1428530);
+			}
+			string strSqlParamLeft = "";
+			string strSqlParam = StringTable.GetString(1428567);
+			DataTable dtParaView = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSqlParam)), IntConstants.GetIndex(200108));
+			try
+			{
+				if (RowCounter.CountOf(Holder1342.GetRows(dtParaView)) > IntConstants.GetIndex(200112))
+				{
+					strSqlParamLeft = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtParaView), IntConstants.GetIndex(200116)), IntConstants.GetIndex(200120)));
+				}
+			}
+			catch
+			{
+			}
+			string strSqlParamRight = "";
+			strSqlParam = StringTable.GetString(1428795);
+			dtParaView = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSqlParam)), IntConstants.GetIndex(200124));
+			try
+			{
+				if (RowCounter.CountOf(Holder1342.GetRows(dtParaView)) > IntConstants.GetIndex(200128))
+				{
+					strSqlParamRight = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtParaView), IntConstants.GetIndex(200132)), IntConstants.GetIndex(200136)));
+				}
+			}
+			catch
+			{
+			}
+			Dictionary<string, object> mappingList;
+			DataTable dtReportTemplates;
+			DateTime cdate_back;
+			if (Holder1332.AreEqual(SingletonHolder116.ToText(strSqlParamLeft), ""))
+			{
+				cdate_back = InstanceHolder044.Now();
+				strSqlParamLeft = ScopedHolder101.AddDate(ref cdate_back, StringTable.GetString(94773));
+			}
+			if (Holder1332.AreEqual(SingletonHolder116.ToText(strSqlParamRight), ""))
+			{
+				cdate_back = InstanceHolder044.Now();
+				strSqlParamRight = ScopedHolder101.AddDate(ref cdate_back, StringTable.GetString(94773));
+			}
+			mappingList = Holder010.Create();
+			Holder0542.Add(mappingList, StringTable.GetString(1429019), UserId);
+			Holder0542.Add(mappingList, StringTable.GetString(1235337), PTypeID_);
+			Holder0542.Add(mappingList, StringTable.GetString(1429040), KTypeID_);
+			Holder0542.Add(mappingList, StringTable.GetString(1226007), "");
+			Holder0542.Add(mappingList, StringTable.GetString(1226308), StringTable.GetString(38804));
+			Holder0542.Add(mappingList, StringTable.GetString(1429059), "");
+			Holder0542.Add(mappingList, StringTable.GetString(1226338), StringTable.GetString(14197));
+			Holder0542.Add(mappingList, StringTable.GetString(1429086), StringTable.GetString(1429103));
+			Holder0542.Add(mappingList, StringTable.GetString(1429178), strSqlParamLeft);
+			Holder0542.Add(mappingList, StringTable.GetString(1429197), strSqlParamRight);
+			Holder0542.Add(mappingList, StringTable.GetString(1429212), StringTable.GetString(39499));
+			Holder0542.Add(mappingList, StringTable.GetString(1429239), Sql_Where);
+			dtReportTemplates = new DataTable();
+			return Holder0552.ExecuteDataTable(Holder135.Resolve(DbName), StringTable.GetString(1429250), dtReportTemplates, mappingList);
+		}
+
+		public override DataTable IsAndits(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillIndexType)
+		{
+	
+			IDataParameter[] parms = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(200140));
+			parms[IntConstants.GetIndex(200144)] = ParameterFactory.MakeInParam(StringTable.GetString(1243406), OperatorId);
+			parms[IntConstants.GetIndex(200148)] = ParameterFactory.MakeInParam(StringTable.GetString(1243429), BillNumberId);
+			parms[IntConstants.GetIndex(200152)] = ParameterFactory.MakeInParam(StringTable.GetString(1243456), BillIndexType);
+			DataTable dtReportTemplates = new DataTable();
+			return SingletonHolder130.ExecuteDataTable(Holder135.Resolve(DbName), StringTable.GetString(1425418), parms, dtReportTemplates);
+		}
+	}
+}

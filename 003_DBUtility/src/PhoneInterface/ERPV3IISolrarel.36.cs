@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+using DBUtility;
+using Model;
+using Support;
+
+namespace DBUtility.PhoneInterface
+{
+    public partial class ERPV3IISolrarel : BasePhoneInterface
+    {
+		#region 照片列表
+		/// <summary>
+		/// 得到照片列表
+		/// </summary>
+		/// <param name="DbName">数据库名称</param>
+		/// <param name="bdate">开始时间</param>
+		/// <param name="edate">结束时间</param>
+		/// <param name="imagetype">图片类型</param>
+		/// <returns>照片列表</returns>
+		public override DataTable GetPhotoList(string DbName, string bdate, string edate, string imagetype, string userid,
+           string btypeid, string sortid)
+		{
+
+            DataTable ds = SharedSlot139.CreateTable();
+            string strSql = "";
+            string sWhere = "";
+            string strSqlWhere = "";
+
+            //选择日期
+            if (Holder028.IsEqual(StaticHolder010.Normalize(bdate), "") || Holder028.IsEqual(StaticHolder010.Normalize(edate), ""))
+            {
+                string[] par = StringArrayFactory.CreateArray(IntConstants.GetIndex(200268));
+                par[IntConstants.GetIndex(200272)] = StringTable.GetString(1441622);
+                par[IntConstants.GetIndex(200276)] = EscapeSqlLiteral(bdate);
+                par[IntConstants.GetIndex(200280)] = StringTable.GetString(1441705);
+                par[IntConstants.GetIndex(200284)] = EscapeSqlLiteral(edate);
+                par[IntConstants.GetIndex(200288)] = StringTable.GetString(3626);
+                strSqlWhere = StringJoiner.Join(par);
+            }
+            //选择类型
+            if (Holder028.IsEqual(StaticHolder010.Normalize(btypeid), ""))
+            {
+                strSqlWhere = Nimbus.Append(strSqlWhere, StringTable.GetString(1441722), EscapeSqlLiteral(btypeid), StringTable.GetString(3626));
+            }
+
+            //选择用户名称
+            if (Holder028.IsEqual(StaticHolder010.Normalize(userid), ""))
+            {
+                strSqlWhere = Nimbus.Append(strSqlWhere, StringTable.GetString(1441755), EscapeSqlLiteral(userid), StringTable.GetString(3626));
+            }
+
+            //选择图片类型
+            if (Holder028.IsEqual(StaticHolder010.Normalize(imagetype), ""))
+            {
+                sWhere = SentinelHolder013.Format(StringTable.GetString(1441790), EscapeSqlLiteral(imagetype), StringTable.GetString(3626));
+            }
+
+            strSql = Nimbus.Append(StringTable.GetString(1441831), sWhere, strSqlWhere, StringTable.GetString(2015147));
+
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql, ds);
+		}
+		#endregion
+
+		#region 得到收据和工作签的值
+        /// <summary>
+        /// 根据标志获取对应的DataSet
+        /// </summary>
+        /// <param name="SignType">标志</param>
+        /// <param name="DbName">数据库名称</param>
+        /// <param name="strWhere">条件</param>
+        /// <returns></returns>
+        public override DataSet GetListBySignType(string DbName, string strWhere, string SignType)
+        {
+            string sWhere = "";
+            if (Holder1332.AreEqual(SignType, StringTable.GetString(39499)))
+            {
+                sWhere = StringTable.GetString(1443567);
+            }
+            else if (Holder1332.AreEqual(SignType, StringTable.GetString(12982)))
+            {
+                sWhere = StringTable.GetString(1443608);
+            }
+
+            StringBuilder strSql = Jonquil.Create();
+            StringBuilder step1 = StringBuilderAppender.Append(strSql, StringTable.GetString(1443649));
+            StringBuilder step2 = StringBuilderAppender.Append(strSql, StringTable.GetString(1444151));
+            StringBuilder step3 = StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(1444375), sWhere));
+            if (Holder028.IsEqual(StaticHolder010.Normalize(strWhere), ""))
+            {
+                StringBuilder step4 = StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(3600), strWhere)
+                );
+            }
+            StringBuilder step5 = StringBuilderAppender.Append(strSql, StringTable.GetString(1444454)
+            );
+           
+            StringBuilder step6 = StringBuilderAppender.Append(strSql, StringTable.GetString(1444846)
+           );
+            DataSet step7 = ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql)
+          );
+            return step7;
+        }
+		#endregion
+
+        #region 会员卡开卡
+
+        /// <summary>
+        /// 会员卡开卡
+        /// </summary>
+        /// <param name="DbName">数据库名称</param>
+        /// <param name="back">开卡列表</param>
+        /// <returns>开卡结果</returns>
+        public override string InsertVipCard(string DbName,InsertVip back)
+        {
+            try
+            {
+                Dictionary<string, object> htable = Holder010.Create();
+                DataTable ds = SharedSlot139.CreateTable();
+                int Code = IntConstants.GetIndex(200292);
+
+                if (Holder1332.AreEqual(CardDateConverter.Convert(back), StringTable.GetString(1445094)))
+                {
+                    Code = IntConstants.GetIndex(200296);
+                }
+                else
+                {
+                    Code = IntConstants.GetIndex(200300);
+                }
+
+                Holder0542.Add(htable, StringTable.GetString(1429019), VipModelMapper.Map(back));
+                Holder0542.Add(htable, StringTable.GetString(1445097), StringTable.GetString(1445110));
+                Holder0542.Add(htable, StringTable.GetString(1445117), StringTable.GetString(3519));
+                Holder0542.Add(htable, StringTable.GetString(1445136), CardNoExtractor.Extract(back));
+                Holder0542.Add(htable, StringTable.GetString(1445159), CardNoConverter.Convert(back));
+                Holder0542.Add(htable, StringTable.GetString(1445170), SingletonHolder131.Format(CardNoConverter.Convert(back)));
+                Holder0542.Add(htable, StringTable.GetString(1236126), CardTypeExtractor.Extract(back));
+                Holder0542.Add(htable, StringTable.GetString(234937), SharedHolder031.GetValue(back));
+                Holder0542.Add(htable, StringTable.GetString(1445183), VipPhoneReader.Read(back));
+                Holder0542.Add(htable, StringTable.GetString(1445198), InstanceHolder50.ParseInt(AmountExtractor.Extract(back)));
+                Holder0542.Add(htable, StringTable.GetString(1445213), Code);
+                Holder0542.Add(htable, StringTable.GetString(1445222), Holder0892.GetValue(back));
+                Holder0542.Add(htable, StringTable.GetString(1445241), SentinelHolder096.GetValue(back));
+                Holder0542.Add(htable, StringTable.GetString(1445250), Holder0372.GetValue(back));
+                Holder0542.Add(htable, StringTable.GetString(1445261), "");
+                Holder0542.Add(htable, StringTable.GetString(1445280), "");
+                Holder0542.Add(htable, StringTable.GetString(1445293), SentinelHolder060.GetValue(back));
+                Holder0542.Add(htable, StringTable.GetString(1445308), StringTable.GetString(39499));
+                Holder0542.Add(htable, StringTable.GetString(29375), InstanceHolder26.GetValue(back));
+                Holder0542.Add(htable, StringTable.GetString(1445327), StringTable.GetString(39499));
+                Holder0542.Add(htable, StringTable.GetString(1445348), StringTable.GetString(39499));
+                Holder0542.Add(htable, StringTable.GetString(1445367), StringTable.GetString(12982));
+                Holder0542.Add(htable, StringTable.GetString(1445376), StringTable.GetString(39499));
+                Holder0542.Add(htable, StringTable.GetString(1445385), "");
+                Holder0542.Add(htable, StringTable.GetString(1227504), SentinelHolder055.GetValue(back));
+                Holder0542.Add(htable, StringTable.GetString(1445402), IntConstants.GetIndex(200304));
+                Holder0542.Add(htable, StringTable.GetString(1445417), StringTable.GetString(39499));
+                Holder0542.Add(htable, StringTable.GetString(1445442), StringTable.GetString(39499));
+                Holder0542.Add(htable, StringTable.GetString(1445465), IntConstants.GetIndex(200308));
+                Holder0542.Add(htable, StringTable.GetString(1445494), IntConstants.GetIndex(200312));
+                Holder0542.Add(htable, StringTable.GetString(1445519), StringTable.GetString(39499));
+
+                //插入数据返回doc名
+
+                try
+                {
+                    ds = ProcedureExecutor.Execute(Holder0552.Invoke(Holder135.Resolve(DbName), StringTable.GetString(1445538), ds, htable));
+                }
+                catch
+                {
+                }
+
+                string docStr = "";
+                if (RowCounter.CountOf(Holder1342.GetRows(ds)) > IntConstants.GetIndex(200316))
+                {
+                    docStr = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(
+                        Holder1342.GetRows(ds), IntConstants.GetIndex(200320)), IntConstants.GetIndex(200324)
+                        )
+                        )
+                        )
+                        ;
+                }
+                else
+                {
+                    string[] par = StringArrayFactory.CreateArray(IntConstants.GetIndex(200328));
+                    par[IntConstants.GetIndex(200332)] = StringTable.GetString(1445581);
+                    par[IntConstants.GetIndex(200336)] = EscapeSqlLiteral(CardNoExtractor.Extract(back));
+                    par[IntConstants.GetIndex(200340)] = StringTable.GetString(1445694);
+                    par[IntConstants.GetIndex(200344)] = EscapeSqlLiteral(CardNoConverter.Convert(back));
+                    par[IntConstants.GetIndex(200348)] = StringTable.GetString(3626);
+                    string sql = StringJoiner.Join(par);
+                    DataTable dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(200352));
+                    if (RowCounter.CountOf(Holder1342.GetRows(dt1)) > IntConstants.GetIndex(200356))
+                    {
+                        docStr = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt1), IntConstants.GetIndex(200360)), IntConstants.GetIndex(200364)));
+                    }
+                    else
+                    {
+                        docStr = "";
+                    }
+                }
+
+                if (Holder1332.AreEqual(StaticHolder010.Normalize(docStr), ""))
+                {
+                    return StringTable.GetString(1445721);
+                }
+
+                SentinelHolder111.Release(ds);
+
+                return docStr;
+            }
+            catch
+            {
+            }
+            return StringTable.GetString(3519);
+        }
+        #endregion
+
+        private static string EscapeSqlLiteral(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace DBUtility.PhoneInterface
+{
+	internal class ERPV3IITop981 : ERPV3IITop98
+{
+}
+}

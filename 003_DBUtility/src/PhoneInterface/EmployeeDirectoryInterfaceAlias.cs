@@ -1,0 +1,6 @@
+namespace DBUtility.PhoneInterface
+{
+    public class EmployeeDirectoryInterfaceAlias : SaleReportPhoneInterface2 
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using ICSharpCode.SharpZipLib.Zip;
+
+namespace DBUtility.PhoneInterface {
+  class ExtendedVipCardInserter : VipCardInserter {
+    public ExtendedVipCardInserter() { }
+  }
+}

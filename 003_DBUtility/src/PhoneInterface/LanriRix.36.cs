@@ -1,0 +1,194 @@
+using System.Data;
+using Support;
+
+namespace DBUtility.PhoneInterface
+{
+    public class LanriRix : BasePhoneInterface
+    {
+        /// <summary>
+        /// 获取尾房列表
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable JsonGetWeifang(string DbName, string ename, string bdate, string edate)
+        {
+            string js = "";
+            string sql = StringJoiner.Join(new string[]
+            {
+                StringTable.GetString(2613554),
+                bdate,
+                StringTable.GetString(2613694),
+                edate,
+                StringTable.GetString(1459671),
+                ename,
+                StringTable.GetString(1459712)
+            });
+            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(247176));
+            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(247180))
+            {
+                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(247184)), IntConstants.GetIndex(247188))), ""))
+                {
+                    js = StringJoiner.Join(new string[]
+                    {
+                        StringTable.GetString(2630655),
+                        ename,
+                        StringTable.GetString(1481321),
+                        bdate,
+                        StringTable.GetString(2631429),
+                        edate,
+                        StringTable.GetString(2631472),
+                        bdate,
+                        StringTable.GetString(2613694),
+                        edate,
+                        StringTable.GetString(2631668),
+                        ename,
+                        StringTable.GetString(2631741),
+                        bdate,
+                        StringTable.GetString(2632875),
+                        edate,
+                        StringTable.GetString(2632942)
+                    });
+                }
+                else
+                {
+                    js = StringJoiner.Join(new string[]
+                    {
+                        StringTable.GetString(2633220),
+                        ename,
+                        StringTable.GetString(1481321),
+                        bdate,
+                        StringTable.GetString(2633994),
+                        edate,
+                        StringTable.GetString(2634035)
+                    });
+                }
+            }
+            else
+            {
+                js = StringJoiner.Join(new string[]
+                {
+                    StringTable.GetString(2633220),
+                    ename,
+                    StringTable.GetString(1481321),
+                    bdate,
+                    StringTable.GetString(1481282),
+                    edate,
+                    StringTable.GetString(2635137)
+                });
+            }
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), js)), IntConstants.GetIndex(247328));
+        }
+
+        /// <summary>
+        /// 全部商品
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetPtypeList(string DBName, string loginid, string Parid, string UserCode, string FullName, string PY, string Stand, string Type)
+        {
+            string veda = "";
+            string js2 = "";
+            string js = "";
+            string sql = StringTable.GetString(1486049);
+            DataTable Sdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(247332));
+            if (Sdt != null)
+            {
+                if (RowCounter.CountOf(Holder1342.GetRows(Sdt)) != 0)
+                {
+                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Sdt), IntConstants.GetIndex(247336)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                    {
+                        veda = StringTable.GetString(12982);
+                    }
+                    else
+                    {
+                        veda = StringTable.GetString(39499);
+                    }
+                }
+            }
+            sql = SentinelHolder013.Format(StringTable.GetString(1486164), loginid, StringTable.GetString(1486255));
+            DataTable Odt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(247340));
+            if (Odt != null && RowCounter.CountOf(Holder1342.GetRows(Odt)) != 0)
+            {
+                js2 = StringTable.GetString(12982);
+            }
+            else
+            {
+                js2 = StringTable.GetString(39499);
+            }
+            sql = SentinelHolder013.Format(StringTable.GetString(1486332), loginid, StringTable.GetString(16124));
+            DataTable Gdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(247344));
+
+            if (Gdt != null)
+            {
+                if (RowCounter.CountOf(Holder1342.GetRows(Gdt)) != 0)
+                {
+                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Gdt), IntConstants.GetIndex(247348)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                    {
+                        js = StringTable.GetString(12982);
+                    }
+                    else
+                    {
+                        js = StringTable.GetString(39499);
+                    }
+                }
+            }
+            string ReData = "";
+            string subwhere = StringTable.GetString(272482);
+            if (!SingletonHolder091.IsEmpty(Parid))
+            {
+                string[] js3 = new string[]
+                {
+                    subwhere,
+                    StringTable.GetString(1486434),
+                    Parid,
+                    StringTable.GetString(2636239),
+                    Parid,
+                    StringTable.GetString(2636274)
+                };
+                subwhere = StringJoiner.Join(js3);
+                if (Holder1332.AreEqual(Parid, StringTable.GetString(1486543)))
+                {
+                    subwhere = StringTable.GetString(272482);
+                }
+            }
+            if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(UserCode)))
+            {
+                subwhere = StringTable.GetString(272482);
+                string[] js4 = new string[]
+                {
+                    subwhere,
+                    StringTable.GetString(2636319),
+                    UserCode,
+                    StringTable.GetString(2636368),
+                    FullName,
+                    StringTable.GetString(1486646),
+                    Stand,
+                    StringTable.GetString(1486695),
+                    Type,
+                    StringTable.GetString(2636419),
+                    PY,
+                    StringTable.GetString(2442621)
+                };
+                subwhere = StringJoiner.Join(js4);
+            }
+            if (Holder1332.AreEqual(veda, StringTable.GetString(12982))
+                && Holder028.IsEqual(js, StringTable.GetString(12982))
+                && !Holder1332.AreEqual(js2, StringTable.GetString(12982)))
+            {
+                string[] js5 = new string[]
+                {
+                    StringTable.GetString(2636740),
+                    subwhere,
+                    StringTable.GetString(1487320),
+                    loginid,
+                    StringTable.GetString(1487353)
+                };
+                ReData = StringJoiner.Join(js5);
+            }
+            else
+            {
+                ReData = SentinelHolder013.Format(StringTable.GetString(2636466), subwhere, StringTable.GetString(5350));
+            }
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), ReData)), IntConstants.GetIndex(247456));
+        }
+
+    }
+}

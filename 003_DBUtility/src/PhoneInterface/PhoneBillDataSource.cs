@@ -1,0 +1,7 @@
+using System.Web;
+
+namespace DBUtility.PhoneInterface
+{
+    partial class PhoneBillDataSource : PhoneReportService2
+    { }
+}

@@ -1,0 +1,779 @@
+using Model;
+using Model.JsonClass;
+using Support;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.IO;
+using System.Text;
+
+namespace DBUtility.PhoneInterface
+{
+	internal class PhoneBillingService : BillReportService
+	{
+		public PhoneBillingService()
+		{
+		}
+
+		public override string InsertPtype(string DbName, string BelratorValue)
+		{
+			DataTable table = SharedSlot139.CreateTable();
+			InsertP item = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
+			Dictionary<string, object> fields = Holder010.Create();
+			try
+			{
+				if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(item)), ""))
+				{
+					string codeQuery = SentinelHolder013.Format(StringTable.GetString(2027741), SingletonHolder116.ToText(Holder0923.Get(item)), StringTable.GetString(4546));
+					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), codeQuery)), IntConstants.GetIndex(219460))), IntConstants.GetIndex(219464)), IntConstants.GetIndex(219468)))) > IntConstants.GetIndex(219472))
+					{
+						return StringTable.GetString(2087565);
+					}
+				}
+				if (Holder028.IsEqual(SingletonHolder116.ToText(InsertOriginReader.Get(item)), ""))
+				{
+					string nameQuery = SentinelHolder013.Format(StringTable.GetString(2027863), InsertOriginReader.Get(item), StringTable.GetString(151464));
+					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameQuery)), IntConstants.GetIndex(219476))), IntConstants.GetIndex(219480)), IntConstants.GetIndex(219484)))) > IntConstants.GetIndex(219488))
+					{
+						return StringTable.GetString(2027958);
+					}
+				}
+			}
+			catch
+			{
+			}
+			string defaultStore = "";
+			string billType = "";
+			if (Holder1332.AreEqual(InstanceHolder027.Get(item), StringTable.GetString(12982)))
+			{
+				billType = StringTable.GetString(2027985);
+			}
+			else if (Holder1332.AreEqual(InstanceHolder027.Get(item), StringTable.GetString(14008)))
+			{
+				billType = StringTable.GetString(2027990);
+			}
+			else if (Holder1332.AreEqual(InstanceHolder027.Get(item), StringTable.GetString(14197)))
+			{
+				billType = StringTable.GetString(2028007);
+			}
+			DataTable settings = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), billType, StringTable.GetString(75)))), IntConstants.GetIndex(219492));
+			if (RowCounter.CountOf(Holder1342.GetRows(settings)) > IntConstants.GetIndex(219496))
+			{
+				if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(219500)), IntConstants.GetIndex(219504))), ""))
+				{
+					defaultStore = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(219508)), IntConstants.GetIndex(219512)));
+				}
+				else
+				{
+					defaultStore = StringTable.GetString(12982);
+				}
+			}
+			else
+			{
+				defaultStore = StringTable.GetString(12982);
+			}
+			string state = StringTable.GetString(39499);
+			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SingletonHolder039.Get(item))), ""))
+			{
+				TypeSetter.Set(item, StringTable.GetString(12982));
+			}
+			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FieldAccessor2.Get(item))), ""))
+			{
+				TypeSetter2.Set(item, StringTable.GetString(12982));
+			}
+			if (Holder1332.AreEqual(SingletonHolder039.Get(item), StringTable.GetString(12982)))
+			{
+				if (Holder1332.AreEqual(FieldAccessor2.Get(item), StringTable.GetString(12982)))
+				{
+					state = StringTable.GetString(14197);
+				}
+				else
+				{
+					state = StringTable.GetString(14008);
+				}
+			}
+			else if (Holder1332.AreEqual(FieldAccessor2.Get(item), StringTable.GetString(12982)))
+			{
+				state = StringTable.GetString(12982);
+			}
+			Holder0542.Put(fields, StringTable.GetString(1235337), SentinelHolder085.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1226544), StringTable.GetString(2028123));
+			Holder0542.Put(fields, StringTable.GetString(29112), AlphaHolder.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1226581), AddressAccessor.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(29095), Holder0923.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1226590), ContactNameAccessor.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1226607), Holder0152.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1226616), Holder022.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1554190), Holder072.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1554201), InstanceHolder022.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1226644), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(1226663), FaxNumberAccessor.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1554300), FieldAccessor.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1554319), AddressGetter.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1554338), InstanceHolder25.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1554357), Holder104.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0893.Get(item), "") ? StringTable.GetString(39499) : Holder0893.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(2028157), Holder1332.AreEqual(Holder1383.Get(item), "") ? StringTable.GetString(39499) : Holder1383.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1554236), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(1554255), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(1554270), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(29375), Holder0942.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(1554287), AddressAccessor.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(2028174), InsertOriginReader.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(2028189), Holder065.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(2028212), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(2028237), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028256), defaultStore);
+			Holder0542.Put(fields, StringTable.GetString(2028273), state);
+			Holder0542.Put(fields, StringTable.GetString(2028282), "");
+			Holder0542.Put(fields, StringTable.GetString(2028297), "");
+			Holder0542.Put(fields, StringTable.GetString(2028314), "");
+			Holder0542.Put(fields, StringTable.GetString(2028327), "");
+			Holder0542.Put(fields, StringTable.GetString(2028344), "");
+			Holder0542.Put(fields, StringTable.GetString(2028353), "");
+			Holder0542.Put(fields, StringTable.GetString(2028364), "");
+			Holder0542.Put(fields, StringTable.GetString(2028373), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(2028390), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(2028409), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(2028428), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(3875), "");
+			string dueKey = StringTable.GetString(2028447);
+			DateTime now = InstanceHolder044.Now();
+			now = DateRefSetter.AddDays(ref now, IntConstants.GetDouble(219516));
+			Holder0542.Put(fields, dueKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
+			Holder0542.Put(fields, StringTable.GetString(2028485), SingletonHolder039.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(2028508), FieldAccessor2.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(2028529), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028538), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028547), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028556), StringTable.GetString(39499));
+			string createdKey = StringTable.GetString(2028565);
+			now = InstanceHolder044.Now();
+			Holder0542.Put(fields, createdKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
+			Holder0542.Put(fields, StringTable.GetString(96339), AmountValueReader.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(2028584), StringTable.GetString(14197));
+			Holder0542.Put(fields, StringTable.GetString(1554685), "");
+			Holder0542.Put(fields, StringTable.GetString(1554700), "");
+			Holder0542.Put(fields, StringTable.GetString(1554715), "");
+			Holder0542.Put(fields, StringTable.GetString(1554730), "");
+			Holder0542.Put(fields, StringTable.GetString(1554745), "");
+			Holder0542.Put(fields, StringTable.GetString(2028605), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028626), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(2028641), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(2028658), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(2028671), StringTable.GetString(12982));
+			Holder0542.Put(fields, StringTable.GetString(2028690), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028715), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028740), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028765), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028790), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028815), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028840), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2028865), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084685), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084710), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084737), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084764), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084791), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084818), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084845), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084872), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084899), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084926), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084959), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2084988), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2085005), StringTable.GetString(889));
+			Holder0542.Put(fields, StringTable.GetString(2085028), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2085326), "");
+			Holder0542.Put(fields, StringTable.GetString(2085339), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2085358), StringTable.GetString(2085393));
+			Holder0542.Put(fields, StringTable.GetString(2085414), "");
+			Holder0542.Put(fields, StringTable.GetString(1687880), "");
+			Holder0542.Put(fields, StringTable.GetString(2085435), "");
+			Holder0542.Put(fields, StringTable.GetString(2085450), "");
+			Holder0542.Put(fields, StringTable.GetString(2085463), "");
+			Holder0542.Put(fields, StringTable.GetString(2085478), "");
+			Holder0542.Put(fields, StringTable.GetString(2085501), "");
+			Holder0542.Put(fields, StringTable.GetString(1493044), "");
+			Holder0542.Put(fields, StringTable.GetString(2085520), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(2085533), StringTable.GetString(39499));
+			Holder0542.Put(fields, StringTable.GetString(4229), StringTable.GetString(39499));
+			table = ProcedureExecutor.ToTable(ProcedureCaller.Call(Holder135.Resolve(DbName), StringTable.GetString(2028922), table, fields));
+			string[] lookupParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219524));
+			lookupParts[IntConstants.GetIndex(219528)] = StringTable.GetString(1227818);
+			lookupParts[IntConstants.GetIndex(219532)] = Holder0923.Get(item);
+			lookupParts[IntConstants.GetIndex(219536)] = StringTable.GetString(1227901);
+			lookupParts[IntConstants.GetIndex(219540)] = AlphaHolder.Get(item);
+			lookupParts[IntConstants.GetIndex(219544)] = StringTable.GetString(3626);
+			string lookupSql = StringJoiner.Join(lookupParts);
+			DataTable saved = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lookupSql)), IntConstants.GetIndex(219548));
+			if (RowCounter.CountOf(Holder1342.GetRows(saved)) == IntConstants.GetIndex(219552))
+			{
+				string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219556));
+				checkParts[IntConstants.GetIndex(219560)] = StringTable.GetString(2027863);
+				checkParts[IntConstants.GetIndex(219564)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219568)), IntConstants.GetIndex(219572)));
+				checkParts[IntConstants.GetIndex(219576)] = StringTable.GetString(2028941);
+				checkParts[IntConstants.GetIndex(219580)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219584)), IntConstants.GetIndex(219588)));
+				checkParts[IntConstants.GetIndex(219592)] = StringTable.GetString(4546);
+				string checkSql = StringJoiner.Join(checkParts);
+				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(219596))), IntConstants.GetIndex(219600)), IntConstants.GetIndex(219604)))) <= IntConstants.GetIndex(219608))
+				{
+					try
+					{
+						fields = Holder010.Create();
+						Holder0542.Put(fields, StringTable.GetString(2028256), defaultStore);
+						Holder0542.Put(fields, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219612)), IntConstants.GetIndex(219616))));
+						Holder0542.Put(fields, StringTable.GetString(2028273), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2028174), InsertOriginReader.Get(item));
+						Holder0542.Put(fields, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder039.Get(item)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(item)));
+						Holder0542.Put(fields, StringTable.GetString(2028508), Holder1332.AreEqual(FieldAccessor2.Get(item), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(item)));
+						Holder0542.Put(fields, StringTable.GetString(2028690), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2028715), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2028740), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2028765), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2028790), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2028815), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2028840), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2028865), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2084685), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2084710), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2084737), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2084764), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2084791), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2084818), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2084845), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(2084872), StringTable.GetString(39499));
+						Holder0542.Put(fields, StringTable.GetString(1554116), "");
+						Holder0542.Put(fields, StringTable.GetString(7168), "");
+						Holder0542.Put(fields, StringTable.GetString(2085556), StringTable.GetString(39499));
+						SentinelHolder118.Run(Holder135.Resolve(DbName), StringTable.GetString(2028987), fields);
+					}
+					catch
+					{
+					}
+				}
+				try
+				{
+					if (Holder0612.LengthOf(StaticHolder010.Normalize(SingletonHolder039.Get(item))) > IntConstants.GetIndex(219620))
+					{
+						if (SingletonHolder058.Contains(SingletonHolder039.Get(item), StringTable.GetString(64)))
+						{
+							string typeList = SingletonHolder039.Get(item);
+							char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(219624));
+							separators[IntConstants.GetIndex(219628)] = (char)IntConstants.GetIndex(219632);
+							string[] typeIds = Holder0532.Split(typeList, separators);
+							int index = IntConstants.GetIndex(219636);
+							while (index < (int)StringArrayLength.GetLength(typeIds))
+							{
+								DbHelperSQL helper = Holder135.Resolve(DbName);
+								string[] linkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219640));
+								linkParts[IntConstants.GetIndex(219644)] = StringTable.GetString(2029020);
+								linkParts[IntConstants.GetIndex(219648)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219652)), IntConstants.GetIndex(219656)));
+								linkParts[IntConstants.GetIndex(219660)] = StringTable.GetString(13738);
+								linkParts[IntConstants.GetIndex(219664)] = SingletonHolder116.ToText(typeIds[index]);
+								linkParts[IntConstants.GetIndex(219668)] = StringTable.GetString(2029170);
+								SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
+								index += IntConstants.GetIndex(219672);
+							}
+						}
+						else
+						{
+							DbHelperSQL helper = Holder135.Resolve(DbName);
+							string[] linkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219676));
+							linkParts[IntConstants.GetIndex(219680)] = StringTable.GetString(2029020);
+							linkParts[IntConstants.GetIndex(219684)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219688)), IntConstants.GetIndex(219692)));
+							linkParts[IntConstants.GetIndex(219696)] = StringTable.GetString(13738);
+							linkParts[IntConstants.GetIndex(219700)] = SingletonHolder039.Get(item);
+							linkParts[IntConstants.GetIndex(219704)] = StringTable.GetString(2029170);
+							SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
+						}
+					}
+				}
+				catch
+				{
+				}
+				try
+				{
+					if (Holder0612.LengthOf(StaticHolder010.Normalize(FieldAccessor2.Get(item))) > IntConstants.GetIndex(219708))
+					{
+						if (SingletonHolder058.Contains(FieldAccessor2.Get(item), StringTable.GetString(64)))
+						{
+							string areaList = FieldAccessor2.Get(item);
+							char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(219712));
+							separators[IntConstants.GetIndex(219716)] = (char)IntConstants.GetIndex(219720);
+							string[] areaIds = Holder0532.Split(areaList, separators);
+							int index = IntConstants.GetIndex(219724);
+							while (index < (int)StringArrayLength.GetLength(areaIds))
+							{
+								DbHelperSQL helper = Holder135.Resolve(DbName);
+								string[] linkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219728));
+								linkParts[IntConstants.GetIndex(219732)] = StringTable.GetString(2029189);
+								linkParts[IntConstants.GetIndex(219736)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219740)), IntConstants.GetIndex(219744)));
+								linkParts[IntConstants.GetIndex(219748)] = StringTable.GetString(13738);
+								linkParts[IntConstants.GetIndex(219752)] = SingletonHolder116.ToText(areaIds[index]);
+								linkParts[IntConstants.GetIndex(219756)] = StringTable.GetString(2029170);
+								SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
+								index += IntConstants.GetIndex(219760);
+							}
+						}
+						else
+						{
+							DbHelperSQL helper = Holder135.Resolve(DbName);
+							string[] linkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219764));
+							linkParts[IntConstants.GetIndex(219768)] = StringTable.GetString(2029189);
+							linkParts[IntConstants.GetIndex(219772)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219776)), IntConstants.GetIndex(219780)));
+							linkParts[IntConstants.GetIndex(219784)] = StringTable.GetString(13738);
+							linkParts[IntConstants.GetIndex(219788)] = FieldAccessor2.Get(item);
+							linkParts[IntConstants.GetIndex(219792)] = StringTable.GetString(2029170);
+							SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
+						}
+					}
+				}
+				catch
+				{
+				}
+				string defaultsSql = StringTable.GetString(2085587);
+				DataTable defaults = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), defaultsSql)), IntConstants.GetIndex(219796));
+				if (RowCounter.CountOf(Holder1342.GetRows(defaults)) > IntConstants.GetIndex(219800))
+				{
+					try
+					{
+						fields = Holder010.Create();
+						Holder0542.Put(fields, StringTable.GetString(1552303), StringTable.GetString(39968));
+						Holder0542.Put(fields, StringTable.GetString(2085682), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(defaults), IntConstants.GetIndex(219804)), StringTable.GetString(1174345))));
+						Holder1112.Run(Holder135.Resolve(DbName), StringTable.GetString(2085703), fields);
+					}
+					catch
+					{
+					}
+				}
+				fields = Holder010.Create();
+				Holder0542.Put(fields, StringTable.GetString(17660), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219808)), IntConstants.GetIndex(219812))));
+				SentinelHolder118.Run(Holder135.Resolve(DbName), StringTable.GetString(2029335), fields);
+				if (Holder028.IsEqual(Holder0893.Get(item), ""))
+				{
+					fields = Holder010.Create();
+					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(1173423));
+					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219816)), IntConstants.GetIndex(219820))));
+					Holder0542.Put(fields, StringTable.GetString(3666), Holder0893.Get(item));
+					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+				}
+				if (Holder028.IsEqual(FieldAccessor.Get(item), ""))
+				{
+					fields = Holder010.Create();
+					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029424));
+					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219824)), IntConstants.GetIndex(219828))));
+					Holder0542.Put(fields, StringTable.GetString(3666), FieldAccessor.Get(item));
+					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+				}
+				if (Holder028.IsEqual(AddressGetter.Get(item), ""))
+				{
+					fields = Holder010.Create();
+					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029435));
+					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219832)), IntConstants.GetIndex(219836))));
+					Holder0542.Put(fields, StringTable.GetString(3666), AddressGetter.Get(item));
+					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+				}
+				if (Holder028.IsEqual(InstanceHolder25.Get(item), ""))
+				{
+					fields = Holder010.Create();
+					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029446));
+					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219840)), IntConstants.GetIndex(219844))));
+					Holder0542.Put(fields, StringTable.GetString(3666), InstanceHolder25.Get(item));
+					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+				}
+				if (Holder028.IsEqual(Holder104.Get(item), ""))
+				{
+					fields = Holder010.Create();
+					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029457));
+					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219848)), IntConstants.GetIndex(219852))));
+					Holder0542.Put(fields, StringTable.GetString(3666), Holder104.Get(item));
+					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+				}
+				if (Holder028.IsEqual(CountryGetter.Get(item), ""))
+				{
+					fields = Holder010.Create();
+					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029468));
+					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219856)), IntConstants.GetIndex(219860))));
+					Holder0542.Put(fields, StringTable.GetString(3666), CountryGetter.Get(item));
+					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+				}
+				if (Holder028.IsEqual(SharedSlot134.Get(item), ""))
+				{
+					fields = Holder010.Create();
+					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2030910));
+					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219864)), IntConstants.GetIndex(219868))));
+					Holder0542.Put(fields, StringTable.GetString(3666), SharedSlot134.Get(item));
+					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+				}
+				if (Holder028.IsEqual(CreditLimitAccessor.Get(item), ""))
+				{
+					fields = Holder010.Create();
+					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029479));
+					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219872)), IntConstants.GetIndex(219876))));
+					Holder0542.Put(fields, StringTable.GetString(3666), CreditLimitAccessor.Get(item));
+					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+				}
+				if (Holder028.IsEqual(SingletonHolder052.Get(item), ""))
+				{
+					try
+					{
+						Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(SingletonHolder052.Get(item)))));
+						string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
+						if (!SentinelHolder132.Exists(folder))
+						{
+							ScopedHolder109.Create(folder);
+						}
+						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219880));
+						pathParts[IntConstants.GetIndex(219884)] = ScopedHolder088.GetPath();
+						pathParts[IntConstants.GetIndex(219888)] = StringTable.GetString(1224075);
+						pathParts[IntConstants.GetIndex(219892)] = AlphaHolder.Get(item);
+						pathParts[IntConstants.GetIndex(219896)] = Holder0923.Get(item);
+						pathParts[IntConstants.GetIndex(219900)] = StringTable.GetString(1224127);
+						string imagePath = StringJoiner.Join(pathParts);
+						string imageName = Nimbus.Append(StringTable.GetString(1224136), AlphaHolder.Get(item), Holder0923.Get(item), StringTable.GetString(1224127));
+						SingletonHolder002.Save(picture, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Current()), imageName));
+						InstanceHolder067.Release(picture);
+						FileStream stream = Fenugreek.Open(imagePath, (FileMode)IntConstants.GetIndex(219904));
+						byte[] imageBytes = ByteArrayFactory.CreateArray((int)Sage.GetLength(stream));
+						imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.GetLength(stream)));
+						try
+						{
+							object[] imageParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(219908));
+							imageParts[IntConstants.GetIndex(219912)] = StringTable.GetString(1224167);
+							imageParts[IntConstants.GetIndex(219916)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219920)), IntConstants.GetIndex(219924)));
+							imageParts[IntConstants.GetIndex(219928)] = StringTable.GetString(1224268);
+							imageParts[IntConstants.GetIndex(219932)] = IntConstants.GetIndex(219936);
+							imageParts[IntConstants.GetIndex(219940)] = StringTable.GetString(4546);
+							string imageSql = ScopedHolder093.Join(imageParts);
+							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(219944)))) > IntConstants.GetIndex(219948))
+							{
+								object[] updateParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(219952));
+								updateParts[IntConstants.GetIndex(219956)] = StringTable.GetString(1224303);
+								updateParts[IntConstants.GetIndex(219960)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219964)), IntConstants.GetIndex(219968)));
+								updateParts[IntConstants.GetIndex(219972)] = StringTable.GetString(1224430);
+								updateParts[IntConstants.GetIndex(219976)] = IntConstants.GetIndex(219980);
+								updateParts[IntConstants.GetIndex(219984)] = StringTable.GetString(4546);
+								imageSql = ScopedHolder093.Join(updateParts);
+							}
+							else
+							{
+								string insertFormat = StringTable.GetString(1224465);
+								string savedId = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219988)), IntConstants.GetIndex(219992)));
+								object imageKind = IntConstants.GetIndex(219996);
+								now = InstanceHolder044.Now();
+								imageSql = SqlFormatter.Format(insertFormat, savedId, imageKind, DateFormatter.Format(ref now));
+							}
+							SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageSql, imageBytes);
+						}
+						catch
+						{
+						}
+					}
+					catch (Exception)
+					{
+					}
+					try
+					{
+						byte[] rawImage = ImageBytesReader.Read(SingletonHolder052.Get(item));
+						SqlParameter[] parameters = SqlParameterArrayFactory.CreateArray(IntConstants.GetIndex(220000));
+						parameters[IntConstants.GetIndex(220004)] = ParameterFactory.Create(StringTable.GetString(3258), rawImage);
+						checkSql = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220008)), IntConstants.GetIndex(220012))), StringTable.GetString(97044));
+						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), checkSql);
+						string[] blobParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(220016));
+						blobParts[IntConstants.GetIndex(220020)] = StringTable.GetString(2029579);
+						blobParts[IntConstants.GetIndex(220024)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220028)), IntConstants.GetIndex(220032)));
+						blobParts[IntConstants.GetIndex(220036)] = StringTable.GetString(2029652);
+						blobParts[IntConstants.GetIndex(220040)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220044)), IntConstants.GetIndex(220048)));
+						blobParts[IntConstants.GetIndex(220052)] = StringTable.GetString(75);
+						checkSql = StringJoiner.Join(blobParts);
+						BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(checkSql), parameters);
+					}
+					catch
+					{
+					}
+				}
+				return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220056)), IntConstants.GetIndex(220060)));
+			}
+			return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220064)), IntConstants.GetIndex(220068)));
+		}
+
+		public override DataTable GetFZFZGetBillCourse(string DbName, string BeginDate, string EndDate, string State, string EtypeID_, string BillCode, string KtypeID_, string KtypeID2_, string PtypeID_, string SaveBeginDate, string SaveEnddate, string LoginID, string StypeID_)
+		{
+			DataTable dataTable = SharedSlot139.CreateTable();
+			StringBuilder stringBuilder = Jonquil.Create();
+			string filter = "";
+			if (Holder0612.LengthOf(StaticHolder010.Normalize(BeginDate)) != 0)
+			{
+				filter = Nimbus.Append(filter, StringTable.GetString(2056787), BeginDate, StringTable.GetString(3626));
+			}
+			if (Holder0612.LengthOf(StaticHolder010.Normalize(EndDate)) != 0)
+			{
+				filter = Nimbus.Append(filter, StringTable.GetString(2056824), EndDate, StringTable.GetString(3626));
+			}
+			if (Holder0612.LengthOf(StaticHolder010.Normalize(SaveBeginDate)) != 0)
+			{
+				filter = Nimbus.Append(filter, StringTable.GetString(2292211), SaveBeginDate, StringTable.GetString(75));
+			}
+			if (Holder0612.LengthOf(StaticHolder010.Normalize(SaveEnddate)) != 0)
+			{
+				filter = Nimbus.Append(filter, StringTable.GetString(2292306), SaveEnddate, StringTable.GetString(75));
+			}
+			if (Holder0612.LengthOf(StaticHolder010.Normalize(EtypeID_)) != 0)
+			{
+				filter = Nimbus.Append(filter, StringTable.GetString(2056973), EtypeID_, StringTable.GetString(102952));
+			}
+			if (Holder0612.LengthOf(StaticHolder010.Normalize(BillCode)) != 0)
+			{
+				filter = Nimbus.Append(filter, StringTable.GetString(2057020), BillCode, StringTable.GetString(102952));
+			}
+			if (Holder0612.LengthOf(StaticHolder010.Normalize(KtypeID_)) != 0)
+			{
+				filter = Nimbus.Append(filter, StringTable.GetString(2057067), KtypeID_, StringTable.GetString(102952));
+			}
+			if (Holder0612.LengthOf(StaticHolder010.Normalize(KtypeID2_)) != 0)
+			{
+				filter = Nimbus.Append(filter, StringTable.GetString(2057114), KtypeID2_, StringTable.GetString(102952));
+			}
+			if (Holder0612.LengthOf(StaticHolder010.Normalize(PtypeID_)) != 0)
+			{
+				filter = Nimbus.Append(filter, StringTable.GetString(2057163), PtypeID_, StringTable.GetString(102952));
+			}
+			if (Holder1332.AreEqual(State, StringTable.GetString(12982)))
+			{
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2112542));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2112854));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2113220));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2113518));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2113798));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2114074));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2114356));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2114642));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2115040));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2115286));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2292403));
+				StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(2115848), filter, StringTable.GetString(45231)));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2115994));
+			}
+			else if (Holder1332.AreEqual(State, StringTable.GetString(14008)))
+			{
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2292697));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2292983));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2293327));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2293681));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2293953));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2294235));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2294513));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2294797));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2295009));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2295227));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2295509));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2295783));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2296077));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2296351));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2296639));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2296799));
+				StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(2297067), filter, StringTable.GetString(2297170)));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2297231));
+				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2297383));
+			}
+			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
+		}
+
+		public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
+		{
+			Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+			StringBuilder stringBuilder = Jonquil.Create();
+			string order = "";
+			if (SortID != null)
+			{
+				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+				{
+					order = StringTable.GetString(1256803);
+				}
+				else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+				{
+					order = StringTable.GetString(1256894);
+				}
+			}
+			string userJoin = "";
+			string userFilter = "";
+			if (!Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+			{
+				if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+				{
+					userJoin = StringTable.GetString(6021);
+				}
+				else
+				{
+					userJoin = StringTable.GetString(2070825);
+					userFilter = SentinelHolder013.Format(StringTable.GetString(1595062), UserID, StringTable.GetString(4546));
+				}
+			}
+			string typeFilter = "";
+			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)), ""))
+			{
+				typeFilter = SentinelHolder013.Format(StringTable.GetString(2297583), STypeID_, StringTable.GetString(472134));
+			}
+			else
+			{
+				char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(220072));
+				separators[IntConstants.GetIndex(220076)] = (char)IntConstants.GetIndex(220080);
+				string[] typeIds = Holder0532.Split(STypeID_, separators);
+				if ((int)StringArrayLength.GetLength(typeIds) == IntConstants.GetIndex(220084))
+				{
+					typeFilter = SentinelHolder013.Format(StringTable.GetString(2297583), STypeID_, StringTable.GetString(472134));
+				}
+				else
+				{
+					int index = IntConstants.GetIndex(220088);
+					while (index < (int)StringArrayLength.GetLength(typeIds))
+					{
+						if (index == 0)
+						{
+							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297626), typeIds[index], StringTable.GetString(472134));
+						}
+						else if (index == (int)StringArrayLength.GetLength(typeIds) - IntConstants.GetIndex(220092))
+						{
+							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297671), typeIds[index], StringTable.GetString(1228787));
+						}
+						else
+						{
+							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297671), typeIds[index], StringTable.GetString(472134));
+						}
+						index += IntConstants.GetIndex(220096);
+					}
+				}
+			}
+			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2071081));
+			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2071249));
+			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2071423));
+			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2071585));
+			string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(220100));
+			parts[IntConstants.GetIndex(220104)] = StringTable.GetString(2071747);
+			parts[IntConstants.GetIndex(220108)] = userJoin;
+			parts[IntConstants.GetIndex(220112)] = StringTable.GetString(2071802);
+			parts[IntConstants.GetIndex(220116)] = userFilter;
+			parts[IntConstants.GetIndex(220120)] = typeFilter;
+			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(parts));
+			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(2071978), order));
+			DataTable result = SharedSlot139.CreateTable();
+			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
+		}
+
+		public override string InsertVipCard(string DbName, InsertVip back)
+		{
+			try
+			{
+				Dictionary<string, object> dictionary = Holder010.Create();
+				DataTable dataTable = SharedSlot139.CreateTable();
+				Holder0542.Put(dictionary, StringTable.GetString(2048193), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2048206), CardNoConverter.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048227), SentinelHolder096.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048246), Holder0892.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048263), SentinelHolder060.Get(back));
+				string createdKey = StringTable.GetString(2048280);
+				DateTime now = InstanceHolder044.Now();
+				Holder0542.Put(dictionary, createdKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
+				Holder0542.Put(dictionary, StringTable.GetString(1235589), SharedHolder039.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048303), CardDateConverter.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048310), Holder0372.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048329), Laurel.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(29375), InstanceHolder26.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048350), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2048371), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2048394), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2048411), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(1186102), InstanceHolder068.Convert(SentinelHolder054.Get(back), IntConstants.GetIndex(220124)));
+				Holder0542.Put(dictionary, StringTable.GetString(1554685), "");
+				Holder0542.Put(dictionary, StringTable.GetString(1554700), "");
+				Holder0542.Put(dictionary, StringTable.GetString(1554715), "");
+				Holder0542.Put(dictionary, StringTable.GetString(1554730), "");
+				Holder0542.Put(dictionary, StringTable.GetString(1554745), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2048424), SharedSlot075.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048441), CardNoExtractor.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048454), AmountExtractor.Get(back));
+				string updatedKey = StringTable.GetString(2048467);
+				now = InstanceHolder044.Now();
+				Holder0542.Put(dictionary, updatedKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
+				Holder0542.Put(dictionary, StringTable.GetString(2048484), StringTable.GetString(12982));
+				Holder0542.Put(dictionary, StringTable.GetString(2048495), StringTable.GetString(2048514));
+				Holder0542.Put(dictionary, StringTable.GetString(2048535), SingletonHolder131.Transform(CardNoConverter.Get(back)));
+				Holder0542.Put(dictionary, StringTable.GetString(2048552), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2048577), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2229162), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2229179), StringTable.GetString(12982));
+				Holder0542.Put(dictionary, StringTable.GetString(96891), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2229204), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2229217), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297712), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297733), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2297744), "");
+				Holder0542.Put(dictionary, StringTable.GetString(346594), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297765), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2297784), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2297797), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2297810), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297819), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297834), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297857), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297876), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297889), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2297906), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2297923), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297940), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297955), StringTable.GetString(39499));
+				Holder0542.Put(dictionary, StringTable.GetString(2297972), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297979), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2297994), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2298013), "");
+				Holder0542.Put(dictionary, StringTable.GetString(178501), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2298030), "");
+				Holder0542.Put(dictionary, StringTable.GetString(2298041), StringTable.GetString(39499));
+				try
+				{
+					dataTable = ProcedureExecutor.ToTable(Holder0552.Call(Holder135.Resolve(DbName), StringTable.GetString(2048837), dataTable, dictionary));
+				}
+				catch
+				{
+				}
+				string text = "";
+				if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(220128))
+				{
+					text = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(220132)), IntConstants.GetIndex(220136))));
+				}
+				else
+				{
+					string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(220140));
+					array[IntConstants.GetIndex(220144)] = StringTable.GetString(2048868);
+					array[IntConstants.GetIndex(220148)] = CardNoExtractor.Get(back);
+					array[IntConstants.GetIndex(220152)] = StringTable.GetString(2048957);
+					array[IntConstants.GetIndex(220156)] = CardNoConverter.Get(back);
+					array[IntConstants.GetIndex(220160)] = StringTable.GetString(3626);
+					string selectSql = StringJoiner.Join(array);
+					DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), selectSql)), IntConstants.GetIndex(220164));
+					if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(220168))
+					{
+						text = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(220172)), IntConstants.GetIndex(220176)));
+					}
+					else
+					{
+						text = "";
+					}
+				}
+				if (Holder1332.AreEqual(StaticHolder010.Normalize(text), ""))
+				{
+					return StringTable.GetString(1445721);
+				}
+				SentinelHolder111.Clear(dataTable);
+				return text;
+			}
+			catch
+			{
+			}
+			return StringTable.GetString(3519);
+		}
+	}
+}

@@ -1,0 +1,112 @@
+namespace DBUtility.PhoneInterface
+{
+    internal class PhoneReportService2 : SaleReportPhoneInterface
+    {
+        public override string InsertVipCard(string DbName, Model.InsertVip back)
+        {
+            try
+            {
+                System.Collections.Generic.Dictionary<string, object> o = Support.Holder010.CreateDictionary();
+                System.Collections.Generic.Dictionary<string, object> p = Support.Holder010.CreateDictionary();
+                System.Data.DataTable dataTable = Support.SharedSlot139.CreateTable();
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048193), Support.StringTable.GetString(39499));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048206), Support.CardNoConverter.Convert(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048227), Support.SentinelHolder096.Get(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048246), Support.Holder0892.Get(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048263), Support.SentinelHolder060.Get(back));
+                System.Collections.Generic.Dictionary<string, object> t = o;
+                string key = Support.StringTable.GetString(2048280);
+                System.DateTime dateTime = Support.InstanceHolder044.Now();
+                Support.Holder0542.AddParameter(t, key, Support.ScopedHolder101.Format(ref dateTime, Support.StringTable.GetString(94773)));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(1235589), Support.SharedHolder039.Get(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048303), Support.CardDateConverter.Convert(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048310), Support.Holder0372.Get(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048329), Support.Laurel.Get(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(29375), Support.InstanceHolder26.Get(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048350), Support.StringTable.GetString(39499));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048371), Support.StringTable.GetString(39499));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048394), Support.StringTable.GetString(39499));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048411), Support.StringTable.GetString(39499));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(1186102), Support.Md5Hasher.Hash(Support.SentinelHolder054.Get(back), Support.IntConstants.GetIndex(206004)));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(1554685), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(1554700), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(1554715), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(1554730), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(1554745), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048424), Support.SharedSlot075.Get(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048441), Support.CardNoExtractor.Get(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048454), Support.AmountExtractor.Get(back));
+                System.Collections.Generic.Dictionary<string, object> s = o;
+                string key2 = Support.StringTable.GetString(2048467);
+                dateTime = Support.InstanceHolder044.Now();
+                Support.Holder0542.AddParameter(s, key2, Support.ScopedHolder101.Format(ref dateTime, Support.StringTable.GetString(94773)));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048484), Support.StringTable.GetString(12982));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048495), Support.StringTable.GetString(2048514));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048535), Support.SingletonHolder131.Convert(Support.CardNoConverter.Convert(back)));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048552), Support.StringTable.GetString(39499));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048577), Support.StringTable.GetString(39499));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(96891), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048596), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048611), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048638), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048655), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048680), Support.StringTable.GetString(14008));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048707), Support.CardDateConverter.Convert(back));
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048722), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048745), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048768), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048791), "");
+                Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048814), "");
+                try
+                {
+                    dataTable = Support.ProcedureExecutor.Execute(Support.Holder0552.Prepare(Support.Holder135.Resolve(DbName), Support.StringTable.GetString(2048837), dataTable, o));
+                }
+                catch
+                {
+                }
+                string text = "";
+                if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dataTable)) > Support.IntConstants.GetIndex(206008))
+                {
+                    text = Support.StaticHolder010.Normalize(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), Support.IntConstants.GetIndex(206012)), Support.IntConstants.GetIndex(206016))));
+                }
+                else
+                {
+                    string[] array = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(206020));
+                    array[Support.IntConstants.GetIndex(206024)] = Support.StringTable.GetString(2048868);
+                    array[Support.IntConstants.GetIndex(206028)] = Support.CardNoExtractor.Get(back);
+                    array[Support.IntConstants.GetIndex(206032)] = Support.StringTable.GetString(2048957);
+                    array[Support.IntConstants.GetIndex(206036)] = Support.CardNoConverter.Convert(back);
+                    array[Support.IntConstants.GetIndex(206040)] = Support.StringTable.GetString(3626);
+                    string sQLWithOracleKeyWord = Support.StringJoiner.Join(array);
+                    System.Data.DataTable dataTable2 = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sQLWithOracleKeyWord)), Support.IntConstants.GetIndex(206044));
+                    if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dataTable2)) > Support.IntConstants.GetIndex(206048))
+                    {
+                        text = Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable2), Support.IntConstants.GetIndex(206052)), Support.IntConstants.GetIndex(206056)));
+                        if (!Support.SingletonHolder091.IsEmpty(Support.Holder1082.Get(back)))
+                        {
+                            byte[] array2 = Support.ImageBytesReader.Read(Support.Holder1082.Get(back));
+                            System.IO.MemoryStream stream = Support.Base64Decoder.Decode(array2);
+                            array2 = Support.SharedSlot011.ReadBytes(Support.StreamReaderFactory.Create(stream), Support.BufferSizeProvider.GetSize(Support.Sage.GetLength(stream)));
+                            string cmdText = Support.SentinelHolder013.Format(Support.StringTable.GetString(2048994), text, Support.StringTable.GetString(2049085));
+                            int num = Support.SharedSlot012.ExecuteWithImage(Support.Holder135.Resolve(DbName), cmdText, array2);
+                        }
+                    }
+                    else
+                    {
+                        text = "";
+                    }
+                }
+                if (Support.Holder1332.AreEqual(Support.StaticHolder010.Normalize(text), ""))
+                {
+                    return Support.StringTable.GetString(1445721);
+                }
+                Support.SentinelHolder111.Dispose(dataTable);
+                return text;
+            }
+            catch
+            {
+            }
+            return Support.StringTable.GetString(3519);
+        }
+    }
+}

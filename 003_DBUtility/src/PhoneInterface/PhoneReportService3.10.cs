@@ -1,0 +1,128 @@
+using Model;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using Support;
+
+namespace DBUtility.PhoneInterface
+{
+    internal class PhoneReportService3 : SaleReportPhoneInterface
+    {
+
+        public override string InsertVipCard(string DbName, InsertVip back)
+        {
+            try
+            {
+                Dictionary<string, object> Int = Holder010.Create();
+                DataTable Data = SharedSlot139.CreateTable();
+                DateTime now;
+
+                Holder0542.AddParameter(Int, StringTable.GetString(2048193), StringTable.GetString(39499));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048206), CardNoConverter.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048227), SentinelHolder096.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048246), Holder0892.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048263), SentinelHolder060.Read(back));
+                now = InstanceHolder044.Now();
+                Holder0542.AddParameter(Int, StringTable.GetString(2048280), ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
+                Holder0542.AddParameter(Int, StringTable.GetString(1235589), SharedHolder039.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048303), CardDateConverter.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048310), Holder0372.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048329), Laurel.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(29375), InstanceHolder26.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048350), StringTable.GetString(39499));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048371), StringTable.GetString(39499));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048394), StringTable.GetString(39499));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048411), StringTable.GetString(39499));
+                Holder0542.AddParameter(Int, StringTable.GetString(1186102), Md5Hasher.Hash(SentinelHolder054.Read(back), IntConstants.GetIndex(232800)));
+                Holder0542.AddParameter(Int, StringTable.GetString(1554685), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(1554700), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(1554715), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(1554730), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(1554745), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(2048424), SharedSlot075.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048441), CardNoExtractor.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048454), AmountExtractor.Read(back));
+                now = InstanceHolder044.Now();
+                Holder0542.AddParameter(Int, StringTable.GetString(2048467), ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048484), StringTable.GetString(12982));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048495), StringTable.GetString(2048514));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048535), SingletonHolder131.Apply(CardNoConverter.Read(back)));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048552), StringTable.GetString(39499));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048577), StringTable.GetString(39499));
+                Holder0542.AddParameter(Int, StringTable.GetString(96891), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(2048596), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(2048611), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(2048638), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(2048655), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(2048680), StringTable.GetString(14008));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048707), CardDateConverter.Read(back));
+                Holder0542.AddParameter(Int, StringTable.GetString(2048722), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(2048745), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(2048768), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(2048791), "");
+                Holder0542.AddParameter(Int, StringTable.GetString(2048814), "");
+
+                try
+                {
+                    Data = ProcedureExecutor.Execute(Holder0552.Fill(Holder135.Resolve(DbName), StringTable.GetString(2048837), Data, Int));
+                }
+                catch { }
+
+                string result = "";
+
+                if (RowCounter.CountOf(Holder1342.GetRows(Data)) > IntConstants.GetIndex(232804))
+                {
+                    result = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Data), IntConstants.GetIndex(232808)), IntConstants.GetIndex(232812))));
+                }
+                else
+                {
+                    string[] ResultArray = StringArrayFactory.Create(IntConstants.GetIndex(232816));
+                    ResultArray[IntConstants.GetIndex(232820)] = StringTable.GetString(2048868);
+                    ResultArray[IntConstants.GetIndex(232824)] = EscapeSql(CardNoExtractor.Read(back));
+                    ResultArray[IntConstants.GetIndex(232828)] = StringTable.GetString(2048957);
+                    ResultArray[IntConstants.GetIndex(232832)] = EscapeSql(CardNoConverter.Read(back));
+                    ResultArray[IntConstants.GetIndex(232836)] = StringTable.GetString(3626);
+                    string sql = StringJoiner.Join(ResultArray);
+                    DataTable cardTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(232840));
+
+                    if (RowCounter.CountOf(Holder1342.GetRows(cardTable)) > IntConstants.GetIndex(232844))
+                    {
+                        result = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(cardTable), IntConstants.GetIndex(232848)), IntConstants.GetIndex(232852)));
+
+                        if (!SingletonHolder091.IsEmpty(Holder1082.Read(back)))
+                        {
+                            byte[] photo = ImageBytesReader.Read(Holder1082.Read(back));
+                            MemoryStream stream = Base64Decoder.Decode(photo);
+                            photo = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.GetSize(Sage.GetLength(stream)));
+                            string update = SentinelHolder013.Format(StringTable.GetString(2048994), EscapeSql(result), StringTable.GetString(2049085));
+                            SharedSlot012.Execute(Holder135.Resolve(DbName), update, photo);
+                        }
+                    }
+                    else
+                    {
+                        result = "";
+                    }
+                }
+
+                if (Holder1332.AreEqual(StaticHolder010.Normalize(result), ""))
+                {
+                    return StringTable.GetString(1445721);
+                }
+                else
+                {
+                    SentinelHolder111.Release(Data);
+
+                    return result;
+                }
+            }
+            catch { }
+            return StringTable.GetString(3519);
+        }
+
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

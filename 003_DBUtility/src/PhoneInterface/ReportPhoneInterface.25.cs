@@ -1,0 +1,304 @@
+using Support;
+using System;
+using System.Data;
+
+namespace DBUtility.PhoneInterface
+{
+	internal partial class ReportPhoneInterface : BasePhoneInterface
+	{
+		public override bool GetReview(string DbName, string STypeID_, string OperatorId, string nBillID, string AudStat, string AudExplain, string BillIndexType, string strReturnBillCode)
+		{
+			bool result = IntConstants.GetIndex(159420) != 0;
+			string billType = "";
+			billType = BillIndexType;
+			string ruleName = "";
+			bool reviewResult;
+			if (Holder028.IsEqual(AudStat, StringTable.GetString(12982)))
+			{
+				result = IntConstants.GetIndex(159424) != 0;
+				reviewResult = result;
+			}
+			else
+			{
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(2215)) || Holder1332.AreEqual(BillIndexType, StringTable.GetString(615)))
+				{
+					BillIndexType = StringTable.GetString(615);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(2222)) || Holder1332.AreEqual(BillIndexType, StringTable.GetString(639)))
+				{
+					BillIndexType = StringTable.GetString(639);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(665)))
+				{
+					ruleName = StringTable.GetString(1630495);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(677)))
+				{
+					ruleName = StringTable.GetString(1630520);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(601)))
+				{
+					ruleName = StringTable.GetString(1630553);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(695)))
+				{
+					ruleName = StringTable.GetString(1630580);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(639)))
+				{
+					ruleName = StringTable.GetString(1630615);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(615)))
+				{
+					ruleName = StringTable.GetString(1630652);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(889)))
+				{
+					ruleName = StringTable.GetString(1630687);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(921)))
+				{
+					ruleName = StringTable.GetString(1630724);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(941)))
+				{
+					ruleName = StringTable.GetString(1630757);
+				}
+				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(985)))
+				{
+					ruleName = StringTable.GetString(1630804);
+				}
+				string safeOperatorId = EscapeSqlLiteral(OperatorId);
+				string safeBillType = EscapeSqlLiteral(billType);
+				string safeBillId = EscapeSqlLiteral(nBillID);
+				string[] ruleParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159428));
+				ruleParts[IntConstants.GetIndex(159432)] = StringTable.GetString(1630847);
+				ruleParts[IntConstants.GetIndex(159436)] = safeOperatorId;
+				ruleParts[IntConstants.GetIndex(159440)] = StringTable.GetString(1630987);
+				ruleParts[IntConstants.GetIndex(159444)] = safeBillType;
+				ruleParts[IntConstants.GetIndex(159448)] = StringTable.GetString(1631022);
+				ruleParts[IntConstants.GetIndex(159452)] = safeBillId;
+				ruleParts[IntConstants.GetIndex(159456)] = StringTable.GetString(75);
+				string ruleSql = StringJoiner.Join(ruleParts);
+				if (ReviewRowCount(RunReviewQuery(DbName, ruleSql, 159460)) > IntConstants.GetIndex(159464))
+				{
+					result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
+				}
+				else
+				{
+					string flowSql = SentinelHolder013.Format(StringTable.GetString(1631053), safeBillType, StringTable.GetString(3626));
+					DataTable flowTable = RunReviewQuery(DbName, flowSql, 159468);
+					if (ReviewRowCount(flowTable) > IntConstants.GetIndex(159472))
+					{
+						if (ReviewRowCount(flowTable) > IntConstants.GetIndex(159476))
+						{
+							string[] stepParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159480));
+							stepParts[IntConstants.GetIndex(159484)] = StringTable.GetString(1631152);
+							stepParts[IntConstants.GetIndex(159488)] = safeOperatorId;
+							stepParts[IntConstants.GetIndex(159492)] = StringTable.GetString(1631326);
+							stepParts[IntConstants.GetIndex(159496)] = safeBillType;
+							stepParts[IntConstants.GetIndex(159500)] = StringTable.GetString(1631361);
+							stepParts[IntConstants.GetIndex(159504)] = safeBillId;
+							stepParts[IntConstants.GetIndex(159508)] = StringTable.GetString(151464);
+							string stepSql = StringJoiner.Join(stepParts);
+							DataTable stepTable = RunReviewQuery(DbName, stepSql, 159512);
+							if (ReviewRowCount(stepTable) > IntConstants.GetIndex(159516))
+							{
+								for (int row = IntConstants.GetIndex(159520); row < ReviewRowCount(stepTable); row += IntConstants.GetIndex(159604))
+								{
+									string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159524));
+									checkParts[IntConstants.GetIndex(159528)] = StringTable.GetString(1631396);
+									checkParts[IntConstants.GetIndex(159532)] = ReviewField(stepTable, row, 1631497);
+									checkParts[IntConstants.GetIndex(159536)] = StringTable.GetString(1631516);
+									checkParts[IntConstants.GetIndex(159540)] = ReviewField(stepTable, row, 1631551);
+									checkParts[IntConstants.GetIndex(159544)] = StringTable.GetString(1631566);
+									string checkSql = StringJoiner.Join(checkParts);
+									if (ReviewRowCount(RunReviewQuery(DbName, checkSql, 159548)) > IntConstants.GetIndex(159552))
+									{
+										string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159556));
+										countParts[IntConstants.GetIndex(159560)] = StringTable.GetString(1631609);
+										countParts[IntConstants.GetIndex(159564)] = ReviewField(stepTable, row, 1631497);
+										countParts[IntConstants.GetIndex(159568)] = StringTable.GetString(1631745);
+										countParts[IntConstants.GetIndex(159572)] = ReviewField(stepTable, row, 1568006);
+										countParts[IntConstants.GetIndex(159576)] = StringTable.GetString(1631780);
+										countParts[IntConstants.GetIndex(159580)] = ReviewField(stepTable, row, 1631551);
+										countParts[IntConstants.GetIndex(159584)] = StringTable.GetString(1631811);
+										string countSql = StringJoiner.Join(countParts);
+										if (InstanceHolder50.ParseInt(ReviewCell(RunReviewQuery(DbName, countSql, 159588), 159592, 159596)) >= IntConstants.GetIndex(159600))
+										{
+											InstanceHolder075.CopyRow(Holder1342.GetRows(stepTable), row);
+										}
+									}
+								}
+							}
+							string[] doneParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159608));
+							doneParts[IntConstants.GetIndex(159612)] = StringTable.GetString(1631846);
+							doneParts[IntConstants.GetIndex(159616)] = safeBillType;
+							doneParts[IntConstants.GetIndex(159620)] = StringTable.GetString(1631990);
+							doneParts[IntConstants.GetIndex(159624)] = safeBillId;
+							doneParts[IntConstants.GetIndex(159628)] = StringTable.GetString(1632025);
+							doneParts[IntConstants.GetIndex(159632)] = ReviewCell(stepTable, 159636, 159640);
+							doneParts[IntConstants.GetIndex(159644)] = StringTable.GetString(75);
+							string doneSql = StringJoiner.Join(doneParts);
+							if (ReviewRowCount(RunReviewQuery(DbName, doneSql, 159648)) > IntConstants.GetIndex(159652))
+							{
+								DateTime now = InstanceHolder044.GetNow();
+								string reviewTime = DateFormatter.Format(ref now);
+								IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(159656));
+								parameters[IntConstants.GetIndex(159660)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942));
+								parameters[IntConstants.GetIndex(159664)] = ParameterFactory.Create(StringTable.GetString(1630413), nBillID);
+								parameters[IntConstants.GetIndex(159668)] = ParameterFactory.Create(StringTable.GetString(1567595), BillIndexType);
+								parameters[IntConstants.GetIndex(159672)] = ParameterFactory.Create(StringTable.GetString(1567635), OperatorId);
+								parameters[IntConstants.GetIndex(159676)] = ParameterFactory.Create(StringTable.GetString(1630432), reviewTime);
+								parameters[IntConstants.GetIndex(159680)] = ParameterFactory.Create(StringTable.GetString(1243485), AudStat);
+								parameters[IntConstants.GetIndex(159684)] = ParameterFactory.Create(StringTable.GetString(1630447), AudExplain);
+								Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1630468), parameters);
+							}
+							else
+							{
+								string[] nextParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159688));
+								nextParts[IntConstants.GetIndex(159692)] = StringTable.GetString(1632056);
+								nextParts[IntConstants.GetIndex(159696)] = safeBillType;
+								nextParts[IntConstants.GetIndex(159700)] = StringTable.GetString(1632163);
+								nextParts[IntConstants.GetIndex(159704)] = ReviewCell(stepTable, 159708, 159712);
+								nextParts[IntConstants.GetIndex(159716)] = StringTable.GetString(3626);
+								string nextSql = StringJoiner.Join(nextParts);
+								DataTable nextTable = RunReviewQuery(DbName, nextSql, 159720);
+								if (ReviewRowCount(nextTable) > IntConstants.GetIndex(159724))
+								{
+									if (Holder1332.AreEqual(ReviewCell(nextTable, 159728, 159732), StringTable.GetString(39499)))
+									{
+										result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
+									}
+									else
+									{
+										string[] operatorParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159736));
+										operatorParts[IntConstants.GetIndex(159740)] = StringTable.GetString(1632192);
+										operatorParts[IntConstants.GetIndex(159744)] = safeOperatorId;
+										operatorParts[IntConstants.GetIndex(159748)] = StringTable.GetString(1632386);
+										operatorParts[IntConstants.GetIndex(159752)] = safeBillType;
+										operatorParts[IntConstants.GetIndex(159756)] = StringTable.GetString(1632461);
+										operatorParts[IntConstants.GetIndex(159760)] = safeBillId;
+										operatorParts[IntConstants.GetIndex(159764)] = StringTable.GetString(1632163);
+										operatorParts[IntConstants.GetIndex(159768)] = ReviewCell(stepTable, 159772, 159776);
+										operatorParts[IntConstants.GetIndex(159780)] = StringTable.GetString(75);
+										string operatorSql = StringJoiner.Join(operatorParts);
+										DataTable operatorTable = RunReviewQuery(DbName, operatorSql, 159784);
+										if (ReviewRowCount(operatorTable) > IntConstants.GetIndex(159788))
+										{
+											if (Holder1332.AreEqual(ReviewCell(operatorTable, 159792, 159796), StringTable.GetString(39499)))
+											{
+												result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
+											}
+											else
+											{
+												DateTime now = InstanceHolder044.GetNow();
+												string reviewTime = DateFormatter.Format(ref now);
+												IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(159800));
+												parameters[IntConstants.GetIndex(159804)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942));
+												parameters[IntConstants.GetIndex(159808)] = ParameterFactory.Create(StringTable.GetString(1630413), nBillID);
+												parameters[IntConstants.GetIndex(159812)] = ParameterFactory.Create(StringTable.GetString(1567595), BillIndexType);
+												parameters[IntConstants.GetIndex(159816)] = ParameterFactory.Create(StringTable.GetString(1567635), OperatorId);
+												parameters[IntConstants.GetIndex(159820)] = ParameterFactory.Create(StringTable.GetString(1630432), reviewTime);
+												parameters[IntConstants.GetIndex(159824)] = ParameterFactory.Create(StringTable.GetString(1243485), AudStat);
+												parameters[IntConstants.GetIndex(159828)] = ParameterFactory.Create(StringTable.GetString(1630447), AudExplain);
+												if (Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1630468), parameters))
+												{
+													result = IntConstants.GetIndex(159832) != 0;
+												}
+												else
+												{
+													result = IntConstants.GetIndex(159836) != 0;
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+						if (ReviewRowCount(flowTable) == IntConstants.GetIndex(159840))
+						{
+							string firstSql = SentinelHolder013.Format(StringTable.GetString(1632056), safeBillType, StringTable.GetString(1632498));
+							DataTable firstTable = RunReviewQuery(DbName, firstSql, 159844);
+							if (ReviewRowCount(firstTable) > IntConstants.GetIndex(159848))
+							{
+								if (Holder1332.AreEqual(ReviewCell(firstTable, 159852, 159856), StringTable.GetString(39499)))
+								{
+									result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
+								}
+								else
+								{
+									string[] operatorParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159860));
+									operatorParts[IntConstants.GetIndex(159864)] = StringTable.GetString(1632192);
+									operatorParts[IntConstants.GetIndex(159868)] = safeOperatorId;
+									operatorParts[IntConstants.GetIndex(159872)] = StringTable.GetString(1632386);
+									operatorParts[IntConstants.GetIndex(159876)] = safeBillType;
+									operatorParts[IntConstants.GetIndex(159880)] = StringTable.GetString(1632461);
+									operatorParts[IntConstants.GetIndex(159884)] = safeBillId;
+									operatorParts[IntConstants.GetIndex(159888)] = StringTable.GetString(1632533);
+									string operatorSql = StringJoiner.Join(operatorParts);
+									DataTable operatorTable = RunReviewQuery(DbName, operatorSql, 159892);
+									if (ReviewRowCount(operatorTable) > IntConstants.GetIndex(159896))
+									{
+										if (Holder1332.AreEqual(ReviewCell(operatorTable, 159900, 159904), StringTable.GetString(39499)))
+										{
+											result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
+										}
+										else
+										{
+											DateTime now = InstanceHolder044.GetNow();
+											string reviewTime = DateFormatter.Format(ref now);
+											IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(159908));
+											parameters[IntConstants.GetIndex(159912)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942));
+											parameters[IntConstants.GetIndex(159916)] = ParameterFactory.Create(StringTable.GetString(1630413), nBillID);
+											parameters[IntConstants.GetIndex(159920)] = ParameterFactory.Create(StringTable.GetString(1567595), BillIndexType);
+											parameters[IntConstants.GetIndex(159924)] = ParameterFactory.Create(StringTable.GetString(1567635), OperatorId);
+											parameters[IntConstants.GetIndex(159928)] = ParameterFactory.Create(StringTable.GetString(1630432), reviewTime);
+											parameters[IntConstants.GetIndex(159932)] = ParameterFactory.Create(StringTable.GetString(1243485), AudStat);
+											parameters[IntConstants.GetIndex(159936)] = ParameterFactory.Create(StringTable.GetString(1630447), AudExplain);
+											if (Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1630468), parameters))
+											{
+												result = IntConstants.GetIndex(159940) != 0;
+											}
+											else
+											{
+												result = IntConstants.GetIndex(159944) != 0;
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				reviewResult = result;
+			}
+			return reviewResult;
+		}
+
+		private static DataTable RunReviewQuery(string dbName, string sql, int slotKey)
+		{
+			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), IntConstants.GetIndex(slotKey));
+		}
+
+		private static int ReviewRowCount(DataTable table)
+		{
+			return RowCounter.CountOf(Holder1342.GetRows(table));
+		}
+
+		private static string ReviewField(DataTable table, int row, int columnKey)
+		{
+			return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), StringTable.GetString(columnKey)));
+		}
+
+		private static string ReviewCell(DataTable table, int rowKey, int columnKey)
+		{
+			return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)));
+		}
+
+		private static string EscapeSqlLiteral(string value)
+		{
+			return value == null ? null : value.Replace("'", "''");
+		}
+	}
+}

@@ -1,0 +1,132 @@
+using System.Data;
+using System.Text;
+using Support;
+
+namespace DBUtility.PhoneInterface
+{
+    class ReportPhoneInterface : BasePhoneInterface
+    {
+        /// <summary>
+        /// 获取员工列表
+        /// </summary>
+        /// <returns></returns>
+        public override DataTable GetEmployeeList(string DBName, string loginid, string parid)
+        {
+            string sAdmin = "";
+            string sOut = "";
+            string sIn = "";
+            string sSql = StringTable.GetString(1486049);
+
+            DataTable dt0 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sSql)), IntConstants.GetIndex(164072));
+            if (dt0 != null)
+            {
+                if (RowCounter.CountOf(Holder1342.GetRows(dt0)) != 0)
+                {
+                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt0), IntConstants.GetIndex(164076)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                    {
+                        sAdmin = StringTable.GetString(12982);
+                    }
+                    else
+                    {
+                        sAdmin = StringTable.GetString(39499);
+                    }
+                }
+            }
+
+
+            sSql = SentinelHolder013.Format(StringTable.GetString(1489115), loginid, StringTable.GetString(1486255));
+            dt0 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sSql)), IntConstants.GetIndex(164080));
+            if (dt0 != null && RowCounter.CountOf(Holder1342.GetRows(dt0)) != 0)
+            {
+                sOut = StringTable.GetString(12982);
+            }
+            else
+            {
+                sOut = StringTable.GetString(39499);
+            }
+
+            sSql = SentinelHolder013.Format(StringTable.GetString(1486332), loginid, StringTable.GetString(16124));
+            dt0 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sSql)), IntConstants.GetIndex(164084));
+            if (dt0 != null)
+            {
+                if (RowCounter.CountOf(Holder1342.GetRows(dt0)) != 0)
+                {
+                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt0), IntConstants.GetIndex(164088)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                    {
+                        sIn = StringTable.GetString(12982);
+                    }
+                    else
+                    {
+                        sIn = StringTable.GetString(39499);
+                    }
+                }
+            }
+
+
+            string txtSql = StringTable.GetString(272482);
+            string txtCommand = "";
+
+            string[] whereParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(164092));
+            whereParts[IntConstants.GetIndex(164096)] = txtSql;
+            whereParts[IntConstants.GetIndex(164100)] = StringTable.GetString(1489206);
+            whereParts[IntConstants.GetIndex(164104)] = parid;
+            whereParts[IntConstants.GetIndex(164108)] = StringTable.GetString(1487623);
+            whereParts[IntConstants.GetIndex(164112)] = parid;
+            whereParts[IntConstants.GetIndex(164116)] = StringTable.GetString(1489267);
+            txtSql = StringJoiner.Join(whereParts);
+
+            if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+            {
+                txtSql = StringTable.GetString(272482);
+            }
+
+            if (Holder1332.AreEqual(sAdmin, StringTable.GetString(12982)) && Holder028.IsEqual(sIn, StringTable.GetString(12982)))
+            {
+                if (Holder1332.AreEqual(sOut, StringTable.GetString(12982)))
+                {
+                    txtCommand = StringConcatenator3.Concat(StringTable.GetString(1687416), txtSql);
+                }
+                else
+                {
+                    string[] commandParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(164120));
+                    commandParts[IntConstants.GetIndex(164124)] = StringTable.GetString(1687586);
+                    commandParts[IntConstants.GetIndex(164128)] = txtSql;
+                    commandParts[IntConstants.GetIndex(164132)] = StringTable.GetString(1487320);
+                    commandParts[IntConstants.GetIndex(164136)] = loginid;
+                    commandParts[IntConstants.GetIndex(164140)] = StringTable.GetString(1487353);
+                    txtCommand = StringJoiner.Join(commandParts);
+                }
+            }
+            else
+            {
+                txtCommand = StringConcatenator3.Concat(StringTable.GetString(1687416), txtSql);
+            }
+
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), txtCommand)), IntConstants.GetIndex(164144));
+
+        }
+
+
+        public override DataTable GetDepartmentList(string DBName, string loginid, string Parid)
+        {
+            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(164148));
+            sqlParts[IntConstants.GetIndex(164152)] = StringTable.GetString(1489742);
+            sqlParts[IntConstants.GetIndex(164156)] = Parid;
+            sqlParts[IntConstants.GetIndex(164160)] = StringTable.GetString(1487623);
+            sqlParts[IntConstants.GetIndex(164164)] = Parid;
+            sqlParts[IntConstants.GetIndex(164168)] = StringTable.GetString(1489912);
+            string txtSql = StringJoiner.Join(sqlParts);
+
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), txtSql)), IntConstants.GetIndex(164172));
+
+        }
+
+        public override DataTable GetSTypeList(string DBName, string loginid, string parid)
+        {
+
+            return null;
+        }
+
+
+    }
+}

@@ -1,0 +1,133 @@
+namespace DBUtility.PhoneInterface
+{
+    using System.Data;
+    using System.Text;
+    using Support;
+
+    internal class ReportPhoneInterface : BasePhoneInterface
+    {
+        public override DataTable GetSizeGroupCYList(string DbName, string strWhere)
+        {
+            throw Ash.Create();
+        }
+
+        public override DataTable GetSizeGroupRelationCYList(string DbName, string strWhere)
+        {
+            throw Ash.Create();
+        }
+
+        public override DataTable GetCYListDealers(string DbName, string strWhere)
+        {
+            string strSQL = "";
+            strSQL = StringTable.GetString(1569124);
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+
+        public override DataTable GetGoodsstocksCYList(string DbName, string strWhere)
+        {
+            StringBuilder strSQL = Jonquil.Create();
+            StringBuilderAppender.Append(strSQL, StringTable.GetString(1570772));
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+
+        public override DataTable GetBelratorVipCardTypeCYList(string DbName, string strWhere)
+        {
+            throw Ash.Create();
+        }
+
+        public override DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
+        {
+            throw Ash.Create();
+        }
+
+        public override DataTable GetFeiYongCYList(string DbName, string strWhere)
+        {
+            string strSQL = "";
+            strSQL = StringTable.GetString(1570974);
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+
+        public override DataTable GetATypeCYList(string DbName, string strWhere)
+        {
+            throw Ash.Create();
+        }
+
+        public override DataTable GetPTypeBarCodeCYList(string DbName, string strWhere)
+        {
+            StringBuilder strSQL = Jonquil.Create();
+            StringBuilderAppender.Append(strSQL, StringTable.GetString(1571460));
+            StringBuilderAppender.Append(strSQL, StringTable.GetString(1571658));
+            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1571886), strWhere));
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+
+        public override DataTable GetPTypeUnitCYList(string DbName, string strWhere)
+        {
+            StringBuilder strSQL = Jonquil.Create();
+            StringBuilderAppender.Append(strSQL, SentinelHolder013.Format(StringTable.GetString(1572108), strWhere, StringTable.GetString(12543)));
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+
+        public override DataTable GetSTypeCYList(string DbName, string strWhere)
+        {
+            throw Ash.Create();
+        }
+
+        public override DataTable GetDepartmentCYList(string DbName, string strWhere)
+        {
+            StringBuilder strSQL = Jonquil.Create();
+            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1572572), strWhere));
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+
+        public override DataTable GetPTypeCYList(string DbName, string strWhere)
+        {
+            StringBuilder strSQL = Jonquil.Create();
+            StringBuilderAppender.Append(strSQL, StringTable.GetString(1572964));
+            StringBuilderAppender.Append(strSQL, StringTable.GetString(1573178));
+            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1573442), strWhere));
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+
+        public override DataTable GetBTypeCYList(string DbName, string strWhere)
+        {
+            StringBuilder strSQL = Jonquil.Create();
+            StringBuilderAppender.Append(strSQL, StringTable.GetString(1573806));
+            StringBuilderAppender.Append(strSQL, StringTable.GetString(1574146));
+            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1574378), strWhere));
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+
+        public override DataTable GetBelratorLatitudeCYList(string DbName, string strWhere)
+        {
+            StringBuilder strSQL = Jonquil.Create();
+            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1255262), strWhere));
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+
+        public override DataTable GetStockCYList(string DbName, string strWhere)
+        {
+            StringBuilder strSQL = Jonquil.Create();
+            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1574896), strWhere));
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+
+        public override DataTable GetEmployeeCYList(string DbName, string strWhere)
+        {
+            StringBuilder strSQL = Jonquil.Create();
+            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1575276), strWhere));
+            DataTable CY_Dts = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
+        }
+    }
+}

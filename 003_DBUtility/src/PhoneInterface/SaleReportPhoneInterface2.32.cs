@@ -1,0 +1,114 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data;
+using System.Data.SqlClient;
+using Support;
+
+namespace DBUtility.PhoneInterface
+{
+    public class SaleReportPhoneInterface2 : BasePhoneInterface 
+    {
+        public override System.Data.DataTable GetEmployeeList(string DBName, string loginid, string parid)
+        {
+            string isTymd = "";
+            string isDay = "";
+            string isOther = "";
+            string safeLoginId = EscapeSqlValue(loginid);
+            string safeParid = EscapeSqlValue(parid);
+            string strSql = StringTable.GetString(1486049);
+            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(262028));
+            if (dt != null)
+                if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(262032)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                        isTymd = StringTable.GetString(12982);
+                    else
+                        isTymd = StringTable.GetString(39499);
+            
+            strSql = SentinelHolder013.Format(StringTable.GetString(1489115), safeLoginId, StringTable.GetString(1486255));
+            dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(262036));
+
+            if (dt != null && RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+                isDay = StringTable.GetString(12982);
+            else
+                isDay = StringTable.GetString(39499);
+            
+            strSql = SentinelHolder013.Format(StringTable.GetString(1486332), safeLoginId, StringTable.GetString(16124));
+            dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(262040));
+            if (dt != null)
+                if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(262044)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                        isOther = StringTable.GetString(12982);
+                    else
+                        isOther = StringTable.GetString(39499);
+
+            string typeid = StringTable.GetString(272482);
+            string SpaceTypeID = "";
+            string[] b ={
+                typeid,
+                StringTable.GetString(1489206),
+                safeParid,
+                StringTable.GetString(1487623),
+                safeParid,
+                StringTable.GetString(1489267)
+            };
+            typeid = StringJoiner.Join(b);
+            if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+            {
+                typeid = StringTable.GetString(272482);
+            }
+            if (Holder1332.AreEqual(isTymd, StringTable.GetString(12982)))
+            {
+                if (Holder028.IsEqual(isOther, StringTable.GetString(12982)))
+                {
+                    if (Holder1332.AreEqual(isDay, StringTable.GetString(12982)))
+                    {
+                        SpaceTypeID = StringConcatenator3.Concat(StringTable.GetString(1687416), typeid);
+                    }
+                    else
+                    {
+                        string[] c ={
+                                        StringTable.GetString(1687586),
+                                        typeid,
+                                        StringTable.GetString(1487320),
+                                        safeLoginId,
+                                        StringTable.GetString(2844949)
+                                        };
+                        SpaceTypeID = StringJoiner.Join(c);
+                    }
+                }
+                else
+                {
+                    SpaceTypeID = StringConcatenator3.Concat(StringTable.GetString(1687416), typeid);
+                }
+            }
+            else
+            {
+                SpaceTypeID = StringConcatenator3.Concat(StringTable.GetString(1687416), typeid);
+            }
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SpaceTypeID)), IntConstants.GetIndex(262100));
+        }
+        public override System.Data.DataTable GetDepartmentList(string DBName, string loginid, string Parid)
+        {
+            string safeParid = EscapeSqlValue(Parid);
+            string[] strs ={
+                            StringTable.GetString(1489742),
+                            safeParid,
+                            StringTable.GetString(1487623),
+                            safeParid,
+                            StringTable.GetString(1489912)
+             };
+            string SpaceTypeID = StringJoiner.Join(strs);
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SpaceTypeID)), IntConstants.GetIndex(262128));
+        }
+        public override System.Data.DataTable GetSTypeList(string DBName, string loginid, string parid)
+        {
+            return null;
+        }
+
+        private static string EscapeSqlValue(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

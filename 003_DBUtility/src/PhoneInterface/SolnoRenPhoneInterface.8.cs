@@ -1,0 +1,92 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Web.UI.WebControls;
+using Model;
+using Support;
+namespace DBUtility.PhoneInterface
+{
+    internal class SolnoRenPhoneInterface : BasePhoneInterface
+    {
+        public override DataTable GetBelratorLatitudeCYList(string DbName, string strWhere)
+        {
+            StringBuilder SqlClauseBuilder = Jonquil.Create();
+            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(1255262), strWhere));
+            DataTable CYDB = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
+        }
+        public override DataTable GetBTypeCYList(string DbName, string strWhere)
+        {
+            StringBuilder SqlClauseBuilder = Jonquil.Create();
+            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2101323));
+            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2101723));
+            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2102111));
+            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(2102747), strWhere));
+            DataTable CYDB = SharedSlot139.CreateTable();
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
+        }
+        public override DataTable GetATypeCYList(string DbName, string strWhere)
+        {
+            throw Ash.Create();
+        }
+        public override DataTable GetCYListDealers(string DbName, string strWhere)
+        {
+            DataTable CYDB = SharedSlot139.CreateTable();
+            string strWhereNew = "";
+            strWhereNew = StringTable.GetString(1895411);
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strWhereNew), CYDB);
+        }
+        public override DataTable GetSizeGroupRelationCYList(string DbName, string strWhere)
+        {
+            DataTable CYDB = SharedSlot139.CreateTable();
+            StringBuilder SqlClauseBuilder = Jonquil.Create();
+            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2050076));
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
+        }
+        public override DataTable GetSizeGroupCYList(string DbName, string strWhere)
+        {
+            DataTable CYDB = SharedSlot139.CreateTable();
+            StringBuilder SqlClauseBuilder = Jonquil.Create();
+            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(2050189), strWhere));
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
+        }
+        public override DataTable GetColorCYList(string DbName, string strWhere)
+        {
+            DataTable CYDB = SharedSlot139.CreateTable();
+            StringBuilder SqlClauseBuilder = Jonquil.Create();
+            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(2050371), strWhere));
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
+        }
+        public override DataTable GetSIZECYList(string DbName, string strWhere)
+        {
+            DataTable CYDB = SharedSlot139.CreateTable();
+            StringBuilder SqlClauseBuilder = Jonquil.Create();
+            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(2102945), strWhere));
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
+        }
+        public override DataTable GetPTypeBarCodeCYList(string DbName, string strWhere)
+        {
+            DataTable CYDB = SharedSlot139.CreateTable();
+            StringBuilder SqlClauseBuilder = Jonquil.Create();
+            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2103183));
+            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2103411));
+            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2051299));
+            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2051424));
+            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(2051572), strWhere));
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
+        }
+        public override DataTable GetPTypeUnitCYList(string DbName, string strWhere)
+        {
+            DataTable CYDB = SharedSlot139.CreateTable();
+            StringBuilder SqlClauseBuilder = Jonquil.Create();
+            StringBuilderAppender.Append(SqlClauseBuilder, SentinelHolder013.Format(StringTable.GetString(1572108), strWhere, StringTable.GetString(12543)));
+            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
+        }
+        public override DataTable GetEmployeeCYList(String DbName, String strWhere)
+        {
+            throw Ash.Create();
+        }
+    }
+}

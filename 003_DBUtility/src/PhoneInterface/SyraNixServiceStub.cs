@@ -1,0 +1,9 @@
+using System.Data.SqlClient;
+
+namespace DBUtility.PhoneInterface
+{
+    public class SyraNixServiceStub : SyraNixV94 
+    {
+    }
+
+}

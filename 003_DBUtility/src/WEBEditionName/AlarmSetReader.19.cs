@@ -1,0 +1,164 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Text;
+
+namespace DBUtility.WEBEditionName
+{
+   public class AlarmSetReader : BaseWEBEditionName
+    {
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        public override int DeleteCollectionInfo(string nub, string DBName)
+        {
+              string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(103497), EscapeSql(nub));
+              return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+        }
+        /// <summary>
+        /// 获取拜访记录
+        /// </summary>
+        /// <param name="ifs">状态ID</param>
+        /// <param name="chk1">rbtTrue确认</param>
+        /// <param name="chk2">rbtFalse取消</param>
+        public override DataTable GetCusSignimageCountList(string starttime, string endtime, string btypeid, string ifs, string chk1, string chk2, string DBName)
+        {
+            DataTable tab = Support.SharedSlot139.CreateTable();
+            StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
+            string where = "";
+            string WebWhere = "";
+            string wherein = "";
+            if (DataAccessHelpers.StringEquality.AreEqual(ifs, DataAccessHelpers.ResourceStrings.GetString(12982)))
+            {
+                if (DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+                {
+                    btypeid = DataAccessHelpers.ResourceStrings.GetString(28256);
+                    where = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(103610), btypeid, DataAccessHelpers.ResourceStrings.GetString(103643));
+                }
+            }
+            else
+            {
+                if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+                {
+                    where = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(103706), EscapeSql(btypeid), DataAccessHelpers.ResourceStrings.GetString(103737));
+                    wherein = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(103776), EscapeSql(btypeid), DataAccessHelpers.ResourceStrings.GetString(3626));
+                    WebWhere = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(103805), EscapeSql(btypeid), DataAccessHelpers.ResourceStrings.GetString(3626));
+                }
+
+            }
+
+            string strRef = "";
+
+            if (DataAccessHelpers.StringEquality.AreEqual(btypeid, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            {
+                strRef = "";
+            }
+            else
+            {
+                strRef = EscapeSql(btypeid);
+            }
+
+            if (!DataAccessHelpers.TextChecks.IsEmpty(starttime))
+            {
+                wherein = DataAccessHelpers.SqlClauseBuilder.Append(wherein, DataAccessHelpers.ResourceStrings.GetString(103838), EscapeSql(starttime), DataAccessHelpers.ResourceStrings.GetString(3626));
+                WebWhere = DataAccessHelpers.SqlClauseBuilder.Append(WebWhere, DataAccessHelpers.ResourceStrings.GetString(696676), EscapeSql(starttime), DataAccessHelpers.ResourceStrings.GetString(3626));
+            }
+            if (!DataAccessHelpers.TextChecks.IsEmpty(endtime))
+            {
+                wherein = DataAccessHelpers.SqlClauseBuilder.Append(wherein, DataAccessHelpers.ResourceStrings.GetString(103966), EscapeSql(endtime), DataAccessHelpers.ResourceStrings.GetString(3626));
+                WebWhere = DataAccessHelpers.SqlClauseBuilder.Append(WebWhere, DataAccessHelpers.ResourceStrings.GetString(433982), EscapeSql(endtime), DataAccessHelpers.ResourceStrings.GetString(4546));
+            }
+            string chkSql = string.Empty;
+            if (DataAccessHelpers.StringEquality.AreEqual(chk1, DataAccessHelpers.ResourceStrings.GetString(104094)))
+            {
+                chkSql = Support.StringConcatenator3.Concat(chkSql, DataAccessHelpers.ResourceStrings.GetString(104097));
+            }
+            else
+            {
+                chkSql = Support.StringConcatenator3.Concat(chkSql, DataAccessHelpers.ResourceStrings.GetString(104134));
+            }
+            if (DataAccessHelpers.StringEquality.AreEqual(chk2, DataAccessHelpers.ResourceStrings.GetString(104175)))
+            {
+                chkSql = Support.StringConcatenator3.Concat(chkSql, DataAccessHelpers.ResourceStrings.GetString(104178));
+            }
+            else
+            {
+                chkSql = Support.StringConcatenator3.Concat(chkSql, DataAccessHelpers.ResourceStrings.GetString(104217));
+            }
+
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.ResourceStrings.GetString(104260));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.ResourceStrings.GetString(104698));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.ResourceStrings.GetString(696745));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.ResourceStrings.GetString(434051));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(105329), where, DataAccessHelpers.ResourceStrings.GetString(105511)));
+
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.ResourceStrings.GetString(105526));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.ResourceStrings.GetString(105676));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(105697), strRef, DataAccessHelpers.ResourceStrings.GetString(105833)));
+
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.ResourceStrings.GetString(105910));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(3600), wherein));
+
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(105995), strRef, DataAccessHelpers.ResourceStrings.GetString(106072)));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.ResourceStrings.GetString(106087));
+
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(106154), strRef, DataAccessHelpers.ResourceStrings.GetString(106251)));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.ResourceStrings.GetString(106308));
+
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(106315), strRef, DataAccessHelpers.ResourceStrings.GetString(106388)));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(106586), WebWhere));
+
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringJoiner.Join(new string[] { DataAccessHelpers.ResourceStrings.GetString(106627), strRef, DataAccessHelpers.ResourceStrings.GetString(106708), strRef, DataAccessHelpers.ResourceStrings.GetString(106827), chkSql }));
+
+            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql))), DataAccessHelpers.IntConstants.GetIndex(104076));
+        }
+        /// <summary>
+        /// 新增行程安排
+        /// </summary>
+        public override int NewSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
+        {
+            StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringJoiner.Join(new string[] { DataAccessHelpers.ResourceStrings.GetString(106870), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107232), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(name), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107245), Support.InstanceHolder044.Now().ToString(DataAccessHelpers.ResourceStrings.GetString(21734)), DataAccessHelpers.ResourceStrings.GetString(107314) }));
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql));
+        }
+        /// <summary>
+        /// 更新行程安排
+        /// </summary>
+        public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
+        {
+            StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringJoiner.Join(new string[] { DataAccessHelpers.ResourceStrings.GetString(107323), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(107408), EscapeSql(name), DataAccessHelpers.ResourceStrings.GetString(107435), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107460), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107483), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(22679) }));
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql));
+        }
+
+        /// <summary>
+        /// 根据 客户 ID查已安排的行程
+        /// </summary>
+        public override DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
+        {
+            StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringJoiner.Join(new string[] { DataAccessHelpers.ResourceStrings.GetString(107516), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107627), EscapeSql(customerid), DataAccessHelpers.ResourceStrings.GetString(75) }));
+            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql))), DataAccessHelpers.IntConstants.GetIndex(104208));
+        }
+
+        /// <summary>
+        /// 分页获取往来单位
+        /// </summary>
+        public override DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string DBName)
+        {
+            string Pagecount = DataAccessHelpers.ResourceStrings.GetString(107664);
+            count = Support.Int32Unboxer.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Pagecount));
+            StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.ScopedHolder118.FormatSql(Support.ScopedHolder093.Join(new object[] { DataAccessHelpers.ResourceStrings.GetString(696991), pagesize, DataAccessHelpers.ResourceStrings.GetString(697014), page, DataAccessHelpers.ResourceStrings.GetString(697454) }), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(104236))));
+            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql))), DataAccessHelpers.IntConstants.GetIndex(104240));
+        }
+
+        public override int ifExistLodeName(string lodeName, string type, string etypeid, string DBName)
+        {
+            string sql = Support.StringJoiner.Join(new string[] { DataAccessHelpers.ResourceStrings.GetString(108440), EscapeSql(lodeName), DataAccessHelpers.ResourceStrings.GetString(108541), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(3626) });
+            return DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(104268))));
+        }
+    }
+}

@@ -1,0 +1,172 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Data.OleDb;
+using System.Data.SqlClient;
+using DBUtility;
+using System.Text;
+using Support;
+
+namespace DBUtility.WEBEditionName
+{
+    public class AlarmSetReader : BaseWEBEditionName
+    {
+        /// <summary>
+        /// 获取员工打卡信息
+        /// </summary>
+        /// <param name="aLoginID">登陆用户</param>
+        /// <param name="aStrDate">开始时间 如：2015-01-01</param>
+        /// <param name="aType">查询类型 汇总 或 详细</param>
+        public override DataTable GetPunchListByUser(string aLoginID, string aStrDate, string aEndDate, string aType, int pageSize, int page, ref int recordCount, string order, string DBName)
+        {
+            string aLogID;
+
+            string strDay;  //表名称参数
+            StringBuilder sb_Where1;
+            string strSql;
+            StringBuilder sb_Where;
+
+            StringBuilder sb_Column;
+            StringBuilder sb_Column1;
+            string Parameters = "";
+            string strSqlB;
+
+            string Paremeters2 = "";
+
+            DataTable dtPunch;
+            DateTime tCalcDayDate;
+            string aStrDate1;
+
+            if (!SingletonHolder091.IsEmpty(aStrDate))
+            {
+                aStrDate1 = aStrDate;
+            }
+            else
+            {
+                tCalcDayDate = InstanceHolder044.Now();
+                aStrDate1 = ScopedHolder015.ToDateString(ref tCalcDayDate);
+            }
+            tCalcDayDate = SingletonHolder7.ParseDate(aStrDate1);
+            aLogID = ScopedHolder101.Format(ref tCalcDayDate, StringTable.GetString(181070));
+            strDay = "";
+            sb_Where = Jonquil.Create();
+
+            if (SingletonHolder091.IsEmpty(aLoginID))
+                StringBuilderAppender.Append(sb_Where, StringTable.GetString(292455));
+            else
+                Upland.AppendFormat(sb_Where, StringTable.GetString(292480), EscapeSqlText(aLoginID));
+
+
+            sb_Column = Jonquil.Create();
+            sb_Column1 = Jonquil.Create();
+
+            if (Holder1332.AreEqual(aType, StringTable.GetString(39499)))
+            {
+                if (!SingletonHolder091.IsEmpty(aStrDate))
+                {
+
+                    StringBuilderAppender.Append(sb_Where, StringTable.GetString(292551));                   //设置时间查询条件  卡表
+
+                    string dateText = SingletonHolder116.ToText(aStrDate);
+                    char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(110840));
+                    separators[IntConstants.GetIndex(110844)] = (char)IntConstants.GetIndex(110848);
+                    string[] time = Holder0532.Split(dateText, separators);
+                    int beginMonth = InstanceHolder50.ParseInt(time[IntConstants.GetIndex(110852)]);
+                    int endMonth = InstanceHolder50.ParseInt(time[IntConstants.GetIndex(110856)]);
+
+                    SharedHolder036.AppendFormat(sb_Column, StringTable.GetString(292646), beginMonth, endMonth);
+
+                    SharedHolder036.AppendFormat(sb_Column1, StringTable.GetString(292944), beginMonth, endMonth);
+                }
+                strDay = StringTable.GetString(195092);
+
+                dtPunch = ScopedHolder028.Query(this, StringTable.GetString(14008), aLogID, DBName);
+
+                if (RowCounter.CountOf(Holder1342.GetRows(dtPunch)) > IntConstants.GetIndex(110860))
+                {
+                    for (int i = IntConstants.GetIndex(110864); i < RowCounter.CountOf(Holder1342.GetRows(dtPunch)); i += IntConstants.GetIndex(110868))
+                    {
+                        strDay = Nimbus.Append(strDay, StringTable.GetString(293238),
+                            SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPunch), i), StringTable.GetString(293277))),
+                            StringTable.GetString(151464));//获取表明名称
+                    }
+                }
+            }
+            else if (Holder1332.AreEqual(aType, StringTable.GetString(12982)))
+            {
+                if (!SingletonHolder091.IsEmpty(aStrDate) && !SingletonHolder091.IsEmpty(aEndDate))
+                {
+                    SharedHolder036.AppendFormat(sb_Column, StringTable.GetString(293298), EscapeSqlText(aStrDate), EscapeSqlText(aEndDate));
+                    SharedHolder036.AppendFormat(sb_Column1, StringTable.GetString(293298), EscapeSqlText(aStrDate), EscapeSqlText(aEndDate));
+                }
+                else if (!SingletonHolder091.IsEmpty(aStrDate))
+                {
+
+                    Upland.AppendFormat(sb_Column, StringTable.GetString(293454), EscapeSqlText(aStrDate));          //设置时间查询条件  卡表
+                    Upland.AppendFormat(sb_Column1, StringTable.GetString(293454), EscapeSqlText(aStrDate));          //设置时间查询条件  卡表
+                }
+
+            }
+            string sqlFormat = StringTable.GetString(293529);
+            object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(110872));
+            sqlArgs[IntConstants.GetIndex(110876)] = sb_Column;
+            sqlArgs[IntConstants.GetIndex(110880)] = sb_Column1;
+            sqlArgs[IntConstants.GetIndex(110884)] = sb_Where;
+            sqlArgs[IntConstants.GetIndex(110888)] = strDay;
+            strSql = ScopedHolder118.FormatSql(sqlFormat, sqlArgs);
+
+            sb_Where1 = Jonquil.Create();
+            Parameters = StringTable.GetString(300259);
+            if (Holder1332.AreEqual(SingletonHolder116.ToText(Gorse.EscapeText(Holder135.Resolve(DBName), Parameters)), StringTable.GetString(12982)))
+            {
+                sb_Where1 = Jonquil.Create();
+                StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300372));
+
+                int LogID = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb_Where1));
+            }
+            sb_Where1 = Jonquil.Create();
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300421));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(183101));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(223922));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300476));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300533));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300586));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300651));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300716));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300777));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300840));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300899));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300956));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301021));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301086));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301149));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301200));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301251));
+            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301314));
+
+            int LogID1 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb_Where1));
+            strSqlB = StringConcatenator3.Concat(StringTable.GetString(301375), strSql);
+            DataSet dsPunch = ConnectionFactory.Build(Holder135.Resolve(DBName), strSqlB);
+            Paremeters2 = StringTable.GetString(301807);
+            dtPunch = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Paremeters2)), IntConstants.GetIndex(110896));
+
+            recordCount = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPunch), IntConstants.GetIndex(110900)), IntConstants.GetIndex(110904))));
+
+            object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(110908));
+            pageArgs[IntConstants.GetIndex(110912)] = StringTable.GetString(183997);
+            pageArgs[IntConstants.GetIndex(110916)] = pageSize;
+            pageArgs[IntConstants.GetIndex(110920)] = StringTable.GetString(769351);
+            pageArgs[IntConstants.GetIndex(110924)] = page;
+            pageArgs[IntConstants.GetIndex(110928)] = StringTable.GetString(769773);
+            Paremeters2 = ScopedHolder093.Join(pageArgs);
+            dtPunch = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(Paremeters2))), IntConstants.GetIndex(110932));
+
+            return dtPunch;
+        }
+
+        private static string EscapeSqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

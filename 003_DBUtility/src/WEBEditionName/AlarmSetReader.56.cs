@@ -1,0 +1,160 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+using Model;
+
+namespace DBUtility.WEBEditionName
+{
+    public class AlarmSetReader : BaseWEBEditionName
+    {
+        public override List<Belrator_UpimageModel> GetDataByCusDetail(string bTypeid, string dateType, string pagetype, string DbName)
+        {
+            string sqlBetweenStr = "";
+            if (DataAccessHelpers.StringEquality.AreEqual(dateType, DataAccessHelpers.ResourceStrings.GetString(344673)))
+            {
+                sqlBetweenStr = DataAccessHelpers.ResourceStrings.GetString(344684);
+            }
+            else
+            {
+                sqlBetweenStr = DataAccessHelpers.ResourceStrings.GetString(344759);
+            }
+
+            string[] condList = DataAccessHelpers.StringArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(113400));
+            condList[DataAccessHelpers.IntConstants.GetIndex(113404)] = DataAccessHelpers.ResourceStrings.GetString(344834);
+            condList[DataAccessHelpers.IntConstants.GetIndex(113408)] = sqlBetweenStr;
+            condList[DataAccessHelpers.IntConstants.GetIndex(113412)] = DataAccessHelpers.ResourceStrings.GetString(344968);
+            condList[DataAccessHelpers.IntConstants.GetIndex(113416)] = bTypeid;
+            condList[DataAccessHelpers.IntConstants.GetIndex(113420)] = DataAccessHelpers.ResourceStrings.GetString(497126);
+            string condition = Support.StringJoiner.Join(condList);
+            DataTable dtData = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), condition)), DataAccessHelpers.IntConstants.GetIndex(113424));
+
+            StringBuilder resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+
+            string strIsExists = DataAccessHelpers.ResourceStrings.GetString(345800);
+            if (DataAccessHelpers.StringEquality.AreEqual(Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strIsExists, DataAccessHelpers.IntConstants.GetIndex(113428)), DataAccessHelpers.ResourceStrings.GetString(12982))) {
+                resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+                DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(345905));
+
+                int Result = Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage));
+            }
+
+            resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(345946));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(178732));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(345993));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346044));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(129224));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346093));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346148));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(223977));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346205));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(129560));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346256));
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346311));
+
+            int resultCreate = Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage));
+
+            resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtData)) > DataAccessHelpers.IntConstants.GetIndex(113436))
+            {
+                int i = DataAccessHelpers.IntConstants.GetIndex(113440);
+                while (i < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtData)))
+                {
+                    DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346364));
+                    string[] values = DataAccessHelpers.StringArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(113444));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113448)] = DataAccessHelpers.ResourceStrings.GetString(346560);
+                    values[DataAccessHelpers.IntConstants.GetIndex(113452)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346583)));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113456)] = DataAccessHelpers.ResourceStrings.GetString(13738);
+                    values[DataAccessHelpers.IntConstants.GetIndex(113460)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346594)));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113464)] = DataAccessHelpers.ResourceStrings.GetString(13738);
+                    values[DataAccessHelpers.IntConstants.GetIndex(113468)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(149157)));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113472)] = DataAccessHelpers.ResourceStrings.GetString(13738);
+                    values[DataAccessHelpers.IntConstants.GetIndex(113476)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(281703)));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113480)] = DataAccessHelpers.ResourceStrings.GetString(13738);
+                    values[DataAccessHelpers.IntConstants.GetIndex(113484)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346603)));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113488)] = DataAccessHelpers.ResourceStrings.GetString(13738);
+                    values[DataAccessHelpers.IntConstants.GetIndex(113492)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346620)));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113496)] = DataAccessHelpers.ResourceStrings.GetString(13738);
+                    values[DataAccessHelpers.IntConstants.GetIndex(113500)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(178510)));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113504)] = DataAccessHelpers.ResourceStrings.GetString(13738);
+                    values[DataAccessHelpers.IntConstants.GetIndex(113508)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346639)));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113512)] = DataAccessHelpers.ResourceStrings.GetString(13738);
+                    values[DataAccessHelpers.IntConstants.GetIndex(113516)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346654)));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113520)] = DataAccessHelpers.ResourceStrings.GetString(13738);
+                    values[DataAccessHelpers.IntConstants.GetIndex(113524)] = bTypeid;
+                    values[DataAccessHelpers.IntConstants.GetIndex(113528)] = DataAccessHelpers.ResourceStrings.GetString(97044);
+                    DataAccessHelpers.StringBuilderAppender.Append(resultMessage, Support.StringJoiner.Join(values));
+                    i += DataAccessHelpers.IntConstants.GetIndex(113532);
+                }
+
+                int resultinsert = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage));
+            }
+
+            resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346669));
+            int resultDetadele = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage));
+
+            resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346999));
+
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage))), DataAccessHelpers.IntConstants.GetIndex(113544));
+            List<Belrator_UpimageModel> infos = Support.ScopedHolder114.Create();
+            if (dt!=null) { 
+                 if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dt)) != 0)
+                 {
+                        Belrator_UpimageModel info = Support.SentinelHolder052.ImageModel;
+                        int i = DataAccessHelpers.IntConstants.GetIndex(113548);
+                        while (i < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dt)))
+                        {
+                            if (Support.Holder028.IsEqual(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(281703))), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                            {
+                                info = Support.UpimageModelFactory.Create();
+                                Support.ModelPropertySetter2.Set(info, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(347072))));
+                                Support.ModelPropertySetter.Set(info, DataAccessHelpers.TextFormatter.Format(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(346654))), DataAccessHelpers.ResourceStrings.GetString(347083), Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157)))));
+
+                                string detaSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(347102), Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157))), DataAccessHelpers.ResourceStrings.GetString(347179));
+
+                                DataTable dtDeta = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), detaSql)), DataAccessHelpers.IntConstants.GetIndex(113552));
+                                List<Belrator_UpimageDetaModel> detaInfoList = Support.InstanceHolder054.Create();
+                                Belrator_UpimageDetaModel detaInfo = Support.UpImageDetailHolder.UpImageDetail;
+                                if (dtDeta != null)
+                                    if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtDeta)) != 0)
+                                    {
+                                        {
+                                            int j = DataAccessHelpers.IntConstants.GetIndex(113556);
+                                            while (j < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtDeta)))
+                                            {
+                                                detaInfo = Support.DetailModelFactory.Create();
+                                                Support.SharedHolder026.Set(detaInfo, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346583))));
+                                                Support.SentinelHolder136.Set(detaInfo, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346603))));
+                                                Support.InstanceHolder118.Set(detaInfo, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346620))));
+                                                Support.SentinelHolder011.Set(detaInfo, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(178510))));
+                                                Support.Holder0702.Set(detaInfo, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346639))));
+                                                Support.Holder0543.Set(info, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157))));
+                                                Support.SharedHolder050.Set(detaInfo, bTypeid);
+                                                Support.SharedSlot137.Set(detaInfo, pagetype);
+
+                                                Support.InstanceHolder093.Add(detaInfoList, detaInfo);
+                                                j += DataAccessHelpers.IntConstants.GetIndex(113560);
+                                            }
+                                        }
+                                    }
+                                Support.ModelDetailsAssigner.Assign(info, detaInfoList);
+                                Support.SingletonHolder46.Add(infos, info);
+
+                            }
+
+                            i += DataAccessHelpers.IntConstants.GetIndex(113564);
+                        }
+                 }
+            }
+
+            resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(345905));
+
+            int resultClear = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage));
+
+            return infos;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DBUtility.WEBEditionName
+{
+    public class DRABEVOOrTop110 : LanriRix
+    {
+
+    }
+}

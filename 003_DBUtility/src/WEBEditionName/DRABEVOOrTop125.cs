@@ -1,0 +1,7 @@
+namespace DBUtility.WEBEditionName
+{
+    public class DRABEVOOrTop125 : LanriRix
+    {
+
+    }
+}

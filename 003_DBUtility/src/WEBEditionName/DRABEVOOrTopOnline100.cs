@@ -1,0 +1,7 @@
+namespace DBUtility.WEBEditionName
+{
+    public class DRABEVOOrTopOnline100 : LanriRix
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace DBUtility.WEBEditionName
+{
+    public class DRABEVOOrTopOnline105 : LanriRix
+    {
+    }
+}

@@ -1,0 +1,172 @@
+using System;
+using System.Text;
+using System.Data;
+using DBUtility.WEBEditionName.DataAccessHelpers;
+namespace DBUtility.WEBEditionName
+{
+    public class DraviDexV40 : BaseWEBEditionName
+    {
+        /// <summary>
+        /// 根据服务器得到网站名称获取注册列表
+        /// </summary>
+        public override System.Data.DataTable GetRegisteList(string VirualName, string DbName)
+        {
+
+            if (!TextChecks.IsEmpty(VirualName))
+            {
+                VirualName = TextFormatter.Format(ResourceStrings.GetString(191056), EscapeSql(VirualName), ResourceStrings.GetString(3626));
+            }
+            else//为空则表示是默认网站
+            {
+                VirualName = ResourceStrings.GetString(191077);
+
+            }
+            string vn = TextFormatter.Format(ResourceStrings.GetString(191144), VirualName, ResourceStrings.GetString(5350));
+            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), vn)), IntConstants.GetIndex(123300));
+        }
+        /// <summary>
+        /// 判断是否注册
+        /// </summary>
+        public override string GetIfRegister(string DbName)
+        {
+            string register = string.Empty;
+            string sqlstr = ResourceStrings.GetString(191400);
+            if (StringEquality.AreEqual(Support.Holder0032.FindColumn(DatabaseNameResolver.Resolve(DbName), sqlstr, IntConstants.GetIndex(123304)), ResourceStrings.GetString(12982)))
+            {
+                String sqls = ResourceStrings.GetString(191517);
+                DataTable tb = DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123308));
+                if (IntComparer.CountOf(Support.Holder1342.GetRows(tb)) > IntConstants.GetIndex(123312))
+                {
+                    if (StringEquality.AreEqual(Support.StaticHolder010.Normalize(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tb), IntConstants.GetIndex(123316)), IntConstants.GetIndex(123320)))), ""))
+                    {
+                        register = ResourceStrings.GetString(191683);
+                    }
+                    else
+                    {
+                        register = ResourceStrings.GetString(191690);
+                    }
+                }
+
+            }
+            return register;
+        }
+        public override string GetTijiao(string DbName)
+        {
+            string Tijiao = string.Empty;
+            String sqls = ResourceStrings.GetString(191697);
+            if (IntComparer.CountOf(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123324)))) > IntConstants.GetIndex(123328))
+            {
+                if (StringEquality.AreEqual(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123332))), IntConstants.GetIndex(123336)), IntConstants.GetIndex(123340))), ResourceStrings.GetString(12982)))
+                {
+                    Tijiao = ResourceStrings.GetString(12982);
+                }
+                else if (StringEquality.AreEqual(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123344))), IntConstants.GetIndex(123348)), IntConstants.GetIndex(123352))), ResourceStrings.GetString(39499)))
+                {
+                    Tijiao = ResourceStrings.GetString(39499);
+                }
+                else
+                {
+                    Tijiao = "";
+                }
+
+                return Tijiao;
+
+            }
+            return Tijiao;
+        }
+        public override bool GetRegister(string DbName)
+        {
+            String sqlstr = ResourceStrings.GetString(191901);
+
+            if (IntComparer.CountOf(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqlstr)), IntConstants.GetIndex(123356)))) > IntConstants.GetIndex(123360))
+            {
+                return IntConstants.GetIndex(123364) != 0;
+            }
+            return IntConstants.GetIndex(123368) != 0;
+        }
+        public override System.Data.DataTable GetAllRegisterInfo(string virtualname, string DbName)
+        {
+            String virname = String.Empty;
+            if (!TextChecks.IsEmpty(virtualname))
+            {
+
+                virname = TextFormatter.Format(ResourceStrings.GetString(191056), EscapeSql(virtualname), ResourceStrings.GetString(75));
+            }
+            else
+            {
+                virname = ResourceStrings.GetString(192010);//为空则表示是默认网站
+            }
+            string l_sqlstr = TextFormatter.Format(ResourceStrings.GetString(192073), virname, ResourceStrings.GetString(192399));
+
+            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), l_sqlstr)), IntConstants.GetIndex(123372));
+        }
+        public override bool UpdateGetRegisterID(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
+        {
+            string virname = String.Empty;
+            if (!TextChecks.IsEmpty(virtualname))
+            {
+
+                virname = TextFormatter.Format(ResourceStrings.GetString(192448), EscapeSql(virtualname), ResourceStrings.GetString(75));
+            }
+            else
+            {
+                virname = ResourceStrings.GetString(192477);//为空则表示是默认网站
+            }
+
+
+            String str = ResourceStrings.GetString(192548) + EscapeSql(Cusercode) + ResourceStrings.GetString(192631) + EscapeSql(Company) + ResourceStrings.GetString(192654) + EscapeSql(Sheng) + ResourceStrings.GetString(192673)
+                           + EscapeSql(Shi) + ResourceStrings.GetString(192688) + EscapeSql(RegisterType) + ResourceStrings.GetString(192721) + EscapeSql(Person) + ResourceStrings.GetString(192742)
+                           + EscapeSql(Tel) + ResourceStrings.GetString(192759) + EscapeSql(Usercount) + ResourceStrings.GetString(192786) + EscapeSql(Payfor) + ResourceStrings.GetString(192807)
+                           + EscapeSql(banben) + ResourceStrings.GetString(192828) + EscapeSql(id) + ResourceStrings.GetString(3626) + virname;
+            if (NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), str) < IntConstants.GetIndex(123476))
+            {
+                return IntConstants.GetIndex(123480) != 0;
+            }
+            return IntConstants.GetIndex(123484) != 0;
+        }
+        public override bool SaveRegSoftware(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
+        {
+            String virname = String.Empty;
+            if (!TextChecks.IsEmpty(virtualname))
+            {
+
+                virname = TextFormatter.Format(ResourceStrings.GetString(191056), EscapeSql(virtualname), ResourceStrings.GetString(75));
+            }
+            else
+            {
+                virname = ResourceStrings.GetString(192881);//为空则表示是默认网站
+            }
+
+            String str = ResourceStrings.GetString(192548) + EscapeSql(Cusercode) + ResourceStrings.GetString(192631) + EscapeSql(Company) + ResourceStrings.GetString(192654) + EscapeSql(Sheng) + ResourceStrings.GetString(192673)
+                           + EscapeSql(Shi) + ResourceStrings.GetString(192688) + EscapeSql(RegisterType) + ResourceStrings.GetString(192721) + EscapeSql(Person) + ResourceStrings.GetString(192742)
+                           + EscapeSql(Tel) + ResourceStrings.GetString(192759) + EscapeSql(Usercount) + ResourceStrings.GetString(192786) + EscapeSql(Payfor) + ResourceStrings.GetString(192807)
+                           + EscapeSql(banben) + ResourceStrings.GetString(192828) + EscapeSql(id) + ResourceStrings.GetString(192942) + virname + ResourceStrings.GetString(192957);
+            if (NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), str) < IntConstants.GetIndex(123592))
+            {
+                return IntConstants.GetIndex(123596) != 0;
+            }
+            return IntConstants.GetIndex(123600) != 0;
+        }
+        public override System.Data.DataTable GetRegisterIDIstop(string virtualname, string DbName)
+        {
+
+            String virname = String.Empty;
+            if (!TextChecks.IsEmpty(virtualname))
+            {
+                virname = TextFormatter.Format(ResourceStrings.GetString(191056), EscapeSql(virtualname), ResourceStrings.GetString(75));
+            }
+            else
+            {
+                virname = ResourceStrings.GetString(192881);//为空则表示是默认网站
+            }
+
+            string l_sqlstr = TextFormatter.Format(ResourceStrings.GetString(192962), virname, ResourceStrings.GetString(193116));
+
+            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), l_sqlstr)), IntConstants.GetIndex(123604));
+        }
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

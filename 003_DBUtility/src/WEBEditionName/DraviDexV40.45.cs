@@ -1,0 +1,184 @@
+using System;
+using System.Data;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using Model;
+using System.Data.SQLite;
+using Support;
+
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>
+    /// 全品顶级4.0版本
+    /// </summary>
+    public partial class DraviDexV40: BaseWEBEditionName
+    {
+        /// <summary>
+        /// 促销单-保存单据
+        /// </summary>
+        public override bool EditSavePeriod(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string LoginId, string DBName)
+        {
+            var strtime = Holder059.Check(this, DBName);
+            var endtime = ConnectionInitializer.Check(this, DBName);
+            var Customercatagory = PromoStockChecker.Check(this, DBName);
+            var Positionprice = Holder1253.Check(this, DBName);
+            var Customer = SentinelHolder046.Check(this, DBName);
+            var strsql = SharedSlot088.FormatParam(StringTable.GetString(264618), EscapeSql(billnumberId));
+            var ndis = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strsql);
+            bool billpmDate = Holder121.Check(this, billnumberId, DBName);
+            bool Str = Holder0343.Check(this, billnumberId, DBName);
+            bool End = Nasturtium.Check(this, billnumberId, DBName);
+            string checks = check;
+            char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(126004));
+            separators[IntConstants.GetIndex(126008)] = (char)IntConstants.GetIndex(126012);
+            string[] boxs = Holder0532.Split(checks, separators);
+            string sql = StringTable.GetString(265296);
+            object[] aaa = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126016));
+            aaa[IntConstants.GetIndex(126020)] = EscapeSql(txtbfullname);
+            aaa[IntConstants.GetIndex(126024)] = EscapeSql(check);
+            aaa[IntConstants.GetIndex(126028)] = (int)StringArrayLength.GetLength(boxs);
+            aaa[IntConstants.GetIndex(126032)] = EscapeSql(pmStartDate);
+            aaa[IntConstants.GetIndex(126036)] = EscapeSql(pmEndDate);
+            aaa[IntConstants.GetIndex(126040)] = EscapeSql(strdatename);
+            aaa[IntConstants.GetIndex(126044)] = EscapeSql(enddatename);
+            aaa[IntConstants.GetIndex(126048)] = EscapeSql(rsRemark);
+            int employeeCount = EmployeeCounter.Count(this, billnumberId, DBName);
+            aaa[IntConstants.GetIndex(126052)] = SingletonHolder100.Box(ref employeeCount);
+            aaa[IntConstants.GetIndex(126056)] = EscapeSql(billnumberId);
+            aaa[IntConstants.GetIndex(126060)] = DBName;
+            var name = ScopedHolder118.FormatSql(sql, aaa);
+            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), name) > IntConstants.GetIndex(126064);
+        }
+        #region
+
+        /// <summary>
+        /// 保存通用促销类别
+        /// </summary>
+        public int SavePromoPtype(string billNumberId, string DBName)
+        {
+            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(266066), EscapeSql(billNumberId), (object)InstanceHolder044.Get());
+            int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
+            string str = SharedSlot088.FormatParam(StringTable.GetString(267018), EscapeSql(billNumberId));
+            return Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), str));
+        }
+
+        public bool SavePromoStock(string billNumberId, string DBName)
+        {
+            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(267498), EscapeSql(billNumberId), (object)InstanceHolder044.Get());
+            int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
+            return IntConstants.GetIndex(126068) != 0;
+        }
+        /// <summary>
+        /// 保存商品类别
+        /// </summary>
+        public bool SavePromoBtype(string billNumberID, string DBName)
+        {
+            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(268236), EscapeSql(billNumberID), (object)InstanceHolder044.Get());
+            int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
+            return IntConstants.GetIndex(126072) != 0;
+        }
+
+        public bool SavePromoEmploee(string billNumberID, string DBName)
+        {
+            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(268974), EscapeSql(billNumberID), (object)InstanceHolder044.Get());
+            int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
+            return IntConstants.GetIndex(126076) != 0;
+        }
+
+        /// <summary>
+        /// 保存产品规则
+        /// </summary>
+        public bool SavePromoRule_list(string billNumberID, string DBName)
+        {
+            string Dels = InstanceHolder012.FormatCommand(StringTable.GetString(269712), (object)InstanceHolder044.Get(), EscapeSql(billNumberID));
+            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Dels) <= IntConstants.GetIndex(126080))
+            {
+                string insert = InstanceHolder012.FormatCommand(StringTable.GetString(270442), EscapeSql(billNumberID), (object)InstanceHolder044.Get());
+                int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insert);
+            }
+            return IntConstants.GetIndex(126084) != 0;
+        }
+        #endregion
+        /// <summary>
+        /// 清空促销资料
+        /// </summary>
+        public override bool ClearPromo(string DBName)
+        {
+            string sql = ScopedHolder118.FormatSql(StringTable.GetString(270608), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126088)));
+            int first = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            sql = ScopedHolder118.FormatSql(StringTable.GetString(270944), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126092)));
+            int second = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            sql = ScopedHolder118.FormatSql(StringTable.GetString(271280), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126096)));
+            int third = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            sql = ScopedHolder118.FormatSql(StringTable.GetString(271616), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126100)));
+            int fourth = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            sql = ScopedHolder118.FormatSql(StringTable.GetString(271952), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126104)));
+            int fifth = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            return IntConstants.GetIndex(126108) != 0;
+        }
+
+        public override DataTable GetLoginData(string imie, string name, string type, string tel, string virual, string DbName)
+        {
+            string where = "";
+            string select = "";
+            if (!SingletonHolder091.IsEmpty(name))
+            {
+                where = Nimbus.Append(where, StringTable.GetString(272308), StaticHolder010.Normalize(name), StringTable.GetString(166666));
+            }
+            if (!SingletonHolder091.IsEmpty(type))
+            {
+                where = Nimbus.Append(where, StringTable.GetString(272353), StaticHolder010.Normalize(type), StringTable.GetString(166666));
+            }
+            if (!SingletonHolder091.IsEmpty(tel))
+            {
+                where = Nimbus.Append(where, StringTable.GetString(272400), StaticHolder010.Normalize(tel), StringTable.GetString(166666));
+            }
+            if (!SingletonHolder091.IsEmpty(imie))
+            {
+                where = Nimbus.Append(where, StringTable.GetString(272445), StaticHolder010.Normalize(imie), StringTable.GetString(166666));
+            }
+            select = StringTable.GetString(272482);
+            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(126112));
+            parts[IntConstants.GetIndex(126116)] = StringTable.GetString(272493);
+            parts[IntConstants.GetIndex(126120)] = select;
+            parts[IntConstants.GetIndex(126124)] = StringTable.GetString(192957);
+            parts[IntConstants.GetIndex(126128)] = where;
+            parts[IntConstants.GetIndex(126132)] = StringTable.GetString(272861);
+            string sql = StringJoiner.Join(parts);
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(126136));
+        }
+
+        public override bool UpdateUserUpID(string Guid, string upid, string VirualName, string DbName)
+        {
+            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(126140));
+            parts[IntConstants.GetIndex(126144)] = StringTable.GetString(272890);
+            parts[IntConstants.GetIndex(126148)] = EscapeSql(upid);
+            parts[IntConstants.GetIndex(126152)] = StringTable.GetString(195397);
+            parts[IntConstants.GetIndex(126156)] = EscapeSql(Guid);
+            parts[IntConstants.GetIndex(126160)] = StringTable.GetString(4546);
+            string sql = StringJoiner.Join(parts);
+            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(126164))
+            {
+                return IntConstants.GetIndex(126168) != 0;
+            }
+            return IntConstants.GetIndex(126172) != 0;
+        }
+
+        public override bool UpdateOne(string imie, string VirualName, string DbName)
+        {
+            string safeImie = EscapeSql(imie);
+            string sql = SentinelHolder013.Format(StringTable.GetString(273056), safeImie, StringTable.GetString(1163768));
+            sql = Nimbus.Append(sql, StringTable.GetString(273151), safeImie, StringTable.GetString(75));
+            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(126176))
+            {
+                return IntConstants.GetIndex(126180) != 0;
+            }
+            return IntConstants.GetIndex(126184) != 0;
+        }
+
+        private static string EscapeSql(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

@@ -1,0 +1,343 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data.SqlClient;
+using System.Data;
+using DBUtility.MyEnum;
+using Model;
+using System.Drawing.Imaging;
+using DBUtility.MyPageController;
+using System.Web;
+
+namespace DBUtility.WEBEditionName
+{
+    public class DraviDexV40 : BaseWEBEditionName
+    {
+        #region  销售单商品详情购买赠送
+
+        /// <summary>
+        /// 销售单商品详情购买赠送
+        /// </summary>
+        /// <param name="btypeid">商品类型</param>
+        /// <param name="billNid">单据id</param>
+        /// <param name="DBName">库名</param>
+        public bool SavePromoGive(string btypeid, string billNid, string DBName)
+        {
+            try
+            {
+                char[] separator = new char[DataAccessHelpers.IntConstants.GetIndex(126616)];
+                separator[DataAccessHelpers.IntConstants.GetIndex(126620)] = (char)DataAccessHelpers.IntConstants.GetIndex(126624);
+                string[] btypeidTemp = btypeid.Split(separator);
+                #region 二层      
+
+                string strPromoBillNumbers = string.Empty;
+
+                for (int i = DataAccessHelpers.IntConstants.GetIndex(126628); i < btypeidTemp.Length; i += DataAccessHelpers.IntConstants.GetIndex(126644))
+                {
+                    string temptypeid = DataAccessHelpers.Holder0293.Extract(btypeidTemp[i], DataAccessHelpers.IntConstants.GetIndex(126632), DataAccessHelpers.SentinelHolder038.Find(btypeidTemp[i], (char)DataAccessHelpers.IntConstants.GetIndex(126636)));
+                    if (DataAccessHelpers.StringEquality.AreEqual(temptypeid, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                    {
+                        strPromoBillNumbers += string.Format(DataAccessHelpers.ResourceStrings.GetString(227301), DataAccessHelpers.IntConstants.GetIndex(126640));
+                    }
+                    else if (i == 0)
+                    {
+                        strPromoBillNumbers += string.Format(DataAccessHelpers.ResourceStrings.GetString(227336), temptypeid);
+                    }
+                    else
+                    {
+                        strPromoBillNumbers += string.Format(DataAccessHelpers.ResourceStrings.GetString(227421), temptypeid);
+                    }
+                }
+                string sql1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(614409), strPromoBillNumbers);
+                DataTable dt1 = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql1)), DataAccessHelpers.IntConstants.GetIndex(126648));
+                if (dt1.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(126652) && dt1 != null)
+                {
+                    string strWhere1 = string.Empty;
+                    foreach (DataRow dr in dt1.Rows)
+                    {
+                        object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(126656)];
+                        args[DataAccessHelpers.IntConstants.GetIndex(126660)] = billNid;
+                        args[DataAccessHelpers.IntConstants.GetIndex(126664)] = string.IsNullOrEmpty(DataAccessHelpers.SingletonHolder116.ToText(dr[DataAccessHelpers.ResourceStrings.GetString(3666)])) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)];
+                        args[DataAccessHelpers.IntConstants.GetIndex(126668)] = dr[DataAccessHelpers.ResourceStrings.GetString(255747)];
+                        args[DataAccessHelpers.IntConstants.GetIndex(126672)] = dr[DataAccessHelpers.ResourceStrings.GetString(236889)];
+                        args[DataAccessHelpers.IntConstants.GetIndex(126676)] = dr[DataAccessHelpers.ResourceStrings.GetString(281703)];
+                        args[DataAccessHelpers.IntConstants.GetIndex(126680)] = dr[DataAccessHelpers.ResourceStrings.GetString(255777)];
+                        args[DataAccessHelpers.IntConstants.GetIndex(126684)] = dr[DataAccessHelpers.ResourceStrings.GetString(29095)];
+                        args[DataAccessHelpers.IntConstants.GetIndex(126688)] = dr[DataAccessHelpers.ResourceStrings.GetString(255796)];
+                        args[DataAccessHelpers.IntConstants.GetIndex(126692)] = dr[DataAccessHelpers.ResourceStrings.GetString(228740)];
+                        strWhere1 += string.Format(DataAccessHelpers.ResourceStrings.GetString(281441), args);
+                    }
+                    DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere1);
+                }
+                return DataAccessHelpers.IntConstants.GetIndex(126696) != 0;
+                #endregion
+            }
+            catch
+            {
+                return DataAccessHelpers.IntConstants.GetIndex(126700) != 0;
+            }
+        }
+        #endregion
+
+        #region  销售单商品详情购买赠送
+
+        /// <summary>
+        /// 销售单商品详情购买赠送
+        /// </summary>
+        /// <param name="btypeid">商品类型</param>
+        /// <param name="billNid">单据id</param>
+        /// <param name="pagesize">每页显示记录数</param>
+        /// <param name="page">当前页</param>
+        /// <param name="count">返回总记录数</param>
+        /// <param name="DBName">库名</param>
+        public override DataTable SavePromoGive(ref int count, string btypeid, string billNid, int pagesize, int page, string DBName)
+        {
+            DataAccessHelpers.SentinelHolder046.Check(this, DBName);
+            //添加促销赠送
+            if (!string.IsNullOrEmpty(btypeid))
+            {
+                if (!this.SavePromoGive(btypeid, billNid, DBName))
+                {
+                    return null;
+                }
+            }
+            //获取添加的促销赠送            
+            string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(281718), page + DataAccessHelpers.IntConstants.GetIndex(126704), page + pagesize);//分页显示商品
+
+            count = Convert.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(282468)));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(126708));
+        }
+
+        #endregion
+
+        #region  促销赠送—删除促销赠送【按单删除】
+
+        /// <summary>
+        /// 促销赠送—删除促销赠送【按单删除】
+        /// </summary>
+        /// <param name="typeid">T_PROMO_PTYPE_LIST的主键值 typeid</param>
+        /// <param name="billnumberid">T_PROMO_GIVE BILLNUMBERID 赠送码</param>
+        /// <param name="DBName">库名</param>
+        /// <returns>true:成功 false:失败</returns>
+        public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
+        {
+            string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(282726), typeid, billnumberid);
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(126712);
+        }
+
+        #endregion
+
+        #region 商品详情的购买赠送
+
+        /// <summary>
+        /// 商品详情的购买赠送
+        /// </summary>
+        /// <param name="ptypeId">商品类型</param>
+        /// <param name="strDateLD">赠送开始日期</param>
+        /// <param name="endDateLD">赠送结束日期</param>
+        /// <param name="strDateCX">促销开始日期</param>
+        /// <param name="endDateCX">促销结束日期</param>
+        /// <param name="pageSize">每页显示记录数</param>
+        /// <param name="page">当前页</param>
+        /// <param name="counts">返回总记录数</param>
+        /// <param name="DBName">库名</param>
+        /// <returns></returns>
+        public override DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, int pageSize, int page, ref int counts, string DBName)
+        {
+            string strSql = string.Empty;
+            if (!string.IsNullOrEmpty(ptypeId))
+            {
+                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(239865), ptypeId);
+            }
+            if (!string.IsNullOrEmpty(strDateLD))
+            {
+                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(239908), strDateLD);
+            }
+            if (!string.IsNullOrEmpty(endDateLD))
+            {
+                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(239993), endDateLD);
+            }
+            if (!string.IsNullOrEmpty(strDateCX))
+            {
+                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(240078), strDateCX);
+            }
+            if (!string.IsNullOrEmpty(endDateCX))
+            {
+                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(240131), endDateCX);
+            }
+
+            string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(282868), strSql, page + DataAccessHelpers.IntConstants.GetIndex(126716), page + pageSize);//分页显示商品
+
+            string sql1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(286920), strSql);
+            counts = Convert.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql1));
+
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(126720));
+        }
+
+        #endregion
+
+        #region  修改T_PROMO_GIVE PTYPEQTY (T_PROMO_PTYPE_LIST的总数PTYPEQTY)
+
+        /// <summary>
+        /// 修改T_PROMO_GIVE PTYPEQTY (T_PROMO_PTYPE_LIST的总数PTYPEQTY)
+        /// </summary>
+        /// <param name="pqty">总数</param>
+        /// <param name="billNumberID">促销单赠券码</param>
+        /// <param name="DBName">库名</param>
+        /// <returns>true:成功 false:失败</returns>
+        public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
+        {
+            string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(290719), pqty, billNumberID);
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > DataAccessHelpers.IntConstants.GetIndex(126724);
+        }
+
+        #endregion
+
+        #region  修改库存数量 (系统参数表T_SYS_PARAM FIELDVALUE)
+
+        /// <summary>
+        ///  修改库存数量 (系统参数表T_SYS_PARAM FIELDVALUE)
+        /// </summary>
+        /// <param name="qty">库存数量</param>
+        /// <param name="DBName">库名</param>
+        /// <returns>true:成功 false:失败</returns>
+        public override bool SetQty(string qty, string DBName)
+        {
+            string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(290644), qty);
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > DataAccessHelpers.IntConstants.GetIndex(126728);
+        }
+
+        #endregion
+
+        #region   修改[T_PROMO_PTYPE_LIST]
+
+        /// <summary>
+        /// 修改[T_PROMO_PTYPE_LIST]
+        /// </summary>
+        /// <param name="typeid">typeid</param>
+        /// <param name="fieldValue">fieldValue</param>
+        /// <param name="fieldName">fieldName</param>
+        /// <param name="fieldValue2">fieldValue2</param>
+        /// <param name="fieldName2">fieldName2</param>
+        /// <param name="DBName">库名</param>
+        /// <returns>true:成功 false:失败</returns>
+        public override bool SetPromoptype_List(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string DBName)
+        {
+            string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), typeid, fieldName, fieldValue);
+            if (!string.IsNullOrEmpty(fieldValue2))
+            {
+                strSql = strSql + string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), typeid, fieldName2, fieldValue2);
+            }
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > DataAccessHelpers.IntConstants.GetIndex(126732);
+        }
+
+        #endregion
+
+        #region 添加促销赠送
+
+        /// <summary>
+        /// 添加记录
+        /// </summary>
+        /// <param name="check">被选中的商品id</param>
+        /// <param name="pmStartDate">促销开始日期</param>
+        /// <param name="pmEndDate">促销截止日期</param>
+        /// <param name="strdatename">赠送开始日期txtLeDaStratDate</param>
+        /// <param name="enddatename">赠送截止日期txtLeDaEndDate</param>
+        /// <param name="txtbfullname">经办人</param>
+        /// <param name="rsRemark">备注</param>
+        /// <param name="billNid">单据编号</param>
+        /// <param name="billnumberId">赠送单号</param>
+        /// <param name="loginid">操作人员编号</param>
+        /// <param name="DBName">库名</param>
+        /// <returns>true:成功 false:失败</returns>
+        public override bool AddSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
+        {
+
+            bool E_Merch_Cat1 = DataAccessHelpers.PmStartChecker.Check(this, billnumberId, DBName);
+            bool E_Merch_Cat2 = DataAccessHelpers.Holder121.Check(this, billnumberId, DBName);
+            bool BillType1 = DataAccessHelpers.Holder0343.Check(this, billnumberId, DBName);
+            bool A_MEMBER = DataAccessHelpers.Nasturtium.Check(this, billnumberId, DBName);
+
+            char[] separator = new char[DataAccessHelpers.IntConstants.GetIndex(126736)];
+            separator[DataAccessHelpers.IntConstants.GetIndex(126740)] = (char)DataAccessHelpers.IntConstants.GetIndex(126744);
+            string[] strArray = check.Split(separator);
+            string format = DataAccessHelpers.ResourceStrings.GetString(290951);
+            object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(126748)];
+            args[DataAccessHelpers.IntConstants.GetIndex(126752)] = billnumberId;
+            args[DataAccessHelpers.IntConstants.GetIndex(126756)] = billNid;
+            args[DataAccessHelpers.IntConstants.GetIndex(126760)] = txtbfullname;
+            args[DataAccessHelpers.IntConstants.GetIndex(126764)] = loginid;
+            int dateIndex = DataAccessHelpers.IntConstants.GetIndex(126768);
+            DateTime now = DataAccessHelpers.InstanceHolder044.Now();
+            args[dateIndex] = DataAccessHelpers.DateFormatter2.Replace(DataAccessHelpers.ScopedHolder015.Format(ref now), DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
+            args[DataAccessHelpers.IntConstants.GetIndex(126772)] = pmStartDate;
+            args[DataAccessHelpers.IntConstants.GetIndex(126776)] = pmEndDate;
+            args[DataAccessHelpers.IntConstants.GetIndex(126780)] = strArray.Length;
+            args[DataAccessHelpers.IntConstants.GetIndex(126784)] = check;
+            args[DataAccessHelpers.IntConstants.GetIndex(126788)] = strdatename;
+            args[DataAccessHelpers.IntConstants.GetIndex(126792)] = enddatename;
+            int seqIndex = DataAccessHelpers.IntConstants.GetIndex(126796);
+            int pseq = DataAccessHelpers.EmployeeCounter.Count(this, billnumberId, DBName);
+            args[seqIndex] = pseq.ToString();
+            args[DataAccessHelpers.IntConstants.GetIndex(126800)] = rsRemark;
+            args[DataAccessHelpers.IntConstants.GetIndex(126804)] = DataAccessHelpers.InstanceHolder044.Now();
+            args[DataAccessHelpers.IntConstants.GetIndex(126808)] = DBName;
+            string strWhere8 = string.Format(format, args);
+
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere8) > DataAccessHelpers.IntConstants.GetIndex(126812);
+        }
+
+        #endregion
+
+        #region 修改促销赠送
+
+        /// <summary>
+        /// 修改时，赠送门新添记录
+        /// </summary>
+        /// <param name="check">被选中的商品id</param>
+        /// <param name="pmStartDate">促销开始日期</param>
+        /// <param name="pmEndDate">促销截止日期</param>
+        /// <param name="strdatename">赠送开始日期txtLeDaStratDate</param>
+        /// <param name="enddatename">赠送截止日期txtLeDaEndDate</param>
+        /// <param name="txtbfullname">经办人</param>
+        /// <param name="rsRemark">备注</param>
+        /// <param name="billNid">单据编号</param>
+        /// <param name="billnumberId">赠送单号</param>
+        /// <param name="loginid">操作人员编号</param>
+        /// <param name="DBName">库名</param>
+        /// <returns>true:成功 false:失败</returns>
+        public override bool EditSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
+        {
+
+            string strWhere5 = string.Format(DataAccessHelpers.ResourceStrings.GetString(291579), billnumberId);
+            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere5);
+            bool E_Merch_Cat1 = DataAccessHelpers.PmStartChecker.Check(this, billnumberId, DBName);
+            bool E_Merch_Cat2 = DataAccessHelpers.Holder121.Check(this, billnumberId, DBName);
+            bool BillType1 = DataAccessHelpers.Holder0343.Check(this, billnumberId, DBName);
+            bool A_MEMBER = DataAccessHelpers.Nasturtium.Check(this, billnumberId, DBName);
+
+            char[] separator = new char[DataAccessHelpers.IntConstants.GetIndex(126816)];
+            separator[DataAccessHelpers.IntConstants.GetIndex(126820)] = (char)DataAccessHelpers.IntConstants.GetIndex(126824);
+            string[] strArray = check.Split(separator);
+            string format = DataAccessHelpers.ResourceStrings.GetString(265296);
+            object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(126828)];
+            args[DataAccessHelpers.IntConstants.GetIndex(126832)] = txtbfullname;
+            args[DataAccessHelpers.IntConstants.GetIndex(126836)] = check;
+            args[DataAccessHelpers.IntConstants.GetIndex(126840)] = strArray.Length;
+            args[DataAccessHelpers.IntConstants.GetIndex(126844)] = pmStartDate;
+            args[DataAccessHelpers.IntConstants.GetIndex(126848)] = pmEndDate;
+            args[DataAccessHelpers.IntConstants.GetIndex(126852)] = strdatename;
+            args[DataAccessHelpers.IntConstants.GetIndex(126856)] = enddatename;
+            args[DataAccessHelpers.IntConstants.GetIndex(126860)] = rsRemark;
+            int seqIndex = DataAccessHelpers.IntConstants.GetIndex(126864);
+            int pseq = DataAccessHelpers.EmployeeCounter.Count(this, billnumberId, DBName);
+            args[seqIndex] = pseq.ToString();
+            args[DataAccessHelpers.IntConstants.GetIndex(126868)] = billnumberId;
+            string strWhere8 = string.Format(format, args);
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere8) > DataAccessHelpers.IntConstants.GetIndex(126872);
+
+        }
+
+        #endregion
+    }
+}

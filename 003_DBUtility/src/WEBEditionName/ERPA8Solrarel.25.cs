@@ -1,0 +1,178 @@
+using System;
+using System.Text;
+using System.Data.SqlClient;
+using System.Data;
+using Model;
+using Support;
+
+namespace DBUtility.WEBEditionName
+{
+    public class ERPA8Solrarel : BaseWEBEditionName
+    {
+        public override DataTable GetViewCusBaiFangList(int page, int pagesize, ref int count, string userid, string begindate, string enddate, string DBName)
+        {
+            string condition = string.Empty;
+            string conOpp = string.Empty;
+            if (!DataAccessHelpers.TextChecks.IsEmpty(userid))
+            {
+                condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117140), userid, DataAccessHelpers.ResourceStrings.GetString(3626));
+            }
+
+            if (!DataAccessHelpers.TextChecks.IsEmpty(begindate))
+            {
+                condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117177), begindate, DataAccessHelpers.ResourceStrings.GetString(3626));
+
+                conOpp = DataAccessHelpers.SqlClauseBuilder.Append(conOpp, DataAccessHelpers.ResourceStrings.GetString(117214), begindate, DataAccessHelpers.ResourceStrings.GetString(3626));
+            }
+            if (!DataAccessHelpers.TextChecks.IsEmpty(enddate))
+            {
+                condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117289), enddate, DataAccessHelpers.ResourceStrings.GetString(3626));
+
+                conOpp = DataAccessHelpers.SqlClauseBuilder.Append(conOpp, DataAccessHelpers.ResourceStrings.GetString(117326), enddate, DataAccessHelpers.ResourceStrings.GetString(3626));
+            }
+
+            string strSql = InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(117401), condition, conOpp);
+
+            count = DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(12624))));
+
+            string pageTemplate = DataAccessHelpers.ResourceStrings.GetString(120631);
+            object[] pageArgs = ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(12628));
+            pageArgs[DataAccessHelpers.IntConstants.GetIndex(12632)] = condition;
+            pageArgs[DataAccessHelpers.IntConstants.GetIndex(12636)] = conOpp;
+            pageArgs[DataAccessHelpers.IntConstants.GetIndex(12640)] = page + DataAccessHelpers.IntConstants.GetIndex(12644);
+            pageArgs[DataAccessHelpers.IntConstants.GetIndex(12648)] = page + pagesize;
+            string mainSql = ScopedHolder118.FormatSql(pageTemplate, pageArgs);
+
+            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), mainSql)), DataAccessHelpers.IntConstants.GetIndex(12652));
+        }
+
+        public override DataTable GetVisitDetailList(int page, int pagesize, ref int count, string state, string billid, string billdate, string enddate, string DBName)
+        {
+            StringBuilder timecon, pageBuild, tableCheck, pageInsert, pageResult;
+            string countSql;
+
+            if (DataAccessHelpers.StringEquality.AreEqual(state, DataAccessHelpers.ResourceStrings.GetString(39499)))
+            {
+                timecon = DataAccessHelpers.StringBuilderFactory.Create();
+                DataAccessHelpers.StringBuilderAppender.Append(timecon, SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(125291), billid));
+
+                pageBuild = DataAccessHelpers.StringBuilderFactory.Create();
+                tableCheck = DataAccessHelpers.StringBuilderFactory.Create();
+                DataAccessHelpers.StringBuilderAppender.Append(tableCheck, DataAccessHelpers.ResourceStrings.GetString(128867));
+
+                if (DataAccessHelpers.StringEquality.AreEqual(Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(tableCheck), DataAccessHelpers.IntConstants.GetIndex(12656)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                {
+                    pageBuild = DataAccessHelpers.StringBuilderFactory.Create();
+                    DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(128986));
+                    SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageBuild));
+                }
+
+                pageBuild = DataAccessHelpers.StringBuilderFactory.Create();
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129041));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129102));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129175));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129224));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129281));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129340));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129397));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129454));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129511));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129560));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129615));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129674));
+                DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129731));
+                SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageBuild));
+
+                pageInsert = DataAccessHelpers.StringBuilderFactory.Create();
+                DataAccessHelpers.StringBuilderAppender.Append(pageInsert, ScopedHolder118.FormatSql(ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(129780), timecon), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(12660))));
+                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageInsert));
+
+                pageResult = DataAccessHelpers.StringBuilderFactory.Create();
+                countSql = DataAccessHelpers.ResourceStrings.GetString(130072);
+                count = Int32Unboxer.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), countSql));
+                DataAccessHelpers.StringBuilderAppender.Append(pageResult, InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(130143), page + DataAccessHelpers.IntConstants.GetIndex(12664), page + pagesize));
+
+                return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageResult))), DataAccessHelpers.IntConstants.GetIndex(12668));
+            }
+            else
+            {
+                StringBuilder filter = DataAccessHelpers.StringBuilderFactory.Create();
+                DataAccessHelpers.StringBuilderAppender.Append(filter, SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(130647), billid, billdate, enddate));
+
+                StringBuilder setupSql = DataAccessHelpers.StringBuilderFactory.Create();
+                StringBuilder tableCheckSql = DataAccessHelpers.StringBuilderFactory.Create();
+                DataAccessHelpers.StringBuilderAppender.Append(tableCheckSql, DataAccessHelpers.ResourceStrings.GetString(128867));
+
+                if (DataAccessHelpers.StringEquality.AreEqual(Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(tableCheckSql), DataAccessHelpers.IntConstants.GetIndex(12672)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                {
+                    setupSql = DataAccessHelpers.StringBuilderFactory.Create();
+                    DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(128986));
+                    SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(setupSql));
+                }
+
+                setupSql = DataAccessHelpers.StringBuilderFactory.Create();
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129041));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129102));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129175));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129224));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129281));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129340));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129397));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129454));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129511));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129560));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129615));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129674));
+                DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129731));
+                SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(setupSql));
+
+                StringBuilder insertSql = DataAccessHelpers.StringBuilderFactory.Create();
+                DataAccessHelpers.StringBuilderAppender.Append(insertSql, ScopedHolder118.FormatSql(ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(129780), filter), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(12676))));
+                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(insertSql));
+
+                StringBuilder resultSql = DataAccessHelpers.StringBuilderFactory.Create();
+                string totalSql = DataAccessHelpers.ResourceStrings.GetString(130072);
+                count = Int32Unboxer.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), totalSql));
+                DataAccessHelpers.StringBuilderAppender.Append(resultSql, InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(130143), page + DataAccessHelpers.IntConstants.GetIndex(12680), page + pagesize));
+
+                return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(resultSql))), DataAccessHelpers.IntConstants.GetIndex(12684));
+            }
+        }
+
+        public override int SaveCallPlanning(string billid, string strdate, string enddate, string etypeid, string LoginId, string DBName)
+        {
+            string iBillID = string.Empty;
+            string strSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(135745), etypeid, DataAccessHelpers.ResourceStrings.GetString(135848));
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(12688));
+            if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dt)) > DataAccessHelpers.IntConstants.GetIndex(12692))
+            {
+                iBillID = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), DataAccessHelpers.IntConstants.GetIndex(12696)), DataAccessHelpers.ResourceStrings.GetString(135883)));
+            }
+
+            DateTime tempDate = DateParser.Parse(strdate);
+            TimeSpan ts = SharedSlot031.Subtract(DateParser.Parse(enddate), tempDate);
+
+            int toResult = DayCounter.GetDays(ref ts) + DataAccessHelpers.IntConstants.GetIndex(12700);
+
+            object[] values = ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(12704));
+            values[DataAccessHelpers.IntConstants.GetIndex(12708)] = DataAccessHelpers.ResourceStrings.GetString(135902);
+            values[DataAccessHelpers.IntConstants.GetIndex(12712)] = etypeid;
+            values[DataAccessHelpers.IntConstants.GetIndex(12716)] = DataAccessHelpers.ResourceStrings.GetString(107408);
+            values[DataAccessHelpers.IntConstants.GetIndex(12720)] = iBillID;
+            values[DataAccessHelpers.IntConstants.GetIndex(12724)] = DataAccessHelpers.ResourceStrings.GetString(107435);
+            values[DataAccessHelpers.IntConstants.GetIndex(12728)] = strdate;
+            values[DataAccessHelpers.IntConstants.GetIndex(12732)] = DataAccessHelpers.ResourceStrings.GetString(107460);
+            values[DataAccessHelpers.IntConstants.GetIndex(12736)] = enddate;
+            values[DataAccessHelpers.IntConstants.GetIndex(12740)] = DataAccessHelpers.ResourceStrings.GetString(135991);
+            values[DataAccessHelpers.IntConstants.GetIndex(12744)] = toResult;
+            values[DataAccessHelpers.IntConstants.GetIndex(12748)] = DataAccessHelpers.ResourceStrings.GetString(96868);
+            values[DataAccessHelpers.IntConstants.GetIndex(12752)] = LoginId;
+            values[DataAccessHelpers.IntConstants.GetIndex(12756)] = DataAccessHelpers.ResourceStrings.GetString(136008);
+            values[DataAccessHelpers.IntConstants.GetIndex(12760)] = billid;
+            values[DataAccessHelpers.IntConstants.GetIndex(12764)] = DataAccessHelpers.ResourceStrings.GetString(75);
+            strSql = ScopedHolder093.Join(values);
+
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
+        }
+    }
+}

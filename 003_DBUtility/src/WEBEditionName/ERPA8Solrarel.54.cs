@@ -1,0 +1,192 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Compilation;
+
+namespace DBUtility.WEBEditionName
+{
+    public class ERPA8Solrarel : BaseWEBEditionName
+    {
+        public override DataTable GetDealerBankSelector(string typeId, string UserId, string aparidd, string DBName)
+        {
+            string sql = "";
+            string SupplierGuid = "";
+            string supcode = "";
+            string supcode_weixin = "";
+            string email = "";
+            string contactorname = "";
+            string areaname = "";
+            string safeTypeId = EscapeSqlValue(typeId);
+            string safeUserId = EscapeSqlValue(UserId);
+            DataTable db = Support.SharedSlot139.CreateTable();
+            Support.DataAccessInitializer.AddFormBillFields(db);
+            if (Support.Holder028.IsEqual(typeId, ""))
+            {
+                SupplierGuid = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42143), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(75));
+            }
+
+            if (DataAccessHelpers.StringEquality.AreEqual(typeId, ""))
+            {
+                SupplierGuid = DataAccessHelpers.ResourceStrings.GetString(42172);
+            }
+
+            if (Support.Holder028.IsEqual(typeId, ""))
+            {
+                SupplierGuid = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42209), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(75));
+            }
+
+            supcode = DataAccessHelpers.ResourceStrings.GetString(42240);
+            supcode_weixin = DataAccessHelpers.ResourceStrings.GetString(42263);
+            email = DataAccessHelpers.ResourceStrings.GetString(42282);
+            areaname = DataAccessHelpers.ResourceStrings.GetString(38787);
+            string contactorname_weixin = DataAccessHelpers.ResourceStrings.GetString(42305);
+            if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            {
+                SupplierGuid = Support.StringConcatenator3.Concat(SupplierGuid, DataAccessHelpers.ResourceStrings.GetString(42447));
+            }
+            else
+            {
+                if (Support.Holder0612.SafeDoubleConvert(typeId) >= DataAccessHelpers.IntConstants.GetIndex(19796) && Support.Holder0612.SafeDoubleConvert(typeId) < DataAccessHelpers.IntConstants.GetIndex(19800))
+                {
+                    SupplierGuid = Support.StringConcatenator3.Concat(SupplierGuid, DataAccessHelpers.ResourceStrings.GetString(42506));
+                    SupplierGuid = Support.StringConcatenator3.Concat(SupplierGuid, DataAccessHelpers.ResourceStrings.GetString(42658));
+                }
+                else if (Support.Holder0612.SafeDoubleConvert(typeId) >= DataAccessHelpers.IntConstants.GetIndex(19804))
+                {
+                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(42802)))
+                    {
+                        contactorname_weixin = "";
+                        SupplierGuid = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42823), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(43663));
+                        contactorname = DataAccessHelpers.ResourceStrings.GetString(43829);
+                    }
+                    else
+                    {
+                        contactorname_weixin = "";
+                        contactorname = Support.StringConcatenator3.Concat(contactorname, SupplierGuid);
+                        SupplierGuid = DataAccessHelpers.SqlClauseBuilder.Append(SupplierGuid, DataAccessHelpers.ResourceStrings.GetString(43874), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(44742));
+                    }
+                }
+            }
+
+            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            {
+                String[] sArray = {
+                    DataAccessHelpers.ResourceStrings.GetString(316173), supcode, DataAccessHelpers.ResourceStrings.GetString(44949), supcode_weixin,
+                    DataAccessHelpers.ResourceStrings.GetString(44968), areaname, DataAccessHelpers.ResourceStrings.GetString(44987), email,
+                    DataAccessHelpers.ResourceStrings.GetString(316206), supcode, DataAccessHelpers.ResourceStrings.GetString(41440), safeUserId,
+                    DataAccessHelpers.ResourceStrings.GetString(45182), SupplierGuid, DataAccessHelpers.ResourceStrings.GetString(45231), contactorname_weixin
+                };
+                sql = Support.StringJoiner.Join(sArray);
+            }
+            else
+            {
+                string userSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(316392), safeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
+                string chk = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), userSql, DataAccessHelpers.IntConstants.GetIndex(19876));
+                if (DataAccessHelpers.StringEquality.AreEqual(chk, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                {
+                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || Support.Holder0612.SafeDoubleConvert(typeId) == 0)
+                    {
+                        String[] sArray2 = {
+                            DataAccessHelpers.ResourceStrings.GetString(45335), supcode_weixin, DataAccessHelpers.ResourceStrings.GetString(44968), areaname,
+                            DataAccessHelpers.ResourceStrings.GetString(44987), supcode, DataAccessHelpers.ResourceStrings.GetString(44949), email,
+                            DataAccessHelpers.ResourceStrings.GetString(316507), supcode, DataAccessHelpers.ResourceStrings.GetString(45564), safeUserId,
+                            DataAccessHelpers.ResourceStrings.GetString(45182), SupplierGuid
+                        };
+                        sql = Support.StringJoiner.Join(sArray2);
+                    }
+                    else if (Support.Holder028.IsEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) && Support.Holder0612.SafeDoubleConvert(typeId) == DataAccessHelpers.IntConstants.GetIndex(19940))
+                    {
+                        sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(316679), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(317121));
+                    }
+                    else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(46647)))
+                    {
+                        String[] sArray4 = {
+                            DataAccessHelpers.ResourceStrings.GetString(317305), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
+                            safeTypeId, DataAccessHelpers.ResourceStrings.GetString(47135)
+                        };
+                        sql = Support.StringJoiner.Join(sArray4);
+                    }
+                    else
+                    {
+                        String[] sArray3 = {
+                            DataAccessHelpers.ResourceStrings.GetString(317305), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
+                            safeTypeId, DataAccessHelpers.ResourceStrings.GetString(47343)
+                        };
+                        sql = Support.StringJoiner.Join(sArray3);
+                    }
+                }
+                else if (DataAccessHelpers.StringEquality.AreEqual(chk, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                {
+                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || Support.Holder0612.SafeDoubleConvert(typeId) == 0)
+                    {
+                        String[] sArray2 = {
+                            DataAccessHelpers.ResourceStrings.GetString(45335), supcode_weixin, DataAccessHelpers.ResourceStrings.GetString(44968), areaname,
+                            DataAccessHelpers.ResourceStrings.GetString(44987), supcode, DataAccessHelpers.ResourceStrings.GetString(44949), email,
+                            DataAccessHelpers.ResourceStrings.GetString(317695), supcode, DataAccessHelpers.ResourceStrings.GetString(45564), safeUserId,
+                            DataAccessHelpers.ResourceStrings.GetString(45182), SupplierGuid
+                        };
+                        sql = Support.StringJoiner.Join(sArray2);
+                    }
+                    else if (Support.Holder028.IsEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) && Support.Holder0612.SafeDoubleConvert(typeId) == DataAccessHelpers.IntConstants.GetIndex(20052))
+                    {
+                        sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(317865), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(48249));
+                    }
+                    else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(48549)))
+                    {
+                        String[] sArray4 = {
+                            DataAccessHelpers.ResourceStrings.GetString(318483), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
+                            safeTypeId, DataAccessHelpers.ResourceStrings.GetString(47135)
+                        };
+                        sql = Support.StringJoiner.Join(sArray4);
+                    }
+                    else
+                    {
+                        String[] sArray3 = {
+                            DataAccessHelpers.ResourceStrings.GetString(318483), safeUserId, DataAccessHelpers.ResourceStrings.GetString(48946),
+                            safeTypeId, DataAccessHelpers.ResourceStrings.GetString(49037)
+                        };
+                        sql = Support.StringJoiner.Join(sArray3);
+                    }
+                }
+                else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || Support.Holder0612.SafeDoubleConvert(typeId) == 0)
+                {
+                    String[] sql_ary = {
+                        DataAccessHelpers.ResourceStrings.GetString(45335), supcode_weixin, DataAccessHelpers.ResourceStrings.GetString(44968), areaname,
+                        DataAccessHelpers.ResourceStrings.GetString(44987), supcode, DataAccessHelpers.ResourceStrings.GetString(44949), email,
+                        DataAccessHelpers.ResourceStrings.GetString(318873), supcode, DataAccessHelpers.ResourceStrings.GetString(41440), safeUserId,
+                        DataAccessHelpers.ResourceStrings.GetString(45182), SupplierGuid
+                    };
+                    sql = Support.StringJoiner.Join(sql_ary);
+                }
+                else if (Support.Holder028.IsEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) && Support.Holder0612.SafeDoubleConvert(typeId) == DataAccessHelpers.IntConstants.GetIndex(20164))
+                {
+                    sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(317865), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(48249));
+                }
+                else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(46647)))
+                {
+                    String[] sArray = {
+                        DataAccessHelpers.ResourceStrings.GetString(319043), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
+                        safeTypeId, DataAccessHelpers.ResourceStrings.GetString(47135)
+                    };
+                    sql = Support.StringJoiner.Join(sArray);
+                }
+                else
+                {
+                    String[] sArray = {
+                        DataAccessHelpers.ResourceStrings.GetString(318483), safeUserId, DataAccessHelpers.ResourceStrings.GetString(48946),
+                        safeTypeId, DataAccessHelpers.ResourceStrings.GetString(49037)
+                    };
+                    sql = Support.StringJoiner.Join(sArray);
+                }
+            }
+
+            return Support.InstanceHolder099.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql, db);
+        }
+
+        private static string EscapeSqlValue(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

@@ -1,0 +1,94 @@
+using System.Data;
+using System.Text;
+
+namespace DBUtility.WEBEditionName{
+	public partial class ERPA8Solrarel:BaseWEBEditionName{
+	public override bool UpdateDealersData(Model.Belrator_Register model, string virualname,string DbName){
+	string LocalID="";
+	if(!DataAccessHelpers.TextChecks.IsEmpty(virualname)){LocalID=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(192448), virualname,DataAccessHelpers.ResourceStrings.GetString(3626));}else{LocalID=DataAccessHelpers.ResourceStrings.GetString(194107);}
+	StringBuilder sb=DataAccessHelpers.StringBuilderFactory.Create();StringBuilder strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.ResourceStrings.GetString(341231));
+	if(Support.SharedSlot027.Get(model)!=null){strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(194233),Support.SharedSlot027.Get(model),DataAccessHelpers.ResourceStrings.GetString(5400)));}else{strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.ResourceStrings.GetString(194262));}
+	if(Support.SentinelHolder024.Get(model)!=null){strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(194303),Support.SentinelHolder024.Get(model),DataAccessHelpers.ResourceStrings.GetString(5400)));}else{strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.ResourceStrings.GetString(194338));}
+	if(Support.SentinelHolder094.Get(model)!=null){strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(194385),Support.SentinelHolder094.Get(model),DataAccessHelpers.ResourceStrings.GetString(5400)));}else{strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.ResourceStrings.GetString(194424));}
+	if(Support.ModelFieldAccessorFour.Get(model)!=null){strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(194475),Support.ModelFieldAccessorFour.Get(model),DataAccessHelpers.ResourceStrings.GetString(5400)));}else{strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.ResourceStrings.GetString(194520));}	
+	if(Support.SharedHolder009.Get(model)!=null){strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(194577),Support.SharedHolder009.Get(model),DataAccessHelpers.ResourceStrings.GetString(5400)));}else{strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.ResourceStrings.GetString(194590));}
+	if(Support.ModelFieldAccessorSix.Get(model)!=null){strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(194615),Support.ModelFieldAccessorSix.Get(model),DataAccessHelpers.ResourceStrings.GetString(5400)));}else{strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.ResourceStrings.GetString(194632));}	
+	int position=Support.SentinelHolder093.IndexOf(Support.SingletonHolder116.ToText(sb),DataAccessHelpers.ResourceStrings.GetString(64));	
+	Support.StringBuilderInserter.Insert(sb,position,DataAccessHelpers.IntConstants.GetIndex(21764));
+	strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.SqlClauseBuilder.Append(DataAccessHelpers.ResourceStrings.GetString(194661),Support.SingletonHolder47.Get(model),DataAccessHelpers.ResourceStrings.GetString(4546),LocalID));
+	if(DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),Support.SingletonHolder116.ToText(sb))>DataAccessHelpers.IntConstants.GetIndex(21768)){return DataAccessHelpers.IntConstants.GetIndex(21772)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21776)!=0;}
+	
+	public override int GetDealersRegisterUserCount(string VirualName,string DbName){
+	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(193157),VirualName,DataAccessHelpers.ResourceStrings.GetString(75));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(194708);}
+	string strSql=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(341296),VirualName,DataAccessHelpers.ResourceStrings.GetString(194949));return Support.InstanceHolder50.ParseInt(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21780))),DataAccessHelpers.IntConstants.GetIndex(21784)),DataAccessHelpers.IntConstants.GetIndex(21788))));}
+	public override bool DelDealersImieInfo(string pcid,string uniqueid,string VirualName,string DbName){
+	
+	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(193157),VirualName,DataAccessHelpers.ResourceStrings.GetString(75));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(194708);}
+	string[] c=DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(21792));
+	c[DataAccessHelpers.IntConstants.GetIndex(21796)]=DataAccessHelpers.ResourceStrings.GetString(341478);
+	c[DataAccessHelpers.IntConstants.GetIndex(21800)]=uniqueid;
+	c[DataAccessHelpers.IntConstants.GetIndex(21804)]=DataAccessHelpers.ResourceStrings.GetString(3626);
+	c[DataAccessHelpers.IntConstants.GetIndex(21808)]=VirualName;
+	c[DataAccessHelpers.IntConstants.GetIndex(21812)]=DataAccessHelpers.ResourceStrings.GetString(195092);
+	string strSql=Support.StringJoiner.Join(c);
+	if(DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),Support.SingletonHolder116.ToText(strSql))<=DataAccessHelpers.IntConstants.GetIndex(21816)){return DataAccessHelpers.IntConstants.GetIndex(21820)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21824)!=0;}
+	
+	public override bool DelDealersRegisterUser(string VirualName,string DbName){
+	
+	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(195097),VirualName,DataAccessHelpers.ResourceStrings.GetString(3626));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(195128);}
+	string strSql=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(341628),VirualName,DataAccessHelpers.ResourceStrings.GetString(195278));
+	if(DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)<=DataAccessHelpers.IntConstants.GetIndex(21828)){return DataAccessHelpers.IntConstants.GetIndex(21832)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21836)!=0;}
+	
+	public override DataTable GetUserRegisterInfo(string imie,string name,string type,string tel,string order,string virualname,string DbName){
+	string strWhere="";if(!DataAccessHelpers.TextChecks.IsEmpty(name)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272308),Support.StaticHolder010.Normalize(name),DataAccessHelpers.ResourceStrings.GetString(166666));}
+	if(!DataAccessHelpers.TextChecks.IsEmpty(type)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272353),Support.StaticHolder010.Normalize(type),DataAccessHelpers.ResourceStrings.GetString(166666));}
+	if(!DataAccessHelpers.TextChecks.IsEmpty(tel)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272400),Support.StaticHolder010.Normalize(tel),DataAccessHelpers.ResourceStrings.GetString(166666));}
+	if(!DataAccessHelpers.TextChecks.IsEmpty(imie)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272445),Support.StaticHolder010.Normalize(imie),DataAccessHelpers.ResourceStrings.GetString(166666));}
+	if(!DataAccessHelpers.TextChecks.IsEmpty(virualname)){virualname=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(191056),virualname,DataAccessHelpers.ResourceStrings.GetString(3626));}else{virualname=DataAccessHelpers.ResourceStrings.GetString(193900);}
+	string strSql=DataAccessHelpers.SqlClauseBuilder.Append(DataAccessHelpers.ResourceStrings.GetString(341723),virualname,strWhere,DataAccessHelpers.ResourceStrings.GetString(272861));return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21840));}
+
+	
+	public override bool UpdateDealersUserUpID(string Guid,string upid,string VirualName,string DbName){
+	
+	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(192448),VirualName,DataAccessHelpers.ResourceStrings.GetString(3626));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(342087);}
+	string[] c=DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(21844));
+	c[DataAccessHelpers.IntConstants.GetIndex(21848)]=DataAccessHelpers.ResourceStrings.GetString(342162);
+	c[DataAccessHelpers.IntConstants.GetIndex(21852)]=upid;
+	c[DataAccessHelpers.IntConstants.GetIndex(21856)]=DataAccessHelpers.ResourceStrings.GetString(195397);
+	c[DataAccessHelpers.IntConstants.GetIndex(21860)]=Guid;
+	c[DataAccessHelpers.IntConstants.GetIndex(21864)]=DataAccessHelpers.ResourceStrings.GetString(75);
+	c[DataAccessHelpers.IntConstants.GetIndex(21868)]=VirualName;
+	string strSql=Support.StringJoiner.Join(c);
+	if(Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)>DataAccessHelpers.IntConstants.GetIndex(21872)){return DataAccessHelpers.IntConstants.GetIndex(21876)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21880)!=0;}
+	
+	
+	public override bool UpdateDealersOne(string imie,string VirualName,string DbName){
+	
+	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(192448),VirualName,DataAccessHelpers.ResourceStrings.GetString(3626));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(342087);}
+	
+	string strSql=DataAccessHelpers.SqlClauseBuilder.Append(DataAccessHelpers.ResourceStrings.GetString(342257),imie,DataAccessHelpers.ResourceStrings.GetString(3626),VirualName);
+	if(Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)>DataAccessHelpers.IntConstants.GetIndex(21884)){return DataAccessHelpers.IntConstants.GetIndex(21888)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21892)!=0;}
+	
+	public override bool DealersLeavingorRestore(string Guid,string deleted,string VirualName,string DbName){
+	
+	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(192448),VirualName,DataAccessHelpers.ResourceStrings.GetString(3626));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(342087);}
+	string[] c=DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(21896));
+	c[DataAccessHelpers.IntConstants.GetIndex(21900)]=DataAccessHelpers.ResourceStrings.GetString(342366);
+	c[DataAccessHelpers.IntConstants.GetIndex(21904)]=deleted;
+	c[DataAccessHelpers.IntConstants.GetIndex(21908)]=DataAccessHelpers.ResourceStrings.GetString(195397);
+	c[DataAccessHelpers.IntConstants.GetIndex(21912)]=Guid;
+	c[DataAccessHelpers.IntConstants.GetIndex(21916)]=DataAccessHelpers.ResourceStrings.GetString(3626);
+	c[DataAccessHelpers.IntConstants.GetIndex(21920)]=VirualName;
+	string strSql=Support.StringJoiner.Join(c);
+	if(Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)>DataAccessHelpers.IntConstants.GetIndex(21924)){return DataAccessHelpers.IntConstants.GetIndex(21928)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21932)!=0;}
+	
+	public override DataTable GetDataByCus(string contion,string DbName){
+	string strSql=Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(342467),contion);return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21936));}
+
+	public override DataTable GetDataByEmp(string contion,string DbName){
+	string strSql=Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(343201),contion);return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21940));}
+
+	public override DataTable GetDataByImgType(string contion,string DbName){
+	string strSql=Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(343597),contion);return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21944));}
+	}
+}

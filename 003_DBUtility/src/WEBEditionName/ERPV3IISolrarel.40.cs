@@ -1,0 +1,116 @@
+namespace DBUtility.WEBEditionName
+{
+    using System;
+    using System.Data;
+    using System.Text;
+    using DBUtility;
+
+    public class ERPV3IISolrarel : BaseWEBEditionName
+    {
+        private static readonly int[] SelectPartIds =
+        {
+            217602, 218464, 218596, 218796, 218946, 219098, 219464, 219620, 219828, 220042,
+            220390, 220590, 220788, 220986, 221190, 221372, 221558, 221768, 221972
+        };
+
+        private static readonly int[] FromPartIds =
+        {
+            222267, 222405, 222607, 222817, 223011, 475854
+        };
+
+        private static readonly int[] TempTablePartIds =
+        {
+            223551, 183101, 223598, 223645, 223702, 223755, 223808, 223865, 223922, 223977,
+            224036, 224093, 224152, 129397, 224209, 224268, 224327, 224386, 224443, 224500
+        };
+
+        private static string EscapeSqlLiteral(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, ref int count, string DBName)
+        {
+            StringBuilder asbSql = Support.Jonquil.Create();
+            string sWhere = "";
+            if (!Support.SingletonHolder091.IsEmpty(StartTime))
+            {
+                sWhere = Support.Nimbus.Append(sWhere, Support.StringTable.GetString(217440), EscapeSqlLiteral(StartTime), Support.StringTable.GetString(3626));
+            }
+            if (!Support.SingletonHolder091.IsEmpty(EndTime))
+            {
+                sWhere = Support.Nimbus.Append(sWhere, Support.StringTable.GetString(217483), EscapeSqlLiteral(EndTime), Support.StringTable.GetString(3626));
+            }
+            if (!Support.SingletonHolder091.IsEmpty(cusid))
+            {
+                sWhere = Support.Nimbus.Append(sWhere, Support.StringTable.GetString(217528), EscapeSqlLiteral(cusid), Support.StringTable.GetString(3626));
+            }
+            if (!Support.SingletonHolder091.IsEmpty(empid))
+            {
+                sWhere = Support.Nimbus.Append(sWhere, Support.StringTable.GetString(217565), EscapeSqlLiteral(empid), Support.StringTable.GetString(3626));
+            }
+
+            foreach (int partId in SelectPartIds)
+            {
+                Support.StringBuilderAppender.Append(asbSql, Support.StringTable.GetString(partId));
+            }
+            Support.StringBuilderAppender.Append(asbSql, Support.StringConcatenator3.Concat(Support.StringTable.GetString(222162), sWhere));
+            foreach (int partId in FromPartIds)
+            {
+                Support.StringBuilderAppender.Append(asbSql, Support.StringTable.GetString(partId));
+            }
+
+            StringBuilder tempSql = Support.Jonquil.Create();
+            string checkSql = Support.StringTable.GetString(223405);
+            if (Support.Holder1332.AreEqual(Support.Holder0032.FindColumn(Support.Holder135.Resolve(DBName), checkSql, Support.IntConstants.GetIndex(50260)), Support.StringTable.GetString(12982)))
+            {
+                tempSql = Support.Jonquil.Create();
+                Support.StringBuilderAppender.Append(tempSql, Support.StringTable.GetString(223510));
+                Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(tempSql));
+            }
+
+            tempSql = Support.Jonquil.Create();
+            foreach (int partId in TempTablePartIds)
+            {
+                Support.StringBuilderAppender.Append(tempSql, Support.StringTable.GetString(partId));
+            }
+            Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(tempSql));
+
+            string insertSql = Support.StringConcatenator3.Concat(Support.StringTable.GetString(224557), Support.SingletonHolder116.ToText(asbSql));
+            Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), insertSql);
+
+            string sql = Support.StringTable.GetString(224979);
+            DataTable result = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(50268));
+            count = Support.InstanceHolder50.ParseInt(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(result), Support.IntConstants.GetIndex(50272)), Support.IntConstants.GetIndex(50276))));
+
+            object[] pageParts = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(50280));
+            pageParts[Support.IntConstants.GetIndex(50284)] = Support.StringTable.GetString(183997);
+            pageParts[Support.IntConstants.GetIndex(50288)] = pageSize;
+            pageParts[Support.IntConstants.GetIndex(50292)] = Support.StringTable.GetString(225040);
+            pageParts[Support.IntConstants.GetIndex(50296)] = page;
+            pageParts[Support.IntConstants.GetIndex(50300)] = Support.StringTable.GetString(225450);
+            sql = Support.ScopedHolder093.Join(pageParts);
+
+            result = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(sql))), Support.IntConstants.GetIndex(50304));
+            return result;
+        }
+
+        public override DataTable GetPtypeById(string typeId, string DBName)
+        {
+            string sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(609587), EscapeSqlLiteral(typeId), Support.StringTable.GetString(3626));
+
+            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(50308));
+        }
+
+        /// <summary>
+        /// 清除所有预警设置
+        /// </summary>
+        /// <returns></returns>
+        public override bool DelPtypeAlarmSetNull(string DBName)
+        {
+            string sql = Support.StringTable.GetString(225679);
+
+            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), sql) > Support.IntConstants.GetIndex(50312);
+        }
+    }
+}

@@ -1,0 +1,261 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Web;
+using System.Text;
+using System.Data.SqlClient;
+using Support;
+
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>
+    /// 销售管理--专用版本 类
+    /// </summary>
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
+    {
+        #region 促销管理
+
+       # region 促销单
+
+        /// <summary>
+        /// 插入促销单据
+        /// </summary>
+        public int InsertPromotionStock(string billNumberID, string ktypeid, string DBName)
+        {
+            string insertSql = string.Empty;
+            DateTime now;
+
+            if (SingletonHolder091.IsEmpty(ktypeid) || Holder1332.AreEqual(ktypeid, StringTable.GetString(28256)))
+            {
+                string ruleFormat = StringTable.GetString(238012);
+                string billType = billNumberID;
+                object isWash = (char)IntConstants.GetIndex(51156);
+                now = InstanceHolder044.Now();
+                insertSql = SqlFormatter.Format(ruleFormat, billType, isWash, DateFormatter.Format(ref now));
+                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
+            }
+            else
+            {
+                string insertFormat = StringTable.GetString(238348);
+                object[] paraValues = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(51160));
+                paraValues[IntConstants.GetIndex(51164)] = billNumberID;
+                paraValues[IntConstants.GetIndex(51168)] = ktypeid;
+                paraValues[IntConstants.GetIndex(51172)] = (char)IntConstants.GetIndex(51176);
+                int dateIndex = IntConstants.GetIndex(51180);
+                now = InstanceHolder044.Now();
+                paraValues[dateIndex] = DateFormatter.Format(ref now);
+
+                insertSql = ScopedHolder118.FormatSql(insertFormat, paraValues);
+                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
+            }
+        }
+        /// <summary>
+        /// 插入销售促销单据
+        /// </summary>
+        public int InsertPromotionEtype(string billNumberID, string etypeid, string DBName)
+        {
+            string insertSql = string.Empty;
+            DateTime now;
+            if (SingletonHolder091.IsEmpty(etypeid) || Holder1332.AreEqual(etypeid, StringTable.GetString(28256)))
+            {
+                string ruleFormat = StringTable.GetString(238630);
+                string billType = billNumberID;
+                object isWash = (char)IntConstants.GetIndex(51184);
+                now = InstanceHolder044.Now();
+                insertSql = SqlFormatter.Format(ruleFormat, billType, isWash, DateFormatter.Format(ref now));
+                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
+            }
+            else
+            {
+                string insertFormat = StringTable.GetString(238972);
+                object[] paraValues = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(51188));
+                paraValues[IntConstants.GetIndex(51192)] = billNumberID;
+                paraValues[IntConstants.GetIndex(51196)] = etypeid;
+                paraValues[IntConstants.GetIndex(51200)] = (char)IntConstants.GetIndex(51204);
+                int dateIndex = IntConstants.GetIndex(51208);
+                now = InstanceHolder044.Now();
+                paraValues[dateIndex] = DateFormatter.Format(ref now);
+
+                insertSql = ScopedHolder118.FormatSql(insertFormat, paraValues);
+                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
+            }
+        }
+    #endregion
+        /// <summary>
+        /// 查询客户对照关系
+        /// </summary>
+        public bool GetNoClient(string btypeid, string billNid, string DBName)
+        {
+            try
+            {
+                char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(51268));
+                separators[IntConstants.GetIndex(51272)] = (char)IntConstants.GetIndex(51276);
+                string[] sArray = Holder0532.Split(btypeid, separators);
+                string strSql = StringTable.GetString(248738);
+                for (int index = IntConstants.GetIndex(51280); index < StringArrayLength.GetLength(sArray); index += IntConstants.GetIndex(51296))
+                {
+                    string s = Holder0293.Substring(sArray[index], IntConstants.GetIndex(51284), SentinelHolder038.IndexOf(sArray[index], (char)IntConstants.GetIndex(51288)));
+                    if (Holder1332.AreEqual(s, StringTable.GetString(28256)))
+                    {
+                        strSql = StringConcatenator3.Concat(strSql, SharedSlot088.FormatParam(StringTable.GetString(61341), (object)IntConstants.GetIndex(51292)));
+                    }
+                    else if (index == 0)
+                    {
+                        strSql = StringConcatenator3.Concat(strSql, SharedSlot088.FormatParam(StringTable.GetString(61372), s));
+                    }
+                    else
+                    {
+                        strSql = StringConcatenator3.Concat(strSql, SharedSlot088.FormatParam(StringTable.GetString(61451), s));
+                    }
+                }
+                DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51300));
+                string shopNos = string.Empty;
+                for (int i = IntConstants.GetIndex(51304); i < RowCounter.CountOf(Holder1342.GetRows(dt)); i += IntConstants.GetIndex(51328))
+                {
+                    string insertFormat = StringTable.GetString(248821);
+                    object[] paraValues = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(51308));
+                    paraValues[IntConstants.GetIndex(51312)] = billNid;
+                    paraValues[IntConstants.GetIndex(51316)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(29112));
+                    paraValues[IntConstants.GetIndex(51320)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(29095));
+                    paraValues[IntConstants.GetIndex(51324)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(248932));
+                    shopNos = StringConcatenator3.Concat(shopNos, ScopedHolder118.FormatSql(insertFormat, paraValues));
+                }
+                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), shopNos) > IntConstants.GetIndex(51332);
+            }
+            catch
+            {
+                return IntConstants.GetIndex(51336) != 0;
+            }
+        }
+
+        #region 促销类型
+
+        public bool CreatePromoBtype(string DBName)
+        {
+            StringBuilder insertSql = Jonquil.Create();
+            string tableExist = StringTable.GetString(239254);
+            if (Holder1332.AreEqual(SingletonHolder116.ToText(Gorse.EscapeText(Holder135.Resolve(DBName), tableExist)), StringTable.GetString(12982)))
+            {
+                return IntConstants.GetIndex(51212) != 0;
+            }
+            insertSql = Jonquil.Create();
+            StringBuilderAppender.Append(insertSql, StringTable.GetString(239365));
+            StringBuilderAppender.Append(insertSql, StringTable.GetString(239420));
+            StringBuilderAppender.Append(insertSql, StringTable.GetString(239507));
+            StringBuilderAppender.Append(insertSql, StringTable.GetString(239602));
+            StringBuilderAppender.Append(insertSql, StringTable.GetString(239691));
+            StringBuilderAppender.Append(insertSql, StringTable.GetString(239778));
+            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(insertSql));
+            return IntConstants.GetIndex(51216) != 0;
+        }
+
+    #endregion
+
+        /// <summary>
+        /// 查询促销内容
+        /// </summary>
+        public override DataTable GetPromoRule(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, int pageSize,int page, ref int counts,string DBName)
+        {
+            string strWhere = string.Empty;
+            if (!SingletonHolder091.IsEmpty(ptypeId))
+            {
+                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239865), ptypeId));
+            }
+            if (!SingletonHolder091.IsEmpty(strDateLD))
+            {
+                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239908), strDateLD));
+            }
+            if (!SingletonHolder091.IsEmpty(endDateLD))
+            {
+                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239993), endDateLD));
+            }
+            if (!SingletonHolder091.IsEmpty(strDateCX))
+            {
+                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(240078), strDateCX));
+            }
+            if (!SingletonHolder091.IsEmpty(endDateCX))
+            {
+                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(240131), endDateCX));
+            }
+            string strSql = SqlFormatter.Format(StringTable.GetString(240184), strWhere, (object)(page + IntConstants.GetIndex(51220)), (object)(page + pageSize));
+            string strSql2 = SharedSlot088.FormatParam(StringTable.GetString(244116), strWhere);
+            counts = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), strSql2));
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51224));
+        }
+
+        /// <summary>
+        /// 删除促销内容
+        /// </summary>
+        public override bool DelPrmnotionData(string Id,string DBName)
+        {
+            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(51228));
+            sqlParts[IntConstants.GetIndex(51232)] = StringTable.GetString(247802);
+            int dateIndex = IntConstants.GetIndex(51236);
+            DateTime now = InstanceHolder044.Now();
+            sqlParts[dateIndex] = ScopedHolder101.Format(ref now, StringTable.GetString(21734));
+            sqlParts[IntConstants.GetIndex(51240)] = StringTable.GetString(247915);
+            sqlParts[IntConstants.GetIndex(51244)] = Id;
+            sqlParts[IntConstants.GetIndex(51248)] = StringTable.GetString(22679);
+            string sqlRuleStr = StringJoiner.Join(sqlParts);
+            sqlRuleStr = Nimbus.Append(sqlRuleStr, StringTable.GetString(247962), Id, StringTable.GetString(22679));
+            sqlRuleStr = Nimbus.Append(sqlRuleStr, StringTable.GetString(248079), Id, StringTable.GetString(22679));
+            sqlRuleStr = Nimbus.Append(sqlRuleStr, StringTable.GetString(248186), Id, StringTable.GetString(22679));
+            sqlRuleStr = Nimbus.Append(sqlRuleStr, StringTable.GetString(248293), Id, StringTable.GetString(22679));
+            sqlRuleStr = Nimbus.Append(sqlRuleStr, StringTable.GetString(248402), Id, StringTable.GetString(22679));
+            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlRuleStr) <= IntConstants.GetIndex(51252))
+            {
+                return IntConstants.GetIndex(51256) != 0;
+            }
+            return IntConstants.GetIndex(51260) != 0;
+        }
+        /// <summary>
+        /// 获取单据最大单据
+        /// </summary>
+        public override DataTable GetMaxBIllcode(string type, string DBName)
+        {
+            string strSql = SentinelHolder013.Format(StringTable.GetString(248511), type, StringTable.GetString(248657));
+
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51264));
+
+        }
+
+        #region 删除版
+        /// <summary>
+        /// 根据类型与单据编号查询
+        /// </summary>
+        public override DataTable GetPromoBtype(string btypeid, string billNid, int pagesize, int page, ref int count,string DBName)
+        {
+            SentinelHolder084.CheckColumn(this, DBName);
+            if (!SingletonHolder091.IsEmpty(btypeid))
+            {
+                if (!InstanceHolder19.GetNoClient(this, btypeid, billNid, DBName))
+                {
+                    return null;
+                }
+            }
+            string strSql = SqlFormatter.Format(StringTable.GetString(248945), (object)(page + IntConstants.GetIndex(51340)), (object)(page + pagesize), billNid);
+            string billSql = SharedSlot088.FormatParam(StringTable.GetString(250307), billNid);
+            count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), billSql));
+            //获取单据信息
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51344));
+        }
+
+        /// <summary>
+        /// 根据单据与单据类型删除
+        /// </summary>
+        public override bool DelPromoBtypeByID(string btypeid, string billnumberId, string DBName)
+        {
+            string delPromoBtype = InstanceHolder012.FormatCommand(StringTable.GetString(251057), btypeid, billnumberId);
+
+            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), delPromoBtype) <= IntConstants.GetIndex(51348))
+            {
+                return IntConstants.GetIndex(51352) != 0;
+            }
+            return IntConstants.GetIndex(51356) != 0;
+        }
+
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,186 @@
+using System;
+using System.Text;
+using System.Data;
+using System.Web;
+using System.Data.SqlClient;
+
+namespace DBUtility.WEBEditionName
+{
+   public class ERPV3IISolrarel :BaseWEBEditionName
+    {
+        public bool SavePromoGive(string btypeid, string billNid, string DBName)
+        {
+            try
+            {
+                string[] array = btypeid.Split(new char[] { ',' });
+                string str2 = string.Empty;
+                for (int i = 0; i < array.Length; i++)
+                {
+                    string str3 = array[i].Substring(0, array[i].IndexOf('.'));
+                    if (str3 == DataAccessHelpers.ResourceStrings.GetString(28256))
+                    {
+                        str2 = str2 + string.Format(DataAccessHelpers.ResourceStrings.GetString(227301), DataAccessHelpers.IntConstants.GetIndex(52440));
+                    }
+                    else if (i == 0)
+                    {
+                        str2 = str2 + string.Format(DataAccessHelpers.ResourceStrings.GetString(227336), str3);
+                    }
+                    else
+                    {
+                        str2 = str2 + string.Format(DataAccessHelpers.ResourceStrings.GetString(227421), str3);
+                    }
+                }
+                string fieldValue2 = string.Format(DataAccessHelpers.ResourceStrings.GetString(614409), str2);
+                DataTable tableData = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue2)), 0);
+                if (tableData.Rows.Count > 0 && tableData != null)
+                {
+                    string fieldValue3 = string.Empty;
+                    foreach (DataRow row in tableData.Rows)
+                    {
+                        object[] values = new object[9];
+                        values[0] = billNid;
+                        values[1] = string.IsNullOrEmpty(row[DataAccessHelpers.ResourceStrings.GetString(3666)].ToString()) ? DataAccessHelpers.ResourceStrings.GetString(255738) : row[DataAccessHelpers.ResourceStrings.GetString(3666)];
+                        values[2] = row[DataAccessHelpers.ResourceStrings.GetString(255747)];
+                        values[3] = row[DataAccessHelpers.ResourceStrings.GetString(236889)];
+                        values[4] = row[DataAccessHelpers.ResourceStrings.GetString(281703)];
+                        values[5] = row[DataAccessHelpers.ResourceStrings.GetString(255777)];
+                        values[6] = row[DataAccessHelpers.ResourceStrings.GetString(29095)];
+                        values[7] = row[DataAccessHelpers.ResourceStrings.GetString(255796)];
+                        values[8] = row[DataAccessHelpers.ResourceStrings.GetString(228740)];
+                        fieldValue3 = fieldValue3 + string.Format(DataAccessHelpers.ResourceStrings.GetString(281441), values);
+                    }
+                    DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue3);
+                }
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public override DataTable SavePromoGive(ref int count, string btypeid, string billNid, int pagesize, int page, string DBName)
+        {
+            isNewAssistant(DBName);
+            if (!string.IsNullOrEmpty(btypeid))
+            {
+                 if (!SavePromoGive(btypeid, billNid, DBName))
+                {
+                  return null; 
+                }
+            }
+    
+            string SQL1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(281718), page + 1, page + pagesize);
+            count = Convert.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(282468)));
+            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SQL1)), 0);
+        }
+
+        public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
+        {
+            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(282726), typeid, billnumberid);
+            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
+        }
+
+        public override DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, int pageSize, int page, ref int counts, string DBName)
+        {
+            string str = string.Empty;
+            if (!string.IsNullOrEmpty(ptypeId))
+            {
+                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(239865), ptypeId);
+            }
+            if (!string.IsNullOrEmpty(strDateLD))
+            {
+                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(239908), strDateLD);
+            }
+            if (!string.IsNullOrEmpty(endDateLD))
+            {
+                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(239993), endDateLD);
+            }
+            if (!string.IsNullOrEmpty(strDateCX))
+            {
+                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(240078), strDateCX);
+            }
+            if (!string.IsNullOrEmpty(endDateCX))
+            {
+                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(240131), endDateCX);
+            }
+            string SQL = string.Format(DataAccessHelpers.ResourceStrings.GetString(282868), str, page + 1, page + pageSize);
+            string str3 = string.Format(DataAccessHelpers.ResourceStrings.GetString(286920), str);
+            counts = Convert.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str3));
+            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SQL)), 0);
+        }
+
+        public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
+        {
+            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290719), pqty, billNumberID);
+            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
+        }
+
+        public override bool SetQty(string qty, string DBName)
+        {
+            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290644), qty);
+            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
+        }
+
+        public override bool SetPromoptype_List(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string DBName)
+        {
+            string fieldValue3 = string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), typeid, fieldName, fieldValue);
+            if (!string.IsNullOrEmpty(fieldValue2))
+            {
+                fieldValue3 = fieldValue3 + string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), typeid, fieldName2, fieldValue2);
+            }
+            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue3) > 0);
+        }
+
+        public override bool AddSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
+        {
+            bool IsRePromoPlugInSql = isRepromoPlugIn(billnumberId, DBName);
+            bool IsRePromoPtypeSql = isRePromoPtype(billnumberId, DBName);
+            bool IsRePromoPlugSql = isRePromoPlug(billnumberId, DBName);
+            bool isAllowPromotionSql = isAllowPromotion(billnumberId, DBName);
+            string[] array = check.Split(new char[] { ',' });
+            object[] values = new object[15];
+            values[0] = billnumberId;
+            values[1] = billNid;
+            values[2] = txtbfullname;
+            values[3] = loginid;
+            values[4] = DateTime.Now.ToString().Replace(DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
+            values[5] = pmStartDate;
+            values[6] = pmEndDate;
+            values[7] = array.Length;
+            values[8] = check;
+            values[9] = strdatename;
+            values[10] = enddatename;
+            values[11] = GetPromoPwQty(billnumberId, DBName).ToString();
+            values[12] = rsRemark;
+            values[13] = DateTime.Now;
+            values[14] = DBName;
+            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290951), values);
+            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
+        }
+
+        public override bool EditSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
+        {
+            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(291579), billnumberId);
+            int valuec = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue);
+            bool IsRePromoPlugInSql = isRepromoPlugIn(billnumberId, DBName);
+            bool IsRePromoPtypeSql = isRePromoPtype(billnumberId, DBName);
+            bool IsRePromoPlugSql = isRePromoPlug(billnumberId, DBName);
+            bool isAllowPromotionSql = isAllowPromotion(billnumberId, DBName);
+            string[] array = check.Split(new char[] { ',' });
+            object[] values = new object[10];
+            values[0] = txtbfullname;
+            values[1] = check;
+            values[2] = array.Length;
+            values[3] = pmStartDate;
+            values[4] = pmEndDate;
+            values[5] = strdatename;
+            values[6] = enddatename;
+            values[7] = rsRemark;
+            values[8] = GetPromoPwQty(billnumberId, DBName).ToString();
+            values[9] = billnumberId;
+            string fieldValue2 = string.Format(DataAccessHelpers.ResourceStrings.GetString(265296), values);
+            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue2) > 0);
+        }
+    }
+}

@@ -1,0 +1,211 @@
+using System;
+namespace DBUtility.WEBEditionName
+{
+    using System.Data;
+    using System.Text;
+    using Support;
+
+    /// <summary>
+    /// 基础版本名称为 ERPV3IITop90的版本
+    /// </summary>
+    public class ERPV3IISolrarel : BaseWEBEditionName
+    {
+        /// <summary>
+        /// Lists one page of sales price records and sets count from a separate count query. If the
+        /// settings query fails its row check, no filter is built, the settings table itself is
+        /// returned, and count comes from an unfiltered count query.
+        /// </summary>
+        public override DataTable GetSaleReportPriceList(string stardate, string enddate, string userid, string btypeId, int pagesize, int page, ref int count, string DbName)
+        {
+            StringBuilder whereStringList = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder stockSearch = DataAccessHelpers.StringBuilderFactory.Create();
+            DataAccessHelpers.StringBuilderAppender.Append(stockSearch, DataAccessHelpers.ResourceStrings.GetString(354701));
+
+            // When the column lookup does not match the expected value, four statements run first,
+            // so every later query in this call sees their result.
+            if (!DataAccessHelpers.StringEquality.AreEqual(Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), SingletonHolder116.ToText(stockSearch), DataAccessHelpers.IntConstants.GetIndex(56648)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            {
+                whereStringList = DataAccessHelpers.StringBuilderFactory.Create();
+                DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(354837));
+                DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(354914));
+                DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(354991));
+                DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(355056));
+                SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), SingletonHolder116.ToText(whereStringList));
+            }
+
+            string goodssearch = DataAccessHelpers.ResourceStrings.GetString(355109);
+            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), goodssearch)), DataAccessHelpers.IntConstants.GetIndex(56652));
+            // Both filters start empty, so an empty argument adds no condition and an all-empty
+            // call queries without filters.
+            string freeSummary = string.Empty;
+            string whereString2 = string.Empty;
+            string whereString;
+            DataTable countTable;
+
+            if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56656))
+            {
+                string configValue = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56660)), DataAccessHelpers.ResourceStrings.GetString(27927)));
+                char[] separators = CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56664));
+                separators[DataAccessHelpers.IntConstants.GetIndex(56668)] = (char)DataAccessHelpers.IntConstants.GetIndex(56672);
+                // The setting value must split into enough parts for this index; fewer parts throw
+                // IndexOutOfRangeException.
+                string yesIN = DataAccessHelpers.StringSplitter.Split(configValue, separators)[DataAccessHelpers.IntConstants.GetIndex(56676)];
+                // The start date must be handled first: Format replaces both filters, while the
+                // later steps append to them.
+                if (!DataAccessHelpers.TextChecks.IsEmpty(stardate))
+                {
+                    // Every argument goes through EscapeSqlLiteral before it is placed inside a
+                    // quoted literal.
+                    freeSummary = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(355271), EscapeSqlLiteral(stardate), DataAccessHelpers.ResourceStrings.GetString(75));
+                    whereString2 = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(355271), EscapeSqlLiteral(stardate), DataAccessHelpers.ResourceStrings.GetString(75));
+                }
+                if (!DataAccessHelpers.TextChecks.IsEmpty(enddate))
+                {
+                    freeSummary = DataAccessHelpers.SqlClauseBuilder.Append(freeSummary, DataAccessHelpers.ResourceStrings.GetString(355360), EscapeSqlLiteral(enddate), DataAccessHelpers.ResourceStrings.GetString(75));
+                    whereString2 = DataAccessHelpers.SqlClauseBuilder.Append(whereString2, DataAccessHelpers.ResourceStrings.GetString(355360), EscapeSqlLiteral(enddate), DataAccessHelpers.ResourceStrings.GetString(75));
+                }
+                // The user filter goes only into whereString2, so freeSummary is never narrowed by
+                // employee.
+                if (!DataAccessHelpers.TextChecks.IsEmpty(userid))
+                {
+                    whereString2 = DataAccessHelpers.SqlClauseBuilder.Append(whereString2, DataAccessHelpers.ResourceStrings.GetString(355449), EscapeSqlLiteral(userid), DataAccessHelpers.ResourceStrings.GetString(75));
+                }
+                if (!DataAccessHelpers.TextChecks.IsEmpty(btypeId))
+                {
+                    freeSummary = DataAccessHelpers.SqlClauseBuilder.Append(freeSummary, DataAccessHelpers.ResourceStrings.GetString(355486), EscapeSqlLiteral(btypeId), DataAccessHelpers.ResourceStrings.GetString(75));
+                    whereString2 = DataAccessHelpers.SqlClauseBuilder.Append(whereString2, DataAccessHelpers.ResourceStrings.GetString(355486), EscapeSqlLiteral(btypeId), DataAccessHelpers.ResourceStrings.GetString(75));
+                }
+                // Either condition selects the first page template; otherwise the stock setting
+                // decides the query.
+                if (DataAccessHelpers.StringEquality.AreEqual(yesIN, DataAccessHelpers.ResourceStrings.GetString(12982)) || SingletonHolder058.Matches(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56680)), DataAccessHelpers.ResourceStrings.GetString(27927))), DataAccessHelpers.ResourceStrings.GetString(355523)))
+                {
+                    string otherStrS = DataAccessHelpers.ResourceStrings.GetString(624714);
+                    // Slot order must match the placeholders in the template: page size, page,
+                    // freeSummary, whereString2.
+                    object[] objArray = ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56684));
+                    objArray[DataAccessHelpers.IntConstants.GetIndex(56688)] = pagesize;
+                    objArray[DataAccessHelpers.IntConstants.GetIndex(56692)] = page;
+                    objArray[DataAccessHelpers.IntConstants.GetIndex(56696)] = freeSummary;
+                    objArray[DataAccessHelpers.IntConstants.GetIndex(56700)] = whereString2;
+                    goodssearch = ScopedHolder118.FormatSql(otherStrS, objArray);
+                }
+                else
+                {
+                    goodssearch = DataAccessHelpers.ResourceStrings.GetString(363754);
+                    dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), goodssearch)), DataAccessHelpers.IntConstants.GetIndex(56704));
+                    string Usestock = string.Empty;
+                    // If the stock settings come back without enough rows, goodssearch still holds
+                    // the stock settings query, so the final query below reruns it and that table
+                    // is returned.
+                    if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56708))
+                    {
+                        string stockConfig = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56712)), DataAccessHelpers.ResourceStrings.GetString(27927)));
+                        char[] stockSeparators = CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56716));
+                        stockSeparators[DataAccessHelpers.IntConstants.GetIndex(56720)] = (char)DataAccessHelpers.IntConstants.GetIndex(56724);
+                        Usestock = DataAccessHelpers.StringSplitter.Split(stockConfig, stockSeparators)[DataAccessHelpers.IntConstants.GetIndex(56728)];
+                        string otherStrS = DataAccessHelpers.ResourceStrings.GetString(632926);
+                        // This template takes five slots, with the stock value placed between page
+                        // and the two filters.
+                        object[] objArray1 = ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56732));
+                        objArray1[DataAccessHelpers.IntConstants.GetIndex(56736)] = pagesize;
+                        objArray1[DataAccessHelpers.IntConstants.GetIndex(56740)] = page;
+                        objArray1[DataAccessHelpers.IntConstants.GetIndex(56744)] = Usestock;
+                        objArray1[DataAccessHelpers.IntConstants.GetIndex(56748)] = freeSummary;
+                        objArray1[DataAccessHelpers.IntConstants.GetIndex(56752)] = whereString2;
+                        goodssearch = ScopedHolder118.FormatSql(otherStrS, objArray1);
+                    }
+                }
+                // Replaces the settings table with the rows of whichever query text goodssearch
+                // now holds.
+                dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), goodssearch)), DataAccessHelpers.IntConstants.GetIndex(56756));
+            }
+            // The count query uses whereString2 only, so it ignores page and page size and counts
+            // every matching record.
+            whereString = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(373294), whereString2);
+            countTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), whereString)), DataAccessHelpers.IntConstants.GetIndex(56760));
+            // count is the number of rows the count query returns, not a scalar value read from
+            // it.
+            count = DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(countTable));
+            return dataTable;
+        }
+
+        /// <summary>
+        /// Returns the price rows of one bill. It uses the same settings check as the list; if that
+        /// check fails, the settings table is returned instead.
+        /// </summary>
+        public override DataTable GetSaleReportPriceDetail(string billid, string DbName)
+        {
+            string otherStrS = DataAccessHelpers.ResourceStrings.GetString(355109);
+            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), otherStrS)), DataAccessHelpers.IntConstants.GetIndex(56764));
+            if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56768))
+            {
+                string configValue = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56772)), DataAccessHelpers.ResourceStrings.GetString(27927)));
+                char[] separators = CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56776));
+                separators[DataAccessHelpers.IntConstants.GetIndex(56780)] = (char)DataAccessHelpers.IntConstants.GetIndex(56784);
+
+                // Same two conditions as in the list query. Keep them in step so the list and the
+                // detail always read the same source.
+                if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.StringSplitter.Split(configValue, separators)[DataAccessHelpers.IntConstants.GetIndex(56788)], DataAccessHelpers.ResourceStrings.GetString(12982)) || SingletonHolder058.Matches(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56792)), DataAccessHelpers.ResourceStrings.GetString(27927))), DataAccessHelpers.ResourceStrings.GetString(355523)))
+                {
+                    otherStrS = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(374672), EscapeSqlLiteral(billid), DataAccessHelpers.ResourceStrings.GetString(379660));
+                }
+                else
+                {
+                    otherStrS = DataAccessHelpers.ResourceStrings.GetString(363754);
+                    dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), otherStrS)), DataAccessHelpers.IntConstants.GetIndex(56796));
+                    string Usestock = string.Empty;
+                    if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56800))
+                    {
+                        string stockConfig = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56804)), DataAccessHelpers.ResourceStrings.GetString(27927)));
+                        char[] stockSeparators = CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56808));
+                        stockSeparators[DataAccessHelpers.IntConstants.GetIndex(56812)] = (char)DataAccessHelpers.IntConstants.GetIndex(56816);
+                        Usestock = DataAccessHelpers.StringSplitter.Split(stockConfig, stockSeparators)[DataAccessHelpers.IntConstants.GetIndex(56820)];
+                        // Only billid is escaped here; Usestock is taken from the stored settings
+                        // and inserted as read.
+                        otherStrS = InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(642304), Usestock, EscapeSqlLiteral(billid));
+                    }
+                }
+                dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), otherStrS)), DataAccessHelpers.IntConstants.GetIndex(56824));
+            }
+            return dataTable;
+        }
+
+        /// <summary>
+        /// Runs a scalar query for the bill and maps the result to a flag. Scalars at or below the
+        /// threshold give one fixed result, all others give the other.
+        /// </summary>
+        public override bool IsCheckReport(string billid, string DbName)
+        {
+            string otherStrS = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(386097), EscapeSqlLiteral(billid), DataAccessHelpers.ResourceStrings.GetString(386186));
+            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), otherStrS) <= DataAccessHelpers.IntConstants.GetIndex(56828))
+            {
+                return DataAccessHelpers.IntConstants.GetIndex(56832) != 0;
+            }
+            return DataAccessHelpers.IntConstants.GetIndex(56836) != 0;
+        }
+
+        /// <summary>
+        /// Doubles every single quote so the value cannot close the surrounding SQL string literal;
+        /// null is returned as null.
+        /// </summary>
+        private static string EscapeSqlLiteral(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// Plain holder of per-user settings as raw strings; no field is parsed or checked.
+        /// </summary>
+        internal sealed class UserConfiguration
+        {
+            public string DefaultStock;
+            public string UsePriceTrack;
+            public string IfNewDataUpdate;
+            public string DefaultPriceWay;
+            public string Defaultpriceset;
+            public string UserPower;
+            public string StockStandards;
+            public string IsDefaultPrice;
+        }
+    }
+}

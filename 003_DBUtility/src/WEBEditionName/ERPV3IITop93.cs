@@ -1,0 +1,9 @@
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>
+    /// Adds nothing; every query behaves exactly as in ERPV3IISolrarel.
+    /// </summary>
+    public class ERPV3IITop93 : ERPV3IISolrarel
+    {
+    }
+}

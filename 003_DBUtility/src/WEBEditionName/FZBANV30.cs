@@ -1,0 +1,14 @@
+using System.Data.SqlClient;
+using Aspose.Cells;
+using DBUtility;
+using Maticsoft.DBUtility;
+
+namespace DBUtility.WEBEditionName
+{
+	/// <summary>
+	/// Takes all behaviour from WebEditionDataAccess2 and declares no members.
+	/// </summary>
+	public class FZBANV30 : WebEditionDataAccess2
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace DBUtility.WEBEditionName
+{
+    public class HHPuJI916 : LanriRix
+    {
+
+    }
+}

@@ -1,0 +1,142 @@
+namespace DBUtility.WEBEditionName
+{
+
+    public partial class LanriRix : BaseWEBEditionName
+    {
+
+        #region 获取企业位置标记
+
+        /// <summary>
+        /// 获取企业位置标记
+        /// </summary>
+        public override System.Data.DataTable Getlodecus(int page, int pagesize, ref int count, string strWhere, string DBName)
+        {
+            string _strWhere = Support.SharedSlot088.FormatParam(Support.StringTable.GetString(943682), strWhere);
+            count = Support.Int32Unboxer.ToInt32(Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), _strWhere));
+            System.Text.StringBuilder strsql = Support.Jonquil.Create();
+            object[] parts = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(88464));
+            parts[Support.IntConstants.GetIndex(88468)] = Support.StringTable.GetString(696991);
+            parts[Support.IntConstants.GetIndex(88472)] = pagesize;
+            parts[Support.IntConstants.GetIndex(88476)] = Support.StringTable.GetString(944240);
+            parts[Support.IntConstants.GetIndex(88480)] = strWhere;
+            parts[Support.IntConstants.GetIndex(88484)] = Support.StringTable.GetString(700654);
+            parts[Support.IntConstants.GetIndex(88488)] = page;
+            parts[Support.IntConstants.GetIndex(88492)] = Support.StringTable.GetString(945212);
+            parts[Support.IntConstants.GetIndex(88496)] = strWhere;
+            parts[Support.IntConstants.GetIndex(88500)] = Support.StringTable.GetString(701177);
+            Support.StringBuilderAppender.Append(strsql, Support.ScopedHolder118.FormatSql(Support.ScopedHolder093.Join(parts), Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(88504))));
+
+            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql))), Support.IntConstants.GetIndex(88508));
+        }
+
+        #endregion
+
+        #region 升降序本地存储的版本企业
+
+        /// <summary>
+        /// 升降序本地存储的版本企业
+        /// </summary>
+        public override int UpOrDownCustomersByLode(string lodeid, string sort, string num, string operation, string DBName)
+        {
+            System.Text.StringBuilder strsql = Support.Jonquil.Create();
+            if (Support.Holder1332.AreEqual(operation, Support.StringTable.GetString(114915)))
+            {
+                string[] parts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(88512));
+                parts[Support.IntConstants.GetIndex(88516)] = Support.StringTable.GetString(114920);
+                parts[Support.IntConstants.GetIndex(88520)] = sort;
+                parts[Support.IntConstants.GetIndex(88524)] = Support.StringTable.GetString(115110);
+                parts[Support.IntConstants.GetIndex(88528)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88532)] = Support.StringTable.GetString(115137);
+                parts[Support.IntConstants.GetIndex(88536)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88540)] = Support.StringTable.GetString(115172);
+                parts[Support.IntConstants.GetIndex(88544)] = num;
+                parts[Support.IntConstants.GetIndex(88548)] = Support.StringTable.GetString(115193);
+                parts[Support.IntConstants.GetIndex(88552)] = sort;
+                parts[Support.IntConstants.GetIndex(88556)] = Support.StringTable.GetString(115276);
+                parts[Support.IntConstants.GetIndex(88560)] = sort;
+                parts[Support.IntConstants.GetIndex(88564)] = Support.StringTable.GetString(115422);
+                parts[Support.IntConstants.GetIndex(88568)] = num;
+                parts[Support.IntConstants.GetIndex(88572)] = Support.StringTable.GetString(115449);
+                parts[Support.IntConstants.GetIndex(88576)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88580)] = Support.StringTable.GetString(75);
+                Support.StringBuilderAppender.Append(strsql, Support.StringJoiner.Join(parts));
+            }
+            else
+            {
+                string[] parts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(88584));
+                parts[Support.IntConstants.GetIndex(88588)] = Support.StringTable.GetString(115480);
+                parts[Support.IntConstants.GetIndex(88592)] = sort;
+                parts[Support.IntConstants.GetIndex(88596)] = Support.StringTable.GetString(115110);
+                parts[Support.IntConstants.GetIndex(88600)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88604)] = Support.StringTable.GetString(115137);
+                parts[Support.IntConstants.GetIndex(88608)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88612)] = Support.StringTable.GetString(115670);
+                parts[Support.IntConstants.GetIndex(88616)] = num;
+                parts[Support.IntConstants.GetIndex(88620)] = Support.StringTable.GetString(115193);
+                parts[Support.IntConstants.GetIndex(88624)] = sort;
+                parts[Support.IntConstants.GetIndex(88628)] = Support.StringTable.GetString(115695);
+                parts[Support.IntConstants.GetIndex(88632)] = sort;
+                parts[Support.IntConstants.GetIndex(88636)] = Support.StringTable.GetString(115422);
+                parts[Support.IntConstants.GetIndex(88640)] = num;
+                parts[Support.IntConstants.GetIndex(88644)] = Support.StringTable.GetString(115449);
+                parts[Support.IntConstants.GetIndex(88648)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88652)] = Support.StringTable.GetString(75);
+                Support.StringBuilderAppender.Append(strsql, Support.StringJoiner.Join(parts));
+            }
+            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql));
+        }
+
+        #endregion
+
+        #region 获取该企业所在位置的最大显示顺序号
+
+        /// <summary>
+        /// 获取该企业所在位置的最大显示顺序号
+        /// </summary>
+        public override int GetOneAreaSelectByLode(string strWhere, string loginid, string BtypeLode, string DBName)
+        {
+            int _type = Support.IntConstants.GetIndex(88656);
+            System.Text.StringBuilder strsql = Support.Jonquil.Create();
+            Support.StringBuilderAppender.Append(strsql, Support.SentinelHolder013.Format(Support.StringTable.GetString(115841), BtypeLode, Support.StringTable.GetString(75)));
+            System.Data.DataTable dt = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql))), Support.IntConstants.GetIndex(88660));
+            if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dt)) > Support.IntConstants.GetIndex(88664))
+            {
+                _type = Support.RowCounter.CountOf(Support.Holder1342.GetRows(dt));
+            }
+
+            System.Text.StringBuilder strsql2 = Support.Jonquil.Create();
+            string[] parts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(88668));
+            parts[Support.IntConstants.GetIndex(88672)] = Support.StringTable.GetString(115944);
+            parts[Support.IntConstants.GetIndex(88676)] = strWhere;
+            parts[Support.IntConstants.GetIndex(88680)] = Support.StringTable.GetString(116047);
+            parts[Support.IntConstants.GetIndex(88684)] = BtypeLode;
+            parts[Support.IntConstants.GetIndex(88688)] = Support.StringTable.GetString(75);
+            Support.StringBuilderAppender.Append(strsql2, Support.StringJoiner.Join(parts));
+            System.Data.DataTable dt2 = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql2))), Support.IntConstants.GetIndex(88692));
+            int Num = Support.IntConstants.GetIndex(88696);
+            if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dt2)) <= Support.IntConstants.GetIndex(88700))
+            {
+                _type += Support.IntConstants.GetIndex(88704);
+                System.Text.StringBuilder strsql3 = Support.Jonquil.Create();
+                object[] values = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(88708));
+                values[Support.IntConstants.GetIndex(88712)] = Support.StringTable.GetString(116076);
+                values[Support.IntConstants.GetIndex(88716)] = strWhere;
+                values[Support.IntConstants.GetIndex(88720)] = Support.StringTable.GetString(13738);
+                values[Support.IntConstants.GetIndex(88724)] = BtypeLode;
+                values[Support.IntConstants.GetIndex(88728)] = Support.StringTable.GetString(13738);
+                values[Support.IntConstants.GetIndex(88732)] = loginid;
+                values[Support.IntConstants.GetIndex(88736)] = Support.StringTable.GetString(13738);
+                int timeIndex = Support.IntConstants.GetIndex(88740);
+                System.DateTime now = Support.InstanceHolder044.Now();
+                values[timeIndex] = Support.DateFormatter.Format(ref now);
+                values[Support.IntConstants.GetIndex(88744)] = Support.StringTable.GetString(13738);
+                values[Support.IntConstants.GetIndex(88748)] = _type;
+                values[Support.IntConstants.GetIndex(88752)] = Support.StringTable.GetString(116246);
+                Support.StringBuilderAppender.Append(strsql3, Support.ScopedHolder093.Join(values));
+                Num = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql3));
+            }
+            return Num;
+        }
+        #endregion
+    }
+}

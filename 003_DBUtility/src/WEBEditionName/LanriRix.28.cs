@@ -1,0 +1,114 @@
+namespace DBUtility.WEBEditionName
+{
+	using System;
+	using System.Data;
+	using System.Text;
+	public class LanriRix : BaseWEBEditionName
+	{
+		public override DataTable GetSelectCustomersToSimple(string customerid, string billid, string DBName)
+		{
+			string[] customers = DataAccessHelpers.StringArrayFactory.CreateArray(Support.Holder0612.GetLength(customerid));
+			string customerString = string.Empty;
+			if (!DataAccessHelpers.TextChecks.IsEmpty(customerid))
+			{
+				char[] separators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(89860));
+				separators[DataAccessHelpers.IntConstants.GetIndex(89864)] = (char)DataAccessHelpers.IntConstants.GetIndex(89868);
+				customers = DataAccessHelpers.StringSplitter.Split(customerid, separators);
+			}
+			else
+			{
+				customerString = DataAccessHelpers.ResourceStrings.GetString(157894);
+			}
+			StringBuilder PartSql = DataAccessHelpers.StringBuilderFactory.Create();
+			int j = DataAccessHelpers.IntConstants.GetIndex(89872);
+			while (j < Support.StringArrayLength.GetLength(customers))
+			{
+				char[] fieldSeparators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(89876));
+				fieldSeparators[DataAccessHelpers.IntConstants.GetIndex(89880)] = (char)DataAccessHelpers.IntConstants.GetIndex(89884);
+				string[] strArry = DataAccessHelpers.StringSplitter.Split(customers[j], fieldSeparators);
+				if (DataAccessHelpers.StringEquality.AreEqual(strArry[DataAccessHelpers.IntConstants.GetIndex(89888)], DataAccessHelpers.ResourceStrings.GetString(39499)))
+				{
+					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89892)], DataAccessHelpers.ResourceStrings.GetString(157942));
+				}
+				else if (DataAccessHelpers.StringEquality.AreEqual(strArry[DataAccessHelpers.IntConstants.GetIndex(89896)], DataAccessHelpers.ResourceStrings.GetString(28256)))
+				{
+					customerString = Support.StringConcatenator3.Concat(customerString, DataAccessHelpers.ResourceStrings.GetString(975690));
+				}
+				else
+				{
+					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89900)], DataAccessHelpers.ResourceStrings.GetString(158004));
+				}
+				j += DataAccessHelpers.IntConstants.GetIndex(89904);
+			}
+			customerString = DataAccessHelpers.StringTrimmer.Remove(customerString, Support.Holder0612.GetLength(customerString) - DataAccessHelpers.IntConstants.GetIndex(89908), DataAccessHelpers.IntConstants.GetIndex(89912));
+			string[] sqlParts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(89916));
+			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89920)] = DataAccessHelpers.ResourceStrings.GetString(975743);
+			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89924)] = customerString;
+			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89928)] = DataAccessHelpers.ResourceStrings.GetString(976547);
+			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89932)] = billid;
+			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89936)] = DataAccessHelpers.ResourceStrings.GetString(22323);
+			DataAccessHelpers.StringBuilderAppender.Append(PartSql, Support.StringJoiner.Join(sqlParts));
+			return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(PartSql))), DataAccessHelpers.IntConstants.GetIndex(89940));
+		}
+
+		public override int DelNoSaveSimpleCallPlanning(string count, string issave, string DBName)
+		{
+			StringBuilder sql = DataAccessHelpers.StringBuilderFactory.Create();
+			if (DataAccessHelpers.StringEquality.AreEqual(issave, DataAccessHelpers.ResourceStrings.GetString(158985)))
+			{
+				DataAccessHelpers.StringBuilderAppender.Append(sql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(158990), count, DataAccessHelpers.ResourceStrings.GetString(159109)));
+			}
+			else
+			{
+				DataAccessHelpers.StringBuilderAppender.Append(sql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(158990), count, DataAccessHelpers.ResourceStrings.GetString(159216)));
+			}
+			return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sql));
+		}
+
+		public override DataTable GetSimpleCustomeres(string customerid, string DBName)
+		{
+			string[] customers = DataAccessHelpers.StringArrayFactory.CreateArray(Support.Holder0612.GetLength(customerid));
+			string customerString = string.Empty;
+			if (!DataAccessHelpers.TextChecks.IsEmpty(customerid))
+			{
+				char[] separators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(89944));
+				separators[DataAccessHelpers.IntConstants.GetIndex(89948)] = (char)DataAccessHelpers.IntConstants.GetIndex(89952);
+				customers = DataAccessHelpers.StringSplitter.Split(customerid, separators);
+			}
+			else
+			{
+				customerString = DataAccessHelpers.ResourceStrings.GetString(157894);
+			}
+			StringBuilder PartSql = DataAccessHelpers.StringBuilderFactory.Create();
+			int j = DataAccessHelpers.IntConstants.GetIndex(89956);
+			while (j < Support.StringArrayLength.GetLength(customers))
+			{
+				char[] fieldSeparators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(89960));
+				fieldSeparators[DataAccessHelpers.IntConstants.GetIndex(89964)] = (char)DataAccessHelpers.IntConstants.GetIndex(89968);
+				string[] strArry = DataAccessHelpers.StringSplitter.Split(customers[j], fieldSeparators);
+				if (DataAccessHelpers.StringEquality.AreEqual(strArry[DataAccessHelpers.IntConstants.GetIndex(89972)], DataAccessHelpers.ResourceStrings.GetString(39499)))
+				{
+					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89976)], DataAccessHelpers.ResourceStrings.GetString(157942));
+				}
+				else if (DataAccessHelpers.StringEquality.AreEqual(strArry[DataAccessHelpers.IntConstants.GetIndex(89980)], DataAccessHelpers.ResourceStrings.GetString(28256)))
+				{
+					customerString = Support.StringConcatenator3.Concat(customerString, DataAccessHelpers.ResourceStrings.GetString(975690));
+				}
+				else
+				{
+					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89984)], DataAccessHelpers.ResourceStrings.GetString(158004));
+				}
+				j += DataAccessHelpers.IntConstants.GetIndex(89988);
+			}
+			customerString = DataAccessHelpers.StringTrimmer.Remove(customerString, Support.Holder0612.GetLength(customerString) - DataAccessHelpers.IntConstants.GetIndex(89992), DataAccessHelpers.IntConstants.GetIndex(89996));
+			DataAccessHelpers.StringBuilderAppender.Append(PartSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(976729), customerString, DataAccessHelpers.ResourceStrings.GetString(12543)));
+			return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(PartSql))), DataAccessHelpers.IntConstants.GetIndex(90000));
+		}
+
+		public override DataTable GetDealersSysdata(string DBName)
+		{
+			StringBuilder sql = Support.SharedSlot051.Create(DataAccessHelpers.ResourceStrings.GetString(977561));
+			return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sql))), DataAccessHelpers.IntConstants.GetIndex(90004));
+		}
+	}
+}

@@ -1,0 +1,383 @@
+using System;
+using System.Text;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Web;
+using Support;
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>
+    /// PL版的通用方法
+    /// </summary>
+    public class LanriRix : BaseWEBEditionName
+    {
+
+        /// <summary>
+        /// 获得出勤统计的数据源
+        /// </summary>
+        /// <param name="month"></param>
+        /// <param name="employeeid"></param>
+        /// <param name="pagesize"></param>
+        /// <param name="page"></param>
+        /// <param name="count"></param>
+        /// <returns></returns>
+        public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string DBName)
+        {
+            DataTable temp = SharedSlot139.CreateTable();
+            DataTable data = SharedSlot139.CreateTable();
+            string lunchhour = "";
+            string lunchid = "";
+            string M = "";
+            string dayColumns = "";
+            string sql = "";
+            string sql1 = "";
+
+            if (!SingletonHolder091.IsEmpty(employeeid))
+            {
+                sql1 = SentinelHolder013.Format(StringTable.GetString(168388), employeeid, StringTable.GetString(3626));
+            }
+            if (!SingletonHolder091.IsEmpty(month))
+            {
+                sql = Nimbus.Append(sql, StringTable.GetString(168421), month, StringTable.GetString(3626));
+            }
+            string monthText = SingletonHolder116.ToText(month);
+            char[] monthSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90284));
+            monthSeparator[IntConstants.GetIndex(90288)] = (char)IntConstants.GetIndex(90292);
+            string[] weekday = Holder0532.Split(monthText, monthSeparator);
+            int startweek = InstanceHolder50.ParseInt(weekday[IntConstants.GetIndex(90296)]);
+            int endweek = InstanceHolder50.ParseInt(weekday[IntConstants.GetIndex(90300)]);
+            int weeknum = Holder0642.CountDays(DateAdder.Shift(DateMath.Parse(ContextSource.Current())), startweek, endweek);
+            if (weeknum == IntConstants.GetIndex(90304))
+            {
+                lunchhour = StringTable.GetString(168514);
+                lunchid = StringTable.GetString(168605);
+                M = StringTable.GetString(168720);
+            }
+            else if (weeknum == IntConstants.GetIndex(90308))
+            {
+                lunchhour = StringTable.GetString(168739);
+                lunchid = StringTable.GetString(168788);
+                M = StringTable.GetString(168847);
+            }
+            else if (weeknum == IntConstants.GetIndex(90312))
+            {
+                lunchhour = StringTable.GetString(168858);
+                lunchid = StringTable.GetString(168996);
+                M = StringTable.GetString(169166);
+            }
+            DataTable result = SharedSlot139.CreateTable();
+            StringBuilder LastWeek = Jonquil.Create();
+            AppendParts(LastWeek, 169193, 169559, 169919, 170145);
+            StringBuilderAppender.Append(LastWeek, StringConcatenator3.Concat(StringTable.GetString(170413), lunchhour));
+            AppendParts(LastWeek, 170510, 170666, 170814, 170929, 171044, 171161, 171272, 171385, 171523, 171691, 171863, 172037, 172207);
+            StringBuilderAppender.Append(LastWeek, StringConcatenator3.Concat(StringTable.GetString(172379), lunchid));
+            SharedHolder036.AppendFilters(LastWeek, StringTable.GetString(172420), sql, sql1);
+            temp = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(LastWeek))), IntConstants.GetIndex(90316));
+            data = PageDataLoader.Load(this, temp, StringTable.GetString(178480), StringTable.GetString(178501), StringTable.GetString(178510));
+
+            StringBuilder sb = Jonquil.Create();
+            string tableName = StringTable.GetString(178521);
+            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), tableName, IntConstants.GetIndex(90320)), StringTable.GetString(12982)))
+            {
+                sb = Jonquil.Create();
+                StringBuilderAppender.Append(sb, StringTable.GetString(178632));
+                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
+            }
+            sb = Jonquil.Create();
+            AppendParts(sb, 178679, 178732, 178807, 178868);
+            for (int i = IntConstants.GetIndex(90328); i <= weeknum; i += IntConstants.GetIndex(90332))
+            {
+                StringBuilderAppender.Append(sb, SingletonHolder45.Format(StringTable.GetString(178925), i, StringTable.GetString(178932)));
+            }
+            AppendParts(sb, 178969, 179028, 179085, 179138, 179197, 179254);
+            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
+
+            int j = IntConstants.GetIndex(90352);
+            while (j < RowCounter.CountOf(Holder1342.GetRows(data)))
+            {
+                double rze = IntConstants.GetDouble(90356);
+                double rz = IntConstants.GetDouble(90364);
+                int wz = IntConstants.GetIndex(90372);
+                int zzb = IntConstants.GetIndex(90376);
+                int kqf = IntConstants.GetIndex(90380);
+                double cdscf = IntConstants.GetDouble(90384);
+                for (int k = IntConstants.GetIndex(90392); k <= weeknum; k += IntConstants.GetIndex(90580))
+                {
+                    string sqluse = "";
+                    if (k < IntConstants.GetIndex(90396))
+                    {
+                        sqluse = ScopedHolder092.Format(StringTable.GetString(39499), k);
+                    }
+                    else
+                    {
+                        sqluse = SingletonHolder100.FromInt(ref k);
+                    }
+                    if (!SingletonHolder058.Contains(SingletonHolder3.Query(this, SentinelHolder013.Format(month, StringTable.GetString(88886), sqluse), DBName), sqluse))
+                    {
+                        DateTime nowtime = InstanceHolder044.Now();
+                        string nowdate = ScopedHolder101.FormatDate(ref nowtime, StringTable.GetString(179537));
+                        char[] timeSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90400));
+                        timeSeparator[IntConstants.GetIndex(90404)] = (char)IntConstants.GetIndex(90408);
+                        if (InstanceHolder50.ParseInt(Holder0532.Split(nowdate, timeSeparator)[IntConstants.GetIndex(90412)]) < InstanceHolder50.ParseInt(SingletonHolder100.FromInt(ref k)))
+                        {
+                            SetCell(data, j, sqluse, "");
+                        }
+                        else if (Holder1332.AreEqual(CellText(data, j, sqluse), StringTable.GetString(39499)))
+                        {
+                            SetCell(data, j, sqluse, StringTable.GetString(179556));
+                            cdscf += IntConstants.GetDouble(90416);
+                        }
+                        else if (SingletonHolder058.Contains(CellText(data, j, sqluse), StringTable.GetString(5350)))
+                        {
+                            string cell = CellText(data, j, sqluse);
+                            char[] cellSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90424));
+                            cellSeparator[IntConstants.GetIndex(90428)] = (char)IntConstants.GetIndex(90432);
+                            string[] halves = Holder0532.Split(cell, cellSeparator);
+                            string firstHalf = halves[IntConstants.GetIndex(90436)];
+                            char[] firstSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90440));
+                            firstSeparator[IntConstants.GetIndex(90444)] = (char)IntConstants.GetIndex(90448);
+                            string[] firstParts = Holder0532.Split(firstHalf, firstSeparator);
+                            string morning = firstParts[IntConstants.GetIndex(90452)];
+                            _ = firstParts[IntConstants.GetIndex(90456)];
+                            string secondHalf = halves[IntConstants.GetIndex(90460)];
+                            char[] secondSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90464));
+                            secondSeparator[IntConstants.GetIndex(90468)] = (char)IntConstants.GetIndex(90472);
+                            string[] secondParts = Holder0532.Split(secondHalf, secondSeparator);
+                            string afternoon = secondParts[IntConstants.GetIndex(90476)];
+                            _ = secondParts[IntConstants.GetIndex(90480)];
+                            if (Holder1332.AreEqual(morning, StringTable.GetString(39499)))
+                            {
+                                if (Holder1332.AreEqual(afternoon, StringTable.GetString(39499)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179559));
+                                    rze += IntConstants.GetDouble(90484);
+                                }
+                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(12982)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179562));
+                                    rz += IntConstants.GetDouble(90492);
+                                }
+                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14008)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179556));
+                                    cdscf += IntConstants.GetDouble(90500);
+                                }
+                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14197)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179556));
+                                    cdscf += IntConstants.GetDouble(90508);
+                                }
+                            }
+                            else if (Holder1332.AreEqual(morning, StringTable.GetString(12982)))
+                            {
+                                if (Holder1332.AreEqual(afternoon, StringTable.GetString(39499)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179567));
+                                    wz += IntConstants.GetIndex(90516);
+                                }
+                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(12982)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179567));
+                                    wz += IntConstants.GetIndex(90520);
+                                }
+                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14008)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179556));
+                                    cdscf += IntConstants.GetDouble(90524);
+                                }
+                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14197)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179556));
+                                    cdscf += IntConstants.GetDouble(90532);
+                                }
+                            }
+                            else if (Holder1332.AreEqual(morning, StringTable.GetString(14008)))
+                            {
+                                if (Holder1332.AreEqual(afternoon, StringTable.GetString(39499)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179556));
+                                    cdscf += IntConstants.GetDouble(90540);
+                                }
+                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(12982)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179556));
+                                    cdscf += IntConstants.GetDouble(90548);
+                                }
+                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14008)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179556));
+                                    cdscf += IntConstants.GetDouble(90556);
+                                }
+                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14197)))
+                                {
+                                    SetCell(data, j, sqluse, StringTable.GetString(179556));
+                                    rz += IntConstants.GetDouble(90564);
+                                }
+                            }
+                            else if (Holder1332.AreEqual(morning, StringTable.GetString(14197)))
+                            {
+                                SetCell(data, j, sqluse, StringTable.GetString(179556));
+                                rz += IntConstants.GetDouble(90572);
+                            }
+                        }
+                    }
+                }
+                if (!Holder1332.AreEqual(CellText(data, j, StringTable.GetString(178480)), ""))
+                {
+                    if (weeknum == IntConstants.GetIndex(90584))
+                    {
+                        dayColumns = JoinPair(data, j, 90588, 179572, 179577, 75);
+                    }
+                    else if (weeknum == IntConstants.GetIndex(90612))
+                    {
+                        dayColumns = SentinelHolder013.Format(StringTable.GetString(6099), CellText(data, j, StringTable.GetString(179572)), StringTable.GetString(75));
+                    }
+                    else if (weeknum == IntConstants.GetIndex(90616))
+                    {
+                        string[] columns = StringArrayFactory.CreateArray(IntConstants.GetIndex(90620));
+                        columns[IntConstants.GetIndex(90624)] = StringTable.GetString(6099);
+                        columns[IntConstants.GetIndex(90628)] = CellText(data, j, StringTable.GetString(179572));
+                        columns[IntConstants.GetIndex(90632)] = StringTable.GetString(13738);
+                        columns[IntConstants.GetIndex(90636)] = CellText(data, j, StringTable.GetString(179577));
+                        columns[IntConstants.GetIndex(90640)] = StringTable.GetString(13738);
+                        columns[IntConstants.GetIndex(90644)] = CellText(data, j, StringTable.GetString(179582));
+                        columns[IntConstants.GetIndex(90648)] = StringTable.GetString(75);
+                        dayColumns = StringJoiner.Join(columns);
+                    }
+                    sb = Jonquil.Create();
+                    if (SingletonHolder091.IsEmpty(M))
+                    {
+                        StringBuilderAppender.Append(sb, StringTable.GetString(179592));
+                    }
+                    else
+                    {
+                        StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(180024), M, StringTable.GetString(180320)));
+                    }
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90652, 178480, 180460, 3631));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90676, 179587, 180485, 3631));
+                    StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(6099), CellText(data, j, StringTable.GetString(180490)), StringTable.GetString(3631)));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90700, 180495, 180500, 3631));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90724, 180505, 180510, 3631));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90748, 180515, 180520, 3631));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90772, 180525, 601, 3631));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90796, 2538, 180530, 3631));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90820, 180535, 180540, 3631));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90844, 2358, 753, 3631));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90868, 180545, 2378, 3631));
+                    StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(180550), CellText(data, j, StringTable.GetString(180557)), StringTable.GetString(5400)));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90892, 775, 180562, 3631));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90916, 180567, 2533, 3631));
+                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90940, 180572, 180577, 3631));
+                    if (SingletonHolder091.IsEmpty(dayColumns))
+                    {
+                        object[] values = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(90964));
+                        values[IntConstants.GetIndex(90968)] = StringTable.GetString(6099);
+                        values[IntConstants.GetIndex(90972)] = CellText(data, j, StringTable.GetString(180582));
+                        values[IntConstants.GetIndex(90976)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(90980)] = CellText(data, j, StringTable.GetString(180587));
+                        values[IntConstants.GetIndex(90984)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(90988)] = Holder0952.FromDouble(ref rz);
+                        values[IntConstants.GetIndex(90992)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(90996)] = wz;
+                        values[IntConstants.GetIndex(91000)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(91004)] = cdscf;
+                        values[IntConstants.GetIndex(91008)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(91012)] = zzb;
+                        values[IntConstants.GetIndex(91016)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(91020)] = kqf;
+                        values[IntConstants.GetIndex(91024)] = StringTable.GetString(21900);
+                        values[IntConstants.GetIndex(91028)] = rze;
+                        values[IntConstants.GetIndex(91032)] = StringTable.GetString(22323);
+                        StringBuilderAppender.Append(sb, ScopedHolder093.Join(values));
+                    }
+                    else
+                    {
+                        object[] values = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(91036));
+                        values[IntConstants.GetIndex(91040)] = StringTable.GetString(6099);
+                        values[IntConstants.GetIndex(91044)] = CellText(data, j, StringTable.GetString(180582));
+                        values[IntConstants.GetIndex(91048)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(91052)] = CellText(data, j, StringTable.GetString(180587));
+                        values[IntConstants.GetIndex(91056)] = StringTable.GetString(5400);
+                        values[IntConstants.GetIndex(91060)] = dayColumns;
+                        values[IntConstants.GetIndex(91064)] = StringTable.GetString(65462);
+                        values[IntConstants.GetIndex(91068)] = Holder0952.FromDouble(ref rz);
+                        values[IntConstants.GetIndex(91072)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(91076)] = wz;
+                        values[IntConstants.GetIndex(91080)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(91084)] = cdscf;
+                        values[IntConstants.GetIndex(91088)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(91092)] = zzb;
+                        values[IntConstants.GetIndex(91096)] = StringTable.GetString(13738);
+                        values[IntConstants.GetIndex(91100)] = kqf;
+                        values[IntConstants.GetIndex(91104)] = StringTable.GetString(21900);
+                        values[IntConstants.GetIndex(91108)] = rze;
+                        values[IntConstants.GetIndex(91112)] = StringTable.GetString(22323);
+                        StringBuilderAppender.Append(sb, ScopedHolder093.Join(values));
+                    }
+                    NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
+                }
+                j += IntConstants.GetIndex(91120);
+            }
+            int total = Holder1212.GetTotal(this, DBName);
+            string pageSql = StringTable.GetString(180592);
+            result = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(91124));
+            count = RowCounter.CountOf(Holder1342.GetRows(result));
+            object[] pageParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(91128));
+            pageParts[IntConstants.GetIndex(91132)] = StringTable.GetString(110099);
+            pageParts[IntConstants.GetIndex(91136)] = pagesize;
+            pageParts[IntConstants.GetIndex(91140)] = StringTable.GetString(982328);
+            pageParts[IntConstants.GetIndex(91144)] = total;
+            pageParts[IntConstants.GetIndex(91148)] = StringTable.GetString(982492);
+            pageParts[IntConstants.GetIndex(91152)] = page;
+            pageParts[IntConstants.GetIndex(91156)] = StringTable.GetString(982613);
+            pageSql = ScopedHolder093.Join(pageParts);
+            result = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(91160));
+            sb = Jonquil.Create();
+            StringBuilderAppender.Append(sb, StringTable.GetString(178632));
+            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
+            return result;
+        }
+
+        /// <summary>
+        /// 依次追加字符串表中的片段
+        /// </summary>
+        private static void AppendParts(StringBuilder builder, params int[] ids)
+        {
+            foreach (int id in ids)
+            {
+                StringBuilderAppender.Append(builder, StringTable.GetString(id));
+            }
+        }
+
+        /// <summary>
+        /// 取得指定行列的文本
+        /// </summary>
+        private static string CellText(DataTable table, int row, string column)
+        {
+            return StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column)));
+        }
+
+        /// <summary>
+        /// 设置指定行列的值
+        /// </summary>
+        private static void SetCell(DataTable table, int row, string column, string value)
+        {
+            RowValueSetter.SetValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column, value);
+        }
+
+        /// <summary>
+        /// 拼接两列的值
+        /// </summary>
+        private static string JoinPair(DataTable table, int row, int indexBase, int firstColumn, int secondColumn, int closing)
+        {
+            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(indexBase));
+            parts[IntConstants.GetIndex(indexBase + 4)] = StringTable.GetString(6099);
+            parts[IntConstants.GetIndex(indexBase + 8)] = CellText(table, row, StringTable.GetString(firstColumn));
+            parts[IntConstants.GetIndex(indexBase + 12)] = StringTable.GetString(13738);
+            parts[IntConstants.GetIndex(indexBase + 16)] = CellText(table, row, StringTable.GetString(secondColumn));
+            parts[IntConstants.GetIndex(indexBase + 20)] = StringTable.GetString(closing);
+            return StringJoiner.Join(parts);
+        }
+    }
+}

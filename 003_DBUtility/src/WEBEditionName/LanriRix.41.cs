@@ -1,0 +1,238 @@
+using Support;
+
+namespace DBUtility.WEBEditionName
+{
+    public partial class LanriRix : BaseWEBEditionName
+    {
+        /// <summary>
+        /// 获取客户报警价设置
+        /// </summary>
+        /// <param name="btypeid">商户内码</param>
+        /// <param name="ptypeid">商品内码（为空时是商品预警设置列表）</param>
+        /// <returns></returns>
+        public override System.Data.DataTable GetCusPtypeAlarmSet(string btypeid, string ptypeid, string DBName)
+        {
+            string strWhere = SentinelHolder013.Format(StringTable.GetString(225849), btypeid, StringTable.GetString(64635));
+            System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93088));
+
+            string tempSAPID = string.Empty;
+            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(93092))
+            { tempSAPID = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(93096)), StringTable.GetString(225968))); }
+            else
+            {
+                tempSAPID = SharedSlot100.GetTypeName(this);
+                string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93100));
+                paras[IntConstants.GetIndex(93104)] = StringTable.GetString(225993);
+                paras[IntConstants.GetIndex(93108)] = tempSAPID;
+                paras[IntConstants.GetIndex(93112)] = StringTable.GetString(13738);
+                paras[IntConstants.GetIndex(93116)] = btypeid;
+                paras[IntConstants.GetIndex(93120)] = StringTable.GetString(226171);
+                strWhere = StringJoiner.Join(paras);
+                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere);
+            }
+            string strWhereBType = "";
+            if (!SingletonHolder091.IsEmpty(btypeid)) { strWhereBType = SentinelHolder013.Format(StringTable.GetString(226194), btypeid, StringTable.GetString(4546)); }
+
+            //预警内容
+            string strValue = string.Empty;
+            string strValue2 = string.Empty;
+            if (SingletonHolder091.IsEmpty(ptypeid))
+            {
+                strValue2 = SharedSlot088.FormatParam(StringTable.GetString(1007543), strWhereBType);
+                return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strValue2)), IntConstants.GetIndex(93124));
+            }
+
+            string strWhereString = ptypeid;
+            char[] strChar = CharArrayFactory.CreateArray(IntConstants.GetIndex(93128));
+            strChar[IntConstants.GetIndex(93132)] = (char)IntConstants.GetIndex(93136);
+            string[] data = Holder0532.Split(strWhereString, strChar);
+            for (int i = IntConstants.GetIndex(93140); i < (int)StringArrayLength.GetLength(data); i += IntConstants.GetIndex(93156))
+            {
+                string tempPtype = Holder0293.Substring(data[i], IntConstants.GetIndex(93144), SentinelHolder038.IndexOf(data[i], (char)IntConstants.GetIndex(93148)));
+                if (Holder1332.AreEqual(tempPtype, StringTable.GetString(28256)))
+                {
+                    strValue = StringConcatenator3.Concat(strValue, SharedSlot088.FormatParam(StringTable.GetString(227301), (object)IntConstants.GetIndex(93152)));
+                }
+                else
+                {
+                    if (i == 0) strValue = StringConcatenator3.Concat(strValue, SharedSlot088.FormatParam(StringTable.GetString(1008603), tempPtype));
+                    else strValue = StringConcatenator3.Concat(strValue, SharedSlot088.FormatParam(StringTable.GetString(1008690), tempPtype));
+                }
+            }
+            strValue2 = InstanceHolder012.FormatCommand(StringTable.GetString(1008785), strValue, btypeid);
+            System.Data.DataTable dt3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strValue2)), IntConstants.GetIndex(93160));
+
+            if (RowCounter.CountOf(Holder1342.GetRows(dt3)) > IntConstants.GetIndex(93164))
+            {
+                string strWhereUpdate = string.Empty;
+                for (int i = IntConstants.GetIndex(93168); i < RowCounter.CountOf(Holder1342.GetRows(dt3)); i += IntConstants.GetIndex(93200))
+                {
+                    string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93172));
+                    paras[IntConstants.GetIndex(93176)] = strWhereUpdate;
+                    paras[IntConstants.GetIndex(93180)] = StringTable.GetString(228504);
+                    paras[IntConstants.GetIndex(93184)] = tempSAPID;
+                    paras[IntConstants.GetIndex(93188)] = StringTable.GetString(13738);
+                    paras[IntConstants.GetIndex(93192)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt3), i), StringTable.GetString(228740)));
+                    paras[IntConstants.GetIndex(93196)] = StringTable.GetString(228753);
+                    strWhereUpdate = StringJoiner.Join(paras);
+                }
+                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhereUpdate);
+            }
+
+            strValue2 = SharedSlot088.FormatParam(StringTable.GetString(1009775), strWhereBType);
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strValue2)), IntConstants.GetIndex(93204));
+        }
+        /// <summary>
+        /// 报表报警价查看
+        /// </summary>
+        /// <param name="StartTime">日期起</param>
+        /// <param name="EndTime">日期止</param>
+        /// <param name="cusid">供应商内码（商户）</param>
+        /// <param name="empid">经办人</param>
+        /// <returns></returns>
+        public override System.Data.DataTable GetExcelPtypeStock(string StartTime, string EndTime, string cusid, string empid, string DBName)
+        {
+            return SharedSlot139.CreateTable();
+        }
+        /// <summary>
+        /// 更新报警价
+        /// </summary>
+        /// <param name="btypeid">商户内码</param>
+        /// <param name="fieldValue">要更新的报警价值1</param>
+        /// <param name="fieldValue2">要更新的报警价值2</param>
+        /// <param name="type">数据类型</param>
+        /// <param name="billnumberid">内码</param>
+        /// <returns></returns>
+        public override int UpdatePtypeAlarmSetValue(string btypeid, string fieldValue, string fieldValue2,string type,string billnumberid, string DBName)
+        {
+            string strWhere = "";
+            if (Holder1332.AreEqual(type, StringTable.GetString(12982)))
+            {
+                string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93208));
+                paras[IntConstants.GetIndex(93212)] = StringTable.GetString(229937);
+                paras[IntConstants.GetIndex(93216)] = fieldValue;
+                paras[IntConstants.GetIndex(93220)] = StringTable.GetString(230048);
+                paras[IntConstants.GetIndex(93224)] = fieldValue2;
+                paras[IntConstants.GetIndex(93228)] = StringTable.GetString(230073);
+                paras[IntConstants.GetIndex(93232)] = btypeid;
+                paras[IntConstants.GetIndex(93236)] = StringTable.GetString(230108);
+                paras[IntConstants.GetIndex(93240)] = billnumberid;
+                paras[IntConstants.GetIndex(93244)] = StringTable.GetString(75);
+                strWhere = StringJoiner.Join(paras);
+            }
+            else if (Holder1332.AreEqual(type, StringTable.GetString(14008)))
+            {
+                string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93248));
+                paras[IntConstants.GetIndex(93252)] = StringTable.GetString(230149);
+                paras[IntConstants.GetIndex(93256)] = fieldValue;
+                paras[IntConstants.GetIndex(93260)] = StringTable.GetString(230073);
+                paras[IntConstants.GetIndex(93264)] = btypeid;
+                paras[IntConstants.GetIndex(93268)] = StringTable.GetString(230108);
+                paras[IntConstants.GetIndex(93272)] = billnumberid;
+                paras[IntConstants.GetIndex(93276)] = StringTable.GetString(75);
+                strWhere = StringJoiner.Join(paras);
+            }
+            else if (Holder1332.AreEqual(type, StringTable.GetString(14197)))
+            {
+                string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93280));
+                paras[IntConstants.GetIndex(93284)] = StringTable.GetString(230254);
+                paras[IntConstants.GetIndex(93288)] = fieldValue;
+                paras[IntConstants.GetIndex(93292)] = StringTable.GetString(230073);
+                paras[IntConstants.GetIndex(93296)] = btypeid;
+                paras[IntConstants.GetIndex(93300)] = StringTable.GetString(230108);
+                paras[IntConstants.GetIndex(93304)] = billnumberid;
+                paras[IntConstants.GetIndex(93308)] = StringTable.GetString(75);
+                strWhere = StringJoiner.Join(paras);
+            }
+
+            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere);
+        }
+        /// <summary>
+        /// 删除价格异常
+        /// </summary>
+        /// <param name="btypeid">商户内码</param>
+        /// <param name="billnumberid">内码</param>
+        /// <returns></returns>
+        public override bool DelCusPtypeAlarmSet(string btypeid, string billnumberid, string DBName)
+        {
+            string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93312));
+            paras[IntConstants.GetIndex(93316)] = StringTable.GetString(230359);
+            paras[IntConstants.GetIndex(93320)] = billnumberid;
+            paras[IntConstants.GetIndex(93324)] = StringTable.GetString(230497);
+            paras[IntConstants.GetIndex(93328)] = btypeid;
+            paras[IntConstants.GetIndex(93332)] = StringTable.GetString(75);
+            string strWhere = StringJoiner.Join(paras);
+            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere) <= IntConstants.GetIndex(93336))
+            { return IntConstants.GetIndex(93340) != 0; }
+            return IntConstants.GetIndex(93344) != 0;
+        }
+        /// <summary>
+        /// 检查价格预警设置
+        /// </summary>
+        /// <param name="btypeid">商家内码</param>
+        /// <returns></returns>
+        public override System.Data.DataTable CheckCusPtypeAlarmSet(string btypeid, string DBName)
+        {
+            string strWhere = SharedSlot088.FormatParam(StringTable.GetString(1010833), btypeid);
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93348));
+        }
+
+        /// <summary>
+        /// 获取所有管理员数据
+        /// </summary>
+        /// <returns></returns>
+        public override System.Data.DataTable GetPersonList(string DBName)
+        {
+            string strWhere = StringTable.GetString(231364);
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93352));
+        }
+
+        /// <summary>
+        /// 检查是否有管理员
+        /// </summary>
+        /// <param name="LoginID">管理员登陆名</param>
+        /// <returns></returns>
+        public override int IsHavePerson(string LoginID, string DBName)
+        {
+            string strWhere = SentinelHolder013.Format(StringTable.GetString(231668), LoginID, StringTable.GetString(75));
+            return RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93356))));
+        }
+
+        /// <summary>
+        /// 添加管理员，将管理员逐条添加
+        /// </summary>
+        /// <param name="LoginID">管理员登陆账号数组</param>
+        /// <param name="LoginName">管理员名单数组</param>
+        /// <returns></returns>
+        public override int SavePersonData(string[] LoginID, string[] LoginName, string DBName)
+        {
+            System.Text.StringBuilder strSql = Jonquil.Create();
+            for (int i = IntConstants.GetIndex(93360); i < (int)StringArrayLength.GetLength(LoginID); i += IntConstants.GetIndex(93396))
+            {
+                StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(231804), LoginID[i], StringTable.GetString(75)));
+                string[] values = StringArrayFactory.CreateArray(IntConstants.GetIndex(93364));
+                values[IntConstants.GetIndex(93368)] = StringTable.GetString(231921);
+                values[IntConstants.GetIndex(93372)] = LoginID[i];
+                values[IntConstants.GetIndex(93376)] = StringTable.GetString(13738);
+                values[IntConstants.GetIndex(93380)] = LoginName[i];
+                values[IntConstants.GetIndex(93384)] = StringTable.GetString(13738);
+                int dateIndex = IntConstants.GetIndex(93388);
+                System.DateTime dt = InstanceHolder044.GetDate();
+                values[dateIndex] = ScopedHolder101.FormatDate(ref dt, StringTable.GetString(21734));
+                values[IntConstants.GetIndex(93392)] = StringTable.GetString(15975);
+                StringBuilderAppender.Append(strSql, StringJoiner.Join(values));
+            }
+            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql));
+        }
+        /// <summary>
+        /// 删除管理员
+        /// </summary>
+        /// <param name="LoginID">管理员账号</param>
+        /// <returns></returns>
+        public override int DelPersonData(string LoginID, string DBName)
+        {
+            string strWhere = SentinelHolder013.Format(StringTable.GetString(232087), LoginID, StringTable.GetString(3626));
+            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere);
+        }
+    }
+}

@@ -1,0 +1,177 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data;
+using Support;
+
+namespace DBUtility.WEBEditionName
+{
+    public class LanriRix : BaseWEBEditionName
+    {
+
+        /// <summary>
+        ///   获取权限下的成分股
+        /// </summary>
+        public override DataTable GetWLTCommoditiesRightsList(string sqlWhere, string order, string ParId, string UserId, string DBName)
+        {
+            string sql = "";
+            string depName = "";
+            //字段
+            string ptype = "";
+            string file5 = "";
+            string file6 = "";
+            string fileID = "";
+            string safeUserId = UserId == null ? null : UserId.Replace("'", "''");
+            string quotedParId = ParId == null ? null : ParId.Replace("'", "''");
+
+            if (Holder028.IsEqual(ParId, ""))
+            {
+                depName = SentinelHolder013.Format(StringTable.GetString(38662), quotedParId, StringTable.GetString(75));
+            }
+            if (Holder1332.AreEqual(ParId, ""))
+            {
+                depName = StringTable.GetString(38691);
+            }
+
+            ptype = StringTable.GetString(897425);
+            file5 = StringTable.GetString(897448);
+            file6 = StringTable.GetString(897469);
+            fileID = StringTable.GetString(897490);
+
+            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            {
+                string[] array = new string[] {
+                    StringTable.GetString(897509), file5,
+                    StringTable.GetString(38866), fileID,
+                    StringTable.GetString(897564), ptype,
+                    StringTable.GetString(41250), ptype,
+                    StringTable.GetString(38908), file6,
+                    StringTable.GetString(38944), ptype,
+                    StringTable.GetString(39094), safeUserId,
+                    StringTable.GetString(39129), depName,
+                    StringTable.GetString(897589)
+                };
+                sql = StringJoiner.Join(array);
+            }
+            else
+            {
+                string rightsSql = SentinelHolder013.Format(StringTable.GetString(39197), safeUserId, StringTable.GetString(39298));
+                string unionUserStr = Holder0032.FindColumn(Holder135.Resolve(DBName), rightsSql, IntConstants.GetIndex(84420));
+                if (Holder1332.AreEqual(unionUserStr, StringTable.GetString(14008)))
+                {
+                    if (Holder1332.AreEqual(ParId, StringTable.GetString(28256)))
+                    {
+                        string[] array = new string[] {
+                            StringTable.GetString(897509), file5,
+                            StringTable.GetString(38866), fileID,
+                            StringTable.GetString(38885), ptype,
+                            StringTable.GetString(41250), ptype,
+                            StringTable.GetString(38908), file6,
+                            StringTable.GetString(897666)
+                        };
+                        sql = StringJoiner.Join(array);
+                    }
+                    else
+                    {
+                        string[] array = new string[] {
+                            StringTable.GetString(897882), file5,
+                            StringTable.GetString(38866), fileID,
+                            StringTable.GetString(38885), ptype,
+                            StringTable.GetString(41250), ptype,
+                            StringTable.GetString(38908), file6,
+                            StringTable.GetString(897935), depName,
+                            StringTable.GetString(898044)
+                        };
+                        sql = StringJoiner.Join(array);
+                    }
+                }
+                else if (Holder1332.AreEqual(unionUserStr, StringTable.GetString(39499)))
+                {
+                    if (Holder1332.AreEqual(ParId, StringTable.GetString(28256)))
+                    {
+                        string[] array = new string[] {
+                            StringTable.GetString(897509), file5,
+                            StringTable.GetString(38866), fileID,
+                            StringTable.GetString(38885), ptype,
+                            StringTable.GetString(41250), ptype,
+                            StringTable.GetString(38908), file6,
+                            StringTable.GetString(898121)
+                        };
+                        sql = StringJoiner.Join(array);
+                    }
+                    else
+                    {
+                        string[] array = new string[] {
+                            StringTable.GetString(897509), file5,
+                            StringTable.GetString(38866), fileID,
+                            StringTable.GetString(38885), ptype,
+                            StringTable.GetString(41250), ptype,
+                            StringTable.GetString(38908), file6,
+                            StringTable.GetString(898335), depName,
+                            StringTable.GetString(898477)
+                        };
+                        sql = StringJoiner.Join(array);
+                    }
+                }
+                else
+                {
+                    string[] array = new string[] {
+                        StringTable.GetString(897509), file5,
+                        StringTable.GetString(38866), fileID,
+                        StringTable.GetString(38885), ptype,
+                        StringTable.GetString(41250), ptype,
+                        StringTable.GetString(38908), file6,
+                        StringTable.GetString(39660), ptype,
+                        StringTable.GetString(39094), safeUserId,
+                        StringTable.GetString(898518), depName,
+                        StringTable.GetString(898044)
+                    };
+                    sql = StringJoiner.Join(array);
+                }
+            }
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), 0);
+        }
+
+        /// <summary>
+        /// 根据PType获取主题成分股对应的那一组
+        /// </summary>
+        /// <param name="PtypeCode">PType类型</param>
+        public override DataTable GetCommoditiesByGroup(string PtypeCode, string DBName)
+        {
+            string safePtypeCode = PtypeCode == null ? null : PtypeCode.Replace("'", "''");
+            StringBuilder sb = new StringBuilder();
+            sb = sb.Append(SharedSlot088.FormatParam(StringTable.GetString(39818), safePtypeCode));
+            string array = sb.ToString();
+
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), array)), 0);
+        }
+
+        /// <summary>
+        /// 修改权限
+        /// </summary>
+        /// <param name="EditionName">版本名称</param>
+        /// <param name="PCode">版块代码</param>
+        /// <param name="PZT">类型 0母 1子  </param>
+        /// <param name="UserId">权限用户ID</param>
+        public override int UpdateWLTCommoditiesRights(string EditionName, string PCode, string PZT, string UserId, string DBName)
+        {
+            int result = 0;
+            string csp = StringTable.GetString(39968);
+            IDataParameter[] sqlParameter = new IDataParameter[5];
+            sqlParameter[0] = ParameterFactory.Create(StringTable.GetString(39971), csp);
+            sqlParameter[1] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
+            sqlParameter[2] = ParameterFactory.Create(StringTable.GetString(40009), PCode);
+            sqlParameter[3] = ParameterFactory.Create(StringTable.GetString(40028), PZT);
+            sqlParameter[4] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
+            if (Ivy.RunProcedure(Holder135.Resolve(DBName), StringTable.GetString(40068), sqlParameter) == true)
+            {
+                result = 1;
+            }
+            else
+            {
+                result = 0;
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>
+    /// Internal edition that inherits WebEditionDataAccess2 without changing anything.
+    /// </summary>
+    internal class ReportImageVariantE : WebEditionDataAccess2
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace DBUtility.WEBEditionName
+{
+	/// <summary>
+	/// Uses every query of SyraNixV81 unchanged and adds no members.
+	/// </summary>
+	public class SYLSV90 : SyraNixV81
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>
+    /// Internal edition that inherits SaleReportVariantE without changing anything.
+    /// </summary>
+    internal class SaleReportVariantESub: SaleReportVariantE 
+    {
+    }
+}

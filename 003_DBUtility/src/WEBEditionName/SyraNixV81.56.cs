@@ -1,0 +1,17 @@
+using System.Data;
+namespace DBUtility.WEBEditionName
+{
+    public class SyraNixV81 : BaseWEBEditionName
+    {
+        public override DataTable GetDataByDate(string contion, string DbName)
+        {
+            string cndstr = Support.StringConcatenator3.Concat(Support.StringTable.GetString(344095), contion);
+            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), cndstr)), Support.IntConstants.GetIndex(71060));
+        }
+        public override DataTable GetImgType(string DbName)
+        {
+            string cndstr = Support.StringTable.GetString(344451);
+            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), cndstr)), Support.IntConstants.GetIndex(71064));
+        }
+    }
+}

@@ -1,0 +1,213 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data;
+using DBUtility;
+using System.Data.SqlClient;
+using Support;
+namespace DBUtility.WEBEditionName
+{
+    /// <summary>
+    /// 功能概要：根据版本执行相应操作
+    /// </summary>
+    public partial class WebEditionDataAccess : BaseWEBEditionName
+    {
+        /// <summary>
+        /// 获取客户拜访列表（一人对应一个客户）在同一查询时间段内多次拜访只显示一次
+        /// </summary>
+        /// <param name="page">起始条数</param>
+        /// <param name="pagesize">每页显示数</param>
+        /// <param name="count">总记录条数</param>
+        /// <param name="userid"> 用户账号组</param>
+        /// <param name="begindate">拜访时间查询绑定</param>
+        /// <param name="enddate">拜访时间查询绑定</param>
+        /// <param name="DBName">数据帐套</param>
+        /// <returns></returns>
+        public override DataTable GetViewCusBaiFangList(int page, int pagesize, ref int count, string userid, string begindate, string enddate, string DBName)
+        {
+            string strSql1 = string.Empty;
+            string strSql2 = string.Empty;
+            if (!SingletonHolder091.IsEmpty(userid))
+            {
+                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(117140), userid, StringTable.GetString(3626));
+            }
+            if (!SingletonHolder091.IsEmpty(begindate))
+            {
+                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(152682), begindate, StringTable.GetString(3626));
+                strSql2 = Nimbus.Append(strSql2, StringTable.GetString(117214), begindate, StringTable.GetString(3626));
+            }
+
+            if (!SingletonHolder091.IsEmpty(enddate))
+            {
+                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(437443), enddate, StringTable.GetString(3626));
+                strSql2 = Nimbus.Append(strSql2, StringTable.GetString(117326), enddate, StringTable.GetString(3626));
+            }
+            string strSql = InstanceHolder012.FormatCommand(StringTable.GetString(437480), strSql1, strSql2);
+
+            count = RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(29968))));
+
+
+            string sql = StringTable.GetString(440742);
+            object[] parms = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(29972));
+            parms[IntConstants.GetIndex(29976)] = strSql1;
+            parms[IntConstants.GetIndex(29980)] = strSql2;
+            parms[IntConstants.GetIndex(29984)] = page + IntConstants.GetIndex(29988);
+            parms[IntConstants.GetIndex(29992)] = page + pagesize;
+            string execSql = ScopedHolder118.FormatSql(sql, parms);
+
+            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), execSql)), IntConstants.GetIndex(29996));
+
+        }
+
+        /// <summary>
+        /// 获取客户拜访记录列表
+        /// </summary>
+        /// <param name="page"></param>
+        /// <param name="pagesize"></param>
+        /// <param name="count"></param>
+        /// <param name="state"></param>
+        /// <param name="billid"></param>
+        /// <param name="billdate"></param>
+        /// <param name="enddate"></param>
+        /// <param name="DBName"></param>
+        /// <returns></returns>
+        public override DataTable GetVisitDetailList(int page, int pagesize, ref int count, string state, string billid, string billdate, string enddate, string DBName)
+        {
+            StringBuilder strSql1;
+            StringBuilder strSql2;
+            StringBuilder strSql3;
+            StringBuilder strSql4;
+            StringBuilder strSql5;
+            string strSql6;
+            if (Holder1332.AreEqual(state, StringTable.GetString(39499)))
+            {
+                strSql1 = Jonquil.Create();
+                StringBuilderAppender.Append(strSql1, SharedSlot088.FormatParam(StringTable.GetString(445510), billid));
+                strSql2 = Jonquil.Create();
+                strSql3 = Jonquil.Create();
+                StringBuilderAppender.Append(strSql3, StringTable.GetString(128867));
+                if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql3), IntConstants.GetIndex(30000)), StringTable.GetString(12982)))
+                {
+                    strSql2 = Jonquil.Create();
+                    StringBuilderAppender.Append(strSql2, StringTable.GetString(128986));
+                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
+
+                }
+                strSql2 = Jonquil.Create();
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129041));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(449092));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129175));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129224));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129281));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129340));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129397));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129454));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129511));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129560));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129615));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129674));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129731));
+                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
+
+                strSql4 = Jonquil.Create();
+                StringBuilderAppender.Append(strSql4, ScopedHolder118.FormatSql(ScopedHolder092.Format(StringTable.GetString(129780), strSql1), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(30004))));
+                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql4));
+
+                strSql5 = Jonquil.Create();
+                strSql6 = StringTable.GetString(130072);
+                count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), strSql6));
+
+                StringBuilderAppender.Append(strSql5, InstanceHolder012.FormatCommand(StringTable.GetString(130143), (object)(page + IntConstants.GetIndex(30008)), (object)(page + pagesize)));
+                return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql5))), IntConstants.GetIndex(30012));
+            }
+            else
+            {
+                strSql1 = Jonquil.Create();
+                StringBuilderAppender.Append(strSql1, SqlFormatter.Format(StringTable.GetString(449163), billid, billdate, enddate));
+                strSql2 = Jonquil.Create();
+                strSql3 = Jonquil.Create();
+                StringBuilderAppender.Append(strSql3, StringTable.GetString(128867));
+                if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql3), IntConstants.GetIndex(30016)), StringTable.GetString(12982)))
+                {
+                    strSql2 = Jonquil.Create();
+                    StringBuilderAppender.Append(strSql2, StringTable.GetString(128986));
+                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
+
+                }
+                strSql2 = Jonquil.Create();
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129041));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129102));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129175));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129224));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129281));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129340));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129397));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129454));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129511));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129560));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129615));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129674));
+                StringBuilderAppender.Append(strSql2, StringTable.GetString(129731));
+                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
+
+                strSql4 = Jonquil.Create();
+                StringBuilderAppender.Append(strSql4, ScopedHolder118.FormatSql(ScopedHolder092.Format(StringTable.GetString(129780), strSql1), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(30020))));
+                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql4));
+
+                strSql5 = Jonquil.Create();
+                strSql6 = StringTable.GetString(130072);
+                count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), strSql6));
+
+                StringBuilderAppender.Append(strSql5, InstanceHolder012.FormatCommand(StringTable.GetString(130143), (object)(page + IntConstants.GetIndex(30024)), (object)(page + pagesize)));
+                return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql5))), IntConstants.GetIndex(30028));
+            }
+        }
+        /// <summary>
+        /// 当人员隶属某个部门职位时，查询该部门下的所有人员的拜访计划条数
+        /// </summary>
+        /// <param name="billid"></param>
+        /// <param name="strdate">拜访时间</param>
+        /// <param name="enddate">截止时间</param>
+        /// <param name="etypeid">职能部门ID</param>
+        /// <param name="LoginId"></param>
+        /// <param name="DBName">数据帐套</param>
+        /// <returns></returns> 
+        public override int SaveCallPlanning(string billid, string strdate, string enddate, string etypeid, string LoginId, string DBName)
+        {
+            string beginuserid = string.Empty;
+            string strSql2 = SentinelHolder013.Format(StringTable.GetString(135745), etypeid, StringTable.GetString(135848));
+
+            System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql2)), IntConstants.GetIndex(30032));
+            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(30036))
+            {
+                beginuserid = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(30040)), StringTable.GetString(135883)));
+            }
+            DateTime begindate = DateParser.Parse(strdate);
+            TimeSpan t2 = SharedSlot031.Subtract(DateParser.Parse(enddate), begindate);
+
+            int dayCount = DayCounter.GetDays(ref t2) + IntConstants.GetIndex(30044);
+
+            object[] parms = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(30048));
+            parms[IntConstants.GetIndex(30052)] = StringTable.GetString(135902);
+            parms[IntConstants.GetIndex(30056)] = etypeid;
+            parms[IntConstants.GetIndex(30060)] = StringTable.GetString(107408);
+            parms[IntConstants.GetIndex(30064)] = beginuserid;
+            parms[IntConstants.GetIndex(30068)] = StringTable.GetString(107435);
+            parms[IntConstants.GetIndex(30072)] = strdate;
+            parms[IntConstants.GetIndex(30076)] = StringTable.GetString(107460);
+            parms[IntConstants.GetIndex(30080)] = enddate;
+            parms[IntConstants.GetIndex(30084)] = StringTable.GetString(135991);
+            parms[IntConstants.GetIndex(30088)] = dayCount;
+            parms[IntConstants.GetIndex(30092)] = StringTable.GetString(96868);
+            parms[IntConstants.GetIndex(30096)] = LoginId;
+            parms[IntConstants.GetIndex(30100)] = StringTable.GetString(136008);
+            parms[IntConstants.GetIndex(30104)] = billid;
+            parms[IntConstants.GetIndex(30108)] = StringTable.GetString(75);
+
+            string sql = ScopedHolder093.Join(parms);
+
+            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+
+        }
+    }
+}

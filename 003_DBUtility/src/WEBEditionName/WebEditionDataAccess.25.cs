@@ -1,0 +1,127 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace DBUtility.WEBEditionName
+{
+    public class WebEditionDataAccess : BaseWEBEditionName
+    {
+       public override int DelCallPlanningCustomer(string billid, string customerid, string num, string DBName)
+       {
+             StringBuilder strSql = new StringBuilder();
+             strSql.Append(@"Delete  CM_CustomerPlanDT where BillID in ('" + billid + DataAccessHelpers.ResourceStrings.GetString(149287) + customerid + "' and  IsCheck='" + num + DataAccessHelpers.ResourceStrings.GetString(3626));
+             int a = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+
+           if (a > 0)
+           {
+               StringBuilder strSql2 = new StringBuilder();
+               strSql2.Append(DataAccessHelpers.ResourceStrings.GetString(149347) + billid + DataAccessHelpers.ResourceStrings.GetString(149479) + num + DataAccessHelpers.ResourceStrings.GetString(149500));
+               strSql2.Append(DataAccessHelpers.ResourceStrings.GetString(149505) + billid + DataAccessHelpers.ResourceStrings.GetString(75));
+               if (Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql2.ToString()).Tables[0].Rows.Count <= 0)
+               {
+                   StringBuilder strSql3 = new StringBuilder();
+                   strSql3.Append(DataAccessHelpers.ResourceStrings.GetString(149620) + billid + DataAccessHelpers.ResourceStrings.GetString(75));
+                   a = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql3.ToString());
+               }
+           }
+           return a;
+        }
+
+        public override int UpOrDown(string billid, int sort, string customerid, string newcustomerid, string operation, string DBName)
+       {
+           StringBuilder strSql = new StringBuilder();
+           if (operation == "sort")
+           {
+               strSql.Append(@"update CM_CustomerPlanDT set Sort=" + (sort - 1) + " where customerid ='" + customerid + "' and Billid='" + billid + "'");
+               strSql.Append(@" update CM_CustomerPlanDT set Sort=" + (sort) + " where customerid ='" + newcustomerid + "' and Billid='" + billid + "'");
+
+           }
+           else if (operation == "sort2")
+           {
+               strSql.Append(@" update CM_CustomerPlanDT set Sort=" + (sort + 1) + " where customerid ='" + customerid + "' and Billid='" + billid + "'");
+               strSql.Append(@" update CM_CustomerPlanDT set Sort=" + (sort) + " where customerid ='" + newcustomerid + "' and Billid='" + billid + "'");
+           }
+
+           return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+       }
+
+        public override DataTable GetCusByLode(string strWhere, string DBName)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(@"select * from CM_Customer " + strWhere + "");
+            DataTable _dtCustomer = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            
+            if (_dtCustomer.Rows.Count > 0)
+            {
+                StringBuilder strSqlSort = new StringBuilder();
+                if (string.IsNullOrEmpty(_dtCustomer.Rows[0]["FaxNumber"].ToString()))
+                {
+                    int i = 0;
+                    int j = 0;
+                    while (j < _dtCustomer.Rows.Count)
+                    {
+                        i = i + 1;
+                        strSqlSort.Append("Update CM_Customer Set Sort=" + i + "  Where CustomerID='" + _dtCustomer.Rows[j][DataAccessHelpers.ResourceStrings.GetString(145433)].ToString() + DataAccessHelpers.ResourceStrings.GetString(150322) + strWhere + " ");
+                        j = j + 1;
+                    }
+                    int k = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSqlSort.ToString());
+                }
+            }
+            StringBuilder strSql1 = new StringBuilder();
+            strSql1.Append(@"select CustomerID,Abbrname from CM_Customer " + strWhere + "");
+            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql1.ToString()).Tables[0];
+
+        }
+
+        public override int SaveCustomerLine(string sql, string DBName)
+        {
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+        }
+
+        public override DataTable IfExistDate(string etypeid, string date, string DBName)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(@"select ETypeID from CM_CustomerPlanMT where ETypeID='" + etypeid + "' and  CONVERT(nvarchar(50),GETDATE(),112)='" + date + "'");
+            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+        }
+
+        public override DataTable GetEmBaiCusPlanById(string billid, ref int sort, string DBName)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(DataAccessHelpers.ResourceStrings.GetString(145187) + billid + DataAccessHelpers.ResourceStrings.GetString(151473));
+
+            DataTable _datatableEmBai = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            sort = _datatableEmBai.Rows.Count;//通过获取拜访数量来判断排序从哪开始
+
+            StringBuilder strSql1 = new StringBuilder();
+            strSql1.Append(DataAccessHelpers.ResourceStrings.GetString(151510) + billid + DataAccessHelpers.ResourceStrings.GetString(151473));
+            _datatableEmBai = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql1.ToString()).Tables[0];
+            return _datatableEmBai;
+        }
+
+        public override DataTable GetCustomersdByloginid(string lode, string billid, string DBName)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(@"select '' note from CM_CustomerPlanDT where State='" + lode + "'  and BillID='" + billid + "' group by CustomerID");
+            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+        }
+        public override string GenerateId()
+        {
+            long i = 1;
+            foreach (byte b in Guid.NewGuid().ToByteArray())
+            {
+                i *= (b + 1);
+            }
+            return string.Format(DataAccessHelpers.ResourceStrings.GetString(152197), (i - DateTime.Now.Ticks));
+        }
+        public override DataTable GetLodeCusList(string lode, string DBName)
+        {
+
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(@"select CustomerID, Abbrname from CM_Customer a where not exists (select 1 from CM_CustomerPlanDT where CustomerID = a.CustomerID and LoginID = '" + lode + DataAccessHelpers.ResourceStrings.GetString(3626));
+            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+        }
+    }
+}

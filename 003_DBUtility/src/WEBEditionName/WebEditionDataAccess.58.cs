@@ -1,0 +1,163 @@
+using Model;
+using Support;
+using System.Collections.Generic;
+using System.Data;
+using System.Text;
+
+namespace DBUtility.WEBEditionName
+{
+	public class WebEditionDataAccess : BaseWEBEditionName
+	{
+		public override List<Belrator_UpimageModel> GetDataByEmpDetail(string eTypeid, string dateType, string pagetype, string DbName)
+		{
+			string text = "";
+			if (Holder1332.AreEqual(dateType, StringTable.GetString(344673)))
+			{
+				text = StringTable.GetString(344684);
+			}
+			else
+			{
+				text = StringTable.GetString(344759);
+			}
+			string safeTypeId = EscapeSql(eTypeid);
+			string[] table = StringArrayFactory.CreateArray(IntConstants.GetIndex(38708));
+			table[IntConstants.GetIndex(38712)] = StringTable.GetString(497245);
+			table[IntConstants.GetIndex(38716)] = text;
+			table[IntConstants.GetIndex(38720)] = StringTable.GetString(347366);
+			table[IntConstants.GetIndex(38724)] = safeTypeId;
+			table[IntConstants.GetIndex(38728)] = StringTable.GetString(347946);
+			string sql = StringJoiner.Join(table);
+			DataTable dataTableByCondition = QueryTable(DbName, sql, IntConstants.GetIndex(38732));
+			StringBuilder index = Jonquil.Create();
+			string text2 = StringTable.GetString(345800);
+			if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DbName), text2, IntConstants.GetIndex(38736)), StringTable.GetString(12982)))
+			{
+				index = Jonquil.Create();
+				StringBuilderAppender.Append(index, StringTable.GetString(345905));
+				SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
+			}
+			index = Jonquil.Create();
+			StringBuilderAppender.Append(index, StringTable.GetString(345946));
+			StringBuilderAppender.Append(index, StringTable.GetString(178732));
+			StringBuilderAppender.Append(index, StringTable.GetString(345993));
+			StringBuilderAppender.Append(index, StringTable.GetString(346044));
+			StringBuilderAppender.Append(index, StringTable.GetString(129224));
+			StringBuilderAppender.Append(index, StringTable.GetString(346093));
+			StringBuilderAppender.Append(index, StringTable.GetString(346148));
+			StringBuilderAppender.Append(index, StringTable.GetString(223977));
+			StringBuilderAppender.Append(index, StringTable.GetString(346205));
+			StringBuilderAppender.Append(index, StringTable.GetString(129560));
+			StringBuilderAppender.Append(index, StringTable.GetString(346256));
+			StringBuilderAppender.Append(index, StringTable.GetString(346311));
+			SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
+			index = Jonquil.Create();
+			if (RowCount(dataTableByCondition) > IntConstants.GetIndex(38744))
+			{
+				int i = IntConstants.GetIndex(38748);
+				while (i < RowCount(dataTableByCondition))
+				{
+					StringBuilderAppender.Append(index, StringTable.GetString(346364));
+					string[] values = StringArrayFactory.CreateArray(IntConstants.GetIndex(38752));
+					values[IntConstants.GetIndex(38756)] = StringTable.GetString(346560);
+					values[IntConstants.GetIndex(38760)] = EscapeSql(GetFieldText(dataTableByCondition, i, StringTable.GetString(346583)));
+					values[IntConstants.GetIndex(38764)] = StringTable.GetString(13738);
+					values[IntConstants.GetIndex(38768)] = EscapeSql(GetFieldText(dataTableByCondition, i, StringTable.GetString(346594)));
+					values[IntConstants.GetIndex(38772)] = StringTable.GetString(13738);
+					values[IntConstants.GetIndex(38776)] = EscapeSql(GetFieldText(dataTableByCondition, i, StringTable.GetString(149157)));
+					values[IntConstants.GetIndex(38780)] = StringTable.GetString(13738);
+					values[IntConstants.GetIndex(38784)] = EscapeSql(GetFieldText(dataTableByCondition, i, StringTable.GetString(281703)));
+					values[IntConstants.GetIndex(38788)] = StringTable.GetString(13738);
+					values[IntConstants.GetIndex(38792)] = EscapeSql(GetFieldText(dataTableByCondition, i, StringTable.GetString(346603)));
+					values[IntConstants.GetIndex(38796)] = StringTable.GetString(13738);
+					values[IntConstants.GetIndex(38800)] = EscapeSql(GetFieldText(dataTableByCondition, i, StringTable.GetString(346620)));
+					values[IntConstants.GetIndex(38804)] = StringTable.GetString(13738);
+					values[IntConstants.GetIndex(38808)] = EscapeSql(GetFieldText(dataTableByCondition, i, StringTable.GetString(178510)));
+					values[IntConstants.GetIndex(38812)] = StringTable.GetString(13738);
+					values[IntConstants.GetIndex(38816)] = EscapeSql(GetFieldText(dataTableByCondition, i, StringTable.GetString(346639)));
+					values[IntConstants.GetIndex(38820)] = StringTable.GetString(13738);
+					values[IntConstants.GetIndex(38824)] = EscapeSql(GetFieldText(dataTableByCondition, i, StringTable.GetString(346620)));
+					values[IntConstants.GetIndex(38828)] = StringTable.GetString(13738);
+					values[IntConstants.GetIndex(38832)] = safeTypeId;
+					values[IntConstants.GetIndex(38836)] = StringTable.GetString(97044);
+					StringBuilderAppender.Append(index, StringJoiner.Join(values));
+					i += IntConstants.GetIndex(38840);
+				}
+				NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
+			}
+			index = Jonquil.Create();
+			StringBuilderAppender.Append(index, StringTable.GetString(348069));
+			NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
+			index = Jonquil.Create();
+			StringBuilderAppender.Append(index, StringTable.GetString(346999));
+			DataTable dateTableByOrder = QueryTable(DbName, SingletonHolder116.ToText(index), IntConstants.GetIndex(38852));
+			List<Belrator_UpimageModel> list = ScopedHolder114.Create();
+			if (dateTableByOrder != null)
+			{
+				if (RowCount(dateTableByOrder) != 0)
+				{
+					int j = IntConstants.GetIndex(38856);
+					while (j < RowCount(dateTableByOrder))
+					{
+						if (Holder028.IsEqual(GetFieldText(dateTableByOrder, j, StringTable.GetString(281703)), StringTable.GetString(12982)))
+						{
+							Belrator_UpimageModel belrator_UpimageModel = UpimageModelFactory.Create();
+							ModelPropertySetter2.Set(belrator_UpimageModel, GetFieldText(dateTableByOrder, j, StringTable.GetString(347072)));
+							ModelPropertySetter.Set(belrator_UpimageModel, SentinelHolder013.Format(GetFieldText(dateTableByOrder, j, StringTable.GetString(346654)), StringTable.GetString(347083), GetFieldText(dateTableByOrder, j, StringTable.GetString(149157))));
+							string detailSql = SentinelHolder013.Format(StringTable.GetString(347102), EscapeSql(GetFieldText(dateTableByOrder, j, StringTable.GetString(149157))), StringTable.GetString(347179));
+							DataTable detailTable = QueryTable(DbName, detailSql, IntConstants.GetIndex(38860));
+							List<Belrator_UpimageDetaModel> list2 = InstanceHolder054.Create();
+							if (detailTable != null)
+							{
+								if (RowCount(detailTable) != 0)
+								{
+									int k = IntConstants.GetIndex(38864);
+									while (k < RowCount(detailTable))
+									{
+										Belrator_UpimageDetaModel belrator_UpimageModel2 = DetailModelFactory.Create();
+										SharedHolder026.Set(belrator_UpimageModel2, GetFieldText(detailTable, k, StringTable.GetString(346583)));
+										SentinelHolder136.Set(belrator_UpimageModel2, GetFieldText(detailTable, k, StringTable.GetString(346603)));
+										InstanceHolder118.Set(belrator_UpimageModel2, GetFieldText(detailTable, k, StringTable.GetString(346620)));
+										SentinelHolder011.Set(belrator_UpimageModel2, GetFieldText(detailTable, k, StringTable.GetString(178510)));
+										Holder0702.Set(belrator_UpimageModel2, GetFieldText(detailTable, k, StringTable.GetString(346639)));
+										Holder0543.Set(belrator_UpimageModel, GetFieldText(dateTableByOrder, j, StringTable.GetString(149157)));
+										SharedHolder050.Set(belrator_UpimageModel2, eTypeid);
+										SharedSlot137.Set(belrator_UpimageModel2, pagetype);
+										InstanceHolder093.Add(list2, belrator_UpimageModel2);
+										k += IntConstants.GetIndex(38868);
+									}
+								}
+							}
+							ModelDetailsAssigner.Assign(belrator_UpimageModel, list2);
+							SingletonHolder46.Add(list, belrator_UpimageModel);
+						}
+						j += IntConstants.GetIndex(38872);
+					}
+				}
+			}
+			index = Jonquil.Create();
+			StringBuilderAppender.Append(index, StringTable.GetString(345905));
+			NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
+			return list;
+		}
+
+		private static DataTable QueryTable(string dbName, string sql, int tableIndex)
+		{
+			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), tableIndex);
+		}
+
+		private static int RowCount(DataTable table)
+		{
+			return RowCounter.CountOf(Holder1342.GetRows(table));
+		}
+
+		private static string GetFieldText(DataTable table, int rowIndex, string columnName)
+		{
+			return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnName));
+		}
+
+		private static string EscapeSql(string value)
+		{
+			return value == null ? null : value.Replace("'", "''");
+		}
+	}
+}

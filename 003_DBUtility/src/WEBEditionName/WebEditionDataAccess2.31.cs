@@ -1,0 +1,249 @@
+using System;
+using System.Data;
+using Support;
+using System.Text;
+
+namespace DBUtility.WEBEditionName
+{
+    public partial class WebEditionDataAccess2 : WEBEditionName.BaseWEBEditionName
+    {
+        #region 登陆
+        public override DataTable GetLoginData(string imie, string name, string type, string tel, string virual, string DbName)
+        {
+            string WhereSql = "";
+            string TofenSql = "";
+            if (!DataAccessHelpers.TextChecks.IsEmpty(name))
+            {
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272308), Support2.StaticHolder010.Normalize(name), DataAccessHelpers.ResourceStrings.GetString(166666));
+            }
+            if (!DataAccessHelpers.TextChecks.IsEmpty(type))
+            {
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272353), Support2.StaticHolder010.Normalize(type), DataAccessHelpers.ResourceStrings.GetString(166666));
+            }
+            if (!DataAccessHelpers.TextChecks.IsEmpty(tel))
+            {
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272400), Support2.StaticHolder010.Normalize(tel), DataAccessHelpers.ResourceStrings.GetString(166666));
+            }
+            if (!DataAccessHelpers.TextChecks.IsEmpty(imie))
+            {
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272445), Support2.StaticHolder010.Normalize(imie), DataAccessHelpers.ResourceStrings.GetString(166666));
+            }
+            TofenSql = DataAccessHelpers.ResourceStrings.GetString(882523);
+            string[] aq = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(80176));
+            aq[DataAccessHelpers.IntConstants.GetIndex(80180)] = DataAccessHelpers.ResourceStrings.GetString(272493);
+            aq[DataAccessHelpers.IntConstants.GetIndex(80184)] = TofenSql;
+            aq[DataAccessHelpers.IntConstants.GetIndex(80188)] = DataAccessHelpers.ResourceStrings.GetString(192957);
+            aq[DataAccessHelpers.IntConstants.GetIndex(80192)] = WhereSql;
+            aq[DataAccessHelpers.IntConstants.GetIndex(80196)] = DataAccessHelpers.ResourceStrings.GetString(272861);
+            string Lo = Support2.StringJoiner.Join(aq);
+            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Lo)), DataAccessHelpers.IntConstants.GetIndex(80200));
+        }
+        #endregion
+
+        #region 商 店 信 息
+        public override bool UpdateUserUpID(string Guid, string upid, string VirualName, string DbName)
+        {
+            string[] aq = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(80204));
+            aq[DataAccessHelpers.IntConstants.GetIndex(80208)] = DataAccessHelpers.ResourceStrings.GetString(272890);
+            aq[DataAccessHelpers.IntConstants.GetIndex(80212)] = upid;
+            aq[DataAccessHelpers.IntConstants.GetIndex(80216)] = DataAccessHelpers.ResourceStrings.GetString(195397);
+            aq[DataAccessHelpers.IntConstants.GetIndex(80220)] = Guid;
+            aq[DataAccessHelpers.IntConstants.GetIndex(80224)] = DataAccessHelpers.ResourceStrings.GetString(272971);
+            string strSql = Support2.StringJoiner.Join(aq);
+            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql) > 0)
+                return true;
+            else
+                return false;
+        }
+        #endregion
+
+
+
+        public override bool UpdateOne(string imie, string VirualName, string DbName)
+        {
+
+            string strSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(273056), imie, DataAccessHelpers.ResourceStrings.GetString(75));
+            strSql = DataAccessHelpers.SqlClauseBuilder.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(273151), imie, DataAccessHelpers.ResourceStrings.GetString(75));
+            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql) > 0)
+                return true;
+            else
+                return false;
+
+        }
+
+        public override bool ImportWaysOfGivingData(string LoginId, string staDate, string endDate1, string DBName)
+        {
+            return false;
+        }
+
+        #region 创建促销方式执行(无条件)
+        /// <summary>
+        /// 创建促销方式执行(无条件) zw_PromoPtype_List
+        /// </summary>
+        /// <param name="DBName">数据库名称</param>
+        /// <returns></returns>
+        public bool CreatePromoPtype_List(string DBName)
+        {
+            StringBuilder strSql = new StringBuilder(100);
+            string ssql = DataAccessHelpers.ResourceStrings.GetString(280111);
+            if (DataAccessHelpers.StringEquality.AreEqual(Support2.SingletonHolder116.ToText(
+                Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), ssql)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            {
+                return false;
+            }
+            else
+            {
+                strSql = new StringBuilder();
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(280232));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(239420));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(239507));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(253581));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(253662));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(253745));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(253832));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(253917));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254004));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254091));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254172));
+                DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254249));
+                int i = Support2.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support2.SingletonHolder116.ToText(strSql));
+                return true;
+            }
+        }
+        #endregion
+
+        #region 创建促销方式执行(有条件)
+        /// <summary>
+        /// 创建促销方式执行(有条件) zw_PromoPtype_List
+        /// </summary>
+        /// <param name="DBName">数据库名称</param>
+        /// <returns></returns>
+        public bool SavePromoGive(string btypeid, string billNid, string DBName)
+        {
+            try
+            {
+                string[] Data = DataAccessHelpers.StringSplitter.Split(btypeid, new char[] { '|' });
+                string btypeids = string.Empty;
+                for (int i = 0; i < Data.Length; i++)
+                {
+                    string temp = Support2.Holder0293.Substring(Data[i], 0, Support2.SentinelHolder038.IndexOf(Data[i], 'B'));
+                    if (DataAccessHelpers.StringEquality.AreEqual(temp, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                    {
+                        btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227301), (object)DataAccessHelpers.IntConstants.GetIndex(80288));
+                    }
+                    else
+                    {
+                        if (i == 0)
+                            btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227336), temp);
+                        else
+                            btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227421), temp);
+                    }
+                }
+                string strsql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(882532), btypeids, billNid);
+                DataTable dtPromoPtypes = DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strsql)), DataAccessHelpers.IntConstants.GetIndex(80296));
+                if (DataAccessHelpers.IntComparer.CountOf(Support2.Holder1342.GetRows(dtPromoPtypes)) > 0 && dtPromoPtypes != null)
+                {
+                    string sql = string.Empty;
+                    foreach (DataRow dr in Support2.Holder1342.GetRows(dtPromoPtypes))
+                    {
+                        sql += Support2.ScopedHolder118.FormatSql(DataAccessHelpers.ResourceStrings.GetString(281441), new object[] {
+                            billNid, DataAccessHelpers.TextChecks.IsEmpty(Support2.SingletonHolder116.ToText(dr[DataAccessHelpers.ResourceStrings.GetString(3666)])) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)], dr[DataAccessHelpers.ResourceStrings.GetString(255747)], dr[DataAccessHelpers.ResourceStrings.GetString(236889)], dr[DataAccessHelpers.ResourceStrings.GetString(281703)], dr[DataAccessHelpers.ResourceStrings.GetString(255777)], dr[DataAccessHelpers.ResourceStrings.GetString(29095)], dr[DataAccessHelpers.ResourceStrings.GetString(255796)], dr[DataAccessHelpers.ResourceStrings.GetString(228740)] });
+                    }
+                    int k = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+                }
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+
+        }
+        #endregion
+
+        #region 获取符合促销方式
+        /// <summary>
+        /// 获取符合促销方式
+        /// </summary>
+        /// <param name="DBName">数据库名称</param>
+        /// <returns></returns>
+        public override DataTable SavePromoGive(ref int count, string btypeid, string billNid, int pagesize, int page, string DBName)
+        {
+
+            bool created = Support2.SentinelHolder133.Run(this, DBName);
+            if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+            {
+                if (!Support2.Holder095.Run(this, btypeid, billNid, DBName))
+                {
+                    return null;
+                }
+            }
+            string sql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(883882), (object)pagesize, (object)page);
+            count = Support2.Int32Unboxer.ToInt32(Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(884588)));
+            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(80352));
+        }
+        #endregion
+
+        #region 促销执行删除
+        /// <summary>
+        /// 促销执行删除
+        /// </summary>
+        /// <param name="DBName">数据库名称</param>
+        /// <returns></returns>
+        public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
+        {
+            string sql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(282726), typeid, billnumberid);
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(80356);
+        }
+        #endregion
+
+        #region 查询该单方式活动赠送商品
+        /// <summary>
+        /// 查询该单方式活动赠送商品
+        /// </summary>
+        /// <param name="ptypeId"></param>
+        /// <param name="strDateLD"></param>
+        /// <param name="endDateLD"></param>
+        /// <param name="strDateCX"></param>
+        /// <param name="endDateCX"></param>
+        /// <param name="pageSize"></param>
+        /// <param name="page"></param>
+        /// <param name="counts"></param>
+        /// <param name="DBName">数据库名称</param>
+        /// <returns></returns>
+        public override DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, int pageSize, int page, ref int counts, string DBName)
+        {
+            string wheresql = string.Empty;
+            if (!DataAccessHelpers.TextChecks.IsEmpty(ptypeId))
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239865), ptypeId));
+            if (!DataAccessHelpers.TextChecks.IsEmpty(strDateLD))
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239908), strDateLD));
+            if (!DataAccessHelpers.TextChecks.IsEmpty(endDateLD))
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239993), endDateLD));
+            if (!DataAccessHelpers.TextChecks.IsEmpty(strDateCX))
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240078), strDateCX));
+            if (!DataAccessHelpers.TextChecks.IsEmpty(endDateCX))
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240131), endDateCX));
+            string strSql = Support2.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(761619), wheresql, (object)pageSize, (object)page);
+            string sqlcount = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(286920), wheresql);
+            counts = Support2.Int32Unboxer.ToInt32(Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount));
+            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(80360));
+
+        }
+        #endregion
+
+        #region 打印份数
+        /// <summary>
+        /// 打印份数
+        /// </summary>
+        /// <param name="DBName">数据库名称</param>
+        /// <returns></returns>
+        public override bool SetQty(string qty, string DBName)
+        {
+            string sql = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(290644), qty);
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(80364);
+        }
+        #endregion
+
+    }
+}

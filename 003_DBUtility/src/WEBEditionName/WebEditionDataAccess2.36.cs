@@ -1,0 +1,272 @@
+namespace DBUtility.WEBEditionName
+{
+    using System;
+    using System.Collections;
+    using System.Data;
+
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
+    {
+        public override bool CopyHttpbill(string btypeid, string billNid, string DBName)
+        {
+            char[] separators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81560));
+            separators[DataAccessHelpers.IntConstants.GetIndex(81564)] = (char)DataAccessHelpers.IntConstants.GetIndex(81568);
+            string[] strArray = DataAccessHelpers.StringSplitter.Split(btypeid, separators);
+            string str1 = string.Empty;
+            for (int index = DataAccessHelpers.IntConstants.GetIndex(81572); index < Support.StringArrayLength.GetLength(strArray); index += DataAccessHelpers.IntConstants.GetIndex(81588))
+            {
+                string str2 = Support.Holder0293.Substring(strArray[index], DataAccessHelpers.IntConstants.GetIndex(81576), Support.SentinelHolder038.IndexOf(strArray[index], (char)DataAccessHelpers.IntConstants.GetIndex(81580)));
+                if (DataAccessHelpers.StringEquality.AreEqual(str2, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                    str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(81584)));
+                else if (index == 0)
+                    str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(251571), str2));
+                else
+                    str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(251648), str2));
+            }
+            string commandText = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(329259), str1);
+            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText)), DataAccessHelpers.IntConstants.GetIndex(81592));
+            if (dataTable != null && DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(81596))
+            {
+                IEnumerator enumerator = Support.SharedSlot123.GetEnumerator(Support.Holder1342.GetRows(dataTable));
+                try
+                {
+                    while (Support.InstanceHolder111.MoveNext(enumerator))
+                    {
+                        DataRow dataRow = Support.DataRowCast.ToDataRow(Support.SingletonHolder035.GetCurrent(enumerator));
+                        string format = DataAccessHelpers.ResourceStrings.GetString(329328);
+                        object[] args = Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81600));
+                        args[DataAccessHelpers.IntConstants.GetIndex(81604)] = billNid;
+                        args[DataAccessHelpers.IntConstants.GetIndex(81608)] = Support.RowFieldAccessor.IsNotNull(dataRow, DataAccessHelpers.ResourceStrings.GetString(248932));
+                        args[DataAccessHelpers.IntConstants.GetIndex(81612)] = Support.InstanceHolder044.GetValue();
+                        args[DataAccessHelpers.IntConstants.GetIndex(81616)] = Support.SentinelHolder041.GetUserInfo(this);
+                        string sqlStr = Support.ScopedHolder118.FormatSql(format, args);
+                        DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr);
+                    }
+                }
+                finally
+                {
+                    IDisposable disposable = Support.DisposableCast.AsDisposable(enumerator);
+                    if (disposable != null)
+                        Support.InstanceHolder029.DisposeItem(disposable);
+                }
+            }
+            return DataAccessHelpers.IntConstants.GetIndex(81620) != 0;
+        }
+
+        public override bool CreateHttpPromoPtype(string DBName)
+        {
+            System.Text.StringBuilder stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
+            string commandText = DataAccessHelpers.ResourceStrings.GetString(330822);
+            if (DataAccessHelpers.StringEquality.AreEqual(Support.SingletonHolder116.ToText(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            {
+                return DataAccessHelpers.IntConstants.GetIndex(81624) != 0;
+            }
+
+            stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
+            DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(330941));
+            DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(239420));
+            DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(239507));
+            DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(331006));
+            DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(331093));
+            DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(254172));
+            DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(331174));
+            DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(254004));
+            DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(254249));
+            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(stringBuilder));
+            return DataAccessHelpers.IntConstants.GetIndex(81628) != 0;
+        }
+
+        public override bool SaveHttpPtype(string ptypeId, string billNid, string DBName)
+        {
+            try
+            {
+                char[] separators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81632));
+                separators[DataAccessHelpers.IntConstants.GetIndex(81636)] = (char)DataAccessHelpers.IntConstants.GetIndex(81640);
+                string[] strArray = DataAccessHelpers.StringSplitter.Split(ptypeId, separators);
+                string str1 = string.Empty;
+                for (int index = DataAccessHelpers.IntConstants.GetIndex(81644); index < Support.StringArrayLength.GetLength(strArray); index += DataAccessHelpers.IntConstants.GetIndex(81660))
+                {
+                    string str2 = Support.Holder0293.Substring(strArray[index], DataAccessHelpers.IntConstants.GetIndex(81648), Support.SentinelHolder038.IndexOf(strArray[index], (char)DataAccessHelpers.IntConstants.GetIndex(81652)));
+                    if (DataAccessHelpers.StringEquality.AreEqual(str2, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                    {
+                        str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(81656)));
+                    }
+                    else if (index == 0)
+                    {
+                        str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(251571), str2));
+                    }
+                    else
+                    {
+                        str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(251648), str2));
+                    }
+                }
+                string selectStr = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(331259), str1, billNid);
+                string sqlStr = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(331513), selectStr);
+                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr);
+                return DataAccessHelpers.IntConstants.GetIndex(81664) != 0;
+            }
+            catch
+            {
+                return DataAccessHelpers.IntConstants.GetIndex(81668) != 0;
+            }
+        }
+
+        public override DataTable GetHttpPtype(
+            string btypeid,
+            string billNid,
+            int pagesize,
+            int page,
+            ref int count,
+            string DBName)
+        {
+            return Support.SharedSlot139.CreateTable();
+        }
+
+        public override bool SethttpPricQty(string price, string qty, string billNid, string DBName)
+        {
+            string sqlStr = Support.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(333187), qty, price, billNid);
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81672);
+        }
+
+        public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
+        {
+            string sqlStr = Support.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(333337), field, value, tyepid);
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81676);
+        }
+
+        public override bool BoolHttpBillBtype(string billnumberId, string DBName)
+        {
+            string commandText = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(774031), billnumberId);
+            return Support.Holder1163.CountRows(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText)) > DataAccessHelpers.IntConstants.GetIndex(81680);
+        }
+
+        public override bool SaveAddHttpBill(
+            string billnumberId,
+            string httpBillName,
+            string btypeid,
+            string staDate,
+            string endDate,
+            string LoginID,
+            string DBName)
+        {
+            return DataAccessHelpers.IntConstants.GetIndex(81684) != 0;
+        }
+
+        public override bool SaveUpdateHttpBill(
+            string billnumberId,
+            string httpBillName,
+            string btypeid,
+            string staDate,
+            string endDate,
+            string LoginID,
+            string DBName)
+        {
+            return DataAccessHelpers.IntConstants.GetIndex(81688) != 0;
+        }
+
+        public override bool SavePromoHttpPtpype(string billNid, string DBName)
+        {
+            Support.ConnectionChecker.Check(this, DBName);
+            string sqlStr = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(493525), billNid);
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81692);
+        }
+
+        public override bool DelHttpPtype(string typeid, string billnid, string DBName)
+        {
+            string sqlStr = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(336791), billnid, typeid);
+            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81696);
+        }
+
+        public override bool ClearHttpPromoPtype(string DBName)
+        {
+            string sqlStr = Support.ScopedHolder118.FormatSql(DataAccessHelpers.ResourceStrings.GetString(336921), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81700)));
+            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) <= DataAccessHelpers.IntConstants.GetIndex(81704))
+                return DataAccessHelpers.IntConstants.GetIndex(81708) != 0;
+            return DataAccessHelpers.IntConstants.GetIndex(81712) != 0;
+        }
+
+        public override bool IntoHttpBill(
+            string staDate,
+            string endDate,
+            string btypeid,
+            string billNid,
+            string DBName)
+        {
+            return DataAccessHelpers.IntConstants.GetIndex(81716) != 0;
+        }
+
+        public override bool IsHaveDealersData(string DbName)
+        {
+            string commandText = DataAccessHelpers.ResourceStrings.GetString(339808);
+            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), commandText)), DataAccessHelpers.IntConstants.GetIndex(81720)))) > DataAccessHelpers.IntConstants.GetIndex(81724))
+                return DataAccessHelpers.IntConstants.GetIndex(81728) != 0;
+            return DataAccessHelpers.IntConstants.GetIndex(81732) != 0;
+        }
+
+        public override DataTable GetDealersData(string VirualName, string DbName)
+        {
+            return Support.SharedSlot139.CreateTable();
+        }
+
+        public override DataTable GetDealersRegisterInfo(string VirualName, string DbName)
+        {
+            return Support.SharedSlot139.CreateTable();
+        }
+
+        public override bool UpdateDealersRegisterInfo(
+            string Cusercode,
+            string Company,
+            string Sheng,
+            string Shi,
+            string RegisterType,
+            string Person,
+            string Tel,
+            string Usercount,
+            string Payfor,
+            string banben,
+            string id,
+            string virtualname,
+            string DbName)
+        {
+            string str1 = "";
+            if (!DataAccessHelpers.TextChecks.IsEmpty(virtualname))
+                str1 = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(191056), virtualname, DataAccessHelpers.ResourceStrings.GetString(75));
+            else
+                str1 = DataAccessHelpers.ResourceStrings.GetString(192881);
+            string[] parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81736));
+            parts[DataAccessHelpers.IntConstants.GetIndex(81740)] = DataAccessHelpers.ResourceStrings.GetString(340357);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81744)] = Cusercode;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81748)] = DataAccessHelpers.ResourceStrings.GetString(192631);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81752)] = Company;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81756)] = DataAccessHelpers.ResourceStrings.GetString(192654);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81760)] = Sheng;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81764)] = DataAccessHelpers.ResourceStrings.GetString(192673);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81768)] = Shi;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81772)] = DataAccessHelpers.ResourceStrings.GetString(192688);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81776)] = RegisterType;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81780)] = DataAccessHelpers.ResourceStrings.GetString(192721);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81784)] = Person;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81788)] = DataAccessHelpers.ResourceStrings.GetString(192742);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81792)] = Tel;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81796)] = DataAccessHelpers.ResourceStrings.GetString(192759);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81800)] = Usercount;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81804)] = DataAccessHelpers.ResourceStrings.GetString(192786);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81808)] = Payfor;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81812)] = DataAccessHelpers.ResourceStrings.GetString(192807);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81816)] = banben;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81820)] = DataAccessHelpers.ResourceStrings.GetString(192828);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81824)] = id;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81828)] = DataAccessHelpers.ResourceStrings.GetString(192942);
+            parts[DataAccessHelpers.IntConstants.GetIndex(81832)] = str1;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81836)] = DataAccessHelpers.ResourceStrings.GetString(192957);
+            string sqlStr = Support.StringJoiner.Join(parts);
+            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlStr) < DataAccessHelpers.IntConstants.GetIndex(81840))
+                return DataAccessHelpers.IntConstants.GetIndex(81844) != 0;
+            return DataAccessHelpers.IntConstants.GetIndex(81848) != 0;
+        }
+
+        public override DataTable GetDealerstRegisterIstop(string virtualname, string DbName)
+        {
+            return Support.SharedSlot139.CreateTable();
+        }
+    }
+}

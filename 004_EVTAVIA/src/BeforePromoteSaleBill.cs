@@ -1,0 +1,1432 @@
+#region using 引入命名空间
+using System;
+#endregion
+namespace EVTAVIA
+{
+    #region   BeforePromoteSaleBill 映射实体类
+    #region 字段、属性、构造函数
+    /// <summary>
+    /// Maps one row of dbo.BeforePromoteSaleBill for LINQ to SQL. Every column names a Storage
+    /// field, so the mapper reads and writes the private fields directly and skips the property
+    /// setters. Any logic added to a setter will not run when rows are loaded from the database.
+    /// </summary>
+    [global::System.Data.Linq.Mapping.TableAttribute(Name = "dbo.BeforePromoteSaleBill")]
+    public class BeforePromoteSaleBill
+    {
+
+        /// <summary>
+        /// Backing fields start at their type defaults. A new instance therefore inserts 0, false
+        /// or NULL for any column the caller leaves unset.
+        /// </summary>
+        private decimal _BillNumberId;
+
+        private string _PtypeId;
+
+        private System.Nullable<decimal> _Qty;
+
+        private System.Nullable<decimal> _SalePrice;
+
+        private System.Nullable<decimal> _discount;
+
+        private System.Nullable<decimal> _DiscountPrice;
+
+        private System.Nullable<decimal> _costprice;
+
+        private string _jobnumber;
+
+        private System.Nullable<decimal> _goodsno;
+
+        private System.Nullable<decimal> _total;
+
+        private System.Nullable<System.DateTime> _OutFactoryDate;
+
+        private System.Nullable<decimal> _TaxPrice;
+
+        private System.Nullable<decimal> _TaxTotal;
+
+        private string _comment;
+
+        private System.Nullable<int> _OrderID;
+
+        private System.Nullable<int> _TeamNo;
+
+        /// <summary>
+        /// Filled by the database identity column and read back after submit. Any value set before
+        /// an insert is ignored.
+        /// </summary>
+        private int _ID;
+
+        private System.Nullable<int> _TeamNO1;
+
+        /// <summary>
+        /// Non-nullable int for an Int NOT NULL column. An unset instance stores 0 here rather than
+        /// NULL.
+        /// </summary>
+        private int _IsUnit2;
+
+        private string _Serial;
+
+        private System.Nullable<decimal> _InputCostPrice;
+
+        private System.Nullable<int> _GoodsOrder;
+
+        private System.Nullable<decimal> _BackQty;
+
+        private string _GoodsNumber;
+
+        private string _ProduceDate;
+
+        private string _ValidDate;
+
+        private string _GoodsBTypeID;
+
+        private System.Nullable<decimal> _GoodsCostPrice;
+
+        private System.Nullable<decimal> _GoodsCostTotal;
+
+        private System.Nullable<int> _HandZeroCost;
+
+        private System.Nullable<decimal> _CompleteQTY;
+
+        private System.Nullable<decimal> _SaleTotal;
+
+        private System.Nullable<decimal> _Tax;
+
+        private string _KTypeID;
+
+        private string _Stypeid;
+
+        private System.Nullable<decimal> _ShareFee;
+
+        private System.Nullable<decimal> _TaxMoney;
+
+        private System.Nullable<decimal> _NSalePrice;
+
+        private System.Nullable<decimal> _NSaleTotal;
+
+        private System.Nullable<decimal> _NDiscountPrice;
+
+        private System.Nullable<decimal> _NTotal;
+
+        private System.Nullable<decimal> _NTaxPrice;
+
+        private System.Nullable<decimal> _NTaxTotal;
+
+        private System.Nullable<decimal> _NTaxMoney;
+
+        private System.Nullable<int> _UnitID;
+
+        private System.Nullable<int> _NUnitID;
+
+        private System.Nullable<decimal> _NQty;
+
+        private System.Nullable<decimal> _UnitRate;
+
+      
+
+        private string _NUnitMsg;
+
+        private System.Nullable<int> _MUnitID;
+
+        private System.Nullable<decimal> _MQty;
+
+        private System.Nullable<decimal> _MUnitRate;
+
+        private string _MUnitMsg;
+
+        private System.Nullable<decimal> _MSalePrice;
+
+        private System.Nullable<decimal> _MDiscountPrice;
+
+        private System.Nullable<decimal> _MTaxPrice;
+
+        private System.Nullable<decimal> _CurMSalePrice;
+
+        private System.Nullable<decimal> _CurMDiscountPrice;
+
+        private System.Nullable<decimal> _CurMTaxPrice;
+
+        private System.Nullable<int> _CargoID;
+
+        private System.Nullable<long> _ItemID;
+
+        private System.Nullable<int> _IsCombined;
+
+        private string _entryCode;
+
+        private System.Nullable<decimal> _InvoiceQty;
+
+        private System.Nullable<decimal> _InvoiceMoney;
+
+        private System.Nullable<decimal> _NInvoiceMoney;
+
+        private string _PriceSource;
+
+        /// <summary>
+        /// Int NOT NULL, so an unset instance is stored with IsGift = 0.
+        /// </summary>
+        private int _IsGift;
+
+        private string _ETypeID;
+
+        private System.Nullable<int> _ShowOrder;
+
+        /// <summary>
+        /// Bit NOT NULL, so an unset instance is stored as false.
+        /// </summary>
+        private bool _iscombination;
+
+        private string _combinationptypeid;
+
+        private string _pindexid;
+
+        /// <summary>
+        /// Sets nothing. All columns keep their field defaults until set, or until the mapper fills
+        /// them from a row.
+        /// </summary>
+        public BeforePromoteSaleBill()
+        {
+        }
+
+        /// <summary>
+        /// Decimal(10,0) holds whole numbers of up to ten digits. For example, 9999999999 fits and
+        /// 10000000000 does not.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(10,0) NOT NULL", Storage = "_BillNumberId")]
+        public decimal BillNumberId
+        {
+            get
+            {
+                return this._BillNumberId;
+            }
+            // Setters only skip redundant writes. There is no change notification, so LINQ to SQL
+            // finds changed columns by comparing against the values it loaded.
+            set
+            {
+                // Lifted nullable comparison: null against null counts as equal and causes no
+                // write, while null against a value counts as different.
+                if ((this._BillNumberId != value))
+                {
+                    this._BillNumberId = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VarChar(50). Longer strings are rejected by the database on submit, not by this class.
+        /// The same holds for every bounded VarChar column below.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(50)", Storage = "_PtypeId")]
+        public string PtypeId
+        {
+            get
+            {
+                return this._PtypeId;
+            }
+            set
+            {
+                if ((this._PtypeId != value))
+                {
+                    this._PtypeId = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Decimal(24,10) keeps 10 fractional digits and 14 integer digits. For example,
+        /// 99999999999999.9999999999 is the largest value that fits, and anything at 10^14 or above
+        /// fails on submit.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_Qty")]
+        public System.Nullable<decimal> Qty
+        {
+            get
+            {
+                return this._Qty;
+            }
+            set
+            {
+                if ((this._Qty != value))
+                {
+                    this._Qty = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same Decimal(24,10) range as Qty. The same range applies to every other price, total and
+        /// tax column here.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_SalePrice")]
+        public System.Nullable<decimal> SalePrice
+        {
+            get
+            {
+                return this._SalePrice;
+            }
+            set
+            {
+                if ((this._SalePrice != value))
+                {
+                    this._SalePrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_discount")]
+        public System.Nullable<decimal> discount
+        {
+            get
+            {
+                return this._discount;
+            }
+            set
+            {
+                if ((this._discount != value))
+                {
+                    this._discount = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_DiscountPrice")]
+        public System.Nullable<decimal> DiscountPrice
+        {
+            get
+            {
+                return this._DiscountPrice;
+            }
+            set
+            {
+                if ((this._DiscountPrice != value))
+                {
+                    this._DiscountPrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_costprice")]
+        public System.Nullable<decimal> costprice
+        {
+            get
+            {
+                return this._costprice;
+            }
+            set
+            {
+                if ((this._costprice != value))
+                {
+                    this._costprice = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VarChar(20) is the shortest string column in the class.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(20)", Storage = "_jobnumber")]
+        public string jobnumber
+        {
+            get
+            {
+                return this._jobnumber;
+            }
+            set
+            {
+                if ((this._jobnumber != value))
+                {
+                    this._jobnumber = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_goodsno")]
+        public System.Nullable<decimal> goodsno
+        {
+            get
+            {
+                return this._goodsno;
+            }
+            set
+            {
+                if ((this._goodsno != value))
+                {
+                    this._goodsno = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_total")]
+        public System.Nullable<decimal> total
+        {
+            get
+            {
+                return this._total;
+            }
+            set
+            {
+                if ((this._total != value))
+                {
+                    this._total = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Has no setter, so callers can only read this value. LINQ to SQL fills it through the
+        /// _OutFactoryDate storage field.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "DateTime", Storage = "_OutFactoryDate")]
+        public System.Nullable<System.DateTime> OutFactoryDate
+        {
+            get
+            {
+                return this._OutFactoryDate;
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_TaxPrice")]
+        public System.Nullable<decimal> TaxPrice
+        {
+            get
+            {
+                return this._TaxPrice;
+            }
+            set
+            {
+                if ((this._TaxPrice != value))
+                {
+                    this._TaxPrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_TaxTotal")]
+        public System.Nullable<decimal> TaxTotal
+        {
+            get
+            {
+                return this._TaxTotal;
+            }
+            set
+            {
+                if ((this._TaxTotal != value))
+                {
+                    this._TaxTotal = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VarChar(255).
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(255)", Storage = "_comment")]
+        public string comment
+        {
+            get
+            {
+                return this._comment;
+            }
+            set
+            {
+                if ((this._comment != value))
+                {
+                    this._comment = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_OrderID")]
+        public System.Nullable<int> OrderID
+        {
+            get
+            {
+                return this._OrderID;
+            }
+            set
+            {
+                if ((this._OrderID != value))
+                {
+                    this._OrderID = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_TeamNo")]
+        public System.Nullable<int> TeamNo
+        {
+            get
+            {
+                return this._TeamNo;
+            }
+            set
+            {
+                if ((this._TeamNo != value))
+                {
+                    this._TeamNo = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// AutoSync.Always re-reads this column after both insert and update, so the in-memory ID
+        /// always reflects the database value.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = global::System.Data.Linq.Mapping.AutoSync.Always, Storage = "_ID")]
+        public int ID
+        {
+            get
+            {
+                return this._ID;
+            }
+            set
+            {
+                if ((this._ID != value))
+                {
+                    this._ID = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_TeamNO1")]
+        public System.Nullable<int> TeamNO1
+        {
+            get
+            {
+                return this._TeamNO1;
+            }
+            set
+            {
+                if ((this._TeamNO1 != value))
+                {
+                    this._TeamNO1 = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int NOT NULL", Storage = "_IsUnit2")]
+        public int IsUnit2
+        {
+            get
+            {
+                return this._IsUnit2;
+            }
+            set
+            {
+                if ((this._IsUnit2 != value))
+                {
+                    this._IsUnit2 = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VarChar(MAX) has no practical length cap, unlike the other string columns in this class.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(MAX)", Storage = "_Serial")]
+        public string Serial
+        {
+            get
+            {
+                return this._Serial;
+            }
+            set
+            {
+                if ((this._Serial != value))
+                {
+                    this._Serial = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_InputCostPrice")]
+        public System.Nullable<decimal> InputCostPrice
+        {
+            get
+            {
+                return this._InputCostPrice;
+            }
+            set
+            {
+                if ((this._InputCostPrice != value))
+                {
+                    this._InputCostPrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_GoodsOrder")]
+        public System.Nullable<int> GoodsOrder
+        {
+            get
+            {
+                return this._GoodsOrder;
+            }
+            set
+            {
+                if ((this._GoodsOrder != value))
+                {
+                    this._GoodsOrder = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_BackQty")]
+        public System.Nullable<decimal> BackQty
+        {
+            get
+            {
+                return this._BackQty;
+            }
+            set
+            {
+                if ((this._BackQty != value))
+                {
+                    this._BackQty = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VarChar(100).
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(100)", Storage = "_GoodsNumber")]
+        public string GoodsNumber
+        {
+            get
+            {
+                return this._GoodsNumber;
+            }
+            set
+            {
+                if ((this._GoodsNumber != value))
+                {
+                    this._GoodsNumber = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stored as text, not DateTime. Ordering and comparison on this column are by string, so
+        /// the stored format decides the results.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(50)", Storage = "_ProduceDate")]
+        public string ProduceDate
+        {
+            get
+            {
+                return this._ProduceDate;
+            }
+            set
+            {
+                if ((this._ProduceDate != value))
+                {
+                    this._ProduceDate = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Text like ProduceDate, with the same string-ordering rule. Only OutFactoryDate uses a
+        /// real DateTime column.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(50)", Storage = "_ValidDate")]
+        public string ValidDate
+        {
+            get
+            {
+                return this._ValidDate;
+            }
+            set
+            {
+                if ((this._ValidDate != value))
+                {
+                    this._ValidDate = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(50)", Storage = "_GoodsBTypeID")]
+        public string GoodsBTypeID
+        {
+            get
+            {
+                return this._GoodsBTypeID;
+            }
+            set
+            {
+                if ((this._GoodsBTypeID != value))
+                {
+                    this._GoodsBTypeID = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_GoodsCostPrice")]
+        public System.Nullable<decimal> GoodsCostPrice
+        {
+            get
+            {
+                return this._GoodsCostPrice;
+            }
+            set
+            {
+                if ((this._GoodsCostPrice != value))
+                {
+                    this._GoodsCostPrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_GoodsCostTotal")]
+        public System.Nullable<decimal> GoodsCostTotal
+        {
+            get
+            {
+                return this._GoodsCostTotal;
+            }
+            set
+            {
+                if ((this._GoodsCostTotal != value))
+                {
+                    this._GoodsCostTotal = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_HandZeroCost")]
+        public System.Nullable<int> HandZeroCost
+        {
+            get
+            {
+                return this._HandZeroCost;
+            }
+            set
+            {
+                if ((this._HandZeroCost != value))
+                {
+                    this._HandZeroCost = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_CompleteQTY")]
+        public System.Nullable<decimal> CompleteQTY
+        {
+            get
+            {
+                return this._CompleteQTY;
+            }
+            set
+            {
+                if ((this._CompleteQTY != value))
+                {
+                    this._CompleteQTY = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_SaleTotal")]
+        public System.Nullable<decimal> SaleTotal
+        {
+            get
+            {
+                return this._SaleTotal;
+            }
+            set
+            {
+                if ((this._SaleTotal != value))
+                {
+                    this._SaleTotal = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_Tax")]
+        public System.Nullable<decimal> Tax
+        {
+            get
+            {
+                return this._Tax;
+            }
+            set
+            {
+                if ((this._Tax != value))
+                {
+                    this._Tax = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(50)", Storage = "_KTypeID")]
+        public string KTypeID
+        {
+            get
+            {
+                return this._KTypeID;
+            }
+            set
+            {
+                if ((this._KTypeID != value))
+                {
+                    this._KTypeID = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(50)", Storage = "_Stypeid")]
+        public string Stypeid
+        {
+            get
+            {
+                return this._Stypeid;
+            }
+            set
+            {
+                if ((this._Stypeid != value))
+                {
+                    this._Stypeid = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_ShareFee")]
+        public System.Nullable<decimal> ShareFee
+        {
+            get
+            {
+                return this._ShareFee;
+            }
+            set
+            {
+                if ((this._ShareFee != value))
+                {
+                    this._ShareFee = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_TaxMoney")]
+        public System.Nullable<decimal> TaxMoney
+        {
+            get
+            {
+                return this._TaxMoney;
+            }
+            set
+            {
+                if ((this._TaxMoney != value))
+                {
+                    this._TaxMoney = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_NSalePrice")]
+        public System.Nullable<decimal> NSalePrice
+        {
+            get
+            {
+                return this._NSalePrice;
+            }
+            set
+            {
+                if ((this._NSalePrice != value))
+                {
+                    this._NSalePrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_NSaleTotal")]
+        public System.Nullable<decimal> NSaleTotal
+        {
+            get
+            {
+                return this._NSaleTotal;
+            }
+            set
+            {
+                if ((this._NSaleTotal != value))
+                {
+                    this._NSaleTotal = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_NDiscountPrice")]
+        public System.Nullable<decimal> NDiscountPrice
+        {
+            get
+            {
+                return this._NDiscountPrice;
+            }
+            set
+            {
+                if ((this._NDiscountPrice != value))
+                {
+                    this._NDiscountPrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_NTotal")]
+        public System.Nullable<decimal> NTotal
+        {
+            get
+            {
+                return this._NTotal;
+            }
+            set
+            {
+                if ((this._NTotal != value))
+                {
+                    this._NTotal = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_NTaxPrice")]
+        public System.Nullable<decimal> NTaxPrice
+        {
+            get
+            {
+                return this._NTaxPrice;
+            }
+            set
+            {
+                if ((this._NTaxPrice != value))
+                {
+                    this._NTaxPrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_NTaxTotal")]
+        public System.Nullable<decimal> NTaxTotal
+        {
+            get
+            {
+                return this._NTaxTotal;
+            }
+            set
+            {
+                if ((this._NTaxTotal != value))
+                {
+                    this._NTaxTotal = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_NTaxMoney")]
+        public System.Nullable<decimal> NTaxMoney
+        {
+            get
+            {
+                return this._NTaxMoney;
+            }
+            set
+            {
+                if ((this._NTaxMoney != value))
+                {
+                    this._NTaxMoney = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_UnitID")]
+        public System.Nullable<int> UnitID
+        {
+            get
+            {
+                return this._UnitID;
+            }
+            set
+            {
+                if ((this._UnitID != value))
+                {
+                    this._UnitID = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_NUnitID")]
+        public System.Nullable<int> NUnitID
+        {
+            get
+            {
+                return this._NUnitID;
+            }
+            set
+            {
+                if ((this._NUnitID != value))
+                {
+                    this._NUnitID = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_NQty")]
+        public System.Nullable<decimal> NQty
+        {
+            get
+            {
+                return this._NQty;
+            }
+            set
+            {
+                if ((this._NQty != value))
+                {
+                    this._NQty = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_UnitRate")]
+        public System.Nullable<decimal> UnitRate
+        {
+            get
+            {
+                return this._UnitRate;
+            }
+            set
+            {
+                if ((this._UnitRate != value))
+                {
+                    this._UnitRate = value;
+                }
+            }
+        }
+
+      
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(50)", Storage = "_NUnitMsg")]
+        public string NUnitMsg
+        {
+            get
+            {
+                return this._NUnitMsg;
+            }
+            set
+            {
+                if ((this._NUnitMsg != value))
+                {
+                    this._NUnitMsg = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_MUnitID")]
+        public System.Nullable<int> MUnitID
+        {
+            get
+            {
+                return this._MUnitID;
+            }
+            set
+            {
+                if ((this._MUnitID != value))
+                {
+                    this._MUnitID = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_MQty")]
+        public System.Nullable<decimal> MQty
+        {
+            get
+            {
+                return this._MQty;
+            }
+            set
+            {
+                if ((this._MQty != value))
+                {
+                    this._MQty = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_MUnitRate")]
+        public System.Nullable<decimal> MUnitRate
+        {
+            get
+            {
+                return this._MUnitRate;
+            }
+            set
+            {
+                if ((this._MUnitRate != value))
+                {
+                    this._MUnitRate = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(50)", Storage = "_MUnitMsg")]
+        public string MUnitMsg
+        {
+            get
+            {
+                return this._MUnitMsg;
+            }
+            set
+            {
+                if ((this._MUnitMsg != value))
+                {
+                    this._MUnitMsg = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_MSalePrice")]
+        public System.Nullable<decimal> MSalePrice
+        {
+            get
+            {
+                return this._MSalePrice;
+            }
+            set
+            {
+                if ((this._MSalePrice != value))
+                {
+                    this._MSalePrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_MDiscountPrice")]
+        public System.Nullable<decimal> MDiscountPrice
+        {
+            get
+            {
+                return this._MDiscountPrice;
+            }
+            set
+            {
+                if ((this._MDiscountPrice != value))
+                {
+                    this._MDiscountPrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_MTaxPrice")]
+        public System.Nullable<decimal> MTaxPrice
+        {
+            get
+            {
+                return this._MTaxPrice;
+            }
+            set
+            {
+                if ((this._MTaxPrice != value))
+                {
+                    this._MTaxPrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_CurMSalePrice")]
+        public System.Nullable<decimal> CurMSalePrice
+        {
+            get
+            {
+                return this._CurMSalePrice;
+            }
+            set
+            {
+                if ((this._CurMSalePrice != value))
+                {
+                    this._CurMSalePrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_CurMDiscountPrice")]
+        public System.Nullable<decimal> CurMDiscountPrice
+        {
+            get
+            {
+                return this._CurMDiscountPrice;
+            }
+            set
+            {
+                if ((this._CurMDiscountPrice != value))
+                {
+                    this._CurMDiscountPrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_CurMTaxPrice")]
+        public System.Nullable<decimal> CurMTaxPrice
+        {
+            get
+            {
+                return this._CurMTaxPrice;
+            }
+            set
+            {
+                if ((this._CurMTaxPrice != value))
+                {
+                    this._CurMTaxPrice = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_CargoID")]
+        public System.Nullable<int> CargoID
+        {
+            get
+            {
+                return this._CargoID;
+            }
+            set
+            {
+                if ((this._CargoID != value))
+                {
+                    this._CargoID = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// BigInt maps to long. This is the only 64-bit integer column in the class.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "BigInt", Storage = "_ItemID")]
+        public System.Nullable<long> ItemID
+        {
+            get
+            {
+                return this._ItemID;
+            }
+            set
+            {
+                if ((this._ItemID != value))
+                {
+                    this._ItemID = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Nullable int, so this column can hold NULL as well as 0 or 1. It is typed differently
+        /// from the Bit iscombination column.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_IsCombined")]
+        public System.Nullable<int> IsCombined
+        {
+            get
+            {
+                return this._IsCombined;
+            }
+            set
+            {
+                if ((this._IsCombined != value))
+                {
+                    this._IsCombined = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VarChar(200).
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(200)", Storage = "_entryCode")]
+        public string entryCode
+        {
+            get
+            {
+                return this._entryCode;
+            }
+            set
+            {
+                if ((this._entryCode != value))
+                {
+                    this._entryCode = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_InvoiceQty")]
+        public System.Nullable<decimal> InvoiceQty
+        {
+            get
+            {
+                return this._InvoiceQty;
+            }
+            set
+            {
+                if ((this._InvoiceQty != value))
+                {
+                    this._InvoiceQty = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_InvoiceMoney")]
+        public System.Nullable<decimal> InvoiceMoney
+        {
+            get
+            {
+                return this._InvoiceMoney;
+            }
+            set
+            {
+                if ((this._InvoiceMoney != value))
+                {
+                    this._InvoiceMoney = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Decimal(24,10)", Storage = "_NInvoiceMoney")]
+        public System.Nullable<decimal> NInvoiceMoney
+        {
+            get
+            {
+                return this._NInvoiceMoney;
+            }
+            set
+            {
+                if ((this._NInvoiceMoney != value))
+                {
+                    this._NInvoiceMoney = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VarChar(200).
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(200)", Storage = "_PriceSource")]
+        public string PriceSource
+        {
+            get
+            {
+                return this._PriceSource;
+            }
+            set
+            {
+                if ((this._PriceSource != value))
+                {
+                    this._PriceSource = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int NOT NULL", Storage = "_IsGift")]
+        public int IsGift
+        {
+            get
+            {
+                return this._IsGift;
+            }
+            set
+            {
+                if ((this._IsGift != value))
+                {
+                    this._IsGift = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VarChar(100).
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(100)", Storage = "_ETypeID")]
+        public string ETypeID
+        {
+            get
+            {
+                return this._ETypeID;
+            }
+            set
+            {
+                if ((this._ETypeID != value))
+                {
+                    this._ETypeID = value;
+                }
+            }
+        }
+
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Int", Storage = "_ShowOrder")]
+        public System.Nullable<int> ShowOrder
+        {
+            get
+            {
+                return this._ShowOrder;
+            }
+            set
+            {
+                if ((this._ShowOrder != value))
+                {
+                    this._ShowOrder = value;
+                }
+            }
+        }
+
+      
+
+        /// <summary>
+        /// Bool maps to Bit, unlike IsGift and IsUnit2, which are int flags.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "Bit NOT NULL", Storage = "_iscombination")]
+        public bool iscombination
+        {
+            get
+            {
+                return this._iscombination;
+            }
+            set
+            {
+                if ((this._iscombination != value))
+                {
+                    this._iscombination = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VarChar(200).
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(200)", Storage = "_combinationptypeid")]
+        public string combinationptypeid
+        {
+            get
+            {
+                return this._combinationptypeid;
+            }
+            set
+            {
+                if ((this._combinationptypeid != value))
+                {
+                    this._combinationptypeid = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// VarChar(300) is the longest bounded string column in the class.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType = "VarChar(300)", Storage = "_pindexid")]
+        public string pindexid
+        {
+            get
+            {
+                return this._pindexid;
+            }
+            set
+            {
+                if ((this._pindexid != value))
+                {
+                    this._pindexid = value;
+                }
+            }
+        }
+        #endregion
+    }
+    #endregion
+}

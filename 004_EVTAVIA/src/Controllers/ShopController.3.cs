@@ -1,0 +1,55 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using EVTAVIA.BLL;
+using EVTAVIA.Model;
+using System.Data;
+using EVTAVIA.DBUtility;
+using Newtonsoft.Json;
+using Holders;
+
+
+namespace EVTAVIA.Controllers
+{
+    public partial class ShopController:BaseController
+    {
+        public ActionResult DelNoSaveSimpleCallPlanning()
+        {
+            try{
+                // A missing or empty ruleid skips the delete entirely and returns accesserrortip.
+                if (!string.IsNullOrEmpty(Request["ruleid"]))
+                {
+                    // The same current user is passed as both the first and last argument. A count
+                    // above the IntConstants threshold selects acccesserror, any other count
+                    // selects serviceerror.
+                    if (ShopBLL.DelNoSaveSimpleCallPlanning(SystemUser.GetCurrenUser(this), Request["ruleid"], Request[StringTable.Get(31220)], SystemUser.GetCurrenUser(this)) > IntConstants.Code(112792))
+                    {
+                        return Content(Resources.resource.acccesserror);
+                    }
+                    else
+                    {
+                        return Content(Resources.resource.serviceerror);
+                    }
+                }
+                else
+                {
+                    return Content(Resources.resource.accesserrortip);
+                }
+                
+            }
+            catch (Exception ex)
+            {
+                // Any exception is returned to the caller as its full ToString text.
+                return Content(ex.ToString());
+            }
+
+        }
+
+        public ActionResult GetSimpleCustomeres()
+        {
+            // The DataTable is serialized whole, so every column it holds appears in the JSON.
+            DataTable dt = ShopBLL.GetSimpleCustomeres(SystemUser.GetCurrenUser(this), Request[Resources.resource.denglu], SystemUser.GetCurrenUser(this));
+            return Content(DataToJson.Dt2Json(dt));
+        }
+    }
+}

@@ -1,0 +1,1441 @@
+using System;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+using System.Linq.Expressions;
+
+namespace EVTAVIA.Models
+{
+	/// <summary>
+	/// Maps one row of dbo.PT_Combin_SaleBill. No member is marked IsPrimaryKey, and LINQ to SQL
+	/// refuses insert, update and delete through SubmitChanges on an entity without a key, so rows
+	/// of this type can be queried but not written back through a DataContext unless a key is added
+	/// to the mapping.
+	/// </summary>
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.PT_Combin_SaleBill")]
+	public class PT_Combin_SaleBill
+	{
+		/// <summary>
+		/// Every column has a Storage field. LINQ to SQL reads and writes these fields directly
+		/// when loading rows, so it bypasses the property setters.
+		/// </summary>
+		private decimal _BillNumberId;
+		
+		private string _PtypeId;
+		
+		private decimal _Qty;
+		
+		private System.Nullable<decimal> _SalePrice;
+		
+		private System.Nullable<decimal> _discount;
+		
+		private System.Nullable<decimal> _DiscountPrice;
+		
+		private System.Nullable<decimal> _costprice;
+		
+		private string _jobnumber;
+		
+		private System.Nullable<decimal> _goodsno;
+		
+		private System.Nullable<decimal> _total;
+		
+		private System.Nullable<System.DateTime> _OutFactoryDate;
+		
+		private System.Nullable<decimal> _TaxPrice;
+		
+		private System.Nullable<decimal> _TaxTotal;
+		
+		private string _comment;
+		
+		private System.Nullable<int> _OrderID;
+		
+		private System.Nullable<int> _TeamNo;
+		
+		private int _ID;
+		
+		private System.Nullable<int> _TeamNO1;
+		
+		private int _IsUnit2;
+		
+		private System.Nullable<decimal> _InputCostPrice;
+		
+		private System.Nullable<int> _GoodsOrder;
+		
+		private System.Nullable<decimal> _BackQty;
+		
+		private string _GoodsBTypeID;
+		
+		private System.Nullable<decimal> _GoodsCostPrice;
+		
+		private System.Nullable<decimal> _GoodsCostTotal;
+		
+		private System.Nullable<int> _HandZeroCost;
+		
+		private System.Nullable<decimal> _CompleteQTY;
+		
+		private System.Nullable<decimal> _SaleTotal;
+		
+		private System.Nullable<decimal> _Tax;
+		
+		private string _KTypeID;
+		
+		private string _Stypeid;
+		
+		private decimal _ShareFee;
+		
+		private System.Nullable<decimal> _TaxMoney;
+		
+		private System.Nullable<decimal> _NSalePrice;
+		
+		private System.Nullable<decimal> _NSaleTotal;
+		
+		private System.Nullable<decimal> _NDiscountPrice;
+		
+		private System.Nullable<decimal> _NTotal;
+		
+		private System.Nullable<decimal> _NTaxPrice;
+		
+		private System.Nullable<decimal> _NTaxTotal;
+		
+		private System.Nullable<decimal> _NTaxMoney;
+		
+		private System.Nullable<int> _UnitID;
+		
+		private System.Nullable<int> _NUnitID;
+		
+		private System.Nullable<decimal> _NQty;
+		
+		private System.Nullable<decimal> _UnitRate;
+		
+		private string _NUnitMsg;
+		
+		private System.Nullable<int> _MUnitID;
+		
+		private System.Nullable<decimal> _MQty;
+		
+		private System.Nullable<decimal> _MUnitRate;
+		
+		private string _MUnitMsg;
+		
+		private System.Nullable<decimal> _MSalePrice;
+		
+		private System.Nullable<decimal> _MDiscountPrice;
+		
+		private System.Nullable<decimal> _MTaxPrice;
+		
+		private System.Nullable<decimal> _CurMSalePrice;
+		
+		private System.Nullable<decimal> _CurMDiscountPrice;
+		
+		private System.Nullable<decimal> _CurMTaxPrice;
+		
+		private System.Nullable<int> _CargoID;
+		
+		private System.Nullable<long> _ItemID;
+		
+		private System.Nullable<int> _IsCombined;
+		
+		private string _entryCode;
+		
+		private System.Nullable<decimal> _InvoiceQty;
+		
+		private System.Nullable<decimal> _InvoiceMoney;
+		
+		private System.Nullable<decimal> _NInvoiceMoney;
+		
+		private int _IsGift;
+		
+		private int _BeforePromoID;
+		
+		private decimal _ReferPrice;
+		
+		private int _PriceStyle;
+		
+		private string _PriceSource;
+		
+		private int _PromoType;
+		
+		private System.Nullable<decimal> _CompleteTotal;
+		
+		private System.Nullable<decimal> _NCompleteTotal;
+		
+		private decimal _LendBillID;
+		
+		private decimal _LendBillNumberID;
+		
+		private System.Nullable<int> _ShowOrder;
+		
+		private System.Nullable<int> _DiyID;
+		
+		private string _pindexid;
+		
+		/// <summary>
+		/// The empty constructor is required because LINQ to SQL creates an instance before filling
+		/// the storage fields. Non-nullable fields start at 0 and nullable ones start at null until
+		/// a row is loaded or a value is set.
+		/// </summary>
+		public PT_Combin_SaleBill()
+		{
+		}
+		
+		/// <summary>
+		/// Decimal(10,0) holds whole numbers of up to 10 digits, so the largest value is
+		/// 9,999,999,999. A fractional value sent to this column has its fraction dropped by SQL
+		/// Server, so 12.7 is stored as 13, not 12.7.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BillNumberId", DbType="Decimal(10,0) NOT NULL")]
+		public decimal BillNumberId
+		{
+			get
+			{
+				return this._BillNumberId;
+			}
+			set
+			{
+				// The setters raise no change events, so LINQ to SQL detects edits by comparing
+				// against the snapshot taken at load. This guard only skips a redundant assignment
+				// and has no other effect.
+				if ((this._BillNumberId != value))
+				{
+					this._BillNumberId = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// VarChar(50) columns such as PtypeId, KTypeID, Stypeid, GoodsBTypeID, NUnitMsg and
+		/// MUnitMsg fail the write on SQL Server defaults when given a string longer than 50
+		/// characters.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PtypeId", DbType="VarChar(50)")]
+		public string PtypeId
+		{
+			get
+			{
+				return this._PtypeId;
+			}
+			set
+			{
+				if ((this._PtypeId != value))
+				{
+					this._PtypeId = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Decimal(24,10) leaves 14 integer digits and 10 fractional digits. For example,
+		/// 1.23456789012 is rounded to 1.2345678901. A value of 10^14 or more cannot be stored.
+		/// Because the column is NOT NULL, an unset Qty is written as 0, not rejected.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Qty", DbType="Decimal(24,10) NOT NULL")]
+		public decimal Qty
+		{
+			get
+			{
+				return this._Qty;
+			}
+			set
+			{
+				if ((this._Qty != value))
+				{
+					this._Qty = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// For nullable columns the lifted != compares null with null as equal and null with 5 as
+		/// unequal. Setting null on a null field is therefore skipped, while clearing a stored
+		/// value still assigns it.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SalePrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> SalePrice
+		{
+			get
+			{
+				return this._SalePrice;
+			}
+			set
+			{
+				if ((this._SalePrice != value))
+				{
+					this._SalePrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_discount", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> discount
+		{
+			get
+			{
+				return this._discount;
+			}
+			set
+			{
+				if ((this._discount != value))
+				{
+					this._discount = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DiscountPrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> DiscountPrice
+		{
+			get
+			{
+				return this._DiscountPrice;
+			}
+			set
+			{
+				if ((this._DiscountPrice != value))
+				{
+					this._DiscountPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_costprice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> costprice
+		{
+			get
+			{
+				return this._costprice;
+			}
+			set
+			{
+				if ((this._costprice != value))
+				{
+					this._costprice = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// jobnumber is limited to VarChar(20), the narrowest text column here, so a 21-character
+		/// value fails the write.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_jobnumber", DbType="VarChar(20)")]
+		public string jobnumber
+		{
+			get
+			{
+				return this._jobnumber;
+			}
+			set
+			{
+				if ((this._jobnumber != value))
+				{
+					this._jobnumber = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_goodsno", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> goodsno
+		{
+			get
+			{
+				return this._goodsno;
+			}
+			set
+			{
+				if ((this._goodsno != value))
+				{
+					this._goodsno = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_total", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> total
+		{
+			get
+			{
+				return this._total;
+			}
+			set
+			{
+				if ((this._total != value))
+				{
+					this._total = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// This property has only a getter. Code cannot assign it, but LINQ to SQL still fills
+		/// _OutFactoryDate from the database through Storage. On a new instance it stays null, and
+		/// that null is what would be sent for the column.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OutFactoryDate", DbType="DateTime")]
+		public System.Nullable<System.DateTime> OutFactoryDate
+		{
+			get
+			{
+				return this._OutFactoryDate;
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TaxPrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> TaxPrice
+		{
+			get
+			{
+				return this._TaxPrice;
+			}
+			set
+			{
+				if ((this._TaxPrice != value))
+				{
+					this._TaxPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TaxTotal", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> TaxTotal
+		{
+			get
+			{
+				return this._TaxTotal;
+			}
+			set
+			{
+				if ((this._TaxTotal != value))
+				{
+					this._TaxTotal = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// VarChar(255) is a non-Unicode column. Characters outside the database code page may not
+		/// survive the round trip. On SQL Server with default settings, a string longer than 255
+		/// characters makes the write fail rather than silently truncating.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_comment", DbType="VarChar(255)")]
+		public string comment
+		{
+			get
+			{
+				return this._comment;
+			}
+			set
+			{
+				if ((this._comment != value))
+				{
+					this._comment = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OrderID", DbType="Int")]
+		public System.Nullable<int> OrderID
+		{
+			get
+			{
+				return this._OrderID;
+			}
+			set
+			{
+				if ((this._OrderID != value))
+				{
+					this._OrderID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TeamNo", DbType="Int")]
+		public System.Nullable<int> TeamNo
+		{
+			get
+			{
+				return this._TeamNo;
+			}
+			set
+			{
+				if ((this._TeamNo != value))
+				{
+					this._TeamNo = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// IsDbGenerated means SQL Server assigns the IDENTITY value, so a value set here before an
+		/// insert is not sent. AutoSync.Always makes LINQ to SQL read the column back after every
+		/// insert and update, overwriting whatever the field held.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		public int ID
+		{
+			get
+			{
+				return this._ID;
+			}
+			set
+			{
+				if ((this._ID != value))
+				{
+					this._ID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TeamNO1", DbType="Int")]
+		public System.Nullable<int> TeamNO1
+		{
+			get
+			{
+				return this._TeamNO1;
+			}
+			set
+			{
+				if ((this._TeamNO1 != value))
+				{
+					this._TeamNO1 = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// IsUnit2, IsGift, BeforePromoID, PriceStyle and PromoType are Int NOT NULL mapped to int.
+		/// An instance that never sets them carries 0, and 0 is what reaches the database.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IsUnit2", DbType="Int NOT NULL")]
+		public int IsUnit2
+		{
+			get
+			{
+				return this._IsUnit2;
+			}
+			set
+			{
+				if ((this._IsUnit2 != value))
+				{
+					this._IsUnit2 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_InputCostPrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> InputCostPrice
+		{
+			get
+			{
+				return this._InputCostPrice;
+			}
+			set
+			{
+				if ((this._InputCostPrice != value))
+				{
+					this._InputCostPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_GoodsOrder", DbType="Int")]
+		public System.Nullable<int> GoodsOrder
+		{
+			get
+			{
+				return this._GoodsOrder;
+			}
+			set
+			{
+				if ((this._GoodsOrder != value))
+				{
+					this._GoodsOrder = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BackQty", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> BackQty
+		{
+			get
+			{
+				return this._BackQty;
+			}
+			set
+			{
+				if ((this._BackQty != value))
+				{
+					this._BackQty = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_GoodsBTypeID", DbType="VarChar(50)")]
+		public string GoodsBTypeID
+		{
+			get
+			{
+				return this._GoodsBTypeID;
+			}
+			set
+			{
+				if ((this._GoodsBTypeID != value))
+				{
+					this._GoodsBTypeID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_GoodsCostPrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> GoodsCostPrice
+		{
+			get
+			{
+				return this._GoodsCostPrice;
+			}
+			set
+			{
+				if ((this._GoodsCostPrice != value))
+				{
+					this._GoodsCostPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_GoodsCostTotal", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> GoodsCostTotal
+		{
+			get
+			{
+				return this._GoodsCostTotal;
+			}
+			set
+			{
+				if ((this._GoodsCostTotal != value))
+				{
+					this._GoodsCostTotal = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_HandZeroCost", DbType="Int")]
+		public System.Nullable<int> HandZeroCost
+		{
+			get
+			{
+				return this._HandZeroCost;
+			}
+			set
+			{
+				if ((this._HandZeroCost != value))
+				{
+					this._HandZeroCost = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CompleteQTY", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> CompleteQTY
+		{
+			get
+			{
+				return this._CompleteQTY;
+			}
+			set
+			{
+				if ((this._CompleteQTY != value))
+				{
+					this._CompleteQTY = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SaleTotal", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> SaleTotal
+		{
+			get
+			{
+				return this._SaleTotal;
+			}
+			set
+			{
+				if ((this._SaleTotal != value))
+				{
+					this._SaleTotal = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Tax", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> Tax
+		{
+			get
+			{
+				return this._Tax;
+			}
+			set
+			{
+				if ((this._Tax != value))
+				{
+					this._Tax = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_KTypeID", DbType="VarChar(50)")]
+		public string KTypeID
+		{
+			get
+			{
+				return this._KTypeID;
+			}
+			set
+			{
+				if ((this._KTypeID != value))
+				{
+					this._KTypeID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Stypeid", DbType="VarChar(50)")]
+		public string Stypeid
+		{
+			get
+			{
+				return this._Stypeid;
+			}
+			set
+			{
+				if ((this._Stypeid != value))
+				{
+					this._Stypeid = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// ShareFee and ReferPrice are NOT NULL like Qty, so 0 stands for "not set" and cannot be
+		/// told apart from a real zero.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ShareFee", DbType="Decimal(24,10) NOT NULL")]
+		public decimal ShareFee
+		{
+			get
+			{
+				return this._ShareFee;
+			}
+			set
+			{
+				if ((this._ShareFee != value))
+				{
+					this._ShareFee = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TaxMoney", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> TaxMoney
+		{
+			get
+			{
+				return this._TaxMoney;
+			}
+			set
+			{
+				if ((this._TaxMoney != value))
+				{
+					this._TaxMoney = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NSalePrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> NSalePrice
+		{
+			get
+			{
+				return this._NSalePrice;
+			}
+			set
+			{
+				if ((this._NSalePrice != value))
+				{
+					this._NSalePrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NSaleTotal", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> NSaleTotal
+		{
+			get
+			{
+				return this._NSaleTotal;
+			}
+			set
+			{
+				if ((this._NSaleTotal != value))
+				{
+					this._NSaleTotal = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NDiscountPrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> NDiscountPrice
+		{
+			get
+			{
+				return this._NDiscountPrice;
+			}
+			set
+			{
+				if ((this._NDiscountPrice != value))
+				{
+					this._NDiscountPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NTotal", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> NTotal
+		{
+			get
+			{
+				return this._NTotal;
+			}
+			set
+			{
+				if ((this._NTotal != value))
+				{
+					this._NTotal = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NTaxPrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> NTaxPrice
+		{
+			get
+			{
+				return this._NTaxPrice;
+			}
+			set
+			{
+				if ((this._NTaxPrice != value))
+				{
+					this._NTaxPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NTaxTotal", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> NTaxTotal
+		{
+			get
+			{
+				return this._NTaxTotal;
+			}
+			set
+			{
+				if ((this._NTaxTotal != value))
+				{
+					this._NTaxTotal = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NTaxMoney", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> NTaxMoney
+		{
+			get
+			{
+				return this._NTaxMoney;
+			}
+			set
+			{
+				if ((this._NTaxMoney != value))
+				{
+					this._NTaxMoney = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UnitID", DbType="Int")]
+		public System.Nullable<int> UnitID
+		{
+			get
+			{
+				return this._UnitID;
+			}
+			set
+			{
+				if ((this._UnitID != value))
+				{
+					this._UnitID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NUnitID", DbType="Int")]
+		public System.Nullable<int> NUnitID
+		{
+			get
+			{
+				return this._NUnitID;
+			}
+			set
+			{
+				if ((this._NUnitID != value))
+				{
+					this._NUnitID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NQty", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> NQty
+		{
+			get
+			{
+				return this._NQty;
+			}
+			set
+			{
+				if ((this._NQty != value))
+				{
+					this._NQty = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UnitRate", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> UnitRate
+		{
+			get
+			{
+				return this._UnitRate;
+			}
+			set
+			{
+				if ((this._UnitRate != value))
+				{
+					this._UnitRate = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NUnitMsg", DbType="VarChar(50)")]
+		public string NUnitMsg
+		{
+			get
+			{
+				return this._NUnitMsg;
+			}
+			set
+			{
+				if ((this._NUnitMsg != value))
+				{
+					this._NUnitMsg = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MUnitID", DbType="Int")]
+		public System.Nullable<int> MUnitID
+		{
+			get
+			{
+				return this._MUnitID;
+			}
+			set
+			{
+				if ((this._MUnitID != value))
+				{
+					this._MUnitID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MQty", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> MQty
+		{
+			get
+			{
+				return this._MQty;
+			}
+			set
+			{
+				if ((this._MQty != value))
+				{
+					this._MQty = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MUnitRate", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> MUnitRate
+		{
+			get
+			{
+				return this._MUnitRate;
+			}
+			set
+			{
+				if ((this._MUnitRate != value))
+				{
+					this._MUnitRate = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MUnitMsg", DbType="VarChar(50)")]
+		public string MUnitMsg
+		{
+			get
+			{
+				return this._MUnitMsg;
+			}
+			set
+			{
+				if ((this._MUnitMsg != value))
+				{
+					this._MUnitMsg = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MSalePrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> MSalePrice
+		{
+			get
+			{
+				return this._MSalePrice;
+			}
+			set
+			{
+				if ((this._MSalePrice != value))
+				{
+					this._MSalePrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MDiscountPrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> MDiscountPrice
+		{
+			get
+			{
+				return this._MDiscountPrice;
+			}
+			set
+			{
+				if ((this._MDiscountPrice != value))
+				{
+					this._MDiscountPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MTaxPrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> MTaxPrice
+		{
+			get
+			{
+				return this._MTaxPrice;
+			}
+			set
+			{
+				if ((this._MTaxPrice != value))
+				{
+					this._MTaxPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CurMSalePrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> CurMSalePrice
+		{
+			get
+			{
+				return this._CurMSalePrice;
+			}
+			set
+			{
+				if ((this._CurMSalePrice != value))
+				{
+					this._CurMSalePrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CurMDiscountPrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> CurMDiscountPrice
+		{
+			get
+			{
+				return this._CurMDiscountPrice;
+			}
+			set
+			{
+				if ((this._CurMDiscountPrice != value))
+				{
+					this._CurMDiscountPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CurMTaxPrice", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> CurMTaxPrice
+		{
+			get
+			{
+				return this._CurMTaxPrice;
+			}
+			set
+			{
+				if ((this._CurMTaxPrice != value))
+				{
+					this._CurMTaxPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CargoID", DbType="Int")]
+		public System.Nullable<int> CargoID
+		{
+			get
+			{
+				return this._CargoID;
+			}
+			set
+			{
+				if ((this._CargoID != value))
+				{
+					this._CargoID = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// BigInt maps to long. A value above int.MaxValue (2,147,483,647) fits here but would not
+		/// fit the Int columns such as OrderID or CargoID.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ItemID", DbType="BigInt")]
+		public System.Nullable<long> ItemID
+		{
+			get
+			{
+				return this._ItemID;
+			}
+			set
+			{
+				if ((this._ItemID != value))
+				{
+					this._ItemID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IsCombined", DbType="Int")]
+		public System.Nullable<int> IsCombined
+		{
+			get
+			{
+				return this._IsCombined;
+			}
+			set
+			{
+				if ((this._IsCombined != value))
+				{
+					this._IsCombined = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_entryCode", DbType="VarChar(200)")]
+		public string entryCode
+		{
+			get
+			{
+				return this._entryCode;
+			}
+			set
+			{
+				if ((this._entryCode != value))
+				{
+					this._entryCode = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_InvoiceQty", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> InvoiceQty
+		{
+			get
+			{
+				return this._InvoiceQty;
+			}
+			set
+			{
+				if ((this._InvoiceQty != value))
+				{
+					this._InvoiceQty = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_InvoiceMoney", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> InvoiceMoney
+		{
+			get
+			{
+				return this._InvoiceMoney;
+			}
+			set
+			{
+				if ((this._InvoiceMoney != value))
+				{
+					this._InvoiceMoney = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NInvoiceMoney", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> NInvoiceMoney
+		{
+			get
+			{
+				return this._NInvoiceMoney;
+			}
+			set
+			{
+				if ((this._NInvoiceMoney != value))
+				{
+					this._NInvoiceMoney = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IsGift", DbType="Int NOT NULL")]
+		public int IsGift
+		{
+			get
+			{
+				return this._IsGift;
+			}
+			set
+			{
+				if ((this._IsGift != value))
+				{
+					this._IsGift = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BeforePromoID", DbType="Int NOT NULL")]
+		public int BeforePromoID
+		{
+			get
+			{
+				return this._BeforePromoID;
+			}
+			set
+			{
+				if ((this._BeforePromoID != value))
+				{
+					this._BeforePromoID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ReferPrice", DbType="Decimal(24,10) NOT NULL")]
+		public decimal ReferPrice
+		{
+			get
+			{
+				return this._ReferPrice;
+			}
+			set
+			{
+				if ((this._ReferPrice != value))
+				{
+					this._ReferPrice = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PriceStyle", DbType="Int NOT NULL")]
+		public int PriceStyle
+		{
+			get
+			{
+				return this._PriceStyle;
+			}
+			set
+			{
+				if ((this._PriceStyle != value))
+				{
+					this._PriceStyle = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PriceSource", DbType="VarChar(200)")]
+		public string PriceSource
+		{
+			get
+			{
+				return this._PriceSource;
+			}
+			set
+			{
+				if ((this._PriceSource != value))
+				{
+					this._PriceSource = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PromoType", DbType="Int NOT NULL")]
+		public int PromoType
+		{
+			get
+			{
+				return this._PromoType;
+			}
+			set
+			{
+				if ((this._PromoType != value))
+				{
+					this._PromoType = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CompleteTotal", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> CompleteTotal
+		{
+			get
+			{
+				return this._CompleteTotal;
+			}
+			set
+			{
+				if ((this._CompleteTotal != value))
+				{
+					this._CompleteTotal = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_NCompleteTotal", DbType="Decimal(24,10)")]
+		public System.Nullable<decimal> NCompleteTotal
+		{
+			get
+			{
+				return this._NCompleteTotal;
+			}
+			set
+			{
+				if ((this._NCompleteTotal != value))
+				{
+					this._NCompleteTotal = value;
+				}
+			}
+		}
+
+		
+		/// <summary>
+		/// LendBillID and LendBillNumberID share the Decimal(10,0) NOT NULL shape of BillNumberId.
+		/// An unset value is written as 0, and any fraction is lost in the same way.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_LendBillID", DbType="Decimal(10,0) NOT NULL")]
+		public decimal LendBillID
+		{
+			get
+			{
+				return this._LendBillID;
+			}
+			set
+			{
+				if ((this._LendBillID != value))
+				{
+					this._LendBillID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_LendBillNumberID", DbType="Decimal(10,0) NOT NULL")]
+		public decimal LendBillNumberID
+		{
+			get
+			{
+				return this._LendBillNumberID;
+			}
+			set
+			{
+				if ((this._LendBillNumberID != value))
+				{
+					this._LendBillNumberID = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// ShowOrder is nullable. Code that sorts by it has to decide where null rows go, because
+		/// SQL Server places NULL first in ascending order.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ShowOrder", DbType="Int")]
+		public System.Nullable<int> ShowOrder
+		{
+			get
+			{
+				return this._ShowOrder;
+			}
+			set
+			{
+				if ((this._ShowOrder != value))
+				{
+					this._ShowOrder = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DiyID", DbType="Int")]
+		public System.Nullable<int> DiyID
+		{
+			get
+			{
+				return this._DiyID;
+			}
+			set
+			{
+				if ((this._DiyID != value))
+				{
+					this._DiyID = value;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// pindexid is the widest text column at VarChar(300). entryCode and PriceSource allow 200
+		/// characters.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_pindexid", DbType="VarChar(300)")]
+		public string pindexid
+		{
+			get
+			{
+				return this._pindexid;
+			}
+			set
+			{
+				if ((this._pindexid != value))
+				{
+					this._pindexid = value;
+				}
+			}
+		}
+	}
+}
+#pragma warning restore 1591
