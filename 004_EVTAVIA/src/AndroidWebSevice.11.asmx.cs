@@ -36,11 +36,7 @@ using Newtonsoft.Json.Converters;
 
 namespace EVTAVIA
 {
-     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-	[WebService(Namespace = "http://tempuri.org/")]
-    [System.Web.Script.Services.ScriptService]
-    [System.ComponentModel.ToolboxItem(false)]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
 
 

@@ -30,7 +30,7 @@ namespace EVTAVIA
             {
                 string[] paramz;
                 paramz = new string[5];
-                paramz[0] = "http://geocoder.example/geocoder?location=";
+                paramz[0] = System.Configuration.ConfigurationManager.AppSettings["GeocoderUrl"] + "?location=";
                 paramz[1] = lat;
                 paramz[2] = ",";
                 paramz[3] = lng;

@@ -15,11 +15,7 @@ namespace EVTAVIA
     /// <summary>
     /// Android 数据接口
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [System.Web.Script.Services.ScriptService]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         #region 数据接口
 
@@ -190,7 +186,7 @@ namespace EVTAVIA
         public string GetSignTotalData(string BelratorValue)
         {
             GetSignTotalDataObject model = (GetSignTotalDataObject)JsonSerializer.JsonToModel(BelratorValue, typeof(GetSignTotalDataObject));
-            BLL.Interface.Belrator_Signing bLLAndroid = new BLL.Belrator_Signing();
+            BLL.Interface.Belrator_Signing bLLAndroid = new BLL.Interface.Belrator_Signing();
             if (BLL.Common.CommonInterface.RemoteIP(Context) == false)
             {
                 return JsonSerializer.ModelToJson(new { Result = "false", Status = "101", ErrMsg = "IP地址不在允许的范围" });

@@ -12,21 +12,8 @@ namespace EVTAVIA
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.Web.Script.Services.ScriptService]
-    [ToolboxItem(false)]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
-        /// <summary>
-        /// Nested response type kept apart from Model.JsonClass.ReturnValue; the methods below
-        /// reference the model type by its full name so the two never collide.
-        /// </summary>
-        public class ReturnValue
-        {
-            public string ReturnValues { get; set; }
-        }
-
         /// <summary>
         /// 服装库存分布接口
         /// </summary>

@@ -22,11 +22,7 @@ using Holders;
 
 namespace EVTAVIA
 {
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.Web.Script.Services.ScriptService]
-    [ToolboxItem(false)]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         [WebMethod(Description = "读取账套")]
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]//加上这个注解，返回的值为Json 格式

@@ -14,11 +14,7 @@ namespace EVTAVIA
     /// <summary>
     /// WebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [ScriptService]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         [WebMethod(Description = "虚拟库存分布表")]
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]

@@ -43,8 +43,8 @@ namespace EVTAVIA
                 Model.JsonClass.RootObject rootobject = (Model.JsonClass.RootObject)JsonHelper.JsonDese(BelratorValue, typeof(Model.JsonClass.RootObject));
                 Model.Belrator_BillIndex currentitem = new Model.Belrator_BillIndex();
                 BLL.Interface.SubmitBill model = new SubmitBill();
-                BLL.Interface.Belrator_BillIndex bll = new BLL.Interface.Belrator_BillIndex();
-                BLL.Interface.Belrator_BillIndex_List bll_list = new BLL.Interface.Belrator_BillIndex_List();
+                DBUtility.PhoneInterface.Belrator_BillIndex bll = new DBUtility.PhoneInterface.Belrator_BillIndex();
+                DBUtility.PhoneInterface.Belrator_BillIndex_List bll_list = new DBUtility.PhoneInterface.Belrator_BillIndex_List();
                 warehouse = SubmitBill.GetSecId(model.Warehouse(rootobject.BelratorBill.BillFCode));
                 mustwarehouse = SubmitBill.GetSecId(model.MustWarehouse(rootobject.BelratorBill.BillFCode));
                 createname = SubmitBill.GetFZName(model.CreateName(rootobject.BelratorBill.BillFCode));
@@ -175,7 +175,7 @@ namespace EVTAVIA
                     if ((rootobject.BelratorBill.BillFCode == "P22") || (rootobject.BelratorBill.BillFCode == "P8") || (rootobject.BelratorBill.BillFCode == "P34") ||(rootobject.BelratorBill.BillFCode == "P15") || (rootobject.BelratorBill.BillFCode == "P17") || (rootobject.BelratorBill.BillFCode == "P16")|| (rootobject.BelratorBill.BillFCode == "P18") )
                     {
                         BLL.Interface.belrator_cusstock currentcusstock =new belrator_cusstock();
-                        BLL.Interface.belrator_cusstock_list bll_stocklist = new belrator_cusstock_list();
+                        DBUtility.PhoneInterface.belrator_cusstock_list bll_stocklist = new DBUtility.PhoneInterface.belrator_cusstock_list();
                         if (!bll_stocklist.HasBillWarehouseWeight(currentcusstock, rootobject.BelratorBill.BillFID, rootobject.BelratorBill.BillFCode, warehouse,rootobject.BelratorBill.BillFDept)) 
                         {
                             outMsg = "库存已被消耗，不能修改单据！";

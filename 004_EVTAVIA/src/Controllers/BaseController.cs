@@ -7,7 +7,7 @@ using System.Security.Principal;
 namespace EVTAVIA.Controllers
 {
     [AuthorizeAttribute]
-    public class BaseController : Controller
+    public partial class BaseController : Controller
     {
         private  string _loginId;//用户id
         private  string _loginName;//用户名
@@ -105,22 +105,22 @@ namespace EVTAVIA.Controllers
 
         public string AuthenticationType
         {
-            get { return _identity.AuthenticationType; }
+            get { return ((IIdentity)_identity).AuthenticationType; }
         }
 
         public bool IsAuthenticated
         {
-            get { return _identity.IsAuthenticated; }
+            get { return ((IIdentity)_identity).IsAuthenticated; }
         }
 
         public string Name
         {
-            get { return _identity.Name; }
+            get { return ((IIdentity)_identity).Name; }
         }
 
         public string id
         {
-            get { return _identity.Ticket.UserData; }
+            get { return _identity.Ticket.UserData.Split(new[] { "$$$" }, StringSplitOptions.None)[0]; }
         }
     }
 }

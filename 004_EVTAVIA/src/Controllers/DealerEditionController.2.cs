@@ -24,7 +24,7 @@ using NPOI.HSSF.Util;
 
 namespace EVTAVIA.Controllers
 {
-    public class DealerEditionController : BaseController
+    public partial class DealerEditionController : BaseController
     {
         #region 经销商备案模块
         #region 设置物流供应商

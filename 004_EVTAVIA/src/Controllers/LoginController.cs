@@ -18,16 +18,16 @@ namespace EVTAVIA.Controllers
         public ViewResult Default()
         {
             DataTable YH_YHB = BLL_YH_YHB.initTable();
-            string _dtf = System.Web.HttpContext.Current.Request["cookie_XY"];
+            string _dtf = System.Web.HttpContext.Current.Request["cookie_XY"] ?? "";
             char[] strs = new char[] { '"' };
             string dtf_decodeStr = _dtf.Trim(strs);
 
-            string _dts = System.Web.HttpContext.Current.Request["cookie_YH"];
+            string _dts = System.Web.HttpContext.Current.Request["cookie_YH"] ?? "";
             string dts_decodeStr = _dts.Trim(strs);
             int lenght = EncryptHelper.SubstringCount(dtf_decodeStr, "ztcode");
             int count = EncryptHelper.SubstringCount(dts_decodeStr, "ztcode");
-            string s = dtf_decodeStr.Substring(lenght - 2);
-            string ss = dts_decodeStr.Substring(count - 2);
+            string s = lenght < 2 ? "" : dtf_decodeStr.Substring(lenght - 2);//无cookie时列出全部账套
+            string ss = count < 2 ? "" : dts_decodeStr.Substring(count - 2);
 
             if (s.StartsWith("qrcode"))
             {
@@ -102,7 +102,7 @@ namespace EVTAVIA.Controllers
         public void FormsAuthen(string id, string name, string editionName, string dBName, string ztcode, string pwd, string systype)
         {
             bool persistCookie = false;
-            string userData = string.Format("{0}$$${1}$$${2}$$${3}$$${4}$$${5}$$${6}", id, name, "50", editionName, dBName, ztcode, pwd, systype);
+            string userData = string.Format("{0}$$${1}$$${2}$$${3}$$${4}$$${5}$$${6}$$${7}", id, name, "50", editionName, dBName, ztcode, pwd, systype);
             HttpCookie authCookie = FormsAuthentication.GetAuthCookie(userData, persistCookie);
             FormsAuthenticationTicket ticket1 = FormsAuthentication.Decrypt(authCookie.Value);
             //创建一个FormsAuthenticationTicket，它包含登录名以及额外的用户数据。  
@@ -111,6 +111,7 @@ namespace EVTAVIA.Controllers
             authCookie.Value = FormsAuthentication.Encrypt(newTicket);
             //写登录Cookie  
             Response.Cookies.Add(authCookie);
+            Session["ticket"] = string.Join("|", id, name, editionName, dBName, ztcode, pwd, systype);
 
         }
 

@@ -10,7 +10,7 @@ using EVTAVIA.Entity;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
 		/// <summary>
 		/// Pre-delete check: answers DEVICE_IS_RUNNING when any id in "driverdel" is still counted

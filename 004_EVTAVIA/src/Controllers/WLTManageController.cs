@@ -6,7 +6,7 @@ using System.Web.Mvc;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /// <summary>
         /// 获取用户文件列表

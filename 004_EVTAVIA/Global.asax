@@ -1,0 +1,1 @@
+<%@ Application Inherits="EVTAVIA.MvcApplication" Language="C#" %>
