@@ -21,9 +21,9 @@ namespace BLL.Interface
         /// </summary>
         public List<LookBtypee> GetData(string DbName, string BTypeid)
         {
-            BasePhoneInterface BasePhoneInterface = new Data_BasePhoneInterface(DbName);
+            BasePhoneInterface BasePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(DbName);
             List<LookBtypee> LookBtypeeordes = new List<LookBtypee>();
-            DataTable GetBasePhoneInterfaceData = BasePhoneInterface.Data_GetBasePhoneInterfaceData(DbName, BTypeid);
+            DataTable GetBasePhoneInterfaceData = BasePhoneInterface.GetData(DbName, BTypeid);
             // Only every fifth row is read: with 12 rows, rows 0, 5 and 10 give three entries. The
             // row needs at least six columns.
             for (int i = 0; i < GetBasePhoneInterfaceData.Rows.Count; i+=5)
@@ -67,10 +67,8 @@ namespace BLL.Interface
             , string UpdateReason, string Person, string Mobile, string Image1, string Image2, string Image3
             , string Longitude, string Latitude, string Distance, string LineID, string btypename, string phone, string priceType, string oldPriceType)
         {
-            // This data object is built from DbName, while the other upload methods build theirs
-            // from the edition name.
-            BasePhoneInterface BasePhoneInterface = new Data_BasePhoneInterface(DbName);
-            return BasePhoneInterface.Data_UploadData(DbName, BTypeID, ETypeID, OldAddress, NewAddress
+            BasePhoneInterface BasePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+            return BasePhoneInterface.UploadData(DbName, BTypeID, ETypeID, OldAddress, NewAddress
                                                                 , UpdateReason, Person, Mobile, Image1, Image2, Image3
                                                                 , Longitude, Latitude, Distance, LineID, btypename, phone, priceType, oldPriceType);
         }
@@ -93,8 +91,8 @@ namespace BLL.Interface
         public string fzUploadData(string DbName, string EditionName, string BTypeID_, string LoginID, string Address, string Person, string Mobile,string BTypeName, string Phone, string Comment, string PriceTypeid,string UserCode)
          {
              // The data object is built from the edition name, and DbName is passed on separately.
-             BasePhoneInterface BasePhoneInterface = new Data_BasePhoneInterface(EditionName);
-             return BasePhoneInterface.Data_fzUploadData(DbName, EditionName, BTypeID_, LoginID, Address, Person, Mobile, BTypeName, Phone, Comment, PriceTypeid, UserCode);
+             BasePhoneInterface BasePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
+             return BasePhoneInterface.fzUploadData(DbName, EditionName, BTypeID_, LoginID, Address, Person, Mobile, BTypeName, Phone, Comment, PriceTypeid, UserCode);
          }
 
         /// <summary>
@@ -103,8 +101,8 @@ namespace BLL.Interface
         /// </summary>
         public string AddBtype(string DbName, string editionname, string Parid, string UserCode, string FullName, string TelAndAddress, string LinkMan1, string LinkMobile1, string LinkTel1, string LinkComment1, string pricetype, string ETypeID,string UpdateReason, string Image1, string Image2, string Image3, string Longitude, string Latitude, string Distance, string LineID,string LoginId,string GatherBTypeID)
         {
-            BasePhoneInterface BasePhoneInterface = new Data_BasePhoneInterface(editionname);
-            return BasePhoneInterface.Data_AddBtype(DbName, editionname, Parid, UserCode, FullName, TelAndAddress, LinkMan1, LinkMobile1, LinkTel1, LinkComment1, pricetype, ETypeID, UpdateReason, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, LoginId, GatherBTypeID);
+            BasePhoneInterface BasePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+            return BasePhoneInterface.AddBtype(DbName, editionname, Parid, UserCode, FullName, TelAndAddress, LinkMan1, LinkMobile1, LinkTel1, LinkComment1, pricetype, ETypeID, UpdateReason, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, LoginId, GatherBTypeID);
 
         }
 

@@ -6,8 +6,8 @@ using Model;
 namespace BLL.Interface
 {
     /// <summary>
-    /// Each method resolves a connection string from EditionName and passes it, together with
-    /// DbName, to a new data-layer object created for that call. No state is kept between calls.
+    /// Each method hands the call, with DbName, to the phone interface of EditionName. No state is
+    /// kept between calls.
     /// </summary>
     public class Belrator_Signing
     {
@@ -19,7 +19,7 @@ namespace BLL.Interface
         /// </summary>
         public List<Model.Belrator_Signing> BelratorSigningGetList(string EditionName, string DbName, string strWhere)
         {
-            DataSet dt = new DAL.SqlInterface.Belrator_Signing().GetList(new DAL.BaseInterface().ConnectionString(EditionName), DbName, strWhere);
+            DataSet dt = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).BelratorSigningGetList(DbName, strWhere);
             // Only the first table of the returned DataSet is read. Any further tables the query
             // returns are ignored.
             return DataTableToList(dt.Tables[0]);
@@ -31,7 +31,7 @@ namespace BLL.Interface
         {
             // This reads the same columns as BelratorSigningGetList, so both queries must return
             // the full column set that DataTableToList reads.
-            DataSet dt = new DAL.SqlInterface.Belrator_Signing().GetListBySignType(new DAL.BaseInterface().ConnectionString(EditionName), DbName, strWhere, SignType);
+            DataSet dt = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetListBySignType(DbName, strWhere, SignType);
             return DataTableToList(dt.Tables[0]);
         }
 
@@ -223,7 +223,7 @@ namespace BLL.Interface
         {
             // This returns whatever integer the data layer produces for this employee, day and
             // SomeID.
-            return new DAL.SqlInterface.Belrator_Signing().GetMaxId(new DAL.BaseInterface().ConnectionString(EditionName), DbName, EmployeeID, Time, SomeID);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetMaxId(DbName, EmployeeID, Time, SomeID);
         }
 
 
@@ -235,7 +235,7 @@ namespace BLL.Interface
         {
             // The Time and obligate strings are passed through without any checking or parsing
             // here.
-            return new DAL.SqlInterface.Belrator_Signing().BelratorSignCountUpdate(new DAL.BaseInterface().ConnectionString(EditionName), DbName, EmployeeID, Time, obligate);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).BelratorSignCountUpdate(DbName, EmployeeID, Time, obligate);
         }
         /// <summary>
         /// 增加一条数据
@@ -243,7 +243,7 @@ namespace BLL.Interface
         public int Belrator_SignCountAdd(string EditionName, string DbName, Model.Belrator_SignCount model)
         {
             // The returned int is the data layer's result for the insert.
-            return new DAL.SqlInterface.Belrator_Signing().Belrator_SignCountAdd(new DAL.BaseInterface().ConnectionString(EditionName), DbName, model);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).Belrator_SignCountAdd(DbName, model);
         }
         /// <summary>
         /// 是否存在该记录
@@ -253,7 +253,7 @@ namespace BLL.Interface
             // Callers can use this to check for an existing count row before calling
             // Belrator_SignCountAdd. These are two separate calls, so nothing here stops both
             // steps running at once for the same key.
-            return new DAL.SqlInterface.Belrator_Signing().BelratorSignCountExists(new DAL.BaseInterface().ConnectionString(EditionName), DbName, model);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).BelratorSignCountExists(DbName, model);
         }
 
         /// <summary>
@@ -263,14 +263,14 @@ namespace BLL.Interface
         {
             // The day being checked for is decided in the data layer. This method only passes the
             // signing model along.
-            return new DAL.SqlInterface.Belrator_Signing().TodayExists(new DAL.BaseInterface().ConnectionString(EditionName), DbName, Signing);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).TodayExists(DbName, Signing);
         }
         /// <summary>
         /// 插入和页面绑定的计划表
         /// </summary>
         public bool AddBtypeSign(string EditionName, string DbName, string EtypeId, string BtypeId, string BetweenTime, string LeaveAddress)
         {
-            return new DAL.SqlInterface.Belrator_Signing().AddBtypeSign(new DAL.BaseInterface().ConnectionString(EditionName), DbName, EtypeId, BtypeId, BetweenTime, LeaveAddress);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).AddBtypeSign(DbName, EtypeId, BtypeId, BetweenTime, LeaveAddress);
         }
 
 
@@ -283,7 +283,7 @@ namespace BLL.Interface
         {
             // The result is a string as the data layer returns it. It is not parsed into a time
             // span here.
-            return new DAL.SqlInterface.Belrator_Signing().GetBetweenTime(new DAL.BaseInterface().ConnectionString(EditionName), DbName, model);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetBetweenTime(DbName, model);
         }
 
 
@@ -293,7 +293,7 @@ namespace BLL.Interface
         /// </summary>
         public int BelratorSigningAdd(string EditionName, string DbName, Model.Belrator_Signing model)
         {
-            return new DAL.SqlInterface.Belrator_Signing().BelratorSigningAdd(new DAL.BaseInterface().ConnectionString(EditionName), DbName, model);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).BelratorSigningAdd(DbName, model);
         }
 
         /// <summary>
@@ -303,14 +303,14 @@ namespace BLL.Interface
         {
             // This has the same summary as GetBetweenTime but calls a different data-layer query,
             // GetLoadTime.
-            return new DAL.SqlInterface.Belrator_Signing().GetLoadTime(new DAL.BaseInterface().ConnectionString(EditionName), DbName, model);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetLoadTime(DbName, model);
         }
         /// <summary>
         /// 存在今日下班签退时间
         /// </summary>
         public bool TodayendtimeExists(string EditionName, string DbName, Model.Belrator_Signing model)
         {
-            return new DAL.SqlInterface.Belrator_Signing().TodayendtimeExists(new DAL.BaseInterface().ConnectionString(EditionName), DbName, model);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).TodayendtimeExists(DbName, model);
         }
         /// <summary>
         /// 计算距离
@@ -319,7 +319,7 @@ namespace BLL.Interface
         {
             // The result is a raw string array from the data layer. Its length and the meaning of
             // each element are set there.
-            return new DAL.SqlInterface.Belrator_Signing().GetDstance(new DAL.BaseInterface().ConnectionString(EditionName), DbName, model);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetDstance(DbName, model);
         }
 
         /// <summary>
@@ -328,9 +328,8 @@ namespace BLL.Interface
         public DataTable GetSignTotalDatadal(string DbName, string EditionName, string BeginDate, string EndDate, string LoginID, string UserID)
         {
             // The argument order differs from the other methods here: this one takes DbName before
-            // EditionName, and it reorders them when calling the data layer. Callers must pass
-            // them in the order this signature declares.
-            return new DAL.SqlInterface.Belrator_Signing().GetSignTotalDatadal(new DAL.BaseInterface().ConnectionString(EditionName), DbName, BeginDate, EndDate, LoginID, UserID);
+            // EditionName. Callers must pass them in the order this signature declares.
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetSignTotalDatadal(DbName, BeginDate, EndDate, LoginID, UserID);
         }
 
     }

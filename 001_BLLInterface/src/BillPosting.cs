@@ -12,8 +12,8 @@ namespace BLL.Interface
            
             // The data object is built from the edition name, while the lookup itself runs against
             // DbName.
-            BasePhoneInterface BasePhoneInterface = new Data_BasePhoneInterface(editionname);
-            return BasePhoneInterface.Data_IfEXistsBillcode(DbName, billnumberid, billtypeid);
+            BasePhoneInterface BasePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+            return BasePhoneInterface.IfEXistsBillcode(DbName, billnumberid, billtypeid);
             
         }
         //脱机上传预览单据数据前判断
@@ -21,8 +21,8 @@ namespace BLL.Interface
         {
             // Runs before offline bills are uploaded for preview; the answer comes from the data
             // layer using DbName, bill number and bill type.
-            BasePhoneInterface BasePhoneInterface = new Data_BasePhoneInterface(editionname);
-            return BasePhoneInterface.Data_ifDataTrue(DbName, billnumberid, BillTypeID);
+            BasePhoneInterface BasePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+            return BasePhoneInterface.ifDataTrue(DbName, billnumberid, BillTypeID);
         }
 
     }

@@ -23,20 +23,20 @@ namespace BLL.Interface
         public List<Split> IsSplit(string DbName,string STypeID_, string name, string OperatorId, string BillNumberId, string BillIndexType,string jj)
         {
             //获取数据权限
-            PhoneInterface.BasePhoneInterface vhone = SelectImitateSql(name);
+            DBUtility.PhoneInterface.BasePhoneInterface vhone = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(name);
             List<Split> spllist = new List<Split>();
             DataTable dttable = new DataTable();
             dttable = TableHolder.Table;
             // An all-blank result from GetBillIndexType, including a whitespace-only one, means no
             // mapping for this name, so the caller's BillIndexType is used unchanged.
-            string indexType = GetBillIndexType(BillIndexType, name);
+            string indexType = Billtype.GetBillTypeid(BillIndexType, name);
             if (indexType.TrimEnd() == "")
             {
                 indexType = BillIndexType;
             }
             // This result replaces the table taken from TableHolder, so the rows always come from
-            // SelectApprovedList.
-            dttable = GetList.SelectApprovedList(vhone, DbName, STypeID_, OperatorId, BillNumberId, indexType, jj);
+            // GetSplit.
+            dttable = vhone.GetSplit(DbName, STypeID_, OperatorId, BillNumberId, indexType, jj);
 
             int Rowcount = dttable.Rows.Count;
             // The value 999 means every row is used rather than one page.

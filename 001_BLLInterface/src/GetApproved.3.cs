@@ -14,18 +14,18 @@ namespace BLL.Interface
         /// </summary>
         public List<Andits> IsAndits(string DbName, string STypeID_, string editionname, string OperatorId, string BillNumberId, string BillIndexType)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface interface3 = new IBizInterface(editionname).TryToTimeOut();
+            DBUtility.PhoneInterface.BasePhoneInterface interface3 = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
             List<Andits> list2 = new List<Andits>();
             DataTable table2 = new DataTable();
             table2 = new DataTable();
             // The edition maps the requested bill type to its own bill index, and that index is
             // what the phone interface receives.
-            string str = new Edition(BillIndexType, editionname).BillIndex();
+            string str = DBUtility.Billtype.GetBillTypeid(BillIndexType, editionname);
             if (Operators.CompareString(Conversions.ToString(Conversion.Val(str)), "", false) == 0)
             {
                 str = BillIndexType;
             }
-            table2 = JArrayConvertDataTable.GetDataTable(interface3.GetAndits(DbName, STypeID_, OperatorId, BillNumberId, str));
+            table2 = interface3.IsAndits(DbName, STypeID_, OperatorId, BillNumberId, str);
             int num = table2.Rows.Count;
             int timedata = 360;
             int num6 = timedata;
@@ -73,13 +73,13 @@ namespace BLL.Interface
         public bool IsReview(string DbName, string STypeID_, string editionname, string OperatorId, 
             string nBillID, string AudStat, string AudExplain, string BillIndexType, string strReturnBillCode)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface interface3 = new IBizInterface(editionname).TryToTimeOut();
-            string str = new Edition(BillIndexType, editionname).BillIndex();
+            DBUtility.PhoneInterface.BasePhoneInterface interface3 = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+            string str = DBUtility.Billtype.GetBillTypeid(BillIndexType, editionname);
             if (Operators.CompareString(Conversions.ToString(Conversion.Val(str)), "", false) == 0)
             {
                 str = BillIndexType;
             }
-            return interface3.SaveAuidter(DbName, STypeID_, OperatorId, nBillID, AudStat, AudExplain, str, strReturnBillCode);
+            return interface3.GetReview(DbName, STypeID_, OperatorId, nBillID, AudStat, AudExplain, str, strReturnBillCode);
         }
 
         /// <summary>
@@ -87,13 +87,13 @@ namespace BLL.Interface
         /// </summary>
         public bool IsAudit(string DbName, string STypeID_, string name, string OperatorId, string BillNumberId, string BillType)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface interface3 = new IBizInterface(name).TryToTimeOut();
-            string str = new Edition(BillType, name).BillIndex();
+            DBUtility.PhoneInterface.BasePhoneInterface interface3 = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(name);
+            string str = DBUtility.Billtype.GetBillTypeid(BillType, name);
             if (Operators.CompareString(Conversions.ToString(Conversion.Val(str)), "", false) == 0)
             {
                 str = BillType;
             }
-            return interface3.SaveBillCheck(DbName, STypeID_, OperatorId, BillNumberId, str);
+            return interface3.IsAudit(DbName, STypeID_, OperatorId, BillNumberId, str);
         }
     }
 }

@@ -12,13 +12,13 @@ namespace BLL.Interface
         {
             // The edition name decides which query implementation runs. It is the same value that
             // picks a mapping branch further down.
-            DBUtility.PhoneInterface.BasePhoneInterface wft = DBUtility.PhoneInterface.PhoneShipment.SelectEditionName(editionname);//是哪家公司的
+            DBUtility.PhoneInterface.BasePhoneInterface wft = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);//是哪家公司的
             List<NoApproved> ck = new List<NoApproved>();
             DataTable Dt = new DataTable();
             // The edition-specific field list is used when one exists. Otherwise the raw bill type
             // ID is passed through, with null turned into an empty string, so the query never
             // receives null here.
-            string files = DBUtility.PhoneInterface.CommonMethod.GetField(BillTypeID, editionname);
+            string files = DBUtility.Billtype.GetBillTypeid(BillTypeID, editionname);
             if (files.Trim() == "")
             {
                 if (BillTypeID == null)
@@ -28,7 +28,7 @@ namespace BLL.Interface
                 files = BillTypeID;
             }
 
-            Dt = wft.SelectNoApproved(DbName, STypeID_, editionname, OperatorId, StartDate, EndDate, BillCode, files, Comment, AudState);
+            Dt = wft.IsNoApproved(DbName, STypeID_, editionname, OperatorId, StartDate, EndDate, BillCode, files, Comment, AudState);
             // The row count is taken once. Adding a column further down changes the columns only,
             // so this count stays correct for the loop.
             int HidCount = Dt.Rows.Count;

@@ -41,14 +41,14 @@ namespace BLL.Interface
             , string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment
             , string IfAudit)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface bpf = new DBUtility.PhoneInterface.BasePhoneInterface(editionname);
+            DBUtility.PhoneInterface.BasePhoneInterface bpf = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
 
             List<Approved> lstapp = new List<Approved>();
             System.Data.DataTable tableValue = new System.Data.DataTable();
             // When the bill type code maps to nothing, the raw BillTypeID is passed through
             // instead, and null becomes an empty string so the query always gets a non-null type
             // filter.
-            string billType = IfBillTypeDJTYP(BillTypeID, editionname);
+            string billType = DBUtility.Billtype.GetBillTypeid(BillTypeID, editionname);
             if (Convert.ToString(billType) == "")
             {
                 billType = BillTypeID ?? "";

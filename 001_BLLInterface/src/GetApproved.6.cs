@@ -69,6 +69,19 @@ namespace BLL.Interface
             public string AuditingStep { get; set; }
 
             public string Efullname { get; set; }
+            public string BillNumber { get; set; }
+            public string Amount { get; set; }
+            public string Status { get; set; }
+            public string Summary { get; set; }
+            public string BillName { get; set; }
+            public string BillState { get; set; }
+            public string TxtOperatorDesc { get; set; }
+            public string MPhone { get; set; }
+            public string DateTime { get; set; }
+            public string Auditor { get; set; }
+            public string IfAudit { get; set; }
+            public string AuditStatus { get; set; }
+            public string Warehouse { get; set; }
         }
         /// <summary>
         /// 审核接口
@@ -83,6 +96,8 @@ namespace BLL.Interface
             /// Auditing is plain text, so no fixed set of decision values is enforced here.
             /// </summary>
             public string Auditing { get; set; }
+            public string audid { get; set; }
+            public string auditems { get; set; }
         }
 
         /// <summary>
@@ -94,6 +109,8 @@ namespace BLL.Interface
             public Split() { }
             public string BillDate { get; set; }
             public string FullName { get; set; }
+            public string fahuodate_ { get; set; }
+            public string id_ { get; set; }
         }
         /// <summary>
         ///  获取审核流程
@@ -110,6 +127,11 @@ namespace BLL.Interface
             /// properties by name.
             /// </summary>
             public string AuditReson { get; set; }
+            public string NumberCode { get; set; }
+            public string IsNew { get; set; }
+            public string BillTypeName { get; set; }
+            public string BBTitleName { get; set; }
+            public string BBTitleContext { get; set; }
         }
         
     }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using BLL.WebServiceHelper;
-using DBUtility.WebServiceHelper;
 using Newtonsoft.Json;
 using DBUtility.PhoneInterface;
 
@@ -17,18 +16,18 @@ namespace BLL.Interface
         /// </summary>
         public List<GetDataList> GetData(string DbName, string STypeID_, string editionname, string billtypeid, string Etypeid, string Billid)
         {
-            BasePhoneInterface bll = new BasePhoneInterface(editionname);
+            BasePhoneInterface bll = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
             List<GetDataList> list = new List<GetDataList>();
             DataTable dt = new DataTable();
             dt = new DataTable();
-            string Billtype1 = StypeIDProper.Instance().GetStypeID(billtypeid, editionname);
+            string Billtype1 = DBUtility.Billtype.GetBillTypeid(billtypeid, editionname);
             // If the edition has no mapped type ID, the caller's billtypeid is passed to the query
             // unchanged.
             if (Billtype1.AsString() == "")
             {
                 Billtype1 = billtypeid;
             }
-            dt = bll.GetApproved(DbName, STypeID_, Billtype1, Etypeid, Billid);
+            dt = bll.GetBillDateorPerson(DbName, STypeID_, Billtype1, Etypeid, Billid);
 
             int length = dt.Rows.Count.AsInt();
             // The page index is fixed at 1 and the page size is 1, so only the first row is ever

@@ -11,7 +11,7 @@ namespace BLL.Interface
     /// Adds a display column for the document type to the reconciliation rows. The document code in
     /// HName is read per row, and the product edition selects which code table applies.
     /// </summary>
-    public class GetBTypeAPTotalReport
+    public partial class GetBTypeAPTotalReport
     {
 
         #region 往来对账
@@ -734,6 +734,14 @@ namespace BLL.Interface
             public string APTotal { get; set; }
             public string YPTotal { get; set; }
             public string YRTotal { get; set; }
+            public string FBillerName_Dealer { get; set; }
+            public string Amount_InitAR { get; set; }
+            public string Amount_Bill { get; set; }
+            public string Amount_OtherAR { get; set; }
+            public string Amount_DN { get; set; }
+            public string Discount_DN { get; set; }
+            public string Amount_CN { get; set; }
+            public string Amount_VaryAP { get; set; }
         }
         /// <summary>
         /// 往来对账显示字段

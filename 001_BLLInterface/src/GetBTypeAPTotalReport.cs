@@ -23,7 +23,7 @@ namespace BLL.Interface
         public List<BTypeAPTotalReport> DealersGetList(string DbName, string EditionName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId)
         {
             List<BTypeAPTotalReport> rptList = new List<BTypeAPTotalReport>();
-            DataTable dt = Str2Table(DDBToJson(Common.GetEditionName(EditionName), DbName, STypeID_, BTypeID_, j, UserId));
+            DataTable dt = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(Common.GetEditionName(EditionName)).GetDealersBTypeAPTotalReport(DbName, STypeID_, BTypeID_, j, UserId);
             int iCount = Convert.ToInt32(dt.Rows.Count);
             // Both columns are read by name for every row, so they are added when the fetched data
             // lacks them. Otherwise indexing by name would throw.
@@ -78,12 +78,12 @@ namespace BLL.Interface
         }
 
         /// <summary>
-        /// Same columns, paging and mapping as DealersGetList, but the data comes from AdDDBToJson.
+        /// Same columns, paging and mapping as DealersGetList, but the data comes from GetDealersBTypeAPTotalLinearReport.
         /// </summary>
         public List<BTypeAPTotalReport> DealersGetLineList(string DbName, string EditionName, string stypeid_, string BTypeID_, int j, string CountNub, string UserId)
         {
             List<BTypeAPTotalReport> rptList = new List<BTypeAPTotalReport>();
-            DataTable dt = Str2Table(AdDDBToJson(Common.GetEditionName(EditionName), DbName, stypeid_, BTypeID_, j, UserId));
+            DataTable dt = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(Common.GetEditionName(EditionName)).GetDealersBTypeAPTotalLinearReport(DbName, stypeid_, BTypeID_, j, UserId);
             int iCount = Convert.ToInt32(dt.Rows.Count);
             if (!dt.Columns.Contains("期初余额"))
             {

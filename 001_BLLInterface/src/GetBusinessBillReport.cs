@@ -21,7 +21,7 @@ namespace BLL.Interface
             // The data access object is chosen by edition name. The same EditionName is reused
             // below for the form lookup, the column set call and the customer edition check, so
             // they all refer to one edition.
-            BasePhoneInterface BaseInterface = PubOperation.GetSQLAccess(EditionName);
+            BasePhoneInterface BaseInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
 
             List<BusinessBillReport> res = new List<BusinessBillReport>();
            
@@ -35,7 +35,7 @@ namespace BLL.Interface
 
             // When no form mapping exists for the bill type, the raw BillTypeID is used instead.
             // Both null and empty count as absent here.
-            string isup = PubOperation.GetBusinessFormIsUp(BillTypeID, EditionName);
+            string isup = DBUtility.Billtype.GetBillTypeid(BillTypeID, EditionName);
             if ((isup ?? "") == "")
             {
                 isup = BillTypeID;
@@ -44,7 +44,7 @@ namespace BLL.Interface
             // The server call's result is serialized to JSON and passed on together with the
             // edition. Everything below assumes the returned DataSet has at least one table,
             // because Tables[0] is indexed without a check.
-            DataSet ds = PubOperation.GetServerSetColumnSetButo(EditionName, JsonConvert.SerializeObject(BaseInterface.BusinessBillReport(DbName, sortid, IsBusiness, isup, BillNumberID)));
+            DataSet ds = PubOperation.GetServerSetColumnSetButo(EditionName, JsonConvert.SerializeObject(BaseInterface.GetBusinessBillReport(DbName, sortid, IsBusiness, isup, BillNumberID)));
 
             //扩展列添加
             if (!ds.Tables[0].Columns.Contains("Commnet"))//备注

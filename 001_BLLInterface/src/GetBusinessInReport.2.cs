@@ -40,14 +40,14 @@ namespace BLL.Interface
         public List<BusinessInReport> DealersGetList(string DbName, string EditionName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string CountNub, string UserID, string PTypeID_)
         {
             List<BusinessInReport> list = new List<BusinessInReport>();
-            DBUtility.PhoneInterface.BasePhoneInterface BPI = new DBUtility.PhoneInterface.BasePhoneInterface(EditionName);
+            DBUtility.PhoneInterface.BasePhoneInterface BPI = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             DataTable DT = new DataTable();
-            string LeiXing = GetBillTypeInterface.getBillTypeInGetBusiness(BillType, EditionName);
+            string LeiXing = DBUtility.Billtype.GetBillTypeid(BillType, EditionName);
             if (LeiXing.Trim() == "")
             {
                 LeiXing = BillType;
             }
-            DT = InStockOrder_Report.SelectInStockOrderReport2(this, EditionName, BPI.ConJectSqlString2(DbName, SortID, STypeID_, IsBusiness, BTypeID_, ETypeID_, ETypeID2_, KTypeID_, DTypeID_, BillCode, LeiXing, Comment, BeginDate, EndDate, JHBeginDate, JHEndDate, ZT, DJTQ, UserID, PTypeID_).ToString());//查询单据 
+            DT = GetBillTypeName(EditionName, BPI.GetDealersBusinessInReport(DbName, SortID, STypeID_, IsBusiness, BTypeID_, ETypeID_, ETypeID2_, KTypeID_, DTypeID_, BillCode, LeiXing, Comment, BeginDate, EndDate, JHBeginDate, JHEndDate, ZT, DJTQ, UserID, PTypeID_));//查询单据 
             if (!DT.Columns.Contains("账户名称")) DT.Columns.Add("账户名称", Type.GetType("System.Boolean"));
             if (!DT.Columns.Contains("后台用户名")) DT.Columns.Add("后台用户名", Type.GetType("System.Boolean"));
             if (!DT.Columns.Contains("用户名")) DT.Columns.Add("用户名", Type.GetType("System.Boolean"));

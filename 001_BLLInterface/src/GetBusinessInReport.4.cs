@@ -6,7 +6,7 @@ namespace BLL.Interface
 	/// Only hosts the nested record, so callers refer to it as
 	/// GetBusinessInReport.BusinessInReport.
 	/// </summary>
-	public class GetBusinessInReport
+	public partial class GetBusinessInReport
 	{
         /// <summary>
         /// Every field is a string, amounts, dates and flags included, so callers must parse them;
@@ -322,6 +322,52 @@ namespace BLL.Interface
                 get;
                 set;
             }
+            public string AccountName { get; set; }
+            public string AccountTitle { get; set; }
+            public string ActualPrice { get; set; }
+            public string Amount { get; set; }
+            public string ArrivalStation { get; set; }
+            public string Arrivaltime { get; set; }
+            public string Auditor { get; set; }
+            public string BackendUserName { get; set; }
+            public string Barcode { get; set; }
+            public string BillerName { get; set; }
+            public string BusinessDate { get; set; }
+            public string CarrierName { get; set; }
+            public string CashPay { get; set; }
+            public string CheckerName { get; set; }
+            public string CommissionForm { get; set; }
+            public string Creator { get; set; }
+            public string CreditAmount { get; set; }
+            public string DeliveryPlanDate { get; set; }
+            public string DeliveryZero { get; set; }
+            public string DemandNum { get; set; }
+            public string DepartmentName { get; set; }
+            public string ETypeDeptName { get; set; }
+            public string EditionStr { get; set; }
+            public string Freight { get; set; }
+            public string IsBusinessName { get; set; }
+            public string LogisticsCompany { get; set; }
+            public string MobilePhone { get; set; }
+            public string OtherPay { get; set; }
+            public string OtherTax2 { get; set; }
+            public string OtherTax2Amount { get; set; }
+            public string PaymentMethod { get; set; }
+            public string PaymentStatus { get; set; }
+            public string ProductCode { get; set; }
+            public string ProductName { get; set; }
+            public string ReceiPlanDate { get; set; }
+            public string ReceiptAmount { get; set; }
+            public string RelatedBill { get; set; }
+            public string SalesPrice { get; set; }
+            public string SalesUnitPrice { get; set; }
+            public string SelAmount { get; set; }
+            public string SelfCode { get; set; }
+            public string SpareParts { get; set; }
+            public string Specification { get; set; }
+            public string SupplierName { get; set; }
+            public string TaxPrice { get; set; }
+            public string WeChatPay { get; set; }
         }
 	}
 }

@@ -20,7 +20,7 @@ namespace BLL.Interface
         {
             // The interface configuration is resolved per edition and feeds the query builder
             // below.
-            BasePhoneInterface g = Common.ReadBasePhoneInterfaceCS(EditionName);
+            BasePhoneInterface g = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<BusinessInReport> reVal = new List<BusinessInReport>();
 
             DataTable DBcommandText = new DataTable();
@@ -28,16 +28,16 @@ namespace BLL.Interface
             // StringSection maps the bill type for this edition. If it returns only whitespace,
             // the raw BillType is passed through unchanged, so the filter never receives a blank
             // bill type just because the mapping failed.
-            string BillT = BLLCom.StringSection(BillType, EditionName);
+            string BillT = Billtype.GetBillTypeid(BillType, EditionName);
             if (BillT.Trim() == "")
             {
                 BillT = BillType;
             }
             // The result of this call replaces the table loaded above, so only this query's
             // columns and rows reach the paging below. The filter arguments go through in the
-            // order GetBusinessInReportCs declares them, with the mapped bill type in place of the
+            // order GetBusinessInReport declares them, with the mapped bill type in place of the
             // raw one.
-            DBcommandText = BLLCom.GetBusinessInReport(EditionName, BaseVoucherCs.GetBusinessInReportCs(g, DbName, SortID, STypeID_, IsBusiness, BTypeID_
+            DBcommandText = GetBillTypeName(EditionName, g.GetBusinessInReport(DbName, SortID, STypeID_, IsBusiness, BTypeID_
              , ETypeID_, ETypeID2_, KTypeID_, DTypeID_, BillCode, BillT, Comment, BeginDate, EndDate, JHBeginDate, JHEndDate, ZT, DJTQ, UserID, PTypeID_));
 
             // The query result may not contain every column the entry reads. Each missing column

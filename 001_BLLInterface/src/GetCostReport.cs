@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using Newtonsoft.Json;
-using Model.Interface;
 using DBUtility.PhoneInterface;
 
 namespace BLL.Interface
@@ -29,7 +28,7 @@ namespace BLL.Interface
             string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string CountNub,string loginid)
         {
 
-            BasePhoneInterface basePhoneInterface = new BasePhoneInterfaceServer(editionname);
+            BasePhoneInterface basePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
             List<GetCostReportt> PModelp = new List<GetCostReportt>();
              DataTable dt = new DataTable();
             // Fetches every matching row at once; the paging below only slices this table in

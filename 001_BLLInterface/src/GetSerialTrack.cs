@@ -76,17 +76,17 @@ namespace BLL.Interface
         /// </summary>
         public string GetSerialBill(string DbName, string EditionName, string STypeID_, string BillNumberId, string BillType, string IsBusiness, string PtypeId)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface bll = LayoutManager.GetISSubCompClass(EditionName);
+            DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             string str = "";
             DataTable dt = new DataTable();
             // When no template key is mapped for this bill type and edition, the raw bill type is
             // passed on instead.
-            string Stype2 = LayoutManager.GetTemplateKey(BillType, EditionName);
+            string Stype2 = DBUtility.Billtype.GetBillTypeid(BillType, EditionName);
             if (Stype2.ToString() == "")
             {
                 Stype2 = BillType;
             }
-            dt = JsonManager.GetDatatable(bll.GetSerialBill(DbName, STypeID_, BillNumberId, Stype2, IsBusiness, PtypeId));
+            dt = bll.GetSerialBill(DbName, STypeID_, BillNumberId, Stype2, IsBusiness, PtypeId);
             int i = dt.Rows.Count;
 
             // More than 15000 rows makes the result start with one separator, so the text begins
@@ -117,10 +117,10 @@ namespace BLL.Interface
         {
             // The interface implementation is chosen by edition, so the same call may hit
             // different data sources per edition.
-            DBUtility.PhoneInterface.BasePhoneInterface bll = LayoutManager.GetISSubCompClass(EditionName);
+            DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<SerialTrack> serialTrackList = new List<SerialTrack>();
             DataTable dt = new DataTable();
-            dt = JsonManager.GetDatatable(bll.GetSerialTrackOnLine(DbName, STypeID_, PTypeSerial));
+            dt = bll.GetSerialTrackOnLine(DbName, STypeID_, PTypeSerial);
             int icount = dt.Rows.Count;
             for (int i = 0; i < icount; i++)
             {
@@ -151,10 +151,10 @@ namespace BLL.Interface
         /// <returns></returns>
         public List<SerialStock> GetSerialStock(string DbName, string EditionName, string STypeID_, string KtypeId, string PtypeId)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface bll = LayoutManager.GetISSubCompClass(EditionName);
+            DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<SerialStock> serialStockList = new List<SerialStock>();
             DataTable dt = new DataTable();
-            dt = JsonManager.GetDatatable(bll.GetSerialStock(DbName, STypeID_, KtypeId, PtypeId));
+            dt = bll.GetSerialStock(DbName, STypeID_, KtypeId, PtypeId);
             int icount = dt.Rows.Count;
             // The in-stock time column may be absent from the returned table; adding it as an
             // empty string column lets the row mapping below read it without throwing, and
@@ -192,11 +192,11 @@ namespace BLL.Interface
         /// <returns></returns>
         public List<Serials> GetSerial(string DbName, string EditionName, string STypeID_, string KtypeId, string Serial)
         {
-            DBUtility.PhoneInterface.BasePhoneInterface bll = LayoutManager.GetISSubCompClass(EditionName);
+            DBUtility.PhoneInterface.BasePhoneInterface bll = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<Serials> serialList = new List<Serials>();
             DataTable dt = new DataTable();
             // An empty result yields an empty list rather than null.
-            dt = JsonManager.GetDatatable(bll.GetSerial(DbName, STypeID_, KtypeId, Serial));
+            dt = bll.GetSerial(DbName, STypeID_, KtypeId, Serial);
             int icount = dt.Rows.Count;
             for (int i = 0; i < icount; i++)
             {

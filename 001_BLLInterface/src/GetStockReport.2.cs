@@ -15,10 +15,10 @@ namespace BLL.Interface
         public List<BTypeDetailReport> GetReceivableList(string EditionName, string STypeID_, string BeginDate,
             string EndDate, string BTypeID_, string CountNub, string DbName)
         {
-            BasePhoneInterface dal = BIDal(EditionName);
+            BasePhoneInterface dal = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             DataTable diffOption = new DataTable();
             List<BTypeDetailReport> detailList = new List<BTypeDetailReport>();
-            diffOption = dal.GetReceivable(DbName, STypeID_, BeginDate, EndDate, BTypeID_);
+            diffOption = dal.GetReceivableList(DbName, STypeID_, BeginDate, EndDate, BTypeID_);
             // Each of these columns is added when the data layer omits it, so the row reads below
             // don't throw. Added cells hold DBNull, and ToString on DBNull yields an empty string.
             if (diffOption.Columns.Contains("1842") == false)

@@ -31,10 +31,10 @@ namespace BLL.Interface
             // count the method returns null instead, so callers must check for both.
             List<BTypeDetailReport> model = new List<BTypeDetailReport>();
 
-            BasePhoneInterface BasePI = GetBasePhoneInterface(EditionName);
+            BasePhoneInterface BasePI = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
 
             DataTable dt = new DataTable();
-            dt = BasePI.GetBillData(DbName, STypeID_, BeginDate, EndDate, BTypeID_);
+            dt = BasePI.GetPayableList(DbName, STypeID_, BeginDate, EndDate, BTypeID_);
 
             #region 有可能缺少的列
 

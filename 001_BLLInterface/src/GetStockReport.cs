@@ -23,9 +23,9 @@ namespace BLL.Interface
                                               string CargoID)
         {
             List<StockAreaReport> pList = new List<StockAreaReport>();
-            BasePhoneInterface pBasePhoneInterface = getPhoneINterface(EditionName);
+            BasePhoneInterface pBasePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             DataTable pDataTable = new DataTable();
-            pDataTable = dalInterface.getInterface(pBasePhoneInterface, DbName, SortID, KTypeID_, PTypeID_, STypeID_, "KuCunShuoMingDanWei", UserId, CargoID);
+            pDataTable = pBasePhoneInterface.GetStockAreaReport(DbName, SortID, KTypeID_, PTypeID_, STypeID_, "KuCunShuoMingDanWei", UserId, CargoID);
            
          
            

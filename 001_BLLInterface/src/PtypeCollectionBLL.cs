@@ -13,7 +13,7 @@ namespace BLL.Interface
         /// <param name="editionname">èåå</param>
         public DataTable GetPtypeCollection(string DbName, string EditionName, string strWhere)
         {
-            return DBUtility.PhoneInterface.PtypeCollection.GetPtypeCollection(new DBUtility.PhoneInterface.RetailDB(EditionName), DbName, strWhere);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetPtypeCollection(DbName, strWhere);
         }
         /// <summary>
         /// è¡¥è´§æä½
@@ -22,7 +22,7 @@ namespace BLL.Interface
         /// <param name="model">å½ä¿¡åè¡¥è´§å®ä½æ°æ®è¡¨</param>
         public bool AddBelrator_PtypeCollection(string DbName, string EditionName, Model.Belrator_PtypeCollectionEntity model)
         {
-            return DBUtility.PhoneInterface.PtypeCollection.AddBelrator_PtypeCollection(new DBUtility.PhoneInterface.RetailDB(EditionName), DbName, model);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).AddBelrator_PtypeCollection(DbName, model);
         }
         /// <summary>
         /// å é¤è¡¥è´§æä½
@@ -31,7 +31,7 @@ namespace BLL.Interface
         /// <param name="loginid">ç¨æ·ç¼å·</param>
         public bool DeleteBelrator_PtypeCollection(string DbName, string EditionName, string loginid)
         {
-            return DBUtility.PhoneInterface.PtypeCollection.DeleteBelrator_PtypeCollection(new DBUtility.PhoneInterface.RetailDB(EditionName), DbName, loginid);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).DeleteBelrator_PtypeCollection(DbName, loginid);
         }
     }
 }

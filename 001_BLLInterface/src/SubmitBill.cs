@@ -14,7 +14,7 @@ namespace BLL.Interface
         /// </summary>
         public DataTable exswl(string DbName,string sql)
         {
-           return new exswlDB(DbName).Execute(sql).Tables[0];
+           return new DBUtility.DbHelperSQL(DbName).Query(sql).Tables[0];
         }
         /// <summary>
         /// éè´§åç¦»å¼æä½ 2012-5-18

@@ -30,23 +30,23 @@ namespace BLL.Interface
         /// </summary>
         public bool ifztExists(string DbName, string EditionName, string billtypeid, string vchcode)
         {
-            // A new data-access object is created per call so the check runs against the edition
-            // passed in, not the default one held in dal.
-            return new DBUtility.PhoneInterface.belrator_cusstock(EditionName).ifztExists(DbName,billtypeid, vchcode);
+            // The edition's own phone interface runs the check, not the default data access held
+            // in dal.
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).ifztExists(DbName,billtypeid, vchcode);
         }
         /// <summary>
         /// 验证是否在本账中存在
         /// </summary>
         public bool ifusedExists(string DbName, string EditionName, string billtypeid, string vchcode)
         {
-            return new DBUtility.PhoneInterface.belrator_cusstock(EditionName).ifusedExists(DbName,billtypeid, vchcode);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).ifusedExists(DbName,billtypeid, vchcode);
         }
         /// <summary>
         /// 验证是否在往账存在
         /// </summary>
         public bool ifoverExists(string DbName, string EditionName, string billtypeid, string vchcode)
         {
-            return new DBUtility.PhoneInterface.belrator_cusstock(EditionName).ifoverExists(DbName,billtypeid, vchcode);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).ifoverExists(DbName,billtypeid, vchcode);
         }
         /// <summary>
 		/// 是否存在该记录
@@ -60,7 +60,7 @@ namespace BLL.Interface
 		/// <summary>
 		/// 增加一条数据
 		/// </summary>
-		public int  Add(string DbName,Belrator_BillIndex model)
+		public int  Add(string DbName,Model.Belrator_BillIndex model)
 		{
 			// Add takes a Belrator_BillIndex model, not Model.belrator_cusstock like Update and
 			// GetModel.

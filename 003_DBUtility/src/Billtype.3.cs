@@ -6,7 +6,7 @@ namespace DBUtility
     /// <summary>
     /// 票据类型方法
     /// </summary>
-    public class Billtype
+    public partial class Billtype
     {
         /// <summary>
         /// 获取版本类型和票据类型对应的票据类型编码

@@ -13,7 +13,7 @@ namespace DBUtility
     /// Maps each source edition to a group and each group to ordered pairs of string-table ids:
     /// source invoice kind to target code.
     /// </summary>
-    public class Billtype
+    public partial class Billtype
     {
         // 各组转入版本(字符串表编号)
         private static readonly int[][] EditionGroups = new int[][]

@@ -3,7 +3,7 @@ using Support;
 namespace DBUtility
 {
 	
-	public class Billtype
+	public partial class Billtype
 	{
 		
 		public Billtype()

@@ -9,7 +9,7 @@ namespace DBUtility
 {
     namespace PhoneInterface
     {
-        class BusinessBillReport2 : SolnoRenPhoneInterface
+        partial class BusinessBillReport2 : SolnoRenPhoneInterface
         {
             /// <summary>
             /// 获取商家账户单据详细信息
@@ -316,7 +316,7 @@ rd.SmallResultSum,rd.Quantity1,rd.Price1,s.StaffName,po.TotalSum,rd.Quantity1,ct
 
                 // The connection string is resolved from DbName, so the same query runs against
                 // whichever company database the caller names.
-                dataList = adapterDBobject(GetConnectionStr(DbName), strSqlCmd.ToString(), dataList);
+                dataList = DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), strSqlCmd.ToString(), dataList);
                 return dataList;
             }
 

@@ -7,7 +7,7 @@ namespace DBUtility
 {
     namespace WEBEditionName
     {
-        public class DraviDexV40 : BaseWEBEditionName
+        public partial class DraviDexV40 : BaseWEBEditionName
         {
             /// <summary>
             /// Updates the state of the collection records.

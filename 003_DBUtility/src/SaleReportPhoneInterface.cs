@@ -6,7 +6,9 @@ using System.Data;
 using System.Linq;
 using System.Text;
 
-class SaleReportPhoneInterface : BasePhoneInterface
+namespace DBUtility.PhoneInterface
+{
+partial class SaleReportPhoneInterface : BasePhoneInterface
 {
     public override DataTable GetProcurementSupplierStat(string DbName, string STypeID_, string BeginDate, string EndDate,
 string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string DTypeID_, int j, string UserId)
@@ -70,9 +72,5 @@ string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string DTypeI
         dt = CDBUtility.GetRecord(ConnectionHelp.GetSqlConnection(DbName), strSql.ToString(), dt);
         return dt;
     }
-
-    private static string SqlText(string value)
-    {
-        return value == null ? string.Empty : value.Replace("'", "''");
-    }
+}
 }

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Text;
 
 namespace DBUtility
 {
@@ -11,7 +12,7 @@ namespace DBUtility
     /// SqlHelper 提供了各种静态方法来执行SqlServer命令。
     /// 	During this processd SQLSERVER connections, command, parameters etc.
     /// </summary>
-    public static class SqlHelper
+    public class SqlHelper
     {
         //Database connection strings
         private static string strConn = ConfigurationManager.ConnectionStrings["ConnectionString"].ConnectionString;
@@ -357,7 +358,7 @@ namespace DBUtility
         /// <typeparam name="T"></typeparam>
         /// <param name="dr"></param>
         /// <returns></returns>
-        public static T ToModel<T>(this DataRow dr)
+        public static T ToModel<T>(DataRow dr)
         {
             // T needs a public parameterless constructor, or Activator throws
             // MissingMethodException.
@@ -396,7 +397,7 @@ namespace DBUtility
         /// <typeparam name="T">类或实体</typeparam>
         /// <param name="dt">DataTable</param>
         /// <returns>List<T></returns>
-        public static IList<T> ToList<T>(this DataTable dt)
+        public static IList<T> ToList<T>(DataTable dt)
         {
             IList<T> list = new List<T>();
             List<PropertyInfo> propertyList = new List<PropertyInfo>();
@@ -438,5 +439,156 @@ namespace DBUtility
 
         #endregion
 
+
+        #region 按数据库名或连接串访问 (connection argument: see DbHelperSQL.GetConnectionString)
+
+        private readonly string connectionString;
+
+        /// <summary>An instance bound to one database (name or connection string).</summary>
+        public SqlHelper(string dbNameOrConnection)
+        {
+            connectionString = DbHelperSQL.GetConnectionString(dbNameOrConnection);
+        }
+
+        public static string GetConnection(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string GetConnectionString(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string ConnectionString(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string ConnectionStringLocalTransaction(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string ConnectionStringLocalTransaction_DataBase(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string ConnectionStringbmp(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string Conn(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string ConnectDataBase(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string CreateSearchConnection(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string GetConn(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string GetConnString(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string GetDBConn(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string GetSqlConnectString(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string LocalSqlServer(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string OpenConnection(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string OpenSqlConn(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+        public static string RemoveNoLock(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
+
+        /// <summary>A bare name (no blank) runs as a stored procedure, any other text as SQL.</summary>
+        private static CommandType TypeOf(string sql)
+        {
+            return sql != null && sql.Trim().Length > 0 && sql.Trim().IndexOfAny(new[] { ' ', '\r', '\n', '\t' }) < 0 ? CommandType.StoredProcedure : CommandType.Text;
+        }
+
+        private static IDataParameter[] Params(object[] values)
+        {
+            return values == null ? null : Array.ConvertAll(values, v => (IDataParameter)v);
+        }
+
+        public static IDataParameter MakeInParam(string name, object value) { return new SqlParameter(name, value ?? DBNull.Value); }
+
+        public static IDataParameter MakeInParam(string name, SqlDbType type, int size, object value)
+        {
+            return new SqlParameter(name, type, size) { Value = value ?? DBNull.Value };
+        }
+
+        public static StringBuilder CreateSqlStringBuilder() { return new StringBuilder(); }
+        public static string GetCommand(StringBuilder sql) { return sql.ToString(); }
+
+        // 数据集
+        public static DataSet Query(string conn, string sql) { return DbHelperSQL.Fill(conn, CommandType.Text, sql, null); }
+        public static DataSet Query(string conn, StringBuilder sql) { return DbHelperSQL.Fill(conn, CommandType.Text, sql.ToString(), null); }
+        public static DataTable Query(string conn, string sql, DataTable table) { return DbHelperSQL.FillTable(conn, CommandType.Text, sql, null, table); }
+        public static DataSet ExecuteDataset(string conn, string sql) { return DbHelperSQL.Fill(conn, CommandType.Text, sql, null); }
+        public static DataSet ExecuteDataset(string conn, CommandType type, string sql, params SqlParameter[] parameters) { return DbHelperSQL.Fill(conn, type, sql, parameters); }
+        public static DataSet ExecuteDataSet(string conn, string sql) { return DbHelperSQL.Fill(conn, CommandType.Text, sql, null); }
+        public static DataSet GetDataSet(string conn, string sql) { return DbHelperSQL.Fill(conn, CommandType.Text, sql, null); }
+        public static DataSet Ds(string conn, string sql) { return DbHelperSQL.Fill(conn, CommandType.Text, sql, null); }
+        public static DataSet OpenTable(string conn, string sql) { return DbHelperSQL.Fill(conn, CommandType.Text, sql, null); }
+        public static DataSet ExecuteCommand(string conn, string sql) { return DbHelperSQL.Fill(conn, CommandType.Text, sql, null); }
+        public static DataSet ExecuteTable(string conn, CommandType type, string sql, params SqlParameter[] parameters) { return DbHelperSQL.Fill(conn, type, sql, parameters); }
+        public static T ExecuteTable<T>(string conn, CommandType type, string sql, T table) where T : DataTable { return (T)DbHelperSQL.FillTable(conn, type, sql, null, table); }
+        public static DataTable ExecuteTable(CommandType type, string conn, string sql) { return DbHelperSQL.FillTable(conn, type, sql, null, null); }
+
+        /// <summary>Runs on the connection string when one is given, else on the database of that name.</summary>
+        public static DataTable ExecuteTable(CommandType type, string sql, SqlParameter[] parameters, string conn, string dbName)
+        {
+            return DbHelperSQL.FillTable(string.IsNullOrEmpty(conn) ? dbName : conn, type, sql, parameters, null);
+        }
+
+        // 数据表
+        public static DataTable ExecuteDataTable(string conn, string sql, params SqlParameter[] parameters) { return DbHelperSQL.FillTable(conn, parameters.Length > 0 ? TypeOf(sql) : CommandType.Text, sql, parameters, null); }
+        public static DataTable ExecuteDataTable(string sql, params SqlParameter[] parameters) { return DbHelperSQL.FillTable(null, CommandType.Text, sql, parameters, null); }
+        public static DataTable ExecuteDataTable(string conn, CommandType type, string sql, params SqlParameter[] parameters) { return DbHelperSQL.FillTable(conn, type, sql, parameters, null); }
+        public static DataTable ExecuteDataTable(string conn, string sql, CommandType type) { return DbHelperSQL.FillTable(conn, type, sql, null, null); }
+        public static DataTable ExecuteDataTable(string conn, string sql, DataTable table) { return DbHelperSQL.FillTable(conn, CommandType.Text, sql, null, table); }
+        public static DataTable ExecuteDataTable(string conn, string proc, Dictionary<string, object> parameters) { return DbHelperSQL.FillTable(conn, TypeOf(proc), proc, DbHelperSQL.ToParameters(parameters), null); }
+        public static DataTable ExecuteDataTable(string conn, string proc, DataTable table, Dictionary<string, object> parameters) { return DbHelperSQL.FillTable(conn, TypeOf(proc), proc, DbHelperSQL.ToParameters(parameters), table); }
+        public static DataTable GetDataTable(string conn, string sql) { return DbHelperSQL.FillTable(conn, CommandType.Text, sql, null, null); }
+        public static DataTable GetDataTable(string conn, CommandType type, string sql) { return DbHelperSQL.FillTable(conn, type, sql, null, null); }
+        public static DataTable GetDataTable(string conn, string sql, DataTable table) { return DbHelperSQL.FillTable(conn, CommandType.Text, sql, null, table); }
+        public static DataTable GetDataTable(string conn, string sql, SqlParameter[] parameters, CommandType type) { return DbHelperSQL.FillTable(conn, type, sql, parameters, null); }
+        public static DataTable GetDataTable(string conn, string proc, DataTable table, Dictionary<string, object> parameters) { return DbHelperSQL.FillTable(conn, TypeOf(proc), proc, DbHelperSQL.ToParameters(parameters), table); }
+        public static DataTable GetPhoneDataTable(string conn, string sql, DataTable table) { return DbHelperSQL.FillTable(conn, CommandType.Text, sql, null, table); }
+        public static DataTable ExecuteSqlDataTable(string conn, string sql, DataTable table) { return DbHelperSQL.FillTable(conn, CommandType.Text, sql, null, table); }
+        public static DataTable GetListTable(string sql, DataTable table) { return DbHelperSQL.FillTable(null, CommandType.Text, sql, null, table); }
+        public static DataTable ExecDataTable(string conn, string sql) { return DbHelperSQL.FillTable(conn, CommandType.Text, sql, null, null); }
+        public static DataTable GetTable(string conn, string sql) { return DbHelperSQL.FillTable(conn, CommandType.Text, sql, null, null); }
+        public static DataTable RunProcedure(string conn, string proc, IDataParameter[] parameters, DataTable table) { return DbHelperSQL.FillTable(conn, CommandType.StoredProcedure, proc, parameters, table); }
+        public static DataTable query(string conn, string proc, IDataParameter[] parameters, DataTable table) { return DbHelperSQL.FillTable(conn, TypeOf(proc), proc, parameters, table); }
+
+        /// <summary>Number of rows the SQL gives.</summary>
+        public static int ExecuteDataRowCount(string conn, string sql) { return DbHelperSQL.FillTable(conn, CommandType.Text, sql, null, null).Rows.Count; }
+
+        // 执行
+        public static int ExecuteSql(string conn, string sql, params IDataParameter[] parameters) { return DbHelperSQL.NonQuery(conn, CommandType.Text, sql, parameters); }
+        public static int ExecuteSql(string conn, CommandType type, string sql, params SqlParameter[] parameters) { return DbHelperSQL.NonQuery(conn, type, sql, parameters); }
+        public static int ExecuteSql(string conn, string sql, byte[] bytes) { return DbHelperSQL.ExecuteSqlStr(conn, sql, bytes); }
+        public static int ExecuteSqlUpdateImg(string conn, string sql, byte[] bytes) { return DbHelperSQL.ExecuteSqlStr(conn, sql, bytes); }
+        public static int ExecuteNonQuery(string conn, string sql) { return DbHelperSQL.NonQuery(conn, CommandType.Text, sql, null); }
+        public static int ExecuteNonQuery(string conn, string proc, IDataParameter[] parameters) { return DbHelperSQL.NonQuery(conn, TypeOf(proc), proc, parameters); }
+        public static int ExecuteNonQuery(string conn, string proc, object[] parameters) { return DbHelperSQL.NonQuery(conn, TypeOf(proc), proc, Params(parameters)); }
+        public static int ExecuteNonQuery(string conn, CommandType type, string sql, params SqlParameter[] parameters) { return DbHelperSQL.NonQuery(conn, type, sql, parameters); }
+        public static int ExecuteNonquery(string conn, CommandType type, string sql, IDataParameter[] parameters) { return DbHelperSQL.NonQuery(conn, type, sql, parameters); }
+        public static int ExecuteNonquery(CommandType type, string sql, SqlParameter[] parameters, string dbName) { return DbHelperSQL.NonQuery(dbName, type, sql, parameters); }
+        public static int ExecuteNonquerySql(string conn, string sql) { return DbHelperSQL.NonQuery(conn, CommandType.Text, sql, null); }
+        public static int ExecNonQuery(string conn, string sql) { return DbHelperSQL.NonQuery(conn, CommandType.Text, sql, null); }
+        public static int NewExecuteSql(string conn, string sql) { return DbHelperSQL.NonQuery(conn, CommandType.Text, sql, null); }
+        public static int ExecuteSqlReturn(string conn, string sql) { return DbHelperSQL.NonQuery(conn, CommandType.Text, sql, null); }
+        public static int ExecuteCommand(string conn, string sql, IDataParameter[] parameters) { return DbHelperSQL.NonQuery(conn, TypeOf(sql), sql, parameters); }
+        public static int TranExecuteNonQuery(string conn, string sql) { return DbHelperSQL.NonQueryTran(conn, new[] { sql }); }
+        public static int ExcuteNonqueryByTranSql(string conn, string sql) { return DbHelperSQL.NonQueryTran(conn, new[] { sql }); }
+        public static int ExecuteNonqueryTran(string conn, string sql, params SqlParameter[] parameters) { return DbHelperSQL.NonQueryTran(conn, new[] { sql }, parameters); }
+
+        /// <summary>Runs the procedure; true when it ran.</summary>
+        public static bool ExecuteProc(string conn, string proc, IDataParameter[] parameters) { DbHelperSQL.NonQuery(conn, CommandType.StoredProcedure, proc, parameters); return true; }
+        public static bool GetOperator(string conn, string proc, IDataParameter[] parameters) { return ExecuteProc(conn, proc, parameters); }
+
+        /// <summary>Runs the procedure and gives the value of its return parameter.</summary>
+        public static object RunProcedureReturn(string conn, string proc, IDataParameter[] parameters, string returnName = null) { return DbHelperSQL.ProcReturn(conn, proc, parameters, returnName); }
+
+        // 首行首列
+        public static object ExecuteScalar(string conn, string sql, params SqlParameter[] parameters) { return DbHelperSQL.Scalar(conn, parameters.Length > 0 ? TypeOf(sql) : CommandType.Text, sql, parameters); }
+        public static object ExecuteScalar(string conn, CommandType type, string sql) { return DbHelperSQL.Scalar(conn, type, sql, null); }
+        public static object ExecuteScalarCommand(string conn, string sql, IDataParameter[] parameters) { return DbHelperSQL.Scalar(conn, TypeOf(sql), sql, parameters); }
+        public static object ExecuteSclar(string conn, string sql) { return DbHelperSQL.Scalar(conn, CommandType.Text, sql, null); }
+        public static object GetScalar(string conn, CommandType type, string sql) { return DbHelperSQL.Scalar(conn, type, sql, null); }
+        public static object GetSingle(string conn, string sql) { return DbHelperSQL.Scalar(conn, CommandType.Text, sql, null); }
+        public static object GetSingleObject(string conn, string sql) { return DbHelperSQL.Scalar(conn, CommandType.Text, sql, null); }
+        public static object GetRowValue(string conn, string sql) { return DbHelperSQL.Scalar(conn, CommandType.Text, sql, null); }
+        public static object Scalar(string conn, string sql) { return DbHelperSQL.Scalar(conn, CommandType.Text, sql, null); }
+        public static int GetCount(string conn, string sql) { return Convert.ToInt32(DbHelperSQL.Scalar(conn, CommandType.Text, sql, null)); }
+        public static bool Exists(string conn, string sql) { object o = DbHelperSQL.Scalar(conn, CommandType.Text, sql, null); return o != null && Convert.ToInt32(o) != 0; }
+
+        /// <summary>First cell as text ("" when there is none), with a command timeout in seconds (0: the default).</summary>
+        public static string GetSingle(string conn, string sql, int timeout) { return Convert.ToString(DbHelperSQL.Scalar(conn, CommandType.Text, sql, null, timeout)); }
+        public static string sExecuteScalar(string conn, string sql, int timeout) { return GetSingle(conn, sql, timeout); }
+        public static string QuerySingle(string conn, string sql, int timeout) { return GetSingle(conn, sql, timeout); }
+        public static string ReturnSingleValue(string conn, string sql, int timeout) { return GetSingle(conn, sql, timeout); }
+
+        // 实例: 绑定的数据库
+        public int ExecuteNonQuery(string sql, params SqlParameter[] parameters) { return DbHelperSQL.NonQuery(connectionString, CommandType.Text, sql, parameters); }
+        public object ExecuteScalar(string sql, params SqlParameter[] parameters) { return DbHelperSQL.Scalar(connectionString, CommandType.Text, sql, parameters); }
+        public DataTable GetTable(string sql, CommandType type) { return DbHelperSQL.FillTable(connectionString, type, sql, null, null); }
+        public DataTable GetDataTable(string sql, DataTable table) { return DbHelperSQL.FillTable(connectionString, CommandType.Text, sql, null, table); }
+        public DataTable ExecuteData(string sql, DataTable table) { return DbHelperSQL.FillTable(connectionString, CommandType.Text, sql, null, table); }
+        public DataTable ExecuteData(string proc, DataTable table, Dictionary<string, object> parameters) { return DbHelperSQL.FillTable(connectionString, TypeOf(proc), proc, DbHelperSQL.ToParameters(parameters), table); }
+        public DataTable ExecuteDataTable(string proc, DataTable table, Dictionary<string, object> parameters) { return ExecuteData(proc, table, parameters); }
+
+        #endregion
     }
 }

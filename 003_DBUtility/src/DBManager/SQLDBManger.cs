@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 
-namespace DBUtility.DBManager
+namespace DBUtility
 {
     /// <summary>
     /// Keeps one DbHelperSQL per database name, created on first request and cached in

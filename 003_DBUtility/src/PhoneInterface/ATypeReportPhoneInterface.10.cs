@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 接口
     /// </summary>
-    class ATypeReportPhoneInterface : SaleReportPhoneInterface
+    partial class ATypeReportPhoneInterface : SaleReportPhoneInterface
     {
         /// <summary>
         /// 注，目前上传基础资料的类

@@ -10,7 +10,7 @@ using System.Web.Security;
 
 namespace DBUtility.PhoneInterface
 {
-    class ATypeReportPhoneInterface : SaleReportPhoneInterface
+    partial class ATypeReportPhoneInterface : SaleReportPhoneInterface
     {
         /// <summary>
         /// 商品统计表
@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
         {
             // ANum is passed by ref and reset here, so the ANum argument the caller gave is
             // replaced by the user's own authority value before the N2 test below.
-            PUserAuthority(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             // 库存总数
             StringBuilder strSql = new StringBuilder();
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
         {
             // Refreshes ANum and the other authority fields from the user's rights; the N2 branch
             // below depends on it.
-            PUserAuthority(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             //库存总数
             StringBuilder strSql = new StringBuilder();

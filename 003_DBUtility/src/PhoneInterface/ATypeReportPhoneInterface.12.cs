@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class ATypeReportPhoneInterface : SaleReportPhoneInterface
+    partial class ATypeReportPhoneInterface : SaleReportPhoneInterface
     {
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
@@ -272,11 +272,6 @@ namespace DBUtility.PhoneInterface
             }
             table = BX_IIV.CreateDataTable(GB_String.GetConnectionSQLite(DbName), sqlStr.ToString(), table);
             return table;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     /// Subclass of SaleReportPhoneInterface that builds the business bill payment report by
     /// splicing validated ids and fixed filter fragments into SQL text.
     /// </summary>
-    class ATypeReportPhoneInterface : SaleReportPhoneInterface
+    partial class ATypeReportPhoneInterface : SaleReportPhoneInterface
     {
         /// <summary>
         /// Rejects any value that long.TryParse cannot read as a whole number under the invariant

@@ -10,13 +10,7 @@ using System.Web;
 using System.IO.Compression;
 using Aspose.Cells;
 using Newtonsoft.Json;
-using Model.FZCOM;
-using Model.PhoneInterface;
-using Model.PhoneInterface.UserControlModel;
-using DBUtility.Model.FZCOM;
 using System.Security.Cryptography;
-using DBUtility.Model.FZSM;
-using DBUtility.Model;
 using System.Drawing.Imaging;
 using ICSharpCode.SharpZipLib.Zip;
 using zlib;
@@ -29,7 +23,7 @@ namespace DBUtility.PhoneInterface
     /// This class supports only the member card search, card top-up and photo list. Every other
     /// report override throws.
     /// </summary>
-    class ATypeReportPhoneInterface : SaleReportPhoneInterface
+    partial class ATypeReportPhoneInterface : SaleReportPhoneInterface
     {
         /// <summary>
         /// 成本分析
@@ -273,13 +267,6 @@ namespace DBUtility.PhoneInterface
             whrersql = "select * from t_appphoto where 1=1" + typesql + datesql;
             dt = SQLHelper.ExecuteDataset(ConnectionStringFactory.GetConnectionString(DbName), whrersql).Tables[0];
             return dt;
-        }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubling each single quote keeps the value inside the enclosing SQL literal. A null
-            // input stays null, and concatenating null into the SQL adds nothing.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string ToSqlInList(string values)

@@ -16,7 +16,7 @@ using ICSharpCode.SharpZipLib.Zip;
 
 namespace DBUtility.PhoneInterface
 {
-	class ATypeReportPhoneInterface : SaleReportPhoneInterface
+	partial class ATypeReportPhoneInterface : SaleReportPhoneInterface
 	{
 		public override  string  InsertVipCard(string  DbName, Model.InsertVip  back)
 		{

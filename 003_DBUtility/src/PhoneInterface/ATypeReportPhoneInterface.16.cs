@@ -5,14 +5,14 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class ATypeReportPhoneInterface:SaleReportPhoneInterface
+    partial class ATypeReportPhoneInterface:SaleReportPhoneInterface
     {
         public override DataTable GetDealersBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness,
             string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_,
             string BillCode, string BillType, string Comment, string BeginDate, string EndDate,string JHBeginDate,string JHEndDate,string ZT,string DJTQ,
             string UserID,string PTypeID_)
         {
-            this.Period(DbName, UserID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             BNum = "K5";
             KNum = "K5";
@@ -237,7 +237,7 @@ namespace DBUtility.PhoneInterface
 
             DataTable dt = new DataTable();
             
-            return PageData(FenviNex.WebControls.WebPager.Translate(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.Query(DbName, strSql.ToString(), dt);
         }
     }
 }

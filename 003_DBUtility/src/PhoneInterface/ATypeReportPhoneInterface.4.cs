@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("select PTYPEUNITID ID,PTYPEID,UNITID,UNITNAME,UNITRELATION,NUM,REMARK from BD_PTYPEUNIT " + strWhere + " order by UNITRELATION ");
             return DbHelperSQL.Query(DbConnSQL.GetConnOLE(DbName), strSql.ToString(), dt);
         }
-        public override DataTable GetBRINOTOGetBillCourseDetail(string DbName, string Vchcode)
+        public override DataTable GetFZFZGetBillCourseDetail(string DbName, string Vchcode)
         {
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();

@@ -8,7 +8,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class ATypeReportPhoneInterface : SaleReportPhoneInterface
+	internal partial class ATypeReportPhoneInterface : SaleReportPhoneInterface
 	{
 		public override DataTable GetFZFZGetBillCourse(string DbName, string BeginDate, string EndDate, string State, string EtypeID_, string BillCode, string KtypeID_, string KtypeID2_, string PtypeID_, string SaveBeginDate, string SaveEnddate, string LoginID, string StypeID_)
 		{
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetFZSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
 		{
-            GetSaleHeadNumA(DbName, UserId, ref PNum, ref BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref ENum);
             DataTable dataTable = new DataTable();
             StringBuilder stringBuilder = new StringBuilder();
             string text = StringTable.GetString(2057657);

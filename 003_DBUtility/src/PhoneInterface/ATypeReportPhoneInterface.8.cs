@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     /// 类名：ATypeReportPhoneInterface
     /// 描述：报表（组件）
     /// </summary>
-    class ATypeReportPhoneInterface : SaleReportPhoneInterface
+    partial class ATypeReportPhoneInterface : SaleReportPhoneInterface
     {
         /// <summary>
         /// 报表：按商品查仓库销售情况
@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetKTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo)
         {
 
-            ChangesPNumKNumSNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder Sql = new StringBuilder();
             string Ckbh = "";

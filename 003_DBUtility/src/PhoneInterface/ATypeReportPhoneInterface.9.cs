@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// SIIV8.0版的操作类
     /// </summary>
-    class ATypeReportPhoneInterface : SaleReportPhoneInterface
+    partial class ATypeReportPhoneInterface : SaleReportPhoneInterface
     {
 
         #region 应付款明细账

@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// Adds no members; all behaviour comes from SaleReportPhoneInterface unchanged.
     /// </summary>
-    class ATypeReportPhoneInterface:SaleReportPhoneInterface
+    partial class ATypeReportPhoneInterface:SaleReportPhoneInterface
     {
         public ATypeReportPhoneInterface()
             : base()

@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BTypeSaleReportPhone : ReportPhoneInterface
+    internal partial class BTypeSaleReportPhone : ReportPhoneInterface
     {
         #region 财务管理mTypeID = 13
         /// <summary>
@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BTypeID_">业务类型</param>
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
-            ComputerGetAccess(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);//财务菜单权限：
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);//财务菜单权限：
             DataTable dt = new DataTable();
             StringBuilder sb = new StringBuilder();
             string con = "";

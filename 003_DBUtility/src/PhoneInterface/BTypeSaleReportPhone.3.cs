@@ -5,11 +5,11 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class BTypeSaleReportPhone : ReportPhoneInterface
+    partial class BTypeSaleReportPhone : ReportPhoneInterface
     {
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
-            GetRightsType(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable table = new DataTable();
             StringBuilder sbSql = new StringBuilder();
             string bTypeRights = "";

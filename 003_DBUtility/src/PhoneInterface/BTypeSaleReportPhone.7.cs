@@ -10,11 +10,11 @@ using System.Data.Common;
 
 namespace DBUtility.PhoneInterface
 {
-    class BTypeSaleReportPhone : ReportPhoneInterface
+    partial class BTypeSaleReportPhone : ReportPhoneInterface
     {
         public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
-            SysProperty.GetCompanyTypeSet(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dtResult = new DataTable();
             StringBuilder stringBN = new StringBuilder();
             string groupBy = "";

@@ -6,11 +6,11 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class BTypeSaleReportPhone : ReportPhoneInterface
+    partial class BTypeSaleReportPhone : ReportPhoneInterface
     {
         public override DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
         {
-            CheckAuth(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = DStruct.DTStockReport();
             StringBuilder xnsb = new StringBuilder();
             string XNWhere = "";

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 版本更新：1.45-2016-11-16 更新进销存统计
     /// </summary>
-    class BTypeSaleReportPhone : ReportPhoneInterface
+    partial class BTypeSaleReportPhone : ReportPhoneInterface
     {
         public BTypeSaleReportPhone() { }
         /// <summary>

@@ -18,13 +18,13 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class BTypeSaleReportProvider:BusinessBillReport
+    partial class BTypeSaleReportProvider:BusinessBillReport
     {
         public override DataTable GetBTypeAPTotalReport(String DbName, String STypeID_, String BTypeID_, int j, String CountNub, string UserId, string BNum)
         {
-            GetNumbers(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             
-            DataTable Te = TE_Table2();
+            DataTable Te = new DataTable();
             StringBuilder str = new StringBuilder();
             string DbNameInsert = ""; 
             string exportDBLocation = "";
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
                 bTypeId,
                 StringTable.GetString(1507101)
             }));
-            return SqlHelper.ExecuteDataTable(CS(DbName), str.ToString(), Te);
+            return SqlHelper.ExecuteDataTable(DbHelperSQL.GetConnectionString(DbName), str.ToString(), Te);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
-            P_HandleQueryRegionStr(DbName, LoginID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder sbsql = new StringBuilder();
             string SortField = "";

@@ -7,14 +7,14 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class BTypeSaleReportProvider:BusinessBillReport
+    partial class BTypeSaleReportProvider:BusinessBillReport
     {
         public override DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
         {
             // GetStrFilter can rewrite PNum and KNum by reference, and the permission branches
             // below test those rewritten values rather than what the caller passed in. BNum, ANum,
             // SNum and ENum are not declared here, so they belong to the base class.
-            GetStrFilter(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             // PTypeID_, KTypeID_ and UserId are escaped before any use, so the comparisons further
             // down run against the escaped text. SortID, PNum, KNum and j are not passed through
             // QuoteLiteral.

@@ -13,7 +13,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class BTypeSaleReportProvider : BusinessBillReport
+	internal partial class BTypeSaleReportProvider : BusinessBillReport
 	{
 		public BTypeSaleReportProvider()
 		{

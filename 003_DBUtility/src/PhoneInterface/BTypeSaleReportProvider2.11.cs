@@ -1,5 +1,3 @@
-using DBUtility.YS;
-using Model.YS;
 using Support;
 using System;
 using System.Data;

@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BTypeSaleReportProvider2 : PhoneReportService
+    internal partial class BTypeSaleReportProvider2 : PhoneReportService
     {
         /// <summary>
         /// 获取商品进销存明细
@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
         {
             //设置产品数据权限
             string BNum = null, ANum = null, SNum = null, ENum = null;
-            this.SetUserRightConnect(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable all_dt = new DataTable();
             StringBuilder myString = new StringBuilder();
             string sortType = "";

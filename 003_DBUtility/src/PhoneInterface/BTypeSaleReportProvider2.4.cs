@@ -6,7 +6,7 @@ namespace DBUtility.PhoneInterface
     using System.Text;
     using Support;
 
-    internal class BTypeSaleReportProvider2 : PhoneReportService
+    internal partial class BTypeSaleReportProvider2 : PhoneReportService
     {
         public override string AddBtype(string DbName, string editionname, string Parid, string UserCode, string FullName, string TelAndAddress, string LinkMan1, string LinkMobile1, string LinkTel1, string LinkComment1, string pricetype, string ETypeID, string UpdateReason, string Image1, string Image2, string Image3, string Longitude, string Latitude, string Distance, string LineID, string loginid, string GatherBTypeID)
         {

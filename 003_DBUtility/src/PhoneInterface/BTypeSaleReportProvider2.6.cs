@@ -4,7 +4,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BTypeSaleReportProvider2 : PhoneReportService
+    internal partial class BTypeSaleReportProvider2 : PhoneReportService
     {
         /// <summary>
         /// 楼栋收支明细汇总接口

@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BTypeSaleReportProvider2 : PhoneReportService
+    internal partial class BTypeSaleReportProvider2 : PhoneReportService
     {
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {

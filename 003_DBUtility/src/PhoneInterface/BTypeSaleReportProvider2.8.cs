@@ -5,7 +5,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    class BTypeSaleReportProvider2 : PhoneReportService
+    partial class BTypeSaleReportProvider2 : PhoneReportService
     {
         /// <summary>
         /// 查询单据列表
@@ -222,11 +222,6 @@ namespace DBUtility.PhoneInterface
                     }
                 }
             }
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

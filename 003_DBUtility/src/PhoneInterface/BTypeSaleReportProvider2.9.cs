@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BTypeSaleReportProvider2 : PhoneReportService
+    internal partial class BTypeSaleReportProvider2 : PhoneReportService
     {
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {

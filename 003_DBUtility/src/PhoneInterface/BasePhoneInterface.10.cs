@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// 该类中的所有方法的第一个参数都必须为一个用于设定最终被使用的数据库名称的处以变量
     /// 这些方法没有针对用户的验证(用户的后台管理已经从类的根本意义上设置了隔离)
     /// </summary>
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
         /// <summary>
         /// 供用户端使用,新增单个报单录入实例

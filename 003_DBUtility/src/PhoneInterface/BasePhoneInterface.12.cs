@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 手机接口部分基本接口。
     /// </summary>
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
 
         #region 经销商

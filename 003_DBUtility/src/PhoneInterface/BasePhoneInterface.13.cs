@@ -8,7 +8,7 @@ using System.Web;
 
 namespace DBUtility.PhoneInterface
 {
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
         #region 判断是否绑定
         public bool ifbang(string DbName, string guid, string IfUpdate, string imie, string Loginid, string UserName, string UsePeople, string PhoneType, string PhoneTel)

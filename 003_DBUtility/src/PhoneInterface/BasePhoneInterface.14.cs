@@ -28,9 +28,9 @@ namespace DBUtility.PhoneInterface
             string UpdateFilesDate = "";
             string UpdateFilesUrl = "";
             string gmmaxvalue = "";
-            if (AndroidUpdate(DbName, IfUpdate, Phonenum, logihnid, loginname, UsePeople, PhoneType, PhoneTel))
+            if (ifbangg(DbName, IfUpdate, Phonenum, logihnid, loginname, UsePeople, PhoneType, PhoneTel))
             {
-                if (CheckAppUpdate(DbName, Phonenum))
+                if (ifbangding(DbName, Phonenum))
                 {
                     _JSONString = StringTable.GetString(1189339);
                     return _JSONString;
@@ -38,12 +38,12 @@ namespace DBUtility.PhoneInterface
             }
             //判断有没有需要更新的文件
             DataTable updatetable;
-            if (CheckHasUpdate())
+            if (GetRegister())
             {
-                string Cpath = GetAppPath();
-                UpdateFilesUrl = GetUpdateFilesUrl();
-                UpdateFilesDate = GetUpdateFilesDate();
-                updatetable = GetUpdataFilesInfo();
+                string Cpath = GetIfISSTOP();
+                UpdateFilesUrl = GetIfRegister();
+                UpdateFilesDate = GetShiyong();
+                updatetable = GetData();
                 if (updatetable.Rows.Count > 0)
                 {
                     gmmaxvalue = updatetable.Rows[0][StringTable.GetString(1189395)].ToString();
@@ -60,13 +60,13 @@ namespace DBUtility.PhoneInterface
                     return _JSONString;
                 }
                 id = GenerateId();
-                if (AndroidUpdate(DbName, id, IfUpdate, Phonenum, logihnid, loginname, UsePeople, PhoneType, PhoneTel))
+                if (ifbang(DbName, id, IfUpdate, Phonenum, logihnid, loginname, UsePeople, PhoneType, PhoneTel))
                 {
                     _JSONString = StringTable.GetString(1189445);
                     return _JSONString;
                 }
                 id = GenerateId();
-                if (InsertDevice(DbName, id, logihnid, loginname, Phonenum, PhoneType, PhoneTel, "", UsePeople))
+                if (InsertUser(DbName, id, logihnid, loginname, Phonenum, PhoneType, PhoneTel, "", UsePeople))
                 {
                     _JSONString = StringTable.GetString(1189445);
                     return _JSONString;
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
                 try
                 {
                     // 判断是否有数量超过设定值
-                    y = GetPhoneConnNum(DbName);
+                    y = GetZhuceCount(DbName);
                     gmmax = gmmaxvalue;
                 }
                 catch
@@ -100,16 +100,16 @@ namespace DBUtility.PhoneInterface
                 if (Convert.ToInt32(gmmax) > Convert.ToInt32(y))
                 {
                     //判断手机号是否存在
-                    if (CheckExistPhonenum(DbName, Phonenum))
+                    if (iflizhi(DbName, Phonenum))
                     {
                         id = GenerateId();
-                        bool flag = AndroidUpdate(DbName, id, IfUpdate, Phonenum, logihnid, loginname, UsePeople, PhoneType, PhoneTel);
+                        bool flag = ifbang(DbName, id, IfUpdate, Phonenum, logihnid, loginname, UsePeople, PhoneType, PhoneTel);
                         _JSONString = StringTable.GetString(1189445);
                         return _JSONString;
                     }
                     id = GenerateId();
                     string killunit = id + StringTable.GetString(29129);
-                    if (InsertDevice(DbName, id, logihnid, loginname, Phonenum, PhoneType, PhoneTel, killunit, UsePeople))
+                    if (InsertUser(DbName, id, logihnid, loginname, Phonenum, PhoneType, PhoneTel, killunit, UsePeople))
                     {
                         _JSONString = StringTable.GetString(1189445);
                         return _JSONString;
@@ -123,10 +123,10 @@ namespace DBUtility.PhoneInterface
                 if (Convert.ToInt32(y) == Convert.ToInt32(gmmax))
                 {
                     //判断手机号是否存在
-                    if (CheckExistPhonenum(DbName, Phonenum))
+                    if (iflizhi(DbName, Phonenum))
                     {
                         id = GenerateId();
-                        bool flag = AndroidUpdate(DbName, id, IfUpdate, Phonenum, logihnid, loginname, UsePeople, PhoneType, PhoneTel);
+                        bool flag = ifbang(DbName, id, IfUpdate, Phonenum, logihnid, loginname, UsePeople, PhoneType, PhoneTel);
                         _JSONString = StringTable.GetString(1189445);
                         return _JSONString;
                     }
@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
                     {
                         id = GenerateId();
                         string killunit = id + StringTable.GetString(29129);
-                        if (InsertDevice(DbName, id, logihnid, loginname, Phonenum, PhoneType, PhoneTel, killunit, UsePeople))
+                        if (InsertUser(DbName, id, logihnid, loginname, Phonenum, PhoneType, PhoneTel, killunit, UsePeople))
                         {
                             _JSONString = StringTable.GetString(1189445);
                             return _JSONString;
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
             ids[11] = SqlEscape(Comment);
             ids[12] = StringTable.GetString(97044);
             string sqltext = string.Concat(ids);
-            if (ADOControl.CountInfo(GetConnectionStr(DbName), sqltext) < 1)
+            if (ADOControl.CountInfo(DbHelperSQL.GetConnectionString(DbName), sqltext) < 1)
             {
                 return false;
             }
@@ -231,7 +231,7 @@ namespace DBUtility.PhoneInterface
             ids[7] = NoteID;
             ids[8] = StringTable.GetString(21808);
             string sqltext = string.Concat(ids);
-            if (ADOControl.CountInfo(GetConnectionStr(DbName), sqltext) < 1)
+            if (ADOControl.CountInfo(DbHelperSQL.GetConnectionString(DbName), sqltext) < 1)
             {
                 return false;
             }
@@ -255,7 +255,7 @@ namespace DBUtility.PhoneInterface
                 sqltext0 = "select * from Hi_Src where TableName = 'Puinte_Ptype' and ReID = " + ptypeid + " order by ID desc ";
             }
             string sqltext = StringTable.GetString(16321) + sqltext0;
-            return ADOControl.TryAccessDatatable(GetConnectionStr(DbName), sqltext);
+            return ADOControl.TryAccessDatatable(DbHelperSQL.GetConnectionString(DbName), sqltext);
         }
         /// <summary>
         /// 添加工作商品多图
@@ -298,7 +298,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(setStr.ToString().Remove(setStr.Length - 1));
             strSql.Append(")");
 
-            if (ADOControl.CountInfo(GetConnectionStr(DbName), strSql.ToString()) < 1)
+            if (ADOControl.CountInfo(DbHelperSQL.GetConnectionString(DbName), strSql.ToString()) < 1)
             {
                 return false;
             }
@@ -319,7 +319,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("delete from Belrator_PtypeCollection");
             strSql.Append(" where loginid='" + SqlEscape(loginid) + "'");
             
-            if (ADOControl.CountInfo(GetConnectionStr(DbName), strSql.ToString()) < 1)
+            if (ADOControl.CountInfo(DbHelperSQL.GetConnectionString(DbName), strSql.ToString()) < 1)
             {
                 return false;
             }

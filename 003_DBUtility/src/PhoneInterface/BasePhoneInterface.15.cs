@@ -162,10 +162,5 @@ namespace DBUtility.PhoneInterface
             whereclause += " WeiChatID='" + EscapeSqlText(weichatid) + "' ";
             return new DbHelperSQL(DBName).Query(whereclause).Tables[0];
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 提供微信小程序一些公用的函数
     /// </summary>
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
 
         /// <summary>
@@ -20,8 +20,8 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public DataTable GetToDayReport(string DBName,string stradate,string enddate)
         {
-            stradate = EscapeSql(stradate);
-            enddate = EscapeSql(enddate);
+            stradate = EscapeSqlAndBackslash(stradate);
+            enddate = EscapeSqlAndBackslash(enddate);
             string[] strhandle = new string[] {
                 "select sum(factMoney)as 金额 from wage_i_master where isDaiFa = '1' and   x = '√' and Date between ",
                 "'",
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
         {
             GetReportPower GetReportPower1 = new GetReportPower();
             GetReportPower1.returnvalue = "{'message':'对应的账户没有访问报表权限'}";
-            string cmdText = string.Format(@"select * from evtetia_userManagement where FromWeChat={0}", "'"+EscapeSql(YZM)+"'");
+            string cmdText = string.Format(@"select * from evtetia_userManagement where FromWeChat={0}", "'"+EscapeSqlAndBackslash(YZM)+"'");
             DataTable dt = DBHelperMySQL.Query(DBName, cmdText).Tables[0];
             if (dt != null)
             {
@@ -94,9 +94,9 @@ namespace DBUtility.PhoneInterface
                     string[] strhandle1 = new string[]
                     {
                         "SELECT * from evtetia_userRole WHERE userLimitType='",
-                        EscapeSql(UserLimitType),
+                        EscapeSqlAndBackslash(UserLimitType),
                         "' and  UserLimitItem = '费用报表' AND  userTypeId = '",
-                        EscapeSql(userTypeId),
+                        EscapeSqlAndBackslash(userTypeId),
                         "'"
                     };
                     string cmdText1= string.Concat(strhandle1);
@@ -131,7 +131,7 @@ namespace DBUtility.PhoneInterface
         {
             List<Belrator_UserLimit> woo_ul = new List<Belrator_UserLimit>();
 
-            string cmdText = string.Format(@"select * from evtetia_userManagement where FromWeChat={0}", "'" + EscapeSql(YZM) + "'");
+            string cmdText = string.Format(@"select * from evtetia_userManagement where FromWeChat={0}", "'" + EscapeSqlAndBackslash(YZM) + "'");
             DataTable dt = DBHelperMySQL.Query(DBName, cmdText).Tables[0];
             if (dt != null)
             {
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
                 {
                     //获取用户类型
                     string userTypeId = dt.Rows[0]["userTypeId"].ToString();
-                    string cmdText1 = string.Format(@"select * from evtetia_userRole where userTypeId='{0}'", EscapeSql(userTypeId));
+                    string cmdText1 = string.Format(@"select * from evtetia_userRole where userTypeId='{0}'", EscapeSqlAndBackslash(userTypeId));
                     return DBHelperMySQL.Query(DBName, cmdText1).Tables[0];
                 }
             }
@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
             return DBHelperMySQL.Query(DBName, strSql.ToString()).Tables[0];
         }
 
-        private static string EscapeSql(string value)
+        private static string EscapeSqlAndBackslash(string value)
         {
             return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
         }

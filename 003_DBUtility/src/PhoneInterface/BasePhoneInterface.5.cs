@@ -138,11 +138,6 @@ namespace DBUtility.PhoneInterface
                 return Convert.ToInt32(obj.ToString());
             }
         }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         #endregion
     }
 }

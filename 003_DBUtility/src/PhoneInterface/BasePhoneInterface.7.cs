@@ -1,4 +1,3 @@
-using DBHelper;
 using Model;
 using System;
 using System.Data;
@@ -10,7 +9,7 @@ using System.Linq;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
         {
             /// <summary>
             /// 报岗签到表添加记录

@@ -13,7 +13,7 @@ using System.Web.UI.HtmlControls;
 
 namespace DBUtility.PhoneInterface
 {
-    public abstract class BasePhoneInterface
+    public abstract partial class BasePhoneInterface
     {
         /*计算距离最近的两个经纬度坐标*/
         /// <summary>

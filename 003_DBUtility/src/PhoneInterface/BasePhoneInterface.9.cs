@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using DBUtility.SQLHelper;
 using System.Data.SqlClient;
 namespace DBUtility.PhoneInterface
 {
@@ -150,7 +149,7 @@ namespace DBUtility.PhoneInterface
             plan.DataNote = Comment;
             plan.DataFlag = "2";
             plan.DataFlagBak = "2";
-            retsult = Add(DbName, plan);
+            retsult = AddBelrator_EmBaiCusPlan(DbName, plan);
             Model.Belrator_EmBaiCusPlan_list plan_list = new Belrator_EmBaiCusPlan_list();
             foreach (var Item in VisitPlan)
             {
@@ -158,7 +157,7 @@ namespace DBUtility.PhoneInterface
                 plan_list.HostID = Item.CusID.ToString();
                 plan_list.TrueName = Item.CusName.ToString();
                 plan_list.Address = Item.Address.ToString();
-                listresult = Add(DbName, plan_list);
+                listresult = AddBelrator_EmBaiCusPlan_list(DbName, plan_list);
             }
             if (retsult != 0 && listresult != 0)
                 ResultValue = "上传成功";

@@ -6,7 +6,7 @@ using System.Data;
 using System.Text;
 namespace DBUtility.PhoneInterface
 {
-    class BasicInfoSqliteWriter : ReportPhoneInterface
+    partial class BasicInfoSqliteWriter : ReportPhoneInterface
     {
         public override bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName)
         {

@@ -3,14 +3,14 @@ using System.Data;
 using System.Text;
 namespace DBUtility.PhoneInterface
 {
-    internal class BasicInfoSqliteWriter : ReportPhoneInterface
+    internal partial class BasicInfoSqliteWriter : ReportPhoneInterface
     {
         /// <summary>
         /// 获得类型查询报表
         /// </summary>
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
-            GetCarWhere(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable Dt = new DataTable();
             StringBuilder Strsql = new StringBuilder();
@@ -31,21 +31,21 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                bum = Utils.StrAppend(DESEncrypt.Encrypt(BaseLanguage.after1), EscapeSql(UserId), DESEncrypt.Encrypt(BaseLanguage.suffix));
-                bumCid = Utils.StrAppend(DESEncrypt.Encrypt(BaseLanguage.subCompany), EscapeSql(UserId), DESEncrypt.Encrypt(BaseLanguage.subCompanySufix));
+                bum = Utils.StrAppend(DESEncrypt.Encrypt(BaseLanguage.after1), EscapeSqlAndBackslash(UserId), DESEncrypt.Encrypt(BaseLanguage.suffix));
+                bumCid = Utils.StrAppend(DESEncrypt.Encrypt(BaseLanguage.subCompany), EscapeSqlAndBackslash(UserId), DESEncrypt.Encrypt(BaseLanguage.subCompanySufix));
             }
             Strsql = Strsql.Append(DESEncrypt.Encrypt(BaseLanguage.repotSql2)).Append(DESEncrypt.Encrypt(BaseLanguage.repotSql4)).Append(DESEncrypt.Encrypt(BaseLanguage.repotSql5))
              .Append(DESEncrypt.Encrypt(BaseLanguage.repotSql6)).Append(DESEncrypt.Encrypt(BaseLanguage.repotSql7)).Append(Utils.StrAppend(DESEncrypt.Encrypt(BaseLanguage.repotSql10), bum, DESEncrypt.Encrypt(BaseLanguage.repotSql11)))
-             .Append(string.Concat(DESEncrypt.Encrypt(BaseLanguage.repotSql12_1), EscapeSql(BTypeID_), DESEncrypt.Encrypt(BaseLanguage.dProject), j, DESEncrypt.Encrypt(BaseLanguage.repotSql13), bumCid, DESEncrypt.Encrypt(BaseLanguage.repotSql14)));
+             .Append(string.Concat(DESEncrypt.Encrypt(BaseLanguage.repotSql12_1), EscapeSqlAndBackslash(BTypeID_), DESEncrypt.Encrypt(BaseLanguage.dProject), j, DESEncrypt.Encrypt(BaseLanguage.repotSql13), bumCid, DESEncrypt.Encrypt(BaseLanguage.repotSql14)));
 
-            Strsql = Strsql.Append(string.Concat(DESEncrypt.Encrypt(BaseLanguage.repotSql14_1), EscapeSql(BTypeID_), DESEncrypt.Encrypt(BaseLanguage.dProject), j, DESEncrypt.Encrypt(BaseLanguage.repotSql15)));
+            Strsql = Strsql.Append(string.Concat(DESEncrypt.Encrypt(BaseLanguage.repotSql14_1), EscapeSqlAndBackslash(BTypeID_), DESEncrypt.Encrypt(BaseLanguage.dProject), j, DESEncrypt.Encrypt(BaseLanguage.repotSql15)));
 
-            Strsql = Strsql.Append(string.Concat(DESEncrypt.Encrypt(BaseLanguage.repotSql16), EscapeSql(BTypeID_), DESEncrypt.Encrypt(BaseLanguage.repotSql17), EscapeSql(BTypeID_), DESEncrypt.Encrypt(BaseLanguage.repotSql18_1)));
+            Strsql = Strsql.Append(string.Concat(DESEncrypt.Encrypt(BaseLanguage.repotSql16), EscapeSqlAndBackslash(BTypeID_), DESEncrypt.Encrypt(BaseLanguage.repotSql17), EscapeSqlAndBackslash(BTypeID_), DESEncrypt.Encrypt(BaseLanguage.repotSql18_1)));
 
             return MySqlHelper.GetDataTable(SqlHelper.GetDBConn(DbName), Utils.StrToStr(Strsql), Dt);
         }
 
-        private static string EscapeSql(string value)
+        private static string EscapeSqlAndBackslash(string value)
         {
             if (value == null)
             {

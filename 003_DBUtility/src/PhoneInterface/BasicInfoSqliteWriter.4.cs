@@ -4,13 +4,13 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class BasicInfoSqliteWriter : ReportPhoneInterface
+    partial class BasicInfoSqliteWriter : ReportPhoneInterface
     {
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
-            InitEtypeNumAndNotZero(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             
-            DataTable datatable = GetEmptyTable();
+            DataTable datatable = new DataTable();
 
             StringBuilder sb = new StringBuilder();
             string A_Comm = "";

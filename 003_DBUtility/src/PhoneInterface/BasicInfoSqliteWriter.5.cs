@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BasicInfoSqliteWriter : ReportPhoneInterface
+    internal partial class BasicInfoSqliteWriter : ReportPhoneInterface
     {
 		public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
 		{

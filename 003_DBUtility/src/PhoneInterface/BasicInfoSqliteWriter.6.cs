@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class BasicInfoSqliteWriter : ReportPhoneInterface
+	internal partial class BasicInfoSqliteWriter : ReportPhoneInterface
 	{
 		public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
 		{

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
   /// <summary>
   /// 这是手机端接口数据层
   /// </summary> 
-  internal class BasicInfoSqliteWriter : ReportPhoneInterface
+  internal partial class BasicInfoSqliteWriter : ReportPhoneInterface
   {
     #region 
     /// <summary>
@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
     /// <returns></returns>
     public override DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
     {
-      base.GetSellNum(DbName,UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+      getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
       DataTable dt = new DataTable();
       StringBuilder sql = new StringBuilder();
       string userId = EscapeSql(UserId);
@@ -228,11 +228,6 @@ namespace DBUtility.PhoneInterface
       sql.Append(StringTable.GetString(1745963) + pTypeId + StringTable.GetString(1627889) + pTypeId + StringTable.GetString(1746000) + sortFilter);
 
       return new SQLiteHelper(DbName).ExecuteDataTable(sql.ToString(), dt);
-    }
-
-    private static string EscapeSql(string value)
-    {
-      return value == null ? null : value.Replace("'", "''");
     }
     #endregion
   }

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BasicInfoSqliteWriter : ReportPhoneInterface
+    internal partial class BasicInfoSqliteWriter : ReportPhoneInterface
     {
         public override DataTable GetStockDetailReport(string DbName, string SortID, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID_, string KTypeID_, string STypeID_, string UserId)
         {

@@ -4,7 +4,7 @@ namespace DBUtility.PhoneInterface
     using System.Data;
     using System.Text;
 
-    public class Belrator_BillIndex
+    public partial class Belrator_BillIndex
     {
         public DataSet GetList(string DbName, string strWhere)
         {

@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
         {
-            GetGTModuleInfo(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder sql = new StringBuilder();
             string orderby = "";
             if (SortID != null)

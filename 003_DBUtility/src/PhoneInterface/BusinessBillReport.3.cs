@@ -2,13 +2,13 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class BusinessBillReport : ReportPhoneInterface
+	internal partial class BusinessBillReport : ReportPhoneInterface
 	{
 		public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate,
 			string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId,
 			string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
 		{
-			base.AddPNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+			getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable result = new DataTable();
 			var strSql = new System.Text.StringBuilder();
 			string SListNum = "";

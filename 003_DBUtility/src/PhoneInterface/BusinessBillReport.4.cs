@@ -4,7 +4,7 @@ namespace DBUtility.PhoneInterface
     using System.Data;
     using System.Text;
 
-    internal class BusinessBillReport : ReportPhoneInterface
+    internal partial class BusinessBillReport : ReportPhoneInterface
     {
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
                     str.Append("");
                     str.Append("exec sp_CustomerAmountDetail_List \t'" + SqlText(BillNumberID) + "','" + SqlText(BillTypeID) + "'\\VJ'" + orderby);
                 }
-                dt = DataAccessHelpers.Query(GetIPCConnection(DbName), str.ToString(), dt);
+                dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
             }
             else if ((IsBusiness == "厂家直派订单") || (IsBusiness == "公司内部往来"))
             {
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
                     str.Append("");
                     str.Append("exec sp_CustomerAmountDetail_List \t'" + SqlText(BillNumberID) + "','" + SqlText(BillTypeID) + "'\\VJ'");
                     str.Append("" + orderby);
-                    dt = DataAccessHelpers.Query(GetIPCConnection(DbName), str.ToString(), dt);
+                    dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
                 }
                 else
                 {
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
                     str.Append("exec sp_CustomerAmountDetail_List_new 'tyTemp" + temptable + "','" + SqlText(BillNumberID) + "', '");
                     str.Append("");
                     str.Append("" + SqlText(BillNumberID) + "','" + SqlText(BillTypeID) + "'\\VJ'" + receiveType + "','" + orderby);
-                    dt = DataAccessHelpers.Query(GetIPCConnection(DbName), str.ToString(), dt);
+                    dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
                     if (!dt.Columns.Contains("OrderIDs"))
                     {
                         dt.Columns.Add("OrderIDs", typeof(string));
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
                         if ((BillNumberID == "") || (BillTypeID == ""))
                         {
                             string strsqlTemp = "select OrderID from [StoreDataSource] where StoreDataSourceID='" + SqlText(BillNumberID) + "' and ServiceType='" + SqlText(BillTypeID) + "'";
-                            DataTable dt3 = DataAccessHelpers.Query(GetIPCConnection(DbName), strsqlTemp).Tables[0];
+                            DataTable dt3 = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), strsqlTemp).Tables[0];
                             if (dt3.Rows.Count > 0)
                             {
                                 for (int i = 0; i < dt3.Rows.Count; i++)
@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface
                                 dr["OrderIDs"] = strOrderNum.Substring(1);
                             }
                             string strSql = "" + SqlText(BillNumberID) + "";
-                            DataTable dt4 = DataAccessHelpers.Query(GetIPCConnection(DbName), strSql).Tables[0];
+                            DataTable dt4 = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), strSql).Tables[0];
                             if (dt4.Rows.Count > 0)
                             {
                                 dr["DataLimit"] = dt4.Rows[0][0].ToString();
@@ -181,14 +181,14 @@ namespace DBUtility.PhoneInterface
                 str.Append("" + SqlText(BillNumberID) + "', '");
                 str.Append("");
                 str.Append("exec sp_CustomerAmountDetail_List \t'" + SqlText(BillNumberID) + "','" + SqlText(BillTypeID) + "'\\VJ'" + orderby);
-                dt = DataAccessHelpers.Query(GetIPCConnection(DbName), str.ToString(), dt);
+                dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
             }
             else
             {
                 str.Append("");
-                dt = DataAccessHelpers.Query(GetIPCConnection(DbName), str.ToString(), dt);
+                dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
             }
-            return DataAccessHelpers.Query(GetIPCConnection(DbName), str.ToString(), dt);
+            return DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
         }
 
         private static string SqlText(string value)

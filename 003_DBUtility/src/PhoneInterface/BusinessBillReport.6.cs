@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
 	/// <summary>
 	/// 业务模块：出库退货验货单（业务管理）,验货单转出库退货单、未转出库退货单的验货函数
 	/// </summary>
-	class BusinessBillReport : ReportPhoneInterface
+	partial class BusinessBillReport : ReportPhoneInterface
 	{
 		#region 出库退货验货单查询
 		/// <summary>
@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
 		/// <param name="SortID">排序方式:1制单日期,2客户,3商品</param>
 		public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
 		{
-			VIPCardSet(DbName, UserID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);			//权限设置
+			getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);			//权限设置
 			StringBuilder CmdText = new StringBuilder();
 			//排序
 			string strSortString = "";

@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BusinessBillReport : ReportPhoneInterface
+    internal partial class BusinessBillReport : ReportPhoneInterface
     {
         /// <summary>
         /// 库存分布表
@@ -122,11 +122,6 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.GetIndex(sizeKey + 16)] = fourth;
             parts[IntConstants.GetIndex(sizeKey + 20)] = fifth;
             return StringJoiner.Join(parts);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

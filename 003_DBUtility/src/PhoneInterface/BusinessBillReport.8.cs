@@ -4,7 +4,7 @@ using System.Data;
 using System.Text;
 namespace DBUtility.PhoneInterface
 {
-    internal class BusinessBillReport : ReportPhoneInterface
+    internal partial class BusinessBillReport : ReportPhoneInterface
     {
         public override DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
         {

@@ -6,14 +6,12 @@ using System.Text;
 using System.Data;
 using ICSharpCode.SharpZipLib.Zip;
 using Model;
-using Model.ModelDB;
 using DBUtility.PhoneInterface ;
-using DBUtility.PhoneOrder;
 using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BusinessBillReport : ReportPhoneInterface
+    internal partial class BusinessBillReport : ReportPhoneInterface
     {
         public BusinessBillReport()
         {

@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
     /// Report source for the mobile client. It answers a single bill and reads from the database
     /// named by DbName.
     /// </summary>
-    class BusinessBillReport2:SolnoRenPhoneInterface
+    partial class BusinessBillReport2:SolnoRenPhoneInterface
     {
         //获取单据编号加参数
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)

@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 打印股务单据
     /// </summary>
-    class BusinessBillReportProvider : DBUtility.PhoneInterface.PhoneBillAuditor
+    partial class BusinessBillReportProvider : DBUtility.PhoneInterface.PhoneBillAuditor
     {
         public override System.Data.DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {

@@ -7,7 +7,7 @@ using System.Web;
 namespace DBUtility.PhoneInterface {
   internal partial class BusinessBillReport : ReportPhoneInterface {
   public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum) {
-    CGetKCheckNumA1(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+    getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
           DataTable dt = new DataTable();
           StringBuilder strSql = new StringBuilder();
     string TableName = "";

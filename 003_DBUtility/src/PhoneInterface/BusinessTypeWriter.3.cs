@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class BusinessTypeWriter : BTypeSaleReportProvider
+    internal partial class BusinessTypeWriter : BTypeSaleReportProvider
     {
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {

@@ -125,9 +125,5 @@ namespace DBUtility.PhoneInterface {
             SqlStr.Append(String.Concat(OrderParts));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SqlStr.ToString(), dt);
         }
-
-        private static string EscapeSql(string value) {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

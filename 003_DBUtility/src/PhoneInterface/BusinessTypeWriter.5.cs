@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_,
             string PTypeID_, string KNum, string PNum, string LoginID)
         {
-            SetDefaultValue(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();

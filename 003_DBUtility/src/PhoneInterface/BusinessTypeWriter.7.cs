@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class BusinessTypeWriter : BTypeSaleReportProvider
+	internal partial class BusinessTypeWriter : BTypeSaleReportProvider
 	{
 		public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
 		{

@@ -108,21 +108,21 @@ namespace DBUtility.PhoneInterface
 						BasePhoneInterface phoneAddCustomerZZInterface = ScopedHolder130.Create(editionname);
 						if (ExistenceChecker.Exists(phoneAddCustomerZZInterface, DbName, str1))
 						{
-							if (AddMBatchFlowSuccess(phoneAddCustomerZZInterface, DbName, str1, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
+							if (phoneAddCustomerZZInterface.UpdateCustomerupdate(DbName, str1, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
 							{
 							}
 						}
 						else
 						{
-							bool flag = base.AddMBatchFlowSuccess(DbName, "", str1, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
+							bool flag = UpdateCustomerinsertdatashenhe(DbName, "", str1, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
 						}
 						if (DataConvert.ToString(Longitude) != "")
 						{
-							bool flag1 = UpdateVoucherNote(DbName, str1, Longitude, Latitude);
+							bool flag1 = savedata(DbName, str1, Longitude, Latitude);
 						}
 						if (!string.IsNullOrEmpty(LineID))
 						{
-							bool flag2 = UpdateBatchAddLine(DbName, str1, LineID, loginid);
+							bool flag2 = insertnewbtypeid(DbName, str1, LineID, loginid);
 						}
 					}
 				}

@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID,
                                        string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
-            getSonCostAccount(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable("mytable");
             System.Text.StringBuilder strSqlFrom = new System.Text.StringBuilder();
             string strBTypeWhere = "";

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// CMB接口公共方法
     /// </summary>
-    internal class CmbNetBusinessReport : ReportPhoneInterface
+    internal partial class CmbNetBusinessReport : ReportPhoneInterface
     {
         /// <summary>
         /// 按照申请日期段查询获取收发通知书单据【CMB业务单据列表查询】

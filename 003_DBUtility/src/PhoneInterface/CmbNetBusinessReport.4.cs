@@ -17,7 +17,7 @@ using Microsoft.Win32;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    class CmbNetBusinessReport : ReportPhoneInterface
+    partial class CmbNetBusinessReport : ReportPhoneInterface
     {
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {

@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class CmbNetBusinessReport : ReportPhoneInterface
+    internal partial class CmbNetBusinessReport : ReportPhoneInterface
     {
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {

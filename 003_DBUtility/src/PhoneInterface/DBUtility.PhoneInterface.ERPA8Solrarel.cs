@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 手机接口
     /// </summary>
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
 
         /**
@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetProcurementDetailStat(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_,
              string PTypeID_, string ETypeID, string BTypeID_, string UserId)
         {
-            GetNumByUse(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             //预处理部分
             DataTable dt = PubConstant.GetTableStruct();
 

@@ -5,7 +5,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using Model;
-using Maticsoft.DBUtility.Report;
 using System.IO;
 using Newtonsoft.Json;
 using Support;

@@ -395,20 +395,20 @@ namespace DBUtility.PhoneInterface
                 if (stb != "-1")
                 {
 
-                    BasePhoneInterface phone = Helper.GetPhoneInterface(editionname);
+                    BasePhoneInterface phone = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
                     // Whether the customer already passes IsCheckSalesPerson decides between
                     // InsertSalesPerson and CheckBtypeWhenStore. Neither result is used.
-                    if (phone.IsCheckSalesPerson(DbName, stb))
+                    if (phone.UpdateCustomerifexists(DbName, stb))
                     {
                         // TelAndAddress is passed for two positions, and LinkMobile1 appears
                         // twice.
-                        if (phone.InsertSalesPerson(DbName, stb, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1,
+                        if (phone.UpdateCustomerupdate(DbName, stb, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1,
                             Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                         { }
                     }
                     else
                     {
-                        bool CheckBtypeWhenStoreFlag = CheckBtypeWhenStore(DbName, "", stb, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1,
+                        bool CheckBtypeWhenStoreFlag = UpdateCustomerinsertdatashenhe(DbName, "", stb, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1,
                             Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid,
                             FullName, LinkMobile1);
                     }
@@ -416,13 +416,13 @@ namespace DBUtility.PhoneInterface
                     // the line check-in below.
                     if (Longitude.ToString() != "")
                     {
-                        bool insertSigninfo = InsertSigninfo(DbName, stb, Longitude, Latitude);
+                        bool insertSigninfo = savedata(DbName, stb, Longitude, Latitude);
                     }
                     // The route check-in is independent of coordinates and runs whenever LineID
                     // has text.
                     if (!string.IsNullOrEmpty(LineID))
                     {
-                        bool insertSigninfo = InsertSigninfoWhenLine(DbName, stb, LineID, loginid);
+                        bool insertSigninfo = insertnewbtypeid(DbName, stb, LineID, loginid);
                     }
 
                 }

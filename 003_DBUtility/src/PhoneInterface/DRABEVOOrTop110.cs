@@ -1,4 +1,3 @@
-using Model.BasicInfo;
 
 namespace DBUtility.PhoneInterface
 {

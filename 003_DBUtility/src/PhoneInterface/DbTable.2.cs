@@ -10,7 +10,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public static class DbTable
+    public static partial class DbTable
     {
         /// <summary>
         /// Copies catalogue, dealer, area and configuration tables from the server named by

@@ -5,7 +5,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 数据访问类:表处理
     /// </summary>
-    public static class DbTable
+    public static partial class DbTable
     {
         /// <summary>
         /// 将SQLServer数据库的图片进行缩放,再生成到SQLite

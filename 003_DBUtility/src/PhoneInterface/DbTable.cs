@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using DBUtility.Phone;
 using System.Data.OleDb;
 using Support;
 
@@ -26,7 +25,7 @@ namespace DBUtility.PhoneInterface
                 // a second string passed with it, the server connection and the edition. The first
                 // failed copy returns at once, so the tables after it are not touched and the
                 // local file is left partly filled.
-                if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1872962), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1872962), connectstr, EditionName))
                 {
                     // Each early return reads its own constant, so what a caller receives on
                     // failure is decided by that value and not written here.
@@ -38,37 +37,37 @@ namespace DBUtility.PhoneInterface
             // the ones its later steps depend on, such as the view step and the lookup used to
             // choose a table further down.
             tableName = StringTable.GetString(1872995);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873143), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873143), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185756) != 0;
             }
             tableName = StringTable.GetString(1873188);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873376), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873376), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185760) != 0;
             }
             tableName = StringTable.GetString(1873435);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873681), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873681), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185764) != 0;
             }
             tableName = StringTable.GetString(1873750);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873882), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873882), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185768) != 0;
             }
             tableName = StringTable.GetString(1873919);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1874059), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1874059), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185772) != 0;
             }
             tableName = StringTable.GetString(1874106);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1874264), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1874264), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185776) != 0;
             }
             tableName = StringTable.GetString(1874311);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1874741), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1874741), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185780) != 0;
             }
@@ -125,7 +124,7 @@ namespace DBUtility.PhoneInterface
             // This copy must stay after the view step, because the statement right after it refers
             // to the view name built there.
             tableName = StringTable.GetString(1875550);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1875806), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1875806), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185796) != 0;
             }
@@ -135,157 +134,157 @@ namespace DBUtility.PhoneInterface
             Holder1353.Execute(string.Format(StringTable.GetString(1875839), virtualTable, StringTable.GetString(1875920)), connectstr);
 
             tableName = StringTable.GetString(1876001);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1876207), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1876207), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185800) != 0;
             }
             tableName = StringTable.GetString(1876256);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1876992), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1876992), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185804) != 0;
             }
             tableName = StringTable.GetString(1877029);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877237), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877237), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185808) != 0;
             }
             tableName = StringTable.GetString(1877280);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877440), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877440), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185812) != 0;
             }
             tableName = StringTable.GetString(1877485);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877655), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877655), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185816) != 0;
             }
             tableName = StringTable.GetString(1877708);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877902), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877902), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185820) != 0;
             }
             tableName = StringTable.GetString(1877945);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1878054), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1878054), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185824) != 0;
             }
             tableName = StringTable.GetString(1878081);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1878267), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1878267), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185828) != 0;
             }
             tableName = StringTable.GetString(1878328);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1878704), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1878704), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185832) != 0;
             }
             tableName = StringTable.GetString(1878757);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1879173), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1879173), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185836) != 0;
             }
             tableName = StringTable.GetString(1879210);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1879528), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1879528), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185840) != 0;
             }
             tableName = StringTable.GetString(1879575);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1879775), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1879775), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185844) != 0;
             }
             tableName = StringTable.GetString(1879814);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880002), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880002), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185848) != 0;
             }
             tableName = StringTable.GetString(1880041);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880243), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880243), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185852) != 0;
             }
             tableName = StringTable.GetString(1880282);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880472), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880472), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185856) != 0;
             }
             tableName = StringTable.GetString(1880511);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880723), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880723), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185860) != 0;
             }
             tableName = StringTable.GetString(1880758);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1881052), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1881052), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185864) != 0;
             }
             tableName = StringTable.GetString(1881091);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1881309), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1881309), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185868) != 0;
             }
             tableName = StringTable.GetString(1881342);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1881636), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1881636), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185872) != 0;
             }
             tableName = StringTable.GetString(1881673);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882013), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882013), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185876) != 0;
             }
             tableName = StringTable.GetString(1882058);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882362), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882362), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185880) != 0;
             }
             tableName = StringTable.GetString(1882417);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882605), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882605), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185884) != 0;
             }
             tableName = StringTable.GetString(1882642);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882878), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882878), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185888) != 0;
             }
             tableName = StringTable.GetString(1882921);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1883169), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1883169), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185892) != 0;
             }
             tableName = StringTable.GetString(1883222);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1883438), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1883438), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185896) != 0;
             }
             tableName = StringTable.GetString(1883483);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1883647), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1883647), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185900) != 0;
             }
             tableName = StringTable.GetString(1883682);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884082), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884082), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185904) != 0;
             }
             tableName = StringTable.GetString(1884109);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884289), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884289), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185908) != 0;
             }
             tableName = StringTable.GetString(1884326);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884546), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884546), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185912) != 0;
             }
             tableName = StringTable.GetString(1884583);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884789), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884789), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185916) != 0;
             }
             tableName = StringTable.GetString(1884824);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884974), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884974), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185920) != 0;
             }
@@ -319,68 +318,68 @@ namespace DBUtility.PhoneInterface
             }
             // This is a single copy call shared by all three choices above, so tableName must be
             // assigned on every path before it runs.
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886241), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886241), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185928) != 0;
             }
 
             tableName = StringTable.GetString(1886278);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886424), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886424), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185932) != 0;
             }
             tableName = StringTable.GetString(1886455);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886601), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886601), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185936) != 0;
             }
             tableName = StringTable.GetString(1886632);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886778), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886778), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185940) != 0;
             }
             tableName = StringTable.GetString(1886809);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887035), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887035), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185944) != 0;
             }
             tableName = StringTable.GetString(1887076);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887222), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887222), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185948) != 0;
             }
             tableName = StringTable.GetString(1887253);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887399), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887399), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185952) != 0;
             }
             tableName = StringTable.GetString(1887430);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887576), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887576), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185956) != 0;
             }
             tableName = StringTable.GetString(1887607);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887765), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887765), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185960) != 0;
             }
             tableName = StringTable.GetString(1887812);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888000), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888000), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185964) != 0;
             }
             tableName = StringTable.GetString(1888039);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888237), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888237), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185968) != 0;
             }
             tableName = StringTable.GetString(1888292);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888460), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888460), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185972) != 0;
             }
             tableName = StringTable.GetString(1888509);
-            if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888653), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888653), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185976) != 0;
             }
@@ -390,32 +389,32 @@ namespace DBUtility.PhoneInterface
             if (!SingletonHolder058.Matches(EditionName, StringTable.GetString(1885003)))
             {
                 tableName = StringTable.GetString(1888688);
-                if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889226), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889226), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(185980) != 0;
                 }
                 tableName = StringTable.GetString(1889267);
-                if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889427), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889427), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(185984) != 0;
                 }
                 tableName = StringTable.GetString(1889472);
-                if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889632), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889632), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(185988) != 0;
                 }
                 tableName = StringTable.GetString(1889677);
-                if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889837), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889837), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(185992) != 0;
                 }
                 tableName = StringTable.GetString(1889882);
-                if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1890152), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1890152), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(185996) != 0;
                 }
                 tableName = StringTable.GetString(1890199);
-                if (!ISunTable(Holder135.Resolve(DbName), tableName, StringTable.GetString(1890433), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1890433), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186000) != 0;
                 }

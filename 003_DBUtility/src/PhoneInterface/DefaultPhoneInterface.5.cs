@@ -12,7 +12,7 @@ using BasicData.DBUtility.BLL;
 
 namespace DBUtility.PhoneInterface
 {
-    class DefaultPhoneInterface : SaleReportPhoneInterface
+    partial class DefaultPhoneInterface : SaleReportPhoneInterface
     {
         /// <summary>
         /// Always returns true, even when a step stops early or a copy step reports failure, so

@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class DefaultPhoneInterface : SaleReportPhoneInterface
+    internal partial class DefaultPhoneInterface : SaleReportPhoneInterface
     {
         public override string InsertVipCard(string DbName, Model.InsertVip back)
         {

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         /// <summary>
         /// 获取公家照片的统计图
@@ -31,9 +31,9 @@ namespace DBUtility.PhoneInterface
                 //时间
                 string[] MyItem = new string[5] {
                              " Where BillDate>=",  //0
-                             EscapeSql(bdate)  //1
+                             QuoteSql(bdate)  //1
                             ," and BillDate<=" //2
-                            ,EscapeSql(edate) //3
+                            ,QuoteSql(edate) //3
                             ,""} //4
                 ;
                 MyDate = string.Concat(MyItem);
@@ -42,15 +42,15 @@ namespace DBUtility.PhoneInterface
             // been added.
             if (btypeid.ToString() != "")
             {
-                MyDate = string.Concat(MyDate, " and BTypeID=", EscapeSql(btypeid), "");
+                MyDate = string.Concat(MyDate, " and BTypeID=", QuoteSql(btypeid), "");
             }
             if (userid.ToString() != "")
             {
-                MyDate = string.Concat(MyDate, " and OperatorID=", EscapeSql(userid), "");
+                MyDate = string.Concat(MyDate, " and OperatorID=", QuoteSql(userid), "");
             }
             if (imagetype.ToString() != "")
             {
-                MyType = string.Concat("where ImageType=", EscapeSql(imagetype), "");
+                MyType = string.Concat("where ImageType=", QuoteSql(imagetype), "");
             }
             // The pieces are concatenated with no separator, so the result is valid SQL only when
             // MyType is empty or MyDate is empty; with a date range, "where ImageType=..." is
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             return new DBHelper.DBHelperSQL(DbName).GetDataTable(MyWhere, myDataTable);
         }
 
-        private static string EscapeSql(string value)
+        private static string QuoteSql(string value)
         {
             // Doubling single quotes lets the value sit inside a SQL string literal, e.g. O'Neil
             // becomes 'O'Neil' with the quote doubled. A null value stays null, and string.Concat

@@ -11,7 +11,7 @@ using System.Data.SqlClient;
 using DBHelperOracle = DBHelperSQL;
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
        
         public DataTable ExecQPProcedureM(string DbName, string StypeId, string Cmode, string Operatorid, string StrWhere)
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetListTrack(string DbName, string KTypeid, string PTypeid, string JobNumber, string BeginDate, string EndDate, string LoginId)
         {
             //获取权限
-            GetPermission(DbName,LoginId,out PNum,out BNum,out KNum,out ANum,out SNum,out ENum);
+            getUserPower(DbName, LoginId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
            StringBuilder strSql = new StringBuilder();
             string c_status = "";
             string k_status = "";
@@ -172,11 +172,6 @@ namespace DBUtility.PhoneInterface
 
             return DBHelperOracle.DbHelperSQL.Query(Maticsoft.Common.DesEncrypt.Decrypt(DbName), strSql.ToString()).Tables[0];
 
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

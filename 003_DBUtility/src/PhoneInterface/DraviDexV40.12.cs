@@ -142,11 +142,5 @@ namespace DBUtility.PhoneInterface
 
         }
 
-        private static string EscapeSql(string value)
-        {
-            // Null passes through unchanged, and concatenating it adds nothing to the SQL.
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

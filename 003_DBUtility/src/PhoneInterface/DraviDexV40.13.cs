@@ -12,9 +12,9 @@ namespace DBUtility.PhoneInterface
 	{
 		public override DataTable GetEmployeeSale(String DbName, String SortID, String STypeID_, String BeginDate, String EndDate, String KTypeID_, String PTypeID_, String ETypeID, String BTypeID_, String UserId, String PNum, String BNum, String KNum, int j, String ENum)
 		{
-			String ANum;
-			String SNum;
-			this.GetEmployeePermission(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+			String ANum = this.ANum;
+			String SNum = this.SNum;
+			getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable dataTable = new DataTable();
 			StringBuilder builder = new StringBuilder();
 			String otherSearchConn = "";

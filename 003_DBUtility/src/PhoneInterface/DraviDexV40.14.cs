@@ -12,12 +12,12 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 大尺寸 手机接口
     /// </summary>
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         public override System.Data.DataTable GetDelarsList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string LoginID, string DbName)
         {
             System.Data.DataTable SQLiteDataTable0 = new System.Data.DataTable();
-            this.CheckPinfo(DbName, LoginID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             StringBuilder BuilderSQL = new StringBuilder();
             string ColorNumberSQL = "";

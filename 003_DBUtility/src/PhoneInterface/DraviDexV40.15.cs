@@ -7,7 +7,7 @@ namespace DBUtility.PhoneInterface
 	/// <summary>
 	/// 手机接口通用数据访问类
 	/// </summary>
-	public class DraviDexV40 : BasePhoneInterface
+	public partial class DraviDexV40 : BasePhoneInterface
 	{
 		#region 经销商进销存报表
 		/// <summary>

@@ -7,7 +7,7 @@ using Model;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         #region  销售台帐
 
@@ -138,10 +138,5 @@ namespace DBUtility.PhoneInterface
             return dt;
         }
         #endregion  销售台帐
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

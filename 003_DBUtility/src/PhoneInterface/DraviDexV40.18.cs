@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 钱谱v4.0
     /// </summary>
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         /// <summary>
         /// 获取商品出样列表
@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("FROM T_PTypeCY ");
             strSql.Append("WHERE 1=1 " + strWhere);
 
-            return QianDanApi.JsonBySql(FilterDbName(DbName), strSql.ToString(), dt);
+            return QianDanApi.JsonBySql(DbHelperSQL.GetConnectionString(DbName), strSql.ToString(), dt);
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("FROM T_PTypeCY_PBarCode ");
             strSql.Append("WHERE PBarCodeOutFlag='0' " + strWhere);
 
-            return QianDanApi.JsonBySql(FilterDbName(DbName), strSql.ToString(), dt);
+            return QianDanApi.JsonBySql(DbHelperSQL.GetConnectionString(DbName), strSql.ToString(), dt);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetProcurementDetailStat(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId)
         {
             //权限判断
-            IsPermissions(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
@@ -155,15 +155,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" " + strPNum + " " + strBWhere + " ");
             strSql.Append(" " + strPNameWhere + " " + strBNum + " " + strSortStr);
 
-            return QianDanApi.JsonBySql(FilterDbName(DbName), strSql.ToString(), dt);
-        }
-
-        /// <summary>
-        /// 转义SQL字符串值中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
+            return QianDanApi.JsonBySql(DbHelperSQL.GetConnectionString(DbName), strSql.ToString(), dt);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
             string ETypeID, string KTypeID_, string STypeID_, string DTypeID_, int j, string UserId)
         {
             //通用筛选权限组
-            getCsfx(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = new DataTable();
             StringBuilder SqlCommand = new StringBuilder();
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
             string PTypeID_, string ETypeID, string BTypeID_, string DTypeID_, int j, string UserId)
         {
             //通用筛选权限组
-            getCsfx(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = new DataTable();
             StringBuilder SqlCommand = new StringBuilder();

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 namespace DBUtility.PhoneInterface
 {
-	public class DraviDexV40 : BasePhoneInterface
+	public partial class DraviDexV40 : BasePhoneInterface
 	{
 		public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
 		{

@@ -2,11 +2,10 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SQLite;
-using Model.Phone;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    public  class DraviDexV40 : BasePhoneInterface
+    public  partial class DraviDexV40 : BasePhoneInterface
     {
         /// <summary>
         /// Builds the statement for one customer between starttime and endtime, with a running
@@ -64,15 +63,6 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetSaleInfo(string DbName, string StypeId, string Cmode, string Operatorid)
         {
             throw Ash.Create();
-        }
-
-        /// <summary>
-        /// Doubles each single quote so a value stays inside its SQL string literal; null is
-        /// returned as null.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         public override DataTable GetSaleTotalReport(string DbName, string stypeid, string BeginDate, string EndDate)
         {
@@ -102,11 +102,6 @@ namespace DBUtility.PhoneInterface
             dt = CommBase.QueryHelpSql(CommBase.GetCommanDao(CommBase.Select_DbNunLib(DbName)), "Exec sp_Full_SplitDetail_Fin", ParaList, dt);
 
             return dt;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 

@@ -4,7 +4,6 @@ using System.Web;
 using System.Text;
 using System.Web.Security;
 using System.Security.Cryptography;
-using PhoneInterface.Model;
 using System.Web.Configuration;
 
 namespace DBUtility.PhoneInterface
@@ -12,12 +11,12 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 移动端3.5.1库存变动查询接口
     /// </summary>
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         public override DataTable GetStockAreaReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_,
             string KNum, string LoginID, string CargoID)
         {
-            GetCurrentOrg(DbName, LoginID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             #region 条件
             //SortID            1-采购入库 2-采购退货 3-销售出库 4-采购拒收 5-销售退货 6-拆装单 7-调拔单
@@ -49,7 +48,7 @@ namespace DBUtility.PhoneInterface
             StrSql.Append(" /*SQL_FILTER_1*/ " + SqlEscape(PTypeID_) + " /*SQL_FILTER_2*/ " + SqlEscape(PTypeID_) + " /*SQL_FILTER_3*/ "
                           + SqlEscape(KTypeID_) + " /*SQL_FILTER_4*/ ");
             StrSql.Append(" /*SQL_SORT_FILTER*/ " + SortIDstr);
-            return ToSynchTable(GetConnectionString(DbName), StrSql.ToString(), dt);
+            return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), StrSql.ToString(), dt);
             #endregion
         }
 

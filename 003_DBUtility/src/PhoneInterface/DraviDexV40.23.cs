@@ -5,7 +5,7 @@ using System.Data;
 using System.Text;
 namespace DBUtility.PhoneInterface
 {
-   public class DraviDexV40 : BasePhoneInterface
+   public partial class DraviDexV40 : BasePhoneInterface
    {
        public override DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid)
        {

@@ -1,14 +1,13 @@
 using System;
 using System.Linq;
 using System.Text;
-using Models;
 using System.Data;
 using System.Data.SqlClient;
 using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         public override DataTable GetStockGoodsNumber(string DbName, string KTypeid, string PTypeid)
         {

@@ -6,7 +6,7 @@ namespace DBUtility.PhoneInterface
     using System.Data.SqlClient;
     using Support;
 
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         /// <summary>
         /// Each call runs the same procedure twice, differing only in the filter string. Every row

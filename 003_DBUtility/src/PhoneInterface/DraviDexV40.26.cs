@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         /// <summary>
         /// Lists today's visits for LoginID, filtered by the kind of condition named in
@@ -174,15 +174,6 @@ namespace DBUtility.PhoneInterface
             // The final query goes to the same database that the probe used. Its rows land in the
             // table created at the start.
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
-        }
-
-        /// <summary>
-        /// Doubles each single quote so a value placed inside a quoted SQL literal cannot end that
-        /// literal early. Null comes back as null unchanged. For example, O'Brien becomes O''Brien.
-        /// </summary>
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

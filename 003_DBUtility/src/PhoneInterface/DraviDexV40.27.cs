@@ -4,7 +4,7 @@ namespace DBUtility.PhoneInterface
 {
 	public partial class DraviDexV40 : BasePhoneInterface
 	{
-		public override System.Data.DataTable GetAltaro(string ename, string edate, string DbName)
+		public override System.Data.DataTable GetWeifang(string ename, string edate, string DbName)
 		{
 			System.Data.DataTable table = new System.Data.DataTable();
 			string strSQL2 = "";
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(System.String.Concat(StringTable.GetString(2963856), s));
 			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(266840));
 		}
-		public override System.Data.DataTable GetRalvetix(string ename, string edate, string DbName)
+		public override System.Data.DataTable GetXuyifang(string ename, string edate, string DbName)
 		{
 			System.Data.DataTable table = new System.Data.DataTable();
 			string strSQL = "";

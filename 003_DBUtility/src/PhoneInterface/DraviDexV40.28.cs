@@ -5,7 +5,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         /// <summary>
         /// Returns true only when at least one row comes back and its vchcode converts to an
@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
                 // as in use.
                 strSql.Append("( select top 1 * from Pb_DJmain where Flag1 =1 and VchCode<>'" + EscapeSql(vchcode) + "' )");
             }
-            DataTable dt = SelectData_SqlDataAdapter(GetSQL_Conn(DbName), strSql.ToString());
+            DataTable dt = DbHelperSQL.QueryTable(DbHelperSQL.GetConnectionString(DbName), strSql.ToString());
             bool result = false;
 
             if (JTFCommon.JtfTypeConvert.StringToInt(dt.Rows.Count.ToString()) > 0)
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
 
             }
             bool result = false;
-            DataTable dt = SelectData_SqlDataAdapter(GetSQL_Conn(DbName), strSql.ToString());
+            DataTable dt = DbHelperSQL.QueryTable(DbHelperSQL.GetConnectionString(DbName), strSql.ToString());
             // The result is true only when the vchcode of row 0 and of row 1 both convert to zero.
             if (JTFCommon.JtfTypeConvert.StringToInt(dt.Rows.Count.ToString()) > 0)
             {
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
             // an empty string.
             try
             {
-                SelectData_SqlDataAdapter(GetSQL_Conn(DbName), strSql, pCheckProduct);
+                DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), strSql, pCheckProduct);
             }
             catch (Exception)
             {
@@ -91,15 +91,6 @@ namespace DBUtility.PhoneInterface
             {
                 return "";
             }
-        }
-
-        /// <summary>
-        /// Doubles single quotes so the value stays inside its quoted SQL literal, so O'Brien
-        /// becomes O''Brien. Null is returned as null.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -13,7 +13,7 @@ using DBUtility;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         public override string InsertPtype(string DbName, string BelratorValue)
         {

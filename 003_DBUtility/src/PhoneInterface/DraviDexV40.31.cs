@@ -5,7 +5,7 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         public override DataTable JsonGetWeifang(string DbName, string ename, string bdate, string edate)
         {
@@ -83,13 +83,6 @@ namespace DBUtility.PhoneInterface
             // null filter is left out of wheresql.
             string str = Com.StrAdd(Com.Card1002, wheresql, Com.Card2001);
             return SqlHelper.ExecuteDataTable(DbName, str);
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubling each single quote keeps the value inside the quoted SQL literal it is
-            // placed in. A null input gives null back.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

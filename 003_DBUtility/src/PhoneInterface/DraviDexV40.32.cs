@@ -6,7 +6,7 @@ namespace DBUtility.PhoneInterface
     using System.Data;
     using System.Text;
 
-    public class DraviDexV40 : DBUtility.PhoneInterface.BasePhoneInterface
+    public partial class DraviDexV40 : DBUtility.PhoneInterface.BasePhoneInterface
     {
         public override DataTable TodayDataa(string DbName, string stypeid, string StartTime, string EndTime)
         {

@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         #region 销售订单汇总情况报表
 

@@ -3,7 +3,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         /// 说明：获取客户列表
         public override DataTable GetCustomerList(string DBName, string loginid, string parid, string usercode, string fullname, string tel, string py)
@@ -217,11 +217,6 @@ namespace DBUtility.PhoneInterface
         private static string ReadField(DataTable table, int column, string defaultValue)
         {
             return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), column), defaultValue));
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

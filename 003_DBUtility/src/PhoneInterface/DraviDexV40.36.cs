@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
 
         #region GetSTypeList
@@ -103,11 +103,6 @@ namespace DBUtility.PhoneInterface
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), QueryStr)), IntConstants.GetIndex(268680));
         }
         #endregion
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
     }
 }

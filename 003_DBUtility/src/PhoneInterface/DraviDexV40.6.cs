@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
 
             // GetPowerControl overwrites BNum, so the branch below follows the value it returns,
             // not the caller's argument.
-            GetPowerControl(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
 
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
 
             // A null value would leave the parameter without a value, so null arguments are sent
             // as empty strings.
-            return FillParameterizedTable(GetConnectionString(DbName), strSql.ToString(), dt,
+            return FillParameterizedTable(DbHelperSQL.GetConnectionString(DbName), strSql.ToString(), dt,
                 new SqlParameter("@UserId", UserId ?? string.Empty),
                 new SqlParameter("@BTypeID", BTypeID_ ?? string.Empty));
 
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId, string BNum)
         {
-            GetPowerControl(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = new DataTable();
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
 	                    group by et.EtypeCode,et.EtypeName,jxm.KehuEtypeid
 	                    drop table #Client ");
 
-            return FillParameterizedTable(GetConnectionString(DbName), strSql.ToString(), dt,
+            return FillParameterizedTable(DbHelperSQL.GetConnectionString(DbName), strSql.ToString(), dt,
                 new SqlParameter("@UserId", UserId ?? string.Empty),
                 new SqlParameter("@BTypeID", BTypeID_ ?? string.Empty));
 
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
                 new SqlParameter("@PType", "0"),
                 new SqlParameter("@SType_", "0")
             };
-            dt = RunProcedureReDataTable(GetConnectionString(DbName), "P_GetBillDateorPerson", arrOutPara, dt);
+            dt = DbHelperSQL.RunProcite(DbHelperSQL.GetConnectionString(DbName), "P_GetBillDateorPerson", arrOutPara, dt);
             return dt;
         }
 
@@ -219,7 +219,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder groupByB = strSql.Append(" group by convert(varchar(7),a.Date,120),convert(varchar(10),a.Visitdate,120)) m");
             StringBuilder orderBy = strSql.Append(" group by m.Date1,m.Date2 order by m.Date1,m.Date2");
 
-            return FillParameterizedTable(GetConnectionString(DbName), strSql.ToString(), dt,
+            return FillParameterizedTable(DbHelperSQL.GetConnectionString(DbName), strSql.ToString(), dt,
                 new SqlParameter("@Btypeid", Btypeid ?? string.Empty),
                 new SqlParameter("@BeginDate", BeginDate ?? string.Empty),
                 new SqlParameter("@EndDate", EndDate ?? string.Empty));

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 企业微信增加老板版 增加 老板相关接口
     /// </summary>
-    public class DraviDexV40 : BasePhoneInterface
+    public partial class DraviDexV40 : BasePhoneInterface
     {
         #region 销售助手老板版
 

@@ -118,11 +118,11 @@ namespace DBUtility.PhoneInterface
                 {
                     if (result_ != StringTable.GetString(3519))
                     {
-                        BasePhoneInterface bp = BasePhoneInterface.Create(editionname);
+                        BasePhoneInterface bp = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
 
-                        if (bp.AddBtype(DbName, result_))
+                        if (bp.UpdateCustomerifexists(DbName, result_))
                         {
-                            if (bp.InsertBTypeImage(DbName, result_, loginid, TelAndAddress, TelAndAddress, UpdateReason,
+                            if (bp.UpdateCustomerupdate(DbName, result_, loginid, TelAndAddress, TelAndAddress, UpdateReason,
                                 LinkMan1, LinkMobile1,
                                 Image1, Image2, Image3,
                               Longitude, Latitude, Distance, LineID,
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
                         else
                         {
 
-                            bool iAdd = bp.AddBtype(DbName, "", result_, loginid, TelAndAddress, TelAndAddress, UpdateReason,
+                            bool iAdd = bp.UpdateCustomerinsertdatashenhe(DbName, "", result_, loginid, TelAndAddress, TelAndAddress, UpdateReason,
                                 LinkMan1, LinkMobile1,
                                 Image1, Image2, Image3,
                             Longitude, Latitude, Distance, LineID,
@@ -143,12 +143,12 @@ namespace DBUtility.PhoneInterface
                         if (Core.csPubAtt.csStr(Longitude) != "")
                         {
                             //更新坐标 
-                            AddLbstypes(DbName, result_, Longitude, Latitude);
+                            savedata(DbName, result_, Longitude, Latitude);
                         }
                         if (!string.IsNullOrEmpty(LineID))
                         {
                             //直接把客户加到明细 
-                            InseatLineDetails(DbName, result_, LineID, loginid);
+                            insertnewbtypeid(DbName, result_, LineID, loginid);
                         }
 
                     }

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class DraviDexV40:BasePhoneInterface
+    public partial class DraviDexV40:BasePhoneInterface
     {
         public override DataSet GetListBySignType(string DbName, string strWhere, string SignType)
         {
@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
 
             allsql.Append(" order by  类型,类型名称," + qualitySQL);
 
-            return new MSSqlServerDbHelper().GetDataSet(DbNameConvertDataBaseName(DbName), allsql.ToString());
+            return new MSSqlServerDbHelper().GetDataSet(DbHelperSQL.GetConnectionString(DbName), allsql.ToString());
         }
 
         public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid, string ANum)
@@ -179,7 +179,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(@"
                        WHERE 1=1 " + suffix + @" ) S on  P.FBillID =  S.FBillID );");
 
-            return new MSSqlServerDbHelper().GetDataSet(DbNameConvertDataBaseName(DbName), sql.ToString()).Tables[0];
+            return new MSSqlServerDbHelper().GetDataSet(DbHelperSQL.GetConnectionString(DbName), sql.ToString()).Tables[0];
         }
 
         private static string EscapeSql(string value)

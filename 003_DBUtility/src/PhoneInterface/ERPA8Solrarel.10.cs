@@ -15,15 +15,6 @@ namespace DBUtility.PhoneInterface
     public partial class ERPA8Solrarel : BasePhoneInterface
     {
         /// <summary>
-        /// Doubles each single quote so the value can sit inside a quoted SQL literal without
-        /// ending it; null passes through unchanged and is later concatenated as empty text.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// 串码信息
         /// </summary>
         /// <param name="DbName"></param>

@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// Top90通用手机接口
     /// </summary>
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         #region 经销商列表
         /// <summary>
@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
 
             // The shared configuration counts are loaded before the query is built.
-            loadCommonConfigData(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             StringBuilder sbu = new StringBuilder(); //拼查询基本信息的sql
             string order = ""; //列表的排序方式
@@ -158,7 +158,7 @@ namespace DBUtility.PhoneInterface
             sbu.Append("" + order);
             #endregion
 
-            return DBUtility.Sql.ExecuteDataTable(GetConnectionStr(DbName), sbu.ToString(), dt);
+            return DBUtility.Sql.ExecuteDataTable(DbHelperSQL.GetConnectionString(DbName), sbu.ToString(), dt);
         }
 
         private static string ToSqlLiteral(string value)

@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 手持終端的數據
     /// </summary>
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         /// <summary>
         /// 庫存報表
@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
         {
             // Must run before the escaping below, so the lookup gets the raw UserId. It fills
             // PNum, KNum and the other out values used to build B and A.
-            FindPNumBNumKNumANumSNumENum(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             // Each value is pasted inside single-quoted SQL literals, so every quote is doubled to
             // stay part of the literal.

@@ -8,7 +8,7 @@ using System.Web;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel:BasePhoneInterface
+    public partial class ERPA8Solrarel:BasePhoneInterface
     {
         public override DataTable GetReceivableList(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_)
         {
@@ -103,7 +103,7 @@ FROM (SELECT RYS,t1.AccID,t1.BillCode,t1.DeptID,BillType,BillStatus as STATUS,t1
 SET @sql=replace(@sql,'+',char(9))
 EXEC(   @sql)
 ");
-            DataTable dt2 = dbcommand(DbName, strSql.ToString(), dt);
+            DataTable dt2 = DbHelperSQL.Query(DbName, strSql.ToString(), dt);
             // Sums all SK for the selected suppliers and departments with no date limit; this
             // seeds the running total.
             string sql1 = @" DECLARE @STypeID nvarchar(60),@BTypeID nvarchar(60)
@@ -111,7 +111,7 @@ set @BTypeID='" + SqlText(BTypeID_) + @"'
 SET @STypeID ='" + SqlText(STypeID_) + @"'
 SELECT SUM(t1.SK) FROM [JA_WMS_SYSTEM_BASE]..OUT_SRTOTALTAB t1 WHERE t1.GongYingShang IN (SELECT Itemid FROM dbo.rpt_item(@BTypeID)) AND t1.DeptID IN (SELECT Itemid FROM dbo.rpt_item(@STypeID))";
             DataTable dtstrY = new DataTable();
-            dtstrY = dbcommand(DbName, sql1.ToString(), dtstrY);
+            dtstrY = DbHelperSQL.Query(DbName, sql1.ToString(), dtstrY);
 
             strSql.Length = 0;
             strSql.Append(@" DECLARE @timeFrom nvarchar(20),@STypeID nvarchar(60),@BTypeID nvarchar(60) ");
@@ -129,7 +129,7 @@ FROM [JA_WMS_SYSTEM_BASE]..OUT_SRTOTALTAB t1
 WHERE t1.RYS < @timeFrom AND t1.GongYingShang IN (SELECT Itemid FROM dbo.rpt_item(@BTypeID)) AND t1.DeptID IN (SELECT Itemid FROM dbo.rpt_item(@STypeID))
 GROUP BY t1.GongYingShang ");
             DataTable dts = new DataTable();
-            dts = dbcommand(DbName, strSql.ToString(), dts);
+            dts = DbHelperSQL.Query(DbName, strSql.ToString(), dts);
             decimal yue = 0;
             decimal hj = 0;
             if (!dt2.Columns.Contains("收款比例"))
@@ -167,15 +167,6 @@ GROUP BY t1.GongYingShang ");
                 dr["收款比例"] = hj;
             }
             return dt2;
-        }
-
-        /// <summary>
-        /// Doubles single quotes so a value cannot close the quoted SQL literal; null passes
-        /// through unchanged.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
                

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-  public  class ERPA8Solrarel: BasePhoneInterface
+  public  partial class ERPA8Solrarel: BasePhoneInterface
     {
 
         /// <summary>

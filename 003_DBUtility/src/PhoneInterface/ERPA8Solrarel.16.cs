@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         public override DataTable GetXuyifang(string ename, string edate, string DbName)
         {

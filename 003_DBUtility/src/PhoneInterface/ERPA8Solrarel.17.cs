@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 用友A8-1月新品架构_20160926
     /// </summary>
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         /// <summary>
         /// 获取某大类下销售明细数据
@@ -120,13 +120,6 @@ namespace DBUtility.PhoneInterface
             // The account set number selects the connection, and the result is filled into the
             // new, empty table.
             return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), retDataTable);
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubling each single quote keeps the value inside its quoted SQL literal. A null
-            // input stays null and is concatenated as empty text.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string SqlInItem(string item)

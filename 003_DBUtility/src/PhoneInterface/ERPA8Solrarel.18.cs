@@ -7,14 +7,14 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : DBUtility.BasePhoneInterface
+    public partial class ERPA8Solrarel : DBUtility.PhoneInterface.BasePhoneInterface
     {
         /// <summary>
         /// 销售明细表
         /// </summary>
         public override DataTable GetSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
         {
-            GetUserQX(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = DBHelper.GetNullTable();
             StringBuilder builder = new StringBuilder();
             string scontact = string.Empty;

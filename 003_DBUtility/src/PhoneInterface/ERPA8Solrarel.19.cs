@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BNum">客户编码</param>
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
-            this.GetPNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
 
@@ -181,7 +181,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BNum">客户编码</param>
         public override DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId, string BNum)
         {
-            this.GetPNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string sqlBD = "";

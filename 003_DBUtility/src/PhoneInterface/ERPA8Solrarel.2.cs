@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 更新产品
     /// </summary>
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
 
         /// <summary>

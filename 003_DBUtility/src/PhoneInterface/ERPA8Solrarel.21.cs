@@ -12,7 +12,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         /// <summary>
         /// 获取业务单据列表

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
 	/// <summary>
 	/// ERPA8Solrarel 子类 。
 	/// </summary>
-	public class ERPA8Solrarel : BasePhoneInterface
+	public partial class ERPA8Solrarel : BasePhoneInterface
 	{
 		public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
 		{
@@ -199,11 +199,6 @@ namespace DBUtility.PhoneInterface
 			}
 			DataTable ds = SharedSlot139.CreateTable();
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), ds);
-		}
-
-		private static string EscapeSql(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

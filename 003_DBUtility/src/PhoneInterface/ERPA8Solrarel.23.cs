@@ -9,14 +9,14 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         /// <summary>
         /// 提供报表查询
         /// </summary>
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_,string ETypeID_,string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
-            PhoneNumID(DbName,UserID,ref PNum,ref BNum,ref KNum,ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             StringBuilder sbwhere = new StringBuilder();
             string strOrderby = "";

@@ -3,12 +3,11 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using Common;
 using Support;
 
 namespace DBUtility.PhoneInterface
 {
-     public class ERPA8Solrarel : BasePhoneInterface
+     public partial class ERPA8Solrarel : BasePhoneInterface
      {
          public override System.Data.DataTable GetEmployeeSale(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_,
              string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string KNum, int j, string ENum)

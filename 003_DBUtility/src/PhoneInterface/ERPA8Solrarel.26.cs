@@ -8,7 +8,7 @@ using Aspose.Cells;
 
 namespace DBUtility.PhoneInterface
 {
-   public class ERPA8Solrarel: BasePhoneInterface
+   public partial class ERPA8Solrarel: BasePhoneInterface
     {
 
        public override DataTable GetGoodsNumber(string DbName, string KTypeid, string PTypeid)

@@ -10,14 +10,14 @@ using Model.PhoneParamter;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel:BasePhoneInterface
+    public partial class ERPA8Solrarel:BasePhoneInterface
     {
         //采购订单物品统计
         public override System.Data.DataTable GetProcurementGoodsStat(string DbName, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID, string KTypeID_, string STypeID_, string DTypeID_, int j, string UserId)
         {
             // Fills the permission counters for this user. A value of "0" means that dimension
             // adds no user filter below.
-            GetUserNum(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             #region SQL
@@ -126,15 +126,6 @@ namespace DBUtility.PhoneInterface
             // The query runs on the connection resolved for DbName, and the result is loaded into
             // dt.
             return PubConstant.GetConnectionString(DbName).RunSqlDataTable(strSql.ToString(), dt);
-        }
-
-        /// <summary>
-        /// Doubles single quotes so the value cannot close the surrounding SQL literal. Null
-        /// returns null, which string concatenation turns into an empty literal.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetProcurementSupplierStat(string DbName,string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_,string ETypeID, string BTypeID_, string DTypeID_,  int j,string UserId)
         {
-            chkQXMenu(DbName, UserId,ref PNum,ref BNum,ref KNum,ref ANum,ref SNum,ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string business = "";

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetPTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum,string KNum, int NotZreo)
         {
-            GetUserNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             UserId = EscapeSqlText(UserId);
             BeginDate = EscapeSqlText(BeginDate);
             EndDate = EscapeSqlText(EndDate);
@@ -170,11 +170,6 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(@";SELECT T_ICItem.FNumber, T_ICItem.FName FROM dbo.T_ICItem AS T_ICItem");
             sbSql.Append(@" WHERE T_ICItem.FNumber like '" + PTypeID_ + "%' and T_ICItem.FNumber <> '" + PTypeID_ + "' " + Str6 + " and 0=0" + Str_);
             return DBUtilitys.GetDbHelper(DbName).Query(sbSql.ToString(), Table);
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -6,7 +6,7 @@ using DBUtility.DataDbHelper;
 using System.Data.SqlClient;
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         #region 审核接口
         /// <summary>
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum, int NotZreo)
         {
-            GetUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder sb = new StringBuilder();
             string strTopPrecTaskID = "";

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
             paras[2] = new SqlParameter("@BillIndexType", BillIndexType);
             // Parameters are bound by name, so their positions in the array do not matter to the
             // procedure.
-            return SqlHelper.RunProcedure(G(DbName), "_GetPDASplit", paras, RetCode);
+            return SqlHelper.RunProcedure(DbHelperSQL.GetConnectionString(DbName), "_GetPDASplit", paras, RetCode);
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override string GetTimes(string DbName)
         {
-            string a = SqlHelper.GetSingle(G(DbName), "SELECT getdate()", TimeOut);
+            string a = SqlHelper.GetSingle(DbHelperSQL.GetConnectionString(DbName), "SELECT getdate()", TimeOut);
             // An empty scalar result returns the fixed text "123" instead of a time, so callers
             // must not assume the value parses as a date.
             if (a.Length == 0)
@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
             paras[0] = new SqlParameter("@Operator_id", OperatorId);
             paras[1] = new SqlParameter("@LinesBillNumberId", BillNumberId);
             paras[2] = new SqlParameter("@BillIndexType", BillIndexType);
-            return SqlHelper.RunProcedure(G(DbName), "_GetCh", paras, RetCode);
+            return SqlHelper.RunProcedure(DbHelperSQL.GetConnectionString(DbName), "_GetCh", paras, RetCode);
         }
         /// <summary>
         /// 单据详情之审核反审核接口
@@ -193,7 +193,7 @@ namespace DBUtility.PhoneInterface
             paras[6] = new SqlParameter("@IfAudit", IfAudit);
             // STypeID_ is sent to the procedure as is and plays no part in the type mapping above.
             paras[7] = new SqlParameter("@STypeID_", STypeID_);
-            return SqlHelper.RunProcedure(G(DbName), "_GetCheck", paras, RetCode);
+            return SqlHelper.RunProcedure(DbHelperSQL.GetConnectionString(DbName), "_GetCheck", paras, RetCode);
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace DBUtility.PhoneInterface
             paras[2] = new SqlParameter("@BillIndexType", BillType);
             // The bool comes straight from GetOperator on the procedure call. No other outcome is
             // reported to the caller.
-            if (SqlHelper.GetOperator(G(DbName), "_CHECKForSimpleParam2", paras))
+            if (SqlHelper.GetOperator(DbHelperSQL.GetConnectionString(DbName), "_CHECKForSimpleParam2", paras))
             {
                 return true;
             }

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         #region 报表
         /// <summary>
@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetStockAreaReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string KNum, string LoginID, string CargoID)
         {
-            GetParameter(DbName, LoginID, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
+            getUserPower(DbName, LoginID, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
             //排序参数
             StringBuilder builder = new StringBuilder();
             string colSortDesc = "";//指定单据列的排序规则
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             builder.Append(" or a.Standard in (SELECT Value From f_split('" + SqlValue(PTypeID_) + "')))" + strWhereKT + strWhereST + " ");
             builder.Append("order by " + colSortDesc); //商品排序方法最终确定
             #endregion
-            return DbHelperSQL.Query(ConvertDB(DbName), builder.ToString()).Tables[0];
+            return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), builder.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
-            GetParameter(DbName, LoginID, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
+            getUserPower(DbName, LoginID, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
             //排序参数
             StringBuilder builder = new StringBuilder();
             string colSortDesc = "";//指定单据列的排序规则
@@ -186,13 +186,8 @@ namespace DBUtility.PhoneInterface
             builder.Append(" and a.icstatus=0 ");
             builder.Append("order by " + colSortDesc); //商品排序方法最终确定
             #endregion
-            return DbHelperSQL.Query(ConvertDB(DbName), builder.ToString()).Tables[0];
+            return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), builder.ToString()).Tables[0];
         }
         #endregion
-
-        private static string SqlValue(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
     }
 }

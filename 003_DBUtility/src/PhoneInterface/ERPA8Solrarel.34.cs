@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         /// <summary>
         /// 销售总量统计
@@ -56,11 +56,6 @@ namespace DBUtility.PhoneInterface
 
             BaseAccountSet set = Holder135.Resolve(DbName);
             return InstanceHolder099.Build(set, strSql.ToString(), dt);
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
 		{
 			// The rights values must be loaded before any filter is built, because every branch
 			// below reads PNum, KNum, ANum or BNum.
-			GetLimit(DbName, Loginid, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+			getUserPower(DbName, Loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
 			DataTable dt = new DataTable();
 			StringBuilder sb = new StringBuilder();
@@ -254,14 +254,6 @@ namespace DBUtility.PhoneInterface
 
 			strsql = string.Format(@"Select * from VipCardRecharge where 1 = 1 {0}", limit);
 			return dt = SqlHelper.Query(SqlHelper.GetConnection(DbName), strsql).Tables[0];
-		}
-
-		private static string EscapeSqlText(string value)
-		{
-			// Doubling each single quote keeps the value inside its quoted SQL literal, so
-			// "O'Neil" becomes "O''Neil". A null input stays null and is not turned into an empty
-			// string.
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

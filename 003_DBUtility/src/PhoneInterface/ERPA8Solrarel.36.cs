@@ -5,7 +5,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         #region  绑定会员消费记录用于App接口
 
@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
             sql = string.Concat("SELECT ec.* FROM VipCardConsumption AS ec WHERE 1=1 ", sqlWhere);
-            return DbHelperSQLP.Query(GetConnectionStrings(DbName), sql, dt);
+            return DbHelperSQLP.Query(DbHelperSQL.GetConnectionString(DbName), sql, dt);
         }
 
         #endregion
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetLinearList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, string DbName, int NotZreo)
         {
-            GetUincodeTableNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder StrSql = new StringBuilder();
             string BranchSql = "";
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             StrSql.Append("and d.StorageID in(SELECT " + storageSql + ") AND d.KTypeID='" + EscapeSqlValue(KTypeID_) + "' AND d.STypeID='" + EscapeSqlValue(STypeID_) + "' ");
             StrSql.Append(" AND (d.RTypeCode=14501 OR d.RTypeCode=14502) ");
             StrSql.Append(" AND d.BmTypeCode='" + EscapeSqlValue(PTypeID_) + "' ORDER BY CASE convert(int,d.BmTypeCode)%7 " + strSort);
-            return DbHelperSQLP.Query(GetConnectionStrings(DbName), StrSql.ToString(), dt);
+            return DbHelperSQLP.Query(DbHelperSQL.GetConnectionString(DbName), StrSql.ToString(), dt);
         }
 
         #endregion
@@ -158,7 +158,7 @@ namespace DBUtility.PhoneInterface
 "THEN replace(CodePath,'../UploadPic','UploadPic') ELSE '' END AS SubStringPath" +
 " from Image i right join DealBill vm on i.BillID=vm.BillID left join Userinfo on i.UserName=Userinfo.UserID left join BTypeInfo br on i.BTypeCode=br.BTypeID left join PTypeInfo p on i.PTypeCode =p.PTypeID where 1=1" + ImageTypeStr + WhereStr + " )f order by AppPostTime desc";
 
-            return DbHelperSQLP.Query(GetConnectionStrings(DbName), sql, dt);
+            return DbHelperSQLP.Query(DbHelperSQL.GetConnectionString(DbName), sql, dt);
         }
         #endregion
 
@@ -188,13 +188,8 @@ namespace DBUtility.PhoneInterface
             }
             StrSql.Append(") t  ");
             StrSql.Append(" WHERE 1=1 ");
-            return DbHelperSQLP.Query(GetConnectionStrings(DbName), StrSql.ToString());
+            return DbHelperSQLP.Query(DbHelperSQL.GetConnectionString(DbName), StrSql.ToString());
         }
         #endregion
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -8,7 +8,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
 
         public override string InsertVipCard(string DbName, InsertVip back)
@@ -182,11 +182,6 @@ namespace DBUtility.PhoneInterface
             textBuilder6[7] = StringTable.GetString(1447765);
             StringBuilder textBuilder7 = StringBuilderAppender.Append(target, StringJoiner.Join(textBuilder6));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -5,7 +5,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         public override DataTable LookBTypeNote(string DbName, string LoginID, string BTypeID, string BeginDate, string EndDate, string State, string UserID)
         {
@@ -36,11 +36,6 @@ namespace DBUtility.PhoneInterface
             }
             string str = string.Format("select distinct I.ModifyDate,I.ID ,'' FSPath, I.Title,I.State,I.Note,BT.Name TypeName,I.CustomerName,I.BTypeID,I.Operator,I.CompanyID from EIP_B_Inform I \r\n                                    left join EIP_B_BType BT on I.BTypeID=BT.ID  {0}  order by I.ModifyDate desc {1}", where, " LIMIT 90");
             return base.GetRecords(base.DecryptDbName(DbName), str, table);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
         }
     }
 }

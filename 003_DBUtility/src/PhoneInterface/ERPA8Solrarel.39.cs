@@ -14,7 +14,7 @@ using Support;
 namespace DBUtility.PhoneInterface
 {
     // top90工厂 电话接口
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         #region 往来统计表 统计客户 供应商 部门 的往来金额 单位价格
 

@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// Serves the phone client's today-sales request by combining two runs of the phone procedure
     /// into one table.
     /// </summary>
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
 
 

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// Solrarel --获取客户进货分析-按品类 和 客户进货分析-按品类(线条)
     /// </summary>
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         /// <summary>
         /// 将逗号分隔的取值重新写成带引号的SQL字符串列表

@@ -5,9 +5,9 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	public  class ERPA8Solrarel : BasePhoneInterface
+	public  partial class ERPA8Solrarel : BasePhoneInterface
 	{
-		private static string EscapeSqlValue(string value)
+		private static string EscapeSqlAndBackslash(string value)
 		{
 			if (value == null)
 			{
@@ -21,9 +21,9 @@ namespace DBUtility.PhoneInterface
 			StringBuilder StrSql = new StringBuilder();
 			DataTable dt = new DataTable();
 
-			string btypeid = EscapeSqlValue(Btypeid);
-			string beginDate = EscapeSqlValue(BeginDate);
-			string endDate = EscapeSqlValue(EndDate);
+			string btypeid = EscapeSqlAndBackslash(Btypeid);
+			string beginDate = EscapeSqlAndBackslash(BeginDate);
+			string endDate = EscapeSqlAndBackslash(EndDate);
 
 			StrSql.Append(StringTable.GetString(1467295));
 			StrSql.Append(StringTable.GetString(1467593));
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
 			StrSql.Append(StringTable.GetString(1472648));
 			int count = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), StrSql.ToString());
 			
-			DataTable dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(1472711), EscapeSqlValue(Btypeid), StringTable.GetString(3626)))), IntConstants.GetIndex(147112));
+			DataTable dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(1472711), EscapeSqlAndBackslash(Btypeid), StringTable.GetString(3626)))), IntConstants.GetIndex(147112));
 			string cleanupSql = StringTable.GetString(1472782);
 			int cleaned = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cleanupSql);
 			return dt1;
@@ -92,14 +92,14 @@ namespace DBUtility.PhoneInterface
 		public override DataTable JsonGetGuihua(string DbName, string ename, string bdate,string edate)
 		{
 			DataTable dt = new DataTable();
-			string[] s=new string[]{StringTable.GetString(1472815),EscapeSqlValue(ename),StringTable.GetString(1474661),EscapeSqlValue(bdate),StringTable.GetString(1474724),EscapeSqlValue(edate),StringTable.GetString(75)};
+			string[] s=new string[]{StringTable.GetString(1472815),EscapeSqlAndBackslash(ename),StringTable.GetString(1474661),EscapeSqlAndBackslash(bdate),StringTable.GetString(1474724),EscapeSqlAndBackslash(edate),StringTable.GetString(75)};
 			string str = string.Concat(s);
 			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName),str)), IntConstants.GetIndex(147148));
 		}
 		public override DataTable JsonGetXuBaifang(string DbName, string ename, string bdate,string edate)
 		{
 			DataTable dt = new DataTable();
-			string[] s=new string[]{StringTable.GetString(1474787),EscapeSqlValue(ename),StringTable.GetString(1476917),EscapeSqlValue(bdate),StringTable.GetString(1476956),EscapeSqlValue(edate),StringTable.GetString(1476993)};
+			string[] s=new string[]{StringTable.GetString(1474787),EscapeSqlAndBackslash(ename),StringTable.GetString(1476917),EscapeSqlAndBackslash(bdate),StringTable.GetString(1476956),EscapeSqlAndBackslash(edate),StringTable.GetString(1476993)};
 			string str = string.Concat(s);
 			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName),str)), IntConstants.GetIndex(147184));
 		}
@@ -107,9 +107,9 @@ namespace DBUtility.PhoneInterface
 		public override DataTable JsonGetXuyifang(string DbName, string ename, string bdate,string edate)
 		{
 			DataTable dt = new DataTable();
-			string name = EscapeSqlValue(ename);
-			string begin = EscapeSqlValue(bdate);
-			string end = EscapeSqlValue(edate);
+			string name = EscapeSqlAndBackslash(ename);
+			string begin = EscapeSqlAndBackslash(bdate);
+			string end = EscapeSqlAndBackslash(edate);
 			string[] s=new string[]{
 				StringTable.GetString(1477461),begin,
 				StringTable.GetString(1479013),end,

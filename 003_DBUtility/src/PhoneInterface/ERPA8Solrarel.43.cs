@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
 
         public override DataTable JsonGetWeifang(string DbName, string ename, string bdate, string edate)
@@ -177,15 +177,6 @@ namespace DBUtility.PhoneInterface
 
             return ConnectionFactory.Build(Holder135.Resolve(DBName), py).Tables[0];
 
-        }
-
-        private static string SqlText(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            return value.Replace("'", "''");
         }
     }
 }

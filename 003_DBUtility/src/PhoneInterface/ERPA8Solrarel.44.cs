@@ -33,7 +33,7 @@ using ICSharpCode.SharpZipLib.GZip;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         /// <summary>
         ///获取产品列表
@@ -211,11 +211,6 @@ namespace DBUtility.PhoneInterface
             }
 
             return DbHelperSQLP.Query(DBName, lsSql);
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
     }

@@ -6,7 +6,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// A8top90系统接口
     /// </summary>
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         /// <summary>
         /// 获得下部门员工列表
@@ -212,16 +212,6 @@ namespace DBUtility.PhoneInterface
             }
 
             return AccessDataBase.ExecuteDataTable(DBHelper.CreateDBReadConnection(DBName), strSql1);
-        }
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value">原始值</param>
-        /// <returns>转义后的值</returns>
-        private static string SqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Model.PhoneInterface;
 using System.Data;
 using Newtonsoft.Json;
 using Model.JsonClass;
@@ -9,13 +8,12 @@ using System.IO;
 using System.Web;
 using Support;
 
-using DBUtility.PhoneInterface.Command;
 
 using System.Drawing;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel:BasePhoneInterface
+    public partial class ERPA8Solrarel:BasePhoneInterface
     {
         public override string InsertPtype(string DbName, string BelratorValue)
         {

@@ -9,7 +9,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         /// <summary>
         /// 生成列表ID
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid)
         {
-            Init(this, DbName, loginid, out this.PNum, out this.BNum, out this.KNum, out this.ANum, out this.SNum, out this.ENum);
+            getUserPower(DbName, loginid, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
 
             StringBuilder st = new StringBuilder();
             string Etypeid = "";

@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         public override DataTable TodayDataa(string DbName, string stypeid, String StartTime, String EndTime)
         {

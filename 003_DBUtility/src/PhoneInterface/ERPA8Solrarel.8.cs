@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         public override string AddBtype(string DbName, string editionname, string Parid, string UserCode, string FullName, string TelAndAddress,
         string LinkMan1, string LinkMobile1, string LinkTel1, string LinkComment1, string pricetype, string ETypeID,
@@ -116,26 +116,26 @@ END) FCode FROM dbo.t_BizPartner WHERE LEN(FCode)<=6", keyValues);
 
                     if (newCode != "0")
                     {
-                        BasePhoneInterface bpi = BasePhoneInterface.CreateInstance(editionname);
-                        if (bpi.IsExistBClient(DbName, newCode))
+                        BasePhoneInterface bpi = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                        if (bpi.UpdateCustomerifexists(DbName, newCode))
                         {
-                            if (bpi.AppendBClient(DbName, newCode, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1,
+                            if (bpi.UpdateCustomerupdate(DbName, newCode, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1,
                                                   Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                             {
                             }
                         }
                         else
                         {
-                            bool isOk = BTypeAddConfiguration(DbName, "", newCode, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1,
+                            bool isOk = UpdateCustomerinsertdatashenhe(DbName, "", newCode, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1,
                                                   Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
                         }
                         if (Longitude.Trim() != "")
                         {
-                            bool isOK = BTypeUpdateGPSInfo(DbName, newCode, Longitude, Latitude);
+                            bool isOK = savedata(DbName, newCode, Longitude, Latitude);
                         }
                         if (!ComHelper.StrIsEmpty(LineID))
                         {
-                            bool isOK = AddBtypeErp(DbName, newCode, LineID, loginid);
+                            bool isOK = insertnewbtypeid(DbName, newCode, LineID, loginid);
                         }
                     }
                 }

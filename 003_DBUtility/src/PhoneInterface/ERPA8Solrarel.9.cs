@@ -5,7 +5,7 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         #region 2016-07-05n1
         /// <summary>
@@ -226,10 +226,5 @@ namespace DBUtility.PhoneInterface
             return dt;
         }
         #endregion
-
-        private static string SqlText(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
-        }
     }
 }

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Solrarel : BasePhoneInterface
+    public partial class ERPA8Solrarel : BasePhoneInterface
     {
         #region 库存明细查询(ICStorage)
         /// <summary>

@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (!Utils.isequal(text2, "(error)"))
                     {
-                        BasePhoneInterface basePhoneInterface = Utils.BasePhoneInterface_select(editionname);
+                        BasePhoneInterface basePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
                         if (Utils.BasePhoneInterface_exist(basePhoneInterface, DbName, text2))
                         {
                             bool updated = Utils.BasePhoneInterface_update(basePhoneInterface, DbName, text2, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
@@ -134,11 +134,11 @@ namespace DBUtility.PhoneInterface
                         }
                         if (!Utils.isequal(Utils.ToStr(Longitude), ""))
                         {
-                            bool located = this.addll(DbName, text2, Longitude, Latitude);
+                            bool located = savedata(DbName, text2, Longitude, Latitude);
                         }
                         if (!string.IsNullOrEmpty(LineID))
                         {
-                            bool lineAdded = this.add(DbName, text2, LineID, loginid);
+                            bool lineAdded = insertnewbtypeid(DbName, text2, LineID, loginid);
                         }
                     }
                 }

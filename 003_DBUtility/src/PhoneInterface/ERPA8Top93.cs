@@ -130,30 +130,30 @@ namespace DBUtility.PhoneInterface
                 {
                     if (id != "")
                     {
-                        BasePhoneInterface BPF = SetPhoneInterfaceFactory(editionname);
+                        BasePhoneInterface BPF = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
                         // When ExistTracking returns true a new tracking record is inserted.
                         // Otherwise the existing one is updated with the same contact, image and
                         // position data.
-                        if (ExistTracking(BPF, DbName, id))
+                        if (BPF.UpdateCustomerifexists(DbName, id))
                         {
-                            if (InsertPriceTracking(BPF, DbName, id, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
+                            if (BPF.UpdateCustomerupdate(DbName, id, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                             {
 
                             }
                         }
                         else
                         {
-                            bool upPriceTrackingbool = UpPriceTracking(this, DbName, "", id, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
+                            bool upPriceTrackingbool = UpdateCustomerinsertdatashenhe(DbName, "", id, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
                         }
                         // A locus record is written only when a longitude was supplied.
                         if (Longitude.ToString() != "")
                         {
-                            bool AddPriceTrackingLocus_JC = AddPriceTrackingLocus(this, DbName, id, Longitude, Latitude);
+                            bool AddPriceTrackingLocus_JC = savedata(DbName, id, Longitude, Latitude);
                         }
                         // The delivery-point link is added only when a line ID is given.
                         if (!objUtils.IsEmpty(LineID))//线路交货点
                         {
-                            bool priceTrackingChuLikeBool = PriceTrackingChuLike(this, DbName, id, LineID, loginid);
+                            bool priceTrackingChuLikeBool = insertnewbtypeid(DbName, id, LineID, loginid);
                         }
                     }
                 }

@@ -417,7 +417,7 @@ namespace DBUtility.PhoneInterface
 						BasePhoneInterface baseInterface = ScopedHolder130.Invoke(editionname);
 						if (ExistenceChecker.Invoke(baseInterface, DbName, success))
 						{
-							baseInterface.ExecuteSql1(DbName, success, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
+							baseInterface.UpdateCustomerupdate(DbName, success, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
 						}
 						else
 						{

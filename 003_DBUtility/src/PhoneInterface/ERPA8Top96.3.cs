@@ -99,24 +99,24 @@ namespace DBUtility.PhoneInterface
                 {
                     if (r != "0")
                     {
-                        BasePhoneInterface editionInterface = BasePhoneInterface.CreateInstance(editionname);
-                        if (editionInterface.IsExistsProductLog(DbName, r))
+                        BasePhoneInterface editionInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                        if (editionInterface.UpdateCustomerifexists(DbName, r))
                         {
-                            editionInterface.UpdateProductLog(DbName, r, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3
+                            editionInterface.UpdateCustomerupdate(DbName, r, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3
             , Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
                         }
                         else
                         {
-                            var issuc = AddProductLog(DbName, "", r, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3
+                            var issuc = UpdateCustomerinsertdatashenhe(DbName, "", r, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3
             , Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
                         }
                         if (!"".Equals(Longitude.ToString()))
                         {
-                            var issuc = AddGisProductLog(DbName, r, Longitude, Latitude);
+                            var issuc = savedata(DbName, r, Longitude, Latitude);
                         }
                         if (!string.IsNullOrEmpty(LineID))
                         {
-                            var issuc = AddLineManageLog(DbName, r, LineID, loginid);
+                            var issuc = insertnewbtypeid(DbName, r, LineID, loginid);
                         }
                     }
                 }

@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Top96 : ERPA8Top95
+    public partial class ERPA8Top96 : ERPA8Top95
     {
         public override DataTable GetPTypeCYList(string DbName, string strWhere)
         {

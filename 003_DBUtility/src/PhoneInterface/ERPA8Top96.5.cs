@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Top96 : ERPA8Top95
+    public partial class ERPA8Top96 : ERPA8Top95
     {
         /// <summary>
         /// 5.9.4	单据浏览报表

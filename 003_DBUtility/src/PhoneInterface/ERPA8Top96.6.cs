@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Top96 : ERPA8Top95
+    public partial class ERPA8Top96 : ERPA8Top95
     {
         /// <summary>
         /// Lists bills awaiting approval by running PR_CP_GetBillsToApprove on the database named

@@ -4,7 +4,7 @@ using System.Text;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    public class ERPA8Top96 : ERPA8Top95 
+    public partial class ERPA8Top96 : ERPA8Top95 
     {
 
         #region 报价追踪接口

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel: BasePhoneInterface
+    public partial class ERPV3IISolrarel: BasePhoneInterface
     {
         public override DataTable GetPTypeUnitCYList(string DbName, string strWhere)
         {
@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder Sqlstr = new StringBuilder();
             Sqlstr.Append("select PTypeUnitCYID,PTypeUnitCYName,pt.PTypeUnitID,Rate from T_PTypeUnitCY uc inner join T_PTypeUnit pt on pt.PTypeUnitID=uc.PTypeUnitID WHERE pt.codeclass='01' and ");
             Sqlstr.Append(strWhere);
-            return DBHelperSQL.Query(ConnectionStringFactory(DbName), Sqlstr.ToString(), outData);
+            return DBHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), Sqlstr.ToString(), outData);
         }
         public override DataTable GetDepartmentCYList(string DbName, string strWhere)
         {
@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append("SELECT DTCY.*,DT.DepartmentCode,DT.DepartmentName,DT.DepartmentTypeID ");
             Sqlstr.Append(" FROM T_Department DT,T_DepartmentCY DTCY ");
             Sqlstr.Append(" WHERE DTCY.DepartmentID=DT.DepartmentID " + strDepartmentWhere + strWhere);
-            return DBHelperSQL.Query(ConnectionStringFactory(DbName), Sqlstr.ToString(), outData);
+            return DBHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), Sqlstr.ToString(), outData);
         }
         public override DataTable GetPTypeCYList(string DbName, string strWhere)
         {
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append(" ,DecNum_LssSalePrice,DecNum_LssRetailPrice,DecNum_LssBestPrice,DecNum_LssLowestPrice ");
             Sqlstr.Append(" FROM T_PTypeCY ");
             Sqlstr.Append(" WHERE 1=1 " + strPtypeWhere + strWhere);
-            return DBHelperSQL.Query(ConnectionStringFactory(DbName), Sqlstr.ToString(), outData);
+            return DBHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), Sqlstr.ToString(), outData);
         }
         public override DataTable GetBTypeCYList(string DbName, string strWhere)
         {
@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append(" FROM T_Contact ");
             Sqlstr.Append(" INNER JOIN T_BTypeCY As C ON C.BTypeID = T_Contact.BTypeID ");
             Sqlstr.Append(" WHERE 1=1 " + strBtypeWhere + strWhere);
-            return DBHelperSQL.Query(ConnectionStringFactory(DbName), Sqlstr.ToString(), outData);
+            return DBHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), Sqlstr.ToString(), outData);
         }
 
         public override DataTable GetBelratorLatitudeCYList(string DbName, string strWhere)
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder Sqlstr = new StringBuilder();
             Sqlstr.Append("SELECT TypeID,Fullname,TypeNo,Spell,OrderNum,DBname,BusinessRegCode FROM T_TypeDefined WHERE 1=1 " + strWhere);
             DataTable outData = new DataTable();
-            return DBHelperSQL.Query(ConnectionStringFactory(DbName), Sqlstr.ToString(), outData);
+            return DBHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), Sqlstr.ToString(), outData);
         }
 
         public override DataTable GetStockCYList(string DbName, string strWhere)
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append("SELECT StockCYID,StockCYName,STypeID,StockID,Tel,address ");
             Sqlstr.Append(" FROM T_StockCY ");
             Sqlstr.Append(" WHERE 1=1 " + strStockWhere + strWhere);
-            return DBHelperSQL.Query(ConnectionStringFactory(DbName), Sqlstr.ToString(), outData);
+            return DBHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), Sqlstr.ToString(), outData);
         }
 
         public override DataTable GetEmployeeCYList(string DbName, string strWhere)
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append("SELECT * ");
             Sqlstr.Append(" FROM T_Emp ");
             Sqlstr.Append(" WHERE 1=1 " + strStockWhere + strWhere);
-            return DBHelperSQL.Query(ConnectionStringFactory(DbName), Sqlstr.ToString(), outData);
+            return DBHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), Sqlstr.ToString(), outData);
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetDelarsList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string LoginID, string DbName)
         {
             DataTable outData = new DataTable();
-            InitRight(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder Sqlstr = new StringBuilder();
             string strSortid = "";
             if (SortID != null)
@@ -148,7 +148,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append("SELECT C.BTypeID SortField1,'" + EscapeSql(PTypeID_) + "' FSortField1,C.BTypeCYID SortField2,CT.STypeID SortField3,CT.DepartmentID SortField4,CT.EmpID SortField5,C.BTypeCYName SortField6 ");
             Sqlstr.Append(" FROM T_Contact CT,T_BTypeCY C,T_BTypeCYBrand BT ");
             Sqlstr.Append(" WHERE C.BTypeID=CT.BTypeID AND C.BTypeCYID=BT.BTypeCYID AND BT.PTypeID='" + EscapeSql(PTypeID_) + "' AND CT.DeleteTag=@DeleteTag AND CT.BTypeSelect @BTypeSelect" + strRightWhere + strSortid);
-            return DBHelperSQL.Query(ConnectionStringFactory(DbName), Sqlstr.ToString(), outData);
+            return DBHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), Sqlstr.ToString(), outData);
         }
 
 
@@ -164,7 +164,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId, string BNum)
         {
-            InitRight(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable outData = new DataTable();
             StringBuilder Sqlstr = new StringBuilder();
             string strRightBill = "";
@@ -210,12 +210,7 @@ namespace DBUtility.PhoneInterface
             Sqlstr.Append(" AND P.DeleteTag=@DeleteTag " + strDataRightWhere + " ");
             Sqlstr.Append(" " + strFindBType + strUserRightBType + " ORDER BY CT.BTypeNo,P.PTypeNo ASC");
 
-            return DBHelperSQL.Query(ConnectionStringFactory(DbName), Sqlstr.ToString()).Tables[0];
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
+            return DBHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), Sqlstr.ToString()).Tables[0];
         }
     }
 }

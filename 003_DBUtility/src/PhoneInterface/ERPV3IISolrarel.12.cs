@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         override public DataTable GetReceivableList(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_)
         {
@@ -120,11 +120,6 @@ namespace DBUtility.PhoneInterface
             }
 
             return ds;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -8,7 +8,7 @@ using DBUtility.PhoneInterface;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
 
         public override DataTable GetPayableList(string DbName, string STypeID_, string starttime,string endtime, string BTypeID_)
@@ -48,13 +48,13 @@ namespace DBUtility.PhoneInterface
             strSqlAll.Append(" CAL_XsTwotallist '" + (endtime ?? "").Replace("'", "''") + "','1934272','" + (starttime ?? "").Replace("'", "''") + "',0 ");
             strSqlAll.Append(" order by orderdate ");
             strSqlAll.Append(@" drop table #doc");
-            dt = SqlHelperFactory.DAL.Query(GetConnStr(DbName), CommandType.Text, strSqlAll.ToString(), dt);
+            dt = SqlHelperFactory.DAL.Query(DbHelperSQL.GetConnectionString(DbName), CommandType.Text, strSqlAll.ToString(), dt);
 
             // Single quotes in the group field are doubled so the value stays inside one string
             // literal; null is sent as an empty string.
             string strsql = "EXEC ERP_CAL_TXTOTALWEIGHT '" + (BTypeID_ ?? "").Replace("'", "''") + "'";
             DataTable dt2 = new DataTable();
-            dt2 = SqlHelperFactory.DAL.Query(GetConnStr(DbName), CommandType.Text, strsql, dt2);
+            dt2 = SqlHelperFactory.DAL.Query(DbHelperSQL.GetConnectionString(DbName), CommandType.Text, strsql, dt2);
 
             // Resetting the length reuses the builder, so the second query starts empty.
             strSqlAll.Length = 0;
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
             strSqlAll.Append(" where xs.orderdate<'" + (starttime ?? "").Replace("'", "''") + "' ");
             strSqlAll.Append(" order by orderdate ");
             DataTable dt1 = new DataTable();
-            dt1 = SqlHelperFactory.DAL.Query(GetConnStr(DbName), CommandType.Text, strSqlAll.ToString(), dt1);
+            dt1 = SqlHelperFactory.DAL.Query(DbHelperSQL.GetConnectionString(DbName), CommandType.Text, strSqlAll.ToString(), dt1);
 
             // Running balance. It starts at the first cell returned by the procedure, adds the
             // earlier totals, then adds each period row in turn.

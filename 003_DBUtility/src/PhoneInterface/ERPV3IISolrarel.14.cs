@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         public override DataTable GetXuyifang(string ename, string edate, string DbName)
         {
@@ -105,11 +105,6 @@ namespace DBUtility.PhoneInterface
             }
             
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqtext), res);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
         
     }

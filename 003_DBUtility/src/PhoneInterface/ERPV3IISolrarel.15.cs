@@ -9,7 +9,7 @@ using Aspose.Cells;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-public class ERPV3IISolrarel : BasePhoneInterface
+public partial class ERPV3IISolrarel : BasePhoneInterface
 {
 public override bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName)
 {

@@ -6,12 +6,12 @@ using System.Web;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
         {
             DataTable dt = new DataTable();
-            GetATypeInfo(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder StrSql = new StringBuilder();
             string StrSqlTable = "";
             if (SortID != null)
@@ -180,7 +180,7 @@ TreeBenef.ATypeID='#ATypeID_#'
         }
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)//往来科目
         {
-            GetATypeInfo(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder StrSql = new StringBuilder();
             string YQXSQLBill = ""; string SQLQuanXianBTypeNumber = "";
@@ -306,11 +306,6 @@ GROUP BY TreeKAPBeginOne.SCNum,TreeBenef.BegBalanceCredit,TreeKAPBeginOne.BegBal
 ORDER BY TreeKAPBeginOne.SCNum");
 
             return BaseDALLocalTodaySearchTao.ExecuteDataTable(ClsPAndB.GetDbNameOne(DbName), StrSql.ToString(), dt);
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -7,11 +7,11 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	public class ERPV3IISolrarel : BasePhoneInterface
+	public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         public override DataTable GetSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
         {
-            this.ParseUserpower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum); //更新权限
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum); //更新权限
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string strPtypeIDs, strEtypeIDs, strStypeIDs, strBtypeIDs;
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetATypeTotalDetailList(string DbName, string BeginDate, string EndDate, string STypeID_, string ATypeID_, string UserID, ref DataTable dtTotal)
         {
-            this.ParseUserpower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum); //更新权限
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum); //更新权限
             StringBuilder strSql = new StringBuilder();
             string strKTypeID = "";
             string _ATypeID = StringTable.GetString(1960225) + ATypeID_ + StringTable.GetString(3626);

@@ -2,18 +2,17 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using Model.PhoneInterface;
 using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         #region R4 业务往来统计表（往来单位汇总）
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, 
             string ETypeID, string BTypeID_, int j,string UserId , string PNum, string BNum, string DTypeID_,string ENum, int NotZreo)
         {
-            GetUserPara(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder sp = new StringBuilder();
              string sWaiXie6 = "", sWaiXie7 = "", where3 = "";

@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
                     StringTable.GetString(1221976), EscapeSql(up.guid),
                     StringTable.GetString(4546)
                 }));
-                int result = DbHelperSQLP(DbName, bulk.ToString());
+                int result = DbHelperSQLP.ExecuteSql(DbName, bulk.ToString());
                 bulk = new StringBuilder();
                 bulk.Append(string.Concat(new string[]
                 {
@@ -62,27 +62,27 @@ namespace DBUtility.PhoneInterface
                     "';"
                 }));
                 bulk.Append(string.Concat(StringTable.GetString(1222694), EscapeSql(up.guid), StringTable.GetString(3626)));
-                result = DbHelperSQLP(DbName, bulk.ToString());
+                result = DbHelperSQLP.ExecuteSql(DbName, bulk.ToString());
                 string sql = "";
                 if (up.BarcodeValue != "")
                 {
                     sql = "select * from EcPackKeyAttribute where PackKeyID = " + EscapeSql(up.guid) + " and BarcodeValue = '" + EscapeSql(up.BarcodeValue) + "';";
-                    result = DbHelperSQLP(DbName, sql);
+                    result = DbHelperSQLP.ExecuteSql(DbName, sql);
                     string sqq = "select PackKeyID from EcPackKeyAttribute where BarcodeValue = '" + EscapeSql(up.BarcodeValue) + "' and DELFLAG=0";
-                    DataTable packkeydt = GetDataTableP(DbName, sqq);
+                    DataTable packkeydt = DbHelperSQL.QueryTable(DbName, sqq);
                     if (packkeydt.Rows.Count > 0)
                     {
                         sqq = string.Concat(new string[]
                         {
                             StringTable.GetString(1223122), EscapeSql(up.guid), " and BarcodeValue = '", EscapeSql(up.BarcodeValue), StringTable.GetString(4546)
                         });
-                        if (Convert.ToInt32(GetDataTableP(DbName, sqq).Rows[0][0].ToString()) <= 2)
+                        if (Convert.ToInt32(DbHelperSQL.QueryTable(DbName, sqq).Rows[0][0].ToString()) <= 2)
                         {
                             sql = string.Concat(new string[]
                             {
                                 StringTable.GetString(1223362), EscapeSql(up.guid), StringTable.GetString(5400), packkeydt.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1223565)
                             });
-                            result = DbHelperSQLP(DbName, sql);
+                            result = DbHelperSQLP.ExecuteSql(DbName, sql);
                         }
                     }
                     else
@@ -91,42 +91,42 @@ namespace DBUtility.PhoneInterface
                         {
                             StringTable.GetString(1223592), EscapeSql(up.BarcodeValue), StringTable.GetString(13738), EscapeSql(up.SpBarcodeValue), StringTable.GetString(1223717)
                         });
-                        result = DbHelperSQLP(DbName, svv);
+                        result = DbHelperSQLP.ExecuteSql(DbName, svv);
                         sqq = string.Concat(StringTable.GetString(1223730), EscapeSql(up.SpBarcodeValue), StringTable.GetString(16124));
-                        DataTable spkeydt = GetDataTableP(DbName, sqq);
+                        DataTable spkeydt = DbHelperSQL.QueryTable(DbName, sqq);
                         if (spkeydt.Rows.Count > 0)
                         {
                             sql = string.Concat(new string[]
                             {
                                 StringTable.GetString(1223362), EscapeSql(up.guid), StringTable.GetString(5400), spkeydt.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1223565)
                             });
-                            result = DbHelperSQLP(DbName, sql);
+                            result = DbHelperSQLP.ExecuteSql(DbName, sql);
                         }
                     }
                 }
                 if (up.SpBarcodeValue != "")
                 {
                     sql = "select * from EcPackKeyAttribute where PackKeyID = " + EscapeSql(up.guid) + " and BarcodeValue = '" + EscapeSql(up.SpBarcodeValue) + "';";
-                    result = DbHelperSQLP(DbName, sql);
+                    result = DbHelperSQLP.ExecuteSql(DbName, sql);
                     if (up.SpSpec == "")
                     {
                         up.SpSpec = StringTable.GetString(39499);
                     }
                     string sq2 = string.Concat(StringTable.GetString(1223730), EscapeSql(up.SpBarcodeValue), StringTable.GetString(16124));
-                    DataTable packkeydt2 = GetDataTableP(DbName, sq2);
+                    DataTable packkeydt2 = DbHelperSQL.QueryTable(DbName, sq2);
                     if (packkeydt2.Rows.Count > 0)
                     {
                         sq2 = string.Concat(new string[]
                         {
                             StringTable.GetString(1223122), EscapeSql(up.guid), " and BarcodeValue = '", EscapeSql(up.SpBarcodeValue), StringTable.GetString(4546)
                         });
-                        if (Convert.ToInt32(GetDataTableP(DbName, sq2).Rows[0][0].ToString()) <= 2)
+                        if (Convert.ToInt32(DbHelperSQL.QueryTable(DbName, sq2).Rows[0][0].ToString()) <= 2)
                         {
                             sql = string.Concat(new string[]
                             {
                                 sql, StringTable.GetString(1223823), EscapeSql(up.guid), StringTable.GetString(5400), packkeydt2.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1224009), EscapeSql(up.SpSpec), StringTable.GetString(1224016)
                             });
-                            result = DbHelperSQLP(DbName, sql);
+                            result = DbHelperSQLP.ExecuteSql(DbName, sql);
                         }
                     }
                     else
@@ -135,42 +135,42 @@ namespace DBUtility.PhoneInterface
                         {
                             StringTable.GetString(1223592), EscapeSql(up.SpBarcodeValue), StringTable.GetString(13738), EscapeSql(up.SpBarcodeValue), StringTable.GetString(1223717)
                         });
-                        result = DbHelperSQLP(DbName, d2);
+                        result = DbHelperSQLP.ExecuteSql(DbName, d2);
                         sq2 = string.Concat(StringTable.GetString(1223730), EscapeSql(up.SpBarcodeValue), StringTable.GetString(16124));
-                        DataTable spkeydt2 = GetDataTableP(DbName, sq2);
+                        DataTable spkeydt2 = DbHelperSQL.QueryTable(DbName, sq2);
                         if (spkeydt2.Rows.Count > 0)
                         {
                             sql = string.Concat(new string[]
                             {
                                 sql, StringTable.GetString(1223823), EscapeSql(up.guid), StringTable.GetString(5400), spkeydt2.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1224009), EscapeSql(up.SpSpec), StringTable.GetString(1224016)
                             });
-                            result = DbHelperSQLP(DbName, sql);
+                            result = DbHelperSQLP.ExecuteSql(DbName, sql);
                         }
                     }
                 }
                 if (up.fac_BarcodeValue != "")
                 {
                     sql = "select * from EcPackKeyAttribute where PackKeyID = " + EscapeSql(up.guid) + " and BarcodeValue = '" + EscapeSql(up.fac_BarcodeValue) + "';";
-                    result = DbHelperSQLP(DbName, sql);
+                    result = DbHelperSQLP.ExecuteSql(DbName, sql);
                     if (up.fac_spec_model == "")
                     {
                         up.fac_spec_model = StringTable.GetString(39499);
                     }
                     string sq3 = string.Concat(StringTable.GetString(1223730), EscapeSql(up.fac_BarcodeValue), StringTable.GetString(16124));
-                    DataTable packkeydt3 = GetDataTableP(DbName, sq3);
+                    DataTable packkeydt3 = DbHelperSQL.QueryTable(DbName, sq3);
                     if (packkeydt3.Rows.Count > 0)
                     {
                         sq3 = string.Concat(new string[]
                         {
                             StringTable.GetString(1223122), EscapeSql(up.guid), " and BarcodeValue = '", EscapeSql(up.fac_BarcodeValue), StringTable.GetString(4546)
                         });
-                        if (Convert.ToInt32(GetDataTableP(DbName, sq3).Rows[0][0].ToString()) <= 2)
+                        if (Convert.ToInt32(DbHelperSQL.QueryTable(DbName, sq3).Rows[0][0].ToString()) <= 2)
                         {
                             sql = string.Concat(new string[]
                             {
                                 sql, StringTable.GetString(1223823), EscapeSql(up.guid), StringTable.GetString(5400), packkeydt3.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1224009), EscapeSql(up.fac_spec_model), StringTable.GetString(1224016)
                             });
-                            result = DbHelperSQLP(DbName, sql);
+                            result = DbHelperSQLP.ExecuteSql(DbName, sql);
                         }
                     }
                     else
@@ -179,16 +179,16 @@ namespace DBUtility.PhoneInterface
                         {
                             StringTable.GetString(1223592), EscapeSql(up.fac_BarcodeValue), StringTable.GetString(13738), EscapeSql(up.fac_BarcodeValue), StringTable.GetString(1223717)
                         });
-                        result = DbHelperSQLP(DbName, d3);
+                        result = DbHelperSQLP.ExecuteSql(DbName, d3);
                         sq3 = string.Concat(StringTable.GetString(1223730), EscapeSql(up.fac_BarcodeValue), StringTable.GetString(16124));
-                        DataTable spkeydt3 = GetDataTableP(DbName, sq3);
+                        DataTable spkeydt3 = DbHelperSQL.QueryTable(DbName, sq3);
                         if (spkeydt3.Rows.Count > 0)
                         {
                             sql = string.Concat(new string[]
                             {
                                 sql, StringTable.GetString(1223823), EscapeSql(up.guid), StringTable.GetString(5400), spkeydt3.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1224009), EscapeSql(up.fac_spec_model), StringTable.GetString(1224016)
                             });
-                            result = DbHelperSQLP(DbName, sql);
+                            result = DbHelperSQLP.ExecuteSql(DbName, sql);
                         }
                     }
                 }
@@ -242,7 +242,7 @@ namespace DBUtility.PhoneInterface
                             {
                                 StringTable.GetString(1224167), EscapeSql(up.guid), StringTable.GetString(1224268), EscapeSql(gr.Rows[num][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546)
                             });
-                            if (GetDataTableP(DbName, insql).Rows.Count > 0)
+                            if (DbHelperSQL.QueryTable(DbName, insql).Rows.Count > 0)
                             {
                                 insql = string.Concat(new string[]
                                 {
@@ -254,7 +254,7 @@ namespace DBUtility.PhoneInterface
                                 DateTime now = DateTime.Now;
                                 insql = string.Format(StringTable.GetString(1224465), EscapeSql(up.guid), EscapeSql(gr.Rows[num][StringTable.GetString(1224110)].ToString()), now.ToString());
                             }
-                            result = DbHelperSQLP(DbName, insql, image);
+                            result = DbHelperSQLP.ExecuteSql(DbName, insql, image);
                         }
                         catch
                         {
@@ -262,7 +262,7 @@ namespace DBUtility.PhoneInterface
                         try
                         {
                             string osql = string.Concat(StringTable.GetString(1224597), EscapeSql(up.guid), StringTable.GetString(1224853), EscapeSql(gr.Rows[num][StringTable.GetString(1224110)].ToString().Trim()));
-                            DataTable notedt = GetDataTableP(DbName, osql);
+                            DataTable notedt = DbHelperSQL.QueryTable(DbName, osql);
                             if (notedt.Rows.Count > 0)
                             {
                                 osql = string.Concat(new string[]
@@ -274,7 +274,7 @@ namespace DBUtility.PhoneInterface
                             {
                                 osql = string.Format(StringTable.GetString(1225053), EscapeSql(up.guid));
                             }
-                            result = DbHelperSQLP(DbName, osql, image);
+                            result = DbHelperSQLP.ExecuteSql(DbName, osql, image);
                         }
                         catch
                         {
@@ -294,11 +294,6 @@ namespace DBUtility.PhoneInterface
             string folder = Path.GetDirectoryName(Path.GetFullPath(prefix + "x"));
             string target = Path.GetDirectoryName(Path.GetFullPath(path));
             return string.Equals(folder, target, StringComparison.OrdinalIgnoreCase);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

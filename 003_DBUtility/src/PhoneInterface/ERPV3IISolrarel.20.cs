@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
     public override DataTable GetBusinessBillReport(string DbName,string SortID,string IsBusiness,string BillTypeID,string BillNumberID)
 {

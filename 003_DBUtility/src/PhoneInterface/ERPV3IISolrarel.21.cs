@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         /// <summary>
         /// 查询单据报表
@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
 
-            base.GetDept(DbName, UserID, out this.PNum, out this.BNum, out this.KNum, out this.ANum, out this.SNum, out this.ENum);
+            getUserPower(DbName, UserID, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
 
             StringBuilder StbSql = new StringBuilder();
             string Bill = "";

@@ -5,7 +5,7 @@ namespace DBUtility.PhoneInterface
     using System.Data;
     using System.Text;
 
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid, string ANum)
         {

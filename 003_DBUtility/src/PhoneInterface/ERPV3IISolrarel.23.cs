@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         #region 获取前90页单价
         /// <summary>
@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
         {
             // PNum, BNum, KNum and ENum are passed by ref, so the "A" checks below test the values
             // GetNumberList leaves, not what the caller sent.
-            base.GetNumberList(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             List<SqlParameter> parameters = new List<SqlParameter>();
             string OrderByType = "";

@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	public class ERPV3IISolrarel : BasePhoneInterface
+	public partial class ERPV3IISolrarel : BasePhoneInterface
 	{
 
 		/// <summary>
@@ -20,10 +20,10 @@ namespace DBUtility.PhoneInterface
 			string ANum = "";
 			string SNum = "";
 			string ENum = "";
-			GetTypeNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+			getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
 
-			DataTable dt = CreateDataTable();
+			DataTable dt = new DataTable();
 
 			StringBuilder strSQL = new StringBuilder();
 
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
 			strSQL.Append(StringTable.GetString(389705) + radioScopeTerminal + StringTable.GetString(45231) + Storage + StringTable.GetString(195092) + order);
 
 
-			return BQueryData(DbName, strSQL.ToString(), dt);
+			return DbHelperSQL.Query(DbName, strSQL.ToString(), dt);
         }
 
 

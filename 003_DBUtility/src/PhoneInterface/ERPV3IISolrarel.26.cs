@@ -3,7 +3,7 @@ using System.Data;
 using System.Text;
 namespace DBUtility.PhoneInterface
 {
-	public class ERPV3IISolrarel : BasePhoneInterface
+	public partial class ERPV3IISolrarel : BasePhoneInterface
 	{
 		public override DataTable GetProcurementGoodsStat(string DbName, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID, string KTypeID_, string STypeID_, string DTypeID_, int j, string UserId)
 		{

@@ -5,15 +5,14 @@ using System.Data.Common;
 using DBUtility;
 using System.Data.SqlClient;
 using System.Web;
-using DBUtility.Helper;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
 		public override DataTable GetProcurementSupplierStat(string DbName, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string DTypeID_, int j, string UserId)
 		{
-	           GetPN(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+	           getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             var result = new DataTable();
             var sql = new StringBuilder();
 
@@ -96,12 +95,7 @@ Where tm.FType in (1)  " + DateSql1 + "");
             sql.Append("" + SqlText(KTypeID_) + "" + SqlText(DTypeID_) + "" + SqlText(ETypeID) + "" + SqlText(BTypeID_) + "" + j + "");
             sql.Append("" + SqlText(BTypeID_) + "" + j + "" + SqlText(BTypeID_) + "" + SqlText(BTypeID_) + "" + JoinSql + Where1);
 
-            return URP_SQL(Log.ConnectionString(DbName), sql.ToString(), result);
-		}
-
-		private static string SqlText(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
+            return DbHelperSQL.Query(DbName, sql.ToString(), result);
 		}
 		
 	}

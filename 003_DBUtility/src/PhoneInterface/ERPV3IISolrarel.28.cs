@@ -7,7 +7,7 @@ using DBUtility;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
 
         #region 定制报表查询
@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
             string EndDate, string KTypeID_, string PTypeID_, string ETypeID,
             string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo)
         {
-            GetProTYpe(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder sl = new StringBuilder();
             string BillTypeStr = "";

@@ -6,14 +6,14 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         public override DataTable GetSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum, int NotZreo)
         {
             #region  获取参数默认条件
             // The out arguments overwrite PNum, BNum and ENum, so the caller's values for these
             // three are ignored and the user's stored rights decide the scope.
-            CallMethod(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             #endregion
 
             DataTable _result = new DataTable();
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder select1 = sb.Append(Model.BaseConst.PList.list[(int)BaseConst.ConstPList.Where_StorageNumber] + KNumName + Model.BaseConst.PList.list[(int)BaseConst.ConstPList.Sql_Separator] + wheretemp + Model.BaseConst.PList.list[(int)BaseConst.ConstPList.All_BTreeOfSaler] + Df + Model.BaseConst.PList.list[(int)BaseConst.ConstPList.Sql_WhereEnd]);
 
             // The whole statement runs in one call against the connection for DbName.
-            return SQLHelper.RunToDataTable(GetCnnString(DbName), sb.ToString(), _result);
+            return SQLHelper.RunToDataTable(DbHelperSQL.GetConnectionString(DbName), sb.ToString(), _result);
 
         }
 
@@ -177,15 +177,6 @@ namespace DBUtility.PhoneInterface
                 _result.ImportRow(List.Rows[0]);
             }
             return _result;
-        }
-
-        /// <summary>
-        /// Doubles single quotes so the value stays inside one SQL string literal, e.g. O'Brien
-        /// becomes O''Brien. Null is returned unchanged.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-	public class ERPV3IISolrarel : BasePhoneInterface
+	public partial class ERPV3IISolrarel : BasePhoneInterface
 	{
 		public override DataTable GetSaleTotalReport(string DbName, string stypeid, string BeginDate, string EndDate)
 		{

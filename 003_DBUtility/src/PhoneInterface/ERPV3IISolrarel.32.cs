@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
 	{
 		public override DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid)
 		{
-			GetQX(DbName, Loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+			getUserPower(DbName, Loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable result = new DataTable();
 			StringBuilder builder = new StringBuilder();
 			string str = "";
@@ -117,11 +117,6 @@ namespace DBUtility.PhoneInterface
 				}
 			}
 			return result;
-		}
-
-		private static string SqlText(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

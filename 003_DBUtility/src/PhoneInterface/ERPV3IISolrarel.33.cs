@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         private static string EscapeSqlValue(string value)
         {
@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetStockReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, int NotZreo)
         {
-            GetRedisCacheKPR(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dataTable = new DataTable();
             StringBuilder stringBuilder = new StringBuilder();
             string text = "";
@@ -155,12 +155,12 @@ namespace DBUtility.PhoneInterface
                 "' = '所有')",
                 text
             }));
-            return MSSQLDBHelper.Query(GetSqlConnectionString(DbName), stringBuilder.ToString(), dataTable);
+            return MSSQLDBHelper.Query(DbHelperSQL.GetConnectionString(DbName), stringBuilder.ToString(), dataTable);
         }
 
         public override string GetTimes(string DbName)
         {
-            var str = GetRedisData(GetSqlConnectionString(DbName), @"select  json_value(dbo.fnRedisGet('0004', 'TimeStorage'), '$.Times') MinStock", 0);
+            var str = new DbHelperSQL(DbName).GetSingle(@"select  json_value(dbo.fnRedisGet('0004', 'TimeStorage'), '$.Times') MinStock", 0);
             if (str.Length == 0)
             {
                 return @"狝船集团";
@@ -203,7 +203,7 @@ namespace DBUtility.PhoneInterface
             stringBuilders.AppendLine("from t_OSaleVouch h left join t_OSaleVouchD d on h.FChildNumber = d.FParentNumber where h.FStatus > 0 group by h.FFilesNumber) A1 on f.FChildNumber = A1.FFilesNumber ");
             stringBuilders.AppendLine(string.Format(" where f.FStatus > 0 {0}{1}", items, ") T "));
             stringBuilders.AppendLine("order by T.FCardNumber");
-            return MSSQLDBHelper.Query(GetSqlConnectionString(DbName), stringBuilders.ToString(), result);
+            return MSSQLDBHelper.Query(DbHelperSQL.GetConnectionString(DbName), stringBuilders.ToString(), result);
         }
 
         public override string GetTimesDealers(string DbName)

@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	public class ERPV3IISolrarel : BasePhoneInterface
+	public partial class ERPV3IISolrarel : BasePhoneInterface
 	{
 		public override DataTable GetVipCardConsumption(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate, string CardType, string VipCardName, string VipCardPhone)
 		{

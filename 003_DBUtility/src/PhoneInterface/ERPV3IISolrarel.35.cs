@@ -169,7 +169,7 @@ namespace DBUtility.PhoneInterface
 
             #region step 1 权限判断
 
-            GetStepFirst_V3107(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             string str_GetKind = "";
 

@@ -215,10 +215,5 @@ namespace DBUtility.PhoneInterface
             return StringTable.GetString(3519);
         }
         #endregion
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

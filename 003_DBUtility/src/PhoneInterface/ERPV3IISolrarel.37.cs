@@ -22,7 +22,7 @@ using Model.Perfrom;
 using DAL.Perfrom;
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         public override DataTable GetBtypeSignData(string DbName, string BeginTime, string EndTime, string EtypeId, string BtypeId, string loginid)
         {
@@ -103,11 +103,6 @@ namespace DBUtility.PhoneInterface
             }
 			String sql = PublicHelper.formatSQLFormat(SqlInterfaceCommon._C5B0001BCCD934DE6D7B03A6EF85F4C6, WhereArg, SqlInterfaceCommon._A9E8B14F36F2A5E9559BC959307AE3E4);
             return SqlHelper.ExecuteTable(PublicHelper.GetONRConnStr(DbName), CommandType.Text, sql, lctable);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
     }

@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface {
     /// <summary>
     /// ERAV3接口
     /// </summary>
-    public class ERPV3IISolrarel : BasePhoneInterface {
+    public partial class ERPV3IISolrarel : BasePhoneInterface {
         /// <summary>
         /// 计算 经销商线性   的 总计与订单额
         /// </summary>
@@ -117,14 +117,6 @@ namespace DBUtility.PhoneInterface {
             return DALBase.GetSQLTable(
                 DALBase.GetConn(DbName), sb.ToString(),
                 dt);
-        }
-
-        /// <summary>
-        /// Doubles single quotes so the value stays inside a single-quoted SQL literal, e.g. O'Neil
-        /// becomes O''Neil. Null stays null, which C# string concatenation treats as empty.
-        /// </summary>
-        private static string SqlText(string value) {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

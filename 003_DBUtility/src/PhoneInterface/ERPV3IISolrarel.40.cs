@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// APP3.2.2.云ERPV3II TOP90数据库接口
     /// </summary>
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
 
         /// <summary>

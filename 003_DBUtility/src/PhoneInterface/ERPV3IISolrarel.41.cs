@@ -137,15 +137,6 @@ namespace DBUtility.PhoneInterface
             return DbHelperSQL.Query(Model.BasePhone.GetSqlString(DbName), sql).Tables[0];
         }
 
-        /// <summary>
-        /// Doubles single quotes so the value stays inside its '...' literal in the concatenated
-        /// SQL. Null stays null and concatenates as an empty string.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string SqlNumber(string value)
         {
             // Only a value that parses as a 64-bit integer passes through unchanged. Null, empty,

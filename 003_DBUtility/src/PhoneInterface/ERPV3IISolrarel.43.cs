@@ -12,7 +12,7 @@ using Model;
 using System.Web.SessionState;
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IISolrarel:BasePhoneInterface
+    public partial class ERPV3IISolrarel:BasePhoneInterface
     {
         /// <summary>
         /// 获取库存车辆信息列表

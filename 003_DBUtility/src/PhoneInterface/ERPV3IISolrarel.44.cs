@@ -1,6 +1,6 @@
 namespace DBUtility.PhoneInterface
 {
-	public class ERPV3IISolrarel : BasePhoneInterface
+	public partial class ERPV3IISolrarel : BasePhoneInterface
 {
 	public override global::System.Data.DataTable GetEmployeeList(string DBName, string loginid, string parid)
 	{

@@ -10,7 +10,7 @@ using System.IO;
 namespace DBUtility.PhoneInterface
 
 {
-    public class ERPV3IISolrarel : BasePhoneInterface
+    public partial class ERPV3IISolrarel : BasePhoneInterface
     {
         public override string InsertPtype(string DbName, string BelratorValue)
         {

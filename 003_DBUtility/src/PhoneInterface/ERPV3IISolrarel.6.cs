@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid)
         {
-            GetIsAdmin(DbName, loginid, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder sb = new StringBuilder();
             DataTable dt;
             string cmdText = "";
@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>
         /// 反诈类统计明细表
         /// </summary>
-        public override DataTable GetListFZ(string DbName, string editionname, string stypeid, string StartTime, string EndTime, string type, string LoginID, out DataTable atypeDt, out DataTable dts)
+        public override DataTable GetListFZ(string DbName, string editionname, string stypeid, string StartTime, string EndTime, string type, string LoginID, ref DataTable atypeDt, ref DataTable dts)
         {
             throw new Exception();
         }

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
    /// Builds one member activity report for a date range, one row per shop, member and activity
    /// type.
    /// </summary>
-   public class ERPV3IISolrarel:BasePhoneInterface
+   public partial class ERPV3IISolrarel:BasePhoneInterface
     {
         /// <summary>
         /// StartTime and EndTime are pasted into the SQL as quoted literals, so they must be text
@@ -103,11 +103,6 @@ namespace DBUtility.PhoneInterface
             // The command text is only known to be built here; the 0 passed to Wrap is taken as it
             // stands.
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str.ToString())), 0);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -136,10 +136,10 @@ namespace DBUtility.PhoneInterface
                         // The edition object is resolved by editionname; when it reports
                         // BootBBType true it builds the follow-up document itself, otherwise this
                         // class's own overload is used.
-                        BasePhoneInterface edition = BasePhoneBusiness.CreateInstance_BasePhoneInterface(editionname);
-                        if (edition.BootBBType(DbName, gatherWarehouseID))
+                        BasePhoneInterface edition = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                        if (edition.UpdateCustomerifexists(DbName, gatherWarehouseID))
                         {
-                            if (!edition.CreateBillMasterForAddClient(DbName, gatherWarehouseID, loginid, TelAndAddress, TelAndAddress,
+                            if (!edition.UpdateCustomerupdate(DbName, gatherWarehouseID, loginid, TelAndAddress, TelAndAddress,
                                 UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                             {
 
@@ -147,19 +147,19 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            bool Result = CreateBillMasterForAddClient(DbName, "", gatherWarehouseID, loginid, TelAndAddress, TelAndAddress,
+                            bool Result = UpdateCustomerinsertdatashenhe(DbName, "", gatherWarehouseID, loginid, TelAndAddress, TelAndAddress,
                                 UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
                         }
                         // Longitude.ToString() throws on a null Longitude, which the surrounding
                         // catch absorbs, skipping the remaining steps.
                         if (HelpObjectValueHelper.IsNotNullOrBlank(Longitude.ToString(), ""))
                         {
-                            bool Result = AddSaleBTypeUpLogDetail(DbName, gatherWarehouseID, Longitude, Latitude);
+                            bool Result = savedata(DbName, gatherWarehouseID, Longitude, Latitude);
                         }
                         // Route data is recorded only when a LineID is supplied.
                         if (Help_Operator_Core.IsNotNullOrBlank(LineID))
                         {
-                            bool Result = AddSaleBTypeUpLogDetaill(DbName, gatherWarehouseID, LineID, loginid);
+                            bool Result = insertnewbtypeid(DbName, gatherWarehouseID, LineID, loginid);
                         }
                     }
                 }

@@ -14,7 +14,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	public class ERPV3IITop94 : ERPV3IISolrarel
+	public partial class ERPV3IITop94 : ERPV3IISolrarel
 	{
 		public override string InsertPtype(string DbName, string BelratorValue)
 		{

@@ -104,24 +104,24 @@ namespace DBUtility.PhoneInterface
 					if (!ClsStrHelper.IsStringNullOrEmptyOrDBNullOrNullString(gaterNumber, "noNew"))
 					{
 						//1：按版本名动态加载类
-						BasePhoneInterface nsp = ClsLoadXmlHelper.PhoneFactory(editionname);
-						if (nsp.teladd(DbName, gaterNumber))
+						BasePhoneInterface nsp = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+						if (nsp.UpdateCustomerifexists(DbName, gaterNumber))
 						{
-							nsp.tel(DbName, gaterNumber, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
+							nsp.UpdateCustomerupdate(DbName, gaterNumber, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
 						}
 						else
 						{
-							telByX01017(DbName, "", gaterNumber, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
+							UpdateCustomerinsertdatashenhe(DbName, "", gaterNumber, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
 						}
 						//2：经纬度单独处理
 						if (!ClsStrHelper.IsStringNullOrEmptyOrDBNullOrNullString(ClsObject.ObjectToString(Longitude), ""))
 						{
-							updateLongLat(DbName, gaterNumber, Longitude, Latitude);
+							savedata(DbName, gaterNumber, Longitude, Latitude);
 						}
 						//3：销售线路的处理
 						if (!IsValidDCBType(LineID))
 						{
-							UpdateLineID(DbName, gaterNumber, LineID, loginid);
+							insertnewbtypeid(DbName, gaterNumber, LineID, loginid);
 						}
 					}
 				}

@@ -387,11 +387,11 @@ namespace DBUtility.PhoneInterface
                         }
                         if (Longitude.ToString() != "")
                         {
-                            this.UpdateBTypeDistance(DbName, BTypeID, Longitude, Latitude);
+                            savedata(DbName, BTypeID, Longitude, Latitude);
                         }
                         if (!string.IsNullOrEmpty(LineID))
                         {
-                            this.UpdateBTypeLine(DbName, BTypeID, LineID, loginid);
+                            insertnewbtypeid(DbName, BTypeID, LineID, loginid);
                         }
                     }
                 }

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 手机服务接口实现
     /// </summary>
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
         /// <summary>
         /// 判断是否存在指定的单据信息

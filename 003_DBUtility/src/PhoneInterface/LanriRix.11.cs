@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         public override DataTable GetPayableList(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_)
         {
@@ -125,11 +125,6 @@ namespace DBUtility.PhoneInterface
                 + StringTable.GetString(2503334) + dateValue + StringTable.GetString(3626) + edate3
                 + StringTable.GetString(2503630);
             return InstanceHolder099.Build(Holder135.Resolve(DbName), CommandText, dt);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -9,7 +9,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         public override DataTable GetWeifang(string ename, string edate, string DbName)
         {
@@ -182,11 +182,6 @@ namespace DBUtility.PhoneInterface
                 StringBuilderAppender.Append(sql, Nimbus.Append(StringTable.GetString(2508004), safeType, StringTable.GetString(151464), DrugType));
             }
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), result);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -2,7 +2,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	public class LanriRix : BasePhoneInterface
+	public partial class LanriRix : BasePhoneInterface
 	{
 		public override System.Data.DataTable GetATypeTotalDetailList(string DbName, string BeginDate, string EndDate, string STypeID_, string ATypeID_, string UserID, ref System.Data.DataTable dtTotal)
 		{

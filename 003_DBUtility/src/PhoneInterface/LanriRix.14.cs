@@ -6,7 +6,7 @@ using System.Web;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {

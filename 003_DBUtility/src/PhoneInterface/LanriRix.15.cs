@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 通用接口类
     /// </summary>
-    public class LanriRix: BasePhoneInterface
+    public partial class LanriRix: BasePhoneInterface
     {
         private static string QuoteName(string name)
         {

@@ -1,10 +1,8 @@
 using Model;
-using Model.Enums;
 using System;
 using System.Data;
 using System.Linq;
 using System.Text;
-using Model.LogisticsClientRequest;
 using Support;
 namespace DBUtility.PhoneInterface
 {

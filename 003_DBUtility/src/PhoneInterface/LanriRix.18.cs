@@ -5,7 +5,7 @@ using System.Web;
 using DBUtility;
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         /// <summary>
         /// 小额通话详单

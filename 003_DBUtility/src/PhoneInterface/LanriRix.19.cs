@@ -5,11 +5,11 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         public override DataTable GetEmployeeSale(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string KNum, int j, string ENum)
         {
-            base.GetDataControl(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dataTable = new DataTable();
 
             StringBuilder strSql = new StringBuilder();

@@ -1,5 +1,4 @@
 using Model.JsonClass;
-using Model.ObjectClass;
 using Newtonsoft.Json;
 using Support;
 using System;

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             /// <param name="PTypeID_">单品</param>
             public override DataTable GetPTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo)
             {
-                GetPNumANumBNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+                getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
                 DataTable dt = new DataTable();
                 StringBuilder sb = new StringBuilder();
                 string UserIdText = UserId == null ? null : UserId.Replace("'", "''");

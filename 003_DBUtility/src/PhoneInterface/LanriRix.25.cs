@@ -10,7 +10,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public  class LanriRix:BasePhoneInterface
+    public  partial class LanriRix:BasePhoneInterface
     {
         #region 销售复审
         //销售复审
@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
         #region 销售统计明细
         public override DataTable GetSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum, int NotZreo)
         {
-            GetNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt_PType = new DataTable();
             StringBuilder StrSql = new StringBuilder();
             string EMPName1 = "";
@@ -161,9 +161,5 @@ namespace DBUtility.PhoneInterface
         #endregion
 
         //SQL字符串转义
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         /// <summary>
         /// Builds one quantity total per goods item by stacking several sales and deduction sources
@@ -85,11 +85,6 @@ namespace DBUtility.PhoneInterface
                 }
             }
             return dataTable;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetStockAreaReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string KNum, string LoginID, string CargoID)
         {
-            StockSearchName(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder sbSql = new StringBuilder();
             string KuWeiKuQu = "";
@@ -64,13 +64,13 @@ namespace DBUtility.PhoneInterface
             sbSql.Append("inner join T_Type t on s.PTypeID=t.TypeID ");
             sbSql.Append("inner join T_Unit r on t.TypeUnit=r.UnitID ");
             sbSql.Append(string.Concat(new string[] { " Where SourceNo not like '%IA%' ", strKTypeID, " And (s.PTypeID='", SqlValue(PTypeID_), "' Or t.TypeID='", SqlValue(PTypeID_), "') And s.KTypeID='", SqlValue(KTypeID_), "' group by s.SourceNo,p.CargoID,t.TypeColor,t.TypeID,t.TypeNumber,t.TypeName ,t.TypeSize ,r.UnitName ", KuWeiKuQu }));
-            dt = WriteDB(DataFactory(DbName), sbSql.ToString()).Tables[0];
+            dt = DbHelperSQL.Query(DbName, sbSql.ToString()).Tables[0];
             return dt;
         }
 
         public override DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid)
         {
-            StockSearchName(DbName, Loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, Loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder sbSql = new StringBuilder();
 
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 
             sbSql.Append("Select SourceNo,  sum(convert(decimal(9, 0), s.Qty)) Qty From " + BackSysDbName + "T_Stock s ");
             sbSql.Append(" Where 1=1 " + strJoinKTypeID);
-            dt = WriteDB(DataFactory(DbName), sbSql.ToString()).Tables[0];
+            dt = DbHelperSQL.Query(DbName, sbSql.ToString()).Tables[0];
 
             if (!dt.Columns.Contains("TypeID"))
             {
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             }
 
             sbSql.Append("Select " + strLoginID + " From Account.dbo.T_Type t ");
-            DataTable dtTypeID = WriteDB(DataFactory(DbName), sbSql.ToString()).Tables[0];
+            DataTable dtTypeID = DbHelperSQL.Query(DbName, sbSql.ToString()).Tables[0];
             if (dtTypeID.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)
@@ -160,7 +160,7 @@ namespace DBUtility.PhoneInterface
             }
 
             sbSql.Append("Select " + strTypeNumber + " From Account.dbo.T_Type t ");
-            DataTable dtTypeName = WriteDB(DataFactory(DbName), sbSql.ToString()).Tables[0];
+            DataTable dtTypeName = DbHelperSQL.Query(DbName, sbSql.ToString()).Tables[0];
             if (dtTypeName.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)

@@ -16,12 +16,11 @@ using Microsoft.Win32;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         public override DataTable GetStockReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, int NotZreo)
         {
-            SetStypeIDByUserId(DbName, UserId,
-                        out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             #region 排序
 
@@ -228,11 +227,6 @@ namespace DBUtility.PhoneInterface
             #endregion
 
             return ExecSqlForTable(DbName, strSql.ToString());
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

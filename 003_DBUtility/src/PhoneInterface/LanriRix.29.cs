@@ -1,4 +1,3 @@
-using DBUtility.PhoneStoreSellService;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         #region 消费查询
         public override DataTable GetVipCardConsumption(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate, string CardType, string VipCardName, string VipCardPhone)
@@ -82,7 +81,7 @@ namespace DBUtility.PhoneInterface
         #region 仓区盘点实体
         public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
-            this.SetProductStockStatus(DbName, LoginID, ref PNum, ref this.BNum, ref KNum, ref this.ANum, ref this.SNum, ref this.ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref this.BNum, ref KNum, ref this.ANum, ref this.SNum, ref this.ENum);
             string sql = @"
                          SELECT TOP 500                     
                              ptype.strPLU AS 条码,

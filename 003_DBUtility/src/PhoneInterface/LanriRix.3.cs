@@ -10,7 +10,7 @@ using System.Reflection;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix: BasePhoneInterface
+    public partial class LanriRix: BasePhoneInterface
     {
         /// <summary>
         /// 更新产品附属表的属性值

@@ -6,13 +6,8 @@ namespace DBUtility.PhoneInterface
 	using System.Data;
 	using System.Text;
 
-	public class LanriRix : BasePhoneInterface
+	public partial class LanriRix : BasePhoneInterface
 	{
-		private static string SqlValue(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
-
 		public override DataTable GetLinearList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, string DbName, int NotZreo)
 		{
 			DataTable dataTable = new DataTable();

@@ -8,7 +8,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         public override string InsertVipCard(string DbName, InsertVip back)
         {

@@ -6,7 +6,7 @@ using DBUtility.UtilityFramework;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
      
         public override System.Data.DataTable GetWeiBTypeVisitList(string DbName,string LoginID, string ConditionType, string Condition)

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using SqlHelper = DALRERIO.DBUtility.SqlHelper;
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         public override DataTable GetBaiFangSaleReport(string DbName, string Btypeid, string BeginDate, string EndDate)
         {
@@ -141,11 +141,6 @@ namespace DBUtility.PhoneInterface
             strSqlword = string.Concat(strValues);//万象拼接
             return SqlHelper.Query(OperateDb.ConvertOne(DbName), strSqlword).Tables[0];
 
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 

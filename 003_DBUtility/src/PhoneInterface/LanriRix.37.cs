@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     /// Phone interface whose queries are narrowed by the signed-in login and its parent account.
     /// SQL is built by concatenation, so every caller value goes through SqlEscape first.
     /// </summary>
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         // 获取货主档案库存信息
 		public override DataTable GetStockList(string DBName, string loginid, string parid)

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-  public class LanriRix : BasePhoneInterface
+  public partial class LanriRix : BasePhoneInterface
   {
     public override DataTable GetEmployeeList(string DBName, string loginid, string parid)
     {
@@ -130,11 +130,6 @@ namespace DBUtility.PhoneInterface
     public override DataTable GetSTypeList(string DBName, string loginid, string parid)
     {
       return null;
-    }
-
-    private static string SqlText(string value)
-    {
-      return value == null ? null : value.Replace("'", "''");
     }
 
   }

@@ -11,7 +11,7 @@ using System.IO;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         public override string InsertPtype(string DbName, string BelratorValue)
         {

@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid)
         {
-            GetACVTypeids(DbName, loginid, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             var sb = new StringBuilder();
             string whereant = "";
             string whereant1 = "";
@@ -129,13 +129,6 @@ namespace DBUtility.PhoneInterface
             sb.Append(" group by a.createdate,a.busid ) ");
 
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(SqlReplace.GetDbName(DbName), sb.ToString())), 0);
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubling single quotes keeps the text inside one SQL string literal; a null value
-            // stays null.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 using System.Text;
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface  //HHII手机平台
+    public partial class LanriRix : BasePhoneInterface  //HHII手机平台
     {
 
         /// <summary>
@@ -82,25 +82,25 @@ namespace DBUtility.PhoneInterface
             {
                 if (!save1.Equals(StringTable.GetString(3519)))
                 {
-                    BasePhoneInterface a1 = PhoneInterfaceFactory.CreateFactory(editionname);
-                    if (a1.CheckApply(DbName, save1))
+                    BasePhoneInterface a1 = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                    if (a1.UpdateCustomerifexists(DbName, save1))
                     {
-                        if (a1.PhoneUpdate(DbName, save1, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
+                        if (a1.UpdateCustomerupdate(DbName, save1, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                         {
                             
                         }
                     }
                     else
                     {
-                        bool savea = SaveApply(DbName, "", save1, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
+                        bool savea = UpdateCustomerinsertdatashenhe(DbName, "", save1, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
                     }
                     if (Longitude.ToString() != "")
                     {
-                        bool savelocation = SaveLocationInformation(DbName, save1, Longitude, Latitude); //保存定位信息
+                        bool savelocation = savedata(DbName, save1, Longitude, Latitude); //保存定位信息
                     }
                     if (!LineID.IsNullOrEmpty())
                     {
-                        bool adsa = PhoneSaveLine(DbName, save1, LineID, loginid);//转移到线路上去
+                        bool adsa = insertnewbtypeid(DbName, save1, LineID, loginid);//转移到线路上去
                     }
                 }
             }

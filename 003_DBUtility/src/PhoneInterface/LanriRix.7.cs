@@ -397,14 +397,5 @@ namespace DBUtility.PhoneInterface
             return ZSQLHelper.ExecuteDataTable(DbUtils.GetDbConnector(DbName), sql, dt);
 
         }
-
-        /// <summary>
-        /// Doubles single quotes, so a'b becomes a''b. % and _ are left as they are. Null is
-        /// returned as null, and string concatenation then inserts nothing, giving ''.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -4,7 +4,7 @@ namespace DBUtility.PhoneInterface
     using System.Text;
     using System.Data;
 
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         public override DataTable GetATypeCYList(string DbName, string strWhere)
         {

@@ -6,14 +6,14 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
 
         public override DataTable GetSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
         {
             // Fills PNum, BNum and ENum from the user's permissions, so the values passed in by
             // the caller are replaced before the filters below read them.
-            GetLoginUserDataPermission(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dtBill = new DataTable();
             StringBuilder SelSql = new StringBuilder();
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
 
             DataTable dtBill = new DataTable();
 
-            GetLoginUserDataPermission(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             string Num_Sort = "";//分类
             if (SortID != null)
@@ -190,14 +190,6 @@ namespace DBUtility.PhoneInterface
 
             dt = BLLCommon.OperateDataWithConnString(DBUtility.SqlHelper.GetConnString(DbName), BLLCommon.ObjToString(Sql), dt);
             return dt;
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubles each single quote so a value stays inside its quoted SQL literal; for
-            // example O'Neil becomes O''Neil. A null input returns null, which string
-            // concatenation then treats as empty.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class LanriRix : BasePhoneInterface
+    public partial class LanriRix : BasePhoneInterface
     {
         /// <summary>
         /// Builds the detail report from three row sources (posted sales, barcode-entry bills and
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
             // ORDER BY sorts the whole union result, so it must stay last. It is empty when SortID
             // is null or not "0" to "3", and the row order is then whatever the server returns.
             strSql.Append(" " + orderby);
-            DataSet ds = MSSqlServer.DBUtility.MSSqlHelper.Query(GetLocalDbConnString(DbName), strSql.ToString());
+            DataSet ds = MSSqlServer.DBUtility.MSSqlHelper.Query(DbHelperSQL.GetConnectionString(DbName), strSql.ToString());
 
             dt = ds.Tables[0];
 
@@ -188,7 +188,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(") t ");
 
             decimal earnMoney = 0;
-            DataTable tb = MSSqlServer.DBUtility.MSSqlHelper.Query(GetLocalDbConnString(DbName), strSql.ToString()).Tables[0];
+            DataTable tb = MSSqlServer.DBUtility.MSSqlHelper.Query(DbHelperSQL.GetConnectionString(DbName), strSql.ToString()).Tables[0];
             if (tb.Rows.Count > 0)
             {
                 // A database NULL turns into "" through ToString, so this skips the conversion in

@@ -11,7 +11,7 @@ using DBUtility;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    class PhoneBillAuditor : BTypeSaleReportProvider2
+    partial class PhoneBillAuditor : BTypeSaleReportProvider2
     {
 
         //审核

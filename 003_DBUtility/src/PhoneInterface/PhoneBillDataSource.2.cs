@@ -11,7 +11,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class PhoneBillDataSource : PhoneReportService2
+    partial class PhoneBillDataSource : PhoneReportService2
     {
         //插入往来单位
         public override string InsertPtype(string DbName, string BelratorValue)

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class PhoneBillDataSource : PhoneReportService2
+    internal partial class PhoneBillDataSource : PhoneReportService2
     {
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {

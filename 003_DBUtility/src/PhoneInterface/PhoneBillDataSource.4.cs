@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class PhoneBillDataSource : PhoneReportService2
+    partial class PhoneBillDataSource : PhoneReportService2
     {
         public override DataTable GetBusinessBillListReport(String DbName, String SortID, String UsedType, String IsBusiness, String BillTypeID, String BillNumberID)
         {

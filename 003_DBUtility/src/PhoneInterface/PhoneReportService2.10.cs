@@ -1,6 +1,6 @@
 namespace DBUtility.PhoneInterface
 {
-    internal class PhoneReportService2 : SaleReportPhoneInterface
+    internal partial class PhoneReportService2 : SaleReportPhoneInterface
     {
         public override string InsertVipCard(string DbName, Model.InsertVip back)
         {

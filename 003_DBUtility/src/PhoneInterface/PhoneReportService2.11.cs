@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class PhoneReportService2 : SaleReportPhoneInterface
+    partial class PhoneReportService2 : SaleReportPhoneInterface
     {
         public override System.Data.DataTable GetDealersBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
@@ -290,11 +290,6 @@ namespace DBUtility.PhoneInterface
 
             ds = new DataTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), ds);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

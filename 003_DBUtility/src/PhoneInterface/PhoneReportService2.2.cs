@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetFZSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_
                    , string UserId, string PNum, string BNum, string ENum)
         {
-            set_right(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable R = new DataTable();
             StringBuilder bld = new StringBuilder();
             String bldStr = "销售订单明细表";

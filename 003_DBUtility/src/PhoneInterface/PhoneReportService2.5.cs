@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// Phone report queries for the payables ledger and the daily quality inspection list.
     /// </summary>
-    internal class PhoneReportService2 : SaleReportPhoneInterface
+    internal partial class PhoneReportService2 : SaleReportPhoneInterface
     {
         /// <summary>
         ///应付指定代码of账款

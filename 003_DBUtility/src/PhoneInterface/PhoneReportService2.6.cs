@@ -6,11 +6,11 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class PhoneReportService2 : SaleReportPhoneInterface
+    internal partial class PhoneReportService2 : SaleReportPhoneInterface
     {
         public override DataTable GetKTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo)
         {
-            GetFZUserNum(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dataTable = new DataTable();
             StringBuilder stringBuilder = new StringBuilder();
             string str = "";

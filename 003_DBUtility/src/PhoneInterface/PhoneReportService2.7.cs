@@ -14,7 +14,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class PhoneReportService2 : SaleReportPhoneInterface
+    partial class PhoneReportService2 : SaleReportPhoneInterface
     {
         public override DataTable GetWeifang(string ename, string edate, string DbName)
         {

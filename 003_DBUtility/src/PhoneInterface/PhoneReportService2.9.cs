@@ -7,12 +7,12 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 库存统计
     /// </summary>
-    internal class PhoneReportService2 : SaleReportPhoneInterface
+    internal partial class PhoneReportService2 : SaleReportPhoneInterface
     {
         #region 收发明细表-商品按类别汇总统计表手机端
         public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
         {
-            GetAccUser(DbName, UserID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             StringBuilder strSql = new StringBuilder();
             string sqlgroup = "";
@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetATypeTotalDetailList(string DbName, string BeginDate, string EndDate, string STypeID_, string ATypeID_, string UserID, ref DataTable dtTotal)
         {
-            GetAccUser(DbName, UserID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder strSql = new StringBuilder();
             //组织机构
             string ORG = "";

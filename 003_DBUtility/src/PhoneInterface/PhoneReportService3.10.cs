@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class PhoneReportService3 : SaleReportPhoneInterface
+    internal partial class PhoneReportService3 : SaleReportPhoneInterface
     {
 
         public override string InsertVipCard(string DbName, InsertVip back)
@@ -118,11 +118,6 @@ namespace DBUtility.PhoneInterface
             }
             catch { }
             return StringTable.GetString(3519);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class PhoneReportService3 : SaleReportPhoneInterface
+    partial class PhoneReportService3 : SaleReportPhoneInterface
     {
         /// <summary>
         /// 获取往来业务单据
@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetDealersBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
-            getrightByUser(DbName, UserID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             BNum = StringTable.GetString(12982);
             KNum = StringTable.GetString(12982);
             ENum = StringTable.GetString(12982);

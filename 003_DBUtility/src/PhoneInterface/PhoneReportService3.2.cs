@@ -9,7 +9,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class PhoneReportService3 : SaleReportPhoneInterface
+	internal partial class PhoneReportService3 : SaleReportPhoneInterface
 	{
 		public override string InsertPtype(string DbName, string BelratorValue)
 		{

@@ -8,13 +8,12 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class PhoneReportService3 : SaleReportPhoneInterface
+    partial class PhoneReportService3 : SaleReportPhoneInterface
     {
         public override DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId,
             string BNum)
         {
-            ToChangeWhereCondition(DbName, UserId,
-                ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dtlr = new DataTable();
 

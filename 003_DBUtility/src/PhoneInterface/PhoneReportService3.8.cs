@@ -15,7 +15,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class PhoneReportService3 : SaleReportPhoneInterface
+    partial class PhoneReportService3 : SaleReportPhoneInterface
     {
         public override DataTable GetPayableListfz(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_, ref DataTable dtTotal)
         {
@@ -190,11 +190,6 @@ namespace DBUtility.PhoneInterface
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(whereBTypeGroup), dt);
 
 
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
     }

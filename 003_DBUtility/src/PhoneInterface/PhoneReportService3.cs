@@ -6,7 +6,6 @@ using System.Web;
 using Newtonsoft.Json;
 using DBUtility.PhoneInterface;
 using Newtonsoft.Json.Linq;
-using DBUtility.Invoice;
 
 
 
@@ -16,7 +15,7 @@ namespace DBUtility.PhoneInterface
     /// Adds no members; all reporting behaviour comes unchanged from SaleReportPhoneInterface, so
     /// this type only gives the channel a separate choice.
     /// </summary>
-    class PhoneReportService3 : SaleReportPhoneInterface
+    partial class PhoneReportService3 : SaleReportPhoneInterface
     {
         public PhoneReportService3() : base()
         {

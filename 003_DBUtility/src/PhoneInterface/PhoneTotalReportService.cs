@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
         {
-            GetSystemParams(DbName, UserID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);  //先取得是否支持参数
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);  //先取得是否支持参数
             StringBuilder strWhere = new StringBuilder();
             string strIOFlag = "";
             if (SortID != null)
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
             strWhere.Append(" and isnull(d.ShowPriFlag,0)>='" + strShowOrgPriFlag + "'" + strShowCusPriFlag);
             strWhere.Append(" " + strIOFlag);
             DataTable ds = new DataTable();
-            return DbHelperSQL.Query(GetDBName(DbName), strWhere.ToString(), ds);
+            return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), strWhere.ToString(), ds);
         }
     }
 }

@@ -6,12 +6,12 @@ using DBUtility;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetDelarsList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string LoginID, string DbName)
         {
             DataTable dt = new DataTable();
-            GetLimitStatus(DbName, LoginID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder strsql = new StringBuilder();
 
             string NoHavingSql = "";
@@ -171,12 +171,12 @@ namespace DBUtility.PhoneInterface
             strsql.Append(")) B ");
             strsql.Append("  ) a");
             strsql.Append("  group by a.BTypeID,a.BTypeCode,a.FullName");
-            return SqlHelper.GetDataTable(GetDbConn(DbName), strsql.ToString(), dt);
+            return SqlHelper.GetDataTable(DbHelperSQL.GetConnectionString(DbName), strsql.ToString(), dt);
         }
 
         public override DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId, string BNum)
         {
-            GetLimitStatus(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder strsql = new StringBuilder();
             string KType = "";
@@ -258,7 +258,7 @@ namespace DBUtility.PhoneInterface
             strsql.Append(PTypeID);
             strsql.Append("  ) a");
             strsql.Append("  group by a.BTypeID,a.FullName order by max(isnull(a.BTypeCode,0))");
-            return SqlHelper.GetDataTable(GetDbConn(DbName), strsql.ToString(), dt);
+            return SqlHelper.GetDataTable(DbHelperSQL.GetConnectionString(DbName), strsql.ToString(), dt);
         }
 
         public override DataTable GetReceivableListfz(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_, ref DataTable dtTotal)

@@ -6,13 +6,8 @@ using DBUtility;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class ReportPhoneInterface : BasePhoneInterface
+	internal partial class ReportPhoneInterface : BasePhoneInterface
 	{
-		private static string SqlText(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
-
 		public DataTable GetCMyingfu(string DbName, string starttime, string endtime, string BTypeID_, string judge)
 		{
             DataTable dataTable = new DataTable();

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetReceivableList(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_)
         {
@@ -97,11 +97,6 @@ namespace DBUtility.PhoneInterface
                 sqlStr = helper.CombinationText(sqlDate_);
             }
             return m_SqlDbOperator.GetDataTable(m_SqlDbOperator.GetConn(DbName), sqlStr.ToString(), dataTable);
-        }
-
-        private static string SqlQuote(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 重简模式
     /// </summary>
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// PriceType配货信息--数据表填充函数

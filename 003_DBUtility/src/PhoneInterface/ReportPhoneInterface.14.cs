@@ -7,11 +7,11 @@ using DBUtility.PhoneInterface;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
         {
-            GetPBKANum(DbName, UserID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable ForError = new DataTable();
             StringBuilder order = new StringBuilder();
             string sortStr = "";

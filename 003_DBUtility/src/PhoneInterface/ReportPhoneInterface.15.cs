@@ -3,7 +3,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         private static string SqlValue(string value)
         {
@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
         //获取销售单明细
         public override DataTable GetSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
         {
-            base.GetSomeInfo(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             #region 查询语句
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
-            base.GetSomeInfo(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             #region 查询语句
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetATypeTotalDetailList(string DbName, string BeginDate, string EndDate, string STypeID_, string ATypeID_, string UserID, ref DataTable dtTotal)
         {
-            base.GetSomeInfo(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             #region 查询语句
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             string snum = "";

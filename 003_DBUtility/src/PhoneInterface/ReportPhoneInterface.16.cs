@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum,int NotZreo)
 		{
 			#region 处理业务编号的传入情况
-			SetFineCondition(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+			getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			#endregion
 			DataTable dt2 = new DataTable();
             StringBuilder strSql = new StringBuilder();

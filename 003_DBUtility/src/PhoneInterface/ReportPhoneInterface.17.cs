@@ -8,7 +8,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface :BasePhoneInterface
+    partial class ReportPhoneInterface :BasePhoneInterface
     {
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {

@@ -7,11 +7,11 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 封装操作数据的常用方法。
     /// </summary>
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid, string ANum)// 进销存-成本报表
         {
-            GetNumByUserID(DbName, loginid, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder Comm = new StringBuilder();
 
             #region 科目筛选
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetEmployeeSale(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string KNum, int showNum, string ENum)
         {
-            GetNumByUserID(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder Comm = new StringBuilder();
             string ProjectFilter = "", SubStoreFilter = "";//分仓筛选

@@ -20,7 +20,7 @@ using Newtonsoft.Json;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         private static string SqlQuote(string value)
         {

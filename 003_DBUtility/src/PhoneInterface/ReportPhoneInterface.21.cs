@@ -7,15 +7,15 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 流水统计-商品明细
         /// </summary>
         public override DataTable GetProcurementDetailStat(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId)
         {
-            GetforBillNamePersonnel(DbName, UserId, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
-            DataTable dt = NewTable();
+            getUserPower(DbName, UserId, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
+            DataTable dt = new DataTable();
             StringBuilder sb = new StringBuilder();
             string strWhere = "";
             if (SortID != null)
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(1624852) + KQueryFieldSql + StringTable.GetString(1624885) + queryStr + StringTable.GetString(1624908) + KJoinSql);
             sb.Append(StringTable.GetString(1599081) + EscapeSql(BeginDate) + StringTable.GetString(1510496) + EscapeSql(EndDate) + StringTable.GetString(151464));
             sb.Append(" and CONVERT(varchar(100),p.FSTypeID) like '" + EscapeSql(PTypeID_) + "' and CONVERT(varchar(100),p.FBrandID) like '" + EscapeSql(BTypeID_) + "' and k0.FTypeID like '" + EscapeSql(KTypeID_) + "' and f1.FItemID like '" + EscapeSql(ETypeID) + "%' " + strWhere);
-            return GetDataTable(DataSetClass.SetSonderverkauf(DbName), sb.ToString(), dt);
+            return DbHelperSQL.Query(DbName, sb.ToString(), dt);
         }
 
         private static string EscapeSql(string value)

@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 采购入库数据
@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetProcurementGoodsStat(string DbName, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID, string KTypeID_, string STypeID_, string DTypeID_, int j, string UserId)
         {
-            GetDataLimitListItem(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder strSql1 = new StringBuilder();
             string strWPType = "";
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             strSql1.Append(StringTable.GetString(1416336) + KTypeID_ + StringTable.GetString(1416379) + ETypeID + StringTable.GetString(1627605) + PTypeID_ + StringTable.GetString(1287715) + j + StringTable.GetString(1627686) + PTypeID_ + StringTable.GetString(1287715) + j + StringTable.GetString(1627763));
             strSql1.Append(StringTable.GetString(1627816) + PTypeID_ + StringTable.GetString(1627889) + PTypeID_ + StringTable.GetString(1627922) + strSupplierWhere + strAType);
 
-            return Model.BasePage.RunSqlEx(GetFromDbName(DbName), strSql1.ToString(), dt);
+            return Model.BasePage.RunSqlEx(DbHelperSQL.GetConnectionString(DbName), strSql1.ToString(), dt);
         }
     }
 }

@@ -11,7 +11,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         #region 统计商品供应商采购信息
         /// <summary>
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             // Loads the permission flags PNum, BNum, KNum, ANum, SNum and ENum for this user, and
             // every filter below is chosen from them. A flag counts as granted only when it equals
             // "1".
-            GetUserIntro(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string BFilter = "";
@@ -111,16 +111,6 @@ namespace DBUtility.PhoneInterface
             return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
         }
         #endregion
-
-        /// <summary>
-        /// Doubles each single quote so values can sit inside single-quoted SQL literals, e.g.
-        /// O'Neil becomes O''Neil. A null input returns null, and string.Concat turns that into
-        /// nothing in the query.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
     }
 }

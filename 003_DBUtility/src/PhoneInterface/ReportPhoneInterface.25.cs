@@ -295,10 +295,5 @@ namespace DBUtility.PhoneInterface
 		{
 			return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)));
 		}
-
-		private static string EscapeSqlLiteral(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
 	}
 }

@@ -9,13 +9,13 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface :BasePhoneInterface
+    partial class ReportPhoneInterface :BasePhoneInterface
     {
         public override DataTable GetSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum, int NotZreo)
         {
             // The rights flags are filled by ref here and must be set before the conditions below
             // read them.
-            base.GetPDANoFormRight(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dtNow = new DataTable();
             StringBuilder strSELECT = new StringBuilder();
             string WEtypeFiled = "";
@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
             // Sorted by product, then larger discount first, then bill id.
             strSELECT.AppendFormat("   ORDER BY  ", string.Empty);
             strSELECT.AppendFormat(" t.PTypeId asc,t1.discountAmt desc,t1.PZI_iD asc ");
-            return PhoneDbQuery(CommDBSchema.GetDBSchema(DbName), strSELECT.ToString(), dtNow);
+            return DbHelperSQL.Query(DbName, strSELECT.ToString(), dtNow);
         }
 
         public override DataTable GetSaleInfo(string DbName, string StypeId, string Cmode, string Operatorid)

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using DBUtility;
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetSaleTotalReport(string DbName, string stypeid, string BeginDate, string EndDate)
         {
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("group by stypeid) ");
             strSql.Append("as h on a.stypeid = h.STYPEID left join (select STYPEID, sum(totalcard) as SJ from JH_TODAYPAY where cardno = 'SJ' and zdrq >= '" + SqlText(BeginDate) + "' and zdrq <= '" + SqlText(EndDate) + "' ");
             strSql.Append("group by STYPEID) as i on a.stypeid = i.STYPEID group by sale.stypeid");
-            return GetCollectTotal(DataHelper.GetContection(DbName), strSql.ToString(), tempTable);
+            return DbHelperSQL.Query(DataHelper.GetContection(DbName), strSql.ToString(), tempTable);
         }
         
         public override DataTable GetSplit(string DbName, string STYPEID_, string OperatorId, string BillNumberId, string BillIndexType, string jj)
@@ -91,15 +91,6 @@ namespace DBUtility.PhoneInterface
                 }
             }
             return tempTable;
-        }
-
-        /// <summary>
-        /// Doubles single quotes so the value stays inside its SQL string literal. A null input
-        /// gives null.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

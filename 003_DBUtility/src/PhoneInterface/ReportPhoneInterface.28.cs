@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Web;
-using DAL;
 using Aspose.Cells;
 using System.Data.OleDb;
 using System.Data.SqlClient;
@@ -13,13 +12,13 @@ using Newtonsoft.Json;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetStockAreaReport(string DbName , string SortID, string KTypeID_, string PTypeID_, string STypeID_, string KNum, string LoginID, string CargoID)
         {
-            ParseDbNameLoginID(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
-            DataTable dt = GetDataTableHeader();
+            DataTable dt = new DataTable();
 
 
             StringBuilder StrSql = new StringBuilder();
@@ -79,12 +78,7 @@ namespace DBUtility.PhoneInterface
             StrSql.Append(StringTable.GetString(1579812) + safeKTypeID + StringTable.GetString(1578065) + safePTypeID + StringTable.GetString(1579855));
             StrSql.Append(StringTable.GetString(1580019));
             StrSql.Append(StringTable.GetString(1580273));
-            return RunDataTable(Holder135.Resolve(DbName), StrSql.ToString(), dt);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
+            return DbHelperSQL.Query(Holder135.Resolve(DbName), StrSql.ToString(), dt);
         }
     }
 }

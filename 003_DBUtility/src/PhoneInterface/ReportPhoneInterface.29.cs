@@ -13,12 +13,12 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid)
         {
             //获取用户的权限 
-            GetStockARTotalReportRP(DbName, Loginid,   ref  PNum, ref BNum, ref KNum, ref  ANum, ref  SNum, ref ENum);
+            getUserPower(DbName, Loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
 
 
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    strStockID = string.Format(StringTable.GetString(1284801), EscapeSqlValue(Loginid), StringTable.GetString(3626));
+                    strStockID = string.Format(StringTable.GetString(1284801), EscapeSqlAndBackslash(Loginid), StringTable.GetString(3626));
                 }
 
 
@@ -60,53 +60,53 @@ namespace DBUtility.PhoneInterface
                 }
                 else if (PNum == StringTable.GetString(12982))
                 {
-                    strStockIDKc = string.Format(StringTable.GetString(1575936), EscapeSqlValue(Loginid), StringTable.GetString(150322));
-                    strStockIDKc1 = string.Format(StringTable.GetString(1576082), EscapeSqlValue(Loginid), StringTable.GetString(1576230));
-                    strStockIDKc2 = string.Format(StringTable.GetString(1576241), EscapeSqlValue(Loginid), StringTable.GetString(1576230));
-                    strStockIDKc3 = string.Format(StringTable.GetString(1576387), EscapeSqlValue(Loginid), StringTable.GetString(1576230));
+                    strStockIDKc = string.Format(StringTable.GetString(1575936), EscapeSqlAndBackslash(Loginid), StringTable.GetString(150322));
+                    strStockIDKc1 = string.Format(StringTable.GetString(1576082), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1576230));
+                    strStockIDKc2 = string.Format(StringTable.GetString(1576241), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1576230));
+                    strStockIDKc3 = string.Format(StringTable.GetString(1576387), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1576230));
                 }
                 else
                 {
-                    string[] ss1 = { StringTable.GetString(1637283), EscapeSqlValue(Loginid), StringTable.GetString(1335565), EscapeSqlValue(Loginid), StringTable.GetString(1576230) };
+                    string[] ss1 = { StringTable.GetString(1637283), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1335565), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1576230) };
                     strStockIDKc = string.Concat(ss1);
-                    string[] ss2 = { StringTable.GetString(1637519), EscapeSqlValue(Loginid), StringTable.GetString(1335565), EscapeSqlValue(Loginid), StringTable.GetString(1576230) };
+                    string[] ss2 = { StringTable.GetString(1637519), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1335565), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1576230) };
                     strStockIDKc1 = string.Concat(ss2);
-                    string[] ss3 = { StringTable.GetString(1637759), EscapeSqlValue(Loginid), StringTable.GetString(1335565), EscapeSqlValue(Loginid), StringTable.GetString(1576230) };
+                    string[] ss3 = { StringTable.GetString(1637759), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1335565), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1576230) };
                     strStockIDKc2 = string.Concat(ss3);
-                    string[] ss4 = { StringTable.GetString(1637995), EscapeSqlValue(Loginid), StringTable.GetString(1335565), EscapeSqlValue(Loginid), StringTable.GetString(1576230) };
+                    string[] ss4 = { StringTable.GetString(1637995), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1335565), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1576230) };
                     strStockIDKc3 = string.Concat(ss4);
                 }
 
             }
             if (KTypeID_.ToString() != "")
             {
-                strStockID = string.Format(StringTable.GetString(1434368), EscapeSqlValue(KTypeID_), StringTable.GetString(102952));
+                strStockID = string.Format(StringTable.GetString(1434368), EscapeSqlAndBackslash(KTypeID_), StringTable.GetString(102952));
             }
 
             b.Append(StringTable.GetString(1638237));
 
             b.Append(StringTable.GetString(1638342));
 
-            string[] part1 = { StringTable.GetString(1638552), strStockIDKc, StringTable.GetString(1638565), EscapeSqlValue(KTypeID_), StringTable.GetString(1638596) };
+            string[] part1 = { StringTable.GetString(1638552), strStockIDKc, StringTable.GetString(1638565), EscapeSqlAndBackslash(KTypeID_), StringTable.GetString(1638596) };
             b.Append(string.Concat(part1));
 
             b.Append(StringTable.GetString(1638734));
 
-            string[] part2 = { StringTable.GetString(1638552), strStockIDKc1, StringTable.GetString(1638958), EscapeSqlValue(KTypeID_), StringTable.GetString(1639083) };
+            string[] part2 = { StringTable.GetString(1638552), strStockIDKc1, StringTable.GetString(1638958), EscapeSqlAndBackslash(KTypeID_), StringTable.GetString(1639083) };
             b.Append(string.Concat(part2));
 
             b.Append(StringTable.GetString(1639190));
 
             b.Append(StringTable.GetString(1639281));
 
-            string[] part3 = { StringTable.GetString(1638552), strStockIDKc2, StringTable.GetString(1638958), EscapeSqlValue(KTypeID_), StringTable.GetString(1639505) };
+            string[] part3 = { StringTable.GetString(1638552), strStockIDKc2, StringTable.GetString(1638958), EscapeSqlAndBackslash(KTypeID_), StringTable.GetString(1639505) };
             b.Append(string.Concat(part3));
 
             b.Append(StringTable.GetString(1639190));
 
             b.Append(StringTable.GetString(1639647));
 
-            string[] part4 = { StringTable.GetString(1638552), strStockIDKc3, StringTable.GetString(1639871), EscapeSqlValue(KTypeID_), StringTable.GetString(1639992) };
+            string[] part4 = { StringTable.GetString(1638552), strStockIDKc3, StringTable.GetString(1639871), EscapeSqlAndBackslash(KTypeID_), StringTable.GetString(1639992) };
             b.Append(string.Concat(part4));
 
             b.Append(StringTable.GetString(1640176));
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 strStockID1 = StringTable.GetString(1640310);
-                strStockID2 = string.Format(StringTable.GetString(1595062), EscapeSqlValue(Loginid), StringTable.GetString(4546));
+                strStockID2 = string.Format(StringTable.GetString(1595062), EscapeSqlAndBackslash(Loginid), StringTable.GetString(4546));
             }
             string strsqlLS = StringTable.GetString(399676);
             DataTable facTable = DbHelperMySQL.Query(BaseDbHelper.ChangeConnDataBase(DbName), strsqlLS).Tables[0];
@@ -216,8 +216,8 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                strStockID = string.Format(StringTable.GetString(1325299), EscapeSqlValue(Loginid), StringTable.GetString(3626));
-                stocktongji = string.Format(StringTable.GetString(1504745), EscapeSqlValue(Loginid), StringTable.GetString(1325601));
+                strStockID = string.Format(StringTable.GetString(1325299), EscapeSqlAndBackslash(Loginid), StringTable.GetString(3626));
+                stocktongji = string.Format(StringTable.GetString(1504745), EscapeSqlAndBackslash(Loginid), StringTable.GetString(1325601));
             }
 
 
@@ -250,7 +250,7 @@ namespace DBUtility.PhoneInterface
 
         }
 
-        private static string EscapeSqlValue(string value)
+        private static string EscapeSqlAndBackslash(string value)
         {
             if (value == null)
             {

@@ -13,7 +13,7 @@ using Newtonsoft.Json.Linq;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 判断是不是已经盘点过 

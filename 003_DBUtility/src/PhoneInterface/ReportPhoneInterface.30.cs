@@ -7,13 +7,13 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override System.Data.DataTable GetStockReport(string DbName, string SortID, string KTypeID_, string PTypeID_,
             string STypeID_, int j, string UserId, int NotZreo)
         {
             // Fills the PNum and KNum permission flags read further down.
-            Phone_User_GetEntryPower(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
 
             StringBuilder sb = new StringBuilder();

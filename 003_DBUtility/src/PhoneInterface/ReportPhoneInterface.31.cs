@@ -5,7 +5,7 @@ namespace DBUtility.PhoneInterface
     using System.Text;
     using Support;
 
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// Returns the looked-up column value, or a fixed fallback string when the check on it
@@ -56,8 +56,8 @@ namespace DBUtility.PhoneInterface
             Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             // Product and warehouse IDs are escaped before any comparison or concatenation,
             // because both are pasted straight into the query text below.
-            PTypeID_ = EscapeSqlText(PTypeID_);
-            KTypeID_ = EscapeSqlText(KTypeID_);
+            PTypeID_ = EscapeSql(PTypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
             DataTable table1 = SharedSlot139.CreateTable();
             StringBuilder builder1 = Jonquil.Create();
             // Stays empty when SortID is null or matches none of the known sort keys, so the query
@@ -156,19 +156,6 @@ namespace DBUtility.PhoneInterface
             // The finished SQL runs against the resolved database and its rows are loaded into
             // table1.
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(builder1), table1);
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            if (value == null)
-            {
-                // Null passes through unchanged, so the later Normalize calls get the same null
-                // the caller sent.
-                return null;
-            }
-            // Doubling each single quote lets the value sit inside a quoted SQL literal without
-            // ending it; for example, O'Neil becomes O''Neil.
-            return value.Replace("'", "''");
         }
     }
 }

@@ -5,7 +5,7 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
 
         #region 库存查询
@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
         {
             // PNum and KNum are passed by ref, so the checks below use the values this call leaves
             // in them, not the ones the caller passed.
-            CheckSuperMenuEx(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string tmpSort = "";
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
             strSql.AppendLine(" ) DC ");
             // Keeps the category itself and every TypeID that starts with it.
             strSql.AppendLine(" WHERE (DC.TypeID LIKE " + SqlLiteral(PTypeID_ + "%") + " OR DC.TypeID = " + SqlLiteral(PTypeID_) + ") ORDER BY DC.TypeID" + tmpSort);
-            return DbHelperSQL.Query(ConStringEncrypt(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), strSql.ToString(), dt);
         }
 
         #endregion
@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
                                       EXEC ST_IsAudit_AppBillPass " + SqlLiteral(BillNumberId) + ", " + SqlLiteral(OperatorId) + ", " + SqlLiteral(BillIndexType) + @", @ret OUTPUT, @istrans OUTPUT
                                       select @ret as 'Column1',@istrans as 'TransNumber'
                 ";
-            return DbHelperSQL.Query(ConStringEncrypt(DbName), s).Tables[0];
+            return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), s).Tables[0];
         }
 
         #endregion

@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 账单在线核销
     /// </summary>
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
        
         /// <summary>
@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             MyNewParameter[3] = CreatMyParmInput($"{db.PhoneInterfaceParm.p_userid.ToString()}", OperatorId);
             // OperatorId fills both the user and creator parameters.
             MyNewParameter[4] = CreatMyParmInput($"{db.PhoneInterfaceParm.p_ls_CreateID.ToString()}", OperatorId);
-            DataTable RtnData= BaseDataTable();
+            DataTable RtnData= new DataTable();
              RtnData = BaseFunctions.GetDataTableBySp(DbName, cc, MyNewParameter, RtnData);
             //保存日志
             IDataParameter[] MyLogParameter = CreatParm(6);

@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// Phone-side report queries built on the shared phone interface base.
     /// </summary>
-    class ReportPhoneInterface: BasePhoneInterface
+    partial class ReportPhoneInterface: BasePhoneInterface
     {
         public override string VipCardRecharge(string DbName, string CardNO, string ETypeID_, string STypeID_, string PayAtypeID_,
             string PayMoney, string Preferential, string Comment, string LoginID, string BillCode)
@@ -63,12 +63,12 @@ namespace DBUtility.PhoneInterface
                 }
             }
             //判断权限
-            LimitPass(this, DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             // These three values are spliced into quoted SQL literals below, so they must be
             // escaped before any of the branches use them; STypeID_ is never read by this method.
-            KTypeID_ = SqlText(KTypeID_);
-            PTypeID_ = SqlText(PTypeID_);
-            UserId = SqlText(UserId);
+            KTypeID_ = EscapeSqlText(KTypeID_);
+            PTypeID_ = EscapeSqlText(PTypeID_);
+            UserId = EscapeSqlText(UserId);
             string strSortID = "";
             string strSortIDJoinTemp = "";
             string strSortIDJoin = "";
@@ -166,13 +166,6 @@ namespace DBUtility.PhoneInterface
             // warehouse is taken out of every source at once.
             strSql.Append(" Where a.PTypeID='" + PTypeID_ + "'" + PositionName);
             return PSI.DataBase.OperatingSystemsandPDA(PSI.DataBase.DBName(DbName), strSql.ToString(), dtFin);
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubles every single quote so the value stays inside one SQL string literal; null
-            // becomes an empty string, so a null id matches no rows instead of throwing.
-            return (value ?? "").Replace("'", "''");
         }
     }
 }

@@ -126,12 +126,5 @@ namespace DBUtility.PhoneInterface
             return DbMsSql_.ExecuteDataset(DbToStr.GetDbConn(DbName), sb.ToString(), dt);
         }
         #endregion
-
-        private static string EscapeSqlValue(string value)
-        {
-            // Doubling each quote keeps the value inside its SQL literal, so a'b becomes a''b.
-            // Null stays null, and C# concatenation turns it into empty text, giving ''.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

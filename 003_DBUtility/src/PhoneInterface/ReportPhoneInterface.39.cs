@@ -7,7 +7,7 @@ using DBUtility.BusinessInterfaceUtils;
 
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 获取拜访分类列表

@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     using System.Drawing;
     using System.IO;
 
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override string InsertPtype(string DbName, string BelratorValue)
         {

@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
         /// 工费统计表Json
         /// </summary>
         /// <returns></returns>
-        public override DataTable JsonGetAltaro(string DbName, string ename, string bdate, string edate)
+        public override DataTable JsonGetWeifang(string DbName, string ename, string bdate, string edate)
         {
             DataTable dt = new DataTable();
             var data = "";
@@ -228,15 +228,6 @@ namespace DBUtility.PhoneInterface
         }
 
         #endregion
-
-        /// <summary>
-        /// Doubles single quotes so the value stays inside the quoted SQL literal, e.g. O'Neil
-        /// becomes O''Neil. A null input returns null, which becomes empty text when concatenated.
-        /// </summary>
-        private static string SqlQuote(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
     }
 }

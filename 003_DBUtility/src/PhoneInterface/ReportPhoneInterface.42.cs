@@ -9,7 +9,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface : BasePhoneInterface
+    partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetStockList(string DBName, string loginid, string parid)
         {
@@ -215,11 +215,6 @@ namespace DBUtility.PhoneInterface
                 finalSql = string.Concat(StringTable.GetString(1488449), queryStr1, StringTable.GetString(1488655));
             }
             return SpecialDBFactory.DataBase(DBName).Query(finalSql).Tables[0];
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

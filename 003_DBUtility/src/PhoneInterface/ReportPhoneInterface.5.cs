@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid)
         {
-            B_UserBLL.GetPNum(this, DbName, loginid, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             var strWhere = new StringBuilder();
             string whereStr = "";
             string ANum_2 = "";

@@ -19,7 +19,7 @@ using DBUtility.PhoneInterface;
 
 namespace DBUtility.PhoneInterface
 {
-    class ReportPhoneInterface:BasePhoneInterface
+    partial class ReportPhoneInterface:BasePhoneInterface
     {
         public override string AddBtype(string DbName, string editionname, string Parid, string UserCode, string FullName, string TelAndAddress, string LinkMan1, string LinkMobile1, string LinkTel1, string LinkComment1, string pricetype, string ETypeID, string UpdateReason, string Image1, string Image2, string Image3, string Longitude, string Latitude, string Distance, string LineID, string loginid, string GatherBTypeID)
         {
@@ -157,10 +157,10 @@ namespace DBUtility.PhoneInterface
                 {
                     if (!newid.Equals("0"))
                     {
-                        BasePhoneInterface phoneIntReflect = ClassReflect.ClassReflectInstance(editionname);
-                        if (phoneIntReflect.WriteToAuxiliaryTableMethod(DbName, newid))
+                        BasePhoneInterface phoneIntReflect = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                        if (phoneIntReflect.UpdateCustomerifexists(DbName, newid))
                         {
-                            if (!phoneIntReflect.WriteToCommonLogTable(DbName, newid, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
+                            if (!phoneIntReflect.UpdateCustomerupdate(DbName, newid, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                             {
 
                             }

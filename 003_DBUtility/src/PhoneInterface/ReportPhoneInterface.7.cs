@@ -7,7 +7,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// ReportPhoneInterface
     /// </summary>
-    class ReportPhoneInterface : DBUtility.PhoneInterface.BasePhoneInterface
+    partial class ReportPhoneInterface : DBUtility.PhoneInterface.BasePhoneInterface
     {
         #region 可用序列号GetSerial
         /// <summary>

@@ -4,7 +4,7 @@ namespace DBUtility.PhoneInterface
     using System.Text;
     using Support;
 
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetSizeGroupCYList(string DbName, string strWhere)
         {

@@ -1,4 +1,3 @@
-using DBUtility.DB_Operation;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -11,7 +10,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
 		public override DataTable GetReceivableListfz(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_, ref DataTable dtTotal)
 		{
@@ -72,7 +71,7 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
 		{
-			this.CalFieldsvisible(DbName, UserId, ref PNum, ref BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref ENum);
+			getUserPower(DbName, UserId, ref PNum, ref BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref ENum);
 			DataTable dt = new DataTable();
 			StringBuilder sb = new StringBuilder();
 			string PuserCode = string.Empty;

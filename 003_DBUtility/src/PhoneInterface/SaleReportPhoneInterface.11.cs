@@ -5,11 +5,11 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetKTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo)
         {
-            SetMapping(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable tb = new DataTable();
             StringBuilder sb = new StringBuilder();

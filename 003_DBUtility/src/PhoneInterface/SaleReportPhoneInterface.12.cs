@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Model;
-using DBUtility.SQLiteHelper;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface:BasePhoneInterface
+    partial class SaleReportPhoneInterface:BasePhoneInterface
     {
         public override DataTable GetPayableListfz(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_, ref DataTable dtTotal)
         {

@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 namespace DBUtility.PhoneInterface
 {
-    internal class SaleReportPhoneInterface : BasePhoneInterface
+    internal partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetATypeTotalDetailList(string DbName,
                                                                                     string BeginDate,
@@ -16,14 +16,7 @@ namespace DBUtility.PhoneInterface
                                                                                     ref DataTable dtTotal)
         {
             //获取当前登录用户的等级是否有查看成本和查看批发利润的权限
-            GetUserAuth(DbName,
-                              UserID,
-                              ref PNum,
-                              ref BNum,
-                              ref KNum,
-                              ref ANum,
-                              ref SNum,
-                              ref ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             #region 数据库脚本
             StringBuilder strSql = new StringBuilder();
@@ -146,14 +139,7 @@ namespace DBUtility.PhoneInterface
                                                                     string UserId,
                                                                     string BNum)
         {
-            GetUserAuth(DbName,
-                              UserId,
-                              ref PNum,
-                              ref BNum,
-                              ref KNum,
-                              ref ANum,
-                              ref SNum,
-                              ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             #region 数据库脚本
             StringBuilder strSql = new StringBuilder();
             string wsql1 = "";

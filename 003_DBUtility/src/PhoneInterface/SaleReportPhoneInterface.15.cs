@@ -5,7 +5,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class SaleReportPhoneInterface : BasePhoneInterface
+    internal partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate,
             string KTypeID_, string PTypeID_, string ETypeID,
@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
             string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
             //基类构造
-            CommonParameterBuilder(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable Result = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string link1 = "";

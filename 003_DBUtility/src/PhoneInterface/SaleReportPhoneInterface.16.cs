@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
@@ -251,11 +251,6 @@ namespace DBUtility.PhoneInterface
             }
             dt = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
             return dt;
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

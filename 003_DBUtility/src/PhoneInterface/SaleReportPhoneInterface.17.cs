@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 通用单据打印
     /// </summary>
-    internal class SaleReportPhoneInterface : BasePhoneInterface
+    internal partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// Builds and runs the print query for one bill. IsBusiness picks the query family,

@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class SaleReportPhoneInterface : BasePhoneInterface
+	internal partial class SaleReportPhoneInterface : BasePhoneInterface
 	{
 		public override string UpdatePtype(string DbName, string BelratorValue)
 		{
@@ -45,17 +45,17 @@ namespace DBUtility.PhoneInterface
 				// the failure message.
 				if (updateP.BillNoID.ToString() != "")
 				{
-					text = "update T_Sales_warehousering set BillNo='" + EscapeSqlValue(updateP.BillNoID) + "' where id='" + EscapeSqlValue(updateP.SalesID) + "'";
+					text = "update T_Sales_warehousering set BillNo='" + EscapeSqlAndBackslash(updateP.BillNoID) + "' where id='" + EscapeSqlAndBackslash(updateP.SalesID) + "'";
 					num = DbHelperMySQLP.ExecuteSql(DbName, text);
 				}
 				if (updateP.BillType.ToString() != "")
 				{
-					text = "update T_Sales_warehousering set BillType='" + EscapeSqlValue(updateP.BillType) + "' where id='" + EscapeSqlValue(updateP.SalesID) + "'";
+					text = "update T_Sales_warehousering set BillType='" + EscapeSqlAndBackslash(updateP.BillType) + "' where id='" + EscapeSqlAndBackslash(updateP.SalesID) + "'";
 					num = DbHelperMySQLP.ExecuteSql(DbName, text);
 				}
 				if (updateP.Notes.ToString() != "")
 				{
-					text = "update T_Sales_warehousering set Notes='" + EscapeSqlValue(updateP.Notes) + "' where id='" + EscapeSqlValue(updateP.SalesID) + "'";
+					text = "update T_Sales_warehousering set Notes='" + EscapeSqlAndBackslash(updateP.Notes) + "' where id='" + EscapeSqlAndBackslash(updateP.SalesID) + "'";
 					num = DbHelperMySQLP.ExecuteSql(DbName, text);
 				}
 				try
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
 					// Only the first returned row's val is stamped into InvoiceNo. With no rows
 					// this throws, the inner catch swallows it, and an empty string is returned.
 					qrpic = DbHelperMySQLP.GetDataTable(DbName, "select val FROM `t_sys_config` where `name`=?DATANAME|| `name`=?LOGNAME  ", qrpic, dictionary);
-					string sql7 = "update t_sales_warehousering set InvoiceNo='" + EscapeSqlValue(qrpic.Rows[0][0]) + "' where id='" + EscapeSqlValue(updateP.SalesID) + "' ";
+					string sql7 = "update t_sales_warehousering set InvoiceNo='" + EscapeSqlAndBackslash(qrpic.Rows[0][0]) + "' where id='" + EscapeSqlAndBackslash(updateP.SalesID) + "' ";
 					num = DbHelperMySQLP.ExecuteSql(DbName, sql7);
 					if (!string.IsNullOrEmpty(updateP.Bitmapbyte))
 					{
@@ -109,12 +109,12 @@ namespace DBUtility.PhoneInterface
 						// inserts one with filesize 0.
 						if (DbHelperMySQLP.GetDataTable(DbName, sql8, new DataTable(), fileParameters).Rows.Count > 0)
 						{
-							sql8 = string.Format("update T_Sys_FileBin set Stream=?Stream where BillType='BFFJ' and BillNo='{0}{1}", EscapeSqlValue(updateP.SalesID), "'");
+							sql8 = string.Format("update T_Sys_FileBin set Stream=?Stream where BillType='BFFJ' and BillNo='{0}{1}", EscapeSqlAndBackslash(updateP.SalesID), "'");
 						}
 						else
 						{
 							DateTime now = DateTime.Now;
-							sql8 = string.Format("insert into T_Sys_FileBin (BillNo,BillType,Stream,filesize,createtime) values ('{0}','BFFJ',?Stream,{1},'{2}')", EscapeSqlValue(updateP.SalesID), 0, EscapeSqlValue(now.ToString()));
+							sql8 = string.Format("insert into T_Sys_FileBin (BillNo,BillType,Stream,filesize,createtime) values ('{0}','BFFJ',?Stream,{1},'{2}')", EscapeSqlAndBackslash(updateP.SalesID), 0, EscapeSqlAndBackslash(now.ToString()));
 						}
 						num = DbHelperMySQLP.ExecuteSql(DbName, sql8, buffer);
 					}
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
 		/// Doubles backslashes and single quotes for MySQL string literals. Null becomes an empty
 		/// string.
 		/// </summary>
-		private static string EscapeSqlValue(object value)
+		private static string EscapeSqlAndBackslash(object value)
 		{
 			if (value == null)
 			{

@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetProcurementGoodsStat(string DbName, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID, string KTypeID_,string STypeID_, string DTypeID_, int j, string UserId)
         {
@@ -159,11 +159,6 @@ namespace DBUtility.PhoneInterface
 
             dt = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(StrSql), dt);
             return dt;
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -4,12 +4,12 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetPTypeSaleReport(string DbName, string SortID,string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo)
         {
             string PNum = ""; string ANum = ""; string SNum = "";
-            SetNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder strSql = new StringBuilder();
             string FH = "";
             string XW = "";

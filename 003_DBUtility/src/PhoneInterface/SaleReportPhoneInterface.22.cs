@@ -7,14 +7,14 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface :BasePhoneInterface
+    partial class SaleReportPhoneInterface :BasePhoneInterface
     {
         /// <summary>
         /// 销售明细表
         /// </summary>
         public override DataTable GetSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum, int NotZreo)
         {
-            Get_TaxRate(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out  SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder strSql = new StringBuilder();
             string OrderBy = "";
             string Where = "";
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable GetStockAreaReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string KNum, string LoginID, string CargoID)
         {
-            Get_TaxRate(DbName, LoginID, out PNum, out BNum, out KNum, out ANum, out  SNum, out ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder strSql = new StringBuilder();
             string whereP = "";
             if (!string.IsNullOrEmpty(PTypeID_))

@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// Builds the phone stock detail query as SQL text and fills a table from it.
     /// </summary>
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         private static string ToSqlNumber(string value)
         {
@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
         {
             // Must run first, because it sets PNum and KNum by reference and the branches below
             // read them.
-            CheckPrivilege(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             string sqlBehind = "";
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
 
@@ -177,7 +177,7 @@ select (case when T_PSum.PTypeID_FK<0 then 0 else T_PSum.PTypeID_FK end) as PTyp
 	where 1=1 " + Limit);
             // The result is loaded into the column layout from CreateTableColumn, using the
             // database name resolved from DbName.
-            DataTable dt_new = CreateTableColumn();
+            DataTable dt_new = new DataTable();
             return InterFace.Info(ToolsHelper.GetDBName(DbName),strSql.ToString(), dt_new);
         }
     }

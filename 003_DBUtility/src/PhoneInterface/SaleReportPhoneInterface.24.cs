@@ -8,7 +8,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class SaleReportPhoneInterface : BasePhoneInterface
+    internal partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         #region 商品表带批号库存GetStockReport(string DbName,string SortID,string KTypeID_,string PTypeID_,string STypeID_,int j,string UserId,int NotZreo)
 
@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
                                                  string KTypeID_,
                                                  string PTypeID_, string STypeID_, int j, string UserId, int NotZreo)
         {
-            this.Get_ValueList(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder sbd = new StringBuilder();
 

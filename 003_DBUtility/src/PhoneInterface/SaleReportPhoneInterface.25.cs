@@ -9,7 +9,7 @@ using System.Net.NetworkInformation;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         private static string SqlValue(string value)
         {

@@ -7,14 +7,14 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
 
         public override DataTable GetLinearList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, string DbName, int NotZreo)
         {
             // Fills the inherited role flags PNum, KNum and the others that drive the filters
             // below.
-            GetCompanyType(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable result = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string wherestr = "";
@@ -160,13 +160,6 @@ sh.codeid,bf.businessname,bf.btypeid,sh.imlink,sh.badminid,sh.userf,gi.goodid,sh
 '' des,pd.siteid, pd.DCOMMENT, pd.ITemp, sh.imdate,ISNULL(im.IMPHOTO,'') IMPHOTO,ISNULL(im.IMSIGN,'') IMSIGN, pd.Addr1 from IMAGESTEP sh left join IMAGE im on sh.INSID=im.INSID left join PsIMAGESTEP pd on sh.insid=pd.insid 
  left join ggoodsi gi on sh.imid=gi.goodsid left join BusinessForm bf on sh.codeid=bf.codeid where 1=1 {0} {2} {1} ", strWhere, btypeidstr, timhw);
             return DataCommon.GetPhaDataTable(AccessHelper.GetConnStr(DbName), strWhere, result);
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubling single quotes keeps the value inside its quoted SQL literal. For example,
-            // O'Neil becomes O''Neil. Null is returned unchanged.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string SqlIntList(string value)

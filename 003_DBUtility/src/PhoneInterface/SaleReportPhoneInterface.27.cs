@@ -12,7 +12,7 @@ using solrivio.Data.RenviTec.OrderHandle;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 新增会员
@@ -124,15 +124,6 @@ namespace DBUtility.PhoneInterface
             {
             }
             return StringTable.GetString(3519);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            return value.Replace("'", "''");
         }
     }
 }

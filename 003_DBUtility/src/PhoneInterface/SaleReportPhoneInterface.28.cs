@@ -6,7 +6,7 @@ using System.Web;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetDealersBusinessInReport(
           string DbName,
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
 
             string joinCashACSQL = "";
             string joinCashPCSQL = "";
-            SetNumPD(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             this.BNum = "0";
             this.KNum = "0";
             this.ENum = "0";
@@ -163,11 +163,6 @@ namespace DBUtility.PhoneInterface
             }
             DataTable dtTemp = new DataTable();
             return DBHelperSQLP.WriteDataEmpty(DBHelperSQLP.GetConnectionString(DbName), sb.ToString(), dtTemp);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string ToSqlInList(string value)

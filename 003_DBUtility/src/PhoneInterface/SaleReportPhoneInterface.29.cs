@@ -5,7 +5,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 获取业务员客户拜访总计报表(周)
@@ -361,11 +361,6 @@ namespace DBUtility.PhoneInterface
 
             string sql = "Exec GetGuihua '" + EscapeSql(ename) + "','" + EscapeSql(bdate) + "','" + EscapeSql(edate) + "',75";
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sql)), 0);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// Phone-side checks on pickup codes for retail and warehouse bills. Monthly and daily sales
     /// summaries are not supported.
     /// </summary>
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 判断是否存在相同的数据

@@ -6,7 +6,7 @@ using DBUtility;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
 
         #region  销售订单商品分类统计表
@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetSaleOrderPTypeSumReport(string DbName, string LoginID, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string STypeID_, string KTypeID_, string BTypeID_, string ETypeID_, string PTypeID_, int CountNub, int NotZreo, int j)
         {
             // 首先确认他登陆用户的价格系统和仓库权限
-            GetConfig(DbName, LoginID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             LoginID = SqlValue(LoginID);
             BeginDate = SqlValue(BeginDate);
@@ -136,11 +136,6 @@ namespace DBUtility.PhoneInterface
             }
             return DBLink.Read(DBLink.GetConnOK(DbName), strSql.ToString()).Tables[0];
 
-        }
-
-        private static string SqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         #endregion

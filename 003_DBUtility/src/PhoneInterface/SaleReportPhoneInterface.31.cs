@@ -4,7 +4,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class SaleReportPhoneInterface : BasePhoneInterface
+    internal partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override System.Data.DataTable GetSaleOrderPTypeDetailReport(string DbName, string LoginID, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string STypeID_, string KTypeID_, string BTypeID_, string ETypeID_, string PTypeID_, int CountNub, int NotZreo, int j)
         {
@@ -171,11 +171,6 @@ namespace DBUtility.PhoneInterface
             Support.StringBuilderAppender.Append(strSql, Support.StringTable.GetString(2244725));
 
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(strSql))), Support.IntConstants.GetIndex(230556));
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -8,7 +8,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SaleReportPhoneInterface : BasePhoneInterface
+    partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetFZStockAreaReportList(String DbName, String LoginID, String STypeID_, String KTypeID_, String PTypeID_, int j,ref DataTable kdt, ref DataTable dts)
         {

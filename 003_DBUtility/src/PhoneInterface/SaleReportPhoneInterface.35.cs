@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     /// assembled from string-table fragments plus caller values, and every caller value is passed
     /// through EscapeSqlLiteral before it is joined in.
     /// </summary>
-    internal class SaleReportPhoneInterface : BasePhoneInterface
+    internal partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetCustomerList(string DBName, string loginid, string parid, string usercode, string fullname, string tel, string py)
         {

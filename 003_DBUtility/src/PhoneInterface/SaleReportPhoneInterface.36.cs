@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class SaleReportPhoneInterface : BasePhoneInterface
+    internal partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetSTypeList(string DBName, string loginid, string parid)
         {
@@ -153,11 +153,6 @@ namespace DBUtility.PhoneInterface
                 _SysPassWord = "ab" + _SysPassWord + "ab";
             }
             return _SysPassWord;
-        }
-
-        private static string SqlText(string value)
-        {
-            return (value ?? "").Replace("'", "''");
         }
     }
 }

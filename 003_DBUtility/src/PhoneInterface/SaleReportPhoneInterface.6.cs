@@ -98,25 +98,25 @@ namespace DBUtility.PhoneInterface
             {
                 if (!ChangeTypeID.Equals(StringTable.GetString(3519)))
                 {
-                    BasePhoneInterface editionInterface = PhoneInterfaceFactory.GetInterface(editionname);
-                    if (editionInterface.BtypeExists(DbName, ChangeTypeID))
+                    BasePhoneInterface editionInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                    if (editionInterface.UpdateCustomerifexists(DbName, ChangeTypeID))
                     {
-                        if (editionInterface.CitizenSaveBtype(DbName, ChangeTypeID, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
+                        if (editionInterface.UpdateCustomerupdate(DbName, ChangeTypeID, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                         {
                         }
                     }
                     else
                     {
-                        SaveBtype(DbName, "", ChangeTypeID, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
+                        UpdateCustomerinsertdatashenhe(DbName, "", ChangeTypeID, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
                     }
                     if (Longitude.ToSafeString() != "")
                     {
-                        SaveBtypeLocation(DbName, ChangeTypeID, Longitude, Latitude);
+                        savedata(DbName, ChangeTypeID, Longitude, Latitude);
                     }
 
                     if (!LineID.IsNumEmpty())
                     {
-                        BindBtypeLine(DbName, ChangeTypeID, LineID, loginid);
+                        insertnewbtypeid(DbName, ChangeTypeID, LineID, loginid);
                     }
                 }
             }

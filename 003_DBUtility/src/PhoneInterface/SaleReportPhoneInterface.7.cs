@@ -9,7 +9,7 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class SaleReportPhoneInterface : BasePhoneInterface
+    internal partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 零售客户类别选择框 

@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetFZSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
         {
             string KNum = "", ANum = "", SNum = "";
-            GetPNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             STypeID_ = QuoteSafe(STypeID_);
             BeginDate = QuoteSafe(BeginDate);
             EndDate = QuoteSafe(EndDate);

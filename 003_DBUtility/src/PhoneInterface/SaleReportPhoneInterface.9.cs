@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 报表专用条件接口，超市三代3.0
     /// </summary>
-    internal class SaleReportPhoneInterface : BasePhoneInterface
+    internal partial class SaleReportPhoneInterface : BasePhoneInterface
     {
         #region -- 进销存往来账（全部桌面的） --
         /// <summary>
@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
         {
             // This lookup overwrites the PNum, BNum and ENum values passed in, so the permission
             // checks below use the stored values and ignore the caller's.
-            base.GetAppVerNum(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BNum">权限受限，客商单价版本号，超1为有权限</param>
         public override DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId, string BNum)
         {
-            base.GetAppVerNum(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();

@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class SaleReportPhoneInterface: BasePhoneInterface
+    internal partial class SaleReportPhoneInterface: BasePhoneInterface
     {
         public SaleReportPhoneInterface()
         {

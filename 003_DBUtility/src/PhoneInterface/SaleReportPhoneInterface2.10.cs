@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
         public override System.Data.DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
@@ -94,13 +94,6 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2760461) + SqlText(BTypeID_) + StringTable.GetString(1287715) + j + StringTable.GetString(2760554) + SqlText(BTypeID_) + StringTable.GetString(1340998) + SqlText(BTypeID_) + StringTable.GetString(1341033) + tempSql + TempTable);
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
-        }
-
-        private static string SqlText(string value)
-        {
-            if (value == null)
-                return null;
-            return value.Replace("'", "''");
         }
     }
 }

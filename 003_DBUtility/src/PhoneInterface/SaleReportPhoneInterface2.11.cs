@@ -5,7 +5,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
@@ -287,15 +287,6 @@ namespace DBUtility.PhoneInterface
                 StringTable.GetString(2768687)
             }));
             query.Append(StringTable.GetString(2704001) + billNumber + StringTable.GetString(1380503) + orderFileName);
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            return value.Replace("'", "''");
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Text;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-	public class SaleReportPhoneInterface2 : BasePhoneInterface
+	public partial class SaleReportPhoneInterface2 : BasePhoneInterface
 	{
 		public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
 		{

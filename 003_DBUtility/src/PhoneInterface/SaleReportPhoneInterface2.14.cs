@@ -7,11 +7,11 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
         public  override DataTable GetEmployeeSale(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string KNum, int j, string ENum)
         {
-            GetUserPermission(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable Result = new DataTable();
 

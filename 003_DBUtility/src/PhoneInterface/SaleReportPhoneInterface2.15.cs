@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	public class SaleReportPhoneInterface2 : BasePhoneInterface
+	public partial class SaleReportPhoneInterface2 : BasePhoneInterface
 	{
         /// <summary>
 		/// 获取采购汇总数据
@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
             string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId)
         {
 			//业务权限
-			SetPermissionValue(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+			getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable _tempTable = new DataTable();
 
@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(1324531) + StrNumWhere + StrBWhere);
             sb.Append(StringTable.GetString(389705) + StrSWhere + StrBNumWhere + StringTable.GetString(195092) + GroupByUnit);
 
-            return SqlHelper.Query(GetSQLConnection(DbName), sb.ToString(), _tempTable);
+            return SqlHelper.Query(DbHelperSQL.GetConnectionString(DbName), sb.ToString(), _tempTable);
         }
         /// <summary>
         /// 未审核单据查询
@@ -172,7 +172,7 @@ namespace DBUtility.PhoneInterface
             _param[7] = new SqlParameter("@AudState", AudState);
 
             DataTable _tempTable = new DataTable();
-            return SqlHelper.query(GetSQLConnection(DbName), "GOOD_sel_WXSSendTable", _param, _tempTable);
+            return SqlHelper.query(DbHelperSQL.GetConnectionString(DbName), "GOOD_sel_WXSSendTable", _param, _tempTable);
         }
         /// <summary>
         /// 商品价格走势表
@@ -213,7 +213,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(2729580));
             sb.Append(StringTable.GetString(3600) + StrProjectIdWhere);
 
-            return SqlHelper.Query(GetSQLConnection(DbName), sb.ToString(), _tempTable);
+            return SqlHelper.Query(DbHelperSQL.GetConnectionString(DbName), sb.ToString(), _tempTable);
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Linq;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-	public class SaleReportPhoneInterface2 : BasePhoneInterface
+	public partial class SaleReportPhoneInterface2 : BasePhoneInterface
 	{
 		public override DataTable GetProcurementGoodsStat(string DbName, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID, string KTypeID_, string STypeID_, string DTypeID_, int j, string UserId)
 		{

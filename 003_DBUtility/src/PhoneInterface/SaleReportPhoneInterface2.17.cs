@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
         /// <summary>
         /// 获取采购商品统计

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
         {
             #region//根据用户权限
             //判断类型
-            JudgmentType(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             #endregion
             DataTable dt = new DataTable();//创建一个数据集
             StringBuilder strSql = new StringBuilder();//sql语句

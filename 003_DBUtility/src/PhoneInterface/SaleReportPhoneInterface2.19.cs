@@ -4,14 +4,14 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
         /// <summary>
         /// 销售明细表
         /// </summary>
         public override DataTable GetSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum, int NotZreo)
         {
-            getNum(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new DataTable();
             StringBuilder fdSel = new StringBuilder();
 
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
             fdSel.Append(String.Format(" {1} order by p.FDate, p.FBillNo{0}", parameP, selectB));
             string[] arr7 = { " ", accessP, parameB, "", stockJoin, " " };
             fdSel.Append(String.Concat(arr7));
-            return SqlHelper.Query(GetConnectionString(DbName), fdSel.ToString(), dt);
+            return SqlHelper.Query(DbHelperSQL.GetConnectionString(DbName), fdSel.ToString(), dt);
         }
     }
 }

@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2:BasePhoneInterface
+    public partial class SaleReportPhoneInterface2:BasePhoneInterface
     {
         public override string InsertPtype(string DbName, string BelratorValue)
         {

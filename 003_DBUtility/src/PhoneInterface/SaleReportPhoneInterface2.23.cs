@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
         public override DataTable GetXNStockReport(string DbName, string SortID,
           string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)

@@ -3,7 +3,7 @@ namespace DBUtility.PhoneInterface {
     using System.Data;
     using System.Text;
 
-    public class SaleReportPhoneInterface2 : BasePhoneInterface {
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface {
         public override DataTable GetLinearList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, string DbName, int NotZreo) {
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface {
                 }
             }
 
-            SelectRealName(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             if (PTypeID_ != "undefined") {
                 strPUserDate = " and PTypeID='" + EscapeSql(PTypeID_) + "'";
@@ -115,10 +115,6 @@ namespace DBUtility.PhoneInterface {
             strSql.Append(" order by is_single desc");
 
             return Tools_Pub.Return_DataSet(Tools_Pub.Instance.Connect_String(DbName), strSql.ToString());
-        }
-
-        private static string EscapeSql(string value) {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Text;
 using System.Data;
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
         #region 手机接口
         /// <summary>
@@ -132,10 +132,5 @@ namespace DBUtility.PhoneInterface
             return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), resulte, dt);
         }
         #endregion
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     ///  铅封监控
     /// </summary>
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
         public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid)
         {
@@ -180,10 +180,10 @@ namespace DBUtility.PhoneInterface
                 {
                     // The implementation is picked by editionname. GetByBtypeName then decides
                     // whether the site's details are updated or added.
-                    BasePhoneInterface bea = BasePhoneInterfaceCompletion.editionname(editionname);
-                    if (bea.GetByBtypeName(DbName, strSql))
+                    BasePhoneInterface bea = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                    if (bea.UpdateCustomerifexists(DbName, strSql))
                     {
-                        if (bea.Bd_MostIn_UpdateBtype(DbName, strSql, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
+                        if (bea.UpdateCustomerupdate(DbName, strSql, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                         {
                         }
                     }

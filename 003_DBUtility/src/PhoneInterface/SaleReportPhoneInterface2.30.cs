@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
 
         public override DataTable JsonGetWeifang(string DbName, string ename, string bdate, string edate)
@@ -202,11 +202,6 @@ namespace DBUtility.PhoneInterface
         private static int Index(int key)
         {
             return IntConstants.GetIndex(key);
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
         }
     }
 }

@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-  public class SaleReportPhoneInterface2 : BasePhoneInterface
+  public partial class SaleReportPhoneInterface2 : BasePhoneInterface
   {
     /// <summary>
     ///  提供给手机调用 获取库存列表
@@ -266,11 +266,6 @@ namespace DBUtility.PhoneInterface
       }
 
       return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), ss)), IntConstants.GetIndex(262024));
-    }
-
-    private static string EscapeSqlValue(string value)
-    {
-      return value == null ? null : value.Replace("'", "''");
     }
   }
 }

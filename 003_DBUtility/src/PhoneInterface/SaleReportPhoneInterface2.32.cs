@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2 : BasePhoneInterface 
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface 
     {
         public override System.Data.DataTable GetEmployeeList(string DBName, string loginid, string parid)
         {
@@ -104,11 +104,6 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetSTypeList(string DBName, string loginid, string parid)
         {
             return null;
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

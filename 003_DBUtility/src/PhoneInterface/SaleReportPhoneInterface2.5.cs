@@ -9,13 +9,8 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override DataTable GetPTypeBarCodeCYList(string DbName, string strWhere)
         {
             DataTable dt = new DataTable();
@@ -103,7 +98,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetDelarsList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string LoginID, string DbName)
         {
             DataTable dt = new DataTable();
-            getQx(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder strSql = new StringBuilder();
             string sortidvalue = "";
             if (SortID != null)
@@ -154,7 +149,7 @@ and ICBillCY.ICBillTypePS=57 and ICBillCY.Number not in (select Number from ICBi
     //客户（发票明细）总排行
     public override DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId, string BNum)
     {
-        getQx(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+        getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
         DataTable dt = new DataTable();
         StringBuilder strSql = new StringBuilder();
         string i="";

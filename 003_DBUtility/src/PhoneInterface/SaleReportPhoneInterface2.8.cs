@@ -11,14 +11,14 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 用于定义与手机相关的接口
     /// </summary>
-    public class SaleReportPhoneInterface2 : BasePhoneInterface
+    public partial class SaleReportPhoneInterface2 : BasePhoneInterface
     {
         public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
         {
             DataTable dt = new DataTable();
             // ANum is passed by reference, so the ANum checks below see whatever GetNumUnit leaves
             // in it, not only the caller's argument.
-            GetNumUnit(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             //商品汇总
             StringBuilder query = new StringBuilder();
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                     + strTime);
             }
 
-            return ExecuteQueryTableDataSet(GetConstr(DbName), query.ToString(), dt);
+            return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), query.ToString(), dt);
         }
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
 
             // BNum is passed by reference, so the BNum check below uses the value GetNumUnit
             // leaves in it.
-            GetNumUnit(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = new DataTable();
             //汇总
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
             // same total therefore appear once.
             query.Append("UNION SELECT DISTINCT BeginDate, EndDate, 0 AS Total, 0 AS SellTotal, 0 AS MarTotal FROM dbo.D_TmpRptStock WHERE BTypeID = '" + EscapeSqlValue(BTypeID_) + "' OR BTypeID like '" + EscapeSqlValue(BTypeID_) + "%' ) T ");
 
-            return ExecuteQueryTableDataSet(GetConstr(DbName), query.ToString(), dt);
+            return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), query.ToString(), dt);
         }
 
         private static string EscapeSqlValue(string value)

@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class SolnoRenPhoneInterface : BasePhoneInterface
+	internal partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetFZSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
         {
@@ -143,11 +143,6 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(2111855));
             sb.Append(string.Concat(StringTable.GetString(195092), Companyname));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dataTable);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -12,7 +12,7 @@ using Dys.DBUtility;
 
 namespace DBUtility.PhoneInterface
 {
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         #region 销售明细表
         /// <summary>
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetFZSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
         {
-            SaleQXSet(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable DT = new DataTable();
             StringBuilder TempSql = new StringBuilder();
             string StrSaleOutBack = string.Empty;

@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         private static string SqlText(string value)
         {

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 服装 [内网66]
     /// </summary>
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 销售计划汇总
@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BNum">本级供货商编号</param>
         public override DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId, string BNum)
         {
-            FunPublicFZ.ParameterEmpty(this, DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
@@ -160,11 +160,6 @@ namespace DBUtility.PhoneInterface
             }
 
             return dt;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
         }
     }
 }

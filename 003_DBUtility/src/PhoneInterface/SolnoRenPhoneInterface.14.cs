@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
         {
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
             throw Ash.Create();
         }
 
-        public override DataTable GetRalvetix(string ename, string edate, string DbName)
+        public override DataTable GetXuyifang(string ename, string edate, string DbName)
         {
             DataTable dtNowTotal = SharedSlot139.CreateTable();
             string strWheresellz = "";
@@ -159,11 +159,6 @@ namespace DBUtility.PhoneInterface
             });
             dtNowTotal = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSqlNowTotal), dtNowTotal);
             return dtNowTotal;
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class SolnoRenPhoneInterface : BasePhoneInterface
+	internal partial class SolnoRenPhoneInterface : BasePhoneInterface
 	{
 		public override DataTable GetWeifang(string ename, string edate, string DbName)
 		{
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
 		{
-			this.GetPNum(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+			getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			string text2 = "";
 			if (SortID != null)
 			{
@@ -182,11 +182,6 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(" " + text2);
 			DataTable result = new DataTable();
 			return this.SqlBulkCopyByDatatable(this.GetDB004ConnectString(DbName), stringBuilder.ToString(), result);
-		}
-
-		private static string EscapeSql(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

@@ -6,11 +6,11 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetKTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo)
         {
-            GetFilterInfo(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             KTypeID_ = EscapeSql(KTypeID_);
             PTypeID_ = EscapeSql(PTypeID_);
@@ -122,11 +122,6 @@ namespace DBUtility.PhoneInterface
 
             dt = galvatecDBUtility.GetDataTable(GetDecode(DbName), sbSQL.ToString(), dt);
             return dt;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

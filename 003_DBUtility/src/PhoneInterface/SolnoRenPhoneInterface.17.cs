@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     /// Phone-facing report queries. Every caller value is put into the SQL text through SqlText
     /// (quoted literals) or SqlName (unquoted fragments).
     /// </summary>
-    class SolnoRenPhoneInterface: BasePhoneInterface
+    partial class SolnoRenPhoneInterface: BasePhoneInterface
     {
         /// <summary>
         /// 商品应付款明细表
@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
         {
             // Loads the permission counts (ANum and the others) for UserID; the branches below
             // read them, so this call must come first.
-            GetUserpower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             StringBuilder strSql;
             strSql = new StringBuilder();
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
         {
             // BNum is passed by ref here, so the caller's value may be replaced before the branch
             // below reads it.
-            GetUserpower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
@@ -200,15 +200,6 @@ namespace DBUtility.PhoneInterface
             dt = DBO.FillData(ProcessData.UI.ConvertConnectStrToFile(DbName), strSql.ToString(), dt);
            
             return dt;
-        }
-
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a '...' literal. For example, O'Neil
-        /// becomes O''Neil. Null is returned as null, and it adds nothing when concatenated.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 数据接口类
     /// </summary>
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
 
         #region 数据报表-往来买卖往来明细
@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             string KNum = "";
             string ANum = "";
             string SNum = "";
-            SearchVisibleDataRight(DbName, UserId, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
           
 
             System.Data.DataTable ds = new DataTable();
@@ -349,10 +349,5 @@ namespace DBUtility.PhoneInterface
 
         }
         #endregion
-
-        private static string SqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
     }
 }

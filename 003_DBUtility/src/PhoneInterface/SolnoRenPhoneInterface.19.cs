@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
@@ -275,11 +275,6 @@ namespace DBUtility.PhoneInterface
           dt = InstanceHolder099.Build(Holder135.Resolve(DbName), sbSql.ToString(), dt);
           
           return dt;
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-          return value == null ? null : value.Replace("'", "''");
         }
     }
 }

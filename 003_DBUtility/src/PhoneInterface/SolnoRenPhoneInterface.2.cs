@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 关联整机
     /// </summary>
-    internal class SolnoRenPhoneInterface : BasePhoneInterface
+    internal partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         #region 更新生产噢
 

@@ -5,7 +5,7 @@ using Model;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class SolnoRenPhoneInterface : BasePhoneInterface
+    internal partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// Returns rows for one bill only when IsBusiness is one of the two purchase kinds; any
@@ -115,15 +115,6 @@ namespace DBUtility.PhoneInterface
             DataTable Row = new DataTable();
             Row = H2.Function.DbHelperSQLP.GetDataTable(Support.Holder135.Resolve(DbName), strSql.ToString(), Row);
             return Row;
-        }
-
-        /// <summary>
-        /// Doubles each single quote so a value fits inside a quoted SQL literal; null stays null,
-        /// which would render as an empty literal when concatenated.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

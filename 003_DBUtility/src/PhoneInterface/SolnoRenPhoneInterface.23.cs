@@ -7,7 +7,7 @@ using Model;
 using Microsoft.Win32;
 namespace DBUtility.PhoneInterface
 {
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 供应商统计
@@ -119,11 +119,6 @@ namespace DBUtility.PhoneInterface
             strSQL.Append(" and a.WareHouse like '%" + KTypeID_ + "%' and a.ETypeID like '%" + ETypeID + "%' and b.GoodsNumber like '%" + BTypeID_ + "%' and a.BillStatus = " + UseStatus + " ");
             strSQL.Append(" and (b.GoodsID like '%" + BTypeID_ + "%' and a.BillStatus = " + UseStatus + " or b.GoodsNumber like '%" + BTypeID_ + "%' or b.BarCode like '%" + BTypeID_ + "%') " + CompanyCondition);
             return Common.SetTotalPage(DbName, strSQL.ToString(), dt);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -6,12 +6,12 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetStockMXReport(string DbName, string KTypeID_,
             string PTypeID_, string ColorID, string SizeID, int j, string LoginID, string PNum, string KNum, int NotZreo, string STypeID_)
         {
-            ZNetPub.PubGetPNumKNum(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             KTypeID_ = EscapeSql(KTypeID_);
             PTypeID_ = EscapeSql(PTypeID_);
@@ -155,11 +155,6 @@ INNER JOIN TKType(NOLOCK) TK ON TK.KTypeID=", QuoteSql(KTypeID_), "");
             strSql.Append(@" WHERE 1=1 AND KQty<>0) A WHERE 1=1 " + sqlKT);
             DataTable dt = new DataTable();
             return SQLServerDAL.Query(DBUtil.GetConnectionString(DbName), strSql.ToString(), dt);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string QuoteSql(string escapedValue)

@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class SolnoRenPhoneInterface : BasePhoneInterface
+	internal partial class SolnoRenPhoneInterface : BasePhoneInterface
 	{
 		// 库存报表
 		public override DataTable GetStockReport(
@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
 		{
 			// GetSortSet fills PNum, KNum and the other ref fields for this user, so it must run
 			// before the checks below read them.
-			GetSortSet(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+			getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable dt = new DataTable();
 			StringBuilder cmdText = new StringBuilder();
 
@@ -197,15 +197,6 @@ namespace DBUtility.PhoneInterface
 			// 数据库连接
 			dt = new SqlHelper(DbName).GetDataTable(cmdText.ToString(), dt);
 			return dt;
-		}
-
-		/// <summary>
-		/// Doubling single quotes lets a value sit inside a quoted SQL literal. Null comes back as
-		/// null, and concatenation then treats it as an empty string.
-		/// </summary>
-		private static string EscapeSql(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

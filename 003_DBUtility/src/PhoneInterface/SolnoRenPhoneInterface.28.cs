@@ -5,17 +5,8 @@ using DBUtility.PhoneInterface;
 
 namespace DBUtility.PhoneInterface
 {
-	internal class SolnoRenPhoneInterface : BasePhoneInterface
+	internal partial class SolnoRenPhoneInterface : BasePhoneInterface
 	{
-		/// <summary>
-		/// Doubles every single quote so the value stays inside the quoted SQL literal it is placed
-		/// in, e.g. a'b becomes a''b. Null is returned unchanged.
-		/// </summary>
-		private static string EscapeSql(string value)
-		{
-			return value == null ? value : value.Replace("'", "''");
-		}
-
 		/// <summary>
 		/// Each filter is added only when its argument is non-empty after trimming. A null argument
 		/// throws on Trim, so callers pass empty strings for unused filters.

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// Phone adapter that supports only member registration; the two report methods always throw.
     /// </summary>
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// Never throws to the caller: it returns the value from the first result cell, or a

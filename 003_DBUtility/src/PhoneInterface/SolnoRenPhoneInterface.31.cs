@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 标准6（一步28库 + 油气8库）开单系统商品进销存网络报表(6.6版)
     /// </summary>
-    internal class SolnoRenPhoneInterface : BasePhoneInterface
+    internal partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         /// <summary>
         /// 网络报表(单位)
@@ -36,8 +36,8 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetDealersBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
-            string PNum, BNum, KNum, ANum, SNum, ENum;
-            GetUserQXNum(DbName, UserID, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+            string PNum = this.PNum, BNum = this.BNum, KNum = this.KNum, ANum = this.ANum, SNum = this.SNum, ENum = this.ENum;
+            getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             BNum = "0";
             KNum = "0";
             ENum = "0";

@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 集销销售手机接口类
     /// </summary>
-    internal class SolnoRenPhoneInterface : BasePhoneInterface
+    internal partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetDealersBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId)
         {
@@ -334,16 +334,6 @@ select * from ##tempTable2 where BTypeID like '%" + EscapeSqlText(BTypeID_) + @"
 
             // Only the first result set of the query is returned.
             return AccessHelper.GetDataSet(SqlHelper.GetConnection(DbName), ssql).Tables[0];
-        }
-
-        /// <summary>
-        /// Doubles every single quote so a value spliced between quotes in the SQL text stays one
-        /// string literal. Null comes back as null, and string concatenation turns it into nothing,
-        /// giving ''.
-        /// </summary>
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

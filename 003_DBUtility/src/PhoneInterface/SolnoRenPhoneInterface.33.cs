@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         #region 销售汇总表2
         /// <summary>
@@ -182,11 +182,6 @@ namespace DBUtility.PhoneInterface
             strSql.Append(Support.StringTable.GetString(2244725));
 
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(strSql))), Support.IntConstants.GetIndex(215576));
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
         #endregion
     }

@@ -151,10 +151,5 @@ namespace DBUtility.PhoneInterface
 			StringBuilderAppender.Append(query, StringTable.GetString(2248102));
 			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(query))), IntConstants.GetIndex(215740));
 		}
-
-		private static string EscapeSqlLiteral(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
 	}
 }

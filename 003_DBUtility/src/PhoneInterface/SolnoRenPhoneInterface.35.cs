@@ -20,13 +20,13 @@ using zlib;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
 
 
         public override DataTable GetFZStockAreaDetailReportList(string DbName, string LoginID, string STypeID_, string KTypeID_, string PTypeID_, string ColorID, string SizeID, int j, ref DataTable kdt, ref DataTable dts)
         {
-            GetGSLimit(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder strSql = new StringBuilder();
             string pWhere = "";
             string kwhere = "";
@@ -148,11 +148,6 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" order by GoodsID ");
             strSql.Append(" ,ColorFullName,SizeFullName ");
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), 0);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string EscapeIdentifier(string value)

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 该版本必须重写的业务接口
     /// </summary>
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         #region 所有者单位列表
         public override DataTable GetPtypeList(string DBName, string loginid, string Parid, string UserCode, string FullName, string PY, string Stand, string Type)
@@ -205,15 +205,6 @@ namespace DBUtility.PhoneInterface
             return DBUtilityFactory.getBLL(DBName).ExecuteSql(sqlString);
         }
         #endregion
-
-        /// <summary>
-        /// Doubles single quotes so a value stays inside its quoted SQL literal. For example,
-        /// O'Neil becomes O''Neil. Null passes through as null.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
     }
 }

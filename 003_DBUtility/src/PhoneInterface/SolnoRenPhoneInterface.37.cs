@@ -3,7 +3,7 @@ namespace DBUtility.PhoneInterface
     using System;
     using System.Data;
 
-    internal class SolnoRenPhoneInterface : BasePhoneInterface
+    internal partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetCustomerList(string DBName, string loginid, string parid, string usercode, string fullname, string tel, string py)
         {
@@ -164,11 +164,6 @@ namespace DBUtility.PhoneInterface
                 sql = "SELECT " + cmdText;
             }
             return DataBaseAccess.CreateDBHelper(BasePhoneInterface.GetPath(DBName)).ExecuteTable(sql, DBConfig.ConnTimeout);
-        }
-
-        private static string SqlText(string value)
-        {
-            return (value == null) ? null : value.Replace("'", "''");
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class SolnoRenPhoneInterface : BasePhoneInterface
+    internal partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         #region 类型
         /// <summary>
@@ -113,11 +113,6 @@ namespace DBUtility.PhoneInterface
             }
             string sql = Support.ScopedHolder118.FormatSql(Support.SentinelHolder013.Format(Support.StringTable.GetString(2251891), strWhere, Support.StringTable.GetString(2254185)), Support.ObjectArrayFactory.Create(Support.IntConstants.GetIndex(216324)));
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(216328));
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -10,16 +10,16 @@ using Support;
 
 namespace DBUtility.PhoneInterface
 {
-    class SolnoRenPhoneInterface : BasePhoneInterface
+    partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetListFZ(string DbName, string editionname, string stypeid, string StartTime, string EndTime, string type, string LoginID, ref DataTable atypeDt, ref DataTable dts)
         {
 
-            GetPNumKNumBNum(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            LoginID = EscapeSql(LoginID);
-            StartTime = EscapeSql(StartTime);
-            EndTime = EscapeSql(EndTime);
-            stypeid = EscapeSql(stypeid);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            LoginID = EscapeSqlAndBackslash(LoginID);
+            StartTime = EscapeSqlAndBackslash(StartTime);
+            EndTime = EscapeSqlAndBackslash(EndTime);
+            stypeid = EscapeSqlAndBackslash(stypeid);
             ENum = StringTable.GetString(12982);
             string condition = "";
             string condition2 = "";
@@ -190,7 +190,7 @@ namespace DBUtility.PhoneInterface
             return dt;
         }
 
-        private static string EscapeSql(string value)
+        private static string EscapeSqlAndBackslash(string value)
         {
             return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
         }

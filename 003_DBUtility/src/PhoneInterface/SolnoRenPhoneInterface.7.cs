@@ -12,7 +12,7 @@ using System.Net.NetworkInformation;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class SolnoRenPhoneInterface : BasePhoneInterface
+    internal partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         #region 查询今日的订单6
 
@@ -105,24 +105,24 @@ namespace DBUtility.PhoneInterface
             {
                 if (Rid != "")
                 {
-                    BasePhoneInterface phoneInterface = PhoneInterfaceFactory.CreateInstance(editionname);
-                    if (phoneInterface.IsExistBtypeInfo(DbName, Rid))
+                    BasePhoneInterface phoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                    if (phoneInterface.UpdateCustomerifexists(DbName, Rid))
                     {
-                        if (phoneInterface.UpdateBtypeInfo(DbName, Rid, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
+                        if (phoneInterface.UpdateCustomerupdate(DbName, Rid, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                         {
                         }
                     }
                     else
                     {
-                        bool added = this.AddBtypeInfo(DbName, "", Rid, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
+                        bool added = UpdateCustomerinsertdatashenhe(DbName, "", Rid, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
                     }
                     if (Longitude.ToString() != "")
                     {
-                        bool located = this.UpdateBtypeLocation(DbName, Rid, Longitude, Latitude);
+                        bool located = savedata(DbName, Rid, Longitude, Latitude);
                     }
                     if (!string.IsNullOrEmpty(LineID))
                     {
-                        bool lined = this.AddBtypeLine(DbName, Rid, LineID, loginid);
+                        bool lined = insertnewbtypeid(DbName, Rid, LineID, loginid);
                     }
                 }
             }

@@ -8,7 +8,7 @@ using Model;
 using Support;
 namespace DBUtility.PhoneInterface
 {
-    internal class SolnoRenPhoneInterface : BasePhoneInterface
+    internal partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetBelratorLatitudeCYList(string DbName, string strWhere)
         {

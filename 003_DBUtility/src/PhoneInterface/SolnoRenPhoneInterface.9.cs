@@ -1,6 +1,4 @@
-using Common;
 using DBUtility;
-using ExtendUtility;
 using Model;
 using Newtonsoft.Json;
 using Support;

@@ -13,7 +13,7 @@ using System.Web;
 
 namespace DBUtility.PhoneInterface
 {
-    internal class SolnoRenPhoneInterface : BasePhoneInterface
+    internal partial class SolnoRenPhoneInterface : BasePhoneInterface
     {
         public SolnoRenPhoneInterface()
         {
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
             dic.Add(StringTable.GetString(277723), "");
             try
             {
-                dt = GetDataTable(GetCommand(GetConn(DbName), StringTable.GetString(2084553), dt, dic));
+                dt = GetDataTable(GetCommand(DbHelperSQL.GetConnectionString(DbName), StringTable.GetString(2084553), dt, dic));
             }
             catch (Exception)
             {
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
             }
             strSql.Append(StringTable.GetString(1444454));
             strSql.Append(StringTable.GetString(1444846));
-            return GetDataSet(GetConn(DbName), strSql.ToString());
+            return DbHelperSQL.GetDataSet(DbHelperSQL.GetConnectionString(DbName), strSql.ToString());
         }
     }
 }

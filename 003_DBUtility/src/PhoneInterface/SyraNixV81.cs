@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetListTrack(string DbName, string KTypeid, string PTypeid, string JobNumber, string BeginDate, string EndDate, string LoginId)
         {
-            DBUtility.PhoneInterface.GetPar.GetKCQX(this, DbName, LoginId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             string strAllow = "";
             string strAllowKType = "";
@@ -226,7 +226,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetStockAreaReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string KNum, string LoginID, string CargoID)
         {
-            DBUtility.PhoneInterface.GetPar.GetKCQX(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = new System.Data.DataTable();
             StringBuilder strSql = new StringBuilder();
             string GetSQLX = "";
@@ -278,7 +278,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetStockReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, int NotZreo)
         {
-            DBUtility.PhoneInterface.GetPar.GetKCQX(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             string GetSQLX = "";
@@ -826,7 +826,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (!DBUtility.FilterSql.GetIn(UpdateSql, PermissionID.ZERO))
                 {
-                    bPinterface = BaseEditionName.GetBasePhoneInterface(editionname);
+                    bPinterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
                     if (BillSortIndex.IsBillSortIndex(bPinterface, DbName, UpdateSql))
                     {
                         if (SaleTypeIndex.Update(bPinterface, DbName, UpdateSql, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))

@@ -220,7 +220,7 @@ namespace DBUtility.PhoneInterface
                 builder.Append(" or BillCode='" + BillNumber + "') " + UniteCondition);
             }
 
-            return WhereSQLToExecveAll60(DbName, builder.ToString(), newDataTable);
+            return DbHelperSQL.Query(DbName, builder.ToString(), newDataTable);
         }
 
         #endregion

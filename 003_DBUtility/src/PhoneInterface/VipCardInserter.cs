@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface {
         dic.Add("ShenFeiBackJingYinIDCard", "");
         dic.Add("SalesManSource", "");
         try {
-          dt = DbHelperSQL.QueryDT(GetDBName(DbName), "select CardNO from T_VipList where 1=1 and isnull(MEMO,'') = '' and isnull(Note,'') = '' and ActivationPerson=''", dt, dic).Copy();
+          dt = DbHelperSQL.QueryDT(DbHelperSQL.GetConnectionString(DbName), "select CardNO from T_VipList where 1=1 and isnull(MEMO,'') = '' and isnull(Note,'') = '' and ActivationPerson=''", dt, dic).Copy();
         }
         catch { }
         strhh = "";
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface {
           strArrayOne[3] = (back.CardNO ?? "").Replace("'", "''");
           strArrayOne[4] = "'";
           string strWhere = string.Concat(strArrayOne);
-          DataTable strTime = DbHelperSQL.Query(GetDBName(DbName), strWhere).Tables[0];
+          DataTable strTime = DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), strWhere).Tables[0];
           if (strTime.Rows.Count > 0) {
             strhh = strTime.Rows[0][0].ToString();
             if (!string.IsNullOrEmpty(back.Img)) {
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface {
               MemoryStream memoryStream = new MemoryStream(bytes);
               bytes = new BinaryReader(memoryStream).ReadBytes(Convert.ToInt32(memoryStream.Length));
               string strSQL = "update T_VipDetail set HeadImg=@fs where VipCardNo='" + strhh.Replace("'", "''") + "'";
-              int intReturn = DbHelperSQL.ExecuteSqlInsertImg(GetDBName(DbName), strSQL, bytes);
+              int intReturn = DbHelperSQL.ExecuteSqlInsertImg(DbHelperSQL.GetConnectionString(DbName), strSQL, bytes);
             }
           }
           else {

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
 	{
 		public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid, string ANum)
 		{
-			base.GetRelNum(DbName, loginid, out PNum, out BNum, out KNum, out ANum, out SNum, out ENum);
+			getUserPower(DbName, loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			StringBuilder strSql = new StringBuilder();
 			string BillList = "";
 			DataTable dat;
@@ -65,11 +65,6 @@ namespace DBUtility.PhoneInterface
 			strSql.Append(" " + chg_inwrn + " and a.filldate between '" + SqlText(StartTime) + "' and '" + SqlText(EndTime) + "' and '" + SqlText(ATypeID_) + "'<>'CC' group by convert(char(4),a.filldate,120),b.QuaAckHardnessEQ");
 			strSql.Append(") v group by v.Filldate,v.Chejian order by Nian asc");
 			return UtilityHelper.SqlHelperNewTakeTime.ExecuteDataset(DbName, CommandType.Text, strSql.ToString()).Tables[0];
-		}
-
-		private static string SqlText(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System.Text;using System.Data;using System.Collections.Generic;using System.Reflection;using System;using Model;using DBUtility;using System.Linq;using Support;
 namespace DBUtility.PhoneInterface
 {
-    internal class ReportPhoneInterface : BasePhoneInterface
+    internal partial class ReportPhoneInterface : BasePhoneInterface
     {
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {

@@ -11,7 +11,7 @@ using Newtonsoft.Json;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader:BaseWEBEditionName
+    public partial class AlarmSetReader:BaseWEBEditionName
     {
         public override DataTable GetWLTBankRights(string typeId,string UserId,string aparidd,string type,string DBName)
         {
@@ -152,11 +152,5 @@ namespace DBUtility.WEBEditionName
             }
             return DataAccessHelpers.IntConstants.GetIndex(101988);
         }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

@@ -4,7 +4,7 @@ using System.Text;
 using System.Data.SqlClient;
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// 获取工号下所有菜单权限
@@ -129,11 +129,6 @@ namespace DBUtility.WEBEditionName
             strSql.Append("Update Nbxt set BWblx='0' where BWblx='1' and BWZD1='" + SqlText(_LoginID) + "' ");
             strSql.Append(String.Concat(new string[] { "update yhjgb set YhBz='2',Meno='' where Yhid='", SqlText(_LoginID), "' and AType='", SqlText(FromID), "'" }));
             return DBTableList.ddoSqlText(DataChange.StrToIntDef(DBName, 0), strSql.ToString());
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -248,14 +248,5 @@ namespace DBUtility.WEBEditionName
             sql += "delete from Sys_GroupRecord where LimitType=1 and LimitValue = (select LimitValue from Sys_GroupRecord where RecordID='" + EscapeLiteral(ptypeId) + "')";
             return _DBHelper.WltSqlHelper.ExecuteNonQueryInt(_DBHelper.CommonFun.strWellNetString(DBName), sql) > 0;
         }
-
-        /// <summary>
-        /// 转义SQL字符串常量中的单引号
-        /// </summary>
-        private static string EscapeLiteral(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
-
     }
 }

@@ -6,7 +6,7 @@ namespace DBUtility.WEBEditionName {
     using Model;
     using System.Data.SqlClient;
 
-    public class AlarmSetReader : BaseWEBEditionName {
+    public partial class AlarmSetReader : BaseWEBEditionName {
         /// <summary>
         /// 添加商品品牌分类
         /// </summary>
@@ -203,11 +203,6 @@ namespace DBUtility.WEBEditionName {
 
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(strszBLL));
         }
-
-        private static System.String EscapeSql(System.String value) {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
 
     }
 }

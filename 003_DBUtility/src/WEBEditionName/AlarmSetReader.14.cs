@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         public override int NewOrUpdateUser(string OperationType, int SysType, string LoginID, string LoginName, string PassWord, string empore, string loginset, string Comment, string DBName)
         {

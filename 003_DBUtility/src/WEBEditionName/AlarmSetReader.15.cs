@@ -5,7 +5,7 @@ using System.Data;
 using DBUtility;
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         public override DataTable GetTimeset(string DBName)
         {

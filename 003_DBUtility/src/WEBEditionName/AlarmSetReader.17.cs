@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
 	/// <summary>
 	/// 实例化特定版本的基类
 	/// </summary>
-	public class AlarmSetReader : BaseWEBEditionName
+	public partial class AlarmSetReader : BaseWEBEditionName
 	{
         /// <summary>
         /// 通过条件查询客户基本资料(客户信息选择)
@@ -107,11 +107,6 @@ namespace DBUtility.WEBEditionName
 		                                                                 FROM(c) [customer]
 		                                                                 WHERE customer.parentId = '{0}' ", EscapeSqlText(parid));
             return Convert.ToInt32(DbHelperSQL.GetSingle(DALUtil.ConnectionName(DALUtil.EnumsDatasource.SQLITECONN, DBName), strWhere));
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 	}
 }//Namespace

@@ -11,7 +11,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         public override DataTable GetBtypeSignList(string loginid, string EtypeId, string BtypeId, string BeginTime, string EndTime, int page, int pagesize, ref int count, string DBName, string maxAccuracy, string minAccuracy)
         {
@@ -203,13 +203,6 @@ namespace DBUtility.WEBEditionName
             stringBuilder.Append("SELECT * FROM Tab_AuthSet");
             stringBuilder.Append(string.Concat(" WHERE 1=1 ", text));
             return DcHelper.ExecuteDataTable(DBName, stringBuilder.ToString());
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubling each single quote keeps the value inside an SQL string literal. Null stays
-            // null.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string QuoteSql(string value)

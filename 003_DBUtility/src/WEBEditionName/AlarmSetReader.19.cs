@@ -5,13 +5,8 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-   public class AlarmSetReader : BaseWEBEditionName
+   public partial class AlarmSetReader : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int DeleteCollectionInfo(string nub, string DBName)
         {
               string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(103497), EscapeSql(nub));

@@ -12,7 +12,7 @@ using Newtonsoft.Json;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         public override int UpdateSeal(byte[] imageBytes, string indexnum, int imagenum, string DBName)
         {

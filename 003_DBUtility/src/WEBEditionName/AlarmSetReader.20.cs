@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 手机网站版客户端操作数据库客户资料的类
     /// </summary>
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         #region 新增客户
         /// <summary>
@@ -215,10 +215,5 @@ namespace DBUtility.WEBEditionName
             return DbHelperPgsql.Query(ShareClassPgsql.ConnectingPgSqlServer(DBName), StrSql.ToString()).Tables[0];
         }
         #endregion
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// Operation "3" moves the field up, and any other value moves it down.
@@ -20,12 +20,12 @@ namespace DBUtility.WEBEditionName
                 // Num so the moved row stays put. For example, sort 5 with neighbour 3 becomes 3,
                 // and the neighbour becomes 5. If nothing is lower, @NextSort stays NULL and
                 // neither update changes any row.
-                strSql.AppendFormat(@"DECLARE @NextSort INT;SELECT @NextSort=MAX(sort) FROM Base_CusFiled WHERE sort<'{0}' AND Buchar='{1}';UPDATE Base_CusFiled SET sort=@NextSort,EditDate=GETDATE() WHERE @NextSort IS NOT NULL AND Buchar='{1}' AND Num='{2}';UPDATE Base_CusFiled SET sort='{0}',EditDate=GETDATE() WHERE sort=@NextSort AND sort<>'{0}' AND Num<>'{2}' AND Buchar='{1}'", SqlText(sort), SqlText(lodeid), SqlText(num));
+                strSql.AppendFormat(@"DECLARE @NextSort INT;SELECT @NextSort=MAX(sort) FROM Base_CusFiled WHERE sort<'{0}' AND Buchar='{1}';UPDATE Base_CusFiled SET sort=@NextSort,EditDate=GETDATE() WHERE @NextSort IS NOT NULL AND Buchar='{1}' AND Num='{2}';UPDATE Base_CusFiled SET sort='{0}',EditDate=GETDATE() WHERE sort=@NextSort AND sort<>'{0}' AND Num<>'{2}' AND Buchar='{1}'", SqlTextOrEmpty(sort), SqlTextOrEmpty(lodeid), SqlTextOrEmpty(num));
             }
             else//下移
             {
                 // Mirrors the move up, using the nearest higher sort in the same Buchar.
-                strSql.AppendFormat(@"DECLARE @NextSort INT;SELECT @NextSort=MIN(sort) FROM Base_CusFiled WHERE sort>'{0}' AND Buchar='{1}';UPDATE Base_CusFiled SET sort=@NextSort,EditDate=GETDATE() WHERE @NextSort IS NOT NULL AND Buchar='{1}' AND Num='{2}';UPDATE Base_CusFiled SET sort='{0}',EditDate=GETDATE() WHERE sort=@NextSort AND sort<>'{0}' AND Num<>'{2}' AND Buchar='{1}'", SqlText(sort), SqlText(lodeid), SqlText(num));
+                strSql.AppendFormat(@"DECLARE @NextSort INT;SELECT @NextSort=MIN(sort) FROM Base_CusFiled WHERE sort>'{0}' AND Buchar='{1}';UPDATE Base_CusFiled SET sort=@NextSort,EditDate=GETDATE() WHERE @NextSort IS NOT NULL AND Buchar='{1}' AND Num='{2}';UPDATE Base_CusFiled SET sort='{0}',EditDate=GETDATE() WHERE sort=@NextSort AND sort<>'{0}' AND Num<>'{2}' AND Buchar='{1}'", SqlTextOrEmpty(sort), SqlTextOrEmpty(lodeid), SqlTextOrEmpty(num));
             }
 
             return sqlHelper.ExecuteSql(DBName, strSql.ToString());
@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             // For example, 3 rows gives Sort 20 and 14 rows gives Sort 24.
             int intMaxByCode = 10;
             StringBuilder strB01 = new StringBuilder();
-            strB01.AppendFormat(@"SELECT AreaCode FROM Base_Area WHERE BTypeLode='{0}'", SqlText(BtypeLode));
+            strB01.AppendFormat(@"SELECT AreaCode FROM Base_Area WHERE BTypeLode='{0}'", SqlTextOrEmpty(BtypeLode));
             DataTable byCode1 = sqlHelper.Query(DBName, strB01.ToString()).Tables[0];
             if (byCode1.Rows.Count > 10)
             {
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
             }
 
             StringBuilder strSql = new StringBuilder();
-            strSql.AppendFormat(@"SELECT AreaCode FROM Base_Area WHERE AreaCode='{0}' AND BTypeLode='{1}'", SqlText(strWhere), SqlText(BtypeLode));
+            strSql.AppendFormat(@"SELECT AreaCode FROM Base_Area WHERE AreaCode='{0}' AND BTypeLode='{1}'", SqlTextOrEmpty(strWhere), SqlTextOrEmpty(BtypeLode));
 
             DataTable byCode = sqlHelper.Query(DBName, strSql.ToString()).Tables[0];
             int result = 0;
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
                 intMaxByCode += 10;
 
                 StringBuilder addarea = new StringBuilder();
-                addarea.AppendFormat(@"INSERT INTO Base_Area(AreaCode,BTypeLode,AddBy,AddDate,Sort,IsDelete) select '{0}','{1}','{2}','{3}','{4}','1'", SqlText(strWhere), SqlText(BtypeLode), SqlText(loginid), DateTime.Now, intMaxByCode);
+                addarea.AppendFormat(@"INSERT INTO Base_Area(AreaCode,BTypeLode,AddBy,AddDate,Sort,IsDelete) select '{0}','{1}','{2}','{3}','{4}','1'", SqlTextOrEmpty(strWhere), SqlTextOrEmpty(BtypeLode), SqlTextOrEmpty(loginid), DateTime.Now, intMaxByCode);
                 result = sqlHelper.ExecuteSql(DBName, addarea.ToString());
             }
             return result;
@@ -71,9 +71,9 @@ namespace DBUtility.WEBEditionName
             }
             else if (strWhere.ToString().Trim() != "")
             {
-                str01 = "AreaCode LIKE '%" + SqlText(strWhere) + "%'";
+                str01 = "AreaCode LIKE '%" + SqlTextOrEmpty(strWhere) + "%'";
             }
-            strB01.AppendFormat(@"SELECT AreaCode FROM Base_Area WHERE {0} AND BTypeLode='{1}'", str01, SqlText(BtypeLode));
+            strB01.AppendFormat(@"SELECT AreaCode FROM Base_Area WHERE {0} AND BTypeLode='{1}'", str01, SqlTextOrEmpty(BtypeLode));
             DataTable byCode1 = sqlHelper.Query(DBName, strB01.ToString()).Tables[0];
             int result = 0;
             // Copies happen only for more than ten matches. Sorts step by 10 from the row count,
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             {
                 int intMax = 0;
                 StringBuilder byCode = new StringBuilder();
-                byCode.AppendFormat(@"SELECT AreaCode FROM Base_Area WHERE BTypeLode='{0}'", SqlText(BtypeLode));
+                byCode.AppendFormat(@"SELECT AreaCode FROM Base_Area WHERE BTypeLode='{0}'", SqlTextOrEmpty(BtypeLode));
                 DataTable dtmax = sqlHelper.Query(DBName, byCode.ToString()).Tables[0];
                 if (dtmax.Rows.Count > 0)
                 {
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
                 for (int i = 0; i < byCode1.Rows.Count; i++)
                 {
                     intMax += 10;
-                    str01 = string.Format(@"INSERT INTO Base_Area(AreaCode,BTypeLode,AddBy,AddDate,Sort,IsDelete) select '{0}','{1}','{2}','{3}','{4}','1'", SqlText(byCode1.Rows[i][0].ToString()), SqlText(BtypeLode), SqlText(loginid), DateTime.Now, intMax);
+                    str01 = string.Format(@"INSERT INTO Base_Area(AreaCode,BTypeLode,AddBy,AddDate,Sort,IsDelete) select '{0}','{1}','{2}','{3}','{4}','1'", SqlTextOrEmpty(byCode1.Rows[i][0].ToString()), SqlTextOrEmpty(BtypeLode), SqlTextOrEmpty(loginid), DateTime.Now, intMax);
                     result = sqlHelper.ExecuteSql(DBName, str01);
                 }
             }
@@ -103,13 +103,13 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbsqlSql = new StringBuilder();
 
             // Blanks the content instead of deleting the row.
-            sbsqlSql.AppendFormat(@"UPDATE  Base_CusFiled  SET  Datacontent = '' WHERE   Num = '{0}' AND Datacode = '{1}' AND Buchar = '{2}'", SqlText(num), SqlText(lodeid), SqlText(num));
+            sbsqlSql.AppendFormat(@"UPDATE  Base_CusFiled  SET  Datacontent = '' WHERE   Num = '{0}' AND Datacode = '{1}' AND Buchar = '{2}'", SqlTextOrEmpty(num), SqlTextOrEmpty(lodeid), SqlTextOrEmpty(num));
 
             return sqlHelper.ExecuteSql(DBName, sbsqlSql.ToString());
 
         }
 
-        private static string SqlText(string value)
+        private static string SqlTextOrEmpty(string value)
         {
             // Doubles single quotes so the value can sit inside a quoted SQL literal. Null becomes
             // an empty string.

@@ -78,10 +78,5 @@ namespace DBUtility.WEBEditionName
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), fromtable)), IntConstants.GetIndex(104992));
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-   public  class AlarmSetReader:BaseWEBEditionName
+   public  partial class AlarmSetReader:BaseWEBEditionName
     {
        private static readonly int[] VisitTableParts = { 129041, 129102, 129175, 129224, 129281, 129340, 129397, 129454, 129511, 129560, 129615, 129674, 129731 };
        private static readonly int[] PlanTableParts = { 129041, 449092, 129175, 129224, 129281, 129340, 129397, 129454, 129511, 129560, 129615, 129674, 129731 };
@@ -12,11 +12,6 @@ namespace DBUtility.WEBEditionName
        private static string Text(int id)
        {
             return DataAccessHelpers.ResourceStrings.GetString(id);
-       }
-
-       private static string EscapeSqlValue(string value)
-       {
-            return value == null ? null : value.Replace("'", "''");
        }
 
        public override DataTable GetVisitDetailList(int page, int pagesize, ref int count, string state, string billid, string billdate, string enddate, string DBName)

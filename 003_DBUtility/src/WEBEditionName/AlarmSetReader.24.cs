@@ -13,7 +13,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
 
         /// <summary>
@@ -231,11 +231,6 @@ UPDATE dbo.ArrangementDetailTB SET app=1 where PDIdentification in (");
                 "' and UNIdentification='" + EscapeSqlText(loginid) + "' order by CPIIdentification desc) order by r.CPIIdentification desc");
 
             return DBHelperSQLP.Query(QueryPublicSQL.ReturnPublicSQLStringer(DBName, str.ToString()));
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string ToSqlTextList(string values)

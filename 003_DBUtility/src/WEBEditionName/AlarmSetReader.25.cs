@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
 
 
 
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         //新增/修改拜访计划
         public override System.Data.DataTable GetNewCallPlanningList(string Billid, ref string etypeid, ref string date, string DBName)
@@ -142,11 +142,6 @@ namespace DBUtility.WEBEditionName
             sql.Append(string.Concat(@"SELECT BillState FROM dbo.PF_PlanningCustomer WHERE createoperid= (SELECT employeeid FROM dbo.SM_User WHERE username='", SqlText(etypeid), "') AND Quarter='", SqlText(date), "'"));
 
             return Common.ExecuteDataTable(Common.ClientStr(DBName), sql.ToString());
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
     #endregion

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
       
         public override DataTable GetEmBaiCusPlanById(string billid,ref int sort,string DBName)
@@ -148,12 +148,6 @@ namespace DBUtility.WEBEditionName
                    "  ");
             return SqlHelper.Query(DBName, strSql).Tables[0];
         }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 
 }

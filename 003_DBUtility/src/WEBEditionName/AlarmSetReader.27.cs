@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
 
 
 
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// Round-trips through long so only a plain integer reaches the SQL text, e.g. " -42 "

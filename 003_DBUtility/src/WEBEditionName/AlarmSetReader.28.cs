@@ -117,12 +117,5 @@ namespace DBUtility.WEBEditionName
             var strSql = string.Format("UPDATE MainImages SET {1}='{0}'", EscapeSqlLiteral(path), "Dbfilepath");
             return SqlHelper.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), strSql) > 0;
         }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubling single quotes keeps a value inside its quoted SQL literal; null passes
-            // through as null.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

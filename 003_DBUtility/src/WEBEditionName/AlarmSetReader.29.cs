@@ -6,7 +6,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 该版本的类
     /// </summary>
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// Returns the first table of the result, so the query must yield at least one result set.
@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrEmpty(parid))
             {
                 if (parid.Length != 0)
-                    strWhere = string.Format("{0} where b10_parid_ptbtype='{1}'", "  ", EscapeSqlValue(parid));
+                    strWhere = string.Format("{0} where b10_parid_ptbtype='{1}'", "  ", EscapeSqlValueWithBackslash(parid));
             }
             else
                 strWhere = "";
@@ -46,15 +46,15 @@ namespace DBUtility.WEBEditionName
                 if (aSel == "1")//名称
                 {
                     // The condition is trimmed before escaping, so "  ab " matches like '%ab%'.
-                    strWhere = string.Format("{0} where b10_ptname_ptbtype like '%{1}%'", "  ", EscapeSqlValue(aCondition.Trim()));
+                    strWhere = string.Format("{0} where b10_ptname_ptbtype like '%{1}%'", "  ", EscapeSqlValueWithBackslash(aCondition.Trim()));
                 }
                 else if (aSel == "2")//编码
                 {
-                    strWhere = string.Format("{0} where b10_ptno_ptbtype like '%{1}%'", "  ", EscapeSqlValue(aCondition.Trim()));
+                    strWhere = string.Format("{0} where b10_ptno_ptbtype like '%{1}%'", "  ", EscapeSqlValueWithBackslash(aCondition.Trim()));
                 }
                 else if (aSel == "4")//助记符
                 {
-                    strWhere = string.Format("{0} where b10_ptpy_ptbtype like '%{1}%'", "  ", EscapeSqlValue(aCondition.Trim()));
+                    strWhere = string.Format("{0} where b10_ptpy_ptbtype like '%{1}%'", "  ", EscapeSqlValueWithBackslash(aCondition.Trim()));
                 }
             }
             string strSql = string.Format(@"select id,b10_ptno_ptbtype,b10_ptname_ptbtype,b10_ptsnm_ptbtype,b10_ptspec_ptbtype,b10_ptpice_ptbtype,
@@ -77,7 +77,7 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             }
             else
             {
-                strWhere = string.Format("{0} where b09_parid_ptbstore='{1}'", " select * from pt_bstore", EscapeSqlValue(parid));
+                strWhere = string.Format("{0} where b09_parid_ptbstore='{1}'", " select * from pt_bstore", EscapeSqlValueWithBackslash(parid));
             }
 
             if (!string.IsNullOrEmpty(nameORcode))
@@ -85,11 +85,11 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
                 if (string.Equals(selType, "1")) //按门店名称进行模糊查询
                 {
 
-                    strWhere = string.Format("select * from pt_bstore where  b09_stname_ptbstore like '%{0}%'", EscapeSqlValue(nameORcode));
+                    strWhere = string.Format("select * from pt_bstore where  b09_stname_ptbstore like '%{0}%'", EscapeSqlValueWithBackslash(nameORcode));
                 }
                 else
                 {
-                    strWhere = string.Format("select * from pt_bstore where   b09_stno_ptbstore like '%{0}%' ", EscapeSqlValue(nameORcode));
+                    strWhere = string.Format("select * from pt_bstore where   b09_stno_ptbstore like '%{0}%' ", EscapeSqlValueWithBackslash(nameORcode));
                 }
             }
             object[] objArray;
@@ -124,17 +124,17 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             }
             else
             {
-                str2 = string.Format("{0} where b09_parid_ptbstore='{1}'", " select * from pt_bstore", EscapeSqlValue(parid));
+                str2 = string.Format("{0} where b09_parid_ptbstore='{1}'", " select * from pt_bstore", EscapeSqlValueWithBackslash(parid));
             }
             if (!string.IsNullOrEmpty(nameORcode))
             {
                 if (string.Equals(selType, "1")) //按门店名称进行模糊查询
                 {
-                    str2 = string.Format("select * from pt_bstore where b09_stname_ptbstore like '%{0}%'{1}", EscapeSqlValue(nameORcode), " and b09_deleted_ptbstore=0");
+                    str2 = string.Format("select * from pt_bstore where b09_stname_ptbstore like '%{0}%'{1}", EscapeSqlValueWithBackslash(nameORcode), " and b09_deleted_ptbstore=0");
                 }
                 else if (string.Equals(selType, "2"))
                 {
-                    str2 = string.Format("select * from pt_bstore where b09_codeshort_ptbstore = '{0}'{1}", EscapeSqlValue(nameORcode), " ");
+                    str2 = string.Format("select * from pt_bstore where b09_codeshort_ptbstore = '{0}'{1}", EscapeSqlValueWithBackslash(nameORcode), " ");
                 }
             }
             // The filter is wrapped as a derived table, so COUNT(*) counts whatever rows the inner
@@ -152,7 +152,7 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             object[] objArray;
             objArray = new object[7];
             objArray[0] = " select id,b09_stno_ptbstore,b09_stname_ptbstore,b09_richness_ptbstore,b09_parid_ptbstore,b09_stype_ptbstore,b09_stlink_ptbstore,b09_stadd_ptbstore,b09_upby_ptbstore,b09_deleted_ptbstore,b09_upbydate_ptbstore from pt_bstore WHERE b09_parid_ptbstore = '";
-            objArray[1] = EscapeSqlValue(parid);
+            objArray[1] = EscapeSqlValueWithBackslash(parid);
             // The closing quote comes right after the escaped value, so the parid is compared
             // exactly as passed.
             objArray[2] = " ' order by id desc LIMIT ";
@@ -172,7 +172,7 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
         public override int GetStoreCountBack(string parid, string DBName)
         {
             string sql = "";
-            sql = sql + " select count(*) from pt_bstore where b09_deleted_ptbstore=0 and b09_parid_ptbstore = '" + EscapeSqlValue(parid) + "'";
+            sql = sql + " select count(*) from pt_bstore where b09_deleted_ptbstore=0 and b09_parid_ptbstore = '" + EscapeSqlValueWithBackslash(parid) + "'";
             return Convert.ToInt32(DbHelperMySQLP.GetSingle(DbHelperMySQLP.connectionStringList(DBName), sql));
         }
 
@@ -189,7 +189,7 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             }
             else
             {
-                strWhere = string.Format("{0} where b09_parid_ptbsare='{1}'", " select * from pt_bsare", EscapeSqlValue(parid));
+                strWhere = string.Format("{0} where b09_parid_ptbsare='{1}'", " select * from pt_bsare", EscapeSqlValueWithBackslash(parid));
             }
 
             if (!string.IsNullOrEmpty(nameORcode))
@@ -197,11 +197,11 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
                 if (string.Equals(selType, "1")) //按门店名称进行模糊查询
                 {
 
-                    strWhere = string.Format("select * from pt_bsare where  b09_stname_ptbsare like '%{0}%'", EscapeSqlValue(nameORcode));
+                    strWhere = string.Format("select * from pt_bsare where  b09_stname_ptbsare like '%{0}%'", EscapeSqlValueWithBackslash(nameORcode));
                 }
                 else
                 {
-                    strWhere = string.Format("select * from pt_bsare where   b09_stno_ptbsare like '%{0}%' ", EscapeSqlValue(nameORcode));
+                    strWhere = string.Format("select * from pt_bsare where   b09_stno_ptbsare like '%{0}%' ", EscapeSqlValueWithBackslash(nameORcode));
                 }
             }
             object[] objArray;
@@ -233,17 +233,17 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             }
             else
             {
-                str2 = string.Format("{0} where b09_parid_ptbsare='{1}'", " select * from pt_bsare", EscapeSqlValue(parid));
+                str2 = string.Format("{0} where b09_parid_ptbsare='{1}'", " select * from pt_bsare", EscapeSqlValueWithBackslash(parid));
             }
             if (!string.IsNullOrEmpty(nameORcode))
             {
                 if (string.Equals(selType, "1")) //按门店名称进行模糊查询
                 {
-                    str2 = string.Format("select * from pt_bsare where b09_stname_ptbsare like '%{0}%'{1}", EscapeSqlValue(nameORcode), " and b09_deleted_ptbsare=0");
+                    str2 = string.Format("select * from pt_bsare where b09_stname_ptbsare like '%{0}%'{1}", EscapeSqlValueWithBackslash(nameORcode), " and b09_deleted_ptbsare=0");
                 }
                 else if (string.Equals(selType, "2"))
                 {
-                    str2 = string.Format("select * from pt_bsare where b09_codeshort_ptbsare = '{0}'{1}", EscapeSqlValue(nameORcode), " ");
+                    str2 = string.Format("select * from pt_bsare where b09_codeshort_ptbsare = '{0}'{1}", EscapeSqlValueWithBackslash(nameORcode), " ");
                 }
             }
             sql = sql + "select COUNT(*) from (" + str2 + " ) as k";
@@ -258,7 +258,7 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             object[] objArray;
             objArray = new object[7];
             objArray[0] = " select id,b09_stno_ptbsare,b09_stname_ptbsare,b09_richness_ptbsare,b09_parid_ptbsare,b09_stype_ptbsare,b09_stlink_ptbsare,b09_stadd_ptbsare,b09_upby_ptbsare,b09_deleted_ptbsare,b09_upbydate_ptbsare from pt_bsare WHERE b09_parid_ptbsare = '";
-            objArray[1] = EscapeSqlValue(parid);
+            objArray[1] = EscapeSqlValueWithBackslash(parid);
             objArray[2] = " ' order by id desc LIMIT ";
             objArray[3] = page + 0;
             objArray[4] = " , ";
@@ -274,7 +274,7 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
         public override int GetBranchCountBack(string parid, string DBName)
         {
             string sql = "";
-            sql = sql + " select count(*) from pt_bsare where b09_deleted_ptbsare=0 and b09_parid_ptbsare = '" + EscapeSqlValue(parid) + "'";
+            sql = sql + " select count(*) from pt_bsare where b09_deleted_ptbsare=0 and b09_parid_ptbsare = '" + EscapeSqlValueWithBackslash(parid) + "'";
             return Convert.ToInt32(DbHelperMySQLP.GetSingle(DbHelperMySQLP.connectionStringList(DBName), sql));
         }
 
@@ -289,17 +289,17 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             if (!string.IsNullOrEmpty(parid))
             {
                 if (parid.Length != 0)
-                    strWhere = string.Format("{0} where b10_parid_ptbtype='{1}'", "  ", EscapeSqlValue(parid));
+                    strWhere = string.Format("{0} where b10_parid_ptbtype='{1}'", "  ", EscapeSqlValueWithBackslash(parid));
             }
             else
                 strWhere = "";
             if (aSel == "1" && aCondition != "")//名称
             {
-                strWhere = string.Format("{0} where b10_ptname_ptbtype like '%{1}%'", "  ", EscapeSqlValue(aCondition));
+                strWhere = string.Format("{0} where b10_ptname_ptbtype like '%{1}%'", "  ", EscapeSqlValueWithBackslash(aCondition));
             }
             else if (aSel == "2" && aCondition != "")//编码
             {
-                strWhere = string.Format("{0} where b10_ptno_ptbtype like '%{1}%'", "  ", EscapeSqlValue(aCondition));
+                strWhere = string.Format("{0} where b10_ptno_ptbtype like '%{1}%'", "  ", EscapeSqlValueWithBackslash(aCondition));
             }
             string sqlStrcmd = string.Format(@"select * from pt_bemp {0}", strWhere);
             return DbHelperMySQLP.Query(DbHelperMySQLP.connectionStringList(DBName), sqlStrcmd).Tables[0];
@@ -309,7 +309,7 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
         /// Makes a value fit inside a single-quoted MySQL literal. Backslashes are doubled and
         /// single quotes are doubled, so O'Brien becomes O''Brien and a\b becomes a\\b.
         /// </summary>
-        private static string EscapeSqlValue(string value)
+        private static string EscapeSqlValueWithBackslash(string value)
         {
             // Null is returned unchanged. string.Format and string concatenation then render it as
             // an empty string inside the quotes.

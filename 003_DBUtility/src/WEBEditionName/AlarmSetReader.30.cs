@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader: BaseWEBEditionName
+    public partial class AlarmSetReader: BaseWEBEditionName
     {
         /// <summary>
         /// 获取操作员列表

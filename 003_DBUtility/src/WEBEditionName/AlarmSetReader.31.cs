@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data.Common;
 using System.Globalization;
-using DBUtility.Class;
 using DBUtility.WEBEditionName.DataAccessHelpers;
 using Maticsoft.DBUtility;
 

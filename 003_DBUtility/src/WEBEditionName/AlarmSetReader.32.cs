@@ -6,7 +6,6 @@ using Model;
 using System.Data.SQLite;
 using Aspose.Cells;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 using ICSharpCode.SharpZipLib.GZip;
 using System.Collections;
 using Newtonsoft.Json.Linq;
@@ -15,7 +14,7 @@ using Newtonsoft.Json;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// 查询考勤统计

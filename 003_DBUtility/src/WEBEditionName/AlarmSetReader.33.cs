@@ -3,7 +3,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
 
         public override string ifdatecount(string weeks, string DBName)
@@ -254,15 +254,6 @@ namespace DBUtility.WEBEditionName
             {
                 return false;
             }
-        }
-
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a '...' SQL literal. Null is passed
-        /// through as null.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         /// <summary>

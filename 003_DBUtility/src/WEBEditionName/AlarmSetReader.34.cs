@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Classes;
 using Common;
 using Model;
-using DbInterface.DbInterface;
 using DBUtility;
 
 namespace DBUtility.WEBEditionName
@@ -245,20 +243,6 @@ namespace DBUtility.WEBEditionName
             } else {
                 return true;
             }
-        }
-
-        /// <summary>
-        /// Doubles every single quote so a value can sit inside a '...' SQL literal, e.g. O'Neil
-        /// becomes O''Neil. Null passes through as null. Every caller-supplied string is routed
-        /// through here before FormatWith builds the query.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            return value.Replace("'", "''");
         }
     }
 }

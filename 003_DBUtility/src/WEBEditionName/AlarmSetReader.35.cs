@@ -9,7 +9,7 @@ using DBUtility.WEBEditionName.DataAccessHelpers;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// 保存用户的注册信息

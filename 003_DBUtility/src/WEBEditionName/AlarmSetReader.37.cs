@@ -8,7 +8,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// 添加同业单位
@@ -220,11 +220,6 @@ namespace DBUtility.WEBEditionName
             spb.Append(" left join City as ct on sc.cityId=ct.nID left join(select distinct cLoginId from BD_CustomerSign)as w on u.nUserID=w.cLoginId  where 0 = 0 ");
 
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), spb.ToString())), DataAccessHelpers.IntConstants.GetIndex(108924));
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Data;
 using DBUtility.WEBEditionName.DataAccessHelpers;
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         public override int DelHolidayData(string num, string DBName)
         {
@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             sqlstr = "update Class  set IsInvalid=1 where [num]=" + "'" + EscapeSql(num) +"'"+"";
             return SqlHelper.TranExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), sqlstr);
         }
-        public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, out int count, string DBName)
+        public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, ref int count, string DBName)
         {
             StringBuilder sb = new StringBuilder();
             string sqlwhere = "";
@@ -144,13 +144,6 @@ namespace DBUtility.WEBEditionName
             // was deleted.
             string sql= "DELETE FROM Class WHERE (FirstTypeID IN (1, 2, 3));";
             return SqlHelper.TranExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), sql) > 0;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubling every single quote lets the value sit inside a T-SQL string literal; null
-            // passes through unchanged and would then concatenate as empty text.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         public override DataTable GetCusPtypeAlarmSet(string btypeid, string ptypeid, string DBName)
         {
@@ -172,11 +172,6 @@ namespace DBUtility.WEBEditionName
                 sql = DataAccessHelpers.StringJoiner.Join(parts);
             }
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -233,14 +233,5 @@ namespace DBUtility.WEBEditionName
 			}
 			return result;
 		}
-
-		/// <summary>
-		/// Doubles each single quote so a value stays inside its '...' literal in the concatenated
-		/// SQL; null stays null and Concat then adds nothing for it.
-		/// </summary>
-		private static string EscapeSqlText(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
 	}
 }

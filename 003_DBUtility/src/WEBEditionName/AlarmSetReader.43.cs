@@ -256,11 +256,6 @@ namespace DBUtility.WEBEditionName
 
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string QuoteSqlIdentifier(string name)
         {
             return "[" + (name ?? string.Empty).Replace("]", "]]") + "]";

@@ -216,10 +216,5 @@ namespace DBUtility.WEBEditionName
             int number = SQLHelper.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str.ToString());
             return number > (int)ResultFlag.Unsuccessful;
         }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

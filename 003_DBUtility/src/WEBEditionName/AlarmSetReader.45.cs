@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
 	/// Data access for gift promotions. Text values are quoted through SqlEscape, column names
 	/// through IsColumnName, and each method opens its connection by DBName.
 	/// </summary>
-	public class AlarmSetReader : BaseWEBEditionName
+	public partial class AlarmSetReader : BaseWEBEditionName
 	{
 		public bool SavePromoGive(string btypeid, string billNid, string DBName)
 		{

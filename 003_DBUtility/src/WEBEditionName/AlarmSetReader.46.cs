@@ -9,7 +9,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// 获取员工打卡信息
@@ -162,11 +162,6 @@ namespace DBUtility.WEBEditionName
             dtPunch = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(Paremeters2))), IntConstants.GetIndex(110932));
 
             return dtPunch;
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

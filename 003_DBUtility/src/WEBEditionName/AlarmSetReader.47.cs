@@ -9,11 +9,6 @@ namespace DBUtility.WEBEditionName
 {
     public partial class AlarmSetReader : BaseWEBEditionName
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override System.Data.DataTable GetExcelPunchListByUser(string aLoginID, string aStrDate, string aEndDate, string aType, string order, string DBName)
         {
             string aAb;

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 机构下拉框与权限维护部分的数据层操作类
     /// </summary>
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         //--------------系统管理部分-------------
 
@@ -238,14 +238,5 @@ namespace DBUtility.WEBEditionName
 
             return PubConstant.ExecuteSql(PubConstant.GetConnectionString(DBName), strSql.ToString());
         }
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

@@ -6,7 +6,7 @@ using System.Data;
 using System.Data.SqlClient;
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         #region 批量导入员工
         /// <summary>
@@ -281,10 +281,5 @@ namespace DBUtility.WEBEditionName
             return Convert.ToInt32(Common.Data.DBHelper.SqlDbHelper.ExecuteScalar(Common.Data.ConnectionStringManager.GetConnectionString(DBName), CommandType.Text, strSql)) > 0;
         }
         #endregion
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -3,15 +3,10 @@ namespace DBUtility.WEBEditionName
     using System;
     using System.Data;
     using System.Text;
-    using DataAccessHelpers;
+    using DBUtility.WEBEditionName.DataAccessHelpers;
 
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
-        private static string SqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int CopyBasicRights(string loginid, string fromid, string DBName)
         {
             StringBuilder fromEntity = new StringBuilder();

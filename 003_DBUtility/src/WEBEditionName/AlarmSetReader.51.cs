@@ -11,15 +11,8 @@ using Newtonsoft.Json.Converters;
 
 namespace DBUtility.WEBEditionName
 {
-   public class AlarmSetReader: BaseWEBEditionName
+   public partial class AlarmSetReader: BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            // Doubling single quotes lets the value sit inside a quoted SQL literal. A null value
-            // stays null, and concatenation then writes it as ''.
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int UpdateNotice(string delimage, string noticeid, string title, string begindate, string enddate, string content, string loginid, string imageBytes, string DBName)
         {
             StringBuilder strSql = new StringBuilder();

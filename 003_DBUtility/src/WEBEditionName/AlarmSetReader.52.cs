@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// 复制活动价格类型到当前单据下
@@ -295,10 +295,6 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Format("delete {0}", "PromoPtypes");
             int ret = SqlHelper.ExecuteSql(UseDB(DBName).ConnectionString(), strSql);
             return true;
-        }
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
         private static string QuoteName(string name)
         {

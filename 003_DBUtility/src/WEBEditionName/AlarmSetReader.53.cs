@@ -267,10 +267,5 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Format("select End_Time, Usercount, datediff(day, convert(datetime, convert(varchar(10), getDate(),120)), End_Time) as startDiff from develevers where delflag=1 {0} order by Begin_Time DESC", VirualName);
             return DBHelperSQL.Query(DBConfig.GetConnection(DbName), strSql).Tables[0];
         }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

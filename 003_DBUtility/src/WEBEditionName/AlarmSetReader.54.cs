@@ -6,11 +6,10 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data;
 using System.Linq;
-using DBUtility.Register;
 using Model;
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         private static string SafeSql(object value)
         {

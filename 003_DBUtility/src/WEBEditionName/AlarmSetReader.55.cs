@@ -2,7 +2,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         public override DataTable GetDataByDate(string contion, string DbName)
         {

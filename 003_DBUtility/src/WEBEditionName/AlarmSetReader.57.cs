@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-	public class AlarmSetReader : BaseWEBEditionName
+	public partial class AlarmSetReader : BaseWEBEditionName
 	{
 		public override List<Belrator_UpimageModel> GetDataByEmpDetail(string eTypeid, string dateType, string pagetype, string DbName)
 		{
@@ -166,16 +166,6 @@ namespace DBUtility.WEBEditionName
 			stringBuilder2.Append(DataAccessHelpers.ResourceStrings.GetString(345905));
 			DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), stringBuilder2.ToString());
 			return value;
-		}
-
-		/// <summary>
-		/// Doubles each single quote so a value can sit inside a quoted SQL literal, e.g. O'Neil
-		/// becomes O''Neil. A null input stays null, and string.Concat then treats it as empty
-		/// text.
-		/// </summary>
-		private static string EscapeSql(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

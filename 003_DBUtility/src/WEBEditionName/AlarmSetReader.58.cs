@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         public override List<Belrator_UpimageModel> GetDataByTypeDetail(string imgType, string dateType, string pagetype, string DbName)
         {
@@ -180,15 +180,6 @@ namespace DBUtility.WEBEditionName
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strSqlpaging.ToString());
 
             return lstmodel;
-        }
-
-        /// <summary>
-        /// Doubles each single quote so a value can sit inside a quoted SQL literal; for example
-        /// O'Neil becomes O''Neil. A null input returns null rather than throwing.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

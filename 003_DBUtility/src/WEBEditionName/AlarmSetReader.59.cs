@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 纸媒网页版本名称
     /// </summary>
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         #region 纸媒发布
 
@@ -211,13 +211,6 @@ namespace DBUtility.WEBEditionName
             sql_xx.Append("delete from WJXX_HZZBPM;");
             int deltext3 = DBOperateHelper.ExecuteSql(SQLHelperFactory.GetHelper(DbName), sql_xx.ToString());
             return pageManagementList;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubling each single quote keeps a value inside a quoted SQL literal, e.g. O'Hara
-            // becomes O''Hara. A null input returns null.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         #endregion

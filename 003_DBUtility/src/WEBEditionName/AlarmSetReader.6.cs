@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using DBUtility.Utility;
 
 
 namespace DBUtility.WEBEditionName
@@ -11,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 数据库Sql
     /// </summary>
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// 修改权限组
@@ -189,13 +188,6 @@ insert into #TABLE(#FIELD,updatesql,createman,lastmodityman,quickname) values(#V
             StringBuilder SQL = new StringBuilder();
             SQL.AppendFormat(@"select * from wlt_commoditiesrights order by cid");
             return SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringbmp(DBName), SQL.ToString());
-        }
-        /// <summary>
-        /// 转义字符串中的单引号
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

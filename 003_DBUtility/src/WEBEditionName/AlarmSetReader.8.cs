@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// Builds SQL text for company rights in a named database and saves rights through a stored
     /// command.
     /// </summary>
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         public override DataTable GetWTCompaniesRights(string sqlWhere, string order, string ParId, string UserId, string DBName)
         {

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     using System.Data.OleDb;
     using System.Text;
 
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
         /// <summary>
         /// Builds one of four warehouse-rights queries and runs it against the database named by
@@ -171,15 +171,6 @@ namespace DBUtility.WEBEditionName
                 return DataAccessHelpers.IntConstants.GetIndex(101732);
             }
             return DataAccessHelpers.IntConstants.GetIndex(101736);
-        }
-
-        /// <summary>
-        /// Doubles each single quote so the value can sit inside a quoted SQL literal. For example,
-        /// O'Neil becomes O''Neil. A null input is returned as null, not as an empty string.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 

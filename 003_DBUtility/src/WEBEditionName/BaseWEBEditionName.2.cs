@@ -9,7 +9,7 @@ using System.Web;
 using ICSharpCode.SharpZipLib.Zip;
 namespace DBUtility.WEBEditionName
 {
-    public abstract class BaseWEBEditionName
+    public abstract partial class BaseWEBEditionName
     {
         /// <summary>
         /// 根据线路查询出客户
@@ -58,42 +58,6 @@ namespace DBUtility.WEBEditionName
         /// <param name="DBName"></param>
         /// <returns></returns>
         public abstract int DelCusLode(string num, string lodeid, string DBName);
-        /// <summary>
-        /// 获取拜访信息表
-        /// </summary>
-        /// <param name="page"></param>
-        /// <param name="pagesize"></param>
-        /// <param name="count"></param>
-        /// <param name="userid"></param>
-        /// <param name="begindate"></param>
-        /// <param name="enddate"></param>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
-        public abstract DataTable GetViewCusBaiFangList(int page, int pagesize, ref int count,string userid,string begindate,string enddate,string DBName);
-        /// <summary>
-        /// 获取客户拜访详细表的拜访明细
-        /// </summary>
-        /// <param name="page"></param>
-        /// <param name="pagesize"></param>
-        /// <param name="count"></param>
-        /// <param name="state"></param>
-        /// <param name="billid"></param>
-        /// <param name="billdate"></param>
-        /// <param name="enddate"></param>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
-        public abstract DataTable GetVisitDetailList(int page, int pagesize, ref int count, string state,string billid, string billdate,string enddate, string DBName);
-        /// <summary>
-        /// 新建拜访计划
-        /// </summary>
-        /// <param name="page"></param>
-        /// <param name="pagesize"></param>
-        /// <param name="count"></param>
-        /// <param name="date"></param>
-        /// <param name="userid"></param>
-        /// <param name="DBName"></param>
-        /// <returns></returns>
-        public abstract int SaveCallPlanning(string billid, string strdate, string enddate, string etypeid, string LoginId, string DBName);
         /// <summary>
         /// 人员选择界面
         /// </summary>

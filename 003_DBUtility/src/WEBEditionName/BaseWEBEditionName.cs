@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// 版本3.5时检索条件改变。。。。。。版本2.8时检索条件也改变。。。。。。。
     /// </summary>
     /// 
-    public abstract class BaseWEBEditionName
+    public abstract partial class BaseWEBEditionName
     {
         /// <summary>
         /// 获取客户拜访列表（一人对应一个客户）在同一查询时间段内多次拜访只显示一次

@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class AlarmSetReader : BaseWEBEditionName
+    public partial class AlarmSetReader : BaseWEBEditionName
     {
 
         public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, String DBName)

@@ -5,7 +5,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public override int CopyBasicRights(string loginid, string fromid, string DBName)
         {
@@ -106,11 +106,6 @@ namespace DBUtility.WEBEditionName
                 EscapeSql(enddate), EscapeSql(title), EscapeSql(content), EscapeSql(imageBytes),
                 DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
             return CollectionDB.ExecuteNonQuery(DBHelperSQLite.ReplaceSpecialChar(DBName), cmdText.ToString());
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

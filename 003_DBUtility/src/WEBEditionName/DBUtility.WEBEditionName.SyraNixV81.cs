@@ -15,17 +15,8 @@ namespace DBUtility.WEBEditionName
     /// with a status, per-employee totals go into a report table, and one slice of that table is
     /// returned.
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a quoted SQL literal. A null input gives
-        /// null back.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// The month text must split into at least two numeric parts (year, then month) on the
         /// separator set up below, or parsing fails. count is set to the full number of report rows

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     ///  主库附加功能
     /// </summary>
-    public class AlarmSetReader : BaseWEBEditionName//主库附加功能
+    public partial class AlarmSetReader : BaseWEBEditionName//主库附加功能
     {
         /// <summary>
         /// 转义SQL字符串中的单引号

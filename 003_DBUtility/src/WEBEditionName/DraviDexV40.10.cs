@@ -7,7 +7,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// DraviDexV4.0方法类
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 查询QPTop版本库房权限
@@ -168,15 +168,5 @@ namespace DBUtility.WEBEditionName
                 return IntConstants.GetIndex(117128);
             }
         }
-
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a quoted SQL literal, for example
-        /// O'Neil becomes O''Neil. A null value comes back as null.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

@@ -9,7 +9,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         public override DataTable GetWLTBankRights(string typeId, string UserId, string aparidd, string type, string DBName)
         {
@@ -118,11 +118,5 @@ namespace DBUtility.WEBEditionName
             }
             return IntConstants.GetIndex(117380);
         }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

@@ -5,7 +5,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         #region 获取Wlt_StaffMemberRights表的信息
         /// <summary>

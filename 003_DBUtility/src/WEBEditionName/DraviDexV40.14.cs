@@ -4,13 +4,8 @@ namespace DBUtility.WEBEditionName
     using System.Data;
     using System.Text;
 
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int CopyRALMEVELBasicRights(string _LoginID, string FromID, string DBName)
         {
             StringBuilder strSql = new StringBuilder();

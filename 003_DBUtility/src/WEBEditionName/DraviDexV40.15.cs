@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 添加指定品种组合的品牌
@@ -150,11 +150,6 @@ namespace DBUtility.WEBEditionName
             }
 
             return DbHelperSQLP.ExecuteSqlTranZOrZ(DBName, strSql.ToString());
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string QuoteName(string name)

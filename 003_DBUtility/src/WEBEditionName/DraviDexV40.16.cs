@@ -5,9 +5,9 @@ namespace DBUtility.WEBEditionName
 	using System.Globalization;
 	using System.Text;
 	using System.Web;
-	using DataAccessHelpers;
+	using DBUtility.WEBEditionName.DataAccessHelpers;
 
-	public class DraviDexV40 : BaseWEBEditionName
+	public partial class DraviDexV40 : BaseWEBEditionName
 	{
 		public override int NewOrUpdateUser(string OperationType, int SysType, string LoginID, string LoginName, string PassWord, string empore, string loginset, string Comment, string DBName)
 		{
@@ -188,11 +188,6 @@ namespace DBUtility.WEBEditionName
 				stringBuilder.Append(string.Format("update For_Parameter set M_TimeSpan={0} where M_MID=0 and M_Type=0 ", tine));
 				
 			return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), stringBuilder.ToString());
-		}
-
-		private static string SqlText(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using QPP.Core.DBHelperPFrame;
 using System;
 using System.Text;
 using System.Data;
@@ -9,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 【DraviDexV4.0】版本
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 转义SQL文本中的单引号

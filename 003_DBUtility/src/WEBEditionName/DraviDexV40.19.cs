@@ -7,7 +7,7 @@ using System.Data.OleDb;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         public override bool PLTJData( string typeid , string DBName )
         {

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// opens its own connection through SqlHelper, so a sequence of statements here is not run as
     /// one transaction.
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// Returns the affected-row count of whichever single update is chosen. The table is

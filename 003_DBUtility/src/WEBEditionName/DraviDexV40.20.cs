@@ -6,7 +6,7 @@ using Model.WEBEditionName;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40:BaseWEBEditionName
+    public partial class DraviDexV40:BaseWEBEditionName
     {
         public override DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
         {
@@ -84,11 +84,5 @@ namespace DBUtility.WEBEditionName
             string strSql = "select count(*) from  t_a_cust where parid='" + SqlText(parid) + "'";
             return int.Parse(SQLHelper.GetSingle(SQLHelper.GetConnDB(DBName), strSql).ToString());
         }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
-
     }
 }

@@ -10,7 +10,7 @@ using Model.DXSJMobileData;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         public override DataTable GetBtypeSignList(string loginid, string EtypeId, string BtypeId, string BeginTime, string EndTime, int page, int pagesize, ref int count,string DBName,string maxAccuracy,string minAccuracy)
         {

@@ -6,13 +6,8 @@ using System.Web;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int NewBtypeLode(string lodeusercode, string lodename, string etypeid, string lodecomment, string DBName)
         {
             StringBuilder strSQL = new StringBuilder();

@@ -6,7 +6,7 @@ using DBUtility.WEBEditionName.DataAccessHelpers;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 领客户

@@ -7,15 +7,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 获取外勤通标准记账方式
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         /// <summary>
         /// 转义以','分隔的SQL字符串列表中的单引号
         /// </summary>

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         public override Int32 DelCallPlanningCustomer(string billid, string customerid, string num, string DBName)
         {

@@ -138,10 +138,5 @@ namespace DBUtility.WEBEditionName
             }
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), builder.ToString());
         }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using Newtonsoft.Json.Linq;
 using Aspose.Cells;
 using Newtonsoft.Json;
-using DBUtility.DBServer;
 namespace DBUtility.WEBEditionName
 {
     public partial class DraviDexV40 : BaseWEBEditionName
@@ -90,11 +89,11 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (string.Equals(aSel, "name"))
                     {
-                        sSqlWhere = string.Format("where name='{0}' ", EscapeSqlValue(aCondition));
+                        sSqlWhere = string.Format("where name='{0}' ", EscapeSqlValueWithBackslashOrEmpty(aCondition));
                     }
                     else if (string.Equals(aSel, "isTvType"))
                     {
-                        sSqlWhere = string.Format("where isTvType='{0}' ", EscapeSqlValue(aCondition));
+                        sSqlWhere = string.Format("where isTvType='{0}' ", EscapeSqlValueWithBackslashOrEmpty(aCondition));
                     }
                 }
             }
@@ -116,7 +115,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                sSqlWhere = string.Format("where parid ='{0}' ", EscapeSqlValue(parid));
+                sSqlWhere = string.Format("where parid ='{0}' ", EscapeSqlValueWithBackslashOrEmpty(parid));
             }
             //名称
             if (!string.IsNullOrWhiteSpace(nameORcode))
@@ -127,11 +126,11 @@ namespace DBUtility.WEBEditionName
                 {
                     // The list matches the name exactly, while GetStoreCount matches with like
                     // '%...%'.
-                    sSqlWhere = string.Format("where name='{0}' ", EscapeSqlValue(nameORcode));
+                    sSqlWhere = string.Format("where name='{0}' ", EscapeSqlValueWithBackslashOrEmpty(nameORcode));
                 }
                 else
                 {
-                    sSqlWhere = string.Format("where isUse='{0}' ", EscapeSqlValue(nameORcode));
+                    sSqlWhere = string.Format("where isUse='{0}' ", EscapeSqlValueWithBackslashOrEmpty(nameORcode));
                 }
             }
             // Backticks and IFNULL are MySQL syntax. A null isUse is reported as 1. The limit is
@@ -168,7 +167,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                sSqlWhere = string.Format("where parid ='{0}' ", EscapeSqlValue(parid));
+                sSqlWhere = string.Format("where parid ='{0}' ", EscapeSqlValueWithBackslashOrEmpty(parid));
             }
             //名称
             if (!string.IsNullOrWhiteSpace(nameORcode))
@@ -177,11 +176,11 @@ namespace DBUtility.WEBEditionName
                 {
                     // With a name or isUse filter, the count is restricted to parid=0 whatever
                     // parid was passed in.
-                    sSqlWhere = string.Format("where name like '%{0}%' and parid=0", EscapeSqlValue(nameORcode));
+                    sSqlWhere = string.Format("where name like '%{0}%' and parid=0", EscapeSqlValueWithBackslashOrEmpty(nameORcode));
                 }
                 else if (string.Equals(selType, "isUse"))
                 {
-                    sSqlWhere = string.Format("where isUse='{0}' and parid=0", EscapeSqlValue(nameORcode));
+                    sSqlWhere = string.Format("where isUse='{0}' and parid=0", EscapeSqlValueWithBackslashOrEmpty(nameORcode));
                 }
             }
             sWhereSql = string.Format(@"select count(1) from tb_user {0};", sSqlWhere);
@@ -210,14 +209,14 @@ namespace DBUtility.WEBEditionName
                         isSend,
                         Nextpoints,							     
                         `level`, saleType,(select name from tb_area where  id=(select ofdept from tb_user where id='{2}')) as areaName,(select tel from tb_areaaddr where id=(select AreaId from tb_user where id= '{2}')) as tel,
-						(select addr from tb_areaaddr where id=(select AreaId from tb_user where id= '{2}')) as addr from tb_user where id= '{2}' limit {0}, {1};", page + 1, page + pagesize, EscapeSqlValue(parid));
+						(select addr from tb_areaaddr where id=(select AreaId from tb_user where id= '{2}')) as addr from tb_user where id= '{2}' limit {0}, {1};", page + 1, page + pagesize, EscapeSqlValueWithBackslashOrEmpty(parid));
             return DbHelperSQLP.GetDataSet(DbHelperSQLP.GetDbConnStr(DBName), strSql, "tb_user").Tables["tb_user"];
         }
         public override int GetStoreCountBack(string parid, string DBName)
         {
             // This counts rows whose parid equals the argument. A null parid is escaped to '' and
             // only matches rows with an empty parid.
-            string sWhereSql = string.Format(@"select count(1) from tb_user where parid ='{0}';", EscapeSqlValue(parid));
+            string sWhereSql = string.Format(@"select count(1) from tb_user where parid ='{0}';", EscapeSqlValueWithBackslashOrEmpty(parid));
             return Convert.ToInt32(DbHelperSQLP.GetDataForSQData(DbHelperSQLP.GetDbConnStr(DBName), sWhereSql));
         }
         #endregion
@@ -231,7 +230,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                sSqlWhere = string.Format("where parid ='{0}' ", EscapeSqlValue(parid));
+                sSqlWhere = string.Format("where parid ='{0}' ", EscapeSqlValueWithBackslashOrEmpty(parid));
             }
             //名称
             if (!string.IsNullOrWhiteSpace(nameORcode))
@@ -240,11 +239,11 @@ namespace DBUtility.WEBEditionName
                 {
                     // Unlike GetStore, the branch list matches the name with like '%...%'. Any
                     // selType other than "name" is treated as an isUse filter.
-                    sSqlWhere = string.Format("where name like '%{0}%' ", EscapeSqlValue(nameORcode));
+                    sSqlWhere = string.Format("where name like '%{0}%' ", EscapeSqlValueWithBackslashOrEmpty(nameORcode));
                 }
                 else
                 {
-                    sSqlWhere = string.Format("where isUse='{0}' ", EscapeSqlValue(nameORcode));
+                    sSqlWhere = string.Format("where isUse='{0}' ", EscapeSqlValueWithBackslashOrEmpty(nameORcode));
                 }
             }
             // Same column list and limit arithmetic as GetStore. A null isUse is reported as 1.
@@ -279,7 +278,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                sSqlWhere = string.Format("where parid ='{0}' ", EscapeSqlValue(parid));
+                sSqlWhere = string.Format("where parid ='{0}' ", EscapeSqlValueWithBackslashOrEmpty(parid));
             }
             //名称
             if (!string.IsNullOrWhiteSpace(nameORcode))
@@ -288,11 +287,11 @@ namespace DBUtility.WEBEditionName
                 {
                     // With a name or isUse filter, the count is restricted to parid=0 whatever
                     // parid was passed in.
-                    sSqlWhere = string.Format("where name like '%{0}%' and parid=0", EscapeSqlValue(nameORcode));
+                    sSqlWhere = string.Format("where name like '%{0}%' and parid=0", EscapeSqlValueWithBackslashOrEmpty(nameORcode));
                 }
                 else if (string.Equals(selType, "isUse"))
                 {
-                    sSqlWhere = string.Format("where isUse='{0}' and parid=0", EscapeSqlValue(nameORcode));
+                    sSqlWhere = string.Format("where isUse='{0}' and parid=0", EscapeSqlValueWithBackslashOrEmpty(nameORcode));
                 }
             }
             sWhereSql = string.Format(@"select count(1) from tb_user {0};", sSqlWhere);
@@ -300,7 +299,7 @@ namespace DBUtility.WEBEditionName
         }
         #endregion
 
-        private static string EscapeSqlValue(string value)
+        private static string EscapeSqlValueWithBackslashOrEmpty(string value)
         {
             // A null value becomes an empty string, so the filter compares against '' instead of
             // failing.

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using DBUtility.DataModel;//创建查询参数
-using DBUtility.Powersettings;//权限
-using DBUtility.DAL;//数据层
 using Newtonsoft.Json;//json
 using Newtonsoft.Json.Linq;//json
 using System.Data;
@@ -17,10 +14,6 @@ using System.Web.Security;
 using System.Net.Mail;
 using System.Security.Cryptography;
 using Model;
-
-using DBUtility.Model;
-using DBUtility.DLL;
-using DBUtility.BLL;
 
 namespace DBUtility.WEBEditionName
 {

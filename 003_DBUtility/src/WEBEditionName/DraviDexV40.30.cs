@@ -3,7 +3,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         #region EmployeeOrUserListBack
 
@@ -106,10 +106,5 @@ namespace DBUtility.WEBEditionName
             return QueryForTable(RESTfulFul(DBName, strSql), GetOriginatorSList2);
         }
         #endregion 分层审批流程
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         #region 仓库管理
 
@@ -311,10 +311,5 @@ namespace DBUtility.WEBEditionName
         }
 
         #endregion
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -4,7 +4,7 @@ using System.Data;
 using DBUtility.WEBEditionName.DataAccessHelpers;
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 根据服务器得到网站名称获取注册列表
@@ -163,10 +163,6 @@ namespace DBUtility.WEBEditionName
             string l_sqlstr = TextFormatter.Format(ResourceStrings.GetString(192962), virname, ResourceStrings.GetString(193116));
 
             return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), l_sqlstr)), IntConstants.GetIndex(123604));
-        }
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 企配置顶V4.0.1
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 转义SQL字符串值

@@ -5,7 +5,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// DraviDexV40版本
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         #region 公共
 
@@ -242,10 +242,5 @@ namespace DBUtility.WEBEditionName
 
 
         #endregion
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

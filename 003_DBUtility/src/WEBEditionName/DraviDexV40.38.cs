@@ -10,16 +10,11 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region 单据
 
-        public override DataTable GetDetails(string billnumberid, int pageSize, int page, out int count, string DBName)
+        public override DataTable GetDetails(string billnumberid, int pageSize, int page, ref int count, string DBName)
         {
             string sql = "";
             sql = @" select TOP " + pageSize + @" a.Num,a.Goodsid,a.Amount,a.Price,a.Total,b.Numbar,b.Models,b.Name,b.Weight,b.Producer,b.MinNum from AA_BillsDetails a 
@@ -35,7 +30,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         ///获得所有单据类别
         /// </summary> 
-        public override DataTable GetBillListData(string btypeid, string loginid, int pageSize, int pIndex, out int recordCount, string DBName)
+        public override DataTable GetBillListData(string btypeid, string loginid, int pageSize, int pIndex, ref int recordCount, string DBName)
         {
             //条件约束
             string str = "";

@@ -7,9 +7,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Web;
 using System.Web.WebSockets;
-using ClassLibrary1;
 using DBUtility;
-using DBUtility.InterHandle;
 using ICSharpCode.SharpZipLib.Zip;
 using Model;
 using Newtonsoft.Json;
@@ -17,7 +15,7 @@ using Newtonsoft.Json.Linq;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 保存地址经度纬度

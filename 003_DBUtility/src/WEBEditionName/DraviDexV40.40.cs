@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using DBUtility;
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 获取客户商品预警信息

@@ -1,5 +1,3 @@
-using DBHelperOra;
-using DBUtility.DBConModel;
 using System;
 using System.Data;
 using System.Linq;
@@ -199,16 +197,5 @@ namespace DBUtility.WEBEditionName
             string sql = "TYPENAME = '公司信息'";
             return DBHelper.QueryDataTable(DBHelper.ExecuteSql(OpenConnection(DBName), sql), CommandBehavior.CloseConnection);
         }
-
-        /// <summary>
-        /// Doubles every single quote so the value can sit inside a quoted SQL literal, e.g. O'Neil
-        /// becomes O''Neil. A null input comes back as null, and string.Concat then treats it as
-        /// empty.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

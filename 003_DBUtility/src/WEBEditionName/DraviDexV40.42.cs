@@ -3,7 +3,7 @@ namespace DBUtility.WEBEditionName
     using System;
     using System.Data;
 
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         public override bool ImportPeriodPromotionData(string billCode, string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {

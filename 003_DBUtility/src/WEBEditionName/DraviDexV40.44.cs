@@ -272,11 +272,6 @@ namespace DBUtility.WEBEditionName
         }
         #endregion
 
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string SqlName(string name)
         {
             return "[" + (name ?? string.Empty).Replace("]", "]]") + "]";

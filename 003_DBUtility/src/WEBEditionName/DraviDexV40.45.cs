@@ -175,10 +175,5 @@ namespace DBUtility.WEBEditionName
             }
             return IntConstants.GetIndex(126184) != 0;
         }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -7,16 +7,14 @@ using Aspose.Cells;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using System.Web;
-using DBUtility.Models;
 using static DBUtility.Commons;
-using DBUtility.WEBEditionName.Models;
 
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
     /// 取点网络版本
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 导入会员资料

@@ -8,7 +8,7 @@ using System.Data;
 /// </summary>
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         #region 药品-企业版
 
@@ -178,10 +178,5 @@ namespace DBUtility.WEBEditionName
             }
         }
         #endregion
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

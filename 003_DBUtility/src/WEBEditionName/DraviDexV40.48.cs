@@ -3,15 +3,13 @@ using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using System.Data;
-using DBUtility.MyEnum;
 using Model;
 using System.Drawing.Imaging;
-using DBUtility.MyPageController;
 using System.Web;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         #region  销售单商品详情购买赠送
 

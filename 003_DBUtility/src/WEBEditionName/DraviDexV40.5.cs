@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// Description of DraviDexV40.
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         #region DraviDexV40 初始化
         /// <summary>

@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
     /// Data access for dealer users, producers and user rights. Every value put into SQL text goes
     /// through SqlText first.
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         public override int InsertDealerUsers(DataTable dt, string DBName)
         {
@@ -90,15 +90,6 @@ namespace DBUtility.WEBEditionName
                 ssql.Append("select * from AElf.Dealer_UserRights where Parentid<>'0031' " + sWhere + sWhere2 + " ");
             }
             return common.GetDataTableInfo(BaseCommon.GetAccDb(DBName), ssql.ToString());
-        }
-
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a '...' literal without ending it. A
-        /// null input returns null.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

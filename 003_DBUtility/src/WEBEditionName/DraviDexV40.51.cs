@@ -103,14 +103,5 @@ namespace DBUtility.WEBEditionName
             // Every branch assigns until, so the command never runs with the empty initial text.
             return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), until)), DataAccessHelpers.IntConstants.GetIndex(127760));
         }
-
-        /// <summary>
-        /// Doubles each single quote so the value stays inside a single-quoted SQL literal, e.g.
-        /// a'b becomes a''b. Null is returned as null, not as an empty string.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

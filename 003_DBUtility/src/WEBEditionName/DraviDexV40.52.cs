@@ -1,6 +1,6 @@
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         public override System.Data.DataTable GetDealerBankSelector(System.String typeId, System.String UserId, System.String aparidd, System.String DBName)
         {

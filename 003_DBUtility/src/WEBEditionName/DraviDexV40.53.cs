@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 高级复盘模式V4.0
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 获取二级代理商
@@ -216,11 +216,6 @@ namespace DBUtility.WEBEditionName
             strSql.Append(StringUtil.StringJoin(ServerDBSql.DraviDex.DeleteCopyRightsSql, EscapeSql(loginid), ServerDBSql.DraviDex.DeleteCopyRightsWherepropertyid, EscapeSql(fromid), ServerDBSql.DraviDex.DeleteCopyRightsTxt));
 
             return ExecuteNonQuery(StringUtil.StringJoin(ServerDBSql.DraviDex.StringSplitSemicolon, ExecuteScalar<string>(DbHelper.MySqlCommDBName, string.Format(ServerDBSql.DraviDex.GetDealerClientDBName, DBName))), strSql.ToString());
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -132,7 +132,7 @@ FROM
         #endregion
 
         #region 获取经销商公告列表
-        public override DataTable DealersNoticesList(int page, int pagesize, out int count, string begindate, string enddate, string title, string DBName)
+        public override DataTable DealersNoticesList(int page, int pagesize, ref int count, string begindate, string enddate, string title, string DBName)
         {
             StringBuilder strWhere = new StringBuilder();
             if (!string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
@@ -197,12 +197,5 @@ FROM
         }
 
         #endregion
-
-        private static string EscapeSqlValue(string value)
-        {
-            // Doubling each single quote keeps the value inside its quoted SQL literal. A null
-            // input returns null, which string concatenation turns into an empty literal.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

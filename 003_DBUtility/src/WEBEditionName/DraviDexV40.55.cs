@@ -4,14 +4,13 @@ using System.Data.SQLite;
 using System.Globalization;
 using System.Linq;
 using System.Text;
-using DBUtility.Model;
 
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
     /// Client/Server签到易V4.0版数据库操作类
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 修改公告
@@ -182,13 +181,6 @@ namespace DBUtility.WEBEditionName
             // loaded to count it.
             count = int.Parse(Helper.OleDbType().Adapter(Helper.OleDbType().GetConnectionString(DBName), sqlCount).Rows.Count.ToString());
             return Helper.OleDbType().Select(Helper.OleDbType().GetConnectionString(DBName), sql).Tables[0];
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubling single quotes keeps the value inside one SQL string literal. A null input
-            // stays null, and string.Format writes it as empty text.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string SqlInteger(string value)

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     {
         private static readonly string[] PutFields = new string[] { "putcomment", "putqty", "putprice" };
 
-        private static string SqlNumber(string value)
+        private static string SqlNumberInvariant(string value)
         {
             decimal parsed;
             if (value == null || !decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out parsed))
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                     foreach (DataRow dr in dt.Rows)
                     {
                         string insertstr = "insert into HPType (billnid,recid,putqty,putprice,putcomment,ifkill,fullname) values ({0},'{1}',{2},{3},0,{4},'{5}')";
-                        insertstr = string.Format(insertstr, SqlNumber(billNid), dr["recid"].ToString(), 0, 0, dr["ifkill"], dr["fullname"].ToString().Replace("'", "''"));
+                        insertstr = string.Format(insertstr, SqlNumberInvariant(billNid), dr["recid"].ToString(), 0, 0, dr["ifkill"], dr["fullname"].ToString().Replace("'", "''"));
                         int resultInt = OleDbHelper.ExecuteNonQuery(dboledb.OleDb(DBName), insertstr);
                     }
                 }
@@ -179,9 +179,9 @@ namespace DBUtility.WEBEditionName
                     }
                 }
                 bool tempToU22 = this.ToU20(DBName);
-                string spArgs = string.Format("select d.billnid,d.recid,p.fullname,ifkill=iif(isnull(d.ifkill),0,d.ifkill),putcomment=iif(isnull(d.putcomment),'',d.putcomment),putqty=iif(isnull(d.putqty),0,d.putqty),putprice=iif(isnull(d.putprice),0,d.putprice) from B where rlistid between {0} and {1} and  d.billnid={2} ", page + 1, page + pagesize, SqlNumber(billNid));
+                string spArgs = string.Format("select d.billnid,d.recid,p.fullname,ifkill=iif(isnull(d.ifkill),0,d.ifkill),putcomment=iif(isnull(d.putcomment),'',d.putcomment),putqty=iif(isnull(d.putqty),0,d.putqty),putprice=iif(isnull(d.putprice),0,d.putprice) from B where rlistid between {0} and {1} and  d.billnid={2} ", page + 1, page + pagesize, SqlNumberInvariant(billNid));
 
-                string str = string.Format("select d.* from C where D.billnid={0}", SqlNumber(billNid));
+                string str = string.Format("select d.* from C where D.billnid={0}", SqlNumberInvariant(billNid));
                 count = Convert.ToInt32(OleDbHelper.GetSingle(dboledb.OleDb(DBName), str));
                 return OleDbHelper.Query(dboledb.OleDb(DBName), spArgs).Tables[0];
             }
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
         {
 
             string querystr = "update  HPType set putqty={0},putprice={1} where billnid={2}";
-            querystr = string.Format(querystr, SqlNumber(qty), SqlNumber(price), SqlNumber(billNid));
+            querystr = string.Format(querystr, SqlNumberInvariant(qty), SqlNumberInvariant(price), SqlNumberInvariant(billNid));
             return OleDbHelper.ExecuteNonQuery(dboledb.OleDb(DBName), querystr) > 0;
         }
 
@@ -217,7 +217,7 @@ namespace DBUtility.WEBEditionName
                 throw new ArgumentException("Unknown field: " + field);
             }
             string querystr = "update HPType set {0}='{1}' where recid={2}";
-            querystr = string.Format(querystr, column, (value ?? string.Empty).Replace("'", "''"), SqlNumber(tyepid));
+            querystr = string.Format(querystr, column, (value ?? string.Empty).Replace("'", "''"), SqlNumberInvariant(tyepid));
             return OleDbHelper.ExecuteNonQuery(dboledb.OleDb(DBName), querystr) > 0;
             
             
@@ -231,7 +231,7 @@ namespace DBUtility.WEBEditionName
         public override bool BoolHttpBillBtype(string billnumberId, string DBName)
         {
             string querystr = "select count(*) from HBill where bid={0}";
-            querystr = string.Format(querystr, SqlNumber(billnumberId));
+            querystr = string.Format(querystr, SqlNumberInvariant(billnumberId));
             return Convert.ToInt32(OleDbHelper.GetSingle(dboledb.OleDb(DBName), querystr)) > 0;
         }
 
@@ -249,7 +249,7 @@ namespace DBUtility.WEBEditionName
             string spArgs = "insert into HBill(bid,bname,objid,begdate,enddate,empid,date) values ({0},'{1}',{2},?,?,{3},?)  ";
 
 
-            spArgs = string.Format(spArgs, SqlNumber(billnumberId), (httpBillName ?? string.Empty).Replace("'", "''"), SqlNumber(btypeid), SqlNumber(LoginID), endDate, LoginID, DateTime.Now);
+            spArgs = string.Format(spArgs, SqlNumberInvariant(billnumberId), (httpBillName ?? string.Empty).Replace("'", "''"), SqlNumberInvariant(btypeid), SqlNumberInvariant(LoginID), endDate, LoginID, DateTime.Now);
 
             if (OleDbHelper.ExecuteNonQuery(dboledb.OleDb(DBName), spArgs) > 0)
             {
@@ -270,12 +270,12 @@ namespace DBUtility.WEBEditionName
         {
             string sqlupdate = " update HBill set bname='{0}',objid={1},begdate={2},enddate={3},empid={4} where bid={5} ";
 
-            sqlupdate = string.Format(sqlupdate, (httpBillName ?? string.Empty).Replace("'", "''"), SqlNumber(btypeid), staDate, endDate, SqlNumber(LoginID), SqlNumber(billnumberId));
+            sqlupdate = string.Format(sqlupdate, (httpBillName ?? string.Empty).Replace("'", "''"), SqlNumberInvariant(btypeid), staDate, endDate, SqlNumberInvariant(LoginID), SqlNumberInvariant(billnumberId));
 
             if (OleDbHelper.ExecuteNonQuery(dboledb.OleDb(DBName), sqlupdate) > 0)
             {
                 string sqlStr = "delete from HPType where billnid={0}";
-                sqlStr = string.Format(sqlStr, SqlNumber(billnumberId));
+                sqlStr = string.Format(sqlStr, SqlNumberInvariant(billnumberId));
 
                 int resultInt = OleDbHelper.ExecuteNonQuery(dboledb.OleDb(DBName), sqlStr);
 
@@ -318,7 +318,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelHttpPtype(string typeid, string billnid, string DBName)
         {
             string sqlDelete = "delete from HPType where recid={0} and billnid={1}";
-            sqlDelete = string.Format(sqlDelete, SqlNumber(typeid), SqlNumber(billnid));
+            sqlDelete = string.Format(sqlDelete, SqlNumberInvariant(typeid), SqlNumberInvariant(billnid));
             return OleDbHelper.ExecuteNonQuery(dboledb.OleDb(DBName), sqlDelete) > 0;
         }
 

@@ -6,7 +6,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         public override bool UpdateDealersData(Model.Belrator_Register model, string virualname, string DbName)
         {

@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         public override DataTable GetDataByDate(string contion, string DbName)
         {

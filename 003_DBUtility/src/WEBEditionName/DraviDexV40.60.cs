@@ -7,7 +7,7 @@ using System.Data;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 :BaseWEBEditionName
+    public partial class DraviDexV40 :BaseWEBEditionName
     {
         /// <summary>
         /// Builds the notice list for one edition: reads task records for eTypeid, rebuilds the
@@ -153,15 +153,6 @@ namespace DBUtility.WEBEditionName
             fsbsql.Append(ResourceStrings.GetString(345905));
             i = NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), fsbsql.ToString());
             return model;
-        }
-
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a quoted SQL string literal; null passes
-        /// through as null.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
-using DBUtility.Base;
 using System.Data;
 using System.Web;
 using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// Rebuilds Belrator_Upimage for the given category, then returns each reference row
@@ -186,15 +185,6 @@ namespace DBUtility.WEBEditionName
             seed = DbHelperSQL.connectionDB(DbName).ExecuteNonQuery(textB.ToString());
 
             return listView;
-        }
-
-        /// <summary>
-        /// This doubles single quotes so a value stays inside a quoted SQL literal, for example
-        /// O'Brien becomes O''Brien. A null input is returned as null.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

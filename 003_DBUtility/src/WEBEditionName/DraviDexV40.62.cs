@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// Reads one day's page records, copies them into a work table, then returns only the text
     /// pages, each with its image files.
     /// </summary>
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         #region 拓普清华平面v4.0在线版
         public override List<Belrator_UpimageModel> GetDataByDateDetail(string Date, string dateType, string pagetype, string DbName)
@@ -178,12 +178,6 @@ namespace DBUtility.WEBEditionName
 
         }
 
-        private static string SqlText(string value)
-        {
-            // Doubles single quotes so a value cannot end the SQL literal it is placed in. Null is
-            // passed through unchanged.
-            return value == null ? null : value.Replace("'", "''");
-        }
         #endregion
     }
 }

@@ -6,17 +6,8 @@ using System.Data.SQLite;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
-        /// <summary>
-        /// Doubles each single quote so the value stays inside its quoted SQL literal, e.g. O'Neil
-        /// becomes O''Neil. A null input stays null and concatenates as an empty string.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// Lists APPTABLE rows for one BTYPE, joined to its FULLNAME, with the highest WORKFLAG
         /// first and then by LABNO.

@@ -1,5 +1,4 @@
 using Model;
-using Model.B2B;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -7,7 +6,7 @@ using System.Linq;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40:BaseWEBEditionName
+    public partial class DraviDexV40:BaseWEBEditionName
     {
         /// <summary>
         /// 根据当前人员的权限，和参数设置处理角色权限问题
@@ -430,11 +429,6 @@ FROM
             {
                 return false;
             }
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         internal sealed class ReportSettings

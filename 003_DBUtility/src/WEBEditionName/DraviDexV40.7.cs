@@ -12,7 +12,6 @@ using System.Web;
 using System.Linq;
 using System.Drawing.Imaging;
 using Aspose.Cells;
-using ICSharpCode.SharpZipLib.Checksums;
 using ICSharpCode.SharpZipLib.Zip;
 using DBUtility;
 

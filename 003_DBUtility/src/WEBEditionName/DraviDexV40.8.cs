@@ -7,7 +7,7 @@ using System.Security.Cryptography;
 using Support;
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// 根据用户ID获取商品视图菜单

@@ -6,7 +6,7 @@ using System.Data.OleDb;
 
 namespace DBUtility.WEBEditionName
 {
-    public class DraviDexV40 : BaseWEBEditionName
+    public partial class DraviDexV40 : BaseWEBEditionName
     {
         /// <summary>
         /// Builds one of four SQL shapes and returns the rows it selects. The shape depends first
@@ -179,15 +179,6 @@ namespace DBUtility.WEBEditionName
             {
                 return DataAccessHelpers.IntConstants.GetIndex(116800);
             }
-        }
-
-        /// <summary>
-        /// Doubles every single quote so the value can sit inside a quoted SQL literal, e.g. ab'c
-        /// becomes ab''c. A null value is returned as null, not as an empty string.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -1,4 +1,3 @@
-using DBUtility.OtherClass;
 using System;
 using System.Data;
 using System.Data.Common;
@@ -6,7 +5,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-	public class DraviDexV40 : BaseWEBEditionName
+	public partial class DraviDexV40 : BaseWEBEditionName
 	{
 		/// <param name="limit">权限代码</param>
 		/// <param name="loginid">当前登录ID</param>

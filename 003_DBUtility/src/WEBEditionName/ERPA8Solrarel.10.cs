@@ -188,14 +188,5 @@ namespace DBUtility.WEBEditionName
             }
             return IntConstants.GetIndex(8908);
         }
-
-        /// <summary>
-        /// Doubles every single quote so the value can sit inside a quoted SQL literal, e.g. "a'b"
-        /// becomes "a''b". Null passes through unchanged.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
     /// Permission-setting data access for this edition. Every query and command here gets its
     /// connection string from CommonFun.hjodbcserver for the given DBName.
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         public override int UpdateWLTBankRights (string EditionName ,string AtypeId, string PZT, string UserId,string DBName)
         {

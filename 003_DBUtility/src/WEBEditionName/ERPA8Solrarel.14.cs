@@ -7,7 +7,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         private static string EscapeQuotes(string value)
         {

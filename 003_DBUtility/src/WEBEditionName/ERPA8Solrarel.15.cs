@@ -1,5 +1,4 @@
 #region 命名空间
-using DBUtility.Helper;
 using System;
 using System.Data;
 using System.Text;
@@ -7,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 删除商品组合

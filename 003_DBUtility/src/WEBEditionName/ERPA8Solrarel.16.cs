@@ -5,7 +5,7 @@ using Texts = DBUtility.WEBEditionName.DataAccessHelpers.ResourceStrings;
 
 namespace DBUtility.WEBEditionName
 {
-	public class ERPA8Solrarel : BaseWEBEditionName
+	public partial class ERPA8Solrarel : BaseWEBEditionName
     {
 
 
@@ -123,11 +123,6 @@ namespace DBUtility.WEBEditionName
             CommandText.Append(String.Format("Update t_cfgitem set SysValue='{0}' where SysName='ts_Web_SB_TimeSpanFlag';", SqlText(tine)));
 
             return MSSQLHelper.ExcuteNonquery(DBHelperSQL.ConnectionStringLocalTransaction(DBName), CommandText.ToString());
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// ERP专业版对适应SQL2000的优化
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 设置商品价格优先权！
@@ -266,18 +266,6 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Format(@"Insert RtrQryJob (RtrQryJobID,CreateUserID,CreateTime,RtrId,Locked) 
                                              values('{0}','{1}','{2}','{3}','1')", "ERPA" + timeStr, SqlText(loginId), createTime, SqlText(cid));
             return DbHelperSQL.ExecuteSql(DBName, strSql) > 0;
-        }
-
-        /// <summary>
-        /// SQL字符串转义
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string SqlText(string value)
-        {
-            // Doubles each single quote so a value can sit inside a quoted SQL literal. A null
-            // value stays null.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -17,7 +17,7 @@ using Newtonsoft.Json.Linq;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         public override bool PLTJData(string typeid, string DBName)
         {

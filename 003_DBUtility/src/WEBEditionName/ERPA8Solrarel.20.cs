@@ -3,17 +3,8 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
-        /// <summary>
-        /// Doubles single quotes so the value stays inside a quoted SQL literal. Null passes
-        /// through as null. % and _ in the value still act as LIKE wildcards.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
         {
             string strSql = "", where = "";

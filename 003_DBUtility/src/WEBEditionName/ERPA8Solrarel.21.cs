@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         public override DataTable GetBtypeSignList(string loginid, string EtypeId, string BtypeId, string BeginTime, string EndTime, int page, int pagesize, ref int count, string DBName, string maxAccuracy, string minAccuracy)
         {
@@ -131,11 +131,6 @@ namespace DBUtility.WEBEditionName
             stringBuilder.AppendLine(" SELECT bm.FNumber, bm.FName AS bmname, xm.usercode,xm.Name AS XMName, xm.loginname");
             stringBuilder.AppendLine(string.Concat(" FROM (select*from UserInfo where isnull(IsClockin,1)=1 and ID not in(select distinct GroupForID from UserGroup where GroupForID is not null))  xm INNER JOIN  v_ext_Attendance_Department bm ON xm.departmentid = bm.FItemId   WHERE 1 = 1 ", text));
             return DbHelperSQL.dBQuery(DBName).Query(stringBuilder.ToString()).Tables[0];
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string SqlNumber(string value)

@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="count">记录数</param>
         /// <param name="loginid">用户名</param>
         /// <param name="DBName">数据库名</param>
-        public override DataTable GetBelratorUserRight(int page, int pagesize, out int count, string loginid, string DBName)
+        public override DataTable GetBelratorUserRight(int page, int pagesize, ref int count, string loginid, string DBName)
         {
             string strons = string.Format(@" 
                                             SELECT COLNAME,ISSHOW,STATE
@@ -210,7 +210,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="count">记录数</param>
         /// <param name="strWhere">Where字符串</param>
         /// <param name="DBName">数据库名</param>
-        public override DataTable GetTableBtypeLodeBysale(int page, int pagesize, out int count, string strWhere, string DBName)
+        public override DataTable GetTableBtypeLodeBysale(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
             string strCheck = string.Format("select * from btypelode j left join RECORDLODE r on r.lodeid=j.lodeid WHERE LODEUSERCODE<>'' and {0}", strWhere);
             count = Convert.ToInt32(ConnectionStringFactory.GetInstance(DBName).DBOpenCommonApp().ExecuteScalar("Select count(1) from (" + strCheck +
@@ -246,7 +246,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="count">记录数</param>
         /// <param name="strWhere">Where字符串</param>
         /// <param name="DBName">数据库名</param>
-        public override DataTable Getlodecus(int page, int pagesize, out int count, string strWhere, string DBName)
+        public override DataTable Getlodecus(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
 
             string strCheck = string.Format("SELECT b.DATACODE,b.DATATAG,b.ETYPEID,b.LODEID,(select laberctype from claimuser where claimuser.etypeid = b.ETYPEID) LABERCTYPE  FROM ERPLODEETYPE a ," +

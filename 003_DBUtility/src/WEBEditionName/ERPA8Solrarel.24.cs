@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-public class ERPA8Solrarel : BaseWEBEditionName
+public partial class ERPA8Solrarel : BaseWEBEditionName
 {
 
     private static string Sql(int key)

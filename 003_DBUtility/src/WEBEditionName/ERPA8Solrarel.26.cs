@@ -6,13 +6,8 @@ namespace DBUtility.WEBEditionName
     using System.Data.SQLite;
     using System.Text;
 
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override DataTable GetCallPlanningDetailList(int page, int pagesize, ref int count, string loginid, string date, string DBName)
         {
             string cmdText = string.Format("select etypeid as id from Sal_CalllListBody where etypeid = '{0}' and date ='{1}' and isnull(check1,0) in (2,3) and bustype='1' ", EscapeSql(loginid), EscapeSql(date));

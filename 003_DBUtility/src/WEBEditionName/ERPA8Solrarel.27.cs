@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel: BaseWEBEditionName
+    public partial class ERPA8Solrarel: BaseWEBEditionName
     {
         #region 删除一条呼入计划表及下面明细记录
         /// <summary>
@@ -234,10 +234,5 @@ namespace DBUtility.WEBEditionName
 
         }
         #endregion
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// ERP版本:90自定义后
     /// </summary>
-	public class ERPA8Solrarel : BaseWEBEditionName
+	public partial class ERPA8Solrarel : BaseWEBEditionName
 	{
         #region 简易拜访分配计划
         /// <summary>

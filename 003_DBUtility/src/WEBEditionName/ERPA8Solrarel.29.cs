@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 超签
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 客户列表(临时)

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// <summary> 
     /// 监管平台 顶层版
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 灰度照片墙

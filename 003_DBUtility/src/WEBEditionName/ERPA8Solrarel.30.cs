@@ -4,10 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web.Configuration;
-using ManagingSystem.DataAccess;
-using ManagingSystem.Common;
-using ManagingSystem.Model.ViewModel;
-using ManagingSystem.ToolsClass;
 #endregion
 
 namespace DBUtility.WEBEditionName
@@ -263,15 +259,6 @@ namespace DBUtility.WEBEditionName
             }
             string sqlCmd = @"select count(*) from pBranch as g where 1=1 " + strWhere;
             return Convert.ToInt32(DBHelperSQL.ExecuteScalar(DBUtility.AttachSqlConnection.AttachMainSqlConnection(DBName), sqlCmd));
-        }
-
-        /// <summary>
-        /// Doubling single quotes keeps the value inside a T-SQL string literal. Null is returned
-        /// unchanged. % and _ are not escaped, so they still act as LIKE wildcards.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
         }
 
         /// <summary>

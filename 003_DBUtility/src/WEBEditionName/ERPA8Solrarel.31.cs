@@ -4,7 +4,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         public override DataTable GetBranchBack(int pagesize, int page, string parid, string DBName)
         {
@@ -84,11 +84,6 @@ namespace DBUtility.WEBEditionName
                 Sql = Sql + strWhere;
             }
             return SqlDBUtility.GetSqlDataSet(SqlDBUtility.SqlConn(DBName), Sql).Tables[0];
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 客户端ERPA8Solrarel
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 考勤统计表
@@ -32,16 +32,16 @@ namespace DBUtility.WEBEditionName
                     string[] data = new string[6];
                     data[0] = wherestatl;
                     data[1] = "DATE_FORMAT(`at`.`adate`,'{0}')>=DATE_FORMAT(STR_TO_DATE('";
-                    data[2] = EscapeSql(starttime);
+                    data[2] = EscapeSqlWithBackslash(starttime);
                     data[3] = "<=DATE_FORMAT(STR_TO_DATE('";
-                    data[4] = EscapeSql(endtime);
+                    data[4] = EscapeSqlWithBackslash(endtime);
                     data[5] = "'";
                     wherestatl = string.Concat(data);
                 }
             }
             if (!Func.CheckNull(employee))
             {
-                wherestatl = string.Concat(wherestatl, "id", EscapeSql(employee), "id");
+                wherestatl = string.Concat(wherestatl, "id", EscapeSqlWithBackslash(employee), "id");
             }
             StringBuilder str_sql = new StringBuilder();
             string strStatJudge = "GuoShiFei";
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
             //职员
             if (Func.IntTypeConvertObj(employeeid) != 0)
             {
-                str_sql.Append(string.Concat("id", EscapeSql(employeeid), "'"));
+                str_sql.Append(string.Concat("id", EscapeSqlWithBackslash(employeeid), "'"));
             }
 
             //日期
@@ -100,11 +100,11 @@ namespace DBUtility.WEBEditionName
             {
                 if (Func.IntTypeConvertObj(starttime) > 200000)
                 {
-                    str_sql.Append(string.Concat("date", EscapeSql(starttime), "'"));
+                    str_sql.Append(string.Concat("date", EscapeSqlWithBackslash(starttime), "'"));
                 }
                 else
                 {
-                    str_sql.Append(string.Concat("month", EscapeSql(starttime), "'"));
+                    str_sql.Append(string.Concat("month", EscapeSqlWithBackslash(starttime), "'"));
                 }
             }
             str_sql.Append("GROUP BY `at`.`adate`");
@@ -195,7 +195,7 @@ namespace DBUtility.WEBEditionName
             return newDt;
         }
 
-        private static string EscapeSql(string value)
+        private static string EscapeSqlWithBackslash(string value)
         {
             if (value == null)
             {

@@ -272,12 +272,5 @@ namespace DBUtility.WEBEditionName
             var sName = "select * from U8_Solrarel_UserRegister";
             return Get_Data.GetDataTable(Get_LoginSql.GetLoginSql(DbName).ExecuteDataTable(sName));
         }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubles each single quote so the value stays inside a '...' SQL literal; null passes
-            // through unchanged, so string.Format then inserts an empty string.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
    /// top_erpsoftregister. Values are written into the SQL text as escaped literals rather than
    /// passed as parameters.
    /// </summary>
-   public class ERPA8Solrarel:BaseWEBEditionName
+   public partial class ERPA8Solrarel:BaseWEBEditionName
     {
        /// <summary>
        /// 获取已登记终端
@@ -183,10 +183,10 @@ namespace DBUtility.WEBEditionName
            LoadSql += ",CSHI='" + SqlText(Shi) + "'";
            // SqlNumber returns the bare word NULL for non-numeric text, so the column is set to
            // NULL and the statement still runs.
-           LoadSql += ",IREGISTERTYPE=" + SqlNumber(RegisterType) + "";
+           LoadSql += ",IREGISTERTYPE=" + SqlNumberOrNull(RegisterType) + "";
            LoadSql += ",CPERSON='" + SqlText(Person) + "'";
            LoadSql += ",CTEL='" + SqlText(Tel) + "'";
-           LoadSql += ",IUSERCOUNT=" + SqlNumber(Usercount) + "";
+           LoadSql += ",IUSERCOUNT=" + SqlNumberOrNull(Usercount) + "";
            LoadSql += ",CPAYFOR='" + SqlText(Payfor) + "'";
            LoadSql += ",CBANBEN='" + SqlText(banben) + "'";
            LoadSql += " where CID='" + SqlText(id) + "'";
@@ -234,10 +234,10 @@ namespace DBUtility.WEBEditionName
            LoadSql += ",CCOMPANY='" + SqlText(Company) + "'";
            LoadSql += ",CSHENG='" + SqlText(Sheng) + "'";
            LoadSql += ",CSHI='" + SqlText(Shi) + "'";
-           LoadSql += ",IREGISTERTYPE=" + SqlNumber(RegisterType) + "";
+           LoadSql += ",IREGISTERTYPE=" + SqlNumberOrNull(RegisterType) + "";
            LoadSql += ",CPERSON='" + SqlText(Person) + "'";
            LoadSql += ",CTEL='" + SqlText(Tel) + "'";
-           LoadSql += ",IUSERCOUNT=" + SqlNumber(Usercount) + "";
+           LoadSql += ",IUSERCOUNT=" + SqlNumberOrNull(Usercount) + "";
            LoadSql += ",CPAYFOR='" + SqlText(Payfor) + "'";
            LoadSql += ",CBANBEN='" + SqlText(banben) + "'";
            LoadSql += " where CID='" + SqlText(id) + "'";
@@ -274,24 +274,11 @@ namespace DBUtility.WEBEditionName
        }
 
        /// <summary>
-       /// 转义SQL字符串值
-       /// </summary>
-       /// <param name="value"></param>
-       /// <returns></returns>
-       private static string SqlText(string value)
-       {
-           // Doubling each single quote keeps the value inside its quoted SQL literal, so O'Neil
-           // is written as O''Neil. A null input stays null, and concatenating it between quotes
-           // produces the empty literal ''.
-           return value == null ? null : value.Replace("'", "''");
-       }
-
-       /// <summary>
        /// 校验SQL数值
        /// </summary>
        /// <param name="value"></param>
        /// <returns></returns>
-       private static string SqlNumber(string value)
+       private static string SqlNumberOrNull(string value)
        {
            decimal number;
            // Parsing uses the invariant culture with the Float style, so "12", "1.5" and "-3e2"

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// ERP-A8-Solrarel
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 设备注册

@@ -333,13 +333,6 @@ namespace DBUtility.WEBEditionName
         }
         #endregion
 
-        private static string SqlText(string value)
-        {
-            // Doubles single quotes so the value can sit inside a '...' literal, e.g. O'Neil
-            // becomes O''Neil. null is returned unchanged.
-            return value == null ? value : value.Replace("'", "''");
-        }
-
         private static string SqlInList(string values)
         {
             // Splits on commas, so a single id must not contain one. An empty input yields one

@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// Web版ERPA8Top90数据访问层
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 获取数据

@@ -12,7 +12,7 @@ using System.Xml.Serialization;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         public override DataTable GetDetails(string billnumberid, int pageSize, int page, ref int count, string DBName)
         {

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// ERPA8Solrarel
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         #region 1.2.8 库存报警 慢
 
@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
         /// 通过单据显示库存供应商明细
         /// </summary>
         public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid,
-            int pageSize, int page, out int count, string DBName)
+            int pageSize, int page, ref int count, string DBName)
         {
 
             StringBuilder strSql = new StringBuilder();

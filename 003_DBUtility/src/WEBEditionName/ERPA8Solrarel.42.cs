@@ -185,14 +185,5 @@ ORDER BY PTypeNumber";
             return ConnectDB.getInstance().Select(DBName, sql);
         }
         #endregion
-
-        private static string SqlText(string value)
-        {
-            // Doubles each single quote so the value cannot end the quoted SQL literal it is
-            // placed in. A null stays null, and string.Format writes a null argument as an empty
-            // string, so the literal becomes ''.
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.Text;
-using DBUtility.WEBEditionName.adapter;
 
 namespace DBUtility.WEBEditionName
 {
@@ -215,11 +214,6 @@ namespace DBUtility.WEBEditionName
                 return true;
             }
             return false;
-        }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

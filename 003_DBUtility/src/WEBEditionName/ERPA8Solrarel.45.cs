@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// Keeps promotion stock lines and promotion scheme types for stock bills in helper tables,
     /// creating the tables on demand and filling them from the promotion rules that match a bill.
     /// </summary>
-    public class ERPA8Solrarel:BaseWEBEditionName
+    public partial class ERPA8Solrarel:BaseWEBEditionName
     {
 
         /// <summary>

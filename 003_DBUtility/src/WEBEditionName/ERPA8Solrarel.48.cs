@@ -123,12 +123,5 @@ namespace DBUtility.WEBEditionName
             }
             return SqlHelper.ExecuteNonQuery(SqlHelper.GetSqlConnectString(DBName), sql);
         }
-
-        private static string SqlText(string value)
-        {
-            // Doubles single quotes so the value can sit inside a quoted SQL literal; null is
-            // returned unchanged.
-            return value == null ? value : value.Replace("'", "''");
-        }
     }
 }

@@ -2,7 +2,7 @@ using System.Data;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         public override int ExistsRelationship(string ptypeid, string classid, string DBName)
         {

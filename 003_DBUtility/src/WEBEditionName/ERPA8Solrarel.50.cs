@@ -225,12 +225,12 @@ join promo as t1 on t1.ID=pmgift_List.Master_ID where 1=1{0}", strWhere);
         {
             // The field name is bracket-quoted as an identifier while the value is quote-escaped.
             // Both must name a real pmgift_List column or the batch fails.
-            string strSql = string.Format(@"update pmgift_List set  {1}='{2}' where ID='{0}'", EscapeSqlText(typeid), QuoteIdentifier(fieldName), EscapeSqlText(fieldValue));
+            string strSql = string.Format(@"update pmgift_List set  {1}='{2}' where ID='{0}'", EscapeSqlText(typeid), QuoteIdentifierOrNull(fieldName), EscapeSqlText(fieldValue));
             if (!string.IsNullOrEmpty(fieldValue2))
             {
                 // The second assignment is appended to the same batch, so both updates go to the
                 // server in one call. It runs only when fieldValue2 is non-empty.
-                strSql += string.Format(@" update pmgift_List set  {1}='{2}' where ID='{0}'", EscapeSqlText(typeid), QuoteIdentifier(fieldName2), EscapeSqlText(fieldValue2));
+                strSql += string.Format(@" update pmgift_List set  {1}='{2}' where ID='{0}'", EscapeSqlText(typeid), QuoteIdentifierOrNull(fieldName2), EscapeSqlText(fieldValue2));
             }
             return this.UpdateBySql(strSql, DBName) > 0;
         }
@@ -305,17 +305,7 @@ Remark='{7}',overongoing ={8}  where ID='{9}'", EscapeSqlText(txtbfullname), Esc
         }
         #endregion
 
-        /// <summary>
-        /// Doubling single quotes keeps a value inside its quoted SQL literal: O'Neil becomes
-        /// O''Neil. A null passes through, and string.Format then inserts nothing between the
-        /// quotes.
-        /// </summary>
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        private static string QuoteIdentifier(string name)
+        private static string QuoteIdentifierOrNull(string name)
         {
             // Closing brackets are doubled so the name stays one identifier: a]b becomes [a]]b].
             return name == null ? null : "[" + name.Replace("]", "]]") + "]";

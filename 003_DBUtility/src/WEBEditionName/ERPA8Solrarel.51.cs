@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         public override DataTable GetPunchListByUser(string aLoginID, string aStrDate, string aEndDate, string aType,int pageSize,int page, ref int recordCount, string order,string DBName)
         {

@@ -1,12 +1,11 @@
 using Aspose.Cells;
-using DBUtility.ASPOSEUtility;
 using System;
 using System.Data;
 using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel: BaseWEBEditionName
+    public partial class ERPA8Solrarel: BaseWEBEditionName
     {
 
         public override int SetDealerProducer(string btypeid, string fullname, string DBName)
@@ -196,14 +195,6 @@ namespace DBUtility.WEBEditionName
             // The assembled statement runs against the decrypted DBName, and the rows come back as
             // a DataTable.
             return DBHelperSQLite.GetDataTable(CryptoUtil.DeEDES_ASP(DBName), where);
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubling each single quote keeps the value inside its '...' literal, so O'Neil
-            // becomes O''Neil. Null is returned as null, which String.Concat and String.Format
-            // render as an empty string.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string SqlIdentifier(string value)

@@ -6,7 +6,7 @@ using System.Web.Compilation;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         public override DataTable GetDealerBankSelector(string typeId, string UserId, string aparidd, string DBName)
         {
@@ -182,11 +182,6 @@ namespace DBUtility.WEBEditionName
             }
 
             return Support.InstanceHolder099.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql, db);
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -5,7 +5,7 @@ using Res = DBUtility.WEBEditionName.DataAccessHelpers.ResourceStrings;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 获取经销商选择编辑

@@ -5,13 +5,8 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int CopyBasicRights(string loginid, string fromid,string DBName)
         {
             loginid = SqlText(loginid);

@@ -12,13 +12,8 @@ using System.Web.UI.WebControls;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel:BaseWEBEditionName
+    public partial class ERPA8Solrarel:BaseWEBEditionName
     {
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int UpdateNotice(string delimage, string noticeid, string title, string begindate, string enddate, string content, string loginid, string imageBytes, string DBName)
         {
 

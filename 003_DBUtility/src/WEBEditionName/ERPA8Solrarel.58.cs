@@ -12,11 +12,6 @@ namespace DBUtility.WEBEditionName
 {
     public partial class ERPA8Solrarel : BaseWEBEditionName
     {
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static bool IsComparisonOperator(string op)
         {
             return op != null && System.Text.RegularExpressions.Regex.IsMatch(op,

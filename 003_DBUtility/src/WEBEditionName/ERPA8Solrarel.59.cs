@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// Æì½¢
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         /// <summary>
         /// Doubles each single quote so the value can sit inside a '...' SQL literal. Null stays
@@ -21,15 +21,6 @@ namespace DBUtility.WEBEditionName
         private static string Quote(string value)
         {
             return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
-        /// Wraps a name in brackets and doubles any closing bracket so it can be used as a SQL
-        /// Server identifier. Null becomes the empty identifier [].
-        /// </summary>
-        private static string QuoteIdentifier(string name)
-        {
-            return "[" + (name ?? string.Empty).Replace("]", "]]") + "]";
         }
 
         public override bool IntoHttpBill(string staDate, string endDate, string btypeid, string billNid, string DBName)

@@ -182,14 +182,5 @@ namespace DBUtility.WEBEditionName
             return modelList;
         }
         #endregion
-
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a '...' SQL literal; null is returned
-        /// unchanged.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
     }
 }

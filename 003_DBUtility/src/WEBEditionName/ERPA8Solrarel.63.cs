@@ -178,15 +178,5 @@ namespace DBUtility.WEBEditionName
             num4 = NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), sqlRqu.ToString());
             return models1;
         }
-
-        /// <summary>
-        /// Escapes a value for use inside a single-quoted SQL literal by doubling each quote, so
-        /// O'Brien becomes O''Brien. A null input stays null, and string.Concat then adds nothing
-        /// for that piece.
-        /// </summary>
-        private static string SqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-	public class ERPA8Solrarel : BaseWEBEditionName
+	public partial class ERPA8Solrarel : BaseWEBEditionName
 	{
 		public override List<Belrator_UpimageModel> GetDataByTypeDetail(string imgType, string dateType, string pagetype, string DbName)
 		{

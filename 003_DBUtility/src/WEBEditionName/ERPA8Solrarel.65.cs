@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
 	{
         public override List<Belrator_UpimageModel> GetDataByDateDetail(string Date, string dateType, string pagetype, string DbName)
         {
@@ -145,15 +145,6 @@ namespace DBUtility.WEBEditionName
             _strwhere.Append(StringTable.GetString(345905));
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), _strwhere.ToString());
             return imageList;
-        }
-
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a quoted SQL literal, for example O'Neil
-        /// becomes O''Neil; null stays null.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -9,19 +9,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// ERP 2.0
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSql(string value)
-        {
-            // Doubling each single quote keeps the value inside the surrounding SQL string
-            // literal. A null input returns null, and concatenating null yields an empty literal.
-            return value == null ? null : value.Replace("'", "''");
-        }
         /// <summary>
         /// 进销存客户明细
         /// </summary>

@@ -149,11 +149,6 @@ namespace DBUtility.WEBEditionName
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)), tableIndex);
         }
 
-        private static string EscapeSql(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
-
         internal sealed class SettingsRecord
         {
             public string DefaultStock;

@@ -5,10 +5,8 @@ using Model;
 using System.Data.OleDb;
 using System.Data.Common;
 using System.Data.SqlClient;
-using BasePage;
 using System.Xml.Serialization;
 using System.Linq;
-using BasePage.BaseClass;
 using Newtonsoft.Json.Linq;
 using Aspose.Cells;
 
@@ -204,13 +202,6 @@ namespace DBUtility.WEBEditionName
             // string '-1'.
             mySql.Append("select U.Userid,U.UserName,case when U.ParentUserid='-1' then '顶级用户' else isnull(U1.UserName,'游离用户') end as ParentUserName,LG.LimitName from WLTUser U left join WLTLimitGroup LG on U.LimitId=LG.LimitId left join WLTUser U1 on U.ParentUserid=U1.UserId where U.StatusId=9 and U.UserType=1023 ");
             return SqlHelper.ExecuteTable(CommandType.Text, CustomerHelper.ConnectionString(DBName), mySql.ToString());
-        }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubling single quotes keeps a value inside its quoted literal; null stays null and
-            // is concatenated as an empty string.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static void AddSqlParameters(SqlCommand cmd, SqlParameter[] parameters)

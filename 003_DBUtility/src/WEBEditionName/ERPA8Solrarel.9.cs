@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// A8旗舰版授权信息
     /// </summary>
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         /// <summary>
         /// Builds the company and module listing for one user on the database named by DBName and
@@ -177,14 +177,6 @@ namespace DBUtility.WEBEditionName
             {
                 return IntConstants.GetIndex(8580);
             }
-        }
-
-        /// <summary>
-        /// Doubles each single quote, so O'Brien becomes O''Brien. A null value stays null.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

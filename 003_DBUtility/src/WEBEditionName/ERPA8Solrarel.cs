@@ -7,7 +7,7 @@ using DBUtility;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPA8Solrarel : BaseWEBEditionName
+    public partial class ERPA8Solrarel : BaseWEBEditionName
     {
         public ERPA8Solrarel()
         {

@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 版本与数据库权限设置。
     /// </summary>
-    public class ERPV3IISolrarel : DBUtility.WEBEditionName.BaseWEBEditionName
+    public partial class ERPV3IISolrarel : DBUtility.WEBEditionName.BaseWEBEditionName
     {
         /// <summary>
         /// 获取仓库权限数据，根据参数设置确定仓库权限的数据过滤。

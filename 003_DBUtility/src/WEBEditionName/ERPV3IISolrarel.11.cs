@@ -9,7 +9,7 @@ using System.Web;
 
 namespace DBUtility.WEBEditionName
 {
- public   class ERPV3IISolrarel:BaseWEBEditionName
+ public   partial class ERPV3IISolrarel:BaseWEBEditionName
     {
         public override DataTable GetWLTBankRights(string typeId, string UserId, string aparidd, string type, string DBName)
         {
@@ -278,11 +278,6 @@ namespace DBUtility.WEBEditionName
             }
 
             return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), sql)), IntConstants.GetIndex(43144));
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         #region IISolrarel
         public override DataTable GetWLTBranchList(string sqlWhere, string order, string ParId, string UserId, string DBName)
@@ -157,14 +157,6 @@ namespace DBUtility.WEBEditionName
 
         }
 
-        private static string EscapeSqlValue(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            return value.Replace("'", "''");
-        }
         #endregion
     }
 }

@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// /*显示信息*/
         /// </summary>
-        public override DataTable GetLimitGroupSet(int pagesize, int page, string LimitId, out int count, string DBName)
+        public override DataTable GetLimitGroupSet(int pagesize, int page, string LimitId, ref int count, string DBName)
         {
             string strSql = string.Format(@"              
                                             SELECT IP_Group_ID from Belrator_IP_Restriction_User
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// IP限制分页
         /// </summary>
-        public override DataTable GetBelrator_UserLimitType(string sort, string DBName, out int count, int pagesize, int page, string LimitId)
+        public override DataTable GetBelrator_UserLimitType(string sort, string DBName, ref int count, int pagesize, int page, string LimitId)
         {
             string direction = (sort != null && string.Equals(sort.Trim(), "desc", StringComparison.OrdinalIgnoreCase)) ? "DESC" : "ASC";
             string stract = string.Format(@" SELECT    rownum ,*
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 获取品类群表
         /// </summary>
-        public override DataTable GetPtypeGroup(int pagesize, int page, out int count, string DBName)
+        public override DataTable GetPtypeGroup(int pagesize, int page, ref int count, string DBName)
         {
             string strsql = @"select count(PG_Code) from PG_PtypeGroup";
             count = Convert.ToInt32(DBHelperSQL.GetSingle(DBFactory.DBFactory.GetDBHelper(DBName), strsql));
@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 获取品类群集合
         /// </summary>
-        public override DataTable GetPtypeGroupSet(string PtypeCode, int pagesize, int page, out int count, string DBName)
+        public override DataTable GetPtypeGroupSet(string PtypeCode, int pagesize, int page, ref int count, string DBName)
         {
             string strsql = string.Format(@"select count(PG_ID) from PG_Grouplnfo where PG_ID='{0}'", EscapeSqlLiteral(PtypeCode));
             count = Convert.ToInt32(DBHelperSQL.GetSingle(DBFactory.DBFactory.GetDBHelper(DBName), strsql));

@@ -6,7 +6,7 @@ using System.Data.SQLite;
 
 namespace DBUtility.WEBEditionName
 {
-   public class ERPV3IISolrarel : BaseWEBEditionName
+   public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
        #region 新建用户
        /// <summary>

@@ -4,7 +4,7 @@ namespace DBUtility.WEBEditionName
     using System.Data;
     using System.Text;
 
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         public override DataTable GetTimeset(string DBName)
         {

@@ -4,17 +4,8 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a quoted SQL literal. Null stays null,
-        /// and string.Format renders null as an empty string.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override bool PricePrioritySetMove(string Pricekey, string Sort, string Pricekeyon, string Sorton, string DBName)
         {
             // If any argument is null or empty, this returns false and never touches the database.

@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 平台数据

@@ -6,7 +6,7 @@ using Newtonsoft.Json.Linq;
 
 
 namespace DBUtility.WEBEditionName{
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         #region 供应商及客户资源配置
 

@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
 	using System.Web.SessionState;
 	using Support;
 
-	public class ERPV3IISolrarel : BaseWEBEditionName
+	public partial class ERPV3IISolrarel : BaseWEBEditionName
 	{
 		public override int UpdateSeal(byte[] imageBytes, string indexnum, int imagenum, string DBName)
 		{

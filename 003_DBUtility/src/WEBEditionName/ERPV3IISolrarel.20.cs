@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// ERPV3-II
     /// </summary>
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
 
         #region 【座机管理】基本资料-No.5【Btype考勤报表】点击Btype下钻资料
@@ -230,13 +230,6 @@ namespace DBUtility.WEBEditionName
             return DBHelperSQLP.QuerySP(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
         }
         #endregion 【收藏管理】基本资料-No.5【7450】点击收藏管理,弹出收藏列表
-
-        private static string EscapeSqlValue(string value)
-        {
-            // Doubling single quotes keeps a value such as O'Neil inside its SQL string literal;
-            // null passes through unchanged.
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         private static string FormatSqlNumber(string value)
         {

@@ -1,4 +1,3 @@
-using DBUtility.CommonClass;
 using Model.CommonClass;
 using Support;
 using System;
@@ -7,7 +6,7 @@ using System.Data.SqlClient;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         public override int DeleteCollectionInfo(string nub, string DBName)
         {

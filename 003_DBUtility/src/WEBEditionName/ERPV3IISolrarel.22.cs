@@ -5,7 +5,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 新增信息

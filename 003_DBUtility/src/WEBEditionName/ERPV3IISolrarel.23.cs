@@ -3,11 +3,10 @@ using System.Data;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using System.Text;
-using Auto;
 using Support;
 namespace DBUtility.WEBEditionName
 {
-	public class ERPV3IISolrarel : BaseWEBEditionName
+	public partial class ERPV3IISolrarel : BaseWEBEditionName
 	{
         
         public override int UpOrDownCustomersByLode(string lodeid,string sort,string num, String operation, String DBName)

@@ -22,16 +22,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// ERP_V3_II_Top90网站版
     /// </summary>
-    public class ERPV3IISolrarel: BaseWEBEditionName
+    public partial class ERPV3IISolrarel: BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 获取拜访客户列表
         /// </summary>

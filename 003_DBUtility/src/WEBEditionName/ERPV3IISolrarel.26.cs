@@ -5,7 +5,7 @@ using System.Data;
 using DBUtility;
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel: BaseWEBEditionName
+    public partial class ERPV3IISolrarel: BaseWEBEditionName
     {
 
         public override int DelCallPlanningCustomer(string billid, string customerid, string num, string DBName)

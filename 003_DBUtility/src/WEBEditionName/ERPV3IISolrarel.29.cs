@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
     /// resolves the connection from DBName through Holder135, and returns a table, a count or a
     /// flag.
     /// </summary>
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 判断是否上传了LOGO图片

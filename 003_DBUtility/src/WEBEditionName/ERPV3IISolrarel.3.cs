@@ -9,7 +9,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         #region 3D图册页面
         public override DataTable GetPhotosList(string numcount, string ptypeid, string DBName)

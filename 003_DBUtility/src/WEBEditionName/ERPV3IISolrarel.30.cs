@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 标准版 网页版 退补采购
     /// </summary>
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 获取待退补采购单
@@ -107,11 +107,5 @@ namespace DBUtility.WEBEditionName
             return DbHelperSQL.Query(MainSQL.XPlusTop90DB(DBHelperSQL.ConnectionStringList(DBName), strSql)).Tables[0];
 
         }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 考勤系统。
     /// </summary>
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         public override DataTable GetAttendanceStatisticsList(string starttime, string endtime, string employee, int pagesize, int page, ref int count,string DBName)
         {

@@ -1,13 +1,8 @@
 namespace DBUtility.WEBEditionName
 {
 	using System.Data;
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
-        private static string SqlText(string value)
-        {
-            return value?.Replace("'", "''");
-        }
-
         public override string ifdatecount(string weeks, string DBName)
         {
             string empty = string.Empty;

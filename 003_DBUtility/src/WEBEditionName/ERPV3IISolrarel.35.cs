@@ -5,7 +5,7 @@ using System.Data;
 using Helpers = DBUtility.WEBEditionName.DataAccessHelpers;
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         /// <summary>
         /// 获取注册列表
@@ -212,12 +212,6 @@ namespace DBUtility.WEBEditionName
                 parts[Index(firstSlotKey + i * 4)] = values[i];
             }
             return Helpers.StringJoiner.Join(parts);
-        }
-        private static string EscapeSql(string value)
-        {
-            // Doubles every single quote so a value stays inside its quoted SQL literal, e.g.
-            // O'Neil becomes O''Neil; null passes through unchanged.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -5,13 +5,8 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
-        private static string SqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override DataTable GetDetails(string billnumberid, int pageSize, int page, ref int count, string DBName)
         {
             string sqlcount = @"declare @pageSize int=" + pageSize + @"

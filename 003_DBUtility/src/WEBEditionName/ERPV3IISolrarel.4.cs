@@ -3,16 +3,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 using Aspose.Cells;
-using DBUtility.WEBEditionInterface;
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int GetAddressResolution(string btypeid, string Longitude, string Latitude, string DBName)
         {
             StringBuilder strSql = new StringBuilder();

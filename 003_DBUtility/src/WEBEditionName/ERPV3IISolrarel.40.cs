@@ -5,7 +5,7 @@ namespace DBUtility.WEBEditionName
     using System.Text;
     using DBUtility;
 
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         private static readonly int[] SelectPartIds =
         {
@@ -23,11 +23,6 @@ namespace DBUtility.WEBEditionName
             223551, 183101, 223598, 223645, 223702, 223755, 223808, 223865, 223922, 223977,
             224036, 224093, 224152, 129397, 224209, 224268, 224327, 224386, 224443, 224500
         };
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, ref int count, string DBName)
         {

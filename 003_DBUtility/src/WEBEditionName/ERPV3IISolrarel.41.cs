@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName {
     /// 处理内容：1.处理各个版本sql语句不一致时的sql语句相关比如提取配置及增删改查
     /// 编写时间：2022-1-19 11:31:21
     /// </summary>
-    public class ERPV3IISolrarel : BaseWEBEditionName {
+    public partial class ERPV3IISolrarel : BaseWEBEditionName {
         /// <summary>
         /// 配置单价预警明细信息
         /// </summary>
@@ -371,14 +371,6 @@ namespace DBUtility.WEBEditionName {
 
             // For any other type, sql is still the empty string when it is sent.
             return DbHelperSQLP.ExecuteSql(DbHelperSQLP.ConnectionStringFactory(DBName), sql);
-        }
-
-        /// <summary>
-        /// Doubles each single quote so the value can sit inside a '...' SQL literal; null passes
-        /// through as null, which string.Format and Concat then write as nothing.
-        /// </summary>
-        private static string SqlText(string value) {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         /// <summary>

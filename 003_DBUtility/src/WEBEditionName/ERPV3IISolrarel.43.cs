@@ -89,11 +89,6 @@ namespace DBUtility.WEBEditionName
                 return false;
         }
 
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 获取新单号
         /// </summary>

@@ -1,10 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using DBUtility.ERPV3IISolrarel.CommonHelper;
-using DBUtility.ERPV3IISolrarel.Function;
-using DBUtility.ERPV3IISolrarel.ExportData;
-using DBUtility.ERPV3IISolrarel.Payroll;
 
 namespace DBUtility.WEBEditionName
 {

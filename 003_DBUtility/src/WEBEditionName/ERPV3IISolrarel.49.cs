@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 类ERPV3IISolrarel 的摘要说明
     /// </summary>
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         #region 插入主表
 
@@ -217,15 +217,5 @@ namespace DBUtility.WEBEditionName
 
             return true;
         }
-
-        /// <summary>
-        /// Doubles each single quote so a value can sit inside a '...' SQL literal; for example
-        /// O'Neil becomes O''Neil. A null value stays null.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {        
         /// <summary> 删除配置标签
         /// </summary>

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-   public class ERPV3IISolrarel :BaseWEBEditionName
+   public partial class ERPV3IISolrarel :BaseWEBEditionName
     {
         public bool SavePromoGive(string btypeid, string billNid, string DBName)
         {

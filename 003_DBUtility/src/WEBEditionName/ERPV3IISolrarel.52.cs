@@ -5,7 +5,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         public DataTable GetMonthlyData(string TYPE, string month, string DBName)
         {
@@ -145,11 +145,6 @@ namespace DBUtility.WEBEditionName
             sqlID = sqlID.Substring(0, sqlID.Length - 7);
             strSql.Append(string.Format(@" Select * from tb_Dealer Where CustomerID IN ({0})", sqlID));
             return DbHelperSQL.ReturnSqlExec(DBName).Query(strSql.ToString()).Tables[0];
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -237,10 +237,5 @@ namespace DBUtility.WEBEditionName
 
             return InstanceHolder099.Build(Holder135.Resolve(DBName), strsql, dt2);
         }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -10,7 +10,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-   public class ERPV3IISolrarel :BaseWEBEditionName
+   public partial class ERPV3IISolrarel :BaseWEBEditionName
     {
        #region 经销商分支机构
        /// <summary>

@@ -216,14 +216,5 @@ namespace DBUtility.WEBEditionName
             return helper.ExecuteSql(strSql.ToString());
         }
         #endregion
-
-        /// <summary>
-        /// Doubles single quotes so the value fits inside a '...' SQL literal. Null is returned
-        /// unchanged, and in a concatenation it adds nothing, which leaves an empty literal.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -7,7 +7,7 @@ using System.Data.OleDb;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
 
         public override int UpdateNotice(String delimage, string noticeid, string title , string  begindate , string enddate , string content , string loginid ,string imageBytes, string DBName)
@@ -132,11 +132,6 @@ namespace DBUtility.WEBEditionName
             string sqlCount = string.Format(@"SELECT COUNT(*) FROM tLS_Httporder AS A WHERE A.dr = 0 {0}", aCMDTEXT);
             count = Convert.ToInt32(SqlHelper.ExecuteScalar(SqlHelper.GetConnectionString(DBName), sqlCount));
             return DBUtility.SqlHelper.ExecuteCommand(SqlHelper.GetConnectionString(DBName), sqlpage).Tables[0];
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

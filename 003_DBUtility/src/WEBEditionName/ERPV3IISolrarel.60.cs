@@ -301,10 +301,5 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)),
                     DataAccessHelpers.IntConstants.GetIndex(55528));
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -1,4 +1,3 @@
-using DBUtility.DBEditionAdapter;
 using Model;
 using System;
 using System.Collections.Generic;
@@ -8,7 +7,7 @@ using System.Web;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel:BaseWEBEditionName
+    public partial class ERPV3IISolrarel:BaseWEBEditionName
     {
         public override List<Belrator_UpimageModel> GetDataByCusDetail(string bTypeid, string dateType, string pagetype, string DbName)
         {
@@ -168,15 +167,6 @@ namespace DBUtility.WEBEditionName
             strsql2.Append(" AND c.cusid in(select cusid FROM Belrator_Enseninfo_CloudHisDetail where isdel=0 and  cltrole=1 ");
             DBHelperFactory.Ins(DbName).ExecuteNonQuery(strsql2.ToString());
             return UpData;
-        }
-
-        /// <summary>
-        /// Doubles each single quote so the value can sit inside a '...' SQL literal. Null comes
-        /// back as null, and string.Concat then treats it as an empty string.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 专家品质ERP系统：ERPV3
     /// </summary>
-    public class ERPV3IISolrarel :BaseWEBEditionName
+    public partial class ERPV3IISolrarel :BaseWEBEditionName
     {
         #region 获取员工入职离职信息
 

@@ -6,7 +6,7 @@ using DBUtility.WEBEditionName.DataAccessHelpers;
 
 namespace DBUtility.WEBEditionName//制定版本-登陆图片
 {
-    public class ERPV3IISolrarel: BaseWEBEditionName
+    public partial class ERPV3IISolrarel: BaseWEBEditionName
     {
         /// <summary>
         /// 查询数据
@@ -177,13 +177,6 @@ namespace DBUtility.WEBEditionName//制定版本-登陆图片
             strsql.Append("select [type],replace(count(*),1000,99) as uptime from Belrator_Upimage where pagetype in ('H') group by type");
             int resetcount = DataTool.Instance.ExecuteSql(DbName, strsql.ToString());
             return model;
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubles every single quote so the value can sit inside a '...' SQL literal; a null
-            // input stays null, and every other character passes through unchanged.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -8,7 +8,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         /// <summary>
         /// Builds the upload-page list for one date by staging approved orders in the work table
@@ -160,14 +160,6 @@ namespace DBUtility.WEBEditionName
             builder.Append(" drop table cyvara");
             DBUtility.DbHelperSQL.ExecuteNonQuery(DBUtility.DbHelperSQL.ConnectionString2(DbName), builder.ToString());
             return itemList;
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubles single quotes for use inside a quoted SQL literal, so "O'Neil" becomes
-            // "O''Neil". Null passes through as null, and concatenation then treats it as an empty
-            // string.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -1,12 +1,11 @@
 using System;
 using System.Data;
-using DBUtility.BaseInfoDAO;
 using System.Data.SqlClient;
 using Aspose.Cells;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         #region 2012.1.16 获取打印明细数据
         /// <summary>

@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 基础版本名称为 ERPV3IITop90的版本
     /// </summary>
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         /// <summary>
         /// Lists one page of sales price records and sets count from a separate count query. If the
@@ -182,15 +182,6 @@ namespace DBUtility.WEBEditionName
                 return DataAccessHelpers.IntConstants.GetIndex(56832) != 0;
             }
             return DataAccessHelpers.IntConstants.GetIndex(56836) != 0;
-        }
-
-        /// <summary>
-        /// Doubles every single quote so the value cannot close the surrounding SQL string literal;
-        /// null is returned as null.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         /// <summary>

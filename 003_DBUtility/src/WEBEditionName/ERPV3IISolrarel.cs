@@ -8,7 +8,7 @@ using Aspose.Cells;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         public ERPV3IISolrarel()
         { 

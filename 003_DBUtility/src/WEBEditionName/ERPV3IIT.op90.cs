@@ -7,7 +7,7 @@ using System.Data.OleDb;
 
 namespace DBUtility.WEBEditionName
 {
-    public class ERPV3IISolrarel : BaseWEBEditionName
+    public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         public override int UpdateWLTBankRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
         {

@@ -1,5 +1,4 @@
 using DBUtility;
-using SQLHelperStatic;
 using System;
 using System.Data;
 using System.Data.Common;

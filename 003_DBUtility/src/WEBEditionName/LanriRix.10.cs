@@ -3,7 +3,7 @@ using Model;
 using Support;
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         public override DataTable GetWLTBankRights(string typeId, string UserId, string aparidd, string type, string DBName)
         {

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         #region 通用设置 ==========
        /// <summary>
@@ -241,15 +241,5 @@ namespace DBUtility.WEBEditionName
             return Convert.ToInt32(Talvirel.DBUtility.DbHelperOptDB.GetSingle(DBName, strSql)) > 0;
         }
         #endregion 产品类型分组END
-
-        /// <summary>
-        /// 转义SQL文本中的单引号
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -1,5 +1,3 @@
-using DSUtil;
-using LP.WEBEditionName;
 using Model;
 using System;
 using System.Data;
@@ -13,7 +11,7 @@ namespace DBUtility.WEBEditionName
 	/// Data-access methods for product groups, quick-pick products, user menu rights and
 	/// customer-service accounts, each run against the database named by DBName.
 	/// </summary>
-	public class LanriRix : BaseWEBEditionName
+	public partial class LanriRix : BaseWEBEditionName
 	{
 		/// <summary>
 		/// Doubles single quotes so the value can sit inside a quoted SQL literal; null stays null.
@@ -28,7 +26,7 @@ namespace DBUtility.WEBEditionName
 		/// reaches the SQL text: " 42" gives "42", "-7" gives "-7". Non-numeric or out-of-range
 		/// input throws before any SQL runs.
 		/// </summary>
-		private static string SqlNumber(string value)
+		private static string SqlIntegerParsed(string value)
 		{
 			return long.Parse(value, NumberStyles.Integer, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
 		}
@@ -56,7 +54,7 @@ namespace DBUtility.WEBEditionName
 		public override bool AddPtypeGroupSet(string ptypeid, string commodityBtypeid, string DBName)
 		{
 			string[] commodityBtypeidArray = commodityBtypeid.Split(new char[]{ ',' });
-			string groupId = SqlNumber(ptypeid);
+			string groupId = SqlIntegerParsed(ptypeid);
 			// The existing members of the group are cleared before the new ones are inserted.
 			string cmdText = "DELETE t_PtypeGroupSet WHERE PtypeGroupID=@PtypeGroupID ";
 			// Each batch declares @PtypeGroupID itself because the two ExecNonQuery calls run as
@@ -76,13 +74,13 @@ namespace DBUtility.WEBEditionName
 				{
 					if (i == 0)
 					{
-						cmdText += string.Format("INSERT t_PtypeGroupSet (PtypeGroupID, PtypeID) VALUES (@PtypeGroupID, {0}) ", SqlNumber(editbool));
-						paramString += string.Format("SELECT @ID = {0}; ", SqlNumber(editbool));
+						cmdText += string.Format("INSERT t_PtypeGroupSet (PtypeGroupID, PtypeID) VALUES (@PtypeGroupID, {0}) ", SqlIntegerParsed(editbool));
+						paramString += string.Format("SELECT @ID = {0}; ", SqlIntegerParsed(editbool));
 					}
 					else
 					{
-						cmdText += string.Format("INSERT t_PtypeGroupSet (PtypeGroupID, PtypeID) VALUES (@PtypeGroupID, {0}) ", SqlNumber(editbool));
-						paramString += string.Format("INSERT t_PtypeGroupSet (PtypeGroupID, PtypeID) VALUES (@PtypeGroupID, {0}) ", SqlNumber(editbool));
+						cmdText += string.Format("INSERT t_PtypeGroupSet (PtypeGroupID, PtypeID) VALUES (@PtypeGroupID, {0}) ", SqlIntegerParsed(editbool));
+						paramString += string.Format("INSERT t_PtypeGroupSet (PtypeGroupID, PtypeID) VALUES (@PtypeGroupID, {0}) ", SqlIntegerParsed(editbool));
 					}
 				}
 			}
@@ -106,7 +104,7 @@ namespace DBUtility.WEBEditionName
 		{
 			// Removes a single membership row by its ID, or every row of the group given by
 			// typeid, in one statement.
-			string[] commandStr = new string[]{ " delete t_PtypeGroupSet where ID=", SqlNumber(ptypeId), " or  PtypeGroupID=", SqlNumber(typeid), "" };
+			string[] commandStr = new string[]{ " delete t_PtypeGroupSet where ID=", SqlIntegerParsed(ptypeId), " or  PtypeGroupID=", SqlIntegerParsed(typeid), "" };
 			string CmStr = SqlHelper.RefPreS3(string.Concat(commandStr), new object[0]);
 			int result = SqlHelper.ExecNonQuery(SqlHelper.OpenSqlConn(DBName), CmStr);
 			return result > 0;

@@ -7,7 +7,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 时间点系统 i9考勤机
     /// </summary>
-    public class LanriRix: BaseWEBEditionName
+    public partial class LanriRix: BaseWEBEditionName
     {
         #region
 
@@ -117,11 +117,6 @@ namespace DBUtility.WEBEditionName
             StringBuilder strsql = new StringBuilder();
             strsql.Append(string.Format(@" update AutoCheckInManager set State='{0}',Update_time='{1}'", SqlText(tine), "now()"));
             return DbSqlHelperFactory.ExecuteNonQuery(DBName, strsql.ToString());
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         #endregion

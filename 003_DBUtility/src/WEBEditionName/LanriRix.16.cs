@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         /// <summary>
         /// 铺货价格排序移动
@@ -181,11 +181,5 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format("SELECT ID FROM [TB_CustomerCheck{0}] WHERE LoginId='{1}' AND Date='{2}' AND Cid='{3}';", String.Format("{0:yyyy-MM}", DateTime.Now), SqlText(loginId), String.Format("{0:yyyy-MM}", DateTime.Now), SqlText(cid));
             return DbHelperSQLP.ExecuteSql(DbHelperSQLP.getconnectionString(DBName), sql) > 0;
         }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

@@ -3,7 +3,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         #region 根据数据库名称，返回登录的用户
         /// <summary>

@@ -184,11 +184,6 @@ namespace DBUtility.WEBEditionName
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
         }
 
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string ToSqlNumber(string value)
         {
             decimal number = decimal.Parse(value.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture);

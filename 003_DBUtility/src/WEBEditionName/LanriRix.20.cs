@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SQLite;
-using DBUtility.DAL;
 using Aspose.Cells;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
@@ -20,7 +19,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix: BaseWEBEditionName
+    public partial class LanriRix: BaseWEBEditionName
     {
         public override DataTable GetCusSignimageCountList(string starttime, string endtime, string btypeid, string ifs, string chk1, string chk2, string DBName)
         {

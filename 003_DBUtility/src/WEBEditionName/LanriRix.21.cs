@@ -9,14 +9,10 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// LanriRix的摘要说明
     /// </summary>
-    public class LanriRix :BaseWEBEditionName
+    public partial class LanriRix :BaseWEBEditionName
     {
         #region 解决方案6
         #region Web用户管理
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public override int ifExistLodeName(string lodeName, string type, string etypeid,string DBName)
         {

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         public override int GetAreaSelectoneByLode(string strWhere, string loginid, string BtypeLode, string DBName)
         {

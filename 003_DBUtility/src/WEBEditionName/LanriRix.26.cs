@@ -5,7 +5,7 @@ using System.Data;
 using System.Data.SQLite;
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         public override DataTable GetNewCallPlanningList(string Billid, ref string etypeid, ref string date, string DBName)
         {            
@@ -120,10 +120,6 @@ where CountryAreaID in ('{2}')", i, SqlText(ds.Rows[j]["EmployeeTypeID"].ToStrin
             StringBuilder strSql = new StringBuilder();
             strSql.AppendFormat(@"SELECT Date From Bills_BRABillRelation_finance where EmployeeTypeID='{0}'AND Date='{1}'", SqlText(etypeid), SqlText(date));
             return SQLiteHelper.Query(SQLiteHelper.CreateConnection(DBName), strSql.ToString()).Tables[0];
-        }
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -8,7 +8,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         public override DataTable GetEmBaiCusPlanById(string billid, ref int sort, string DBName)
         {

@@ -3,7 +3,7 @@ namespace DBUtility.WEBEditionName
 	using System;
 	using System.Data;
 	using System.Text;
-	public class LanriRix : BaseWEBEditionName
+	public partial class LanriRix : BaseWEBEditionName
 	{
 		public override DataTable GetSelectCustomersToSimple(string customerid, string billid, string DBName)
 		{

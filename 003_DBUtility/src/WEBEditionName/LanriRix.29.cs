@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Linq.Expressions;
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix:BaseWEBEditionName
+    public partial class LanriRix:BaseWEBEditionName
     {
         public override bool SaveUserConfiguration(string DefaultStock, string UsePriceTrack, string IfNewDataUpdate, string DefaultPriceWay, string Defaultpriceset, string UserPower, string StockStandards, string IsDefaultPrice,string DBName)
         {

@@ -3,15 +3,13 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Text;
-using DapperMini;
-using Wonder.DataBase.OleDb;
 
 namespace DBUtility.WEBEditionName
 {
     /// <summary>
     /// 大屏幕搜索栏数据库操作
     /// </summary>
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         #region 展示分辨率
         /// <summary>
@@ -55,7 +53,7 @@ namespace DBUtility.WEBEditionName
         /// <summary>
         /// 获取标签名称(分辨率)
         /// </summary>
-        public override DataTable GetCommoditiesInfo(int page, int pagesize, out int count, string parid, string typeid, string contion, string search, string DBName)
+        public override DataTable GetCommoditiesInfo(int page, int pagesize, ref int count, string parid, string typeid, string contion, string search, string DBName)
         {
             string strWhere = " and arcposition=" + SqlNumber(parid) + " and arctypesort=8 and Tags like '" + EscapeSql(typeid) + "%' ";
 
@@ -108,7 +106,7 @@ namespace DBUtility.WEBEditionName
             return tagsname.TrimEnd(';');
         }
 
-        public override DataTable GetTagsList(int page, int pagesize, out int count, string strWhere, string DBName)
+        public override DataTable GetTagsList(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
             string sql = DynamicSql.SqlFormat(@"select count(*) from Labels where 1=1 and Label in (select Label from [SelectCheck] {0}) ", strWhere);
             count = Convert.ToInt32(OleDbHelper.ExecuteOleDbScalar(DBHelpers.DBConn(DBName), sql));

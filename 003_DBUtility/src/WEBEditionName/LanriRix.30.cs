@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 公共版部分
     /// </summary>
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         /// <summary>
         /// 更新顶级连锁总部总部Logo图片文件路径
@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateMainLog(string DBName, string path)
         {
             //要查的sql语句检索指定数据库更新文件路径
-            string sqlstr = string.Format(StringTable.GetString(162807), EscapeSql(path), StringTable.GetString(163147));
+            string sqlstr = string.Format(StringTable.GetString(162807), EscapeSqlOrEmpty(path), StringTable.GetString(163147));
             //更新方法,成功返回true,失败返回false
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlstr) > IntConstants.GetIndex(90244);
         }
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
                 //判断门店ID取门店数据
                 if (Holder0612.ToInt(parid) != 0)
                 {
-                    strWhere = string.Format(StringTable.GetString(163986), EscapeSql(parid), StringTable.GetString(3626));
+                    strWhere = string.Format(StringTable.GetString(163986), EscapeSqlOrEmpty(parid), StringTable.GetString(3626));
                 }
             }
 
@@ -64,15 +64,15 @@ namespace DBUtility.WEBEditionName
             {
                 if (aSel.Equals(StringTable.GetString(39499)))
                 {
-                    strWhere = string.Format(StringTable.GetString(980601), EscapeSql(aCondition), StringTable.GetString(980648));
+                    strWhere = string.Format(StringTable.GetString(980601), EscapeSqlOrEmpty(aCondition), StringTable.GetString(980648));
                 }
                 else if (aSel.Equals(StringTable.GetString(12982)))
                 {
-                    strWhere = string.Format(StringTable.GetString(980691), EscapeSql(aCondition), StringTable.GetString(980736));
+                    strWhere = string.Format(StringTable.GetString(980691), EscapeSqlOrEmpty(aCondition), StringTable.GetString(980736));
                 }
                 else if (aSel.Equals(StringTable.GetString(14008)))
                 {
-                    strWhere = string.Format(StringTable.GetString(980781), EscapeSql(aCondition), StringTable.GetString(980822));
+                    strWhere = string.Format(StringTable.GetString(980781), EscapeSqlOrEmpty(aCondition), StringTable.GetString(980822));
                 }
             }
             string sqlstr = string.Format(StringTable.GetString(980867), strWhere, StringTable.GetString(981171));
@@ -100,17 +100,17 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                strWhere = string.Format(StringTable.GetString(98254), EscapeSql(parid), StringTable.GetString(75));
+                strWhere = string.Format(StringTable.GetString(98254), EscapeSqlOrEmpty(parid), StringTable.GetString(75));
             }
             if (!string.IsNullOrWhiteSpace(nameORcode))
             {
                 if (selType.Equals(StringTable.GetString(12982)))
                 {
-                    strWhere = string.Format(StringTable.GetString(876904), EscapeSql(nameORcode));
+                    strWhere = string.Format(StringTable.GetString(876904), EscapeSqlOrEmpty(nameORcode));
                 }
                 else
                 {
-                    strWhere = string.Format(StringTable.GetString(876995), EscapeSql(nameORcode));
+                    strWhere = string.Format(StringTable.GetString(876995), EscapeSqlOrEmpty(nameORcode));
                 }
             }
 
@@ -136,17 +136,17 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                strWhere = string.Format(StringTable.GetString(98254), EscapeSql(parid), StringTable.GetString(75));
+                strWhere = string.Format(StringTable.GetString(98254), EscapeSqlOrEmpty(parid), StringTable.GetString(75));
             }
             if (!string.IsNullOrWhiteSpace(nameORcode))
             {
                 if (selType.Equals(StringTable.GetString(12982)))
                 {
-                    strWhere = string.Format(StringTable.GetString(981216), EscapeSql(nameORcode), StringTable.GetString(981263));
+                    strWhere = string.Format(StringTable.GetString(981216), EscapeSqlOrEmpty(nameORcode), StringTable.GetString(981263));
                 }
                 else if (selType.Equals(StringTable.GetString(14008)))
                 {
-                    strWhere = string.Format(StringTable.GetString(981300), EscapeSql(nameORcode), StringTable.GetString(981337));
+                    strWhere = string.Format(StringTable.GetString(981300), EscapeSqlOrEmpty(nameORcode), StringTable.GetString(981337));
                 }
             }
 
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetStoreBack(int pagesize, int page, string parid, string DBName)
         {
-            string sqlStr = string.Format(StringTable.GetString(878248), pagesize, page, EscapeSql(parid));
+            string sqlStr = string.Format(StringTable.GetString(878248), pagesize, page, EscapeSqlOrEmpty(parid));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr)), IntConstants.GetIndex(90260));
         }
 
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int GetStoreCountBack(string parid, string DBName)
         {
-            string countStr = StringTable.GetString(981372) + EscapeSql(parid) + StringTable.GetString(97044);
+            string countStr = StringTable.GetString(981372) + EscapeSqlOrEmpty(parid) + StringTable.GetString(97044);
 
             return Holder1163.ToInt(Gorse.EscapeText(Holder135.Resolve(DBName), countStr));
         }
@@ -255,7 +255,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (Holder0612.ToInt(parid) != 0)
                 {
-                    strWhere = string.Format(StringTable.GetString(163986), EscapeSql(parid), StringTable.GetString(3626));
+                    strWhere = string.Format(StringTable.GetString(163986), EscapeSqlOrEmpty(parid), StringTable.GetString(3626));
                 }
             }
 
@@ -263,14 +263,14 @@ namespace DBUtility.WEBEditionName
             {
                 if (aCondition != "")
                 {
-                    strWhere = string.Format(StringTable.GetString(981544), EscapeSql(aCondition), StringTable.GetString(102952));
+                    strWhere = string.Format(StringTable.GetString(981544), EscapeSqlOrEmpty(aCondition), StringTable.GetString(102952));
                 }
             }
             else if (aSel.Equals(StringTable.GetString(12982)))
             {
                 if (aCondition != "")
                 {
-                    strWhere = string.Format(StringTable.GetString(981591), EscapeSql(aCondition), StringTable.GetString(102952));
+                    strWhere = string.Format(StringTable.GetString(981591), EscapeSqlOrEmpty(aCondition), StringTable.GetString(102952));
                 }
             }
             string sqlstr = StringTable.GetString(981638) + strWhere;
@@ -290,11 +290,11 @@ namespace DBUtility.WEBEditionName
             string strWhere = string.Empty;
             if (aSel.Equals(StringTable.GetString(39499)))
             {
-                strWhere = StringTable.GetString(981912) + EscapeSql(aCondition) + StringTable.GetString(102952);
+                strWhere = StringTable.GetString(981912) + EscapeSqlOrEmpty(aCondition) + StringTable.GetString(102952);
             }
             else if (aSel.Equals(StringTable.GetString(12982)))
             {
-                strWhere = StringTable.GetString(981959) + EscapeSql(aCondition) + StringTable.GetString(102952);
+                strWhere = StringTable.GetString(981959) + EscapeSqlOrEmpty(aCondition) + StringTable.GetString(102952);
             }
             string sqlstr = StringTable.GetString(982006) + strWhere;
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlstr)), IntConstants.GetIndex(90276));
@@ -312,11 +312,11 @@ namespace DBUtility.WEBEditionName
             string strWhereSql = string.Empty;
             if (aSel.Equals(StringTable.GetString(39499)))
             {
-                strWhereSql = StringTable.GetString(167922) + EscapeSql(aCondition) + StringTable.GetString(102952);
+                strWhereSql = StringTable.GetString(167922) + EscapeSqlOrEmpty(aCondition) + StringTable.GetString(102952);
             }
             else if (aSel.Equals(StringTable.GetString(12982)))
             {
-                strWhereSql = StringTable.GetString(167965) + EscapeSql(aCondition) + StringTable.GetString(102952);
+                strWhereSql = StringTable.GetString(167965) + EscapeSqlOrEmpty(aCondition) + StringTable.GetString(102952);
             }
             string sqlstr = StringTable.GetString(168012) + strWhereSql;
             //where条件是否为空
@@ -333,7 +333,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        private static string EscapeSql(string value)
+        private static string EscapeSqlOrEmpty(string value)
         {
             return (value ?? string.Empty).Replace("'", "''");
         }

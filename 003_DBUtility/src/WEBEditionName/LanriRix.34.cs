@@ -324,15 +324,5 @@ namespace DBUtility.WEBEditionName
                 return IntConstants.GetIndex(91812) != 0;
             }
         }
-
-        /// <summary>
-        /// Doubles every single quote so a value can sit inside a single-quoted SQL literal without
-        /// ending it early. A null input gives back null.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-                
     }
 }

@@ -4,14 +4,14 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         /// <summary>
         /// Doubles every single quote so the value stays inside a quoted SQL literal, e.g. O'Neil
         /// becomes O''Neil. Null becomes an empty string, so callers never put null into the query
         /// text.
         /// </summary>
-        private static string SqlText(string value)
+        private static string SqlTextOrEmpty(string value)
         {
             return value == null ? "" : value.Replace("'", "''");
         }
@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
         {
             // The caption counts as an image type when fewer than 4 rows carry it. A count of 3
             // gives true and a count of 4 gives false.
-            if (DataConvert.ToInt32(OperDB.Exec(DBName, string.Format("select count(*) from ToColumns where ccaption='{0}'", SqlText(typename)))) < 4)
+            if (DataConvert.ToInt32(OperDB.Exec(DBName, string.Format("select count(*) from ToColumns where ccaption='{0}'", SqlTextOrEmpty(typename)))) < 4)
             {
                 return true;
             }
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
                 return true;
             }
             string sqlstr;
-            sqlstr = string.Format("select count(*) from ToColumns where ccaption='{0}' and cb0='{1}'", SqlText(typename), SqlText(num));
+            sqlstr = string.Format("select count(*) from ToColumns where ccaption='{0}' and cb0='{1}'", SqlTextOrEmpty(typename), SqlTextOrEmpty(num));
             // For other captions, true only when a row has both this caption and cb0 equal to num.
             if (DataConvert.ToInt32(OperDB.Exec(DBName, sqlstr)) > 0)
             {
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
         {
             string sqlstr;
 
-            sqlstr = string.Format("select count(*) from ToEDIRelationAbile where EditFieldId='{0}' and TypeId='{1}'", SqlText(BillId), SqlText(typeid));
+            sqlstr = string.Format("select count(*) from ToEDIRelationAbile where EditFieldId='{0}' and TypeId='{1}'", SqlTextOrEmpty(BillId), SqlTextOrEmpty(typeid));
             // True when at least one relation row links this EditFieldId and TypeId.
             if (DataConvert.ToInt32(OperDB.Exec(DBName, sqlstr)) > 0)
             {
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPhotosById(string BillId, string typename, string DBName)
         {
             string sqlstr;
-            sqlstr = string.Format("select ConfirmPeople,GetTime,sUrl from ToPicture where Ordercode='{0}' and Cid='{1}' ", SqlText(BillId), SqlText(typename));
+            sqlstr = string.Format("select ConfirmPeople,GetTime,sUrl from ToPicture where Ordercode='{0}' and Cid='{1}' ", SqlTextOrEmpty(BillId), SqlTextOrEmpty(typename));
 
             return (DataTable)OperDB.ExecDataTable(DBName, sqlstr);
         }
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
             // A null or empty name adds no where clause, so every log row is returned.
             if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName=string.Format(" where virtualname='{0}'",SqlText(VirualName));
+                VirualName=string.Format(" where virtualname='{0}'",SqlTextOrEmpty(VirualName));
             }
             else
             {
@@ -184,7 +184,7 @@ namespace DBUtility.WEBEditionName
             // With a null or empty name, all log rows are returned.
             if (!string.IsNullOrEmpty(virtualname))
             {
-                virutalSql = string.Format(" where virtualname='{0}'", SqlText(virtualname));
+                virutalSql = string.Format(" where virtualname='{0}'", SqlTextOrEmpty(virtualname));
             }
             else
             {
@@ -202,7 +202,7 @@ namespace DBUtility.WEBEditionName
             // every r_registerrow row.
             if (!string.IsNullOrEmpty(virtualname))
             {
-                virutalSql = string.Format(" where virtualname='{0}'", SqlText(virtualname));
+                virutalSql = string.Format(" where virtualname='{0}'", SqlTextOrEmpty(virtualname));
             }
             else
             {
@@ -213,13 +213,13 @@ namespace DBUtility.WEBEditionName
             // states is always reset to '0' here.
             string[] sqlstr2 = new string[] {
                    "update r_registerrow set  ",
-                    "Cusercode='",SqlText(Cusercode),"',",
-                    "Company='",SqlText(Company),"',","Sheng='",SqlText(Sheng),"',",
-                    "Shi='",SqlText(Shi),"',","RegisterType='",SqlText(RegisterType),"',",
+                    "Cusercode='",SqlTextOrEmpty(Cusercode),"',",
+                    "Company='",SqlTextOrEmpty(Company),"',","Sheng='",SqlTextOrEmpty(Sheng),"',",
+                    "Shi='",SqlTextOrEmpty(Shi),"',","RegisterType='",SqlTextOrEmpty(RegisterType),"',",
 
-                    "Person='", SqlText(Person),"',","Tel='",SqlText(Tel),"',",
-                    "Usercount='",SqlText(Usercount),"',","Payfor='",SqlText(Payfor),"',",
-                    "banben='",SqlText(banben),"',","states='0',","id='",SqlText(id),"'",virutalSql};
+                    "Person='", SqlTextOrEmpty(Person),"',","Tel='",SqlTextOrEmpty(Tel),"',",
+                    "Usercount='",SqlTextOrEmpty(Usercount),"',","Payfor='",SqlTextOrEmpty(Payfor),"',",
+                    "banben='",SqlTextOrEmpty(banben),"',","states='0',","id='",SqlTextOrEmpty(id),"'",virutalSql};
             string sqlstr3;
             sqlstr3 = string.Concat(sqlstr2);
             // Returns true only when the value from Exec converts to a number greater than zero.

@@ -8,7 +8,7 @@ using System.Data.Odbc;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
 
         /// <summary>
@@ -292,11 +292,6 @@ WHERE A.Deleted=1 AND A.CustomerModel = 1 And A.ParentID='{0}'
             }
 
             return false;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 

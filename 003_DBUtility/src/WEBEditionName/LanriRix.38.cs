@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
 	/// <summary>
 	/// 101
 	/// </summary>
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         /// <summary>
         /// 新增

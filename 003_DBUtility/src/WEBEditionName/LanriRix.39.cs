@@ -9,11 +9,6 @@ namespace DBUtility.WEBEditionName
 {
     public partial class LanriRix : BaseWEBEditionName
     {
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override DataTable GetExcelCustomerCard(string begindate, string enddate, string btypeid, string loginid, string DBName)
         {
             string strwhere = "";

@@ -4,7 +4,7 @@ using System.Text;
 using Support;
 namespace DBUtility.WEBEditionName
 {
-	public class LanriRix : BaseWEBEditionName
+	public partial class LanriRix : BaseWEBEditionName
 	{
 		public override int DelHolidayData(string num, string DBName)
 		{
@@ -127,14 +127,6 @@ namespace DBUtility.WEBEditionName
 			// already empty.
 			string sql = "delete from PtypeAlarmSet";
 			return DbHelperSQL.ExecuteSql(DBName, sql) > 0;
-		}
-		/// <summary>
-		/// Doubling single quotes keeps a value inside its quoted SQL literal, for example O'Neil
-		/// becomes O''Neil; null passes through unchanged.
-		/// </summary>
-		private static string EscapeSql(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

@@ -7,7 +7,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
 
         public int InsertPtype(DataTable dt, string DBName)
@@ -178,15 +178,6 @@ namespace DBUtility.WEBEditionName
                 return true;
             else
                 return false;
-        }
-
-        /// <summary>
-        /// Doubling single quotes lets a value sit inside a quoted SQL literal. Null is returned
-        /// unchanged.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
         }
     }
 }

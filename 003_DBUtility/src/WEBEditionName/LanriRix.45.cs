@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         public override DataTable GetMaxBIllcode(string type, string DBName)
         {

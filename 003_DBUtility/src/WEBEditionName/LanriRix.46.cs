@@ -7,13 +7,8 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string QuoteIdentifier(string name)
         {
             return "[" + (name ?? string.Empty).Replace("]", "]]") + "]";

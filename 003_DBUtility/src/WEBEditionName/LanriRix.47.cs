@@ -184,10 +184,5 @@ where BillNumberID='{9}'";
                                             "' and PromoType=" + SafeValue.SafeInt(_enumPromoType.PromoEmployee, 0));
             return SafeValue.SafeInt(SqlDbUtility.ExecuteSql(DBName, strSql), 0) > 0;
         }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
             str[1] = SD.DbTableName.Tb_LanriRix_User_Point;
             // The column name comes from the caller, so it is quoted as an identifier while the
             // value is escaped as a literal.
-            str[2] = @"set " + QuoteIdentifier(VirualName) + @"='";
+            str[2] = @"set " + QuoteIdentifierAnsi(VirualName) + @"='";
             str[3] = EscapeSql(upid);
             str[4] = @"'where Guid ='";
             str[5] = EscapeSql(Guid);
@@ -152,14 +152,7 @@ namespace DBUtility.WEBEditionName
         }
 
 
-        private static string EscapeSql(string value)
-        {
-            // Doubling single quotes keeps the value inside its literal; null passes through
-            // unchanged.
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        private static string QuoteIdentifier(string value)
+        private static string QuoteIdentifierAnsi(string value)
         {
             // Embedded double quotes are doubled, and null becomes an empty quoted name.
             return "\"" + (value ?? string.Empty).Replace("\"", "\"\"") + "\"";

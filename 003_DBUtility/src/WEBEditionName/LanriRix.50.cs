@@ -219,11 +219,6 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            private static string EscapeSql(string value)
-            {
-                return value == null ? null : value.Replace("'", "''");
-            }
-
             private static object EscapeSqlValue(object value)
             {
                 string text = value as string;

@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 
 using Common;
-using IDBUtility_WEBEditionName;
 using Support;
 
 namespace DBUtility.WEBEditionName
@@ -12,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 营销活动功能
     /// </summary>
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         #region 营销活动 查询赠送什么产品活动
 

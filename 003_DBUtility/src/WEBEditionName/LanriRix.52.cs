@@ -5,7 +5,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix:BaseWEBEditionName
+    public partial class LanriRix:BaseWEBEditionName
     {
         //个人工单查询
         public override DataTable GetPunchListByUser(string aLoginID, string aStrDate, string aEndDate, string aType, int pageSize, int page, ref int recordCount, string order, string DBName)
@@ -156,15 +156,6 @@ namespace DBUtility.WEBEditionName
             querySQL = ScopedHolder093.Join(pageArgs);
             aliFrom = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(querySQL))), IntConstants.GetIndex(95452));
             return aliFrom;
-        }
-
-        /// <summary>
-        /// Doubles every single quote so a value can sit inside a single-quoted SQL literal; null
-        /// passes through unchanged and no other character is altered.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
         }
     }
 }

@@ -150,10 +150,5 @@ namespace DBUtility.WEBEditionName
             return EditionName.DealerSet((DbHelperSQL)DBName, helpsql.ToString());
 
         }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

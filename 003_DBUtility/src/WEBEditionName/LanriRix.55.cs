@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         public override DataTable GetDealerCommoditiesSelector(string sqlWhere, string order, string parid,
             string userid, string DBName)

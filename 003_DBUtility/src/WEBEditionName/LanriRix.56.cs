@@ -7,7 +7,7 @@ using DBUtility;
 using Support;
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         public override DataTable GetDealerBankSelector(string typeId, string UserId, string aparidd, string DBName)
         {

@@ -6,7 +6,7 @@ namespace DBUtility.WEBEditionName
 	using System.Data.SqlClient;
 	using System.Text;
 
-	public class LanriRix : BaseWEBEditionName
+	public partial class LanriRix : BaseWEBEditionName
 	{
 		public override int DeleteCopyRights(string loginid, string fromid, string DBName)
 		{
@@ -114,11 +114,6 @@ namespace DBUtility.WEBEditionName
 			string[] str = new string[] { " INSERT INTO Notice(noticeid,writeloginid,createtime,begindate,enddate,title,content,attfile,writedate) VALUES ('", EscapeSql(noticeid), "','", EscapeSql(loginid), "','", EscapeSql(createtime), "','", EscapeSql(begindate), "','", EscapeSql(enddate), "','", EscapeSql(title), "','", EscapeSql(content), "','", EscapeSql(imageBytes), "','", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "')" };
 			strSql.Append(string.Concat(str));
 			return DbHelperSQL.ExecuteSql(DBName, strSql.ToString());
-		}
-
-		private static string EscapeSql(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

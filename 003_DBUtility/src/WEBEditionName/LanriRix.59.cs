@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         public override bool CopyHttpbill(string btypeid, string billNid, string DBName)
         {
@@ -205,11 +205,6 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format("delete from htbill_promo_ptype where systemid between ? and ?", new object[0]);
             SysManager.ExecSql(BaseBusinessLogic.GetDBName(DBName), sql);
             return true;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -7,7 +7,7 @@ using Maticsoft.DBUtility;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix: BaseWEBEditionName
+    public partial class LanriRix: BaseWEBEditionName
     {
         private static string SqlValue(object value)
         {

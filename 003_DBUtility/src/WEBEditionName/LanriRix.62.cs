@@ -3,7 +3,7 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 namespace DBUtility.WEBEditionName {
-    public class LanriRix : BaseWEBEditionName {
+    public partial class LanriRix : BaseWEBEditionName {
         public override DataTable GetDataByDate(string contion,string DbName) {
             string strsql = Support.StringConcatenator3.Concat(Support.StringTable.GetString(344095), contion);
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strsql)), Support.IntConstants.GetIndex(98024));

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 狠活百科new 切换版本
     /// </summary>
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         /// <summary>
         /// 狠活百科,科普百科获取主图/图片列表
@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
                 like = "Pic";
             }
             //获取一级数据
-            string[] textheadSearch = new string[] { "select * from Belrator_Upimage where Recommendtype like '%", like, "%' and ID='", EscapeSql(bTypeid), "' and Timestate<>'-1'" };
+            string[] textheadSearch = new string[] { "select * from Belrator_Upimage where Recommendtype like '%", like, "%' and ID='", EscapeSqlWithBackslash(bTypeid), "' and Timestate<>'-1'" };
             string strsqlheadSearch = string.Concat(textheadSearch);
 
             DataTable dt = MysqlConn.Query(SQLHelper.LoadDBConnectionString(DbName), strsqlheadSearch).Tables[0];
@@ -78,25 +78,25 @@ namespace DBUtility.WEBEditionName
                     strheadSearch1.Append("insert into Belrator_uptimeimage values ");
                     string[] values = new string[] {
                         "('",
-                        EscapeSql(dt.Rows[i]["id"].ToString()),
+                        EscapeSqlWithBackslash(dt.Rows[i]["id"].ToString()),
                         "','",
-                        EscapeSql(dt.Rows[i]["num"].ToString()),
+                        EscapeSqlWithBackslash(dt.Rows[i]["num"].ToString()),
                         "','",
-                        EscapeSql(dt.Rows[i]["typeid"].ToString()),
+                        EscapeSqlWithBackslash(dt.Rows[i]["typeid"].ToString()),
                         "','",
-                        EscapeSql(dt.Rows[i]["pagetype"].ToString()),
+                        EscapeSqlWithBackslash(dt.Rows[i]["pagetype"].ToString()),
                         "','",
-                        EscapeSql(dt.Rows[i]["Paixu"].ToString()),
+                        EscapeSqlWithBackslash(dt.Rows[i]["Paixu"].ToString()),
                         "','",
-                        EscapeSql(dt.Rows[i]["SrepId"].ToString()),
+                        EscapeSqlWithBackslash(dt.Rows[i]["SrepId"].ToString()),
                         "','",
-                        EscapeSql(dt.Rows[i]["MaterRemarks"].ToString()),
+                        EscapeSqlWithBackslash(dt.Rows[i]["MaterRemarks"].ToString()),
                         "','",
-                        EscapeSql(dt.Rows[i]["MaterTitl"].ToString()),
+                        EscapeSqlWithBackslash(dt.Rows[i]["MaterTitl"].ToString()),
                         "','",
-                        EscapeSql(dt.Rows[i]["remarks"].ToString()),
+                        EscapeSqlWithBackslash(dt.Rows[i]["remarks"].ToString()),
                         "','",
-                        EscapeSql(bTypeid),
+                        EscapeSqlWithBackslash(bTypeid),
                         "');"
                     };
                     strheadSearch1.Append(string.Concat(values));
@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
                         truewmel.Recommendtype = string.Concat(truedt.Rows[i]["remarks"].ToString(), ",", truedt.Rows[i]["typeid"].ToString());
                         // Detail rows are looked up by category name equal to the row's typeid,
                         // with one query for each category row.
-                        string truesql1 = string.Concat("select * from Mater_RecommendType where name='", EscapeSql(truedt.Rows[i]["typeid"].ToString()), "'");
+                        string truesql1 = string.Concat("select * from Mater_RecommendType where name='", EscapeSqlWithBackslash(truedt.Rows[i]["typeid"].ToString()), "'");
                         DataTable dtt1 = MysqlConn.Query(SQLHelper.LoadDBConnectionString(DbName), truesql1).Tables[0];
                         List<Belrator_UpimageDetaModel> summodel = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel model = null;
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             return data;
         }
 
-        private static string EscapeSql(string value)
+        private static string EscapeSqlWithBackslash(string value)
         {
             // A null value stays null, and string.Concat turns it into an empty literal ('').
             if (value == null)

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix:BaseWEBEditionName
+    public partial class LanriRix:BaseWEBEditionName
     {
         public override List<Belrator_UpimageModel> GetDataByTypeDetail(string imgType, string dateType, string pagetype, string DbName)
         {

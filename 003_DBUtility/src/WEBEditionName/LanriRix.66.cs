@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         /// <summary> 根据日期查询单版
         /// </summary>
@@ -180,15 +180,6 @@ namespace DBUtility.WEBEditionName
             SB.Append(Support.StringTable.GetString(345905));
             int x2 = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DbName), SB.ToString());
             return Model;
-        }
-
-        /// <summary>
-        /// Doubles every single quote so a value can sit inside a quoted SQL literal, e.g. O'Neil
-        /// becomes O''Neil. A null input is returned as null rather than an empty string.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
         }
     }
 }

@@ -154,11 +154,6 @@ namespace DBUtility.WEBEditionName
         }
         #endregion
 
-        private static string QuoteSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         internal sealed class StockSettings
         {
             public string DefaultStock;

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 可查看的公司权限
     /// </summary>
-    public class LanriRix : BaseWEBEditionName
+    public partial class LanriRix : BaseWEBEditionName
     {
         /// <summary>
         /// 可查看的公司权限 SQL
@@ -235,16 +235,6 @@ namespace DBUtility.WEBEditionName
             // This is reached whenever the call does not report success, so callers get one of
             // exactly two codes.
             return IntConstants.GetIndex(85156);
-        }
-
-        /// <summary>
-        /// Doubles every single quote so the value can sit inside a quoted SQL literal, e.g.
-        /// "O'Neil" becomes "O''Neil". A null input is returned as null, and no other character is
-        /// changed.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// Per-edition query builder that overrides the base class for bank-account rights.
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         /// <summary>
         /// Builds a SQL string from the account type filter, the user or role, and fixed column
@@ -176,13 +176,6 @@ namespace DBUtility.WEBEditionName
             {
                 return DataAccessHelpers.IntConstants.GetIndex(59676);
             }
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubling each single quote keeps a value inside one quoted SQL literal, so O'Neil is
-            // spliced as O''Neil. A null value stays null rather than becoming an empty string.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

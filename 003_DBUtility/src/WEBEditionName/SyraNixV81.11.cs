@@ -6,7 +6,7 @@ using DBUtility.WEBEditionName;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         //获取人员配置权限
         public override DataTable GetWLTStaffMemberRights(string ParId, string UserId, string DBName)
@@ -183,11 +183,6 @@ namespace DBUtility.WEBEditionName
             sqlstr.Append("delete from GXLogin_Right where 1=1 " + "and   LoginID='" + EscapeSql(_LoginID) + "'");
             sqlstr.Append(" and LoginID='" + EscapeSql(_LoginID) + "' and ctype1 like '(" + EscapeSql(FromID) + "'");
             return PubClass.GetDB(DBName).ExecuteNonQuery(sqlstr.ToString());
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 企业进销存WEB版员工权限增加、修改、删除
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         private static string SqlText(string value)
         {

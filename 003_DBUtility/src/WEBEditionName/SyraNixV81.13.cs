@@ -13,7 +13,7 @@ using Aspose.Cells;
 using Newtonsoft.Json;
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : DBUtility.WEBEditionName.BaseWEBEditionName
+    public partial class SyraNixV81 : DBUtility.WEBEditionName.BaseWEBEditionName
     {
         public override bool AddPtypeGroupSet(string ptypeid, string commodityBtypeid, string DBName)
         {
@@ -229,13 +229,6 @@ namespace DBUtility.WEBEditionName
             }
             int Result = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strb.ToString());
             return Result;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Null is passed through, so a null value ends up as empty text when it is
-            // concatenated.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string NumericLiteral(string value, string paramName)

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         #region 新增或更新登录用户
         /// <summary>
@@ -57,11 +57,6 @@ namespace DBUtility.WEBEditionName
             return SyraNixSql.RunSql(SyraNixSql.GetConnectionString(DBName), strSql.ToString());
         }
         #endregion
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         //自动签单临时表数据ZW1912062901
         public override DataTable GetAutoCheckInList(int page, int pagesize, ref int count, string DBName)

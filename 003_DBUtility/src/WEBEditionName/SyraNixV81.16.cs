@@ -9,7 +9,7 @@ using System.Globalization;
 
 namespace DBUtility.WEBEditionName
 {
-    public  class SyraNixV81 : BaseWEBEditionName
+    public  partial class SyraNixV81 : BaseWEBEditionName
     {
         /// <summary>
         /// 保存价格相对优先的单据优先级顺序是否移动
@@ -206,13 +206,6 @@ where el.Dstate=0 " + sqlWhere);
             string strsql = string.Concat(strSqls);
             // The result is true only when the call reports a count above zero.
             return SqlHelper.ExecuteNonQuery(Dbbase.ConnectionStringsName(DBName), strsql) > (int)state.valueZero;
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubles every single quote so the value cannot close the '...' literal it is placed
-            // in. Null stays null, and string.Format then writes it as nothing.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string SqlNumber(string value)

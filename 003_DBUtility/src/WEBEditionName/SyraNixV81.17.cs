@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// SyraNix Ver8.1 DB处理方法类
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public override bool PLTJData(string typeid,string DBName)
         {

@@ -4,7 +4,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public override DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
         {

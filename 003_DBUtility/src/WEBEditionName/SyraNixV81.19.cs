@@ -13,18 +13,8 @@ namespace DBUtility.WEBEditionName
     /// Reporting queries for one edition; SQL text comes from resource ids and is joined with
     /// escaped user input.
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a quoted SQL literal; null passes
-        /// through as null.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override DataTable GetBtypeSignList(string loginid, string EtypeId, string BtypeId, string BeginTime, string EndTime, int page, int pagesize, ref int count, string DBName, string maxAccuracy, string minAccuracy)
         {
             DataTable tmp = new DataTable();

@@ -8,14 +8,12 @@ using System.Data.OleDb;
 using DBUtility;
 using System.Data.SQLite;
 using Model;
-using AlgorithmModel;
-using Algorithm;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-        private static string SqlText(string value)
+        private static string SqlTextWithBackslash(string value)
         {
             return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
         }
@@ -46,9 +44,9 @@ namespace DBUtility.WEBEditionName
             {
                 if (!PcHelper.StrIsNullOrEmpty(btypeid))
                 {
-                    addbtypeid = string.Format(" and ({0}='{1}')", "a.BTypeID", SqlText(btypeid));
-                    addlogbtypeid = string.Format(" and ({0}='{1}')", "a.BTypeID", SqlText(btypeid));
-                    addsignbtypeid = string.Format(" and ({0}='{1}')", "a.BTypeID", SqlText(btypeid));
+                    addbtypeid = string.Format(" and ({0}='{1}')", "a.BTypeID", SqlTextWithBackslash(btypeid));
+                    addlogbtypeid = string.Format(" and ({0}='{1}')", "a.BTypeID", SqlTextWithBackslash(btypeid));
+                    addsignbtypeid = string.Format(" and ({0}='{1}')", "a.BTypeID", SqlTextWithBackslash(btypeid));
                 }
             }
             string btypebizalone = "";
@@ -62,13 +60,13 @@ namespace DBUtility.WEBEditionName
             }
             if (!PcHelper.StrIsNullOrEmpty(starttime))
             {
-                addlogbtypeid = addlogbtypeid + "and (log.CreateTime>='" + SqlText(starttime) + "')";
-                addsignbtypeid = addsignbtypeid + "and (ifnull(sign.BillDate,0)>='" + SqlText(starttime) + "')";
+                addlogbtypeid = addlogbtypeid + "and (log.CreateTime>='" + SqlTextWithBackslash(starttime) + "')";
+                addsignbtypeid = addsignbtypeid + "and (ifnull(sign.BillDate,0)>='" + SqlTextWithBackslash(starttime) + "')";
             }
             if (!PcHelper.StrIsNullOrEmpty(endtime))
             {
-                addlogbtypeid = addlogbtypeid + "and (log.CreateTime<='" + SqlText(endtime) + "')";
-                addsignbtypeid = addsignbtypeid + "and (ifnull(sign.BillDate,0)<='" + SqlText(endtime) + "')";
+                addlogbtypeid = addlogbtypeid + "and (log.CreateTime<='" + SqlTextWithBackslash(endtime) + "')";
+                addsignbtypeid = addsignbtypeid + "and (ifnull(sign.BillDate,0)<='" + SqlTextWithBackslash(endtime) + "')";
             }
             string addDate = string.Empty;
             if (chk1 == "true")
@@ -173,11 +171,11 @@ namespace DBUtility.WEBEditionName
             strSql.Append(" ) ");
             strSql.Append(" values ");
             strSql.Append(" ( ");
-            strSql.Append("'" + SqlText(billid) + "',");
-            strSql.Append("'" + SqlText(etypeid) + "',");
-            strSql.Append("'" + SqlText(name) + "',");
-            strSql.Append("'" + SqlText(date) + "',");
-            strSql.Append("'" + SqlText(date) + "',");
+            strSql.Append("'" + SqlTextWithBackslash(billid) + "',");
+            strSql.Append("'" + SqlTextWithBackslash(etypeid) + "',");
+            strSql.Append("'" + SqlTextWithBackslash(name) + "',");
+            strSql.Append("'" + SqlTextWithBackslash(date) + "',");
+            strSql.Append("'" + SqlTextWithBackslash(date) + "',");
             strSql.Append("'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "'");
             strSql.Append(")");
 
@@ -190,12 +188,12 @@ namespace DBUtility.WEBEditionName
             strSql.Append("update  ");
             strSql.Append(PubConstant.Wemeibasic + "staffcare ");
             strSql.Append("set");
-            strSql.Append(" etypeid=" + "'" + SqlText(etypeid) + "',");
-            strSql.Append(" remind=" + "'" + SqlText(name) + "',");
-            strSql.Append(" planningdate=" + "'" + SqlText(date) + "',");
-            strSql.Append(" introduce=" + "'" + SqlText(date) + "'");
+            strSql.Append(" etypeid=" + "'" + SqlTextWithBackslash(etypeid) + "',");
+            strSql.Append(" remind=" + "'" + SqlTextWithBackslash(name) + "',");
+            strSql.Append(" planningdate=" + "'" + SqlTextWithBackslash(date) + "',");
+            strSql.Append(" introduce=" + "'" + SqlTextWithBackslash(date) + "'");
             strSql.Append("");
-            strSql.Append(" where BillID = '" + SqlText(billid) + "'");
+            strSql.Append(" where BillID = '" + SqlTextWithBackslash(billid) + "'");
             return SqlHelper.ExecuteSql(PcHelper.GetDBName(DBName),strSql.ToString());
         }
 
@@ -205,9 +203,9 @@ namespace DBUtility.WEBEditionName
             strSql.Append("select * from ");
             strSql.Append(PubConstant.Wemeibasic + "talkbill ");
             strSql.Append(" where billid=");
-            strSql.Append("'" + SqlText(billid) + "'");
+            strSql.Append("'" + SqlTextWithBackslash(billid) + "'");
             strSql.Append(" and finduser=");
-            strSql.Append("'" + SqlText(customerid) + "'");
+            strSql.Append("'" + SqlTextWithBackslash(customerid) + "'");
             strSql.Append("");
             return SqlHelper.ExecuteDataset(PcHelper.GetDBName(DBName), strSql.ToString()).Tables[0];
         }
@@ -227,7 +225,7 @@ namespace DBUtility.WEBEditionName
         public override int ifExistLodeName(string lodeName, string type, string etypeid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("Select * from tbbtypelode where LodeName='" + SqlText(lodeName) + "' and ETypeID='" + SqlText(etypeid) + "'");
+            strSql.Append("Select * from tbbtypelode where LodeName='" + SqlTextWithBackslash(lodeName) + "' and ETypeID='" + SqlTextWithBackslash(etypeid) + "'");
 
             string a = strSql.ToString();
 

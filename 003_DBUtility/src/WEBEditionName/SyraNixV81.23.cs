@@ -5,7 +5,7 @@ using System.Data;
 namespace DBUtility.WEBEditionName
 {
     //夫妥富web版本
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         ///<summary>
         ///取指定拜访分页列表

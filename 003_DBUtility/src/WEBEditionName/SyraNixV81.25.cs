@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 直销WEB管理版 在 食博汇V81 的基础实现
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public override DataTable GetBelratorUser(int page, int pagesize, ref int count, string type, string DBName)
         {
@@ -124,11 +124,6 @@ namespace DBUtility.WEBEditionName
                 , EscapeSql(date), EscapeSql(loginid), (page - 1) * pagesize, page * pagesize);
 
             return SqlHelper.ExecuteDataTable(GetMasterConnectionString(DBName), SQLString.ToString());
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

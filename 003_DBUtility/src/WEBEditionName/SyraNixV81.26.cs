@@ -13,7 +13,7 @@ using Model.WEBModel;
 using zlib;
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public override DataTable GetNewCallPlanningList(string Billid, ref string etypeid, ref string date, string DBName)
         {

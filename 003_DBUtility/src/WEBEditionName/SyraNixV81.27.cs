@@ -5,14 +5,8 @@ using Model;
 using System.Web;
 namespace DBUtility.WEBEditionName
 {
-		public class SyraNixV81:BaseWEBEditionName
+		public partial class SyraNixV81:BaseWEBEditionName
 		{
-			
-			private static string SqlText(string value)
-			{
-				return value == null ? null : value.Replace("'", "''");
-			}
-			
 			public override DataTable GetEmBaiCusPlanById(string billid,ref int sort,string DBName)
 			{
 				StringBuilder strSql=new StringBuilder();

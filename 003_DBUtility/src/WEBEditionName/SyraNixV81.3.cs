@@ -7,7 +7,7 @@ using Model.WEBEditionName;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
 
         public override DataTable GetPhotosList(string numcount,string ptypeid, string DBName)

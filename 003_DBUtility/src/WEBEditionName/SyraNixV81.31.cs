@@ -4,7 +4,7 @@ using System.Text;
 using DBUtility.WEBEditionName.DataAccessHelpers;
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public override DataTable GetBranchBack(int pagesize, int page, string parid, string DBName)
         {

@@ -9,7 +9,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         #region 根据考勤进行统计
 

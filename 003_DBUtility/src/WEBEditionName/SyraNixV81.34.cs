@@ -3,7 +3,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public override string ifdatecount(string weeks, string DBName)
         {

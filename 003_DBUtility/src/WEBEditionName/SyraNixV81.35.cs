@@ -10,7 +10,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         private static DataTable QueryTable(string dbName, string sql, int resultIndex)
         {

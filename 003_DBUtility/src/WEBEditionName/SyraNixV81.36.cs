@@ -212,7 +212,7 @@ namespace DBUtility.WEBEditionName
 
             // The table name is the A_Syranix_AuthReg_ prefix plus the derived owner name,
             // bracket-quoted through SqlName. Only rows with flag=0 are read.
-            string strSql = "select * from " + SqlName("A_Syranix_AuthReg_" + virualname) + " where flag=0";
+            string strSql = "select * from " + SqlNameNotNull("A_Syranix_AuthReg_" + virualname) + " where flag=0";
 
             return BaseBusinessLogicBase.GetSqlDataTable(strSql, DbName);
         }
@@ -313,7 +313,7 @@ namespace DBUtility.WEBEditionName
             return value == null ? null : value.ToString().Replace("'", "''");
         }
 
-        private static string SqlName(string name)
+        private static string SqlNameNotNull(string name)
         {
             // The name is wrapped in brackets and any ] is doubled, e.g. a]b becomes [a]]b]. A
             // null name throws here.

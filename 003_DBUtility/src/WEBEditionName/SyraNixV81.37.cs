@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using System.Web;
 using System.Text;
-using DBDal;
-using DBDal.Manager;
-using Tool3ksoft;
 using System.Security.Principal;
 using Model;
 namespace DBUtility.WEBEditionName

@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             return DbHelperMySQL.Query(DBName, strQuery).Tables[0];
         }
 
-        public override DataTable GetDetails(string billnumberid, int pageSize, int page, out int count, string DBName)
+        public override DataTable GetDetails(string billnumberid, int pageSize, int page, ref int count, string DBName)
         {
             string strSql = string.Concat(new object[] { 
             "set @pageSize=", pageSize, 
@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
             return table;
         }
 
-        public override DataTable GetBillListData(string btypeid, string loginid, int pageSize, int pIndex, out int recordCount, string DBName)
+        public override DataTable GetBillListData(string btypeid, string loginid, int pageSize, int pIndex, ref int recordCount, string DBName)
         {
             string str4 = "";
             if (!string.IsNullOrEmpty(btypeid))

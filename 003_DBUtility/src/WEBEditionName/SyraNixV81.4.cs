@@ -8,7 +8,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         #region 地图
         /// <summary>采集经纬度

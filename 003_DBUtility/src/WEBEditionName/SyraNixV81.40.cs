@@ -15,7 +15,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         #region 兼容方面
         public override int DelHolidayData(string num, string DBName)

@@ -395,17 +395,5 @@ namespace DBUtility.WEBEditionName
         #endregion
 
         #endregion
-
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSqlValue(string value)
-        {
-            // A null value stays null, and each single quote is doubled so that the value can sit
-            // inside a quoted SQL literal. For example, O'Brien becomes O''Brien.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.SQLite;
 using System.Data.OleDb;
-using DBUtility.Helpers;
 using System;
 
 namespace DBUtility.WEBEditionName
@@ -226,13 +225,6 @@ left  join base_btype on t_p_bill.BTYPEID=base_btype.id  where ROW_INDEX>{1} and
 
             // True only when the batch reports affected rows.
             return OleDbHelperReference.ExecuteNonQuery(DataProvider.GetConnection(DBName), errorbuilder.ToString()) > 0;
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubles single quotes so the value stays inside its quoted literal, e.g. O'Neil
-            // becomes O''Neil. Null passes through.
-            return value == null ? value : value.Replace("'", "''");
         }
 
         private static string SqlNumbers(string value)

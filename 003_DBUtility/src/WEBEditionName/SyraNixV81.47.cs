@@ -275,18 +275,6 @@ namespace DBUtility.WEBEditionName
         }
 
         /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubles single quotes so the value stays inside a quoted literal, for example O'Neil
-            // becomes O''Neil; null stays null.
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// 校验列名只包含字母、数字和下划线
         /// </summary>
         /// <param name="name"></param>

@@ -6,7 +6,7 @@ using DBUtility;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public override DataTable GetExcelPunchListByUser(string aLoginID, string aStrDate, string aEndDate, string aType, string order, string DBName)
         {
@@ -258,13 +258,6 @@ namespace DBUtility.WEBEditionName
             // The user's LISGRADE is cleared even when the DELETE matched no row.
             strCon.Append(" UPDATE [WQSYLINF] SET [LISGRADE] = NULL WHERE [ID]='" + EscapeSql(loginid) + "'");
             return DbHelperSQL.getDbHelperSQL(DBName).ExecuteSql(strCon.ToString());
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubling each quote keeps the value inside a T-SQL string literal, for example a'b
-            // becomes a''b. Null is returned as null.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -11,17 +11,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 跨境购-线上
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-        /// <summary>
-        /// Doubles each single quote so a value can sit inside a single-quoted SQL literal; null
-        /// passes through unchanged.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override DataTable GetCustomerById(string customerid, string DBName)
         {
             StringBuilder sbSql = new StringBuilder();

@@ -191,10 +191,5 @@ namespace DBUtility.WEBEditionName
             int count = Convert.ToInt32(DbHelperSQLP.CreateForLook(DBName).GetSingle(strSql));
             return count > 0 ? true : false;
         }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -13,7 +13,7 @@ using System.IO;
 using Support;
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         /// <summary>
         /// 获取下拉列表数据

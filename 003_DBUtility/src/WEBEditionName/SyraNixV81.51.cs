@@ -3,13 +3,8 @@ using System.Text;
 using System.Data;
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override DataTable GetDealerBankSelector(string typeId, string UserId, string aparidd, string DBName)
         {
             string strSql = "";

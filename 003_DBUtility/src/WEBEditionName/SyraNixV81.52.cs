@@ -2,19 +2,13 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using DBUtility.SQLHelper;
 using Model;
 
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int UpdateNotice(string delimage, string noticeid, string title, string begindate, string enddate, string content, string loginid, string imageBytes, string DBName)
         {
             StringBuilder sbsql = new StringBuilder();

@@ -185,10 +185,5 @@ namespace DBUtility.WEBEditionName
             string sql = StringConcatenator3.Concat(StringTable.GetString(341106), sAdd);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70872));
         }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -9,15 +9,8 @@ using System.Data.SQLite;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义 SQL 字符串中的单引号
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         /// <summary>
         /// 更新经销商信息
         /// </summary>

@@ -1,7 +1,7 @@
 using System.Data;
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public override DataTable GetDataByDate(string contion, string DbName)
         {

@@ -14,7 +14,7 @@ using SingletonHolder044 = Support.SingletonHolder044;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         #region 根据图片类型（例如首页图片hp）获取图片数据
         /// <summary>

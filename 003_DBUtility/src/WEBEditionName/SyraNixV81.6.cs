@@ -6,13 +6,8 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 数据库默认厂商的实现类
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string QuoteIdentifier(string value)
         {
             return value == null ? null : "[" + value.Replace("]", "]]") + "]";

@@ -9,7 +9,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public override List<Belrator_UpimageModel> GetDataByDateDetail(string Date, string dateType, string pagetype, string DbName)
         {
@@ -146,13 +146,6 @@ namespace DBUtility.WEBEditionName
             strSql1.Append("select y.year,y.yy_id,m.type,y.q1,y.q2,y.zt from " + PresentationNorm.DbName + ".year_push_detail y left join " + PresentationNorm.DbName + ".year_push_main m on y.id=m.id ");
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strSql1.ToString());
             return List;
-        }
-
-        private static string SqlText(string value)
-        {
-            // Doubling each single quote lets a value sit inside a '...' SQL literal, so O'Brien
-            // becomes O''Brien. Null is returned unchanged.
-            return value == null ? value : value.Replace("'", "''");
         }
     }
 }

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
 	/// Price report queries. A stored settings row picks which query form the list and detail
 	/// queries use.
 	/// </summary>
-	public class SyraNixV81 : BaseWEBEditionName
+	public partial class SyraNixV81 : BaseWEBEditionName
 	{
 		/// <summary>
 		/// Returns one page of report rows. Empty filters are left out. If the settings lookup has
@@ -142,15 +142,6 @@ namespace DBUtility.WEBEditionName
 				return true;
 			}
 			return false;
-		}
-
-		/// <summary>
-		/// Doubles each single quote so the value stays inside a quoted literal, e.g. a'b becomes
-		/// a''b. Null passes through.
-		/// </summary>
-		private static string EscapeSql(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 
 		internal sealed class StockSettings

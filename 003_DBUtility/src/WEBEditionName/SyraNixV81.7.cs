@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     /// Edition-specific SQL for listing the product categories a user may see, listing the products
     /// in a group, and saving a user's product rights.
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         /// <summary>
         /// Builds a category query that depends on the user. ParId narrows the result to one
@@ -172,16 +172,6 @@ namespace DBUtility.WEBEditionName
                 return IntConstants.GetIndex(58764);
             }
             return IntConstants.GetIndex(58768);
-        }
-
-        /// <summary>
-        /// Doubles every single quote so a value placed inside a quoted SQL literal cannot close
-        /// that literal early; "a'b" becomes "a''b". A null input returns null rather than
-        /// throwing.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
 	/// Warehouse-rights data access for this edition. Every query text comes from the string table,
 	/// so the SQL wording lives there rather than here.
 	/// </summary>
-	public class SyraNixV81 : BaseWEBEditionName
+	public partial class SyraNixV81 : BaseWEBEditionName
 	{
 		/// <summary>
 		/// Picks one of four queries from the user: the fixed user id, two looked-up user types, or
@@ -173,15 +173,6 @@ namespace DBUtility.WEBEditionName
 				result = IntConstants.GetIndex(59424);
 			}
 			return result;
-		}
-
-		/// <summary>
-		/// Doubles single quotes so the value can sit inside a quoted SQL literal. For example, a'b
-		/// becomes a''b. Null is returned unchanged.
-		/// </summary>
-		private static string EscapeSql(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     ///  食神ERP8.1版(食神厨师)
     /// </summary>
-    public class SyraNixV81 : BaseWEBEditionName
+    public partial class SyraNixV81 : BaseWEBEditionName
     {
         public SyraNixV81()
         { }

@@ -11,7 +11,7 @@ using IntConstants = DBUtility.WEBEditionName.DataAccessHelpers.IntConstants;
 
 namespace DBUtility.WEBEditionName
 {
-	public class DraviDexV40 : BaseWEBEditionName
+	public partial class DraviDexV40 : BaseWEBEditionName
 	{
 		/// <summary>
 		/// 客户档案列表

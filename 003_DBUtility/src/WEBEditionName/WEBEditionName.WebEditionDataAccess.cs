@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Linq;
-using System.Data.SQLiteEx;
 using System.Web;
 
 namespace DBUtility.WEBEditionName

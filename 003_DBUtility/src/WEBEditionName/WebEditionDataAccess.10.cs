@@ -4,7 +4,7 @@ using System.Data;
 using Support;
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         public override DataTable GetWLTBankRights(string typeId, string UserId, string aparidd, string type, string DBName)
         {

@@ -133,14 +133,6 @@ namespace DBUtility.WEBEditionName
 			}
 			return Support.IntConstants.GetIndex(27196);
 		}
-		/// <summary>
-		/// Doubles every single quote so the value stays inside a quoted SQL literal, e.g. it's
-		/// becomes it''s. Null passes through unchanged.
-		/// </summary>
-		private static string EscapeSqlLiteral(string value)
-		{
-			return value==null?null:value.Replace("'","''");
-		}
 	}
 	#endregion
 }

@@ -5,7 +5,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-   public class WebEditionDataAccess: BaseWEBEditionName
+   public partial class WebEditionDataAccess: BaseWEBEditionName
     {   
         /// <summary>
         /// 单位与往来单位关系

@@ -59,10 +59,5 @@ namespace DBUtility.WEBEditionName
             sber.Append(string.Format(@" UPDATE TIME_SPAN_AUTOCHECKIN SET TIME = '{0}' ", EscapeSqlText(tine)));
             return UHelper.ExecuteNonQuerySQl(DBHelperBase.DBType(DBName), sber.ToString());
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

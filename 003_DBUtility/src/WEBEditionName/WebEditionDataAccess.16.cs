@@ -9,7 +9,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         #region  自定义函数
         /// <summary>

@@ -139,9 +139,5 @@ namespace DBUtility.WEBEditionName
             string upd_sql = string.Concat(cmd);
             return OperateData.ExecuteScalarToInt(ConstString.DB_CMDP + DBName, upd_sql) > 0;
         }
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
     }
 }

@@ -1,15 +1,12 @@
 using Aspose.Cells;
-using DBUtility.SecurityName;
-using Mail;
 using Model;
 using Newtonsoft.Json.Linq;
-using NPinyin;
 using System;
 using System.Data;
 using System.Data.SqlClient;
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         /// <summary>
         /// Returns the outcome of the first write for the last source row only; an empty source
@@ -21,7 +18,7 @@ namespace DBUtility.WEBEditionName
             bool result = false;
             try
             {
-                string sql = string.Concat("429707", EscapeSql(typeid), "3626");
+                string sql = string.Concat("429707", EscapeSqlWithBackslash(typeid), "3626");
                 DataTable dataTable = DbHelperMySQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
                 if (dataTable.Rows.Count > 0)
                 {
@@ -31,17 +28,17 @@ namespace DBUtility.WEBEditionName
                         string[] names = new string[]
                         {
                             "96064",
-                            EscapeSql(dataTable.Rows[num]["96117"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96117"].ToString()),
                             "387432",
-                            EscapeSql(dataTable.Rows[num]["96147"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96147"].ToString()),
                             "96160",
-                            EscapeSql(dataTable.Rows[num]["96197"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96197"].ToString()),
                             "430481",
-                            EscapeSql(dataTable.Rows[num]["96245"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96245"].ToString()),
                             "96256",
-                            EscapeSql(dataTable.Rows[num]["96283"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96283"].ToString()),
                             "430504",
-                            EscapeSql(dataTable.Rows[num]["96339"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96339"].ToString()),
                             "3626"
                         };
                         string content = string.Concat(names);
@@ -54,7 +51,7 @@ namespace DBUtility.WEBEditionName
                             "96354",
                             now.ToString("yyyy-MM-dd HH:mm:ss:fff"),
                             "22434",
-                            EscapeSql(dataTable.Rows[num]["96339"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96339"].ToString()),
                             "3626"
                         };
                         content = string.Concat(names);
@@ -64,11 +61,11 @@ namespace DBUtility.WEBEditionName
                         names = new string[]
                         {
                             "96465",
-                            EscapeSql(dataTable.Rows[num]["96548"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96548"].ToString()),
                             "96567",
-                            EscapeSql(dataTable.Rows[num]["96592"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96592"].ToString()),
                             "22434",
-                            EscapeSql(dataTable.Rows[num]["96339"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96339"].ToString()),
                             "3626"
                         };
                         string content2 = string.Concat(names);
@@ -76,9 +73,9 @@ namespace DBUtility.WEBEditionName
                         names = new string[]
                         {
                             "96609",
-                            EscapeSql(dataTable.Rows[num]["96339"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96339"].ToString()),
                             "96724",
-                            EscapeSql(dataTable.Rows[num]["96755"].ToString()),
+                            EscapeSqlWithBackslash(dataTable.Rows[num]["96755"].ToString()),
                             "3626"
                         };
                         string content3 = string.Concat(names);
@@ -90,13 +87,13 @@ namespace DBUtility.WEBEditionName
                             names = new string[]
                             {
                                 "96770",
-                                EscapeSql(dataTable.Rows[num]["96855"].ToString()),
+                                EscapeSqlWithBackslash(dataTable.Rows[num]["96855"].ToString()),
                                 "96868",
-                                EscapeSql(dataTable.Rows[num]["96891"].ToString()),
+                                EscapeSqlWithBackslash(dataTable.Rows[num]["96891"].ToString()),
                                 "22434",
-                                EscapeSql(dataTable.Rows[num]["96339"].ToString()),
+                                EscapeSqlWithBackslash(dataTable.Rows[num]["96339"].ToString()),
                                 "96724",
-                                EscapeSql(dataTable.Rows[num]["96755"].ToString()),
+                                EscapeSqlWithBackslash(dataTable.Rows[num]["96755"].ToString()),
                                 "75"
                             };
                             string content4 = string.Concat(names);
@@ -107,11 +104,11 @@ namespace DBUtility.WEBEditionName
                             names = new string[]
                             {
                                 "96906",
-                                EscapeSql(dataTable.Rows[num]["96339"].ToString()),
+                                EscapeSqlWithBackslash(dataTable.Rows[num]["96339"].ToString()),
                                 "13738",
-                                EscapeSql(dataTable.Rows[num]["96855"].ToString()),
+                                EscapeSqlWithBackslash(dataTable.Rows[num]["96855"].ToString()),
                                 "13738",
-                                EscapeSql(dataTable.Rows[num]["96755"].ToString()),
+                                EscapeSqlWithBackslash(dataTable.Rows[num]["96755"].ToString()),
                                 "97044"
                             };
                             string content5 = string.Concat(names);
@@ -138,7 +135,7 @@ namespace DBUtility.WEBEditionName
         /// Backslashes are doubled as well as quotes, because MySQL treats a backslash inside a
         /// string literal as an escape by default. Null passes through unchanged.
         /// </summary>
-        private static string EscapeSql(string value)
+        private static string EscapeSqlWithBackslash(string value)
         {
             return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
         }

@@ -2,7 +2,7 @@ using System.Data;
 using Support;
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess:BaseWEBEditionName
+    public partial class WebEditionDataAccess:BaseWEBEditionName
     {
         public override DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page,
             string parid, string DBName)
@@ -61,10 +61,6 @@ namespace DBUtility.WEBEditionName
         {
             var input = SentinelHolder013.Format(StringTable.GetString(432970), EscapeSql(parid), StringTable.GetString(97044));
             return Holder1163.ToInt(Gorse.EscapeText(Holder135.Resolve(DBName), input));
-        }
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

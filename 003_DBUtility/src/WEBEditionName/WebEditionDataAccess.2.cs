@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetUnitName(string typeid, string DBName)
         {
-            string strsql = string.Format("select name from BaseType where  typeid ={0} ", SqlText(typeid));
+            string strsql = string.Format("select name from BaseType where  typeid ={0} ", SqlTextQuoted(typeid));
             return SQLiteHelper.QueryDataTable(SQLiteHelper.OpenConnection(DBName), strsql);
         }
 
@@ -102,13 +102,13 @@ namespace DBUtility.WEBEditionName
         {
             // Without leveal only the given typeid is matched. With leveal, its direct children by
             // parent are matched too.
-            string strwhere = string.Concat(" typeid =", SqlText(typeid), " ");
+            string strwhere = string.Concat(" typeid =", SqlTextQuoted(typeid), " ");
             if (!string.IsNullOrEmpty(leveal))
             {
                 // This test is already covered by IsNullOrEmpty above.
                 if (leveal != "")
                 {
-                    string[] strfill = { " typeid =", SqlText(typeid), " OR typeid IN (select BaseType.typeid from BaseType where BaseType.parent = ", SqlText(typeid), ") " };
+                    string[] strfill = { " typeid =", SqlTextQuoted(typeid), " OR typeid IN (select BaseType.typeid from BaseType where BaseType.parent = ", SqlTextQuoted(typeid), ") " };
                     strwhere = string.Concat(strfill);
                 }
             }
@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
 
         public override int SaveLatLong(string Lat, string Long, string typeid, string DBName)
         {
-            string[] strupdate = { "UPDATE BaseType SET Longitude = '", EscapeSql(Long), "',MLatitude = '", EscapeSql(Lat), "',rtime='", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "' WHERE typeid = ", SqlText(typeid), "" };
+            string[] strupdate = { "UPDATE BaseType SET Longitude = '", EscapeSql(Long), "',MLatitude = '", EscapeSql(Lat), "',rtime='", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "' WHERE typeid = ", SqlTextQuoted(typeid), "" };
             string strwheresql = string.Concat(strupdate);
             // The update runs first. An insert is only tried when no row was changed, so an
             // existing typeid is never duplicated.
@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private static string SqlText(string value)
+        private static string SqlTextQuoted(string value)
         {
             return "'" + EscapeSql(value) + "'";
         }
@@ -184,7 +184,7 @@ namespace DBUtility.WEBEditionName
             // Splits on commas, trims spaces and any single quotes from each item, then quotes
             // each one again. "3, '7'" becomes '3','7'. An empty item still becomes '', so a
             // trailing comma adds an empty id to the list.
-            return string.Join(",", values.Split(',').Select(v => SqlText(v.Trim().Trim('\''))));
+            return string.Join(",", values.Split(',').Select(v => SqlTextQuoted(v.Trim().Trim('\''))));
         }
     }
 }

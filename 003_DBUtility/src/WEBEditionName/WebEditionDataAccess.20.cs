@@ -4,7 +4,7 @@ using System.Text;
 using System.Data;
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess:BaseWEBEditionName
+    public partial class WebEditionDataAccess:BaseWEBEditionName
     {
         public override DataTable GetBtypeSignList(string loginid, string EtypeId, string BtypeId, string BeginTime, string EndTime, int page, int pagesize, ref int count, string DBName, string maxAccuracy, string minAccuracy)
         {
@@ -23,37 +23,37 @@ namespace DBUtility.WEBEditionName
                     // belong to the user and be marked 已签收.
                     if (string.Equals(EtypeId, loginid))
                     {
-                        AsSqlstr = string.Concat(" and t.EtypeId='", EscapeSql(EtypeId), "'");
-                        string[] Cons = { " and t.Dtype='L24' and t.UserId='", EscapeSql(loginid), "' and isnull(t2.Dtype_3_Descr,'')='三包签收' and t2.userId='", EscapeSql(loginid), "'", AsSqlstr, " and t.RowGuid=t2.RowGuid" };
+                        AsSqlstr = string.Concat(" and t.EtypeId='", EscapeSqlNotNull(EtypeId), "'");
+                        string[] Cons = { " and t.Dtype='L24' and t.UserId='", EscapeSqlNotNull(loginid), "' and isnull(t2.Dtype_3_Descr,'')='三包签收' and t2.userId='", EscapeSqlNotNull(loginid), "'", AsSqlstr, " and t.RowGuid=t2.RowGuid" };
                         strWhere = string.Concat(Cons);
                     }
                     else
                     {
-                        AsSqlstr = string.Concat(" and t.EtypeId='", EscapeSql(EtypeId), "'");
-                        string[] Cons = { " and t.Dtype='L24' and t2.userId='", EscapeSql(loginid), "'", AsSqlstr, " and isnull(t2.Dtype_6_Descr,'')='已签收' and t.RowGuid=t2.RowGuid" };
+                        AsSqlstr = string.Concat(" and t.EtypeId='", EscapeSqlNotNull(EtypeId), "'");
+                        string[] Cons = { " and t.Dtype='L24' and t2.userId='", EscapeSqlNotNull(loginid), "'", AsSqlstr, " and isnull(t2.Dtype_6_Descr,'')='已签收' and t.RowGuid=t2.RowGuid" };
                         strWhere = string.Concat(Cons);
                     }
                 }
                 else
                 {
                     // AsSqlstr is always empty on this branch, so no EtypeId condition is added.
-                    string[] Cons = { " and t.Dtype='L24' and t.UserId='", EscapeSql(loginid), "' and t.RowGuid=t2.RowGuid and (isnull(t2.Dtype_3_Descr,'')='三包签收' or (isnull(t2.Dtype_6_Descr,'')='已签收' and t2.userId='", EscapeSql(loginid), "'", AsSqlstr, "))" };
+                    string[] Cons = { " and t.Dtype='L24' and t.UserId='", EscapeSqlNotNull(loginid), "' and t.RowGuid=t2.RowGuid and (isnull(t2.Dtype_3_Descr,'')='三包签收' or (isnull(t2.Dtype_6_Descr,'')='已签收' and t2.userId='", EscapeSqlNotNull(loginid), "'", AsSqlstr, "))" };
                     strWhere = string.Concat(Cons);
                 }
             }
             if (!string.IsNullOrEmpty(BtypeId))
             {
-                strWhere = string.Concat(strWhere, " and t.BtypeId='", EscapeSql(BtypeId), "'");
+                strWhere = string.Concat(strWhere, " and t.BtypeId='", EscapeSqlNotNull(BtypeId), "'");
             }
             if (!string.IsNullOrEmpty(BeginTime))
             {
                 // The date strings are compared as text literals, so SQL Server converts them to
                 // DateTimeStamp's type. Their format must be one the server can read.
-                strWhere = string.Concat(strWhere, " and t.DateTimeStamp>='", EscapeSql(BeginTime), "'");
+                strWhere = string.Concat(strWhere, " and t.DateTimeStamp>='", EscapeSqlNotNull(BeginTime), "'");
             }
             if (!string.IsNullOrEmpty(EndTime))
             {
-                strWhere = string.Concat(strWhere, " and t.DateTimeStamp<='", EscapeSql(EndTime), "'");
+                strWhere = string.Concat(strWhere, " and t.DateTimeStamp<='", EscapeSqlNotNull(EndTime), "'");
             }
             double accuracy;
             // Bounds are parsed and written back with the invariant culture, so a decimal point
@@ -147,15 +147,15 @@ namespace DBUtility.WEBEditionName
             {
                 // This collation makes the match sensitive to case, accent, kana and width, so
                 // each name must match exactly.
-                strWhere = string.Concat(strWhere, " and FullName='", EscapeSql(fullname), "' COLLATE Chinese_PRC_CS_AS_KS_WS");
+                strWhere = string.Concat(strWhere, " and FullName='", EscapeSqlNotNull(fullname), "' COLLATE Chinese_PRC_CS_AS_KS_WS");
             }
             if (!string.IsNullOrEmpty(loginname))
             {
-                strWhere = string.Concat(strWhere, " and LoginName='", EscapeSql(loginname), "' COLLATE Chinese_PRC_CS_AS_KS_WS");
+                strWhere = string.Concat(strWhere, " and LoginName='", EscapeSqlNotNull(loginname), "' COLLATE Chinese_PRC_CS_AS_KS_WS");
             }
             if (!string.IsNullOrEmpty(usercode))
             {
-                strWhere = string.Concat(strWhere, " and UserCode='", EscapeSql(usercode), "' COLLATE Chinese_PRC_CS_AS_KS_WS");
+                strWhere = string.Concat(strWhere, " and UserCode='", EscapeSqlNotNull(usercode), "' COLLATE Chinese_PRC_CS_AS_KS_WS");
             }
             StringBuilder SqlStr = new StringBuilder();
             SqlStr.Append("select UserId,LoginName,FullName,UserCode from SysUser");
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
         /// Doubling single quotes keeps a value inside its SQL string literal. value must not be
         /// null, which is why every caller checks IsNullOrEmpty first.
         /// </summary>
-        private static string EscapeSql(string value)
+        private static string EscapeSqlNotNull(string value)
         {
             return value.Replace("'", "''");
         }

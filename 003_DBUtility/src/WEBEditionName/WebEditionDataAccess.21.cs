@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using System.Text;
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         /// <summary>
         /// 删除集合明细
@@ -202,15 +202,5 @@ namespace DBUtility.WEBEditionName
             // Any row count above zero means the name already exists for this etypeid.
             return SqlHelper.Query(SqlHelper.GetConnection(DBName), strSql).Tables[0].Rows.Count;
         }
-
-        /// <summary>
-        /// Doubles single quotes so a value stays inside its quoted SQL literal, for example O'Neil
-        /// becomes O''Neil. Null is passed through unchanged.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

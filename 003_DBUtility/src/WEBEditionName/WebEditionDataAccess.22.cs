@@ -7,7 +7,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         /// <summary>
         /// 升序降序

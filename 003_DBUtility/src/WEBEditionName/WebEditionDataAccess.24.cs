@@ -6,13 +6,8 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override DataTable GetBelratorUser(int page, int pagesize, ref int count, string type, string DBName)
         {
             string searchWhere = string.Empty;

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
        public override int DelCallPlanningCustomer(string billid, string customerid, string num, string DBName)
        {

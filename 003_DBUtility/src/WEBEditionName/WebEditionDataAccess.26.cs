@@ -212,11 +212,6 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount.ToString());
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #endregion
     }
 }

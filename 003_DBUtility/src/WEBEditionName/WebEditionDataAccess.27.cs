@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Linq.Expressions;
-using DBUtility.Entity;
 
 namespace DBUtility.WEBEditionName
 {
@@ -94,35 +93,35 @@ UserPower,StockStandards,IsDefaultPrice FROM  s_management_dealerssysdata");
                 // The column name comes from the parameter name through GetVarName. Renaming a
                 // parameter changes the column written. Empty or null arguments leave their column
                 // untouched.
-                sSet += string.Format(" {1}='{0}',", SqlText(DefaultStock), GetVarName(p => DefaultStock));
+                sSet += string.Format(" {1}='{0}',", SqlTextWithBackslash(DefaultStock), GetVarName(p => DefaultStock));
             }
             if (!string.IsNullOrEmpty(UsePriceTrack))
             {
-                sSet += string.Format(" {1}='{0}',", SqlText(UsePriceTrack), GetVarName(p => UsePriceTrack));
+                sSet += string.Format(" {1}='{0}',", SqlTextWithBackslash(UsePriceTrack), GetVarName(p => UsePriceTrack));
             }
             if (!string.IsNullOrEmpty(IfNewDataUpdate))
             {
-                sSet += string.Format(" {1}='{0}',", SqlText(IfNewDataUpdate), GetVarName(p => IfNewDataUpdate));
+                sSet += string.Format(" {1}='{0}',", SqlTextWithBackslash(IfNewDataUpdate), GetVarName(p => IfNewDataUpdate));
             }
             if (!string.IsNullOrEmpty(DefaultPriceWay))
             {
-                sSet += string.Format(" {1}='{0}',", SqlText(DefaultPriceWay), GetVarName(p => DefaultPriceWay));
+                sSet += string.Format(" {1}='{0}',", SqlTextWithBackslash(DefaultPriceWay), GetVarName(p => DefaultPriceWay));
             }
             if (!string.IsNullOrEmpty(Defaultpriceset))
             {
-                sSet += string.Format(" {1}='{0}',", SqlText(Defaultpriceset), GetVarName(p => Defaultpriceset));
+                sSet += string.Format(" {1}='{0}',", SqlTextWithBackslash(Defaultpriceset), GetVarName(p => Defaultpriceset));
             }
             if (!string.IsNullOrEmpty(UserPower))
             {
-                sSet += string.Format(" {1}='{0}',", SqlText(UserPower), GetVarName(p => UserPower));
+                sSet += string.Format(" {1}='{0}',", SqlTextWithBackslash(UserPower), GetVarName(p => UserPower));
             }
             if (!string.IsNullOrEmpty(StockStandards))
             {
-                sSet += string.Format(" {1}='{0}',", SqlText(StockStandards), GetVarName(p => StockStandards));
+                sSet += string.Format(" {1}='{0}',", SqlTextWithBackslash(StockStandards), GetVarName(p => StockStandards));
             }
             if (!string.IsNullOrEmpty(IsDefaultPrice))
             {
-                sSet += string.Format(" {1}='{0}',", SqlText(IsDefaultPrice), GetVarName(p => IsDefaultPrice));
+                sSet += string.Format(" {1}='{0}',", SqlTextWithBackslash(IsDefaultPrice), GetVarName(p => IsDefaultPrice));
             }
             // True only when at least one row was affected.
             if (ExecuteNonQueryCount(SqlExt(DBName), sSet) > 0)
@@ -146,7 +145,7 @@ UserPower,StockStandards,IsDefaultPrice FROM  s_management_dealerssysdata");
             return ((MemberExpression)exp.Body).Member.Name;
         }
 
-        private static string SqlText(string value)
+        private static string SqlTextWithBackslash(string value)
         {
             // Doubles backslashes and single quotes so the value stays inside a single-quoted
             // literal. Null stays null, and string.Format writes it as empty.
@@ -176,7 +175,7 @@ UserPower,StockStandards,IsDefaultPrice FROM  s_management_dealerssysdata");
         {
             // Only the settings row with id 0 is updated. If that row is missing, the result is
             // false.
-            string sql = string.Format(@"update s_onlineshop_storesettings set {1} = '{0}' where id =0;", SqlText(path), "picture");
+            string sql = string.Format(@"update s_onlineshop_storesettings set {1} = '{0}' where id =0;", SqlTextWithBackslash(path), "picture");
             return ExecuteNonQueryCount(SqlExt(DBName), sql) > 0;
         }
 
@@ -189,7 +188,7 @@ UserPower,StockStandards,IsDefaultPrice FROM  s_management_dealerssysdata");
         public override bool UpdateMainLog(string DBName, string path)
         {
             // Same row as the main picture, with the logo column.
-            string sql = string.Format(@"update s_onlineshop_storesettings set {1} = '{0}' where id =0;", SqlText(path), "StoreLogo");
+            string sql = string.Format(@"update s_onlineshop_storesettings set {1} = '{0}' where id =0;", SqlTextWithBackslash(path), "StoreLogo");
             return ExecuteNonQueryCount(SqlExt(DBName), sql) > 0;
         }
 

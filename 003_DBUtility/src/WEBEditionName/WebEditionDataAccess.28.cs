@@ -4,7 +4,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         /// <summary>
         /// 检索加载图片是否成功

@@ -1,12 +1,11 @@
 using Common;
 using DBUtility;
-using DBUtility.DataLayer;
 using System;
 using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         public override DataTable GetBranchBack(int pagesize, int page, string parid, string DBName)
         {
@@ -114,11 +113,5 @@ namespace DBUtility.WEBEditionName
             return PublicMethod.DBC(PublicMethod.DES(source));
             #endregion
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

@@ -171,10 +171,5 @@ namespace DBUtility.WEBEditionName
         }
 
         #endregion
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             // Builds a comma-separated list of kssdm values from the dcsj rows dated on or after
             // weeks.
             string hkhs = "";
-            string sql = "select kssdm from dcsj where kssrq>= '" + EscapeSqlLiteral(weeks) + "'";
+            string sql = "select kssdm from dcsj where kssrq>= '" + EscapeSqlLiteralWithBackslash(weeks) + "'";
             DataTable dt3 = PubConstant.GetDataTable(PubConstant.GetConnectionString(DBName), sql);
             // With no matching rows the result stays an empty string; otherwise each kssdm value
             // is joined with a leading comma.
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
         {
             // Stays false when no cwsl row matches the date and department filter.
             bool b = false;
-            string sql = "select id,billid,cname,djid,typeid,typename,img,sj,ghdwdm,ghrdm,jbr,djdata,djr,wffsid,rwly,czlx,hksj,hkdwdm,hkrdm,outwlbh,cwsldate,sqr,isyd,isyk,djdwdm,djdepart,departmentname,isyjhk,czlx1 from cwsl where hksj>='" + EscapeSqlLiteral(weeks) + "' and departmentname like '%排映优排%'";
+            string sql = "select id,billid,cname,djid,typeid,typename,img,sj,ghdwdm,ghrdm,jbr,djdata,djr,wffsid,rwly,czlx,hksj,hkdwdm,hkrdm,outwlbh,cwsldate,sqr,isyd,isyk,djdwdm,djdepart,departmentname,isyjhk,czlx1 from cwsl where hksj>='" + EscapeSqlLiteralWithBackslash(weeks) + "' and departmentname like '%排映优排%'";
             DataTable dt3 = PubConstant.GetDataTable(PubConstant.GetConnectionString(DBName), sql);
             if (dt3.Rows.Count > 0)
             {
@@ -86,24 +86,24 @@ namespace DBUtility.WEBEditionName
             // row is returned.
             if (!(string.IsNullOrEmpty(bdate)))
             {
-                str = string.Format(" AND photo.hksj >= '{0}'", EscapeSqlLiteral(bdate));
+                str = string.Format(" AND photo.hksj >= '{0}'", EscapeSqlLiteralWithBackslash(bdate));
             }
             if (!(string.IsNullOrEmpty(edate)))
             {
-                str = str + string.Format(" AND photo.hksj <= '{0}'", EscapeSqlLiteral(edate));
+                str = str + string.Format(" AND photo.hksj <= '{0}'", EscapeSqlLiteralWithBackslash(edate));
             }
             if (!(string.IsNullOrEmpty(btypeid)))
             {
-                str = str + string.Format(" and photo.departmentname like('%{0}%')", EscapeSqlLiteral(btypeid));
+                str = str + string.Format(" and photo.departmentname like('%{0}%')", EscapeSqlLiteralWithBackslash(btypeid));
             }
             if (!(string.IsNullOrEmpty(etypeid)))
             {
-                str = str + string.Format(" AND photo.processid='{0}'", EscapeSqlLiteral(etypeid));
+                str = str + string.Format(" AND photo.processid='{0}'", EscapeSqlLiteralWithBackslash(etypeid));
             }
 
             if (!(string.IsNullOrEmpty(imagetype)))
             {
-                str = str + string.Format(" AND photo.typeid='{0}'", EscapeSqlLiteral(imagetype));
+                str = str + string.Format(" AND photo.typeid='{0}'", EscapeSqlLiteralWithBackslash(imagetype));
             }
 
             // chk1 is accepted but not used here, so this query never includes cmnt_Img rows.
@@ -127,24 +127,24 @@ namespace DBUtility.WEBEditionName
             // empty. Each empty or null argument leaves its filter out.
             if (!(string.IsNullOrEmpty(bdate)))
             {
-                str = string.Format(" AND photo.hksj >= '{0}'", EscapeSqlLiteral(bdate));
+                str = string.Format(" AND photo.hksj >= '{0}'", EscapeSqlLiteralWithBackslash(bdate));
             }
             if (!(string.IsNullOrEmpty(edate)))
             {
-                str = str + string.Format(" AND photo.hksj <= '{0}'", EscapeSqlLiteral(edate));
+                str = str + string.Format(" AND photo.hksj <= '{0}'", EscapeSqlLiteralWithBackslash(edate));
             }
             if (!(string.IsNullOrEmpty(btypeid)))
             {
-                str = str + string.Format(" and photo.departmentname like('%{0}%')", EscapeSqlLiteral(btypeid));
+                str = str + string.Format(" and photo.departmentname like('%{0}%')", EscapeSqlLiteralWithBackslash(btypeid));
             }
             if (!(string.IsNullOrEmpty(etypeid)))
             {
-                str = str + string.Format(" AND photo.processid='{0}'", EscapeSqlLiteral(etypeid));
+                str = str + string.Format(" AND photo.processid='{0}'", EscapeSqlLiteralWithBackslash(etypeid));
             }
 
             if (!(string.IsNullOrEmpty(imagetype)))
             {
-                str = str + string.Format(" AND photo.typeid='{0}'", EscapeSqlLiteral(imagetype));
+                str = str + string.Format(" AND photo.typeid='{0}'", EscapeSqlLiteralWithBackslash(imagetype));
             }
 
             string fromTable = string.Empty;
@@ -215,7 +215,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool UpdateImgType(string isstop, string typeusercode, string DBName)
         {
-            string sql = string.Format(@"update img set isstop='{0}' where typeid='{1}'", EscapeSqlLiteral(isstop), EscapeSqlLiteral(typeusercode));
+            string sql = string.Format(@"update img set isstop='{0}' where typeid='{1}'", EscapeSqlLiteralWithBackslash(isstop), EscapeSqlLiteralWithBackslash(typeusercode));
             // Returns true only when at least one img row was changed, so an unknown typeid gives
             // false.
             if (PubConstant.ExecuteSql(PubConstant.GetConnectionString(DBName), sql) > 0)
@@ -242,7 +242,7 @@ namespace DBUtility.WEBEditionName
             // Pads the number back to five digits, so 124 becomes "00124".
             tyid = string.Format("{0:D5}", typeid);
             // New types are always inserted enabled, with isstop '0'.
-            string strSql = string.Format(@"insert into img (typeid, img,isstop) values('{0}', '{1}','0')", tyid, EscapeSqlLiteral(typename));
+            string strSql = string.Format(@"insert into img (typeid, img,isstop) values('{0}', '{1}','0')", tyid, EscapeSqlLiteralWithBackslash(typename));
             if (PubConstant.ExecuteSql(PubConstant.GetConnectionString(DBName), strSql) > 0)
             {
                 return true;
@@ -257,7 +257,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool IsImgType(string typename, string DBName)
         {
-            string sql = string.Format(@"select count(*) from  img where typeid='{0}' and typeid in (select typeid from cmnt_img)", EscapeSqlLiteral(typename));
+            string sql = string.Format(@"select count(*) from  img where typeid='{0}' and typeid in (select typeid from cmnt_img)", EscapeSqlLiteralWithBackslash(typename));
             // Counts typeid matches that are also referenced in cmnt_img; true means the type is
             // in use.
             if (Convert.ToInt32(PubConstant.GetDataSet(PubConstant.GetConnectionString(DBName), sql).Tables[0].Rows[0][0]) > 0)
@@ -280,7 +280,7 @@ namespace DBUtility.WEBEditionName
             // otherwise the method returns false without updating.
             if (IsImgType(typename, DBName))
             {
-                string sql = string.Format(@"update img set img='{0}' where typeid='{1}'", EscapeSqlLiteral(typename), EscapeSqlLiteral(num));
+                string sql = string.Format(@"update img set img='{0}' where typeid='{1}'", EscapeSqlLiteralWithBackslash(typename), EscapeSqlLiteralWithBackslash(num));
 
                 if (PubConstant.ExecuteSql(PubConstant.GetConnectionString(DBName), sql) > 0)
                 {
@@ -303,7 +303,7 @@ namespace DBUtility.WEBEditionName
         public override bool deleteImgData(string BillId, string typeid, string DBName)
         {
             // Both ID and typeid must match; a mismatched pair deletes nothing and returns false.
-            string strsq2 = string.Format(@"delete from photo where ID='{0}' and typeid='{1}'", EscapeSqlLiteral(BillId), EscapeSqlLiteral(typeid));
+            string strsq2 = string.Format(@"delete from photo where ID='{0}' and typeid='{1}'", EscapeSqlLiteralWithBackslash(BillId), EscapeSqlLiteralWithBackslash(typeid));
 
             if (PubConstant.ExecuteSql(PubConstant.GetConnectionString(DBName), strsq2) > 0)
             {
@@ -319,7 +319,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetPhotosById(string BillId, string typename, string DBName)
         {
-            string strSql = string.Format("select * from Photo where ID='{0}' and typeid = '{1}'", EscapeSqlLiteral(BillId), EscapeSqlLiteral(typename));
+            string strSql = string.Format("select * from Photo where ID='{0}' and typeid = '{1}'", EscapeSqlLiteralWithBackslash(BillId), EscapeSqlLiteralWithBackslash(typename));
 
             return PubConstant.GetDataTable(PubConstant.GetConnectionString(DBName), strSql);
         }
@@ -334,7 +334,7 @@ namespace DBUtility.WEBEditionName
         /// including on servers that treat a backslash as an escape. A null input stays null and is
         /// written as an empty string by string.Format.
         /// </summary>
-        private static string EscapeSqlLiteral(string value)
+        private static string EscapeSqlLiteralWithBackslash(string value)
         {
             if (value == null)
             {

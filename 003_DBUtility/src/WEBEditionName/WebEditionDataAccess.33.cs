@@ -228,10 +228,5 @@ namespace DBUtility.WEBEditionName
         {
             return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnIndex));
         }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -8,7 +8,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         /// <summary>
         /// Doubles single quotes so a value can sit inside a quoted SQL literal. A null value

@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         public override bool LeavingorRestong(string Guid,string deleted, string VirualName, string DbName)
         {

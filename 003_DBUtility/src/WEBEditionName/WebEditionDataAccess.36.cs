@@ -9,28 +9,23 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value.Replace("'", "''");
-        }
-
         public override DataTable GetData(string loginId, string cusname, string nub, int pageSize, int page, ref int count, string DBName)
         {
             string str = "";
 
             if (!string.IsNullOrWhiteSpace(loginId))
             {
-                str += string.Format(StringTable.GetString(201105), EscapeSql(loginId)); //用户ID
+                str += string.Format(StringTable.GetString(201105), EscapeSqlNotNull(loginId)); //用户ID
             }
             if (!string.IsNullOrWhiteSpace(cusname))
             {
-                str += string.Format(StringTable.GetString(201148), EscapeSql(cusname)); //客户
+                str += string.Format(StringTable.GetString(201148), EscapeSqlNotNull(cusname)); //客户
             }
             if (!string.IsNullOrWhiteSpace(nub))
             {
-                str += string.Format(StringTable.GetString(201201), EscapeSql(nub)); //单号
+                str += string.Format(StringTable.GetString(201201), EscapeSqlNotNull(nub)); //单号
             }
 
             string sqlText = string.Format(StringTable.GetString(201240), page + 1, page + pageSize, str);
@@ -48,7 +43,7 @@ namespace DBUtility.WEBEditionName
 
             if (!string.IsNullOrWhiteSpace(loginId))
             {
-                str += string.Format(StringTable.GetString(201105), EscapeSql(loginId)); //用户ID
+                str += string.Format(StringTable.GetString(201105), EscapeSqlNotNull(loginId)); //用户ID
             }
             if (!string.IsNullOrWhiteSpace(cusname))
             {
@@ -56,11 +51,11 @@ namespace DBUtility.WEBEditionName
                 {//判断是否中文或含有*
                     return new DataTable();
                 }
-                str += string.Format(StringTable.GetString(204184), EscapeSql(cusname)); //客户编码
+                str += string.Format(StringTable.GetString(204184), EscapeSqlNotNull(cusname)); //客户编码
             }
             if (!string.IsNullOrWhiteSpace(nub))
             {
-                str += string.Format(StringTable.GetString(201201), EscapeSql(nub)); //单号
+                str += string.Format(StringTable.GetString(201201), EscapeSqlNotNull(nub)); //单号
             }
             str = string.Format(StringTable.GetString(204247), str);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), str)), 0);
@@ -80,15 +75,15 @@ namespace DBUtility.WEBEditionName
 
             if (!string.IsNullOrWhiteSpace(loginId))
             {
-                str += string.Format(StringTable.GetString(201105), EscapeSql(loginId)); //用户ID
+                str += string.Format(StringTable.GetString(201105), EscapeSqlNotNull(loginId)); //用户ID
             }
             if (!string.IsNullOrWhiteSpace(cusname))
             {
-                str += string.Format(StringTable.GetString(204184), EscapeSql(cusname)); //客户编码
+                str += string.Format(StringTable.GetString(204184), EscapeSqlNotNull(cusname)); //客户编码
             }
             if (!string.IsNullOrWhiteSpace(nub))
             {
-                str += string.Format(StringTable.GetString(205517), EscapeSql(nub)); //单号
+                str += string.Format(StringTable.GetString(205517), EscapeSqlNotNull(nub)); //单号
             }
             string countSql = StringTable.GetString(205562) + str;
 
@@ -115,19 +110,19 @@ namespace DBUtility.WEBEditionName
             string str = "";
             if (!string.IsNullOrWhiteSpace(btypeid))
             {
-                str += StringTable.GetString(207080) + EscapeSql(btypeid) + StringTable.GetString(3626); //卡类型
+                str += StringTable.GetString(207080) + EscapeSqlNotNull(btypeid) + StringTable.GetString(3626); //卡类型
             }
             if (!string.IsNullOrWhiteSpace(loginid))
             {
-                str += StringTable.GetString(207119) + EscapeSql(loginid) + StringTable.GetString(3626); //登录Id
+                str += StringTable.GetString(207119) + EscapeSqlNotNull(loginid) + StringTable.GetString(3626); //登录Id
             }
             if (!string.IsNullOrWhiteSpace(begindate))
             {
-                str += StringTable.GetString(207158) + EscapeSql(begindate) + StringTable.GetString(3626); //开始日期
+                str += StringTable.GetString(207158) + EscapeSqlNotNull(begindate) + StringTable.GetString(3626); //开始日期
             }
             if (!string.IsNullOrWhiteSpace(enddate))
             {
-                str += StringTable.GetString(207221) + EscapeSql(enddate) + StringTable.GetString(3626); //结束日期
+                str += StringTable.GetString(207221) + EscapeSqlNotNull(enddate) + StringTable.GetString(3626); //结束日期
             }
 
             string sqlText = string.Format(StringTable.GetString(207284),
@@ -197,19 +192,19 @@ namespace DBUtility.WEBEditionName
             string str = "";
             if (!string.IsNullOrWhiteSpace(btypeid))
             {
-                str += StringTable.GetString(207080) + EscapeSql(btypeid) + StringTable.GetString(3626); //卡类型
+                str += StringTable.GetString(207080) + EscapeSqlNotNull(btypeid) + StringTable.GetString(3626); //卡类型
             }
             if (!string.IsNullOrWhiteSpace(loginid))
             {
-                str += StringTable.GetString(207119) + EscapeSql(loginid) + StringTable.GetString(3626); //登录Id
+                str += StringTable.GetString(207119) + EscapeSqlNotNull(loginid) + StringTable.GetString(3626); //登录Id
             }
             if (!string.IsNullOrWhiteSpace(begindate))
             {
-                str += StringTable.GetString(207158) + EscapeSql(begindate) + StringTable.GetString(3626); //开始日期
+                str += StringTable.GetString(207158) + EscapeSqlNotNull(begindate) + StringTable.GetString(3626); //开始日期
             }
             if (!string.IsNullOrWhiteSpace(enddate))
             {
-                str += StringTable.GetString(207221) + EscapeSql(enddate) + StringTable.GetString(3626); //结束日期
+                str += StringTable.GetString(207221) + EscapeSqlNotNull(enddate) + StringTable.GetString(3626); //结束日期
             }
             str = string.Format(StringTable.GetString(210644), str);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), str)), 0);

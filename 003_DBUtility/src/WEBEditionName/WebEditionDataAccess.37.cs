@@ -239,10 +239,5 @@ INSERT INTO [BD_GYHoliday]
         #endregion
 
         #endregion
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

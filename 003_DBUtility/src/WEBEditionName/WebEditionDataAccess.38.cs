@@ -4,7 +4,7 @@ using System.Text;
 using System.Data;
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess:BaseWEBEditionName
+    public partial class WebEditionDataAccess:BaseWEBEditionName
     {
         public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, ref int count, string DBName)
         {
@@ -102,10 +102,6 @@ namespace DBUtility.WEBEditionName
         {
             string sql = "Update T_ProType set iProType_warn = null;";
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > 0;
-        }
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -5,8 +5,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using System.Data.SqlTypes;
 using Aspose.Cells;
-using Models;
-using Models.Other;
 using Newtonsoft.Json;
 using System.Web;
 
@@ -164,11 +162,6 @@ namespace DBUtility.WEBEditionName
                 strSql = string.Concat(strArr);
             }
             return DbHelperSQLP.ExecuteSql(DBName, strSql);
-        }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

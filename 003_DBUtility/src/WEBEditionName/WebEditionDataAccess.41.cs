@@ -2,20 +2,11 @@ using System;
 using System.Text;
 using System.Data;
 using System.Globalization;
-using DBUtility.SqlServerHelp;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义 SQL 字符串字面量中的单引号
-        /// </summary>
-        private static string SqlText(object value)
-        {
-            string text = Convert.ToString(value);
-            return text == null ? null : text.Replace("'", "''");
-        }
         /// <summary>
         /// 得到商品促销单信息
         /// </summary>

@@ -6,11 +6,6 @@ namespace DBUtility.WEBEditionName
 
     public partial class WebEditionDataAccess : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string QuoteName(string name)
         {
             return "[" + name.Replace("]", "]]") + "]";

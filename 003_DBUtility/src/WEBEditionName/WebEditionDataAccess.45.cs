@@ -7,7 +7,7 @@ using System.Data.SQLite;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         /// <summary>
         /// 带分页查询所选登陆账号巡更记录

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 13个月版本
     /// </summary>
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
 
         #region 13个月版本
@@ -212,14 +212,6 @@ namespace DBUtility.WEBEditionName
             token = token.Remove(token.Length - 1, 1);
             sbSql.Append(string.Format("", token, ""));
             return dbBase.Query(sbSql.ToString()).Tables[0];
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubles every single quote so the value stays inside a quoted SQL literal, e.g.
-            // O'Neil becomes O''Neil. Null is returned as null, and string.Concat treats null as
-            // an empty string.
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string TableName(string prefix, string suffix)

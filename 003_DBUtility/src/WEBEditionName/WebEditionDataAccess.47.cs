@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public  class WebEditionDataAccess: BaseWEBEditionName
+    public  partial class WebEditionDataAccess: BaseWEBEditionName
     {
         #region 银行重载方法
 
@@ -153,14 +153,5 @@ namespace DBUtility.WEBEditionName
             return ExecuteDataSet(DBName, sqlStr.ToString()).Tables[0];
         }
         #endregion
-
-        /// <summary>
-        /// Doubles single quotes so values stay inside their quoted literals, e.g. O'Neil becomes
-        /// O''Neil; null passes through unchanged.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

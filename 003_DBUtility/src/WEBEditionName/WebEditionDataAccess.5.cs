@@ -244,10 +244,5 @@ WHERE OprateType in(0,1) and ({0}) order by ETypeName", Result);
             string sql = string.Format(@"SELECT * FROM rightsGroupMaintain WHERE Code='{0}' OR Remark ='{1}'", EscapeSqlText(limitCode), EscapeSqlText(limitName));
             return Common.CInt(encoderSqlUp.GetRecordCount(DBUtility.aesHepler.enStr(DBName, upDataSqlConn), sql)) > 0;
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -5,7 +5,7 @@ using System.Text;
 using Model;
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess:BaseWEBEditionName
+    public partial class WebEditionDataAccess:BaseWEBEditionName
     {
         private static int ExecuteWithParameters(string DBName, string sql, params SqlParameter[] parameters)
         {

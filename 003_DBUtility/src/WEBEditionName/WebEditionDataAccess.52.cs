@@ -2,17 +2,12 @@ using System;
 using System.Text;
 using System.Data;
 using Model;
-using DBUtility.TableName;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         #region 一般不会修改
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public override int UpdateNotice(string delimage, string noticeid, string title,
            string begindate, string enddate, string content, string loginid, string imageBytes,

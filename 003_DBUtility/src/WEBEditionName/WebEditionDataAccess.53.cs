@@ -6,7 +6,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess:BaseWEBEditionName
+    public partial class WebEditionDataAccess:BaseWEBEditionName
     {
         public override bool CopyHttpbill(string btypeid, string billNid, string DBName)
         {
@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
             string uIdWhere = string.Empty;
             for (int i = 0; i < arr.Length; i++)
             {
-                string u = EscapeSql(arr[i].Substring(0, arr[i].IndexOf('-')));
+                string u = EscapeSqlWithBackslash(arr[i].Substring(0, arr[i].IndexOf('-')));
                 if (u == "%")
                 {
                     uIdWhere += " and " + "(b.ProType1 like '85%' or b.ProType2 like '85%' or b.ProType3 like '85%')";
@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            string sql = "select distinct a.ProPID from HttpBill a,GProduct b where a.ProPID=b.PID and a.BillNID='" + EscapeSql(billNid) + "' "
+            string sql = "select distinct a.ProPID from HttpBill a,GProduct b where a.ProPID=b.PID and a.BillNID='" + EscapeSqlWithBackslash(billNid) + "' "
                 + uIdWhere;
             DataTable dt = SQLHelper.Query(OmniUtility.GetTypeOfiOmni(DBName), sql).Tables[0];
 
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                             " and proPID=@ProPID)";
 
 
-                        sqltmp = string.Format(sqltmp, EscapeSql(billNid), dr["ProPID"], System.DateTime.Now, this.Attach);
+                        sqltmp = string.Format(sqltmp, EscapeSqlWithBackslash(billNid), dr["ProPID"], System.DateTime.Now, this.Attach);
 
                         int reval = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sqltmp);
                     }
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
                 string uIdWhere = string.Empty;
                 for (int i = 0; i < arr.Length; i++)
                 {
-                    string u = EscapeSql(arr[i].Substring(0, arr[i].IndexOf('-')));
+                    string u = EscapeSqlWithBackslash(arr[i].Substring(0, arr[i].IndexOf('-')));
                     if (u == "%")
                     {
                         uIdWhere += " and " + "(b.ProType1 like '85%' or b.ProType2 like '85%' or b.ProType3 like '85%')";
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
                 string sqltmp = @"insert into promo_HttpPtype(BillNID,ptypeid,`MOBILE_CODE`,`addboy`,`addtime`,sequence)(
                                      select @billNid,@typeid,'{0}',@addboy,NOW(),max(sequence)+10 from promo_HttpPtype  where proPID=@ProPID {1}
                                  )";
-                sqltmp = string.Format(sqltmp, uIdWhere, EscapeSql(billNid));
+                sqltmp = string.Format(sqltmp, uIdWhere, EscapeSqlWithBackslash(billNid));
                 int reval = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sqltmp);
 
                 return true;
@@ -165,16 +165,16 @@ namespace DBUtility.WEBEditionName
             promo_HttpPtype b ON a.`ptypeid`=b.`ptypeid`)  a
             INNER JOIN systemty c ON a.ptypeid=c.ptypeid
             INNER JOIN gproduct b ON a.`ptypeid`=b.`PID`
-            WHERE BillNID=@billNid ORDER BY sequence",page+1,page+pagesize,EscapeSql(billNid));
+            WHERE BillNID=@billNid ORDER BY sequence",page+1,page+pagesize,EscapeSqlWithBackslash(billNid));
 
-            string sqlCount = string.Format(@"SELECT * FROM promo_HttpPtype WHERE BillNID=@billNid ORDER BY sequence", EscapeSql(billNid));
+            string sqlCount = string.Format(@"SELECT * FROM promo_HttpPtype WHERE BillNID=@billNid ORDER BY sequence", EscapeSqlWithBackslash(billNid));
             count = Convert.ToInt32(SQLHelper.ExecuteScalar(OmniUtility.GetTypeOfiOmni(DBName), sqlCount));
             return SQLHelper.Query(OmniUtility.GetTypeOfiOmni(DBName), sql).Tables[0];
         }
 
         public override bool SethttpPricQty(string price, string qty, string billNid, string DBName)
         {
-            string sql = string.Format(@"UPDATE   promo_HttpPtype SET Qty=@Qty,bprice1=@bprice1 WHERE   BillNID=@BillNID", EscapeSql(qty), EscapeSql(price), EscapeSql(billNid));
+            string sql = string.Format(@"UPDATE   promo_HttpPtype SET Qty=@Qty,bprice1=@bprice1 WHERE   BillNID=@BillNID", EscapeSqlWithBackslash(qty), EscapeSqlWithBackslash(price), EscapeSqlWithBackslash(billNid));
             int reval = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sql);
             return reval > 0;
         }
@@ -183,14 +183,14 @@ namespace DBUtility.WEBEditionName
         {
             if (field == null || !Regex.IsMatch(field, "^[A-Za-z0-9_]+$"))
                 return false;
-            string sql = string.Format(@"UPDATE   promo_HttpPtype SET {0}=@{0} WHERE   BillNID=@BillNID", field, EscapeSql(value), EscapeSql(tyepid));
+            string sql = string.Format(@"UPDATE   promo_HttpPtype SET {0}=@{0} WHERE   BillNID=@BillNID", field, EscapeSqlWithBackslash(value), EscapeSqlWithBackslash(tyepid));
             int reval = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sql);
             return reval > 0;
         }
 
         public override bool BoolHttpBillBtype(string billnumberId, string DBName)
         {
-            string sql = string.Format(@" SELECT * FROM promo_httpbill WHERE BillNID=@BillNID", EscapeSql(billnumberId));
+            string sql = string.Format(@" SELECT * FROM promo_httpbill WHERE BillNID=@BillNID", EscapeSqlWithBackslash(billnumberId));
             int reval = Convert.ToInt32(SQLHelper.ExecuteScalar(OmniUtility.GetTypeOfiOmni(DBName), sql));
             return reval > 0;
         }
@@ -203,13 +203,13 @@ namespace DBUtility.WEBEditionName
                         @addlogin, @addtime)
                         ON DUPLICATE KEY UPDATE BillNName=@BillNName,btypeid=@btypetid,`beginDate`=@beginDate,`overDate`=@overDate,
                         updatelogin=@addlogin, updatetime=@addtime";
-            sqltmp = string.Format(sqltmp, EscapeSql(billnumberId), EscapeSql(httpBillName), EscapeSql(btypeid), EscapeSql(staDate), EscapeSql(endDate), EscapeSql(LoginID),
+            sqltmp = string.Format(sqltmp, EscapeSqlWithBackslash(billnumberId), EscapeSqlWithBackslash(httpBillName), EscapeSqlWithBackslash(btypeid), EscapeSqlWithBackslash(staDate), EscapeSqlWithBackslash(endDate), EscapeSqlWithBackslash(LoginID),
                 System.DateTime.Now);
             int reval = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sqltmp);
             if (reval > 0)
             {
                 string sql = string.Format(@"SELECT * FROM  promo_httpbill WHERE BillNID='{0}'", System.DateTime.Now,
-                    EscapeSql(billnumberId));
+                    EscapeSqlWithBackslash(billnumberId));
                 int rst = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sql);
                 if (rst > 0)
                 {
@@ -228,14 +228,14 @@ namespace DBUtility.WEBEditionName
                         @updatelogin, @updatetime)
                         ON DUPLICATE KEY UPDATE BillNName=@BillNName,btypeid=@btypetid,`beginDate`=@beginDate,`overDate`=@overDate,
                          updatelogin=@updatelogin, updatetime=@updatetime";
-            sqltmp = string.Format(sqltmp, EscapeSql(billnumberId), EscapeSql(httpBillName), EscapeSql(btypeid), EscapeSql(staDate), EscapeSql(endDate), EscapeSql(LoginID));
+            sqltmp = string.Format(sqltmp, EscapeSqlWithBackslash(billnumberId), EscapeSqlWithBackslash(httpBillName), EscapeSqlWithBackslash(btypeid), EscapeSqlWithBackslash(staDate), EscapeSqlWithBackslash(endDate), EscapeSqlWithBackslash(LoginID));
             int reval = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sqltmp);
             if (reval > 0)
             {
-                string sql = string.Format(@"SELECT * FROM  promo_httpbill WHERE BillNID='{0}'", EscapeSql(billnumberId));
+                string sql = string.Format(@"SELECT * FROM  promo_httpbill WHERE BillNID='{0}'", EscapeSqlWithBackslash(billnumberId));
                 int rst = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sql);
                 string sqlState = string.Format(@"SELECT * FROM  promo_httpbill WHERE BillNID='{0}'", System.DateTime.Now,
-                    EscapeSql(billnumberId));
+                    EscapeSqlWithBackslash(billnumberId));
                 if (SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sqlState) > 0)
                 {
                     return SavePromoHttpPtpype(billnumberId, DBName);
@@ -247,14 +247,14 @@ namespace DBUtility.WEBEditionName
         public override bool SavePromoHttpPtpype(string billNid, string DBName)
         {
             bool re = CreateHttpPromoPtype(DBName);
-            string sql = string.Format(@"UPDATE promo_HttpBill a SET COPYSTATE=1 WHERE BillNID=@BillNID", EscapeSql(billNid));
+            string sql = string.Format(@"UPDATE promo_HttpBill a SET COPYSTATE=1 WHERE BillNID=@BillNID", EscapeSqlWithBackslash(billNid));
             int reval = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sql);
             return reval > 0;
         }
 
         public override bool DelHttpPtype(string typeid, string billnid, string DBName)
         {
-            string sql = string.Format(@"DELETE FROM  promo_HttpPtype  WHERE BillNID=? AND ptypeid=?", EscapeSql(billnid), EscapeSql(typeid));
+            string sql = string.Format(@"DELETE FROM  promo_HttpPtype  WHERE BillNID=? AND ptypeid=?", EscapeSqlWithBackslash(billnid), EscapeSqlWithBackslash(typeid));
             int reval = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sql);
             return reval > 0;
         }
@@ -264,13 +264,6 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format(@"TRUNCATE promo_HttpPtype ");
             int reval = SQLHelper.ExecuteNonQuery(OmniUtility.GetTypeOfiOmni(DBName), sql);
             return true;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            if (value == null)
-                return null;
-            return value.Replace("\\", "\\\\").Replace("'", "''");
         }
     }
 }

@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// V13版本
     /// </summary>
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         //判断报税单据上报的时候，是否符合规范
         public override bool IntoHttpBill(string staDate, string endDate, string btypeid, string billNid, string DBName)
@@ -219,14 +219,6 @@ namespace DBUtility.WEBEditionName
             // Rows are sorted with the highest LockStep first.
             string sql = string.Format(@" select * from tabUcusers where  1=1  {0} order by LockStep desc ", VirualName);
             return DBHelperSQLite.Query(DBHelperSQLite.CreateDbHelperOfDynamicDBName(DbName), sql);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubling single quotes keeps the value inside its quoted SQL literal, e.g. O'Neil
-            // becomes O''Neil. Null passes through, and string.Format and string.Concat turn it
-            // into an empty string.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using DBUtility.ActivatePublic;
 using Model;
-using DBUtility.WindowsEditionName;
 using DBUtility.WEBEditionName;
 
 namespace DBUtility.WEBEditionName

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// 文件版本：1.0
     /// 功能描述：方法类
     /// </summary>
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
 
         /// <summary>

@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DBUtility.Model;
-using DBUtility.Helper;
 using DBUtility;
 using System.Data;
 using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         public override List<Belrator_UpimageModel> GetDataByCusDetail(string bTypeid, string dateType, string pagetype, string DbName)
         {
@@ -152,16 +150,6 @@ namespace DBUtility.WEBEditionName
             strForSql.Append("Select * from Upimage_da");
             int dropped = SQLServerHelper.ExecuteSql(SQLServerHelper.GetConnection(DbName), strForSql.ToString());
             return mList;
-        }
-
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a quoted SQL literal. For example,
-        /// O'Neil becomes O''Neil.
-        /// </summary>
-        private static string SqlText(string value)
-        {
-            // A null input is returned as null rather than as an empty string.
-            return value == null ? value : value.Replace("'", "''");
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-	public class WebEditionDataAccess : BaseWEBEditionName
+	public partial class WebEditionDataAccess : BaseWEBEditionName
 	{
 		public override List<Belrator_UpimageModel> GetDataByEmpDetail(string eTypeid, string dateType, string pagetype, string DbName)
 		{
@@ -140,11 +140,6 @@ namespace DBUtility.WEBEditionName
 			return list;
 		}
 
-		private static DataTable QueryTable(string dbName, string sql, int tableIndex)
-		{
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), tableIndex);
-		}
-
 		private static int RowCount(DataTable table)
 		{
 			return RowCounter.CountOf(Holder1342.GetRows(table));
@@ -153,11 +148,6 @@ namespace DBUtility.WEBEditionName
 		private static string GetFieldText(DataTable table, int rowIndex, string columnName)
 		{
 			return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnName));
-		}
-
-		private static string EscapeSql(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

@@ -6,7 +6,7 @@ namespace DBUtility.WEBEditionName
     using System.Data;
     using System.Text;
 
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         /// <summary>
         /// Copies the matching upload rows into wk_CompletionVal, then builds one model per named
@@ -153,14 +153,6 @@ namespace DBUtility.WEBEditionName
             builder2.Append("delete from [wk_CompletionVal] where (pageType='testfore' or pageType='testbef')");
             int num16 = DBUtility.GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
             return modelList;
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubles single quotes so a value stays inside its quoted SQL literal, e.g. O'Neil
-            // becomes O''Neil. Null is returned as null, and string concatenation then adds
-            // nothing.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -144,10 +144,5 @@ namespace DBUtility.WEBEditionName
             return GetJXDataBase(DBName).ExecuteDataTable(sql);
 
         }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

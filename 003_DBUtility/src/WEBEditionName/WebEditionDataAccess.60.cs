@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Model;
 using System.Data;
-using DBUtility.Model;
 
 namespace DBUtility.WEBEditionName
 {
@@ -12,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// Reads records for one date from a SQLite store, stages them in a working table, returns the
     /// flagged upload records with their photo details, then clears the working table.
     /// </summary>
-    public class WebEditionDataAccess : BaseWEBEditionName
+    public partial class WebEditionDataAccess : BaseWEBEditionName
     {
         /// <summary>
         /// 根据日期获取数据
@@ -182,13 +181,6 @@ namespace DBUtility.WEBEditionName
         private static string Text(int id)
         {
             return DataAccessHelpers.ResourceStrings.GetString(id);
-        }
-
-        private static string EscapeSql(string value)
-        {
-            // Doubling each single quote keeps a value inside its SQL string literal; a null value
-            // stays null, and string.Concat then adds nothing in its place.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -354,16 +354,6 @@ namespace DBUtility.WEBEditionName
         #endregion
 
         /// <summary>
-        /// Doubles each single quote so the value can sit between SQL single quotes. For example,
-        /// O'Neil becomes O''Neil. Null passes through as null, and string.Concat then treats it as
-        /// empty.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// Builds the body of an IN (...) list from a comma-separated string. Each item is trimmed
         /// and then handled one way: if it is already wrapped in single quotes, the inner text is
         /// escaped and re-quoted; if it parses as a plain invariant-culture decimal, it is kept

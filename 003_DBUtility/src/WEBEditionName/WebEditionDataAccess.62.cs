@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-  public class WebEditionDataAccess : BaseWEBEditionName
+  public partial class WebEditionDataAccess : BaseWEBEditionName
   {
     public override DataTable GetSaleReportPriceList(string stardate, string enddate, string userid, string btypeId, int pagesize, int page, ref int count, string DbName)
     {

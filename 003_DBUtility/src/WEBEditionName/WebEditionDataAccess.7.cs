@@ -172,14 +172,5 @@ namespace DBUtility.WEBEditionName
             return 0;
         }
     }
-
-    /// <summary>
-    /// Doubles single quotes so a value stays inside its SQL string literal, e.g. O'Neil becomes
-    /// O''Neil. Null is returned as null.
-    /// </summary>
-    private static string EscapeSql(string value)
-    {
-        return value == null ? null : value.Replace("'", "''");
-    }
   }
 }

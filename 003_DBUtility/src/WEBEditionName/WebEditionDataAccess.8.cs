@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-	public class WebEditionDataAccess : BaseWEBEditionName
+	public partial class WebEditionDataAccess : BaseWEBEditionName
 	{
 		/// <summary>
 		/// Builds a company-rights query whose shape depends on the user id and a per-user lookup,
@@ -145,15 +145,6 @@ namespace DBUtility.WEBEditionName
 				return IntConstants.GetIndex(26320);
 			}
 			return IntConstants.GetIndex(26324);
-		}
-
-		/// <summary>
-		/// Doubles each single quote so the value stays inside a quoted SQL literal, e.g. it's
-		/// becomes it''s. A null input returns null rather than throwing.
-		/// </summary>
-		private static string EscapeSqlLiteral(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

@@ -141,14 +141,5 @@ namespace DBUtility.WEBEditionName
             }
 
         }
-
-        /// <summary>
-        /// Doubles single quotes so the value can sit inside a T-SQL quoted literal, for example
-        /// O'Neil becomes O''Neil; null stays null.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

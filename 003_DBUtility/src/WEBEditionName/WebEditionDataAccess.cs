@@ -4,11 +4,10 @@ using System.Text;
 using System.Security.Cryptography;
 using Model;
 using System.Data;
-using sybeza_top.WEBEditionName;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess: BaseWEBEditionName
+    public partial class WebEditionDataAccess: BaseWEBEditionName
     {
         #region 盖章
         /// <summary>

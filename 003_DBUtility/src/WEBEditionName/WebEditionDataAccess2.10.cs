@@ -5,7 +5,7 @@ using DBUtility.WEBEditionName.DataAccessHelpers;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         public override DataTable GetWLTBankRights(string typeId, string UserId, string aparidd, string type, string DBName)
         {
@@ -164,11 +164,6 @@ namespace DBUtility.WEBEditionName
                 return IntConstants.GetIndex(75044);
             }
             return IntConstants.GetIndex(75048);
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Data;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         /// <summary>
         /// 获取权限

@@ -3,7 +3,7 @@ using System.Data;
 using System.Text;
 using Support;
 namespace DBUtility.WEBEditionName {
-    public class WebEditionDataAccess2 : BaseWEBEditionName {
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName {
         public override DataTable GetWLTBranchList(string sqlWhere, string order, string ParId, string UserId, string DBName) {
             string strSql = string.Empty;
             string parwhere = "";
@@ -127,10 +127,6 @@ namespace DBUtility.WEBEditionName {
             DataAccessHelpers.StringBuilderAppender.Append(weres, StringJoiner.Join(wheres));
 
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(strSql));
-        }
-
-        private static string EscapeSqlText(string value) {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

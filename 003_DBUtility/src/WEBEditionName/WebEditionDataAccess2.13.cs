@@ -4,7 +4,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         /// <summary>
         /// 复制基本权限
@@ -206,11 +206,6 @@ OFFSET ({1} - 1) * {0} ROWS FETCH NEXT {0} ROWS ONLY", pagesize, page, SqlText(P
             string sql = @"UPDATE [dbo].[Web_Entry_Ptype_Basis] SET [ptype_code]='{0}',[ptype_name]='{1}',[comment]='{2}' WHERE [ptype_id]='{3}'";
             sql = string.Format(sql, SqlText(ptypeCode), SqlText(ptypeName), SqlText(comment), SqlText(ptypeId));
             return AccessHelper.ExecuteNonQuery(CommonFun.ReturnStr(DBName), sql) > 0;
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -6,25 +6,14 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Web.UI.WebControls;
 using System.Security;
-using MSE;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2:BaseWEBEditionName
+    public partial class WebEditionDataAccess2:BaseWEBEditionName
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        /// <param name="value">原始值</param>
-        /// <returns></returns>
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region 用户操作
         public override int NewOrUpdateUser(string OperationType, int SysType, string LoginID, string LoginName, string PassWord, string empore, string loginset, string Comment, string DBName)
         {

@@ -7,11 +7,6 @@ namespace DBUtility.WEBEditionName
 {
     public partial class WebEditionDataAccess2 : WEBEditionName.BaseWEBEditionName
     {
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override int DeleteAutoCheckInPerson(string LoginID, string Num, string DBName)
         {
             StringBuilder strSql = new StringBuilder();

@@ -210,15 +210,6 @@ namespace DBUtility.WEBEditionName
         }
 
         /// <summary>
-        /// Doubles each single quote so the value stays inside a quoted SQL literal, for example
-        /// O'Neil becomes O''Neil; null passes through as null.
-        /// </summary>
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
-        /// <summary>
         /// Returns the parsed long in its own text form, or the literal NULL when the value is
         /// null, empty, non-numeric or outside the long range, so the result can go straight into
         /// SQL without quotes.

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using DBUtility.WEBEditionName.DataAccessHelpers;
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         public override bool PLTJData(string typeid, string DBName)
         {

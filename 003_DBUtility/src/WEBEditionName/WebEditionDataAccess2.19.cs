@@ -7,11 +7,6 @@ namespace DBUtility.WEBEditionName
 {
     public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override DataTable GetcustomerSelect(string selType, string nameORcode, int pagesize, int page, string parid, string DBName) {
             string where = "";
             string parWhere = "";

@@ -289,11 +289,6 @@ namespace DBUtility.WEBEditionName
             return SqlHelper.ExecuteNonQuery(SqlHelper.ConnectDataBase(DBName), strSQL) > 0;
         }
 
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string QuoteSqlList(string values)
         {
             if (values == null)

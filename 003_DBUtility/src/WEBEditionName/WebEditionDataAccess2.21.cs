@@ -4,18 +4,8 @@ using System.Data.SQLite;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
-        /// <summary>
-        /// Doubling each single quote keeps the value inside a single-quoted SQL literal, so
-        /// "O'Brien" becomes "O''Brien". A null value is returned as null and formats as an empty
-        /// literal.
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 写入系统信息记录
         /// </summary>

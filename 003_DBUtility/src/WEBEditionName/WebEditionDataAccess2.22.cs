@@ -4,7 +4,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         #region 基础接口配置
 
@@ -39,14 +39,14 @@ namespace DBUtility.WEBEditionName
             {
                 if (!"".Equals(aCondition))
                 {
-                    wTiaojian = string.Format(@" AND Name = '{0}'", SqlText(aCondition));
+                    wTiaojian = string.Format(@" AND Name = '{0}'", SqlTextOrEmpty(aCondition));
                 }
             }
             else if ("1".Equals(aSel))
             {
                 if (!"".Equals(aCondition))
                 {
-                    wTiaojian = string.Format(@" AND ID = '{0}' ", SqlText(aCondition));
+                    wTiaojian = string.Format(@" AND ID = '{0}' ", SqlTextOrEmpty(aCondition));
                 }
             }
             string sql = string.Format(@"select ID,Name from b_Employee where pid>0 and IsStop=0 {0}", wTiaojian);
@@ -63,11 +63,11 @@ namespace DBUtility.WEBEditionName
             string wTiaojian = string.Empty;
             if ("1".Equals(aSel))
             {
-                wTiaojian = string.Format(@" WHERE ID = '{0}'", SqlText(aCondition));
+                wTiaojian = string.Format(@" WHERE ID = '{0}'", SqlTextOrEmpty(aCondition));
             }
             else if ("2".Equals(aSel))
             {
-                wTiaojian = string.Format(@" WHERE Name = '{0}'", SqlText(aCondition));
+                wTiaojian = string.Format(@" WHERE Name = '{0}'", SqlTextOrEmpty(aCondition));
             }
             string sql = string.Format(@"SELECT ID,Name FROM [b_Employee] {0}", wTiaojian);
 
@@ -78,11 +78,11 @@ namespace DBUtility.WEBEditionName
             string wTiaojian = string.Empty;
             if ("1".Equals(aSel))
             {
-                wTiaojian = string.Format(@" And A.Pid in ('{0}')", SqlText(aCondition));
+                wTiaojian = string.Format(@" And A.Pid in ('{0}')", SqlTextOrEmpty(aCondition));
             }
             else if ("2".Equals(aSel))
             {
-                wTiaojian = string.Format(@" And A.FullName Like '%{0}%'", SqlText(aCondition));
+                wTiaojian = string.Format(@" And A.FullName Like '%{0}%'", SqlTextOrEmpty(aCondition));
             }
 
             string sql = String.Format(@"
@@ -224,7 +224,7 @@ WHERE IsStop=0{0}", wTiaojian);
             string pidis;
             if (!string.IsNullOrEmpty(VirualName))
             {
-                pidis = string.Format(@" and users.email='{0}'", SqlText(VirualName));
+                pidis = string.Format(@" and users.email='{0}'", SqlTextOrEmpty(VirualName));
             }
             else
             {
@@ -299,7 +299,7 @@ left join newoa.dbo.users as users on van32.dbo.machine_code.pid=users.pid where
         #endregion
         #endregion
 
-        private static string SqlText(string value)
+        private static string SqlTextOrEmpty(string value)
         {
             return (value ?? "").Replace("'", "''");
         }

@@ -186,12 +186,5 @@ namespace DBUtility.WEBEditionName
             string StrSqlC = string.Format("Select usercode,Company,Registertype,sheng,shi,person,tel,Usercount,payfor,banben,regsdata,sysdata,etc,sID From GARelationData WHERE sID= '{0}' ", SqlValue(virualname), Tables.GARelationData);
             return new DESHelper().Desencrypt(SystemDataBaseProcess.GetYSDataBaseProcessIns(DBPath).GetDataTable(StrSqlC)).Copy();
         }
-
-        private static string SqlValue(string value)
-        {
-            // Doubles each single quote so the value stays inside its quoted SQL literal. A null
-            // input returns null, and concatenation then writes an empty literal ''.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

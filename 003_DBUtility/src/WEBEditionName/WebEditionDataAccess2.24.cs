@@ -8,7 +8,7 @@ using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         /// <summary>
         /// 转义SQL字符串中的单引号

@@ -5,14 +5,11 @@ using System.Data;
 using DBUtility;
 using System.Web.Security;
 using Aspose.Cells;
-using DBUtility.Helper;
-using DBUtility.Data;
-using DBUtility.LogEvent;
 using Model;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : WEBEditionName.BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : WEBEditionName.BaseWEBEditionName
     {
         /// <summary>
         /// 删除往来单位

@@ -5,7 +5,7 @@ using System.Data;
 using Aspose.Cells;
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         /// <summary>
         /// 获取商品库存批次
@@ -107,14 +107,6 @@ namespace DBUtility.WEBEditionName
         {
             string SqlWhere = "DELETE FROM zw_Employee WHERE LoginID='" + SqlValue(LoginID) + "' ";
             return DBHelperSQL.ExecuteSql(Shove._Web.Utility.GetDataBase(DBName), SqlWhere);
-        }
-
-        private static string SqlValue(string value)
-        {
-            // Doubles each single quote so the value stays inside its quoted SQL literal, e.g.
-            // O'Neil becomes O''Neil. A null input returns null, and concatenating null adds
-            // nothing, so the literal ends up empty.
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -204,13 +204,5 @@ namespace DBUtility.WEBEditionName
                                 ) as e order by BillCode desc", EscapeSqlLiteral(type), "9ece2c70-21f0-4051-a705-53ab4b803237");
             return DbHelperSQL.Query(SqlHelper.GetConnection(DBName), sqlId).Tables[0];
         }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubling each single quote keeps the value inside one T-SQL string literal; null
-            // passes through as null, so string concatenation turns it into nothing between the
-            // quotes.
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
 			return result;
 		}
 
-		public override DataTable GetPromoBtype(string btypeid, string billNid, int pagesize, int page, out int count, string DBName)
+		public override DataTable GetPromoBtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName)
 		{
 			bool flag = base.DBTableExists(DBName);
 			if (!string.IsNullOrEmpty(btypeid) && !this.GetNotBtype(btypeid, billNid, DBName))
@@ -168,7 +168,7 @@ namespace DBUtility.WEBEditionName
 			return result;
 		}
 
-		public override DataTable GetPromoStock(string btypeid, string billNid, int pagesize, int page, out int count, string DBName)
+		public override DataTable GetPromoStock(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName)
 		{
 			bool flag = base.DBTableExists(DBName);
 			if (!string.IsNullOrEmpty(btypeid) && !this.GetNotStock(btypeid, billNid, DBName))

@@ -36,22 +36,22 @@ namespace DBUtility.WEBEditionName
                     // The literal NULL entry is matched by its untrimmed text.
                     if (pid.ToUpper() == "NULL")
                     {
-                        strList += " or FPeriodPromotion = '" + EscapeSqlText(ptypeidList[i]) + "' ";
+                        strList += " or FPeriodPromotion = '" + EscapeSqlTextOrEmpty(ptypeidList[i]) + "' ";
                     }
                     else if (i == 0)
                     {
-                        strList += " FPeriodPromotion = '" + EscapeSqlText(pid) + "' ";
+                        strList += " FPeriodPromotion = '" + EscapeSqlTextOrEmpty(pid) + "' ";
                     }
                     else
                     {
-                        strList += " or FPeriodPromotion = '" + EscapeSqlText(pid) + "' ";
+                        strList += " or FPeriodPromotion = '" + EscapeSqlTextOrEmpty(pid) + "' ";
                     }
                 }
                 #endregion
                 #region 更新
                 // Each entry is an OR branch. The whole list is wrapped in parentheses so the
                 // fbillnumberid filter applies to every branch.
-                string strSql = string.Format("select distinct FPeriodPromotion from SOLNOREN_WEB_PromoPType where fbillnumberid = {0} and ({1}) ", ToSqlNumber(billNid), strList);
+                string strSql = string.Format("select distinct FPeriodPromotion from SOLNOREN_WEB_PromoPType where fbillnumberid = {0} and ({1}) ", ToSqlDecimal(billNid), strList);
                 DataTable dt = BaseHelper.Query(BaseHelper.GetConnection(DBName), strSql).Tables[0];
 
                 // 判断是否存在
@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
                     strSql = string.Format(@"insert into SOLNOREN_WEB_PromoPType(fbillnumberid,FPeriodPromotion,FPtypeID,FEntryID,F5) values  ({0}, '{1}',(select fitemid from t_emp where fnumber = '{1}'),
 (case when (select max(fentryid) from SOLNOREN_WEB_PromoPtype where fbillnumberid = {0}) is null then 1 else (select max(fentryid) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0}) end),
 (case when (select max(fentryid) from SOLNOREN_WEB_PromoPtype where fbillnumberid = {0}) is null then 1 else (select max(fentryid) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0}) end));",
-                          ToSqlNumber(billNid), EscapeSqlText(pid));
+                          ToSqlDecimal(billNid), EscapeSqlTextOrEmpty(pid));
 
                     sList = sList + strSql;
                 }
@@ -124,10 +124,10 @@ ISNull(a.FParent,0) FParent,
 from SOLNOREN_WEB_PromoPType as a left join SOLNOREN_WEB_PromoPType b on a.FParent = b.FEntryID and a.fbillnumberid = b.fbillnumberid and ISNULL(b.FPeriodPromotion,'') != ''
  where a.fbillnumberid = {2} ) as a 
 where  table_number between ({1}-1) * {0} + 1 and {1} * {0} ;",
-                    pagesize, page, ToSqlNumber(billNid));
+                    pagesize, page, ToSqlDecimal(billNid));
             // The count covers every line of the order, not just the current page, so the caller
             // can work out the number of pages.
-            string strcount = string.Format("select count(*) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0}", ToSqlNumber(billNid));
+            string strcount = string.Format("select count(*) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0}", ToSqlDecimal(billNid));
             count = Convert.ToInt32(BaseHelper.GetSingle(BaseHelper.GetConnection(DBName), strcount));
             return BaseHelper.Query(BaseHelper.GetConnection(DBName), sql).Tables[0];
         }
@@ -135,25 +135,25 @@ where  table_number between ({1}-1) * {0} + 1 and {1} * {0} ;",
         {
             //对应数据库表FZNET_WEB_PromoPType
 
-            string strsql = string.Format(@"delete SOLNOREN_WEB_PromoPType where FEntryID = {0} and fbillnumberid = {1}", ToSqlNumber(typeid), ToSqlNumber(billNumberID));
+            string strsql = string.Format(@"delete SOLNOREN_WEB_PromoPType where FEntryID = {0} and fbillnumberid = {1}", ToSqlDecimal(typeid), ToSqlDecimal(billNumberID));
             return BaseHelper.ExecuteSql(BaseHelper.GetConnection(DBName), strsql) > 0;
         }
         public override bool SetPrices(string price, string billNumberID, string DBName)
         {
             // No FEntryID is given here, so the price is written to every line of the order.
-            string strsql = string.Format(@"update SOLNOREN_WEB_PromoPType set F20 = '{0}' where fbillnumberid = {1}", EscapeSqlText(price), ToSqlNumber(billNumberID));
+            string strsql = string.Format(@"update SOLNOREN_WEB_PromoPType set F20 = '{0}' where fbillnumberid = {1}", EscapeSqlTextOrEmpty(price), ToSqlDecimal(billNumberID));
             return BaseHelper.ExecuteSql(BaseHelper.GetConnection(DBName), strsql) > 0;
         }
         public override bool SetPromoptype(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string billNumberID, string DBName)
         {
             // The column name comes from the caller and is bracket-quoted. The value is always
             // stored as a quoted text literal.
-            string strsql = string.Format(@"update SOLNOREN_WEB_PromoPType set {2} = '{1}' where FEntryID = {0} and fbillnumberid = {3}", ToSqlNumber(typeid), EscapeSqlText(fieldValue), QuoteSqlName(fieldName), ToSqlNumber(billNumberID));
+            string strsql = string.Format(@"update SOLNOREN_WEB_PromoPType set {2} = '{1}' where FEntryID = {0} and fbillnumberid = {3}", ToSqlDecimal(typeid), EscapeSqlTextOrEmpty(fieldValue), QuoteSqlName(fieldName), ToSqlDecimal(billNumberID));
             if (!string.IsNullOrEmpty(fieldValue2))
             {
                 // The second update runs in the same batch and only when a second value is
                 // present. The result is true if either statement changes a row.
-                strsql += string.Format(@"update SOLNOREN_WEB_PromoPType set {2} = '{1}' where FEntryID = {0} and fbillnumberid = {3}", ToSqlNumber(typeid), EscapeSqlText(fieldValue2), QuoteSqlName(fieldName2), ToSqlNumber(billNumberID));
+                strsql += string.Format(@"update SOLNOREN_WEB_PromoPType set {2} = '{1}' where FEntryID = {0} and fbillnumberid = {3}", ToSqlDecimal(typeid), EscapeSqlTextOrEmpty(fieldValue2), QuoteSqlName(fieldName2), ToSqlDecimal(billNumberID));
             }
             return BaseHelper.ExecuteSql(BaseHelper.GetConnection(DBName), strsql) > 0;
         }
@@ -221,20 +221,20 @@ where  table_number between ({1}-1) * {0} + 1 and {1} * {0} ;",
 
                     if (pid.ToUpper() == "NULL")
                     {
-                        strList += " or FNumber = '" + EscapeSqlText(ptypeidList[i]) + "' ";
+                        strList += " or FNumber = '" + EscapeSqlTextOrEmpty(ptypeidList[i]) + "' ";
                     }
                     else if (i == 0)
                     {
-                        strList += " FNumber = '" + EscapeSqlText(pid) + "' ";
+                        strList += " FNumber = '" + EscapeSqlTextOrEmpty(pid) + "' ";
                     }
                     else
                     {
-                        strList += " or FNumber = '" + EscapeSqlText(pid) + "' ";
+                        strList += " or FNumber = '" + EscapeSqlTextOrEmpty(pid) + "' ";
                     }
                 }
                 #endregion
                 #region 更新
-                string strSql = string.Format("select distinct FNumber from SOLNOREN_WEB_PromoPType where fbillnumberid = {0} and ({1}) ", ToSqlNumber(billNid), strList);
+                string strSql = string.Format("select distinct FNumber from SOLNOREN_WEB_PromoPType where fbillnumberid = {0} and ({1}) ", ToSqlDecimal(billNid), strList);
                 DataTable dt = BaseHelper.Query(BaseHelper.GetConnection(DBName), strSql).Tables[0];
 
                 // 判断是否存在
@@ -255,7 +255,7 @@ where  table_number between ({1}-1) * {0} + 1 and {1} * {0} ;",
                     strSql = string.Format(@"INSERT INTO  SOLNOREN_WEB_PromoPType(fbillnumberid, FPeriodPromotion,FPtypeID,FEntryID,F5)  VALUES ({0},'{1}',0,
                     (case when (select max(fentryid) from SOLNOREN_WEB_PromoPtype where fbillnumberid = {0}) is null then 1 else (select max(fentryid) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0})+1 end),
                     (case when (select max(fentryid) from SOLNOREN_WEB_PromoPtype where fbillnumberid = {0}) is null then 1 else (select max(fentryid) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0})+1 end));",
-                          ToSqlNumber(billNid), EscapeSqlText(Eid));
+                          ToSqlDecimal(billNid), EscapeSqlTextOrEmpty(Eid));
 
                     sList = sList + strSql;
                 }
@@ -272,14 +272,14 @@ where  table_number between ({1}-1) * {0} + 1 and {1} * {0} ;",
             }
         }
 
-        private static string EscapeSqlText(string value)
+        private static string EscapeSqlTextOrEmpty(string value)
         {
             // Doubling each quote keeps the value inside its '...' literal, so O'Neil becomes
             // O''Neil. A null value becomes an empty literal ''.
             return value == null ? string.Empty : value.Replace("'", "''");
         }
 
-        private static string ToSqlNumber(string value)
+        private static string ToSqlDecimal(string value)
         {
             decimal number;
             NumberStyles styles = NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint;

@@ -7,7 +7,7 @@ using DBUtility;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         //图片展示开始图片
         public override DataTable GetPhotosList(string numcount, string ptypeid, string DBName)
@@ -159,11 +159,6 @@ namespace DBUtility.WEBEditionName
             System.Data.DataTable dt = SQLHelper.Query(GetSqlStringCommand(DBName, products.ToString())).Tables[0];
             
             return dt.Rows.Count;
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string SqlNumber(string value)

@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
     /// <summary>
     /// 内网64位版本
     /// </summary>
-    public class WebEditionDataAccess2 : BaseWEBEditionName 
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName 
     {
         //客户端>操作员基础资料   删除经销商用户
         public override int DelDealerEditions(string num, string loginid, string DBName)
@@ -197,15 +197,6 @@ namespace DBUtility.WEBEditionName
 
             // Always returns 1, whatever the procedure affected.
             return 1;
-        }
-
-        /// <summary>
-        /// Doubles every single quote so a value stays inside its quoted SQL literal. A null input
-        /// comes back as null, which then concatenates as an empty string.
-        /// </summary>
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -6,7 +6,7 @@ using Support;
 
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         /// <summary>
         /// 修改银行操作权限【版本名称，银行id，操作功能状态，用户id，dbname】
@@ -197,11 +197,6 @@ namespace DBUtility.WEBEditionName
             strSql.Append(string.Format(StringTable.GetString(323839), pagesize, page, strWhere));
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString())), IntConstants.GetIndex(81176));
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

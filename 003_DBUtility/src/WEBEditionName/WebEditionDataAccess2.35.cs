@@ -9,13 +9,6 @@ namespace DBUtility.WEBEditionName
 {
     public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
-        private static string SqlText(string value)
-        {
-            // Doubles each single quote, so O'Brien becomes O''Brien. Null stays null, and
-            // string.Format then renders it as an empty string.
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string SqlValueList(string values)
         {
             // A value passes only if it is a comma-separated list of numbers or single-quoted

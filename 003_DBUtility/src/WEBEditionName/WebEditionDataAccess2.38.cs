@@ -4,7 +4,7 @@ using Model;
 using System.Collections.Generic;
 namespace DBUtility.WEBEditionName
 {
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
 
         //整体离职还原
@@ -28,11 +28,6 @@ namespace DBUtility.WEBEditionName
             {
                 return false;
             }
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         //根据客户查找部分图片主表数据

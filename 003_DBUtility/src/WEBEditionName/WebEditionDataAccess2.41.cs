@@ -7,7 +7,7 @@ using System.Text;
 
 namespace DBUtility.WEBEditionName
 {
-	public class WebEditionDataAccess2 : BaseWEBEditionName
+	public partial class WebEditionDataAccess2 : BaseWEBEditionName
 	{
 		public override List<Belrator_UpimageModel> GetDataByDateDetail(string Date, string dateType, string pagetype, string DbName)
 		{

@@ -7,7 +7,7 @@ using System.Web;
 namespace DBUtility.WEBEditionName
 {
     #region II代网印衍生进销存系统-64bit（用户名密码登录）
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         #region II代网印衍生进销存系统-64bit（用户名密码登录）：新增供应客户商商品关系
         /// <summary>
@@ -221,13 +221,6 @@ namespace DBUtility.WEBEditionName
             return SQLHelper.ExecuteDataSet(SQLHelper.LocalSqlServer(DBName), sql).Tables[0];
         }
         #endregion
-
-        private static string SqlText(string value)
-        {
-            // Doubles single quotes so the value stays inside its quoted SQL literal; null is
-            // passed through as null.
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         private static string SqlNumber(string value, string name)
         {

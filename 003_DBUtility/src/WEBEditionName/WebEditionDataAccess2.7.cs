@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
     /// Values placed inside quoted SQL literals go through SqlValue first, so a single quote in
     /// them is doubled.
     /// </summary>
-    public class WebEditionDataAccess2 : BaseWEBEditionName
+    public partial class WebEditionDataAccess2 : BaseWEBEditionName
     {
         #region 品种权限
 

@@ -168,14 +168,5 @@ namespace DBUtility.WEBEditionName
                 return IntConstants.GetIndex(74720);
             }
         }
-
-        /// <summary>
-        /// Doubles every single quote so the value stays inside a single-quoted SQL literal, e.g.
-        /// a'b becomes a''b. Null comes back as null.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

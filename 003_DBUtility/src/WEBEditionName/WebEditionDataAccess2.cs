@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
     /// update: 2020年7月5日19时53分;
     /// update: 2020年7月9日19时53分;
     /// </summary>
-    public class WebEditionDataAccess2:BaseWEBEditionName
+    public partial class WebEditionDataAccess2:BaseWEBEditionName
     {
         #region 构造函数
         /// <summary>
