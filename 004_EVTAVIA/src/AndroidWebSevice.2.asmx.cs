@@ -5,10 +5,7 @@ using System.Web.Services;
 using Model.JsonClass;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
-using EVTAVIA.BLL;
 using Model;
-using EVTAVIA.DBUtility;
-using EVTAVIA.OMS.Common;
 
 namespace EVTAVIA
 {

@@ -174,7 +174,7 @@ namespace EVTAVIA
                     actiontype = 2;
                     if ((rootobject.BelratorBill.BillFCode == "P22") || (rootobject.BelratorBill.BillFCode == "P8") || (rootobject.BelratorBill.BillFCode == "P34") ||(rootobject.BelratorBill.BillFCode == "P15") || (rootobject.BelratorBill.BillFCode == "P17") || (rootobject.BelratorBill.BillFCode == "P16")|| (rootobject.BelratorBill.BillFCode == "P18") )
                     {
-                        BLL.Interface.belrator_cusstock currentcusstock =new belrator_cusstock();
+                        BLL.Interface.belrator_cusstock currentcusstock =new BLL.Interface.belrator_cusstock();
                         DBUtility.PhoneInterface.belrator_cusstock_list bll_stocklist = new DBUtility.PhoneInterface.belrator_cusstock_list();
                         if (!bll_stocklist.HasBillWarehouseWeight(currentcusstock, rootobject.BelratorBill.BillFID, rootobject.BelratorBill.BillFCode, warehouse,rootobject.BelratorBill.BillFDept)) 
                         {

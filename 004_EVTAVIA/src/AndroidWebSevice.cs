@@ -5,20 +5,11 @@ using System.Web;
 using System.Web.Services;
 using System.Data.SqlClient;
 using Model.JsonClass;
-using Model.User;
 using System.Web.Script.Serialization;
 using System.IO;
-using Model.Article;
-using BLL.Article;
-using Model.V_User_GM;
 using DBUtility;
 using System.Data.SqlTypes;
-using Model.Belrator;
-using BLL.Belrator;
 using System.Web.Mvc;
-using ClassLibrary;
-using Belrator_Customer.UserControl;
-using K12_School01.Common;
 using Newtonsoft.Json;
  
 

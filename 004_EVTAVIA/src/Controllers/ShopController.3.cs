@@ -1,10 +1,7 @@
 using System;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.BLL;
-using EVTAVIA.Model;
 using System.Data;
-using EVTAVIA.DBUtility;
 using Newtonsoft.Json;
 using Holders;
 
