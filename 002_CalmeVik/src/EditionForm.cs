@@ -306,7 +306,7 @@ namespace CalmeVik
 			// dataGridViewzt
 			this.dataGridViewzt.AllowUserToAddRows = false;
 			this.dataGridViewzt.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-			this.dataGridViewzt.BackgroundColor = Color.White;
+			this.dataGridViewzt.BackgroundColor = System.Drawing.Color.White;
 			this.dataGridViewzt.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dataGridViewzt.Columns.AddRange(new DataGridViewColumn[] { this.id, this.atitle, this.acolor, this.atype, this.aname, this.adbs });
 			this.dataGridViewzt.Dock = DockStyle.Fill;

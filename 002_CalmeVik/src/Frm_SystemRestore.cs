@@ -66,7 +66,7 @@ namespace CalmeVik
                     // Values are placed by position in the grid's column order: id, cname,
                     // edition, editionname, captionname, sqlName. The restore click reads cells
                     // back by those column names, so reordering either list changes what is saved.
-                    int r = dataGridView1.Rows.Add(dt.Rows[i]["cname"].ToString(), dt.Rows[i]["editionname"].ToString(), dt.Rows[i]["edition"].ToString(), dt.Rows[i]["sqlName"].ToString(), dt.Rows[i]["caption"].ToString(), dt.Rows[i]["dbName"].ToString());
+                    int r = dataGridView1.Rows.Add(dt.Rows[i]["id"].ToString(), dt.Rows[i]["cname"].ToString(), dt.Rows[i]["edition"].ToString(), dt.Rows[i]["editionname"].ToString(), dt.Rows[i]["caption"].ToString(), dt.Rows[i]["dbName"].ToString());
                 }
             }
 

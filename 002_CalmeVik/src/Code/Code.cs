@@ -136,13 +136,10 @@ namespace CalmeVik.Code
             XmlDocument xml = new XmlDocument();
             string strValue = "";
             xml.Load(AppDomain.CurrentDomain.BaseDirectory + strPath);     //读取xml文件
-            foreach (XmlElement node in xml.DocumentElement.ChildNodes)
+            XmlNode node = xml.SelectSingleNode(xName) ?? xml.DocumentElement[xName];
+            if (node != null)
             {
-                if (node.Name == xName)
-                {
-                    strValue = node.InnerText;
-                    break;
-                }
+                strValue = node.InnerText;
             }
             return strValue;
         }
@@ -162,13 +159,10 @@ namespace CalmeVik.Code
             {
                 XmlDocument xml = new XmlDocument();
                 xml.Load(AppDomain.CurrentDomain.BaseDirectory + strPath);     //读取xml文件
-                foreach (XmlElement node in xml.DocumentElement.ChildNodes)
+                XmlNode node = xml.SelectSingleNode(xName) ?? xml.DocumentElement[xName];
+                if (node != null)
                 {
-                    if (node.Name == xName)
-                    {
-                        node.InnerText = Xvalues;
-                        break;
-                    }
+                    node.InnerText = Xvalues;
                 }
                 xml.Save(AppDomain.CurrentDomain.BaseDirectory + strPath);
             }

@@ -38,6 +38,8 @@ namespace CalmeVik.PubClass
 
         public static string Virtuallnamee = string.Empty;    //服务类型
 
+        public static string IisVirtualName { get { return Virtuallnamee; } }
+
         public static string SqlDbs = string.Empty;
 
         public static string SqlServer = string.Empty;
@@ -134,13 +136,10 @@ namespace CalmeVik.PubClass
             XmlDocument xml = new XmlDocument();            
             string strValue = "";
             xml.Load(AppDomain.CurrentDomain.BaseDirectory + strPath);     //读取xml文件
-            foreach (XmlElement node in xml.DocumentElement.ChildNodes)
-            {
-                if (node.Name == xName)
+            XmlNode node = xml.SelectSingleNode(xName) ?? xml.DocumentElement[xName];
+            if (node != null)
             {
                 strValue = node.InnerText;
-                break; 
-             }                         
             }
             return strValue;       
         }
@@ -160,13 +159,10 @@ namespace CalmeVik.PubClass
             {
                 XmlDocument xml = new XmlDocument();
                 xml.Load(AppDomain.CurrentDomain.BaseDirectory + strPath);     //读取xml文件
-                foreach (XmlElement node in xml.DocumentElement.ChildNodes)
+                XmlNode node = xml.SelectSingleNode(xName) ?? xml.DocumentElement[xName];
+                if (node != null)
                 {
-                    if (node.Name == xName)
-                    {
-                        node.InnerText = Xvalues;
-                        break;
-                    }
+                    node.InnerText = Xvalues;
                 }
                 xml.Save(AppDomain.CurrentDomain.BaseDirectory + strPath);
             }

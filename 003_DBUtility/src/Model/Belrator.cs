@@ -469,6 +469,11 @@ namespace Model
         public string Website { get; set; }
         public string wechat { get; set; }
         public string WlStatus { get; set; }
+        public string RegisterTime { get; set; }
+        public string RegisterEndTime { get; set; }
+        public string RegisterUsercount { get; set; }
+        public string RegisterHardWareInfo { get; set; }
+        public string VirtualNAME { get; set; }
     }
     public class Belrator_SignCount
     {

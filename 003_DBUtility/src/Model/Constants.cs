@@ -77,4 +77,10 @@ namespace Model
         public static string TableName { get { throw MissingValue.Error("HF_BaseInfo.TableName"); } }
         public static string Logo { get { throw MissingValue.Error("HF_BaseInfo.Logo"); } }
     }
+
+    /// <summary>The web service's answer codes (AndroidWebSevice.12). The code never shows their numbers: declaration order.</summary>
+    public enum Result { Success, OverDue, Error }
+
+    /// <summary>Receivable or payable statistics, for the linear report of AndroidWebSevice.3. The code never shows their numbers: declaration order.</summary>
+    public enum Belrator_WxPushSetType { IsReceivableStatistics, IsPayableStatistics }
 }

@@ -3,9 +3,24 @@ using System.Data;
 
 namespace Support
 {
-    // Proxies whose target is hidden: the obfuscation left no name of the model property, method or call that each
-    // stands for, and no signature picks one out. Each call stops with HiddenLiteralException. The comment after a
-    // class says what kind of member it stands for.
+    // Proxies whose target stays hidden; each call stops with HiddenLiteralException. The comment after a class says what
+    // kind of member it stands for. Their call sites were set beside the plain pieces of the same jobs (the same hidden
+    // keys in the same order); those that the code names are written in ModelProxies.cs. These remain because:
+    // - InsertP, UpdatePFZ and Belrator_Upimage* proxies: the plain pieces read different members at the same place, so
+    //   one proxy stands for several; e.g. AddressAccessor is ip.Address in PhoneBillDataSource.2 (beside
+    //   SolnoRenPhoneInterface.5), jt.date in ERPA8Solrarel.5 (beside ERPA8Top95) and insertP.Fabriccode in
+    //   DefaultPhoneInterface.2; AddressGetter is WeChat, bno_qcode or Supplier; SharedHolder026 is ImgName, Id,
+    //   BigOrderID, Imgurl or mazainimgid; UpdatePFZ (no property) has only InsertP counterparts (ParameterGetter:
+    //   Address or Fabriccode). The names are no guide.
+    // - UpdateP, Belrator_Signing, Belrator_BillIndex_List and the other InsertVip proxies: no plain piece of the same
+    //   job, and the names (SigningModelDateReader, ModelBillNumberReader, ModelFieldReaderD, CardTypeExtractor, Yarrow)
+    //   fit several properties or none.
+    // - "method of its first argument": no part holds such a method of that class (IsSamePGive, NewId, ...), or the plain
+    //   pieces call different ones (SharedSlot100); InstanceHolder35 is DraviDexV40's private GetNewBillCode
+    //   (ERPA8Solrarel.43 calls its own at that place), which no outside class can call.
+    // - "call": Md5Hasher and InstanceHolder068 stand where SaleReportPhoneInterface.27 calls AES.MD5Encrypt, and
+    //   SingletonHolder131 where it calls MeldeTra.Encrypt and where LanriRix.6 calls ToSimpInitials; AES, MeldeTra and
+    //   ToSimpInitials are in no part. DataAccessInitializer and Holder1283 have no plain counterpart.
 
     public static class Acacia // model property
     {
@@ -29,13 +44,6 @@ namespace Support
         public static string Invoke(object a0) => throw HiddenLiteralException.Member("AlphaHolder.Invoke");
         public static string Read(object a0) => throw HiddenLiteralException.Member("AlphaHolder.Read");
     }
-    public static class AmountExtractor // model property
-    {
-        public static string Extract(object a0) => throw HiddenLiteralException.Member("AmountExtractor.Extract");
-        public static string Read(object a0) => throw HiddenLiteralException.Member("AmountExtractor.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("AmountExtractor.Get");
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("AmountExtractor.GetValue");
-    }
     public static class AmountValueReader // model property
     {
         public static string Read(object a0) => throw HiddenLiteralException.Member("AmountValueReader.Read");
@@ -45,27 +53,6 @@ namespace Support
     public static class Bluebell // model property
     {
         public static string Read(object a0) => throw HiddenLiteralException.Member("Bluebell.Read");
-    }
-    public static class CardDateConverter // model property
-    {
-        public static string Convert(object a0) => throw HiddenLiteralException.Member("CardDateConverter.Convert");
-        public static string Read(object a0) => throw HiddenLiteralException.Member("CardDateConverter.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("CardDateConverter.Get");
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("CardDateConverter.GetValue");
-    }
-    public static class CardNoConverter // model property
-    {
-        public static string Convert(object a0) => throw HiddenLiteralException.Member("CardNoConverter.Convert");
-        public static string Read(object a0) => throw HiddenLiteralException.Member("CardNoConverter.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("CardNoConverter.Get");
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("CardNoConverter.GetValue");
-    }
-    public static class CardNoExtractor // model property
-    {
-        public static string Extract(object a0) => throw HiddenLiteralException.Member("CardNoExtractor.Extract");
-        public static string Read(object a0) => throw HiddenLiteralException.Member("CardNoExtractor.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("CardNoExtractor.Get");
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("CardNoExtractor.GetValue");
     }
     public static class CardTypeExtractor // model property
     {
@@ -111,10 +98,6 @@ namespace Support
     {
         public static DataTable Query(object a0, object a1, object a2, object a3) => throw HiddenLiteralException.Member("DataQueryRunner.Query");
     }
-    public static class DoubleConverter // call
-    {
-        public static double ToDouble(ref TimeSpan a0) => throw HiddenLiteralException.Member("DoubleConverter.ToDouble");
-    }
     public static class EditionLookup // method of its first argument
     {
         public static string Find(object a0, object a1) => throw HiddenLiteralException.Member("EditionLookup.Find");
@@ -147,11 +130,6 @@ namespace Support
     public static class ExtraFieldGetter4 // model property
     {
         public static string Get(object a0) => throw HiddenLiteralException.Member("ExtraFieldGetter4.Get");
-    }
-    public static class FaxAccessor // model property
-    {
-        public static string Invoke(object a0) => throw HiddenLiteralException.Member("FaxAccessor.Invoke");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("FaxAccessor.Get");
     }
     public static class FaxNumberAccessor // model property
     {
@@ -310,12 +288,6 @@ namespace Support
     {
         public static void Set(object a0, object a1) => throw HiddenLiteralException.Member("Holder037.Set");
     }
-    public static class Holder0372 // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("Holder0372.GetValue");
-        public static string Read(object a0) => throw HiddenLiteralException.Member("Holder0372.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("Holder0372.Get");
-    }
     public static class Holder0422 // model property
     {
         public static string Get(object a0) => throw HiddenLiteralException.Member("Holder0422.Get");
@@ -390,12 +362,6 @@ namespace Support
     {
         public static string Read(object a0) => throw HiddenLiteralException.Member("Holder0883.Read");
     }
-    public static class Holder0892 // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("Holder0892.GetValue");
-        public static string Read(object a0) => throw HiddenLiteralException.Member("Holder0892.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("Holder0892.Get");
-    }
     public static class Holder0893 // model property
     {
         public static string Get(object a0) => throw HiddenLiteralException.Member("Holder0893.Get");
@@ -444,12 +410,6 @@ namespace Support
     public static class Holder107 // method of its first argument
     {
         public static DataTable Query(object a0, object a1, object a2, object a3) => throw HiddenLiteralException.Member("Holder107.Query");
-    }
-    public static class Holder1082 // model property
-    {
-        public static string Read(object a0) => throw HiddenLiteralException.Member("Holder1082.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("Holder1082.Get");
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("Holder1082.GetValue");
     }
     public static class Holder113 // model property
     {
@@ -562,19 +522,9 @@ namespace Support
     {
         public static string Get(object a0) => throw HiddenLiteralException.Member("InstanceHolder056.Get");
     }
-    public static class InstanceHolder063 // model property
-    {
-        public static string Invoke(object a0) => throw HiddenLiteralException.Member("InstanceHolder063.Invoke");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("InstanceHolder063.Get");
-    }
     public static class InstanceHolder068 // call
     {
         public static string Convert(object a0, object a1) => throw HiddenLiteralException.Member("InstanceHolder068.Convert");
-    }
-    public static class InstanceHolder078 // model property
-    {
-        public static string Invoke(object a0) => throw HiddenLiteralException.Member("InstanceHolder078.Invoke");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("InstanceHolder078.Get");
     }
     public static class InstanceHolder080 // method of its first argument
     {
@@ -606,17 +556,6 @@ namespace Support
         public static string Invoke(object a0) => throw HiddenLiteralException.Member("InstanceHolder25.Invoke");
         public static string Read(object a0) => throw HiddenLiteralException.Member("InstanceHolder25.Read");
     }
-    public static class InstanceHolder26 // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("InstanceHolder26.GetValue");
-        public static string Read(object a0) => throw HiddenLiteralException.Member("InstanceHolder26.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("InstanceHolder26.Get");
-    }
-    public static class InstanceHolder28 // model property
-    {
-        public static void Invoke(object a0, object a1) => throw HiddenLiteralException.Member("InstanceHolder28.Invoke");
-        public static void Set(object a0, object a1) => throw HiddenLiteralException.Member("InstanceHolder28.Set");
-    }
     public static class InstanceHolder35 // method of its first argument
     {
         public static string GetBillCode(object a0, object a1) => throw HiddenLiteralException.Member("InstanceHolder35.GetBillCode");
@@ -630,12 +569,6 @@ namespace Support
     public static class InstanceHolder47 // model property
     {
         public static string Get(object a0) => throw HiddenLiteralException.Member("InstanceHolder47.Get");
-    }
-    public static class Laurel // model property
-    {
-        public static string Read(object a0) => throw HiddenLiteralException.Member("Laurel.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("Laurel.Get");
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("Laurel.GetValue");
     }
     public static class Md5Hasher // call
     {
@@ -653,16 +586,6 @@ namespace Support
     {
         public static void Assign(object a0, object a1) => throw HiddenLiteralException.Member("ModelDetailsAssigner.Assign");
         public static void Set(object a0, object a1) => throw HiddenLiteralException.Member("ModelDetailsAssigner.Set");
-    }
-    public static class ModelFieldAccessorFour // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("ModelFieldAccessorFour.GetValue");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("ModelFieldAccessorFour.Get");
-    }
-    public static class ModelFieldAccessorSix // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("ModelFieldAccessorSix.GetValue");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("ModelFieldAccessorSix.Get");
     }
     public static class ModelFieldReaderD // model property
     {
@@ -772,11 +695,6 @@ namespace Support
     {
         public static string Read(object a0) => throw HiddenLiteralException.Member("SentinelHolder023.Read");
     }
-    public static class SentinelHolder024 // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("SentinelHolder024.GetValue");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SentinelHolder024.Get");
-    }
     public static class SentinelHolder033 // method of its first argument
     {
         public static bool IsSamePPay(object a0, object a1, object a2) => throw HiddenLiteralException.Member("SentinelHolder033.IsSamePPay");
@@ -794,22 +712,10 @@ namespace Support
     {
         public static string Check(object a0, object a1) => throw HiddenLiteralException.Member("SentinelHolder046.Check");
     }
-    public static class SentinelHolder054 // model property
-    {
-        public static string Read(object a0) => throw HiddenLiteralException.Member("SentinelHolder054.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SentinelHolder054.Get");
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("SentinelHolder054.GetValue");
-    }
     public static class SentinelHolder055 // model property
     {
         public static string GetValue(object a0) => throw HiddenLiteralException.Member("SentinelHolder055.GetValue");
         public static string Get(object a0) => throw HiddenLiteralException.Member("SentinelHolder055.Get");
-    }
-    public static class SentinelHolder060 // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("SentinelHolder060.GetValue");
-        public static string Read(object a0) => throw HiddenLiteralException.Member("SentinelHolder060.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SentinelHolder060.Get");
     }
     public static class SentinelHolder061 // model property
     {
@@ -828,17 +734,6 @@ namespace Support
         public static string Get(object a0) => throw HiddenLiteralException.Member("SentinelHolder085.Get");
         public static string Invoke(object a0) => throw HiddenLiteralException.Member("SentinelHolder085.Invoke");
         public static string Read(object a0) => throw HiddenLiteralException.Member("SentinelHolder085.Read");
-    }
-    public static class SentinelHolder094 // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("SentinelHolder094.GetValue");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SentinelHolder094.Get");
-    }
-    public static class SentinelHolder096 // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("SentinelHolder096.GetValue");
-        public static string Read(object a0) => throw HiddenLiteralException.Member("SentinelHolder096.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SentinelHolder096.Get");
     }
     public static class SentinelHolder105 // method of its first argument
     {
@@ -874,11 +769,6 @@ namespace Support
     {
         public static string Read(object a0) => throw HiddenLiteralException.Member("SharedHolder001.Read");
     }
-    public static class SharedHolder009 // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("SharedHolder009.GetValue");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SharedHolder009.Get");
-    }
     public static class SharedHolder026 // model property
     {
         public static void Set(object a0, object a1) => throw HiddenLiteralException.Member("SharedHolder026.Set");
@@ -887,12 +777,6 @@ namespace Support
     {
         public static string GetValue(object a0) => throw HiddenLiteralException.Member("SharedHolder031.GetValue");
         public static string Get(object a0) => throw HiddenLiteralException.Member("SharedHolder031.Get");
-    }
-    public static class SharedHolder039 // model property
-    {
-        public static string Read(object a0) => throw HiddenLiteralException.Member("SharedHolder039.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SharedHolder039.Get");
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("SharedHolder039.GetValue");
     }
     public static class SharedHolder050 // model property
     {
@@ -905,11 +789,6 @@ namespace Support
     public static class SharedHolder068 // model property
     {
         public static string Read(object a0) => throw HiddenLiteralException.Member("SharedHolder068.Read");
-    }
-    public static class SharedHolder071 // model property
-    {
-        public static void Invoke(object a0, object a1) => throw HiddenLiteralException.Member("SharedHolder071.Invoke");
-        public static void Set(object a0, object a1) => throw HiddenLiteralException.Member("SharedHolder071.Set");
     }
     public static class SharedHolder078 // model property
     {
@@ -937,24 +816,9 @@ namespace Support
         public static string Get(object a0) => throw HiddenLiteralException.Member("SharedHolder142.Get");
         public static string GetValue(object a0) => throw HiddenLiteralException.Member("SharedHolder142.GetValue");
     }
-    public static class SharedSlot010 // model property
-    {
-        public static string Invoke(object a0) => throw HiddenLiteralException.Member("SharedSlot010.Invoke");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SharedSlot010.Get");
-    }
-    public static class SharedSlot027 // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("SharedSlot027.GetValue");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SharedSlot027.Get");
-    }
     public static class SharedSlot029 // model property
     {
         public static string Get(object a0) => throw HiddenLiteralException.Member("SharedSlot029.Get");
-    }
-    public static class SharedSlot038 // model property
-    {
-        public static string Invoke(object a0) => throw HiddenLiteralException.Member("SharedSlot038.Invoke");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SharedSlot038.Get");
     }
     public static class SharedSlot042 // model property
     {
@@ -977,12 +841,6 @@ namespace Support
     public static class SharedSlot066 // model property
     {
         public static string Get(object a0) => throw HiddenLiteralException.Member("SharedSlot066.Get");
-    }
-    public static class SharedSlot075 // model property
-    {
-        public static string Read(object a0) => throw HiddenLiteralException.Member("SharedSlot075.Read");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SharedSlot075.Get");
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("SharedSlot075.GetValue");
     }
     public static class SharedSlot079 // method of its first argument
     {
@@ -1143,11 +1001,6 @@ namespace Support
         public static string Query(object a0, object a1, object a2) => throw HiddenLiteralException.Member("SingletonHolder3.Query");
         public static string Invoke(object a0, object a1, object a2) => throw HiddenLiteralException.Member("SingletonHolder3.Invoke");
         public static string Lookup(object a0, object a1, object a2) => throw HiddenLiteralException.Member("SingletonHolder3.Lookup");
-    }
-    public static class SingletonHolder47 // model property
-    {
-        public static string GetValue(object a0) => throw HiddenLiteralException.Member("SingletonHolder47.GetValue");
-        public static string Get(object a0) => throw HiddenLiteralException.Member("SingletonHolder47.Get");
     }
     public static class SixthFieldGetter // model property
     {
