@@ -123,7 +123,7 @@ namespace EVTAVIA
             }
             try
             {
-                return JsonConvert.SerializeObject(TEL_BLL.PtypeInsert.InsertPtype(Method.ConnectionString(), DBname, BelratorValue));
+                return JsonConvert.SerializeObject(SiteEdition().InsertPtype(DBname, BelratorValue));
             }
             catch (Exception e)
             {
@@ -147,7 +147,7 @@ namespace EVTAVIA
             }
             try
             {
-                return JsonConvert.SerializeObject(TEL_BLL.PtypeUpdate.UpKuCun(Method.ConnectionString(), DBname, BelratorValue));
+                return JsonConvert.SerializeObject(SiteEdition().UpdatePtype(DBname, BelratorValue));
             }
             catch (Exception e)
             {
@@ -171,7 +171,7 @@ namespace EVTAVIA
             }
             try
             {
-                return JsonConvert.SerializeObject(TEL_BLL.PtypeUpdate.FZUpKuCun(Method.ConnectionString(), DBname, BelratorValue));
+                return JsonConvert.SerializeObject(SiteEdition().UpdatePtypeFZ(DBname, BelratorValue));
             }
             catch (Exception e)
             {
@@ -278,6 +278,12 @@ namespace EVTAVIA
 
         }
         #endregion
+
+        /// <summary>The edition class of the edition the site is set to (appSettings, read as BasePhoneInterface.EditionName reads it).</summary>
+        private static DBUtility.PhoneInterface.BasePhoneInterface SiteEdition()
+        {
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(DBUtility.SQLHelper.EditionVersion(DBUtility.PhoneInterface.EditionPath.WebEdition));
+        }
     }
 
 }

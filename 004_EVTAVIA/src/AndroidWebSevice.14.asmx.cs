@@ -79,7 +79,7 @@ namespace EVTAVIA
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public string TestVersion(string DbName)
         {
-            return JsonClass.GetClass().VirDbTestVerConf(DbName);
+            return new BLL.Interface.TestVersion().GetList(DbName);
         }
 
 

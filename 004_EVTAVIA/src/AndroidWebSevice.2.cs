@@ -28,7 +28,7 @@ namespace EVTAVIA
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]//加上这个注解，返回的值为Json 格式
         public string GetZTData(string CodeWord)
         {
-            NewTestZT testZt = TestZTFactory.Invoke();
+            TestZT testZt = TestZTFactory.Invoke();
             if (SharedHolder132.AreDifferent(CodeWord, StringTable.Get(1869)))
             {
                 return SharedHolder5.Invoke(StringTable.Get(2122));
@@ -66,7 +66,7 @@ namespace EVTAVIA
             ZTCode = SaveParamHolder.Invoke(this, ZTCode);
             DbName = SaveParamHolder.Invoke(this, DbName);
             
-            NewTestZT testZt = TestZTFactory.Invoke();
+            TestZT testZt = TestZTFactory.Invoke();
 
             string Base64String = InstanceHolder1078.Call(Holder034.Call(Holder049.Invoke()), StringTable.Get(3347));
             char[] p = CharArrayFactory.Create(IntConstants.Code(780));

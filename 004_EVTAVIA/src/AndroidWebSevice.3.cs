@@ -311,14 +311,10 @@ namespace EVTAVIA
             {
                 return JsonConvert.SerializeObject(XmlResult.Result(-131));
             }
-            //实例化业务层类
-            InsertVipCardBLL model = new InsertVipCardBLL();
-
-
             //反序列化json为对象
             InsertVip inser = JsonConvert.DeserializeObject<InsertVip>(BelratorValue);
 
-            return JsonConvert.SerializeObject(model.Bl_InsertVipCard(DbName, EditionName, inser));
+            return JsonConvert.SerializeObject(DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).InsertVipCard(DbName, inser));
           
         }
         #endregion

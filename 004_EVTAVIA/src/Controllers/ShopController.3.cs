@@ -4,6 +4,7 @@ using System.Web.Mvc;
 using System.Data;
 using Newtonsoft.Json;
 using Holders;
+using DBUtility.WEBEditionName;
 
 
 namespace EVTAVIA.Controllers
@@ -16,10 +17,9 @@ namespace EVTAVIA.Controllers
                 // A missing or empty ruleid skips the delete entirely and returns accesserrortip.
                 if (!string.IsNullOrEmpty(Request["ruleid"]))
                 {
-                    // The same current user is passed as both the first and last argument. A count
-                    // above the IntConstants threshold selects acccesserror, any other count
-                    // selects serviceerror.
-                    if (ShopBLL.DelNoSaveSimpleCallPlanning(SystemUser.GetCurrenUser(this), Request["ruleid"], Request[StringTable.Get(31220)], SystemUser.GetCurrenUser(this)) > IntConstants.Code(112792))
+                    // A count above the IntConstants threshold selects acccesserror, any other
+                    // count selects serviceerror.
+                    if (WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).DelNoSaveSimpleCallPlanning(Request["ruleid"], Request[StringTable.Get(31220)], DBName) > IntConstants.Code(112792))
                     {
                         return Content(Resources.resource.acccesserror);
                     }
@@ -45,7 +45,7 @@ namespace EVTAVIA.Controllers
         public ActionResult GetSimpleCustomeres()
         {
             // The DataTable is serialized whole, so every column it holds appears in the JSON.
-            DataTable dt = ShopBLL.GetSimpleCustomeres(SystemUser.GetCurrenUser(this), Request[Resources.resource.denglu], SystemUser.GetCurrenUser(this));
+            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetSimpleCustomeres(Request[Resources.resource.denglu], DBName);
             return Content(DataToJson.Dt2Json(dt));
         }
     }

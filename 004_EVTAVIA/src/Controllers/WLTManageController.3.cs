@@ -6,6 +6,7 @@ using System.Web.Mvc;
 using BLL;
 using Model;
 using Newtonsoft.Json;
+using DBUtility.WEBEditionName;
 
 namespace EVTAVIA.Controllers
 {
@@ -143,7 +144,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult InsertIntoPromo(string billNumberID)
         {
-            var rowNum = WLT_promotion_BLL.bll.InsertIntoPromo(loginid, billNumberID,base.compid);
+            var rowNum = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).InsertIntoPromo(billNumberID, DBName);
             return Json(rowNum ? "保存成功!" : "保存失败!");
         }
 
@@ -153,7 +154,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult ClearPromo()
         {
-            var rowNum = WLT_promotion_BLL.bll.ClearPromo(loginid,base.compid);
+            var rowNum = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).ClearPromo(DBName);
             // Always reports success; the result of ClearPromo is not checked.
             return Json("保存成功!");
         }
@@ -193,7 +194,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult SetPrices(string price, string billnumberid)
         {
-            var rowNum= WLT_promotion_BLL.bll.SetPrices(loginid, price, billnumberid,base.compid);
+            var rowNum= WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).SetPrices(price, billnumberid, DBName);
             return Json(rowNum?"保存成功!":"保存失败!");
         }
         /// <summary>
@@ -209,7 +210,7 @@ namespace EVTAVIA.Controllers
                 // targets the new bill.
                 billnumberid = NPOIOmanager.GenerateNewBillNID(this, "WLT_promotion");
             }
-            var rowNum = WLT_promotion_BLL.bll.DelPromoPtypeByID(loginid, typeid, billnumberid,base.compid);
+            var rowNum = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).DelPromoPtypeByID(typeid, billnumberid, DBName);
             return Json(rowNum ? "删除成功!" : "删除经办单用户失败!");
         }
 
@@ -220,7 +221,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult GetUnitName(string typeid)
         {
-            DataTable dt = WLT_promotion_BLL.bll.GetUnitNameById(loginid, typeid,base.compid);
+            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetUnitName(typeid, DBName);
             string temp = string.Empty;
             // A null or empty table falls through to the "not found" reply.
             if (dt!=null)
@@ -250,7 +251,7 @@ namespace EVTAVIA.Controllers
         public ActionResult SetPromoptype(string typeid, string fieldValue, string fieldName, string type,string fieldValue2, string fieldName2,string billnumberid)
         {
             // The type argument is not passed on to the business layer.
-            var rowNum = WLT_promotion_BLL.bll.SetPromoptype(loginid, typeid, fieldValue, fieldName, fieldValue2, fieldName2, billnumberid,base.compid);
+            var rowNum = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).SetPromoptype(typeid, fieldValue, fieldName, fieldValue2, fieldName2, billnumberid, DBName);
             return Json(rowNum ? "操作成功!" : "操作失败!");
         }
         /// <summary>
@@ -288,7 +289,7 @@ namespace EVTAVIA.Controllers
                 // With no bill number, a fresh one is generated before deleting.
                 billnumberid = NPOIOmanager.GenerateNewBillNID(this, "WLT_promotion");
             }
-            var rowNum = WLT_promotion_BLL.bll.DelPromoStockByID(loginid, typeid, billnumberid,base.compid);
+            var rowNum = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).DelPromoStockByID(typeid, billnumberid, DBName);
             return Json(rowNum ? "删除成功!" : "删除经办单用户失败!");
         }
 
