@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 namespace DBUtility
 {
     /// <summary>SQL Server access of the editions that name it DBHelper, handed on to DbHelperSQL.</summary>
-    public class DBHelper
+    public partial class DBHelper
     {
         private readonly string connectionString;
 

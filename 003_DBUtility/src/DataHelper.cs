@@ -3,7 +3,7 @@ using System.Data;
 namespace DBUtility
 {
     /// <summary>SQL Server access of the editions that name it DataHelper, handed on to DbHelperSQL.</summary>
-    public static class DataHelper
+    public static partial class DataHelper
     {
         public static string getConnectionString(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
         public static string GetContection(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }

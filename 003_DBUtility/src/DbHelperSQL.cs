@@ -12,7 +12,7 @@ namespace DBUtility
     /// instance bound to one database. A connection argument is a connection string, the name of a configured
     /// connection string, or a database name on the server of the configured "ConnectionString".
     /// </summary>
-    public class DbHelperSQL
+    public partial class DbHelperSQL
     {
         public string connectionString;
 

@@ -4,7 +4,7 @@ using System.Data;
 namespace DBUtility
 {
     /// <summary>Connection and query calls of the editions that name them PubConstant, handed on to DbHelperSQL.</summary>
-    public class PubConstant
+    public partial class PubConstant
     {
         /// <summary>The helper of that database (it stands for its connection string too).</summary>
         public static DbHelperSQL GetConnectionString(string dbName) { return new DbHelperSQL(dbName); }

@@ -9,7 +9,7 @@ namespace DBUtility
     /// SQL Server access of the editions that spell it SQLHelper, handed on to DbHelperSQL
     /// (file named apart from SqlHelper.cs, as the two names differ only in case).
     /// </summary>
-    public class SQLHelper
+    public partial class SQLHelper
     {
         private readonly string connectionString;
 

@@ -12,7 +12,7 @@ namespace DBUtility
     /// SQLite access over System.Data.SQLite. A connection argument is a connection string, the name of a
     /// configured connection string, or a database file (a relative path is taken from the program's folder).
     /// </summary>
-    public class SQLiteHelper
+    public partial class SQLiteHelper
     {
         private readonly string connectionString;
 

@@ -1,6 +1,5 @@
 using DBUtility;
 using DBUtility.PhoneInterface;
-using Model.PhoneModel;
 using System;
 using System.Data;
 using System.Linq;

@@ -60,7 +60,7 @@ namespace DBUtility
         public static string GetDBConnStr(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
     }
 
-    public static class DBSetting
+    public static partial class DBSetting
     {
         public static string GetDBConn(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
     }
@@ -127,7 +127,7 @@ namespace DBUtility
         public static string SqlEncode(string value) { return value == null ? "" : value.Replace("'", "''"); }
     }
 
-    public static class MsSqlHelper
+    public static partial class MsSqlHelper
     {
         public static IDataParameter MakeInParam(string name, object value) { return new SqlParameter(name, value ?? DBNull.Value); }
         public static IDataParameter[] GetParameters(int count) { return new IDataParameter[count]; }
@@ -185,7 +185,7 @@ namespace DBUtility
     public static class ClearFunc { public static string GetDbConn(string dbName) { return DbHelperSQL.GetConnectionString(dbName); } }
     public static class public_Database { public static string Localhost(string dbName) { return DbHelperSQL.GetConnectionString(dbName); } }
     public static class DBConnSql { public static string getConnString(string dbName) { return DbHelperSQL.GetConnectionString(dbName); } }
-    public static class DBConfig { public static string GetConnection(string dbName) { return DbHelperSQL.GetConnectionString(dbName); } }
+    public static partial class DBConfig { public static string GetConnection(string dbName) { return DbHelperSQL.GetConnectionString(dbName); } }
     public static class DbConn { public static DbHelperSQL OpenWebConn(string dbName) { return new DbHelperSQL(dbName); } }
     public static class DBHelperProvider { public static DbHelperSQL GetDbHelperSql(string dbName) { return new DbHelperSQL(dbName); } }
     public static class DBHelpers { public static DbHelperSQL GetInstance(string dbName) { return new DbHelperSQL(dbName); } }
@@ -377,7 +377,7 @@ namespace DBUtility
 
 namespace DBUtility
 {
-    public static class DBHelp { public static string GetConnection(string dbName) { return DbHelperSQL.GetConnectionString(dbName); } }
+    public static partial class DBHelp { public static string GetConnection(string dbName) { return DbHelperSQL.GetConnectionString(dbName); } }
 
     /// <summary>The lower-case spelling of a SQL Server helper.</summary>
     public static class dbHelper

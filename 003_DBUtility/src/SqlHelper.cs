@@ -12,7 +12,7 @@ namespace DBUtility
     /// SqlHelper 提供了各种静态方法来执行SqlServer命令。
     /// 	During this processd SQLSERVER connections, command, parameters etc.
     /// </summary>
-    public class SqlHelper
+    public partial class SqlHelper
     {
         //Database connection strings
         private static string strConn = ConfigurationManager.ConnectionStrings["ConnectionString"].ConnectionString;

@@ -14,8 +14,8 @@ namespace BackEnd.Tests
             string kept = File.Exists(file) ? File.ReadAllText(file) : null;
             try
             {
-                File.WriteAllText(file, "<update><sqlserverip>10.0.0.1</sqlserverip><sqluser>sa</sqluser></update>");
-                Assert.Equal("10.0.0.1", XmlSettingsStore.GetXml("/update/sqlserverip", "config.xml"));
+                File.WriteAllText(file, "<update><sqlserverip>127.0.0.1</sqlserverip><sqluser>sa</sqluser></update>");
+                Assert.Equal("127.0.0.1", XmlSettingsStore.GetXml("/update/sqlserverip", "config.xml"));
                 Assert.True(XmlSettingsStore.UpdateXml("/update/sqluser", "admin", "config.xml"));
                 Assert.Equal("admin", XmlSettingsStore.GetXml("/update/sqluser", "config.xml"));
             }

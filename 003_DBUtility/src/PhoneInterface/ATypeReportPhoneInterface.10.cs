@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Data.SQLite;
-using Model.Page;   
 
 namespace DBUtility.PhoneInterface
 {

@@ -1,5 +1,3 @@
-using DBUtility.PhoneBase;
-using DBUtility.PhoneHelper;
 using System;
 using System.Data;
 using System.Text;

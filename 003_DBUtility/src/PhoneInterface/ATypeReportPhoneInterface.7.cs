@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
-using NUtility;
 
 namespace DBUtility.PhoneInterface
 {

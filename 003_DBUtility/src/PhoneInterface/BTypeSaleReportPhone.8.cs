@@ -1,7 +1,6 @@
 using System.Text;
 using System.Data;
 using DBUtility;
-using DBUtility.Extentions;
 using Support;
 
 namespace DBUtility.PhoneInterface

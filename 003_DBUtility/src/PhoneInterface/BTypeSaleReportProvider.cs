@@ -1,10 +1,7 @@
 using System;
 using System.Data;
-using DBUtility.SearchParaClass;
 using System.Collections.Generic;
-using DBUtility.QueryInterface;
 using DBUtility.PhoneInterface;
-using Tools;
 using DBUtility;
 using System.Data.SqlClient;
 using System.Data.OleDb;

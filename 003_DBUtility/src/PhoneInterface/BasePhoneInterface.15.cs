@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Web;
-using System.Data.SQLite;
+using System.Data.SqlClient;
 using System.IO.Compression;
 using System.Web.Configuration;
 using System.Net.Security;
@@ -91,10 +91,10 @@ namespace DBUtility.PhoneInterface
         public bool StockPDState(string DbName, string KTypeID_, string Time)
         {
             string sql = @"and StockPDT.KTypeID=@KTypeID and StockPDT.BeginTime=@Time and StockPDT.EndTime is null";
-            SQLiteParameter[] param = new SQLiteParameter[]
+            SqlParameter[] param = new SqlParameter[]
             {
-                new SQLiteParameter("@KTypeID", KTypeID_),
-                new SQLiteParameter("@Time", Time),
+                new SqlParameter("@KTypeID", KTypeID_),
+                new SqlParameter("@Time", Time),
 				
             };
             DbHelperSQL helper = new DbHelperSQL(DbName);

@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="oldBillCode"></param>
         /// <param name="BillDate"></param>
         /// <returns></returns>
-        public abstract DataTable GetGetBillCodeFromGrasp(string DbName, string LoginID, string nWork, string BillType, string oldBillCode, string BillDate);
+        public virtual DataTable GetGetBillCodeFromGrasp(string DbName, string LoginID, string nWork, string BillType, string oldBillCode, string BillDate) { throw new Exception("此功能暂不支持"); }
         #region 得到生产单列表
         /// <summary>
         /// 得到生产单列表
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="ScanBar">颜色ID</param>
         /// <param name="Comment">备注</param>
         /// <returns></returns>
-        public abstract DataTable GetProductionBillList(string DbName, string LoginID, string BeginDate, string EndDate, string BillCode, string WTypeID_, string PTypeID_, string ScanBar, string Comment);
+        public virtual DataTable GetProductionBillList(string DbName, string LoginID, string BeginDate, string EndDate, string BillCode, string WTypeID_, string PTypeID_, string ScanBar, string Comment) { throw new Exception("此功能暂不支持"); }
         #endregion
 
 
@@ -137,7 +137,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="BillId">单号ID</param>
         /// <returns></returns>
-        public abstract DataTable GetProductionBillDetail(string DbName, string LoginID, string BillId);
+        public virtual DataTable GetProductionBillDetail(string DbName, string LoginID, string BillId) { throw new Exception("此功能暂不支持"); }
         #endregion
 
         #region 云端
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="KTypeID_">仓库ID</param>
         /// <returns></returns>
-        public abstract DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID);
+        public virtual DataTable GetStockCargoReport(string DbName, string KTypeID_, string LoginID, string CargoID) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取流水账(云端)
         /// <summary>
@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="STypeID_"></param>
         /// <param name="UserId"></param>
         /// <returns></returns>
-        public abstract DataTable GetStockDetailReport(string DbName, string SortID, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID_, string KTypeID_, string STypeID_, string UserId);
+        public virtual DataTable GetStockDetailReport(string DbName, string SortID, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID_, string KTypeID_, string STypeID_, string UserId) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取草稿箱列表
         /// <summary>
@@ -187,7 +187,7 @@ namespace DBUtility.PhoneInterface
         /// Takes the same parameters as UpdatePtype. The two are separate abstract members, so
         /// every concrete subclass must implement both.
         /// </summary>
-        public abstract string UpdatePtypeFZ(string DbName, string BelratorValue);
+        public virtual string UpdatePtypeFZ(string DbName, string BelratorValue) { throw new Exception("此功能暂不支持"); }
 
         #region 查询单据是否进入数据库
         /// <summary>
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="billnumberid"></param>
         /// <param name="BillTypeID"></param>
         /// <returns></returns>
-        public abstract bool ifDataTrue(string DbName, string billnumberid, string BillTypeID);
+        public virtual bool ifDataTrue(string DbName, string billnumberid, string BillTypeID) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 根据单据ID查询单据是否存在
         /// <summary>
@@ -208,7 +208,7 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         /// 
 
-        public abstract bool IfEXistsBillcode(string DbName, string billnumberid, string billtypeid);
+        public virtual bool IfEXistsBillcode(string DbName, string billnumberid, string billtypeid) { throw new Exception("此功能暂不支持"); }
 
         #endregion
         #region 检测是否存在此报溢单
@@ -276,7 +276,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="ATypeID_"></param>
         /// <param name="loginid"></param>
         /// <returns></returns>
-        public abstract DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid);
+        public virtual DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取今日和当月预定数量
         /// <summary>
@@ -287,7 +287,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="StartTime"></param>
         /// <param name="EndTime"></param>
         /// <returns></returns>
-        public abstract DataTable TodayDataa(string DbName, string stypeid, string StartTime, string EndTime);
+        public virtual DataTable TodayDataa(string DbName, string stypeid, string StartTime, string EndTime) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 分支：获取库存管理统计表
         /// <summary>
@@ -303,7 +303,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="atypeDt">科目列表</param>
         /// <param name="dts">收入支出</param>
         /// <returns></returns>
-        public abstract DataTable GetListFZ(string DbName, string editionname, string stypeid, string StartTime, string EndTime, string type, string LoginID, ref DataTable atypeDt, ref DataTable dts);
+        public virtual DataTable GetListFZ(string DbName, string editionname, string stypeid, string StartTime, string EndTime, string type, string LoginID, ref DataTable atypeDt, ref DataTable dts) { throw new Exception("此功能暂不支持"); }
         #endregion
 
         #region 新增往来单位
@@ -346,7 +346,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="EndDate"></param>
         /// <param name="LoginId"></param>
         /// <returns></returns>
-        public abstract DataTable GetListTrack(string DbName, string KTypeid, string PTypeid, string JobNumber, string BeginDate, string EndDate, string LoginId);
+        public virtual DataTable GetListTrack(string DbName, string KTypeid, string PTypeid, string JobNumber, string BeginDate, string EndDate, string LoginId) { throw new Exception("此功能暂不支持"); }
 
 
         #region 获取库存款号或款号下的商品
@@ -356,7 +356,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="KTypeID_"></param>
         /// <param name="PTypeID_"></param>
         /// <returns></returns>
-        public abstract DataTable GetStockGoodsNumber(string DbName, string KTypeid, string PTypeid);
+        public virtual DataTable GetStockGoodsNumber(string DbName, string KTypeid, string PTypeid) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 序列号跟踪查询单据
         /// <summary>
@@ -369,7 +369,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="IsBusiness"></param>
         /// <param name="PtypeId"></param>
         /// <returns></returns>
-        public abstract DataTable GetSerialBill(string DbName, string STypeID_, string BillNumberId, string BillType, string IsBusiness, string PtypeId);
+        public virtual DataTable GetSerialBill(string DbName, string STypeID_, string BillNumberId, string BillType, string IsBusiness, string PtypeId) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 序列号跟踪查询库存
         /// <summary>
@@ -380,7 +380,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="KtypeId"></param>
         /// <param name="PtypeId"></param>
         /// <returns></returns>
-        public abstract DataTable GetSerialStock(string DbName, string STypeID_, string KtypeId, string PtypeId);
+        public virtual DataTable GetSerialStock(string DbName, string STypeID_, string KtypeId, string PtypeId) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 序列号跟踪查询序列号
         /// <summary>
@@ -391,7 +391,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="KtypeId"></param>
         /// <param name="Serial"></param>
         /// <returns></returns>
-        public abstract DataTable GetSerial(string DbName, string STypeID_, string KtypeId, string Serial);
+        public virtual DataTable GetSerial(string DbName, string STypeID_, string KtypeId, string Serial) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 序列号跟踪查询
         /// <summary>
@@ -401,7 +401,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="STypeID_"></param>
         /// <param name="PTypeSerial"></param>
         /// <returns></returns>
-        public abstract DataTable GetSerialTrackOnLine(string DbName, string STypeID_, string PTypeSerial);
+        public virtual DataTable GetSerialTrackOnLine(string DbName, string STypeID_, string PTypeSerial) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 审核--得到添加单据后进入审核或不进入审核
         /// <summary>
@@ -438,7 +438,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="strWhere"></param>
         /// <returns></returns>
-        public abstract DataTable GetStockCYList(string DbName, string strWhere);
+        public virtual DataTable GetStockCYList(string DbName, string strWhere) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 取往来单位
         /// <summary>
@@ -474,7 +474,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="strWhere"></param>
         /// <returns></returns>
-        public abstract DataTable GetSTypeCYList(string DbName, string strWhere);
+        public virtual DataTable GetSTypeCYList(string DbName, string strWhere) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 取计量单位
         /// <summary>
@@ -520,7 +520,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="strWhere"></param>
         /// <returns></returns>
-        public abstract DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere);
+        public virtual DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 取VIP会员类型
         /// <summary>
@@ -529,7 +529,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="strWhere"></param>
         /// <returns></returns>
-        public abstract DataTable GetBelratorVipCardTypeCYList(string DbName, string strWhere);
+        public virtual DataTable GetBelratorVipCardTypeCYList(string DbName, string strWhere) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 取即时库存
         /// <summary>
@@ -556,7 +556,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="strWhere"></param>
         /// <returns></returns>
-        public abstract DataTable GetSIZECYList(string DbName, string strWhere);
+        public virtual DataTable GetSIZECYList(string DbName, string strWhere) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 取颜色
         /// <summary>
@@ -565,7 +565,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="strWhere"></param>
         /// <returns></returns>
-        public abstract DataTable GetColorCYList(string DbName, string strWhere);
+        public virtual DataTable GetColorCYList(string DbName, string strWhere) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 取尺码组
         /// <summary>
@@ -574,7 +574,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="strWhere"></param>
         /// <returns></returns>
-        public abstract DataTable GetSizeGroupCYList(string DbName, string strWhere);
+        public virtual DataTable GetSizeGroupCYList(string DbName, string strWhere) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 取码组关系
         /// <summary>
@@ -583,7 +583,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="strWhere"></param>
         /// <returns></returns>
-        public abstract DataTable GetSizeGroupRelationCYList(string DbName, string strWhere);
+        public virtual DataTable GetSizeGroupRelationCYList(string DbName, string strWhere) { throw new Exception("此功能暂不支持"); }
         #endregion
         #endregion
 
@@ -596,7 +596,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="typeid">单据类型ID</param>
         /// <param name="EditionName">是否是概况版</param>
         /// <returns></returns>
-        public abstract bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName);
+        public virtual bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 服装版库存查询 按款(组合);颜色;尺码
         /// <summary>
@@ -614,19 +614,19 @@ namespace DBUtility.PhoneInterface
         /// <param name="NotZreo">库存是否有零库存；1表示显示零库存，0表示隐藏零库存</param>
         /// <param name="STypeID_">门店ID</param>
         /// <returns>库存DataTable</returns>
-        public abstract DataTable GetStockMXReport(string DbName, string KTypeID_, string PTypeID_, string ColorID, string SizeID, int j, string LoginID, string PNum, string KNum, int NotZreo, string STypeID_);
+        public virtual DataTable GetStockMXReport(string DbName, string KTypeID_, string PTypeID_, string ColorID, string SizeID, int j, string LoginID, string PNum, string KNum, int NotZreo, string STypeID_) { throw new Exception("此功能暂不支持"); }
         #endregion
         /// <summary>
         /// KNum comes before PNum here, but GetXNStockReport below takes PNum before KNum. Both are
         /// strings, so swapped arguments still compile and only the decimal places in the output
         /// come out wrong.
         /// </summary>
-        public abstract DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID);
+        public virtual DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID) { throw new Exception("此功能暂不支持"); }
         /// <summary>
         /// The PNum, KNum order here is the reverse of GetXNStockAreaReport. This one also takes
         /// the level j and UserId where the other takes LoginID.
         /// </summary>
-        public abstract DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum);
+        public virtual DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum) { throw new Exception("此功能暂不支持"); }
         #region  获取库存商品明细表
         /// <summary>
         /// 获取库存商品明细表
@@ -670,7 +670,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="LoginID">操作者ID</param>
         /// <param name="CargoID"></param>
         /// <returns></returns>
-        public abstract DataTable GetStockAreaReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string KNum, string LoginID, string CargoID);
+        public virtual DataTable GetStockAreaReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string KNum, string LoginID, string CargoID) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 根据仓库获取库存表
         /// <summary>
@@ -684,7 +684,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="KNum">开单库存数量保留几位小数</param>
         /// <param name="LoginID">操作者ID</param>
         /// <returns></returns>
-        public abstract DataTable GetDelarsList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string KNum, string LoginID);
+        public virtual DataTable GetDelarsList(string EditionName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string KNum, string LoginID) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取需要收款列表
         /// <summary>
@@ -696,7 +696,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="endtime"></param>
         /// <param name="BTypeID_"></param>
         /// <returns></returns>
-        public abstract DataTable GetReceivableList(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_);
+        public virtual DataTable GetReceivableList(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取需要付款列表
         /// <summary>
@@ -708,7 +708,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="endtime"></param>
         /// <param name="BTypeID_"></param>
         /// <returns></returns>
-        public abstract DataTable GetPayableList(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_);
+        public virtual DataTable GetPayableList(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 服装获取需要收款列表
         /// <summary>
@@ -721,7 +721,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BTypeID_"></param>
         /// <param name="dtTotal">总计</param>
         /// <returns></returns>
-        public abstract DataTable GetReceivableListfz(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_, ref DataTable dtTotal);
+        public virtual DataTable GetReceivableListfz(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_, ref DataTable dtTotal) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 服装获取需要付款列表
         /// <summary>
@@ -734,7 +734,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BTypeID_"></param>
         /// <param name="dtTotal">总计</param>
         /// <returns></returns>
-        public abstract DataTable GetPayableListfz(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_, ref DataTable dtTotal);
+        public virtual DataTable GetPayableListfz(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_, ref DataTable dtTotal) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 查询已访往来单位
         /// <summary>
@@ -793,7 +793,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="AudExplain"></param>
         /// <param name="BillIndexType"></param>
         /// <returns></returns>
-        public abstract bool GetReview(string DbName, string STypeID_, string OperatorId, string nBillID, string AudStat, string AudExplain, string BillIndexType, string strReturnBillCode);
+        public virtual bool GetReview(string DbName, string STypeID_, string OperatorId, string nBillID, string AudStat, string AudExplain, string BillIndexType, string strReturnBillCode) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 判断该单据是否可以审核或反审核
         /// <summary>
@@ -805,7 +805,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BillNumberId"></param>
         /// <param name="BillIndexType"></param>
         /// <returns></returns>
-        public abstract DataTable IsAndits(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillIndexType);
+        public virtual DataTable IsAndits(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillIndexType) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 查询已审核单据列表
         /// <summary>
@@ -820,7 +820,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BillTypeID">单据类型ID</param>
         /// <param name="Comment">备注</param>
         /// <returns></returns>
-        public abstract DataTable IsApproved(string DbName, string STypeID_, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string IfAudit);
+        public virtual DataTable IsApproved(string DbName, string STypeID_, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string IfAudit) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 查询草稿箱和未审核单据列表
         /// <summary>
@@ -837,7 +837,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="Comment"></param>
         /// <param name="AudState">审核状态，0=未审核，1=审核中，2=已审核</param>
         /// <returns></returns>
-        public abstract DataTable IsNoApproved(string DbName, string STypeID_, string editionname, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string AudState);
+        public virtual DataTable IsNoApproved(string DbName, string STypeID_, string editionname, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string AudState) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 根据单据ID判断该单据是否审核
         /// <summary>
@@ -849,7 +849,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BillNumberId"></param>
         /// <param name="BillType"></param>
         /// <returns></returns>
-        public abstract bool IsAudit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillType);
+        public virtual bool IsAudit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillType) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取未审核单据列表
         /// <summary>
@@ -865,7 +865,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="Comment">备注</param>
         /// <param name="AudState">-1 全部审核状态单据，0=未审核，1=审核中，2=已审核</param>
         /// <returns></returns>
-        public abstract DataTable GetNoApproved(string DbName, string STypeID_, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string AudState);
+        public virtual DataTable GetNoApproved(string DbName, string STypeID_, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string AudState) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取审核数据
         /// <summary>
@@ -891,7 +891,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="Billid"></param>
         /// <returns></returns>
 
-        public abstract DataTable GetBillDateorPerson(string DbName, string STypeID_, string billtypeid, string Etypeid, string Billid);
+        public virtual DataTable GetBillDateorPerson(string DbName, string STypeID_, string billtypeid, string Etypeid, string Billid) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 服装获取账户结余统计表
         /// <summary>
@@ -964,7 +964,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="ENum">所有单个商品的单价保留几位小数</param>
         /// <param name="NotZreo">是否需要显示零往来单位。1表示显示零，0表示隐藏</param>
         /// <returns></returns>
-        public abstract DataTable GetPTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo);
+        public virtual DataTable GetPTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取往来单位销售统计表
         /// <summary>
@@ -987,7 +987,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="ENum">所有单个商品的单价保留几位小数</param>
         /// <param name="NotZreo">是否需要显示零往来单位。1表示显示零，0表示隐藏</param>
         /// <returns></returns>
-        public abstract DataTable GetKTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo);
+        public virtual DataTable GetKTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 销售明细统计表 
         /// <summary>
@@ -1044,7 +1044,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="KTypeID_">仓库ID</param>
         /// <param name="Loginid">操作者ID</param>
         /// <returns></returns>
-        public abstract DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid);
+        public virtual DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 采购入库单(云端)
         #region 获取列表
@@ -1107,7 +1107,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="BillNumberID"></param>
         /// <returns></returns>
-        public abstract DataTable GetBillLookFujin(string DbName, string BillNumberID);
+        public virtual DataTable GetBillLookFujin(string DbName, string BillNumberID) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 采购明细统计
         /// <summary>
@@ -1144,7 +1144,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="loginid"></param>
         /// <param name="ANum"></param>
         /// <returns></returns>
-        public abstract DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid, string ANum);
+        public virtual DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid, string ANum) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取当天数
         /// <summary>
@@ -1152,7 +1152,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="DbName"></param>
         /// <returns></returns>
-        public abstract string GetTimes(string DbName);
+        public virtual string GetTimes(string DbName) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region VIP会员积分设置
         /// <summary>
@@ -1160,7 +1160,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         /// <param name="DbName"></param>
         /// <returns></returns>
-        public abstract string GetTimesDealers(string DbName);
+        public virtual string GetTimesDealers(string DbName) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 做单员销售统计表
         /// <summary>
@@ -1182,7 +1182,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="j">查询数据级别</param>
         /// <param name="ENum"></param>
         /// <returns></returns>
-        public abstract DataTable GetEmployeeSale(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string KNum, int j, string ENum);
+        public virtual DataTable GetEmployeeSale(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string KNum, int j, string ENum) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取商品详细库存表
         /// <summary>
@@ -1191,7 +1191,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="KTypeID_"></param>
         /// <param name="PTypeID_"></param>
         /// <returns></returns>
-        public abstract DataTable GetGoodsNumber(string DbName, string KTypeid, string PTypeid);
+        public virtual DataTable GetGoodsNumber(string DbName, string KTypeid, string PTypeid) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region VIP会员信息查询
         /// <summary>
@@ -1222,7 +1222,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="Preferential"></param>
         /// <param name="Comment"></param>
         /// <returns></returns>
-        public abstract string VipCardRecharge(string DbName, string CardNO, string ETypeID_, string STypeID_, string PayAtypeID_, string PayMoney, string Preferential, string Comment, string LoginID, string BillCode);
+        public virtual string VipCardRecharge(string DbName, string CardNO, string ETypeID_, string STypeID_, string PayAtypeID_, string PayMoney, string Preferential, string Comment, string LoginID, string BillCode) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region VIP会员充值记录查询
         /// <summary>
@@ -1234,7 +1234,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="StratDate"></param>
         /// <param name="EndDate"></param>
         /// <returns></returns>
-        public abstract DataTable GetVipCardRecharge(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate);
+        public virtual DataTable GetVipCardRecharge(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region VIP会员消费记录查询
         /// <summary>
@@ -1249,7 +1249,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="VipCardName"></param>
         /// <param name="VipCardPhone"></param>
         /// <returns></returns>
-        public abstract DataTable GetVipCardConsumption(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate, string CardType, string VipCardName, string VipCardPhone);
+        public virtual DataTable GetVipCardConsumption(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate, string CardType, string VipCardName, string VipCardPhone) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取会员生日信息
         /// <summary>
@@ -1260,7 +1260,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BeginDate"></param>
         /// <param name="EndDate"></param>
         /// <returns></returns>
-        public abstract DataTable GetVipCardBirthday(string DbName, string STypeID_, string BeginDate, string EndDate);
+        public virtual DataTable GetVipCardBirthday(string DbName, string STypeID_, string BeginDate, string EndDate) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 价格追踪表
         /// <summary>
@@ -1272,7 +1272,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="UCode">计量单位编号</param>
         /// <param name="UintRate">转换率</param>
         /// <returns></returns>
-        public abstract DataTable GetPriceTrack(string DbName, string BTypeID_, string PTypeID_, string UCode, string UintRate);
+        public virtual DataTable GetPriceTrack(string DbName, string BTypeID_, string PTypeID_, string UCode, string UintRate) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 价格追溯表
         /// <summary>
@@ -1318,7 +1318,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="NotZreo"></param>
         /// <param name="j"></param>
         /// <returns></returns>
-        public abstract DataTable GetSaleOrderPTypeSumReport(string DbName, string LoginID, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string STypeID_, string KTypeID_, string BTypeID_, string ETypeID_, string PTypeID_, int CountNub, int NotZreo, int j);
+        public virtual DataTable GetSaleOrderPTypeSumReport(string DbName, string LoginID, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string STypeID_, string KTypeID_, string BTypeID_, string ETypeID_, string PTypeID_, int CountNub, int NotZreo, int j) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取订金/定金统计表(单仓库明细)
         /// <summary>
@@ -1339,7 +1339,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="NotZreo"></param>
         /// <param name="j"></param>
         /// <returns></returns>
-        public abstract DataTable GetSaleOrderPTypeDetailReport(string DbName, string LoginID, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string STypeID_, string KTypeID_, string BTypeID_, string ETypeID_, string PTypeID_, int CountNub, int NotZreo, int j);
+        public virtual DataTable GetSaleOrderPTypeDetailReport(string DbName, string LoginID, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string STypeID_, string KTypeID_, string BTypeID_, string ETypeID_, string PTypeID_, int CountNub, int NotZreo, int j) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取库存表（服装）（仓库多款金额小计）
         /// <summary>
@@ -1354,7 +1354,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="dt"></param>
         /// <param name="kdt"></param>
         /// <returns></returns>
-        public abstract DataTable GetFZStockAreaReportList(string DbName, string LoginID, string STypeID_, string KTypeID_, string PTypeID_, int j, ref DataTable kdt, ref DataTable dts);
+        public virtual DataTable GetFZStockAreaReportList(string DbName, string LoginID, string STypeID_, string KTypeID_, string PTypeID_, int j, ref DataTable kdt, ref DataTable dts) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取库存表（服装） （仓库:颜色:尺码汇总）
         /// <summary>
@@ -1371,7 +1371,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="dt"></param>
         /// <param name="kdt"></param>
         /// <returns></returns>
-        public abstract DataTable GetFZStockAreaDetailReportList(string DbName, string LoginID, string STypeID_, string KTypeID_, string PTypeID_, string ColorID, string SizeID, int j, ref DataTable kdt, ref DataTable dts);
+        public virtual DataTable GetFZStockAreaDetailReportList(string DbName, string LoginID, string STypeID_, string KTypeID_, string PTypeID_, string ColorID, string SizeID, int j, ref DataTable kdt, ref DataTable dts) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region VIP会员卡添加
 
@@ -1394,7 +1394,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="ETypeID"></param>
         /// <param name="STypeID"></param>
         /// <returns></returns>
-        public abstract string InsertVipCard(string DbName, Model.InsertVip back);
+        public virtual string InsertVipCard(string DbName, Model.InsertVip back) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取已拜访往来单位
         /// <summary>
@@ -1405,7 +1405,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="bdate">开始日期</param>
         /// <param name="edate">结束日期</param>
         /// <returns></returns>
-        public abstract DataTable JsonGetXuBaifang(string DbName, string ename, string bdate, string edate);
+        public virtual DataTable JsonGetXuBaifang(string DbName, string ename, string bdate, string edate) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取已拜访往来单位（天）
         /// <summary>
@@ -1416,7 +1416,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="bdate">开始日期</param>
         /// <param name="edate">结束日期</param>
         /// <returns></returns>
-        public abstract DataTable JsonGetXuyifang(string DbName, string ename, string bdate, string edate);
+        public virtual DataTable JsonGetXuyifang(string DbName, string ename, string bdate, string edate) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取未拜访往来单位
         /// <summary>
@@ -1427,7 +1427,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="bdate">开始日期</param>
         /// <param name="edate">结束日期</param>
         /// <returns></returns>
-        public abstract DataTable JsonGetWeifang(string DbName, string ename, string bdate, string edate);
+        public virtual DataTable JsonGetWeifang(string DbName, string ename, string bdate, string edate) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 获取拜访计划的往来单位
         /// <summary>
@@ -1447,7 +1447,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName"></param>
         /// <param name="Btypeid">拜访单位ID</param>
         /// <returns></returns>
-        public abstract DataTable GetBaiFangCusinfo(string DbName, string Btypeid);
+        public virtual DataTable GetBaiFangCusinfo(string DbName, string Btypeid) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 拜访往来单位销售统计
         /// <summary>
@@ -1458,14 +1458,14 @@ namespace DBUtility.PhoneInterface
         /// <param name="BeginDate">开始日期</param>
         /// <param name="EndDate">结束日期</param>
         /// <returns></returns>
-        public abstract DataTable GetBaiFangSaleReport(string DbName, string Btypeid, string BeginDate, string EndDate);
+        public virtual DataTable GetBaiFangSaleReport(string DbName, string Btypeid, string BeginDate, string EndDate) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 查询未拜访往来单位列表
         /// <summary>
         /// DbName is first here, while GetXuyifang and GetWeifang take it last. ConditionType and
         /// Condition are both passed as plain strings.
         /// </summary>
-        public abstract DataTable GetWeiBTypeVisitList(string DbName, string LoginID, string ConditionType, string Condition);
+        public virtual DataTable GetWeiBTypeVisitList(string DbName, string LoginID, string ConditionType, string Condition) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 经销商应收应付统计表
         /// <summary>
@@ -1532,7 +1532,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="State">审核状态(2:审核,1:未审核,0:草稿)</param>
         /// <param name="UserID">操作人员ID</param>
         /// <returns></returns>
-        public abstract DataTable LookBTypeNote(string DbName, string LoginID, string BTypeID, string BeginDate, string EndDate, string State, string UserID);
+        public virtual DataTable LookBTypeNote(string DbName, string LoginID, string BTypeID, string BeginDate, string EndDate, string State, string UserID) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 签到，签退，拜访往来单位
         /// <summary>
@@ -1545,7 +1545,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BtypeId"> =0为显示所有往来单位</param>
         /// <param name="loginid"></param>
         /// <returns></returns>
-        public abstract DataTable GetBtypeSignData(string DbName, string BeginTime, string EndTime, string EtypeId, string BtypeId, string loginid);
+        public virtual DataTable GetBtypeSignData(string DbName, string BeginTime, string EndTime, string EtypeId, string BtypeId, string loginid) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 基础资料数据列表
         #region 商品列表数据
@@ -1628,7 +1628,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BillType"></param>
         /// <param name="BillID"></param>
         /// <returns></returns>
-        public abstract DataTable GetFZVipCardConsumptionDetail(string DbName, string LoginID, string BillType, string BillID);
+        public virtual DataTable GetFZVipCardConsumptionDetail(string DbName, string LoginID, string BillType, string BillID) { throw new Exception("此功能暂不支持"); }
         #endregion
 
         #region 服装版（分支处理）
@@ -1651,7 +1651,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BNum"></param>
         /// <param name="ENum"></param>
         /// <returns></returns>
-        public abstract DataTable GetFZSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum);
+        public virtual DataTable GetFZSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum) { throw new Exception("此功能暂不支持"); }
         #region 收款明细表服装版
         /// <summary>
         /// 收款明细表服装版
@@ -1670,7 +1670,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="BNum"></param>
         /// <param name="ENum"></param>
         /// <returns></returns>
-        public abstract DataTable GetFZSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum);
+        public virtual DataTable GetFZSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 服装组装单列表
         /// <summary>
@@ -1690,7 +1690,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="LoginID">操作员ID</param>
         /// <param name="StypeID_">门店ID</param>
         /// <returns></returns>
-        public abstract DataTable GetFZFZGetBillCourse(string DbName, string BeginDate, string EndDate, string State, string EtypeID_, string BillCode, string KtypeID_, string KtypeID2_, string PtypeID_, string SaveBeginDate, string SaveEnddate, string LoginID, string StypeID_);
+        public virtual DataTable GetFZFZGetBillCourse(string DbName, string BeginDate, string EndDate, string State, string EtypeID_, string BillCode, string KtypeID_, string KtypeID2_, string PtypeID_, string SaveBeginDate, string SaveEnddate, string LoginID, string StypeID_) { throw new Exception("此功能暂不支持"); }
         #endregion
         #region 服装组装单
         /// <summary>
@@ -1699,7 +1699,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="DbName">数据库空</param>
         /// <param name="Vchcode">单号</param>
         /// <returns></returns>
-        public abstract DataTable GetFZFZGetBillCourseDetail(string DbName, string Vchcode);
+        public virtual DataTable GetFZFZGetBillCourseDetail(string DbName, string Vchcode) { throw new Exception("此功能暂不支持"); }
         #endregion
         #endregion
         #endregion

@@ -1,4 +1,3 @@
-using DBUtility.PhoneModel;
 using Model;
 using Support;
 using System;

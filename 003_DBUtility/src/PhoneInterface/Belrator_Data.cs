@@ -1,7 +1,3 @@
-using DBUtility.CodeEncode;
-using DBUtility.JsonHelper;
-using DBUtility.Serialize;
-using DBUtility.Utils;
 using Microsoft.Win32;
 using System;
 using System.Data;

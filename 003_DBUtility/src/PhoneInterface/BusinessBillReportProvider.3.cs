@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using BasicClass;
 
 namespace DBUtility.PhoneInterface
 {

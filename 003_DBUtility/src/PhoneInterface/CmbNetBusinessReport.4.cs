@@ -4,7 +4,6 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
 using System.Web;
-using DotNet.Utilities;
 using Newtonsoft.Json;
 using Model;
 using ICSharpCode.SharpZipLib.Zip;
@@ -12,7 +11,6 @@ using System.Data.Common;
 using Aspose.Cells;
 using DBUtility;
 using System.Data.SQLite;
-using Aspose.Cells.Drawing;
 using Microsoft.Win32;
 using Support;
 namespace DBUtility.PhoneInterface

@@ -4,7 +4,6 @@ using System.Web;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
-using System.Web.Services;
 using System.Web.Security;
 using System.Web.SessionState;
 using DBUtility;

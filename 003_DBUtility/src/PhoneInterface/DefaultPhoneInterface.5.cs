@@ -4,11 +4,7 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Text;
 using System.Data.SqlClient;
-using BasicData;
-using BasicData.DBUtility.PhoneInterface;
-using BasicData.DBUtility;
 using System.Linq;
-using BasicData.DBUtility.BLL;
 
 namespace DBUtility.PhoneInterface
 {

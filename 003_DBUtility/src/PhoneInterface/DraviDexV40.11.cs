@@ -1,14 +1,11 @@
 using System.Data;
-using DBHelperSQL;
-using DBHelperOracleManaged;
 using System;
 using System.Text;
-using Common;
 using System.Collections.Generic;
 
 using System.Data.SqlClient;
 
-using DBHelperOracle = DBHelperSQL;
+using DBHelperOracle = DBUtility;
 namespace DBUtility.PhoneInterface
 {
     public partial class DraviDexV40 : BasePhoneInterface

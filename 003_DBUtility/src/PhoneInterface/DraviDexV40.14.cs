@@ -4,8 +4,6 @@ using System.Text;
 using Model;
 using System.Data;
 using Newtonsoft.Json.Linq;
-using Exception;
-using InterfaceCommon;
 
 namespace DBUtility.PhoneInterface
 {

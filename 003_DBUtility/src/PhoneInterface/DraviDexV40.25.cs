@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetTodaySaleInfo(string DbName, string StypeId, string Cmode, string Operatorid)
         {
             DataTable table = new DataTable();
-            table = (DataTable) base.ExecQPProcedure(DbName, StypeId, Cmode, Operatorid, StringTable.GetString(278651));
+            table = (DataTable) this.ExecQPProcedure(DbName, StypeId, Cmode, Operatorid, StringTable.GetString(278651));
             DataColumn column = table.Columns.Add(StringTable.GetString(1225847), typeof(string));
             foreach (DataRow row in table.Rows)
             {
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
             DataTable table2;
-            table2 = (DataTable) base.ExecQPProcedure(DbName, StypeId, Cmode, Operatorid, StringTable.GetString(1225836));
+            table2 = (DataTable) this.ExecQPProcedure(DbName, StypeId, Cmode, Operatorid, StringTable.GetString(1225836));
             DataColumn column2 = table2.Columns.Add(StringTable.GetString(1225847), typeof(string));
             foreach (DataRow row2 in table2.Rows)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.Text;
-using Maticsoft.IDAL;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using Support;

@@ -1,5 +1,4 @@
 using Model;
-using Model.Sign;
 using System;
 using System.Data;
 using System.Linq;

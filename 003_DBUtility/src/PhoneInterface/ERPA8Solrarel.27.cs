@@ -5,7 +5,6 @@ using System.Data;
 using Model;
 using DBUtility;
 using System.Data.SqlClient;
-using Model.PhoneParamter;
 
 
 namespace DBUtility.PhoneInterface

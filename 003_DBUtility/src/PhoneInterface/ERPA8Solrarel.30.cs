@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using DBUtility.DataDbHelper;
 using System.Data.SqlClient;
 namespace DBUtility.PhoneInterface
 {

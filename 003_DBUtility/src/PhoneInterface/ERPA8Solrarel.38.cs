@@ -1,4 +1,3 @@
-using DBHelper;
 using DBUtility;
 using System;
 using System.Data;

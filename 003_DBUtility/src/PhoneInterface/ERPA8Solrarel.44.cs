@@ -8,14 +8,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using Model.Pos;
 
-using DBUtility.Sqlite;
 using System.Security.Cryptography;
-using DBUtility.Cache;
 using Aspose.Cells;
 
-using Model.POS;
 using Model;
 using DBUtility;
 

@@ -1,4 +1,3 @@
-using DBUtility.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,21 +4,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using DBUtility.DBCommon;
-using DBUtility.EditWapInteral;
 using Model.JsonClass;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using obviZo.EdataNetAPI;
 using System.Threading;
 using Aspose.Cells;
-using Repository.Weigher;
-using TaiKeo;
 using static System.Byte;
 using Newtonsoft.Json.Bson;
 using System.Runtime.Remoting.Messaging;
 using System.Security.Policy;
-using Com.Google.ReliablyMatches;
 
 namespace DBUtility.PhoneInterface
 {

@@ -5,10 +5,7 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using Model.Report;
-using Model.Sys;
-using DBUtility.PublicBLL;
 using Microsoft.Win32.SafeHandles;
-using Model.Purchase;
 using DBUtility;
 using System.Security.Cryptography;
 namespace DBUtility.PhoneInterface

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Model.ZhanDian;
 using System.Data.SqlClient;
 
 

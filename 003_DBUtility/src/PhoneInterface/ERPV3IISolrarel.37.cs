@@ -10,16 +10,7 @@ using System.Data.Odbc;
 using Newtonsoft.Json;
 using System.Data.SQLite;
 using System.Web;
-using DAL.BaseSetting;
-using DAL.StorageManage;
-using Model.BaseSetting;
-using Model.TodayOffice;
-using Model.StorageManage;
-using DAL.TodayOffice;
 using Model;
-using DAL.FlowManage;
-using Model.Perfrom;
-using DAL.Perfrom;
 namespace DBUtility.PhoneInterface
 {
     public partial class ERPV3IISolrarel : BasePhoneInterface

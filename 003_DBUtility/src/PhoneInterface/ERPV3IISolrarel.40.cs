@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 
 using Model;
+using Support;
 using Aspose.Cells;
 
 namespace DBUtility.PhoneInterface

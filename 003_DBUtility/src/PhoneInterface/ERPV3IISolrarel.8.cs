@@ -2,15 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using SystemHelper;
 using System.Web;
 using Model;
-using Common;
-using Common.Cache;
-using DBUtility.Common_Help;
-using UtilsHelper.Images;
 using ICSharpCode.SharpZipLib.Zip;
-using Imaging;
 using Aspose.Cells;
 using Support;
 

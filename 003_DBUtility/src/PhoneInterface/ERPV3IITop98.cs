@@ -6,7 +6,6 @@ using System.Linq;
 
 using Model;
 using DBUtility;
-using DBUtility.Book;
 using Model.JsonClass;
 using DBUtility.PhoneInterface;
 using Newtonsoft.Json;

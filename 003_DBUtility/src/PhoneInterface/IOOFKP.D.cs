@@ -9,10 +9,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DBUtility;
-using RootAspose;
 using Aspose.Cells;
-using PMS.Public.DAL;
-using Model.routingAllocation;
 using Support;
 namespace DBUtility.PhoneInterface
 {

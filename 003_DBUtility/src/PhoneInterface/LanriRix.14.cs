@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
-            base.ReplaceNo(DbName, UserId, ref PNum, ref BNum, ref base.KNum, ref base.ANum, ref base.SNum, ref ENum);
+            base.getUserPower(DbName, UserId, ref PNum, ref BNum, ref base.KNum, ref base.ANum, ref base.SNum, ref ENum);
             DataTable result = new DataTable();
             StringBuilder builder = new StringBuilder();
             string bTypeFilter = "";

@@ -1,4 +1,3 @@
-using DBUtility.Mathod.Helper;
 using System.Data;
 using System.Linq;
 using System.Text;

@@ -1,5 +1,3 @@
-using Model.SaleModel;
-using Model.SystemModel;
 using System;
 using System.Collections.Generic;
 using System.Data;

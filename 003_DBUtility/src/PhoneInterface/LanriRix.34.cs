@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 
-using DBUtility.UtilityFramework;
 
 namespace DBUtility.PhoneInterface
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
-using SqlHelper = DALRERIO.DBUtility.SqlHelper;
 namespace DBUtility.PhoneInterface
 {
     public partial class LanriRix : BasePhoneInterface

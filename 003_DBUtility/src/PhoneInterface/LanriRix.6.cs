@@ -1,4 +1,3 @@
-using DBUtility.Common;
 using Support;
 using System;
 using System.Collections.Generic;

@@ -7,9 +7,7 @@ using System.Data;
 using DBUtility;
 using Model;
 using System.Web;
-using Aspose.Cells.Charts;
 using Aspose.Cells;
-using Aspose.Cells.Rendering;
 using Newtonsoft.Json;
 using Support;
 

@@ -1,4 +1,3 @@
-using DBUtility.utilityHelperBn;
 using Model;
 using Support;
 using System;

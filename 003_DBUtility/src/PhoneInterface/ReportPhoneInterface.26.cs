@@ -1,6 +1,4 @@
-using DBUtility.Cache;
 using Model;
-using Model.CMB;
 using System;
 using System.Collections.Generic;
 using System.Data;

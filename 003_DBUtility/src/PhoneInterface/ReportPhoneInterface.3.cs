@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using DBUtility;
-using Maticsoft.SQLiteHelper;
 using Newtonsoft.Json;
 using System.Data.SQLite;
 using Model;

@@ -1,6 +1,3 @@
-using CG;
-using CM;
-using Model.PhoneInterfaces;
 using System.Data;
 
 namespace DBUtility.PhoneInterface

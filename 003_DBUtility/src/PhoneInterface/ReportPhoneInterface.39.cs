@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
-using DBUtility.BusinessInterfaceUtils;
 
 namespace DBUtility.PhoneInterface
 {

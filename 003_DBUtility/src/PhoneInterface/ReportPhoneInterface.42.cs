@@ -1,4 +1,3 @@
-using DBUtility.CommonInterface;
 using DBUtility.PhoneInterface;
 using Newtonsoft.Json;
 using Support;

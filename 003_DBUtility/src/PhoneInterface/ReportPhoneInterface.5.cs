@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Text;
-using DAL;
 using Model;
 
 namespace DBUtility.PhoneInterface

@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] sTypeIds = STypeID_.Split(new char[] { (char)Support2.IntConstants.GetIndex(229000) });
+                string[] sTypeIds = STypeID_.Split(new char[] { (char)Support.IntConstants.GetIndex(229000) });
                 if (sTypeIds.Length == 1)
                 {
                     str3 = string.Concat(Text(2215627), STypeID_, Text(472134));
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] pTypeIds = PTypeID_.Split(new char[] { (char)Support2.IntConstants.GetIndex(229052) });
+                string[] pTypeIds = PTypeID_.Split(new char[] { (char)Support.IntConstants.GetIndex(229052) });
                 if (pTypeIds.Length == 1)
                 {
                     str4 = string.Concat(new string[] { Text(2215774), PTypeID_, Text(2207403), PTypeID_, Text(2215819) });
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] kTypeIds = KTypeID_.Split(new char[] { (char)Support2.IntConstants.GetIndex(229188) });
+                string[] kTypeIds = KTypeID_.Split(new char[] { (char)Support.IntConstants.GetIndex(229188) });
                 if (kTypeIds.Length == 1)
                 {
                     str5 = string.Concat(Text(2216103), KTypeID_, Text(472134));
@@ -190,7 +190,7 @@ namespace DBUtility.PhoneInterface
 
         private static string Text(int id)
         {
-            return Support2.StringTable.GetString(id);
+            return Support.StringTable.GetString(id);
         }
     }
 }

@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
             strBud.Append(" inner join CRM_VipClass b on a.CardType=b.ID and a.StopState=0 ");
             strBud.Append(" left join Base_TypeValue c on c.FieldName=a.Sex and c.SetID=15 ");
             strBud.Append(" where 1=1 " + wheresql + " order by a.CardState,ID desc ");
-            tbCus = DataSet.GetDataTable(strBud.ToString(), DbName);
+            tbCus = this.GetDataTable(strBud.ToString(), DbName);
             return tbCus;
         }
 
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
             sql += " inner join CRM_VipClass b on a.CardType=b.ID and a.stopstate=0";
             sql += " left join Base_TypeValue c on c.FieldName=a.Sex and c.SetID=15";
             sql += " where 1=1" + wheresql;
-            tbCus = DataSet.GetDataTable(sql, DbName);
+            tbCus = this.GetDataTable(sql, DbName);
             return tbCus;
         }
 
@@ -160,7 +160,7 @@ namespace DBUtility.PhoneInterface
             sqlcode += " Inner Join CRM_NoVipSales_Segmented h2 on h2.Vip_Code=h1.CardCode" + wheresql.Replace("LastDate", "Make_Time");
             sqlcode += " ) as f";
             sqlcode += " Order by f.laststime desc";
-            tbCus = DataSet.GetDataTable(sqlcode, DbName);
+            tbCus = this.GetDataTable(sqlcode, DbName);
             return tbCus;
         }
 
@@ -179,7 +179,7 @@ namespace DBUtility.PhoneInterface
                     wheresql = wheresql + " and convert(varchar(10),ChargeTime,121)>='" + SqlValue(StratDate) + "' and convert(varchar(10),ChargeTime,121)<='" + SqlValue(EndDate) + "'";
                 }
             }
-            tbPay = DataSet.GetDataTable(" select id,ChargeTime,SerialCode,CardName,Money,WirerlyMoney,XYmoney,(Money+WirerlyMoney) as Jq,CyID_ from VIPCharge where 1=1   " + wheresql, DbName);
+            tbPay = this.GetDataTable(" select id,ChargeTime,SerialCode,CardName,Money,WirerlyMoney,XYmoney,(Money+WirerlyMoney) as Jq,CyID_ from VIPCharge where 1=1   " + wheresql, DbName);
             return tbPay;
         }
     }

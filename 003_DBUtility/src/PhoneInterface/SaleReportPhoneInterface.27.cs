@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using DBUtility.Entity;
-using Models;
 using Support;
-using solrivio.Manage;
-using solrivio.Manage.AES;
-using solrivio.Data.RenviTec.OrderHandle;
 
 
 namespace DBUtility.PhoneInterface

@@ -1,7 +1,4 @@
-using Common;
-using DBUtility.IRDataInterface;
 using DBUtility.PhoneInterface;
-using Model.Sys;
 using System;
 using System.Data;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using Model.Phone;
 using System.Data.OleDb;
 using System.Data.SQLite;
 using Support;

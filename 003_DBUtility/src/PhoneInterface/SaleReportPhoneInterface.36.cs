@@ -1,6 +1,4 @@
-using DBUtility.DataEntityHelper;
 using Model;
-using Model.PhoneInterface;
 using Newtonsoft.Json;
 using System;
 using System.Data;

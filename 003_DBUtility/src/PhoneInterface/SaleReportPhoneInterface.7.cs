@@ -3,8 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.Common;
-using Model.InfoModel.Base;
-using Model.info.Other;
 using Model;
 
 namespace DBUtility.PhoneInterface

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using DBUtility.SysClass;
 using Support;
 
 namespace DBUtility.PhoneInterface

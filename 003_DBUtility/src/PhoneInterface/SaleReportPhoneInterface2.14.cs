@@ -1,5 +1,3 @@
-using DBUtility.PhoneModels;
-using Model.PhoneModels;
 using System;
 using System.Data;
 using System.Data.SQLite;

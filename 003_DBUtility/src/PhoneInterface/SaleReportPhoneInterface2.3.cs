@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        bool bss = bea.AddBTYpeAndPrices(DbName, "", strSql, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
+                        bool bss = bea.UpdateCustomerinsertdatashenhe(DbName, "", strSql, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
                     }
 
                     if (Longitude.ToString() == "")

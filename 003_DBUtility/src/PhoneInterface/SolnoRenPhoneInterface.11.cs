@@ -2,13 +2,9 @@ using Model;
 using System;
 using System.Data;
 using System.Text;
-using Dys.Control;
 using static DBUtility.CommDBHelper;
 using Microsoft.SqlServer.Server;
-using DBUtility.XmlHelper;
 using System.Data.SQLite;
-using Config;
-using Dys.DBUtility;
 
 namespace DBUtility.PhoneInterface
 {

@@ -4,8 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using Model;
-using Model.TableModel;
-using DBUtility.SqliteDB.DBInterface;
 
 namespace DBUtility.PhoneInterface
 {

@@ -1,5 +1,4 @@
 using Aspose.Cells;
-using DBUtility.PhoneInterface.JsonClass;
 using Model.JsonClass;
 using Newtonsoft.Json;
 using System;

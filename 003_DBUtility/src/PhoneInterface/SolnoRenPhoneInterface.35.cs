@@ -7,13 +7,11 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using DBUtility;
 using Model;
-using Common;
 using Aspose.Cells;
 using System.Drawing.Drawing2D;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web;
 using System.Drawing.Imaging;
-using DBUtility.Entity;
 using Newtonsoft.Json;
 using System.Data.SQLite;
 using zlib;

@@ -5,14 +5,13 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Web;
 using Model;
-using Model.PhoneInterface;
 
 namespace DBUtility.PhoneInterface
 {
     /// <summary>
     /// 一系列方法的集合
     /// </summary>
-    public class SyraNixV81 : EmployeeDirectoryInterfaceAlias
+    public partial class SyraNixV81 : EmployeeDirectoryInterfaceAlias
     {
         private static string SqlText(string value)
         {
@@ -389,7 +388,7 @@ namespace DBUtility.PhoneInterface
 
             string strsql = "select name from sysObjects where type='U' and category=0 and xtype='U' and name in ('TBGTYPE','TBUTYPE','TBCTYPE','TBPTYPE','TBETYPE','TBTYPE','TBBASETYPE')";
 
-            if (DbHelperSQL.GetSingle(DBBase.BaseConfig.GetConn(DbName), strsql) < 5) return flag;
+            if (Convert.ToInt32(DbHelperSQL.GetSingle(DBBase.BaseConfig.GetConn(DbName), strsql)) < 5) return flag;
 
             strSql.Append(" begin tran " +
             " if OBJECT_ID ('BTYPE_SAVE_TEMP','U') is null " +

@@ -2,13 +2,9 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using ModelObj;
-using SQLHelpDB.MenuItem;
 using DBUtility;
-using SQLHelpDB.Business;
 using Aspose.Cells;
 using System.Data.SQLite;
-using SQLHelpDB.BusinessHistoryAndOverTimeBill;
 using System.Web;
 namespace DBUtility.PhoneInterface
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Web;
-using DBUtility.DB;
 using Model;
 
 namespace DBUtility.PhoneInterface
@@ -457,8 +456,8 @@ namespace DBUtility.PhoneInterface
                     PtypeImage ralmevel_ptypeimage = new PtypeImage();
                     // Image rows go through the same URL encoding as every other string column.
                     dataTable4 = new UpdateRalmevelCYDatabaseDAL().get_Belrator_PtypeImage(DbName, xiwamaxtime);
-                    ralmevel_ptypeimage.Belrator_PtypeImage = new List<Belrator_PtypeImage>();
-                    ralmevel_ptypeimage.Belrator_PtypeImage.AddRange(SetGetList<Belrator_PtypeImage>(dataTable4));
+                    ralmevel_ptypeimage.Belrator_PtypeImage = new List<Model.Belrator_PtypeImage>();
+                    ralmevel_ptypeimage.Belrator_PtypeImage.AddRange(SetGetList<Model.Belrator_PtypeImage>(dataTable4));
                     return ralmevel_ptypeimage;
                 default:
                     break;

@@ -7,7 +7,6 @@ using System.Data.SQLite;
 using System.Linq;
 using System.IO;
 using System.IO.Compression;
-using DBUtility.WLTUtility;
 using System.Diagnostics;
 using DBUtility;
 using ICSharpCode.SharpZipLib.Zip;

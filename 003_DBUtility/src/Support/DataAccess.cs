@@ -96,7 +96,7 @@ namespace Support
     public static class Holder1112 { public static void Run(DbHelperSQL db, string table, Dictionary<string, object> values) { db.InsertData(table, values); } }
 
     /// <summary>Runs a stored procedure; true when it reports rows affected (or runs with NOCOUNT).</summary>
-    public static class Ivy
+    public static partial class Ivy
     {
         public static bool Execute(DbHelperSQL db, string procName, IDataParameter[] parameters) => DbHelperSQL.NonQuery(db.connectionString, CommandType.StoredProcedure, procName, parameters) != 0;
         public static bool ExecuteNonQuery(DbHelperSQL db, string procName, IDataParameter[] parameters) => Execute(db, procName, parameters);

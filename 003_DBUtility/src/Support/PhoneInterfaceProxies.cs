@@ -69,23 +69,6 @@ namespace Support
         public static bool Modify(BasePhoneInterface p, string dbName, string btypeId, string lineId, string loginId) => AddLine(p, dbName, btypeId, lineId, loginId);
         public static bool Update(BasePhoneInterface p, string dbName, string btypeId, string lineId, string loginId) => AddLine(p, dbName, btypeId, lineId, loginId);
     }
-    internal static class InstanceHolder37
-    {
-        public static bool Check(ReportPhoneInterface p, string dbName, string billNumberId, string billType, string operatorId, string cc) => p.CMAuditing(dbName, billNumberId, billType, operatorId, cc);
-    }
-    internal static class SentinelHolder017
-    {
-        public static bool AuditOnce(PhoneBillAuditor p, string dbName, string billNumberId, string billType, string operatorId, string cc) => p.CMAuditing(dbName, billNumberId, billType, operatorId, cc);
-    }
-    internal static class Holder1292
-    {
-        public static bool Reject(ReportPhoneInterface p, string a1, string a2, string a3, string a4, string a5, string a6, string a7) => p.CMUnAuditing(a1, a2, a3, a4, a5, a6, a7);
-    }
-    public static class PictureStore
-    {
-        public static void Save(LanriRix p, string dbName, string id, byte[] image, int index) => p.InsertHHPtypeImg(dbName, id, image, index);
-    }
-
     /// <summary>The phone interface of an edition.</summary>
     public static class ScopedHolder130
     {

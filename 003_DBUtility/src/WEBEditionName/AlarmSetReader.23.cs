@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
 
             int order = sp.Days + 1;
             string strInsert = Text(135902) + EscapeSqlValue(etypeid) + Text(107408) + EscapeSqlValue(strBillID) + Text(107435) + EscapeSqlValue(strdate) + Text(107460) + EscapeSqlValue(enddate) + Text(135991) + order + Text(96868) + EscapeSqlValue(LoginId) + Text(136008) + EscapeSqlValue(billid) + Text(75);
-            return SQLHelper.ExecuteScalar(DBName, strInsert);
+            return Convert.ToInt32(SQLHelper.ExecuteScalar(DBName, strInsert));
         }
     }
 }

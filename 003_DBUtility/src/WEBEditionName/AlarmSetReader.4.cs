@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.Data;
-using Support2;
+using Support;
 
 namespace DBUtility.WEBEditionName
 {

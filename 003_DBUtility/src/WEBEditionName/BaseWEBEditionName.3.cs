@@ -44,6 +44,8 @@ namespace DBUtility.WEBEditionName
         /// cproductname is this root plus the virtual name plus "/"), configured as appSettings "WEBRootVirualName".
         /// </summary>
         public static string WEBRootVirualName => ConfigurationManager.AppSettings["WEBRootVirualName"];
+        /// <summary>Which table of that database it looks for is not part of this source.</summary>
+        protected bool DBTableExists(string DBName) => throw new Support.HiddenLiteralException("The table that BaseWEBEditionName.DBTableExists looks for is not part of this source.");
 
         public abstract DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string DBName);
         public abstract int DeleteTags(string nub, string DBName);

@@ -4,7 +4,6 @@ using System.Data;
 using DBUtility;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Support;
 using DBUtility.WEBEditionName.DataAccessHelpers;
 
 namespace DBUtility.WEBEditionName

@@ -51,9 +51,9 @@ public partial class ERPV3IISolrarel : BaseWEBEditionName
         insertSql = string.Format("delete from IP_PtypeGroup where groupID='{1}';insert into IP_PtypeGroup(groupID,name,dispatchCenter)values('{1}',@groupName,@dispatchCenter);{0}", insertSql, ptypeid);
         verifySql = string.Format("{0}", verifySql);
 
-        int verifyReuslt = DbHelperSQL.GetSingle(DBName, insertSql);
+        int verifyReuslt = Convert.ToInt32(DbHelperSQL.GetSingle(DBName, insertSql));
 
-        return DbHelperSQL.GetSingle(DBName, verifySql) > 0;
+        return Convert.ToInt32(DbHelperSQL.GetSingle(DBName, verifySql)) > 0;
     }
 
     /// <summary>
@@ -86,7 +86,7 @@ public partial class ERPV3IISolrarel : BaseWEBEditionName
             };
 
         string del = string.Format(string.Concat(stringArr), new object[0]);
-        return (DbHelperSQL.GetSingle(DBName, del) > 0);
+        return (Convert.ToInt32(DbHelperSQL.GetSingle(DBName, del)) > 0);
     }
 
     /// <summary>
@@ -98,7 +98,7 @@ public partial class ERPV3IISolrarel : BaseWEBEditionName
     {
         StringBuilder strSqlTop = new StringBuilder();
         StringBuilder strSqlEndTop = strSqlTop.Append("delete from POST_GatherType where gatherid=").Append(nub).Append(" ");
-        return DbHelperSQL.GetSingle(DBName, strSqlTop.ToString());
+        return Convert.ToInt32(DbHelperSQL.GetSingle(DBName, strSqlTop.ToString()));
     }
 
     /// <summary>
@@ -137,7 +137,7 @@ public partial class ERPV3IISolrarel : BaseWEBEditionName
 
         StringBuilder strSql = strSqlTop0019.Append(string.Concat(stringArr));
 
-        return DbHelperSQL.GetSingle(DBName, strSqlTop.ToString());
+        return Convert.ToInt32(DbHelperSQL.GetSingle(DBName, strSqlTop.ToString()));
     }
 
     /// <summary>
@@ -187,7 +187,7 @@ public partial class ERPV3IISolrarel : BaseWEBEditionName
             }
         }
 
-        return DbHelperSQL.GetSingle(DBName, strSqlTop.ToString());
+        return Convert.ToInt32(DbHelperSQL.GetSingle(DBName, strSqlTop.ToString()));
     }
 }
 }

@@ -81,11 +81,4 @@ namespace DBUtility.WEBEditionName
         /// <summary>A cell's value as text ("" for DBNull or null).</summary>
         private static string GetResultString(object value) => Convert.ToString(value);
     }
-
-    public partial class WebEditionDataAccess2
-    {
-        private static string GetConnectString(string DBName) => DbHelperSQL.GetConnectionString(DBName);
-        private static string GetDBString(string DBName) => DbHelperSQL.GetConnectionString(DBName);
-        private string NewConnecttion(string DBName) => DbHelperSQL.GetConnectionString(DBName);
-    }
 }

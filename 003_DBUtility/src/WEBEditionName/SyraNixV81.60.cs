@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
                         }
                         Model = new Belrator_UpimageModel();
 
-                        Model.content = newDt.Rows[i]["content"].ToString();
+                        Model.Content = newDt.Rows[i]["content"].ToString();
                         // The web URL is pic1 + "/" + yy_id; for example, pic1 "img" and yy_id
                         // "42" give "img/42".
                         Model.weburl = string.Concat(newDt.Rows[i]["pic1"].ToString(), "/", newDt.Rows[i]["yy_id"].ToString());

@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
 		public override DataTable GetPromoBtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName)
 		{
 			bool flag = base.DBTableExists(DBName);
-			if (!string.IsNullOrEmpty(btypeid) && !this.GetNotBtype(btypeid, billNid, DBName))
+			if (!string.IsNullOrEmpty(btypeid) && !this.GetNoClient(btypeid, billNid, DBName))
 			{
 				count = 0;
 				return null;

@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
             IsFieldExistsBATotal5(DBName);
             if (!string.IsNullOrEmpty(btypeid))
             {
-                if (!IsFieldExistsBATotal5(btypeid, billNid, DBName))
+                if (!GetNoEmployee(btypeid, billNid, DBName))
                 {
                     return null;
                 }

@@ -1,3 +1,4 @@
+using System;
 namespace DBUtility.WEBEditionName
 {
     using System;
@@ -9,7 +10,7 @@ namespace DBUtility.WEBEditionName
         public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
         {
             string sql = string.Format(BLL.dbo_CRM_PROMPTType_ServerSetPtypeqty, pqty, billNumberID);
-            return DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql) > 0;
+            return Convert.ToInt32(DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql)) > 0;
         }
 
         public override bool SetPromoptype_List(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string DBName)
@@ -19,7 +20,7 @@ namespace DBUtility.WEBEditionName
             {
                 sql += string.Format(BLL.dbo_CRM_PROMPTType_ServerSetPromoptype_List, typeid, fieldName2, fieldValue2);
             }
-            return DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql) > 0;
+            return Convert.ToInt32(DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql)) > 0;
         }
 
         public override bool AddSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
@@ -51,13 +52,13 @@ namespace DBUtility.WEBEditionName
 
             string sql2 = string.Format(sql, isql);
 
-            return DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql2) > 0;
+            return Convert.ToInt32(DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql2)) > 0;
         }
 
         public override bool EditSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
         {
             string sql = string.Format(BLL.BILLLUM_WEB_SERVER_SPECIAL_QUERY, billnumberId);
-            int count = DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql);
+            int count = Convert.ToInt32(DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql));
 
             bool bol_one = this.GetPmModePriceType_ID(billnumberId, DBName);
             bool bol_two = this.GetPmModeInstoreypflag(billnumberId, DBName);
@@ -80,7 +81,7 @@ namespace DBUtility.WEBEditionName
             isql2[9] = billnumberId;
             string sql1 = string.Format(sql2, isql2);
 
-            return DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql1) > 0;
+            return Convert.ToInt32(DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql1)) > 0;
         }
 
         public override DataTable GetExcelPunchListByUser(string aLoginID, string aStrDate, string aEndDate, string aType, string order, string DBName)
@@ -202,7 +203,7 @@ namespace DBUtility.WEBEditionName
             {
                 sql.Append(string.Format(@" IF EXISTS(SELECT * FROM B_G_AreaKV	WHERE Area = 'Div_CustomerTerminal' AND KEY3 = @DealerLogin AND [KEY4] = '-1') SET @Fcount=1 SET @Fcount=-1", loginid, DEALER_SQL_ARG));
             }
-            return DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql.ToString());
+            return Convert.ToInt32(DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql.ToString()));
         }
         /// <summary>
         /// 单个URI修改
@@ -218,7 +219,7 @@ namespace DBUtility.WEBEditionName
             {
                 sql.Append(string.Format(@" IF EXISTS(SELECT * FROM B_G_AreaKV	WHERE Area = 'Div_CustomerTerminal' AND KEY3 = @DealerIsStop AND [KEY4] = 'noop') SET @Fcount=1 SET @Fcount=-1", loginid, DEALER_SQL_ARG));
             }
-            return DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql.ToString());
+            return Convert.ToInt32(DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql.ToString()));
         }
         #endregion
     }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Common;
 
 namespace DBUtility.WEBEditionName
 {
