@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using DBUtility;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    public class BusinessLayerTests
+    {
+        // 004 creates BLL.Interface.Plan, which hands each call on to 003's Plan over the phone's SQLite database.
+        [Fact]
+        public void PlanIsAddedUpdatedAndReadBackThroughTheBusinessLayer()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+            string db = "Data Source=" + file;
+            try
+            {
+                SQLiteHelper.ExecuteNonQuery(db, "create table Plan (Nub integer primary key, rwmc text, cplx text, rwkssj text, rwjssj text, rwfzr text, xmlx text, rwzt text, ly text, sfzy text, xb text, jd text, wd text, gt text, dy text, fw text)");
+                var plan = new BLL.Interface.Plan();
+                Assert.Equal(1, plan.Add(db, new Model.Plan { rwmc = "Visit O'Neil", rwfzr = "张三" }));
+                int nub = plan.GetMaxId(db) - 1;
+                Assert.True(plan.Exists(db, nub));
+                Model.Plan read = plan.GetModel(db, nub);
+                Assert.Equal("Visit O'Neil", read.rwmc);
+                read.rwzt = "done";
+                Assert.True(plan.Update(db, read));
+                Assert.Equal("done", plan.GetModel(db, nub).rwzt);
+                Assert.Equal("张三", plan.GetModel(db, nub).rwfzr);
+            }
+            finally { File.Delete(file); }
+        }
+    }
+}
