@@ -133,6 +133,30 @@ namespace DBUtility
             return Run(conn, type, sql, parameters, timeout, cmd => { DataTable dt = table ?? new DataTable(); new SqlDataAdapter(cmd).Fill(dt); return dt; });
         }
 
+        /// <summary>Runs the statements and keeps both what they select and how many rows they change.</summary>
+        public static QueryDataSet Execute(string conn, CommandType type, string sql, IEnumerable<IDataParameter> parameters)
+        {
+            return Run(conn, type, sql, parameters, 0, cmd =>
+            {
+                QueryDataSet ds = new QueryDataSet();
+                using (SqlDataReader reader = cmd.ExecuteReader())
+                {
+                    do
+                    {
+                        if (reader.FieldCount == 0) continue;
+                        DataTable table = new DataTable();
+                        for (int i = 0; i < reader.FieldCount; i++) table.Columns.Add(reader.GetName(i), reader.GetFieldType(i));
+                        object[] values = new object[reader.FieldCount];
+                        while (reader.Read()) { reader.GetValues(values); table.Rows.Add(values); }
+                        ds.Tables.Add(table);
+                    } while (reader.NextResult());
+                    reader.Close();
+                    ds.RecordsAffected = reader.RecordsAffected;
+                }
+                return ds;
+            });
+        }
+
         public static int NonQuery(string conn, CommandType type, string sql, IEnumerable<IDataParameter> parameters, int timeout = 0)
         {
             return Run(conn, type, sql, parameters, timeout, cmd => cmd.ExecuteNonQuery());
@@ -358,6 +382,9 @@ namespace DBUtility
     /// <summary>A query's result, which callers read as a DataSet or take as its first table.</summary>
     public class QueryDataSet : DataSet
     {
+        /// <summary>Rows changed by the statements, for callers that take the result as a count.</summary>
+        public int RecordsAffected;
         public static implicit operator DataTable(QueryDataSet ds) { return ds.Tables[0]; }
+        public static implicit operator int(QueryDataSet ds) { return ds.RecordsAffected; }
     }
 }

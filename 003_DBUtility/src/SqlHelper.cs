@@ -535,7 +535,7 @@ namespace DBUtility
         public static int ExecuteDataRowCount(string conn, string sql) { return DbHelperSQL.FillTable(conn, CommandType.Text, sql, null, null).Rows.Count; }
 
         // 执行
-        public static int ExecuteSql(string conn, string sql, params IDataParameter[] parameters) { return DbHelperSQL.NonQuery(conn, CommandType.Text, sql, parameters); }
+        public static QueryDataSet ExecuteSql(string conn, string sql, params IDataParameter[] parameters) { return DbHelperSQL.Execute(conn, CommandType.Text, sql, parameters); }
         public static int ExecuteSql(string conn, CommandType type, string sql, params SqlParameter[] parameters) { return DbHelperSQL.NonQuery(conn, type, sql, parameters); }
         public static int ExecuteSql(string conn, string sql, byte[] bytes) { return DbHelperSQL.ExecuteSqlStr(conn, sql, bytes); }
         public static int ExecuteSqlUpdateImg(string conn, string sql, byte[] bytes) { return DbHelperSQL.ExecuteSqlStr(conn, sql, bytes); }
