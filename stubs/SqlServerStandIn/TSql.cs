@@ -24,6 +24,7 @@ static class TSql
         var lits = new List<string>();
         string s = Mask(sql, lits);
         s = Regex.Replace(s, @"\bCOLLATE\s+\w+", "COLLATE NOCASE", I);
+        s = Regex.Replace(s, @"\bmaster\s*\.\s*(dbo)?\s*\.\s*sysdatabases\b", "sysdatabases", I);
         s = Regex.Replace(s, @"(""dbo""|\bdbo)\s*\.\s*", "", I);
         s = Regex.Replace(s, @"(\bWITH\s*)?\(\s*(" + Hint + @")(\s*,\s*(" + Hint + @"))*\s*\)", " ", I);
         s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", I);
