@@ -174,7 +174,7 @@ namespace EVTAVIA.Controllers
             }
 
             int rowCount = 0;
-            var tb = WLT_promotion_BLL.bll.GetPeriodPromotion(loginid, btypeid, billNid, pagesize, page, out rowCount,base.compid);
+            var tb = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetPromoPtype(btypeid, billNid, pagesize, page, ref rowCount, DBName);
             AjaxTableResult<object> returnresult = new AjaxTableResult<object>();
             returnresult.Data = tb;
             returnresult.RowCount = rowCount;
@@ -267,7 +267,7 @@ namespace EVTAVIA.Controllers
             }
 
             int rowCount = 0;
-            var tb = WLT_promotion_BLL.bll.GetNotStock(loginid, btypeid, billNid, pagesize, page, out rowCount,base.compid);
+            var tb = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetPromoStock(btypeid, billNid, pagesize, page, ref rowCount, DBName);
             AjaxTableResult<object> returnresult = new AjaxTableResult<object>();
             returnresult.Data = tb;
             returnresult.RowCount = rowCount;
