@@ -29,5 +29,21 @@ namespace BackEnd.Tests
             }
             finally { File.Delete(file); }
         }
+
+        // belrator_cusstock: a bill added through the business layer is found, gives its state back and is deleted, on the SQL Server stand-in.
+        [Fact]
+        public void CusstockBillIsAddedReadAndDeletedThroughTheBusinessLayer()
+        {
+            StandIn.EnsureStarted();
+            string db = "Cusstock" + Guid.NewGuid().ToString("N");
+            DbHelperSQL.ExecuteSql(db, "CREATE TABLE belrator_cusstock (Num int IDENTITY(1,1) PRIMARY KEY, BillNumberID nvarchar(50), state nvarchar(20), cAccID nvarchar(20))");
+            var cusstock = new BLL.Interface.belrator_cusstock();
+            Assert.Equal(1, cusstock.Add(db, new Model.Belrator_BillIndex { BillNumberID = "B'01", state = "2" }));
+            Assert.True(cusstock.Exists(db, "B'01"));
+            Assert.Equal("2", cusstock.gETsTATE(db, "B'01"));
+            Assert.Equal(1, cusstock.GetRecordCount(db, ""));
+            Assert.True(cusstock.Delete(db, "B'01"));
+            Assert.False(cusstock.Exists(db, "B'01"));
+        }
     }
 }

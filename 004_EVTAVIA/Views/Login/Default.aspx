@@ -6,7 +6,7 @@
 <form method="post" action="<%: Url.Action("getLogin") %>">
   <select name="ztcode">
   <% foreach (DataRow dr in ((DataTable)ViewBag.DropList).Rows) { %>
-    <option value="<%: EVTAVIA.DESEncrypt.Decrypt(dr["firmId"].ToString()) %>"><%: dr["dbName"] %></option>
+    <option value="<%: DBUtility.PhoneInterface.DESEncrypt.Decrypt(dr["firmId"].ToString()) %>"><%: dr["dbName"] %></option>
   <% } %>
   </select>
   <select name="zt">

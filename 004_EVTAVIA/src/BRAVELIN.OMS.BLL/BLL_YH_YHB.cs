@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 namespace BRAVELIN.OMS.BLL
 {
     /// <summary>The users (YH_YHB) of an account set and the connections to the databases. Values that the
-    /// login page passes in are DES-encrypted (EVTAVIA.DESEncrypt), as the tables hold them.</summary>
+    /// login page passes in are DES-encrypted (DBUtility.PhoneInterface.DESEncrypt), as the tables hold them.</summary>
     public static class BLL_YH_YHB
     {
         /// <summary>The master database, which lists the account sets (XN_ZTB).</summary>
@@ -18,7 +18,7 @@ namespace BRAVELIN.OMS.BLL
         public static string getConn(string dBName)
         {
             if (string.IsNullOrEmpty(dBName)) return getConn();
-            return new SqlConnectionStringBuilder(getConn()) { InitialCatalog = EVTAVIA.DESEncrypt.Decrypt(dBName) }.ConnectionString;
+            return new SqlConnectionStringBuilder(getConn()) { InitialCatalog = DBUtility.PhoneInterface.DESEncrypt.Decrypt(dBName) }.ConnectionString;
         }
 
         /// <summary>An empty table for the account sets' list.</summary>

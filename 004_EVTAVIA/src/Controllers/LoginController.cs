@@ -1,3 +1,4 @@
+using DESEncrypt = DBUtility.PhoneInterface.DESEncrypt;
 using BRAVELIN.OMS.BLL;
 using System;
 using System.Linq;
