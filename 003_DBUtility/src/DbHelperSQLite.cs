@@ -4,7 +4,7 @@ using System.Data;
 namespace DBUtility
 {
     /// <summary>SQLite access of the phone interface, handed on to SQLiteHelper.</summary>
-    public class DbHelperSQLite
+    public partial class DbHelperSQLite
     {
         private readonly string connectionString;
 

@@ -89,7 +89,7 @@ namespace DBUtility
         public static bool ExecuteReader(string conn, string sql) { return DbHelperSQL.QueryTable(conn, sql).Rows.Count > 0; }
     }
 
-    public static class DBUtilitySQLserver
+    public static partial class DBUtilitySQLserver
     {
         public static string replaceDBName(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
         public static SqlCommand CreateSelectCommand(string conn, string sql) { return new SqlCommand(sql, new SqlConnection(DbHelperSQL.GetConnectionString(conn))); }

@@ -126,7 +126,7 @@ namespace Model
         public string region { get; set; }
         public string user_manage_issue { get; set; }
     }
-    public class ParamEntity { }
+    public partial class ParamEntity { }
     public class Pigeon
     {
         public string DID { get; set; }

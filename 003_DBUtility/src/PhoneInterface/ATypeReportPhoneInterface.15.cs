@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
 
 				  try
 				  {
-					  dt_Product = SQLiteHelper.GetDataTable(SQLStringNew.VIP_InsertVip, nvcList);
+					  dt_Product = SQLiteHelper.GetDataTable(DbName, SQLStringNew.VIP_InsertVip, nvcList);
 				  }
 				  catch
 				  { }

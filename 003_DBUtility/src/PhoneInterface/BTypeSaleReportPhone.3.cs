@@ -145,7 +145,7 @@ namespace DBUtility.PhoneInterface
                 sortString
             }));
 
-            return SQLServerDAL.DbHelperSQL.Query(Holder135.Resolve(DbName), sbSql.ToString(), table);
+            return DbHelperSQL.Query(Holder135.Resolve(DbName), sbSql.ToString(), table);
         }
 
         private static string SqlText(string value)

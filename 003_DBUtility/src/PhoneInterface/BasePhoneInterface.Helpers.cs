@@ -25,5 +25,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>The database name from its encrypted form; the key is not part of this source.</summary>
         protected string DecryptDbName(string dbName) { throw new Support.HiddenLiteralException("The key of DecryptDbName is not part of this source."); }
         public static DataTable ReturnDataTableBySql_CmdTimeOut_DbName(string conn, string sql, DataTable table) { return DbHelperSQL.Query(conn, sql, table); }
+        /// <summary>Runs the procedure with the values as its parameters: the table it gives.</summary>
+        public static DataTable GetColumn(string dbName, string procName, System.Collections.Generic.Dictionary<string, object> parameters) { return new DbHelperSQL(dbName).RunProcedure(procName, new DataTable(), parameters); }
     }
 }

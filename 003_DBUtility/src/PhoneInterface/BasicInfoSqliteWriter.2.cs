@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
             }
             // Basicinfo is cleared only after every price-type check has passed; a failure here
             // returns false and skips all copying.
-            flag = DbHelperSQLite.ExecuteSql(Common.GetDataBaseNameByPath(DbName), strSql3);
+            flag = SQLiteDB.ExecuteSQL(Common.GetDataBaseNameByPath(DbName), strSql3);
             if (!flag)
             {
                 return flag;

@@ -6,7 +6,7 @@ using System.Text;
 
 namespace DBUtility.PhoneInterface
 {
-    public class ERPV3IITop96 : ERPV3IITop95
+    public partial class ERPV3IITop96 : ERPV3IITop95
     {
         
         public ERPV3IITop96()

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 葡萄酒厂
     /// </summary>
-    public class ERPV3IITop98 : ERPV3IITop97
+    public partial class ERPV3IITop98 : ERPV3IITop97
     {
         #region 接口2.44 按业务流程重组工作项 加进无单指令审核、入库退库审核到纯消息
         /// <summary>

@@ -371,6 +371,8 @@ namespace DBUtility.PhoneInterface
 
     public static class Util
     {
+        /// <summary>The text as an SQL string literal.</summary>
+        public static string GetCityDBStr(string value) { return "'" + (value ?? "").Replace("'", "''") + "'"; }
         public static bool IsObjNull(object value) { return value == null || value == DBNull.Value || value.ToString() == ""; }
         /// <summary>Full-width characters turned into their half-width forms.</summary>
         public static string ToDBC(string value)

@@ -224,6 +224,8 @@ namespace DBUtility.PhoneInterface
 
     public static class DataTableHelper
     {
+        /// <summary>Whether the table holds at least one row.</summary>
+        public static bool CheckDataRow(DataTable table) { return table != null && table.Rows.Count > 0; }
         public static DataTable SelectDataTable(string conn, string sql, string tableName) { DataTable t = DbHelperSQL.QueryTable(conn, sql); t.TableName = tableName; return t; }
         public static DataTable SelectDataTable(string conn, string sql, DataTable table) { return DbHelperSQL.Query(conn, sql, table); }
     }

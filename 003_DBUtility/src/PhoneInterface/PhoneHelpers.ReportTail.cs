@@ -25,6 +25,9 @@ namespace DBUtility.PhoneInterface
     {
         public static object DeserializeJsonToObject(string json, Type type) { return Newtonsoft.Json.JsonConvert.DeserializeObject(json, type); }
         public static object JsonToModel(string json, Type type) { return Newtonsoft.Json.JsonConvert.DeserializeObject(json, type); }
+        public static object DynamicJsonToObject(string json, Type type) { return Newtonsoft.Json.JsonConvert.DeserializeObject(json, type); }
+        /// <summary>The parameters as one JSON object.</summary>
+        public static string CreateJsonParameters(System.Collections.Generic.Dictionary<string, object> parameters) { return Newtonsoft.Json.JsonConvert.SerializeObject(parameters); }
     }
 
     public static class SqlCommandExecute

@@ -76,6 +76,8 @@ namespace DBUtility.PhoneInterface
     {
         /// <summary>A digest of the password; how it is made is not part of this source.</summary>
         public static string MD5Encrypt(string value, int length) { throw new Support.HiddenLiteralException("How AES.MD5Encrypt digests a password is not part of this source."); }
+        /// <summary>The site's file path that UpdateWltDatabase cuts its folders from; how it is made is not part of this source.</summary>
+        public static string GetTechCode() { throw new Support.HiddenLiteralException("What AES.GetTechCode gives is not part of this source."); }
     }
 
     public static class MeldeTra
@@ -147,6 +149,8 @@ namespace DBUtility.PhoneInterface
         public static string CreateConn(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
         public static string StringNoHandle(string value) { return value ?? ""; }
         public static bool IsNullOrEmpty(string value) { return string.IsNullOrEmpty(value); }
+        /// <summary>The SQLite database that belongs to the account set; where it lies is not part of this source.</summary>
+        public static string GetDataBaseNameByPath(string dbName) { throw new Support.HiddenLiteralException("Where Common.GetDataBaseNameByPath finds the SQLite file of the account set is not part of this source."); }
         /// <summary>The database name with its comment taken out; the form of the comment is not part of this source.</summary>
         public static string TakeOutComment(string dbName) { throw new Support.HiddenLiteralException("The form that Common.TakeOutComment takes out is not part of this source."); }
         public static string NullToStr(object value) { return value == null ? "" : value.ToString(); }

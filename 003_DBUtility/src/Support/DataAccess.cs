@@ -33,7 +33,7 @@ namespace Support
     public static class Gorse { public static object EscapeText(DbHelperSQL db, string sql) { return db.GetSingle(sql); } }
     public static class Holder0652 { public static object GetSingle(DbHelperSQL db, string sql) { return db.ExecuteScalar(sql); } }
     /// <summary>The first cell of the query as text, the query given the timeout.</summary>
-    public static class Holder0032
+    public static partial class Holder0032
     {
         public static string FindColumn(DbHelperSQL db, string sql, int timeout) => System.Convert.ToString(db.GetSingle(sql, timeout));
         public static string FindColumn(string conn, string sql, int timeout) => System.Convert.ToString(DbHelperSQL.GetSingle(conn, sql, timeout));

@@ -4,22 +4,14 @@ using DBUtility.WEBEditionName;
 namespace Support
 {
     // Proxies for members of the web-edition classes, where the member is known from its signature.
-    // Needs DBUtility.WEBEditionName (BaseWEBEditionName, ERPV3IISolrarel) in the build.
+    // Needs DBUtility.WEBEditionName (ERPV3IISolrarel, DraviDexV40) in the build; those of BaseWEBEditionName are in
+    // WebEditionProxies.Base.cs.
 
     public static class InstanceHolder19
     {
         public static bool GetNoClient(DBUtility.WEBEditionName.ERPV3IISolrarel edition, string btypeId, string billNid, string dbName) => edition.GetNoClient(btypeId, billNid, dbName);
     }
 
-    /// <summary>The edition's cross table of the given table (row, column and value fields).</summary>
-    public static class PageDataLoader
-    {
-        public static DataTable Load(BaseWEBEditionName edition, DataTable table, string rowField, string columnField, string valueField) => edition.GetCrossTable(table, rowField, columnField, valueField);
-        public static DataTable Invoke(BaseWEBEditionName edition, DataTable table, string rowField, string columnField, string valueField) => Load(edition, table, rowField, columnField, valueField);
-    }
-
-    public static class SentinelHolder027 { public static int Invoke(BaseWEBEditionName edition, byte[] image, string dbName) { return edition.UpdateImage2(image, dbName); } }
-    public static class SharedSlot049 { public static int Invoke(BaseWEBEditionName edition, byte[] image, string dbName) { return edition.UpdateImage3(image, dbName); } }
     public static class SingletonHolder095
     {
         public static int InsertBtype(DraviDexV40 edition, string billNumberId, string btypeId, string dbName) => edition.InsertPromotionBtype(billNumberId, btypeId, dbName);

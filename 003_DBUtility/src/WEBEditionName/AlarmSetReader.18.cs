@@ -1,7 +1,6 @@
 using Aspose.Cells;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Zip.Compression;
-using Model.WEBEditionName;
 using System;
 using System.Data;
 using System.Drawing.Imaging;

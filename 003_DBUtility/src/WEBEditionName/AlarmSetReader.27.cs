@@ -1,4 +1,3 @@
-using Model.FBSInterface;
 using System;
 using System.Collections.Generic;
 using System.Data;

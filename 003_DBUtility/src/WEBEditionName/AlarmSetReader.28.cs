@@ -1,6 +1,5 @@
 using DBUtility.WEBEditionName.DataAccessHelpers;
 using Model;
-using Model.WEBEditionName;
 using System;
 using System.Linq.Expressions;
 

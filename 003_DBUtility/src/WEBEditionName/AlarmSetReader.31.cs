@@ -1,4 +1,3 @@
-using Model.WEBEditionName;
 using System;
 using System.Linq;
 using System.Text;

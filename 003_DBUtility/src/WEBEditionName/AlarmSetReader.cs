@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
         {
             string pasword = "passwords";
             System.Text.StringBuilder str_WhereSql = new System.Text.StringBuilder();
-            str_WhereSql.Append( DBCommandSQLText(DBName,string.Format("SELECT passwords FROM "+ GetSystemrights_PersonalInformation(DBName + CommonClass.sqliteExt, "AlarmSetReader") + " WHERE userid='{0}' and "+SqlText.SqlAdmin +"", EscapeSqlText(username))));
+            str_WhereSql.Append( DBCommandSQLText(DBName,string.Format("SELECT passwords FROM "+ GetSystemrights_PersonalInformation(DBName + CommonClass.sqliteExt, "AlarmSetReader") + " WHERE userid='{0}' and "+WEBEditionName.SqlText.SqlAdmin +"", EscapeSqlText(username))));
             DataTable passwordTable = DbHelper.returnDataTable(str_WhereSql, DBName + CommonClass.sqliteExt);
             if (passwordTable.Rows.Count > 0)
             {

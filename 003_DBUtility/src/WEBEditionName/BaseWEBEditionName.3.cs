@@ -45,7 +45,28 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public static string WEBRootVirualName => ConfigurationManager.AppSettings["WEBRootVirualName"];
         /// <summary>Which table of that database it looks for is not part of this source.</summary>
-        protected bool DBTableExists(string DBName) => throw new Support.HiddenLiteralException("The table that BaseWEBEditionName.DBTableExists looks for is not part of this source.");
+        protected bool DBTableExists(string DBName) => throw Hidden("DBTableExists");
+        /// <summary>The statement made to run in that database from the configured connection (USE [DBName]).</summary>
+        protected string ConstructionAdditionalDirectory(string DBName, string sql) => "USE [" + DBName.Replace("]", "]]") + "];\n" + sql;
+        // Table and column checks and SQL of the promotion, B2B-bill and attendance jobs whose tables, columns and
+        // text are not part of this source.
+        protected bool PromoGiveColoumIsAlexist(string DBName) => throw Hidden("PromoGiveColoumIsAlexist");
+        protected bool PromoGiveColoumIsAlexist(string billnumberId, string DBName) => throw Hidden("PromoGiveColoumIsAlexist");
+        protected bool PromoGiveColoumIsAlexist2(string billnumberId, string DBName) => throw Hidden("PromoGiveColoumIsAlexist2");
+        protected bool PromoGiveColoumIsAlexistPpt_21(string billnumberId, string DBName) => throw Hidden("PromoGiveColoumIsAlexistPpt_21");
+        protected bool IsBillClose(string DBName) => throw Hidden("IsBillClose");
+        protected bool IsHtbillBFlag(string DBName) => throw Hidden("IsHtbillBFlag");
+        protected bool CreateHttpbillType(string DBName) => throw Hidden("CreateHttpbillType");
+        protected bool DeleteBtype(string btypeid, string billNid, string DBName) => throw Hidden("DeleteBtype");
+        protected bool CheckField(string week, string DBName) => throw Hidden("CheckField");
+        protected bool CheckZhou(string date, string DBName) => throw Hidden("CheckZhou");
+        protected bool GetWanQinZhou(string date, string DBName) => throw Hidden("GetWanQinZhou");
+        protected string GetCopyDealerRightsListSqlStr() => throw Hidden("GetCopyDealerRightsListSqlStr");
+        protected string DeleteCopyRightsSqlStr(string loginid) => throw Hidden("DeleteCopyRightsSqlStr");
+        /// <summary>Puts the values into the statement's @-parameters; which value goes to which name is not part of this source.</summary>
+        protected SqlTextBuilder Utility => new SqlTextBuilder();
+        protected sealed class SqlTextBuilder { public string GetSqlText(string sql, object[] values) => throw Hidden("Utility.GetSqlText"); }
+        private static Exception Hidden(string member) => new Support.HiddenLiteralException("What BaseWEBEditionName." + member + " does is not part of this source.");
 
         public abstract DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string DBName);
         public abstract int DeleteTags(string nub, string DBName);

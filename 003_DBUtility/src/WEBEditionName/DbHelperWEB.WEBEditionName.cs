@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
             // batch, so tag data and references are cleared together.
             StringBuilder strSql = strSql = strTemp.Append(string.Concat(new string[] { 
                 "truncate table ", SqlName("Tags_" + nub), " ;\r\nupdate states set ", SqlName("Tags_" + nub), "=NULL;" }));
-            return ExecuteSql(DBUtility.GetConnStrTypeChange(DBName), strSql.ToString());
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strSql.ToString());
         }
         #endregion
         #region 关系
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
             // Links are matched by every typegklnk child of the given parent, not by the parent id
             // itself.
             StringBuilder strSql = strTemp.Append("DELETE FROM types_ralationship WHERE type_id_from in(SELECT id" + " FROM typegklnk where parent_id ='" + SqlValue(ptypeid) + "')");
-            return ExecuteSql(DBUtility.GetConnStrTypeChange(DBName), strSql.ToString());
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strSql.ToString());
         }
         /// <summary>
         /// 决策关系是否存在
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                 SqlValue(ptypeid), "') and class_id_to in (select id from ctylnk where parent_id='", SqlValue(classid), "')" }));
             // The result is the number of rows returned, not the count(id) value inside them; a
             // single aggregate row gives 1 even when no link matches.
-            return QueryTable(DBUtility.GetConnStrTypeChange(DBName), strSql.ToString()).Rows.Count;
+            return DbHelperSQL.QueryTable(DbHelperSQL.GetConnectionString(DBName), strSql.ToString()).Rows.Count;
         }
         /// <summary>
         /// 创建关系
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = strSql = strTemp.Append(string.Concat(new string[] { 
                 "insert  into type_class_relationship ( nub,type_id_from,class_id_to,state_id ) values ( '", 
                 SqlValue(nub), "','", SqlValue(ptypeid), "','", SqlValue(classid), "','1');" }));
-            return ExecuteSql(DBUtility.GetConnStrTypeChange(DBName), strSql.ToString());
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strSql.ToString());
         }
         #endregion
 
@@ -117,14 +117,14 @@ namespace DBUtility.WEBEditionName
                 "delete from ", SqlName("TP_" + ptypeid), " where names=('", SqlValue(count), "')" }));
             // The photo row is deleted first, and this delete stays in place even if the reference
             // update below affects no rows.
-            int num = ExecuteSql(DBUtility.GetConnStrTypeChange(DBName), strSql.ToString());
+            int num = DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strSql.ToString());
             StringBuilder Temp = new StringBuilder();
             StringBuilder equleStr = Temp.Append("SELECT count(ctylnk.parent_id) FROM ctylnk  INNER JOIN type_class_relationship ON ctylnk.id = type_class_relationship.class_id_to " + " INNER JOIN typegklnk ON type_class_relationship.type_id_from = typegklnk.id WHERE typegklnk.parent_id in ('" + SqlValue(ptypeid) + "')");
             StringBuilder strTemp1 = new StringBuilder();
             // Only the row count of this query is used: a count(...) query yields one row, so the
             // switch sees 1, not the number of links, unless QueryTable reads rows in some other
             // way.
-            switch (QueryTable(DBUtility.GetConnStrTypeChange(DBName), equleStr.ToString()).Rows.Count)
+            switch (DbHelperSQL.QueryTable(DbHelperSQL.GetConnectionString(DBName), equleStr.ToString()).Rows.Count)
             {
                 // With four links, removing photo 3 moves the "<ptypeid>.4.p" reference down to
                 // ".3.p", and removing photo 4 clears it; for any other photo name, the delete
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
             }
             // Only the outcome of the reference update is returned; the count of deleted photo
             // rows is dropped on this path.
-            return ExecuteSql(DBUtility.GetConnStrTypeChange(DBName), strTemp1.ToString());
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strTemp1.ToString());
         }
         #endregion
 
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             string TableName = "usingsetting";
             // The table name is passed in place of SQL text; what gets run depends on how
             // QueryTable treats a bare name.
-            DataTable dt = QueryTable(DBUtility.GetConnStrTypeChange(DBName), TableName);
+            DataTable dt = DbHelperSQL.QueryTable(DbHelperSQL.GetConnectionString(DBName), TableName);
             if (Convert.ToInt32(dt.Rows.Count) > 0)
             {
                 // Only the first row's value is read, whatever its settingname; an empty table
@@ -198,7 +198,7 @@ namespace DBUtility.WEBEditionName
             // allowed each call adds a row and all rows with that name end up holding the same
             // value.
             StringBuilder strSql = strSql = strTemp.Append(string.Concat(new string[] { "insert into usingsetting(settingname,value) values('", SqlValue(btypeid), "','", SqlValue(fullname), "');update usingsetting set value='", SqlValue(fullname), "' where settingname='", SqlValue(btypeid), "'" }));
-            return ExecuteSql(DBUtility.GetConnStrTypeChange(DBName), strSql.ToString());
+            return DbHelperSQL.ExecuteSql(DbHelperSQL.GetConnectionString(DBName), strSql.ToString());
         }
         #endregion
     }

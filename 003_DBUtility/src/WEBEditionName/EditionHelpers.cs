@@ -5,12 +5,6 @@ namespace DBUtility.WEBEditionName
 {
     // Helpers the editions call under their own names: a DB name turns into the connection string of that
     // database as DbHelperSQL (SQLiteHelper for the SQLite calls) resolves it, and SQL runs there through DbHelperSQL.
-    public partial class AlarmSetReader
-    {
-        private static string ConnectDBLink(string DBName) => DbHelperSQL.GetConnectionString(DBName);
-        private static bool IsNull(string value) => string.IsNullOrEmpty(value);
-    }
-
     public partial class DraviDexV40
     {
         private static string GetConnectionString(string DBName) => DbHelperSQL.GetConnectionString(DBName);
@@ -48,12 +42,6 @@ namespace DBUtility.WEBEditionName
         private static int StrToInt(object value) => int.TryParse(Convert.ToString(value), out int number) ? number : 0;
     }
 
-    public partial class LanriRix
-    {
-        private static DataTable GetDataTable_SqlReorCe(string sql, string DBName) => DbHelperSQL.Fill(DBName, CommandType.Text, sql, null).Tables[0];
-        private static int ExecuteNonQuery_SqlReorCe(string sql, string DBName) => DbHelperSQL.NonQuery(DBName, CommandType.Text, sql, null);
-    }
-
     public partial class SyraNixV81
     {
         private static string GetConnectionString(string DBName) => DbHelperSQL.GetConnectionString(DBName);
@@ -74,11 +62,4 @@ namespace DBUtility.WEBEditionName
         }
     }
 
-    public partial class WebEditionDataAccess
-    {
-        private static string GetUserInfo(string DBName) => DbHelperSQL.GetConnectionString(DBName);
-        private static DbHelperSQL GetJXDataBase(string DBName) => new DbHelperSQL(DBName);
-        /// <summary>A cell's value as text ("" for DBNull or null).</summary>
-        private static string GetResultString(object value) => Convert.ToString(value);
-    }
 }

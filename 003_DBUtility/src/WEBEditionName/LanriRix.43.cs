@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Text;
+using DBUtility.WEBEditionName.DataAccessHelpers;
+using StringTable = Support.StringTable;
 
 namespace DBUtility.WEBEditionName
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 
-using Common;
 using Support;
 
 namespace DBUtility.WEBEditionName

@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
         }
         public DataTable GETdAY(string TYPE, string month, string DBName)
         {
-            DbHelperSQL sqlhelp = DBName;
+            DbHelperSQL sqlhelp = (DbHelperSQL)DBName;
             string[] col1 = { "507,'", SqlText(TYPE), "','", SqlText(month), "'" };
             return sqlhelp.Query(string.Concat(col1)).Tables[0];
         }

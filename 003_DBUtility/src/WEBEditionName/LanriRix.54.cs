@@ -8,13 +8,9 @@ using System.Data.SQLite;
 using System.Security.Cryptography;
 using System.Net.Security;
 using Aspose.Cells;
-using Model.WXCar;
 using Newtonsoft.Json;
-using Model.ZhuanZhang;
 using ICSharpCode.SharpZipLib.Zip;
 using Model;
-using Model.WangDian;
-using Model.IUser;
 
 
 namespace DBUtility.WEBEditionName

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using Aspose.Cells;
-using Aspose.Cells.Drawing;
 namespace DBUtility.WEBEditionName
 {
     public partial class LanriRix : BaseWEBEditionName

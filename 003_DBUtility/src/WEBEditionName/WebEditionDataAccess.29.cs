@@ -1,4 +1,3 @@
-using Common;
 using DBUtility;
 using System;
 using System.Data;

@@ -1,4 +1,3 @@
-using Model.WEBEditionName;
 using Support;
 using System;
 using System.Collections.Generic;

@@ -28,17 +28,17 @@ namespace DBUtility.WEBEditionName
             }
             string[] cmdParms = new string[] { "select * from belrator_upimage where dateType='", str, "' and imgType='", EscapeSql(imgType), "' order by addtime desc" };
             string cmdText = string.Concat(cmdParms);
-            DataTable dataTable = DBUtility.GetDbHelperSQLP(DbName).GetDataTable(cmdText);
-            StringBuilder builder2 = DBUtility.StrBuilder();
+            DataTable dataTable = GetDbHelperSQLP(DbName).GetDataTable(cmdText);
+            StringBuilder builder2 = StrBuilder();
             string text4 = "select count(*) as num from [wk_CompletionVal]";
             // The pre-clean of test rows runs only when the count comes back as empty text.
-            if (Convert.ToString(DBUtility.GetDbHelperSQLP(DbName).GetSingle(text4, 0)) == "")
+            if (Convert.ToString(GetDbHelperSQLP(DbName).GetSingle(text4, 0)) == "")
             {
-                builder2 = DBUtility.StrBuilder();
+                builder2 = StrBuilder();
                 builder2.Append("delete from [wk_CompletionVal] where (pageType='testfore' or pageType='testbef')");
-                int num7 = DBUtility.GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
+                int num7 = GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
             }
-            builder2 = DBUtility.StrBuilder();
+            builder2 = StrBuilder();
             builder2.Append("select * from [wk_WoolInfoCollection] where");
             builder2.Append(" Stand='basics' and succeed<1 order by seqnum desc");
             builder2.Append(" select * from [wk_WoolInfoCollection] where");
@@ -51,8 +51,8 @@ namespace DBUtility.WEBEditionName
             builder2.Append(" Stand='nutrition' order by seqnum desc");
             builder2.Append(" select * from [wk_WoolInfoCollection] where");
             builder2.Append(" Stand='body' order by seqnum desc");
-            int num9 = DBUtility.GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
-            builder2 = DBUtility.StrBuilder();
+            int num9 = GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
+            builder2 = StrBuilder();
             if (dataTable.Rows.Count > 0)
             {
                 for (int i = 0; i < dataTable.Rows.Count; i++)
@@ -89,16 +89,16 @@ namespace DBUtility.WEBEditionName
                 }
                 // All inserts go to the server as one batch. No call is made when the period has
                 // no uploads.
-                int num = DBUtility.GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
+                int num = GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
             }
-            builder2 = DBUtility.StrBuilder();
+            builder2 = StrBuilder();
             // Rows with no image and all five zero scores are removed so they do not come back as
             // entries.
             builder2.Append("delete from wk_WoolInfoCollection where titleimg='' and basics=0 and minerals=0 and fert=0 and wool=0 and nutrition=0");
-            int num13 = DBUtility.GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
-            builder2 = DBUtility.StrBuilder();
+            int num13 = GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
+            builder2 = StrBuilder();
             builder2.Append("select * from wk_WoolInfoCollection order by seqnum desc");
-            DataTable table5 = DBUtility.GetDbHelperSQLP(DbName).GetDataTable(builder2.ToString());
+            DataTable table5 = GetDbHelperSQLP(DbName).GetDataTable(builder2.ToString());
             List<Belrator_UpimageModel> modelList = new List<Belrator_UpimageModel>();
             // When the table is null or empty, an empty list is returned, not null.
             if (table5 != null)
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
                             // Detail rows are found by comparing the completion id column with
                             // this collection row's addtime value, so the two values must share
                             // the same text form.
-                            DataTable table6 = DBUtility.GetDbHelperSQLP(DbName).GetDataTable("select * from [wk_CompletionVal] where id='" + EscapeSql(Convert.ToString(table5.Rows[k]["addtime"])) + "'");
+                            DataTable table6 = GetDbHelperSQLP(DbName).GetDataTable("select * from [wk_CompletionVal] where id='" + EscapeSql(Convert.ToString(table5.Rows[k]["addtime"])) + "'");
                             List<Belrator_UpimageDetaModel> list5 = new List<Belrator_UpimageDetaModel>();
                             Belrator_UpimageDetaModel model5 = new Belrator_UpimageDetaModel();
                             if ((table6 != null) && (table6.Rows.Count != 0))
@@ -147,11 +147,11 @@ namespace DBUtility.WEBEditionName
                     }
                 }
             }
-            builder2 = DBUtility.StrBuilder();
+            builder2 = StrBuilder();
             // Test rows are removed again after reading, so they do not stay in wk_CompletionVal
             // between calls.
             builder2.Append("delete from [wk_CompletionVal] where (pageType='testfore' or pageType='testbef')");
-            int num16 = DBUtility.GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
+            int num16 = GetDbHelperSQLP(DbName).ExecuteSql(builder2.ToString());
             return modelList;
         }
     }
