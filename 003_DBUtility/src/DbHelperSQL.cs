@@ -96,7 +96,7 @@ namespace DBUtility
                 if (p == null) continue;
                 if ((p.Direction == ParameterDirection.Input || p.Direction == ParameterDirection.InputOutput) && p.Value == null)
                     p.Value = DBNull.Value;
-                cmd.Parameters.Add(p);
+                cmd.Parameters.Add(p as SqlParameter ?? new SqlParameter(p.ParameterName, p.Value) { Direction = p.Direction });
             }
         }
 

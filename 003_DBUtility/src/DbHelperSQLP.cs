@@ -4,7 +4,7 @@ using System.Data;
 namespace DBUtility
 {
     /// <summary>SQL Server access of the editions that name it DbHelperSQLP: DbHelperSQL with a few calls of its own.</summary>
-    public class DbHelperSQLP : DbHelperSQL
+    public partial class DbHelperSQLP : DbHelperSQL
     {
         public DbHelperSQLP(string dbNameOrConnection) : base(dbNameOrConnection) { }
 

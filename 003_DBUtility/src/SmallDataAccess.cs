@@ -76,7 +76,7 @@ namespace DBUtility
         public static string RetSqlKey(string key) { return Support.StringTable.GetString(int.Parse(key)); }
     }
 
-    public static class SQLServerDAL
+    public static partial class SQLServerDAL
     {
         public static string CreateDefaultDBConnString(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
         public static IDataParameter CreateParameters(string name, object value) { return new SqlParameter(name, value ?? DBNull.Value); }
@@ -188,9 +188,9 @@ namespace DBUtility
     public static partial class DBConfig { public static string GetConnection(string dbName) { return DbHelperSQL.GetConnectionString(dbName); } }
     public static class DbConn { public static DbHelperSQL OpenWebConn(string dbName) { return new DbHelperSQL(dbName); } }
     public static class DBHelperProvider { public static DbHelperSQL GetDbHelperSql(string dbName) { return new DbHelperSQL(dbName); } }
-    public static class DBHelpers { public static DbHelperSQL GetInstance(string dbName) { return new DbHelperSQL(dbName); } }
+    public static partial class DBHelpers { public static DbHelperSQL GetInstance(string dbName) { return new DbHelperSQL(dbName); } }
 
-    public static class DBBase
+    public static partial class DBBase
     {
         public static class BaseConfig { public static string GetConn(string dbName) { return DbHelperSQL.GetConnectionString(dbName); } }
     }
@@ -281,7 +281,7 @@ namespace DBUtility
         public static object GetScalar(string conn, string sql) { return DbHelperSQL.GetSingle(conn, sql); }
     }
 
-    public static class SQLServerHelper
+    public static partial class SQLServerHelper
     {
         public static string GetConnection(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
         public static int ExecuteNonQuery(string conn, string sql) { return DbHelperSQL.ExecuteSql(conn, sql); }
@@ -324,14 +324,14 @@ namespace DBUtility
         public static int StrToInt(string value) { return int.Parse(value); }
     }
 
-    public static class DbSqlHelperFactory
+    public static partial class DbSqlHelperFactory
     {
         public static DataSet ExecuteDataSet(string conn, string sql) { return DbHelperSQL.Query(conn, sql); }
         public static int ExecuteNonQuery(string conn, string sql) { return DbHelperSQL.ExecuteSql(conn, sql); }
         public static object ExecuteScalar(string conn, string sql) { return DbHelperSQL.GetSingle(conn, sql); }
     }
 
-    public static class DBHelperFactory
+    public static partial class DBHelperFactory
     {
         public static DbHelperSQL CreateDataBase(string dbName) { return new DbHelperSQL(dbName); }
         public static DbHelperSQL CreateDBHelper(string dbName) { return new DbHelperSQL(dbName); }
@@ -368,7 +368,7 @@ namespace DBUtility
         }
     }
 
-    public static class ConnectionStringFactory
+    public static partial class ConnectionStringFactory
     {
         public static string CreateConnectionString(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
         public static string GetConnectionString(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
@@ -393,7 +393,7 @@ namespace DBUtility
         public static DataTable GetDataTable(string conn, string sql) { return DbHelperSQL.QueryTable(conn, sql); }
     }
 
-    public static class DbOperation
+    public static partial class DbOperation
     {
         public static int ExecSql(string conn, string sql) { return DbHelperSQL.ExecuteSql(conn, sql); }
         public static DataTable GetDataTable(string conn, string sql) { return DbHelperSQL.QueryTable(conn, sql); }

@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
         public static DataTableCollection CreateCommand(DataSet ds) { return ds.Tables; }
     }
 
-    public static class DataTableQuery
+    public static partial class DataTableQuery
     {
         public static DataTable Wrap(DataTableCollection tables, int index) { return tables[index]; }
         public static DataTable Fill(DataTableCollection tables, int index) { return tables[index]; }

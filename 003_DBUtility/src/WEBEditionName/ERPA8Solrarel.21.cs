@@ -1,4 +1,3 @@
-using Common;
 using Maticsoft.DBUtility;
 using System;
 using System.Data;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlTypes;
-using Model.WEBEditionName;
 using System.Collections;
 
 namespace DBUtility.WEBEditionName

@@ -196,7 +196,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPromoBtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName)
         {
             bool isckb = GetIsCKB(DBName);
-            if (!string.IsNullOrEmpty(btypeid) && !GetCK(btypeid, billNid, DBName))
+            if (!string.IsNullOrEmpty(btypeid) && !GetNoClient(btypeid, billNid, DBName))
             {
                 return null;
             }

@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
         }
         public  int SavePromoPtype(string billNumberId, string DBName)
         {
-            string sqlb = string.Format("delete from  PM_PRICERULE_PTYPE where PriceRuleGUID='{0}'", DBUtility.StringHelper.SqlSaveStr(billNumberId), Guid.NewGuid());
+            string sqlb = string.Format("delete from  PM_PRICERULE_PTYPE where PriceRuleGUID='{0}'", StringHelper.SqlSaveStr(billNumberId), Guid.NewGuid());
             int s = DBUtility.SqlHelp.executeCmd_exists(DBUtility.DBBase.CreatSqlCommand(DBName), sqlb);
             string sql = string.Format("update  spacc_id set ichrmaxid=ichrmaxid+1  output  deleted.ichrmaxid+1 where  ichrtablename='PM_PRICERULE_PTYPE'", billNumberId);
             int gg = DBUtility.SqlHelp.NomalPID(DBUtility.DBBase.CreatSqlCommand(DBName), sql);
@@ -50,33 +50,33 @@ namespace DBUtility.WEBEditionName
         }
         public  bool  SavePromoStock(string billNumberId, string DBName)
         {
-            string sqls = "delete from  PM_PRICERULE_STOCK where PriceRuleGUID='" + DBUtility.StringHelper.SqlSaveStr(billNumberId) + "'";
+            string sqls = "delete from  PM_PRICERULE_STOCK where PriceRuleGUID='" + StringHelper.SqlSaveStr(billNumberId) + "'";
             int es = DBUtility.SqlHelp.executeCmd_exists(DBUtility.DBBase.CreatSqlCommand(DBName), sqls);
             return true;
         }
 
         public bool SavePromoBtype(string billNumberID, string DBName)
         {
-            string sqld = "delete from  PM_PRICERULE_BTYPE where PriceRuleGUID='" + DBUtility.StringHelper.SqlSaveStr(billNumberID) + "'";
+            string sqld = "delete from  PM_PRICERULE_BTYPE where PriceRuleGUID='" + StringHelper.SqlSaveStr(billNumberID) + "'";
             int rd = DBUtility.SqlHelp.executeCmd_exists(DBUtility.DBBase.CreatSqlCommand(DBName), sqld);
             return true;
         }
 
         public bool SavePromoEmploee(string billNumberID, string DBName)
         {
-            string sqlg = "delete from  PM_PRICERULE_EMPLOYEE where PriceRuleGUID='" + DBUtility.StringHelper.SqlSaveStr(billNumberID) + "'";
+            string sqlg = "delete from  PM_PRICERULE_EMPLOYEE where PriceRuleGUID='" + StringHelper.SqlSaveStr(billNumberID) + "'";
             int rg = DBUtility.SqlHelp.executeCmd_exists(DBUtility.DBBase.CreatSqlCommand(DBName), sqlg);
             return true;
         }
 
         public bool SavePromoRule_list(string billNumberID, string DBName)
         {
-            string sqlh = "delete from  PM_PRICERULE_List where PriceRuleGUID='" + DBUtility.StringHelper.SqlSaveStr(billNumberID) + "'";
+            string sqlh = "delete from  PM_PRICERULE_List where PriceRuleGUID='" + StringHelper.SqlSaveStr(billNumberID) + "'";
 
             int dinvourqty = DBUtility.SqlHelp.executeCmd_exists(DBUtility.DBBase.CreatSqlCommand(DBName), sqlh);
             if (dinvourqty <= 0)
             {
-                string sqlk = "delete from  PM_PRICERULE_List where PriceRuleGUID='" + DBUtility.StringHelper.SqlSaveStr(billNumberID) + "'";
+                string sqlk = "delete from  PM_PRICERULE_List where PriceRuleGUID='" + StringHelper.SqlSaveStr(billNumberID) + "'";
                 int rk = DBUtility.SqlHelp.executeCmd_exists(DBUtility.DBBase.CreatSqlCommand(DBName), sqlk);
             }
 
@@ -110,40 +110,40 @@ namespace DBUtility.WEBEditionName
             string strButtonName = "";
             string modeltype1 = "";
 
-            if (!DBUtility.StringHelper.IsNullOrEmpty(name))
+            if (!StringHelper.IsNullOrEmpty(name))
             {
 
                 strButtonName = strButtonName + " and ChangeUserId = '"
-                  + DBUtility.StringHelper.SqlSaveStr(name) + "'";
+                  + StringHelper.SqlSaveStr(name) + "'";
             }
-            if (!DBUtility.StringHelper.IsNullOrEmpty(type))
+            if (!StringHelper.IsNullOrEmpty(type))
             {
                 strButtonName = strButtonName + "and employeeName = '"
-                           + DBUtility.StringHelper.SqlSaveStr(type) + "'";
+                           + StringHelper.SqlSaveStr(type) + "'";
             }
-            if (!DBUtility.StringHelper.IsNullOrEmpty(tel))
+            if (!StringHelper.IsNullOrEmpty(tel))
             {
 
                 strButtonName = strButtonName + "and Loginid = '"
-                         + DBUtility.StringHelper.SqlSaveStr(tel) + "'";
+                         + StringHelper.SqlSaveStr(tel) + "'";
             }
-            if (!DBUtility.StringHelper.IsNullOrEmpty(imie))
+            if (!StringHelper.IsNullOrEmpty(imie))
             {
-                strButtonName = strButtonName + " and Spacc_ID.MAC='" + DBUtility.StringHelper.SqlSaveStr(imie) + "'";
+                strButtonName = strButtonName + " and Spacc_ID.MAC='" + StringHelper.SqlSaveStr(imie) + "'";
             }
             modeltype1 = "";
             string[] strld ={ " select PvSysteminfo.FolderPassword,SystemSetting.bSysUseUpID,PvSysteminfo.strLoginUpID from SystemSetting,Spacc_ID", modeltype1, "),", strButtonName, "  "};
 
-            string sql7 = DBUtility.StringHelper.ToStr(strld);
+            string sql7 = StringHelper.ToStr(strld);
             System.Data.DataTable dt6 = DBUtility.DBBase.CreatSqlCommand(DbName).executeSqlDt(sql7);
             return dt6;
         }
         public override bool UpdateUserUpID(string Guid, string upid, string VirualName, string DbName)
         {
-            string guidValue = DBUtility.StringHelper.SqlSaveStr(Guid);
-            string upidValue = DBUtility.StringHelper.SqlSaveStr(upid);
+            string guidValue = StringHelper.SqlSaveStr(Guid);
+            string upidValue = StringHelper.SqlSaveStr(upid);
             string[] gg = { "UPDATE DEFAULTINFO set strLoginIDNo=CASE strLoginIDNo WHEN '", upidValue, "' THEN '" + guidValue + "' WHEN '" + guidValue + "' THEN '' END WHERE strLoginIDNo in('", guidValue, "','", upidValue, "')" };
-            string gh = DBUtility.StringHelper.ToStr(gg);
+            string gh = StringHelper.ToStr(gg);
             if (DBUtility.SqlHelp.executeCmd_exists(DBUtility.DBBase.CreatSqlCommand(DbName), gh) >= 2)
             {
                 return true;
@@ -155,9 +155,9 @@ namespace DBUtility.WEBEditionName
         }
         public override bool UpdateOne(string imie, string VirualName, string DbName)
         {
-            string imieValue = DBUtility.StringHelper.SqlSaveStr(imie);
+            string imieValue = StringHelper.SqlSaveStr(imie);
             string strButtonName = "select strLoginUpID from PvSysteminfo where MAC='" + imieValue + "' or MAC2='" + imieValue + "'";
-            strButtonName = DBUtility.StringHelper.BasicsReplace(strButtonName, " and VirualName = '" + imieValue + "' ", " ");
+            strButtonName = StringHelper.BasicsReplace(strButtonName, " and VirualName = '" + imieValue + "' ", " ");
             if (DBUtility.SqlHelp.executeCmd_exists(DBUtility.DBBase.CreatSqlCommand(DbName), strButtonName) >= 1)
             {
                 return true;

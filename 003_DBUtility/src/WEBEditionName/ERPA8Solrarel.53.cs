@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder stb = new StringBuilder();
             StringBuilder strwhere1 = new StringBuilder();
             StringBuilder strwhere2 = new StringBuilder();
-            strwhere2.Append( Sql.CreateSql(ERPA8TopModel.BROWTABLENAME, ".*"));
+            strwhere2.Append( WEBEditionName.Sql.CreateSql(ERPA8TopModel.BROWTABLENAME, ".*"));
             // UnSafeSQLValue serves only as an emptiness test here. The literal itself is built
             // from SqlText(parid).
             if (SQLService.UnSafeSQLValue(parid) != "")
@@ -59,11 +59,11 @@ namespace DBUtility.WEBEditionName
             if (SQLService.UnSafeSQLValue(SetUserTypeID) != "")
             {
                 strwhere1.Append(ERPA8TopModel.BROW_FIELD_BROWTableTYPE + " = '" + SqlText(SetUserTypeID) + "'");
-                stb.Append(Sql.SelectOrderByStarSQL("*", ERPA8TopModel.VIEW_BROWTABLENAME, strwhere1, strwhere2));
+                stb.Append(WEBEditionName.Sql.SelectOrderByStarSQL("*", ERPA8TopModel.VIEW_BROWTABLENAME, strwhere1, strwhere2));
             }
             else
             {
-                stb.Append(Sql.SelectOrderByStarSQL("*", ERPA8TopModel.VIEW_BROWLOOKTYPE, strwhere1, strwhere2));
+                stb.Append(WEBEditionName.Sql.SelectOrderByStarSQL("*", ERPA8TopModel.VIEW_BROWLOOKTYPE, strwhere1, strwhere2));
             }
 
             return DBHelperSQLite.GetDataTable(CryptoUtil.DeEDES_ASP(DBName), stb.ToString());

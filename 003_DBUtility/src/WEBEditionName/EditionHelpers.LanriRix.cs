@@ -109,7 +109,6 @@ namespace DBUtility.WEBEditionName
     public static partial class BaseDB { public static DbHelperSQL ConnectDB(string DBName) => new DbHelperSQL(DBName); }
     public static partial class BaseSystemInfo { public static string ConnStr => DbHelperSQL.DefaultConnectionString; }
     public static partial class Conn { public static string GetSQLconnection(string DBName) => DbHelperSQL.GetConnectionString(DBName); }
-    public static partial class DBHelpers { public static string DBConn(string DBName) => DbHelperSQL.GetConnectionString(DBName); }
     public static partial class DBConfigBLL { public static string Readconfig(string DBName) => DbHelperSQL.GetConnectionString(DBName); }
     public static partial class SqlDbUtility { public static int ExecuteSql(string DBName, string sql) => DbHelperSQL.NonQuery(DBName, CommandType.Text, sql, null); }
     public static partial class Talvirel { public static class DBUtility { public static class DbHelperOptDB
@@ -159,25 +158,6 @@ namespace DBUtility.WEBEditionName
         /// <summary>The first cell as text.</summary>
         public static string GetSingleValue(string conn, string sql, int timeout) => Convert.ToString(DbHelperSQL.Scalar(conn, CommandType.Text, sql, null, timeout));
         public static int Anyincget(string conn, string sql) => throw new Support.HiddenLiteralException("What MysqlConn.Anyincget does is not part of this source.");
-    }
-    /// <summary>The statement with its "?" markers filled, in order, by the values as SQL literals.</summary>
-    public static partial class DbOperation
-    {
-        public static string BuildSql(string sql, params object[] values)
-        {
-            StringBuilder text = new StringBuilder();
-            int next = 0;
-            foreach (char c in sql)
-            {
-                if (c != '?' || next >= values.Length) { text.Append(c); continue; }
-                object v = values[next++];
-                text.Append(v == null || v == DBNull.Value ? "NULL" : v is string || v is DateTime ? "'" + Convert.ToString(v).Replace("'", "''") + "'" : Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture));
-            }
-            return text.ToString();
-        }
-        public static int ExecSql(string conn, string sql) => DbHelperSQL.NonQuery(conn, CommandType.Text, sql, null);
-        public static DataTable GetDataTable(string conn, string sql) => DbHelperSQL.Fill(conn, CommandType.Text, sql, null).Tables[0];
-        public static int GetRecordCount(DataTable table) => table.Rows.Count;
     }
     public static partial class DynamicSql { public static string SqlFormat(string format, params object[] args) => string.Format(format, args); }
     public static partial class EditionName

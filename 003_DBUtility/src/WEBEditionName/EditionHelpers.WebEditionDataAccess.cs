@@ -113,18 +113,6 @@ namespace DBUtility.WEBEditionName
         public static object ExecuteScalar(string conn, string sql) => DbHelperSQL.Scalar(conn, CommandType.Text, sql, null);
     }
     public static partial class EncodingConvert { public static string Encoding(StringBuilder sql) => throw new Support.HiddenLiteralException("What EncodingConvert.Encoding does to a statement is not part of this source."); }
-    public static partial class SQLServerHelper
-    {
-        public static string GetConnection(string DBName) => DbHelperSQL.GetConnectionString(DBName);
-        public static int ExecuteSql(string conn, string sql) => DbHelperSQL.NonQuery(conn, CommandType.Text, sql, null);
-        public static int ExecuteNonQuery(string conn, string sql) => DbHelperSQL.NonQuery(conn, CommandType.Text, sql, null);
-        /// <summary>The first cell as text.</summary>
-        public static string GetSingle(string conn, string sql, int timeout) => Convert.ToString(DbHelperSQL.Scalar(conn, CommandType.Text, sql, null, timeout));
-        public static SqlCommand GetCommand(string conn, string sql) => new SqlCommand(sql, new SqlConnection(conn));
-        public static SqlCommand PrepareIntCmd_PureString(SqlCommand cmd) => throw new Support.HiddenLiteralException("What SQLServerHelper.PrepareIntCmd_PureString does to a command is not part of this source.");
-        /// <summary>The table of that index of the command's query.</summary>
-        public static DataTable GetDataTable(SqlCommand cmd, int index) => DbHelperSQL.Fill(cmd.Connection.ConnectionString, CommandType.Text, cmd.CommandText, null).Tables[index];
-    }
     public static partial class encoderSqlUp
     {
         public static DataTable GetDataTable(string conn, string sql) => DbHelperSQL.Fill(conn, CommandType.Text, sql, null).Tables[0];

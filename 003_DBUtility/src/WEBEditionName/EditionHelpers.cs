@@ -12,26 +12,6 @@ namespace DBUtility.WEBEditionName
         private string GetDBConnString(string DBName) => DbHelperSQL.GetConnectionString(DBName);
     }
 
-    public partial class ERPA8Solrarel
-    {
-        private static string GetConnString(string DBName) => DbHelperSQL.GetConnectionString(DBName);
-        private static string GetConnectionStr(string DBName) => DbHelperSQL.GetConnectionString(DBName);
-        private static string GetDataBaseConn(string DBName) => SQLiteHelper.GetConnectionString(DBName);
-        private static DataTable GetRowDataTable(string DBName, string sql) => DbHelperSQL.Fill(DBName, CommandType.Text, sql, null).Tables[0];
-        private DataTable GetBySql(string sql, string DBName) => DbHelperSQL.Fill(DBName, CommandType.Text, sql, null).Tables[0];
-
-        private readonly SqlRunner _helper = new SqlRunner();
-
-        private sealed class SqlRunner
-        {
-            public DataSet ExecuteDs(string DBName, string sql) => DbHelperSQL.Fill(DBName, CommandType.Text, sql, null);
-            public DataTable GetDataTable(DataSet ds, int index) => ds.Tables[index];
-            /// <summary>How many rows the query returns.</summary>
-            public int GetRecordByCmd(string DBName, string sql) => ExecuteDs(DBName, sql).Tables[0].Rows.Count;
-            public int ExecuteCmd(string DBName, string sql) => DbHelperSQL.NonQuery(DBName, CommandType.Text, sql, null);
-        }
-    }
-
     public partial class ERPV3IISolrarel
     {
         private static string GetConnectionString(string DBName) => DbHelperSQL.GetConnectionString(DBName);

@@ -1,0 +1,7 @@
+namespace DBUtility
+{
+    public static partial class DbSqlHelperFactory
+    {
+        public static WEBEditionName.EditionDb GetDbSqlHelper(string dbName) => new WEBEditionName.EditionDb(dbName);
+    }
+}
