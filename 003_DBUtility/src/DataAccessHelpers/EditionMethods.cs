@@ -10,3 +10,12 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
         public static int InsertPtype(DraviDexV40 edition, string billNumberId, string ptypeId, string price, string dbName) { return edition.InsertPromotionPtype(billNumberId, ptypeId, price, dbName); }
     }
 }
+
+namespace Support
+{
+    // The proxy of DraviDexV40.42 for the edition's InsertPromotionBtype (kept here as it needs DraviDexV40 alone).
+    public static class SingletonHolder095
+    {
+        public static int InsertBtype(DBUtility.WEBEditionName.DraviDexV40 edition, string billNumberId, string btypeId, string dbName) => edition.InsertPromotionBtype(billNumberId, btypeId, dbName);
+    }
+}

@@ -21,7 +21,7 @@ namespace DBUtility
     }
 
     /// <summary>SQL Server calls in the ADO spelling of ReportPhoneInterface.</summary>
-    public static class ADO
+    public static partial class ADO
     {
         public static string FFDB(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }
         public static DataSet ReturnDataSet(string conn, string sql) { return DbHelperSQL.Query(conn, sql); }

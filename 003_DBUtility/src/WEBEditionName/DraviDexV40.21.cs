@@ -5,7 +5,6 @@ using System.Text;
 using System.Globalization;
 using Support;
 using Model;
-using Model.DXSJMobileData;
 
 
 namespace DBUtility.WEBEditionName

@@ -5,7 +5,6 @@ using System.Data;
 using System.Web;
 using Model;
 using System.Data.SQLite;
-using DBHelperSQLite;
 using System.Data.SqlClient;
 
 namespace DBUtility.WEBEditionName

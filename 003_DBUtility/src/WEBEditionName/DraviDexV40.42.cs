@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
             {
                 for (int i = DataAccessHelpers.IntConstants.GetIndex(125100); i < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)); i += DataAccessHelpers.IntConstants.GetIndex(125220))
                 {
-                    billCode = Support.InstanceHolder35.GetBillCode(this, DBName);
+                    billCode = GetNewBillCode(DBName);
                     str6 = Support.SharedSlot100.NewId(this);
                     DateTime time = Support.DateParser.Parse(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234918))));
                     str3 = Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(94773));

@@ -228,7 +228,7 @@ namespace DBUtility.WEBEditionName
         {
             string sqlPromo = string.Format("SELECT PromoRecordID from cyprpromogiftdetails where BillNumberid='{0}'",
                     SqlText(billNumberId));
-            return OperDb.OperInt(OperDb.ExecuteScalar(DBName, sqlPromo)) > 0;
+            return OperDb.GetInt(OperDb.ExecuteScalar(DBName, sqlPromo)) > 0;
         }
         /// <summary>
         /// 添加赠品申请时间

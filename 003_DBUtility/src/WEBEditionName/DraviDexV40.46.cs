@@ -7,7 +7,6 @@ using Aspose.Cells;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using System.Web;
-using static DBUtility.Commons;
 
 namespace DBUtility.WEBEditionName
 {

@@ -1,5 +1,3 @@
-using Common;
-using Model.Integrated;
 using System;
 using System.Data;
 using System.Linq;

@@ -421,7 +421,7 @@ FROM
         public override bool IsCheckReport(string billid,string DbName)
         {
             string sql = "SELECT fcheckerid from T_CRM_SaleReport WHERE FInterID='" + EscapeSql(billid) + "'";
-            if(SQLHelper.QueryValueSQL<int>(DbName,sql, (string)null) <= 0)
+            if(SQLHelper.QueryValueSQL<int>(DbName,sql, 0) <= 0)
             {
                 return true;
             }

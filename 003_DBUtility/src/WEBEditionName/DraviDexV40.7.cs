@@ -142,7 +142,7 @@ public partial class DraviDexV40 : DBUtility.WEBEditionName.BaseWEBEditionName
 		// passed in.
 		if ("commodity".Equals(limitType))
 		{
-			strSql.Append("\n                          INSERT INTO AQXT_FastSetRightsGroup \n                          (userid,limitCode,stateId,limitType,operateUserName) values \n                          ('{0}','{1}',1,'HaveRadio','admin');                         ".FormatEx(new object[]
+			strSql.Append("\n                          INSERT INTO AQXT_FastSetRightsGroup \n                          (userid,limitCode,stateId,limitType,operateUserName) values \n                          ('{0}','{1}',1,'HaveRadio','admin');                         ".FormatWith(new object[]
 			{
 				(userid ?? string.Empty).Replace("'", "''"),
 				(limitValue ?? string.Empty).Replace("'", "''")
@@ -150,7 +150,7 @@ public partial class DraviDexV40 : DBUtility.WEBEditionName.BaseWEBEditionName
 		}
 		else
 		{
-			strSql.Append("\n                          INSERT INTO AQXT_FastSetRightsGroup \n                          (userid,limitCode,stateId,limitType,operateUserName) values \n                          ('{0}','{1}',1,'{2}','admin');                         ".FormatEx(new object[]
+			strSql.Append("\n                          INSERT INTO AQXT_FastSetRightsGroup \n                          (userid,limitCode,stateId,limitType,operateUserName) values \n                          ('{0}','{1}',1,'{2}','admin');                         ".FormatWith(new object[]
 			{
 				(userid ?? string.Empty).Replace("'", "''"),
 				(limitValue ?? string.Empty).Replace("'", "''"),

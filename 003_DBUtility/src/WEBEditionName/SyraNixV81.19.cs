@@ -1,4 +1,3 @@
-using Common;
 using Model;
 using System;
 using System.Data;

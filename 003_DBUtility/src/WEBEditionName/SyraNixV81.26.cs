@@ -1,15 +1,11 @@
 using System;
 using System.Text;
 using System.Data.SqlClient;
-using Model.DataQuest;
 using System.Data;
 using System.Data.SQLite;
 using Model;
-using Model.ScheduleCustomer;
-using Model.Chen;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib.Zip;
-using Model.WEBModel;
 using zlib;
 namespace DBUtility.WEBEditionName
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Text;
-using Model.WEBEditionName;
 
 namespace DBUtility.WEBEditionName
 {

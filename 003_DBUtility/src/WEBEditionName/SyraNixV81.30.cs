@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
+using Convert = DBUtility.WEBEditionName.SyraNixDBConvert;
 
 namespace DBUtility.WEBEditionName
 {

@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
                 for (int i = 0; i < dap.Rows.Count; i++)
                 {
                     string SQLdirectory = string.Concat(DataAccessHelpers.ResourceStrings.GetString(28980), EscapeSqlLiteral(dap.Rows[i][DataAccessHelpers.ResourceStrings.GetString(29095)].ToString()), DataAccessHelpers.ResourceStrings.GetString(75));
-                    if (DbHelperSQLP.CreateForLook(DBName).GetDataTable(SQLdirectory).Rows.Count > 0)
+                    if (DbHelperSQLP.CreateForLook(DBName).GetDataTable(SQLdirectory).Tables[0].Rows.Count > 0)
                     {
                         fullName = string.Concat(fullName, dap.Rows[i][DataAccessHelpers.ResourceStrings.GetString(29112)].ToString(), DataAccessHelpers.ResourceStrings.GetString(64));
                         strName = dap.Rows[i][DataAccessHelpers.ResourceStrings.GetString(29095)].ToString() + DataAccessHelpers.ResourceStrings.GetString(29129);
