@@ -4,8 +4,6 @@ using Newtonsoft.Json;
 using Model.JsonClass;
 using BLL;
 using BLL.Interface;
-using IDAL;
-using DAL;
 using Model;
 
 namespace EVTAVIA
