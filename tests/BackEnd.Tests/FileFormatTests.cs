@@ -33,15 +33,22 @@ namespace BackEnd.Tests
                     Assert.Equal(3, sheet.GetRow(1).GetCell(1).NumericCellValue);
                     Assert.Equal("", sheet.GetRow(2).GetCell(0).StringCellValue);
                 }
+                DataTable back = ExcelOperate.ImportDataSetFromExcel(file, ref message).Tables[0];
+                Assert.Equal("编号", back.Columns[0].ColumnName);
+                Assert.Equal("A1", back.Rows[0][0]);
+                Assert.Equal("7", back.Rows[1][1].ToString());
             }
             finally { File.Delete(file); }
         }
 
         [Fact]
-        public void ExcelExportRefusesAnEmptyDataSet()
+        public void ExcelExportAndImportRefuseWhatIsNotThere()
         {
             string message = null;
             Assert.Equal(-1, ExcelOperate.ExportDataSetToExcel(new DataSet(), "x.xls", ref message));
+            Assert.False(string.IsNullOrEmpty(message));
+            message = null;
+            Assert.Null(ExcelOperate.ImportDataSetFromExcel(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls"), ref message));
             Assert.False(string.IsNullOrEmpty(message));
         }
 
@@ -53,6 +60,7 @@ namespace BackEnd.Tests
             Assert.Equal(new byte[] { 0, 0, 2, 51 }, packed.Take(4).ToArray());
             Assert.True(packed.Length < data.Length);
             Assert.Equal(data, CompressHelper.DecompressBytes(packed));
+            Assert.Null(CompressHelper.DecompressBytes(new byte[] { 0, 0, 1 }));
         }
     }
 }

@@ -22,9 +22,10 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void WrongStatementRaisesSqlException()
+        public void WrongStatementRaisesSqlExceptionAndAnEmptyCountCannotBeRead()
         {
             Assert.Throws<SqlException>(() => SqlHelper.ExecuteSql("SELEC 1"));
+            Assert.Throws<System.FormatException>(() => SqlHelper.ExecuteSql("SELECT NULL"));
         }
     }
 }

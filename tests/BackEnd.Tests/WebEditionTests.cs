@@ -19,5 +19,12 @@ namespace BackEnd.Tests
             DataTable table = edition.CheckCusPtypeAlarmSet("B01", "BackEndTests");
             Assert.Equal(2, table.Rows.Count);
         }
+
+        [Fact]
+        public void FactoryGivesNoEditionForANameThatIsNoEditionClass()
+        {
+            Assert.Null(WEBEditionNameManger.getPhoneInterfaceVersion("NoSuchEdition"));
+            Assert.Null(WEBEditionNameManger.getPhoneInterfaceVersion("WEBEditionNameManger"));
+        }
     }
 }
