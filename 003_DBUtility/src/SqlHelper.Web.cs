@@ -2,7 +2,7 @@ namespace DBUtility
 {
     public partial class SqlHelper
     {
-        /// <summary>Prepares the statement with the values; how is not part of this source.</summary>
-        public static string RefPreS3(string sql, object[] values) => throw new Support.HiddenLiteralException("What SqlHelper.RefPreS3 makes of a statement is not part of this source.");
+        /// <summary>The statement with the values, in order, in the place of its @placeholders.</summary>
+        public static string RefPreS3(string sql, object[] values) => Support.SqlValues.FillInOrder(sql, values);
     }
 }

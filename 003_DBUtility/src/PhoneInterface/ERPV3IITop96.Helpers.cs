@@ -28,12 +28,12 @@ namespace DBUtility.PhoneInterface
             /// <summary>The value as text, or the default when it is not given.</summary>
             public static string GetSbParameter56(object value, string defaultValue) { return value == null || value.ToString() == "" ? defaultValue : value.ToString(); }
             public static int ExecuteSqlNotR(string dbName, string sql) { return ERPV3IIDalSet.Instance.ExecuteSqlNotR(dbName, sql); }
-            // Settings, SQL texts and codes of the process-card jobs; they are not part of this source.
+            /// <summary>The web site's appSettings that the names tell.</summary>
             public static string GetBelratorValueFromJson(string json) { throw Hidden("The field that ComFunction.GetBelratorValueFromJson reads"); }
-            public static string GetFLAGFromWebConfig() { throw Hidden("The setting that ComFunction.GetFLAGFromWebConfig reads"); }
-            public static string GetqctestFromWebConfig() { throw Hidden("The setting that ComFunction.GetqctestFromWebConfig reads"); }
-            public static string GetqctestonoffFromWebConfig() { throw Hidden("The setting that ComFunction.GetqctestonoffFromWebConfig reads"); }
-            public static string GetOtherFromWebConfig() { throw Hidden("The setting that ComFunction.GetOtherFromWebConfig reads"); }
+            public static string GetFLAGFromWebConfig() { return System.Configuration.ConfigurationManager.AppSettings["FLAG"]; }
+            public static string GetqctestFromWebConfig() { return System.Configuration.ConfigurationManager.AppSettings["qctest"]; }
+            public static string GetqctestonoffFromWebConfig() { return System.Configuration.ConfigurationManager.AppSettings["qctestonoff"]; }
+            public static string GetOtherFromWebConfig() { return System.Configuration.ConfigurationManager.AppSettings["Other"]; }
             public static string GetLeibie(object ptype) { throw Hidden("The category lookup of ComFunction.GetLeibie"); }
             public static string GetOrdinalID(string sequence) { throw Hidden("How ComFunction.GetOrdinalID numbers \"" + sequence + "\""); }
             public static string UDialog(string ptypeId, string separator, string where, string other) { throw Hidden("The check of ComFunction.UDialog"); }

@@ -142,8 +142,8 @@ namespace DBUtility.PhoneInterface
     {
         public static class mySqlSplit
         {
-            /// <summary>The sort code as the SQL compares it; its form is not part of this source.</summary>
-            public static string Sort(string sortId) { throw LanriRixConstants.Hidden("the form of Public.mySqlSplit.Sort"); }
+            /// <summary>The comma-separated sort codes as a list of SQL string literals.</summary>
+            public static string Sort(string sortId) { return string.Join(",", System.Array.ConvertAll(sortId.Split(','), Support.SqlValues.Literal)); }
         }
     }
 

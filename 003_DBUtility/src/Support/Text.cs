@@ -145,4 +145,24 @@ namespace Support
     }
     public static class InstanceHolder093 { public static void Add<T>(List<T> list, T item) { list.Add(item); } }
     public static class SingletonHolder46 { public static void Add<T>(List<T> list, T item) { list.Add(item); } }
+
+    /// <summary>Values written into a statement as SQL literals (strings quoted, quotes doubled).</summary>
+    public static class SqlValues
+    {
+        public static string Literal(object value)
+        {
+            if (value == null || value == System.DBNull.Value) return "NULL";
+            if (value is System.DateTime) return "'" + ((System.DateTime)value).ToString("yyyy-MM-dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "'";
+            if (value is int || value is long || value is short || value is decimal || value is double || value is float)
+                return System.Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+            return "'" + value.ToString().Replace("'", "''") + "'";
+        }
+
+        /// <summary>Puts the values, in order, in the place of the statement's placeholders (@name or ?).</summary>
+        public static string FillInOrder(string sql, object[] values)
+        {
+            int i = 0;
+            return System.Text.RegularExpressions.Regex.Replace(sql, @"@\w+|\?", m => i < values.Length ? Literal(values[i++]) : m.Value);
+        }
+    }
 }

@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
         protected string DeleteCopyRightsSqlStr(string loginid) => throw Hidden("DeleteCopyRightsSqlStr");
         /// <summary>Puts the values into the statement's @-parameters; which value goes to which name is not part of this source.</summary>
         protected SqlTextBuilder Utility => new SqlTextBuilder();
-        protected sealed class SqlTextBuilder { public string GetSqlText(string sql, object[] values) => throw Hidden("Utility.GetSqlText"); }
+        protected sealed class SqlTextBuilder { public string GetSqlText(string sql, object[] values) => Support.SqlValues.FillInOrder(sql, values); }
         private static Exception Hidden(string member) => new Support.HiddenLiteralException("What BaseWEBEditionName." + member + " does is not part of this source.");
 
         public abstract DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string DBName);

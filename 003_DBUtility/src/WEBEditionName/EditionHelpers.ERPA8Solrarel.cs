@@ -288,9 +288,9 @@ namespace DBUtility.WEBEditionName
         private static Exception Hidden(string name) => new Support.HiddenLiteralException("The condition that SQLStringUtility." + name + " builds is not part of this source.");
         public static string JoinString(string sql, string where) => throw Hidden("JoinString");
         public static string FordaData(string field, string value) => throw Hidden("FordaData");
-        public static string SqlGreaterEqual(string field, string value) => throw Hidden("SqlGreaterEqual");
-        public static string SqlLessEqual(string field, string value) => throw Hidden("SqlLessEqual");
-        public static string SqlLike(string field, string value) => throw Hidden("SqlLike");
+        public static string SqlGreaterEqual(string field, string value) => " and " + field + " >= " + Support.SqlValues.Literal(value);
+        public static string SqlLessEqual(string field, string value) => " and " + field + " <= " + Support.SqlValues.Literal(value);
+        public static string SqlLike(string field, string value) => " and " + field + " like " + Support.SqlValues.Literal("%" + value + "%");
         public static string SqlPlusEqual(string field, string value) => throw Hidden("SqlPlusEqual");
         public static string SqlPlusEqual(string field, string value, string table) => throw Hidden("SqlPlusEqual");
     }
@@ -322,7 +322,7 @@ namespace DBUtility.WEBEditionName
     public static partial class MaterialBiz { public static bool IsEmpty(string value) => string.IsNullOrEmpty(value); }
     public static partial class ConvertHelper { public static bool IsNullOrEmpty(string value) => string.IsNullOrEmpty(value); }
     public static partial class Comm { public static class ConvertHelper { public static DateTime toDate(object value, DateTime defaultValue) => DateTime.TryParse(Convert.ToString(value), out DateTime time) ? time : defaultValue; } }
-    public static partial class NumberLib { public static string StringLine(string value, int start) => throw new Support.HiddenLiteralException("What NumberLib.StringLine cuts from a text is not part of this source."); }
+    public static partial class NumberLib { public static string StringLine(string value, int start) => value.Substring(start); }
     public static partial class DblDbBiz { public static DataTable returnNullDataTable() => throw new Support.HiddenLiteralException("The columns of DblDbBiz.returnNullDataTable are not part of this source."); }
     public static partial class SQLService { public static string UnSafeSQLValue(string value) => throw new Support.HiddenLiteralException("What SQLService.UnSafeSQLValue finds unsafe is not part of this source."); }
     public static partial class XTable { public static bool IsNullOrFail(string conn, string table) => throw new Support.HiddenLiteralException("What XTable.IsNullOrFail checks is not part of this source."); }
@@ -372,6 +372,6 @@ namespace DBUtility
     public static partial class DBBase
     {
         public static WEBEditionName.EditionDb CreatSqlCommand(string DBName) => new WEBEditionName.EditionDb(DBName);
-        public static string ToStrSQL1(string sql, object[] values) => throw new Support.HiddenLiteralException("How DBBase.ToStrSQL1 puts the values into the statements is not part of this source.");
+        public static string ToStrSQL1(string sql, object[] values) => Support.SqlValues.FillInOrder(sql, values);
     }
 }

@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
             public static int Tip => throw Hidden("LoadMainImageType.Tip");
             public static int Back => throw Hidden("LoadMainImageType.Back");
         }
-        private static class WebConfig { public static string excel => throw Hidden("WebConfig.excel"); }
+        private static class WebConfig { public static string excel => System.Configuration.ConfigurationManager.AppSettings["excel"]; }
         private static class OracleSql { public static string NoDeleted() => throw Hidden("OracleSql.NoDeleted"); }
         private static class PresentationNorm { public static string DbName => throw Hidden("PresentationNorm.DbName"); }
         private static class Basesql { public static string REP_AddEditPromoGive => throw Hidden("Basesql.REP_AddEditPromoGive"); }

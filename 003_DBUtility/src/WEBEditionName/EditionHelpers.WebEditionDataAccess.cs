@@ -125,7 +125,12 @@ namespace DBUtility.WEBEditionName
     {
         public static DataSet Query(string db, string sql) => DbHelperSQL.Fill(db, CommandType.Text, sql, null);
         public static int ExecuteScalarToInt(string db, string sql) => Convert.ToInt32(DbHelperSQL.Scalar(db, CommandType.Text, sql, null));
-        public static string ParameterConvert(string sql, SqlParameter[] parameters) => throw new Support.HiddenLiteralException("How OperateData.ParameterConvert puts parameters into a statement is not part of this source.");
+        /// <summary>The statement with each @name replaced by its parameter's value as a SQL literal.</summary>
+        public static string ParameterConvert(string sql, SqlParameter[] parameters) => System.Text.RegularExpressions.Regex.Replace(sql, @"@\w+", m =>
+        {
+            foreach (SqlParameter p in parameters) if (string.Equals(p.ParameterName, m.Value, StringComparison.OrdinalIgnoreCase)) return Support.SqlValues.Literal(p.Value);
+            return m.Value;
+        });
     }
     public static partial class ConstString { public static string DB_CMDP => throw new Support.HiddenLiteralException("ConstString.DB_CMDP is not part of this source."); }
     public static partial class ConstUtil
@@ -262,7 +267,7 @@ namespace DBUtility.WEBEditionName
     public static partial class MySqlParam { public static string UserSADabName => throw new Support.HiddenLiteralException("MySqlParam.UserSADabName is not part of this source."); }
     public static partial class comm { public static string GetWhere(string where, string field, string value, string op) => throw new Support.HiddenLiteralException("The condition that comm.GetWhere builds is not part of this source."); }
     public static partial class ComFunction { public static string SubBill(string sql) => throw new Support.HiddenLiteralException("What ComFunction.SubBill does to a statement is not part of this source."); }
-    public static partial class DbwhereSub { public static string DbwhereSubAnd(string first, string second) => throw new Support.HiddenLiteralException("How DbwhereSub.DbwhereSubAnd joins the conditions is not part of this source."); }
+    public static partial class DbwhereSub { public static string DbwhereSubAnd(string first, string second) => first + " and " + second; }
     public class ExplainStockLibrary { public string GetThreeOrderTypeName(string type) => throw new Support.HiddenLiteralException("The names of ExplainStockLibrary.GetThreeOrderTypeName are not part of this source."); }
     public static partial class GridStyle { public static class StockPublic { public static string SPacking(string value, char separator) => throw new Support.HiddenLiteralException("What GridStyle.StockPublic.SPacking makes of a value is not part of this source."); } }
     public static partial class EditionExtensions
