@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Text;
 using Maticsoft.DBUtility;
 using Support;
+using Support2 = global::Support;
 
 namespace DBUtility.PhoneInterface
 {
@@ -69,7 +70,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] sTypeIds = STypeID_.Split(new char[] { (char)Support.IntConstants.GetIndex(229000) });
+                string[] sTypeIds = STypeID_.Split(new char[] { (char)Support2.IntConstants.GetIndex(229000) });
                 if (sTypeIds.Length == 1)
                 {
                     str3 = string.Concat(Text(2215627), STypeID_, Text(472134));
@@ -101,7 +102,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] pTypeIds = PTypeID_.Split(new char[] { (char)Support.IntConstants.GetIndex(229052) });
+                string[] pTypeIds = PTypeID_.Split(new char[] { (char)Support2.IntConstants.GetIndex(229052) });
                 if (pTypeIds.Length == 1)
                 {
                     str4 = string.Concat(new string[] { Text(2215774), PTypeID_, Text(2207403), PTypeID_, Text(2215819) });
@@ -133,7 +134,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] kTypeIds = KTypeID_.Split(new char[] { (char)Support.IntConstants.GetIndex(229188) });
+                string[] kTypeIds = KTypeID_.Split(new char[] { (char)Support2.IntConstants.GetIndex(229188) });
                 if (kTypeIds.Length == 1)
                 {
                     str5 = string.Concat(Text(2216103), KTypeID_, Text(472134));
@@ -190,7 +191,7 @@ namespace DBUtility.PhoneInterface
 
         private static string Text(int id)
         {
-            return Support.StringTable.GetString(id);
+            return Support2.StringTable.GetString(id);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
+using Support2 = global::Support;
 
 namespace DBUtility.WEBEditionName
 {
@@ -24,15 +25,15 @@ namespace DBUtility.WEBEditionName
         public override bool IntoHttpBill(string staDate, string endDate, string btypeid, string billNid, string DBName)
         {
             string str = string.Empty;
-            if (!Support.SingletonHolder091.IsEmpty(staDate))
+            if (!Support2.SingletonHolder091.IsEmpty(staDate))
             {
                 str = str + " AND vdate" + ">='" + QuoteSafe(staDate) + "' ";
             }
-            if (!Support.SingletonHolder091.IsEmpty(endDate))
+            if (!Support2.SingletonHolder091.IsEmpty(endDate))
             {
                 str = str + " AND vdate" + "<='" + QuoteSafe(endDate) + "' ";
             }
-            if (!Support.SingletonHolder091.IsEmpty(btypeid))
+            if (!Support2.SingletonHolder091.IsEmpty(btypeid))
             {
                 str = str + " AND ClientID" + "='" + QuoteSafe(btypeid) + "' ";
             }
@@ -42,7 +43,7 @@ namespace DBUtility.WEBEditionName
             }
             string strSQL = string.Format(@"SELECT * FROM voucher
                                             WHERE BillNID ='{0}' {1} and billdate <='{2}' and Grouptype=1", QuoteSafe(billNid), str, QuoteSafe(staDate));
-            if (Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), strSQL) <= 0)
+            if (Support2.NonQueryExecutor.ExecuteScalar(Support2.Holder135.Resolve(DBName), strSQL) <= 0)
             {
                 return false;
             }
@@ -59,7 +60,7 @@ namespace DBUtility.WEBEditionName
             string Sql = @"select obj.Name, sc.Name, typ.Name, sc.Length from sysobjects obj
 			inner join syscolumns sc ON obj.Id = sc.Id inner join systypes typ ON typ.xtype = sc.xtype 
 			where obj.Name = 'realclient'";
-            if (Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), Sql)), 0).Rows.Count > 0)
+            if (Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0).Rows.Count > 0)
             {
                 return true;
             }
@@ -74,7 +75,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDealersData(string VirualName, string DbName)
         {
             string TabName;
-            if (!Support.SingletonHolder091.IsEmpty(VirualName))
+            if (!Support2.SingletonHolder091.IsEmpty(VirualName))
             {
                 TabName = String.Format("virtualname='{0}'", QuoteSafe(VirualName));
             }
@@ -84,7 +85,7 @@ namespace DBUtility.WEBEditionName
             }
             string Sql = String.Format(@"select isnull(uniqueid,'') uniqueid, isnull(pcid,'') pcid, isnull(Company,'') Company, isnull(sheng,'') sheng, 
                                 isnull(shi,'') shi, isnull(contact,'') contact, isnull(tel,'') tel, usercount, payfor, banben from realclient where {0} {1}", TabName, "order by uniqueid");
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), Sql)), 0);
+            return Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0);
         }
         /// <summary>
         /// 获取注册信息
@@ -95,7 +96,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDealersRegisterInfo(string VirualName, string DbName)
         {
             string TabName;
-            if (!Support.SingletonHolder091.IsEmpty(VirualName))
+            if (!Support2.SingletonHolder091.IsEmpty(VirualName))
             {
                 TabName = String.Format("virtualname='{0}'", QuoteSafe(VirualName));
             }
@@ -105,7 +106,7 @@ namespace DBUtility.WEBEditionName
             }
             string Sql = String.Format(@"select top 1 isnull(ctype,'') ctype, isnull(uniqueid,'') uniqueid, isnull(pcid,'') pcid, isnull(Company,'') Company, isnull(sheng,'') sheng,
                         isnull(shi,'') shi, isnull(RegisterType,'') RegisterType, isnull(contact,'') contact, isnull(tel,'') tel, usercount, payfor, banben  from realclient where {1}", TabName, TabName);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), Sql)), 0);
+            return Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0);
         }
         /// <summary>
         /// 修改注册信息
@@ -124,7 +125,7 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateDealersRegisterInfo(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
         {
             string virtualsql = "";
-            if (!Support.SingletonHolder091.IsEmpty(virtualname))
+            if (!Support2.SingletonHolder091.IsEmpty(virtualname))
             {
                 virtualsql = string.Format(" id='{0}'", QuoteSafe(virtualname));
             }
@@ -159,7 +160,7 @@ namespace DBUtility.WEBEditionName
             arrdata[23] = virtualsql;
             arrdata[24] = " ";
             string Sql = string.Concat(arrdata);
-            if (Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DbName), Sql) < 1)
+            if (Support2.NonQueryExecutor.ExecuteScalar(Support2.Holder135.Resolve(DbName), Sql) < 1)
             {
                 return false;
             }
@@ -175,7 +176,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDealerstRegisterIstop(string virtualname, string DbName)
         {
             string virtualsql = "";
-            if (!Support.SingletonHolder091.IsEmpty(virtualname))
+            if (!Support2.SingletonHolder091.IsEmpty(virtualname))
             {
                 virtualsql = string.Format(" id='{0}'", QuoteSafe(virtualname));
             }
@@ -184,7 +185,7 @@ namespace DBUtility.WEBEditionName
                 virtualsql = " acountid=1";
             }
             string Sql = String.Format(@"select isnull(lxr,'') lxr,isnull(lxrtel,'') lxrtel from accountinfo where {0}", virtualsql);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), Sql)), 0);
+            return Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0);
         }
 
         /// <summary>
@@ -209,7 +210,7 @@ namespace DBUtility.WEBEditionName
             bool result = false;
 
             string Sql = string.Format(@"select imeno,marca,convert(datetime,createdata) createdata,createUser, isnull(convert(datetime,newimeno,100),'') newimeno, isnull(convert(datetime,newimeno,120),'') createnewimeno,getdate() getdateate from device where uniqueid='{0}'", QuoteSafe(uniqueid));
-            DataTable dtH = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), Sql)), 0);
+            DataTable dtH = Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0);
 
             if (dtH.Rows.Count > 0)
             {
@@ -246,7 +247,7 @@ namespace DBUtility.WEBEditionName
                     arrdata[23] = QuoteSafe(banben);
                     arrdata[24] = "'";
                     sb.Append(string.Concat(arrdata));
-                    result = (Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DbName), sb.ToString()) > 0 ? true : false);
+                    result = (Support2.NonQueryExecutor.ExecuteScalar(Support2.Holder135.Resolve(DbName), sb.ToString()) > 0 ? true : false);
                 }
             }
             return result;
@@ -255,7 +256,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDealersUserLife(string VirualName, string DbName)
         {
             string TabName;
-            if (!Support.SingletonHolder091.IsEmpty(VirualName))
+            if (!Support2.SingletonHolder091.IsEmpty(VirualName))
             {
                 TabName = String.Format(" id='{0}'", QuoteSafe(VirualName));
             }
@@ -264,7 +265,7 @@ namespace DBUtility.WEBEditionName
                 TabName = "1=2";
             }
             string Sql = string.Format(@"select uniqueid,contact,tel,(case when convert(varchar(7),convert(datetime,getdate()),120)<convert(varchar(7),convert(datetime,dateadd(day,90,getdate())),120) then 0 else 1 end) isvisible  from realclient  where {0}", TabName);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), Sql)), 0);
+            return Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.OleDb;
+using Support2 = global::Support;
 
 namespace DBUtility.WEBEditionName
 {
@@ -22,7 +23,7 @@ namespace DBUtility.WEBEditionName
             string strdanjuid = "";
             string strSumRight = "";
             string strdanjuname = "";
-            if (Support.Holder028.IsEqual(typeId, ""))
+            if (Support2.Holder028.IsEqual(typeId, ""))
             {
                 strBankRights = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42143), EscapeSql(typeId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -35,9 +36,9 @@ namespace DBUtility.WEBEditionName
             }
             if (DataAccessHelpers.StringEquality.AreEqual(typeId, "") || DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
             {
-                strBankRights = Support.StringConcatenator3.Concat(strBankRights, DataAccessHelpers.ResourceStrings.GetString(660555));
+                strBankRights = Support2.StringConcatenator3.Concat(strBankRights, DataAccessHelpers.ResourceStrings.GetString(660555));
             }
-            else if (Support.Holder0612.ToInt(typeId) <= DataAccessHelpers.IntConstants.GetIndex(59428))
+            else if (Support2.Holder0612.ToInt(typeId) <= DataAccessHelpers.IntConstants.GetIndex(59428))
             {
                 if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(38804)))
                 {
@@ -86,7 +87,7 @@ namespace DBUtility.WEBEditionName
                 sdata[DataAccessHelpers.IntConstants.GetIndex(59480)] = EscapeSql(UserId);
                 sdata[DataAccessHelpers.IntConstants.GetIndex(59484)] = DataAccessHelpers.ResourceStrings.GetString(401742);
                 sdata[DataAccessHelpers.IntConstants.GetIndex(59488)] = strBankRights;
-                strSql = Support.StringJoiner.Join(sdata);
+                strSql = Support2.StringJoiner.Join(sdata);
             }
             else
             {
@@ -94,7 +95,7 @@ namespace DBUtility.WEBEditionName
                 // The role found for this user picks the query shape. Any result that matches
                 // neither of the two compared values falls through to the last branch, which
                 // filters by UserId.
-                string strtemp = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), tempStr, DataAccessHelpers.IntConstants.GetIndex(59492));
+                string strtemp = Support2.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), tempStr, DataAccessHelpers.IntConstants.GetIndex(59492));
                 if (DataAccessHelpers.StringEquality.AreEqual(strtemp, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     // This role's query and the next one carry no UserId fragment, so their rows
@@ -110,7 +111,7 @@ namespace DBUtility.WEBEditionName
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59528)] = strSumRight;
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59532)] = DataAccessHelpers.ResourceStrings.GetString(661315);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59536)] = strBankRights;
-                    strSql = Support.StringJoiner.Join(sdata);
+                    strSql = Support2.StringJoiner.Join(sdata);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(strtemp, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -125,7 +126,7 @@ namespace DBUtility.WEBEditionName
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59572)] = strSumRight;
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59576)] = DataAccessHelpers.ResourceStrings.GetString(661424);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59580)] = strBankRights;
-                    strSql = Support.StringJoiner.Join(sdata);
+                    strSql = Support2.StringJoiner.Join(sdata);
                 }
                 else
                 {
@@ -144,12 +145,12 @@ namespace DBUtility.WEBEditionName
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59632)] = EscapeSql(UserId);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59636)] = DataAccessHelpers.ResourceStrings.GetString(401742);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59640)] = strBankRights;
-                    strSql = Support.StringJoiner.Join(sdata);
+                    strSql = Support2.StringJoiner.Join(sdata);
                 }
             }
             // The same DBName is resolved here as for the role lookup, so the rights query and the
             // lookup read from one database.
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(59644));
+            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(59644));
         }
         /// <summary>
         /// Stores a user's rights for one account type under EditionName. PZT, UserId and AtypeId
@@ -160,15 +161,15 @@ namespace DBUtility.WEBEditionName
             string tempStr = DataAccessHelpers.ResourceStrings.GetString(7942);
             // Values are bound as named parameters instead of being spliced into the SQL, so no
             // quote escaping is applied here.
-            IDataParameter[] sqlParameters = Support.DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(59648));
-            sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59652)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), tempStr);
-            sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59656)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), UserId);
-            sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59660)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), AtypeId);
-            sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59664)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
-            sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59668)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
+            IDataParameter[] sqlParameters = Support2.DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(59648));
+            sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59652)] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), tempStr);
+            sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59656)] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), UserId);
+            sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59660)] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), AtypeId);
+            sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59664)] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
+            sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59668)] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
             // Only the boolean from Execute decides which of the two constants is returned. No row
             // count is passed back to the caller.
-            if (Support.Ivy.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), sqlParameters))
+            if (Support2.Ivy.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), sqlParameters))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(59672);
             }

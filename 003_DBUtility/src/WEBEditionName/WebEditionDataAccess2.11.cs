@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Support2 = global::Support;
 
 namespace DBUtility.WEBEditionName
 {
@@ -26,7 +27,7 @@ namespace DBUtility.WEBEditionName
             {
                 dataStr = DataAccessHelpers.ResourceStrings.GetString(51156);
             }
-            if (DataAccessHelpers.TextChecks.IsEmpty(ParId)) { dataStr = Support.StringConcatenator3.Concat(dataStr, DataAccessHelpers.ResourceStrings.GetString(858899)); }
+            if (DataAccessHelpers.TextChecks.IsEmpty(ParId)) { dataStr = Support2.StringConcatenator3.Concat(dataStr, DataAccessHelpers.ResourceStrings.GetString(858899)); }
             ptField = DataAccessHelpers.ResourceStrings.GetString(38728);
             OrgField = DataAccessHelpers.ResourceStrings.GetString(38749);
             UnitField = DataAccessHelpers.ResourceStrings.GetString(38768);
@@ -43,12 +44,12 @@ namespace DBUtility.WEBEditionName
                     DataAccessHelpers.ResourceStrings.GetString(39094), safeUserId,
                     DataAccessHelpers.ResourceStrings.GetString(39129), dataStr,
                     DataAccessHelpers.ResourceStrings.GetString(39176), Id };
-                strClassInfo = Support.StringJoiner.Join(strArray);
+                strClassInfo = Support2.StringJoiner.Join(strArray);
             }
             else
             {
                 string atypeSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(51469), safeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string Atype = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), atypeSql, DataAccessHelpers.IntConstants.GetIndex(75120));
+                string Atype = Support2.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), atypeSql, DataAccessHelpers.IntConstants.GetIndex(75120));
 
                 if (DataAccessHelpers.StringEquality.AreEqual(Atype, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
@@ -59,7 +60,7 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(38908), UnitField,
                         DataAccessHelpers.ResourceStrings.GetString(51570), dataStr,
                         DataAccessHelpers.ResourceStrings.GetString(39176), Id };
-                    strClassInfo = Support.StringJoiner.Join(strArray);
+                    strClassInfo = Support2.StringJoiner.Join(strArray);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(Atype, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -70,7 +71,7 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(38908), UnitField,
                         DataAccessHelpers.ResourceStrings.GetString(51744), dataStr,
                         DataAccessHelpers.ResourceStrings.GetString(39176), Id };
-                    strClassInfo = Support.StringJoiner.Join(strArray);
+                    strClassInfo = Support2.StringJoiner.Join(strArray);
                 }
                 else
                 {
@@ -83,11 +84,11 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(39094), safeUserId,
                         DataAccessHelpers.ResourceStrings.GetString(39129), dataStr,
                         DataAccessHelpers.ResourceStrings.GetString(39176), Id };
-                    strClassInfo = Support.StringJoiner.Join(strArray);
+                    strClassInfo = Support2.StringJoiner.Join(strArray);
                 }
             }
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strClassInfo)),
+                Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strClassInfo)),
                 DataAccessHelpers.IntConstants.GetIndex(75296));
         }
 
@@ -103,12 +104,12 @@ namespace DBUtility.WEBEditionName
         {
             string strSql = DataAccessHelpers.ResourceStrings.GetString(8495);
             IDataParameter[] paramDic = new IDataParameter[5];
-            paramDic[0] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), strSql);
-            paramDic[1] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), UserId);
-            paramDic[2] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), AtypeId);
-            paramDic[3] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
-            paramDic[4] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            if (Support.Ivy.HasRows(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), paramDic))
+            paramDic[0] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), strSql);
+            paramDic[1] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), UserId);
+            paramDic[2] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), AtypeId);
+            paramDic[3] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
+            paramDic[4] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
+            if (Support2.Ivy.HasRows(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), paramDic))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(75324);
             }

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using Support;
 using System.Text;
+using Support2 = global::Support;
 
 namespace DBUtility.WEBEditionName
 {
@@ -14,19 +15,19 @@ namespace DBUtility.WEBEditionName
             string TofenSql = "";
             if (!DataAccessHelpers.TextChecks.IsEmpty(name))
             {
-                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272308), Support.StaticHolder010.Normalize(name), DataAccessHelpers.ResourceStrings.GetString(166666));
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272308), Support2.StaticHolder010.Normalize(name), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
             if (!DataAccessHelpers.TextChecks.IsEmpty(type))
             {
-                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272353), Support.StaticHolder010.Normalize(type), DataAccessHelpers.ResourceStrings.GetString(166666));
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272353), Support2.StaticHolder010.Normalize(type), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
             if (!DataAccessHelpers.TextChecks.IsEmpty(tel))
             {
-                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272400), Support.StaticHolder010.Normalize(tel), DataAccessHelpers.ResourceStrings.GetString(166666));
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272400), Support2.StaticHolder010.Normalize(tel), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
             if (!DataAccessHelpers.TextChecks.IsEmpty(imie))
             {
-                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272445), Support.StaticHolder010.Normalize(imie), DataAccessHelpers.ResourceStrings.GetString(166666));
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272445), Support2.StaticHolder010.Normalize(imie), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
             TofenSql = DataAccessHelpers.ResourceStrings.GetString(882523);
             string[] aq = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(80176));
@@ -35,8 +36,8 @@ namespace DBUtility.WEBEditionName
             aq[DataAccessHelpers.IntConstants.GetIndex(80188)] = DataAccessHelpers.ResourceStrings.GetString(192957);
             aq[DataAccessHelpers.IntConstants.GetIndex(80192)] = WhereSql;
             aq[DataAccessHelpers.IntConstants.GetIndex(80196)] = DataAccessHelpers.ResourceStrings.GetString(272861);
-            string Lo = Support.StringJoiner.Join(aq);
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Lo)), DataAccessHelpers.IntConstants.GetIndex(80200));
+            string Lo = Support2.StringJoiner.Join(aq);
+            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Lo)), DataAccessHelpers.IntConstants.GetIndex(80200));
         }
         #endregion
 
@@ -49,7 +50,7 @@ namespace DBUtility.WEBEditionName
             aq[DataAccessHelpers.IntConstants.GetIndex(80216)] = DataAccessHelpers.ResourceStrings.GetString(195397);
             aq[DataAccessHelpers.IntConstants.GetIndex(80220)] = Guid;
             aq[DataAccessHelpers.IntConstants.GetIndex(80224)] = DataAccessHelpers.ResourceStrings.GetString(272971);
-            string strSql = Support.StringJoiner.Join(aq);
+            string strSql = Support2.StringJoiner.Join(aq);
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql) > 0)
                 return true;
             else
@@ -86,8 +87,8 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder(100);
             string ssql = DataAccessHelpers.ResourceStrings.GetString(280111);
-            if (DataAccessHelpers.StringEquality.AreEqual(Support.SingletonHolder116.ToText(
-                Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), ssql)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (DataAccessHelpers.StringEquality.AreEqual(Support2.SingletonHolder116.ToText(
+                Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), ssql)), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 return false;
             }
@@ -106,7 +107,7 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254091));
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254172));
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254249));
-                int i = Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(strSql));
+                int i = Support2.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support2.SingletonHolder116.ToText(strSql));
                 return true;
             }
         }
@@ -126,28 +127,28 @@ namespace DBUtility.WEBEditionName
                 string btypeids = string.Empty;
                 for (int i = 0; i < Data.Length; i++)
                 {
-                    string temp = Support.Holder0293.Substring(Data[i], 0, Support.SentinelHolder038.IndexOf(Data[i], 'B'));
+                    string temp = Support2.Holder0293.Substring(Data[i], 0, Support2.SentinelHolder038.IndexOf(Data[i], 'B'));
                     if (DataAccessHelpers.StringEquality.AreEqual(temp, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     {
-                        btypeids += Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227301), (object)DataAccessHelpers.IntConstants.GetIndex(80288));
+                        btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227301), (object)DataAccessHelpers.IntConstants.GetIndex(80288));
                     }
                     else
                     {
                         if (i == 0)
-                            btypeids += Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227336), temp);
+                            btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227336), temp);
                         else
-                            btypeids += Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227421), temp);
+                            btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227421), temp);
                     }
                 }
-                string strsql = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(882532), btypeids, billNid);
-                DataTable dtPromoPtypes = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strsql)), DataAccessHelpers.IntConstants.GetIndex(80296));
-                if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtPromoPtypes)) > 0 && dtPromoPtypes != null)
+                string strsql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(882532), btypeids, billNid);
+                DataTable dtPromoPtypes = DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strsql)), DataAccessHelpers.IntConstants.GetIndex(80296));
+                if (DataAccessHelpers.IntComparer.CountOf(Support2.Holder1342.GetRows(dtPromoPtypes)) > 0 && dtPromoPtypes != null)
                 {
                     string sql = string.Empty;
-                    foreach (DataRow dr in Support.Holder1342.GetRows(dtPromoPtypes))
+                    foreach (DataRow dr in Support2.Holder1342.GetRows(dtPromoPtypes))
                     {
-                        sql += Support.ScopedHolder118.FormatSql(DataAccessHelpers.ResourceStrings.GetString(281441), new object[] {
-                            billNid, DataAccessHelpers.TextChecks.IsEmpty(Support.SingletonHolder116.ToText(dr[DataAccessHelpers.ResourceStrings.GetString(3666)])) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)], dr[DataAccessHelpers.ResourceStrings.GetString(255747)], dr[DataAccessHelpers.ResourceStrings.GetString(236889)], dr[DataAccessHelpers.ResourceStrings.GetString(281703)], dr[DataAccessHelpers.ResourceStrings.GetString(255777)], dr[DataAccessHelpers.ResourceStrings.GetString(29095)], dr[DataAccessHelpers.ResourceStrings.GetString(255796)], dr[DataAccessHelpers.ResourceStrings.GetString(228740)] });
+                        sql += Support2.ScopedHolder118.FormatSql(DataAccessHelpers.ResourceStrings.GetString(281441), new object[] {
+                            billNid, DataAccessHelpers.TextChecks.IsEmpty(Support2.SingletonHolder116.ToText(dr[DataAccessHelpers.ResourceStrings.GetString(3666)])) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)], dr[DataAccessHelpers.ResourceStrings.GetString(255747)], dr[DataAccessHelpers.ResourceStrings.GetString(236889)], dr[DataAccessHelpers.ResourceStrings.GetString(281703)], dr[DataAccessHelpers.ResourceStrings.GetString(255777)], dr[DataAccessHelpers.ResourceStrings.GetString(29095)], dr[DataAccessHelpers.ResourceStrings.GetString(255796)], dr[DataAccessHelpers.ResourceStrings.GetString(228740)] });
                     }
                     int k = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
                 }
@@ -170,17 +171,17 @@ namespace DBUtility.WEBEditionName
         public override DataTable SavePromoGive(ref int count, string btypeid, string billNid, int pagesize, int page, string DBName)
         {
 
-            bool created = Support.SentinelHolder133.Run(this, DBName);
+            bool created = Support2.SentinelHolder133.Run(this, DBName);
             if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
             {
-                if (!Support.Holder095.Run(this, btypeid, billNid, DBName))
+                if (!Support2.Holder095.Run(this, btypeid, billNid, DBName))
                 {
                     return null;
                 }
             }
-            string sql = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(883882), (object)pagesize, (object)page);
-            count = Support.Int32Unboxer.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(884588)));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(80352));
+            string sql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(883882), (object)pagesize, (object)page);
+            count = Support2.Int32Unboxer.ToInt32(Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(884588)));
+            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(80352));
         }
         #endregion
 
@@ -192,7 +193,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
         {
-            string sql = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(282726), typeid, billnumberid);
+            string sql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(282726), typeid, billnumberid);
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(80356);
         }
         #endregion
@@ -215,19 +216,19 @@ namespace DBUtility.WEBEditionName
         {
             string wheresql = string.Empty;
             if (!DataAccessHelpers.TextChecks.IsEmpty(ptypeId))
-                wheresql = Support.StringConcatenator3.Concat(wheresql, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239865), ptypeId));
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239865), ptypeId));
             if (!DataAccessHelpers.TextChecks.IsEmpty(strDateLD))
-                wheresql = Support.StringConcatenator3.Concat(wheresql, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239908), strDateLD));
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239908), strDateLD));
             if (!DataAccessHelpers.TextChecks.IsEmpty(endDateLD))
-                wheresql = Support.StringConcatenator3.Concat(wheresql, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239993), endDateLD));
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239993), endDateLD));
             if (!DataAccessHelpers.TextChecks.IsEmpty(strDateCX))
-                wheresql = Support.StringConcatenator3.Concat(wheresql, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240078), strDateCX));
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240078), strDateCX));
             if (!DataAccessHelpers.TextChecks.IsEmpty(endDateCX))
-                wheresql = Support.StringConcatenator3.Concat(wheresql, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240131), endDateCX));
-            string strSql = Support.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(761619), wheresql, (object)pageSize, (object)page);
-            string sqlcount = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(286920), wheresql);
-            counts = Support.Int32Unboxer.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(80360));
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240131), endDateCX));
+            string strSql = Support2.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(761619), wheresql, (object)pageSize, (object)page);
+            string sqlcount = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(286920), wheresql);
+            counts = Support2.Int32Unboxer.ToInt32(Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount));
+            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(80360));
 
         }
         #endregion
@@ -240,7 +241,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool SetQty(string qty, string DBName)
         {
-            string sql = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(290644), qty);
+            string sql = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(290644), qty);
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(80364);
         }
         #endregion

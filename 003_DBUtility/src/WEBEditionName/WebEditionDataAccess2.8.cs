@@ -2,6 +2,7 @@ using Model;
 using System.Data;
 using System.IO;
 using Aspose.Cells;
+using Support2 = global::Support;
 
 namespace DBUtility.WEBEditionName
 {
@@ -18,7 +19,7 @@ namespace DBUtility.WEBEditionName
 
 			string  tParId=  "";
 
-           if(Support.Holder028.IsEqual(ParId, ""))
+           if(Support2.Holder028.IsEqual(ParId, ""))
             {
                 ObjClassw = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40111), ParId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -39,46 +40,46 @@ namespace DBUtility.WEBEditionName
             {
                 string[] strW1;
             strW1 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40217),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40285),tName,DataAccessHelpers.ResourceStrings.GetString(40433),UserId,DataAccessHelpers.ResourceStrings.GetString(40470),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
-            sql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(strW1), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74144)));
+            sql = Support2.ScopedHolder118.FormatSql(Support2.StringJoiner.Join(strW1), Support2.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74144)));
         }
             else
             {
                 sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40517), UserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string PermissionFlag = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql, DataAccessHelpers.IntConstants.GetIndex(74148));
+                string PermissionFlag = Support2.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql, DataAccessHelpers.IntConstants.GetIndex(74148));
                 if(DataAccessHelpers.StringEquality.AreEqual(PermissionFlag, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] strW2;
                 strW2 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40618),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40669),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
-                sql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(strW2), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74212)));
+                sql = Support2.ScopedHolder118.FormatSql(Support2.StringJoiner.Join(strW2), Support2.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74212)));
             }
                 else if(DataAccessHelpers.StringEquality.AreEqual(PermissionFlag, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
                     string[] strW3;
                 strW3 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40618),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40776),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
-                sql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(strW3), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74276)));
+                sql = Support2.ScopedHolder118.FormatSql(Support2.StringJoiner.Join(strW3), Support2.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74276)));
             }
                 else
                 {
                     string[] strW4;
                 strW4 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40881),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40932),tName,DataAccessHelpers.ResourceStrings.GetString(39094),UserId,DataAccessHelpers.ResourceStrings.GetString(40470),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
-                sql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(strW4), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74356)));
+                sql = Support2.ScopedHolder118.FormatSql(Support2.StringJoiner.Join(strW4), Support2.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74356)));
 				}
 			}
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(74360));
+            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(74360));
         }
 
         public override int UpdateWLTCompaniesRights(string EditionName, string BCode, string BZT, string UserId, string DBName)
         {
              string strsql = DataAccessHelpers.ResourceStrings.GetString(41090);
             IDataParameter[] parameters = { 
-                Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971),strsql),
-                Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), UserId),
-                Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009),BCode),
-                Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028),BZT),
-                Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043),EditionName),
+                Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971),strsql),
+                Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), UserId),
+                Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009),BCode),
+                Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028),BZT),
+                Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043),EditionName),
 			};
 
-            if (Support.Ivy.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), parameters))
+            if (Support2.Ivy.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), parameters))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(74388);
             }
