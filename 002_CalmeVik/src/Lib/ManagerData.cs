@@ -13,12 +13,6 @@ using Maticsoft.DBUtility;
 
 namespace CalmeVik
 {
-    /// <summary>The SQLite file that the forms name for their current step.</summary>
-    public static class DbHelperSQLite
-    {
-        public static string connectionString = string.Empty;
-    }
-
     /// <summary>A table handed back by SetIntercalate.</summary>
     public class PubReturnExTable
     {
