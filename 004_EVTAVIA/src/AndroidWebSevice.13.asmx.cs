@@ -2,16 +2,11 @@ using System;
 using System.Web;
 using System.Web.Services;
 using System.Web.UI;
-using Common;
 
 using System.Web.Script.Serialization;
 using System.Web.Script.Services;
-using DAL.interfaces;
 using DAL;
-using DAL.daos;
-using DAL.pos;
 using Model;
-using Model.ZQSYJ;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.Data.SqlClient;

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 namespace EVTAVIA
 {
     /// <summary>The service's JSON helpers: a request read into its type, and the short answers.</summary>
-    public class JsonClass
+    public partial class JsonClass
     {
         /// <summary>The request text read into an object of the given type.</summary>
         public static object JsonDe(string value, Type type)

@@ -1,7 +1,6 @@
 using DBUtility;
 using DBUtility.WEBEditionName.DataAccessHelpers;
 using Model;
-using Model.XXOA;
 using System;
 using System.Data;
 using System.Linq;

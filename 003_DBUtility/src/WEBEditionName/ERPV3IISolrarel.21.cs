@@ -1,4 +1,3 @@
-using Model.CommonClass;
 using Support;
 using System;
 using System.Data;

@@ -11,7 +11,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using Model;
-using Model.BaseFile;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;

@@ -1,5 +1,4 @@
 using Model;
-using Model.Help;
 using Support;
 using System;
 using System.Data;

@@ -23,36 +23,34 @@ namespace DBUtility.WEBEditionName
         {
             bool IsOrowerryChr = false;
 
-            switch (EditionName)
+            if (EditionName == out1.VersPlatformSingleStore
+                || EditionName == out1.CrmDistriShopPlatformEdition
+                || EditionName == out1.CrmIntroductionEdition
+                || EditionName == out1.CrmStorePlatformEdition
+                || EditionName == out1.CrmEnterpriseEdition
+                || EditionName == out1.CrmbusinessPlatformEdition
+                || EditionName == out1.SoftPlatformEdden
+                || EditionName == out1.CenterEdition
+                || EditionName == out1.PlatformEdition
+                || EditionName == out1.SECPlatformEdition
+                || EditionName == out1.PlatformEdition1
+                || EditionName == out1.PlatformEdition2
+                || EditionName == out1.PlatformEdition3
+                || EditionName == out1.PlatformEdition4
+                || EditionName == out1.PlatformEdition5
+                || EditionName == out1.PlatformEdition6
+                || EditionName == out1.PlatformEdition7
+                || EditionName == out1.PlatformEdition8
+                || EditionName == out1.PlatformEdition9
+                || EditionName == out1.PlatformEdition10
+                || EditionName == out1.PlatformEdition11
+                || EditionName == out1.PlatformEdition12
+                || EditionName == out1.PlatformEdition13
+                || EditionName == out1.PlatformEdition20
+                || EditionName == out1.PlatformEdition40
+                || EditionName == out1.PlatformEdition48)
             {
-                case out1.VersPlatformSingleStore:
-                case out1.CrmDistriShopPlatformEdition:
-                case out1.CrmIntroductionEdition:
-                case out1.CrmStorePlatformEdition:
-                case out1.CrmEnterpriseEdition:
-                case out1.CrmbusinessPlatformEdition:
-                case out1.SoftPlatformEdden:
-                case out1.CenterEdition:
-                case out1.PlatformEdition:
-                case out1.SECPlatformEdition:
-                case out1.PlatformEdition1:
-                case out1.PlatformEdition2:
-                case out1.PlatformEdition3:
-                case out1.PlatformEdition4:
-                case out1.PlatformEdition5:
-                case out1.PlatformEdition6:
-                case out1.PlatformEdition7:
-                case out1.PlatformEdition8:
-                case out1.PlatformEdition9:
-                case out1.PlatformEdition10:
-                case out1.PlatformEdition11:
-                case out1.PlatformEdition12:
-                case out1.PlatformEdition13:
-                case out1.PlatformEdition20:
-                case out1.PlatformEdition40:
-                case out1.PlatformEdition48:
-                    IsOrowerryChr = true;
-                    break;
+                IsOrowerryChr = true;
             }
 
             return IsOrowerryChr;

@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
 
             // Row numbers start at 1 and are assigned by number, but the page that comes back is
             // ordered by nub.
-            sb.AppendFormat(@"select * from (select ROW_NUMBER() over(order by number) as n, * FROM TBtypeLevel) as A where A.n>{0} and A.n<={1} order by A.nub", page + 1, (page + pagesize));
+            sb.AppendFormat(@"select * from (select ROW_NUMBER() over(order by number) as n, * FROM TBtypeLevel) as A where A.n>={0} and A.n<={1} order by A.nub", page + 1, (page + pagesize));
             return SqlHelper.Query(SqlHelper.GetConnection(DBName), sb.ToString()).Tables[0]; 
         }
 

@@ -18,8 +18,39 @@ namespace EVTAVIA.Controllers
         /// <summary>The connection string of the login's account-set database.</summary>
         public string ConnectionString
         {
-            get { return BLL_YH_YHB.getConn(DBName); }
+            get { return DBUtility.DbHelperSQL.GetConnectionString(DBName); }
         }
+
+        /// <summary>The logged-in dealer (dealer edition): the login's id.</summary>
+        public string DealerId
+        {
+            get { return LoginId; }
+        }
+
+        /// <summary>The login's account, whose customers the call plans list: the login's id.</summary>
+        public string Account_Bsl
+        {
+            get { return LoginId; }
+        }
+
+        /// <summary>The login, for the calls that work for the current user (its database and edition).</summary>
+        public BaseController CurrentUser
+        {
+            get { return this; }
+        }
+
+        public BaseController LoginUser
+        {
+            get { return this; }
+        }
+
+        /// <summary>The grid's field list that the session keeps (Session["FieldArr"]); null when none.</summary>
+        public string[] Session_FieldArr
+        {
+            get { return Session["FieldArr"] as string[]; }
+        }
+
+        protected JsonHelper DataToJson = new JsonHelper();
 
         protected string HttpRequestParam(string name)
         {

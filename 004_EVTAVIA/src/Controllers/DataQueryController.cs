@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.DBUtility;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 

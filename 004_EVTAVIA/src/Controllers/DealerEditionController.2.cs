@@ -13,7 +13,6 @@ using System.Web.Mvc;
 using Model;
 using BLL;
 using DBUtility;
-using ClassLibraryMD;
 using System.Data.OleDb;
 using System.Resources;
 using ICSharpCode.SharpZipLib.Zip;

@@ -1,5 +1,4 @@
 using BLL;
-using ClassLibraryMD;
 using Model;
 using Newtonsoft.Json;
 using NPOI.HSSF.UserModel;

@@ -112,7 +112,7 @@ namespace EVTAVIA.Controllers
             authCookie.Value = FormsAuthentication.Encrypt(newTicket);
             //写登录Cookie  
             Response.Cookies.Add(authCookie);
-            Session["ticket"] = string.Join("|", id, name, editionName, dBName, ztcode, pwd, systype);
+            Session["ticket"] = string.Join("|", id, name, DESEncrypt.Decrypt(editionName), DESEncrypt.Decrypt(dBName), ztcode, pwd, systype);
 
         }
 

@@ -5,15 +5,11 @@ using System.Web.Mvc;
 using System.Data;
 
 
-using QUARENIA.BLL;
 
-using QUARENIA.Model;
-using QUARENIA.DBUtility;
 
 using ICSharpCode.SharpZipLib.Zip;
 using Tool;
 using Newtonsoft.Json;
-using EVTAVIA.A;
 
 namespace EVTAVIA.Controllers
 {

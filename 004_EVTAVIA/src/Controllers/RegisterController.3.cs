@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.DBUtility;
 using System.Xml;
 using System.Collections;
 using System.Data;

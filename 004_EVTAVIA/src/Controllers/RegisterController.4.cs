@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.Mvc;
 using Model;
 using System.Data.SqlClient;
-using Common;
 using System.Xml;
 using BLL;
 using System.Data;

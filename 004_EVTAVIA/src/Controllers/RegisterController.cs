@@ -1,15 +1,11 @@
 using System;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.MODEL;
-using EVTAVIA.DAL;
-using EVTAVIA.DBUtility;
 using System.Data;
 using System.Data.SqlClient;
 using ICSharpCode.SharpZipLib.Zip;
 using System.IO;
 using EVTAVIA.Models;
-using EVTAVIA.BLL;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 namespace EVTAVIA.Controllers

@@ -8,9 +8,7 @@ using System.Web.Security;
 using EVTAVIA.Models;
 using System.Web.SessionState;
 using DBUtility;
-using EVTAVIA.ExcelHelper;
 using System.IO.Compression;
-using ClassLibraryMD;
 using System.Security.Policy;
 using System.Data.OleDb;
 namespace EVTAVIA.Controllers

@@ -4,6 +4,8 @@ using System.Web.Mvc;
 using System.Data;
 using Newtonsoft.Json;
 using Holders;
+using StringTable = Support.StringTable;
+using IntConstants = Support.IntConstants;
 using DBUtility.WEBEditionName;
 
 

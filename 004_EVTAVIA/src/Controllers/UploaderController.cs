@@ -2,12 +2,10 @@ using System;
 using System.IO;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.Model.OMS;
 using System.Web.Security;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using System.Drawing.Imaging;
-using EVTAVIA.DBUtility;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,6 +1,3 @@
-using DataAccess;
-using DataAccess.DataAccess;
-using DataAccess.EntityClass;
 using System;
 using System.Collections.Generic;
 using System.Data;

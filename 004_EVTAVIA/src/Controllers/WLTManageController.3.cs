@@ -24,7 +24,7 @@ namespace EVTAVIA.Controllers
                 return Json("请选择促销类型!");
             }
             string message = string.Empty;
-            var dt = WLT_promotion_BLL.bll.SearchCode(loginid, promotype, base.compid);
+            var dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetMaxBIllcode(promotype, DBName);
             string MaxCode;
             // Reads the first cell without checking the row count, so SearchCode must always
             // return at least one row. An empty cell falls back to today's date in yyyyMMdd form.
@@ -102,7 +102,7 @@ namespace EVTAVIA.Controllers
             string message = string.Empty;
             // Same numbering as GetNewCode with the type fixed to "00014". It returns only the
             // message and builds no random bill number.
-            var dt = WLT_promotion_BLL.bll.SearchCode(loginid, "00014",base.compid);
+            var dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetMaxBIllcode("00014", DBName);
             string MaxCode;
             if (dt.Rows[0][0].ToString() != "")
             {

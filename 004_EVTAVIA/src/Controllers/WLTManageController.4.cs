@@ -3,10 +3,7 @@ using System.Web;
 using System.Web.Security;
 using System.Web.Mvc;
 using EVTAVIA.Models;
-using EVTAVIA.Utils;
-using EVTAVIA.Common;
 using Newtonsoft.Json;
-using EVTAVIA.Entity;
 
 namespace EVTAVIA.Controllers
 {

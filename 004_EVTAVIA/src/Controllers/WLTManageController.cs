@@ -1,5 +1,4 @@
 using Model;
-using OA.Model;
 using System;
 using System.Web;
 using System.Web.Mvc;
