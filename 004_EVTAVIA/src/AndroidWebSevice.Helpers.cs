@@ -21,11 +21,10 @@ namespace EVTAVIA
             return JsonConvert.SerializeObject(value);
         }
 
-        /// <summary>The app-key gate: the caller's key must equal appSettings "AppKey"; without that setting every key is refused.</summary>
+        /// <summary>The app-key gate, a licence check: the app's key is not part of this source and no setting stands in for it, so every key is refused.</summary>
         private bool IsAppKey(string appKey)
         {
-            string key = ConfigurationManager.AppSettings["AppKey"];
-            return !string.IsNullOrEmpty(key) && appKey == key;
+            return false;
         }
 
         /// <summary>The connection string of an account set's database (Sbak3 names it).</summary>

@@ -1,6 +1,3 @@
-using System;
-using System.Configuration;
-using System.Globalization;
 using Model;
 
 namespace EVTAVIA
@@ -8,17 +5,12 @@ namespace EVTAVIA
     public static partial class ValidateHelper
     {
         /// <summary>
-        /// The expiry check: Result.Success while today is on or before the date in appSettings
-        /// "LimitTime" (yyyy-MM-dd); a missing or unreadable date, or a date passed, gives Result.OverDue.
+        /// The expiry check. The licence's end date is not part of this source, and no setting or date stands in for
+        /// it: every call answers Result.OverDue.
         /// </summary>
         public static int CheckLimitTime()
         {
-            DateTime limit;
-            if (!DateTime.TryParseExact(ConfigurationManager.AppSettings["LimitTime"], "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out limit))
-            {
-                return (int)Result.OverDue;
-            }
-            return DateTime.Today <= limit ? (int)Result.Success : (int)Result.OverDue;
+            return (int)Result.OverDue;
         }
     }
 }
