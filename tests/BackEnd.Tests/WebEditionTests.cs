@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.Linq;
 using DBUtility;
 using DBUtility.WEBEditionName;
 using Xunit;
@@ -21,8 +23,13 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void FactoryGivesNoEditionForANameThatIsNoEditionClass()
+        public void FactoryCreatesEveryEditionByItsClassNameAndNothingElse()
         {
+            var editions = typeof(BaseWEBEditionName).Assembly.GetTypes()
+                .Where(t => t.IsSubclassOf(typeof(BaseWEBEditionName)) && !t.IsAbstract && !t.IsNested).ToList();
+            Assert.Contains(editions, t => t.Name == "ERPV3IISolrarel");
+            foreach (Type type in editions)
+                Assert.IsType(type, WEBEditionNameManger.getPhoneInterfaceVersion(type.Name));
             Assert.Null(WEBEditionNameManger.getPhoneInterfaceVersion("NoSuchEdition"));
             Assert.Null(WEBEditionNameManger.getPhoneInterfaceVersion("WEBEditionNameManger"));
         }
