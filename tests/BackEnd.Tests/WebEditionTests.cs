@@ -23,6 +23,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ErpV3EditionReadsTheDealerUserPowerSetting()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('tb_DealerUserPower') IS NOT NULL DROP TABLE tb_DealerUserPower");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE tb_DealerUserPower (SetCode int, SetValue nvarchar(10))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO tb_DealerUserPower VALUES (10, N'0'), (11, N'1')");
+            Assert.Equal("1", WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").IsDealerUserPower("BackEndTests"));
+        }
+
+        [Fact]
         public void FactoryCreatesEveryEditionByItsClassNameAndNothingElse()
         {
             var editions = typeof(BaseWEBEditionName).Assembly.GetTypes()
