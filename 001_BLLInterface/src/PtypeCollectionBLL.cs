@@ -4,7 +4,7 @@ namespace BLL.Interface
     /// <summary>
     /// PtypeCollectionBLL è¡¥è´§æ¥å£ç±»
     /// </summary>
-    public class PtypeCollectionBLL
+    public partial class PtypeCollectionBLL
     {
         public PtypeCollectionBLL() { }
         /// <summary>

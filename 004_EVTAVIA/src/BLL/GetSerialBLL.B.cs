@@ -1,42 +1,37 @@
-using System.Data;
+using System.Collections.Generic;
+using BLL.Interface;
+using DBUtility;
+using DBUtility.PhoneInterface;
 
 namespace BLL
 {
     /// <summary>
-    /// Serial numbers (序列号), from the table Fact_InoutPtypeSerial of the business database <c>dbName</c> (one row a serial
-    /// in a bill: goods PtypeID, stock InKtypeID, bill BillNumberid and BillType, State, dates). Empty filters are left out.
+    /// Serial numbers (序列号), handed on to 001's GetSerialTrack for the site's edition (appSettings "EditionName"), branch "".
+    /// The request's fields that GetSerialTrack takes no parameter for (goods or transit type, status, dates, the serial of
+    /// a bill) are not passed on; the bill's draft/business flag, which the request lacks, goes on as "".
     /// </summary>
     public partial class GetSerialBLL
     {
-        /// <summary>The serials starting with <paramref name="serial"/>, of the goods, stock and bill type asked.</summary>
-        public DataTable GetSerial(string dbName, string serial, string goodsId, string stockId, string billType)
+        private static string Edition { get { return SQLHelper.EditionVersion(EditionPath.WebEdition); } }
+
+        public List<GetSerialTrack.Serials> GetSerial(string dbName, string serial, string goodsId, string stockId, string billType)
         {
-            return new TableQuery().And("Serial like @Serial", "@Serial", serial == "" ? null : serial + "%").And("PtypeID=@PtypeID", "@PtypeID", goodsId)
-                .And("InKtypeID=@KtypeID", "@KtypeID", stockId).And("BillType=@BillType", "@BillType", billType)
-                .Select(dbName, "select Serial,PtypeID,InKtypeID,GoodsNumber,State,InKtypeTime from Fact_InoutPtypeSerial", "order by Serial");
+            return new GetSerialTrack().GetSerial(dbName, Edition, "", stockId, serial);
         }
 
-        /// <summary>The bills that moved the serial between the two dates, oldest first.</summary>
-        public DataTable GetSerialTrackOnLine(string dbName, string serial, string beginDate, string endDate)
+        public List<GetSerialTrack.SerialTrack> GetSerialTrackOnLine(string dbName, string serial, string beginDate, string endDate)
         {
-            return new TableQuery().Must("Serial=@Serial", "@Serial", serial).Between("PostTime", beginDate, endDate)
-                .Select(dbName, "select * from Fact_InoutPtypeSerial", "order by PostTime,ID");
+            return new GetSerialTrack().GetSerialTrackOnLine(dbName, Edition, "", serial);
         }
 
-        /// <summary>The serials of the goods in the stock, in the state asked.</summary>
-        public DataTable GetSerialStock(string dbName, string serial, string goodsId, string stockId, string status)
+        public List<GetSerialTrack.SerialStock> GetSerialStock(string dbName, string serial, string goodsId, string stockId, string status)
         {
-            return new TableQuery().And("Serial like @Serial", "@Serial", serial == "" ? null : serial + "%").And("PtypeID=@PtypeID", "@PtypeID", goodsId)
-                .And("InKtypeID=@KtypeID", "@KtypeID", stockId).And("State=@State", "@State", status)
-                .Select(dbName, "select * from Fact_InoutPtypeSerial", "order by Serial");
+            return new GetSerialTrack().GetSerialStock(dbName, Edition, "", stockId, goodsId);
         }
 
-        /// <summary>The serials of a bill (draft or posted), of the goods asked, between the two dates.</summary>
-        public DataTable GetSerialBill(string dbName, string serial, string billType, string billNumber, string goodsId, string beginDate, string endDate)
+        public string GetSerialBill(string dbName, string serial, string billType, string billNumber, string goodsId, string beginDate, string endDate)
         {
-            return new TableQuery().And("BillNumberid=@BillNumberid", "@BillNumberid", billNumber).And("BillType=@BillType", "@BillType", billType)
-                .And("PtypeID=@PtypeID", "@PtypeID", goodsId).And("Serial like @Serial", "@Serial", serial == "" ? null : serial + "%").Between("PostTime", beginDate, endDate)
-                .Select(dbName, "select * from Fact_InoutPtypeSerial", "order by ID");
+            return new GetSerialTrack().GetSerialBill(dbName, Edition, "", billNumber, billType, "", goodsId);
         }
     }
 }

@@ -1,0 +1,7 @@
+namespace EVTAVIA
+{
+    public partial class AndroidWebSevice
+    {
+        private readonly BLL.LogicBLL logicBll = new BLL.LogicBLL();
+    }
+}
