@@ -10,7 +10,7 @@ STANDIN="$SITE/../stubs/SqlServerStandIn/bin/Debug/net10.0/SqlServerStandIn.dll"
 case "$1" in
 start)
     mkdir -p "$RUN/db"
-    nohup dotnet "$STANDIN" --port 14330 --db "$RUN/db/master.db" >"$RUN/standin.log" 2>&1 &
+    nohup dotnet "$STANDIN" --port 14330 --db "$RUN/db/master.db" --schema EVTAVIA="$SITE/App_Data/EVTAVIA.sql" >"$RUN/standin.log" 2>&1 &
     echo $! >"$RUN/standin.pid"
     for i in $(seq 100); do grep -q "listening on" "$RUN/standin.log" && break; sleep 0.1; done
     sed "s|@SITE@|$SITE|" "$HOST/nginx.conf" >"$RUN/nginx.conf"

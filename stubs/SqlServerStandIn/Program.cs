@@ -12,19 +12,32 @@ static class Program
     {
         int port = 14330;
         string db = null;
+        var schemas = new List<string>();
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             if (args[i] == "--port") port = int.Parse(args[i + 1]);
             else if (args[i] == "--db") db = args[i + 1];
             else if (args[i] == "--trace") Trace = args[i + 1] == "on";
+            else if (args[i] == "--schema") schemas.Add(args[i + 1]);
         }
         if (db == null)
         {
-            Console.Error.WriteLine("usage: SqlServerStandIn --port N --db FILE [--trace on]");
+            Console.Error.WriteLine("usage: SqlServerStandIn --port N --db FILE [--schema NAME=SQLFILE]... [--trace on]");
             return 2;
         }
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         SQLitePCL.Batteries_V2.Init();
+        foreach (string schema in schemas)
+        {
+            // A database that does not exist yet is created with the tables of its schema file.
+            string name = schema.Substring(0, schema.IndexOf('=')), file = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(db)), name + ".db");
+            if (File.Exists(file)) continue;
+            using var conn = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + file + ";Pooling=False");
+            conn.Open();
+            using var cmd = conn.CreateCommand();
+            cmd.CommandText = File.ReadAllText(schema.Substring(name.Length + 1));
+            cmd.ExecuteNonQuery();
+        }
         var listener = new TcpListener(IPAddress.Loopback, port);
         listener.Start();
         Console.WriteLine("listening on 127.0.0.1:" + port);
