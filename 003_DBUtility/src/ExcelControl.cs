@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Text;
-using Aspose.Cells;
 using System.IO;
 using System.Web;
 using System.Xml;

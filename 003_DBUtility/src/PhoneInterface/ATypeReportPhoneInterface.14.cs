@@ -8,7 +8,6 @@ using System.Data.Common;
 using System.Data.OleDb;
 using System.Web;
 using System.IO.Compression;
-using Aspose.Cells;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using System.Drawing.Imaging;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SQLite;
-using Aspose.Cells;
 using Support;
 
 namespace DBUtility.PhoneInterface

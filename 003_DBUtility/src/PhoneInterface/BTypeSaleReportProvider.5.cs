@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 
-using Aspose.Cells;
 
 using Support;
 

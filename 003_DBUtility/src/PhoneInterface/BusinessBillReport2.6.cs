@@ -5,7 +5,6 @@ using System.Text;
 using System.Data;
 using DBUtility;
 using System.Data.SqlClient;
-using Aspose.Cells;
 using System.Web;
 using Model;
 

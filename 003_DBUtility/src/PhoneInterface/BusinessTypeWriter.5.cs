@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using Model;
-using Aspose.Cells;
 using System.Data.SQLite;
 using Support;
 

@@ -6,7 +6,6 @@ using DBUtility;
 using Model;
 using System.Security.Cryptography;
 using ECDevC = System.Security.Cryptography.ECDiffieHellmanCng;
-using Aspose.Cells;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Support;

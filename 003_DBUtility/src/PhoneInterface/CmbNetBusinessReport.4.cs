@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using Model;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Data.Common;
-using Aspose.Cells;
 using DBUtility;
 using System.Data.SQLite;
 using Microsoft.Win32;

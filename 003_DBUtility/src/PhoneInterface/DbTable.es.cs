@@ -1,7 +1,6 @@
 using System.Data.SQLite;
 using System.IO;
 using System.Text;
-using Aspose.Cells;
 
 namespace DBUtility.PhoneInterface
 {

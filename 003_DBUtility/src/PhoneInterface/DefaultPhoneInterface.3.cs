@@ -10,7 +10,6 @@ using DBUtility;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
 using System.Text;
-using Aspose.Cells;
 using Model.JsonClass;
 using System.Security.Cryptography;
 using Model;

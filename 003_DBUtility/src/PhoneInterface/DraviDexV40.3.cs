@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
-using Aspose.Cells;
 using System.Web;
 using Model;
 using System.Data.SQLite;

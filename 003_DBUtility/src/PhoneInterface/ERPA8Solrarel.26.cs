@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Model;
-using Aspose.Cells;
 
 namespace DBUtility.PhoneInterface
 {

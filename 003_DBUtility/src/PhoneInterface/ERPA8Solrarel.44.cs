@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 
 
 using System.Security.Cryptography;
-using Aspose.Cells;
 
 using Model;
 using DBUtility;

@@ -8,7 +8,6 @@ using Model.JsonClass;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Threading;
-using Aspose.Cells;
 using static System.Byte;
 using Newtonsoft.Json.Bson;
 using System.Runtime.Remoting.Messaging;

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Security.Cryptography;
 using System.Data.SQLite;
-using Aspose.Cells;
 using Support;
 namespace DBUtility.PhoneInterface
 {

@@ -7,7 +7,6 @@ using System.Data.OleDb;
 
 using Model;
 using Support;
-using Aspose.Cells;
 
 namespace DBUtility.PhoneInterface
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Web;
 using Model;
 using ICSharpCode.SharpZipLib.Zip;
-using Aspose.Cells;
 using Support;
 
 namespace DBUtility.PhoneInterface

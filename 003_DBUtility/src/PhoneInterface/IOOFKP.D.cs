@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using DBUtility;
-using Aspose.Cells;
 using Support;
 namespace DBUtility.PhoneInterface
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Aspose.Cells;
 using System.Security.Cryptography;
 using Newtonsoft.Json.Linq;
 using System.Web;

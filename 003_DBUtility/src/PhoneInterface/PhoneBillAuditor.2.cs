@@ -6,7 +6,6 @@ using System.Text;
 using System.Data.SQLite;
 using System.Security.Cryptography;
 using ICSharpCode.SharpZipLib.Zip;
-using Aspose.Cells;
 using DBUtility;
 using Support;
 namespace DBUtility.PhoneInterface

@@ -7,7 +7,6 @@ using System.Data;
 using DBUtility;
 using Model;
 using System.Web;
-using Aspose.Cells;
 using Newtonsoft.Json;
 using Support;
 

@@ -13,7 +13,6 @@ using System.Web;
 using System.Web.Security;
 using ICSharpCode.SharpZipLib.Zip;
 using Model.JsonClass;
-using Aspose.Cells;
 using System.Data.OleDb;
 using Newtonsoft.Json;
 #pragma warning restore CS0105 // using directive seems to be duplicate of other using directives in a namespace, please verify

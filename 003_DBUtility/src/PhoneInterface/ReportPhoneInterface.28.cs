@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Web;
-using Aspose.Cells;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using Model;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Data.OleDb;
 using System.Data;
 using System.Data.SqlClient;
-using Aspose.Cells;
 using Excel = System.Data.DataTable;
 
 namespace DBUtility.PhoneInterface

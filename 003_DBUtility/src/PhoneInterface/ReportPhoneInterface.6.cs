@@ -10,7 +10,6 @@ using System.Data.SqlClient;
 using System.Windows;
 using System.Net.Sockets;
 using Model;
-using Aspose.Cells;
 using DBUtility.PhoneInterface;
 
 

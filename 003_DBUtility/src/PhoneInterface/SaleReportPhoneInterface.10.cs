@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Model;
-using Aspose.Cells;
 using System.Web;
 using Newtonsoft.Json;
 using Support;

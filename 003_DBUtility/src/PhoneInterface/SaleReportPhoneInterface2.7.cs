@@ -10,7 +10,6 @@ using System.Web;
 using Model;
 using Newtonsoft.Json;
 using ICSharpCode.SharpZipLib.Zip;
-using Aspose.Cells;
 using Support;
 
 

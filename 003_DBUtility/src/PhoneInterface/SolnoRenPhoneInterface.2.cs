@@ -1,4 +1,3 @@
-using Aspose.Cells;
 using Model.JsonClass;
 using Newtonsoft.Json;
 using System;

@@ -7,7 +7,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using DBUtility;
 using Model;
-using Aspose.Cells;
 using System.Drawing.Drawing2D;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web;

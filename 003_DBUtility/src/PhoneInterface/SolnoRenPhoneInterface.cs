@@ -1,4 +1,3 @@
-using Aspose.Cells;
 using DBUtility;
 using Newtonsoft.Json;
 using Support;

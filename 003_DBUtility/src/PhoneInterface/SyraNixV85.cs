@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using DBUtility;
-using Aspose.Cells;
 using System.Data.SQLite;
 using System.Web;
 namespace DBUtility.PhoneInterface

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Aspose.Cells;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SQLite;

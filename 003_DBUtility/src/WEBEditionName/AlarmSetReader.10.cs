@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.Linq;
 using System.Text;
-using Aspose.Cells;
 using System.IO;
 using System.Data.SqlClient;
 using System.Web;

@@ -4,7 +4,6 @@ using System;
 using DBUtility;
 using Model;
 using System.Data.SQLite;
-using Aspose.Cells;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.GZip;
 using System.Collections;

@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Data.OleDb; 
 using System.Data.SqlClient;
 using System.Web.UI.WebControls;
-using Aspose.Cells;
 using System.Web;
 using ICSharpCode.SharpZipLib.Zip;
 namespace DBUtility.WEBEditionName

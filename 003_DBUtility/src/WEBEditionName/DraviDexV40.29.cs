@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.Web;
 using System.Security.Cryptography;
 using Newtonsoft.Json.Linq;
-using Aspose.Cells;
 using Newtonsoft.Json;
 namespace DBUtility.WEBEditionName
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Data.OleDb;
 using System.Data.Common;
-using Aspose.Cells;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 using System.Web;

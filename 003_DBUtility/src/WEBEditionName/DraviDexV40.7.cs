@@ -11,7 +11,6 @@ using Model;
 using System.Web;
 using System.Linq;
 using System.Drawing.Imaging;
-using Aspose.Cells;
 using ICSharpCode.SharpZipLib.Zip;
 using DBUtility;
 

@@ -7,7 +7,6 @@ using DBUtility;
 using Model;
 using System.Web;
 using System.Drawing.Imaging;
-using Aspose.Cells;
 using System.Xml.Serialization;
 
 namespace DBUtility.WEBEditionName

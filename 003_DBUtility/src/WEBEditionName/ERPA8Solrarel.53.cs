@@ -1,4 +1,3 @@
-using Aspose.Cells;
 using System;
 using System.Data;
 using System.Text;

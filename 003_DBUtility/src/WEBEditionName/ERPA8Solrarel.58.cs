@@ -6,7 +6,6 @@ using System.Text;
 using System.Web;
 using Model;
 using Newtonsoft.Json;
-using Aspose.Cells;
 
 namespace DBUtility.WEBEditionName
 {

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.Xml.Serialization;
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using Aspose.Cells;
 
 namespace DBUtility.WEBEditionName
 {

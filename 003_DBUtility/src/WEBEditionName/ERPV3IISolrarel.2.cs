@@ -12,7 +12,6 @@ namespace DBUtility.WEBEditionName
 	using System.Web.UI.HtmlControls;
 	using System.Web.UI.WebControls;
 	using Model;
-	using Aspose.Cells;
 	using System.Linq;
 	using System.Web.SessionState;
 	using Support;

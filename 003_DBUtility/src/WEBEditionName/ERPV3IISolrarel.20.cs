@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using Aspose.Cells;
 using System.Web;
 using System.Data;
 using System.Globalization;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using Aspose.Cells;
 namespace DBUtility.WEBEditionName
 {
     public partial class ERPV3IISolrarel : BaseWEBEditionName

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using DBUtility;
 using Model;
 using Newtonsoft.Json;
-using Aspose.Cells;
 using Support;
 
 namespace DBUtility.WEBEditionName

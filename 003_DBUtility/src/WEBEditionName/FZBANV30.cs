@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using Aspose.Cells;
 using DBUtility;
 using Maticsoft.DBUtility;
 

@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SQLite;
-using Aspose.Cells;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using System.Web.Caching;

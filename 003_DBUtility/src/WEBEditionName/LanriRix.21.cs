@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using Aspose.Cells;
 using System.Data.OleDb;
 namespace DBUtility.WEBEditionName
 {

@@ -1,4 +1,3 @@
-using Aspose.Cells;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Data.SQLite;
 using System.Security.Cryptography;
 using System.Net.Security;
-using Aspose.Cells;
 using Newtonsoft.Json;
 using ICSharpCode.SharpZipLib.Zip;
 using Model;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
-using Aspose.Cells;
 namespace DBUtility.WEBEditionName
 {
     public partial class LanriRix : BaseWEBEditionName

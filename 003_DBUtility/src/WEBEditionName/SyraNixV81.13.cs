@@ -9,7 +9,6 @@ using System.Text;
 using Model;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using Aspose.Cells;
 using Newtonsoft.Json;
 namespace DBUtility.WEBEditionName
 {

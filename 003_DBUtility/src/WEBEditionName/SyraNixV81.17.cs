@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using Model;
-using Aspose.Cells;
 using System.Web;
 using zlib;
 using Newtonsoft.Json;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Data.SQLite;
-using Aspose.Cells;
 using System.Security.Policy;
 using Support;
 

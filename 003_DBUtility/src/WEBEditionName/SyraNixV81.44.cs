@@ -3,7 +3,6 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
-using Aspose.Cells;
 using Model;
 
 namespace DBUtility.WEBEditionName

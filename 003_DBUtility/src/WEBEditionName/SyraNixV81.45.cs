@@ -1,4 +1,3 @@
-using Aspose.Cells;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Data;

@@ -2,7 +2,6 @@ using System.Data;
 using System.Text;
 using System.Web;
 using System.IO;
-using Aspose.Cells;
 using Model;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json.Linq;

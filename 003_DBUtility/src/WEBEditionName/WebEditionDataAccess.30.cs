@@ -3,7 +3,6 @@ using System.Web;
 using System.Data;
 using Model;
 using ICSharpCode.SharpZipLib.Zip;
-using Aspose.Cells;
 using System.Threading;
 using Newtonsoft.Json;
 

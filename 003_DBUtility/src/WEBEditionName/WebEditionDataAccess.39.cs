@@ -4,7 +4,6 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Data.SqlTypes;
-using Aspose.Cells;
 using Newtonsoft.Json;
 using System.Web;
 

@@ -6,7 +6,6 @@ using Maticsoft.DBUtility;
 using System.Linq;
  
 
-using Aspose.Cells;
 using ICSharpCode.SharpZipLib.Zip;
 
 

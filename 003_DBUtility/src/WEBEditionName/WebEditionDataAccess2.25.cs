@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using System.Data;
 using DBUtility;
 using System.Web.Security;
-using Aspose.Cells;
 using Model;
 
 namespace DBUtility.WEBEditionName

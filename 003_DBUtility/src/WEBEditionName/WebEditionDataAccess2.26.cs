@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Aspose.Cells;
 namespace DBUtility.WEBEditionName
 {
     public partial class WebEditionDataAccess2 : BaseWEBEditionName

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Security.Cryptography;
 using Microsoft.Win32 ;
-using Aspose.Cells;
 using Model;
 using System.Web.UI;
 namespace DBUtility.WEBEditionName

@@ -1,7 +1,6 @@
 using Model;
 using System.Data;
 using System.IO;
-using Aspose.Cells;
 using Support2 = global::Support;
 
 namespace DBUtility.WEBEditionName
