@@ -120,7 +120,7 @@ namespace Support
 
     /// <summary>
     /// Fills the table from a stored procedure whose parameters are the dictionary's entries (db.RunProcedure).
-    /// The classes below are all this one call under different names.
+    /// The classes below are all this one call under different names, and hand on to it.
     /// </summary>
     public static class SqlBuilder
     {
@@ -132,49 +132,44 @@ namespace Support
     }
     public static class Holder0552
     {
-        static DataTable P(DbHelperSQL db, string p, DataTable t, Dictionary<string, object> a) => db.RunProcedure(p, t, a);
-        public static DataTable Build(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Call(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable CreateSqlInfo(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable ExecuteDataTable(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Fill(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Insert(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Invoke(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Prepare(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Run(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
+        public static DataTable Build(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Call(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable CreateSqlInfo(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable ExecuteDataTable(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Fill(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Insert(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Invoke(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Prepare(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Run(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
     }
     public static class SharedHolder077
     {
-        static DataTable P(DbHelperSQL db, string p, DataTable t, Dictionary<string, object> a) => db.RunProcedure(p, t, a);
-        public static DataTable Call(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Execute(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Prepare(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Run(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable RunProcedure(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
+        public static DataTable Call(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Execute(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Prepare(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Run(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable RunProcedure(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
     }
     public static class SharedSlot094
     {
-        static DataTable P(DbHelperSQL db, string p, DataTable t, Dictionary<string, object> a) => db.RunProcedure(p, t, a);
-        public static DataTable Fetch(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Fill(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable GetTable(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Prepare(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Run(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
+        public static DataTable Fetch(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Fill(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable GetTable(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Prepare(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Run(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
     }
     public static class StoredProcWrapper
     {
-        static DataTable P(DbHelperSQL db, string p, DataTable t, Dictionary<string, object> a) => db.RunProcedure(p, t, a);
-        public static DataTable Call(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Execute(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Run(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable RunProcedure(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
+        public static DataTable Call(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Execute(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Run(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable RunProcedure(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
     }
     public static class QueryExecutor2
     {
-        static DataTable P(DbHelperSQL db, string p, DataTable t, Dictionary<string, object> a) => db.RunProcedure(p, t, a);
-        public static DataTable Execute(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable ExecuteProcedure(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
-        public static DataTable Query(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => P(db, procName, table, parameters);
+        public static DataTable Execute(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable ExecuteProcedure(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
+        public static DataTable Query(DbHelperSQL db, string procName, DataTable table, Dictionary<string, object> parameters) => SqlBuilder.Build(db, procName, table, parameters);
     }
     public static class SingletonHolder072
     {
