@@ -34,6 +34,7 @@ static class TSql
         s = Regex.Replace(s, @"@@IDENTITY\b|\bSCOPE_IDENTITY\s*\(\s*\)", "last_insert_rowid()", I);
         s = Regex.Replace(s, @"@@ROWCOUNT\b", "changes()", I);
         s = Regex.Replace(s, @"\b(DATEADD|DATEDIFF|DATEPART)\s*\(\s*(\w+)\s*,", "$1('$2',", I);
+        s = Regex.Replace(s, @"\bOBJECT_ID\s*\(\s*(@\w+)\s*\)", "(SELECT rowid FROM sqlite_master WHERE name = $1 COLLATE NOCASE)", I);
         s = Regex.Replace(s, @"\bOBJECT_ID\s*\(\s*(" + Lit + @")\s*(,\s*" + Lit + @"\s*)?\)", m =>
         {
             string name = Regex.Replace(Unmask(m.Groups[1].Value, lits), @"^'|'$|\[|\]|(?i)dbo\.", "");
