@@ -7,8 +7,8 @@ namespace DBUtility.PhoneInterface
 {
     // The approval workflow that GetReview (BTypeSaleReportProvider2.2.cs) runs on. Its SQL texts (by SqlKey), its
     // review categories, its column and parameter names and its workflow steps are not part of this source: those
-    // members say so when called. What the callers show plainly (running SQL, reading a row's value, the update of
-    // SingleValueObject) is written here.
+    // members say so when called. What the callers show plainly (running SQL, reading a row's value, the updates of
+    // SingleValueObject, the query of GetSqlStr.Select) is written here.
     partial class BTypeSaleReportProvider2
     {
         static Support.HiddenLiteralException Hidden(string name) { return new Support.HiddenLiteralException("The workflow's " + name + " is not part of this source."); }
@@ -81,7 +81,8 @@ namespace DBUtility.PhoneInterface
 
         static class GetSqlStr
         {
-            public static string Select(string table, string column, string where, params object[] values) { throw Hidden("query GetSqlStr.Select"); }
+            /// <summary>The query of the column of the table's rows where the condition holds, its placeholders filled with the values in order.</summary>
+            public static string Select(string table, string column, string where, params object[] values) { return "select " + column + " from " + table + " where " + Support.SqlValues.FillInOrder(where, values); }
         }
 
         static class SqlTables { public static string WF_OPREATE { get { throw Hidden("table SqlTables.WF_OPREATE"); } } }
@@ -115,7 +116,20 @@ namespace DBUtility.PhoneInterface
                 return DbHelperSQL.ExecuteSql(DbName, sql, o.WherePars.ToArray());
             }
 
-            public static int Update(string DbName, string table, string column, object value, string whereColumns, params object[] whereValues) { throw Hidden("update SingleValueObject.Update"); }
+            /// <summary>Sets the column to the value in the rows whose whereColumns (comma-separated) equal the whereValues in order.</summary>
+            public static int Update(string DbName, string table, string column, object value, string whereColumns, params object[] whereValues)
+            {
+                if (value is object[]) throw Hidden("meaning of several values for one column in SingleValueObject.Update");
+                SingleValueObject o = new SingleValueObject { Table = table, Columns = column + " = @value" };
+                o.WherePars.Add(new SqlParameter("@value", value ?? DBNull.Value));
+                string[] names = whereColumns.Split(',');
+                for (int i = 0; i < names.Length; i++)
+                {
+                    o.Wheres += (i == 0 ? "" : " and ") + names[i].Trim() + " = @w" + i;
+                    o.WherePars.Add(new SqlParameter("@w" + i, whereValues[i] ?? DBNull.Value));
+                }
+                return UpdateSingleValue(DbName, o);
+            }
             public static DataTable ExecuteDataTable(string DbName, string sql, ParameterType type) { throw Hidden("query SingleValueObject.ExecuteDataTable"); }
         }
     }

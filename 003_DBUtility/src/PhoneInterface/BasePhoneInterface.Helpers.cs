@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
         protected string GetOlsFile(string path) { throw new Support.HiddenLiteralException("GetOlsFile is not part of this source."); }
         protected System.Drawing.Bitmap CompressImage(System.Drawing.Bitmap image) { throw new Support.HiddenLiteralException("CompressImage is not part of this source."); }
         protected System.Drawing.Bitmap FitFrmByImg(System.Drawing.Image image) { throw new Support.HiddenLiteralException("FitFrmByImg is not part of this source."); }
-        protected string GetNowTime() { throw new Support.HiddenLiteralException("The form of GetNowTime is not part of this source."); }
+        protected string GetNowTime() { return System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }
         // The customer's arrears and part payments; the queries behind them are not part of this source.
         protected DataTable GetArrears(string dbName, string btypeId) { throw new Support.HiddenLiteralException("The query behind GetArrears is not part of this source."); }
         protected DataTable GetReceiveApartMoney(string dbName, string btypeId, string startTime) { throw new Support.HiddenLiteralException("The query behind GetReceiveApartMoney is not part of this source."); }

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             public static void SetParamParentID(Dictionary<string, object> parameters, string parentId) { throw Hidden("The parameter name of ClsERPV3PhoneCommon.SetParamParentID"); }
             public static void SetParamBTypeNumber(Dictionary<string, object> parameters, string number) { throw Hidden("The parameter name of ClsERPV3PhoneCommon.SetParamBTypeNumber"); }
             public static void SetParametersDefaultMinValue(Dictionary<string, object> parameters, string names) { throw Hidden("The least values of ClsERPV3PhoneCommon.SetParametersDefaultMinValue"); }
-            public static string DatetimeToString(DateTime time) { throw Hidden("The date form of ClsERPV3PhoneCommon.DatetimeToString"); }
+            public static string DatetimeToString(DateTime time) { return time.ToString("yyyy-MM-dd HH:mm:ss"); }
             public static void SetParam(Dictionary<string, object> parameters, string name, object value) { parameters[name] = value; }
         }
 

@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
         public static bool StrIsNull(object value) => value == null || value == DBNull.Value || Convert.ToString(value).Length == 0;
         /// <summary>The text as a quoted SQL literal.</summary>
         public static string StrToSqlStr(string value) => "'" + (value ?? "").Replace("'", "''") + "'";
-        public static string CombStr(string[] parts) => throw new Support.HiddenLiteralException("How Tools.CombStr joins the parts is not part of this source.");
+        public static string CombStr(string[] parts) => string.Concat(parts);
         public static string NewDateStr => throw new Support.HiddenLiteralException("The date text Tools.NewDateStr is not part of this source.");
         public static string strsqlhead => throw new Support.HiddenLiteralException("The SQL text Tools.strsqlhead is not part of this source.");
         public static string strsqlend => throw new Support.HiddenLiteralException("The SQL text Tools.strsqlend is not part of this source.");

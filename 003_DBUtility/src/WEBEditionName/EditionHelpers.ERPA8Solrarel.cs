@@ -291,7 +291,7 @@ namespace DBUtility.WEBEditionName
         public static string SqlGreaterEqual(string field, string value) => " and " + field + " >= " + Support.SqlValues.Literal(value);
         public static string SqlLessEqual(string field, string value) => " and " + field + " <= " + Support.SqlValues.Literal(value);
         public static string SqlLike(string field, string value) => " and " + field + " like " + Support.SqlValues.Literal("%" + value + "%");
-        public static string SqlPlusEqual(string field, string value) => throw Hidden("SqlPlusEqual");
+        public static string SqlPlusEqual(string field, string value) => " and " + field + " = " + Support.SqlValues.Literal(value);
         public static string SqlPlusEqual(string field, string value, string table) => throw Hidden("SqlPlusEqual");
     }
     public static partial class StringUtility
@@ -323,9 +323,10 @@ namespace DBUtility.WEBEditionName
     public static partial class ConvertHelper { public static bool IsNullOrEmpty(string value) => string.IsNullOrEmpty(value); }
     public static partial class Comm { public static class ConvertHelper { public static DateTime toDate(object value, DateTime defaultValue) => DateTime.TryParse(Convert.ToString(value), out DateTime time) ? time : defaultValue; } }
     public static partial class NumberLib { public static string StringLine(string value, int start) => value.Substring(start); }
-    public static partial class DblDbBiz { public static DataTable returnNullDataTable() => throw new Support.HiddenLiteralException("The columns of DblDbBiz.returnNullDataTable are not part of this source."); }
+    public static partial class DblDbBiz { public static DataTable returnNullDataTable() => new DataTable(); }
     public static partial class SQLService { public static string UnSafeSQLValue(string value) => throw new Support.HiddenLiteralException("What SQLService.UnSafeSQLValue finds unsafe is not part of this source."); }
-    public static partial class XTable { public static bool IsNullOrFail(string conn, string table) => throw new Support.HiddenLiteralException("What XTable.IsNullOrFail checks is not part of this source."); }
+    /// <summary>Whether a user table of that name already stands in the database of the connection.</summary>
+    public static partial class XTable { public static bool IsNullOrFail(string conn, string table) => new DbHelperSQL(conn).ExistsObjectId(table, "U"); }
     public static partial class LoginReg { public static string LoginID => throw new Support.HiddenLiteralException("LoginReg.LoginID is not part of this source."); }
     public static partial class MCBXLX { public static char GeneralBilling => throw new Support.HiddenLiteralException("MCBXLX.GeneralBilling is not part of this source."); }
     public static partial class TableType { public static char promo_out => throw new Support.HiddenLiteralException("TableType.promo_out is not part of this source."); }
