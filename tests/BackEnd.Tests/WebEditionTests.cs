@@ -33,6 +33,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ErpA8CustomerExportGivesAnEmptyTableForARefusedName()
+        {
+            StandIn.EnsureStarted();
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel");
+            Assert.Empty(edition.GetExcelData("", "x';delete", "", "BackEndTests").Rows);
+            // Unfiltered, its given statement reaches the database, which refuses it: the outer select names columns its derived table lacks.
+            Assert.Throws<System.Data.SqlClient.SqlException>(() => edition.GetExcelData("", "", "", "BackEndTests"));
+        }
+
+        [Fact]
         public void FactoryCreatesEveryEditionByItsClassNameAndNothingElse()
         {
             var editions = typeof(BaseWEBEditionName).Assembly.GetTypes()
