@@ -514,7 +514,7 @@ namespace CalmeVik
             }
             DataTable dt1 = new DataTable();
 
-            strsqlstr = " SELECT Name FROM sysdatabases ORDER BY ReportingTime asc";
+            strsqlstr = " SELECT Name FROM sysdatabases ORDER BY crdate asc";
             dt1 = set.sysdatabases(strsqlstr).Copy();
 
 

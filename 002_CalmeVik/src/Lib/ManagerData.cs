@@ -78,9 +78,28 @@ namespace CalmeVik
     public class SetIntercalate
     {
         /// <summary>Runs a query on the SQLite file of the versions (PubClass.sqlitedb), which lists the editions.</summary>
-        public DataTable GetListData(string sql) { return Db.Lite(CalmeVik.PubClass.PubClass.sqlitedb, sql); }
+        public DataTable GetListData(string sql) { EditionLists(); return Db.Lite(CalmeVik.PubClass.PubClass.sqlitedb, sql); }
 
-        public DataTable GetTypeListData(string sql) { return Db.Lite(CalmeVik.PubClass.PubClass.sqlitedb, sql); }
+        public DataTable GetTypeListData(string sql) { EditionLists(); return Db.Lite(CalmeVik.PubClass.PubClass.sqlitedb, sql); }
+
+        /// <summary>Creates the edition lists where they are missing, as IIS_List is created: Edition_name holds each edition
+        /// that the web edition factory (WEBEditionNameManger) creates by its class name, under the type of its family (the
+        /// class it comes from below BaseWEBEditionName), and Edition_type those families.</summary>
+        static void EditionLists()
+        {
+            string cs = CalmeVik.PubClass.PubClass.sqlitedb;
+            Db.Lite(cs, "create table if not exists Edition_type(CodeDescribe text,belong text)");
+            Db.Lite(cs, "create table if not exists Edition_name(Uidentity text,belong text,type text)");
+            if (Db.Lite(cs, "select count(*) from Edition_type").Rows[0][0].ToString() != "0") return;
+            Type root = typeof(DBUtility.WEBEditionName.BaseWEBEditionName);
+            foreach (Type t in root.Assembly.GetTypes().Where(t => t.Namespace == root.Namespace && !t.IsAbstract && !t.IsNested && t.IsSubclassOf(root)).OrderBy(t => t.Name))
+            {
+                Type family = t;
+                while (family.BaseType != root) family = family.BaseType;
+                Db.Lite(cs, "insert into Edition_name(Uidentity,belong,type) values(@p0,@p0,@p1)", t.Name, family.Name);
+            }
+            Db.Lite(cs, "insert into Edition_type(CodeDescribe,belong) select distinct type,type from Edition_name order by type");
+        }
 
         public DataTable sysdatabases(string sql) { return Db.Table(Db.On("master"), sql); }
 
