@@ -174,7 +174,7 @@ namespace CalmeVik
                             PubClass.PubClass.ShowEditionName = this.dataGridView1.SelectedRows[0].Cells["captionname"].Value.ToString();
                             PubClass.PubClass.SqlDbs = this.dataGridView1.SelectedRows[0].Cells["sqlName"].Value.ToString();
                             //存xml文件
-                            bool i = Code.XmlSettingsFile.UpdateXml(PubClass.PubClass.IisVirtualName, PubClass.PubClass.SqlDbs, "Virtual");
+                            bool i = Code.XmlSettingsFile.UpdateXml("//appSettings//SqlDbs", PubClass.PubClass.SqlDbs, "Virtual");
                             Code.XmlSettingsFile.UpdateXml("edition", PubClass.PubClass.EditionTypee, "Virtual");
                              
 

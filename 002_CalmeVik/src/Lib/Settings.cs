@@ -9,8 +9,9 @@ namespace CalmeVik
         public static string Get(string key) { return ConfigurationManager.AppSettings[key]; }
     }
 
-    /// <summary>The program's names and version (from the config) and the XML settings files: XmlType "value" selects
-    /// VirtualPath.Config, any other config.xml.</summary>
+    /// <summary>The program's names and version (from the config) and the XML settings files: XmlType "config.xml" selects
+    /// config.xml (the tray's start settings), any other ("value", "Virtual", ".\\VirtualPath.Config") VirtualPath.Config
+    /// (the database settings and the current account set).</summary>
     public static class Sql
     {
         public static readonly string UserP = AppSetting.Get("Sql.UserP");
@@ -18,10 +19,10 @@ namespace CalmeVik
         public static readonly string SerItemName = AppSetting.Get("Sql.SerItemName");
         public static readonly string SerVer = AppSetting.Get("Sql.SerVer");
         public static readonly string SerEdition = AppSetting.Get("Sql.SerEdition");
-        public const string xmlPath = "config.xml";
-        public const string Filter = "config.xml";
-        public const string configurePath = "value";
-        public const string configurePath1 = "VirtualPath.Config";
+        public const string xmlPath = "VirtualPath.Config";
+        public const string Filter = "VirtualPath.Config";
+        public const string configurePath = "config.xml";
+        public const string configurePath1 = "config.xml";
     }
 
     /// <summary>The licence server's address, its SOAP method and argument names, its replies and the messages.</summary>

@@ -38,8 +38,6 @@ namespace CalmeVik.PubClass
 
         public static string Virtuallnamee = string.Empty;    //服务类型
 
-        public static string IisVirtualName { get { return Virtuallnamee; } }
-
         public static string SqlDbs = string.Empty;
 
         public static string SqlServer = string.Empty;
