@@ -138,6 +138,7 @@ sealed partial class Session
         Exec("PRAGMA journal_mode=WAL");
         Exec("CREATE TEMP VIEW sysobjects AS SELECT rowid AS id, name, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE type END AS xtype FROM sqlite_master");
         Exec("CREATE TEMP VIEW syscolumns AS SELECT m.rowid AS id, p.name AS name, p.type AS type FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type IN ('table','view')");
+        Exec("CREATE TEMP VIEW sys_views AS SELECT rowid AS object_id, name FROM sqlite_master WHERE type = 'view'");
         Exec("CREATE TEMP TABLE sysdatabases (name TEXT, crdate TEXT)");
         foreach (string f in Directory.GetFiles(Path.GetDirectoryName(defaultDb), "*.db"))
             using (var cmd = conn.CreateCommand())

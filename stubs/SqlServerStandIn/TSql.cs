@@ -50,6 +50,8 @@ static class TSql
         if (s != before) s = Regex.Replace(s, @",\s*(CONSTRAINT\s+\S+\s+)?PRIMARY\s+KEY\s+(NON)?(CLUSTERED\s*)?\([^()]*\)", "", I);
         s = Regex.Replace(s, @"\b(NON)?CLUSTERED\b|\bON\s+""PRIMARY""", "", I);
         s = Regex.Replace(s, @"\bTRUNCATE\s+TABLE\b", "DELETE FROM", I);
+        s = Regex.Replace(s, @"(?<!\bON\s+)\bDELETE\s+(?!FROM\b|ON\b)(?=[""\w])", "DELETE FROM ", I);
+        s = Regex.Replace(s, @"\bsys\s*\.\s*views\b", "sys_views", I);
         s = Conversions(s);
         s = Concatenation(s, prms);
         s = Limits(s);
