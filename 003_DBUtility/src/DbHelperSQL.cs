@@ -214,7 +214,7 @@ namespace DBUtility
             });
         }
 
-        static int ToInt(object o) { return o == null ? 0 : Convert.ToInt32(o); }
+        static int ToInt(object o) { return o == null || o == DBNull.Value ? 0 : Convert.ToInt32(o); }
 
         /// <summary>"insert into table (cols) values (@cols)" from the dictionary, the values as parameters.</summary>
         public static int InsertRow(string conn, string table, IDictionary<string, object> values)
@@ -267,7 +267,8 @@ namespace DBUtility
         public static object ExecuteScalar(string conn, string sql) { return Scalar(conn, CommandType.Text, sql, null); }
         public static object Value(string conn, string sql) { return Scalar(conn, CommandType.Text, sql, null); }
         public static int ExecuteSql_Scalar(string conn, string sql) { return ToInt(Scalar(conn, CommandType.Text, sql, null)); }
-        public static int GetCount(string conn, string sql) { return ToInt(Scalar(conn, CommandType.Text, sql, null)); }
+        /// <summary>The first cell when the statement gives a row (a count), else the rows it changed (an update or delete).</summary>
+        public static int GetCount(string conn, string sql) { QueryDataSet ds = Execute(conn, CommandType.Text, sql, null); return ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0 ? ToInt(ds.Tables[0].Rows[0][0]) : Math.Max(ds.RecordsAffected, 0); }
         public static int GetCount(string sql) { return ToInt(Scalar(null, CommandType.Text, sql, null)); }
         public static bool Exists(string conn, string sql) { return ToInt(Scalar(conn, CommandType.Text, sql, null)) != 0; }
 
