@@ -15,6 +15,12 @@ namespace EVTAVIA.Controllers
             get { return LoginId; }
         }
 
+        /// <summary>The login's company: the code of its account set (XN_ZTB.firmId), as the session keeps it.</summary>
+        public string compid
+        {
+            get { return ZTCode; }
+        }
+
         /// <summary>The connection string of the login's account-set database.</summary>
         public string ConnectionString
         {

@@ -221,7 +221,7 @@ namespace EVTAVIA.Controllers
         /// <returns></returns>
         public ActionResult GetUnitName(string typeid)
         {
-            DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetUnitName(typeid, DBName);
+            DataTable dt = WLT_promotion_BLL.bll.GetUnitNameById(loginid, typeid,base.compid);
             string temp = string.Empty;
             // A null or empty table falls through to the "not found" reply.
             if (dt!=null)
