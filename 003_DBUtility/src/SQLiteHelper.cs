@@ -10,7 +10,8 @@ namespace DBUtility
 {
     /// <summary>
     /// SQLite access over System.Data.SQLite. A connection argument is a connection string, the name of a
-    /// configured connection string, or a database file (a relative path is taken from the program's folder).
+    /// configured connection string, or a database file (a relative path is taken from the folder that appSettings
+    /// "SQLiteFolder" names, its %VARIABLES% expanded, else from the program's folder).
     /// </summary>
     public partial class SQLiteHelper
     {
@@ -26,7 +27,8 @@ namespace DBUtility
             if (dbNameOrConnection.Contains("=")) return dbNameOrConnection;
             ConnectionStringSettings cs = ConfigurationManager.ConnectionStrings[dbNameOrConnection];
             if (cs != null) return cs.ConnectionString;
-            return "Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dbNameOrConnection);
+            string folder = ConfigurationManager.AppSettings["SQLiteFolder"];
+            return "Data Source=" + Path.Combine(string.IsNullOrEmpty(folder) ? AppDomain.CurrentDomain.BaseDirectory : Environment.ExpandEnvironmentVariables(folder), dbNameOrConnection);
         }
 
         public static string GetConnection(string dbName) { return GetConnectionString(dbName); }
