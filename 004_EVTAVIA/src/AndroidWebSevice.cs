@@ -113,7 +113,7 @@ namespace EVTAVIA
                 }
                 #endregion
 
-                return JsonConvert.SerializeObject(new DBUtility.PhoneInterface.Belrator_UserKaoQin().SubmitUserKaoQin(jk.CompanyId, jk.DepartmentId, jk.Userid, jk.DasseinType, jk.Dlongitude, jk.Dlatitude, jk.Daddress, jk.Dsay, FilePath, FilePath2, FilePath3, jk.PhoneModel, jk.PhoneImei));
+                return JsonConvert.SerializeObject(new BLL.Interface.Belrator_UserKaoQin().SubmitUserKaoQin(jk.CompanyId, jk.DepartmentId, jk.Userid, jk.DasseinType, jk.Dlongitude, jk.Dlatitude, jk.Daddress, jk.Dsay, FilePath, FilePath2, FilePath3, jk.PhoneModel, jk.PhoneImei));
             }
             catch (Exception ex)
             {
@@ -138,7 +138,7 @@ namespace EVTAVIA
         public string GetUserKaoQinState(string BelratorValue)
         {
             GetUserKaoQinState jk = (GetUserKaoQinState)SerializeHelper.WebJsonToEntitys(BelratorValue, typeof(Model.JsonClass.GetUserKaoQinState));
-            return JsonConvert.SerializeObject(new DBUtility.PhoneInterface.Belrator_UserKaoQin().GetUserKaoQinState(jk.CompanyId, jk.Userid));
+            return JsonConvert.SerializeObject(new BLL.Interface.Belrator_UserKaoQin().GetUserKaoQinState(jk.CompanyId, jk.Userid));
         }
         #endregion
 
@@ -159,7 +159,7 @@ namespace EVTAVIA
         public string SubmitKaoQinSay(string BelratorValue)
         {
             SubmitKaoQinSay jk = (SubmitKaoQinSay)SerializeHelper.WebJsonToEntitys(BelratorValue, typeof(Model.JsonClass.SubmitKaoQinSay));
-            DBUtility.PhoneInterface.Belrator_UserKaoQin userkaoqin = new DBUtility.PhoneInterface.Belrator_UserKaoQin();
+            BLL.Interface.Belrator_UserKaoQin userkaoqin = new BLL.Interface.Belrator_UserKaoQin();
             List<ReturnList> returnModelList = new List<ReturnList>();
             return JsonConvert.SerializeObject(userkaoqin.SubmitKaoQinSay(jk.CompanyId, jk.Userid, jk.WorkType, jk.DasseinId, jk.Dsay, jk.Ddate));
         }
@@ -181,7 +181,7 @@ namespace EVTAVIA
         public string GetUserKaoQinList(string BelratorValue)
         {
             GetUserKaoQinList jk = (GetUserKaoQinList)SerializeHelper.WebJsonToEntitys(BelratorValue, typeof(Model.JsonClass.GetUserKaoQinList));
-            return JsonConvert.SerializeObject(new DBUtility.PhoneInterface.Belrator_UserKaoQin().GetUserKaoQinList(jk.CompanyId, jk.Userid, jk.Year, jk.Month, jk.Day, jk.PageIndex, jk.PageSize));
+            return JsonConvert.SerializeObject(new BLL.Interface.Belrator_UserKaoQin().GetUserKaoQinList(jk.CompanyId, jk.Userid, jk.Year, jk.Month, jk.Day, jk.PageIndex, jk.PageSize));
         }
         #endregion
     }

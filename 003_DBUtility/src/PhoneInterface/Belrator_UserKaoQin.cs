@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
                                                   new SqlParameter("@Say", Say ?? ""),
                                                   new SqlParameter("@Saytime", Date ?? ""),
                                                   new SqlParameter("@Sayer", LoginID ?? ""),
-                                                  new SqlParameter("@Id", SignType ?? "")
+                                                  new SqlParameter("@Id", SignID ?? "")
                                               };
 
                 strcount .Append(" Update czytkqr set Say =@Say,Saytime =@Saytime,Sayer =@Sayer     where Id =@Id        ");
