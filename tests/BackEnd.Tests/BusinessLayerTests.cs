@@ -45,5 +45,13 @@ namespace BackEnd.Tests
             Assert.True(cusstock.Delete(db, "B'01"));
             Assert.False(cusstock.Exists(db, "B'01"));
         }
+
+        // The Pigeon web method looks up the phone's push binding through 003's Pigeon, whose SQL is hidden: it stops there.
+        [Fact]
+        public void PushBindingIsLookedUpThroughTheDataLayer()
+        {
+            var e = Assert.Throws<Support.HiddenLiteralException>(() => DAL.InterfaceFactory.CreateBLL().isPidExist("{\"dbName\":\"KQ\"}", DateTime.Now, new Model.Pigeon { PID = "7" }));
+            Assert.Contains("StringTable(2654629)", e.Message);
+        }
     }
 }

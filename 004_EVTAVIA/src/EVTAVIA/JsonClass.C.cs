@@ -28,7 +28,7 @@ namespace EVTAVIA
             public string event_type { get; set; } public string date { get; set; } public string range { get; set; } public string incom { get; set; }
             public string outcome { get; set; } public string incomDate { get; set; } public string outcomeDate { get; set; }
         }
-        public class PigeonRootObject { public string LID { get; set; } public string DID { get; set; } public string ET { get; set; } public string MID { get; set; } public string LoginName { get; set; } public string Status { get; set; } }
+        public class PigeonRootObject { public string dbName { get; set; } public string LID { get; set; } public string DID { get; set; } public string ET { get; set; } public string MID { get; set; } public string LoginName { get; set; } public string Status { get; set; } }
         public class GetTodaySaleInfoRootObject { public string phone_number { get; set; } public string mentid { get; set; } public string LoginStatus { get; set; } public string superMarketID { get; set; } public string personID { get; set; } }
         public class LogUpdatePwdRootObject { public string phone_number { get; set; } public string recently_pass_word { get; set; } public string new_pass_word { get; set; } public string confirm_pass_word { get; set; } }
         public class MyCustomerNetworkRootObject
