@@ -49,38 +49,39 @@ namespace Holders
     public static class VelvetNook { public static string Call(PhoneCheckedRootObject o) { throw Hidden.Member("VelvetNook"); } }
     public static class InstanceHolder20 { public static string Call(PhoneCheckedRootObject o) { throw Hidden.Member("InstanceHolder20"); } }
 
-    // GetDealersBusinessInReport: the request's fields passed to DealersGetList (DbName, EditionName, SortID, ...); only BillType is named in 003's request type.
+    // GetDealersBusinessInReport: the request's fields passed to DealersGetList (DbName, EditionName, SortID, ...), each the one its parameter names.
     public static class ReportValueHolder13 { public static string Call(GetBusinessInReportRootObject o) { return o.BillType; } }
-    public static class InstanceHolder0782 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder0782"); } }
-    public static class InstanceHolder1068 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder1068"); } }
-    public static class InstanceHolder0547 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder0547"); } }
-    public static class SelfHolder104 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("SelfHolder104"); } }
-    public static class InstanceHolder0157 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder0157"); } }
-    public static class Holder083 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("Holder083"); } }
-    public static class InstanceHolder1126 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder1126"); } }
-    public static class FrostNook { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("FrostNook"); } }
-    public static class InstanceHolder1069 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder1069"); } }
-    public static class InstanceHolder0293 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder0293"); } }
-    public static class InstanceHolder0163 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder0163"); } }
-    public static class ReportValueHolder14 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("ReportValueHolder14"); } }
-    public static class InstanceHolder06 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder06"); } }
-    public static class InstanceHolder1016 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder1016"); } }
-    public static class SilverReef { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("SilverReef"); } }
-    public static class InstanceHolder0065 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder0065"); } }
-    public static class SilverKiln { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("SilverKiln"); } }
-    public static class InstanceHolder1138 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder1138"); } }
-    public static class ReportValueHolder21 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("ReportValueHolder21"); } }
-    public static class InstanceHolder1443 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("InstanceHolder1443"); } }
-    public static class ReportValueHolder23 { public static string Call(GetBusinessInReportRootObject o) { throw Hidden.Member("ReportValueHolder23"); } }
+    public static class InstanceHolder0782 { public static string Call(GetBusinessInReportRootObject o) { return o.DbName; } }
+    public static class InstanceHolder1068 { public static string Call(GetBusinessInReportRootObject o) { return o.EditionName; } }
+    public static class InstanceHolder0547 { public static string Call(GetBusinessInReportRootObject o) { return o.SortID; } }
+    public static class SelfHolder104 { public static string Call(GetBusinessInReportRootObject o) { return o.STypeID_; } }
+    public static class InstanceHolder0157 { public static string Call(GetBusinessInReportRootObject o) { return o.IsBusiness; } }
+    public static class Holder083 { public static string Call(GetBusinessInReportRootObject o) { return o.BTypeID_; } }
+    public static class InstanceHolder1126 { public static string Call(GetBusinessInReportRootObject o) { return o.ETypeID_; } }
+    public static class FrostNook { public static string Call(GetBusinessInReportRootObject o) { return o.ETypeID2_; } }
+    public static class InstanceHolder1069 { public static string Call(GetBusinessInReportRootObject o) { return o.KTypeID_; } }
+    public static class InstanceHolder0293 { public static string Call(GetBusinessInReportRootObject o) { return o.DTypeID_; } }
+    public static class InstanceHolder0163 { public static string Call(GetBusinessInReportRootObject o) { return o.BillCode; } }
+    public static class ReportValueHolder14 { public static string Call(GetBusinessInReportRootObject o) { return o.Comment; } }
+    public static class InstanceHolder06 { public static string Call(GetBusinessInReportRootObject o) { return o.BeginDate; } }
+    public static class InstanceHolder1016 { public static string Call(GetBusinessInReportRootObject o) { return o.EndDate; } }
+    public static class SilverReef { public static string Call(GetBusinessInReportRootObject o) { return o.JHBeginDate; } }
+    public static class InstanceHolder0065 { public static string Call(GetBusinessInReportRootObject o) { return o.JHEndDate; } }
+    public static class SilverKiln { public static string Call(GetBusinessInReportRootObject o) { return o.ZT; } }
+    public static class InstanceHolder1138 { public static string Call(GetBusinessInReportRootObject o) { return o.DJTQ; } }
+    public static class ReportValueHolder21 { public static string Call(GetBusinessInReportRootObject o) { return o.CountNub; } }
+    public static class InstanceHolder1443 { public static string Call(GetBusinessInReportRootObject o) { return o.UserID; } }
+    public static class ReportValueHolder23 { public static string Call(GetBusinessInReportRootObject o) { return o.PTypeID_; } }
 
-    // GetDealersBTypeAPTotalReport: the request's fields (DbName, EditionName, STypeID_, BTypeID_, CountNub, UserId, the token) and the data context whose connection string is set.
-    public static class InstanceHolder1117 { public static string Call(GetBTypeAPTotalReportRootObject o) { throw Hidden.Member("InstanceHolder1117"); } }
+    // GetDealersBTypeAPTotalReport: the request's fields passed to DealersGetList (DbName, EditionName, STypeID_, BTypeID_, CountNub, UserId); the token,
+    // the field set when BTypeID_ is empty and the data context whose connection string is set are hidden.
+    public static class InstanceHolder1117 { public static string Call(GetBTypeAPTotalReportRootObject o) { return o.DbName; } }
     public static class GlacierProvider { public static string Call(GetBTypeAPTotalReportRootObject o) { throw Hidden.Member("GlacierProvider"); } }
-    public static class SilverDune { public static string Call(GetBTypeAPTotalReportRootObject o) { throw Hidden.Member("SilverDune"); } }
-    public static class InstanceHolder0288 { public static string Call(GetBTypeAPTotalReportRootObject o) { throw Hidden.Member("InstanceHolder0288"); } }
-    public static class InstanceHolder0927 { public static string Call(GetBTypeAPTotalReportRootObject o) { throw Hidden.Member("InstanceHolder0927"); } }
-    public static class InstanceHolder0086 { public static string Call(GetBTypeAPTotalReportRootObject o) { throw Hidden.Member("InstanceHolder0086"); } }
-    public static class SingletonHolder044 { public static string Call(GetBTypeAPTotalReportRootObject o) { throw Hidden.Member("SingletonHolder044"); } }
+    public static class SilverDune { public static string Call(GetBTypeAPTotalReportRootObject o) { return o.BTypeID_; } }
+    public static class InstanceHolder0288 { public static string Call(GetBTypeAPTotalReportRootObject o) { return o.EditionName; } }
+    public static class InstanceHolder0927 { public static string Call(GetBTypeAPTotalReportRootObject o) { return o.STypeID_; } }
+    public static class InstanceHolder0086 { public static string Call(GetBTypeAPTotalReportRootObject o) { return o.CountNub; } }
+    public static class SingletonHolder044 { public static string Call(GetBTypeAPTotalReportRootObject o) { return o.UserId; } }
     public static class InstanceHolder0322 { public static void Call(GetBTypeAPTotalReportRootObject o, string value) { throw Hidden.Member("InstanceHolder0322"); } }
     public static class InstanceHolder0644 { public static dynamic Invoke() { throw Hidden.Member("InstanceHolder0644"); } }
 }

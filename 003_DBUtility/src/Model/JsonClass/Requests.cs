@@ -313,10 +313,16 @@ namespace Model.JsonClass
         public int AccID { get; set; }
         public string BeginDate { get; set; }
         public string BillPropertyStr { get; set; }
+        public string BTypeID_ { get; set; }
         public string CheckPayIsNoShow { get; set; }
         public string CheckReceiveIsNoShow { get; set; }
+        public string CountNub { get; set; }
+        public string DbName { get; set; }
+        public string EditionName { get; set; }
         public string EndDate { get; set; }
         public int OrgID { get; set; }
+        public string STypeID_ { get; set; }
+        public string UserId { get; set; }
     }
     public class GetBtypeSignRootObject
     {
@@ -380,19 +386,40 @@ namespace Model.JsonClass
         public string AndroidYanZhengFlag { get; set; }
         public string BackBillModiDate { get; set; }
         public string BackUserName { get; set; }
+        public string BeginDate { get; set; }
+        public string BillCode { get; set; }
         public string BillModiDate { get; set; }
         public string BillType { get; set; }
+        public string BTypeID_ { get; set; }
+        public string Comment { get; set; }
+        public string CountNub { get; set; }
         public string DataID { get; set; }
         public string Date { get; set; }
+        public string DbName { get; set; }
+        public string DJTQ { get; set; }
+        public string DTypeID_ { get; set; }
+        public string EditionName { get; set; }
+        public string EndDate { get; set; }
+        public string ETypeID2_ { get; set; }
+        public string ETypeID_ { get; set; }
         public string Flag { get; set; }
         public string HuoHao { get; set; }
+        public string IsBusiness { get; set; }
         public string IsShenHe { get; set; }
         public string IsYanShou { get; set; }
+        public string JHBeginDate { get; set; }
+        public string JHEndDate { get; set; }
         public string KeHuID { get; set; }
+        public string KTypeID_ { get; set; }
         public string PageNum { get; set; }
         public string PageSize { get; set; }
+        public string PTypeID_ { get; set; }
         public string ShopID { get; set; }
+        public string SortID { get; set; }
+        public string STypeID_ { get; set; }
+        public string UserID { get; set; }
         public string UserName { get; set; }
+        public string ZT { get; set; }
     }
     public class GetComNoticeRootObject
     {
