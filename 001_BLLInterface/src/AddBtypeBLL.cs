@@ -24,9 +24,9 @@ namespace BLL.Interface
             BasePhoneInterface BasePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(DbName);
             List<LookBtypee> LookBtypeeordes = new List<LookBtypee>();
             DataTable GetBasePhoneInterfaceData = BasePhoneInterface.GetData(DbName, BTypeid);
-            // Only every fifth row is read: with 12 rows, rows 0, 5 and 10 give three entries. The
+            // Every row is read: with 12 rows, the result holds twelve entries. The
             // row needs at least six columns.
-            for (int i = 0; i < GetBasePhoneInterfaceData.Rows.Count; i+=5)
+            for (int i = 0; i < GetBasePhoneInterfaceData.Rows.Count; i++)
             {
                 LookBtypeeordes.Add(new LookBtypee {              
                     Image1 = GetBasePhoneInterfaceData.Rows[i][0].ToString().Trim() + GetBasePhoneInterfaceData.Rows[i][1].ToString().Trim(),
