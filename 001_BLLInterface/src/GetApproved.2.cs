@@ -68,7 +68,7 @@ namespace BLL.Interface
                 endCount = Rowcount;
             }
 
-            for (int i = startCount; i < endCount; i++)
+            for (int i = startCount - 1; i < endCount; i++)
             {
                 // A name matching no case adds nothing for that row, so such a caller always gets
                 // an empty list.
