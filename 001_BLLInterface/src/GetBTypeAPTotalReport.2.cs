@@ -364,7 +364,7 @@ namespace BLL.Interface
                       }
                       else if (row["BillName"].ToString() == "BILL_09")
                       {
-                          row["TYPE_COLUMN_2"] = "TYPE_09";
+                          row["付款单型态"] = "TYPE_09";
                       }
                       else if (row["BillName"].ToString() == "BILL_27")
                       {
@@ -490,7 +490,7 @@ namespace BLL.Interface
                       }
                       else if (row["BillName"].ToString() == "BILL_09")
                       {
-                          row["TYPE_COLUMN_2"] = "TYPE_09";
+                          row["付款单型态"] = "TYPE_09";
                       }
                       else if (row["BillName"].ToString() == "BILL_11")
                       {

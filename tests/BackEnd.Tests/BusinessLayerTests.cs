@@ -53,5 +53,16 @@ namespace BackEnd.Tests
             var e = Assert.Throws<Support.HiddenLiteralException>(() => DAL.InterfaceFactory.CreateBLL().isPidExist("{\"dbName\":\"KQ\"}", DateTime.Now, new Model.Pigeon { PID = "7" }));
             Assert.Contains("StringTable(2654629)", e.Message);
         }
+
+        // GetBillTypesaleName: in the 60 to 66 group the ninth bill name fills the payment-type column like the others.
+        [Fact]
+        public void PaymentTypeOfTheNinthBillIsFilled()
+        {
+            var dt = new System.Data.DataTable();
+            dt.Columns.Add("BillName");
+            dt.Rows.Add("BILL_09");
+            new BLL.Interface.GetBTypeAPTotalReport().GetBillTypesaleName("EDITION_60", dt);
+            Assert.Equal("TYPE_09", dt.Rows[0]["付款单型态"]);
+        }
     }
 }
