@@ -59,9 +59,9 @@ namespace BLL.Interface
             // Clamping end keeps the loop from indexing past the last row.
             if (end > iCount)
                 end = iCount;
-            // The index advances by dPageSize, so only every dPageSize-th row between start and
+            // The index advances by one, so every row between start and
             // end is taken.
-            for (int i = start; i < end; i += Common.dPageSize)
+            for (int i = start; i < end; i++)
             {
                 BTypeAPTotalReport Model = new BTypeAPTotalReport();
                 Model.FBillerName_Dealer = dt.Rows[i]["FBillerName_Dealer"].ToString().Trim();
@@ -109,7 +109,7 @@ namespace BLL.Interface
                 return rptList;
             if (end > iCount)
                 end = iCount;
-            for (int i = start; i < end; i += Common.dPageSize)
+            for (int i = start; i < end; i++)
             {
                 BTypeAPTotalReport Model = new BTypeAPTotalReport();
                 Model.FBillerName_Dealer = dt.Rows[i]["FBillerName_Dealer"].ToString().Trim();
