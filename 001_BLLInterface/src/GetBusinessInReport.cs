@@ -163,15 +163,15 @@ namespace BLL.Interface
             }
             else
             {
-                // For pages after the first, the window is 8 rows wide and starts 12 rows earlier
-                // than 8 × (page − 1). For example, page 3 gives StartNum 4 and EndNum 12, so rows
-                // 4 and 8 are read. Page 4 gives 12 and 20, so rows 12 and 16 are read.
-                StartNum = 8 * (num - 1) - 4 - 8;
-                EndNum = 8 * num - 4 - 8;
+                // For pages after the first, the window is 8 rows wide and starts 4 rows earlier
+                // than 8 × (page − 1). For example, page 2 gives StartNum 4 and EndNum 12, so rows
+                // 4 to 11 are read. Page 3 gives 12 and 20, so rows 12 to 19 are read.
+                StartNum = 8 * (num - 1) - 4;
+                EndNum = 8 * num - 4;
             }
-            // A start beyond the row count returns an empty list. A start equal to the row count
-            // also yields nothing, because the loop condition fails at once.
-            if (StartNum > xx)
+            // A start beyond the row count, or before the first row, returns an empty list. A start
+            // equal to the row count also yields nothing, because the loop condition fails at once.
+            if (StartNum > xx || StartNum < 0)
             {
                 return reVal;
             }
@@ -181,9 +181,9 @@ namespace BLL.Interface
             {
                 EndNum = xx;
             }
-            // Only every fourth row in the window becomes an entry. Page 1 therefore yields at
-            // most one entry (row 0), and later pages yield at most two.
-            for (int i = StartNum; i < EndNum; i += 4)
+            // Every row in the window becomes an entry. Page 1 therefore yields at most four
+            // entries, and later pages at most eight.
+            for (int i = StartNum; i < EndNum; i++)
             {
                 reVal.Add(new BusinessInReport
                 {
