@@ -42,18 +42,18 @@ namespace BLL.Interface
 
            if (NowPageCounts == 1)
            {
-               Nowp_end = 50;
-               Nowp_start = 1;
+               Nowp_end = 0;
+               Nowp_start = 50;
 
            }
            else
            {
 
                // From page 2 on, Nowp_end holds the first row index and Nowp_start the exclusive
-               // upper bound. Page n reads rows 50n-100 up to 50n-51, so page 2 gives rows 0-49
-               // and page 3 gives rows 50-99.
-               Nowp_end = 50 * (NowPageCounts - 1) - 1 - (50 - 1);
-               Nowp_start = 50 * NowPageCounts - 1 - (50 - 1);           
+               // upper bound. Page n reads rows 50n-50 up to 50n-1, so page 2 gives rows 50-99
+               // and page 3 gives rows 100-149.
+               Nowp_end = 50 * (NowPageCounts - 1);
+               Nowp_start = 50 * NowPageCounts;           
            
            }
 
