@@ -70,9 +70,9 @@ namespace BLL.Interface
             else
             {
                 // For any value other than 50, pages are ten rows wide and begin at index (Size -
-                // 1) * 10 + 1. For example, 1 reads indexes 1 to 10 and 2 reads 11 to 20.
-                MinLimit = (Size - 1) * 10 + 1;
-                MaxLimit = Size * 10 + 1;
+                // 1) * 10. For example, 1 reads indexes 0 to 9 and 2 reads 10 to 19.
+                MinLimit = (Size - 1) * 10;
+                MaxLimit = Size * 10;
             }
             // This returns null rather than an empty list when the page starts past the last row.
             // If the start equals the row count, the loop does not run and an empty list is
