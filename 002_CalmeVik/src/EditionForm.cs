@@ -168,13 +168,20 @@ namespace CalmeVik
 					// than from the grid.
 					bool rs = XmlSettingsFile.UpdateXml("//appSettings//SqlDbs", PubClass.PubClass.SqlDbs, @".\\VirtualPath.Config");
 					bool aa = XmlSettingsFile.UpdateXml("NumberColor", PubClass.PubClass.EditionTypee, @".\\VirtualPath.Config");
-					rs = XmlSettingsFile.UpdateXml("//appSettings//EditionName", PubClass.PubClass.EditionName, @".\\VirtualPath.Config");
+					rs &= XmlSettingsFile.UpdateXml("//appSettings//EditionName", PubClass.PubClass.EditionName, @".\\VirtualPath.Config");
 					bool bb = XmlSettingsFile.UpdateXml("ashownumbername", PubClass.PubClass.ShowEditionName, @".\\VirtualPath.Config");
-					rs = XmlSettingsFile.UpdateXml("//appSettings//IfOptZT", "1", @".\\VirtualPath.Config");
+					rs &= XmlSettingsFile.UpdateXml("//appSettings//IfOptZT", "1", @".\\VirtualPath.Config");
+					if (!(rs && aa && bb))
+					{
+						MessageBox.Show("修改局点失败");
+						return;
+					}
 					PubClass.PubClass.IfOptZT = "1";
 				}
 				catch
 				{
+					MessageBox.Show("修改局点失败");
+					return;
 				}
 				DialogResult result = MessageBox.Show("修改局点成功,请启动相应的程序");
 				try
