@@ -268,8 +268,9 @@ namespace CalmeVik
                             string virName = dg_VirtualList.SelectedRows[0].Cells["Name"].Value.ToString().Trim();
                             string virPath = dg_VirtualList.SelectedRows[0].Cells["PATH"].Value.ToString().Trim();
                             string virdel = dg_VirtualList.SelectedRows[0].Cells["WEBROOT"].Value.ToString().Trim();
-                            // The IIS directory is removed first. Only when that succeeds are the
-                            // list record, the files and the virtual data removed, in that order.
+                            // The IIS directory is removed first. Only when that succeeds, or the
+                            // directory no longer exists, are the list record, the files and the
+                            // virtual data removed, in that order.
                             returnValue returnint = IISManger.deleteVirtualDirectory(virName);
                             if (returnint == WltIISManger.returnValue.DELIISSUCCESS)
                             {
@@ -292,8 +293,15 @@ namespace CalmeVik
                                 if (returnint == returnValue.APPPOOLNOTEXITS)
                                 {
                                     DialogResult resultsv = MessageBox.Show("虚拟目录在IIS不存在，点击确定直接删除版本!");
-                                    btn_Delete.Enabled = true;
-                                    return;
+                                    IIS_List ilist = new IIS_List();
+                                    bool s = ilist.Delete(virdel);
+                                    FileDirectoryUtility.DeleteFiles(virPath, true);
+                                    try
+                                    {
+                                        bool delt = new WlgjDAL.Belrator_zt().DelVirtualData(virName);
+                                    }
+                                    catch
+                                    { }
                                 }
                                 else
                                     if (returnint == returnValue.APPPOOLBUSY)
