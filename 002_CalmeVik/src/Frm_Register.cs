@@ -138,7 +138,8 @@ namespace CalmeVik
             {
                 virtulname.DataSource = dt;
                 virtulname.DisplayMember = "Virtuall_name";
-                virtulname.SelectedIndex = 0;
+                int nameIndex = virtulname.FindStringExact(virtulnamee);
+                virtulname.SelectedIndex = nameIndex >= 0 ? nameIndex : 0;
             }
         }
 
