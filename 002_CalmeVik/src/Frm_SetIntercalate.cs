@@ -56,13 +56,12 @@ namespace CalmeVik
                 var str = XmlSettingsStore.GetXml("configuration/SqlServer", "value");
                 var str1 = XmlSettingsStore.GetXml("configuration/SqlUser", "value");
                 var str2 = XmlSettingsStore.GetXml("configuration/SqlPwd", "value");
-                // When no address was passed in, the boxes are changed only if the stored server
-                // is blank. Any read failure leaves the designer defaults in place.
+                // When no address was passed in, the stored values are shown, with the default
+                // address if the stored server is blank. Any read failure leaves the designer defaults in place.
                 if (ip == "")
                 {
-                    if (str.ToString().Trim() == "")
                     {
-                        serverTextBox.Text = "127.0.0.1";
+                        serverTextBox.Text = str.ToString().Trim() == "" ? "127.0.0.1" : str;
                         userTextBox.Text = str1;
                         pwdTextBox.Text = str2;
                     }
