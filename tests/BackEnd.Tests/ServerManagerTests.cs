@@ -47,6 +47,16 @@ namespace BackEnd.Tests
             Assert.Equal("admin", PubLogin.GetLoginUser().Rows[0]["WloginName"]);
         }
 
+        // Saving the database settings creates the server manager's own database SqlDB where the server lacks it.
+        [Fact]
+        public void CreateSqlDataCreatesTheDatabaseSqlDB()
+        {
+            StandIn.EnsureStarted();
+            Maticsoft.DBUtility.DbHelperSQL.connectionStringtext = "Data Source=127.0.0.1," + StandIn.Port + ";Initial Catalog=master;User ID=sa;Password=standin;Encrypt=False;Pooling=false";
+            InstallData.CreateSqlData(Path.GetTempPath());
+            Assert.Equal("1", Maticsoft.DBUtility.DbHelperSQL.Querytest("select COUNT(name) from master.dbo.sysdatabases where name='SqlDB'").Tables[0].Rows[0][0].ToString());
+        }
+
         // The add dialog lists the editions by type, each one an edition that the web edition factory creates.
         [Fact]
         public void AddDialogListsTheEditionsOfTheWebEditionFactory()

@@ -48,7 +48,7 @@ namespace CalmeVik.PubClass
                     // Single quotes are doubled so that a folder path containing an apostrophe
                     // stays inside the T-SQL string literals below.
                     string safePath = path == null ? null : path.Replace("'", "''");
-                    // The "use master " text is what fills every {0} placeholder, both in the
+                    // The database name SqlDB fills every {0} placeholder, both in the
                     // database name and in the data and log file names.
                     string StrSql = string.Format(@"CREATE DATABASE {0} 
                 on primary 
@@ -66,7 +66,7 @@ namespace CalmeVik.PubClass
                 size = 1mb,
                 maxsize = 20mb,
                 filegrowth = 1mb
-                )", Sql);
+                )", "SqlDB");
 
                     try
                     {
@@ -115,9 +115,12 @@ namespace CalmeVik.PubClass
                     foreach (DirectoryInfo dir in dirs)
                     {
                         String destinationDir = Path.Combine(destination.FullName, dir.Name);
-                        // The nested result is ignored, so only failures at this level make the
-                        // method return false.
-                        CopyDirectory(dir, new DirectoryInfo(destinationDir), copySubDirs);
+                        Directory.CreateDirectory(destinationDir);
+                        // A failure in a nested copy makes the method return false.
+                        if (!CopyDirectory(dir, new DirectoryInfo(destinationDir), copySubDirs))
+                        {
+                            return false;
+                        }
                     }
                 }
                 return true;
@@ -146,9 +149,9 @@ namespace CalmeVik.PubClass
             process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             process.StartInfo.RedirectStandardOutput = true;
             bool isde = process.Start();
-            // ReadToEnd blocks until netstat exits. The method returns false when the number
-            // appears anywhere in the output, and true otherwise.
-            if (process.StandardOutput.ReadToEnd().ToLower().IndexOf(port2.ToString()) >= 0)
+            // ReadToEnd blocks until netstat exits. The method returns false when a local
+            // address in the output ends with the port, and true otherwise.
+            if (IsPortListed(process.StandardOutput.ReadToEnd(), port2))
             {
                 process.Close();
                 return false;
@@ -158,6 +161,20 @@ namespace CalmeVik.PubClass
                 process.Close();
                 return true;
             }
+        }
+
+        private static bool IsPortListed(string output, int port)
+        {
+            string suffix = ":" + port.ToString();
+            foreach (string line in output.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length >= 2 && parts[1].EndsWith(suffix))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
