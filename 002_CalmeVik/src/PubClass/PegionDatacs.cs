@@ -325,7 +325,7 @@ namespace CalmeVik.PubClass
                                 for (int sendcount = 0; sendcount < sendusecidname.Rows.Count; sendcount++)
                                 {
                                     pushDemo = new PushHelper(sendusecidname.Rows[sendcount]["UserDevCid"].ToString(), page, out_trade_no);
-
+                                    string pushinfoname = pushDemo.DemoPushSingleAccount(page, e1.DatabaseName, edtionname, "", "", "", "", "", pingtab.Rows[0]["BillTypeName"].ToString(), sendusecidname.Rows[sendcount]["UserCode"].ToString(), page, out_trade_no).ToString();
                                 }
                             }
 
