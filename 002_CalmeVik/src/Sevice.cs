@@ -67,7 +67,7 @@ namespace CalmeVik
             //判断SqlServer是否已启动
             //启动数据库
 
-            ServiceController sc = new ServiceController(Convert.ToString(9931));
+            ServiceController sc = new ServiceController("MSSQLSERVER");
             if (InstallData.ExistSqlServerService())
             {
                 // Start is only tried when the SQL Server service exists and is stopped. If Start
@@ -152,7 +152,7 @@ namespace CalmeVik
                     // The extractor is started as a program with "x <archive> <target folder>" as
                     // its arguments.
                     p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                    p.StartInfo.Arguments = "x " + Application.StartupPath + @"\数据.rar"+" "+ Application.StartupPath + @"\data";//本机的
+                    p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\数据.rar" + "\" \"" + Application.StartupPath + @"\data" + "\"";//本机的
                     p.Start();
 
                     //创建桌面快捷方式
@@ -222,7 +222,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\3-data更新包.rar" + " " + OldFolder;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\3-data更新包.rar" + "\" \"" + OldFolder + "\"";
                         p.Start();
                         // The archive is deleted only after the extractor process has exited, so
                         // it is never removed while still being read.
@@ -258,7 +258,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\6-管理网站更新包.rar" + " " + OldFolder;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\6-管理网站更新包.rar" + "\" \"" + OldFolder + "\"";
                         p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\6-管理网站更新包.rar");
@@ -293,7 +293,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\5-医师APP网站更新包.rar" + " " + OldFolder;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\5-医师APP网站更新包.rar" + "\" \"" + OldFolder + "\"";
                         p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\5-医师APP网站更新包.rar");
@@ -326,7 +326,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\4-管理APP网站更新包.rar" + " " + OldFolder;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\4-管理APP网站更新包.rar" + "\" \"" + OldFolder + "\"";
                         p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\4-管理APP网站更新包.rar");
@@ -362,7 +362,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\2-解密工具更新包.rar" + " " + OldFolder;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\2-解密工具更新包.rar" + "\" \"" + OldFolder + "\"";
                         p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\2-解密工具更新包.rar");
@@ -384,7 +384,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\启动更新包.rar" + " " + Application.StartupPath;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\启动更新包.rar" + "\" \"" + Application.StartupPath + "\"";
                         bool bb = p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\启动更新包.rar");
@@ -401,7 +401,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\维护工具更新包.rar" + " " + Application.StartupPath;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\维护工具更新包.rar" + "\" \"" + Application.StartupPath + "\"";
                         bool bb = p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\维护工具更新包.rar");
@@ -418,7 +418,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\数据下载工具更新包.rar" + " " + Application.StartupPath;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\数据下载工具更新包.rar" + "\" \"" + Application.StartupPath + "\"";
                         p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\数据下载工具更新包.rar");
@@ -435,7 +435,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\表结构更新工具更新包.rar" + " " + Application.StartupPath;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\表结构更新工具更新包.rar" + "\" \"" + Application.StartupPath + "\"";
                         p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\表结构更新工具更新包.rar");
@@ -452,7 +452,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\历史数据恢复工具更新包.rar" + " " + Application.StartupPath;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\历史数据恢复工具更新包.rar" + "\" \"" + Application.StartupPath + "\"";
                         p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\历史数据恢复工具更新包.rar");
@@ -469,7 +469,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\Sqlite数据下载备份工具更新包.rar" + " " + Application.StartupPath;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\Sqlite数据下载备份工具更新包.rar" + "\" \"" + Application.StartupPath + "\"";
                         bool bb = p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\Sqlite数据下载备份工具更新包.rar");
@@ -489,7 +489,7 @@ namespace CalmeVik
                         Process p = new Process();
                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                         p.StartInfo.FileName = Application.StartupPath + "\\7-all.dll";
-                        p.StartInfo.Arguments = "x " + Application.StartupPath + @"\版本更新包.rar" + " " + Application.StartupPath;
+                        p.StartInfo.Arguments = "x \"" + Application.StartupPath + @"\版本更新包.rar" + "\" \"" + Application.StartupPath + "\"";
                         bool bb = p.Start();
                         p.WaitForExit();
                         File.Delete(Application.StartupPath + @"\版本更新包.rar");
