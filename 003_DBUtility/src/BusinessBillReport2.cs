@@ -86,9 +86,9 @@ namespace DBUtility
                                 strSqlCmd.Append(" where sheet.Valid=0 and sheet.BillID='" + EscapeSqlValue(BillNumberID) + "'");
                             }
 
-                            // This switch runs after the 2001 check above. Every branch appends to
-                            // the same builder.
-                            switch (BillTypeID)
+                            // This switch runs only when the 2001 check above did not match. Every
+                            // branch appends to the same builder.
+                            else switch (BillTypeID)
                             {
                                 case "2531":
                                     {
@@ -288,8 +288,8 @@ namespace DBUtility
                             // DATEDIFF gives the seconds from 1970-01-01 to PlanArriveDate. The
                             // result is multiplied by 1000, then 28,800,000 ms (8 hours) is
                             // subtracted. For example, PlanArriveDate 1970-01-01 08:00:00 gives
-                            // 28800*1000-28800000 = 0. The filter {0}='{1}' compares the chosen
-                            // column, unquoted, with the escaped bill number. The inner TOP 20
+                            // 28800*1000-28800000 = 0. The outer filter compares po.BillID with
+                            // the escaped bill number. The inner TOP 20
                             // also restricts to that BillID and to rows whose Submitter and
                             // Checker are not 'ERP'.
                             strSqlCmd.AppendFormat(@"select po.BillID as BillNumberID,--po.SheetNumber as CreatBillNumberID,
@@ -301,7 +301,7 @@ inner join v_CGOrdersRdSet rd on po.BillID=rd.BillID
 left outer join v_Client c on po.ClientID=c.ClientID
 left outer join v_Client ct on po.DeliveryAddress=ct.ClientID 
 left outer join Staff s on po.BusinessID=s.StaffID
-where  {0}='{1}'
+where  po.BillID='{1}'
 group by po.BillID,po.PlanArriveDate,po.Amount,c.ClientName,po.BillType,po.ProductName,
 rd.SmallResultSum,rd.Quantity1,rd.Price1,s.StaffName,po.TotalSum,rd.Quantity1,ct.ClientName,po.DeliveryMode,rd.Price2,c.ClientName,rd.Quantity2,rd.SmallSum,rd.DetailID;", strFieldName, EscapeSqlValue(BillNumberID));
                             break;
