@@ -25,8 +25,10 @@ namespace DBUtility
         /// <returns><![CDATA[返回数据库操作对象]]></returns>
         public static DbHelperSQL getDbHelper(string DBName)
         { //  <![CDATA[判断数据库是否为空]]>
-            // The connection string is read from the XML configuration before the lock, so the
-            // lock only covers adding the entry.
+            // The whole lookup runs under the lock, so no reader sees the dictionary while it
+            // is being changed.
+            lock (obj)
+            {
             if (!operClassesDict.Keys.Contains(DBName))
             {
                 DbHelperSQL sql = new DbHelperSQL();
@@ -44,13 +46,13 @@ namespace DBUtility
                         operClassesDict.Add(DBName, sql);
                     }
                 }
-                // Returns the instance created by this call, even if the cache already held
-                // another.
-                return sql; // <![CDATA[数据访问类]]>
+                // Returns the cached instance, which every caller shares.
+                return operClassesDict[DBName] as DbHelperSQL; // <![CDATA[数据访问类]]>
             }
             object helper;
             operClassesDict.TryGetValue(DBName, out helper);
             return helper as DbHelperSQL;
+            }
         }
     }
 }

@@ -15,6 +15,8 @@ namespace DBUtility.PhoneInterface
 
         public static BasePhoneInterface getPhoneInterfaceVersion(String Version)
         {
+            lock (objs)
+            {
             if (!operClassesDict.Keys.Contains(Version))
             {
                 BasePhoneInterface pi = (BasePhoneInterface)Assembly.GetExecutingAssembly().CreateInstance(Support.StringTable.GetString(2654403) + Version);
@@ -26,13 +28,14 @@ namespace DBUtility.PhoneInterface
                         operClassesDict.Add(Version, pi);
                     }
                 }
-                return pi;
+                return (BasePhoneInterface)operClassesDict[Version];
             }
             else
             {
                 Object obj;
                 operClassesDict.TryGetValue(Version, out obj);
                 return (BasePhoneInterface)obj;
+            }
             }
         }
 

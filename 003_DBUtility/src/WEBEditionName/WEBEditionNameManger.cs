@@ -14,6 +14,8 @@ namespace DBUtility.WEBEditionName
         public static Dictionary<string, object> operClassesDict = new Dictionary<string, object>();
         public static BaseWEBEditionName getPhoneInterfaceVersion(string Version)
         {
+            lock (objs)
+            {
             BaseWEBEditionName students;
             if (!operClassesDict.Keys.Contains(Version))
             {
@@ -33,12 +35,13 @@ namespace DBUtility.WEBEditionName
                 {
                     if (lockTaken) System.Threading.Monitor.Exit(locked);
                 }
-                return students;
+                return (BaseWEBEditionName)operClassesDict[Version];
             }
             else
             {
                 object student = operClassesDict[Version];
                 return (BaseWEBEditionName)student;
+            }
             }
         }
     }
