@@ -117,7 +117,7 @@ namespace DBUtility
 
                 string ss = fileNameTemp.ToLower();
                 // The extension is compared without its dot and in lower case, so ".XLSX" counts
-                // as "xlsx". Any other extension writes nothing, yet the method still returns 0.
+                // as "xlsx". Any other extension writes nothing and the method returns -1.
                 if (ss == "xls")//存为excel2000兼容版
                 {
                     workbook.Save(xlsFileName);
@@ -125,6 +125,11 @@ namespace DBUtility
                 else if (ss == "xlsx")//存为excel2007版
                 {
                     workbook.Save(xlsFileName, SaveFormat.Xlsx);
+                }
+                else
+                {
+                    message = "文件无效！";
+                    return result;
                 }
             }
             catch (Exception e)
@@ -278,7 +283,7 @@ namespace DBUtility
         public static void WriteExcel(string filePath, string tablename, DataTable dt)
         {
             OleDbConnection OleConn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filePath +
-                ";Extended Properties='Excel 8.0;HDR=NO;IMEX=1'");
+                ";Extended Properties='Excel 8.0;HDR=NO'");
             try
             {
                 string sql = "";

@@ -53,6 +53,21 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ExcelExportRefusesAFileNameThatIsNeitherXlsNorXlsx()
+        {
+            var table = new DataTable("Goods");
+            table.Columns.Add("Code");
+            table.Rows.Add("A1");
+            var set = new DataSet();
+            set.Tables.Add(table);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            string message = null;
+            Assert.Equal(-1, ExcelOperate.ExportDataSetToExcel(set, file, ref message));
+            Assert.False(File.Exists(file));
+            Assert.False(string.IsNullOrEmpty(message));
+        }
+
+        [Fact]
         public void CompressedBytesCarryTheLengthInBase1024AndInflateBack()
         {
             byte[] data = Enumerable.Range(0, 2 * 1024 + 51).Select(i => (byte)(i % 7)).ToArray();
