@@ -63,16 +63,16 @@ namespace DBUtility.PhoneInterface
             strSql.Append(@"   select                          
                                     A.ATypeID
                                     ,(case when A.SortID3 in ('36078126','36078241') then (-1*A.Qty) else A.Qty end) as Qty
-                                    , (select SUM(A.Qty) from dbo.#ivtemp A ,dbo.ak_BillType B where A.OpType = 1 and A.BillTypeID = B.ID and A.SortID2 < 2)as Qty1
-                                    , (select SUM(A.Qty) from dbo.#ivtemp A ,dbo.ak_BillType B where A.OpType = 2 and A.BillTypeID = B.ID and A.SortID2 < 2) as Qty2");
+                                    , (select SUM(C.Qty) from dbo.#ivtemp C ,dbo.ak_BillType B where C.OpType = 1 and C.BillTypeID = B.ID and C.SortID2 < 2 and C.ATypeID = A.ATypeID and C.SortID3 = A.SortID3)as Qty1
+                                    , (select SUM(C.Qty) from dbo.#ivtemp C ,dbo.ak_BillType B where C.OpType = 2 and C.BillTypeID = B.ID and C.SortID2 < 2 and C.ATypeID = A.ATypeID and C.SortID3 = A.SortID3) as Qty2");
             strSql.Append(@"
-                                    , (select SUM(A.Qty) from dbo.#ivtemp A ,dbo.ak_BillType B where A.OpType = 3 and A.BillTypeID = B.ID and A.SortID2 < 2) as Qty3
-                                    , (select SUM(A.Qty) from dbo.#ivtemp A ,dbo.ak_BillType B where A.OpType = 9 and A.BillTypeID = B.ID and A.SortID2 < 2)as Qty4");
+                                    , (select SUM(C.Qty) from dbo.#ivtemp C ,dbo.ak_BillType B where C.OpType = 3 and C.BillTypeID = B.ID and C.SortID2 < 2 and C.ATypeID = A.ATypeID and C.SortID3 = A.SortID3) as Qty3
+                                    , (select SUM(C.Qty) from dbo.#ivtemp C ,dbo.ak_BillType B where C.OpType = 9 and C.BillTypeID = B.ID and C.SortID2 < 2 and C.ATypeID = A.ATypeID and C.SortID3 = A.SortID3)as Qty4");
             strSql.Append(@"
-                                    , (select SUM(A.Qty) from dbo.#ivtemp A ,dbo.ak_BillType B where A.OpType = 10 and A.BillTypeID = B.ID and A.SortID2 < 2)as Qty5
-                                    , (select SUM(A.Qty) from dbo.#ivtemp A ,dbo.ak_BillType B where A.OpType = 8 and A.BillTypeID = B.ID and A.SortID2 < 2)as Qty6 ");
+                                    , (select SUM(C.Qty) from dbo.#ivtemp C ,dbo.ak_BillType B where C.OpType = 10 and C.BillTypeID = B.ID and C.SortID2 < 2 and C.ATypeID = A.ATypeID and C.SortID3 = A.SortID3)as Qty5
+                                    , (select SUM(C.Qty) from dbo.#ivtemp C ,dbo.ak_BillType B where C.OpType = 8 and C.BillTypeID = B.ID and C.SortID2 < 2 and C.ATypeID = A.ATypeID and C.SortID3 = A.SortID3)as Qty6 ");
             strSql.Append(@"
-                                    , (select SUM(A.Qty) from dbo.#ivtemp A,dbo.ak_BillType B where A.OpType = 16 and A.BillTypeID = B.ID and A.SortID2 < 2) as Qty7");
+                                    , (select SUM(C.Qty) from dbo.#ivtemp C,dbo.ak_BillType B where C.OpType = 16 and C.BillTypeID = B.ID and C.SortID2 < 2 and C.ATypeID = A.ATypeID and C.SortID3 = A.SortID3) as Qty7");
             strSql.Append(@"
                                 from dbo.#ivtemp A  where 1=1" + strSearch_B + " and A.SortID2 < 2" + strSearch_B2);
             strSql.Append(" and A.BillTypeID in (select ID from dbo.ak_BillType)" + strSearch_BillIVTotal);
