@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
                     string[] strArray2 = new string[] { StringTable.GetString(2422851), billNumberId, StringTable.GetString(1511989), billTypeId, StringTable.GetString(151464), str };
                     builder100.Append(string.Concat(strArray2));
                 }
-                if (BillTypeID == StringTable.GetString(2533))
+                else if (BillTypeID == StringTable.GetString(2533))
                 {
                     sqlStr.Append(StringTable.GetString(2422886));
                     sqlStr.Append(StringTable.GetString(2148377));
@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
                     string[] strArray9 = new string[] { StringTable.GetString(2147901), billNumberId, StringTable.GetString(2147932), billTypeId, StringTable.GetString(151464), str };
                     builder107.Append(string.Concat(strArray9));
                 }
-                if (BillTypeID == StringTable.GetString(2533))
+                else if (BillTypeID == StringTable.GetString(2533))
                 {
                     sqlStr.Append(StringTable.GetString(2427994));
                     sqlStr.Append(StringTable.GetString(2428966));

@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
                     strSql.Append(StringTable.GetString(2313388));
                     strSql.Append(StringTable.GetString(2147901) + billNumber + StringTable.GetString(2147932) + billType + StringTable.GetString(151464) + TbName);
                 }
-                if (BillTypeID == StringTable.GetString(2533))
+                else if (BillTypeID == StringTable.GetString(2533))
                 {
                     strSql.Append(StringTable.GetString(2313497));
                     strSql.Append(StringTable.GetString(2148377));
@@ -148,7 +148,7 @@ namespace DBUtility.PhoneInterface
                     strSql.Append(StringTable.GetString(2328174));
                     strSql.Append(StringTable.GetString(2147901) + billNumber + StringTable.GetString(2147932) + billType + StringTable.GetString(151464) + TbName);
                 }
-                if (BillTypeID == StringTable.GetString(2533))
+                else if (BillTypeID == StringTable.GetString(2533))
                 {
                     strSql.Append(StringTable.GetString(2328283));
                     strSql.Append(StringTable.GetString(2329255));

@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
               sbSql.Append(StringTable.GetString(2147673));
               sbSql.Append(StringTable.GetString(2147901) + _BillNumberID + StringTable.GetString(2147932) + _BillTypeID + StringTable.GetString(151464) + _UsedType);
             }
-            if (BillTypeID == StringTable.GetString(2533))
+            else if (BillTypeID == StringTable.GetString(2533))
             {
               sbSql.Append(StringTable.GetString(2147967));
               sbSql.Append(StringTable.GetString(2148377));
