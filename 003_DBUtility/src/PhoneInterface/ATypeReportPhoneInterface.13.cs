@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" left join t_FlowSheet s on b.SheetInstanceID=s.SheetInstanceID");
                     sb.Append(" left join tb_BillBaseInfo tbr on tbr.BillID=s.BillNumberID");
                     sb.Append(" left join v_UserInfoBase u on u.UID=s.ApplierUID");
-                    sb.Append(" left join tb_FlowRunBuyPayMent paym on paym.OperationID=75 and paym.Status=1 and paym.BillID=s.BillNumberID");
+                    sb.Append(" left join (select BillID,SUM(Amount) as Amount from tb_FlowRunBuyPayMent where OperationID=75 and Status=1 group by BillID) paym on paym.BillID=s.BillNumberID");
                     sb.Append(" where Status in(1,2,3) and s.OperationID=75 and tbr.TotalPayNumber>0");
                     sb.Append(" and s.BillTypeID in(1287,1400,1419)");
                     sb.Append(" and tbr.DocTemplateXINHID='1415638'");
@@ -164,7 +164,7 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" left join t_FlowSheet s on b.SheetInstanceID=s.SheetInstanceID");
                     sb.Append(" left join tb_BillBaseInfo tbr on tbr.BillID=s.BillNumberID");
                     sb.Append(" left join v_UserInfoBase u on u.UID=s.ApplierUID");
-                    sb.Append(" left join tb_FlowRunBuyPayMent paym on paym.OperationID=75 and paym.Status=1 and paym.BillID=s.BillNumberID");
+                    sb.Append(" left join (select BillID,SUM(Amount) as Amount from tb_FlowRunBuyPayMent where OperationID=75 and Status=1 group by BillID) paym on paym.BillID=s.BillNumberID");
                     sb.Append(" where Status in(1,2,3) and s.OperationID=75 and tbr.TotalPayNumber>0");
                     sb.Append(" and s.BillTypeID in(601,2538)");
                     sb.Append(" and tbr.DocTemplateXINHID='1545389'");
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" left join t_FlowSheet s on b.SheetInstanceID=s.SheetInstanceID");
                     sb.Append(" left join tb_BillBaseInfo tbr on tbr.BillID=s.BillNumberID");
                     sb.Append(" left join v_UserInfoBase u on u.UID=s.ApplierUID");
-                    sb.Append(" left join tb_FlowRunBuyPayMent paym on paym.OperationID=75 and paym.Status=1 and paym.BillID=s.BillNumberID");
+                    sb.Append(" left join (select BillID,SUM(Amount) as Amount from tb_FlowRunBuyPayMent where OperationID=75 and Status=1 group by BillID) paym on paym.BillID=s.BillNumberID");
                     sb.Append(" where Status in(1,2,3) and s.OperationID=75 and tbr.TotalPayNumber>0");
                     sb.Append(" and s.BillTypeID in(601,2538)");
                     sb.Append(" and tbr.DocTemplateXINHID='1646097'");
@@ -216,7 +216,7 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" left join t_FlowSheet s on b.SheetInstanceID=s.SheetInstanceID");
                     sb.Append(" left join tb_BillBaseInfo tbr on tbr.BillID=s.BillNumberID");
                     sb.Append(" left join v_UserInfoBase u on u.UID=s.ApplierUID");
-                    sb.Append(" left join tb_FlowRunBuyPayMent paym on paym.OperationID=75 and paym.Status=1 and paym.BillID=s.BillNumberID");
+                    sb.Append(" left join (select BillID,SUM(Amount) as Amount from tb_FlowRunBuyPayMent where OperationID=75 and Status=1 group by BillID) paym on paym.BillID=s.BillNumberID");
                     sb.Append(" where Status in(1,2,3) and s.OperationID=75 and tbr.TotalPayNumber>0");
                     sb.Append(" and s.BillTypeID in(601,2538)");
                     sb.Append(" and tbr.DocTemplateXINHID='1545389'");
@@ -246,7 +246,7 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" left join t_FlowSheet s on b.SheetInstanceID=s.SheetInstanceID");
                     sb.Append(" left join tb_BillBaseInfo tbr on tbr.BillID=s.BillNumberID");
                     sb.Append(" left join v_UserInfoBase u on u.UID=s.ApplierUID");
-                    sb.Append(" left join tb_FlowRunBuyPayMent paym on paym.OperationID=75 and paym.Status=1 and paym.BillID=s.BillNumberID");
+                    sb.Append(" left join (select BillID,SUM(Amount) as Amount from tb_FlowRunBuyPayMent where OperationID=75 and Status=1 group by BillID) paym on paym.BillID=s.BillNumberID");
                     sb.Append(" where Status in(1,2,3) and s.OperationID=75 and tbr.TotalPayNumber>0");
                     sb.Append(" and s.BillTypeID in(753,2533)");
                     sb.Append(" and tbr.DiscountAmount1>0");
@@ -279,7 +279,7 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" left join t_FlowSheet s on b.SheetInstanceID=s.SheetInstanceID");
                     sb.Append(" left join tb_BillBaseInfo tbr on tbr.BillID=s.BillNumberID");
                     sb.Append(" left join v_UserInfoBase u on u.UID=s.ApplierUID");
-                    sb.Append(" left join tb_FlowRunBuyPayMent paym on paym.OperationID=75 and paym.Status=1 and paym.BillID=s.BillNumberID");
+                    sb.Append(" left join (select BillID,SUM(Amount) as Amount from tb_FlowRunBuyPayMent where OperationID=75 and Status=1 group by BillID) paym on paym.BillID=s.BillNumberID");
                     sb.Append(" where Status in(1,2,3) and s.OperationID=75 and tbr.TotalPayNumber>0");
                     sb.Append(" and s.BillTypeID in(2369)");
                     sb.Append(" and tbr.DocTemplateXINHID='1199786'");
@@ -304,7 +304,7 @@ namespace DBUtility.PhoneInterface
                     sb.Append(" left join t_FlowSheet s on b.SheetInstanceID=s.SheetInstanceID");
                     sb.Append(" left join tb_BillBaseInfo tbr on tbr.BillID=s.BillNumberID");
                     sb.Append(" left join v_UserInfoBase u on u.UID=s.ApplierUID");
-                    sb.Append(" left join tb_FlowRunBuyPayMent paym on paym.OperationID=75 and paym.Status=1 and paym.BillID=s.BillNumberID");
+                    sb.Append(" left join (select BillID,SUM(Amount) as Amount from tb_FlowRunBuyPayMent where OperationID=75 and Status=1 group by BillID) paym on paym.BillID=s.BillNumberID");
                     sb.Append(" where Status in(1,2,3) and s.OperationID=75 and tbr.TotalPayNumber>0");
                     sb.Append(" and s.BillTypeID in(2369)");
                     sb.Append(" and tbr.DocTemplateXINHID='1199786'");
