@@ -207,7 +207,7 @@ namespace DBUtility.PhoneInterface
             Dictionary<string, object> CardInfo = new Dictionary<string, object>();
             DataTable dt = new DataTable();
             // The pay date is sent as formatted text, not as a DateTime parameter.
-            CardInfo["FPayDate"] = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+            CardInfo["FPayDate"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             CardInfo["CardNO"] = CardNO;
             CardInfo["ETypeID_"] = ETypeID_;
             CardInfo["PayAtypeID_"] = PayAtypeID_;
