@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
                     String[] sSell = STypeID_.Split(',');
                     if (sSell.Length == 1)
                     {
-                        sUnitName = "'" + STypeID_ + "'  ";
+                        sUnitName = "'" + STypeID_.Replace("'", "''") + "'  ";
                     }
                     else
                     {
@@ -64,15 +64,15 @@ namespace DBUtility.PhoneInterface
                         {
                             if (i == 0)
                             {
-                                sUnitName = sUnitName + "'" + sSell[i] + "'";
+                                sUnitName = sUnitName + "'" + sSell[i].Replace("'", "''") + "'";
                             }
                             else if (i == sSell.Length - 1)
                             {
-                                sUnitName = sUnitName + ",'" + sSell[i] + "'  ";
+                                sUnitName = sUnitName + ",'" + sSell[i].Replace("'", "''") + "'  ";
                             }
                             else
                             {
-                                sUnitName = sUnitName + ",'" + sSell[i] + "'";
+                                sUnitName = sUnitName + ",'" + sSell[i].Replace("'", "''") + "'";
                             }
 
                         }
@@ -97,13 +97,13 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(StringTable.GetString(2078312) + sql6 + StringTable.GetString(2078435) + sEUnitName + StringTable.GetString(2078609));
                 strSql.Append(StringTable.GetString(2078749)
                     + StringTable.GetString(2078806));
-                strSql.Append(StringTable.GetString(2078998) + BTypeID_ + StringTable.GetString(1324400) + sql7 + sEUnitExtra + sUnitName);
-                strSql.Append(StringTable.GetString(2079015) + KTypeID_
-                    + StringTable.GetString(2079060) + ETypeID_
-                    + StringTable.GetString(1986988) + DTypeID_
+                strSql.Append(StringTable.GetString(2078998) + BTypeID_.Replace("'", "''") + StringTable.GetString(1324400) + sql7 + sEUnitExtra + sUnitName);
+                strSql.Append(StringTable.GetString(2079015) + KTypeID_.Replace("'", "''")
+                    + StringTable.GetString(2079060) + ETypeID_.Replace("'", "''")
+                    + StringTable.GetString(1986988) + DTypeID_.Replace("'", "''")
                     + StringTable.GetString(1324400));
-                strSql.Append(StringTable.GetString(2079109) + BillCode
-                    + StringTable.GetString(2079154) + Comment
+                strSql.Append(StringTable.GetString(2079109) + BillCode.Replace("'", "''")
+                    + StringTable.GetString(2079154) + Comment.Replace("'", "''")
                     + StringTable.GetString(1324400));
             }
             else
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                 string sql9 = "";
                 if (BillType != "")
                 {
-                    sql9 = " And x.BillTypeID='" + BillType + "' ";
+                    sql9 = " And x.BillTypeID='" + BillType.Replace("'", "''") + "' ";
                 }
                 string sql10 = "";
                 if (STypeID_.Trim() == "")
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
                     String[] sSell = STypeID_.Split(',');
                     if (sSell.Length == 1)
                     {
-                        sUnitName = "'" + STypeID_ + "'  ";
+                        sUnitName = "'" + STypeID_.Replace("'", "''") + "'  ";
                     }
                     else
                     {
@@ -135,15 +135,15 @@ namespace DBUtility.PhoneInterface
                         {
                             if (i == 0)
                             {
-                                sUnitName = sUnitName + "'" + sSell[i] + "'";
+                                sUnitName = sUnitName + "'" + sSell[i].Replace("'", "''") + "'";
                             }
                             else if (i == sSell.Length - 1)
                             {
-                                sUnitName = sUnitName + ",'" + sSell[i] + "'  ";
+                                sUnitName = sUnitName + ",'" + sSell[i].Replace("'", "''") + "'  ";
                             }
                             else
                             {
-                                sUnitName = sUnitName + ",'" + sSell[i] + "'";
+                                sUnitName = sUnitName + ",'" + sSell[i].Replace("'", "''") + "'";
                             }
                         }
                     }
@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
                 }
                 if (DJTQ == "1")
                 {
-                    sql10 = " And x.ETypeID2='" + ETypeID2_ + "' ";
+                    sql10 = " And x.ETypeID2='" + ETypeID2_.Replace("'", "''") + "' ";
                 }
                 string sql11 = "";
                 string sql12 = "";
@@ -172,15 +172,15 @@ namespace DBUtility.PhoneInterface
                     sql12 = "";
                 }
 
-                string sFilter = StringTable.GetString(1401128) + ETypeID_ + StringTable.GetString(102952)
+                string sFilter = StringTable.GetString(1401128) + ETypeID_.Replace("'", "''") + StringTable.GetString(102952)
                     + sql10
-                    + StringTable.GetString(1546638) + KTypeID_ + StringTable.GetString(102952)
+                    + StringTable.GetString(1546638) + KTypeID_.Replace("'", "''") + StringTable.GetString(102952)
                     + sUnitName
-                    + StringTable.GetString(2081328) + BillCode + StringTable.GetString(102952)
+                    + StringTable.GetString(2081328) + BillCode.Replace("'", "''") + StringTable.GetString(102952)
                     + sql9
-                    + StringTable.GetString(1408533) + Comment + StringTable.GetString(102952)
-                    + StringTable.GetString(1546783) + BeginDate
-                    + StringTable.GetString(1544110) + EndDate
+                    + StringTable.GetString(1408533) + Comment.Replace("'", "''") + StringTable.GetString(102952)
+                    + StringTable.GetString(1546783) + BeginDate.Replace("'", "''")
+                    + StringTable.GetString(1544110) + EndDate.Replace("'", "''")
                     + StringTable.GetString(2195836);
 
                 strSql.Append(StringTable.GetString(1407331)
@@ -196,7 +196,7 @@ namespace DBUtility.PhoneInterface
                     + StringTable.GetString(2230777)
                     + sql11 + StringTable.GetString(45231)
                     + StringTable.GetString(1408348) + sEndDate
-                    + StringTable.GetString(2021223) + BTypeID_
+                    + StringTable.GetString(2021223) + BTypeID_.Replace("'", "''")
                     + StringTable.GetString(1324400) + sql12 + sUnitDM + sql7
                     + sFilter);
 
@@ -212,7 +212,7 @@ namespace DBUtility.PhoneInterface
                     + StringTable.GetString(2230609)
                     + StringTable.GetString(2231828)
                     + StringTable.GetString(1408348) + sEndDate
-                    + StringTable.GetString(2021223) + BTypeID_
+                    + StringTable.GetString(2021223) + BTypeID_.Replace("'", "''")
                     + StringTable.GetString(1324400) + sUnitDM + sql7
                     + sFilter);
 
@@ -228,7 +228,7 @@ namespace DBUtility.PhoneInterface
                     + StringTable.GetString(2230609)
                     + StringTable.GetString(2231828)
                     + StringTable.GetString(1408348) + sEndDate
-                    + StringTable.GetString(2021223) + BTypeID_
+                    + StringTable.GetString(2021223) + BTypeID_.Replace("'", "''")
                     + StringTable.GetString(1324400) + sUnitDM + sql7
                     + sFilter);
 

@@ -15,6 +15,16 @@ namespace DBUtility.PhoneInterface
             string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate,
             string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
+            BTypeID_ = EscapeSql(BTypeID_);
+            ETypeID_ = EscapeSql(ETypeID_);
+            ETypeID2_ = EscapeSql(ETypeID2_);
+            KTypeID_ = EscapeSql(KTypeID_);
+            DTypeID_ = EscapeSql(DTypeID_);
+            BillCode = EscapeSql(BillCode);
+            BillType = EscapeSql(BillType);
+            Comment = EscapeSql(Comment);
+            BeginDate = EscapeSql(BeginDate);
+            EndDate = EscapeSql(EndDate);
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             BNum = StringTable.GetString(12982);

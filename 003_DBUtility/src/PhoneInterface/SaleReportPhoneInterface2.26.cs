@@ -9,6 +9,15 @@ namespace DBUtility.PhoneInterface
     {
 		public override DataTable GetDealersBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
 		{
+			BTypeID_ = EscapeSqlLiteral(BTypeID_);
+			ETypeID_ = EscapeSqlLiteral(ETypeID_);
+			ETypeID2_ = EscapeSqlLiteral(ETypeID2_);
+			KTypeID_ = EscapeSqlLiteral(KTypeID_);
+			BillCode = EscapeSqlLiteral(BillCode);
+			BillType = EscapeSqlLiteral(BillType);
+			Comment = EscapeSqlLiteral(Comment);
+			BeginDate = EscapeSqlLiteral(BeginDate);
+			EndDate = EscapeSqlLiteral(EndDate);
 			StringBuilder rs = Jonquil.Create();
 			string sFieldExt = "";
 			string sWhereExt = "";
