@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(insertP)), ""))
                 {
-                    string orderQuery = SentinelHolder013.Format(StringTable.GetString(2027741), SingletonHolder116.ToText(Holder0923.Get(insertP)), StringTable.GetString(4546));
+                    string orderQuery = SentinelHolder013.Format(StringTable.GetString(2027741), SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''"), StringTable.GetString(4546));
                     if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), orderQuery)), IntConstants.GetIndex(233328))), IntConstants.GetIndex(233332)), IntConstants.GetIndex(233336)))) > IntConstants.GetIndex(233340))
                     {
                         return StringTable.GetString(2027848);
@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
                 }
                 if (Holder028.IsEqual(SingletonHolder116.ToText(InsertOriginReader.Get(insertP)), ""))
                 {
-                    string originQuery = SentinelHolder013.Format(StringTable.GetString(2027863), InsertOriginReader.Get(insertP), StringTable.GetString(151464));
+                    string originQuery = SentinelHolder013.Format(StringTable.GetString(2027863), SingletonHolder116.ToText(InsertOriginReader.Get(insertP)).Replace("'", "''"), StringTable.GetString(151464));
                     if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), originQuery)), IntConstants.GetIndex(233344))), IntConstants.GetIndex(233348)), IntConstants.GetIndex(233352)))) > IntConstants.GetIndex(233356))
                     {
                         return StringTable.GetString(2027958);
@@ -168,9 +168,9 @@ namespace DBUtility.PhoneInterface
             resultTable = ProcedureExecutor.Execute(SentinelHolder089.Run(Holder135.Resolve(DbName), StringTable.GetString(2028922), resultTable, parameters));
             string[] queryParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233384));
             queryParts[IntConstants.GetIndex(233388)] = StringTable.GetString(1227818);
-            queryParts[IntConstants.GetIndex(233392)] = Holder0923.Get(insertP);
+            queryParts[IntConstants.GetIndex(233392)] = SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''");
             queryParts[IntConstants.GetIndex(233396)] = StringTable.GetString(1227901);
-            queryParts[IntConstants.GetIndex(233400)] = AlphaHolder.Get(insertP);
+            queryParts[IntConstants.GetIndex(233400)] = SingletonHolder116.ToText(AlphaHolder.Get(insertP)).Replace("'", "''");
             queryParts[IntConstants.GetIndex(233404)] = StringTable.GetString(3626);
             string query = StringJoiner.Join(queryParts);
             DataTable recordTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), query)), IntConstants.GetIndex(233408));
@@ -238,7 +238,7 @@ namespace DBUtility.PhoneInterface
                                 updateParts[IntConstants.GetIndex(233536)] = StringTable.GetString(2345488);
                                 updateParts[IntConstants.GetIndex(233540)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233544)), IntConstants.GetIndex(233548)));
                                 updateParts[IntConstants.GetIndex(233552)] = StringTable.GetString(13738);
-                                updateParts[IntConstants.GetIndex(233556)] = SingletonHolder116.ToText(items[index]);
+                                updateParts[IntConstants.GetIndex(233556)] = SingletonHolder116.ToText(items[index]).Replace("'", "''");
                                 updateParts[IntConstants.GetIndex(233560)] = StringTable.GetString(21909);
                                 SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(updateParts));
                                 index += IntConstants.GetIndex(233564);
@@ -251,7 +251,7 @@ namespace DBUtility.PhoneInterface
                             updateParts[IntConstants.GetIndex(233572)] = StringTable.GetString(2345488);
                             updateParts[IntConstants.GetIndex(233576)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233580)), IntConstants.GetIndex(233584)));
                             updateParts[IntConstants.GetIndex(233588)] = StringTable.GetString(13738);
-                            updateParts[IntConstants.GetIndex(233592)] = SingletonHolder039.Get(insertP);
+                            updateParts[IntConstants.GetIndex(233592)] = SingletonHolder116.ToText(SingletonHolder039.Get(insertP)).Replace("'", "''");
                             updateParts[IntConstants.GetIndex(233596)] = StringTable.GetString(21909);
                             SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(updateParts));
                         }
@@ -278,7 +278,7 @@ namespace DBUtility.PhoneInterface
                                 updateParts[IntConstants.GetIndex(233624)] = StringTable.GetString(2345609);
                                 updateParts[IntConstants.GetIndex(233628)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233632)), IntConstants.GetIndex(233636)));
                                 updateParts[IntConstants.GetIndex(233640)] = StringTable.GetString(13738);
-                                updateParts[IntConstants.GetIndex(233644)] = SingletonHolder116.ToText(items[index]);
+                                updateParts[IntConstants.GetIndex(233644)] = SingletonHolder116.ToText(items[index]).Replace("'", "''");
                                 updateParts[IntConstants.GetIndex(233648)] = StringTable.GetString(97044);
                                 SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(updateParts));
                                 index += IntConstants.GetIndex(233652);
@@ -291,7 +291,7 @@ namespace DBUtility.PhoneInterface
                             updateParts[IntConstants.GetIndex(233660)] = StringTable.GetString(2345609);
                             updateParts[IntConstants.GetIndex(233664)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233668)), IntConstants.GetIndex(233672)));
                             updateParts[IntConstants.GetIndex(233676)] = StringTable.GetString(13738);
-                            updateParts[IntConstants.GetIndex(233680)] = FieldAccessor2.Get(insertP);
+                            updateParts[IntConstants.GetIndex(233680)] = SingletonHolder116.ToText(FieldAccessor2.Get(insertP)).Replace("'", "''");
                             updateParts[IntConstants.GetIndex(233684)] = StringTable.GetString(21909);
                             SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(updateParts));
                         }
@@ -380,16 +380,19 @@ namespace DBUtility.PhoneInterface
                         string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233760));
                         pathParts[IntConstants.GetIndex(233764)] = ScopedHolder088.GetPath();
                         pathParts[IntConstants.GetIndex(233768)] = StringTable.GetString(1224075);
-                        pathParts[IntConstants.GetIndex(233772)] = AlphaHolder.Get(insertP);
-                        pathParts[IntConstants.GetIndex(233776)] = Holder0923.Get(insertP);
+                        pathParts[IntConstants.GetIndex(233772)] = Path.GetFileName(AlphaHolder.Get(insertP));
+                        pathParts[IntConstants.GetIndex(233776)] = Path.GetFileName(Holder0923.Get(insertP));
                         pathParts[IntConstants.GetIndex(233780)] = StringTable.GetString(1224127);
                         string filePath = StringJoiner.Join(pathParts);
-                        string fileName = Nimbus.Append(StringTable.GetString(1224136), AlphaHolder.Get(insertP), Holder0923.Get(insertP), StringTable.GetString(1224127));
+                        string fileName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(AlphaHolder.Get(insertP)), Path.GetFileName(Holder0923.Get(insertP)), StringTable.GetString(1224127));
                         SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
                         InstanceHolder067.Release(image);
-                        FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(233784));
-                        byte[] imageBytes = ByteArrayFactory.CreateArray(checked((int)Sage.LengthOf(stream)));
-                        imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.LengthOf(stream)));
+                        byte[] imageBytes;
+                        using (FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(233784)))
+                        {
+                            imageBytes = ByteArrayFactory.CreateArray(checked((int)Sage.LengthOf(stream)));
+                            imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.LengthOf(stream)));
+                        }
                         try
                         {
                             object[] sqlParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(233788));

@@ -136,6 +136,7 @@ namespace DBUtility.PhoneInterface
                     FileStream stream = Fenugreek.Open(path, (FileMode)IntConstants.GetIndex(267104));
                     byte[] array4 = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(stream)));
                     array4 = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.GetLength(stream)));
+                    stream.Close();
                     string imageSql;
                     DateTime now;
                     try

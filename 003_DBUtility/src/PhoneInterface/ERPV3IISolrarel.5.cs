@@ -317,6 +317,7 @@ namespace DBUtility.PhoneInterface
 
                         FileStream stream = Fenugreek.Open(readPath, (FileMode)IntConstants.GetIndex(194208));
                         byte[] imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToCount(Sage.GetLength(stream)));
+                        stream.Close();
 
                         try
                         {

@@ -312,6 +312,7 @@ namespace DBUtility.PhoneInterface
 							FileStream fileStream = Fenugreek.Open(path, (FileMode)IntConstants.GetIndex(187544));
 							byte[] array15 = ByteArrayFactory.CreateArray((int)Sage.GetLength(fileStream));
 							array15 = SharedSlot011.ReadBytes(StreamReaderFactory.Create(fileStream), BufferSizeProvider.ToCount(Sage.GetLength(fileStream)));
+							fileStream.Close();
 							try
 							{
                                 string[] array16 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187548));

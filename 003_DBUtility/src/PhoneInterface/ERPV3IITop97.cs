@@ -369,6 +369,7 @@ namespace DBUtility.PhoneInterface
                             Support.InstanceHolder067.Dispose(image);
                             System.IO.FileStream stream = Support.Fenugreek.Open(imagePath, (System.IO.FileMode)Support.IntConstants.GetIndex(190844));
                             byte[] imageBytes = Support.SharedSlot011.ReadBytes(Support.StreamReaderFactory.Create(stream), Support.BufferSizeProvider.ToInt32(Support.Sage.GetLength(stream)));
+                            stream.Close();
                             string imageSql;
                             System.DateTime now;
                             try

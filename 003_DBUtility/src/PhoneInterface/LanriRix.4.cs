@@ -343,6 +343,7 @@ namespace DBUtility.PhoneInterface
                         InstanceHolder067.Release(image);
                         FileStream imageStream = Fenugreek.Open(fullPath, (FileMode)IntConstants.GetIndex(239156));
                         byte[] imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(imageStream), BufferSizeProvider.GetSize(Sage.GetLength(imageStream)));
+                        imageStream.Close();
                         if (index == 0)
                         {
                             sqlText = SentinelHolder013.Format(StringTable.GetString(2447549), qg, StringTable.GetString(2049085));

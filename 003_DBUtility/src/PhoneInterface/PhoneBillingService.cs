@@ -439,6 +439,7 @@ namespace DBUtility.PhoneInterface
 						FileStream stream = Fenugreek.Open(imagePath, (FileMode)IntConstants.GetIndex(219904));
 						byte[] imageBytes = ByteArrayFactory.CreateArray((int)Sage.GetLength(stream));
 						imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.GetLength(stream)));
+						stream.Close();
 						try
 						{
 							object[] imageParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(219908));

@@ -391,6 +391,7 @@ namespace DBUtility.PhoneInterface
 						FileStream fs = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(231828));
 						byte[] fileContent = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(fs)));
 						fileContent = SharedSlot011.ReadBytes(StreamReaderFactory.Create(fs), BufferSizeProvider.ToInt(Sage.GetLength(fs)));
+						fs.Close();
 						try
 						{
 							object[] queryParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(231832));

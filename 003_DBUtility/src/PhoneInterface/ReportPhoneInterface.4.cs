@@ -129,6 +129,7 @@ namespace DBUtility.PhoneInterface
                         FileStream stream = Fenugreek.Open(str4, (FileMode)IntConstants.GetIndex(155000));
                         byte[] buffer = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(stream)));
                         buffer = SharedSlot011.Read(StreamReaderFactory.Create(stream), BufferSizeProvider.ToInt32(Sage.GetLength(stream)));
+                        stream.Close();
                         try
                         {
                             string[] strArray4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(155004));

@@ -389,6 +389,7 @@ namespace DBUtility.PhoneInterface
                         FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(224484));
                         byte[] imageBytes = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(stream)));
                         imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToInt32(Sage.GetLength(stream)));
+                        stream.Close();
                         try
                         {
                             object[] checkParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(224488));

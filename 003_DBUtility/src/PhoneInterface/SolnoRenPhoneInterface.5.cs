@@ -313,6 +313,7 @@ namespace DBUtility.PhoneInterface
                         InstanceHolder067.Dispose(picture);
                         FileStream pictureStream = Fenugreek.Open(picturePath, (FileMode)IntConstants.GetIndex(209456));
                         byte[] pictureBytes = SharedSlot011.Read(StreamReaderFactory.Create(pictureStream), BufferSizeProvider.Get(Sage.GetLength(pictureStream)));
+                        pictureStream.Close();
                         try
                         {
                             object[] queryParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(209460));
