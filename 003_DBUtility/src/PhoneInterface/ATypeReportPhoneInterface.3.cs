@@ -243,6 +243,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
+                return StringTable.GetString(1179193);
             }
 
             try
@@ -276,6 +277,7 @@ namespace DBUtility.PhoneInterface
                     }
                     catch
                     {
+                        return StringTable.GetString(1179193);
                     }
                     try
                     {
@@ -462,19 +464,24 @@ namespace DBUtility.PhoneInterface
                                 {
                                     DirectoryInfo dir = ScopedHolder109.Create(folder);
                                 }
+                                string namePartA = Path.GetFileName(SharedHolder142.GetValue(jsondata));
+                                string namePartB = Path.GetFileName(IdFormatter.GetValue(jsondata));
                                 string[] pathParts = new string[IntConstants.GetIndex(234564)];
                                 pathParts[IntConstants.GetIndex(234568)] = ScopedHolder088.GetPath();
                                 pathParts[IntConstants.GetIndex(234572)] = StringTable.GetString(1224075);
-                                pathParts[IntConstants.GetIndex(234576)] = SharedHolder142.GetValue(jsondata);
-                                pathParts[IntConstants.GetIndex(234580)] = IdFormatter.GetValue(jsondata);
+                                pathParts[IntConstants.GetIndex(234576)] = namePartA;
+                                pathParts[IntConstants.GetIndex(234580)] = namePartB;
                                 pathParts[IntConstants.GetIndex(234584)] = StringTable.GetString(1224127);
                                 string fullPath = StringJoiner.Join(pathParts);
-                                string fileName = Nimbus.Append(StringTable.GetString(1224136), SharedHolder142.GetValue(jsondata), IdFormatter.GetValue(jsondata), StringTable.GetString(1224127));
+                                string fileName = Nimbus.Append(StringTable.GetString(1224136), namePartA, namePartB, StringTable.GetString(1224127));
                                 SingletonHolder002.Save(picture, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
                                 InstanceHolder067.Release(picture);
-                                FileStream stream = Fenugreek.Open(fullPath, (FileMode)IntConstants.GetIndex(234588));
-                                byte[] bytes = new byte[Sage.LengthOf(stream)];
-                                bytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.Get(Sage.LengthOf(stream)));
+                                byte[] bytes;
+                                using (FileStream stream = Fenugreek.Open(fullPath, (FileMode)IntConstants.GetIndex(234588)))
+                                {
+                                    bytes = new byte[Sage.LengthOf(stream)];
+                                    bytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.Get(Sage.LengthOf(stream)));
+                                }
                                 try
                                 {
                                     object[] SelectParts = new object[IntConstants.GetIndex(234592)];
@@ -529,6 +536,7 @@ namespace DBUtility.PhoneInterface
                             }
                             catch
                             {
+                                return StringTable.GetString(1179193);
                             }
                         }
                         Message = StringTable.GetString(1179186);
