@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 text = StringTable.GetString(2057698);
-                filter = SentinelHolder013.Format(StringTable.GetString(1335156), UserId, StringTable.GetString(4546));
+                filter = SentinelHolder013.Format(StringTable.GetString(1335156), EscapeSqlLiteral(UserId), StringTable.GetString(4546));
             }
             if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
             {
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 text2 = StringTable.GetString(2057803);
-                filter2 = SentinelHolder013.Format(StringTable.GetString(1396840), UserId, StringTable.GetString(75));
+                filter2 = SentinelHolder013.Format(StringTable.GetString(1396840), EscapeSqlLiteral(UserId), StringTable.GetString(75));
             }
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2061147));
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2058507));
@@ -48,23 +48,23 @@ namespace DBUtility.PhoneInterface
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2060676));
             string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(234880));
             array[IntConstants.GetIndex(234884)] = StringTable.GetString(2060866);
-            array[IntConstants.GetIndex(234888)] = BeginDate;
+            array[IntConstants.GetIndex(234888)] = EscapeSqlLiteral(BeginDate);
             array[IntConstants.GetIndex(234892)] = StringTable.GetString(1510496);
-            array[IntConstants.GetIndex(234896)] = EndDate;
+            array[IntConstants.GetIndex(234896)] = EscapeSqlLiteral(EndDate);
             array[IntConstants.GetIndex(234900)] = StringTable.GetString(3626);
             StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array));
             string[] array2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(234904));
             array2[IntConstants.GetIndex(234908)] = StringTable.GetString(1324306);
-            array2[IntConstants.GetIndex(234912)] = PTypeID_;
+            array2[IntConstants.GetIndex(234912)] = EscapeSqlLiteral(PTypeID_);
             array2[IntConstants.GetIndex(234916)] = StringTable.GetString(1324347);
-            array2[IntConstants.GetIndex(234920)] = BTypeID_;
+            array2[IntConstants.GetIndex(234920)] = EscapeSqlLiteral(BTypeID_);
             array2[IntConstants.GetIndex(234924)] = StringTable.GetString(1324400);
             StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array2));
             string[] array3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(234928));
             array3[IntConstants.GetIndex(234932)] = StringTable.GetString(1959883);
-            array3[IntConstants.GetIndex(234936)] = KTypeID_;
+            array3[IntConstants.GetIndex(234936)] = EscapeSqlLiteral(KTypeID_);
             array3[IntConstants.GetIndex(234940)] = StringTable.GetString(1959928);
-            array3[IntConstants.GetIndex(234944)] = ETypeID;
+            array3[IntConstants.GetIndex(234944)] = EscapeSqlLiteral(ETypeID);
             array3[IntConstants.GetIndex(234948)] = StringTable.GetString(1408475);
             StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array3));
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2062071));
@@ -96,12 +96,12 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                text = SentinelHolder013.Format(StringTable.GetString(1325299), UserId, StringTable.GetString(3626));
-                text2 = SentinelHolder013.Format(StringTable.GetString(2127041), UserId, StringTable.GetString(1325601));
+                text = SentinelHolder013.Format(StringTable.GetString(1325299), EscapeSqlLiteral(UserId), StringTable.GetString(3626));
+                text2 = SentinelHolder013.Format(StringTable.GetString(2127041), EscapeSqlLiteral(UserId), StringTable.GetString(1325601));
             }
             if (Holder0612.GetLength(BTypeID_) > IntConstants.GetIndex(234956))
             {
-                text3 = SentinelHolder013.Format(StringTable.GetString(2062284), BTypeID_, StringTable.GetString(3626));
+                text3 = SentinelHolder013.Format(StringTable.GetString(2062284), EscapeSqlLiteral(BTypeID_), StringTable.GetString(3626));
             }
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2062315));
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2062705));
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2349715));
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2349871));
             StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(2350025), text2));
-            StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(2350213), BTypeID_, StringTable.GetString(2350373)));
+            StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(2350213), EscapeSqlLiteral(BTypeID_), StringTable.GetString(2350373)));
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2350478));
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2350547));
             StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2350584));

@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 PType_SP1 = StringTable.GetString(2057698);
-                PType_SP2 = SentinelHolder013.Format(StringTable.GetString(1335156), UserId, StringTable.GetString(4546));
+                PType_SP2 = SentinelHolder013.Format(StringTable.GetString(1335156), EscapeSqlValue(UserId), StringTable.GetString(4546));
             }
 
             string BType_SP1 = "";
@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 BType_SP1 = StringTable.GetString(2057803);
-                BType_SP2 = SentinelHolder013.Format(StringTable.GetString(1396840), UserId, StringTable.GetString(75));
+                BType_SP2 = SentinelHolder013.Format(StringTable.GetString(1396840), EscapeSqlValue(UserId), StringTable.GetString(75));
             }
 
             StringBuilderAppender.Append(str, StringTable.GetString(2061147));
@@ -103,9 +103,9 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                PTypeID_SP1 = SentinelHolder013.Format(StringTable.GetString(1325299), UserId, StringTable.GetString(3626));
+                PTypeID_SP1 = SentinelHolder013.Format(StringTable.GetString(1325299), EscapeSqlValue(UserId), StringTable.GetString(3626));
                 BType_SP1 = StringTable.GetString(2062162);
-                BType_SP2 = SentinelHolder013.Format(StringTable.GetString(2062209), UserId, StringTable.GetString(1325601));
+                BType_SP2 = SentinelHolder013.Format(StringTable.GetString(2062209), EscapeSqlValue(UserId), StringTable.GetString(1325601));
             }
             if (Holder0612.ToInt32(BTypeID_) > IntConstants.GetIndex(205236))
             {

@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 strSort = StringTable.GetString(2057698);
-                strBusSort = StringTable.GetString(1335156) + UserId + StringTable.GetString(4546);
+                strBusSort = StringTable.GetString(1335156) + EscapeSql(UserId) + StringTable.GetString(4546);
             }
 
             if (BNum == StringTable.GetString(12982))
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 strSortB2 = StringTable.GetString(2057803);
-                strBusSortB = StringTable.GetString(1396840) + UserId + StringTable.GetString(75);
+                strBusSortB = StringTable.GetString(1396840) + EscapeSql(UserId) + StringTable.GetString(75);
             }
 
             strSql.Append(StringTable.GetString(2061147));
