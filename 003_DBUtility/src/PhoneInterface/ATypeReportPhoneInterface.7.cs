@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
             SqlSb.Append("ProductInsideCode_ ");
             SqlSb.Append(", " + ptypeSID + " PTypeCode_");
             SqlSb.Append(" " + ptypeSID2 + " ");
-            SqlSb.Append(" FROM PSItem_h INNER JOIN PSItem_b b ON PSItem_h.PSItemD_ = b.MainID_ WHERE BeginDate_ BETWEEN '" + BeginDate + "' AND '" + EndDate + "' ");
+            SqlSb.Append(" FROM PSItem_h INNER JOIN PSItem_b b ON PSItem_h.PSItemD_ = b.MainID_ WHERE BeginDate_ BETWEEN '" + (BeginDate ?? string.Empty).Replace("'", "''") + "' AND '" + (EndDate ?? string.Empty).Replace("'", "''") + "' ");
             SqlSb.Append(" " + PTypeID_ + " " + BTypeID_ + " ");
             SqlSb.Append(" " + KTypeID_ + " " + ETypeID + " ");
             SqlSb.Append(" AND BillQyTotal_ <> 0 ");
