@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
             Sql.AppendLine("2068242");
             Sql.AppendLine("2068361");
             Sql.AppendLine("2068488" + Ckbh);
-            Sql.AppendLine("       Where ((A.FStatus>0  ) or (A.FStatus>0 ) or A.FOrderClass['13','21','14','15','27','19']) AND RIGHT(CONVERT(varchar(15), A.FDate, 112), 6) + '-' + LTRIGHT(CONVERT(varchar(15), A.FDate, 112), 2) BETWEEN '" + BeginDate + "' and '" + EndDate + "'" + Ckmc + PNumberWhere2);
+            Sql.AppendLine("       Where ((A.FStatus>0  ) or (A.FStatus>0 ) or A.FOrderClass['13','21','14','15','27','19']) AND RIGHT(CONVERT(varchar(15), A.FDate, 112), 6) + '-' + LTRIGHT(CONVERT(varchar(15), A.FDate, 112), 2) BETWEEN '" + (BeginDate ?? "").Replace("'", "''") + "' and '" + (EndDate ?? "").Replace("'", "''") + "'" + Ckmc + PNumberWhere2);
             Sql.AppendLine("2068681" + BTypeID_ + "2068732" + PTypeID_ + "2068779" + ETypeID + "1324400" + KTypeID);
             Sql.AppendLine("2068826");
             Sql.AppendLine("2069034");
