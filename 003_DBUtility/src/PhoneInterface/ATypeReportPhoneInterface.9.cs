@@ -99,11 +99,11 @@ namespace DBUtility.PhoneInterface
             }
             string[] Str2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(235268));
             Str2[IntConstants.GetIndex(235272)] = StringTable.GetString(1308835);
-            Str2[IntConstants.GetIndex(235276)] = edate;
+            Str2[IntConstants.GetIndex(235276)] = edate.Replace("'", "''");
             Str2[IntConstants.GetIndex(235280)] = StringTable.GetString(3626);
             Str2[IntConstants.GetIndex(235284)] = faren_str;
             Str2[IntConstants.GetIndex(235288)] = StringTable.GetString(1309467);
-            Str2[IntConstants.GetIndex(235292)] = edate;
+            Str2[IntConstants.GetIndex(235292)] = edate.Replace("'", "''");
             Str2[IntConstants.GetIndex(235296)] = StringTable.GetString(3626);
             Str2[IntConstants.GetIndex(235300)] = czy_str;
             Str2[IntConstants.GetIndex(235304)] = StringTable.GetString(1309761);
@@ -115,6 +115,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetWeifang(string ename, string edate, string DbName)
         {
+            edate = edate.Replace("'", "''");
             DataTable dtTotal = SharedSlot139.CreateTable();
             string str = "";
             string faren_str = "";

@@ -19,6 +19,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetXuyifang(string ename, string edate, string DbName)
         {
+            edate = edate.Replace("'", "''");
             DataTable dtbl = new DataTable();
             string sql = "";
             string sqlxu = "";
@@ -39,6 +40,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetWeifang(string ename, string edate, string DbName)
         {
+            edate = edate.Replace("'", "''");
             DataTable dtbl = new DataTable();
             string sql = "";
             string sqlxu = "";
