@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 con = StringTable.GetString(1325280);
                 cou = StringTable.GetString(389705);
             }
-            if (BNum == StringTable.GetString(12982))
+            else if (BNum == StringTable.GetString(12982))
             {
                 con = StringTable.GetString(1325280);
                 cou = StringTable.GetString(389705);

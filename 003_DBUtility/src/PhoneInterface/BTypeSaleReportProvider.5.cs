@@ -34,8 +34,7 @@ namespace DBUtility.PhoneInterface
                 DbNameInsert = StringTable.GetString(1325280);
                 exportDBLocation = StringTable.GetString(389705);
             }
-
-            if (BNum == StringTable.GetString(12982))
+            else if (BNum == StringTable.GetString(12982))
             {
                 DbNameInsert = StringTable.GetString(1325280);
                 exportDBLocation = StringTable.GetString(389705);

@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
                 BankType = Support.StringTable.GetString(1325280);
                 BankBalanceType = Support.StringTable.GetString(389705);
             }
-            if (BNum == Support.StringTable.GetString(12982))
+            else if (BNum == Support.StringTable.GetString(12982))
             {
                 BankType = Support.StringTable.GetString(1325280);
                 BankBalanceType = Support.StringTable.GetString(389705);

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
                 s = StringTable.GetString(1325280);
                 t = StringTable.GetString(389705);
             }
-            if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
             {
                 s = StringTable.GetString(1325280);
                 t = StringTable.GetString(389705);

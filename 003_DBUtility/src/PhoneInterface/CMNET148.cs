@@ -206,7 +206,7 @@ namespace DBUtility.PhoneInterface
                 U_TypeID = StringTable.GetString(1325280);
                 V_TypeID = StringTable.GetString(389705);
             }
-            if (BNum == StringTable.GetString(12982))
+            else if (BNum == StringTable.GetString(12982))
             {
                 U_TypeID = StringTable.GetString(1325280);
                 V_TypeID = StringTable.GetString(389705);

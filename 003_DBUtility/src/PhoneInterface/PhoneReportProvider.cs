@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
                 ColSql2 = StringTable.GetString(389705);
             }
 
-            if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
             {
                 ColSql = StringTable.GetString(1325280);
                 ColSql2 = StringTable.GetString(389705);

@@ -288,7 +288,7 @@ namespace DBUtility.PhoneInterface
 				text = StringTable.GetString(1325280);
 				text2 = StringTable.GetString(389705);
 			}
-			if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+			else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
 			{
 				text = StringTable.GetString(1325280);
 				text2 = StringTable.GetString(389705);

@@ -211,7 +211,7 @@ namespace DBUtility.PhoneInterface
                 s_bTemp = StringTable.GetString(1325280);
                 Controlstr = StringTable.GetString(389705);
             }
-            if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
             {
                 s_bTemp = StringTable.GetString(1325280);
                 Controlstr = StringTable.GetString(389705);
