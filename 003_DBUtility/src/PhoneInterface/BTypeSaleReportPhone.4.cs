@@ -109,6 +109,7 @@ namespace DBUtility.PhoneInterface
                         string text4 = "";
                         foreach (DataRow row in dataTable.Rows)
                         {
+                            text4 = "";
                             if (BillNumberID != "" || BillTypeID != "")
                             {
                                 string cmdText = string.Concat(new string[] { StringTable.GetString(1610896), BillNumberID, StringTable.GetString(1611110), BillTypeID, StringTable.GetString(1611147) });
@@ -203,7 +204,7 @@ namespace DBUtility.PhoneInterface
                 }
                 dataTable = SQLHelper.ExecuteSql(public_Database.Localhost(DbName), strSql.ToString(), dataTable);
             }
-            return SQLHelper.ExecuteSql(public_Database.Localhost(DbName), strSql.ToString(), dataTable);
+            return dataTable;
         }
     }
 }
