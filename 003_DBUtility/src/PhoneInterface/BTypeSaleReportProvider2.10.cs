@@ -18,6 +18,17 @@ namespace DBUtility.PhoneInterface
 
             StringBuilder MSSQL = Jonquil.Create();
 
+            BillType = EscapeSql(BillType);
+            BTypeID_ = EscapeSql(BTypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
+            DTypeID_ = EscapeSql(DTypeID_);
+            ETypeID_ = EscapeSql(ETypeID_);
+            BillCode = EscapeSql(BillCode);
+            Comment = EscapeSql(Comment);
+            BeginDate = EscapeSql(BeginDate);
+            EndDate = EscapeSql(EndDate);
+            PTypeID_ = EscapeSql(PTypeID_);
+
             string Orders = "";
 
             if (SortID != null)
