@@ -51,40 +51,40 @@ namespace DBUtility.PhoneInterface
             string KTypeID1 = "";
             if (PTypeID_.Trim() == "0")
             {
-                PTypeID1 = "''";
+                PTypeID1 = "";
             }
             else
             {
-                PTypeID1 = PTypeID_.Replace("'", "''") + "''";
+                PTypeID1 = " AND TypeInfo.ParentID = '" + PTypeID_.Replace("'", "''") + "'";
             }
 
             if (KTypeID_.Trim() == "0")
             {
-                KTypeID1 = "''";
+                KTypeID1 = "";
             }
             else
             {
-                KTypeID1 = KTypeID_.Replace("'", "''") + "''";
+                KTypeID1 = " AND TypeInfo.ParentID = '" + KTypeID_.Replace("'", "''") + "'";
             }
 
-            if (PTypeID_.Trim() != "")
+            if (PTypeID_.Trim() != "" && PTypeID_.Trim() != "0")
             {
                 inPTypeID = inPTypeID + " AND PTypeT.ParentID = '" + PTypeID_.Replace("'", "''") + "'";
             }
-            if (KTypeID_.Trim() != "")
+            if (KTypeID_.Trim() != "" && KTypeID_.Trim() != "0")
             {
                 inPTypeID = inPTypeID + " AND KTypeT.ParentID = '" + KTypeID_.Replace("'", "''") + "'";
             }
 
-            stringBN.Append("SELECT StockInfo.BillDate AS BillDate, ");
-            stringBN.Append("StockInfo.C_ID AS C_ID, ");
-            stringBN.Append("ClientInfo.FullName AS FullName, ");
-            stringBN.Append("StockInfo.D_ID AS D_ID, ");
-            stringBN.Append("DepartmentInfo.BranchName AS BranchName, ");
-            stringBN.Append("StockInfo.P_ID AS P_ID, ");
-            stringBN.Append("PositionInfo.Spare5 AS Spare5, ");
-            stringBN.Append("PTypeT.TypeName AS ProdClassName, ");
-            stringBN.Append("KTypeT.TypeName AS ProdHTName, ");
+            stringBN.Append("SELECT MAX(StockInfo.BillDate) AS BillDate, ");
+            stringBN.Append("MAX(StockInfo.C_ID) AS C_ID, ");
+            stringBN.Append("MAX(ClientInfo.FullName) AS FullName, ");
+            stringBN.Append("MAX(StockInfo.D_ID) AS D_ID, ");
+            stringBN.Append("MAX(DepartmentInfo.BranchName) AS BranchName, ");
+            stringBN.Append("MAX(StockInfo.P_ID) AS P_ID, ");
+            stringBN.Append("MAX(PositionInfo.Spare5) AS Spare5, ");
+            stringBN.Append("MAX(PTypeT.TypeName) AS ProdClassName, ");
+            stringBN.Append("MAX(KTypeT.TypeName) AS ProdHTName, ");
             stringBN.Append("SUM(case when StockInfo.TotalQty ='是' then  StockInfo.Qty else ROUNDQtyInfo.Qty end) AS Weight ");
             stringBN.Append("FROM (StockInfo LEFT JOIN ((ProductInfo LEFT JOIN ( " +
                         " SELECT TypeInfo.ParentID,  TypeInfo.TypeName From TypeInfo " +
@@ -96,8 +96,8 @@ namespace DBUtility.PhoneInterface
                         "  ) ON (StockInfo.P_ID = ProductInfo.ProdID");
             stringBN.Append(")) LEFT JOIN ((PositionInfo LEFT JOIN DepartmentInfo ON (PositionInfo.D_ID");
             stringBN.Append(" = DepartmentInfo.BranchID)");
-            stringBN.Append(") LEFT JOIN ClientInfo ON (StockInfo.C_ID = ClientInfo.ClientID) ON (Cast(StockInfo.P_ID as varchar)");
-            stringBN.Append(" = PositionInfo.PositionID)) LEFT JOIN ROUNDQtyInfo ON (ProductInfo.ProdID = ROUNDQtyInfo.P_ID)");
+            stringBN.Append(")) ON (Cast(StockInfo.P_ID as varchar)");
+            stringBN.Append(" = PositionInfo.PositionID) LEFT JOIN ClientInfo ON (StockInfo.C_ID = ClientInfo.ClientID) LEFT JOIN ROUNDQtyInfo ON (ProductInfo.ProdID = ROUNDQtyInfo.P_ID)");
             stringBN.Append(" LEFT JOIN ( SELECT S1.P_ID, ");
             stringBN.Append("S1.C_ID, ");
             stringBN.Append("SUM(S1.Qty) AS InQty ");
