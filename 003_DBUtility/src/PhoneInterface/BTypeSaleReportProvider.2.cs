@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
 			Put(values, 1754775, defaultRate);
 			dataTable = ProcedureExecutor.Execute(TableUpdater.Update(Holder135.Resolve(DbName), StringTable.GetString(1555194), dataTable, values));
 			string code = "";
-			string lookupSql = SentinelHolder013.Format(StringTable.GetString(1555221), Holder0923.Get(insertP), StringTable.GetString(3626));
+			string lookupSql = SentinelHolder013.Format(StringTable.GetString(1555221), SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''"), StringTable.GetString(3626));
 			if (CountRows(Query(DbName, lookupSql, IntConstants.GetIndex(170948))) == IntConstants.GetIndex(170952))
 			{
 				code = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(170956)), IntConstants.GetIndex(170960)));
@@ -169,20 +169,19 @@ namespace DBUtility.PhoneInterface
 						{
 							ScopedHolder109.CreateDirectory(folder);
 						}
+						string imageStem = Path.GetFileName(SingletonHolder116.ToText(AlphaHolder.Get(insertP)) + SingletonHolder116.ToText(Holder0923.Get(insertP)));
 						string imagePath = ScopedHolder093.Join(new object[]
 						{
 							ScopedHolder088.GetPath(),
 							StringTable.GetString(1224075),
-							AlphaHolder.Get(insertP),
-							Holder0923.Get(insertP),
+							imageStem,
 							index + IntConstants.GetIndex(171440),
 							StringTable.GetString(1224127)
 						});
 						string imageName = ScopedHolder093.Join(new object[]
 						{
 							StringTable.GetString(1224136),
-							AlphaHolder.Get(insertP),
-							Holder0923.Get(insertP),
+							imageStem,
 							index + IntConstants.GetIndex(171468),
 							StringTable.GetString(1224127)
 						});
@@ -195,7 +194,7 @@ namespace DBUtility.PhoneInterface
 						}
 						try
 						{
-							string sequenceText = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)));
+							string sequenceText = InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110))))).ToString();
 							string sql = StringJoiner.Join(new string[]
 							{
 								StringTable.GetString(1224167),
@@ -211,7 +210,7 @@ namespace DBUtility.PhoneInterface
 									StringTable.GetString(1224303),
 									code,
 									StringTable.GetString(1224430),
-									SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110))),
+									sequenceText,
 									StringTable.GetString(4546)
 								});
 							}
