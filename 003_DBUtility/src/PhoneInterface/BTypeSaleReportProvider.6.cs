@@ -35,22 +35,23 @@ namespace DBUtility.PhoneInterface {
                 BISCondtion = "b2.id=BTypeID";
                 BODCondtion = "Company=0";
             } else {
+                string uid = "'" + Esc(UserId) + "'";
                 if (BNum == "") {
                     BISCondtion = "b2.id=BTypeID";
                 } else {
                     BISCondtion = "1=1";
-                    wh = "and bd.BTypeID=" + UserId + " ";
+                    wh = "and bd.BTypeID=" + uid + " ";
                 }
                 if (PNum == "") {
                     BODCondtion = "1=1";
                 } else if (BNum == "") {
-                    BODCondtion = "Company in (" + UserId + ")";
+                    BODCondtion = "Company in (" + uid + ")";
                 } else {
                     string[] s = new string[5];
                     s[0] = "Company=";
-                    s[1] = UserId;
+                    s[1] = uid;
                     s[2] = " and UID in (select a1.X_UID from UserInfor a1 where a1.ID=";
-                    s[3] = UserId;
+                    s[3] = uid;
                     s[4] = ")";
                     BODCondtion = string.Concat(s);
                 }
@@ -58,7 +59,7 @@ namespace DBUtility.PhoneInterface {
                     EType2 = " ";
                 } else {
                     EType2 = " inner join ALiuShui k1  left join UserInfor e1  on k1.ID=e1." + "Dj_ALiuShui";
-                    EType3 = " and e1." + "CGY = " + UserId + " ";
+                    EType3 = " and e1." + "CGY = " + uid + " ";
                 }
             }
             strSql.Append("select 序号= isnull(ROW_NUMBER()over(order by 商品编号),0) ,");
@@ -68,16 +69,20 @@ namespace DBUtility.PhoneInterface {
             strSql.Append(",j.Unit1,j.Qty3,j.Unit2,j.Qty4 ");
             strSql.Append(",NPrice,NAmount ,Price,Amount ,(Amount-jprice*Qty) as Pro ");
             strSql.Append("from DType inner join(  select j1.*,isnull(MUnitID,0) as MUnitID,ALiuShui.Remark,ALiuShui.GUID from (  select *  ");
-            strSql.Append("from ( select Dtype.id as 商品id,NPrice,NAmount ,(Amount-Zk_Amount) as Amount,a.Qty,a.BTypeID from Dtype right join Dj_InDetail a on a.GoodsID = Dtype.id where " + BISCondtion + " and a.BTypeID='" + BTypeID_ + "' and PType=" + j + " ) as _A ");
+            strSql.Append("from ( select Dtype.id as 商品id,NPrice,NAmount ,(Amount-Zk_Amount) as Amount,a.Qty,a.BTypeID from Dtype right join Dj_InDetail a on a.GoodsID = Dtype.id where " + BISCondtion + " and a.BTypeID='" + Esc(BTypeID_) + "' and PType=" + j + " ) as _A ");
             strSql.Append("left join Dj_OutDetail  on BatchNo = Dj_OutDetail.ID  and Dj_OutDetail.BTypeID = 0  ) as _C  ");
             strSql.Append(" left join Bind_PrintTemplate on a.ID = Dj_ALiuShui " + EType2 + " where " + BODCondtion + " and Bind_PrintTemplate.MType = 3312406 " + EType3);
-            strSql.Append(" and a.Date >= '" + BeginDate + "' and a.Date <= '" + EndDate + "' " + PTypeID_ + " ");
-            strSql.Append(" and a.KTypeID in (" + KTypeID_ + ") and Dtype.ID in (" + DTypeID_ + ") and CHARINDEX(EType.ID,'" + ETypeID + "')>0 and a.BTypeID='" + BTypeID_ + "' and PType=" + j + " union all select j1.* from Dj_OrderDetail a where a.BTypeID='" + BTypeID_ + "' and PType=" + j + " ) as j1 ");
-            strSql.Append(" inner join Emp3392 b2 on b2.id=" + BTypeID_ + " left join Emp3392 e on e.id=" + BTypeID_ + " where MolRatio <> 100 " + wh + UnionWhere);
+            strSql.Append(" and a.Date >= '" + Esc(BeginDate) + "' and a.Date <= '" + Esc(EndDate) + "' " + PTypeID_ + " ");
+            strSql.Append(" and a.KTypeID in (" + P_QuoteIdList(KTypeID_) + ") and Dtype.ID in (" + P_QuoteIdList(DTypeID_) + ") and CHARINDEX(EType.ID,'" + Esc(ETypeID) + "')>0 and a.BTypeID='" + Esc(BTypeID_) + "' and PType=" + j + " union all select j1.* from Dj_OrderDetail a where a.BTypeID='" + Esc(BTypeID_) + "' and PType=" + j + " ) as j1 ");
+            strSql.Append(" inner join Emp3392 b2 on b2.id='" + Esc(BTypeID_) + "' left join Emp3392 e on e.id='" + Esc(BTypeID_) + "' where MolRatio <> 100 " + wh + (UnionWhere == "" ? "" : " order by " + UnionWhere));
 
             SortList = Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), strSql.ToString(), SortList);
             return SortList;
             #endregion
+        }
+
+        private static string Esc(string s) {
+            return s == null ? "" : s.Replace("'", "''");
         }
 
     }
