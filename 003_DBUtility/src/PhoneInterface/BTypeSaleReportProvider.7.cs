@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                sArea = PTypeID_ + "case  when 0=";
+                sArea = "case  when 0=";
             }
             if (KTypeID_.Trim() == "0")
             {
@@ -62,15 +62,15 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                sKType = KTypeID_ + "case  when 0=";
+                sKType = "case  when 0=";
             }
             if (PTypeID_.Trim() != "")
             {
-                sPType = sPType + " and  PTypeID in (" + PTypeID_ + ") ";
+                sPType = sPType + " and  PTypeID in (" + P_QuoteIdList(PTypeID_) + ") ";
             }
             if (KTypeID_.Trim() != "")
             {
-                sPType = sPType + " and  KTypeID in (" + KTypeID_ + ") ";
+                sPType = sPType + " and  KTypeID in (" + P_QuoteIdList(KTypeID_) + ") ";
             }
 
             sbsql.Append("Select PTypeName,KTypeName,PTypeFullName,PTypeNo,PTypeFullNo,PUCostPrice,SCategoryName,FModel,PBrandType,PNumQuantity1,ZNumQty,KNumQty,OPDifference,OPDifferencePrice,OCDifference,OCDifferencePrice,");
@@ -188,9 +188,14 @@ Group by ST.KTypeID,(PTypeFullName+FModel),bk.KTypeID,PTypeFullName,PTypeNo,PTyp
             sbsql.Append(@"
 )  tb " + sPType + @" GROUP BY FiledName,PTypeName,KTypeName,PTypeFullName,PTypeNo,PTypeFullNo,PUCostPrice,SCategoryName,FModel,PBrandType,PNumQuantity1,ZNumQty,KNumQty,OPDifference,OPDifferencePrice,OCDifference,OCDifferencePrice,PTypeUCostPrice,
 PTypeAllPrice,PNumQuantity
-" + SortField);
+" + (SortField != "" ? " ORDER BY " + SortField : ""));
 
             return ObjGetTable.GetInterfaceDataView(ObjGetTable.GetConnectionString(DbName), sbsql.ToString(), dt);
+        }
+
+        private static string P_QuoteIdList(string ids)
+        {
+            return string.Join(",", ids.Split(',').Select(s => "N'" + s.Trim().Trim('\'').Replace("'", "''") + "'").ToArray());
         }
        
         #endregion
