@@ -28,6 +28,7 @@ namespace DBUtility.PhoneInterface
             string DbNameInsert = ""; 
             string exportDBLocation = "";
             string bTypeId = BTypeID_ == null ? null : BTypeID_.Replace("'", "''");
+            string userId = UserId == null ? null : UserId.Replace("'", "''");
 
             if (UserId == StringTable.GetString(28256))
             {
@@ -41,8 +42,8 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                DbNameInsert = StringTable.GetString(1325299) + UserId + StringTable.GetString(3626);
-                exportDBLocation = StringTable.GetString(1504745) + UserId + StringTable.GetString(1325601);
+                DbNameInsert = StringTable.GetString(1325299) + userId + StringTable.GetString(3626);
+                exportDBLocation = StringTable.GetString(1504745) + userId + StringTable.GetString(1325601);
             }
 
             str.Append(StringTable.GetString(1504877));

@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                Ptypeiscas = PTypeID_ + StringTable.GetString(1552352);
+                Ptypeiscas = EscapeSql(PTypeID_) + StringTable.GetString(1552352);
             }
             if (StaticHolder010.Normalize(KTypeID_) == StringTable.GetString(28256))
             {
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                Ktypeiscas = KTypeID_ + StringTable.GetString(1552352);
+                Ktypeiscas = EscapeSql(KTypeID_) + StringTable.GetString(1552352);
             }
             if (UserId == StringTable.GetString(38804))
             {
@@ -89,6 +89,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
+                UserId = EscapeSql(UserId);
                 if (PNum == StringTable.GetString(12982))
                 {
                     productWhere = StringTable.GetString(1284719);
@@ -178,7 +179,7 @@ namespace DBUtility.PhoneInterface
                 .Append(StringTable.GetString(1743760) + productFilter)
                 .Append(StringTable.GetString(1745631)).Append(StringTable.GetString(1745742))
                 .Append(StringTable.GetString(1745835) + j + StringTable.GetString(1745892))
-                .Append(StringTable.GetString(1745963) + PTypeID_ + StringTable.GetString(1627889) + PTypeID_ + StringTable.GetString(1746000) + sortType);
+                .Append(StringTable.GetString(1745963) + EscapeSql(PTypeID_) + StringTable.GetString(1627889) + EscapeSql(PTypeID_) + StringTable.GetString(1746000) + sortType);
             return InstanceHolder099.Build(Holder135.Resolve(DbName), myString.ToString(), all_dt);
         }
     }
