@@ -281,7 +281,7 @@ namespace DBUtility.PhoneInterface
                                         if (param == ReviewCollection.PreCheckReview)
                                         {
                                             var nextCode = GetNextBillCode(nextCodeArr, ReviewCollection.PreCheckReview);
-                                            this.UpdateBillCode(DbName, nextCode, nBillID, PageConstant.MB_COMMIT_COMMIT_VIEW);
+                                            this.UpdateBillCode(DbName, nextCode, nBillID, PageConstant.MB_COMMIT_PRECHECK_REVIEW_VIEW);
                                         }
                                         if (param == ReviewCollection.AuditReview)
                                         {
