@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Set(parameters, StringTable.GetString(1760642), StringTable.GetString(12982));
 			table = ProcedureExecutor.GetTable(ProcedureRunner.Run(Holder135.Resolve(DbName), StringTable.GetString(1555194), table, parameters));
 			string recordId = "";
-			string lookupSql = SentinelHolder013.Format(StringTable.GetString(1555221), Holder0923.Get(request), StringTable.GetString(3626));
+			string lookupSql = SentinelHolder013.Format(StringTable.GetString(1555221), SingletonHolder116.ToText(Holder0923.Get(request)).Replace("'", "''"), StringTable.GetString(3626));
 			if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lookupSql)), IntConstants.GetIndex(176156)))) == IntConstants.GetIndex(176160))
 			{
 				recordId = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(176164)), IntConstants.GetIndex(176168)));
@@ -273,15 +273,15 @@ namespace DBUtility.PhoneInterface
 							object[] pathParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(176624));
 							pathParts[IntConstants.GetIndex(176628)] = ScopedHolder088.GetPath();
 							pathParts[IntConstants.GetIndex(176632)] = StringTable.GetString(1224075);
-							pathParts[IntConstants.GetIndex(176636)] = AlphaHolder.Get(request);
-							pathParts[IntConstants.GetIndex(176640)] = Holder0923.Get(request);
+							pathParts[IntConstants.GetIndex(176636)] = Path.GetFileName(SingletonHolder116.ToText(AlphaHolder.Get(request)));
+							pathParts[IntConstants.GetIndex(176640)] = Path.GetFileName(SingletonHolder116.ToText(Holder0923.Get(request)));
 							pathParts[IntConstants.GetIndex(176644)] = index + IntConstants.GetIndex(176648);
 							pathParts[IntConstants.GetIndex(176652)] = StringTable.GetString(1224127);
 							string filePath = ScopedHolder093.Join(pathParts);
 							object[] nameParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(176656));
 							nameParts[IntConstants.GetIndex(176660)] = StringTable.GetString(1224136);
-							nameParts[IntConstants.GetIndex(176664)] = AlphaHolder.Get(request);
-							nameParts[IntConstants.GetIndex(176668)] = Holder0923.Get(request);
+							nameParts[IntConstants.GetIndex(176664)] = Path.GetFileName(SingletonHolder116.ToText(AlphaHolder.Get(request)));
+							nameParts[IntConstants.GetIndex(176668)] = Path.GetFileName(SingletonHolder116.ToText(Holder0923.Get(request)));
 							nameParts[IntConstants.GetIndex(176672)] = index + IntConstants.GetIndex(176676);
 							nameParts[IntConstants.GetIndex(176680)] = StringTable.GetString(1224127);
 							string fileName = ScopedHolder093.Join(nameParts);
@@ -296,7 +296,7 @@ namespace DBUtility.PhoneInterface
 								checkParts[IntConstants.GetIndex(176692)] = StringTable.GetString(1224167);
 								checkParts[IntConstants.GetIndex(176696)] = recordId;
 								checkParts[IntConstants.GetIndex(176700)] = StringTable.GetString(1224268);
-								checkParts[IntConstants.GetIndex(176704)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)));
+								checkParts[IntConstants.GetIndex(176704)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110))))).ToString();
 								checkParts[IntConstants.GetIndex(176708)] = StringTable.GetString(4546);
 								string imageSql = StringJoiner.Join(checkParts);
 								if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(176712)))) > IntConstants.GetIndex(176716))
@@ -305,7 +305,7 @@ namespace DBUtility.PhoneInterface
 									updateParts[IntConstants.GetIndex(176724)] = StringTable.GetString(1224303);
 									updateParts[IntConstants.GetIndex(176728)] = recordId;
 									updateParts[IntConstants.GetIndex(176732)] = StringTable.GetString(1224430);
-									updateParts[IntConstants.GetIndex(176736)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)));
+									updateParts[IntConstants.GetIndex(176736)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110))))).ToString();
 									updateParts[IntConstants.GetIndex(176740)] = StringTable.GetString(4546);
 									imageSql = StringJoiner.Join(updateParts);
 								}
