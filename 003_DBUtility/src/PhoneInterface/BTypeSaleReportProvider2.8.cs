@@ -184,7 +184,7 @@ namespace DBUtility.PhoneInterface
                 table = this.DBA.SelectData(DbName, SQL.ToString(), table);
             }
 
-            return this.DBA.SelectData(DbName, SQL.ToString(), table);
+            return table;
         }
 
         private void FillBillDetails(string DbName, DataTable table, string BillNumberID, string BillTypeID)
@@ -200,6 +200,7 @@ namespace DBUtility.PhoneInterface
             string str = "";
             foreach (DataRow dr in table.Rows)
             {
+                str = "";
                 if (BillNumberID != "" || BillTypeID != "")
                 {
                     string sql1 = @"SELECT group_concat(WARE_ID,',') as WARE_ID FROM WOD_BILLWARE WHERE BILL_NUMBER='" + EscapeSql(BillNumberID) + "'and BILL_TYPE_ID='" + EscapeSql(BillTypeID) + "' ";
