@@ -21,6 +21,8 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             DataTable dataTable = new DataTable();
             string empty = "";
+            BillNumberID = EscapeSql(BillNumberID);
+            BillTypeID = EscapeSql(BillTypeID);
             if (SortID != null)
             {
                 if (SortID.Trim() == StringTable.GetString(12982))

@@ -10,6 +10,8 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             var whereStr = "";
+            BillNumberID = BillNumberID?.Replace("'", "''");
+            BillTypeID = BillTypeID?.Replace("'", "''");
             if (SortID != null)
             {
                 if (SortID.ToString().Trim() == StringTable.GetString(12982))
