@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = DbHelperSQL.QueryTable(DbHelperSQL.makeConnectTORTERA(DbName), sql1);
             if (dt.Rows.Count > 0)
             {
-                if (int.Parse(dt.Rows[0]["imie"].ToString()) > 0)
+                if (long.Parse(dt.Rows[0]["imie"].ToString()) > 0)
                 {
                     returnbool = true;
                 }
