@@ -14,6 +14,7 @@ namespace DBUtility.PhoneInterface
         public bool ifbang(string DbName, string guid, string IfUpdate, string imie, string Loginid, string UserName, string UsePeople, string PhoneType, string PhoneTel)
         {
             bool result = false;
+            guid = EscapeSqlValue(guid); imie = EscapeSqlValue(imie); Loginid = EscapeSqlValue(Loginid); UserName = EscapeSqlValue(UserName); UsePeople = EscapeSqlValue(UsePeople); PhoneType = EscapeSqlValue(PhoneType); PhoneTel = EscapeSqlValue(PhoneTel);
 
             string sqld = SentinelHolder013.Format(StringTable.GetString(1186511), imie, StringTable.GetString(1187874));
             DataTable Dtd = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqld)), 0);
@@ -49,6 +50,7 @@ namespace DBUtility.PhoneInterface
         #region 添加新绑定
         public bool InsertUser(string DbName, string Guid, string Loginid, string UserName, string Imie, string PhoneType, string PhoneTel, string isstop, string UsePeople)
         {
+            Guid = EscapeSqlValue(Guid); Loginid = EscapeSqlValue(Loginid); UserName = EscapeSqlValue(UserName); Imie = EscapeSqlValue(Imie); PhoneType = EscapeSqlValue(PhoneType); PhoneTel = EscapeSqlValue(PhoneTel); isstop = EscapeSqlValue(isstop); UsePeople = EscapeSqlValue(UsePeople);
             DateTime now = InstanceHolder044.GetNow();
             string ZhuceTime = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
             string csql = "";
@@ -75,7 +77,7 @@ namespace DBUtility.PhoneInterface
         {
             bool result = false;
 
-            string sqld = SentinelHolder013.Format(StringTable.GetString(1188937), imie, StringTable.GetString(1188291));
+            string sqld = SentinelHolder013.Format(StringTable.GetString(1188937), EscapeSqlValue(imie), StringTable.GetString(1188291));
             DataTable Dtd = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqld)), 0);
             if (RowCounter.CountOf(Holder1342.GetRows(Dtd)) > 0)
             {
