@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public bool StockPDState(string DbName, string KTypeID_, string Time)
         {
-            string sql = @"and StockPDT.KTypeID=@KTypeID and StockPDT.BeginTime=@Time and StockPDT.EndTime is null";
+            string sql = @"select count(*) from StockPDT where StockPDT.KTypeID=@KTypeID and StockPDT.BeginTime=@Time and StockPDT.EndTime is null";
             SqlParameter[] param = new SqlParameter[]
             {
                 new SqlParameter("@KTypeID", KTypeID_),
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
 
         public void getUserPower(string DbName, string loginID, ref string PNum, ref string BNum, ref string KNum, ref string ANum, ref string SNum, ref string ENum)
         {
-            if (new DbHelperSQL(DbName).GetSingle("select count(ID) from t_user where UserNumber=@loginID", 111) != "0") return;
+            if (Convert.ToString(new DbHelperSQL(DbName).GetSingle("select count(ID) from t_user where UserNumber=@loginID", new SqlParameter[] { new SqlParameter("@loginID", loginID) })) != "0") return;
             StringBuilder sql = new StringBuilder();
             sql.Append(string.Concat("select PNum from t_user where ID='", EscapeSqlText(loginID), "'; "));
             sql.Append(string.Concat("select BNum from t_user where ID='", EscapeSqlText(loginID), "'; "));
@@ -149,6 +149,7 @@ namespace DBUtility.PhoneInterface
             {
                 whereclause += " TypeName like '" + EscapeSqlText(typename) + "%' ";
             }
+            if (whereclause.EndsWith("where ")) whereclause += " 1=1 ";
 
             string sql = string.Concat(@"select ID, CodeOrder, TypeName, TypeCount, ViewIndex, Checked, TypeProperty, ShowTypes, Defaults, IsSale, CostOrSalePriceCounted, StockPDT, WHName, KFSysLeiID, BillTypeA, CashCheck, UpdateTime, UpdateUser, UpdateUserID, AddTime, AddUser, AddUserID, ParentID, HasChild, Layer, FatherNode, OrderNumber, BillDateCounted, TypeListViewOrderBy, ComparedProperty, SFMX, ISCPFYJS, TypePrefix from
                         (", whereclause, ") as t_Type");
