@@ -81,11 +81,21 @@ namespace DBUtility.PhoneInterface
                             b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
                         }
                     }
+                    else if (Image3 == "")
+                    {
+                        // Only Image2 was supplied.
+                        string[] arr = { StringTable.GetString(1170866), EscapeSqlLiteral(BtypeName), StringTable.GetString(1170961), EscapeSqlLiteral(phone), StringTable.GetString(1170980), EscapeSqlLiteral(Person), StringTable.GetString(387449), EscapeSqlLiteral(Mobile), StringTable.GetString(1171417), EscapeSqlLiteral(Image2),
+                                         StringTable.GetString(1171388), EscapeSqlLiteral(Longitude), StringTable.GetString(1171036), EscapeSqlLiteral(Latitude), StringTable.GetString(1171063), EscapeSqlLiteral(Distance),
+                                         StringTable.GetString(1171088), EscapeSqlLiteral(LineID), StringTable.GetString(1171109), EscapeSqlLiteral(OldAddress), StringTable.GetString(1171140), EscapeSqlLiteral(NewAddress), StringTable.GetString(96868), EscapeSqlLiteral(ETypeID),
+                                         StringTable.GetString(1171169), EscapeSqlLiteral(UpdateReason), StringTable.GetString(95242), now, StringTable.GetString(1171202), DateTime.Now.ToString(StringTable.GetString(94773)),
+                                         StringTable.GetString(1171253), EscapeSqlLiteral(priceType), StringTable.GetString(1171328), EscapeSqlLiteral(BTypeID), StringTable.GetString(16124) };
+                        json = string.Concat(arr);
+                        b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
+                    }
                     else
                     {
-                        // Only Image2 was supplied. Image3 is never examined in this branch, so a
-                        // non-empty Image3 is dropped whenever Image1 is empty and Image2 is not.
-                        string[] arr = { StringTable.GetString(1170866), EscapeSqlLiteral(BtypeName), StringTable.GetString(1170961), EscapeSqlLiteral(phone), StringTable.GetString(1170980), EscapeSqlLiteral(Person), StringTable.GetString(387449), EscapeSqlLiteral(Mobile), StringTable.GetString(1171417), EscapeSqlLiteral(Image2),
+                        // Image2 and Image3 were supplied, and Image1 is empty.
+                        string[] arr = { StringTable.GetString(1170866), EscapeSqlLiteral(BtypeName), StringTable.GetString(1170961), EscapeSqlLiteral(phone), StringTable.GetString(1170980), EscapeSqlLiteral(Person), StringTable.GetString(387449), EscapeSqlLiteral(Mobile), StringTable.GetString(1171417), EscapeSqlLiteral(Image2), StringTable.GetString(1171494), EscapeSqlLiteral(Image3),
                                          StringTable.GetString(1171388), EscapeSqlLiteral(Longitude), StringTable.GetString(1171036), EscapeSqlLiteral(Latitude), StringTable.GetString(1171063), EscapeSqlLiteral(Distance),
                                          StringTable.GetString(1171088), EscapeSqlLiteral(LineID), StringTable.GetString(1171109), EscapeSqlLiteral(OldAddress), StringTable.GetString(1171140), EscapeSqlLiteral(NewAddress), StringTable.GetString(96868), EscapeSqlLiteral(ETypeID),
                                          StringTable.GetString(1171169), EscapeSqlLiteral(UpdateReason), StringTable.GetString(95242), now, StringTable.GetString(1171202), DateTime.Now.ToString(StringTable.GetString(94773)),
