@@ -185,6 +185,7 @@ namespace DBUtility.PhoneInterface
                             EscapeSqlValue(LoginID),//登录人LoginID
                             "'",
                             EscapeSqlValue(pricetype),  //价格类型
+                            "'",
                             "NULL"
                         };
             string formID = string.Concat(strArry);
