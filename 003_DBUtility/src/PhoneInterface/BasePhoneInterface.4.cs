@@ -38,10 +38,10 @@ namespace DBUtility.PhoneInterface
                         PriceTypeid = "1";
                     }
 
-                    string master = "select isnull(max(MasterFlag),1) from btype where  MasterFlag in(0,1)  and BTypeID='" +
+                    string master = "select count(*) from btype where  MasterFlag in(0,1)  and BTypeID='" +
                      EscapeSqlText(BTypeID_) + "'" + StringTable.GetString(3626);
                     DataTable vMaster = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), master)), 0);
-                    if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vMaster), 0), 0))) > 1)
+                    if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vMaster), 0), 0))) > 0)
                     {
                         sql = "update BType SET PriceTypeID='" + EscapeSqlText(PriceTypeid) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "'" + StringTable.GetString(3626);
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
                     {
                         sql = sql + " update btype set Logo = '" + EscapeSqlText(UserCode) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
                     }
-                    if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql) > 0)
+                    if (sql != "" && SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql) > 0)
                     {
                         flag = "修改成功";
                     }
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public bool insertnewbtypeid(string DbName,string Btypeid,string Lodeid,string loginid)
         {
-            string sql = StringTable.GetString(1174655) + EscapeSqlText(Btypeid) + ",'" + EscapeSqlText(Lodeid) + "'," + EscapeSqlText(loginid) + StringTable.GetString(1174809);
+            string sql = StringTable.GetString(1174655) + "'" + EscapeSqlText(Btypeid) + "','" + EscapeSqlText(Lodeid) + "','" + EscapeSqlText(loginid) + "'" + StringTable.GetString(1174809);
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql) > 0)
             {
                 return true;
