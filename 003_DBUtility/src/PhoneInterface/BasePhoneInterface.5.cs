@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("update BelratorSign set ");
             strSql.Append("obligate='" + EscapeSqlValue(obligate) + "',reserve3=1");
             strSql.Append(" where id='" + EscapeSqlValue(EmployeeID) + "' and createtime='" + EscapeSqlValue(Time) + "' ");
-            if (SQLHelperOledb.ExecteNonquery(SQLiteLibrary.Connection(DbName), strSql.ToString()) == null)
+            if (SQLHelperOledb.ExecteNonquery(SQLiteLibrary.Connection(DbName), strSql.ToString()) <= 0)
             {
                 return false;
             }
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("SELECT ID FROM BelratorSign ");
-            strSql.Append(" where id<'" + EscapeSqlValue(SomeID) + "' and EmployeeID='" + EscapeSqlValue(EmployeeID) + "' and createtime='" + EscapeSqlValue(Time) + "' and (obligate!=1 or obligate!=2) ");
+            strSql.Append(" where id<'" + EscapeSqlValue(SomeID) + "' and EmployeeID='" + EscapeSqlValue(EmployeeID) + "' and createtime='" + EscapeSqlValue(Time) + "' and (obligate!=1 and obligate!=2) ");
             strSql.Append(" ORDER BY id desc Limit 0,1");
             object obj = SQLHelperOledb.GetSingle(SQLiteLibrary.Connection(DbName), strSql.ToString());
             if (obj == null)
