@@ -87,6 +87,7 @@ namespace DBUtility.PhoneInterface
             strSql.AppendFormat("{0})", FieldStr.ToString().Substring(1));
 
             strSql.AppendFormat("values ({0});", ValueStr.ToString().Substring(1));
+            strSql.Append("select @@IDENTITY");
 
             // GetSingle's result is passed back as the id. A null result is reported as 0.
             object obj = Holder0652.GetSingle(Holder135.Resolve(DbName), strSql.ToString());
