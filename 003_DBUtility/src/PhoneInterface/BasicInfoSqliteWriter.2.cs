@@ -100,9 +100,9 @@ namespace DBUtility.PhoneInterface
             string textSP = "";
             string mvelList = "默认编码";
             DataTable priceSortDtl = DbHelperSQLite.Query(Common.GetDataBaseNameByPath(DbName), mvelList).Tables[0];
-            // Only more than one row counts as stored settings; zero or one row falls back to the
+            // Any stored row counts as stored settings; zero rows fall back to the
             // default pair of lookup queries.
-            if (priceSortDtl.Rows.Count > 1)
+            if (priceSortDtl.Rows.Count > 0)
             {
                 // Only the first row is inspected; each branch picks a matching pair of
                 // full-spelling and initials queries so both fill the same target in step.
@@ -142,20 +142,19 @@ namespace DBUtility.PhoneInterface
                 textPY = "汉字拼音";
                 textSP = "汉字首拼";
             }
-            // From here on a failed copy still returns true: the Basicinfo table has already been
-            // emptied, and the caller only learns that the price-type steps passed, not that every
-            // list was filled.
+            // From here on a failed copy returns false: the Basicinfo table has already been
+            // emptied, so the caller learns that not every list was filled.
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), textPY, "基金", connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             // The initials query is copied after the full-spelling query with the same category
             // label, so both land in the same place.
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), textSP, "基金", connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             // Each watch list is cleared and refilled in turn; if one step fails, the remaining
             // lists are not touched.
@@ -163,43 +162,43 @@ namespace DBUtility.PhoneInterface
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, "自选股", connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             sql = "delete from OptionalBond";
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, "自选债券", connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             sql = "delete from OptionalFund";
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, "自选基金", connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             sql = "delete from OptionalForex";
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, "自选外汇", connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             sql = "delete from OptionalFutures";
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, "自选期货", connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             sql = "delete from OptionalHgold";
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, "自选现货", connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             sql = "delete from OptionalWinning";
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, "自选指数", connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             // The last four lists take their statement and label from the string table, in the
             // same order and with the same stop-on-failure rule.
@@ -207,28 +206,27 @@ namespace DBUtility.PhoneInterface
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, StringTable.GetString(1282286), connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             sql = StringTable.GetString(1592722);
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, StringTable.GetString(1593066), connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             sql = StringTable.GetString(1708581);
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, StringTable.GetString(1283966), connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
             sql = StringTable.GetString(1593935);
             flag = BasicInfoBLL.GetTableBySql(Common.GetDataBaseNameByPath(DbName), sql, StringTable.GetString(1284395), connectstr, EditionName);
             if (!flag)
             {
-                return true;
+                return flag;
             }
-            // Reaching this point means every list was copied; the result is true whether or not
-            // the copies succeeded.
+            // Reaching this point means every list was copied.
             return true;
         }
     }
