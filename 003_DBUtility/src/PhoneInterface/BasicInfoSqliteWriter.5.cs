@@ -124,6 +124,7 @@ namespace DBUtility.PhoneInterface
 					string text5 = "";
 					foreach (DataRow row in dataTable.Rows)
 					{
+						text5 = "";
 						if (BillNumberID != "" || BillTypeID != "")
 						{
 							string text6 = StringTable.GetString(1610896) + EscapeSql(BillNumberID) + StringTable.GetString(1611110) + EscapeSql(BillTypeID) + StringTable.GetString(1611147);
@@ -192,7 +193,7 @@ namespace DBUtility.PhoneInterface
 				stringBuilder.Append(StringTable.GetString(45231));
 				dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
 			}
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+			return dataTable;
 		}
 
 		private static string EscapeSql(string value)

@@ -122,6 +122,7 @@ namespace DBUtility.PhoneInterface
                     string strOrderNum = "";
                     foreach (DataRow dr in dt.Rows)
                     {
+                        strOrderNum = "";
                         if ((BillNumberID == "") || (BillTypeID == ""))
                         {
                             string strsqlTemp = "select OrderID from [StoreDataSource] where StoreDataSourceID='" + SqlText(BillNumberID) + "' and ServiceType='" + SqlText(BillTypeID) + "'";
@@ -188,7 +189,7 @@ namespace DBUtility.PhoneInterface
                 str.Append("");
                 dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
             }
-            return DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
+            return dt;
         }
 
         private static string SqlText(string value)

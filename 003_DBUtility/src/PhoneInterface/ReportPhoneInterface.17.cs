@@ -183,7 +183,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(StringTable.GetString(45231));
                 resulttable = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), resulttable);
             }
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), resulttable);
+            return resulttable;
         }
     }
 }
