@@ -10,6 +10,14 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
 		{
 			StringBuilder builder = Jonquil.Create();
+			if (BillNumberID != null)
+			{
+				BillNumberID = BillNumberID.Replace("'", "''");
+			}
+			if (BillTypeID != null)
+			{
+				BillTypeID = BillTypeID.Replace("'", "''");
+			}
 			string sortName = "";
 			string[] parts;
 			if (SortID != null)

@@ -6,6 +6,14 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             StringBuilder sqlAll = new StringBuilder();
+            if (BillNumberID != null)
+            {
+                BillNumberID = BillNumberID.Replace("'", "''");
+            }
+            if (BillTypeID != null)
+            {
+                BillTypeID = BillTypeID.Replace("'", "''");
+            }
             string sort = "";
             if (SortID != null)
             {
