@@ -42,10 +42,10 @@ namespace DBUtility.PhoneInterface
         public bool BtypecardDelete(string DbName, string Btypeid)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(*) from Belrator_BillIndex");
+            strSql.Append("delete from Belrator_BillIndex");
             strSql.Append(" where Btypeid =@Btypeid");
             strSql.Append(" and Billtypeid =1");
-            strSql.Append(" where Btypeid =@Btypeid");
+            strSql.Append(" and Btypeid =@Btypeid");
             if (new DbHelperSQL(DbName).ExecuteSql(strSql.ToString(), new SqlParameter("@Btypeid", (object)Btypeid ?? DBNull.Value)) > 0)
             {
                 return true;
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
             }
             sase2 = string.Format(" update Belrator_BillIndex " +
                       "set CompleteState = 1 " +
-                      " @pic " +
+                      ", pic = @pic " +
                       "where Billnumberid =" + billId + "");
 
             // The image bytes are handed to the helper separately from the statement text.
