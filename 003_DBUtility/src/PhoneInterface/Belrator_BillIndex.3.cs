@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface {
             // land in the wrong columns. Null fields are left out entirely, so the column keeps
             // its table default instead of being set to NULL.
             if (model.Index != null) {
-                strSql1.Append("Index,");
+                strSql1.Append("[Index],");
                 strSql2.Append("@Index,");
                 parameters.Add(new SqlParameter("@Index", model.Index));
             }
