@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
         public int GetRecordCount(string DbName, string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT COUNT(*) FROM dbo.BelratorBill");
+            strSql.Append("SELECT COUNT(*) FROM dbo.Belrator_BillIndex");
             if (!string.IsNullOrEmpty(strWhere.Trim()))
             {
                 strSql.Append(" WHERE " + strWhere);
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
             {
                 cmd.Append("order by T.id desc");
             }
-            cmd.Append(")AS Row, T.*  from (select * from BelratorBill");
+            cmd.Append(")AS Row, T.*  from (select * from Belrator_BillIndex");
             if (!string.IsNullOrEmpty(strWhere.Trim()))
             {
                 cmd.Append(" WHERE " + strWhere);
