@@ -28,10 +28,10 @@ namespace DBUtility.PhoneInterface
         public bool HasAcceptanceByVoucher(string DbName,string vchcode)
         {
             bool result = false;
-            // Prefixing '￥' keeps a NULL reserved5 from matching the status text, so NULL rows
+            // A NULL reserved5 is read as empty before '￥' is prefixed, so NULL rows
             // count as not yet inspected. Single quotes in vchcode are doubled before being put
             // into the SQL literal.
-            StringBuilder strbuilder1 = new StringBuilder().Append("SELECT sum(case when ('￥'+reserved5)<>N'￥已验完' then 1 else 0 end) N from  view_index where VchCode = '").Append((vchcode ?? "").Replace("'", "''")).Append("'");
+            StringBuilder strbuilder1 = new StringBuilder().Append("SELECT sum(case when ('￥'+ISNULL(reserved5,''))<>N'￥已验完' then 1 else 0 end) N from  view_index where VchCode = '").Append((vchcode ?? "").Replace("'", "''")).Append("'");
            
             DataTable dt2 = Database.Query(DBHelper.OpenConnStr(DbName),strbuilder1.ToString()).Tables[0];
             
