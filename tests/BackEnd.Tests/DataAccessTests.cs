@@ -22,6 +22,27 @@ namespace BackEnd.Tests
             Assert.Equal("DataAccessSet", new System.Data.SqlClient.SqlConnectionStringBuilder(DbHelperSQL.GetConnectionString("DataAccessSet")).InitialCatalog);
         }
 
+        // Belrator_CusCard: a card read with GetModel and saved with Update keeps its other columns, and DeleteList deletes by Num.
+        [Fact]
+        public void CusCardKeepsItsColumnsThroughUpdateAndIsDeletedByNum()
+        {
+            StandIn.EnsureStarted();
+            string db = "CusCard" + Guid.NewGuid().ToString("N");
+            DbHelperSQL.ExecuteSql(db, "CREATE TABLE Belrator_BillIndex (ID int, Num int IDENTITY(1,1) PRIMARY KEY, BillNumberID nvarchar(50), BillProject nvarchar(50), CompanyCode nvarchar(50), CutPID nvarchar(50), BillText3 nvarchar(50), BillDate nvarchar(50), BillText2 nvarchar(50), BillText8 nvarchar(50), TextArea1 nvarchar(50), TextBox1 nvarchar(50), TextBox2 nvarchar(50), TextBox6 nvarchar(50), TextBox7 nvarchar(50), TextBox8 nvarchar(50), TextBox9 nvarchar(50), TextBox10 nvarchar(50), TextBox11 nvarchar(50), TextBox12 nvarchar(50), TextBox13 nvarchar(50), TextBox14 nvarchar(50), TextBox15 nvarchar(50), TextBox16 nvarchar(50), TextBox17 nvarchar(50), TextBox18 nvarchar(50), TextBox19 nvarchar(50), TextBox20 nvarchar(50), TextBox21 nvarchar(50), TextBox64 nvarchar(50), TextBox65 nvarchar(50), TextBox66 nvarchar(50), TextBox67 nvarchar(50), Textbox22 nvarchar(50), Textbox23 nvarchar(50), EnterpriseID nvarchar(50), StoreID nvarchar(50), Content2 nvarchar(50))");
+            DbHelperSQL.ExecuteSql(db, "INSERT INTO Belrator_BillIndex (ID, BillNumberID, TextBox1, TextBox16, TextBox64) VALUES (2, 'C01', 'card', 'red', '5%')");
+            DbHelperSQL.ExecuteSql(db, "INSERT INTO Belrator_BillIndex (ID, BillNumberID) VALUES (1, 'C02')");
+            var card = new DBUtility.PhoneInterface.Belrator_CusCard();
+            Model.Belrator_CusCard model = card.GetModel(db, 1);
+            model.TextBox1 = "card 2";
+            Assert.True(card.Update(db, model));
+            DataTable row = DbHelperSQL.Query(db, "SELECT TextBox1, TextBox16, TextBox64 FROM Belrator_BillIndex WHERE Num = 1").Tables[0];
+            Assert.Equal("card 2", row.Rows[0]["TextBox1"]);
+            Assert.Equal("red", row.Rows[0]["TextBox16"]);
+            Assert.Equal("5%", row.Rows[0]["TextBox64"]);
+            Assert.True(card.DeleteList(db, "1"));
+            Assert.Equal("C02", DbHelperSQL.Query(db, "SELECT BillNumberID FROM Belrator_BillIndex").Tables[0].Rows[0][0]);
+        }
+
         [Fact]
         public void SQLiteHelperWritesAndQueriesATempDatabaseFile()
         {

@@ -443,7 +443,7 @@ namespace DBUtility.PhoneInterface
                 parameters[i] = new SqlParameter(name, ids[i].Trim());
             }
             strSql.Append("delete from Belrator_BillIndex ");
-            strSql.Append(" where ID in (" + names.ToString() + ")  ");
+            strSql.Append(" where Num in (" + names.ToString() + ")  ");
             int rows = DbHelperSQL.ExecuteSql(DbName, strSql.ToString(), parameters);
             if (rows > 0)
             {
@@ -549,6 +549,54 @@ namespace DBUtility.PhoneInterface
 				if(row["TextBox15"]!=null && row["TextBox15"].ToString()!="")
 				{
 					model.TextBox15=row["TextBox15"].ToString();
+				}
+				if(row["TextBox16"]!=null && row["TextBox16"].ToString()!="")
+				{
+					model.TextBox16=row["TextBox16"].ToString();
+				}
+				if(row["TextBox17"]!=null && row["TextBox17"].ToString()!="")
+				{
+					model.TextBox17=row["TextBox17"].ToString();
+				}
+				if(row["TextBox18"]!=null && row["TextBox18"].ToString()!="")
+				{
+					model.TextBox18=row["TextBox18"].ToString();
+				}
+				if(row["TextBox19"]!=null && row["TextBox19"].ToString()!="")
+				{
+					model.TextBox19=row["TextBox19"].ToString();
+				}
+				if(row["TextBox20"]!=null && row["TextBox20"].ToString()!="")
+				{
+					model.TextBox20=row["TextBox20"].ToString();
+				}
+				if(row["TextBox21"]!=null && row["TextBox21"].ToString()!="")
+				{
+					model.TextBox21=row["TextBox21"].ToString();
+				}
+				if(row["TextBox64"]!=null && row["TextBox64"].ToString()!="")
+				{
+					model.MjSettlement=row["TextBox64"].ToString();
+				}
+				if(row["TextBox65"]!=null && row["TextBox65"].ToString()!="")
+				{
+					model.TextBox65=row["TextBox65"].ToString();
+				}
+				if(row["TextBox66"]!=null && row["TextBox66"].ToString()!="")
+				{
+					model.TextBox66=row["TextBox66"].ToString();
+				}
+				if(row["TextBox67"]!=null && row["TextBox67"].ToString()!="")
+				{
+					model.TextBox67=row["TextBox67"].ToString();
+				}
+				if(row["Textbox22"]!=null && row["Textbox22"].ToString()!="")
+				{
+					model.Textbox22=row["Textbox22"].ToString();
+				}
+				if(row["Textbox23"]!=null && row["Textbox23"].ToString()!="")
+				{
+					model.Textbox23=row["Textbox23"].ToString();
 				}
 				if(row["Content2"]!=null && row["Content2"].ToString()!="")
 				{

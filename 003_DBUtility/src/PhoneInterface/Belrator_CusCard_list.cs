@@ -352,6 +352,22 @@ namespace DBUtility.PhoneInterface
                 {
                     model.cCusCode = ds.Tables[0].Rows[0]["cCusCode"].ToString();
                 }
+                if (ds.Tables[0].Rows[0]["iQty"] != null && ds.Tables[0].Rows[0]["iQty"].ToString() != "")
+                {
+                    model.iQty = ds.Tables[0].Rows[0]["iQty"].ToString();
+                }
+                if (ds.Tables[0].Rows[0]["iMoney"] != null && ds.Tables[0].Rows[0]["iMoney"].ToString() != "")
+                {
+                    model.iMoney = ds.Tables[0].Rows[0]["iMoney"].ToString();
+                }
+                if (ds.Tables[0].Rows[0]["iPoint"] != null && ds.Tables[0].Rows[0]["iPoint"].ToString() != "")
+                {
+                    model.iPoint = ds.Tables[0].Rows[0]["iPoint"].ToString();
+                }
+                if (ds.Tables[0].Rows[0]["dDate"] != null && ds.Tables[0].Rows[0]["dDate"].ToString() != "")
+                {
+                    model.dDate = ds.Tables[0].Rows[0]["dDate"].ToString();
+                }
                 if (ds.Tables[0].Rows[0]["cName"] != null && ds.Tables[0].Rows[0]["cName"].ToString() != "")
                 {
                     model.cName = ds.Tables[0].Rows[0]["cName"].ToString();
@@ -395,6 +411,10 @@ namespace DBUtility.PhoneInterface
                 if (ds.Tables[0].Rows[0]["AuditName"] != null && ds.Tables[0].Rows[0]["AuditName"].ToString() != "")
                 {
                     model.AuditName = ds.Tables[0].Rows[0]["AuditName"].ToString();
+                }
+                if (ds.Tables[0].Rows[0]["AuditDate"] != null && ds.Tables[0].Rows[0]["AuditDate"].ToString() != "")
+                {
+                    model.AuditDate = ds.Tables[0].Rows[0]["AuditDate"].ToString();
                 }
                 if (ds.Tables[0].Rows[0]["UpdateID"] != null && ds.Tables[0].Rows[0]["UpdateID"].ToString() != "")
                 {
