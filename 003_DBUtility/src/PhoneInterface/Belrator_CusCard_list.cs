@@ -269,7 +269,7 @@ namespace DBUtility.PhoneInterface
             }
             int n = strSql.ToString().LastIndexOf(",");
             strSql.Remove(n, 1);
-            strSql.Append("where BillNumberID='" + model.Number + "' ");
+            strSql.Append("where BillNumberID='" + SqlText(model.BillNumberID) + "' ");
             int rows = DbHelperSQL.ExecuteSql(DbNameHelperSql.GetDbNameHelperSql(DbName), strSql.ToString());
             if (rows > 0)
             {
