@@ -22,11 +22,11 @@ namespace DBUtility.PhoneInterface
                 List<DealersNotice> Json = new List<DealersNotice>();
                 string[] strArr = new string[7];
                 strArr[0] = "{";
-                strArr[1] = LoginID_;
+                strArr[1] = (LoginID_ ?? string.Empty).Replace("'", "''");
                 strArr[2] = "\"LoginID\"";
-                strArr[3] = BeginDate;
+                strArr[3] = (BeginDate ?? string.Empty).Replace("'", "''");
                 strArr[4] = ":";
-                strArr[5] = EndDate;
+                strArr[5] = (EndDate ?? string.Empty).Replace("'", "''");
                 strArr[6] = "')";
                 string strcontent = string.Concat(strArr);
                 DataTable dt = Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strcontent).Tables[0];
