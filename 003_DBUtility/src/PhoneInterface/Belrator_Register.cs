@@ -68,15 +68,15 @@ namespace DBUtility.PhoneInterface
             }
             if (!string.IsNullOrEmpty(type))
             {
-                wheresql += " And UseName" + " like '%" + PubConstant.GetSqlValue(type) + "%'";
+                wheresql += " And PhoneType" + " like '%" + PubConstant.GetSqlValue(type) + "%'";
             }
             if (!string.IsNullOrEmpty(tel))
             {
-                wheresql += " And UseName" + " like '%" + PubConstant.GetSqlValue(tel) + "%'";
+                wheresql += " And PhoneTel" + " like '%" + PubConstant.GetSqlValue(tel) + "%'";
             }
             if (!string.IsNullOrEmpty(imie))
             {
-                wheresql += " And UseName" + " like '%" + PubConstant.GetSqlValue(imie) + "%'";
+                wheresql += " And Imei" + " like '%" + PubConstant.GetSqlValue(imie) + "%'";
             }
 
             if (!string.IsNullOrEmpty(virual))
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             string strSql = "SELECT GUID,UseName,ifissupere,issoft,Imei,PhoneTel,PhoneType,FstVisit,UsePeople,recordCnt=COUNT(*) OVER() FROM Belrator_Register where 1=1 and (issoft in('1','2') or del<>'0') " + wheresql + " " + virualwheresql + "";
 
             DataTable dt = new DbHelperSQL(DbName).Query(strSql).Tables[0];
-            recordCount = Convert.ToInt32(dt.Rows[0]["recordCnt"].ToString());
+            recordCount = dt.Rows.Count > 0 ? Convert.ToInt32(dt.Rows[0]["recordCnt"].ToString()) : 0;
 
             object[] objParam = new object[] {
                     "SELECT TOP ",
@@ -137,11 +137,11 @@ namespace DBUtility.PhoneInterface
             string strSql = "Update Belrator_Register set USEPEOPLE='" + EscapeSql(USEPEOPLE) + "',PHONETYPE='" + EscapeSql(PHONETYPE) + "',PHONETEL='" + EscapeSql(PHONETEL) + "',time='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where GUID='" + EscapeSql(GUID) + "'";
             if (stock.ExecuteNonQuery(strSql) < 1)
             {
-                return true;
+                return false;
             }
             else
             {
-                return false;
+                return true;
             }
         }
 
@@ -175,15 +175,15 @@ namespace DBUtility.PhoneInterface
             }
             if (!string.Equals(PubConstant.GetSqlValue(type), ""))
             {
-                wheresql += " And UseName" + " like '%" + PubConstant.GetSqlValue(type) + "%'";
+                wheresql += " And PhoneType" + " like '%" + PubConstant.GetSqlValue(type) + "%'";
             }
             if (!string.Equals(PubConstant.GetSqlValue(tel), ""))
             {
-                wheresql += " And UseName" + " like '%" + PubConstant.GetSqlValue(tel) + "%'";
+                wheresql += " And PhoneTel" + " like '%" + PubConstant.GetSqlValue(tel) + "%'";
             }
             if (!string.Equals(PubConstant.GetSqlValue(imie), ""))
             {
-                wheresql += " And UseName" + " like '%" + PubConstant.GetSqlValue(imie) + "%'";
+                wheresql += " And Imei" + " like '%" + PubConstant.GetSqlValue(imie) + "%'";
             }
 
             String[] deleteSql = { "SELECT  * FROM Belrator_Register where 1=1 and (PHONETYPE='是' or del<>'0') " , wheresql, " and VirualName='", EscapeSql(virualname), "'" };
@@ -228,11 +228,11 @@ namespace DBUtility.PhoneInterface
             string strSql = "Update Belrator_Register set upid='" + EscapeSql(upid) + "' where GUID='" + EscapeSql(Guid) + "'" + VirualName + " and issoft='是'";
             if (stock.ExecuteNonQuery(strSql) <= 0)
             {
-                return true;
+                return false;
             }
             else
             {
-                return false;
+                return true;
             }
         }
 
