@@ -67,9 +67,9 @@ namespace DBUtility.PhoneInterface
             {
                 sql1 = sql1 + "and a.KTYPEID2='" + SqlValue(KtypeID2_) + "'";
             }
-            if (KtypeID2_.Trim().Length != 0)
+            if (PtypeID_.Trim().Length != 0)
             {
-                sql1 = sql1 + "and a.KTYPEID2='" + SqlValue(KtypeID2_) + "'";
+                sql1 = sql1 + "and a.PTYPEID='" + SqlValue(PtypeID_) + "'";
             }
             if ("0".Equals(State))
             {
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             string whereB = "";
             if (STypeID_.Trim().Equals(""))
             {
-                whereB = "b." + SName + "='" + SqlValue(STypeID_) + "'";
+                whereB = "1=1";
             }
             else
             {
@@ -176,7 +176,7 @@ namespace DBUtility.PhoneInterface
 
             sql.Append(",b.KTYPEID,e.KTYPE as KTYPENAME,'" + FieldNamesFeeBack + "'");
             sql.Append("from " + getDefText("module") + " a");
-            sql.Append(" left JOIN(select " + getDefText("pid") + " as KindID," + ETypeName + "," + KTypeName + ",sum(" + ReceiveMoney + ") as money from " + getDefText("sonModule") + " where " + whereB + " group by "+getDefText("pid")+",KTYPEID,ETYPEID)b on a.ID=b.KindID ");
+            sql.Append(" left JOIN(select " + getDefText("pid") + " as KindID," + ETypeName + "," + KTypeName + ",sum(" + ReceiveMoney + ") as money from " + getDefText("sonModule") + " where " + whereB.Replace("b." + SName, SName) + " group by "+getDefText("pid")+",KTYPEID,ETYPEID)b on a.ID=b.KindID ");
             sql.Append(WhereA);
             sql.Append(" left JOIN " + FTypeBase + " c on b." + ETypeName + "=c.ETYPEID left JOIN fzSupply e on b." + KTypeName + "=e.KTYPEID");
             sql.Append(" where (a.TSTATE='03') group by "+BillDate+",TSTATE,year(a." + getDefText("billdate") + "),month(a." + getDefText("billdate") + "),convert(varchar(50)," + getDefText("billdate") + ",112),b.ETYPEID,c.ETYPE,b.KTYPEID,e.KTYPE " + orderby);
