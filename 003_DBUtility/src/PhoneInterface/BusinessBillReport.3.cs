@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
 			              "') OR T_HYSaleGoodsDetail.PTypeID IN(SELECT PTypeID FROM T_BasePTypeWage WITH(NOLOCK) WHERE PTypeID='" + EscapeSql(BTypeID_) + "' AND WageID='" + j +
 			              "'))");
 			strSql.Append(" AND (T_HYSaleGoodsDetail.BTypeID='" + EscapeSql(BTypeID_) + "' OR T_BaseBType.SupplierID='" + EscapeSql(BTypeID_) +
-			              "') ORDER BY T_BaseBType.BarCode" + BTypeCond + PageName);
+			              "') ORDER BY T_BaseBType.BarCode" + BTypeCond);
 
 			return SqlHelper.ExecuteDataTable(SqlHelper.RemoveNoLock(DbName), strSql.ToString(), result);
 		}
