@@ -44,6 +44,8 @@ namespace DBUtility.PhoneInterface
             string text4 = "";
             string pid_;
             string pid_2;
+            PTypeID_ = PTypeID_.Replace("'", "''");
+            KTypeID_ = KTypeID_.Replace("'", "''");
             if (PTypeID_.Trim() == StringTable.GetString(28256))
             {
                 pid_ = StringTable.GetString(1552352);
@@ -72,6 +74,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
+                UserId = (UserId ?? "").Replace("'", "''");
                 if (PNum == StringTable.GetString(12982))
                 {
                     str4 = StringTable.GetString(1284719);
