@@ -21,9 +21,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] existParts = new string[IntConstants.GetIndex(216944)];
                 existParts[IntConstants.GetIndex(216948)] = StringTable.GetString(2084610);
-                existParts[IntConstants.GetIndex(216952)] = IdFormatter.Get(ufz);
+                existParts[IntConstants.GetIndex(216952)] = SqlText(IdFormatter.Get(ufz));
                 existParts[IntConstants.GetIndex(216956)] = StringTable.GetString(2028941);
-                existParts[IntConstants.GetIndex(216960)] = StringConverter.Get(ufz);
+                existParts[IntConstants.GetIndex(216960)] = SqlText(StringConverter.Get(ufz));
                 existParts[IntConstants.GetIndex(216964)] = StringTable.GetString(3626);
                 string Sql = StringJoiner.Join(existParts);
                 DataTable dt2 = LoadTable(DbName, Sql, IntConstants.GetIndex(216968));
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 
                 string SNames = "";
                 string ParentNames = "";
-                Sql = SentinelHolder013.Format(StringTable.GetString(2029816), StringConverter.Get(ufz), StringTable.GetString(3626));
+                Sql = SentinelHolder013.Format(StringTable.GetString(2029816), SqlText(StringConverter.Get(ufz)), StringTable.GetString(3626));
                 dt2 = LoadTable(DbName, Sql, IntConstants.GetIndex(216976));
                 if (RowCount(dt2) > IntConstants.GetIndex(216980))
                 {
@@ -59,9 +59,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] idParts = new string[IntConstants.GetIndex(217032)];
                     idParts[IntConstants.GetIndex(217036)] = StringTable.GetString(2029921);
-                    idParts[IntConstants.GetIndex(217040)] = IdFormatter.Get(ufz);
+                    idParts[IntConstants.GetIndex(217040)] = SqlText(IdFormatter.Get(ufz));
                     idParts[IntConstants.GetIndex(217044)] = StringTable.GetString(2029978);
-                    idParts[IntConstants.GetIndex(217048)] = StringConverter.Get(ufz);
+                    idParts[IntConstants.GetIndex(217048)] = SqlText(StringConverter.Get(ufz));
                     idParts[IntConstants.GetIndex(217052)] = StringTable.GetString(3626);
                     Sql = StringJoiner.Join(idParts);
                     ExecuteSql(DbName, Sql);
@@ -70,9 +70,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] nameParts = new string[IntConstants.GetIndex(217056)];
                     nameParts[IntConstants.GetIndex(217060)] = StringTable.GetString(2030015);
-                    nameParts[IntConstants.GetIndex(217064)] = SharedHolder142.Get(ufz);
+                    nameParts[IntConstants.GetIndex(217064)] = SqlText(SharedHolder142.Get(ufz));
                     nameParts[IntConstants.GetIndex(217068)] = StringTable.GetString(2029978);
-                    nameParts[IntConstants.GetIndex(217072)] = StringConverter.Get(ufz);
+                    nameParts[IntConstants.GetIndex(217072)] = SqlText(StringConverter.Get(ufz));
                     nameParts[IntConstants.GetIndex(217076)] = StringTable.GetString(3626);
                     Sql = StringJoiner.Join(nameParts);
                     ExecuteSql(DbName, Sql);
@@ -81,9 +81,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] typeParts = new string[IntConstants.GetIndex(217080)];
                     typeParts[IntConstants.GetIndex(217084)] = StringTable.GetString(2030072);
-                    typeParts[IntConstants.GetIndex(217088)] = InstanceHolder018.Get(ufz);
+                    typeParts[IntConstants.GetIndex(217088)] = SqlText(InstanceHolder018.Get(ufz));
                     typeParts[IntConstants.GetIndex(217092)] = StringTable.GetString(2029978);
-                    typeParts[IntConstants.GetIndex(217096)] = StringConverter.Get(ufz);
+                    typeParts[IntConstants.GetIndex(217096)] = SqlText(StringConverter.Get(ufz));
                     typeParts[IntConstants.GetIndex(217100)] = StringTable.GetString(3626);
                     Sql = StringJoiner.Join(typeParts);
                     ExecuteSql(DbName, Sql);
@@ -307,13 +307,14 @@ namespace DBUtility.PhoneInterface
                 }
                 catch
                 {
+                    throw;
                 }
 
                 string[] savedParts = new string[IntConstants.GetIndex(217436)];
                 savedParts[IntConstants.GetIndex(217440)] = StringTable.GetString(1227818);
-                savedParts[IntConstants.GetIndex(217444)] = IdFormatter.Get(ufz);
+                savedParts[IntConstants.GetIndex(217444)] = SqlText(IdFormatter.Get(ufz));
                 savedParts[IntConstants.GetIndex(217448)] = StringTable.GetString(1227901);
-                savedParts[IntConstants.GetIndex(217452)] = SharedHolder142.Get(ufz);
+                savedParts[IntConstants.GetIndex(217452)] = SqlText(SharedHolder142.Get(ufz));
                 savedParts[IntConstants.GetIndex(217456)] = StringTable.GetString(3626);
                 string checkSql = StringJoiner.Join(savedParts);
                 DataTable savedTable = LoadTable(DbName, checkSql, IntConstants.GetIndex(217460));
@@ -382,11 +383,11 @@ namespace DBUtility.PhoneInterface
                                     itemParts[IntConstants.GetIndex(217548)] = StringTable.GetString(2030369);
                                     itemParts[IntConstants.GetIndex(217552)] = StringConverter.Get(ufz);
                                     itemParts[IntConstants.GetIndex(217556)] = StringTable.GetString(2030446);
-                                    itemParts[IntConstants.GetIndex(217560)] = SingletonHolder116.ToText(items[index]);
+                                    itemParts[IntConstants.GetIndex(217560)] = SqlText(SingletonHolder116.ToText(items[index]));
                                     itemParts[IntConstants.GetIndex(217564)] = StringTable.GetString(2254319);
                                     itemParts[IntConstants.GetIndex(217568)] = CellText(savedTable, IntConstants.GetIndex(217572), IntConstants.GetIndex(217576));
                                     itemParts[IntConstants.GetIndex(217580)] = StringTable.GetString(13738);
-                                    itemParts[IntConstants.GetIndex(217584)] = SingletonHolder116.ToText(items[index]);
+                                    itemParts[IntConstants.GetIndex(217584)] = SqlText(SingletonHolder116.ToText(items[index]));
                                     itemParts[IntConstants.GetIndex(217588)] = StringTable.GetString(2029170);
                                     SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
                                     index += IntConstants.GetIndex(217592);
@@ -562,11 +563,11 @@ namespace DBUtility.PhoneInterface
                             string[] pathParts = new string[IntConstants.GetIndex(217776)];
                             pathParts[IntConstants.GetIndex(217780)] = ScopedHolder088.Get();
                             pathParts[IntConstants.GetIndex(217784)] = StringTable.GetString(1224075);
-                            pathParts[IntConstants.GetIndex(217788)] = SharedHolder142.Get(ufz);
-                            pathParts[IntConstants.GetIndex(217792)] = IdFormatter.Get(ufz);
+                            pathParts[IntConstants.GetIndex(217788)] = Path.GetFileName(SharedHolder142.Get(ufz));
+                            pathParts[IntConstants.GetIndex(217792)] = Path.GetFileName(IdFormatter.Get(ufz));
                             pathParts[IntConstants.GetIndex(217796)] = StringTable.GetString(1224127);
                             string localPath = StringJoiner.Join(pathParts);
-                            string fileName = Nimbus.Append(StringTable.GetString(1224136), SharedHolder142.Get(ufz), IdFormatter.Get(ufz), StringTable.GetString(1224127));
+                            string fileName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(SharedHolder142.Get(ufz)), Path.GetFileName(IdFormatter.Get(ufz)), StringTable.GetString(1224127));
                             SingletonHolder002.Save(image, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
                             InstanceHolder067.Release(image);
                             FileStream stream = Fenugreek.Open(localPath, (FileMode)IntConstants.GetIndex(217800));
@@ -634,6 +635,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
+                throw;
             }
             return StringTable.GetString(1179186);
         }
