@@ -24,11 +24,11 @@ namespace DBUtility.PhoneInterface
             {
                 string BillTypeSql = "";
                 if (!SingletonHolder091.IsEmpty(BillType))
-                    BillTypeSql = SentinelHolder013.Format(StringTable.GetString(2188698), BillType, StringTable.GetString(3626));
+                    BillTypeSql = SentinelHolder013.Format(StringTable.GetString(2188698), EscapeSqlText(BillType), StringTable.GetString(3626));
 
                 string ZTSql = "";
                 if (!SingletonHolder091.IsEmpty(ZT))
-                    ZTSql = SentinelHolder013.Format(StringTable.GetString(2188733), ZT, StringTable.GetString(3626));
+                    ZTSql = SentinelHolder013.Format(StringTable.GetString(2188733), EscapeSqlText(ZT), StringTable.GetString(3626));
 
                 if (Holder028.IsEqual(JHBeginDate, ""))
                 {
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
                 if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
                     BNumSql = StringTable.GetString(195092);
                 else
-                    BNumSql = Nimbus.Append(BNumSql, StringTable.GetString(2254623), UserID, StringTable.GetString(3626));
+                    BNumSql = Nimbus.Append(BNumSql, StringTable.GetString(2254623), EscapeSqlText(UserID), StringTable.GetString(3626));
                 if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
                 {
                     BNumSql = StringConcatenator3.Concat(BNumSql, StringTable.GetString(1398681));
@@ -138,23 +138,23 @@ namespace DBUtility.PhoneInterface
                     talist[IntConstants.GetIndex(218076)] = Flag;
                     talist[IntConstants.GetIndex(218080)] = Phid;
                     talist[IntConstants.GetIndex(218084)] = StringTable.GetString(1543689);
-                    talist[IntConstants.GetIndex(218088)] = PTypeID_;
+                    talist[IntConstants.GetIndex(218088)] = EscapeSqlText(PTypeID_);
                     talist[IntConstants.GetIndex(218092)] = StringTable.GetString(1543784);
-                    talist[IntConstants.GetIndex(218096)] = ETypeID_;
+                    talist[IntConstants.GetIndex(218096)] = EscapeSqlText(ETypeID_);
                     talist[IntConstants.GetIndex(218100)] = StringTable.GetString(2189835);
-                    talist[IntConstants.GetIndex(218104)] = DTypeID_;
+                    talist[IntConstants.GetIndex(218104)] = EscapeSqlText(DTypeID_);
                     talist[IntConstants.GetIndex(218108)] = StringTable.GetString(2189886);
-                    talist[IntConstants.GetIndex(218112)] = BillCode;
+                    talist[IntConstants.GetIndex(218112)] = EscapeSqlText(BillCode);
                     talist[IntConstants.GetIndex(218116)] = StringTable.GetString(1449586);
-                    talist[IntConstants.GetIndex(218120)] = BTypeID_;
+                    talist[IntConstants.GetIndex(218120)] = EscapeSqlText(BTypeID_);
                     talist[IntConstants.GetIndex(218124)] = StringTable.GetString(1397803);
-                    talist[IntConstants.GetIndex(218128)] = KTypeID_;
+                    talist[IntConstants.GetIndex(218128)] = EscapeSqlText(KTypeID_);
                     talist[IntConstants.GetIndex(218132)] = StringTable.GetString(1408475);
                     talist[IntConstants.GetIndex(218136)] = BillTypeSql;
                     talist[IntConstants.GetIndex(218140)] = StringTable.GetString(2190020);
-                    talist[IntConstants.GetIndex(218144)] = Comment;
+                    talist[IntConstants.GetIndex(218144)] = EscapeSqlText(Comment);
                     talist[IntConstants.GetIndex(218148)] = StringTable.GetString(1544075);
-                    talist[IntConstants.GetIndex(218152)] = BeginDate;
+                    talist[IntConstants.GetIndex(218152)] = EscapeSqlText(BeginDate);
                     talist[IntConstants.GetIndex(218156)] = StringTable.GetString(3626);
                     talist[IntConstants.GetIndex(218160)] = IfSort;
                     talist[IntConstants.GetIndex(218164)] = StringTable.GetString(2190063);
@@ -371,32 +371,32 @@ namespace DBUtility.PhoneInterface
 
                 string[] dateWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(218504));
                 dateWhere[IntConstants.GetIndex(218508)] = StringTable.GetString(2261005);
-                dateWhere[IntConstants.GetIndex(218512)] = BeginDate;
+                dateWhere[IntConstants.GetIndex(218512)] = EscapeSqlText(BeginDate);
                 dateWhere[IntConstants.GetIndex(218516)] = StringTable.GetString(323663);
-                dateWhere[IntConstants.GetIndex(218520)] = EndDate;
+                dateWhere[IntConstants.GetIndex(218520)] = EscapeSqlText(EndDate);
                 dateWhere[IntConstants.GetIndex(218524)] = StringTable.GetString(4546);
                 Holder0023.Append(str, StringJoiner.Join(dateWhere));
 
                 if (!SingletonHolder091.IsEmpty(PTypeID_))
-                    Holder0023.Append(str, SentinelHolder013.Format(StringTable.GetString(2261068), PTypeID_, StringTable.GetString(472134)));
+                    Holder0023.Append(str, SentinelHolder013.Format(StringTable.GetString(2261068), EscapeSqlText(PTypeID_), StringTable.GetString(472134)));
                 if (!SingletonHolder091.IsEmpty(BillType))
-                    Holder0023.Append(str, SentinelHolder013.Format(StringTable.GetString(2261113), BillType, StringTable.GetString(75)));
+                    Holder0023.Append(str, SentinelHolder013.Format(StringTable.GetString(2261113), EscapeSqlText(BillType), StringTable.GetString(75)));
 
                 string[] codeWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(218528));
                 codeWhere[IntConstants.GetIndex(218532)] = StringTable.GetString(2261150);
-                codeWhere[IntConstants.GetIndex(218536)] = BillCode;
+                codeWhere[IntConstants.GetIndex(218536)] = EscapeSqlText(BillCode);
                 codeWhere[IntConstants.GetIndex(218540)] = StringTable.GetString(2261191);
-                codeWhere[IntConstants.GetIndex(218544)] = Comment;
+                codeWhere[IntConstants.GetIndex(218544)] = EscapeSqlText(Comment);
                 codeWhere[IntConstants.GetIndex(218548)] = StringTable.GetString(102952);
                 Holder0023.Append(str, StringJoiner.Join(codeWhere));
 
                 string[] typeWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(218552));
                 typeWhere[IntConstants.GetIndex(218556)] = StringTable.GetString(2261240);
-                typeWhere[IntConstants.GetIndex(218560)] = BTypeID_;
+                typeWhere[IntConstants.GetIndex(218560)] = EscapeSqlText(BTypeID_);
                 typeWhere[IntConstants.GetIndex(218564)] = StringTable.GetString(2079060);
-                typeWhere[IntConstants.GetIndex(218568)] = ETypeID_;
+                typeWhere[IntConstants.GetIndex(218568)] = EscapeSqlText(ETypeID_);
                 typeWhere[IntConstants.GetIndex(218572)] = StringTable.GetString(1397803);
-                typeWhere[IntConstants.GetIndex(218576)] = KTypeID_;
+                typeWhere[IntConstants.GetIndex(218576)] = EscapeSqlText(KTypeID_);
                 typeWhere[IntConstants.GetIndex(218580)] = StringTable.GetString(1324400);
                 typeWhere[IntConstants.GetIndex(218584)] = ExtraSql;
                 typeWhere[IntConstants.GetIndex(218588)] = ExtraSql;
