@@ -43,8 +43,8 @@ namespace DBUtility.PhoneInterface
                 }
             }
             // Maps the bill type to the column that orders the remark rows and feeds the OUTER
-            // APPLY. Several types share CHANGE_CNAME, and an unlisted type leaves it empty.
-            string remarkSQL = string.Empty;
+            // APPLY. Several types share CHANGE_CNAME, and an unlisted type falls back to it.
+            string remarkSQL = "CHANGE_CNAME";
             if (BillTypeID == "销售退货")
             {
                 remarkSQL = "OUTTYPE";
