@@ -51,8 +51,8 @@ namespace DBUtility.PhoneInterface
             {
                 if (!string.IsNullOrEmpty(EndDate))
                 {
-                    // This fragment has no trailing "and", unlike the card filters above.
-                    string[] Arrtime = new string[] { Where, "U.Time between'", QuoteSqlValue(StratDate), "' and '", QuoteSqlValue(EndDate), "'" };
+                    // This fragment ends with "and", like the card filters above.
+                    string[] Arrtime = new string[] { Where, "U.Time between'", QuoteSqlValue(StratDate), "' and '", QuoteSqlValue(EndDate), "' and " };
                     Where = string.Concat(Arrtime);
                 }
 
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             // U.Note marks them as uploaded phone sales. The amount for each card is SUM(MStock *
             // Price), grouped by card number, name, card type and phone, and ordered by card
             // number.
-            string[] List = new string[] { "SELECT B.Typeid,E.Typename '卡号',E.Name '姓名', T.name '卡类型',E.Phone '手机',SUM(M.MStock*M.Price) '消费金额'  FROM T_Bill A left join T_BillMaster M on A.Billid =M.Billid left join T_Payment P on P.Billid = A.Billid  left join T_Type B ON A.EtypeID = B.TypeId left join T_Emp E on A.VipCodeID = E.EmpId  left join T_UserLog U on A.Billid = U.Billid LEFT JOIN T_VipCardType T ON T.id = E.VipCardTypeID WHERE ", Where, "M.MStock<0 and  M.Type = 2 and B.TypeID in (SELECT StypeID FROM T_UserType U  WHERE U.UserId ='2612554') AND U.Note = ", Where, "'手机消费上传单据'GROUP BY B.Typeid,E.Typename,E.Name,T.name,E.Phone ORDER BY E.Typename", Where };
+            string[] List = new string[] { "SELECT B.Typeid,E.Typename '卡号',E.Name '姓名', T.name '卡类型',E.Phone '手机',SUM(M.MStock*M.Price) '消费金额'  FROM T_Bill A left join T_BillMaster M on A.Billid =M.Billid left join T_Payment P on P.Billid = A.Billid  left join T_Type B ON A.EtypeID = B.TypeId left join T_Emp E on A.VipCodeID = E.EmpId  left join T_UserLog U on A.Billid = U.Billid LEFT JOIN T_VipCardType T ON T.id = E.VipCardTypeID WHERE ", Where, "M.MStock<0 and  M.Type = 2 and B.TypeID in (SELECT StypeID FROM T_UserType U  WHERE U.UserId ='", QuoteSqlValue(LoginId), "') AND U.Note = ", "'手机消费上传单据'GROUP BY B.Typeid,E.Typename,E.Name,T.name,E.Phone ORDER BY E.Typename" };
             sql = string.Concat(List);
             // Runs the assembled SQL against the connection resolved from DbName. The result is
             // filled into dt.
@@ -88,21 +88,21 @@ namespace DBUtility.PhoneInterface
             // input leaves that condition out.
             if (Convert.ToInt32(BeginDate.Trim().Length) != 0)
             {
-                Where = string.Concat(Where, "B.Date>='", QuoteSqlValue(BeginDate), "'");
+                Where = string.Concat(Where, Where.Length == 0 ? "" : " AND ", "B.Date>='", QuoteSqlValue(BeginDate), "'");
             }
 
             if (Convert.ToInt32(EndDate.Trim().Length) != 0)
             {
-                Where = string.Concat(Where, "B.Date<='", QuoteSqlValue(EndDate), "'");
+                Where = string.Concat(Where, Where.Length == 0 ? "" : " AND ", "B.Date<='", QuoteSqlValue(EndDate), "'");
             }
 
             if (Convert.ToInt32(SaveBeginDate.Trim().Length) != 0)
             {
-                Where = string.Concat(Where, "U.Time>='", QuoteSqlValue(SaveBeginDate), "'");
+                Where = string.Concat(Where, Where.Length == 0 ? "" : " AND ", "U.Time>='", QuoteSqlValue(SaveBeginDate), "'");
             }
             if (Convert.ToInt32(SaveEnddate.Trim().Length) != 0)
             {
-                Where = string.Concat(Where, "U.Time<='", QuoteSqlValue(SaveEnddate), "'");
+                Where = string.Concat(Where, Where.Length == 0 ? "" : " AND ", "U.Time<='", QuoteSqlValue(SaveEnddate), "'");
             }
             #endregion
 
@@ -110,30 +110,30 @@ namespace DBUtility.PhoneInterface
             //会员编码
             if (Convert.ToInt32(EtypeID_.Trim().Length) != 0)
             {
-                Where = string.Concat(Where, "M.VipCodeID='", QuoteSqlValue(EtypeID_), "'");
+                Where = string.Concat(Where, Where.Length == 0 ? "" : " AND ", "M.VipCodeID='", QuoteSqlValue(EtypeID_), "'");
             }
 
             //单据编码
             if (Convert.ToInt32(BillCode.Trim().Length) != 0)
             {
-                Where = string.Concat(Where, "B.BillCode='", QuoteSqlValue(BillCode), "'");
+                Where = string.Concat(Where, Where.Length == 0 ? "" : " AND ", "B.BillCode='", QuoteSqlValue(BillCode), "'");
             }
 
             //部门编码      
             if (Convert.ToInt32(KtypeID_.Trim().Length) != 0)
             {
-                Where = string.Concat(Where, "B.KtypeID='", QuoteSqlValue(KtypeID_), "'");
+                Where = string.Concat(Where, Where.Length == 0 ? "" : " AND ", "B.KtypeID='", QuoteSqlValue(KtypeID_), "'");
             }
 
             //部门编码      
             if (Convert.ToInt32(KtypeID2_.Trim().Length) != 0)
             {
-                Where = string.Concat(Where, "B.KtypeID2='", QuoteSqlValue(KtypeID2_), "'");
+                Where = string.Concat(Where, Where.Length == 0 ? "" : " AND ", "B.KtypeID2='", QuoteSqlValue(KtypeID2_), "'");
             }
 
-            if (Convert.ToInt32(KtypeID2_.Trim().Length) != 0)
+            if (Convert.ToInt32(StypeID_.Trim().Length) != 0)
             {
-                Where = string.Concat(Where, "B.StypeID='", QuoteSqlValue(KtypeID2_), "'");
+                Where = string.Concat(Where, Where.Length == 0 ? "" : " AND ", "B.StypeID='", QuoteSqlValue(StypeID_), "'");
             }
             #endregion
 
