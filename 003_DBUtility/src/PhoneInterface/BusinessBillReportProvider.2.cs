@@ -209,7 +209,7 @@ namespace DBUtility.PhoneInterface
 
             if (KtypeId != "")
             {
-                strSqlover = SentinelHolder013.Format(StringTable.GetString(1778215), EscapeSqlLiteral(KtypeId), StringTable.GetString(75));
+                strSqlover += SentinelHolder013.Format(StringTable.GetString(1778215), EscapeSqlLiteral(KtypeId), StringTable.GetString(75));
             }
 
             StringBuilder objSql = new StringBuilder();
