@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 			dictionary2.Add(StringTable.GetString(1776900), StringTable.GetString(12982));
 			dataTable = ProcedureExecutor.Invoke(Ixia.Invoke(Holder135.Resolve(DbName), StringTable.GetString(1555194), dataTable, dictionary2));
 			string text = "";
-			string text2 = StringTable.GetString(1555221) + insert.Status + StringTable.GetString(3626);
+			string text2 = StringTable.GetString(1555221) + (insert.Status ?? "").Replace("'", "''") + StringTable.GetString(3626);
 			if (ConnectionFactory.Build(Holder135.Resolve(DbName), text2).Tables[0].Rows.Count == IntConstants.GetIndex(181112))
 			{
 				text = dataTable.Rows[0][0].ToString();
@@ -137,11 +137,11 @@ namespace DBUtility.PhoneInterface
 						string text3 = string.Concat(new object[]
 						{
 							StringTable.GetString(1776929),
-							insert.eUserName,
+							(insert.eUserName ?? "").Replace("'", "''"),
 							StringTable.GetString(13738),
 							text,
 							StringTable.GetString(29360),
-							insert.IsCyvl.Trim(),
+							insert.IsCyvl.Trim().Replace("'", "''"),
 							StringTable.GetString(29360),
 							num11,
 							StringTable.GetString(13738),
@@ -307,8 +307,11 @@ namespace DBUtility.PhoneInterface
 							});
 							bitmap.Save(HttpContext.Current.Server.MapPath(text7));
 							bitmap.Dispose();
-							FileStream fileStream = File.Open(text6, FileMode.OpenOrCreate);
-							byte[] array = new BinaryReader(fileStream).ReadBytes(Convert.ToInt32(fileStream.Length));
+							byte[] array;
+							using (FileStream fileStream = File.Open(text6, FileMode.OpenOrCreate))
+							{
+								array = new BinaryReader(fileStream).ReadBytes(Convert.ToInt32(fileStream.Length));
+							}
 							try
 							{
 								string text8 = string.Concat(new string[]
@@ -316,7 +319,7 @@ namespace DBUtility.PhoneInterface
 									StringTable.GetString(1224167),
 									text,
 									StringTable.GetString(1224268),
-									dataTable2.Rows[num12][StringTable.GetString(1224110)].ToString(),
+									dataTable2.Rows[num12][StringTable.GetString(1224110)].ToString().Replace("'", "''"),
 									StringTable.GetString(4546)
 								});
 								if (ConnectionFactory.Build(Holder135.Resolve(DbName), text8).Tables[0].Rows.Count > 0)
@@ -326,7 +329,7 @@ namespace DBUtility.PhoneInterface
 										StringTable.GetString(1224303),
 										text,
 										StringTable.GetString(1224430),
-										dataTable2.Rows[num12][StringTable.GetString(1224110)].ToString(),
+										dataTable2.Rows[num12][StringTable.GetString(1224110)].ToString().Replace("'", "''"),
 										StringTable.GetString(4546)
 									});
 								}
