@@ -15,8 +15,7 @@ namespace DBUtility.PhoneInterface {
     if (UserId=="|1|") {
       TableName="jsd";
       jsTableName="jsd_jsk";
-    }
-    if (BNum=="4") {
+    } else if (BNum=="4") {
       TableName="jsd";
       jsTableName="jsd_jsk";
     } else {
