@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                PTypeAcct_ = string.Concat(PTypeID_, StringTable.GetString(1552352));
+                PTypeAcct_ = string.Concat(PTypeID_.Replace("'", "''"), StringTable.GetString(1552352));
             }
 
             if (KTypeID_.Trim().TrimEnd() == StringTable.GetString(28256))
@@ -71,16 +71,16 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                KTypeAcct_ = string.Concat(KTypeID_, StringTable.GetString(1552352));
+                KTypeAcct_ = string.Concat(KTypeID_.Replace("'", "''"), StringTable.GetString(1552352));
             }
             //PrType WHERE 小类
             if (!string.IsNullOrEmpty(PTypeID_.Trim().TrimEnd()))
             {
-                PrTypeWhereSql = string.Concat(PrTypeWhereSql, StringTable.GetString(1720167), PTypeID_, StringTable.GetString(75));
+                PrTypeWhereSql = string.Concat(PrTypeWhereSql, StringTable.GetString(1720167), PTypeID_.Replace("'", "''"), StringTable.GetString(75));
             }
             if (!string.IsNullOrEmpty(KTypeID_.Trim().TrimEnd()))
             {
-                PrTypeWhereSql = string.Concat(PrTypeWhereSql, StringTable.GetString(1720202), KTypeID_, StringTable.GetString(75));
+                PrTypeWhereSql = string.Concat(PrTypeWhereSql, StringTable.GetString(1720202), KTypeID_.Replace("'", "''"), StringTable.GetString(75));
             }
             sbSQL.Append(StringTable.GetString(1720237));
             sbSQL.Append(StringTable.GetString(1720695));
