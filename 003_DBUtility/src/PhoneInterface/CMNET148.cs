@@ -14,6 +14,11 @@ namespace DBUtility.PhoneInterface
         {
         }
 
+        private static string EscapeSqlValue(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
         public override bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName)
         {
             bool flag = false;
@@ -197,6 +202,8 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BTypeID_ = EscapeSqlValue(BTypeID_);
+            UserId = EscapeSqlValue(UserId);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string U_TypeID = "";
@@ -231,6 +238,14 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BeginDate = EscapeSqlValue(BeginDate);
+            UserId = EscapeSqlValue(UserId);
+            EndDate = EscapeSqlValue(EndDate);
+            PTypeID_ = EscapeSqlValue(PTypeID_);
+            KTypeID_ = EscapeSqlValue(KTypeID_);
+            DTypeID_ = EscapeSqlValue(DTypeID_);
+            ETypeID = EscapeSqlValue(ETypeID);
+            BTypeID_ = EscapeSqlValue(BTypeID_);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string Osssqlbox = "";
@@ -324,6 +339,8 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
             Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            PTypeID_ = EscapeSqlValue(PTypeID_);
+            KTypeID_ = EscapeSqlValue(KTypeID_);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string iGoodssort = "";
