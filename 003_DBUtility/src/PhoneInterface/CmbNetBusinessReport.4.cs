@@ -20,6 +20,8 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSqladp = new StringBuilder();
             string sqlPage = "";
+            if (BillNumberID != null) BillNumberID = BillNumberID.Replace("'", "''");
+            if (BillTypeID != null) BillTypeID = BillTypeID.Replace("'", "''");
             if (SortID != null)
             {
                 if (NConvert.ToInt32(SortID) == int.Parse("13"))
