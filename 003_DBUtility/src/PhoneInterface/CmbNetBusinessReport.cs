@@ -11,6 +11,7 @@ namespace DBUtility.PhoneInterface
 
             DataTable dt = SharedSlot139.CreateTable();
             StringBuilder sbSQL = Jonquil.Create();
+            BTypeID_ = (BTypeID_ ?? string.Empty).Replace("'", "''");
             string goodPriceSql;
             string goodPriceSql1;
             if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
@@ -20,8 +21,8 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                goodPriceSql = SentinelHolder013.Format(StringTable.GetString(1325299), UserId, StringTable.GetString(3626));
-                goodPriceSql1 = SentinelHolder013.Format(StringTable.GetString(1504745), UserId, StringTable.GetString(1325601));
+                goodPriceSql = SentinelHolder013.Format(StringTable.GetString(1325299), (UserId ?? string.Empty).Replace("'", "''"), StringTable.GetString(3626));
+                goodPriceSql1 = SentinelHolder013.Format(StringTable.GetString(1504745), (UserId ?? string.Empty).Replace("'", "''"), StringTable.GetString(1325601));
             }
 
             StringBuilderAppender.Append(sbSQL, StringTable.GetString(1504877));
