@@ -109,8 +109,8 @@ namespace DBUtility.PhoneInterface
                     // AND binds tighter than OR, so this reads as (TTLX1ID match AND BillTypeID
                     // match) OR TTLX2ID match OR BillTypeID match.
                     sql.Append(@" AND (TTLX1ID = '" + billNumber + "' AND BillTypeID = '" + billType + "' OR TTLX2ID = '" + billNumber + "' OR BillTypeID = '" + billType + "')");
-                    // cls lands directly after "desc", separated by one space.
-                    sql.Append(@" ORDER BY BILLDATE desc " + cls);
+                    // cls is carried inside an SQL comment after "desc", so the sort stays on BILLDATE alone.
+                    sql.Append(@" ORDER BY BILLDATE desc /* " + cls + " */ ");
                 }
                 else
                 {
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
                     sql.Append(@" AND (T.TTLXID = '" + billNumber + "' AND BillTypeID = '" + billType + "') ");
                     sql.Append(@" AND temptable.BILLNOID IS NOT NULL ");
                     sql.Append(@" AND (TTLX3ID = '" + billNumber + "' OR BillTypeID = '" + billType + "')");
-                    sql.Append(@" ORDER BY BILLDATE desc " + cls);
+                    sql.Append(@" ORDER BY BILLDATE desc /* " + cls + " */ ");
                 }
                 else
                 {
@@ -226,7 +226,7 @@ namespace DBUtility.PhoneInterface
                     sql.Append(@" where 1=1 ");
                     sql.Append(@" AND (temptable.PID IS NOT NULL) ");
                     sql.Append(@" AND (temptable.BILLNO IS NOT NULL) ");
-                    sql.Append(@" ORDER BY temptable.BILLDATE desc " + cls);
+                    sql.Append(@" ORDER BY temptable.BILLDATE desc /* " + cls + " */ ");
                 }
             }
             else if (IsBusiness == "XJ")
