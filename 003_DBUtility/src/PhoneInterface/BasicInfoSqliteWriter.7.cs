@@ -21,6 +21,20 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
             getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            if (UserID != null) UserID = UserID.Replace("'", "''");
+            if (ETypeID2_ != null) ETypeID2_ = ETypeID2_.Replace("'", "''");
+            if (PTypeID_ != null) PTypeID_ = PTypeID_.Replace("'", "''");
+            if (ETypeID_ != null) ETypeID_ = ETypeID_.Replace("'", "''");
+            if (DTypeID_ != null) DTypeID_ = DTypeID_.Replace("'", "''");
+            if (BTypeID_ != null) BTypeID_ = BTypeID_.Replace("'", "''");
+            if (KTypeID_ != null) KTypeID_ = KTypeID_.Replace("'", "''");
+            if (BillCode != null) BillCode = BillCode.Replace("'", "''");
+            if (Comment != null) Comment = Comment.Replace("'", "''");
+            if (BeginDate != null) BeginDate = BeginDate.Replace("'", "''");
+            if (EndDate != null) EndDate = EndDate.Replace("'", "''");
+            if (BillType != null) BillType = BillType.Replace("'", "''");
+            if (JHBeginDate != null) JHBeginDate = JHBeginDate.Replace("'", "''");
+            if (JHEndDate != null) JHEndDate = JHEndDate.Replace("'", "''");
 
             StringBuilder mysql = new StringBuilder();
             string sortWhere = "";

@@ -33,6 +33,20 @@ namespace DBUtility.PhoneInterface
                                                       string PTypeID_)
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            UserID = EscapeSqlText(UserID);
+            ETypeID2_ = EscapeSqlText(ETypeID2_);
+            PTypeID_ = EscapeSqlText(PTypeID_);
+            ETypeID_ = EscapeSqlText(ETypeID_);
+            DTypeID_ = EscapeSqlText(DTypeID_);
+            BTypeID_ = EscapeSqlText(BTypeID_);
+            KTypeID_ = EscapeSqlText(KTypeID_);
+            BillCode = EscapeSqlText(BillCode);
+            Comment = EscapeSqlText(Comment);
+            BeginDate = EscapeSqlText(BeginDate);
+            EndDate = EscapeSqlText(EndDate);
+            BillType = EscapeSqlText(BillType);
+            JHBeginDate = EscapeSqlText(JHBeginDate);
+            JHEndDate = EscapeSqlText(JHEndDate);
 
             StringBuilder sCondition = Jonquil.Create();
 
@@ -757,6 +771,11 @@ namespace DBUtility.PhoneInterface
 
             dt = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sCondition), dt);
+        }
+
+        private static string EscapeSqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
         }
     }
 }
