@@ -43,6 +43,21 @@ namespace BackEnd.Tests
             Assert.Equal("C02", DbHelperSQL.Query(db, "SELECT BillNumberID FROM Belrator_BillIndex").Tables[0].Rows[0][0]);
         }
 
+        // Daily (the Maticsoft-style DAL of 003) adds a row with the fields that are set, and GetModel reads them back.
+        [Fact]
+        public void DailyAddStoresTheSetFieldsThatGetModelReadsBack()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql("DataAccessSet", "IF OBJECT_ID('Daily') IS NOT NULL DROP TABLE Daily");
+            DbHelperSQL.ExecuteSql("DataAccessSet", "CREATE TABLE Daily (Nub int DEFAULT 1, Date varchar(20), " +
+                "PF_ET_TOU_COLD_POWER_RECEIVED varchar(20), PF_ET_TOU_HOT_POWER_RECEIVED varchar(20), PS_ET_TOU_COLD_POWER_RECEIVED varchar(20), PS_ET_TOU_HOT_POWER_RECEIVED varchar(20), PB_ET_TOU_COLD_POWER_RECEIVED varchar(20), PB_ET_TOU_HOT_POWER_RECEIVED varchar(20), PV_ET_TOU_COLD_POWER_RECEIVED varchar(20), PV_ET_TOU_HOT_POWER_RECEIVED varchar(20), PF_ET_TOU_COLD_VOLUME_RECEIVED varchar(20), PF_ET_TOU_HOT_VOLUME_INDICATED varchar(20), PS_ET_TOU_COLD_VOLUME_RECEIVED varchar(20), PS_ET_TOU_HOT_VOLUME_INDICATED varchar(20), PB_ET_TOU_COLD_VOLUME_RECEIVED varchar(20), PB_ET_TOU_HOT_VOLUME_INDICATED varchar(20), PV_ET_TOU_COLD_VOLUME_RECEIVED varchar(20))");
+            var daily = new DBUtility.PhoneInterface.Daily();
+            daily.Add("DataAccessSet", new Model.Daily { PF_ET_TOU_COLD_POWER_RECEIVED = "12", PV_ET_TOU_COLD_VOLUME_RECEIVED = "34" });
+            Model.Daily model = daily.GetModel("DataAccessSet", 1);
+            Assert.Equal("12", model.PF_ET_TOU_COLD_POWER_RECEIVED);
+            Assert.Equal("34", model.PV_ET_TOU_COLD_VOLUME_RECEIVED);
+        }
+
         [Fact]
         public void SQLiteHelperWritesAndQueriesATempDatabaseFile()
         {

@@ -47,83 +47,83 @@ namespace DBUtility.PhoneInterface
             if (model.PF_ET_TOU_COLD_POWER_RECEIVED != null)
             {
                 strSql1.Append(",PF_ET_TOU_COLD_POWER_RECEIVED");
-                strSql2.Append("," + model.PF_ET_TOU_COLD_POWER_RECEIVED + ",");
+                strSql2.Append("," + model.PF_ET_TOU_COLD_POWER_RECEIVED);
             }
             if (model.PF_ET_TOU_HOT_POWER_RECEIVED != null)
             {
                 strSql1.Append(",PF_ET_TOU_HOT_POWER_RECEIVED");
-                strSql2.Append("," + model.PF_ET_TOU_HOT_POWER_RECEIVED + ",");
+                strSql2.Append("," + model.PF_ET_TOU_HOT_POWER_RECEIVED);
             }
             if (model.PS_ET_TOU_COLD_POWER_RECEIVED != null)
             {
                 strSql1.Append(",PS_ET_TOU_COLD_POWER_RECEIVED");
-                strSql2.Append("," + model.PS_ET_TOU_COLD_POWER_RECEIVED + ",");
+                strSql2.Append("," + model.PS_ET_TOU_COLD_POWER_RECEIVED);
             }
             if (model.PS_ET_TOU_HOT_POWER_RECEIVED != null)
             {
                 strSql1.Append(",PS_ET_TOU_HOT_POWER_RECEIVED");
-                strSql2.Append("," + model.PS_ET_TOU_HOT_POWER_RECEIVED + ",");
+                strSql2.Append("," + model.PS_ET_TOU_HOT_POWER_RECEIVED);
             }
             if (model.PB_ET_TOU_COLD_POWER_RECEIVED != null)
             {
                 strSql1.Append(",PB_ET_TOU_COLD_POWER_RECEIVED");
-                strSql2.Append("," + model.PB_ET_TOU_COLD_POWER_RECEIVED + ",");
+                strSql2.Append("," + model.PB_ET_TOU_COLD_POWER_RECEIVED);
             }
             if (model.PB_ET_TOU_HOT_POWER_RECEIVED != null)
             {
                 strSql1.Append(",PB_ET_TOU_HOT_POWER_RECEIVED");
-                strSql2.Append("," + model.PB_ET_TOU_HOT_POWER_RECEIVED + ",");
+                strSql2.Append("," + model.PB_ET_TOU_HOT_POWER_RECEIVED);
             }
             if (model.PV_ET_TOU_COLD_POWER_RECEIVED != null)
             {
                 strSql1.Append(",PV_ET_TOU_COLD_POWER_RECEIVED");
-                strSql2.Append("," + model.PV_ET_TOU_COLD_POWER_RECEIVED + ",");
+                strSql2.Append("," + model.PV_ET_TOU_COLD_POWER_RECEIVED);
             }
             if (model.PV_ET_TOU_HOT_POWER_RECEIVED != null)
             {
                 strSql1.Append(",PV_ET_TOU_HOT_POWER_RECEIVED");
-                strSql2.Append("," + model.PV_ET_TOU_HOT_POWER_RECEIVED + ",");
+                strSql2.Append("," + model.PV_ET_TOU_HOT_POWER_RECEIVED);
             }
             if (model.PF_ET_TOU_COLD_VOLUME_RECEIVED != null)
             {
                 strSql1.Append(",PF_ET_TOU_COLD_VOLUME_RECEIVED");
-                strSql2.Append("," + model.PF_ET_TOU_COLD_VOLUME_RECEIVED + ",");
+                strSql2.Append("," + model.PF_ET_TOU_COLD_VOLUME_RECEIVED);
             }
             if (model.PF_ET_TOU_HOT_VOLUME_INDICATED != null)
             {
                 strSql1.Append(",PF_ET_TOU_HOT_VOLUME_INDICATED");
-                strSql2.Append("," + model.PF_ET_TOU_HOT_VOLUME_INDICATED + ",");
+                strSql2.Append("," + model.PF_ET_TOU_HOT_VOLUME_INDICATED);
             }
             if (model.PS_ET_TOU_COLD_VOLUME_RECEIVED != null)
             {
                 strSql1.Append(",PS_ET_TOU_COLD_VOLUME_RECEIVED");
-                strSql2.Append("," + model.PS_ET_TOU_COLD_VOLUME_RECEIVED + ",");
+                strSql2.Append("," + model.PS_ET_TOU_COLD_VOLUME_RECEIVED);
             }
             if (model.PS_ET_TOU_HOT_VOLUME_INDICATED != null)
             {
                 strSql1.Append(",PS_ET_TOU_HOT_VOLUME_INDICATED");
-                strSql2.Append("," + model.PS_ET_TOU_HOT_VOLUME_INDICATED + ",");
+                strSql2.Append("," + model.PS_ET_TOU_HOT_VOLUME_INDICATED);
             }
             if (model.PB_ET_TOU_COLD_VOLUME_RECEIVED != null)
             {
                 strSql1.Append(",PB_ET_TOU_COLD_VOLUME_RECEIVED");
-                strSql2.Append("," + model.PB_ET_TOU_COLD_VOLUME_RECEIVED + ",");
+                strSql2.Append("," + model.PB_ET_TOU_COLD_VOLUME_RECEIVED);
             }
             if (model.PB_ET_TOU_HOT_VOLUME_INDICATED != null)
             {
                 strSql1.Append(",PB_ET_TOU_HOT_VOLUME_INDICATED");
-                strSql2.Append("," + model.PB_ET_TOU_HOT_VOLUME_INDICATED + ",");
+                strSql2.Append("," + model.PB_ET_TOU_HOT_VOLUME_INDICATED);
             }
             if (model.PV_ET_TOU_COLD_VOLUME_RECEIVED != null)
             {
                 strSql1.Append(",PV_ET_TOU_COLD_VOLUME_RECEIVED");
-                strSql2.Append("," + model.PV_ET_TOU_COLD_VOLUME_RECEIVED + ",");
+                strSql2.Append("," + model.PV_ET_TOU_COLD_VOLUME_RECEIVED);
             }
             strSql.Append("insert into Daily(");
-            strSql.Append(strSql1.ToString().Remove(strSql1.Length - 1));
+            strSql.Append(strSql1.ToString().Remove(0, 1));
             strSql.Append(")");
             strSql.Append(" values (");
-            strSql.Append(strSql2.ToString().Remove(strSql2.Length - 1));
+            strSql.Append(strSql2.ToString().Remove(0, 1));
             strSql.Append(")");
 
             return CSqlHelp.s_CSqlHelp.insertTransaction(g_PARAM.traceFlagDb(DbName), strSql.ToString());
@@ -139,77 +139,77 @@ namespace DBUtility.PhoneInterface
             if (model.PF_ET_TOU_COLD_POWER_RECEIVED != null)
                 strSql.Append("PF_ET_TOU_COLD_POWER_RECEIVED=" + model.PF_ET_TOU_COLD_POWER_RECEIVED + ",");
             else
-                strSql.Append("PF_ET_TOU_COLD_POWER_RECEIVED= ,");
+                strSql.Append("PF_ET_TOU_COLD_POWER_RECEIVED=null,");
 
             if (model.PF_ET_TOU_HOT_POWER_RECEIVED != null)
                 strSql.Append("PF_ET_TOU_HOT_POWER_RECEIVED=" + model.PF_ET_TOU_HOT_POWER_RECEIVED + ",");
             else
-                strSql.Append("PF_ET_TOU_HOT_POWER_RECEIVED= ,");
+                strSql.Append("PF_ET_TOU_HOT_POWER_RECEIVED=null,");
 
             if (model.PS_ET_TOU_COLD_POWER_RECEIVED != null)
                 strSql.Append("PS_ET_TOU_COLD_POWER_RECEIVED=" + model.PS_ET_TOU_COLD_POWER_RECEIVED + ",");
             else
-                strSql.Append("PS_ET_TOU_COLD_POWER_RECEIVED= ,");
+                strSql.Append("PS_ET_TOU_COLD_POWER_RECEIVED=null,");
 
             if (model.PS_ET_TOU_HOT_POWER_RECEIVED != null)
                 strSql.Append("PS_ET_TOU_HOT_POWER_RECEIVED=" + model.PS_ET_TOU_HOT_POWER_RECEIVED + ",");
             else
-            	strSql.Append("PS_ET_TOU_HOT_POWER_RECEIVED= ,");
+            	strSql.Append("PS_ET_TOU_HOT_POWER_RECEIVED=null,");
 
             if (model.PB_ET_TOU_COLD_POWER_RECEIVED != null)
                 strSql.Append("PB_ET_TOU_COLD_POWER_RECEIVED=" + model.PB_ET_TOU_COLD_POWER_RECEIVED + ",");
              else
-                strSql.Append("PB_ET_TOU_COLD_POWER_RECEIVED= ,");
+                strSql.Append("PB_ET_TOU_COLD_POWER_RECEIVED=null,");
 
             if (model.PB_ET_TOU_HOT_POWER_RECEIVED != null)
                 strSql.Append("PB_ET_TOU_HOT_POWER_RECEIVED=" + model.PB_ET_TOU_HOT_POWER_RECEIVED + ",");
             else
-                strSql.Append("PB_ET_TOU_HOT_POWER_RECEIVED= ,");
+                strSql.Append("PB_ET_TOU_HOT_POWER_RECEIVED=null,");
 
             if (model.PV_ET_TOU_COLD_POWER_RECEIVED != null)
                 strSql.Append("PV_ET_TOU_COLD_POWER_RECEIVED=" + model.PV_ET_TOU_COLD_POWER_RECEIVED + ",");
             else
-                strSql.Append("PV_ET_TOU_COLD_POWER_RECEIVED= ,");
+                strSql.Append("PV_ET_TOU_COLD_POWER_RECEIVED=null,");
 
             if (model.PV_ET_TOU_HOT_POWER_RECEIVED != null)
                 strSql.Append("PV_ET_TOU_HOT_POWER_RECEIVED=" + model.PV_ET_TOU_HOT_POWER_RECEIVED + ",");
             else
-                strSql.Append("PV_ET_TOU_HOT_POWER_RECEIVED= ,");
+                strSql.Append("PV_ET_TOU_HOT_POWER_RECEIVED=null,");
 
             if (model.PF_ET_TOU_COLD_VOLUME_RECEIVED != null)
                 strSql.Append("PF_ET_TOU_COLD_VOLUME_RECEIVED=" + model.PF_ET_TOU_COLD_VOLUME_RECEIVED + ",");
             else
-                strSql.Append("PF_ET_TOU_COLD_VOLUME_RECEIVED= ,");
+                strSql.Append("PF_ET_TOU_COLD_VOLUME_RECEIVED=null,");
 
             if (model.PF_ET_TOU_HOT_VOLUME_INDICATED != null)
                 strSql.Append("PF_ET_TOU_HOT_VOLUME_INDICATED=" + model.PF_ET_TOU_HOT_VOLUME_INDICATED + ",");
             else
-                strSql.Append("PF_ET_TOU_HOT_VOLUME_INDICATED= ,");
+                strSql.Append("PF_ET_TOU_HOT_VOLUME_INDICATED=null,");
 
             if (model.PS_ET_TOU_COLD_VOLUME_RECEIVED != null)
                 strSql.Append("PS_ET_TOU_COLD_VOLUME_RECEIVED=" + model.PS_ET_TOU_COLD_VOLUME_RECEIVED + ",");
             else
-                strSql.Append("PS_ET_TOU_COLD_VOLUME_RECEIVED= ,");
+                strSql.Append("PS_ET_TOU_COLD_VOLUME_RECEIVED=null,");
 
             if (model.PS_ET_TOU_HOT_VOLUME_INDICATED != null)
                 strSql.Append("PS_ET_TOU_HOT_VOLUME_INDICATED=" + model.PS_ET_TOU_HOT_VOLUME_INDICATED + ",");
             else
-                strSql.Append("PS_ET_TOU_HOT_VOLUME_INDICATED= ,");
+                strSql.Append("PS_ET_TOU_HOT_VOLUME_INDICATED=null,");
 
             if (model.PB_ET_TOU_COLD_VOLUME_RECEIVED != null)
                 strSql.Append("PB_ET_TOU_COLD_VOLUME_RECEIVED=" + model.PB_ET_TOU_COLD_VOLUME_RECEIVED + ",");
             else
-                strSql.Append("PB_ET_TOU_COLD_VOLUME_RECEIVED= ,");
+                strSql.Append("PB_ET_TOU_COLD_VOLUME_RECEIVED=null,");
 
             if (model.PB_ET_TOU_HOT_VOLUME_INDICATED != null)
                 strSql.Append("PB_ET_TOU_HOT_VOLUME_INDICATED=" + model.PB_ET_TOU_HOT_VOLUME_INDICATED + ",");
             else
-                strSql.Append("PB_ET_TOU_HOT_VOLUME_INDICATED= ,");
+                strSql.Append("PB_ET_TOU_HOT_VOLUME_INDICATED=null,");
 
             if (model.PV_ET_TOU_COLD_VOLUME_RECEIVED != null)
                 strSql.Append("PV_ET_TOU_COLD_VOLUME_RECEIVED=" + model.PV_ET_TOU_COLD_VOLUME_RECEIVED + ",");
             else
-                strSql.Append("PV_ET_TOU_COLD_VOLUME_RECEIVED= ,");
+                strSql.Append("PV_ET_TOU_COLD_VOLUME_RECEIVED=null,");
 
             int lastComma = strSql.ToString().LastIndexOf(",");
             strSql.Remove(lastComma, 1);
@@ -324,6 +324,10 @@ namespace DBUtility.PhoneInterface
 				if(row["PB_ET_TOU_HOT_VOLUME_INDICATED"]!=null && row["PB_ET_TOU_HOT_VOLUME_INDICATED"].ToString()!="")
 				{
 					model.PB_ET_TOU_HOT_VOLUME_INDICATED=row["PB_ET_TOU_HOT_VOLUME_INDICATED"].ToString();
+				}
+				if(row["PV_ET_TOU_COLD_VOLUME_RECEIVED"]!=null && row["PV_ET_TOU_COLD_VOLUME_RECEIVED"].ToString()!="")
+				{
+					model.PV_ET_TOU_COLD_VOLUME_RECEIVED=row["PV_ET_TOU_COLD_VOLUME_RECEIVED"].ToString();
 				}
 				return model;
 			}
