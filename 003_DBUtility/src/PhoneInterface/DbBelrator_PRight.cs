@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
             string ConStr = "";
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select @TypeID from Belrator_PRight " + ConStr);
-            return DbHelperSQLP.Query(DbName, strSql.ToString());
+            return DbHelperSQLP.Query(DbName, strSql.ToString(), new SqlParameter("@TypeID", (object)typeid ?? System.DBNull.Value));
         }
         public DataSet GetCYsTYPEList(string DbName, string typeid)
         {
