@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
             {
                 strTable = StringTable.GetString(1885372);
             }
-            else if(Holder1332.AreEqual(columnValue, StringTable.GetString(1173)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1074)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1158)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1095)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1116)) || Holder1332.AreEqual(EditionName, StringTable.GetString(1137)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1885566)))
+            else if(Holder1332.AreEqual(columnValue, StringTable.GetString(1173)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1074)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1158)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1095)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1116)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1137)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1885566)))
             {
                 strTable = StringTable.GetString(1885585);
             }
