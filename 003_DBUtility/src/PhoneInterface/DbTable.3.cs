@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             {
                 ///1.3.1.读取分页
                 float Pagecount = iCount / 2703.0F;
-                if ((int)Pagecount != (iCount / 2703))
+                if (Pagecount != (iCount / 2703))
                 {
                     Pagecount = Pagecount + 1;
                 }
