@@ -266,6 +266,7 @@ namespace DBUtility.PhoneInterface
 				}
 				catch
 				{
+					throw;
 				}
 				string[] deleteParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204116));
 				deleteParts[IntConstants.GetIndex(204120)] = StringTable.GetString(2030281);
@@ -504,16 +505,21 @@ namespace DBUtility.PhoneInterface
 						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204468));
 						pathParts[IntConstants.GetIndex(204472)] = ScopedHolder088.GetBasePath();
 						pathParts[IntConstants.GetIndex(204476)] = StringTable.GetString(1224075);
-						pathParts[IntConstants.GetIndex(204480)] = SharedHolder142.Get(jsonObj);
-						pathParts[IntConstants.GetIndex(204484)] = IdFormatter.Get(jsonObj);
+						pathParts[IntConstants.GetIndex(204480)] = Path.GetFileName(SharedHolder142.Get(jsonObj));
+						pathParts[IntConstants.GetIndex(204484)] = Path.GetFileName(IdFormatter.Get(jsonObj));
 						pathParts[IntConstants.GetIndex(204488)] = StringTable.GetString(1224127);
 						string filePath = StringJoiner.Join(pathParts);
-						string fileName = Nimbus.Append(StringTable.GetString(1224136), SharedHolder142.Get(jsonObj), IdFormatter.Get(jsonObj), StringTable.GetString(1224127));
+						string fileName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(SharedHolder142.Get(jsonObj)), Path.GetFileName(IdFormatter.Get(jsonObj)), StringTable.GetString(1224127));
 						SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.GetDirectory()), fileName));
 						InstanceHolder067.Dispose(image);
 						FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(204492));
-						byte[] bytes = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(stream)));
-						bytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToInt(Sage.GetLength(stream)));
+						byte[] bytes;
+						using (stream)
+						using (var reader = StreamReaderFactory.Create(stream))
+						{
+							bytes = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(stream)));
+							bytes = SharedSlot011.ReadBytes(reader, BufferSizeProvider.ToInt(Sage.GetLength(stream)));
+						}
 						try
 						{
 							object[] queryParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(204496));
@@ -573,6 +579,7 @@ namespace DBUtility.PhoneInterface
 			}
 			catch
 			{
+				throw;
 			}
 			return StringTable.GetString(1179186);
 		}

@@ -264,6 +264,7 @@ namespace DBUtility.PhoneInterface
 				}
 				catch
 				{
+					throw;
 				}
 				string[] registerParts = new string[IntConstants.GetIndex(222196)];
 				registerParts[IntConstants.GetIndex(222200)] = StringTable.GetString(1227818);
@@ -511,15 +512,20 @@ namespace DBUtility.PhoneInterface
 							string[] pathParts = new string[IntConstants.GetIndex(222572)];
 							pathParts[IntConstants.GetIndex(222576)] = ScopedHolder088.Get();
 							pathParts[IntConstants.GetIndex(222580)] = StringTable.GetString(1224075);
-							pathParts[IntConstants.GetIndex(222584)] = SharedHolder142.Get(updatePFZ);
-							pathParts[IntConstants.GetIndex(222588)] = IdFormatter.Get(updatePFZ);
+							pathParts[IntConstants.GetIndex(222584)] = Path.GetFileName(SharedHolder142.Get(updatePFZ));
+							pathParts[IntConstants.GetIndex(222588)] = Path.GetFileName(IdFormatter.Get(updatePFZ));
 							pathParts[IntConstants.GetIndex(222592)] = StringTable.GetString(1224127);
 							string text6 = string.Concat(pathParts);
-							string text7 = Nimbus.Append(StringTable.GetString(1224136), SharedHolder142.Get(updatePFZ), IdFormatter.Get(updatePFZ), StringTable.GetString(1224127));
+							string text7 = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(SharedHolder142.Get(updatePFZ)), Path.GetFileName(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
 							SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Map(SingletonHolder105.Current()), text7));
 							InstanceHolder067.Release(bitmap);
 							FileStream fileStream = Fenugreek.Open(text6, (FileMode)IntConstants.GetIndex(222596));
-							byte[] imageBytes = SharedSlot011.Read(StreamReaderFactory.Create(fileStream), BufferSizeProvider.Convert(Sage.Size(fileStream)));
+							byte[] imageBytes;
+							using (fileStream)
+							using (var reader = StreamReaderFactory.Create(fileStream))
+							{
+								imageBytes = SharedSlot011.Read(reader, BufferSizeProvider.Convert(Sage.Size(fileStream)));
+							}
 							try
 							{
 								object[] akn = new object[IntConstants.GetIndex(222600)];
@@ -580,6 +586,7 @@ namespace DBUtility.PhoneInterface
 			}
 			catch
 			{
+				throw;
 			}
 			return StringTable.GetString(1179186);
 		}

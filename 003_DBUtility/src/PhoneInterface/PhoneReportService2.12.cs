@@ -264,6 +264,7 @@ namespace DBUtility.PhoneInterface
 				}
 				catch
 				{
+					throw;
 				}
 				string[] array6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(206916));
 				array6[IntConstants.GetIndex(206920)] = StringTable.GetString(1227818);
@@ -493,16 +494,21 @@ namespace DBUtility.PhoneInterface
 							string[] array16 = StringArrayFactory.CreateArray(IntConstants.GetIndex(207244));
 							array16[IntConstants.GetIndex(207248)] = ScopedHolder088.GetPath();
 							array16[IntConstants.GetIndex(207252)] = StringTable.GetString(1224075);
-							array16[IntConstants.GetIndex(207256)] = SharedHolder142.Get(updatePFZ);
-							array16[IntConstants.GetIndex(207260)] = IdFormatter.Get(updatePFZ);
+							array16[IntConstants.GetIndex(207256)] = Path.GetFileName(SharedHolder142.Get(updatePFZ));
+							array16[IntConstants.GetIndex(207260)] = Path.GetFileName(IdFormatter.Get(updatePFZ));
 							array16[IntConstants.GetIndex(207264)] = StringTable.GetString(1224127);
 							string filePath = StringJoiner.Join(array16);
-							string fileName = Nimbus.Append(StringTable.GetString(1224136), SharedHolder142.Get(updatePFZ), IdFormatter.Get(updatePFZ), StringTable.GetString(1224127));
+							string fileName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(SharedHolder142.Get(updatePFZ)), Path.GetFileName(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
 							SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
 							InstanceHolder067.Release(image);
 							FileStream fileStream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(207268));
-							byte[] array17 = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(fileStream)));
-							array17 = SharedSlot011.ReadBytes(StreamReaderFactory.Create(fileStream), BufferSizeProvider.GetSize(Sage.GetLength(fileStream)));
+							byte[] array17;
+							using (fileStream)
+							using (var reader = StreamReaderFactory.Create(fileStream))
+							{
+								array17 = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(fileStream)));
+								array17 = SharedSlot011.ReadBytes(reader, BufferSizeProvider.GetSize(Sage.GetLength(fileStream)));
+							}
 							try
 							{
 								object[] obj = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(207272));
@@ -563,6 +569,7 @@ namespace DBUtility.PhoneInterface
 			}
 			catch
 			{
+				throw;
 			}
 			result = StringTable.GetString(1179186);
 			return result;

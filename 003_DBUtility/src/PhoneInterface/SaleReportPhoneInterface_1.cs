@@ -268,6 +268,7 @@ namespace DBUtility.PhoneInterface
                 }
                 catch
                 {
+                    throw;
                 }
                 string recordSql = string.Concat(new string[]
                 {
@@ -506,16 +507,21 @@ namespace DBUtility.PhoneInterface
                             {
                                 ScopedHolder088.GetBasePath(),
                                 StringTable.GetString(1224075),
-                                SharedHolder142.Get(updatePFZ),
-                                IdFormatter.Get(updatePFZ),
+                                Path.GetFileName(SharedHolder142.Get(updatePFZ)),
+                                Path.GetFileName(IdFormatter.Get(updatePFZ)),
                                 StringTable.GetString(1224127)
                             });
-                            string fileName = string.Concat(StringTable.GetString(1224136), SharedHolder142.Get(updatePFZ), IdFormatter.Get(updatePFZ), StringTable.GetString(1224127));
+                            string fileName = string.Concat(StringTable.GetString(1224136), Path.GetFileName(SharedHolder142.Get(updatePFZ)), Path.GetFileName(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
                             SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
                             InstanceHolder067.Release(bitmap);
                             FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(223716));
-                            byte[] imageBytes = new byte[Sage.GetLength(stream)];
-                            imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToInt32(Sage.GetLength(stream)));
+                            byte[] imageBytes;
+                            using (stream)
+                            using (var reader = StreamReaderFactory.Create(stream))
+                            {
+                                imageBytes = new byte[Sage.GetLength(stream)];
+                                imageBytes = SharedSlot011.ReadBytes(reader, BufferSizeProvider.ToInt32(Sage.GetLength(stream)));
+                            }
                             try
                             {
                                 string imageSql = string.Concat(new object[]
@@ -581,6 +587,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
+                throw;
             }
             return StringTable.GetString(1179186);
         }
