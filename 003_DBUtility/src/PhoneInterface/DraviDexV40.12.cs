@@ -15,38 +15,38 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             //传入参数
             string SortMast = "";
-            // When SortID is null or matches none of the names below, SortMast stays empty and the
-            // ORDER BY clause gets no expression.
+            // When SortID is null or matches none of the names below, SortMast stays empty and no
+            // ORDER BY clause is added.
             if (SortID != null)
             {
                 // SortID is compared against fixed report column names, so lowering the case only
                 // affects Latin letters in the input.
                 if (SortID.ToString().ToLower() == "进货额")
                 {
-                    SortMast = "J.Amount";
+                    SortMast = "sum(J.Amount)";
 
                 }
                 else if (SortID.ToString().ToLower() == "进货量")
                 {
-                    SortMast = "J.Qty";
+                    SortMast = "sum(J.Qty)";
                 }
                 else if (SortID.ToString().ToLower() == "经营成本")
                 {
-                    SortMast = "J.HCost";
+                    SortMast = "sum(J.HCost)";
                 }
                 else if (SortID.ToString().ToLower() == "经营毛利")
                 {
-                    SortMast = "(J.Amount-J.HCost)";
+                    SortMast = "(sum(J.Amount)-sum(J.HCost))";
                 }
                 else if (SortID.ToString().ToLower() == "经营毛利率")
                 {
                     // Rows with zero purchase amount rank as 0% margin rather than dividing by
                     // zero; for example, Amount 200 and HCost 150 give 25.
-                    SortMast = "CASE WHEN J.Amount=0 THEN 0 ELSE (J.Amount-J.HCost)/J.Amount*100 end";
+                    SortMast = "CASE WHEN sum(J.Amount)=0 THEN 0 ELSE (sum(J.Amount)-sum(J.HCost))/sum(J.Amount)*100 end";
                 }
                 else if (SortID.ToString().ToLower() == "采购笔数")
                 {
-                    SortMast = "J.Bcount";
+                    SortMast = "sum(J.Bcount)";
                 }
             }
             string BillType_ = "";
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(" ");
             // Grouping by J.ETypeID_ means SortMast ranks the whole group, so its columns need an
             // aggregate for this ORDER BY.
-            sbSql.Append("  " + BillType_ + " group by  J.ETypeID_ order by " + SortMast + " desc  ");
+            sbSql.Append("  " + BillType_ + " group by  J.ETypeID_ " + (SortMast == "" ? "" : " order by " + SortMast + " desc  "));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), sbSql.ToString(), dt);
         }

@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
                 allsql.Append(" where " + strWhere);
             }
 
-            allsql.Append(" order by  类型,类型名称," + qualitySQL);
+            allsql.Append(" order by  类型,类型名称" + (qualitySQL == "" ? "" : "," + qualitySQL));
 
             return new MSSqlServerDbHelper().GetDataSet(DbHelperSQL.GetConnectionString(DbName), allsql.ToString());
         }
