@@ -57,6 +57,9 @@ namespace DBUtility.PhoneInterface
 			string RightWhere = "";
 			string KTypeRightWhere = "";
 			Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+			BTypeID_ = EscapeSql(BTypeID_); ETypeID_ = EscapeSql(ETypeID_); ETypeID2_ = EscapeSql(ETypeID2_); KTypeID_ = EscapeSql(KTypeID_); DTypeID_ = EscapeSql(DTypeID_); PTypeID_ = EscapeSql(PTypeID_);
+			BillCode = EscapeSql(BillCode); BillType = EscapeSql(BillType); Comment = EscapeSql(Comment); ZT = EscapeSql(ZT); UserID = EscapeSql(UserID);
+			BeginDate = EscapeSql(BeginDate); EndDate = EscapeSql(EndDate); JHBeginDate = EscapeSql(JHBeginDate); JHEndDate = EscapeSql(JHEndDate);
 
 			//不取权限了，让其自己选择，这样单据统计和明细统计的权限相一致
 			BNum = StringTable.GetString(12982);

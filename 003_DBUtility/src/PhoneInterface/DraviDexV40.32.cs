@@ -11,6 +11,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable TodayDataa(string DbName, string stypeid, string StartTime, string EndTime)
         {
             StringBuilder builder = new StringBuilder(2000);
+            StartTime = EscapeSql(StartTime); EndTime = EscapeSql(EndTime);
             builder.Append(StringTable.GetString(1232013));
             builder.Append(StringTable.GetString(2973182));
             builder.Append(StringTable.GetString(1232459));

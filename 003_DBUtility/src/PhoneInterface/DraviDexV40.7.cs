@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
 
             int selectCount = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSelectId.ToString());
 
-            string strSqlID = SentinelHolder013.Format(StringTable.GetString(1472711), Btypeid, StringTable.GetString(3626));
+            string strSqlID = SentinelHolder013.Format(StringTable.GetString(1472711), EscapeSql(Btypeid), StringTable.GetString(3626));
 
             dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSqlID)), IntConstants.GetIndex(262932));
             string strResource = StringTable.GetString(1472782);
@@ -89,6 +89,7 @@ namespace DBUtility.PhoneInterface
 
 
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            ATypeID_ = EscapeSql(ATypeID_); UserID = EscapeSql(UserID);
 
             StringBuilder strSql = new StringBuilder();
 
@@ -185,6 +186,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetATypeTotalDetailList(string DbName, string BeginDate, string EndDate, string STypeID_, string ATypeID_, string UserID, ref DataTable dtTotal)
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            ATypeID_ = EscapeSql(ATypeID_); BeginDate = EscapeSql(BeginDate); EndDate = EscapeSql(EndDate);
             ////权限控制  
             StringBuilder strSql = new StringBuilder();
 

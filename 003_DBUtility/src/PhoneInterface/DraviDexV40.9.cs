@@ -14,6 +14,9 @@ namespace DBUtility.PhoneInterface
         {
             string PNum = "", BNum = "", KNum = "", ANum = "", SNum = "", ENum = "";
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BTypeID_ = EscapeSql(BTypeID_); ETypeID_ = EscapeSql(ETypeID_); ETypeID2_ = EscapeSql(ETypeID2_); KTypeID_ = EscapeSql(KTypeID_); DTypeID_ = EscapeSql(DTypeID_); PTypeID_ = EscapeSql(PTypeID_);
+            BillCode = EscapeSql(BillCode); BillType = EscapeSql(BillType); Comment = EscapeSql(Comment); ZT = EscapeSql(ZT); UserID = EscapeSql(UserID);
+            BeginDate = EscapeSql(BeginDate); EndDate = EscapeSql(EndDate); JHBeginDate = EscapeSql(JHBeginDate); JHEndDate = EscapeSql(JHEndDate);
 
             StringBuilder str = Jonquil.Create();
             string STypMsg = "";
