@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
             BuilderSQL.Append(" RebateB1,");//6.联销体成本
             BuilderSQL.Append(" RebateP,");//7.人工成本
             BuilderSQL.Append(" RebateS1,");//8.客单成本
-            BuilderSQL.Append(string.Format(" {0} AS StockCount", StockPTypeID, "Stock"));//9.库存量
+            BuilderSQL.Append(string.Format(" {1} AS StockCount", StockPTypeID, "Stock"));//9.库存量
 
             BuilderSQL.Append(string.Concat(new string[] { " FROM Clientstock1 WHERE PTypeID='", SafePTypeID, "' AND KTypeID='", SafeKTypeID, "'" }));
             BuilderSQL.Append(string.Concat(" GROUP BY Name,Code ", ColorNumberSQL));//品牌，色号
