@@ -132,11 +132,11 @@ namespace DBUtility.PhoneInterface
 			StringBuilder stringBuilder = new StringBuilder();
 			DataTable dataTable = new DataTable();
 			string str = "";
-			if (DataConvert.ToString(DataConvert.ToInt(PTypeID)) != "")
+			if (!string.IsNullOrEmpty(PTypeID))
 			{
 				str = string.Concat(str, " AND pt.T_ID ='", EscapeSqlLiteral(PTypeID), "' ");
 			}
-			if (DataConvert.ToString(DataConvert.ToInt(BTypeID)) != "")
+			if (!string.IsNullOrEmpty(BTypeID))
 			{
 				str = string.Concat(str, " AND bt.T_ID ='", EscapeSqlLiteral(BTypeID), "'");
 			}
