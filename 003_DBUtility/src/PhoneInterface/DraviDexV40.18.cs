@@ -76,9 +76,9 @@ namespace DBUtility.PhoneInterface
                 if (SortID.ToString().Trim() == "0")
                     strSortStr = "order by CTypeID desc ";
                 else if (SortID.ToString().Trim() == "1")
-                    strSortStr = "order by PTypeID ,billtypeid ";
+                    strSortStr = "order by t.PTypeID ,billtypeid ";
                 else if (SortID.ToString().Trim() == "2")
-                    strSortStr = "order by AccountID desc,billtypeid ";
+                    strSortStr = "order by t.AccountID desc,billtypeid ";
                 else if (SortID.ToString().Trim() == "3")
                     strSortStr = "order by ETypeID desc,billtypeid ";
                 else if (SortID.ToString().Trim() == "4")
