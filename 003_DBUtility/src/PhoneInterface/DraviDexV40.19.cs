@@ -31,6 +31,7 @@ namespace DBUtility.PhoneInterface
         {
             //通用筛选权限组
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            UserId = EscapeSqlLiteral(UserId);
 
             DataTable dt = new DataTable();
             StringBuilder SqlCommand = new StringBuilder();
@@ -88,7 +89,8 @@ namespace DBUtility.PhoneInterface
                     strWhere_STID = StringTable.GetString(1335602);
                 }
             }
-            SqlCommand.AppendFormat(StringTable.GetString(2928425), BeginDate, EndDate, PTypeID_, BTypeID_, KTypeID_, ETypeID, DTypeID_,
+            SqlCommand.AppendFormat(StringTable.GetString(2928425), EscapeSqlLiteral(BeginDate), EscapeSqlLiteral(EndDate), EscapeSqlLiteral(PTypeID_),
+                            EscapeSqlLiteral(BTypeID_), EscapeSqlLiteral(KTypeID_), EscapeSqlLiteral(ETypeID), EscapeSqlLiteral(DTypeID_),
                             ethistypeids, strWhere_RONEY, strWhere_KGYS_GTBM_GTYG, deptthistypeids, strWhere_STID, j);
 
             return SqlUtility.GetdatasetBySqlString(DBUtility.CommonFun.GetConnString(DbName), DBUtility.CommonFun.CB(SqlCommand), dt);
@@ -114,6 +116,7 @@ namespace DBUtility.PhoneInterface
         {
             //通用筛选权限组
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            UserId = EscapeSqlLiteral(UserId);
 
             DataTable dt = new DataTable();
             StringBuilder SqlCommand = new StringBuilder();
@@ -180,6 +183,8 @@ namespace DBUtility.PhoneInterface
                 }
 
             }
+            BeginDate = EscapeSqlLiteral(BeginDate); EndDate = EscapeSqlLiteral(EndDate); PTypeID_ = EscapeSqlLiteral(PTypeID_); BTypeID_ = EscapeSqlLiteral(BTypeID_);
+            KTypeID_ = EscapeSqlLiteral(KTypeID_); ETypeID = EscapeSqlLiteral(ETypeID); DTypeID_ = EscapeSqlLiteral(DTypeID_);
             SqlCommand.Append(StringTable.GetString(1335752));
             SqlCommand.Append(StringTable.GetString(2003101));
             SqlCommand.Append(StringTable.GetString(2003283));
