@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             string[] pppppp = new string[5] { "select nObject As SaleNumber,0 As ActNum_SL,sum(Price) As ActNum_JE from Inventorydetailcw   Where 1=1 and Otype = '" + OtypCollection.SellerBN + "' and athird = '" + OtypCollection.SaleSellFinanceAccounts + "' and (UpdateTime >= '", EscapeSql(BeginDate), "') And (UpdateTime <= '", EscapeSql(EndDate), " 23:59:59')  Group by nObject" };
             sbCreate.Append(String.Concat(pppppp));
 
-            sbCreate.Append(";Create Temporary Table t_Fin_QCYE As Select SID,Sum(IfNull((Where (((dbo.t_CompanySale.AccountTime) < @BeginDate)) Select Balance),0)) As QC_YE,0 As BQ_sale,0 As BQ_Get_Sell,0 As BQ_get_SellWei,0 As BQ_get_Bank,0 As QT_OWE,0 AS Change_YE From  t_CompanySale  Group By SID;");
+            sbCreate.Append(";Create Temporary Table t_Fin_QCYE As Select SID,Sum(IfNull(Case When t_CompanySale.AccountTime < '" + EscapeSql(BeginDate) + "' Then Balance End,0)) As QC_YE,0 As BQ_sale,0 As BQ_Get_Sell,0 As BQ_get_SellWei,0 As BQ_get_Bank,0 As QT_OWE,0 AS Change_YE From  t_CompanySale  Group By SID;");
 
             return CommBase.QueryHelpSql(CommBase.GetCommanDao(CommBase.Select_DbNunLib(DbName)), sbCreate.ToString(), dt);
         }
