@@ -25,17 +25,17 @@ namespace DBUtility.PhoneInterface
                }
                else if (PNum.Equals(StringTable.GetString(12982)))
                {//库存其他管理员获取库存权限     
-                   lsSql = StringTable.GetString(1433821) + Loginid + StringTable.GetString(1434007);
+                   lsSql = StringTable.GetString(1433821) + SqlText(Loginid) + StringTable.GetString(1434007);
                }
                else
                {
-                   lsSql = StringTable.GetString(1434024) + Loginid + StringTable.GetString(1434212) + Loginid + StringTable.GetString(150322);
+                   lsSql = StringTable.GetString(1434024) + SqlText(Loginid) + StringTable.GetString(1434212) + SqlText(Loginid) + StringTable.GetString(150322);
                }
            }
 
            if (OtherUtil.NullToStr(KTypeID_) != "")
            {
-               lsTemp = StringTable.GetString(1434368) + KTypeID_ + StringTable.GetString(102952);
+               lsTemp = StringTable.GetString(1434368) + SqlText(KTypeID_) + StringTable.GetString(102952);
            }
            sb.Append(StringTable.GetString(1434407)); sb.Append(lsSql);
            sb.Append(StringTable.GetString(1434498)); sb.Append(lsTemp);
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
            }
            else
            {
-               lsSql = StringTable.GetString(2950627) + Loginid + StringTable.GetString(21808);
+               lsSql = StringTable.GetString(2950627) + SqlText(Loginid) + StringTable.GetString(21808);
            }
 
            sb.Append(StringTable.GetString(1434818) + lsSql + StringTable.GetString(2950777));
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
            else
            {
                lsSql = StringTable.GetString(1435229);
-               lsTemp = StringTable.GetString(1335156) + Loginid + StringTable.GetString(3626);
+               lsTemp = StringTable.GetString(1335156) + SqlText(Loginid) + StringTable.GetString(3626);
            }
 
            sb.Append(StringTable.GetString(1435365));
@@ -154,14 +154,17 @@ namespace DBUtility.PhoneInterface
                    lsSql = StringTable.GetString(1217169);
                }
            }
-           lsSql = StringTable.GetString(2951481);
+           if (lsSql == "")
+           {
+               lsSql = StringTable.GetString(2951481);
+           }
            sb.Append(StringTable.GetString(2951534));
-           sb.Append(StringTable.GetString(1220914) + PTypeID_ + StringTable.GetString(472134));
+           sb.Append(StringTable.GetString(1220914) + SqlText(PTypeID_) + StringTable.GetString(472134));
            sb.Append(StringTable.GetString(1221062));
            sb.Append(StringTable.GetString(2957214));
-           sb.Append(StringTable.GetString(1221416) + BeginDate + StringTable.GetString(4546));
-           sb.Append(StringTable.GetString(1221493) + EndDate + StringTable.GetString(1925058) + KTypeID_ + StringTable.GetString(1925107) + BTypeID_ + StringTable.GetString(1221622) + ETypeID_ + StringTable.GetString(472134));
-           sb.Append(StringTable.GetString(2957297) + PTypeID_ + StringTable.GetString(1221753) + lsSql);
+           sb.Append(StringTable.GetString(1221416) + SqlText(BeginDate) + StringTable.GetString(4546));
+           sb.Append(StringTable.GetString(1221493) + SqlText(EndDate) + StringTable.GetString(1925058) + SqlText(KTypeID_) + StringTable.GetString(1925107) + SqlText(BTypeID_) + StringTable.GetString(1221622) + SqlText(ETypeID_) + StringTable.GetString(472134));
+           sb.Append(StringTable.GetString(2957297) + SqlText(PTypeID_) + StringTable.GetString(1221753) + lsSql);
 
            DataList = DbHelperSQL.Query(SqlServerDBHelper.GetConnectionStringTemp(DbName), sb.ToString()).Tables[0];
            return DataList;
