@@ -37,6 +37,7 @@ namespace DBUtility.PhoneInterface
                     }
                     num += IntConstants.GetIndex(266376);
                 }
+                table.AcceptChanges();
             }
             DataTable table2;
             table2 = (DataTable) this.ExecQPProcedure(DbName, StypeId, Cmode, Operatorid, StringTable.GetString(1225836));
@@ -57,6 +58,7 @@ namespace DBUtility.PhoneInterface
                     }
                     num2 += IntConstants.GetIndex(266392);
                 }
+                table2.AcceptChanges();
             }
             // Only a single row of the second result is appended. ImportRow matches columns by
             // name, so the tag column added to both tables carries over.
