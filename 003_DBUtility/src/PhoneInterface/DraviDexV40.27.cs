@@ -8,6 +8,8 @@ namespace DBUtility.PhoneInterface
 		{
 			System.Data.DataTable table = new System.Data.DataTable();
 			string strSQL2 = "";
+			edate = edate?.Replace("'", "''");
+			ename = ename?.Replace("'", "''");
 			string text = "";
 			string text2 = "";
 			string text3 = "";
@@ -138,9 +140,9 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(StringTable.GetString(2961502));
 			string[] obj = new string[IntConstants.GetIndex(266816)];
 			obj[IntConstants.GetIndex(266820)] = StringTable.GetString(2963700);
-			obj[IntConstants.GetIndex(266824)] = PTypeID_;
+			obj[IntConstants.GetIndex(266824)] = PTypeID_?.Replace("'", "''");
 			obj[IntConstants.GetIndex(266828)] = StringTable.GetString(1428186);
-			obj[IntConstants.GetIndex(266832)] = KTypeID_;
+			obj[IntConstants.GetIndex(266832)] = KTypeID_?.Replace("'", "''");
 			obj[IntConstants.GetIndex(266836)] = StringTable.GetString(166666);
 			stringBuilder.Append(System.String.Concat(obj));
 			stringBuilder.Append(System.String.Concat(StringTable.GetString(2963856), s));
@@ -150,6 +152,8 @@ namespace DBUtility.PhoneInterface
 		{
 			System.Data.DataTable table = new System.Data.DataTable();
 			string strSQL = "";
+			edate = edate?.Replace("'", "''");
+			ename = ename?.Replace("'", "''");
 			string text = "";
 			string text2 = "";
 			if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
@@ -175,7 +179,7 @@ namespace DBUtility.PhoneInterface
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 			if (Holder1332.AreEqual(billtypeid, StringTable.GetString(2338)) || Holder1332.AreEqual(billtypeid, StringTable.GetString(2341)))
 			{
-				stringBuilder.Append(SentinelHolder013.Format(StringTable.GetString(2723167), vchcode, StringTable.GetString(151464)));
+				stringBuilder.Append(SentinelHolder013.Format(StringTable.GetString(2723167), vchcode?.Replace("'", "''"), StringTable.GetString(151464)));
 			}
 			bool result = IntConstants.GetIndex(266884) != 0;
 			System.Data.DataTable MX = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(266888));
