@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (JTFCommon.JtfTypeConvert.StringToInt(dt.Rows[0]["vchcode"].ToString()) == 0)
                 {
-                    if (JTFCommon.JtfTypeConvert.StringToInt(dt.Rows[1]["vchcode"].ToString()) == 0)
+                    if (dt.Rows.Count > 1 && JTFCommon.JtfTypeConvert.StringToInt(dt.Rows[1]["vchcode"].ToString()) == 0)
                     {
                         result = true;
                     }
