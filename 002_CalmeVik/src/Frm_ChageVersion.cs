@@ -272,9 +272,9 @@ namespace CalmeVik
                             // directory no longer exists, are the list record, the files and the
                             // virtual data removed, in that order.
                             returnValue returnint = IISManger.deleteVirtualDirectory(virName);
-                            if (returnint == WltIISManger.returnValue.DELIISSUCCESS)
+                            if (returnint == WltIISManger.returnValue.DELIISSUCCESS || returnint == returnValue.APPPOOLNOTEXITS)
                             {
-                                DialogResult resultsv = MessageBox.Show("站点[" + virName + "]在IIS里面已删除！");
+                                DialogResult resultsv = MessageBox.Show(returnint == returnValue.APPPOOLNOTEXITS ? "虚拟目录在IIS不存在，点击确定直接删除版本!" : "站点[" + virName + "]在IIS里面已删除！");
                                 IIS_List ilist = new IIS_List();
                                 // virdel comes from the hidden WEBROOT cell, so it is the record
                                 // ID placed there by showall, not a web root path.
@@ -290,20 +290,6 @@ namespace CalmeVik
                                 { }
                             }
                             else
-                                if (returnint == returnValue.APPPOOLNOTEXITS)
-                                {
-                                    DialogResult resultsv = MessageBox.Show("虚拟目录在IIS不存在，点击确定直接删除版本!");
-                                    IIS_List ilist = new IIS_List();
-                                    bool s = ilist.Delete(virdel);
-                                    FileDirectoryUtility.DeleteFiles(virPath, true);
-                                    try
-                                    {
-                                        bool delt = new WlgjDAL.Belrator_zt().DelVirtualData(virName);
-                                    }
-                                    catch
-                                    { }
-                                }
-                                else
                                     if (returnint == returnValue.APPPOOLBUSY)
                                     {
                                         DialogResult resultsv = MessageBox.Show("站点正在运行，如需删除请先停止！");
