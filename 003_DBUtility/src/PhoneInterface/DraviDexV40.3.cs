@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
                     // The unit price is derived from the line total, for example 120 / 40 =
                     // 3.000000, kept to 6 decimals.
                     sql.Append(" c.StockNum,convert(decimal(18,6),c.CostMoney/c.StockNum) as StockPrice,c.BWNums,c.KWNums,c.CostMoney inTaxPrice,c.txrType,c.OutOrInTaxMoney,c.Tax,c.CostMoney,");
-                    sql.Append(" c.SNNums BarCode,c.BatchID BatchNo,j.CoName ProviderNameQC,j.CoName ProviderName,l.InvoiceNo,l.InvoiceDate,l.TaxMoney,l.Custom1,");
+                    sql.Append(" c.SNNums BarCode,c.BatchID BatchNo,j.CoName ProviderNameQC,i.CoName ProviderName,l.InvoiceNo,l.InvoiceDate,l.TaxMoney,l.Custom1,");
                     sql.Append(" c.BonusesCode,c.BonusesMoney,c.FHStandardNum,c.FHStandardSum,c.BonusesMode,c.BonusesTaxRate,c.BonusesPrice,c.BonusesRemark,c.BonusesCulc,c.BonusesTaxMoney,c.BenQiApplQty,c.BenQiApplMoney,c.BenQiBuBuilder,c.BenQiMian,c.BenQiLi,c.BenQiQiMo,c.BenJiInQty,c.BenJiMoney,c.BenJiLi,c.BenJiQiMo,");
                     sql.Append(" c.PuDongQty,c.PuDongQiMo,c.StockQty1,c.StockMoney1,k.SortName,c.Remark,n.EmpName EmpName1,o.CoName ProviderName1,p.CoName ContUnitName1,p.CoCode CoCode1,c.InTaxMoney InTaxMoney1,c.InTaxMoney1 InTaxMoney2,c.Mid,c.BindNum,c.Description");
                     sql.Append(" FROM dbo.IV_StoreGainGroup b inner join dbo.ZD_BillType a on b.BillType = a.BillTypeID left join dbo.IV_StoreGainGroupDetail c on b.BillID = c.BillID left join dbo.ZD_CommUnit d on b.BillCoUnit = d.CoID ");
@@ -108,8 +108,8 @@ namespace DBUtility.PhoneInterface
                 }
                 else if (BillTypeID == "985" || BillTypeID == "889" || BillTypeID == "921")
                 {
-                    // The date expression depends on the bill type and is inserted after the
-                    // detail alias in the select below.
+                    // The date expression depends on the bill type and is inserted into the
+                    // select below; detail columns carry their own alias.
                     string col = string.Empty;
                     if (BillTypeID == "985")
                     {
@@ -121,14 +121,14 @@ namespace DBUtility.PhoneInterface
                     }
                     else if (BillTypeID == "921")
                     {
-                        col = "BBDATE";
+                        col = "c.BBDATE";
                     }
                     else
                     {
-                        col = "Date";
+                        col = "c.Date";
                     }
 
-                    sql.Append(" select a.SortName BillType,b.BillCode BillNumber, convert(varchar(10),c." + col + ",102) BillDate,d.CoName BillContUnitQC,e.CoName ContUnitName,");
+                    sql.Append(" select a.SortName BillType,b.BillCode BillNumber, convert(varchar(10)," + col + ",102) BillDate,d.CoName BillContUnitQC,e.CoName ContUnitName,");
                     sql.Append(" f.EmpName,c.Briefing,c.Beinvalid,h.SortName,g.WareName,case when g.WareKind=1 or g.WareKind=2  then g.WareConverSP  when g.WareKind=3  then g.WareConverMat else '' end as WareConver,");
                     sql.Append(" c.StockQty,c.CostPrice,c.CostMoney,c.SNNums BarCode,c.BatchID BatchNo,i.CoName ProviderNameQC,i.CoName ProviderName,l.InvoiceNo,");
                     sql.Append(" l.InvoiceDate,l.TaxMoney,l.Custom1,c.BonusesCode,c.BonusesMoney,c.FHStandardNum,c.FHStandardSum,c.BonusesMode,c.BonusesTaxRate,c.BonusesPrice,c.BonusesRemark,c.BonusesCulc,");
