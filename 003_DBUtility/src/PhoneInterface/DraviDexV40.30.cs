@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
                 PropertyInfo[] propertys = list[0].GetType().GetProperties();
                 foreach (PropertyInfo pi in propertys)
                 {
-                    result.Columns.Add(pi.Name, pi.PropertyType);
+                    result.Columns.Add(pi.Name, Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType);
                 }
 
                 for (int i = 0; i < list.Count; i++)
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
         public override bool GetIfAudit(string DbName, string ETypeID_)
         {
             string sql = "";
-            sql = "select cast (cast([nValue]as varbinary(50)) as int)  from Variate where ETypeID=" + ETypeID_ + "and Sysname='IfAudit'";
+            sql = "select cast (cast([nValue]as varbinary(50)) as int)  from Variate where ETypeID='" + (ETypeID_ ?? "").Replace("'", "''") + "' and Sysname='IfAudit'";
             return Convert.ToBoolean(MsSqlHelper.ExecuteNonQuery(ZtBaseData.GetInstance("DraviDexV40").GetNewDataConnection(DbName), sql));
 
 
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
             param[3] = MsSqlHelper.MakeInParam("@BillCode", BillCode);
             param[4] = MsSqlHelper.MakeInParam("@BillTypeID", BillTypeID);
             param[5] = MsSqlHelper.MakeInParam("@Comment", Comment);
-            param[6] = MsSqlHelper.MakeInParam("@BillCode", BillCode);
+            param[6] = MsSqlHelper.MakeInParam("@AudState", AudState);
             dt = MsSqlHelper.RunProcedure(ZtBaseData.GetInstance("DraviDexV40").GetNewDataConnection(DbName), "PhoneApprovlPageView", param, dt);
             return dt;
 

@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
                 for (int i = IntConstants.GetIndex(194380); i < propertys.Length; i += IntConstants.GetIndex(194384))
                 {
                     PropertyInfo pi = propertys[i];
-                    result.Columns.Add(pi.Name, pi.PropertyType);
+                    result.Columns.Add(pi.Name, Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType);
                 }
 
                 for (int i = IntConstants.GetIndex(194388); i < list.Count; i += IntConstants.GetIndex(194404))

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
                 var propertys = list[0].GetType().GetProperties();
                 foreach (var pi in propertys)
                 {
-                    result.Columns.Add(pi.Name, pi.PropertyType);
+                    result.Columns.Add(pi.Name, Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType);
                 }
 
                 for (var i = 0; i < list.Count; i++)
