@@ -49,21 +49,22 @@ namespace DBUtility.PhoneInterface
                                PYM,  Creator, Date,Remark,Tax,INIT,Leader,Level,ContactLevel,ContactOne,ContactTwo,TaxcNo,MinJE,MaxJE,LeadTime,InitJE,TypeID)
                                select (SupplierID+2000) as ProviderID,CategoryName,'' as Bank,'' as AccountNumber,'' as Name,PhoneNumber as Tel,'' as Address,'' as HandPhone,'' as ContactPhone,
                         '' as Fax,'' as Email,'' as Zip,'' as Taxid,SupplierName as PYM,1 as Creator,datetime('now', 'localtime') as Date,'' as Remark,0 as Tax,0 as INIT,
-                        EmployeeID as Leader,0 as Level,0 as ContactOne,0 as ContactTwo,'' as TaxcNo,0 as MinJE,0 as MaxJE ,0 as LeadTime,0 as InitJE,0 as TypeID from {0}
+                        EmployeeID as Leader,0 as Level,0 as ContactLevel,0 as ContactOne,0 as ContactTwo,'' as TaxcNo,0 as MinJE,0 as MaxJE ,0 as LeadTime,0 as InitJE,0 as TypeID from {0}
                         Limit {1},{2} ;", "tempSuppliers", Count, 500);
                 // Stamps TotalValue on ProviderID 2000+Count through 2499+Count. For Count 500
                 // that is 2500..2999. This range lines up with the page just inserted only when
                 // SupplierID matches the row's position in tempSuppliers.
                 strSql1.AppendFormat(@"update Provider set Date='{0}' where ProviderID>={1} and ProviderID<={2}", TotalValue, (2000 + Count), (1999 + Count + 500));
-                strSql.AppendFormat(@"BEGIN ;");
+                strSql.AppendFormat(@"SAVEPOINT ProviderPage;");
                 strSql.AppendFormat(strSql1.ToString());
+                strSql.Append(@";RELEASE ProviderPage;");
                 if (SQLHelperFactory.CreateHelper().ExecuteNonQuery(DbName, strSql.ToString()) < 0)
                 {
                     return flag;
                 }
             }
             strSql.Clear();
-            strSql.Append("delete from Provider where CompanyName='' or length(charindex(QPTop仓库名称,CompanyName))>0;");
+            strSql.Append("delete from Provider where CompanyName='' or charindex(QPTop仓库名称,CompanyName)>0;");
             if (SQLHelperFactory.CreateHelper().ExecuteNonQuery(DbName, strSql.ToString()) < 0)
             {
                 return flag;
@@ -116,7 +117,7 @@ namespace DBUtility.PhoneInterface
             strSql.AppendFormat(@"insert into   StockPosition
                          (StockID, Code, Name, PYM, WarehouseID, Memo, Stat)
                          select (WarehouseAllocationID+10000) as StockID,WarehouseAllocationID  as Code,WarehouseAllocationName as Name,UsePYM as PYM ,
-                         WarehouseID as WarehouseID,Note as Memo,UsedFlag as Stat from {0} where charindex(QPTop仓库名称,WarehouseAllocationName)=0;
+                         (WarehouseID+10000) as WarehouseID,Note as Memo,UsedFlag as Stat from {0} where charindex(QPTop仓库名称,WarehouseAllocationName)=0;
                          update {0} set WarehouseAllocationID=(WarehouseAllocationID+10000)  where charindex(QPTop仓库名称,WarehouseAllocationName)=0;", "tempWarehouseAllocation");
             if (SQLHelperFactory.CreateHelper().ExecuteNonQuery(DbName, strSql.ToString()) < 0)
             {
@@ -216,7 +217,7 @@ namespace DBUtility.PhoneInterface
 	                     SureStock,Flag,DeliveryAmount,Tolleperiod,Carrier,Consignee,CarNumber,Driver,Freight,Remark,MoneyWipeZero,PrintTimes,InvoiceType,Discounts,LeaveAmount,
 	                     Creator,Date,Auditor,AuditDate,BrightCP,AccountUnComputCost,CounterComputCost,UseFastCost,PurOrder,InMobile,InContacts,GoBillNo,OrderHeadID,BillProperty,
 	                     StockOrder,TempSave,AccountingStyle,InvoiceNumber,TempSaveDate,ConsignorPhone,PayDue,PriceTypeID)
-                         select 'PI1000'||{1}+WarehouseEntryID  as BillNo,1 as  Array,'2000'+SupplierID as SupplierID,0 as  SaleStyle,21 as  HandlerID,'10'||WarehouseID as  DepotID,0 as Reserved,0 as Discount,0 as  YingFu,0 as PrePayment,
+                         select 'PI1000'||'{1}'||WarehouseEntryID  as BillNo,1 as  Array,'2000'+SupplierID as SupplierID,0 as  SaleStyle,21 as  HandlerID,(WarehouseID+10000) as  DepotID,0 as Reserved,0 as Discount,0 as  YingFu,0 as PrePayment,
                          '' as  POrderBillMain,0 as KindCount,0 as  TotalQty,Amount as  TotalAmount,0 as  TaxRate,0 as  TaxAmount,Amount as  AllAmount,0 as  RealAmount,0 as  OweCash,0 as  UsePrePayment,0 as  InInvoice,
 						-1 as WipeZero,0 as Derate,datetime('now', 'localtime') as PayDate,datetime('now', 'localtime') as ArrDate,0 as UnitCost,0 as DocumentNumber,0 as HasPayment,0 as HasIn,0 as OweInAmount,0 as DerateAll,
                          datetime('now', 'localtime') as TransArrivalDate,'' as ApplyOrderBillNo,'' as DeliveryBillNo,datetime('now', 'localtime') as PriceDate,'' as DiscountReason,'' as DiscountComputMode,'' as PayRemark,
@@ -248,11 +249,11 @@ namespace DBUtility.PhoneInterface
             // tempWarehouseEntryDetail is not rewritten. SienceAmount is recomputed as
             // Quantity*UnitPrice. For example, 3 × 4.5 gives 13.5, whatever Amount holds.
             strSql.AppendFormat(@"insert into PIDetail(PIID,IndexID,ProductID,TaxPrice,TaxAmount,PriceTax,StockID,OrderNo,Qty,PriceDate,SienceAmount,Remark)
-                         select 'PI1000'||{1}+tempWarehouseEntry.WarehouseEntryID as PIID,
+                         select 'PI1000'||'{1}'||tempWarehouseEntry.WarehouseEntryID as PIID,
                          tempWarehouseEntryDetail.WarehouseEntryDetailID as IndexID,
 		                 tempWarehouseEntryDetail.ProductID+500000 as ProductID,
 		                 UnitPrice as TaxPrice,Amount as TaxAmount,0 as PriceTax,
-                         '1000'||WarehouseAllocationID as StockID,
+                         (WarehouseAllocationID+10000) as StockID,
                          '' as OrderNo,
                          Quantity as Qty,
                          datetime('now', 'localtime') as PriceDate, (Quantity*UnitPrice) as SienceAmount,
