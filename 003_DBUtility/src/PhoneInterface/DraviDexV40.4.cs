@@ -47,8 +47,9 @@ namespace DBUtility.PhoneInterface
             {
                 appWhere = appWhere + " and B.Id in (" + SqlInList(BtypeId) + ")";
             }
+            strSql.Append(appTemp);
             strSql.Append("SELECT m.Id AS GraphId,u.name AS UserName,B.SName AS BtypeName,SUM(S.Qty*ISNULL(Gm.Amount,0)) AS AMOUNT,SUM(S.Amount) AS SaleAmount,sum(S.AreaPrice*S.Qty) AS AreaAmount,"
-                + " (CASE WHEN M.ComputerMode=2 THEN  (CASE WHEN (COUNT(S.RelationId)-SUM(SS.Qty)*(CASE WHEN (COUNT(S.RelationId)-SUM(SS.Qty))+SUM(SS.Qty) >0 THEN 1.0 ELSE 0 END )) <=0 THEN 0 ELSE (CASE WHEN (COUNT(S.RelationId)-SUM(SS.Qty))+SUM(SS.Qty) >0 THEN '部分销售' ELSE '未销售' end) end ) else '' end) as SalesType"
+                + " (CASE WHEN M.ComputerMode=2 THEN  (CASE WHEN (COUNT(S.RelationId)-SUM(SS.Qty)*(CASE WHEN (COUNT(S.RelationId)-SUM(SS.Qty))+SUM(SS.Qty) >0 THEN 1.0 ELSE 0 END )) <=0 THEN '0' ELSE (CASE WHEN (COUNT(S.RelationId)-SUM(SS.Qty))+SUM(SS.Qty) >0 THEN '部分销售' ELSE '未销售' end) end ) else '' end) as SalesType"
                 + ",m.[Year],m.ComputerMode,m.ToWhereType ");
             strSql.Append(" FROM officeDB.tempMark m"
                 + " INNER JOIN officeDB.currenttempStyle s ON s.relationId in (select Id from  officeDB.tempMX where  BtypeId=m.BtypeId)"
@@ -57,7 +58,7 @@ namespace DBUtility.PhoneInterface
                 + " INNER JOIN GoodsMarkPrice Gm ON Gm.RelationId=Gp.Id and Gm.MarkId=m.markId"
                 + " INNER JOIN officeDB.temptable B ON B.Id=m.BtypeId"
                 + " LEFT JOIN officeDB.currentGoodsPriceActivity SS ON SS.MasterId=S.GoodsId AND SS.BtypeId=m.btypeId and CONVERT(DATETIME,convert(nvarchar(10),SS.MasterID,120),102) >= convert(datetime,S.ETIME,120) and CONVERT(DATETIME,convert(nvarchar(10),SS.MasterID,120),102) <= convert(datetime,S.ETIME,120) ");
-            strSql.Append(" WHERE s.Etime >= '" + SqlText(BeginTime) + "' and s.Etime <= '" + SqlText(EndTime) + "'" + appWhere + appTemp + " group by m.id,u.NAME,B.SName,m.ComputerMode,m.ToWhereType,m.Amount,m.[Year]");
+            strSql.Append(" WHERE s.Etime >= '" + SqlText(BeginTime) + "' and s.Etime <= '" + SqlText(EndTime) + "'" + appWhere + " group by m.id,u.NAME,B.SName,m.ComputerMode,m.ToWhereType,m.Amount,m.[Year]");
             return userconn.OpenTempTable(userconn.connstring.GetDbString(DbName), userconn.Sqlformat(strSql), dt);
         }
 
