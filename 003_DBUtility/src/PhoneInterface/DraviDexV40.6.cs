@@ -30,9 +30,9 @@ namespace DBUtility.PhoneInterface
                 shopid = "'1234567891'";
                 billtypeid = "'ZS','YS','B8'";
             }
-            // This is a separate if, so when BNum is not "0" the else branch replaces the values
-            // set above for that user id.
-            if (Currency.Equals(BNum, "0"))
+            // This is an else if, so the values set above for that user id are kept whatever
+            // BNum holds.
+            else if (Currency.Equals(BNum, "0"))
             {
                 shopid = "'1234567891'";
                 billtypeid = "'ZS','YS','B8'";
