@@ -109,9 +109,9 @@ namespace DBUtility.PhoneInterface
                 DbHelperSQL helper = new DbHelperSQL(DbName);
                 string[] PData = new string[IntConstants.GetIndex(263008)];
                 PData[IntConstants.GetIndex(263012)] = StringTable.GetString(1236458);
-                PData[IntConstants.GetIndex(263016)] = UserCode;
+                PData[IntConstants.GetIndex(263016)] = (UserCode ?? "").Replace("'", "''");
                 PData[IntConstants.GetIndex(263020)] = StringTable.GetString(1227901);
-                PData[IntConstants.GetIndex(263024)] = FullName;
+                PData[IntConstants.GetIndex(263024)] = FullName.Replace("'", "''");
                 PData[IntConstants.GetIndex(263028)] = StringTable.GetString(3626);
                 result_ = Holder0032.FindColumn(helper, StringJoiner.Join(PData), IntConstants.GetIndex(263032));
                 try

@@ -203,9 +203,9 @@ namespace DBUtility.PhoneInterface
                 DbHelperSQL helper = Holder135.Resolve(DbName);
                 string[] codeParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(186412));
                 codeParts[IntConstants.GetIndex(186416)] = StringTable.GetString(1236458);
-                codeParts[IntConstants.GetIndex(186420)] = UserCode;
+                codeParts[IntConstants.GetIndex(186420)] = (UserCode ?? "").Replace("'", "''");
                 codeParts[IntConstants.GetIndex(186424)] = StringTable.GetString(1227901);
-                codeParts[IntConstants.GetIndex(186428)] = FullName;
+                codeParts[IntConstants.GetIndex(186428)] = (FullName ?? "").Replace("'", "''");
                 codeParts[IntConstants.GetIndex(186432)] = StringTable.GetString(3626);
                 CustomerCode = Holder0032.FindColumn(helper, StringJoiner.Join(codeParts), IntConstants.GetIndex(186436));
 

@@ -91,9 +91,9 @@ namespace DBUtility.PhoneInterface
 					DbHelperSQL dbHelperSQL = Holder135.Resolve(DbName);
 					string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(174860));
 					array[IntConstants.GetIndex(174864)] = StringTable.GetString(1236458);
-					array[IntConstants.GetIndex(174868)] = UserCode;
+					array[IntConstants.GetIndex(174868)] = (UserCode ?? "").Replace("'", "''");
 					array[IntConstants.GetIndex(174872)] = StringTable.GetString(1227901);
-					array[IntConstants.GetIndex(174876)] = FullName;
+					array[IntConstants.GetIndex(174876)] = (FullName ?? "").Replace("'", "''");
 					array[IntConstants.GetIndex(174880)] = StringTable.GetString(3626);
 					text2 = Holder0032.FindColumn(dbHelperSQL, StringJoiner.Join(array), IntConstants.GetIndex(174884));
 				}
