@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
                 jurisdiction = "1=1";
                 suffix = "";
             }
-            if (ANum == "1")
+            else if (ANum == "1")
             {
                 jurisdiction = "FStayTypeID=1";
                 suffix = "";
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 jurisdiction = "FIsWithin=1";
-                suffix = " and SM_MasterSJFrom.FDepartmentID=(select departmentid from [StayWork] where [staypersonnelid]=(select TypeID from [StayWork] where [staypersonnelid]='" + EscapeSql(loginid) + "' and trystatus = 1))";
+                suffix = " and OutStoreM.FDepartmentID=(select departmentid from [StayWork] where [staypersonnelid]=(select TypeID from [StayWork] where [staypersonnelid]='" + EscapeSql(loginid) + "' and trystatus = 1))";
             }
 
             if (ATypeID_ == "")
@@ -177,7 +177,7 @@ namespace DBUtility.PhoneInterface
                                   FPersonnelID as OutStoreD_FSPersonnelID
                           from OutStoreM");
             sql.Append(@"
-                       WHERE 1=1 " + suffix + @" ) S on  P.FBillID =  S.FBillID );");
+                       WHERE 1=1 " + suffix + @" ) S on  P.FBillID =  S.FBillID ;");
 
             return new MSSqlServerDbHelper().GetDataSet(DbHelperSQL.GetConnectionString(DbName), sql.ToString()).Tables[0];
         }
