@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (Exception)
             { }
-            if (dt.Rows.Count > 0)
+            if (dt.Rows.Count > 0 && !(dt.Rows[0]["FileName"] is DBNull))
             {
                 return Convert.ToBase64String((byte[])dt.Rows[0]["FileName"]);
             }

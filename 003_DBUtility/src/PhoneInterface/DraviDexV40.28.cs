@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             {
 
             }
-            if (JTFCommon.JtfTypeConvert.StringToInt(pCheckProduct.Rows.Count.ToString()) > 0)
+            if (JTFCommon.JtfTypeConvert.StringToInt(pCheckProduct.Rows.Count.ToString()) > 0 && !(pCheckProduct.Rows[0]["Picture"] is DBNull))
             {
                 // Only the first matching row's Picture is used, and it is cast to a byte array.
                 return JTFCommon.ImgHelper.ImageToBase64((byte[])pCheckProduct.Rows[0]["Picture"]);

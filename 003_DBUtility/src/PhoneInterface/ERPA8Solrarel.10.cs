@@ -244,10 +244,10 @@ namespace DBUtility.PhoneInterface
 
             // The table stays empty when the query threw, because the exception is swallowed
             // above, so a failed lookup also yields the no-image text.
-            if (FormatUtils.ToSafeInt(Tb.Rows.Count) > 0)
+            if (FormatUtils.ToSafeInt(Tb.Rows.Count) > 0 && !(Tb.Rows[0][1] is DBNull))
             {
-                // Assumes the image column holds a byte array; a DBNull image on a found row makes
-                // this cast throw.
+                // Assumes a non-null image column holds a byte array; a DBNull image yields the
+                // no-image text.
                 return Convert.ToBase64String((byte[])Tb.Rows[0][1]);
             }
             else

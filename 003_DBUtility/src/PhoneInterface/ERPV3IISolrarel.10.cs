@@ -192,7 +192,7 @@ namespace DBUtility.PhoneInterface
             {
 
             }
-            if (dt.Rows.Count > 0)
+            if (dt.Rows.Count > 0 && !(dt.Rows[0][StringTable.GetString(18100)] is DBNull))
             {
                 return Holder0823.FromBytes(ByteArrayCast2.ToByteArray(dt.Rows[0][StringTable.GetString(18100)]));
             }

@@ -284,11 +284,10 @@ namespace DBUtility.PhoneInterface
 
 
 
-            if (dt.Rows.Count > 0)
+            if (dt.Rows.Count > 0 && !(dt.Rows[0]["image"] is DBNull))
             {
 
-                // The image column must hold a blob; a NULL value fails the byte[] cast with
-                // InvalidCastException.
+                // The image column must hold a blob; a NULL value falls through to the default.
                 return Convert.ToBase64String((byte[])dt.Rows[0]["image"]);
 
             }

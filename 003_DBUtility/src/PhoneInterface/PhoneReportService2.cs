@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
 
             }
             catch (Exception) { }
-            if (dt.Rows.Count > IntConstants.GetIndex(205044))
+            if (dt.Rows.Count > IntConstants.GetIndex(205044) && !(dt.Rows[IntConstants.GetIndex(205048)][StringTable.GetString(18100)] is DBNull))
             {
                 return Convert.ToBase64String((byte[])dt.Rows[IntConstants.GetIndex(205048)][StringTable.GetString(18100)]);
             }

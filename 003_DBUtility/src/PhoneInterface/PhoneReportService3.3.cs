@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
             {
 
             }
-            if (dt.Rows.Count > 0)
+            if (dt.Rows.Count > 0 && !(dt.Rows[0]["fimg1"] is DBNull))
             {
                 return Convert.ToBase64String((byte[])dt.Rows[0]["fimg1"]);
             }

@@ -164,7 +164,7 @@ namespace DBUtility.PhoneInterface
 
 
             // Only the first matching row is used, and Save1 is read as binary.
-            if (dt.Rows.Count > 0)
+            if (dt.Rows.Count > 0 && !(dt.Rows[0]["Save1"] is System.DBNull))
             {
                 return System.Convert.ToBase64String(
                     (byte[])dt.Rows[0][ "Save1" ]

@@ -167,7 +167,7 @@ namespace DBUtility.PhoneInterface
             {
                 
             }
-            if (dt.Rows.Count > 0)
+            if (dt.Rows.Count > 0 && !(dt.Rows[0][StringTable.GetString(18100)] is DBNull))
             {
                return Convert.ToBase64String((byte[])dt.Rows[0][StringTable.GetString(18100)]);
             }

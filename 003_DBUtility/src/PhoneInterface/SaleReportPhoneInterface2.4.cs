@@ -196,7 +196,7 @@ namespace DBUtility.PhoneInterface
             {
 
             }
-            if (dt.Rows.Count > 0)
+            if (dt.Rows.Count > 0 && !(dt.Rows[0][0] is DBNull))
             {
                 return (Encoding.UTF8.GetString(dt.Rows[0][0] as byte[]));
             }

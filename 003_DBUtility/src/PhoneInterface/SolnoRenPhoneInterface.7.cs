@@ -231,7 +231,7 @@ namespace DBUtility.PhoneInterface
             }
             catch (System.Exception)
             { }
-            if (dt.Rows.Count > 0)
+            if (dt.Rows.Count > 0 && !(dt.Rows[0]["ImgUrl"] is DBNull))
             {
                 return Convert.ToBase64String((byte[])dt.Rows[0]["ImgUrl"]);
             }
