@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             string STypeID = "";
             if (KTypeID_.Trim().Equals(""))
             {
-                KTypeID = "MTL_Cust.KTypeID = " + KTypeID_ + "";
+                KTypeID = "MTL_Cust.KTypeID = " + ToSqlLiteral(KTypeID_.Trim()) + "";
                 STypeID = " AND MTL_Cust.TypeID = " + ToSqlLiteral(STypeID_ == null ? null : STypeID_.Trim()) + "";
             }
             else
