@@ -16,15 +16,17 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             // Holds every organization with zero totals. Its IDs widen the supplier filter and
             // supply the department join.
-            strSql.Append(@"  DECLARE @table1 TABLE([BTypeID] [int] , BTypeName nvarchar(150),NamePath nvarchar(150), StypeName nvarchar(150),STypeID int,DepID int,yingshou decimal(24,6),shishou decimal(24,6),weishou decimal(24,6) )  
-    INSERT INTO @table1(BTypeID,BTypeName,NamePath,StypeName,STypeID,DepID,yingshou,shishou,weishou) "); 
+            strSql.Append(@"  CREATE TABLE #table1([BTypeID] [int] , BTypeName nvarchar(150),NamePath nvarchar(150), StypeName nvarchar(150),STypeID int,DepID int,yingshou decimal(24,6),shishou decimal(24,6),weishou decimal(24,6) )  
+    INSERT INTO #table1(BTypeID,BTypeName,NamePath,StypeName,STypeID,DepID,yingshou,shishou,weishou) "); 
             strSql.Append(@"select ba.FID,ba.FName as BTypeName,ba.FNumber as NamePath,stype.title as StypeName,ba.FSTYPEID as STypeID,bb.FDEPARTMENTID as DepID,0 as yingshou,0 as shishou,0 as weishou
  from t_Organization as ba left join 
  t_Department as stype on ba.FSTYPEID=stype.DepartID left join 
  t_Department as bb on ba.FDEPARTMENTID=bb.DepartID");
             strSql.Append(@" order by ba.FID asc ");
             strSql.Append(@" 
-     DECLARE @timeFrom nvarchar(20),@timeTo nvarchar(20),@STypeID nvarchar(60),@BTypeID nvarchar(60)");
+     DECLARE @timeFrom nvarchar(20),@timeTo nvarchar(20),@STypeID nvarchar(60),@BTypeID nvarchar(60),@DbName sysname");
+            strSql.Append(@"
+SET @DbName ='" + SqlText(DbName) + "'");
             strSql.Append(@"
 set @BTypeID='" + SqlText(BTypeID_) + "'");
             strSql.Append(@"
@@ -34,8 +36,8 @@ SET @timeTo ='" + SqlText(endtime) + @"'
 SET @timeFrom = '" + SqlText(starttime) + "'");
             // Each bracket counts days inclusively up to @timeTo, so a bill dated on the end date
             // is day 1. The brackets are 1–30 (YS1), 31–60, 61–90, 91–120 and 121+ (YS5). After
-            // assembly every '+' becomes a tab, so the text run by EXEC must contain no literal
-            // plus. Bill type 2031 adds SK and 2032 subtracts it. Department -1 always passes the
+            // assembly every ',+' becomes a comma and a tab, so the text run by EXEC must contain
+            // no other ',+'. Bill type 2031 adds SK and 2032 subtracts it. Department -1 always passes the
             // filter.
             strSql.Append(@"  DECLARE @sql nvarchar(3500)    
 SET @sql = '  IF OBJECT_ID('''+@DbName+'.dbo.SBM_chanpin'') IS NOT NULL BEGIN 
@@ -49,7 +51,7 @@ SET @sql = '  IF OBJECT_ID('''+@DbName+'.dbo.SBM_chanpin'') IS NOT NULL BEGIN
    b.FName AS FNumber,+   
   ''0'' as s_balance, 
 ss.title as depname,  
- bb.DepartIDAS DepartmentID
+ bb.DepID AS DepartmentID
 FROM
    (SELECT 
     a.DeptID AS DeptId,
@@ -77,7 +79,7 @@ CASE
   WHEN (DATEDIFF(DAY,a.RYS, @timeTo)+1) < 121 THEN 0
   END AS YS5,+
 DATEDIFF(DAY,a.RYS,@timeTo)+1 AS SK_DAY
-FROM (SELECT RYS,t1.AccID,t1.BillCode,t1.DeptID,BillType,BillStatus as STATUS,t1.SK*(CASE BillType WHEN 2031 THEN 1 WHEN 2032 THEN -1 ELSE t1.SK END) AS Amount
+FROM (SELECT RYS,t1.AccID,t1.BillCode,t1.DeptID,BillType,BillStatus as STATUS,t1.SK*(CASE BillType WHEN 2031 THEN 1 WHEN 2032 THEN -1 ELSE 1 END) AS Amount
         ,t1.GongYingShang,FpaysType
         FROM [JA_WMS_SYSTEM_BASE]..OUT_SRTOTALTAB t1 
   
@@ -89,19 +91,19 @@ FROM (SELECT RYS,t1.AccID,t1.BillCode,t1.DeptID,BillType,BillStatus as STATUS,t1
      SELECT -1 AS Itemid)
     
      AND t1.GongYingShang IN (SELECT Itemid FROM dbo.rpt_item(@BTypeID) 
-     UNION SELECT BTypeID FROM @table1) 
+     UNION SELECT BTypeID FROM #table1) 
       )
       a
  ) ys
  LEFT JOIN SBM_CompanyName b ON ys.GongYingShang=b.CompanyID
- left join d_depart as ss on  ys.DeptId=ss.ID   left join @table1 as bb on ys.GongYingShang=bb.BTypeID
+ left join d_depart as ss on  ys.DeptId=ss.ID   left join #table1 as bb on ys.GongYingShang=bb.BTypeID
             GROUP BY
-   b.FName,ys.GongYingShang,ss.title,bb.DepartID
+   b.FName,ys.GongYingShang,ss.title,bb.DepID
             END ' 
 
    
-SET @sql=replace(@sql,'+',char(9))
-EXEC(   @sql)
+SET @sql=replace(@sql,',+',','+char(9))
+EXEC sp_executesql @sql, N'@timeTo nvarchar(20),@STypeID nvarchar(60),@BTypeID nvarchar(60)', @timeTo, @STypeID, @BTypeID
 ");
             DataTable dt2 = DbHelperSQL.Query(DbName, strSql.ToString(), dt);
             // Sums all SK for the selected suppliers and departments with no date limit; this
