@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
             // The LEFT JOIN keeps payables that have no matching prepaid row; UnPaidAmount is null
             // for them.
             strColName_[5] = " , V_E_ACCT_PREPAID.UnPaidAmount,V_E_ACCT_UNPAYCOSTBAL.CreateTime,V_E_ACCT_UNPAYCOSTBAL.paymentAmount  FROM  V_E_ACCT_UNPAYCOSTBAL   LEFT JOIN V_E_ACCT_PREPAID ON V_E_ACCT_PREPAID.ETYPEID=3 AND  V_E_ACCT_PREPAID.KUNNR= V_E_ACCT_UNPAYCOSTBAL.KUNNR WHERE  V_E_ACCT_UNPAYCOSTBAL.EDELETED=0   AND V_E_ACCT_UNPAYCOSTBAL.   BTYPEID =@BTYPE AND V_E_ACCT_UNPAYCOSTBAL. STYPEID =@STYPEID ";
-            strColName_[6] = " AND V_E_ACCT_UNPAYCOSTBAL.   DueDate BETWEEN @begin_time and @end_time";
+            strColName_[6] = " AND V_E_ACCT_UNPAYCOSTBAL.   DueDate BETWEEN @begin_time and @end_time ORDER BY V_E_ACCT_UNPAYCOSTBAL.DueDate, V_E_ACCT_UNPAYCOSTBAL.ID";
 
             strSql.Append(string.Join(string.Empty, strColName_));
 
@@ -89,19 +89,18 @@ namespace DBUtility.PhoneInterface
             }
 
             // This loop must run before the period rows so the first Balance already includes
-            // everything due earlier. A null amount turns into an empty string, and
-            // Convert.ToDecimal then throws.
+            // everything due earlier. A null payment amount counts as zero.
             foreach (DataRow dr in dtDetail.Rows)
             {
-                balance = balance + Convert.ToDecimal(dr["FSubTotal"].ToString()) - Convert.ToDecimal(dr["paymentAmount"].ToString());
+                balance = balance + Convert.ToDecimal(dr["FSubTotal"].ToString()) - Convert.ToDecimal(dr["paymentAmount"] == DBNull.Value ? "0" : dr["paymentAmount"].ToString());
             }
 
             foreach (DataRow dr in dt.Rows)
             {
                 // Example: opening 100 plus earlier rows (subtotal 50, paid 20) gives 130, and a
                 // period row with subtotal 40 and paid 10 shows 160. The total builds up in
-                // whatever order the main query returns rows.
-                balance = balance + Convert.ToDecimal(dr["FSubTotal"].ToString()) - Convert.ToDecimal(dr["paymentAmount"].ToString());
+                // due-date order, as the main query returns rows.
+                balance = balance + Convert.ToDecimal(dr["FSubTotal"].ToString()) - Convert.ToDecimal(dr["paymentAmount"] == DBNull.Value ? "0" : dr["paymentAmount"].ToString());
                 dr["Balance"] = balance;
             }
 
