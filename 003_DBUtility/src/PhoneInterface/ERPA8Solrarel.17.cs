@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    for (int i = 0; i < sTypes.Length; i += 2)
+                    for (int i = 0; i < sTypes.Length; i++)
                     {
                         if (i == 0)
                         {
