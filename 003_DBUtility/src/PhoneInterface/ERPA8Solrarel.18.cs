@@ -25,11 +25,11 @@ namespace DBUtility.PhoneInterface
             if (string.IsNullOrWhiteSpace(KTypeID_.CheckNullToNo().Trim()))
             {
                 strKType1 = StringTable.GetString(1319431) + KTypeID_ + StringTable.GetString(472134);
-                strKType2 = StringTable.GetString(1319478) + STypeID_ + StringTable.GetString(472134);
+                strKType2 = StringTable.GetString(1319478) + SqlText(STypeID_) + StringTable.GetString(472134);
             }
             else
             {
-                string[] strKTypeList = KTypeID_.Split('|');
+                string[] strKTypeList = SqlText(KTypeID_).Split('|');
                 for (int i = 0; i < strKTypeList.Length; i++)
                 {
                     if (i == 0)
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
                         strKType1 = strKType1 + StringTable.GetString(1319576) + strKTypeList[i] + StringTable.GetString(472134);
                     }
                 }
-                string[] strKTypeList2 = STypeID_.Split('|');
+                string[] strKTypeList2 = SqlText(STypeID_).Split('|');
                 for (int i = 0; i < strKTypeList2.Length; i++)
                 {
                     if (i == 0)
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                scontact = StringTable.GetString(1284801) + UserId + StringTable.GetString(75);
+                scontact = StringTable.GetString(1284801) + SqlText(UserId) + StringTable.GetString(75);
                 strQX = StringTable.GetString(1319806);
                 strQX2 = StringTable.GetString(1319847);
             }
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                strKType = StringTable.GetString(1319884) + UserId + StringTable.GetString(3626);
+                strKType = StringTable.GetString(1319884) + SqlText(UserId) + StringTable.GetString(3626);
                 strQX3 = StringTable.GetString(1320050);
             }
             builder.Append(StringTable.GetString(1320107));
@@ -97,9 +97,9 @@ namespace DBUtility.PhoneInterface
             builder.Append(StringTable.GetString(1323510));
             builder.Append(StringTable.GetString(1323730));
             builder.Append(StringTable.GetString(1323926));
-            builder.Append(StringTable.GetString(1324228) + BeginDate + StringTable.GetString(1324267) + EndDate + StringTable.GetString(3626));
-            builder.Append(StringTable.GetString(1324306) + PTypeID_ + StringTable.GetString(1324347) + BTypeID_ + StringTable.GetString(1324400) + strKType1 + strKType2);
-            builder.Append(StringTable.GetString(1324411) + ETypeID + StringTable.GetString(1324462));
+            builder.Append(StringTable.GetString(1324228) + SqlText(BeginDate) + StringTable.GetString(1324267) + SqlText(EndDate) + StringTable.GetString(3626));
+            builder.Append(StringTable.GetString(1324306) + SqlText(PTypeID_) + StringTable.GetString(1324347) + SqlText(BTypeID_) + StringTable.GetString(1324400) + strKType1 + strKType2);
+            builder.Append(StringTable.GetString(1324411) + SqlText(ETypeID) + StringTable.GetString(1324462));
             builder.Append(StringTable.GetString(1324531) + strQX + StringTable.GetString(45231) + strKType + StringTable.GetString(45231));
             builder.Append(StringTable.GetString(389705) + strQX2 + StringTable.GetString(45231) + strQX3 + StringTable.GetString(1324552));
             dt = InstanceHolder099.Build(Holder135.Resolve(DbName), builder.ToString(), dt);
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetBillLookFujin(string DbName, string BillNumberID)
         {
-            string strsql = StringTable.GetString(1324611) + BillNumberID + StringTable.GetString(1325049);
+            string strsql = StringTable.GetString(1324611) + SqlText(BillNumberID) + StringTable.GetString(1325049);
             DataTable dt = DBHelper.GetNullTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), strsql, dt);
         }
