@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             string sqlWhere = "";
             if (STypeID_.ToString().Trim() == "")
             {
-                sqlWhere = @"and T.STypeID in (1325108," + STypeID_ + @",472134)";
+                sqlWhere = @"and T.STypeID in (1325108,472134)";
             }
             else
             {
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
                 if (STypeIDs.Length == 1)
                 {
 
-                    sqlWhere = @"and T.STypeID  in (1325153," + STypeID_ + @",472134)";
+                    sqlWhere = @"and T.STypeID  in (1325153," + SqlInList(STypeID_) + @",472134)";
                 }
                 else
                 {
@@ -53,15 +53,15 @@ namespace DBUtility.PhoneInterface
                     {
                         if (i == 0)
                         {
-                            sqlWhere = sqlWhere + " AND ((" + "T.STypeID in (1325196," + STypeIDs[i] + ",472134)";
+                            sqlWhere = sqlWhere + " AND ((" + "T.STypeID in (1325196," + SqlInList(STypeIDs[i]) + ",472134))";
                         }
                         else if (i == STypeIDs.Length - 1)
                         {
-                            sqlWhere = sqlWhere + " AND (" + "T.STypeID in (1325241," + STypeIDs[i] + ",1228787)";
+                            sqlWhere = sqlWhere + " AND (" + "T.STypeID in (1325241," + SqlInList(STypeIDs[i]) + ",1228787)))";
                         }
                         else
                         {
-                            sqlWhere = sqlWhere + " AND (" + "T.STypeID in (1325241," + STypeIDs[i] + ",472134)";
+                            sqlWhere = sqlWhere + " AND (" + "T.STypeID in (1325241," + SqlInList(STypeIDs[i]) + ",472134))";
                         }
                     }
 
@@ -76,14 +76,14 @@ namespace DBUtility.PhoneInterface
                 sqlV = @" hrpa90.AUXDATA,";
             }
 
-            if (BNum == "0000")
+            else if (BNum == "0000")
             {
                 sqlBD = " hrpa90.STOCKAUX,";
                 sqlV = @" hrpa90.AUXDATA,";
             }
             else
             {
-                sqlBD = @"='" + (UserId ?? "").Replace("'", "''") + @"',";
+                sqlBD = @"'" + (UserId ?? "").Replace("'", "''") + @"',";
                 sqlV = @",'" + (UserId ?? "").Replace("'", "''") + @"',";
             }
 
@@ -194,7 +194,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                sqlWhere = @"and T.STypeID  in (1325108,1325153,1325241,1325196,1325241,472134,1228787," + BTypeID_ + @")";
+                sqlWhere = @"and T.STypeID  in (1325108,1325153,1325241,1325196,1325241,472134,1228787," + SqlInList(BTypeID_) + @")";
             }
 
 
