@@ -282,11 +282,12 @@ namespace DBUtility.PhoneInterface
                     }
                     catch (Exception ex)
                     {
+                        throw;
                     }
                 }
             }
             catch (Exception e)
-            { }
+            { throw; }
 
             return PuV.YS_ReturnPtypeIsNull(ConfigurationManager.AppSettings["DB_SUCCESS"]);
 
