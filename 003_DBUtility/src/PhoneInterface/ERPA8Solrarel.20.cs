@@ -18,6 +18,15 @@ namespace DBUtility.PhoneInterface
             string PNum, string BNum, string DTypeID_,string ENum,int NotZreo)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            KTypeID_ = SqlText(KTypeID_);
+            STypeID_ = SqlText(STypeID_);
+            UserId = SqlText(UserId);
+            BeginDate = SqlText(BeginDate);
+            EndDate = SqlText(EndDate);
+            BTypeID_ = SqlText(BTypeID_);
+            DTypeID_ = SqlText(DTypeID_);
+            PTypeID_ = SqlText(PTypeID_);
+            ETypeID = SqlText(ETypeID);
             DataTable dt = new DataTable();
             StringBuilder sb = new StringBuilder();
 
