@@ -21,6 +21,10 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             DataTable ret = new DataTable();
+            if (BillNumberID != null)
+            {
+                BillNumberID = BillNumberID.Replace("'", "''");
+            }
 
             string strOrder = "";
             if (SortID != null)
