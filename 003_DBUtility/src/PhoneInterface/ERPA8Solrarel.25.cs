@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                  else
                  {
                      E_where = string.Concat(E_where, StringTable.GetString(1410992));
-                     E_where2 = string.Concat(StringTable.GetString(1411111), UserId, "");
+                     E_where2 = string.Concat(E_where2, StringTable.GetString(1411111), UserId, "");
                  }
                  if (ENum == "0")
                  {
