@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             string Str6 = "";
             if (string.IsNullOrEmpty(KTypeID_.Trim()))
             {
-                Str1 = " and T_STK.FItemId in (" + KTypeID_ + ")";
+                Str1 = "";
             }
             else
             {
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             }
             if (string.IsNullOrEmpty(STypeID_))
             {
-                Str2 = " and T_ICItem.FCategoryID in (" + STypeID_ + ")";
+                Str2 = "";
             }
             else if (!STypeID_.Contains(","))
             {
@@ -148,8 +148,8 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                Str8 = " and T_ICMO.FCompleterID in (SELECT FEmpID FROM T_User WHERE FUserID='";
-                Str9 = " AND FSecretKey='" + UserId + "') ";
+                Str8 = " and T_ICMO.FCompleterID in (SELECT FEmpID FROM T_User WHERE FUserID='" + UserId + "' AND FSecretKey='" + UserId + "') ";
+                Str9 = "";
             }
 
             sbSql.Append(@"select T_ICItem.FName, ");
