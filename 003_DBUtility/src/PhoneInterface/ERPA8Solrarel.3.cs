@@ -27,9 +27,8 @@ namespace DBUtility.PhoneInterface
             var exists = false;
             //查询这个数据是否超量
             DataTable dtTemp = DbHelperSQL.ExecuteDataTable(A8DataBaseUtil.GetAppSQLFixedQuery(DbName, strWhere.ToString()), DBConstant.ORIGIN_A8_QUERYBILLNAME);
-            // The check needs at least two rows; a single matching row leaves the result false,
-            // and only the first row's quantity is then read.
-            if (dtTemp.Rows.Count > 1)
+            // The check needs at least one row, and only the first row's quantity is then read.
+            if (dtTemp.Rows.Count > 0)
             {
                 // The quantity is parsed as an integer from its string form, so a DBNull or
                 // decimal value throws instead of returning false.
@@ -53,9 +52,9 @@ namespace DBUtility.PhoneInterface
 
             //查询这个数据是否超量
             DataTable dtTemp = DbHelperSQL.ExecuteDataTable(A8DataBaseUtil.GetAppSQLFixedQuery(DbName, strWhere.ToString()), DBConstant.ORIGIN_A8_QUERYBILLNAME);
-            // As in the limit check, one row alone is not enough, and only the first row's used
+            // As in the limit check, at least one row is needed, and only the first row's used
             // quantity decides the result.
-            if (dtTemp.Rows.Count > 1)
+            if (dtTemp.Rows.Count > 0)
             {
                 if (Convert.ToInt32(dtTemp.Rows[0][DBConstant.COMMON_MUSEDQTY].ToString()) > 0)
                 {
@@ -86,9 +85,9 @@ namespace DBUtility.PhoneInterface
 
             //查询这个数据是否超量
             DataTable dtTemp = DbHelperSQL.ExecuteDataTable(A8DataBaseUtil.GetAppSQLFixedQuery(DbName, strWhere.ToString()), DBConstant.ORIGIN_A8_QUERYBILLNAME);
-            // Needs more than one row; the first row's quantity must be positive for the result to
+            // Needs at least one row; the first row's quantity must be positive for the result to
             // be true.
-            if (dtTemp.Rows.Count > 1)
+            if (dtTemp.Rows.Count > 0)
             {
                 if (Convert.ToInt32(dtTemp.Rows[0][DBConstant.COMMON_MQUANTITY].ToString()) > 0)
                 {
