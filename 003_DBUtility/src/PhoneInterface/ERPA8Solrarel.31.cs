@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             // ItemArray copies line up column by column.
             resultTable = BillTableFormat(dt);
             // ResultInject runs before any data row is added, so whatever it adds to the table
-            // comes ahead of the header row and the entry row.
+            // comes ahead of the header row and the entry rows.
             ResultInject(resultTable);
             if (dt.Rows.Count > 0)
             {
@@ -53,10 +53,10 @@ namespace DBUtility.PhoneInterface
                 dr[C_MAIN_FILDNAME_SOURCETYPEID] = C_SOURCETYPE_ENTRY;
             }
             // An empty entry result leaves only the header row. An empty header result leaves the
-            // entry row directly after whatever ResultInject added.
-            if (entryTable.Rows.Count > 0)
+            // entry rows directly after whatever ResultInject added.
+            foreach (DataRow entryRow in entryTable.Rows)
             {
-                resultTable.Rows.Add(entryTable.Rows[0].ItemArray);
+                resultTable.Rows.Add(entryRow.ItemArray);
             }
             return resultTable;
         }
