@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (i == 0)
                     {
-                        strWhereST = strWhereST + " and (s.TranType=" + STypeID[i] + "";
+                        strWhereST = strWhereST + " and (s.TranType=" + STypeID[i] + (STypeID.Length == 1 ? ")" : "");
                     }
                     else if (i == STypeID.Length - 1)
                     {
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (i == 0)
                     {
-                        strWhereKT = strWhereKT + " and (y.WareHouseID=" + KTypeID[i] + "";
+                        strWhereKT = strWhereKT + " and (y.WareHouseID=" + KTypeID[i] + (KTypeID.Length == 1 ? ")" : "");
                     }
                     else if (i == KTypeID.Length - 1)
                     {
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
             builder.Append(" left outer join (SELECT wg.InterID, wt.Name FROM ICVouchTableDefine_Manual wt INNER JOIN ICVouchGatherDefine_Manual wg ON wt.InterID=wg.TableID AND wg.Nullable=1 AND wg.Visible=1 WHERE wt.Deleted<>1 AND wt.Status>=0 ) mt on y.ManualID=mt.InterID");
             builder.Append(" where 1=1 and y.StockDirection=0 and (a.ItemCode in (SELECT Value From f_split('" + SqlValue(PTypeID_) + "'))");
             builder.Append(" or a.Standard in (SELECT Value From f_split('" + SqlValue(PTypeID_) + "')))" + strWhereKT + strWhereST + " ");
-            builder.Append("order by " + colSortDesc); //商品排序方法最终确定
+            builder.Append(colSortDesc == "" ? "" : "order by " + colSortDesc); //商品排序方法最终确定
             #endregion
             return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), builder.ToString()).Tables[0];
         }
@@ -181,10 +181,10 @@ namespace DBUtility.PhoneInterface
             builder.Append(" left outer join t_item_1030 h on y.LocationID = h.Number and y.ManagerID=h.ParentID left outer join t_item_1029 i on h.ParentID=i.InterID"); //仓位 仓位类别
             builder.Append(" left outer join t_item_3004 j on a.C5 = j.InterID"); //商品仓库类别
             builder.Append(" where 1=1 " + strWhereST + " and y.StockDirection=0");
-            builder.Append(" and a.ItemCode in (SELECT Value From f_split('" + SqlValue(PTypeID_) + "')) and y.WareHouseID in (SELECT value from f_split('" + SqlValue(KTypeID_) + "'))");
+            builder.Append(" and a.ItemCode in (SELECT Value From f_split('" + SqlValue(PTypeID_) + "'))" + (string.Equals(KTypeID_, "") ? "" : " and y.WareHouseID in (SELECT value from f_split('" + SqlValue(KTypeID_) + "'))"));
             builder.Append(" and y.AuxPropID=0 and y.BatchNo is not null");
             builder.Append(" and a.icstatus=0 ");
-            builder.Append("order by " + colSortDesc); //商品排序方法最终确定
+            builder.Append(colSortDesc == "" ? "" : "order by " + colSortDesc); //商品排序方法最终确定
             #endregion
             return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), builder.ToString()).Tables[0];
         }
