@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
                 storageSql = "query_StorageInfo" + EscapeSqlValue(UserId) + "1";
             }
 
-            StrSql.Append("UNION All  SELECT ( CASE convert(int,d.BmTypeCode)%7 ");
+            StrSql.Append("SELECT ( CASE convert(int,d.BmTypeCode)%7 ");
             StrSql.Append(" WHEN 8 THEN (db.BranchName+'-'+Remark)   END ) AS helpName,(CASE convert(int,d.BmTypeCode)%7  ");
             StrSql.Append(" WHEN 8 THEN Remark END ) AS helpvalue,(CASE convert(int,d.BmTypeCode)%7  ");
             StrSql.Append(" WHEN 8 THEN d.InNum END ) AS InAmount,(CASE convert(int,d.BmTypeCode)%7  ");
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             StrSql.Append(",dbo.StypeInfo AS ds WHERE  1=1 AND Remark!='' ");
             StrSql.Append("and d.StorageID in(SELECT " + storageSql + ") AND d.KTypeID='" + EscapeSqlValue(KTypeID_) + "' AND d.STypeID='" + EscapeSqlValue(STypeID_) + "' ");
             StrSql.Append(" AND (d.RTypeCode=14501 OR d.RTypeCode=14502) ");
-            StrSql.Append(" AND d.BmTypeCode='" + EscapeSqlValue(PTypeID_) + "' ORDER BY CASE convert(int,d.BmTypeCode)%7 " + strSort);
+            StrSql.Append(" AND d.BmTypeCode='" + EscapeSqlValue(PTypeID_) + "'" + (strSort != "" ? " ORDER BY CASE convert(int,d.BmTypeCode)%7 " + strSort + " END" : ""));
             return DbHelperSQLP.Query(DbHelperSQL.GetConnectionString(DbName), StrSql.ToString(), dt);
         }
 
@@ -135,8 +135,8 @@ namespace DBUtility.PhoneInterface
                 string[] whereArr = new string[5];
                 whereArr[0] = " and (convert(varchar(10),AppPostTime,23)>='";
                 whereArr[1] = EscapeSqlValue(bdate);
-                whereArr[2] = "' and convert(varchar(10),AppPostTime,23)<='";
-                whereArr[3] = EscapeSqlValue(edate);
+                whereArr[2] = edate.Trim() != "" ? "' and convert(varchar(10),AppPostTime,23)<='" : "";
+                whereArr[3] = edate.Trim() != "" ? EscapeSqlValue(edate) : "";
                 whereArr[4] = "')";
                 WhereStr = string.Concat(whereArr);
             }
