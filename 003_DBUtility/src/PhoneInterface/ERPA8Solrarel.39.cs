@@ -26,6 +26,23 @@ namespace DBUtility.PhoneInterface
             KNum = StringTable.GetString(12982);
             ENum = StringTable.GetString(12982);
 
+            STypeID_ = EscapeSqlText(STypeID_);
+            BTypeID_ = EscapeSqlText(BTypeID_);
+            ETypeID_ = EscapeSqlText(ETypeID_);
+            ETypeID2_ = EscapeSqlText(ETypeID2_);
+            KTypeID_ = EscapeSqlText(KTypeID_);
+            DTypeID_ = EscapeSqlText(DTypeID_);
+            BillCode = EscapeSqlText(BillCode);
+            BillType = EscapeSqlText(BillType);
+            Comment = EscapeSqlText(Comment);
+            BeginDate = EscapeSqlText(BeginDate);
+            EndDate = EscapeSqlText(EndDate);
+            JHBeginDate = EscapeSqlText(JHBeginDate);
+            JHEndDate = EscapeSqlText(JHEndDate);
+            ZT = EscapeSqlText(ZT);
+            UserID = EscapeSqlText(UserID);
+            PTypeID_ = EscapeSqlText(PTypeID_);
+
             StringBuilder GSql = new StringBuilder();
 
             #region 设置 标题, 整理KTypeID_ BillType
