@@ -42,11 +42,11 @@ namespace DBUtility.PhoneInterface
                 // Row 0 is the reference key and is never deleted, so it stays readable for every
                 // comparison. The comparisons use string forms, so a DBNull key matches an empty
                 // string.
-                for (int i = 1; i < dataTable.Rows.Count; i++)
+                for (int i = dataTable.Rows.Count - 1; i >= 1; i--)
                 {
                     if (dataTable.Rows[i]["COLCODE"].ToString() == dataTable.Rows[0]["COLCODE"].ToString())
                     {
-                        dataTable.Rows[i].Delete();
+                        dataTable.Rows.RemoveAt(i);
                     }
 
                 }

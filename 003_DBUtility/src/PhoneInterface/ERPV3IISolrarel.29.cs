@@ -143,11 +143,11 @@ namespace DBUtility.PhoneInterface
             // status are deleted.
             if (_result.Rows.Count > 0)
             {
-                for (Int32 ii = 1; ii < _result.Rows.Count; ii++)
+                for (Int32 ii = _result.Rows.Count - 1; ii >= 1; ii--)
                 {
                     if (_result.Rows[ii][Model.BaseConst.PList.list[(int)BaseConst.ConstPList.F_OAlertStatus]].ToString() == _result.Rows[0][Model.BaseConst.PList.list[(int)BaseConst.ConstPList.F_OAlertStatus]].ToString())
                     {
-                        _result.Rows[ii].Delete();
+                        _result.Rows.RemoveAt(ii);
                     }
                 }
             }
