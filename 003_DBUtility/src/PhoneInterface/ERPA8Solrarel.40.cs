@@ -95,31 +95,31 @@ namespace DBUtility.PhoneInterface
                     }
                 }
             }
-            if (UserId == "")//权限
+            if (UserId != "")//权限
             {
-                sqlquery2001outer = @" and ( BD.AccountID IN (SELECT DISTINCT
+                sqlquery2001outer = string.Format(@" and ( BD.AccountID IN (SELECT DISTINCT
                                                 a.VenderCustAccountID
                                             FROM
                                                 BelmeRo.dbo.GA_MapEntity a
                                             INNER JOIN u8user u ON u.IID = a.SaleAccountID
                                             INNER JOIN CMM_User u2 ON u2.IUserID = u.cCode
                                             WHERE
-                                                u2.UserCode = '{0}')  or BD.AccountID in (SELECT DISTINCT IID from BelmeRo.dbo.Department where cDepCode='002001007') ) ";
-                sqlquery2002outer = @" and BD.cBusCode='{0}'";
+                                                u2.UserCode = '{0}')  or BD.AccountID in (SELECT DISTINCT IID from BelmeRo.dbo.Department where cDepCode='002001007') ) ", SqlText(UserId));
+                sqlquery2002outer = string.Format(@" and BD.cBusCode='{0}'", SqlText(UserId));
             }
             // This block sets the same fragments as the one above, so either condition alone adds
             // the filter. When neither holds, both fragments stay empty and no filter is added.
             if (BNum == "")
             {
-                sqlquery2001outer = @" and ( BD.AccountID IN (SELECT DISTINCT
+                sqlquery2001outer = string.Format(@" and ( BD.AccountID IN (SELECT DISTINCT
                                                 a.VenderCustAccountID
                                             FROM
                                                 BelmeRo.dbo.GA_MapEntity a
                                             INNER JOIN u8user u ON u.IID = a.SaleAccountID
                                             INNER JOIN CMM_User u2 ON u2.IUserID = u.cCode
                                             WHERE
-                                                u2.UserCode = '{0}')  or BD.AccountID in (SELECT DISTINCT IID from BelmeRo.dbo.Department where cDepCode='002001007') ) ";
-                sqlquery2002outer = @" and BD.cBusCode='{0}'";
+                                                u2.UserCode = '{0}')  or BD.AccountID in (SELECT DISTINCT IID from BelmeRo.dbo.Department where cDepCode='002001007') ) ", SqlText(UserId));
+                sqlquery2002outer = string.Format(@" and BD.cBusCode='{0}'", SqlText(UserId));
             }
             // An empty category forces j to 1, which per the parameter doc marks the report as
             // having no order data. j is written into the SQL as a literal column.
@@ -210,29 +210,29 @@ namespace DBUtility.PhoneInterface
                 STypeIDStr = " iif(D1.BTypeID in('" + BTypeID_.Replace("'", "''") + "'),'拉线','其他') ";
             }
 
-            if (UserId == "")//权限
+            if (UserId != "")//权限
             {
-                sqlquery2001outer = @" and ( Cust.VendedInCode IN (SELECT DISTINCT
+                sqlquery2001outer = string.Format(@" and ( Cust.VendedInCode IN (SELECT DISTINCT
                                                 a.VenderCustAccountID
                                             FROM
                                                 BelmeRo.dbo.GA_MapEntity a
                                             INNER JOIN u8user u ON u.IID = a.SaleAccountID
                                             INNER JOIN CMM_User u2 ON u2.IUserID = u.cCode
                                             WHERE
-                                                u2.UserCode = '{0}')  or Cust.VendedInCode in (SELECT DISTINCT IID from BelmeRo.dbo.Department where cDepCode='002001007') ) ";
-                sqlquery2002outer = @" and Cust.CustCodeBuyerIn='{0}'";
+                                                u2.UserCode = '{0}')  or Cust.VendedInCode in (SELECT DISTINCT IID from BelmeRo.dbo.Department where cDepCode='002001007') ) ", SqlText(UserId));
+                sqlquery2002outer = string.Format(@" and Cust.CustCodeBuyerIn='{0}'", SqlText(UserId));
             }
             if (BNum == "")
             {
-                sqlquery2001outer = @" and ( Cust.VendedInCode IN (SELECT DISTINCT
+                sqlquery2001outer = string.Format(@" and ( Cust.VendedInCode IN (SELECT DISTINCT
                                                 a.VenderCustAccountID
                                             FROM
                                                 BelmeRo.dbo.GA_MapEntity a
                                             INNER JOIN u8user u ON u.IID = a.SaleAccountID
                                             INNER JOIN CMM_User u2 ON u2.IUserID = u.cCode
                                             WHERE
-                                                u2.UserCode = '{0}')  or Cust.VendedInCode in (SELECT DISTINCT IID from BelmeRo.dbo.Department where cDepCode='002001007') ) ";
-                sqlquery2002outer = @" and Cust.CustCodeBuyerIn='{0}'";
+                                                u2.UserCode = '{0}')  or Cust.VendedInCode in (SELECT DISTINCT IID from BelmeRo.dbo.Department where cDepCode='002001007') ) ", SqlText(UserId));
+                sqlquery2002outer = string.Format(@" and Cust.CustCodeBuyerIn='{0}'", SqlText(UserId));
             }
             sql.Append(" select ");
             sql.Append("  D1.AccountID as DealersID  ,D1.DealersNum as DealersNum  ,D1.Dealersname as Dealersname ");
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
             // classes whose DescName is 拉线 are counted.
             sql.Append("  AND   Bp.OrderDate between convert(datetime,cast(Year(getdate()) as varchar(4))+'-01-01',23)  and convert(datetime,cast(Year(getdate()) as varchar(4))+'-01-01',23)+365  AND BTYPE.DescName='拉线' " + sqlquery2002outer + " ");
             sql.Append(" group by  Cust.VendedInCode  ,Seller.Invoicename  ,Acc.ShortName  ,Cust.CustCodeBuyerIn  ,Dep.cDepName  ,BPTY.SortID  ,BPTY.ShortID  ,ITYP.ItemID  ,ITYP.ItemName  ,Dist.DistrictID  ,Dist.DistrictName  )D1 ");
-            sql.Append(" group by  D1.AccountID  ,D1.DealersNum  ,D1.Dealersname  ,D1.DistrictID  ,D1.DistrictName  ,D1.DLSJ  ,D1.BTypeID  ,D1.BTypeName  ,D1.TypeID  ,D1.TypeName  ,D1.QDCode  ,D1.QDMC  ,D1.Total ," + STypeIDStr + " ");
+            sql.Append(" group by  D1.AccountID  ,D1.DealersNum  ,D1.Dealersname  ,D1.DistrictID  ,D1.DistrictName  ,D1.DLSJ  ,D1.BTypeID  ,D1.BTypeName  ,D1.TypeID  ,D1.TypeName  ,D1.QDCode  ,D1.QDMC  ,D1.Total " + (BTypeID_ == "" ? "" : "," + STypeIDStr) + " ");
             result = Bi.GetTable(GetN(DbName), sql.ToString(), result);
             return result;
         }
