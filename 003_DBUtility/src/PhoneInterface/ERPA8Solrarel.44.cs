@@ -95,6 +95,11 @@ namespace DBUtility.PhoneInterface
                 lsTemp = "AND B.NODEID like '" + SqlText(parid) + "%'";
             }
 
+            if (publicPara == "1" && promotionPara == "1" && companyPara != "1")
+            {
+                lsTemp = lsTemp + " AND (R_AUTOBIZTYPEID='" + SqlText(loginid) + "' OR R_AUTOBIZTYPEID='CO01') ";
+            }
+
             string lsSql = @"SELECT A.ID STOCKID, A.ERPCODE CODE, A.NAME, A.PY, A.ABC, B.ID TYPEID, B.NAME TYPE, UNITID, A.CHGUNITSETID, B.ID, A.VARSGID, B.RETAILPRICE
                             , A.R_STORAGELIST
                             FROM BS_STOCK A
@@ -102,11 +107,6 @@ namespace DBUtility.PhoneInterface
                             join bs_storage C on c.id = a.r_storageid
                             WHERE A.WorkFlowNode > 200 AND A.PROPERTY = '0' " + lsTemp +
             " union all SELECT D.PARENTID STOCKID, D.CODE, D.NAME, D.PY, D.ABC, C.ID TYPEID, C.NAME TYPE, D.UNITID, D.CHGUNITSETID, C.ID, D.VARSGID, C.RETAILPRICE, D.R_STORAGELIST FROM BS_SUBSTOCK D LEFT JOIN BS_STOCK B ON D.PARENTID = B.ID LEFT JOIN BS_STOCKTYPE C ON B.TYPEID=C.ID WHERE D.WorkFlowNode > 200 AND D.PROPERTY = '0' " + lsTemp + " and d.manageinvoption <>'否'";
-
-            if (publicPara == "1" && promotionPara == "1" && companyPara != "1")
-            {
-                lsSql = lsSql + " AND (R_AUTOBIZTYPEID='" + SqlText(loginid) + "' OR R_AUTOBIZTYPEID='CO01') ";
-            }
 
             return DbHelperSQLP.Query(DBName, lsSql);
         }
@@ -199,7 +199,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                lsSql = @"SELECT ID Customerid, ERPCODE CODE, NAME, DIMISSION, Tel, {classId} Classid, ONLINEFLAG, PY, SALESTYPE, SUBMITFLAG
+                lsSql = @"SELECT ID Customerid, ERPCODE CODE, NAME, DIMISSION, Tel, R_CLASSID Classid, ONLINEFLAG, PY, SALESTYPE, SUBMITFLAG
                                 , CONSULTANTID, CONSULTANT, bilayer, nodeid, R_AUTOBIZTYPEID, PRICEFLAG
                                 , (case r_brandarea when '' then '测试ABC' else r_brandarea end) r_brandarea
                             FROM BS_CUSTOMER WHERE WorkFlowNode > 200 " + lsTemp;
