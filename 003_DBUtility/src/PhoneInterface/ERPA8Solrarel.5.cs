@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
 
             dt = new DbHelperSQL(DbName).RunProcedure(StringTable.GetString(1227791), dt, param).Copy();
 
-            string ptypeSql = StringTable.GetString(1227818) + jt.tname + StringTable.GetString(1227901) + jt.text + StringTable.GetString(3626);
+            string ptypeSql = StringTable.GetString(1227818) + EscapeSql(jt.tname) + StringTable.GetString(1227901) + EscapeSql(jt.text) + StringTable.GetString(3626);
             DataTable ptypeTable = new DbHelperSQL(DbName).Query(ptypeSql).Tables[0];
             if (ptypeTable.Rows.Count > 0)
             {
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
 
                 if (jt.ptypeunit != "")
                 {
-                    string unitSql = StringTable.GetString(1223730) + jt.ptypeunit + StringTable.GetString(16124);
+                    string unitSql = StringTable.GetString(1223730) + EscapeSql(jt.ptypeunit) + StringTable.GetString(16124);
                     DataTable unitTable = new DbHelperSQL(DbName).Query(unitSql).Tables[0];
                     if (unitTable.Rows.Count > 0)
                     {
@@ -114,17 +114,17 @@ namespace DBUtility.PhoneInterface
                             + StringTable.GetString(1228022) + unitTable.Rows[0][StringTable.GetString(1223550)].ToString()
                             + StringTable.GetString(1228053) + unitTable.Rows[0][StringTable.GetString(1223550)].ToString()
                             + StringTable.GetString(1228080) + unitTable.Rows[0][StringTable.GetString(1223550)].ToString()
-                            + StringTable.GetString(1228109) + jt.tname
-                            + StringTable.GetString(1227901) + jt.text
+                            + StringTable.GetString(1228109) + EscapeSql(jt.tname)
+                            + StringTable.GetString(1227901) + EscapeSql(jt.text)
                             + StringTable.GetString(151464);
                         new DbHelperSQL(DbName).ExecuteSql(unitUpdateSql);
                         updateSql = StringTable.GetString(1223823) + ptypeTable.Rows[0][0].ToString() + StringTable.GetString(5400) + unitTable.Rows[0][StringTable.GetString(1223550)].ToString() + StringTable.GetString(1223565);
                     }
                     else
                     {
-                        string unitInsertSql = StringTable.GetString(1223592) + jt.ptypeunit + StringTable.GetString(13738) + jt.ptypeunit + StringTable.GetString(1223717);
+                        string unitInsertSql = StringTable.GetString(1223592) + EscapeSql(jt.ptypeunit) + StringTable.GetString(13738) + EscapeSql(jt.ptypeunit) + StringTable.GetString(1223717);
                         new DbHelperSQL(DbName).ExecuteSql(unitInsertSql);
-                        string newUnitSql = StringTable.GetString(1223730) + jt.ptypeunit + StringTable.GetString(16124);
+                        string newUnitSql = StringTable.GetString(1223730) + EscapeSql(jt.ptypeunit) + StringTable.GetString(16124);
                         DataTable newUnitTable = new DbHelperSQL(DbName).Query(newUnitSql).Tables[0];
                         if (newUnitTable.Rows.Count > 0)
                         {
@@ -135,8 +135,8 @@ namespace DBUtility.PhoneInterface
                                 + StringTable.GetString(1228053) + newUnitTable.Rows[0][StringTable.GetString(1223550)].ToString()
                                 + StringTable.GetString(1228080) + newUnitTable.Rows[0][StringTable.GetString(1223550)].ToString()
                                 + StringTable.GetString(1228150) + newUnitTable.Rows[0][StringTable.GetString(1223550)].ToString()
-                                + StringTable.GetString(1228189) + jt.tname
-                                + StringTable.GetString(1227901) + jt.text
+                                + StringTable.GetString(1228189) + EscapeSql(jt.tname)
+                                + StringTable.GetString(1227901) + EscapeSql(jt.text)
                                 + StringTable.GetString(151464);
                             new DbHelperSQL(DbName).ExecuteSql(unitUpdateSql);
                         }
@@ -149,21 +149,21 @@ namespace DBUtility.PhoneInterface
                     {
                         jt.brandcode = StringTable.GetString(39499);
                     }
-                    string brandSql = StringTable.GetString(1223730) + jt.brandname + StringTable.GetString(16124);
+                    string brandSql = StringTable.GetString(1223730) + EscapeSql(jt.brandname) + StringTable.GetString(16124);
                     DataTable brandTable = new DbHelperSQL(DbName).Query(brandSql).Tables[0];
                     if (brandTable.Rows.Count > 0)
                     {
-                        updateSql = updateSql + StringTable.GetString(1223823) + ptypeTable.Rows[0][0].ToString() + StringTable.GetString(5400) + brandTable.Rows[0][StringTable.GetString(1223550)].ToString() + StringTable.GetString(1224009) + jt.brandcode + StringTable.GetString(1224016);
+                        updateSql = updateSql + StringTable.GetString(1223823) + ptypeTable.Rows[0][0].ToString() + StringTable.GetString(5400) + brandTable.Rows[0][StringTable.GetString(1223550)].ToString() + StringTable.GetString(1224009) + EscapeSql(jt.brandcode) + StringTable.GetString(1224016);
                     }
                     else
                     {
-                        string brandInsertSql = StringTable.GetString(1223592) + jt.brandname + StringTable.GetString(13738) + jt.brandname + StringTable.GetString(1223717);
+                        string brandInsertSql = StringTable.GetString(1223592) + EscapeSql(jt.brandname) + StringTable.GetString(13738) + EscapeSql(jt.brandname) + StringTable.GetString(1223717);
                         new DbHelperSQL(DbName).ExecuteSql(brandInsertSql);
-                        string newBrandSql = StringTable.GetString(1223730) + jt.brandname + StringTable.GetString(16124);
+                        string newBrandSql = StringTable.GetString(1223730) + EscapeSql(jt.brandname) + StringTable.GetString(16124);
                         DataTable newBrandTable = new DbHelperSQL(DbName).Query(newBrandSql).Tables[0];
                         if (newBrandTable.Rows.Count > 0)
                         {
-                            updateSql = updateSql + StringTable.GetString(1223823) + ptypeTable.Rows[0][0].ToString() + StringTable.GetString(5400) + newBrandTable.Rows[0][StringTable.GetString(1223550)].ToString() + StringTable.GetString(1224009) + jt.brandcode + StringTable.GetString(1224016);
+                            updateSql = updateSql + StringTable.GetString(1223823) + ptypeTable.Rows[0][0].ToString() + StringTable.GetString(5400) + newBrandTable.Rows[0][StringTable.GetString(1223550)].ToString() + StringTable.GetString(1224009) + EscapeSql(jt.brandcode) + StringTable.GetString(1224016);
                         }
                     }
                 }
@@ -174,21 +174,21 @@ namespace DBUtility.PhoneInterface
                     {
                         jt.origincode = StringTable.GetString(39499);
                     }
-                    string originSql = StringTable.GetString(1223730) + jt.originname + StringTable.GetString(16124);
+                    string originSql = StringTable.GetString(1223730) + EscapeSql(jt.originname) + StringTable.GetString(16124);
                     DataTable originTable = new DbHelperSQL(DbName).Query(originSql).Tables[0];
                     if (originTable.Rows.Count > 0)
                     {
-                        updateSql = updateSql + StringTable.GetString(1223823) + ptypeTable.Rows[0][0].ToString() + StringTable.GetString(5400) + originTable.Rows[0][StringTable.GetString(1223550)].ToString() + StringTable.GetString(1224009) + jt.origincode + StringTable.GetString(1224016);
+                        updateSql = updateSql + StringTable.GetString(1223823) + ptypeTable.Rows[0][0].ToString() + StringTable.GetString(5400) + originTable.Rows[0][StringTable.GetString(1223550)].ToString() + StringTable.GetString(1224009) + EscapeSql(jt.origincode) + StringTable.GetString(1224016);
                     }
                     else
                     {
-                        string originInsertSql = StringTable.GetString(1223592) + jt.originname + StringTable.GetString(13738) + jt.originname + StringTable.GetString(1223717);
+                        string originInsertSql = StringTable.GetString(1223592) + EscapeSql(jt.originname) + StringTable.GetString(13738) + EscapeSql(jt.originname) + StringTable.GetString(1223717);
                         new DbHelperSQL(DbName).ExecuteSql(originInsertSql);
-                        string newOriginSql = StringTable.GetString(1223730) + jt.originname + StringTable.GetString(16124);
+                        string newOriginSql = StringTable.GetString(1223730) + EscapeSql(jt.originname) + StringTable.GetString(16124);
                         DataTable newOriginTable = new DbHelperSQL(DbName).Query(newOriginSql).Tables[0];
                         if (newOriginTable.Rows.Count > 0)
                         {
-                            updateSql = updateSql + StringTable.GetString(1223823) + ptypeTable.Rows[0][0].ToString() + StringTable.GetString(5400) + newOriginTable.Rows[0][StringTable.GetString(1223550)].ToString() + StringTable.GetString(1224009) + jt.origincode + StringTable.GetString(1224016);
+                            updateSql = updateSql + StringTable.GetString(1223823) + ptypeTable.Rows[0][0].ToString() + StringTable.GetString(5400) + newOriginTable.Rows[0][StringTable.GetString(1223550)].ToString() + StringTable.GetString(1224009) + EscapeSql(jt.origincode) + StringTable.GetString(1224016);
                         }
                     }
                 }
@@ -208,8 +208,8 @@ namespace DBUtility.PhoneInterface
                     {
                         Directory.CreateDirectory(dir);
                     }
-                    string filePath = HttpRuntime.AppDomainAppPath + StringTable.GetString(1224075) + jt.text + jt.tname + (n + 1) + StringTable.GetString(1224127);
-                    string fileName = StringTable.GetString(1224136) + jt.text + jt.tname + (n + 1) + StringTable.GetString(1224127);
+                    string filePath = HttpRuntime.AppDomainAppPath + StringTable.GetString(1224075) + Path.GetFileName(jt.text + jt.tname + (n + 1) + StringTable.GetString(1224127));
+                    string fileName = StringTable.GetString(1224136) + Path.GetFileName(jt.text + jt.tname + (n + 1) + StringTable.GetString(1224127));
                     bmp.Save(HttpContext.Current.Server.MapPath(fileName));
                     bmp.Dispose();
                     FileStream fs = new FileStream(filePath, FileMode.Open);
