@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
             {
                 stypeByPriceSql = StringTable.GetString(1228498);
 
-                stypeByPriceJoinSql = "inner join (select FSupplyGid from dbo.fn_FSupply(0," + loginid + ",1)) as tbSupply"
+                stypeByPriceJoinSql = "inner join (select FSupplyGid from dbo.fn_FSupply(0,'" + loginid.Replace("'", "''") + "',1)) as tbSupply"
                          + " ON u4.fid = tbSupply.FSupplyGid";
             }
 
@@ -110,6 +110,11 @@ namespace DBUtility.PhoneInterface
             {
                 ATypeID_ = "1,3";
             }
+            ATypeID_ = EscapeSql(ATypeID_);
+            StartTime = EscapeSql(StartTime);
+            EndTime = EscapeSql(EndTime);
+
+            STypeid = STypeid.Replace("'", "''");
 
             /*得到类别编号*/
             string STypeIDs = "";
@@ -164,7 +169,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                Etypeid = " AND emp.FTypeID IN('" + Etypeid_ + "')";
+                Etypeid = " AND emp.FTypeID IN('" + EscapeSql(Etypeid_) + "')";
             }
             #endregion
 
