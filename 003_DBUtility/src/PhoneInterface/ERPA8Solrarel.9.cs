@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                              + "st1.sTypeName as sTypeName,SISU.U_ID as usercode, GETDATE() as rq, 1 as num,'' as ExpiredDate,'' as ProductDate,"
                              + "'移动盘点' as operator,ptype1.pTypename as pTypeName,'' as shortname,1 as decimalunit_, 1 as c1,"
                              + "1 as ch1,1 as ch2,1 as ch3,1 as ch4 from Stk_PDSheetUnSerialCollect SISU "
-                             + "left join st_ssctype st1 on SISU.ptypeid = st1.stypeid INNER JOIN PType ptype1 ON PType1.PTypeID=SISU.PtypeId where SISU.U_ID = '" + SqlText(BillNumberId)
+                             + "left join st_ssctype st1 on SISU.stypeid = st1.stypeid INNER JOIN PType ptype1 ON PType1.PTypeID=SISU.PtypeId where SISU.U_ID = '" + SqlText(BillNumberId)
                              + "' and SISU.PtypeId = '" + SqlText(PtypeId) + "' and st1.stypeid = '" + SqlText(STypeID_) + "'";
                     dt = DBHelper.ExecuteDataSet(DbName, comm_1).Tables[0];
                     #endregion
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
                     #region 门店调货出库单
                     string comm_8 = "select DJ.ID as id1,'调拨出库单' as djType,"
                                  + "s11.stypeid as djbh ,dj.Ccode as djbh,ptype1.Ptypeid as iptypeid, "
-                                 + "s11.STypeName as sTypeID , "
+                                 + "line.STypeId as sTypeID , "
                                  + "line.STypeName AS sTypeName,"
                                  + "'' as usercode, GETDATE() as rq, LINE.Num as num,'' as ExpiredDate,'' as ProductDate,'' as operator,"
                                  + "ptype1.PTypeName as pTypeName,'' as shortname,1 as decimalunit_,1 as c1,1 as ch1,1 as ch2,1 as ch3,1 as ch4 "
