@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
                     strsql.Append("left join soft_DanWei o ");
                     strsql.Append("on o.DanWeiName = t.BillTo ");
                     strsql.Append("where 1=1 ");
-                    strsql.Append("and ts.UID=" + BillNumberID + " and t.RequisitionType='" + BillTypeID + "' order by " + strSort);
+                    strsql.Append("and ts.UID=" + BillNumberID + " and t.RequisitionType='" + BillTypeID + "'" + (strSort == "" ? "" : " order by " + strSort));
                 }
                 else
                 {
@@ -177,7 +177,7 @@ namespace DBUtility.PhoneInterface
                     strsql.Append("left join soft_DanWei o ");
                     strsql.Append("on o.DanWeiName = t.BillTo ");
                     strsql.Append("where 1=1 ");
-                    strsql.Append("and ts.UID=" + BillNumberID + " and t.BillTypeName='" + BillTypeID + "' order by " + strSort);
+                    strsql.Append("and ts.UID=" + BillNumberID + " and t.BillTypeName='" + BillTypeID + "'" + (strSort == "" ? "" : " order by " + strSort));
                 }
             }
             else if (IsBusiness == "采购单")
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
                     strsql.Append("left join soft_NumberManage as n ");
                     strsql.Append("on n.ID=t.RequisitionCheckState ");
                     strsql.Append("left join xt_Businesstype as k on k.ID = ts.Properties ");
-                    strsql.Append("where ts.UID=" + BillNumberID + " and t.RequisitionType = '" + BillTypeID + "' order by " + strSort);
+                    strsql.Append("where ts.UID=" + BillNumberID + " and t.RequisitionType = '" + BillTypeID + "'" + (strSort == "" ? "" : " order by " + strSort));
                 }
                 else
                 {
@@ -214,7 +214,7 @@ namespace DBUtility.PhoneInterface
                     strsql.Append("left join soft_NumberManage as n ");
                     strsql.Append("on n.ID=t.RequisitionCheckState ");
                     strsql.Append("left join xt_Businesstype as k on k.ID = ts.Properties ");
-                    strsql.Append("where ts.UID=" + BillNumberID + " and t.RequisitionType = '" + BillTypeID + "' order by " + strSort);
+                    strsql.Append("where ts.UID=" + BillNumberID + " and t.RequisitionType = '" + BillTypeID + "'" + (strSort == "" ? "" : " order by " + strSort));
                 }
             }
             else if (IsBusiness == "礼品卡单")
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
                 strsql.Append("and JZBTable.ms is not null ");
                 // The sort column must be qualified with JZBTable, because only the derived
                 // table's columns are visible at this level.
-                strsql.Append("and exists(select 1 from xt_TemplatesSub where UID=" + BillNumberID + ") and JZBTable.LZBType='" + BillTypeID + "' order by JZBTable." + strSort);
+                strsql.Append("and exists(select 1 from xt_TemplatesSub where UID=" + BillNumberID + ") and JZBTable.LZBType='" + BillTypeID + "'" + (strSort == "" ? "" : " order by JZBTable." + strSort));
             }
             else
             {

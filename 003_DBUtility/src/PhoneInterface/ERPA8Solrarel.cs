@@ -31,11 +31,11 @@ namespace DBUtility.PhoneInterface
             {
                 if (SortID.ToLower().Trim().Equals("positive"))
                 {
-                    strSort = "UseableQuantity asc";
+                    strSort = "uqty asc";
                 }
                 else if (SortID.ToLower().Trim().Equals("reverse"))
                 {
-                    strSort = "UseableQuantity desc";
+                    strSort = "uqty desc";
                 }
                 else if (SortID.ToLower().Trim().Equals("cargo"))
                 {
@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
             strcriteria.Append("select 0 as Type, convert(varchar(10),a.BillDate,120) as Date,c.Cname as cargo,d.Cname as BillerID,e.ProductNumber as number,e.ProductName as fullname,e.BrandName as BrandName, convert(varchar(30),'') as BillType,convert(varchar(30),'') as SPID,f.TypeNumber as InvDepotNumber,f.TypeName as InvDepotName, g.BatchNumber,g.SubProductCode as SubCode,c.Code as CargoNumber,c.Cname as CargoName,e.BrandDescript as branddescript,");
             strcriteria.Append("sum(case a.offsettype when 0 then ");
             strcriteria.Append("datediff(d, a.BillDate, Convert(datetime,'" + SqlText(BeginDate) + "')) * (a.qty) else 0 end) as qty, ");
-            strcriteria.Append("sum(case a.offsettype when 0 then a.qty else 0 end) as qty2, sum(case a.offsettype when 0 then a.qty else 0 end) as STLT from ");
+            strcriteria.Append("sum(case a.offsettype when 0 then a.qty else 0 end) as UsableQuantity, sum(case a.offsettype when 0 then a.qty else 0 end) as STLT from ");
             strcriteria.Append("ICStorage a join ICBatchProperty g on a.batchid = g.batchid left join ICTypeProperty f on f.TypeID = a.KTypeID left join ");
             strcriteria.Append("Saleman d on d.id = a.ETypeID left join ICProduct e on e.ProductID = a.PTypeID left join ICARGO c on c.ID = a.cargoid");
             strcriteria.Append("  where a.BillDate <= '" + SqlText(BeginDate) + "' and (c.Deleted = 0  and g.Deleted = 0 and d.Deleted = 0 and e.Deleted = 0 and f.Deleted = 0) ");
@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
             strcriteria.Append(" where number + cargoname + batchnumber='" + SqlText(PTypeID_) + "'");
             strcriteria.Append(" group by Type,Date,cargo,BillerID,number,fullname,BrandName,BillType,SPID,InvDepotNumber,InvDepotName,batchnumber,SubCode,CargoNumber,CargoName,branddescript) aaa");
             strcriteria.Append(" where InvDepotName='" + SqlText(KTypeID_) + "' and SPID='" + SqlText(BTypeID_) + "' and BillerID='" + SqlText(ETypeID_) + "'");
-            strcriteria.Append(" and BillType='" + SqlText(STypeID_) + "' and number='" + SqlText(PTypeID_) + "' order by " + strSort);
+            strcriteria.Append(" and BillType='" + SqlText(STypeID_) + "' and number='" + SqlText(PTypeID_) + "'" + (strSort == "" ? "" : " order by " + strSort));
             dt = InstanceHolder099.Build(Holder135.Resolve(DbName), strcriteria.ToString(), dt);
             return dt;
         }
