@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             DataTable dataTable = new DataTable();
             Utils.dp(dictionary, "ParID", Parid);
-            Utils.dp(dictionary, "ETypeID", "10");
+            Utils.dp(dictionary, "ETypeID", ETypeID);
             Utils.dp(dictionary, "Code", UserCode);
             Utils.dp(dictionary, "FullName", FullName);
             Dictionary<string, object> shortcodeTarget = dictionary;
@@ -103,9 +103,9 @@ namespace DBUtility.PhoneInterface
                 DbHelperSQL dbHelperSQL = Utils.DBHelperMySQL(DbName);
                 string[] insertParts = new string[5];
                 insertParts[0] = StringTable.GetString(1236458);
-                insertParts[1] = UserCode;
+                insertParts[1] = (UserCode ?? "").Replace("'", "''");
                 insertParts[2] = StringTable.GetString(1227901);
-                insertParts[3] = FullName;
+                insertParts[3] = (FullName ?? "").Replace("'", "''");
                 insertParts[4] = StringTable.GetString(3626);
                 text2 = DbHelperMySQL.insert(dbHelperSQL, string.Concat(insertParts), IntConstants.GetIndex(148080));
                 if (Utils.isequal(GatherBTypeID, ""))
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetFeiYongCYList(string DbName, string strWhere)
         {
             string text = "";
-            text = "select No as value,Name as text from [ExpAllot] where {0} order by id";
+            text = string.Format("select No as value,Name as text from [ExpAllot] where {0} order by id", strWhere);
             DataTable dataTable = new DataTable();
             return DbHelperMySQL.Query_T(Utils.DBHelperMySQL(DbName), Utils.ToStr(text), dataTable);
         }
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetATypeCYList(string DbName, string strWhere)
         {
             string text = "";
-            text = "SELECT No as value,Name as text from [Employee] where {0} order by code";
+            text = string.Format("SELECT No as value,Name as text from [Employee] where {0} order by code", strWhere);
             DataTable dataTable = new DataTable();
             return DbHelperMySQL.Query_T(Utils.DBHelperMySQL(DbName), Utils.ToStr(text), dataTable);
         }
