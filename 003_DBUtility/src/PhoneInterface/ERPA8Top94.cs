@@ -17,6 +17,24 @@ namespace DBUtility.PhoneInterface
 
         }
 
+        private static string SqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        protected static string FileSafe(string value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                value = value.Replace(c, '_');
+            }
+            return value;
+        }
+
         /// <summary>
         /// 新增单
         /// </summary>
@@ -102,18 +120,19 @@ namespace DBUtility.PhoneInterface
 
             string[] GetPtype = new string[5];
             GetPtype[0] = StringTable.GetString(1227818);
-            GetPtype[1] = Holder0923.Get(PtypeInfo);
+            GetPtype[1] = SqlText(Holder0923.Get(PtypeInfo));
             GetPtype[2] = StringTable.GetString(1227901);
-            GetPtype[3] = AlphaHolder.Get(PtypeInfo);
+            GetPtype[3] = SqlText(AlphaHolder.Get(PtypeInfo));
             GetPtype[4] = StringTable.GetString(3626);
             DataTable ds = DbEntry.DB(DbName).Query(string.Concat(GetPtype)).Tables[0];
             if (ds.Rows.Count > 0)
             {
                 string UpdateSql = "";
+                result = ds.Rows[0][0].ToString();
 
                 if (Holder072.Get(PtypeInfo) != "")
                 {
-                    string GetBtype = StringTable.GetString(1223730) + Holder072.Get(PtypeInfo) + StringTable.GetString(16124);
+                    string GetBtype = StringTable.GetString(1223730) + SqlText(Holder072.Get(PtypeInfo)) + StringTable.GetString(16124);
                     DataTable ds1 = DbEntry.DB(DbName).Query(GetBtype).Tables[0];
                     if (ds1.Rows.Count > 0)
                     {
@@ -129,9 +148,9 @@ namespace DBUtility.PhoneInterface
                         UpdateBType[8] = StringTable.GetString(1228080);
                         UpdateBType[9] = ds1.Rows[0][StringTable.GetString(1223550)].ToString();
                         UpdateBType[10] = StringTable.GetString(1493579);
-                        UpdateBType[11] = Holder0923.Get(PtypeInfo);
+                        UpdateBType[11] = SqlText(Holder0923.Get(PtypeInfo));
                         UpdateBType[12] = StringTable.GetString(1227901);
-                        UpdateBType[13] = AlphaHolder.Get(PtypeInfo);
+                        UpdateBType[13] = SqlText(AlphaHolder.Get(PtypeInfo));
                         UpdateBType[14] = StringTable.GetString(151464);
                         QueryFromA8Top.ExecBySqlCmd(DbEntry.DB(DbName), string.Concat(UpdateBType));
 
@@ -147,13 +166,13 @@ namespace DBUtility.PhoneInterface
                     {
                         string[] InsertBType = new string[5];
                         InsertBType[0] = StringTable.GetString(1223592);
-                        InsertBType[1] = Holder072.Get(PtypeInfo);
+                        InsertBType[1] = SqlText(Holder072.Get(PtypeInfo));
                         InsertBType[2] = StringTable.GetString(13738);
-                        InsertBType[3] = Holder072.Get(PtypeInfo);
+                        InsertBType[3] = SqlText(Holder072.Get(PtypeInfo));
                         InsertBType[4] = StringTable.GetString(1223717);
                         QueryFromA8Top.ExecBySqlCmd(DbEntry.DB(DbName), string.Concat(InsertBType));
 
-                        string GetNewBtype = StringTable.GetString(1223730) + Holder072.Get(PtypeInfo) + StringTable.GetString(16124);
+                        string GetNewBtype = StringTable.GetString(1223730) + SqlText(Holder072.Get(PtypeInfo)) + StringTable.GetString(16124);
                         DataTable ds2 = DbEntry.DB(DbName).Query(GetNewBtype).Tables[0];
                         if (ds2.Rows.Count > 0)
                         {
@@ -179,9 +198,9 @@ namespace DBUtility.PhoneInterface
                             UpdateBType[10] = StringTable.GetString(1228150);
                             UpdateBType[11] = ds2.Rows[0][StringTable.GetString(1223550)].ToString();
                             UpdateBType[12] = StringTable.GetString(1228189);
-                            UpdateBType[13] = Holder0923.Get(PtypeInfo);
+                            UpdateBType[13] = SqlText(Holder0923.Get(PtypeInfo));
                             UpdateBType[14] = StringTable.GetString(1227901);
-                            UpdateBType[15] = AlphaHolder.Get(PtypeInfo);
+                            UpdateBType[15] = SqlText(AlphaHolder.Get(PtypeInfo));
                             UpdateBType[16] = StringTable.GetString(151464);
                             QueryFromA8Top.ExecBySqlCmd(DbEntry.DB(DbName), string.Concat(UpdateBType));
                         }
@@ -194,7 +213,7 @@ namespace DBUtility.PhoneInterface
                     {
                         Holder071.Set(PtypeInfo, StringTable.GetString(39499));
                     }
-                    string GetBtype = StringTable.GetString(1223730) + InstanceHolder022.Get(PtypeInfo) + StringTable.GetString(16124);
+                    string GetBtype = StringTable.GetString(1223730) + SqlText(InstanceHolder022.Get(PtypeInfo)) + StringTable.GetString(16124);
                     DataTable ds3 = DbEntry.DB(DbName).Query(GetBtype).Tables[0];
                     if (ds3.Rows.Count > 0)
                     {
@@ -213,13 +232,13 @@ namespace DBUtility.PhoneInterface
                     {
                         string[] InsertBType = new string[5];
                         InsertBType[0] = StringTable.GetString(1223592);
-                        InsertBType[1] = InstanceHolder022.Get(PtypeInfo);
+                        InsertBType[1] = SqlText(InstanceHolder022.Get(PtypeInfo));
                         InsertBType[2] = StringTable.GetString(13738);
-                        InsertBType[3] = InstanceHolder022.Get(PtypeInfo);
+                        InsertBType[3] = SqlText(InstanceHolder022.Get(PtypeInfo));
                         InsertBType[4] = StringTable.GetString(1223717);
                         QueryFromA8Top.ExecBySqlCmd(DbEntry.DB(DbName), string.Concat(InsertBType));
 
-                        string GetNewBtype = StringTable.GetString(1223730) + InstanceHolder022.Get(PtypeInfo) + StringTable.GetString(16124);
+                        string GetNewBtype = StringTable.GetString(1223730) + SqlText(InstanceHolder022.Get(PtypeInfo)) + StringTable.GetString(16124);
                         DataTable ds4 = DbEntry.DB(DbName).Query(GetNewBtype).Tables[0];
                         if (ds4.Rows.Count > 0)
                         {
@@ -243,7 +262,7 @@ namespace DBUtility.PhoneInterface
                     {
                         InstanceHolder28.Set(PtypeInfo, StringTable.GetString(39499));
                     }
-                    string GetBtype = StringTable.GetString(1223730) + SharedSlot054.Get(PtypeInfo) + StringTable.GetString(16124);
+                    string GetBtype = StringTable.GetString(1223730) + SqlText(SharedSlot054.Get(PtypeInfo)) + StringTable.GetString(16124);
                     DataTable ds5 = DbEntry.DB(DbName).Query(GetBtype).Tables[0];
                     if (ds5.Rows.Count > 0)
                     {
@@ -262,13 +281,13 @@ namespace DBUtility.PhoneInterface
                     {
                         string[] InsertBType = new string[5];
                         InsertBType[0] = StringTable.GetString(1223592);
-                        InsertBType[1] = SharedSlot054.Get(PtypeInfo);
+                        InsertBType[1] = SqlText(SharedSlot054.Get(PtypeInfo));
                         InsertBType[2] = StringTable.GetString(13738);
-                        InsertBType[3] = SharedSlot054.Get(PtypeInfo);
+                        InsertBType[3] = SqlText(SharedSlot054.Get(PtypeInfo));
                         InsertBType[4] = StringTable.GetString(1223717);
                         QueryFromA8Top.ExecBySqlCmd(DbEntry.DB(DbName), string.Concat(InsertBType));
 
-                        string GetNewBtype = StringTable.GetString(1223730) + SharedSlot054.Get(PtypeInfo) + StringTable.GetString(16124);
+                        string GetNewBtype = StringTable.GetString(1223730) + SqlText(SharedSlot054.Get(PtypeInfo)) + StringTable.GetString(16124);
                         DataTable ds6 = DbEntry.DB(DbName).Query(GetNewBtype).Tables[0];
                         if (ds6.Rows.Count > 0)
                         {
@@ -303,16 +322,16 @@ namespace DBUtility.PhoneInterface
                         object[] objArray1 = new object[6];
                         objArray1[0] = ScopedHolder088.Call();
                         objArray1[1] = StringTable.GetString(1224075);
-                        objArray1[2] = AlphaHolder.Get(PtypeInfo);
-                        objArray1[3] = Holder0923.Get(PtypeInfo);
+                        objArray1[2] = FileSafe(AlphaHolder.Get(PtypeInfo));
+                        objArray1[3] = FileSafe(Holder0923.Get(PtypeInfo));
                         objArray1[4] = n + IntConstants.GetIndex(149896);
                         objArray1[5] = StringTable.GetString(1224127);
                         string text1 = string.Concat(objArray1);
 
                         object[] objArray2 = new object[5];
                         objArray2[0] = StringTable.GetString(1224136);
-                        objArray2[1] = AlphaHolder.Get(PtypeInfo);
-                        objArray2[2] = Holder0923.Get(PtypeInfo);
+                        objArray2[1] = FileSafe(AlphaHolder.Get(PtypeInfo));
+                        objArray2[2] = FileSafe(Holder0923.Get(PtypeInfo));
                         objArray2[3] = n + IntConstants.GetIndex(149924);
                         objArray2[4] = StringTable.GetString(1224127);
                         string text2 = string.Concat(objArray2);
@@ -334,7 +353,7 @@ namespace DBUtility.PhoneInterface
                             GetImage[0] = StringTable.GetString(1224167);
                             GetImage[1] = result;
                             GetImage[2] = StringTable.GetString(1224268);
-                            GetImage[3] = images.Rows[n][StringTable.GetString(1224110)].ToString();
+                            GetImage[3] = SqlText(images.Rows[n][StringTable.GetString(1224110)].ToString());
                             GetImage[4] = StringTable.GetString(4546);
                             str2 = string.Concat(GetImage);
                             if (DbEntry.DB(DbName).Query(str2).Tables[0].Rows.Count > 0)
@@ -343,7 +362,7 @@ namespace DBUtility.PhoneInterface
                                 UpdateImage[0] = StringTable.GetString(1224303);
                                 UpdateImage[1] = result;
                                 UpdateImage[2] = StringTable.GetString(1224430);
-                                UpdateImage[3] = images.Rows[n][StringTable.GetString(1224110)].ToString();
+                                UpdateImage[3] = SqlText(images.Rows[n][StringTable.GetString(1224110)].ToString());
                                 UpdateImage[4] = StringTable.GetString(4546);
                                 str2 = string.Concat(UpdateImage);
                             }
@@ -360,7 +379,7 @@ namespace DBUtility.PhoneInterface
                         try
                         {
                             string cmdText = StringTable.GetString(1224597) + result + StringTable.GetString(1224853)
-                                + images.Rows[n][StringTable.GetString(1224110)].ToString().Trim();
+                                + SqlText(images.Rows[n][StringTable.GetString(1224110)].ToString().Trim());
                             DataTable dsImage = DbEntry.DB(DbName).Query(cmdText).Tables[0];
                             if (dsImage.Rows.Count > 0)
                             {
@@ -479,9 +498,9 @@ namespace DBUtility.PhoneInterface
                 DbHelperSQL DbHelperSQL = DbEntry.DB(DbName);
                 string[] GetBTypeID = new string[5];
                 GetBTypeID[0] = StringTable.GetString(1236458);
-                GetBTypeID[1] = UserCode;
+                GetBTypeID[1] = SqlText(UserCode);
                 GetBTypeID[2] = StringTable.GetString(1227901);
-                GetBTypeID[3] = FullName;
+                GetBTypeID[3] = SqlText(FullName);
                 GetBTypeID[4] = StringTable.GetString(3626);
                 i = Holder0032.FindColumn(DbHelperSQL, string.Concat(GetBTypeID), IntConstants.GetIndex(150120));
                 if (GatherBTypeID == "")
