@@ -16,6 +16,11 @@ namespace DBUtility.PhoneInterface
 		{
 		}
 
+		private static string SqlText(string value)
+		{
+			return value == null ? null : value.Replace("'", "''");
+		}
+
 		public override string InsertPtype(string DbName, string BelratorValue)
 		{
 			DataTable IDS = new DataTable();
@@ -104,7 +109,7 @@ namespace DBUtility.PhoneInterface
 			para1.Add(StringTable.GetString(1492853), StringTable.GetString(39499));
 			string success = "";
 			IDS = ProcedureExecutor.Invoke(SqlBuilder.Invoke(Holder135.Resolve(DbName), StringTable.GetString(1227791), IDS, para1));
-			string sqlWhere = string.Concat(StringTable.GetString(1227818), Holder0923.Invoke(insertP), StringTable.GetString(1227901), AlphaHolder.Invoke(insertP), StringTable.GetString(3626));
+			string sqlWhere = string.Concat(StringTable.GetString(1227818), SqlText(Holder0923.Invoke(insertP)), StringTable.GetString(1227901), SqlText(AlphaHolder.Invoke(insertP)), StringTable.GetString(3626));
 			DataTable TMPDT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere)), 0);
 			if (TMPDT.Rows.Count > 0)
 			{
@@ -112,29 +117,29 @@ namespace DBUtility.PhoneInterface
 				string sqlPType = string.Concat(new string[]
 				{
 					StringTable.GetString(1493057), TMPDT.Rows[0][0].ToString(),
-					StringTable.GetString(13738), CreditLimitAccessor.Invoke(insertP),
-					StringTable.GetString(13738), InstanceHolder063.Invoke(insertP),
-					StringTable.GetString(13738), SharedSlot010.Invoke(insertP),
-					StringTable.GetString(13738), InstanceHolder078.Invoke(insertP),
-					StringTable.GetString(13738), SharedSlot038.Invoke(insertP),
-					StringTable.GetString(13738), FieldAccessor.Invoke(insertP),
-					StringTable.GetString(13738), AddressGetter.Invoke(insertP),
-					StringTable.GetString(13738), InstanceHolder25.Invoke(insertP),
-					StringTable.GetString(13738), Holder104.Invoke(insertP),
-					StringTable.GetString(13738), CountryGetter.Invoke(insertP),
-					StringTable.GetString(13738), SharedSlot134.Invoke(insertP),
-					StringTable.GetString(13738), InstanceHolder39.Invoke(insertP),
-					StringTable.GetString(13738), Holder0893.Invoke(insertP),
-					StringTable.GetString(13738), InsertLineReader.Invoke(insertP),
-					StringTable.GetString(13738), FaxAccessor.Invoke(insertP),
-					StringTable.GetString(13738), Holder1383.Invoke(insertP),
+					StringTable.GetString(13738), SqlText(CreditLimitAccessor.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(InstanceHolder063.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(SharedSlot010.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(InstanceHolder078.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(SharedSlot038.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(FieldAccessor.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(AddressGetter.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(InstanceHolder25.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(Holder104.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(CountryGetter.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(SharedSlot134.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(InstanceHolder39.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(Holder0893.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(InsertLineReader.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(FaxAccessor.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(Holder1383.Invoke(insertP)),
 					StringTable.GetString(97044)
 				});
 				SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlPType);
 				string sqlUnit = "";
 				if (Holder072.Invoke(insertP) != "")
 				{
-					string sqlFind = string.Concat(StringTable.GetString(1223730), Holder072.Invoke(insertP), StringTable.GetString(16124));
+					string sqlFind = string.Concat(StringTable.GetString(1223730), SqlText(Holder072.Invoke(insertP)), StringTable.GetString(16124));
 					DataTable unitDT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind)), 0);
 					if (unitDT.Rows.Count > 0)
 					{
@@ -146,8 +151,8 @@ namespace DBUtility.PhoneInterface
 							StringTable.GetString(1228022), unitID,
 							StringTable.GetString(1228053), unitID,
 							StringTable.GetString(1228080), unitID,
-							StringTable.GetString(1493579), Holder0923.Invoke(insertP),
-							StringTable.GetString(1227901), AlphaHolder.Invoke(insertP),
+							StringTable.GetString(1493579), SqlText(Holder0923.Invoke(insertP)),
+							StringTable.GetString(1227901), SqlText(AlphaHolder.Invoke(insertP)),
 							StringTable.GetString(151464)
 						});
 						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlUpdate);
@@ -155,9 +160,9 @@ namespace DBUtility.PhoneInterface
 					}
 					else
 					{
-						string sqlInsert = string.Concat(StringTable.GetString(1223592), Holder072.Invoke(insertP), StringTable.GetString(13738), Holder072.Invoke(insertP), StringTable.GetString(1223717));
+						string sqlInsert = string.Concat(StringTable.GetString(1223592), SqlText(Holder072.Invoke(insertP)), StringTable.GetString(13738), SqlText(Holder072.Invoke(insertP)), StringTable.GetString(1223717));
 						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlInsert);
-						string sqlFind2 = string.Concat(StringTable.GetString(1223730), Holder072.Invoke(insertP), StringTable.GetString(16124));
+						string sqlFind2 = string.Concat(StringTable.GetString(1223730), SqlText(Holder072.Invoke(insertP)), StringTable.GetString(16124));
 						DataTable unitDT2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind2)), 0);
 						if (unitDT2.Rows.Count > 0)
 						{
@@ -171,8 +176,8 @@ namespace DBUtility.PhoneInterface
 								StringTable.GetString(1228053), unitID,
 								StringTable.GetString(1228080), unitID,
 								StringTable.GetString(1228150), unitID,
-								StringTable.GetString(1228189), Holder0923.Invoke(insertP),
-								StringTable.GetString(1227901), AlphaHolder.Invoke(insertP),
+								StringTable.GetString(1228189), SqlText(Holder0923.Invoke(insertP)),
+								StringTable.GetString(1227901), SqlText(AlphaHolder.Invoke(insertP)),
 								StringTable.GetString(151464)
 							});
 							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlUpdate);
@@ -185,7 +190,7 @@ namespace DBUtility.PhoneInterface
 					{
 						SharedHolder071.Invoke(insertP, StringTable.GetString(39499));
 					}
-					string sqlFind = string.Concat(StringTable.GetString(1223730), InstanceHolder022.Invoke(insertP), StringTable.GetString(16124));
+					string sqlFind = string.Concat(StringTable.GetString(1223730), SqlText(InstanceHolder022.Invoke(insertP)), StringTable.GetString(16124));
 					DataTable unitDT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind)), 0);
 					if (unitDT.Rows.Count > 0)
 					{
@@ -198,9 +203,9 @@ namespace DBUtility.PhoneInterface
 					}
 					else
 					{
-						string sqlInsert = string.Concat(StringTable.GetString(1223592), InstanceHolder022.Invoke(insertP), StringTable.GetString(13738), InstanceHolder022.Invoke(insertP), StringTable.GetString(1223717));
+						string sqlInsert = string.Concat(StringTable.GetString(1223592), SqlText(InstanceHolder022.Invoke(insertP)), StringTable.GetString(13738), SqlText(InstanceHolder022.Invoke(insertP)), StringTable.GetString(1223717));
 						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlInsert);
-						string sqlFind2 = string.Concat(StringTable.GetString(1223730), InstanceHolder022.Invoke(insertP), StringTable.GetString(16124));
+						string sqlFind2 = string.Concat(StringTable.GetString(1223730), SqlText(InstanceHolder022.Invoke(insertP)), StringTable.GetString(16124));
 						DataTable unitDT2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind2)), 0);
 						if (unitDT2.Rows.Count > 0)
 						{
@@ -219,7 +224,7 @@ namespace DBUtility.PhoneInterface
 					{
 						InstanceHolder28.Invoke(insertP, StringTable.GetString(39499));
 					}
-					string sqlFind = string.Concat(StringTable.GetString(1223730), SharedSlot054.Invoke(insertP), StringTable.GetString(16124));
+					string sqlFind = string.Concat(StringTable.GetString(1223730), SqlText(SharedSlot054.Invoke(insertP)), StringTable.GetString(16124));
 					DataTable unitDT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind)), 0);
 					if (unitDT.Rows.Count > 0)
 					{
@@ -232,9 +237,9 @@ namespace DBUtility.PhoneInterface
 					}
 					else
 					{
-						string sqlInsert = string.Concat(StringTable.GetString(1223592), SharedSlot054.Invoke(insertP), StringTable.GetString(13738), SharedSlot054.Invoke(insertP), StringTable.GetString(1223717));
+						string sqlInsert = string.Concat(StringTable.GetString(1223592), SqlText(SharedSlot054.Invoke(insertP)), StringTable.GetString(13738), SqlText(SharedSlot054.Invoke(insertP)), StringTable.GetString(1223717));
 						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlInsert);
-						string sqlFind2 = string.Concat(StringTable.GetString(1223730), SharedSlot054.Invoke(insertP), StringTable.GetString(16124));
+						string sqlFind2 = string.Concat(StringTable.GetString(1223730), SqlText(SharedSlot054.Invoke(insertP)), StringTable.GetString(16124));
 						DataTable unitDT2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind2)), 0);
 						if (unitDT2.Rows.Count > 0)
 						{
@@ -263,8 +268,8 @@ namespace DBUtility.PhoneInterface
 							{
 								Directory.CreateDirectory(folder);
 							}
-							string fullPath = string.Concat(new object[] { ScopedHolder088.Invoke(), StringTable.GetString(1224075), AlphaHolder.Invoke(insertP), Holder0923.Invoke(insertP), index + 1, StringTable.GetString(1224127) });
-							string relativePath = string.Concat(new object[] { StringTable.GetString(1224136), AlphaHolder.Invoke(insertP), Holder0923.Invoke(insertP), index + 1, StringTable.GetString(1224127) });
+							string fullPath = string.Concat(new object[] { ScopedHolder088.Invoke(), StringTable.GetString(1224075), FileSafe(AlphaHolder.Invoke(insertP)), FileSafe(Holder0923.Invoke(insertP)), index + 1, StringTable.GetString(1224127) });
+							string relativePath = string.Concat(new object[] { StringTable.GetString(1224136), FileSafe(AlphaHolder.Invoke(insertP)), FileSafe(Holder0923.Invoke(insertP)), index + 1, StringTable.GetString(1224127) });
 							bitmap.Save(FilePathComposer.Invoke(FileNameBuilder.Invoke(SingletonHolder105.Invoke()), relativePath));
 							bitmap.Dispose();
 							FileStream fileStream = new FileStream(fullPath, FileMode.Open);
@@ -273,10 +278,10 @@ namespace DBUtility.PhoneInterface
 							string sqlImage;
 							try
 							{
-								sqlImage = string.Concat(StringTable.GetString(1224167), success, StringTable.GetString(1224268), imageDT.Rows[index][StringTable.GetString(1224110)].ToString(), StringTable.GetString(4546));
+								sqlImage = string.Concat(StringTable.GetString(1224167), success, StringTable.GetString(1224268), SqlText(imageDT.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546));
 								if (SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlImage)), 0).Rows.Count > 0)
 								{
-									sqlImage = string.Concat(StringTable.GetString(1224303), success, StringTable.GetString(1224430), imageDT.Rows[index][StringTable.GetString(1224110)].ToString(), StringTable.GetString(4546));
+									sqlImage = string.Concat(StringTable.GetString(1224303), success, StringTable.GetString(1224430), SqlText(imageDT.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546));
 								}
 								else
 								{
@@ -289,7 +294,7 @@ namespace DBUtility.PhoneInterface
 							}
 							try
 							{
-								string sqlPicture = string.Concat(StringTable.GetString(1224597), success, StringTable.GetString(1224853), imageDT.Rows[index][StringTable.GetString(1224110)].ToString().Trim());
+								string sqlPicture = string.Concat(StringTable.GetString(1224597), success, StringTable.GetString(1224853), SqlText(imageDT.Rows[index][StringTable.GetString(1224110)].ToString().Trim()));
 								DataTable pictureDT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlPicture)), 0);
 								if (pictureDT.Rows.Count > 0)
 								{
@@ -404,7 +409,7 @@ namespace DBUtility.PhoneInterface
 			if (IDS.Rows.Count > 0)
 			{
 				DbHelperSQL tempDbPubShow = Holder135.Resolve(DbName);
-				success = Holder0032.FindColumn(tempDbPubShow, string.Concat(StringTable.GetString(1236458), UserCode, StringTable.GetString(1227901), FullName, StringTable.GetString(3626)), IntConstants.GetIndex(151224));
+				success = Holder0032.FindColumn(tempDbPubShow, string.Concat(StringTable.GetString(1236458), SqlText(UserCode), StringTable.GetString(1227901), SqlText(FullName), StringTable.GetString(3626)), IntConstants.GetIndex(151224));
 				if (GatherBTypeID == "")
 				{
 					DbHelperSQL tempDbPubShow2 = Holder135.Resolve(DbName);
