@@ -144,10 +144,12 @@ namespace DBUtility.PhoneInterface
                      , EscapeSqlValue(Hashtable_Insert1["PCTIME1"]) //确认称重时间       
                      , EscapeSqlValue(Hashtable_Insert1["PCTIME2"]) //确认时间    
                      , EscapeSqlValue(Hashtable_Insert1["V1"])//估计结束时间               
+                     , EscapeSqlValue(Hashtable_Insert1["WEIGHT3"])//码单
                      , EscapeSqlValue(Hashtable_Insert1["AREAID"])//码单
                      , EscapeSqlValue(Hashtable_Insert1["AREANAME"]) //库存转移单号
                      , EscapeSqlValue(Hashtable_Insert1["BRANDID"])//成份ID
                      , EscapeSqlValue(Hashtable_Insert1["BRANDNAME"])//成份
+                     , EscapeSqlValue(Hashtable_Insert1["WEIGHT8"])//码单结余
                      , EscapeSqlValue(Hashtable_Insert1["SUPERFUND"])
                      , EscapeSqlValue(Hashtable_Insert1["SUPERTEL"])//码单结余
                      , EscapeSqlValue(Hashtable_Insert1["COLOR"])//颜色
@@ -165,7 +167,7 @@ namespace DBUtility.PhoneInterface
                 int sqlresult = OperaSql(DbName, SQL_Insert);
                 if (sqlresult < 1)
                 {
-                    return Hashtable_Insert1["PNO"].ToString();
+                    return string.Empty;
                 }
 
                 string check1 = SQLHelp.GetRunValueForElrilix(DbName, 14);
@@ -332,7 +334,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            if (Convert.ToInt32(dtTable.Rows[0]["TIME4"]) == 1)
+                            if (!Convert.IsDBNull(dtTable.Rows[0]["TIME4"]))
                             {
                                 times = Convert.ToInt32(PassTimeSpan(dtTable.Rows[0]["TIME2"].ToString(), dtTable.Rows[0]["TIME4"].ToString()) / 60);
                             }
