@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             strSqlAll.Append(" left join basdept de1 on u.parentdeptid=de1.deptid ");
             strSqlAll.Append(" left join baswarehousearea wh on d.AreaID=wh.AreaID and wh.State=0 ");
             strSqlAll.Append(" left join Billlog mb on d.billlogid=mb.billlogid ");
-            strSqlAll.Append(" left join basprice bp on mb.Priceid=bp.Priceid  where d.billtypeid in (1933810,1293988,1290936,1291332,1291731,1292113,1292461,1292713,1293122,1292545,1294077,1294605,1295182,1294302,1293628,1294747,1294949,1295522,1295740,1296024,1296249,1934272,1309471) and d.isnull(activeprice,0) =2 ");
+            strSqlAll.Append(" left join basprice bp on mb.Priceid=bp.Priceid  where d.billtypeid in (1933810,1293988,1290936,1291332,1291731,1292113,1292461,1292713,1293122,1292545,1294077,1294605,1295182,1294302,1293628,1294747,1294949,1295522,1295740,1296024,1296249,1934272,1309471) and isnull(d.activeprice,0) =2 ");
             strSqlAll.Append(" select sum([SellTotal]) as SellTotal ");
             strSqlAll.Append(" ,sum([PayableTotal]) as PayableTotal ");
             strSqlAll.Append(" ,case  when datalength(max(orderdate))>1 then max(orderdate)  else '' end  as orderdate ");
