@@ -168,9 +168,10 @@ ON TreeKAPBeginOne.ATypeID=TreeBenef.ATypeID
 ");
             StrSql.Append(@"WHERE 
 TreeBenef.ATypeID='#ATypeID_#'
-" + YQXSQLBTypeNumber + " " + StrSqlTable);
+" + YQXSQLBTypeNumber + " " + StrSqlTable + @"
+GROUP BY TreeKAPBeginOne.SCNum,TreeBenef.BegBalanceCredit,TreeKAPBeginOne.BegBalanceDebit,TreeKAPBeginOne.BegBalanceDebitAccount,TreeKAPBeginOne.BegBalanceCreditAccount,TreeKAPBeginOne.DebitAmountPos,TreeKAPBeginOne.CreditAmountPos");
 
-            return BaseDALLocalTodaySearchTao.ExecuteDataTable(ClsPAndB.GetDbNameOne(DbName), StrSql.ToString(), dt);
+            return BaseDALLocalTodaySearchTao.ExecuteDataTable(ClsPAndB.GetDbNameOne(DbName), StrSql.ToString().Replace("#ATypeID_#", SqlText(ATypeID_)), dt);
         }
         public override DataTable GetBillLookFujin(string DbName, string BillNumberID)
         {
@@ -215,10 +216,10 @@ FROM
  (SELECT TreeKAPBegin.SCNum,TreeKAPBegin.ATypeID,
 ");
             StrSql.Append(@"CASE WHEN (SUM(TreeKAPBegin.DebitAmountM) != 0 OR SUM(TreeKAPBegin.CreditAmountM) != 0) THEN (CASE WHEN (SUM(TreeKAPBegin.BegBalanceDebitAccountM)+SUM(TreeKAPBegin.DebitAmountM) >= SUM(TreeKAPBegin.BegBalanceCreditAccountM)+SUM(TreeKAPBegin.CreditAmountM)) THEN SUM(TreeKAPBegin.BegBalanceDebitAccountM)+SUM(TreeKAPBegin.DebitAmountM) -SUM(TreeKAPBegin.BegBalanceCreditAccountM)-SUM(TreeKAPBegin.CreditAmountM) ELSE 0 END) 
-ELSE SUM(TreeKAPBegin.BegBalanceDebitAccount) END AS BegBalanceDebitAccount,
+ELSE SUM(TreeKAPBegin.BegBalanceDebitAccountM) END AS BegBalanceDebitAccount,
 ");
             StrSql.Append(@"CASE WHEN (SUM(TreeKAPBegin.DebitAmountM) != 0 OR SUM(TreeKAPBegin.CreditAmountM) != 0) THEN (CASE WHEN (SUM(TreeKAPBegin.BegBalanceDebitAccountM)+SUM(TreeKAPBegin.DebitAmountM) <= SUM(TreeKAPBegin.BegBalanceCreditAccountM)+SUM(TreeKAPBegin.CreditAmountM)) THEN SUM(TreeKAPBegin.BegBalanceCreditAccountM)+SUM(TreeKAPBegin.CreditAmountM) -SUM(TreeKAPBegin.BegBalanceDebitAccountM)-SUM(TreeKAPBegin.DebitAmountM) ELSE 0 END) 
-ELSE SUM(TreeKAPBegin.BegBalanceCreditAccount) END AS BegBalanceCreditAccount,
+ELSE SUM(TreeKAPBegin.BegBalanceCreditAccountM) END AS BegBalanceCreditAccount,
 ");
             StrSql.Append(@"SUM(TreeKAPBegin.BegBalanceCreditForM) AS BegBalanceCreditFor,
 SUM(TreeKAPBegin.AccountDetailsM) AS AccountDetails,
