@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     s_blank1 = string.Concat(s_blank1, "  and Ftypeid<>0 ");
-                    s_blank2 = string.Concat(s_blank2, "  and Ftypeid in (select Ftypeid from t_userright where Fuserid=", userIds, ") ");
+                    s_blank2 = string.Concat(s_blank2, "  and Ftypeid in (select Ftypeid from t_userright where Fuserid in (", userIds, ")) ");
                 }
                 if (KNum.Equals("A"))
                 {
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     s_blank1 = string.Concat(s_blank1, "  and FItemID<>0 ");
-                    s_blank2 = string.Concat(s_blank2, "  and FItemID in (select FItemID from t_userright where Fuserid=", userIds, ") ");
+                    s_blank2 = string.Concat(s_blank2, "  and FItemID in (select FItemID from t_userright where Fuserid in (", userIds, ")) ");
                 }
                 // Limiting by ENum adds both the interaction flag test and the FPOStyle list.
                 if (ENum.Equals("A"))
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
                 + "max(isnull(prod.Fname,'')) as spmc from t_item as Item left join product as prod on prod.FNumber=substring(item.Fdescription,3,500) "
                 + "where Item.FTypeID like @ETypeID + '%' and Item.FLevel>=", LevelNum, " and item.fnumber not in (select FNumber from Salesheet) "));
             // The ORDER BY covers the combined union result, not just the second branch.
-            ssql.Append(string.Concat(" and (item.FTypeID like @ETypeID + '%' or item.FParentTypeID like @ETypeID + '%') group by Item.FNumber,substring(Item.Fdescription,3,500),Item.Fitemid,Item.Fprice, Item.FName order by ", OrderByType));
+            ssql.Append(string.Concat(" and (item.FTypeID like @ETypeID + '%' or item.FParentTypeID like @ETypeID + '%') group by Item.FNumber,substring(Item.Fdescription,3,500),Item.Fitemid,Item.Fprice, Item.FName", OrderByType == "" ? "" : " order by " + OrderByType));
             return FillParameterized(SQLDBUtility.GetConnString(DbName), ssql.ToString(), dt, parameters);
         }
         #endregion
@@ -226,7 +226,7 @@ namespace DBUtility.PhoneInterface
             }
             ssql.Append("select A.FNumber as FNumber,A.FName,isnull(A.fspecification,'') as Fxhm,");
             ssql.Append("isnull(A.fremark,'') as Fbgg,B.FItemid,B.Fprice,isnull((select top 1 FAuxNum from ordermo");
-            ssql.Append(" where FinterID =(Select top 1 FInterID from ICStockBillEntry left join ICStockBill on");
+            ssql.Append(" where FinterID =(Select top 1 ICStockBillEntry.FInterID from ICStockBillEntry left join ICStockBill on");
             ssql.Append(" ICStockBill.FInterID = ICStockBillEntry.FInterID ");
             // FAuxNum takes the first matching bill of type 77 described as '免检' and falls back to
             // 0 when none is found.
