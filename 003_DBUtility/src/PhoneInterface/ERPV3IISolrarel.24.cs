@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             dir.Add("@Language", Cmode);
             dir.Add("@DBName", "ERP9");
             dir.Add("@FullDBName", DBFullPath);
-            dir.Add("@BeginCreateDate", DBFullPath);
+            dir.Add("@BeginCreateDate", "");
             dir.Add("@EndCreateDate", "");
             dir.Add("@CodeStart", "");
             dir.Add("@CodeEnd", "");
