@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
                 " LEFT JOIN dbo.T_PType ON PageBody.PTypeID = dbo.T_PType.ProviderID" + PTypeID_ +
                 " LEFT JOIN dbo.B_PType AS PType ON  dbo.T_PType.ParentID=Ptype.TypeNo");
             sl.Append(" LEFT JOIN dbo.T_User AS CreateMen ON PageHead.UserID = CreateMen.UserId LEFT JOIN dbo.T_Customer AS Customer ON PageHead.Operator = Customer.ProviderID" + BillTypeStr1);
-            sl.Append(" WHERE Convert(char(10),PageHead.BillDate,120) BETWEEN '" + BeginDate + "' AND '" + EndDate + "'" + BTypeID_ + " AND PageHead.InputMen <> '141414'");
+            sl.Append(" WHERE Convert(char(10),PageHead.BillDate,120) BETWEEN '" + (BeginDate ?? "").Replace("'", "''") + "' AND '" + (EndDate ?? "").Replace("'", "''") + "'" + BTypeID_ + " AND PageHead.InputMen <> '141414'");
             sl.Append(" and PageBody.PTypeID " + KTypeID_ + " and PageHead.Operator " + ETypeID + " " + DTypeID_ + " AND (PageHead.BillTypeID IN ('10054','10053') )");
             sl.Append(" and PageBody.PTypeID in (select ProviderID from dbo.T_PType where 1=1" + PTypeID_ + " and PType.TypeName " + j + ")");
             sl.Append(" and (PType.SortNo = '000100000001') ");
