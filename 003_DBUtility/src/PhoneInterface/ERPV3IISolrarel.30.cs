@@ -16,11 +16,12 @@ namespace DBUtility.PhoneInterface
 			string beginText = ToSqlText(BeginDate);
 			string endText = ToSqlText(EndDate);
 			stringBuilder.AppendLine("with tmp as");
-			// With no ORDER BY, which 90 customers survive the top is not defined.
+			// The top keeps the 90 customers with the most recent sales.
 			stringBuilder.AppendLine("(SELECT top 90 bc.CUST_NAME,max(bd.CDate)as currDate,'1' as level1 FROM Sal_SellBalanceType bd ");
 			stringBuilder.AppendLine("left join base_customer bc on bc.Cust_Code=bd.Cust_Code ");
 			stringBuilder.AppendLine("Where bd.Cdate>= '" + beginText + "' and bd.CDate<='" + endText + "' ");
 			stringBuilder.AppendLine("group By bc.CUST_NAME ");
+			stringBuilder.AppendLine("order by max(bd.CDate) desc ");
 			stringBuilder.AppendLine("),");
 			stringBuilder.AppendLine("tmp1 as ");
 			// Sales whose customer code has no customer row are merged into one row with an empty
@@ -37,10 +38,10 @@ namespace DBUtility.PhoneInterface
 			// so the ages are measured from that point.
 			stringBuilder.AppendLine("(select *,(select max(Cdate)  from Sal_SellBalanceType ) as maxdate from tmp2 where CUST_NAME<>'' or level1='2'),");
 			stringBuilder.AppendLine("tmp4 as ");
-			// DIFF is set only when the last sale is at least 30 days before maxdate, so anything
-			// closer is NULL and falls into band 12 with the never-sold rows, not band 0. Example:
-			// currDate 10 days before maxdate gives NULL; 45 days gives 45, band 1.
-			stringBuilder.AppendLine("(select *,case when currDate+30<=maxdate then DATEDIFF(DAY,currDate,maxdate) end as DIFF from tmp3),");
+			// DIFF is the number of days from the last sale to maxdate; it is NULL only when
+			// currDate is NULL, and such rows fall into band 12 with the never-sold rows. Example:
+			// currDate 10 days before maxdate gives 10, band 0; 45 days gives 45, band 1.
+			stringBuilder.AppendLine("(select *,DATEDIFF(DAY,currDate,maxdate) as DIFF from tmp3),");
 			// The thirteen calls build thirty-day age bands 0 to 12, with the eleventh band
 			// running to 365 and band 12 catching everything from 365 on and every NULL.
 			this.AddWhereList(stringBuilder2, "tmp4", "maxdate", "currDate", "BCount", "MonthCount", "CJCount", "DIFF>=0 and DIFF<30", "0");
