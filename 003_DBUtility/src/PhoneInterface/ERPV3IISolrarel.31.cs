@@ -54,9 +54,9 @@ namespace DBUtility.PhoneInterface
             else
             {
                 condition1 = string.Format(@"inner join STOCKCHECKDETAIL ddd with(nolock) on ddd.KTypeID = hh.ename
-                                           inner join PTYPE eee WITH(NOLOCK) on ddd.ptypeid = eee.PTypeID
-                                           inner join PTYPEEXT fff WITH(NOLOCK) on eee.PTypeID = fff.ptypeID
-                                           where R0='{0}' and ddd.ptypeid = {1}", SqlSafe(LoginID), "eee.ptypeid");
+                                           inner join PTYPE ee2 WITH(NOLOCK) on ddd.ptypeid = ee2.PTypeID
+                                           inner join PTYPEEXT fff WITH(NOLOCK) on ee2.PTypeID = fff.ptypeID
+                                           and R0='{0}' and ddd.ptypeid = {1}", SqlSafe(LoginID), "eee.ptypeid");
             }
             sbReturn.Append("select kk.KTypeID,kk.eName,eee.fullName,eee.barNum,ff.ptypeID,dd.qty,ff.mainunit ");
             sbReturn.Append("from KTYPE kk with(nolock) ");
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             sbReturn.Append("left join (select DTL.KTypeID,ITEM.PID,cast(isNull(sum(ITEM.Qty),0) as decimal(12,0)) as qty " +
                             "from STOCKBILLDETAIL AS ITEM with(nolock) LEFT JOIN STOCKBILLHEAD AS HASH with(nolock) ON HASH.BillTypeID=ITEM.BillTypeID AND HASH.BillNumber=ITEM.BillNumber " +
                             "LEFT JOIN StockBillDetailExt AS DTL with(nolock) ON ITEM.BillTypeID = DTL.BillTypeID AND ITEM.BillNumber = DTL.BillNumber AND ITEM.AutoID = DTL.DetailAutoID " +
-                            "WHERE ITEM.Deleted=0 and HASH.Deleted=0 group by dtl.Ktypeid,item.pid) dd on kk.idnumber = dd.KTypeID and ff.ptypeid = dd.ptypeid ");
+                            "WHERE ITEM.Deleted=0 and HASH.Deleted=0 group by dtl.Ktypeid,item.pid) dd on kk.idnumber = dd.KTypeID and ff.ptypeid = dd.PID ");
             sbReturn.Append(" left join KTYPE hh with(nolock) on hh.idnumber = kk.idnumber " + condition1);
             sbReturn.Append(string.Format(" where kk.[delete]=0 and kk.beginday = 0 and pp.priceSystemid = '{0}' {1}", SqlSafe(PTypeID_), "and kk.beginyear = 0 and kk.beginmonth=0"));
             sbReturn.Append(" and kk.subnumber between '" + SqlSafe(PTypeID_) + "' and '" + SqlSafe(KTypeID_) + "' ");
