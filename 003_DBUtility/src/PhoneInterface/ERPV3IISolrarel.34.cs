@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
 			string text = "";
 			if (!SingletonHolder091.IsEmpty(VipCardCode))
 			{
-				text = Nimbus.Append(text, StringTable.GetString(2009813), VipCardCode, StringTable.GetString(3626));
+				text = Nimbus.Append(text, StringTable.GetString(2009813), EscapeSql(VipCardCode), StringTable.GetString(3626));
 			}
 			if (!SingletonHolder091.IsEmpty(StratDate))
 			{
@@ -26,9 +26,9 @@ namespace DBUtility.PhoneInterface
 					string[] strCondition = StringArrayFactory.CreateArray(IntConstants.GetIndex(200004));
 					strCondition[IntConstants.GetIndex(200008)] = text;
 					strCondition[IntConstants.GetIndex(200012)] = StringTable.GetString(1439029);
-					strCondition[IntConstants.GetIndex(200016)] = SingletonHolder116.ToText(StratDate);
+					strCondition[IntConstants.GetIndex(200016)] = EscapeSql(SingletonHolder116.ToText(StratDate));
 					strCondition[IntConstants.GetIndex(200020)] = StringTable.GetString(181597);
-					strCondition[IntConstants.GetIndex(200024)] = SingletonHolder116.ToText(EndDate);
+					strCondition[IntConstants.GetIndex(200024)] = EscapeSql(SingletonHolder116.ToText(EndDate));
 					strCondition[IntConstants.GetIndex(200028)] = StringTable.GetString(3626);
 					text = StringJoiner.Join(strCondition);
 				}
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
 			string text = "";
 			if (!SingletonHolder091.IsEmpty(VipCardCode))
 			{
-				text = Nimbus.Append(text, StringTable.GetString(1438988), VipCardCode, StringTable.GetString(3626));
+				text = Nimbus.Append(text, StringTable.GetString(1438988), EscapeSql(VipCardCode), StringTable.GetString(3626));
 			}
 			if (!SingletonHolder091.IsEmpty(StratDate))
 			{
@@ -54,9 +54,9 @@ namespace DBUtility.PhoneInterface
 					string[] strCondition = StringArrayFactory.CreateArray(IntConstants.GetIndex(200032));
 					strCondition[IntConstants.GetIndex(200036)] = text;
 					strCondition[IntConstants.GetIndex(200040)] = StringTable.GetString(1439029);
-					strCondition[IntConstants.GetIndex(200044)] = SingletonHolder116.ToText(StratDate);
+					strCondition[IntConstants.GetIndex(200044)] = EscapeSql(SingletonHolder116.ToText(StratDate));
 					strCondition[IntConstants.GetIndex(200048)] = StringTable.GetString(181597);
-					strCondition[IntConstants.GetIndex(200052)] = SingletonHolder116.ToText(EndDate);
+					strCondition[IntConstants.GetIndex(200052)] = EscapeSql(SingletonHolder116.ToText(EndDate));
 					strCondition[IntConstants.GetIndex(200056)] = StringTable.GetString(3626);
 					text = StringJoiner.Join(strCondition);
 				}
@@ -78,9 +78,9 @@ namespace DBUtility.PhoneInterface
 			{
 				string[] strCondition = StringArrayFactory.CreateArray(IntConstants.GetIndex(200060));
 				strCondition[IntConstants.GetIndex(200064)] = StringTable.GetString(2012770);
-				strCondition[IntConstants.GetIndex(200068)] = KTypeID_;
+				strCondition[IntConstants.GetIndex(200068)] = EscapeSql(KTypeID_);
 				strCondition[IntConstants.GetIndex(200072)] = StringTable.GetString(1426639);
-				strCondition[IntConstants.GetIndex(200076)] = KTypeID_;
+				strCondition[IntConstants.GetIndex(200076)] = EscapeSql(KTypeID_);
 				strCondition[IntConstants.GetIndex(200080)] = StringTable.GetString(166666);
 				sqlAgent_3 = StringJoiner.Join(strCondition);
 			}
@@ -98,9 +98,9 @@ namespace DBUtility.PhoneInterface
 			StringBuilder tmpGoodRow = Sql_SelectStock;
 			string[] strCondition2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(200084));
 			strCondition2[IntConstants.GetIndex(200088)] = StringTable.GetString(1428139);
-			strCondition2[IntConstants.GetIndex(200092)] = PTypeID_;
+			strCondition2[IntConstants.GetIndex(200092)] = EscapeSql(PTypeID_);
 			strCondition2[IntConstants.GetIndex(200096)] = StringTable.GetString(1428186);
-			strCondition2[IntConstants.GetIndex(200100)] = KTypeID_;
+			strCondition2[IntConstants.GetIndex(200100)] = EscapeSql(KTypeID_);
 			strCondition2[IntConstants.GetIndex(200104)] = StringTable.GetString(102952);
 			StringBuilder tmpGoodSubType = StringBuilderAppender.Append(tmpGoodRow, StringJoiner.Join(strCondition2));
 			StringBuilder tmpDcmp = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1428235));
