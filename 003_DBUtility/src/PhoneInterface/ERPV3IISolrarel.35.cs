@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
 
             if (String.IsNullOrEmpty(KTypeID_.Trim()))
             {
-                str_GetKind = "and pt.FItemClassID " + string.Format(@" in ({0}) ", KTypeID_);
+                str_GetKind = "";
             }
             else
             {
@@ -249,7 +249,7 @@ namespace DBUtility.PhoneInterface
 
             sb.Append(@" from t_ICItem pp");
 
-            sb.Append(@" cross join t_ICItem et 
+            sb.Append(@" inner join t_ICItem et on et.FItemID = pp.FItemID 
 									  left join t_ItemPlusInfo as pi on et.FItemID=pi.FItemID 
 									  left join t_ICItemSecondProperty as sp on sp.FItemID = et.FItemID 
 									  left join t_ICItemNormalProperty as se on se.FItemID = et.FItemID 
@@ -268,13 +268,13 @@ namespace DBUtility.PhoneInterface
 
             sb.Append(" and pt.FShortNumber not like '00%'");
 
-            sb.Append(" and ifnull(et.FDeleted,0) != 1");
+            sb.Append(" and isnull(et.FDeleted,0) != 1");
 
             sb.Append(" " + str_KMenter + " " + str_GetKind);
 
             sb.Append(" and et.FOrItModel = 'bQ4AAAAB/RTBTKXX'");
 
-            sb.Append(" " + str_GetBrand + " order by  " + goodsName);
+            sb.Append(" " + str_GetBrand + (goodsName == "" ? "" : " order by  " + goodsName));
 
             Tem = SQLHelper.ExecuteDataTable(Program.GetConnString(DbName), CommandType.Text, sb.ToString(), queryParams.ToArray());
 
