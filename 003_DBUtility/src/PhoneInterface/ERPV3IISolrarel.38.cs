@@ -45,6 +45,10 @@ namespace DBUtility.PhoneInterface
             BNum = StringTable.GetString(12982);
             KNum = StringTable.GetString(12982);
             ENum = StringTable.GetString(12982);
+            UserID = EscapeSql(UserID);
+            JHBeginDate = EscapeSql(JHBeginDate);
+            JHEndDate = EscapeSql(JHEndDate);
+            PTypeID_ = EscapeSql(PTypeID_);
             String strDate = "";
             String strDateKP = "";
             String strBalanceDate = String.Empty;

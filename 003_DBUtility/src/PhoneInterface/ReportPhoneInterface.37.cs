@@ -23,6 +23,8 @@ namespace DBUtility.PhoneInterface
 			this.BNum = StringTable.GetString(12982);
 			this.KNum = StringTable.GetString(12982);
 			this.ENum = StringTable.GetString(12982);
+			UserID = EscapeSql(UserID);
+			PTypeID_ = EscapeSql(PTypeID_);
 			StringBuilder stringBuilder = Jonquil.Create();
 			string text = "";
 			if (SortID != null)

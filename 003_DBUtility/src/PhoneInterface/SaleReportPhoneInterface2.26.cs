@@ -23,6 +23,10 @@ namespace DBUtility.PhoneInterface
 			string sWhereExt = "";
 			Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			BNum = (KNum = (ENum = StringTable.GetString(12982)));
+			UserID = EscapeSqlLiteral(UserID);
+			JHBeginDate = EscapeSqlLiteral(JHBeginDate);
+			JHEndDate = EscapeSqlLiteral(JHEndDate);
+			PTypeID_ = EscapeSqlLiteral(PTypeID_);
 			string BWhere = "";
 			string EWhere = "";
 			string PBStr = string.Empty;
