@@ -46,6 +46,7 @@ namespace DBUtility.PhoneInterface
                         dt.Rows[i].Delete();
                     }
                 }
+                dt.AcceptChanges();
             }
 
             dtVip = TodayExecProcedure(DbName, StypeId, Cmode, Operatorid, "SP_GetTodayRWInfo").Copy();
