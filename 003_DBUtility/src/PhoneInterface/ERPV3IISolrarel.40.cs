@@ -34,13 +34,13 @@ namespace DBUtility.PhoneInterface
             {
                 string[] ss = new string[9];
                 ss[0] = StringTable.GetString(1459045);
-                ss[1] = Condition;
+                ss[1] = EscapeSqlText(Condition);
                 ss[2] = StringTable.GetString(1459092);
-                ss[3] = Condition;
+                ss[3] = EscapeSqlText(Condition);
                 ss[4] = StringTable.GetString(1459141);
-                ss[5] = Condition;
+                ss[5] = EscapeSqlText(Condition);
                 ss[6] = StringTable.GetString(1459190);
-                ss[7] = Condition;
+                ss[7] = EscapeSqlText(Condition);
                 ss[8] = StringTable.GetString(1459233);
                 WhereStr = string.Concat(ss);
             }
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             t1 =DateTime.Now;
             s1[3] = t1.ToString("yyyy-MM");
             s1[4] = StringTable.GetString(1459671);
-            s1[5] = LoginID;
+            s1[5] = EscapeSqlText(LoginID);
             s1[6] = StringTable.GetString(1459712);
             string CheckSql = string.Concat(s1);
             DataTable CheckTb = DbHelperSQL.Query(DbHelperSQL.GetConnectionString(DbName), CheckSql).Tables[0];
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
                     strSql.Append(StringTable.GetString(1460521));
                     string[] s2 = new string[7];
                     s2[0] = StringTable.GetString(1460707);
-                    s2[1] = LoginID;
+                    s2[1] = EscapeSqlText(LoginID);
                     s2[2] = StringTable.GetString(1460857);
                     t1 = DateTime.Now;
                     s2[3] = t1.ToString("yyyy-MM");
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
                     strSql.Append(StringTable.GetString(1463694));
                     string[] s5 = new string[7];
                     s5[0] = StringTable.GetString(1463878);
-                    s5[1] = LoginID;
+                    s5[1] = EscapeSqlText(LoginID);
                     s5[2] = StringTable.GetString(1460857);
                     t1 = DateTime.Now;
                     s5[3] = t1.ToString("yyyy-MM");
@@ -145,7 +145,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(StringTable.GetString(1463694));
                 string[] s6 = new string[7];
                 s6[0] = StringTable.GetString(1463878);
-                s6[1] = LoginID;
+                s6[1] = EscapeSqlText(LoginID);
                 s6[2] = StringTable.GetString(1460857);
                 t1 = DateTime.Now;
                 s6[3] = t1.ToString("yyyy-MM");
