@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
             // or groups that produce the same shop, member, type and totals collapse into one row.
             values[4] = "') as B on A.VipID=B.VipID and A.ShopID=B.ShopID and A.VipID is not null group by A.ShopID,A.VipID UNION ";
             str.Append(String.Concat(values));
-            str.Append("SELECT '03' [Type], A.ShopID, '' as Code, A.VipID 会员编号, 0 as Amount, SUM(case when A.VipID is null then 0 else B.TAmt end) TicketAmt, 0 yCashCardAmt, 0 as XJAmount, 0 周期内提现金额, SUM(case when A.VipID is null then 0 else B.Amount end) 周期内下载次数 FROM (SELECT s.ID [ShopID], v.ID [VipID] from Shops s, VipTypeRelations vr, VipExt v where s.ID=vr.ShopID and vr.VipTypeID=v.ClassID and vr.VipTypeID in (select ID from VipBalanceManageClass where ClassLevel=1)) as A LEFT JOIN (SELECT ShopID,case when VipID is NULL then '' else VipID end as VipID,Amount, (CASE WHEN OrderID is NULL Then OtherID else OrderID END)as OrderID ");
+            str.Append("SELECT '03' [Type], A.ShopID, '' as Code, A.VipID 会员编号, 0 as Amount, SUM(case when A.VipID is null then 0 else B.TAmt end) TicketAmt, 0 yCashCardAmt, 0 as XJAmount, 0 周期内提现金额, SUM(case when A.VipID is null then 0 else B.Amount end) 周期内下载次数 FROM (SELECT s.ID [ShopID], v.ID [VipID] from Shops s, VipTypeRelations vr, VipExt v where s.ID=vr.ShopID and vr.VipTypeID=v.ClassID and vr.VipTypeID in (select ID from VipBalanceManageClass where ClassLevel=1)) as A LEFT JOIN (SELECT ShopID,case when VipID is NULL then '' else VipID end as VipID,Amount, TAmt, (CASE WHEN OrderID is NULL Then OtherID else OrderID END)as OrderID ");
             string[] strArray2 = new string[5];
             strArray2[0] = "FROM 	ticketamtlog WHERE AddedDate >='";
             strArray2[1] = StartTime;
@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
             string[] strArray3 = new string[5];
             // The lower bound tests adddate while the upper bound tests AddedDate; both names must
             // resolve to columns of VipTicketAmounts.
-            strArray3[0] = "(SELECT ShopID,Data,VipID, Amt FROM VipTicketAmounts WHERE	adddate >='";
+            strArray3[0] = "(SELECT ShopID,Data,VipID, Amt, Amount FROM VipTicketAmounts WHERE	adddate >='";
             strArray3[1] = StartTime;
             strArray3[2] = "' and AddedDate<='";
             strArray3[3] = EndTime;
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
             str.Append(String.Concat(strArray5));
             str.Append("SELECT '05' [Type] , N.ShopID, '' as Code, N.VipID 会员编号, 0 as Amount, SUM(case when N.VipID is null then 0 else M.Amt end) TicketAmt, 0 yCashCardAmt, 0 as XJAmount, 0 周期内提现金额, SUM(case when M.VipID is null then 0 else M.amount end)as 周期内下载次数 FROM (SELECT s.ID [ShopID], v.ID [VipID] from Shops s, VipTypeRelations vr, VipExt v where s.ID = vr.ShopID and vr.VipTypeID = v.ClassID and vr.VipTypeID in (select ID from VipBalanceManageClass where ClassLevel = 1)) as N, ");
             string[] strArray6 = new string[5];
-            strArray6[0] = "(SELECT ShopID,Data, VipID, Amt FROM VipTicketAmounts WHERE 	adddate >='";
+            strArray6[0] = "(SELECT ShopID,Data, VipID, Amt, Amount FROM VipTicketAmounts WHERE 	adddate >='";
             strArray6[1] = StartTime;
             strArray6[2] = "' and AddedDate<='";
             strArray6[3] = EndTime;
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
             str.Append(String.Concat(strArray6));
             str.Append("SELECT '12' [Type], N.ShopID, '' as Code, N.VipID 会员编号, 0 as Amount, SUM(case when N.VipID is null then 0 else M.Amt end) TicketAmt, 0 yCashCardAmt, 0 as XJAmount, 0 周期内提现金额, SUM(case when M.VipID is null then 0 else M.amount end)as 周期内下载次数 FROM (	SELECT s.ID [ShopID], v.ID [VipID] from Shops s, VipTypeRelations vr, VipExt v where s.ID = vr.ShopID and vr.VipTypeID = v.ClassID and vr.VipTypeID in (select ID from VipBalanceManageClass where ClassLevel = 1)) as N, ");
             string[] strArray7 = new string[5];
-            strArray7[0] = "(SELECT ShopID, Data, VipID, Amt FROM VipTicketAmounts WHERE 	adddate >='";
+            strArray7[0] = "(SELECT ShopID, Data, VipID, Amt, Amount FROM VipTicketAmounts WHERE 	adddate >='";
             strArray7[1] = StartTime;
             strArray7[2] = "' and AddedDate<='";
             strArray7[3] = EndTime;
