@@ -40,9 +40,7 @@ namespace DBUtility.PhoneInterface
             inValue.Add("TradeHouseID", string.Empty);
             inValue.Add("TradeHouseID1", "1");
             inValue.Add("CreateBTypeID", "1");//1:客户 2:供应商 3:销售员 4:仓库 5:银行
-            // The first contact slot takes LinkComment1 and the second takes LinkMan1, so the two
-            // contact parameters land in crossed slots.
-            inValue.Add("LinkMan1", LinkComment1);
+            inValue.Add("LinkMan1", LinkMan1);
             inValue.Add("LinkResponID1", "未知");//职务
             inValue.Add("LinkSexID", "男");
             inValue.Add("LinkDate2", "1899-12-30");
@@ -55,7 +53,7 @@ namespace DBUtility.PhoneInterface
             inValue.Add("LinkResponID2", string.Empty);
             inValue.Add("LinkTel2", string.Empty);
             inValue.Add("LinkFax2", string.Empty);
-            inValue.Add("LinkMan2", LinkMan1);
+            inValue.Add("LinkMan2", string.Empty);
             inValue.Add("LinkComment2", "未知");
             inValue.Add("LinkMobile2", string.Empty);
             inValue.Add("LinkQQ2", string.Empty);
