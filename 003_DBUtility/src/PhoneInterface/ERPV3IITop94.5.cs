@@ -94,10 +94,10 @@ namespace DBUtility.PhoneInterface
             priceTrackSql.Append(" Select Top 10 FullName,Bill.BillTypeID,BillDate,BItemName,Specifications,(case when Bill.BillTypeID ='IitemList' then ReferenceRate_PI when bill.BilltypeID ='OItemList' then  ReferenceRate_PO else 1 end) as ReferenceRate_PI,cID,");
             priceTrackSql.Append(" (case when b.ItemType = '0' then '[服]'   ");
             priceTrackSql.Append(" else '[商]' end) +  ");
-            priceTrackSql.Append(" (case when pt.ISBarCode='1' then Aid.AuxiliaryName   ");
-            priceTrackSql.Append(" Else  pt.PTypeName end) + ' ' +  ISNULL(L2.CategoryName,'') + ISNULL(L3.ColorContetn,'') +  ");
+            priceTrackSql.Append(" case when pt.ISBarCode='1' then Aid.AuxiliaryName   ");
+            priceTrackSql.Append(" + ' ' +  ISNULL(L2.CategoryName,'') + ISNULL(L3.ColorContetn,'') +  ");
             priceTrackSql.Append(" RequirementText + ' ' + ISNULL(D.SizeType,'')  Else (ISNULL(pt.PTypeName,''))  + RequirementText END  as  PTypeName, u.UName,");
-            priceTrackSql.Append(" OName,ChkPrice,BillNumber,WarehouseID,Qty,Coefficient,PlanPrice,PlanLssuePrice,(CASE WHEN @UCode='' THEN UnitPrice");
+            priceTrackSql.Append(" OName,ChkPrice,BillNumber,WarehouseID,Qty,Coefficient,PlanPrice,PlanLssuePrice,(CASE WHEN '" + (UCode ?? "").Replace("'", "''") + "'='' THEN UnitPrice");
             priceTrackSql.Append(" ELSE (select top 1 (case when (b.BillTypeID ='IItemList' and btk.TerL=1) or (b.BillTypeID ='OItemList' and bta.TerL =1)  then px.UnitPrice   ");
             priceTrackSql.Append(" when(b.BillTypeID ='IItemList') then px.UnitPrice ELSE px.UnitPrice2  END)   ");
             priceTrackSql.Append(" from Prices px,Basis_AllKind k, Basis_AllKind ta,Basis_AllKind tk WHERE bdID = bd.ID and  px.BItemID =k.BItemID   ");
