@@ -13,6 +13,18 @@ namespace DBUtility.PhoneInterface
     public class ERPV3IITop95 : ERPV3IITop94
     {
 
+        private static string SqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        private static string SafeFileName(string value)
+        {
+            if (value == null) return null;
+            foreach (char c in Path.GetInvalidFileNameChars()) value = value.Replace(c, '_');
+            return value;
+        }
+
         /// <summary>
         /// 插入商品表 
         /// </summary>
@@ -102,7 +114,7 @@ namespace DBUtility.PhoneInterface
 
             dt1 = ProcedureExecutor.ToTable(SqlBuilder.Run(Holder135.Resolve(DbName), StringTable.GetString(1227791), dt1, dic));
 
-            string sql = string.Concat(new string[] { StringTable.GetString(1227818), Holder0923.Get(ip), StringTable.GetString(1227901), AlphaHolder.Get(ip), StringTable.GetString(3626) });
+            string sql = string.Concat(new string[] { StringTable.GetString(1227818), SqlText(Holder0923.Get(ip)), StringTable.GetString(1227901), SqlText(AlphaHolder.Get(ip)), StringTable.GetString(3626) });
             DataTable dtProduct = ConnectionFactory.Build(Holder135.Resolve(DbName), sql).Tables[0];
 
             if (dtProduct.Rows.Count == IntConstants.GetIndex(187888))
@@ -112,7 +124,7 @@ namespace DBUtility.PhoneInterface
 
                 if (Holder072.Get(ip) != "")
                 {
-                    string selectUnit = StringTable.GetString(1223730) + Holder072.Get(ip) + StringTable.GetString(16124);
+                    string selectUnit = StringTable.GetString(1223730) + SqlText(Holder072.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
@@ -122,17 +134,17 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(1228022), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                             StringTable.GetString(1228053), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                             StringTable.GetString(1228080), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
-                            StringTable.GetString(1493579), Holder0923.Get(ip),
-                            StringTable.GetString(1227901), AlphaHolder.Get(ip),
+                            StringTable.GetString(1493579), SqlText(Holder0923.Get(ip)),
+                            StringTable.GetString(1227901), SqlText(AlphaHolder.Get(ip)),
                             StringTable.GetString(151464) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), updateSql);
                         unitSql = string.Concat(new string[] { StringTable.GetString(1223823), dtProduct.Rows[0][0].ToString(), StringTable.GetString(5400), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1223565) });
                     }
                     else
                     {
-                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), Holder072.Get(ip), StringTable.GetString(13738), Holder072.Get(ip), StringTable.GetString(1223717) });
+                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), SqlText(Holder072.Get(ip)), StringTable.GetString(13738), SqlText(Holder072.Get(ip)), StringTable.GetString(1223717) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
-                        string selectNewUnit = StringTable.GetString(1223730) + Holder072.Get(ip) + StringTable.GetString(16124);
+                        string selectNewUnit = StringTable.GetString(1223730) + SqlText(Holder072.Get(ip)) + StringTable.GetString(16124);
                         DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
@@ -144,8 +156,8 @@ namespace DBUtility.PhoneInterface
                                 StringTable.GetString(1228053), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                                 StringTable.GetString(1228080), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                                 StringTable.GetString(1228150), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
-                                StringTable.GetString(1228189), Holder0923.Get(ip),
-                                StringTable.GetString(1227901), AlphaHolder.Get(ip),
+                                StringTable.GetString(1228189), SqlText(Holder0923.Get(ip)),
+                                StringTable.GetString(1227901), SqlText(AlphaHolder.Get(ip)),
                                 StringTable.GetString(151464) });
                             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), updateSql);
                         }
@@ -158,7 +170,7 @@ namespace DBUtility.PhoneInterface
                     {
                         SharedHolder071.Set(ip, StringTable.GetString(39499));
                     }
-                    string selectUnit = StringTable.GetString(1223730) + InstanceHolder022.Get(ip) + StringTable.GetString(16124);
+                    string selectUnit = StringTable.GetString(1223730) + SqlText(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
@@ -166,9 +178,9 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), InstanceHolder022.Get(ip), StringTable.GetString(13738), InstanceHolder022.Get(ip), StringTable.GetString(1223717) });
+                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), SqlText(InstanceHolder022.Get(ip)), StringTable.GetString(13738), SqlText(InstanceHolder022.Get(ip)), StringTable.GetString(1223717) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
-                        string selectNewUnit = StringTable.GetString(1223730) + InstanceHolder022.Get(ip) + StringTable.GetString(16124);
+                        string selectNewUnit = StringTable.GetString(1223730) + SqlText(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
                         DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
@@ -183,7 +195,7 @@ namespace DBUtility.PhoneInterface
                     {
                         InstanceHolder28.Set(ip, StringTable.GetString(39499));
                     }
-                    string selectUnit = StringTable.GetString(1223730) + SharedSlot054.Get(ip) + StringTable.GetString(16124);
+                    string selectUnit = StringTable.GetString(1223730) + SqlText(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
@@ -191,9 +203,9 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), SharedSlot054.Get(ip), StringTable.GetString(13738), SharedSlot054.Get(ip), StringTable.GetString(1223717) });
+                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), SqlText(SharedSlot054.Get(ip)), StringTable.GetString(13738), SqlText(SharedSlot054.Get(ip)), StringTable.GetString(1223717) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
-                        string selectNewUnit = StringTable.GetString(1223730) + SharedSlot054.Get(ip) + StringTable.GetString(16124);
+                        string selectNewUnit = StringTable.GetString(1223730) + SqlText(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
                         DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
@@ -219,8 +231,8 @@ namespace DBUtility.PhoneInterface
                             {
                                 Directory.CreateDirectory(folder);
                             }
-                            string filePath = string.Concat(new object[] { ScopedHolder088.GetRootPath(), StringTable.GetString(1224075), AlphaHolder.Get(ip), Holder0923.Get(ip), index + IntConstants.GetIndex(188636), StringTable.GetString(1224127) });
-                            string relativePath = string.Concat(new object[] { StringTable.GetString(1224136), AlphaHolder.Get(ip), Holder0923.Get(ip), index + IntConstants.GetIndex(188664), StringTable.GetString(1224127) });
+                            string filePath = string.Concat(new object[] { ScopedHolder088.GetRootPath(), StringTable.GetString(1224075), SafeFileName(AlphaHolder.Get(ip)), SafeFileName(Holder0923.Get(ip)), index + IntConstants.GetIndex(188636), StringTable.GetString(1224127) });
+                            string relativePath = string.Concat(new object[] { StringTable.GetString(1224136), SafeFileName(AlphaHolder.Get(ip)), SafeFileName(Holder0923.Get(ip)), index + IntConstants.GetIndex(188664), StringTable.GetString(1224127) });
                             bitmap.Save(HttpContext.Current.Server.MapPath(relativePath));
                             bitmap.Dispose();
                             byte[] imageBytes;
@@ -231,10 +243,10 @@ namespace DBUtility.PhoneInterface
                             DateTime now;
                             try
                             {
-                                string imageSql = string.Concat(new string[] { StringTable.GetString(1224167), PTypeID, StringTable.GetString(1224268), dtImages.Rows[index][StringTable.GetString(1224110)].ToString(), StringTable.GetString(4546) });
+                                string imageSql = string.Concat(new string[] { StringTable.GetString(1224167), PTypeID, StringTable.GetString(1224268), SqlText(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
                                 if (ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql).Tables[0].Rows.Count > 0)
                                 {
-                                    imageSql = string.Concat(new string[] { StringTable.GetString(1224303), PTypeID, StringTable.GetString(1224430), dtImages.Rows[index][StringTable.GetString(1224110)].ToString(), StringTable.GetString(4546) });
+                                    imageSql = string.Concat(new string[] { StringTable.GetString(1224303), PTypeID, StringTable.GetString(1224430), SqlText(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
                                 }
                                 else
                                 {
@@ -248,7 +260,7 @@ namespace DBUtility.PhoneInterface
                             }
                             try
                             {
-                                string imageTableSql = StringTable.GetString(1224597) + PTypeID + StringTable.GetString(1224853) + dtImages.Rows[index][StringTable.GetString(1224110)].ToString().Trim();
+                                string imageTableSql = StringTable.GetString(1224597) + PTypeID + StringTable.GetString(1224853) + SqlText(dtImages.Rows[index][StringTable.GetString(1224110)].ToString().Trim());
                                 DataTable dtImage = ConnectionFactory.Build(Holder135.Resolve(DbName), imageTableSql).Tables[0];
                                 if (dtImage.Rows.Count > 0)
                                 {
@@ -366,7 +378,7 @@ namespace DBUtility.PhoneInterface
             if (dt1.Rows.Count > 0)
             {
                 DbHelperSQL dbHelper = Holder135.Resolve(DbName);
-                BTypeID = Holder0032.FindColumn(dbHelper, string.Concat(new string[] { StringTable.GetString(1236458), UserCode, StringTable.GetString(1227901), FullName, StringTable.GetString(3626) }), IntConstants.GetIndex(188860));
+                BTypeID = Holder0032.FindColumn(dbHelper, string.Concat(new string[] { StringTable.GetString(1236458), SqlText(UserCode), StringTable.GetString(1227901), SqlText(FullName), StringTable.GetString(3626) }), IntConstants.GetIndex(188860));
                 if (GatherBTypeID == "")
                 {
                     DbHelperSQL gatherHelper = Holder135.Resolve(DbName);
@@ -521,6 +533,8 @@ namespace DBUtility.PhoneInterface
                 USys = StringTable.GetString(1913382);
                 USysSql = StringTable.GetString(1313035);
             }
+            UserID = SqlText(UserID);
+            ATypeID_ = SqlText(ATypeID_);
             string sqlYear = StringTable.GetString(45234) + UserID + StringTable.GetString(39298);
             ANum = Holder0032.FindColumn(Holder135.Resolve(DbName), sqlYear, IntConstants.GetIndex(188892));
             if (ANum == StringTable.GetString(12982))
@@ -597,7 +611,8 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder sb = new StringBuilder();
             DataTable dt = new DataTable();
-            PTypeID_ = PTypeID_.Replace(StringTable.GetString(64), StringTable.GetString(13738));
+            BTypeID_ = SqlText(BTypeID_);
+            PTypeID_ = SqlText(PTypeID_).Replace(StringTable.GetString(64), StringTable.GetString(13738));
             PTypeID_ = StringTable.GetString(75) + PTypeID_ + StringTable.GetString(75);
             sb.Append(StringTable.GetString(1903019));
             sb.Append(StringTable.GetString(1903453));
