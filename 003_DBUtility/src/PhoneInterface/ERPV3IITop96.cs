@@ -23,6 +23,19 @@ namespace DBUtility.PhoneInterface
             return "'" + SqlText(value) + "'";
         }
 
+        private static string SqlColumnList(object value)
+        {
+            string text = value == null ? "" : value.ToString();
+            foreach (char c in text)
+            {
+                if (!char.IsLetterOrDigit(c) && " _.,[]*".IndexOf(c) < 0)
+                {
+                    return "";
+                }
+            }
+            return text;
+        }
+
         
         public override string InsertPtype(string DbName, string BelratorValue)
         {
@@ -91,7 +104,7 @@ namespace DBUtility.PhoneInterface
             {
                 string text3 = string.Format(" select * from dbo.T_CrFWInRepairOut where ProcessCardRootID={0}", SqlLiteral(ComFunction.GetSbParameter56(obj.InId, "")));
                 DataTable dataTable2 = this.DalSet.GetSql(DbName, text3);
-                if (dataTable2.Rows.Count > 0)
+                if (dataTable2.Rows.Count > 0 && obj.pList != null)
                 {
                     List<string> list2 = new List<string>();
                     list2.Add("EXEC dbo.Clean_ProcessTest @ProcessTestSeq = " + dataTable2.Rows[0][0].ToString() + ", @"
@@ -136,7 +149,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
             }
-            if (ComFunction.GetSbParameter56(obj.InPtype, "") != "")
+            if (ComFunction.GetSbParameter56(obj.InPtype, "") != "" && obj.pList != null)
             {
                 if (!string.IsNullOrWhiteSpace(obj.PtypeidList))
                 {
@@ -206,7 +219,7 @@ namespace DBUtility.PhoneInterface
                             {
                                 ','
                             };
-                            string[] array = ptypeidList.Split(separator);
+                            string[] array = ptypeidList == null ? new string[0] : ptypeidList.Split(separator);
                             for (int j = 0; j < array.Length; j++)
                             {
                                 string ptypeId = array[j];
@@ -219,10 +232,10 @@ namespace DBUtility.PhoneInterface
                 list4.Add("update dbo.T_CrSPSubContract set Status=1 where CrSPSubContractSeq='" + ComFunction.GetSbParameter56("cnn", "") + "'");
                 list4.Add("update dbo.T_CrProcessCardOutPutRepairRecordExt set IsTransaction=1 where TransactionID is not null and IsTransaction=0 and CrProcessCardOutPutRepairRecordSeq=" + ComFunction.GetSbParameter56("cnn", "") + "");
                 list4.Add("update dbo.T_CrFWInRepairOut set TranSin='" + DateTime.Now.ToString("U") + "',IsDispose=1 where CrFWInRepairOutSeq='" + ComFunction.GetSbParameter56("cnn", "") + "'");
-                list4.Add("update dbo.T_CrSPSubContractDetail set OutsourcingStatus=2,Status=2 where CrSPSubContractSeq='" + ComFunction.GetSbParameter56("cnn", "") + "' and (@Type=1 or @Type=2)");
+                list4.Add("update dbo.T_CrSPSubContractDetail set OutsourcingStatus=2,Status=2 where CrSPSubContractSeq='" + ComFunction.GetSbParameter56("cnn", "") + "'");
             }
             bool flag = ComFunction.GetqctestonoffFromWebConfig().ToString().ToLower() == "false" && ((ComFunction.GetqctestFromWebConfig().ToString().ToLower() == "false" && ComFunction.GetFLAGFromWebConfig().ToLower() == "false") || ComFunction.GetOtherFromWebConfig().ToString().ToLower() == "false");
-            if (flag)
+            if (flag && obj.pList != null)
             {
                 string text8 = string.Format("select  substring(VirtualCard,1,CHARINDEX('-',VirtualCard)-1) ProcessCardID from dbo.T_CrProcessCardOutPutProg where ProcessCardID={0} and PTypeID={1} and  VirtualCard='{2}' and  Mode=1 and CrProgramSeq is not null", new object[]
                 {
@@ -376,7 +389,7 @@ namespace DBUtility.PhoneInterface
             {
                 string text12 = string.Format("select p.CrProcessCardItemSeq, p.*,l.LocusNo,l.PartNo,l.Qty as Num,l.PtypeCode,l.Pcode,(convert(varchar(50),case when isnumeric(l.Employeeid)=1 then(select case when dbo.fn_CheckEmployee(l.Employeeid) = 0 then(select top 1 Employeeid from ERPV3IIData.dbo.vw_Employee where abbr in(select right(left(l.Employeeid, charindex('#', l.Employeeid) - 1), number from master..spt_values where type = 'p' and number <= len(l.Employeeid)) and len(Abbr) = 3 order by LeaveTotalDay desc) else Employeeid end) else null end)) Employeeid,(select case when dbo.fn_CheckEmployee(l.Employeeid)= 0 then(select top 1 abbr from ERPV3IIData.dbo.vw_Employee where abbr in (select right(left(l.Employeeid, charindex('#', l.Employeeid) - 1), number from master..spt_values where type = 'p' and number <= len(l.Employeeid)) and len(Abbr) = 3 order by LeaveTotalDay desc) else l.OpName end) OpName,dbo.fn_NoInjectionLeaveDate(l.LocusNoStartTime,l.LocusNoStopTime) InjectionLeaveDate {0} from (select p.CrProcessCardItemSeq,p.ProcessCardRecordID from dbo.T_CrProcessCardOutPutProg p join dbo.T_CrProcessCardItem s on s.CrProcessCardItemSeq = p.CrProcessCardItemSeq and p.Mode = 1 where p.ProcessCardRecordID = {1} and p.PtypeID = left(p.LetteringCode, charindex(';', p.LetteringCode) - 1) and p.Qty > 0) p left join (select CrProcessCardItemSeq,od.PtypeCode,od.Pcode,isnull(od.x_city, '') LocusNo,od.Partno,od.ProcessStartTime LocusNoStartTime,isnull(od.ProcessFinishTime, '') LocusNoStopTime,isnull(od.Qty, '') Qty,isnull(od.ManHour, '') Qty1,od.Employeeid,od.OpName FROM T_CrProcessCardItem spod INNER JOIN T_CrProcessCardOutPutProg od on spod.CrProcessCardItemSeq = od.CrProcessCardItemSeq where spod.Status != 3 and od.Mode = 1) l on p.CrProcessCardItemSeq = l.CrProcessCardItemSeq", new object[]
                 {
-                    (obj.KeyArray == null) ? "" : obj.KeyArray,
+                    SqlColumnList((obj.KeyArray == null) ? "" : obj.KeyArray),
                     SqlLiteral(ComFunction.GetSbParameter56(obj.InPtype, ""))
                 });
                 DataTable dataTable5 = this.DalSet.GetSql(DbName, text12);
@@ -402,14 +415,14 @@ namespace DBUtility.PhoneInterface
                         string text14 = " values(";
                         text14 += "convert(varchar(21),replace(replace(replace(replace(replace(ltrim(rtrim(convert(varchar(21),getdate(), 121))), ':', ''), '-', ''), '.', ''), ' ', ''), 'v', '')) + '-' + ";
                         text14 = text14 + Util.GetCityDBStr(crProcessCardItemSeq2) + ",";
-                        text14 = text14 + Util.GetCityDBStr(crProcessCardItemSeq2) + "," + dataTable5.Rows[0]["SeqID"] + ".";
+                        text14 = text14 + Util.GetCityDBStr(crProcessCardItemSeq2) + "," + dataTable5.Rows[num6]["SeqID"] + ",";
                         text14 = text14 + Util.GetCityDBStr("-") + ",'" + SqlText(dataTable5.Rows[num6]["ProcessCardID"]) + "'";
                         text14 = text14 + ",'" + SqlText(dataTable5.Rows[num6]["PTypeID"]) + "'";
                         text14 = text14 + ",'" + ((dataTable5.Rows[num6]["Qty"].ToString() == "") ? "0" : SqlText(dataTable5.Rows[num6]["Qty"])) + "'";
-                        text14 = text14 + ",'" + SqlText(dataTable5.Rows[0]["Employeeid"]) + "'";
+                        text14 = text14 + ",'" + SqlText(dataTable5.Rows[num6]["Employeeid"]) + "'";
                         text14 = text14 + ",getdate(),";
-                        text14 = text14 + "" + dataTable5.Rows[0]["Employeeid"] + "";
-                        text14 = text14 + ",getdate()," + dataTable5.Rows[0]["Employeeid"] + ",1,0,1";
+                        text14 = text14 + "" + dataTable5.Rows[num6]["Employeeid"] + "";
+                        text14 = text14 + ",getdate()," + dataTable5.Rows[num6]["Employeeid"] + ",1,0,1";
                         text14 += ",";
                         if (dataTable5.Columns.Contains("FastStartFlag"))
                         {
@@ -437,14 +450,14 @@ namespace DBUtility.PhoneInterface
                         }
                         if (dataTable5.Rows[num6]["Employeeid"].ToString().Length == 5)
                         {
-                            text14 = text14 + "'" + SqlText(dataTable5.Rows[0]["Employeeid"]) + "','" + SqlText(dataTable5.Rows[0]["Employeeid"]) + "'";
+                            text14 = text14 + "'" + SqlText(dataTable5.Rows[num6]["Employeeid"]) + "','" + SqlText(dataTable5.Rows[num6]["Employeeid"]) + "'";
                             text14 += ",";
                         }
                         if (dataTable5.Rows[num6]["Employeeid"].ToString().Length == 4)
                         {
-                            text14 = text14 + "'" + SqlText(dataTable5.Rows[0]["Employeeid"]) + "'";
+                            text14 = text14 + "'" + SqlText(dataTable5.Rows[num6]["Employeeid"]) + "'";
                             text14 += ",";
-                            text14 = text14 + "'" + SqlText(dataTable5.Rows[0]["Employeeid"]) + "'";
+                            text14 = text14 + "'" + SqlText(dataTable5.Rows[num6]["Employeeid"]) + "'";
                             text14 += ",";
                         }
                         if (dataTable5.Rows[num6]["CrProcessCardItemSeq"].ToString() != "")
@@ -472,7 +485,7 @@ namespace DBUtility.PhoneInterface
                         while (num7 < list10.Count && sql8.Rows.Count > 0)
                         {
                             parameter["Data2"] += list10[num7];
-                            if (num7 % 100 == 0 && num7 > 0)
+                            if ((num7 + 1) % 100 == 0 || num7 == list10.Count - 1)
                             {
                                 string text15 = this.DalSet.Session(DbName, "ERPV3IICfm_01", "FindTransactionPG", JsonHelper.CreateJsonParameters(parameter), 360000).FirstRowColDt("backMessage");
                                 if (text15.Length == 15)
@@ -489,7 +502,7 @@ namespace DBUtility.PhoneInterface
                         num6++;
                     }
                 }
-                if (!string.IsNullOrWhiteSpace(obj.pList[0].VirtualCard))
+                if (obj.pList != null && !string.IsNullOrWhiteSpace(obj.pList[0].VirtualCard))
                 {
                     if (Convert.ToInt32(obj.PtypeName) == 1)
                     {
