@@ -193,6 +193,7 @@ namespace DBUtility.PhoneInterface
             mydictBook3.Add("B3Value19", CodeValue.nNumDeci);
             mydictBook3.Add("B3Value19Name", "");
             DataRow drBook3 = JArryAction.AddOneRow("Book3_Table", mydictBook3);
+            dtPtype = drBook3.Table.Clone();
             dtPtype.ImportRow(drBook3);
 
             mydict.Add("sID", "");
@@ -586,6 +587,8 @@ namespace DBUtility.PhoneInterface
                     string strsql = "select nTempled_ from objpal_table where nbillobj_=33 and ntype_=59 and nobjID_=30503 and nuserID_=" + post.USERIDCORE + "";
                     strbarcode = createBarcodeType(dtPtype.Rows[0], DBUtilitySQLserver.getstringDataset(DBUtilitySQLserver.replaceDBName(DbName), strsql));
                     dtPtype.Rows[0]["sBarCode"] = strbarcode;
+                    DSetInsertUpdataClass.UpdateDSetNoLogFasterDIYHC(DSetChange(DbName, dtPtype), DbName, "Ptype", "Ptype_Table", "");
+                    col = strbarcode;
                     DBToExcelClass.loadAmUserTable(DbName, bookClass.getVInterID(dtPtype.Rows[0]["sID"].ToString()), 30503, 39499);
                 }
             }
