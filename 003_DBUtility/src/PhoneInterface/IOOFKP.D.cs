@@ -78,9 +78,9 @@ namespace DBUtility.PhoneInterface
             // Parameter keys must be unique; Dictionary.Add throws on a repeated key. StypeId and
             // Operatorid are never passed to the query.
             MyDic.Add("Cmode", Cmode);
-            // Both CloseDate bounds receive the same monthbgn value.
+            // CloseDate1 receives monthbgn and CloseDate2 receives monthend.
             MyDic.Add("CloseDate1", monthbgn);
-            MyDic.Add("CloseDate2", monthbgn);
+            MyDic.Add("CloseDate2", monthend);
             dt = ProcedureExecutor.Execute(Holder0552.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1416794), dt, MyDic));
             return dt;
         }
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
             monthbgn = GetMonthStr(ref monthend, "2015-07-01");
             MyDic.Add("Cmode", Cmode);
             MyDic.Add("CloseDate1", monthbgn);
-            MyDic.Add("CloseDate2", monthbgn);
+            MyDic.Add("CloseDate2", monthend);
             dt = ProcedureExecutor.Execute(Holder0552.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1554083), dt, MyDic));
             return dt;
         }
