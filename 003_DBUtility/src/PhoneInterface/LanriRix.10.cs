@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
 		/// <param name="BeginDate">开始统计时间</param>
 		public DataTable GetBeforeyingfu(string DbName, string BTypeID_, string BeginDate)
 		{
-			string[] M_ParaValue = { "{0}..P_RP_DRABEVO_SumArrearageRecords '1','", BTypeID_, "','3','", BeginDate, "','1','C'" };
+			string[] M_ParaValue = { "{0}..P_RP_DRABEVO_SumArrearageRecords '1','", SqlText(BTypeID_), "','3','", SqlText(BeginDate), "','1','C'" };
 			string Sql_ = string.Concat(M_ParaValue);
 			DataTable dt_sum = new DataTable();
 			dt_sum = DbHelperSQLCommon.Query(DbName, Sql_, dt_sum);
@@ -60,8 +60,8 @@ namespace DBUtility.PhoneInterface
 			strSql.Append("  AND (ABS(VT.InitBalance) > 0.001) ");
 			strSql.Append("  AND VT.InitBalance <> 0 ");
 			strSql.Append("  AND VT.InitDate IS NOT NULL ");
-			strSql.Append(" AND VT.InitDate BETWEEN '" + starttime + "' AND '" + endtime + "' ");
-			strSql.Append(" AND VT.BTypeID IN (" + BTypeID_ + ") ");
+			strSql.Append(" AND VT.InitDate BETWEEN '" + SqlText(starttime) + "' AND '" + SqlText(endtime) + "' ");
+			strSql.Append(" AND VT.BTypeID IN (" + ToIdList(BTypeID_) + ") ");
 			strSql.Append(" UNION ALL ");
 			strSql.Append(" SELECT V.FullName, V.BTypeBalanceCompany AS BalanceCompany, V.MobilePhone ,V.BtypeKindString, '' AS Description, '' AS FullAddress ");
 			strSql.Append("  ,V.BillDate AS CreateTime ,'' AS LastBYWXRQ, V.BTypeID, V.BranchID ,V.SManID ,'' AS LastBYQKRQ  ");
@@ -74,8 +74,8 @@ namespace DBUtility.PhoneInterface
 			strSql.Append(" INNER JOIN {0}..VIW_WJSheet B ON V.BTypeID = B.OwnerID ");
 			strSql.Append(" WHERE V.Status IN ('1') AND B.Status IN ('1') ");
 			strSql.Append(" AND B.PayType in (0,3,11,13,14,17,18,19,20,21,22) ");
-			strSql.Append(" AND V.BillDate BETWEEN '" + starttime + "' AND '" + endtime + "' ");
-			strSql.Append(" AND V.BTypeID IN (" + BTypeID_ + ") ");
+			strSql.Append(" AND V.BillDate BETWEEN '" + SqlText(starttime) + "' AND '" + SqlText(endtime) + "' ");
+			strSql.Append(" AND V.BTypeID IN (" + ToIdList(BTypeID_) + ") ");
 			strSql.Append(" GROUP BY V.FullName ,V.BTypeBalanceCompany ,V.MobilePhone ,V.BtypeKindString , V.BillDate ,V.BTypeID ,V.BranchID ,V.SManID ,V.mailaddress ");
 			strSql.Append(" UNION ALL ");
 			strSql.Append(" SELECT VT.FullName ,VT.BalanceCompany ,VT.MobilePhone   ,VT.BtypeKindString ,VT.Description ,VT.FullAddress ,VT.CreateTime ,'' AS LastBYWXRQ ");
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
 			strSql.Append("  ,0 AS BalanceBankOtherAmount   ,0 AS BalanceReceive   ,0 AS BalanceAmount   ,CONVERT(datetime, VT.InitDate) AS LastBYGHRQ ,VT.mailaddress ,0 AS isold ");
 			strSql.Append(" FROM {0}..VIW_BaseBuss VT ");
 			strSql.Append("  WHERE VT.Status IN ('1') ");
-			strSql.Append(" AND VT.CreateTime BETWEEN '" + starttime + "' AND '" + endtime + "'");
+			strSql.Append(" AND VT.CreateTime BETWEEN '" + SqlText(starttime) + "' AND '" + SqlText(endtime) + "'");
 			strSql.Append(" ) B ");
 			strSql.Append(" GROUP BY B.FullName ,B.BalanceCompany ,B.MobilePhone ,B.BtypeKindString ,B.Description ,B.FullAddress ,B.CreateTime ,B.BTypeID ,B.BranchID ,B.SManID ,B.mailaddress ,B.isold ");
 			strSql.Append(" ) VT ");
