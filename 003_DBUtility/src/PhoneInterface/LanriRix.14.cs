@@ -117,20 +117,20 @@ namespace DBUtility.PhoneInterface
             builder.Append(" AND SM.Checked>0 " + eTypePower);
             string[] dateParts = new string[7];
             dateParts[0] = " AND SM.BillDate>='";
-            dateParts[1] = BeginDate;
+            dateParts[1] = EscapeSqlAndBackslash(BeginDate);
             dateParts[2] = "' AND SM.BillDate<='";
-            dateParts[3] = EndDate;
+            dateParts[3] = EscapeSqlAndBackslash(EndDate);
             dateParts[4] = "' AND SM.PTypeID='";
-            dateParts[5] = PTypeID_;
+            dateParts[5] = EscapeSqlAndBackslash(PTypeID_);
             dateParts[6] = "' ";
             builder.Append(string.Concat(dateParts));
             string[] typeParts = new string[7];
             typeParts[0] = " AND SM.KTypeID='";
-            typeParts[1] = KTypeID_;
+            typeParts[1] = EscapeSqlAndBackslash(KTypeID_);
             typeParts[2] = "' AND SM.DTypeID='";
-            typeParts[3] = DTypeID_;
+            typeParts[3] = EscapeSqlAndBackslash(DTypeID_);
             typeParts[4] = "' AND SM.ETypeID='";
-            typeParts[5] = ETypeID;
+            typeParts[5] = EscapeSqlAndBackslash(ETypeID);
             typeParts[6] = "' ";
             builder.Append(string.Concat(typeParts));
             object[] firstSourceParts = new object[5];
@@ -154,9 +154,14 @@ namespace DBUtility.PhoneInterface
             bTypeParts[3] = BTypeID_;
             bTypeParts[4] = " ";
             bTypeParts[5] = bTypePower;
-            bTypeParts[6] = sortField;
+            bTypeParts[6] = sortField == "" ? "" : " ORDER BY " + sortField;
             builder.Append(string.Concat(bTypeParts));
             return GetSaleReport(DBMySql.ContextDSNMySql(DbName), builder.ToString(), result);
+        }
+
+        private static string EscapeSqlAndBackslash(string value)
+        {
+            return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
         }
     }
 }
