@@ -158,7 +158,7 @@ namespace DBUtility.PhoneInterface
                     talist[IntConstants.GetIndex(218156)] = StringTable.GetString(3626);
                     talist[IntConstants.GetIndex(218160)] = IfSort;
                     talist[IntConstants.GetIndex(218164)] = StringTable.GetString(2190063);
-                    talist[IntConstants.GetIndex(218168)] = EndDate;
+                    talist[IntConstants.GetIndex(218168)] = EscapeSqlText(EndDate);
                     talist[IntConstants.GetIndex(218172)] = StringTable.GetString(4546);
                     talist[IntConstants.GetIndex(218176)] = Ph;
                     talist[IntConstants.GetIndex(218180)] = StringTable.GetString(2190094);
@@ -197,9 +197,9 @@ namespace DBUtility.PhoneInterface
 
                 string[] dateWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(218240));
                 dateWhere[IntConstants.GetIndex(218244)] = StringTable.GetString(1546783);
-                dateWhere[IntConstants.GetIndex(218248)] = BeginDate;
+                dateWhere[IntConstants.GetIndex(218248)] = EscapeSqlText(BeginDate);
                 dateWhere[IntConstants.GetIndex(218252)] = StringTable.GetString(1544110);
-                dateWhere[IntConstants.GetIndex(218256)] = EndDate;
+                dateWhere[IntConstants.GetIndex(218256)] = EscapeSqlText(EndDate);
                 dateWhere[IntConstants.GetIndex(218260)] = StringTable.GetString(2191712);
                 dateWhere[IntConstants.GetIndex(218264)] = KTypeID_;
                 dateWhere[IntConstants.GetIndex(218268)] = StringTable.GetString(2079060);
@@ -212,9 +212,9 @@ namespace DBUtility.PhoneInterface
 
                 string[] codeWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(218292));
                 codeWhere[IntConstants.GetIndex(218296)] = StringTable.GetString(2079109);
-                codeWhere[IntConstants.GetIndex(218300)] = BillCode;
+                codeWhere[IntConstants.GetIndex(218300)] = EscapeSqlText(BillCode);
                 codeWhere[IntConstants.GetIndex(218304)] = StringTable.GetString(2191763);
-                codeWhere[IntConstants.GetIndex(218308)] = Comment;
+                codeWhere[IntConstants.GetIndex(218308)] = EscapeSqlText(Comment);
                 codeWhere[IntConstants.GetIndex(218312)] = StringTable.GetString(1324400);
                 codeWhere[IntConstants.GetIndex(218316)] = ZTSql;
                 StringBuilderAppender.Append(str, StringJoiner.Join(codeWhere));

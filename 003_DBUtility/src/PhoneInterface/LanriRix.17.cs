@@ -11,6 +11,10 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder stringBuilder = Jonquil.Create();
+            BillCode = SqlText(BillCode);
+            Comment = SqlText(Comment);
+            BeginDate = SqlText(BeginDate);
+            EndDate = SqlText(EndDate);
             string sortText = "";
             if (SortID != null)
             {

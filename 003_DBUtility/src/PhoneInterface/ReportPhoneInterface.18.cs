@@ -14,6 +14,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID,string PTypeID_)
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BillCode = EscapeSql(BillCode); Comment = EscapeSql(Comment); BeginDate = EscapeSql(BeginDate); EndDate = EscapeSql(EndDate);
             StringBuilder sbSql = Jonquil.Create();
             string KRQ_ = "";
             if (SortID != null)

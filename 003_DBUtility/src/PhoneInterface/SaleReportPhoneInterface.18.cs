@@ -11,6 +11,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
             getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BillCode = SqlText(BillCode); Comment = SqlText(Comment); BeginDate = SqlText(BeginDate); EndDate = SqlText(EndDate);
             StringBuilder sb = new StringBuilder();
             string strOrder = "";
             if (SortID != null)
