@@ -200,7 +200,7 @@ namespace DBUtility.PhoneInterface
                     if (!string.IsNullOrEmpty(gr.Rows[num][StringTable.GetString(1224035)].ToString().Trim()))
                     {
                         Bitmap bp = (Bitmap)Image.FromStream(new MemoryStream(Convert.FromBase64String(gr.Rows[num][StringTable.GetString(1224035)].ToString().Trim())));
-                        string svd = string.Concat(Environment.CurrentDirectory, StringTable.GetString(1224046));
+                        string svd = string.Concat(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar), StringTable.GetString(1224046));
                         if (!Directory.Exists(svd))
                         {
                             Directory.CreateDirectory(svd);
@@ -232,7 +232,7 @@ namespace DBUtility.PhoneInterface
                         }
                         bp.Save(savePath);
                         bp.Dispose();
-                        FileStream filed = new FileStream(filename, FileMode.Open);
+                        FileStream filed = new FileStream(savePath, FileMode.Open);
                         byte[] image = new byte[checked((int)filed.Length)];
                         image = new BinaryReader(filed).ReadBytes(Convert.ToInt32(filed.Length));
                         filed.Close();

@@ -299,7 +299,7 @@ namespace DBUtility.PhoneInterface
                         if (!string.IsNullOrEmpty(dt.Rows[j][StringTable.GetString(1224035)].ToString().Trim()))
                         {
                             Bitmap bmp = (Bitmap)Image.FromStream(new MemoryStream(Convert.FromBase64String(dt.Rows[j][StringTable.GetString(1224035)].ToString().Trim())));
-                            string dir = string.Concat(Directory.GetCurrentDirectory(), StringTable.GetString(1224046));
+                            string dir = string.Concat(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar), StringTable.GetString(1224046));
                             if (!Directory.Exists(dir))
                             {
                                 DirectoryInfo di = Directory.CreateDirectory(dir);
@@ -312,11 +312,11 @@ namespace DBUtility.PhoneInterface
                                 u.PName.Replace(StringTable.GetString(313), ""),
                                 StringTable.GetString(1224127)
                             });
-                            string relName = string.Concat(StringTable.GetString(1224136), u.PUserCode.Replace(StringTable.GetString(313), ""), u.PName.Replace(StringTable.GetString(313), ""), StringTable.GetString(1224127));
+                            string relName = string.Concat(StringTable.GetString(1224136), Path.GetFileName(u.PUserCode.Replace(StringTable.GetString(313), "")), Path.GetFileName(u.PName.Replace(StringTable.GetString(313), "")), StringTable.GetString(1224127));
                             bmp.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, relName));
                             bmp.Dispose();
                             byte[] bytes;
-                            using (FileStream fs = new FileStream(fileName, FileMode.Open))
+                            using (FileStream fs = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, relName), FileMode.Open))
                             {
                                 bytes = new byte[(int)fs.Length];
                                 bytes = new BinaryReader(fs).ReadBytes(Convert.ToInt32(fs.Length));
