@@ -8,6 +8,8 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetProcurementGoodsStat(string DbName, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID, string KTypeID_, string STypeID_, string DTypeID_, int j, string UserId)
 		{
 			Fuchsia.Load(this, DbName, UserId, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
+			UserId = EscapeSqlLiteral(UserId); BeginDate = EscapeSqlLiteral(BeginDate); EndDate = EscapeSqlLiteral(EndDate); PTypeID_ = EscapeSqlLiteral(PTypeID_);
+			BTypeID_ = EscapeSqlLiteral(BTypeID_); KTypeID_ = EscapeSqlLiteral(KTypeID_); ETypeID = EscapeSqlLiteral(ETypeID); DTypeID_ = EscapeSqlLiteral(DTypeID_);
 			DataTable @null = SharedSlot139.CreateTable();
 			StringBuilder stringBuilder = Jonquil.Create();
 			string text = "";

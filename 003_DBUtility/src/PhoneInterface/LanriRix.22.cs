@@ -52,8 +52,8 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    strWhere1 = SentinelHolder013.Format(StringTable.GetString(2584138), UserId, StringTable.GetString(75));
-                    strWhere5 = SentinelHolder013.Format(StringTable.GetString(1332501), UserId, StringTable.GetString(3626));
+                    strWhere1 = SentinelHolder013.Format(StringTable.GetString(2584138), SqlText(UserId), StringTable.GetString(75));
+                    strWhere5 = SentinelHolder013.Format(StringTable.GetString(1332501), SqlText(UserId), StringTable.GetString(3626));
                 }
 
                 if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
@@ -62,11 +62,11 @@ namespace DBUtility.PhoneInterface
                 }
                 else if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
                 {
-                    strWhere2 = SentinelHolder013.Format(StringTable.GetString(1418852), UserId, StringTable.GetString(150322));
+                    strWhere2 = SentinelHolder013.Format(StringTable.GetString(1418852), SqlText(UserId), StringTable.GetString(150322));
                 }
                 else
                 {
-                    string[] sb = new string[] { StringTable.GetString(1418975), UserId, StringTable.GetString(1335565), UserId, StringTable.GetString(1325601) };
+                    string[] sb = new string[] { StringTable.GetString(1418975), SqlText(UserId), StringTable.GetString(1335565), SqlText(UserId), StringTable.GetString(1325601) };
                     strWhere2 = StringJoiner.Join(sb);
                 }
 
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     strWhere3 = StringTable.GetString(1335602);
-                    strWhere6 = SentinelHolder013.Format(StringTable.GetString(1335717), UserId, StringTable.GetString(3626));
+                    strWhere6 = SentinelHolder013.Format(StringTable.GetString(1335717), SqlText(UserId), StringTable.GetString(3626));
                 }
             }
 
@@ -89,27 +89,27 @@ namespace DBUtility.PhoneInterface
             StringBuilderAppender.Append(strSql, StringTable.GetString(1420825));
             StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1334322), strWhere1, StringTable.GetString(2585506)));
 
-            object[] o = { StringTable.GetString(2585688), PTypeID_, StringTable.GetString(1287715), j, StringTable.GetString(2585761) };
+            object[] o = { StringTable.GetString(2585688), SqlText(PTypeID_), StringTable.GetString(1287715), j, StringTable.GetString(2585761) };
             StringBuilderAppender.Append(strSql, ScopedHolder093.Join(o));
             StringBuilderAppender.Append(strSql, StringTable.GetString(2585834));
 
             string[] oo = new string[] { StringTable.GetString(2586036), strWhere3, StringTable.GetString(2586236), strWhere2, StringTable.GetString(2586261), strWhere6 };
             StringBuilderAppender.Append(strSql, StringJoiner.Join(oo));
 
-            string[] dates = new string[] { StringTable.GetString(2586507), BeginDate, StringTable.GetString(1510496), EndDate, StringTable.GetString(1627505), BTypeID_, StringTable.GetString(102952) };
+            string[] dates = new string[] { StringTable.GetString(2586507), SqlText(BeginDate), StringTable.GetString(1510496), SqlText(EndDate), StringTable.GetString(1627505), SqlText(BTypeID_), StringTable.GetString(102952) };
             StringBuilderAppender.Append(strSql, StringJoiner.Join(dates));
 
-            string[] types = new string[] { StringTable.GetString(1416336), KTypeID_, StringTable.GetString(1416379), ETypeID, StringTable.GetString(2516049), DTypeID_, StringTable.GetString(166666) };
+            string[] types = new string[] { StringTable.GetString(1416336), SqlText(KTypeID_), StringTable.GetString(1416379), SqlText(ETypeID), StringTable.GetString(2516049), SqlText(DTypeID_), StringTable.GetString(166666) };
             StringBuilderAppender.Append(strSql, StringJoiner.Join(types));
 
-            object[] stockPart = { StringTable.GetString(1421947), PTypeID_, StringTable.GetString(1287715), j, StringTable.GetString(192957) };
+            object[] stockPart = { StringTable.GetString(1421947), SqlText(PTypeID_), StringTable.GetString(1287715), j, StringTable.GetString(192957) };
             StringBuilderAppender.Append(strSql, ScopedHolder093.Join(stockPart));
 
-            object[] amountPart = { StringTable.GetString(2586586), PTypeID_, StringTable.GetString(1287715), j, StringTable.GetString(2586659) };
+            object[] amountPart = { StringTable.GetString(2586586), SqlText(PTypeID_), StringTable.GetString(1287715), j, StringTable.GetString(2586659) };
             StringBuilderAppender.Append(strSql, ScopedHolder093.Join(amountPart));
             StringBuilderAppender.Append(strSql, StringTable.GetString(2214443));
 
-            string[] tail = new string[] { StringTable.GetString(2002429), PTypeID_, StringTable.GetString(2586712), PTypeID_, StringTable.GetString(2586747), strWhere5, strWhere4 };
+            string[] tail = new string[] { StringTable.GetString(2002429), SqlText(PTypeID_), StringTable.GetString(2586712), SqlText(PTypeID_), StringTable.GetString(2586747), strWhere5, strWhere4 };
             StringBuilderAppender.Append(strSql, StringJoiner.Join(tail));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);

@@ -21,6 +21,8 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetProcurementGoodsStat(string DbName, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID, string KTypeID_, string STypeID_, string DTypeID_, int j, string UserId)
         {
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            UserId = EscapeSql(UserId); BeginDate = EscapeSql(BeginDate); EndDate = EscapeSql(EndDate); PTypeID_ = EscapeSql(PTypeID_);
+            BTypeID_ = EscapeSql(BTypeID_); KTypeID_ = EscapeSql(KTypeID_); ETypeID = EscapeSql(ETypeID); DTypeID_ = EscapeSql(DTypeID_);
             DataTable dt = new DataTable();
             StringBuilder strSql1 = new StringBuilder();
             string strWPType = "";

@@ -11,6 +11,8 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetProcurementGoodsStat(string DbName, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID, string KTypeID_, string STypeID_, string DTypeID_, int j, string UserId)
         {
             Fuchsia.Load(this, DbName, UserId, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
+            UserId = SqlText(UserId); BeginDate = SqlText(BeginDate); EndDate = SqlText(EndDate); PTypeID_ = SqlText(PTypeID_);
+            BTypeID_ = SqlText(BTypeID_); KTypeID_ = SqlText(KTypeID_); ETypeID = SqlText(ETypeID); DTypeID_ = SqlText(DTypeID_);
             DataTable dataTable = new DataTable();
             StringBuilder stringBuilder = new StringBuilder();
             string productRightSql = "";
