@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
             StrSql.Append(" c.FNumber as CustNum2,c.FName as CustName2,");
             StrSql.Append(" Province.FDesc as ProvinceName,Department.FDesc as DepartmentName,icbillentry.FSecCoefficient, ");
             StrSql.Append(" d.FNumber AS UnitGroupNum,icbillentry.MnuAddtionNote,icbillentry.FUOMAddtion,icitem.FShortNum,");
-            StrSql.Append(" Operator.FName AS OperatorName,l.FName as unitname,icitem.Isentrust,entrustname=isnull((Select fname From t_icitem Where fitemid=icitem.entrustid),''),hamtAmt=0,lownumflag=(WHEN ICBillEntry.FSaleStyle=2 THEN '是' ELSE '否' END), finishnotereason =  (  SELECT FREASON FROM CF_OWNER.T_SAL_FINISHNOTE WHERE FENTRYID=ICBillEntry.FENTRYID  AND FINTERID=ICBillEntry.FINTERID)");
+            StrSql.Append(" Operator.FName AS OperatorName,l.FName as unitname,icitem.Isentrust,entrustname=isnull((Select fname From t_icitem Where fitemid=icitem.entrustid),''),hamtAmt=0,lownumflag=(CASE WHEN ICBillEntry.FSaleStyle=2 THEN '是' ELSE '否' END), finishnotereason =  (  SELECT FREASON FROM CF_OWNER.T_SAL_FINISHNOTE WHERE FENTRYID=ICBillEntry.FENTRYID  AND FINTERID=ICBillEntry.FINTERID)");
             StrSql.Append(" FROM ICBillEntry ");
             StrSql.Append(" INNER JOIN ICITEM ON ICBILLENTRY.FItemID=ICITEM.FItemID " + EMPName + " LEFT JOIN ICITEM l ON ICBILLENTRY.FUnitID=l.FItemID ");
             StrSql.Append(" INNER JOIN ICUNITGROUP d ON ICITEM.FUnitGroupID=d.FUnitGroupID ");
