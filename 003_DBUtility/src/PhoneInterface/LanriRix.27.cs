@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string[] strParams = { "[BackSysTbl", SqlName(Loginid), "Account].dbo.[T_Depot", SqlName(Loginid), "] " };
+                string[] strParams = { "[BackSysTbl", SqlName(Loginid), "Account].dbo." };
                 BackSysDbName = string.Concat(strParams);
             }
 
