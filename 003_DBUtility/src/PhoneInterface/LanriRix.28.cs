@@ -195,6 +195,31 @@ namespace DBUtility.PhoneInterface
                 _strwhere = _strwhere + " and VipCardPhone like '%" + EscapeSql(VipCardPhone) + "%'";
             }
 
+            if (Modules.MyStrIsNullOrEmpty(BeginDate) == false)
+            {
+                _strwhere = _strwhere + " and p.iupTime >= '" + EscapeSql(BeginDate) + "'";
+            }
+
+            if (Modules.MyStrIsNullOrEmpty(EndDate) == false)
+            {
+                _strwhere = _strwhere + " and p.iupTime <= '" + EscapeSql(EndDate) + "'";
+            }
+
+            if (Modules.MyStrIsNullOrEmpty(STypeID_) == false)
+            {
+                _strwhere = _strwhere + " and p.STypeID='" + EscapeSql(STypeID_) + "'";
+            }
+
+            if (Modules.MyStrIsNullOrEmpty(CardType) == false)
+            {
+                _strwhere = _strwhere + " and p.VipCardKind='" + EscapeSql(CardType) + "'";
+            }
+
+            if (Modules.MyStrIsNullOrEmpty(CardZT) == false)
+            {
+                _strwhere = _strwhere + " and p.FlagID='" + EscapeSql(CardZT) + "'";
+            }
+
 
             #endregion
 
