@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            procedureName = @"p_GetVipCardConsumerList" + p9 + "" + p9;
+            procedureName = @"p_GetVipCardConsumerList" + p9;
             data = SQLHelper.Query(DbName, procedureName).Tables[0];
             return data;
         }
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             dict.Add("@wh", "");
             dict.Add("@BTypeID", "39499");
             dict.Add("@LoginID", LoginID);
-            return SQLHelper.ExecuteDataTable(DbName, sql, dt, dict);
+            return SQLHelper.ExecuteDataTable(DbName, string.Format(sql, ""), dt, dict);
         }
         #endregion
 
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
             dict.Add("@PNum", "");
             dict.Add("@KTypeID", KTypeID_);
             dict.Add("@PTypeID_", PTypeID_);
-            dict.Add("@SID", PTypeID_);
+            dict.Add("@SID", STypeID_);
             dict.Add("@LoginID", UserId);
             dict.Add("@wh", wh);
             DataTable data = new DataTable();
@@ -161,7 +161,7 @@ namespace DBUtility.PhoneInterface
             parameter[4] = new SqlParameter("@STypeID", SqlDbType.VarChar);
             parameter[4].Value = "14197";
             parameter[5] = new SqlParameter("@BillIndexType", SqlDbType.VarChar);
-            parameter[5].Value = BillNumberId;
+            parameter[5].Value = BillIndexType;
             statusTable = SQLHelper.p_RunProcedure(DbName, @"p_PControl_PrInventory_ApiHH2", parameter, statusTable);
             if (statusTable.Rows.Count > 3)
             {
@@ -202,7 +202,7 @@ namespace DBUtility.PhoneInterface
                 array1[4] = new SqlParameter("@STypeID", SqlDbType.VarChar);
                 array1[4].Value = "39499";
                 array1[5] = new SqlParameter("@BillIndexType", SqlDbType.VarChar);
-                array1[5].Value = BillNumberId;
+                array1[5].Value = BillType;
 
                 if (SQLHelper.p_RunProcedure(DbName, @"p_PControl_PrInventory_ApiHH2", array1))
                 {
