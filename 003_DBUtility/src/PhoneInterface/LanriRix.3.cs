@@ -158,9 +158,8 @@ namespace DBUtility.PhoneInterface
             {
                 strSql.Append(" and OutVchCode='" + (vchcode ?? "").Replace("'", "''") + "' ");
             }
-            // Starts as true and is only ever set to true, so the result is true whatever the
-            // count is.
-            bool issuccess = true;
+            // Starts as false and is set to true only when the count is positive.
+            bool issuccess = false;
             DataTable bidws = DBHelperSQLite.Query(SQLiteHelper.GetConnection(DbName), strSql.ToString()).Tables[0];
             if (bidws.Rows.Count > 0)
             {
@@ -192,9 +191,8 @@ namespace DBUtility.PhoneInterface
             {
                 strSql.Append(" and FVchCode='" + (vchcode ?? "").Replace("'", "''") + "' ");
             }
-            // Starts as true and is only ever set to true, so the result is true whatever the
-            // count is.
-            bool issuccess = true;
+            // Starts as false and is set to true only when the count is positive.
+            bool issuccess = false;
             DataTable bidws = DBHelperSQLite.Query(SQLiteHelper.GetConnection(DbName), strSql.ToString()).Tables[0];
             if (bidws.Rows.Count > 0)
             {
@@ -240,8 +238,8 @@ namespace DBUtility.PhoneInterface
             parameter.Add("pbillnumberid", "null");
             parameter.Add("pAreaPS", "null");
             parameter.Add("pTypeof", "null");
-            // StypeId is accepted but never used; an empty string is always sent instead.
-            parameter.Add("pStypeId", "");
+            // StypeId is sent as the shop type filter; a null value is sent as an empty string.
+            parameter.Add("pStypeId", StypeId ?? "");
             parameter.Add("pOperatorid", Operatorid);
             // The procedure name and parameter names must match SP_PDASearch_Inout exactly as
             // SQLiteHelper expects them.
@@ -279,7 +277,7 @@ namespace DBUtility.PhoneInterface
             parameter.Add("pbillnumberid", "null");
             parameter.Add("pAreaPS", "null");
             parameter.Add("pTypeof", "null");
-            parameter.Add("pStypeId", "");
+            parameter.Add("pStypeId", StypeId ?? "");
             parameter.Add("pOperatorid", Operatorid);
             dtinfo = SQLiteHelper.ExecuteProcToDataTable(SQLiteHelper.GetConnection(DbName), "SP_PDASearch_Inout", dtinfo, parameter);
             return dtinfo;
