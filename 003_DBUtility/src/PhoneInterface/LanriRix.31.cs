@@ -54,9 +54,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] strArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(245088));
                     strArr[IntConstants.GetIndex(245092)] = StringTable.GetString(2607226);
-                    strArr[IntConstants.GetIndex(245096)] = CardNoExtractor.Get(back);
+                    strArr[IntConstants.GetIndex(245096)] = EscapeSql(CardNoExtractor.Get(back));
                     strArr[IntConstants.GetIndex(245100)] = StringTable.GetString(2607325);
-                    strArr[IntConstants.GetIndex(245104)] = CardNoConverter.Get(back);
+                    strArr[IntConstants.GetIndex(245104)] = EscapeSql(CardNoConverter.Get(back));
                     strArr[IntConstants.GetIndex(245108)] = StringTable.GetString(151464);
                     string sql = StringJoiner.Join(strArr);
                     DataTable resultTab = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(245112));
@@ -85,6 +85,11 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBtypeSignData(string DbName, string BeginTime, string EndTime, string EtypeId, string BtypeId, string loginid)
         {
             DataTable dt = SharedSlot139.CreateTable();
+            BeginTime = EscapeSql(BeginTime);
+            EndTime = EscapeSql(EndTime);
+            EtypeId = EscapeSql(EtypeId);
+            BtypeId = EscapeSql(BtypeId);
+            loginid = EscapeSql(loginid);
 
             StringBuilder sb = Jonquil.Create();
             string value1 = "";
@@ -161,6 +166,11 @@ namespace DBUtility.PhoneInterface
         public override DataTable LookBTypeNote(string DbName, string LoginID, string BTypeID, string BeginDate, string EndDate, string State, string UserID)
         {
             DataTable dt = SharedSlot139.CreateTable();
+            BTypeID = EscapeSql(BTypeID);
+            UserID = EscapeSql(UserID);
+            BeginDate = EscapeSql(BeginDate);
+            EndDate = EscapeSql(EndDate);
+            State = EscapeSql(State);
             string sql = "";
             if (Holder028.IsEqual(SingletonHolder116.ToText(BTypeID), ""))
             {

@@ -64,6 +64,11 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBtypeSignData(string DbName, string BeginTime, string EndTime, string EtypeId, string BtypeId, string loginid)
         {
             DataTable dt = new DataTable();
+            BeginTime = EscapeSql(BeginTime);
+            EndTime = EscapeSql(EndTime);
+            EtypeId = EscapeSql(EtypeId);
+            BtypeId = EscapeSql(BtypeId);
+            loginid = EscapeSql(loginid);
             StringBuilder strSql = new StringBuilder();
             string where = "";
             string wherecontrol = "";
@@ -109,6 +114,11 @@ namespace DBUtility.PhoneInterface
         public override DataTable LookBTypeNote(string DbName, string LoginID, string BTypeID, string BeginDate, string EndDate, string State, string UserID)
         {
             DataTable dt = new DataTable();
+            BTypeID = EscapeSql(BTypeID);
+            UserID = EscapeSql(UserID);
+            BeginDate = EscapeSql(BeginDate);
+            EndDate = EscapeSql(EndDate);
+            State = EscapeSql(State);
             string where = "";
             if (BTypeID.ToString() != "")
             {
