@@ -27,6 +27,11 @@ namespace DBUtility.PhoneInterface
             EndDate = EscapeSql(EndDate);
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
+            UserID = EscapeSql(UserID);
+            JHBeginDate = EscapeSql(JHBeginDate);
+            JHEndDate = EscapeSql(JHEndDate);
+            PTypeID_ = EscapeSql(PTypeID_);
+
             BNum = StringTable.GetString(12982);
             KNum = StringTable.GetString(12982);
             ENum = StringTable.GetString(12982);
