@@ -17,6 +17,7 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
+            BTypeID_ = ToIdList(BTypeID_);
 
             string startColumn = "";
             string endColumn = "";
@@ -34,10 +35,10 @@ namespace DBUtility.PhoneInterface
 
             //主sql
             strSql.Append(" SELECT A.BrandName,");
-            strSql.Append(" SUM(B.DateNum_Complete2) AS Complete2,");
-            strSql.Append(" SUM(B.DateNum_Complete3) AS Complete3 ");
+            strSql.Append(" SUM(B.Complete2) AS Complete2,");
+            strSql.Append(" SUM(B.Complete3) AS Complete3 ");
             strSql.Append(" FrOM BrandInfo AS A,");
-            strSql.Append(" ( SELECT BID,");
+            strSql.Append(" ( SELECT TOP 100 PERCENT BID,");
             strSql.Append(" " + startColumn + " SUM(DateNum_Complete2) AS Complete2, SUM(DateNum_Complete3) AS Complete3 FROM DataCount_ExportPhone");
             strSql.Append(" WHERE SalerNo IS NOT NULL AND SalerNo<>'' AND SalerNo<>'无' AND SalerNo<>'-' AND BID IN (" + BTypeID_ + ") AND PhoneType=" + j + " ");
             strSql.Append(" Group By BID" + endColumn + " )AS B WHERE A.BrandID=B.BID");
@@ -67,7 +68,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                sumColumn = "SUM(B.DateNum_Complete" + BTypeID_ + ")";
+                sumColumn = "SUM(B.Complete" + int.Parse(BTypeID_) + ")";
             }
             if (UserId == "0")
             {
@@ -82,10 +83,10 @@ namespace DBUtility.PhoneInterface
 
             //品牌表
             strSql.Append(" SELECT A.BrandName,");
-            strSql.Append(" SUM(B.DateNum_Complete2) AS Complete2,");
-            strSql.Append(" SUM(B.DateNum_Complete3) AS Complete3 ");
+            strSql.Append(" SUM(B.Complete2) AS Complete2,");
+            strSql.Append(" SUM(B.Complete3) AS Complete3 ");
             strSql.Append(" FROM BrandInfo AS A, (");
-            strSql.Append(" SELECT BID,");
+            strSql.Append(" SELECT TOP 100 PERCENT BID,");
             strSql.Append(" " + startColumn + " SUM(DateNum_Complete2) AS Complete2,");
             strSql.Append(" SUM(DateNum_Complete3) AS Complete3 FROM DataCount_ExportPhone WHERE SalerNo IS NOT NULL AND SalerNo<>'' AND SalerNo<>'无' AND SalerNo<>'-'");
             strSql.Append(" Group By BID" + endColumn + " )AS B WHERE A.BrandID=B.BID");
@@ -95,5 +96,15 @@ namespace DBUtility.PhoneInterface
             return DBUtility.SQLDatabase.Query(WebSiteFuction.ConnectionStringList(DbName), strSql.ToString(), dt);
         }
         #endregion
+
+        private static string ToIdList(string ids)
+        {
+            string[] parts = ids.Split(',');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                parts[i] = int.Parse(parts[i].Trim()).ToString();
+            }
+            return string.Join(",", parts);
+        }
     }
 }
