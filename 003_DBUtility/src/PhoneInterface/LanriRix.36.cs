@@ -12,6 +12,9 @@ namespace DBUtility.PhoneInterface
         public override DataTable JsonGetWeifang(string DbName, string ename, string bdate, string edate)
         {
             string js = "";
+            ename = EscapeSql(ename);
+            bdate = EscapeSql(bdate);
+            edate = EscapeSql(edate);
             string sql = StringJoiner.Join(new string[]
             {
                 StringTable.GetString(2613554),
@@ -85,6 +88,13 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetPtypeList(string DBName, string loginid, string Parid, string UserCode, string FullName, string PY, string Stand, string Type)
         {
             string veda = "";
+            loginid = EscapeSql(loginid);
+            Parid = EscapeSql(Parid);
+            UserCode = EscapeSql(UserCode);
+            FullName = EscapeSql(FullName);
+            PY = EscapeSql(PY);
+            Stand = EscapeSql(Stand);
+            Type = EscapeSql(Type);
             string js2 = "";
             string js = "";
             string sql = StringTable.GetString(1486049);
