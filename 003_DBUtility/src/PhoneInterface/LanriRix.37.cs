@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
 			string sqlIsit = "";
 			string sqlIsp = "";
 			string cmdtext = "";
-			string lab_userdwdm = @"Select LAB_USERDWDM.* From LAB_USERDWDM Where LOGINID=";
+			string lab_userdwdm = @"Select LAB_USERDWDM.* From LAB_USERDWDM Where LOGINID='" + SqlEscape(loginid) + "'";
 			DataTable dt_userdwdm = SqlHelper.ExecuteDataTable(SQLConn.GetDataSource(DBName), lab_userdwdm.ToString());
 			if (dt_userdwdm != null && dt_userdwdm.Rows.Count != 0)
 			{
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             string sqlIsit = "";
             string sqlIsp = "";
             string cmdtext = "";
-            string lab_userdwdm = @"Select LAB_USERDWDM.* From LAB_USERDWDM Where LOGINID=";
+            string lab_userdwdm = @"Select LAB_USERDWDM.* From LAB_USERDWDM Where LOGINID='" + SqlEscape(loginid) + "'";
             DataTable dt_userdwdm = SqlHelper.ExecuteDataTable(SQLConn.GetDataSource(DBName), lab_userdwdm.ToString());
             if (dt_userdwdm != null && dt_userdwdm.Rows.Count != 0)
             {
