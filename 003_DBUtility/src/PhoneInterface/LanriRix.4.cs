@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             string sqlBatch;
             try
             {
-                string querySql = SentinelHolder013.Format(StringTable.GetString(2447331), SentinelHolder085.Get(InsertPmodel), StringTable.GetString(2447414));
+                string querySql = SentinelHolder013.Format(StringTable.GetString(2447331), EscapeSql(SentinelHolder085.Get(InsertPmodel)), StringTable.GetString(2447414));
                 System.Data.DataTable dtQuery = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), querySql)), IntConstants.GetIndex(238552));
                 string queryValue = "";
                 if (dtQuery.Rows.Count > IntConstants.GetIndex(238556))
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
                         sqlParts2[IntConstants.GetIndex(238608)] = StringTable.GetString(2444950);
                         sqlParts2[IntConstants.GetIndex(238612)] = qg;
                         sqlParts2[IntConstants.GetIndex(238616)] = StringTable.GetString(193772);
-                        sqlParts2[IntConstants.GetIndex(238620)] = InsertOriginReader.Get(InsertPmodel);
+                        sqlParts2[IntConstants.GetIndex(238620)] = EscapeSql(InsertOriginReader.Get(InsertPmodel));
                         sqlParts2[IntConstants.GetIndex(238624)] = StringTable.GetString(2445106);
                         sqlBatch = string.Concat(sqlParts2);
                     }
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
                     sqlParts3[IntConstants.GetIndex(238636)] = StringTable.GetString(2445137);
                     sqlParts3[IntConstants.GetIndex(238640)] = qg;
                     sqlParts3[IntConstants.GetIndex(238644)] = StringTable.GetString(313070);
-                    sqlParts3[IntConstants.GetIndex(238648)] = Holder072.Get(InsertPmodel);
+                    sqlParts3[IntConstants.GetIndex(238648)] = EscapeSql(Holder072.Get(InsertPmodel));
                     sqlParts3[IntConstants.GetIndex(238652)] = StringTable.GetString(2445317);
                     sqlBatch = string.Concat(sqlParts3);
                     if (Holder0893.Get(InsertPmodel) != "")
@@ -177,7 +177,7 @@ namespace DBUtility.PhoneInterface
                     sqlParts8[IntConstants.GetIndex(238776)] = StringTable.GetString(2445137);
                     sqlParts8[IntConstants.GetIndex(238780)] = qg;
                     sqlParts8[IntConstants.GetIndex(238784)] = StringTable.GetString(313070);
-                    sqlParts8[IntConstants.GetIndex(238788)] = InstanceHolder022.Get(InsertPmodel);
+                    sqlParts8[IntConstants.GetIndex(238788)] = EscapeSql(InstanceHolder022.Get(InsertPmodel));
                     sqlParts8[IntConstants.GetIndex(238792)] = StringTable.GetString(3631);
                     sqlParts8[IntConstants.GetIndex(238796)] = Holder0722.Get(InsertPmodel);
                     sqlParts8[IntConstants.GetIndex(238800)] = StringTable.GetString(2445685);
@@ -243,7 +243,7 @@ namespace DBUtility.PhoneInterface
                     sqlParts13[IntConstants.GetIndex(238924)] = StringTable.GetString(2445137);
                     sqlParts13[IntConstants.GetIndex(238928)] = qg;
                     sqlParts13[IntConstants.GetIndex(238932)] = StringTable.GetString(313070);
-                    sqlParts13[IntConstants.GetIndex(238936)] = SharedSlot054.Get(InsertPmodel);
+                    sqlParts13[IntConstants.GetIndex(238936)] = EscapeSql(SharedSlot054.Get(InsertPmodel));
                     sqlParts13[IntConstants.GetIndex(238940)] = StringTable.GetString(3631);
                     sqlParts13[IntConstants.GetIndex(238944)] = FaxNumberAccessor.Get(InsertPmodel);
                     sqlParts13[IntConstants.GetIndex(238948)] = StringTable.GetString(2445862);
@@ -327,15 +327,15 @@ namespace DBUtility.PhoneInterface
                         object[] fullPathParts = new object[IntConstants.GetIndex(239096)];
                         fullPathParts[IntConstants.GetIndex(239100)] = ScopedHolder088.GetBaseDirectory();
                         fullPathParts[IntConstants.GetIndex(239104)] = StringTable.GetString(1224075);
-                        fullPathParts[IntConstants.GetIndex(239108)] = AlphaHolder.Get(InsertPmodel);
-                        fullPathParts[IntConstants.GetIndex(239112)] = Holder0923.Get(InsertPmodel);
+                        fullPathParts[IntConstants.GetIndex(239108)] = SafeFileName(AlphaHolder.Get(InsertPmodel));
+                        fullPathParts[IntConstants.GetIndex(239112)] = SafeFileName(Holder0923.Get(InsertPmodel));
                         fullPathParts[IntConstants.GetIndex(239116)] = index + IntConstants.GetIndex(239120);
                         fullPathParts[IntConstants.GetIndex(239124)] = StringTable.GetString(1224127);
                         string fullPath = string.Concat(fullPathParts);
                         object[] fileNameParts = new object[IntConstants.GetIndex(239128)];
                         fileNameParts[IntConstants.GetIndex(239132)] = StringTable.GetString(1224136);
-                        fileNameParts[IntConstants.GetIndex(239136)] = AlphaHolder.Get(InsertPmodel);
-                        fileNameParts[IntConstants.GetIndex(239140)] = Holder0923.Get(InsertPmodel);
+                        fileNameParts[IntConstants.GetIndex(239136)] = SafeFileName(AlphaHolder.Get(InsertPmodel));
+                        fileNameParts[IntConstants.GetIndex(239140)] = SafeFileName(Holder0923.Get(InsertPmodel));
                         fileNameParts[IntConstants.GetIndex(239144)] = index + IntConstants.GetIndex(239148);
                         fileNameParts[IntConstants.GetIndex(239152)] = StringTable.GetString(1224127);
                         string fileName = string.Concat(fileNameParts);
@@ -364,6 +364,16 @@ namespace DBUtility.PhoneInterface
                 return state;
             }
             return qg;
+        }
+
+        private static string SafeFileName(object value)
+        {
+            string name = Convert.ToString(value);
+            foreach (char c in Path.GetInvalidFileNameChars())
+            {
+                name = name.Replace(c, '_');
+            }
+            return name;
         }
     }
 }
