@@ -92,9 +92,9 @@ namespace DBUtility.PhoneInterface
             dtpatinet = ProcedureExecutor.Execute(SqlBuilder.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1227791), dtpatinet, dictionary2));
             string[] array2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(267000));
             array2[IntConstants.GetIndex(267004)] = StringTable.GetString(1227818);
-            array2[IntConstants.GetIndex(267008)] = Holder0923.Get(insertP);
+            array2[IntConstants.GetIndex(267008)] = EscapeSqlText(Holder0923.Get(insertP));
             array2[IntConstants.GetIndex(267012)] = StringTable.GetString(1227901);
-            array2[IntConstants.GetIndex(267016)] = AlphaHolder.Get(insertP);
+            array2[IntConstants.GetIndex(267016)] = EscapeSqlText(AlphaHolder.Get(insertP));
             array2[IntConstants.GetIndex(267020)] = StringTable.GetString(3626);
             DataTable dataTable2;
             string query = StringJoiner.Join(array2);
@@ -145,7 +145,7 @@ namespace DBUtility.PhoneInterface
                         array5[IntConstants.GetIndex(267112)] = StringTable.GetString(1224167);
                         array5[IntConstants.GetIndex(267116)] = text;
                         array5[IntConstants.GetIndex(267120)] = StringTable.GetString(1224268);
-                        array5[IntConstants.GetIndex(267124)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110)));
+                        array5[IntConstants.GetIndex(267124)] = EscapeSqlText(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110))));
                         array5[IntConstants.GetIndex(267128)] = StringTable.GetString(4546);
                         imageSql = StringJoiner.Join(array5);
                         if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(267132)))) > IntConstants.GetIndex(267136))
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
                             array6[IntConstants.GetIndex(267144)] = StringTable.GetString(1224303);
                             array6[IntConstants.GetIndex(267148)] = text;
                             array6[IntConstants.GetIndex(267152)] = StringTable.GetString(1224430);
-                            array6[IntConstants.GetIndex(267156)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110)));
+                            array6[IntConstants.GetIndex(267156)] = EscapeSqlText(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110))));
                             array6[IntConstants.GetIndex(267160)] = StringTable.GetString(4546);
                             imageSql = StringJoiner.Join(array6);
                         }

@@ -203,9 +203,9 @@ namespace DBUtility.PhoneInterface
 			table = ProcedureExecutor.ToTable(ProcedureCaller.Call(Holder135.Resolve(DbName), StringTable.GetString(2028922), table, fields));
 			string[] lookupParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219524));
 			lookupParts[IntConstants.GetIndex(219528)] = StringTable.GetString(1227818);
-			lookupParts[IntConstants.GetIndex(219532)] = Holder0923.Get(item);
+			lookupParts[IntConstants.GetIndex(219532)] = (Holder0923.Get(item) ?? "").Replace("'", "''");
 			lookupParts[IntConstants.GetIndex(219536)] = StringTable.GetString(1227901);
-			lookupParts[IntConstants.GetIndex(219540)] = AlphaHolder.Get(item);
+			lookupParts[IntConstants.GetIndex(219540)] = (AlphaHolder.Get(item) ?? "").Replace("'", "''");
 			lookupParts[IntConstants.GetIndex(219544)] = StringTable.GetString(3626);
 			string lookupSql = StringJoiner.Join(lookupParts);
 			DataTable saved = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lookupSql)), IntConstants.GetIndex(219548));

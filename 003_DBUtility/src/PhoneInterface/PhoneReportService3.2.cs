@@ -170,9 +170,9 @@ namespace DBUtility.PhoneInterface
 			DtSalesHead = ProcedureExecutor.GetTable(SharedSlot082.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028922), DtSalesHead, lsParam));
 			string[] ScFormID = StringArrayFactory.CreateArray(IntConstants.GetIndex(231460));
 			ScFormID[IntConstants.GetIndex(231464)] = StringTable.GetString(1227818);
-			ScFormID[IntConstants.GetIndex(231468)] = Holder0923.Get(InsertP2);
+			ScFormID[IntConstants.GetIndex(231468)] = EscapeSql(Holder0923.Get(InsertP2));
 			ScFormID[IntConstants.GetIndex(231472)] = StringTable.GetString(1227901);
-			ScFormID[IntConstants.GetIndex(231476)] = AlphaHolder.Get(InsertP2);
+			ScFormID[IntConstants.GetIndex(231476)] = EscapeSql(AlphaHolder.Get(InsertP2));
 			ScFormID[IntConstants.GetIndex(231480)] = StringTable.GetString(3626);
 			string strSql = StringJoiner.Join(ScFormID);
 			DataTable dtSale = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql)), IntConstants.GetIndex(231484));

@@ -167,9 +167,9 @@ namespace DBUtility.PhoneInterface
             table = ProcedureExecutor.Run(SharedHolder053.Query(Holder135.Resolve(DbName), StringTable.GetString(2028922), table, par));
             string[] lookupParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(224116));
             lookupParts[IntConstants.GetIndex(224120)] = StringTable.GetString(1227818);
-            lookupParts[IntConstants.GetIndex(224124)] = Holder0923.Get(Data);
+            lookupParts[IntConstants.GetIndex(224124)] = EscapeSql(Holder0923.Get(Data));
             lookupParts[IntConstants.GetIndex(224128)] = StringTable.GetString(1227901);
-            lookupParts[IntConstants.GetIndex(224132)] = AlphaHolder.Get(Data);
+            lookupParts[IntConstants.GetIndex(224132)] = EscapeSql(AlphaHolder.Get(Data));
             lookupParts[IntConstants.GetIndex(224136)] = StringTable.GetString(3626);
             string lookupSql = StringJoiner.Join(lookupParts);
             DataTable userTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lookupSql)), IntConstants.GetIndex(224140));

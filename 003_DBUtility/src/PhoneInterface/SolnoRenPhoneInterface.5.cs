@@ -160,9 +160,9 @@ namespace DBUtility.PhoneInterface
 
             string[] lookupParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209084));
             lookupParts[IntConstants.GetIndex(209088)] = StringTable.GetString(1227818);
-            lookupParts[IntConstants.GetIndex(209092)] = Holder0923.Get(item);
+            lookupParts[IntConstants.GetIndex(209092)] = EscapeSql(Holder0923.Get(item));
             lookupParts[IntConstants.GetIndex(209096)] = StringTable.GetString(1227901);
-            lookupParts[IntConstants.GetIndex(209100)] = AlphaHolder.Get(item);
+            lookupParts[IntConstants.GetIndex(209100)] = EscapeSql(AlphaHolder.Get(item));
             lookupParts[IntConstants.GetIndex(209104)] = StringTable.GetString(3626);
             string lookupSql = StringJoiner.Join(lookupParts);
             DataTable inserted = RunInsertQuery(DbName, lookupSql, 209108);
