@@ -94,9 +94,9 @@ namespace DBUtility.PhoneInterface
 			dataTable = ProcedureExecutor.Execute(Holder0552.Run(Holder135.Resolve(DbName), StringTable.GetString(1227791), dataTable, dictionary16));
 			string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(186876));
             array[IntConstants.GetIndex(186880)] = StringTable.GetString(1227818);
-            array[IntConstants.GetIndex(186884)] = Holder0923.Get(insertP);
+            array[IntConstants.GetIndex(186884)] = EscapeSqlLiteral(Holder0923.Get(insertP));
             array[IntConstants.GetIndex(186888)] = StringTable.GetString(1227901);
-            array[IntConstants.GetIndex(186892)] = AlphaHolder.Get(insertP);
+            array[IntConstants.GetIndex(186892)] = EscapeSqlLiteral(AlphaHolder.Get(insertP));
             array[IntConstants.GetIndex(186896)] = StringTable.GetString(3626);
 			string sqlWhere = StringJoiner.Join(array);
 			DataTable dataTable3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere)), IntConstants.GetIndex(186900));
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
 				string s = "";
 				if (Holder028.IsEqual(Holder072.Get(insertP), ""))
 				{
-					string sqlWhere2 = SentinelHolder013.Format(StringTable.GetString(1223730), Holder072.Get(insertP), StringTable.GetString(16124));
+					string sqlWhere2 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(Holder072.Get(insertP)), StringTable.GetString(16124));
 					DataTable dataTable4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere2)), IntConstants.GetIndex(186916));
 					if (RowCounter.CountOf(Holder1342.GetRows(dataTable4)) > IntConstants.GetIndex(186920))
 					{
@@ -140,13 +140,13 @@ namespace DBUtility.PhoneInterface
 					{
                         string[] array4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187044));
                         array4[IntConstants.GetIndex(187048)] = StringTable.GetString(1223592);
-                        array4[IntConstants.GetIndex(187052)] = Holder072.Get(insertP);
+                        array4[IntConstants.GetIndex(187052)] = EscapeSqlLiteral(Holder072.Get(insertP));
                         array4[IntConstants.GetIndex(187056)] = StringTable.GetString(13738);
-                        array4[IntConstants.GetIndex(187060)] = Holder072.Get(insertP);
+                        array4[IntConstants.GetIndex(187060)] = EscapeSqlLiteral(Holder072.Get(insertP));
                         array4[IntConstants.GetIndex(187064)] = StringTable.GetString(1223717);
 						string sqlWhere4 = StringJoiner.Join(array4);
 						int num2 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlWhere4);
-                        string sqlWhere5 = SentinelHolder013.Format(StringTable.GetString(1223730), Holder072.Get(insertP), StringTable.GetString(16124));
+                        string sqlWhere5 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(Holder072.Get(insertP)), StringTable.GetString(16124));
                         DataTable dataTable5 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere5)), IntConstants.GetIndex(187068));
 						if (RowCounter.CountOf(Holder1342.GetRows(dataTable5)) > IntConstants.GetIndex(187072))
 						{
@@ -171,9 +171,9 @@ namespace DBUtility.PhoneInterface
                             array6[IntConstants.GetIndex(187176)] = StringTable.GetString(1228150);
                             array6[IntConstants.GetIndex(187180)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187184)), StringTable.GetString(1223550)));
                             array6[IntConstants.GetIndex(187188)] = StringTable.GetString(1228189);
-                            array6[IntConstants.GetIndex(187192)] = Holder0923.Get(insertP);
+                            array6[IntConstants.GetIndex(187192)] = EscapeSqlLiteral(Holder0923.Get(insertP));
                             array6[IntConstants.GetIndex(187196)] = StringTable.GetString(1227901);
-                            array6[IntConstants.GetIndex(187200)] = AlphaHolder.Get(insertP);
+                            array6[IntConstants.GetIndex(187200)] = EscapeSqlLiteral(AlphaHolder.Get(insertP));
                             array6[IntConstants.GetIndex(187204)] = StringTable.GetString(151464);
 							string sqlWhere6 = StringJoiner.Join(array6);
 							int num3 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlWhere6);
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
 					{
 						SharedHolder071.Set(insertP, StringTable.GetString(39499));
 					}
-					string sqlWhere7 = SentinelHolder013.Format(StringTable.GetString(1223730), InstanceHolder022.Get(insertP), StringTable.GetString(16124));
+					string sqlWhere7 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(InstanceHolder022.Get(insertP)), StringTable.GetString(16124));
 					DataTable dataTable6 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere7)), IntConstants.GetIndex(187208));
 					if (RowCounter.CountOf(Holder1342.GetRows(dataTable6)) > IntConstants.GetIndex(187212))
 					{
@@ -205,13 +205,13 @@ namespace DBUtility.PhoneInterface
 					{
                         string[] array8 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187264));
                         array8[IntConstants.GetIndex(187268)] = StringTable.GetString(1223592);
-                        array8[IntConstants.GetIndex(187272)] = InstanceHolder022.Get(insertP);
+                        array8[IntConstants.GetIndex(187272)] = EscapeSqlLiteral(InstanceHolder022.Get(insertP));
                         array8[IntConstants.GetIndex(187276)] = StringTable.GetString(13738);
-                        array8[IntConstants.GetIndex(187280)] = InstanceHolder022.Get(insertP);
+                        array8[IntConstants.GetIndex(187280)] = EscapeSqlLiteral(InstanceHolder022.Get(insertP));
                         array8[IntConstants.GetIndex(187284)] = StringTable.GetString(1223717);
 						string sqlWhere8 = StringJoiner.Join(array8);
 						int num4 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlWhere8);
-                        string sqlWhere9 = SentinelHolder013.Format(StringTable.GetString(1223730), InstanceHolder022.Get(insertP), StringTable.GetString(16124));
+                        string sqlWhere9 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(InstanceHolder022.Get(insertP)), StringTable.GetString(16124));
                         DataTable dataTable7 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere9)), IntConstants.GetIndex(187288));
 						if (RowCounter.CountOf(Holder1342.GetRows(dataTable7)) > IntConstants.GetIndex(187292))
 						{
@@ -234,7 +234,7 @@ namespace DBUtility.PhoneInterface
 					{
 						InstanceHolder28.Set(insertP, StringTable.GetString(39499));
 					}
-					string sqlWhere10 = SentinelHolder013.Format(StringTable.GetString(1223730), SharedSlot054.Get(insertP), StringTable.GetString(16124));
+					string sqlWhere10 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(SharedSlot054.Get(insertP)), StringTable.GetString(16124));
 					DataTable dataTable8 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere10)), IntConstants.GetIndex(187344));
 					if (RowCounter.CountOf(Holder1342.GetRows(dataTable8)) > IntConstants.GetIndex(187348))
 					{
@@ -253,13 +253,13 @@ namespace DBUtility.PhoneInterface
 					{
                         string[] array11 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187400));
                         array11[IntConstants.GetIndex(187404)] = StringTable.GetString(1223592);
-                        array11[IntConstants.GetIndex(187408)] = SharedSlot054.Get(insertP);
+                        array11[IntConstants.GetIndex(187408)] = EscapeSqlLiteral(SharedSlot054.Get(insertP));
                         array11[IntConstants.GetIndex(187412)] = StringTable.GetString(13738);
-                        array11[IntConstants.GetIndex(187416)] = SharedSlot054.Get(insertP);
+                        array11[IntConstants.GetIndex(187416)] = EscapeSqlLiteral(SharedSlot054.Get(insertP));
                         array11[IntConstants.GetIndex(187420)] = StringTable.GetString(1223717);
 						string sqlWhere11 = StringJoiner.Join(array11);
 						int num5 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlWhere11);
-                        string sqlWhere12 = SentinelHolder013.Format(StringTable.GetString(1223730), SharedSlot054.Get(insertP), StringTable.GetString(16124));
+                        string sqlWhere12 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(SharedSlot054.Get(insertP)), StringTable.GetString(16124));
                         DataTable dataTable9 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere12)), IntConstants.GetIndex(187424));
 						if (RowCounter.CountOf(Holder1342.GetRows(dataTable9)) > IntConstants.GetIndex(187428))
 						{
@@ -295,15 +295,15 @@ namespace DBUtility.PhoneInterface
                             object[] array13 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(187484));
                             array13[IntConstants.GetIndex(187488)] = ScopedHolder088.GetBasePath();
                             array13[IntConstants.GetIndex(187492)] = StringTable.GetString(1224075);
-                            array13[IntConstants.GetIndex(187496)] = AlphaHolder.Get(insertP);
-                            array13[IntConstants.GetIndex(187500)] = Holder0923.Get(insertP);
+                            array13[IntConstants.GetIndex(187496)] = Path.GetFileName(AlphaHolder.Get(insertP));
+                            array13[IntConstants.GetIndex(187500)] = Path.GetFileName(Holder0923.Get(insertP));
                             array13[IntConstants.GetIndex(187504)] = (object)(i + IntConstants.GetIndex(187508));
                             array13[IntConstants.GetIndex(187512)] = StringTable.GetString(1224127);
 							string path = ScopedHolder093.Join(array13);
                             object[] array14 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(187516));
                             array14[IntConstants.GetIndex(187520)] = StringTable.GetString(1224136);
-                            array14[IntConstants.GetIndex(187524)] = AlphaHolder.Get(insertP);
-                            array14[IntConstants.GetIndex(187528)] = Holder0923.Get(insertP);
+                            array14[IntConstants.GetIndex(187524)] = Path.GetFileName(AlphaHolder.Get(insertP));
+                            array14[IntConstants.GetIndex(187528)] = Path.GetFileName(Holder0923.Get(insertP));
                             array14[IntConstants.GetIndex(187532)] = (object)(i + IntConstants.GetIndex(187536));
                             array14[IntConstants.GetIndex(187540)] = StringTable.GetString(1224127);
 							string text2 = ScopedHolder093.Join(array14);
@@ -319,7 +319,7 @@ namespace DBUtility.PhoneInterface
                                 array16[IntConstants.GetIndex(187552)] = StringTable.GetString(1224167);
                                 array16[IntConstants.GetIndex(187556)] = URL;
                                 array16[IntConstants.GetIndex(187560)] = StringTable.GetString(1224268);
-                                array16[IntConstants.GetIndex(187564)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110)));
+                                array16[IntConstants.GetIndex(187564)] = EscapeSqlLiteral(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110))));
                                 array16[IntConstants.GetIndex(187568)] = StringTable.GetString(4546);
 								string sqlWhere13 = StringJoiner.Join(array16);
 								string text3;
@@ -329,7 +329,7 @@ namespace DBUtility.PhoneInterface
                                     array17[IntConstants.GetIndex(187584)] = StringTable.GetString(1224303);
                                     array17[IntConstants.GetIndex(187588)] = URL;
                                     array17[IntConstants.GetIndex(187592)] = StringTable.GetString(1224430);
-                                    array17[IntConstants.GetIndex(187596)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110)));
+                                    array17[IntConstants.GetIndex(187596)] = EscapeSqlLiteral(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110))));
                                     array17[IntConstants.GetIndex(187600)] = StringTable.GetString(4546);
 									text3 = StringJoiner.Join(array17);
 								}
@@ -349,7 +349,7 @@ namespace DBUtility.PhoneInterface
 							}
 							try
 							{
-								string sqlWhere14 = Nimbus.Append(StringTable.GetString(1224597), URL, StringTable.GetString(1224853), StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110)))));
+								string sqlWhere14 = Nimbus.Append(StringTable.GetString(1224597), URL, StringTable.GetString(1224853), EscapeSqlLiteral(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110))))));
 								DataTable dataTable11 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere14)), IntConstants.GetIndex(187608));
 								if (RowCounter.CountOf(Holder1342.GetRows(dataTable11)) > IntConstants.GetIndex(187612))
 								{
