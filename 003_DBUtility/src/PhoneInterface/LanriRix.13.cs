@@ -13,13 +13,13 @@ namespace DBUtility.PhoneInterface
 			{
 				text = StringTable.GetString(2508085);
 			}
-			if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+			else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
 			{
 				text = StringTable.GetString(2508085);
 			}
 			else
 			{
-				text = SentinelHolder013.Format(StringTable.GetString(2508106), UserID, StringTable.GetString(4546));
+				text = SentinelHolder013.Format(StringTable.GetString(2508106), SqlText(UserID), StringTable.GetString(4546));
 			}
 			System.Text.StringBuilder sb = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2508412));
 			System.Text.StringBuilder sb2 = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2508662));
@@ -38,11 +38,11 @@ namespace DBUtility.PhoneInterface
 			System.Text.StringBuilder sb15 = stringBuilder;
 			string[] obj = StringArrayFactory.Create(IntConstants.GetIndex(240332));
 			obj[IntConstants.GetIndex(240336)] = StringTable.GetString(2510126);
-			obj[IntConstants.GetIndex(240340)] = BeginDate;
+			obj[IntConstants.GetIndex(240340)] = SqlText(BeginDate);
 			obj[IntConstants.GetIndex(240344)] = StringTable.GetString(323663);
-			obj[IntConstants.GetIndex(240348)] = EndDate;
+			obj[IntConstants.GetIndex(240348)] = SqlText(EndDate);
 			obj[IntConstants.GetIndex(240352)] = StringTable.GetString(2510167);
-			obj[IntConstants.GetIndex(240356)] = ATypeID_;
+			obj[IntConstants.GetIndex(240356)] = SqlText(ATypeID_);
 			obj[IntConstants.GetIndex(240360)] = StringTable.GetString(102952);
 			System.Text.StringBuilder sb16 = StringBuilderAppender.Append(sb15, StringJoiner.Join(obj));
 			System.Text.StringBuilder sb17 = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2510218));
@@ -53,9 +53,9 @@ namespace DBUtility.PhoneInterface
 			System.Text.StringBuilder sb22 = stringBuilder;
 			string[] obj2 = StringArrayFactory.Create(IntConstants.GetIndex(240364));
 			obj2[IntConstants.GetIndex(240368)] = StringTable.GetString(2510779);
-			obj2[IntConstants.GetIndex(240372)] = BeginDate;
+			obj2[IntConstants.GetIndex(240372)] = SqlText(BeginDate);
 			obj2[IntConstants.GetIndex(240376)] = StringTable.GetString(323663);
-			obj2[IntConstants.GetIndex(240380)] = EndDate;
+			obj2[IntConstants.GetIndex(240380)] = SqlText(EndDate);
 			obj2[IntConstants.GetIndex(240384)] = StringTable.GetString(3626);
 			System.Text.StringBuilder sb23 = StringBuilderAppender.Append(sb22, StringJoiner.Join(obj2));
 			System.Text.StringBuilder sb24 = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2510957));
@@ -88,8 +88,8 @@ namespace DBUtility.PhoneInterface
 			else
 			{
 				text = StringTable.GetString(2511377);
-				text2 = SentinelHolder013.Format(StringTable.GetString(1335156), UserId, StringTable.GetString(3626));
-				text2 = SentinelHolder013.Format(StringTable.GetString(2511651), UserId, StringTable.GetString(1325601));
+				text3 = SentinelHolder013.Format(StringTable.GetString(1335156), SqlText(UserId), StringTable.GetString(3626));
+				text2 = SentinelHolder013.Format(StringTable.GetString(2511651), SqlText(UserId), StringTable.GetString(1325601));
 			}
 			System.Text.StringBuilder sb = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2511961));
 			System.Text.StringBuilder sb2 = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1332842));
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
 			System.Text.StringBuilder sb7 = stringBuilder;
 			object[] array = ObjectArrayFactory.Create(IntConstants.GetIndex(240388));
 			array[IntConstants.GetIndex(240392)] = StringTable.GetString(2512552);
-			array[IntConstants.GetIndex(240396)] = BTypeID_;
+			array[IntConstants.GetIndex(240396)] = SqlText(BTypeID_);
 			array[IntConstants.GetIndex(240400)] = StringTable.GetString(1287715);
 			array[IntConstants.GetIndex(240404)] = TopCount;
 			array[IntConstants.GetIndex(240408)] = StringTable.GetString(2512621);
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
 			System.Text.StringBuilder sb10 = stringBuilder;
 			object[] array2 = ObjectArrayFactory.Create(IntConstants.GetIndex(240412));
 			array2[IntConstants.GetIndex(240416)] = StringTable.GetString(2512857);
-			array2[IntConstants.GetIndex(240420)] = BTypeID_;
+			array2[IntConstants.GetIndex(240420)] = SqlText(BTypeID_);
 			array2[IntConstants.GetIndex(240424)] = StringTable.GetString(1287715);
 			array2[IntConstants.GetIndex(240428)] = TopCount;
 			array2[IntConstants.GetIndex(240432)] = StringTable.GetString(2512930);
@@ -117,9 +117,9 @@ namespace DBUtility.PhoneInterface
 			System.Text.StringBuilder sb12 = stringBuilder;
 			string[] obj = StringArrayFactory.Create(IntConstants.GetIndex(240436));
 			obj[IntConstants.GetIndex(240440)] = StringTable.GetString(2512993);
-			obj[IntConstants.GetIndex(240444)] = BTypeID_;
+			obj[IntConstants.GetIndex(240444)] = SqlText(BTypeID_);
 			obj[IntConstants.GetIndex(240448)] = StringTable.GetString(2513068);
-			obj[IntConstants.GetIndex(240452)] = BTypeID_;
+			obj[IntConstants.GetIndex(240452)] = SqlText(BTypeID_);
 			obj[IntConstants.GetIndex(240456)] = StringTable.GetString(2513103);
 			obj[IntConstants.GetIndex(240460)] = text3;
 			System.Text.StringBuilder sb13 = StringBuilderAppender.Append(sb12, StringJoiner.Join(obj));
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
-				text4 = SentinelHolder013.Format(StringTable.GetString(1332335), BTypeID_, StringTable.GetString(472134));
+				text4 = SentinelHolder013.Format(StringTable.GetString(1332335), SqlText(BTypeID_), StringTable.GetString(472134));
 			}
 			if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
 			{
@@ -155,8 +155,8 @@ namespace DBUtility.PhoneInterface
 			else
 			{
 				text = StringTable.GetString(1332378);
-				text3 = SentinelHolder013.Format(StringTable.GetString(1332501), UserId, StringTable.GetString(4546));
-				text2 = SentinelHolder013.Format(StringTable.GetString(1332536), UserId, StringTable.GetString(1325601));
+				text3 = SentinelHolder013.Format(StringTable.GetString(1332501), SqlText(UserId), StringTable.GetString(4546));
+				text2 = SentinelHolder013.Format(StringTable.GetString(1332536), SqlText(UserId), StringTable.GetString(1325601));
 			}
 			System.Text.StringBuilder sb = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1332670));
 			System.Text.StringBuilder sb2 = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1332842));
