@@ -36,15 +36,6 @@ namespace DBUtility.PhoneInterface
 		/// <returns></returns>
 		public override DataTable GetDealersBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
 		{
-			BTypeID_ = EscapeSql(BTypeID_);
-			ETypeID_ = EscapeSql(ETypeID_);
-			ETypeID2_ = EscapeSql(ETypeID2_);
-			KTypeID_ = EscapeSql(KTypeID_);
-			BillCode = EscapeSql(BillCode);
-			BillType = EscapeSql(BillType);
-			Comment = EscapeSql(Comment);
-			BeginDate = EscapeSql(BeginDate);
-			EndDate = EscapeSql(EndDate);
 			StringBuilder strSql = Jonquil.Create();
 
 			//PNum=普通用户
