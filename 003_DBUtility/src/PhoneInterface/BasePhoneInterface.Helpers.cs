@@ -12,6 +12,19 @@ namespace DBUtility.PhoneInterface
         public static DataTable CreateTable4800() { throw new Support.HiddenLiteralException("The columns of CreateTable4800 are not part of this source."); }
         protected bool CheckDirPath(string path) { return System.IO.Directory.Exists(path); }
         protected void SaveBitmap(System.Drawing.Bitmap bitmap, string path) { bitmap.Save(path); }
+        /// <summary>The value as a piece of a file name: each character that a file name cannot hold becomes '_'.</summary>
+        protected static string FileNamePart(string value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+            foreach (char c in System.IO.Path.GetInvalidFileNameChars())
+            {
+                value = value.Replace(c, '_');
+            }
+            return value;
+        }
         // Image and file steps of the product import; how they size, name and time things is not part of this source.
         protected string ConvertToZeroFileString(string path) { throw new Support.HiddenLiteralException("ConvertToZeroFileString is not part of this source."); }
         protected string GetOlsFile(string path) { throw new Support.HiddenLiteralException("GetOlsFile is not part of this source."); }

@@ -22,19 +22,6 @@ namespace DBUtility.PhoneInterface
             return value == null ? null : value.Replace("'", "''");
         }
 
-        protected static string FileSafe(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            foreach (char c in Path.GetInvalidFileNameChars())
-            {
-                value = value.Replace(c, '_');
-            }
-            return value;
-        }
-
         /// <summary>
         /// 新增单
         /// </summary>
@@ -322,16 +309,16 @@ namespace DBUtility.PhoneInterface
                         object[] objArray1 = new object[6];
                         objArray1[0] = ScopedHolder088.Call();
                         objArray1[1] = StringTable.GetString(1224075);
-                        objArray1[2] = FileSafe(AlphaHolder.Get(PtypeInfo));
-                        objArray1[3] = FileSafe(Holder0923.Get(PtypeInfo));
+                        objArray1[2] = FileNamePart(AlphaHolder.Get(PtypeInfo));
+                        objArray1[3] = FileNamePart(Holder0923.Get(PtypeInfo));
                         objArray1[4] = n + IntConstants.GetIndex(149896);
                         objArray1[5] = StringTable.GetString(1224127);
                         string text1 = string.Concat(objArray1);
 
                         object[] objArray2 = new object[5];
                         objArray2[0] = StringTable.GetString(1224136);
-                        objArray2[1] = FileSafe(AlphaHolder.Get(PtypeInfo));
-                        objArray2[2] = FileSafe(Holder0923.Get(PtypeInfo));
+                        objArray2[1] = FileNamePart(AlphaHolder.Get(PtypeInfo));
+                        objArray2[2] = FileNamePart(Holder0923.Get(PtypeInfo));
                         objArray2[3] = n + IntConstants.GetIndex(149924);
                         objArray2[4] = StringTable.GetString(1224127);
                         string text2 = string.Concat(objArray2);

@@ -268,8 +268,8 @@ namespace DBUtility.PhoneInterface
 							{
 								Directory.CreateDirectory(folder);
 							}
-							string fullPath = string.Concat(new object[] { ScopedHolder088.Invoke(), StringTable.GetString(1224075), FileSafe(AlphaHolder.Invoke(insertP)), FileSafe(Holder0923.Invoke(insertP)), index + 1, StringTable.GetString(1224127) });
-							string relativePath = string.Concat(new object[] { StringTable.GetString(1224136), FileSafe(AlphaHolder.Invoke(insertP)), FileSafe(Holder0923.Invoke(insertP)), index + 1, StringTable.GetString(1224127) });
+							string fullPath = string.Concat(new object[] { ScopedHolder088.Invoke(), StringTable.GetString(1224075), FileNamePart(AlphaHolder.Invoke(insertP)), FileNamePart(Holder0923.Invoke(insertP)), index + 1, StringTable.GetString(1224127) });
+							string relativePath = string.Concat(new object[] { StringTable.GetString(1224136), FileNamePart(AlphaHolder.Invoke(insertP)), FileNamePart(Holder0923.Invoke(insertP)), index + 1, StringTable.GetString(1224127) });
 							bitmap.Save(FilePathComposer.Invoke(FileNameBuilder.Invoke(SingletonHolder105.Invoke()), relativePath));
 							bitmap.Dispose();
 							FileStream fileStream = new FileStream(fullPath, FileMode.Open);

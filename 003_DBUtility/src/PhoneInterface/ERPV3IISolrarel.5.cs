@@ -424,18 +424,5 @@ namespace DBUtility.PhoneInterface
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private static string FileNamePart(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            foreach (char c in Path.GetInvalidFileNameChars())
-            {
-                value = value.Replace(c, '_');
-            }
-            return value;
-        }
-
     }
 }

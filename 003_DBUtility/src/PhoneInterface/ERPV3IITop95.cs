@@ -18,13 +18,6 @@ namespace DBUtility.PhoneInterface
             return value == null ? null : value.Replace("'", "''");
         }
 
-        private static string SafeFileName(string value)
-        {
-            if (value == null) return null;
-            foreach (char c in Path.GetInvalidFileNameChars()) value = value.Replace(c, '_');
-            return value;
-        }
-
         /// <summary>
         /// 插入商品表 
         /// </summary>
@@ -231,8 +224,8 @@ namespace DBUtility.PhoneInterface
                             {
                                 Directory.CreateDirectory(folder);
                             }
-                            string filePath = string.Concat(new object[] { ScopedHolder088.GetRootPath(), StringTable.GetString(1224075), SafeFileName(AlphaHolder.Get(ip)), SafeFileName(Holder0923.Get(ip)), index + IntConstants.GetIndex(188636), StringTable.GetString(1224127) });
-                            string relativePath = string.Concat(new object[] { StringTable.GetString(1224136), SafeFileName(AlphaHolder.Get(ip)), SafeFileName(Holder0923.Get(ip)), index + IntConstants.GetIndex(188664), StringTable.GetString(1224127) });
+                            string filePath = string.Concat(new object[] { ScopedHolder088.GetRootPath(), StringTable.GetString(1224075), FileNamePart(AlphaHolder.Get(ip)), FileNamePart(Holder0923.Get(ip)), index + IntConstants.GetIndex(188636), StringTable.GetString(1224127) });
+                            string relativePath = string.Concat(new object[] { StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(ip)), FileNamePart(Holder0923.Get(ip)), index + IntConstants.GetIndex(188664), StringTable.GetString(1224127) });
                             bitmap.Save(HttpContext.Current.Server.MapPath(relativePath));
                             bitmap.Dispose();
                             byte[] imageBytes;

@@ -12,20 +12,7 @@ namespace DBUtility.PhoneInterface
         {
             return value == null ? null : value.Replace("'", "''");
         }
-        
-        private static string SafeFileNamePart(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            foreach (char c in System.IO.Path.GetInvalidFileNameChars())
-            {
-                value = value.Replace(c, '_');
-            }
-            return value;
-        }
-        
+                
         public override System.Data.DataTable GetPriceTrackOnLine(string DbName, string PTypeID, string BTypeID, string STYPEID)
         {
             System.Text.StringBuilder sql = Support.Jonquil.Create();
@@ -366,15 +353,15 @@ namespace DBUtility.PhoneInterface
                             object[] pathParts = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(190784));
                             pathParts[Support.IntConstants.GetIndex(190788)] = Support.ScopedHolder088.GetPath();
                             pathParts[Support.IntConstants.GetIndex(190792)] = Support.StringTable.GetString(1224075);
-                            pathParts[Support.IntConstants.GetIndex(190796)] = SafeFileNamePart(Support.AlphaHolder.Get(product));
-                            pathParts[Support.IntConstants.GetIndex(190800)] = SafeFileNamePart(Support.Holder0923.Get(product));
+                            pathParts[Support.IntConstants.GetIndex(190796)] = FileNamePart(Support.AlphaHolder.Get(product));
+                            pathParts[Support.IntConstants.GetIndex(190800)] = FileNamePart(Support.Holder0923.Get(product));
                             pathParts[Support.IntConstants.GetIndex(190804)] = row + Support.IntConstants.GetIndex(190808);
                             pathParts[Support.IntConstants.GetIndex(190812)] = Support.StringTable.GetString(1224127);
                             string imagePath = Support.ScopedHolder093.Join(pathParts);
                             object[] nameParts = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(190816));
                             nameParts[Support.IntConstants.GetIndex(190820)] = Support.StringTable.GetString(1224136);
-                            nameParts[Support.IntConstants.GetIndex(190824)] = SafeFileNamePart(Support.AlphaHolder.Get(product));
-                            nameParts[Support.IntConstants.GetIndex(190828)] = SafeFileNamePart(Support.Holder0923.Get(product));
+                            nameParts[Support.IntConstants.GetIndex(190824)] = FileNamePart(Support.AlphaHolder.Get(product));
+                            nameParts[Support.IntConstants.GetIndex(190828)] = FileNamePart(Support.Holder0923.Get(product));
                             nameParts[Support.IntConstants.GetIndex(190832)] = row + Support.IntConstants.GetIndex(190836);
                             nameParts[Support.IntConstants.GetIndex(190840)] = Support.StringTable.GetString(1224127);
                             string imageName = Support.ScopedHolder093.Join(nameParts);

@@ -327,15 +327,15 @@ namespace DBUtility.PhoneInterface
                         object[] fullPathParts = new object[IntConstants.GetIndex(239096)];
                         fullPathParts[IntConstants.GetIndex(239100)] = ScopedHolder088.GetBaseDirectory();
                         fullPathParts[IntConstants.GetIndex(239104)] = StringTable.GetString(1224075);
-                        fullPathParts[IntConstants.GetIndex(239108)] = SafeFileName(AlphaHolder.Get(InsertPmodel));
-                        fullPathParts[IntConstants.GetIndex(239112)] = SafeFileName(Holder0923.Get(InsertPmodel));
+                        fullPathParts[IntConstants.GetIndex(239108)] = FileNamePart(AlphaHolder.Get(InsertPmodel));
+                        fullPathParts[IntConstants.GetIndex(239112)] = FileNamePart(Holder0923.Get(InsertPmodel));
                         fullPathParts[IntConstants.GetIndex(239116)] = index + IntConstants.GetIndex(239120);
                         fullPathParts[IntConstants.GetIndex(239124)] = StringTable.GetString(1224127);
                         string fullPath = string.Concat(fullPathParts);
                         object[] fileNameParts = new object[IntConstants.GetIndex(239128)];
                         fileNameParts[IntConstants.GetIndex(239132)] = StringTable.GetString(1224136);
-                        fileNameParts[IntConstants.GetIndex(239136)] = SafeFileName(AlphaHolder.Get(InsertPmodel));
-                        fileNameParts[IntConstants.GetIndex(239140)] = SafeFileName(Holder0923.Get(InsertPmodel));
+                        fileNameParts[IntConstants.GetIndex(239136)] = FileNamePart(AlphaHolder.Get(InsertPmodel));
+                        fileNameParts[IntConstants.GetIndex(239140)] = FileNamePart(Holder0923.Get(InsertPmodel));
                         fileNameParts[IntConstants.GetIndex(239144)] = index + IntConstants.GetIndex(239148);
                         fileNameParts[IntConstants.GetIndex(239152)] = StringTable.GetString(1224127);
                         string fileName = string.Concat(fileNameParts);
@@ -364,16 +364,6 @@ namespace DBUtility.PhoneInterface
                 return state;
             }
             return qg;
-        }
-
-        private static string SafeFileName(object value)
-        {
-            string name = Convert.ToString(value);
-            foreach (char c in Path.GetInvalidFileNameChars())
-            {
-                name = name.Replace(c, '_');
-            }
-            return name;
         }
     }
 }
