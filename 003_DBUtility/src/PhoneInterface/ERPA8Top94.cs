@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
 
         }
 
-        private static string SqlText(string value)
+        protected static string SqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }

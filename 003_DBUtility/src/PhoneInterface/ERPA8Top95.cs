@@ -16,11 +16,6 @@ namespace DBUtility.PhoneInterface
 		{
 		}
 
-		private static string SqlText(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
-
 		public override string InsertPtype(string DbName, string BelratorValue)
 		{
 			DataTable IDS = new DataTable();

@@ -13,10 +13,6 @@ namespace DBUtility.PhoneInterface
 
         }
 
-        private static string SqlEscape(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
         public override DataTable GetBusinessBillReport
 (string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
@@ -114,9 +110,9 @@ namespace DBUtility.PhoneInterface
                     columnStr = StringTable.GetString(1198965);
                     string[] sqlAllStr = StringArrayFactory.CreateArray(IntConstants.GetIndex(135712));
                     sqlAllStr[IntConstants.GetIndex(135716)] = StringTable.GetString(1199323);
-                    sqlAllStr[IntConstants.GetIndex(135720)] = SqlEscape(BillNumberID);
+                    sqlAllStr[IntConstants.GetIndex(135720)] = SqlText(BillNumberID);
                     sqlAllStr[IntConstants.GetIndex(135724)] = StringTable.GetString(1199609);
-                    sqlAllStr[IntConstants.GetIndex(135728)] = SqlEscape(BillNumberID);
+                    sqlAllStr[IntConstants.GetIndex(135728)] = SqlText(BillNumberID);
                     sqlAllStr[IntConstants.GetIndex(135732)] = StringTable.GetString(1199915);
                     whereStr = StringJoiner.Join(sqlAllStr);
                     strWhere = StringTable.GetString(1200010);
@@ -129,7 +125,7 @@ namespace DBUtility.PhoneInterface
                     strArr[IntConstants.GetIndex(135740)] = StringTable.GetString(1201418);
                     strArr[IntConstants.GetIndex(135744)] = tableName;
                     strArr[IntConstants.GetIndex(135748)] = StringTable.GetString(1201483);
-                    strArr[IntConstants.GetIndex(135752)] = SqlEscape(BillNumberID);
+                    strArr[IntConstants.GetIndex(135752)] = SqlText(BillNumberID);
                     strArr[IntConstants.GetIndex(135756)] = StringTable.GetString(1201532);
                     whereStr = StringJoiner.Join(strArr);
                     strWhere = StringTable.GetString(1201541);
@@ -142,9 +138,9 @@ namespace DBUtility.PhoneInterface
                 StringBuilderAppender.Append(dStr, StringConcatenator3.Concat(StringTable.GetString(1204867), whereStr));
                 string[] tailArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(135760));
                 tailArr[IntConstants.GetIndex(135764)] = StringTable.GetString(1205695);
-                tailArr[IntConstants.GetIndex(135768)] = SqlEscape(BillNumberID);
+                tailArr[IntConstants.GetIndex(135768)] = SqlText(BillNumberID);
                 tailArr[IntConstants.GetIndex(135772)] = StringTable.GetString(1205746);
-                tailArr[IntConstants.GetIndex(135776)] = SqlEscape(BillTypeID);
+                tailArr[IntConstants.GetIndex(135776)] = SqlText(BillTypeID);
                 tailArr[IntConstants.GetIndex(135780)] = StringTable.GetString(1205785);
                 tailArr[IntConstants.GetIndex(135784)] = SerID;
                 StringBuilderAppender.Append(dStr, StringJoiner.Join(tailArr));
@@ -165,9 +161,9 @@ namespace DBUtility.PhoneInterface
                     StringBuilderAppender.Append(dStr, StringTable.GetString(1207913));
                     string[] tailArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(135788));
                     tailArr[IntConstants.GetIndex(135792)] = StringTable.GetString(1208016);
-                    tailArr[IntConstants.GetIndex(135796)] = SqlEscape(BillNumberID);
+                    tailArr[IntConstants.GetIndex(135796)] = SqlText(BillNumberID);
                     tailArr[IntConstants.GetIndex(135800)] = StringTable.GetString(1205746);
-                    tailArr[IntConstants.GetIndex(135804)] = SqlEscape(BillTypeID);
+                    tailArr[IntConstants.GetIndex(135804)] = SqlText(BillTypeID);
                     tailArr[IntConstants.GetIndex(135808)] = StringTable.GetString(1208063);
                     tailArr[IntConstants.GetIndex(135812)] = SerID;
                     StringBuilderAppender.Append(dStr, StringJoiner.Join(tailArr));
@@ -178,9 +174,9 @@ namespace DBUtility.PhoneInterface
                     {
                         string[] sqlAllStr = StringArrayFactory.CreateArray(IntConstants.GetIndex(135816));
                         sqlAllStr[IntConstants.GetIndex(135820)] = StringTable.GetString(1199323);
-                        sqlAllStr[IntConstants.GetIndex(135824)] = SqlEscape(BillNumberID);
+                        sqlAllStr[IntConstants.GetIndex(135824)] = SqlText(BillNumberID);
                         sqlAllStr[IntConstants.GetIndex(135828)] = StringTable.GetString(1199609);
-                        sqlAllStr[IntConstants.GetIndex(135832)] = SqlEscape(BillNumberID);
+                        sqlAllStr[IntConstants.GetIndex(135832)] = SqlText(BillNumberID);
                         sqlAllStr[IntConstants.GetIndex(135836)] = StringTable.GetString(1199915);
                         whereStr = StringJoiner.Join(sqlAllStr);
                     }
@@ -190,7 +186,7 @@ namespace DBUtility.PhoneInterface
                         strArr[IntConstants.GetIndex(135844)] = StringTable.GetString(1201418);
                         strArr[IntConstants.GetIndex(135848)] = tableName;
                         strArr[IntConstants.GetIndex(135852)] = StringTable.GetString(1201483);
-                        strArr[IntConstants.GetIndex(135856)] = SqlEscape(BillNumberID);
+                        strArr[IntConstants.GetIndex(135856)] = SqlText(BillNumberID);
                         strArr[IntConstants.GetIndex(135860)] = StringTable.GetString(1208132);
                         whereStr = StringJoiner.Join(strArr);
                     }
@@ -207,9 +203,9 @@ namespace DBUtility.PhoneInterface
                     StringBuilderAppender.Append(dStr, StringTable.GetString(1211602));
                     string[] tailArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(135864));
                     tailArr[IntConstants.GetIndex(135868)] = StringTable.GetString(1208016);
-                    tailArr[IntConstants.GetIndex(135872)] = SqlEscape(BillNumberID);
+                    tailArr[IntConstants.GetIndex(135872)] = SqlText(BillNumberID);
                     tailArr[IntConstants.GetIndex(135876)] = StringTable.GetString(1211752);
-                    tailArr[IntConstants.GetIndex(135880)] = SqlEscape(BillTypeID);
+                    tailArr[IntConstants.GetIndex(135880)] = SqlText(BillTypeID);
                     tailArr[IntConstants.GetIndex(135884)] = StringTable.GetString(1208063);
                     tailArr[IntConstants.GetIndex(135888)] = SerID;
                     StringBuilderAppender.Append(dStr, StringJoiner.Join(tailArr));
@@ -220,9 +216,9 @@ namespace DBUtility.PhoneInterface
                     {
                         string[] sqlAllStr = StringArrayFactory.CreateArray(IntConstants.GetIndex(135892));
                         sqlAllStr[IntConstants.GetIndex(135896)] = StringTable.GetString(1199323);
-                        sqlAllStr[IntConstants.GetIndex(135900)] = SqlEscape(BillNumberID);
+                        sqlAllStr[IntConstants.GetIndex(135900)] = SqlText(BillNumberID);
                         sqlAllStr[IntConstants.GetIndex(135904)] = StringTable.GetString(1199609);
-                        sqlAllStr[IntConstants.GetIndex(135908)] = SqlEscape(BillNumberID);
+                        sqlAllStr[IntConstants.GetIndex(135908)] = SqlText(BillNumberID);
                         sqlAllStr[IntConstants.GetIndex(135912)] = StringTable.GetString(1199915);
                         whereStr = StringJoiner.Join(sqlAllStr);
                     }
@@ -232,7 +228,7 @@ namespace DBUtility.PhoneInterface
                         strArr[IntConstants.GetIndex(135920)] = StringTable.GetString(1201418);
                         strArr[IntConstants.GetIndex(135924)] = tableName;
                         strArr[IntConstants.GetIndex(135928)] = StringTable.GetString(1201483);
-                        strArr[IntConstants.GetIndex(135932)] = SqlEscape(BillNumberID);
+                        strArr[IntConstants.GetIndex(135932)] = SqlText(BillNumberID);
                         strArr[IntConstants.GetIndex(135936)] = StringTable.GetString(1208132);
                         whereStr = StringJoiner.Join(strArr);
                     }
@@ -249,9 +245,9 @@ namespace DBUtility.PhoneInterface
                     StringBuilderAppender.Append(dStr, StringTable.GetString(1211602));
                     string[] tailArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(135940));
                     tailArr[IntConstants.GetIndex(135944)] = StringTable.GetString(1208016);
-                    tailArr[IntConstants.GetIndex(135948)] = SqlEscape(BillNumberID);
+                    tailArr[IntConstants.GetIndex(135948)] = SqlText(BillNumberID);
                     tailArr[IntConstants.GetIndex(135952)] = StringTable.GetString(1211752);
-                    tailArr[IntConstants.GetIndex(135956)] = SqlEscape(BillTypeID);
+                    tailArr[IntConstants.GetIndex(135956)] = SqlText(BillTypeID);
                     tailArr[IntConstants.GetIndex(135960)] = StringTable.GetString(1208063);
                     tailArr[IntConstants.GetIndex(135964)] = SerID;
                     StringBuilderAppender.Append(dStr, StringJoiner.Join(tailArr));
@@ -267,12 +263,12 @@ namespace DBUtility.PhoneInterface
                 StringBuilderAppender.Append(dStr, StringTable.GetString(1215041));
                 StringBuilderAppender.Append(dStr, StringTable.GetString(1215513));
                 StringBuilderAppender.Append(dStr, StringTable.GetString(1216421));
-                StringBuilderAppender.Append(dStr, SentinelHolder013.Format(StringTable.GetString(1216769), SqlEscape(BillNumberID), StringTable.GetString(1216816)));
+                StringBuilderAppender.Append(dStr, SentinelHolder013.Format(StringTable.GetString(1216769), SqlText(BillNumberID), StringTable.GetString(1216816)));
                 string[] tailArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(135968));
                 tailArr[IntConstants.GetIndex(135972)] = StringTable.GetString(1205695);
-                tailArr[IntConstants.GetIndex(135976)] = SqlEscape(BillNumberID);
+                tailArr[IntConstants.GetIndex(135976)] = SqlText(BillNumberID);
                 tailArr[IntConstants.GetIndex(135980)] = StringTable.GetString(1205746);
-                tailArr[IntConstants.GetIndex(135984)] = SqlEscape(BillTypeID);
+                tailArr[IntConstants.GetIndex(135984)] = SqlText(BillTypeID);
                 tailArr[IntConstants.GetIndex(135988)] = StringTable.GetString(1216986);
                 tailArr[IntConstants.GetIndex(135992)] = SerID;
                 StringBuilderAppender.Append(dStr, StringJoiner.Join(tailArr));

@@ -13,11 +13,6 @@ namespace DBUtility.PhoneInterface
     public class ERPV3IITop95 : ERPV3IITop94
     {
 
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 插入商品表 
         /// </summary>
@@ -107,7 +102,7 @@ namespace DBUtility.PhoneInterface
 
             dt1 = ProcedureExecutor.ToTable(SqlBuilder.Run(Holder135.Resolve(DbName), StringTable.GetString(1227791), dt1, dic));
 
-            string sql = string.Concat(new string[] { StringTable.GetString(1227818), SqlText(Holder0923.Get(ip)), StringTable.GetString(1227901), SqlText(AlphaHolder.Get(ip)), StringTable.GetString(3626) });
+            string sql = string.Concat(new string[] { StringTable.GetString(1227818), EscapeSqlLiteral(Holder0923.Get(ip)), StringTable.GetString(1227901), EscapeSqlLiteral(AlphaHolder.Get(ip)), StringTable.GetString(3626) });
             DataTable dtProduct = ConnectionFactory.Build(Holder135.Resolve(DbName), sql).Tables[0];
 
             if (dtProduct.Rows.Count == IntConstants.GetIndex(187888))
@@ -117,7 +112,7 @@ namespace DBUtility.PhoneInterface
 
                 if (Holder072.Get(ip) != "")
                 {
-                    string selectUnit = StringTable.GetString(1223730) + SqlText(Holder072.Get(ip)) + StringTable.GetString(16124);
+                    string selectUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(Holder072.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
@@ -127,17 +122,17 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(1228022), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                             StringTable.GetString(1228053), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                             StringTable.GetString(1228080), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
-                            StringTable.GetString(1493579), SqlText(Holder0923.Get(ip)),
-                            StringTable.GetString(1227901), SqlText(AlphaHolder.Get(ip)),
+                            StringTable.GetString(1493579), EscapeSqlLiteral(Holder0923.Get(ip)),
+                            StringTable.GetString(1227901), EscapeSqlLiteral(AlphaHolder.Get(ip)),
                             StringTable.GetString(151464) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), updateSql);
                         unitSql = string.Concat(new string[] { StringTable.GetString(1223823), dtProduct.Rows[0][0].ToString(), StringTable.GetString(5400), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1223565) });
                     }
                     else
                     {
-                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), SqlText(Holder072.Get(ip)), StringTable.GetString(13738), SqlText(Holder072.Get(ip)), StringTable.GetString(1223717) });
+                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSqlLiteral(Holder072.Get(ip)), StringTable.GetString(13738), EscapeSqlLiteral(Holder072.Get(ip)), StringTable.GetString(1223717) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
-                        string selectNewUnit = StringTable.GetString(1223730) + SqlText(Holder072.Get(ip)) + StringTable.GetString(16124);
+                        string selectNewUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(Holder072.Get(ip)) + StringTable.GetString(16124);
                         DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
@@ -149,8 +144,8 @@ namespace DBUtility.PhoneInterface
                                 StringTable.GetString(1228053), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                                 StringTable.GetString(1228080), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                                 StringTable.GetString(1228150), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
-                                StringTable.GetString(1228189), SqlText(Holder0923.Get(ip)),
-                                StringTable.GetString(1227901), SqlText(AlphaHolder.Get(ip)),
+                                StringTable.GetString(1228189), EscapeSqlLiteral(Holder0923.Get(ip)),
+                                StringTable.GetString(1227901), EscapeSqlLiteral(AlphaHolder.Get(ip)),
                                 StringTable.GetString(151464) });
                             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), updateSql);
                         }
@@ -163,7 +158,7 @@ namespace DBUtility.PhoneInterface
                     {
                         SharedHolder071.Set(ip, StringTable.GetString(39499));
                     }
-                    string selectUnit = StringTable.GetString(1223730) + SqlText(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
+                    string selectUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
@@ -171,9 +166,9 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), SqlText(InstanceHolder022.Get(ip)), StringTable.GetString(13738), SqlText(InstanceHolder022.Get(ip)), StringTable.GetString(1223717) });
+                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSqlLiteral(InstanceHolder022.Get(ip)), StringTable.GetString(13738), EscapeSqlLiteral(InstanceHolder022.Get(ip)), StringTable.GetString(1223717) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
-                        string selectNewUnit = StringTable.GetString(1223730) + SqlText(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
+                        string selectNewUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
                         DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
@@ -188,7 +183,7 @@ namespace DBUtility.PhoneInterface
                     {
                         InstanceHolder28.Set(ip, StringTable.GetString(39499));
                     }
-                    string selectUnit = StringTable.GetString(1223730) + SqlText(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
+                    string selectUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
@@ -196,9 +191,9 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), SqlText(SharedSlot054.Get(ip)), StringTable.GetString(13738), SqlText(SharedSlot054.Get(ip)), StringTable.GetString(1223717) });
+                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSqlLiteral(SharedSlot054.Get(ip)), StringTable.GetString(13738), EscapeSqlLiteral(SharedSlot054.Get(ip)), StringTable.GetString(1223717) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
-                        string selectNewUnit = StringTable.GetString(1223730) + SqlText(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
+                        string selectNewUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
                         DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
@@ -236,10 +231,10 @@ namespace DBUtility.PhoneInterface
                             DateTime now;
                             try
                             {
-                                string imageSql = string.Concat(new string[] { StringTable.GetString(1224167), PTypeID, StringTable.GetString(1224268), SqlText(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
+                                string imageSql = string.Concat(new string[] { StringTable.GetString(1224167), PTypeID, StringTable.GetString(1224268), EscapeSqlLiteral(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
                                 if (ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql).Tables[0].Rows.Count > 0)
                                 {
-                                    imageSql = string.Concat(new string[] { StringTable.GetString(1224303), PTypeID, StringTable.GetString(1224430), SqlText(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
+                                    imageSql = string.Concat(new string[] { StringTable.GetString(1224303), PTypeID, StringTable.GetString(1224430), EscapeSqlLiteral(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
                                 }
                                 else
                                 {
@@ -253,7 +248,7 @@ namespace DBUtility.PhoneInterface
                             }
                             try
                             {
-                                string imageTableSql = StringTable.GetString(1224597) + PTypeID + StringTable.GetString(1224853) + SqlText(dtImages.Rows[index][StringTable.GetString(1224110)].ToString().Trim());
+                                string imageTableSql = StringTable.GetString(1224597) + PTypeID + StringTable.GetString(1224853) + EscapeSqlLiteral(dtImages.Rows[index][StringTable.GetString(1224110)].ToString().Trim());
                                 DataTable dtImage = ConnectionFactory.Build(Holder135.Resolve(DbName), imageTableSql).Tables[0];
                                 if (dtImage.Rows.Count > 0)
                                 {
@@ -371,7 +366,7 @@ namespace DBUtility.PhoneInterface
             if (dt1.Rows.Count > 0)
             {
                 DbHelperSQL dbHelper = Holder135.Resolve(DbName);
-                BTypeID = Holder0032.FindColumn(dbHelper, string.Concat(new string[] { StringTable.GetString(1236458), SqlText(UserCode), StringTable.GetString(1227901), SqlText(FullName), StringTable.GetString(3626) }), IntConstants.GetIndex(188860));
+                BTypeID = Holder0032.FindColumn(dbHelper, string.Concat(new string[] { StringTable.GetString(1236458), EscapeSqlLiteral(UserCode), StringTable.GetString(1227901), EscapeSqlLiteral(FullName), StringTable.GetString(3626) }), IntConstants.GetIndex(188860));
                 if (GatherBTypeID == "")
                 {
                     DbHelperSQL gatherHelper = Holder135.Resolve(DbName);
@@ -526,8 +521,8 @@ namespace DBUtility.PhoneInterface
                 USys = StringTable.GetString(1913382);
                 USysSql = StringTable.GetString(1313035);
             }
-            UserID = SqlText(UserID);
-            ATypeID_ = SqlText(ATypeID_);
+            UserID = EscapeSqlLiteral(UserID);
+            ATypeID_ = EscapeSqlLiteral(ATypeID_);
             string sqlYear = StringTable.GetString(45234) + UserID + StringTable.GetString(39298);
             ANum = Holder0032.FindColumn(Holder135.Resolve(DbName), sqlYear, IntConstants.GetIndex(188892));
             if (ANum == StringTable.GetString(12982))
@@ -604,8 +599,8 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder sb = new StringBuilder();
             DataTable dt = new DataTable();
-            BTypeID_ = SqlText(BTypeID_);
-            PTypeID_ = SqlText(PTypeID_).Replace(StringTable.GetString(64), StringTable.GetString(13738));
+            BTypeID_ = EscapeSqlLiteral(BTypeID_);
+            PTypeID_ = EscapeSqlLiteral(PTypeID_).Replace(StringTable.GetString(64), StringTable.GetString(13738));
             PTypeID_ = StringTable.GetString(75) + PTypeID_ + StringTable.GetString(75);
             sb.Append(StringTable.GetString(1903019));
             sb.Append(StringTable.GetString(1903453));
