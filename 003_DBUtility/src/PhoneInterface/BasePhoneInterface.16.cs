@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
             return DBHelperMySQL.Query(DBName, strSql.ToString()).Tables[0];
         }
 
-        private static string EscapeSqlAndBackslash(string value)
+        protected static string EscapeSqlAndBackslash(string value)
         {
             return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
         }

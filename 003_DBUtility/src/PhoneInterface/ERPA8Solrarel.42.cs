@@ -7,15 +7,6 @@ namespace DBUtility.PhoneInterface
 {
 	public  partial class ERPA8Solrarel : BasePhoneInterface
 	{
-		private static string EscapeSqlAndBackslash(string value)
-		{
-			if (value == null)
-			{
-				return null;
-			}
-			return value.Replace("\\", "\\\\").Replace("'", "''");
-		}
-
 		public override DataTable GetBaiFangSaleReport(string DbName, string Btypeid ,string BeginDate ,string EndDate )
 		{
 			StringBuilder StrSql = new StringBuilder();

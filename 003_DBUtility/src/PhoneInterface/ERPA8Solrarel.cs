@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
             return dt;
         }
 
-        private static string SqlText(string value)
+        protected static string SqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }

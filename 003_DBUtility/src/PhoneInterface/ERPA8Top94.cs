@@ -17,11 +17,6 @@ namespace DBUtility.PhoneInterface
 
         }
 
-        protected static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         /// <summary>
         /// 新增单
         /// </summary>

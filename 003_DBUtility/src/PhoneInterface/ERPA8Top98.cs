@@ -15,10 +15,6 @@ namespace DBUtility.PhoneInterface
         public ERPA8Top98()
         {
         }
-        private static string SqlEsc(string v)
-        {
-            return v == null ? null : v.Replace("\\", "\\\\").Replace("'", "''");
-        }
         /// 数据处理，保存P
         public override string InsertPtype(string DbName, string BelratorValue)
         {
@@ -111,9 +107,9 @@ namespace DBUtility.PhoneInterface
 
             string[] s16 = new string[5];
             s16[0] = "SELECT FittingRepairDown_ID FROM fitting_repair_down WHERE PartWoolineID = '";
-            s16[1] = SqlEsc(jsonclass.belratorno);
+            s16[1] = EscapeSqlAndBackslash(jsonclass.belratorno);
             s16[2] = "' AND FittingID_Text = '";
-            s16[3] = SqlEsc(jsonclass.code);
+            s16[3] = EscapeSqlAndBackslash(jsonclass.code);
             s16[4] = "'";
             DataTable dts;
             string sql16 = string.Concat(s16);
@@ -125,37 +121,37 @@ namespace DBUtility.PhoneInterface
                 s40[0] = "INSERT INTO `faultdispose` (`FittingRepairDown_ID`, `ModelNo_text`, `ApplyID_Text`, `FaultDescription_Text`, `OpperID_Text`, `DeviceType_Text`, `FaultCheck_Text`, `OtherRemark_Text`, `MainFile_text`, `AttachFile_Text`, `SolutionRemark_Text`, `ProductInspection_Text`, `FaultProcess_Text`, `HandleOpinion_Text`, `FaultSure_Text`, `FaultMode_Text`, `FaultOther_Text`) VALUES ('";
                 s40[1] = dts.Rows[0][0].ToString();
                 s40[2] = "','";
-                s40[3] = SqlEsc(jsonclass.remark3);
+                s40[3] = EscapeSqlAndBackslash(jsonclass.remark3);
                 s40[4] = "','";
-                s40[5] = SqlEsc(jsonclass.remark7);
+                s40[5] = EscapeSqlAndBackslash(jsonclass.remark7);
                 s40[6] = "','";
-                s40[7] = SqlEsc(jsonclass.pmode);
+                s40[7] = EscapeSqlAndBackslash(jsonclass.pmode);
                 s40[8] = "','";
-                s40[9] = SqlEsc(jsonclass.opperson);
+                s40[9] = EscapeSqlAndBackslash(jsonclass.opperson);
                 s40[10] = "','";
-                s40[11] = SqlEsc(jsonclass.model);
+                s40[11] = EscapeSqlAndBackslash(jsonclass.model);
                 s40[12] = "','";
-                s40[13] = SqlEsc(jsonclass.purposeno);
+                s40[13] = EscapeSqlAndBackslash(jsonclass.purposeno);
                 s40[14] = "','";
-                s40[15] = SqlEsc(jsonclass.mby3);
+                s40[15] = EscapeSqlAndBackslash(jsonclass.mby3);
                 s40[16] = "','";
-                s40[17] = SqlEsc(jsonclass.fx1);
+                s40[17] = EscapeSqlAndBackslash(jsonclass.fx1);
                 s40[18] = "','";
-                s40[19] = SqlEsc(jsonclass.fx2);
+                s40[19] = EscapeSqlAndBackslash(jsonclass.fx2);
                 s40[20] = "','";
-                s40[21] = SqlEsc(jsonclass.bd1);
+                s40[21] = EscapeSqlAndBackslash(jsonclass.bd1);
                 s40[22] = "','";
-                s40[23] = SqlEsc(jsonclass.bd2);
+                s40[23] = EscapeSqlAndBackslash(jsonclass.bd2);
                 s40[24] = "','";
-                s40[25] = SqlEsc(jsonclass.barname);
+                s40[25] = EscapeSqlAndBackslash(jsonclass.barname);
                 s40[26] = "','";
-                s40[27] = SqlEsc(jsonclass.etype);
+                s40[27] = EscapeSqlAndBackslash(jsonclass.etype);
                 s40[28] = "','";
-                s40[29] = SqlEsc(jsonclass.fault);
+                s40[29] = EscapeSqlAndBackslash(jsonclass.fault);
                 s40[30] = "','";
-                s40[31] = SqlEsc(jsonclass.mtype);
+                s40[31] = EscapeSqlAndBackslash(jsonclass.mtype);
                 s40[32] = "','";
-                s40[33] = SqlEsc(jsonclass.fault2);
+                s40[33] = EscapeSqlAndBackslash(jsonclass.fault2);
                 s40[34] = "')";
                 string insert40 = string.Concat(s40);
                 int res40 = MySqlerHelper.ExecuteNonQuery(DbName, insert40);
@@ -163,7 +159,7 @@ namespace DBUtility.PhoneInterface
                 DataTable dtImg;
                 if (jsonclass.brand != "")
                 {
-                    string sel41 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + SqlEsc(jsonclass.brand) + "'";
+                    string sel41 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + EscapeSqlAndBackslash(jsonclass.brand) + "'";
                     DataTable dt41 = MySqlerHelper.ExecuteDataTable(DbName, sel41);
                     if (dt41.Rows.Count > 0)
                     {
@@ -179,9 +175,9 @@ namespace DBUtility.PhoneInterface
                         s41[8] = "', `Craftsman_Text` = '";
                         s41[9] = dt41.Rows[0]["Supplier_ID"].ToString();
                         s41[10] = "' WHERE `PartWoolineID` = '";
-                        s41[11] = SqlEsc(jsonclass.belratorno);
+                        s41[11] = EscapeSqlAndBackslash(jsonclass.belratorno);
                         s41[12] = "' AND FittingID_Text = '";
-                        s41[13] = SqlEsc(jsonclass.code);
+                        s41[13] = EscapeSqlAndBackslash(jsonclass.code);
                         s41[14] = "';";
                         string update41 = string.Concat(s41);
                         int res41 = MySqlerHelper.ExecuteNonQuery(DbName, update41);
@@ -197,13 +193,13 @@ namespace DBUtility.PhoneInterface
                     {
                         string[] s45 = new string[5];
                         s45[0] = "INSERT INTO `supplier` (`Supplier_Name`, `Supplier_Remark`) VALUES ('";
-                        s45[1] = SqlEsc(jsonclass.brand);
+                        s45[1] = EscapeSqlAndBackslash(jsonclass.brand);
                         s45[2] = "','";
-                        s45[3] = SqlEsc(jsonclass.brand);
+                        s45[3] = EscapeSqlAndBackslash(jsonclass.brand);
                         s45[4] = "')";
                         string insert45 = string.Concat(s45);
                         int res45 = MySqlerHelper.ExecuteNonQuery(DbName, insert45);
-                        string sel46 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + SqlEsc(jsonclass.brand) + "'";
+                        string sel46 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + EscapeSqlAndBackslash(jsonclass.brand) + "'";
                         DataTable dt46 = MySqlerHelper.ExecuteDataTable(DbName, sel46);
                         if (dt46.Rows.Count > 0)
                         {
@@ -228,9 +224,9 @@ namespace DBUtility.PhoneInterface
                             s47[10] = "', `Voltage_Text` = '";
                             s47[11] = dt46.Rows[0]["Supplier_ID"].ToString();
                             s47[12] = "' WHERE PartWoolineID = '";
-                            s47[13] = SqlEsc(jsonclass.belratorno);
+                            s47[13] = EscapeSqlAndBackslash(jsonclass.belratorno);
                             s47[14] = "' AND FittingID_Text = '";
-                            s47[15] = SqlEsc(jsonclass.code);
+                            s47[15] = EscapeSqlAndBackslash(jsonclass.code);
                             s47[16] = "';";
                             string update47 = string.Concat(s47);
                             int res47 = MySqlerHelper.ExecuteNonQuery(DbName, update47);
@@ -243,7 +239,7 @@ namespace DBUtility.PhoneInterface
                     {
                         jsonclass.lxr = "0";
                     }
-                    string sel50 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + SqlEsc(jsonclass.supplie) + "'";
+                    string sel50 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + EscapeSqlAndBackslash(jsonclass.supplie) + "'";
                     DataTable dt50 = MySqlerHelper.ExecuteDataTable(DbName, sel50);
                     if (dt50.Rows.Count > 0)
                     {
@@ -254,7 +250,7 @@ namespace DBUtility.PhoneInterface
                         s50[3] = "', '";
                         s50[4] = dt50.Rows[0]["Supplier_ID"].ToString();
                         s50[5] = "', '";
-                        s50[6] = SqlEsc(jsonclass.lxr);
+                        s50[6] = EscapeSqlAndBackslash(jsonclass.lxr);
                         s50[7] = "');";
                         sql1263 = string.Concat(s50);
                     }
@@ -262,13 +258,13 @@ namespace DBUtility.PhoneInterface
                     {
                         string[] s51 = new string[5];
                         s51[0] = "INSERT INTO `supplier` (`Supplier_Name`, `Supplier_Remark`) VALUES ('";
-                        s51[1] = SqlEsc(jsonclass.supplie);
+                        s51[1] = EscapeSqlAndBackslash(jsonclass.supplie);
                         s51[2] = "','";
-                        s51[3] = SqlEsc(jsonclass.supplie);
+                        s51[3] = EscapeSqlAndBackslash(jsonclass.supplie);
                         s51[4] = "')";
                         string insert51 = string.Concat(s51);
                         int res51 = MySqlerHelper.ExecuteNonQuery(DbName, insert51);
-                        string sel52 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + SqlEsc(jsonclass.supplie) + "'";
+                        string sel52 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + EscapeSqlAndBackslash(jsonclass.supplie) + "'";
                         DataTable dt52 = MySqlerHelper.ExecuteDataTable(DbName, sel52);
                         if (dt52.Rows.Count > 0)
                         {
@@ -279,7 +275,7 @@ namespace DBUtility.PhoneInterface
                             s52[3] = "', '";
                             s52[4] = dt52.Rows[0]["Supplier_ID"].ToString();
                             s52[5] = "', '";
-                            s52[6] = SqlEsc(jsonclass.lxr);
+                            s52[6] = EscapeSqlAndBackslash(jsonclass.lxr);
                             s52[7] = "');";
                             sql1263 = string.Concat(s52);
                         }
@@ -291,7 +287,7 @@ namespace DBUtility.PhoneInterface
                     {
                         jsonclass.lxfs = "0";
                     }
-                    string sel60 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + SqlEsc(jsonclass.wwtype) + "'";
+                    string sel60 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + EscapeSqlAndBackslash(jsonclass.wwtype) + "'";
                     DataTable dt60 = MySqlerHelper.ExecuteDataTable(DbName, sel60);
                     if (dt60.Rows.Count > 0)
                     {
@@ -302,7 +298,7 @@ namespace DBUtility.PhoneInterface
                         s60[3] = "', '";
                         s60[4] = dt60.Rows[0]["Supplier_ID"].ToString();
                         s60[5] = "', '";
-                        s60[6] = SqlEsc(jsonclass.lxfs);
+                        s60[6] = EscapeSqlAndBackslash(jsonclass.lxfs);
                         s60[7] = "');";
                         sql1263 = string.Concat(s60);
                     }
@@ -310,13 +306,13 @@ namespace DBUtility.PhoneInterface
                     {
                         string[] s61 = new string[5];
                         s61[0] = "INSERT INTO `supplier` (`Supplier_Name`, `Supplier_Remark`) VALUES ('";
-                        s61[1] = SqlEsc(jsonclass.wwtype);
+                        s61[1] = EscapeSqlAndBackslash(jsonclass.wwtype);
                         s61[2] = "','";
-                        s61[3] = SqlEsc(jsonclass.wwtype);
+                        s61[3] = EscapeSqlAndBackslash(jsonclass.wwtype);
                         s61[4] = "')";
                         string insert61 = string.Concat(s61);
                         int res61 = MySqlerHelper.ExecuteNonQuery(DbName, insert61);
-                        string sel62 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + SqlEsc(jsonclass.wwtype) + "'";
+                        string sel62 = "SELECT Supplier_ID FROM supplier WHERE Supplier_Name = '" + EscapeSqlAndBackslash(jsonclass.wwtype) + "'";
                         DataTable dt62 = MySqlerHelper.ExecuteDataTable(DbName, sel62);
                         if (dt62.Rows.Count > 0)
                         {
@@ -327,7 +323,7 @@ namespace DBUtility.PhoneInterface
                             s62[3] = "', '";
                             s62[4] = dt62.Rows[0]["Supplier_ID"].ToString();
                             s62[5] = "', '";
-                            s62[6] = SqlEsc(jsonclass.lxfs);
+                            s62[6] = EscapeSqlAndBackslash(jsonclass.lxfs);
                             s62[7] = "');";
                             sql1263 = string.Concat(s62);
                         }
@@ -365,7 +361,7 @@ namespace DBUtility.PhoneInterface
                                 s43[0] = "SELECT * FROM fitting_repair_down_img WHERE FittingRepairDown_ID = '";
                                 s43[1] = kk;
                                 s43[2] = "' AND TypeValue = '";
-                                s43[3] = SqlEsc(dtImg.Rows[j]["type"].ToString());
+                                s43[3] = EscapeSqlAndBackslash(dtImg.Rows[j]["type"].ToString());
                                 s43[4] = "'";
                                 sql43 = string.Concat(s43);
                                 if (MySqlerHelper.ExecuteDataTable(DbName, sql43).Rows.Count > 0)
@@ -374,7 +370,7 @@ namespace DBUtility.PhoneInterface
                                     s44[0] = "UPDATE fitting_repair_down_img SET FittingRepairDownImg = @img WHERE FittingRepairDown_ID = '";
                                     s44[1] = kk;
                                     s44[2] = "' AND TypeValue = '";
-                                    s44[3] = SqlEsc(dtImg.Rows[j]["type"].ToString());
+                                    s44[3] = EscapeSqlAndBackslash(dtImg.Rows[j]["type"].ToString());
                                     s44[4] = "'";
                                     sql43 = string.Concat(s44);
                                 }
@@ -389,7 +385,7 @@ namespace DBUtility.PhoneInterface
                             }
                             try
                             {
-                                string sql2965 = string.Concat("SELECT File_ID FROM file_info WHERE File_TableID = '", kk, "' AND File_Type = '", SqlEsc(dtImg.Rows[j]["type"].ToString().Trim()), "'");
+                                string sql2965 = string.Concat("SELECT File_ID FROM file_info WHERE File_TableID = '", kk, "' AND File_Type = '", EscapeSqlAndBackslash(dtImg.Rows[j]["type"].ToString().Trim()), "'");
                                 DataTable dt2965 = MySqlerHelper.ExecuteDataTable(DbName, sql2965);
                                 if (dt2965.Rows.Count > 0)
                                 {
@@ -408,7 +404,7 @@ namespace DBUtility.PhoneInterface
                                     parm2965[0] = kk;
                                     parm2965[1] = this.ToString() + ".jpg";
                                     parm2965[2] = txtByte.Length;
-                                    parm2965[3] = SqlEsc(jsonclass.code) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Replace('-', '_').Replace(' ', '_').Replace(':', '_') + ".jpg";
+                                    parm2965[3] = EscapeSqlAndBackslash(jsonclass.code) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Replace('-', '_').Replace(' ', '_').Replace(':', '_') + ".jpg";
                                     sql2965 = string.Format(insert2965, parm2965);
                                 }
                                 int st2965 = MySqlerHelper.ExecuteNonQuery(DbName, sql2965, txtByte);

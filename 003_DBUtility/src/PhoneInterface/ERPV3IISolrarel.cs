@@ -191,7 +191,7 @@ namespace DBUtility.PhoneInterface
             
             }
 
-        private static string EscapeSql(string value)
+        protected static string EscapeSql(string value)
         {
             // Doubles each single quote so a value placed inside a quoted SQL literal stays one
             // literal. A null input returns null, which string.Concat then treats as an empty

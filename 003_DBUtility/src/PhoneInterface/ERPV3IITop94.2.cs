@@ -273,7 +273,7 @@ namespace DBUtility.PhoneInterface
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dtEmpty);
 		}
 
-		protected static string EscapeSqlLiteral(string value)
+		private static string EscapeSqlLiteral(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}

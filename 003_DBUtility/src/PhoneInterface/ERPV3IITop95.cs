@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
 
             dt1 = ProcedureExecutor.ToTable(SqlBuilder.Run(Holder135.Resolve(DbName), StringTable.GetString(1227791), dt1, dic));
 
-            string sql = string.Concat(new string[] { StringTable.GetString(1227818), EscapeSqlLiteral(Holder0923.Get(ip)), StringTable.GetString(1227901), EscapeSqlLiteral(AlphaHolder.Get(ip)), StringTable.GetString(3626) });
+            string sql = string.Concat(new string[] { StringTable.GetString(1227818), EscapeSql(Holder0923.Get(ip)), StringTable.GetString(1227901), EscapeSql(AlphaHolder.Get(ip)), StringTable.GetString(3626) });
             DataTable dtProduct = ConnectionFactory.Build(Holder135.Resolve(DbName), sql).Tables[0];
 
             if (dtProduct.Rows.Count == IntConstants.GetIndex(187888))
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
 
                 if (Holder072.Get(ip) != "")
                 {
-                    string selectUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(Holder072.Get(ip)) + StringTable.GetString(16124);
+                    string selectUnit = StringTable.GetString(1223730) + EscapeSql(Holder072.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
@@ -122,17 +122,17 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(1228022), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                             StringTable.GetString(1228053), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                             StringTable.GetString(1228080), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
-                            StringTable.GetString(1493579), EscapeSqlLiteral(Holder0923.Get(ip)),
-                            StringTable.GetString(1227901), EscapeSqlLiteral(AlphaHolder.Get(ip)),
+                            StringTable.GetString(1493579), EscapeSql(Holder0923.Get(ip)),
+                            StringTable.GetString(1227901), EscapeSql(AlphaHolder.Get(ip)),
                             StringTable.GetString(151464) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), updateSql);
                         unitSql = string.Concat(new string[] { StringTable.GetString(1223823), dtProduct.Rows[0][0].ToString(), StringTable.GetString(5400), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1223565) });
                     }
                     else
                     {
-                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSqlLiteral(Holder072.Get(ip)), StringTable.GetString(13738), EscapeSqlLiteral(Holder072.Get(ip)), StringTable.GetString(1223717) });
+                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSql(Holder072.Get(ip)), StringTable.GetString(13738), EscapeSql(Holder072.Get(ip)), StringTable.GetString(1223717) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
-                        string selectNewUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(Holder072.Get(ip)) + StringTable.GetString(16124);
+                        string selectNewUnit = StringTable.GetString(1223730) + EscapeSql(Holder072.Get(ip)) + StringTable.GetString(16124);
                         DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
@@ -144,8 +144,8 @@ namespace DBUtility.PhoneInterface
                                 StringTable.GetString(1228053), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                                 StringTable.GetString(1228080), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
                                 StringTable.GetString(1228150), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(),
-                                StringTable.GetString(1228189), EscapeSqlLiteral(Holder0923.Get(ip)),
-                                StringTable.GetString(1227901), EscapeSqlLiteral(AlphaHolder.Get(ip)),
+                                StringTable.GetString(1228189), EscapeSql(Holder0923.Get(ip)),
+                                StringTable.GetString(1227901), EscapeSql(AlphaHolder.Get(ip)),
                                 StringTable.GetString(151464) });
                             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), updateSql);
                         }
@@ -158,7 +158,7 @@ namespace DBUtility.PhoneInterface
                     {
                         SharedHolder071.Set(ip, StringTable.GetString(39499));
                     }
-                    string selectUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
+                    string selectUnit = StringTable.GetString(1223730) + EscapeSql(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
@@ -166,9 +166,9 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSqlLiteral(InstanceHolder022.Get(ip)), StringTable.GetString(13738), EscapeSqlLiteral(InstanceHolder022.Get(ip)), StringTable.GetString(1223717) });
+                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSql(InstanceHolder022.Get(ip)), StringTable.GetString(13738), EscapeSql(InstanceHolder022.Get(ip)), StringTable.GetString(1223717) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
-                        string selectNewUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
+                        string selectNewUnit = StringTable.GetString(1223730) + EscapeSql(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
                         DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
@@ -183,7 +183,7 @@ namespace DBUtility.PhoneInterface
                     {
                         InstanceHolder28.Set(ip, StringTable.GetString(39499));
                     }
-                    string selectUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
+                    string selectUnit = StringTable.GetString(1223730) + EscapeSql(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
@@ -191,9 +191,9 @@ namespace DBUtility.PhoneInterface
                     }
                     else
                     {
-                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSqlLiteral(SharedSlot054.Get(ip)), StringTable.GetString(13738), EscapeSqlLiteral(SharedSlot054.Get(ip)), StringTable.GetString(1223717) });
+                        string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSql(SharedSlot054.Get(ip)), StringTable.GetString(13738), EscapeSql(SharedSlot054.Get(ip)), StringTable.GetString(1223717) });
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
-                        string selectNewUnit = StringTable.GetString(1223730) + EscapeSqlLiteral(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
+                        string selectNewUnit = StringTable.GetString(1223730) + EscapeSql(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
                         DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
@@ -231,10 +231,10 @@ namespace DBUtility.PhoneInterface
                             DateTime now;
                             try
                             {
-                                string imageSql = string.Concat(new string[] { StringTable.GetString(1224167), PTypeID, StringTable.GetString(1224268), EscapeSqlLiteral(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
+                                string imageSql = string.Concat(new string[] { StringTable.GetString(1224167), PTypeID, StringTable.GetString(1224268), EscapeSql(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
                                 if (ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql).Tables[0].Rows.Count > 0)
                                 {
-                                    imageSql = string.Concat(new string[] { StringTable.GetString(1224303), PTypeID, StringTable.GetString(1224430), EscapeSqlLiteral(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
+                                    imageSql = string.Concat(new string[] { StringTable.GetString(1224303), PTypeID, StringTable.GetString(1224430), EscapeSql(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
                                 }
                                 else
                                 {
@@ -248,7 +248,7 @@ namespace DBUtility.PhoneInterface
                             }
                             try
                             {
-                                string imageTableSql = StringTable.GetString(1224597) + PTypeID + StringTable.GetString(1224853) + EscapeSqlLiteral(dtImages.Rows[index][StringTable.GetString(1224110)].ToString().Trim());
+                                string imageTableSql = StringTable.GetString(1224597) + PTypeID + StringTable.GetString(1224853) + EscapeSql(dtImages.Rows[index][StringTable.GetString(1224110)].ToString().Trim());
                                 DataTable dtImage = ConnectionFactory.Build(Holder135.Resolve(DbName), imageTableSql).Tables[0];
                                 if (dtImage.Rows.Count > 0)
                                 {
@@ -366,7 +366,7 @@ namespace DBUtility.PhoneInterface
             if (dt1.Rows.Count > 0)
             {
                 DbHelperSQL dbHelper = Holder135.Resolve(DbName);
-                BTypeID = Holder0032.FindColumn(dbHelper, string.Concat(new string[] { StringTable.GetString(1236458), EscapeSqlLiteral(UserCode), StringTable.GetString(1227901), EscapeSqlLiteral(FullName), StringTable.GetString(3626) }), IntConstants.GetIndex(188860));
+                BTypeID = Holder0032.FindColumn(dbHelper, string.Concat(new string[] { StringTable.GetString(1236458), EscapeSql(UserCode), StringTable.GetString(1227901), EscapeSql(FullName), StringTable.GetString(3626) }), IntConstants.GetIndex(188860));
                 if (GatherBTypeID == "")
                 {
                     DbHelperSQL gatherHelper = Holder135.Resolve(DbName);
@@ -521,8 +521,8 @@ namespace DBUtility.PhoneInterface
                 USys = StringTable.GetString(1913382);
                 USysSql = StringTable.GetString(1313035);
             }
-            UserID = EscapeSqlLiteral(UserID);
-            ATypeID_ = EscapeSqlLiteral(ATypeID_);
+            UserID = EscapeSql(UserID);
+            ATypeID_ = EscapeSql(ATypeID_);
             string sqlYear = StringTable.GetString(45234) + UserID + StringTable.GetString(39298);
             ANum = Holder0032.FindColumn(Holder135.Resolve(DbName), sqlYear, IntConstants.GetIndex(188892));
             if (ANum == StringTable.GetString(12982))
@@ -599,8 +599,8 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder sb = new StringBuilder();
             DataTable dt = new DataTable();
-            BTypeID_ = EscapeSqlLiteral(BTypeID_);
-            PTypeID_ = EscapeSqlLiteral(PTypeID_).Replace(StringTable.GetString(64), StringTable.GetString(13738));
+            BTypeID_ = EscapeSql(BTypeID_);
+            PTypeID_ = EscapeSql(PTypeID_).Replace(StringTable.GetString(64), StringTable.GetString(13738));
             PTypeID_ = StringTable.GetString(75) + PTypeID_ + StringTable.GetString(75);
             sb.Append(StringTable.GetString(1903019));
             sb.Append(StringTable.GetString(1903453));

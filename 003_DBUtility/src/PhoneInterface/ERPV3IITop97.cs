@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
         {
             return value == null ? null : value.Replace("'", "''");
         }
-                
+        
         public override System.Data.DataTable GetPriceTrackOnLine(string DbName, string PTypeID, string BTypeID, string STYPEID)
         {
             System.Text.StringBuilder sql = Support.Jonquil.Create();

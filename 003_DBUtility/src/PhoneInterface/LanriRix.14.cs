@@ -158,10 +158,5 @@ namespace DBUtility.PhoneInterface
             builder.Append(string.Concat(bTypeParts));
             return GetSaleReport(DBMySql.ContextDSNMySql(DbName), builder.ToString(), result);
         }
-
-        private static string EscapeSqlAndBackslash(string value)
-        {
-            return value == null ? null : value.Replace("\\", "\\\\").Replace("'", "''");
-        }
     }
 }
