@@ -101,12 +101,12 @@ namespace DBUtility.PhoneInterface
             string Num_Sort = "";//分类
             if (SortID != null)
             {
-                // The codes 0 to 5 choose the extra grouping expression appended after ClassCode.
-                // Any other code, or a null SortID, leaves Num_Sort empty, and the query then ends
-                // in a trailing comma.
+                // The codes 1 to 5 choose the extra grouping expression appended after ClassCode.
+                // Code 0, any other code, or a null SortID leaves Num_Sort empty, and the query then
+                // groups by class alone.
                 if (BLLCommon.ObjToString(SortID.Trim()) == "0")//全部
                 {
-                    Num_Sort = " 1=1 ";
+                    Num_Sort = "";
                 }
                 else if (BLLCommon.ObjToString(SortID.Trim()) == "1")//货品类型
                 {
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(" from (select View_StockRecords.Date,View_StockRecords.KTypeNum,p.ClassID,isnull(View_StockRecords.Subtotal,0) as SaleCost,View_StockRecords.Amount as Sale,View_StockRecords.Amount as SaleProfit,View_StockRecords.Nums as SaleNum,p.PTypeUsed,p.TypeName");
             sql.Append(" from View_StockRecords (nolock) Left join vw_PtypeOther p on (p.TypeID=View_StockRecords.TypeID)");
             // A product matches when either its PTypeID or its ClassID starts with PTypeID_.
-            sql.Append(string.Concat(new string[] { " where ", strkindnum, " and (p.PTypeID like '", SqlText(PTypeID_), "%' or p.ClassID like '", SqlText(PTypeID_), "%') and View_StockRecords.KTypeID like '", SqlText(KTypeID_), "%') m left join vw_FullClass d on m.ClassID=d.PTypeID group by d.ClassName,d.ClassCode,", Num_Sort }));
+            sql.Append(string.Concat(new string[] { " where ", strkindnum, " and (p.PTypeID like '", SqlText(PTypeID_), "%' or p.ClassID like '", SqlText(PTypeID_), "%') and View_StockRecords.KTypeID like '", SqlText(KTypeID_), "%') m left join vw_FullClass d on m.ClassID=d.PTypeID group by d.ClassName,d.ClassCode", string.IsNullOrEmpty(Num_Sort) ? "" : "," + Num_Sort }));
 
             return BLLCommon.OperateDataWithConnString(DBUtility.SqlHelper.GetConnString(DbName), BLLCommon.ObjToString(sql), dtBill);
 
