@@ -24,11 +24,11 @@ namespace DBUtility.PhoneInterface
             {
                 if (SortID.ToString().Trim().Equals("0"))
                 {
-                    orderby = "ORDER BY VChType,Company_Qty DESC,TranType0 DESC,TranType,VipCardID,FullName,PTypeName";
+                    orderby = "ORDER BY VChType,Company_Qty DESC,TranType0 DESC,TranType,VipCardID,16,PTypeName";
                 }
                 else if (SortID.ToString().Trim().Equals("1"))
                 {
-                    orderby = "ORDER BY VChType,Company_Qty DESC,TranType0 DESC,TranType,FullName,PTypeName";
+                    orderby = "ORDER BY VChType,Company_Qty DESC,TranType0 DESC,TranType,16,PTypeName";
                 }
                 else if (SortID.ToString().Trim().Equals("2"))
                 {
@@ -157,34 +157,34 @@ namespace DBUtility.PhoneInterface
 
             // 以下是同期对数。
             strSql.Append("select isnull(sum(earnMoney),0) earnMoney from ( ");
-            strSql.Append("SELECT m.earnMoney ");
+            strSql.Append("SELECT DISTINCT m.VChType, m.BillID, m.earnMoney ");
             strSql.Append("from HHPhoneData m ");
             strSql.Append("inner join HHPhone as d on m.VChType =d.VChType and m.BillID=d.BillID ");
             strSql.Append("left outer join T_Product as n on d.PTypeID=n.PTypeID ");
             strSql.Append("where (m.VChType =16 OR m.VChType =2 and n.PKindNum in(2,3,4)) ");
-            // The lower bound is BeginDate moved back one year. The upper bound is today moved
-            // back one year.
-            strSql.Append(" and m.VchDate between DATEADD(YEAR, -1, '" + SqlText(BeginDate) + "') and DATEADD(YEAR, -1, GETDATE()) ");
+            // The lower bound is BeginDate moved back one year. The upper bound is the end of
+            // EndDate moved back one year.
+            strSql.Append(" and m.VchDate between DATEADD(YEAR, -1, '" + SqlText(BeginDate) + "') and DATEADD(YEAR, -1, '" + SqlText(EndDate) + " 23:59:59') ");
             strSql.Append(" and n.PTypeID in (select PTypeID from T_Product where isnull(PTypeID,0) between " + SqlNumber(PTypeID_) + " And " + SqlNumber(BTypeID_) + " and isnull(BrandID,0) between " + SqlNumber(ETypeID_) + " And " + SqlNumber(KTypeID_) + ") ");
 
             // 条码录入
             strSql.Append("union all ");
-            strSql.Append("SELECT m.earnMoney ");
+            strSql.Append("SELECT DISTINCT m.VChType, m.BillID, m.earnMoney ");
             strSql.Append("from HHPhoneData m ");
             strSql.Append("inner join HHPhone as d on m.VChType =6 and d.VChType in (16, 2) and m.BillID=d.BillID ");
             strSql.Append("left outer join T_Product as n on d.PTypeID=n.PTypeID ");
             strSql.Append("where (m.VChType =6 and d.VChType in (16, 2) and n.PKindNum in(2,3,4)) ");
-            strSql.Append(" and m.VchDate between DATEADD(YEAR, -1, '" + SqlText(BeginDate) + "') and DATEADD(YEAR, -1, GETDATE()) ");
+            strSql.Append(" and m.VchDate between DATEADD(YEAR, -1, '" + SqlText(BeginDate) + "') and DATEADD(YEAR, -1, '" + SqlText(EndDate) + " 23:59:59') ");
             strSql.Append(" and n.PTypeID in (select PTypeID from T_Product where isnull(PTypeID,0) between " + SqlNumber(PTypeID_) + " And " + SqlNumber(BTypeID_) + " and isnull(BrandID,0) between " + SqlNumber(ETypeID_) + " And " + SqlNumber(KTypeID_) + ") ");
 
             //草稿
             strSql.Append("union all ");
             // Draft rows are included with 0 earnings, so they never change the total.
-            strSql.Append("SELECT 0 earnMoney ");
+            strSql.Append("SELECT m.VChType, m.BillID, 0 earnMoney ");
             strSql.Append("from HHPhoneDataTemp as m inner join HHPhone as d on m.VChType =d.VChType and m.BillID=d.BillID ");
             strSql.Append("left outer join T_Product as n on d.PTypeID=n.PTypeID ");
             strSql.Append("where m.VChType =16 and n.PKindNum in (2, 3, 4) ");
-            strSql.Append(" and m.VchDate between DATEADD(YEAR, -1, '" + SqlText(BeginDate) + "') and DATEADD(YEAR, -1, GETDATE()) ");
+            strSql.Append(" and m.VchDate between DATEADD(YEAR, -1, '" + SqlText(BeginDate) + "') and DATEADD(YEAR, -1, '" + SqlText(EndDate) + " 23:59:59') ");
             strSql.Append(") t ");
 
             decimal earnMoney = 0;
