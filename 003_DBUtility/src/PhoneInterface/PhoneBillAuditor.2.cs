@@ -84,6 +84,8 @@ namespace DBUtility.PhoneInterface
                                 icounti += IntConstants.GetIndex(179684);
                             }
                         }
+                        if (RowCounter.CountOf(Holder1342.GetRows(dtSteps)) > 0)
+                        {
                         string strCheckSql = StringJoiner.Join(new string[] {
                             StringTable.GetString(1631846),
                             sBillIndexType,
@@ -169,6 +171,7 @@ namespace DBUtility.PhoneInterface
                                     }
                                 }
                             }
+                        }
                         }
                     }
                     if (RowCounter.CountOf(Holder1342.GetRows(dtAdui)) == IntConstants.GetIndex(179920))
