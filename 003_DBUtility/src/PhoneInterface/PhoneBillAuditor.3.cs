@@ -19,11 +19,11 @@ namespace DBUtility.PhoneInterface
             string A20151102 = "";
             string[] ArrUpPara = StringArrayFactory.CreateArray(IntConstants.GetIndex(180028));
             ArrUpPara[IntConstants.GetIndex(180032)] = StringTable.GetString(1654088);
-            ArrUpPara[IntConstants.GetIndex(180036)] = OperatorId;
+            ArrUpPara[IntConstants.GetIndex(180036)] = EscapeSqlText(OperatorId);
             ArrUpPara[IntConstants.GetIndex(180040)] = StringTable.GetString(1630987);
-            ArrUpPara[IntConstants.GetIndex(180044)] = BillType;
+            ArrUpPara[IntConstants.GetIndex(180044)] = EscapeSqlText(BillType);
             ArrUpPara[IntConstants.GetIndex(180048)] = StringTable.GetString(1631022);
-            ArrUpPara[IntConstants.GetIndex(180052)] = BillNumberId;
+            ArrUpPara[IntConstants.GetIndex(180052)] = EscapeSqlText(BillNumberId);
             ArrUpPara[IntConstants.GetIndex(180056)] = StringTable.GetString(75);
             string strSelectVip = StringJoiner.Join(ArrUpPara);
             DataTable dt_SelectVip = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSelectVip)), IntConstants.GetIndex(180060));
@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string strSelectVer_Id = SentinelHolder013.Format(StringTable.GetString(1631053), BillType, StringTable.GetString(3626));
+                string strSelectVer_Id = SentinelHolder013.Format(StringTable.GetString(1631053), EscapeSqlText(BillType), StringTable.GetString(3626));
                 DataTable dt_Ver_Id = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSelectVer_Id)), IntConstants.GetIndex(180068));
                 if (RowCounter.CountOf(Holder1342.GetRows(dt_Ver_Id)) > IntConstants.GetIndex(180072))
                 {
@@ -46,18 +46,20 @@ namespace DBUtility.PhoneInterface
                     {
                         string[] docNumberParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(180080));
                         docNumberParts[IntConstants.GetIndex(180084)] = StringTable.GetString(1636500);
-                        docNumberParts[IntConstants.GetIndex(180088)] = BillType;
+                        docNumberParts[IntConstants.GetIndex(180088)] = EscapeSqlText(BillType);
                         docNumberParts[IntConstants.GetIndex(180092)] = StringTable.GetString(1631361);
-                        docNumberParts[IntConstants.GetIndex(180096)] = BillNumberId;
+                        docNumberParts[IntConstants.GetIndex(180096)] = EscapeSqlText(BillNumberId);
                         docNumberParts[IntConstants.GetIndex(180100)] = StringTable.GetString(3626);
                         strUpADate_DocNumberID1 = StringJoiner.Join(docNumberParts);
                         dt_UpADate_DocNumberID1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strUpADate_DocNumberID1)), IntConstants.GetIndex(180104));
+                        if (RowCounter.CountOf(Holder1342.GetRows(dt_UpADate_DocNumberID1)) > 0)
+                        {
 
                         string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(180108));
                         checkParts[IntConstants.GetIndex(180112)] = StringTable.GetString(1631846);
-                        checkParts[IntConstants.GetIndex(180116)] = BillType;
+                        checkParts[IntConstants.GetIndex(180116)] = EscapeSqlText(BillType);
                         checkParts[IntConstants.GetIndex(180120)] = StringTable.GetString(1631990);
-                        checkParts[IntConstants.GetIndex(180124)] = BillNumberId;
+                        checkParts[IntConstants.GetIndex(180124)] = EscapeSqlText(BillNumberId);
                         checkParts[IntConstants.GetIndex(180128)] = StringTable.GetString(1632025);
                         checkParts[IntConstants.GetIndex(180132)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_UpADate_DocNumberID1), IntConstants.GetIndex(180136)), IntConstants.GetIndex(180140)));
                         checkParts[IntConstants.GetIndex(180144)] = StringTable.GetString(75);
@@ -75,12 +77,13 @@ namespace DBUtility.PhoneInterface
                             UpADate_Parameters_DocNumberID[IntConstants.GetIndex(180176)] = ParameterFactory.Create(StringTable.GetString(1630432), strDateNow);
                             UpADate_Parameters_DocNumberID[IntConstants.GetIndex(180180)] = ParameterFactory.Create(StringTable.GetString(1630447), "");
                             bool IsResult_ExecuteSql_DocNumber = Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1654057), UpADate_Parameters_DocNumberID);
+                            ReturnBool = IsResult_ExecuteSql_DocNumber ? IntConstants.GetIndex(180404) != 0 : IntConstants.GetIndex(180408) != 0;
                         }
                         else
                         {
                             string[] packageParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(180184));
                             packageParts[IntConstants.GetIndex(180188)] = StringTable.GetString(1632056);
-                            packageParts[IntConstants.GetIndex(180192)] = BillType;
+                            packageParts[IntConstants.GetIndex(180192)] = EscapeSqlText(BillType);
                             packageParts[IntConstants.GetIndex(180196)] = StringTable.GetString(1632163);
                             packageParts[IntConstants.GetIndex(180200)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_UpADate_DocNumberID1), IntConstants.GetIndex(180204)), IntConstants.GetIndex(180208)));
                             packageParts[IntConstants.GetIndex(180212)] = StringTable.GetString(3626);
@@ -96,11 +99,11 @@ namespace DBUtility.PhoneInterface
                                 {
                                     string[] customerParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(180232));
                                     customerParts[IntConstants.GetIndex(180236)] = StringTable.GetString(1632192);
-                                    customerParts[IntConstants.GetIndex(180240)] = OperatorId;
+                                    customerParts[IntConstants.GetIndex(180240)] = EscapeSqlText(OperatorId);
                                     customerParts[IntConstants.GetIndex(180244)] = StringTable.GetString(1632386);
-                                    customerParts[IntConstants.GetIndex(180248)] = BillType;
+                                    customerParts[IntConstants.GetIndex(180248)] = EscapeSqlText(BillType);
                                     customerParts[IntConstants.GetIndex(180252)] = StringTable.GetString(1632461);
-                                    customerParts[IntConstants.GetIndex(180256)] = BillNumberId;
+                                    customerParts[IntConstants.GetIndex(180256)] = EscapeSqlText(BillNumberId);
                                     customerParts[IntConstants.GetIndex(180260)] = StringTable.GetString(1632533);
                                     string strCustomer = StringJoiner.Join(customerParts);
                                     DataTable dt_Customer = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strCustomer)), IntConstants.GetIndex(180264));
@@ -122,15 +125,17 @@ namespace DBUtility.PhoneInterface
                                             auditParameters[IntConstants.GetIndex(180300)] = ParameterFactory.Create(StringTable.GetString(1630432), strAuditDate);
                                             auditParameters[IntConstants.GetIndex(180304)] = ParameterFactory.Create(StringTable.GetString(1630447), "");
                                             bool IsResult_ExecuteSql_Audit = Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1654057), auditParameters);
+                                            ReturnBool = IsResult_ExecuteSql_Audit ? IntConstants.GetIndex(180404) != 0 : IntConstants.GetIndex(180408) != 0;
                                         }
                                     }
                                 }
                             }
                         }
+                        }
                     }
                     if (RowCounter.CountOf(Holder1342.GetRows(dt_Ver_Id)) == IntConstants.GetIndex(180308))
                     {
-                        string stritem = SentinelHolder013.Format(StringTable.GetString(1654234), BillType, StringTable.GetString(1632533));
+                        string stritem = SentinelHolder013.Format(StringTable.GetString(1654234), EscapeSqlText(BillType), StringTable.GetString(1632533));
                         DataTable dt_item = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), stritem)), IntConstants.GetIndex(180312));
                         if (RowCounter.CountOf(Holder1342.GetRows(dt_item)) > IntConstants.GetIndex(180316))
                         {
@@ -142,11 +147,11 @@ namespace DBUtility.PhoneInterface
                             {
                                 string[] Select_Data_DocNumberAll_Scrstr = StringArrayFactory.CreateArray(IntConstants.GetIndex(180328));
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180332)] = StringTable.GetString(1632192);
-                                Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180336)] = OperatorId;
+                                Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180336)] = EscapeSqlText(OperatorId);
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180340)] = StringTable.GetString(1632386);
-                                Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180344)] = BillType;
+                                Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180344)] = EscapeSqlText(BillType);
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180348)] = StringTable.GetString(1632461);
-                                Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180352)] = BillNumberId;
+                                Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180352)] = EscapeSqlText(BillNumberId);
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180356)] = StringTable.GetString(1632498);
                                 string strDataDocNumberAll_Scrstr = StringJoiner.Join(Select_Data_DocNumberAll_Scrstr);
                                 DataTable dt_Data_DocNumberAll_Scrstr = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strDataDocNumberAll_Scrstr)), IntConstants.GetIndex(180360));
