@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
         public bool CMAuditing(string DbName, string BillNumberId, string BillType, string OperatorId,string cc)
         {
             // Runs the audit procedure and then the invoice-marking procedure for the same bill.
-            // Only the second call's outcome is returned.
+            // The mark runs only after the audit succeeds.
             bool isOK;
             //操作日期：当前系统日期
             string AuditingDate = System.DateTime.Now.ToString("d");
@@ -48,10 +48,9 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                isOK = false;
+                return false;
             }
-            // The invoice is marked even when the audit procedure failed. A failed audit followed
-            // by a successful mark still returns true.
+            // The invoice is marked only when the audit procedure succeeded.
             IDataParameter[] paras3 = new IDataParameter[] 
              { 
                  new SqlParameter("@CMFormID", SqlDbType.VarChar),               
@@ -114,10 +113,10 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                isOK = false;
+                return false;
             }
 
-            // The unmark runs regardless of the unaudit result. Its result alone decides the
+            // The unmark runs only when the unaudit succeeded. Its result then decides the
             // return value.
             IDataParameter[] paras2 = new IDataParameter[] 
             { 
