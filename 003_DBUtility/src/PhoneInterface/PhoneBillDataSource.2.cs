@@ -188,8 +188,8 @@ namespace DBUtility.PhoneInterface
 
             if (newRecord.Rows.Count == 1)
             {
-                string sql = StringTable.GetString(2027863) + newRecord.Rows[0][IntConstants.GetIndex(220284)].ToString()
-                    + StringTable.GetString(2028941) + newRecord.Rows[0][IntConstants.GetIndex(220300)].ToString()
+                string sql = StringTable.GetString(2027863) + SqlText(newRecord.Rows[0][IntConstants.GetIndex(220284)].ToString())
+                    + StringTable.GetString(2028941) + SqlText(newRecord.Rows[0][IntConstants.GetIndex(220300)].ToString())
                     + StringTable.GetString(4546);
 
                 if (Convert.ToInt32(new DbHelperSQL(DbName).Query(sql).Tables[0].Rows[0][0].ToString()) <= 0)
@@ -366,8 +366,12 @@ namespace DBUtility.PhoneInterface
                         bitmap.Save(HttpContext.Current.Server.MapPath(virtualPath));
                         bitmap.Dispose();
 
-                        FileStream fileStream = new FileStream(fileName, FileMode.Open);
-                        byte[] imageBytes = new BinaryReader(fileStream).ReadBytes(Convert.ToInt32(fileStream.Length));
+                        byte[] imageBytes;
+                        using (FileStream fileStream = new FileStream(fileName, FileMode.Open))
+                        using (BinaryReader reader = new BinaryReader(fileStream))
+                        {
+                            imageBytes = reader.ReadBytes(Convert.ToInt32(fileStream.Length));
+                        }
 
                         try
                         {
