@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2313388));
                     cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(151464) + sSortTypeID);
                 }
-                if (String.Equals(BillTypeID, StringTable.GetString(2533)))
+                else if (String.Equals(BillTypeID, StringTable.GetString(2533)))
                 {
                     cStrSql.Append(StringTable.GetString(2313497));
                     cStrSql.Append(StringTable.GetString(2148377));
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2328174));
                     cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(151464) + sSortTypeID);
                 }
-                if (String.Equals(BillTypeID, StringTable.GetString(2533)))
+                else if (String.Equals(BillTypeID, StringTable.GetString(2533)))
                 {
                     cStrSql.Append(StringTable.GetString(2328283));
                     cStrSql.Append(StringTable.GetString(2329255));
