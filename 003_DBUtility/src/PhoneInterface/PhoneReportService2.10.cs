@@ -63,6 +63,7 @@ namespace DBUtility.PhoneInterface
                 }
                 catch
                 {
+                    throw;
                 }
                 string text = "";
                 if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dataTable)) > Support.IntConstants.GetIndex(206008))
@@ -73,9 +74,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] array = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(206020));
                     array[Support.IntConstants.GetIndex(206024)] = Support.StringTable.GetString(2048868);
-                    array[Support.IntConstants.GetIndex(206028)] = Support.CardNoExtractor.Get(back);
+                    array[Support.IntConstants.GetIndex(206028)] = EscapeSql(Support.CardNoExtractor.Get(back));
                     array[Support.IntConstants.GetIndex(206032)] = Support.StringTable.GetString(2048957);
-                    array[Support.IntConstants.GetIndex(206036)] = Support.CardNoConverter.Convert(back);
+                    array[Support.IntConstants.GetIndex(206036)] = EscapeSql(Support.CardNoConverter.Convert(back));
                     array[Support.IntConstants.GetIndex(206040)] = Support.StringTable.GetString(3626);
                     string sQLWithOracleKeyWord = Support.StringJoiner.Join(array);
                     System.Data.DataTable dataTable2 = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sQLWithOracleKeyWord)), Support.IntConstants.GetIndex(206044));
