@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                beginDate = StringTable.GetString(1284801) + UserId + StringTable.GetString(75);
+                beginDate = StringTable.GetString(1284801) + EscapeSql(UserId) + StringTable.GetString(75);
                 beginDateString = StringTable.GetString(2063592);
             }
 
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                endDate = StringTable.GetString(1597850) + UserId + StringTable.GetString(3626);
+                endDate = StringTable.GetString(1597850) + EscapeSql(UserId) + StringTable.GetString(3626);
                 endDateString = StringTable.GetString(2063660);
             }
 
@@ -52,9 +52,9 @@ namespace DBUtility.PhoneInterface
             tempStr.Append(StringTable.GetString(2064318) + beginDateString + StringTable.GetString(2064369));
             tempStr.Append(StringTable.GetString(2064484) + endDateString + StringTable.GetString(195092));
 
-            tempStr.Append(StringTable.GetString(2060866) + BeginDate + StringTable.GetString(1510496) + EndDate + StringTable.GetString(3626));
-            tempStr.Append(StringTable.GetString(1324306) + PTypeID_ + StringTable.GetString(1324347) + BTypeID_ + StringTable.GetString(1324400));
-            tempStr.Append(StringTable.GetString(1959883) + KTypeID_ + StringTable.GetString(1959928) + ETypeID + StringTable.GetString(1408475));
+            tempStr.Append(StringTable.GetString(2060866) + EscapeSql(BeginDate) + StringTable.GetString(1510496) + EscapeSql(EndDate) + StringTable.GetString(3626));
+            tempStr.Append(StringTable.GetString(1324306) + EscapeSql(PTypeID_) + StringTable.GetString(1324347) + EscapeSql(BTypeID_) + StringTable.GetString(1324400));
+            tempStr.Append(StringTable.GetString(1959883) + EscapeSql(KTypeID_) + StringTable.GetString(1959928) + EscapeSql(ETypeID) + StringTable.GetString(1408475));
 
             tempStr.Append(StringTable.GetString(2064670));
             tempStr.Append(StringTable.GetString(2064757));
