@@ -11,6 +11,8 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetKTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo)
         {
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            STypeID_ = EscapeSql(STypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
             DataTable dataTable = new DataTable();
             StringBuilder stringBuilder = new StringBuilder();
             string str = "";
@@ -110,8 +112,8 @@ namespace DBUtility.PhoneInterface
             stringBuilder.Append(StringTable.GetString(2068242));
             stringBuilder.Append(StringTable.GetString(2068361));
             stringBuilder.Append(StringTable.GetString(2068488) + str);
-            stringBuilder.Append(string.Concat(new string[] { StringTable.GetString(2068589), BeginDate, StringTable.GetString(2068638), EndDate, StringTable.GetString(4546), str1, str3 }));
-            stringBuilder.Append(string.Concat(new string[] { StringTable.GetString(2068681), BTypeID_, StringTable.GetString(2068732), PTypeID_, StringTable.GetString(2068779), ETypeID, StringTable.GetString(1324400), str6 }));
+            stringBuilder.Append(string.Concat(new string[] { StringTable.GetString(2068589), EscapeSql(BeginDate), StringTable.GetString(2068638), EscapeSql(EndDate), StringTable.GetString(4546), str1, str3 }));
+            stringBuilder.Append(string.Concat(new string[] { StringTable.GetString(2068681), EscapeSql(BTypeID_), StringTable.GetString(2068732), EscapeSql(PTypeID_), StringTable.GetString(2068779), EscapeSql(ETypeID), StringTable.GetString(1324400), str6 }));
             stringBuilder.Append(StringTable.GetString(2068826));
             stringBuilder.Append(StringTable.GetString(2069034));
             stringBuilder.Append(string.Concat(new object[] { StringTable.GetString(2069149), KTypeID_, StringTable.GetString(1287715), j, StringTable.GetString(2069224) }));
