@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
                 {
                     Data = ProcedureExecutor.Execute(Holder0552.Fill(Holder135.Resolve(DbName), StringTable.GetString(2048837), Data, Int));
                 }
-                catch { }
+                catch { throw; }
 
                 string result = "";
 
