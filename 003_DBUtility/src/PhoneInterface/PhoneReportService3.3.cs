@@ -52,9 +52,9 @@ namespace DBUtility.PhoneInterface
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"
-SELECT TOP 3000 SizeGtMainID ,SizeGtCode ,A.UseDes ,SizeGtDetailID ,A.Order_No ,SizeID FROM Y_SizeGroup AS A WITH(NOLOCK)
+SELECT TOP 3000 A.SizeGtMainID ,SizeGtCode ,A.UseDes ,SizeGtDetailID ,A.Order_No ,SizeID FROM Y_SizeGroup AS A WITH(NOLOCK)
 LEFT OUTER JOIN Flag_SizeGroup AS B WITH(NOLOCK) ON A.SizeGtMainID=B.SizeGtMainID
-ORDER BY SizeGtMainID, Order_No
+ORDER BY A.SizeGtMainID, A.Order_No
 ");
             return m_EJA.RunProcReturn(PubConstant.GetConnectionString(DbName), strSql.ToString(), ret);
         }
@@ -94,7 +94,7 @@ INNER JOIN Flag_PColor AS B WITH(NOLOCK) ON A.ColorID=B.ColorID
             string strSql = "";
             strSql = @"SELECT distinct TOP 300 * FROM y_btype as a WITH(NOLOCK)
 INNER JOIN Flag_BType AS f ON a.bTypeid = f.bTypeid
-ORDER BY y_btype.bTypeName";
+ORDER BY a.bTypeName";
 
             return m_EJA.RunProcReturn(PubConstant.GetConnectionString(DbName), strSql.ToString(), ret);
         }
@@ -150,7 +150,7 @@ ORDER BY A.PUnitId
      
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"
-SELECT  a.CRemark, e.ETypeName, f.FIdDes, b.Conn, c.DeptName, d.EmpName, m.BTypeName, g.ParaCode, R.PlanQty, H.SubJoin, H.ReceQty, H.InvalidPlanQty, T.USERName AS OFREVokeUSERName, G.FIdDes AS GFlag
+SELECT  a.CRemark, e.ETypeName, f.FIdDes, b.Conn, c.DeptName, d.EmpName, m.BTypeName, g.ParaCode, R.PlanQty, H.SubJoin, H.ReceQty, H.InvalidPlanQty, T.USERName AS OFREVokeUSERName, gs.FIdDes AS GFlag
 FROM                Z_MSBCourse AS a WITH(NOLOCK) 
 LEFT OUTER JOIN     DEPT AS c WITH(NOLOCK) ON a.DeptID = c.DeptID
 LEFT OUTER JOIN     Z_MSBCourseDetail AS b WITH(NOLOCK) ON a.Vchcode = b.Vchcode
@@ -159,12 +159,12 @@ LEFT OUTER JOIN     ETYPE AS e WITH(NOLOCK) ON a.ETypeID = e.ETypeID
 LEFT OUTER JOIN     Log_AuditState AS f WITH(NOLOCK) ON a.AuditFlag = f.FId
 LEFT OUTER JOIN     Z_MPara AS g WITH(NOLOCK) ON b.ParaID = g.ParaID
 LEFT JOIN           Y_EmpInfo AS t WITH(NOLOCK) ON T.EmpID = a.OFREVokeEmpID
-LEFT OUTER JOIN     Log_AuditState AS G WITH(NOLOCK) ON a.OFREVokeFlag = G.FId
+LEFT OUTER JOIN     Log_AuditState AS gs WITH(NOLOCK) ON a.OFREVokeFlag = gs.FId
 LEFT JOIN           dbo.Y_BType AS m ON a.BTypeID=m.BTypeID
 LEFT OUTER JOIN     (SELECT  Phb.VchCode, Phb.PTypeID, Sum(Phb.PlanQty) AS PlanQty
                         FROM    Y_PlanningBillDetail AS Phb
                         WHERE   (Phb.StyleID IS NULL) AND (Phb.OperID IS NULL)
-                        GROUP BY Phb.VchCode, Phb.PTypeID) AS R ON b.PTypeID = R.PTypeID 
+                        GROUP BY Phb.VchCode, Phb.PTypeID) AS R ON b.PTypeID = R.PTypeID AND b.Vchcode = R.VchCode 
 LEFT OUTER JOIN     (SELECT (CASE WHEN vchcode = LEFT(PTypeCode, 13) THEN '' ELSE '　' END) + CASE WrTypeID WHEN '01' THEN '+' + CONVERT(varchar(18), PTypeQty) + '' WHEN '02' THEN '-' + CONVERT(varchar(18), PTypeQty) + '' END + '　' + PTypeName AS SubJoin, VchCode AS Vchcode, PlanQty, ReceQty, AfflixQty, ( PlanQty - ReceQty ) as InvalidPlanQty, OFREVokeAccDate
 			              FROM        dbo.V_GetMSBCourseAllDetailSubJoin ) AS H ON a.Vchcode = H.Vchcode
 WHERE               (a.Vchcode = '" + (Vchcode ?? "").Replace("'", "''") + @"') order by b.AUTOID
