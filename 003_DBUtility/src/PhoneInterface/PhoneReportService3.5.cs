@@ -50,9 +50,9 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2061711));
             strSql.Append(StringTable.GetString(2060506) + strBusSort + strBusSortB + strPerID);
             strSql.Append(StringTable.GetString(2060676));
-            strSql.Append(StringTable.GetString(2060866) + BeginDate + StringTable.GetString(1510496) + EndDate + StringTable.GetString(3626));
-            strSql.Append(StringTable.GetString(1324306) + PTypeID_ + StringTable.GetString(1324347) + BTypeID_ + StringTable.GetString(1324400));
-            strSql.Append(StringTable.GetString(1959883) + KTypeID_ + StringTable.GetString(1959928) + ETypeID + StringTable.GetString(1408475));
+            strSql.Append(StringTable.GetString(2060866) + EscapeSql(BeginDate) + StringTable.GetString(1510496) + EscapeSql(EndDate) + StringTable.GetString(3626));
+            strSql.Append(StringTable.GetString(1324306) + EscapeSql(PTypeID_) + StringTable.GetString(1324347) + EscapeSql(BTypeID_) + StringTable.GetString(1324400));
+            strSql.Append(StringTable.GetString(1959883) + EscapeSql(KTypeID_) + StringTable.GetString(1959928) + EscapeSql(ETypeID) + StringTable.GetString(1408475));
             strSql.Append(StringTable.GetString(2062071));
             strSql.Append(StringTable.GetString(195092) + strSortB);
 
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                strSort = StringTable.GetString(1284801) + UserId + StringTable.GetString(75);
+                strSort = StringTable.GetString(1284801) + EscapeSql(UserId) + StringTable.GetString(75);
                 strBusSort = StringTable.GetString(2063592);
             }
             string strBusSortB;
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                strSortB = StringTable.GetString(1597850) + UserId + StringTable.GetString(3626);
+                strSortB = StringTable.GetString(1597850) + EscapeSql(UserId) + StringTable.GetString(3626);
                 strBusSortB = StringTable.GetString(2063660);
             }
 
@@ -103,9 +103,9 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2061711));
             strSql.Append(StringTable.GetString(2064318) + strBusSort + StringTable.GetString(2064369));
             strSql.Append(StringTable.GetString(2064484) + strBusSortB + StringTable.GetString(195092));
-            strSql.Append(StringTable.GetString(2060866) + BeginDate + StringTable.GetString(1510496) + EndDate + StringTable.GetString(3626));
-            strSql.Append(StringTable.GetString(1324306) + PTypeID_ + StringTable.GetString(1324347) + BTypeID_ + StringTable.GetString(1324400));
-            strSql.Append(StringTable.GetString(1959883) + KTypeID_ + StringTable.GetString(1959928) + ETypeID + StringTable.GetString(1408475));
+            strSql.Append(StringTable.GetString(2060866) + EscapeSql(BeginDate) + StringTable.GetString(1510496) + EscapeSql(EndDate) + StringTable.GetString(3626));
+            strSql.Append(StringTable.GetString(1324306) + EscapeSql(PTypeID_) + StringTable.GetString(1324347) + EscapeSql(BTypeID_) + StringTable.GetString(1324400));
+            strSql.Append(StringTable.GetString(1959883) + EscapeSql(KTypeID_) + StringTable.GetString(1959928) + EscapeSql(ETypeID) + StringTable.GetString(1408475));
             strSql.Append(StringTable.GetString(2064670));
             strSql.Append(StringTable.GetString(2064757));
 
