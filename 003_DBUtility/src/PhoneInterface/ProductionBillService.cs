@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
 				parts[IntConstants.GetIndex(184088)] = StringTable.GetString(1787648);
 				parts[IntConstants.GetIndex(184092)] = EscapeSql(BillCode);
 				parts[IntConstants.GetIndex(184096)] = StringTable.GetString(1787685);
-				parts[IntConstants.GetIndex(184100)] = EscapeSql(ScanBar);
+				parts[IntConstants.GetIndex(184100)] = EscapeSql(BillCode);
 				parts[IntConstants.GetIndex(184104)] = StringTable.GetString(1787859);
 				condition = StringJoiner.Join(parts);
 			}
