@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(" UNION ALL");
 			stringBuilder.Append(" SELECT b.Company,b.Createdate,'收银单' AS vouchtype,a.BillNo AS recBillNo,b.BillNo AS cMemo,b.SortNo");
 			stringBuilder.Append(" FROM Receipts b LEFT JOIN Bill a ON b.BillNo=a.BillNo");
-			stringBuilder.Append(" WHERE b.BVouchTypeCode='5'");
+			stringBuilder.Append(" WHERE b.BVouchTypeCode='5' AND b.BTypeID='" + SqlText(BTypeID_) + "'" + text.Replace("r.date", "b.date"));
 			stringBuilder.Append(" UNION ALL SELECT NULL,NULL,NULL,NULL,NULL,NULL");
 			stringBuilder.Append(" ) t");
 			stringBuilder.Append(" WHERE 1=1" + s);
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(" UNION ALL");
 			stringBuilder.Append(" SELECT b.Company,b.Createdate,'付款单' AS vouchtype,a.BillNo AS recBillNo,b.BillNo AS cMemo,b.SortNo");
 			stringBuilder.Append(" FROM Receipts b LEFT JOIN Bill a ON b.BillNo=a.BillNo");
-			stringBuilder.Append(" WHERE b.BVouchTypeCode='6'");
+			stringBuilder.Append(" WHERE b.BVouchTypeCode='6' AND b.BTypeID='" + SqlText(BTypeID_) + "'" + text.Replace("r.date", "b.date"));
 			stringBuilder.Append(" UNION ALL SELECT NULL,NULL,NULL,NULL,NULL,NULL");
 			stringBuilder.Append(" ) t");
 			stringBuilder.Append(" WHERE 1=1" + s);
