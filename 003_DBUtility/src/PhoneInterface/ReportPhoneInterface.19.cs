@@ -30,10 +30,11 @@ namespace DBUtility.PhoneInterface
             else
             {
                 AccountInfo = StringTable.GetString(1555306);
-                ANameList = SentinelHolder013.Format(StringTable.GetString(1228597), loginid, StringTable.GetString(4546));
+                ANameList = SentinelHolder013.Format(StringTable.GetString(1228597), SqlText(loginid), StringTable.GetString(4546));
             }
             #endregion
 
+            ATypeID_ = SqlText(ATypeID_);
             if (ATypeID_ == "") { ATypeID_ = StringTable.GetString(661033); }
 
             Comm.Append(StringTable.GetString(1555401));
@@ -64,6 +65,7 @@ namespace DBUtility.PhoneInterface
                 ProjectFilter = StringTable.GetString(1619515);
                 SubStoreFilter = SentinelHolder013.Format(StringTable.GetString(1411269), UserId, StringTable.GetString(4546));
             }
+            ETypeID = SqlText(ETypeID);
             Comm.Append(StringTable.GetString(1619640));
             Comm.Append(StringTable.GetString(1619866));
             Comm.Append(StringTable.GetString(1620168));
@@ -88,11 +90,11 @@ namespace DBUtility.PhoneInterface
             StringBuilder sb = new StringBuilder();
             if (PTypeid.ToString().Trim() != "")
             {
-                filter = filter + StringTable.GetString(1236678) + PTypeid + StringTable.GetString(1236713);
+                filter = filter + StringTable.GetString(1236678) + SqlText(PTypeid) + StringTable.GetString(1236713);
             }
             if (KTypeid.ToString().Trim() != "")
             {
-                filter = filter + StringTable.GetString(1559655) + KTypeid + StringTable.GetString(151464);
+                filter = filter + StringTable.GetString(1559655) + SqlText(KTypeid) + StringTable.GetString(151464);
             }
             sb.Append(StringTable.GetString(1559692));
             sb.Append(StringTable.GetString(1559793));
