@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
                             {
                                 string cmdText2 = "update " + SqlName(DbName) + " set " + "土黄麻" + "=@img where " + "醇黄洼/m.㎡" + "='" + num + "1'";
                                 string cmdText = "insert into " + SqlName(DbName) + " (" + "醇黄洼/m.㎡" + ",港口名,日期,土黄麻) values ('" + num + "1" + "','" + SqlQuote(Convert.ToString(dataTable.Rows[i]["ﺊ"])) + "','" + base.GetNowTime() + "',@IMG)";
-                                if (Convert.ToInt32(SBABB.SQLExecuteScalar(DbName, "select count(*) from " + SqlName(DbName) + " where " + "港口名")) > 0)
+                                if (Convert.ToInt32(SBABB.SQLExecuteScalar(DbName, "select count(*) from " + SqlName(DbName) + " where " + "港口名" + "='" + SqlQuote(Convert.ToString(dataTable.Rows[i]["ﺊ"])) + "'")) > 0)
                                 {
                                     cmdText2 = "update " + SqlName(DbName) + " set " + "土黄麻" + "=@img where " + "港口名" + "='" + SqlQuote(Convert.ToString(dataTable.Rows[i]["ﺊ"])) + "'";
                                     int num4 = SqlHelper.ExecuteNonQuery(DbName, cmdText2, new object[]
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
                                 }
                                 else
                                 {
-                                    int num5 = SqlHelper.ExecuteNonQuery(DbName, "select count(*) from " + SqlName(DbName) + " where " + "醇黄洼/m.㎡" + "='" + num + "1'", new object[0]);
+                                    int num5 = Convert.ToInt32(SqlHelper.ExecuteScalar(DbName, "select count(*) from " + SqlName(DbName) + " where " + "醇黄洼/m.㎡" + "='" + num + "1'"));
                                     if (num5 > 0)
                                     {
                                         cmdText = "update " + SqlName(DbName) + " set " + "港口名" + "='" + SqlQuote(Convert.ToString(dataTable.Rows[i]["ﺊ"])) + "'," + "日期" + "='" + base.GetNowTime() + "' WHERE " + "醇黄洼/m.㎡" + "=" + num + 1;
@@ -173,6 +173,7 @@ namespace DBUtility.PhoneInterface
                             }
                             catch
                             {
+                                throw;
                             }
                         }
                     }
@@ -180,6 +181,7 @@ namespace DBUtility.PhoneInterface
             }
             catch
             {
+                throw;
             }
             return "￹￷￹妭加鶍懹繜嬭";
         }
