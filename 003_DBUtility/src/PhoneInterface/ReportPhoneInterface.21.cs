@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
             sb.Append("select p.FDate,p.FBillNo,p.FSeedBillNo,p.FBrandName as FTypeName,p.FClientName,p.FStockName,p.FFullName,p.FSupplierCode,p.FShortNumber,p.FGoodsCName,FDepartmentName as FContractClass,p.FPTypeID,p.FPrice, ");
             sb.Append(" p.FQty, p.FPrice*p.FQty as FAmount, p.FDiscountRate,convert(Decimal(12,2),p.FPrice*p.FQty*p.FDiscountRate/100) as FDiscountAmount,p.FTaxRate,convert(Decimal(12,2),Round(p.FPrice*p.FQty*p.FDiscountRate/100,2)*p.FTaxRate/100) As FTaxAmount, p.FBillType, ");
             sb.Append(" convert(Decimal,1) as F_101 ,convert(Decimal,1) as F_102, p.FBrandID FCountryID, FTypeID, p.FBrandName, p.FDepartmentID, p.FDepartmentName, p.FModel, p.FKFPeriod, ");
-            sb.Append(" p.FBatchNo,p.FSmallQty, FShortNumber,p.FGoodsFullName,p.FGoodsNumber,case p.FSHCount when 0 then cast(p.FQty as int) when 1 then convert(int,(p.FQty)) else cast((convert(decimal(18,6),p.FQty)/p.FCommodityQty) as decimal(18,6)) END FQty2 ,");//数量转换类型
+            sb.Append(" p.FBatchNo,p.FSmallQty, FShortNumber,p.FGoodsFullName,p.FGoodsNumber,case p.FSHCount when 0 then cast(p.FQty as int) when 1 then convert(int,(p.FQty)) else cast((convert(decimal(18,6),p.FQty)/p.FCommodityQty) as decimal(18,6)) END FQty2 ");//数量转换类型
             sb.Append(" ,FStartdate,Fapprovedate,F_103,F_126,FType,p.FOrderInterID, p.FOrderEntryID, p.FEmpName as FKPerson, FTotalCost FOutAmount");
             sb.Append(" ,p.FDescription,p.FEmpDescription,p.FStockAlias,p.FFullGoodsName ");
             sb.Append(StringTable.GetString(1624852) + KQueryFieldSql + StringTable.GetString(1624885) + queryStr + StringTable.GetString(1624908) + KJoinSql);
