@@ -57,6 +57,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
+                UserId = EscapeSql(UserId);
                 if (Num == StringTable.GetString(12982))
                 {
                     Cust = StringTable.GetString(1284719);
@@ -128,7 +129,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                Flag = false;
+                return false;
             }
             if (BillAuditingDAL.Execute(StrDB.cn(DbName), StringTable.GetString(1630468), new IDataParameter[] {  
                 new SQLiteParameter(StringTable.GetString(1630400),StringTable.GetString(7942)), 
