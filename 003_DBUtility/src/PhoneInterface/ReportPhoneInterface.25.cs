@@ -131,6 +131,10 @@ namespace DBUtility.PhoneInterface
 									}
 								}
 							}
+							if (ReviewRowCount(stepTable) == 0)
+							{
+								return result;
+							}
 							string[] doneParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159608));
 							doneParts[IntConstants.GetIndex(159612)] = StringTable.GetString(1631846);
 							doneParts[IntConstants.GetIndex(159616)] = safeBillType;
@@ -152,7 +156,7 @@ namespace DBUtility.PhoneInterface
 								parameters[IntConstants.GetIndex(159676)] = ParameterFactory.Create(StringTable.GetString(1630432), reviewTime);
 								parameters[IntConstants.GetIndex(159680)] = ParameterFactory.Create(StringTable.GetString(1243485), AudStat);
 								parameters[IntConstants.GetIndex(159684)] = ParameterFactory.Create(StringTable.GetString(1630447), AudExplain);
-								Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1630468), parameters);
+								result = Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1630468), parameters);
 							}
 							else
 							{
