@@ -69,8 +69,9 @@ namespace DBUtility.PhoneInterface
 
             string strSql = string.Format("select transfers from {0} where [{1}] = '{2}' and [{3}] = '{4}'", "Sale", "Billindex", SqlText(BillIndexType), "Billnumberid", SqlText(BillNumberId));
             // The transfers value from the first matching bill narrows the second query. If no
-            // bill matches, Rows[0] has no row to read.
+            // bill matches, an empty table is returned.
             DataTable tempTransfers = DataHelper.ExecuteScalar(DataHelper.GetContection(DbName), strSql).Tables[0];
+            if (tempTransfers.Rows.Count == 0) return tempTable;
             strSql = string.Format("select * from {0} where [{1}] = '{2}' and [{3}] = '{4}' and [{5}] = '{6}' and [{7}] = '{8}'", "Sale", "Billnumberid", SqlText(BillNumberId), "Billindex", SqlText(BillIndexType), "operatorid", SqlText(OperatorId), "transfers", SqlText(tempTransfers.Rows[0][0].ToString()));
             tempTable = DataHelper.ExecuteScalar(DataHelper.GetContection(DbName), strSql).Tables[0];
             // When jj is "93", a bill whose remarkfield1 is "93" is hidden. Otherwise a bill whose
