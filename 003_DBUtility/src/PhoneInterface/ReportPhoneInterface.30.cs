@@ -125,22 +125,22 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     string[] Phone_ZBQtyVArray = { " , (select SUM(dctStock.InQty-dctStock.OutQty) as Qty from t_StockCheckOut dctStock (NOLOCK) " +
-                        " where dctStock.BDate='" ,Phone_UserId ,"' AND dctStock.PTypeID = I.PTypeID AND dctStock.KTypeID!=0" +
+                        " where dctStock.PTypeID = I.PTypeID AND dctStock.KTypeID!=0" +
                         "  AND dctStock.KTypeID in (select KTypeID from t_UserStock where UserName='" , Phone_UserId , "')) AS ZBQty " };
                     Phone_ZBQtyV = String.Join("", Phone_ZBQtyVArray);
 
                     string[] Phone_ZBQtySelArray = { " , (select SUM(dctStock.InQty) as Qty from t_StockCheckOut dctStock (NOLOCK) " +
-                        " where dctStock.BDate='" ,Phone_UserId ,"' AND dctStock.PTypeID = I.PTypeID AND dctStock.KTypeID!=0" +
+                        " where dctStock.PTypeID = I.PTypeID AND dctStock.KTypeID!=0" +
                         "  AND dctStock.KTypeID in (select KTypeID from t_UserStock where UserName='" , Phone_UserId , "')) AS ZBQty " };
                     Phone_ZBQtySel = String.Join("", Phone_ZBQtySelArray);
 
                     string[] Phone_ZBQtyAddArray = { " , (select SUM(dctStock.OutQty) as Qty from t_StockCheckOut dctStock (NOLOCK) " +
-                        " where dctStock.BDate='" ,Phone_UserId ,"' AND dctStock.PTypeID = I.PTypeID AND dctStock.KTypeID!=0" +
+                        " where dctStock.PTypeID = I.PTypeID AND dctStock.KTypeID!=0" +
                         "  AND dctStock.KTypeID in (select KTypeID from t_UserStock where UserName='" , Phone_UserId , "')) AS ZBQty " };
                     Phone_ZBQtyAdd = string.Join("", Phone_ZBQtyAddArray);
 
                     string[] Phone_ZBQtyDtSelArray = { " , (select COUNT(dctStock.PTypeID) as Qty from t_StockCheckOut dctStock (NOLOCK) " +
-                        " where dctStock.BDate='" ,Phone_UserId ,"' AND dctStock.PTypeID = I.PTypeID AND dctStock.KTypeID!=0" +
+                        " where dctStock.PTypeID = I.PTypeID AND dctStock.KTypeID!=0" +
                         "  AND dctStock.KTypeID in (select KTypeID from t_UserStock where UserName='" , Phone_UserId , "')) AS ZBQty " };
                     Phone_ZBQtyDtSel = string.Join("", Phone_ZBQtyDtSelArray);
                 }
@@ -183,8 +183,8 @@ namespace DBUtility.PhoneInterface
                 " INTO #B FROM t_StockIO I (NOLOCK) WHERE I.OutQty > 0 AND I.KTypeID in (" + KTypeID_ + ") AND I.PTypeID in (" + Phone_PTypeTree + ") GROUP BY I.PTypeID, I.KTypeID DROP TABLE #B ");
             // In SQL, AND binds tighter than OR, so the last test is KTypeID 0 together with a
             // listed product. When j is 0, the whole product-group filter is bypassed.
-            sb.Append(" DELETE FROM #A WHERE StockQty = 0 AND STypeID NOT IN (" + Phone_Zero + ") SELECT * FROM #A P WHERE (P.PTypeID IN (" + PTypeID_ +
-                ") OR " + j + " = 0 OR P.STypeID IN (" + PTypeID_ + ") OR P.KTypeID = 0 AND P.PTypeID IN (" + PTypeID_ + ")) " + Phone_IfOrderBy);
+            sb.Append(" DELETE FROM #A WHERE StockQty = 0 AND STypeID NOT IN (" + Phone_Zero + ") SELECT * FROM #A P WHERE (P.PTypeID IN (" + Phone_PTypeTree +
+                ") OR " + j + " = 0 OR P.STypeID IN (" + Phone_PTypeTree + ") OR P.KTypeID = 0 AND P.PTypeID IN (" + Phone_PTypeTree + ")) " + Phone_IfOrderBy);
 
             // Runs the batch against the connection resolved for DbName and returns the final
             // SELECT in dt.
