@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     Iprice2 = @"CASE  WHEN (dbo.UFNC_SuperAndPriceRank(" + userIdSql + @",4,1,'CostPrice')>1)  
-                            THEN dbo.UFNG_GetReferPriceByGoods(" + userIdSql + @", GoodsID)";
+                            THEN dbo.UFNG_GetReferPriceByGoods(" + userIdSql + @", GoodsID) ELSE 0 END";
                     // The reference-price term is multiplied by zero, so CostPrice equals the
                     // rank-gated cost price. If that function returns NULL, the whole sum becomes
                     // NULL.
