@@ -61,11 +61,11 @@ namespace DBUtility.PhoneInterface
             }
             string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161296));
             checkParts[IntConstants.GetIndex(161300)] = StringTable.GetString(1654088);
-            checkParts[IntConstants.GetIndex(161304)] = OperatorId;
+            checkParts[IntConstants.GetIndex(161304)] = EscapeSqlLiteral(OperatorId);
             checkParts[IntConstants.GetIndex(161308)] = StringTable.GetString(1630987);
-            checkParts[IntConstants.GetIndex(161312)] = BillType;
+            checkParts[IntConstants.GetIndex(161312)] = EscapeSqlLiteral(BillType);
             checkParts[IntConstants.GetIndex(161316)] = StringTable.GetString(1631022);
-            checkParts[IntConstants.GetIndex(161320)] = BillNumberId;
+            checkParts[IntConstants.GetIndex(161320)] = EscapeSqlLiteral(BillNumberId);
             checkParts[IntConstants.GetIndex(161324)] = StringTable.GetString(75);
             string checkSql = StringJoiner.Join(checkParts);
             DataTable dtCheck = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(161328));
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string flowSql = SentinelHolder013.Format(StringTable.GetString(1631053), BillType, StringTable.GetString(3626));
+                string flowSql = SentinelHolder013.Format(StringTable.GetString(1631053), EscapeSqlLiteral(BillType), StringTable.GetString(3626));
                 DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), flowSql)), IntConstants.GetIndex(161336));
                 if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(161340))
                 {
@@ -83,18 +83,20 @@ namespace DBUtility.PhoneInterface
                     {
                         string[] lineParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161348));
                         lineParts[IntConstants.GetIndex(161352)] = StringTable.GetString(1636500);
-                        lineParts[IntConstants.GetIndex(161356)] = BillType;
+                        lineParts[IntConstants.GetIndex(161356)] = EscapeSqlLiteral(BillType);
                         lineParts[IntConstants.GetIndex(161360)] = StringTable.GetString(1631361);
-                        lineParts[IntConstants.GetIndex(161364)] = BillNumberId;
+                        lineParts[IntConstants.GetIndex(161364)] = EscapeSqlLiteral(BillNumberId);
                         lineParts[IntConstants.GetIndex(161368)] = StringTable.GetString(3626);
                         string lineSql = StringJoiner.Join(lineParts);
                         DataTable dtLineNo = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lineSql)), IntConstants.GetIndex(161372));
+                        if (dtLineNo.Rows.Count > 0)
+                        {
 
                         string[] nextParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161376));
                         nextParts[IntConstants.GetIndex(161380)] = StringTable.GetString(1631846);
-                        nextParts[IntConstants.GetIndex(161384)] = BillType;
+                        nextParts[IntConstants.GetIndex(161384)] = EscapeSqlLiteral(BillType);
                         nextParts[IntConstants.GetIndex(161388)] = StringTable.GetString(1631990);
-                        nextParts[IntConstants.GetIndex(161392)] = BillNumberId;
+                        nextParts[IntConstants.GetIndex(161392)] = EscapeSqlLiteral(BillNumberId);
                         nextParts[IntConstants.GetIndex(161396)] = StringTable.GetString(1632025);
                         nextParts[IntConstants.GetIndex(161400)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161404)), IntConstants.GetIndex(161408)));
                         nextParts[IntConstants.GetIndex(161412)] = StringTable.GetString(75);
@@ -118,7 +120,7 @@ namespace DBUtility.PhoneInterface
                         {
                             string[] prevParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161452));
                             prevParts[IntConstants.GetIndex(161456)] = StringTable.GetString(1632056);
-                            prevParts[IntConstants.GetIndex(161460)] = BillType;
+                            prevParts[IntConstants.GetIndex(161460)] = EscapeSqlLiteral(BillType);
                             prevParts[IntConstants.GetIndex(161464)] = StringTable.GetString(1632163);
                             prevParts[IntConstants.GetIndex(161468)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161472)), IntConstants.GetIndex(161476)));
                             prevParts[IntConstants.GetIndex(161480)] = StringTable.GetString(3626);
@@ -134,11 +136,11 @@ namespace DBUtility.PhoneInterface
                                 {
                                     string[] approvalParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161500));
                                     approvalParts[IntConstants.GetIndex(161504)] = StringTable.GetString(1632192);
-                                    approvalParts[IntConstants.GetIndex(161508)] = OperatorId;
+                                    approvalParts[IntConstants.GetIndex(161508)] = EscapeSqlLiteral(OperatorId);
                                     approvalParts[IntConstants.GetIndex(161512)] = StringTable.GetString(1632386);
-                                    approvalParts[IntConstants.GetIndex(161516)] = BillType;
+                                    approvalParts[IntConstants.GetIndex(161516)] = EscapeSqlLiteral(BillType);
                                     approvalParts[IntConstants.GetIndex(161520)] = StringTable.GetString(1632461);
-                                    approvalParts[IntConstants.GetIndex(161524)] = BillNumberId;
+                                    approvalParts[IntConstants.GetIndex(161524)] = EscapeSqlLiteral(BillNumberId);
                                     approvalParts[IntConstants.GetIndex(161528)] = StringTable.GetString(1632533);
                                     string approvalSql = StringJoiner.Join(approvalParts);
                                     DataTable dtApproval = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), approvalSql)), IntConstants.GetIndex(161532));
@@ -166,10 +168,11 @@ namespace DBUtility.PhoneInterface
                                 }
                             }
                         }
+                        }
                     }
                     if (RowCounter.CountOf(Holder1342.GetRows(dt)) == IntConstants.GetIndex(161576))
                     {
-                        string SQLLineNo = SentinelHolder013.Format(StringTable.GetString(1654234), BillType, StringTable.GetString(1632533));
+                        string SQLLineNo = SentinelHolder013.Format(StringTable.GetString(1654234), EscapeSqlLiteral(BillType), StringTable.GetString(1632533));
                         DataTable dtLineNo = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQLLineNo)), IntConstants.GetIndex(161580));
                         if (RowCounter.CountOf(Holder1342.GetRows(dtLineNo)) > IntConstants.GetIndex(161584))
                         {
@@ -181,11 +184,11 @@ namespace DBUtility.PhoneInterface
                             {
                                 string[] approvalParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161596));
                                 approvalParts[IntConstants.GetIndex(161600)] = StringTable.GetString(1632192);
-                                approvalParts[IntConstants.GetIndex(161604)] = OperatorId;
+                                approvalParts[IntConstants.GetIndex(161604)] = EscapeSqlLiteral(OperatorId);
                                 approvalParts[IntConstants.GetIndex(161608)] = StringTable.GetString(1632386);
-                                approvalParts[IntConstants.GetIndex(161612)] = BillType;
+                                approvalParts[IntConstants.GetIndex(161612)] = EscapeSqlLiteral(BillType);
                                 approvalParts[IntConstants.GetIndex(161616)] = StringTable.GetString(1632461);
-                                approvalParts[IntConstants.GetIndex(161620)] = BillNumberId;
+                                approvalParts[IntConstants.GetIndex(161620)] = EscapeSqlLiteral(BillNumberId);
                                 approvalParts[IntConstants.GetIndex(161624)] = StringTable.GetString(1632498);
                                 string approvalSql = StringJoiner.Join(approvalParts);
                                 DataTable dtApproval = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), approvalSql)), IntConstants.GetIndex(161628));
