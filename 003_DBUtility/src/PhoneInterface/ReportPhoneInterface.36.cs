@@ -17,21 +17,21 @@ namespace DBUtility.PhoneInterface
 
             if (!string.IsNullOrEmpty(bdate.Trim()) || !string.IsNullOrEmpty(edate.Trim()))
             {
-                string[] regiondateswhere = new string[] { StringTable.GetString(1441622), bdate, StringTable.GetString(1441705), edate, StringTable.GetString(3626) };
+                string[] regiondateswhere = new string[] { StringTable.GetString(1441622), SqlText(bdate), StringTable.GetString(1441705), SqlText(edate), StringTable.GetString(3626) };
                 dateWhere = string.Concat(regiondateswhere);
             }
             
             if (!string.IsNullOrEmpty(btypeid.Trim()))
             {
-                dateWhere = string.Concat(dateWhere, StringTable.GetString(1441722), btypeid, StringTable.GetString(3626));
+                dateWhere = string.Concat(dateWhere, StringTable.GetString(1441722), SqlText(btypeid), StringTable.GetString(3626));
             }
             if (!string.IsNullOrEmpty(userid.Trim()))
             {
-                dateWhere = string.Concat(dateWhere, StringTable.GetString(1441755), userid, StringTable.GetString(3626));
+                dateWhere = string.Concat(dateWhere, StringTable.GetString(1441755), SqlText(userid), StringTable.GetString(3626));
             }
             if (!string.IsNullOrEmpty(imagetype.Trim()))
             {
-                reportTypeWhere = string.Concat(StringTable.GetString(1441790), imagetype, StringTable.GetString(3626));
+                reportTypeWhere = string.Concat(StringTable.GetString(1441790), SqlText(imagetype), StringTable.GetString(3626));
             }
             where = string.Concat(StringTable.GetString(1657773), reportTypeWhere, dateWhere, StringTable.GetString(1659093));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), where, ds);
