@@ -42,25 +42,25 @@ namespace DBUtility.PhoneInterface
             }
             // StringBuilder.Append returns the same builder, so every sb_ variable refers to sb.
             // The query text is built in call order, and reordering these calls reorders the SQL.
-            StringBuilder sb_Select = sb.Append("Select  d.Number TerminalNo, d.Name DealerName FROM RetailStoreDetail d WHERE  (d.IsCheck=1 or d.IsCheck IS NULL) ");
+            StringBuilder sb_Select = sb.Append("Select  d.Number TerminalNo, d.Name DealerName, ");
 
             StringBuilder sb_BusinessTypeName = sb.Append(" ");
 
-            StringBuilder sb_SName = sb.Append("[dbo].[fc_SType_ADO]('3') SName ");
+            StringBuilder sb_SName = sb.Append("[dbo].[fc_SType_ADO]('3') SName, ");
 
-            StringBuilder sb_ServiceStation = sb.Append(" ServiceStation ");//服务站
+            StringBuilder sb_ServiceStation = sb.Append(" ServiceStation, ");//服务站
 
-            StringBuilder sb_BName = sb.Append("[dbo].[GetBTypeName]() BName ");//办事处
+            StringBuilder sb_BName = sb.Append("[dbo].[GetBTypeName]() BName, ");//办事处
 
-            StringBuilder sb_BZOrGARDAVOId = sb.Append("'" + CompareElsaVelAndBZOrGARDAVO + "' BZOrGARDAVOId ");//本标准码
+            StringBuilder sb_BZOrGARDAVOId = sb.Append("'" + CompareElsaVelAndBZOrGARDAVO + "' BZOrGARDAVOId, ");//本标准码
 
             // BTypeID_ goes inside a quoted literal, so it is escaped first. j is an int and is
             // written unquoted. CompareElsaVelAndBZ is inserted as-is as the column alias.
-            StringBuilder sb_PreOwnedSField = sb.Append("[dbo].[fc_PreOwnedSField]('RetailStoreDetail','" + EscapeSqlValue(BTypeID_) + "'," + j + ") " + CompareElsaVelAndBZ + " ");
+            StringBuilder sb_PreOwnedSField = sb.Append("[dbo].[fc_PreOwnedSField]('RetailStoreDetail','" + EscapeSqlValue(BTypeID_) + "'," + j + ") " + CompareElsaVelAndBZ + ", ");
 
-            StringBuilder sb_CName = sb.Append("[dbo].[GetCategoryName]('CategoryD','" + EscapeSqlValue(BTypeID_) + "'," + j + ") CName ");
+            StringBuilder sb_CName = sb.Append("[dbo].[GetCategoryName]('CategoryD','" + EscapeSqlValue(BTypeID_) + "'," + j + ") CName, ");
 
-            StringBuilder sb_PreOwnedBField = sb.Append("'" + EscapeSqlValue(BTypeID_) + "' E,'" + EscapeSqlValue(BTypeID_) + "' BTypeID ");//销售指标
+            StringBuilder sb_PreOwnedBField = sb.Append("'" + EscapeSqlValue(BTypeID_) + "' E,'" + EscapeSqlValue(BTypeID_) + "' BTypeID FROM RetailStoreDetail d WHERE  (d.IsCheck=1 or d.IsCheck IS NULL) ");//销售指标
 
             return DbMsSql_.ExecuteDataset(DbToStr.GetDbConn(DbName), sb.ToString(), dt);
         }
@@ -103,25 +103,25 @@ namespace DBUtility.PhoneInterface
                 CompareElsaVelAndBZOrGARDAVO = PowerStr_.GARDAVO;
                 CompareElsaVelAndBZ = PowerStr_.ElsaVelStore;
             }
-            StringBuilder sb_Select = sb.Append("Select  d.Number TerminalNo, d.Name DealerName FROM RetailStoreDetail d WHERE  (d.IsCheck=1 or d.IsCheck IS NULL) ");
+            StringBuilder sb_Select = sb.Append("Select  d.Number TerminalNo, d.Name DealerName, ");
 
             StringBuilder sb_BusinessTypeName = sb.Append(" ");
 
-            StringBuilder sb_SName = sb.Append("[dbo].[fc_SType_ADO]('3') SName ");
+            StringBuilder sb_SName = sb.Append("[dbo].[fc_SType_ADO]('3') SName, ");
 
-            StringBuilder sb_ServiceStation = sb.Append(" ServiceStation ");
+            StringBuilder sb_ServiceStation = sb.Append(" ServiceStation, ");
 
-            StringBuilder sb_BName = sb.Append("[dbo].[GetBTypeName]() BName ");
+            StringBuilder sb_BName = sb.Append("[dbo].[GetBTypeName]() BName, ");
 
-            StringBuilder sb_BZOrGARDAVOId = sb.Append("'" + CompareElsaVelAndBZOrGARDAVO + "' BZOrGARDAVOId ");
+            StringBuilder sb_BZOrGARDAVOId = sb.Append("'" + CompareElsaVelAndBZOrGARDAVO + "' BZOrGARDAVOId, ");
 
-            StringBuilder sb_PreOwnedSField = sb.Append("[dbo].[fc_PreOwnedSField]('RetailStoreDetail') " + CompareElsaVelAndBZ + " ");
+            StringBuilder sb_PreOwnedSField = sb.Append("[dbo].[fc_PreOwnedSField]('RetailStoreDetail') " + CompareElsaVelAndBZ + ", ");
 
-            StringBuilder sb_CName = sb.Append("[dbo].[GetCategoryName]('CategoryD') CName ");
+            StringBuilder sb_CName = sb.Append("[dbo].[GetCategoryName]('CategoryD') CName, ");
 
             // MTypeID_ is always empty here, so TypeStr_ alone is the second argument to
             // fn_GetDealerBTypeToAP.
-            StringBuilder sb_AP = sb.Append("select sum(t.AP) from (select SUM(dbo.fn_GetDealerBTypeToAP('RetailStoreDetail'," + TypeStr_ + MTypeID_ + ")) AS AP from BusinessSalePlan WHERE DealerType = 'RetailStoreDetail' GROUP BY DID, Number,CName, SName) t");
+            StringBuilder sb_AP = sb.Append("(select sum(t.AP) from (select SUM(dbo.fn_GetDealerBTypeToAP('RetailStoreDetail'," + TypeStr_ + MTypeID_ + ")) AS AP from BusinessSalePlan WHERE DealerType = 'RetailStoreDetail' GROUP BY DID, Number,CName, SName) t) AP FROM RetailStoreDetail d WHERE  (d.IsCheck=1 or d.IsCheck IS NULL) ");
 
             return DbMsSql_.ExecuteDataset(DbToStr.GetDbConn(DbName), sb.ToString(), dt);
         }
