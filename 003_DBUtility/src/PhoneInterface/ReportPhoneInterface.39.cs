@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
                 cmdText.Append("WHERE a.PRC112='1' ");
                 cmdText.Append(" UNION ALL ");
                 cmdText.Append("SELECT a.PRC101 AS AAS117,NULL AS AAP101 ");
-                cmdText.Append("FROM T_Customer a ");
+                cmdText.Append("FROM T_Customer a WHERE a.PRC112='1' ");
                 cmdText.Append("AND a.PRC101 NOT IN (SELECT PRC101 FROM T_Principalship) " + strAuthControl);
                 cmdText.Append(") x GROUP BY x.AAS117) SELECT 'OtherClassID' AS C0,'OtherClassID' AS C1,'应访总数' AS C3,SUM(CASE WHEN IsRealVisit='N' THEN 1 ELSE 0 END) AS CountVisit FROM BaseData ");
             }
