@@ -34,8 +34,8 @@ namespace DBUtility.PhoneInterface
                         + "' and AuditDate <= '" + SqlQuote(edate)
                         + "' and BillDate >= '" + SqlQuote(bdate)
                         + "' group by EName union all select EName, sum(Fee) Fee from t_FeeDetail where EName = '" + SqlQuote(ename)
-                        + "' and d.BillDate <= '" + SqlQuote(edate)
-                        + "' and d.BillDate >= '" + SqlQuote(bdate)
+                        + "' and BillDate <= '" + SqlQuote(edate)
+                        + "' and BillDate >= '" + SqlQuote(bdate)
                         + "' group by EName";
                 }
                 else
@@ -159,8 +159,8 @@ namespace DBUtility.PhoneInterface
             //颜色权限
             sql = "SELECT COUNT(*) c FROM [t_gvpermissionarray] WHERE TypeArrayFrom = 'PtypeColor' AND UserID = '" + SqlQuote(loginid) + "'";
             DataTable dtColor = MsSqlHelper.ExecuteDataTable(ReUrl1(DBName, sql));
-            // This condition tests for a returned row, not for the count value held in column c.
-            if (dtColor != null && dtColor.Rows.Count > 0)
+            // This condition tests the count value held in column c.
+            if (dtColor != null && dtColor.Rows.Count > 0 && Convert.ToInt32(dtColor.Rows[0]["c"]) > 0)
             {
                 colorIDRole = "1";
             }
