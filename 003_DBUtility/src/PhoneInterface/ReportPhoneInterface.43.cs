@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             }
 
 
-            sSql = SentinelHolder013.Format(StringTable.GetString(1489115), loginid, StringTable.GetString(1486255));
+            sSql = SentinelHolder013.Format(StringTable.GetString(1489115), EscapeSqlText(loginid), StringTable.GetString(1486255));
             dt0 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sSql)), IntConstants.GetIndex(164080));
             if (dt0 != null && RowCounter.CountOf(Holder1342.GetRows(dt0)) != 0)
             {
@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
                 sOut = StringTable.GetString(39499);
             }
 
-            sSql = SentinelHolder013.Format(StringTable.GetString(1486332), loginid, StringTable.GetString(16124));
+            sSql = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlText(loginid), StringTable.GetString(16124));
             dt0 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sSql)), IntConstants.GetIndex(164084));
             if (dt0 != null)
             {
@@ -69,9 +69,9 @@ namespace DBUtility.PhoneInterface
             string[] whereParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(164092));
             whereParts[IntConstants.GetIndex(164096)] = txtSql;
             whereParts[IntConstants.GetIndex(164100)] = StringTable.GetString(1489206);
-            whereParts[IntConstants.GetIndex(164104)] = parid;
+            whereParts[IntConstants.GetIndex(164104)] = EscapeSqlText(parid);
             whereParts[IntConstants.GetIndex(164108)] = StringTable.GetString(1487623);
-            whereParts[IntConstants.GetIndex(164112)] = parid;
+            whereParts[IntConstants.GetIndex(164112)] = EscapeSqlText(parid);
             whereParts[IntConstants.GetIndex(164116)] = StringTable.GetString(1489267);
             txtSql = StringJoiner.Join(whereParts);
 
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
                     commandParts[IntConstants.GetIndex(164124)] = StringTable.GetString(1687586);
                     commandParts[IntConstants.GetIndex(164128)] = txtSql;
                     commandParts[IntConstants.GetIndex(164132)] = StringTable.GetString(1487320);
-                    commandParts[IntConstants.GetIndex(164136)] = loginid;
+                    commandParts[IntConstants.GetIndex(164136)] = EscapeSqlText(loginid);
                     commandParts[IntConstants.GetIndex(164140)] = StringTable.GetString(1487353);
                     txtCommand = StringJoiner.Join(commandParts);
                 }
@@ -111,9 +111,9 @@ namespace DBUtility.PhoneInterface
         {
             string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(164148));
             sqlParts[IntConstants.GetIndex(164152)] = StringTable.GetString(1489742);
-            sqlParts[IntConstants.GetIndex(164156)] = Parid;
+            sqlParts[IntConstants.GetIndex(164156)] = EscapeSqlText(Parid);
             sqlParts[IntConstants.GetIndex(164160)] = StringTable.GetString(1487623);
-            sqlParts[IntConstants.GetIndex(164164)] = Parid;
+            sqlParts[IntConstants.GetIndex(164164)] = EscapeSqlText(Parid);
             sqlParts[IntConstants.GetIndex(164168)] = StringTable.GetString(1489912);
             string txtSql = StringJoiner.Join(sqlParts);
 
