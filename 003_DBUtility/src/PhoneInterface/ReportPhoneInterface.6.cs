@@ -202,7 +202,7 @@ namespace DBUtility.PhoneInterface
 
             if (BaseMethod.ObjectToString(KTypeid).Trim() != "")
             {
-                str = str + " and c.Id in (" + ToQuotedIdList(KTypeid) + ")";
+                str = " and c.Id in (" + ToQuotedIdList(KTypeid) + ")" + str;
             }
 
             strlist.Append("SELECT DISTINCT d.ptypeid,Number,");
@@ -237,14 +237,14 @@ namespace DBUtility.PhoneInterface
 
             if (STypeID_ != "")
             {
-                strinmc = strinmc + " inner JOIN tb_serialstock e on b.id = e.ktypeid where e.stypeid in " + EscapeSqlText(STypeID_) + "ids";
+                strinmc = strinmc + " inner JOIN tb_serialstock e on b.id = e.ktypeid where e.stypeid in (" + ToQuotedIdList(STypeID_) + ")" + "ids";
             }
 
             string strinmc1 = "";
             if (KtypeId != "")
             {
                 strinmc1 = " and ( " + "ktypeid = '" + EscapeSqlText(KtypeId) + "'";
-                strinmc = "" + EscapeSqlText(KtypeId) + "ids";
+                strinmc = "" + EscapeSqlText(KtypeId) + "ids" + strinmc.Substring(("from " + EscapeSqlText(KtypeId) + "ids").Length);
             }
 
             string lstrsql = "select ktypeid,ptypeid,number pnumber ,fullname,'0' num ,m.standard,m.model,m.brand,m.classid  "
