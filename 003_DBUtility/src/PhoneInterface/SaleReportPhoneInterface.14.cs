@@ -54,9 +54,11 @@ namespace DBUtility.PhoneInterface
             // false.
             strSql = strSql.Append(" AND exists (select 1 from BSUser u where u.UserID = '" + Quote(UserID) + "') ");
             strSql = strSql.Append(" AND a.DefaultFlag = 0 ");
-            // Only the lower date bound is applied to the totals, and STypeID_ is not filtered
-            // here, so these sums can cover rows the detail query below leaves out.
+            // Both date bounds and STypeID_ are applied to the totals, matching the detail query
+            // below.
+            strSql = strSql.Append(" AND convert(char(10), dateadd(day, 0, a.InvoiceDate), 20) <= '" + Quote(EndDate) + "' ");
             strSql = strSql.Append(" AND convert(char(10), dateadd(day, 0, a.InvoiceDate), 20) >= '" + Quote(BeginDate) + "' " + wsql2);
+            strSql = strSql.Append("and ('" + Quote(STypeID_) + "' in ('0',pv.STypeID_,pv.STypeID1_,pv.STypeID2_,pv.STypeID3_,pv.STypeID4_,pv.STypeID5_)) ");
             // An ATypeID_ of '0' means all types.
             strSql = strSql.Append("and ('" + Quote(ATypeID_) + "' = '0' or a.ATypeID_ = '" + Quote(ATypeID_) + "') ");
             // The totals fill the caller's dtTotal; the method's return value is only the detail
