@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
-				productFilter = string.Format(StringTable.GetString(1284801), UserId, StringTable.GetString(75));
+				productFilter = string.Format(StringTable.GetString(1284801), EscapeSqlText(UserId), StringTable.GetString(75));
 				productJoin = StringTable.GetString(2063592);
 			}
 			string partnerJoin;
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
-				partnerFilter = string.Format(StringTable.GetString(1597850), UserId, StringTable.GetString(3626));
+				partnerFilter = string.Format(StringTable.GetString(1597850), EscapeSqlText(UserId), StringTable.GetString(3626));
 				partnerJoin = StringTable.GetString(2063660);
 			}
 			stringBuilder.Append(StringTable.GetString(2389191));
@@ -111,27 +111,27 @@ namespace DBUtility.PhoneInterface
 			string[] dateParts = new string[]
 			{
 				StringTable.GetString(2060866),
-				BeginDate,
+				EscapeSqlText(BeginDate),
 				StringTable.GetString(1510496),
-				EndDate,
+				EscapeSqlText(EndDate),
 				StringTable.GetString(3626)
 			};
 			stringBuilder.Append(string.Concat(dateParts));
 			string[] typeParts = new string[]
 			{
 				StringTable.GetString(1324306),
-				PTypeID_,
+				EscapeSqlText(PTypeID_),
 				StringTable.GetString(1324347),
-				BTypeID_,
+				EscapeSqlText(BTypeID_),
 				StringTable.GetString(1324400)
 			};
 			stringBuilder.Append(string.Concat(typeParts));
 			string[] stockParts = new string[]
 			{
 				StringTable.GetString(1959883),
-				KTypeID_,
+				EscapeSqlText(KTypeID_),
 				StringTable.GetString(1959928),
-				ETypeID,
+				EscapeSqlText(ETypeID),
 				StringTable.GetString(1408475)
 			};
 			stringBuilder.Append(string.Concat(stockParts));
