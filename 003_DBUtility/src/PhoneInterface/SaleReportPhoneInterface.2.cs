@@ -29,9 +29,8 @@ namespace DBUtility.PhoneInterface
 				{
 					return "写入收货数量仓库失败!";
 				}
-				// SalesID is bound to both placeholders, so any flagged detail row for this id
-				// blocks the update.
-				text = "select count(*) from T_Sales_warehouserdtl where SalesID=?SalesID and id=?SalesID and Flag=1";
+				// Any flagged detail row for this SalesID blocks the update.
+				text = "select count(*) from T_Sales_warehouserdtl where SalesID=?SalesID and Flag=1";
 				countParameters = new Dictionary<string, object>();
 				countParameters.Add("SalesID", System.Convert.ToString(updateP.SalesID));
 				countTable = DbHelperMySQLP.GetDataTable(DbName, text, new DataTable(), countParameters);
