@@ -61,9 +61,9 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2060148));
             strSql.Append(StringTable.GetString(2064318) + BillType + StringTable.GetString(2064369) + ManaName);
             strSql.Append(StringTable.GetString(2064484) + BManaWhere + StringTable.GetString(195092));
-            strSql.Append(StringTable.GetString(2060866) + BeginDate + StringTable.GetString(1510496) + EndDate + StringTable.GetString(3626));
-            strSql.Append(StringTable.GetString(1324306) + PTypeID_ + StringTable.GetString(1324347) + BTypeID_ + StringTable.GetString(1324400));
-            strSql.Append(StringTable.GetString(1959883) + KTypeID_ + StringTable.GetString(1959928) + ETypeID + StringTable.GetString(1408475));
+            strSql.Append(StringTable.GetString(2060866) + SqlText(BeginDate) + StringTable.GetString(1510496) + SqlText(EndDate) + StringTable.GetString(3626));
+            strSql.Append(StringTable.GetString(1324306) + SqlText(PTypeID_) + StringTable.GetString(1324347) + SqlText(BTypeID_) + StringTable.GetString(1324400));
+            strSql.Append(StringTable.GetString(1959883) + SqlText(KTypeID_) + StringTable.GetString(1959928) + SqlText(ETypeID) + StringTable.GetString(1408475));
             strSql.Append(StringTable.GetString(2064670));
             strSql.Append(StringTable.GetString(2390175) + OrderBy);
             strSql.Append(StringTable.GetString(2207282) + NotZeroWhere + StringTable.GetString(2207293));
