@@ -51,6 +51,10 @@ group by infoID,PTypeID) ";
 
                     sqlBehind = string.Concat(tem);
                 }
+                else
+                {
+                    sqlBehind = sqlBehind + " and T_PSum.PTypeID='" + PTypeID_.Replace("'", "''") + "' ";
+                }
             }
             // Each fragment starts with "and" and ends with a space or ")". They are appended
             // after "where 1=1 " in the inner query, so the filters apply before the sums are
