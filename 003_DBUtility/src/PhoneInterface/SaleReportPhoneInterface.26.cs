@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     // Unless PNum is "10", stock is summed only over this user's rows.
-                    wherestr = " and d.usercallid='" + SqlText(UserId) + "' ";
+                    wherestr = " and usercallid='" + SqlText(UserId) + "' ";
                 }
 
                 // KNum is checked before PNum, so a caller with both at "10" gets the hvaccnt
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" ,convert(numeric(18,2),op.cqty) as cqty ");
             strSql.Append(" from PsPhaReportR r");//order
             strSql.Append(" inner join (");
-            strSql.Append(" select PPersonName+' '+PPersonCell PPersonName,PPersonPhoto,ddid from PsPerson ");
+            strSql.Append(" select PPersonName+' '+PPersonCell PPersonName,PPersonPhoto,ddid,parentcodeid,userf1 from PsPerson ");
             strSql.Append(" )d on r.oubill=d.ddid ");
             // Only products with storequantity above 0 are joined, so an order whose product has
             // no stock yields no row.
@@ -132,9 +132,13 @@ namespace DBUtility.PhoneInterface
             string btypeidstr = "";
             string timhw = "";
 
-            // The date filter is added when either bound is given, and both values always go into
-            // the BETWEEN.
-            if (!string.IsNullOrEmpty(bdate) || (!string.IsNullOrEmpty(edate)))
+            // The date filter is added when either bound is given. With only the start date, it
+            // is an open lower bound; otherwise both values go into the BETWEEN.
+            if (!string.IsNullOrEmpty(bdate) && string.IsNullOrEmpty(edate))
+            {
+                timhw = @" and sh.imdate >= '" + SqlText(bdate) + "' ";
+            }
+            else if (!string.IsNullOrEmpty(bdate) || (!string.IsNullOrEmpty(edate)))
             {
                 timhw = @" and sh.imdate between '" + SqlText(bdate) + "' and '" + SqlText(edate) + "' ";
             }
