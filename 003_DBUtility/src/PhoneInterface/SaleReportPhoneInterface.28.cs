@@ -71,6 +71,7 @@ namespace DBUtility.PhoneInterface
                 sb.Append(" Where ((gds.BTypeID = '" + BTypeID_ + "') " + joinCashPCSQL + strBTypeIDKH);
                 sb.Append(") And (gds.KTypeID = '" + KTypeID_ + "') And (gds.ETypeID = '" + ETypeID_ + "') And (gds.DTypeID='" + DTypeID_ + "') ");
                 sb.Append(" And (gds.BillCode LIKE '%" + BillCode + "%') And (gds.Comment LIKE '%" + Comment + "%') ");
+                sb.Append(" And (gds.BillDate >= '" + BeginDate + "' And gds.BillDate <= '" + EndDate + "') ");
                 #endregion
             }
             else
@@ -158,7 +159,10 @@ namespace DBUtility.PhoneInterface
                 sb.Append(") And ((gds.ETypeID = '" + ETypeID_ + "') " + strETypeID2 + ") And ((gds.KTypeID = '" + KTypeID_ + "') ");
                 sb.Append(") And ((gds.BillCode LIKE '%" + BillCode + "%') " + strBill + ") And ((gds.Comment LIKE '%" + Comment + "%') ");
                 sb.Append(") And (gds.BillDate >= '" + BeginDate + "' And gds.BillDate <= '" + EndDate + "') And gds.Amount < 0 ) gds ");
-                sb.Append(" Order By " + orderBy + " ");
+                if (orderBy != "")
+                {
+                    sb.Append(" Order By " + orderBy + " ");
+                }
                 #endregion
             }
             DataTable dtTemp = new DataTable();
