@@ -20,14 +20,14 @@ namespace DBUtility.PhoneInterface
             if (BTypeID_ == "0") { j = 6; }
             if (UserId == "")
             {
-                _titleEmployee = "[Pid],";
-                _jointEmployee = "FSubID and Pid=a.EmployeId";
+                _titleEmployee = "";
+                _jointEmployee = "";
             }
 
             if (BNum == "0")
             {
-                _titleEmployee = "[Pid],";
-                _jointEmployee = "FSubID and Pid=a.EmployeId";
+                _titleEmployee = "";
+                _jointEmployee = "";
             }
 
             sql.Append(" \r " +
@@ -51,17 +51,17 @@ namespace DBUtility.PhoneInterface
                 " insert into #datetime exec sp_GetWeek_Report	\r " +
                 " select * from #datetime	\r " +
                 "  \r ");
-            sql.Append(" declare @begintime varchar(10),@endtime varchar(10),@i int,@date_period varchar(15)	\r " +
+            sql.Append(" declare @begintime varchar(10),@endtime varchar(10),@i int,@date_period varchar(15),@BeginDate varchar(10),@EndDate varchar(10)	\r " +
                 " select @i=@@rowcount	\r ");
             sql.Append(" while @i>0	\r " +
                 " begin	\r " +
-                " select @begintime=begindate, @endtime=enddate from #datetime where number=@i	\r " +
+                " select @begintime=begindate, @endtime=enddate, @BeginDate=begindate, @EndDate=enddate from #datetime where number=@i	\r " +
                 "  \r " +
                 " select @date_period=cast(DATEPART(week,@begintime) as char(5))+'-'+cast(DATEPART(week,@endtime) as char)	\r " +
                 "  \r ");
             sql.Append(" SELECT @TPlanNum=SUM(Num)  FROM   dbo.ICPlanB  WHERE  	\r " +
-                " FID IN (SELECT FID FROM  dbo.ICPlanA WHERE FBTYPEID=@BTYPE and    CHARINDEX(STATUS,'3,6')>0 " + _titleEmployee + " \r ");
-            sql.Append(" AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate))===1 \r " +
+                " FID IN (SELECT FID FROM  dbo.ICPlanA WHERE FBTYPEID='" + EscapeSql(BTypeID_) + "' and    CHARINDEX(STATUS,'3,6')>0 " + _titleEmployee + " \r ");
+            sql.Append(" AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate)) AS INT)=1 \r " +
                 " AND (    ( CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate)) AS INT)<=7	\r " +
                 " AND	( CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT)>=CAST(dbo.fn_VisitPeriod(DATEPART(weekday, SDate))  AS INT)  \r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT)<=7 	\r " +
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT)<=7 	\r " +
                 " OR	CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT) >=	CAST(dbo.fn_VisitPeriod(DATEPART(weekday, SDate))  AS INT) 	\r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT) <=	7))) \r ");
-            sql.Append(" OR CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate))===2 \r " +
+            sql.Append(" OR CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate)) AS INT)=2 \r " +
                 " AND (    ( CAST(dbo.fn_VisitPeriod(DATEPART(weekday,PeriodDate)) AS INT)<=7	\r " +
                 " AND	( CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT)>=CAST(dbo.fn_VisitPeriod(DATEPART(weekday, SDate))  AS INT)  \r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT)<=7 	\r " +
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT)<=7 	\r " +
                 " OR	CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT) >=	CAST(dbo.fn_VisitPeriod(DATEPART(weekday, SDate))  AS INT) 	\r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT) <=	7))) 	\r ");
-            sql.Append(" OR CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate))>2 \r " +
+            sql.Append(" OR CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate)) AS INT)>2 \r " +
                 " AND (    ( CAST(dbo.fn_VisitPeriod(DATEPART(weekday,PeriodDate)) AS INT)<=7	\r " +
                 " AND	( CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT)>=CAST(dbo.fn_VisitPeriod(DATEPART(weekday, SDate))  AS INT)  \r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT)<=7 	\r " +
@@ -115,25 +115,25 @@ namespace DBUtility.PhoneInterface
 
             sql.Append(" SELECT @TypeATypeCount=SUM(TotalRe)  FROM    (select count(1) TotalRe,DepartmentID,EmployeId  from rp_VisitReportSdate  WHERE  BTypeID='" + EscapeSql(BTypeID_) + "' and  \r " +
                 " CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')<=0 and SDate>= @BeginDate AND SDate < @EndDate	\r " +
-                " AND ident<=1  group by  	[Pid] ,FSubID ) LL		\r ");
+                " AND ident<=1  group by  	[Pid] ,FSubID ,DepartmentID,EmployeId ) LL		\r ");
 
             sql.Append(" SELECT @TypeATypeTotal=SUM(TotalRe)  FROM (select count(1) TotalRe ,DepartmentID,EmployeId from rp_VisitReportSdate  WHERE    	\r " +
                 " CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')<=0 and SDate>= @BeginDate AND SDate < @EndDate	\r " +
-                " AND IDENT = 1 group by  	[Pid] ,FSubID ) LL		\r ");
+                " AND IDENT = 1 group by  	[Pid] ,FSubID ,DepartmentID,EmployeId ) LL		\r ");
 
             sql.Append(" SELECT @TypeAtypITypeCount=SUM(Total) FROM (select count(1) Total ,DepartmentID,EmployeId	\r " +
                 " from rp_VisitReportSdate  WHERE    CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')<=0  AND SDate>= @BeginDate AND SDate < @EndDate	\r " +
-                "  group by  	[Pid] ,FSubID ) LL		\r ");
+                "  group by  	[Pid] ,FSubID ,DepartmentID,EmployeId ) LL		\r ");
 
             sql.Append(" SELECT @TypeAtypITypeTotal=SUM(Total) FROM (select count(1)  Total ,DepartmentID,EmployeId 	\r " +
                 " FROM 	rp_VisitReportSdate 	WHERE    CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')<=0   \r " +
-                "  AND SDate>= @BeginDate AND SDate < @EndDate 	AND(FCountValue > 0 or IsVisitClient=1)  	and ident <> 5	group by  	[Pid] ,FSubID ) 	\r " +
+                "  AND SDate>= @BeginDate AND SDate < @EndDate 	AND(FCountValue > 0 or IsVisitClient=1)  	and ident <> 5	group by  	[Pid] ,FSubID ,DepartmentID,EmployeId ) 	\r " +
                 " LL		\r ");
 
             sql.Append(" SELECT @SalesNum=SUM(Total)  FROM    (select count(1) Total,DepartmentID,EmployeId  	FROM ICVisit WHERE CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')<=0   \r " +
-                " AND CDate>= @BeginDate AND CDate < @EndDate 	AND(FCountValue > 0 or IsVisitClient=1)  	GROUP BY [Pid] ,EmployeId  ) LL \r " + _jointEmployee);
+                " AND CDate>= @BeginDate AND CDate < @EndDate 	AND(FCountValue > 0 or IsVisitClient=1)  	GROUP BY [Pid] ,EmployeId ,DepartmentID  ) LL \r " + _jointEmployee);
 
-            sql.Append(" SELECT @VisitNum=SUM(Total)  FROM    (select count(1) Total,DepartmentID,EmployeId  	FROM ICVisit WHERE	BTypeID='" + EscapeSql(BTypeID_) + "' and CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')>0 	  AND CDate>= @BeginDate AND CDate < @EndDate 	GROUP BY [Pid] ,EmployeId  ) LL \r ");
+            sql.Append(" SELECT @VisitNum=SUM(Total)  FROM    (select count(1) Total,DepartmentID,EmployeId  	FROM ICVisit WHERE	BTypeID='" + EscapeSql(BTypeID_) + "' and CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')>0 	  AND CDate>= @BeginDate AND CDate < @EndDate 	GROUP BY [Pid] ,EmployeId ,DepartmentID  ) LL \r ");
 
             sql.Append(" SELECT @scoreTotal=SUM(LLL.fscore)  FROM    (SELECT PTypeID,FVisitID, ISNULL(MAX(FCountValue), 0) fscore FROM  dbo.ICVisit v WHERE     FCountValue IS NOT NULL AND CDate >= @BeginDate  AND CDate < @EndDate 	GROUP BY PTypeID ,FVisitID	) LLL	\r ");
 
@@ -149,14 +149,14 @@ namespace DBUtility.PhoneInterface
 
             sql.Append(" SELECT @PlanBFNum=COUNT(FBTypeID)  FROM    ( SELECT DISTINCT FBTypeID, EmployeId, DepartmentID	\r " +
                 " FROM  dbo.ICPlanA pm	\r " +
-                " WHERE  ( CHARINDEX(A.VisitObjGroup, 'E25,E24,E23')<=0 OR A.VisitObjGroup IS NULL ) 	\r " +
+                " WHERE  ( CHARINDEX(pm.VisitObjGroup, 'E25,E24,E23')<=0 OR pm.VisitObjGroup IS NULL ) 	\r " +
                 " AND  CHARINDEX(pm.STATUS, '3,6')>0	\r " +
                 " AND (        CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT) >=   CAST(dbo.fn_VisitPeriod(DATEPART(weekday, Sdate))  AS INT) 	 \r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT) <=  CAST(dbo.fn_VisitPeriod(DATEPART(weekday, PeriodDate))  AS INT) 	)	\r " +
-                " OR CHARINDEX( ltrim(rtrim(@begintime))+ ltrim(rtrim(@endtime)), ltrim(rtrim(@begintime))+ ltrim(rtrim(isnull(Periodstr,'SAT,SUN'))) )>0) 	\r ");
+                " OR CHARINDEX( ltrim(rtrim(@begintime))+ ltrim(rtrim(@endtime)), ltrim(rtrim(@begintime))+ ltrim(rtrim(isnull(Periodstr,'SAT,SUN'))) )>0) XXX 	\r ");
 
             sql.Append("  SELECT @ChangeCount=SUM(Num)  FROM    (select count(1) Num,DepartmentID,EmployeId  	FROM ICVisit WHERE FCustomerType = 13422686	 \r " +
-                " AND CDate>= @BeginDate AND CDate < @EndDate GROUP BY [Pid] ,EmployeId  ) LL  	\r ");
+                " AND CDate>= @BeginDate AND CDate < @EndDate GROUP BY [Pid] ,EmployeId ,DepartmentID  ) LL  	\r ");
 
             sql.Append(" SELECT   @newCount=ISNULL(COUNT(DISTINCT e.BTypeID),0)   FROM    ( SELECT    varchar01,	\r " +
                 " MAX(EmployeId) EmployeId	\r " +
@@ -187,19 +187,19 @@ namespace DBUtility.PhoneInterface
             string _titleEmployee = "", _jointEmployee = "";
             if (UserId == "")
             {
-                _titleEmployee = "[Pid],";
-                _jointEmployee = "FSubID and Pid=a.EmployeId";
+                _titleEmployee = "";
+                _jointEmployee = "";
             }
 
             if (BNum == "0")
             {
-                _titleEmployee = "[Pid],";
-                _jointEmployee = "FSubID and Pid=a.EmployeId";
+                _titleEmployee = "";
+                _jointEmployee = "";
             }
-            else
+            else if (UserId != "")
             {
                 _titleEmployee = "AND ([DepartmentID]  like '%" + EscapeSql(UserId) + ",%')";
-                _jointEmployee = "dbo.ICBType b  LEFT JOIN dbo.Employee e ON FSubID=e.Pid and b.employeeid =e.Pid  and length(b.DepartmentID)-length(replace(b.DepartmentID,',',''))=1  where  (b.FSubID='" + EscapeSql(UserId) + "')";
+                _jointEmployee = "dbo.ICBType b  LEFT JOIN dbo.Employee e ON FSubID=e.Pid and b.employeeid =e.Pid  and LEN(b.DepartmentID)-LEN(replace(b.DepartmentID,',',''))=1  where  (b.FSubID='" + EscapeSql(UserId) + "')";
             }
 
 
@@ -224,17 +224,17 @@ namespace DBUtility.PhoneInterface
                 " insert into #datetime exec sp_GetWeek_Report	\r " +
                 " select * from #datetime	\r " +
                 "  \r ");
-            sql.Append(" declare @begintime varchar(10),@endtime varchar(10),@i int,@date_period varchar(15)	\r " +
+            sql.Append(" declare @begintime varchar(10),@endtime varchar(10),@i int,@date_period varchar(15),@BeginDate varchar(10),@EndDate varchar(10)	\r " +
                 " select @i=@@rowcount	\r ");
             sql.Append(" while @i>0	\r " +
                 " begin	\r " +
-                " select @begintime=begindate, @endtime=enddate from #datetime where number=@i	\r " +
+                " select @begintime=begindate, @endtime=enddate, @BeginDate=begindate, @EndDate=enddate from #datetime where number=@i	\r " +
                 "  \r " +
                 " select @date_period=cast(DATEPART(week,@begintime) as char(5))+'-'+cast(DATEPART(week,@endtime) as char)	\r " +
                 "  \r ");
             sql.Append(" SELECT @TPlanNum=SUM(Num)  FROM   dbo.ICPlanB  WHERE  	\r " +
-                " FID IN (SELECT FID FROM  dbo.ICPlanA WHERE FBTYPEID=@BTYPE and    CHARINDEX(STATUS,'3,6')>0 " + _titleEmployee + " \r ");
-            sql.Append(" AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate))===1 \r " +
+                " FID IN (SELECT FID FROM  dbo.ICPlanA WHERE FBTYPEID='" + EscapeSql(BTypeID_) + "' and    CHARINDEX(STATUS,'3,6')>0 " + _titleEmployee + " \r ");
+            sql.Append(" AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate)) AS INT)=1 \r " +
                 " AND (    ( CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate)) AS INT)<=7	\r " +
                 " AND	( CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT)>=CAST(dbo.fn_VisitPeriod(DATEPART(weekday, SDate))  AS INT)  \r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT)<=7 	\r " +
@@ -250,7 +250,7 @@ namespace DBUtility.PhoneInterface
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT)<=7 	\r " +
                 " OR	CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT) >=	CAST(dbo.fn_VisitPeriod(DATEPART(weekday, SDate))  AS INT) 	\r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT) <=	7))) \r ");
-            sql.Append(" OR CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate))===2 \r " +
+            sql.Append(" OR CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate)) AS INT)=2 \r " +
                 " AND (    ( CAST(dbo.fn_VisitPeriod(DATEPART(weekday,PeriodDate)) AS INT)<=7	\r " +
                 " AND	( CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT)>=CAST(dbo.fn_VisitPeriod(DATEPART(weekday, SDate))  AS INT)  \r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT)<=7 	\r " +
@@ -266,7 +266,7 @@ namespace DBUtility.PhoneInterface
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT)<=7 	\r " +
                 " OR	CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT) >=	CAST(dbo.fn_VisitPeriod(DATEPART(weekday, SDate))  AS INT) 	\r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT) <=	7))) 	\r ");
-            sql.Append(" OR CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate))>2 \r " +
+            sql.Append(" OR CAST(dbo.fn_VisitPeriod(DATEPART(weekday,Sdate)) AS INT)>2 \r " +
                 " AND (    ( CAST(dbo.fn_VisitPeriod(DATEPART(weekday,PeriodDate)) AS INT)<=7	\r " +
                 " AND	( CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @begintime))  AS INT)>=CAST(dbo.fn_VisitPeriod(DATEPART(weekday, SDate))  AS INT)  \r " +
                 " AND CAST(dbo.fn_VisitPeriod(DATEPART(weekday, @endtime))  AS INT)<=7 	\r " +
@@ -288,25 +288,25 @@ namespace DBUtility.PhoneInterface
 
             sql.Append(" SELECT @TypeATypeCount=SUM(TotalRe)  FROM    (select count(1) TotalRe,DepartmentID,EmployeId  from rp_VisitReportSdate  WHERE  BTypeID='" + EscapeSql(BTypeID_) + "' and  \r " +
                 " CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')<=0 and SDate>= @BeginDate AND SDate < @EndDate	\r " +
-                " AND ident<=1  group by  	[Pid] ,FSubID ) LL		\r ");
+                " AND ident<=1  group by  	[Pid] ,FSubID ,DepartmentID,EmployeId ) LL		\r ");
 
             sql.Append(" SELECT @TypeATypeTotal=SUM(TotalRe)  FROM (select count(1) TotalRe ,DepartmentID,EmployeId from rp_VisitReportSdate  WHERE    	\r " +
                 " CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')<=0 and SDate>= @BeginDate AND SDate < @EndDate	\r " +
-                " AND IDENT = 1 group by  	[Pid] ,FSubID ) LL		\r ");
+                " AND IDENT = 1 group by  	[Pid] ,FSubID ,DepartmentID,EmployeId ) LL		\r ");
 
             sql.Append(" SELECT @TypeAtypITypeCount=SUM(Total) FROM (select count(1) Total ,DepartmentID,EmployeId	\r " +
                 " from rp_VisitReportSdate  WHERE    CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')<=0  AND SDate>= @BeginDate AND SDate < @EndDate	\r " +
-                "  group by  	[Pid] ,FSubID ) LL		\r ");
+                "  group by  	[Pid] ,FSubID ,DepartmentID,EmployeId ) LL		\r ");
 
             sql.Append(" SELECT @TypeAtypITypeTotal=SUM(Total) FROM (select count(1)  Total ,DepartmentID,EmployeId 	\r " +
                 " FROM 	rp_VisitReportSdate 	WHERE    CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')<=0   \r " +
-                "  AND SDate>= @BeginDate AND SDate < @EndDate 	AND(FCountValue > 0 or IsVisitClient=1)  	and ident <> 5	group by  	[Pid] ,FSubID ) 	\r " +
+                "  AND SDate>= @BeginDate AND SDate < @EndDate 	AND(FCountValue > 0 or IsVisitClient=1)  	and ident <> 5	group by  	[Pid] ,FSubID ,DepartmentID,EmployeId ) 	\r " +
                 " LL		\r ");
 
             sql.Append(" SELECT @SalesNum=SUM(Total)  FROM    (select count(1) Total,DepartmentID,EmployeId  	FROM ICVisit WHERE CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')<=0   \r " +
-                " AND CDate>= @BeginDate AND CDate < @EndDate 	AND(FCountValue > 0 or IsVisitClient=1)  	GROUP BY [Pid] ,EmployeId  ) LL \r " + _jointEmployee);
+                " AND CDate>= @BeginDate AND CDate < @EndDate 	AND(FCountValue > 0 or IsVisitClient=1)  	GROUP BY [Pid] ,EmployeId ,DepartmentID  ) LL \r " + _jointEmployee);
 
-            sql.Append(" SELECT @VisitNum=SUM(Total)  FROM    (select count(1) Total,DepartmentID,EmployeId  	FROM ICVisit WHERE	BTypeID='" + EscapeSql(BTypeID_) + "' and CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')>0 	  AND CDate>= @BeginDate AND CDate < @EndDate 	GROUP BY [Pid] ,EmployeId  ) LL \r ");
+            sql.Append(" SELECT @VisitNum=SUM(Total)  FROM    (select count(1) Total,DepartmentID,EmployeId  	FROM ICVisit WHERE	BTypeID='" + EscapeSql(BTypeID_) + "' and CHARINDEX(VisitObjGroup,'E25,D25,C25,D24,C24,C23')>0 	  AND CDate>= @BeginDate AND CDate < @EndDate 	GROUP BY [Pid] ,EmployeId ,DepartmentID  ) LL \r ");
 
             sql.Append(" SELECT @scoreTotal=SUM(LLL.fscore)  FROM    (SELECT PTypeID,FVisitID, ISNULL(MAX(FCountValue), 0) fscore FROM  dbo.ICVisit v WHERE     FCountValue IS NOT NULL AND CDate >= @BeginDate  AND CDate < @EndDate 	GROUP BY PTypeID ,FVisitID	) LLL	\r ");
 
@@ -322,14 +322,14 @@ namespace DBUtility.PhoneInterface
 
             sql.Append(" SELECT @PlanBFNum=COUNT(FBTypeID)  FROM    ( SELECT DISTINCT FBTypeID, EmployeId, DepartmentID	\r " +
                 " FROM  dbo.ICPlanA pm	\r " +
-                " WHERE  ( CHARINDEX(A.VisitObjGroup, 'E25,E24,E23')<=0 OR A.VisitObjGroup IS NULL ) 	\r " +
+                " WHERE  ( CHARINDEX(pm.VisitObjGroup, 'E25,E24,E23')<=0 OR pm.VisitObjGroup IS NULL ) 	\r " +
                 " AND  CHARINDEX(pm.STATUS, '3,6')>0	\r " +
                 " AND pm.VDate >= @begintime	\r " +
                 " AND pm.VDate <= @endtime	\r " +
                 " ) XXX	\r ");
 
             sql.Append("  SELECT @ChangeCount=SUM(Num)  FROM    (select count(1) Num,DepartmentID,EmployeId  	FROM ICVisit WHERE FCustomerType = 13422686	 \r " +
-                " AND CDate>= @BeginDate AND CDate < @EndDate GROUP BY [Pid] ,EmployeId  ) LL  	\r ");
+                " AND CDate>= @BeginDate AND CDate < @EndDate GROUP BY [Pid] ,EmployeId ,DepartmentID  ) LL  	\r ");
 
             sql.Append(" SELECT   @newCount=ISNULL(COUNT(DISTINCT e.BTypeID),0)   FROM    ( SELECT    varchar01,	\r " +
                 " MAX(EmployeId) EmployeId	\r " +
