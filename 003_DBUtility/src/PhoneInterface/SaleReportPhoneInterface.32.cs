@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
             {
                 awhere = StringTable.GetString(2245383) + stype + StringTable.GetString(472134);
             }
-            else if (!STypeID_.Equals("'"))
+            else if (!STypeID_.Contains("'"))
             {
                 awhere = StringTable.GetString(2245383) + stype + StringTable.GetString(472134);
             }
