@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             }
             if (KNum != StringTable.GetString(12982))
             {
-                sKWhere = sKWhere + StringTable.GetString(2411805) + LoginID + StringTable.GetString(4546);
+                sKWhere = sKWhere + StringTable.GetString(2411805) + EscapeSqlText(LoginID) + StringTable.GetString(4546);
             }
             if (KTypeID_.ToString().Trim() == "")
             {
@@ -94,11 +94,11 @@ namespace DBUtility.PhoneInterface
             //商品条件
             if (ColorID != "" && ColorID != null)
             {
-                sTpey = sTpey + StringTable.GetString(2248427) + ColorID + StringTable.GetString(3626);
+                sTpey = sTpey + StringTable.GetString(2248427) + EscapeSqlText(ColorID) + StringTable.GetString(3626);
             }
             if (SizeID != "" && SizeID != null)
             {
-                sTpey = sTpey + StringTable.GetString(2248460) + SizeID + StringTable.GetString(3626);
+                sTpey = sTpey + StringTable.GetString(2248460) + EscapeSqlText(SizeID) + StringTable.GetString(3626);
             }
 
             strSql.Append(StringTable.GetString(2245530));
