@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
             string sqldivide = "";
             string str_sql = "";
             string[] param1 = new string[] {
-                                         sqldivide,
+                                         " and 1=0",
                                          " UNION ALL select stypeid id,0 parid,'' Name0,name Name,1 IsLeaf,0 Num,bmemo bmemo from stype where stypeid='",
                                          SqlText(parid),
                                          "' UNION ALL select stypeid id,djfztype parid,'' Name0,name Name,1 IsLeaf,0 Num,bmemo bmemo from stype WHERE djfztype = '",
@@ -74,8 +74,8 @@ namespace DBUtility.PhoneInterface
                     if (!Common.CString(NameCol).Equals("1"))
                     {
                         string[] param2 = new string[] {
-                                                     "select stypeid id,parid,Name0,Name,IsLeaf,Num,bmemo from stype where (deleted =0 or deleted is null) ",
-                                                      sqldivide, " and stypeid in (select stypeid from sysusergrant where loginid='", SqlText(loginid), "')"
+                                                     "select * from (select stypeid id,parid,Name0,Name,IsLeaf,Num,bmemo from stype where (deleted =0 or deleted is null) ",
+                                                      sqldivide, ") t where t.id in (select stypeid from sysusergrant where loginid='", SqlText(loginid), "')"
                                                        };
                         str_sql = string.Concat(param2);
                     }
