@@ -9,6 +9,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetListFZ(string DbName, string editionname, string stypeid, string StartTime, string EndTime, string type, string LoginID, ref DataTable atypeDt, ref DataTable dts)
         {
             Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            LoginID = EscapeSql(LoginID);
             string PT = "";
             string EveryDay = "";
             string SHWT = "";
@@ -26,6 +27,8 @@ namespace DBUtility.PhoneInterface
                 PT = StringConcatenator3.Concat(PT, StringTable.GetString(2345845));
                 EveryDay = Nimbus.Append(EveryDay, StringTable.GetString(2345962), LoginID, StringTable.GetString(4546));
             }
+            StartTime = EscapeSql(StartTime);
+            EndTime = EscapeSql(EndTime);
             if (Holder1332.AreEqual(type, StringTable.GetString(12982)))
             {
                 string[] sqlarrstr = StringArrayFactory.CreateArray(IntConstants.GetIndex(224652));
