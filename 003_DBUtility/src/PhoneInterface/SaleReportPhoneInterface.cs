@@ -52,13 +52,17 @@ namespace DBUtility.PhoneInterface
             }
 
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            System.Text.StringBuilder countSql = strSql.Append("select count(1) as rcdCount from ");
-            System.Text.StringBuilder selectSql = strSql.Append("select * from ");
+            System.Text.StringBuilder countSql = new System.Text.StringBuilder("select count(1) as rcdCount from ");
+            System.Text.StringBuilder selectSql = new System.Text.StringBuilder("select * from ");
             System.Text.StringBuilder exportSql = strSql.Append("select * from " + tableName);
 
             if (strWhere.Trim() != "")
             {
-                strSql.Append(" where " + strWhere);
+                strSql.Append(" where " + strWhere + " and");
+            }
+            else
+            {
+                strSql.Append(" where");
             }
 
             System.Text.StringBuilder strWin = strSql.Append(" F_Direct = '公司总部'");
