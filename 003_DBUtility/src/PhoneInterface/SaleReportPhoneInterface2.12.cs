@@ -55,6 +55,8 @@ namespace DBUtility.PhoneInterface
 			{
 				text = StringTable.GetString(2236);
 			}
+			BillNumberID = EscapeSqlText(BillNumberID);
+			BillTypeID = EscapeSqlText(BillTypeID);
 			if (Holder1332.AreEqual(IsBusiness, StringTable.GetString(1198786)) || Holder1332.AreEqual(IsBusiness, StringTable.GetString(1198805)))
 			{
 				if (Holder1332.AreEqual(BillTypeID, StringTable.GetString(889)) || Holder1332.AreEqual(BillTypeID, StringTable.GetString(921)) || Holder1332.AreEqual(BillTypeID, StringTable.GetString(2255)) || Holder1332.AreEqual(BillTypeID, StringTable.GetString(985)))
