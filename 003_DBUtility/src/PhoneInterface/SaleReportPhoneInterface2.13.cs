@@ -34,6 +34,18 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
 		{
 			Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+			BTypeID_ = SqlText(BTypeID_);
+			ETypeID_ = SqlText(ETypeID_);
+			ETypeID2_ = SqlText(ETypeID2_);
+			KTypeID_ = SqlText(KTypeID_);
+			PTypeID_ = SqlText(PTypeID_);
+			BillCode = SqlText(BillCode);
+			BillType = SqlText(BillType);
+			Comment = SqlText(Comment);
+			BeginDate = SqlText(BeginDate);
+			EndDate = SqlText(EndDate);
+			JHBeginDate = SqlText(JHBeginDate);
+			JHEndDate = SqlText(JHEndDate);
 			StringBuilder sbPlus = new StringBuilder();
 			string JHDateWhere = "";
 			string ETypeRightWhere = "";
