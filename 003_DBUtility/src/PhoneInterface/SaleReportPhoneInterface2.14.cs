@@ -20,13 +20,13 @@ namespace DBUtility.PhoneInterface
                 if (SortID.Trim().ToLower() == "a.vchcode")
                 { SortCmd = "a.iOrder"; }
                 else if (SortID.Trim().ToLower() == "a.fnum")
-                { SortCmd = "a.fNum desc"; }
+                { SortCmd = "4 desc"; }
                 else if (SortID.Trim().ToLower() == "a.fsalenum")
-                { SortCmd = "a.fSaleNum desc"; }
+                { SortCmd = "4 desc"; }
                 else if (SortID.Trim().ToLower() == "a.famount")
-                { SortCmd = "a.fAmount desc"; }
+                { SortCmd = "5 desc"; }
                 else if (SortID.Trim().ToLower() == "b.gmargin")
-                { SortCmd = "10"; }
+                { SortCmd = "8"; }
                 else if (SortID.Trim().ToLower() == "b.gmarginrate")
                 { SortCmd = "9"; }
             }
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             SqlBuilder.Append("			convert(decimal(28," + PriceCostPoint + "),b.NatMoney*-1) AS fMoney,");
             SqlBuilder.Append("			convert(decimal(28," + PriceCostPoint + "),(b.NatPrice-b.referCost*b.quantity)*-1) AS fGrossMargin ,");
             SqlBuilder.Append("			convert(decimal(28," + PriceCostPoint + "),b.totalfixedcost*-1) as TruckageAmount,");
-            SqlBuilder.Append("			0.00 as taxAmount,");
+            SqlBuilder.Append("			0.00 as zeroTaxAmount,");
             SqlBuilder.Append("			 c.iorder,");
             SqlBuilder.Append(" convert(varchar(12),c.cCusCode)+'/'+c.cCusName as vchcode");
             SqlBuilder.Append("		FROM");
