@@ -89,10 +89,10 @@ namespace DBUtility.PhoneInterface
             strSql.Append("  t.FName as FSupplyName, t.FNumber as CustNum,  e.FName as FSalesManName ,e.FNumber as EmpNum ,u.FName as UserName ,m.FBillerID,check1.FName as Checker,m.FChecked ,m.FPayment , ");
 
             strSql.Append("  m.FDiscount,m.FPayAmount,m.FExplanation,  ");
-            strSql.Append("   0 as AuditLevel ,p.FName as TRANTYPE ,m.FSaleStyle  from (select * from icsale where FStockID in (" + StrKTypeID + ") ");
+            strSql.Append("   0 as AuditLevel ,p.FName as TRANTYPE ,m.FSaleStyle  from (select * from icsale where " + (StrKTypeID == "%" ? "1=1" : "FStockID in (" + StrKTypeID + ")") + " ");
             strSql.Append(" and FCustID in (select FItemID from t_Organization where FNumber like '" + SqlSafe(PTypeID_) + "%' and FLevel >= " + j + ")) m ");
             strSql.Append("      inner join t_Organization t   on m.FCustID= t.FItemID  ");
-            strSql.Append("      left join t_Department d      on m.FDeptID   = d.FItemID   inner join t_Emp e on m.FSalesManID = e.FItemID and e.FItemID in (" + StrEmp + ")  ");
+            strSql.Append("      left join t_Department d      on m.FDeptID   = d.FItemID   inner join t_Emp e on m.FSalesManID = e.FItemID" + (StrEmp == "%" ? "" : " and e.FItemID in (" + StrEmp + ")") + "  ");
             strSql.Append("      left join t_User u  on m.FBillerid = u.FUserID   Left join t_User check1 on m.FCheckerId=check1.FUserID   inner join t_PaymentType p on m.FSaleStyle = p.FItemID ");
             strSql.Append(" where m.FTranType = 82 and m.FROB = 1 and m.FDate >= '" + SqlSafe(BeginDate) + "' and m.FDate <= '" + SqlSafe(EndDate) + "' and cast(m.FDeptID as varchar(20)) like '" + SqlSafe(BTypeID_) + "' ");
             strSql.Append(" and cast(m.FStockID as varchar(20)) like '" + SqlSafe(KTypeID_) + "' and m.FBillerType  like '" + SqlSafe(DTypeID_) + "' and cast(m.FSalesManID as varchar(20)) like '" + SqlSafe(ETypeID) + "' ");
