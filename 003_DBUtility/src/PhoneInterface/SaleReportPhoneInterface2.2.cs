@@ -144,6 +144,7 @@ namespace DBUtility.PhoneInterface
                     }
                     catch
                     {
+                        means = "";
                     }
                 }
             }
