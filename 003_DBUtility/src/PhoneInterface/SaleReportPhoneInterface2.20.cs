@@ -18,6 +18,8 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetSaleTotalReport(string DbName, string stypeid, string BeginDate, string EndDate)
         {
             System.Data.DataTable dt = new System.Data.DataTable();
+            BeginDate = SqlText(BeginDate);
+            EndDate = SqlText(EndDate);
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringTable.GetString(1429305));
