@@ -92,9 +92,9 @@ namespace DBUtility.PhoneInterface
             strSql.Append(",case when cast(p.SortID as varchar(max))='031201' then 0 else p.Safetys end Safetys ");
             strSql.Append(",p.price SPrice");
             strSql.Append("," + strJGPrice + "p.modifytime SynchroDay ");
-            strSql.Append("from Station_PType as p where p.PTypeID in (" + PTypeID_ + ") and " + j + "=0 ");
+            strSql.Append("from Station_PType as p ");
             strSql.Append("left join Station_Product as pt on pt.PTypeID = p.PTypeID ");
-            strSql.Append("cross join Station_Customer as u cross join Station_KType as k ");
+            strSql.Append("cross join Station_Customer as u cross join Station_KType as k where p.PTypeID in (" + PTypeID_ + ") and " + j + "=0 ");
             strSql.Append(") as n left join (select " + strVstockSum + intKCQZ + " KCQZ,* from Station_Stock) as vStock ");
             strSql.Append("on n.KTypeID = vStock.KTypeID where vStock.KTypeID in (" + KTypeID_ + ") and vStock.PTypeID in (" + PTypeID_ + ") and " + j + " ");
             strSql.Append("group by n.PTypeID having n.PTypeID in (" + PTypeID_ + ") or n.PTypeID in (" + PTypeID_ + ") " + strSortId);
@@ -131,10 +131,10 @@ namespace DBUtility.PhoneInterface
             if (VipCardPhone.Trim().Length != 0)
                 strVipCodeT += "and h.vipidcard='" + VipCardPhone.Replace("'", "''") + "'";
             strSql.Append("select cast(vipcardid as varchar(max)) stypeid,isnull(spy,'') fullname,'' haspassword,cast(abs(vipcardintegral) as varchar(max)) score");
-            strSql.Append(",cast(abs(yuerestmoney) as varchar(max))+ chr(255) + cast(abs(Totalyue) as varchar(max)) [money],vipcardriqi createdate");
+            strSql.Append(",cast(abs(yuerestmoney) as varchar(max))+ char(255) + cast(abs(Totalyue) as varchar(max)) [money],vipcardriqi createdate");
             strSql.Append(",vipcardriqi enddate,(case when GetDate()between vipcardriqi and vipcardriqi then 1 else 0 end) valid"
                         + ",(case when GetDate()between vipcardriqi and vipcardriqi then 1 else 0 end) enable");
-            strSql.Append(",cast(vipsvipstypeidid as varchar(max)) +chr(255) + cast(s.Name as varchar(max)) +chr(255) + '' +chr(255) + '' patty,'' brand"
+            strSql.Append(",cast(vipsvipstypeidid as varchar(max)) +char(255) + cast(s.Name as varchar(max)) +char(255) + '' +char(255) + '' patty,'' brand"
                         + ",'' remark,'' minutes,'' modifydate,'' issendemessage");
             strSql.Append(",qfSys_VIPCARD.OutTime,s.SPDiscount compete,'' buyOneGetOne"
                         + ",case when IsNull(vipcardname, '') = '' then vipCardphone else vipcardname end fullname,"
