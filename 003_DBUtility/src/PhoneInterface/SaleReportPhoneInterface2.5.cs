@@ -139,7 +139,7 @@ and ICBillCY.ICBillTypePS=11 and ICBillCY.Number not in (select Number from ICBi
             strSql.Append(@"(select SUM(OweCashCY) from ICBillCY where ICBillCY.OweCashCY>0 and ICBillCY.Checked=1 and ICBillCY.RedBack=0 and ICBillCY.BTypeID=BTypeCY.Id
 and ICBillCY.ICBillTypePS=51 and ICBillCY.Number not in (select Number from ICBillCY where Checked =1 and RedBack=1 and OrderNumber is not null and IsMest=1 and ICBillTypePS=51) " + PTypeID_ + @") as OweCashXS,");
             strSql.Append(@"(select SUM(OweCashCY) from ICBillCY where ICBillCY.OweCashCY>0 and ICBillCY.Checked=1 and ICBillCY.RedBack=0 and ICBillCY.BTypeID=BTypeCY.Id
-and ICBillCY.ICBillTypePS=57 and ICBillCY.Number not in (select Number from ICBillCY where Checked =1 and RedBack=1 and OrderNumber is not null and IsMest=1 and ICBillTypePS=57) " + PTypeID_ + @" and ICBillCY.KTypeID=" + KTypeID_ + @") as OweCashLS ");
+and ICBillCY.ICBillTypePS=57 and ICBillCY.Number not in (select Number from ICBillCY where Checked =1 and RedBack=1 and OrderNumber is not null and IsMest=1 and ICBillTypePS=57) " + PTypeID_ + @" and ICBillCY.KTypeID='" + SqlText(KTypeID_) + @"') as OweCashLS ");
             strSql.Append(" from BTypeCY ");
             strSql.Append("where BTypeCY.Deleted=0 and BTypeCY.ShortName!='c10001' " + sortidvalue);
             return DbHelperSQL.QueryDT(SqlConnectionString.getConnectionString(DbName), strSql.ToString(), dt);
