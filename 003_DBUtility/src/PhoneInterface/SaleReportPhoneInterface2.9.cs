@@ -50,25 +50,25 @@ namespace DBUtility.PhoneInterface
 
             string[] values = StringArrayFactory.CreateArray(IntConstants.GetIndex(256836));
             values[IntConstants.GetIndex(256840)] = StringTable.GetString(1324228);
-            values[IntConstants.GetIndex(256844)] = BeginDate;
+            values[IntConstants.GetIndex(256844)] = SqlText(BeginDate);
             values[IntConstants.GetIndex(256848)] = StringTable.GetString(1324267);
-            values[IntConstants.GetIndex(256852)] = EndDate;
+            values[IntConstants.GetIndex(256852)] = SqlText(EndDate);
             values[IntConstants.GetIndex(256856)] = StringTable.GetString(3626);
             StringBuilderAppender.Append(strSql, StringJoiner.Join(values));
 
             string[] typeValues = StringArrayFactory.CreateArray(IntConstants.GetIndex(256860));
             typeValues[IntConstants.GetIndex(256864)] = StringTable.GetString(1324306);
-            typeValues[IntConstants.GetIndex(256868)] = PTypeID_;
+            typeValues[IntConstants.GetIndex(256868)] = SqlText(PTypeID_);
             typeValues[IntConstants.GetIndex(256872)] = StringTable.GetString(1324347);
-            typeValues[IntConstants.GetIndex(256876)] = BTypeID_;
+            typeValues[IntConstants.GetIndex(256876)] = SqlText(BTypeID_);
             typeValues[IntConstants.GetIndex(256880)] = StringTable.GetString(1324400);
             StringBuilderAppender.Append(strSql, StringJoiner.Join(typeValues));
 
             string[] storeValues = StringArrayFactory.CreateArray(IntConstants.GetIndex(256884));
             storeValues[IntConstants.GetIndex(256888)] = StringTable.GetString(2754779);
-            storeValues[IntConstants.GetIndex(256892)] = KTypeID_;
+            storeValues[IntConstants.GetIndex(256892)] = SqlText(KTypeID_);
             storeValues[IntConstants.GetIndex(256896)] = StringTable.GetString(2754822);
-            storeValues[IntConstants.GetIndex(256900)] = ETypeID;
+            storeValues[IntConstants.GetIndex(256900)] = SqlText(ETypeID);
             storeValues[IntConstants.GetIndex(256904)] = StringTable.GetString(1324400);
             StringBuilderAppender.Append(strSql, StringJoiner.Join(storeValues));
 
@@ -126,11 +126,11 @@ namespace DBUtility.PhoneInterface
 
             string[] values = StringArrayFactory.CreateArray(IntConstants.GetIndex(256908));
             values[IntConstants.GetIndex(256912)] = StringTable.GetString(2756914);
-            values[IntConstants.GetIndex(256916)] = ATypeID_;
+            values[IntConstants.GetIndex(256916)] = SqlText(ATypeID_);
             values[IntConstants.GetIndex(256920)] = StringTable.GetString(2756937);
-            values[IntConstants.GetIndex(256924)] = BeginDate;
+            values[IntConstants.GetIndex(256924)] = SqlText(BeginDate);
             values[IntConstants.GetIndex(256928)] = StringTable.GetString(1984625);
-            values[IntConstants.GetIndex(256932)] = EndDate;
+            values[IntConstants.GetIndex(256932)] = SqlText(EndDate);
             values[IntConstants.GetIndex(256936)] = StringTable.GetString(1732928);
             StringBuilderAppender.Append(strSql, StringJoiner.Join(values));
 
