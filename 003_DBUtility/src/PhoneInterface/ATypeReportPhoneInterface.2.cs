@@ -178,9 +178,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233416));
                 checkParts[IntConstants.GetIndex(233420)] = StringTable.GetString(2027863);
-                checkParts[IntConstants.GetIndex(233424)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233428)), IntConstants.GetIndex(233432)));
+                checkParts[IntConstants.GetIndex(233424)] = EscapeSql(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233428)), IntConstants.GetIndex(233432))));
                 checkParts[IntConstants.GetIndex(233436)] = StringTable.GetString(2028941);
-                checkParts[IntConstants.GetIndex(233440)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233444)), IntConstants.GetIndex(233448)));
+                checkParts[IntConstants.GetIndex(233440)] = EscapeSql(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233444)), IntConstants.GetIndex(233448))));
                 checkParts[IntConstants.GetIndex(233452)] = StringTable.GetString(4546);
                 string statement = StringJoiner.Join(checkParts);
                 if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), statement)), IntConstants.GetIndex(233456))), IntConstants.GetIndex(233460)), IntConstants.GetIndex(233464)))) <= IntConstants.GetIndex(233468))
