@@ -238,9 +238,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] items2 = new string[IntConstants.GetIndex(216428)];
                 items2[IntConstants.GetIndex(216432)] = StringTable.GetString(2027863);
-                items2[IntConstants.GetIndex(216436)] = dataTable3.Rows[IntConstants.GetIndex(216440)][IntConstants.GetIndex(216444)].ToString();
+                items2[IntConstants.GetIndex(216436)] = EscapeSqlText(dataTable3.Rows[IntConstants.GetIndex(216440)][IntConstants.GetIndex(216444)].ToString());
                 items2[IntConstants.GetIndex(216448)] = StringTable.GetString(2028941);
-                items2[IntConstants.GetIndex(216452)] = dataTable3.Rows[IntConstants.GetIndex(216456)][IntConstants.GetIndex(216460)].ToString();
+                items2[IntConstants.GetIndex(216452)] = EscapeSqlText(dataTable3.Rows[IntConstants.GetIndex(216456)][IntConstants.GetIndex(216460)].ToString());
                 items2[IntConstants.GetIndex(216464)] = StringTable.GetString(4546);
                 string text5 = string.Concat(items2);
                 bool flag4 = int.Parse(DbHelperSQL.getDataBase(DbName).Query(text5).Tables[IntConstants.GetIndex(216468)].Rows[IntConstants.GetIndex(216472)][IntConstants.GetIndex(216476)].ToString()) <= IntConstants.GetIndex(216480);
