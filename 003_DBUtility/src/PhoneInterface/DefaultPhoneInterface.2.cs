@@ -186,9 +186,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] obj2 = new string[IntConstants.GetIndex(203260)];
                 obj2[IntConstants.GetIndex(203264)] = StringTable.GetString(2027863);
-                obj2[IntConstants.GetIndex(203268)] = Convert.ToString(dataTable3.Rows[IntConstants.GetIndex(203272)][IntConstants.GetIndex(203276)]);
+                obj2[IntConstants.GetIndex(203268)] = EscapeSqlText(Convert.ToString(dataTable3.Rows[IntConstants.GetIndex(203272)][IntConstants.GetIndex(203276)]));
                 obj2[IntConstants.GetIndex(203280)] = StringTable.GetString(2028941);
-                obj2[IntConstants.GetIndex(203284)] = Convert.ToString(dataTable3.Rows[IntConstants.GetIndex(203288)][IntConstants.GetIndex(203292)]);
+                obj2[IntConstants.GetIndex(203284)] = EscapeSqlText(Convert.ToString(dataTable3.Rows[IntConstants.GetIndex(203288)][IntConstants.GetIndex(203292)]));
                 obj2[IntConstants.GetIndex(203296)] = StringTable.GetString(4546);
                 format2 = string.Concat(obj2);
                 if (int.Parse(Convert.ToString(DbComFactory.DetermineSQLOrOracleCom(DbName).Query(format2).Tables[IntConstants.GetIndex(203300)].Rows[IntConstants.GetIndex(203304)][IntConstants.GetIndex(203308)])) <= IntConstants.GetIndex(203312))
