@@ -170,9 +170,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209116));
                 countParts[IntConstants.GetIndex(209120)] = StringTable.GetString(2027863);
-                countParts[IntConstants.GetIndex(209124)] = ReadInsertCell(inserted, 209128, 209132);
+                countParts[IntConstants.GetIndex(209124)] = EscapeSql(ReadInsertCell(inserted, 209128, 209132));
                 countParts[IntConstants.GetIndex(209136)] = StringTable.GetString(2028941);
-                countParts[IntConstants.GetIndex(209140)] = ReadInsertCell(inserted, 209144, 209148);
+                countParts[IntConstants.GetIndex(209140)] = EscapeSql(ReadInsertCell(inserted, 209144, 209148));
                 countParts[IntConstants.GetIndex(209152)] = StringTable.GetString(4546);
                 string countSql = StringJoiner.Join(countParts);
                 if (InstanceHolder50.ParseInt(ReadInsertCell(RunInsertQuery(DbName, countSql, 209156), 209160, 209164)) <= IntConstants.GetIndex(209168))
