@@ -73,9 +73,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] obj = StringArrayFactory.CreateArray(IntConstants.GetIndex(204976));
                     obj[IntConstants.GetIndex(204980)] = StringTable.GetString(2048868);
-                    obj[IntConstants.GetIndex(204984)] = CardNoExtractor.GetValue(back);
+                    obj[IntConstants.GetIndex(204984)] = EscapeSqlText(CardNoExtractor.GetValue(back));
                     obj[IntConstants.GetIndex(204988)] = StringTable.GetString(2048957);
-                    obj[IntConstants.GetIndex(204992)] = CardNoConverter.GetValue(back);
+                    obj[IntConstants.GetIndex(204992)] = EscapeSqlText(CardNoConverter.GetValue(back));
                     obj[IntConstants.GetIndex(204996)] = StringTable.GetString(3626);
                     string query = StringJoiner.Join(obj);
 
