@@ -19,12 +19,12 @@ namespace DBUtility.PhoneInterface
             {
                 if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(item)), ""))
                 {
-                    string duplicateSql = SentinelHolder013.Format(StringTable.GetString(2027741), SingletonHolder116.ToText(Holder0923.Get(item)), StringTable.GetString(4546));
+                    string duplicateSql = SentinelHolder013.Format(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(item))), StringTable.GetString(4546));
                     if (InstanceHolder50.ParseInt(ReadInsertCell(RunInsertQuery(DbName, duplicateSql, 209020), 209024, 209028)) > IntConstants.GetIndex(209032))
                     {
                         return StringTable.GetString(2087565);
                     }
-                    duplicateSql = SentinelHolder013.Format(StringTable.GetString(2027863), InsertOriginReader.Read(item), StringTable.GetString(151464));
+                    duplicateSql = SentinelHolder013.Format(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Read(item)), StringTable.GetString(151464));
                     if (InstanceHolder50.ParseInt(ReadInsertCell(RunInsertQuery(DbName, duplicateSql, 209036), 209040, 209044)) > IntConstants.GetIndex(209048))
                     {
                         return StringTable.GetString(2027958);
@@ -211,7 +211,7 @@ namespace DBUtility.PhoneInterface
                                 parts[IntConstants.GetIndex(209204)] = StringTable.GetString(2029020);
                                 parts[IntConstants.GetIndex(209208)] = ReadInsertCell(inserted, 209212, 209216);
                                 parts[IntConstants.GetIndex(209220)] = StringTable.GetString(13738);
-                                parts[IntConstants.GetIndex(209224)] = SingletonHolder116.ToText(unitList[index]);
+                                parts[IntConstants.GetIndex(209224)] = EscapeSql(SingletonHolder116.ToText(unitList[index]));
                                 parts[IntConstants.GetIndex(209228)] = StringTable.GetString(2029170);
                                 SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(parts));
                             }
@@ -223,7 +223,7 @@ namespace DBUtility.PhoneInterface
                             parts[IntConstants.GetIndex(209240)] = StringTable.GetString(2029020);
                             parts[IntConstants.GetIndex(209244)] = ReadInsertCell(inserted, 209248, 209252);
                             parts[IntConstants.GetIndex(209256)] = StringTable.GetString(13738);
-                            parts[IntConstants.GetIndex(209260)] = SingletonHolder039.Get(item);
+                            parts[IntConstants.GetIndex(209260)] = EscapeSql(SingletonHolder039.Get(item));
                             parts[IntConstants.GetIndex(209264)] = StringTable.GetString(2029170);
                             SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(parts));
                         }
@@ -247,7 +247,7 @@ namespace DBUtility.PhoneInterface
                                 parts[IntConstants.GetIndex(209292)] = StringTable.GetString(2029189);
                                 parts[IntConstants.GetIndex(209296)] = ReadInsertCell(inserted, 209300, 209304);
                                 parts[IntConstants.GetIndex(209308)] = StringTable.GetString(13738);
-                                parts[IntConstants.GetIndex(209312)] = SingletonHolder116.ToText(unitList[index]);
+                                parts[IntConstants.GetIndex(209312)] = EscapeSql(SingletonHolder116.ToText(unitList[index]));
                                 parts[IntConstants.GetIndex(209316)] = StringTable.GetString(2029170);
                                 SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(parts));
                             }
@@ -259,7 +259,7 @@ namespace DBUtility.PhoneInterface
                             parts[IntConstants.GetIndex(209328)] = StringTable.GetString(2029189);
                             parts[IntConstants.GetIndex(209332)] = ReadInsertCell(inserted, 209336, 209340);
                             parts[IntConstants.GetIndex(209344)] = StringTable.GetString(13738);
-                            parts[IntConstants.GetIndex(209348)] = FieldAccessor2.Get(item);
+                            parts[IntConstants.GetIndex(209348)] = EscapeSql(FieldAccessor2.Get(item));
                             parts[IntConstants.GetIndex(209352)] = StringTable.GetString(2029170);
                             SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(parts));
                         }
