@@ -474,11 +474,11 @@ namespace DBUtility.PhoneInterface
                         string[] items7 = new string[IntConstants.GetIndex(216752)];
                         items7[IntConstants.GetIndex(216756)] = Utils.GetPath();
                         items7[IntConstants.GetIndex(216760)] = StringTable.GetString(1224075);
-                        items7[IntConstants.GetIndex(216764)] = insertP.ValidateValue("Frcardid");
-                        items7[IntConstants.GetIndex(216768)] = insertP.ValidateValue("FrReason");
+                        items7[IntConstants.GetIndex(216764)] = FileNamePart(insertP.ValidateValue("Frcardid"));
+                        items7[IntConstants.GetIndex(216768)] = FileNamePart(insertP.ValidateValue("FrReason"));
                         items7[IntConstants.GetIndex(216772)] = StringTable.GetString(1224127);
                         string text9 = string.Concat(items7);
-                        string text10 = StringTable.GetString(1224136) + insertP.ValidateValue("Frcardid") + insertP.ValidateValue("FrReason") + StringTable.GetString(1224127);
+                        string text10 = StringTable.GetString(1224136) + FileNamePart(insertP.ValidateValue("Frcardid")) + FileNamePart(insertP.ValidateValue("FrReason")) + StringTable.GetString(1224127);
                         image.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, text10));
                         image.Dispose();
                         FileStream fileStream = new FileStream(text9, FileMode.Open);
