@@ -399,11 +399,11 @@ namespace DBUtility.PhoneInterface
                         string[] obj13 = new string[IntConstants.GetIndex(203620)];
                         obj13[IntConstants.GetIndex(203624)] = HttpRuntime.AppDomainAppPath;
                         obj13[IntConstants.GetIndex(203628)] = StringTable.GetString(1224075);
-                        obj13[IntConstants.GetIndex(203632)] = insertP.Locality;
-                        obj13[IntConstants.GetIndex(203636)] = insertP.ReportNumber;
+                        obj13[IntConstants.GetIndex(203632)] = FileNamePart(insertP.Locality);
+                        obj13[IntConstants.GetIndex(203636)] = FileNamePart(insertP.ReportNumber);
                         obj13[IntConstants.GetIndex(203640)] = StringTable.GetString(1224127);
                         string path = string.Concat(obj13);
-                        string path2 = string.Concat(StringTable.GetString(1224136), insertP.Locality, insertP.ReportNumber, StringTable.GetString(1224127));
+                        string path2 = string.Concat(StringTable.GetString(1224136), FileNamePart(insertP.Locality), FileNamePart(insertP.ReportNumber), StringTable.GetString(1224127));
                         image.Save(HttpContext.Current.Server.MapPath(path2));
                         image.Dispose();
                         FileStream fileStream = new FileStream(path, (FileMode)IntConstants.GetIndex(203644));
