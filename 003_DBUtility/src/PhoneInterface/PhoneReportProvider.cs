@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
                 ATypeIDSql = StringTable.GetString(1594763);
                 NumSql = "";
             }
-            if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
             {
                 ATypeIDSql = StringTable.GetString(1594763);
                 NumSql = "";
