@@ -278,6 +278,7 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
 		{
+			BTypeID_ = EscapeSqlText(BTypeID_);
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable result = SharedSlot139.CreateTable();
 			StringBuilder stringBuilder = Jonquil.Create();
@@ -328,6 +329,13 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
 		{
+			BeginDate = EscapeSqlText(BeginDate);
+			EndDate = EscapeSqlText(EndDate);
+			PTypeID_ = EscapeSqlText(PTypeID_);
+			KTypeID_ = EscapeSqlText(KTypeID_);
+			DTypeID_ = EscapeSqlText(DTypeID_);
+			ETypeID = EscapeSqlText(ETypeID);
+			BTypeID_ = EscapeSqlText(BTypeID_);
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable result = SharedSlot139.CreateTable();
 			StringBuilder stringBuilder = Jonquil.Create();
@@ -440,6 +448,8 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
 		{
+			PTypeID_ = EscapeSqlText(PTypeID_);
+			KTypeID_ = EscapeSqlText(KTypeID_);
 			Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable result = SharedSlot139.CreateTable();
 			StringBuilder stringBuilder = Jonquil.Create();
@@ -521,6 +531,8 @@ namespace DBUtility.PhoneInterface
 
 		public override DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
 		{
+			PTypeID_ = EscapeSqlText(PTypeID_);
+			KTypeID_ = EscapeSqlText(KTypeID_);
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable result = SharedSlot139.CreateTable();
 			StringBuilder stringBuilder = Jonquil.Create();
@@ -735,6 +747,11 @@ namespace DBUtility.PhoneInterface
 		private static bool UpdateDisplayText(string DbName, string text, int sqlId, string connectstr, string EditionName)
 		{
 			return SentinelHolder102.Update(Holder135.Resolve(DbName), text, StringTable.GetString(sqlId), connectstr, EditionName);
+		}
+
+		private static string EscapeSqlText(string value)
+		{
+			return value == null ? null : value.Replace("'", "''");
 		}
 
 		private static string GetSortClause(string SortID)
