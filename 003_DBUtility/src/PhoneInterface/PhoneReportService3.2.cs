@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
 			{
 				if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(InsertP2)), ""))
 				{
-					string PtypeAuth = SentinelHolder013.Format(StringTable.GetString(2027741), SingletonHolder116.ToText(Holder0923.Get(InsertP2)), StringTable.GetString(4546));
+					string PtypeAuth = SentinelHolder013.Format(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(InsertP2))), StringTable.GetString(4546));
 					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth)), IntConstants.GetIndex(231404))), IntConstants.GetIndex(231408)), IntConstants.GetIndex(231412)))) > IntConstants.GetIndex(231416))
 					{
 						return StringTable.GetString(2087565);
@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
 				}
 				if (Holder028.IsEqual(SingletonHolder116.ToText(InsertOriginReader.Get(InsertP2)), ""))
 				{
-					string PtypeAuth2 = SentinelHolder013.Format(StringTable.GetString(2027863), InsertOriginReader.Get(InsertP2), StringTable.GetString(151464));
+					string PtypeAuth2 = SentinelHolder013.Format(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Get(InsertP2)), StringTable.GetString(151464));
 					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth2)), IntConstants.GetIndex(231420))), IntConstants.GetIndex(231424)), IntConstants.GetIndex(231428)))) > IntConstants.GetIndex(231432))
 					{
 						return StringTable.GetString(2027958);
@@ -239,7 +239,7 @@ namespace DBUtility.PhoneInterface
 								sArrays[IntConstants.GetIndex(231580)] = StringTable.GetString(2345488);
 								sArrays[IntConstants.GetIndex(231584)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231588)), IntConstants.GetIndex(231592)));
 								sArrays[IntConstants.GetIndex(231596)] = StringTable.GetString(13738);
-								sArrays[IntConstants.GetIndex(231600)] = SingletonHolder116.ToText(RecordIDs[j]);
+								sArrays[IntConstants.GetIndex(231600)] = EscapeSql(SingletonHolder116.ToText(RecordIDs[j]));
 								sArrays[IntConstants.GetIndex(231604)] = StringTable.GetString(21909);
 								SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL, StringJoiner.Join(sArrays));
 								j += IntConstants.GetIndex(231608);
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
 							sArrays2[IntConstants.GetIndex(231616)] = StringTable.GetString(2345488);
 							sArrays2[IntConstants.GetIndex(231620)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231624)), IntConstants.GetIndex(231628)));
 							sArrays2[IntConstants.GetIndex(231632)] = StringTable.GetString(13738);
-							sArrays2[IntConstants.GetIndex(231636)] = SingletonHolder039.Get(InsertP2);
+							sArrays2[IntConstants.GetIndex(231636)] = EscapeSql(SingletonHolder039.Get(InsertP2));
 							sArrays2[IntConstants.GetIndex(231640)] = StringTable.GetString(21909);
 							SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL2, StringJoiner.Join(sArrays2));
 						}
@@ -279,7 +279,7 @@ namespace DBUtility.PhoneInterface
 								sArrays3[IntConstants.GetIndex(231668)] = StringTable.GetString(2345609);
 								sArrays3[IntConstants.GetIndex(231672)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231676)), IntConstants.GetIndex(231680)));
 								sArrays3[IntConstants.GetIndex(231684)] = StringTable.GetString(13738);
-								sArrays3[IntConstants.GetIndex(231688)] = SingletonHolder116.ToText(RecordIDs2[k]);
+								sArrays3[IntConstants.GetIndex(231688)] = EscapeSql(SingletonHolder116.ToText(RecordIDs2[k]));
 								sArrays3[IntConstants.GetIndex(231692)] = StringTable.GetString(21909);
 								SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL3, StringJoiner.Join(sArrays3));
 								k += IntConstants.GetIndex(231696);
@@ -292,7 +292,7 @@ namespace DBUtility.PhoneInterface
 							sArrays4[IntConstants.GetIndex(231704)] = StringTable.GetString(2345609);
 							sArrays4[IntConstants.GetIndex(231708)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231712)), IntConstants.GetIndex(231716)));
 							sArrays4[IntConstants.GetIndex(231720)] = StringTable.GetString(13738);
-							sArrays4[IntConstants.GetIndex(231724)] = FieldAccessor2.Get(InsertP2);
+							sArrays4[IntConstants.GetIndex(231724)] = EscapeSql(FieldAccessor2.Get(InsertP2));
 							sArrays4[IntConstants.GetIndex(231728)] = StringTable.GetString(21909);
 							SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL4, StringJoiner.Join(sArrays4));
 						}
