@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
                 jurUserList = "";
 
             }
-            if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
             {
                 //////  分析管理员定制权限
                 IsAnanlyzeUserSel = StringTable.GetString(2506307);
