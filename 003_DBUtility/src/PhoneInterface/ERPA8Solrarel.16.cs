@@ -161,7 +161,7 @@ namespace DBUtility.PhoneInterface
                 strwheretype1 = StringTable.GetString(1313006);
             }
 
-            if (ANum == StringTable.GetString(12982))
+            else if (ANum == StringTable.GetString(12982))
             {
                 strwheretype1 = StringTable.GetString(1313035);
                 AreaDetailOrder = StringTable.GetString(1312981);
