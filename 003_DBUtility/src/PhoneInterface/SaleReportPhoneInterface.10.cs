@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
-				theModelCode = StringTable.GetString(1284801) + UserId + StringTable.GetString(75);
+				theModelCode = StringTable.GetString(1284801) + EscapeSql(UserId) + StringTable.GetString(75);
 				theSaleModelCode = StringTable.GetString(2063592);
 			}
 			if (BNum == StringTable.GetString(12982))
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
-				theUserCode = StringTable.GetString(1597850) + UserId + StringTable.GetString(3626);
+				theUserCode = StringTable.GetString(1597850) + EscapeSql(UserId) + StringTable.GetString(3626);
 				PuserCode = StringTable.GetString(2063660);
 			}
 			sb.Append(StringTable.GetString(2063713));
@@ -107,9 +107,9 @@ namespace DBUtility.PhoneInterface
 			sb.Append(StringTable.GetString(2061711));
 			sb.Append(StringTable.GetString(2064318) + theSaleModelCode + StringTable.GetString(2064369));
 			sb.Append(StringTable.GetString(2064484) + PuserCode + StringTable.GetString(195092));
-			sb.Append(StringTable.GetString(2060866) + BeginDate + StringTable.GetString(1510496) + EndDate + StringTable.GetString(3626));
-			sb.Append(StringTable.GetString(1324306) + PTypeID_ + StringTable.GetString(1324347) + BTypeID_ + StringTable.GetString(1324400));
-			sb.Append(StringTable.GetString(1959883) + KTypeID_ + StringTable.GetString(1959928) + ETypeID + StringTable.GetString(1408475));
+			sb.Append(StringTable.GetString(2060866) + EscapeSql(BeginDate) + StringTable.GetString(1510496) + EscapeSql(EndDate) + StringTable.GetString(3626));
+			sb.Append(StringTable.GetString(1324306) + EscapeSql(PTypeID_) + StringTable.GetString(1324347) + EscapeSql(BTypeID_) + StringTable.GetString(1324400));
+			sb.Append(StringTable.GetString(1959883) + EscapeSql(KTypeID_) + StringTable.GetString(1959928) + EscapeSql(ETypeID) + StringTable.GetString(1408475));
 			sb.Append(StringTable.GetString(2064670));
 			sb.Append(StringTable.GetString(2064757));
 			dt = InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
