@@ -10,6 +10,13 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetKTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string Num, string BNum, string DTypeID_, string ENum, string KNum, int NotZreo)
         {
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BeginDate = EscapeSql(BeginDate);
+            EndDate = EscapeSql(EndDate);
+            BTypeID_ = EscapeSql(BTypeID_);
+            PTypeID_ = EscapeSql(PTypeID_);
+            ETypeID = EscapeSql(ETypeID);
+            STypeID_ = EscapeSql(STypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
 
             DataTable tb = new DataTable();
             StringBuilder sb = new StringBuilder();
