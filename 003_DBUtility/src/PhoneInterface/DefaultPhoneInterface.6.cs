@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
                 {
                     dataTable = ProcedureExecutor.Execute(Holder0552.Prepare(Holder135.Resolve(DbName), StringTable.GetString(2048837), dataTable, dictionary));
                 }
-                catch { }
+                catch { throw; }
                 string text = "";
 
                 if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(204964))
