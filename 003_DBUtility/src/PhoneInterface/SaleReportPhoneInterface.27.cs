@@ -73,6 +73,7 @@ namespace DBUtility.PhoneInterface
                 }
                 catch
                 {
+                    throw;
                 }
 
                 var dictionary = string.Empty;
