@@ -19,6 +19,13 @@ namespace DBUtility.PhoneInterface
 			#region 处理业务编号的传入情况
 			getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			#endregion
+			BeginDate = EscapeSql(BeginDate);
+			EndDate = EscapeSql(EndDate);
+			PTypeID_ = EscapeSql(PTypeID_);
+			KTypeID_ = EscapeSql(KTypeID_);
+			DTypeID_ = EscapeSql(DTypeID_);
+			ETypeID = EscapeSql(ETypeID);
+			BTypeID_ = EscapeSql(BTypeID_);
 			DataTable dt2 = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string strBNumA = "", strPNumA = "", strOrderType = "";
