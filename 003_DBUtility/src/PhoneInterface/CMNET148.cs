@@ -477,6 +477,8 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            PTypeID_ = EscapeSqlValue(PTypeID_);
+            KTypeID_ = EscapeSqlValue(KTypeID_);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string iGoodssort = "";
