@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
                 {
                     tab = ProcedureExecutor.Execute(QueryBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(2607181), tab, paramDict));
                 }
-                catch { }
+                catch { throw; }
                 string str = "";
 
                 if (RowCounter.CountOf(Holder1342.GetRows(tab)) > IntConstants.GetIndex(245076))
