@@ -168,6 +168,7 @@ namespace DBUtility.PhoneInterface
                 }
                 catch
                 {
+                    throw;
                 }
 
                 string docStr = "";
