@@ -73,11 +73,9 @@ namespace DBUtility.PhoneInterface
 
                 try
                 {
-                    // If the procedure throws, chk stays the empty table created above, so the
-                    // fallback lookup below runs instead.
                     chk = SqlHelper.ExecuteDataTable(ConStringEncrypt.Decrypt(DbName), "B_InsertUpdateMemberPhone", chk, parms);
                 }
-                catch { }
+                catch { throw; }
                 str = "";
                 if (Convert.ToInt32(chk.Rows.Count) > 0)
                 {
