@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
 					  dt_Product = SQLiteHelper.GetDataTable(DbName, SQLStringNew.VIP_InsertVip, nvcList);
 				  }
 				  catch
-				  { }
+				  { throw; }
 
 					   String i = "";
 					  if (dt_Product.Rows.Count > 0)
