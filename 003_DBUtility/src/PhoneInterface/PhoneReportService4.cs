@@ -180,7 +180,7 @@ namespace DBUtility.PhoneInterface
                 Controlstr = StringTable.GetString(1594763);
                 Where = "";
             }
-            if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
             {
                 Controlstr = StringTable.GetString(1594763);
                 Where = "";
