@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
             TempSql.Append(" INNER JOIN  SManInfo ON ComputerHead.SManID=SManInfo.SManID");
             TempSql.Append(" INNER JOIN BranchType ON ComputerHead.BranchType=BranchType.BranchTypeID");
             TempSql.Append(" Where ComputerHead.BillZF=0");
-            TempSql.Append(" AND ComputerHead.BillDate>='" + BeginDate + "'  AND ComputerHead.BillDate<='" + EndDate + "' " + StrSTypeID + ClientIDStr_ + GoodsIDStr_);
+            TempSql.Append(" AND ComputerHead.BillDate>='" + EscapeSql(BeginDate) + "'  AND ComputerHead.BillDate<='" + EscapeSql(EndDate) + "' " + StrSTypeID + ClientIDStr_ + GoodsIDStr_);
             TempSql.Append(" AND GoodsInfo.SType in(" + PTypeID_ + ") AND ComputerHead.BranchID in(" + BTypeID_ + ")");
             TempSql.Append(" AND ComputerHead.ClientType in(" + KTypeID_ + ") AND ComputerHead.SManID in(" + ETypeID + ") " + PTypeIdString);
             TempSql.Append(" AND SManInfo.SManTypeID like '0%'");
