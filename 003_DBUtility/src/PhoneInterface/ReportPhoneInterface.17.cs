@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
 
                     foreach (DataRow dr in resulttable.Rows)
                     {
-                        if (BillNumberID.Equals("") || BillTypeID.Equals(""))
+                        if (!BillNumberID.Equals("") || !BillTypeID.Equals(""))
                         {
                             string value = "";
                             string sqlshopID = string.Concat(StringTable.GetString(1610896), BillNumberID, StringTable.GetString(1611110), BillTypeID, StringTable.GetString(1611147));
