@@ -15,6 +15,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             BillCode = EscapeSql(BillCode); Comment = EscapeSql(Comment); BeginDate = EscapeSql(BeginDate); EndDate = EscapeSql(EndDate);
+            UserID = EscapeSql(UserID); BillType = EscapeSql(BillType); PTypeID_ = EscapeSql(PTypeID_); BTypeID_ = EscapeSql(BTypeID_); ETypeID_ = EscapeSql(ETypeID_); ETypeID2_ = EscapeSql(ETypeID2_); KTypeID_ = EscapeSql(KTypeID_); DTypeID_ = EscapeSql(DTypeID_);
             StringBuilder sbSql = Jonquil.Create();
             string KRQ_ = "";
             if (SortID != null)
