@@ -13,6 +13,7 @@ namespace DBUtility.PhoneInterface
              string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string KNum, int j, string ENum)
          {
              Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+             ETypeID = EscapeSql(ETypeID);
              DataTable dttop = new DataTable();
              StringBuilder strTop = new StringBuilder();
              string sort = "";
