@@ -10,6 +10,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetEmployeeSale(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string KNum, int j, string ENum)
         {
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            ETypeID = EscapeSql(ETypeID);
             DataTable dataTable = new DataTable();
 
             StringBuilder strSql = new StringBuilder();
@@ -111,11 +112,11 @@ namespace DBUtility.PhoneInterface
 
             if (PTypeid.ToString().Trim() != "")
             {
-                Str = Str + StringTable.GetString(2455102) + PTypeid + StringTable.GetString(151464);
+                Str = Str + StringTable.GetString(2455102) + EscapeSql(PTypeid) + StringTable.GetString(151464);
             }
             if (KTypeid.ToString().Trim() != "")
             {
-                Str = Str + StringTable.GetString(2455139) + KTypeid + StringTable.GetString(21808);
+                Str = Str + StringTable.GetString(2455139) + EscapeSql(KTypeid) + StringTable.GetString(21808);
             }
 
             strSql.Append(StringTable.GetString(2455178));
