@@ -34,8 +34,9 @@ namespace DBUtility.PhoneInterface
             else
             {
                 strtypeid = StringTable.GetString(1228498);
-                CSign = SentinelHolder013.Format(StringTable.GetString(1228597), loginid, StringTable.GetString(4546));
+                CSign = SentinelHolder013.Format(StringTable.GetString(1228597), EscapeSql(loginid), StringTable.GetString(4546));
             }
+            ATypeID_ = EscapeSql(ATypeID_);
             if (Holder1332.AreEqual(ATypeID_, ""))
             {
                 ATypeID_ = StringTable.GetString(661033);
