@@ -30,6 +30,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
+                UserId = EscapeSql(UserId);
                 if (PNum == StringTable.GetString(12982))
                 { strTrade = StringTable.GetString(1284719); }
                 else
