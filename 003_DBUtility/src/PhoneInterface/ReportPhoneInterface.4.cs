@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(dictionary, StringTable.GetString(1555177), "");
             string text = "";
             table = ProcedureExecutor.Execute(Holder0643.BuildCall(Holder135.Resolve(DbName), StringTable.GetString(1555194), table, dictionary));
-            string str3 = SentinelHolder013.Format(StringTable.GetString(1555221), Holder0923.Get(p), StringTable.GetString(3626));
+            string str3 = SentinelHolder013.Format(StringTable.GetString(1555221), EscapeSqlText(Holder0923.Get(p)), StringTable.GetString(3626));
             if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str3)), IntConstants.GetIndex(154920)))) == IntConstants.GetIndex(154924))
             {
                 text = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(154928)), IntConstants.GetIndex(154932)));
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
                             strArray4[IntConstants.GetIndex(155008)] = StringTable.GetString(1224167);
                             strArray4[IntConstants.GetIndex(155012)] = text;
                             strArray4[IntConstants.GetIndex(155016)] = StringTable.GetString(1224268);
-                            strArray4[IntConstants.GetIndex(155020)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)));
+                            strArray4[IntConstants.GetIndex(155020)] = EscapeSqlText(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110))));
                             strArray4[IntConstants.GetIndex(155024)] = StringTable.GetString(4546);
                             string sql = StringJoiner.Join(strArray4);
                             if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(155028)))) > IntConstants.GetIndex(155032))
@@ -145,7 +145,7 @@ namespace DBUtility.PhoneInterface
                                 strArray6[IntConstants.GetIndex(155040)] = StringTable.GetString(1224303);
                                 strArray6[IntConstants.GetIndex(155044)] = text;
                                 strArray6[IntConstants.GetIndex(155048)] = StringTable.GetString(1224430);
-                                strArray6[IntConstants.GetIndex(155052)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)));
+                                strArray6[IntConstants.GetIndex(155052)] = EscapeSqlText(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110))));
                                 strArray6[IntConstants.GetIndex(155056)] = StringTable.GetString(4546);
                                 sql = StringJoiner.Join(strArray6);
                             }
