@@ -218,10 +218,10 @@ namespace DBUtility.PhoneInterface
 
                     try
                     {
-                        string imgSql = StringTable.GetString(1224167) + ReturnValue + StringTable.GetString(1224268) + imgTable.Rows[n][StringTable.GetString(1224110)].ToString() + StringTable.GetString(4546);
+                        string imgSql = StringTable.GetString(1224167) + ReturnValue + StringTable.GetString(1224268) + SqlText(imgTable.Rows[n][StringTable.GetString(1224110)].ToString()) + StringTable.GetString(4546);
                         if (new DbHelperSQL(DbName).Query(imgSql).Tables[0].Rows.Count > 0)
                         {
-                            imgSql = StringTable.GetString(1224303) + ReturnValue + StringTable.GetString(1224430) + imgTable.Rows[n][StringTable.GetString(1224110)].ToString() + StringTable.GetString(4546);
+                            imgSql = StringTable.GetString(1224303) + ReturnValue + StringTable.GetString(1224430) + SqlText(imgTable.Rows[n][StringTable.GetString(1224110)].ToString()) + StringTable.GetString(4546);
                         }
                         else
                         {
