@@ -389,7 +389,7 @@ namespace DBUtility.PhoneInterface
 							checkParts[IntConstants.GetIndex(172772)] = StringTable.GetString(1224167);
 							checkParts[IntConstants.GetIndex(172776)] = keyValue;
 							checkParts[IntConstants.GetIndex(172780)] = StringTable.GetString(1224268);
-							checkParts[IntConstants.GetIndex(172784)] = rowKey;
+							checkParts[IntConstants.GetIndex(172784)] = QuoteLiteral(rowKey);
 							checkParts[IntConstants.GetIndex(172788)] = StringTable.GetString(4546);
 							string imageSql = StringJoiner.Join(checkParts);
 							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(172792)))) > IntConstants.GetIndex(172796))
@@ -398,7 +398,7 @@ namespace DBUtility.PhoneInterface
 								updateImageParts[IntConstants.GetIndex(172804)] = StringTable.GetString(1224303);
 								updateImageParts[IntConstants.GetIndex(172808)] = keyValue;
 								updateImageParts[IntConstants.GetIndex(172812)] = StringTable.GetString(1224430);
-								updateImageParts[IntConstants.GetIndex(172816)] = rowKey;
+								updateImageParts[IntConstants.GetIndex(172816)] = QuoteLiteral(rowKey);
 								updateImageParts[IntConstants.GetIndex(172820)] = StringTable.GetString(4546);
 								imageSql = StringJoiner.Join(updateImageParts);
 							}
