@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(Data)), ""))
                 {
-                    string mobSql = SentinelHolder013.Format(StringTable.GetString(2027741), SingletonHolder116.ToText(Holder0923.Get(Data)), StringTable.GetString(4546));
+                    string mobSql = SentinelHolder013.Format(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(Data))), StringTable.GetString(4546));
                     DataTable mobTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), mobSql)), IntConstants.GetIndex(224060));
                     if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(mobTable), IntConstants.GetIndex(224064)), IntConstants.GetIndex(224068)))) > IntConstants.GetIndex(224072))
                     {
@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
                 }
                 if (Holder028.IsEqual(SingletonHolder116.ToText(InsertOriginReader.Read(Data)), ""))
                 {
-                    string nameSql = SentinelHolder013.Format(StringTable.GetString(2027863), InsertOriginReader.Read(Data), StringTable.GetString(151464));
+                    string nameSql = SentinelHolder013.Format(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Read(Data)), StringTable.GetString(151464));
                     DataTable nameTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameSql)), IntConstants.GetIndex(224076));
                     if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(nameTable), IntConstants.GetIndex(224080)), IntConstants.GetIndex(224084)))) > IntConstants.GetIndex(224088))
                     {
@@ -237,7 +237,7 @@ namespace DBUtility.PhoneInterface
                                 sqlParts[IntConstants.GetIndex(224236)] = StringTable.GetString(2345488);
                                 sqlParts[IntConstants.GetIndex(224240)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224244)), IntConstants.GetIndex(224248)));
                                 sqlParts[IntConstants.GetIndex(224252)] = StringTable.GetString(13738);
-                                sqlParts[IntConstants.GetIndex(224256)] = SingletonHolder116.ToText(parts[index]);
+                                sqlParts[IntConstants.GetIndex(224256)] = EscapeSql(SingletonHolder116.ToText(parts[index]));
                                 sqlParts[IntConstants.GetIndex(224260)] = StringTable.GetString(21909);
                                 SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(sqlParts));
                                 index += IntConstants.GetIndex(224264);
@@ -250,7 +250,7 @@ namespace DBUtility.PhoneInterface
                             sqlParts[IntConstants.GetIndex(224272)] = StringTable.GetString(2345488);
                             sqlParts[IntConstants.GetIndex(224276)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224280)), IntConstants.GetIndex(224284)));
                             sqlParts[IntConstants.GetIndex(224288)] = StringTable.GetString(13738);
-                            sqlParts[IntConstants.GetIndex(224292)] = SingletonHolder039.Get(Data);
+                            sqlParts[IntConstants.GetIndex(224292)] = EscapeSql(SingletonHolder039.Get(Data));
                             sqlParts[IntConstants.GetIndex(224296)] = StringTable.GetString(21909);
                             SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(sqlParts));
                         }
@@ -277,7 +277,7 @@ namespace DBUtility.PhoneInterface
                                 sqlParts[IntConstants.GetIndex(224324)] = StringTable.GetString(2345609);
                                 sqlParts[IntConstants.GetIndex(224328)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224332)), IntConstants.GetIndex(224336)));
                                 sqlParts[IntConstants.GetIndex(224340)] = StringTable.GetString(13738);
-                                sqlParts[IntConstants.GetIndex(224344)] = SingletonHolder116.ToText(parts[index]);
+                                sqlParts[IntConstants.GetIndex(224344)] = EscapeSql(SingletonHolder116.ToText(parts[index]));
                                 sqlParts[IntConstants.GetIndex(224348)] = StringTable.GetString(21909);
                                 SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(sqlParts));
                                 index += IntConstants.GetIndex(224352);
@@ -290,7 +290,7 @@ namespace DBUtility.PhoneInterface
                             sqlParts[IntConstants.GetIndex(224360)] = StringTable.GetString(2345609);
                             sqlParts[IntConstants.GetIndex(224364)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224368)), IntConstants.GetIndex(224372)));
                             sqlParts[IntConstants.GetIndex(224376)] = StringTable.GetString(13738);
-                            sqlParts[IntConstants.GetIndex(224380)] = FieldAccessor2.Get(Data);
+                            sqlParts[IntConstants.GetIndex(224380)] = EscapeSql(FieldAccessor2.Get(Data));
                             sqlParts[IntConstants.GetIndex(224384)] = StringTable.GetString(21909);
                             SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(sqlParts));
                         }
