@@ -17,6 +17,19 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_,string ETypeID_,string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
             getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BTypeID_ = EscapeSqlText(BTypeID_);
+            ETypeID_ = EscapeSqlText(ETypeID_);
+            ETypeID2_ = EscapeSqlText(ETypeID2_);
+            KTypeID_ = EscapeSqlText(KTypeID_);
+            DTypeID_ = EscapeSqlText(DTypeID_);
+            PTypeID_ = EscapeSqlText(PTypeID_);
+            BillCode = EscapeSqlText(BillCode);
+            BillType = EscapeSqlText(BillType);
+            Comment = EscapeSqlText(Comment);
+            BeginDate = EscapeSqlText(BeginDate);
+            EndDate = EscapeSqlText(EndDate);
+            JHBeginDate = EscapeSqlText(JHBeginDate);
+            JHEndDate = EscapeSqlText(JHEndDate);
 
             StringBuilder sbwhere = new StringBuilder();
             string strOrderby = "";
