@@ -14,6 +14,19 @@ namespace DBUtility.PhoneInterface
         {
 
             getUserPower(DbName, UserID, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
+            BTypeID_ = EscapeSqlText(BTypeID_);
+            ETypeID_ = EscapeSqlText(ETypeID_);
+            ETypeID2_ = EscapeSqlText(ETypeID2_);
+            KTypeID_ = EscapeSqlText(KTypeID_);
+            DTypeID_ = EscapeSqlText(DTypeID_);
+            PTypeID_ = EscapeSqlText(PTypeID_);
+            BillCode = EscapeSqlText(BillCode);
+            BillType = EscapeSqlText(BillType);
+            Comment = EscapeSqlText(Comment);
+            BeginDate = EscapeSqlText(BeginDate);
+            EndDate = EscapeSqlText(EndDate);
+            JHBeginDate = EscapeSqlText(JHBeginDate);
+            JHEndDate = EscapeSqlText(JHEndDate);
 
             StringBuilder StbSql = new StringBuilder();
             string Bill = "";
