@@ -218,6 +218,10 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
+				if (Holder028.IsEqual(BillType, ""))
+				{
+					BillCode_i = SentinelHolder013.Format(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
+				}
 				string BusinessFlag = StringTable.GetString(1401925);
 				if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
 				{
