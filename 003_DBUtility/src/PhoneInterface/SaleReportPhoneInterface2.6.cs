@@ -20,6 +20,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetXuyifang(string ename, string edate, string DbName)
         {
             edate = edate.Replace("'", "''");
+            ename = SqlText(ename);
             DataTable dtbl = new DataTable();
             string sql = "";
             string sqlxu = "";
@@ -41,6 +42,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetWeifang(string ename, string edate, string DbName)
         {
             edate = edate.Replace("'", "''");
+            ename = SqlText(ename);
             DataTable dtbl = new DataTable();
             string sql = "";
             string sqlxu = "";
