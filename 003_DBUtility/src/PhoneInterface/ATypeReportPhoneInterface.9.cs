@@ -88,6 +88,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetXuyifang(string ename, string edate, string DbName)
         {
+            ename = EscapeSql(ename);
             DataTable dtTotal = SharedSlot139.CreateTable();
             string str = "";
             string faren_str = "";
@@ -116,6 +117,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetWeifang(string ename, string edate, string DbName)
         {
             edate = edate.Replace("'", "''");
+            ename = EscapeSql(ename);
             DataTable dtTotal = SharedSlot139.CreateTable();
             string str = "";
             string faren_str = "";
