@@ -126,9 +126,9 @@ namespace DBUtility.PhoneInterface
 			strSQL.Append(StringTable.GetString(1999610));
 			strSQL.Append(StringTable.GetString(1959581) + ETypeDetail);
 			strSQL.Append(StringTable.GetString(1959727));
-			strSQL.Append(StringTable.GetString(1324228) + BeginDate + StringTable.GetString(1324267) + EndDate + StringTable.GetString(3626));
-			strSQL.Append(StringTable.GetString(1324306) + PTypeID_ + StringTable.GetString(1324347) + BTypeID_ + StringTable.GetString(1324400));
-			strSQL.Append(StringTable.GetString(1959883) + KTypeID_ + StringTable.GetString(1959928) + ETypeID + StringTable.GetString(1324400));
+			strSQL.Append(StringTable.GetString(1324228) + EscapeSqlLiteral(BeginDate) + StringTable.GetString(1324267) + EscapeSqlLiteral(EndDate) + StringTable.GetString(3626));
+			strSQL.Append(StringTable.GetString(1324306) + EscapeSqlLiteral(PTypeID_) + StringTable.GetString(1324347) + EscapeSqlLiteral(BTypeID_) + StringTable.GetString(1324400));
+			strSQL.Append(StringTable.GetString(1959883) + EscapeSqlLiteral(KTypeID_) + StringTable.GetString(1959928) + EscapeSqlLiteral(ETypeID) + StringTable.GetString(1324400));
 			strSQL.Append(StringTable.GetString(1324531) + KTypeID + StringTable.GetString(45231) + STypeID + StringTable.GetString(45231));
 			strSQL.Append(StringTable.GetString(389705) + radioScopeTerminal + StringTable.GetString(45231) + Storage + StringTable.GetString(195092) + order);
 
