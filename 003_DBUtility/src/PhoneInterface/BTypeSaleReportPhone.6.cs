@@ -19,17 +19,17 @@ namespace DBUtility.PhoneInterface
 
             StringBuilder strSql = new StringBuilder();
 
-            BillType = EscapeSqlText(BillType);
-            BTypeID_ = EscapeSqlText(BTypeID_);
-            KTypeID_ = EscapeSqlText(KTypeID_);
-            DTypeID_ = EscapeSqlText(DTypeID_);
-            ETypeID_ = EscapeSqlText(ETypeID_);
-            ETypeID2_ = EscapeSqlText(ETypeID2_);
-            BillCode = EscapeSqlText(BillCode);
-            Comment = EscapeSqlText(Comment);
-            BeginDate = EscapeSqlText(BeginDate);
-            EndDate = EscapeSqlText(EndDate);
-            PTypeID_ = EscapeSqlText(PTypeID_);
+            BillType = SqlText(BillType);
+            BTypeID_ = SqlText(BTypeID_);
+            KTypeID_ = SqlText(KTypeID_);
+            DTypeID_ = SqlText(DTypeID_);
+            ETypeID_ = SqlText(ETypeID_);
+            ETypeID2_ = SqlText(ETypeID2_);
+            BillCode = SqlText(BillCode);
+            Comment = SqlText(Comment);
+            BeginDate = SqlText(BeginDate);
+            EndDate = SqlText(EndDate);
+            PTypeID_ = SqlText(PTypeID_);
 
             string PagerCode = "";
             if (SortID != null)
@@ -445,11 +445,6 @@ namespace DBUtility.PhoneInterface
 
             dtbusiness = new DataTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dtbusiness);
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -53,12 +53,12 @@ namespace DBUtility.PhoneInterface
             if (PTypeID_.ToNullDB().IsEquals(StringTable.GetString(28256)))
                 p_typeid = StringTable.GetString(1552352);
             else
-                p_typeid = SqlEscape(PTypeID_) + StringTable.GetString(1552352);
+                p_typeid = SqlText(PTypeID_) + StringTable.GetString(1552352);
 
             if (KTypeID_.ToNullDB().IsEquals(StringTable.GetString(28256)))
                 k_typeid = StringTable.GetString(1552352);
             else
-                k_typeid = SqlEscape(KTypeID_) + StringTable.GetString(1552352);
+                k_typeid = SqlText(KTypeID_) + StringTable.GetString(1552352);
 
             if (UserId.IsEquals(StringTable.GetString(38804)))
             {
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                UserId = SqlEscape(UserId);
+                UserId = SqlText(UserId);
                 if (PNum.IsEquals(StringTable.GetString(12982)))
                 {
                     if_sql2_1 = StringTable.GetString(1284719);
@@ -200,13 +200,8 @@ namespace DBUtility.PhoneInterface
             xnsb.Append(StringTable.GetString(1745631));
             xnsb.Append(StringTable.GetString(1745742));
             xnsb.Append(StringTable.GetString(1745835) + j + StringTable.GetString(1745892));
-            xnsb.Append(StringTable.GetString(1745963) + SqlEscape(PTypeID_) + StringTable.GetString(1627889) + SqlEscape(PTypeID_) + StringTable.GetString(1746000) + XNWhere);
+            xnsb.Append(StringTable.GetString(1745963) + SqlText(PTypeID_) + StringTable.GetString(1627889) + SqlText(PTypeID_) + StringTable.GetString(1746000) + XNWhere);
             return InstanceHolder099.Build(Holder135.Resolve(DbName), xnsb.ToString(), dt);
-        }
-
-        private static string SqlEscape(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

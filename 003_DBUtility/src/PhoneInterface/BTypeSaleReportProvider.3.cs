@@ -366,16 +366,16 @@ namespace DBUtility.PhoneInterface
 						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(172712));
 						pathParts[IntConstants.GetIndex(172716)] = ScopedHolder088.GetBasePath();
 						pathParts[IntConstants.GetIndex(172720)] = StringTable.GetString(1224075);
-						pathParts[IntConstants.GetIndex(172724)] = SafeName(Holder0783.Read(updateP));
-						pathParts[IntConstants.GetIndex(172728)] = SafeName(SingletonHolder114.Read(updateP));
-						pathParts[IntConstants.GetIndex(172732)] = SafeName(rowKey);
+						pathParts[IntConstants.GetIndex(172724)] = FileNamePart(Holder0783.Read(updateP));
+						pathParts[IntConstants.GetIndex(172728)] = FileNamePart(SingletonHolder114.Read(updateP));
+						pathParts[IntConstants.GetIndex(172732)] = FileNamePart(rowKey);
 						pathParts[IntConstants.GetIndex(172736)] = StringTable.GetString(1224127);
 						string imagePath = StringJoiner.Join(pathParts);
 						string[] nameParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(172740));
 						nameParts[IntConstants.GetIndex(172744)] = StringTable.GetString(1224136);
-						nameParts[IntConstants.GetIndex(172748)] = SafeName(Holder0783.Read(updateP));
-						nameParts[IntConstants.GetIndex(172752)] = SafeName(SingletonHolder114.Read(updateP));
-						nameParts[IntConstants.GetIndex(172756)] = SafeName(rowKey);
+						nameParts[IntConstants.GetIndex(172748)] = FileNamePart(Holder0783.Read(updateP));
+						nameParts[IntConstants.GetIndex(172752)] = FileNamePart(SingletonHolder114.Read(updateP));
+						nameParts[IntConstants.GetIndex(172756)] = FileNamePart(rowKey);
 						nameParts[IntConstants.GetIndex(172760)] = StringTable.GetString(1224127);
 						string imageName = StringJoiner.Join(nameParts);
 						SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.GetDirectory(SingletonHolder105.GetStartupPath()), imageName));
@@ -520,11 +520,6 @@ namespace DBUtility.PhoneInterface
 		private static double ReadNumberOr(object value, string fallback)
 		{
 			return Holder1153.ToDouble(ReadTextOr(value, fallback));
-		}
-
-		private static string SafeName(string text)
-		{
-			return text == null ? text : text.Replace(Path.DirectorySeparatorChar, '_').Replace(Path.AltDirectorySeparatorChar, '_');
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface {
                 BISCondtion = "b2.id=BTypeID";
                 BODCondtion = "Company=0";
             } else {
-                string uid = "'" + Esc(UserId) + "'";
+                string uid = "'" + EscapeSqlText(UserId) + "'";
                 if (BNum == "") {
                     BISCondtion = "b2.id=BTypeID";
                 } else {
@@ -69,20 +69,16 @@ namespace DBUtility.PhoneInterface {
             strSql.Append(",j.Unit1,j.Qty3,j.Unit2,j.Qty4 ");
             strSql.Append(",NPrice,NAmount ,Price,Amount ,(Amount-jprice*Qty) as Pro ");
             strSql.Append("from DType inner join(  select j1.*,isnull(MUnitID,0) as MUnitID,ALiuShui.Remark,ALiuShui.GUID from (  select *  ");
-            strSql.Append("from ( select Dtype.id as 商品id,NPrice,NAmount ,(Amount-Zk_Amount) as Amount,a.Qty,a.BTypeID from Dtype right join Dj_InDetail a on a.GoodsID = Dtype.id where " + BISCondtion + " and a.BTypeID='" + Esc(BTypeID_) + "' and PType=" + j + " ) as _A ");
+            strSql.Append("from ( select Dtype.id as 商品id,NPrice,NAmount ,(Amount-Zk_Amount) as Amount,a.Qty,a.BTypeID from Dtype right join Dj_InDetail a on a.GoodsID = Dtype.id where " + BISCondtion + " and a.BTypeID='" + EscapeSqlText(BTypeID_) + "' and PType=" + j + " ) as _A ");
             strSql.Append("left join Dj_OutDetail  on BatchNo = Dj_OutDetail.ID  and Dj_OutDetail.BTypeID = 0  ) as _C  ");
             strSql.Append(" left join Bind_PrintTemplate on a.ID = Dj_ALiuShui " + EType2 + " where " + BODCondtion + " and Bind_PrintTemplate.MType = 3312406 " + EType3);
-            strSql.Append(" and a.Date >= '" + Esc(BeginDate) + "' and a.Date <= '" + Esc(EndDate) + "' " + PTypeID_ + " ");
-            strSql.Append(" and a.KTypeID in (" + P_QuoteIdList(KTypeID_) + ") and Dtype.ID in (" + P_QuoteIdList(DTypeID_) + ") and CHARINDEX(EType.ID,'" + Esc(ETypeID) + "')>0 and a.BTypeID='" + Esc(BTypeID_) + "' and PType=" + j + " union all select j1.* from Dj_OrderDetail a where a.BTypeID='" + Esc(BTypeID_) + "' and PType=" + j + " ) as j1 ");
-            strSql.Append(" inner join Emp3392 b2 on b2.id='" + Esc(BTypeID_) + "' left join Emp3392 e on e.id='" + Esc(BTypeID_) + "' where MolRatio <> 100 " + wh + (UnionWhere == "" ? "" : " order by " + UnionWhere));
+            strSql.Append(" and a.Date >= '" + EscapeSqlText(BeginDate) + "' and a.Date <= '" + EscapeSqlText(EndDate) + "' " + PTypeID_ + " ");
+            strSql.Append(" and a.KTypeID in (" + P_QuoteIdList(KTypeID_) + ") and Dtype.ID in (" + P_QuoteIdList(DTypeID_) + ") and CHARINDEX(EType.ID,'" + EscapeSqlText(ETypeID) + "')>0 and a.BTypeID='" + EscapeSqlText(BTypeID_) + "' and PType=" + j + " union all select j1.* from Dj_OrderDetail a where a.BTypeID='" + EscapeSqlText(BTypeID_) + "' and PType=" + j + " ) as j1 ");
+            strSql.Append(" inner join Emp3392 b2 on b2.id='" + EscapeSqlText(BTypeID_) + "' left join Emp3392 e on e.id='" + EscapeSqlText(BTypeID_) + "' where MolRatio <> 100 " + wh + (UnionWhere == "" ? "" : " order by " + UnionWhere));
 
             SortList = Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), strSql.ToString(), SortList);
             return SortList;
             #endregion
-        }
-
-        private static string Esc(string s) {
-            return s == null ? "" : s.Replace("'", "''");
         }
 
     }

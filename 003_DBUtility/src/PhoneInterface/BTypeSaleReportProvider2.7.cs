@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                UserId = EscapeSqlLiteral(UserId);
+                UserId = EscapeSql(UserId);
                 if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
                 {
                     Item = StringTable.GetString(1334975);
@@ -96,13 +96,13 @@ namespace DBUtility.PhoneInterface
             StringBuilderAppender.Append(sb, StringTable.GetString(1508866));
             StringBuilderAppender.Append(sb, StringTable.GetString(1509312));
             StringBuilderAppender.Append(sb, StringTable.GetString(1420825));
-            BTypeID_ = EscapeSqlLiteral(BTypeID_);
-            BeginDate = EscapeSqlLiteral(BeginDate);
-            EndDate = EscapeSqlLiteral(EndDate);
-            PTypeID_ = EscapeSqlLiteral(PTypeID_);
-            KTypeID_ = EscapeSqlLiteral(KTypeID_);
-            DTypeID_ = EscapeSqlLiteral(DTypeID_);
-            ETypeID = EscapeSqlLiteral(ETypeID);
+            BTypeID_ = EscapeSql(BTypeID_);
+            BeginDate = EscapeSql(BeginDate);
+            EndDate = EscapeSql(EndDate);
+            PTypeID_ = EscapeSql(PTypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
+            DTypeID_ = EscapeSql(DTypeID_);
+            ETypeID = EscapeSql(ETypeID);
 
             object[] deptParts = ObjectArrayFactory.Create(IntConstants.GetIndex(177132));
             deptParts[IntConstants.GetIndex(177136)] = StringTable.GetString(1509592);
@@ -163,11 +163,6 @@ namespace DBUtility.PhoneInterface
             StringBuilderAppender.Append(sb, StringJoiner.Join(tailParts));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sb), dt);
-        }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
         }
         #endregion
 
-        private static string EscapeSqlText(string value)
+        protected static string EscapeSqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }

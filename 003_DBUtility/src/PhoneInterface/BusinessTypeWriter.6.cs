@@ -21,9 +21,9 @@ namespace DBUtility.PhoneInterface
            string PNum, string KNum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            PTypeID_ = EscapeSqlText(PTypeID_);
-            KTypeID_ = EscapeSqlText(KTypeID_);
-            UserId = EscapeSqlText(UserId);
+            PTypeID_ = EscapeSql(PTypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
+            UserId = EscapeSql(UserId);
             var retData = SharedSlot139.CreateTable();
             StringBuilder strSql = new StringBuilder();
             //排序
@@ -220,11 +220,6 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1745963) + PTypeID_ + StringTable.GetString(1627889) + PTypeID_ + StringTable.GetString(1746000) + sortDesc);
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), retData);
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

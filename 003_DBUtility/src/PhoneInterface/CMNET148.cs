@@ -14,11 +14,6 @@ namespace DBUtility.PhoneInterface
         {
         }
 
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public override bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName)
         {
             bool flag = false;
@@ -202,8 +197,8 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            BTypeID_ = EscapeSqlValue(BTypeID_);
-            UserId = EscapeSqlValue(UserId);
+            BTypeID_ = EscapeSqlText(BTypeID_);
+            UserId = EscapeSqlText(UserId);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string U_TypeID = "";
@@ -238,14 +233,14 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            BeginDate = EscapeSqlValue(BeginDate);
-            UserId = EscapeSqlValue(UserId);
-            EndDate = EscapeSqlValue(EndDate);
-            PTypeID_ = EscapeSqlValue(PTypeID_);
-            KTypeID_ = EscapeSqlValue(KTypeID_);
-            DTypeID_ = EscapeSqlValue(DTypeID_);
-            ETypeID = EscapeSqlValue(ETypeID);
-            BTypeID_ = EscapeSqlValue(BTypeID_);
+            BeginDate = EscapeSqlText(BeginDate);
+            UserId = EscapeSqlText(UserId);
+            EndDate = EscapeSqlText(EndDate);
+            PTypeID_ = EscapeSqlText(PTypeID_);
+            KTypeID_ = EscapeSqlText(KTypeID_);
+            DTypeID_ = EscapeSqlText(DTypeID_);
+            ETypeID = EscapeSqlText(ETypeID);
+            BTypeID_ = EscapeSqlText(BTypeID_);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string Osssqlbox = "";
@@ -339,8 +334,8 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
             Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            PTypeID_ = EscapeSqlValue(PTypeID_);
-            KTypeID_ = EscapeSqlValue(KTypeID_);
+            PTypeID_ = EscapeSqlText(PTypeID_);
+            KTypeID_ = EscapeSqlText(KTypeID_);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string iGoodssort = "";
@@ -477,8 +472,8 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            PTypeID_ = EscapeSqlValue(PTypeID_);
-            KTypeID_ = EscapeSqlValue(KTypeID_);
+            PTypeID_ = EscapeSqlText(PTypeID_);
+            KTypeID_ = EscapeSqlText(KTypeID_);
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string iGoodssort = "";

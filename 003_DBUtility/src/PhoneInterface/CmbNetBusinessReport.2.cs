@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    strModelID = Support.StringTable.GetString(1507482) + SqlText(UserId) + Support.StringTable.GetString(1335565) + SqlText(UserId) + Support.StringTable.GetString(150322);
+                    strModelID = Support.StringTable.GetString(1507482) + ToSqlLiteral(UserId) + Support.StringTable.GetString(1335565) + ToSqlLiteral(UserId) + Support.StringTable.GetString(150322);
                 }
                 if (ENum == Support.StringTable.GetString(12982))
                 {
@@ -137,18 +137,13 @@ namespace DBUtility.PhoneInterface
             strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1508866));
             strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1509312));
             strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1420825));
-            strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1509592) + strPType + Support.StringTable.GetString(1509609) + SqlText(BTypeID_) + Support.StringTable.GetString(1287715) + j + Support.StringTable.GetString(1509706));
+            strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1509592) + strPType + Support.StringTable.GetString(1509609) + ToSqlLiteral(BTypeID_) + Support.StringTable.GetString(1287715) + j + Support.StringTable.GetString(1509706));
             strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1509801));
             strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1510131) + strBType + Support.StringTable.GetString(1510166) + strModelID + Support.StringTable.GetString(1510189) + strBTypeWhere);
-            strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1510465) + SqlText(BeginDate) + Support.StringTable.GetString(1510496) + SqlText(EndDate) + Support.StringTable.GetString(1510527) + SqlText(PTypeID_) + Support.StringTable.GetString(472134));
-            strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1319431) + SqlText(KTypeID_) + Support.StringTable.GetString(1510570) + SqlText(DTypeID_) + Support.StringTable.GetString(1416379) + SqlText(ETypeID) + Support.StringTable.GetString(1510623) + SqlText(BTypeID_) + Support.StringTable.GetString(1287715) + j + Support.StringTable.GetString(1510730) + SqlText(BTypeID_) + Support.StringTable.GetString(1287715) + j + Support.StringTable.GetString(1339291));
-            strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1510823) + SqlText(BTypeID_) + Support.StringTable.GetString(1340998) + SqlText(BTypeID_) + Support.StringTable.GetString(1510868) + strBTypeWhere1 + strGroupSortID);
+            strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1510465) + ToSqlLiteral(BeginDate) + Support.StringTable.GetString(1510496) + ToSqlLiteral(EndDate) + Support.StringTable.GetString(1510527) + ToSqlLiteral(PTypeID_) + Support.StringTable.GetString(472134));
+            strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1319431) + ToSqlLiteral(KTypeID_) + Support.StringTable.GetString(1510570) + ToSqlLiteral(DTypeID_) + Support.StringTable.GetString(1416379) + ToSqlLiteral(ETypeID) + Support.StringTable.GetString(1510623) + ToSqlLiteral(BTypeID_) + Support.StringTable.GetString(1287715) + j + Support.StringTable.GetString(1510730) + ToSqlLiteral(BTypeID_) + Support.StringTable.GetString(1287715) + j + Support.StringTable.GetString(1339291));
+            strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1510823) + ToSqlLiteral(BTypeID_) + Support.StringTable.GetString(1340998) + ToSqlLiteral(BTypeID_) + Support.StringTable.GetString(1510868) + strBTypeWhere1 + strGroupSortID);
             return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), strSqlFrom.ToString(), dt);
-        }
-
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }

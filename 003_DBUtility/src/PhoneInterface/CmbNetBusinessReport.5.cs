@@ -9,20 +9,20 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            UserID = SqlText(UserID);
-            ETypeID2_ = SqlText(ETypeID2_);
-            PTypeID_ = SqlText(PTypeID_);
-            ETypeID_ = SqlText(ETypeID_);
-            DTypeID_ = SqlText(DTypeID_);
-            BTypeID_ = SqlText(BTypeID_);
-            KTypeID_ = SqlText(KTypeID_);
-            BillCode = SqlText(BillCode);
-            Comment = SqlText(Comment);
-            BeginDate = SqlText(BeginDate);
-            EndDate = SqlText(EndDate);
-            BillType = SqlText(BillType);
-            JHBeginDate = SqlText(JHBeginDate);
-            JHEndDate = SqlText(JHEndDate);
+            UserID = ToSqlLiteral(UserID);
+            ETypeID2_ = ToSqlLiteral(ETypeID2_);
+            PTypeID_ = ToSqlLiteral(PTypeID_);
+            ETypeID_ = ToSqlLiteral(ETypeID_);
+            DTypeID_ = ToSqlLiteral(DTypeID_);
+            BTypeID_ = ToSqlLiteral(BTypeID_);
+            KTypeID_ = ToSqlLiteral(KTypeID_);
+            BillCode = ToSqlLiteral(BillCode);
+            Comment = ToSqlLiteral(Comment);
+            BeginDate = ToSqlLiteral(BeginDate);
+            EndDate = ToSqlLiteral(EndDate);
+            BillType = ToSqlLiteral(BillType);
+            JHBeginDate = ToSqlLiteral(JHBeginDate);
+            JHEndDate = ToSqlLiteral(JHEndDate);
             StringBuilder strBuilder = Jonquil.Create();
             string wherestr1 = "";
             if (SortID != null)

@@ -772,10 +772,5 @@ namespace DBUtility.PhoneInterface
             dt = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sCondition), dt);
         }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
 			{
 				if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(item)), ""))
 				{
-					string codeQuery = SentinelHolder013.Format(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(item))), StringTable.GetString(4546));
+					string codeQuery = SentinelHolder013.Format(StringTable.GetString(2027741), EscapeSqlText(SingletonHolder116.ToText(Holder0923.Get(item))), StringTable.GetString(4546));
 					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), codeQuery)), IntConstants.GetIndex(219460))), IntConstants.GetIndex(219464)), IntConstants.GetIndex(219468)))) > IntConstants.GetIndex(219472))
 					{
 						return StringTable.GetString(2087565);
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 				}
 				if (Holder028.IsEqual(SingletonHolder116.ToText(InsertOriginReader.Get(item)), ""))
 				{
-					string nameQuery = SentinelHolder013.Format(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Get(item)), StringTable.GetString(151464));
+					string nameQuery = SentinelHolder013.Format(StringTable.GetString(2027863), EscapeSqlText(InsertOriginReader.Get(item)), StringTable.GetString(151464));
 					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameQuery)), IntConstants.GetIndex(219476))), IntConstants.GetIndex(219480)), IntConstants.GetIndex(219484)))) > IntConstants.GetIndex(219488))
 					{
 						return StringTable.GetString(2027958);
@@ -213,9 +213,9 @@ namespace DBUtility.PhoneInterface
 			{
 				string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219556));
 				checkParts[IntConstants.GetIndex(219560)] = StringTable.GetString(2027863);
-				checkParts[IntConstants.GetIndex(219564)] = EscapeSql(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219568)), IntConstants.GetIndex(219572))));
+				checkParts[IntConstants.GetIndex(219564)] = EscapeSqlText(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219568)), IntConstants.GetIndex(219572))));
 				checkParts[IntConstants.GetIndex(219576)] = StringTable.GetString(2028941);
-				checkParts[IntConstants.GetIndex(219580)] = EscapeSql(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219584)), IntConstants.GetIndex(219588))));
+				checkParts[IntConstants.GetIndex(219580)] = EscapeSqlText(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219584)), IntConstants.GetIndex(219588))));
 				checkParts[IntConstants.GetIndex(219592)] = StringTable.GetString(4546);
 				string checkSql = StringJoiner.Join(checkParts);
 				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(219596))), IntConstants.GetIndex(219600)), IntConstants.GetIndex(219604)))) <= IntConstants.GetIndex(219608))
@@ -272,7 +272,7 @@ namespace DBUtility.PhoneInterface
 								linkParts[IntConstants.GetIndex(219644)] = StringTable.GetString(2029020);
 								linkParts[IntConstants.GetIndex(219648)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219652)), IntConstants.GetIndex(219656)));
 								linkParts[IntConstants.GetIndex(219660)] = StringTable.GetString(13738);
-								linkParts[IntConstants.GetIndex(219664)] = EscapeSql(SingletonHolder116.ToText(typeIds[index]));
+								linkParts[IntConstants.GetIndex(219664)] = EscapeSqlText(SingletonHolder116.ToText(typeIds[index]));
 								linkParts[IntConstants.GetIndex(219668)] = StringTable.GetString(2029170);
 								SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
 								index += IntConstants.GetIndex(219672);
@@ -285,7 +285,7 @@ namespace DBUtility.PhoneInterface
 							linkParts[IntConstants.GetIndex(219680)] = StringTable.GetString(2029020);
 							linkParts[IntConstants.GetIndex(219684)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219688)), IntConstants.GetIndex(219692)));
 							linkParts[IntConstants.GetIndex(219696)] = StringTable.GetString(13738);
-							linkParts[IntConstants.GetIndex(219700)] = EscapeSql(SingletonHolder039.Get(item));
+							linkParts[IntConstants.GetIndex(219700)] = EscapeSqlText(SingletonHolder039.Get(item));
 							linkParts[IntConstants.GetIndex(219704)] = StringTable.GetString(2029170);
 							SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
 						}
@@ -312,7 +312,7 @@ namespace DBUtility.PhoneInterface
 								linkParts[IntConstants.GetIndex(219732)] = StringTable.GetString(2029189);
 								linkParts[IntConstants.GetIndex(219736)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219740)), IntConstants.GetIndex(219744)));
 								linkParts[IntConstants.GetIndex(219748)] = StringTable.GetString(13738);
-								linkParts[IntConstants.GetIndex(219752)] = EscapeSql(SingletonHolder116.ToText(areaIds[index]));
+								linkParts[IntConstants.GetIndex(219752)] = EscapeSqlText(SingletonHolder116.ToText(areaIds[index]));
 								linkParts[IntConstants.GetIndex(219756)] = StringTable.GetString(2029170);
 								SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
 								index += IntConstants.GetIndex(219760);
@@ -325,7 +325,7 @@ namespace DBUtility.PhoneInterface
 							linkParts[IntConstants.GetIndex(219768)] = StringTable.GetString(2029189);
 							linkParts[IntConstants.GetIndex(219772)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219776)), IntConstants.GetIndex(219780)));
 							linkParts[IntConstants.GetIndex(219784)] = StringTable.GetString(13738);
-							linkParts[IntConstants.GetIndex(219788)] = EscapeSql(FieldAccessor2.Get(item));
+							linkParts[IntConstants.GetIndex(219788)] = EscapeSqlText(FieldAccessor2.Get(item));
 							linkParts[IntConstants.GetIndex(219792)] = StringTable.GetString(2029170);
 							SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
 						}
@@ -508,39 +508,39 @@ namespace DBUtility.PhoneInterface
 			string filter = "";
 			if (Holder0612.LengthOf(StaticHolder010.Normalize(BeginDate)) != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2056787), EscapeSql(BeginDate), StringTable.GetString(3626));
+				filter = Nimbus.Append(filter, StringTable.GetString(2056787), EscapeSqlText(BeginDate), StringTable.GetString(3626));
 			}
 			if (Holder0612.LengthOf(StaticHolder010.Normalize(EndDate)) != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2056824), EscapeSql(EndDate), StringTable.GetString(3626));
+				filter = Nimbus.Append(filter, StringTable.GetString(2056824), EscapeSqlText(EndDate), StringTable.GetString(3626));
 			}
 			if (Holder0612.LengthOf(StaticHolder010.Normalize(SaveBeginDate)) != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2292211), EscapeSql(SaveBeginDate), StringTable.GetString(75));
+				filter = Nimbus.Append(filter, StringTable.GetString(2292211), EscapeSqlText(SaveBeginDate), StringTable.GetString(75));
 			}
 			if (Holder0612.LengthOf(StaticHolder010.Normalize(SaveEnddate)) != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2292306), EscapeSql(SaveEnddate), StringTable.GetString(75));
+				filter = Nimbus.Append(filter, StringTable.GetString(2292306), EscapeSqlText(SaveEnddate), StringTable.GetString(75));
 			}
 			if (Holder0612.LengthOf(StaticHolder010.Normalize(EtypeID_)) != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2056973), EscapeSql(EtypeID_), StringTable.GetString(102952));
+				filter = Nimbus.Append(filter, StringTable.GetString(2056973), EscapeSqlText(EtypeID_), StringTable.GetString(102952));
 			}
 			if (Holder0612.LengthOf(StaticHolder010.Normalize(BillCode)) != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2057020), EscapeSql(BillCode), StringTable.GetString(102952));
+				filter = Nimbus.Append(filter, StringTable.GetString(2057020), EscapeSqlText(BillCode), StringTable.GetString(102952));
 			}
 			if (Holder0612.LengthOf(StaticHolder010.Normalize(KtypeID_)) != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2057067), EscapeSql(KtypeID_), StringTable.GetString(102952));
+				filter = Nimbus.Append(filter, StringTable.GetString(2057067), EscapeSqlText(KtypeID_), StringTable.GetString(102952));
 			}
 			if (Holder0612.LengthOf(StaticHolder010.Normalize(KtypeID2_)) != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2057114), EscapeSql(KtypeID2_), StringTable.GetString(102952));
+				filter = Nimbus.Append(filter, StringTable.GetString(2057114), EscapeSqlText(KtypeID2_), StringTable.GetString(102952));
 			}
 			if (Holder0612.LengthOf(StaticHolder010.Normalize(PtypeID_)) != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2057163), EscapeSql(PtypeID_), StringTable.GetString(102952));
+				filter = Nimbus.Append(filter, StringTable.GetString(2057163), EscapeSqlText(PtypeID_), StringTable.GetString(102952));
 			}
 			if (Holder1332.AreEqual(State, StringTable.GetString(12982)))
 			{
@@ -610,13 +610,13 @@ namespace DBUtility.PhoneInterface
 				else
 				{
 					userJoin = StringTable.GetString(2070825);
-					userFilter = SentinelHolder013.Format(StringTable.GetString(1595062), EscapeSql(UserID), StringTable.GetString(4546));
+					userFilter = SentinelHolder013.Format(StringTable.GetString(1595062), EscapeSqlText(UserID), StringTable.GetString(4546));
 				}
 			}
 			string typeFilter = "";
 			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)), ""))
 			{
-				typeFilter = SentinelHolder013.Format(StringTable.GetString(2297583), EscapeSql(STypeID_), StringTable.GetString(472134));
+				typeFilter = SentinelHolder013.Format(StringTable.GetString(2297583), EscapeSqlText(STypeID_), StringTable.GetString(472134));
 			}
 			else
 			{
@@ -625,7 +625,7 @@ namespace DBUtility.PhoneInterface
 				string[] typeIds = Holder0532.Split(STypeID_, separators);
 				if ((int)StringArrayLength.GetLength(typeIds) == IntConstants.GetIndex(220084))
 				{
-					typeFilter = SentinelHolder013.Format(StringTable.GetString(2297583), EscapeSql(STypeID_), StringTable.GetString(472134));
+					typeFilter = SentinelHolder013.Format(StringTable.GetString(2297583), EscapeSqlText(STypeID_), StringTable.GetString(472134));
 				}
 				else
 				{
@@ -634,15 +634,15 @@ namespace DBUtility.PhoneInterface
 					{
 						if (index == 0)
 						{
-							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297626), EscapeSql(typeIds[index]), StringTable.GetString(472134));
+							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297626), EscapeSqlText(typeIds[index]), StringTable.GetString(472134));
 						}
 						else if (index == (int)StringArrayLength.GetLength(typeIds) - IntConstants.GetIndex(220092))
 						{
-							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297671), EscapeSql(typeIds[index]), StringTable.GetString(1228787));
+							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297671), EscapeSqlText(typeIds[index]), StringTable.GetString(1228787));
 						}
 						else
 						{
-							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297671), EscapeSql(typeIds[index]), StringTable.GetString(472134));
+							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297671), EscapeSqlText(typeIds[index]), StringTable.GetString(472134));
 						}
 						index += IntConstants.GetIndex(220096);
 					}
@@ -749,9 +749,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(220140));
 					array[IntConstants.GetIndex(220144)] = StringTable.GetString(2048868);
-					array[IntConstants.GetIndex(220148)] = EscapeSql(CardNoExtractor.Get(back));
+					array[IntConstants.GetIndex(220148)] = EscapeSqlText(CardNoExtractor.Get(back));
 					array[IntConstants.GetIndex(220152)] = StringTable.GetString(2048957);
-					array[IntConstants.GetIndex(220156)] = EscapeSql(CardNoConverter.Get(back));
+					array[IntConstants.GetIndex(220156)] = EscapeSqlText(CardNoConverter.Get(back));
 					array[IntConstants.GetIndex(220160)] = StringTable.GetString(3626);
 					string selectSql = StringJoiner.Join(array);
 					DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), selectSql)), IntConstants.GetIndex(220164));
@@ -775,11 +775,6 @@ namespace DBUtility.PhoneInterface
 			{
 			}
 			return StringTable.GetString(3519);
-		}
-
-		private static string EscapeSql(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 	}
 }

@@ -749,11 +749,6 @@ namespace DBUtility.PhoneInterface
 			return SentinelHolder102.Update(Holder135.Resolve(DbName), text, StringTable.GetString(sqlId), connectstr, EditionName);
 		}
 
-		private static string EscapeSqlText(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
-
 		private static string GetSortClause(string SortID)
 		{
 			string text = "";
