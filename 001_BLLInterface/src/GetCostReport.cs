@@ -65,7 +65,7 @@ namespace BLL.Interface
            }
 
            // Caps the bound at the row count so a short last page stops at the end. With 120 rows,
-           // page 4 reads rows 100-119.
+           // page 3 reads rows 100-119.
            if (Nowp_start > AllInt)
            {
 

@@ -380,11 +380,11 @@ namespace DBUtility.PhoneInterface
                         string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233760));
                         pathParts[IntConstants.GetIndex(233764)] = ScopedHolder088.GetPath();
                         pathParts[IntConstants.GetIndex(233768)] = StringTable.GetString(1224075);
-                        pathParts[IntConstants.GetIndex(233772)] = Path.GetFileName(AlphaHolder.Get(insertP));
-                        pathParts[IntConstants.GetIndex(233776)] = Path.GetFileName(Holder0923.Get(insertP));
+                        pathParts[IntConstants.GetIndex(233772)] = FileNamePart(AlphaHolder.Get(insertP));
+                        pathParts[IntConstants.GetIndex(233776)] = FileNamePart(Holder0923.Get(insertP));
                         pathParts[IntConstants.GetIndex(233780)] = StringTable.GetString(1224127);
                         string filePath = StringJoiner.Join(pathParts);
-                        string fileName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(AlphaHolder.Get(insertP)), Path.GetFileName(Holder0923.Get(insertP)), StringTable.GetString(1224127));
+                        string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(insertP)), FileNamePart(Holder0923.Get(insertP)), StringTable.GetString(1224127));
                         SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
                         InstanceHolder067.Release(image);
                         byte[] imageBytes;

@@ -464,8 +464,8 @@ namespace DBUtility.PhoneInterface
                                 {
                                     DirectoryInfo dir = ScopedHolder109.Create(folder);
                                 }
-                                string namePartA = Path.GetFileName(SharedHolder142.GetValue(jsondata));
-                                string namePartB = Path.GetFileName(IdFormatter.GetValue(jsondata));
+                                string namePartA = FileNamePart(SharedHolder142.GetValue(jsondata));
+                                string namePartB = FileNamePart(IdFormatter.GetValue(jsondata));
                                 string[] pathParts = new string[IntConstants.GetIndex(234564)];
                                 pathParts[IntConstants.GetIndex(234568)] = ScopedHolder088.GetPath();
                                 pathParts[IntConstants.GetIndex(234572)] = StringTable.GetString(1224075);

@@ -169,7 +169,7 @@ namespace DBUtility.PhoneInterface
 						{
 							ScopedHolder109.CreateDirectory(folder);
 						}
-						string imageStem = Path.GetFileName(SingletonHolder116.ToText(AlphaHolder.Get(insertP)) + SingletonHolder116.ToText(Holder0923.Get(insertP)));
+						string imageStem = FileNamePart(SingletonHolder116.ToText(AlphaHolder.Get(insertP)) + SingletonHolder116.ToText(Holder0923.Get(insertP)));
 						string imagePath = ScopedHolder093.Join(new object[]
 						{
 							ScopedHolder088.GetPath(),

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringTable.GetString(3017695));
-            strSql.Append(StringTable.GetString(3012017) + SqlText(BillNumberID) + StringTable.GetString(3626));
+            strSql.Append(StringTable.GetString(3012017) + PubConstant.GetSqlValue(BillNumberID) + StringTable.GetString(3626));
             return SharedHolder081.Exists(Holder135.Resolve(DbName), strSql.ToString());
         }
 
@@ -44,12 +44,12 @@ namespace DBUtility.PhoneInterface
             if (ModelBillNumberReader.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(2644884));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelBillNumberReader.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelBillNumberReader.Get(model)) + StringTable.GetString(5400));
             }
             if (Holder016.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3017784));
-                strSql2.Append(StringTable.GetString(75) + SqlText(Holder016.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(Holder016.Get(model)) + StringTable.GetString(5400));
             }
             else
             {
@@ -59,150 +59,150 @@ namespace DBUtility.PhoneInterface
             if (Holder071.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3017812));
-                strSql2.Append(StringTable.GetString(75) + SqlText(Holder071.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(Holder071.Get(model)) + StringTable.GetString(5400));
             }
             if (SharedHolder128.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3017841));
-                strSql2.Append(StringTable.GetString(75) + SqlText(SharedHolder128.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(SharedHolder128.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderD.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3017866));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderD.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderD.Get(model)) + StringTable.GetString(5400));
             }
             if (SingletonHolder058.IsMatch(EDITIONNAME, StringTable.GetString(1885003)))
             {
                 if (Holder0013.Get(model) != null)
                 {
                     strSql1.Append(StringTable.GetString(3017887));
-                    strSql2.Append(StringTable.GetString(75) + SqlText(Holder0013.Get(model)) + StringTable.GetString(5400));
+                    strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(Holder0013.Get(model)) + StringTable.GetString(5400));
                 }
             }
             if (ModelFieldReaderF.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3017916));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderF.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderF.Get(model)) + StringTable.GetString(5400));
             }
             if (Holder0582.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3017935));
-                strSql2.Append(StringTable.GetString(75) + SqlText(Holder0582.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(Holder0582.Get(model)) + StringTable.GetString(5400));
             }
             if (Holder0203.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3017958));
-                strSql2.Append(StringTable.GetString(75) + SqlText(Holder0203.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(Holder0203.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderI.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3017977));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderI.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderI.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderJ.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3012548));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderJ.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderJ.Get(model)) + StringTable.GetString(5400));
             }
             if (InstanceHolder086.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3012567));
-                strSql2.Append(StringTable.GetString(75) + SqlText(InstanceHolder086.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(InstanceHolder086.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderL.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3017998));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderL.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderL.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderM.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018015));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderM.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderM.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderN.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018032));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderN.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderN.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderO.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018051));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderO.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderO.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderP.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018070));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderP.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderP.Get(model)) + StringTable.GetString(5400));
             }
             if (SingletonHolder115.Get(model) != null && SingletonHolder115.Get(model).Trim().Length != 0)
             {
                 strSql1.Append(StringTable.GetString(3018085));
-                strSql2.Append(StringTable.GetString(75) + SqlText(SingletonHolder115.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(SingletonHolder115.Get(model)) + StringTable.GetString(5400));
             }
             if (StaticHolder017.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018104));
-                strSql2.Append(StringTable.GetString(75) + SqlText(StaticHolder017.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(StaticHolder017.Get(model)) + StringTable.GetString(5400));
             }
             if (SharedSlot042.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018129));
-                strSql2.Append(StringTable.GetString(75) + SqlText(SharedSlot042.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(SharedSlot042.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderT.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018156));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderT.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderT.Get(model)) + StringTable.GetString(5400));
             }
             if (SharedHolder103.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018179));
-                strSql2.Append(StringTable.GetString(75) + SqlText(SharedHolder103.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(SharedHolder103.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderV.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018204));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderV.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderV.Get(model)) + StringTable.GetString(5400));
             }
             if (Holder1432.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018229));
-                strSql2.Append(StringTable.GetString(75) + SqlText(Holder1432.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(Holder1432.Get(model)) + StringTable.GetString(5400));
             }
             if (Meadow.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018250));
-                strSql2.Append(StringTable.GetString(75) + SqlText(Meadow.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(Meadow.Get(model)) + StringTable.GetString(5400));
             }
             if (ModelFieldReaderY.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018265));
-                strSql2.Append(StringTable.GetString(75) + SqlText(ModelFieldReaderY.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderY.Get(model)) + StringTable.GetString(5400));
             }
             if (Yarrow.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018282));
-                strSql2.Append(StringTable.GetString(75) + SqlText(Yarrow.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(Yarrow.Get(model)) + StringTable.GetString(5400));
             }
             if (SingletonHolder123.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018303));
-                strSql2.Append(StringTable.GetString(75) + SqlText(SingletonHolder123.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(SingletonHolder123.Get(model)) + StringTable.GetString(5400));
             }
             if (SingletonHolder126.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018318));
-                strSql2.Append(StringTable.GetString(75) + SqlText(SingletonHolder126.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(SingletonHolder126.Get(model)) + StringTable.GetString(5400));
             }
             if (SharedSlot108.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(3018337));
-                strSql2.Append(StringTable.GetString(75) + SqlText(SharedSlot108.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(SharedSlot108.Get(model)) + StringTable.GetString(5400));
             }
             if (Holder113.Get(model) != null)
             {
                 strSql1.Append(StringTable.GetString(108648));
-                strSql2.Append(StringTable.GetString(75) + SqlText(Holder113.Get(model)) + StringTable.GetString(5400));
+                strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(Holder113.Get(model)) + StringTable.GetString(5400));
             }
             strSql.Append(StringTable.GetString(3018354));
             strSql.Append(strSql1.ToString().Remove(strSql1.Length - IntConstants.GetIndex(271532)));
@@ -214,8 +214,8 @@ namespace DBUtility.PhoneInterface
             object obj = Holder0652.GetSingle(Holder135.Resolve(DbName), strSql.ToString());
             if (obj == null)
             {
-                string strSql3 = StringTable.GetString(3018427) + SqlText(ModelBillNumberReader.Get(model)) + StringTable.GetString(16124);
-                strSql3 = strSql3 + StringTable.GetString(3018530) + SqlText(ModelBillNumberReader.Get(model)) + StringTable.GetString(16124);
+                string strSql3 = StringTable.GetString(3018427) + PubConstant.GetSqlValue(ModelBillNumberReader.Get(model)) + StringTable.GetString(16124);
+                strSql3 = strSql3 + StringTable.GetString(3018530) + PubConstant.GetSqlValue(ModelBillNumberReader.Get(model)) + StringTable.GetString(16124);
 
                 NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strSql3);
                 return IntConstants.GetIndex(271540);
@@ -234,11 +234,11 @@ namespace DBUtility.PhoneInterface
 			strSql.Append(StringTable.GetString(3018643));
 			if (ModelBillNumberReader.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3018714) + SqlText(ModelBillNumberReader.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3018714) + PubConstant.GetSqlValue(ModelBillNumberReader.Get(model)) + StringTable.GetString(5400));
 			}
 			if (SharedHolder128.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3018743) + SqlText(SharedHolder128.Get(model)) + StringTable.GetString(64));
+				strSql.Append(StringTable.GetString(3018743) + PubConstant.GetSqlValue(SharedHolder128.Get(model)) + StringTable.GetString(64));
 			}
 			else
 			{
@@ -246,7 +246,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (Holder0203.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3018807) + SqlText(Holder0203.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3018807) + PubConstant.GetSqlValue(Holder0203.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -254,7 +254,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (ModelFieldReaderI.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3018861) + SqlText(ModelFieldReaderI.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3018861) + PubConstant.GetSqlValue(ModelFieldReaderI.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -262,7 +262,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (ModelFieldReaderJ.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3013574) + SqlText(ModelFieldReaderJ.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3013574) + PubConstant.GetSqlValue(ModelFieldReaderJ.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -270,7 +270,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (InstanceHolder086.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3013628) + SqlText(InstanceHolder086.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3013628) + PubConstant.GetSqlValue(InstanceHolder086.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -278,7 +278,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (ModelFieldReaderL.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3018919) + SqlText(ModelFieldReaderL.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3018919) + PubConstant.GetSqlValue(ModelFieldReaderL.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -286,7 +286,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (ModelFieldReaderM.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3018969) + SqlText(ModelFieldReaderM.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3018969) + PubConstant.GetSqlValue(ModelFieldReaderM.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -294,7 +294,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (ModelFieldReaderN.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019019) + SqlText(ModelFieldReaderN.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3019019) + PubConstant.GetSqlValue(ModelFieldReaderN.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -302,7 +302,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (ModelFieldReaderO.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019073) + SqlText(ModelFieldReaderO.Get(model)) + StringTable.GetString(64));
+				strSql.Append(StringTable.GetString(3019073) + PubConstant.GetSqlValue(ModelFieldReaderO.Get(model)) + StringTable.GetString(64));
 			}
 			else
 			{
@@ -310,7 +310,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (ModelFieldReaderP.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019125) + SqlText(ModelFieldReaderP.Get(model)) + StringTable.GetString(64));
+				strSql.Append(StringTable.GetString(3019125) + PubConstant.GetSqlValue(ModelFieldReaderP.Get(model)) + StringTable.GetString(64));
 			}
 			else
 			{
@@ -318,7 +318,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (SingletonHolder115.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019169) + SqlText(SingletonHolder115.Get(model)) + StringTable.GetString(64));
+				strSql.Append(StringTable.GetString(3019169) + PubConstant.GetSqlValue(SingletonHolder115.Get(model)) + StringTable.GetString(64));
 			}
 			else
 			{
@@ -326,7 +326,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (Holder0582.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019221) + SqlText(Holder0582.Get(model)) + StringTable.GetString(64));
+				strSql.Append(StringTable.GetString(3019221) + PubConstant.GetSqlValue(Holder0582.Get(model)) + StringTable.GetString(64));
 			}
 			else
 			{
@@ -334,7 +334,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (StaticHolder017.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019281) + SqlText(StaticHolder017.Get(model)) + StringTable.GetString(64));
+				strSql.Append(StringTable.GetString(3019281) + PubConstant.GetSqlValue(StaticHolder017.Get(model)) + StringTable.GetString(64));
 			}
 			else
 			{
@@ -342,7 +342,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (SharedSlot042.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019345) + SqlText(SharedSlot042.Get(model)) + StringTable.GetString(64));
+				strSql.Append(StringTable.GetString(3019345) + PubConstant.GetSqlValue(SharedSlot042.Get(model)) + StringTable.GetString(64));
 			}
 			else
 			{
@@ -350,7 +350,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (ModelFieldReaderY.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019413) + SqlText(ModelFieldReaderY.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3019413) + PubConstant.GetSqlValue(ModelFieldReaderY.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -358,7 +358,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (Yarrow.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019463) + SqlText(Yarrow.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3019463) + PubConstant.GetSqlValue(Yarrow.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -366,7 +366,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (SingletonHolder123.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019521) + SqlText(SingletonHolder123.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3019521) + PubConstant.GetSqlValue(SingletonHolder123.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -374,7 +374,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (SingletonHolder126.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(3019567) + SqlText(SingletonHolder126.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(3019567) + PubConstant.GetSqlValue(SingletonHolder126.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -382,7 +382,7 @@ namespace DBUtility.PhoneInterface
 			}
 			if (Holder113.Get(model) != null)
 			{
-				strSql.Append(StringTable.GetString(109130) + SqlText(Holder113.Get(model)) + StringTable.GetString(5400));
+				strSql.Append(StringTable.GetString(109130) + PubConstant.GetSqlValue(Holder113.Get(model)) + StringTable.GetString(5400));
 			}
 			else
 			{
@@ -408,7 +408,7 @@ namespace DBUtility.PhoneInterface
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append(StringTable.GetString(3019621));
-			strSql.Append(StringTable.GetString(3012017) + SqlText(BillNumberID) + StringTable.GetString(75));
+			strSql.Append(StringTable.GetString(3012017) + PubConstant.GetSqlValue(BillNumberID) + StringTable.GetString(75));
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString()) > IntConstants.GetIndex(271560))
 			{
 				return IntConstants.GetIndex(271564) != 0;
@@ -582,11 +582,6 @@ namespace DBUtility.PhoneInterface
 		private static object GetCell(DataSet ds, int tableIndex, int rowIndex, string column)
 		{
 			return ds.Tables[tableIndex].Rows[rowIndex][column];
-		}
-
-		private static string SqlText(object value)
-		{
-			return value == null ? null : value.ToString().Replace("'", "''");
 		}
 
 

@@ -563,11 +563,11 @@ namespace DBUtility.PhoneInterface
                             string[] pathParts = new string[IntConstants.GetIndex(217776)];
                             pathParts[IntConstants.GetIndex(217780)] = ScopedHolder088.Get();
                             pathParts[IntConstants.GetIndex(217784)] = StringTable.GetString(1224075);
-                            pathParts[IntConstants.GetIndex(217788)] = Path.GetFileName(SharedHolder142.Get(ufz));
-                            pathParts[IntConstants.GetIndex(217792)] = Path.GetFileName(IdFormatter.Get(ufz));
+                            pathParts[IntConstants.GetIndex(217788)] = FileNamePart(SharedHolder142.Get(ufz));
+                            pathParts[IntConstants.GetIndex(217792)] = FileNamePart(IdFormatter.Get(ufz));
                             pathParts[IntConstants.GetIndex(217796)] = StringTable.GetString(1224127);
                             string localPath = StringJoiner.Join(pathParts);
-                            string fileName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(SharedHolder142.Get(ufz)), Path.GetFileName(IdFormatter.Get(ufz)), StringTable.GetString(1224127));
+                            string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(ufz)), FileNamePart(IdFormatter.Get(ufz)), StringTable.GetString(1224127));
                             SingletonHolder002.Save(image, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
                             InstanceHolder067.Release(image);
                             FileStream stream = Fenugreek.Open(localPath, (FileMode)IntConstants.GetIndex(217800));

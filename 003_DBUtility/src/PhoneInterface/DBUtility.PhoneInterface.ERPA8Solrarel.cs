@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 string[] sArray = STypeID_.Split(new char[] { ',' });
-                if (sArray.Length == 0)
+                if (sArray.Length == 1)
                 {
                     shop = "And X.FStockId" + SqlValue(STypeID_) + StringTable.GetString(472134);
                 }
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
             {
                 //判断查询类型(可供应链查询多个客户)
                 string[] sArray = KTypeID_.Split(new char[] { ',' });
-                if (sArray.Length == 0)
+                if (sArray.Length == 1)
                 {
                     dtype = "And Y.ffullnumber" + SqlValue(KTypeID_) + StringTable.GetString(472134);
                 }

@@ -505,11 +505,11 @@ namespace DBUtility.PhoneInterface
 						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204468));
 						pathParts[IntConstants.GetIndex(204472)] = ScopedHolder088.GetBasePath();
 						pathParts[IntConstants.GetIndex(204476)] = StringTable.GetString(1224075);
-						pathParts[IntConstants.GetIndex(204480)] = Path.GetFileName(SharedHolder142.Get(jsonObj));
-						pathParts[IntConstants.GetIndex(204484)] = Path.GetFileName(IdFormatter.Get(jsonObj));
+						pathParts[IntConstants.GetIndex(204480)] = FileNamePart(SharedHolder142.Get(jsonObj));
+						pathParts[IntConstants.GetIndex(204484)] = FileNamePart(IdFormatter.Get(jsonObj));
 						pathParts[IntConstants.GetIndex(204488)] = StringTable.GetString(1224127);
 						string filePath = StringJoiner.Join(pathParts);
-						string fileName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(SharedHolder142.Get(jsonObj)), Path.GetFileName(IdFormatter.Get(jsonObj)), StringTable.GetString(1224127));
+						string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(jsonObj)), FileNamePart(IdFormatter.Get(jsonObj)), StringTable.GetString(1224127));
 						SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.GetDirectory()), fileName));
 						InstanceHolder067.Dispose(image);
 						FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(204492));

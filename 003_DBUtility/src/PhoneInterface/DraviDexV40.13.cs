@@ -26,12 +26,12 @@ namespace DBUtility.PhoneInterface
 				ETypeID = StringTable.GetString(38804);
 				j = IntConstants.GetIndex(263948);
 			}
-			ETypeID = SqlLiteralText(ETypeID);
-			UserId = SqlLiteralText(UserId);
-			BeginDate = SqlLiteralText(BeginDate);
-			EndDate = SqlLiteralText(EndDate);
-			BTypeID_ = SqlLiteralText(BTypeID_);
-			KTypeID_ = SqlLiteralText(KTypeID_);
+			ETypeID = EscapeSql(ETypeID);
+			UserId = EscapeSql(UserId);
+			BeginDate = EscapeSql(BeginDate);
+			EndDate = EscapeSql(EndDate);
+			BTypeID_ = EscapeSql(BTypeID_);
+			KTypeID_ = EscapeSql(KTypeID_);
 			if (StringTable.GetString(38804) != UserId)
 			{
 				if (StringTable.GetString(12982) == BNum)
@@ -88,10 +88,6 @@ namespace DBUtility.PhoneInterface
 			builder.Append(StringTable.GetString(1996098) + ETypeID + StringTable.GetString(1287715) + j + StringTable.GetString(1996177));
 			builder.Append(StringTable.GetString(1996262) + ETypeID + StringTable.GetString(1416712) + ETypeID + StringTable.GetString(2907820));
 			return DBCommon.CreateInstance(DBSource.GetDbConnection(DbName)).ExecDataTable(builder.ToString(), dataTable);
-		}
-		private static String SqlLiteralText(String value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 		public override DataTable GetEmployeeCYList(String DbName, String strWhere)
 		{

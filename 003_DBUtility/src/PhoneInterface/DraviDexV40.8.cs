@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
                 PData[IntConstants.GetIndex(263012)] = StringTable.GetString(1236458);
                 PData[IntConstants.GetIndex(263016)] = (UserCode ?? "").Replace("'", "''");
                 PData[IntConstants.GetIndex(263020)] = StringTable.GetString(1227901);
-                PData[IntConstants.GetIndex(263024)] = FullName.Replace("'", "''");
+                PData[IntConstants.GetIndex(263024)] = EscapeSql(FullName);
                 PData[IntConstants.GetIndex(263028)] = StringTable.GetString(3626);
                 result_ = Holder0032.FindColumn(helper, StringJoiner.Join(PData), IntConstants.GetIndex(263032));
                 try

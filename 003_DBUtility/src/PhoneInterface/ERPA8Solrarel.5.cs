@@ -208,8 +208,8 @@ namespace DBUtility.PhoneInterface
                     {
                         Directory.CreateDirectory(dir);
                     }
-                    string filePath = HttpRuntime.AppDomainAppPath + StringTable.GetString(1224075) + Path.GetFileName(jt.text + jt.tname + (n + 1) + StringTable.GetString(1224127));
-                    string fileName = StringTable.GetString(1224136) + Path.GetFileName(jt.text + jt.tname + (n + 1) + StringTable.GetString(1224127));
+                    string filePath = HttpRuntime.AppDomainAppPath + StringTable.GetString(1224075) + FileNamePart(jt.text + jt.tname + (n + 1) + StringTable.GetString(1224127));
+                    string fileName = StringTable.GetString(1224136) + FileNamePart(jt.text + jt.tname + (n + 1) + StringTable.GetString(1224127));
                     bmp.Save(HttpContext.Current.Server.MapPath(fileName));
                     bmp.Dispose();
                     FileStream fs = new FileStream(filePath, FileMode.Open);

@@ -345,8 +345,8 @@ namespace DBUtility.PhoneInterface
                             {
                                 DirectoryInfo di = Directory.CreateDirectory(dirPath);
                             }
-                            string imgpath = string.Concat(new object[] { HttpRuntime.AppDomainAppPath, "UploadFile\\FittingImg\\", Path.GetFileName(string.Concat(new object[] { jsonclass.code, jsonclass.belratorno, j + 1, ".jpg" })) });
-                            string imgurl = string.Concat(new object[] { "~/UploadFile/FittingImg/", Path.GetFileName(string.Concat(new object[] { jsonclass.code, jsonclass.belratorno, j + 1, ".jpg" })) });
+                            string imgpath = string.Concat(new object[] { HttpRuntime.AppDomainAppPath, "UploadFile\\FittingImg\\", FileNamePart(string.Concat(new object[] { jsonclass.code, jsonclass.belratorno, j + 1, ".jpg" })) });
+                            string imgurl = string.Concat(new object[] { "~/UploadFile/FittingImg/", FileNamePart(string.Concat(new object[] { jsonclass.code, jsonclass.belratorno, j + 1, ".jpg" })) });
                             img.Save(HttpContext.Current.Server.MapPath(imgurl));
                             img.Dispose();
 

@@ -312,7 +312,7 @@ namespace DBUtility.PhoneInterface
                                 u.PName.Replace(StringTable.GetString(313), ""),
                                 StringTable.GetString(1224127)
                             });
-                            string relName = string.Concat(StringTable.GetString(1224136), Path.GetFileName(u.PUserCode.Replace(StringTable.GetString(313), "")), Path.GetFileName(u.PName.Replace(StringTable.GetString(313), "")), StringTable.GetString(1224127));
+                            string relName = string.Concat(StringTable.GetString(1224136), FileNamePart(u.PUserCode.Replace(StringTable.GetString(313), "")), FileNamePart(u.PName.Replace(StringTable.GetString(313), "")), StringTable.GetString(1224127));
                             bmp.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, relName));
                             bmp.Dispose();
                             byte[] bytes;

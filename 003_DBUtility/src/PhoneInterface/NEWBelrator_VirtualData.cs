@@ -16,11 +16,6 @@ namespace DBUtility.PhoneInterface
         public NEWBelrator_VirtualData()
         { }
 
-        private static string SqlText(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
-
         #region 用户
 
         /// <summary>
@@ -37,11 +32,11 @@ namespace DBUtility.PhoneInterface
         {
             string[] strParameters = new string[11];
             strParameters[0] = "UPDATE VUsers SET USEPEOPLE='";
-            strParameters[1] = SqlText(USEPEOPLE);
+            strParameters[1] = PubConstant.GetSqlValue(USEPEOPLE);
             strParameters[2] = "',PHONETYPE='";
-            strParameters[3] = SqlText(PHONETYPE);
+            strParameters[3] = PubConstant.GetSqlValue(PHONETYPE);
             strParameters[4] = "',PHONETEL='";
-            strParameters[5] = SqlText(PHONETEL);
+            strParameters[5] = PubConstant.GetSqlValue(PHONETEL);
             strParameters[6] = "' WHERE GUID='";
             strParameters[7] = GUID;
             strParameters[8] = "' AND ";
@@ -381,7 +376,7 @@ namespace DBUtility.PhoneInterface
             string[] selectParameters = { "select * from VUsers where ", Imie, " and ", virtualname, ";" };
             if (helper.Query(string.Concat(selectParameters)).Tables[0].Rows.Count > 0)
             {
-                string[] updateParameters = { "update VUsers set ifbang=0,loginid='", SqlText(Loginid), "',username='", SqlText(UserName), "',upid='", SqlText(UsePeople), "',artificial='", SqlText(PhoneType), "' ,phonemeid='", SqlText(PhoneTel), "',updatetime='", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "' where ", Imie, " and ", virtualname, " Limit(0,1)" };
+                string[] updateParameters = { "update VUsers set ifbang=0,loginid='", PubConstant.GetSqlValue(Loginid), "',username='", PubConstant.GetSqlValue(UserName), "',upid='", PubConstant.GetSqlValue(UsePeople), "',artificial='", PubConstant.GetSqlValue(PhoneType), "' ,phonemeid='", PubConstant.GetSqlValue(PhoneTel), "',updatetime='", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "' where ", Imie, " and ", virtualname, " Limit(0,1)" };
                 string upwhere = string.Concat(updateParameters);
                 if (new DbHelperSQL(DbName).ExecuteSql(upwhere) >= 0)
                 {
@@ -392,12 +387,12 @@ namespace DBUtility.PhoneInterface
             {
                 if (string.Concat(isstop) == "")
                 {
-                    string[] strParameters = { "insert into VUsers values(null,'", virtualname, "','", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "','", SqlText(Guid), "','", SqlText(Loginid), "','", SqlText(UserName), "','", Imie, "','", SqlText(PhoneType), "','", SqlText(PhoneTel), "','", SqlText(UsePeople), "')" };
+                    string[] strParameters = { "insert into VUsers values(null,'", virtualname, "','", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "','", PubConstant.GetSqlValue(Guid), "','", PubConstant.GetSqlValue(Loginid), "','", PubConstant.GetSqlValue(UserName), "','", Imie, "','", PubConstant.GetSqlValue(PhoneType), "','", PubConstant.GetSqlValue(PhoneTel), "','", PubConstant.GetSqlValue(UsePeople), "')" };
                     strSQL = string.Concat(strParameters);
                 }
                 else
                 {
-                    string[] strParameters = { "insert into VUsers values(null,'", virtualname, "','", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "','", SqlText(Guid), "','", SqlText(Loginid), "','", SqlText(UserName), "','", Imie, "','", SqlText(PhoneType), "','", SqlText(PhoneTel), "','", SqlText(isstop), "','", SqlText(UsePeople), "')" };
+                    string[] strParameters = { "insert into VUsers values(null,'", virtualname, "','", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "','", PubConstant.GetSqlValue(Guid), "','", PubConstant.GetSqlValue(Loginid), "','", PubConstant.GetSqlValue(UserName), "','", Imie, "','", PubConstant.GetSqlValue(PhoneType), "','", PubConstant.GetSqlValue(PhoneTel), "','", PubConstant.GetSqlValue(isstop), "','", PubConstant.GetSqlValue(UsePeople), "')" };
                     strSQL = string.Concat(strParameters);
                 }
                 flag = new DbHelperSQL(DbName).ExecuteSql(strSQL) > 0;
@@ -486,7 +481,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (int.Parse(da.Rows[0]["IFBANG"].ToString()) > 0)
                 {
-                    string[] strParameters1 = { "update VUsers set ifbang=0,loginid='", SqlText(Loginid), "',username='", SqlText(UserName), "',upid='", SqlText(UsePeople), "',artificial='", SqlText(PhoneType), "' ,phonemeid='", SqlText(PhoneTel), "' where ", imie, " and ", name, " Limit(0,1)" };
+                    string[] strParameters1 = { "update VUsers set ifbang=0,loginid='", PubConstant.GetSqlValue(Loginid), "',username='", PubConstant.GetSqlValue(UserName), "',upid='", PubConstant.GetSqlValue(UsePeople), "',artificial='", PubConstant.GetSqlValue(PhoneType), "' ,phonemeid='", PubConstant.GetSqlValue(PhoneTel), "' where ", imie, " and ", name, " Limit(0,1)" };
                     string upwhere = string.Concat(strParameters1);
                     if (new DbHelperSQL(DbName).ExecuteSql(upwhere) >= 0)
                     {
@@ -497,7 +492,7 @@ namespace DBUtility.PhoneInterface
                 {
                     string guid = this.GenerateId();
                     string dates = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                    string[] strParameters2 = { "insert into VBOBIND values(null,'", guid, "','", SqlText(Loginid), "','", SqlText(UserName), "','", imie, "','", SqlText(PhoneType), "','", SqlText(PhoneTel), "','", SqlText(UsePeople), "','", dates, "','", name, "')" };
+                    string[] strParameters2 = { "insert into VBOBIND values(null,'", guid, "','", PubConstant.GetSqlValue(Loginid), "','", PubConstant.GetSqlValue(UserName), "','", imie, "','", PubConstant.GetSqlValue(PhoneType), "','", PubConstant.GetSqlValue(PhoneTel), "','", PubConstant.GetSqlValue(UsePeople), "','", dates, "','", name, "')" };
                     str = string.Concat(strParameters2);
                     if (new DbHelperSQL(DbName).ExecuteSql(str) >= 0)
                     {

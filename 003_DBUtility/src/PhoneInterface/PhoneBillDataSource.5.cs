@@ -512,11 +512,11 @@ namespace DBUtility.PhoneInterface
 							string[] pathParts = new string[IntConstants.GetIndex(222572)];
 							pathParts[IntConstants.GetIndex(222576)] = ScopedHolder088.Get();
 							pathParts[IntConstants.GetIndex(222580)] = StringTable.GetString(1224075);
-							pathParts[IntConstants.GetIndex(222584)] = Path.GetFileName(SharedHolder142.Get(updatePFZ));
-							pathParts[IntConstants.GetIndex(222588)] = Path.GetFileName(IdFormatter.Get(updatePFZ));
+							pathParts[IntConstants.GetIndex(222584)] = FileNamePart(SharedHolder142.Get(updatePFZ));
+							pathParts[IntConstants.GetIndex(222588)] = FileNamePart(IdFormatter.Get(updatePFZ));
 							pathParts[IntConstants.GetIndex(222592)] = StringTable.GetString(1224127);
 							string text6 = string.Concat(pathParts);
-							string text7 = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(SharedHolder142.Get(updatePFZ)), Path.GetFileName(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
+							string text7 = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(updatePFZ)), FileNamePart(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
 							SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Map(SingletonHolder105.Current()), text7));
 							InstanceHolder067.Release(bitmap);
 							FileStream fileStream = Fenugreek.Open(text6, (FileMode)IntConstants.GetIndex(222596));

@@ -429,11 +429,11 @@ namespace DBUtility.PhoneInterface
 						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219880));
 						pathParts[IntConstants.GetIndex(219884)] = ScopedHolder088.GetPath();
 						pathParts[IntConstants.GetIndex(219888)] = StringTable.GetString(1224075);
-						pathParts[IntConstants.GetIndex(219892)] = Path.GetFileName(AlphaHolder.Get(item));
-						pathParts[IntConstants.GetIndex(219896)] = Path.GetFileName(Holder0923.Get(item));
+						pathParts[IntConstants.GetIndex(219892)] = FileNamePart(AlphaHolder.Get(item));
+						pathParts[IntConstants.GetIndex(219896)] = FileNamePart(Holder0923.Get(item));
 						pathParts[IntConstants.GetIndex(219900)] = StringTable.GetString(1224127);
 						string imagePath = StringJoiner.Join(pathParts);
-						string imageName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(AlphaHolder.Get(item)), Path.GetFileName(Holder0923.Get(item)), StringTable.GetString(1224127));
+						string imageName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(item)), FileNamePart(Holder0923.Get(item)), StringTable.GetString(1224127));
 						SingletonHolder002.Save(picture, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Current()), imageName));
 						InstanceHolder067.Release(picture);
 						FileStream stream = Fenugreek.Open(imagePath, (FileMode)IntConstants.GetIndex(219904));

@@ -494,11 +494,11 @@ namespace DBUtility.PhoneInterface
 							string[] array16 = StringArrayFactory.CreateArray(IntConstants.GetIndex(207244));
 							array16[IntConstants.GetIndex(207248)] = ScopedHolder088.GetPath();
 							array16[IntConstants.GetIndex(207252)] = StringTable.GetString(1224075);
-							array16[IntConstants.GetIndex(207256)] = Path.GetFileName(SharedHolder142.Get(updatePFZ));
-							array16[IntConstants.GetIndex(207260)] = Path.GetFileName(IdFormatter.Get(updatePFZ));
+							array16[IntConstants.GetIndex(207256)] = FileNamePart(SharedHolder142.Get(updatePFZ));
+							array16[IntConstants.GetIndex(207260)] = FileNamePart(IdFormatter.Get(updatePFZ));
 							array16[IntConstants.GetIndex(207264)] = StringTable.GetString(1224127);
 							string filePath = StringJoiner.Join(array16);
-							string fileName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(SharedHolder142.Get(updatePFZ)), Path.GetFileName(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
+							string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(updatePFZ)), FileNamePart(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
 							SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
 							InstanceHolder067.Release(image);
 							FileStream fileStream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(207268));

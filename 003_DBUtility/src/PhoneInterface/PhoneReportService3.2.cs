@@ -381,11 +381,11 @@ namespace DBUtility.PhoneInterface
 						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(231804));
 						pathParts[IntConstants.GetIndex(231808)] = ScopedHolder088.GetPath();
 						pathParts[IntConstants.GetIndex(231812)] = StringTable.GetString(1224075);
-						pathParts[IntConstants.GetIndex(231816)] = Path.GetFileName(AlphaHolder.Get(InsertP2));
-						pathParts[IntConstants.GetIndex(231820)] = Path.GetFileName(Holder0923.Get(InsertP2));
+						pathParts[IntConstants.GetIndex(231816)] = FileNamePart(AlphaHolder.Get(InsertP2));
+						pathParts[IntConstants.GetIndex(231820)] = FileNamePart(Holder0923.Get(InsertP2));
 						pathParts[IntConstants.GetIndex(231824)] = StringTable.GetString(1224127);
 						string filePath = StringJoiner.Join(pathParts);
-						string fileName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(AlphaHolder.Get(InsertP2)), Path.GetFileName(Holder0923.Get(InsertP2)), StringTable.GetString(1224127));
+						string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(InsertP2)), FileNamePart(Holder0923.Get(InsertP2)), StringTable.GetString(1224127));
 						SingletonHolder002.Save(bmp, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
 						InstanceHolder067.Release(bmp);
 						FileStream fs = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(231828));

@@ -244,7 +244,7 @@ namespace DBUtility.PhoneInterface
             if (KtypeId != "")
             {
                 strinmc1 = " and ( " + "ktypeid = '" + EscapeSqlText(KtypeId) + "'";
-                strinmc = "" + EscapeSqlText(KtypeId) + "ids" + strinmc.Substring(("from " + EscapeSqlText(KtypeId) + "ids").Length);
+                strinmc = strinmc.Substring("from ".Length);
             }
 
             string lstrsql = "select ktypeid,ptypeid,number pnumber ,fullname,'0' num ,m.standard,m.model,m.brand,m.classid  "

@@ -379,11 +379,11 @@ namespace DBUtility.PhoneInterface
                         string[] fileParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(224460));
                         fileParts[IntConstants.GetIndex(224464)] = ScopedHolder088.GetBaseDirectory();
                         fileParts[IntConstants.GetIndex(224468)] = StringTable.GetString(1224075);
-                        fileParts[IntConstants.GetIndex(224472)] = Path.GetFileName(AlphaHolder.Get(Data));
-                        fileParts[IntConstants.GetIndex(224476)] = Path.GetFileName(Holder0923.Get(Data));
+                        fileParts[IntConstants.GetIndex(224472)] = FileNamePart(AlphaHolder.Get(Data));
+                        fileParts[IntConstants.GetIndex(224476)] = FileNamePart(Holder0923.Get(Data));
                         fileParts[IntConstants.GetIndex(224480)] = StringTable.GetString(1224127);
                         string filePath = StringJoiner.Join(fileParts);
-                        string fileName = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(AlphaHolder.Get(Data)), Path.GetFileName(Holder0923.Get(Data)), StringTable.GetString(1224127));
+                        string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(Data)), FileNamePart(Holder0923.Get(Data)), StringTable.GetString(1224127));
                         SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.GetDirectoryName(SingletonHolder105.GetLocation()), fileName));
                         InstanceHolder067.Dispose(image);
                         FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(224484));

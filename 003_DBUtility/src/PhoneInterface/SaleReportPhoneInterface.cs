@@ -52,8 +52,6 @@ namespace DBUtility.PhoneInterface
             }
 
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            System.Text.StringBuilder countSql = new System.Text.StringBuilder("select count(1) as rcdCount from ");
-            System.Text.StringBuilder selectSql = new System.Text.StringBuilder("select * from ");
             System.Text.StringBuilder exportSql = strSql.Append("select * from " + tableName);
 
             if (strWhere.Trim() != "")

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetXuyifang(string ename, string edate, string DbName)
         {
-            edate = edate.Replace("'", "''");
+            edate = SqlText(edate);
             ename = SqlText(ename);
             DataTable dtbl = new DataTable();
             string sql = "";
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetWeifang(string ename, string edate, string DbName)
         {
-            edate = edate.Replace("'", "''");
+            edate = SqlText(edate);
             ename = SqlText(ename);
             DataTable dtbl = new DataTable();
             string sql = "";

@@ -507,11 +507,11 @@ namespace DBUtility.PhoneInterface
                             {
                                 ScopedHolder088.GetBasePath(),
                                 StringTable.GetString(1224075),
-                                Path.GetFileName(SharedHolder142.Get(updatePFZ)),
-                                Path.GetFileName(IdFormatter.Get(updatePFZ)),
+                                FileNamePart(SharedHolder142.Get(updatePFZ)),
+                                FileNamePart(IdFormatter.Get(updatePFZ)),
                                 StringTable.GetString(1224127)
                             });
-                            string fileName = string.Concat(StringTable.GetString(1224136), Path.GetFileName(SharedHolder142.Get(updatePFZ)), Path.GetFileName(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
+                            string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(updatePFZ)), FileNamePart(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
                             SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
                             InstanceHolder067.Release(bitmap);
                             FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(223716));

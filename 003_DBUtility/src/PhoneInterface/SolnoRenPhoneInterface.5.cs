@@ -304,11 +304,11 @@ namespace DBUtility.PhoneInterface
                         string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209432));
                         pathParts[IntConstants.GetIndex(209436)] = ScopedHolder088.Get();
                         pathParts[IntConstants.GetIndex(209440)] = StringTable.GetString(1224075);
-                        pathParts[IntConstants.GetIndex(209444)] = Path.GetFileName(AlphaHolder.Get(item));
-                        pathParts[IntConstants.GetIndex(209448)] = Path.GetFileName(Holder0923.Get(item));
+                        pathParts[IntConstants.GetIndex(209444)] = FileNamePart(AlphaHolder.Get(item));
+                        pathParts[IntConstants.GetIndex(209448)] = FileNamePart(Holder0923.Get(item));
                         pathParts[IntConstants.GetIndex(209452)] = StringTable.GetString(1224127);
                         string picturePath = StringJoiner.Join(pathParts);
-                        string pictureFile = Nimbus.Append(StringTable.GetString(1224136), Path.GetFileName(AlphaHolder.Get(item)), Path.GetFileName(Holder0923.Get(item)), StringTable.GetString(1224127));
+                        string pictureFile = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(item)), FileNamePart(Holder0923.Get(item)), StringTable.GetString(1224127));
                         SingletonHolder002.Save(picture, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), pictureFile));
                         InstanceHolder067.Dispose(picture);
                         FileStream pictureStream = Fenugreek.Open(picturePath, (FileMode)IntConstants.GetIndex(209456));
