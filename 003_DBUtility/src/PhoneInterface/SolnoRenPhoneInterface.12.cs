@@ -51,9 +51,9 @@ namespace DBUtility.PhoneInterface
             {
                 str1 = str1 + StringTable.GetString(2057114) + SqlText(KtypeID2_) + StringTable.GetString(102952);
             }
-            if (KtypeID2_.Trim().Length != 0)
+            if (PtypeID_.Trim().Length != 0)
             {
-                str1 = str1 + StringTable.GetString(2057163) + SqlText(KtypeID2_) + StringTable.GetString(102952);
+                str1 = str1 + StringTable.GetString(2057163) + SqlText(PtypeID_) + StringTable.GetString(102952);
             }
             if (State == StringTable.GetString(12982))
             {
