@@ -25,13 +25,12 @@ namespace DBUtility.PhoneInterface
             string strBID = "";
             string strBPower = "";
 
-            // The ANum test that follows always assigns strBID again, so the result depends on
-            // ANum and not on this check.
+            // The administrator is exempt from the power restriction; other users depend on ANum.
             if (UserID == "1")
             {
                 strBID = " right(aa.DefaultValue,4) ";
             }
-            if (ANum == "0")
+            else if (ANum == "0")
             {
                 strBID = " right(aa.DefaultValue,4) ";
             }
@@ -50,7 +49,7 @@ namespace DBUtility.PhoneInterface
                      ((tb.TypeID = 1305 or tb.TypeID = 1008) AND (ta.ItemType = 3)))) ");
             strSql.Append(" and (a.UserID = '" + SqlText(UserID) + "' ");
             strSql.Append(" or a.UserID is null) ");
-            strSql.Append(" and a.Date >= '" + SqlText(BeginDate) + "' " + strBPower);
+            strSql.Append(" and a.Date >= '" + SqlText(BeginDate) + "' and a.Date <= '" + SqlText(EndDate) + "' " + strBPower);
             strSql.Append(" and right(b.TypeID,4) = '" + SqlText(ATypeID_) + "' and right(a.TypeID,4) = '" + SqlText(ATypeID_) + "' ");
 
             // The first query fills the caller's dtTotal; only the detail query below is returned.
