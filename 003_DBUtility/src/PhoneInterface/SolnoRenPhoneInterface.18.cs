@@ -68,12 +68,12 @@ namespace DBUtility.PhoneInterface
                 else if (BNum == "BK")
                 {
                     orderType = "P.TypeName";
-                    exUserColumn += "' +CASE WHEN " + SqlText(UserId) + "='全部' THEN '' ELSE ' ISNULL(RTRIM(PB.TypeName), '''') ' END[往来类型]";
+                    exUserColumn += ", CASE WHEN '" + SqlText(UserId) + "'='全部' THEN '' ELSE ISNULL(RTRIM(PB.TypeName), '') END[往来类型] ";
                 }
                 else
                 {
                     orderType = "CASE WHEN PB.TypeName IS NULL THEN P.TypeName ELSE PB.TypeName END ";
-                    string[] str1 = { exUserColumn, "' +CASE WHEN ", SqlText(UserId), "='全部' AND ", SqlText(UserId), "='全部' THEN '' ELSE ' ISNULL(RTRIM(PB.TypeName), '''') ' END[往来类型]" };
+                    string[] str1 = { exUserColumn, ", CASE WHEN '", SqlText(UserId), "'='全部' AND '", SqlText(UserId), "'='全部' THEN '' ELSE ISNULL(RTRIM(PB.TypeName), '') END[往来类型] " };
                     exUserColumn = string.Concat(str1);
                 }
             }
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             string exKTypeID = "";
             if (KTypeID_.Trim() == "")
             {
-                exKTypeID = " AND T.KTypeID='" + SqlText(KTypeID_) + "'";
+                exKTypeID = "";
             }
             else
             {
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
             string exSTypeID = "";
             if (STypeID_.Trim() == "")
             {
-                exSTypeID = " AND T.STypeID='" + SqlText(STypeID_) + "'";
+                exSTypeID = "";
             }
             else
             {
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
             string exCondition = "";
             if (NotZreo == 1)
             {
-                exCondition = "AND (M.ATOTAL<>0 OR M.CTOTAL<>0) ";
+                exCondition = "AND (M.应收<>0 OR M.本期核销<>0) ";
             }
 
             string ontoType_ = "";
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
 
             #region 构建SqlCommand
             sbSql.Append("SELECT ");
-            sbSql.Append("getdate()[过帐日期], ");
+            sbSql.Append("M.过账日期[过帐日期], ");
             sbSql.Append(proeperType);
             sbSql.Append(", ");
             sbSql.Append("B.TypeName[往来单位], ");
@@ -167,10 +167,10 @@ namespace DBUtility.PhoneInterface
             sbSql.Append("C.TypeName[部门], ");
             sbSql.Append("PJ.TypeName[费用项目], ");
             sbSql.Append("K.TypeName[仓库], ");
-            sbSql.Append("M.ATOTAL[应收], ");
-            sbSql.Append("M.TOTAL[实收], ");
-            sbSql.Append("M.BTotal[本期发生], ");
-            sbSql.Append("M.CTotal[本期核销]");
+            sbSql.Append("M.应收[应收], ");
+            sbSql.Append("M.实收[实收], ");
+            sbSql.Append("M.本期发生[本期发生], ");
+            sbSql.Append("M.本期核销[本期核销] ");
 
             sbSql.Append("FROM ");
             sbSql.Append("(");
