@@ -37,16 +37,16 @@ namespace DBUtility.PhoneInterface
                     //判断生产噢是否已存在
                     string[] StrArray = { "select count(*) from Odet where Odet_Opcd='", SafeSql(pJson.Woolint), "' and Odet_Wgpo='", SafeSql(pJson.Union), "' and Odet_Fusg=3626" };
                     string str = string.Concat(StrArray);
-                    // Any matching row, even one, rejects the request before anything is written.
-                    if (int.Parse(DbClass.SqlHelper.Query(DbName, str).Tables[0].Rows[0][0].ToString()) > 0)
+                    // A request with no matching row is rejected before anything is written.
+                    if (int.Parse(DbClass.SqlHelper.Query(DbName, str).Tables[0].Rows[0][0].ToString()) == 0)
                     {
                         return "编织工艺(缺少生产噢)";
                     }
 
                     //判断整机通线时间
-                    string[] StrArray2 = { "select count(*) from Laofl where Laofl_Wgpo='", SafeSql(pJson.Union), "' and Odet_Wgpo='", SafeSql(pJson.Union), "' and Odet_Pdty=4546" };
+                    string[] StrArray2 = { "select count(*) from Laofl where Laofl_Wgpo='", SafeSql(pJson.Union), "' and Laofl_Pdty=4546" };
                     str = string.Concat(StrArray2);
-                    if (int.Parse(DbClass.SqlHelper.Query(DbName, str).Tables[0].Rows[0][0].ToString()) > 0)
+                    if (int.Parse(DbClass.SqlHelper.Query(DbName, str).Tables[0].Rows[0][0].ToString()) == 0)
                     {
                         return "整机没有通线时间!";
                     }
@@ -137,7 +137,7 @@ namespace DBUtility.PhoneInterface
                             else
                             {
                                 DateTime now = DateTime.Now;
-                                ssa = string.Format("insert into Thelun(Thelun_Fund,Thelun_Sort,Thelun_Date,Thelun_Photo) values('{0}',{1},'{2}',@fs)", SafeSql(pJson.Union), 0, now.ToString());
+                                ssa = string.Format("insert into Thelun(Thelun_Fund,Thelun_Sort,Thelun_Date,Thelun_Photo,Thelun_Groupio) values('{0}',{1},'{2}',@fs,'{3}')", SafeSql(pJson.Union), 0, now.ToString(), "验货修正");
                             }
                             int insCont = DbClass.SqlHelper.ExecuteSql(DbName, ssa, ns1);
                         }
