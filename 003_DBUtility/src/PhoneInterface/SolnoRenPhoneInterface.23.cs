@@ -110,13 +110,13 @@ namespace DBUtility.PhoneInterface
             strSQL.Append(" a.GoodsNum,a.AuxGoodsNum,t.FullName as SupplierName,t.TypeNumber as SupplierNumber,t.FullNumber as SupplierParentNumber,");
             strSQL.Append(" '' as AuxQty,0 as vat,0 as DiscountRate,0 as ByShowId,0 as AppendStatus,cast(a.BillTime as datetime) as BillTime ");
             strSQL.Append(" from t_BatchStockDetail as a inner join t_commodity_select as b on a.GoodsUnit = b.GoodsID inner join t_Supplier as t on a.SupplierID = t.TypeNumber");
-            strSQL.Append(" where a.BillType not in(18002, 18005) and a.DelTag = 0" + SupplierCondition + " and b.GoodsID like '%" + BTypeID_ + "%' and a.BillStatus = " + UseStatus + " ");
+            strSQL.Append(" where a.BillType not in(18002, 18005) and a.DelTag = 0" + SupplierCondition + " and a.BillStatus = " + UseStatus + " ");
             strSQL.Append(" and exists(select 1 from t_Unit as an where an.TypeNumber = case when a.ConvertUnit = a.ConvertNum then b.GoodsUnit else a.ConvertUnit end)");
             strSQL.Append(" " + EIDCondition + " " + PIDCondition + " ");
             strSQL.Append(" " + TaxRate);
             strSQL.Append(" " + SupplierInfo);
             strSQL.Append(" and a.BillTime >= '" + BeginDate + "' and a.BillTime <='" + EndDate + "' and b.UGClassNum like '%" + PTypeID_ + "%'");
-            strSQL.Append(" and a.WareHouse like '%" + KTypeID_ + "%' and a.ETypeID like '%" + ETypeID + "%' and b.GoodsNumber like '%" + BTypeID_ + "%' and a.BillStatus = " + UseStatus + " ");
+            strSQL.Append(" and a.WareHouse like '%" + KTypeID_ + "%' and a.ETypeID like '%" + ETypeID + "%' and a.BillStatus = " + UseStatus + " ");
             strSQL.Append(" and (b.GoodsID like '%" + BTypeID_ + "%' and a.BillStatus = " + UseStatus + " or b.GoodsNumber like '%" + BTypeID_ + "%' or b.BarCode like '%" + BTypeID_ + "%') " + CompanyCondition);
             return Common.SetTotalPage(DbName, strSQL.ToString(), dt);
         }
