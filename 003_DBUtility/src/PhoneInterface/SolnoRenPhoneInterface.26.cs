@@ -101,14 +101,14 @@ INNER JOIN TKType(NOLOCK) TK ON TK.KTypeID=", QuoteSql(KTypeID_), "");
             string KTypeID = "";
             if (ZNetPub.CompareStr((KTypeID_.TrimStart()).TrimEnd(), ""))
             {
-                KTypeID = String.Concat("AND TK.KTypeID", KTypeID_, "");
+                KTypeID = "";
             }
             else
             {
                 string[] strs = KTypeID_.Split(',');
                 if (strs.Length == 1)
                 {
-                    KTypeID = String.Concat("AND TK.KTypeID", QuoteSql(KTypeID_), "");
+                    KTypeID = String.Concat(" AND TK.KTypeID=", QuoteSql(KTypeID_), "");
                 }
                 else
                 {
