@@ -23,11 +23,13 @@ namespace DBUtility.PhoneInterface
 				text = string.Concat(new string[]
 				{
 					text,
-					"hy.fhyKH or hy.fKhCode = '",
+					" and (hy.fhyKH = '",
+					EscapeSql(VipCardCode),
+					"' or hy.fKhCode = '",
 					EscapeSql(VipCardCode),
 					"' or hy.fDeviceCode = '",
 					EscapeSql(VipCardCode),
-					"'"
+					"')"
 				});
 			}
 			if (VipCardName.Trim().Length != 0)
@@ -112,9 +114,9 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append("    (");
 			// The three sales tables are read the same way: only rows with an empty bill code, an
 			// empty device code and a non-zero fpay are counted.
-			stringBuilder.Append(" Select fhyKH,fpay-0.01 As fye,'92.0' As  Fsname,'92.0' As Ftkh,fDate,'' fEndDate from tbCustomerSales Where fyhkBillCode=''and fDeviceCode='' and fpay<>0 Union All ");
-			stringBuilder.Append(" Select fhyKH,fpay-0.01 As fye,'92.0' As  Fsname,'92.0' As Ftkh,fDate,'' fEndDate from tbJiFenSales   Where fyhkBillCode ='' and fDeviceCode='' and fpay<>0 Union All ");
-			stringBuilder.Append(" Select fhyKH,fpay-0.01 As fye,'92.0' As  Fsname,'92.0' As Ftkh,fDate,fEndDate from tbSales Where fyhkBillCode =''and fDeviceCode='' and fpay<>0    ");
+			stringBuilder.Append(" Select fhyKH,fpay As fye,'92.0' As  Fsname,'92.0' As Ftkh,fDate,'' fEndDate from tbCustomerSales Where fyhkBillCode=''and fDeviceCode='' and fpay<>0 Union All ");
+			stringBuilder.Append(" Select fhyKH,fpay As fye,'92.0' As  Fsname,'92.0' As Ftkh,fDate,'' fEndDate from tbJiFenSales   Where fyhkBillCode ='' and fDeviceCode='' and fpay<>0 Union All ");
+			stringBuilder.Append(" Select fhyKH,fpay As fye,'92.0' As  Fsname,'92.0' As Ftkh,fDate,fEndDate from tbSales Where fyhkBillCode =''and fDeviceCode='' and fpay<>0    ");
 			stringBuilder.Append("     and fhykh<>'-1'  Union All");
 			// For balance rows, fje is used when fBalance is 0, otherwise fye. Missing amounts
 			// count as 0, and rows whose fje is 0 or NULL are dropped.
@@ -124,13 +126,13 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append("     (");
 			// Only authorizations whose window contains the server's current time and that are not
 			// disabled take part.
-			stringBuilder.Append("    	Select fhyKH,1 as NetCustomerID,bNetSaleAllow   From tbMemberAuthorize Where  GETDATE() Between fBeginDate And fEndDate And bDisable=0 And fhyKH='-1'");
+			stringBuilder.Append("    	Select fhyKH,1 as NetCustomerID,bNetSaleAllow   From tbMemberAuthorize Where  GETDATE() Between fBeginDate And fEndDate And bDisable=0 And fhyKH<>'-1'");
 			stringBuilder.Append("     )hyts on hyts.fhyKH=ltrs.fhyKH Group By hy.fhyKH ) hyl on hyl.fhyKH = hy.fhyKH");
 			stringBuilder.Append("     left join Sys_STCustomType ack on hy.STypeID=ack.STypeID");
 			// CRM flags come only from records active right now. Cards without one get 0 through
 			// the isnull calls in the select list.
 			stringBuilder.Append("    left join  (Select fCode,isnull(bSelf,0) as bSelf ,isnull(bChain,0) as bChain  ,bNoShow  ,bDisable,bAuthorized  From Ht_CrmAuthorize Where  GETDATE() Between fDATE And fEndDate) as  hys on hys.fCode=hy.fhyKH ");
-			stringBuilder.Append("    Where" + text + "");
+			stringBuilder.Append("    Where 1=1 " + text + "");
 			dataTable = this.DataBaseObj.OpenTable(this.SettingObj.GetStringValue(DbName), stringBuilder.ToString());
 			return dataTable;
 		}
@@ -266,10 +268,10 @@ namespace DBUtility.PhoneInterface
 			{
 				string[] value = new string[]
 				{
-					" And Math.fDate>='",
+					" And Math.Date>='",
 					EscapeSql(StratDate),
 					"' ",
-					"And Math.fDate<='",
+					"And Math.Date<='",
 					EscapeSql(EndDate),
 					"'"
 				};
@@ -279,10 +281,11 @@ namespace DBUtility.PhoneInterface
 			// Balance rows with fByPre = 0 are read. Recharge takes fje when fBalance is 0,
 			// otherwise fye, and RechTotal takes 0 or fje under the same test.
 			str = string.Concat(
-				"SELECT  tbCustomer.fhyKH, tbCustomer.fName,fzt,Recharge,RechTotal,Math.Date,SUm(tbSales.fPay) as SyFy From tbCustomer  Left join (" +
+				"SELECT  tbCustomer.fhyKH, tbCustomer.fName,tbCustomer.fzt,Recharge,RechTotal,Math.Date,SUm(tbSales.fPay) as SyFy From tbCustomer  Left join (" +
 				"Select tbCustomer.fhyKH, tbCustomer.fzt,Case fBalance  When 0 Then fje else fye END AS Recharge,Case fBalance  When 0 Then 0 Else fje END  AS RechTotal ,max(tbMemberBalance.fDate)as Date  From tbMemberBalance  Left join tbCustomer  On tbCustomer.fHyKH = tbMemberBalance.fHyKH  Where tbMemberBalance.fByPre=0 AND tbCustomer.fzt Not Like '%注销%'  Group By tbCustomer.fhyKH,tbCustomer.fzt ,Case fBalance  When 0 Then fje else fye END,Case fBalance  When 0 Then 0 Else fje END " +
-				")Math  On Math.fhyKH = tbCustomer.fhyKH  Left join (Select fhyKH,fpay From tbSales  Group By fhyKH,fpay)tbSales On tbSales.fhyKH = tbCustomer.fhyKH  Where tblVip.fDate Is Not null And tblCustomer.fzt Not Like '%注销%' ",
-				str2);
+				")Math  On Math.fhyKH = tbCustomer.fhyKH  Left join (Select fhyKH,fpay From tbSales  Group By fhyKH,fpay)tbSales On tbSales.fhyKH = tbCustomer.fhyKH  Where Math.Date Is Not null And tbCustomer.fzt Not Like '%注销%' ",
+				str2,
+				" Group By tbCustomer.fhyKH,tbCustomer.fName,tbCustomer.fzt,Recharge,RechTotal,Math.Date");
 			dataTable = this.DataBaseObj.OpenTable(this.SettingObj.GetStringValue(DbName), str);
 			return dataTable;
 		}
