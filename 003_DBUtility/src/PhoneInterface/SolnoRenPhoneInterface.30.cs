@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
                 parms.Add("BirthDay", back.birthday);                               //出生日期
                 parms.Add("Sex", back.sex);                                         //性别
                 parms.Add("CustomerName", back.name);                         //客户姓名
-                parms.Add("CreateDate", DateTime.Now.ToString("yyy-MM-dd hh:mm:ss"));
+                parms.Add("CreateDate", DateTime.Now.ToString("yyy-MM-dd HH:mm:ss"));
                 parms.Add("MarriedDay", back.anniversary);
                 parms.Add("MemberCardFaceId", back.card_type_id);                   //会员卡表种族
                 parms.Add("Tel", back.tel);                                    //坐机
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
                 parms.Add("CallTel", back.TSent);               //通知方式
 
                 parms.Add("Income", back.income);                 //收入
-                parms.Add("UpdateDate", DateTime.Now.ToString("yyy-MM-dd hh:mm:ss"));
+                parms.Add("UpdateDate", DateTime.Now.ToString("yyy-MM-dd HH:mm:ss"));
                 parms.Add("ProdLike", "1");
                 parms.Add("CostomerI", "00");
                 parms.Add("Computers", Convert.ToString(back.card_no));
