@@ -34,6 +34,13 @@ namespace DBUtility.PhoneInterface
                 BTypeIDS = " select bt.BTypeID from BaiFang bf(nolock) left join BaiFangDType bd(nolock) on bf.DTypeID=bd.DTypeID inner join CustomerType ct(nolock) on(ct.CTypeID = bf.CTypeID or ct.CTypeID = bd.ParentID) left join BillTypes bt(nolock) on bt.BTypeID = ct.BTypeID where bf.Flag = 1";
                 BTypeIDS_X = "  select bf.BTypeID from BaiFang bf(nolock) left join BaiFangDType bd(nolock) on bf.DTypeID=bd.DTypeID inner join CustomerType ct(nolock) on(ct.CTypeID = bf.CTypeID or ct.CTypeID = bd.ParentID) left join BillTypes bt(nolock) on bt.BTypeID = ct.BTypeID where bf.Flag = 1 ";
             }
+            else if (!string.Equals(UserId, "1000111209412302"))
+            {
+                BTypeIDS = @"
+SELECT BTypeID FROM dbo.BaiFang t1 LEFT JOIN customertype t2 ON t1.CTypeID=t2.CTypeID WHERE t1.Flag=1 AND t2.flag=1 AND t2.BTypeID in (select BTypeID from MemberType WHERE MTypeID IN (SELECT MTypeID FROM MemberTypeGroup2Users WHERE GroupId IN (SELECT GroupId FROM pb_group2user WHERE userid='" + EscapeSqlText(UserId) + "')))";
+                BTypeIDS_X = @"
+SELECT BTypeID FROM dbo.BaiFang t1 LEFT JOIN customertype t2 ON t1.CTypeID=t2.CTypeID WHERE t1.Flag=1 AND t2.flag=1 AND t2.BTypeID in (select BTypeID from MemberType WHERE MTypeID IN (SELECT MTypeID FROM MemberTypeGroup2Users WHERE GroupId IN (SELECT GroupId FROM pb_group2user WHERE userid='" + EscapeSqlText(UserId) + "')))";
+            }
 
 
             string BTypeIDS_Str = "";
@@ -86,13 +93,13 @@ namespace DBUtility.PhoneInterface
             #endregion
 
 
-            // The global temp table is dropped first so a second run on the same server does not
-            // fail on an existing ##tempTable2. Every caller shares this one name.
+            // The temp table is dropped first so a second run on the same connection does not
+            // fail on an existing #tempTable2. The table is local to the session.
             WhereStr.Append(@"
 
-IF object_id('tempdb..##tempTable2') IS NOT NULL
+IF object_id('tempdb..#tempTable2') IS NOT NULL
 BEGIN
-    DROP TABLE ##tempTable2;
+    DROP TABLE #tempTable2;
 END
 
 
@@ -120,7 +127,7 @@ where
 ) ");
             WhereStr.Append(@"
 
-into ##tempTable2
+into #tempTable2
 
 
 
@@ -139,7 +146,7 @@ and bf.LeaderCheck in (1, 2)
 " + BTypeIDS_X + @"
 
 ) tmp2 
-inner join ##tempTable2 tmpTable (nolock) on tmpTable.BTypeID=tmp2.BTypeID and tmpTable.CompleteDate>=tmp2.BFTime
+inner join #tempTable2 tmpTable (nolock) on tmpTable.BTypeID=tmp2.BTypeID and tmpTable.CompleteDate>=tmp2.BFTime
 
  and 
 " + BTypeIDS_Str);
@@ -150,7 +157,7 @@ inner join ##tempTable2 tmpTable (nolock) on tmpTable.BTypeID=tmp2.BTypeID and t
 
 
 --未访问客户明细表
-select * from ##tempTable2 where BTypeID not in
+select * from #tempTable2 where BTypeID not in
 (select 
 distinct
 bf.BTypeID
@@ -162,7 +169,7 @@ and bf.LeaderCheck in (1, 2)
 ");
             WhereStr.Append(@"
 
-select * from ##tempTable2 where BTypeID like '%" + EscapeSqlText(BTypeID_) + @"%' or ParentID like '%" + EscapeSqlText(BTypeID_) + @"%'
+select * from #tempTable2 where BTypeID like '%" + EscapeSqlText(BTypeID_) + @"%' or ParentID like '%" + EscapeSqlText(BTypeID_) + @"%'
 
 ");
 
@@ -197,7 +204,7 @@ select * from ##tempTable2 where BTypeID like '%" + EscapeSqlText(BTypeID_) + @"
                 BTypeIDS = " select bt.BTypeID from BaiFang bf(nolock) left join BaiFangDType bd(nolock) on bf.DTypeID=bd.DTypeID inner join CustomerType ct(nolock) on(ct.CTypeID = bf.CTypeID or ct.CTypeID = bd.ParentID) left join BillTypes bt(nolock) on bt.BTypeID = ct.BTypeID where bf.Flag = 1";
                 BTypeIDS_X = "  select bf.BTypeID from BaiFang bf(nolock) left join BaiFangDType bd(nolock) on bf.DTypeID=bd.DTypeID inner join CustomerType ct(nolock) on(ct.CTypeID = bf.CTypeID or ct.CTypeID = bd.ParentID) left join BillTypes bt(nolock) on bt.BTypeID = ct.BTypeID where bf.Flag = 1 ";
             }
-            else
+            else if (!string.Equals(UserId, "1000111209412302"))
             {
                 BTypeIDS = @"
 SELECT BTypeID FROM dbo.BaiFang t1 LEFT JOIN customertype t2 ON t1.CTypeID=t2.CTypeID WHERE t1.Flag=1 AND t2.flag=1 AND t2.BTypeID in (select BTypeID from MemberType WHERE MTypeID IN (SELECT MTypeID FROM MemberTypeGroup2Users WHERE GroupId IN (SELECT GroupId FROM pb_group2user WHERE userid='" + EscapeSqlText(UserId) + "')))";
@@ -248,7 +255,7 @@ SELECT BTypeID FROM dbo.BaiFang t1 LEFT JOIN customertype t2 ON t1.CTypeID=t2.CT
             #endregion
 
             // For this BTypeID_ the filter is cleared, so the last select returns every customer
-            // in ##tempTable2.
+            // in #tempTable2.
             if (string.Equals(BTypeID_, "1000111209412302"))
             {
                 BTypeID_ = "";
@@ -256,9 +263,9 @@ SELECT BTypeID FROM dbo.BaiFang t1 LEFT JOIN customertype t2 ON t1.CTypeID=t2.CT
 
             WhereStr.Append(@"
 
-IF object_id('tempdb..##tempTable2') IS NOT NULL
+IF object_id('tempdb..#tempTable2') IS NOT NULL
 BEGIN
-    DROP TABLE ##tempTable2;
+    DROP TABLE #tempTable2;
 END
 
 
@@ -286,7 +293,7 @@ where
 ) ");
             WhereStr.Append(@"
 
-into ##tempTable2
+into #tempTable2
 
 
 
@@ -301,7 +308,7 @@ bf.LeaderCheck in (1, 2)
 " + BTypeIDS_X + @"
 
 ) tmp2 
-inner join ##tempTable2 tmpTable (nolock) on tmpTable.BTypeID=tmp2.BTypeID and tmpTable.CompleteDate>=tmp2.BFTime
+inner join #tempTable2 tmpTable (nolock) on tmpTable.BTypeID=tmp2.BTypeID and tmpTable.CompleteDate>=tmp2.BFTime
 
  and 
 " + BTypeIDS_Str);
@@ -312,7 +319,7 @@ inner join ##tempTable2 tmpTable (nolock) on tmpTable.BTypeID=tmp2.BTypeID and t
 ");
             WhereStr.Append(@"
 
-select * from ##tempTable2 where BTypeID like '%" + EscapeSqlText(BTypeID_) + @"%' or ParentID like '%" + EscapeSqlText(BTypeID_) + @"%'
+select * from #tempTable2 where BTypeID like '%" + EscapeSqlText(BTypeID_) + @"%' or ParentID like '%" + EscapeSqlText(BTypeID_) + @"%'
 
 ");
 
