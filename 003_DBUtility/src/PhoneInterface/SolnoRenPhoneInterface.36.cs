@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
             {
                 AdminRSC91 = "0";
             }
-            strSqlNet = string.Format("select isnull(ass3,'') as value from sy where code='{0}' and menucode={1}", EscapeSql(loginid), "undefined");
+            strSqlNet = string.Format("select isnull(ass3,'') as value from sy where code='{0}' and menucode='{1}'", EscapeSql(loginid), "undefined");
             dt = DBUtilityFactory.getBLL(DBName).ExecuteSql(strSqlNet);
             if (dt != null)
             {
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
                 {
                     AdminRSC91 = "0";
                 }
-                strSqlNet = string.Format("select isnull(ass3,'') as value from sy where code='{0}' and menucode={1}", EscapeSql(loginid), "undefined");
+                strSqlNet = string.Format("select isnull(ass3,'') as value from sy where code='{0}' and menucode='{1}'", EscapeSql(loginid), "undefined");
                 dt = DBUtilityFactory.getBLL(DBName).ExecuteSql(strSqlNet);
                 if (dt != null)
                 {
