@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             }
             sql = "SELECT count(*) FROM EmpInRole where employeeCode='" + SqlText(loginid) + "' and quanxiancode='KH1002' ";
             table = DataBaseAccess.CreateDBHelper(BasePhoneInterface.GetPath(DBName)).ExecuteTable(sql, DBConfig.ConnTimeout);
-            if ((table != null) && (table.Rows.Count > 0))
+            if ((table != null) && (table.Rows.Count > 0) && (Convert.ToInt32(table.Rows[0][0]) > 0))
             {
                 hasPermission = "True";
             }
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetDepartmentList(string DBName, string loginid, string Parid)
         {
-            string sql = "SELECT DepId as ID,DepName as Name,CASE WHEN EXISTS(SELECT * FROM Department WHERE (DelFlag='false' or DelFlag is null) and DepLeaderDR =A.DepId) THEN 'false' ELSE 'true' END as ChildNodes,CASE WHEN EXISTS(SELECT * FROM Department WHERE (DelFlag='false' or DelFlag is null) and DepLeaderDR =A.DepId) THEN 'false' ELSE 'true' END as Leaf,'111' as ItemType,'333' as Img_idx FROM Department A where (DelFlag='false' or DelFlag is null) AND (Department.DepLeaderDR='" + SqlText(Parid) + "' or Department.DepLeader='" + SqlText(Parid) + "' )";
+            string sql = "SELECT DepId as ID,DepName as Name,CASE WHEN EXISTS(SELECT * FROM Department WHERE (DelFlag='false' or DelFlag is null) and DepLeaderDR =A.DepId) THEN 'false' ELSE 'true' END as ChildNodes,CASE WHEN EXISTS(SELECT * FROM Department WHERE (DelFlag='false' or DelFlag is null) and DepLeaderDR =A.DepId) THEN 'false' ELSE 'true' END as Leaf,'111' as ItemType,'333' as Img_idx FROM Department A where (A.DelFlag='false' or A.DelFlag is null) AND (A.DepLeaderDR='" + SqlText(Parid) + "' or A.DepLeader='" + SqlText(Parid) + "' )";
             return DataBaseAccess.CreateDBHelper(BasePhoneInterface.GetPath(DBName)).ExecuteTable(sql, DBConfig.ConnTimeout);
         }
 
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             }
             sql = "SELECT Count(*) FROM EmpInRole where employeeCode='" + SqlText(loginid) + "' and quanxiancode='YG1003' ";
             table = DataBaseAccess.CreateDBHelper(BasePhoneInterface.GetPath(DBName)).ExecuteTable(sql, DBConfig.ConnTimeout);
-            if ((table != null) && (table.Rows.Count > 0))
+            if ((table != null) && (table.Rows.Count > 0) && (Convert.ToInt32(table.Rows[0][0]) > 0))
             {
                 hasPermission = "True";
             }
@@ -142,11 +142,11 @@ namespace DBUtility.PhoneInterface
                 }
             }
             string cmdText = " '111' as ItemType,'333' as Img_idx, ";
-            object[] departmentColumns = new object[] { cmdText, "DepId as ID,DepName as Name,CASE WHEN EXISTS( SELECT * FROM Department WHERE (DelFlag='false' or DelFlag is null) and DepLeaderDR =A.DepId) THEN 'false' ELSE 'true' END as ChildNodes,CASE WHEN EXISTS( SELECT * FROM Employee WHERE (DelFlag='false' or DelFlag is null) and DepInChargeID=A.DepId) THEN 'false' ELSE 'true' END as Leaf FROM Department A where (DelFlag='false' or DelFlag is null) AND (Department.DepLeaderDR='", SqlText(parid), "' or Department.DepLeader='", SqlText(parid), "' )" };
+            object[] departmentColumns = new object[] { cmdText, "DepId as ID,DepName as Name,CASE WHEN EXISTS( SELECT * FROM Department WHERE (DelFlag='false' or DelFlag is null) and DepLeaderDR =A.DepId) THEN 'false' ELSE 'true' END as ChildNodes,CASE WHEN EXISTS( SELECT * FROM Employee WHERE (DelFlag='false' or DelFlag is null) and DepInChargeID=A.DepId) THEN 'false' ELSE 'true' END as Leaf FROM Department A where (A.DelFlag='false' or A.DelFlag is null) AND (A.DepLeaderDR='", SqlText(parid), "' or A.DepLeader='", SqlText(parid), "' )" };
             cmdText = string.Concat(departmentColumns);
             if (parid == "-1")
             {
-                cmdText = " '111' as ItemType,'333' as Img_idx, ";
+                cmdText = " '111' as ItemType,'333' as Img_idx, DepId as ID,DepName as Name FROM Department A where (A.DelFlag='false' or A.DelFlag is null)";
             }
             if ((roleMatch == "True") && (isAuthorized == "True"))
             {
