@@ -26,17 +26,17 @@ namespace DBUtility.PhoneInterface
 			// reassigned only inside the fill branch.
 			bool flag = IntConstants.GetIndex(209904) != 0;
 			StringBuilder Sqlquery = Jonquil.Create();
-			// These nine table names are appended back to back with no separator, so this first
-			// batch is one concatenated text run as a single statement.
-			StringBuilderAppender.Append(Sqlquery, "PHONE_PV_INFORMATION_PV");
-			StringBuilderAppender.Append(Sqlquery, "PHONE_COOPERATION_BLOBTYPE_PV");
-			StringBuilderAppender.Append(Sqlquery, "PHONE_PV_ACCT_QA_AND_PROP_NOMAL");
-			StringBuilderAppender.Append(Sqlquery, "PHONE_PV_ACCT_QA_AND_PROP_ZT");
-			StringBuilderAppender.Append(Sqlquery, "PHONE_PV_AFM_ASSET_PROPS_NOMAL");
-			StringBuilderAppender.Append(Sqlquery, "PHONE_PV_AFM_ASSET_PROP_PARENT_ZT");
-			StringBuilderAppender.Append(Sqlquery, "PHONE_PV_AFM_ASSET_PROP_CHILD_ZT");
-			StringBuilderAppender.Append(Sqlquery, "PHONE_PV_AFM_ASSET_MEMBERS_ZT");
-			StringBuilderAppender.Append(Sqlquery, "PHONE_PV_AFM_ASSET_USE_AREA_INFO");
+			// These nine tables are dropped, one statement each, so this first batch runs them
+			// together as one script.
+			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_INFORMATION_PV;");
+			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_COOPERATION_BLOBTYPE_PV;");
+			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_ACCT_QA_AND_PROP_NOMAL;");
+			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_ACCT_QA_AND_PROP_ZT;");
+			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_PROPS_NOMAL;");
+			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_PROP_PARENT_ZT;");
+			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_PROP_CHILD_ZT;");
+			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_MEMBERS_ZT;");
+			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_USE_AREA_INFO;");
 			// Each batch is judged by the count that ExecuteNonQuery returns; a count below the
 			// configured threshold aborts the rebuild.
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209908))
