@@ -79,9 +79,9 @@ namespace DBUtility.PhoneInterface
             DataTable dtMV = new DataTable();
 
             DataTable dt = new DataTable();
-            // The query selects the constant 1, so dt.Rows[0][0] below is always 1, not a key from
+            // The query selects the bill's own VchCode, so dt.Rows[0][0] below is the key from
             // the row.
-            dt = SqlHelper.ExecuteDataTable(DBSetting.GetDBConn(DbName), "select 1 from BI_BillMaster where SBVchCode='" + SqlQuote(vchcode) + "'");//修改订单时
+            dt = SqlHelper.ExecuteDataTable(DBSetting.GetDBConn(DbName), "select VchCode from BI_BillMaster where SBVchCode='" + SqlQuote(vchcode) + "'");//修改订单时
             if (StringHelp.ChgInt(dt.Rows.Count) > 0)
             {
                 dtMV = BillDALSQLSERVER.ReturnBillVchcodeByvchcode(DBSetting.GetDBConn(DbName), "PhonePosting", dt.Rows[0][0].ToNotNullString(), dtMV);
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
             DataTable dtMV = new DataTable();
 
             DataTable dt = new DataTable();
-            dt = SqlHelper.ExecuteDataTable(DBSetting.GetDBConn(DbName), "select 1 from BI_BillMaster where SBVchCode='" + SqlQuote(vchcode) + "'");//修改订单时
+            dt = SqlHelper.ExecuteDataTable(DBSetting.GetDBConn(DbName), "select VchCode from BI_BillMaster where SBVchCode='" + SqlQuote(vchcode) + "'");//修改订单时
             if (StringHelp.ChgInt(dt.Rows.Count) > 0)
             {
                 dtMV = BillDALSQLSERVER.ReturnBillVchcodeByvchcode(DBSetting.GetDBConn(DbName), "PhonePosting", dt.Rows[0][0].ToNotNullString(), dtMV);
