@@ -194,7 +194,7 @@ namespace DBUtility.PhoneInterface
                     dataTable = new UpdateRalmevelCYDatabaseDAL().get_Belrator_SysData(DbName, xiwamaxnumber).Tables[0];
                     genxin.belrator_sysdata = new List<Belrator_SysData>();
                     genxin.belrator_sysdata.AddRange(SetGetList<Belrator_SysData>(dataTable));
-                    break;
+                    return genxin;
                 case "goodsstocks":
                     goodsstockss ralmevel_limit = new goodsstockss();
                     // Note the different signature here. This call passes editionname as its
@@ -202,7 +202,7 @@ namespace DBUtility.PhoneInterface
                     dataTable = new UpdateRalmevelCYDatabaseDAL(editionname).getgoodsstocks(DbName, editionname);
                     ralmevel_limit.GoodsStocks = new List<Model.GoodsStocks>();
                     ralmevel_limit.GoodsStocks.AddRange(SetGetList<Model.GoodsStocks>(dataTable));
-                    break;
+                    return ralmevel_limit;
                 case "Belrator_DealersUser":
                     Belrator_DealersUserr dealersuserlimitobj = new Belrator_DealersUserr();
                     dataTable = new UpdateRalmevelCYDatabaseDAL(editionname).get_Belrator_DealersUser(DbName, editionname);
