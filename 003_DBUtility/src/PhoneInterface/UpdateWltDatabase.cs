@@ -80,6 +80,8 @@ namespace DBUtility.PhoneInterface
 
                 bool bl = ZipFile(Path.Combine(APPBasePath, DbName),
                     Path.Combine(APPBaseTempPath, DbName), out err);
+                if (!bl)
+                    throw new IOException(err);
 
                 // Success returns a relative path, DbName\bakDbName, not an absolute one.
                 return Path.Combine(DbName, "bak" + DbName);
@@ -110,7 +112,7 @@ namespace DBUtility.PhoneInterface
                         // based on the view name's length and the positions of 'Select' and 'order
                         // by'. The fragment is expected to be a date-time string. A failure leaves
                         // ret as "000".
-                        ret = DbHelperSQL.GetInstance(DbName).ExecuteScalar("select substr(sql , instr('\"" + entireTableName + "\"',sql)+" + (entireTableName.Length + 6) + ",instr(sql,'order by') - instr(sql,'Select')-" + (entireTableName.Length + 11) + ") SqliteTextTag " + " from sqlite_master Where type = 'view' and name = '" + entireTableName + "'");
+                        ret = DbHelperSQL.GetInstance(DbName).ExecuteScalar("select substr(sql , instr(sql,'\"" + entireTableName + "\"')+" + (entireTableName.Length + 6) + ",instr(sql,'order by') - instr(sql,'Select')-" + (entireTableName.Length + 11) + ") SqliteTextTag " + " from sqlite_master Where type = 'view' and name = '" + entireTableName + "'");
 
                     }
                     catch
@@ -165,9 +167,9 @@ namespace DBUtility.PhoneInterface
                 mytime2 = DateTime.Now;
                 currenttime = DateTime.Now;
                 thetime = mytime2.ToString("yyyy-MM-dd HH:mm:ss");
-                if (myFilename.Length > 5)
+                if (myFilename != null && myFilename.Length > 5)
                 {
-                    TimeSpan yucemytime = DateTime.Parse(currenttime.ToString("yyyy-MM-dd HH:mm:ss")) - DateTime.Parse(thetime);
+                    TimeSpan yucemytime = DateTime.Parse(currenttime.ToString("yyyy-MM-dd HH:mm:ss")) - DateTime.Parse(myFilename);
                     ttt = yucemytime.TotalSeconds;
                 }
                 if (ttt < 10)
@@ -277,7 +279,7 @@ namespace DBUtility.PhoneInterface
                         // After a failure, any file in the backup folder's parent directory that
                         // is older than 10 minutes is deleted. Newer files are left in place
                         // because they may belong to a run still in progress.
-                        string[] filepath = Directory.GetFiles(Path.GetDirectoryName(APPBasePath));
+                        string[] filepath = Directory.GetFiles(Path.GetDirectoryName(Path.GetDirectoryName(APPBasePath)));
                         for (int i = 0; i < filepath.Length; i++)//获得附目录和子目录信息
                         {
                             FileInfo fileinfo = new FileInfo(filepath[i]);
