@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
 				chg_wrn = "USR_MasterID";
 				chg_inwrn = "";
 			}
-			if (ANum == "KF101ZZ-N005")
+			else if (ANum == "KF101ZZ-N005")
 			{
 				chg_wrn = "KFRelationNum_userman";
 				chg_inwrn = "";
