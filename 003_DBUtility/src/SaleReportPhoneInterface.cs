@@ -48,19 +48,19 @@ string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string DTypeI
             }
             else
             {
-                string[] array = new string[5] { " and ( TB_MenuPower.UserID ='", SqlText(UserId), "' and TB_Menu.Number=2 and TB_MenuPower.IsOpen=1 ) or '", SqlText(UserId), "' in  ( select UserID from TB_UserType where TypeID=(select TypeID from TB_User where UserID=" };
+                string[] array = new string[7] { " and ( ( TB_MenuPower.UserID ='", SqlText(UserId), "' and TB_Menu.Number=2 and TB_MenuPower.IsOpen=1 ) or '", SqlText(UserId), "' in  ( select UserID from TB_UserType where TypeID=(select TypeID from TB_User where UserID='", SqlText(UserId), "')) ) " };
                 sCheck2 = string.Concat(array);
             }
         }
 
         strSql.Append("declare @str varchar(200)");
-        strSql.Append("declare @return int");
-        strSql.Append("declare @TotalNumber int");
-        strSql.Append("declare @YiKuanNumber int");
-        strSql.Append("declare @WeiKuanNumber int");
-        strSql.Append(" " + sCheck1 + " exec UP_SupplierMoney_ '" + SqlText(BTypeID_) + "'," + j + ",@str output,@TotalNumber output,@YiKuanNumber output,@WeiKuanNumber output");
+        strSql.Append(" declare @return int");
+        strSql.Append(" declare @TotalNumber int");
+        strSql.Append(" declare @YiKuanNumber int");
+        strSql.Append(" declare @WeiKuanNumber int");
+        strSql.Append(" exec UP_SupplierMoney_ '" + SqlText(BTypeID_) + "'," + j + ",@str output,@TotalNumber output,@YiKuanNumber output,@WeiKuanNumber output");
 
-        strSql.Append(" SELECT TB_Supplier.TypeName,crmZTypeName='' ,Case When YEAR(TB_Sell.Date)<YEAR(getdate()) then Year( TB_Sell.Date)+'年' else '' End+ Right(Replace(Convert(char(11),TB_Sell.Date,113),' ','-'),6) as Month, SUM(TB_Sell.TotalNum) as TotalNum,SUM(TB_Sell.TotalMoney) as TotalMoney,SUM(TB_Sell.HasMoney) as HasMoney,SUM(TB_Sell.NotMoney) as NotMoney ,TB_Sell.TypeID,0 AS Levels,'' AS ClientID ,@str as SupplierStr,@TotalNumber as TotalNumber,@YiKuanNumber as YiKuanNumber,@WeiKuanNumber as WeiKuanNumber FROM TB_Sell LEFT OUTER JOIN TB_Supplier ON TB_Supplier.TypeID = TB_Sell.TypeID ");
+        strSql.Append(" SELECT TB_Supplier.TypeName,crmZTypeName='' ,Case When YEAR(TB_Sell.Date)<YEAR(getdate()) then CONVERT(varchar(4),Year( TB_Sell.Date))+'年' else '' End+ Right(Replace(Convert(char(11),TB_Sell.Date,113),' ','-'),6) as Month, SUM(TB_Sell.TotalNum) as TotalNum,SUM(TB_Sell.TotalMoney) as TotalMoney,SUM(TB_Sell.HasMoney) as HasMoney,SUM(TB_Sell.NotMoney) as NotMoney ,TB_Sell.TypeID,0 AS Levels,'' AS ClientID ,@str as SupplierStr,@TotalNumber as TotalNumber,@YiKuanNumber as YiKuanNumber,@WeiKuanNumber as WeiKuanNumber FROM TB_Sell LEFT OUTER JOIN TB_Supplier ON TB_Supplier.TypeID = TB_Sell.TypeID ");
 
         strSql.Append(" WHERE 1=1 " + sCheck4 + " " + sCheck2 + " ");
         strSql.Append(" AND ReStatus=1 AND IsPos=0 AND Status=1 AND Sort=1 ");
