@@ -222,7 +222,8 @@ namespace DBUtility
             catch (Exception e)
             {
                 // On an exception the reader was never opened, so the connection opened above
-                // stays open here until it is collected.
+                // is closed here.
+                conn.Close();
                 return res;
             }
 
