@@ -33,9 +33,9 @@ namespace DBUtility.WEBEditionName
             if (UserId == "admin")
             {
                 String[] temp = {"select ", field1, " ", Order_filed, " from ", tableName,
-                                  " where ", field4, " in(select max(A.MdNo) as MdNo from ", tableName,
+                                  " where ", field4, " in(select A.MdNo from ", tableName,
                                   " A left join Model_qxb B on A.MdNo=B.MdNo and B.Yhid='", SqlText(UserId), "' where MdSfbz='0' and ", modelstr,
-                                  ") order by ", Order_filed };
+                                  ")", Order_filed.Length > 0 ? " order by " + Order_filed : "" };
                 strSql = string.Concat(temp);
             }
             else
@@ -46,14 +46,14 @@ namespace DBUtility.WEBEditionName
                 {
                     String[] temp = {"select ", field1, " ", Order_filed, " from ", tableName,
                                  " where ", field4, " in(select MdNo from Model where MdSfbz='0' and ", modelstr,
-                                 ") order by ", Order_filed };
+                                 ")", Order_filed.Length > 0 ? " order by " + Order_filed : "" };
                     strSql = string.Concat(temp);
                 }
                 else if (strWtbz == "2")
                 {
                     String[] temp = {"select ", field1, " ", Order_filed, " from ", tableName,
                                  " where ", field4, " in(select MdNo from YHKznsb where ", modelstr,
-                                 ") order by ", Order_filed };
+                                 ")", Order_filed.Length > 0 ? " order by " + Order_filed : "" };
                     strSql = string.Concat(temp);
                 }
                 else
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
                     String[] temp = {"select ", field1, " ", Order_filed, " from ", tableName,
                                  " where ", field4, " in(select A.MdNo from ", tableName,
                                  " A left join Model_qxb B on A.MdNo=B.MdNo and B.Yhid='", SqlText(UserId), "' where MdSfbz='0' and ", modelstr,
-                                 ") order by ", Order_filed };
+                                 ")", Order_filed.Length > 0 ? " order by " + Order_filed : "" };
                     strSql = string.Concat(temp);
                 }
             }
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetWLTCopyRightsList(string where, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select Aid as [Type],DepartmentName as [Name] from (select {0} as DepartmentId,'中心公司权限' as DepartmentName from Model where MdNo=1 union select DepartmentId,DepartmentName from wlt_hwyybb where DEPARTMENTCODE in(select YYBZT from Yhjgb where YhBj not in('T')) union select DepartmentId,DepartmentName from Wlt_DepartmentMenu) C where 1=1 " + where + "");
+            strSql.Append("select DepartmentId as [Type],DepartmentName as [Name] from (select 0 as DepartmentId,'中心公司权限' as DepartmentName from Model where MdNo=1 union select DepartmentId,DepartmentName from wlt_hwyybb where DEPARTMENTCODE in(select YYBZT from Yhjgb where YhBj not in('T')) union select DepartmentId,DepartmentName from Wlt_DepartmentMenu) C where 1=1 " + where + "");
             return DataChange.DataTableTranstion(DataChange.DataSetTranstion(DBTableList.OpenddoSqlText(DataChange.StrToIntDef(DBName, 0), strSql.ToString())));
         }
         /// <summary>
