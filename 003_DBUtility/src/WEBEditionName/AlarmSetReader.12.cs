@@ -15,6 +15,8 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int CopyWLTBasicRights(string _LoginID, string FromID, string DBName)
         {
+            _LoginID = EscapeLiteral(_LoginID);
+            FromID = EscapeLiteral(FromID);
             StringBuilder JZPtype = new StringBuilder();
             JZPtype.Append(string.Concat(new string[]
             {
@@ -104,7 +106,7 @@ namespace DBUtility.WEBEditionName
         {
             string sqlcount = DataAccessHelpers.ResourceStrings.GetString(57622) + EscapeLiteral(sort) + "'";
             count = _DBHelper.WltSqlHelper.ExecteScalar(_DBHelper.CommonFun.strWellNetString(DBName), sqlcount);
-            string sqlcount2 = string.Format(DataAccessHelpers.ResourceStrings.GetString(663024), sort, pagesize, page, LimitId);
+            string sqlcount2 = string.Format(DataAccessHelpers.ResourceStrings.GetString(663024), EscapeLiteral(sort), pagesize, page, EscapeLiteral(LimitId));
             return _DBHelper.WltSqlHelper.ExecuteDataTable(_DBHelper.CommonFun.strWellNetString(DBName), sqlcount2, CommandType.Text);
 
         }
@@ -121,7 +123,7 @@ namespace DBUtility.WEBEditionName
         {
 
             string sql = "";
-            sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(58399), LimitValue, LimitId, Sort, LimitType);
+            sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(58399), EscapeLiteral(LimitValue), EscapeLiteral(LimitId), EscapeLiteral(Sort), EscapeLiteral(LimitType));
             return _DBHelper.WltSqlHelper.ExecuteNonQueryInt(_DBHelper.CommonFun.strWellNetString(DBName), sql) > 0;
         }
 
@@ -144,7 +146,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetPtypeGroup(int pagesize, int page, ref int count, string DBName)
         {
-            string sqlCount = "select * from (select ROW_NUMBER() Over( OrDER BY h.LevelId convert(int,f.LimitValue))as No,h.LevelId,h.LevelName from (select p.PTypeAssociationId as LevelId,p.PTypeID+'('+p.PTypeName+')' as LevelName from dbo.BD_GoodsPTypeAssociation p)h left join" +
+            string sqlCount = "select count(1) from (select ROW_NUMBER() Over( OrDER BY h.LevelId, convert(int,f.LimitValue))as No,h.LevelId,h.LevelName from (select p.PTypeAssociationId as LevelId,p.PTypeID+'('+p.PTypeName+')' as LevelName from dbo.BD_GoodsPTypeAssociation p)h left join" +
             " (select x.LimitValue,REPLACE(LimitValue,'-','') as Sorts from dbo.Sys_GroupRecord x)  f  on LEFT(h.LevelId,8)=LEFT(f.Sorts,8))cc ";
             int k = _DBHelper.WltSqlHelper.ExecteScalar(_DBHelper.CommonFun.strWellNetString(DBName), sqlCount);
 
@@ -201,7 +203,7 @@ namespace DBUtility.WEBEditionName
         public override bool AddPtypeGroup(string ptypeCode, string ptypeName, string comment, string DBName)
         {
             string sql = "";
-            sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(60445), ptypeCode, ptypeName, DataAccessHelpers.IntConstants.GetIndex(102628), comment, DateTime.Now.ToString());
+            sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(60445), EscapeLiteral(ptypeCode), EscapeLiteral(ptypeName), DataAccessHelpers.IntConstants.GetIndex(102628), EscapeLiteral(comment), DateTime.Now.ToString());
             int sum = _DBHelper.WltSqlHelper.ExecuteNonQueryInt(_DBHelper.CommonFun.strWellNetString(DBName), sql);
             return sum > 0;
         }
@@ -231,7 +233,7 @@ namespace DBUtility.WEBEditionName
         public override bool EditPtypeGroup(string ptypeId, string ptypeCode, string ptypeName, string comment, string DBName)
         {
             string sql = "";
-            sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(60660), ptypeCode, ptypeName, comment, ptypeId);
+            sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(60660), EscapeLiteral(ptypeCode), EscapeLiteral(ptypeName), EscapeLiteral(comment), EscapeLiteral(ptypeId));
             int sum = _DBHelper.WltSqlHelper.ExecuteNonQueryInt(_DBHelper.CommonFun.strWellNetString(DBName), sql);
             return sum > 0;
         }
@@ -244,8 +246,8 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool DelPtypeGroup(string ptypeId, string DBName)
         {
-            string sql = "delete from Sys_GroupRecord where LimitType=0 and RecordID='" + EscapeLiteral(ptypeId) + "'";
-            sql += "delete from Sys_GroupRecord where LimitType=1 and LimitValue = (select LimitValue from Sys_GroupRecord where RecordID='" + EscapeLiteral(ptypeId) + "')";
+            string sql = "delete from Sys_GroupRecord where LimitType=1 and LimitValue = (select LimitValue from Sys_GroupRecord where RecordID='" + EscapeLiteral(ptypeId) + "') ";
+            sql += "delete from Sys_GroupRecord where LimitType=0 and RecordID='" + EscapeLiteral(ptypeId) + "'";
             return _DBHelper.WltSqlHelper.ExecuteNonQueryInt(_DBHelper.CommonFun.strWellNetString(DBName), sql) > 0;
         }
     }
