@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
             string sql = @"SELECT count(1) FROM `t_user` where SysType=1 and StoreNumTypeName=19 and EmployeStatus=1";
             count = Common.ObjectToInt(DbHelperSQL.GetSingle(SQLStringHelper.GetConnectionString(DBName),sql));
             StringBuilder sbsql = new StringBuilder();
-            sbsql.AppendFormat(@"SELECT LoginId,StoreNumName FROM `t_user` where SysType=1 and StoreNumTypeName=19 and EmployeStatus=1 limit {0},{1}", pagesize, page);
+            sbsql.AppendFormat(@"SELECT LoginId,StoreNumName FROM `t_user` where SysType=1 and StoreNumTypeName=19 and EmployeStatus=1 limit {0},{1}", page, pagesize);
             return DbHelperSQL.Query(SQLStringHelper.GetConnectionString(DBName), sbsql.ToString()).Tables[0];
         }
         public override DataTable GetALLAutoCheckInList(string DBName)
