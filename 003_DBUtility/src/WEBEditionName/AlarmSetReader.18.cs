@@ -58,11 +58,12 @@ namespace DBUtility.WEBEditionName
                         QuoteSql(loginid),
                         " ) and Btypeid=",
                         QuoteSql(loginid),
-                        " and ",
+                        " ",
                         empty2,
                         " )"
                     });
                 }
+                empty = " AND " + empty;
             }
             // The site, time and accuracy filters are appended only when given. Empty or null
             // input adds nothing to the query.
@@ -109,7 +110,7 @@ namespace DBUtility.WEBEditionName
             count = dataTable.Rows.Count;
             stringBuilder = new StringBuilder();
             stringBuilder.Append("select a.Id,a.TagId,a.BtypeId,a.KeyTime,a.ManualTime,b.BName,a.accuracy,c.JobNumber,");
-            stringBuilder.Append("c.BeginTime, c.EndTime, d.EName,a.ServerID from Tab_BtypeSignList a ");
+            stringBuilder.Append("c.BeginTime, c.EndTime, d.EName,a.ServerID,c.EtypeId from Tab_BtypeSignList a ");
             stringBuilder.Append(" left JOIN Tab_Btype b on a.BtypeId=b.Id ");
             stringBuilder.Append("left JOIN tab_EmployeeSchedule c on strftime('%Y-%m-%d',a.KeyTime)= substr(strftime('%Y-%m-%d',c.StartTime),0,11)  and  a.BtypeId=c.Btypeid ");
             stringBuilder.Append("left JOIN Tab_Etype d on c.EtypeId=d.Id");
@@ -120,10 +121,12 @@ namespace DBUtility.WEBEditionName
                 " ORDER BY a.Id DESC LIMIT ",
                 page,
                 ",",
-                page + pagesize,
+                pagesize,
                 Environment.NewLine
             }));
             dataTable = DcHelper.ExecuteDataTable(DBName, stringBuilder.ToString());
+            dataTable.Columns.Add("Diff1");
+            dataTable.Columns.Add("Diff2");
             int num = 0;
             while (num < dataTable.Rows.Count)
             {
