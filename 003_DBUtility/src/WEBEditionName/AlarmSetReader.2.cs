@@ -162,9 +162,8 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder strSqlUpdate = new StringBuilder();
             strSqlUpdate.Append(DataAccessHelpers.ResourceStrings.GetString(14698));
-            // Returns the update's affected row count. imageBytes is not passed to either
-            // statement.
-            return DbHelperSQL.ExecuteSqlStr(ConnectDBLink(DBName), strSqlUpdate.ToString());
+            // Returns the update's affected row count. imageBytes is passed to the update only.
+            return DbHelperSQL.ExecuteSqlStr(ConnectDBLink(DBName), strSqlUpdate.ToString(), imageBytes);
         }
         public override int UpdateImage3(byte[] imageBytes, string DBName)
         {
@@ -180,7 +179,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder strSqlUpdate = new StringBuilder();
             strSqlUpdate.Append(DataAccessHelpers.ResourceStrings.GetString(15384));
-            return DbHelperSQL.ExecuteSqlStr(ConnectDBLink(DBName), strSqlUpdate.ToString());
+            return DbHelperSQL.ExecuteSqlStr(ConnectDBLink(DBName), strSqlUpdate.ToString(), imageBytes);
         }
         public override int UpdateCommoditiesImages(string ptypeid, string nub, byte[] imageBytes, string DBName)
         {
