@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
             fromsql[IntConstants.GetIndex(104944)] = StringTable.GetString(706382);
             fromsql[IntConstants.GetIndex(104948)] = safeBegindate;
             fromsql[IntConstants.GetIndex(104952)] = StringTable.GetString(706920);
-            fromsql[IntConstants.GetIndex(104956)] = safeBegindate;
+            fromsql[IntConstants.GetIndex(104956)] = safeEnddate;
             fromsql[IntConstants.GetIndex(104960)] = StringTable.GetString(706939);
             fromsql[IntConstants.GetIndex(104964)] = safeBegindate;
             fromsql[IntConstants.GetIndex(104968)] = StringTable.GetString(707657);
