@@ -161,7 +161,7 @@ namespace DBUtility.WEBEditionName
             sb.AppendFormat(@"SELECT *  from 
 (select (CASE r.VisitingAimNO  WHEN  '11102' THEN r.VisitingAim else Convert(nvarchar(200) ,isnull(CID.Dictionaryvalue,''))   END) AS VisitingAimNO,
 r.VisitingAim1,r.CPIIdentification,r.drname, r.DrGuId AS DoctorId,dt.Name AS DepartmentName,dt.ParentId AS DepartmentParentId,r.DRPractice , u.UName, u.UNIdentification, r.HospitalDepartments, r.Date, r.TimeQuantum, r.State,
-(select Dictionaryvalue from DataDictionary where DDIdentification=r.State) AS StateStr,r.PlanAim,r.Remarks,r.AddrBookid,ab.Name AS AddrBookName, r.PlanAim, r.Adress,r.CreatedTime1 ,r.AssistUNIdentification,
+(select Dictionaryvalue from DataDictionary where DDIdentification=r.State) AS StateStr,r.PlanAim,r.Remarks,r.AddrBookid,ab.Name AS AddrBookName, r.Adress,r.CreatedTime1 ,r.AssistUNIdentification,r.app,
 case when UA.UNIdentification IS NULL THEN 0 ELSE 1 END IsSign,DP.PDIdentification,DP.Pdate,
 case r.TimeQuantum  when 10073 then 1 
     when 10074 then 2 
@@ -182,8 +182,8 @@ when DATENAME(WEEKDAY,r.Date)='星期四' then -1
 when DATENAME(WEEKDAY,r.Date)='星期五' then -1  
 when DATENAME(WEEKDAY,r.Date)='星期六' then -1  
 when DATENAME(WEEKDAY,r.Date)='星期日' then -2 end ,r.Date),111)  and s1.UNIdentification=r.UNIdentification
-left join dbo.UserDayLyReport as UD on  datediff(day,UD.CreatedTime,r.date)=1 and CONVERT(nvarchar(100),UD.CreatedTime,111)>CONVERT(nvarchar(100),r.date,111)  and UD.UNIdentification=r.UNIdentification   ) as r
- where r.app<>0 or r.app is NULL ");
+left join dbo.UserDayLyReport as UD on  datediff(day,UD.CreatedTime,r.date)=1 and CONVERT(nvarchar(100),UD.CreatedTime,111)<CONVERT(nvarchar(100),r.date,111)  and UD.UNIdentification=r.UNIdentification   ) as r
+ where r.app<>1 or r.app is NULL ");
 
             return DBHelperSQLP.Query(QueryPublicSQL.ReturnPublicSQLStringer(DBName, sb.ToString()));
 
