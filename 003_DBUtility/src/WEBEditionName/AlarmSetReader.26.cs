@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select DISTINCT " + where + " ,(select top 1 billid from  PI_PlanDetailModel where   customerid=a.CusID and    IsAudited=0 and Year(PlaningendDate)=Year(GETDATE())  and Month(PlaningendDate) <Month(GETDATE())+1 and emid in (select Data_ID from QX_Post_UserAndPostData where Users_ID =(select  be_XTUsers_id from BA_SealUserMain where be_EntityCode='" +
-                   SqlText(billid) + "' )) and DocumentStatus not in (0,3) and BillTypeCode in (select billtypecode   from PP_BillType where BillID='2080812200150001' or  BillID='2080816300150001') and CompanyID in (select Data_ID from  QX_AccountInfo_Company where Users_ID=(select be_XTUsers_id from BA_SealUserMain where be_EntityCode=''))) as billid,CStatus from CA_Customers as a left join  CA_CustomerExt as b  on a.CusID=b.CusID where a.IsVisit=1 " + 
+                   SqlText(billid) + "' )) and DocumentStatus not in (0,3) and BillTypeCode in (select billtypecode   from PP_BillType where BillID='2080812200150001' or  BillID='2080816300150001') and CompanyID in (select Data_ID from  QX_AccountInfo_Company where Users_ID=(select be_XTUsers_id from BA_SealUserMain where be_EntityCode='" + SqlText(billid) + "'))) as billid,CStatus from CA_Customers as a left join  CA_CustomerExt as b  on a.CusID=b.CusID where a.IsVisit=1 " + 
                    "  ");
             return SqlHelper.Query(DBName, strSql).Tables[0];
         }
