@@ -97,12 +97,12 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             objArray[0] = " select id,b09_stno_ptbstore,b09_stname_ptbstore,b09_richness_ptbstore,b09_parid_ptbstore,b09_stype_ptbstore,b09_stlink_ptbstore,b09_stadd_ptbstore,b09_upby_ptbstore,b09_deleted_ptbstore,b09_upbydate_ptbstore from ( ";
             objArray[1] = strWhere;
             // MySQL reads LIMIT a, b as skip a rows, then return up to b rows. Here page is the
-            // row offset and page + pagesize is the row count. For example, page=20 and
-            // pagesize=10 skips 20 rows and returns up to 30.
+            // row offset and pagesize is the row count. For example, page=20 and
+            // pagesize=10 skips 20 rows and returns up to 10.
             objArray[2] = " ) as k11  order by id desc LIMIT ";
             objArray[3] = page + 0;
             objArray[4] =  " , ";
-            objArray[5] = page + pagesize;
+            objArray[5] = pagesize;
             objArray[6] = " ";
             string strWhere2 = string.Concat(objArray);
             // Ordering is by id descending, so the newest ids come first on every page.
@@ -156,11 +156,11 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             // The closing quote comes right after the escaped value, so the parid is compared
             // exactly as passed.
             objArray[2] = " ' order by id desc LIMIT ";
-            // Same LIMIT offset, count form as in GetStore: page rows are skipped and up to page +
+            // Same LIMIT offset, count form as in GetStore: page rows are skipped and up to
             // pagesize rows are returned.
             objArray[3] = page + 0;
             objArray[4] = " , ";
-            objArray[5] = page + pagesize;
+            objArray[5] = pagesize;
             objArray[6] = " ";
             string strWhere = string.Concat(objArray);
             return DbHelperMySQLP.Query(DbHelperMySQLP.connectionStringList(DBName), strWhere).Tables[0];
@@ -211,9 +211,9 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             objArray[2] = " ) as k11  order by id desc LIMIT ";
             objArray[3] = page + 0;
             objArray[4] = " , ";
-            // LIMIT page, page + pagesize. For example, page=0 and pagesize=15 returns up to 15
+            // LIMIT page, pagesize. For example, page=0 and pagesize=15 returns up to 15
             // rows from the start.
-            objArray[5] = page + pagesize;
+            objArray[5] = pagesize;
             objArray[6] = " ";
             string strWhere2 = string.Concat(objArray);
             return DbHelperMySQLP.Query(DbHelperMySQLP.connectionStringList(DBName), strWhere2).Tables[0];
@@ -251,7 +251,7 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
         }
 
         /// <summary>
-        /// Rows for one parent of pt_bsare, newest id first, paged as LIMIT page, page + pagesize.
+        /// Rows for one parent of pt_bsare, newest id first, paged as LIMIT page, pagesize.
         /// </summary>
         public override DataTable GetBranchBack(int pagesize, int page, string parid, string DBName)
         {
@@ -262,7 +262,7 @@ b10_isadd_ptbtype,b10_machno_ptbtype,b10_upby_ptbtype,b10_deleted_ptbtype,b10_up
             objArray[2] = " ' order by id desc LIMIT ";
             objArray[3] = page + 0;
             objArray[4] = " , ";
-            objArray[5] = page + pagesize;
+            objArray[5] = pagesize;
             objArray[6] = " ";
             string strWhere = string.Concat(objArray);
             return DbHelperMySQLP.Query(DbHelperMySQLP.connectionStringList(DBName), strWhere).Tables[0];
