@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
                               " UnitName,ADC,Builddate,UnitLinkMan,row_number()"+
                               " over(order by UnitDesc desc) as RowNumber "+
                               " From WebNName where Customers in({0}) ) " +
-                              " AS T where RowNumber> {1} and RowNumber <{2}", str, page + 1, page + pagesize));
+                              " AS T where RowNumber> {1} and RowNumber <{2}", str, page, page + pagesize + 1));
             return GetDataHelp(DBName).DataSetReturn(cmdstr.ToString()).Tables[0];
         }
 
