@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
             count = PageHelper.Count(DbHelperSQL.GetDbByName(DBName), _search);
             // Page numbers start at 1. For example, with pagesize 20, rows 1 to 20 give
             // (0..19)/20+1 = 1, and row 21 gives 2. A pagesize of 0 makes the SQL divide by zero.
-            object[] pags = { "select * from (select (row_number() over (order by Punchcarddate desc) - 1) / ", pagesize, " + 1 as PageNo, * from [Attendancestatistics]) t where t.PageNo = ", page, " order by t.Punchcarddate desc" };
+            object[] pags = { "select * from (select (row_number() over (order by Punchcarddate desc) - 1) / ", pagesize, " + 1 as PageNo, * from [Attendancestatistics] where 1=1 ", wheresql, ") t where t.PageNo = ", page, " order by t.Punchcarddate desc" };
             string _PagSql = String.Concat(pags);
             return DbHelperSQL.Query(DbHelperSQL.GetDbByName(DBName), _PagSql).Tables[0];
         }
