@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                 // Removes the leading quote added above. With a single row the loop never runs and
                 // the empty string stays as it is; with no rows the method returns an empty
                 // string.
-                _sWeek = _sWeek.Substring(1);
+                _sWeek = _sWeek.Length > 0 ? _sWeek.Substring(1) : _sWeek;
             }
             return _sWeek;
         }
@@ -43,9 +43,8 @@ namespace DBUtility.WEBEditionName
             string sSql = string.Format(@"select  repeatdate  FROM  week  where  weeknumber = '{0}'  And   workyear =  '{1}'  order by repeatdate ASC", SqlText(weeks), System.DateTime.Now.Year);
 
             DataTable tabYMD = DbHelperSQL.Connection(SQLString.GetDB(DBName)).Query(sSql).Tables[0];
-            // Reads Rows[1], so a week that has exactly one row throws IndexOutOfRangeException. A
-            // week with no rows returns true.
-            if (tabYMD.Rows.Count > 0)
+            // Reads Rows[1], so a week with fewer than two rows returns true.
+            if (tabYMD.Rows.Count > 1)
             {
                 // Today is cut to its date before the comparison, so a week whose second date is
                 // today still returns true. Only a later day gives false.
@@ -133,24 +132,24 @@ namespace DBUtility.WEBEditionName
             }
 
             string[] Newarraystring = new string[7];
-            Newarraystring[0] = "select ID,location_name,Chip_code,type_name, opercode,opername,LightName,imgTypename,IllegalNum, workdate,";
+            Newarraystring[0] = "select ID,location_name,Chip_code,type_name, opercode,opername,LightName,imgTypename,IllegalNum, workdate,ROW_NUMBER() OVER(order by workdate ";
             Newarraystring[1] = date;
-            Newarraystring[2] = ") as RowNumber,ROW_NUMBER() OVER(";
+            Newarraystring[2] = ") as RowNumber,[isState],[ImgAddress],[originalPicPath],bushubname,bushuid,locationId,linetypeId,patrolId,remark,[photoAddr],type_id,te_id,tabName,tabNameReleateField from Tb_mark_zero_photo where 1=1 ";
             Newarraystring[3] = strwhere;
-            Newarraystring[4] = ") as RowNumber,[isState],[ImgAddress],[originalPicPath],bushubname,bushuid,locationId,linetypeId,patrolId,remark,[photoAddr],type_id,te_id,tabName,tabNameReleateField from Tb_mark_zero_photo";
-            Newarraystring[5] = date;
+            Newarraystring[4] = "";
+            Newarraystring[5] = "";
             Newarraystring[6] = " order by RowNumber ";
             string sqlstr = string.Concat(Newarraystring);
             DataTable dtCount = DbHelperSQL.Connection(SQLString.GetDB(DBName)).Query(sqlstr).Tables[0];
             // count is the number of rows the first query returns, not a COUNT(*).
             count = dtCount.Rows.Count;
             string[] Newarraystring1 = new string[7];
-            Newarraystring1[0] = "select ID,location_name,Chip_code,type_name, opercode,opername,LightName,imgTypename,IllegalNum, workdate,";
+            Newarraystring1[0] = "select ID,location_name,Chip_code,type_name, opercode,opername,LightName,imgTypename,IllegalNum, workdate,ROW_NUMBER() OVER(order by workdate ";
             Newarraystring1[1] = date;
-            Newarraystring1[2] = ") as RowNumber,ROW_NUMBER() OVER(";
+            Newarraystring1[2] = ") as RowNumber,[isState],[ImgAddress],[originalPicPath],bushubname,bushuid,locationId,linetypeId,patrolId,remark,[photoAddr],type_id,te_id,tabName,tabNameReleateField from Tb_mark_zero_photo where 1=1 ";
             Newarraystring1[3] = strwhere;
-            Newarraystring1[4] = ") as RowNumber,[isState],[ImgAddress],[originalPicPath],bushubname,bushuid,locationId,linetypeId,patrolId,remark,[photoAddr],type_id,te_id,tabName,tabNameReleateField from Tb_mark_zero_photo";
-            Newarraystring1[5] = date;
+            Newarraystring1[4] = "";
+            Newarraystring1[5] = "";
             Newarraystring1[6] = " order by RowNumber desc";
 
             string sqlstr1 = string.Concat(Newarraystring1);
@@ -188,14 +187,14 @@ namespace DBUtility.WEBEditionName
 
             // The rows returned come only from this query. The page offset is always (page-1)*10,
             // whatever pagesize is. For example, page 3 with pagesize 10 returns RowNumber 21 to
-            // 30, newest workdate first. qkey joins tabname with the ID, giving a key that
+            // 30, in the workdate order chosen by chk1. qkey joins tabname with the ID, giving a key that
             // combines the table name and the row ID.
             object[] anewarray0 = new object[5];
             anewarray0[0] = "SELECT TOP ";
             anewarray0[1] = pagesize;
-            anewarray0[2] = " *,tabname+convert(varchar,ID) AS qkey From (select *,ROW_NUMBER() OVER(order by workdate desc) as RowNumber from Tb_mark_zero_photo) a where RowNumber > (";
+            anewarray0[2] = " *,tabname+convert(varchar,ID) AS qkey From (select *,ROW_NUMBER() OVER(order by workdate " + date + ") as RowNumber from Tb_mark_zero_photo where 1=1 " + strwhere + ") a where RowNumber > (";
             anewarray0[3] = page;
-            anewarray0[4] = "-1)*10";
+            anewarray0[4] = "-1)*10 order by RowNumber";
             string pagesql = string.Concat(anewarray0);
 
             return DbHelperSQL.Connection(SQLString.GetDB(DBName)).Query(pagesql.ToString()).Tables[0];
