@@ -215,9 +215,10 @@ namespace DBUtility.WEBEditionName
             spb.Append("select count(sc.id) as countNum,sc.cTradeTypes as cTradeTypes  from  BD_CustomerSign sc  ");
             spb.Append(" LEFT JOIN BD_Trade AS bd ON sc.cTradeid = bd.id ");
             spb.Append(" left join SY_UserList as u on sc.cLoginId = u.nUserId");
-            spb.Append(" left join CustomerTypeList as lb on sc.cTradeType=lb.id ");
+            spb.Append(" left join CustomerTypeList as lb on sc.cTradeTypes=lb.id ");
             spb.Append(" left join Country as co on sc.countryId=co.nID ");
             spb.Append(" left join City as ct on sc.cityId=ct.nID left join(select distinct cLoginId from BD_CustomerSign)as w on u.nUserID=w.cLoginId  where 0 = 0 ");
+            spb.Append(" group by sc.cTradeTypes ");
 
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), spb.ToString())), DataAccessHelpers.IntConstants.GetIndex(108924));
         }
