@@ -42,12 +42,12 @@ namespace DBUtility.WEBEditionName
             // The remaining quantity is the summed state-2 quantity plus storeProNumber, e.g. f8
             // of 40 and storeProNumber of 12 give 52.
             sb.Append("select n.*,m.f8+n.storeProNumber as [下余量] ");
-            sb.Append("from  (select a.num,f.Name as '库房名称',b.kucunCount as f8,");
+            sb.Append("from  (select a.num,f.Name as '库房名称',kc.kucunCount as f8,");
             // Quantities are scaled by BoxGage, with 1.0 used when the drug type has no gauge;
             // e.g. num 3 with BoxGage 10 adds 30.
             sb.Append("c.Name as 品名,d.Name as 规格,sum(g.num * CONVERT(nvarchar(100), isnull(h.BoxGage, 1.0))) AS Carring,");
-            sb.Append("sum(CONVERT(int, g.cartNum) * convert(decimal(18,2), A.YSXGoodsNum) * CONVERT(nvarchar(100), isnull(h.BoxGage, 1.0))) as out_num, ");
-            sb.Append("sum(A.YSXGoodsNum * CONVERT(nvarchar(100), isnull(h.BoxGage, 1.0))) as storeProNumber "); ;
+            sb.Append("sum(CONVERT(int, g.cartNum) * convert(decimal(18,2), A1.YSXGoodsNum) * CONVERT(nvarchar(100), isnull(h.BoxGage, 1.0))) as out_num, ");
+            sb.Append("sum(A1.YSXGoodsNum * CONVERT(nvarchar(100), isnull(h.BoxGage, 1.0))) as storeProNumber "); ;
             sb.Append("from and_Senders a  join ");
             sb.Append("and_SendersMaterial b on a.SenderId=b.SenderId ");
             sb.Append("left join View_FristTypeSecTypeName c on b.PTypeId=c.FristId ");
@@ -58,12 +58,12 @@ namespace DBUtility.WEBEditionName
             // Only outgoing records with State 1 feed YSXGoodsNum, while the later subquery sums
             // State 2 records into kucunCount.
             sb.Append("LEFT JOIN (SELECT a.GoodsNumberID, SUM(A.YSXGoodsNum) AS YSXGoodsNum, SUM(A.YSXBoxNum) AS YSXBoxNum FROM and_SendersOut AS a INNER JOIN ");
-            sb.Append(" and_SenderOut_GoodsNumber AS B ON a.SendersOutID = B.SendersOutID WHERE (a.State = 1) GROUP BY a.GoodsNumberID) AS A ON B1.GoodsNumberID = A.GoodsNumberID ");
+            sb.Append(" and_SenderOut_GoodsNumber AS B ON a.SendersOutID = B.SendersOutID WHERE (a.State = 1) GROUP BY a.GoodsNumberID) AS A1 ON B1.GoodsNumberID = A1.GoodsNumberID ");
             sb.Append("left join and_GoodsNumber g on b.P_Id=g.P_Id ");
             sb.Append("left join MedicineType h on b.PTypeId=h.TypeId ");
             sb.Append("left join (select a.GoodsNumberID ,sum(a.YSXGoodsNum) as kucunCount from and_SendersOut as a ");
             sb.Append("inner join and_SenderOut_GoodsNumber as b on a.SendersOutID=b.SendersOutID where (a.State=2) ");
-            sb.Append("group by a.GoodsNumberID ) as b on g.GoodsNumberID=b.GoodsNumberID ");
+            sb.Append("group by a.GoodsNumberID ) as kc on g.GoodsNumberID=kc.GoodsNumberID ");
             // The collected filter text starts with " and", so the appended fragment must end in a
             // where clause that such conditions can follow.
             sb.Append(ResourceStrings.GetString(475741) + sqlwhere);
