@@ -102,13 +102,14 @@ namespace DBUtility.WEBEditionName
 			// from the local clock.
 			string cmdText = "select  recordid  from DynamicAttendanceSet where m_year='" + DateTime.Now.ToString("yyyy") + "'";
 			DateTime dateTime;
-			// Reads only the first cell of the first row, so the query must return a row; "0" in
-			// recordid selects the insert branch, any other value the update.
-			bool flag = BaseWEBEditionName.GetTeamWorkTeamDataInfo(BaseWEBEditionName.GetWEBConnection(DBName), cmdText).Tables[0].Rows[0][0].ToString() == "0";
+			// Reads only the first cell of the first row; no row or "0" in recordid selects the
+			// insert branch, any other value the update.
+			DataTable setTable = BaseWEBEditionName.GetTeamWorkTeamDataInfo(BaseWEBEditionName.GetWEBConnection(DBName), cmdText).Tables[0];
+			bool flag = setTable.Rows.Count == 0 || setTable.Rows[0][0].ToString() == "0";
 			if (flag)
 			{
 				string[] _obj2 = new string[25];
-				_obj2[0] = "insert into  DynamicAttendanceSet (Week,endTime1,endTime2,beginTime2,overtimetoDay,changeovertoDay,companyaddress,companylat,beginTime1,year,range,IfUploadPhoto) values ('";
+				_obj2[0] = "insert into  DynamicAttendanceSet (Week,endTime1,endTime2,beginTime2,overtimetoDay,changeovertoDay,companyaddress,companylat,beginTime1,year,m_year,range,IfUploadPhoto) values ('";
 				_obj2[1] = EscapeSqlText(KaoqinWeeks);
 				_obj2[2] = "','";
 				_obj2[3] = EscapeSqlText(KaoqinEndTime);
@@ -128,21 +129,21 @@ namespace DBUtility.WEBEditionName
 				_obj2[17] = EscapeSqlText(KaoqinBeginTime);
 				_obj2[18] = "','";
 				dateTime = DateTime.Now;
-				_obj2[19] = dateTime.ToString("yyyy");
+				_obj2[19] = dateTime.ToString("yyyy") + "','" + dateTime.ToString("yyyy");
 				_obj2[20] = "','";
 				_obj2[21] = EscapeSqlText(Kaoqinrange);
 				_obj2[22] = "','";
 				_obj2[23] = EscapeSqlText(ifPhoto);
 				_obj2[24] = "')";
 				string cmdText3 = string.Concat(_obj2);
-				// The insert sets year but not m_year, while the lookups filter on m_year.
+				// The insert sets both year and m_year, which the lookups filter on.
 				result = (BaseWEBEditionName.ExecuteNonQueryStr(BaseWEBEditionName.GetWEBConnection(DBName), cmdText3) > 0);
 			}
 			else
 			{
 				string[] _obj = new string[25];
-				// This update has no where clause, so every row of DynamicAttendanceSet gets these
-				// values, not just the current year's.
+				// This update is limited by m_year, so only the current year's row gets these
+				// values.
 				_obj[0] = " update DynamicAttendanceSet set Week='";
 				_obj[1] = EscapeSqlText(KaoqinWeeks);
 				_obj[2] = "',endTime1='";
@@ -168,7 +169,7 @@ namespace DBUtility.WEBEditionName
 				_obj[21] = EscapeSqlText(Kaoqinrange);
 				_obj[22] = "',IfUploadPhoto='";
 				_obj[23] = EscapeSqlText(ifPhoto);
-				_obj[24] = "'";
+				_obj[24] = "' where m_year='" + dateTime.ToString("yyyy") + "'";
 				string cmdText2 = string.Concat(_obj);
 				result = (BaseWEBEditionName.ExecuteNonQueryStr(BaseWEBEditionName.GetWEBConnection(DBName), cmdText2) > 0);
 			}
@@ -184,8 +185,8 @@ namespace DBUtility.WEBEditionName
 			bool flag = Convert.ToInt32(BaseWEBEditionName.GetObjectSingle(BaseWEBEditionName.GetWEBConnection(DBName), cmdText)) > 0;
 			if (flag)
 			{
-				// Also has no where clause, so lat_long is written to every row.
-				empty = string.Format("update DynamicAttendanceSet set lat_long='{0}'", EscapeSqlText(lonLat));
+				// Limited by m_year, so lat_long is written to the current year's row only.
+				empty = string.Format("update DynamicAttendanceSet set lat_long='{0}' where m_year='{1}'", EscapeSqlText(lonLat), DateTime.Now.ToString("yyyy"));
 			}
 			else
 			{
