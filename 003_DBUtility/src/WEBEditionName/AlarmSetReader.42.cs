@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
                     if ("bt" == sType[i].Split(':')[1])
                     {
                         //促销价表
-                        finSql = finSql + " select IsNull(Max(ConvertRate),1) as ConvertRate,IsNull(Max(b.PromotionPrice),0) as Price,b.GoodsID," + i.ToString() + " as AutoID_VBKB2B from t_Coupon_B2BCouponList a inner join t_Coupon_B2BCouponGoodsRange b on(a.AutoID= b.RelateID) where a.ISbegin = 1 and b.BackType = 0 and a.BType = '" + bName + "' And a.AppliedObject IN(1,2) and GETDATE()>=CouponStartTime and GETDATE()<=DATEADD(Day,1,CouponEndTime) and b.GoodsID not in(select AutoID from tn_Goods where ItemType='1') group by b.GoodsID ";
+                        finSql = finSql + (i > 0 ? " union all" : "") + " select ifnull(Max(ConvertRate),1) as ConvertRate,ifnull(Max(b.PromotionPrice),0) as Price,b.GoodsID," + i.ToString() + " as AutoID_VBKB2B from t_Coupon_B2BCouponList a inner join t_Coupon_B2BCouponGoodsRange b on(a.AutoID= b.RelateID) where a.ISbegin = 1 and b.BackType = 0 and a.BType = '" + bName + "' And a.AppliedObject IN(1,2) and datetime('now','localtime')>=CouponStartTime and datetime('now','localtime')<=datetime(CouponEndTime,'+1 day') and b.GoodsID not in(select AutoID from tn_Goods where ItemType='1') group by b.GoodsID ";
                     }
                     else if (i == 0)
                     {
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
                         finSql = finSql + " union all select VIP as ConvertRate,Price,GoodsID," + i.ToString() + " as AutoID_VBKB2B from " + bName + " ";
                     }
                 }
-                finSql = finSql + ")t where t.GoodsID = " + billNid + " order by AutoID_VBKB2B";
+                finSql = finSql + ")t where t.GoodsID = " + long.Parse(billNid).ToString() + " order by AutoID_VBKB2B";
                 DataTable dt = SQLiteHelper.ExecuteDataTable(DbHelperSQLite.BuildSQLiteConnectionString(DBName), finSql);
                 if (dt == null || dt.Rows.Count < 1)
                 {
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                 string sNames = string.Empty;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    sNames = sNames + "," + string.Format(@"select top 1 {0} as ID,'{1}' as T1,'{2}' as T2 from {2}", dt.Rows[i]["GoodsID"], dt.Rows[i]["ConvertRate"], dt.Rows[i]["Price"]);
+                    sNames = sNames + string.Format(@"insert into ITMP6E0F7E6A07344D5EECF775A3464C326A1(ID,t1,t2) values({0},'{1}','{2}');", dt.Rows[i]["GoodsID"], dt.Rows[i]["ConvertRate"], dt.Rows[i]["Price"]);
                 }
                 if (SQLiteHelper.ExecuteNonQuery(DbHelperSQLite.BuildSQLiteConnectionString(DBName), sNames) <= 0)
                 {
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string orderSql = string.Format(@"SELECT distinct a.*,b.UnitName,c.ClassName as ClassName1,d.ClassName as ClassName2,e.ClassName as ClassName3,f.ColorName FROM tn_Goods a LEFT OUTER JOIN tn_Unit b ON(b.AutoID = a.PackUnit) LEFT OUTER JOIN tn_Class c ON(c.AutoID = a.ClassID1) LEFT OUTER JOIN tn_Class d ON(d.AutoID = a.ClassID2) LEFT OUTER JOIN tn_Class e ON(e.AutoID = a.ClassID3) LEFT OUTER JOIN tn_Color f ON (f.AutoID = a.ColorID) where a.autoid in(select ID from ITMP6E0F7E6A07344D5EECF775A3464C326A1 order by t1||t2||a.code limit {0} offset {1})", pagesize, page, billNid);
-            string sSql = string.Format(@"select ID from ITMP6E0F7E6A07344D5EECF775A3464C326A1", billNid);
+            string sSql = string.Format(@"select count(*) from ITMP6E0F7E6A07344D5EECF775A3464C326A1", billNid);
             count = Convert.ToInt32(SQLiteHelper.GetSingle(DbHelperSQLite.BuildSQLiteConnectionString(DBName), sSql));
             return SQLiteHelper.ExecuteDataTable(DbHelperSQLite.BuildSQLiteConnectionString(DBName), orderSql);
         }
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sql = new StringBuilder();
             string sSql = string.Format(@"select 1 from ibcObjects where objectName = 'ITMP6E0F7E6A07344D5EECF775A3464C326A1'");
-            if (SQLiteHelper.GetSingle(DbHelperSQLite.BuildSQLiteConnectionString(DBName), sSql).ToString() == "1")
+            if (Convert.ToString(SQLiteHelper.GetSingle(DbHelperSQLite.BuildSQLiteConnectionString(DBName), sSql)) == "1")
             {
                 return true;
             }
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
                     if ("bt" == type)
                     {
                         //促销价表
-                        finSql = finSql + " select IsNull(Max(ConvertRate),1) as ConvertRate,IsNull(Max(b.GroupPrice),0) as Price,b.MainID,Max(b.GroupAmount) as GroupAmount,"+i.ToString()+" as AutoID_VBKB2B from t_Coupon_B2BPeriodCouponList a inner join t_Coupon_B2BPeriodDetailed b on(a.AutoID=b.RelateID)  where IsPeriodOpen =1 and  a.BType = '"+bName+"' and a.CouponType=0 And a.AppliedObject IN(1,2) and GETDATE()>=CouponStartTime and GETDATE()<=DATEADD(Day,1,CouponEndTime) and b.MainID not in(select AutoID from tn_Goods where ItemType='1') group by b.MainID";     
+                        finSql = finSql + (i > 0 ? " union all" : "") + " select ifnull(Max(ConvertRate),1) as ConvertRate,ifnull(Max(b.GroupPrice),0) as Price,Max(b.GroupAmount) as TotalQuantity,b.MainID as GoodsID,"+i.ToString()+" as AutoID_VBKB2B from t_Coupon_B2BPeriodCouponList a inner join t_Coupon_B2BPeriodDetailed b on(a.AutoID=b.RelateID)  where IsPeriodOpen =1 and  a.BType = '"+bName+"' and a.CouponType=0 And a.AppliedObject IN(1,2) and datetime('now','localtime')>=CouponStartTime and datetime('now','localtime')<=datetime(CouponEndTime,'+1 day') and b.MainID not in(select AutoID from tn_Goods where ItemType='1') group by b.MainID";     
                     }
                     else if (i == 0)
                     {
@@ -164,7 +164,7 @@ namespace DBUtility.WEBEditionName
                     }
 
                 }
-                finSql = finSql + ")t where t.GoodsID = "+billNid+" order by AutoID_VBKB2B";
+                finSql = finSql + ")t where t.GoodsID = "+long.Parse(billNid).ToString()+" order by AutoID_VBKB2B";
                 DataTable dt = SQLiteHelper.ExecuteDataTable(DbHelperSQLite.BuildSQLiteConnectionString(DBName), finSql);
                 if (dt==null || dt.Rows.Count<1)
                 {
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
                 string sNames = string.Empty;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    sNames = sNames + "," + string.Format(@"select top 1 {0} as ID,'{1}' as T1,'{2}' as T2 from {2}", dt.Rows[i]["GoodsID"], dt.Rows[i]["ConvertRate"], dt.Rows[i]["Price"], dt.Rows[i]["GroupAmount"], dt.Rows[i]["TotalQuantity"]);
+                    sNames = sNames + string.Format(@"insert into ITMP6E0F7E6A07344D5EECF775A3464C326A1(ID,t1,t2) values({0},'{1}','{2}');", dt.Rows[i]["GoodsID"], dt.Rows[i]["ConvertRate"], dt.Rows[i]["Price"], dt.Rows[i]["TotalQuantity"]);
                 }
                 if (SQLiteHelper.ExecuteNonQuery(DbHelperSQLite.BuildSQLiteConnectionString(DBName),sNames)<=0)
                 {
@@ -204,8 +204,8 @@ namespace DBUtility.WEBEditionName
                     return null;
                 }
             }
-            string orderSql = string.Format(@"SELECT distinct a.*,b.UnitName,c.ClassName as ClassName1,d.ClassName as ClassName2,e.ClassName as ClassName3,f.ColorName FROM tn_Goods a LEFT OUTER JOIN tn_Unit b ON(b.AutoID = a.PackUnit) LEFT OUTER JOIN tn_Class c ON(c.AutoID = a.ClassID1) LEFT OUTER JOIN tn_Class d ON(d.AutoID = a.ClassID2) LEFT OUTER JOIN tn_Class e ON(e.AutoID = a.ClassID3) LEFT OUTER JOIN tn_Color f ON (f.AutoID = a.ColorID) where a.autoid in(select ID from ITMP9F297E62CB994CD1A4FD05EFD18D7777 order by t1||t2||a.code limit {0} offset {1})", pagesize, page, billNid);
-            string sSql = string.Format(@"select ID from ITMP9F297E62CB994CD1A4FD05EFD18D7777", billNid);
+            string orderSql = string.Format(@"SELECT distinct a.*,b.UnitName,c.ClassName as ClassName1,d.ClassName as ClassName2,e.ClassName as ClassName3,f.ColorName FROM tn_Goods a LEFT OUTER JOIN tn_Unit b ON(b.AutoID = a.PackUnit) LEFT OUTER JOIN tn_Class c ON(c.AutoID = a.ClassID1) LEFT OUTER JOIN tn_Class d ON(d.AutoID = a.ClassID2) LEFT OUTER JOIN tn_Class e ON(e.AutoID = a.ClassID3) LEFT OUTER JOIN tn_Color f ON (f.AutoID = a.ColorID) where a.autoid in(select ID from ITMP6E0F7E6A07344D5EECF775A3464C326A1 order by t1||t2||a.code limit {0} offset {1})", pagesize, page, billNid);
+            string sSql = string.Format(@"select count(*) from ITMP6E0F7E6A07344D5EECF775A3464C326A1", billNid);
             count = Convert.ToInt32(SQLiteHelper.GetSingle(DbHelperSQLite.BuildSQLiteConnectionString(DBName), sSql));
             return SQLiteHelper.ExecuteDataTable(DbHelperSQLite.BuildSQLiteConnectionString(DBName), orderSql);
         }
