@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                 strSql.Append("[salePrice2] [decimal](20, 4) DEFAULT (0.0000) NOT NUll,");
                 strSql.Append("[memo2] [nvarchar](40) DEFAULT(NULL), ");
                 strSql.Append("[isAll] [bit] DEFAULT (0) not NULL, ");
-                strSql.Append("[selectNum] [int] DEFAULT (0) NOT NUll,");
+                strSql.Append("[selectNum] [int] DEFAULT (0) NOT NUll)");
                 return new SqlHelper(GetDBNameByCache(DBName)).ExecuteNonQuery(strSql.ToString()) != 0;
             }
             return true;
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
                     var str = strings[i].Remove(2, strings[i].Length - 2);
                     if (str == "16")
                     {
-                        strinfo = strinfo + string.Format(" OR dbo.ICEmployee.BegindRate=Convert(int,'{0}')", 1);
+                        strinfo = strinfo + string.Format("{0} dbo.ICEmployee.BegindRate=Convert(int,'{1}')", i == 0 ? "" : " OR", 1);
                     }
                     else if (i == 0)
                     {
@@ -159,8 +159,8 @@ namespace DBUtility.WEBEditionName
                         erpPromoEType.typeId from erpPromoEType  INNER JOIN [ICEmployee] ON 
                         [ICEmployee].[ItemID]=erpPromoEType.typeId where erpPromoEType.BillNumberId='{2}'",
                                              pagesize, page, EscapeSqlLiteral(billNid));
-            var sql1 = string.Format(@"select erpPromoEType.typeId from erpPromoEType  INNER JOIN [ICEmployee] ON 
-                        [ICEmployee].[ItemID]=erpPromoEType.typeId where erpPromoEType.BillNumberId='{0}' GROUP BY typeId", EscapeSqlLiteral(billNid));
+            var sql1 = string.Format(@"select count(*) from erpPromoEType  INNER JOIN [ICEmployee] ON 
+                        [ICEmployee].[ItemID]=erpPromoEType.typeId where erpPromoEType.BillNumberId='{0}'", EscapeSqlLiteral(billNid));
             count = Convert.ToInt32(new SqlHelper(GetDBNameByCache(DBName)).ExecuteScalar(sql1));
             return new SqlHelper(GetDBNameByCache(DBName)).GetTable(sql, CommandType.Text);
         }
