@@ -28,6 +28,10 @@ namespace DBUtility.WEBEditionName
             bool unCheck = DBValidate.IsCheckDateUnChecked(this, billnumberId, DBName); //发货单验收单
             bool unCheck1 = DBValidate.IsCheckDateUnCheckedOut(this, billnumberId, DBName); //收款付款单
             bool rCheck = DBValidate.IsReceiveUnChecked(this, billnumberId, DBName);
+            if (pdrwd || ycoftm || sales || innfoc || outnofc || unCheck || unCheck1 || rCheck)
+            {
+                return false;
+            }
             string chk = check;
             char[] splitChars = new char[1];
             splitChars[0] = '%';
@@ -158,11 +162,15 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateUserUpID(string Guid, string upid, string VirualName, string DbName)
         {
             string[] strArray ={
-                                  "exec Newp_Mobile",
+                                  "exec Newp_Mobile '",
                                   EscapeSqlValue(upid),
+                                  "','",
                                   Tools.NewDateStr,
+                                  "','",
                                   EscapeSqlValue(Guid),
-                                  EscapeSqlValue(VirualName)
+                                  "','",
+                                  EscapeSqlValue(VirualName),
+                                  "'"
                               };
             string sql = Tools.CombStr(strArray);
             int number = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql);
@@ -195,7 +203,7 @@ namespace DBUtility.WEBEditionName
         public bool CreatePromoPtype_List(string DBName)
         {
             StringBuilder str = new StringBuilder();
-            string sql = "Promo_PtypeList";
+            string sql = "IF OBJECT_ID('Promo_PtypeList') IS NOT NULL SELECT 1 ELSE SELECT 0";
             if (SQLHelper.Scale(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).ToString() == "1")
             {
                 return true;
