@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
 						text += string.Format("{0}='{1}',", "p_pp", AlarmSetReader.SqlEscape(text2));
 					}
 				}
-				string sql = string.Format("UPDATE tb_XK_promotion SET {0} WHERE billNumberId='{1}'", text, AlarmSetReader.SqlEscape(billNid));
+				string sql = string.Format("UPDATE tb_XK_promotion SET {0} WHERE billNumberId='{1}'", text.TrimEnd(','), AlarmSetReader.SqlEscape(billNid));
 				DataTable dataTable = DbHelperOleDb.Query(AlarmSetReader.GetConnectionStr(DBName), sql).Tables[0];
 				if (dataTable.Rows.Count > 0 && dataTable != null)
 				{
@@ -89,8 +89,8 @@ namespace DBUtility.WEBEditionName
 			{
 				return null;
 			}
-			string sql = string.Format("SELECT TOP {0} * FROM (SELECT  TOP {0} * FROM dbo.temp_tb_XK_promotion  WHERE BillNumberID='{1}' ORDER BY ID ) AS TT ORDER BY ID DESC", pagesize, page);
-			count = DataConvert.ToInt32(DbHelperOleDb.GetSingle(AlarmSetReader.GetConnectionStr(DBName), "SELECT COUNT(BillNumberID) FROM dbo.temp_tb_XK_promotion"));
+			string sql = string.Format("SELECT TOP {0} * FROM (SELECT  TOP {2} * FROM dbo.temp_tb_XK_promotion  WHERE BillNumberID='{1}' ORDER BY ID ) AS TT ORDER BY ID DESC", pagesize, AlarmSetReader.SqlEscape(billNid), page + pagesize);
+			count = DataConvert.ToInt32(DbHelperOleDb.GetSingle(AlarmSetReader.GetConnectionStr(DBName), string.Format("SELECT COUNT(BillNumberID) FROM dbo.temp_tb_XK_promotion WHERE BillNumberID='{0}'", AlarmSetReader.SqlEscape(billNid))));
 			return DbHelperOleDb.Query(AlarmSetReader.GetConnectionStr(DBName), sql).Tables[0];
 		}
 
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
 			{
 				text += string.Format(" and p_pEffectiveDate2<='{0}'", AlarmSetReader.SqlEscape(endDateCX));
 			}
-			string text2 = string.Format("SELECT TOP {1} * FROM (SELECT  TOP {1} * FROM temp_tb_XK_promotion where 1=1 {0} ORDER BY ID ) AS TT ORDER BY ID DESC", text, pageSize, page);
+			string text2 = string.Format("SELECT TOP {1} * FROM (SELECT  TOP {2} * FROM temp_tb_XK_promotion where 1=1 {0} ORDER BY ID ) AS TT ORDER BY ID DESC", text, pageSize, page + pageSize);
 			string sql = string.Format("select count(1) from temp_tb_XK_promotion where 1=1 {0}", text);
 			counts = DataConvert.ToInt32(DbHelperOleDb.GetSingle(AlarmSetReader.GetConnectionStr(DBName), sql));
 			return DbHelperOleDb.Query(AlarmSetReader.GetConnectionStr(DBName), text2).Tables[0];
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
 				AlarmSetReader.SqlEscape(billNid),
 				AlarmSetReader.SqlEscape(txtbfullname),
 				AlarmSetReader.SqlEscape(loginid),
-				DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+				DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
 				AlarmSetReader.SqlEscape(pmStartDate),
 				AlarmSetReader.SqlEscape(pmEndDate),
 				array.Length,
