@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
             string flagLiteral = long.Parse(aFlag, NumberStyles.Integer, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
             string dateLiteral = long.Parse(aQDate, NumberStyles.Integer, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
             // The placeholders are out of order: {2} takes the date and {1} takes the flag.
-            string query = string.Format(Tools.strsqlhead + "loginid = '{0}' and bigint checktime ={2} and flag ={1}" + Tools.strsqlend, EscapeSql(loginID), flagLiteral, dateLiteral);
+            string query = string.Format(Tools.strsqlhead + "loginid = '{0}' and checktime ={2} and flag ={1}" + Tools.strsqlend, EscapeSql(loginID), flagLiteral, dateLiteral);
             return Helper.Query(DBName, query).Tables[0];
         }
 
