@@ -38,9 +38,9 @@ namespace DBUtility.WEBEditionName
             }
             string strSql = @"insert Boms(parentId,moveTypeId,branchNo,typeName,ptypeid,ptypename,price,qty) 
             select @billNid,moveTypeId,branchNo,typeName,b.ptypeid,b.ptypename,price,qty from PromoBoms as a(nolock) left join PromoPtypes as b(nolock) on a.ptypeId=b.ptypeid 
-            where Parentid=(select top 1 promotionId from PromotionBills(nolock) where (@date>=beginDate and @date<=endDate)" + strwhere + "  and isnull(Deleted,0)=0 order by beginDate asc)";
+            where Parentid=(select top 1 promotionId from PromotionBills(nolock) where (@date>=beginDate and @date<=endDate)" + strwhere + (strwhere.StartsWith(" and (") ? ")" : "") + "  and isnull(Deleted,0)=0 order by beginDate asc)";
             DataTable dt = new DataTable();
-            dt = SqlHelper.ExecuteDataTable(strSql, SQLString.CreateSqlParameter("@date", DateTime.Now.ToString("yyyy-MM-dd")), SQLString.CreateSqlParameter("@branchno", UseDB(DBName).GetBranchno()));
+            dt = SqlHelper.ExecuteDataTable(strSql, SQLString.CreateSqlParameter("@date", DateTime.Now.ToString("yyyy-MM-dd")), SQLString.CreateSqlParameter("@branchno", UseDB(DBName).GetBranchno()), SQLString.CreateSqlParameter("@billNid", billNid));
             if (dt != null)
             {
                 if (dt.Rows.Count > 0)
@@ -50,7 +50,15 @@ namespace DBUtility.WEBEditionName
                         string sql = "insert Boms(parentId,moveTypeId,branchNo,typeName,ptypeid,ptypename,price,qty) values(@parentId,@moveTypeId,@branchNo,@typeName,@ptypeid,@ptypename,@price,@qty)";
                         object[] os = { billNid, tmpDr["moveTypeId"], UseDB(DBName).GetBranchno(), "退货促销", tmpDr["ptypeid"], tmpDr["ptypename"], DBNull.Value, DBNull.Value };
                         string strsql = string.Format(sql, os);
-                        int ret = SqlHelper.ExecuteSql(UseDB(DBName).ConnectionString(), strsql);
+                        int ret = ExecuteNonQuery(UseDB(DBName).ConnectionString(), strsql,
+                            new SqlParameter("@parentId", os[0] ?? DBNull.Value),
+                            new SqlParameter("@moveTypeId", os[1] ?? DBNull.Value),
+                            new SqlParameter("@branchNo", os[2] ?? DBNull.Value),
+                            new SqlParameter("@typeName", os[3] ?? DBNull.Value),
+                            new SqlParameter("@ptypeid", os[4] ?? DBNull.Value),
+                            new SqlParameter("@ptypename", os[5] ?? DBNull.Value),
+                            new SqlParameter("@price", os[6] ?? DBNull.Value),
+                            new SqlParameter("@qty", os[7] ?? DBNull.Value));
                     }
                 }
             }
@@ -70,7 +78,7 @@ namespace DBUtility.WEBEditionName
                 return true;
             }
             sbStr = sbStr.Append("if not exists(select * from PromoPtypes where ptypeid='0')");
-            sbStr = sbStr.Append("begin");
+            sbStr = sbStr.Append(" begin ");
             sbStr = sbStr.Append("insert PromoPtypes(ptypeid,ptypename,pqty,PqtyUnit,pqcode,pType,pUnit,pClass,ptmName,plever,StockQty,shortname,Refcode,noDiscount,ptypescore) ");
             sbStr = sbStr.Append("select '0','退货促销',0,'盒','0','不限','','0','','A','0','退货','小分盒','1','0'");
             sbStr = sbStr.Append("end");
@@ -149,7 +157,7 @@ namespace DBUtility.WEBEditionName
             isnull(pointqty,0) pointqty,isNull(ppoint,0) ppoint, 
             isnull(PBarcode3,'') PBarcode3,isnull(UnitQty3,0) UnitQty3,ispcs, isnull(PackagingQty,0) PackagingQty,piece,branchno,a.remark,
             isnull(ats.PriceLimit,0) as PriceLimit,isnull(ats.AllowLoss,0) as AllowLoss,pdt.ptname from (
-			select row_number() over(order by typeName asc)as #code,*  from Boms (nolock) where parentId=@billNid) as a
+			select row_number() over(order by typeName asc)as #code,*  from Boms (nolock) where parentId='{2}') as a
 			left join ptype (nolock) as b on a.ptypeid=b.ptypeid
 			left join promoptypes(nolock) as c on a.ptypeid=c.ptypeid
 			left join ptypedetail  as pdt on pdt.ptypeid=a.ptypeid
@@ -170,7 +178,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool SethttpPricQty(string price, string qty, string billNid, string DBName)
         {
-            string strSql = "update boms set qty=@price,price=@qty where parentId=@parentId";
+            string strSql = "update boms set qty=@qty,price=@price where parentId=@parentId";
             return ExecuteNonQuery(UseDB(DBName).ConnectionString(), strSql,
                 new SqlParameter("@price", (object)price ?? DBNull.Value),
                 new SqlParameter("@qty", (object)qty ?? DBNull.Value),
@@ -199,7 +207,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool BoolHttpBillBtype(string billnumberId, string DBName)
         {
-            string strSql = string.Format("select top 1.11111 *  from PromotionBills (nolock) where promotionid='{0}'", SqlText(billnumberId));
+            string strSql = string.Format("select count(*)  from PromotionBills (nolock) where promotionid='{0}'", SqlText(billnumberId));
             return Common.NumControlHelper.ConvertToInt(UseDB(DBName).GetSingle(strSql)) > 0;
         }
         /// <summary>
