@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
                 return false;
             }
             //单据上报_流水库
-            string goodsSql = "Select nid BillNid,BillNo,BillType,BillDate SendEntry from dk_stock where nid=@nid and title =@title and isnull(BillDate,'') like @begintime1 and isnull(BillType,0) like @btype";
+            string goodsSql = "Select nid BillNid,BillNo,BillType,BillDate SendEntry from dk_stock where nid='{0}' and title ='{1}' and isnull(BillDate,'') like '{2}' and isnull(BillType,0) like '{3}'";
             object[] checkags = new object[5];
             checkags[0] = EscapeSql(billNid);
             checkags[1] = bt;
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
             checkags[3] = EscapeSql(btypeid);
             string strSql = string.Format(goodsSql, checkags);
 
-            if (DBHelperSQL.ExecuteSql(DBConfig.GetConnection(DBName), strSql) > 0)
+            if (DBHelperSQL.Query(DBConfig.GetConnection(DBName), strSql).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
