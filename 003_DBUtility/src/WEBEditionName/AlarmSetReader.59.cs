@@ -46,11 +46,11 @@ namespace DBUtility.WEBEditionName
             }
 
             string[] _sql = new string[5];
-            _sql[0] = "select ids,ImgPath,imgname,pagenumber,DateTime_ ";
-            _sql[1] = _where;
-            _sql[2] = "' and DateTime_='";
-            _sql[3] = EscapeSql(Date);
-            _sql[4] = "' and PageType='";
+            _sql[0] = "select ids,ImgPath,imgname,pagenumber,DateTime_ from Belrator_Upimage where DateTime_='";
+            _sql[1] = EscapeSql(Date);
+            _sql[2] = "' and PageType='";
+            _sql[3] = EscapeSql(pagetype);
+            _sql[4] = "' " + _where;
             string queryString = string.Concat(_sql);
 
             DataTable _table = DBOperateHelper.Query(SQLHelperFactory.GetHelper(DbName), queryString).Tables[0];
@@ -76,6 +76,7 @@ namespace DBUtility.WEBEditionName
             sql_xx = new StringBuilder();
             //清除版面信息表里的数据
             sql_xx.Append("delete from WJXX_HBBMXX;");
+            sql_xx.Append("delete from WJXX_BMQF;");
             sql_xx.Append("delete from WJXX_JHRXX;");
             sql_xx.Append("delete from WJXX_JHGZLB;");
             sql_xx.Append("delete from WJXX_JHJSDGX;");
@@ -128,7 +129,7 @@ namespace DBUtility.WEBEditionName
                     sql_xx.Append(string.Concat(_values));
                 }
                 // All inserts go out as one batched statement, and only when the source query
-                // returned rows. With no rows, WJXX_BMQF keeps whatever it held before.
+                // returned rows. With no rows, WJXX_BMQF stays empty.
                 int txt = DBOperateHelper.ExecuteSql(SQLHelperFactory.GetHelper(DbName), sql_xx.ToString());
             }
 
