@@ -66,8 +66,8 @@ namespace DBUtility.WEBEditionName
         /// <returns>是否添加成功</returns>
         public override bool AddLimitGroup(string limitCode, string limitName, string comment, string DBName)
         {
-            string sql = @"INSERT INTO WLT_LIMITGROUP(LimitCode,LimitName,Comments,CreateDateTime) values('{0}','{1}','{2}',{3})";
-            object[] objArry = new object[] { EscapeSql(limitCode), EscapeSql(limitName), EscapeSql(comment), DateTime.Now };
+            string sql = @"INSERT INTO WLT_LIMITGROUP(LimitCode,LimitName,Comments,CreateDateTime) values('{0}','{1}','{2}','{3}')";
+            object[] objArry = new object[] { EscapeSql(limitCode), EscapeSql(limitName), EscapeSql(comment), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") };
             string SQL = string.Format(sql, objArry);
             bool result = SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringbmp(DBName), SQL) > 0;
             if(!result)
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
                 return result; 
             }
             SQL = string.Format(@"select count(*) from WLT_LIMITGROUP where LimitCode = '{0}'", EscapeSql(limitCode));
-            return SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringbmp(DBName), SQL) > 0;
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringbmp(DBName), SQL)) > 0;
         }
         /// <summary>
         /// 获得权限组是否存在
