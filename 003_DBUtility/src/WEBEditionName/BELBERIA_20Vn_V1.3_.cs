@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
         public override int DeleteBtypeLode(string num, string DBName)
         {
             StringBuilder strSql1 = new StringBuilder();
-            strSql1.Append("delete from Btypelode where num='" + EscapeSqlLiteral(num) + "' or num in(select num from Btypelode where parentnum='" + EscapeSqlLiteral(num) + "'");
+            strSql1.Append("delete from Btypelode where num='" + EscapeSqlLiteral(num) + "' or num in(select num from Btypelode where parentnum='" + EscapeSqlLiteral(num) + "')");
             return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), strSql1.ToString());
         }
         //更新客户
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
         //获得业务员列表
         public override DataTable GetBelratorUserRight(int page, int pagesize, ref int count, string loginid, string DBName)
         {
-            string sqlFen = "SELECT * from belratoruser where id='" + EscapeSqlLiteral(loginid) + "'";
+            string sqlFen = "SELECT count(*) num from belratoruser where id='" + EscapeSqlLiteral(loginid) + "'";
             count = Convert.ToInt32(Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), sqlFen));
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select top " + pagesize + "* from ( SELECT id,name,headship,telephone,mobibephone,fax,eMail,address,zipCode,max(sort) over()maxsort,ROW_NUMBER() OVER( ORDER BY sort) as row FROM belratoruser ");
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                                         )
                                     ))
                                     or '{EscapeSqlLiteral(loginid)}' = 'ADMIN'
-                                )) AND Iswork = 1)) all_data WHERE row between 1 and "+page+"");
+                                )) AND Iswork = 1) all_data WHERE row between 1 and "+page+"");
             return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), strSql.ToString()).Tables[0];
         }
         /// <summary>
