@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
                         string recordDefine = ScopedHolder101.Format(ref checkInTime, StringTable.GetString(179537));
                         char[] anArray = CharArrayFactory.CreateArray(IntConstants.GetIndex(106512));
                         anArray[IntConstants.GetIndex(106516)] = (char)IntConstants.GetIndex(106520);
-                        if (InstanceHolder50.ParseInt(Holder0532.Split(recordDefine, anArray)[IntConstants.GetIndex(106524)]) < InstanceHolder50.ParseInt(SingletonHolder100.ToText(ref m)))
+                        if ((num > checkInTime.Year || (num == checkInTime.Year && num2 >= checkInTime.Month)) && InstanceHolder50.ParseInt(Holder0532.Split(recordDefine, anArray)[IntConstants.GetIndex(106524)]) < InstanceHolder50.ParseInt(SingletonHolder100.ToText(ref m)))
                         {
                             SetCellText(dataTable2, l, residValue, "");
                         }
