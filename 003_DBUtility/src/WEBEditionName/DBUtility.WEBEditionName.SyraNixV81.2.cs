@@ -13,9 +13,9 @@ namespace DBUtility.WEBEditionName
             cmdText.AppendFormat(
                 @"delete from UserAreas where loginid='{0}';delete from UserBrand where loginid='{1}';delete from UserCustomers where loginid='{2}';insert into UserAreas (loginid,areaid,createtime) select '{3}',areaid,'{4}' from UserAreas where loginid='{5}';insert into UserBrand (loginid,brandid,createtime) select '{6}',brandid,'{7}' from UserBrand where loginid='{8}';insert into UserCustomers (loginid,customerid,createtime) select '{9}',customerid,'{10}' from UserCustomers where loginid='{11}'",
                 EscapeSql(loginid), EscapeSql(loginid), EscapeSql(loginid), EscapeSql(loginid),
-                DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), EscapeSql(fromid), EscapeSql(loginid),
-                DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), EscapeSql(fromid), EscapeSql(loginid),
-                DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), EscapeSql(fromid));
+                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), EscapeSql(fromid), EscapeSql(loginid),
+                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), EscapeSql(fromid), EscapeSql(loginid),
+                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), EscapeSql(fromid));
             return CollectionDB.ExecuteNonQuery(DBHelperSQLite.ReplaceSpecialChar(DBName), cmdText.ToString());
         }
 
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
                     @" and (CONVERT(varchar(10),BeginDate,120) = '{0}' or CONVERT(varchar(10),EndDate,120) = '{1}')",
                     EscapeSql(begindate), EscapeSql(enddate));
             }
-            else if (!string.IsNullOrEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 where.AppendFormat(@" and (Notices.Title like '%{0}%')", EscapeSql(title));
             }
@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
             var cmdText = new StringBuilder();
             cmdText.AppendFormat(
                 @"select * from (select row_number() over(order by Notices.CreateTime desc) as rown,
-                          NoticeID,Title,BeginDate,EndDate,IsTop,Notices.CreateTime,Contents,NoticeImages.FileContent from Notices 
+                          Notices.NoticeID,Title,BeginDate,EndDate,IsTop,Notices.CreateTime,Contents,NoticeImages.FileContent from Notices 
                         left join NoticeImages on Notices.NoticeID = NoticeImages.NoticeID
                         Where NoticeTypeID = 'MobileDealerMsg' {2} )as temp where rown between({1}-1)*{0}+1 and {1}*{0}",
                 pagesize, page, where);
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                 @"insert into Notices (NoticeID,LoginID,CreateTime,BeginDate,EndDate,Title,Contents,FileContent,UpdateTime) values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}')",
                 EscapeSql(noticeid), EscapeSql(loginid), EscapeSql(createtime), EscapeSql(begindate),
                 EscapeSql(enddate), EscapeSql(title), EscapeSql(content), EscapeSql(imageBytes),
-                DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             return CollectionDB.ExecuteNonQuery(DBHelperSQLite.ReplaceSpecialChar(DBName), cmdText.ToString());
         }
     }
