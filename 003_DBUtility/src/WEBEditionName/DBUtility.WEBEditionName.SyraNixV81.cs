@@ -177,10 +177,10 @@ namespace DBUtility.WEBEditionName
                         string today = ScopedHolder101.Format(ref now, ResourceStrings.GetString(179537));
                         char[] todaySeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(64200));
                         todaySeparators[IntConstants.GetIndex(64204)] = (char)IntConstants.GetIndex(64208);
-                        // Only the day-of-month part of today is compared with the loop day. A day
-                        // later than today is blanked and not counted. Month and year play no part
-                        // in this test.
-                        if (InstanceHolder50.ParseInt(StringSplitter.Split(today, todaySeparators)[IntConstants.GetIndex(64212)]) < InstanceHolder50.ParseInt(SingletonHolder100.IntToString(ref dayIndex)))
+                        // Only in the current month (or a later one) is the day-of-month part of
+                        // today compared with the loop day. A day later than today is blanked and
+                        // not counted.
+                        if ((year > now.Year || (year == now.Year && dmonth >= now.Month)) && InstanceHolder50.ParseInt(StringSplitter.Split(today, todaySeparators)[IntConstants.GetIndex(64212)]) < InstanceHolder50.ParseInt(SingletonHolder100.IntToString(ref dayIndex)))
                         {
                             RowValueSetter.SetValue(row, dayColumn, "");
                         }
