@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
             string sql = "";
             string sql4first = "";
             sql += "ptypeid";
-            sql4first += ptypeid;
+            sql4first += "'" + SqlText(ptypeid) + "'";
             for (int i = 0; i < temTypeBStr.Length; i++)
             {
                 string num = temTypeBStr[i];
@@ -29,13 +29,13 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (i == 0)
                 {
-                    sql += string.Format(",(case {0} when null then 0 else 1 end) as {0}", tag);
-                    sql4first += string.Format(",(case {0} when null then 0 else 1 end) as {0}", tag);
+                    sql += string.Format(",(case {0} when null then 0 else 1 end) as {0}", QuoteName(tag));
+                    sql4first += string.Format(",(case {0} when null then 0 else 1 end) as {0}", QuoteName(tag));
                 }
                 else
                 {
-                    sql += string.Format(",(case {0} when null then 0 else {0} end) as {0}", tag);
-                    sql4first += string.Format(",(case {0} when null then 0 else {0} end) as {0}", tag);
+                    sql += string.Format(",(case {0} when null then 0 else {0} end) as {0}", QuoteName(tag));
+                    sql4first += string.Format(",(case {0} when null then 0 else {0} end) as {0}", QuoteName(tag));
                 }
             }
             sql4first += string.Format(",(case isEnable when null then 0 else 1 end) as isEnable from {0}", QuoteName(ptypeid + "_GROUP"));
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             LoginID = SqlText(LoginID);
             strSql.Append("select count(1) as cnt from login where LoginID='" + LoginID + "' and powercontrol=1 ");
-            return DbHelperSQLP.Query(DBName, strSql.ToString()).Tables[0].Rows.Count;
+            return Convert.ToInt32(DbHelperSQLP.Query(DBName, strSql.ToString()).Tables[0].Rows[0]["cnt"]);
         }
 
         /// <summary>
