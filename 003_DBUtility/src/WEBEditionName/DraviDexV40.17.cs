@@ -111,11 +111,11 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetNewAutoCheckInPersonList(int page, int pagesize, ref int count, string where, string DBName)
         {
             #region
-            string cwhere = string.Format(" and {0} ", where);
+            string cwhere = string.Format("select count(*) from PB_HRScheduling A INNER JOIN  FY1001 B ON A.typeid=B.FCCOD1 AND A.typee=B.FOCOD1 inner join FY1215 C ON A.typee= C.FXIN3001 {0}", where);
             count = Convert.ToInt32(DbHelperSQL.CreateDbHelperSQL(GetConnNEWQP(DBName)).GetSingle(cwhere));
 
             StringBuilder SelectSql = new StringBuilder();
-            SelectSql.Append(string.Format("(SELECT ROW_NUMBER() OVER ( ORDER BY aaaaaaa.FZEMIN DESC) AS NUM, * FROM  ( select A.[FMIN3001] ,B.FSCBM0,C.FUY269e4251ba534 from PB_HRScheduling A INNER JOIN  FY1001 B ON A.typeid=B.FCCOD1 AND A.typee=B.FOCOD1 inner join FY1215 C ON A.typee= C.FXIN3001 {0}) aaaaaaa ) bbbbbbbb where NUM BETWEEN {1} AND {2}", where, page + 1, page + pagesize));
+            SelectSql.Append(string.Format("SELECT * FROM (SELECT ROW_NUMBER() OVER ( ORDER BY aaaaaaa.FMIN3001 DESC) AS NUM, * FROM  ( select A.[FMIN3001] ,B.FSCBM0,C.FUY269e4251ba534 from PB_HRScheduling A INNER JOIN  FY1001 B ON A.typeid=B.FCCOD1 AND A.typee=B.FOCOD1 inner join FY1215 C ON A.typee= C.FXIN3001 {0}) aaaaaaa ) bbbbbbbb where NUM BETWEEN {1} AND {2}", where, page + 1, page + pagesize));
 
             return DbHelperSQL.CreateDbHelperSQL(GetConnNEWQP(DBName)).Query(SelectSql.ToString()).Tables[0];
             #endregion
