@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
             sb.Append(@" Select top 5000 id,Ascii_NO,Btype_name,Session_Id,Apply_title,Login,Person,Tel,
             Fax,Phone,MailAdd,Applydate,Departname,Isnull(Check_content,'') as IsFlation,Isnull((Select top 1 yparentid from Web_Parameterset where ytypename='Flation' and yid=Check_content),'') as FlationMsg,Ordnumbe,
             allday,addressinfo,Company,Info,Send_time,Upload_state from Btype_modify where '1'='1' " + wheres + @" and 
-            not exists(Select 1 from Btype_modifyImg where id=ZCustomer.id) ");
+            not exists(Select 1 from Btype_modifyImg where id=Btype_modify.id) ");
             // This second SELECT adds a second result set, but only table 0 is returned by ds2dt.
             sb.Append(" Select id,Ascii_NO,[Title],[Company_Title],[Code],[Btype_id],[Modify_id] from BtypeModify_Title ");
             string strTxt = sb.ToString();
