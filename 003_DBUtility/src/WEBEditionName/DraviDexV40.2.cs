@@ -181,7 +181,8 @@ namespace DBUtility.WEBEditionName
             // No WHERE clause: this applies to every row that is left after the delete.
             sqlsb.Append("update yinxiangb set img_2=@img_2 ");
             return SqlHelper.ExecuteNonQuery(SqlHelper.GetConnection(DBName), CommandType.Text,
-            sqlsb.ToString());
+            sqlsb.ToString(),
+            new SqlParameter("@img_2", imageBytes));
         }
 
         public override int UpdateImage3(byte[] imageBytes, string DBName)
@@ -199,7 +200,8 @@ namespace DBUtility.WEBEditionName
             StringBuilder sqlsb = new StringBuilder();
             sqlsb.Append("update yinxiangb set img_3=@img_3 ");
             return SqlHelper.ExecuteNonQuery(SqlHelper.GetConnection(DBName), CommandType.Text,
-            sqlsb.ToString());
+            sqlsb.ToString(),
+            new SqlParameter("@img_3", imageBytes));
         }
 
         /// <summary>
