@@ -92,16 +92,16 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetBelratorUserRight(int page, int pagesize, ref int count, string loginid, string DBName)
         {
-            string strsqlcount = "select loginid ID,name 名称,(case when anum=num IS NULL THEN 0 ELSE 1 end) 是否 from baseset full join (select alltype.num as anum,lode.parantnum from T_BaseTypeLode lode inner join (select T_BaseAccURightType.AccURightTypeID num from T_BaseAccURightType inner join T_BaseAccountList on T_BaseAccURightType.AccountID=T_BaseAccountList.Num where T_BaseAccURightType.LoginId = '" + SqlText(loginid) + "') alltype on alltype.num=lode.num) allright on baseset.num=allright.parantnum where parantnum <>'" + SqlText(loginid) + "'";
+            string strsqlcount = "select loginid ID,name 名称,(case when anum IS NULL THEN 0 ELSE 1 end) 是否 from baseset full join (select alltype.num as anum,lode.parantnum from T_BaseTypeLode lode inner join (select T_BaseAccURightType.AccURightTypeID num from T_BaseAccURightType inner join T_BaseAccountList on T_BaseAccURightType.AccountID=T_BaseAccountList.Num where T_BaseAccURightType.LoginId = '" + SqlText(loginid) + "') alltype on alltype.num=lode.num) allright on baseset.num=allright.parantnum where parantnum <>'" + SqlText(loginid) + "'";
             count = DbHelperSQL.Query(DbHelperSQL.GetSqlTopV40(DBName), strsqlcount).Tables[0].Rows.Count;
             StringBuilder strSQL = new StringBuilder();
             strSQL.Append("select top " + pagesize + " * from (");
             strSQL.Append("select ROW_NUMBER() over(order by p) q, * from (");
             strSQL.Append("select * from (");
-            strSQL.Append("select row_number() over(order by loginid) as p,loginid ID,name 名称,(case when anum=num IS NULL THEN 0 ELSE 1 end) 是否 from baseset full join (select alltype.num as anum,lode.parantnum from T_BaseTypeLode lode inner join (select T_BaseAccURightType.AccURightTypeID num from T_BaseAccURightType inner join T_BaseAccountList on T_BaseAccURightType.AccountID=T_BaseAccountList.Num where T_BaseAccURightType.LoginId = '" + SqlText(loginid) + "') alltype on alltype.num=lode.num) allright on baseset.num=allright.parantnum where parantnum <>'" + SqlText(loginid) + "'");
+            strSQL.Append("select row_number() over(order by loginid) as p,loginid ID,name 名称,(case when anum IS NULL THEN 0 ELSE 1 end) 是否 from baseset full join (select alltype.num as anum,lode.parantnum from T_BaseTypeLode lode inner join (select T_BaseAccURightType.AccURightTypeID num from T_BaseAccURightType inner join T_BaseAccountList on T_BaseAccURightType.AccountID=T_BaseAccountList.Num where T_BaseAccURightType.LoginId = '" + SqlText(loginid) + "') alltype on alltype.num=lode.num) allright on baseset.num=allright.parantnum where parantnum <>'" + SqlText(loginid) + "'");
             strSQL.Append(") p_1 ");
             strSQL.Append(") p_2 ) p_3 where p_3.q>" + page + " and p_3.ID in (select ID from (");
-            strSQL.Append("select row_number() over(order by loginid) as p,loginid ID,name 名称,(case when anum=num IS NULL THEN 0 ELSE 1 end) 是否 from baseset full join (select alltype.num as anum,lode.parantnum from T_BaseTypeLode lode inner join (select T_BaseAccURightType.AccURightTypeID num from T_BaseAccURightType inner join T_BaseAccountList on T_BaseAccURightType.AccountID=T_BaseAccountList.Num where T_BaseAccURightType.LoginId = '" + SqlText(loginid) + "') alltype on alltype.num=lode.num) allright on baseset.num=allright.parantnum where parantnum <>'" + SqlText(loginid) + "'");
+            strSQL.Append("select row_number() over(order by loginid) as p,loginid ID,name 名称,(case when anum IS NULL THEN 0 ELSE 1 end) 是否 from baseset full join (select alltype.num as anum,lode.parantnum from T_BaseTypeLode lode inner join (select T_BaseAccURightType.AccURightTypeID num from T_BaseAccURightType inner join T_BaseAccountList on T_BaseAccURightType.AccountID=T_BaseAccountList.Num where T_BaseAccURightType.LoginId = '" + SqlText(loginid) + "') alltype on alltype.num=lode.num) allright on baseset.num=allright.parantnum where parantnum <>'" + SqlText(loginid) + "'");
             strSQL.Append(") p_1 ");
             strSQL.Append(")");
             strSQL.Append(" order by q");
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
             strSQL.Append("select ROW_NUMBER() over(order by q) p,* from (");
             strSQL.Append("select ROW_NUMBER() over(order by num) q,num 编码,LodeUserCode 检查员,LodeName 检查项目,lodecomment 备注,etypename 检测项目分类,etypeid,ParantNum,cntvalue,Aprice from T_BaseTypeLode" + strWhere);
             strSQL.Append(") p_1 ");
-            strSQL.Append(") p_2 where p_2.p>" + (page + 1) + " and p_2.p <" + (page + pagesize) + "");
+            strSQL.Append(") p_2 where p_2.p>" + page + " and p_2.p <=" + (page + pagesize) + "");
             return DbHelperSQL.Query(DbHelperSQL.GetSqlTopV40(DBName), strSQL.ToString()).Tables[0];
         }
 
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
             strSQL.Append("select ROW_NUMBER() over(order by q) p,* from (");
             strSQL.Append("select ROW_NUMBER() over(order by num) q,number 单位编码,lodeusercode 用户编码,Lodename 单位名称,Lodecomment 备注,CombinNo,AverageFee,lodeallusercode,CountNum from T_BaseTypeCustomerLode" + strWhere);
             strSQL.Append(") p_1 ");
-            strSQL.Append(") p_2 where p_2.p>" + (page + 1) + " and p_2.p <" + (page + pagesize) + "");
+            strSQL.Append(") p_2 where p_2.p>" + page + " and p_2.p <=" + (page + pagesize) + "");
             return DbHelperSQL.Query(DbHelperSQL.GetSqlTopV40(DBName), strSQL.ToString()).Tables[0];
         }
     }
