@@ -15,17 +15,17 @@ namespace DBUtility.WEBEditionName
             string Sql1 = string.Empty;
             if (!string.IsNullOrEmpty(userid))
             {
-                Sql += StringTable.GetString(117140) + userid + StringTable.GetString(3626);
+                Sql += StringTable.GetString(117140) + SqlText(userid) + StringTable.GetString(3626);
             }
             if (!string.IsNullOrEmpty(begindate))
             {
-                Sql += StringTable.GetString(117177) + begindate + StringTable.GetString(3626);
-                Sql1 += StringTable.GetString(117214) + begindate + StringTable.GetString(3626);
+                Sql += StringTable.GetString(117177) + SqlText(begindate) + StringTable.GetString(3626);
+                Sql1 += StringTable.GetString(117214) + SqlText(begindate) + StringTable.GetString(3626);
             }
             if (!string.IsNullOrEmpty(enddate))
             {
-                Sql += StringTable.GetString(117289) + enddate + StringTable.GetString(3626);
-                Sql1 += StringTable.GetString(117326) + enddate + StringTable.GetString(3626);
+                Sql += StringTable.GetString(117289) + SqlText(enddate) + StringTable.GetString(3626);
+                Sql1 += StringTable.GetString(117326) + SqlText(enddate) + StringTable.GetString(3626);
             }
             string Temp = string.Format(StringTable.GetString(575587), Sql, Sql1);
             count = ConnectionFactory.Build(Holder135.Resolve(DBName), Temp).Tables[IntConstants.GetIndex(120484)].Rows.Count;
@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
             if (state == StringTable.GetString(39499))
             {
                 StringBuilder whereStr = new StringBuilder();
-                whereStr.Append(string.Format(StringTable.GetString(583553), billid));
+                whereStr.Append(string.Format(StringTable.GetString(583553), SqlText(billid)));
                 StringBuilder sql = new StringBuilder();
                 StringBuilder checkSql = new StringBuilder();
                 checkSql.Append(StringTable.GetString(128867));
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 StringBuilder whereStr = new StringBuilder();
-                whereStr.Append(string.Format(StringTable.GetString(1158347), billid, billdate, enddate));
+                whereStr.Append(string.Format(StringTable.GetString(1158347), SqlText(billid), SqlText(billdate), SqlText(enddate)));
                 StringBuilder sql = new StringBuilder();
                 StringBuilder checkSql = new StringBuilder();
                 checkSql.Append(StringTable.GetString(128867));
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
         public override int SaveCallPlanning(string billid, string strdate, string enddate, string etypeid, string LoginId, string DBName)
         {
             string ids = string.Empty;
-            string esql = string.Format(StringTable.GetString(135745), etypeid, StringTable.GetString(135848));
+            string esql = string.Format(StringTable.GetString(135745), SqlText(etypeid), StringTable.GetString(135848));
             DataTable dt1 = ConnectionFactory.Build(Holder135.Resolve(DBName), esql).Tables[IntConstants.GetIndex(120548)];
             if (dt1.Rows.Count > IntConstants.GetIndex(120552))
             {
@@ -133,10 +133,10 @@ namespace DBUtility.WEBEditionName
             DateTime setdt = DateTime.Parse(strdate);
             TimeSpan ts = DateTime.Parse(enddate) - setdt;
             int align = ts.Days + IntConstants.GetIndex(120560);
-            string sql_ApSave = StringTable.GetString(135902) + etypeid + StringTable.GetString(107408) + ids
-                + StringTable.GetString(107435) + strdate + StringTable.GetString(107460) + enddate
-                + StringTable.GetString(135991) + align + StringTable.GetString(96868) + LoginId
-                + StringTable.GetString(136008) + billid + StringTable.GetString(75);
+            string sql_ApSave = StringTable.GetString(135902) + SqlText(etypeid) + StringTable.GetString(107408) + SqlText(ids)
+                + StringTable.GetString(107435) + SqlText(strdate) + StringTable.GetString(107460) + SqlText(enddate)
+                + StringTable.GetString(135991) + align + StringTable.GetString(96868) + SqlText(LoginId)
+                + StringTable.GetString(136008) + SqlText(billid) + StringTable.GetString(75);
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql_ApSave);
         }
         #endregion
