@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             string employeeE = "";//业务员
             if (String.Equals(type,"3"))//客户类型为3 查询客户业务员
             {
-                employeeE = "and c.employeeID=e.pPTypeID ";
+                employeeE = "and c.employeeID=c.pPTypeID ";
             }
             string strtxt = string.Format(" set dateformat ymd select count(*) from T_Employee where ptypeid in(select ptypeid from  "
                 + " (select pptypeid from t_clientemployee as c  where 1=1 {0}"
