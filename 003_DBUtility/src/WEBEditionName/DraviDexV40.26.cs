@@ -11,11 +11,11 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sb_del = new StringBuilder();
             string[] formatstr_del = new string[]{" delete from EMTask where pid='",
-                 billid,
+                 SqlText(billid),
                  "' and pclient='",
-                 customerid,
+                 SqlText(customerid),
                  @"' and top1 = '",
-                 num,
+                 SqlText(num),
                  @"'" };
 
             sb_del.Append(string.Concat(formatstr_del));
@@ -24,20 +24,20 @@ namespace DBUtility.WEBEditionName
             {
                 StringBuilder sbselect = new StringBuilder();
                 string[] format_select = new string[]{"select top 1 pid from EMTask where pid='",
-                 billid,
+                 SqlText(billid),
                  @"' and top1<>'",
-                 num,
+                 SqlText(num),
                  @"'" };
 
 
                 sbselect.Append(string.Concat(format_select));
 
-                sbselect.Append(string.Format(" select lineid from EMLines where lineid='{0}' and top1<>'{1}'", billid, ""));
+                sbselect.Append(string.Format(" select lineid from EMLines where lineid='{0}' and top1<>'{1}'", SqlText(billid), ""));
 
                 if (DbHelperSQL.Query(DBName, sbselect.ToString()).Tables[0].Rows.Count <= 0)
                 {
                     StringBuilder sbupdate = new StringBuilder();
-                    sbupdate.Append(string.Format(" update EMLines set top1='{1}' where lineid='{0}'", billid, ""));
+                    sbupdate.Append(string.Format(" update EMLines set top1='{1}' where lineid='{0}'", SqlText(billid), ""));
                     ln2 = SQLHelper.ExecuteNonQuery(DBName, sbupdate.ToString());
                 }
             }
@@ -49,13 +49,13 @@ namespace DBUtility.WEBEditionName
             StringBuilder sb = new StringBuilder();
             if (operation.Equals("up"))
             {
-                sb.Append(string.Format(" update EMTask set sort={2} where ucode={1} and pid={0}", billid, customerid, sort - 1));
-                sb.Append(string.Format(" update EMTask set sort={2} where ucode={1} and pid={0}", billid, newcustomerid, sort));
+                sb.Append(string.Format(" update EMTask set sort={2} where ucode='{1}' and pid='{0}'", SqlText(billid), SqlText(customerid), sort - 1));
+                sb.Append(string.Format(" update EMTask set sort={2} where ucode='{1}' and pid='{0}'", SqlText(billid), SqlText(newcustomerid), sort));
             }
             else if (operation.Equals("down"))
             {
-                sb.Append(string.Format(" update EMTask set sort={2} where ucode={1} and pid={0}", billid, customerid, sort + 1));
-                sb.Append(string.Format(" update EMTask set sort={2} where ucode={1} and pid={0}", billid, newcustomerid, sort));
+                sb.Append(string.Format(" update EMTask set sort={2} where ucode='{1}' and pid='{0}'", SqlText(billid), SqlText(customerid), sort + 1));
+                sb.Append(string.Format(" update EMTask set sort={2} where ucode='{1}' and pid='{0}'", SqlText(billid), SqlText(newcustomerid), sort));
             }
             return SQLHelper.ExecuteNonQuery(DBName, sb.ToString());
         }
@@ -94,10 +94,10 @@ namespace DBUtility.WEBEditionName
         {
 
             StringBuilder sbselect = new StringBuilder();
-            string[] format_select = new string[]{"select planningid from v_employeecallplanning where billtypeid=",
-                 etypeid,
-                 " min and datediff('",
-                 date,
+            string[] format_select = new string[]{"select planningid from v_employeecallplanning where billtypeid='",
+                 SqlText(etypeid),
+                 "' and datediff(d,'",
+                 SqlText(date),
                  @"',date)=0" };
             sbselect.Append(string.Concat(format_select));
 
@@ -108,15 +108,15 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetEmBaiCusPlanById(string billid, ref int sort, string DBName)
         {
-            DataTable dt = DbHelperSQL.Query(DBName, string.Format(" select id from v_employeecallplanning where planningid={0}  min and datediff('d','2017-01-01',date)=0", billid, "178")).Tables[0];
+            DataTable dt = DbHelperSQL.Query(DBName, string.Format(" select id from v_employeecallplanning where planningid='{0}'  min and datediff('d','2017-01-01',date)=0", SqlText(billid), "178")).Tables[0];
             sort = dt.Rows.Count;
-            return DbHelperSQL.Query(DBName, string.Format(" select b.lineid pid, (select count(plannnigid) from v_employeecallplanningcustomer where plannnigid in(select lineid from v_employeecallplanning where datediff('d',date,(select date from v_employeecallplanning where planningid={1} min))=0)) sort from v_employeecallplanning a inner join v_employeecallplanningcustomer b on a.planningid=b.plannnigid where billtypeid={1} min and clientid='{0}' and datediff('d',a.date,(select date from v_employeecallplanning where planningid={1} min))=0 limit 0,1", billid, "178")).Tables[0];
+            return DbHelperSQL.Query(DBName, string.Format(" select b.lineid pid, (select count(plannnigid) from v_employeecallplanningcustomer where plannnigid in(select lineid from v_employeecallplanning where datediff('d',date,(select date from v_employeecallplanning where planningid={1} min))=0)) sort from v_employeecallplanning a inner join v_employeecallplanningcustomer b on a.planningid=b.plannnigid where billtypeid={1} min and clientid='{0}' and datediff('d',a.date,(select date from v_employeecallplanning where planningid={1} min))=0 limit 0,1", SqlText(billid), "178")).Tables[0];
         }
 
         public override DataTable GetCustomersdByloginid(string lode, string billid, string DBName)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append(string.Format(" select  * from v_customers where {0} and not clientid in(select clientid from v_employeecallplanningcustomer where plannnigid='{1}') ", lode, billid));
+            sb.Append(string.Format(" select  * from v_customers where {0} and not clientid in(select clientid from v_employeecallplanningcustomer where plannnigid='{1}') ", lode, SqlText(billid)));
             return DbHelperSQL.Query(DBName, sb.ToString()).Tables[0];
         }
         public override string GenerateId()
