@@ -13,11 +13,11 @@ namespace DBUtility.WEBEditionName
             string str = string.Empty;
             if (!string.IsNullOrEmpty(customerid))
             {
-                str = str + " AND " + "(SELECT TOP(1) 1  FROM T_Order WITH(NOLOCK) WHERE CallPlanningID=T_CallPlanning.BillID AND CustomerID='" + EscapeSql(customerid) + "' ) ";
+                str = str + " AND " + "EXISTS(SELECT TOP(1) 1  FROM T_Order WITH(NOLOCK) WHERE CallPlanningID=T_CallPlanning.BillID AND CustomerID='" + EscapeSql(customerid) + "' ) ";
             }
             if (!string.IsNullOrEmpty(etypeid))
             {
-                str = str + " AND " + "(SELECT TOP(1) 1 FROM T_CallPlanningDetail WITH(NOLOCK) WHERE CallPlanningID=T_CallPlanning.BillID AND EntertainmentTypeiD='" + EscapeSql(etypeid) + "') ";
+                str = str + " AND " + "EXISTS(SELECT TOP(1) 1 FROM T_CallPlanningDetail WITH(NOLOCK) WHERE CallPlanningID=T_CallPlanning.BillID AND EntertainmentTypeiD='" + EscapeSql(etypeid) + "') ";
             }
             if (!string.IsNullOrEmpty(begindate))
             {
@@ -89,6 +89,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetSelectCustomersToSimple(string customerid, string billid, string DBName)
         {
             string[] strArray = new string[customerid.Length];
+            string names = string.Empty;
             string str = string.Empty;
             if (!string.IsNullOrEmpty(customerid))
             {
@@ -107,7 +108,7 @@ namespace DBUtility.WEBEditionName
                 string[] strArray3 = strArray[num].Split(new char[] { ',' });
                 if (strArray3[1] == "男")
                 {
-                    str = str + " OR CustomerName='" + EscapeSql(strArray3[0]) + "'";
+                    names = names + "CustomerName='" + EscapeSql(strArray3[0]) + "' OR ";
                 }
                 else if (strArray3[2] == "已对账")
                 {
@@ -115,11 +116,14 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    str = str + " OR CustomerName='" + EscapeSql(strArray3[0]) + "'";
+                    names = names + "CustomerName='" + EscapeSql(strArray3[0]) + "' OR ";
                 }
                 num += 1;
             }
-            str = str.Remove(str.Length - 3, 3);
+            if (names.Length > 0)
+            {
+                str = str + " AND (" + names.Remove(names.Length - 4, 4) + ")";
+            }
             StringBuilder builder2 = builder;
             StringBuilder builder3 = builder2.Append("SELECT CustomerID,CustomerName,isReceiveOnly=CASE WHEN isReceiveOnly=1 THEN'已对账'ELSE'未对账'END FROM T_Customer WITH(NOLOCK) WHERE Deleted=0 AND Enabled=1 AND Active=1 AND LastLodeDate IS NULL AND VisitFrequency>0" + str + " AND CustomerID NOT IN(SELECT CustomerID FROM T_CallPlanningDetail WITH(NOLOCK) WHERE CallPlanningID='" + EscapeSql(billid) + "'  AND Deleted=0) ORDER BY CustomerName");
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), builder.ToString())), IntConstants.GetIndex(121232));
