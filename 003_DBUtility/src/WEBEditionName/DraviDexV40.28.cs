@@ -49,8 +49,8 @@ namespace DBUtility.WEBEditionName
                 }
                 index += 2;
             }
-            oldCustCode = oldCustCode.Remove(oldCustCode.Length - 1, 1);
-            builderCustomer.Append("SELECT AccountId as Id" + oldCustCode + " as Value,'user' as Type from Accounts");
+            oldCustCode = oldCustCode.TrimStart(',');
+            builderCustomer.Append("SELECT AccountId as Id," + oldCustCode + " as Value,'user' as Type from Accounts");
             return this.ExeSqlDataTable(this.SqlDB(DBName), builderCustomer.ToString());
         }
 
