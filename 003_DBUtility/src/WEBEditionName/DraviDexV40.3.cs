@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
                 sbuf.Append("(select Pid from sysPhotos where Typeid='" + QuoteSqlValue(ptypeid) + "' and IsWallShow=1 and Pid in (select top " + NumericSqlValue(numcount) + " Pid from sysPhotos order by Prices,Pid desc))");
             }
             StringBuilder sbuf2 = new StringBuilder();//拼接容器
-            sbuf2.Append("select Pid,Title,PhotoPath from sysPhotos where Pid not in" + sbuf + " and  IsWallShow=1 order by Pid desc");
+            sbuf2.Append("select Pid,Title,PhotoPath from sysPhotos where " + (sbuf.Length > 0 ? "Pid not in" + sbuf + " and " : "") + " IsWallShow=1 order by Pid desc");
             return _ExecuteCommander.GetDataTable(_singleInstance.CreateSelectCommander(DBName, WTools.PStr(sbuf2)), _strTableName);
         }
 
@@ -55,12 +55,12 @@ namespace DBUtility.WEBEditionName
           
             if (WTools.PStr(ptypeid).Trim() != "")
             {
-                sbuf.Append("(select Pid,Title,PhotoPath,Typeid,Prices from sysPhotos where Typeid='" + QuoteSqlValue(ptypeid) + "' and IsWallShow=1 )");
+                sbuf.Append("(select Pid from sysPhotos where Typeid='" + QuoteSqlValue(ptypeid) + "' and IsWallShow=1 )");
             }
             
 
             StringBuilder sbuf2 = new StringBuilder();//拼接容器
-            sbuf2.Append("select Pid,Title,PhotoPath  from sysPhotos where Pid not in " + sbuf);
+            sbuf2.Append("select Pid,Title,PhotoPath  from sysPhotos" + (sbuf.Length > 0 ? " where Pid not in " + sbuf : ""));
             return _ExecuteCommander.GetDataTable(_singleInstance.CreateSelectCommander(DBName, WTools.PStr(sbuf2)), _strTableName);
         }
 
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbuf2 = new StringBuilder();//拼接容器
             // UNION drops duplicate rows, so the pinned WallIsTop photo appears only once. The
             // derived table needs the alias ttt.
-            sbuf2.Append("select * from (" + sbuf + " union (select top 1 Title,PhotoPath,Typeid from sysPhotos where WallIsTop=1)) as ttt");
+            sbuf2.Append("select * from (" + (sbuf.Length > 0 ? sbuf + " union (select top 1 Title,PhotoPath,Typeid from sysPhotos where WallIsTop=1)" : "select top 1 Title,PhotoPath,Typeid from sysPhotos where WallIsTop=1") + ") as ttt");
         
             return _ExecuteCommander.GetDataTable(_singleInstance.CreateSelectCommander(DBName, WTools.PStr(sbuf2)), _strTableName);
         }
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder sbuf2 = new StringBuilder();//拼接容器
             //判断图片是否相同
-            sbuf2.Append("select FieldDesc from sysFieldDes where FieldDesc='" + QuoteSqlValue(typeid) + "'");
+            sbuf2.Append("select FieldDesc,SourcePhotoName from sysFieldDes where FieldDesc='" + QuoteSqlValue(typeid) + "'");
             DataTable  dt = _ExecuteCommander.GetDataTable(_singleInstance.CreateSelectCommander(DBName, WTools.PStr(sbuf2)), _strTableName);
             int i=0;
             if (dt.Rows.Count > 0)
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
                 {
                     string  SourcePhotoName=WTools.PStr(dt.Rows[k]["SourcePhotoName"]);//源图片名称
                     StringBuilder sbuf3 = new StringBuilder();//拼接容器
-                    sbuf3.Append("select Pid from sysPhotos where ConstSource='" + QuoteSqlValue(SourcePhotoName) + "'");
+                    sbuf3.Append("select Pid,PhotoData,ConstSource as SourcePhotoName from sysPhotos where ConstSource='" + QuoteSqlValue(SourcePhotoName) + "'");
                     DataTable dt1 = _ExecuteCommander.GetDataTable(_singleInstance.CreateSelectCommander(DBName, WTools.PStr(sbuf3)), _strTableName);
                     if (dt1 != null)
                     {
@@ -161,19 +161,19 @@ namespace DBUtility.WEBEditionName
         {
             // Only the first 100 customers of the type are ever considered, and this also caps the
             // count. Sex1 is the label text, chosen when Sex is 1 or otherwise.
-            string Condition = "select top 100 *,(case when Sex=1 then '男' else '女' end) Sex1 from CustomersInfo where 1=1 and CustomType=" + NumericSqlValue(typeid) + " ";
+            string Condition = "select *,ROW_NUMBER() OVER (order by Pid) as row from (select top 100 *,(case when Sex=1 then '男' else '女' end) Sex1 from CustomersInfo where 1=1 and CustomType=" + NumericSqlValue(typeid) + " ) as t";
             if (!WMsgHelpers.IsNull(leveal))
             {
                 if (leveal != "")
                 {
-                    string[] ssubstr = new string[] {"select * from (select *,ROW_NUMBER() OVER (order by  ", NumericSqlValue(typeid), ") as row from (select top 100 * from CustomersInfo where 1=1 and CustomType=", NumericSqlValue(typeid), ") as t" };                    
+                    string[] ssubstr = new string[] {"select * from (select *,ROW_NUMBER() OVER (order by Pid) as row from (select top 100 * from CustomersInfo where 1=1 and CustomType=", NumericSqlValue(typeid), ") as t) as t2" };                    
                     Condition = string.Concat(ssubstr);
                 }
 
             }
             // The total is counted over the same condition query. It is returned through the ref
             // count, separately from the page rows.
-            string sql = "select count(1) from " + Condition;
+            string sql = "select count(1) from (" + Condition + ") as cnt";
             count = Convert.ToInt32(WConvert.WSabCountSQLToDB(DBName, sql));
             StringBuilder sbuf = new StringBuilder();//拼接容器
             // Selects row numbers page+1 through page+pagesize, so page works as a row offset.
