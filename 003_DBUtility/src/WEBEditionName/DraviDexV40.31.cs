@@ -21,11 +21,11 @@ namespace DBUtility.WEBEditionName
             string filterEmployeeBy = "";
             if (!SingletonHolder091.IsEmpty(employeeid))
             {
-                filterEmployeeBy = SentinelHolder013.Format(StringTable.GetString(168388), employeeid, StringTable.GetString(3626));
+                filterEmployeeBy = SentinelHolder013.Format(StringTable.GetString(168388), SqlText(employeeid), StringTable.GetString(3626));
             }
             if (!SingletonHolder091.IsEmpty(month))
             {
-                sqlwhere = Nimbus.Append(sqlwhere, StringTable.GetString(168421), month, StringTable.GetString(3626));
+                sqlwhere = Nimbus.Append(sqlwhere, StringTable.GetString(168421), SqlText(month), StringTable.GetString(3626));
             }
             string monthText = SingletonHolder116.ToText(month);
             char[] monthSeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(121728));
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
                     string todayText = ScopedHolder101.Format(ref now, StringTable.GetString(179537));
                     char[] dateSeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(121844));
                     dateSeparators[IntConstants.GetIndex(121848)] = (char)IntConstants.GetIndex(121852);
-                    if (InstanceHolder50.ParseInt(Holder0532.Split(todayText, dateSeparators)[IntConstants.GetIndex(121856)]) < InstanceHolder50.ParseInt(SingletonHolder100.FormatNumber(ref day)))
+                    if ((year > now.Year || (year == now.Year && monthNumber >= now.Month)) && InstanceHolder50.ParseInt(Holder0532.Split(todayText, dateSeparators)[IntConstants.GetIndex(121856)]) < InstanceHolder50.ParseInt(SingletonHolder100.FormatNumber(ref day)))
                     {
                         RowValueSetter.SetValue(row, dayColumn, "");
                     }
