@@ -161,7 +161,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (!DTEnums.ParameTer.IsNullOrEmpty(endtime))
                 {
-                    strtime += "  and (a.class_in_date>=@starttime and a.class_in_date<=@endtime) order by a.id";
+                    strtime += "  and (a.class_in_date>=@starttime and a.class_in_date<=@endtime)";
                 }
             }
             if (!DTEnums.ParameTer.IsNullOrEmpty(employee))
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             {
                 strtime = strtime + " and (" + zt + ")";
             }
-            string sql = " select *,a.class_in_date as dates from "+CommService.S_Attendance+" a left join "+CommService.A_EMPLOYEE+" b on a.id=b.id where 1=1 " + strtime;
+            string sql = " select *,a.class_in_date as dates from "+CommService.S_Attendance+" a left join "+CommService.A_EMPLOYEE+" b on a.id=b.id where 1=1 " + strtime + " order by a.id";
             DataTable dt = DbHelperSQL.Query(this, sql, GetAttendanceParameters(starttime, endtime, employee), CommandType.Text, DBName).Tables[0];
             count = dt.Rows.Count;
             string strSql2 = "select * from (select *,a.class_in_date as dates from "+CommService.S_Attendance+" a left join "+CommService.A_EMPLOYEE+" b on a.id=b.id where 1=1 " + strtime + " ,', b.name,c.name as bmm from #T) as TT where RowNumber>" + (page + 1) + " and RowNumber<=" + (page + pagesize) + "";
