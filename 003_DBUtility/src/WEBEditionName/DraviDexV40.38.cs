@@ -17,11 +17,11 @@ namespace DBUtility.WEBEditionName
         {
             string sql = "";
             sql = @" select TOP " + pageSize + @" a.Num,a.Goodsid,a.Amount,a.Price,a.Total,b.Numbar,b.Models,b.Name,b.Weight,b.Producer,b.MinNum from AA_BillsDetails a 
-                     left join AA_Goods b on a.Goodsid = b.Num where Billid  not in(select top " + page + @" Num from AA_BillsDetails where Billid='" + EscapeSql(billnumberid)
-                + @"' order by  Num DESC) and Billid='" + EscapeSql(billnumberid) + @"'";
+                     left join AA_Goods b on a.Goodsid = b.Num where a.Num  not in(select top " + page + @" Num from AA_BillsDetails where Billid='" + EscapeSql(billnumberid)
+                + @"' order by  Num DESC) and Billid='" + EscapeSql(billnumberid) + @"' order by a.Num DESC";
             DataTable dtRetn = DBHelperSQLite.SQLiteHelper.GetTableBySql(DBUtility.SqlLite.GetConn(DBName), sql);
 
-            string countSql = @"SELECT Count(*) FROM Bills m  WHERE m.Num IN ( SELECT Num FROM AA_BillsDetails where Billid='" + EscapeSql(billnumberid) + "'";
+            string countSql = @"SELECT Count(*) FROM Bills m  WHERE m.Num IN ( SELECT Num FROM AA_BillsDetails where Billid='" + EscapeSql(billnumberid) + "')";
             DataTable dt = DBHelperSQLite.SQLiteHelper.GetTableBySql(DBUtility.SqlLite.GetConn(DBName), countSql);
             count = int.Parse(dt.Rows[0][0].ToString());
             return dtRetn;
@@ -74,17 +74,18 @@ namespace DBUtility.WEBEditionName
             strSqlSub.Append(@"SELECT TOP " + pageSize + @" m.*,t.Name typename,c.Name clientname,e.user_name loginname,f.user_name chuName,f.Num cknum");
             strSqlSub.Append(@" FROM Bills m");
             strSqlSub.Append(@" LEFT JOIN BillType0 t ON m.BTypeID=t.Num");
+            strSqlSub.Append(@" left join billtype0 b on m.btypeid=b.num");
             strSqlSub.Append(@" LEFT JOIN Client c on m.ClientID=c.Num");
             strSqlSub.Append(@" LEFT JOIN VipHyLogin e on m.EmpID = e.num");
-            strSqlSub.Append(@" LEFT JOIN VipHyLogin f on m.aretotal = f.num WHERE m.Num NOT IN (SELECT TOP " + pageSize * (pIndex - 1) + @" Num FROM Bills ORDER BY Num DESC)");
+            strSqlSub.Append(@" LEFT JOIN VipHyLogin f on m.aretotal = f.num " + str + (string.IsNullOrEmpty(str) ? " WHERE" : " AND") + @" m.Num NOT IN (SELECT TOP " + pageSize * (pIndex - 1) + @" m.Num FROM Bills m left join billtype0 b on m.btypeid=b.num LEFT JOIN VipHyLogin e on m.EmpID = e.num " + str + @" ORDER BY m.Num DESC)");
             strSqlSub.Append(@" ORDER BY m.Num DESC");
             strSqlSub.Append(@") data");
             strSqlSub.Append(@" ORDER BY data.Num");
             strSqlSub.Append(@" DESC");
 
-            sql = string.Format(@"select name as colname from syscolumns where id=OBJECT_ID('Bills') and colid>66");
+            sql = @"SELECT Count(*) FROM Bills m left join billtype0 b on m.btypeid=b.num LEFT JOIN VipHyLogin e on m.EmpID = e.num " + str;
             DataTable itemsTable = DBHelperSQLite.SQLiteHelper.GetTableBySql(DBUtility.SqlLite.GetConn(DBName), sql);
-            recordCount = itemsTable.Rows.Count;
+            recordCount = int.Parse(itemsTable.Rows[0][0].ToString());
             return DBHelperSQLite.SQLiteHelper.GetTableBySql(DBUtility.SqlLite.GetConn(DBName), strSqlSub.ToString());
         }
 
@@ -161,7 +162,7 @@ namespace DBUtility.WEBEditionName
             string typeSql = string.Empty;
             if (!string.IsNullOrEmpty(typeName))
             {
-                typeSql = "Type='" + EscapeSql(typeName) + "'";
+                typeSql = " AND Type='" + EscapeSql(typeName) + "'";
             }
             string sql = " SELECT RecordNumber FROM Bills WHERE Num='" + EscapeSql(Billid) + "'" + typeSql + " LIMIT 1 ";
             return DBHelperSQLite.SQLiteHelper.GetTableBySql(DBUtility.SqlLite.GetConn(DBName), sql);
