@@ -50,9 +50,9 @@ namespace DBUtility.WEBEditionName
         public override int isResolutionAddress(string btypeid, string DBName)
         {
             var sb1 = new StringBuilder();
-            var sb2 = sb1.Append(String.Concat("SELECT COUNT(id) as id from [dbo].[StockBrowserLongitudeLatitudeAddress] WITH (NOLOCK) where M=", btypeid, " AND IsDelete= 75"));
+            var sb2 = sb1.Append(String.Concat("SELECT COUNT(id) as id from [dbo].[StockBrowserLongitudeLatitudeAddress] WITH (NOLOCK) where M=N'", SqlText(btypeid), "' AND IsDelete= 75"));
 
-            return new TransactSQLExcute().ConvertDataTable(new SQLExcute().ExecuteDataSet(this.GetDBConnString(DBName), CommandType.Text, sb2.ToString())).Rows.Count;
+            return Convert.ToInt32(new TransactSQLExcute().ConvertDataTable(new SQLExcute().ExecuteDataSet(this.GetDBConnString(DBName), CommandType.Text, sb2.ToString())).Rows[0][0]);
         }
 
 
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
             var strSql = String.Concat("SELECT top 5000 cmptypeId,NUM as id ,ApproveState,isnull(isapp,0) isapp,ApproveDate,cmpName,TypeName, L.AddDate as TypeAddDate,Tag,IsMobileticket,AppType FROM  BillStockTypeTags L WITH (NOLOCK),PubCommodity  WITH (NOLOCK),PubCompany   WITH (NOLOCK) WHERE LX=cmptypecode and COM=cmpId ", strWhere);
 
            
-            count = Convert.ToInt32(new SQLExcute().ExecuteScalar(this.GetDBConnString(DBName), CommandType.Text, strSql));
+            count = Convert.ToInt32(new SQLExcute().ExecuteScalar(this.GetDBConnString(DBName), CommandType.Text, String.Concat("SELECT COUNT(1) FROM (", strSql, ") c")));
 
             sb.Append("SELECT cmptypeId,cmuId,id,ApproveState,isnull(isapp,0) isapp,ApproveDate,cmpName,TypeName, TypeAddDate,Tag,IsMobileticket,AppType from (");
 
@@ -117,9 +117,9 @@ namespace DBUtility.WEBEditionName
         public override int TagsIsExitsts(string classname, String DBName)
         {
             var sb = new StringBuilder();
-            sb.Append(String.Concat("SELECT COUNT(App_id) from [dbo].[banner] WITH (NOLOCK) WHERE classname=", classname, " AND IsDelete= 75"));
+            sb.Append(String.Concat("SELECT COUNT(App_id) from [dbo].[banner] WITH (NOLOCK) WHERE classname=N'", SqlText(classname), "' AND IsDelete= 75"));
 
-            return new TransactSQLExcute().ConvertDataTable(new SQLExcute().ExecuteDataSet(this.GetDBConnString(DBName), CommandType.Text, sb.ToString())).Rows.Count;
+            return Convert.ToInt32(new TransactSQLExcute().ConvertDataTable(new SQLExcute().ExecuteDataSet(this.GetDBConnString(DBName), CommandType.Text, sb.ToString())).Rows[0][0]);
         }
 
         /// <summary>
@@ -137,9 +137,9 @@ namespace DBUtility.WEBEditionName
             {
                 StringBuilder sb = new StringBuilder();
                 sb.Append($"UPDATE BillStockTypeTags SET ");
-                sb.Append($"Tag={classname},");
-                sb.Append($"AppDesc={comment} ");
-                sb.Append($"WHERE NUM={nub} ");
+                sb.Append($"Tag=N'{SqlText(classname)}',");
+                sb.Append($"AppDesc=N'{SqlText(comment)}' ");
+                sb.Append($"WHERE NUM=N'{SqlText(nub)}' ");
                
                
                 return new SQLExcute().ExecuteNonQuery(this.GetDBConnString(DBName), CommandType.Text, sb.ToString());
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCommoditiesInfo(int page, int pagesize, ref int count, string parid, string typeid, string contion, string search, String DBName)
         {
             var sb = new StringBuilder();
-            sb.Append($"typeid = '{parid}' and pid = {typeid} and line2 = -1");
+            sb.Append($"typeid = N'{SqlText(parid)}' and pid = N'{SqlText(typeid)}' and line2 = -1");
 
             var where = sb.ToString();
 
@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
                 if (contion.Contains("tag"))
                 {
                     var tagsb = new StringBuilder();
-                    tagsb.Append($"(typeid = '{typeid}' and pid = {typeid} and line2 = -1) ");
+                    tagsb.Append($"(typeid = N'{SqlText(typeid)}' and pid = N'{SqlText(typeid)}' and line2 = -1) ");
                     where = tagsb.ToString();
                 }
             }
