@@ -7,7 +7,7 @@ namespace DBUtility.WEBEditionName
     {
         public override bool ImportPeriodPromotionData(string billCode, string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
-            string str = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(612657), endDate1, staDate);
+            string str = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(612657), SqlText(endDate1), SqlText(staDate));
             DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str)), DataAccessHelpers.IntConstants.GetIndex(125092));
             string sql = string.Empty;
             string str3 = string.Empty;
