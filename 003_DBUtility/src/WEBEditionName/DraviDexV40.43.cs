@@ -74,21 +74,21 @@ namespace DBUtility.WEBEditionName {
             //领取日期
             if (!string.IsNullOrEmpty(strDateLD))//非空则生效
             {
-                Where_Sql += string.Format(" and PromotionRuleView.LEDate >= '{0}' ", strDateLD);
+                Where_Sql += string.Format(" and PromotionRuleView.LEDate >= '{0}' ", SqlText(strDateLD));
             }
             if (!string.IsNullOrEmpty(endDateLD)) {
-                Where_Sql += string.Format(" and PromotionRuleView.LEDate <= '{0}' ", endDateLD);
+                Where_Sql += string.Format(" and PromotionRuleView.LEDate <= '{0}' ", SqlText(endDateLD));
             }
             //促销日期
             if (!string.IsNullOrEmpty(strDateCX)) {
-                Where_Sql += string.Format(" and PromotionRuleView.StartDateTime >= '{0}' ", strDateCX);
+                Where_Sql += string.Format(" and PromotionRuleView.StartDateTime >= '{0}' ", SqlText(strDateCX));
             }
             if (!string.IsNullOrEmpty(endDateCX)) {
-                Where_Sql += string.Format(" and PromotionRuleView.EndDateTime <= '{0}' ", endDateCX);
+                Where_Sql += string.Format(" and PromotionRuleView.EndDateTime <= '{0}' ", SqlText(endDateCX));
             }
             //促销类型
             if (!string.IsNullOrEmpty(ptypeId)) {
-                Where_Sql += string.Format(" and PromotionType.TypeID ='{0}'", ptypeId);
+                Where_Sql += string.Format(" and PromotionType.TypeID ='{0}'", SqlText(ptypeId));
             }
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(240184), Where_Sql, page + 1, page + pageSize);
 
@@ -105,6 +105,7 @@ namespace DBUtility.WEBEditionName {
         /// <param name="Id">单据编号</param>
         public override bool DelPrmnotionData(string Id, string DBName) {
             string statementEnd = DataAccessHelpers.ResourceStrings.GetString(22679);
+            Id = SqlText(Id);
 
             string[] strIndex = new string[5];
             strIndex[0] = DataAccessHelpers.ResourceStrings.GetString(247802);
@@ -132,7 +133,7 @@ namespace DBUtility.WEBEditionName {
             string sql =
                 string.Format(
                     "select BillNumberID from [QP_SaleRuleMainTable] where  isnull(BillNumberID,'')<>'' and BillType='{0}' and left(BillNumberID,2)='PM' and isnumeric(stuff(BillNumberID,1,9,''))=1  order by cast(stuff(BillNumberID,1,9,'')as int) desc",
-                    type);
+                    SqlText(type));
             return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
         }
         public bool GetNoClient(string btypeid, string billNid, string DBName) {
@@ -149,9 +150,9 @@ namespace DBUtility.WEBEditionName {
                     if (Code == DataAccessHelpers.ResourceStrings.GetString(28256)) {
                         strWhere += string.Format(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(125492));
                     } else if (index == 0) {
-                        strWhere += string.Format(DataAccessHelpers.ResourceStrings.GetString(61372), Code);
+                        strWhere += string.Format(DataAccessHelpers.ResourceStrings.GetString(61372), SqlText(Code));
                     } else {
-                        strWhere += string.Format(DataAccessHelpers.ResourceStrings.GetString(61451), Code);
+                        strWhere += string.Format(DataAccessHelpers.ResourceStrings.GetString(61451), SqlText(Code));
                     }
                     index++;
                 }
@@ -162,7 +163,7 @@ namespace DBUtility.WEBEditionName {
                 int j = 0;
 
                 while (j < dt.Rows.Count) {
-                    strBin += string.Format(DataAccessHelpers.ResourceStrings.GetString(248821), billNid, dt.Rows[j][DataAccessHelpers.ResourceStrings.GetString(29112)], dt.Rows[j][DataAccessHelpers.ResourceStrings.GetString(29095)], dt.Rows[j][DataAccessHelpers.ResourceStrings.GetString(248932)]);
+                    strBin += string.Format(DataAccessHelpers.ResourceStrings.GetString(248821), SqlText(billNid), dt.Rows[j][DataAccessHelpers.ResourceStrings.GetString(29112)], dt.Rows[j][DataAccessHelpers.ResourceStrings.GetString(29095)], dt.Rows[j][DataAccessHelpers.ResourceStrings.GetString(248932)]);
 
                     j += 1;
                 }
@@ -190,7 +191,7 @@ namespace DBUtility.WEBEditionName {
         }
         //删除赠送客户类型
         public override bool DelPromoBtypeByID(string btypeid, string billnumberId, string DBName) {
-            string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(251057), btypeid, billnumberId);
+            string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(251057), SqlText(btypeid), SqlText(billnumberId));
 
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > 0 ? true : false;
         }
