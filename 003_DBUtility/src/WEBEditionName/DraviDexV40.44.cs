@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
                 { return null; }
             }
             string strSql = string.Format("Select * From cyprpromogiftdetails Where RecordID in ( select RecordID from  (Select ROW_NUMBER() OVER(ORDER BY PromoRecordID) as RowNumber,* From  cyprpromogiftdetails  where BillNumberid='{2}') " +
-                        "as t1 where t1.RowNumber between {0} and {1})", (page + 1), (page + pagesize), SqlText(billNid));
+                        "as t1 where t1.RowNumber between {0} and {1}) And BillNumberid='{2}'", (page + 1), (page + pagesize), SqlText(billNid));
             string sqlcount = string.Format("Select count(*) From  cyprpromogiftdetails  where BillNumberid='{0}'", SqlText(billNid));
             count = Convert.ToInt32(OperDb.ExecuteScalar(DBName, sqlcount));
             return OperDb.ExecuteDataSet(DBName, strSql).Tables[0];
@@ -129,6 +129,7 @@ namespace DBUtility.WEBEditionName
             {
                 string[] ListStr = btypeid.Split(',');
                 string wtypeid = string.Empty;
+                string ctypeid = string.Empty;
                 for (int i = 0; i < ListStr.Length; i++)
                 {
                     string type = ListStr[i].Substring(0, ListStr[i].IndexOf('#'));
@@ -138,15 +139,19 @@ namespace DBUtility.WEBEditionName
                     }
                     else
                     {
-                        if (i == 0)
+                        if (ctypeid.Length == 0)
                         {
-                            wtypeid += string.Format(" AND isnull(BigClassID,'') in ('{0}')", SqlText(type));
+                            ctypeid += string.Format(" isnull(BigClassID,'') in ('{0}')", SqlText(type));
                         }
                         else
                         {
-                            wtypeid += string.Format(" OR isnull(BigClassID,'') in ('{0}')", SqlText(type));
+                            ctypeid += string.Format(" OR isnull(BigClassID,'') in ('{0}')", SqlText(type));
                         }
                     }
+                }
+                if (ctypeid.Length > 0)
+                {
+                    wtypeid += " AND (" + ctypeid + ")";
                 }
                 string sqlIn = string.Format("Select GoodsInID from Sl_GoodsInSub where BillNumberID ='{0}'  And "
                     + " ((VouchType=0 And TrafficMode=0) OR (VouchType=2 And TrafficMode=2))", SqlText(billNid)) + "" + wtypeid;
@@ -155,7 +160,7 @@ namespace DBUtility.WEBEditionName
                 for (int i = 0; i < dtIn.Rows.Count; i++)
                 {
                     strSql += string.Format(" Update Sl_GoodsInSub Set HisPrice=dbo.BaseInnewPriceHis( BuStockID,GoodsORGID,InQty,InUnitQty,UnitID)"
-                        + " Where VouchType=18 And BillNumberID ='{0}' And GoodsInID ={1}>0;", SqlText(billNid),
+                        + " Where VouchType=18 And BillNumberID ='{0}' And GoodsInID ={1};", SqlText(billNid),
                         OperDb.GetInt(dtIn.Rows[i]["GoodsInID"])
                         );
                 }
