@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
         {
             string strsql = string.Empty;
 
-            strsql = GlobalSqlStatement.ImportWaysOfGivingData1().Replace("@times1", staDate).Replace("@times2", endDate1).Replace("@times3", ComFunc.GetCenterTimes(System.DateTime.Now)); ;
+            strsql = GlobalSqlStatement.ImportWaysOfGivingData1().Replace("@times1", SqlText(staDate)).Replace("@times2", SqlText(endDate1)).Replace("@times3", ComFunc.GetCenterTimes(System.DateTime.Now)); ;
 
             DataTable dt = DbHelperSQL.Query(select_sql(DBName, strsql)).Tables[0];
 
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
                     Source = GlobalSqlStatement.InterfaceGivingPoints2() + "【" + GlobalSqlStatement.InterfaceGivingPoints3() + ' ' + dt.Rows[i]["GiveName"] + "  " + _CommonType_VipAccount + ":" + MemberNo + "  " + _CommonType_VipName + ":" + Name + "】";
 
 
-                    string sql_str = GlobalSqlStatement.InterfaceGivingPoints1().Replace("@LoginId", LoginId).Replace("@Source", Source).Replace("@MemberNo", MemberNo).Replace("@times1", Convert.ToDateTime(times1).ToString("yyyy-MM-dd HH:mm:ss")).Replace("@BillNumber", BillNumber).Replace("@Proportion", dt.Rows[i]["Proportion"].ToString()).Replace("@Income_Expenses", dt.Rows[i]["Points"].ToString()).Replace("@name1", dt.Rows[i]["Points"].ToString()).Replace("@name2", dt.Rows[i]["BeforeChange"].ToString());
+                    string sql_str = GlobalSqlStatement.InterfaceGivingPoints1().Replace("@LoginId", SqlText(LoginId)).Replace("@Source", SqlText(Source)).Replace("@MemberNo", SqlText(MemberNo)).Replace("@times1", Convert.ToDateTime(times1).ToString("yyyy-MM-dd HH:mm:ss")).Replace("@BillNumber", BillNumber).Replace("@Proportion", dt.Rows[i]["Proportion"].ToString()).Replace("@Income_Expenses", dt.Rows[i]["Points"].ToString()).Replace("@name1", dt.Rows[i]["Points"].ToString()).Replace("@name2", dt.Rows[i]["BeforeChange"].ToString());
                     insert_sql = select_sql(DBName, sql_str);
 
                     if (DbHelperSQL.Query(insert_sql).Tables[0].Rows.Count > 0)
@@ -152,7 +152,10 @@ namespace DBUtility.WEBEditionName
                     string ParameterSql = "SELECT * FROM PromoParameter WHERE PromoNO = '" + sql_str + "'";
                     DataTable dtParameter = DbHelperSQL.Query(select_sql(DBName, ParameterSql)).Tables[0];
 
-                    sql += string.Format(GlobalSqlStatement.BasedGiftRecord(), BillNumberID, sql_str, dtParameter.Rows[0]["GoodsNo"].ToString(), dtParameter.Rows[0]["GoodsName"].ToString(), dt.Rows[i]["Quantity"].ToString(), promono, cycle, DateTime.Now, "");
+                    if (dtParameter.Rows.Count > 0)
+                    {
+                        sql += string.Format(GlobalSqlStatement.BasedGiftRecord(), BillNumberID, sql_str, dtParameter.Rows[0]["GoodsNo"].ToString(), dtParameter.Rows[0]["GoodsName"].ToString(), dt.Rows[i]["Quantity"].ToString(), promono, cycle, DateTime.Now, "");
+                    }
                 }
             }
             return DbHelperSQL.ExecuteSql(select_sql(DBName, sql));
