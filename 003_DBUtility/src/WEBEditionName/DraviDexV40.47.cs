@@ -30,6 +30,8 @@ namespace DBUtility.WEBEditionName
                 while (i < dt.Rows.Count)  //依次查询药品信息
                 {
                     MaxNumberID = dt.Rows[i]["Ptype_ID"].ToString();
+                    Code = string.Empty;
+                    ProducArea = string.Empty;
                     string sql1 = "Select * From Ptype Where Ptype_Total>0 and Ptype_ID='" + EscapeSql(MaxNumberID) + "' ";//--根据批发序号t.Ptype_ID = t.药品ID
                     DataTable dt1 = conn.GetTable(SqlHelper.GetDataTable(DBName, sql1));
                     if (dt1.Rows.Count > 0)
