@@ -39,11 +39,11 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (i == 0)
                     {
-                        strPromoBillNumbers += string.Format(DataAccessHelpers.ResourceStrings.GetString(227336), temptypeid);
+                        strPromoBillNumbers += string.Format(DataAccessHelpers.ResourceStrings.GetString(227336), EscapeSql(temptypeid));
                     }
                     else
                     {
-                        strPromoBillNumbers += string.Format(DataAccessHelpers.ResourceStrings.GetString(227421), temptypeid);
+                        strPromoBillNumbers += string.Format(DataAccessHelpers.ResourceStrings.GetString(227421), EscapeSql(temptypeid));
                     }
                 }
                 string sql1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(614409), strPromoBillNumbers);
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
                     foreach (DataRow dr in dt1.Rows)
                     {
                         object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(126656)];
-                        args[DataAccessHelpers.IntConstants.GetIndex(126660)] = billNid;
+                        args[DataAccessHelpers.IntConstants.GetIndex(126660)] = EscapeSql(billNid);
                         args[DataAccessHelpers.IntConstants.GetIndex(126664)] = string.IsNullOrEmpty(DataAccessHelpers.SingletonHolder116.ToText(dr[DataAccessHelpers.ResourceStrings.GetString(3666)])) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)];
                         args[DataAccessHelpers.IntConstants.GetIndex(126668)] = dr[DataAccessHelpers.ResourceStrings.GetString(255747)];
                         args[DataAccessHelpers.IntConstants.GetIndex(126672)] = dr[DataAccessHelpers.ResourceStrings.GetString(236889)];
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
         /// <returns>true:成功 false:失败</returns>
         public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
         {
-            string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(282726), typeid, billnumberid);
+            string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(282726), EscapeSql(typeid), EscapeSql(billnumberid));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(126712);
         }
 
@@ -145,23 +145,23 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Empty;
             if (!string.IsNullOrEmpty(ptypeId))
             {
-                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(239865), ptypeId);
+                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(239865), EscapeSql(ptypeId));
             }
             if (!string.IsNullOrEmpty(strDateLD))
             {
-                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(239908), strDateLD);
+                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(239908), EscapeSql(strDateLD));
             }
             if (!string.IsNullOrEmpty(endDateLD))
             {
-                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(239993), endDateLD);
+                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(239993), EscapeSql(endDateLD));
             }
             if (!string.IsNullOrEmpty(strDateCX))
             {
-                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(240078), strDateCX);
+                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(240078), EscapeSql(strDateCX));
             }
             if (!string.IsNullOrEmpty(endDateCX))
             {
-                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(240131), endDateCX);
+                strSql += string.Format(DataAccessHelpers.ResourceStrings.GetString(240131), EscapeSql(endDateCX));
             }
 
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(282868), strSql, page + DataAccessHelpers.IntConstants.GetIndex(126716), page + pageSize);//分页显示商品
@@ -185,7 +185,7 @@ namespace DBUtility.WEBEditionName
         /// <returns>true:成功 false:失败</returns>
         public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
         {
-            string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(290719), pqty, billNumberID);
+            string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(290719), EscapeSql(pqty), EscapeSql(billNumberID));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > DataAccessHelpers.IntConstants.GetIndex(126724);
         }
 
@@ -201,7 +201,7 @@ namespace DBUtility.WEBEditionName
         /// <returns>true:成功 false:失败</returns>
         public override bool SetQty(string qty, string DBName)
         {
-            string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(290644), qty);
+            string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(290644), EscapeSql(qty));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > DataAccessHelpers.IntConstants.GetIndex(126728);
         }
 
@@ -261,23 +261,23 @@ namespace DBUtility.WEBEditionName
             string[] strArray = check.Split(separator);
             string format = DataAccessHelpers.ResourceStrings.GetString(290951);
             object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(126748)];
-            args[DataAccessHelpers.IntConstants.GetIndex(126752)] = billnumberId;
-            args[DataAccessHelpers.IntConstants.GetIndex(126756)] = billNid;
-            args[DataAccessHelpers.IntConstants.GetIndex(126760)] = txtbfullname;
-            args[DataAccessHelpers.IntConstants.GetIndex(126764)] = loginid;
+            args[DataAccessHelpers.IntConstants.GetIndex(126752)] = EscapeSql(billnumberId);
+            args[DataAccessHelpers.IntConstants.GetIndex(126756)] = EscapeSql(billNid);
+            args[DataAccessHelpers.IntConstants.GetIndex(126760)] = EscapeSql(txtbfullname);
+            args[DataAccessHelpers.IntConstants.GetIndex(126764)] = EscapeSql(loginid);
             int dateIndex = DataAccessHelpers.IntConstants.GetIndex(126768);
             DateTime now = DataAccessHelpers.InstanceHolder044.Now();
             args[dateIndex] = DataAccessHelpers.DateFormatter2.Replace(DataAccessHelpers.ScopedHolder015.Format(ref now), DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
-            args[DataAccessHelpers.IntConstants.GetIndex(126772)] = pmStartDate;
-            args[DataAccessHelpers.IntConstants.GetIndex(126776)] = pmEndDate;
+            args[DataAccessHelpers.IntConstants.GetIndex(126772)] = EscapeSql(pmStartDate);
+            args[DataAccessHelpers.IntConstants.GetIndex(126776)] = EscapeSql(pmEndDate);
             args[DataAccessHelpers.IntConstants.GetIndex(126780)] = strArray.Length;
-            args[DataAccessHelpers.IntConstants.GetIndex(126784)] = check;
-            args[DataAccessHelpers.IntConstants.GetIndex(126788)] = strdatename;
-            args[DataAccessHelpers.IntConstants.GetIndex(126792)] = enddatename;
+            args[DataAccessHelpers.IntConstants.GetIndex(126784)] = EscapeSql(check);
+            args[DataAccessHelpers.IntConstants.GetIndex(126788)] = EscapeSql(strdatename);
+            args[DataAccessHelpers.IntConstants.GetIndex(126792)] = EscapeSql(enddatename);
             int seqIndex = DataAccessHelpers.IntConstants.GetIndex(126796);
             int pseq = DataAccessHelpers.EmployeeCounter.Count(this, billnumberId, DBName);
             args[seqIndex] = pseq.ToString();
-            args[DataAccessHelpers.IntConstants.GetIndex(126800)] = rsRemark;
+            args[DataAccessHelpers.IntConstants.GetIndex(126800)] = EscapeSql(rsRemark);
             args[DataAccessHelpers.IntConstants.GetIndex(126804)] = DataAccessHelpers.InstanceHolder044.Now();
             args[DataAccessHelpers.IntConstants.GetIndex(126808)] = DBName;
             string strWhere8 = string.Format(format, args);
@@ -307,7 +307,7 @@ namespace DBUtility.WEBEditionName
         public override bool EditSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
         {
 
-            string strWhere5 = string.Format(DataAccessHelpers.ResourceStrings.GetString(291579), billnumberId);
+            string strWhere5 = string.Format(DataAccessHelpers.ResourceStrings.GetString(291579), EscapeSql(billnumberId));
             DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere5);
             bool E_Merch_Cat1 = DataAccessHelpers.PmStartChecker.Check(this, billnumberId, DBName);
             bool E_Merch_Cat2 = DataAccessHelpers.Holder121.Check(this, billnumberId, DBName);
@@ -319,18 +319,18 @@ namespace DBUtility.WEBEditionName
             string[] strArray = check.Split(separator);
             string format = DataAccessHelpers.ResourceStrings.GetString(265296);
             object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(126828)];
-            args[DataAccessHelpers.IntConstants.GetIndex(126832)] = txtbfullname;
-            args[DataAccessHelpers.IntConstants.GetIndex(126836)] = check;
+            args[DataAccessHelpers.IntConstants.GetIndex(126832)] = EscapeSql(txtbfullname);
+            args[DataAccessHelpers.IntConstants.GetIndex(126836)] = EscapeSql(check);
             args[DataAccessHelpers.IntConstants.GetIndex(126840)] = strArray.Length;
-            args[DataAccessHelpers.IntConstants.GetIndex(126844)] = pmStartDate;
-            args[DataAccessHelpers.IntConstants.GetIndex(126848)] = pmEndDate;
-            args[DataAccessHelpers.IntConstants.GetIndex(126852)] = strdatename;
-            args[DataAccessHelpers.IntConstants.GetIndex(126856)] = enddatename;
-            args[DataAccessHelpers.IntConstants.GetIndex(126860)] = rsRemark;
+            args[DataAccessHelpers.IntConstants.GetIndex(126844)] = EscapeSql(pmStartDate);
+            args[DataAccessHelpers.IntConstants.GetIndex(126848)] = EscapeSql(pmEndDate);
+            args[DataAccessHelpers.IntConstants.GetIndex(126852)] = EscapeSql(strdatename);
+            args[DataAccessHelpers.IntConstants.GetIndex(126856)] = EscapeSql(enddatename);
+            args[DataAccessHelpers.IntConstants.GetIndex(126860)] = EscapeSql(rsRemark);
             int seqIndex = DataAccessHelpers.IntConstants.GetIndex(126864);
             int pseq = DataAccessHelpers.EmployeeCounter.Count(this, billnumberId, DBName);
             args[seqIndex] = pseq.ToString();
-            args[DataAccessHelpers.IntConstants.GetIndex(126868)] = billnumberId;
+            args[DataAccessHelpers.IntConstants.GetIndex(126868)] = EscapeSql(billnumberId);
             string strWhere8 = string.Format(format, args);
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere8) > DataAccessHelpers.IntConstants.GetIndex(126872);
 
