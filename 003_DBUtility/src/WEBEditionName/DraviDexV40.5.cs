@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sqlStr = new StringBuilder();
             sqlStr.Append(
                 new StringBuilder("DELETE FROM tags_relationship WHERE tags_relationship.clude_number IN")
-                    .Append("(SELECT t2.number FROM ")
+                    .Append("(SELECT t2.clude_number FROM ")
                     .Append("(SELECT application_relationship.number AS clude_number FROM application_relationship WHERE tags_relationship.clude_number ")
                     .Append("IN('").Append(SqlText(nub)).Append("')) t2 WHERE t2.clude_number NOT IN ('").Append(SqlText(nub))
                     .Append("'))").ToString()
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
                     .Append(SqlText(classid)).Append("'")
                     .ToString()
             );
-            return DBUtility.DesEncrypt.WEBEditionName.DBClass.GetDataTable(DBSever.DESEncrypt.DesDecrypt(DBName), sqlStr.ToString()).Rows.Count;
+            return Convert.ToInt32(DBUtility.DesEncrypt.WEBEditionName.DBClass.GetDataTable(DBSever.DESEncrypt.DesDecrypt(DBName), sqlStr.ToString()).Rows[0][0]);
         }
         #endregion
 
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
                     .Append(SqlText(ptypeid)).Append("'").ToString()
             );
             #endregion
-            int totalCount = DBUtility.DesEncrypt.WEBEditionName.DBClass.GetDataTable(DBSever.DESEncrypt.DesDecrypt(DBName), strSql.ToString()).Rows.Count;
+            int totalCount = Convert.ToInt32(DBUtility.DesEncrypt.WEBEditionName.DBClass.GetDataTable(DBSever.DESEncrypt.DesDecrypt(DBName), strSql.ToString()).Rows[0][0]);
 
             StringBuilder records = new StringBuilder();
             if (totalCount == 0)////当前产品的文件全部删除,文件大小设置为0.
