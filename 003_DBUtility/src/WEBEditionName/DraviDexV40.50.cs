@@ -83,11 +83,11 @@ namespace DBUtility.WEBEditionName
             if (SetUserTypeID.Trim() != "")
             {
                 sWhere.Append(" and ( UserTypeId = '" + SqlText(SetUserTypeID) + "' )");
-                ssql.Append("select * from AElf.Dealer_UserRights where Parentid<>'0031' " + sWhere + sWhere2 + "  ");
+                ssql.Append("select * from AElf.Dealer_UserRights where Parentid<>'0031' " + sWhere + "  ");
             }
             else
             {
-                ssql.Append("select * from AElf.Dealer_UserRights where Parentid<>'0031' " + sWhere + sWhere2 + " ");
+                ssql.Append("select * from AElf.Dealer_UserRights where Parentid<>'0031' " + sWhere + " ");
             }
             return common.GetDataTableInfo(BaseCommon.GetAccDb(DBName), ssql.ToString());
         }
