@@ -168,15 +168,15 @@ namespace DBUtility.WEBEditionName
             {
                 where = where + (string.Format(" AND A.B_date <= '{0}'", EscapeSql(endate)));
             }
-            // The paging bounds are exclusive: with page = 0 and pageSize = 10 only Row_Number
-            // values 2 to 9 are returned. The filter text is appended after these bounds, which is
-            // why every fragment starts with "and".
+            // page is a row offset: with page = 0 and pageSize = 10 Row_Number values 1 to 10
+            // are returned. The filter text goes after "where 1=1" inside the derived table, where
+            // the aliases it names are known, which is why every fragment starts with "and".
             string sql =
                 string.Format(
-                    @"select * from (select a.id as bid,b.textvalue as batch,A.*,C.*,D.*, e.c_name as emp,  fi.load_all_name as b_wtype, fi.accessories from bill a left outer join Bill_Text b on a.id = b.bid left outer join bcustomer c on a.b_cus = c.c_cod left outer join ptable d on a.myt_id = d.myt_id left outer join emp e on a.emp_id = e.emp_id left outer join file_type_list fi on a.b_wtype = fi.id) aa where Row_Number > {0} and Row_Number < {1} {2}", page + 1, page + pageSize, where);
+                    @"select * from (select a.id as bid,b.textvalue as batch,A.*,C.*,D.*, e.c_name as emp,  fi.load_all_name as b_wtype, fi.accessories from bill a left outer join Bill_Text b on a.id = b.bid left outer join bcustomer c on a.b_cus = c.c_cod left outer join ptable d on a.myt_id = d.myt_id left outer join emp e on a.emp_id = e.emp_id left outer join file_type_list fi on a.b_wtype = fi.id where 1=1 {2}) aa where Row_Number >= {0} and Row_Number <= {1}", page + 1, page + pageSize, where);
             // The total is taken from a separate query over CType and Bill with the same filter
             // text, not from the paged query.
-            string sqlCount = string.Format("select * from (select a.*,p.cType,p.cClass from CType p left outer join Bill a on a.myt_id = p.cID left outer join bcustomer c on a.b_cus = c.c_cod left outer join ptable d on p.ID = d.ID) aa {0}", where);
+            string sqlCount = string.Format("select * from (select a.*,p.cType,p.cClass from CType p left outer join Bill a on a.myt_id = p.cID left outer join bcustomer c on a.b_cus = c.c_cod left outer join ptable d on p.ID = d.ID where 1=1 {0}) aa", where);
             // The count is the number of rows the adapter returns, so the whole filtered set is
             // loaded to count it.
             count = int.Parse(Helper.OleDbType().Adapter(Helper.OleDbType().GetConnectionString(DBName), sqlCount).Rows.Count.ToString());
