@@ -17,6 +17,10 @@ namespace DBUtility.WEBEditionName
         public override bool IntoHttpBill(string staDate, string endDate, string btypeid, string billNid, string DBName)
         {
             string filter = string.Empty;
+            staDate = SqlText(staDate);
+            endDate = SqlText(endDate);
+            btypeid = SqlText(btypeid);
+            billNid = SqlText(billNid);
             if (!string.IsNullOrEmpty(staDate))
                 filter = DataAccessHelpers.SqlClauseBuilder.Append(filter, DataAccessHelpers.ResourceStrings.GetString(622307), staDate, DataAccessHelpers.ResourceStrings.GetString(3626));
             if (!string.IsNullOrEmpty(endDate))
@@ -43,7 +47,7 @@ namespace DBUtility.WEBEditionName
         {
              
             if (!string.IsNullOrEmpty(VirualName))
-                VirualName = string.Format(DataAccessHelpers.ResourceStrings.GetString(195287), VirualName, DataAccessHelpers.ResourceStrings.GetString(3626));
+                VirualName = string.Format(DataAccessHelpers.ResourceStrings.GetString(195287), SqlText(VirualName), DataAccessHelpers.ResourceStrings.GetString(3626));
             else
                 VirualName = DataAccessHelpers.ResourceStrings.GetString(195128);
             string  sql= string.Format( DataAccessHelpers.ResourceStrings.GetString(339931), VirualName, DataAccessHelpers.ResourceStrings.GetString(149500));
