@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 GoodsIDStr = "ComputerBody.GoodsID IN(SELECT GoodsID FROM GoodsRight)";
-                GoodsIDStr_ = " AND ComputerBody.GoodsID IN(SELECT GoodsID FROM GoodsRight WHERE UserId=" + UserId + ")";
+                GoodsIDStr_ = " AND ComputerBody.GoodsID IN(SELECT GoodsID FROM GoodsRight WHERE UserId='" + EscapeSql(UserId) + "')";
             }
             //客户往来权限
             if (BNum.Equals("A"))
@@ -58,14 +58,14 @@ namespace DBUtility.PhoneInterface
             else
             {
                 ClientIDStr = "ComputerHead.ClientID IN(SELECT SType FROM CommAgent)";
-                ClientIDStr_ = " AND ComputerHead.ClientID IN(SELECT DTypeID FROM DepartmentUserRelationNew dur INNER JOIN HHInstalledBranch ib ON(dur.UserId=" + UserId + " AND dur.BranchId=ib.BranchId) INNER JOIN Client c ON(ib.Currenid=c.BranchId OR  ib.RegionId=c.BranchId))";
+                ClientIDStr_ = " AND ComputerHead.ClientID IN(SELECT DTypeID FROM DepartmentUserRelationNew dur INNER JOIN HHInstalledBranch ib ON(dur.UserId='" + EscapeSql(UserId) + "' AND dur.BranchId=ib.BranchId) INNER JOIN Client c ON(ib.Currenid=c.BranchId OR  ib.RegionId=c.BranchId))";
             }
 
 
             string PTypeIdString = "";
             if (Func.CheckNull(STypeID_).Trim() == "")
             {
-                PTypeIdString = "AND GoodsInfo.SType IN(" + STypeID_ + ")";
+                PTypeIdString = "";
             }
             else
             {
