@@ -51,6 +51,8 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
+            STypeID_ = EscapeSql(STypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
             string typeid = "";
             string strSTypeID = "";
             string strKTypeID = "";
@@ -110,6 +112,11 @@ namespace DBUtility.PhoneInterface
             }
 
 
+            PTypeID_ = EscapeSql(PTypeID_);
+            BeginDate = EscapeSql(BeginDate);
+            EndDate = EscapeSql(EndDate);
+            BTypeID_ = EscapeSql(BTypeID_);
+            ETypeID = EscapeSql(ETypeID);
             strsql.Append(StringTable.GetString(2198816));
             strsql.Append(StringTable.GetString(1419529));
             strsql.Append(StringTable.GetString(1419949));
