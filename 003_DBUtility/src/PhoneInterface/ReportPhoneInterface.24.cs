@@ -90,6 +90,12 @@ namespace DBUtility.PhoneInterface
                     khbj = StringTable.GetString(1335717) + UserId + StringTable.GetString(3626);
                 }
             }
+            PTypeID_ = EscapeSql(PTypeID_);
+            BeginDate = EscapeSql(BeginDate);
+            EndDate = EscapeSql(EndDate);
+            BTypeID_ = EscapeSql(BTypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
+            ETypeID = EscapeSql(ETypeID);
             s1.Append(StringTable.GetString(1628669));
             s1.Append(StringTable.GetString(1628877));
             s1.Append(StringTable.GetString(1629013));
