@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
                 conditions = StringTable.GetString(3600);
                 str3 = "";
             }
-            if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
             {
                 conditions = StringTable.GetString(6021);
                 str3 = "";
