@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
                 strtypeid = StringTable.GetString(3600);
                 CSign = "";
             }
-            if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
             {
                 strtypeid = StringTable.GetString(6021);
                 CSign = "";
