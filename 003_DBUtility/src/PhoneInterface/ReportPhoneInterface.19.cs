@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
                 AccountInfo = StringTable.GetString(3600);
                 ANameList = "";
             }
-            if (ANum == StringTable.GetString(12982))
+            else if (ANum == StringTable.GetString(12982))
             {
                 AccountInfo = StringTable.GetString(6021);
                 ANameList = "";
