@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
                     {
                         string date = DateTime.Now.ToString(StringTable.GetString(179537));
                         char[] dateSeparator = new char[] { (char)IntConstants.GetIndex(31336) };
-                        if (InstanceHolder50.ParseInt(date.Split(dateSeparator)[IntConstants.GetIndex(31340)]) < InstanceHolder50.ParseInt(day.ToString()))
+                        if ((year > DateTime.Now.Year || (year == DateTime.Now.Year && month1 >= DateTime.Now.Month)) && InstanceHolder50.ParseInt(date.Split(dateSeparator)[IntConstants.GetIndex(31340)]) < InstanceHolder50.ParseInt(day.ToString()))
                         {
                             row[column] = "";
                         }
