@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
                         char[] dateSeparator = DataAccessHelpers.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(13984));
                         dateSeparator[DataAccessHelpers.IntConstants.GetIndex(13988)] = (char)DataAccessHelpers.IntConstants.GetIndex(13992);
 
-                        if (DataAccessHelpers.InstanceHolder50.ParseInt(DataAccessHelpers.StringSplitter.Split(adate, dateSeparator)[DataAccessHelpers.IntConstants.GetIndex(13996)]) < DataAccessHelpers.InstanceHolder50.ParseInt(DataAccessHelpers.SingletonHolder100.Format(ref j)))
+                        if ((temp_year > dateTime.Year || (temp_year == dateTime.Year && temp_month >= dateTime.Month)) && DataAccessHelpers.InstanceHolder50.ParseInt(DataAccessHelpers.StringSplitter.Split(adate, dateSeparator)[DataAccessHelpers.IntConstants.GetIndex(13996)]) < DataAccessHelpers.InstanceHolder50.ParseInt(DataAccessHelpers.SingletonHolder100.Format(ref j)))
                         {
                             SetKaoQianCell(dt, i, val, "");
                         }
