@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
                         char[] todaySeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(47640));
                         todaySeparators[IntConstants.GetIndex(47644)] = (char)IntConstants.GetIndex(47648);
 
-                        if (InstanceHolder50.ParseInt(Holder0532.Split(today, todaySeparators)[IntConstants.GetIndex(47652)]) < InstanceHolder50.ParseInt(SingletonHolder100.Invoke(ref day)))
+                        if ((StartDay > now.Year || (StartDay == now.Year && EndDay >= now.Month)) && InstanceHolder50.ParseInt(Holder0532.Split(today, todaySeparators)[IntConstants.GetIndex(47652)]) < InstanceHolder50.ParseInt(SingletonHolder100.Invoke(ref day)))
                         {
                             RowValueSetter.SetValue(row, dstr, "");
                         }
