@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                         string nowdate = ScopedHolder101.FormatDate(ref nowtime, StringTable.GetString(179537));
                         char[] timeSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90400));
                         timeSeparator[IntConstants.GetIndex(90404)] = (char)IntConstants.GetIndex(90408);
-                        if (InstanceHolder50.ParseInt(Holder0532.Split(nowdate, timeSeparator)[IntConstants.GetIndex(90412)]) < InstanceHolder50.ParseInt(SingletonHolder100.FromInt(ref k)))
+                        if ((startweek > nowtime.Year || (startweek == nowtime.Year && endweek >= nowtime.Month)) && InstanceHolder50.ParseInt(Holder0532.Split(nowdate, timeSeparator)[IntConstants.GetIndex(90412)]) < InstanceHolder50.ParseInt(SingletonHolder100.FromInt(ref k)))
                         {
                             SetCell(data, j, sqluse, "");
                         }
