@@ -134,7 +134,6 @@ namespace DBUtility.WEBEditionName
         public override DataTable DealersNoticesList(int page, int pagesize, ref int count, string begindate, string enddate, string title, string DBName)
         {
             StringBuilder strlimit = new StringBuilder();
-            // Only one branch runs: when any date is given, the title filter is dropped.
             if (!string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
                 strlimit.Append(string.Format(" And T1.FBeginDate>='{0}' and '{1}'>=T1.FBeginDate", SqlText(begindate), SqlText(enddate)));
@@ -149,7 +148,7 @@ namespace DBUtility.WEBEditionName
                 // date.
                 strlimit.Append(string.Format(" And T1.FBeginDate>='{0}'", SqlText(enddate)));
             }
-            else if (!string.IsNullOrEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 strlimit.Append(string.Format(" And T1.FTitle LIKE '%{0}%' ", SqlText(title)));
             }
