@@ -97,11 +97,11 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere.Append(string.Format(@" and convert(date,begindate)<='{0}' ", enddate));
             }
-            else if (!string.IsNullOrEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 strWhere.Append(string.Format(@" and title like '%{0}%'  ", title));
             }
-            else
+            else if (string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
                 strWhere.Append(string.Format(@" and convert(date,begindate)<convert(date,'{0}') and convert(date,enddate)>convert(date,'{0}') ", DateTime.Now.ToString("yyyy-MM-dd")));
             }
