@@ -84,10 +84,9 @@ select RightID from Basis_RightDealerPrice where {0}={1} and MasterID='{2}')  an
         public override DataTable DealersNoticesList(int page, int pagesize, ref int count, string begindate, string enddate, string title, string DBName)
         {
             StringBuilder cmp = new StringBuilder();
-            // Only one branch applies. A lone date matches BeginDate's yyyy-mm-dd text exactly,
-            // and two dates bound BeginDate below and EndDate above. The title filter is used only
-            // when both dates are empty. Dates compare as text, so they must be in yyyy-mm-dd form
-            // to match style 120.
+            // Only one date branch applies. A lone date matches BeginDate's yyyy-mm-dd text exactly,
+            // and two dates bound BeginDate below and EndDate above. A title filter is added to
+            // either. Dates compare as text, so they must be in yyyy-mm-dd form to match style 120.
             if (string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
                 cmp.Append(@" and CONVERT(CHAR(10),BeginDate,120)='" + enddate.Replace("'", "''") + "'");
@@ -100,14 +99,14 @@ select RightID from Basis_RightDealerPrice where {0}={1} and MasterID='{2}')  an
             {
                 cmp.Append(@" and CONVERT(CHAR(10),BeginDate,120)>='" + begindate.Replace("'", "''") + "' and CONVERT(CHAR(10),EndDate,120)<='" + enddate.Replace("'", "''") + "'");
             }
-            else if (!string.IsNullOrEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 // Quotes are doubled because the title is pasted into the SQL text rather than
                 // passed as a parameter. LIKE wildcards in the title still act as wildcards.
                 cmp.Append(@" and (NoticesTitle like '%" + title.Replace("'", "''") + "%' )");
             }
 
-            else
+            else if (string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
                 // Only when no date or title filter is given does the list get this ORDER BY. It
                 // is placed after the status filter in both the count query and the inner TOP
