@@ -53,5 +53,31 @@ namespace BackEnd.Tests
             Assert.Null(WEBEditionNameManger.getPhoneInterfaceVersion("NoSuchEdition"));
             Assert.Null(WEBEditionNameManger.getPhoneInterfaceVersion("WEBEditionNameManger"));
         }
+
+        [Fact]
+        public void WebEditionDeletesACustomerNodeWithItsChildren()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('Btypelode') IS NOT NULL DROP TABLE Btypelode");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Btypelode (num nvarchar(20), parentnum nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Btypelode VALUES (N'L1', N''), (N'L2', N'L1'), (N'L3', N'L9')");
+            Assert.Equal(2, WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess").DeleteBtypeLode("L1", "BackEndTests"));
+            Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM Btypelode")));
+        }
+
+        [Fact]
+        public void SyraNixDealerNoticesAreFilteredByTitleAndDate()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('Notices') IS NOT NULL DROP TABLE Notices");
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('NoticeImages') IS NOT NULL DROP TABLE NoticeImages");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Notices (NoticeID nvarchar(20), NoticeTypeID nvarchar(20), Title nvarchar(50), BeginDate datetime, EndDate datetime, IsTop int, CreateTime datetime, Contents nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE NoticeImages (NoticeID nvarchar(20), FileContent nvarchar(50), CreateTime datetime)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Notices VALUES (N'T1', N'MobileDealerMsg', N'Spring sale', '2024-05-01 00:00:00', '2024-05-31 00:00:00', 0, '2024-04-20 10:00:00', N'a'), (N'T2', N'MobileDealerMsg', N'Price list', '2024-05-01 00:00:00', '2024-05-31 00:00:00', 0, '2024-04-21 10:00:00', N'b')");
+            int count = 0;
+            DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").DealersNoticesList(1, 10, ref count, "2024-05-01", "", "sale", "BackEndTests");
+            Assert.Equal(1, count);
+            Assert.Equal("T1", table.Rows.Cast<DataRow>().Single()["NoticeID"]);
+        }
     }
 }
