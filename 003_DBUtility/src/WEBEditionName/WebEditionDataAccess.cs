@@ -164,7 +164,7 @@ namespace DBUtility.WEBEditionName
             strSqlImage2.Append(@"update DD1_21 set image = @RelativePath");
             // The value returned is the count from the image update only. The status update result
             // is not included.
-            return SolsaRel.ExecuteSql(SolsaRel.settingconnectivitystring(DBName), strSqlImage2.ToString());
+            return SolsaRel.ExecuteSql(SolsaRel.settingconnectivitystring(DBName), strSqlImage2.ToString(), imageBytes);
 
         }
 
@@ -185,7 +185,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSqlImage2 = new StringBuilder();
             // This writes every row of DD1_23, not DD1_21.
             strSqlImage2.Append(@"update DD1_23 set image = @RelativePath");
-            return SolsaRel.ExecuteSql(SolsaRel.settingconnectivitystring(DBName), strSqlImage2.ToString());
+            return SolsaRel.ExecuteSql(SolsaRel.settingconnectivitystring(DBName), strSqlImage2.ToString(), imageBytes);
 
         }
         #endregion
