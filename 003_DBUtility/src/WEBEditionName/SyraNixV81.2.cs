@@ -165,7 +165,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder strSqlBasic = new StringBuilder();
             strSqlBasic.Append(" insert into Images3 (imageField)values(@imageField) ");
-            return SQLiteHelper.ExecuteNonQuery(SQLiteHelper.GetConnection(DBName), strSqlBasic.ToString());
+            return SQLiteHelper.ExecuteNonQuery(SQLiteHelper.GetConnection(DBName), strSqlBasic.ToString(), imageBytes);
         }
 
         public override int UpdateImage3(byte[] imageBytes, string DBName)
@@ -182,7 +182,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder strSqlBasic = new StringBuilder();
             strSqlBasic.Append(" insert into Images4 (imageField)values(@imageField) ");
-            return SQLiteHelper.ExecuteNonQuery(SQLiteHelper.GetConnection(DBName), strSqlBasic.ToString());
+            return SQLiteHelper.ExecuteNonQuery(SQLiteHelper.GetConnection(DBName), strSqlBasic.ToString(), imageBytes);
         }
 
         public override int UpdateCommoditiesImages(string ptypeid, string nub, byte[] imageBytes, string DBName)
