@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
             if (isSuccess)
             {
                 queryStr = string.Format(@"select * from t_limit where limitCode='{0}'", EscapeSqlLiteral(limitCode));
-                return GetJXDataBase(DBName).ExecuteNonQuery(queryStr) > 0;
+                return GetJXDataBase(DBName).ExecuteDataTable(queryStr).Rows.Count > 0;
             }
             return isSuccess;
         }
