@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
             if (ok)
             {
                 sql = DbOperation.BuildSql("select limitId from Web_RightsGroup where limitCode = ?", limitCode);
-                ok = DbOperation.ExecSql(StringHelper.GetLocalAppDBKeyName(DBName), sql) > 0;
+                ok = DbOperation.GetRecordCount(DbOperation.GetDataTable(StringHelper.GetLocalAppDBKeyName(DBName), sql)) > 0;
             }
             return ok;
         }
