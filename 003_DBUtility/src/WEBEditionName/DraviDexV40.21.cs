@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
 	                              left outer join BtypeDigiCertificate on BtypeDetail.SignId=BtypeDigiCertificate.TgtKeyId
                                   LEFT JOIN dbo.SignInfo ON Btypedetail.SignId=SignInfo.signid
                                   where 1=1 " + strWhere + @" order by BtypeDetail.SignTime desc
-                                limit " + (page + 1) + "," + (page + pagesize) + "");
+                                limit " + page + "," + pagesize + "");
 
             dt = DBHelperFactory.GetOldHelperBy(DBName).GetDataTable(strSql.ToString());
 
