@@ -79,5 +79,36 @@ namespace BackEnd.Tests
             Assert.Equal(1, count);
             Assert.Equal("T1", table.Rows.Cast<DataRow>().Single()["NoticeID"]);
         }
+
+        [Fact]
+        public void AlarmSetReaderListsTheSignInsOfALoginWithTheirShiftDifference()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "Tab_BtypeSignList", "Tab_Btype", "tab_EmployeeSchedule", "Tab_Etype", "Tab_AndroidConEtype" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Tab_BtypeSignList (Id int, TagId nvarchar(20), BtypeId nvarchar(20), KeyTime datetime, ManualTime datetime, accuracy float, ServerID nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Tab_Btype (Id nvarchar(20), BName nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE tab_EmployeeSchedule (Btypeid nvarchar(20), EtypeId nvarchar(20), JobNumber nvarchar(20), StartTime datetime, BeginTime datetime, EndTime datetime)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Tab_Etype (Id nvarchar(20), EName nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Tab_AndroidConEtype (Btypeid nvarchar(20), Etypeid nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Tab_Btype VALUES (N'B1', N'Shop one')");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Tab_Etype VALUES (N'E1', N'Wang')");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO tab_EmployeeSchedule VALUES (N'B1', N'E1', N'J1', '2024-05-06 08:00:00', '2024-05-06 08:00:00', '2024-05-06 17:00:00')");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Tab_BtypeSignList VALUES (1, N'T1', N'B1', '2024-05-06 07:45:00', NULL, 5, N'S1')");
+            int count = 0;
+            DataTable table2 = WEBEditionNameManger.getPhoneInterfaceVersion("AlarmSetReader").GetBtypeSignList("L1", "", "", "", "", 0, 10, ref count, "BackEndTests", "", "");
+            Assert.Equal(1, count);
+            Assert.Equal(15.0.ToString("F1"), Convert.ToString(table2.Rows[0]["Diff1"]));
+        }
+
+        [Fact]
+        public void AlarmSetReaderAddsAPermissionGroup()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('WLT_LIMITGROUP') IS NOT NULL DROP TABLE WLT_LIMITGROUP");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE WLT_LIMITGROUP (ID int IDENTITY, LimitCode nvarchar(20), LimitName nvarchar(50), Comments nvarchar(100), CreateDateTime datetime)");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("AlarmSetReader").AddLimitGroup("G01", "Sales", "", "BackEndTests"));
+            Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "select count(*) from WLT_LIMITGROUP where LimitName = N'Sales'")));
+        }
     }
 }
