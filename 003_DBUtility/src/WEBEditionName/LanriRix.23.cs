@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
                 " 23:59:59' and (di.state !='2' and   (di.visittime between '",
                 begindate,
                 " 00:00:00' and '",
-                begindate,
+                enddate,
                 " 23:59:59')) and For_MateYear >= '",
                 begindate,
                 " 00:00:00' and For_MateYear <= '",
