@@ -268,11 +268,11 @@ namespace DBUtility.WEBEditionName
                     children = string.Format(@" AND a.BranchCode = '{0}'", EscapeSql(nameORcode));
                 }
             }
-            // For the LIMIT clause, {1} is page + 1 and {2} is page + pagesize. For example, page
+            // For the LIMIT clause, {1} is page + 1 and {2} is pagesize. For example, page
             // 0 with pagesize 20 gives LIMIT 1,20.
             string strSql = string.Format(@"SELECT ROWID AS PROWID,*,(select count(1) from Branch s where s.PARENTCODE = a.BranchCode) as isChildren FROM Branch a
                                              WHERE a.ISSTOP = 0 {0} ORDER BY a.BranchCode LIMIT {1},{2}",
-                children, page + 1, page + pagesize);
+                children, page + 1, pagesize);
             return DBKitBase.GetHelper(DBName).ExecDataTable(strSql);
         }
 
