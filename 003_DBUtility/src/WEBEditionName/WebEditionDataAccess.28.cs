@@ -159,12 +159,12 @@ namespace DBUtility.WEBEditionName
                 }
             }
             
-            // Skips page + 1 rows and takes page + pagesize rows. For example, page 0 with
+            // Skips page + 1 rows and takes pagesize rows. For example, page 0 with
             // pagesize 20 gives OFFSET 1 and FETCH NEXT 20.
             string Sql = string.Format(@"
                                     {0} order by FNumber desc 
                                     OFFSET {2} ROWS
-                                    FETCH NEXT {1} ROWS only", sqlwhere, page + pagesize, page + 1);
+                                    FETCH NEXT {1} ROWS only", sqlwhere, pagesize, page + 1);
             // Appends one extra row whose FNumber is '全部门店' after the paged rows. It uses UNION
             // ALL, so it is never merged away. It has the same five columns as the paged select,
             // and both lists must keep the same column count.
@@ -238,7 +238,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetStoreBack(int pagesize, int page, string parid, string DBName)
         {
-            // Paging uses the same numbers as GetStore: OFFSET page + 1 and FETCH NEXT page +
+            // Paging uses the same numbers as GetStore: OFFSET page + 1 and FETCH NEXT
             // pagesize. A null parid is turned into an empty string before it is placed in the
             // text.
             string Sql = string.Format(@"select ZdmMOrg.FName,ZdmMOrg.FNumber,null as sprice,ZdmMOrg.FNumber,ztv.logPath 
@@ -247,7 +247,7 @@ namespace DBUtility.WEBEditionName
                                     and FParentID='{1}'
                                      order by FNumber desc 
                                      OFFSET {2} ROWS
-                                     FETCH NEXT {0} ROWS only", page + pagesize, (parid ?? string.Empty).toSqlStr(), page + 1);
+                                     FETCH NEXT {0} ROWS only", pagesize, (parid ?? string.Empty).toSqlStr(), page + 1);
             return DBHelper.Query(SessTools.CreateConStrng(DBName),Sql).ChagenTableByColName().AddPK();
         }
 
@@ -308,11 +308,11 @@ namespace DBUtility.WEBEditionName
             }
            
             // Same paging rule as GetStore. Page 2 with pagesize 10 gives OFFSET 3 and FETCH NEXT
-            // 12.
+            // 10.
             string Sql = string.Format(@"
                                     {0} order by FNumber desc 
                                     OFFSET {2} ROWS
-                                    FETCH NEXT {1} ROWS only", sqlwhere, page + pagesize, page + 1);
+                                    FETCH NEXT {1} ROWS only", sqlwhere, pagesize, page + 1);
             // Same extra '全部门店' row as GetStore. It stays outside the paging and is not counted by
             // GetBranchCount.
             string sqlad = @"UNION ALL
