@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
 
             count = PubConstant.GetRecordCount(PubConstant.GetConnectionString(DBName), "Select A.IDKEY From [Top90KQDATA] A where 1=1 " + PageSearch + "");
             object[] objList = { "declare @PageSize int;set @PageSize=", pagesize, ";declare @PageNumber int;set @PageNumber=", page,
-                ";select * from (Select Row_Number() Over( Order By A.Employee,A.WorkDate) As RowNumber,A.* From [Top90KQDATA] A) t where RowNumber>(@PageSize*(@PageNumber-1)) and RowNumber<=@PageSize*@PageNumber;" };
+                ";select * from (Select Row_Number() Over( Order By A.Employee,A.WorkDate) As RowNumber,A.* From [Top90KQDATA] A where 1=1 ", PageSearch, ") t where RowNumber>(@PageSize*(@PageNumber-1)) and RowNumber<=@PageSize*@PageNumber;" };
             string sqlStr = string.Concat(objList);
             return SqlHelper.ExecuteDataset(PubConstant.GetConnectionString(DBName), sqlStr).Tables[0];
         }
