@@ -110,5 +110,18 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("AlarmSetReader").AddLimitGroup("G01", "Sales", "", "BackEndTests"));
             Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "select count(*) from WLT_LIMITGROUP where LimitName = N'Sales'")));
         }
+
+        [Fact]
+        public void AlarmSetReaderAttendanceStatisticsPageKeepsTheEmployeeFilter()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('Attendancestatistics') IS NOT NULL DROP TABLE Attendancestatistics");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Attendancestatistics (emp_code varchar(50), LastName nvarchar(50), Punchcarddate varchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Attendancestatistics VALUES ('E01', N'Li', '2024-03-01'), ('E02', N'Wang', '2024-03-02')");
+            int count = 0;
+            DataTable page = WEBEditionNameManger.getPhoneInterfaceVersion("AlarmSetReader").GetAttendanceStatisticsList("", "", "E01", 20, 1, ref count, "BackEndTests");
+            Assert.Equal(1, count);
+            Assert.Equal("E01", Assert.Single(page.Rows.Cast<DataRow>())["emp_code"]);
+        }
     }
 }
