@@ -34,8 +34,7 @@ namespace DBUtility.WEBEditionName
             }
             string strSql = string.Format(@"select * from (select FPROMOTYPEID, FPROMOTYPE, FDESC, FDATE, FSTARTDATE, FENDDATE,
             FAUXPTYPECREA, FAUXPTYPEMGR, FAUXPTYPEEXE, FFORMID,FBRANCHNO,FEMPID, rownum as rn from ZTPROMOPTYPE where FBILLNUMBERID='{2}' and rownum<{1}) z1 where z1.rn>={0} ", page + 1, page + pagesize, billNid);
-            string sqlcount = string.Format(@"select FPROMOTYPEID, FPROMOTYPE, FDESC, FDATE, FSTARTDATE, FENDDATE,
-            FAUXPTYPECREA, FAUXPTYPEMGR, FAUXPTYPEEXE, FFORMID,FBRANCHNO,FEMPID
+            string sqlcount = string.Format(@"select count(*)
             from ZTPROMOPTYPE where FBILLNUMBERID='{0}'", billNid);
 
             count = Convert.ToInt32(SqlHelper.GetSingle(DBName, sqlcount));
