@@ -185,7 +185,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strSql = string.Format(@"select * from (select FBILLFLAG,FPROMOTYPEID,FETYPEID,FBTYPE,FBNAME,FETYPE,FENAME,FDESC,FSTARTDATE,FENDDATE,FISPROMO,FAUXQTY,FAUXPRICE,FPERCENT,FDISCOUNT,FBILLNUMBERID,rownum as rn from ZTPROMOETYPE where FBILLNUMBERID='{2}' and rownum<{1})z1 where z1.rn>={0} ", page + 1, page + pagesize, billNid);
-            string sqlcount = string.Format(@"select FBILLFLAG,FPROMOTYPEID,FETYPEID,FBTYPE,FBNAME,FETYPE,FENAME,FDESC,FSTARTDATE,FENDDATE,FISPROMO,FAUXQTY,FAUXPRICE,FPERCENT,FDISCOUNT,FBILLNUMBERID from ZTPROMOETYPE where FBILLNUMBERID='{0}'", billNid);
+            string sqlcount = string.Format(@"select count(*) from ZTPROMOETYPE where FBILLNUMBERID='{0}'", billNid);
 
             count = Convert.ToInt32(SqlHelper.GetSingle(DBName, sqlcount));
             //取第一张表直接返回
