@@ -123,5 +123,21 @@ namespace BackEnd.Tests
             Assert.Equal(1, count);
             Assert.Equal("E01", Assert.Single(page.Rows.Cast<DataRow>())["emp_code"]);
         }
+
+        [Fact]
+        public void AlarmSetReaderSavesTheAttendanceSettingsOfTheCurrentYearOnly()
+        {
+            StandIn.EnsureStarted();
+            string lastYear = DateTime.Now.AddYears(-1).ToString("yyyy");
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('DynamicAttendanceSet') IS NOT NULL DROP TABLE DynamicAttendanceSet");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE DynamicAttendanceSet (recordid int IDENTITY(1,1), Week nvarchar(50), endTime1 nvarchar(10), endTime2 nvarchar(10), beginTime2 nvarchar(10), overtimetoDay nvarchar(10), changeovertoDay nvarchar(10), companyaddress nvarchar(100), companylat nvarchar(50), beginTime1 nvarchar(10), year nvarchar(4), m_year nvarchar(4), range nvarchar(10), IfUploadPhoto nvarchar(2), lat_long nvarchar(50), startdate nvarchar(20), enddate nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO DynamicAttendanceSet (Week, year, m_year) VALUES (N'1,2,3', N'" + lastYear + "', N'" + lastYear + "')");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("AlarmSetReader");
+            Assert.True(edition.SaveAttendanceData("1,2,3,4,5", "08:30", "17:30", "12:00", "13:00", "18:00", "20:00", "Main Street 1", "30.1,120.2", "500", "1", "BackEndTests"));
+            Assert.Equal("1,2,3,4,5", edition.GetAttendanceSetting("BackEndTests").Rows[0]["Week"]);
+            Assert.True(edition.SaveAttendanceData("1,2,3,4,5,6", "09:00", "18:00", "12:00", "13:00", "18:30", "20:00", "Main Street 1", "30.1,120.2", "500", "1", "BackEndTests"));
+            Assert.Equal("1,2,3,4,5,6", edition.GetAttendanceSetting("BackEndTests").Rows[0]["Week"]);
+            Assert.Equal("1,2,3", DbHelperSQL.GetSingle(null, "SELECT Week FROM DynamicAttendanceSet WHERE m_year = '" + lastYear + "'"));
+        }
     }
 }
