@@ -139,5 +139,18 @@ namespace BackEnd.Tests
             Assert.Equal("1,2,3,4,5,6", edition.GetAttendanceSetting("BackEndTests").Rows[0]["Week"]);
             Assert.Equal("1,2,3", DbHelperSQL.GetSingle(null, "SELECT Week FROM DynamicAttendanceSet WHERE m_year = '" + lastYear + "'"));
         }
+
+        [Fact]
+        public void AlarmSetReaderPagesTheGiftPromotionsByRowOffset()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('temp_tb_XK_promotion') IS NOT NULL DROP TABLE temp_tb_XK_promotion");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE temp_tb_XK_promotion (ID int, p_promotionID nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO temp_tb_XK_promotion VALUES (1, N'M1'), (2, N'M2'), (3, N'M3'), (4, N'M4'), (5, N'M5'), (6, N'M6'), (7, N'M7'), (8, N'M8')");
+            int counts = 0;
+            DataTable page = WEBEditionNameManger.getPhoneInterfaceVersion("AlarmSetReader").GetPromoGive("", "", "", "", "", 2, 4, ref counts, "BackEndTests");
+            Assert.Equal(8, counts);
+            Assert.Equal(new[] { 6, 5 }, page.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ID"])).ToArray());
+        }
     }
 }
