@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
         {
             var strSql = new StringBuilder();
             strSql.Append("select COUNT(1) FROM [Tags]  WHERE  Classname='" + SafeSqlValue(classname) + "'" + "");
-            int i = DbSqlHelperFactory.GetDbSqlHelper(DBName).ExecuteDataTable(CommandType.Text, strSql.ToString()).Rows.Count;
+            int i = Convert.ToInt32(DbSqlHelperFactory.GetDbSqlHelper(DBName).ExecuteDataTable(CommandType.Text, strSql.ToString()).Rows[0][0]);
             return i;
         }
 
