@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select count(*) from [SelectCheck] where rcommclassname='" + EscapeSql(classname) + "' ");
-            return OleDbHelper.ExecuteOleDbDataAdapter(DBHelpers.DBConn(DBName), strSql.ToString()).Rows.Count;
+            return Convert.ToInt32(OleDbHelper.ExecuteOleDbDataAdapter(DBHelpers.DBConn(DBName), strSql.ToString()).Rows[0][0]);
 
         }
 
