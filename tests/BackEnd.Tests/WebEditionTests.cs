@@ -152,5 +152,30 @@ namespace BackEnd.Tests
             Assert.Equal(8, counts);
             Assert.Equal(new[] { 6, 5 }, page.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ID"])).ToArray());
         }
+
+        [Fact]
+        public void DraviDexV40StoresTheImageThatUpdateImage2IsGiven()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('yinxiangb') IS NOT NULL DROP TABLE yinxiangb");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE yinxiangb (indexnum int, estate int, img_2 varbinary(max))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO yinxiangb (indexnum, estate) VALUES (1, 0)");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("DraviDexV40");
+            Assert.Equal(1, edition.UpdateImage2(new byte[] { 1, 2, 3 }, "BackEndTests"));
+            Assert.Equal(new byte[] { 1, 2, 3 }, (byte[])DbHelperSQL.Query(null, "SELECT img_2 FROM yinxiangb").Tables[0].Rows[0][0]);
+        }
+
+        [Fact]
+        public void DraviDexV40LodePageHoldsEveryRowOfThePage()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('T_BaseTypeLode') IS NOT NULL DROP TABLE T_BaseTypeLode");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE T_BaseTypeLode (num int, LodeUserCode nvarchar(20), LodeName nvarchar(50), lodecomment nvarchar(50), etypename nvarchar(50), etypeid nvarchar(20), ParantNum int, cntvalue int, Aprice decimal(18,2))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO T_BaseTypeLode (num, LodeName) VALUES (1, N'A'), (2, N'B'), (3, N'C')");
+            int count = 0;
+            DataTable page = WEBEditionNameManger.getPhoneInterfaceVersion("DraviDexV40").GetTableBtypeLodeBysale(0, 10, ref count, "", "BackEndTests");
+            Assert.Equal(3, count);
+            Assert.Equal(3, page.Rows.Count);
+        }
     }
 }
