@@ -35,11 +35,11 @@ namespace DBUtility.WEBEditionName
 
             if (!SingletonHolder091.IsEmpty(employeeid))
             {
-                sql1 = SentinelHolder013.Format(StringTable.GetString(168388), employeeid, StringTable.GetString(3626));
+                sql1 = SentinelHolder013.Format(StringTable.GetString(168388), SqlText(employeeid), StringTable.GetString(3626));
             }
             if (!SingletonHolder091.IsEmpty(month))
             {
-                sql = Nimbus.Append(sql, StringTable.GetString(168421), month, StringTable.GetString(3626));
+                sql = Nimbus.Append(sql, StringTable.GetString(168421), SqlText(month), StringTable.GetString(3626));
             }
             string monthText = SingletonHolder116.ToText(month);
             char[] monthSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90284));
