@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
                                         (SELECT P.Begindate,P.EndDate,P.ID AS PeriodID,PT.BTypeID,PT.ID,PT.PTypeID,PT.Rate,Convert(decimal(18,0),NULLIF(CASE WHEN PT.Rate LIKE '%,%'
                                         THEN 0 WHEN PT.Rate LIKE '%.%' THEN '' else PT.Rate END,'')) as Rate1 FROM Period P INNER JOIN PeriodPType PT ON P.ID=PT.PeriodID 
                                         WHERE P.BillStateID=34293 AND P.EndDate>='{0}'  AND p.Begindate<='{1}') P INNER JOIN BTypeClass B ON P.BTypeID=B.BTypeID
-                                        INNER JOIN PTypeClass PT ON PT.PTypeID=P.PTypeID", endDate1, staDate);///促销起始日期小于单据开始中日期
+                                        INNER JOIN PTypeClass PT ON PT.PTypeID=P.PTypeID", SqlText(endDate1), SqlText(staDate));///促销起始日期小于单据开始中日期
             DataTable promotionPType = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(17236));
             string insertSql = string.Empty;
             string beginDate = string.Empty;
