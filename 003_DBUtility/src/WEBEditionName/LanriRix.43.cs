@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
 			string startDate = staDate;
 			string endDate = endDate1;
 			DateTime now = DateTime.Now;
-			string query = string.Format(queryFormat, startDate, endDate, now.ToString(StringTable.GetString(94773)));
+			string query = string.Format(queryFormat, SqlText(startDate), SqlText(endDate), now.ToString(StringTable.GetString(94773)));
 			DataTable pos = ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), query).Tables[IntConstants.GetIndex(93660)];
 			string sqlText = string.Empty;
 			string firstValue = string.Empty;
