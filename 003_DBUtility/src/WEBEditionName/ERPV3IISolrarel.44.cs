@@ -213,7 +213,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetMaxBIllcode(string type, string DBName)
         {
-            string strSql = SentinelHolder013.Format(StringTable.GetString(248511), type, StringTable.GetString(248657));
+            string strSql = SentinelHolder013.Format(StringTable.GetString(248511), EscapeSqlText(type), StringTable.GetString(248657));
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51264));
 
