@@ -177,5 +177,35 @@ namespace BackEnd.Tests
             Assert.Equal(3, count);
             Assert.Equal(3, page.Rows.Count);
         }
+
+        [Fact]
+        public void DraviDexSimpleCustomersAndHttpBillListRunOnPlainInput()
+        {
+            StandIn.EnsureStarted();
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("DraviDexV40");
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('Accounts') IS NOT NULL DROP TABLE Accounts");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Accounts (AccountId int, userid nvarchar(20), FullName nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Accounts VALUES (1, N'u1', N'Ann')");
+            Assert.Equal("u1", edition.GetSimpleCustomeres("", "BackEndTests").Rows[0]["Value"]);
+            Assert.Equal("Ann", edition.GetSimpleCustomeres("OldCustCode FullName", "BackEndTests").Rows[0]["Value"]);
+
+            foreach (string table in new[] { "bill", "Bill_Text", "bcustomer", "ptable", "emp", "file_type_list", "CType" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE bill (id int, Row_Number int, b_cus int, myt_id int, emp_id int, b_wtype int, B_date nvarchar(10))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Bill_Text (bid int, textvalue nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE bcustomer (c_cod int)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE ptable (ID int, myt_id int)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE emp (emp_id int, c_name nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE file_type_list (id int, load_all_name nvarchar(20), accessories nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE CType (ID int, cID int, cType nvarchar(20), cClass nvarchar(20))");
+            for (int i = 1; i <= 12; i++)
+                DbHelperSQL.ExecuteSql(null, "INSERT INTO bill (id, Row_Number, myt_id) VALUES (" + i + ", " + i + ", " + (i % 2 + 1) + ")");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO CType (ID, cID) VALUES (1, 1)");
+            int count = 0;
+            // page is the offset of the first row: the first page holds bills 1 to 10; a type filter narrows both queries.
+            Assert.Equal(Enumerable.Range(1, 10), edition.GetHttpBillindex("", "", "", 10, 0, ref count, "BackEndTests").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["bid"])));
+            Assert.Equal(new[] { 2, 4, 6, 8, 10 }, edition.GetHttpBillindex("1", "", "", 10, 0, ref count, "BackEndTests").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["bid"])));
+            Assert.Equal(6, count);
+        }
     }
 }
