@@ -211,8 +211,8 @@ namespace DBUtility
                 StringBuilder sqlStr = new StringBuilder();
                 // SQLite reads "limit a,b" as offset a, then at most b rows. For example, page 0
                 // with pagesize 20 gives "limit 1,20", which skips one row and returns up to 20
-                // rows. page 2 with pagesize 20 gives "limit 3,22".
-                sqlStr.Append(string.Format("select * from Customer limit {0},{1}", page + 1, (page + pagesize)));
+                // rows. page 2 with pagesize 20 gives "limit 3,20".
+                sqlStr.Append(string.Format("select * from Customer limit {0},{1}", page + 1, pagesize));
                 return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr.ToString()).Tables[0];
             }
 
