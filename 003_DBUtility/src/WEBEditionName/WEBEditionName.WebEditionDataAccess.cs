@@ -152,7 +152,7 @@ SalespromoTypeSet.Active,_predefine.isuse,SalespromoTypeSet.isperiod,SalespromoT
                                     LEFT JOIN _predefine on _PromoEType_View.PmEType=_predefine.ctid
                                     LEFT JOIN _GiftedPlan on _PromoEType_View.planid=_GiftedPlan.planid
                                     where 2>1)  as n 
-                                    where 2>1  limit {0},{1}", page + 1, page + pagesize, billNid);
+                                    where 2>1  limit {0},{1}", page + 1, pagesize, billNid);
 
 
 
