@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
             count = (int)SqlHelper.GetSingle(Convert.ToString(DBName), sql);
             //加载客户表头信息
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select itemid,content,logincount1,optionpaname from crm_Text  order by auditstatus desc  limit {0},{1} ".Fmt(page, page + pagesize));
+            strSql.Append("select itemid,content,logincount1,optionpaname from crm_Text  order by auditstatus desc  limit {0},{1} ".Fmt(page, pagesize));
             return SqlHelper.GetDataTable(DBName, strSql.ToString());
         }
 
