@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
             {
                 str2 = $"";
             }
-            object[] objArray1 = new object[] { $"SELECT *, CONVERT(varchar(100), VOUCHERDATE, 23) AS BillDate,datepart(dw , VOUCHERDATE) AS weekday", str2, $" FROM INTF_IMG WHERE ", empty, " ", str2, $"  ORDER BY READTIME DESC OFFSET ", page + 1, $" ROW FETCH NEXT ", page + pagesize };
+            object[] objArray1 = new object[] { $"SELECT *, CONVERT(varchar(100), VOUCHERDATE, 23) AS BillDate,datepart(dw , VOUCHERDATE) AS weekday", str2, $" FROM INTF_IMG WHERE ", empty, " ", str2, $"  ORDER BY READTIME DESC OFFSET ", page + 1, $" ROW FETCH NEXT ", pagesize };
             string str3 = string.Concat(objArray1);
             string[] textArray2 = new string[] { $"", str2, $" FROM INTF_IMG WHERE ", empty, " ", str2 };
             string str4 = string.Concat(textArray2);
