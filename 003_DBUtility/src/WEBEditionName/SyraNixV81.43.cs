@@ -35,8 +35,8 @@ namespace DBUtility.WEBEditionName
                 sqlFilter = sqlFilter + string.Format("  and  CAST(etime as date)<='{0}'", SqlText(endDateCX));  //结束时间
             }
             // ROW_INDEX is compared against page directly, so page acts as a row offset. For
-            // example, page=20 and pageSize=10 start after row 20 and take at most 30 rows.
-            string subSql = string.Format(@"SELECT  TOP {2} * FROM (select row_number() over(order by t_p_rule.id) as ROW_INDEX,* from t_p_rule where 1=1 {0}) table1 where ROW_INDEX>{1}", sqlFilter, page, page + pageSize);
+            // example, page=20 and pageSize=10 start after row 20 and take at most 10 rows.
+            string subSql = string.Format(@"SELECT  TOP {2} * FROM (select row_number() over(order by t_p_rule.id) as ROW_INDEX,* from t_p_rule where 1=1 {0}) table1 where ROW_INDEX>{1}", sqlFilter, page, pageSize);
 
             // The count reuses the same filter so the total matches the filtered list, ignoring
             // paging.
