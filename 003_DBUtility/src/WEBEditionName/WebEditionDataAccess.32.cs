@@ -193,7 +193,7 @@ namespace DBUtility.WEBEditionName
                 " photo where photo.ID = cmnt_Order.CmntID and inputtype='11')) t order by hksj DESC limit ",
                 page + 1,
                 ",",
-                page + pagesize };
+                pagesize };
             string query = String.Concat(queryParts);
 
             DataTable dt =  PubConstant.GetDataTable(PubConstant.GetConnectionString(DBName), query);
