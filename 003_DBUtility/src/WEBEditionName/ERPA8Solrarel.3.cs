@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
             string sqlPage = string.Format("select count(*) from BaseBusinessStoresExtend   Where  1=1 {0}", strWhere);
             count = Convert.ToInt32(SqlHelper.ExecuteScalar(DBName, CommandType.Text, sqlPage));
             StringBuilder strCustomersInfo = new StringBuilder();
-            strCustomersInfo.Append(@" select * from (select ROW_NUMBER() OVER (order by FID)as num,*,(select dbo.GetServicerSocre(FID)) as sendscore from BaseBusinessStoresExtend   Where  1=1 " + strWhere.ToString() + ") t where num > " + (page + 1) + " and num <= " + (page + pagesize) + "");
+            strCustomersInfo.Append(@" select * from (select ROW_NUMBER() OVER (order by FID)as num,*,(select dbo.GetServicerSocre(FID)) as sendscore from BaseBusinessStoresExtend   Where  1=1 " + strWhere.ToString() + ") t where num > " + page + " and num <= " + (page + pagesize) + "");
             return DBHelperSQL.Return(SqlHelper.ExecuteTable(DBName,CommandType.Text, strCustomersInfo.ToString()));
         }
         /// <summary>
