@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
                 " LEFT JOIN Photos ON Photos.photoid=BaseType.images  " +
                 " left join FileInfos on FileInfos.fileid=Photos.fileid WHERE {0}  " +
                 " ) AS t   " +
-                " WHERE row >= {1}  and  row <={2}  ", strwhere, page + 0, page + pagesize));
+                " WHERE row >= {1}  and  row <={2}  ", strwhere, page + 1, page + pagesize));
 
             return SQLiteHelper.QueryDataTable(SQLiteHelper.OpenConnection(DBName), builder.ToString());
         }
