@@ -81,9 +81,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = strSql = strTemp.Append(string.Concat(new string[] { 
                 "select  count(id) from type_class_relationship where type_id_from in(SELECT id FROM typegklnk where parent_id ='", 
                 SqlValue(ptypeid), "') and class_id_to in (select id from ctylnk where parent_id='", SqlValue(classid), "')" }));
-            // The result is the number of rows returned, not the count(id) value inside them; a
-            // single aggregate row gives 1 even when no link matches.
-            return DbHelperSQL.QueryTable(DbHelperSQL.GetConnectionString(DBName), strSql.ToString()).Rows.Count;
+            return Convert.ToInt32(DbHelperSQL.QueryTable(DbHelperSQL.GetConnectionString(DBName), strSql.ToString()).Rows[0][0]);
         }
         /// <summary>
         /// 创建关系
@@ -121,10 +119,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder Temp = new StringBuilder();
             StringBuilder equleStr = Temp.Append("SELECT count(ctylnk.parent_id) FROM ctylnk  INNER JOIN type_class_relationship ON ctylnk.id = type_class_relationship.class_id_to " + " INNER JOIN typegklnk ON type_class_relationship.type_id_from = typegklnk.id WHERE typegklnk.parent_id in ('" + SqlValue(ptypeid) + "')");
             StringBuilder strTemp1 = new StringBuilder();
-            // Only the row count of this query is used: a count(...) query yields one row, so the
-            // switch sees 1, not the number of links, unless QueryTable reads rows in some other
-            // way.
-            switch (DbHelperSQL.QueryTable(DbHelperSQL.GetConnectionString(DBName), equleStr.ToString()).Rows.Count)
+            switch (Convert.ToInt32(DbHelperSQL.QueryTable(DbHelperSQL.GetConnectionString(DBName), equleStr.ToString()).Rows[0][0]))
             {
                 // With four links, removing photo 3 moves the "<ptypeid>.4.p" reference down to
                 // ".3.p", and removing photo 4 clears it; for any other photo name, the delete
