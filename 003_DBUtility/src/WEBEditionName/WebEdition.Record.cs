@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             strsql.Append(ptypeid);
             strsql.Append(" and " + AttributeClassName + "=" + classid + "");
 
-            return SpWebEdition.Query(DBName, strsql.ToString()).Tables[0].Rows.Count;
+            return Convert.ToInt32(SpWebEdition.Query(DBName, strsql.ToString()).Tables[0].Rows[0][0]);
         }
         public override int NewRelationship(string nub, string ptypeid, string classid, string DBName)
         {
