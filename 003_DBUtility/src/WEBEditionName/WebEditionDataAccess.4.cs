@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder Str = new StringBuilder();
             Str.Append("Select Count(*) From  CommoditiesRelationship  Where ParentID='" + EscapeSqlText(ptypeid) + "' and childtypeid= '" + EscapeSqlText(classid) + "'  ");
-            return DBHelper.Open(DBName).ExecuteDataTable(Str.ToString()).Rows.Count;
+            return Convert.ToInt32(DBHelper.Open(DBName).ExecuteDataTable(Str.ToString()).Rows[0][0]);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder Str1 = new StringBuilder();
             Str1.Append(string.Format("Select Count(*) From CommoditiesPhotoes Where  ptypeid ='{0}'  ", EscapeSqlText(ptypeid)));
 
-            int int4 = DBHelper.Open(DBName).ExecuteDataTable(Str1.ToString()).Rows.Count;
+            int int4 = Convert.ToInt32(DBHelper.Open(DBName).ExecuteDataTable(Str1.ToString()).Rows[0][0]);
             StringBuilder Str2 = new StringBuilder();
 
             // The next statement depends on int4 and on the exact count text; count is compared as
