@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.AppendFormat("select count(1) from commoditiestags where dbo.typeinfo.33FC176BF6AF768EC42203F17C09D5367B376AC8BBC4185C='{0}' AND enableMark=0", EscapeSqlValue(classname));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString())), 0).Rows.Count;
+            return Convert.ToInt32(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString())), 0).Rows[0][0]);
         }
         public override int UpdateTags(string operation, string nub, string classname, string comment, string DBName)
         {
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.AppendFormat("select COUNT(1) from typeinfo where dbo.typeinfo.110D463EE79F7E85E655F09356061ACD169EDE201CC222C0 = '{0}' AND DATA6CD6243E1CE1F8804CB7592F78A50E = '{1}'", EscapeSqlValue(ptypeid), EscapeSqlValue(classid));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString())), 0).Rows.Count;
+            return Convert.ToInt32(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString())), 0).Rows[0][0]);
         }
         private static string EscapeSqlValue(string value)
         {
