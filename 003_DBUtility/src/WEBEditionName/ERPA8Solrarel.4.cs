@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
         {
             var strSql1 = new StringBuilder();
             strSql1.Append("SELECT COUNT(1) FROM GeoCoordinate WHERE TypeID='" + SafeSqlValue(btypeid) + "'");
-            return DbSqlHelperFactory.GetDbSqlHelper(DBName).ExecuteDataTable(CommandType.Text, strSql1.ToString()).Rows.Count;
+            return Convert.ToInt32(DbSqlHelperFactory.GetDbSqlHelper(DBName).ExecuteDataTable(CommandType.Text, strSql1.ToString()).Rows[0][0]);
         }
 
         /// <summary>
