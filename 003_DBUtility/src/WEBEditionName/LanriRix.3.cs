@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select count(*) from [Commodities] where btypeid=" + SqlNumber(btypeid) + " and flag =1");
-            return OleDbHelper.ExecuteOleDbDataAdapter(DBHelpers.DBConn(DBName), strSql.ToString()).Rows.Count;
+            return Convert.ToInt32(OleDbHelper.ExecuteOleDbDataAdapter(DBHelpers.DBConn(DBName), strSql.ToString()).Rows[0][0]);
         }
         #endregion
 
