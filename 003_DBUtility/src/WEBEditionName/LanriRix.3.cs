@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update "
                 + "Commodities set SetTopPlayTime='" + EscapeSql(Latitude)
-                + "',url='" + EscapeSql(Longitude) + "',recordtime='" + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss")
+                + "',url='" + EscapeSql(Longitude) + "',recordtime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")
                 + "' where ptypeid in (select ptypeid from Commodities where btypeid='" + EscapeSql(btypeid) + "')");
             return OleDbHelper.ExecuteNonQuery(DBHelpers.DBConn(DBName), strSql.ToString());
         }
