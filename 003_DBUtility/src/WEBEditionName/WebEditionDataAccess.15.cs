@@ -17,9 +17,9 @@ namespace DBUtility.WEBEditionName
             string[] strArray = str.Split(separator);
             if (!string.IsNullOrEmpty(OperationType) && (OperationType == "insert"))
             {
-                strTemp.Append(string.Format("Insert into Userinfo (SysType,LoginID,Password,empore,Name,Emps,loginset,Comment,CreatedOn) values ({0},'{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}','{10}');", new object[] { SysType, EscapeSqlText(LoginID), EscapeSqlText(LoginName), EscapeSqlText(strArray[0]), EscapeSqlText(strArray[1]), EscapeSqlText(PassWord), EscapeSqlText(strArray[2]), EscapeSqlText(strArray[3]), EscapeSqlText(loginset), DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"), EscapeSqlText(Comment) }));
+                strTemp.Append(string.Format("Insert into Userinfo (SysType,LoginID,Password,empore,Name,Emps,loginset,Comment,CreatedOn) values ({0},'{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}','{10}');", new object[] { SysType, EscapeSqlText(LoginID), EscapeSqlText(LoginName), EscapeSqlText(strArray[0]), EscapeSqlText(strArray[1]), EscapeSqlText(PassWord), EscapeSqlText(strArray[2]), EscapeSqlText(strArray[3]), EscapeSqlText(loginset), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), EscapeSqlText(Comment) }));
                 strTemp.Append(string.Format("Update userinfo set role='{0}'  where LoginID ='{1}';", EscapeSqlText(LoginID), EscapeSqlText(LoginID)));
-                strTemp.Append(string.Format(ResourceStrings.GetString(29770) + EscapeSqlText(LoginID) + "','" + DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss") + ResourceStrings.GetString(29924)));
+                strTemp.Append(string.Format(ResourceStrings.GetString(29770) + EscapeSqlText(LoginID) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ResourceStrings.GetString(29924)));
             }
             else if (!string.IsNullOrEmpty(OperationType) && (OperationType == "update"))
             {
