@@ -254,7 +254,7 @@ namespace DBUtility.WEBEditionName
             strSql[1] = EscapeSql(deleted);
             strSql[2] = "' WHERE ID='";
             strSql[3] = EscapeSql(Guid);
-            strSql[4] = "' AND state=0";
+            strSql[4] = "' ";
             strSql[5] = VirualName;
             string UPSql = string.Concat(strSql);
             if (DataAccessHelpers.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), UPSql) <= 0)
