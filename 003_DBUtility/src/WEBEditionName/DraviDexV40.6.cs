@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
                     }
                 }
             }
-            strSql1 = string.Format("select * from yh_department where del=0 and is_stop_jssh=0 {0}", strWhere);
+            strSql1 = string.Format("select * from yh_department where del=0 and is_stop_jssh=0 {0}", strWhere == string.Empty ? string.Empty : " and (" + strWhere + ")");
             dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql1)), IntConstants.GetIndex(115684));
             result = IntConstants.GetIndex(115688);
 
