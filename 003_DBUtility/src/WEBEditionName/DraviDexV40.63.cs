@@ -27,9 +27,9 @@ namespace DBUtility.WEBEditionName
 
             string[] arraySql = new string[5];
             arraySql[0] = "SELECT FULLNAME BTYPENAME,  APPTABLE.* FROM BTYPE, APPTABLE WHERE BTYPE.BTYPEID = APPTABLE.BTYPEID AND ";
-            // The flag is written into the WHERE clause as a bare condition, not compared with a
-            // column. Only the literals "0" or "1" ever reach this position.
-            arraySql[1] = temworkflag;
+            // The flag is compared with the WORKFLAG column in the WHERE clause. Only the literals
+            // "0" or "1" ever reach this position.
+            arraySql[1] = "APPTABLE.WORKFLAG=" + temworkflag;
             arraySql[2] = " AND APPTABLE.BTYPEID='";
             arraySql[3] = EscapeSql(BTYPEID);
             arraySql[4] = "' ORDER BY APPTABLE.WORKFLAG DESC, LABNO";
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
 
             string[] arraySql = new string[5];
             arraySql[0] = "SELECT FULLNAME ETYPENAME,  APPTABLE.*  from APPTABLE,ETYPE where ETYPE.ETYPEID = APPTABLE.ETYPEID AND ";
-            arraySql[1] = temworkflag;
+            arraySql[1] = "APPTABLE.WORKFLAG=" + temworkflag;
             arraySql[2] = " AND APPTABLE.ETYPEID='";
             arraySql[3] = EscapeSql(ETYPEID);
             arraySql[4] = "' ORDER BY APPTABLE.WORKFLAG DESC, LABNO";
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
                 temworkflag = "1";
             }
             // Filters on OUTID even though the parameter is named TYPEID.
-            string sql = "SELECT FULLNAME ETYPENAME,  APPTABLE.*  from APPTABLE,ETYPE where ETYPE.ETYPEID = APPTABLE.ETYPEID AND " + temworkflag + " AND APPTABLE.OUTID='" + EscapeSql(TYPEID) + "' ORDER BY APPTABLE.WORKFLAG DESC, LABNO";
+            string sql = "SELECT FULLNAME ETYPENAME,  APPTABLE.*  from APPTABLE,ETYPE where ETYPE.ETYPEID = APPTABLE.ETYPEID AND APPTABLE.WORKFLAG=" + temworkflag + " AND APPTABLE.OUTID='" + EscapeSql(TYPEID) + "' ORDER BY APPTABLE.WORKFLAG DESC, LABNO";
             return DBUtils.ExecuteQueryByDbName(QPConfig.AddSqlDbWithDbname(DbName), sql);
         }
 
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
             }
             // The date is compared as text, so it must use the same format and ordering as the
             // stored REGTIME values.
-            string sql = "SELECT FULLNAME ETYPENAME,  APPTABLE.*  from APPTABLE,ETYPE where ETYPE.ETYPEID = APPTABLE.ETYPEID AND " + temworkflag + " AND REGTIME >= '" + EscapeSql(Date) + "' ORDER BY APPTABLE.WORKFLAG DESC, LABNO";
+            string sql = "SELECT FULLNAME ETYPENAME,  APPTABLE.*  from APPTABLE,ETYPE where ETYPE.ETYPEID = APPTABLE.ETYPEID AND APPTABLE.WORKFLAG=" + temworkflag + " AND REGTIME >= '" + EscapeSql(Date) + "' ORDER BY APPTABLE.WORKFLAG DESC, LABNO";
             return DBUtils.ExecuteQueryByDbName(QPConfig.AddSqlDbWithDbname(DbName), sql);
         }
 
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
                 // vAuditFlag is part of the GROUP BY, so one photo type can return several rows,
                 // one for each audit flag value.
                 arraySQL[0] = "SELECT vAuditFlag AS AUDITFLAG, PHOTOTYPE.SORTNO,PHOTOTYPE.TYPEID,TYPEName PHOTONAME,COUNT(1) Column1 FROM PhotoBank,PHOTOTYPE WHERE PhotoBank.bTyperID = PHOTOTYPE.TYPEID AND ";
-                arraySQL[1] = workflag;
+                arraySQL[1] = "vAuditFlag=" + workflag;
                 arraySQL[2] = " AND lTempletID='";
                 arraySQL[3] = EscapeSql(id);
                 arraySQL[4] = "' GROUP BY PHOTOTYPE.SORTNO,PHOTOTYPE.TYPEID,TypeName, vAuditFlag ORDER BY PHOTOTYPE.SORTNO";
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
                 }
                 string[] arraySQL = new string[5];
                 arraySQL[0] = "SELECT PHOTOTYPE.SORTNO DISORDER,PHOTOTYPE.TYPEID,PHOTONAME,COUNT(1) WORKFLAG from DATAGALLERY,PHOTOTYPE where DATAGALLERY.TYPEID = PHOTOTYPE.TYPEID AND ";
-                arraySQL[1] = temworkflag;
+                arraySQL[1] = "DATAGALLERY.WORKFLAG=" + temworkflag;
                 arraySQL[2] = " AND BTYPEID='";
                 arraySQL[3] = EscapeSql(id);
                 arraySQL[4] = "' GROUP BY PHOTOTYPE.SORTNO,PHOTOTYPE.TYPEID,PHOTONAME";
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
                 // APPTABLE is filtered only by LABNO and is not joined to PHOTODATA in this text.
                 // The count therefore covers every PHOTODATA row of the matching types.
                 arraySQL[0] = "SELECT  PHOTOTYPE.SORTNO DISORDER,LABNO,APPTABLE.TYPEID,PHOTONAME,COUNT(PHOTODATA.TYPEID) WORKFLAG FROM APPTABLE,PHOTOTYPE,PHOTODATA WHERE PHOTODATA.TYPEID=PHOTOTYPE.TYPEID AND ";
-                arraySQL[1] = temworkflag;
+                arraySQL[1] = "APPTABLE.WORKFLAG=" + temworkflag;
                 arraySQL[2] = " AND LABNO='";
                 arraySQL[3] = EscapeSql(id);
                 arraySQL[4] = "' GROUP BY PHOTOTYPE.SORTNO,LABNO,APPTABLE.TYPEID,PHOTONAME";
