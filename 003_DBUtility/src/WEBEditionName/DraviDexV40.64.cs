@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
 
             string userbu = "";
             string btypebu = "";
-            string sqlOrder = "select Strategy from T_Sys_uPack where Strategy ='DraviDexV40_PriceTrack'";
+            string sqlOrder = "select Strategy, userbu from T_Sys_uPack where Strategy ='DraviDexV40_PriceTrack'";
             DataTable b2bAccounts = SQLHelper.GetDataTable(DbName,sqlOrder, true);
             if (b2bAccounts.Rows.Count > 0)
             {
@@ -120,7 +120,7 @@ FROM
       ,[customername]
       ,[fnumber]
       ,[fitemclassid]
-  FROM [UFDATA_998_2016].[dbo].[t_Organization])  as Btype
+  FROM [dbo].[t_Organization])  as Btype
       on Btype.FItemID=Sale.Branchtoid
 
 	
@@ -217,7 +217,7 @@ FROM
         /// <returns></returns>
         public override DataTable GetSaleReportPriceDetail(string billid,string DbName)
         {
-            string SaleOrder = "select Strategy from T_Sys_uPack where Strategy ='DraviDexV40_PriceTrack'";
+            string SaleOrder = "select Strategy, userbu from T_Sys_uPack where Strategy ='DraviDexV40_PriceTrack'";
             DataTable detailSaleOrder = SQLHelper.GetDataTable(DbName,SaleOrder);
             if (detailSaleOrder.Rows.Count > 0)
             {
@@ -403,7 +403,7 @@ FROM
         group by t_item.fname,detail.FEntryID,detail.fgoodsid, item.fname,item.fnumber,unit.fname,
          item.fspecification,item.fmodel,mu.fname,tGoodsUnitDetail.fbarcodenumber,item.fitemid,icbatch.FPlan,feldplan.fname,
 		detail.FEntryID,detail.fprice,cd.FC16,detail.FQty,detail.FAmount,icbatch.FWBS,feldproject.fname,ProjNam.FNumber,
-		ProjLabel.FNumber,feldfollow.fnumber,feldfollow.fname", userbu, EscapeSql(billid));
+		ProjLabel.FNumber,feldfollow.fnumber,feldfollow.fname", EscapeSql(billid), userbu);
                     }
                 }
                 detailSaleOrder = SQLHelper.GetDataTable(DbName,SaleOrder);
