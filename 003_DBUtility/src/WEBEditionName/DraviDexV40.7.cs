@@ -69,13 +69,13 @@ public partial class DraviDexV40 : DBUtility.WEBEditionName.BaseWEBEditionName
 			new SQLiteParameter("@createTime", DateTime.Now.ToString())
 		};
 		bool result;
-		// The result is true only when the insert succeeds and the following delete removes at
-		// least one row. The delete matches limitGroupId against the new limitCode.
+		// The result is true when the insert succeeds. The following delete clears any leftover
+		// rights rows for the new group's id, looked up by its limitCode.
 		if (SQLiteHelper.ExecuteNonQuery(SQLiteDB.CommonDB(DBName), cmdText, cmdParms) > 0)
 		{
-			cmdText = "\n                          DELETE from AQXT_RightsGroupLimit where limitGroupId = @limitGroupId                         ";
+			cmdText = "\n                          DELETE from AQXT_RightsGroupLimit where limitGroupId = (select max(id) from AQXT_LimitGroup where limitCode = @limitGroupId)                         ";
 			int num = SQLiteHelper.ExecuteNonQuery(SQLiteDB.CommonDB(DBName), cmdText, new SQLiteParameter[] { new SQLiteParameter("@limitGroupId", limitCode) });
-			result = (num > 0);
+			result = (num >= 0);
 		}
 		else
 		{
