@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
                 paramsArray[9] = CurDepartId;
                 paramsArray[10] = " = '";
                 paramsArray[11] = SqlText(UserId);
-                paramsArray[12] = "'  ) A LEFT JOIN (SELECT * FROM VIEWWLTORGANIZATIONSTAFFREMCARD WHERE b.STAFFMEMLEADERID IS NULL) B ON userid = B.STAFFMEMLEADERID AND departid = B.DEPARTID AND memberid = B.MEMBERID WHERE 1=1 ";
+                paramsArray[12] = "'  ) A LEFT JOIN (SELECT * FROM VIEWWLTORGANIZATIONSTAFFREMCARD WHERE STAFFMEMLEADERID IS NULL) B ON userid = B.STAFFMEMLEADERID AND departid = B.DEPARTID AND memberid = B.MEMBERID WHERE 1=1 ";
                 paramsArray[13] = Condition2;
                 paramsArray[14] = " ORDER BY ";
                 paramsArray[15] = Condition;
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                string sqlempname = string.Format("SELECT Convert(varchar(20),STAFFMEMNAME)  FROM VIEWWLTORGANIZATIONSTAFFREMCARD WHERE  1=1  ", SqlText(UserId), "ManageId");
+                string sqlempname = string.Format("SELECT Convert(varchar(20),STAFFMEMNAME)  FROM VIEWWLTORGANIZATIONSTAFFREMCARD WHERE  1=1 AND {1} = '{0}' ", SqlText(UserId), "ManageId");
                 string empname = SQLHelper.ExecuteScalar(CommonFun.hjodbcserver(DBName), sqlempname, CommandType.Text);
                 // With no name found, the query has no departid filter and reads every WLTUserPZ
                 // row.
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
                     paramsArray[5] = CurDepartId;
                     paramsArray[6] = " ,";
                     paramsArray[7] = CurUserId;
-                    paramsArray[8] = " ,MenuId,Reserve2  FROM WLTUserPZ ) A LEFT JOIN (SELECT * FROM VIEWWLTORGANIZATIONSTAFFREMCARD WHERE b.STAFFMEMLEADERID IS NULL) B ON userid = B.STAFFMEMLEADERID AND departid = B.DEPARTID AND memberid = B.MEMBERID WHERE 1=1 ";
+                    paramsArray[8] = " ,MenuId,Reserve2  FROM WLTUserPZ ) A LEFT JOIN (SELECT * FROM VIEWWLTORGANIZATIONSTAFFREMCARD WHERE STAFFMEMLEADERID IS NULL) B ON userid = B.STAFFMEMLEADERID AND departid = B.DEPARTID AND memberid = B.MEMBERID WHERE 1=1 ";
                     paramsArray[9] = Condition2;
                     paramsArray[10] = " ORDER BY ";
                     paramsArray[11] = Condition;
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
                     paramsArray[5] = CurDepartId;
                     paramsArray[6] = " ,";
                     paramsArray[7] = CurUserId;
-                    paramsArray[8] = " ,MenuId,Reserve2  FROM WLTUserPZ ) A LEFT JOIN (SELECT * FROM VIEWWLTORGANIZATIONSTAFFREMCARD WHERE  b.STAFFMEMLEADERID IS NULL) B ON userid = B.STAFFMEMLEADERID AND departid = B.DEPARTID AND memberid = B.MEMBERID WHERE 1=1 ";
+                    paramsArray[8] = " ,MenuId,Reserve2  FROM WLTUserPZ ) A LEFT JOIN (SELECT * FROM VIEWWLTORGANIZATIONSTAFFREMCARD WHERE  STAFFMEMLEADERID IS NULL) B ON userid = B.STAFFMEMLEADERID AND departid = B.DEPARTID AND memberid = B.MEMBERID WHERE 1=1 ";
                     paramsArray[9] = Condition2;
                     paramsArray[10] = " ORDER BY ";
                     paramsArray[11] = Condition;
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
                     paramsArray[9] = CurDepartId;
                     paramsArray[10] = " = '";
                     paramsArray[11] = SqlText(UserId);
-                    paramsArray[12] = "'  ) A LEFT JOIN (SELECT * FROM VIEWWLTORGANIZATIONSTAFFREMCARD WHERE b.STAFFMEMLEADERID IS NULL) B ON userid = B.STAFFMEMLEADERID AND departid = B.DEPARTID AND memberid = B.MEMBERID WHERE 1=1 ";
+                    paramsArray[12] = "'  ) A LEFT JOIN (SELECT * FROM VIEWWLTORGANIZATIONSTAFFREMCARD WHERE STAFFMEMLEADERID IS NULL) B ON userid = B.STAFFMEMLEADERID AND departid = B.DEPARTID AND memberid = B.MEMBERID WHERE 1=1 ";
                     paramsArray[13] = Condition2;
                     paramsArray[14] = " ORDER BY ";
                     paramsArray[15] = Condition;
