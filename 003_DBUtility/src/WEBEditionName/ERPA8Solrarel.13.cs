@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                string pzh = StringTable.GetString(52290) + UserId + StringTable.GetString(39298);
+                string pzh = StringTable.GetString(52290) + EscapeSqlLiteral(UserId) + StringTable.GetString(39298);
                 string copyright_id2 = Holder0032.FindColumn(GetConnectionStr(DBName), pzh, IntConstants.GetIndex(9852));
 
 
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string farsql = StringTable.GetString(39502) + copyright_code + StringTable.GetString(38923) + branch_code + StringTable.GetString(38866) + branch_fullname + StringTable.GetString(38885) + copyright_code + StringTable.GetString(38908) + branch_id + StringTable.GetString(52603) + copyright_code + StringTable.GetString(39094) + UserId + StringTable.GetString(39129) + copyright_id;
+                    string farsql = StringTable.GetString(39502) + copyright_code + StringTable.GetString(38923) + branch_code + StringTable.GetString(38866) + branch_fullname + StringTable.GetString(38885) + copyright_code + StringTable.GetString(38908) + branch_id + StringTable.GetString(52603) + copyright_code + StringTable.GetString(39094) + EscapeSqlLiteral(UserId) + StringTable.GetString(39129) + copyright_id;
                     st = string.Format(farsql);
                 }
             }
@@ -106,11 +106,11 @@ namespace DBUtility.WEBEditionName
         public override int DeleteWLTRights(string _LoginID, string FromID, string DBName)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append(StringTable.GetString(53361) + _LoginID + StringTable.GetString(16124));
+            sb.Append(StringTable.GetString(53361) + EscapeSqlLiteral(_LoginID) + StringTable.GetString(16124));
             StringBuilder sql2;
             sql2 = sb;
 
-            string strSql2 = StringTable.GetString(53456) + _LoginID + StringTable.GetString(53738) + FromID + StringTable.GetString(75);
+            string strSql2 = StringTable.GetString(53456) + EscapeSqlLiteral(_LoginID) + StringTable.GetString(53738) + EscapeSqlLiteral(FromID) + StringTable.GetString(75);
             
             sql2.Append(strSql2);
             return DbHelperOut.ExecuteSql(GetConnectionStr(DBName), sb.ToString());
