@@ -35,6 +35,8 @@ namespace DBUtility.WEBEditionName
             strDel.Append(string.Format(@"delete wloolint_vendor where userid ={0} ", _LoginID));
             strDel.Append(string.Format(@"delete wloolint_SupplyChain where userid ={0} ", _LoginID));
             strDel.Append(string.Format(@"delete wloolint_ccidStock where userid ={0} ", _LoginID));
+            strDel.Append(string.Format(@"delete wloolint_cpidStock where userid ={0} ", _LoginID));
+            strDel.Append(string.Format(@"delete wloolint_cpidPrice where userid ={0} ", _LoginID));
             strDel.Append(string.Format(@"delete wloolint_quote where userid ={0} ", _LoginID));
             strDel.Append(string.Format(@"insert wloolint_seat(
 	UserId,UserName,FormTypeI,FormTypeII,Note,BillMake,Note1,BomCompare,OtherStockOut,OtherStockIn,StockNotePrice,AdjustDifference,SaleReturn,Day 
@@ -46,12 +48,6 @@ namespace DBUtility.WEBEditionName
             strDel.Append(string.Format(@"insert wloolint_dataright(
 	UserId,UserName,BoardRange,PtypeGroup,FParent,Project,DLEdutStatus,DLEdut,DLEParaValue 
 ) select {0},UserName,BoardRange,PtypeGroup,FParent,Project,DLEdutStatus,DLEdut,DLEParaValue from wloolint_dataright where userid ={1} ", _LoginID, FromID));
-            strDel.Append(string.Format(@"insert wloolint_dataright(
-	UserId,UserName,BoardRange,PtypeGroup,FParent,Project,DLEdutStatus,DLEdut,DLEParaValue 
-) select {0},UserName,BoardRange,PtypeGroup,FParent,Project,DLEdutStatus,DLEdut,DLEParaValue from wloolint_dataright where userid ={1} ", _LoginID, FromID));
-            strDel.Append(string.Format(@"insert wloolint_seat(
-	UserId,UserName,FormTypeI,FormTypeII,Note,BillMake,Note1,BomCompare,OtherStockOut,OtherStockIn,StockNotePrice,AdjustDifference,SaleReturn,Day 
-) select {0},UserName,FormTypeI,FormTypeII,Note,BillMake,Note1,BomCompare,OtherStockOut,OtherStockIn,StockNotePrice,AdjustDifference,SaleReturn,Day from wloolint_seat where userid ={1} ", _LoginID, FromID));
             strDel.Append(string.Format(@"insert wloolint_customer(
 	UserId,UserName,CheckWork,BankAccount,Currency,Vip,Level,Arrears,CheckTime,CusCeil,Backsheet,Idiograph,Note,Other 
 ) select {0},UserName,CheckWork,BankAccount,Currency,Vip,Level,Arrears,CheckTime,CusCeil,Backsheet,Idiograph,Note,Other from wloolint_customer where userid ={1} ", _LoginID, FromID));
@@ -128,8 +124,8 @@ namespace DBUtility.WEBEditionName
             count = Convert.ToInt32(SqlHelper.GetSingle(SqlHelper.OpenConnection(DBName), sql));
             sql = string.Format(@"SELECT * FROM (
                   SELECT ROW_NUMBER() OVER (order by ptypeId) AS RowNumber, * 
-                  FROM ptypegroup) as A
-                    WHERE RowNumber between {0} and {1} and PtypeCode={2}", page + 1, page + pagesize, PtypeCode);
+                  FROM ptypegroup where PtypeCode={2}) as A
+                    WHERE RowNumber between {0} and {1}", page + 1, page + pagesize, PtypeCode);
             return SqlHelper.Query(SqlHelper.OpenConnection(DBName), sql).Tables[0];
         }
         public override bool InsertCheckPtypeCode(string ptypeCode,string ptypeName, string DBName)
