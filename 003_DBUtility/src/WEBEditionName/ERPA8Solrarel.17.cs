@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
             string sqlCount = "select count(1) from autocheckinPerson" + where;
             count = Convert.ToInt32(DBAccess.OleDbHelper.GetSingle(DBAccess.OleDbHelper.Connection(DBName), sqlCount));
             StringBuilder StrSql = new StringBuilder();
-            StrSql.Append(string.Format("select * from autocheckinPerson{0} limit {1} to {2}", where, page + 1, page + pagesize));
+            StrSql.Append(string.Format("select * from (select *, row_number() over (order by num) as rn from autocheckinPerson{0}) t where rn between {1} and {2}", where, page + 1, page + pagesize));
             return DBAccess.OleDbHelper.Query(DBAccess.OleDbHelper.Connection(DBName), StrSql.ToString()).Tables[0];
         }
 
@@ -201,10 +201,10 @@ namespace DBUtility.WEBEditionName
         public override bool DelImageSeals(string DBName)
         {
             //删除二进制图片
-            string StrSql = "UPDATE eidpara SET imgdata=null WHERE pkid='ERPSTObjs_StampBit' AND typeValues='{0}' ";
+            string StrSql = "UPDATE eidpara SET imgdata=null WHERE pkid='ERPSTObjs_StampBit' AND typeValues='Signature' ";
             if (DBAccess.OleDbHelper.ExecuteSql(DBAccess.OleDbHelper.Connection(DBName), StrSql) > 0)
             {
-                StrSql = "UPDATE eidpara SET typeIntb00='' WHERE pkid='ERPImageStampSealDict_Value' AND typeValues='{0}' ";
+                StrSql = "UPDATE eidpara SET typeIntb00='' WHERE pkid='ERPImageStampSealDict_Value' ";
                 return DBAccess.OleDbHelper.ExecuteSql(DBAccess.OleDbHelper.Connection(DBName), StrSql)>0;
             }
             return false;
@@ -212,7 +212,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool DelImageSealsGy(string DBName)
         {
-            string StrSql = "UPDATE eidpara SET typeintb00='' WHERE typeName='ERPImageStampSealDict_Value' AND typeValues='{0}' ";
+            string StrSql = "UPDATE eidpara SET typeintb00='' WHERE typeName='ERPImageStampSealDict_Value' ";
             return DBAccess.OleDbHelper.ExecuteSql(DBAccess.OleDbHelper.Connection(DBName), StrSql) > 0;
         }
 
