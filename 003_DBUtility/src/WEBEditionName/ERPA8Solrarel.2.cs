@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Text;
 
@@ -154,8 +155,8 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
         public override int UpdateImage2(byte[] imageBytes, string DBName)
         {
             StringBuilder cmdText = new StringBuilder();
-            cmdText.AppendFormat("SELECT COUNT(*) FROM dbo.T_ERP_VUPUploadOrder WHERE FetchHandsID = {0}", "YS.5016");
-            int ischuj = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), cmdText.ToString())), 0).Rows.Count;
+            cmdText.AppendFormat("SELECT COUNT(*) FROM dbo.T_ERP_VUPUploadOrder WHERE FetchHandsID = '{0}'", "YS.5016");
+            int ischuj = Convert.ToInt32(Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), cmdText.ToString())), 0).Rows[0][0]);
             // Runs only when the count step gives no rows. Detail1 entries for this platform code
             // are removed before the new record is written, so no stale entries stay for that
             // code.
@@ -168,8 +169,8 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
                 int returndetail1num = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), cmdTextwqfw.ToString());
             }
             StringBuilder cmdTextyibao = new StringBuilder();
-            cmdTextyibao.Append("Note9 = {0}");
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString());
+            cmdTextyibao.Append("Note9 = ");
+            return Support.SharedHolder133.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString(), imageBytes);
         }
 
         /// <summary>
@@ -181,8 +182,8 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
         public override int UpdateImage3(byte[] imageBytes, string DBName)
         {
             StringBuilder cmdText = new StringBuilder();
-            cmdText.AppendFormat("SELECT COUNT(*) FROM dbo.T_ERP_VUPUploadOrder WHERE FetchHandsID = {0}", "YS.5017");
-            int ischuj = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), cmdText.ToString())), 0).Rows.Count;
+            cmdText.AppendFormat("SELECT COUNT(*) FROM dbo.T_ERP_VUPUploadOrder WHERE FetchHandsID = '{0}'", "YS.5017");
+            int ischuj = Convert.ToInt32(Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), cmdText.ToString())), 0).Rows[0][0]);
             // The same rule as in UpdateImage2, applied to platform code "YS.5017".
             if (ischuj <= 0)
             {
@@ -191,8 +192,8 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
                 int returndetail1num = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), cmdTextwqfw.ToString());
             }
             StringBuilder cmdTextyibao = new StringBuilder();
-            cmdTextyibao.Append("Note9 = {0}");
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString());
+            cmdTextyibao.Append("Note9 = ");
+            return Support.SharedHolder133.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString(), imageBytes);
         }
 
         /// <summary>
