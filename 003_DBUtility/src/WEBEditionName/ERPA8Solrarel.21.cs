@@ -26,17 +26,17 @@ namespace DBUtility.WEBEditionName
                     if (EtypeId == loginid)
                     {
                         text2 = string.Format(" AND i.{0}='{1}'", (object)"Mul_EntryIds", (object)EtypeId);
-                        text = string.Concat(" EXISTS(SELECT TOP 1 1 ", " FROM Relitem i ", " INNER JOIN BD_Enum e ON '", loginid, "' = e.FValue AND e.FIndex = i.FDepartment AND e.FType = 'FDepartment' WHERE i.FKey_ID='", loginid, "'", text2, "  AND i.FID= tkq.FItemID ) ");
+                        text = string.Concat(" AND EXISTS(SELECT TOP 1 1 ", " FROM Relitem i ", " INNER JOIN BD_Enum e ON '", loginid, "' = e.FValue AND e.FIndex = i.FDepartment AND e.FType = 'FDepartment' WHERE i.FKey_ID='", loginid, "'", text2, "  AND i.FID= tkq.FItemID ) ");
                     }
                     else
                     {
                         text2 = string.Format(" AND i.{0}='{1}'", (object)"Mul_EntryIds", (object)EtypeId);
-                        text = string.Concat(" EXISTS(SELECT TOP 1 1 ", " FROM Relitem i ", " INNER JOIN BD_Enum e ON '", loginid, "' = e.FValue AND e.FIndex = i.FDepartment AND e.FType = 'FDepartment' WHERE i.FKey_ID=", text2, "  AND i.FID= tkq.FItemID ) ");
+                        text = string.Concat(" AND EXISTS(SELECT TOP 1 1 ", " FROM Relitem i ", " INNER JOIN BD_Enum e ON '", loginid, "' = e.FValue AND e.FIndex = i.FDepartment AND e.FType = 'FDepartment' WHERE i.FKey_ID='", loginid, "'", text2, "  AND i.FID= tkq.FItemID ) ");
                     }
                 }
                 else
                 {
-                    text = string.Concat(" EXISTS(SELECT TOP 1 1 ", " FROM Relitem i ", " INNER JOIN BD_Enum e ON '", loginid, "' = e.FValue AND e.FIndex = i.FDepartment AND e.FType = 'FDepartment' WHERE i.FKey_ID='", loginid, "'", text2, "  AND i.FID = tkq.FItemID ) ");
+                    text = string.Concat(" AND EXISTS(SELECT TOP 1 1 ", " FROM Relitem i ", " INNER JOIN BD_Enum e ON '", loginid, "' = e.FValue AND e.FIndex = i.FDepartment AND e.FType = 'FDepartment' WHERE i.FKey_ID='", loginid, "'", text2, "  AND i.FID = tkq.FItemID ) ");
                 }
             }
             if (!Functions.ConvertStringIsNullOrEmpty(BtypeId))
