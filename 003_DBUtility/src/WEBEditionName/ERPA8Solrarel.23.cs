@@ -148,14 +148,12 @@ namespace DBUtility.WEBEditionName
                                             FROM RIGHTQUERYUSERCOL 
                                             WHERE userid='{0}'"
                                             , SqlValue(loginid));
-            count = Convert.ToInt32(ConnectionStringFactory.GetInstance(DBName).DBOpenCommonApp().ExecuteScalar("Select count(1) from (" + strons +
-                                       ") as T"));
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format(
+            string strFormat =
                 @" SELECT TOP {0} * from ( 
                     SELECT ROW_NUMBER() OVER (ORDER BY SortNum) NumRow,* from 
 		                    (
-				                    select btypelode.LODECOMMENT,RECORDLODE.LODEAREA,(SELECT TOP 1 RECORDLODEDEFINE.DEFINENAME FROM RECORDLODEDEFINE WHERE RECORDLODEDEFINE.lodeid = RECORDLODE.lodeid) DEFINENAME,
+				                    select btypelode.LODECOMMENT,RECORDLODE.LODEAREA,(SELECT TOP 1 RECORDLODEDEFINE.DEFINENAME FROM RECORDLODEDEFINE WHERE RECORDLODEDEFINE.lodeid = RECORDLODE.lodeid) LODEDEFINENAME,
 							                     (SELECT RECORDLODEDEFINE.DEFINEUSERCODE FROM RECORDLODEDEFINE WHERE RECORDLODEDEFINE.lodeid = RECORDLODE.lodeid and DEFINEID=(
 															 SELECT top 1 definedefine from claimdefine WHERE claimdefine.lodeid=recordLODE.lodeid)) DEFINEUSERCODE,
 							                     (SELECT RECORDLODEDEFINE.DEFINENAME FROM RECORDLODEDEFINE WHERE RECORDLODEDEFINE.lodeid = RECORDLODE.lodeid and DEFINEID=(
@@ -198,7 +196,10 @@ namespace DBUtility.WEBEditionName
 				                    left join ({2}) t1 on (STRVALUE=t1.COLNAME)
 				                    where T1.COLNAME is null or ISSHOW='T'
 		                    ) A WHERE  NumRow >{3} ORDER BY NumRow "
-                                                , pagesize, SqlValue(loginid), strons, page));
+                                                ;
+            count = Convert.ToInt32(ConnectionStringFactory.GetInstance(DBName).DBOpenCommonApp().ExecuteScalar("Select count(1) from (" +
+                                       string.Format(strFormat, "100 PERCENT", SqlValue(loginid), strons, 0) + ") as T"));
+            strSql.Append(string.Format(strFormat, pagesize, SqlValue(loginid), strons, page));
             return ConnectionStringFactory.GetInstance(DBName).DBOpenCommonApp().ExecuteDataSet(strSql.ToString()).Tables[0];
         }
 
