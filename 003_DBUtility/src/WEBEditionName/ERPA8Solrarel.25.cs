@@ -15,20 +15,20 @@ namespace DBUtility.WEBEditionName
             string conOpp = string.Empty;
             if (!DataAccessHelpers.TextChecks.IsEmpty(userid))
             {
-                condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117140), userid, DataAccessHelpers.ResourceStrings.GetString(3626));
+                condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117140), EscapeSqlText(userid), DataAccessHelpers.ResourceStrings.GetString(3626));
             }
 
             if (!DataAccessHelpers.TextChecks.IsEmpty(begindate))
             {
-                condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117177), begindate, DataAccessHelpers.ResourceStrings.GetString(3626));
+                condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117177), EscapeSqlText(begindate), DataAccessHelpers.ResourceStrings.GetString(3626));
 
-                conOpp = DataAccessHelpers.SqlClauseBuilder.Append(conOpp, DataAccessHelpers.ResourceStrings.GetString(117214), begindate, DataAccessHelpers.ResourceStrings.GetString(3626));
+                conOpp = DataAccessHelpers.SqlClauseBuilder.Append(conOpp, DataAccessHelpers.ResourceStrings.GetString(117214), EscapeSqlText(begindate), DataAccessHelpers.ResourceStrings.GetString(3626));
             }
             if (!DataAccessHelpers.TextChecks.IsEmpty(enddate))
             {
-                condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117289), enddate, DataAccessHelpers.ResourceStrings.GetString(3626));
+                condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117289), EscapeSqlText(enddate), DataAccessHelpers.ResourceStrings.GetString(3626));
 
-                conOpp = DataAccessHelpers.SqlClauseBuilder.Append(conOpp, DataAccessHelpers.ResourceStrings.GetString(117326), enddate, DataAccessHelpers.ResourceStrings.GetString(3626));
+                conOpp = DataAccessHelpers.SqlClauseBuilder.Append(conOpp, DataAccessHelpers.ResourceStrings.GetString(117326), EscapeSqlText(enddate), DataAccessHelpers.ResourceStrings.GetString(3626));
             }
 
             string strSql = InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(117401), condition, conOpp);
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
             if (DataAccessHelpers.StringEquality.AreEqual(state, DataAccessHelpers.ResourceStrings.GetString(39499)))
             {
                 timecon = DataAccessHelpers.StringBuilderFactory.Create();
-                DataAccessHelpers.StringBuilderAppender.Append(timecon, SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(125291), billid));
+                DataAccessHelpers.StringBuilderAppender.Append(timecon, SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(125291), EscapeSqlText(billid)));
 
                 pageBuild = DataAccessHelpers.StringBuilderFactory.Create();
                 tableCheck = DataAccessHelpers.StringBuilderFactory.Create();
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 StringBuilder filter = DataAccessHelpers.StringBuilderFactory.Create();
-                DataAccessHelpers.StringBuilderAppender.Append(filter, SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(130647), billid, billdate, enddate));
+                DataAccessHelpers.StringBuilderAppender.Append(filter, SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(130647), EscapeSqlText(billid), EscapeSqlText(billdate), EscapeSqlText(enddate)));
 
                 StringBuilder setupSql = DataAccessHelpers.StringBuilderFactory.Create();
                 StringBuilder tableCheckSql = DataAccessHelpers.StringBuilderFactory.Create();
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
         public override int SaveCallPlanning(string billid, string strdate, string enddate, string etypeid, string LoginId, string DBName)
         {
             string iBillID = string.Empty;
-            string strSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(135745), etypeid, DataAccessHelpers.ResourceStrings.GetString(135848));
+            string strSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(135745), EscapeSqlText(etypeid), DataAccessHelpers.ResourceStrings.GetString(135848));
             DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(12688));
             if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dt)) > DataAccessHelpers.IntConstants.GetIndex(12692))
             {
@@ -156,19 +156,19 @@ namespace DBUtility.WEBEditionName
 
             object[] values = ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(12704));
             values[DataAccessHelpers.IntConstants.GetIndex(12708)] = DataAccessHelpers.ResourceStrings.GetString(135902);
-            values[DataAccessHelpers.IntConstants.GetIndex(12712)] = etypeid;
+            values[DataAccessHelpers.IntConstants.GetIndex(12712)] = EscapeSqlText(etypeid);
             values[DataAccessHelpers.IntConstants.GetIndex(12716)] = DataAccessHelpers.ResourceStrings.GetString(107408);
             values[DataAccessHelpers.IntConstants.GetIndex(12720)] = iBillID;
             values[DataAccessHelpers.IntConstants.GetIndex(12724)] = DataAccessHelpers.ResourceStrings.GetString(107435);
-            values[DataAccessHelpers.IntConstants.GetIndex(12728)] = strdate;
+            values[DataAccessHelpers.IntConstants.GetIndex(12728)] = EscapeSqlText(strdate);
             values[DataAccessHelpers.IntConstants.GetIndex(12732)] = DataAccessHelpers.ResourceStrings.GetString(107460);
-            values[DataAccessHelpers.IntConstants.GetIndex(12736)] = enddate;
+            values[DataAccessHelpers.IntConstants.GetIndex(12736)] = EscapeSqlText(enddate);
             values[DataAccessHelpers.IntConstants.GetIndex(12740)] = DataAccessHelpers.ResourceStrings.GetString(135991);
             values[DataAccessHelpers.IntConstants.GetIndex(12744)] = toResult;
             values[DataAccessHelpers.IntConstants.GetIndex(12748)] = DataAccessHelpers.ResourceStrings.GetString(96868);
-            values[DataAccessHelpers.IntConstants.GetIndex(12752)] = LoginId;
+            values[DataAccessHelpers.IntConstants.GetIndex(12752)] = EscapeSqlText(LoginId);
             values[DataAccessHelpers.IntConstants.GetIndex(12756)] = DataAccessHelpers.ResourceStrings.GetString(136008);
-            values[DataAccessHelpers.IntConstants.GetIndex(12760)] = billid;
+            values[DataAccessHelpers.IntConstants.GetIndex(12760)] = EscapeSqlText(billid);
             values[DataAccessHelpers.IntConstants.GetIndex(12764)] = DataAccessHelpers.ResourceStrings.GetString(75);
             strSql = ScopedHolder093.Join(values);
 
