@@ -13,13 +13,13 @@ namespace DBUtility.WEBEditionName
             string cmdText = string.Format("select etypeid as id from Sal_CalllListBody where etypeid = '{0}' and date ='{1}' and isnull(check1,0) in (2,3) and bustype='1' ", EscapeSql(loginid), EscapeSql(date));
             count = this._helper.GetRecordByCmd(DBName, cmdText);
             StringBuilder sb = new StringBuilder();
-            sb.Append(string.Format("select ROW_NUMBER() OVER(ORDER BY a.etypename desc) AS rowId,a.* from (select e.etypeid,e.etypename ,isnull(cl.Qty,0) as Qty,isnull(ol.Qty,0) as Qty2 from Sal_CalllListBody cl left join HR_HI_EType e on cl.etypeid = e.etypeid LEFT JOIN (select Qty,etypeid from Sal_OnSaleSchedule where isnull(check1,0) =1 and statid <>-1 and date = '{1}' ) AS ol on cl.etypeid = ol.etypeid  where", new object[] { EscapeSql(loginid), EscapeSql(date) }));
+            sb.Append(string.Format("select * from (select ROW_NUMBER() OVER(ORDER BY a.etypename desc) AS rowId,a.* from (select e.etypeid,e.etypename ,isnull(cl.Qty,0) as Qty,isnull(ol.Qty,0) as Qty2 from Sal_CalllListBody cl left join HR_HI_EType e on cl.etypeid = e.etypeid LEFT JOIN (select Qty,etypeid from Sal_OnSaleSchedule where isnull(check1,0) =1 and statid <>-1 and date = '{1}' ) AS ol on cl.etypeid = ol.etypeid  where", new object[] { EscapeSql(loginid), EscapeSql(date) }));
             sb.Append(" cl.etypeid ='");
             sb.Append(EscapeSql(loginid));
             sb.Append("' and cl.date ='");
             sb.Append(EscapeSql(date));
             sb.Append("' and isnull(check1,0) in (2,3) and bustype='1'");
-            sb.Append(" ) as a where rowid between ");
+            sb.Append(" ) as a) as t where rowid between ");
             sb.Append((page + 1));
             sb.Append(" and ");
             sb.Append((page + pagesize));
@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
             string cmdText = string.Format("select etypeid as id from Sal_OnSaleSchedule where etypeid = '{0}' and isnull(check1,0) =1 and bustype='1' and statid <>-1", EscapeSql(loginid));
             count = this._helper.GetRecordByCmd(DBName, cmdText);
             StringBuilder sb = new StringBuilder();
-            sb.Append(string.Format("SELECT ROW_NUMBER() OVER(ORDER BY date desc) AS rowId,date ,Qty from Sal_OnSaleSchedule where etypeid = '{0}' and isnull(check1,0) =1 and bustype='1' and statid <>-1 ", EscapeSql(loginid)));
+            sb.Append(string.Format("SELECT * FROM (SELECT ROW_NUMBER() OVER(ORDER BY date desc) AS rowId,date ,Qty from Sal_OnSaleSchedule where etypeid = '{0}' and isnull(check1,0) =1 and bustype='1' and statid <>-1 ", EscapeSql(loginid)));
             sb.Append(" AND date between convert(varchar(30),dateadd(MONTH,-1,getdate()),23) and convert(varchar(30),dateadd(MONTH,1,getdate()),23)");
             sb.Append(" ) as a where rowid between ");
             sb.Append((page + 1));
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
             string cmdText = $"select listid as id from Sal_CalllListBody where bustype='1' {builder}";
             count = this._helper.GetRecordByCmd(DBName, cmdText);
             StringBuilder sb = new StringBuilder();
-            sb.Append(string.Format("select ROW_NUMBER() OVER(ORDER BY date desc) AS rowId,h.*,i.itemname from(select listid,date from Sal_CalllListBody where bustype='1' {0} group by listid,date) as a left join Sal_CalllListHead h on h.id = a.listid left join (select l.listid,a_itemname as itemname,l.itemid from Sal_CalllListBody l left join Sal_CallListItemGroup_Rel r on l.itemid=r.itemid left join Sal_CallListItemGroup s on r.groupid=s.groupid where bustype='1') i on a.listid = i.listid ", builder.ToString()));
+            sb.Append(string.Format("select * from (select ROW_NUMBER() OVER(ORDER BY date desc) AS rowId,h.*,i.itemname from(select listid,date from Sal_CalllListBody where bustype='1' {0} group by listid,date) as a left join Sal_CalllListHead h on h.id = a.listid left join (select l.listid,a_itemname as itemname,l.itemid from Sal_CalllListBody l left join Sal_CallListItemGroup_Rel r on l.itemid=r.itemid left join Sal_CallListItemGroup s on r.groupid=s.groupid where bustype='1') i on a.listid = i.listid ", builder.ToString()));
             sb.Append(" ) as t where rowid between ");
             sb.Append((page + 1));
             sb.Append(" and ");
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
             string cmdText = string.Format("SELECT  unid FROM  dbo.HR_HI_Login ebe  where ebe.delmark <> 1{0}", strWhere);
             count = this._helper.GetRecordByCmd(DBName, cmdText);
             StringBuilder sb = new StringBuilder();
-            sb.Append(string.Format("SELECT  ROW_NUMBER() OVER(ORDER BY ebe.unid ASC) AS RowId ,ebe.unid, ebe.Loginid ,hu.username , case ebe.statid when -1 then '离职' else '在职' end  statid   , ebe.position FROM    dbo.HR_HI_Login ebe     left join dbo.HR_HI_EmployeeInfo hu    on ebe.etypeid=hu.etypeid where ebe.delmark <> 1{0}", strWhere));
+            sb.Append(string.Format("SELECT * FROM (SELECT  ROW_NUMBER() OVER(ORDER BY ebe.unid ASC) AS RowId ,ebe.unid, ebe.Loginid ,hu.username , case ebe.statid when -1 then '离职' else '在职' end  statid   , ebe.position FROM    dbo.HR_HI_Login ebe     left join dbo.HR_HI_EmployeeInfo hu    on ebe.etypeid=hu.etypeid where ebe.delmark <> 1{0}", strWhere));
             sb.Append(" ) as t where rowid between ");
             sb.Append((page + 1));
             sb.Append(" and ");
