@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                     select BillID from Log_CustomerPlanning where  Userloging =(
                     select Userloging from Log_CustomerPlanning where BillID = '{0}')) and BillID <> '{0}'", EscapeSqlText(billid));
 
-                if (DbHelperSQL.Query(DbHelperSQL.ImportTable(DBName), strSql.ToString()).Tables[0].Rows.Count <= 0)
+                if (Convert.ToInt32(DbHelperSQL.Query(DbHelperSQL.ImportTable(DBName), strSql.ToString()).Tables[0].Rows[0][0]) <= 0)
                 {
                     StringBuilder strCuISql = new StringBuilder();
 
