@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                where = " bc.dr = 0 and ";
+                where = " bc.dr = 0 or ";
             }
 
             StringBuilder strSql = new StringBuilder();
@@ -101,26 +101,26 @@ namespace DBUtility.WEBEditionName
 
                 if (StringHelper.Equals(cusitemarr[1], "parityhead"))
                 {
-                    where = where + " socode='" + cusitemarr[0].Replace("'", "''") + "' and basicmeaqty='1' and ";
+                    where = where + " (socode='" + cusitemarr[0].Replace("'", "''") + "' and basicmeaqty='1') or ";
                 }
                 else if (StringHelper.Equals(cusitemarr[1], "paritybody"))
                 {
-                    where = where + " basicmeaqty='0' and ";
+                    where = where + " basicmeaqty='0' or ";
                 }
                 else
                 {
-                    where = where + " socode='" + cusitemarr[0].Replace("'", "''") + "' and ";
+                    where = where + " socode='" + cusitemarr[0].Replace("'", "''") + "' or ";
                 }
 
             }
 
-            where = where.Remove(where.Length - 5, 5);
+            where = where.Remove(where.Length - 4, 4);
 
             strSql.Append(" select * from ( ");
             strSql.Append(" select bc.id,bc.code,bc.name,bcg.name as fathername,bc.basicmeaqty as visitfrequence");
             strSql.Append(" ,bc.state,'1'enabled,'1'audistatus,'0'dr,'1'billmakerid,'1'billmakedate from B_Customer bc");
             strSql.Append(" left join B_CustomerClass bcg on bc.customersortid=bcg.id");
-            strSql.Append(" where bc.dr=0 and " + where);
+            strSql.Append(" where bc.dr=0 and (" + where + ")");
             strSql.Append(")a left join (select wgc.customerid,wg.corpid,wg.code workgroupcode,wg.name workgroupname from Workgroupcust wgc  ");
             strSql.Append(" left join Workgroup wg on wgc.workgroupid=wg.id  ");
             strSql.Append(" where wgc.dr=0 and wg.dr=0)b on a.id=b.customerid ");
