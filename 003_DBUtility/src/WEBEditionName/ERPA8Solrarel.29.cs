@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                str_where = string.Format(@" 1=1 ");
+                str_where = string.Format(@" 1=1 OR ");
             }
 
             StringBuilder and_str = new StringBuilder();
