@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
                 // ExecuteScalar reads only the first column of the first row of the first result
                 // set, so only the first table that exists decides the result.
                 string sqlCmd = string.Format(@"if EXISTS (select name from {0}..sysobjects  where name='{1}' and type='U') select Name from {0}..syscolumns where id =(select id from {0}..sysobjects  where name='{1}' and type='U') and name='PicContent'", dbIdentifier, "SysConfigPic");
-                return Convert.ToInt32(DBHelperSQL.ExecuteScalar(DBUtility.AttachSqlConnection.AttachMainSqlConnection(DBName), sqlCmd)) > 0;
+                return DBHelperSQL.ExecuteScalar(DBUtility.AttachSqlConnection.AttachMainSqlConnection(DBName), sqlCmd) != null;
             }
             if (intfile == 2)
             {
@@ -29,14 +29,14 @@ namespace DBUtility.WEBEditionName
                     // Statements are appended as one batch. If SysConfigPic is missing, its if
                     // produces no result set, and the next table's query supplies the scalar.
                     sqlCmd += string.Format(@"if EXISTS (select name from {0}..sysobjects  where name='{1}' and type='U') select Name from {0}..syscolumns where id =(select id from {0}..sysobjects  where name='{1}' and type='U') and name='PicContent'", dbIdentifier, "SysConfigPic1");
-                return Convert.ToInt32(DBHelperSQL.ExecuteScalar(DBUtility.AttachSqlConnection.AttachMainSqlConnection(DBName), sqlCmd)) > 0;
+                return DBHelperSQL.ExecuteScalar(DBUtility.AttachSqlConnection.AttachMainSqlConnection(DBName), sqlCmd) != null;
             }
             if (intfile == 3)
             {
                 string sqlCmd = string.Format(@"if EXISTS (select name from {0}..sysobjects  where name='{1}' and type='U') select Name from {0}..syscolumns where id =(select id from {0}..sysobjects  where name='{1}' and type='U') and name='PicContent'", dbIdentifier, "SysConfigPic");
                     sqlCmd += string.Format(@"if EXISTS (select name from {0}..sysobjects  where name='{1}' and type='U') select Name from {0}..syscolumns where id =(select id from {0}..sysobjects  where name='{1}' and type='U') and name='PicContent'", dbIdentifier, "SysConfigPic1");
                     sqlCmd += string.Format(@"if EXISTS (select name from {0}..sysobjects  where name='{1}' and type='U') select Name from {0}..syscolumns where id =(select id from {0}..sysobjects  where name='{1}' and type='U') and name='PicContent'", dbIdentifier, "SysConfigPic2");
-                return Convert.ToInt32(DBHelperSQL.ExecuteScalar(DBUtility.AttachSqlConnection.AttachMainSqlConnection(DBName), sqlCmd)) > 0;
+                return DBHelperSQL.ExecuteScalar(DBUtility.AttachSqlConnection.AttachMainSqlConnection(DBName), sqlCmd) != null;
             }
             if (intfile == 0)
             {
