@@ -8,7 +8,7 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetBranchBack(int pagesize, int page, string parid, string DBName)
         {
-            object[] obj = { "select *,'' as dok_Type,str(Year(dok_ddate))+'-'+str(Month(dok_ddate))+'-'+str(Day(dok_ddate)) as date1,str(Year(dok_ddate))+'年'+str(Month(dok_ddate))+'月'+str(Day(dok_ddate))+'日' as date from  ( SELECT  row_number() over(order by dok_ddate desc,dok_BillNo) as rownumber,(SELECT isnull(sum(case host when 1 then csh_je else CST_Jine end),0) FROM cus_shoukuan_w WHERE  view_fs=0 and src_id=AutomaticNumber and csh_regdate<=dok_ddate)  as priceFor,(SELECT isnull(sum(case host when 1 then csh_je else CST_Jine end),0) FROM cus_shoukuan_w WHERE view_zb=1 and src_id=AutomaticNumber and csh_regdate<=dok_ddate)  as priceZB,* FROM  cus_Ass_w WHERE  Dok_State<>5  and	Exists (select top(1) AutomaticNumber from cus_shoukuan_w where view_bmid='", EscapeSql(parid), "' and src_id=AutomaticNumber and csh_regdate<=dok_ddate) ) as T where rownumber between ", page + 1, " and ", page + pagesize, " order by rownumber" };
+            object[] obj = { "select *,'' as dok_Type,ltrim(str(Year(dok_ddate)))+'-'+ltrim(str(Month(dok_ddate)))+'-'+ltrim(str(Day(dok_ddate))) as date1,ltrim(str(Year(dok_ddate)))+'年'+ltrim(str(Month(dok_ddate)))+'月'+ltrim(str(Day(dok_ddate)))+'日' as date from  ( SELECT  row_number() over(order by dok_ddate desc,dok_BillNo) as rownumber,(SELECT isnull(sum(case host when 1 then csh_je else CST_Jine end),0) FROM cus_shoukuan_w WHERE  view_fs=0 and src_id=AutomaticNumber and csh_regdate<=dok_ddate)  as priceFor,(SELECT isnull(sum(case host when 1 then csh_je else CST_Jine end),0) FROM cus_shoukuan_w WHERE view_zb=1 and src_id=AutomaticNumber and csh_regdate<=dok_ddate)  as priceZB,* FROM  cus_Ass_w WHERE  Dok_State<>5  and	Exists (select top(1) AutomaticNumber from cus_shoukuan_w where view_bmid='", EscapeSql(parid), "' and src_id=AutomaticNumber and csh_regdate<=dok_ddate) ) as T where rownumber between ", page + 1, " and ", page + pagesize, " order by rownumber" };
             string strSql = string.Concat(obj);
             return SqlDBUtility.GetSqlDataSet(SqlDBUtility.SqlConn(DBName), strSql).Tables[0];
         }
@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetEmployeeList(string aSel, string aCondition, string parid, string DBName)
         {
-            string strWhere = string.Empty;
+            string strWhere = " 1 = 1 ";
             if (!string.IsNullOrEmpty(parid))
             {
                 if (SqlDBUtility.StrToInt(parid) != 0)
