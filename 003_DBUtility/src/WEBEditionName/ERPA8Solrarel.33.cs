@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
                 ExecuteNonQuery(DBName, str_sql.ToString());
             }
             str_sql = new StringBuilder();
-            str_sql.Append("SELECT jl.No.,ee.name,SUM(jl.akqdatetime)+SUM(`at`.meetinghour) as tort, ");
+            str_sql.Append("SELECT `jl`.`No.`,ee.name,SUM(jl.akqdatetime)+SUM(`at`.meetinghour) as tort, ");
             str_sql.Append("SUM(`jl`.`akqdatetime`+`at`.`meetinghour`)*`ee`.`Whour` as totalt,`at`.meeting_attendto,`ee`.ccname FROM `kaoqinjilu` AS jl ");
             str_sql.Append("INNER JOIN `kaoqinwork` AS `at` ON `jl`.`No.`=`at`.`No.` ");
             str_sql.Append("INNER JOIN `employee_detail` AS ee ON `ee`.`id`=`jl`.`No.` ");
@@ -64,11 +64,11 @@ namespace DBUtility.WEBEditionName
             //行数据
             object[] objstr_sql2 = new object[5];
             objstr_sql2[0] = "LIMIT ";
-            objstr_sql2[1] = pagesize;
+            objstr_sql2[1] = page;
             objstr_sql2[2] = ",";
-            objstr_sql2[3] = page;
+            objstr_sql2[3] = pagesize;
             objstr_sql2[4] = "";
-            string str_sqlout2 = string.Concat(objstr_sql2);
+            string str_sqlout2 = string.Concat(str_sql.ToString(), string.Concat(objstr_sql2));
             return FindAll(DBName, str_sqlout2);
         }
 
@@ -168,7 +168,7 @@ namespace DBUtility.WEBEditionName
             string strLast = newRow[OnlyColumn].ToString(); //单一列，第一次的值
             foreach (DataRow dr in Dt.Rows)
             {
-                string cvrtValue = dr[CvrtColumn].ToString().Trim();
+                string cvrtValue = dr[CvrtColumn] is DateTime ? ((DateTime)dr[CvrtColumn]).ToShortDateString().Trim() : dr[CvrtColumn].ToString().Trim();
                 string value = dr[ValueColumn].ToString();
                 if (dr[OnlyColumn].ToString().Equals(strLast,
                     System.StringComparison.CurrentCultureIgnoreCase)) //名称相同---如生产
