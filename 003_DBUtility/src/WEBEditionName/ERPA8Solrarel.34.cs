@@ -42,11 +42,10 @@ namespace DBUtility.WEBEditionName
         public override bool ifdatejiaban(string weeks, string DBName)
         {
             var value = true;
-            // This window starts with a dash-formatted date and is compared against style 111 text
-            // with slashes. The text comparison therefore depends on the separators, not only the
-            // dates.
+            // This window starts with a slash-formatted date, matching the style 111 text it is
+            // compared against.
             var strWhere = string.Format("and isnull(IsStop,0)<>1  and CONVERT(VARCHAR, DateChange, 111 ) between '{0}' and '{1}'",
-                DateTime.Now.AddDays(-6).ToString("yyyy-MM-dd"), EscapeSql(weeks));
+                DateTime.Now.AddDays(-6).ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture), EscapeSql(weeks));
             var dt = Get_Data.GetDataTable(Get_LoginSql.GetLoginSql(DBName).ExecuteDataTable(strWhere));
             if (dt.Rows.Count > 0)
             {
@@ -230,11 +229,11 @@ namespace DBUtility.WEBEditionName
 
         public override bool UpdataTypeName(string typename, string num, string DBName)
         {
-            // When the name is unused, the method returns true before the update, so the rename is
-            // never executed. The update only runs when the name already exists.
-            if (IsImgType(typename, DBName))
+            // When the name is already taken, the method returns false before the update. The
+            // update only runs when the name is unused.
+            if (!IsImgType(typename, DBName))
             {
-                return true;
+                return false;
             }
 
             var type = string.Format("update  U8_Alretix_Type	 set  TypeName='{0}'  where TypeID='{1}'", EscapeSql(typename), EscapeSql(num));
