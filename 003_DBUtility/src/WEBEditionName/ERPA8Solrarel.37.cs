@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(name))
             {
-                _swhere = string.Format(" and (vip.company like '%{0}%' or vip.cusercode like '%{0}%' or vip.linkman like '%{0}%' or vip.landline like '%{0}%' or vip.qq like '%{0}%') ", SqlText(name));
+                _swhere += string.Format(" and (vip.company like '%{0}%' or vip.cusercode like '%{0}%' or vip.linkman like '%{0}%' or vip.landline like '%{0}%' or vip.qq like '%{0}%') ", SqlText(name));
             }
             // page is a row offset, not a page number. For example, page=20 and pagesize=10
             // returns rows 21 to 30. In the row order, rows with icount>0 sort by addtime. All
@@ -221,11 +221,11 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(name))
             {
-                _swhere = string.Format(" and (vip.company like '%{0}%' or vip.cusercode like '%{0}%' or vip.linkman like '%{0}%' or vip.landline like '%{0}%' or vip.qq like '%{0}%') ", SqlText(name));
+                _swhere += string.Format(" and (vip.company like '%{0}%' or vip.cusercode like '%{0}%' or vip.linkman like '%{0}%' or vip.landline like '%{0}%' or vip.qq like '%{0}%') ", SqlText(name));
             }
 
             // The count uses only bigRegion 1 to 3 plus the filter, the same range the list uses.
-            string _sql = string.Format("select count(*) as cot from p_viptop where bigRegion in(1,2,3) {0} ", _swhere);
+            string _sql = string.Format("select count(*) as cot from p_viptop as vip where bigRegion in(1,2,3) {0} ", _swhere);
             return StringHelper.GetRowCount(DBName, _sql);
         }
         #endregion
@@ -324,8 +324,8 @@ namespace DBUtility.WEBEditionName
                         return false;
                 }
             }
-            // A new name is always inserted with nub 1 and flagged active.
-            _sql = string.Format("insert into  d_vipindustrydict (nub,true_false,name) values(1,'true','{0}') ", SqlText(tradeName));  //--插入对应的编码
+            // A new name is inserted with the next free nub and flagged active.
+            _sql = string.Format("insert into  d_vipindustrydict (nub,true_false,name) select isnull(max(nub),0)+1,'true','{0}' from d_vipindustrydict ", SqlText(tradeName));  //--插入对应的编码
             if (StringHelper.CountExecuteSqlTransaction(DBName, _sql) > 0)
                 return true;
             else
