@@ -32,11 +32,11 @@ namespace DBUtility.WEBEditionName
             if (!MaterialBiz.IsEmpty(nub))
                 strWhere += SQLStringUtility.SqlPlusEqual(StatCommonName.NUB, nub);
 
-            string cmdText = String.Format(@"select row_number() over(order by solrarel) as rowNumber,newid() id,*
+            string cmdText = String.Format(@"select * from (select row_number() over(order by solrarel) as rowNumber,newid() id,*
  from(select 1 alltop,a.ctmc customerName
-,count(a.xh) as solrarel 
-,sum(a.dj)/count(a.xh) zdj
-,传真=isnull((select top 1 a.传真 FROM ctmfj  a(nolock) WHERE   ctmstr=a.xh  ORDER BY sj DESC),'')
+,count(a.ctmstr) as solrarel 
+,sum(a.dj)/count(a.ctmstr) zdj
+,传真=isnull((select top 1 f.传真 FROM ctmfj  f(nolock) WHERE   f.ctmstr=a.ctmstr  ORDER BY sj DESC),'')
 				,'0' 下单数
 			,'0' 出货数
 			,'0' 出货量
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
 --empId in (select id from sec_user where UserName ='85032476')
 
  ) temp where 1=1 {2}
- AND rowNumber BETWEEN {0} + 1 and  {1}", page + DataAccessHelpers.IntConstants.GetIndex(16264), page + pageSize, strWhere);
+ ) t where rowNumber BETWEEN {0} + 1 and  {1}", page + DataAccessHelpers.IntConstants.GetIndex(16264), page + pageSize, strWhere);
 
             string sql = SQLStringUtility.JoinString(cmdText, strWhere);
             DataTable dt = DataBaseSource.GetData(DBName, sql);
@@ -268,12 +268,12 @@ and dateadd(d,datediff(d,0,expdate),0)=dateadd(d,datediff(d,0,getdate()),0)),'-'
 ,overdaymax=isnull((select top 1 xydayz-1-datediff(dd,isnull(fdate,getdate()),getdate()) from ztzh(nolock) where jymainxh=a.xh order by fseq desc),0)
 ,overdaydebt=a.超期欠款
 ,stateremark=(select top 1 isnull(STUFF((STUFF(isnull(stateremark,''),1,1,'')+';'+convert(varchar(20),fseq)+' '+fjsr,1,1,''),1,1,'') ,'') from ctmgzjl (nolock) where rwbh=a.rwbh and djlx='2' and convert(varchar(10),dateadd(mm,6,jssj),112)=convert(varchar(10),getdate(),112))
-from ctm a(nolock) where a.btypeid in('01','02','03','04','05','06') and fstate in ('3','5','6')
+from ctm a(nolock) where a.btypeid in('01','02','03','04','05','06') and fstate in ('3','5','6') {2}
  ) temp
- where 1 = 1 {2}
+ where 1 = 1
  AND rowNumber BETWEEN {1} + 1 and  {1} + {0}", pageSize, page, strWhere);
 
-            string sqlStr = "select count(*) from (select 1 a from ctm(nolock) a left join erpctm b (nolock)on a.rwbh=b.rwbh where 1=1 and a.btypeid='03' and a.fstate='7' and b.fstate in(1,2) and isnull(a.FSTATUS,'0')='0'  union all select 1 from erpctm a (nolock) left join wareHouse d (nolock) on a.dwkm=d.dwkm and a.dwbh=d.dwbh and a.BusType=d.BusType where a.fstate in (1,2) and (a.dwbh in ('53010801','53010801') or (a.HdCtmStr like '%53010801%' and a.HdCtmStr like '%53010801%')) ) c ";
+            string sqlStr = "select count(*) from ctm a(nolock) where a.btypeid in('01','02','03','04','05','06') and fstate in ('3','5','6') ";
             string sql = sqlStr + strWhere;
             DataTable dt = DataBaseSource.GetData(DBName, sql);
             count = int.Parse(dt.Rows[0][0].ToString());
