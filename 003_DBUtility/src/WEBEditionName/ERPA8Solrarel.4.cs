@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateResolutionAddress(string btypeid, string Longitude, string Latitude, string DBName)
         {
             var strSql1 = new StringBuilder();
-            strSql1.Append(string.Format("UPDATE GeoCoordinate SET Longitude ='{0}',Latitude='{1}',UpdateTime='{2}' WHERE TypeID='{3}'", SafeSqlValue(Latitude), SafeSqlValue(Longitude), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SafeSqlValue(btypeid)));
+            strSql1.Append(string.Format("UPDATE GeoCoordinate SET Longitude ='{0}',Latitude='{1}',UpdateTime='{2}' WHERE TypeID='{3}'", SafeSqlValue(Longitude), SafeSqlValue(Latitude), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SafeSqlValue(btypeid)));
             return DbSqlHelperFactory.GetDbSqlHelper(DBName).ExecuteNonQuery(CommandType.Text, strSql1.ToString());
         }
 
