@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
 
             strSql.Append("select d.Id as ItemProId,d.Code ItemProCode,d.Name as ItemProName,d.Specification as ItemProGG");
             strSql.Append(",c.Cusid");
-            strSql.Append(",sum(b.InNum) as SelPackageNum");
+            strSql.Append(",sum(case when b.ProId=c.ProId then b.InNum else 0 end) as SelPackageNum");
             strSql.Append(",0  as PurRK");
             strSql.Append(",sum(case when a.ftypeid=15 and b.ProId=c.ProId then b.Num else 0 end)  as SelRK");
             strSql.Append(",sum(case when a.ftypeid=16 and b.ProId=c.ProId then -b.BasicNum*c.Rate else 0 end)  as SelTH");
