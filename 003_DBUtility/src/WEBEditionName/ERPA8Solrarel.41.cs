@@ -17,6 +17,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetCusPtypeAlarmSet(string btypeid, string ptypeid, string DBName)
         {
+            btypeid = SqlText(btypeid);
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(225849), btypeid, DataAccessHelpers.ResourceStrings.GetString(64635));
             DataTable ds = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(16660));
             string topTime = string.Empty;
@@ -57,6 +58,7 @@ namespace DBUtility.WEBEditionName
             while (index < Support.StringArrayLength.GetLength(ptypeIds))
             {
                 string ptypeItem = Support.Holder0293.Substring(ptypeIds[index], DataAccessHelpers.IntConstants.GetIndex(16716), Support.SentinelHolder038.IndexOf(ptypeIds[index], (char)DataAccessHelpers.IntConstants.GetIndex(16720)));
+                ptypeItem = SqlText(ptypeItem);
                 if (DataAccessHelpers.StringEquality.AreEqual(ptypeItem, DataAccessHelpers.ResourceStrings.GetString(28256)))
                 {
                     sql_gl = Support.StringConcatenator3.Concat(sql_gl, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227301), DataAccessHelpers.IntConstants.GetIndex(16724)));
@@ -99,6 +101,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetExcelPtypeStock(string StartTime, string EndTime, string cusid, string empid, string DBName)
         {
+            StartTime = SqlText(StartTime);
+            EndTime = SqlText(EndTime);
+            cusid = SqlText(cusid);
+            empid = SqlText(empid);
             StringBuilder Sql = DataAccessHelpers.StringBuilderFactory.Create();
             string strWhere = "";
             if (!DataAccessHelpers.TextChecks.IsEmpty(StartTime))
@@ -149,6 +155,10 @@ namespace DBUtility.WEBEditionName
 
         public override int UpdatePtypeAlarmSetValue(string btypeid, string fieldValue, string fieldValue2, string type, string billnumberid, string DBName)
         {
+            btypeid = SqlText(btypeid);
+            fieldValue = SqlText(fieldValue);
+            fieldValue2 = SqlText(fieldValue2);
+            billnumberid = SqlText(billnumberid);
             string sql = "";
             if (DataAccessHelpers.StringEquality.AreEqual(type, DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
