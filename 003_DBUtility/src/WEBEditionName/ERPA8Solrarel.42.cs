@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool DelCusPtypeAlarmSet(string btypeid, string billnumberid, string DBName)
         {
-            string[] strSql = {"delete BD_CusPtype where BTypeID = '", SqlText(btypeid), "' and billnumberid ='", SqlText(billnumberid), "' and Birthdate = '', Contry = '', InvType = ''"};
+            string[] strSql = {"delete BD_CusPtype where BTypeID = '", SqlText(btypeid), "' and billnumberid ='", SqlText(billnumberid), "' and Birthdate = '' and Contry = '' and InvType = ''"};
             string cusPtypen = string.Concat(strSql);
             // Returns true only when at least one row was deleted. Deleting nothing returns false,
             // not an exception.
@@ -49,7 +49,7 @@ ORDER BY PTypeNumber";
         public override int IsHavePerson(string LoginID, string DBName)
         {
             string sql = string.Format(@"select count(*) from BD_PType where PTypeNumber ='{0}'", SqlText(LoginID));
-            return ConnectDB.getInstance().Select(DBName, sql).Rows.Count;
+            return DataConvert.ToInt(ConnectDB.getInstance().Select(DBName, sql).Rows[0][0]);
         }
         public override int SavePersonData(string[] LoginID, string[] LoginName, string DBName)
         {
@@ -115,9 +115,10 @@ ORDER BY PTypeNumber";
             bool returnBool = true;
 
             string sqlCheck = "select KaoqinWeeks from BD_Kaoqin";
-            // Reads KaoqinWeeks from the first returned row. If that value converts to 0, a new
-            // row is inserted; any other value updates the existing settings.
-            if (DataConvert.ToInt(ConnectDB.getInstance().Select(DBName, sqlCheck).Rows[0][0]) == 0)
+            // Reads KaoqinWeeks from the first returned row. If there is no row or that value
+            // converts to 0, a new row is inserted; any other value updates the existing settings.
+            DataTable dtCheck = ConnectDB.getInstance().Select(DBName, sqlCheck);
+            if (dtCheck.Rows.Count == 0 || DataConvert.ToInt(dtCheck.Rows[0][0]) == 0)
             {
                 // The column order here differs from the parameter order, so the {n} placeholders
                 // must stay matched to the argument list below.
