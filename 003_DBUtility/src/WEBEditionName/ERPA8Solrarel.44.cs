@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 var btypeidArray = EscapeSqlLiteral(btypeid).Split(new[] { ',' });
-                var sqlStr = "select b.Code,b.Name from SQL_TABLE a left join b_BType b on a.BTypeid = b.ID where SqlWhere ='client'";
+                var sqlStr = "select a.SqlCommand,b.Code,b.Name from SQL_TABLE a left join b_BType b on a.BTypeid = b.ID where SqlWhere ='client'";
                 for (var i = 0; i < btypeidArray.Length; i++)
                 {
                     var idString = btypeidArray[i].Substring(0, btypeidArray[i].IndexOf('|'));
@@ -169,6 +169,8 @@ namespace DBUtility.WEBEditionName
                             sqlStr += string.Format(" or a.BTypeid ='{0}'", idString);
                     }
                 }
+                if (sqlStr.Contains(" and (a.BTypeid"))
+                    sqlStr += ")";
                 var dt = DBHelperSQLite.Query(GetDataBaseConn(DBName), sqlStr).Tables[0];
                 var countSql = string.Empty;
                 for (var i = 0; i < dt.Rows.Count; i++)
@@ -179,7 +181,12 @@ namespace DBUtility.WEBEditionName
                         EscapeSqlLiteral(Convert.ToString(dt.Rows[i]["Code"])),
                         EscapeSqlLiteral(Convert.ToString(dt.Rows[i]["Name"])));
                 }
-                return DBHelperSQLite.ExecuteNonQuery(GetDataBaseConn(DBName), countSql) > 0;
+                foreach (DataTable countTable in DBHelperSQLite.Query(GetDataBaseConn(DBName), countSql).Tables)
+                {
+                    if (countTable.Rows.Count > 0 && Convert.ToInt32(countTable.Rows[0][0]) > 0)
+                        return true;
+                }
+                return false;
             }
             catch
             {
