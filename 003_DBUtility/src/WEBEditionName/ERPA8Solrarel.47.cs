@@ -26,6 +26,7 @@ namespace DBUtility.WEBEditionName
             System.Boolean stockCleared = SavePromoStock(billnumberId, DBName);
             System.Boolean btypeCleared = SavePromoBtype(billnumberId, DBName);
             System.Boolean employeeCleared = SavePromoEmploee(billnumberId, DBName);
+            int ptypeId = SavePromoPtype(billnumberId, DBName);
             string the_ = check;
             
             string[] gg=the_.Split(new char[]{','});
@@ -33,7 +34,7 @@ namespace DBUtility.WEBEditionName
           
            
             
-            object[] parsobj ={ txtbfullname,check,gg.Length, pmStartDate,pmEndDate,strdatename,enddatename,rsRemark, SavePromoPtype(billnumberId, DBName).ToString(), billnumberId, DBName };
+            object[] parsobj ={ LoginId, txtbfullname,check,gg.Length, pmStartDate,pmEndDate,rsRemark, billnumberId };
             string sql1 = DBUtility.DBBase.ToStrSQL1(sqls, parsobj);
             int rsqual = DBUtility.SqlHelp.executeCmd_exists(DBUtility.DBBase.CreatSqlCommand(DBName), sql1);
 
