@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
         {
             // Reads at most 1000 rows per call, lowest Id first, so a large range needs repeated
             // calls until this returns false.
-            string sql = string.Format(" select top 1000 * from PM_WaysOfGiving where chrCode not in (select BillNumberId from PM_WaysOfGiving) {0} order by Id asc ", "and dtmCreatTime>=CONVERT(DATETIME,'" + SqlText(staDate) + "') and dtmCreatTime<+CONVERT(DATETIME,'" + SqlText(endDate1) + "')");
+            string sql = string.Format(" select top 1000 * from PM_WaysOfGiving where chrCode not in (select BillNumberId from PM_WaysOfGiving_CG) {0} order by Id asc ", "and dtmCreatTime>=CONVERT(DATETIME,'" + SqlText(staDate) + "') and dtmCreatTime<+CONVERT(DATETIME,'" + SqlText(endDate1) + "')");
             DataTable dt = SqlHelper.ExecuteDataTable(SqlHelper.GetSqlConnectString(DBName), sql);
             string BillNumberID = string.Empty;
             if (dt.Rows.Count > 0)
