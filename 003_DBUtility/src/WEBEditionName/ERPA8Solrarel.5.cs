@@ -63,6 +63,7 @@ namespace DBUtility.WEBEditionName
         public override int SetProducer(string btypeid, string fullname, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
+            fullname = fullname == null ? fullname : fullname.Replace("'", "''");
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(27948) + btypeid + DataAccessHelpers.ResourceStrings.GetString(28025) + fullname + DataAccessHelpers.ResourceStrings.GetString(28050) + fullname + DataAccessHelpers.ResourceStrings.GetString(28077) + btypeid + DataAccessHelpers.ResourceStrings.GetString(28104));
             return SQLiteHelper.ExecuteNonQuery(SQLiteHelper.CreateConnection(DBName), strSql.ToString());
         }
