@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
                         }
                     }
                 }
-                string strSql = "insert into pmgift(Ptype,Pqty,PtypeID,Pkinds,Pnid) values" + BillInt;
+                string strSql = "insert into pmgift(Ptype,Pqty,PtypeID,Pkinds,Pnid) values" + BillInt.TrimEnd(',');
                 // The rows this batch returns drive the pmgift_List insert below. If no row comes
                 // back, nothing is written to pmgift_List and the method still returns true.
                 DataTable table = this.GetBySql(strSql, DBName);
@@ -66,9 +66,9 @@ namespace DBUtility.WEBEditionName
                         // Each returned row becomes one pmgift_List value tuple under the same
                         // Master_ID (billNid). An empty Kinds is stored as the text 'false', and
                         // every value is quote-escaped.
-                        strpd = strpd + string.Format("('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}'),", EscapeSqlText(billNid), string.IsNullOrEmpty(dr["Kinds"].ToString()) ? "false" : EscapeSqlText(dr["Kinds"].ToString()), EscapeSqlText(dr["PtypeID"].ToString()), EscapeSqlText(dr["Ptype"].ToString()), EscapeSqlText(dr["Pqty"].ToString()), EscapeSqlText(dr["Gift_type"].ToString()), EscapeSqlText(dr["Auto_send_type"].ToString()), EscapeSqlText(dr["Promo_period"].ToString()), EscapeSqlText(dr["Five_ser"].ToString()), EscapeSqlText(dr["send_limit"].ToString()));
+                        strpd = strpd + string.Format("('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}','{10}'),", EscapeSqlText(billNid), string.IsNullOrEmpty(dr["Kinds"].ToString()) ? "false" : EscapeSqlText(dr["Kinds"].ToString()), EscapeSqlText(dr["PtypeID"].ToString()), EscapeSqlText(dr["Ptype"].ToString()), EscapeSqlText(dr["Pqty"].ToString()), EscapeSqlText(dr["Pnid"].ToString()), EscapeSqlText(dr["Gift_type"].ToString()), EscapeSqlText(dr["Auto_send_type"].ToString()), EscapeSqlText(dr["Promo_period"].ToString()), EscapeSqlText(dr["Five_ser"].ToString()), EscapeSqlText(dr["send_limit"].ToString()));
                     }
-                    string strSql_P = "insert into pmgift_List(Master_ID,kinds,Gived_typeid,gived_type,Given_qty,Nid,Gift_type,Auto_send_type,Promo_period,Five_ser,send_limit) values" + strpd;
+                    string strSql_P = "insert into pmgift_List(Master_ID,kinds,Gived_typeid,gived_type,Given_qty,Nid,Gift_type,Auto_send_type,Promo_period,Five_ser,send_limit) values" + strpd.TrimEnd(',');
                     int obj = this.UpdateBySql(strSql_P, DBName);
                     #endregion
                 }
@@ -104,14 +104,13 @@ namespace DBUtility.WEBEditionName
                     return null;
                 }
             }
-            // Rows are skipped by ID membership in the first page+pagesize kinds=1 IDs, not by
-            // position. For example, page 0 with pagesize 10 excludes the first 10 such IDs and
-            // takes at most 1 row.
+            // page is used as a row offset: the first page kinds=1 IDs in ID order are skipped.
+            // For example, page 0 with pagesize 10 returns the first 10 such rows.
             string getSql = string.Format(@"select top {0} [ID],Ptype,Pqty,'Kinds'=case isnull(Kinds,0)  when 1 then 'true' else 'false' end ,Pnid
-,'ParentID'=case isnull(J.Kinds,0)  when 1 then true else 0 end ,
+,'ParentID'=case isnull(pmgift_List.Kinds,0)  when 1 then 1 else 0 end ,
 case when p.whold_flag=1 then p.code else  'POSMNEW' +cast(ID as varchar) end 'Gived_Code',Gived_typeid,gived_type,Gift_type,
 Auto_send_type,Promo_period,Five_ser,send_limit from pmgift_List join ptype as p on p.ptypeid=gived_typeid
- where kinds=1 and ID not in (select top {1} ID from pmgift_List where kinds=1)", page + 1, page + pagesize);
+ where kinds=1 and ID not in (select top {1} ID from pmgift_List where kinds=1 order by ID) order by ID", pagesize, page);
             // The total counts every pmgift_List row with kinds=1. It is not limited to the
             // current bill. Rows[0][0] assumes count always yields one row, which it does for an
             // aggregate.
@@ -175,7 +174,7 @@ Auto_send_type,Promo_period,Five_ser,send_limit from pmgift_List join ptype as p
             // page is used as a row offset, not a page number. page 20 with pageSize 10 returns
             // row_num 21 to 30, ordered by the promotion's billno, newest first.
             string getSql = string.Format(@"select ID,Ptype,Pqty,Kinds,Pnid,N,Gived_Code,Gived_typeid,gived_type,Gift_type,OldID from (select ID,Ptype,Pqty,'Kinds'=case isnull(Kinds,0)  when 1 then 'true' else 'false' end ,Pnid
-,'N'=case isnull(J.Kinds,0)  when 1 then true else 0 end ,Gift_type,
+,'N'=case isnull(pmgift_List.Kinds,0)  when 1 then 1 else 0 end ,Gift_type,
 case when p.whold_flag=1 then p.code else  'POSMNEW' +cast(ID as varchar) end 'Gived_Code',Gived_typeid,gived_type,ID as 'OldID',row_number() over(order by t1.billno desc) as row_num
  from pmgift_List join ptype as p on p.ptypeid=gived_typeid
 join promo as t1 on t1.ID=pmgift_List.Master_ID where 1=1 {0}) as t  where t.row_num between {1} and {2} order by row_num", strWhere, page + 1, page + pageSize);
