@@ -59,10 +59,10 @@ namespace DBUtility.WEBEditionName
                 dtPer = this.Get_E_TAutoOrdWithPerByMonlyLine("", datet, DBName);
                 if (dtPer.Rows.Count > 0)
                 {
-                    int i = 1;
+                    int i = 0;
                     while (i <= dtPer.Rows.Count - 1)
                     {
-                        dt = dt + " and (ta.bbair_bbz_empflow=N'" + dtPer.Rows[i]["bbair_bbz_empflow1"].ToString().Replace("'", "''") + @"')";
+                        dt = dt + (i == 0 ? "(" : " or ") + "ta.bbair_bbz_empflow=N'" + dtPer.Rows[i]["bbair_bbz_empflow1"].ToString().Replace("'", "''") + "'" + (i == dtPer.Rows.Count - 1 ? ") and " : "");
                         i = i + 1;
                     }
                 }
@@ -177,10 +177,10 @@ namespace DBUtility.WEBEditionName
                 dtPer = this.Get_E_TAutoOrdWithPerByMonlyLine("", datet, DBName);
                 if (dtPer.Rows.Count > 0)
                 {
-                    int i = 1;
+                    int i = 0;
                     while (i <= dtPer.Rows.Count - 1)
                     {
-                        dt = dt + " and (ta.bbair_bbz_empflow=N'" + dtPer.Rows[i]["bbair_bbz_empflow1"].ToString().Replace("'", "''") + @"')";
+                        dt = dt + (i == 0 ? "(" : " or ") + "ta.bbair_bbz_empflow=N'" + dtPer.Rows[i]["bbair_bbz_empflow1"].ToString().Replace("'", "''") + "'" + (i == dtPer.Rows.Count - 1 ? ") and " : "");
                         i = i + 1;
                     }
                 }
