@@ -243,7 +243,7 @@ namespace DBUtility.WEBEditionName
             name = name.Replace("'", "''");
             // Copies only one BTYPE from the MRERP template, after clearing that BTYPE for the
             // user, so other permission types are left untouched.
-            strSQL.Append("DELETE FROM P_USERPOWER WHERE LOGINID IN ('" + id + "') AND BTYPE='" + name
+            strSQL.Append("DELETE FROM P_USERPOWER WHERE ID IN ('" + id + "') AND BTYPE='" + name
                 + "' INSERT INTO P_USERPOWER(BTYPE,BPRG,ID,ISSELF,code) SELECT BTYPE,PGID BPRG,'" + id
                 + "' ID,'0' ISSELF,code FROM [MDMR4A].[dbo].p_userpower WHERE loginid='mrerp' AND BTYPE='" + name + "'");
             return DbHelperSQL.CreateSqlHelper(DBName).ExecuteSql(strSQL.ToString());
