@@ -57,6 +57,10 @@ namespace DBUtility.WEBEditionName
             // look-type view is read. strwhere1 and strwhere2 are passed to both.
             if (SQLService.UnSafeSQLValue(SetUserTypeID) != "")
             {
+                if (strwhere1.Length > 0)
+                {
+                    strwhere1.Append(" AND ");
+                }
                 strwhere1.Append(ERPA8TopModel.BROW_FIELD_BROWTableTYPE + " = '" + SqlText(SetUserTypeID) + "'");
                 stb.Append(WEBEditionName.Sql.SelectOrderByStarSQL("*", ERPA8TopModel.VIEW_BROWTABLENAME, strwhere1, strwhere2));
             }
