@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             string cpcondition = "";
             if (Support.Holder028.IsEqual(parid, ""))
             {
-                strJoin = DataAccessHelpers.TextFormatter.Format(Res.GetString(38662), parid, Res.GetString(75));
+                strJoin = DataAccessHelpers.TextFormatter.Format(Res.GetString(38662), SqlText(parid), Res.GetString(75));
             }
             if (DataAccessHelpers.StringEquality.AreEqual(parid, ""))
             {
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                 reserr[Ints.GetIndex(20260)] = Res.GetString(319467);
                 reserr[Ints.GetIndex(20264)] = iskzf;
                 reserr[Ints.GetIndex(20268)] = Res.GetString(39094);
-                reserr[Ints.GetIndex(20272)] = userid;
+                reserr[Ints.GetIndex(20272)] = SqlText(userid);
                 reserr[Ints.GetIndex(20276)] = Res.GetString(39129);
                 reserr[Ints.GetIndex(20280)] = strJoin;
                 reserr[Ints.GetIndex(20284)] = Res.GetString(39176);
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                string formatstr = DataAccessHelpers.TextFormatter.Format(Res.GetString(319631), userid, Res.GetString(39298));
+                string formatstr = DataAccessHelpers.TextFormatter.Format(Res.GetString(319631), SqlText(userid), Res.GetString(39298));
                 string temsql = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), formatstr, Ints.GetIndex(20296));
                 if (DataAccessHelpers.StringEquality.AreEqual(temsql, Res.GetString(14008)))
                 {
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
                     resall[Ints.GetIndex(20472)] = Res.GetString(319746);
                     resall[Ints.GetIndex(20476)] = iskzf;
                     resall[Ints.GetIndex(20480)] = Res.GetString(39094);
-                    resall[Ints.GetIndex(20484)] = userid;
+                    resall[Ints.GetIndex(20484)] = SqlText(userid);
                     resall[Ints.GetIndex(20488)] = Res.GetString(39129);
                     resall[Ints.GetIndex(20492)] = strJoin;
                     resall[Ints.GetIndex(20496)] = Res.GetString(39176);
@@ -181,12 +181,12 @@ namespace DBUtility.WEBEditionName
         public override int DeleteCopyRights(string loginid, string fromid, string DBName)
         {
             StringBuilder cptrigview = DataAccessHelpers.StringBuilderFactory.Create();
-            DataAccessHelpers.StringBuilderAppender.Append(cptrigview, DataAccessHelpers.TextFormatter.Format(Res.GetString(320555), loginid, Res.GetString(16124)));
+            DataAccessHelpers.StringBuilderAppender.Append(cptrigview, DataAccessHelpers.TextFormatter.Format(Res.GetString(320555), SqlText(loginid), Res.GetString(16124)));
             string[] parts = DataAccessHelpers.StringArrayFactory.CreateArray(Ints.GetIndex(20600));
             parts[Ints.GetIndex(20604)] = Res.GetString(320664);
-            parts[Ints.GetIndex(20608)] = loginid;
+            parts[Ints.GetIndex(20608)] = SqlText(loginid);
             parts[Ints.GetIndex(20612)] = Res.GetString(320960);
-            parts[Ints.GetIndex(20616)] = fromid;
+            parts[Ints.GetIndex(20616)] = SqlText(fromid);
             parts[Ints.GetIndex(20620)] = Res.GetString(75);
             DataAccessHelpers.StringBuilderAppender.Append(cptrigview, Support.StringJoiner.Join(parts));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(cptrigview));
