@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
             #region
             strSql.Append(string.Format(@" select isnull(FuncName,'未分类') as FuncName, FuncRowNumber,isnull(ParentNumber,0) as ParentNumber,'No' as Flag,0 as FlagValue,1 as short,null as ADJGoodsScreenSearch,granddad,FuncID  
                                   into # from f_MobileFunctionsChart 
-                                  union all
+                                  insert into #
                                   select sub.*  from F_Erp_DealerStock_MDS  inner join  #  sub  on sub.funcid=F_Erp_DealerStock_MDS.F_Erp_Flag    
 
                                   select case when f.FlagValue=0  then 'Fasle' else 'True' end as 'FlagValue',f.FuncRowNumber,Funcname,FuncID,ParentNumber,Flag,Short from #  f left join f_MobileFunctionsChart p on f.FuncRowNumber=p.FuncRowNumber left join (select ADJoinGoodsScreenSearch from F_ADJoinGoodScreenSearch) a 
