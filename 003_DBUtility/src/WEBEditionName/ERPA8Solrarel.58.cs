@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
                 }
                 if (str == "不等于全部")
                 {
-                    strWhere += string.Format("{0}{1}{2}{3}{2}", "AND btypeid", str.Substring(3), "'", EscapeSqlValue(where[loop].Split(':')[1]));
+                    strWhere += string.Format("{0}{1}{2}{3}{2}", loop == 0 ? "WHERE btypeid" : "AND btypeid", "<>", "'", EscapeSqlValue(where[loop].Split(':')[1]));
                 }
                 else if (loop == 0)
                 {
@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
                     }
                     if (str == "不等于全部")
                     {
-                        strOther += string.Format("{0}{1}{2}{3}{2}", "AND a.productid", str.Substring(3), "'", EscapeSqlValue(strOne[loop].Split(':')[1]));
+                        strOther += string.Format("{0}{1}{2}{3}{2}", loop == 0 ? "WHERE a.productid" : "AND a.productid", "<>", "'", EscapeSqlValue(strOne[loop].Split(':')[1]));
                     }
                     else if (loop == 0)
                     {
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else
                     {
-                        strOther += string.Format("{0}{1}{2}{3}{2}", "OR a.id", str, "'", EscapeSqlValue(strOne[loop].Split(':')[1]));
+                        strOther += string.Format("{0}{1}{2}{3}{2}", "OR a.productid", str, "'", EscapeSqlValue(strOne[loop].Split(':')[1]));
                     }
                 }
                 strsql = string.Format(@"INSERT INTO P_SalesPolicyPtype(PTypeID,BillNumberID) " +
@@ -178,11 +178,12 @@ namespace DBUtility.WEBEditionName
                                     ",pg.PromotionDegressReduce,c.ProductID,o.categorytype,o.barcode,o.refername, o.materialtype, o.weight, o.feichu, o.basicincidental," +
                                     "o.SalesTax,o.wlcostprice,o.incidentalratio,o.salestypeflag,[dbo].[f_Product](c.ProductID) AS BillTypeCount,"
                                     + "row_number() over (order by c.ProductID) rows  FROM F_Product AS C"
+                                    + " INNER JOIN P_SalesPolicyPtype AS S ON S.BillNumberID='{2}' AND S.PTypeID=C.ProductID"
                                     + " LEFT JOIN P_SalesPolicyBillStore AS P ON P.PTypeID=C.ProductID"
                                     + " LEFT JOIN P_SalesPolicyBillPromoStore AS PG ON PG.PTypeID=C.ProductID"
-                                    + " left join P_product o on o.ProductID=C.ProductID) M left join P_BillTypeNumber as b on M.rows between {0} AND {1}"
-                                    + " left join P_SalesPolicyBill as pl on pl.BStatus=1 and pl.BillNumberID=b.BillNumberID where 1=1",
-                                    page + 1, page + pagesize, billNid);
+                                    + " left join P_product o on o.ProductID=C.ProductID) M left join P_BillTypeNumber as b on b.BillNumberID='{2}'"
+                                    + " left join P_SalesPolicyBill as pl on pl.BStatus=1 and pl.BillNumberID=b.BillNumberID where M.rows between {0} AND {1}",
+                                    page + 1, page + pagesize, EscapeSqlValue(billNid));
             //second sql
             string count2 = string.Format(@"SELECT count(ProductID) from F_Product as b "
                                            + "Left Join P_SalesPolicyPtype as s on s.BillNumberID=@billnid AND s.PTypeID=b.ProductID where s.BillNumberID=@billnid");
