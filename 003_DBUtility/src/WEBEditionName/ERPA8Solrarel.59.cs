@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
             }
             // billNid is used as the database part of three-part names, so it goes through
             // QuoteIdentifier. Inside literals it goes through Quote instead.
-            String hql = String.Format(@"select a.*,ierp.own.fn_sys_date2str(a.dDate) as dDates from {0}.own.t_itf_httpbill a inner join (SELECT {0}.own.t_itf_httpbill.cid,{0}.own.t_itf_httpbill.dDate,COUNT(*) as count ,'{2}'    FROM  {0}.own.t_itf_httpbill  INNER JOIN   {0}.own.t_itf_httpbilldetail  ON   {0}.own.t_itf_httpbill.cid =  {0}.own.t_itf_httpbilldetail.cid group by {0}.own.t_itf_httpbill.cid,{0}.own.t_itf_httpbill.dDate,'{3}')b on a.cid=b.cid;", QuoteIdentifier(billNid), DateWhere, Quote(staDate), Quote(billNid));
+            String hql = String.Format(@"select a.*,ierp.own.fn_sys_date2str(a.dDate) as dDates from {0}.own.t_itf_httpbill a inner join (SELECT {0}.own.t_itf_httpbill.cid,{0}.own.t_itf_httpbill.dDate,COUNT(*) as count ,'{2}' as sdate    FROM  {0}.own.t_itf_httpbill  INNER JOIN   {0}.own.t_itf_httpbilldetail  ON   {0}.own.t_itf_httpbill.cid =  {0}.own.t_itf_httpbilldetail.cid group by {0}.own.t_itf_httpbill.cid,{0}.own.t_itf_httpbill.dDate)b on a.cid=b.cid;", QuoteIdentifier(billNid), DateWhere, Quote(staDate), Quote(billNid));
             // Returns true only when the helper's scalar result is greater than zero. Zero or a
             // negative value gives false.
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), hql) > 0)
