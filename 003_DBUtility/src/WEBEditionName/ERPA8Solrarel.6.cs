@@ -36,6 +36,7 @@ namespace DBUtility.WEBEditionName
                         roleStr += string.Format(@" OR jeuser.etypeid like '%{0}%'", SqlLiteral(strValue1));
                     }
                 }
+                roleStr = " AND (1=0" + roleStr + ")";
             }
 
             string strSql = string.Format(@"SELECT jeuser.jelogid,jeuser.personid,''ptypeid
@@ -208,8 +209,7 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Format(@";WITH cte as(SELECT *, row_number()over(order by rightsgroupid) as row_number from RightsGroup with(nolock)) 
                                             select * from cte where row_number between {0} and {1}", page + 1, page + pagesize);
 
-            string strSql_2 = string.Format(@"select count(1) from empowerment a join EmpqxArcType b on a.qxname = b.QxNameCode
-                                                where a.qxlevel = 0 and a.qxtypename in ('Platformmanager','UserManagement','BindLogin','AllowTask','plannedavailable','BinWorkshopProcedure')");
+            string strSql_2 = string.Format(@"select count(1) from RightsGroup with(nolock)");
 
             count = Convert.ToInt32(DbHelperSQLP.GetSingle(DBName, strSql_2));
 
