@@ -55,8 +55,8 @@ namespace DBUtility.WEBEditionName
             }
 
             sqlb = new StringBuilder();
-            // IF NOT EXISTS lets every call reuse the same working table; nothing shown clears it,
-            // so rows staged by earlier calls stay in it.
+            // IF NOT EXISTS lets every call reuse the same working table; it is emptied before
+            // staging, so rows staged by earlier calls do not stay in it.
             sqlb.Append("CREATE TABLE IF NOT EXISTS BELRATOR_UPIMAGE_TEMP( ");
             sqlb.Append("F_Photename varchar(200), ");
             sqlb.Append("F_Photepath varchar(500), ");
@@ -70,10 +70,10 @@ namespace DBUtility.WEBEditionName
             sqlb.Append("F_Bpid varchar(50) ");
             sqlb.Append(") ");
             SQLite(DbName).ExecSql(sqlb.ToString());
+            SQLite(DbName).ExecSql("DELETE FROM BELRATOR_UPIMAGE_TEMP ");
 
             sqlb = new StringBuilder();
-            // With no source rows nothing is staged here, but the grouping below still reads
-            // whatever the working table already holds.
+            // With no source rows nothing is staged here, and the grouping below finds no rows.
             if (dataTable.Rows.Count > 0)
             {
                 for (int i = 0; i < dataTable.Rows.Count; i++)
@@ -138,10 +138,9 @@ namespace DBUtility.WEBEditionName
                             model1 = new Belrator_UpimageModel();
                             model1.F_keyId = dataTable1.Rows[i]["id"].ToString();
                             model1.F_chinum = dataTable1.Rows[i]["F_chinum"].ToString() + " " + dataTable1.Rows[i]["F_type"].ToString();
-                            // The detail query filters on F_type only, so a type that appears in
-                            // several groups gets every staged row of that type, including rows
-                            // whose F_constant3 is not "NO".
-                            string detailsql = "select * from BELRATOR_UPIMAGE_TEMP where F_type='" + EscapeSqlValue(dataTable1.Rows[i]["F_type"].ToString()) + "'";
+                            // The detail query filters on the group's F_type and F_chinum and on
+                            // F_constant3 "NO", so each node gets only its own group's rows.
+                            string detailsql = "select * from BELRATOR_UPIMAGE_TEMP where F_type='" + EscapeSqlValue(dataTable1.Rows[i]["F_type"].ToString()) + "' and F_chinum='" + EscapeSqlValue(dataTable1.Rows[i]["F_chinum"].ToString()) + "' and F_constant3='NO'";
                             System.Data.DataTable dataTable2 = Sqlformat(SQLite(DbName), detailsql);
                             List<Belrator_UpimageDetaModel> detailList = new List<Belrator_UpimageDetaModel>();
                             Belrator_UpimageDetaModel model2;
@@ -175,9 +174,12 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            sqlb = new StringBuilder();
-            sqlb.Append("INSERT INTO [dbo].[BELRATOR_UPIMAGE_TYPE]([F_id],[F_NAME]) VALUES('01','黄色图片')");
-            SQLite(DbName).ExecSql(sqlb.ToString());
+            if (SQLite(DbName).GetDataType("BelratorUpimageType") == "NO")
+            {
+                sqlb = new StringBuilder();
+                sqlb.Append("INSERT INTO [dbo].[BELRATOR_UPIMAGE_TYPE]([F_id],[F_NAME]) VALUES('01','黄色图片')");
+                SQLite(DbName).ExecSql(sqlb.ToString());
+            }
 
             return modelList;
         }
