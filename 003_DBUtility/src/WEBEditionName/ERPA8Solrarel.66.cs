@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
             }
             // The chosen date column name and the customer id are returned as literal values for
             // the caller to interpret; no table is read here.
-            string strSql = "select 'Cus' as KeyName,BTYPEID,'" + strDateType + "' as DateName,'" + EscapeSql(BTYPEID) + "' as KeyIDVal,'BTYPEID' as keyNameVal union all select 'PIC_NAME' as KeyName,'PICTURE.PIC_NAME' as DateName,'SALETOP90' as KeyIDVal,'_picture' as keyNameVal";
+            string strSql = "select 'Cus' as KeyName,'" + strDateType + "' as DateName,'" + EscapeSql(BTYPEID) + "' as KeyIDVal,'BTYPEID' as keyNameVal union all select 'PIC_NAME' as KeyName,'PICTURE.PIC_NAME' as DateName,'SALETOP90' as KeyIDVal,'_picture' as keyNameVal";
             return DAL.helper.Query(DbName, strSql).Tables[0];
         }
         /// <summary>
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
             }
             // This follows the same pattern as the customer query, using the employee id and the
             // _picture_emp key.
-            string strSql = "select 'ETYPEID' as KeyName,ETYPEID,'" + strDateType + "' as DateName,'" + EscapeSql(ETYPEID) + "' as KeyIDVal,'ETYPEID' as keyNameVal union all select 'PIC_NAME' as KeyName,'PICTURE_E.PIC_NAME' as DateName,'SALETOP90' as KeyIDVal,'_picture_emp' as keyNameVal";
+            string strSql = "select 'ETYPEID' as KeyName,'" + strDateType + "' as DateName,'" + EscapeSql(ETYPEID) + "' as KeyIDVal,'ETYPEID' as keyNameVal union all select 'PIC_NAME' as KeyName,'PICTURE_E.PIC_NAME' as DateName,'SALETOP90' as KeyIDVal,'_picture_emp' as keyNameVal";
             return DAL.helper.Query(DbName, strSql).Tables[0];
         }
         /// <summary>
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
                 strDateType = "WDATE";
             }
             // The TYPEID value fills KeyIDVal, while KeyName stays 'ETYPEID' as written.
-            string strSql = "select 'ETYPEID' as KeyName,ETYPEID,'" + strDateType + "' as DateName,'" + EscapeSql(TYPEID) + "' as KeyIDVal,'TYPEID' as keyNameVal union all select 'PIC_NAME' as KeyName,'PICTURE_T.PIC_NAME' as DateName,'SALETOP90' as KeyIDVal,'_picture_type' as keyNameVal";
+            string strSql = "select 'ETYPEID' as KeyName,'" + strDateType + "' as DateName,'" + EscapeSql(TYPEID) + "' as KeyIDVal,'TYPEID' as keyNameVal union all select 'PIC_NAME' as KeyName,'PICTURE_T.PIC_NAME' as DateName,'SALETOP90' as KeyIDVal,'_picture_type' as keyNameVal";
             return DAL.helper.Query(DbName, strSql).Tables[0];
         }
         /// <summary>
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                 strDateType = "WDATE";
             }
             // The Date value is returned as KeyIDVal under the _picture_date key.
-            string strSql = "select 'ETYPEID' as KeyName,ETYPEID,'" + strDateType + "' as DateName,'" + EscapeSql(Date) + "' as KeyIDVal,'ETYPEID' as keyNameVal union all select 'PIC_NAME' as KeyName,'PICTURE_T.PIC_NAME' as DateName,'SALETOP90' as KeyIDVal,'_picture_date' as keyNameVal";
+            string strSql = "select 'ETYPEID' as KeyName,'" + strDateType + "' as DateName,'" + EscapeSql(Date) + "' as KeyIDVal,'ETYPEID' as keyNameVal union all select 'PIC_NAME' as KeyName,'PICTURE_T.PIC_NAME' as DateName,'SALETOP90' as KeyIDVal,'_picture_date' as keyNameVal";
             return DAL.helper.Query(DbName, strSql).Tables[0];
         }
         /// <summary>
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
                     strDateType = "WDATE";
                 }
                 //类别图片
-                strSql = "select 'PIC_NAME' as KeyName,'PICTURE_E.PIC_NAME' as DateName,'SALETOP90' as KeyIDVal,'" + strDateType + "' as KeyNameVal,'" + EscapeSql(id) + "' as KeyDateVal,'TYPEID' as KeyIDNAME";
+                strSql = "select 'PIC_NAME' as KeyName,'PICTURE_T.PIC_NAME' as DateName,'SALETOP90' as KeyIDVal,'" + strDateType + "' as KeyNameVal,'" + EscapeSql(id) + "' as KeyDateVal,'TYPEID' as KeyIDNAME";
             }
             else if (pagetype == "salesdate")
             {
