@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
 
             if (Holder028.IsEqual(ParId, ""))
             {
-                strTableName = SentinelHolder013.Format(StringTable.GetString(38662), ParId, StringTable.GetString(75));
+                strTableName = SentinelHolder013.Format(StringTable.GetString(38662), EscapeSqlValue(ParId), StringTable.GetString(75));
             }
             if (Holder1332.AreEqual(ParId, ""))
             {
