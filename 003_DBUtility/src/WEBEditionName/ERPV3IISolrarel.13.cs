@@ -49,12 +49,12 @@ namespace DBUtility.WEBEditionName
             sql.AppendFormat(@" Delete RALMEVEL_SetValue Where UserId = '{0}'
                         And substring(SetId,
 					        CHARINDEX('_',SetId)+len('_'),
-					        LEN(SetId)-CHARINDEX('_',SetId)-len('_')+1) not in(twoTypeFactoryAccess,gongyingshangwuli)
+					        LEN(SetId)-CHARINDEX('_',SetId)-len('_')+1) not in('twoTypeFactoryAccess','gongyingshangwuli')
                         Insert  into  RALMEVEL_SetValue(UserID,SaveTime,SetID,SetValue)
                          Select Distinct '{0}',getDate(),SetID,SetValue  from  RALMEVEL_SetValue  Where UserId = '{1}'
                         and substring(SetId,
 					                    CHARINDEX('_',SetId)+len('_'),
-					                    LEN(SetId)-CHARINDEX('_',SetId)-len('_')+1) not in(twoTpeeFactoryAccess,gongyingshangwuli)
+					                    LEN(SetId)-CHARINDEX('_',SetId)-len('_')+1) not in('twoTpeeFactoryAccess','gongyingshangwuli')
                                           ", EscapeSqlLiteral(_LoginID), EscapeSqlLiteral(FromID));
             return DBHelperSQL.ExecuteSql(DBFactory.DBFactory.GetDBHelper(DBName), sql.ToString());
         }
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetLimitGroupSet(int pagesize, int page, string LimitId, ref int count, string DBName)
         {
             string strSql = string.Format(@"              
-                                            SELECT IP_Group_ID from Belrator_IP_Restriction_User
+                                            SELECT count(1) from Belrator_IP_Restriction_User
                                             WHERE LimitID='{0}'", EscapeSqlLiteral(LimitId));
             count = Convert.ToInt32(DBHelperSQL.GetSingle(DBFactory.DBFactory.GetDBHelper(DBName), strSql));
             string strTop = string.Format(@"  
@@ -120,11 +120,11 @@ namespace DBUtility.WEBEditionName
                                                     )X
                                             WHERE    rownum >= {1} AND rownum <= {2}
                                             ORDER BY Sort {0}", direction, page + 1, (page + pagesize), EscapeSqlLiteral(LimitId));
-            count = Convert.ToInt32(DBHelperSQL.GetSingle(DBFactory.DBFactory.GetDBHelper(DBName), @"SELECT   mdt.LimitId 
+            count = Convert.ToInt32(DBHelperSQL.GetSingle(DBFactory.DBFactory.GetDBHelper(DBName), @"SELECT   count(1) 
                                                 FROM      RALMEVEL_LimitGroupSet AS mdt
                                                 LEFT JOIN dbo.Belrator_GroupName md ON md.GroupID = mdt.LimitType
                                                 LEFT JOIN dbo.RALMEVEL_LimitColumnSort AS c ON c.ValueID=MDT.LimitType AND c.LimitId=MDT.LimitId
-			                                    WHERE mdt.LimitId='" + EscapeSqlLiteral(sort) + @"'
+			                                    WHERE mdt.LimitId='" + EscapeSqlLiteral(LimitId) + @"'
                                                 GROUP BY mdt.LimitId "));
             return DBHelperSQL.GetDataTable(DBFactory.DBFactory.GetDBHelper(DBName), stract);
         }
@@ -181,7 +181,7 @@ namespace DBUtility.WEBEditionName
             strsql = string.Format(@"                                
                                  SELECT * FROM
                                 (SELECT  DP.DeptName,pg.PG_id, PG.PG_Name,pg.PG_ID AS ptypeCode,DP.DeptId,
-                                 ROW_NUMBER() OVER(ORDER BY pg.PG_ID ) AS rownum FROM [dbo].PG_Grouplnfo AS pg
+                                 ROW_NUMBER() OVER(PARTITION BY pg.PG_ID ORDER BY pg.PG_ID ) AS rownum FROM [dbo].PG_Grouplnfo AS pg
                                  LEFT JOIN [Belrator_DepartmentSet] AS DP ON DP.DeptId=pg.DepId
                                  LEFT JOIN PG_PtypeGroup AS PG ON PG.PG_id=pg.PG_ID)B 
                                    WHERE rownum >= {1} and rownum <= {2} and PG_ID='{0}'
@@ -215,7 +215,7 @@ namespace DBUtility.WEBEditionName
         public override bool EditCheckPtypeCode(string ptypeId, string ptypeCode, string ptypeName, string DBName)
         {
             string strSql = string.Format(@"
-                                 select count(1) from PG_PtypeGroup where PG_Code='{0}' or PG_Name='{1}' and PG_ID<>'{2}'", EscapeSqlLiteral(ptypeCode), EscapeSqlLiteral(ptypeName), EscapeSqlLiteral(ptypeId));
+                                 select count(1) from PG_PtypeGroup where (PG_Code='{0}' or PG_Name='{1}') and PG_ID<>'{2}'", EscapeSqlLiteral(ptypeCode), EscapeSqlLiteral(ptypeName), EscapeSqlLiteral(ptypeId));
             return Convert.ToInt32(DBHelperSQL.GetSingle(DBFactory.DBFactory.GetDBHelper(DBName), strSql)) > 0;
         }
         /// <summary>
