@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
            {
                if (OperationType.Equals("UPDATE"))
                {
-                   Sql.Append(new StringBuilder().AppendFormat("DELETE FROM falogin WHERE LoginID = '{0}'", LoginID, " AND state = 3"));
+                   Sql.Append(new StringBuilder().AppendFormat("DELETE FROM falogin WHERE LoginID = '{0}'{1}", LoginID, " AND state = 3"));
                    Sql.Append(new StringBuilder().AppendFormat(";UPDATE falogin SET LoginID='{0}',LoginName='{1}' ,Eno='{2}' ,Ename='{3}' ,Dep='{4}' ,DepName='{5}' ,PassWord='{6}' ,comment='{7}' where LoginID ='{8}';", LoginID, LoginName, hcdate[0], hcdate[0], hcdate[1], hcdate[1], PassWord, Comment, LoginID));
                    Sql.Append(new StringBuilder().AppendFormat("UPDATE fauser SET Login='{0}' where Login ='{1}';", LoginID, LoginID));
                    Sql.Append(new StringBuilder().AppendFormat("UPDATE fauser SET f1='{0}' where f1 ='{1}';", LoginID, LoginID));
