@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
             strSql[1] = EscapeSql(id);
             strSql[2] = "' union all select '名片正面' as attType,attfixedRoute+'/'+attfileName as url from BTypeUploadAtt where btypeAttType='businesscardimg1' and btypeId='";
             strSql[3] = EscapeSql(id);
-            strSql[4] = "'  union all select '名片反面' as attType,attfixedRoute+'/'+attfileName as url from BTypeUploadAtt where btypeAttType='businesscardimg1' and btypeId='";
+            strSql[4] = "'  union all select '名片反面' as attType,attfixedRoute+'/'+attfileName as url from BTypeUploadAtt where btypeAttType='businesscardimg2' and btypeId='";
             strSql[5] = EscapeSql(id);
             strSql[6] = "'";
             string strSqlText = string.Concat(strSql);
