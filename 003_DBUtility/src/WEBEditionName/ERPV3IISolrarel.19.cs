@@ -49,8 +49,8 @@ namespace DBUtility.WEBEditionName{
             sqlParameter[3] = " and a1.id not in (select top ";
             sqlParameter[4] = page - 1;
             sqlParameter[5] = "*";
-            sqlParameter[6] = page + pagesize;
-            sqlParameter[7] = " Id from base_customer where customerClass='Customer'  order by  ID  DESC)\n and (case when succorsubmeber='Supplier'  then '供应商' when EvaluateType='Seller' then '供应商' else '客户' end) = 'Customer' order by a1.id desc";
+            sqlParameter[6] = pagesize;
+            sqlParameter[7] = " Id from base_customer where customerClass='Customer'  order by  ID  DESC)\n and (case when succorsubmeber='Supplier'  then '供应商' when EvaluateType='Seller' then '供应商' else '客户' end) = '客户' order by a1.id desc";
             sql = string.Concat(sqlParameter);
             return DBNewAccess.ExecuteDataTable(DBClass.ConnStr(DBName),sql);
         }
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName{
                 }
             }
 
-            sql = sql + " Select count(*) FROM Base_Customer  a1  left join CW_Compinfo as b1 on a1.cust_code = b1.Cwsup_code  where succorsubmeber <> 'Supplier' and cust_state='Y'  " + disable + " and (case when succorsubmeber='Supplier'  then '供应商' when EvaluateType='Seller' then '供应商' else '客户' end) = 'Customer'  ";
+            sql = sql + " Select count(*) FROM Base_Customer  a1  left join CW_Compinfo as b1 on a1.cust_code = b1.Cwsup_code  where succorsubmeber <> 'Supplier' and cust_state='Y'  " + disable + " and (case when succorsubmeber='Supplier'  then '供应商' when EvaluateType='Seller' then '供应商' else '客户' end) = '客户'  ";
             return DBNewAccess.ExecuteScalarInt(DBClass.ConnStr(DBName),sql);
         }
 
@@ -104,14 +104,14 @@ namespace DBUtility.WEBEditionName{
             sqlParameter[4] = "*";
             sqlParameter[5] = page + pagesize;
             sqlParameter[6] = " Id from base_customer  where  cust_state='Y' and openQueryPower>0 order by  ISNULL(IsParent,0) desc,ID  DESC)" +
-                "and (case when succorsubmeber='Supplier'  then '供应商' when EvaluateType='Seller' then '供应商' else '客户' end) = 'Customer' and succorsubmeber <> 'Supplier' and cust_state='Y' and openQueryPower>0 order by ISNULL(IsParent,0) desc,id desc";
+                "and (case when succorsubmeber='Supplier'  then '供应商' when EvaluateType='Seller' then '供应商' else '客户' end) = '客户' and succorsubmeber <> 'Supplier' and cust_state='Y' and openQueryPower>0 order by ISNULL(IsParent,0) desc,id desc";
             string sql = string.Concat(sqlParameter);
             return DBNewAccess.ExecuteDataTable(DBClass.ConnStr(DBName),sql);
         }
 
         public override int GetBackcustomerSelect(string parid,string DBName)
         {
-            string sql = JQValid.sqlInsert("Select count(*) FROM Base_Customer  where succorsubmeber <> 'Supplier' and cust_state='Y' and openQueryPower>0", parid, "and (case when succorsubmeber='Supplier'  then '供应商' when EvaluateType='Seller' then '供应商' else '客户' end) = 'Customer' ");
+            string sql = JQValid.sqlInsert("Select count(*) FROM Base_Customer  where succorsubmeber <> 'Supplier' and cust_state='Y' and openQueryPower>0 and (case when succorsubmeber='Supplier'  then '供应商' when EvaluateType='Seller' then '供应商' else '客户' end) = '客户' and cust_parent_id", parid, "=");
             return DBNewAccess.ExecuteScalarInt(DBClass.ConnStr(DBName),sql);
         }
         #endregion
