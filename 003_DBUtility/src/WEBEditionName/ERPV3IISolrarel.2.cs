@@ -179,6 +179,8 @@ namespace DBUtility.WEBEditionName
 		{
 			StringBuilder comm = new StringBuilder();
 			string[] parts = StringArrayFactory.Create(IntConstants.GetIndex(40328));
+			ptypeid = EscapeSqlLiteral(ptypeid);
+			nub = EscapeSqlLiteral(nub);
 			parts[IntConstants.GetIndex(40332)] = StringTable.GetString(15572);
 			parts[IntConstants.GetIndex(40336)] = ptypeid;
 			parts[IntConstants.GetIndex(40340)] = StringTable.GetString(15699);
@@ -191,6 +193,7 @@ namespace DBUtility.WEBEditionName
 		{
 			StringBuilder comm = new StringBuilder();
 			string[] parts = StringArrayFactory.Create(IntConstants.GetIndex(40352));
+			ptypeid = EscapeSqlLiteral(ptypeid);
 			parts[IntConstants.GetIndex(40356)] = StringTable.GetString(15730);
 			parts[IntConstants.GetIndex(40360)] = ptypeid;
 			parts[IntConstants.GetIndex(40364)] = StringTable.GetString(15837);
