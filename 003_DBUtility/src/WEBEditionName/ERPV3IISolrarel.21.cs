@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
     {
         public override int DeleteCollectionInfo(string nub, string DBName)
         {
-            string sql = string.Format(StringTable.GetString(103497), nub);
+            string sql = string.Format(StringTable.GetString(103497), EscapeSqlText(nub));
             return SqlHelper.NewExecuteSql(SqlHelper.ConnectionStringLocalTransaction(DBName), sql);
         }
 
@@ -29,9 +29,9 @@ namespace DBUtility.WEBEditionName
             }
             else if (!string.IsNullOrEmpty(btypeid))
             {
-                strWhere = string.Format(StringTable.GetString(103706), btypeid, StringTable.GetString(103737));
-                strWhere1 = string.Format(StringTable.GetString(103776), btypeid, StringTable.GetString(3626));
-                strWhere2 = string.Format(StringTable.GetString(103805), btypeid, StringTable.GetString(3626));
+                strWhere = string.Format(StringTable.GetString(103706), EscapeSqlText(btypeid), StringTable.GetString(103737));
+                strWhere1 = string.Format(StringTable.GetString(103776), EscapeSqlText(btypeid), StringTable.GetString(3626));
+                strWhere2 = string.Format(StringTable.GetString(103805), EscapeSqlText(btypeid), StringTable.GetString(3626));
             }
             string brandFilter = "";
             if (btypeid == StringTable.GetString(28256))
@@ -40,17 +40,17 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                brandFilter = btypeid;
+                brandFilter = EscapeSqlText(btypeid);
             }
             if (!string.IsNullOrEmpty(starttime))
             {
-                strWhere1 += StringTable.GetString(103838) + starttime + StringTable.GetString(3626);
-                strWhere2 += StringTable.GetString(572095) + starttime + StringTable.GetString(3626);
+                strWhere1 += StringTable.GetString(103838) + EscapeSqlText(starttime) + StringTable.GetString(3626);
+                strWhere2 += StringTable.GetString(572095) + EscapeSqlText(starttime) + StringTable.GetString(3626);
             }
             if (!string.IsNullOrEmpty(endtime))
             {
-                strWhere1 += StringTable.GetString(103966) + endtime + StringTable.GetString(3626);
-                strWhere2 += StringTable.GetString(572164) + endtime + StringTable.GetString(4546);
+                strWhere1 += StringTable.GetString(103966) + EscapeSqlText(endtime) + StringTable.GetString(3626);
+                strWhere2 += StringTable.GetString(572164) + EscapeSqlText(endtime) + StringTable.GetString(4546);
             }
             string S_Q = string.Empty;
             if (chk1 == StringTable.GetString(104094))
@@ -93,9 +93,9 @@ namespace DBUtility.WEBEditionName
         public override int NewSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
             StringBuilder strbuilder = new StringBuilder();
-            strbuilder.Append(StringTable.GetString(106870) + billid + StringTable.GetString(107232) + etypeid
-                + StringTable.GetString(13738) + name + StringTable.GetString(13738) + date
-                + StringTable.GetString(13738) + date + StringTable.GetString(107245)
+            strbuilder.Append(StringTable.GetString(106870) + EscapeSqlText(billid) + StringTable.GetString(107232) + EscapeSqlText(etypeid)
+                + StringTable.GetString(13738) + EscapeSqlText(name) + StringTable.GetString(13738) + EscapeSqlText(date)
+                + StringTable.GetString(13738) + EscapeSqlText(date) + StringTable.GetString(107245)
                 + DateTime.Now.ToString(StringTable.GetString(21734)) + StringTable.GetString(107314));
             return SqlHelper.NewExecuteSql(SqlHelper.ConnectionStringLocalTransaction(DBName), strbuilder.ToString());
         }
@@ -103,15 +103,15 @@ namespace DBUtility.WEBEditionName
         public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
             StringBuilder strbuilder = new StringBuilder();
-            strbuilder.Append(StringTable.GetString(107323) + etypeid + StringTable.GetString(107408) + name
-                + StringTable.GetString(107435) + date + StringTable.GetString(107460) + date
-                + StringTable.GetString(107483) + billid + StringTable.GetString(22679));
+            strbuilder.Append(StringTable.GetString(107323) + EscapeSqlText(etypeid) + StringTable.GetString(107408) + EscapeSqlText(name)
+                + StringTable.GetString(107435) + EscapeSqlText(date) + StringTable.GetString(107460) + EscapeSqlText(date)
+                + StringTable.GetString(107483) + EscapeSqlText(billid) + StringTable.GetString(22679));
             return SqlHelper.NewExecuteSql(SqlHelper.ConnectionStringLocalTransaction(DBName), strbuilder.ToString());
         }
         public override DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
         {
             StringBuilder strbuilder = new StringBuilder();
-            strbuilder.Append(StringTable.GetString(107516) + billid + StringTable.GetString(107627) + customerid + StringTable.GetString(75));
+            strbuilder.Append(StringTable.GetString(107516) + EscapeSqlText(billid) + StringTable.GetString(107627) + EscapeSqlText(customerid) + StringTable.GetString(75));
             return SqlHelper.OpenTable(SqlHelper.ConnectionStringLocalTransaction(DBName), strbuilder.ToString()).Tables[0];
         }
 
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
 
         public override int ifExistLodeName(string lodeName, string type, string etypeid, string DBName)
         {
-            string str = StringTable.GetString(108440) + lodeName + StringTable.GetString(108541) + etypeid + StringTable.GetString(3626);
+            string str = StringTable.GetString(108440) + EscapeSqlText(lodeName) + StringTable.GetString(108541) + EscapeSqlText(etypeid) + StringTable.GetString(3626);
             return SqlHelper.OpenTable(SqlHelper.ConnectionStringLocalTransaction(DBName), str).Tables[0].Rows.Count;
         }
     }
