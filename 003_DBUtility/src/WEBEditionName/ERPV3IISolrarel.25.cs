@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
             string strsql = string.Format(@"select * from ( select A.*,B.cname from ( select * from YX_MergerDeliveryOrders_Commodity a where a.billid in( select billid from YX_MergerDeliveryOrders where eid ='{0}' and convert(char(10),billdate,23) >= '{1}' and status<>0  )  and a.ParamsType<>0) A Left join Sl_Commodity B on A.cid=B.cid) AA ", SafeSql(loginid), SafeSql(date));
             count = Convert.ToInt32(new BLL.YX_OperateSQL().GetCountSQL(BLL.OperateDB.LocalConnstr(DBName), strsql));
             StringBuilder sb = new StringBuilder();
-            sb.Append(string.Format(@"select * from ( select A.*,B.cname from ( select * from YX_MergerDeliveryOrders_Commodity a where a.billid in( select billid from YX_MergerDeliveryOrders where eid ='{0}' and convert(char(10),billdate,23) >=  '{1}' and status<>0  ) and a.ParamsType<>0) A Left join Sl_Commodity B on A.cid=B.cid) AA where AA.rows between {2} and {3}", SafeSql(loginid), SafeSql(date), page + 1, page + pagesize));
+            sb.Append(string.Format(@"select * from ( select A.*,B.cname,ROW_NUMBER()over(order by A.billid,A.cid)as rows from ( select * from YX_MergerDeliveryOrders_Commodity a where a.billid in( select billid from YX_MergerDeliveryOrders where eid ='{0}' and convert(char(10),billdate,23) >=  '{1}' and status<>0  ) and a.ParamsType<>0) A Left join Sl_Commodity B on A.cid=B.cid) AA where AA.rows between {2} and {3}", SafeSql(loginid), SafeSql(date), page + 1, page + pagesize));
             return new BLL.YX_OperateSQL().GetDataTableSQL(new BLL.YX_OperateSQL().LocalConnstr(DBName), sb.ToString());
         }
 
