@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
             System.Text.StringBuilder SQL = new System.Text.StringBuilder();
 
             System.Text.StringBuilder sbDelOrder = new StringBuilder(string.Format("" +
-                       "delete from EM_Customer_Plan where LineType='2' and BillId='{0}' and CustomerId ='{1}' and Num ={2}", billid, customerid, num));
+                       "delete from EM_Customer_Plan where LineType='2' and BillId='{0}' and CustomerId ='{1}' and Num ='{2}'", EscapeSql(billid), EscapeSql(customerid), EscapeSql(num)));
 
             SQL.Append(sbDelOrder);
 
@@ -23,14 +23,14 @@ namespace DBUtility.WEBEditionName
                 System.Text.StringBuilder SQL1 = new System.Text.StringBuilder();
 
                 System.Text.StringBuilder sbUpdateBillTotalHeader = new StringBuilder(string.Format(
-                    "update EM_Customer_Plan set CustomCount = (select isnull(SUM(CsCustomCount),0) from EM_Customer_Plan where BillId = '{0}' and LineType = '2' and Num ={1} and IfVisitStore = 'Y') where LineType = '1' and BillId = '{0}'"
-                    , billid, num));  //4月20号 添加 如果删除子单后  子单里无满足要求的数据则此时要把拜访数量的值更新为0
+                    "update EM_Customer_Plan set CustomCount = (select isnull(SUM(CsCustomCount),0) from EM_Customer_Plan where BillId = '{0}' and LineType = '2' and Num ='{1}' and IfVisitStore = 'Y') where LineType = '1' and BillId = '{0}'"
+                    , EscapeSql(billid), EscapeSql(num)));  //4月20号 添加 如果删除子单后  子单里无满足要求的数据则此时要把拜访数量的值更新为0
 
                 SQL1.Append(sbUpdateBillTotalHeader);
-                if (DbHelperSQL.ExecuteDatatableDB(DBName, SQL1.ToString(), 30).Rows.Count <= 0)
+                if (DbHelperSQL.ExecuteDB(DBName, SQL1.ToString()) <= 0)
                 {
                     StringBuilder sbBillTotalHeader = new StringBuilder();
-                    sbBillTotalHeader.AppendFormat("update EM_Customer_Plan set CustomCount = '0' where LineType = '1' and BillId = '{0}'", billid);
+                    sbBillTotalHeader.AppendFormat("update EM_Customer_Plan set CustomCount = '0' where LineType = '1' and BillId = '{0}'", EscapeSql(billid));
                     count = DbHelperSQL.ExecuteDB(DBName, sbBillTotalHeader.ToString());
                 }
 
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
             System.Text.StringBuilder SQL = new System.Text.StringBuilder();
 
             SQL.Append(string.Format(
-                    "select * from EM_Customer_Plan where LineType='3'  and CustomCount = '{0}' and CONVERT(CHAR,CallDate,111) = '{1}' Order BY BillId desc  "
+                    "select * from EM_Customer_Plan where LineType='3'  and ETypeId = '{0}' and CONVERT(CHAR,CallDate,111) = '{1}' Order BY BillId desc  "
                     , etypeid, date
             ));
             return DbHelperSQL.ExecuteDatatableDB(DBName, SQL.ToString(), 30);
