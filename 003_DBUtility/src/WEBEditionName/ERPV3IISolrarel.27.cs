@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetSimpleCallPlannings(string DBName)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append("seclet * from S_SimpleCallPlanning where status=0");
+            sb.Append("select * from S_SimpleCallPlanning where status=0");
             return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sb.ToString()).Tables[0];
         }
         public override int DelSimpleCallPlanning(string billid, string DBName)
@@ -109,11 +109,16 @@ namespace DBUtility.WEBEditionName
             {
                 string kernelnumber = kernel[indexString];
                 string[] kernelnumbers = kernelnumber.Split(new char[] { '\t' });
+                if (kernelnumbers.Length < 2)
+                {
+                    indexString = indexString + 1;
+                    continue;
+                }
 
                 if (kernelnumbers[0] == "客户号")
                 {
-                    kernelNumber = kernelNumber + "else" + SqlEscape(kernelnumbers[1]) +
-                        "end,";
+                    kernelNumber = kernelNumber + SqlEscape(kernelnumbers[1]) +
+                        ",";
                 }
                 else
                 {
@@ -125,8 +130,8 @@ namespace DBUtility.WEBEditionName
                     }
                     else
                     {
-                        kernelNumber = kernelNumber + "else" + SqlEscape(kernelnumbers[1]) +
-                           "end,";
+                        kernelNumber = kernelNumber + SqlEscape(kernelnumbers[1]) +
+                           ",";
                     }
 
 
@@ -139,7 +144,7 @@ namespace DBUtility.WEBEditionName
             }
 
             StringBuilder sb = new StringBuilder();
-            sb.Append(string.Concat("select t.Itemid,t.Number as cusNum, t.Name as cusName, t.Telephone cusPhone, t.CustomerAppellation as pmtregister, t.Contacts as Recorder from Usr_b_Customer t where OBClass = 1000022 and t.Number in (", kernelNumber, "), and t.Itemid <> ", SqlEscape(billid)));
+            sb.Append(string.Concat("select t.Itemid,t.Number as cusNum, t.Name as cusName, t.Telephone cusPhone, t.CustomerAppellation as pmtregister, t.Contacts as Recorder from Usr_b_Customer t where OBClass = 1000022 and t.Number in (", kernelNumber, ") and t.Itemid <> ", SqlEscape(billid)));
             return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sb.ToString()).Tables[0];
         }
 
