@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             strWhere = strWhere + " order by a.moduleShowClass desc,a.CustomerName ";
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" SELECT ProvinceId,DepartmentId,CustomerId,CustomerName,CustomerALLName,ModuleType,ModuleNumber,ModuleSeriesType,ModuleShowClass ");
+            strSql.Append(" SELECT ProvinceId,a.DepartmentId,a.CustomerId,CustomerName,CustomerALLName,ModuleType,ModuleNumber,ModuleSeriesType,ModuleShowClass ");
             strSql.Append(", ParentDepartmentId,ParentDepartmentName,DepartmentGrade,AreaName,IsManage,IsHospital,IsPharmacy,IsDistributor ");
             strSql.Append(strWhere);
 
