@@ -299,12 +299,12 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrWhiteSpace(nameORcode))
             {
-                // The contains branch selects type 1059 in both the inner and outer filter, while
-                // every other branch of this method uses 1055.
+                // The contains branch selects type 1055 in both the inner and outer filter, like
+                // every other branch of this method.
                 if (selType.Equals("包含"))
                 {
-                    sqlForCnt = string.Format(@"select  * from t_bd_aidassist t1  left join  (select t2.FNumber as FACCOUNTGROUPID, t3.FDATAVALUE as FACCOUNTGROUP  from t_bd_aidassist t2  left join t_META_FORMENUMITEM t3  on  t2.FACCOUNTGROUPID=t3.FENUMID t3.FENUMVALUE where  FTYPE =1059)
-                 as t4  on t1.FID=t4.FID where  FTYPE =1059  and  (t1.FNUMBER like '%{0}%' or t1.FNAME like '%{0}%')", nameORcode.Replace("'", "''"));
+                    sqlForCnt = string.Format(@"select  * from t_bd_aidassist t1  left join  (select t2.FNumber as FACCOUNTGROUPID, t3.FDATAVALUE as FACCOUNTGROUP  from t_bd_aidassist t2  left join t_META_FORMENUMITEM t3  on  t2.FACCOUNTGROUPID=t3.FENUMID t3.FENUMVALUE where  FTYPE =1055)
+                 as t4  on t1.FID=t4.FID where  FTYPE =1055  and  (t1.FNUMBER like '%{0}%' or t1.FNAME like '%{0}%')", nameORcode.Replace("'", "''"));
                 }
                 else
                 {
