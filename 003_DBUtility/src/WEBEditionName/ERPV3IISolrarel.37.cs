@@ -152,11 +152,11 @@ namespace DBUtility.WEBEditionName
                 // against SalesMen.
                 if (parid == "1")
                 {
-                    text = string.Format("{0} and ag.Areaid in ({1})", text, "4,5,9,10,11");
+                    text = string.Format("{0} where ag.Areaid in ({1})", text, "4,5,9,10,11");
                 }
                 else
                 {
-                    text = string.Format("{0} and ag.SalesMen='{1}'", text, EscapeSqlText(parid));
+                    text = string.Format("{0} where ag.SalesMen='{1}'", text, EscapeSqlText(parid));
                 }
             }
             string cmdText = string.Format("select id,ag.IsUse ,shortname name, ag.LinkAddress address from ns_customer12 ag  {0}", text);
