@@ -11,8 +11,8 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             strSql.Append("Select * from WLCompany Where  ");
             StringBuilder strSql1 = strSql;
-            strSql1.Append("wlbillcode in  ( Select wlbillcode from  WLXsckmaster  Where btypeid='" + EscapeSql(btypeid) + "'  and Isret=0 and WlTabID=95 group by wlbillcode ) and Longitude='" + EscapeSql(Longitude) + "' and Latitude='" + EscapeSql(Latitude) + "' and AddressResolutionTime >='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' and AddressResolution=95");
-            return DbHelperSQL.ExeSqlTran(StringPlusUtils.GetConnection(DBName), strSql.ToString());
+            strSql1.Append("wlbillcode in  ( Select wlbillcode from  WLXsckmaster  Where btypeid='" + EscapeSql(btypeid) + "'  and Isret=0 and WlTabID=95 group by wlbillcode ) and Longitude='" + EscapeSql(Longitude) + "' and Latitude='" + EscapeSql(Latitude) + "' and AddressResolutionTime <='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' and AddressResolution=95");
+            return DbHelperSQL.Query(StringPlusUtils.GetConnection(DBName), strSql.ToString()).Tables[0].Rows.Count;
         }
         public override int UpdateResolutionAddress(string btypeid, string Longitude, string Latitude, string DBName)
         {
