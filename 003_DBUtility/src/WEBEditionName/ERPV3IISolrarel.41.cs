@@ -83,13 +83,12 @@ namespace DBUtility.WEBEditionName {
                     }
 
                     else if (i == 0) {
-                        // Only the first key gets no leading comma, so later keys add ", [key], "
-                        // after the trailing ", " of the one before.
+                        // Every key adds "[key], ", so keys are separated by single commas.
                         value += string.Format("{0}, ", SqlName(keyvalue));
                     }
 
                     else {
-                        value += string.Format(", {0}, ", SqlName(keyvalue));
+                        value += string.Format("{0}, ", SqlName(keyvalue));
                     }
                 }
 
@@ -184,14 +183,14 @@ namespace DBUtility.WEBEditionName {
                        
 
 
-                 WHILE EXISTS (SELECT * from ptype )
+                 WHILE EXISTS (SELECT * from ptype where ptypeid not in (SELECT ptypeid from @tb1))
                  BEGIN
 
-                 SELECT top 2 @ptypeid =ptypeid from ptype 
+                 SELECT top 2 @ptypeid =ptypeid from ptype where ptypeid not in (SELECT ptypeid from @tb1)
      
                  
                     INSERT INTO @tb1
-                      SELECT  @ptypeid,0 a1,0,0,0,0 ,0,0,0,0 ");
+                      SELECT  @ptypeid,0 a1,0,0,0,0 ,0,0,0 ");
 
             // Bill type 7407 maps to 10 or 11 by the sign of BalPayIndex and 7408 maps to 2. Rows
             // from Oth_Deliver map to 13, and rows from Oth_LeftOutInvoice map to 14 or 15.
@@ -225,12 +224,12 @@ namespace DBUtility.WEBEditionName {
 	                                                         ELSE  CASE BillAttribute WHEN 0 THEN 60 ELSE 61 END END STypeID  ,
 		                                     BillDateStart
 		                                      from Oth_CheckInvoice as P
-                                          WHERE (BillType = 8101and ExceedIndex > 0 and direction=0 )                                           
-                                           OR ((BillType = 8260)and direction=2) OR ((BillType = 8260 or BillType = 8107) and direction=1 and BillAttribute=0)  " + Validation);
+                                          WHERE ((BillType = 8101and ExceedIndex > 0 and direction=0 )                                           
+                                           OR ((BillType = 8260)and direction=2) OR ((BillType = 8260 or BillType = 8107) and direction=1 and BillAttribute=0))  " + Validation);
 
-            // One STypeID can fall in more than one IF list below, so a single cursor row can run
-            // several update blocks. For example, 13 runs the Oth_Deliver, Oth_LeftOutInvoice and
-            // Oth_CheckInvoice blocks.
+            // One STypeID can fall in more than one IF list below; the IFs are chained with ELSE,
+            // so a single cursor row runs only the first matching update block. For example, 13
+            // runs only the Oth_Deliver block.
             sqlStr.Append(@"
                   OPEN C1
 
@@ -241,7 +240,7 @@ namespace DBUtility.WEBEditionName {
 
                           if @stypeid in(2,7,10,11,14,15,50,51,53,55,64,51,60,15,16,30,32,40,64)            
                             BEGIN 
-                            UPDATE P SET P.Maxqty=S.qty
+                            UPDATE tb1 SET tb1.HighestQty=S.qty
                             FROM @tb1 AS tb1
                             inner join Buy_ChkInvoiceSub as S on  tb1.ptypeid=S.pTypeID and S.skuid=0
                             inner join Buy_ChkInvoice as P on S.billno=P.billno and P.BillType in(7407,7408)    							
@@ -257,9 +256,9 @@ namespace DBUtility.WEBEditionName {
 					          AND P.BillDate=@billdate AND tb1.ptypeid=@ptypeid
 	                        END 
 	
-                           if @stypeid in(13,18,19,20,21,22,23,24,25,27,28,29,30,31,32,33,34,35,36,37,38,39,40,41,42,43,44,46,47,48,49,52,54,56,57,58,59,60,65,66,67,68)   
+                           ELSE if @stypeid in(13,18,19,20,21,22,23,24,25,27,28,29,30,31,32,33,34,35,36,37,38,39,40,41,42,43,44,46,47,48,49,52,54,56,57,58,59,60,65,66,67,68)   
                             BEGIN 
-								UPDATE P SET P.Maxqty=S.qty
+								UPDATE tb1 SET tb1.HighestQty=S.qty
                                 FROM @tb1 AS tb1
                                 inner join Oth_DeliverSub as S on  tb1.ptypeid=S.pTypeID and S.skuid=0  
                                 inner join Oth_Deliver as P on S.billno=P.billno and P.BillType=8103		
@@ -275,9 +274,9 @@ namespace DBUtility.WEBEditionName {
     					        WHERE  p.BillDateStart=@billdate	   AND tb1.ptypeid=@ptypeid 
                              end
 
-                          if @stypeid in(8,13,20,21,23,30,31,60,58,64)            
+                          ELSE if @stypeid in(8,13,20,21,23,30,31,60,58,64)            
                             BEGIN 
-                               UPDATE P SET P.Maxqty=S.qty
+                               UPDATE tb1 SET tb1.HighestQty=S.qty
                             FROM @tb1 AS tb1
                             inner join Oth_LeftOutInvoiceSub as S on  tb1.ptypeid=S.pTypeID and S.skuid=0
                             inner join Oth_LeftOutInvoice as P on S.billno=P.billno and P.BillType=8105 
@@ -293,9 +292,9 @@ namespace DBUtility.WEBEditionName {
 						          WHERE    P.BillDateStart=@billdate	AND tb1.ptypeid=@ptypeid 
 	                            END 
 	
-                            if @stypeid in(0,7,10,11,13,31,38,46,54,56,44,50,51) 
+                            ELSE if @stypeid in(0,7,10,11,13,31,38,46,54,56,44,50,51) 
                             BEGIN 
-							  UPDATE P SET P.Maxqty=S.qty
+							  UPDATE tb1 SET tb1.HighestQty=S.qty
                               FROM @tb1 AS tb1
                               inner join Oth_CheckInvoiceSub as S on  tb1.ptypeid=S.pTypeID and S.skuid=0                            
                               inner join Oth_CheckInvoice as P on S.billno=P.billno and P.BillType in(8101,8107,8260,8640,8641,8642) 
@@ -314,7 +313,8 @@ namespace DBUtility.WEBEditionName {
 
               END
               CLOSE C1
-              DEALLOCATE C1 END ");
+              DEALLOCATE C1 END 
+              SELECT * FROM @tb1 ");
 
             // Only the first result set is returned.
             return DbHelperSQLP.Query(DbHelperSQLP.ConnectionStringFactory(DBName), sqlStr.ToString()).Tables[0];
