@@ -41,11 +41,10 @@ namespace DBUtility.WEBEditionName
         //得到销售人员
         public override DataTable GetPersonList(string DBName)
         {
-            // AND binds tighter than OR, so rows with JobID '销售员' are returned whatever their
-            // ifCmp, IfEnd, PCompanyID or specialday values. The other filters apply only to the
-            // LIKE branch.
-            string strCom = @"SELECT LoginID,LoginName FROM T_Login WHERE JobID = '销售员' or  
-                              (JobID like '%销%' and specialday = '') and ifCmp = 0 and IfEnd = 0 and PCompanyID = ''   order by ReMark Desc";
+            // Rows with JobID '销售员' are returned whatever their specialday value. The ifCmp,
+            // IfEnd and PCompanyID filters apply to both the exact title and the LIKE branch.
+            string strCom = @"SELECT LoginID,LoginName FROM T_Login WHERE (JobID = '销售员' or  
+                              (JobID like '%销%' and specialday = '')) and ifCmp = 0 and IfEnd = 0 and PCompanyID = ''   order by ReMark Desc";
             return DBManager.ExecuteDataset(DB_Help.GetSqlDBHelp(DBName),strCom).Tables[0];
         }
 
