@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
                 MaxBillCode1 = DateTime.Now.ToString("yyyy-MM-dd");
 
             string f1 = string.Empty;
-            if (MaxBillCode1.Contains("HF_SYS_BillRule_MaxBillCode1"))
+            if (dt.Rows.Count > 0 && dt.Rows[0][1].ToString() != "")
             {
                 string MaxBillCode1_ = MaxBillCode1.Substring(0, 6);
                 int MaxBillCode1_Max3 = Convert.ToInt32(MaxBillCode1.Substring(6));
@@ -117,6 +117,8 @@ namespace DBUtility.WEBEditionName
                 else
                     f1 = DateTime.Now.ToString("yyMMdd") + "001";
             }
+            else
+                f1 = DateTime.Now.ToString("yyMMdd") + "001";
 
             if (dt.Rows.Count > 0)
                 NewBillCode = DataAccessHelpers.ResourceStrings.GetString(236733) + f1;
