@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
                          where A.ID not in(select top {1} A.ID from ps_PromotionStock as A join BAfficheMain d  
                          on A.PromoNid = d.ID left join ph_gestalt g on g.gpid=a.tmp_gpid and g.sid = a.tmp_sid ,Org_MarketInfo b
                          where A.TMP_MARKET_ID=b.ID and a.PromoNid={2} order by a.ID
-                               )  and A.TMP_MARKET_ID=b.ID  and a.PromoNid={2} ", (page + 1), (page + pagesize), ToSqlId(billNid));
+                               )  and A.TMP_MARKET_ID=b.ID  and a.PromoNid={2} ", pagesize, page, ToSqlId(billNid));
 
 
             string StrSql1 = string.Format("Select Count(*) From Ps_PromotionStock Where PromoNid ={0}", ToSqlId(billNid));
