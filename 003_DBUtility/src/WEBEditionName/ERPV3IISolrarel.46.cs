@@ -133,13 +133,13 @@ namespace DBUtility.WEBEditionName
                     if (GetStr.Equals("employee"))//如果往来单位是员工的话
                     {
                         var GetBtypeId = idStrings[i].Substring(0, idStrings[i].IndexOf('('));//获取供应商id
-                        if (i != 0)
+                        if (strs.Length != 0)
                         {
                             strs = string.Concat(strs, string.Format(BillPromo.StrencterpriseFilingWhere, GetBtypeId));
                         }
                         else
                         {
-                            strs = string.Concat(strs, idStrings[i]);
+                            strs = string.Concat(strs, GetBtypeId);
                         }
                     }
                 }
