@@ -27,8 +27,8 @@ namespace DBUtility.WEBEditionName
             string[] Aarr = check.Split(",".ToCharArray());
             string Jsql = " UPDATE promo SET pmBookMan = @txtbfullname,pmIsLocked= @check ,pmstatus=@strdatename,[pmBookQty]=@Aarr,pmStartDate=@pmStartDate,pmEndDate=@pmEndDate,pmstate=@enddatename,pmremarks=@rsRemark,[pmBookDate]= GETDATE() ,pmMinSups=@Fcount WHERE pmNumberID= @billnumberId and pmdbid = @DBName";
             object[] param = new object[] {
-                txtbfullname, check, Aarr.Length,pmStartDate,pmEndDate,
-                strdatename,enddatename,rsRemark,BillCountQuery(billnumberId, DBName).ToString(),billnumberId,DBName
+                txtbfullname, check, strdatename, Aarr.Length,pmStartDate,pmEndDate,
+                enddatename,rsRemark,BillCountQuery(billnumberId, DBName).ToString(),billnumberId,DBName
             };
             string Ksql = base.Utility.GetSqlText(Jsql, param);
             return DBHelperSQLForMaster.ExecuteNonQuery(DBName, Ksql) > 0;
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
             string Asql = string.Format("DELETE FROM promoD WHERE pdClassID=16 AND pdNumberid='{0}'", EscapeSqlQuote(billNumberID));
             if (StrToInt(DBHelperSQLForMaster.GetSingle(DBName, Asql)) <= 0)
             {
-                string Ssql = string.Format("INSERT INTO promod (pdnumberid,pdClassID) VALUES({1},16)", billNumberID, PublicClass.Constent.MachineCode);
+                string Ssql = string.Format("INSERT INTO promod (pdnumberid,pdClassID) VALUES('{0}',16)", EscapeSqlQuote(billNumberID), PublicClass.Constent.MachineCode);
                 int Lid = StrToInt(DBHelperSQLForMaster.GetSingle(DBName, Ssql));
             }
             return true;
@@ -163,8 +163,8 @@ namespace DBUtility.WEBEditionName
         /// <param name="imie">串号</param>
         public override bool UpdateOne(string imie,string VirualName, string DbName)
         {
-            string sql = "update  ycuser set online = '0',VirualName ='" + EscapeSqlQuote(imie) + "' where VirualName = '" + EscapeSqlQuote(imie) + "' and type = 2  and sec = 3;";
-            sql += "update  ycuser set online = '1',VirualName ='" + EscapeSqlQuote(imie) + "' where Upid = '" + EscapeSqlQuote(imie) + "' and type = 2  and sec = 3;";
+            string sql = "update  ycuser set online = '0',VirualName ='" + EscapeSqlQuote(VirualName) + "' where VirualName = '" + EscapeSqlQuote(VirualName) + "' and type = 2  and sec = 3;";
+            sql += "update  ycuser set online = '1',VirualName ='" + EscapeSqlQuote(VirualName) + "' where Upid = '" + EscapeSqlQuote(imie) + "' and type = 2  and sec = 3;";
 
             if (DBHelperSQLForMaster.ExecuteNonQuery(DbName, sql) < 1)
             {
