@@ -168,6 +168,10 @@ namespace DBUtility.WEBEditionName
                         };
 
                     DataTable dt_awarded = new SQLHelper().ExecuteStoreDataTable(BaseSysInfo.GetConnStr(DBName), SQLawarded, parametersAd);
+                    if (dt_awarded.Rows.Count == 0)
+                    {
+                        continue;
+                    }
 
                     string SQL = @"INSERT INTO AwardedItems([BillNumberId],[AwardedId],[BillzNumber],[PackageWay],[CommId],[Awarded],[Identification],[CreateDate],[PromotionId])
                      VALUES(@BillNumberId,@AwardedId,@BillzNumber,@PackageWay,@CommId,@Awarded,@Identification,@CreateDate,@PromotionId)";
