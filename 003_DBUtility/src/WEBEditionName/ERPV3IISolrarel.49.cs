@@ -36,25 +36,29 @@ namespace DBUtility.WEBEditionName
             DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr)), 0);
             if (dt.Rows.Count > 0)
             {
+                sqlstr = string.Empty;
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     existbnumberid = Convert.ToString(dt.Rows[i]["exbnumberid"]);
 
                     string sqlstrbnumber = "select SheetNo,exconsignsumcode from ERP_Sheet where BillNumberID='" + SqlText(existbnumberid) + "'";
                     DataTable dtbnumber = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstrbnumber)), 0);
-                    // When no sheet is found, exdh and exconsignsumcode keep the values from the
-                    // previous loop pass, or stay empty on the first pass.
+                    // When no sheet is found, exdh and exconsignsumcode are left empty.
                     if (dtbnumber.Rows.Count > 0)
                     {
                         exdh = Convert.ToString(dtbnumber.Rows[0]["SheetNo"]);
                         exconsignsumcode = Convert.ToString(dtbnumber.Rows[0]["exconsignsumcode"]);
                     }
+                    else
+                    {
+                        exdh = string.Empty;
+                        exconsignsumcode = string.Empty;
+                    }
                     string insertsql = @"insert into ERP_PType (BillNumberID,exbnumberid,exdh,"
                     + @"exconsignsumcode,exrelateno,exsheetnoself,exjstbid,createdate) "
                     + @"values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}') ";
-                    // Each insert is appended to sqlstr, which still begins with the select on
-                    // ERP_BType, so the whole batch runs in one call and the first statement is
-                    // that select. With two exbnumberid rows, two inserts are added.
+                    // Each insert is appended to sqlstr, so the whole batch runs in one call.
+                    // With two exbnumberid rows, two inserts are added.
                     sqlstr += string.Format(insertsql,
                     SqlText(BillNumberID),
                     "",
@@ -72,10 +76,10 @@ namespace DBUtility.WEBEditionName
             {
                 // With no ERP_BType rows, the bill's own rows are cleared instead. The method then
                 // returns 1 whatever the delete reports.
-                sqlstr = " delete ERP_PType where BillNumberID='" + SqlText(BillNumberID) + "' ";
                 //增加联表子订单删除
-                sqlstr += @" delete a from ERP_JsTd_Child a left join ERP_PType b on a.exjbillnumberid=b.BillNumberID 
+                sqlstr = @" delete a from ERP_JsTd_Child a left join ERP_PType b on a.exjbillnumberid=b.BillNumberID 
                 where b.BillNumberID='" + SqlText(BillNumberID) + "' ";
+                sqlstr += " delete ERP_PType where BillNumberID='" + SqlText(BillNumberID) + "' ";
 
                 int xc = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr);
                 return 1;
