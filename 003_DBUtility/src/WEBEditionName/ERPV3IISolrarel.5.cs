@@ -78,10 +78,8 @@ where a.Ptypeid='{0}' and ((in3000.erpbrand is not null and in3000.erpbrand!='')
         {
             //获取品牌下 更新图片后 删除其余得图片
             StringBuilder cmdText = new StringBuilder();
-            cmdText.Append(String.Format(@"select Ptypeid 
-          ,b.PimageID 
-          ,LocalFile 
-from  B_commoditiesPhoto a left join B_Photoes b on a.PimageID=b.PimageID   where a.PimageID  not In (select PimageID from B_CommoditiesPhotoes where Ptypeid='{0}') and a.PimageID!='{1}'", SqlText(ptypeid), SqlText(count)));            
+            cmdText.Append(String.Format(@"delete a 
+from  B_commoditiesPhoto a left join B_Photoes b on a.PimageID=b.PimageID   where Ptypeid='{0}' and a.PimageID  not In (select PimageID from B_CommoditiesPhotoes where Ptypeid='{0}') and a.PimageID!='{1}'", SqlText(ptypeid), SqlText(count)));            
             Int32 resu = ExecuteSql(ConnectionString(DBName), cmdText.ToString());
 
             StringBuilder cmdText13 = new StringBuilder();
