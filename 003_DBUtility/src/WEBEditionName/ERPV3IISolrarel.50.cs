@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
                 string str2 = string.Empty;
                 for (int i = 0; i < array.Length; i++)
                 {
-                    string str3 = array[i].Substring(0, array[i].IndexOf('.'));
+                    string str3 = SqlText(array[i].Substring(0, array[i].IndexOf('.')));
                     if (str3 == DataAccessHelpers.ResourceStrings.GetString(28256))
                     {
                         str2 = str2 + string.Format(DataAccessHelpers.ResourceStrings.GetString(227301), DataAccessHelpers.IntConstants.GetIndex(52440));
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                     foreach (DataRow row in tableData.Rows)
                     {
                         object[] values = new object[9];
-                        values[0] = billNid;
+                        values[0] = SqlText(billNid);
                         values[1] = string.IsNullOrEmpty(row[DataAccessHelpers.ResourceStrings.GetString(3666)].ToString()) ? DataAccessHelpers.ResourceStrings.GetString(255738) : row[DataAccessHelpers.ResourceStrings.GetString(3666)];
                         values[2] = row[DataAccessHelpers.ResourceStrings.GetString(255747)];
                         values[3] = row[DataAccessHelpers.ResourceStrings.GetString(236889)];
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
         {
-            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(282726), typeid, billnumberid);
+            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(282726), SqlText(typeid), SqlText(billnumberid));
             return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
         }
 
@@ -86,23 +86,23 @@ namespace DBUtility.WEBEditionName
             string str = string.Empty;
             if (!string.IsNullOrEmpty(ptypeId))
             {
-                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(239865), ptypeId);
+                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(239865), SqlText(ptypeId));
             }
             if (!string.IsNullOrEmpty(strDateLD))
             {
-                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(239908), strDateLD);
+                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(239908), SqlText(strDateLD));
             }
             if (!string.IsNullOrEmpty(endDateLD))
             {
-                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(239993), endDateLD);
+                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(239993), SqlText(endDateLD));
             }
             if (!string.IsNullOrEmpty(strDateCX))
             {
-                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(240078), strDateCX);
+                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(240078), SqlText(strDateCX));
             }
             if (!string.IsNullOrEmpty(endDateCX))
             {
-                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(240131), endDateCX);
+                str = str + string.Format(DataAccessHelpers.ResourceStrings.GetString(240131), SqlText(endDateCX));
             }
             string SQL = string.Format(DataAccessHelpers.ResourceStrings.GetString(282868), str, page + 1, page + pageSize);
             string str3 = string.Format(DataAccessHelpers.ResourceStrings.GetString(286920), str);
@@ -112,13 +112,13 @@ namespace DBUtility.WEBEditionName
 
         public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
         {
-            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290719), pqty, billNumberID);
+            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290719), SqlText(pqty), SqlText(billNumberID));
             return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
         }
 
         public override bool SetQty(string qty, string DBName)
         {
-            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290644), qty);
+            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290644), SqlText(qty));
             return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
         }
 
@@ -140,19 +140,19 @@ namespace DBUtility.WEBEditionName
             bool isAllowPromotionSql = isAllowPromotion(billnumberId, DBName);
             string[] array = check.Split(new char[] { ',' });
             object[] values = new object[15];
-            values[0] = billnumberId;
-            values[1] = billNid;
-            values[2] = txtbfullname;
-            values[3] = loginid;
+            values[0] = SqlText(billnumberId);
+            values[1] = SqlText(billNid);
+            values[2] = SqlText(txtbfullname);
+            values[3] = SqlText(loginid);
             values[4] = DateTime.Now.ToString().Replace(DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
-            values[5] = pmStartDate;
-            values[6] = pmEndDate;
+            values[5] = SqlText(pmStartDate);
+            values[6] = SqlText(pmEndDate);
             values[7] = array.Length;
-            values[8] = check;
-            values[9] = strdatename;
-            values[10] = enddatename;
+            values[8] = SqlText(check);
+            values[9] = SqlText(strdatename);
+            values[10] = SqlText(enddatename);
             values[11] = GetPromoPwQty(billnumberId, DBName).ToString();
-            values[12] = rsRemark;
+            values[12] = SqlText(rsRemark);
             values[13] = DateTime.Now;
             values[14] = DBName;
             string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290951), values);
@@ -161,7 +161,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool EditSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
         {
-            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(291579), billnumberId);
+            string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(291579), SqlText(billnumberId));
             int valuec = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue);
             bool IsRePromoPlugInSql = isRepromoPlugIn(billnumberId, DBName);
             bool IsRePromoPtypeSql = isRePromoPtype(billnumberId, DBName);
@@ -169,16 +169,16 @@ namespace DBUtility.WEBEditionName
             bool isAllowPromotionSql = isAllowPromotion(billnumberId, DBName);
             string[] array = check.Split(new char[] { ',' });
             object[] values = new object[10];
-            values[0] = txtbfullname;
-            values[1] = check;
+            values[0] = SqlText(txtbfullname);
+            values[1] = SqlText(check);
             values[2] = array.Length;
-            values[3] = pmStartDate;
-            values[4] = pmEndDate;
-            values[5] = strdatename;
-            values[6] = enddatename;
-            values[7] = rsRemark;
+            values[3] = SqlText(pmStartDate);
+            values[4] = SqlText(pmEndDate);
+            values[5] = SqlText(strdatename);
+            values[6] = SqlText(enddatename);
+            values[7] = SqlText(rsRemark);
             values[8] = GetPromoPwQty(billnumberId, DBName).ToString();
-            values[9] = billnumberId;
+            values[9] = SqlText(billnumberId);
             string fieldValue2 = string.Format(DataAccessHelpers.ResourceStrings.GetString(265296), values);
             return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue2) > 0);
         }
