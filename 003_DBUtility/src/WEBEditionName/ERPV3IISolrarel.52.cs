@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             string sqlID = string.Empty;
-            string[] sArray = new string[customerid.Length];
+            string[] sArray = new string[0];
             if (!string.IsNullOrWhiteSpace(customerid))
             {
                 sArray = customerid.Split(new Char[] { ',' });
