@@ -89,7 +89,7 @@ INSERT INTO dbo.Base_UnitClass(Base_UnitClassID, BaseTypeID, TypeName, UnitFlag,
 REPLACE(REPLACE(replace(replace(a.FunctionName,'产品编码规则','会员编码规则'),'运输方式','客户分组'),'仓库管理','收款账户'),'仓库资料','收款账户') as FunctionName
 ,a.FunctionCode ,a.Parent_ID ,a.Is_FinalNode ,b.BASE_MenuListID as children
 from [BASE_MenuList] a  left join (" + CommonServer.QXBD + @") b on a.BASE_MenuListID=b.BASE_MenuListID where Is_FinalNode=1 and
-(a.BASE_MenuListID in(", sb, sb2, "))"));
+(a.BASE_MenuListID in(", sb2, sb, "))"));
 			}
 			else
 			{
@@ -97,7 +97,7 @@ from [BASE_MenuList] a  left join (" + CommonServer.QXBD + @") b on a.BASE_MenuL
 select distinct 
 REPLACE(REPLACE(replace(replace(a.FunctionName,'产品编码规则','会员编码规则'),'运输方式','客户分组'),'仓库管理','收款账户'),'仓库资料','收款账户') as FunctionName
 ,a.FunctionCode ,a.Parent_ID ,a.Is_FinalNode ,b.BASE_MenuListID as children
-from [BASE_MenuList] a left join (", sb, sb2, ") b on a.BASE_MenuListID=b.BASE_MenuListID where Is_FinalNode=1 "));
+from [BASE_MenuList] a left join (", sb2, sb, ") b on a.BASE_MenuListID=b.BASE_MenuListID where Is_FinalNode=1 "));
 			}
 			return DataHelper.Query(AESEncrypt.Encrypt(DBName), strSql.ToString()).Tables[0];
 		}
