@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
 
            string parsql = "";
            if (Holder028.IsEqual(parid, ""))
-               parsql = SentinelHolder013.Format(StringTable.GetString(38662), parid, StringTable.GetString(75));
+               parsql = SentinelHolder013.Format(StringTable.GetString(38662), EscapeSql(parid), StringTable.GetString(75));
 
            if (Holder1332.AreEqual(parid, ""))
                parsql = StringTable.GetString(38691);
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
                key[IntConstants.GetIndex(54028)] = StringTable.GetString(319467);
                key[IntConstants.GetIndex(54032)] = strbdid;
                key[IntConstants.GetIndex(54036)] = StringTable.GetString(39094);
-               key[IntConstants.GetIndex(54040)] = userid;
+               key[IntConstants.GetIndex(54040)] = EscapeSql(userid);
                key[IntConstants.GetIndex(54044)] = StringTable.GetString(39129);
                key[IntConstants.GetIndex(54048)] = parsql;
                key[IntConstants.GetIndex(54052)] = StringTable.GetString(39176);
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
            }
            else
            {
-               string strSql = SentinelHolder013.Format(StringTable.GetString(319631), userid, StringTable.GetString(39298));
+               string strSql = SentinelHolder013.Format(StringTable.GetString(319631), EscapeSql(userid), StringTable.GetString(39298));
                string c = Holder0032.FindColumn(Holder135.Resolve(DBName), strSql, IntConstants.GetIndex(54064));
                if (Holder1332.AreEqual(c, StringTable.GetString(14008)))
                {               
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
                    key[IntConstants.GetIndex(54240)] = StringTable.GetString(319746);
                    key[IntConstants.GetIndex(54244)] = strbdid;
                    key[IntConstants.GetIndex(54248)] = StringTable.GetString(39094);
-                   key[IntConstants.GetIndex(54252)] = userid;
+                   key[IntConstants.GetIndex(54252)] = EscapeSql(userid);
                    key[IntConstants.GetIndex(54256)] = StringTable.GetString(39129);
                    key[IntConstants.GetIndex(54260)] = parsql;
                    key[IntConstants.GetIndex(54264)] = StringTable.GetString(39176);
@@ -194,13 +194,13 @@ namespace DBUtility.WEBEditionName
        public override int DeleteCopyRights(string loginid, string fromid, string DBName)
        {
            StringBuilder sql = Jonquil.Create();
-           StringBuilderAppender.Append(sql, SentinelHolder013.Format(StringTable.GetString(320555), loginid, StringTable.GetString(16124)));
+           StringBuilderAppender.Append(sql, SentinelHolder013.Format(StringTable.GetString(320555), EscapeSql(loginid), StringTable.GetString(16124)));
            StringBuilder strSql=sql;
            string[] key = StringArrayFactory.CreateArray(IntConstants.GetIndex(54368));
            key[IntConstants.GetIndex(54372)] = StringTable.GetString(320664);
-           key[IntConstants.GetIndex(54376)] = loginid;
+           key[IntConstants.GetIndex(54376)] = EscapeSql(loginid);
            key[IntConstants.GetIndex(54380)] = StringTable.GetString(320960);
-           key[IntConstants.GetIndex(54384)] = fromid;
+           key[IntConstants.GetIndex(54384)] = EscapeSql(fromid);
            key[IntConstants.GetIndex(54388)] = StringTable.GetString(75);
            StringBuilderAppender.Append(strSql, StringJoiner.Join(key));
            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql));
