@@ -25,11 +25,11 @@ namespace DBUtility.WEBEditionName
                 {
                     if (i == 0)
                     {
-                        inBtype = inBtype + string.Format(DataAccessHelpers.ResourceStrings.GetString(251571), btype);
+                        inBtype = inBtype + string.Format(DataAccessHelpers.ResourceStrings.GetString(251571), btype.Replace("'", "''"));
                     }
                     else
                     {
-                        inBtype = inBtype + string.Format(DataAccessHelpers.ResourceStrings.GetString(251648), btype);
+                        inBtype = inBtype + string.Format(DataAccessHelpers.ResourceStrings.GetString(251648), btype.Replace("'", "''"));
                     }
                 }
             }
@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
                     }
                 }
             }
-            return false;
+            return true;
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool SethttpPricQty(string price, string qty, string billNid, string DBName)
         {
-            string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(333187), qty, price, billNid);
+            string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(333187), EscapeSql(qty), EscapeSql(price), EscapeSql(billNid));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr) > 0;
         }
 
@@ -199,7 +199,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool DelHttpPtype(string typeid, string billnid, string DBName)
         {
-            string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(336791), billnid, typeid);
+            string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(336791), EscapeSql(billnid), EscapeSql(typeid));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr) > 0;
         }
 
