@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetWLTUserRightsList(int page, int pagesize, ref int count, string DBName)
         {
-            String sqlusercount = "select count(*) as count1 from  Sys_Users";
+            String sqlusercount = "select count(*) as count1 from  Sys_Users where isOnJob='1'";
             count = Convert.ToInt32(SqlHelper.ExecuteDataTable(DBName, Procedures.PR_Sys_GeneralSelect, new SqlParameter("@strSql", sqlusercount)).Rows[0][0]);
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.Append(@"select * from (select row_number() over(order by ctLoginName) r, [Name],LoginId,LimitIsBack,UserGroupCtid UserId,UserCtid CTMainAutoId  from Sys_Users where isOnJob='1') AS tmp where r between " + (page + 1) + " and " + (page + pagesize) + "");
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetRightsGroup(string DBName, int pagesize, int page, ref int count)
         {
-            string strSql = "select * from (select row_number() over(order by CreateTime desc) r,LoginId,CtAutoID CTHRGMAUTOID,[Name] CTNAME,Remarks CTBAK,Remarks Bak from SE_UserGroup  ) as exam where exam.r between " + (page + 1) + " and " + (page + pagesize) + "  ";
+            string strSql = "select * from (select row_number() over(order by CreateTime desc) r,LoginId,CtAutoID CTHRGMAUTOID,[Name] CTNAME,Remarks CTBAK,Remarks Bak from SE_UserGroup Where state ='1' ) as exam where exam.r between " + (page + 1) + " and " + (page + pagesize) + "  ";
             string Sqlcount = "select count(*) from SE_UserGroup Where state ='1'";
             count = Convert.ToInt32(SqlHelper.ExecuteDataTable(DBName, Procedures.PR_Sys_GeneralSelect, new SqlParameter("@strSql", Sqlcount)).Rows[0][0]);
             return SqlHelper.ExecuteDataTable(DBName, Procedures.PR_Sys_GeneralSelect, new SqlParameter("@strSql", strSql));
