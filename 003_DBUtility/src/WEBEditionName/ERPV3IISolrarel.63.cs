@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                 DBHelperFactory.Ins(DbName).ExecuteNonQuery(strsql2.ToString());
             }
             strsql2 = new StringBuilder();
-            strsql2.Append("Distinct top 18 max(a.faptype) AS faptype");
+            strsql2.Append("select Distinct top 18 max(a.faptype) AS faptype");
             strsql2.Append(",max(img)img ");
             strsql2.Append(",max(hdTit)hdTit,MIN(address)address  ");
             strsql2.Append(",'1  AS IsHot ','' AS classname,max(Voice)Voice ");
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
             strsql2.Append(" and b.faptype!='0'");
             strsql2.Append(" and b.faptype!='2' and Valid='1' ");
             strsql2.Append(" and isHot='1'");
-            strsql2.Append("  Order By b.OrderBy ");
+            strsql2.Append("  Order By OrderBy ");
             DBHelperFactory.Ins(DbName).ExecuteNonQuery(strsql2.ToString());
 
             strsql2 = new StringBuilder();
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
             DBHelperFactory.Ins(DbName).ExecuteNonQuery(strsql2.ToString());
 
             strsql2 = new StringBuilder();
-            strsql2.Append(" select DISTINCT(a.address) address,a.title,a.Imgtype,dateoftime,hdTit,addtime,PublisherId,img,scrollimg,OrderBy,maname,maname gtype,bTypeid,ZDType,zytype,classname,allsearchtype,isHot,faptype from Belrator_UpimageInfo c left join AdvertTypeInfo b on b.typeid=c.imgtype order by a.OrderBy DESC");
+            strsql2.Append(" select DISTINCT(c.address) address,c.title,c.Imgtype,dateoftime,hdTit,addtime,PublisherId,img,scrollimg,OrderBy,maname,maname gtype,bTypeid,ZDType,zytype,classname,allsearchtype,isHot,faptype from Belrator_UpimageInfo c left join AdvertTypeInfo b on b.typeid=c.imgtype order by c.OrderBy DESC");
             DataTable upimageTable = DBHelperFactory.Ins(DbName).ExecDataTable(strsql2.ToString());
 
             List<Belrator_UpimageModel> UpData = new List<Belrator_UpimageModel>();
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
                                     {
                                         deta = new Belrator_UpimageDetaModel();
                                         deta.img = detaTable.Rows[k]["img"].ToString();
-                                        deta.Title = detaTable.Rows[k]["Title"].ToString();
+                                        deta.Title = detaTable.Rows[k]["hdTit"].ToString();
                                         deta.maname = detaTable.Rows[k]["maname"].ToString();
                                         deta.OrderBy = detaTable.Rows[k]["OrderBy"].ToString();
                                         deta.PublisherId = detaTable.Rows[k]["PublisherId"].ToString();
