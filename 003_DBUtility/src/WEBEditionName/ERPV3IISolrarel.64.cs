@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
             type_Array[0] = StringTable.GetString(347210);
             type_Array[1] = field;
             type_Array[2] = StringTable.GetString(347366);
-            type_Array[3] = eTypeid;
+            type_Array[3] = EscapeSql(eTypeid);
             type_Array[4] = StringTable.GetString(347946);
             string sql = string.Concat(type_Array);
 
@@ -76,16 +76,16 @@ namespace DBUtility.WEBEditionName
                     DataRow row = Data.Rows[i];
                     strWhere.Append(StringTable.GetString(346364));
                     strWhere.Append(StringTable.GetString(346560)
-                        + row[StringTable.GetString(346583)].ToString() + StringTable.GetString(13738)
-                        + row[StringTable.GetString(346594)].ToString() + StringTable.GetString(13738)
-                        + row[StringTable.GetString(149157)].ToString() + StringTable.GetString(13738)
-                        + row[StringTable.GetString(281703)].ToString() + StringTable.GetString(13738)
-                        + row[StringTable.GetString(346603)].ToString() + StringTable.GetString(13738)
-                        + row[StringTable.GetString(346620)].ToString() + StringTable.GetString(13738)
-                        + row[StringTable.GetString(178510)].ToString() + StringTable.GetString(13738)
-                        + row[StringTable.GetString(346639)].ToString() + StringTable.GetString(13738)
-                        + row[StringTable.GetString(346620)].ToString() + StringTable.GetString(13738)
-                        + eTypeid + StringTable.GetString(97044));
+                        + EscapeSql(row[StringTable.GetString(346583)].ToString()) + StringTable.GetString(13738)
+                        + EscapeSql(row[StringTable.GetString(346594)].ToString()) + StringTable.GetString(13738)
+                        + EscapeSql(row[StringTable.GetString(149157)].ToString()) + StringTable.GetString(13738)
+                        + EscapeSql(row[StringTable.GetString(281703)].ToString()) + StringTable.GetString(13738)
+                        + EscapeSql(row[StringTable.GetString(346603)].ToString()) + StringTable.GetString(13738)
+                        + EscapeSql(row[StringTable.GetString(346620)].ToString()) + StringTable.GetString(13738)
+                        + EscapeSql(row[StringTable.GetString(178510)].ToString()) + StringTable.GetString(13738)
+                        + EscapeSql(row[StringTable.GetString(346639)].ToString()) + StringTable.GetString(13738)
+                        + EscapeSql(row[StringTable.GetString(346620)].ToString()) + StringTable.GetString(13738)
+                        + EscapeSql(eTypeid) + StringTable.GetString(97044));
                 }
                 int isInsert = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strWhere.ToString());
             }
