@@ -241,7 +241,7 @@ namespace DBUtility.WEBEditionName
         {
             // Converting to varchar(10) and back to datetime truncates POSTIME to midnight of its
             // day.
-            string SqlStr = " select CONVERT(datetime,convert(varchar(10),POSTIME,20))date1, COUNT(POSTIME) as TOTAL from billexchange";
+            string SqlStr = " select CONVERT(datetime,convert(varchar(10),POSTIME,20))date1, COUNT(POSTIME) as TOTAL from billexchange group by CONVERT(datetime,convert(varchar(10),POSTIME,20))";
             return DBRoot.GetDATAControl(CommFunc.GetDbFullName(DbName)).ExecuteDataset(SqlStr);
         }
         #endregion
@@ -280,12 +280,12 @@ namespace DBUtility.WEBEditionName
             DataTable dt = DBRoot.GetDATAControl(CommFunc.GetDbFullName(DbName)).ExecuteDataset(SqlStr);
 
             // Returns false when the query gives null or no rows, and true only when the first
-            // row's xtype converts to 86.
+            // row's xtype is V, the code for a view.
             if (dt != null)
             {
                 if (Convert.ToInt32(dt.Rows.Count) != 0)
                 {
-                    if (CommFunc.StringToInt(CommFunc.GetValue(dt.Rows[0], "xtype")) == 86)
+                    if (Convert.ToString(CommFunc.GetValue(dt.Rows[0], "xtype")).Trim() == "V")
                     {
                         return true;
                     }
