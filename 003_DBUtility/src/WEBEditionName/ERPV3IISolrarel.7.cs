@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelLimitGroup(string id, string DBName)
         {
             string _sql_emp_limit_group_exist = string.Format(ConstEMPV3.SQL_EMP_LIMIT_GROUP_EXIST, EscapeSqlValue(id));
-            int _count = DBCallCommon.ExecuteNonQuery(DBCallCommon.GetDicWLTConfig(DBName), _sql_emp_limit_group_exist);
+            int _count = Convert.ToInt32(DBCallCommon.ExecuteScalar(DBCallCommon.GetDicWLTConfig(DBName), _sql_emp_limit_group_exist));
             if (_count > 0)
             {
                 string _sql_update_Rights_Group = string.Format(ConstEMPV3.SQL_DEL_EditLimitGroup, EscapeSqlValue(id));
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             if (_bln_result)
             {
                 string _sql_select = string.Format(ConstMsg.SQL_EXIST_LIMIT_GROUP_NAME, EscapeSqlValue(limitCode));
-                return DBCallCommon.ExecuteNonQuery(DBCallCommon.GetDicWLTConfig(DBName),_sql_select) > 0;
+                return Convert.ToInt32(DBCallCommon.ExecuteScalar(DBCallCommon.GetDicWLTConfig(DBName),_sql_select)) > 0;
             }
             else
             {
