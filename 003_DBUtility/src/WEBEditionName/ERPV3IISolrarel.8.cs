@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41648)] = DataAccessHelpers.ResourceStrings.GetString(38944);
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41652)] = _hspm;
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41656)] = DataAccessHelpers.ResourceStrings.GetString(39094);
-                _parts[DataAccessHelpers.IntConstants.GetIndex(41660)] = UserId;
+                _parts[DataAccessHelpers.IntConstants.GetIndex(41660)] = EscapeSqlLiteral(UserId);
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41664)] = DataAccessHelpers.ResourceStrings.GetString(39129);
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41668)] = _where;
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41672)] = DataAccessHelpers.ResourceStrings.GetString(39176);
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                string _userSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(39197), UserId, DataAccessHelpers.ResourceStrings.GetString(39298));
+                string _userSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(39197), EscapeSqlLiteral(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
                 string _dbType = Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), _userSql, DataAccessHelpers.IntConstants.GetIndex(41684));
 
                 if (DataAccessHelpers.StringEquality.AreEqual(_dbType, DataAccessHelpers.ResourceStrings.GetString(14008)))
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41860)] = DataAccessHelpers.ResourceStrings.GetString(39660);
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41864)] = _hspm;
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41868)] = DataAccessHelpers.ResourceStrings.GetString(39094);
-                    _parts[DataAccessHelpers.IntConstants.GetIndex(41872)] = UserId;
+                    _parts[DataAccessHelpers.IntConstants.GetIndex(41872)] = EscapeSqlLiteral(UserId);
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41876)] = DataAccessHelpers.ResourceStrings.GetString(39129);
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41880)] = _where;
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41884)] = DataAccessHelpers.ResourceStrings.GetString(39176);
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCommoditiesByGroup(string PtypeCode, string DBName)
         {
             StringBuilder _StringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
-            _StringBuilder = DataAccessHelpers.StringBuilderAppender.Append(_StringBuilder, SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(39818), PtypeCode));
+            _StringBuilder = DataAccessHelpers.StringBuilderAppender.Append(_StringBuilder, SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(39818), EscapeSqlLiteral(PtypeCode)));
 
             return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(_StringBuilder))), DataAccessHelpers.IntConstants.GetIndex(41900));
         }
