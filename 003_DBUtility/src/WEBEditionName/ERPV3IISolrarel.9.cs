@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                string sql_P25 = SentinelHolder013.Format(StringTable.GetString(40517), UserId, StringTable.GetString(39298));
+                string sql_P25 = SentinelHolder013.Format(StringTable.GetString(40517), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
                 string sqlTL = Holder0032.FindColumn(Holder135.Resolve(DBName), sql_P25, IntConstants.GetIndex(42016));
                 if (Holder1332.AreEqual(sqlTL, StringTable.GetString(14008)))
                 {
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
                     strs[IntConstants.GetIndex(42192)] = StringTable.GetString(40932);
                     strs[IntConstants.GetIndex(42196)] = sql_EditionName;
                     strs[IntConstants.GetIndex(42200)] = StringTable.GetString(39094);
-                    strs[IntConstants.GetIndex(42204)] = UserId;
+                    strs[IntConstants.GetIndex(42204)] = EscapeSqlLiteral(UserId);
                     strs[IntConstants.GetIndex(42208)] = StringTable.GetString(40470);
                     strs[IntConstants.GetIndex(42212)] = sql_ParId;
                     strs[IntConstants.GetIndex(42216)] = StringTable.GetString(39176);
