@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
        public override int Permissions(string limit, string loginid, string DBname)
         {
             int nResult = -1;
-            string[] arrsqlstr = { "select ", limit, ",loginid from logintable where loginid=" + loginid + "" };
+            string[] arrsqlstr = { "select ", limit, ",loginid from logintable where loginid=" + SqlEscape(loginid) + "" };
             System.Text.StringBuilder sbSql = new System.Text.StringBuilder(String.Concat(arrsqlstr));
             DataTable MyDT = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBname), sbSql.ToString())), Support.IntConstants.GetIndex(39992));
 
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
            string passwords = "";
            System.Text.StringBuilder sbSql = new System.Text.StringBuilder();
 
-           string[] arrsqlstr = { "select * from YWB_TYPEB WHERE YW_TYPENAME='EditPasswords' AND YW_PTYPEID=", username, "  " };
+           string[] arrsqlstr = { "select * from YWB_TYPEB WHERE YW_TYPENAME='EditPasswords' AND YW_PTYPEID=", SqlEscape(username), "  " };
            sbSql.Append(String.Concat(arrsqlstr));
            if (Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sbSql.ToString())), Support.IntConstants.GetIndex(40020)).Rows.Count > 0)
            {
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
                {
                    return nRightMessageIdentifier = 1;
                }
-               string strConditions = String.Concat("select SP_AuditState,SP_APOpenSurface,0 as RightState from cusapply where id=", loginid, "");
+               string strConditions = String.Concat("select SP_AuditState,SP_APOpenSurface,0 as RightState from cusapply where id=", SqlEscape(loginid), "");
 
                DataTable result = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), strConditions)), Support.IntConstants.GetIndex(40152));
                if (result.Rows.Count > 0)
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
        public override int IfCommoditiesImagesExists(string ptypeid, string nubcount, string DBName)
         {
             System.Text.StringBuilder sbSql = new System.Text.StringBuilder();
-            string[] arrsqlstr = { "SELECT SEAL_PTYPENO FROM FTP_IMAGE_DETAIL WHERE SEAL_TYPE=", ptypeid, " and SEAL_PTYPENAME=", nubcount, " " };
+            string[] arrsqlstr = { "SELECT SEAL_PTYPENO FROM FTP_IMAGE_DETAIL WHERE SEAL_TYPE=", SqlEscape(ptypeid), " and SEAL_PTYPENAME=", SqlEscape(nubcount), " " };
             sbSql.Append(String.Concat(arrsqlstr));
             return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), sbSql.ToString());
         }
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
        public override int NewSeal(string ptypeid, string nub, byte[] imageBytes, string DBName)
         {
             System.Text.StringBuilder sbSql = new System.Text.StringBuilder();
-            string[] arrsqlstr = { "UPDATE FTP_IMAGE_DETAIL SET SEAL_PTYPE_BACKUPS1=", ptypeid, " where SEAL_TYPE=", nub, "" };
+            string[] arrsqlstr = { "UPDATE FTP_IMAGE_DETAIL SET SEAL_PTYPE_BACKUPS1=", SqlEscape(ptypeid), " where SEAL_TYPE=", SqlEscape(nub), "" };
             sbSql.Append(Support.ScopedHolder118.FormatSql(String.Concat(arrsqlstr), new object[Support.IntConstants.GetIndex(40228)]));
             return Support.SharedHolder035.Execute(Support.Holder135.Resolve(DBName), sbSql.ToString(), imageBytes);
         }
