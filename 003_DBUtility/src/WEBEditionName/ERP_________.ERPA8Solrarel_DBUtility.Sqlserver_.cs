@@ -15,6 +15,7 @@ namespace DBUtility.WEBEditionName
             string str = GetZHOUQI(DBName);
             if (!str.Equals("0"))
             {
+                num = 0;
                 int num6;
                 string str2;
                 int num7;
