@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             {
                 ParId = StringTable.GetString(28256);
             }
-            string priFlds = SentinelHolder013.Format(StringTable.GetString(51129), ParId, StringTable.GetString(3626));
+            string priFlds = SentinelHolder013.Format(StringTable.GetString(51129), ParId.Replace("'", "''"), StringTable.GetString(3626));
 
             tblName = StringTable.GetString(901904);
             idfld = StringTable.GetString(901927);
