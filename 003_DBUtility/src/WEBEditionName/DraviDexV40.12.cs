@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             string tableQPMenu = string.Empty;
             if (!string.IsNullOrEmpty(ParId))
             {
-                tableQPMenu = string.Format(DataAccessHelpers.ResourceStrings.GetString(51129), ParId, DataAccessHelpers.ResourceStrings.GetString(75));
+                tableQPMenu = string.Format(DataAccessHelpers.ResourceStrings.GetString(51129), SqlText(ParId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
             else
             {
