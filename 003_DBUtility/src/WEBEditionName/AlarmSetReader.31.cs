@@ -24,6 +24,7 @@ namespace DBUtility.WEBEditionName
             string SPECIAL_WORK_DAY_OVER = this.GetNIANDU(DBName);
             if (!string.Equals(SPECIAL_WORK_DAY_OVER, ResourceStrings.GetString(39499)))
             {
+                day = 0;
                 DateTime Firstday = DateTime.Now;
                 string[] firstdays = Firstday.ToString(ResourceStrings.GetString(181070)).Split('-');
                 int SPECIAL_WORKDAY_ID;
