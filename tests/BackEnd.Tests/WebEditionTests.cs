@@ -207,5 +207,21 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { 2, 4, 6, 8, 10 }, edition.GetHttpBillindex("1", "", "", 10, 0, ref count, "BackEndTests").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["bid"])));
             Assert.Equal(6, count);
         }
+
+        [Fact]
+        public void DraviDexV40ImageDetailOfACustomerListsItsJobsOfTheChosenWorkFlag()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('BTYPE') IS NOT NULL DROP TABLE BTYPE");
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('APPTABLE') IS NOT NULL DROP TABLE APPTABLE");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE BTYPE (BTYPEID nvarchar(20), FULLNAME nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE APPTABLE (LABNO nvarchar(20), BTYPEID nvarchar(20), WORKFLAG int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO BTYPE VALUES (N'B1', N'Shop one')");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO APPTABLE VALUES (N'L1', N'B1', 0), (N'L2', N'B1', 1)");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("DraviDexV40");
+            // choosetype "1" lists the jobs of work flag 0, any other choice those of work flag 1.
+            Assert.Equal("L1", Assert.Single(edition.GetImageByCusDETAIL("B1", "1", "BackEndTests").Rows.Cast<DataRow>())["LABNO"]);
+            Assert.Equal("L2", Assert.Single(edition.GetImageByCusDETAIL("B1", "2", "BackEndTests").Rows.Cast<DataRow>())["LABNO"]);
+        }
     }
 }
