@@ -223,5 +223,22 @@ namespace BackEnd.Tests
             Assert.Equal("L1", Assert.Single(edition.GetImageByCusDETAIL("B1", "1", "BackEndTests").Rows.Cast<DataRow>())["LABNO"]);
             Assert.Equal("L2", Assert.Single(edition.GetImageByCusDETAIL("B1", "2", "BackEndTests").Rows.Cast<DataRow>())["LABNO"]);
         }
+
+        [Fact]
+        public void DraviDexV40AddingAGroupKeepsTheRightsOfTheGroupWhoseIdIsItsCode()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".db");
+            string db = "Data Source=" + file;
+            try
+            {
+                SQLiteHelper.ExecuteNonQuery(db, "create table AQXT_LimitGroup (id integer primary key, limitCode text, limitName text, comment text, stateId integer, createTime text)");
+                SQLiteHelper.ExecuteNonQuery(db, "create table AQXT_RightsGroupLimit (limitGroupId integer, rightsGroupId integer, stateId integer)");
+                SQLiteHelper.ExecuteNonQuery(db, "insert into AQXT_LimitGroup (id, limitCode, limitName, stateId) values (7, 'G07', 'Sales', 1)");
+                SQLiteHelper.ExecuteNonQuery(db, "insert into AQXT_RightsGroupLimit (limitGroupId, rightsGroupId, stateId) values (7, 1, 1)");
+                Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("DraviDexV40").AddLimitGroup("7", "Stock", "", db));
+                Assert.Equal(1L, Convert.ToInt64(SQLiteHelper.GetSingle(db, "select count(*) from AQXT_RightsGroupLimit where limitGroupId = 7")));
+            }
+            finally { System.IO.File.Delete(file); }
+        }
     }
 }
