@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strwhere = new StringBuilder();
             if (DBHelperSQL.Return(DBHelperSQL.ConvertToString(ptypeid)) != "")
             {
-                strwhere.Append(string.Format(" and {0}='{1}' ", "shop_ID", EscapeLiteral(ptypeid)));
+                strwhere.Append(string.Format(" and {0}='{1}' ", "shopID", EscapeLiteral(ptypeid)));
             }
             StringBuilder strSqlPhotosWall = new StringBuilder();
             strSqlPhotosWall.Append(@" SELECT top 6 ROW_NUMBER() OVER (order by SendTime desc)as num,Images,shopID,SendTime");
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strwhere = new StringBuilder();
             if (DBHelperSQL.Return(DBHelperSQL.ConvertToString(ptypeid)) != "")
             {
-                strwhere.Append(" and  shop_ID='" + EscapeLiteral(ptypeid) + "' and sendnum<='" + EscapeLiteral(numcount) + "' ");
+                strwhere.Append(" and  shopID='" + EscapeLiteral(ptypeid) + "' and sendnum<='" + EscapeLiteral(numcount) + "' ");
             }
             StringBuilder strSqlPhotosWall = new StringBuilder();
             strSqlPhotosWall.Append(@" SELECT ROW_NUMBER() OVER (order by SendTime desc)as num,Images,shopID,SendTime,Lat,Lng");
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSqlPhotosWall = new StringBuilder();
             strSqlPhotosWall.Append(@" SELECT c.FID,a.FPosImage,a.FFoodImage,b.FPicture,d.Lat,d.Lng,e.btype_code from CloudB2C.dbo.TBShopPhoto as a  inner JOIN cloud.dbo.TPB_CloudShop as b ON a.FLID=b.FLID inner join");
             strSqlPhotosWall.Append(@" CloudB2C.dbo.BaseData as c on a.FMemberID=c.FMemberID inner join CloudB2C.dbo.BaseBusinessStoresExtend as d on a.FMemberID=d.FMemberID inner join  CloudB2C.dbo.BaseUnitTypeInfo as e on b.unittype=e.node_code and e.node_type_info='60'");
-            strSqlPhotosWall.Append(@" where  a.FMemberID=" + typeid + " ");
+            strSqlPhotosWall.Append(@" where  a.FMemberID='" + EscapeLiteral(typeid) + "' ");
           
             DataTable dt = DBHelperSQL.Return(SqlHelper.ExecuteTable(DBName, CommandType.Text, strSqlPhotosWall.ToString()));
 
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (leveal != "")
                 {
-                    strWhere = " and [FSendGoodsLevel]>" + leveal + " and btype_code='" + EscapeLiteral(typeid) + "' and CheckFlag=1 and DelFlag=0  ";
+                    strWhere = " and [FSendGoodsLevel]>'" + EscapeLiteral(leveal) + "' and btype_code='" + EscapeLiteral(typeid) + "' and CheckFlag=1 and DelFlag=0  ";
                 }
             }
             string sqlPage = string.Format("select count(*) from BaseBusinessStoresExtend   Where  1=1 {0}", strWhere);
