@@ -100,9 +100,9 @@ namespace DBUtility.WEBEditionName
       strArray[IntConstants.GetIndex(83832)] = StringTable.GetString(27948);
       strArray[IntConstants.GetIndex(83836)] = btypeid;
       strArray[IntConstants.GetIndex(83840)] = StringTable.GetString(28025);
-      strArray[IntConstants.GetIndex(83844)] = fullname;
+      strArray[IntConstants.GetIndex(83844)] = EscapeSql(fullname);
       strArray[IntConstants.GetIndex(83848)] = StringTable.GetString(28050);
-      strArray[IntConstants.GetIndex(83852)] = fullname;
+      strArray[IntConstants.GetIndex(83852)] = EscapeSql(fullname);
       strArray[IntConstants.GetIndex(83856)] = StringTable.GetString(28077);
       strArray[IntConstants.GetIndex(83860)] = btypeid;
       strArray[IntConstants.GetIndex(83864)] = StringTable.GetString(28104);
