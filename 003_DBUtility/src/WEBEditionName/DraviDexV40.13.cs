@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                var IsLeader = SentinelHolder013.Format(StringTable.GetString(52290), UserId, StringTable.GetString(39298));
+                var IsLeader = SentinelHolder013.Format(StringTable.GetString(52290), SqlText(UserId), StringTable.GetString(39298));
                 string Leaderroleid = Holder0032.FindColumn(Holder135.Resolve(DBName), IsLeader, IntConstants.GetIndex(117736));
 
                 if (Holder1332.AreEqual(Leaderroleid, StringTable.GetString(14008)))
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                                        StringTable.GetString(39502), _AddText, StringTable.GetString(38923),
                                        _delText, StringTable.GetString(38866), _manageText, StringTable.GetString(38885),
                                        _AddText, StringTable.GetString(38908), _editText, StringTable.GetString(52603),
-                                       _AddText, StringTable.GetString(39094), UserId, StringTable.GetString(39129),
+                                       _AddText, StringTable.GetString(39094), SqlText(UserId), StringTable.GetString(39129),
                                        _select
                                    };
                     btnVisable = ScopedHolder118.FormatSql(StringJoiner.Join(sqllists),
@@ -129,11 +129,11 @@ namespace DBUtility.WEBEditionName
         public override int DeleteWLTRights(string _LoginID, string FromID, string DBName)
         {
             var sql = new StringBuilder();
-            sql.Append(SentinelHolder013.Format(StringTable.GetString(53361), _LoginID, StringTable.GetString(16124)));
+            sql.Append(SentinelHolder013.Format(StringTable.GetString(53361), SqlText(_LoginID), StringTable.GetString(16124)));
             sql.Append(StringJoiner.Join(new[]
                                          {
-                                             StringTable.GetString(53456), _LoginID, StringTable.GetString(53738),
-                                             FromID, StringTable.GetString(75)
+                                             StringTable.GetString(53456), SqlText(_LoginID), StringTable.GetString(53738),
+                                             SqlText(FromID), StringTable.GetString(75)
                                          }));
 
             return
