@@ -29,18 +29,18 @@ namespace DBUtility.WEBEditionName
             string strSql2 = string.Empty;
             if (!SingletonHolder091.IsEmpty(userid))
             {
-                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(117140), userid, StringTable.GetString(3626));
+                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(117140), EscapeSqlText(userid), StringTable.GetString(3626));
             }
             if (!SingletonHolder091.IsEmpty(begindate))
             {
-                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(152682), begindate, StringTable.GetString(3626));
-                strSql2 = Nimbus.Append(strSql2, StringTable.GetString(117214), begindate, StringTable.GetString(3626));
+                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(152682), EscapeSqlText(begindate), StringTable.GetString(3626));
+                strSql2 = Nimbus.Append(strSql2, StringTable.GetString(117214), EscapeSqlText(begindate), StringTable.GetString(3626));
             }
 
             if (!SingletonHolder091.IsEmpty(enddate))
             {
-                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(437443), enddate, StringTable.GetString(3626));
-                strSql2 = Nimbus.Append(strSql2, StringTable.GetString(117326), enddate, StringTable.GetString(3626));
+                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(437443), EscapeSqlText(enddate), StringTable.GetString(3626));
+                strSql2 = Nimbus.Append(strSql2, StringTable.GetString(117326), EscapeSqlText(enddate), StringTable.GetString(3626));
             }
             string strSql = InstanceHolder012.FormatCommand(StringTable.GetString(437480), strSql1, strSql2);
 
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             if (Holder1332.AreEqual(state, StringTable.GetString(39499)))
             {
                 strSql1 = Jonquil.Create();
-                StringBuilderAppender.Append(strSql1, SharedSlot088.FormatParam(StringTable.GetString(445510), billid));
+                StringBuilderAppender.Append(strSql1, SharedSlot088.FormatParam(StringTable.GetString(445510), EscapeSqlText(billid)));
                 strSql2 = Jonquil.Create();
                 strSql3 = Jonquil.Create();
                 StringBuilderAppender.Append(strSql3, StringTable.GetString(128867));
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 strSql1 = Jonquil.Create();
-                StringBuilderAppender.Append(strSql1, SqlFormatter.Format(StringTable.GetString(449163), billid, billdate, enddate));
+                StringBuilderAppender.Append(strSql1, SqlFormatter.Format(StringTable.GetString(449163), EscapeSqlText(billid), EscapeSqlText(billdate), EscapeSqlText(enddate)));
                 strSql2 = Jonquil.Create();
                 strSql3 = Jonquil.Create();
                 StringBuilderAppender.Append(strSql3, StringTable.GetString(128867));
@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
         public override int SaveCallPlanning(string billid, string strdate, string enddate, string etypeid, string LoginId, string DBName)
         {
             string beginuserid = string.Empty;
-            string strSql2 = SentinelHolder013.Format(StringTable.GetString(135745), etypeid, StringTable.GetString(135848));
+            string strSql2 = SentinelHolder013.Format(StringTable.GetString(135745), EscapeSqlText(etypeid), StringTable.GetString(135848));
 
             System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql2)), IntConstants.GetIndex(30032));
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(30036))
@@ -189,19 +189,19 @@ namespace DBUtility.WEBEditionName
 
             object[] parms = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(30048));
             parms[IntConstants.GetIndex(30052)] = StringTable.GetString(135902);
-            parms[IntConstants.GetIndex(30056)] = etypeid;
+            parms[IntConstants.GetIndex(30056)] = EscapeSqlText(etypeid);
             parms[IntConstants.GetIndex(30060)] = StringTable.GetString(107408);
             parms[IntConstants.GetIndex(30064)] = beginuserid;
             parms[IntConstants.GetIndex(30068)] = StringTable.GetString(107435);
-            parms[IntConstants.GetIndex(30072)] = strdate;
+            parms[IntConstants.GetIndex(30072)] = EscapeSqlText(strdate);
             parms[IntConstants.GetIndex(30076)] = StringTable.GetString(107460);
-            parms[IntConstants.GetIndex(30080)] = enddate;
+            parms[IntConstants.GetIndex(30080)] = EscapeSqlText(enddate);
             parms[IntConstants.GetIndex(30084)] = StringTable.GetString(135991);
             parms[IntConstants.GetIndex(30088)] = dayCount;
             parms[IntConstants.GetIndex(30092)] = StringTable.GetString(96868);
-            parms[IntConstants.GetIndex(30096)] = LoginId;
+            parms[IntConstants.GetIndex(30096)] = EscapeSqlText(LoginId);
             parms[IntConstants.GetIndex(30100)] = StringTable.GetString(136008);
-            parms[IntConstants.GetIndex(30104)] = billid;
+            parms[IntConstants.GetIndex(30104)] = EscapeSqlText(billid);
             parms[IntConstants.GetIndex(30108)] = StringTable.GetString(75);
 
             string sql = ScopedHolder093.Join(parms);
