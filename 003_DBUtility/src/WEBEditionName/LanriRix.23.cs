@@ -68,6 +68,8 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetViewCusBaiFangList(int page, int pagesize, ref int count, string userid, string begindate, string enddate, string DBName)
         {
             string strWhere = string.Empty;
+            begindate = SqlText(begindate);
+            enddate = SqlText(enddate);
             if (!"".Equals(userid))
             {
                 strWhere = string.Concat(strWhere, " and di.sellid in(", userid, ")");
