@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
         private DataTable QueryVisitDetail(int page, int pagesize, ref int count, string billid, string billdate, string enddate, string DBName, int selectId, int secondColumnId, int fillId, int orderId, int indexBase)
         {
             StringBuilder strselect = DataAccessHelpers.StringBuilderFactory.Create();
-            DataAccessHelpers.StringBuilderAppender.Append(strselect, DataAccessHelpers.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(selectId), billid, billdate, enddate));
+            DataAccessHelpers.StringBuilderAppender.Append(strselect, DataAccessHelpers.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(selectId), EscapeSqlLiteral(billid), EscapeSqlLiteral(billdate), EscapeSqlLiteral(enddate)));
 
             StringBuilder strtable = DataAccessHelpers.StringBuilderFactory.Create();
             StringBuilder strcheck = DataAccessHelpers.StringBuilderFactory.Create();
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
         public override int SaveCallPlanning(string billid, string strdate, string enddate, string etypeid, string LoginId, string DBName)
         {
             string note = string.Empty;
-            string selectSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(135745), etypeid, DataAccessHelpers.ResourceStrings.GetString(135848));
+            string selectSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(135745), EscapeSqlLiteral(etypeid), DataAccessHelpers.ResourceStrings.GetString(135848));
             DataTable dtBC = DataAccessHelpers.DataTableQuery.Wrap(
                 DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql)),
                 DataAccessHelpers.IntConstants.GetIndex(62764));
@@ -85,13 +85,13 @@ namespace DBUtility.WEBEditionName
 
             object[] values =
             {
-                DataAccessHelpers.ResourceStrings.GetString(135902), etypeid,
+                DataAccessHelpers.ResourceStrings.GetString(135902), EscapeSqlLiteral(etypeid),
                 DataAccessHelpers.ResourceStrings.GetString(107408), note,
-                DataAccessHelpers.ResourceStrings.GetString(107435), strdate,
-                DataAccessHelpers.ResourceStrings.GetString(107460), enddate,
+                DataAccessHelpers.ResourceStrings.GetString(107435), EscapeSqlLiteral(strdate),
+                DataAccessHelpers.ResourceStrings.GetString(107460), EscapeSqlLiteral(enddate),
                 DataAccessHelpers.ResourceStrings.GetString(135991), days,
-                DataAccessHelpers.ResourceStrings.GetString(96868), LoginId,
-                DataAccessHelpers.ResourceStrings.GetString(136008), billid,
+                DataAccessHelpers.ResourceStrings.GetString(96868), EscapeSqlLiteral(LoginId),
+                DataAccessHelpers.ResourceStrings.GetString(136008), EscapeSqlLiteral(billid),
                 DataAccessHelpers.ResourceStrings.GetString(75)
             };
             object[] insertParts = DataAccessHelpers.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(62780));
