@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder sqlString = new StringBuilder();
             sqlString.Append("UPDATE SYS_DZFile SET [PGverifyCode]=@Img,[CSResult]=1 ");
-            return SqlHelper.ExecuteSql(DBName, sqlString.ToString());
+            return SqlHelper.ExecuteSqlUpdateImg(DBName, sqlString.ToString(), imageBytes);
             
         }
         /// <summary>
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder sqlString = new StringBuilder();
             sqlString.Append("UPDATE SYS_DZFile SET [CSTwoResult]='2',[CSTwoVerifyCode]=@Img ");
-            return SqlHelper.ExecuteSql(DBName, sqlString.ToString());
+            return SqlHelper.ExecuteSqlUpdateImg(DBName, sqlString.ToString(), imageBytes);
 
 
         }
