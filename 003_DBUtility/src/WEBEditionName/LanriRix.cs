@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
             // be valid in both database states.
             StringBuilder sqlUpdatezh = new StringBuilder();
             sqlUpdatezh.Append(StringTable.GetString(14698));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlUpdatezh.ToString());
+            return SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdatezh.ToString(), imageBytes);
         }
 
         public override int UpdateImage3(byte[] imageBytes, string DBName)
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder sqlUpdatezh = new StringBuilder();
             sqlUpdatezh.Append(StringTable.GetString(15384));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlUpdatezh.ToString());
+            return SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdatezh.ToString(), imageBytes);
         }
 
         public override int UpdateCommoditiesImages(string ptypeid, string nub, byte[] imageBytes, string DBName)
