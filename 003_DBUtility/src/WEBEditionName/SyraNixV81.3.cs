@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
         public override int InsertImages(string typeid, string DBName)
         {
             StringBuilder strP = new StringBuilder();
-            strP.Append(string.Format(@"SELECT typeid FROM customertypetree WHERE typeid={0}", typeid));
+            strP.Append(string.Format(@"SELECT typeid FROM customertypetree WHERE typeid='{0}'", SqlTextWithBackslash(typeid)));
             DataTable dtP = DbHelperMySQLSyraNix.Query(DBName, strP.ToString()).Tables[0];
             //保存图片
             int res = 1;
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                 {
                     var ss = dtP.Rows[i]["typeid"].ToString();
                     StringBuilder strAreaImage = new StringBuilder();
-                    strAreaImage.Append(string.Format(@"SELECT typeid,yingyezhizhao FROM customertypetree WHERE typeid={0}", typeid));
+                    strAreaImage.Append(string.Format(@"SELECT typeid,yingyezhizhao FROM customertypetree WHERE typeid='{0}'", SqlTextWithBackslash(typeid)));
                     DataTable dtArea = DbHelperMySQLSyraNix.Query(DBName, strAreaImage.ToString()).Tables[0];
                     if (dtArea != null)
                     {
