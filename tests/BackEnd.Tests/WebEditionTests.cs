@@ -240,5 +240,18 @@ namespace BackEnd.Tests
             }
             finally { System.IO.File.Delete(file); }
         }
+
+        [Fact]
+        public void ErpA8PtypeGroupSetPagesTheRowsOfTheGivenCode()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('ptypegroup') IS NOT NULL DROP TABLE ptypegroup");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE ptypegroup (ptypeId int, PtypeCode nvarchar(20), PtypeName nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO ptypegroup VALUES (1, N'A', N'a1'), (2, N'A', N'a2'), (3, N'B', N'b1'), (4, N'B', N'b2')");
+            int count = 0;
+            DataTable page = WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").GetPtypeGroupSet("B", 2, 0, ref count, "BackEndTests");
+            Assert.Equal(2, count);
+            Assert.Equal(new[] { 3, 4 }, page.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ptypeId"])));
+        }
     }
 }
