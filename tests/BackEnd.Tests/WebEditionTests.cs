@@ -253,5 +253,20 @@ namespace BackEnd.Tests
             Assert.Equal(2, count);
             Assert.Equal(new[] { 3, 4 }, page.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["ptypeId"])));
         }
+
+        [Fact]
+        public void ErpA8StoresTheLongitudeAndLatitudeInTheirOwnColumns()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('GeoCoordinate') IS NOT NULL DROP TABLE GeoCoordinate");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE GeoCoordinate (TypeID nvarchar(20), Longitude nvarchar(20), Latitude nvarchar(20), UpdateTime datetime)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO GeoCoordinate (TypeID) VALUES (N'T1')");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel");
+            Assert.Equal(1, edition.UpdateResolutionAddress("T1", "120.15", "30.28", "BackEndTests"));
+            Assert.Equal("120.15", DbHelperSQL.GetSingle(null, "SELECT Longitude FROM GeoCoordinate WHERE TypeID = N'T1'"));
+            Assert.Equal("30.28", DbHelperSQL.GetSingle(null, "SELECT Latitude FROM GeoCoordinate WHERE TypeID = N'T1'"));
+            // The check counts the type's rows, so a type with none gives 0.
+            Assert.Equal(0, edition.isResolutionAddress("T9", "BackEndTests"));
+        }
     }
 }
