@@ -268,5 +268,18 @@ namespace BackEnd.Tests
             // The check counts the type's rows, so a type with none gives 0.
             Assert.Equal(0, edition.isResolutionAddress("T9", "BackEndTests"));
         }
+
+        [Fact]
+        public void ErpA8AutoCheckInPersonPageRunsAndHoldsThePage()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('autocheckinPerson') IS NOT NULL DROP TABLE autocheckinPerson");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE autocheckinPerson (num int, LoginID nvarchar(20), LoginName nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO autocheckinPerson VALUES (1, N'L1', N'Ann'), (2, N'L2', N'Bo'), (3, N'L3', N'Cy')");
+            int count = 0;
+            DataTable page = WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").GetNewAutoCheckInPersonList(1, 2, ref count, "", "BackEndTests");
+            Assert.Equal(3, count);
+            Assert.Equal(new[] { "L2", "L3" }, page.Rows.Cast<DataRow>().Select(r => (string)r["LoginID"]));
+        }
     }
 }
