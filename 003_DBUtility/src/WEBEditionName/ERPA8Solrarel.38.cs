@@ -210,12 +210,12 @@ and (a.btypeid='03')
             if (!MaterialBiz.IsEmpty(nub))
                 strWhere += SQLStringUtility.SqlLike(StatCommonName.GroupName, nub);
 
-            string cmdText = String.Format(@"select rowNumber=row_number() over(order by fseq desc),* 
+            string cmdText = String.Format(@"select * from (select rowNumber=row_number() over(order by fseq desc),* 
 				from (select 1 alltop,a.ctmc customerName,fseq,fitemname,convert(decimal(18,2),isnull(h.my,0)) my,
 				convert(decimal(18,2),isnull(h.grade,0)) fc
 				from freightPriceSet a (nolock) left join probadgrade(nolock) h on a.fitemname=h.pjname
 				where a.state='0' and a.btypeid='03' {2}) temp where 1=1 {2} 
-				AND rowNumber BETWEEN {1} + 1 and  {1} + {0}", pageSize, page, strWhere);
+				) t where rowNumber BETWEEN {1} + 1 and  {1} + {0}", pageSize, page, strWhere);
 
             string sql = SQLStringUtility.JoinString(cmdText, strWhere);
             DataTable dt = DataBaseSource.GetData(DBName, sql);
@@ -250,7 +250,7 @@ and (a.btypeid='03')
             if (!MaterialBiz.IsEmpty(enddate))
                 strWhere += SQLStringUtility.SqlLessEqual(StatCommonName.EndDate, enddate);
 
-            string cmdText = String.Format(@"select row_number() over(order by rwbh) as rowNumber,*
+            string cmdText = String.Format(@"select * from (select row_number() over(order by rwbh) as rowNumber,*
  from(select 1 alltop,rwbh,a.ctmc 客户名称
 ,type=case when a.btypeid='01' then '采购专管员' when a.btypeid='02' then '采购企业'
  when a.btypeid='03' then '客户' when a.btypeid='04' then '供应商' when a.btypeid='05' then '应收企业' when a.btypeid='06' then '应付企业' else a.btypeid end
@@ -271,7 +271,7 @@ and dateadd(d,datediff(d,0,expdate),0)=dateadd(d,datediff(d,0,getdate()),0)),'-'
 from ctm a(nolock) where a.btypeid in('01','02','03','04','05','06') and fstate in ('3','5','6') {2}
  ) temp
  where 1 = 1
- AND rowNumber BETWEEN {1} + 1 and  {1} + {0}", pageSize, page, strWhere);
+ ) t where rowNumber BETWEEN {1} + 1 and  {1} + {0}", pageSize, page, strWhere);
 
             string sqlStr = "select count(*) from ctm a(nolock) where a.btypeid in('01','02','03','04','05','06') and fstate in ('3','5','6') ";
             string sql = sqlStr + strWhere;
