@@ -82,11 +82,11 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int IsHavePerson(string LoginID, string DBName)
         {
-            // The query asks the database for a count, but the value returned is the number of
-            // rows in the resulting table, not the count column itself.
+            // The query asks the database for a count, and the value returned is that count, so 0
+            // means no row has this LoginID.
             string sql = "select count(1) from BTypeBindLoginID  where LoginID ='" + EscapeSqlValue(LoginID) + "' ";
           
-            int result = SQLHelper.GetDataTable(DBName, sql).Rows.Count;
+            int result = Convert.ToInt32(SQLHelper.GetDataTable(DBName, sql).Rows[0][0]);
             return result;
         }
         #endregion
