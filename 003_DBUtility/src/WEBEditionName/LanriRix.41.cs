@@ -105,6 +105,10 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int UpdatePtypeAlarmSetValue(string btypeid, string fieldValue, string fieldValue2,string type,string billnumberid, string DBName)
         {
+            btypeid = EscapeSqlValue(btypeid);
+            fieldValue = EscapeSqlValue(fieldValue);
+            fieldValue2 = EscapeSqlValue(fieldValue2);
+            billnumberid = EscapeSqlValue(billnumberid);
             string strWhere = "";
             if (Holder1332.AreEqual(type, StringTable.GetString(12982)))
             {
