@@ -21,7 +21,7 @@ from
     [basePtypeAlarmSet] t WITH(READPAST),
     [basePtype] p WITH(READPAST)
 where 
-    t.billnumberid = 'PAS' and p.ptypeid = t.ptypeid and t.btypeid ='", btypeid, @"'
+    t.billnumberid = 'PAS' and p.ptypeid = t.ptypeid and t.btypeid ='", EscapeSqlValue(btypeid), @"'
     and p.status<=0
 ");
             DataTable dt = SqlHelper.ExecuteDataset(GetConnectionString(DBName), xz).Tables[0];
@@ -45,7 +45,7 @@ where
             string PTypeIDListXZ = "";
             if (!string.IsNullOrEmpty(btypeid))
             {
-                PTypeIDListXZ = string.Concat(@" and charindex(p.ptypeid,(select top 1 PTypeIDList from [basePtypeAlarmSet] WITH(READPAST) where BTypeID ='", btypeid, "' and billnumberid='PAS')) >0");
+                PTypeIDListXZ = string.Concat(@" and charindex(p.ptypeid,(select top 1 PTypeIDList from [basePtypeAlarmSet] WITH(READPAST) where BTypeID ='", EscapeSqlValue(btypeid), "' and billnumberid='PAS')) >0");
             }
             string RealPTypeIDList = string.Empty;
             string cusname = string.Empty;
@@ -164,19 +164,19 @@ where
             string strwhere = "";
             if (!string.IsNullOrEmpty(StartTime))
             {
-                strwhere = string.Concat(strwhere, " and a.BillDate >= '", StartTime, "'");
+                strwhere = string.Concat(strwhere, " and a.BillDate >= '", EscapeSqlValue(StartTime), "'");
             }
             if (!string.IsNullOrEmpty(EndTime))
             {
-                strwhere = string.Concat(strwhere, " and a.BillDate <= '", EndTime, "'");
+                strwhere = string.Concat(strwhere, " and a.BillDate <= '", EscapeSqlValue(EndTime), "'");
             }
             if (!string.IsNullOrEmpty(cusid))
             {
-                strwhere = string.Concat(strwhere, " and a.BTypeID like '%", cusid, "%'");
+                strwhere = string.Concat(strwhere, " and a.BTypeID like '%", EscapeSqlValue(cusid), "%'");
             }
             if (!string.IsNullOrEmpty(empid))
             {
-                strwhere = string.Concat(strwhere, " and a.empid like '%", empid, "%'");
+                strwhere = string.Concat(strwhere, " and a.empid like '%", EscapeSqlValue(empid), "%'");
             }
             strSqlWhere.Append(" select a.Number,a.BillDate,b.fullname,");
             strSqlWhere.Append("a.IDate,a.ICusName,d.ITypename,a.OfPrice*b.packqty OfPrice,a.OfQty/b.packqty OfQty,a.OfTotal,");
