@@ -281,5 +281,44 @@ namespace BackEnd.Tests
             Assert.Equal(3, count);
             Assert.Equal(new[] { "L2", "L3" }, page.Rows.Cast<DataRow>().Select(r => (string)r["LoginID"]));
         }
+
+        [Fact]
+        public void ErpA8CallPlanningListPagesThePlans()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "Sal_CalllListBody", "Sal_CalllListHead", "Sal_CallListItemGroup_Rel", "Sal_CallListItemGroup" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Sal_CalllListBody (listid nvarchar(20), date nvarchar(10), etypeid nvarchar(20), bustype nvarchar(2), itemid nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Sal_CalllListHead (id nvarchar(20), title nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Sal_CallListItemGroup_Rel (itemid nvarchar(20), groupid nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Sal_CallListItemGroup (groupid nvarchar(20), a_itemname nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Sal_CalllListBody VALUES (N'L1', N'2024-05-01', N'E1', N'1', N'I1'), (N'L2', N'2024-05-02', N'E1', N'1', N'I2')");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Sal_CalllListHead VALUES (N'L1', N'First'), (N'L2', N'Second')");
+            int count = 0;
+            DataTable page = WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").GetCallPlanningList(0, 10, ref count, "E1", "", "", "BackEndTests");
+            Assert.Equal(2, count);
+            Assert.Equal(new[] { "Second", "First" }, page.Rows.Cast<DataRow>().Select(r => (string)r["title"]));
+        }
+
+        [Fact]
+        public void ErpA8SavesTheFirstAttendanceSettings()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('BD_Kaoqin') IS NOT NULL DROP TABLE BD_Kaoqin");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE BD_Kaoqin (KaoqinWeeks nvarchar(50), KaoqinEndTime nvarchar(10), KaoqinLAteTime nvarchar(10), KaoqinLAteTime2 nvarchar(10), KaoqinoverTime nvarchar(10), KaoqinoverTime2 nvarchar(10), Kaoqincompanyaddress nvarchar(100), KaoqinBeginTime nvarchar(10), kaoqincompanylat nvarchar(50), Kaoqinrange nvarchar(10), ifPhoto nvarchar(2), WriteTime datetime)");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").SaveAttendanceData("1,2,3,4,5", "08:30", "17:30", "10", "10", "18:00", "20:00", "Main Street 1", "30.1,120.2", "500", "1", "BackEndTests"));
+            Assert.Equal("08:30", DbHelperSQL.GetSingle(null, "SELECT KaoqinBeginTime FROM BD_Kaoqin"));
+        }
+
+        [Fact]
+        public void ErpA8DeletesACustomersAlarmSetting()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('BD_CusPtype') IS NOT NULL DROP TABLE BD_CusPtype");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE BD_CusPtype (BTypeID nvarchar(20), billnumberid nvarchar(20), Birthdate nvarchar(20), Contry nvarchar(20), InvType nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO BD_CusPtype VALUES (N'B1', N'N1', N'', N'', N''), (N'B1', N'N2', N'', N'', N'')");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").DelCusPtypeAlarmSet("B1", "N1", "BackEndTests"));
+            Assert.Equal("N2", DbHelperSQL.GetSingle(null, "SELECT billnumberid FROM BD_CusPtype"));
+        }
     }
 }
