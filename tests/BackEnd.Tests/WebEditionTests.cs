@@ -320,5 +320,14 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").DelCusPtypeAlarmSet("B1", "N1", "BackEndTests"));
             Assert.Equal("N2", DbHelperSQL.GetSingle(null, "SELECT billnumberid FROM BD_CusPtype"));
         }
+
+        [Fact]
+        public void ErpA8EmployeeImageDetailGivesItsTwoKeyRows()
+        {
+            StandIn.EnsureStarted();
+            DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").GetImageByEmpDetail("E01", "1", "BackEndTests");
+            Assert.Equal(new[] { "ETYPEID", "PIC_NAME" }, table.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["KeyName"])));
+            Assert.Equal("E01", table.Rows[0]["KeyIDVal"]);
+        }
     }
 }
