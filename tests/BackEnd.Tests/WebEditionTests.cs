@@ -329,5 +329,20 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "ETYPEID", "PIC_NAME" }, table.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["KeyName"])));
             Assert.Equal("E01", table.Rows[0]["KeyIDVal"]);
         }
+
+        [Fact]
+        public void ErpA8WaysOfGivingImportSkipsABillAlreadyImported()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "PM_WaysOfGiving", "PM_WaysOfGiving_CG" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE PM_WaysOfGiving (Id int, chrCode nvarchar(20), dtmCreatTime datetime)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE PM_WaysOfGiving_CG (Id nvarchar(40), BillNumberId nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO PM_WaysOfGiving VALUES (1, N'B1', '2024-05-10 10:00:00.000')");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO PM_WaysOfGiving_CG VALUES (N'G1', N'B1')");
+            // B1 is already in the target table (its gift rows failed, so its source row stayed): it is not read again.
+            Assert.False(WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").ImportWaysOfGivingData("L1", "2024-05-01", "2024-06-01", "BackEndTests"));
+            Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM PM_WaysOfGiving_CG")));
+        }
     }
 }
