@@ -344,5 +344,18 @@ namespace BackEnd.Tests
             Assert.False(WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").ImportWaysOfGivingData("L1", "2024-05-01", "2024-06-01", "BackEndTests"));
             Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM PM_WaysOfGiving_CG")));
         }
+
+        [Fact]
+        public void ErpA8CopiesTheCustomerTypesOfTheNotEqualToAllOption()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "P_BillTypeNumber", "P_SalesPolicyBill" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE P_BillTypeNumber (BillNumberID nvarchar(20), btypeid nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE P_SalesPolicyBill (BillNumberID nvarchar(20), BTypeID nvarchar(20), UsefulPeriodSta nvarchar(30), UsefulPeriodEnd nvarchar(30), CreaterBy nvarchar(10), CreatedTime nvarchar(30))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO P_BillTypeNumber VALUES (N'X1', N'B1'), (N'X1', N'B2')");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").CopyHttpbill("\u4e0d\u7b49\u4e8e\u5168\u90e8:0", "N1", "BackEndTests"));
+            Assert.Equal(new[] { "B1", "B2" }, DbHelperSQL.Query(null, "SELECT BTypeID FROM P_SalesPolicyBill WHERE BillNumberID = N'N1' ORDER BY BTypeID").Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])));
+        }
     }
 }
