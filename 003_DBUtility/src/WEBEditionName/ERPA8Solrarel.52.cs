@@ -218,7 +218,7 @@ namespace DBUtility.WEBEditionName
                         + "',0,123,1,1,9999999999999,0) ");
                     // Existing permissions for the login are cleared before the MRERP template is
                     // copied, so re-importing the same user does not duplicate rows.
-                    strSQL.Append("DELETE FROM P_USERPOWER WHERE LOGINID IN ('"
+                    strSQL.Append("DELETE FROM P_USERPOWER WHERE ID IN ('"
                         + dt.Rows[ii]["登錄名"].ToString().Replace("'", "''")
                         + "') INSERT INTO P_USERPOWER SELECT BTYPE,pgid BPRG,'"
                         + dt.Rows[ii]["登錄名"].ToString().Replace("'", "''")
