@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
             else
             {
 
-                string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40517), UserId, DataAccessHelpers.ResourceStrings.GetString(39298));
+                string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40517), EscapeSql(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
                 string rst = Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql, DataAccessHelpers.IntConstants.GetIndex(58852));
                 if (DataAccessHelpers.StringEquality.AreEqual(rst, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(59028)] = DataAccessHelpers.ResourceStrings.GetString(40932);
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(59032)] = filed1;
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(59036)] = DataAccessHelpers.ResourceStrings.GetString(39094);
-                    str_arr[DataAccessHelpers.IntConstants.GetIndex(59040)] = UserId;
+                    str_arr[DataAccessHelpers.IntConstants.GetIndex(59040)] = EscapeSql(UserId);
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(59044)] = DataAccessHelpers.ResourceStrings.GetString(40470);
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(59048)] = sqlWhere2;
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(59052)] = DataAccessHelpers.ResourceStrings.GetString(39176);
