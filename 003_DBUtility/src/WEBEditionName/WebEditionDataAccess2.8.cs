@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
         }
             else
             {
-                sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40517), UserId, DataAccessHelpers.ResourceStrings.GetString(39298));
+                sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40517), EscapeSqlLiteral(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
                 string PermissionFlag = Support2.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql, DataAccessHelpers.IntConstants.GetIndex(74148));
                 if(DataAccessHelpers.StringEquality.AreEqual(PermissionFlag, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
                 else
                 {
                     string[] strW4;
-                strW4 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40881),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40932),tName,DataAccessHelpers.ResourceStrings.GetString(39094),UserId,DataAccessHelpers.ResourceStrings.GetString(40470),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
+                strW4 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40881),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40932),tName,DataAccessHelpers.ResourceStrings.GetString(39094),EscapeSqlLiteral(UserId),DataAccessHelpers.ResourceStrings.GetString(40470),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
                 sql = Support2.ScopedHolder118.FormatSql(Support2.StringJoiner.Join(strW4), Support2.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74356)));
 				}
 			}
