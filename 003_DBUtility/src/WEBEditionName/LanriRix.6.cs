@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             // A group whose code is still referenced in Web_UserRights is kept. Delete only runs
             // when this check returns 0.
             string sql = DbOperation.BuildSql("select * from Web_UserRights where LimitCode = ?", id);
-            if (DbOperation.ExecSql(StringHelper.GetLocalAppDBKeyName(DBName), sql) == 0)
+            if (DbOperation.GetRecordCount(DbOperation.GetDataTable(StringHelper.GetLocalAppDBKeyName(DBName), sql)) == 0)
             {
                 sql = DbOperation.BuildSql("delete from Web_RightsGroup where LimitCode = ?", id);
                 int rows = DbOperation.ExecSql(StringHelper.GetLocalAppDBKeyName(DBName), sql);
