@@ -173,7 +173,7 @@ order by id, loginid"};
         public override bool DelLimitGroup(string id, string DBName)
         {
             string sql = string.Format("SELECT COUNT(*) FROM lzb WHERE limitId='{0}'", EscapeSqlText(id));
-            int num = DbHelperOleDb.ExecuteNonQuery(DBName, sql);
+            int num = Convert.ToInt32(DbHelperOleDb.QueryDataTable(DBName, sql).Rows[0][0]);
             if (num > 0)
             {
                 sql = string.Format("delete from lzb where limitId='{0}'", EscapeSqlText(id));
