@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetLimitGroupSet(int pagesize, int page, string LimitId, ref int count, string DBName)
         {
-            string strSql = string.Format(@" select TypeGroupID from [RALMEVEL_TypeGroup] where IsEnabled='1' and IsDelete='0' and TypeGroupParentID='{0}'", EscapeSql(LimitId));
+            string strSql = string.Format(@" select count(1) from [RALMEVEL_TypeGroup] where IsEnabled='1' and IsDelete='0' and TypeGroupParentID='{0}'", EscapeSql(LimitId));
             count = Convert.ToInt32(Talvirel.DBUtility.DbHelperOptDB.GetSingle(DBName, strSql));
             strSql = string.Format(@"SELECT top {1} * FROM(SELECT ROW_NUMBER() OVER ( Order by [LastUpdate] desc ) AS rows, * FROM [RALMEVEL_TypeGroup] where IsEnabled='1' and IsDelete='0' and TypeGroupParentID='{0}' )AS RALMEVEL where rows>{1}*{2}", EscapeSql(LimitId), pagesize, page);
             return Talvirel.DBUtility.DbHelperOptDB.Query(Talvirel.DBUtility.DbHelperOptDB.CreateSql(DBName, strSql)).Tables[0];
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetBelrator_UserLimitType(string sort, string DBName, ref int count, int pagesize, int page, string LimitId)
         {
-            string strSql = string.Format(@" select LimitId from [RALMEVEL_UserLimitType] where Sort='{0}'", EscapeSql(sort));
+            string strSql = string.Format(@" select count(1) from [RALMEVEL_UserLimitType] where Sort='{0}'", EscapeSql(sort));
             count = Convert.ToInt32(Talvirel.DBUtility.DbHelperOptDB.GetSingle(DBName, strSql));
             strSql = @"SELECT top {1} * FROM(SELECT ROW_NUMBER() OVER ( Order by LimitId ) AS rows, * FROM [RALMEVEL_UserLimitType] where Sort='{0}' "
                 +@"   )AS RALMEVEL where rows>{1}*{2}";
