@@ -199,11 +199,11 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
         {
             string[] collection = new string[8];
             collection[0] = "select [ptypeCode] from ACC_PtypeGroup where ";
-            collection[1] = "[ptypeCode] = '";
+            collection[1] = "([ptypeCode] = '";
             collection[2] = EscapeSql(ptypeCode);
             collection[3] = "' or ";
             collection[4] = "[ptypeName] = '";
-            collection[5] = EscapeSql(ptypeName) + "' and ptype_id<>'";
+            collection[5] = EscapeSql(ptypeName) + "') and ptype_id<>'";
             collection[6] = EscapeSql(ptypeId) + "'";
             collection[7] = DataAccessHelpers.ResourceStrings.GetString(75);
             string sql = DataAccessHelpers.StringJoiner.Join(collection);
