@@ -357,5 +357,20 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("ERPA8Solrarel").CopyHttpbill("\u4e0d\u7b49\u4e8e\u5168\u90e8:0", "N1", "BackEndTests"));
             Assert.Equal(new[] { "B1", "B2" }, DbHelperSQL.Query(null, "SELECT BTypeID FROM P_SalesPolicyBill WHERE BillNumberID = N'N1' ORDER BY BTypeID").Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])));
         }
+
+        [Fact]
+        public void ErpV3EditionFindsAnAddressResolvedForItsCoordinates()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('WLXsckmaster') IS NOT NULL DROP TABLE WLXsckmaster");
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('WLCompany') IS NOT NULL DROP TABLE WLCompany");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE WLXsckmaster (wlbillcode nvarchar(20), btypeid nvarchar(20), Isret int, WlTabID int)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE WLCompany (wlbillcode nvarchar(20), Address nvarchar(50), Longitude nvarchar(20), Latitude nvarchar(20), AddressResolutionTime datetime, AddressResolution int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO WLXsckmaster VALUES (N'W1', N'B1', 0, 95)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO WLCompany (wlbillcode, Address) VALUES (N'W1', N'Main Street 1')");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel");
+            Assert.Equal(1, edition.UpdateResolutionAddress("B1", "120.2", "30.1", "BackEndTests"));
+            Assert.Equal(1, edition.GetAddressResolution("B1", "120.2", "30.1", "BackEndTests"));
+        }
     }
 }
