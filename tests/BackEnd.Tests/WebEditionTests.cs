@@ -372,5 +372,21 @@ namespace BackEnd.Tests
             Assert.Equal(1, edition.UpdateResolutionAddress("B1", "120.2", "30.1", "BackEndTests"));
             Assert.Equal(1, edition.GetAddressResolution("B1", "120.2", "30.1", "BackEndTests"));
         }
+
+        [Fact]
+        public void ErpV3EditionCountsTheIpRestrictionsOfAUser()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "Belrator_IP_Restriction_User", "Belrator_UserInfo", "Belrator_IP_Restriction_Group" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Belrator_IP_Restriction_User (IP_RESTRICTION_USER_ID int, IP nvarchar(20), LimitID nvarchar(20), IP_Group_ID int)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Belrator_UserInfo (UserID nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Belrator_IP_Restriction_Group (IP_GROUP_ID int, GroupName nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Belrator_IP_Restriction_User VALUES (1, N'10.0.0.1', N'U1', 7), (2, N'10.0.0.2', N'U1', 7), (3, N'10.0.0.3', N'U2', 7)");
+            int count = 0;
+            DataTable page = WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").GetLimitGroupSet(10, 0, "U1", ref count, "BackEndTests");
+            Assert.Equal(2, count);
+            Assert.Equal(2, page.Rows.Count);
+        }
     }
 }
