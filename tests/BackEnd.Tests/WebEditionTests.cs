@@ -388,5 +388,17 @@ namespace BackEnd.Tests
             Assert.Equal(2, count);
             Assert.Equal(2, page.Rows.Count);
         }
+
+        [Fact]
+        public void ErpV3EditionLetsAGroupKeepItsCodeWhenItIsEdited()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('PG_PtypeGroup') IS NOT NULL DROP TABLE PG_PtypeGroup");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE PG_PtypeGroup (PG_ID int, PG_Code nvarchar(20), PG_Name nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO PG_PtypeGroup VALUES (1, N'G01', N'Drinks'), (2, N'G02', N'Snacks')");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel");
+            Assert.False(edition.EditCheckPtypeCode("1", "G01", "Soft drinks", "BackEndTests"));
+            Assert.True(edition.EditCheckPtypeCode("1", "G02", "Soft drinks", "BackEndTests"));
+        }
     }
 }
