@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName{
             sqlParameter[2] = "'and id not in(select top ";
             sqlParameter[3] = page - 1;
             sqlParameter[4] = "*";
-            sqlParameter[5] = page + pagesize;
+            sqlParameter[5] = pagesize;
             sqlParameter[6] = " Id from base_customer  where  cust_state='Y' and openQueryPower>0 order by  ISNULL(IsParent,0) desc,ID  DESC)" +
                 "and (case when succorsubmeber='Supplier'  then '供应商' when EvaluateType='Seller' then '供应商' else '客户' end) = '客户' and succorsubmeber <> 'Supplier' and cust_state='Y' and openQueryPower>0 order by ISNULL(IsParent,0) desc,id desc";
             string sql = string.Concat(sqlParameter);
