@@ -46,19 +46,19 @@ namespace DBUtility.WEBEditionName
             {
                 SQL.Append(string.Format(
              "update EM_Customer_Plan set Sort= {1} where  CustomerId = '{0}' and LineType='2' and BillId = '{2}'"
-              , customerid, sort - 1, billid));
+              , EscapeSql(customerid), sort - 1, EscapeSql(billid)));
                 SQL.Append(string.Format(
              "update EM_Customer_Plan set Sort= {1} where  CustomerId='{0}' and LineType='2' and BillId = '{2}'"
-             , newcustomerid, sort, billid));
+             , EscapeSql(newcustomerid), sort, EscapeSql(billid)));
             }
             else if (operation.Equals("DOWN"))
             {
                 SQL.Append(string.Format(
                 "update EM_Customer_Plan set Sort= {1} where  CustomerId='{0}' and LineType='2' and BillId = '{2}'"
-                , customerid, sort + 1, billid));
+                , EscapeSql(customerid), sort + 1, EscapeSql(billid)));
                 SQL.Append(string.Format(
                "update EM_Customer_Plan set Sort= {1} where  CustomerId='{0}' and LineType='2' and BillId = '{2}'"
-               , newcustomerid, sort, billid));
+               , EscapeSql(newcustomerid), sort, EscapeSql(billid)));
             }
 
             return DbHelperSQL.ExecuteDB(DBName, SQL.ToString());
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
 
             SQL.Append(string.Format(
                    "select BillId,CustomerId,MAX(Sort) Sort,BillDate,PartyBId,PartyBName,CustomCount,RealCount,ETypeId,ETypeName,CreateId,CONVERT(CHAR(10),CallDate,111) CallDate,PartyAId,PartyAName,Num from EM_Customer_Plan where LineType=2  and BillId = '{0}' GROUP BY BillId,CustomerId,BillDate,PartyBId,PartyBName,CustomCount,RealCount,ETypeId,ETypeName,CreateId,CallDate,PartyAId,PartyAName,Num "
-                   , billid
+                   , EscapeSql(billid)
             ));
             System.Data.DataTable dt = DbHelperSQL.ExecuteDatatableDB(DBName, SQL.ToString(), 30);
             sort = Convert.ToInt32(dt.Rows.Count);
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
 
             SQL1.Append(string.Format(
                    "select top(50) BillId,CustomerId,Sort,BillDate,PartyBId,PartyBName,CustomCount,RealCount,ETypeId,ETypeName,CreateId,CONVERT(CHAR(10),CallDate,111) CallDate,PartyAId,PartyAName,Num from EM_Customer_Plan where LineType=2  and BillId = '{0}' order by Sort desc"
-                   , billid
+                   , EscapeSql(billid)
             ));
             DataTable dt1 = DbHelperSQL.ExecuteDatatableDB(DBName, SQL1.ToString(), 30);
             return dt1;
