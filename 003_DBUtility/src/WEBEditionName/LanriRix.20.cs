@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
 	    public override int NewSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            string[] strSql1 = _str.AddStr(StringTable.GetString(106870), billid, StringTable.GetString(107232), etypeid, StringTable.GetString(13738), name, StringTable.GetString(13738), date, StringTable.GetString(13738), date, StringTable.GetString(107245), DateTime.Now.ToString(StringTable.GetString(21734)), StringTable.GetString(107314));
+            string[] strSql1 = _str.AddStr(StringTable.GetString(106870), EscapeSql(billid), StringTable.GetString(107232), EscapeSql(etypeid), StringTable.GetString(13738), EscapeSql(name), StringTable.GetString(13738), EscapeSql(date), StringTable.GetString(13738), EscapeSql(date), StringTable.GetString(107245), DateTime.Now.ToString(StringTable.GetString(21734)), StringTable.GetString(107314));
             var xcnstr1 = strSql.Append(_str.Add(strSql1));
             return _bll.intSql(_bll.strconn(DBName), strSql.ToString());
         }
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
 	    public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            string[] strSql1 = _str.AddStr(StringTable.GetString(107323), etypeid, StringTable.GetString(107408), name, StringTable.GetString(107435), date, StringTable.GetString(107460), date, StringTable.GetString(107483), billid, StringTable.GetString(22679));
+            string[] strSql1 = _str.AddStr(StringTable.GetString(107323), EscapeSql(etypeid), StringTable.GetString(107408), EscapeSql(name), StringTable.GetString(107435), EscapeSql(date), StringTable.GetString(107460), EscapeSql(date), StringTable.GetString(107483), EscapeSql(billid), StringTable.GetString(22679));
             var xcnstr1 = strSql.Append(_str.Add(strSql1));
             return _bll.intSql(_bll.strconn(DBName), strSql.ToString());
         }
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
 	    public override DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            string[] strSql2 = _str.AddStr(StringTable.GetString(107516), billid, StringTable.GetString(107627), customerid, StringTable.GetString(75));
+            string[] strSql2 = _str.AddStr(StringTable.GetString(107516), EscapeSql(billid), StringTable.GetString(107627), EscapeSql(customerid), StringTable.GetString(75));
             var xcnstr2 = strSql.Append(_str.Add(strSql2));
             return _ds.Return_dataTable(_bll.strconn(DBName), strSql.ToString());
         }
