@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
 
-            strSql.Append(" delete from KP_CustomerPlan_Detail  where billid='" + billid + "'  and CustomerID ='" + customerid + "'  and sort ='" + num + "' ");
+            strSql.Append(" delete from KP_CustomerPlan_Detail  where billid='" + EscapeSql(billid) + "'  and CustomerID ='" + EscapeSql(customerid) + "'  and sort ='" + EscapeSql(num) + "' ");
 
             int cn = SQLAccessLite.ExecSql(DBName + "/SysData.db", strSql);
 
