@@ -39,7 +39,6 @@ namespace DBUtility.WEBEditionName
             sbSql.Append(" ,A.WorkDateType,A.Employee");
             sbSql.Append(" From [Top90KQDATA] A ");
             sbSql.Append(" Where 1=1 ");
-            int returnValue = PubConstant.GetQueryDataCount(PubConstant.GetConnectionString(DBName), sbSql.ToString());
 
             count = PubConstant.GetRecordCount(PubConstant.GetConnectionString(DBName), "Select A.IDKEY From [Top90KQDATA] A where 1=1 " + PageSearch + "");
             object[] objList = { "declare @PageSize int;set @PageSize=", pagesize, ";declare @PageNumber int;set @PageNumber=", page,
@@ -76,7 +75,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            sqlStr.Append(")");
+            sqlStr.Append(") t");
 
             return SqlHelper.ExecuteDataset(DBUtility.PubConstant.GetConnectionString(DBName), sqlStr.ToString()).Tables[0];
         }
