@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             {
                 empty = $"{empty}{$"(IMAGETYPE = {$"'"}{SqlText(imagetype)}{$"'"}) AND"}";
             }
-            string str3 = $" WHERE {empty} ";
+            string str3 = $" WHERE {empty} 1=1 ";
             string str4 = $"   {$"SELECT  MAX(VOUCHERID)  VOUCHERID FROM INTF_IMG {str3}"}";
             return DBHelperFactory.CreateDBHelper(DBName).ExecuteDataset(str4).Tables[0];
         }
@@ -101,9 +101,9 @@ namespace DBUtility.WEBEditionName
             {
                 str2 = $"";
             }
-            object[] objArray1 = new object[] { $"SELECT *, CONVERT(varchar(100), VOUCHERDATE, 23) AS BillDate,datepart(dw , VOUCHERDATE) AS weekday", str2, $" FROM INTF_IMG WHERE ", empty, " ", str2, $"  ORDER BY READTIME DESC OFFSET ", page + 1, $" ROW FETCH NEXT ", pagesize };
+            object[] objArray1 = new object[] { $"SELECT *, CONVERT(varchar(100), VOUCHERDATE, 23) AS BillDate,datepart(dw , VOUCHERDATE) AS weekday", $"", $" FROM INTF_IMG WHERE ", empty, " ", str2, $" 1=1 ORDER BY READTIME DESC OFFSET ", page, $" ROWS FETCH NEXT ", pagesize, $" ROWS ONLY" };
             string str3 = string.Concat(objArray1);
-            string[] textArray2 = new string[] { $"", str2, $" FROM INTF_IMG WHERE ", empty, " ", str2 };
+            string[] textArray2 = new string[] { $"SELECT *", $"", $" FROM INTF_IMG WHERE ", empty, " ", str2, $" 1=1" };
             string str4 = string.Concat(textArray2);
             DataTable table = DBHelperFactory.CreateDBHelper(DBName).ExecuteDataset(str4).Tables[0];
             count = table.Rows.Count;
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
         {
             object obj2 = DBHelperFactory.CreateDBHelper(DBName).ExecuteScalar($"{$"SELECT MAX(TYPE) FROM INTF_IMAGETYPE"}");
             string str = string.Empty;
-            int num = int.Parse($"{obj2}{$""}") + 1;
+            int num = (string.IsNullOrEmpty($"{obj2}{$""}") ? 0 : int.Parse($"{obj2}{$""}")) + 1;
             str = $"{num}";
             string cmdText = $"INSERT INTO INTF_IMAGETYPE (TYPE ,TYPENAME,ISSTOP) VALUES ( {$"'"}{str}{$"'"} , {$"'"}{SqlText(typename)}{$"'"} , {$"'1'"}  )";
             if (DBHelperFactory.CreateDBHelper(DBName).ExecuteNonQuery(cmdText) > 0)
