@@ -400,5 +400,17 @@ namespace BackEnd.Tests
             Assert.False(edition.EditCheckPtypeCode("1", "G01", "Soft drinks", "BackEndTests"));
             Assert.True(edition.EditCheckPtypeCode("1", "G02", "Soft drinks", "BackEndTests"));
         }
+
+        [Fact]
+        public void ErpV3CustomerCountLeavesOutSuppliersAndSellers()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('Base_Customer') IS NOT NULL DROP TABLE Base_Customer");
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('CW_Compinfo') IS NOT NULL DROP TABLE CW_Compinfo");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Base_Customer (Id int, cust_code nvarchar(20), succorsubmeber nvarchar(20), EvaluateType nvarchar(20), cust_state nvarchar(1), isparent nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE CW_Compinfo (Cwsup_code nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Base_Customer VALUES (1, N'C1', N'Customer', NULL, N'Y', NULL), (2, N'C2', N'Customer', N'Seller', N'Y', NULL), (3, N'S1', N'Supplier', NULL, N'Y', NULL)");
+            Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").GetcustomerSelect("", "", "", "BackEndTests"));
+        }
     }
 }
