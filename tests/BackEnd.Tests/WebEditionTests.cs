@@ -412,5 +412,16 @@ namespace BackEnd.Tests
             DbHelperSQL.ExecuteSql(null, "INSERT INTO Base_Customer VALUES (1, N'C1', N'Customer', NULL, N'Y', NULL), (2, N'C2', N'Customer', N'Seller', N'Y', NULL), (3, N'S1', N'Supplier', NULL, N'Y', NULL)");
             Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").GetcustomerSelect("", "", "", "BackEndTests"));
         }
+
+        [Fact]
+        public void ErpV3DeletingAPlanCustomerKeepsTheRecountedHeaderCount()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('EM_Customer_Plan') IS NOT NULL DROP TABLE EM_Customer_Plan");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE EM_Customer_Plan (BillId nvarchar(20), LineType nvarchar(1), CustomerId nvarchar(20), Num int, IfVisitStore nvarchar(1), CsCustomCount int, CustomCount int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO EM_Customer_Plan VALUES (N'B1', N'1', NULL, NULL, NULL, NULL, 3), (N'B1', N'2', N'C1', 1, N'Y', 1, NULL), (N'B1', N'2', N'C2', 1, N'Y', 2, NULL)");
+            Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").DelCallPlanningCustomer("B1", "C1", "1", "BackEndTests"));
+            Assert.Equal(2, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT CustomCount FROM EM_Customer_Plan WHERE LineType = '1'")));
+        }
     }
 }
