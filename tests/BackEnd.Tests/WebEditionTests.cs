@@ -423,5 +423,16 @@ namespace BackEnd.Tests
             Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").DelCallPlanningCustomer("B1", "C1", "1", "BackEndTests"));
             Assert.Equal(2, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT CustomCount FROM EM_Customer_Plan WHERE LineType = '1'")));
         }
+
+        [Fact]
+        public void ErpV3CustomerAddressesOfASalesmanAreListed()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('ns_customer12') IS NOT NULL DROP TABLE ns_customer12");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE ns_customer12 (id int, IsUse int, shortname nvarchar(50), LinkAddress nvarchar(100), Areaid int, SalesMen nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO ns_customer12 VALUES (1, 1, N'Shop A', N'Main Street 1', 4, N'S1'), (2, 1, N'Shop B', N'Side Street 2', 7, N'S2')");
+            DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").GetCustomerAdds("S1", "BackEndTests");
+            Assert.Equal("Shop A", Assert.Single(table.Rows.Cast<DataRow>())["name"]);
+        }
     }
 }
