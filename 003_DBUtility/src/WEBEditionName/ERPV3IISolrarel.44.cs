@@ -101,11 +101,11 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (index == 0)
                     {
-                        strSql = StringConcatenator3.Concat(strSql, SharedSlot088.FormatParam(StringTable.GetString(61372), s));
+                        strSql = StringConcatenator3.Concat(strSql, SharedSlot088.FormatParam(StringTable.GetString(61372), EscapeSqlText(s)));
                     }
                     else
                     {
-                        strSql = StringConcatenator3.Concat(strSql, SharedSlot088.FormatParam(StringTable.GetString(61451), s));
+                        strSql = StringConcatenator3.Concat(strSql, SharedSlot088.FormatParam(StringTable.GetString(61451), EscapeSqlText(s)));
                     }
                 }
                 DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51300));
@@ -159,23 +159,23 @@ namespace DBUtility.WEBEditionName
             string strWhere = string.Empty;
             if (!SingletonHolder091.IsEmpty(ptypeId))
             {
-                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239865), ptypeId));
+                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239865), EscapeSqlText(ptypeId)));
             }
             if (!SingletonHolder091.IsEmpty(strDateLD))
             {
-                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239908), strDateLD));
+                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239908), EscapeSqlText(strDateLD)));
             }
             if (!SingletonHolder091.IsEmpty(endDateLD))
             {
-                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239993), endDateLD));
+                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239993), EscapeSqlText(endDateLD)));
             }
             if (!SingletonHolder091.IsEmpty(strDateCX))
             {
-                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(240078), strDateCX));
+                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(240078), EscapeSqlText(strDateCX)));
             }
             if (!SingletonHolder091.IsEmpty(endDateCX))
             {
-                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(240131), endDateCX));
+                strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(240131), EscapeSqlText(endDateCX)));
             }
             string strSql = SqlFormatter.Format(StringTable.GetString(240184), strWhere, (object)(page + IntConstants.GetIndex(51220)), (object)(page + pageSize));
             string strSql2 = SharedSlot088.FormatParam(StringTable.GetString(244116), strWhere);
@@ -188,6 +188,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool DelPrmnotionData(string Id,string DBName)
         {
+            Id = EscapeSqlText(Id);
             string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(51228));
             sqlParts[IntConstants.GetIndex(51232)] = StringTable.GetString(247802);
             int dateIndex = IntConstants.GetIndex(51236);
@@ -245,7 +246,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool DelPromoBtypeByID(string btypeid, string billnumberId, string DBName)
         {
-            string delPromoBtype = InstanceHolder012.FormatCommand(StringTable.GetString(251057), btypeid, billnumberId);
+            string delPromoBtype = InstanceHolder012.FormatCommand(StringTable.GetString(251057), EscapeSqlText(btypeid), EscapeSqlText(billnumberId));
 
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), delPromoBtype) <= IntConstants.GetIndex(51348))
             {
