@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                 {
                     string insertFormat = StringTable.GetString(248821);
                     object[] paraValues = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(51308));
-                    paraValues[IntConstants.GetIndex(51312)] = billNid;
+                    paraValues[IntConstants.GetIndex(51312)] = EscapeSqlText(billNid);
                     paraValues[IntConstants.GetIndex(51316)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(29112));
                     paraValues[IntConstants.GetIndex(51320)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(29095));
                     paraValues[IntConstants.GetIndex(51324)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(248932));
