@@ -135,9 +135,9 @@ namespace DBUtility.WEBEditionName
                     else
                     {
                         if (i == 0)
-                            btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227336), temp);
+                            btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227336), EscapeSql(temp));
                         else
-                            btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227421), temp);
+                            btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227421), EscapeSql(temp));
                     }
                 }
                 string strsql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(882532), btypeids, billNid);
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
                     foreach (DataRow dr in Support2.Holder1342.GetRows(dtPromoPtypes))
                     {
                         sql += Support2.ScopedHolder118.FormatSql(DataAccessHelpers.ResourceStrings.GetString(281441), new object[] {
-                            billNid, DataAccessHelpers.TextChecks.IsEmpty(Support2.SingletonHolder116.ToText(dr[DataAccessHelpers.ResourceStrings.GetString(3666)])) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)], dr[DataAccessHelpers.ResourceStrings.GetString(255747)], dr[DataAccessHelpers.ResourceStrings.GetString(236889)], dr[DataAccessHelpers.ResourceStrings.GetString(281703)], dr[DataAccessHelpers.ResourceStrings.GetString(255777)], dr[DataAccessHelpers.ResourceStrings.GetString(29095)], dr[DataAccessHelpers.ResourceStrings.GetString(255796)], dr[DataAccessHelpers.ResourceStrings.GetString(228740)] });
+                            EscapeSql(billNid), DataAccessHelpers.TextChecks.IsEmpty(Support2.SingletonHolder116.ToText(dr[DataAccessHelpers.ResourceStrings.GetString(3666)])) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)], dr[DataAccessHelpers.ResourceStrings.GetString(255747)], dr[DataAccessHelpers.ResourceStrings.GetString(236889)], dr[DataAccessHelpers.ResourceStrings.GetString(281703)], dr[DataAccessHelpers.ResourceStrings.GetString(255777)], dr[DataAccessHelpers.ResourceStrings.GetString(29095)], dr[DataAccessHelpers.ResourceStrings.GetString(255796)], dr[DataAccessHelpers.ResourceStrings.GetString(228740)] });
                     }
                     int k = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
                 }
@@ -193,7 +193,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
         {
-            string sql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(282726), typeid, billnumberid);
+            string sql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(282726), EscapeSql(typeid), EscapeSql(billnumberid));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(80356);
         }
         #endregion
@@ -216,15 +216,15 @@ namespace DBUtility.WEBEditionName
         {
             string wheresql = string.Empty;
             if (!DataAccessHelpers.TextChecks.IsEmpty(ptypeId))
-                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239865), ptypeId));
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239865), EscapeSql(ptypeId)));
             if (!DataAccessHelpers.TextChecks.IsEmpty(strDateLD))
-                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239908), strDateLD));
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239908), EscapeSql(strDateLD)));
             if (!DataAccessHelpers.TextChecks.IsEmpty(endDateLD))
-                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239993), endDateLD));
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239993), EscapeSql(endDateLD)));
             if (!DataAccessHelpers.TextChecks.IsEmpty(strDateCX))
-                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240078), strDateCX));
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240078), EscapeSql(strDateCX)));
             if (!DataAccessHelpers.TextChecks.IsEmpty(endDateCX))
-                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240131), endDateCX));
+                wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240131), EscapeSql(endDateCX)));
             string strSql = Support2.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(761619), wheresql, (object)pageSize, (object)page);
             string sqlcount = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(286920), wheresql);
             counts = Support2.Int32Unboxer.ToInt32(Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount));
@@ -241,7 +241,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool SetQty(string qty, string DBName)
         {
-            string sql = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(290644), qty);
+            string sql = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(290644), EscapeSql(qty));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(80364);
         }
         #endregion
