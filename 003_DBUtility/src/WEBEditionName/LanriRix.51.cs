@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             string where = string.Empty;
             if (!SingletonHolder091.IsEmpty(ptypeId))
             {
-                where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(239865), ptypeId));
+                where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(239865), EscapeSql(ptypeId)));
             }
             if (!SingletonHolder091.IsEmpty(strDateLD))
             {
@@ -45,11 +45,11 @@ namespace DBUtility.WEBEditionName
             }
             if (!SingletonHolder091.IsEmpty(strDateCX))
             {
-                where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(240078), strDateCX));
+                where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(240078), EscapeSql(strDateCX)));
             }
             if (!SingletonHolder091.IsEmpty(endDateCX))
             {
-                where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(240131), endDateCX));
+                where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(240131), EscapeSql(endDateCX)));
             }
 
             string sqlList = SqlFormatter.Format(StringTable.GetString(761619), where, (object)pageSize, (object)page);
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="DBName"></param>
         public override bool SetQty(string qty, string DBName)
         {
-            string sql = SharedSlot088.FormatParam(StringTable.GetString(290644), qty);
+            string sql = SharedSlot088.FormatParam(StringTable.GetString(290644), EscapeSql(qty));
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) > IntConstants.GetIndex(95212);
         }
 
@@ -135,21 +135,21 @@ namespace DBUtility.WEBEditionName
             string[] checkArr = Holder0532.Split(check, separators);
             string spCall = StringTable.GetString(290951);
             object[] objs8 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(95232));
-            objs8[IntConstants.GetIndex(95236)] = billnumberId;
-            objs8[IntConstants.GetIndex(95240)] = billNid;
-            objs8[IntConstants.GetIndex(95244)] = txtbfullname;
-            objs8[IntConstants.GetIndex(95248)] = loginid;
+            objs8[IntConstants.GetIndex(95236)] = EscapeSql(billnumberId);
+            objs8[IntConstants.GetIndex(95240)] = EscapeSql(billNid);
+            objs8[IntConstants.GetIndex(95244)] = EscapeSql(txtbfullname);
+            objs8[IntConstants.GetIndex(95248)] = EscapeSql(loginid);
             DateTime now = InstanceHolder044.Now();
             objs8[IntConstants.GetIndex(95252)] = DateFormatter2.Format(ScopedHolder015.ToText(ref now), StringTable.GetString(313), StringTable.GetString(88886));
-            objs8[IntConstants.GetIndex(95256)] = pmStartDate;
-            objs8[IntConstants.GetIndex(95260)] = pmEndDate;
+            objs8[IntConstants.GetIndex(95256)] = EscapeSql(pmStartDate);
+            objs8[IntConstants.GetIndex(95260)] = EscapeSql(pmEndDate);
             objs8[IntConstants.GetIndex(95264)] = (int)StringArrayLength.GetLength(checkArr);
-            objs8[IntConstants.GetIndex(95268)] = check;
-            objs8[IntConstants.GetIndex(95272)] = strdatename;
-            objs8[IntConstants.GetIndex(95276)] = enddatename;
+            objs8[IntConstants.GetIndex(95268)] = EscapeSql(check);
+            objs8[IntConstants.GetIndex(95272)] = EscapeSql(strdatename);
+            objs8[IntConstants.GetIndex(95276)] = EscapeSql(enddatename);
             int sameCount = Holder0732.Count(this, billnumberId, DBName);
             objs8[IntConstants.GetIndex(95280)] = SingletonHolder100.ToText(ref sameCount);
-            objs8[IntConstants.GetIndex(95284)] = rsRemark;
+            objs8[IntConstants.GetIndex(95284)] = EscapeSql(rsRemark);
             objs8[IntConstants.GetIndex(95288)] = InstanceHolder044.Now();
             objs8[IntConstants.GetIndex(95292)] = DBName;
             string sql8 = ScopedHolder118.FormatSql(spCall, objs8);
@@ -176,7 +176,7 @@ namespace DBUtility.WEBEditionName
         public override bool EditSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename,
             string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
         {
-            string sql2 = SharedSlot088.FormatParam(StringTable.GetString(291579), billnumberId);
+            string sql2 = SharedSlot088.FormatParam(StringTable.GetString(291579), EscapeSql(billnumberId));
             int Counts = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql2);
 
             #region 前台增加的判断是否已经存在相同的时间
@@ -194,17 +194,17 @@ namespace DBUtility.WEBEditionName
             string[] checkArr = Holder0532.Split(check, separators);
             string spCall = StringTable.GetString(265296);
             object[] objs8 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(95312));
-            objs8[IntConstants.GetIndex(95316)] = txtbfullname;
-            objs8[IntConstants.GetIndex(95320)] = check;
+            objs8[IntConstants.GetIndex(95316)] = EscapeSql(txtbfullname);
+            objs8[IntConstants.GetIndex(95320)] = EscapeSql(check);
             objs8[IntConstants.GetIndex(95324)] = (int)StringArrayLength.GetLength(checkArr);
-            objs8[IntConstants.GetIndex(95328)] = pmStartDate;
-            objs8[IntConstants.GetIndex(95332)] = pmEndDate;
-            objs8[IntConstants.GetIndex(95336)] = strdatename;
-            objs8[IntConstants.GetIndex(95340)] = enddatename;
-            objs8[IntConstants.GetIndex(95344)] = rsRemark;
+            objs8[IntConstants.GetIndex(95328)] = EscapeSql(pmStartDate);
+            objs8[IntConstants.GetIndex(95332)] = EscapeSql(pmEndDate);
+            objs8[IntConstants.GetIndex(95336)] = EscapeSql(strdatename);
+            objs8[IntConstants.GetIndex(95340)] = EscapeSql(enddatename);
+            objs8[IntConstants.GetIndex(95344)] = EscapeSql(rsRemark);
             int sameCount = Holder0732.Count(this, billnumberId, DBName);
             objs8[IntConstants.GetIndex(95348)] = SingletonHolder100.ToText(ref sameCount);
-            objs8[IntConstants.GetIndex(95352)] = billnumberId;
+            objs8[IntConstants.GetIndex(95352)] = EscapeSql(billnumberId);
             string sql8 = ScopedHolder118.FormatSql(spCall, objs8);
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql8) > IntConstants.GetIndex(95356);
 
