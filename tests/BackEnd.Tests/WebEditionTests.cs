@@ -434,5 +434,16 @@ namespace BackEnd.Tests
             DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").GetCustomerAdds("S1", "BackEndTests");
             Assert.Equal("Shop A", Assert.Single(table.Rows.Cast<DataRow>())["name"]);
         }
+
+        [Fact]
+        public void ErpV3SalespersonListLeavesOutEndedLogins()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('T_Login') IS NOT NULL DROP TABLE T_Login");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE T_Login (LoginID nvarchar(20), LoginName nvarchar(50), JobID nvarchar(20), specialday nvarchar(20), ifCmp int, IfEnd int, PCompanyID nvarchar(20), ReMark nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO T_Login VALUES (N'L1', N'Li', N'销售员', N'', 0, 0, N'', N'1'), (N'L2', N'Wang', N'销售员', N'', 0, 1, N'', N'2')");
+            DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").GetPersonList("BackEndTests");
+            Assert.Equal("L1", Assert.Single(table.Rows.Cast<DataRow>())["LoginID"]);
+        }
     }
 }
