@@ -445,5 +445,16 @@ namespace BackEnd.Tests
             DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").GetPersonList("BackEndTests");
             Assert.Equal("L1", Assert.Single(table.Rows.Cast<DataRow>())["LoginID"]);
         }
+
+        [Fact]
+        public void ErpV3LoginOfADeviceStoresTheVirtualNameItIsGiven()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('ycuser') IS NOT NULL DROP TABLE ycuser");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE ycuser (Upid nvarchar(20), VirualName nvarchar(50), online nvarchar(2), type int, sec int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO ycuser VALUES (N'D1', N'', N'0', 2, 3)");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").UpdateOne("D1", "Shop A", "BackEndTests"));
+            Assert.Equal("Shop A", DbHelperSQL.GetSingle(null, "SELECT VirualName FROM ycuser WHERE Upid = N'D1'"));
+        }
     }
 }
