@@ -39,6 +39,11 @@ namespace DBUtility.WEBEditionName
                         WorkCodeNo= Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtP), Support.IntConstants.GetIndex(18584)), Support.StringTable.GetString(236889)));
                        
                     }
+                    else
+                    {
+                        Ptype_LotNo = string.Empty;
+                        WorkCodeNo = string.Empty;
+                    }
                     object[] SqlValues = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(18588));
                     SqlValues[Support.IntConstants.GetIndex(18592)] = BillNumberID;
                     SqlValues[Support.IntConstants.GetIndex(18596)] = "";
