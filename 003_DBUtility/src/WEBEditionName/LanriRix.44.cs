@@ -24,9 +24,7 @@ namespace DBUtility.WEBEditionName
                 for (int j = 0; j < dt.Rows.Count; j++)
                 {
 
-                    // DJ and spzl are declared outside the loop and never reset, so a row whose
-                    // lookup finds nothing keeps the values from the previous matching row. If no
-                    // earlier row matched, they stay empty.
+                    // DJ and spzl are left empty for a row whose lookup finds nothing.
                     Code = dt.Rows[j]["货号"].ToString();//货号  
                     num = dt.Rows[j][StringTable.GetString(1013724)].ToString();
                     string querySql = StringTable.GetString(1013739) + EscapeSql(num) + StringTable.GetString(1013957) + EscapeSql(Code) + StringTable.GetString(3626);
@@ -35,6 +33,11 @@ namespace DBUtility.WEBEditionName
                     {
                         DJ = ptypeDt.Rows[0][StringTable.GetString(236874)].ToString();
                         spzl = ptypeDt.Rows[0][StringTable.GetString(29112)].ToString();
+                    }
+                    else
+                    {
+                        DJ = string.Empty;
+                        spzl = string.Empty;
                     }
                     object[] values = new object[8];
                     values[0] = EscapeSql(dt.Rows[j][StringTable.GetString(1012395)].ToString());
