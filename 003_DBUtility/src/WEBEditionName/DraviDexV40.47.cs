@@ -26,6 +26,7 @@ namespace DBUtility.WEBEditionName
             if (dt.Rows.Count > 0) //选择打印或者修改时
             {
                 #region Mark
+                sql = string.Empty;
                 Int32 i = 0;
                 while (i < dt.Rows.Count)  //依次查询药品信息
                 {
