@@ -144,9 +144,8 @@ namespace DBUtility.WEBEditionName
             }
             else if (!string.IsNullOrEmpty(enddate))
             {
-                // With only an end date, the same lower-bound comparison is used as for a begin
-                // date.
-                strlimit.Append(string.Format(" And T1.FBeginDate>='{0}'", SqlText(enddate)));
+                // With only an end date, the end date is used as an upper bound.
+                strlimit.Append(string.Format(" And '{0}'>=T1.FBeginDate", SqlText(enddate)));
             }
             if (!string.IsNullOrEmpty(title))
             {
