@@ -100,11 +100,11 @@ namespace DBUtility.WEBEditionName
                     {
                         if (i == 0)
                         {
-                            inPtype = inPtype + string.Format(DataAccessHelpers.ResourceStrings.GetString(251571), ptypes);
+                            inPtype = inPtype + string.Format(DataAccessHelpers.ResourceStrings.GetString(251571), ptypes.Replace("'", "''"));
                         }
                         else
                         {
-                            inPtype = inPtype + string.Format(DataAccessHelpers.ResourceStrings.GetString(251648), ptypes);
+                            inPtype = inPtype + string.Format(DataAccessHelpers.ResourceStrings.GetString(251648), ptypes.Replace("'", "''"));
                         }
                     }
                 }
