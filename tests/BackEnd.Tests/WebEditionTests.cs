@@ -456,5 +456,15 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").UpdateOne("D1", "Shop A", "BackEndTests"));
             Assert.Equal("Shop A", DbHelperSQL.GetSingle(null, "SELECT VirualName FROM ycuser WHERE Upid = N'D1'"));
         }
+
+        [Fact]
+        public void ErpV3CustomerByABlankIdListGivesEveryDealer()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('tb_Dealer') IS NOT NULL DROP TABLE tb_Dealer");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE tb_Dealer (CustomerID nvarchar(20), PID nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO tb_Dealer VALUES (N'C1', N'P1'), (N'C2', N'P1')");
+            Assert.Equal(2, WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").GetCustomerById(" ", "BackEndTests").Rows.Count);
+        }
     }
 }
