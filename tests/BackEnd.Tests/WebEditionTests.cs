@@ -466,5 +466,16 @@ namespace BackEnd.Tests
             DbHelperSQL.ExecuteSql(null, "INSERT INTO tb_Dealer VALUES (N'C1', N'P1'), (N'C2', N'P1')");
             Assert.Equal(2, WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").GetCustomerById(" ", "BackEndTests").Rows.Count);
         }
+
+        [Fact]
+        public void ErpV3RefreshImageCountsTheExchangesOfEachDay()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('billexchange') IS NOT NULL DROP TABLE billexchange");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE billexchange (POSTIME datetime)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO billexchange VALUES ('2024-05-01 09:00:00'), ('2024-05-01 15:30:00'), ('2024-05-02 10:00:00')");
+            DataTable days = WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").RefreshImage("BackEndTests");
+            Assert.Equal(new[] { 1, 2 }, days.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["TOTAL"])).OrderBy(n => n).ToArray());
+        }
     }
 }
