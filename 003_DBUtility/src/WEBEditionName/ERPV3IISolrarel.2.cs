@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
 			}
 			StringBuilder comm4 = new StringBuilder();
 			StringBuilder appended4 = comm4.Append(StringTable.GetString(14698));
-			int fnub = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), appended4.ToString());
+			int fnub = SharedHolder035.Execute(Holder135.Resolve(DBName), appended4.ToString(), imageBytes);
 			return fnub;
 		}
 
@@ -170,7 +170,7 @@ namespace DBUtility.WEBEditionName
 			}
 			StringBuilder comm4 = new StringBuilder();
 			StringBuilder appended4 = comm4.Append(StringTable.GetString(15384));
-			int fnub = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), appended4.ToString());
+			int fnub = SharedHolder035.Execute(Holder135.Resolve(DBName), appended4.ToString(), imageBytes);
 			return fnub;
 		}
 
