@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             string patternser2 = "";
             string condition1 = "";
             string condition2 = "";
-            if (!Support.Holder028.IsEqual(parid, "") && parid != null)
+            if (Support.Holder028.IsEqual(parid, "") && parid != null)
             {
                 rptParentRegionsql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlValue(parid), DataAccessHelpers.ResourceStrings.GetString(75));
             }
