@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             string _manageText = "";
             if (Holder028.IsEqual(ParId, ""))
             {
-                _select = SentinelHolder013.Format(StringTable.GetString(38662), ParId, StringTable.GetString(75));
+                _select = SentinelHolder013.Format(StringTable.GetString(38662), SqlText(ParId), StringTable.GetString(75));
             }
             if (Holder1332.AreEqual(ParId, ""))
             {

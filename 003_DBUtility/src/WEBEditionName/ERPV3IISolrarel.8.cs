@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             string _pplxs = "";
             if (Holder028.IsEqual(ParId, ""))
             {
-                _where = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), ParId, DataAccessHelpers.ResourceStrings.GetString(75));
+                _where = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlLiteral(ParId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
             if (DataAccessHelpers.StringEquality.AreEqual(ParId, ""))
             {
