@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
 
         private static string SqlLit(string value)
         {
-            return "'" + (value ?? "").Replace("'", "''") + "'";
+            return "'" + EscapeSql(value) + "'";
         }
 
         private static string AndCond(string cond)
