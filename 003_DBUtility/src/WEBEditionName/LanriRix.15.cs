@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sql = new StringBuilder();
             sql.Append(string.Format("SELECT COUNT(*) FROM {0} WHERE {1}='{2}'", "kqzdqd", "loginid", SqlValue(LoginID)));
 
-            return (GetDataTable_SqlReorCe(sql, DBName).Rows.Count);
+            return Convert.ToInt32(GetDataTable_SqlReorCe(sql, DBName).Rows[0][0]);
 
         }
 
@@ -291,7 +291,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelImageSeals(string DBName)
         {
             string sql = string.Format("SELECT top 1 [attendance] from [kqct1] where kqct=0 and attendance is not null and num=(select max(num) from [kqct1]) order by num desc");
-            if (ExecuteNonQuery_Sql(DBName, sql) > 0)
+            if (GetDataTable_Sql(sql, DBName).Rows.Count > 0)
             {
                 sql = string.Format("update [kqct1] set [attendance]=NULL where num=(select max(num) from (select top 1 num from [kqct1] where [kqct]=0 and attendance is not null and num=(select max(num) from [kqct1]) order by num desc) H)");
                 return ExecuteNonQuery_Sql(DBName, sql) > 0;
