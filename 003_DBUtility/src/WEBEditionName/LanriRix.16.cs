@@ -24,11 +24,11 @@ namespace DBUtility.WEBEditionName
                     {
                         if (!string.IsNullOrEmpty(Pricekeyon))
                         {
-                            string sqlupt = string.Format("UPDATE T_Cost set PriorityPriceS={1} WHERE Cid='{0}' AND PriorityPriceS={2};", SqlText(Pricekey), (Convert.ToInt32(Sort) + 99), 0);
+                            string sqlupt = string.Format("UPDATE T_Cost set PriorityPriceS={1} WHERE Cid='{0}' AND PriorityPriceS={2};", SqlText(Pricekey), (Convert.ToInt32(Sort) + 99), Sort);
                             sqlupt += string.Format("UPDATE T_Cost set PriorityPriceS={1} WHERE Cid='{0}' AND PriorityPriceS={2};", SqlText(Pricekey), Sort, Sorton);
-                            sqlupt += string.Format("UPDATE T_Cost set PriorityPriceS={1} WHERE Cid='{0}' AND PriorityPriceS={2};", SqlText(Pricekeyon), (Convert.ToInt32(Sorton) + 99), Sort);
+                            sqlupt += string.Format("UPDATE T_Cost set PriorityPriceS={1} WHERE Cid='{0}' AND PriorityPriceS={2};", SqlText(Pricekeyon), Sort, Sorton);
 
-                            sqlupt += string.Format("UPDATE T_Cost set PriorityPriceS={1} WHERE Cid='{0}' AND PriorityPriceS={2};", SqlText(Pricekeyon), Sort, (Convert.ToInt32(Sorton) + 99));
+                            sqlupt += string.Format("UPDATE T_Cost set PriorityPriceS={1} WHERE Cid='{0}' AND PriorityPriceS={2};", SqlText(Pricekey), Sorton, (Convert.ToInt32(Sort) + 99));
                             if (DbHelperSQLP.ExecuteSql(DbHelperSQLP.getconnectionString(DBName), sqlupt) > 0)
                             {
                                 return true;
