@@ -139,11 +139,11 @@ namespace DBUtility.WEBEditionName
             if (!String.IsNullOrEmpty(parid))
             {
                 // 没有登录，就只看看本公司的，禁止其他公司的也能看的情况
-                strSql2 = Functions.GetSearchWhere("WHERE", parid, "client");
+                strSql2 = " WHERE BS_Flag = '" + parid.Replace("'", "''") + "' ";
             }
             else
             {
-                strSql2 = @" WHERE word_del in ('False','0') ";
+                strSql2 = @" WHERE BS_Flag = '8888888' ";
             }
             string strSql = string.Format(@"SELECT COUNT (client) _xz_
                                 FROM med_client {0} and word_del in ('False','0') ", strSql2);
