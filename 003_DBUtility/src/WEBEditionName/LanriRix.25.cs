@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
                 strType = "2";
             }
             string sql = "";
-            sql = string.Format(@" select LoginId from ClientRightsList where DBName='{0}'", strType);
+            sql = string.Format(@" select COUNT(1) from ClientRightsList where DBName='{0}'", strType);
 
             count = Convert.ToInt32(WebPubFuc.ExecuteScalar(DBConfigBLL.Readconfig(DBName), CommandType.Text, sql));
             StringBuilder strSql = new StringBuilder();
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
        /// </summary>
         public override DataTable GetNotInRights(string loginid, string DBName)
         {
-            string sql = string.Format(@"and ((DBName != '0' and DBName != '2' ) or (DBName = '2' and LoginId = '{0}')) ", EscapeSqlValue(loginid));
+            string sql = string.Format(@"select [Number],[DBName],[LoginId],[Name],[CreateDate],[Explain] from [dbo].[ClientRightsList] where 1=1 and ((DBName != '0' and DBName != '2' ) or (DBName = '2' and LoginId = '{0}')) ", EscapeSqlValue(loginid));
             return WebPubFuc.GetDataTable(WebPubFuc.ExecuteReader(DBConfigBLL.Readconfig(DBName), CommandType.Text, sql), "aa");
 
         }
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
             {
                 strWhere.Append(@" and CreateTime <= '" + EscapeSqlValue(endDate) + "' ");
             }
-            string sql = @"select BillID from vCallPlanning WITH(NOLOCK) where 1 = 1 " + strWhere;
+            string sql = @"select COUNT(1) from vCallPlanning WITH(NOLOCK) where 1 = 1 " + strWhere;
 
             count = Convert.ToInt32(WebPubFuc.ExecuteScalar(DBConfigBLL.Readconfig(DBName), CommandType.Text, sql));
             StringBuilder strSql = new StringBuilder();
@@ -129,14 +129,14 @@ select top " + page + @" [BillID] from tempdata where 1=1" + strWhere + @" order
         /// </summary>
         public override DataTable GetCallPlanningDetailList(int page, int pagesize, ref int count, string loginid, string date, string DBName)
         {
-            string sql = string.Format(@"select  Content2 from[dbo].vCallPlanning where [LoginId]='{0}' and CreateTime = '{1}'", EscapeSqlValue(loginid), EscapeSqlValue(date));
+            string sql = string.Format(@"select  COUNT(1) from[dbo].vCallPlanning where [LoginId]='{0}' and CreateTime = '{1}'", EscapeSqlValue(loginid), EscapeSqlValue(date));
 
             count = Convert.ToInt32(WebPubFuc.ExecuteScalar(DBConfigBLL.Readconfig(DBName), CommandType.Text, sql));
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format(@"with tempdata as (
-            select Params99,Params10,Params1,Params9,CreateTime  from vCallPlanning 
+            select Params99,Params10,Params1,Params9,CreateTime,LoginId,ClientId  from vCallPlanning 
 where [NameState] = '自定义类型'  union 
-SELECT Params99,Params10,Params1,Params9,CreateTime
+SELECT Params99,Params10,Params1,Params9,CreateTime,LoginId,ClientId
 FROM     CallPlanningDetail WITH (nolock)
 WHERE      [NameState] = '自定义类型' 
 )select Top " + pagesize + @" * from tempdata where CreateTime =  '" + EscapeSqlValue(date) + @"'and LoginId = '" + EscapeSqlValue(loginid) + @"'  and ClientId not in (select top " + page + @" ClientId from tempdata where CreateTime =  '" + EscapeSqlValue(date) + @"'and LoginId = '" + EscapeSqlValue(loginid) + @"' ) "));
