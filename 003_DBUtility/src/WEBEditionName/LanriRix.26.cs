@@ -80,8 +80,8 @@ Left Join DSERetailerUnion_finance c On b.CountryAreaID=c.CountryAreaID where b.
         public override DataTable GetCusByLode(string strWhere, string DBName)
         {            
             StringBuilder strSql = new StringBuilder();
-            strSql.AppendFormat(@"SELECT '{0}' as 'EmployeeTypeID','{1}' as 'Date','{2}'+CountryAreaName as BIllID,'{3}'+CountryAreaID as 'CustomerID',
-c.CountryAreaName+'ID' as 'Num', c.CountryAreaName as ClientName,c.CountryAreaID AS ClientID,
+            strSql.AppendFormat(@"SELECT '{0}' as 'EmployeeTypeID','{1}' as 'Date','{2}'||CountryAreaName as BIllID,'{3}'||CountryAreaID as 'CustomerID',
+c.CountryAreaName||'ID' as 'Num', c.CountryAreaName as ClientName,c.CountryAreaID AS ClientID,
 c.CountryAreaName AS NickName,'' AS ContactTel,c.CountryAreaName AS ProvinceCityArea,'' AS ReceiverAddress,
 c.CountryAreaName AS ProvinceName,c.CountryAreaName AS CityName,c.CountryAreaName AS CityArea,
 c.CountryAreaName AS ESAID,0 AS Period,'行政区域' AS BigType,'省市区' AS SmallType From 
