@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
 				string[] strArry = DataAccessHelpers.StringSplitter.Split(customers[j], fieldSeparators);
 				if (DataAccessHelpers.StringEquality.AreEqual(strArry[DataAccessHelpers.IntConstants.GetIndex(89888)], DataAccessHelpers.ResourceStrings.GetString(39499)))
 				{
-					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89892)], DataAccessHelpers.ResourceStrings.GetString(157942));
+					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89892)].Replace("'", "''"), DataAccessHelpers.ResourceStrings.GetString(157942));
 				}
 				else if (DataAccessHelpers.StringEquality.AreEqual(strArry[DataAccessHelpers.IntConstants.GetIndex(89896)], DataAccessHelpers.ResourceStrings.GetString(28256)))
 				{
@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
 				}
 				else
 				{
-					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89900)], DataAccessHelpers.ResourceStrings.GetString(158004));
+					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89900)].Replace("'", "''"), DataAccessHelpers.ResourceStrings.GetString(158004));
 				}
 				j += DataAccessHelpers.IntConstants.GetIndex(89904);
 			}
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89920)] = DataAccessHelpers.ResourceStrings.GetString(975743);
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89924)] = customerString;
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89928)] = DataAccessHelpers.ResourceStrings.GetString(976547);
-			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89932)] = billid;
+			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89932)] = EscapeSql(billid);
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89936)] = DataAccessHelpers.ResourceStrings.GetString(22323);
 			DataAccessHelpers.StringBuilderAppender.Append(PartSql, Support.StringJoiner.Join(sqlParts));
 			return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(PartSql))), DataAccessHelpers.IntConstants.GetIndex(89940));
@@ -56,11 +56,11 @@ namespace DBUtility.WEBEditionName
 			StringBuilder sql = DataAccessHelpers.StringBuilderFactory.Create();
 			if (DataAccessHelpers.StringEquality.AreEqual(issave, DataAccessHelpers.ResourceStrings.GetString(158985)))
 			{
-				DataAccessHelpers.StringBuilderAppender.Append(sql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(158990), count, DataAccessHelpers.ResourceStrings.GetString(159109)));
+				DataAccessHelpers.StringBuilderAppender.Append(sql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(158990), SqlIntegerParsed(count), DataAccessHelpers.ResourceStrings.GetString(159109)));
 			}
 			else
 			{
-				DataAccessHelpers.StringBuilderAppender.Append(sql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(158990), count, DataAccessHelpers.ResourceStrings.GetString(159216)));
+				DataAccessHelpers.StringBuilderAppender.Append(sql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(158990), SqlIntegerParsed(count), DataAccessHelpers.ResourceStrings.GetString(159216)));
 			}
 			return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sql));
 		}
