@@ -182,9 +182,9 @@ namespace DBUtility.WEBEditionName
             {
                 searchSql = searchSql + " and ivolidate='" + zt.Replace("'", "''") + "'";
             }
-            string sqltext = "select count(*) from at_boonresult where 1=1 " + searchSql + "";
+            string sqltext = "select count(*) from at_boonresult a where 1=1 " + searchSql + "";
             DataTable dt = SQLHelper.myQuery(DBName, Convert.ToString(sqltext)).Tables[0];
-            count = Convert.ToInt32(Convert.ToInt32(dt.Rows.Count));
+            count = Convert.ToInt32(dt.Rows[0][0]);
             // Quotes are doubled again because the filter is passed inside a string literal to
             // P_Page. The "a." alias in the filter relies on @FlashAs = 'a'.
             string whereLiteral = searchSql.Replace("'", "''");
