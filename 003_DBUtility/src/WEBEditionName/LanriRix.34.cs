@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                 // are null are replaced with a default text first.
                 for (int i = IntConstants.GetIndex(91628); i < RowCounter.CountOf(Holder1342.GetRows(dt_edate)); i += IntConstants.GetIndex(91632))
                 {
-                    datecount = StringConcatenator3.Concat(StringTable.GetString(64), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_edate), i), StringTable.GetString(185196))));
+                    datecount = StringConcatenator3.Concat(datecount, StringConcatenator3.Concat(StringTable.GetString(64), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_edate), i), StringTable.GetString(185196)))));
                 }
                 // The leading characters are cut off after the loop. The result stays "" when the
                 // query returns no rows.
