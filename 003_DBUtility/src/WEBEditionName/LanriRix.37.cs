@@ -170,15 +170,15 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(name))
             {
-                sqlparid = string.Format(@" And(C.Name Like '%{0}%' OR C.Address Like '%{0}%' OR C.ShortName Like '%{0}%' OR  C.Tel  Like '%{0}%' OR C.Fax Like '%{0}%'  OR C.Remark Like '%{0}%'  OR B.FullPath Like '%{0}%'  OR 
-C.Email Like '%{0}%' OR  C.ZipCode Like '%{0}%' OR  C.WebSite Like '%{0}%'  OR  C.CTime Like '%{0}%'  OR  C.Sheng Like '%{0}%'  
-OR  C.Shi Like '%{0}%') ", EscapeSql(name));
+                sqlparid = sqlparid + string.Format(@" And(A.Name Like '%{0}%' OR A.Address Like '%{0}%' OR A.ShortName Like '%{0}%' OR  A.Tel  Like '%{0}%' OR A.Fax Like '%{0}%'  OR A.Remark Like '%{0}%'  OR B.FullPath Like '%{0}%'  OR 
+A.Email Like '%{0}%' OR  A.ZipCode Like '%{0}%' OR  A.WebSite Like '%{0}%'  OR  A.CTime Like '%{0}%'  OR  A.Sheng Like '%{0}%'  
+OR  A.Shi Like '%{0}%') ", EscapeSql(name));
             }
 
             string StrSql = string.Format(@"SELECT * FROM (SELECT * ,ROW_NUMBER()OVER( ORDER BY CustomerID) AS  MyRow FROM (
 SELECT 
 (SELECT COUNT(*) FROM CRMMailCase.dbo.CZC_Mail_BaseSetting WHERE DomainID=A.CustomerID 
-AND dbo.CMPY_CRM_CustomerInfo.Inviting='1' AND CusRegistration='1')  AS MailCountSet ,
+AND A.Inviting='1' AND CusRegistration='1')  AS MailCountSet ,
 A.CustomerID as ParentID,(CASE WHEN CompanyCount=0 THEN 1 ELSE CompanyCount END ) CompanyCount,
 A.CustomerID,A.UniqueID ,A.Name ,A.Tel,A.CATID,A.Country,A.Province,A.Sheng,A.City,A.Shi,A.CTime,Inviting,SystemJob FROM 
 dbo.CMPY_CRM_CustomerInfo AS A WITH(NOLOCK) INNER JOIN dbo.CMPY_CRM_CustomerClass AS B WITH(NOLOCK) ON A.CATID=B.ClassID
@@ -208,7 +208,7 @@ WHERE A.Deleted=0 AND A.CustomerModel = 1 {0}
             }
             string StrSql = string.Format(@"SELECT 
 (SELECT COUNT(*) FROM CRMMailCase.dbo.CZC_Mail_BaseSetting WHERE DomainID=A.CustomerID 
-AND dbo.CMPY_CRM_CustomerInfo.Inviting = '1' AND CusRegistration='1') AS MailCountSet ,
+AND A.Inviting = '1' AND CusRegistration='1') AS MailCountSet ,
 A.CustomerID as ParentID,(CASE WHEN CompanyCount=0 THEN 1 ELSE CompanyCount END) CompanyCount,
 A.CustomerID,UniqueID ,A.Name ,A.Tel,ClassID,Country,Province,Sheng,City,Shi,CTime,Inviting,SystemJob,BusinessPartner FROM 
 dbo.CMPY_CRM_CustomerInfo AS A 
@@ -234,9 +234,9 @@ WHERE A.Deleted=0 AND A.CustomerModel = 1 {0}  ORDER BY CustomerID
             }
             if (!string.IsNullOrEmpty(name))
             {
-                sqlparid = string.Format(@" And(C.Name Like '%{0}%' OR C.Address Like '%{0}%' OR C.ShortName Like '%{0}%' OR  C.Tel  Like '%{0}%' OR C.Fax Like '%{0}%'  OR C.Remark Like '%{0}%'  OR B.FullPath Like '%{0}%'  OR 
-C.Email Like '%{0}%' OR  C.ZipCode Like '%{0}%' OR  C.WebSite Like '%{0}%'  OR  C.CTime Like '%{0}%'  OR  C.Sheng Like '%{0}%'  
-OR  C.Shi Like '%{0}%') ", EscapeSql(name));
+                sqlparid = sqlparid + string.Format(@" And(A.Name Like '%{0}%' OR A.Address Like '%{0}%' OR A.ShortName Like '%{0}%' OR  A.Tel  Like '%{0}%' OR A.Fax Like '%{0}%'  OR A.Remark Like '%{0}%'  OR B.FullPath Like '%{0}%'  OR 
+A.Email Like '%{0}%' OR  A.ZipCode Like '%{0}%' OR  A.WebSite Like '%{0}%'  OR  A.CTime Like '%{0}%'  OR  A.Sheng Like '%{0}%'  
+OR  A.Shi Like '%{0}%') ", EscapeSql(name));
             }
 
             string StrSql = string.Format(@"SELECT COUNT(*) AS Cnt FROM dbo.CMPY_CRM_CustomerInfo AS A WITH(NOLOCK) INNER JOIN dbo.CMPY_CRM_CustomerClass AS B
@@ -252,7 +252,7 @@ WHERE A.Deleted=0 AND A.CustomerModel = 1 {0}", sqlparid);
 
             string StrSql = string.Format(@"SELECT * FROM (SELECT 
 (SELECT COUNT(*) FROM CRMMailCase.dbo.CZC_Mail_BaseSetting WHERE DomainID=A.CustomerID 
-AND dbo.CMPY_CRM_CustomerInfo.Inviting = '1' AND CusRegistration='1') AS MailCountSet ,
+AND A.Inviting = '1' AND CusRegistration='1') AS MailCountSet ,
 A.CustomerID as ParentID,(CASE WHEN CompanyCount=0 THEN 1 ELSE CompanyCount END) CompanyCount,
 A.CustomerID,UniqueID ,A.Name ,A.Tel,ClassID,Country,Province,Sheng,City,Shi,CTime,Inviting,SystemJob,BusinessPartner,
 ROW_NUMBER()OVER( ORDER BY A.CustomerID) AS  MyRow FROM 
@@ -286,7 +286,7 @@ WHERE A.Deleted=1 AND A.CustomerModel = 1 And A.ParentID='{0}'
         public override bool DelTrade(int Nub, string DBName)
         {
             string Sql = String.Format("Delete  From dbo.CMPY_CRM_CustomerClass Where ClassID='{0}' ", Nub);
-            if (Convert.ToInt32(DbHelperSQL.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Sql)) > 0)
+            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Sql) > 0)
             {
                 return true;
             }
