@@ -50,15 +50,15 @@ namespace DBUtility.WEBEditionName
             string contion = "";
             if (!string.IsNullOrEmpty(loginId))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(201105), loginId);
+                contion += string.Format(DBSet.getSQLString.GetSQLString(201105), EscapeSql(loginId));
             }
             if (!string.IsNullOrEmpty(cusname))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(201148), cusname);
+                contion += string.Format(DBSet.getSQLString.GetSQLString(201148), EscapeSql(cusname));
             }
             if (!string.IsNullOrEmpty(nub))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(201201), nub);
+                contion += string.Format(DBSet.getSQLString.GetSQLString(201201), EscapeSql(nub));
             }
             string sql = string.Format(DBSet.getSQLString.GetSQLString(992951), pageSize, page, contion);
 
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
             string contion = "";
             if (!string.IsNullOrEmpty(loginId))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(201105), loginId);
+                contion += string.Format(DBSet.getSQLString.GetSQLString(201105), EscapeSql(loginId));
             }
             if (!string.IsNullOrEmpty(cusname))
             {
@@ -81,11 +81,11 @@ namespace DBUtility.WEBEditionName
                 {
                     return new DataTable();
                 }
-                contion += string.Format(DBSet.getSQLString.GetSQLString(204184), cusname);
+                contion += string.Format(DBSet.getSQLString.GetSQLString(204184), EscapeSql(cusname));
             }
             if (!string.IsNullOrEmpty(nub))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(201201), nub);
+                contion += string.Format(DBSet.getSQLString.GetSQLString(201201), EscapeSql(nub));
             }
             string sql = string.Format(DBSet.getSQLString.GetSQLString(994551), contion);
 
@@ -107,15 +107,15 @@ namespace DBUtility.WEBEditionName
             string contion = "";
             if (!string.IsNullOrEmpty(loginId))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(201105), loginId);
+                contion += string.Format(DBSet.getSQLString.GetSQLString(201105), EscapeSql(loginId));
             }
             if (!string.IsNullOrEmpty(cusname))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(204184), cusname);
+                contion += string.Format(DBSet.getSQLString.GetSQLString(204184), EscapeSql(cusname));
             }
             if (!string.IsNullOrEmpty(nub))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(205517), nub);
+                contion += string.Format(DBSet.getSQLString.GetSQLString(205517), EscapeSql(nub));
             }
             string countSql = DBSet.getSQLString.GetSQLString(205562) + contion;
             DataTable dt = SQLiteHelper.GetDataTable(DBSet.getMemorySqlHelp.getMemorySql(DBName), countSql, null);
@@ -128,19 +128,19 @@ namespace DBUtility.WEBEditionName
             string contion = "";
             if (!string.IsNullOrEmpty(btypeid))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(207080), btypeid, DBSet.getSQLString.GetSQLString(3626));
+                contion += string.Format(DBSet.getSQLString.GetSQLString(207080), EscapeSql(btypeid), DBSet.getSQLString.GetSQLString(3626));
             }
             if (!string.IsNullOrEmpty(loginid))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(207119), loginid, DBSet.getSQLString.GetSQLString(3626));
+                contion += string.Format(DBSet.getSQLString.GetSQLString(207119), EscapeSql(loginid), DBSet.getSQLString.GetSQLString(3626));
             }
             if (!string.IsNullOrEmpty(begindate))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(207158), begindate, DBSet.getSQLString.GetSQLString(3626));
+                contion += string.Format(DBSet.getSQLString.GetSQLString(207158), EscapeSql(begindate), DBSet.getSQLString.GetSQLString(3626));
             }
             if (!string.IsNullOrEmpty(enddate))
             {
-                contion += string.Format(DBSet.getSQLString.GetSQLString(207221), enddate, DBSet.getSQLString.GetSQLString(3626));
+                contion += string.Format(DBSet.getSQLString.GetSQLString(207221), EscapeSql(enddate), DBSet.getSQLString.GetSQLString(3626));
             }
             string sql = string.Format(DBSet.getSQLString.GetSQLString(995525), pageSize, page, contion);
             string countSql = DBSet.getSQLString.GetSQLString(996705) + contion;
