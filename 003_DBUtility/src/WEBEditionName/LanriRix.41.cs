@@ -12,6 +12,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override System.Data.DataTable GetCusPtypeAlarmSet(string btypeid, string ptypeid, string DBName)
         {
+            btypeid = EscapeSqlValue(btypeid);
             string strWhere = SentinelHolder013.Format(StringTable.GetString(225849), btypeid, StringTable.GetString(64635));
             System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93088));
 
@@ -55,8 +56,8 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    if (i == 0) strValue = StringConcatenator3.Concat(strValue, SharedSlot088.FormatParam(StringTable.GetString(1008603), tempPtype));
-                    else strValue = StringConcatenator3.Concat(strValue, SharedSlot088.FormatParam(StringTable.GetString(1008690), tempPtype));
+                    if (i == 0) strValue = StringConcatenator3.Concat(strValue, SharedSlot088.FormatParam(StringTable.GetString(1008603), EscapeSqlValue(tempPtype)));
+                    else strValue = StringConcatenator3.Concat(strValue, SharedSlot088.FormatParam(StringTable.GetString(1008690), EscapeSqlValue(tempPtype)));
                 }
             }
             strValue2 = InstanceHolder012.FormatCommand(StringTable.GetString(1008785), strValue, btypeid);
@@ -161,9 +162,9 @@ namespace DBUtility.WEBEditionName
         {
             string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93312));
             paras[IntConstants.GetIndex(93316)] = StringTable.GetString(230359);
-            paras[IntConstants.GetIndex(93320)] = billnumberid;
+            paras[IntConstants.GetIndex(93320)] = EscapeSqlValue(billnumberid);
             paras[IntConstants.GetIndex(93324)] = StringTable.GetString(230497);
-            paras[IntConstants.GetIndex(93328)] = btypeid;
+            paras[IntConstants.GetIndex(93328)] = EscapeSqlValue(btypeid);
             paras[IntConstants.GetIndex(93332)] = StringTable.GetString(75);
             string strWhere = StringJoiner.Join(paras);
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere) <= IntConstants.GetIndex(93336))
@@ -177,7 +178,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override System.Data.DataTable CheckCusPtypeAlarmSet(string btypeid, string DBName)
         {
-            string strWhere = SharedSlot088.FormatParam(StringTable.GetString(1010833), btypeid);
+            string strWhere = SharedSlot088.FormatParam(StringTable.GetString(1010833), EscapeSqlValue(btypeid));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93348));
         }
 
@@ -198,7 +199,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int IsHavePerson(string LoginID, string DBName)
         {
-            string strWhere = SentinelHolder013.Format(StringTable.GetString(231668), LoginID, StringTable.GetString(75));
+            string strWhere = SentinelHolder013.Format(StringTable.GetString(231668), EscapeSqlValue(LoginID), StringTable.GetString(75));
             return RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93356))));
         }
 
@@ -213,12 +214,12 @@ namespace DBUtility.WEBEditionName
             System.Text.StringBuilder strSql = Jonquil.Create();
             for (int i = IntConstants.GetIndex(93360); i < (int)StringArrayLength.GetLength(LoginID); i += IntConstants.GetIndex(93396))
             {
-                StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(231804), LoginID[i], StringTable.GetString(75)));
+                StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(231804), EscapeSqlValue(LoginID[i]), StringTable.GetString(75)));
                 string[] values = StringArrayFactory.CreateArray(IntConstants.GetIndex(93364));
                 values[IntConstants.GetIndex(93368)] = StringTable.GetString(231921);
-                values[IntConstants.GetIndex(93372)] = LoginID[i];
+                values[IntConstants.GetIndex(93372)] = EscapeSqlValue(LoginID[i]);
                 values[IntConstants.GetIndex(93376)] = StringTable.GetString(13738);
-                values[IntConstants.GetIndex(93380)] = LoginName[i];
+                values[IntConstants.GetIndex(93380)] = EscapeSqlValue(LoginName[i]);
                 values[IntConstants.GetIndex(93384)] = StringTable.GetString(13738);
                 int dateIndex = IntConstants.GetIndex(93388);
                 System.DateTime dt = InstanceHolder044.GetDate();
@@ -235,7 +236,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int DelPersonData(string LoginID, string DBName)
         {
-            string strWhere = SentinelHolder013.Format(StringTable.GetString(232087), LoginID, StringTable.GetString(3626));
+            string strWhere = SentinelHolder013.Format(StringTable.GetString(232087), EscapeSqlValue(LoginID), StringTable.GetString(3626));
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere);
         }
     }
