@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
 					parms[IntConstants.GetIndex(93700)] = promotionCode;
 					parms[IntConstants.GetIndex(93704)] = pos.Rows[i][StringTable.GetString(1013128)].ToString();
 					parms[IntConstants.GetIndex(93708)] = pos.Rows[i][StringTable.GetString(540226)].ToString();
-					parms[IntConstants.GetIndex(93712)] = LoginId;
+					parms[IntConstants.GetIndex(93712)] = SqlText(LoginId);
 					parms[IntConstants.GetIndex(93716)] = DateTime.Now.ToString().Replace(StringTable.GetString(313), StringTable.GetString(88886));
 					parms[IntConstants.GetIndex(93720)] = firstValue;
 					parms[IntConstants.GetIndex(93724)] = secondValue;
