@@ -41,20 +41,20 @@ namespace DBUtility.WEBEditionName
                     if (item.Equals("undefined"))
                     {
                         // An "undefined" entry becomes the literal id 0 and takes no parameter.
-                        sql += string.Format("select '{0}'BtypeID,0 bitemid ", 0);
+                        sql += string.Format("{1}select '{0}'BtypeID,0 bitemid ", 0, i == 0 ? "" : "union all ");
                     }
                     else if (i == 0)
                     {
                         // The parameter name carries the loop index, so @b0, @b1 and so on each
                         // match one entry. Skipped "undefined" entries leave gaps in the
                         // numbering.
-                        sql += string.Format("select @b{0} BtypeID ", i);
+                        sql += string.Format("select @b{0} BtypeID,0 bitemid ", i);
                         parms.Add(TextParam("@b" + i, item));
                     }
                     else
                     {
                         // Later entries are joined with union all so that duplicate ids are kept.
-                        sql += string.Format("union all select @b{0} BtypeID ", i);
+                        sql += string.Format("union all select @b{0} BtypeID,0 bitemid ", i);
                         parms.Add(TextParam("@b" + i, item));
                     }
                 }
@@ -152,16 +152,16 @@ namespace DBUtility.WEBEditionName
                     string item = strClientIDS[i].Split(new char[] { '_' })[0].Split(new char[] { '_' })[0];
                     if (item.Equals("undefined"))
                     {
-                        sql += string.Format("select '{0}'BtypeID,0 bitemid ", 0);
+                        sql += string.Format("{1}select '{0}'BtypeID,0 bitemid ", 0, i == 0 ? "" : "union all ");
                     }
                     else if (i == 0)
                     {
-                        sql += string.Format("select @b{0} BtypeID ", i);
+                        sql += string.Format("select @b{0} BtypeID,0 bitemid ", i);
                         parms.Add(TextParam("@b" + i, item));
                     }
                     else
                     {
-                        sql += string.Format("union all select @b{0} BtypeID ", i);
+                        sql += string.Format("union all select @b{0} BtypeID,0 bitemid ", i);
                         parms.Add(TextParam("@b" + i, item));
                     }
                 }
@@ -199,18 +199,18 @@ namespace DBUtility.WEBEditionName
                     return null;
                 }
             }
-            // Rows are numbered by sort descending over the whole table, and the same page window
+            // Rows of this bill are numbered by sort descending, and the same page window
             // applies as in GetPromoBtype.
-            string sql = string.Format("select * from (select row_number()over(order by sort desc) num ,bsortnumber,\r\n                    bitemname,sort from TNB2_YXPromoStock\r\n                    )t \r\n                    where t.num between ({1}-1)*{0}+1 and {1}*{0}", pagesize, page, billNid);
-            string sqlstr = "select bitemid from TNB2_YXBillstock where sp_item_billnumberid=@billNid";
-            // count is taken from TNB2_YXBillstock for this bill.
+            string sql = string.Format("select * from (select row_number()over(order by sort desc) num ,bsortnumber,\r\n                    bitemname,sort from TNB2_YXPromoStock where billNumber=@billNid\r\n                    )t \r\n                    where t.num between ({1}-1)*{0}+1 and {1}*{0}", pagesize, page, billNid);
+            string sqlstr = "select bitemid from TNB2_YXPromoStock where billNumber=@billNid";
+            // count is taken from TNB2_YXPromoStock for this bill.
             count = Convert.ToInt32(SqlHelper.ExecuteTable(CommandType.Text, sqlstr, new SqlParameter[] { TextParam("@billNid", billNid) }, "", DBName).Rows.Count);
-            return SqlHelper.ExecuteTable(CommandType.Text, sql, null, "", DBName);
+            return SqlHelper.ExecuteTable(CommandType.Text, sql, new SqlParameter[] { TextParam("@billNid", billNid) }, "", DBName);
         }
 
         public override bool DelPromoStockByID(string typeid, string billNumberID, string DBName)
         {
-            string sql = "delete from TNB2_YXBillstock where clientid=@clientid and billNumberID=@billNumberID";
+            string sql = "delete from TNB2_YXBillstock where sp_item_clientid=@clientid and sp_item_billnumberid=@billNumberID";
             return (SqlHelper.ExecuteNonquery(CommandType.Text, sql, new SqlParameter[] { TextParam("@clientid", typeid), TextParam("@billNumberID", billNumberID) }, DBName) > 0);
         }
     }
