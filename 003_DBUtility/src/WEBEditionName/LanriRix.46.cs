@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
                     else
                         dates += string.Format(" , {0}", dateStr);
                 }
-                String sql = string.Format("select a.typeid from tb_upms_promoptype as a join tb_upms_promotion as b on a.typeid = b.typeid  join tb_upms_promdetail as c on b.proid = c.pmrof and (cpMode=2 and dateadd(day, 1, dpEffDate) > getdate()) or (cpMode=3 and '%Y%M%d' between dpEffDate and dpTerDate)",
+                String sql = string.Format("select a.typeid from tb_upms_promoptype as a join tb_upms_promotion as b on a.typeid = b.typeid  join tb_upms_promdetail as c on b.proid = c.pmrof and ((cpMode=2 and dateadd(day, 1, dpEffDate) > getdate()) or (cpMode=3 and '%Y%M%d' between dpEffDate and dpTerDate))",
                                                  dates, EscapeSqlValue(billNid));
                 DataTable dt = ConnectionFactory.Build(Holder135.Resolve(DBName), sql).Tables[0];
                 if (dt == null || dt.Rows.Count < 1)
@@ -128,7 +128,7 @@ namespace DBUtility.WEBEditionName
         #region 修改类型自由价格值
         public override bool SetPrices(string price, string billNumberID, string DBName)
         {
-            string sql = string.Format("update tb_upms_promoptype set price='{0}' where vdate=1 and centid='{1}'", EscapeSqlValue(price), EscapeSqlValue(billNumberID));
+            string sql = string.Format("update tb_upms_promoptype set prices='{0}' where vdate=1 and centid='{1}'", EscapeSqlValue(price), EscapeSqlValue(billNumberID));
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) > 0;
         }
         #endregion
