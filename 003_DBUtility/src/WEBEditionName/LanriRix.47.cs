@@ -41,10 +41,10 @@ namespace DBUtility.WEBEditionName
                 string strBrabchIDs = string.Empty;
                 for (int i = 0; i < SafeValue.SafeInt(dt.Rows.Count, 0); i++)
                 {
-                    strBrabchIDs = SafeValue.Add(strBrabchIDs, SafeValue.SafeString(dt.Rows[i]["Number"],string.Empty), "|", SafeValue.SafeString(dt.Rows[i]["Name"]));
+                    strBrabchIDs += (i == 0 ? string.Empty : ",") + "'" + EscapeSql(SafeValue.SafeString(dt.Rows[i]["Number"], string.Empty)) + "'";
                 }
 
-                return SafeValue.SafeInt(DbHelperSQL.Get(SafeValue.Add(@"use ", DBName), "select COUNT(*) from PB_PromoEtype p where p.TypeID='" + strBrabchIDs + "'",billNid),0) > 0;
+                return SafeValue.SafeInt(DbHelperSQL.Get(SafeValue.Add(@"use ", DBName), "select COUNT(*) from PB_PromoEtype p where p.TypeID in (" + strBrabchIDs + ")",billNid),0) > 0;
             }
             catch { 
                 return false;
@@ -57,8 +57,8 @@ namespace DBUtility.WEBEditionName
             if ((string.IsNullOrWhiteSpace(btypeid)==false && !this.EditCusType(btypeid, billNid,DBName)))
                 return null;
 
-            string strSql = string.Format("select  ROW_NUMBER() over(order by ItemNumber) as RowID, * from  PB_PromoEtype p where billnumberid='{2}' order by ItemNumber", pagesize, page, EscapeSql(billNid));
-            string strCountSql = string.Format("select * from  PB_PromoEtype p where billnumberid='{0}'", EscapeSql(billNid));
+            string strSql = string.Format("select * from (select  ROW_NUMBER() over(order by ItemNumber) as RowID, * from  PB_PromoEtype p where billnumberid='{2}') t where t.RowID between {1}+1 and {1}+{0} order by t.RowID", pagesize, page, EscapeSql(billNid));
+            string strCountSql = string.Format("select count(*) from  PB_PromoEtype p where billnumberid='{0}'", EscapeSql(billNid));
             count = Convert.ToInt32(DbHelperSQL.GetSingle(SafeValue.Add(@"use ", DBName), strCountSql));
             return DbHelperSQL.Query(SafeValue.Add(@"use ", DBName), strSql).Tables[0];
         }
@@ -132,10 +132,10 @@ values('{0}','{1}','{2}','{3}','{4}',{5},'{6}','{7}',{8},'{9}','{10}','{11}','{1
             bool isStockDel = this.DelPrommoStockDetail(billnumberId, DBName);
 
             string[] dataArray = check.Split(new char[] { '|' });
-            string strsql = @"Update PB_PromoMaster set PromoName='{0}' ,PromoType={1} , PromoStartTime='{2}', PromoEndTime='{3}' ,ScopeStartTime='{4}', ScopeEndTime='{5}', ScopeBrandType={6},Remark='{7}',UpdateTime='{8}'
+            string strsql = @"Update PB_PromoMaster set PromoName='{0}' ,PromoType='{1}' , PromoStartTime='{2}', PromoEndTime='{3}' ,ScopeStartTime='{4}', ScopeEndTime='{5}', ScopeBrandType={6},Remark='{7}',UpdateTime='{8}'
 where BillNumberID='{9}'";
 
-            string strResult = string.Format(strsql, EscapeSql(txtbfullname), EscapeSql(check), SafeValue.SafeInt(dataArray.Length, 0), EscapeSql(pmStartDate), EscapeSql(pmEndDate), EscapeSql(strdatename), EscapeSql(enddatename), EscapeSql(rsRemark), SafeValue.SafeInt(this.CreatePromoAssemblyNumber(billnumberId, DBName), 0), EscapeSql(billnumberId), EscapeSql(DBName));
+            string strResult = string.Format(strsql, EscapeSql(txtbfullname), EscapeSql(check), EscapeSql(pmStartDate), EscapeSql(pmEndDate), EscapeSql(strdatename), EscapeSql(enddatename), SafeValue.SafeInt(this.CreatePromoAssemblyNumber(billnumberId, DBName), 0), EscapeSql(rsRemark), DateTime.Now, EscapeSql(billnumberId));
 
             return SafeValue.SafeInt(DbHelperSQL.ExecuteSql(SafeValue.Add(@"use ", DBName), strResult), 0) > 0;
         }
