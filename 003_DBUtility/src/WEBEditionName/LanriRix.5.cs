@@ -55,11 +55,11 @@ namespace DBUtility.WEBEditionName
                     {
                         tiles = dtStaff.Rows[i][StringTable.GetString(29095)].ToString();
                     }
-                    string[] strs = new string[] { sql, StringTable.GetString(29134), tiles, StringTable.GetString(13738), dtStaff.Rows[i][StringTable.GetString(893771)].ToString(), StringTable.GetString(29360), dtStaff.Rows[i][StringTable.GetString(893790)].ToString(), StringTable.GetString(29390), tiles, StringTable.GetString(29602) };
+                    string[] strs = new string[] { sql, StringTable.GetString(29134), EscapeSqlText(tiles), StringTable.GetString(13738), EscapeSqlText(dtStaff.Rows[i][StringTable.GetString(893771)].ToString()), StringTable.GetString(29360), EscapeSqlText(dtStaff.Rows[i][StringTable.GetString(893790)].ToString()), StringTable.GetString(29390), EscapeSqlText(tiles), StringTable.GetString(29602) };
 
                     sql = string.Concat(strs);
 
-                    string[] strs2 = new string[] { sql, StringTable.GetString(655921), tiles, StringTable.GetString(13738), DateTime.Now.ToString(StringTable.GetString(21734)), StringTable.GetString(29924) };
+                    string[] strs2 = new string[] { sql, StringTable.GetString(655921), EscapeSqlText(tiles), StringTable.GetString(13738), DateTime.Now.ToString(StringTable.GetString(21734)), StringTable.GetString(29924) };
                     sql = string.Concat(strs2);
                 }
                 if (!string.IsNullOrEmpty(fullName))
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable IsUserLimit(string loginid, string DBName)
         {
 
-            string strSQLCmd = string.Concat(StringTable.GetString(29933), loginid, StringTable.GetString(13405));
+            string strSQLCmd = string.Concat(StringTable.GetString(29933), EscapeSqlText(loginid), StringTable.GetString(13405));
             return SqlHelper.GetDataTable(SqlHelper.LocalSqlServer(DBName), CommandType.Text, strSQLCmd);
         }
 
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
             string str = "";
             if (!string.IsNullOrEmpty(VirualName))
             {
-                str = string.Concat(StringTable.GetString(31572), VirualName, StringTable.GetString(3626));
+                str = string.Concat(StringTable.GetString(31572), EscapeSqlText(VirualName), StringTable.GetString(3626));
             }
             else
             {
@@ -108,9 +108,9 @@ namespace DBUtility.WEBEditionName
             string strSQLCmd = string.Concat(new string[]
 				{
 StringTable.GetString(31676),
-typeid,
+EscapeSqlText(typeid),
 StringTable.GetString(31830),
-typeid,
+EscapeSqlText(typeid),
 StringTable.GetString(32050),
 str,
 StringTable.GetString(32198)
@@ -123,9 +123,9 @@ StringTable.GetString(32198)
             string str = string.Concat(new string[]
 				{
 StringTable.GetString(32235),
-guid,
+EscapeSqlText(guid),
 StringTable.GetString(32431),
-loginid,
+EscapeSqlText(loginid),
 StringTable.GetString(75)
 				});
             return SqlHelper.ExecuteNonQuery(SqlHelper.LocalSqlServer(DBName), CommandType.Text, str) > 0;
@@ -133,7 +133,7 @@ StringTable.GetString(75)
 
         public override bool delBindingPnoneMode(string loginid, string DBName)
         {
-            string str = string.Concat(StringTable.GetString(32468), loginid, StringTable.GetString(75));
+            string str = string.Concat(StringTable.GetString(32468), EscapeSqlText(loginid), StringTable.GetString(75));
             return SqlHelper.ExecuteNonQuery(SqlHelper.LocalSqlServer(DBName), CommandType.Text, str) > 0;
         }
 
@@ -161,7 +161,7 @@ page
 
         public override bool ExistLimitGroup(string limitCode, string limitName, string DBName)
         {
-            string strSQLCmd = string.Format(StringTable.GetString(34561), limitCode, limitName);
+            string strSQLCmd = string.Format(StringTable.GetString(34561), EscapeSqlText(limitCode), EscapeSqlText(limitName));
             return Convert.ToInt32(SqlHelper.GetScalar(SqlHelper.LocalSqlServer(DBName), CommandType.Text, strSQLCmd)) > 0;
         }
     }
