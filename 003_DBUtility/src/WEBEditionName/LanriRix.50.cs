@@ -48,6 +48,11 @@ namespace DBUtility.WEBEditionName
                         }
                         string vipdtsql = string.Format(StringTable.GetString(1035298), vipID, StringTable.GetString(75));
                         DataTable vipdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), vipdtsql)), 0);
+                        if (vipdt.Rows.Count == 0)
+                        {
+                            i++;
+                            continue;
+                        }
                         string tempstr = sql;
                         string insertsql = StringTable.GetString(278100);
                         object[] info = new object[9];
