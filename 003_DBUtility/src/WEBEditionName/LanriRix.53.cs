@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder helpsql2 = helpsql;
             string[] col1 = { "delete from UserCheck  where loginid='", SqlText(loginid), "' and num='", SqlText(num), "';" };
             helpsql2.Append(string.Concat(col1));
-            helpsql.Append(string.Format("update UserCheck set logn=logn-1 where loginid='{0}{1}", SqlText(loginid), "';"));
+            helpsql.Append(string.Format("update UserCheck set logn=logn-1 where loginid='{0}' and isnumeric(logn)=1{1}", SqlText(loginid), ";"));
             return EditionName.DealerSet((DbHelperSQL)DBName, helpsql.ToString());
 
         }
