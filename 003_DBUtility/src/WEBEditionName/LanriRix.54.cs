@@ -176,24 +176,24 @@ namespace DBUtility.WEBEditionName
             WhereProducer.Append(" cast(a.Status as tinyint) AS Status ");
             if (!string.Equals(parid.ToString(), ""))
             {
-                WherePar.Append(string.Format(" and a.BranchId in ({0}{1}", parid, ") "));
+                WherePar.Append(string.Format(" and a.BranchId in ({0}{1}", QuoteInList(parid), ") "));
             }
             if (!string.Equals(SetUserTypeID.ToString(), ""))
             {
-                WherePar.Append(string.Format(" and a.ClientId in ({0}{1}", SetUserTypeID, ") "));
+                WherePar.Append(string.Format(" and a.ClientId in ({0}{1}", QuoteInList(SetUserTypeID), ") "));
                 object[] obj = new object[4];
-                obj[0] = "select  *  from rchempuser  a where 1=1 ";
+                obj[0] = "select " + WhereProducer + ", * from rchempuser  a where 1=1 ";
                 obj[1] = WherePar;
-                obj[2] = WhereProducer;
+                obj[2] = "";
                 obj[3] = " and a.LoginName not in (1)";
                 strsql.Append(string.Concat(obj));
             }
             else
             {
                 object[] obj = new object[4];
-                obj[0] = "select  *  from rchempuser a where  1=1 ";
+                obj[0] = "select " + WhereProducer + ", * from rchempuser a where  1=1 ";
                 obj[1] = WherePar;
-                obj[2] = WhereProducer;
+                obj[2] = "";
                 obj[3] = " and ClientId NOT IN ('2')";
                 strsql.Append(string.Concat(obj));
             }
