@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
 					{
 						if (!Globals.STRequ(title))
 						{
-							strSql.Append(string.Concat("AND title = '", EscapeSql(title), "' "));
+							strSql.Append(string.Concat("FROM Notice WHERE title = '", EscapeSql(title), "' "));
 						}
 						else
 						{
@@ -101,6 +101,10 @@ namespace DBUtility.WEBEditionName
 						}
 					}
 				}
+			}
+			if (!Globals.STRequ(title) && !(Globals.STRequ(begindate) && Globals.STRequ(enddate)))
+			{
+				strSql.Append(string.Concat("AND title = '", EscapeSql(title), "' "));
 			}
 			string sql2 = " SELECT COUNT(*) " + strSql.ToString();
 			count = Convert.ToInt32(DbHelperSQL.GetCount(DBName, sql2));
