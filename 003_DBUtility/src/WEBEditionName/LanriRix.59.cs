@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
                 string id = btypeidArr[num].Substring(0, btypeidArr[num].IndexOf('_'));
                 if (id == string.Empty)
                 {
-                    str2 = str2 + string.Format(" union select '{0}' as id", 0);
+                    str2 = str2 + string.Format((num == 0 ? " select" : " union select") + " '{0}' as id", 0);
                 }
                 else if (num == 0)
                 {
@@ -124,14 +124,14 @@ namespace DBUtility.WEBEditionName
             }
             base.IsHtbillBFlag(DBName);
             string sql = string.Format("select * from htbill_promo_ptype where BillNID='{2}'", pagesize, page, EscapeSql(billNid));
-            string str2 = "select systemid from htbill_promo_ptype where BillNID='" + EscapeSql(billNid) + "'";
+            string str2 = "select count(*) from htbill_promo_ptype where BillNID='" + EscapeSql(billNid) + "'";
             count = Convert.ToInt32(SysManager.GetSingle(BaseBusinessLogic.GetDBName(DBName), str2));
             return SysManager.Query(BaseBusinessLogic.GetDBName(DBName), sql).Tables[0];
         }
 
         public override bool SethttpPricQty(string price, string qty, string billNid, string DBName)
         {
-            string sql = string.Format("if exists(select systemid from htbill_promo_ptype where qty<>'' and BillNID='{2}') begin \r\n                update htbill_promo_ptype set unitprice='{1}',reducedprice='{0}',Qty={0};\r\n                end", EscapeSql(qty), EscapeSql(price), EscapeSql(billNid));
+            string sql = string.Format("if exists(select systemid from htbill_promo_ptype where qty<>'' and BillNID='{2}') begin \r\n                update htbill_promo_ptype set unitprice='{1}',reducedprice='{1}',Qty='{0}' where BillNID='{2}';\r\n                end", EscapeSql(qty), EscapeSql(price), EscapeSql(billNid));
             return (SysManager.ExecSql(BaseBusinessLogic.GetDBName(DBName), sql) > 0);
         }
 
