@@ -104,9 +104,9 @@ namespace DBUtility.WEBEditionName
             // limitType "1" leaves Remark empty. Any other value is stored as the Remark. Both
             // branches write limit type '10' with ORDERID '1'.
             if (limitType == "1")
-                sqlSb.Append(string.Format("INSERT INTO WEB_USERRIGHT (UsTbh,LIMITTYPE,LIMITVALUE,ORDERID,Remark) VALUES ('{0}','{1}','{2}','1','')", (limitValue ?? string.Empty).Replace("'", "''"), "10", (userid ?? string.Empty).Replace("'", "''")));
+                sqlSb.Append(string.Format("INSERT INTO WEB_USERRIGHT (UsTbh,LIMITTYPE,LIMITVALUE,ORDERID,Remark) VALUES ('{0}','{1}','{2}','1','')", (userid ?? string.Empty).Replace("'", "''"), "10", (limitValue ?? string.Empty).Replace("'", "''")));
             else
-                sqlSb.Append(string.Format("INSERT INTO WEB_USERRIGHT (UsTbh,LIMITTYPE,LIMITVALUE,ORDERID,Remark) VALUES ('{0}','{1}','{2}','1','{3}')", (limitValue ?? string.Empty).Replace("'", "''"), "10", (userid ?? string.Empty).Replace("'", "''"), (limitType ?? string.Empty).Replace("'", "''")));
+                sqlSb.Append(string.Format("INSERT INTO WEB_USERRIGHT (UsTbh,LIMITTYPE,LIMITVALUE,ORDERID,Remark) VALUES ('{0}','{1}','{2}','1','{3}')", (userid ?? string.Empty).Replace("'", "''"), "10", (limitValue ?? string.Empty).Replace("'", "''"), (limitType ?? string.Empty).Replace("'", "''")));
             return sqlSb.ToString();
         }
 
