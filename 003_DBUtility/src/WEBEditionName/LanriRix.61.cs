@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
             int n = builder.ToString().LastIndexOf(",");
             StringBuilder strSql2 = builder.Remove(n, 1);
 
-            StringBuilder strSql3 = builder.Append(string.Format(" WHERE Unique_number = '{0}' AND Union_Number = '{1}'", SqlValue(model.Unique_number), name));
+            StringBuilder strSql3 = builder.Append(string.Format(" WHERE Unique_number = '{0}' AND namech = '{1}'", SqlValue(model.Unique_number), name));
             if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql3.ToString()) > 0)
             {
                 return true;
@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = "Partner_info";
             }
             string sqlstr = string.Format("TRUNCATE TABLE {0}", VirualName);
-            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr) > 0)
+            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr) != 0)
             {
                 return true;
             }
