@@ -47,20 +47,20 @@ namespace DBUtility.WEBEditionName
 
             strheadSearch1 = new StringBuilder();
             StringBuilder trueheadSearch = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
-            // Append returns the same builder, so every variable down to KPbaike refers to
-            // strheadSearch1, and each line adds its clause to one growing text. The call below
-            // sends all twelve clauses joined together.
-            StringBuilder headSearch = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
-            StringBuilder banSearch = strheadSearch1.Append("Mater_RecommendType parentid=-3");
-            StringBuilder healSearch = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
-            StringBuilder druSearch = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
-            StringBuilder department = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
-            StringBuilder MedChannel = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
-            StringBuilder tPharmacy = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
-            StringBuilder Indications = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
-            StringBuilder CardWare = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
-            StringBuilder TvYaoWeb = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
-            StringBuilder KPbaike = strheadSearch1.Append("Mater_RecommendType parentid=@parentid");
+            // Only trueheadSearch refers to strheadSearch1; each variable down to KPbaike holds
+            // its own builder with its own clause. The call below sends the single clause of
+            // strheadSearch1.
+            StringBuilder headSearch = new StringBuilder("Mater_RecommendType parentid=@parentid");
+            StringBuilder banSearch = new StringBuilder("Mater_RecommendType parentid=-3");
+            StringBuilder healSearch = new StringBuilder("Mater_RecommendType parentid=@parentid");
+            StringBuilder druSearch = new StringBuilder("Mater_RecommendType parentid=@parentid");
+            StringBuilder department = new StringBuilder("Mater_RecommendType parentid=@parentid");
+            StringBuilder MedChannel = new StringBuilder("Mater_RecommendType parentid=@parentid");
+            StringBuilder tPharmacy = new StringBuilder("Mater_RecommendType parentid=@parentid");
+            StringBuilder Indications = new StringBuilder("Mater_RecommendType parentid=@parentid");
+            StringBuilder CardWare = new StringBuilder("Mater_RecommendType parentid=@parentid");
+            StringBuilder TvYaoWeb = new StringBuilder("Mater_RecommendType parentid=@parentid");
+            StringBuilder KPbaike = new StringBuilder("Mater_RecommendType parentid=@parentid");
             int typecount = MysqlConn.Anyincget(SQLHelper.LoadDBConnectionString(DbName), strheadSearch1.ToString());
             strheadSearch1 = new StringBuilder();
 
