@@ -201,7 +201,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                strid = "-1";
+                strid = " ";
             }
             // Each space-separated token must have the form key=value; a token without '=' has no
             // sid[1] and throws IndexOutOfRangeException.
