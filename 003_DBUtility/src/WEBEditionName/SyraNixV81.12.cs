@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
         public override int CopyRALMEVELBasicRights(string _LoginID, string FromID, string DBName)
         {
             StringBuilder strsql = new StringBuilder();
-            strsql.AppendFormat(@"insert into W_EmployeeRightDoor_JL(UserId,Id,LoginID, IsOne, RightState) select {0} as UserId,a.Id, {1} AS LoginID,a.IsOne,a.RightState  from W_EmployeeRightDoor_JL as a where LoginID ='{2}' and UserId is null and RightState in ('P0301','P0302','P0303','P0304','P0501','P0502','P0503','P0504','P0401','P0402','P0403','P0404') and Id NOT IN (select Id from W_EmployeeRightDoor_JL where LoginID = '{3}' and RightState in ('P0301','P0302','P0303','P0304','P0501','P0502','P0503','P0504','P0401','P0402','P0403','P0404'))", _LoginID, _LoginID, SqlText(FromID), SqlText(_LoginID));
+            strsql.AppendFormat(@"insert into W_EmployeeRightDoor_JL(UserId,Id,LoginID, IsOne, RightState) select '{0}' as UserId,a.Id, '{1}' AS LoginID,a.IsOne,a.RightState  from W_EmployeeRightDoor_JL as a where LoginID ='{2}' and UserId is null and RightState in ('P0301','P0302','P0303','P0304','P0501','P0502','P0503','P0504','P0401','P0402','P0403','P0404') and Id NOT IN (select Id from W_EmployeeRightDoor_JL where LoginID = '{3}' and RightState in ('P0301','P0302','P0303','P0304','P0501','P0502','P0503','P0504','P0401','P0402','P0403','P0404'))", SqlText(_LoginID), SqlText(_LoginID), SqlText(FromID), SqlText(_LoginID));
             return DBUtility.SqlHelper.ExecuteSql(DbHelperSQL.GetDbCon(DBName), strsql.ToString());
         }
 
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateRALMEVELPriceRights(string _LoginID, string FromID, string DBName)
         {
             StringBuilder strsql = new StringBuilder();
-            strsql.AppendFormat(@"insert into W_EmployeeRightDoor_JL(UserId,Id,LoginID, IsOne, RightState) select {0} as UserId,a.Id, {1} AS LoginID,a.IsOne,a.RightState  from W_EmployeeRightDoor_JL as a where LoginID ='{2}' and UserId is null and RightState in ('PP01','PP0401') and Id NOT IN (select Id from W_EmployeeRightDoor_JL where LoginID = '{3}' and RightState in ('PP01','PP0401'))", _LoginID, _LoginID, SqlText(FromID), SqlText(_LoginID));
+            strsql.AppendFormat(@"insert into W_EmployeeRightDoor_JL(UserId,Id,LoginID, IsOne, RightState) select '{0}' as UserId,a.Id, '{1}' AS LoginID,a.IsOne,a.RightState  from W_EmployeeRightDoor_JL as a where LoginID ='{2}' and UserId is null and RightState in ('PP01','PP0401') and Id NOT IN (select Id from W_EmployeeRightDoor_JL where LoginID = '{3}' and RightState in ('PP01','PP0401'))", SqlText(_LoginID), SqlText(_LoginID), SqlText(FromID), SqlText(_LoginID));
             return DBUtility.SqlHelper.ExecuteSql(DbHelperSQL.GetDbCon(DBName), strsql.ToString());
         }
         public override DataTable GetLimitGroupSet(int pagesize, int page, string LimitId, ref int count, string DBName)
@@ -101,9 +101,9 @@ namespace DBUtility.WEBEditionName
             count = DBUtility.GlobalsTools.ToInt(DBUtility.SqlHelper.GetSingle(DBUtility.DbHelperSQL.GetDbCon(DBName), sql));
             string newQuery = String.Format(@"WITH PTYPE_SUMMARY  
             AS 
-            (SELECT *,(SELECT COUNT(Id) AS RECORDSCOUNT FROM {0}2 WHERE 1 = 1 and PtypeSortID = Id) 
-             AS RECORDSCOUNT FROM {0})
-            SELECT TOP {1} * FROM PTYPE_SUMMARY Order by sequence,Id", '1',pagesize, page);
+            (SELECT *,(SELECT COUNT(Id) AS RECORDSCOUNT FROM {0}2 WHERE 1 = 1 and PtypeSortID = PTYPE1.Id) 
+             AS RECORDSCOUNT FROM {0} AS PTYPE1)
+            SELECT TOP {1} * FROM PTYPE_SUMMARY WHERE Id NOT in (SELECT TOP ({1} * ({2} - 1)) Id FROM PTYPE_SUMMARY Order by sequence,Id) Order by sequence,Id", '1',pagesize, page);
             return DBUtility.SqlHelper.Query(DBUtility.DbHelperSQL.GetDbCon(DBName), newQuery).Tables[0];
         }
         /// <summary>
@@ -116,8 +116,8 @@ namespace DBUtility.WEBEditionName
             count = DBUtility.GlobalsTools.ToInt(DBUtility.SqlHelper.GetSingle(DbHelperSQL.GetDbCon(DBName), sql));
             string newQuery = String.Format(@"WITH PTYPECODE_SUMMARY  
             AS 
-            (SELECT *,(SELECT COUNT(Id) AS RECORDSCOUNT FROM {0}2 WHERE 1 = 1 and PtypeSortID = Id) 
-             AS RECORDSCOUNT FROM {0}2 WHERE 1 = 1 and PtypeSortID = '{3}')
+            (SELECT *,(SELECT COUNT(Id) AS RECORDSCOUNT FROM {0}2 WHERE 1 = 1 and PtypeSortID = PTYPE2.Id) 
+             AS RECORDSCOUNT FROM {0}2 AS PTYPE2 WHERE 1 = 1 and PtypeSortID = '{3}')
             SELECT TOP {1} * FROM PTYPECODE_SUMMARY WHERE 1 = 1 and PtypeSortID = '{3}' 
             and Id NOT in (SELECT TOP ({1} * ({2} -1)) Id FROM PTYPECODE_SUMMARY ORDER BY Id ) ORDER BY Id", '1', pagesize, page,SqlText(PtypeCode));
             return DBUtility.SqlHelper.Query(DBUtility.DbHelperSQL.GetDbCon(DBName), newQuery).Tables[0];
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool AddPtypeGroup(string ptypeCode, string ptypeName, string comment, string DBName)
         {
-            string queryString = String.Format(@"insert into {0}1 values(NEWID(),'{1}','{2}','{3}',{4},{5})", '1', SqlText(ptypeCode), SqlText(ptypeName), DateTime.Now, comment, 1);
+            string queryString = String.Format(@"insert into {0}1 values(NEWID(),'{1}','{2}','{3}','{4}',{5})", '1', SqlText(ptypeCode), SqlText(ptypeName), DateTime.Now, SqlText(comment), 1);
             return DBUtility.SqlHelper.ExecuteSql(DBUtility.DbHelperSQL.GetDbCon(DBName), queryString)>0 ;
 
         }
@@ -169,6 +169,7 @@ namespace DBUtility.WEBEditionName
         {
             string strSql = String.Format(@"delete from Zendemex_JiQiTypeSopID where TypeSopGroup in (select {0}2.Id from {0}2 where {0}2.PtypeSortId = '{1}')", '1', SqlText(ptypeId));
             strSql += string.Format(@" delete from {0}2 where PtypeSortId ='{1}'", '1', SqlText(ptypeId));
+            strSql += string.Format(@" delete from {0}1 where Id ='{1}'", '1', SqlText(ptypeId));
             return DBUtility.SqlHelper.ExecuteSql(DBUtility.DbHelperSQL.GetDbCon(DBName), strSql) > 0;
         }
     }
