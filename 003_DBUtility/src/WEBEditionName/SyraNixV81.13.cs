@@ -38,19 +38,18 @@ namespace DBUtility.WEBEditionName
                     if(limits==0)
                     {
                         dss = dss + "'" + EscapeSql(che) + "'";
-                        inserts = inserts + "'" + EscapeSql(che) + "'";
+                        inserts = inserts + '(' + ptypeid + ',' + "'" + EscapeSql(che) + "'),";
                     }
                     else
                     {
                         dss = dss + ",'" + EscapeSql(che) + "'";
-                        inserts = inserts + ",'" + EscapeSql(che) + "'";
+                        inserts = inserts + '(' + ptypeid + ',' + "'" + EscapeSql(che) + "'),";
                     }
 
                 }
             }
-            // The DELETE is appended straight after the VALUES list in the same batch, so the
-            // statement text depends on how the loop left the list.
-            inserts = inserts+ string.Format(@"DELETE FROM [dbo].[da_OrderSetAndCommodity] WHERE  ptypeid={0} ", ptypeid);
+            // The group's links are deleted first in the same batch, then the listed ones are inserted.
+            inserts = string.Format(@"DELETE FROM [dbo].[da_OrderSetAndCommodity] WHERE  ptypeid={0} ", ptypeid) + inserts.TrimEnd(',');
             // Inserts a link for every typeid in the list that has no link yet for this ptypeid,
             // so ids already linked are not inserted twice.
             string  sqlins = string.Format(@"INSERT INTO  [dbo].[da_OrderSetAndCommodity](ptypeid,btypeId)" +
@@ -136,20 +135,20 @@ namespace DBUtility.WEBEditionName
              };
             StringBuilder strb = new StringBuilder();
             strb = strb.Append(string.Concat(values));
-            strb.Append(string.Format("DELETE  [Body_Operation_management] where Admin_ID='{0}' AND Module_ID=16 ", safeLoginID));
             // Copies the listed module 2 and module 16 rights of this login to Admin_ID '100'
             // through XML snapshots; the @a, @b and @c variables declared here are also used by
             // the delete appended later in the same batch.
             string sql5 = string.Format(@"declare @a int , @b int , @c int ,@ptypeID nvarchar(18), @x xml , @y xml  ,@i int
                                          set @a = 10201 set @b = 10202 set @c = 10203 set @ptypeID='100' set @x = ( select * from [Body_Operation_management] where Admin_id ='{0}' and  MODULE_ID =2 and Operation_ID in (301,401,402,403,404,405,406,407,408,303,304,305,306,307,308,309 ,108,109,501,502,600,1000) for xml auto )
                                          set @y = ( select * from [Body_Operation_management] where Admin_id ='{0}' and  Module_ID =16 and  Operation_ID in (@a , @b , @c ,'999') for xml auto ) 
-                                         set @i = (select min(id)+1 from  [Body_Operation_management])set identity_insert [Body_Operation_management] on
-                                         insert into  [Body_Operation_management] ( id ,MODULE_ID , Operation_ID , Admin_ID  ) SELECT  @i +ROW_NUMBER() Over(order by id),MODULE_ID , Operation_ID , @ptypeID as Admin_ID  from @x.nodes('//row') xmldata ( id ) 
+                                         set @i = (select max(id)+1 from  [Body_Operation_management])set identity_insert [Body_Operation_management] on
+                                         insert into  [Body_Operation_management] ( id ,MODULE_ID , Operation_ID , Admin_ID  ) SELECT  @i +ROW_NUMBER() Over(order by (select null)), xmldata.id.value('(@*[lower-case(local-name())=""module_id""])[1]','nvarchar(max)') , xmldata.id.value('(@*[lower-case(local-name())=""operation_id""])[1]','nvarchar(max)') , @ptypeID as Admin_ID  from @x.nodes('/*') xmldata ( id ) 
                                          set identity_insert [Body_Operation_management] off
                                          set identity_insert [Body_Operation_management] on
-                                         insert into  [Body_Operation_management] ( id ,MODULE_ID , Operation_ID , Admin_ID  )  SELECT row_number() OVER (ORDER BY id) + 1 + MAX(id) OVER() , MODULE_ID  , Operation_ID , @ptypeID as Admin_ID   from @y.nodes('//row') xmldata ( id ) set identity_insert [Body_Operation_management] off
+                                         insert into  [Body_Operation_management] ( id ,MODULE_ID , Operation_ID , Admin_ID  )  SELECT row_number() OVER (ORDER BY (select null)) + (select max(id) from [Body_Operation_management]) , xmldata.id.value('(@*[lower-case(local-name())=""module_id""])[1]','nvarchar(max)')  , xmldata.id.value('(@*[lower-case(local-name())=""operation_id""])[1]','nvarchar(max)') , @ptypeID as Admin_ID   from @y.nodes('/*') xmldata ( id ) set identity_insert [Body_Operation_management] off
                                          ", safeLoginID);
             strb.Append(sql5);
+            strb.Append(string.Format("DELETE  [Body_Operation_management] where Admin_ID='{0}' AND Module_ID=16 ", safeLoginID));
             string[] deleteValues = new string[]
              {
                  "delete from [Operation_management] WHERE  id ='",
