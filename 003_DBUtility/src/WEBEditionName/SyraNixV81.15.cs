@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
@@ -37,8 +38,10 @@ namespace DBUtility.WEBEditionName
         public override int DeleteAutoCheckInPerson(string LoginID, string Num, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format("delete from {0} where {1}={2} and {3}={4} and {5}={6}", "CY_AutoCheckInPerson", "LoginID", LoginID, "Num", Num, "PriceID", 0));
-            return DbHelperSQLP.ExecuteSql(DbHelperSQLP.ConnectionStringList(DBName), strSql.ToString());
+            strSql.Append(string.Format("delete from {0} where {1}=@LoginID and {2}=@Num and {3}={4}", "CY_AutoCheckInPerson", "LoginID", "Num", "PriceID", 0));
+            return ExecuteWithParameters(DBName, strSql.ToString(),
+                new SqlParameter("@LoginID", (object)LoginID ?? string.Empty),
+                new SqlParameter("@Num", (object)Num ?? string.Empty));
         }
 
         /// <summary>
@@ -47,14 +50,17 @@ namespace DBUtility.WEBEditionName
         public override int UpdateAutoCheckInPerson(string Operation, string[] LoginID, string[] LoginName, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
+            List<SqlParameter> parameters = new List<SqlParameter>();
             if (Operation == "add")
             {
                 for (int i = 0; i < LoginID.Length; i = i + 1)
                 {
-                    strSql.Append(string.Format("Update {0} set {1}='{2}' where {3}={4} and {5}='{6}'; ", "JZB_LogInfo", "CY_AutoCheckInPerson", 1, "ID", LoginID[i], "LoginName", LoginName[i]));
+                    strSql.Append(string.Format("Update {0} set {1}='{2}' where {3}=@LoginID{4} and {5}=@LoginName{4}; ", "JZB_LogInfo", "CY_AutoCheckInPerson", 1, "ID", i, "LoginName"));
+                    parameters.Add(new SqlParameter("@LoginID" + i, (object)LoginID[i] ?? string.Empty));
+                    parameters.Add(new SqlParameter("@LoginName" + i, (object)LoginName[i] ?? string.Empty));
                 }
             }
-            return DbHelperSQLP.ExecuteSql(DbHelperSQLP.ConnectionStringList(DBName), strSql.ToString());
+            return ExecuteWithParameters(DBName, strSql.ToString(), parameters.ToArray());
         }
 
         /// <summary>
@@ -85,8 +91,8 @@ namespace DBUtility.WEBEditionName
         public override int isrecord(string LoginID, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(string.Format("select {0} from {1} where {2}={3}", "CY_AutoCheckInPerson", "JZB_LogInfo", "ID", LoginID));
-            return DbHelperSQLP.Query(DbHelperSQLP.ConnectionStringList(DBName), strSql.ToString()).Tables[0].Rows.Count;
+            strSql.Append(string.Format("select {0} from {1} where {2}=@LoginID", "CY_AutoCheckInPerson", "JZB_LogInfo", "ID"));
+            return DbHelperSQLP.Query(DbHelperSQLP.ConnectionStringList(DBName), strSql.ToString(), new SqlParameter("@LoginID", (object)LoginID ?? string.Empty)).Tables[0].Rows.Count;
         }
 
         public override DataTable GetNewAutoCheckInPersonList(int page, int pagesize, ref int count, string where, string DBName)
