@@ -85,11 +85,11 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(stardate))
             {
-                sqlWhere = sqlWhere + string.Format("and (DATEDIFF(day, el.RiQi, " + "'{0}'" + ")<=?)", SqlText(stardate));
+                sqlWhere = sqlWhere + string.Format("and (DATEDIFF(day, el.RiQi, " + "'{0}'" + ")<=0)", SqlText(stardate));
             }
             if (!string.IsNullOrEmpty(enddate))
             {
-                sqlWhere = sqlWhere + string.Format("and (DATEDIFF(day, el.RiQi, " + "'{0}'" + ")>=?)", SqlText(enddate));
+                sqlWhere = sqlWhere + string.Format("and (DATEDIFF(day, el.RiQi, " + "'{0}'" + ")>=0)", SqlText(enddate));
             }
             if (!string.IsNullOrEmpty(customerId))
             {
