@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             bool Flag = false;
             try
             {
-                string SqlHZ = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(95294), typeid, DataAccessHelpers.ResourceStrings.GetString(3626));
+                string SqlHZ = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(95294), EscapeSql(typeid), DataAccessHelpers.ResourceStrings.GetString(3626));
                 DataTable MinfoHZ = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SqlHZ)), 0);
                 int MirowsHZ = Convert.ToInt32(MinfoHZ.Rows.Count);
                 if (MirowsHZ > 0)
@@ -30,17 +30,17 @@ namespace DBUtility.WEBEditionName
                         DataRow row = MinfoHZ.Rows[I];
                         string[] cols = new string[13];
                         cols[0] = DataAccessHelpers.ResourceStrings.GetString(692325);
-                        cols[1] = row[DataAccessHelpers.ResourceStrings.GetString(692525)].ToString();
+                        cols[1] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(692525)].ToString());
                         cols[2] = DataAccessHelpers.ResourceStrings.GetString(692544);
-                        cols[3] = row[DataAccessHelpers.ResourceStrings.GetString(96117)].ToString();
+                        cols[3] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96117)].ToString());
                         cols[4] = DataAccessHelpers.ResourceStrings.GetString(692569);
-                        cols[5] = row[DataAccessHelpers.ResourceStrings.GetString(96245)].ToString();
+                        cols[5] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96245)].ToString());
                         cols[6] = DataAccessHelpers.ResourceStrings.GetString(692598);
-                        cols[7] = row[DataAccessHelpers.ResourceStrings.GetString(96147)].ToString();
+                        cols[7] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96147)].ToString());
                         cols[8] = DataAccessHelpers.ResourceStrings.GetString(692613);
-                        cols[9] = row[DataAccessHelpers.ResourceStrings.GetString(96197)].ToString();
+                        cols[9] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96197)].ToString());
                         cols[10] = DataAccessHelpers.ResourceStrings.GetString(430504);
-                        cols[11] = row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString();
+                        cols[11] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString());
                         cols[12] = DataAccessHelpers.ResourceStrings.GetString(3626);
                         string GJ = string.Concat(cols);
 
@@ -49,27 +49,27 @@ namespace DBUtility.WEBEditionName
                         cols1[1] = DataAccessHelpers.ResourceStrings.GetString(96354);
                         cols1[2] = DateTime.Now.ToString(DataAccessHelpers.ResourceStrings.GetString(94773));
                         cols1[3] = DataAccessHelpers.ResourceStrings.GetString(22434);
-                        cols1[4] = row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString();
+                        cols1[4] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString());
                         cols1[5] = DataAccessHelpers.ResourceStrings.GetString(3626);
                         GJ = string.Concat(cols1);
                         Flag = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), GJ) > 0;
 
                         string[] cols2 = new string[7];
                         cols2[0] = DataAccessHelpers.ResourceStrings.GetString(96465);
-                        cols2[1] = row[DataAccessHelpers.ResourceStrings.GetString(96548)].ToString();
+                        cols2[1] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96548)].ToString());
                         cols2[2] = DataAccessHelpers.ResourceStrings.GetString(96567);
-                        cols2[3] = row[DataAccessHelpers.ResourceStrings.GetString(96592)].ToString();
+                        cols2[3] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96592)].ToString());
                         cols2[4] = DataAccessHelpers.ResourceStrings.GetString(22434);
-                        cols2[5] = row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString();
+                        cols2[5] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString());
                         cols2[6] = DataAccessHelpers.ResourceStrings.GetString(3626);
                         string SqlUp = string.Concat(cols2);
                         DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SqlUp);
 
                         string[] cols3 = new string[5];
                         cols3[0] = DataAccessHelpers.ResourceStrings.GetString(96609);
-                        cols3[1] = row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString();
+                        cols3[1] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString());
                         cols3[2] = DataAccessHelpers.ResourceStrings.GetString(96724);
-                        cols3[3] = row[DataAccessHelpers.ResourceStrings.GetString(96755)].ToString();
+                        cols3[3] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96755)].ToString());
                         cols3[4] = DataAccessHelpers.ResourceStrings.GetString(3626);
                         string SqlCheck = string.Concat(cols3);
                         DataTable MinfoCheck = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SqlCheck)), 0);
@@ -78,13 +78,13 @@ namespace DBUtility.WEBEditionName
                         {
                             string[] cols4 = new string[9];
                             cols4[0] = DataAccessHelpers.ResourceStrings.GetString(96770);
-                            cols4[1] = row[DataAccessHelpers.ResourceStrings.GetString(96855)].ToString();
+                            cols4[1] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96855)].ToString());
                             cols4[2] = DataAccessHelpers.ResourceStrings.GetString(96868);
-                            cols4[3] = row[DataAccessHelpers.ResourceStrings.GetString(96891)].ToString();
+                            cols4[3] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96891)].ToString());
                             cols4[4] = DataAccessHelpers.ResourceStrings.GetString(22434);
-                            cols4[5] = row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString();
+                            cols4[5] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString());
                             cols4[6] = DataAccessHelpers.ResourceStrings.GetString(96724);
-                            cols4[7] = row[DataAccessHelpers.ResourceStrings.GetString(96755)].ToString();
+                            cols4[7] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96755)].ToString());
                             cols4[8] = DataAccessHelpers.ResourceStrings.GetString(3626);
                             SqlIn = string.Concat(cols4);
                             DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SqlIn);
@@ -93,11 +93,11 @@ namespace DBUtility.WEBEditionName
                         {
                             string[] cols5 = new string[7];
                             cols5[0] = DataAccessHelpers.ResourceStrings.GetString(96906);
-                            cols5[1] = row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString();
+                            cols5[1] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString());
                             cols5[2] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                            cols5[3] = row[DataAccessHelpers.ResourceStrings.GetString(96855)].ToString();
+                            cols5[3] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96855)].ToString());
                             cols5[4] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                            cols5[5] = row[DataAccessHelpers.ResourceStrings.GetString(96755)].ToString();
+                            cols5[5] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96755)].ToString());
                             cols5[6] = DataAccessHelpers.ResourceStrings.GetString(97044);
                             SqlIn = string.Concat(cols5);
                             DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SqlIn);
