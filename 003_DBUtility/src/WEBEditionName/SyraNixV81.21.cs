@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetBelratorUserRight(int page, int pagesize, ref int count, string loginid, string DBName)
         {
             #region SQL
-            string strCount = string.Format(@"select count(*) from t_baseLode L where L.EntityID in (select EntityID from {0} where IsExist=1 ) ", loginid);
+            string strCount = string.Format(@"select count(*) from t_baseLode L where L.EntityID in (select EntityID from {0} where IsExist=1 ) and L.EntityID not in (select EntityID from {0} where IsExist=0 ) and isnull(L.state,0)=0 ", loginid);
             count = Convert.ToInt32(DbHelperSQL.ExecuteScalar(DBName, strCount));
 
             StringBuilder strSql = new StringBuilder();
