@@ -14,11 +14,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             if (operation.Equals("up"))
             {
-                strSql.Append("update SyraNixV8.dbo.SyraNixCustomerLodeRelationship set Sort=" + sort + ",IsOver=0 where FMID=" + lodeid + " and FCID in (select FCID from SyraNixV8.dbo.SyraNixCustomerLodeRelationship where FMID=" + lodeid + " and FCID=" + num + ");update SyraNixV8.dbo.SyraNixCustomer set Sort=case when Sort=" + sort + " then Sort else " + sort + " end where FCID=" + num + ";update SyraNixV8.dbo.SyraNixLodeNav set CustomerCount=CustomerCount+1 where ID=" + lodeid + ";");
+                strSql.Append("update SyraNixV8.dbo.SyraNixCustomerLodeRelationship set Sort='" + EscapeSql(sort) + "',IsOver=0 where FMID='" + EscapeSql(lodeid) + "' and FCID in (select FCID from SyraNixV8.dbo.SyraNixCustomerLodeRelationship where FMID='" + EscapeSql(lodeid) + "' and FCID='" + EscapeSql(num) + "');update SyraNixV8.dbo.SyraNixCustomer set Sort=case when Sort='" + EscapeSql(sort) + "' then Sort else '" + EscapeSql(sort) + "' end where FCID='" + EscapeSql(num) + "';update SyraNixV8.dbo.SyraNixLodeNav set CustomerCount=CustomerCount+1 where ID='" + EscapeSql(lodeid) + "';");
             }
             else
             {
-                strSql.Append("update SyraNixV8.dbo.SyraNixCustomerLodeRelationship set Sort=" + sort + ",IsOver=1 where FMID=" + lodeid + " and FCID in (select FCID from SyraNixV8.dbo.SyraNixCustomerLodeRelationship where FMID=" + lodeid + " and FCID=" + num + ");update SyraNixV8.dbo.SyraNixCustomer set Sort=case when Sort=" + sort + " then Sort else " + sort + " end,LastBuyDate=NULL where FCID=" + num + ";update SyraNixV8.dbo.SyraNixLodeNav set CustomerCount=CustomerCount-1 where ID=" + lodeid + ";");
+                strSql.Append("update SyraNixV8.dbo.SyraNixCustomerLodeRelationship set Sort='" + EscapeSql(sort) + "',IsOver=1 where FMID='" + EscapeSql(lodeid) + "' and FCID in (select FCID from SyraNixV8.dbo.SyraNixCustomerLodeRelationship where FMID='" + EscapeSql(lodeid) + "' and FCID='" + EscapeSql(num) + "');update SyraNixV8.dbo.SyraNixCustomer set Sort=case when Sort='" + EscapeSql(sort) + "' then Sort else '" + EscapeSql(sort) + "' end,LastBuyDate=NULL where FCID='" + EscapeSql(num) + "';update SyraNixV8.dbo.SyraNixLodeNav set CustomerCount=CustomerCount-1 where ID='" + EscapeSql(lodeid) + "';");
             }
             return DbHelperSQL.ExecuteSql(DBEncrypt.Encrypt(DBName), strSql.ToString());
         }
@@ -65,7 +65,11 @@ namespace DBUtility.WEBEditionName
             }
             else if (!Common.StringHelper.StringFilter(strWhere).Equals(""))
             {
-                strIn = "(" + strWhere + ")";
+                strIn = "(" + Common.StringHelper.StringFilter(strWhere) + ")";
+            }
+            else
+            {
+                return 0;
             }
             strSql.Append("select FCID from SyraNixV8.[dbo].SyraNixCustomer where FCID in " + strIn + " and IsOver is null and FCID not in (select FCID from SyraNixV8.dbo.SyraNixCustomerMixedLodeRelationship where FMID=" + BtypeLode + ")");
             DataTable countOne = DbHelperSQL.Query(DBEncrypt.Encrypt(DBName), strSql.ToString()).Tables[0];
@@ -98,8 +102,8 @@ namespace DBUtility.WEBEditionName
         public override int DelCusLode(string num, string lodeid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("update SyraNixV8.dbo.SyraNixCustomerMixedLodeRelationship set IsNot=1 where FCID=" + num + " and FMID=" + lodeid + ";");
-            strSql.Append("update SyraNixV8.dbo.SyraNixCustomer set LastBuyDate=NULL where FCID=" + num + ";");
+            strSql.Append("update SyraNixV8.dbo.SyraNixCustomerMixedLodeRelationship set IsNot=1 where FCID='" + EscapeSql(num) + "' and FMID='" + EscapeSql(lodeid) + "';");
+            strSql.Append("update SyraNixV8.dbo.SyraNixCustomer set LastBuyDate=NULL where FCID='" + EscapeSql(num) + "';");
             return DbHelperSQL.ExecuteSql(DBEncrypt.Encrypt(DBName), strSql.ToString());
         }
     }
