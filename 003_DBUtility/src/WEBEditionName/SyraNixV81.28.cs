@@ -48,10 +48,14 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    where += " OR p.productSortID = " + CheckNumber(ts[0]) + "' ";
+                    where += " OR p.productSortID = " + CheckNumber(ts[0]) + " ";
                 }
             }
             where = where.Remove(where.Length - 1, 1);
+            if (where.StartsWith(" OR ", StringComparison.Ordinal))
+            {
+                where = where.Substring(3);
+            }
             sb.Append("SELECT top 6 sum(p.Num) as NumAll,sum(p.Num_Order1) as NumOrder,(SELECT top 1 pp.productSpecification FROM Product_ProductInfo AS pp ");
             sb.Append("WHERE(pp.productsortid = 08)) as Specification, (SELECT pp.unit_name FROM Product_ProductInfo AS pp left join unit pu on pu.unit_id = pp.Sale_calUnit ");
             sb.Append("WHERE(pp.productsortid = 08)) as unit_name,");
@@ -122,10 +126,14 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    where += " OR p.productSortID = " + CheckNumber(ts[0]) + "' ";
+                    where += " OR p.productSortID = " + CheckNumber(ts[0]) + " ";
                 }
             }
             where = where.Remove(where.Length - 1, 1);
+            if (where.StartsWith(" OR ", StringComparison.Ordinal))
+            {
+                where = where.Substring(3);
+            }
             // The same {0} filter is used in every subquery and in the outer WHERE.
             sb.AppendFormat("SELECT top 6 sum(p.Num)as NumAll,(SELECT top 1 pp.productSpecification FROM Product_ProductInfo AS pp WHERE  {0}) AS Specification,(SELECT pu.unit_name FROM Product_ProductInfo AS pp left join unit pu on pu.unit_id = pp.Sale_calUnit WHERE  {0}) as unit_name,(select productCode from product_ProductInfo where  {0}) as code,(select productName from product_ProductInfo where  {0}) as sName,sum(p.collectmoney)as AllMoney,p.productCode as ProductCode,p.productFullCode as ProductFullCode,p.productName as ProductName,Sum(p.num)as Num,Sum( p.collectmoney)as CollectMoney,p.productSpecification as ProductSpecification FROM product_productinfo as p where{0}{1}",
                 where, " group by p.productSortID,p.productCode,p.productFullCode,p.productName,p.productSpecification;");
