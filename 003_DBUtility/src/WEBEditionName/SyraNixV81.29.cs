@@ -14,36 +14,37 @@ namespace DBUtility.WEBEditionName
             string sqlStr = "";
             if (!string.IsNullOrEmpty(DefaultStock))
             {
-                sqlStr += string.Format("{1},{0}", DefaultStock.Replace("'", "''"), this.GetVarName(x => DefaultStock));
+                sqlStr += string.Format("{1}='{0}',", DefaultStock.Replace("'", "''"), this.GetVarName(x => DefaultStock));
             }
             if (!string.IsNullOrEmpty(UsePriceTrack))
             {
-                sqlStr += string.Format("{1},{0}", UsePriceTrack.Replace("'", "''"), this.GetVarName(x => UsePriceTrack));
+                sqlStr += string.Format("{1}='{0}',", UsePriceTrack.Replace("'", "''"), this.GetVarName(x => UsePriceTrack));
             }
             if (!string.IsNullOrEmpty(IfNewDataUpdate))
             {
-                sqlStr += string.Format("{1},{0}", IfNewDataUpdate.Replace("'", "''"), this.GetVarName(x => IfNewDataUpdate));
+                sqlStr += string.Format("{1}='{0}',", IfNewDataUpdate.Replace("'", "''"), this.GetVarName(x => IfNewDataUpdate));
             }
             if (!string.IsNullOrEmpty(DefaultPriceWay))
             {
-                sqlStr += string.Format("{1},{0}", DefaultPriceWay.Replace("'", "''"), this.GetVarName(x => DefaultPriceWay));
+                sqlStr += string.Format("{1}='{0}',", DefaultPriceWay.Replace("'", "''"), this.GetVarName(x => DefaultPriceWay));
             }
             if (!string.IsNullOrEmpty(Defaultpriceset))
             {
-                sqlStr += string.Format("{1},{0}", Defaultpriceset.Replace("'", "''"), this.GetVarName(x => Defaultpriceset));
+                sqlStr += string.Format("{1}='{0}',", Defaultpriceset.Replace("'", "''"), this.GetVarName(x => Defaultpriceset));
             }
             if (!string.IsNullOrEmpty(UserPower))
             {
-                sqlStr += string.Format("{1},{0}", UserPower.Replace("'", "''"), this.GetVarName(x => UserPower));
+                sqlStr += string.Format("{1}='{0}',", UserPower.Replace("'", "''"), this.GetVarName(x => UserPower));
             }
             if (!string.IsNullOrEmpty(StockStandards))
             {
-                sqlStr += string.Format("{1},{0}", StockStandards.Replace("'", "''"), this.GetVarName(x => StockStandards));
+                sqlStr += string.Format("{1}='{0}',", StockStandards.Replace("'", "''"), this.GetVarName(x => StockStandards));
             }
             if (!string.IsNullOrEmpty(IsDefaultPrice))
             {
-                sqlStr += string.Format("{1},{0}", IsDefaultPrice.Replace("'", "''"), this.GetVarName(x => IsDefaultPrice));
+                sqlStr += string.Format("{1}='{0}',", IsDefaultPrice.Replace("'", "''"), this.GetVarName(x => IsDefaultPrice));
             }
+            sqlStr = "update ConfigInfo set " + sqlStr.TrimEnd(',') + " where Control_id='1' ";
             return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > 0);
         }
 
