@@ -144,14 +144,14 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetStoreBack(int pagesize, int page, string parid, string DBName)
         {
-            string strSql = string.Format(D.SQL_查询性能_获取门店详细信息, (page + 1), (page + pagesize), parid);
+            string strSql = string.Format(D.SQL_查询性能_获取门店详细信息, (page + 1), (page + pagesize), Convert.DBToInt32(parid));
             return TestMenubarDAL().CatQueryTable(TestMenubarDAL().SQLDecrypt(TestMenubarDAL().EncryOrDecryData(DBName, strSql)), D.操作_Table);
         }
 
         public override int GetStoreCountBack(string parid, string DBName)
         {
             string strSql = "";
-            strSql = string.Format("select count(*) {0} {1} {2}", strSql, parid, D.排序_OrderByZH);
+            strSql = string.Format("select count(*) {0} {1} {2}", D.排序_From, Convert.DBToInt32(parid), D.排序_OrderByZH);
             return Convert.DBToInt32(TestMenubarDAL().CatScalarText(TestMenubarDAL().SQLDecrypt(TestMenubarDAL().EncryOrDecryData(DBName, strSql))));
         }
 
