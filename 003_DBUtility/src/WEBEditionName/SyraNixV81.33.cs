@@ -50,14 +50,14 @@ namespace DBUtility.WEBEditionName
             }
             //编写统计SQL
             Str = StringPlus.GetStrBuilder();
-            Str.Append("select CONCAT(DATE_FORMAT(C.starttime, '%Y'),'年',DATE_FORMAT(C.starttime, '%m'),'月',DATE_FORMAT(C.starttime, '%d'),'日', ");
+            Str.Append("create temporary table tmp_attendance_statistics select @rowNo:=@rowNo+1 as rowNo,S.* from (select CONCAT(DATE_FORMAT(C.starttime, '%Y'),'年',DATE_FORMAT(C.starttime, '%m'),'月',DATE_FORMAT(C.starttime, '%d'),'日', ");
             // SUBSTRING from position 12 for 8 characters keeps the hh:mi:ss part of "%Y-%m-%d
             // %h:%i:%s". %h is a 12-hour value, so AM and PM times read alike.
             Str.Append("' ',SUBSTRING(DATE_FORMAT(C.starttime, '%Y-%m-%d %h:%i:%s'),12,8),'-',SUBSTRING(DATE_FORMAT(C.endtime, '%Y-%m-%d %h:%i:%s'),12,8)) as Dateshow,");
             Str.Append("CONCAT(DATE_FORMAT(C.starttime, '%Y-%m-%d %h:%i:%s'),'-',DATE_FORMAT(C.endtime, '%Y-%m-%d %h:%i:%s')) as Date,");
             Str.Append("sum(C.actualWorkingTime) as AttendanceTime,");
             Str.Append("e.heartbeatTime,(case when e.userName is null or e.userName='' then '--无职员人员--' else e.userName end) as userName,");
-            Str.Append("count(C.id) as actualAttendanceCount from TalnoNixFoodSys.TAttendance C left join TalnoNixFoodSys.TStaff e on C.staffID = e.id where ");
+            Str.Append("count(C.id) as actualAttendanceCount from TalnoNixFoodSys.TAttendance C left join TalnoNixFoodSys.TStaff e on C.staffID = e.id where 1=1 " + where + " GROUP BY C.starttime,e.userId order by C.starttime desc) S,(select @rowNo:=0) R");
             int statResult = DBUtility.ADO.MySql.ExecuteSql(SysConfig.GetStrConn(DBName), Str.ToString());
 
             // The total counts (starttime, userId) groups, not attendance rows, so it matches the
