@@ -8,14 +8,14 @@ namespace DBUtility.WEBEditionName
         public override string ifdatecount(string weeks, string DBName)
         {
             string text = "";
-            string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(185018), weeks, DataAccessHelpers.ResourceStrings.GetString(181232));
+            string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(185018), SqlText(weeks), DataAccessHelpers.ResourceStrings.GetString(181232));
             DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(65420));
             if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(65424))
             {
                 int num = DataAccessHelpers.IntConstants.GetIndex(65428);
                 while (num < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)))
                 {
-                    text = Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(64), Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), num), DataAccessHelpers.ResourceStrings.GetString(185196))));
+                    text = Support.StringConcatenator3.Concat(text, Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(64), Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), num), DataAccessHelpers.ResourceStrings.GetString(185196)))));
                     num += DataAccessHelpers.IntConstants.GetIndex(65432);
                 }
                 text = Support.SharedSlot016.Substring(text, DataAccessHelpers.IntConstants.GetIndex(65436));
@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
         public override bool ifdatejiaban(string weeks, string DBName)
         {
             bool result = DataAccessHelpers.IntConstants.GetIndex(65440) != 0;
-            string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(181090), weeks, DataAccessHelpers.ResourceStrings.GetString(185203));
+            string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(181090), SqlText(weeks), DataAccessHelpers.ResourceStrings.GetString(185203));
             DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(65444));
             if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(65448))
             {
@@ -51,6 +51,11 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPhotoQueryUrl(string bdate, string edate, string etypeid, string btypeid, string imagetype, string chk1, string DBName)
         {
             string text = "";
+            bdate = SqlText(bdate);
+            edate = SqlText(edate);
+            etypeid = SqlText(etypeid);
+            btypeid = SqlText(btypeid);
+            imagetype = SqlText(imagetype);
             if (!DataAccessHelpers.TextChecks.IsEmpty(bdate))
             {
                 text = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185390), bdate);
@@ -78,6 +83,11 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPhotoQueryList(string bdate, string edate, string etypeid, string btypeid, string imagetype, string chk1, int pagesize, int page, ref int count, string DBName)
         {
             string text = "";
+            bdate = SqlText(bdate);
+            edate = SqlText(edate);
+            etypeid = SqlText(etypeid);
+            btypeid = SqlText(btypeid);
+            imagetype = SqlText(imagetype);
             if (!DataAccessHelpers.TextChecks.IsEmpty(bdate))
             {
                 text = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185390), bdate);
@@ -191,7 +201,7 @@ namespace DBUtility.WEBEditionName
             string empty = string.Empty;
             int num = Support.InstanceHolder50.ParseInt(Support.SharedSlot016.Substring(s, DataAccessHelpers.IntConstants.GetIndex(65596))) + DataAccessHelpers.IntConstants.GetIndex(65600);
             empty = Support.ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(189105), (object)num);
-            string sql2 = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(189114), empty, typename);
+            string sql2 = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(189114), empty, SqlText(typename));
             bool result;
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql2) <= DataAccessHelpers.IntConstants.GetIndex(65608))
             {
