@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool IsImgType(string typename, string DBName)
         {
-            string sql = SharedSlot088.FormatParam(StringTable.GetString(189254), typename);
+            string sql = SharedSlot088.FormatParam(StringTable.GetString(189254), SqlText(typename));
             DataTable dt = QueryTable(DBName, sql, IntConstants.GetIndex(65620));
             var row = SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(65624));
             if (Int32Unboxer.ToInt32(ColumnAccessor.ReadValue(row, IntConstants.GetIndex(65628))) <= IntConstants.GetIndex(65632))
@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             {
                 return IntConstants.GetIndex(65644) != 0;
             }
-            string sql = InstanceHolder012.FormatCommand(StringTable.GetString(189426), typename, num);
+            string sql = InstanceHolder012.FormatCommand(StringTable.GetString(189426), SqlText(typename), SqlText(num));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) <= IntConstants.GetIndex(65648))
             {
                return IntConstants.GetIndex(65652) != 0;
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool deleteImgData(string BillId, string typeid, string DBName)
         {
-            string sql = InstanceHolder012.FormatCommand(StringTable.GetString(189547), BillId, typeid);
+            string sql = InstanceHolder012.FormatCommand(StringTable.GetString(189547), SqlText(BillId), SqlText(typeid));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) <= IntConstants.GetIndex(65660))
             {
                return IntConstants.GetIndex(65664) != 0;
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetPhotosById(string BillId, string typename, string DBName)
         {
-            string sql = InstanceHolder012.FormatCommand(StringTable.GetString(189768), BillId, typename);
+            string sql = InstanceHolder012.FormatCommand(StringTable.GetString(189768), SqlText(BillId), SqlText(typename));
             return QueryTable(DBName, sql, IntConstants.GetIndex(65672));
         }
         public override DataTable GetWLTUserRegisterInfo(string DbName)
