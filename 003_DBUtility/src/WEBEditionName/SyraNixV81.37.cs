@@ -87,14 +87,14 @@ namespace DBUtility.WEBEditionName
                 VirualName = "";
             }
             string[] sql = new string[8];
-            sql[0] = @"update t_030_save_user set deleted=";
-            sql[1] = deleted;
-            sql[2] = @" where Guid=";
-            sql[3] = Guid;
-            sql[4] = @" and CompanyGuid='";
+            sql[0] = @"update t_030_save_user set deleted='";
+            sql[1] = deleted.Replace("'", "''");
+            sql[2] = @"' where Guid='";
+            sql[3] = Guid.Replace("'", "''");
+            sql[4] = @"' and CompanyGuid='";
             sql[5] = DbName;
             sql[6] = @"' and Virtrual='";
-            sql[7] = VirualName;
+            sql[7] = VirualName + "'";
             string _sql = String.Concat(sql);
             if (DbBase.ExecuteNonQuerySize(DBHelp.GetConnection(DbName), _sql) > 0)
             {
