@@ -70,16 +70,17 @@ namespace DBUtility.WEBEditionName
                 DbHelperMySQL.ExecuteSql(DBName, strQuery.ToString());
             }
             strQuery = new StringBuilder();
-            // tmp_goodssale is dropped and rebuilt on every call. "where 1=2" copies only the
+            string tmpTable = "tmp_goodssale_" + Guid.NewGuid().ToString("N");
+            // A work table with a name of its own is built on every call. "where 1=2" copies only the
             // columns of goodssale, with no rows, so the insert below can use select *.
-            strQuery.Append("drop table if exists tmp_goodssale; ");
-            strQuery.Append("create table tmp_goodssale ");
+            strQuery.Append("drop table if exists " + tmpTable + "; ");
+            strQuery.Append("create table " + tmpTable + " ");
             strQuery.Append("select * from goodssale ");
             strQuery.Append("where 1=2; ");
-            strQuery.Append("alter table tmp_goodssale add index (billNumberID) ");
+            strQuery.Append("alter table " + tmpTable + " add index (billNumberID) ");
             DbHelperMySQL.ExecuteSql(DBName, strQuery.ToString());
             // Each filter fragment starts with "and", so it is placed after "where 1=1".
-            string str2 = "insert into tmp_goodssale select * from goodssale a where 1=1 " + str4;
+            string str2 = "insert into " + tmpTable + " select * from goodssale a where 1=1 " + str4;
             DbHelperMySQL.ExecuteSql(DBName, str2);
             strQuery = new StringBuilder();
             // @rownum is reset so the first row of this query is numbered 1. A session variable
@@ -92,7 +93,7 @@ namespace DBUtility.WEBEditionName
             // Rows are numbered in billNumberID descending order, so page 1 holds the newest
             // bills. The outer query then re-sorts each page ascending.
             strQuery.Append("select * from (select t.*,@rownum:=@rownum+1 as r ");
-            strQuery.Append("from tmp_goodssale t ");
+            strQuery.Append("from " + tmpTable + " t ");
             strQuery.Append("order by t.billNumberID desc) x ");
             // Row numbers are shifted back by the rows on earlier pages. For example, pageSize 20
             // and pIndex 3 subtract 40, so rows 41 to 60 are kept. A pIndex of 0 or less gives a
@@ -102,12 +103,14 @@ namespace DBUtility.WEBEditionName
             strQuery.Append(" left join product c on c.ProdCode =b.TdProdCode");
             strQuery.Append(" left join leaguershinfo d on a.ID = d.BillNumberID ");
             strQuery.Append(" order by a.billNumberID ");
-            string strQuery2 = "select BillNumberID from tmp_goodssale";
+            string strQuery2 = "select BillNumberID from " + tmpTable;
             DataTable table = DbHelperMySQL.Query(DBName, strQuery2).Tables[0];
             // recordCount is the number of filtered rows before paging, used to work out the page
             // count.
             recordCount = table.Rows.Count;
-            return DbHelperMySQL.Query(DBName, strQuery.ToString()).Tables[0];
+            DataTable result = DbHelperMySQL.Query(DBName, strQuery.ToString()).Tables[0];
+            DbHelperMySQL.ExecuteSql(DBName, "drop table if exists " + tmpTable);
+            return result;
         }
 
         public override DataTable GetTableSet(string DBName)
@@ -183,9 +186,13 @@ namespace DBUtility.WEBEditionName
         {
             string sql = string.Format(" select * from  holidayTabel where holidayDate='{0}' and type='{1}'  ", EscapeSqlText(KaoqinDate), EscapeSqlText(type));
 
-            // The select and the insert are sent as one batch. The return value is whatever
-            // ExecuteSql reports for that batch.
-            string[] strList = new string[] { sql, "; insert into holidayTabel (holidayDate,type,createDate) values ('", EscapeSqlText(KaoqinDate), "','", EscapeSqlText(type), "','", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "') " };
+            if (DbHelperMySQL.Query(DBName, sql).Tables[0].Rows.Count > 0)
+            {
+                return 0;
+            }
+            // The insert runs only when the holiday is not yet stored. The return value is whatever
+            // ExecuteSql reports for it.
+            string[] strList = new string[] { "insert into holidayTabel (holidayDate,type,createDate) values ('", EscapeSqlText(KaoqinDate), "','", EscapeSqlText(type), "','", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "') " };
             return DbHelperMySQL.ExecuteSql(DBName, string.Concat(strList));
         }
 
