@@ -102,18 +102,18 @@ values({0},'{1}',{2});", billNid, tb.Rows[i]["tempo"].ToString().Replace("'", "'
             // the first page. Only Tables[0] is returned, so the second statement's trc rows are
             // read but not handed back.
             String sql = String.Format(@"select top {0} * from t_promotion where  promodetailstype='无货促销单'  and sysnid not in(
-select top {0}*({1}) sysnid from t_promotion where promodetailstype='无货促销单' and sysnid not in(
-select sysnid from tempsqlcmd where sqlcode={2}
-) ) and sysnid in(
+select top {0}*({1}) sysnid from t_promotion where promodetailstype='无货促销单' and sysnid in(
+select distinct ptypeid from trc WHERE  SQLCODE={2}
+) ORDER BY sysnid) and sysnid in(
 select distinct ptypeid from trc WHERE  SQLCODE={2}
 ) ORDER BY sysnid;select * from trc WHERE  SQLCODE={2}
 ",
 pagesize, page, billNid
 );
-            String sql2 = String.Format(@"select sqlcode2 from tempsqlcmd where sqlcode={0}",
+            String sql2 = String.Format(@"select count(*) from tempsqlcmd where sqlcode={0}",
                             billNid);
-            // ExecuteScalar gives the first sqlcode2 of this order. Convert.ToInt32 turns a null
-            // result into 0, and text that is not an integer throws.
+            // ExecuteScalar gives the number of rows of this order. Convert.ToInt32 turns a null
+            // result into 0.
             count = Convert.ToInt32(SqlScalarHelper.ExecuteScalar(SqlHelper.GetConnectionString(DBName), sql2));
             return SqlHelper.ExecuteDataset(SqlHelper.GetConnectionString(DBName), sql).Tables[0];
         }
@@ -122,7 +122,7 @@ pagesize, page, billNid
 
             // Both keys are compared as quoted text with single quotes doubled, and a null key
             // becomes an empty string.
-            String sql = String.Format("delete tempsqlcmd where sqlcode='{0}' and sqlcode2='{1}'",
+            String sql = String.Format("delete tempsqlcmd where sqlcode='{1}' and sqlcode2='{0}'",
                 (typeid ?? String.Empty).Replace("'", "''"), (billNumberID ?? String.Empty).Replace("'", "''"));
             return SqlHelper.ExecuteNonQuery(SqlHelper.GetConnectionString(DBName), sql) > 0;
         }
