@@ -105,12 +105,12 @@ namespace DBUtility.WEBEditionName
                     string pt = arr[index].Substring(arr[index].IndexOf('|') + 1);
                     if (pt == "ALL")
                     {
-                        typeidInfo += "and PriceType={1}";
+                        typeidInfo += "and PriceType='" + QuotePromoValue(pt) + "'";
                         continue;
                     }
-                    // The opening parenthesis is only written for the first entry, so each later
-                    // entry joins with " or" inside the same group.
-                    if (index == 0) //第一个条件
+                    // The opening parenthesis is only written for the first specific entry, so each
+                    // later entry joins with " or" inside the same group.
+                    if (!typeidInfo.Contains("(")) //第一个条件
                     {
                         typeidInfo += "and (PriceType='" + QuotePromoValue(pt) + "'";
                     }
@@ -119,6 +119,8 @@ namespace DBUtility.WEBEditionName
                         typeidInfo += " or PriceType='" + QuotePromoValue(pt) + "'";
                     }
                 }
+                if (typeidInfo.Contains("("))
+                    typeidInfo += ")";
 
                 var sqlStr1 = $@"SELECT a.PriceType,(select b.EmpCode from emp b where a.BussID=b.EmpCode) as BussID FROM promo_ptype a WHERE a.BillNumberID='{QuotePromoValue(billNid)}'{typeidInfo} order by a.PriceType";
                 DataTable dtV = DbHelperSQL.Query(GetConnection(DBName), sqlStr1).Tables[0];
