@@ -242,8 +242,7 @@ namespace DBUtility.WEBEditionName
                 return true;
             }
             sqlstr = new StringBuilder();
-            sqlstr.Append(string.Format("delete promo_Ptype_list"));
-            sqlstr.Append(string.Format(" sp_rename promo_Ptype_list,promo_Ptype_list_old "));
+            sqlstr.Append(string.Format(" EXEC sp_rename 'promo_Ptype_list','promo_Ptype_list_old' "));
             sqlstr.Append(string.Format(" CREATE TABLE [promo_Ptype_List] ( "));
             sqlstr.Append(string.Format(" [BillNumberID] uniqueidentifier NOT NULL, "));
             sqlstr.Append(string.Format(" [ptype_list_guid] uniqueidentifier NOT NULL, "));
@@ -260,11 +259,11 @@ namespace DBUtility.WEBEditionName
             sqlstr.Append(string.Format(" [promo_list_calctype] int NULL,"));
             sqlstr.Append(string.Format(" [ptype_list_status] nchar(1) NULL DEFAULT '0',"));
             sqlstr.Append(string.Format(" [ptype_list_date] datetime NULL,"));
-            sqlstr.Append(string.Format(" [ptype_list_remark] nvarchar(min) NULL"));
+            sqlstr.Append(string.Format(" [ptype_list_remark] nvarchar(max) NULL"));
             sqlstr.Append(string.Format(" ) ON [PRIMARY]"));
             sqlstr.Append(string.Format(" TEXTIMAGE_ON [PRIMARY]"));
             sqlstr.Append(string.Format(" ALTER TABLE [promo_Ptype_List] SET (LOCK_ESCALATION = TABLE)"));
-            sqlstr.Append(string.Format(" CREATE INDEX [] ON [promo_Ptype_List]"));
+            sqlstr.Append(string.Format(" CREATE INDEX [IX_promo_Ptype_List_BillNumberID] ON [promo_Ptype_List]"));
             sqlstr.Append(string.Format(" ([BillNumberID] ASC)"));
             sqlstr.Append(string.Format(" WITH (PAD_INDEX = OFF, FILLFACTOR = 100, SORT_IN_TEMPDB = OFF, IGNORE_DUP_KEY = OFF, STATISTICS_NORECOMPUTE = OFF, ONLINE = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON)"));
             sqlstr.Append(string.Format(" ON [PRIMARY]"));
