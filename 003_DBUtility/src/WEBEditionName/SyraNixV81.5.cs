@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetRALMEVELUserRightsList(int page, int pagesize, ref int count, string DBName)
         {
-            string strSql = "select * from stk_UsersAA";
+            string strSql = "select count(*) from stk_UsersAA";
             count = Convert.ToInt32(DbHelperSQLP.CreateForLook(DBName).GetSingle(strSql));
             string viewStr = string.Format(DataAccessHelpers.ResourceStrings.GetString(656385), pagesize, page, DataAccessHelpers.ResourceStrings.GetString(657799));
             return DbHelperSQLP.CreateForLook(DBName).GetDataTable(viewStr);
@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetRALMEVELRightsSetting(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
-            string strSql = "select * from stk_UsersLimit where 1=1 " + strWhere;
+            string strSql = "select count(*) from stk_UsersLimit where 1=1 " + strWhere;
             count = Convert.ToInt32(DbHelperSQLP.CreateForLook(DBName).GetSingle(strSql));
             StringBuilder ws_sql = new StringBuilder();
             ws_sql.Append(string.Format(DataAccessHelpers.ResourceStrings.GetString(658829), strWhere, pagesize, page));
