@@ -48,13 +48,13 @@ namespace DBUtility.WEBEditionName
                 s[4] = " from ";
                 s[5] = tableName;
                 s[6] = " a where 1=1 ";
-                s[7] = orders;
-                s[8] = " union  SELECT  ";
+                s[7] = where;
+                s[8] = " union  SELECT  " + fast + "cast('' as varchar(1000)) as tempstr" + columns + " from ";
                 s[9] = tableName;
-                s[10] = " where a.psta='true' and a.office='";
+                s[10] = " a where a.psta='true' and a.office='";
                 s[11] = EscapeSql(UserId);
-                s[12] = "'";
-                s[13] = where;
+                s[12] = "'" + where;
+                s[13] = " order by " + orders;
                 strSql = string.Concat(s);
             }
             else
@@ -71,9 +71,9 @@ namespace DBUtility.WEBEditionName
                     s[4] = " FROM ";
                     s[5] = tableName;
                     s[6] = " a where 1=1 ";
-                    s[7] = orders;
-                    s[8] = " where a.psta='true' ";
-                    s[9] = where;
+                    s[7] = where;
+                    s[8] = " and a.psta='true' ";
+                    s[9] = " order by " + orders;
                     strSql = string.Concat(s);
                 }
                 else if (str_zb == "0")
@@ -86,9 +86,9 @@ namespace DBUtility.WEBEditionName
                     s[4] = " FROM ";
                     s[5] = tableName;
                     s[6] = " a where 1=1 ";
-                    s[7] = orders;
-                    s[8] = " where a.psta='true'  ";
-                    s[9] = where;
+                    s[7] = where;
+                    s[8] = " and a.psta='true'  ";
+                    s[9] = " order by " + orders;
                     strSql = string.Concat(s);
                 }
                 else
@@ -101,13 +101,13 @@ namespace DBUtility.WEBEditionName
                     s[4] = " from ";
                     s[5] = tableName;
                     s[6] = " a where 1=1 ";
-                    s[7] = orders;
-                    s[8] = " and compid in (SELECT  ";
+                    s[7] = where;
+                    s[8] = " and compid in (SELECT compid from ";
                     s[9] = tableName;
-                    s[10] = " where a.psta='true' and a.office='";
+                    s[10] = " where psta='true' and office='";
                     s[11] = EscapeSql(UserId);
-                    s[12] = "'";
-                    s[13] = where;
+                    s[12] = "')";
+                    s[13] = " order by " + orders;
                     strSql = string.Concat(s);
                 }
             }
