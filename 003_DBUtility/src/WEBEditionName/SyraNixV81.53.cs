@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
         public override bool CreateHttpPromoPtype(string DBName)
         {
             StringBuilder builder = new StringBuilder();
-            string strsql = "select nid from sysobjects where type='U' and name='web_interactiveitemInfo'";            //创建网上下单交互信息商品信息表
+            string strsql = "select id from sysobjects where type='U' and name='web_interactiveitemInfo'";            //创建网上下单交互信息商品信息表
             if (SqlHelper.GetSingleObject(SqlHelper.GetConnection(DBName), strsql) != null)
             {
                 return true;
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
             }
             bool booloverdue2 = this.DelHttpBillAndSelectMT(DBName);
             string strsql = string.Format(@"iProductInfo.Search('SELECT TOP {0} iUserinfo.Name,web_interactiveitemInfo.iprice,ItemInfo.sName,ItemInfo.Num,ItemInfo.nSymbol,ItemInfo.TaxRateID,ItemInfo.UnitName,ItemInfo.Fare,ItemInfo.ItemPic,web_interactiveitemInfo.Nid,web_interactiveitemInfo.iQty,web_interactiveitemInfo.memo FROM web_interactiveitemInfo Left JOIN ItemInfo on web_interactiveitemInfo.nsymbol=ItemInfo.nSymbol left join iUserinfo on web_interactiveitemInfo.iuserinfo_nid=iUserinfo.nid  WHERE {1} AND web_interactiveitemInfo.Nid NOT IN(SELECT TOP {0} web_interactiveitemInfo.Nid from web_interactiveitemInfo  WHERE {1}) ORDER BY createtime DESC')", page + 1, page + pagesize, billNid);
-            string datacountsql = string.Format("SELECT Nid from web_interactiveitemInfo WHERE Bill_Nid ={0}", billNid);
+            string datacountsql = string.Format("SELECT COUNT(*) from web_interactiveitemInfo WHERE Bill_Nid ={0}", billNid);
             count = Convert.ToInt32(SqlHelper.GetSingleObject(SqlHelper.GetConnection(DBName), datacountsql));
             return SqlHelper.ExecuteDataset(SqlHelper.GetConnection(DBName), strsql).Tables[0];
         }
@@ -171,7 +171,11 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
         {
-            string strsql = string.Format("Update web_interactiveitemInfo SET {0}={1} WHERE Bill_Nid ={2}", field, value, tyepid);
+            if (field == null || !new[] { "iQty", "iprice", "memo" }.Contains(field, StringComparer.OrdinalIgnoreCase))
+            {
+                return false;
+            }
+            string strsql = string.Format("Update web_interactiveitemInfo SET {0}='{1}' WHERE Bill_Nid ='{2}'", field, (value ?? string.Empty).Replace("'", "''"), (tyepid ?? string.Empty).Replace("'", "''"));
             return SqlHelper.ExecuteNonQuery(SqlHelper.GetConnection(DBName), strsql) > 0;
         }
         /// <summary>
@@ -228,7 +232,7 @@ namespace DBUtility.WEBEditionName
             {
                 string strsql2 = string.Format("DELETE FROM web_interactiveitemInfo WHERE Bill_Nid ={0}", billnumberId);
                 int strsql2count = SqlHelper.ExecuteNonQuery(SqlHelper.GetConnection(DBName), strsql2);
-                string strsql3 = string.Format("UPDATE web_interactiveitemInfo set createtime=@1 WHERE Bill_Nid ={2}", DateTime.Now, billnumberId);
+                string strsql3 = string.Format("UPDATE web_interactiveitemInfo set createtime=GETDATE() WHERE Bill_Nid ={1}", DateTime.Now, billnumberId);
                 if (SqlHelper.ExecuteNonQuery(SqlHelper.GetConnection(DBName), strsql3) > 0)
                 {
                     return this.DelHttpBillAndSelectMT(DBName);
@@ -255,7 +259,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool DelHttpPtype(string typeid, string billnid, string DBName)
         {
-            string cmdtext = string.Format("DELETE FROM web_interactiveitemInfo WHERE iuserinfo_nid={0} AND nid={1})", billnid, typeid);
+            string cmdtext = string.Format("DELETE FROM web_interactiveitemInfo WHERE iuserinfo_nid={0} AND nid={1}", billnid, typeid);
             return SqlHelper.ExecuteNonQuery(SqlHelper.GetConnection(DBName), cmdtext) > 0;
         }
         /// <summary>
