@@ -57,12 +57,12 @@ namespace DBUtility.WEBEditionName
             #region 查询主列表对应的详细
 
             strb = new StringBuilder();
-            strb.Append("SELECT top(5) * from Belrator_UpimageDetail where U_ID= (");
+            strb.Append("SELECT * FROM (SELECT top(5) * from Belrator_UpimageDetail where U_ID= (");
             strb.Append("SELECT top(1) I_ID from Belrator_Upimage where Web_STATE=1");
             strb.Append(" ) and  L_ID = (");
             strb.Append("SELECT top(1) I_ID from Belrator_Upimage where Web_STATE=1 and ABS_STATE=1");
             strb.Append("  order by ABS_STATE desc ");
-            strb.Append(" ) order by PN_NO ");
+            strb.Append(" ) order by PN_NO ) t1 ");
             strb.Append(" UNION ALL ");
             strb.Append("SELECT top(1) * from Belrator_UpimageDetail where U_ID= (");
             strb.Append("SELECT top(1) I_ID from Belrator_Upimage where Web_STATE=1 and  ABS_STATE=1 order by BASEIN_TIME");
@@ -74,6 +74,7 @@ namespace DBUtility.WEBEditionName
 
             int count1 = ConfigHelper.GetDataBase(DbName).SqlExecuteNonQuery(ConfigHelper.GetFactory(DbName).CreateCommand(strb.ToString()));
 
+            ConfigHelper.GetDataBase(DbName).SqlExecuteNonQuery(ConfigHelper.GetFactory(DbName).CreateCommand("DELETE FROM Belrator_UpimageTemp"));
             strb = new StringBuilder();
             if (dtUpimage.Rows.Count > 0)
             {
@@ -82,23 +83,23 @@ namespace DBUtility.WEBEditionName
                     strb.Append(" ");
                     string[] values = new string[21];
                     values[0] = "INSERT INTO Belrator_UpimageTemp VALUES('";
-                    values[1] = Convert.ToString(dtUpimage.Rows[i]["I_ID"]);
+                    values[1] = Convert.ToString(dtUpimage.Rows[i]["I_ID"]).Replace("'", "''");
                     values[2] = "','";
-                    values[3] = Convert.ToString(dtUpimage.Rows[i]["TYPE"]);
+                    values[3] = Convert.ToString(dtUpimage.Rows[i]["TYPE"]).Replace("'", "''");
                     values[4] = "','";
-                    values[5] = Convert.ToString(dtUpimage.Rows[i]["U_ID"]);
+                    values[5] = Convert.ToString(dtUpimage.Rows[i]["U_ID"]).Replace("'", "''");
                     values[6] = "','";
-                    values[7] = Convert.ToString(dtUpimage.Rows[i]["NAME"]);
+                    values[7] = Convert.ToString(dtUpimage.Rows[i]["NAME"]).Replace("'", "''");
                     values[8] = "','";
-                    values[9] = Convert.ToString(dtUpimage.Rows[i]["XS_NAME"]);
+                    values[9] = Convert.ToString(dtUpimage.Rows[i]["XS_NAME"]).Replace("'", "''");
                     values[10] = "','";
-                    values[11] = Convert.ToString(dtUpimage.Rows[i]["XS_URL"]);
+                    values[11] = Convert.ToString(dtUpimage.Rows[i]["XS_URL"]).Replace("'", "''");
                     values[12] = "','";
-                    values[13] = Convert.ToString(dtUpimage.Rows[i]["PN_NO"]);
+                    values[13] = Convert.ToString(dtUpimage.Rows[i]["PN_NO"]).Replace("'", "''");
                     values[14] = "','";
-                    values[15] = Convert.ToString(dtUpimage.Rows[i]["ABS_STATE"]);
+                    values[15] = Convert.ToString(dtUpimage.Rows[i]["ABS_STATE"]).Replace("'", "''");
                     values[16] = "','";
-                    values[17] = Convert.ToString(dtUpimage.Rows[i]["URL"]);
+                    values[17] = Convert.ToString(dtUpimage.Rows[i]["URL"]).Replace("'", "''");
                     values[18] = "',";
                     values[19] = "@bTypeid";
                     values[20] = ")";
