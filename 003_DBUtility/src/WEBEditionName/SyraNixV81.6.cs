@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = strTemp.Append(@"select mc.medicaicamanage+ '-' +mc.MEDICALCLINICNAME as text,convert(decimal(18,0),mc.MEDICALCLINICCODE) as id 
                         ,convert(decimal(18,0),"
                                 + "case when right(MEDICALCLINICCODE,2)='00' then '0' "
-                                + " when right(MEDICALCLINICCODE,4)='0000' then left(MEDICALCLINICCODE,2) + '00' end ) as ParentId"
+                                + " else left(MEDICALCLINICCODE,2) + '00' end ) as ParentId"
                             + " from MEDICALCLINIC mc where 1=1  and usetag=1 order by MEDICALCLINICCODE");
             return this._db.OpenDB(DBName).GetDataTable(strSql.ToString());
         }
