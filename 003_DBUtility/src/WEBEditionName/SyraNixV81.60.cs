@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append("left join " + PresentationNorm.DbName + ".year_push_main y ");
             strSql.Append("on y.id=pte.year_id ");
             strSql.Append($"left join  {PresentationNorm.DbName}.article_class c on y.class=c.id ");//左连分类
-            strSql.Append($"left join {PresentationNorm.DbName}.member_data dm on y.member_id=dm.id"); //关联作者
+            strSql.Append($"left join {PresentationNorm.DbName}.member_data dm on y.member_id=dm.id "); //关联作者
             strSql.Append($"left join {PresentationNorm.DbName}.year_push_english ene on pte.yp_row_no=ene.yp_row_no");
 
             DataTable newDt = ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString()).Tables[0];
