@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 string[] param = new string[5];
-                param[0] = "select case when ifnull(ftp.url,'')<>'' then ftp.url ||'/Browser/JSP/AttachmentThumbnailImageDownload.jsp?FlexID=' else '../../AttachmentThumbnailImageDownload.jsp?FlexID=' END FLEXID_VC as FLEXID, TO_CHAR(dfocusflx.DATAFLEXID) FLEXDID,dfocusflx.FOODFLX_FEIL82 as FOODFLX_FEIL82_VC, "
+                param[0] = "select case when ifnull(ftp.url,'')<>'' then ftp.url ||'/Browser/JSP/AttachmentThumbnailImageDownload.jsp?FlexID=' else '../../AttachmentThumbnailImageDownload.jsp?FlexID=' END ||TO_CHAR(dfocusflx.DATAFLEXID) FLEXID, TO_CHAR(dfocusflx.DATAFLEXID) FLEXDID,dfocusflx.FOODFLX_FEIL82 as FOODFLX_FEIL82_VC, "
                     + "dfocusflx.FOODFLX_FEIL83 as FOODFLX_FEIL83_VC,dfocusflx.FOODFLX_FEIL86 as FOODFLX_FEIL86_VC,dfocusflx.FOODFLX_FEIL88 as FOODFLX_FEIL88_VC,dfocusflx.FOODFLX_FEIL89 as FOODFLX_FEIL89_VC "
                     + "from CC_LOCUS_FOODFOCUS_$$$ dfocusflx left join FT_FTP_CONFIG ftp on dfocusflx.xtable=ftp.mylocate left join FT_FTPPATH ftppath on dfocusflx.xtable=ftppath.xtable and ftppath.type = \'413\' "
                     + "where ifnull(substr(dfocusflx.DATAFLEXATTACHTYPE,length(dfocusflx.DATAFLEXATTACHTYPE)-2,3),'') like \'%jpg%\' "
@@ -223,7 +223,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 string[] param = new string[5];
-                param[0] = "select case when ifnull(ftp.url,'')<>'' then ftp.url ||'/Browser/JSP/AttachmentThumbnailImageDownload.jsp?FlexID=' else '../../AttachmentThumbnailImageDownload.jsp?FlexID=' END FLEXID_VC as FLEXID, TO_CHAR(dfocusflx.DATAFLEXID) FLEXDID,dfocusflx.FOODFLX_FEIL82 as FOODFLX_FEIL82_VC, "
+                param[0] = "select case when ifnull(ftp.url,'')<>'' then ftp.url ||'/Browser/JSP/AttachmentThumbnailImageDownload.jsp?FlexID=' else '../../AttachmentThumbnailImageDownload.jsp?FlexID=' END ||TO_CHAR(dfocusflx.DATAFLEXID) FLEXID, TO_CHAR(dfocusflx.DATAFLEXID) FLEXDID,dfocusflx.FOODFLX_FEIL82 as FOODFLX_FEIL82_VC, "
                     + "dfocusflx.FOODFLX_FEIL83 as FOODFLX_FEIL83_VC,dfocusflx.FOODFLX_FEIL86 as FOODFLX_FEIL86_VC,dfocusflx.FOODFLX_FEIL88 as FOODFLX_FEIL88_VC,dfocusflx.FOODFLX_FEIL89 as FOODFLX_FEIL89_VC "
                     + "from CC_LOCUS_FOODFOCUS_$$$ dfocusflx left join FT_FTP_CONFIG ftp on dfocusflx.xtable=ftp.mylocate left join FT_FTPPATH ftppath on dfocusflx.xtable=ftppath.xtable and ftppath.type = \'413\' "
                     + "where ifnull(substr(dfocusflx.DATAFLEXATTACHTYPE,length(dfocusflx.DATAFLEXATTACHTYPE)-2,3),'') like \'%jpg%\' "
@@ -250,7 +250,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 string[] param = new string[5];
-                param[0] = "select case when ifnull(ftp.url,'')<>'' then ftp.url ||'/Browser/JSP/AttachmentThumbnailImageDownload.jsp?FlexID=' else '../../AttachmentThumbnailImageDownload.jsp?FlexID=' END FLEXID_VC as FLEXID, TO_CHAR(dfocusflx.DATAFLEXID) FLEXDID,dfocusflx.FOODFLX_FEIL82 as FOODFLX_FEIL82_VC, "
+                param[0] = "select case when ifnull(ftp.url,'')<>'' then ftp.url ||'/Browser/JSP/AttachmentThumbnailImageDownload.jsp?FlexID=' else '../../AttachmentThumbnailImageDownload.jsp?FlexID=' END ||TO_CHAR(dfocusflx.DATAFLEXID) FLEXID, TO_CHAR(dfocusflx.DATAFLEXID) FLEXDID,dfocusflx.FOODFLX_FEIL82 as FOODFLX_FEIL82_VC, "
                     + "dfocusflx.FOODFLX_FEIL83 as FOODFLX_FEIL83_VC,dfocusflx.FOODFLX_FEIL86 as FOODFLX_FEIL86_VC,dfocusflx.FOODFLX_FEIL88 as FOODFLX_FEIL88_VC, "
                     + "dfocusflx.FOODFLX_FEIL89 as FOODFLX_FEIL89_VC "
                     + "from CC_LOCUS_FOODFOCUS_$$$ dfocusflx left join FT_FTP_CONFIG ftp on dfocusflx.xtable=ftp.mylocate left join FT_FTPPATH ftppath on dfocusflx.xtable=ftppath.xtable and ftppath.type = \'413\' "
@@ -282,11 +282,11 @@ namespace DBUtility.WEBEditionName
             string strMore = string.Empty;
             if (!string.IsNullOrEmpty(num))
             {
-                strMore = string.Format("删除编号：{0}", EscapeSqlValue(num));
+                strMore = string.Format("'{0}'", EscapeSqlValue(num));
             }
-            if (!string.IsNullOrEmpty(typeid))
+            else if (!string.IsNullOrEmpty(typeid))
             {
-                strMore += string.Format("删除客户ID：{0}", EscapeSqlValue(typeid));
+                strMore = string.Format("'{0}'", EscapeSqlValue(typeid));
             }
 
             string sql = string.Concat("delete from dataflex_CC_LOCUS_FOODFOCUS_$$$ where SOURCEID=", strMore);
