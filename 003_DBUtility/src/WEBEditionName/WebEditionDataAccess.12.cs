@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             string TreeDesc = "TreeDesc";
             if (!"".Equals(ParId))
             {
-                parlist = " WHERE PCode IN (" + ParId + ") ";
+                parlist = " WHERE PCode IN (" + SqlTextList(ParId) + ") ";
             }
             if ("".Equals(ParId))
             {
@@ -156,8 +156,8 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sbSql;
             sbSql = new StringBuilder();
-            sbSql.Append("SELECT * FROM WLT_ENT_FUNCRIGHT WHERE UserId=" + _LoginID + " ");
-            sbSql.Append(" DELETE  FROM WLT_ENT_FUNCRIGHT WHERE UserId=" + _LoginID + " AND PCode IN (" + FromID + ") ");
+            sbSql.Append("SELECT * FROM WLT_ENT_FUNCRIGHT WHERE UserId=" + SqlTextQuoted(_LoginID) + " ");
+            sbSql.Append(" DELETE  FROM WLT_ENT_FUNCRIGHT WHERE UserId=" + SqlTextQuoted(_LoginID) + " AND PCode IN (" + SqlTextList(FromID) + ") ");
             return Tools.DBHelper.ExecuteSqlTran1(Tools.StringHelper.ReturnDBOper(DBName), sbSql.ToString());
         }
 
