@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            count = OleDbHelper.ExecuteOleDbDataAdapter(DBHelpers.DBConn(DBName), DynamicSql.SqlFormat("select count(*) from Commodities where 1=1 {0} order by ptypeid desc", strWhere)).Rows.Count;
+            count = Convert.ToInt32(OleDbHelper.ExecuteOleDbDataAdapter(DBHelpers.DBConn(DBName), DynamicSql.SqlFormat("select count(*) from Commodities where 1=1 {0} order by ptypeid desc", strWhere)).Rows[0][0]);
 
             StringBuilder strSql = new StringBuilder();
 
