@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override System.Data.DataTable GetPtypeGroup(int pagesize, int page, ref int count, string DBName)
         {
-            string strSql = "select PtypeId from [RALMEVEL_ProductType]";
+            string strSql = "select count(1) from [RALMEVEL_ProductType]";
             count = Convert.ToInt32(Talvirel.DBUtility.DbHelperOptDB.GetSingle(DBName, strSql));
             strSql = string.Format(@"  SELECT top {0} * FROM(SELECT 
                 ROW_NUMBER() OVER ( Order by UpdateTime ) AS rows, 
@@ -193,7 +193,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override System.Data.DataTable GetPtypeGroupSet(string PtypeCode, int pagesize, int page, ref int count, string DBName)
         {
-            string strSql = string.Format(@"select PtypeId from [RALMEVEL_ProductType] where PtypeCode='{0}'", EscapeSql(PtypeCode));
+            string strSql = string.Format(@"select count(1) from [RALMEVEL_ProductType] where PtypeCode='{0}'", EscapeSql(PtypeCode));
             count = Convert.ToInt32(Talvirel.DBUtility.DbHelperOptDB.GetSingle(DBName, strSql));
             strSql = string.Format(@"  SELECT top {0} * FROM(SELECT 
                 ROW_NUMBER() OVER ( Order by UpdateTime ) AS rows, 
