@@ -12,9 +12,9 @@ namespace DBUtility.WEBEditionName
       StringBuilder stringBuilder2 = stringBuilder1;
       string[] strArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(83696));
       strArray[IntConstants.GetIndex(83700)] = StringTable.GetString(26770);
-      strArray[IntConstants.GetIndex(83704)] = ptypeid;
+      strArray[IntConstants.GetIndex(83704)] = EscapeSql(ptypeid);
       strArray[IntConstants.GetIndex(83708)] = StringTable.GetString(26887);
-      strArray[IntConstants.GetIndex(83712)] = classid;
+      strArray[IntConstants.GetIndex(83712)] = EscapeSql(classid);
       strArray[IntConstants.GetIndex(83716)] = StringTable.GetString(75);
       StringBuilder stringBuilder3 = StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(strArray));
       return RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1))), IntConstants.GetIndex(83720))));
@@ -26,11 +26,11 @@ namespace DBUtility.WEBEditionName
       StringBuilder stringBuilder2 = stringBuilder1;
       string[] strArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(83724));
       strArray[IntConstants.GetIndex(83728)] = StringTable.GetString(26928);
-      strArray[IntConstants.GetIndex(83732)] = nub;
+      strArray[IntConstants.GetIndex(83732)] = EscapeSql(nub);
       strArray[IntConstants.GetIndex(83736)] = StringTable.GetString(13738);
-      strArray[IntConstants.GetIndex(83740)] = ptypeid;
+      strArray[IntConstants.GetIndex(83740)] = EscapeSql(ptypeid);
       strArray[IntConstants.GetIndex(83744)] = StringTable.GetString(13738);
-      strArray[IntConstants.GetIndex(83748)] = classid;
+      strArray[IntConstants.GetIndex(83748)] = EscapeSql(classid);
       strArray[IntConstants.GetIndex(83752)] = StringTable.GetString(27096);
       StringBuilder stringBuilder3 = StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(strArray));
       return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1));
@@ -38,13 +38,14 @@ namespace DBUtility.WEBEditionName
 
     public override int DeleteCommoditiesPhotoes(string ptypeid, string count, string DBName)
     {
+      ptypeid = EscapeSql(ptypeid);
       StringBuilder stringBuilder1 = Jonquil.Create();
       StringBuilder stringBuilder2 = stringBuilder1;
       string[] strArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(83756));
       strArray[IntConstants.GetIndex(83760)] = StringTable.GetString(27109);
       strArray[IntConstants.GetIndex(83764)] = ptypeid;
       strArray[IntConstants.GetIndex(83768)] = StringTable.GetString(13565);
-      strArray[IntConstants.GetIndex(83772)] = count;
+      strArray[IntConstants.GetIndex(83772)] = EscapeSql(count);
       strArray[IntConstants.GetIndex(83776)] = StringTable.GetString(75);
       StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(strArray));
       int num2 = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1));
