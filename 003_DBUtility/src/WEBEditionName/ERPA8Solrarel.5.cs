@@ -7,19 +7,20 @@ namespace DBUtility.WEBEditionName
         public override int ExistsRelationship(string ptypeid, string classid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(DataAccessHelpers.ResourceStrings.GetString(26770) + ptypeid + DataAccessHelpers.ResourceStrings.GetString(26887) + classid + DataAccessHelpers.ResourceStrings.GetString(75));
+            strSql.Append(DataAccessHelpers.ResourceStrings.GetString(26770) + SqlText(ptypeid) + DataAccessHelpers.ResourceStrings.GetString(26887) + SqlText(classid) + DataAccessHelpers.ResourceStrings.GetString(75));
             return SQLiteHelper.ExecuteDataTable(SQLiteHelper.CreateConnection(DBName), strSql.ToString(), 0).Rows.Count;
         }
         public override int NewRelationship(string nub, string ptypeid, string classid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(DataAccessHelpers.ResourceStrings.GetString(26928) + nub + DataAccessHelpers.ResourceStrings.GetString(13738) + ptypeid + DataAccessHelpers.ResourceStrings.GetString(13738) + classid + DataAccessHelpers.ResourceStrings.GetString(27096));
+            strSql.Append(DataAccessHelpers.ResourceStrings.GetString(26928) + SqlText(nub) + DataAccessHelpers.ResourceStrings.GetString(13738) + SqlText(ptypeid) + DataAccessHelpers.ResourceStrings.GetString(13738) + SqlText(classid) + DataAccessHelpers.ResourceStrings.GetString(27096));
             return SQLiteHelper.ExecuteNonQuery(SQLiteHelper.CreateConnection(DBName), strSql.ToString());
         }
         public override int DeleteCommoditiesPhotoes(string ptypeid, string count, string DBName)
         {
+            ptypeid = SqlText(ptypeid);
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(DataAccessHelpers.ResourceStrings.GetString(27109) + ptypeid + DataAccessHelpers.ResourceStrings.GetString(13565) + count + DataAccessHelpers.ResourceStrings.GetString(75));
+            strSql.Append(DataAccessHelpers.ResourceStrings.GetString(27109) + ptypeid + DataAccessHelpers.ResourceStrings.GetString(13565) + SqlText(count) + DataAccessHelpers.ResourceStrings.GetString(75));
             int Result = SQLiteHelper.ExecuteNonQuery(SQLiteHelper.CreateConnection(DBName), strSql.ToString());
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append(DataAccessHelpers.ResourceStrings.GetString(27206) + ptypeid + DataAccessHelpers.ResourceStrings.GetString(75));
