@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(" SELECT COUNT(*) FROM item87 WHERE LoginID=" + LoginID + "");
-            return DBAction.GetDatable(DBAction.open(DBName), strSql).Rows.Count;
+            return Convert.ToInt32(DBAction.GetDatable(DBAction.open(DBName), strSql).Rows[0][0]);
         }
         /// <summary>
         /// 得到自动考勤人员
