@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
 
             strSql.Append(@" select count(1) from datarecord where kqid = '" + SqlText(LoginID) + "'  ");
 
-            return DataHelper.getDT(DataHelper.getConnectionString(DBName), strSql.ToString()).Rows.Count;
+            return Convert.ToInt32(DataHelper.getDT(DataHelper.getConnectionString(DBName), strSql.ToString()).Rows[0][0]);
         }
 
         /// <summary>
