@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select Count(*) from AutoCheckInPerson where loginID = '" + EscapeSqlText(LoginID) + "'");
-            return PubConstant.GetConnectionString(DBName).GetList(strSql.ToString()).Tables[0].Rows.Count;
+            return Convert.ToInt32(PubConstant.GetConnectionString(DBName).GetList(strSql.ToString()).Tables[0].Rows[0][0]);
         }
         public override DataTable GetNewAutoCheckInPersonList(int page, int pagesize, ref int count, string @where, string DBName)
         {
@@ -182,7 +182,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelImageSeals(string DBName)
         {
             string sqlcount = " SELECT COUNT(*) FROM SetInformation where TypeName='XM_GZ'";
-            if (PubConstant.GetConnectionString(DBName).ExecuteSqlCount(ConstantDB.ExecuteSqlType.ExecuteSql, sqlcount) > 0)
+            if (PubConstant.GetConnectionString(DBName).ExecuteSqlCount(sqlcount) > 0)
             {
                 String strSql = "UPDATE [SetInformation]   SET [TypeValue] =null,[UpdateTime]= null    where TypeName='XM_GZ'";
                 return PubConstant.GetConnectionString(DBName).ExecuteSql(strSql) > 0;
