@@ -477,5 +477,15 @@ namespace BackEnd.Tests
             DataTable days = WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").RefreshImage("BackEndTests");
             Assert.Equal(new[] { 1, 2 }, days.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["TOTAL"])).OrderBy(n => n).ToArray());
         }
+
+        [Fact]
+        public void LanriRixQuickSetPriceRightIsStoredForTheUser()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('WEB_USERRIGHT') IS NOT NULL DROP TABLE WEB_USERRIGHT");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE WEB_USERRIGHT (UsTbh nvarchar(20), LIMITTYPE nvarchar(10), LIMITVALUE nvarchar(20), ORDERID nvarchar(10), Remark nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").AddFastSetRightsGroup("U1", "1", "P2"));
+            Assert.Equal("U1", DbHelperSQL.GetSingle(null, "SELECT UsTbh FROM WEB_USERRIGHT WHERE LIMITVALUE = N'P2'"));
+        }
     }
 }
