@@ -487,5 +487,17 @@ namespace BackEnd.Tests
             DbHelperSQL.ExecuteSql(null, WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").AddFastSetRightsGroup("U1", "1", "P2"));
             Assert.Equal("U1", DbHelperSQL.GetSingle(null, "SELECT UsTbh FROM WEB_USERRIGHT WHERE LIMITVALUE = N'P2'"));
         }
+
+        [Fact]
+        public void LanriRixPricePriorityMoveSwapsTheTwoPriorities()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('T_Cost') IS NOT NULL DROP TABLE T_Cost");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE T_Cost (Cid nvarchar(20), PriorityPriceS int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO T_Cost VALUES (N'C1', 1), (N'C2', 2)");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").PricePrioritySetMove("C1", "1", "C2", "2", "BackEndTests"));
+            Assert.Equal(2, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT PriorityPriceS FROM T_Cost WHERE Cid = N'C1'")));
+            Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT PriorityPriceS FROM T_Cost WHERE Cid = N'C2'")));
+        }
     }
 }
