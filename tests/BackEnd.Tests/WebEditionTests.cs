@@ -499,5 +499,15 @@ namespace BackEnd.Tests
             Assert.Equal(2, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT PriorityPriceS FROM T_Cost WHERE Cid = N'C1'")));
             Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT PriorityPriceS FROM T_Cost WHERE Cid = N'C2'")));
         }
+
+        [Fact]
+        public void LanriRixAutoCheckInRecordIsZeroForALoginNotRegistered()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('kqzdqd') IS NOT NULL DROP TABLE kqzdqd");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE kqzdqd (loginid nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO kqzdqd VALUES (N'L1')");
+            Assert.Equal(0, WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").isrecord("L2", "BackEndTests"));
+        }
     }
 }
