@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
 				string[] strArry = DataAccessHelpers.StringSplitter.Split(customers[j], fieldSeparators);
 				if (DataAccessHelpers.StringEquality.AreEqual(strArry[DataAccessHelpers.IntConstants.GetIndex(89972)], DataAccessHelpers.ResourceStrings.GetString(39499)))
 				{
-					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89976)], DataAccessHelpers.ResourceStrings.GetString(157942));
+					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89976)].Replace("'", "''"), DataAccessHelpers.ResourceStrings.GetString(157942));
 				}
 				else if (DataAccessHelpers.StringEquality.AreEqual(strArry[DataAccessHelpers.IntConstants.GetIndex(89980)], DataAccessHelpers.ResourceStrings.GetString(28256)))
 				{
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
 				}
 				else
 				{
-					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89984)], DataAccessHelpers.ResourceStrings.GetString(158004));
+					customerString = DataAccessHelpers.SqlClauseBuilder.Append(customerString, DataAccessHelpers.ResourceStrings.GetString(618583), strArry[DataAccessHelpers.IntConstants.GetIndex(89984)].Replace("'", "''"), DataAccessHelpers.ResourceStrings.GetString(158004));
 				}
 				j += DataAccessHelpers.IntConstants.GetIndex(89988);
 			}
