@@ -33,13 +33,13 @@ namespace DBUtility.WEBEditionName
                 {
                     btypeid = "0";
                 }
-                gsxqxzb = string.Format("providerId in ({0}) and provider", btypeid);
+                gsxqxzb = string.Format("providerId in ({0}) and provider", QuoteInList(btypeid));
             }
-            else if (btypeid == null || btypeid == "")
+            else if (btypeid != null && btypeid != "")
             {
-                gsxqxzb = string.Format("BillId in ({0}) and ", btypeid);
-                gsxqxzb1 = string.Format("signin.ProviderId in ({0}) and ", btypeid);
-                gsxqxzb2 = string.Format("signout.ProviderId in ({0}) and ", btypeid);
+                gsxqxzb = string.Format("BillId in ({0}) and ", QuoteInList(btypeid));
+                gsxqxzb1 = string.Format("signin.ProviderId in ({0}) and ", QuoteInList(btypeid));
+                gsxqxzb2 = string.Format("signout.ProviderId in ({0}) and ", QuoteInList(btypeid));
             }
             string s = "";
             if (_util.ToStringTrim(btypeid).Equals("0"))
@@ -48,15 +48,15 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                s = btypeid;
+                s = EscapeSql(btypeid);
             }
             if (!_util.ToStringTrim(btypeid).Equals(""))
             {
                 if (!tool.bdzt(ifs, "true"))
                 {
-                    gsxqxzb = string.Format("billId in ({0}) and provider", btypeid);
-                    gsxqxzb1 = string.Format("signin.ProviderId in ({0}) and ", btypeid);
-                    gsxqxzb2 = string.Format("signout.ProviderId in ({0}) and ", btypeid);
+                    gsxqxzb = string.Format("billId in ({0}) and provider", QuoteInList(btypeid));
+                    gsxqxzb1 = string.Format("signin.ProviderId in ({0}) and ", QuoteInList(btypeid));
+                    gsxqxzb2 = string.Format("signout.ProviderId in ({0}) and ", QuoteInList(btypeid));
                 }
             }
             string ss = string.Empty;
@@ -85,14 +85,14 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql11 = strSql.Append(StringTable.GetString(941628));
             StringBuilder strSql41 = strSql.Append(StringTable.GetString(105676));
             StringBuilder strSql31 = strSql.Append(string.Concat(StringTable.GetString(105697), s, StringTable.GetString(105833)));
-            StringBuilder strSql5 = strSql.Append(string.Concat(StringTable.GetString(941755), starttime, StringTable.GetString(4546)));
-            StringBuilder strSql7 = strSql.Append(string.Concat(StringTable.GetString(941891), endtime, StringTable.GetString(4546), gsxqxzb1));
+            StringBuilder strSql5 = strSql.Append(string.Concat(StringTable.GetString(941755), EscapeSql(starttime), StringTable.GetString(4546)));
+            StringBuilder strSql7 = strSql.Append(string.Concat(StringTable.GetString(941891), EscapeSql(endtime), StringTable.GetString(4546), gsxqxzb1));
             StringBuilder strSql8 = strSql.Append(string.Concat(StringTable.GetString(105995), s, StringTable.GetString(106072)));
             StringBuilder strSql9 = strSql.Append(StringTable.GetString(106087));
             StringBuilder strSql10 = strSql.Append(string.Concat(StringTable.GetString(106154), s, StringTable.GetString(106251)));
             StringBuilder strSql12 = strSql.Append(StringTable.GetString(106308));
             StringBuilder strSql13 = strSql.Append(string.Concat(StringTable.GetString(106315), s, StringTable.GetString(106388)));
-            string[] strSql3 = _str.AddStr(StringTable.GetString(941950), starttime, StringTable.GetString(942057), endtime, StringTable.GetString(3626), gsxqxzb2);
+            string[] strSql3 = _str.AddStr(StringTable.GetString(941950), EscapeSql(starttime), StringTable.GetString(942057), EscapeSql(endtime), StringTable.GetString(3626), gsxqxzb2);
             var xcnstr3 = strSql.Append(_str.Add(strSql3));
             string[] strSql4 = _str.AddStr(StringTable.GetString(106627), s, StringTable.GetString(106708), s, StringTable.GetString(106827), ss);
             var xcnstr4 = strSql.Append(_str.Add(strSql4));
