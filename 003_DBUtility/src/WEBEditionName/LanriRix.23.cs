@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
                 strWhere = string.Concat(strWhere, " and di.sellid in(", userid, ")");
             }
             string sqlCount = string.Format(" select count(*) from\r\n                 (select\r\n                 [ID]\r\n                \r\n                  from (select *\r\n\t                from [_List] di where (1=1) {2}\r\n\r\n\t                and for_MateYear >= '{0} 00:00:00' and for_MateYear <= '{1} 23:59:59' {2}\r\n\r\n\t\r\n\r\n                ) as di (nolock) where 1=1 {2}\r\n                )di\r\n                ", begindate, enddate, strWhere);
-            count = Open(GetDBConnection(DBName).ConnectionString(), sqlCount).Rows.Count;
+            count = Convert.ToInt32(Open(GetDBConnection(DBName).ConnectionString(), sqlCount).Rows[0][0]);
             object[] objects = {
                 "declare @pageSize int,\r\n                @firstRow int, @lastRow int,@pageIndex int ,@qtime datetime,@zzqtime datetime, @fwtime datetime,@fwzztime datetime,@loginwhere nvarchar(2000)\r\n                      set @pageSize =",
                 pagesize,
