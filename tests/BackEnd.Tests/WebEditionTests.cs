@@ -509,5 +509,16 @@ namespace BackEnd.Tests
             DbHelperSQL.ExecuteSql(null, "INSERT INTO kqzdqd VALUES (N'L1')");
             Assert.Equal(0, WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").isrecord("L2", "BackEndTests"));
         }
+
+        [Fact]
+        public void LanriRixListsTheRightsNotYetGrantedToALogin()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('ClientRightsList') IS NOT NULL DROP TABLE ClientRightsList");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE ClientRightsList (Number int, DBName nvarchar(10), LoginId nvarchar(20), Name nvarchar(50), CreateDate datetime, Explain nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO ClientRightsList VALUES (1, N'1', N'', N'Orders', '2024-05-01 00:00:00', N''), (2, N'2', N'U1', N'Stock', '2024-05-01 00:00:00', N''), (3, N'2', N'U2', N'Prices', '2024-05-01 00:00:00', N''), (4, N'0', N'', N'Setup', '2024-05-01 00:00:00', N'')");
+            DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").GetNotInRights("U1", "BackEndTests");
+            Assert.Equal(new[] { 1, 2 }, table.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["Number"])).OrderBy(n => n).ToArray());
+        }
     }
 }
