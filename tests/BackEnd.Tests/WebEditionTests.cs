@@ -520,5 +520,18 @@ namespace BackEnd.Tests
             DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").GetNotInRights("U1", "BackEndTests");
             Assert.Equal(new[] { 1, 2 }, table.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["Number"])).OrderBy(n => n).ToArray());
         }
+
+        [Fact]
+        public void LanriRixCountsTheCallPlansOfALogin()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('vCallPlanning') IS NOT NULL DROP TABLE vCallPlanning");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE vCallPlanning (BillID nvarchar(20), LoginId nvarchar(20), CreateTime datetime)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO vCallPlanning VALUES (N'CP01', N'L1', '2024-05-01 09:00:00'), (N'CP02', N'L1', '2024-05-02 09:00:00'), (N'CP03', N'L2', '2024-05-02 10:00:00')");
+            int count = 0;
+            DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").GetCallPlanningList(0, 10, ref count, "L1", "", "", "BackEndTests");
+            Assert.Equal(2, count);
+            Assert.Equal(2, table.Rows.Count);
+        }
     }
 }
