@@ -533,5 +533,17 @@ namespace BackEnd.Tests
             Assert.Equal(2, count);
             Assert.Equal(2, table.Rows.Count);
         }
+
+        [Fact]
+        public void LanriRixBackOfficeCustomerCountMatchesItsList()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('med_client') IS NOT NULL DROP TABLE med_client");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE med_client (client nvarchar(20), cname nvarchar(50), BS_Flag nvarchar(20), word_del nvarchar(10))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO med_client VALUES (N'C1', N'Shop A', N'8888888', N'0'), (N'C2', N'Shop B', N'8888888', N'False'), (N'C3', N'Shop C', N'P2', N'0'), (N'C4', N'Shop D', N'8888888', N'1')");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix");
+            Assert.Equal(2, edition.GetBackcustomerSelect(10, 0, "", "BackEndTests").Rows.Count);
+            Assert.Equal(2, edition.GetBackcustomerSelect("", "BackEndTests"));
+        }
     }
 }
