@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                     separator[DataAccessHelpers.IntConstants.GetIndex(125120)] = (char)DataAccessHelpers.IntConstants.GetIndex(125124);
                     args[codeIndex] = DataAccessHelpers.StringSplitter.Split(billCode, separator)[DataAccessHelpers.IntConstants.GetIndex(125128)];
                     args[DataAccessHelpers.IntConstants.GetIndex(125132)] = str7;
-                    args[DataAccessHelpers.IntConstants.GetIndex(125136)] = LoginId;
+                    args[DataAccessHelpers.IntConstants.GetIndex(125136)] = SqlText(LoginId);
                     int dateIndex = DataAccessHelpers.IntConstants.GetIndex(125140);
                     time = Support.InstanceHolder044.Now();
                     args[dateIndex] = Support.DateFormatter2.Replace(Support.ScopedHolder015.ToDateString(ref time), DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
