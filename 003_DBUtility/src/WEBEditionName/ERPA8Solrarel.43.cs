@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
                     separators[DataAccessHelpers.IntConstants.GetIndex(17264)] = (char)DataAccessHelpers.IntConstants.GetIndex(17268);
                     values[DataAccessHelpers.IntConstants.GetIndex(17256)] = billCode.Split(separators)[DataAccessHelpers.IntConstants.GetIndex(17272)];
                     values[DataAccessHelpers.IntConstants.GetIndex(17276)] = periodName;
-                    values[DataAccessHelpers.IntConstants.GetIndex(17280)] = LoginId;
+                    values[DataAccessHelpers.IntConstants.GetIndex(17280)] = SqlText(LoginId);
                     date = DateTime.Now;
                     values[DataAccessHelpers.IntConstants.GetIndex(17284)] = date.ToShortDateString().Replace(DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
                     values[DataAccessHelpers.IntConstants.GetIndex(17288)] = beginDate;
