@@ -545,5 +545,16 @@ namespace BackEnd.Tests
             Assert.Equal(2, edition.GetBackcustomerSelect(10, 0, "", "BackEndTests").Rows.Count);
             Assert.Equal(2, edition.GetBackcustomerSelect("", "BackEndTests"));
         }
+
+        [Fact]
+        public void LanriRixSetPricesWritesThePriceOfTheBill()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('tb_upms_promoptype') IS NOT NULL DROP TABLE tb_upms_promoptype");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE tb_upms_promoptype (typeid nvarchar(40), prices nvarchar(50), vdate int, centid nvarchar(40))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO tb_upms_promoptype VALUES (N'T1', N'', 1, N'B1'), (N'T2', N'', 1, N'B2')");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").SetPrices("12.5", "B1", "BackEndTests"));
+            Assert.Equal("12.5", DbHelperSQL.GetSingle(null, "SELECT prices FROM tb_upms_promoptype WHERE typeid = N'T1'"));
+        }
     }
 }
