@@ -556,5 +556,16 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").SetPrices("12.5", "B1", "BackEndTests"));
             Assert.Equal("12.5", DbHelperSQL.GetSingle(null, "SELECT prices FROM tb_upms_promoptype WHERE typeid = N'T1'"));
         }
+
+        [Fact]
+        public void LanriRixDeletesTheStockLinkOfABill()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('TNB2_YXBillstock') IS NOT NULL DROP TABLE TNB2_YXBillstock");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE TNB2_YXBillstock (sp_item_clientid nvarchar(20), sp_item_billnumberid nvarchar(20), bitemid nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO TNB2_YXBillstock VALUES (N'W1', N'B1', N'I1'), (N'W2', N'B1', N'I2')");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").DelPromoStockByID("W1", "B1", "BackEndTests"));
+            Assert.Equal("W2", DbHelperSQL.GetSingle(null, "SELECT sp_item_clientid FROM TNB2_YXBillstock"));
+        }
     }
 }
