@@ -567,5 +567,16 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").DelPromoStockByID("W1", "B1", "BackEndTests"));
             Assert.Equal("W2", DbHelperSQL.GetSingle(null, "SELECT sp_item_clientid FROM TNB2_YXBillstock"));
         }
+
+        [Fact]
+        public void LanriRixReportsTheDeletionOfAnIndustryClass()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('CMPY_CRM_CustomerClass') IS NOT NULL DROP TABLE CMPY_CRM_CustomerClass");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE CMPY_CRM_CustomerClass (ClassID int, ClassName nvarchar(50), Deleted int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO CMPY_CRM_CustomerClass VALUES (5, N'Retail', 0), (6, N'Wholesale', 0)");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").DelTrade(5, "BackEndTests"));
+            Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM CMPY_CRM_CustomerClass")));
+        }
     }
 }
