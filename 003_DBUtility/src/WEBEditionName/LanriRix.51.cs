@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 
 using Support;
 
@@ -37,11 +38,11 @@ namespace DBUtility.WEBEditionName
             }
             if (!SingletonHolder091.IsEmpty(strDateLD))
             {
-                where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(1015040), strDateLD));
+                where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(1015040), EscapeSql(strDateLD)));
             }
             if (!SingletonHolder091.IsEmpty(endDateLD))
             {
-                where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(1015133), endDateLD));
+                where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(1015133), EscapeSql(endDateLD)));
             }
             if (!SingletonHolder091.IsEmpty(strDateCX))
             {
@@ -90,10 +91,18 @@ namespace DBUtility.WEBEditionName
         public override bool SetPromoptype_List(string typeid, string fieldValue, string fieldName,
             string fieldValue2, string fieldName2, string DBName)
         {
-            string sql = SqlFormatter.Format(StringTable.GetString(290834), typeid, fieldName, fieldValue);
+            if (fieldName == null || !Regex.IsMatch(fieldName, "^[A-Za-z_][A-Za-z0-9_]*$"))
+            {
+                return false;
+            }
+            string sql = SqlFormatter.Format(StringTable.GetString(290834), EscapeSql(typeid), fieldName, EscapeSql(fieldValue));
             if (!SingletonHolder091.IsEmpty(fieldValue2))
             {
-                sql = StringConcatenator3.Concat(sql, SqlFormatter.Format(StringTable.GetString(290834), typeid, fieldName2, fieldValue2));
+                if (fieldName2 == null || !Regex.IsMatch(fieldName2, "^[A-Za-z_][A-Za-z0-9_]*$"))
+                {
+                    return false;
+                }
+                sql = StringConcatenator3.Concat(sql, SqlFormatter.Format(StringTable.GetString(290834), EscapeSql(typeid), fieldName2, EscapeSql(fieldValue2)));
             }
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) > IntConstants.GetIndex(95216);
         }
