@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
             if (!string.IsNullOrEmpty(fieldValue2))
             {
                 string sql2 = String.Format(sql, NumberLiteral(typeid), fieldName2, NumberLiteral(fieldValue2), billNumberID);
-                sql1 = String.Concat(sql1, sql2);
+                sql1 = String.Concat(sql1, ";", sql2);
             }
 
 
@@ -90,7 +90,7 @@ SalespromoTypeSet.Active,_predefine.isuse,SalespromoTypeSet.isperiod,SalespromoT
                     string Typestr = array[s].PHPsubstr(3, array[s].IndexOf("_", 3) - 3);
                     if (Typestr == "17")
                     {
-                        whereSql += @" OR _promoetype.ctid_etype ^= '" + 510 + @"'";
+                        whereSql += (s == 0 ? "" : " OR ") + @"_promoetype.ctid_etype ^= '" + 510 + @"'";
                     }
                     else if (s == 0)
                     {
@@ -152,7 +152,7 @@ SalespromoTypeSet.Active,_predefine.isuse,SalespromoTypeSet.isperiod,SalespromoT
                                     LEFT JOIN _predefine on _PromoEType_View.PmEType=_predefine.ctid
                                     LEFT JOIN _GiftedPlan on _PromoEType_View.planid=_GiftedPlan.planid
                                     where 2>1)  as n 
-                                    where 2>1  limit {0},{1}", page + 1, pagesize, billNid);
+                                    where 2>1  limit {0},{1}", page, pagesize, billNid);
 
 
 
@@ -192,14 +192,14 @@ SalespromoTypeSet.Active,_predefine.isuse,SalespromoTypeSet.isperiod,SalespromoT
             bool isEmPloFlag = this.GetEmpolyeeFlag(DBName);
             bool isNoImediBill = this.IsNoImediBill(DBName);
             string billNumberLiteral = NumberLiteral(billNumberID);
-            string sql = String.Format(@"DELETE FROM PromoEType WHERE BillNumberID={0} ", billNumberLiteral);
+            string sql = String.Format(@"DELETE FROM PromoEType WHERE BillNumberID={0}; ", billNumberLiteral);
             //删除订单里面关于积分,满足潜能,促销方式体验的资料
-            sql = String.Concat(sql, String.Format(@"DELETE FROM PromoEType WHERE typeid>=1000 AND typeid<=1002 AND BillNumberID={0}", billNumberLiteral));
+            sql = String.Concat(sql, String.Format(@"DELETE FROM PromoEType WHERE typeid>=1000 AND typeid<=1002 AND BillNumberID={0};", billNumberLiteral));
             //取消促销等的显示
-            sql = String.Concat(sql, String.Format(@"DELETE FROM PromoEType WHERE typeid>=15 AND BillNumberID={0} ", billNumberLiteral));
+            sql = String.Concat(sql, String.Format(@"DELETE FROM PromoEType WHERE typeid>=15 AND BillNumberID={0}; ", billNumberLiteral));
             sql = String.Concat(
                 sql,
-                String.Format(@" DELETE FROM PromoEType WHERE typeid IN (SELECT typeid FROM PromoEType LEFT JOIN SalespromoTypeSet ON PromoEType.PmEType=SalespromoTypeSet.PmEType WHERE PromoEType.BillNumberID={0} AND _promoetype.pmetype=0) AND BillNumberID={0}", billNumberLiteral)
+                String.Format(@" DELETE FROM PromoEType WHERE typeid IN (SELECT PromoEType.typeid FROM PromoEType LEFT JOIN SalespromoTypeSet ON PromoEType.PmEType=SalespromoTypeSet.PmEType WHERE PromoEType.BillNumberID={0} AND PromoEType.pmetype=0) AND BillNumberID={0}", billNumberLiteral)
                 );
 
 
