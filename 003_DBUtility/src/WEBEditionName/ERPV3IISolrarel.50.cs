@@ -124,10 +124,18 @@ namespace DBUtility.WEBEditionName
 
         public override bool SetPromoptype_List(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string DBName)
         {
-            string fieldValue3 = string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), typeid, fieldName, fieldValue);
+            if (fieldName == null || !System.Text.RegularExpressions.Regex.IsMatch(fieldName, "^[A-Za-z_][A-Za-z0-9_]*$"))
+            {
+                return false;
+            }
+            string fieldValue3 = string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), SqlText(typeid), fieldName, SqlText(fieldValue));
             if (!string.IsNullOrEmpty(fieldValue2))
             {
-                fieldValue3 = fieldValue3 + string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), typeid, fieldName2, fieldValue2);
+                if (fieldName2 == null || !System.Text.RegularExpressions.Regex.IsMatch(fieldName2, "^[A-Za-z_][A-Za-z0-9_]*$"))
+                {
+                    return false;
+                }
+                fieldValue3 = fieldValue3 + string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), SqlText(typeid), fieldName2, SqlText(fieldValue2));
             }
             return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue3) > 0);
         }
