@@ -15,10 +15,18 @@ namespace DBUtility.WEBEditionName
 
         public override bool SetPromoptype_List(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string DBName)
         {
-            string sql = string.Format(BLL.dbo_CRM_PROMPTType_ServerSetPromoptype_List, typeid, fieldName, fieldValue);
+            if (fieldName == null || !System.Text.RegularExpressions.Regex.IsMatch(fieldName, "^[A-Za-z_][A-Za-z0-9_]*$"))
+            {
+                return false;
+            }
+            string sql = string.Format(BLL.dbo_CRM_PROMPTType_ServerSetPromoptype_List, EscapeSql(typeid), fieldName, EscapeSql(fieldValue));
             if (!string.IsNullOrEmpty(fieldValue2))
             {
-                sql += string.Format(BLL.dbo_CRM_PROMPTType_ServerSetPromoptype_List, typeid, fieldName2, fieldValue2);
+                if (fieldName2 == null || !System.Text.RegularExpressions.Regex.IsMatch(fieldName2, "^[A-Za-z_][A-Za-z0-9_]*$"))
+                {
+                    return false;
+                }
+                sql += string.Format(BLL.dbo_CRM_PROMPTType_ServerSetPromoptype_List, EscapeSql(typeid), fieldName2, EscapeSql(fieldValue2));
             }
             return Convert.ToInt32(DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql)) > 0;
         }
