@@ -578,5 +578,17 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").DelTrade(5, "BackEndTests"));
             Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM CMPY_CRM_CustomerClass")));
         }
+
+        [Fact]
+        public void LanriRixSavesTheContactDataOfASecondLevelDealer()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('Partner_info') IS NOT NULL DROP TABLE Partner_info");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Partner_info (Unique_number nvarchar(20), namech nvarchar(20), Union_Number nvarchar(20), contactperson nvarchar(50), phone nvarchar(20), QQ nvarchar(20), MobileNumber nvarchar(20), Competency nvarchar(20), registered nvarchar(20), certNum nvarchar(20), Mailbox nvarchar(50), Address nvarchar(50), wechat nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Partner_info (Unique_number, namech, Union_Number, contactperson) VALUES (N'U1', N'二级经销商', N'0', N'Li')");
+            Model.Belrator_Register model = new Model.Belrator_Register { Unique_number = "U1", contactperson = "Wang" };
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").UpdateDealersData(model, "", "BackEndTests"));
+            Assert.Equal("Wang", DbHelperSQL.GetSingle(null, "SELECT contactperson FROM Partner_info WHERE Unique_number = N'U1'"));
+        }
     }
 }
