@@ -590,5 +590,16 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").UpdateDealersData(model, "", "BackEndTests"));
             Assert.Equal("Wang", DbHelperSQL.GetSingle(null, "SELECT contactperson FROM Partner_info WHERE Unique_number = N'U1'"));
         }
+
+        [Fact]
+        public void LanriRixListsTheDealerUsersOfAClient()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('rchempuser') IS NOT NULL DROP TABLE rchempuser");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE rchempuser (LoginName nvarchar(20), ClientId nvarchar(20), BranchId nvarchar(20), Status nvarchar(2))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO rchempuser VALUES (N'L1', N'C1', N'0', N'1'), (N'L2', N'C2', N'0', N'1')");
+            DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").GetRightsTableLists("C1", "", "BackEndTests");
+            Assert.Equal("L1", Assert.Single(table.Rows.Cast<DataRow>())["LoginName"]);
+        }
     }
 }
