@@ -601,5 +601,18 @@ namespace BackEnd.Tests
             DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").GetRightsTableLists("C1", "", "BackEndTests");
             Assert.Equal("L1", Assert.Single(table.Rows.Cast<DataRow>())["LoginName"]);
         }
+
+        [Fact]
+        public void LanriRixDealerNoticesAreFilteredByTitleAlone()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('Notice') IS NOT NULL DROP TABLE Notice");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Notice (AutoID int, begindate datetime, enddate datetime, content nvarchar(50), title nvarchar(50), attfile nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Notice VALUES (1, '2024-05-01 00:00:00', '2024-05-31 00:00:00', N'a', N'Spring sale', N''), (2, '2024-05-01 00:00:00', '2024-05-31 00:00:00', N'b', N'Price list', N'')");
+            int count = 0;
+            DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("LanriRix").DealersNoticesList(1, 10, ref count, "", "", "Price list", "BackEndTests");
+            Assert.Equal(1, count);
+            Assert.Equal(2, Convert.ToInt32(Assert.Single(table.Rows.Cast<DataRow>())["AutoID"]));
+        }
     }
 }
