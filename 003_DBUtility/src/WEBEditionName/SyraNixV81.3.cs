@@ -14,8 +14,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder strPhoto = new StringBuilder();
             if (ptypeid.ToString().Trim() != "")
             {
-                string[] strPhotos = { " ptypeid =", ptypeid, " ORDER BY pid DESC limit ", numcount, " " };
+                string[] strPhotos = { " ptypeid ='", SqlTextWithBackslash(ptypeid), "' ORDER BY pid DESC limit ", numcount, " " };
                 strPhoto.Append(string.Concat(strPhotos));
+            }
+            else
+            {
+                strPhoto.Append(" 1=1 ");
             }
 
             StringBuilder strSql = new StringBuilder();
@@ -27,7 +31,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder strPhoto = new StringBuilder();
             if (ptypeid.ToString().Trim() != "")
             {
-                strPhoto.Append(" ptypeid =" + ptypeid + " ");
+                strPhoto.Append(" ptypeid ='" + SqlTextWithBackslash(ptypeid) + "' ");
+            }
+            else
+            {
+                strPhoto.Append(" 1=1 ");
             }
 
             StringBuilder strSql = new StringBuilder();
@@ -40,8 +48,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder strPhoto = new StringBuilder();
             if (ptypeid.ToString().Trim() != "")
             {
-                string[] strPhotos = { " ptypeid =", ptypeid, " ORDER BY pid DESC limit ", numcount, " " };
+                string[] strPhotos = { " ptypeid ='", SqlTextWithBackslash(ptypeid), "' ORDER BY pid DESC limit ", numcount, " " };
                 strPhoto.Append(string.Concat(strPhotos));
+            }
+            else
+            {
+                strPhoto.Append(" 1=1 ");
             }
 
             StringBuilder strSql = new StringBuilder();
@@ -95,19 +107,19 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetUnitName(string typeid, string DBName)
         {
             //获取仓库区域名称
-            var sql = string.Format(@"SELECT * FROM customertypetree WHERE typeid={0}", typeid);
+            var sql = string.Format(@"SELECT * FROM customertypetree WHERE typeid='{0}'", SqlTextWithBackslash(typeid));
             return DbHelperMySQLSyraNix.Query(DBName, sql).Tables[0];
         }
 
         public override DataTable GetCustomersInfo(int page, int pagesize, ref int count, string typeid, string leveal, string DBName)
         {
             var strTypeLev = "";
-            var sqlWhere = string.Format("parentid ={0}", typeid);
+            var sqlWhere = string.Format("parentid ='{0}'", SqlTextWithBackslash(typeid));
             if (!string.IsNullOrEmpty(leveal))
             {
                 if (leveal != "")
                 {
-                    string[] strTypes = { "ParentTypeId=", typeid, " and typeid=", typeid, " " };
+                    string[] strTypes = { "ParentTypeId='", SqlTextWithBackslash(typeid), "' and typeid='", SqlTextWithBackslash(typeid), "' " };
                     strTypeLev = string.Concat(strTypes);
                     sqlWhere = strTypeLev;
                 }
@@ -123,11 +135,11 @@ namespace DBUtility.WEBEditionName
 
         public override int SaveLatLong(string Lat, string Long, string typeid, string DBName)
         {
-            var sqlUp = string.Format(@"update customertypetree set typelon='{0}',typelat='{1}',reportdate='{2}',author='{3}' where typeid ='{4}'", Long, Lat, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "DMA综合仓储系统", typeid);
+            var sqlUp = string.Format(@"update customertypetree set typelon='{0}',typelat='{1}',reportdate='{2}',author='{3}' where typeid ='{4}'", SqlTextWithBackslash(Long), SqlTextWithBackslash(Lat), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "DMA综合仓储系统", SqlTextWithBackslash(typeid));
             int inserrow = DbHelperMySQLSyraNix.ExecuteSql(DBName, sqlUp);
             if (inserrow == 0)
             {
-                sqlUp = string.Format(@"insert into addswapplyform(typeid,typelon,typelat,reportdate,author) values('{0}','{1}','{2}','{3}','{4}')", typeid, Long, Lat, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "DMA综合仓储系统");
+                sqlUp = string.Format(@"insert into addswapplyform(typeid,typelon,typelat,reportdate,author) values('{0}','{1}','{2}','{3}','{4}')", SqlTextWithBackslash(typeid), SqlTextWithBackslash(Long), SqlTextWithBackslash(Lat), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "DMA综合仓储系统");
                 inserrow = DbHelperMySQLSyraNix.ExecuteSql(DBName, sqlUp);
             }
             return inserrow;
