@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetWLTUserRightsList(int page, int pagesize, ref int count, string DBName)
         {
-            string sql = "select * from yh_users where state<>2 or state is null ";
+            string sql = "select count(*) from yh_users where state<>2 or state is null ";
             count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sql));
             StringBuilder Where = new StringBuilder();
             Where.AppendFormat(@"     select t1.eid as eid,t1.yhmc as yhmc,isnull(t1.isuser,0)+isnull(expert_type,0) as isuser,isnull(t1.isuser,0) as isuser1,is_r as isr,is_baoliu from(SELECT *, ROW_NUMBER() OVER(ORDER by eid) AS rownumber FROM(select * from  yh_users where state<>2 or state is null and err_limit not in(6)) t) t1 where t1.rownumber
@@ -208,7 +208,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetWLTRightsSetting(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
-            string sqlcount = "select * from yh_jssz_wltjsz " + strWhere;
+            string sqlcount = "select count(*) from yh_jssz_wltjsz " + strWhere;
             count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sqlcount));
             StringBuilder Where = new StringBuilder();
             Where.Append(string.Format(@"select * from (select ROW_NUMBER() OVER(order by sortid desc) AS rowid, *,case isnull(UserType,'') when '' then '其它' else (select top 1 UserTypeName from yh_saas_xtsz_users_type where yh_saas_xtsz_users_type.ID=yh_jssz_wltjsz.UserType ) end UserTypeName from yh_jssz_wltjsz " + strWhere + " ) t where rowid between {0} and {1}  ", page + IntConstants.GetIndex(115904), (page + pagesize)));
