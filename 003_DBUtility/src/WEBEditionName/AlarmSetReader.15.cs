@@ -27,8 +27,8 @@ namespace DBUtility.WEBEditionName
         public override int DeleteAutoCheckInPerson(string LoginID, string Num, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(@"DELETE FROM item87 WHERE LoginID="
-               + LoginID + " AND Num= " + Num + " LIMIT 1");
+            strSql.Append(@"DELETE FROM item87 WHERE LoginID='"
+               + EscapeSqlValueWithBackslash(LoginID) + "' AND Num= '" + EscapeSqlValueWithBackslash(Num) + "' LIMIT 1");
             return DBAction.ExecuteSql(DBAction.open(DBName), strSql);
         }
         public override int UpdateAutoCheckInPerson(string Operation, string[] LoginID, string[] LoginName, string DBName)
@@ -38,8 +38,8 @@ namespace DBUtility.WEBEditionName
             {
                 for (int i = 0; i < LoginID.Length; i += 1)
                 {
-                    strSql.Append(" REPLACE INTO item87 SET  LoginID="
-                                      + LoginID[i] + " ,LoginName=" + LoginName[i] + " ");
+                    strSql.Append(" REPLACE INTO item87 SET  LoginID='"
+                                      + EscapeSqlValueWithBackslash(LoginID[i]) + "' ,LoginName='" + EscapeSqlValueWithBackslash(LoginName[i]) + "' ");
                 }
             }
             if (!String.IsNullOrEmpty(Operation))
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
         public override int isrecord(string LoginID, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(" SELECT COUNT(*) FROM item87 WHERE LoginID=" + LoginID + "");
+            strSql.Append(" SELECT COUNT(*) FROM item87 WHERE LoginID='" + EscapeSqlValueWithBackslash(LoginID) + "'");
             return Convert.ToInt32(DBAction.GetDatable(DBAction.open(DBName), strSql).Rows[0][0]);
         }
         /// <summary>
