@@ -614,5 +614,16 @@ namespace BackEnd.Tests
             Assert.Equal(1, count);
             Assert.Equal(2, Convert.ToInt32(Assert.Single(table.Rows.Cast<DataRow>())["AutoID"]));
         }
+
+        [Fact]
+        public void SyraNixCopiesThePriceRightsToATextLoginId()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('W_EmployeeRightDoor_JL') IS NOT NULL DROP TABLE W_EmployeeRightDoor_JL");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE W_EmployeeRightDoor_JL (UserId nvarchar(20), Id int, LoginID nvarchar(20), IsOne int, RightState nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO W_EmployeeRightDoor_JL VALUES (NULL, 1, N'tpl', 1, N'PP01'), (NULL, 2, N'tpl', 0, N'PP0401')");
+            Assert.Equal(2, WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").UpdateRALMEVELPriceRights("clerk", "tpl", "BackEndTests"));
+            Assert.Equal(2, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM W_EmployeeRightDoor_JL WHERE LoginID = N'clerk' AND UserId = N'clerk'")));
+        }
     }
 }
