@@ -625,5 +625,16 @@ namespace BackEnd.Tests
             Assert.Equal(2, WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").UpdateRALMEVELPriceRights("clerk", "tpl", "BackEndTests"));
             Assert.Equal(2, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM W_EmployeeRightDoor_JL WHERE LoginID = N'clerk' AND UserId = N'clerk'")));
         }
+
+        [Fact]
+        public void SyraNixServiceTreeGivesALeafCodeItsParent()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('MEDICALCLINIC') IS NOT NULL DROP TABLE MEDICALCLINIC");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE MEDICALCLINIC (medicaicamanage nvarchar(20), MEDICALCLINICNAME nvarchar(50), MEDICALCLINICCODE nvarchar(10), usetag int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO MEDICALCLINIC VALUES (N'M', N'Care', N'0100', 1), (N'M', N'Checkup', N'0101', 1)");
+            DataTable tree = WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").GetWLTServTreeList("BackEndTests");
+            Assert.Equal(100, Convert.ToInt32(tree.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["id"]) == 101)["ParentId"]));
+        }
     }
 }
