@@ -636,5 +636,16 @@ namespace BackEnd.Tests
             DataTable tree = WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").GetWLTServTreeList("BackEndTests");
             Assert.Equal(100, Convert.ToInt32(tree.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["id"]) == 101)["ParentId"]));
         }
+
+        [Fact]
+        public void SyraNixMarksAnAutoCheckInPersonNamedONeil()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('JZB_LogInfo') IS NOT NULL DROP TABLE JZB_LogInfo");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE JZB_LogInfo (ID int, LoginName nvarchar(50), CY_AutoCheckInPerson int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO JZB_LogInfo VALUES (7, N'O''Neil', 0)");
+            Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").UpdateAutoCheckInPerson("add", new[] { "7" }, new[] { "O'Neil" }, "BackEndTests"));
+            Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT CY_AutoCheckInPerson FROM JZB_LogInfo WHERE ID = 7")));
+        }
     }
 }
