@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
 
             strSql.Append(" select a.customerid,b.customercode,b.customername,b.addr,a.sort,c.salebillid,c.Drivername,c.staticPlanNum,c.WorkRate,c.Drivertime from KP_customerPlan_Detail a  ");
             strSql.Append(" left join Customer b on a.customerid = b.customerid ");
-            strSql.Append(" left join (select max(id) as id,customerid from View_JDCustomerSalebill_WorkRate where BillDate='" + Billid + ("' group by customerid) d on a.customerid=d.customerid "));
+            strSql.Append(" left join (select max(id) as id,customerid from View_JDCustomerSalebill_WorkRate where BillDate='" + EscapeSql(Billid) + ("' group by customerid) d on a.customerid=d.customerid "));
             strSql.Append(" left join View_JDCustomerSalebill_WorkRate c on d.id=c.id where salebilltypename='销售订单'  order by  a.sort ");
 
             DataTable dt = SQLAccessLite.ExecDataTable(DBName + "/SysData.db", strSql);
@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
                     {
                         startSort += 1000;
 
-                        strSql.Append(" update KP_CustomerPlan_Detail set Sort='" + startSort + "' where billid='" + Billid + "' and  CustomerID ='" + dt.Rows[currSort]["customerid"].ToString() + "' ");
+                        strSql.Append(" update KP_CustomerPlan_Detail set Sort='" + startSort + "' where billid='" + EscapeSql(Billid) + "' and  CustomerID ='" + dt.Rows[currSort]["customerid"].ToString() + "' ");
 
                         currSort += 1;
                     }
@@ -53,12 +53,12 @@ namespace DBUtility.WEBEditionName
 
 
             //下订情况
-            strSql2.Append(" select cast(TOTALCTN as integer) as 件数,cast(amt as decimal(19,2)) as 金额 from View_JDCustomerSalebill_WorkRate where salebilltypename='销售订单' and BillDate='" + Billid + ("' "));
+            strSql2.Append(" select cast(TOTALCTN as integer) as 件数,cast(amt as decimal(19,2)) as 金额 from View_JDCustomerSalebill_WorkRate where salebilltypename='销售订单' and BillDate='" + EscapeSql(Billid) + ("' "));
 
             StringBuilder strSql3 = new StringBuilder();
 
             // 最后一次登单日期.。
-            strSql3.Append(" select TotalPreparation,DriverTime from View_JDCustomerSalebill_WorkRate where salebilltypename='销售订单' and BillDate='" + Billid + ("' order by billdate desc limit 0,1  "));
+            strSql3.Append(" select TotalPreparation,DriverTime from View_JDCustomerSalebill_WorkRate where salebilltypename='销售订单' and BillDate='" + EscapeSql(Billid) + ("' order by billdate desc limit 0,1  "));
 
 
             DataTable JChang = SQLAccessLite.ExecDataTable(DBName + "/SysData.db", strSql3);
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
             {
                 StringBuilder sqlSort = new StringBuilder();
 
-                if (string.IsNullOrEmpty(dt.Rows[0]["DriverTime"].ToString()))
+                if (dt.Columns.Contains("DriverTime") && string.IsNullOrEmpty(dt.Rows[0]["DriverTime"].ToString()))
                 {
                     int startSort = 1000;
                     int currSort = 1001;
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
 
 
-            strSql.Append(" select billid from KP_CustomerPlan where SourceetypeID='" + etypeid + "' and CreateDate='" + date + "'  ");
+            strSql.Append(" select billid from KP_CustomerPlan where SourceetypeID='" + EscapeSql(etypeid) + "' and CreateDate='" + EscapeSql(date) + "'  ");
 
 
             return SQLAccessLite.ExecDataTable(DBName + "/SysData.db", strSql);
