@@ -12,9 +12,9 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strsql = new StringBuilder();
             strsql.Append("DELETE FROM " + this.TagsName + " WHERE ");
-            strsql.Append("Classification" + "=" + nub);
+            strsql.Append("Classification" + "='" + EscapeSql(nub) + "'");
             strsql.Append(" OR ");
-            strsql.Append("ChildNumber" + "=" + nub);
+            strsql.Append("ChildNumber" + "='" + EscapeSql(nub) + "'");
 
 
             return SpWebEdition.ExecuteSql(DBName, strsql.ToString());
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
 
 
             StringBuilder strsql2 = new StringBuilder();
-            strsql2.Append("select max(RelationshipId) from " + this.ObjectToIconsName + " where Classification=" + ptypeid + "");
+            strsql2.Append("select RelationshipId from " + this.ObjectToIconsName + " where Classification=" + ptypeid + "");
             int count2 = SpWebEdition.Query(DBName, strsql2.ToString()).Tables[0].Rows.Count;
 
 
@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
         }
         public override string IsStockStandards(string DBName)
         {
-            string str = "select COUNT(*) from CommodityStockStandards where StockStandardsName like '%件%'";
+            string str = "select StockStandardsName from CommodityStockStandards where StockStandardsName like '%件%'";
             DataTable dt = SpWebEdition.Query(DBName, str).Tables[0];
             if (dt.Rows.Count > 0)
             {
@@ -111,10 +111,10 @@ namespace DBUtility.WEBEditionName
             strsql.Append(" values (");
             strsql.Append(btypeid);
             strsql.Append(",");
-            strsql.Append(fullname);
+            strsql.Append("'" + EscapeSql(fullname) + "'");
             strsql.Append(")");
             strsql.Append(" update " + this.SuppliserPhotoName + " set Producer=");
-            strsql.Append(fullname);
+            strsql.Append("'" + EscapeSql(fullname) + "'");
             strsql.Append(" where BatchNumber=");
             strsql.Append(btypeid);
 
