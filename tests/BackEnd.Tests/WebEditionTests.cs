@@ -647,5 +647,16 @@ namespace BackEnd.Tests
             Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").UpdateAutoCheckInPerson("add", new[] { "7" }, new[] { "O'Neil" }, "BackEndTests"));
             Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT CY_AutoCheckInPerson FROM JZB_LogInfo WHERE ID = 7")));
         }
+
+        [Fact]
+        public void SyraNixSavesTheUserConfigurationItIsGiven()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('ConfigInfo') IS NOT NULL DROP TABLE ConfigInfo");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE ConfigInfo (Control_id int, DefaultStock nvarchar(20), UsePriceTrack nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO ConfigInfo VALUES (1, N'S01', N'0')");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").SaveUserConfiguration("S02", "1", "", "", "", "", "", "", "BackEndTests"));
+            Assert.Equal("S02", DbHelperSQL.GetSingle(null, "SELECT DefaultStock FROM ConfigInfo WHERE Control_id = 1"));
+        }
     }
 }
