@@ -658,5 +658,19 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").SaveUserConfiguration("S02", "1", "", "", "", "", "", "", "BackEndTests"));
             Assert.Equal("S02", DbHelperSQL.GetSingle(null, "SELECT DefaultStock FROM ConfigInfo WHERE Control_id = 1"));
         }
+
+        [Fact]
+        public void SyraNixSimpleCustomersOfAProductSortAreSummed()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('product_productinfo') IS NOT NULL DROP TABLE product_productinfo");
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('unit') IS NOT NULL DROP TABLE unit");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE product_productinfo (productSortID int, productCode nvarchar(20), productFullCode nvarchar(20), productName nvarchar(50), productSpecification nvarchar(20), Sale_calUnit int, unit_name nvarchar(10), Num int, collectmoney decimal(18,2))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE unit (unit_id int, unit_name nvarchar(10))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO product_productinfo VALUES (5, N'P1', N'P1', N'Tea', N'500g', 1, N'box', 2, 10), (5, N'P1', N'P1', N'Tea', N'500g', 1, N'box', 3, 15), (7, N'P2', N'P2', N'Milk', N'1l', 1, N'box', 4, 8)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO unit VALUES (1, N'box')");
+            DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").GetSimpleCustomeres("5@P", "BackEndTests");
+            Assert.Equal(5, Convert.ToInt32(Assert.Single(table.Rows.Cast<DataRow>())["Num"]));
+        }
     }
 }
