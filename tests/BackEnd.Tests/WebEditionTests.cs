@@ -672,5 +672,15 @@ namespace BackEnd.Tests
             DataTable table = WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").GetSimpleCustomeres("5@P", "BackEndTests");
             Assert.Equal(5, Convert.ToInt32(Assert.Single(table.Rows.Cast<DataRow>())["Num"]));
         }
+
+        [Fact]
+        public void SyraNixStockStandardGivesTheNameOfThePieceStandard()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('CommodityStockStandards') IS NOT NULL DROP TABLE CommodityStockStandards");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE CommodityStockStandards (StockStandardsName nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO CommodityStockStandards VALUES (N'箱/件')");
+            Assert.Equal("箱/件", WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").IsStockStandards("BackEndTests"));
+        }
     }
 }
