@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
             bool PLTJdata = Support2.IntConstants.GetIndex( 119268 ) != 0;
             try
             {
-                string sql = Support2.SentinelHolder013.Format( Support2.StringTable.GetString( 95294 ) , typeid , Support2.StringTable.GetString( 3626 ) );
+                string sql = Support2.SentinelHolder013.Format( Support2.StringTable.GetString( 95294 ) , SqlText( typeid ) , Support2.StringTable.GetString( 3626 ) );
                 DataTable dtCount = Support2.SharedSlot120.Wrap( Support2.Lilac.CreateCommand( Support2.ConnectionFactory.Build( Support2.Holder135.Resolve( DBName ) , sql ) ) , Support2.IntConstants.GetIndex( 119272 ) );
                 if ( Support2.RowCounter.CountOf( Support2.Holder1342.GetRows( dtCount ) ) > Support2.IntConstants.GetIndex( 119276 ) )
                 {
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
 
         private static string CellText( DataTable table , int row , int columnId )
         {
-            return Support2.SingletonHolder116.ToText( Support2.RowFieldAccessor.IsNotNull( Support2.SharedSlot141.GetColumnValue( Support2.Holder1342.GetRows( table ) , row ) , Support2.StringTable.GetString( columnId ) ) );
+            return SqlText( Support2.SingletonHolder116.ToText( Support2.RowFieldAccessor.IsNotNull( Support2.SharedSlot141.GetColumnValue( Support2.Holder1342.GetRows( table ) , row ) , Support2.StringTable.GetString( columnId ) ) ) );
         }
 
         public override System.Data.DataTable GetLoginUserList( string DbName )
