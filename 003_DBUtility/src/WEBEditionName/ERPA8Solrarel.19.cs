@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             bool isok = false;
             try
             {
-                string sqlQuery = String.Format(GetText(95294), typeid, GetText(3626));
+                string sqlQuery = String.Format(GetText(95294), SqlText(typeid), GetText(3626));
                 DataTable dtexec = QueryTable(DBName, sqlQuery);
                 if (dtexec.Rows.Count > 0)
                 {
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
 
         private static string GetField(DataRow row, int columnId)
         {
-            return row[GetText(columnId)].ToString();
+            return SqlText(row[GetText(columnId)].ToString());
         }
 
         private static DataTable QueryTable(string DBName, string sql)
