@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
 
         private static string RowText(DataRow row, int columnId)
         {
-            return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(columnId)));
+            return EscapeQuotes(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(columnId))));
         }
 
         private static string EscapeQuotes(string value)
