@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
             bool Flag = Number(76896) != 0;
             try
             {
-                string typeSql = Support.SentinelHolder013.Format(Text(95294), typeid, Text(3626));
+                string typeSql = Support.SentinelHolder013.Format(Text(95294), EscapeSql(typeid), Text(3626));
                 DataTable rytypetable = Query(DBName, typeSql, 76900);
                 if (RowCount(rytypetable) > Number(76904))
                 {
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
 
         private static string RowText(DataTable table, int row, int columnKey)
         {
-            return Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), row), Text(columnKey)));
+            return EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), row), Text(columnKey))));
         }
 
         private static DataTable Query(string dbName, string sql, int tableKey)
