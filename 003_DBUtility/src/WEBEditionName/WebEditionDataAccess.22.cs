@@ -18,11 +18,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             if (operation == "Ascending")
             {
-                strSql.Append("UPDATE Customers SET " + sort + "=" + lodeid + " WHERE " + lodeid + ">N'" + num + "';UPDATE Lodes SET " + sort + "=-1+" + sort + " WHERE id=N'" + num + "' AND csid=N'" + lodeid + "'");
+                strSql.Append("UPDATE Customers SET " + sort + "=" + lodeid + " WHERE " + lodeid + ">N'" + EscapeSql(num) + "';UPDATE Lodes SET " + sort + "=-1+" + sort + " WHERE id=N'" + EscapeSql(num) + "' AND csid=N'" + EscapeSql(lodeid) + "'");
             }
             else
             {
-                strSql.Append("UPDATE Customers SET " + sort + "=" + lodeid + " WHERE " + lodeid + ">=N'" + num + "';UPDATE Lodes SET " + sort + "=1+" + sort + " WHERE id=N'" + num + "' AND csid=N'" + lodeid + "'");
+                strSql.Append("UPDATE Customers SET " + sort + "=" + lodeid + " WHERE " + lodeid + ">=N'" + EscapeSql(num) + "';UPDATE Lodes SET " + sort + "=1+" + sort + " WHERE id=N'" + EscapeSql(num) + "' AND csid=N'" + EscapeSql(lodeid) + "'");
             }
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
         }
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
         {
             int rint = 0;
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("UPDATE Customers SET Lode=NUll WHERE Lode=N'" + num + "';UPDATE Lodes SET Lode=Lode-1 WHERE csid=N'" + lodeid + "' AND Lode>N'" + num + "'");
+            strSql.Append("UPDATE Customers SET Lode=NUll WHERE Lode=N'" + EscapeSql(num) + "';UPDATE Lodes SET Lode=Lode-1 WHERE csid=N'" + EscapeSql(lodeid) + "' AND Lode>N'" + EscapeSql(num) + "'");
             rint = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
             return rint;
         }
