@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
 
             SQL.Append(string.Format(
                     "select * from EM_Customer_Plan where LineType='3'  and ETypeId = '{0}' and CONVERT(CHAR,CallDate,111) = '{1}' Order BY BillId desc  "
-                    , etypeid, date
+                    , EscapeSql(etypeid), EscapeSql(date)
             ));
             return DbHelperSQL.ExecuteDatatableDB(DBName, SQL.ToString(), 30);
         }
