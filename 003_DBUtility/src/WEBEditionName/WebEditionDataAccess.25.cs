@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable IfExistDate(string etypeid, string date, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(@"select ETypeID from CM_CustomerPlanMT where ETypeID='" + etypeid + "' and  CONVERT(nvarchar(50),GETDATE(),112)='" + date + "'");
+            strSql.Append(@"select ETypeID from CM_CustomerPlanMT where ETypeID='" + EscapeSql(etypeid) + "' and  CONVERT(nvarchar(50),GETDATE(),112)='" + EscapeSql(date) + "'");
             return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
         }
 
