@@ -77,11 +77,11 @@ namespace DBUtility.WEBEditionName
             else
                 VirualName = "where UniqueID='" + 0 + "'";
             string[] sqlParts = new string[7];
-            sqlParts[0] = "Update tb_userregister Set deleted=";
-            sqlParts[1] = deleted;
-            sqlParts[2] = " where guid=";
-            sqlParts[3] = Guid;
-            sqlParts[4] = " and registerid>" + 0 + " and ";
+            sqlParts[0] = "Update tb_userregister Set deleted='";
+            sqlParts[1] = SqlText(deleted);
+            sqlParts[2] = "' where guid='";
+            sqlParts[3] = SqlText(Guid);
+            sqlParts[4] = "' and registerid>" + 0 + " and ";
             sqlParts[5] = VirualName;
             sqlParts[6] = " ";
             string cSql = String.Concat(sqlParts);
