@@ -71,21 +71,23 @@ WHERE ICStockBill.FBillNo ='" + SqlValue(billnumberid) + "'";
                 sWhere = "and t_Base_ExtpropertyItem.FDataSourceItemId='" + SqlValue(loginid) + "'";
             }
             StringBuilder strSql = new StringBuilder();
-            string sqlExists = @"select count(*) from sysobjects where name='t_WB_BillList' and xtype='U'";
+            // A work table with a name of its own is built on every call, so two users listing bills at once do not share one.
+            string billList = "t_WB_BillList_" + Guid.NewGuid().ToString("N");
+            string sqlExists = @"select count(*) from sysobjects where name='" + billList + "' and xtype='U'";
             if (Holder0032.FindColumn(Holder135.Resolve(DBName), sqlExists, 0) == "1")
             {
                 strSql = new StringBuilder();
-                strSql.Append(@"drop table t_WB_BillList");
+                strSql.Append(@"drop table " + billList);
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), strSql.ToString());
             }
             strSql = new StringBuilder();
-            strSql.Append(@"create table t_WB_BillList(");
+            strSql.Append(@"create table " + billList + "(");
             strSql.Append(@"InterID int,Number nvarchar(50),ProdOrderNo nvarchar(50),BillType nvarchar(50),BillTypeID nvarchar(150),OID nvarchar(50),OIDItem nvarchar(50),FlowID nvarchar(50),CompleteTime nvarchar(50),Details nvarchar(50),");
             strSql.Append(@"BilIType nvarchar(50),FlowIDOn nvarchar(50),BillGatherName nvarchar(50),CustName nvarchar(50),Adress nvarchar(150),Linker nvarchar(50),Phone nvarchar(50),Remark nvarchar(250),");
             strSql.Append(@"FlowIDCheck nvarchar(50),CloseDate nvarchar(50),ObjectID nvarchar(50),FlowIDFI nvarchar(150),FilingTime nvarchar(50),NodeFlowID nvarchar(150),NodeFlowName nvarchar(150),");
             strSql.Append(@"NodeFlowMark nvarchar(150),NodeFlowIDTo nvarchar(150),EquipName nvarchar(150),PrintTimes nvarchar(50))");
             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), strSql.ToString());
-            string sqlInsert = @"INSERT INTO t_WB_BillList(InterID,Number ,ProdOrderNo ,BillType ,BillTypeID ,OID ,OIDItem ,FlowID ,CompleteTime ,Details ,BilIType ,FlowIDOn , BillGatherName ,CustName ,Adress ,Linker ,Phone , Remark ,FlowIDCheck ,CloseDate ,ObjectID,FlowIDFI,FilingTime,NodeFlowID,NodeFlowName,NodeFlowMark,NodeFlowIDTo,EquipName,PrintTimes)
+            string sqlInsert = @"INSERT INTO " + billList + @"(InterID,Number ,ProdOrderNo ,BillType ,BillTypeID ,OID ,OIDItem ,FlowID ,CompleteTime ,Details ,BilIType ,FlowIDOn , BillGatherName ,CustName ,Adress ,Linker ,Phone , Remark ,FlowIDCheck ,CloseDate ,ObjectID,FlowIDFI,FilingTime,NodeFlowID,NodeFlowName,NodeFlowMark,NodeFlowIDTo,EquipName,PrintTimes)
 SELECT a.InterID, a.Number,a.FBillNo as ProdOrderNo,(case when isnull(t5.FName,'')='' then '普通工序' else t5.FName end) as BillType, t5.FId as BillTypeID,t5.FId OID,t5.FId OIDItem,a.flowId as FlowID
 ,convert(nvarchar(100),a.WBStartDate,120) as CompleteTime,case FCheckPass when 1 then '已经完成' else '待完成' end as Details,case when isnull(t5.FName,'')='' then '普通工序' else t5.FName end as BilIType,case when isnull(a.BillNo,'')='' then 'WB_ProcessCnonProdTrans' else a.BillNo end as FlowIDOn, isnull(a.BillNo,'WB_ProcessCnonProdTrans') as BillGatherName
 ,t5.FName as CustName,t4.FName as Adress,t7.FName as Linker,t7.FPhone as Phone, '' as Remark,a.flowid,t_ProdOrder.FEndDate as CloseDate
@@ -102,17 +104,19 @@ case when isnull(a.FlowId,'')='' or isnull(a.FlowId,'')='待完成' then 'WB_Pro
             strSql.Append(@"select top " + pageSize + @" InterID,Number,ProdOrderNo,BillType,BillTypeID,OID,OIDItem,FlowID,CompleteTime,Details,");
             strSql.Append(@"BilIType,FlowIDOn,BillGatherName,CustName,Adress,Linker,Phone,Remark,");
             strSql.Append(@"FlowIDCheck,CloseDate,ObjectID,FlowIDFI,FilingTime,NodeFlowID,NodeFlowName,");
-            strSql.Append(@"NodeFlowMark,NodeFlowIDTo,EquipName,PrintTimes from t_WB_BillList");
+            strSql.Append(@"NodeFlowMark,NodeFlowIDTo,EquipName,PrintTimes from " + billList);
             strSql.Append(@" where InterID not in (");
-            strSql.Append(@"select top " + (pageSize * (pIndex - 1)) + @" InterID from t_WB_BillList");
+            strSql.Append(@"select top " + (pageSize * (pIndex - 1)) + @" InterID from " + billList);
             strSql.Append(@" order by cast(CompleteTime as DateTime) desc");
             strSql.Append(@")");
             strSql.Append(@" order by cast(CompleteTime as DateTime) desc");
             strSql.Append(@") t order by cast(CompleteTime as DateTime) desc");
-            string sqlCount = string.Format(@"select InterID from t_WB_BillList");
+            string sqlCount = "select InterID from " + billList;
             DataTable dtcunt = ConnectionFactory.Build(Holder135.Resolve(DBName), sqlCount).Tables[0];
             recordCount = dtcunt.Rows.Count;
-            return ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString()).Tables[0];
+            DataTable result = ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString()).Tables[0];
+            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), "drop table " + billList);
+            return result;
         }
 
         //生产单明细
