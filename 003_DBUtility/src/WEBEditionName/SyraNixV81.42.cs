@@ -170,54 +170,54 @@ namespace DBUtility.WEBEditionName
             // insert-only batch runs.
             if (Convert.ToInt32(SQLHelper.ExecuteScalar(DBName, sqlIsEixtSql))>0)
             {
-                // Every ID gets a fresh insert, and then the update statements set the value on
-                // every row with that ID. Either way, each of the eleven IDs ends up holding the
+                // Each ID not yet stored gets an insert, and then the update statements set the
+                // value on the row with that ID. Either way, each of the eleven IDs ends up holding the
                 // value passed in. Each SourceID is one more than the table's current maximum,
                 // read inside the same statement, and an empty table gives 1. For example, if the
                 // maximum is 40, the first insert gets 41 and the next gets 42. Status is 1 for
                 // the week, begin/end time, address, coordinate, range and photo rows, and 0 for
                 // the two late-time and two overtime rows.
-                string sql = @"insert into SysSetting                                                     " +
+                string sql = @"if not exists(select 1 from SysSetting where ID='KaoqinWeek') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('KaoqinWeek','" + KaoqinWeeks + "','考勤周设定',1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK)));        " +
-                             "insert into SysSetting                                                          " +
+                             "if not exists(select 1 from SysSetting where ID='KaoqinEndTime') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('KaoqinEndTime','" + KaoqinEndTime + "','考勤结束时间',1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK)));     " +
-                             "insert into SysSetting                                                          " +
+                             "if not exists(select 1 from SysSetting where ID='KaoqinLAteTime') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('KaoqinLAteTime','" + KaoqinLAteTime + "','迟到时间',0,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK)));     " +
-                             "insert into SysSetting                                                          " +
+                             "if not exists(select 1 from SysSetting where ID='KaoqinLAteTime2') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('KaoqinLAteTime2','" + KaoqinLAteTime2 + "','迟到时间2',0,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK)));     " +
-                             "insert into SysSetting                                                          " +
+                             "if not exists(select 1 from SysSetting where ID='KaoqinoverTime') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('KaoqinoverTime','" + KaoqinoverTime + "','加班时间1',0,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK)));     " +
-                             "insert into SysSetting                                                          " +
+                             "if not exists(select 1 from SysSetting where ID='KaoqinoverTime2') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('KaoqinoverTime2','" + KaoqinoverTime2 + "','加班时间2',0,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK)));    " +
-                             "insert into SysSetting                                                          " +
+                             "if not exists(select 1 from SysSetting where ID='Kaoqincompanyaddress') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('Kaoqincompanyaddress','" + Kaoqincompanyaddress + "','公司地址',1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK))); " +
-                             "insert into SysSetting                                                          " +
+                             "if not exists(select 1 from SysSetting where ID='kaoqincompanylat') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('kaoqincompanylat','" + kaoqincompanylat + "','公司坐标',1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK))); " +
-                             "insert into SysSetting                                                          " +
+                             "if not exists(select 1 from SysSetting where ID='KaoqinBeginTime') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('KaoqinBeginTime','" + KaoqinBeginTime + "','考勤起始时间',1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK))); " +
-                             "insert into SysSetting                                                          " +
+                             "if not exists(select 1 from SysSetting where ID='Kaoqinrange') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('Kaoqinrange','" + Kaoqinrange + "','考勤范围',1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK))); " +
-                             "insert into SysSetting                                                          " +
+                             "if not exists(select 1 from SysSetting where ID='ifPhoto') insert into SysSetting " +
                              "(ID,value,Remark,Status,LastUptDate,SourceID)                                   " +
                              "values                                                                          " +
                              "('ifPhoto','" + ifPhoto + "','拍照验证',1,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',(Select IsNull(Max(A.SourceID),0)+1 From SysSetting A WITH (NOLOCK))); " +
@@ -308,9 +308,9 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateLatitudeLongitude(string DBName,string lonLat)
         {
 
-            // The branch depends on whether the address row exists, while both paths write the
-            // coordinate row 'kaoqincompanylat'.
-            string sqlIsEixtSql = @"select count(1) from SysSetting  where ID='Kaoqincompanyaddress' ";
+            // The branch depends on whether the coordinate row 'kaoqincompanylat' exists, and
+            // both paths write that row.
+            string sqlIsEixtSql = @"select count(1) from SysSetting  where ID='kaoqincompanylat' ";
             string sql = string.Empty;
             if (Convert.ToInt32(SQLHelper.ExecuteScalar(DBName, sqlIsEixtSql)) > 0)
              {
