@@ -70,8 +70,8 @@ namespace DBUtility.WEBEditionName
             sql += string.Format(@" delete from t_p_bill where RULEID={0}", Id);
             sql += string.Format(@" delete from t_p_btype where RULEID={0}", Id);
 
-            // Returns true only when the batch reports no affected rows.
-            if (OleDbHelperReference.ExecuteNonQuery(DataProvider.GetConnection(DBName), sql) <= 0)
+            // Returns true only when the batch reports affected rows.
+            if (OleDbHelperReference.ExecuteNonQuery(DataProvider.GetConnection(DBName), sql) > 0)
             {
                 return true;
             }
@@ -184,7 +184,7 @@ left  join base_btype on t_p_bill.BTYPEID=base_btype.id  where ROW_INDEX>{1} and
             // Both the row id and the rule id must match, so a row cannot be removed under a
             // different rule.
             string sql = string.Format(@"delete from t_p_bill where id={0} and RULEID={1}", SqlNumbers(btypeid), SqlNumbers(billnumberId));
-            if (OleDbHelperReference.ExecuteNonQuery(DataProvider.GetConnection(DBName), sql) <= 0)
+            if (OleDbHelperReference.ExecuteNonQuery(DataProvider.GetConnection(DBName), sql) > 0)
             {
                 return true;
             }
