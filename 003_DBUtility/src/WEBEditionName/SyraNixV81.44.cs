@@ -258,17 +258,17 @@ pagesize, page, billNid
             billNid = ToSqlInteger(billNid);
             // Same zero-based paging as GetPromoStock, but over the period-price promotions.
             String sql = String.Format(@"select top {0} * from t_promotion where  promodetailstype='期间性价格表' and sysnid not in(
-select top {0}*({1}) sysnid from t_promotion where promodetailstype='期间性价格表' and  sysnid not in(
-select sysnid from tempsqlcmd where sqlcode={2}
-) ) and sysnid in(
+select top {0}*({1}) sysnid from t_promotion where promodetailstype='期间性价格表' and sysnid in(
+select distinct ptypeid from trc WHERE  SQLCODE={2}
+) ORDER BY sysnid) and sysnid in(
 select distinct ptypeid from trc WHERE  SQLCODE={2}
 ) ORDER BY sysnid;select * from trc WHERE  SQLCODE={2}
 ",
 pagesize, page, billNid
 );
-            String sql2 = String.Format(@"select sqlcode2 from tempsqlcmd where sqlcode={0}",
+            String sql2 = String.Format(@"select count(*) from tempsqlcmd2 where sqlcode={0}",
                             billNid);
-            // The total is the first sqlcode2 value from tempsqlcmd, not from tempsqlcmd2.
+            // The total is the number of rows of this order in tempsqlcmd2.
             count = Convert.ToInt32(SqlScalarHelper.ExecuteScalar(SqlHelper.GetConnectionString(DBName), sql2));
             return SqlHelper.ExecuteDataset(SqlHelper.GetConnectionString(DBName), sql).Tables[0];
         }
