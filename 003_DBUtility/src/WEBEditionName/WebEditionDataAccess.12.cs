@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                string sql = "SELECT VALUE FROM WLT_ENT_FUNCRIGHT WHERE UserId=" + UserId + " ";
+                string sql = "SELECT VALUE FROM WLT_ENT_FUNCRIGHT WHERE UserId=" + SqlTextQuoted(UserId) + " ";
                 string ents = Tools.DBHelper.GetResultString(Tools.StringHelper.ReturnDBOper(DBName), sql, 0);
                 if ("User_Super".Equals(ents))
                 {
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                     Ary4[10] = ",CASE WHEN EXISTS (SELECT ";
                     Ary4[11] = PCode;
                     Ary4[12] = " FROM WLT_ENT_FUNCRIGHT WHERE UserId=";
-                    Ary4[13] = UserId;
+                    Ary4[13] = SqlTextQuoted(UserId);
                     Ary4[14] = " ) THEN '1' ELSE '0' END AS code_check ";
                     Ary4[15] = parlist;
                     sql_where = string.Format(string.Concat(Ary4));
