@@ -682,5 +682,18 @@ namespace BackEnd.Tests
             DbHelperSQL.ExecuteSql(null, "INSERT INTO CommodityStockStandards VALUES (N'箱/件')");
             Assert.Equal("箱/件", WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").IsStockStandards("BackEndTests"));
         }
+
+        [Fact]
+        public void SyraNixSavingTheAttendanceSettingsAgainKeepsOneRowPerSetting()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('SysSetting') IS NOT NULL DROP TABLE SysSetting");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE SysSetting (ID nvarchar(50), value nvarchar(100), Remark nvarchar(50), Status int, LastUptDate nvarchar(20), SourceID int, AddDate nvarchar(20))");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81");
+            Assert.True(edition.SaveAttendanceData("1,2,3,4,5", "08:30", "17:30", "10", "10", "18:00", "20:00", "Main Street 1", "30.1,120.2", "500", "1", "BackEndTests"));
+            Assert.True(edition.SaveAttendanceData("1,2,3,4,5,6", "09:00", "18:00", "10", "10", "18:30", "20:00", "Main Street 1", "30.1,120.2", "500", "1", "BackEndTests"));
+            Assert.Equal("1,2,3,4,5,6", DbHelperSQL.GetSingle(null, "SELECT value FROM SysSetting WHERE ID = N'KaoqinWeek'"));
+            Assert.Equal(11, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM SysSetting")));
+        }
     }
 }
