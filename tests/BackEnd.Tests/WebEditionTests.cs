@@ -695,5 +695,17 @@ namespace BackEnd.Tests
             Assert.Equal("1,2,3,4,5,6", DbHelperSQL.GetSingle(null, "SELECT value FROM SysSetting WHERE ID = N'KaoqinWeek'"));
             Assert.Equal(11, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM SysSetting")));
         }
+
+        [Fact]
+        public void SyraNixSavingAHolidayAgainStoresItOnce()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('holidayTabel') IS NOT NULL DROP TABLE holidayTabel");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE holidayTabel (holidayDate nvarchar(20), type nvarchar(10), createDate nvarchar(20))");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81");
+            edition.SaveHoliday("2024-10-01", "1", "BackEndTests");
+            edition.SaveHoliday("2024-10-01", "1", "BackEndTests");
+            Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM holidayTabel")));
+        }
     }
 }
