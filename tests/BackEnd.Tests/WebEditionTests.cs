@@ -707,5 +707,16 @@ namespace BackEnd.Tests
             edition.SaveHoliday("2024-10-01", "1", "BackEndTests");
             Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM holidayTabel")));
         }
+
+        [Fact]
+        public void SyraNixDeletesTheNamedProductOfAnOrderWithoutStock()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('tempsqlcmd') IS NOT NULL DROP TABLE tempsqlcmd");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE tempsqlcmd (sqlcode int, sqlcode2 nvarchar(50), sqlcode3 int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO tempsqlcmd VALUES (100, N'P1', 1), (100, N'P2', 1)");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").DelPromoStockByID("P1", "100", "BackEndTests"));
+            Assert.Equal("P2", DbHelperSQL.GetSingle(null, "SELECT sqlcode2 FROM tempsqlcmd"));
+        }
     }
 }
