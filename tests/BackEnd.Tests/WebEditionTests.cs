@@ -718,5 +718,16 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").DelPromoStockByID("P1", "100", "BackEndTests"));
             Assert.Equal("P2", DbHelperSQL.GetSingle(null, "SELECT sqlcode2 FROM tempsqlcmd"));
         }
+
+        [Fact]
+        public void SyraNixRemovesOneItemFromTheCart()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('web_interactiveitemInfo') IS NOT NULL DROP TABLE web_interactiveitemInfo");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE web_interactiveitemInfo (Nid int, Bill_Nid nvarchar(15), iQty decimal(18,3), iprice money, memo nvarchar(60), iuserinfo_nid nvarchar(35))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO web_interactiveitemInfo VALUES (1, N'5', 1, 2, N'', N'7'), (2, N'5', 1, 3, N'', N'7')");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").DelHttpPtype("1", "7", "BackEndTests"));
+            Assert.Equal(2, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT Nid FROM web_interactiveitemInfo")));
+        }
     }
 }
