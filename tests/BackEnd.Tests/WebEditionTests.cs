@@ -729,5 +729,16 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").DelHttpPtype("1", "7", "BackEndTests"));
             Assert.Equal(2, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT Nid FROM web_interactiveitemInfo")));
         }
+
+        [Fact]
+        public void SyraNixStoresTheCommentOfACartItem()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('web_interactiveitemInfo') IS NOT NULL DROP TABLE web_interactiveitemInfo");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE web_interactiveitemInfo (Nid int, Bill_Nid nvarchar(15), iQty decimal(18,3), iprice money, memo nvarchar(60), iuserinfo_nid nvarchar(35))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO web_interactiveitemInfo VALUES (1, N'B1', 1, 2, N'', N'7')");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").SetPriceOrQtyOrComment("For O'Neil", "memo", "B1", "BackEndTests"));
+            Assert.Equal("For O'Neil", DbHelperSQL.GetSingle(null, "SELECT memo FROM web_interactiveitemInfo WHERE Nid = 1"));
+        }
     }
 }
