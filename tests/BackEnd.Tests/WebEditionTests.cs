@@ -740,5 +740,16 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").SetPriceOrQtyOrComment("For O'Neil", "memo", "B1", "BackEndTests"));
             Assert.Equal("For O'Neil", DbHelperSQL.GetSingle(null, "SELECT memo FROM web_interactiveitemInfo WHERE Nid = 1"));
         }
+
+        [Fact]
+        public void SyraNixDeletesTheImagesOfANumber()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('dataflex_CC_LOCUS_FOODFOCUS_$$$') IS NOT NULL DROP TABLE dataflex_CC_LOCUS_FOODFOCUS_$$$");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE dataflex_CC_LOCUS_FOODFOCUS_$$$ (SOURCEID nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO dataflex_CC_LOCUS_FOODFOCUS_$$$ VALUES (N'N5'), (N'N6')");
+            Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").DeleteImage("", "N5", "BackEndTests"));
+            Assert.Equal("N6", DbHelperSQL.GetSingle(null, "SELECT SOURCEID FROM dataflex_CC_LOCUS_FOODFOCUS_$$$"));
+        }
     }
 }
