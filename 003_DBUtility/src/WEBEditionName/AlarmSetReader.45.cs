@@ -241,24 +241,5 @@ namespace DBUtility.WEBEditionName
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
-
-		/// <summary>
-		/// Null or empty input returns false.
-		/// </summary>
-		private static bool IsColumnName(string name)
-		{
-			if (string.IsNullOrEmpty(name))
-			{
-				return false;
-			}
-			foreach (char c in name)
-			{
-				if (!char.IsLetterOrDigit(c) && c != '_')
-				{
-					return false;
-				}
-			}
-			return true;
-		}
 	}
 }

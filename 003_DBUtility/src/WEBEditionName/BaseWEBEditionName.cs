@@ -50,5 +50,25 @@ namespace DBUtility.WEBEditionName
         /// <param name="DBName">数据帐套</param>
         /// <returns></returns> 
         public abstract int SaveCallPlanning(string billid, string strdate, string enddate, string etypeid, string LoginId, string DBName);
+
+        /// <summary>
+        /// Whether a name can stand as a column name in SQL: letters, digits and '_' only.
+        /// Null or empty input returns false.
+        /// </summary>
+        protected static bool IsColumnName(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                return false;
+            }
+            foreach (char c in name)
+            {
+                if (!char.IsLetterOrDigit(c) && c != '_')
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
     }
 }

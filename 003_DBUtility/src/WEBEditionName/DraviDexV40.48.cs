@@ -221,14 +221,14 @@ namespace DBUtility.WEBEditionName
         /// <returns>true:成功 false:失败</returns>
         public override bool SetPromoptype_List(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string DBName)
         {
-            if (fieldName == null || !System.Text.RegularExpressions.Regex.IsMatch(fieldName, "^[A-Za-z_][A-Za-z0-9_]*$"))
+            if (!IsColumnName(fieldName))
             {
                 return false;
             }
             string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), EscapeSql(typeid), fieldName, EscapeSql(fieldValue));
             if (!string.IsNullOrEmpty(fieldValue2))
             {
-                if (fieldName2 == null || !System.Text.RegularExpressions.Regex.IsMatch(fieldName2, "^[A-Za-z_][A-Za-z0-9_]*$"))
+                if (!IsColumnName(fieldName2))
                 {
                     return false;
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using System.Text.RegularExpressions;
 
 using Support;
 
@@ -91,14 +90,14 @@ namespace DBUtility.WEBEditionName
         public override bool SetPromoptype_List(string typeid, string fieldValue, string fieldName,
             string fieldValue2, string fieldName2, string DBName)
         {
-            if (fieldName == null || !Regex.IsMatch(fieldName, "^[A-Za-z_][A-Za-z0-9_]*$"))
+            if (!IsColumnName(fieldName))
             {
                 return false;
             }
             string sql = SqlFormatter.Format(StringTable.GetString(290834), EscapeSql(typeid), fieldName, EscapeSql(fieldValue));
             if (!SingletonHolder091.IsEmpty(fieldValue2))
             {
-                if (fieldName2 == null || !Regex.IsMatch(fieldName2, "^[A-Za-z_][A-Za-z0-9_]*$"))
+                if (!IsColumnName(fieldName2))
                 {
                     return false;
                 }

@@ -88,9 +88,9 @@ namespace DBUtility.WEBEditionName
             }
             string[] sql = new string[8];
             sql[0] = @"update t_030_save_user set deleted='";
-            sql[1] = deleted.Replace("'", "''");
+            sql[1] = SqlText(deleted);
             sql[2] = @"' where Guid='";
-            sql[3] = Guid.Replace("'", "''");
+            sql[3] = SqlText(Guid);
             sql[4] = @"' and CompanyGuid='";
             sql[5] = DbName;
             sql[6] = @"' and Virtrual='";

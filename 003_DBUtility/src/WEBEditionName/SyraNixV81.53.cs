@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
             {
                 return false;
             }
-            string strsql = string.Format("Update web_interactiveitemInfo SET {0}='{1}' WHERE Bill_Nid ='{2}'", field, (value ?? string.Empty).Replace("'", "''"), (tyepid ?? string.Empty).Replace("'", "''"));
+            string strsql = string.Format("Update web_interactiveitemInfo SET {0}='{1}' WHERE Bill_Nid ='{2}'", field, SqlText(value), SqlText(tyepid));
             return SqlHelper.ExecuteNonQuery(SqlHelper.GetConnection(DBName), strsql) > 0;
         }
         /// <summary>

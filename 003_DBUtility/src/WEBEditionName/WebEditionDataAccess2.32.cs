@@ -15,14 +15,14 @@ namespace DBUtility.WEBEditionName
 
         public override bool SetPromoptype_List(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string DBName)
         {
-            if (fieldName == null || !System.Text.RegularExpressions.Regex.IsMatch(fieldName, "^[A-Za-z_][A-Za-z0-9_]*$"))
+            if (!IsColumnName(fieldName))
             {
                 return false;
             }
             string sql = string.Format(BLL.dbo_CRM_PROMPTType_ServerSetPromoptype_List, EscapeSql(typeid), fieldName, EscapeSql(fieldValue));
             if (!string.IsNullOrEmpty(fieldValue2))
             {
-                if (fieldName2 == null || !System.Text.RegularExpressions.Regex.IsMatch(fieldName2, "^[A-Za-z_][A-Za-z0-9_]*$"))
+                if (!IsColumnName(fieldName2))
                 {
                     return false;
                 }
