@@ -130,8 +130,8 @@ namespace DBUtility.WEBEditionName
         {
             string[] cmd = new string[6];
             cmd[0] = "select * from S_Login_LOG where 1= 1";
-            cmd[1] = ("and updatetime between convert(date,'" + System.DateTime.Now.ToString("yyyy-MM-dd") + "') and convert(date,'" + 
-                System.DateTime.Now.ToString("yyyy-MM-dd") + "')");
+            cmd[1] = ("and updatetime >= convert(date,'" + System.DateTime.Now.ToString("yyyy-MM-dd") + "') and updatetime < convert(date,'" + 
+                System.DateTime.Now.AddDays(1).ToString("yyyy-MM-dd") + "')");
             cmd[2] = ("and action_status = '" + "成功\'");
             cmd[3] = ("and driver_id = '" + EscapeSqlText(loginId) + "\'");
             cmd[4] = ("and action_type = '" + "移动\'");
