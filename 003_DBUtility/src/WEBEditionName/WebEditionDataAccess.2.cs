@@ -64,9 +64,9 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder builder = new StringBuilder();
             builder.Append("SELECT PHOTOID FROM  Photos  ");
-            // The result of ExecuteNonQuery is tested, not a count of rows read. Any result of 1
+            // The number of rows read is tested. Any count of 1
             // or more counts as data found.
-            if (SQLiteHelper.ExecuteNonQuery(SQLiteHelper.OpenConnection(DBName), builder.ToString()) >= 1)
+            if (SQLiteHelper.QueryDataTable(SQLiteHelper.OpenConnection(DBName), builder.ToString()).Rows.Count >= 1)
             {
                 istate += 3;
             }
@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
             {
                 StringBuilder builder2 = new StringBuilder();
                 builder2.Append("SELECT SETID FROM  SysInfo  ");
-                if (SQLiteHelper.ExecuteNonQuery(SQLiteHelper.OpenConnection(DBName), builder2.ToString()) >= 1)
+                if (SQLiteHelper.QueryDataTable(SQLiteHelper.OpenConnection(DBName), builder2.ToString()).Rows.Count >= 1)
                 {
                     istate += 3;
                 }
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
                 {
                     StringBuilder builder3 = new StringBuilder();
                     builder3.Append("SELECT AID FROM  Administer  ");
-                    if (SQLiteHelper.ExecuteNonQuery(SQLiteHelper.OpenConnection(DBName), builder3.ToString()) >= 1)
+                    if (SQLiteHelper.QueryDataTable(SQLiteHelper.OpenConnection(DBName), builder3.ToString()).Rows.Count >= 1)
                     {
                         istate += 3;
                     }
