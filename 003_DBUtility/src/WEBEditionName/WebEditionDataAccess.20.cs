@@ -106,26 +106,26 @@ namespace DBUtility.WEBEditionName
                     double hours = span.TotalHours;
                     hours = Convert.ToDouble(hours.ToString());
                     row[column] = string.Concat(hours.ToString("0.00"), "h");
-                    // The last row on the page has no next row to compare with, so it never fills
-                    // the interval of a following row.
-                    if (i != dt.Rows.Count - 1)
+                    // The first row on the page is the newest and has no next (newer) row to
+                    // compare with, so it never fills the interval of a following row.
+                    if (i != 0)
                     {
                         // An interval is written only between neighbouring rows with the same Id
                         // and a different Dtype whose timestamps fall on the same calendar day. It
-                        // runs from this row's SignTime to the next row's DataTimeStamp: a
+                        // runs from this row's SignTime to the next (newer) row's DataTimeStamp: a
                         // SignTime of 10:00 and a next stamp of 11:30 give "1.50h".
-                        if (dt.Rows[i]["Id"].ToString() == dt.Rows[i + 1]["Id"].ToString())
+                        if (dt.Rows[i]["Id"].ToString() == dt.Rows[i - 1]["Id"].ToString())
                         {
-                            if (dt.Rows[i]["Dtype"].ToString() != dt.Rows[i + 1]["Dtype"].ToString())
+                            if (dt.Rows[i]["Dtype"].ToString() != dt.Rows[i - 1]["Dtype"].ToString())
                             {
                                 time = Convert.ToDateTime(dt.Rows[i]["DataTimeStamp"].ToString());
                                 string day = time.ToString("yyyy-MM-dd");
-                                time = Convert.ToDateTime(dt.Rows[i + 1]["DataTimeStamp"].ToString());
+                                time = Convert.ToDateTime(dt.Rows[i - 1]["DataTimeStamp"].ToString());
                                 if (day == time.ToString("yyyy-MM-dd"))
                                 {
-                                    time = Convert.ToDateTime(dt.Rows[i + 1]["DataTimeStamp"]);
+                                    time = Convert.ToDateTime(dt.Rows[i - 1]["DataTimeStamp"]);
                                     TimeSpan gap = time.Subtract(Convert.ToDateTime(dt.Rows[i]["SignTime"]));
-                                    DataRow nextRow = dt.Rows[i + 1];
+                                    DataRow nextRow = dt.Rows[i - 1];
                                     string nextColumn = "IntervalDuration";
                                     hours = gap.TotalHours;
                                     hours = Convert.ToDouble(hours.ToString());
