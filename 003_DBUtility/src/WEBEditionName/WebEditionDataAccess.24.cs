@@ -87,10 +87,10 @@ namespace DBUtility.WEBEditionName
                 searchSql.Append(" and t.callplanningdate<=to_date('" + EscapeSql(endDate) + DataAccessHelpers.ResourceStrings.GetString(75));
             }
 
-            string strCount = string.Format(" select * from(select t.objectid,t1.name,t.callplanningdate,(t.total-t.complete)as complete,t2.etypename,t2.deptname from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number left join ehr_minfo t2 on t.createid=t2.number) t where 1=1 {0} ", searchSql);
+            string strCount = string.Format(" select count(*) from(select t.objectid,t1.name,t.callplanningdate,(t.total-t.complete)as complete,t2.etypename,t2.deptname from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number left join ehr_minfo t2 on t.createid=t2.number where 1=1 {0}) t ", searchSql);
             count = Int32Unboxer.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount));
             StringBuilder strWhere = new StringBuilder();
-            StringBuilder selectSql = strWhere.Append(string.Format(@"select * from (select rownum rn, t.objectid,t1.name,t.callplanningdate,(t.total-t.complete)as complete,t2.etypename,t2.deptname from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number left join ehr_minfo t2 on t.createid=t2.number) t1 where rn<={2} and rn>{1} {0} ", searchSql, (page + 0), (page + pagesize)));
+            StringBuilder selectSql = strWhere.Append(string.Format(@"select * from (select rownum rn, t.objectid,t1.name,t.callplanningdate,(t.total-t.complete)as complete,t2.etypename,t2.deptname from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number left join ehr_minfo t2 on t.createid=t2.number where 1=1 {0}) t1 where rn<={2} and rn>{1} ", searchSql, (page + 0), (page + pagesize)));
             return ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString()).Tables[0];
         }
 
@@ -105,8 +105,10 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder selectSql = new StringBuilder();
             selectSql.Append(" delete from model_callplanning where objectid='" + EscapeSql(billid) + "'");
+            int result = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString());
+            selectSql = new StringBuilder();
             selectSql.Append(" delete from model_callplanningaccount where billid='" + EscapeSql(billid) + "'");
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString());
+            return result + DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString());
         }
 
         public override DataTable GetCallPlanningDetailList(int page, int pagesize, ref int count, string loginid, string date, string DBName)
@@ -121,12 +123,13 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetNewCallPlanningList(string Billid, ref string etypeid, ref string date, string DBName)
         {
             StringBuilder selectSql = new StringBuilder();
-            selectSql.Append(@"select rn,customername,objectid,accountid,customerid,createid,department,(case when flag=0 then '已派工'else '未派工' end) as flag2,lastyeardate,endate,(case when flag=0 then '#FF3300'when flag=2 then 'Black' else 'blue' end) as flag,(case when (to_date(to_char(lastyeardate,'YYYY-MM-DD'),'yyyy-MM-dd')>to_date(to_char(sysdate,'YYYY-MM-DD'),'yyyy-MM-dd')- 15 and to_date(to_char(endate,'YYYY-MM-DD'),'yyyy-MM-dd')>to_date(to_char(sysdate,'YYYY-MM-DD'),'yyyy-MM-dd')- 15 and flag<>2) then '#FF3300'else 'Black' end) as flag1 from(select row_number()over(order by customername,accountid,lastyeardate)as rn,customername,objectid,accountid,customerid,createid,department,flag,to_char(lastyeardate,'YYYY-MM-DD') as lastyeardate,to_char(endate,'YYYY-MM-DD') as endate from model_callplanningaccount where billid='" + EscapeSql(Billid) + "'");
+            selectSql.Append(@"select rn,customername,objectid,accountid,customerid,createid,department,(case when flag=0 then '已派工'else '未派工' end) as flag2,lastyeardate,endate,(case when flag=0 then '#FF3300'when flag=2 then 'Black' else 'blue' end) as flag,(case when (to_date(to_char(lastyeardate,'YYYY-MM-DD'),'yyyy-MM-dd')>to_date(to_char(sysdate,'YYYY-MM-DD'),'yyyy-MM-dd')- 15 and to_date(to_char(endate,'YYYY-MM-DD'),'yyyy-MM-dd')>to_date(to_char(sysdate,'YYYY-MM-DD'),'yyyy-MM-dd')- 15 and flag<>2) then '#FF3300'else 'Black' end) as flag1 from(select row_number()over(order by customername,accountid,lastyeardate)as rn,customername,objectid,accountid,customerid,createid,department,flag,to_char(lastyeardate,'YYYY-MM-DD') as lastyeardate,to_char(endate,'YYYY-MM-DD') as endate from model_callplanningaccount where billid='" + EscapeSql(Billid) + "')");
             DataTable dtEmployee = ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString()).Tables[0];
             if (dtEmployee.Rows.Count > 0)
             {
                 if (string.IsNullOrEmpty(dtEmployee.Rows[0]["department"].ToString()))
                 {
+                    selectSql = new StringBuilder();
                     for (int i = 10, iCur = 0; iCur < dtEmployee.Rows.Count; iCur++)
                     {
                         i += 10;
