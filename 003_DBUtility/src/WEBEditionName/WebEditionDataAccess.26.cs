@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetSelectCustomersToSimple(string customerid, string billid, string DBName)
         {
-            string[] cusids = new string[customerid.Length];
+            string[] cusids = new string[0];
             string pscustomerid = string.Empty;
             if (!string.IsNullOrEmpty(customerid))
             {
@@ -165,7 +165,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                pscustomerid = "1";
+                pscustomerid = " 1=1 or";
             }
 
             StringBuilder sqlAll = new StringBuilder();
