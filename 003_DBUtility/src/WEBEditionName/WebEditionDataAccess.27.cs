@@ -123,8 +123,9 @@ UserPower,StockStandards,IsDefaultPrice FROM  s_management_dealerssysdata");
             {
                 sSet += string.Format(" {1}='{0}',", SqlTextWithBackslash(IsDefaultPrice), GetVarName(p => IsDefaultPrice));
             }
+            string sql = sSet.Length > 0 ? "update s_management_dealerssysdata set" + sSet.TrimEnd(',') : sSet;
             // True only when at least one row was affected.
-            if (ExecuteNonQueryCount(SqlExt(DBName), sSet) > 0)
+            if (ExecuteNonQueryCount(SqlExt(DBName), sql) > 0)
                 return true;
             else
                 return false;
