@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                 //按部门查询
                 if (aCondition != "")
                 {
-                    strWhere = string.Format(" and t_depts.depname like '%{0}%' ", EscapeSqlText(aCondition));
+                    strWhere += string.Format(" and t_depts.depname like '%{0}%' ", EscapeSqlText(aCondition));
                 }
             }
             else if (aSel.Equals("2"))
@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
                 //输入关键字查询
                 if (aCondition != "")
                 {
-                    strWhere = string.Format(" and t_emps.DisplayName like '%{0}%' ", EscapeSqlText(aCondition));
+                    strWhere += string.Format(" and t_emps.DisplayName like '%{0}%' ", EscapeSqlText(aCondition));
                 }
             }
             string strSql = string.Format(@"SELECT t_emps.cardid, t_emps.DisplayName,t_emps.ShortName,t_emps.email,t_emps.SortID,t_emps.IsVisible,t_emps.TrueName,t_emps.Sex,t_emps.Mobile,t_emps.telephone,
