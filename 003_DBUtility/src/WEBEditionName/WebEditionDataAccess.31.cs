@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
             DataView dtView = Dt.DefaultView;
 
             string utypePara = OnlyColumn;
-            bool isDistinct = false;
+            bool isDistinct = true;
             string[] columnsPara = { CvrtColumn };
 
             cvrtTable = dtView.ToTable(utypePara, isDistinct, columnsPara);	//过滤出独立的栏位
@@ -182,7 +182,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 DataColumn c = table.Columns.Add(_rowName);
-                table.Columns[_rowName].MaxLength = _rowName.Length * 2;
+                table.Columns[_rowName].MaxLength = -1;
             }
 
             DataRow tableRow = table.NewRow();
