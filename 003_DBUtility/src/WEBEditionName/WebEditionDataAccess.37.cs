@@ -43,7 +43,7 @@ WHERE(Bd.ID NOT IN
 
             DataTable dtcount = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount)), 0);
 
-            count = int.Parse(dtcount.Rows[0][0].ToString());
+            count = dtcount.Rows.Count;
 
             return dtdetail;
         }
@@ -66,7 +66,7 @@ WHERE(Bd.ID NOT IN
 
             if (!string.IsNullOrEmpty(loginid))
             {
-                wherebtype = "and A.AdminID='" + EscapeSql(loginid) + "'";
+                wherebtype += " and A.AdminID='" + EscapeSql(loginid) + "'";
             }
 
             StringBuilder stb = new StringBuilder();
