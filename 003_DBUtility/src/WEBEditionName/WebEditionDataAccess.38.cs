@@ -16,15 +16,15 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(EndTime))
             {
-                strwhere += " t1.cordertime " + " <= " + "'" + EscapeSql(EndTime) + "'";
+                strwhere += (strwhere.Length > 0 ? " and" : "") + " t1.cordertime " + " <= " + "'" + EscapeSql(EndTime) + "'";
             }
             if (!string.IsNullOrEmpty(cusid))
             {
-                strwhere += " t1.cCustomer_id " + "='" + EscapeSql(cusid) + "'";
+                strwhere += (strwhere.Length > 0 ? " and" : "") + " t1.cCustomer_id " + "='" + EscapeSql(cusid) + "'";
             }
             if (!string.IsNullOrEmpty(empid))
             {
-                strwhere += " t1.cEmployee_id " + "='" + EscapeSql(empid) + "'";
+                strwhere += (strwhere.Length > 0 ? " and" : "") + " t1.cEmployee_id " + "='" + EscapeSql(empid) + "'";
             }
             sb.Append(DataAccessHelpers.ResourceStrings.GetString(217602));
             sb.Append(DataAccessHelpers.ResourceStrings.GetString(218464));
