@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
             // PromoDay is the number of comma-separated entries in check, e.g. "a,b,c" gives 3; an
             // empty check still counts as 1. PromoNumber is computed inside the same INSERT as the
             // current maximum plus one, so the first row gets 1.
-            string strSql = string.Format("INSERT INTO T_CY_Promo (Guid,PromoName,PromoType,PromoDay,PmStartDate,PmEndDate,BeginTime,EndTime,Memo,PromoNumber,UpdateFlag,BillNumberID,IsAllowEmployee) VALUES ('{0}','{1}','{2}',{3},'{4}','{5}','{6}','{7}','{8}', (SELECT ISNULL(MAX(PromoNumber), 0) + 1 FROM T_CY_Promo), '1','{9}','{10}')", SqlQuote(txtbfullname), SqlQuote(check), pType.Length, SqlQuote(pmStartDate), SqlQuote(pmEndDate), SqlQuote(strdatename), SqlQuote(enddatename), SqlQuote(rsRemark), ptypeCount.ToString(), SqlQuote(billnumberId), SqlQuote(DBName));
+            string strSql = string.Format("INSERT INTO T_CY_Promo (Guid,PromoName,PromoType,PromoDay,PmStartDate,PmEndDate,BeginTime,EndTime,Memo,PromoNumber,UpdateFlag,BillNumberID,IsAllowEmployee) VALUES (NEWID(),'{0}','{1}',{2},'{3}','{4}','{5}','{6}','{7}', (SELECT ISNULL(MAX(PromoNumber), 0) + 1 FROM T_CY_Promo), '1','{9}','{10}')", SqlQuote(txtbfullname), SqlQuote(check), pType.Length, SqlQuote(pmStartDate), SqlQuote(pmEndDate), SqlQuote(strdatename), SqlQuote(enddatename), SqlQuote(rsRemark), ptypeCount.ToString(), SqlQuote(billnumberId), SqlQuote(DBName));
             return DBHelperSQL.CMBExecuteSql(DBName, strSql) > 0;
         }
 
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format("SELECT Guid,PtypeName FROM T_CY_PromoPtype WHERE BillNumberID='{0}' AND Deleted=0", SqlQuote(billNumberId), DateTime.Now);
 
             int k = DBHelperSQL.CMBExecuteSql(DBName, sql);
-            string sql1 = string.Format("INSERT INTO T_CY_PromoPtypeRecord SELECT *,'{1}' AS optype FROM T_CY_PromoPtype WHERE BillNumberID='{0}'", SqlQuote(billNumberId));
+            string sql1 = string.Format("INSERT INTO T_CY_PromoPtypeRecord SELECT *,'{1}' AS optype FROM T_CY_PromoPtype WHERE BillNumberID='{0}'", SqlQuote(billNumberId), DateTime.Now);
             return Convert.ToInt32(DBHelperSQL.CMBExecuteSql(DBName, sql1));
         }
 
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
                 // Filters are added in the order name, type, mobile, device code; only non-empty
                 // arguments add a condition, and ISNULL turns a NULL column into '-1' before
                 // comparing.
-                guid += String.Format("{0}'{1}'", "IsNULL(LoginName,'-1')=", SqlQuote(name));
+                guid += String.Format("{0}'{1}'", "AND IsNULL(LoginName,'-1')=", SqlQuote(name));
             }
             if (!string.IsNullOrEmpty(type))
             {
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
             }
             // MAX with ISNULL always yields one row: the largest matching GUID, or the fixed
             // placeholder text when nothing matches.
-            flag = @" SELECT ISNULL(MAX(GUID),'无ID') AS GUID FROM T_BA_WorkUserDefine WHERE ";
+            flag = @" SELECT ISNULL(MAX(GUID),'无ID') AS GUID FROM T_BA_WorkUserDefine WHERE 1=1 ";
             string strSql = String.Concat(string.Empty, flag, " ", guid, " AND  DeLeted='0'");
             // Only non-deleted users are searched.
             return DBHelperSQL.Query(DbName, strSql).Tables[0];
