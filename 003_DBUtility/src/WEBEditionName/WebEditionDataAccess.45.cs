@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
                     int month = Convert.ToInt32(dt[1]);
                     int day = Convert.ToInt32(dt[2]);
                     xt.AppendFormat(" AND pos_id={0} AND day={1} ", month, day);
-                    pgb.AppendFormat(" AND day={0} ", month, day);
+                    pgb.AppendFormat(" AND day={1} ", month, day);
                 }
                 tabTime = xj_gh_table;
                 DataTable dtt = GetPostInfo(DBUtility.ComConst.ALLPostArea, smonth, DBName);
@@ -104,12 +104,12 @@ namespace DBUtility.WEBEditionName
             tempSql.Append(")");
             DataOperation.ExecuteSql(tempSql.ToString(), DBName);
 
-            string strSql = "Select p.*,pc.pc_name,pc.detail,pc.guid_point,prg.pr_name,prg.nextPR_id ,pgd.id,pgd.result_id " + sql;
-            DataSet ds = DataSetFactory.ds<SQLiteDataSet>(DBName, strSql);
+            string strSql = "INSERT INTO punch_temp (pc_name,detail,guid_point,pr_name,nextPR_id,id,result_id) Select pc.pc_name,pc.detail,pc.guid_point,prg.pr_name,prg.nextPR_id ,pgd.id,pgd.result_id " + sql.Substring(sql.IndexOf(" FROM ", StringComparison.Ordinal));
+            DataOperation.ExecuteSql(strSql, DBName);
             string countSql = "SELECT COUNT(*) FROM punch_temp";
             DataTable dtCount = DataSetFactory.ds<SQLiteDataSet>(DBName, countSql).Tables[0];
             recordCount = int.Parse(dtCount.Rows[0][0].ToString());
-            sql = string.Format("SELECT * FROM punch_temp AS t WHERE t_row_between >{0} AND t_row_between <={1} ", page + 1, page + pageSize);
+            sql = string.Format("SELECT * FROM punch_temp AS t WHERE t_row_between >{0} AND t_row_between <={1} ", page, page + pageSize);
             return DataSetFactory.ds<SQLiteDataSet>(DBName, sql).Tables[0];
         }
         /// <summary>
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
                     int month = Convert.ToInt32(dt[1]);
                     int day = Convert.ToInt32(dt[2]);
                     xt.AppendFormat(" AND pos_id={0} AND day={1} ", month, day);
-                    pgb.AppendFormat(" AND day={0} ", month, day);
+                    pgb.AppendFormat(" AND day={1} ", month, day);
                 }
                 tabTime = xj_gh_table;
                 DataTable dtt = GetPostInfo(DBUtility.ComConst.ALLPostArea, smonth, DBName);
