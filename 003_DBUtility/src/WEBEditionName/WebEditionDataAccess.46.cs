@@ -121,11 +121,11 @@ namespace DBUtility.WEBEditionName
             {
                 // The table name is the prefix joined with loginid, so each login has its own
                 // table. TableName bracket-quotes that name.
-                sbSql.Append(string.Format("update {0} set and_activate=1 where and_account='{1}'", TableName("mext_and_num", loginid), "'"));
+                sbSql.Append(string.Format("update {0} set and_activate=1 where and_account='{1}'", TableName("mext_and_num", loginid), EscapeSql(loginid)));
             }
             else if (loginset == "False")
             {
-                sbSql.Append(string.Format("update {0} set and_activate=0 where and_account='{1}'", TableName("mext_and_num", loginid), "'"));
+                sbSql.Append(string.Format("update {0} set and_activate=0 where and_account='{1}'", TableName("mext_and_num", loginid), EscapeSql(loginid)));
             }
             return dbBase.ExecuteSqlSum(sbSql.ToString());
         }
@@ -144,11 +144,11 @@ namespace DBUtility.WEBEditionName
             // isstop must be exactly "True" or "False". Any other value appends no statement.
             if (isstop == "True")
             {
-                sbSql.Append(string.Format("update {0} set and_isstop=1 where and_account='{1}'", TableName("mext_and_num", loginid), "'"));
+                sbSql.Append(string.Format("update {0} set and_isstop=1 where and_account='{1}'", TableName("mext_and_num", loginid), EscapeSql(loginid)));
             }
             else if (isstop == "False")
             {
-                sbSql.Append(string.Format("update {0} set and_isstop=0 where and_account='{1}'", TableName("mext_and_num", loginid), "'"));
+                sbSql.Append(string.Format("update {0} set and_isstop=0 where and_account='{1}'", TableName("mext_and_num", loginid), EscapeSql(loginid)));
             }
 
             return dbBase.ExecuteSqlSum(sbSql.ToString());
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbSql = new StringBuilder();
             // num has its quotes doubled so it stays one literal value inside the IN list. The
             // table is chosen by loginid in the same way as in DealerLoginSet.
-            sbSql.Append(string.Concat(new List<string> { " delete from ", TableName("mext_and_num", loginid), " where and_num in ('", EscapeSql(num), "'" }));
+            sbSql.Append(string.Concat(new List<string> { " delete from ", TableName("mext_and_num", loginid), " where and_num in ('", EscapeSql(num), "')" }));
             sbSql.Append(string.Format("", EscapeSql(loginid), "'"));
             return dbBase.ExecuteSqlSum(sbSql.ToString());
         }
