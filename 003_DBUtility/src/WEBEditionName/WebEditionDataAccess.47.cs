@@ -135,15 +135,15 @@ namespace DBUtility.WEBEditionName
             // Each filter is added only when its argument is non-empty after ConvertTool.ToString.
             if (String.IsNullOrEmpty(type.Tools.ConvertTool.ToString(parid)) == false)   //如果参数不为空
             {
-                where.AppendLine(string.Concat(" and parid =  '", EscapeSql(parid), "' "));
+                where.AppendLine(string.Concat(String.IsNullOrEmpty(type.Tools.ConvertTool.ToString(SetUserTypeID)) == false ? " and kc.parid =  '" : " and parid =  '", EscapeSql(parid), "' "));
             }
             // When a user type is given, the query reads from ID_KPIPower joined to id_kpi, and
             // the parid filter then applies to kc.parid; without a type it reads id_kpi alone, so
             // the two branches return different column sets.
             if (String.IsNullOrEmpty(type.Tools.ConvertTool.ToString(SetUserTypeID)) == false)   //如果参数不为空
             {
-                where.AppendLine(string.Concat(" and kpiid in ( select kpiid from id_kpi where UsersTypeID='", EscapeSql(SetUserTypeID), "')"));
-                sqlStr.Append(" select kf.usersTypeid, kc.kpiid, kc.parid, kf.kpiname, kc.usersTypeid, kc.SetUserTypeID,kc.powerC,kc.powerL,	kc.powerR,	kc.comment from 	ID_KPIPower kc left join id_kpi kf on kf.kpiid = kc.kpiid where 1=1 " + where.ToString() + typeStr.ToString() + " order by kc.kpiid ");
+                where.AppendLine(string.Concat(" and kc.kpiid in ( select kpiid from id_kpi where UsersTypeID='", EscapeSql(SetUserTypeID), "')"));
+                sqlStr.Append(" select kf.usersTypeid, kc.kpiid, kc.parid, kf.kpiname, kc.usersTypeid, kc.SetUserTypeID,kc.powerC,kc.powerL,	kc.powerR,	kc.comment from 	ID_KPIPower kc left join id_kpi kf on kf.kpiid = kc.kpiid where 1=1 " + where.ToString() + typeStr.ToString().Replace(" and kpiid", " and kc.kpiid") + " order by kc.kpiid ");
             }
             else
             {
