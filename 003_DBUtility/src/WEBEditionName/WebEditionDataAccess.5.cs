@@ -35,11 +35,11 @@ namespace DBUtility.WEBEditionName
                     {
                         if (i == 0)
                         {
-                            Result = Result + string.Format(" error.ETypeID like {0}", etypeID);
+                            Result = Result + string.Format(" error.ETypeID like '{0}'", EscapeSqlText(etypeID));
                         }
                         else
                         {
-                            Result = Result + string.Format(" or error.ETypeID like {0}", etypeID);
+                            Result = Result + string.Format(" or error.ETypeID like '{0}'", EscapeSqlText(etypeID));
                         }
                     }
                 }
@@ -123,7 +123,7 @@ WHERE OprateType in(0,1) and ({0}) order by ETypeName", Result);
             StringBuilder sbSect2 = new StringBuilder();
             sbSect2.Append(string.Format(@"Select * from(select ROW_NUMBER() OVER (order by sid) as rowNumber, * from (SELECT  d.name as DepartName ,u.* 
                             FROM    dbo.PersonnelMaintain AS u
-                            LEFT JOIN Department AS d ON d.ADepartID=u.ADepartID where employee_type = 16) as k ) as k where rowNumber>{0} and rowNumber<={1}", page + 1, ((page) + pagesize)));
+                            LEFT JOIN Department AS d ON d.ADepartID=u.ADepartID where employee_type = 16) as k ) as k where rowNumber>{0} and rowNumber<={1}", page, ((page) + pagesize)));
             return encoderSqlUp.GetDataTable(aesHepler.enStr(DBName, upDataSqlConn), sbSect2.ToString());
         }
         /// <summary>
@@ -137,11 +137,11 @@ WHERE OprateType in(0,1) and ({0}) order by ETypeName", Result);
             string sql = "";
             if (!string.IsNullOrEmpty(VirualName))
             {
-                sql = string.Concat("db_owner,", EscapeSqlText(VirualName), ",");
+                sql = string.Concat("'db_owner','", EscapeSqlText(VirualName), "'");
             }
             else
             {
-                sql = "db_owner";
+                sql = "'db_owner'";
             }
             string[] param1 = new string[] { "SELECT employee_guid,ADepartID,loginid,password,lgfirsttime, LoginDate,RegUserName,RegName,RegDate,Attribute1,Topid,LoginControl,IsMinSyst,Attribute2,Attribute3,Attribute4,VirtualName,Attribute5,Attribute6,Attribute7,Attribute8,Attribute9,Attribute10,Attribute11,Attribute12,Attribute13,Attribute14,Attribute15,Attribute16,AreaUnitPic,PageIndex,ADepartName,ManLevel,reportemailbcc,ETypeID,ETypeName FROM  dbo.PersonnelMaintain WHERE(ADepartID LIKE '", EscapeSqlText(typeid), "%' OR ETypeID LIKE '", EscapeSqlText(typeid), "%') and ISNULL(attribut23,0) =1 and VirtualName not in(", sql, ") ORDER BY regDate" };
             string strSql = string.Concat(param1);
@@ -199,7 +199,7 @@ WHERE OprateType in(0,1) and ({0}) order by ETypeName", Result);
                                              SELECT ROW_NUMBER() OVER (ORDER BY code) AS rowNumber,*
                                              FROM rightsGroupMaintain
                                             ) AS k
-                                            WHERE k.rowNumber > {0} AND k.rowNumber <= {1}", page + 1, page + pagesize);
+                                            WHERE k.rowNumber > {0} AND k.rowNumber <= {1}", page, page + pagesize);
             string strCount = string.Format("SELECT * FROM rightsGroupMaintain WHERE 1=1 ORDER BY code");
             count = Common.CInt(encoderSqlUp.GetRecordCount(aesHepler.enStr(DBName, upDataSqlConn), strCount));
             return encoderSqlUp.GetDataTable(aesHepler.enStr(DBName, upDataSqlConn), sql);
@@ -229,7 +229,7 @@ WHERE OprateType in(0,1) and ({0}) order by ETypeName", Result);
                                               WHERE code = '", EscapeSqlText(strWhere), @"'
                                              ) AS k
                                         ) AS l
-                                    WHERE l.rowNumber > {0} AND l.rowNumber <= {1}"), page + 1, (page + pagesize)));
+                                    WHERE l.rowNumber > {0} AND l.rowNumber <= {1}"), page, (page + pagesize)));
             return encoderSqlUp.GetDataTable(aesHepler.enStr(DBName, upDataSqlConn), strSql.ToString());
         }
         /// <summary>
