@@ -43,7 +43,7 @@ select RIGHTID from Basis_RIGHT,Basis_USER_RIGHT where RIGHTID=RIGHTCODE and {0}
             // This runs after the copy. It removes person rows under rights that came from fromid
             // and are now owned by loginid when their action_param and action_value equal the
             // right's own values.
-            strSql.AppendFormat(@"DELETE Basis_RIGHT_PERSON WHERE RIGHT_PERSONID IN( SELECT RIGHT_PERSONID FROM Basis_RIGHT_PERSON,Basis_RIGHT WHERE Basis_RIGHT.{0}={1} AND Basis_RIGHT.{2}={3} AND {4}=Basis_RIGHT.{5} AND {6}=Basis_RIGHT.{7} AND (CONVERT(VARCHAR,Basis_RIGHT.action_param)=CONVERT(VARCHAR,Basis_RIGHT_PERSON.{8}) and convert(varchar,Basis_RIGHT.action_value)=convert(varchar,Basis_RIGHT_PERSON.{9})));", "RIGHTROLE", "@fromid", "PMASTERID", "@loginid", "Basis_RIGHT.RIGHTID", "RIGHTID", "Basis_RIGHT.RIGHTCODE", "RIGHTCODE", "action_param", "action_value");
+            strSql.AppendFormat(@"DELETE Basis_RIGHT_PERSON WHERE RIGHT_PERSONID IN( SELECT RIGHT_PERSONID FROM Basis_RIGHT_PERSON,Basis_RIGHT WHERE Basis_RIGHT.{0}={1} AND Basis_RIGHT.{2}={3} AND {4}=Basis_RIGHT.{5} AND {6}=Basis_RIGHT.{7} AND (CONVERT(VARCHAR,Basis_RIGHT.action_param)=CONVERT(VARCHAR,Basis_RIGHT_PERSON.{8}) and convert(varchar,Basis_RIGHT.action_value)=convert(varchar,Basis_RIGHT_PERSON.{9})));", "RIGHTROLE", "@fromid", "PMASTERID", "@loginid", "Basis_RIGHT_PERSON.RIGHTID", "RIGHTID", "Basis_RIGHT_PERSON.RIGHTCODE", "RIGHTCODE", "action_param", "action_value");
             return ExecuteWithParameters(DBName, strSql.ToString(), Param("@loginid", loginid), Param("@fromid", fromid));
         }
         public override int CopyDealerPariceRights(string loginid, string fromid, string DBName)
@@ -109,12 +109,12 @@ select RightID from Basis_RightDealerPrice where {0}={1} and MasterID='{2}')  an
             else if (string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
                 // Only when no date or title filter is given does the list get this ORDER BY. It
-                // is placed after the status filter in both the count query and the inner TOP
-                // query. If any filter is present the page order is left to the server.
+                // is placed after the status filter in the inner TOP query and the outer query,
+                // but not in the count query. If any filter is present the page order is left to the server.
                 cmp.Append(" order by NOTICEID desc");
             }
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select COUNT(*) from Basis_Notices where status='1' " + cmp);
+            strSql.Append("select COUNT(*) from Basis_Notices where status='1' " + cmp.ToString().Replace(" order by NOTICEID desc", ""));
             count = ToolsClass.GetInt(DBHelperSQL.GetSingle(ToolsClass.GetConnectionStrToDb(DBName), strSql.ToString()));
             StringBuilder strSql2 = new StringBuilder();
             // Paging skips the first pagesize*page NOTICEIDs and takes the next pagesize, so page
