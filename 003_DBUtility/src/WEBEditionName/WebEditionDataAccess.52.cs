@@ -55,8 +55,9 @@ namespace DBUtility.WEBEditionName
                     + "UDFID='" + EscapeSql(loginid) + "',"
                     + "BEGINDATE='" + EscapeSql(begindate) + "'," 
                     + "ENDDATE='" + EscapeSql(enddate) + "', "
-                    + "TITLE='" + EscapeSql(title) + "', " + "CONTENT='" + EscapeSql(content) + "', IMAGE='" + EscapeSql(imageBytes) 
-                    + "',DATETIME='" + DateTime.Now.ToString("yyyyMMddHHmmss") + "'" 
+                    + "TITLE='" + EscapeSql(title) + "', " + "CONTENT='" + EscapeSql(content) + "'"
+                    + (string.IsNullOrEmpty(delimage) ? "" : ", IMAGE=NULL")
+                    + ",DATETIME='" + DateTime.Now.ToString("yyyyMMddHHmmss") + "'" 
                     + " where NOTICEID='" + EscapeSql(noticeid) + "'");
                 return DBO.ExecuteNonQuery(
                     DBManagement.GetSQLDBOperates(DBName),
