@@ -194,7 +194,9 @@ namespace DBUtility.WEBEditionName
                     varsql[21] = EscapeSql(PayFor);
                     varsql[22] = "',banben='";
                     varsql[23] = EscapeSql(banben);
-                    varsql[24] = "'";
+                    varsql[24] = "' where uniqueid='";
+                    varsql[25] = EscapeSql(uniqueid);
+                    varsql[26] = "'";
                     varSql.Append(string.Concat(varsql));
                     flg = DBHelperSQLite.ExecuteSql(DBHelperSQLite.CreateDbHelperOfDynamicDBName(DbName), varSql.ToString()) > 0 ? true : false;
                 }
