@@ -57,11 +57,11 @@ namespace DBUtility.WEBEditionName
             if (model.INVOICE != null) Sql.Append("INVOICE=" + StringPlus.SqlSafeString(model.INVOICE.ToString()) + ",");
             var aaa = Sql.ToString().Length - 1;
             var FE = Sql.ToString().Remove(aaa);
-            FE += string.Format(" where opid={0}", StringPlus.SqlSafeString(DealersID));
+            FE += string.Format(" where opid='{0}'", StringPlus.SqlSafeString(DealersID));
             if (TypeConvert.ToInt(DbHelperOleDb.Create(DbName).ExecuteSql(FE)) > 0)
-            { return false; }
+            { return true; }
             else
-            { return true; };
+            { return false; };
         }
 
 
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = "BELRATOR.mdb";
             }
 
-            var Path = string.Format("/DealersDomain/{0}/webData/OperateUser.data.sdb", VirualName);
+            var Path = string.Format("select count(*) from UserRegister where virualname='{0}' and guid not in (select guid from ({1})t)", VirualName, "Select guid from UserDistributer UNION Select guid from ShareDistributer UNION Select guid from CompanyDistributer");
             return TypeConvert.ToInt(DbHelperOleDb.Create(DbName).ExecuteDataset(Path).Tables[0].Rows[0][0].ToString());
         }
 
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             else
             {
 
-                VirualName = string.Format("/DealersDomain/{0}/webData/BELRATOR.mdb", VirualName);
+                VirualName = "BELRATOR.mdb";
             }
             string sql = string.Format("Update UserRegister set upid={0} where guid='{1}' and virualname='{2}'", TypeConvert.ToInt(upid), StringPlus.SqlSafeString(Guid), VirualName);
             if (TypeConvert.ToInt(DbHelperOleDb.Create(DbName).ExecuteSql(sql)) > 0)
@@ -207,7 +207,7 @@ namespace DBUtility.WEBEditionName
             else
             {
 
-                VirualName = string.Format("/DealersDomain/{0}/webData/BELRATOR.mdb", VirualName);
+                VirualName = "BELRATOR.mdb";
             }
             string sql = string.Format("Update UserRegister set dealerposition='{0}',virualname='*'   where imie='{1}' and  virualname='{2}'", System.Guid.NewGuid().ToString(), StringPlus.SqlSafeString(imie), VirualName);
             if (TypeConvert.ToInt(DbHelperOleDb.Create(DbName).ExecuteSql(sql)) > 0)
@@ -228,7 +228,7 @@ namespace DBUtility.WEBEditionName
             else
             {
 
-                VirualName = string.Format("/DealersDomain/{0}/webData/BELRATOR.mdb", VirualName);
+                VirualName = "BELRATOR.mdb";
             }
             string sql = string.Format("Update UserRegister set deleted='{1}',virualname='*' where guid='{0}'  and  virualname='{2}'", StringPlus.SqlSafeString(Guid), StringPlus.SqlSafeString(deleted), VirualName);
             if (TypeConvert.ToInt(DbHelperOleDb.Create(DbName).ExecuteSql(sql)) > 0)
