@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
             // The table name comes only from the two fixed literals above, so it needs no
             // escaping. Only the customer id is escaped.
             string[] sArray = new string[5];
-            sArray[0] = @"SELECT ,a.DETAILID FROM Detail_Base_Combine a
+            sArray[0] = @"SELECT a.DETAILID FROM Detail_Base_Combine a
                                             LEFT JOIN ";
             sArray[1] = picTable;
             sArray[2] = @" b ON a.DETAILID=b.DETAILID
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
 
 
             string[] sArray = new string[5];
-            sArray[0] = @"SELECT ,a.DETAILID FROM Detail_Base_Combine a
+            sArray[0] = @"SELECT a.DETAILID FROM Detail_Base_Combine a
                                             LEFT JOIN ";
             sArray[1] = picTable;
             sArray[2] = @" b ON a.DETAILID=b.DETAILID
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string[] sArray = new string[5];
-            sArray[0] = @"SELECT ,a.DETAILID FROM Detail_Base_Combine a
+            sArray[0] = @"SELECT a.DETAILID FROM Detail_Base_Combine a
                                             LEFT JOIN ";
             sArray[1] = picTable;
             sArray[2] = @" b ON a.DETAILID=b.DETAILID
@@ -150,11 +150,11 @@ namespace DBUtility.WEBEditionName
             }
 
             string[] sArray = new string[5];
-            sArray[0] = @"SELECT ,a.DETAILID FROM Detail_Base_Combine a
+            sArray[0] = @"SELECT a.DETAILID FROM Detail_Base_Combine a
                                             LEFT JOIN ";
             sArray[1] = picTable;
             sArray[2] = @" b ON a.DETAILID=b.DETAILID
-                                            WHERE CONVERT(char(10),b.REFLECT_TIME,121) = '";
+                                            WHERE date(b.REFLECT_TIME) = '";
             sArray[3] = EscapeSqlValue(Date);
             sArray[4] = @"'
                                             AND EXISTS (
@@ -256,9 +256,9 @@ namespace DBUtility.WEBEditionName
                 sArray[0] = "select DETAILID,FILENAME From ";
                 sArray[1] = picTable;
                 // Matches pictures whose REFLECT_TIME falls on the same calendar day as id.
-                sArray[2] = " where datediff (day,REFLECT_TIME,'";
+                sArray[2] = " where date(REFLECT_TIME) = date('";
                 sArray[3] = EscapeSqlValue(id);
-                sArray[4] = "')=0";
+                sArray[4] = "')";
                 sql = string.Concat(sArray);
             }
             // Any other pagetype leaves sql empty, and the empty statement is still sent to the
@@ -278,7 +278,7 @@ namespace DBUtility.WEBEditionName
 
             // Only rows whose needle has a type are returned. The displayed name is the type id
             // followed by a space and the type name.
-            string strSql = @"select a.DETAILID, b.NEEDLETYPEID, b.NEEDLETYPEID + ' ' + type.TYPE_NAME AS NEEDLETYPENAME 
+            string strSql = @"select a.DETAILID, b.NEEDLETYPEID, b.NEEDLETYPEID || ' ' || type.TYPE_NAME AS NEEDLETYPENAME 
                                    from Msb_Needle_Assets a left join Mda_Needle_Info b
                                    on a.NEEDLEID = b.NEEDLEID left join Mda_Needle_Type type 
                                    on b.NEEDLETYPEID = type.TYPE_ID where b.NEEDLETYPEID is not null";
