@@ -140,6 +140,7 @@ namespace DBUtility.WEBEditionName
     public override DataTable GetCommoditiesByGroup(String PtypeCode,String DBName)
 	{
 		 System.Text.StringBuilder strSql = new System.Text.StringBuilder();
+		 strSql.Append("select * from dbo.jsspjtemp where 1=1");
 		 strSql.Append(string.Format(" AND j_ptypecode = '{0}'", EscapeSql(PtypeCode)));
 		 return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString())), 0);
     }
