@@ -119,7 +119,7 @@ SELECT TT.*, B.Limit_Group_Id, B.Limit_Value, B.Sort, B.Limit_Type
 FROM (
 SELECT ROW_NUMBER()OVER(ORDER BY Sort) AS ROWINDEX, Tabel_Name,Tabel_Comments FROM Web_Limit_Tabel WITH(NOLOCK)
 {0} 
-) TT LEFT JOIN Web_Limit_Group_Set B On B.Limit_value = TT.Tabel_Name WHERE TT.ROWINDEX between {2} * {1} + 1 And({2} + 1) * {1} and B.Limit_Group_Id = '{3}' order by B.sort", sort, pagesize, page, SqlText(LimitId));
+) TT LEFT JOIN Web_Limit_Group_Set B On B.Limit_value = TT.Tabel_Name and B.Limit_Group_Id = '{3}' WHERE TT.ROWINDEX between {2} * {1} + 1 And({2} + 1) * {1} order by B.sort", sort, pagesize, page, SqlText(LimitId));
             return AccessHelper.ExecuteDataset(CommonFun.ReturnStr(DBName), strSql1).Tables[0];
         }
 
