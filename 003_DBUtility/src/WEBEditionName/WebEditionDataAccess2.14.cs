@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
         public override int RepeatLoginID(string LoginID, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select * from UserRights A inner join Users B on A.ID = B.UID WHERE B.LoginID = '" + EscapeSql(LoginID) + "'; ");
+            strSql.Append("select * from UserRights A inner join Users B on A.UID = B.ID WHERE B.LoginID = '" + EscapeSql(LoginID) + "'; ");
             // Counts joined rows, not distinct users. A login with several rights rows counts more
             // than once.
             return SQLHelper.Query(GetConnectString(DBName), strSql.ToString()).Tables[0].Rows.Count;
