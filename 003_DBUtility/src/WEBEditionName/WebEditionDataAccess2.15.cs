@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
         {
             #region SQL
             StringBuilder SQLStr = new StringBuilder();
-            SQLStr.Append("UPDATE A_TimeSpanSign SET TimeSpan='" + SqlText(tine) + "'");
+            SQLStr.Append("UPDATE A_TimeConfig SET TimeSpan='" + SqlText(tine) + "'");
             #endregion
             return FreeDB.ExecuteSqlCode(FreeDB.RemCon(DBName), SQLStr.ToString());
         }
