@@ -239,7 +239,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                str = " AND CustomerID IN(";
+                str = "'',";
             }
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < arry.Length; i++)
