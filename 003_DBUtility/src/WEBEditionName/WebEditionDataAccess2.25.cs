@@ -316,7 +316,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                AllId = this.ToString();
+                AllId = CreateNewID();
                 /* 往来单位类别警戒设置表多插入一个类型的数据到往来单位类别警戒设置表 */
                 strSql = string.Concat(SQLstr.ClientAlarmSetInsertW,
                     AllId, SQLstr.ClientAlarmSetInsertO, btypeid, SQLstr.ClientAlarmSetInsertT);
