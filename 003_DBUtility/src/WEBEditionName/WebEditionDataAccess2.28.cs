@@ -24,21 +24,22 @@ namespace DBUtility.WEBEditionName
 						strSql = string.Concat(new object[]
 						{
 							strSql,
-							" SELECT ktypeid FROM Kztype WHERE ktypeid IN (SELECT ltypeid FROM Ltype WHERE btypeid in (",
+							(i > 0) ? " UNION ALL" : string.Empty,
+							" SELECT ktypeid FROM Kztype WHERE ktypeid IN (SELECT ltypeid FROM Ltype WHERE btypeid in ('",
 							item,
-							") AND useflag=0 )"
+							"') AND useflag=0 )"
 						});
 					}
 					else if (i == 0)
 					{
-						strSql = strSql + " SELECT ktypeid FROM Kztype WHERE ktypeid IN (" + item;
+						strSql = strSql + " SELECT ktypeid FROM Kztype WHERE ktypeid IN ('" + SqlText(item) + "')";
 					}
 					else
 					{
-						strSql = strSql + " UNION ALL " + item;
+						strSql = strSql + " UNION ALL SELECT ktypeid FROM Kztype WHERE ktypeid IN ('" + SqlText(item) + "')";
 					}
 				}
-				strSql = strSql + ")K) k WHERE K.ktypeid NOT IN(SELECT ktypeid FROM posktype WHERE " + billNid + " UNION SELECT TOP 1 ktypeid1 FROM MUpdate WHERE hasbill=0  AND ktypeid=k.ktypeid)";
+				strSql = strSql + ") k WHERE K.ktypeid NOT IN(SELECT ktypeid FROM posktype WHERE " + billNid + " UNION SELECT TOP 1 ktypeid1 FROM MUpdate WHERE hasbill=0  AND ktypeid=k.ktypeid)";
 				DataTable dataTable = SqlHelper.GetTable(this.NewConnecttion(DBName), strSql);
 				if (dataTable == null || dataTable.Rows.Count < 1)
 				{
@@ -89,7 +90,7 @@ namespace DBUtility.WEBEditionName
 
 		public override bool DelPromoBtypeByID(string btypeid, string billnumberId, string DBName)
 		{
-			string strSql = string.Format("DELETE FROM posbtype WHERE btypeid={0} and {1}", new object[]
+			string strSql = string.Format("DELETE FROM postbtype WHERE btypeid={0} and {1}", new object[]
 			{
 				btypeid,
 				billnumberId
@@ -107,8 +108,8 @@ namespace DBUtility.WEBEditionName
 			else
 			{
 				StringBuilder stringBuilder = new StringBuilder();
-				stringBuilder.Append("UPDATE posktype SET ");
-				stringBuilder.Append("usertypeid=t.usertypeid, usercardid=t.usertypeid,mobile=t.mobile,isintegralk=0,isintegralp=0 FROM   posktype p LEFT JOIN ktype t ON t.ktypeid=p.ktypeid \r\n                    INSERT INTO posktype(billid, ktypeid,hascase) SELECT 'pos' ,ktypeid,0 from kzType WHERE ktypeid not in (\r\n                    select ktypeid from posktype.dbo.posktype \r\n                    )");
+				stringBuilder.Append("INSERT INTO posktype(billid, ktypeid,hascase) SELECT 'pos' ,ktypeid,0 from kzType WHERE ktypeid not in (\r\n                    select ktypeid from posktype.dbo.posktype \r\n                    )\r\n                    UPDATE posktype SET ");
+				stringBuilder.Append("usertypeid=t.usertypeid, usercardid=t.usertypeid,mobile=t.mobile,isintegralk=0,isintegralp=0 FROM   posktype p LEFT JOIN ktype t ON t.ktypeid=p.ktypeid");
 				int num = SqlHelper.ExecuteNonQuery(this.NewConnecttion(DBName), stringBuilder.ToString());
 				result = (num > 0);
 			}
@@ -130,18 +131,18 @@ namespace DBUtility.WEBEditionName
 					string item = array[i].Substring(0, 7);
 					if (item == "BT12003")
 					{
-						strSql = strSql + "SELECT ktypeid FROM  Kztype WHERE btypeid in(" + item + ")";
+						strSql = strSql + ((i > 0) ? " UNION ALL " : string.Empty) + "SELECT ktypeid FROM  Kztype WHERE btypeid in('" + item + "')";
 					}
 					else if (i == 0)
 					{
-						strSql = strSql + "SELECT ktypeid FROM Ktype WHERE btypeid IN (" + item;
+						strSql = strSql + "SELECT ktypeid FROM Ktype WHERE btypeid IN ('" + SqlText(item) + "')";
 					}
 					else
 					{
-						strSql = strSql + " UNION ALL " + item;
+						strSql = strSql + " UNION ALL SELECT ktypeid FROM Ktype WHERE btypeid IN ('" + SqlText(item) + "')";
 					}
 				}
-				strSql = strSql + ")K) k WHERE K.ktypeid NOT IN(SELECT ktypeid FROM posktype WHERE " + billNid + ")";
+				strSql = strSql + ") k WHERE K.ktypeid NOT IN(SELECT ktypeid FROM posktype WHERE " + billNid + ")";
 				DataTable dataTable = SqlHelper.GetTable(this.NewConnecttion(DBName), strSql);
 				if (dataTable == null || dataTable.Rows.Count < 1)
 				{
