@@ -70,8 +70,8 @@ namespace DBUtility.WEBEditionName
                     // single call. On an order with no lines yet, the CASE makes the first
                     // FEntryID 1.
                     strSql = string.Format(@"insert into SOLNOREN_WEB_PromoPType(fbillnumberid,FPeriodPromotion,FPtypeID,FEntryID,F5) values  ({0}, '{1}',(select fitemid from t_emp where fnumber = '{1}'),
-(case when (select max(fentryid) from SOLNOREN_WEB_PromoPtype where fbillnumberid = {0}) is null then 1 else (select max(fentryid) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0}) end),
-(case when (select max(fentryid) from SOLNOREN_WEB_PromoPtype where fbillnumberid = {0}) is null then 1 else (select max(fentryid) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0}) end));",
+(case when (select max(fentryid) from SOLNOREN_WEB_PromoPtype where fbillnumberid = {0}) is null then 1 else (select max(fentryid) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0})+1 end),
+(case when (select max(fentryid) from SOLNOREN_WEB_PromoPtype where fbillnumberid = {0}) is null then 1 else (select max(fentryid) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0})+1 end));",
                           ToSqlDecimal(billNid), EscapeSqlTextOrEmpty(pid));
 
                     sList = sList + strSql;
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
             {
                 // Only when an employee filter is given must the order already refer to one of
                 // those employees. Otherwise null is returned and count is left unchanged.
-                if (GetPeriodPromotion(btypeid, billNid, DBName) == false)
+                if (HasPeriodPromotion(btypeid, billNid, DBName) == false)
                 {
                     return null;
                 }
@@ -165,7 +165,7 @@ where  table_number between ({1}-1) * {0} + 1 and {1} * {0} ;",
         public bool CreatePromoEtype(string DBName)
         {
             StringBuilder strsql = new StringBuilder();
-            if (BaseHelper.ToInt(BaseHelper.GetSingle(BaseHelper.GetConnection(DBName), "SELECT @@VERSION")) == 0)
+            if (string.IsNullOrEmpty(Convert.ToString(BaseHelper.GetSingle(BaseHelper.GetConnection(DBName), "SELECT @@VERSION"))))
             {
                 return false;
             }
@@ -294,6 +294,27 @@ where  table_number between ({1}-1) * {0} + 1 and {1} * {0} ;",
         {
             // Closing brackets are doubled so the name stays one identifier: a]b becomes [a]]b].
             return "[" + (name ?? string.Empty).Replace("]", "]]") + "]";
+        }
+
+        private bool HasPeriodPromotion(string btypeid, string billNid, string DBName)
+        {
+            try
+            {
+                string[] ptypeidList = btypeid.Split(',');
+                string strList = string.Empty;
+                for (int i = 0; i < ptypeidList.Length; i++)
+                {
+                    string pid = ptypeidList[i].TrimStart('0').Length > 0 ? ptypeidList[i].Substring(0, 1) + ptypeidList[i].Substring(1).TrimStart('0') : ptypeidList[i];
+                    bool isNull = pid.ToUpper() == "NULL";
+                    strList += (i == 0 && !isNull ? " " : " or ") + "FPeriodPromotion = '" + EscapeSqlTextOrEmpty(isNull ? ptypeidList[i] : pid) + "' ";
+                }
+                string strSql = string.Format("select count(*) from SOLNOREN_WEB_PromoPType where fbillnumberid = {0} and ({1}) ", ToSqlDecimal(billNid), strList);
+                return Convert.ToInt32(BaseHelper.GetSingle(BaseHelper.GetConnection(DBName), strSql)) > 0;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
     }
