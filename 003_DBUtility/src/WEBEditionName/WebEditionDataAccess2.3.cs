@@ -13,11 +13,11 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPhotosList(string numcount, string ptypeid, string DBName)
         {
             StringBuilder productY = new StringBuilder();
-            if (ptypeid.Trim().Equals("0"))
+            if (ptypeid.Trim() != "" && !ptypeid.Trim().Equals("0"))
             {
                 StringBuilder products = new StringBuilder();
-                products.AppendFormat(" where ptypeid <> 0 and ptypeid={0} and attribute in (0,2)", ptypeid);
-                products.AppendFormat(" and dtop>{0} or dtop='' order by dtop desc", SqlNumber(numcount));
+                products.AppendFormat(" where ptypeid <> 0 and ptypeid={0} and attribute in (0,2)", SqlNumber(ptypeid));
+                products.AppendFormat(" and (dtop>{0} or dtop='') order by dtop desc", SqlNumber(numcount));
                 productY.Append(products);
             }
 
@@ -30,10 +30,10 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPhotosWallList(string ptypeid, string DBName)
         {           
             StringBuilder productY = new StringBuilder();
-            if (ptypeid.Trim().Equals("0"))
+            if (ptypeid.Trim() != "" && !ptypeid.Trim().Equals("0"))
             {
                 StringBuilder products = new StringBuilder();
-                products.AppendFormat(" where ptypeid <> 0 and ptypeid={0}  and attribute in (0,2) order by dtop desc", ptypeid);
+                products.AppendFormat(" where ptypeid <> 0 and ptypeid={0}  and attribute in (0,2) order by dtop desc", SqlNumber(ptypeid));
                 productY.Append(products);
             }
 
@@ -47,10 +47,10 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetWallShowPhotoes(string numcount, string ptypeid, string DBName)
         {            
             StringBuilder productY = new StringBuilder();
-            if (ptypeid.Trim().Equals("0"))
+            if (ptypeid.Trim() != "" && !ptypeid.Trim().Equals("0"))
             {
                 StringBuilder products = new StringBuilder();
-                products.AppendFormat(" where ptypeid <> 0 and ptypeid={0}  and attribute in (0) ", ptypeid);
+                products.AppendFormat(" where ptypeid <> 0 and ptypeid={0}  and attribute in (0) ", SqlNumber(ptypeid));
                 products.AppendFormat(" and dtop>{0} order by dtop desc", SqlNumber(numcount));
                 productY.Append(products);
             }
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
         //微星购物车 获取客户的及级别信息
         public override DataTable GetCustomersInfo(int page, int pagesize, ref int count, string typeid, string leveal, string DBName)
         {
-            string coolType = string.Format(@"and Unit_ID ={0}", SqlNumber(typeid));
+            string coolType = string.Format(@"where Unit_ID ={0}", SqlNumber(typeid));
             if (!string.IsNullOrEmpty(leveal))
             {
                 if (leveal.Equals("0"))
@@ -102,10 +102,10 @@ namespace DBUtility.WEBEditionName
                     coolType = string.Concat(colls);
                 }
             }
-            string sby3 = string.Format(@"select COUNT(Unit_ID) from TC_Unit {0}", coolType);
+            string sby3 = string.Format(@"select COUNT(*) from (select Title,Unit_ID from TC_Unit {0}) u", coolType);
             count = DataConvert.ToInt(SQLHelper.ExecuteScalar(GetSqlStringCommand(DBName, sby3)));
             StringBuilder productY = new StringBuilder();
-            productY.AppendFormat(@"select  Title,Unit_ID,ROW_NUMBER() over(order by Unit_ID desc) as 'rownumber' from TC_Unit {0}", coolType, pagesize, page);
+            productY.AppendFormat(@"select * from (select  Title,Unit_ID,ROW_NUMBER() over(order by Unit_ID desc) as 'rownumber' from (select Title,Unit_ID from TC_Unit {0}) u) p where rownumber between {2}+1 and {2}+{1}", coolType, pagesize, page);
             return SQLHelper.Query(GetSqlStringCommand(DBName, productY.ToString())).Tables[0];
         }
 
