@@ -101,9 +101,9 @@ namespace DBUtility.WEBEditionName
 
             string[] str = check.Split(new char[] { '|' });
             string sql = "";
-            sql = string.Format(UPData.Execute("SQLCODEBY00000305").ToString(), billnumberId, billNid, txtbfullname, loginid
-       , DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss:fff"), pmStartDate, pmEndDate, str.Length, check, strdatename, enddatename
-       , Convert.ToInt32(GetMaxPID(billnumberId, DBName)), rsRemark, DateTime.Now);
+            sql = string.Format(UPData.Execute("SQLCODEBY00000305").ToString(), billnumberId, billNid, SqlText(txtbfullname), loginid
+       , DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss:fff"), SqlText(pmStartDate), SqlText(pmEndDate), str.Length, check, SqlText(strdatename), SqlText(enddatename)
+       , Convert.ToInt32(GetMaxPID(billnumberId, DBName)), SqlText(rsRemark), DateTime.Now);
 
             return DBHelperSQLP.ExecuteSqlTran(DBName, sql) > 0;
         }
@@ -136,8 +136,8 @@ namespace DBUtility.WEBEditionName
             IsFieldExistsPpenl1(billnumberId, DBName);
             string[] str = check.Split(new char[] { '|' });
             string sql = "";
-            sql = string.Format(UPData.Execute("SQLCODEBY00000307").ToString(), txtbfullname, check, str.Length, pmStartDate, pmEndDate,
-                strdatename, enddatename, rsRemark, Convert.ToInt32(GetMaxPID(billnumberId, DBName)), billnumberId, DBName);
+            sql = string.Format(UPData.Execute("SQLCODEBY00000307").ToString(), SqlText(txtbfullname), check, str.Length, SqlText(pmStartDate), SqlText(pmEndDate),
+                SqlText(strdatename), SqlText(enddatename), SqlText(rsRemark), Convert.ToInt32(GetMaxPID(billnumberId, DBName)), billnumberId, DBName);
 
 
             return DBHelperSQLP.ExecuteSqlTran(DBName, sql) > 0;
