@@ -180,13 +180,13 @@ namespace DBUtility.WEBEditionName
                 parts[IntConstants.GetIndex(81172)] = StringTable.GetString(75);
                 strWhere.Append(string.Concat(parts));
             }
-            else if (!string.IsNullOrEmpty(title))
-            {
-                strWhere.Append(string.Concat(StringTable.GetString(323678), SqlText(title), StringTable.GetString(323727)));
-            }
-            else
+            else if (string.IsNullOrEmpty(title))
             {
                 strWhere.Append(StringTable.GetString(45231));
+            }
+            if (!string.IsNullOrEmpty(title))
+            {
+                strWhere.Append(string.Concat(StringTable.GetString(323678), SqlText(title), StringTable.GetString(323727)));
             }
             StringBuilder strCount = new StringBuilder();
             strCount.Append(string.Format(StringTable.GetString(323732), strWhere));
