@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool delHttpBill(string billid, string DBName)
         {
-            string sql = string.Format("{0} where billid = '{1}'", "select * from [HR_CardBill]", SqlText(billid));
+            string sql = string.Format("{0} where billid = '{1}'", "delete from [HR_CardBill]", SqlText(billid));
             int k = DbHelperSQL.ExecuteSql(DbFactoryMSSQL.GetDbOperType(DBName), sql);
             return k > 0 ? true : false;
         }
