@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             string str1 = string.Empty;
             for (int index = DataAccessHelpers.IntConstants.GetIndex(81572); index < Support.StringArrayLength.GetLength(strArray); index += DataAccessHelpers.IntConstants.GetIndex(81588))
             {
-                string str2 = Support.Holder0293.Substring(strArray[index], DataAccessHelpers.IntConstants.GetIndex(81576), Support.SentinelHolder038.IndexOf(strArray[index], (char)DataAccessHelpers.IntConstants.GetIndex(81580)));
+                string str2 = SqlText(Support.Holder0293.Substring(strArray[index], DataAccessHelpers.IntConstants.GetIndex(81576), Support.SentinelHolder038.IndexOf(strArray[index], (char)DataAccessHelpers.IntConstants.GetIndex(81580))));
                 if (DataAccessHelpers.StringEquality.AreEqual(str2, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(81584)));
                 else if (index == 0)
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                         DataRow dataRow = Support.DataRowCast.ToDataRow(Support.SingletonHolder035.GetCurrent(enumerator));
                         string format = DataAccessHelpers.ResourceStrings.GetString(329328);
                         object[] args = Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81600));
-                        args[DataAccessHelpers.IntConstants.GetIndex(81604)] = billNid;
+                        args[DataAccessHelpers.IntConstants.GetIndex(81604)] = SqlText(billNid);
                         args[DataAccessHelpers.IntConstants.GetIndex(81608)] = Support.RowFieldAccessor.IsNotNull(dataRow, DataAccessHelpers.ResourceStrings.GetString(248932));
                         args[DataAccessHelpers.IntConstants.GetIndex(81612)] = Support.InstanceHolder044.GetValue();
                         args[DataAccessHelpers.IntConstants.GetIndex(81616)] = Support.SentinelHolder041.GetUserInfo(this);
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
                 string str1 = string.Empty;
                 for (int index = DataAccessHelpers.IntConstants.GetIndex(81644); index < Support.StringArrayLength.GetLength(strArray); index += DataAccessHelpers.IntConstants.GetIndex(81660))
                 {
-                    string str2 = Support.Holder0293.Substring(strArray[index], DataAccessHelpers.IntConstants.GetIndex(81648), Support.SentinelHolder038.IndexOf(strArray[index], (char)DataAccessHelpers.IntConstants.GetIndex(81652)));
+                    string str2 = SqlText(Support.Holder0293.Substring(strArray[index], DataAccessHelpers.IntConstants.GetIndex(81648), Support.SentinelHolder038.IndexOf(strArray[index], (char)DataAccessHelpers.IntConstants.GetIndex(81652))));
                     if (DataAccessHelpers.StringEquality.AreEqual(str2, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     {
                         str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(81656)));
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
                         str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(251648), str2));
                     }
                 }
-                string selectStr = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(331259), str1, billNid);
+                string selectStr = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(331259), str1, SqlText(billNid));
                 string sqlStr = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(331513), selectStr);
                 DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr);
                 return DataAccessHelpers.IntConstants.GetIndex(81664) != 0;
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool SethttpPricQty(string price, string qty, string billNid, string DBName)
         {
-            string sqlStr = Support.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(333187), qty, price, billNid);
+            string sqlStr = Support.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(333187), SqlText(qty), SqlText(price), SqlText(billNid));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81672);
         }
 
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool BoolHttpBillBtype(string billnumberId, string DBName)
         {
-            string commandText = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(774031), billnumberId);
+            string commandText = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(774031), SqlText(billnumberId));
             return Support.Holder1163.CountRows(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText)) > DataAccessHelpers.IntConstants.GetIndex(81680);
         }
 
@@ -166,13 +166,13 @@ namespace DBUtility.WEBEditionName
         public override bool SavePromoHttpPtpype(string billNid, string DBName)
         {
             Support.ConnectionChecker.Check(this, DBName);
-            string sqlStr = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(493525), billNid);
+            string sqlStr = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(493525), SqlText(billNid));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81692);
         }
 
         public override bool DelHttpPtype(string typeid, string billnid, string DBName)
         {
-            string sqlStr = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(336791), billnid, typeid);
+            string sqlStr = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(336791), SqlText(billnid), SqlText(typeid));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81696);
         }
 
@@ -234,27 +234,27 @@ namespace DBUtility.WEBEditionName
                 str1 = DataAccessHelpers.ResourceStrings.GetString(192881);
             string[] parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81736));
             parts[DataAccessHelpers.IntConstants.GetIndex(81740)] = DataAccessHelpers.ResourceStrings.GetString(340357);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81744)] = Cusercode;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81744)] = SqlText(Cusercode);
             parts[DataAccessHelpers.IntConstants.GetIndex(81748)] = DataAccessHelpers.ResourceStrings.GetString(192631);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81752)] = Company;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81752)] = SqlText(Company);
             parts[DataAccessHelpers.IntConstants.GetIndex(81756)] = DataAccessHelpers.ResourceStrings.GetString(192654);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81760)] = Sheng;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81760)] = SqlText(Sheng);
             parts[DataAccessHelpers.IntConstants.GetIndex(81764)] = DataAccessHelpers.ResourceStrings.GetString(192673);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81768)] = Shi;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81768)] = SqlText(Shi);
             parts[DataAccessHelpers.IntConstants.GetIndex(81772)] = DataAccessHelpers.ResourceStrings.GetString(192688);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81776)] = RegisterType;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81776)] = SqlText(RegisterType);
             parts[DataAccessHelpers.IntConstants.GetIndex(81780)] = DataAccessHelpers.ResourceStrings.GetString(192721);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81784)] = Person;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81784)] = SqlText(Person);
             parts[DataAccessHelpers.IntConstants.GetIndex(81788)] = DataAccessHelpers.ResourceStrings.GetString(192742);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81792)] = Tel;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81792)] = SqlText(Tel);
             parts[DataAccessHelpers.IntConstants.GetIndex(81796)] = DataAccessHelpers.ResourceStrings.GetString(192759);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81800)] = Usercount;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81800)] = SqlText(Usercount);
             parts[DataAccessHelpers.IntConstants.GetIndex(81804)] = DataAccessHelpers.ResourceStrings.GetString(192786);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81808)] = Payfor;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81808)] = SqlText(Payfor);
             parts[DataAccessHelpers.IntConstants.GetIndex(81812)] = DataAccessHelpers.ResourceStrings.GetString(192807);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81816)] = banben;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81816)] = SqlText(banben);
             parts[DataAccessHelpers.IntConstants.GetIndex(81820)] = DataAccessHelpers.ResourceStrings.GetString(192828);
-            parts[DataAccessHelpers.IntConstants.GetIndex(81824)] = id;
+            parts[DataAccessHelpers.IntConstants.GetIndex(81824)] = SqlText(id);
             parts[DataAccessHelpers.IntConstants.GetIndex(81828)] = DataAccessHelpers.ResourceStrings.GetString(192942);
             parts[DataAccessHelpers.IntConstants.GetIndex(81832)] = str1;
             parts[DataAccessHelpers.IntConstants.GetIndex(81836)] = DataAccessHelpers.ResourceStrings.GetString(192957);
