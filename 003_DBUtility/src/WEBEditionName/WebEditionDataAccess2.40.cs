@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             strArrays[0] = StringTable.GetString(347210);
             strArrays[1] = currentValue;
             strArrays[2] = StringTable.GetString(348401);
-            strArrays[3] = imgType;
+            strArrays[3] = SqlText(imgType);
             strArrays[4] = StringTable.GetString(348991);
             string str = string.Concat(strArrays);
             DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str)), 0);
