@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
 							ResourceStrings.GetString(13738),
 							ds.Rows[i]["ysmc"].ToString(),
 							ResourceStrings.GetString(13738),
-							Date,
+							SqlText(Date),
 							ResourceStrings.GetString(13738),
 							ds.Rows[i]["kcz1"].ToString(),
 							ResourceStrings.GetString(13738),
