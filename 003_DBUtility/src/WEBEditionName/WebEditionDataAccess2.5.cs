@@ -136,9 +136,9 @@ namespace DBUtility.WEBEditionName
                     }
                 }
             }
-            // The closing parenthesis here pairs with the "AND (" added for the first entry, so a
-            // null or empty etypeid, or a first entry of 小飞龙, leaves it unmatched.
-            sql = string.Format("SELECT yhname,typename,etype.etypeid FROM etype INNER JOIN emploeeGrant ON etype.etypeid=emploeeGrant.etypeid WHERE 1=1 {0}) GROUP BY yhname,typename,etype.etypeid;", where);
+            // The closing parenthesis here pairs with the "AND (" added for the first entry and is
+            // only written when that opening parenthesis is present.
+            sql = string.Format("SELECT yhname,typename,etype.etypeid FROM etype INNER JOIN emploeeGrant ON etype.etypeid=emploeeGrant.etypeid WHERE 1=1 {0}{1} GROUP BY yhname,typename,etype.etypeid;", where, where.StartsWith("AND (") ? ")" : "");
             dt = SQLHelper.ExecuteDataSet(SQLHelper.LocalSqlServer(DBName), sql).Tables[0];
             num = 0;
             if (dt.Rows.Count > 0)
