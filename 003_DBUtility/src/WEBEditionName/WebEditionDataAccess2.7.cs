@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
             // PriceTypeCode='' and not the top-level filter.
             if (ParId != "")
             {
-                RoleidInWhere = " PriceTypeCode='" + SqlValue(ParId) + "' ";
+                RoleidInWhere = " WLT_PriceType.PriceTypeCode='" + SqlValue(ParId) + "' ";
             }
 
             // An empty ParId lists the categories whose PcLocation is '0'.
@@ -203,13 +203,13 @@ namespace DBUtility.WEBEditionName
                         " and ",
                         strPriceTypeId ,
                         " not in (SELECT " ,
-                        strPriceTypeIdNot,
+                        "WLT_PriceRights." + strPriceTypeIdNot,
                         " FROM WLT_PriceRights RIGHT JOIN" ,
                         " WLT_PriceType ON " ,
-                        strPriceTypeIdNot ,
+                        "WLT_PriceRights." + strPriceTypeIdNot ,
                         " = " ,
-                        strPriceTypeId ,
-                        " WHERE(Status = '0' AND UserId = '" + SqlValue(UserId) + "') and " + RoleidInWhere + ") "
+                        "WLT_PriceType." + strPriceTypeId ,
+                        " WHERE(WLT_PriceRights.Status = '0' AND UserId = '" + SqlValue(UserId) + "') and " + RoleidInWhere + ") "
                     };
                     strWhere = string.Format(string.Concat(strTwoArr));
                 }
