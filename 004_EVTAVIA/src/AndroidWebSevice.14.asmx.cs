@@ -43,7 +43,12 @@ namespace EVTAVIA
                 reqstream.Write(byteArray, 0, byteArray.Length);
                 reqstream.Close();
                 //发送HTTP请求，获取响应  
-                string reqText = new StreamReader(request.GetResponse().GetResponseStream(), Encoding.GetEncoding("UTF-8")).ReadToEnd();
+                string reqText;
+                using (WebResponse response = request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("UTF-8")))
+                {
+                    reqText = reader.ReadToEnd();
+                }
                 XmlDocument xml = new XmlDocument();
                 xml.XmlResolver = null;
                 xml.LoadXml(reqText);
