@@ -43,6 +43,10 @@ namespace EVTAVIA
         public string VipCardRecharge(string BelratorValue)
         {
             VipCardRechargeoObject model = (VipCardRechargeoObject)JsonSerializer.JsonToModel(BelratorValue, typeof(VipCardRechargeoObject));
+            if (BLL.Common.CommonInterface.RemoteIP(Context) == false)
+            {
+                return "";
+            }
             return JsonSerializer.ModelToJson(Android.VipCardRecharge(model.Ptname, model.Fsgzl, model.Fcardno, model.Fshmc, model.Fdj, model.Fshdh, model.Fsh, model.Fsm, model.Fckffsh, model.Shl, model.Fconsumption_price, model.Wjz, model.UserId));
         }
         #endregion
@@ -56,6 +60,10 @@ namespace EVTAVIA
         public string GetVipCardRecharge(string BelratorValue)
         {
             VipCardRechargeObject model = (VipCardRechargeObject)JsonSerializer.JsonToModel(BelratorValue, typeof(VipCardRechargeObject));
+            if (BLL.Common.CommonInterface.RemoteIP(Context) == false)
+            {
+                return "";
+            }
             return JsonSerializer.ModelToJson(Android.GetVipCardRecharge(model.Ptname, model.Fcardno, model.Fsjhm, model.Fbeginday, model.Fendday, model.PageSize, model.PageIndex)); 
         }
 
@@ -70,6 +78,10 @@ namespace EVTAVIA
         public string GetVipCardConsumption(string BelratorValue)
         {
             VipCardConsumptionObject model = (VipCardConsumptionObject)JsonSerializer.JsonToModel(BelratorValue, typeof(VipCardConsumptionObject));
+            if (BLL.Common.CommonInterface.RemoteIP(Context) == false)
+            {
+                return "";
+            }
             return JsonSerializer.ModelToJson(Android.GetVipCardConsumption(model.Ptname, model.Fcardno, model.Fmp, model.Fbeginday, model.Fendday, model.PageIndex, model.PageSize));
         }
         #endregion
@@ -94,6 +106,10 @@ namespace EVTAVIA
         public string GetBillLookFujin(string BelratorValue)
         {
             GetBillLookFujinObject model = (GetBillLookFujinObject)JsonSerializer.JsonToModel(BelratorValue, typeof(GetBillLookFujinObject));
+            if (BLL.Common.CommonInterface.RemoteIP(Context) == false)
+            {
+                return "";
+            }
             return JsonSerializer.ModelToJson(BLL.Android.GetBillLookFujin(model.PtName, model.Fbillno, model.Ftype, model.Fbillnoid));
         }
         #endregion
