@@ -275,7 +275,7 @@ namespace EVTAVIA
                 }
                 else
                 {
-                    PackageType = CLass.follows.Length + 244;
+                    PackageType = 244;
                 }
                 return JsonHelper.GetXNStockReport(Common.GetXNStockReport(), CLass.AdminID, CLass.AdminType, CLass.ManageDepartID, CLass.Name, CLass.Mobile, CLass.follows, PackageType, CLass.form, CLass.TownID);
             }
