@@ -22,7 +22,8 @@ namespace EVTAVIA
         {
             GetBTypeAPTotalLinearReportRootObject getBTypeAPTotalLinearReportRootObject = JsonConvert.DeserializeObject<GetBTypeAPTotalLinearReportRootObject>(BelratorValue);
 
-            RALMEVELConstant.ConnectionString = Security.Decrypt(ConfigurationHelper.GetAppSetting("ManageServerDB"), 2, Security.DecryptKey(getBTypeAPTotalLinearReportRootObject.DEALERSAUTHORIZATIONCODE));
+            string connectionString = Security.Decrypt(ConfigurationHelper.GetAppSetting("ManageServerDB"), 2, Security.DecryptKey(getBTypeAPTotalLinearReportRootObject.DEALERSAUTHORIZATIONCODE));
+            RALMEVELConstant.ConnectionString = connectionString;
 
             //根据软件狗获取终端授权状态
             ApiBLL apiBLL = new ApiBLL();
@@ -37,7 +38,7 @@ namespace EVTAVIA
             {
                 type = (int)Belrator_WxPushSetType.IsPayableStatistics;
             }
-            return LogicBLL.LoadBtypeApTotalLinearReport(RALMEVELConstant.ConnectionString, getBTypeAPTotalLinearReportRootObject.SearchCondition, type, (int)getBTypeAPTotalLinearReportRootObject.SetOption, getBTypeAPTotalLinearReportRootObject.UserId,
+            return LogicBLL.LoadBtypeApTotalLinearReport(connectionString, getBTypeAPTotalLinearReportRootObject.SearchCondition, type, (int)getBTypeAPTotalLinearReportRootObject.SetOption, getBTypeAPTotalLinearReportRootObject.UserId,
                 getBTypeAPTotalLinearReportRootObject.DEALERSAUTHORIZATIONCODE, getBTypeAPTotalLinearReportRootObject.Page, getBTypeAPTotalLinearReportRootObject.Limit);
         }
         #endregion
