@@ -47,7 +47,7 @@ namespace EVTAVIA
                     theFolder = new DirectoryInfo(Server.MapPath(fileNames.Substring(0, 16)));
                 }
                 FileInfo NewFile = theFolder.GetFiles().OrderByDescending(f => f.LastWriteTime).First();
-                strs = DateTime.Now.ToString("yyyyMMdd") + @"/" + NewFile.Name.Split('/')[NewFile.Name.Split('/').Length - 1];
+                strs = theFolder.Name + @"/" + NewFile.Name.Split('/')[NewFile.Name.Split('/').Length - 1];
                 Successs List = new Successs();
                 List.DBtime = strs;
                 Successs.Add(List);
@@ -88,7 +88,7 @@ namespace EVTAVIA
                     theFolder = new DirectoryInfo(Server.MapPath(fileNames.Substring(0, 16)));
                 }
                 FileInfo NewFile = theFolder.GetFiles().OrderByDescending(f => f.LastWriteTime).First();
-                strs = DateTime.Now.ToString("yyyyMMdd") + @"/" + NewFile.Name.Split('/')[NewFile.Name.Split('/').Length - 1];
+                strs = theFolder.Name + @"/" + NewFile.Name.Split('/')[NewFile.Name.Split('/').Length - 1];
                 Successs List = new Successs();
                 List.DBtime = strs;
                 Successs.Add(List);
