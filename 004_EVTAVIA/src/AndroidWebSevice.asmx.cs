@@ -211,7 +211,6 @@ namespace EVTAVIA
                             catch
                             {
                             }
-                            Part_Dt.Columns.Remove("BillFPhotoPath");
                         }
                         catch
                         {
@@ -256,6 +255,7 @@ namespace EVTAVIA
                                 dr["SanXingInEXcel"] = bt;
                                 dr.EndEdit();
                             }
+                            int instr = model.Save_Photo(Part_Dt, "Imports_" + model.Newpkvalue.ToString());
                         }
                         catch
                         {
@@ -286,6 +286,7 @@ namespace EVTAVIA
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
 
                 if (ObjectHelper.Get_B(rootobject.BelratorBill.BillFID, "0") == "0" || rootobject.BelratorBill.BillFID == "")
@@ -584,6 +585,7 @@ namespace EVTAVIA
             }
             catch (Exception ex)
             {
+                outMsg = ex.Message;
                 ReturnValue item = new ReturnValue();
                 item.Msg = outMsg;
                 rs.Add(item);
