@@ -81,11 +81,15 @@ namespace EVTAVIA
                     imageTable = bllImg.GetImageTable(jsonData.ImageBase);
                     for (int i = 0, count = imageTable.Rows.Count; i < count; i++)
                     {
+                        imageLink = string.Empty;
                         if (imageTable.Rows[i][StringTable.Get(1955)].ToString().Length != 0)
                         {
                             try
                             {
-                                Bitmap originalImage = new Bitmap(Image.FromStream(new MemoryStream(Convert.FromBase64String(imageTable.Rows[i][StringTable.Get(1955)].ToString()))));
+                                using (MemoryStream imageStream = new MemoryStream(Convert.FromBase64String(imageTable.Rows[i][StringTable.Get(1955)].ToString())))
+                                using (Image sourceImage = Image.FromStream(imageStream))
+                                using (Bitmap originalImage = new Bitmap(sourceImage))
+                                {
                                 string folder = "";
                                 DataTable folderTable = bllImg.GetImageFolder(jsonData.UserId, jsonData.ComId, imageTable.Rows[i][StringTable.Get(1966)].ToString());
                                 if (folderTable.Rows.Count == 1)
@@ -124,6 +128,7 @@ namespace EVTAVIA
                                 linkParts[5] = StringTable.Get(2071);
                                 imageLink = string.Concat(linkParts);
                                 originalImage.Save(newFilePath, ImageFormat.Jpeg);
+                                }
                             }
                             //保存图片出现异常
                             catch (Exception)
