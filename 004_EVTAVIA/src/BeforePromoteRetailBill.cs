@@ -345,8 +345,8 @@ namespace EVTAVIA
 		}
 		
 		/// <summary>
-		/// This property has only a getter. The value can still be loaded from the database through
-		/// the Storage field, but code cannot assign it through the property.
+		/// The value is loaded from the database through the Storage field, and code can assign it
+		/// through the property.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="DateTime", Storage="_OutFactoryDate")]
 		public System.Nullable<System.DateTime> OutFactoryDate
@@ -354,6 +354,13 @@ namespace EVTAVIA
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 		}
 		
