@@ -469,10 +469,10 @@ namespace EVTAVIA
         }
 
         /// <summary>
-        /// AutoSync.Always re-reads this column after both insert and update, so the in-memory ID
-        /// always reflects the database value.
+        /// AutoSync.OnInsert re-reads this column after insert, so the in-memory ID reflects the
+        /// database value. The primary key never changes after that.
         /// </summary>
-        [global::System.Data.Linq.Mapping.ColumnAttribute(IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = global::System.Data.Linq.Mapping.AutoSync.Always, Storage = "_ID")]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(IsPrimaryKey = true, IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = global::System.Data.Linq.Mapping.AutoSync.OnInsert, Storage = "_ID")]
         public int ID
         {
             get
