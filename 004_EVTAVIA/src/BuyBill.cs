@@ -333,8 +333,8 @@ namespace EVTAVIA
 		}
 		
 		/// <summary>
-		/// Unlike ProduceDate and ValidDate, this is a real DateTime column. It has only a getter,
-		/// so its value comes from the database through the _OutFactoryDate field.
+		/// Unlike ProduceDate and ValidDate, this is a real DateTime column. It is read from and
+		/// written to the database through the _OutFactoryDate field.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="DateTime", Storage="_OutFactoryDate")]
 		public System.Nullable<System.DateTime> OutFactoryDate
@@ -342,6 +342,13 @@ namespace EVTAVIA
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 		}
 		
