@@ -36,10 +36,10 @@ namespace EVTAVIA.Controllers
                 }
                 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // Any exception is returned to the caller as its full ToString text.
-                return Content(ex.ToString());
+                // Any exception is returned to the caller as the generic service error text.
+                return Content(Resources.resource.serviceerror);
             }
 
         }
