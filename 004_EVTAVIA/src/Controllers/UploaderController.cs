@@ -53,7 +53,7 @@ namespace EVTAVIA.Controllers
                                 {
                                     //取得图片名称的扩展名
                                     string pickStr = System.IO.Path.GetExtension(filess[i].FileName).ToLower();
-                                    string filename = maxImageName + 1 + pickStr;
+                                    string filename = maxImageName + 1 + i + pickStr;
 
                                     if (!IsSurportExtendedName(pickStr))
                                         filename = "na.png";
