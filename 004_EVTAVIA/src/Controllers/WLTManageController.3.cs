@@ -27,7 +27,7 @@ namespace EVTAVIA.Controllers
             var dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetMaxBIllcode(promotype, DBName);
             string MaxCode;
             // Reads the first cell without checking the row count, so SearchCode must always
-            // return at least one row. An empty cell falls back to today's date in yyyyMMdd form.
+            // return at least one row. An empty cell falls back to the current yyyyMM with sequence 00.
             if (dt.Rows[0][0].ToString() != "")
             {
                 // Drops the first six characters of the stored code. The rest is taken as yyyyMM
@@ -37,7 +37,7 @@ namespace EVTAVIA.Controllers
             else
             {
                 DateTime date = DateTime.Now;
-                MaxCode = date.ToString("yyyyMMdd");
+                MaxCode = date.ToString("yyyyMM") + "00";
             }
             string promotiontype = string.Empty;
             // With "00014" no next code is built, and promotiontype stays empty.
