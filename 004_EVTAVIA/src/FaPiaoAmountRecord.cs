@@ -7,7 +7,7 @@ namespace EVTAVIA
 
 	/// <summary>
 	/// Maps table dbo.fb_a; the ID column is the identity key and is written back after insert
-	/// because of AutoSync.Always.
+	/// because of AutoSync.OnInsert.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.fb_a")]
 	public class FaPiaoAmountRecord
@@ -20,7 +20,7 @@ namespace EVTAVIA
 		{
 		}
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=global::System.Data.Linq.Mapping.AutoSync.Always, DbType="Int NOT NULL IDENTITY" , IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=global::System.Data.Linq.Mapping.AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY" , IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
