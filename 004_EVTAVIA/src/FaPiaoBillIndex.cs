@@ -75,10 +75,10 @@ namespace EVTAVIA
         
         /// <summary>
         /// BillNumberID is filled in by the database on insert (IDENTITY, IsDbGenerated), and
-        /// AutoSync.Always makes LINQ to SQL read it back into this field after each submit, so a
+        /// AutoSync.OnInsert makes LINQ to SQL read it back into this field after insert, so a
         /// value set here before insert is not what gets stored.
         /// </summary>
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BillNumberID", AutoSync=global::System.Data.Linq.Mapping.AutoSync.Always, DbType="Decimal(10,0) NOT NULL IDENTITY", IsDbGenerated=true)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BillNumberID", AutoSync=global::System.Data.Linq.Mapping.AutoSync.OnInsert, DbType="Decimal(10,0) NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
         public decimal BillNumberID
         {
             get
