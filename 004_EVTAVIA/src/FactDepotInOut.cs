@@ -120,11 +120,11 @@ namespace EVTAVIA
 		}
 
 		/// <summary>
-		/// The database assigns this identity value. AutoSync.Always reads it back after every
-		/// insert and update, so a value set in code is overwritten and never written to the
+		/// The database assigns this identity value. AutoSync.OnInsert reads it back after every
+		/// insert, so a value set in code is overwritten and never written to the
 		/// column.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL IDENTITY", IsDbGenerated = true, AutoSync=AutoSync.Always, Storage="_Id")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated = true, AutoSync=AutoSync.OnInsert, Storage="_Id")]
 		public int Id
 		{
 			get
