@@ -250,10 +250,10 @@ namespace EVTAVIA
 		}
 		
 		/// <summary>
-		/// The database assigns this identity value. After each submit, AutoSync.Always copies the
+		/// The database assigns this identity value. After insert, AutoSync.OnInsert copies the
 		/// stored value back into _ID, so anything set before an insert is replaced.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", DbType="Decimal(10,0) NOT NULL IDENTITY", IsDbGenerated=true, AutoSync=AutoSync.Always)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", DbType="Decimal(10,0) NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.OnInsert)]
 		public decimal ID
 		{
 			get
