@@ -173,10 +173,10 @@ namespace EVTAVIA
         }
         /// <summary>
         /// The database assigns the value on insert, so anything set beforehand is not sent.
-        /// AutoSync.Always reads the column back after every insert and update, which overwrites
+        /// AutoSync.OnInsert reads the column back after insert, which overwrites
         /// the field with the stored value.
         /// </summary>
-        [Column(IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = AutoSync.Always, Storage = "_ID")]
+        [Column(IsPrimaryKey = true, IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = AutoSync.OnInsert, Storage = "_ID")]
         public int ID
         {
             get { return _ID; }
