@@ -47,11 +47,10 @@ namespace EVTAVIA
 		}
 		
 		/// <summary>
-		/// ID is filled by the database and AutoSync.Always reads it back after each insert or
-		/// update. Because no column is marked IsPrimaryKey, LINQ to SQL has no key to identify
-		/// this row by.
+		/// ID is filled by the database and AutoSync.OnInsert reads it back after each insert.
+		/// It is marked IsPrimaryKey, so LINQ to SQL uses it as the key to identify this row by.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=false, IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
