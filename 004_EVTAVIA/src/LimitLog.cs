@@ -92,8 +92,8 @@ namespace EVTAVIA
         }
 
         /// <summary>
-        /// There is no setter, so only LINQ to SQL fills this, through the _ChangeDatetime storage
-        /// field when rows are loaded. Null means the column held NULL.
+        /// LINQ to SQL fills this through the _ChangeDatetime storage field when rows are loaded,
+        /// and the application sets it before insert. Null means the column held NULL.
         /// </summary>
         [Column(Storage="_ChangeDatetime", DbType="DateTime")]
         public DateTime? ChangeDatetime
@@ -101,6 +101,13 @@ namespace EVTAVIA
             get
             {
                 return this._ChangeDatetime;
+            }
+            set
+            {
+                if (this._ChangeDatetime != value)
+                {
+                    this._ChangeDatetime = value;
+                }
             }
         }
 
