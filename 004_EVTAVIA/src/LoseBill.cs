@@ -243,10 +243,10 @@ namespace EVTAVIA {
 		
 		/// <summary>
 		/// SQL Server assigns this identity value. LINQ to SQL leaves it out of the INSERT and,
-		/// because of AutoSync.Always, reads it back after every insert and update. A value set
+		/// because of AutoSync.OnInsert, reads it back after every insert. A value set
 		/// here before insert is not sent.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
