@@ -342,10 +342,10 @@ namespace EVTAVIA.Models
 
         /// <summary>
         /// The database assigns this identity column. LINQ to SQL does not send a value set here on
-        /// insert. AutoSync.Always reads the column back after every insert and update, so any
+        /// insert. AutoSync.OnInsert reads the column back after insert, so any
         /// value assigned in code is overwritten with the stored one after SubmitChanges.
         /// </summary>
-        [Column(IsDbGenerated=true, DbType="Int NOT NULL IDENTITY", AutoSync=AutoSync.Always, Storage="_ID")]
+        [Column(IsPrimaryKey=true, IsDbGenerated=true, DbType="Int NOT NULL IDENTITY", AutoSync=AutoSync.OnInsert, Storage="_ID")]
         public int ID
         {
             get
