@@ -469,11 +469,11 @@ namespace EVTAVIA.Models {
 		}
 		
 		/// <summary>
-		/// The database generates the identity value on insert. AutoSync.Always makes LINQ to SQL
-		/// read it back after insert and update, overwriting whatever was assigned here. For a new
+		/// The database generates the identity value on insert. AutoSync.OnInsert makes LINQ to SQL
+		/// read it back after insert, overwriting whatever was assigned here. For a new
 		/// row the value stays 0 until SubmitChanges.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
