@@ -62,10 +62,10 @@ namespace EVTAVIA.Models
 		}
 
 		/// <summary>
-		/// The database assigns ID on insert, and AutoSync.Always reads it back after every insert
-		/// and update, so a value set here before saving is replaced.
+		/// The database assigns ID on insert, and AutoSync.OnInsert reads it back after
+		/// insert, so a value set here before saving is replaced.
 		/// </summary>
-		[Column(IsDbGenerated=true, DbType="BigInt NOT NULL IDENTITY", AutoSync=AutoSync.Always, Storage="_ID")]
+		[Column(IsPrimaryKey=true, IsDbGenerated=true, DbType="BigInt NOT NULL IDENTITY", AutoSync=AutoSync.OnInsert, Storage="_ID")]
 		public long ID
 		{
 			get
