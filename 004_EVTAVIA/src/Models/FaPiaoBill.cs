@@ -299,10 +299,10 @@ namespace EVTAVIA.Models {
 		
 		/// <summary>
 		/// The database assigns this identity value on insert, so a value set here before insert is
-		/// not sent. Because AutoSync is Always, the value is read back after every insert and
-		/// update and overwrites the field.
+		/// not sent. Because AutoSync is OnInsert, the value is read back after insert
+		/// and overwrites the field.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID {
 			get {
 				return this._ID;
