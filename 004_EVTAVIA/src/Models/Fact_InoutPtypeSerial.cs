@@ -233,10 +233,10 @@ namespace EVTAVIA.Models
 
         /// <summary>
         /// Identity column: the database assigns the value on insert. Because of IsDbGenerated, any
-        /// value set here is not sent on insert, and AutoSync.Always reads the stored value back
-        /// after each submit.
+        /// value set here is not sent on insert, and AutoSync.OnInsert reads the stored value back
+        /// after insert.
         /// </summary>
-        [Column(IsDbGenerated = true, DbType = "Decimal(10,0) NOT NULL IDENTITY", AutoSync = AutoSync.Always, Storage = "_ID")]
+        [Column(IsPrimaryKey = true, IsDbGenerated = true, DbType = "Decimal(10,0) NOT NULL IDENTITY", AutoSync = AutoSync.OnInsert, Storage = "_ID")]
         public decimal ID
         {
             get
