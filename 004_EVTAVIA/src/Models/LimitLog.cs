@@ -102,8 +102,8 @@ namespace EVTAVIA.Models
         }
 
         /// <summary>
-        /// No setter: LINQ to SQL fills _ChangeDatetime directly through Storage when loading rows,
-        /// so application code can only read this value.
+        /// LINQ to SQL fills _ChangeDatetime directly through Storage when loading rows, and
+        /// application code sets it before an insert.
         /// </summary>
         [Column(Storage = "_ChangeDatetime", DbType = "DateTime")]
         public System.Nullable<DateTime> ChangeDatetime
@@ -111,6 +111,14 @@ namespace EVTAVIA.Models
             get
             {
                 return this._ChangeDatetime;
+            }
+
+            set
+            {
+                if ((this._ChangeDatetime != value))
+                {
+                    this._ChangeDatetime = value;
+                }
             }
         }
 
