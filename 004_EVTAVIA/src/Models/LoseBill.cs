@@ -253,10 +253,10 @@ namespace EVTAVIA.Models
 		
 		/// <summary>
 		/// The database assigns this identity on insert, so a value set here before insert is not
-		/// sent. AutoSync.Always makes LINQ to SQL read the column back after every insert and
-		/// update, overwriting the field.
+		/// sent. AutoSync.OnInsert makes LINQ to SQL read the column back after insert,
+		/// overwriting the field.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(IsDbGenerated=true, DbType="Int NOT NULL IDENTITY", AutoSync=AutoSync.Always, Storage="_ID")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(IsPrimaryKey=true, IsDbGenerated=true, DbType="Int NOT NULL IDENTITY", AutoSync=AutoSync.OnInsert, Storage="_ID")]
 		public int ID
 		{
 			get
