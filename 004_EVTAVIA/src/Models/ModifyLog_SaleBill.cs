@@ -368,9 +368,9 @@ namespace EVTAVIA.Models
 		}
 		
 		/// <summary>
-		/// This column has a getter only. LINQ to SQL fills _OutFactoryDate straight through
-		/// Storage when it reads a row, so loaded values show up. Code holding this class, though,
-		/// has no way to assign a date before an insert.
+		/// LINQ to SQL fills _OutFactoryDate straight through
+		/// Storage when it reads a row, so loaded values show up. Code holding this class can
+		/// also assign a date before an insert.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OutFactoryDate", DbType="DateTime")]
 		public System.Nullable<System.DateTime> OutFactoryDate
@@ -378,6 +378,13 @@ namespace EVTAVIA.Models
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 		}
 		
@@ -1506,9 +1513,8 @@ namespace EVTAVIA.Models
 		}
 		
 		/// <summary>
-		/// This column is read-only like OutFactoryDate. _ModifyTime is filled only from the
-		/// database through Storage, and nothing in this class ever writes it, so a new instance
-		/// keeps it null.
+		/// _ModifyTime is filled from the database through Storage, or by assigning ModifyTime;
+		/// a new instance keeps it null until it is assigned.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ModifyTime", DbType="DateTime")]
 		public System.Nullable<System.DateTime> ModifyTime
@@ -1516,6 +1522,13 @@ namespace EVTAVIA.Models
 			get
 			{
 				return this._ModifyTime;
+			}
+			set
+			{
+				if ((this._ModifyTime != value))
+				{
+					this._ModifyTime = value;
+				}
 			}
 		}
 		
