@@ -25,10 +25,10 @@ namespace EVTAVIA.Models
 		}
 
 		/// <summary>
-		/// The database assigns this identity value; AutoSync.Always reads it back after each
-		/// insert or update.
+		/// The database assigns this identity value; AutoSync.OnInsert reads it back after each
+		/// insert.
 		/// </summary>
-		[Column(Name = "nId", IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = AutoSync.Always, Storage = "_nId")]
+		[Column(Name = "nId", IsPrimaryKey = true, IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = AutoSync.OnInsert, Storage = "_nId")]
 		public int Id
 		{
 			get
