@@ -326,8 +326,9 @@ namespace EVTAVIA.Models
 			}
 		}
 		/// <summary>
-		/// This property has only a getter. LINQ to SQL fills it through the _OutFactoryDate field
-		/// named in Storage when rows are loaded, so reads still return the stored date.
+		/// The setter uses the same null-aware change test as the other nullable setters. LINQ to SQL
+		/// fills it through the _OutFactoryDate field named in Storage when rows are loaded, so reads
+		/// return the stored date.
 		/// </summary>
 		[Column(DbType="DateTime", Storage="_OutFactoryDate")]
 		public DateTime? OutFactoryDate
@@ -335,6 +336,15 @@ namespace EVTAVIA.Models
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				DateTime? nullable = this._OutFactoryDate;
+				DateTime? nullable2 = value;
+				if ((nullable.GetValueOrDefault() != nullable2.GetValueOrDefault() ? true : nullable.HasValue != nullable2.HasValue))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 		}
 		[Column(DbType="Decimal(24,10)", Storage="_TaxPrice")]
