@@ -458,11 +458,11 @@ namespace EVTAVIA.Models
 		
 		/// <summary>
 		/// ID is filled by the database (IDENTITY, IsDbGenerated). Any value assigned before an
-		/// insert is not sent in the INSERT. AutoSync.Always makes LINQ to SQL read the column back
-		/// after each insert and update and overwrite _ID, so code should read ID only after
+		/// insert is not sent in the INSERT. AutoSync.OnInsert makes LINQ to SQL read the column back
+		/// after each insert and overwrite _ID, so code should read ID only after
 		/// SubmitChanges has run for a new line.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
