@@ -365,9 +365,8 @@ namespace EVTAVIA.Models
 		}
 		
 		/// <summary>
-		/// This property has only a getter. Code cannot assign it, but LINQ to SQL still fills
-		/// _OutFactoryDate from the database through Storage. On a new instance it stays null, and
-		/// that null is what would be sent for the column.
+		/// LINQ to SQL fills _OutFactoryDate from the database through Storage. On a new instance
+		/// it stays null until set, and that null is what would be sent for the column.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OutFactoryDate", DbType="DateTime")]
 		public System.Nullable<System.DateTime> OutFactoryDate
@@ -375,6 +374,13 @@ namespace EVTAVIA.Models
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 		}
 		
