@@ -157,10 +157,10 @@ namespace EVTAVIA.Models
 
         /// <summary>
         /// The database assigns this value on insert, so LINQ to SQL leaves it out of the INSERT
-        /// statement. AutoSync.Always reads it back after every insert and update, which means a
+        /// statement. AutoSync.OnInsert reads it back after every insert, which means a
         /// value set here before submitting is replaced by the stored one.
         /// </summary>
-        [Column(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+        [Column(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
         public int ID
         {
             get
