@@ -389,10 +389,10 @@ namespace EVTAVIA.Models {
         }
         
         /// <summary>
-        /// AutoSync.Always re-reads this value from the database after every insert and update.
+        /// AutoSync.OnInsert re-reads this value from the database after every insert.
         /// IsDbGenerated stops LINQ to SQL from ever writing the column.
         /// </summary>
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
         public int ID
         {
             get
