@@ -379,7 +379,7 @@ namespace EVTAVIA.Models
 		}
 		
 		/// <summary>
-		/// This member has no setter, so callers cannot assign it. LINQ to SQL fills
+		/// Callers assign this member through its setter. LINQ to SQL fills
 		/// _OutFactoryDate directly through Storage when it reads a row, and a new object keeps
 		/// null here until then.
 		/// </summary>
@@ -389,6 +389,13 @@ namespace EVTAVIA.Models
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 		}
 		
