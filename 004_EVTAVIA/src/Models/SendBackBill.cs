@@ -378,10 +378,10 @@ namespace EVTAVIA.Models
         
         /// <summary>
         /// The database assigns this identity value on insert, so a value set beforehand is not
-        /// sent as the key. AutoSync.Always reads the column back after every submit, so after an
+        /// sent as the key. AutoSync.OnInsert reads the column back after every insert, so after an
         /// insert this property holds the generated number.
         /// </summary>
-        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL IDENTITY", IsDbGenerated=true, AutoSync=AutoSync.Always, Storage="_ID")]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.OnInsert, Storage="_ID")]
         public int ID
         {
             get
