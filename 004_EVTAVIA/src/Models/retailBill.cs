@@ -296,9 +296,9 @@ namespace EVTAVIA.Models
 		}
 		
 		/// <summary>
-		/// This property has no setter, so application code can only read it. Loaded rows still get
+		/// Application code can read and set this property. Loaded rows get
 		/// the column value because LINQ to SQL writes straight into _OutFactoryDate through
-		/// Storage. In the shown code the field is never assigned, so a new object holds null.
+		/// Storage. A new object holds null until a value is set.
 		/// </summary>
 		[Column(DbType="DateTime", Storage="_OutFactoryDate")]
 		public System.Nullable<System.DateTime> OutFactoryDate
@@ -306,6 +306,13 @@ namespace EVTAVIA.Models
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 	
 		}
