@@ -44,10 +44,10 @@ namespace EVTAVIA
 		}
 
         /// <summary>
-        /// The database assigns this value. Because of AutoSync.Always it is read back after every
-        /// insert and update, so a value set before SubmitChanges is replaced.
+        /// The database assigns this value. Because of AutoSync.OnInsert it is read back after every
+        /// insert, so a value set before SubmitChanges is replaced.
         /// </summary>
-        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage = "_ID", AutoSync = AutoSync.Always, DbType = "Int NOT NULL IDENTITY", IsDbGenerated = true)]
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage = "_ID", AutoSync = AutoSync.OnInsert, DbType = "Int NOT NULL IDENTITY", IsPrimaryKey = true, IsDbGenerated = true)]
         public int ID
         {
             get
