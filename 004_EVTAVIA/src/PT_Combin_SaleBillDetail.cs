@@ -381,8 +381,8 @@ namespace EVTAVIA {
 		}
 		
 		/// <summary>
-		/// This property has no setter. The field is filled only through Storage when a row is
-		/// loaded, so code using this class can read the date but cannot assign it. The DateTime
+		/// The field is filled through Storage when a row is loaded, and code using this class can
+		/// read or assign the date. The DateTime
 		/// column has SQL Server's datetime range, and the earliest accepted value is 1753-01-01.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="DateTime", Storage="_OutFactoryDate")]
@@ -391,6 +391,13 @@ namespace EVTAVIA {
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 		}
 		
