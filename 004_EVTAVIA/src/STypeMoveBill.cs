@@ -290,6 +290,13 @@ namespace EVTAVIA
 			{
 				return this._OutFactoryDate;
 			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
+			}
 		}
 		
 		/// <summary>
