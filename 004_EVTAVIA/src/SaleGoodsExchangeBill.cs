@@ -367,13 +367,18 @@ namespace EVTAVIA {
         }
         
         /// <summary>
-        /// This property exposes only a getter. Values reach the field only through the Storage
+        /// Nullable DateTime. Values reach the field through the setter or through the Storage
         /// mapping when LINQ to SQL loads a row.
         /// </summary>
         [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OutFactoryDate", DbType="DateTime")]
         public System.Nullable<System.DateTime> OutFactoryDate {
             get {
                 return this._OutFactoryDate;
+            }
+            set {
+                if ((this._OutFactoryDate != value)) {
+                    this._OutFactoryDate = value;
+                }
             }
         }
         
