@@ -75,10 +75,10 @@ namespace EVTAVIA
 
         /// <summary>
         /// The database assigns the identity. IsDbGenerated keeps this value out of inserts, and
-        /// AutoSync.Always reads it back after every insert and update. Any value set beforehand is
+        /// AutoSync.OnInsert reads it back after every insert. Any value set beforehand is
         /// overwritten by the stored one.
         /// </summary>
-        [Column(IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = AutoSync.Always, Storage = "_ID")]
+        [Column(IsPrimaryKey = true, IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = AutoSync.OnInsert, Storage = "_ID")]
         public int ID
         {
             get
