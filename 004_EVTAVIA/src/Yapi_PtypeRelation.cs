@@ -25,10 +25,10 @@ namespace EVTAVIA
 		}
 		
 		/// <summary>
-		/// IsDbGenerated with AutoSync.Always means the database assigns Id on insert and the value
+		/// IsDbGenerated with AutoSync.OnInsert means the database assigns Id on insert and the value
 		/// is read back into the object, so any Id set before insert is ignored.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int Id
 		{
 			get
