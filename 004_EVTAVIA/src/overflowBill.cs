@@ -246,11 +246,11 @@ namespace EVTAVIA
 		}
 		
 		/// <summary>
-		/// SQL Server assigns ID as an identity. It is never written on insert, and AutoSync.Always
-		/// reads it back after every insert and update, so a value set before insert is
+		/// SQL Server assigns ID as an identity. It is never written on insert, and AutoSync.OnInsert
+		/// reads it back after every insert, so a value set before insert is
 		/// overwritten.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
