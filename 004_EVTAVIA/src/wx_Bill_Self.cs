@@ -271,8 +271,8 @@ namespace EVTAVIA
 		}
 		
 		/// <summary>
-		/// This column has no setter. LINQ to SQL fills it through the Storage field when rows are
-		/// read, but code in this program cannot assign it.
+		/// LINQ to SQL fills this column through the Storage field when rows are read, and code in
+		/// this program can assign it through the setter.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OutFactoryDate", DbType="DateTime")]
 		public System.Nullable<System.DateTime> OutFactoryDate
@@ -280,6 +280,13 @@ namespace EVTAVIA
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 		}
 		
