@@ -38,6 +38,12 @@ namespace DBUtility.WEBEditionName
                 month_where = month_where + StringTable.GetString(168421) + month.Replace("'", "''") + StringTable.GetString(3626);
             }
 
+            if (SingletonHolder091.IsEmpty(month))
+            {
+                count = 0;
+                return data;
+            }
+
             char[] separator = new char[] { (char)IntConstants.GetIndex(31220) };
             string[] str = month.Split(separator);
             int year = InstanceHolder50.ParseInt(str[IntConstants.GetIndex(31224)]);
