@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
         {
             String sql = string.Format(@"select * from t_commoditiesPriceRights 
                                                 left join PriceType on PriceType.PriceTypeID = t_commoditiesPriceRights.pricetypeid 
-                                                where userid in({0}) /**{1};*/or (PriceType.means in(0,1) and userid in({2})){3};", 
+                                                where userid in({0}) /**{1};*/or (PriceType.means in(0,1) and userid in({2}))/**{3}*/;", 
                                                 userid, "最简流程 期货同步商品价格权限",userid,"期货商品价格权限");
 
             return GetJXDataBase(DBName).ExecuteDataTable(sql);
