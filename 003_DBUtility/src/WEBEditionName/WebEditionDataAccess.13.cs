@@ -150,7 +150,7 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
 
         public override DataTable GetPtypeGroup(int pagesize, int page, ref int count,string DBName)
         {
-            string sqlcoutn = "select * from VIEW_PtypeGroup";
+            string sqlcoutn = "select count(*) from VIEW_PtypeGroup";
 
             count = DataAccessHelpers.Int32Unboxer.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcoutn));
 
@@ -161,7 +161,7 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
 
         public override DataTable GetPtypeGroupSet(string PtypeCode, int pagesize, int page, ref int count,string DBName)
         {
-            string sqlcount = string.Format(@"select * from VIEW_PtypeGroupSet where ptypeCode = '{0}'", EscapeSql(PtypeCode));
+            string sqlcount = string.Format(@"select count(*) from VIEW_PtypeGroupSet where ptypeCode = '{0}'", EscapeSql(PtypeCode));
             count = DataAccessHelpers.Int32Unboxer.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount));
 
 
@@ -173,7 +173,7 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
         public override bool InsertCheckPtypeCode(string ptypeCode, string ptypeName,string DBName)
         {
             string[] collection = new string[6];
-            collection[0] = "select [ptypeCode] from ACC_PtypeGroup where ";
+            collection[0] = "select count(*) from ACC_PtypeGroup where ";
             collection[1] = "[ptypeCode] = '";
             collection[2] = EscapeSql(ptypeCode);
             collection[3] = "' or ";
@@ -198,7 +198,7 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
         public override bool EditCheckPtypeCode(string ptypeId, string ptypeCode, string ptypeName,string DBName)
         {
             string[] collection = new string[8];
-            collection[0] = "select [ptypeCode] from ACC_PtypeGroup where ";
+            collection[0] = "select count(*) from ACC_PtypeGroup where ";
             collection[1] = "([ptypeCode] = '";
             collection[2] = EscapeSql(ptypeCode);
             collection[3] = "' or ";
