@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
 
-            strSql.Append(@" update Sys_Basic  set " + @"onoff = replace("+ "onoff"+ ",' (' + '" + SqlText(LoginID) + @"'+ ')'" + @",'')" + @", position = replace("+ "position" + ",'" + SqlText(Num) + "',''),"+ "name" + @" = replace("+ "name" + ",'1','') where FKID = ''");
+            strSql.Append(@" update Sys_Basic  set " + @"onoff = replace("+ "onoff"+ ",' (' + '" + SqlText(LoginID) + @"'+ ')'" + @",'')" + @", position = replace("+ "position" + ",'" + SqlText(Num) + "',''),"+ "name" + @" = replace("+ "name" + ",'1','') where FKID = '' and charindex(' (' + '" + SqlText(LoginID) + "' + ')', onoff) > 0");
 
             return DataHelper.ExecuteNonNobody(DataHelper.getConnectionString(DBName), strSql.ToString());
         }
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
 
             if (string.IsNullOrWhiteSpace(Operation))
             {
-                for (int i = 0; i < LoginID.Length; i = i + 2)
+                for (int i = 0; i < LoginID.Length; i++)
                 {
                     strSql.Append(string.Format(@" insert into Sys_Basic (onoff,FKID,position,FKID1,name) values ('{0} ({1})','','{2}', '1','{3} ({4})')", "S_hour", SqlText(LoginID[i]), "0", "S_hour", SqlText(LoginName[i])));
                 }
@@ -313,7 +313,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool DelImageSealsGy(string DBName)
         {
-            string strSql = string.Format(@"update Sys_Basic set position = 0 where onoff ='ImageSeals XPH'");
+            string strSql = string.Format(@"delete from Sys_Basic where onoff ='ImageSeals XPH'");
             if (DataHelper.ExecuteNonNobody(DataHelper.getConnectionString(DBName), strSql) > 0)
             {
                 return true;
