@@ -66,6 +66,17 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void WebEditionDeletingAnAutoCheckInPersonLeavesTheOthers()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('Sys_Basic') IS NOT NULL DROP TABLE Sys_Basic");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Sys_Basic (onoff nvarchar(50), FKID nvarchar(20), position nvarchar(20), FKID1 nvarchar(20), name nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Sys_Basic VALUES (N'S_hour (7)', N'', N'0', N'1', N'S_hour (Li)'), (N'S_hour (8)', N'', N'0', N'1', N'S_hour (Wang)')");
+            Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess").DeleteAutoCheckInPerson("7", "0", "BackEndTests"));
+            Assert.Equal("0", DbHelperSQL.GetSingle(null, "SELECT position FROM Sys_Basic WHERE onoff = N'S_hour (8)'"));
+        }
+
+        [Fact]
         public void SyraNixDealerNoticesAreFilteredByTitleAndDate()
         {
             StandIn.EnsureStarted();
