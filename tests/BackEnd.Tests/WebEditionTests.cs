@@ -77,6 +77,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void WebEditionFindsATypeGroupWithTheSameCode()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('ACC_PtypeGroup') IS NOT NULL DROP TABLE ACC_PtypeGroup");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE ACC_PtypeGroup (ptype_id int, ptypeCode nvarchar(20), ptypeName nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO ACC_PtypeGroup VALUES (1, N'A01', N'Fruit')");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess").InsertCheckPtypeCode("A01", "Tea", "BackEndTests"));
+        }
+
+        [Fact]
         public void SyraNixDealerNoticesAreFilteredByTitleAndDate()
         {
             StandIn.EnsureStarted();
