@@ -34,14 +34,14 @@ namespace DBUtility.WEBEditionName
            StringBuilder strSql = new StringBuilder();
            if (operation == "sort")
            {
-               strSql.Append(@"update CM_CustomerPlanDT set Sort=" + (sort - 1) + " where customerid ='" + customerid + "' and Billid='" + billid + "'");
-               strSql.Append(@" update CM_CustomerPlanDT set Sort=" + (sort) + " where customerid ='" + newcustomerid + "' and Billid='" + billid + "'");
+               strSql.Append(@"update CM_CustomerPlanDT set Sort=" + (sort - 1) + " where customerid ='" + EscapeSql(customerid) + "' and Billid='" + EscapeSql(billid) + "'");
+               strSql.Append(@" update CM_CustomerPlanDT set Sort=" + (sort) + " where customerid ='" + EscapeSql(newcustomerid) + "' and Billid='" + EscapeSql(billid) + "'");
 
            }
            else if (operation == "sort2")
            {
-               strSql.Append(@" update CM_CustomerPlanDT set Sort=" + (sort + 1) + " where customerid ='" + customerid + "' and Billid='" + billid + "'");
-               strSql.Append(@" update CM_CustomerPlanDT set Sort=" + (sort) + " where customerid ='" + newcustomerid + "' and Billid='" + billid + "'");
+               strSql.Append(@" update CM_CustomerPlanDT set Sort=" + (sort + 1) + " where customerid ='" + EscapeSql(customerid) + "' and Billid='" + EscapeSql(billid) + "'");
+               strSql.Append(@" update CM_CustomerPlanDT set Sort=" + (sort) + " where customerid ='" + EscapeSql(newcustomerid) + "' and Billid='" + EscapeSql(billid) + "'");
            }
 
            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCustomersdByloginid(string lode, string billid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(@"select '' note from CM_CustomerPlanDT where State='" + lode + "'  and BillID='" + billid + "' group by CustomerID");
+            strSql.Append(@"select '' note from CM_CustomerPlanDT where State='" + EscapeSql(lode) + "'  and BillID='" + EscapeSql(billid) + "' group by CustomerID");
             return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
         }
         public override string GenerateId()
