@@ -100,17 +100,17 @@ namespace DBUtility.WEBEditionName
                     // value, or a blank aCondition, adds no search filter.
                     if (aSel.Equals("pc.ptypename"))
                     {
-                        sqlWhere2 = string.Format(" and pc.ptypename like '%{0}%'  ", aCondition.toSqlStr());
+                        sqlWhere2 += string.Format(" and pc.ptypename like '%{0}%'  ", aCondition.toSqlStr());
                     }
                     else if (aSel.Equals("pc.ptypecode"))
                     {
                         // The code is matched as a prefix, while the name and display name are
                         // matched anywhere in the text.
-                        sqlWhere2 = string.Format(" and pc.ptypecode like '{0}%' ", aCondition.toSqlStr());
+                        sqlWhere2 += string.Format(" and pc.ptypecode like '{0}%' ", aCondition.toSqlStr());
                     }
                     else if (aSel.Equals("pc.DispName"))
                     {
-                        sqlWhere2 = string.Format("and pc.DispName like '%{0}%' ", aCondition.toSqlStr());
+                        sqlWhere2 += string.Format("and pc.DispName like '%{0}%' ", aCondition.toSqlStr());
                     }
                 }
             }
@@ -159,12 +159,12 @@ namespace DBUtility.WEBEditionName
                 }
             }
             
-            // Skips page + 1 rows and takes pagesize rows. For example, page 0 with
-            // pagesize 20 gives OFFSET 1 and FETCH NEXT 20.
+            // Skips page rows and takes pagesize rows. For example, page 0 with
+            // pagesize 20 gives OFFSET 0 and FETCH NEXT 20.
             string Sql = string.Format(@"
-                                    {0} order by FNumber desc 
+                                    select * from ({0} order by FNumber desc 
                                     OFFSET {2} ROWS
-                                    FETCH NEXT {1} ROWS only", sqlwhere, pagesize, page + 1);
+                                    FETCH NEXT {1} ROWS only) t(FName, FNumber, sprice, FNumber1, logPath) ", sqlwhere, pagesize, page);
             // Appends one extra row whose FNumber is '全部门店' after the paged rows. It uses UNION
             // ALL, so it is never merged away. It has the same five columns as the paged select,
             // and both lists must keep the same column count.
@@ -208,11 +208,11 @@ namespace DBUtility.WEBEditionName
                 // filter here.
                 if (selType.Equals("pname"))
                 {
-                    sqlwhere = string.Format(" and ZdmMOrg.FName like'%{0}%' ", nameORcode.toSqlStr());
+                    sqlwhere += string.Format(" and ZdmMOrg.FName like'%{0}%' ", nameORcode.toSqlStr());
                 }
                 else if (selType.Equals("pcode"))
                 {
-                    sqlwhere = string.Format(" and ZdmMOrg.Fnumber like '{0}%' ", nameORcode.toSqlStr());
+                    sqlwhere += string.Format(" and ZdmMOrg.Fnumber like '{0}%' ", nameORcode.toSqlStr());
                 }
                 
             }
@@ -238,7 +238,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetStoreBack(int pagesize, int page, string parid, string DBName)
         {
-            // Paging uses the same numbers as GetStore: OFFSET page + 1 and FETCH NEXT
+            // Paging uses the same numbers as GetStore: OFFSET page and FETCH NEXT
             // pagesize. A null parid is turned into an empty string before it is placed in the
             // text.
             string Sql = string.Format(@"select ZdmMOrg.FName,ZdmMOrg.FNumber,null as sprice,ZdmMOrg.FNumber,ztv.logPath 
@@ -247,7 +247,7 @@ namespace DBUtility.WEBEditionName
                                     and FParentID='{1}'
                                      order by FNumber desc 
                                      OFFSET {2} ROWS
-                                     FETCH NEXT {0} ROWS only", pagesize, (parid ?? string.Empty).toSqlStr(), page + 1);
+                                     FETCH NEXT {0} ROWS only", pagesize, (parid ?? string.Empty).toSqlStr(), page);
             return DBHelper.Query(SessTools.CreateConStrng(DBName),Sql).ChagenTableByColName().AddPK();
         }
 
@@ -300,19 +300,19 @@ namespace DBUtility.WEBEditionName
                 {
                     // A name search compares against the FName of the Zdm_MOrg row whose FNumber
                     // equals FParentID, not against the branch's own name.
-                    sqlwhere = string.Format(" and (select FName from Zdm_MOrg where FNumber =Zdm_MOrg.FParentID) like'%{0}%' ", nameORcode.toSqlStr());
+                    sqlwhere += string.Format(" and (select p.FName from Zdm_MOrg p where p.FNumber =ZdmMOrg.FParentID) like'%{0}%' ", nameORcode.toSqlStr());
                 } else
                 {
                     sqlwhere = string.Format(" and Fnumber like '{0}%' ", nameORcode.toSqlStr());
                 }
             }
            
-            // Same paging rule as GetStore. Page 2 with pagesize 10 gives OFFSET 3 and FETCH NEXT
+            // Same paging rule as GetStore. Page 2 with pagesize 10 gives OFFSET 2 and FETCH NEXT
             // 10.
             string Sql = string.Format(@"
-                                    {0} order by FNumber desc 
+                                    select * from ({0} order by FNumber desc 
                                     OFFSET {2} ROWS
-                                    FETCH NEXT {1} ROWS only", sqlwhere, pagesize, page + 1);
+                                    FETCH NEXT {1} ROWS only) t(FName, FNumber, sprice, FNumber1, logPath) ", sqlwhere, pagesize, page);
             // Same extra '全部门店' row as GetStore. It stays outside the paging and is not counted by
             // GetBranchCount.
             string sqlad = @"UNION ALL
@@ -352,11 +352,11 @@ namespace DBUtility.WEBEditionName
             {
                 if (selType.Equals("pname"))
                 {
-                    sqlwhere = string.Format(" and (select FName from Zdm_MOrg where FNumber =Zdm_MOrg.FParentID) like'%{0}%' ", nameORcode.toSqlStr());
+                    sqlwhere += string.Format(" and (select FName from Zdm_MOrg where FNumber =Zdm_MOrg.FParentID) like'%{0}%' ", nameORcode.toSqlStr());
                 }
                 else if (selType.Equals("pcode"))
                 {
-                    sqlwhere = string.Format(" and ZdmMOrg.Fnumber like '{0}%' ", nameORcode.toSqlStr());
+                    sqlwhere += string.Format(" and ZdmMOrg.Fnumber like '{0}%' ", nameORcode.toSqlStr());
                 }
             }
             string sqlWhereCount = string.Format(@"
