@@ -152,10 +152,10 @@ namespace DBUtility.WEBEditionName
                 // as a prefix and the name anywhere in the text.
                 if (selType.Equals("pname"))
                 {
-                    sqlwhere = string.Format(" and ZdmMOrg.FName like'%{0}%' ", nameORcode.toSqlStr());
+                    sqlwhere += string.Format(" and ZdmMOrg.FName like'%{0}%' ", nameORcode.toSqlStr());
                 } else
                 {
-                    sqlwhere = string.Format(" and ZdmMOrg.Fnumber like '{0}%' ", nameORcode.toSqlStr());
+                    sqlwhere += string.Format(" and ZdmMOrg.Fnumber like '{0}%' ", nameORcode.toSqlStr());
                 }
             }
             
@@ -303,7 +303,7 @@ namespace DBUtility.WEBEditionName
                     sqlwhere += string.Format(" and (select p.FName from Zdm_MOrg p where p.FNumber =ZdmMOrg.FParentID) like'%{0}%' ", nameORcode.toSqlStr());
                 } else
                 {
-                    sqlwhere = string.Format(" and Fnumber like '{0}%' ", nameORcode.toSqlStr());
+                    sqlwhere += string.Format(" and Fnumber like '{0}%' ", nameORcode.toSqlStr());
                 }
             }
            
@@ -352,7 +352,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (selType.Equals("pname"))
                 {
-                    sqlwhere += string.Format(" and (select FName from Zdm_MOrg where FNumber =Zdm_MOrg.FParentID) like'%{0}%' ", nameORcode.toSqlStr());
+                    sqlwhere += string.Format(" and (select p.FName from Zdm_MOrg p where p.FNumber =ZdmMOrg.FParentID) like'%{0}%' ", nameORcode.toSqlStr());
                 }
                 else if (selType.Equals("pcode"))
                 {
