@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
             DataTable dt = SqlDBUtility.SqliteRetDs(SqlDBUtility.SqliteConDB(DBName), sqlWhere).Tables[0];
             // The count is the number of filtered rows before paging is applied.
             count = dt.Rows.Count;
-            string sqlJW = string.Format("WHERE tb2.EMP_FLAG='Y'{0} order by DataTime desc limit {1},{2}", sql, page + 1, pagesize);
+            string sqlJW = string.Format("WHERE tb2.EMP_FLAG='Y'{0} order by DataTime desc limit {1},{2}", sql, page, pagesize);
             return SqlDBUtility.SqliteRetDs(SqlDBUtility.SqliteConDB(DBName), sqlJW).Tables[0];
         }
     }
