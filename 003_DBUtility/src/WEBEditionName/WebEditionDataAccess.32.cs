@@ -191,7 +191,7 @@ namespace DBUtility.WEBEditionName
                 " and photo.ID not in (select photo.ID from cmnt_Order,",
                 fromTable,
                 " photo where photo.ID = cmnt_Order.CmntID and inputtype='11')) t order by hksj DESC limit ",
-                page + 1,
+                page,
                 ",",
                 pagesize };
             string query = String.Concat(queryParts);
@@ -207,7 +207,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable ImageType(string DBName)
         {
             // Each entry is labelled as typeid, a dash, then img, and the list is ordered by img.
-            string strSql = string.Format(@"Select convert(typeid, char(10))+'-'+ convert(img, char(10)) as imgname, typeid from img where 1=1  order by img");
+            string strSql = string.Format(@"Select concat(convert(typeid, char(10)),'-', convert(img, char(10))) as imgname, typeid from img where 1=1  order by img");
             return PubConstant.GetDataTable(PubConstant.GetConnectionString(DBName), strSql);
         }
         /// <summary>
@@ -230,12 +230,12 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool AddImgType(string typename, string DBName)
         {
-            // The new typeid comes from the current smallest typeid among rows whose img is above
+            // The new typeid comes from the current largest typeid among rows whose img is above
             // 89999.
-            string sql = string.Format(@"select min(typeid) from img where img > 89999");
+            string sql = string.Format(@"select max(typeid) from img where img > 89999");
             string maxid = PubConstant.GetString(PubConstant.GetConnectionString(DBName), sql);
             string tyid = string.Empty;
-            // Skips the first three characters of the smallest typeid above the 89999 bound and
+            // Skips the first three characters of the largest typeid above the 89999 bound and
             // adds one; for example "00100123" gives "00123", then 124. maxid must be at least
             // three characters long, and the rest must be digits, or the conversion throws.
             int typeid = Convert.ToInt32((Convert.ToInt32(maxid.Substring(3, maxid.Length - 3)) + 1).ToString());
