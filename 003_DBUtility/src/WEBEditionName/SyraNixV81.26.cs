@@ -111,15 +111,15 @@ namespace DBUtility.WEBEditionName
 
             if (operation == "向上")
             {
-                strSql.Append(" update KP_CustomerPlan_Detail set sort ='" + (sort - 1) + "' where  CustomerID='" + customerid + "' and billid= " + billid + "  ");
+                strSql.Append(" update KP_CustomerPlan_Detail set sort ='" + (sort - 1) + "' where  CustomerID='" + EscapeSql(customerid) + "' and billid= " + billid + "  ");
 
-                strSql.Append(" update KP_CustomerPlan_Detail set sort ='" + sort + "' where  CustomerID='" + newcustomerid + "' and billid= " + billid + " ");
+                strSql.Append(" update KP_CustomerPlan_Detail set sort ='" + sort + "' where  CustomerID='" + EscapeSql(newcustomerid) + "' and billid= " + billid + " ");
             }
             else if (operation == "向下")
             {
-                strSql.Append(" update KP_CustomerPlan_Detail set sort ='" + (sort + 1) + "' where  CustomerID='" + customerid + "' and billid= " + billid + "  ");
+                strSql.Append(" update KP_CustomerPlan_Detail set sort ='" + (sort + 1) + "' where  CustomerID='" + EscapeSql(customerid) + "' and billid= " + billid + "  ");
 
-                strSql.Append(" update KP_CustomerPlan_Detail set sort ='" + sort + "' where  CustomerID='" + newcustomerid + "' and billid= " + billid + "  ");
+                strSql.Append(" update KP_CustomerPlan_Detail set sort ='" + sort + "' where  CustomerID='" + EscapeSql(newcustomerid) + "' and billid= " + billid + "  ");
             }
 
             return SQLAccessLite.ExecSql(DBName + "/SysData.db", strSql);
