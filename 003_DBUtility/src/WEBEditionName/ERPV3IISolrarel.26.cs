@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
             System.Text.StringBuilder SQL = new System.Text.StringBuilder();
             SQL.Append(string.Format(
                     "select b.ToRoleCode from Bd_MISDict a left join Bd_MISDictLine b on a.DictType = b.DictType {0} where a.FunctionCode = '{1}' and b.ToRoleCode = '{2}'"
-                    , lode, "EM_POSApp", billid
+                    , lode, "EM_POSApp", EscapeSql(billid)
             ));
             return DbHelperSQL.ExecuteDatatableDB(DBName, SQL.ToString(), 30);
         }
