@@ -133,8 +133,8 @@ namespace DBUtility.WEBEditionName
                 }
             }
             // Backticks and IFNULL are MySQL syntax. A null isUse is reported as 1. The limit is
-            // built as offset page+1 and row count pagesize. For example, page 0 with
-            // pagesize 20 gives limit 1, 20.
+            // built as offset page and row count pagesize. For example, page 0 with
+            // pagesize 20 gives limit 0, 20.
             string strSql = string.Format(@"select id,
                         (select name from tb_ptype where id=parid) as parName,
 	                    tid,							             
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
                         isSend,
                         Nextpoints,							     
                         `level`, saleType,
-						IFNULL(isUse,1)isUse from tb_user {0} limit {1}, {2};", sSqlWhere, page + 1, pagesize);
+						IFNULL(isUse,1)isUse from tb_user {0} limit {1}, {2};", sSqlWhere, page, pagesize);
             return DbHelperSQLP.GetDataSet(DbHelperSQLP.GetDbConnStr(DBName), strSql, "tb_user").Tables["tb_user"];
         }
         public override int GetStoreCount(string selType, string nameORcode, string parid, string DBName)
@@ -189,7 +189,7 @@ namespace DBUtility.WEBEditionName
         {
             // The parid argument is matched against id, not parid, so every subquery reads the
             // same single user row. Same limit arithmetic as GetStore: page 2 with pagesize 10
-            // gives limit 3, 10.
+            // gives limit 2, 10.
             string strSql = string.Format(@"select id,
                         (select name from tb_ptype where id=parid) as parName,
 	                    tid,							             
@@ -208,7 +208,7 @@ namespace DBUtility.WEBEditionName
                         isSend,
                         Nextpoints,							     
                         `level`, saleType,(select name from tb_area where  id=(select ofdept from tb_user where id='{2}')) as areaName,(select tel from tb_areaaddr where id=(select AreaId from tb_user where id= '{2}')) as tel,
-						(select addr from tb_areaaddr where id=(select AreaId from tb_user where id= '{2}')) as addr from tb_user where id= '{2}' limit {0}, {1};", page + 1, pagesize, EscapeSqlValueWithBackslashOrEmpty(parid));
+						(select addr from tb_areaaddr where id=(select AreaId from tb_user where id= '{2}')) as addr from tb_user where id= '{2}' limit {0}, {1};", page, pagesize, EscapeSqlValueWithBackslashOrEmpty(parid));
             return DbHelperSQLP.GetDataSet(DbHelperSQLP.GetDbConnStr(DBName), strSql, "tb_user").Tables["tb_user"];
         }
         public override int GetStoreCountBack(string parid, string DBName)
@@ -264,7 +264,7 @@ namespace DBUtility.WEBEditionName
                         isSend,
                         Nextpoints,							     
                         `level`, saleType,
-						IFNULL(isUse,1)isUse from tb_user {0} limit {1}, {2};", sSqlWhere, page + 1, pagesize);
+						IFNULL(isUse,1)isUse from tb_user {0} limit {1}, {2};", sSqlWhere, page, pagesize);
             return DbHelperSQLP.GetDataSet(DbHelperSQLP.GetDbConnStr(DBName), strSql, "tb_user").Tables["tb_user"];
         }
         public override int GetBranchCount(string selType, string nameORcode, string parid, string DBName)
