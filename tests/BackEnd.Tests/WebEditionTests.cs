@@ -772,5 +772,16 @@ namespace BackEnd.Tests
             Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("SyraNixV81").DeleteImage("", "N5", "BackEndTests"));
             Assert.Equal("N6", DbHelperSQL.GetSingle(null, "SELECT SOURCEID FROM dataflex_CC_LOCUS_FOODFOCUS_$$$"));
         }
+
+        [Fact]
+        public void WebEditionCrossTableGivesOneColumnPerDay()
+        {
+            DataTable data = new DataTable();
+            data.Columns.Add("Emp"); data.Columns.Add("Day"); data.Columns.Add("Hours");
+            data.Rows.Add("E1", "Mon", "8"); data.Rows.Add("E1", "Tue", "7.5 hours"); data.Rows.Add("E2", "Mon", "6"); data.Rows.Add("E2", "Tue", "9");
+            DataTable cross = WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess").GetCrossTable(data, "Emp", "Day", "Hours");
+            Assert.Equal(2, cross.Rows.Count);
+            Assert.Equal("7.5 hours", cross.Rows[0]["Tue"]);
+        }
     }
 }
