@@ -783,5 +783,21 @@ namespace BackEnd.Tests
             Assert.Equal(2, cross.Rows.Count);
             Assert.Equal("7.5 hours", cross.Rows[0]["Tue"]);
         }
+
+        [Fact]
+        public void WebEditionBillDetailsCountTheirRows()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "BD_STDATA", "BD_GYBILLDATA", "BD_GYFORMTABSET" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE BD_STDATA (ID int, BillName nvarchar(20), BillNumber nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE BD_GYBILLDATA (BillTypeID nvarchar(20), Billcode nvarchar(20), FormTabID nvarchar(20), intServiceID int)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE BD_GYFORMTABSET (GUID nvarchar(20), intServiceID int, FormName nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO BD_STDATA VALUES (7, N'T1', N'B1'), (8, N'T1', N'B1'), (9, N'T1', N'B2')");
+            int count = 0;
+            DataTable rows = WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess").GetDetails("B1", 10, 0, ref count, "BackEndTests");
+            Assert.Equal(2, rows.Rows.Count);
+            Assert.Equal(2, count);
+        }
     }
 }
