@@ -799,5 +799,18 @@ namespace BackEnd.Tests
             Assert.Equal(2, rows.Rows.Count);
             Assert.Equal(2, count);
         }
+
+        [Fact]
+        public void WebEditionStoreCountKeepsTheParentWhenSearchingByName()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "Zdm_MOrg", "promvendor_new" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE Zdm_MOrg (FName nvarchar(50), FNumber nvarchar(20), FParentID nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE promvendor_new (cvencode nvarchar(20), btrans nvarchar(1))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO Zdm_MOrg VALUES (N'North shop', N'S1', N'P1'), (N'South shop', N'S2', N'P1'), (N'North depot', N'S3', N'P2')");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO promvendor_new VALUES (N'S1', N'1'), (N'S2', N'1'), (N'S3', N'1')");
+            Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess").GetStoreCount("pname", "North", "P1", "BackEndTests"));
+        }
     }
 }
