@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
                     string prefix = arrayPromoPbTypeid[i].Substring(0, arrayPromoPbTypeid[i].IndexOf('_'));
                     if (prefix == "0000000000")
                     {
-                        LdPType_ID = LdPType_ID + string.Format("or PType_id like '{0}%' ", 0);
+                        LdPType_ID = LdPType_ID + string.Format("{1}PType_id like '{0}%' ", 0, i == 0 ? "" : "or ");
                         continue;
                     }
                     if (i == 0) LdPType_ID = LdPType_ID + "PType_id like '" + EscapeSqlValue(prefix) + "%' ";
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                 if (!SavePromoGive(btypeid, billNid, DBName)) return null;
             }
 
-            string sb = string.Format("SELECT * from LB order by billnid desc limit {0},{1}", page + 1, pagesize);
+            string sb = string.Format("SELECT * from LB order by billnid desc limit {0},{1}", page, pagesize);
 
             count = Convert.ToInt32(DbHelperSQLP.GetCountList(base.ConstructionAdditionalDirectory(DBName, "select * from LB")));
 
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
                 column = column + "and l.PMEndDate='" + EscapeSqlValue(endDateCX) + "'";
             }
 
-            string lb = "select l.*,l.PType_id as Ptypeid,b.Bfullname as btypeName,p.PType_Name as Ptypename from LB l LEFT JOIN BType b on b.BType_ID=l.rsbTypeId LEFT JOIN PType p on p.PType_ID=l.PType_id WHERE l.colId = '156661382' " + column + " order by billnid desc limit " + (page + 1) + "," + pageSize + " ";
+            string lb = "select l.*,l.PType_id as Ptypeid,b.Bfullname as btypeName,p.PType_Name as Ptypename from LB l LEFT JOIN BType b on b.BType_ID=l.rsbTypeId LEFT JOIN PType p on p.PType_ID=l.PType_id WHERE l.colId = '156661382' " + column + " order by billnid desc limit " + page + "," + pageSize + " ";
 
             string sql = "select * from LB l WHERE colId = '156661382' " + column + "";
           
