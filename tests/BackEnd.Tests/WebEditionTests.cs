@@ -812,5 +812,16 @@ namespace BackEnd.Tests
             DbHelperSQL.ExecuteSql(null, "INSERT INTO promvendor_new VALUES (N'S1', N'1'), (N'S2', N'1'), (N'S3', N'1')");
             Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess").GetStoreCount("pname", "North", "P1", "BackEndTests"));
         }
+
+        [Fact]
+        public void WebEditionStopsTheDealerOfTheLogin()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('mext_and_numU1') IS NOT NULL DROP TABLE mext_and_numU1");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE mext_and_numU1 (and_account nvarchar(20), and_isstop int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO mext_and_numU1 VALUES (N'U1', 0)");
+            WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess").DealerIsStop("U1", "True", "BackEndTests");
+            Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT and_isstop FROM mext_and_numU1")));
+        }
     }
 }
