@@ -87,6 +87,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void WebEditionRecordsThePeriodTypesOfABill()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('T_CY_PromoPtype') IS NOT NULL DROP TABLE T_CY_PromoPtype");
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('T_CY_PromoPtypeRecord') IS NOT NULL DROP TABLE T_CY_PromoPtypeRecord");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE T_CY_PromoPtype (Guid nvarchar(40), PtypeName nvarchar(20), BillNumberID nvarchar(20), Deleted int)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE T_CY_PromoPtypeRecord (Guid nvarchar(40), PtypeName nvarchar(20), BillNumberID nvarchar(20), Deleted int, optype nvarchar(40))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO T_CY_PromoPtype VALUES (N'G1', N'Lunch', N'B1', 0)");
+            Assert.Equal(1, ((WebEditionDataAccess)WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess")).SavePromoPtype("B1", "BackEndTests"));
+        }
+
+        [Fact]
         public void SyraNixDealerNoticesAreFilteredByTitleAndDate()
         {
             StandIn.EnsureStarted();
