@@ -99,6 +99,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void WebEditionReportsASavedDealerOfASiteAsSaved()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('BELRATOR_DEALERS') IS NOT NULL DROP TABLE BELRATOR_DEALERS");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE BELRATOR_DEALERS (opid nvarchar(20), KFID int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO BELRATOR_DEALERS VALUES (N'S1', 0)");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess").UpdateDealersData(new Model.Belrator_Register { KFID = "7" }, "S1", "BackEndTests"));
+        }
+
+        [Fact]
         public void SyraNixDealerNoticesAreFilteredByTitleAndDate()
         {
             StandIn.EnsureStarted();
