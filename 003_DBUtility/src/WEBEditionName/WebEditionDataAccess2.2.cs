@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
          {
              int count = 0;
              StringBuilder CheckBig = new StringBuilder();
-             CheckBig.Append("SELECT COUNT(1) FROM [SYS_DZFile]");
+             CheckBig.Append("SELECT 1 FROM [SYS_DZFile]");
              DataTable dtnum = SqlHelper.GetDataTable(DBName, CheckBig.ToString());
              // The row count of this result picks the branch; each branch accepts its own imagenum
              // range (1-3, 4-6, 7-9), and any other pairing leaves count at 0.
