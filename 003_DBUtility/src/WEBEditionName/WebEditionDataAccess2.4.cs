@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strCheckData = string.Format("select count(1) from ({0}) as M ", strTitle);
-            count = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strCheckData)), 0).Rows.Count;
+            count = Convert.ToInt32(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strCheckData)), 0).Rows[0][0]);
             System.Text.StringBuilder sbSql = new System.Text.StringBuilder();
             sbSql.AppendFormat("select top {0} * from ( {1} ) as Z  where Z.AutoID not in (select top ({0}*{2}) M.AutoID from ( {1} ) as M )", pagesize, strTitle, page);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sbSql.ToString())), 0);
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetTagsList(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
-            string strCheckData = ("select commoditiestags.31673C6BEF3FF113F15A254F98480B843A5C19FF='21B258E8FE461FE8FD91F98341841E85',dbo.typeinfo.33FC176BF6AF768EC42203F17C09D5367B376AC8BBC4185C AS classname,commoditiestags.3050AB74437AADCC90537254FFD5584A54F93C2D5389890E AS typeid,commoditiestags.commoditiestagsid,commoditiestags.fullname,commoditiestags.skey,commoditiestags.comment,commoditiestags.32EC603AF95F53C84CD22F6F004D9AD5C9C6E81E7B1B20DF from commoditiestags left join dbo.typeinfo on dbo.typeinfo.typeid=commoditiestags.3050AB74437AADCC90537254FFD5584A54F93C2D5389890E " + strWhere);
+            string strCheckData = ("select count(1) from commoditiestags left join dbo.typeinfo on dbo.typeinfo.typeid=commoditiestags.3050AB74437AADCC90537254FFD5584A54F93C2D5389890E " + strWhere);
             count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), strCheckData));
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.AppendFormat("select  top {1} * from (select commoditiestags.31673C6BEF3FF113F15A254F98480B843A5C19FF='21B258E8FE461FE8FD91F98341841E85',dbo.typeinfo.33FC176BF6AF768EC42203F17C09D5367B376AC8BBC4185C AS classname,commoditiestags.3050AB74437AADCC90537254FFD5584A54F93C2D5389890E AS typeid,commoditiestags.commoditiestagsid,commoditiestags.fullname,commoditiestags.skey,commoditiestags.comment,commoditiestags.32EC603AF95F53C84CD22F6F004D9AD5C9C6E81E7B1B20DF from commoditiestags left join dbo.typeinfo on dbo.typeinfo.typeid=commoditiestags.3050AB74437AADCC90537254FFD5584A54F93C2D5389890E  {0} ) as G where G.commoditiestagsid not in (select  top ({2}*{1}) Z.commoditiestagsid from (select 彼此21B258E8FE461FE8FD91F98341841E85='21B258E8FE461FE8FD91F98341841E85',36280BF1BB3A3299DABECF3EFA30C7E6 AS classname,778E7490771FABACC527EC4E5CBEBF6B1A0E780C070B4F5C AS typeid,commoditiestagsid,a7a570a390d881aba44920f6490f9d22f1eea98e3bcc480e,09d42245d12068a28a15fb7a4e93c08f17d69f8738656320,0b21cb1a68d9cd925972d5a68d18a517b70931a30b667171,c8890b1240e0bb31bf1057d0f7f5fdc85562eabac1191476 from commoditiestags {0}) as Z)", strWhere, pagesize, page);
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
         public override int TagsIsExitsts(string classname, string DBName)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            strSql.AppendFormat("select count(1) from commoditiestags where dbo.typeinfo.33FC176BF6AF768EC42203F17C09D5367B376AC8BBC4185C='{0}' AND enableMark=0", EscapeSqlValue(classname));
+            strSql.AppendFormat("select count(1) from commoditiestags left join dbo.typeinfo on dbo.typeinfo.typeid=commoditiestags.3050AB74437AADCC90537254FFD5584A54F93C2D5389890E where dbo.typeinfo.33FC176BF6AF768EC42203F17C09D5367B376AC8BBC4185C='{0}' AND commoditiestags.enableMark=0", EscapeSqlValue(classname));
             return Convert.ToInt32(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString())), 0).Rows[0][0]);
         }
         public override int UpdateTags(string operation, string nub, string classname, string comment, string DBName)
