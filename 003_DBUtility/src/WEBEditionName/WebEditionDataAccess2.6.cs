@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             string sql = "select count(loginid)as coun from yhb";
             count = Convert.ToInt32(DbHelperOleDb.QueryDataTable(DBName, sql).Rows[0]["coun"]);
             sql = string.Format(@"select * from (select yhb.*,jtb.lzmc from yhb left join jtb on yhb.depid=jtb.postid) as table1
-limit {1}
+limit {0}
 offset {0} * ({1} - 1)", pagesize, page);
             //分页查询
             return DbHelperOleDb.QueryDataTable(DBName, sql);
