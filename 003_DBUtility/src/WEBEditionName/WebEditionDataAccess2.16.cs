@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
                     strSql.Append("',");
                     strSql.Append("LoginName" + "='");
                     strSql.Append(EscapeSqlText(LoginName[i]));
-                    strSql.Append("'");
+                    strSql.Append("' where LoginID='" + EscapeSqlText(LoginID[i]) + "';");
                 }
             }
 
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetNewAutoCheckInPersonList(int page, int pagesize, ref int count, string @where, string DBName)
         {
-            string sqlCouttext = "select * from AutoCheckInPerson " + @where;
+            string sqlCouttext = "select count(*) from AutoCheckInPerson where 1=1 " + @where;
             count = Convert.ToInt32(PubConstant.GetConnectionString(DBName).GetSingle(sqlCouttext));
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format("SELECT * FROM (SELECT ROW_NUMBER() OVER (order by T.ID desc)AS TotalRows,* FROM AutoCheckInPerson T  WHERE 1=1 {0} )TT WHERE TotalRows between {1}*({2}-1)+1 and {1}*{2}", @where, pagesize, page));
@@ -154,8 +154,8 @@ namespace DBUtility.WEBEditionName
         /// <param name="DBName">账套名称</param>
         public override bool UploadImageSeals(string imgsrc, byte[] imgimageBytes, string DBName)
         {
-            string sqlcount = " SELECT COUNT(*) FROM SetInformation where TypeName='GSZW_YYZZ'";
-            if (PubConstant.GetConnectionString(DBName).ExecuteSqlCount(ConstantDB.ExecuteSqlType.ExecuteSql, sqlcount, imgimageBytes) > 0)
+            string sqlcount = " SELECT COUNT(*) FROM SetInformation where TypeName='XM_GZ'";
+            if (PubConstant.GetConnectionString(DBName).ExecuteSqlCount(sqlcount) > 0)
             {
                 string sql = "UPDATE [SetInformation]   SET [TypeValue] ='" + EscapeSqlText(imgsrc) + "',[UpdateTime]= GETDATE()    where TypeName='XM_GZ'";
                 return PubConstant.GetConnectionString(DBName).ExecuteSql(sql) > 0;
