@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
         {
             string sqlcount = " SELECT COUNT(*) FROM SetInformation where TypeName='XM_GZ'";
             string sql = "UPDATE [SetInformation]   SET [TypeValue] ='" + EscapeSqlText(imgsrc) + "',[UpdateTime]= GETDATE()    where TypeName='XM_GZ'";
-            if (PubConstant.GetConnectionString(DBName).ExecuteSqlCount(ConstantDB.ExecuteSqlType.ExecuteSql, sqlcount, imgimageBytes) > 0)
+            if (PubConstant.GetConnectionString(DBName).ExecuteSqlCount(sqlcount) > 0)
             {
                  return PubConstant.GetConnectionString(DBName).ExecuteSql(sql) > 0;
             }
