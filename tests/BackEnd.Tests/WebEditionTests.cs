@@ -845,5 +845,16 @@ namespace BackEnd.Tests
             WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess").DealerIsStop("U1", "True", "BackEndTests");
             Assert.Equal(1, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT and_isstop FROM mext_and_numU1")));
         }
+
+        [Fact]
+        public void WebEdition2RenamesOnlyTheGivenAutoCheckInPerson()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('AutoCheckInPerson') IS NOT NULL DROP TABLE AutoCheckInPerson");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE AutoCheckInPerson (ID int, LoginID nvarchar(20), LoginName nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO AutoCheckInPerson VALUES (1, N'L1', N'Ann'), (2, N'L2', N'Bo')");
+            Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess2").UpdateAutoCheckInPerson("", new[] { "L1" }, new[] { "Anna" }, "BackEndTests"));
+            Assert.Equal("Bo", DbHelperSQL.GetSingle(null, "SELECT LoginName FROM AutoCheckInPerson WHERE ID = 2"));
+        }
     }
 }
