@@ -856,5 +856,18 @@ namespace BackEnd.Tests
             Assert.Equal(1, WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess2").UpdateAutoCheckInPerson("", new[] { "L1" }, new[] { "Anna" }, "BackEndTests"));
             Assert.Equal("Bo", DbHelperSQL.GetSingle(null, "SELECT LoginName FROM AutoCheckInPerson WHERE ID = 2"));
         }
+
+        [Fact]
+        public void WebEdition2CustomersInfoTakesPageAsARowOffset()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('TC_Unit') IS NOT NULL DROP TABLE TC_Unit");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE TC_Unit (Title nvarchar(50), Unit_ID int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO TC_Unit VALUES (N'a', 5), (N'b', 5), (N'c', 5), (N'd', 6)");
+            int count = 0;
+            DataTable page = WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess2").GetCustomersInfo(0, 2, ref count, "5", "", "BackEndTests");
+            Assert.Equal(3, count);
+            Assert.Equal(2, page.Rows.Count);
+        }
     }
 }
