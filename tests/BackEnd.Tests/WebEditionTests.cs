@@ -869,5 +869,16 @@ namespace BackEnd.Tests
             Assert.Equal(3, count);
             Assert.Equal(2, page.Rows.Count);
         }
+
+        [Fact]
+        public void WebEdition2StoresAnUploadedSeal()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('SetInformation') IS NOT NULL DROP TABLE SetInformation");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE SetInformation (TypeName nvarchar(50), TypeValue nvarchar(100), UpdateTime datetime)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO SetInformation (TypeName) VALUES (N'XM_GZ')");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess2").UploadImageSeals("seal.png", new byte[] { 1 }, "BackEndTests"));
+            Assert.Equal("seal.png", DbHelperSQL.GetSingle(null, "SELECT TypeValue FROM SetInformation"));
+        }
     }
 }
