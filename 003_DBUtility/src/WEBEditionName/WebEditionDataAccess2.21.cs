@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             // isChildren counts direct children of each store, including stopped ones.
             string strSql = string.Format(@"SELECT ROWID AS PROWID,*,(select count(1) from STORE s where s.PARENTCODE = a.STORECODE) as isChildren FROM STORE a
                                              WHERE a.ISSTOP = 0 {0} ORDER BY a.STORECODE LIMIT {1},{2}",
-                children, pagesize.ToString(), page.ToString());
+                children, page.ToString(), pagesize.ToString());
 
             return DBKitBase.GetHelper(DBName).ExecDataTable(strSql);
         }
@@ -187,13 +187,13 @@ namespace DBUtility.WEBEditionName
             string children = "";
             if (string.IsNullOrEmpty(parid))
             {
-                children = @"WHERE (a.PARENTCODE IS NULL OR a.PARENTCODE = '')";
+                children = @"WHERE (a.PARENTCODE IS NULL OR a.PARENTCODE = '') AND ISSTOP = 0";
             }
             else
             {
-                children = string.Format(@"WHERE a.PARENTCODE = '{0}'", EscapeSql(parid));
+                children = string.Format(@"WHERE a.PARENTCODE = '{0}' AND ISSTOP = 0", EscapeSql(parid));
             }
-            // Only a name or code search adds the ISSTOP = 0 condition here. For any other selType
+            // Every filter here includes the ISSTOP = 0 condition. For any other selType
             // the parent filter stays in place.
             if (!string.IsNullOrEmpty(nameORcode))
             {
@@ -268,11 +268,11 @@ namespace DBUtility.WEBEditionName
                     children = string.Format(@" AND a.BranchCode = '{0}'", EscapeSql(nameORcode));
                 }
             }
-            // For the LIMIT clause, {1} is page + 1 and {2} is pagesize. For example, page
-            // 0 with pagesize 20 gives LIMIT 1,20.
+            // For the LIMIT clause, {1} is page (the offset) and {2} is pagesize. For example, page
+            // 0 with pagesize 20 gives LIMIT 0,20.
             string strSql = string.Format(@"SELECT ROWID AS PROWID,*,(select count(1) from Branch s where s.PARENTCODE = a.BranchCode) as isChildren FROM Branch a
                                              WHERE a.ISSTOP = 0 {0} ORDER BY a.BranchCode LIMIT {1},{2}",
-                children, page + 1, pagesize);
+                children, page, pagesize);
             return DBKitBase.GetHelper(DBName).ExecDataTable(strSql);
         }
 
@@ -285,13 +285,13 @@ namespace DBUtility.WEBEditionName
             string children = "";
             if (string.IsNullOrEmpty(parid))
             {
-                children = @"WHERE (a.PARENTCODE IS NULL OR a.PARENTCODE = '')";
+                children = @"WHERE (a.PARENTCODE IS NULL OR a.PARENTCODE = '') AND ISSTOP = 0";
             }
             else
             {
-                children = string.Format(@"WHERE a.PARENTCODE = '{0}'", EscapeSql(parid));
+                children = string.Format(@"WHERE a.PARENTCODE = '{0}' AND ISSTOP = 0", EscapeSql(parid));
             }
-            // A search term replaces the parent filter. Only a name or code search adds ISSTOP =
+            // A search term replaces the parent filter. Every filter here includes ISSTOP =
             // 0.
             if (!string.IsNullOrEmpty(nameORcode))
             {
