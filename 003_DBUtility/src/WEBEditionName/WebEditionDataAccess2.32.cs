@@ -42,19 +42,19 @@ namespace DBUtility.WEBEditionName
             string[] dSplit = DBDate.Split(new[] { '#' });
             string sql = BLL.dbo_CRM_PROMPTGive_BE_ServerAddSavePromoGive;
             object[] isql = new object[15];
-            isql[0] = billnumberId;
-            isql[1] = billNid; //B_NId
-            isql[2] = txtbfullname; // 粘贴内容
-            isql[3] = loginid;  //登录工号
+            isql[0] = EscapeSql(billnumberId);
+            isql[1] = EscapeSql(billNid); //B_NId
+            isql[2] = EscapeSql(txtbfullname); // 粘贴内容
+            isql[3] = EscapeSql(loginid);  //登录工号
             isql[4] = DateTime.Now.ToString().Replace(DATE_OLD_SEPARATOR, DATE_NEW_SEPARATOR);
-            isql[5] = pmStartDate;
-            isql[6] = pmEndDate;
+            isql[5] = EscapeSql(pmStartDate);
+            isql[6] = EscapeSql(pmEndDate);
             isql[7] = dSplit.Length;
-            isql[8] = check;
-            isql[9] = strdatename;
-            isql[10] = enddatename;
+            isql[8] = EscapeSql(check);
+            isql[9] = EscapeSql(strdatename);
+            isql[10] = EscapeSql(enddatename);
             isql[11] = Get_PrivilegeCode(billnumberId, DBName).ToString();
-            isql[12] = rsRemark;
+            isql[12] = EscapeSql(rsRemark);
             isql[13] = DateTime.Now;
             isql[14] = DBName;
 
@@ -77,16 +77,16 @@ namespace DBUtility.WEBEditionName
             string[] dSplit = DBDate.Split(new[] { '#' });
             string sql2 = BLL.dbo_CRM_PROMPTGive_ServerEditSavePromoGive;
             object[] isql2 = new object[10];
-            isql2[0] = txtbfullname;
-            isql2[1] = check;
+            isql2[0] = EscapeSql(txtbfullname);
+            isql2[1] = EscapeSql(check);
             isql2[2] = dSplit.Length;
-            isql2[3] = pmStartDate;
-            isql2[4] = pmEndDate;
-            isql2[5] = strdatename;
-            isql2[6] = enddatename;
-            isql2[7] = rsRemark;
+            isql2[3] = EscapeSql(pmStartDate);
+            isql2[4] = EscapeSql(pmEndDate);
+            isql2[5] = EscapeSql(strdatename);
+            isql2[6] = EscapeSql(enddatename);
+            isql2[7] = EscapeSql(rsRemark);
             isql2[8] = Get_PrivilegeCode(billnumberId, DBName).ToString();
-            isql2[9] = billnumberId;
+            isql2[9] = EscapeSql(billnumberId);
             string sql1 = string.Format(sql2, isql2);
 
             return Convert.ToInt32(DbHelperSQL.GetSingle(DbConn.OpenWebConn(DBName), sql1)) > 0;
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                strSql.AppendFormat(MOBILE_PROMOTION_SELECT_OTHER, aLoginID);
+                strSql.AppendFormat(MOBILE_PROMOTION_SELECT_OTHER, EscapeSql(aLoginID));
             }
             StringBuilder sql1 = new StringBuilder();
             StringBuilder sql2 = new StringBuilder();
@@ -135,13 +135,13 @@ namespace DBUtility.WEBEditionName
             {
                 if (!string.IsNullOrEmpty(aStrDate) && !string.IsNullOrEmpty(aEndDate))
                 {
-                    sql1.AppendFormat(MOBILE_PROMOTION_WHERE_STRTIMEDATE, aStrDate, aEndDate);
-                    sql2.AppendFormat(MOBILE_PROMOTION_WHERE_STRTIMEDATE, aStrDate, aEndDate);
+                    sql1.AppendFormat(MOBILE_PROMOTION_WHERE_STRTIMEDATE, EscapeSql(aStrDate), EscapeSql(aEndDate));
+                    sql2.AppendFormat(MOBILE_PROMOTION_WHERE_STRTIMEDATE, EscapeSql(aStrDate), EscapeSql(aEndDate));
                 }
                 else if (!string.IsNullOrEmpty(aStrDate))
                 {
-                    sql1.AppendFormat(MOBILE_PROMOTION_WHERE_STARDATE, aStrDate);
-                    sql2.AppendFormat(MOBILE_PROMOTION_WHERE_STARDATE, aStrDate);
+                    sql1.AppendFormat(MOBILE_PROMOTION_WHERE_STARDATE, EscapeSql(aStrDate));
+                    sql2.AppendFormat(MOBILE_PROMOTION_WHERE_STARDATE, EscapeSql(aStrDate));
                 }
             }
             object[] para = new object[4];
