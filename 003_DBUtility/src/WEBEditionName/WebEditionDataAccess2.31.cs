@@ -46,9 +46,9 @@ namespace DBUtility.WEBEditionName
         {
             string[] aq = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(80204));
             aq[DataAccessHelpers.IntConstants.GetIndex(80208)] = DataAccessHelpers.ResourceStrings.GetString(272890);
-            aq[DataAccessHelpers.IntConstants.GetIndex(80212)] = upid;
+            aq[DataAccessHelpers.IntConstants.GetIndex(80212)] = EscapeSql(upid);
             aq[DataAccessHelpers.IntConstants.GetIndex(80216)] = DataAccessHelpers.ResourceStrings.GetString(195397);
-            aq[DataAccessHelpers.IntConstants.GetIndex(80220)] = Guid;
+            aq[DataAccessHelpers.IntConstants.GetIndex(80220)] = EscapeSql(Guid);
             aq[DataAccessHelpers.IntConstants.GetIndex(80224)] = DataAccessHelpers.ResourceStrings.GetString(272971);
             string strSql = Support2.StringJoiner.Join(aq);
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql) > 0)
@@ -63,8 +63,8 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateOne(string imie, string VirualName, string DbName)
         {
 
-            string strSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(273056), imie, DataAccessHelpers.ResourceStrings.GetString(75));
-            strSql = DataAccessHelpers.SqlClauseBuilder.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(273151), imie, DataAccessHelpers.ResourceStrings.GetString(75));
+            string strSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(273056), EscapeSql(imie), DataAccessHelpers.ResourceStrings.GetString(75));
+            strSql = DataAccessHelpers.SqlClauseBuilder.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(273151), EscapeSql(imie), DataAccessHelpers.ResourceStrings.GetString(75));
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql) > 0)
                 return true;
             else
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
                             btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227421), EscapeSql(temp));
                     }
                 }
-                string strsql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(882532), btypeids, billNid);
+                string strsql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(882532), btypeids, EscapeSql(billNid));
                 DataTable dtPromoPtypes = DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strsql)), DataAccessHelpers.IntConstants.GetIndex(80296));
                 if (DataAccessHelpers.IntComparer.CountOf(Support2.Holder1342.GetRows(dtPromoPtypes)) > 0 && dtPromoPtypes != null)
                 {
