@@ -84,13 +84,13 @@ namespace DBUtility.WEBEditionName
                     ResourceStrings.GetString(323663), SqlValue(enddate),
                     ResourceStrings.GetString(75) }));
             }
-            else if (!TextChecks.IsEmpty(title))
-            {
-                fromEntity.Append(string.Concat(ResourceStrings.GetString(323678), SqlValue(title), ResourceStrings.GetString(323727)));
-            }
-            else
+            else if (TextChecks.IsEmpty(title))
             {
                 fromEntity.Append(ResourceStrings.GetString(45231));
+            }
+            if (!TextChecks.IsEmpty(title))
+            {
+                fromEntity.Append(string.Concat(ResourceStrings.GetString(323678), SqlValue(title), ResourceStrings.GetString(323727)));
             }
             StringBuilder builder = new StringBuilder();
             builder.Append(string.Format(ResourceStrings.GetString(323732), fromEntity));
