@@ -785,6 +785,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void WebEdition2PagesAndCountsTheActiveStoresFromTheFirstRow()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('STORE') IS NOT NULL DROP TABLE STORE");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE STORE (STORECODE nvarchar(20), STORENAME nvarchar(50), PARENTCODE nvarchar(20), ISSTOP int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO STORE VALUES (N'S1', N'One', N'', 0), (N'S2', N'Two', N'', 0), (N'S3', N'Three', N'', 1)");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess2");
+            Assert.Equal(2, edition.GetStore("", "", 20, 0, "", "BackEndTests").Rows.Count);
+            Assert.Equal(2, edition.GetStoreCount("", "", "", "BackEndTests"));
+        }
+
+        [Fact]
         public void SyraNixDeletesTheImagesOfANumber()
         {
             StandIn.EnsureStarted();
