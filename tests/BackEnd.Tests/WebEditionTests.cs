@@ -797,6 +797,17 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void WebEdition2DeletesAPromotionBrandRow()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('postbtype') IS NOT NULL DROP TABLE postbtype");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE postbtype (btypeid int, billid nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO postbtype VALUES (1, N'b1'), (1, N'b2')");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess2").DelPromoBtypeByID("1", "billid = 'b1'", "BackEndTests"));
+            Assert.Equal("b2", DbHelperSQL.GetSingle(null, "SELECT billid FROM postbtype"));
+        }
+
+        [Fact]
         public void SyraNixDeletesTheImagesOfANumber()
         {
             StandIn.EnsureStarted();
