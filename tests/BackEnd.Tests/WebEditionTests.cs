@@ -808,6 +808,18 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void WebEdition2SimpleCustomersOfNoIdsAreNone()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "tb_Customer", "tb_KHBFPlanDetail" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE tb_Customer (CustomerID nvarchar(20), MakeTableID nvarchar(10), DataStatus nvarchar(10), LineID int, SortNumber int)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE tb_KHBFPlanDetail (CustomerID nvarchar(20))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO tb_Customer VALUES (N'C1', N'101', N'01', 1, 1)");
+            Assert.Empty(WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess2").GetSimpleCustomeres("", "BackEndTests").Rows);
+        }
+
+        [Fact]
         public void SyraNixDeletesTheImagesOfANumber()
         {
             StandIn.EnsureStarted();
