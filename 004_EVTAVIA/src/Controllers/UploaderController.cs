@@ -86,7 +86,7 @@ namespace EVTAVIA.Controllers
                             {
                                 //取得图片名称的扩展名
                                 string pickStr = System.IO.Path.GetExtension(filess[i].FileName).ToLower();
-                                string filename = maxImageName + 1 + pickStr;
+                                string filename = maxImageName + 1 + i + pickStr;
                                 if (!IsSurportExtendedName(pickStr))
                                     filename = "na.png";
                                 //物理保存文件
@@ -117,7 +117,7 @@ namespace EVTAVIA.Controllers
                             {
                                 //取得图片名称的扩展名
                                 string pickStr = System.IO.Path.GetExtension(filess[i].FileName).ToLower();
-                                string filename = maxImageName + 1 + pickStr;
+                                string filename = maxImageName + 1 + i + pickStr;
                                 if (!IsSurportExtendedName(pickStr))
                                     filename = "na.png";
                                 // 物理保存文件
@@ -148,7 +148,7 @@ namespace EVTAVIA.Controllers
                             {
                                 //取得图片名称的扩展名
                                 string pickStr = System.IO.Path.GetExtension(filess[i].FileName).ToLower();
-                                string filename = maxImageName + 1 + pickStr;
+                                string filename = maxImageName + 1 + i + pickStr;
                                 if (!IsSurportExtendedName(pickStr))
                                     filename = "na.png";
                                 // 物理保存文件
