@@ -111,7 +111,7 @@ namespace EVTAVIA.Controllers
             else
             {
                 DateTime date = DateTime.Now;
-                MaxCode = date.ToString("yyyyMMdd");
+                MaxCode = date.ToString("yyyyMM") + "00";
             }
             string promotiontype = string.Empty;
             if (MaxCode != "00014")
