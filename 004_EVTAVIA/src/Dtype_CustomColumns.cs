@@ -67,10 +67,10 @@ namespace EVTAVIA
 		}
 		
 		/// <summary>
-		/// The database assigns this identity on insert. AutoSync.Always makes LINQ to SQL read it
-		/// back after each insert and update, so any value set here before an insert is replaced.
+		/// The database assigns this identity on insert. AutoSync.OnInsert makes LINQ to SQL read it
+		/// back after each insert, so any value set here before an insert is replaced.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="BigInt NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="BigInt NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public long ID
 		{
 			get
