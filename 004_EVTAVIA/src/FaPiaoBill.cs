@@ -350,10 +350,10 @@ namespace EVTAVIA
 		
 		/// <summary>
 		/// ID is filled by the database on insert (IsDbGenerated) and read back after every insert
-		/// and update (AutoSync.Always), so any value set here before SubmitChanges is replaced; it
-		/// is not the key, as no column in this class carries IsPrimaryKey.
+		/// (AutoSync.OnInsert), so any value set here before SubmitChanges is replaced; it is the
+		/// primary key of the row.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
