@@ -15,11 +15,11 @@ namespace EVTAVIA
 		private string _OrderBy;
 		private int _OrderID;
 		/// <summary>
-		/// nId is filled by the database identity on insert; AutoSync.Always makes LINQ to SQL read
-		/// the generated value back after every insert and update, so any value set here before
+		/// nId is filled by the database identity on insert; AutoSync.OnInsert makes LINQ to SQL read
+		/// the generated value back after every insert, so any value set here before
 		/// insert is ignored.
 		/// </summary>
-		[Column(IsDbGenerated=true, DbType="Int NOT NULL IDENTITY", AutoSync=AutoSync.Always, Storage="_nId")]
+		[Column(IsPrimaryKey=true, IsDbGenerated=true, DbType="Int NOT NULL IDENTITY", AutoSync=AutoSync.OnInsert, Storage="_nId")]
 		public int nId
 		{
 			get
