@@ -261,9 +261,8 @@ namespace EVTAVIA
 		}
 
 		/// <summary>
-		/// OutFactoryDate has a getter only. LINQ to SQL still fills it through the Storage field
-		/// when reading rows, but callers cannot change it, and it reaches the database only as
-		/// whatever was loaded.
+		/// LINQ to SQL fills OutFactoryDate through the Storage field when reading rows, and callers
+		/// can set it before an insert or update.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(DbType="DateTime", Storage="_OutFactoryDate")]
 		public System.Nullable<System.DateTime> OutFactoryDate
@@ -271,6 +270,13 @@ namespace EVTAVIA
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 		}
 
