@@ -519,10 +519,10 @@ namespace EVTAVIA
 		
 		/// <summary>
 		/// Identity column filled by the database. IsDbGenerated keeps it out of the INSERT, and
-		/// AutoSync.Always reads the generated value back after submit, so any value set before
+		/// AutoSync.OnInsert reads the generated value back after insert, so any value set before
 		/// insert is ignored.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int Id
 		{
 			get
