@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using DBUtility;
 using Xunit;
 
@@ -73,6 +74,29 @@ namespace BackEnd.Tests
                 Assert.Equal(10L, Convert.ToInt64(SQLiteHelper.GetSingle(conn, "select sum(Qty) from Goods")));
             }
             finally { File.Delete(file); }
+        }
+
+        // An entity of the web site with a generated key is inserted through a DataContext and gets its ID back.
+        [Fact]
+        public void AnInvoiceAmountIsInsertedThroughItsEntity()
+        {
+            using (var context = Entities<EVTAVIA.FaPiaoAmountRecord>())
+            {
+                var record = new EVTAVIA.FaPiaoAmountRecord { Amount = 7 };
+                context.GetTable<EVTAVIA.FaPiaoAmountRecord>().InsertOnSubmit(record);
+                context.SubmitChanges();
+                Assert.Equal(7, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT A FROM fb_a WHERE ID = " + record.ID)));
+            }
+        }
+
+        static System.Data.Linq.DataContext Entities<T>()
+        {
+            StandIn.EnsureStarted();
+            var context = new System.Data.Linq.DataContext(DbHelperSQL.DefaultConnectionString);
+            var table = context.Mapping.GetTable(typeof(T));
+            DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table.TableName + "') IS NOT NULL DROP TABLE " + table.TableName);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE " + table.TableName + " (" + string.Join(", ", table.RowType.PersistentDataMembers.Select(m => m.MappedName + " " + m.DbType)) + ")");
+            return context;
         }
     }
 }
