@@ -89,6 +89,18 @@ namespace BackEnd.Tests
             }
         }
 
+        // Two lines of one depot bill share its BillNumberID; both are inserted.
+        [Fact]
+        public void BothLinesOfADepotBillAreInsertedThroughTheEntity()
+        {
+            using (var context = Entities<EVTAVIA.FactDepotInOut>())
+            {
+                context.GetTable<EVTAVIA.FactDepotInOut>().InsertAllOnSubmit(new[] { new EVTAVIA.FactDepotInOut { BillNumberID = 5, ptypeid = "P1" }, new EVTAVIA.FactDepotInOut { BillNumberID = 5, ptypeid = "P2" } });
+                context.SubmitChanges();
+            }
+            Assert.Equal(2, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT COUNT(*) FROM FactDepotInOut WHERE BillNumberID = 5")));
+        }
+
         static System.Data.Linq.DataContext Entities<T>()
         {
             StandIn.EnsureStarted();
