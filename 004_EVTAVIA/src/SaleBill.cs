@@ -486,18 +486,18 @@ namespace EVTAVIA
 		}
 		
 		/// <summary>
-		/// The database assigns this identity value on insert, and AutoSync.Always copies it back
-		/// into _ID after every insert and update. Any value set here before an insert is not sent;
+		/// The database assigns this identity value on insert, and AutoSync.OnInsert copies it back
+		/// into _ID after every insert. Any value set here before an insert is not sent;
 		/// it is replaced by the generated one.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.Always, DbType="Int NOT NULL IDENTITY", IsDbGenerated=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int ID
 		{
 			get
 			{
 				return this._ID;
 			}
-			// Because of AutoSync.Always, a value assigned here lasts only until the next submit
+			// Because of AutoSync.OnInsert, a value assigned here lasts only until the insert
 			// reads the column back.
 			set
 			{
