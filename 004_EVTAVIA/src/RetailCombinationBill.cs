@@ -153,11 +153,11 @@ namespace EVTAVIA
     }
 
     /// <summary>
-    /// The database assigns this identity value on insert, and AutoSync.Always reads it back into
-    /// _ID after every insert and update. Any value set before SubmitChanges is overwritten, so it
+    /// The database assigns this identity value on insert, and AutoSync.OnInsert reads it back into
+    /// _ID after every insert. Any value set before SubmitChanges is overwritten, so it
     /// must not be used as a key until the row has been submitted.
     /// </summary>
-    [global::System.Data.Linq.Mapping.ColumnAttribute(IsDbGenerated=true, DbType="Int NOT NULL IDENTITY", AutoSync=AutoSync.Always, Storage="_ID")]
+    [global::System.Data.Linq.Mapping.ColumnAttribute(IsPrimaryKey=true, IsDbGenerated=true, DbType="Int NOT NULL IDENTITY", AutoSync=AutoSync.OnInsert, Storage="_ID")]
     public int ID
     {
       get
