@@ -364,7 +364,7 @@ namespace EVTAVIA
 		}
 		
 		/// <summary>
-		/// Only a getter is exposed. LINQ to SQL fills the column through the _OutFactoryDate
+		/// LINQ to SQL fills the column through the _OutFactoryDate
 		/// storage field, so rows read from the database still carry the value.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OutFactoryDate", DbType="DateTime")]
@@ -373,6 +373,13 @@ namespace EVTAVIA
 			get
 			{
 				return this._OutFactoryDate;
+			}
+			set
+			{
+				if ((this._OutFactoryDate != value))
+				{
+					this._OutFactoryDate = value;
+				}
 			}
 		}
 		
