@@ -459,12 +459,16 @@ namespace EVTAVIA
         [global::System.Data.Linq.Mapping.ColumnAttribute(Storage = "_OutFactoryDate", DbType = "DateTime")]
         public DateTime? OutFactoryDate
         {
-            // This property has no setter, but LINQ to SQL reads and writes the column through the
-            // Storage field _OutFactoryDate, so loaded rows still fill it and it is still sent on
-            // insert. Code outside this class cannot assign it.
             get
             {
                 return this._OutFactoryDate;
+            }
+            set
+            {
+                if ((this._OutFactoryDate != value))
+                {
+                    this._OutFactoryDate = value;
+                }
             }
         }
 
