@@ -110,5 +110,24 @@ namespace BackEnd.Tests
             DbHelperSQL.ExecuteSql(null, "CREATE TABLE " + table.TableName + " (" + string.Join(", ", table.RowType.PersistentDataMembers.Select(m => m.MappedName + " " + m.DbType)) + ")");
             return context;
         }
+
+        // Yapi_PtypeRelation: its Id is the key, so a DataContext inserts a relation, reads back the Id and saves an edit.
+        [Fact]
+        public void DataContextInsertsAndUpdatesAProductRelation()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql("DataAccessSet", "IF OBJECT_ID('Yapi_PtypeRelation') IS NOT NULL DROP TABLE Yapi_PtypeRelation");
+            DbHelperSQL.ExecuteSql("DataAccessSet", "CREATE TABLE Yapi_PtypeRelation (Id int NOT NULL IDENTITY, Ptypeid varchar(50), OnLineID decimal(20,0), SkuId decimal(20,0))");
+            using (var context = new System.Data.Linq.DataContext(DbHelperSQL.GetConnectionString("DataAccessSet")))
+            {
+                var relation = new EVTAVIA.Yapi_PtypeRelation { Ptypeid = "P01", OnLineID = 5 };
+                context.GetTable<EVTAVIA.Yapi_PtypeRelation>().InsertOnSubmit(relation);
+                context.SubmitChanges();
+                Assert.Equal(1, relation.Id);
+                relation.SkuId = 7;
+                context.SubmitChanges();
+            }
+            Assert.Equal(7, Convert.ToInt32(DbHelperSQL.GetSingle("DataAccessSet", "SELECT SkuId FROM Yapi_PtypeRelation WHERE Ptypeid = 'P01'")));
+        }
     }
 }
