@@ -129,5 +129,25 @@ namespace BackEnd.Tests
             }
             Assert.Equal(7, Convert.ToInt32(DbHelperSQL.GetSingle("DataAccessSet", "SELECT SkuId FROM Yapi_PtypeRelation WHERE Ptypeid = 'P01'")));
         }
+
+        // Old_CompleteGoodTotal: its identity ID is the key, so a DataContext inserts a total, reads back the ID and saves an edit.
+        [Fact]
+        public void DataContextInsertsAndUpdatesACompleteGoodTotal()
+        {
+            StandIn.EnsureStarted();
+            DbHelperSQL.ExecuteSql("DataAccessSet", "IF OBJECT_ID('Old_CompleteGoodTotal') IS NOT NULL DROP TABLE Old_CompleteGoodTotal");
+            DbHelperSQL.ExecuteSql("DataAccessSet", "CREATE TABLE Old_CompleteGoodTotal (ID int NOT NULL IDENTITY, GoodsBillID int NOT NULL, MoneyBillID int NOT NULL, InOrOut char(1), CompleteGoodQTY decimal(24,10), " +
+                "Draft tinyint, Billdate datetime, PtypeID varchar(50), Billid int, CompleteGoodTotal decimal(24,10), Price decimal(24,10), NCompleteTotal decimal(24,10), BillType int)");
+            using (var context = new System.Data.Linq.DataContext(DbHelperSQL.GetConnectionString("DataAccessSet")))
+            {
+                var total = new EVTAVIA.Old_CompleteGoodTotal { GoodsBillID = 3, PtypeID = "P01" };
+                context.GetTable<EVTAVIA.Old_CompleteGoodTotal>().InsertOnSubmit(total);
+                context.SubmitChanges();
+                Assert.Equal(1, total.ID);
+                total.CompleteGoodQTY = 4;
+                context.SubmitChanges();
+            }
+            Assert.Equal(4, Convert.ToInt32(DbHelperSQL.GetSingle("DataAccessSet", "SELECT CompleteGoodQTY FROM Old_CompleteGoodTotal WHERE GoodsBillID = 3")));
+        }
     }
 }
