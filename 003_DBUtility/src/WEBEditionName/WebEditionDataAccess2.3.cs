@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
             int num = 0;
             StringBuilder products = new StringBuilder();
             products.AppendFormat(" select top 1 (case when serialnum is null then 0 else convert(int,serialnum) end) as serialnum from photodata where ptypeid={0} order by serialnum desc", SqlNumber(typeid));
-            if (SQLHelper.ExecuteNonQuery(GetSqlStringCommand(DBName, products.ToString())) > 0)
+            if (SQLHelper.Query(GetSqlStringCommand(DBName, products.ToString())).Tables[0].Rows.Count > 0)
             {
                 num += 1;
             }
