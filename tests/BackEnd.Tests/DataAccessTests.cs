@@ -111,43 +111,28 @@ namespace BackEnd.Tests
             return context;
         }
 
-        // Yapi_PtypeRelation: its Id is the key, so a DataContext inserts a relation, reads back the Id and saves an edit.
+        // Yapi_PtypeRelation and Old_CompleteGoodTotal: the identity is the key, so a DataContext inserts a row, reads back the key and saves an edit.
         [Fact]
-        public void DataContextInsertsAndUpdatesAProductRelation()
+        public void DataContextInsertsAndUpdatesThroughTheIdentityKey()
         {
-            StandIn.EnsureStarted();
-            DbHelperSQL.ExecuteSql("DataAccessSet", "IF OBJECT_ID('Yapi_PtypeRelation') IS NOT NULL DROP TABLE Yapi_PtypeRelation");
-            DbHelperSQL.ExecuteSql("DataAccessSet", "CREATE TABLE Yapi_PtypeRelation (Id int NOT NULL IDENTITY, Ptypeid varchar(50), OnLineID decimal(20,0), SkuId decimal(20,0))");
-            using (var context = new System.Data.Linq.DataContext(DbHelperSQL.GetConnectionString("DataAccessSet")))
+            using (var context = Entities<EVTAVIA.Yapi_PtypeRelation>())
             {
-                var relation = new EVTAVIA.Yapi_PtypeRelation { Ptypeid = "P01", OnLineID = 5 };
+                var relation = new EVTAVIA.Yapi_PtypeRelation { Ptypeid = "P01" };
                 context.GetTable<EVTAVIA.Yapi_PtypeRelation>().InsertOnSubmit(relation);
                 context.SubmitChanges();
-                Assert.Equal(1, relation.Id);
                 relation.SkuId = 7;
                 context.SubmitChanges();
+                Assert.Equal(7, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT SkuId FROM Yapi_PtypeRelation WHERE Id = " + relation.Id)));
             }
-            Assert.Equal(7, Convert.ToInt32(DbHelperSQL.GetSingle("DataAccessSet", "SELECT SkuId FROM Yapi_PtypeRelation WHERE Ptypeid = 'P01'")));
-        }
-
-        // Old_CompleteGoodTotal: its identity ID is the key, so a DataContext inserts a total, reads back the ID and saves an edit.
-        [Fact]
-        public void DataContextInsertsAndUpdatesACompleteGoodTotal()
-        {
-            StandIn.EnsureStarted();
-            DbHelperSQL.ExecuteSql("DataAccessSet", "IF OBJECT_ID('Old_CompleteGoodTotal') IS NOT NULL DROP TABLE Old_CompleteGoodTotal");
-            DbHelperSQL.ExecuteSql("DataAccessSet", "CREATE TABLE Old_CompleteGoodTotal (ID int NOT NULL IDENTITY, GoodsBillID int NOT NULL, MoneyBillID int NOT NULL, InOrOut char(1), CompleteGoodQTY decimal(24,10), " +
-                "Draft tinyint, Billdate datetime, PtypeID varchar(50), Billid int, CompleteGoodTotal decimal(24,10), Price decimal(24,10), NCompleteTotal decimal(24,10), BillType int)");
-            using (var context = new System.Data.Linq.DataContext(DbHelperSQL.GetConnectionString("DataAccessSet")))
+            using (var context = Entities<EVTAVIA.Old_CompleteGoodTotal>())
             {
-                var total = new EVTAVIA.Old_CompleteGoodTotal { GoodsBillID = 3, PtypeID = "P01" };
+                var total = new EVTAVIA.Old_CompleteGoodTotal { GoodsBillID = 3 };
                 context.GetTable<EVTAVIA.Old_CompleteGoodTotal>().InsertOnSubmit(total);
                 context.SubmitChanges();
-                Assert.Equal(1, total.ID);
                 total.CompleteGoodQTY = 4;
                 context.SubmitChanges();
+                Assert.Equal(4, Convert.ToInt32(DbHelperSQL.GetSingle(null, "SELECT CompleteGoodQTY FROM Old_CompleteGoodTotal WHERE ID = " + total.ID)));
             }
-            Assert.Equal(4, Convert.ToInt32(DbHelperSQL.GetSingle("DataAccessSet", "SELECT CompleteGoodQTY FROM Old_CompleteGoodTotal WHERE GoodsBillID = 3")));
         }
     }
 }
