@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
     public static class ScopedHolder015 { public static string Format(ref DateTime date) { return date.ToString(); } }
     public static class ScopedHolder101 { public static string Format(ref DateTime date, string format) { return Support.ScopedHolder101.Format(ref date, format); } }
     public static class DateFormatter { public static string Format(ref DateTime date, string format) { return date.ToString(format); } }
-    public static class DateFormatter2 { public static string Replace(string text, string oldValue, string newValue) { return Support.DateFormatter2.Replace(text, oldValue, newValue); } }
+    public static class DateFormatter2 { public static string Replace(string text, string oldValue, string newValue) { return text.Replace(oldValue, newValue); } }
     public static class ContextSource
     {
         public static CultureInfo GetCulture() { return CultureInfo.CurrentCulture; }

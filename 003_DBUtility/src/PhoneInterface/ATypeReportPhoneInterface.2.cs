@@ -15,21 +15,21 @@ namespace DBUtility.PhoneInterface
         {
             DataTable resultTable = SharedSlot139.CreateTable();
             InsertP insertP = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
-            Dictionary<string, object> parameters = Holder010.Create();
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
             try
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(insertP)), ""))
+                if (SingletonHolder116.ToText(Holder0923.Get(insertP)) != "")
                 {
-                    string orderQuery = SentinelHolder013.Format(StringTable.GetString(2027741), SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''"), StringTable.GetString(4546));
-                    if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), orderQuery)), IntConstants.GetIndex(233328))), IntConstants.GetIndex(233332)), IntConstants.GetIndex(233336)))) > IntConstants.GetIndex(233340))
+                    string orderQuery = string.Concat(StringTable.GetString(2027741), SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''"), StringTable.GetString(4546));
+                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), orderQuery)), IntConstants.GetIndex(233328))), IntConstants.GetIndex(233332)), IntConstants.GetIndex(233336)).ToString()) > IntConstants.GetIndex(233340))
                     {
                         return StringTable.GetString(2027848);
                     }
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(InsertOriginReader.Get(insertP)), ""))
+                if (SingletonHolder116.ToText(InsertOriginReader.Get(insertP)) != "")
                 {
-                    string originQuery = SentinelHolder013.Format(StringTable.GetString(2027863), SingletonHolder116.ToText(InsertOriginReader.Get(insertP)).Replace("'", "''"), StringTable.GetString(151464));
-                    if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), originQuery)), IntConstants.GetIndex(233344))), IntConstants.GetIndex(233348)), IntConstants.GetIndex(233352)))) > IntConstants.GetIndex(233356))
+                    string originQuery = string.Concat(StringTable.GetString(2027863), SingletonHolder116.ToText(InsertOriginReader.Get(insertP)).Replace("'", "''"), StringTable.GetString(151464));
+                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), originQuery)), IntConstants.GetIndex(233344))), IntConstants.GetIndex(233348)), IntConstants.GetIndex(233352)).ToString()) > IntConstants.GetIndex(233356))
                     {
                         return StringTable.GetString(2027958);
                     }
@@ -40,24 +40,24 @@ namespace DBUtility.PhoneInterface
             }
             string code = "";
             string tableName = "";
-            if (Holder1332.AreEqual(InstanceHolder027.Get(insertP), StringTable.GetString(12982)))
+            if (InstanceHolder027.Get(insertP) == StringTable.GetString(12982))
             {
                 tableName = StringTable.GetString(2027985);
             }
-            else if (Holder1332.AreEqual(InstanceHolder027.Get(insertP), StringTable.GetString(14008)))
+            else if (InstanceHolder027.Get(insertP) == StringTable.GetString(14008))
             {
                 tableName = StringTable.GetString(2027990);
             }
-            else if (Holder1332.AreEqual(InstanceHolder027.Get(insertP), StringTable.GetString(14197)))
+            else if (InstanceHolder027.Get(insertP) == StringTable.GetString(14197))
             {
                 tableName = StringTable.GetString(2028007);
             }
-            DataTable codeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), tableName, StringTable.GetString(75)))), IntConstants.GetIndex(233360));
+            DataTable codeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), tableName, StringTable.GetString(75)))), IntConstants.GetIndex(233360));
             if (RowCounter.CountOf(Holder1342.GetRows(codeTable)) > IntConstants.GetIndex(233364))
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(codeTable), IntConstants.GetIndex(233368)), IntConstants.GetIndex(233372))), ""))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(codeTable), IntConstants.GetIndex(233368)), IntConstants.GetIndex(233372)).ToString() != "")
                 {
-                    code = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(codeTable), IntConstants.GetIndex(233376)), IntConstants.GetIndex(233380)));
+                    code = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(codeTable), IntConstants.GetIndex(233376)), IntConstants.GetIndex(233380)).ToString();
                 }
                 else
                 {
@@ -69,17 +69,17 @@ namespace DBUtility.PhoneInterface
                 code = StringTable.GetString(12982);
             }
             string state = StringTable.GetString(39499);
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SingletonHolder039.Get(insertP))), ""))
+            if (SingletonHolder116.ToText(SingletonHolder039.Get(insertP)).Trim() == "")
             {
                 TypeSetter.Set(insertP, StringTable.GetString(12982));
             }
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FieldAccessor2.Get(insertP))), ""))
+            if (SingletonHolder116.ToText(FieldAccessor2.Get(insertP)).Trim() == "")
             {
                 TypeSetter2.Set(insertP, StringTable.GetString(12982));
             }
-            if (Holder1332.AreEqual(SingletonHolder039.Get(insertP), StringTable.GetString(12982)))
+            if (SingletonHolder039.Get(insertP) == StringTable.GetString(12982))
             {
-                if (Holder1332.AreEqual(FieldAccessor2.Get(insertP), StringTable.GetString(12982)))
+                if (FieldAccessor2.Get(insertP) == StringTable.GetString(12982))
                 {
                     state = StringTable.GetString(14197);
                 }
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
                     state = StringTable.GetString(14008);
                 }
             }
-            else if (Holder1332.AreEqual(FieldAccessor2.Get(insertP), StringTable.GetString(12982)))
+            else if (FieldAccessor2.Get(insertP) == StringTable.GetString(12982))
             {
                 state = StringTable.GetString(12982);
             }
@@ -108,8 +108,8 @@ namespace DBUtility.PhoneInterface
             Holder0542.Put(parameters, StringTable.GetString(1554319), AddressGetter.Get(insertP));
             Holder0542.Put(parameters, StringTable.GetString(1554338), InstanceHolder25.Get(insertP));
             Holder0542.Put(parameters, StringTable.GetString(1554357), Holder104.Get(insertP));
-            Holder0542.Put(parameters, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0893.Get(insertP), "") ? StringTable.GetString(39499) : Holder0893.Get(insertP));
-            Holder0542.Put(parameters, StringTable.GetString(2028157), Holder1332.AreEqual(Holder1383.Get(insertP), "") ? StringTable.GetString(39499) : Holder1383.Get(insertP));
+            Holder0542.Put(parameters, StringTable.GetString(2028134), (Holder0893.Get(insertP) == "") ? StringTable.GetString(39499) : Holder0893.Get(insertP));
+            Holder0542.Put(parameters, StringTable.GetString(2028157), (Holder1383.Get(insertP) == "") ? StringTable.GetString(39499) : Holder1383.Get(insertP));
             Holder0542.Put(parameters, StringTable.GetString(1554236), StringTable.GetString(12982));
             Holder0542.Put(parameters, StringTable.GetString(1554255), StringTable.GetString(12982));
             Holder0542.Put(parameters, StringTable.GetString(1554270), StringTable.GetString(39499));
@@ -166,34 +166,34 @@ namespace DBUtility.PhoneInterface
             Holder0542.Put(parameters, StringTable.GetString(2028890), StringTable.GetString(39499));
             Holder0542.Put(parameters, StringTable.GetString(2028905), StringTable.GetString(39499));
             resultTable = ProcedureExecutor.Execute(SentinelHolder089.Run(Holder135.Resolve(DbName), StringTable.GetString(2028922), resultTable, parameters));
-            string[] queryParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233384));
+            string[] queryParts = new string[IntConstants.GetIndex(233384)];
             queryParts[IntConstants.GetIndex(233388)] = StringTable.GetString(1227818);
             queryParts[IntConstants.GetIndex(233392)] = SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''");
             queryParts[IntConstants.GetIndex(233396)] = StringTable.GetString(1227901);
             queryParts[IntConstants.GetIndex(233400)] = SingletonHolder116.ToText(AlphaHolder.Get(insertP)).Replace("'", "''");
             queryParts[IntConstants.GetIndex(233404)] = StringTable.GetString(3626);
-            string query = StringJoiner.Join(queryParts);
+            string query = string.Concat(queryParts);
             DataTable recordTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), query)), IntConstants.GetIndex(233408));
             if (RowCounter.CountOf(Holder1342.GetRows(recordTable)) == IntConstants.GetIndex(233412))
             {
-                string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233416));
+                string[] checkParts = new string[IntConstants.GetIndex(233416)];
                 checkParts[IntConstants.GetIndex(233420)] = StringTable.GetString(2027863);
-                checkParts[IntConstants.GetIndex(233424)] = EscapeSql(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233428)), IntConstants.GetIndex(233432))));
+                checkParts[IntConstants.GetIndex(233424)] = EscapeSql(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233428)), IntConstants.GetIndex(233432)).ToString());
                 checkParts[IntConstants.GetIndex(233436)] = StringTable.GetString(2028941);
-                checkParts[IntConstants.GetIndex(233440)] = EscapeSql(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233444)), IntConstants.GetIndex(233448))));
+                checkParts[IntConstants.GetIndex(233440)] = EscapeSql(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233444)), IntConstants.GetIndex(233448)).ToString());
                 checkParts[IntConstants.GetIndex(233452)] = StringTable.GetString(4546);
-                string statement = StringJoiner.Join(checkParts);
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), statement)), IntConstants.GetIndex(233456))), IntConstants.GetIndex(233460)), IntConstants.GetIndex(233464)))) <= IntConstants.GetIndex(233468))
+                string statement = string.Concat(checkParts);
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), statement)), IntConstants.GetIndex(233456))), IntConstants.GetIndex(233460)), IntConstants.GetIndex(233464)).ToString()) <= IntConstants.GetIndex(233468))
                 {
                     try
                     {
-                        parameters = Holder010.Create();
+                        parameters = new Dictionary<string, object>();
                         Holder0542.Put(parameters, StringTable.GetString(2028256), code);
-                        Holder0542.Put(parameters, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233472)), IntConstants.GetIndex(233476))));
+                        Holder0542.Put(parameters, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233472)), IntConstants.GetIndex(233476)).ToString());
                         Holder0542.Put(parameters, StringTable.GetString(2028273), state);
                         Holder0542.Put(parameters, StringTable.GetString(2028174), InsertOriginReader.Get(insertP));
-                        Holder0542.Put(parameters, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder039.Get(insertP)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(insertP)));
-                        Holder0542.Put(parameters, StringTable.GetString(2028508), Holder1332.AreEqual(FieldAccessor2.Get(insertP), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(insertP)));
+                        Holder0542.Put(parameters, StringTable.GetString(2028485), (SingletonHolder116.ToText(SingletonHolder039.Get(insertP)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(insertP)));
+                        Holder0542.Put(parameters, StringTable.GetString(2028508), (FieldAccessor2.Get(insertP) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(insertP)));
                         Holder0542.Put(parameters, StringTable.GetString(2028690), StringTable.GetString(39499));
                         Holder0542.Put(parameters, StringTable.GetString(2028715), StringTable.GetString(39499));
                         Holder0542.Put(parameters, StringTable.GetString(2028740), StringTable.GetString(39499));
@@ -214,46 +214,46 @@ namespace DBUtility.PhoneInterface
                 }
                 try
                 {
-                    string[] amountParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233480));
+                    string[] amountParts = new string[IntConstants.GetIndex(233480)];
                     amountParts[IntConstants.GetIndex(233484)] = StringTable.GetString(2030281);
                     amountParts[IntConstants.GetIndex(233488)] = AmountValueReader.Get(insertP);
                     amountParts[IntConstants.GetIndex(233492)] = StringTable.GetString(2030336);
-                    amountParts[IntConstants.GetIndex(233496)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233500)), IntConstants.GetIndex(233504)));
+                    amountParts[IntConstants.GetIndex(233496)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233500)), IntConstants.GetIndex(233504)).ToString();
                     amountParts[IntConstants.GetIndex(233508)] = StringTable.GetString(75);
-                    string amountQuery = StringJoiner.Join(amountParts);
+                    string amountQuery = string.Concat(amountParts);
                     NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), amountQuery);
-                    if (Holder0612.LengthOf(StaticHolder010.Normalize(SingletonHolder039.Get(insertP))) > IntConstants.GetIndex(233512))
+                    if (SingletonHolder039.Get(insertP).Trim().Length > IntConstants.GetIndex(233512))
                     {
-                        if (SingletonHolder058.Contains(SingletonHolder039.Get(insertP), StringTable.GetString(64)))
+                        if (SingletonHolder039.Get(insertP).Contains(StringTable.GetString(64)))
                         {
                             string values = SingletonHolder039.Get(insertP);
-                            char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(233516));
+                            char[] separators = new char[IntConstants.GetIndex(233516)];
                             separators[IntConstants.GetIndex(233520)] = (char)IntConstants.GetIndex(233524);
-                            string[] items = Holder0532.Split(values, separators);
+                            string[] items = values.Split(separators);
                             int index = IntConstants.GetIndex(233528);
-                            while (index < (int)StringArrayLength.GetLength(items))
+                            while (index < (int)items.Length)
                             {
                                 DbHelperSQL helper = Holder135.Resolve(DbName);
-                                string[] updateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233532));
+                                string[] updateParts = new string[IntConstants.GetIndex(233532)];
                                 updateParts[IntConstants.GetIndex(233536)] = StringTable.GetString(2345488);
-                                updateParts[IntConstants.GetIndex(233540)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233544)), IntConstants.GetIndex(233548)));
+                                updateParts[IntConstants.GetIndex(233540)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233544)), IntConstants.GetIndex(233548)).ToString();
                                 updateParts[IntConstants.GetIndex(233552)] = StringTable.GetString(13738);
                                 updateParts[IntConstants.GetIndex(233556)] = SingletonHolder116.ToText(items[index]).Replace("'", "''");
                                 updateParts[IntConstants.GetIndex(233560)] = StringTable.GetString(21909);
-                                SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(updateParts));
+                                SingletonHolder044.ExecuteNonQuery(helper, string.Concat(updateParts));
                                 index += IntConstants.GetIndex(233564);
                             }
                         }
                         else
                         {
                             DbHelperSQL helper = Holder135.Resolve(DbName);
-                            string[] updateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233568));
+                            string[] updateParts = new string[IntConstants.GetIndex(233568)];
                             updateParts[IntConstants.GetIndex(233572)] = StringTable.GetString(2345488);
-                            updateParts[IntConstants.GetIndex(233576)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233580)), IntConstants.GetIndex(233584)));
+                            updateParts[IntConstants.GetIndex(233576)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233580)), IntConstants.GetIndex(233584)).ToString();
                             updateParts[IntConstants.GetIndex(233588)] = StringTable.GetString(13738);
                             updateParts[IntConstants.GetIndex(233592)] = SingletonHolder116.ToText(SingletonHolder039.Get(insertP)).Replace("'", "''");
                             updateParts[IntConstants.GetIndex(233596)] = StringTable.GetString(21909);
-                            SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(updateParts));
+                            SingletonHolder044.ExecuteNonQuery(helper, string.Concat(updateParts));
                         }
                     }
                 }
@@ -262,112 +262,112 @@ namespace DBUtility.PhoneInterface
                 }
                 try
                 {
-                    if (Holder0612.LengthOf(StaticHolder010.Normalize(FieldAccessor2.Get(insertP))) > IntConstants.GetIndex(233600))
+                    if (FieldAccessor2.Get(insertP).Trim().Length > IntConstants.GetIndex(233600))
                     {
-                        if (SingletonHolder058.Contains(FieldAccessor2.Get(insertP), StringTable.GetString(64)))
+                        if (FieldAccessor2.Get(insertP).Contains(StringTable.GetString(64)))
                         {
                             string values = FieldAccessor2.Get(insertP);
-                            char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(233604));
+                            char[] separators = new char[IntConstants.GetIndex(233604)];
                             separators[IntConstants.GetIndex(233608)] = (char)IntConstants.GetIndex(233612);
-                            string[] items = Holder0532.Split(values, separators);
+                            string[] items = values.Split(separators);
                             int index = IntConstants.GetIndex(233616);
-                            while (index < (int)StringArrayLength.GetLength(items))
+                            while (index < (int)items.Length)
                             {
                                 DbHelperSQL helper = Holder135.Resolve(DbName);
-                                string[] updateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233620));
+                                string[] updateParts = new string[IntConstants.GetIndex(233620)];
                                 updateParts[IntConstants.GetIndex(233624)] = StringTable.GetString(2345609);
-                                updateParts[IntConstants.GetIndex(233628)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233632)), IntConstants.GetIndex(233636)));
+                                updateParts[IntConstants.GetIndex(233628)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233632)), IntConstants.GetIndex(233636)).ToString();
                                 updateParts[IntConstants.GetIndex(233640)] = StringTable.GetString(13738);
                                 updateParts[IntConstants.GetIndex(233644)] = SingletonHolder116.ToText(items[index]).Replace("'", "''");
                                 updateParts[IntConstants.GetIndex(233648)] = StringTable.GetString(97044);
-                                SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(updateParts));
+                                SingletonHolder044.ExecuteNonQuery(helper, string.Concat(updateParts));
                                 index += IntConstants.GetIndex(233652);
                             }
                         }
                         else
                         {
                             DbHelperSQL helper = Holder135.Resolve(DbName);
-                            string[] updateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233656));
+                            string[] updateParts = new string[IntConstants.GetIndex(233656)];
                             updateParts[IntConstants.GetIndex(233660)] = StringTable.GetString(2345609);
-                            updateParts[IntConstants.GetIndex(233664)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233668)), IntConstants.GetIndex(233672)));
+                            updateParts[IntConstants.GetIndex(233664)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233668)), IntConstants.GetIndex(233672)).ToString();
                             updateParts[IntConstants.GetIndex(233676)] = StringTable.GetString(13738);
                             updateParts[IntConstants.GetIndex(233680)] = SingletonHolder116.ToText(FieldAccessor2.Get(insertP)).Replace("'", "''");
                             updateParts[IntConstants.GetIndex(233684)] = StringTable.GetString(21909);
-                            SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(updateParts));
+                            SingletonHolder044.ExecuteNonQuery(helper, string.Concat(updateParts));
                         }
                     }
                 }
                 catch
                 {
                 }
-                parameters = Holder010.Create();
-                Holder0542.Put(parameters, StringTable.GetString(17660), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233688)), IntConstants.GetIndex(233692))));
+                parameters = new Dictionary<string, object>();
+                Holder0542.Put(parameters, StringTable.GetString(17660), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233688)), IntConstants.GetIndex(233692)).ToString());
                 SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), parameters);
-                if (Holder028.IsEqual(Holder0893.Get(insertP), ""))
+                if (Holder0893.Get(insertP) != "")
                 {
-                    parameters = Holder010.Create();
+                    parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(1173423));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233696)), IntConstants.GetIndex(233700))));
+                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233696)), IntConstants.GetIndex(233700)).ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), Holder0893.Get(insertP));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
                 }
-                if (Holder028.IsEqual(FieldAccessor.Get(insertP), ""))
+                if (FieldAccessor.Get(insertP) != "")
                 {
-                    parameters = Holder010.Create();
+                    parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029424));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233704)), IntConstants.GetIndex(233708))));
+                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233704)), IntConstants.GetIndex(233708)).ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), FieldAccessor.Get(insertP));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
                 }
-                if (Holder028.IsEqual(AddressGetter.Get(insertP), ""))
+                if (AddressGetter.Get(insertP) != "")
                 {
-                    parameters = Holder010.Create();
+                    parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029435));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233712)), IntConstants.GetIndex(233716))));
+                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233712)), IntConstants.GetIndex(233716)).ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), AddressGetter.Get(insertP));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
                 }
-                if (Holder028.IsEqual(InstanceHolder25.Get(insertP), ""))
+                if (InstanceHolder25.Get(insertP) != "")
                 {
-                    parameters = Holder010.Create();
+                    parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029446));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233720)), IntConstants.GetIndex(233724))));
+                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233720)), IntConstants.GetIndex(233724)).ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), InstanceHolder25.Get(insertP));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
                 }
-                if (Holder028.IsEqual(Holder104.Get(insertP), ""))
+                if (Holder104.Get(insertP) != "")
                 {
-                    parameters = Holder010.Create();
+                    parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029457));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233728)), IntConstants.GetIndex(233732))));
+                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233728)), IntConstants.GetIndex(233732)).ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), Holder104.Get(insertP));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
                 }
-                if (Holder028.IsEqual(CountryGetter.Get(insertP), ""))
+                if (CountryGetter.Get(insertP) != "")
                 {
-                    parameters = Holder010.Create();
+                    parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029468));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233736)), IntConstants.GetIndex(233740))));
+                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233736)), IntConstants.GetIndex(233740)).ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), CountryGetter.Get(insertP));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
                 }
-                if (Holder028.IsEqual(SharedSlot134.Get(insertP), ""))
+                if (SharedSlot134.Get(insertP) != "")
                 {
-                    parameters = Holder010.Create();
+                    parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2030910));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233744)), IntConstants.GetIndex(233748))));
+                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233744)), IntConstants.GetIndex(233748)).ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), SharedSlot134.Get(insertP));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
                 }
-                if (Holder028.IsEqual(CreditLimitAccessor.Get(insertP), ""))
+                if (CreditLimitAccessor.Get(insertP) != "")
                 {
-                    parameters = Holder010.Create();
+                    parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029479));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233752)), IntConstants.GetIndex(233756))));
+                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233752)), IntConstants.GetIndex(233756)).ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), CreditLimitAccessor.Get(insertP));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
                 }
-                if (Holder028.IsEqual(SingletonHolder052.Get(insertP), ""))
+                if (SingletonHolder052.Get(insertP) != "")
                 {
                     try
                     {
@@ -377,45 +377,45 @@ namespace DBUtility.PhoneInterface
                         {
                             ScopedHolder109.CreateDirectory(folder);
                         }
-                        string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233760));
+                        string[] pathParts = new string[IntConstants.GetIndex(233760)];
                         pathParts[IntConstants.GetIndex(233764)] = ScopedHolder088.GetPath();
                         pathParts[IntConstants.GetIndex(233768)] = StringTable.GetString(1224075);
                         pathParts[IntConstants.GetIndex(233772)] = FileNamePart(AlphaHolder.Get(insertP));
                         pathParts[IntConstants.GetIndex(233776)] = FileNamePart(Holder0923.Get(insertP));
                         pathParts[IntConstants.GetIndex(233780)] = StringTable.GetString(1224127);
-                        string filePath = StringJoiner.Join(pathParts);
-                        string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(insertP)), FileNamePart(Holder0923.Get(insertP)), StringTable.GetString(1224127));
+                        string filePath = string.Concat(pathParts);
+                        string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(insertP)), FileNamePart(Holder0923.Get(insertP)), StringTable.GetString(1224127));
                         SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
                         InstanceHolder067.Release(image);
                         byte[] imageBytes;
                         using (FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(233784)))
                         {
-                            imageBytes = ByteArrayFactory.CreateArray(checked((int)Sage.LengthOf(stream)));
+                            imageBytes = new byte[checked((int)Sage.LengthOf(stream))];
                             imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.LengthOf(stream)));
                         }
                         try
                         {
-                            object[] sqlParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(233788));
+                            object[] sqlParts = new object[IntConstants.GetIndex(233788)];
                             sqlParts[IntConstants.GetIndex(233792)] = StringTable.GetString(1224167);
-                            sqlParts[IntConstants.GetIndex(233796)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233800)), IntConstants.GetIndex(233804)));
+                            sqlParts[IntConstants.GetIndex(233796)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233800)), IntConstants.GetIndex(233804)).ToString();
                             sqlParts[IntConstants.GetIndex(233808)] = StringTable.GetString(1224268);
                             sqlParts[IntConstants.GetIndex(233812)] = IntConstants.GetIndex(233816);
                             sqlParts[IntConstants.GetIndex(233820)] = StringTable.GetString(4546);
-                            string sql = ScopedHolder093.Join(sqlParts);
+                            string sql = string.Concat(sqlParts);
                             if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(233824)))) > IntConstants.GetIndex(233828))
                             {
-                                object[] updateParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(233832));
+                                object[] updateParts = new object[IntConstants.GetIndex(233832)];
                                 updateParts[IntConstants.GetIndex(233836)] = StringTable.GetString(1224303);
-                                updateParts[IntConstants.GetIndex(233840)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233844)), IntConstants.GetIndex(233848)));
+                                updateParts[IntConstants.GetIndex(233840)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233844)), IntConstants.GetIndex(233848)).ToString();
                                 updateParts[IntConstants.GetIndex(233852)] = StringTable.GetString(1224430);
                                 updateParts[IntConstants.GetIndex(233856)] = IntConstants.GetIndex(233860);
                                 updateParts[IntConstants.GetIndex(233864)] = StringTable.GetString(4546);
-                                sql = ScopedHolder093.Join(updateParts);
+                                sql = string.Concat(updateParts);
                             }
                             else
                             {
                                 string template = StringTable.GetString(1224465);
-                                string recordId = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233868)), IntConstants.GetIndex(233872)));
+                                string recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233868)), IntConstants.GetIndex(233872)).ToString();
                                 object flag = IntConstants.GetIndex(233876);
                                 now = InstanceHolder044.Now();
                                 sql = SqlFormatter.Format(template, recordId, flag, DateFormatter.Format(ref now));
@@ -432,26 +432,26 @@ namespace DBUtility.PhoneInterface
                     try
                     {
                         byte[] rawBytes = ImageBytesReader.Read(SingletonHolder052.Get(insertP));
-                        SqlParameter[] sqlParameters = SqlParameterArrayFactory.CreateArray(IntConstants.GetIndex(233880));
+                        SqlParameter[] sqlParameters = new SqlParameter[IntConstants.GetIndex(233880)];
                         sqlParameters[IntConstants.GetIndex(233884)] = ParameterFactory.Create(StringTable.GetString(3258), rawBytes);
-                        statement = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233888)), IntConstants.GetIndex(233892))), StringTable.GetString(97044));
+                        statement = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233888)), IntConstants.GetIndex(233892)).ToString(), StringTable.GetString(97044));
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), statement);
-                        string[] insertParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(233896));
+                        string[] insertParts = new string[IntConstants.GetIndex(233896)];
                         insertParts[IntConstants.GetIndex(233900)] = StringTable.GetString(2029579);
-                        insertParts[IntConstants.GetIndex(233904)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233908)), IntConstants.GetIndex(233912)));
+                        insertParts[IntConstants.GetIndex(233904)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233908)), IntConstants.GetIndex(233912)).ToString();
                         insertParts[IntConstants.GetIndex(233916)] = StringTable.GetString(2029652);
-                        insertParts[IntConstants.GetIndex(233920)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233924)), IntConstants.GetIndex(233928)));
+                        insertParts[IntConstants.GetIndex(233920)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233924)), IntConstants.GetIndex(233928)).ToString();
                         insertParts[IntConstants.GetIndex(233932)] = StringTable.GetString(75);
-                        statement = StringJoiner.Join(insertParts);
+                        statement = string.Concat(insertParts);
                         BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(statement), sqlParameters);
                     }
                     catch
                     {
                     }
                 }
-                return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233936)), IntConstants.GetIndex(233940)));
+                return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233936)), IntConstants.GetIndex(233940)).ToString();
             }
-            return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233944)), IntConstants.GetIndex(233948)));
+            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233944)), IntConstants.GetIndex(233948)).ToString();
         }
     }
 }

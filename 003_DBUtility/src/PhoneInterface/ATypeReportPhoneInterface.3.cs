@@ -40,20 +40,20 @@ namespace DBUtility.PhoneInterface
                 SqlP[IntConstants.GetIndex(233964)] = StringTable.GetString(2028941);
                 SqlP[IntConstants.GetIndex(233968)] = StringConverter.GetValue(jsondata);
                 SqlP[IntConstants.GetIndex(233972)] = StringTable.GetString(3626);
-                string SQL = StringJoiner.Join(SqlP);
+                string SQL = string.Concat(SqlP);
                 DataTable Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(233976));
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(233980)), IntConstants.GetIndex(233984)))) > IntConstants.GetIndex(233988))
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(233980)), IntConstants.GetIndex(233984)).ToString()) > IntConstants.GetIndex(233988))
                 {
                     return StringTable.GetString(2027848);
                 }
 
                 string foundCode = "";
-                SQL = SentinelHolder013.Format(StringTable.GetString(2029816), StringConverter.GetValue(jsondata), StringTable.GetString(3626));
+                SQL = string.Concat(StringTable.GetString(2029816), StringConverter.GetValue(jsondata), StringTable.GetString(3626));
                 Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(233992));
                 if (RowCounter.CountOf(Holder1342.GetRows(Enotable)) > IntConstants.GetIndex(233996))
                 {
-                    foundCode = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234000)), StringTable.GetString(2029887)));
-                    string foundName = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234004)), StringTable.GetString(2028447)));
+                    foundCode = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234000)), StringTable.GetString(2029887)).ToString();
+                    string foundName = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234004)), StringTable.GetString(2028447)).ToString();
                 }
 
                 string[] SqlcP = new string[IntConstants.GetIndex(234008)];
@@ -62,14 +62,14 @@ namespace DBUtility.PhoneInterface
                 SqlcP[IntConstants.GetIndex(234020)] = StringTable.GetString(2028941);
                 SqlcP[IntConstants.GetIndex(234024)] = StringConverter.GetValue(jsondata);
                 SqlcP[IntConstants.GetIndex(234028)] = StringTable.GetString(4546);
-                SQL = StringJoiner.Join(SqlcP);
+                SQL = string.Concat(SqlcP);
                 Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(234032));
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234036)), IntConstants.GetIndex(234040)))) > IntConstants.GetIndex(234044))
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234036)), IntConstants.GetIndex(234040)).ToString()) > IntConstants.GetIndex(234044))
                 {
                     return StringTable.GetString(2029906);
                 }
 
-                if (Holder028.IsEqual(SingletonHolder116.ToText(IdFormatter.GetValue(jsondata)), ""))
+                if (SingletonHolder116.ToText(IdFormatter.GetValue(jsondata)) != "")
                 {
                     string[] SqldP = new string[IntConstants.GetIndex(234048)];
                     SqldP[IntConstants.GetIndex(234052)] = StringTable.GetString(2029921);
@@ -77,10 +77,10 @@ namespace DBUtility.PhoneInterface
                     SqldP[IntConstants.GetIndex(234060)] = StringTable.GetString(2029978);
                     SqldP[IntConstants.GetIndex(234064)] = StringConverter.GetValue(jsondata);
                     SqldP[IntConstants.GetIndex(234068)] = StringTable.GetString(3626);
-                    SQL = StringJoiner.Join(SqldP);
+                    SQL = string.Concat(SqldP);
                     int ret1 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SQL);
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(SharedHolder142.GetValue(jsondata)), ""))
+                if (SingletonHolder116.ToText(SharedHolder142.GetValue(jsondata)) != "")
                 {
                     string[] SqleP = new string[IntConstants.GetIndex(234072)];
                     SqleP[IntConstants.GetIndex(234076)] = StringTable.GetString(2030015);
@@ -88,10 +88,10 @@ namespace DBUtility.PhoneInterface
                     SqleP[IntConstants.GetIndex(234084)] = StringTable.GetString(2029978);
                     SqleP[IntConstants.GetIndex(234088)] = StringConverter.GetValue(jsondata);
                     SqleP[IntConstants.GetIndex(234092)] = StringTable.GetString(3626);
-                    SQL = StringJoiner.Join(SqleP);
+                    SQL = string.Concat(SqleP);
                     int ret2 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SQL);
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(InstanceHolder018.GetValue(jsondata)), ""))
+                if (SingletonHolder116.ToText(InstanceHolder018.GetValue(jsondata)) != "")
                 {
                     string[] SqlfP = new string[IntConstants.GetIndex(234096)];
                     SqlfP[IntConstants.GetIndex(234100)] = StringTable.GetString(2030072);
@@ -99,29 +99,29 @@ namespace DBUtility.PhoneInterface
                     SqlfP[IntConstants.GetIndex(234108)] = StringTable.GetString(2029978);
                     SqlfP[IntConstants.GetIndex(234112)] = StringConverter.GetValue(jsondata);
                     SqlfP[IntConstants.GetIndex(234116)] = StringTable.GetString(3626);
-                    SQL = StringJoiner.Join(SqlfP);
+                    SQL = string.Concat(SqlfP);
                     int ret3 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SQL);
                 }
 
                 string typeKey = "";
-                if (Holder1332.AreEqual(Verbena.GetValue(jsondata), StringTable.GetString(12982)))
+                if (Verbena.GetValue(jsondata) == StringTable.GetString(12982))
                 {
                     typeKey = StringTable.GetString(2027985);
                 }
-                else if (Holder1332.AreEqual(Verbena.GetValue(jsondata), StringTable.GetString(14008)))
+                else if (Verbena.GetValue(jsondata) == StringTable.GetString(14008))
                 {
                     typeKey = StringTable.GetString(2027990);
                 }
-                else if (Holder1332.AreEqual(Verbena.GetValue(jsondata), StringTable.GetString(14197)))
+                else if (Verbena.GetValue(jsondata) == StringTable.GetString(14197))
                 {
                     typeKey = StringTable.GetString(2028007);
                 }
-                DataTable Typetable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), typeKey, StringTable.GetString(75)))), IntConstants.GetIndex(234120));
+                DataTable Typetable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), typeKey, StringTable.GetString(75)))), IntConstants.GetIndex(234120));
                 if (RowCounter.CountOf(Holder1342.GetRows(Typetable)) > IntConstants.GetIndex(234124))
                 {
-                    if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Typetable), IntConstants.GetIndex(234128)), IntConstants.GetIndex(234132))), ""))
+                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Typetable), IntConstants.GetIndex(234128)), IntConstants.GetIndex(234132)).ToString() != "")
                     {
-                        AI010 = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Typetable), IntConstants.GetIndex(234136)), IntConstants.GetIndex(234140)));
+                        AI010 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Typetable), IntConstants.GetIndex(234136)), IntConstants.GetIndex(234140)).ToString();
                     }
                     else
                     {
@@ -133,17 +133,17 @@ namespace DBUtility.PhoneInterface
                     AI010 = StringTable.GetString(12982);
                 }
 
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata))), ""))
+                if (SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata)).Trim() == "")
                 {
                     SingletonHolder010.SetValue(jsondata, StringTable.GetString(12982));
                 }
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SecondFieldGetter.GetValue(jsondata))), ""))
+                if (SingletonHolder116.ToText(SecondFieldGetter.GetValue(jsondata)).Trim() == "")
                 {
                     Holder1133.SetValue(jsondata, StringTable.GetString(12982));
                 }
-                if (Holder1332.AreEqual(FirstFieldGetter.GetValue(jsondata), StringTable.GetString(12982)))
+                if (FirstFieldGetter.GetValue(jsondata) == StringTable.GetString(12982))
                 {
-                    if (Holder1332.AreEqual(SecondFieldGetter.GetValue(jsondata), StringTable.GetString(12982)))
+                    if (SecondFieldGetter.GetValue(jsondata) == StringTable.GetString(12982))
                     {
                         AA002 = StringTable.GetString(14197);
                     }
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
                         AA002 = StringTable.GetString(14008);
                     }
                 }
-                else if (Holder1332.AreEqual(SecondFieldGetter.GetValue(jsondata), StringTable.GetString(12982)))
+                else if (SecondFieldGetter.GetValue(jsondata) == StringTable.GetString(12982))
                 {
                     AA002 = StringTable.GetString(12982);
                 }
@@ -173,8 +173,8 @@ namespace DBUtility.PhoneInterface
                 Holder0542.Add(fzlisttable, StringTable.GetString(1554319), Holder003.GetValue(jsondata));
                 Holder0542.Add(fzlisttable, StringTable.GetString(1554338), FourthFileNameGetter.GetValue(jsondata));
                 Holder0542.Add(fzlisttable, StringTable.GetString(1554357), FifthFileNameGetter.GetValue(jsondata));
-                Holder0542.Add(fzlisttable, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0222.GetValue(jsondata), "") ? StringTable.GetString(39499) : Holder0222.GetValue(jsondata));
-                Holder0542.Add(fzlisttable, StringTable.GetString(2028157), Holder1332.AreEqual(Holder0222.GetValue(jsondata), "") ? StringTable.GetString(39499) : Holder0353.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028134), (Holder0222.GetValue(jsondata) == "") ? StringTable.GetString(39499) : Holder0222.GetValue(jsondata));
+                Holder0542.Add(fzlisttable, StringTable.GetString(2028157), (Holder0222.GetValue(jsondata) == "") ? StringTable.GetString(39499) : Holder0353.GetValue(jsondata));
                 Holder0542.Add(fzlisttable, StringTable.GetString(1554236), StringTable.GetString(12982));
                 Holder0542.Add(fzlisttable, StringTable.GetString(1554255), StringTable.GetString(12982));
                 Holder0542.Add(fzlisttable, StringTable.GetString(1554270), StringTable.GetString(39499));
@@ -238,7 +238,7 @@ namespace DBUtility.PhoneInterface
                 SqlPs[IntConstants.GetIndex(234288)] = StringTable.GetString(2030336);
                 SqlPs[IntConstants.GetIndex(234292)] = StringConverter.GetValue(jsondata);
                 SqlPs[IntConstants.GetIndex(234296)] = StringTable.GetString(75);
-                string strsql = StringJoiner.Join(SqlPs);
+                string strsql = string.Concat(SqlPs);
                 int ret = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strsql);
             }
             catch
@@ -248,7 +248,7 @@ namespace DBUtility.PhoneInterface
 
             try
             {
-                string accSql = SentinelHolder013.Format(StringTable.GetString(2416448), StringConverter.GetValue(jsondata), StringTable.GetString(4546));
+                string accSql = string.Concat(StringTable.GetString(2416448), StringConverter.GetValue(jsondata), StringTable.GetString(4546));
                 DataTable ACCtable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), accSql)), IntConstants.GetIndex(234300));
                 if (RowCounter.CountOf(Holder1342.GetRows(ACCtable)) == IntConstants.GetIndex(234304))
                 {
@@ -256,11 +256,11 @@ namespace DBUtility.PhoneInterface
                     {
                         fzlisttable = new Dictionary<string, object>();
                         Holder0542.Add(fzlisttable, StringTable.GetString(2028256), AI010);
-                        Holder0542.Add(fzlisttable, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234308)), IntConstants.GetIndex(234312))));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234308)), IntConstants.GetIndex(234312)).ToString());
                         Holder0542.Add(fzlisttable, StringTable.GetString(2028273), AA002);
                         Holder0542.Add(fzlisttable, StringTable.GetString(2028174), InstanceHolder018.GetValue(jsondata));
-                        Holder0542.Add(fzlisttable, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata)));
-                        Holder0542.Add(fzlisttable, StringTable.GetString(2028508), Holder1332.AreEqual(SecondFieldGetter.GetValue(jsondata), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.GetValue(jsondata)));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028485), (SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata)));
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028508), (SecondFieldGetter.GetValue(jsondata) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.GetValue(jsondata)));
                         Holder0542.Add(fzlisttable, StringTable.GetString(2028690), StringTable.GetString(39499));
                         Holder0542.Add(fzlisttable, StringTable.GetString(2028715), StringTable.GetString(39499));
                         Holder0542.Add(fzlisttable, StringTable.GetString(2028740), StringTable.GetString(39499));
@@ -288,22 +288,22 @@ namespace DBUtility.PhoneInterface
                         codeTable = ProcedureExecutor.Run(SharedHolder077.Execute(Holder135.Resolve(DbName), StringTable.GetString(1174364), codeTable, Htable));
                         string[] SqlTq = new string[IntConstants.GetIndex(234316)];
                         SqlTq[IntConstants.GetIndex(234320)] = StringTable.GetString(2030127);
-                        SqlTq[IntConstants.GetIndex(234324)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(codeTable), IntConstants.GetIndex(234328)), IntConstants.GetIndex(234332)));
+                        SqlTq[IntConstants.GetIndex(234324)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(codeTable), IntConstants.GetIndex(234328)), IntConstants.GetIndex(234332)).ToString();
                         SqlTq[IntConstants.GetIndex(234336)] = StringTable.GetString(1174458);
                         SqlTq[IntConstants.GetIndex(234340)] = StringConverter.GetValue(jsondata);
                         SqlTq[IntConstants.GetIndex(234344)] = StringTable.GetString(1173964);
-                        string sqlText = StringJoiner.Join(SqlTq);
+                        string sqlText = string.Concat(SqlTq);
                         int updated = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlText);
                         try
                         {
-                            if (Holder0612.LengthOf(StaticHolder010.Normalize(FirstFieldGetter.GetValue(jsondata))) > IntConstants.GetIndex(234348))
+                            if (FirstFieldGetter.GetValue(jsondata).Trim().Length > IntConstants.GetIndex(234348))
                             {
-                                if (SingletonHolder058.Contains(FirstFieldGetter.GetValue(jsondata), StringTable.GetString(64)))
+                                if (FirstFieldGetter.GetValue(jsondata).Contains(StringTable.GetString(64)))
                                 {
                                     string codes = FirstFieldGetter.GetValue(jsondata);
                                     char[] delimiter = new char[IntConstants.GetIndex(234352)];
                                     delimiter[IntConstants.GetIndex(234356)] = (char)IntConstants.GetIndex(234360);
-                                    string[] str1 = Holder0532.Split(codes, delimiter);
+                                    string[] str1 = codes.Split(delimiter);
                                     int i = IntConstants.GetIndex(234364);
                                     while (i < str1.Length)
                                     {
@@ -318,7 +318,7 @@ namespace DBUtility.PhoneInterface
                                         SqlU[IntConstants.GetIndex(234396)] = StringTable.GetString(13738);
                                         SqlU[IntConstants.GetIndex(234400)] = SingletonHolder116.ToText(str1[i]);
                                         SqlU[IntConstants.GetIndex(234404)] = StringTable.GetString(21909);
-                                        int ye = SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(SqlU));
+                                        int ye = SingletonHolder044.ExecuteNonQuery(helper, string.Concat(SqlU));
                                         i += IntConstants.GetIndex(234408);
                                     }
                                 }
@@ -335,7 +335,7 @@ namespace DBUtility.PhoneInterface
                                     SqlW[IntConstants.GetIndex(234440)] = StringTable.GetString(13738);
                                     SqlW[IntConstants.GetIndex(234444)] = FirstFieldGetter.GetValue(jsondata);
                                     SqlW[IntConstants.GetIndex(234448)] = StringTable.GetString(21909);
-                                    int ye = SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(SqlW));
+                                    int ye = SingletonHolder044.ExecuteNonQuery(helper, string.Concat(SqlW));
                                 }
                             }
                         }
@@ -344,14 +344,14 @@ namespace DBUtility.PhoneInterface
                         }
                         try
                         {
-                            if (Holder0612.LengthOf(StaticHolder010.Normalize(SecondFieldGetter.GetValue(jsondata))) > IntConstants.GetIndex(234452))
+                            if (SecondFieldGetter.GetValue(jsondata).Trim().Length > IntConstants.GetIndex(234452))
                             {
-                                if (SingletonHolder058.Contains(SecondFieldGetter.GetValue(jsondata), StringTable.GetString(64)))
+                                if (SecondFieldGetter.GetValue(jsondata).Contains(StringTable.GetString(64)))
                                 {
                                     string codes = SecondFieldGetter.GetValue(jsondata);
                                     char[] delimiter = new char[IntConstants.GetIndex(234456)];
                                     delimiter[IntConstants.GetIndex(234460)] = (char)IntConstants.GetIndex(234464);
-                                    string[] str1 = Holder0532.Split(codes, delimiter);
+                                    string[] str1 = codes.Split(delimiter);
                                     int i = IntConstants.GetIndex(234468);
                                     while (i < str1.Length)
                                     {
@@ -366,7 +366,7 @@ namespace DBUtility.PhoneInterface
                                         SqlX[IntConstants.GetIndex(234500)] = StringTable.GetString(13738);
                                         SqlX[IntConstants.GetIndex(234504)] = SingletonHolder116.ToText(str1[i]);
                                         SqlX[IntConstants.GetIndex(234508)] = StringTable.GetString(21909);
-                                        int ye = SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(SqlX));
+                                        int ye = SingletonHolder044.ExecuteNonQuery(helper, string.Concat(SqlX));
                                         i += IntConstants.GetIndex(234512);
                                     }
                                 }
@@ -383,14 +383,14 @@ namespace DBUtility.PhoneInterface
                                     SqlY[IntConstants.GetIndex(234544)] = StringTable.GetString(13738);
                                     SqlY[IntConstants.GetIndex(234548)] = SecondFieldGetter.GetValue(jsondata);
                                     SqlY[IntConstants.GetIndex(234552)] = StringTable.GetString(97044);
-                                    int ye = SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(SqlY));
+                                    int ye = SingletonHolder044.ExecuteNonQuery(helper, string.Concat(SqlY));
                                 }
                             }
                         }
                         catch
                         {
                         }
-                        if (Holder028.IsEqual(Holder0222.GetValue(jsondata), ""))
+                        if (Holder0222.GetValue(jsondata) != "")
                         {
                             fzlisttable = new Dictionary<string, object>();
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(1173423));
@@ -398,7 +398,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), Holder0222.GetValue(jsondata));
                             bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
                         }
-                        if (Holder028.IsEqual(SharedHolder078.GetValue(jsondata), ""))
+                        if (SharedHolder078.GetValue(jsondata) != "")
                         {
                             fzlisttable = new Dictionary<string, object>();
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029424));
@@ -406,7 +406,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), SharedHolder078.GetValue(jsondata));
                             bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
                         }
-                        if (Holder028.IsEqual(Holder003.GetValue(jsondata), ""))
+                        if (Holder003.GetValue(jsondata) != "")
                         {
                             fzlisttable = new Dictionary<string, object>();
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029435));
@@ -414,7 +414,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), Holder003.GetValue(jsondata));
                             bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
                         }
-                        if (Holder028.IsEqual(FourthFileNameGetter.GetValue(jsondata), ""))
+                        if (FourthFileNameGetter.GetValue(jsondata) != "")
                         {
                             fzlisttable = new Dictionary<string, object>();
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029446));
@@ -422,7 +422,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), FourthFileNameGetter.GetValue(jsondata));
                             bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
                         }
-                        if (Holder028.IsEqual(FifthFileNameGetter.GetValue(jsondata), ""))
+                        if (FifthFileNameGetter.GetValue(jsondata) != "")
                         {
                             fzlisttable = new Dictionary<string, object>();
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029457));
@@ -430,15 +430,15 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), FifthFileNameGetter.GetValue(jsondata));
                             bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
                         }
-                        if (Holder028.IsEqual(EighthFileNameGetter.GetValue(jsondata), ""))
+                        if (EighthFileNameGetter.GetValue(jsondata) != "")
                         {
                             fzlisttable = new Dictionary<string, object>();
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2030910));
-                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234556)), IntConstants.GetIndex(234560))));
+                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234556)), IntConstants.GetIndex(234560)).ToString());
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), EighthFileNameGetter.GetValue(jsondata));
                             bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
                         }
-                        if (Holder028.IsEqual(InstanceHolder01.GetValue(jsondata), ""))
+                        if (InstanceHolder01.GetValue(jsondata) != "")
                         {
                             fzlisttable = new Dictionary<string, object>();
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029468));
@@ -446,7 +446,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), InstanceHolder01.GetValue(jsondata));
                             bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
                         }
-                        if (Holder028.IsEqual(Holder1273.GetValue(jsondata), ""))
+                        if (Holder1273.GetValue(jsondata) != "")
                         {
                             fzlisttable = new Dictionary<string, object>();
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029479));
@@ -454,7 +454,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), Holder1273.GetValue(jsondata));
                             bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
                         }
-                        if (Holder028.IsEqual(Holder1023.GetValue(jsondata), ""))
+                        if (Holder1023.GetValue(jsondata) != "")
                         {
                             try
                             {
@@ -472,8 +472,8 @@ namespace DBUtility.PhoneInterface
                                 pathParts[IntConstants.GetIndex(234576)] = namePartA;
                                 pathParts[IntConstants.GetIndex(234580)] = namePartB;
                                 pathParts[IntConstants.GetIndex(234584)] = StringTable.GetString(1224127);
-                                string fullPath = StringJoiner.Join(pathParts);
-                                string fileName = Nimbus.Append(StringTable.GetString(1224136), namePartA, namePartB, StringTable.GetString(1224127));
+                                string fullPath = string.Concat(pathParts);
+                                string fileName = string.Concat(StringTable.GetString(1224136), namePartA, namePartB, StringTable.GetString(1224127));
                                 SingletonHolder002.Save(picture, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
                                 InstanceHolder067.Release(picture);
                                 byte[] bytes;
@@ -486,25 +486,25 @@ namespace DBUtility.PhoneInterface
                                 {
                                     object[] SelectParts = new object[IntConstants.GetIndex(234592)];
                                     SelectParts[IntConstants.GetIndex(234596)] = StringTable.GetString(1224167);
-                                    SelectParts[IntConstants.GetIndex(234600)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234604)), IntConstants.GetIndex(234608)));
+                                    SelectParts[IntConstants.GetIndex(234600)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234604)), IntConstants.GetIndex(234608)).ToString();
                                     SelectParts[IntConstants.GetIndex(234612)] = StringTable.GetString(1224268);
                                     SelectParts[IntConstants.GetIndex(234616)] = IntConstants.GetIndex(234620);
                                     SelectParts[IntConstants.GetIndex(234624)] = StringTable.GetString(4546);
-                                    string picSql = ScopedHolder093.Join(SelectParts);
+                                    string picSql = string.Concat(SelectParts);
                                     if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), picSql)), IntConstants.GetIndex(234628)))) > IntConstants.GetIndex(234632))
                                     {
                                         object[] UpdateParts = new object[IntConstants.GetIndex(234636)];
                                         UpdateParts[IntConstants.GetIndex(234640)] = StringTable.GetString(1224303);
-                                        UpdateParts[IntConstants.GetIndex(234644)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234648)), IntConstants.GetIndex(234652)));
+                                        UpdateParts[IntConstants.GetIndex(234644)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234648)), IntConstants.GetIndex(234652)).ToString();
                                         UpdateParts[IntConstants.GetIndex(234656)] = StringTable.GetString(1224430);
                                         UpdateParts[IntConstants.GetIndex(234660)] = IntConstants.GetIndex(234664);
                                         UpdateParts[IntConstants.GetIndex(234668)] = StringTable.GetString(4546);
-                                        picSql = ScopedHolder093.Join(UpdateParts);
+                                        picSql = string.Concat(UpdateParts);
                                     }
                                     else
                                     {
                                         string insertHead = StringTable.GetString(1224465);
-                                        string insertCode = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234672)), IntConstants.GetIndex(234676)));
+                                        string insertCode = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234672)), IntConstants.GetIndex(234676)).ToString();
                                         object insertKind = IntConstants.GetIndex(234680);
                                         DateTime now = InstanceHolder044.Now();
                                         picSql = SqlFormatter.Format(insertHead, insertCode, insertKind, DateFormatter.Format(ref now));
@@ -523,15 +523,15 @@ namespace DBUtility.PhoneInterface
                                 byte[] bDataAcc = ImageBytesReader.Read(Holder1023.GetValue(jsondata));
                                 SqlParameter[] ParAcc = new SqlParameter[IntConstants.GetIndex(234684)];
                                 ParAcc[IntConstants.GetIndex(234688)] = ParameterFactory.Create(StringTable.GetString(3258), bDataAcc);
-                                sqlText = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234692)), IntConstants.GetIndex(234696))), StringTable.GetString(97044));
+                                sqlText = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234692)), IntConstants.GetIndex(234696)).ToString(), StringTable.GetString(97044));
                                 int ret = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlText);
                                 string[] SqlAcc = new string[IntConstants.GetIndex(234700)];
                                 SqlAcc[IntConstants.GetIndex(234704)] = StringTable.GetString(2029579);
-                                SqlAcc[IntConstants.GetIndex(234708)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234712)), IntConstants.GetIndex(234716)));
+                                SqlAcc[IntConstants.GetIndex(234708)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234712)), IntConstants.GetIndex(234716)).ToString();
                                 SqlAcc[IntConstants.GetIndex(234720)] = StringTable.GetString(2029652);
-                                SqlAcc[IntConstants.GetIndex(234724)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234728)), IntConstants.GetIndex(234732)));
+                                SqlAcc[IntConstants.GetIndex(234724)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234728)), IntConstants.GetIndex(234732)).ToString();
                                 SqlAcc[IntConstants.GetIndex(234736)] = StringTable.GetString(75);
-                                sqlText = StringJoiner.Join(SqlAcc);
+                                sqlText = string.Concat(SqlAcc);
                                 int inserted = BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqlText), ParAcc);
                             }
                             catch

@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
                 text5 = StringTable.GetString(1396840) + EscapeSqlLiteral(UserId) + StringTable.GetString(75);
             }
             string text8 = "";
-            if (StaticHolder010.Normalize(STypeID_.ToString()) == "")
+            if (STypeID_.ToString().Trim() == "")
             {
                 text8 = StringTable.GetString(2057918) + EscapeSqlLiteral(STypeID_) + StringTable.GetString(472134);
             }

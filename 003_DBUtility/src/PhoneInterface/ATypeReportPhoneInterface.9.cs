@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetPayableListfz(string DbName, string STypeID_, string starttime, string endtime,
             string BTypeID_, ref DataTable dtTotal)
         {
-            Dictionary<string, object> parameters = Holder010.Create();
+            Dictionary<string, object> parameters = new Dictionary<string, object>();
             Holder0542.AddParameter(parameters, StringTable.GetString(2064999), StringTable.GetString(1174334));
             Holder0542.AddParameter(parameters, StringTable.GetString(2065016), StringTable.GetString(2065726));
             Holder0542.AddParameter(parameters, StringTable.GetString(2065056), "");
@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
 
             dtTotal = ProcedureExecutor.Execute(SharedSlot094.Run(Holder135.Resolve(DbName), StringTable.GetString(2065241), dtTotal, parameters));
 
-            Dictionary<string, object> parametersa = Holder010.Create();
+            Dictionary<string, object> parametersa = new Dictionary<string, object>();
             Holder0542.AddParameter(parametersa, StringTable.GetString(1552303), StringTable.GetString(2065276));
             Holder0542.AddParameter(parametersa, StringTable.GetString(2065281), StringTable.GetString(2065726));
             Holder0542.AddParameter(parametersa, StringTable.GetString(2065300), "");
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
             dtStartEnd = QueryExecutor2.Execute(Holder135.Resolve(DbName), StringTable.GetString(2065687), dtStartEnd, parametersa);
             if (RowCounter.CountOf(Holder1342.GetRows(dtStartEnd)) > IntConstants.GetIndex(235256))
             {
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtStartEnd), IntConstants.GetIndex(235260)), IntConstants.GetIndex(235264))), StringTable.GetString(41090)))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtStartEnd), IntConstants.GetIndex(235260)), IntConstants.GetIndex(235264)).ToString() == StringTable.GetString(41090))
                 {
                     dtStartEnd = SharedSlot139.CreateTable();
                 }
@@ -93,12 +93,12 @@ namespace DBUtility.PhoneInterface
             string str = "";
             string faren_str = "";
             string czy_str = "";
-            if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+            if (ename.Trim() != "")
             {
-                faren_str = SentinelHolder013.Format(StringTable.GetString(1308763), ename, StringTable.GetString(4546));
-                czy_str = SentinelHolder013.Format(StringTable.GetString(1308796), ename, StringTable.GetString(3626));
+                faren_str = string.Concat(StringTable.GetString(1308763), ename, StringTable.GetString(4546));
+                czy_str = string.Concat(StringTable.GetString(1308796), ename, StringTable.GetString(3626));
             }
-            string[] Str2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(235268));
+            string[] Str2 = new string[IntConstants.GetIndex(235268)];
             Str2[IntConstants.GetIndex(235272)] = StringTable.GetString(1308835);
             Str2[IntConstants.GetIndex(235276)] = edate.Replace("'", "''");
             Str2[IntConstants.GetIndex(235280)] = StringTable.GetString(3626);
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
             Str2[IntConstants.GetIndex(235296)] = StringTable.GetString(3626);
             Str2[IntConstants.GetIndex(235300)] = czy_str;
             Str2[IntConstants.GetIndex(235304)] = StringTable.GetString(1309761);
-            str = StringJoiner.Join(Str2);
+            str = string.Concat(Str2);
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str), dtTotal);
         }
         /// <summary>
@@ -123,27 +123,27 @@ namespace DBUtility.PhoneInterface
             string faren_str = "";
             string wdb_str = "";
             string czy_str = "";
-            if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+            if (ename.Trim() != "")
             {
-                faren_str = SentinelHolder013.Format(StringTable.GetString(1310227), ename, StringTable.GetString(3626));
-                czy_str = SentinelHolder013.Format(StringTable.GetString(1310264), ename, StringTable.GetString(3626));
-                wdb_str = SentinelHolder013.Format(StringTable.GetString(1308796), ename, StringTable.GetString(3626));
+                faren_str = string.Concat(StringTable.GetString(1310227), ename, StringTable.GetString(3626));
+                czy_str = string.Concat(StringTable.GetString(1310264), ename, StringTable.GetString(3626));
+                wdb_str = string.Concat(StringTable.GetString(1308796), ename, StringTable.GetString(3626));
             }
-            string[] Str3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(235308));
+            string[] Str3 = new string[IntConstants.GetIndex(235308)];
             Str3[IntConstants.GetIndex(235312)] = StringTable.GetString(1310301);
             Str3[IntConstants.GetIndex(235316)] = edate;
             Str3[IntConstants.GetIndex(235320)] = StringTable.GetString(4546);
             Str3[IntConstants.GetIndex(235324)] = czy_str;
             Str3[IntConstants.GetIndex(235328)] = StringTable.GetString(1310439);
-            string strw = StringJoiner.Join(Str3);
+            string strw = string.Concat(Str3);
             DataTable dtw = SharedSlot139.CreateTable();
             dtw = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strw), dtw);
 
             if (RowCounter.CountOf(Holder1342.GetRows(dtw)) > IntConstants.GetIndex(235332))
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtw), IntConstants.GetIndex(235336)), IntConstants.GetIndex(235340))), ""))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtw), IntConstants.GetIndex(235336)), IntConstants.GetIndex(235340)).ToString() != "")
                 {
-                    string[] strArray1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(235344));
+                    string[] strArray1 = new string[IntConstants.GetIndex(235344)];
                     strArray1[IntConstants.GetIndex(235348)] = StringTable.GetString(1310476);
                     strArray1[IntConstants.GetIndex(235352)] = faren_str;
                     strArray1[IntConstants.GetIndex(235356)] = StringTable.GetString(1310932);
@@ -155,28 +155,28 @@ namespace DBUtility.PhoneInterface
                     strArray1[IntConstants.GetIndex(235380)] = StringTable.GetString(1311165);
                     strArray1[IntConstants.GetIndex(235384)] = edate;
                     strArray1[IntConstants.GetIndex(235388)] = StringTable.GetString(1311541);
-                    str = StringJoiner.Join(strArray1);
+                    str = string.Concat(strArray1);
                 }
                 else
                 {
-                    string[] strArray2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(235392));
+                    string[] strArray2 = new string[IntConstants.GetIndex(235392)];
                     strArray2[IntConstants.GetIndex(235396)] = StringTable.GetString(1310476);
                     strArray2[IntConstants.GetIndex(235400)] = faren_str;
                     strArray2[IntConstants.GetIndex(235404)] = StringTable.GetString(1311703);
                     strArray2[IntConstants.GetIndex(235408)] = edate;
                     strArray2[IntConstants.GetIndex(235412)] = StringTable.GetString(1311740);
-                    str = StringJoiner.Join(strArray2);
+                    str = string.Concat(strArray2);
                 }
             }
             else
             {
-                string[] strArray3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(235416));
+                string[] strArray3 = new string[IntConstants.GetIndex(235416)];
                 strArray3[IntConstants.GetIndex(235420)] = StringTable.GetString(1312068);
                 strArray3[IntConstants.GetIndex(235424)] = faren_str;
                 strArray3[IntConstants.GetIndex(235428)] = StringTable.GetString(1311703);
                 strArray3[IntConstants.GetIndex(235432)] = edate;
                 strArray3[IntConstants.GetIndex(235436)] = StringTable.GetString(1312526);
-                str = StringJoiner.Join(strArray3);
+                str = string.Concat(strArray3);
             }
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str), dtTotal);
         }

@@ -34,15 +34,15 @@ namespace DBUtility.PhoneInterface
             string PagerCode = "";
             if (SortID != null)
             {
-                if (StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(14197))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     PagerCode = StringTable.GetString(1256803);
                 }
-                else if (StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(889))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     PagerCode = StringTable.GetString(1256894);
                 }
-                else if (StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(1217111))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111))
                 {
                     PagerCode = StringTable.GetString(1395881);
                 }
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             string strPowerWhere = "";
 
             DataTable dtbusiness;
-            if (StaticHolder010.Normalize(IsBusiness) == StringTable.GetString(1198847))
+            if (IsBusiness.Trim() == StringTable.GetString(1198847))
             {
                 string strBMIDWhere = "";
                 string strBMIDSql = "";
@@ -279,7 +279,7 @@ namespace DBUtility.PhoneInterface
                         }
                     }
 
-                    if (StaticHolder010.Normalize(IsBusiness) == StringTable.GetString(1198824))
+                    if (IsBusiness.Trim() == StringTable.GetString(1198824))
                     {
                         strPowerWhere = StringTable.GetString(1547814) + strJBRIDName
                             + StringTable.GetString(1547923) + strJBRIDSql + strBMIDSql
@@ -319,7 +319,7 @@ namespace DBUtility.PhoneInterface
                             + StringTable.GetString(151464) + strBMIDWhere + strJBRIDWhere
                             + StringTable.GetString(1548787);
                     }
-                    else if (StaticHolder010.Normalize(IsBusiness) == StringTable.GetString(1198805))
+                    else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                     {
                         strPowerWhere = StringTable.GetString(1548842) + strJBRIDName
                             + StringTable.GetString(1547923) + strJBRIDSql + strBMIDSql
@@ -337,11 +337,11 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                if (StaticHolder010.Normalize(IsBusiness) == StringTable.GetString(1198824))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                 {
                     strSortIDs = StringTable.GetString(14008);
                 }
-                else if (StaticHolder010.Normalize(IsBusiness) == StringTable.GetString(1198805))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
                     strSortIDs = StringTable.GetString(12982);
                 }

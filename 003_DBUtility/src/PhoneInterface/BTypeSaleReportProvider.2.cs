@@ -34,8 +34,8 @@ namespace DBUtility.PhoneInterface
 			Put(values, 1554201, InstanceHolder022.Get(insertP));
 			Put(values, 1554212, SharedSlot054.Get(insertP));
 			Put(values, 1554223, "");
-			Put(values, 1226644, !Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(insertP)), "") ? Holder0722.Get(insertP) : defaultRate);
-			Put(values, 1226663, Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(insertP)), "") ? defaultRate : FaxNumberAccessor.Get(insertP));
+			Put(values, 1226644, !(SingletonHolder116.ToText(Holder0722.Get(insertP)) == "") ? Holder0722.Get(insertP) : defaultRate);
+			Put(values, 1226663, (SingletonHolder116.ToText(FaxNumberAccessor.Get(insertP)) == "") ? defaultRate : FaxNumberAccessor.Get(insertP));
 			Put(values, 1554236, defaultAmount);
 			Put(values, 1554255, defaultAmount);
 			Put(values, 1554270, defaultAmount);
@@ -73,20 +73,20 @@ namespace DBUtility.PhoneInterface
 			Put(values, 1754775, defaultRate);
 			dataTable = ProcedureExecutor.Execute(TableUpdater.Update(Holder135.Resolve(DbName), StringTable.GetString(1555194), dataTable, values));
 			string code = "";
-			string lookupSql = SentinelHolder013.Format(StringTable.GetString(1555221), SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''"), StringTable.GetString(3626));
+			string lookupSql = string.Concat(StringTable.GetString(1555221), SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''"), StringTable.GetString(3626));
 			if (CountRows(Query(DbName, lookupSql, IntConstants.GetIndex(170948))) == IntConstants.GetIndex(170952))
 			{
-				code = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(170956)), IntConstants.GetIndex(170960)));
+				code = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(170956)), IntConstants.GetIndex(170960)).ToString();
 			}
-			if (Holder028.IsEqual(StaticHolder010.Normalize(code), ""))
+			if (code.Trim() != "")
 			{
 				try
 				{
 					string separator = StringTable.GetString(13738);
 					double[] amounts = ReadAmounts(insertP, defaultAmount);
-					if (Holder028.IsEqual(StaticHolder010.Normalize(Holder072.Get(insertP)), ""))
+					if (Holder072.Get(insertP).Trim() != "")
 					{
-						string originSql = ScopedHolder093.Join(new object[]
+						string originSql = string.Concat(new object[]
 						{
 							StringTable.GetString(1754782),
 							amounts[amounts.Length - 1],
@@ -95,27 +95,27 @@ namespace DBUtility.PhoneInterface
 							separator,
 							code,
 							StringTable.GetString(29360),
-							StaticHolder010.Normalize(Holder072.Get(insertP)),
+							Holder072.Get(insertP).Trim(),
 							StringTable.GetString(29360),
 							JoinAmounts(amounts, separator),
 							StringTable.GetString(97044)
 						});
 						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(originSql));
 					}
-					if (Holder028.IsEqual(StaticHolder010.Normalize(InstanceHolder022.Get(insertP)), ""))
+					if (InstanceHolder022.Get(insertP).Trim() != "")
 					{
 						try
 						{
 							double rate = ReadAmount(Holder0722.Get(insertP), defaultRate);
 							double[] scaled = Scale(ReadAmounts(insertP, defaultAmount), rate);
-							string unitSql = ScopedHolder093.Join(new object[]
+							string unitSql = string.Concat(new object[]
 							{
 								StringTable.GetString(1755216),
 								scaled[scaled.Length - 1],
 								separator,
 								code,
 								StringTable.GetString(1755626),
-								StaticHolder010.Normalize(SingletonHolder116.ToText(InstanceHolder022.Get(insertP))),
+								SingletonHolder116.ToText(InstanceHolder022.Get(insertP)).Trim(),
 								separator,
 								TextOrDefault(Holder0722.Get(insertP), defaultRate),
 								separator,
@@ -128,20 +128,20 @@ namespace DBUtility.PhoneInterface
 						{
 						}
 					}
-					if (Holder028.IsEqual(StaticHolder010.Normalize(SharedSlot054.Get(insertP)), ""))
+					if (SharedSlot054.Get(insertP).Trim() != "")
 					{
 						try
 						{
 							double rate = ReadAmount(FaxNumberAccessor.Get(insertP), defaultRate);
 							double[] scaled = Scale(ReadAmounts(insertP, defaultAmount), rate);
-							string unitSql = ScopedHolder093.Join(new object[]
+							string unitSql = string.Concat(new object[]
 							{
 								StringTable.GetString(1755641),
 								scaled[scaled.Length - 1],
 								separator,
 								code,
 								StringTable.GetString(1756053),
-								StaticHolder010.Normalize(SharedSlot054.Get(insertP)),
+								SharedSlot054.Get(insertP).Trim(),
 								separator,
 								TextOrDefault(FaxNumberAccessor.Get(insertP), defaultRate),
 								separator,
@@ -158,8 +158,8 @@ namespace DBUtility.PhoneInterface
 					for (int index = IntConstants.GetIndex(171412); index < CountRows(imageTable); index += IntConstants.GetIndex(171640))
 					{
 						var imageRow = SharedSlot141.GetColumnValue(Holder1342.GetRows(imageTable), index);
-						string imageText = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224035))));
-						if (SingletonHolder091.IsEmpty(imageText))
+						string imageText = RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224035)).ToString().Trim();
+						if (string.IsNullOrEmpty(imageText))
 						{
 							continue;
 						}
@@ -170,7 +170,7 @@ namespace DBUtility.PhoneInterface
 							ScopedHolder109.CreateDirectory(folder);
 						}
 						string imageStem = FileNamePart(SingletonHolder116.ToText(AlphaHolder.Get(insertP)) + SingletonHolder116.ToText(Holder0923.Get(insertP)));
-						string imagePath = ScopedHolder093.Join(new object[]
+						string imagePath = string.Concat(new object[]
 						{
 							ScopedHolder088.GetPath(),
 							StringTable.GetString(1224075),
@@ -178,7 +178,7 @@ namespace DBUtility.PhoneInterface
 							index + IntConstants.GetIndex(171440),
 							StringTable.GetString(1224127)
 						});
-						string imageName = ScopedHolder093.Join(new object[]
+						string imageName = string.Concat(new object[]
 						{
 							StringTable.GetString(1224136),
 							imageStem,
@@ -194,8 +194,8 @@ namespace DBUtility.PhoneInterface
 						}
 						try
 						{
-							string sequenceText = InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110))))).ToString();
-							string sql = StringJoiner.Join(new string[]
+							string sequenceText = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()).ToString();
+							string sql = string.Concat(new string[]
 							{
 								StringTable.GetString(1224167),
 								code,
@@ -205,7 +205,7 @@ namespace DBUtility.PhoneInterface
 							});
 							if (CountRows(Query(DbName, sql, IntConstants.GetIndex(171504))) > IntConstants.GetIndex(171508))
 							{
-								sql = StringJoiner.Join(new string[]
+								sql = string.Concat(new string[]
 								{
 									StringTable.GetString(1224303),
 									code,
@@ -226,18 +226,18 @@ namespace DBUtility.PhoneInterface
 						}
 						try
 						{
-							string sql = ScopedHolder093.Join(new object[]
+							string sql = string.Concat(new object[]
 							{
 								StringTable.GetString(1552658),
 								code,
 								StringTable.GetString(1552767),
-								InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110))))) - IntConstants.GetIndex(171560),
+								InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(171560),
 								StringTable.GetString(4546)
 							});
 							DataTable existing = Query(DbName, sql, IntConstants.GetIndex(171568));
 							if (CountRows(existing) > IntConstants.GetIndex(171572))
 							{
-								sql = SentinelHolder013.Format(StringTable.GetString(1552904), StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(existing), IntConstants.GetIndex(171576)), StringTable.GetString(1552879)))), StringTable.GetString(3626));
+								sql = string.Concat(StringTable.GetString(1552904), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(existing), IntConstants.GetIndex(171576)), StringTable.GetString(1552879)).ToString().Trim(), StringTable.GetString(3626));
 								SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
 							}
 							else
@@ -249,18 +249,18 @@ namespace DBUtility.PhoneInterface
 								DataTable maxTable = Query(DbName, maxSql, IntConstants.GetIndex(171584));
 								if (CountRows(maxTable) > IntConstants.GetIndex(171588))
 								{
-									nextId = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(maxTable), IntConstants.GetIndex(171592)), IntConstants.GetIndex(171596))));
+									nextId = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(maxTable), IntConstants.GetIndex(171592)), IntConstants.GetIndex(171596)).ToString());
 								}
 								else
 								{
 									nextId += IntConstants.GetIndex(171600);
 								}
-								sql = ScopedHolder093.Join(new object[]
+								sql = string.Concat(new object[]
 								{
 									StringTable.GetString(1553317),
 									code,
 									separator,
-									InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110))))) - IntConstants.GetIndex(171624),
+									InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(171624),
 									separator,
 									nextId,
 									StringTable.GetString(97044)
@@ -282,13 +282,13 @@ namespace DBUtility.PhoneInterface
 
 		private static void Put(Dictionary<string, object> values, int keyId, object value)
 		{
-			Holder0542.Add(values, StringTable.GetString(keyId), value);
+			values.Add(StringTable.GetString(keyId), value);
 		}
 
 		private static string TextOrDefault(object value, string fallback)
 		{
-			string text = SingletonHolder116.ToText(value);
-			return Holder1332.AreEqual(text, "") ? fallback : text;
+			string text = value.ToString();
+			return (text == "") ? fallback : text;
 		}
 
 		private static double ReadAmount(object value, string fallback)

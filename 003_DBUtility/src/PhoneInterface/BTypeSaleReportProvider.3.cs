@@ -14,8 +14,8 @@ namespace DBUtility.PhoneInterface
 			try
 			{
 				UpdateP updateP = (UpdateP)Holder0692.Deserialize(BelratorValue, typeof(UpdateP));
-				StringBuilder updateSql = Jonquil.Create();
-				string[] updateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(171644));
+				StringBuilder updateSql = new StringBuilder();
+				string[] updateParts = new string[IntConstants.GetIndex(171644)];
 				updateParts[IntConstants.GetIndex(171648)] = StringTable.GetString(1552547);
 				updateParts[IntConstants.GetIndex(171652)] = Holder0783.Read(updateP);
 				updateParts[IntConstants.GetIndex(171656)] = StringTable.GetString(1552610);
@@ -33,10 +33,10 @@ namespace DBUtility.PhoneInterface
 				updateParts[IntConstants.GetIndex(171704)] = StringTable.GetString(1221976);
 				updateParts[IntConstants.GetIndex(171708)] = UpdateFieldReader.Read(updateP);
 				updateParts[IntConstants.GetIndex(171712)] = StringTable.GetString(4546);
-				StringBuilderAppender.Append(updateSql, StringJoiner.Join(updateParts));
+				updateSql.Append(string.Concat(updateParts));
 				SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(updateSql));
 
-				if (Holder028.IsEqual(StaticHolder010.Normalize(Holder017.Read(updateP)), ""))
+				if (Holder017.Read(updateP).Trim() != "")
 				{
 					string fallback = StringTable.GetString(39499);
 					double value1 = ReadNumberOr(FieldReaderA.Read(updateP), fallback);
@@ -50,12 +50,12 @@ namespace DBUtility.PhoneInterface
 					double value9 = ReadNumberOr(SingletonHolder005.Read(updateP), fallback);
 					double value10 = ReadNumberOr(Holder047.Read(updateP), fallback);
 					double value11 = ReadNumberOr(Ember.Read(updateP), fallback);
-					string checkSql = SentinelHolder013.Format(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756163));
+					string checkSql = string.Concat(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756163));
 					if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(171804)))) > IntConstants.GetIndex(171808))
 					{
 						try
 						{
-							object[] parts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(171812));
+							object[] parts = new object[IntConstants.GetIndex(171812)];
 							parts[IntConstants.GetIndex(171816)] = StringTable.GetString(1756196);
 							parts[IntConstants.GetIndex(171820)] = value11;
 							parts[IntConstants.GetIndex(171824)] = StringTable.GetString(1756285);
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
 							parts[IntConstants.GetIndex(171920)] = StringTable.GetString(1756653);
 							parts[IntConstants.GetIndex(171924)] = UpdateFieldReader.Read(updateP);
 							parts[IntConstants.GetIndex(171928)] = StringTable.GetString(1756163);
-							string sql = ScopedHolder093.Join(parts);
+							string sql = string.Concat(parts);
 							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql));
 						}
 						catch
@@ -96,9 +96,9 @@ namespace DBUtility.PhoneInterface
 					{
 						try
 						{
-							if (Holder028.IsEqual(StaticHolder010.Normalize(Holder017.Read(updateP)), ""))
+							if (Holder017.Read(updateP).Trim() != "")
 							{
-								object[] parts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(171932));
+								object[] parts = new object[IntConstants.GetIndex(171932)];
 								parts[IntConstants.GetIndex(171936)] = StringTable.GetString(1754782);
 								parts[IntConstants.GetIndex(171940)] = value11;
 								parts[IntConstants.GetIndex(171944)] = StringTable.GetString(13738);
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(171952)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(171956)] = UpdateFieldReader.Read(updateP);
 								parts[IntConstants.GetIndex(171960)] = StringTable.GetString(29360);
-								parts[IntConstants.GetIndex(171964)] = StaticHolder010.Normalize(Holder017.Read(updateP));
+								parts[IntConstants.GetIndex(171964)] = Holder017.Read(updateP).Trim();
 								parts[IntConstants.GetIndex(171968)] = StringTable.GetString(29360);
 								parts[IntConstants.GetIndex(171972)] = Holder0952.FormatNumber(ref value1);
 								parts[IntConstants.GetIndex(171976)] = StringTable.GetString(13738);
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172040)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(172044)] = Holder0952.FormatNumber(ref value10);
 								parts[IntConstants.GetIndex(172048)] = StringTable.GetString(97044);
-								string sql = ScopedHolder093.Join(parts);
+								string sql = string.Concat(parts);
 								SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql));
 							}
 						}
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
 					}
 				}
 
-				if (Holder028.IsEqual(StaticHolder010.Normalize(TangoHolder.Read(updateP)), ""))
+				if (TangoHolder.Read(updateP).Trim() != "")
 				{
 					try
 					{
@@ -155,12 +155,12 @@ namespace DBUtility.PhoneInterface
 						double value9 = ReadNumberOr(SingletonHolder005.Read(updateP), fallback) * factor;
 						double value10 = ReadNumberOr(Holder047.Read(updateP), fallback) * factor;
 						double value11 = ReadNumberOr(Ember.Read(updateP), fallback) * factor;
-						string checkSql = SentinelHolder013.Format(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756692));
+						string checkSql = string.Concat(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756692));
 						if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(172140)))) > IntConstants.GetIndex(172144))
 						{
 							try
 							{
-								object[] parts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(172148));
+								object[] parts = new object[IntConstants.GetIndex(172148)];
 								parts[IntConstants.GetIndex(172152)] = StringTable.GetString(1756196);
 								parts[IntConstants.GetIndex(172156)] = value11;
 								parts[IntConstants.GetIndex(172160)] = StringTable.GetString(1756725);
@@ -188,7 +188,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172248)] = StringTable.GetString(1756653);
 								parts[IntConstants.GetIndex(172252)] = UpdateFieldReader.Read(updateP);
 								parts[IntConstants.GetIndex(172256)] = StringTable.GetString(1756692);
-								string sql = ScopedHolder093.Join(parts);
+								string sql = string.Concat(parts);
 								SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql));
 							}
 							catch
@@ -199,14 +199,14 @@ namespace DBUtility.PhoneInterface
 						{
 							try
 							{
-								StringBuilder insertSql = Jonquil.Create();
-								object[] parts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(172260));
+								StringBuilder insertSql = new StringBuilder();
+								object[] parts = new object[IntConstants.GetIndex(172260)];
 								parts[IntConstants.GetIndex(172264)] = StringTable.GetString(1755216);
 								parts[IntConstants.GetIndex(172268)] = value11;
 								parts[IntConstants.GetIndex(172272)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(172276)] = UpdateFieldReader.Read(updateP);
 								parts[IntConstants.GetIndex(172280)] = StringTable.GetString(1755626);
-								parts[IntConstants.GetIndex(172284)] = StaticHolder010.Normalize(SingletonHolder116.ToText(TangoHolder.Read(updateP)));
+								parts[IntConstants.GetIndex(172284)] = SingletonHolder116.ToText(TangoHolder.Read(updateP)).Trim();
 								parts[IntConstants.GetIndex(172288)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(172292)] = ReadTextOr(SentinelHolder023.Read(updateP), StringTable.GetString(12982));
 								parts[IntConstants.GetIndex(172296)] = StringTable.GetString(13738);
@@ -230,7 +230,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172368)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(172372)] = Holder0952.FormatNumber(ref value10);
 								parts[IntConstants.GetIndex(172376)] = StringTable.GetString(97044);
-								StringBuilderAppender.Append(insertSql, ScopedHolder093.Join(parts));
+								insertSql.Append(string.Concat(parts));
 								SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(insertSql));
 							}
 							catch
@@ -243,7 +243,7 @@ namespace DBUtility.PhoneInterface
 					}
 				}
 
-				if (Holder028.IsEqual(StaticHolder010.Normalize(SharedHolder068.Read(updateP)), ""))
+				if (SharedHolder068.Read(updateP).Trim() != "")
 				{
 					try
 					{
@@ -260,12 +260,12 @@ namespace DBUtility.PhoneInterface
 						double value9 = ReadNumberOr(SingletonHolder005.Read(updateP), fallback) * factor;
 						double value10 = ReadNumberOr(Holder047.Read(updateP), fallback) * factor;
 						double value11 = ReadNumberOr(Ember.Read(updateP), fallback) * factor;
-						string checkSql = SentinelHolder013.Format(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756756));
+						string checkSql = string.Concat(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756756));
 						if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(172468)))) > IntConstants.GetIndex(172472))
 						{
 							try
 							{
-								object[] parts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(172476));
+								object[] parts = new object[IntConstants.GetIndex(172476)];
 								parts[IntConstants.GetIndex(172480)] = StringTable.GetString(1756196);
 								parts[IntConstants.GetIndex(172484)] = value11;
 								parts[IntConstants.GetIndex(172488)] = StringTable.GetString(1756725);
@@ -293,7 +293,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172576)] = StringTable.GetString(1756653);
 								parts[IntConstants.GetIndex(172580)] = UpdateFieldReader.Read(updateP);
 								parts[IntConstants.GetIndex(172584)] = StringTable.GetString(1756756);
-								string sql = ScopedHolder093.Join(parts);
+								string sql = string.Concat(parts);
 								SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql));
 							}
 							catch
@@ -304,13 +304,13 @@ namespace DBUtility.PhoneInterface
 						{
 							try
 							{
-								object[] parts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(172588));
+								object[] parts = new object[IntConstants.GetIndex(172588)];
 								parts[IntConstants.GetIndex(172592)] = StringTable.GetString(1755641);
 								parts[IntConstants.GetIndex(172596)] = value11;
 								parts[IntConstants.GetIndex(172600)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(172604)] = UpdateFieldReader.Read(updateP);
 								parts[IntConstants.GetIndex(172608)] = StringTable.GetString(1756053);
-								parts[IntConstants.GetIndex(172612)] = StaticHolder010.Normalize(SharedHolder068.Read(updateP));
+								parts[IntConstants.GetIndex(172612)] = SharedHolder068.Read(updateP).Trim();
 								parts[IntConstants.GetIndex(172616)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(172620)] = ReadTextOr(Holder0143.Read(updateP), StringTable.GetString(12982));
 								parts[IntConstants.GetIndex(172624)] = StringTable.GetString(13738);
@@ -334,7 +334,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172696)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(172700)] = Holder0952.FormatNumber(ref value10);
 								parts[IntConstants.GetIndex(172704)] = StringTable.GetString(97044);
-								string sql = ScopedHolder093.Join(parts);
+								string sql = string.Concat(parts);
 								SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql));
 							}
 							catch
@@ -353,8 +353,8 @@ namespace DBUtility.PhoneInterface
 				while (index < RowCounter.CountOf(Holder1342.GetRows(pictures)))
 				{
 					var row = SharedSlot141.GetColumnValue(Holder1342.GetRows(pictures), index);
-					string imageText = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(1224035))));
-					if (!SingletonHolder091.IsEmpty(imageText))
+					string imageText = RowFieldAccessor.IsNotNull(row, StringTable.GetString(1224035)).ToString().Trim();
+					if (!string.IsNullOrEmpty(imageText))
 					{
 						Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(imageText))));
 						string imageDirectory = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
@@ -362,22 +362,22 @@ namespace DBUtility.PhoneInterface
 						{
 							ScopedHolder109.CreateDirectory(imageDirectory);
 						}
-						string rowKey = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(1224110)));
-						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(172712));
+						string rowKey = RowFieldAccessor.IsNotNull(row, StringTable.GetString(1224110)).ToString();
+						string[] pathParts = new string[IntConstants.GetIndex(172712)];
 						pathParts[IntConstants.GetIndex(172716)] = ScopedHolder088.GetBasePath();
 						pathParts[IntConstants.GetIndex(172720)] = StringTable.GetString(1224075);
 						pathParts[IntConstants.GetIndex(172724)] = FileNamePart(Holder0783.Read(updateP));
 						pathParts[IntConstants.GetIndex(172728)] = FileNamePart(SingletonHolder114.Read(updateP));
 						pathParts[IntConstants.GetIndex(172732)] = FileNamePart(rowKey);
 						pathParts[IntConstants.GetIndex(172736)] = StringTable.GetString(1224127);
-						string imagePath = StringJoiner.Join(pathParts);
-						string[] nameParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(172740));
+						string imagePath = string.Concat(pathParts);
+						string[] nameParts = new string[IntConstants.GetIndex(172740)];
 						nameParts[IntConstants.GetIndex(172744)] = StringTable.GetString(1224136);
 						nameParts[IntConstants.GetIndex(172748)] = FileNamePart(Holder0783.Read(updateP));
 						nameParts[IntConstants.GetIndex(172752)] = FileNamePart(SingletonHolder114.Read(updateP));
 						nameParts[IntConstants.GetIndex(172756)] = FileNamePart(rowKey);
 						nameParts[IntConstants.GetIndex(172760)] = StringTable.GetString(1224127);
-						string imageName = StringJoiner.Join(nameParts);
+						string imageName = string.Concat(nameParts);
 						SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.GetDirectory(SingletonHolder105.GetStartupPath()), imageName));
 						InstanceHolder067.Release(bitmap);
 						FileStream stream = Fenugreek.Open(imagePath, (FileMode)IntConstants.GetIndex(172764));
@@ -385,22 +385,22 @@ namespace DBUtility.PhoneInterface
 						stream.Close();
 						try
 						{
-							string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(172768));
+							string[] checkParts = new string[IntConstants.GetIndex(172768)];
 							checkParts[IntConstants.GetIndex(172772)] = StringTable.GetString(1224167);
 							checkParts[IntConstants.GetIndex(172776)] = keyValue;
 							checkParts[IntConstants.GetIndex(172780)] = StringTable.GetString(1224268);
 							checkParts[IntConstants.GetIndex(172784)] = QuoteLiteral(rowKey);
 							checkParts[IntConstants.GetIndex(172788)] = StringTable.GetString(4546);
-							string imageSql = StringJoiner.Join(checkParts);
+							string imageSql = string.Concat(checkParts);
 							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(172792)))) > IntConstants.GetIndex(172796))
 							{
-								string[] updateImageParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(172800));
+								string[] updateImageParts = new string[IntConstants.GetIndex(172800)];
 								updateImageParts[IntConstants.GetIndex(172804)] = StringTable.GetString(1224303);
 								updateImageParts[IntConstants.GetIndex(172808)] = keyValue;
 								updateImageParts[IntConstants.GetIndex(172812)] = StringTable.GetString(1224430);
 								updateImageParts[IntConstants.GetIndex(172816)] = QuoteLiteral(rowKey);
 								updateImageParts[IntConstants.GetIndex(172820)] = StringTable.GetString(4546);
-								imageSql = StringJoiner.Join(updateImageParts);
+								imageSql = string.Concat(updateImageParts);
 							}
 							else
 							{
@@ -414,31 +414,31 @@ namespace DBUtility.PhoneInterface
 						}
 						try
 						{
-							object[] lookupParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(172824));
+							object[] lookupParts = new object[IntConstants.GetIndex(172824)];
 							lookupParts[IntConstants.GetIndex(172828)] = StringTable.GetString(1552658);
 							lookupParts[IntConstants.GetIndex(172832)] = keyValue;
 							lookupParts[IntConstants.GetIndex(172836)] = StringTable.GetString(1552767);
-							lookupParts[IntConstants.GetIndex(172840)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(rowKey)) - IntConstants.GetIndex(172844);
+							lookupParts[IntConstants.GetIndex(172840)] = InstanceHolder50.ParseInt(rowKey.Trim()) - IntConstants.GetIndex(172844);
 							lookupParts[IntConstants.GetIndex(172848)] = StringTable.GetString(4546);
-							string sql = ScopedHolder093.Join(lookupParts);
+							string sql = string.Concat(lookupParts);
 							DataTable previous = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(172852));
 							if (RowCounter.CountOf(Holder1342.GetRows(previous)) > IntConstants.GetIndex(172856))
 							{
-								sql = SentinelHolder013.Format(StringTable.GetString(1552804), StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(previous), IntConstants.GetIndex(172860)), StringTable.GetString(1552879)))), StringTable.GetString(3626));
+								sql = string.Concat(StringTable.GetString(1552804), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(previous), IntConstants.GetIndex(172860)), StringTable.GetString(1552879)).ToString().Trim(), StringTable.GetString(3626));
 								if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(172864)))) > IntConstants.GetIndex(172868))
 								{
-									sql = SentinelHolder013.Format(StringTable.GetString(1552904), StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(previous), IntConstants.GetIndex(172872)), StringTable.GetString(1552879)))), StringTable.GetString(3626));
+									sql = string.Concat(StringTable.GetString(1552904), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(previous), IntConstants.GetIndex(172872)), StringTable.GetString(1552879)).ToString().Trim(), StringTable.GetString(3626));
 									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
 								}
 								else
 								{
-									object[] insertParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(172876));
+									object[] insertParts = new object[IntConstants.GetIndex(172876)];
 									insertParts[IntConstants.GetIndex(172880)] = StringTable.GetString(1552999);
 									insertParts[IntConstants.GetIndex(172884)] = keyValue;
 									insertParts[IntConstants.GetIndex(172888)] = StringTable.GetString(1553080);
-									insertParts[IntConstants.GetIndex(172892)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(rowKey)) - IntConstants.GetIndex(172896);
+									insertParts[IntConstants.GetIndex(172892)] = InstanceHolder50.ParseInt(rowKey.Trim()) - IntConstants.GetIndex(172896);
 									insertParts[IntConstants.GetIndex(172900)] = StringTable.GetString(21808);
-									sql = ScopedHolder093.Join(insertParts);
+									sql = string.Concat(insertParts);
 									SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
 									sql = SharedSlot088.FormatParam(StringTable.GetString(1553119), keyValue);
 									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
@@ -447,21 +447,21 @@ namespace DBUtility.PhoneInterface
 									DataTable numbers = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), numberSql)), IntConstants.GetIndex(172908));
 									if (RowCounter.CountOf(Holder1342.GetRows(numbers)) > IntConstants.GetIndex(172912))
 									{
-										nextNumber = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(172916)), IntConstants.GetIndex(172920))));
+										nextNumber = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(172916)), IntConstants.GetIndex(172920)).ToString());
 									}
 									else
 									{
 										nextNumber += IntConstants.GetIndex(172924);
 									}
-									object[] numberParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(172928));
+									object[] numberParts = new object[IntConstants.GetIndex(172928)];
 									numberParts[IntConstants.GetIndex(172932)] = StringTable.GetString(1553317);
 									numberParts[IntConstants.GetIndex(172936)] = keyValue;
 									numberParts[IntConstants.GetIndex(172940)] = StringTable.GetString(13738);
-									numberParts[IntConstants.GetIndex(172944)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(rowKey)) - IntConstants.GetIndex(172948);
+									numberParts[IntConstants.GetIndex(172944)] = InstanceHolder50.ParseInt(rowKey.Trim()) - IntConstants.GetIndex(172948);
 									numberParts[IntConstants.GetIndex(172952)] = StringTable.GetString(13738);
 									numberParts[IntConstants.GetIndex(172956)] = nextNumber;
 									numberParts[IntConstants.GetIndex(172960)] = StringTable.GetString(97044);
-									sql = ScopedHolder093.Join(numberParts);
+									sql = string.Concat(numberParts);
 									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
 								}
 							}
@@ -476,21 +476,21 @@ namespace DBUtility.PhoneInterface
 									DataTable numbers = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), numberSql)), IntConstants.GetIndex(172968));
 									if (RowCounter.CountOf(Holder1342.GetRows(numbers)) > IntConstants.GetIndex(172972))
 									{
-										nextNumber = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(172976)), IntConstants.GetIndex(172980))));
+										nextNumber = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(172976)), IntConstants.GetIndex(172980)).ToString());
 									}
 									else
 									{
 										nextNumber += IntConstants.GetIndex(172984);
 									}
-									object[] numberParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(172988));
+									object[] numberParts = new object[IntConstants.GetIndex(172988)];
 									numberParts[IntConstants.GetIndex(172992)] = StringTable.GetString(1553317);
 									numberParts[IntConstants.GetIndex(172996)] = keyValue;
 									numberParts[IntConstants.GetIndex(173000)] = StringTable.GetString(13738);
-									numberParts[IntConstants.GetIndex(173004)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(rowKey)) - IntConstants.GetIndex(173008);
+									numberParts[IntConstants.GetIndex(173004)] = InstanceHolder50.ParseInt(rowKey.Trim()) - IntConstants.GetIndex(173008);
 									numberParts[IntConstants.GetIndex(173012)] = StringTable.GetString(13738);
 									numberParts[IntConstants.GetIndex(173016)] = nextNumber;
 									numberParts[IntConstants.GetIndex(173020)] = StringTable.GetString(97044);
-									sql = ScopedHolder093.Join(numberParts);
+									sql = string.Concat(numberParts);
 									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
 								}
 								catch
@@ -513,8 +513,8 @@ namespace DBUtility.PhoneInterface
 
 		private static string ReadTextOr(object value, string fallback)
 		{
-			string text = SingletonHolder116.ToText(value);
-			return Holder1332.AreEqual(text, "") ? fallback : text;
+			string text = value.ToString();
+			return (text == "") ? fallback : text;
 		}
 
 		private static double ReadNumberOr(object value, string fallback)

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
-            StringBuilder MSSQL = Jonquil.Create();
+            StringBuilder MSSQL = new StringBuilder();
 
             BillType = EscapeSql(BillType);
             BTypeID_ = EscapeSql(BTypeID_);
@@ -33,15 +33,15 @@ namespace DBUtility.PhoneInterface
 
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     Orders = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     Orders = StringTable.GetString(1256894);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111))
                 {
                     Orders = StringTable.GetString(1395881);
                 }
@@ -54,108 +54,108 @@ namespace DBUtility.PhoneInterface
             string PriceType = string.Empty;
             string SaleMode = "";
 
-            if (Holder028.IsEqual(BillType, ""))
+            if (BillType != "")
             {
-                SaleMode = SentinelHolder013.Format(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
+                SaleMode = string.Concat(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
             }
 
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(2338)))
+            if (BillType == StringTable.GetString(2338))
             {
                 BillType = StringTable.GetString(615);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(2341)))
+            if (BillType == StringTable.GetString(2341))
             {
                 BillType = StringTable.GetString(639);
             }
 
             string UserAccess = "";
 
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198847)))
+            if (IsBusiness.Trim() == StringTable.GetString(1198847))
             {
                 string WhereFilter1 = "";
 
                 string BA = "";
                 string KA = "";
 
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                    if (UserID == StringTable.GetString(38804))
                     {
                         BA = StringTable.GetString(195092);
                         KA = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             BA = StringTable.GetString(195092);
                         }
                         else
                         {
                             BA = StringTable.GetString(1543095);
-                            WhereFilter1 = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
+                            WhereFilter1 = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
 
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
                                 BA = StringTable.GetString(1543208);
-                                WhereFilter1 = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
+                                WhereFilter1 = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
                             }
                         }
 
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             KA = StringTable.GetString(195092);
                         }
                         else
                         {
                             KA = StringTable.GetString(1543426);
-                            WhereFilter1 = Nimbus.Append(WhereFilter1, StringTable.GetString(1397023), UserID, StringTable.GetString(4546));
+                            WhereFilter1 = string.Concat(WhereFilter1, StringTable.GetString(1397023), UserID, StringTable.GetString(4546));
                         }
 
-                        if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                        if (ENum == StringTable.GetString(12982))
                         {
                             TotalName = "";
                         }
                         else
                         {
                             TotalName = StringTable.GetString(1397058);
-                            TotalName1 = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                            TotalName1 = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                         }
 
-                        if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                        if (ENum == StringTable.GetString(12982))
                         {
                             TotalName = "";
                         }
                         else
                         {
                             TotalName = StringTable.GetString(1397058);
-                            TotalName1 = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                            TotalName1 = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                         }
                     }
 
                     string[] strArray = new string[] { StringTable.GetString(1543539), KA, StringTable.GetString(1543658), TotalName, BA, StringTable.GetString(1543689), PTypeID_, StringTable.GetString(1543784), ETypeID_, StringTable.GetString(1543837), DTypeID_, StringTable.GetString(1543892), BillCode, StringTable.GetString(1449586), BTypeID_, StringTable.GetString(1397803), KTypeID_, StringTable.GetString(1408475), WhereFilter1, TotalName1, StringTable.GetString(1544032), Comment, StringTable.GetString(1544075), BeginDate, StringTable.GetString(1544110), EndDate, StringTable.GetString(1776785) };
-                    UserAccess = StringJoiner.Join(strArray);
+                    UserAccess = string.Concat(strArray);
                 }
 
-                if (Holder028.IsEqual(ZT, ""))
+                if (ZT != "")
                 {
-                    if (Holder1332.AreEqual(ZT, StringTable.GetString(39499)))
+                    if (ZT == StringTable.GetString(39499))
                     {
                         TotalName3 = StringTable.GetString(1544186);
                     }
-                    else if (Holder1332.AreEqual(ZT, StringTable.GetString(12982)))
+                    else if (ZT == StringTable.GetString(12982))
                     {
                         TotalName3 = StringTable.GetString(1544186);
                     }
                 }
 
-                if (Holder028.IsEqual(ZT, ""))
+                if (ZT != "")
                 {
-                    if (Holder1332.AreEqual(ZT, StringTable.GetString(39499)))
+                    if (ZT == StringTable.GetString(39499))
                     {
                         TotalName3 = StringTable.GetString(1544221);
                     }
-                    else if (Holder1332.AreEqual(ZT, StringTable.GetString(12982)))
+                    else if (ZT == StringTable.GetString(12982))
                     {
                         TotalName3 = StringTable.GetString(1544302);
                     }
@@ -166,31 +166,31 @@ namespace DBUtility.PhoneInterface
                 WhereFilter1 = "";
                 KA = "";
 
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                if (UserID == StringTable.GetString(38804))
                 {
                     BA = StringTable.GetString(195092);
                     KA = StringTable.GetString(3600);
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         BA = StringTable.GetString(195092);
                     }
                     else
                     {
                         BA = StringTable.GetString(1543095);
-                        WhereFilter1 = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
+                        WhereFilter1 = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
 
-                        if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                        if (!(KNum == StringTable.GetString(12982)))
                         {
                             BA = StringTable.GetString(1543208);
                             string[] strArray1 = new string[] { StringTable.GetString(1396840), UserID, StringTable.GetString(1544385), UserID, StringTable.GetString(3626) };
-                            WhereFilter1 = StringJoiner.Join(strArray1);
+                            WhereFilter1 = string.Concat(strArray1);
                         }
                     }
 
-                    if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                    if (PNum == StringTable.GetString(12982))
                     {
                         KA = StringTable.GetString(195092);
                     }
@@ -199,44 +199,44 @@ namespace DBUtility.PhoneInterface
                         KA = StringTable.GetString(1544420);
                     }
 
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         TotalName = "";
                     }
                     else
                     {
                         TotalName = StringTable.GetString(1397058);
-                        TotalName1 = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        TotalName1 = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
 
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         TotalName = "";
                     }
                     else
                     {
                         TotalName = StringTable.GetString(1397058);
-                        TotalName1 = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        TotalName1 = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
                 }
 
-                StringBuilderAppender.Append(MSSQL, StringTable.GetString(1544534));
-                StringBuilderAppender.Append(MSSQL, StringTable.GetString(1544960));
-                StringBuilderAppender.Append(MSSQL, StringTable.GetString(1545556));
-                StringBuilderAppender.Append(MSSQL, Nimbus.Append(StringTable.GetString(1618739), TotalName, BA, StringTable.GetString(1546123)));
-                StringBuilderAppender.Append(MSSQL, StringTable.GetString(1546397));
-                StringBuilderAppender.Append(MSSQL, SentinelHolder013.Format(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952)));
+                MSSQL.Append(StringTable.GetString(1544534));
+                MSSQL.Append(StringTable.GetString(1544960));
+                MSSQL.Append(StringTable.GetString(1545556));
+                MSSQL.Append(string.Concat(StringTable.GetString(1618739), TotalName, BA, StringTable.GetString(1546123)));
+                MSSQL.Append(StringTable.GetString(1546397));
+                MSSQL.Append(string.Concat(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952)));
 
                 string[] strArray2 = new string[] { StringTable.GetString(1546638), KTypeID_, StringTable.GetString(1546681), DTypeID_, StringTable.GetString(102952) };
-                StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray2));
+                MSSQL.Append(string.Concat(strArray2));
 
                 string[] strArray3 = new string[] { StringTable.GetString(1401128), ETypeID_, StringTable.GetString(1546736), BillCode, StringTable.GetString(102952), TotalName1, SaleMode, StringTable.GetString(1544032), Comment, StringTable.GetString(1408475) };
-                StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray3));
+                MSSQL.Append(string.Concat(strArray3));
 
                 string[] strArray4 = new string[] { StringTable.GetString(1546783), BeginDate, StringTable.GetString(1544110), EndDate, StringTable.GetString(1546812), UserAccess, TotalName2, TotalName3, WhereFilter1 };
-                StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray4));
+                MSSQL.Append(string.Concat(strArray4));
 
-                StringBuilderAppender.Append(MSSQL, StringConcatenator3.Concat(StringTable.GetString(6021), Orders));
+                MSSQL.Append(StringConcatenator3.Concat(StringTable.GetString(6021), Orders));
             }
             else
             {
@@ -249,55 +249,55 @@ namespace DBUtility.PhoneInterface
                 string BFilter = "";
                 string KFilter = "";
 
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
                     string WhereFilter1 = "";
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                    if (UserID == StringTable.GetString(38804))
                     {
                         BWhere = StringTable.GetString(195092);
                         PWhere = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             BWhere = StringTable.GetString(195092);
                         }
                         else
                         {
                             BWhere = StringTable.GetString(1547438);
-                            WhereFilter1 = SentinelHolder013.Format(StringTable.GetString(1396577), UserID, StringTable.GetString(4546));
+                            WhereFilter1 = string.Concat(StringTable.GetString(1396577), UserID, StringTable.GetString(4546));
 
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
                                 BWhere = StringTable.GetString(1547553);
                                 string[] strArray5 = new string[] { StringTable.GetString(1396577), UserID, StringTable.GetString(1544385), UserID, StringTable.GetString(21808) };
-                                WhereFilter1 = StringJoiner.Join(strArray5);
+                                WhereFilter1 = string.Concat(strArray5);
                             }
                         }
 
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             PWhere = StringTable.GetString(195092);
                         }
                         else
                         {
                             PWhere = StringTable.GetString(1543426);
-                            WhereFilter1 = Nimbus.Append(WhereFilter1, StringTable.GetString(1547777), UserID, StringTable.GetString(151464));
+                            WhereFilter1 = string.Concat(WhereFilter1, StringTable.GetString(1547777), UserID, StringTable.GetString(151464));
                         }
 
-                        if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                        if (ENum == StringTable.GetString(12982))
                         {
                             TotalName = "";
                         }
                         else
                         {
                             TotalName = StringTable.GetString(1397058);
-                            TotalName1 = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                            TotalName1 = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                         }
                     }
 
-                    if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                    if (IsBusiness.Trim() == StringTable.GetString(1198824))
                     {
                         ExtraWhere = StringTable.GetString(14008);
                         string[] strArray6 = new string[]
@@ -307,31 +307,31 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(1548465), PWhere, StringTable.GetString(1547923), TotalName, BWhere, StringTable.GetString(1543689), PTypeID_, StringTable.GetString(1543784), ETypeID_, StringTable.GetString(1543837), DTypeID_, StringTable.GetString(1548611), BillCode, StringTable.GetString(1449586), BTypeID_, StringTable.GetString(1397803), KTypeID_, StringTable.GetString(1548086), Comment, StringTable.GetString(1544075), BeginDate, StringTable.GetString(1544110), EndDate, StringTable.GetString(151464), WhereFilter1, TotalName1,
                             StringTable.GetString(1548787)
                         };
-                        UserAccess = StringJoiner.Join(strArray6);
+                        UserAccess = string.Concat(strArray6);
                     }
-                    else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                    else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                     {
                         ExtraWhere = StringTable.GetString(12982);
                         string[] strArray7 = new string[] { StringTable.GetString(1548842), PWhere, StringTable.GetString(1547923), TotalName, BWhere, StringTable.GetString(1543689), PTypeID_, StringTable.GetString(1543784), ETypeID_, StringTable.GetString(1543837), DTypeID_, StringTable.GetString(1548951), BillCode, StringTable.GetString(1449586), BTypeID_, StringTable.GetString(1397803), KTypeID_, StringTable.GetString(1548086), Comment, StringTable.GetString(1544075), BeginDate, StringTable.GetString(1544110), EndDate, StringTable.GetString(151464), WhereFilter1, TotalName1, StringTable.GetString(1776834) };
-                        UserAccess = StringJoiner.Join(strArray7);
+                        UserAccess = string.Concat(strArray7);
                     }
                 }
 
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                 {
                     ExtraWhere = StringTable.GetString(14008);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
                     ExtraWhere = StringTable.GetString(12982);
                 }
 
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    PriceType = SentinelHolder013.Format(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
+                    PriceType = string.Concat(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
                 }
 
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                if (UserID == StringTable.GetString(38804))
                 {
                     BJoin = StringTable.GetString(1450117);
                     BFilter = "";
@@ -340,7 +340,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         BJoin = StringTable.GetString(1450117);
                         BFilter = "";
@@ -348,10 +348,10 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         BJoin = StringTable.GetString(1549582);
-                        BFilter = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(151464));
+                        BFilter = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(151464));
                     }
 
-                    if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                    if (KNum == StringTable.GetString(12982))
                     {
                         KWhere = StringTable.GetString(1549497);
                         KFilter = "";
@@ -359,61 +359,61 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         KWhere = StringTable.GetString(1549778);
-                        KFilter = SentinelHolder013.Format(StringTable.GetString(1399160), UserID, StringTable.GetString(4546));
+                        KFilter = string.Concat(StringTable.GetString(1399160), UserID, StringTable.GetString(4546));
                     }
 
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         TotalName = "";
                     }
                     else
                     {
                         TotalName = StringTable.GetString(1397058);
-                        TotalName1 = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        TotalName1 = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
                 }
 
-                StringBuilderAppender.Append(MSSQL, StringTable.GetString(1407331));
-                StringBuilderAppender.Append(MSSQL, StringTable.GetString(1549966));
-                StringBuilderAppender.Append(MSSQL, StringTable.GetString(1544960));
-                StringBuilderAppender.Append(MSSQL, StringTable.GetString(1545556));
+                MSSQL.Append(StringTable.GetString(1407331));
+                MSSQL.Append(StringTable.GetString(1549966));
+                MSSQL.Append(StringTable.GetString(1544960));
+                MSSQL.Append(StringTable.GetString(1545556));
 
                 string[] strArray8 = new string[] { StringTable.GetString(1550270), TotalName, StringTable.GetString(1550345), BJoin, KWhere, StringTable.GetString(1550438) };
-                StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray8));
+                MSSQL.Append(string.Concat(strArray8));
 
-                StringBuilderAppender.Append(MSSQL, Nimbus.Append(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), TotalName1));
+                MSSQL.Append(string.Concat(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), TotalName1));
 
                 string[] strArray9 = new string[] { StringTable.GetString(1550539), ExtraWhere, StringTable.GetString(1550564), KTypeID_, StringTable.GetString(1546681), DTypeID_, StringTable.GetString(102952) };
-                StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray9));
+                MSSQL.Append(string.Concat(strArray9));
 
                 string[] strArray10 = new string[] { StringTable.GetString(1401128), ETypeID_, StringTable.GetString(102952), PriceType, StringTable.GetString(1550613), BillCode, StringTable.GetString(1550656), SaleMode, StringTable.GetString(1544032), Comment, StringTable.GetString(102952), BFilter, KFilter };
-                StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray10));
+                MSSQL.Append(string.Concat(strArray10));
 
                 string[] strArray11 = new string[] { StringTable.GetString(1546783), BeginDate, StringTable.GetString(1544110), EndDate, StringTable.GetString(1550701), UserAccess, StringTable.GetString(3600) };
-                StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray11));
+                MSSQL.Append(string.Concat(strArray11));
 
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) == "")
                 {
-                    StringBuilderAppender.Append(MSSQL, StringTable.GetString(1551051));
-                    StringBuilderAppender.Append(MSSQL, StringTable.GetString(1551381));
-                    StringBuilderAppender.Append(MSSQL, StringTable.GetString(1545556));
+                    MSSQL.Append(StringTable.GetString(1551051));
+                    MSSQL.Append(StringTable.GetString(1551381));
+                    MSSQL.Append(StringTable.GetString(1545556));
 
                     string[] strArray12 = new string[] { StringTable.GetString(1551903), TotalName, StringTable.GetString(1551980), BJoin, KWhere, StringTable.GetString(1550438) };
-                    StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray12));
+                    MSSQL.Append(string.Concat(strArray12));
 
-                    StringBuilderAppender.Append(MSSQL, Nimbus.Append(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), TotalName1));
+                    MSSQL.Append(string.Concat(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), TotalName1));
 
                     string[] strArray13 = new string[] { StringTable.GetString(1550539), ExtraWhere, StringTable.GetString(1550564), KTypeID_, StringTable.GetString(1552071), DTypeID_, StringTable.GetString(472134) };
-                    StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray13));
+                    MSSQL.Append(string.Concat(strArray13));
 
                     string[] strArray14 = new string[] { StringTable.GetString(1401128), ETypeID_, StringTable.GetString(102952), PriceType, StringTable.GetString(1550613), BillCode, StringTable.GetString(1550656), SaleMode, StringTable.GetString(1544032), Comment, StringTable.GetString(102952), BFilter, KFilter };
-                    StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray14));
+                    MSSQL.Append(string.Concat(strArray14));
 
                     string[] strArray15 = new string[] { StringTable.GetString(1546783), BeginDate, StringTable.GetString(1544110), EndDate, StringTable.GetString(1749570) };
-                    StringBuilderAppender.Append(MSSQL, StringJoiner.Join(strArray15));
+                    MSSQL.Append(string.Concat(strArray15));
                 }
 
-                StringBuilderAppender.Append(MSSQL, StringConcatenator3.Concat(StringTable.GetString(1552288), Orders));
+                MSSQL.Append(StringConcatenator3.Concat(StringTable.GetString(1552288), Orders));
             }
 
             DataTable pd = SharedSlot139.CreateTable();

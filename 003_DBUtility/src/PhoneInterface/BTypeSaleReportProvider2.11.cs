@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable list = SharedSlot139.CreateTable();
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
             string strKSNum = "";
             if (SortID != null)
             {
@@ -63,13 +63,13 @@ namespace DBUtility.PhoneInterface
             {
                 strKType = StringConcatenator3.Concat(kTypeValue, StringTable.GetString(1552352));
             }
-            if (Holder028.IsEqual(StaticHolder010.Normalize(PTypeID_), ""))
+            if (PTypeID_.Trim() != "")
             {
-                strWType = Nimbus.Append(strWType, StringTable.GetString(1720167), pTypeValue, StringTable.GetString(75));
+                strWType = string.Concat(strWType, StringTable.GetString(1720167), pTypeValue, StringTable.GetString(75));
             }
-            if (Holder028.IsEqual(StaticHolder010.Normalize(KTypeID_), ""))
+            if (KTypeID_.Trim() != "")
             {
-                strWType = Nimbus.Append(strWType, StringTable.GetString(1720202), kTypeValue, StringTable.GetString(75));
+                strWType = string.Concat(strWType, StringTable.GetString(1720202), kTypeValue, StringTable.GetString(75));
             }
 
             AppendTexts(strSql, 1720237, 1720695, 1720975, 1721032, 1721164, 1721356, 1721558, 1721641, 1721660, 1721838);
@@ -83,30 +83,30 @@ namespace DBUtility.PhoneInterface
             AppendTexts(strSql, 1727801, 1727999, 1728187, 1722667, 1728335, 1728402);
             AppendJoined(strSql, 1728632, strKType, 1728677, strType, 1728728);
             AppendTexts(strSql, 1728803, 1729001, 1729187, 1729335, 1729362, 1729447, 1729579, 1729670, 1729874, 1730084, 1730248, 1730452);
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1730656), strKType, StringTable.GetString(1730800)));
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1730821), strType, StringTable.GetString(1730858)));
+            strSql.Append(string.Concat(StringTable.GetString(1730656), strKType, StringTable.GetString(1730800)));
+            strSql.Append(string.Concat(StringTable.GetString(1730821), strType, StringTable.GetString(1730858)));
             AppendTexts(strSql, 1730996, 1731186, 1731384, 1731471, 1731474, 1731543);
-            StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(1731614), strWType, StringTable.GetString(1731647), strKSNum));
+            strSql.Append(string.Concat(StringTable.GetString(1731614), strWType, StringTable.GetString(1731647), strKSNum));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), list);
         }
 
         private static bool MatchesText(string value, int textId)
         {
-            return Holder1332.AreEqual(StaticHolder010.Normalize(value), StringTable.GetString(textId));
+            return value.Trim() == StringTable.GetString(textId);
         }
 
         private static void AppendTexts(StringBuilder sql, params int[] textIds)
         {
             foreach (int textId in textIds)
             {
-                StringBuilderAppender.Append(sql, StringTable.GetString(textId));
+                sql.Append(StringTable.GetString(textId));
             }
         }
 
         private static void AppendJoined(StringBuilder sql, int beforeId, string first, int middleId, string second, int afterId)
         {
             string[] parts = new string[] { StringTable.GetString(beforeId), first, StringTable.GetString(middleId), second, StringTable.GetString(afterId) };
-            StringBuilderAppender.Append(sql, StringJoiner.Join(parts));
+            sql.Append(string.Concat(parts));
         }
     }
 }

@@ -31,19 +31,19 @@ namespace DBUtility.PhoneInterface
             string sortType = "";
             if (SortID != null)
             {
-                if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(12982))
+                if (SortID.ToString().Trim() == StringTable.GetString(12982))
                 {
                     sortType = StringTable.GetString(1256633);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(14008))
+                else if (SortID.ToString().Trim() == StringTable.GetString(14008))
                 {
                     sortType = StringTable.GetString(1256718);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(14197))
+                else if (SortID.ToString().Trim() == StringTable.GetString(14197))
                 {
                     sortType = StringTable.GetString(1256803);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(889))
+                else if (SortID.ToString().Trim() == StringTable.GetString(889))
                 {
                     sortType = StringTable.GetString(1256894);
                 }
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
             string stockFilterC = "";
             string Ptypeiscas = "";
             string Ktypeiscas = "";
-            if (StaticHolder010.Normalize(PTypeID_) == StringTable.GetString(28256))
+            if (PTypeID_.Trim() == StringTable.GetString(28256))
             {
                 Ptypeiscas = StringTable.GetString(1552352);
             }
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
             {
                 Ptypeiscas = EscapeSql(PTypeID_) + StringTable.GetString(1552352);
             }
-            if (StaticHolder010.Normalize(KTypeID_) == StringTable.GetString(28256))
+            if (KTypeID_.Trim() == StringTable.GetString(28256))
             {
                 Ktypeiscas = StringTable.GetString(1552352);
             }

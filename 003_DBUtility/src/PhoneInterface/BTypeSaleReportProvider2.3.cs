@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
 		{
 			DataTable table = SharedSlot139.CreateTable();
 			InsertP request = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
-			Dictionary<string, object> parameters = Holder010.NewDictionary();
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
 			Holder0542.Set(parameters, StringTable.GetString(1235337), SentinelHolder085.Get(request));
 			Holder0542.Set(parameters, StringTable.GetString(1226544), StringTable.GetString(1226557));
 			Holder0542.Set(parameters, StringTable.GetString(29112), AlphaHolder.Get(request));
@@ -32,8 +32,8 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Set(parameters, StringTable.GetString(1554201), InstanceHolder022.Get(request));
 			Holder0542.Set(parameters, StringTable.GetString(1554212), SharedSlot054.Get(request));
 			Holder0542.Set(parameters, StringTable.GetString(1554223), "");
-			Holder0542.Set(parameters, StringTable.GetString(1226644), Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : Holder0722.Get(request));
-			Holder0542.Set(parameters, StringTable.GetString(1226663), Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : FaxNumberAccessor.Get(request));
+			Holder0542.Set(parameters, StringTable.GetString(1226644), (SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : Holder0722.Get(request));
+			Holder0542.Set(parameters, StringTable.GetString(1226663), (SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : FaxNumberAccessor.Get(request));
 			Holder0542.Set(parameters, StringTable.GetString(1554236), StringTable.GetString(39499));
 			Holder0542.Set(parameters, StringTable.GetString(1554255), StringTable.GetString(39499));
 			Holder0542.Set(parameters, StringTable.GetString(1554270), StringTable.GetString(39499));
@@ -97,30 +97,30 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Set(parameters, StringTable.GetString(1760642), StringTable.GetString(12982));
 			table = ProcedureExecutor.GetTable(ProcedureRunner.Run(Holder135.Resolve(DbName), StringTable.GetString(1555194), table, parameters));
 			string recordId = "";
-			string lookupSql = SentinelHolder013.Format(StringTable.GetString(1555221), SingletonHolder116.ToText(Holder0923.Get(request)).Replace("'", "''"), StringTable.GetString(3626));
+			string lookupSql = string.Concat(StringTable.GetString(1555221), SingletonHolder116.ToText(Holder0923.Get(request)).Replace("'", "''"), StringTable.GetString(3626));
 			if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lookupSql)), IntConstants.GetIndex(176156)))) == IntConstants.GetIndex(176160))
 			{
-				recordId = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(176164)), IntConstants.GetIndex(176168)));
+				recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(176164)), IntConstants.GetIndex(176168)).ToString();
 			}
-			if (Holder028.IsEqual(StaticHolder010.Normalize(recordId), ""))
+			if (recordId.Trim() != "")
 			{
 				try
 				{
-					double price1 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FieldAccessor.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(FieldAccessor.Get(request)));
-					double price2 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(AddressGetter.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(AddressGetter.Get(request)));
-					double price3 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(InstanceHolder25.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder25.Get(request)));
-					double price4 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder104.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder104.Get(request)));
-					double price5 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(CountryGetter.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(CountryGetter.Get(request)));
-					double price6 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(SharedSlot134.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SharedSlot134.Get(request)));
-					double price7 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(InstanceHolder39.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder39.Get(request)));
-					double price8 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder032.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder032.Get(request)));
-					double price9 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(InstanceHolder055.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder055.Get(request)));
-					double price10 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder026.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder026.Get(request)));
-					double price0 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0893.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder0893.Get(request)));
+					double price1 = Holder1153.ToDouble((SingletonHolder116.ToText(FieldAccessor.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(FieldAccessor.Get(request)));
+					double price2 = Holder1153.ToDouble((SingletonHolder116.ToText(AddressGetter.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(AddressGetter.Get(request)));
+					double price3 = Holder1153.ToDouble((SingletonHolder116.ToText(InstanceHolder25.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder25.Get(request)));
+					double price4 = Holder1153.ToDouble((SingletonHolder116.ToText(Holder104.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder104.Get(request)));
+					double price5 = Holder1153.ToDouble((SingletonHolder116.ToText(CountryGetter.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(CountryGetter.Get(request)));
+					double price6 = Holder1153.ToDouble((SingletonHolder116.ToText(SharedSlot134.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SharedSlot134.Get(request)));
+					double price7 = Holder1153.ToDouble((SingletonHolder116.ToText(InstanceHolder39.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder39.Get(request)));
+					double price8 = Holder1153.ToDouble((SingletonHolder116.ToText(SingletonHolder032.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder032.Get(request)));
+					double price9 = Holder1153.ToDouble((SingletonHolder116.ToText(InstanceHolder055.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder055.Get(request)));
+					double price10 = Holder1153.ToDouble((SingletonHolder116.ToText(SingletonHolder026.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder026.Get(request)));
+					double price0 = Holder1153.ToDouble((SingletonHolder116.ToText(Holder0893.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder0893.Get(request)));
 					string insertSql = "";
-					if (Holder028.IsEqual(StaticHolder010.Normalize(Holder072.Get(request)), ""))
+					if (Holder072.Get(request).Trim() != "")
 					{
-						object[] insertParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(176260));
+						object[] insertParts = new object[IntConstants.GetIndex(176260)];
 						insertParts[IntConstants.GetIndex(176264)] = StringTable.GetString(1760675);
 						insertParts[IntConstants.GetIndex(176268)] = price0;
 						insertParts[IntConstants.GetIndex(176272)] = StringTable.GetString(13738);
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
 						insertParts[IntConstants.GetIndex(176280)] = StringTable.GetString(13738);
 						insertParts[IntConstants.GetIndex(176284)] = recordId;
 						insertParts[IntConstants.GetIndex(176288)] = StringTable.GetString(29360);
-						insertParts[IntConstants.GetIndex(176292)] = StaticHolder010.Normalize(Holder072.Get(request));
+						insertParts[IntConstants.GetIndex(176292)] = Holder072.Get(request).Trim();
 						insertParts[IntConstants.GetIndex(176296)] = StringTable.GetString(29360);
 						insertParts[IntConstants.GetIndex(176300)] = Holder0952.ToText(ref price1);
 						insertParts[IntConstants.GetIndex(176304)] = StringTable.GetString(13738);
@@ -150,34 +150,34 @@ namespace DBUtility.PhoneInterface
 						insertParts[IntConstants.GetIndex(176368)] = StringTable.GetString(13738);
 						insertParts[IntConstants.GetIndex(176372)] = Holder0952.ToText(ref price10);
 						insertParts[IntConstants.GetIndex(176376)] = StringTable.GetString(97044);
-						insertSql = ScopedHolder093.Join(insertParts);
+						insertSql = string.Concat(insertParts);
 						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(insertSql));
 					}
-					if (Holder028.IsEqual(StaticHolder010.Normalize(InstanceHolder022.Get(request)), ""))
+					if (InstanceHolder022.Get(request).Trim() != "")
 					{
 						try
 						{
-							price1 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FieldAccessor.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(FieldAccessor.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							price2 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(AddressGetter.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(AddressGetter.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							price3 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(InstanceHolder25.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder25.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							price4 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder104.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder104.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							price5 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(CountryGetter.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(CountryGetter.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							price6 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(SharedSlot134.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SharedSlot134.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							price7 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(InstanceHolder39.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder39.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							price8 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder032.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder032.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							price9 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(InstanceHolder055.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder055.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							price10 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder026.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder026.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							price0 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0893.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder0893.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
-							StringBuilder builder = Jonquil.Create();
-							object[] secondParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(176380));
+							price1 = Holder1153.ToDouble((SingletonHolder116.ToText(FieldAccessor.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(FieldAccessor.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							price2 = Holder1153.ToDouble((SingletonHolder116.ToText(AddressGetter.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(AddressGetter.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							price3 = Holder1153.ToDouble((SingletonHolder116.ToText(InstanceHolder25.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder25.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							price4 = Holder1153.ToDouble((SingletonHolder116.ToText(Holder104.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder104.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							price5 = Holder1153.ToDouble((SingletonHolder116.ToText(CountryGetter.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(CountryGetter.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							price6 = Holder1153.ToDouble((SingletonHolder116.ToText(SharedSlot134.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SharedSlot134.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							price7 = Holder1153.ToDouble((SingletonHolder116.ToText(InstanceHolder39.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder39.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							price8 = Holder1153.ToDouble((SingletonHolder116.ToText(SingletonHolder032.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder032.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							price9 = Holder1153.ToDouble((SingletonHolder116.ToText(InstanceHolder055.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder055.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							price10 = Holder1153.ToDouble((SingletonHolder116.ToText(SingletonHolder026.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder026.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							price0 = Holder1153.ToDouble((SingletonHolder116.ToText(Holder0893.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder0893.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request)));
+							StringBuilder builder = new StringBuilder();
+							object[] secondParts = new object[IntConstants.GetIndex(176380)];
 							secondParts[IntConstants.GetIndex(176384)] = StringTable.GetString(1755216);
 							secondParts[IntConstants.GetIndex(176388)] = price0;
 							secondParts[IntConstants.GetIndex(176392)] = StringTable.GetString(13738);
 							secondParts[IntConstants.GetIndex(176396)] = recordId;
 							secondParts[IntConstants.GetIndex(176400)] = StringTable.GetString(1755626);
-							secondParts[IntConstants.GetIndex(176404)] = StaticHolder010.Normalize(SingletonHolder116.ToText(InstanceHolder022.Get(request)));
+							secondParts[IntConstants.GetIndex(176404)] = SingletonHolder116.ToText(InstanceHolder022.Get(request)).Trim();
 							secondParts[IntConstants.GetIndex(176408)] = StringTable.GetString(13738);
-							secondParts[IntConstants.GetIndex(176412)] = Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request));
+							secondParts[IntConstants.GetIndex(176412)] = (SingletonHolder116.ToText(Holder0722.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(Holder0722.Get(request));
 							secondParts[IntConstants.GetIndex(176416)] = StringTable.GetString(13738);
 							secondParts[IntConstants.GetIndex(176420)] = Holder0952.ToText(ref price1);
 							secondParts[IntConstants.GetIndex(176424)] = StringTable.GetString(13738);
@@ -199,37 +199,37 @@ namespace DBUtility.PhoneInterface
 							secondParts[IntConstants.GetIndex(176488)] = StringTable.GetString(13738);
 							secondParts[IntConstants.GetIndex(176492)] = Holder0952.ToText(ref price10);
 							secondParts[IntConstants.GetIndex(176496)] = StringTable.GetString(97044);
-							StringBuilderAppender.Append(builder, ScopedHolder093.Join(secondParts));
+							builder.Append(string.Concat(secondParts));
 							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(builder));
 						}
 						catch
 						{
 						}
 					}
-					if (Holder028.IsEqual(StaticHolder010.Normalize(SharedSlot054.Get(request)), ""))
+					if (SharedSlot054.Get(request).Trim() != "")
 					{
 						try
 						{
-							price1 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FieldAccessor.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(FieldAccessor.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							price2 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(AddressGetter.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(AddressGetter.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							price3 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(InstanceHolder25.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder25.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							price4 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder104.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder104.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							price5 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(CountryGetter.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(CountryGetter.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							price6 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(SharedSlot134.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SharedSlot134.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							price7 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(InstanceHolder39.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder39.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							price8 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder032.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder032.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							price9 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(InstanceHolder055.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder055.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							price10 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder026.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder026.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							price0 = Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(Holder0893.Get(request)), "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder0893.Get(request))) * Holder1153.ToDouble(Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
-							object[] thirdParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(176500));
+							price1 = Holder1153.ToDouble((SingletonHolder116.ToText(FieldAccessor.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(FieldAccessor.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							price2 = Holder1153.ToDouble((SingletonHolder116.ToText(AddressGetter.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(AddressGetter.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							price3 = Holder1153.ToDouble((SingletonHolder116.ToText(InstanceHolder25.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder25.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							price4 = Holder1153.ToDouble((SingletonHolder116.ToText(Holder104.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder104.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							price5 = Holder1153.ToDouble((SingletonHolder116.ToText(CountryGetter.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(CountryGetter.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							price6 = Holder1153.ToDouble((SingletonHolder116.ToText(SharedSlot134.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SharedSlot134.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							price7 = Holder1153.ToDouble((SingletonHolder116.ToText(InstanceHolder39.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder39.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							price8 = Holder1153.ToDouble((SingletonHolder116.ToText(SingletonHolder032.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder032.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							price9 = Holder1153.ToDouble((SingletonHolder116.ToText(InstanceHolder055.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(InstanceHolder055.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							price10 = Holder1153.ToDouble((SingletonHolder116.ToText(SingletonHolder026.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(SingletonHolder026.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							price0 = Holder1153.ToDouble((SingletonHolder116.ToText(Holder0893.Get(request)) == "") ? StringTable.GetString(39499) : SingletonHolder116.ToText(Holder0893.Get(request))) * Holder1153.ToDouble((SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request)));
+							object[] thirdParts = new object[IntConstants.GetIndex(176500)];
 							thirdParts[IntConstants.GetIndex(176504)] = StringTable.GetString(1755641);
 							thirdParts[IntConstants.GetIndex(176508)] = price0;
 							thirdParts[IntConstants.GetIndex(176512)] = StringTable.GetString(13738);
 							thirdParts[IntConstants.GetIndex(176516)] = recordId;
 							thirdParts[IntConstants.GetIndex(176520)] = StringTable.GetString(1756053);
-							thirdParts[IntConstants.GetIndex(176524)] = StaticHolder010.Normalize(SharedSlot054.Get(request));
+							thirdParts[IntConstants.GetIndex(176524)] = SharedSlot054.Get(request).Trim();
 							thirdParts[IntConstants.GetIndex(176528)] = StringTable.GetString(13738);
-							thirdParts[IntConstants.GetIndex(176532)] = Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(request)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request));
+							thirdParts[IntConstants.GetIndex(176532)] = (SingletonHolder116.ToText(FaxNumberAccessor.Get(request)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FaxNumberAccessor.Get(request));
 							thirdParts[IntConstants.GetIndex(176536)] = StringTable.GetString(13738);
 							thirdParts[IntConstants.GetIndex(176540)] = Holder0952.ToText(ref price1);
 							thirdParts[IntConstants.GetIndex(176544)] = StringTable.GetString(13738);
@@ -251,7 +251,7 @@ namespace DBUtility.PhoneInterface
 							thirdParts[IntConstants.GetIndex(176608)] = StringTable.GetString(13738);
 							thirdParts[IntConstants.GetIndex(176612)] = Holder0952.ToText(ref price10);
 							thirdParts[IntConstants.GetIndex(176616)] = StringTable.GetString(97044);
-							string thirdSql = ScopedHolder093.Join(thirdParts);
+							string thirdSql = string.Concat(thirdParts);
 							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(thirdSql));
 						}
 						catch
@@ -262,29 +262,29 @@ namespace DBUtility.PhoneInterface
 					int index = IntConstants.GetIndex(176620);
 					while (index < RowCounter.CountOf(Holder1342.GetRows(images)))
 					{
-						if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224035))))))
+						if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224035)).ToString().Trim()))
 						{
-							Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.LoadImage(Base64Decoder.Decode(ImageBytesReader.Read(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224035))))))));
+							Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.LoadImage(Base64Decoder.Decode(ImageBytesReader.Read(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224035)).ToString().Trim()))));
 							string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
 							if (!SentinelHolder132.Exists(folder))
 							{
 								ScopedHolder109.Create(folder);
 							}
-							object[] pathParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(176624));
+							object[] pathParts = new object[IntConstants.GetIndex(176624)];
 							pathParts[IntConstants.GetIndex(176628)] = ScopedHolder088.GetPath();
 							pathParts[IntConstants.GetIndex(176632)] = StringTable.GetString(1224075);
 							pathParts[IntConstants.GetIndex(176636)] = FileNamePart(SingletonHolder116.ToText(AlphaHolder.Get(request)));
 							pathParts[IntConstants.GetIndex(176640)] = FileNamePart(SingletonHolder116.ToText(Holder0923.Get(request)));
 							pathParts[IntConstants.GetIndex(176644)] = index + IntConstants.GetIndex(176648);
 							pathParts[IntConstants.GetIndex(176652)] = StringTable.GetString(1224127);
-							string filePath = ScopedHolder093.Join(pathParts);
-							object[] nameParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(176656));
+							string filePath = string.Concat(pathParts);
+							object[] nameParts = new object[IntConstants.GetIndex(176656)];
 							nameParts[IntConstants.GetIndex(176660)] = StringTable.GetString(1224136);
 							nameParts[IntConstants.GetIndex(176664)] = FileNamePart(SingletonHolder116.ToText(AlphaHolder.Get(request)));
 							nameParts[IntConstants.GetIndex(176668)] = FileNamePart(SingletonHolder116.ToText(Holder0923.Get(request)));
 							nameParts[IntConstants.GetIndex(176672)] = index + IntConstants.GetIndex(176676);
 							nameParts[IntConstants.GetIndex(176680)] = StringTable.GetString(1224127);
-							string fileName = ScopedHolder093.Join(nameParts);
+							string fileName = string.Concat(nameParts);
 							SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
 							InstanceHolder067.Release(image);
 							FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(176684));
@@ -292,22 +292,22 @@ namespace DBUtility.PhoneInterface
 							stream.Close();
 							try
 							{
-								string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(176688));
+								string[] checkParts = new string[IntConstants.GetIndex(176688)];
 								checkParts[IntConstants.GetIndex(176692)] = StringTable.GetString(1224167);
 								checkParts[IntConstants.GetIndex(176696)] = recordId;
 								checkParts[IntConstants.GetIndex(176700)] = StringTable.GetString(1224268);
-								checkParts[IntConstants.GetIndex(176704)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110))))).ToString();
+								checkParts[IntConstants.GetIndex(176704)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()).ToString();
 								checkParts[IntConstants.GetIndex(176708)] = StringTable.GetString(4546);
-								string imageSql = StringJoiner.Join(checkParts);
+								string imageSql = string.Concat(checkParts);
 								if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(176712)))) > IntConstants.GetIndex(176716))
 								{
-									string[] updateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(176720));
+									string[] updateParts = new string[IntConstants.GetIndex(176720)];
 									updateParts[IntConstants.GetIndex(176724)] = StringTable.GetString(1224303);
 									updateParts[IntConstants.GetIndex(176728)] = recordId;
 									updateParts[IntConstants.GetIndex(176732)] = StringTable.GetString(1224430);
-									updateParts[IntConstants.GetIndex(176736)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110))))).ToString();
+									updateParts[IntConstants.GetIndex(176736)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()).ToString();
 									updateParts[IntConstants.GetIndex(176740)] = StringTable.GetString(4546);
-									imageSql = StringJoiner.Join(updateParts);
+									imageSql = string.Concat(updateParts);
 								}
 								else
 								{
@@ -321,17 +321,17 @@ namespace DBUtility.PhoneInterface
 							}
 							try
 							{
-								object[] drawingParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(176748));
+								object[] drawingParts = new object[IntConstants.GetIndex(176748)];
 								drawingParts[IntConstants.GetIndex(176752)] = StringTable.GetString(1552658);
 								drawingParts[IntConstants.GetIndex(176756)] = recordId;
 								drawingParts[IntConstants.GetIndex(176760)] = StringTable.GetString(1552767);
-								drawingParts[IntConstants.GetIndex(176764)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110))))) - IntConstants.GetIndex(176768);
+								drawingParts[IntConstants.GetIndex(176764)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(176768);
 								drawingParts[IntConstants.GetIndex(176772)] = StringTable.GetString(4546);
-								string drawingSql = ScopedHolder093.Join(drawingParts);
+								string drawingSql = string.Concat(drawingParts);
 								DataTable existing = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), drawingSql)), IntConstants.GetIndex(176776));
 								if (RowCounter.CountOf(Holder1342.GetRows(existing)) > IntConstants.GetIndex(176780))
 								{
-									drawingSql = SentinelHolder013.Format(StringTable.GetString(1552904), StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(existing), IntConstants.GetIndex(176784)), StringTable.GetString(1552879)))), StringTable.GetString(3626));
+									drawingSql = string.Concat(StringTable.GetString(1552904), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(existing), IntConstants.GetIndex(176784)), StringTable.GetString(1552879)).ToString().Trim(), StringTable.GetString(3626));
 									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), drawingSql, imageBytes);
 								}
 								else
@@ -343,21 +343,21 @@ namespace DBUtility.PhoneInterface
 									DataTable numbers = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), numberSql)), IntConstants.GetIndex(176792));
 									if (RowCounter.CountOf(Holder1342.GetRows(numbers)) > IntConstants.GetIndex(176796))
 									{
-										nextNumber = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(176800)), IntConstants.GetIndex(176804))));
+										nextNumber = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(176800)), IntConstants.GetIndex(176804)).ToString());
 									}
 									else
 									{
 										nextNumber += IntConstants.GetIndex(176808);
 									}
-									object[] linkParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(176812));
+									object[] linkParts = new object[IntConstants.GetIndex(176812)];
 									linkParts[IntConstants.GetIndex(176816)] = StringTable.GetString(1553317);
 									linkParts[IntConstants.GetIndex(176820)] = recordId;
 									linkParts[IntConstants.GetIndex(176824)] = StringTable.GetString(13738);
-									linkParts[IntConstants.GetIndex(176828)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110))))) - IntConstants.GetIndex(176832);
+									linkParts[IntConstants.GetIndex(176828)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(176832);
 									linkParts[IntConstants.GetIndex(176836)] = StringTable.GetString(13738);
 									linkParts[IntConstants.GetIndex(176840)] = nextNumber;
 									linkParts[IntConstants.GetIndex(176844)] = StringTable.GetString(97044);
-									drawingSql = ScopedHolder093.Join(linkParts);
+									drawingSql = string.Concat(linkParts);
 									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), drawingSql, imageBytes);
 								}
 							}

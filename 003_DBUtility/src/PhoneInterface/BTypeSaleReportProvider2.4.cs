@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
                 if (RowCounter.CountOf(Holder1342.GetRows(dbParamers)) > IntConstants.GetIndex(176856))
                 {
                     DbHelperSQL helpdb = Holder135.Resolve(DbName);
-                    string[] textArray1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(176860));
+                    string[] textArray1 = new string[IntConstants.GetIndex(176860)];
                     textArray1[IntConstants.GetIndex(176864)] = StringTable.GetString(1236458);
                     // User code and full name are both escaped before being joined into the lookup
                     // text, so a quote in either does not end the literal early.
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
                     textArray1[IntConstants.GetIndex(176880)] = StringTable.GetString(3626);
                     // The first column of the lookup result becomes the customer id that every
                     // later step uses.
-                    str2 = Holder0032.FindColumn(helpdb, StringJoiner.Join(textArray1), 0);
+                    str2 = Holder0032.FindColumn(helpdb, string.Concat(textArray1), 0);
                 }
                 try
                 {
@@ -131,12 +131,12 @@ namespace DBUtility.PhoneInterface
                         }
                         // Coordinates are written only when the longitude text equals empty as the
                         // helper reports it.
-                        if (Holder028.IsEqual(SingletonHolder116.ToText(Longitude), ""))
+                        if (SingletonHolder116.ToText(Longitude) != "")
                         {
                             bool flag2 = LocationUpdater.MonitoringData(this, DbName, str2, Longitude, Latitude);
                         }
                         // Route assignment runs only when a route id is supplied.
-                        if (!SingletonHolder091.IsEmpty(LineID))
+                        if (!string.IsNullOrEmpty(LineID))
                         {
                             bool flag3 = ScopedHolder012.DBPersonnelAreaSave(this, DbName, str2, LineID, loginid);
                         }

@@ -10,33 +10,33 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = SharedSlot139.CreateTable();
-            StringBuilder sb = Jonquil.Create();
+            StringBuilder sb = new StringBuilder();
             string Item = "";
             string Item1 = "";
             string Item2 = "";
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(12982)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(12982))
                 {
                     Item2 = StringTable.GetString(1256633);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14008)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14008))
                 {
                     Item2 = StringTable.GetString(1256718);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     Item2 = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     Item2 = StringTable.GetString(1256894);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111))
                 {
                     Item2 = StringTable.GetString(1256983);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(677)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(677))
                 {
                     Item2 = StringTable.GetString(1257074);
                 }
@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
             string Item3 = "";
             string Item4 = "";
             string Item5 = "";
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
                 Item = StringTable.GetString(1334975);
                 Item1 = StringTable.GetString(1507146);
@@ -52,50 +52,50 @@ namespace DBUtility.PhoneInterface
             else
             {
                 UserId = EscapeSql(UserId);
-                if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                if (BNum == StringTable.GetString(12982))
                 {
                     Item = StringTable.GetString(1334975);
                 }
                 else
                 {
                     Item = StringTable.GetString(1507177);
-                    Item5 = SentinelHolder013.Format(StringTable.GetString(1332501), UserId, StringTable.GetString(3626));
+                    Item5 = string.Concat(StringTable.GetString(1332501), UserId, StringTable.GetString(3626));
                 }
-                if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                if (PNum == StringTable.GetString(12982))
                 {
                     Item1 = StringTable.GetString(1507307);
                 }
-                else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                else if (BNum == StringTable.GetString(12982))
                 {
-                    Item1 = SentinelHolder013.Format(StringTable.GetString(1507336), UserId, StringTable.GetString(150322));
+                    Item1 = string.Concat(StringTable.GetString(1507336), UserId, StringTable.GetString(150322));
                 }
                 else
                 {
-                    string[] Array = StringArrayFactory.Create(IntConstants.GetIndex(177108));
+                    string[] Array = new string[IntConstants.GetIndex(177108)];
                     Array[IntConstants.GetIndex(177112)] = StringTable.GetString(1507482);
                     Array[IntConstants.GetIndex(177116)] = UserId;
                     Array[IntConstants.GetIndex(177120)] = StringTable.GetString(1335565);
                     Array[IntConstants.GetIndex(177124)] = UserId;
                     Array[IntConstants.GetIndex(177128)] = StringTable.GetString(150322);
-                    Item1 = StringJoiner.Join(Array);
+                    Item1 = string.Concat(Array);
                 }
-                if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                if (ENum == StringTable.GetString(12982))
                 {
                     Item3 = StringTable.GetString(195092);
                 }
                 else
                 {
                     Item3 = StringTable.GetString(1335602);
-                    Item4 = SentinelHolder013.Format(StringTable.GetString(1335717), UserId, StringTable.GetString(3626));
+                    Item4 = string.Concat(StringTable.GetString(1335717), UserId, StringTable.GetString(3626));
                 }
             }
-            StringBuilderAppender.Append(sb, StringTable.GetString(1507710));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1507856));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1507992));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1508418));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1508866));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1509312));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1420825));
+            sb.Append(StringTable.GetString(1507710));
+            sb.Append(StringTable.GetString(1507856));
+            sb.Append(StringTable.GetString(1507992));
+            sb.Append(StringTable.GetString(1508418));
+            sb.Append(StringTable.GetString(1508866));
+            sb.Append(StringTable.GetString(1509312));
+            sb.Append(StringTable.GetString(1420825));
             BTypeID_ = EscapeSql(BTypeID_);
             BeginDate = EscapeSql(BeginDate);
             EndDate = EscapeSql(EndDate);
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
             DTypeID_ = EscapeSql(DTypeID_);
             ETypeID = EscapeSql(ETypeID);
 
-            object[] deptParts = ObjectArrayFactory.Create(IntConstants.GetIndex(177132));
+            object[] deptParts = new object[IntConstants.GetIndex(177132)];
             deptParts[IntConstants.GetIndex(177136)] = StringTable.GetString(1509592);
             deptParts[IntConstants.GetIndex(177140)] = Item;
             deptParts[IntConstants.GetIndex(177144)] = StringTable.GetString(1509609);
@@ -112,19 +112,19 @@ namespace DBUtility.PhoneInterface
             deptParts[IntConstants.GetIndex(177152)] = StringTable.GetString(1287715);
             deptParts[IntConstants.GetIndex(177156)] = j;
             deptParts[IntConstants.GetIndex(177160)] = StringTable.GetString(1509706);
-            StringBuilderAppender.Append(sb, ScopedHolder093.Join(deptParts));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1509801));
+            sb.Append(string.Concat(deptParts));
+            sb.Append(StringTable.GetString(1509801));
 
-            string[] empParts = StringArrayFactory.Create(IntConstants.GetIndex(177164));
+            string[] empParts = new string[IntConstants.GetIndex(177164)];
             empParts[IntConstants.GetIndex(177168)] = StringTable.GetString(1510131);
             empParts[IntConstants.GetIndex(177172)] = Item3;
             empParts[IntConstants.GetIndex(177176)] = StringTable.GetString(1510166);
             empParts[IntConstants.GetIndex(177180)] = Item1;
             empParts[IntConstants.GetIndex(177184)] = StringTable.GetString(1510189);
             empParts[IntConstants.GetIndex(177188)] = Item4;
-            StringBuilderAppender.Append(sb, StringJoiner.Join(empParts));
+            sb.Append(string.Concat(empParts));
 
-            string[] dateParts = StringArrayFactory.Create(IntConstants.GetIndex(177192));
+            string[] dateParts = new string[IntConstants.GetIndex(177192)];
             dateParts[IntConstants.GetIndex(177196)] = StringTable.GetString(1510465);
             dateParts[IntConstants.GetIndex(177200)] = BeginDate;
             dateParts[IntConstants.GetIndex(177204)] = StringTable.GetString(1510496);
@@ -132,9 +132,9 @@ namespace DBUtility.PhoneInterface
             dateParts[IntConstants.GetIndex(177212)] = StringTable.GetString(1510527);
             dateParts[IntConstants.GetIndex(177216)] = PTypeID_;
             dateParts[IntConstants.GetIndex(177220)] = StringTable.GetString(472134);
-            StringBuilderAppender.Append(sb, StringJoiner.Join(dateParts));
+            sb.Append(string.Concat(dateParts));
 
-            object[] filterParts = ObjectArrayFactory.Create(IntConstants.GetIndex(177224));
+            object[] filterParts = new object[IntConstants.GetIndex(177224)];
             filterParts[IntConstants.GetIndex(177228)] = StringTable.GetString(1319431);
             filterParts[IntConstants.GetIndex(177232)] = KTypeID_;
             filterParts[IntConstants.GetIndex(177236)] = StringTable.GetString(1510570);
@@ -150,9 +150,9 @@ namespace DBUtility.PhoneInterface
             filterParts[IntConstants.GetIndex(177276)] = StringTable.GetString(1287715);
             filterParts[IntConstants.GetIndex(177280)] = j;
             filterParts[IntConstants.GetIndex(177284)] = StringTable.GetString(1339291);
-            StringBuilderAppender.Append(sb, ScopedHolder093.Join(filterParts));
+            sb.Append(string.Concat(filterParts));
 
-            string[] tailParts = StringArrayFactory.Create(IntConstants.GetIndex(177288));
+            string[] tailParts = new string[IntConstants.GetIndex(177288)];
             tailParts[IntConstants.GetIndex(177292)] = StringTable.GetString(1510823);
             tailParts[IntConstants.GetIndex(177296)] = BTypeID_;
             tailParts[IntConstants.GetIndex(177300)] = StringTable.GetString(1340998);
@@ -160,7 +160,7 @@ namespace DBUtility.PhoneInterface
             tailParts[IntConstants.GetIndex(177308)] = StringTable.GetString(1510868);
             tailParts[IntConstants.GetIndex(177312)] = Item5;
             tailParts[IntConstants.GetIndex(177316)] = Item2;
-            StringBuilderAppender.Append(sb, StringJoiner.Join(tailParts));
+            sb.Append(string.Concat(tailParts));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sb), dt);
         }

@@ -16,16 +16,16 @@ namespace DBUtility.PhoneInterface
             bool result = false;
             guid = EscapeSqlValue(guid); imie = EscapeSqlValue(imie); Loginid = EscapeSqlValue(Loginid); UserName = EscapeSqlValue(UserName); UsePeople = EscapeSqlValue(UsePeople); PhoneType = EscapeSqlValue(PhoneType); PhoneTel = EscapeSqlValue(PhoneTel);
 
-            string sqld = SentinelHolder013.Format(StringTable.GetString(1186511), imie, StringTable.GetString(1187874));
+            string sqld = string.Concat(StringTable.GetString(1186511), imie, StringTable.GetString(1187874));
             DataTable Dtd = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqld)), 0);
             if (RowCounter.CountOf(Holder1342.GetRows(Dtd)) > 0)
             {
                 DateTime now;
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0))) > 0)
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0).ToString()) > 0)
                 {
                     now = InstanceHolder044.GetNow();
                     string[] cl = { StringTable.GetString(1188030), Loginid, StringTable.GetString(1188131), UserName, StringTable.GetString(1188156), UsePeople, StringTable.GetString(1188183), PhoneType, StringTable.GetString(1188210), PhoneTel, StringTable.GetString(1188235), ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773)), StringTable.GetString(1188262), imie, StringTable.GetString(1188291) };
-                    string csql = StringJoiner.Join(cl);
+                    string csql = string.Concat(cl);
                     if ((SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) >= IntConstants.GetIndex(134836) ? IntConstants.GetIndex(134844) : IntConstants.GetIndex(134840)) != 0)
                     {
                         result = true;
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
                 {
                     now = InstanceHolder044.GetNow();
                     string[] cl = { StringTable.GetString(1188451), guid, StringTable.GetString(13738), Loginid, StringTable.GetString(13738), UserName, StringTable.GetString(13738), imie, StringTable.GetString(13738), PhoneType, StringTable.GetString(13738), PhoneTel, StringTable.GetString(13738), UsePeople, StringTable.GetString(13738), ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773)), StringTable.GetString(97044) };
-                    string csql = StringJoiner.Join(cl);
+                    string csql = string.Concat(cl);
                     if ((SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) >= IntConstants.GetIndex(134924) ? IntConstants.GetIndex(134932) : IntConstants.GetIndex(134928)) != 0)
                     {
                         result = true;
@@ -54,15 +54,15 @@ namespace DBUtility.PhoneInterface
             DateTime now = InstanceHolder044.GetNow();
             string ZhuceTime = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
             string csql = "";
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(isstop), ""))
+            if (isstop.Trim() == "")
             {
                 string[] cl = { StringTable.GetString(1188451), Guid, StringTable.GetString(13738), Loginid, StringTable.GetString(13738), UserName, StringTable.GetString(13738), Imie, StringTable.GetString(13738), PhoneType, StringTable.GetString(13738), PhoneTel, StringTable.GetString(13738), UsePeople, StringTable.GetString(13738), ZhuceTime, StringTable.GetString(97044) };
-                csql = StringJoiner.Join(cl);
+                csql = string.Concat(cl);
             }
             else
             {
                 string[] cl = { StringTable.GetString(1188687), Guid, StringTable.GetString(13738), Loginid, StringTable.GetString(13738), UserName, StringTable.GetString(13738), Imie, StringTable.GetString(13738), PhoneType, StringTable.GetString(13738), PhoneTel, StringTable.GetString(13738), isstop, StringTable.GetString(13738), UsePeople, StringTable.GetString(13738), ZhuceTime, StringTable.GetString(97044) };
-                csql = StringJoiner.Join(cl);
+                csql = string.Concat(cl);
             }
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) <= 0)
             {
@@ -77,11 +77,11 @@ namespace DBUtility.PhoneInterface
         {
             bool result = false;
 
-            string sqld = SentinelHolder013.Format(StringTable.GetString(1188937), EscapeSqlValue(imie), StringTable.GetString(1188291));
+            string sqld = string.Concat(StringTable.GetString(1188937), EscapeSqlValue(imie), StringTable.GetString(1188291));
             DataTable Dtd = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqld)), 0);
             if (RowCounter.CountOf(Holder1342.GetRows(Dtd)) > 0)
             {
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0))) > 0)
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0).ToString()) > 0)
                 {
                     result = true;
                 }
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
         public string GetZhuceCount(string DbName)
         {
             string sql = "select count(*) from zhuce where  IsStop=0";
-            return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), 0)), 0), 0));
+            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), 0)), 0), 0).ToString();
         }
         #endregion
     }

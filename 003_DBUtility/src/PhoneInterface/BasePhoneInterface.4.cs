@@ -27,13 +27,13 @@ namespace DBUtility.PhoneInterface
             {
                 string check = StringTable.GetString(1173247) + EscapeSqlText(UserCode) + StringTable.GetString(1173356) + EscapeSqlText(BTypeID_) + StringTable.GetString(4546);
                 DataTable vCheck = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), check)), 0);
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vCheck), 0), 0))) > 0)
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vCheck), 0), 0).ToString()) > 0)
                 {
                     flag = "调用至账套主认证数据上传成功";
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(PriceTypeid, ""))
+                    if (PriceTypeid == "")
                     {
                         PriceTypeid = "1";
                     }
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
                     string master = "select count(*) from btype where  MasterFlag in(0,1)  and BTypeID='" +
                      EscapeSqlText(BTypeID_) + "'" + StringTable.GetString(3626);
                     DataTable vMaster = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), master)), 0);
-                    if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vMaster), 0), 0))) > 0)
+                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vMaster), 0), 0).ToString()) > 0)
                     {
                         sql = "update BType SET PriceTypeID='" + EscapeSqlText(PriceTypeid) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "'" + StringTable.GetString(3626);
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
@@ -57,31 +57,31 @@ namespace DBUtility.PhoneInterface
 
 
                     sql = "";
-                    if (Holder028.IsEqual(SingletonHolder116.ToText(Address), ""))
+                    if (SingletonHolder116.ToText(Address) != "")
                     {
                         sql = sql + " update btype set Address = '" + EscapeSqlText(Address) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
                     }
-                    if (Holder028.IsEqual(SingletonHolder116.ToText(Mobile), ""))
+                    if (SingletonHolder116.ToText(Mobile) != "")
                     {
                         sql = sql + " update btype set Mobile = '" + EscapeSqlText(Mobile) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
                     }
-                    if (Holder028.IsEqual(SingletonHolder116.ToText(Person), ""))
+                    if (SingletonHolder116.ToText(Person) != "")
                     {
                         sql = sql + " update btype set Contact = '" + EscapeSqlText(Person) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
                     }
-                    if (Holder028.IsEqual(SingletonHolder116.ToText(Phone), ""))
+                    if (SingletonHolder116.ToText(Phone) != "")
                     {
                         sql = sql + " update btype set Phone = '" + EscapeSqlText(Phone) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
                     }
-                    if (Holder028.IsEqual(SingletonHolder116.ToText(Comment), ""))
+                    if (SingletonHolder116.ToText(Comment) != "")
                     {
                         sql = sql + " update btype set Comment = '" + EscapeSqlText(Comment) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
                     }
-                    if (Holder028.IsEqual(SingletonHolder116.ToText(BTypeName), ""))
+                    if (SingletonHolder116.ToText(BTypeName) != "")
                     {
                         sql = sql + " update btype set FullName = '" + EscapeSqlText(BTypeName) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
                     }
-                    if (Holder028.IsEqual(SingletonHolder116.ToText(UserCode), ""))
+                    if (SingletonHolder116.ToText(UserCode) != "")
                     {
                         sql = sql + " update btype set Logo = '" + EscapeSqlText(UserCode) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
                     }
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
                         hparameter.Add("@Mobile", "");
                         DataTable vTable = new DataTable();
                         vTable = ProcedureExecutor.Execute(SharedHolder077.RunProcedure(Holder135.Resolve(DbName), "procBtypeTonghua", vTable, hparameter));
-                        sql = StringTable.GetString(1174395) + EscapeSqlText(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vTable), 0), 0))) + StringTable.GetString(1174458) + EscapeSqlText(BTypeID_) + "' ";
+                        sql = StringTable.GetString(1174395) + EscapeSqlText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vTable), 0), 0).ToString()) + StringTable.GetString(1174458) + EscapeSqlText(BTypeID_) + "' ";
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
                     }
                     catch

@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             // such as O'Neil becomes O''Neil and stays inside its literal. A null BTypeID is
             // passed on as null instead of throwing on Replace. Only this argument is escaped; the
             // third argument comes from the string table.
-            string strSql = SentinelHolder013.Format(StringTable.GetString(1170716), BTypeID == null ? null : BTypeID.Replace("'", "''"), StringTable.GetString(16124));
+            string strSql = string.Concat(StringTable.GetString(1170716), BTypeID == null ? null : BTypeID.Replace("'", "''"), StringTable.GetString(16124));
             // DbName picks the target through Holder135.Resolve, and strSql is the text handed on
             // with it. The rows and cell checked below all come from this one table.
             DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql)), IntConstants.GetIndex(131248));
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
                 // seeds PNum, KNum, BNum, ANum, SNum and ENum above. Changing that entry, or
                 // moving those fields to another key, also changes this test, so keep the two uses
                 // in step on purpose.
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(value), StringTable.GetString(12982)))
+                if (value.ToString() == StringTable.GetString(12982))
                 {
                     // The cell text equals the entry, so the result comes from entry 131264.
                     result = IntConstants.GetIndex(131264) != 0;

@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
                 strSql1.Append(StringTable.GetString(3017866));
                 strSql2.Append(StringTable.GetString(75) + PubConstant.GetSqlValue(ModelFieldReaderD.Get(model)) + StringTable.GetString(5400));
             }
-            if (SingletonHolder058.IsMatch(EDITIONNAME, StringTable.GetString(1885003)))
+            if (EDITIONNAME.Contains(StringTable.GetString(1885003)))
             {
                 if (Holder0013.Get(model) != null)
                 {
@@ -388,8 +388,8 @@ namespace DBUtility.PhoneInterface
 			{
 				strSql.Append(StringTable.GetString(3014124));
 			}
-			int n = SentinelHolder093.Locate(strSql.ToString(), StringTable.GetString(64));
-			StringBuilderInserter.Apply(strSql, n, IntConstants.GetIndex(271544));
+			int n = strSql.ToString().IndexOf(StringTable.GetString(64));
+			strSql.Remove(n, IntConstants.GetIndex(271544));
 			strSql.Append(string.Format(StringTable.GetString(109226), (object)SharedSlot029.Get(model)));
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString()) > IntConstants.GetIndex(271548))
 			{

@@ -37,8 +37,8 @@ namespace DBUtility.PhoneInterface
                 {
                     Json.Add(new DealersNotice
                     {
-                        NoticeID = Support.StaticHolder010.Normalize(dt.Rows[i]["NoticeID"].ToString()),
-                        LoginID = Support.StaticHolder010.Normalize(dt.Rows[i]["LoginID"].ToString()), LoginName = Support.StaticHolder010.Normalize(dt.Rows[i]["LoginName"].ToString()), CreateTime = Support.StaticHolder010.Normalize(dt.Rows[i]["CreateTime"].ToString()), BeginDate = Support.StaticHolder010.Normalize(dt.Rows[i]["BeginDate"].ToString()), EndDate = Support.StaticHolder010.Normalize(dt.Rows[i]["EndDate"].ToString()), NoticeTitle = Support.StaticHolder010.Normalize(dt.Rows[i]["NoticeTitle"].ToString()), NoticeContent = Support.StaticHolder010.Normalize(dt.Rows[i]["NoticeContent"].ToString()), Priority = Support.StaticHolder010.Normalize(dt.Rows[i]["Priority"].ToString()), Image = Support.StaticHolder010.Normalize(dt.Rows[i]["Image"].ToString()), Comment = Support.StaticHolder010.Normalize(dt.Rows[i]["Comment"].ToString())
+                        NoticeID = dt.Rows[i]["NoticeID"].ToString().Trim(),
+                        LoginID = dt.Rows[i]["LoginID"].ToString().Trim(), LoginName = dt.Rows[i]["LoginName"].ToString().Trim(), CreateTime = dt.Rows[i]["CreateTime"].ToString().Trim(), BeginDate = dt.Rows[i]["BeginDate"].ToString().Trim(), EndDate = dt.Rows[i]["EndDate"].ToString().Trim(), NoticeTitle = dt.Rows[i]["NoticeTitle"].ToString().Trim(), NoticeContent = dt.Rows[i]["NoticeContent"].ToString().Trim(), Priority = dt.Rows[i]["Priority"].ToString().Trim(), Image = dt.Rows[i]["Image"].ToString().Trim(), Comment = dt.Rows[i]["Comment"].ToString().Trim()
                     });
 
                 }

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
         public DataTable CYGetList(string DbName, string xiwamaxtime)
         {
             string strMid = "";
-            if (Support.Holder028.IsEqual(Support.StaticHolder010.Normalize(xiwamaxtime.ToString()), ""))
+            if (xiwamaxtime.ToString().Trim() != "")
             {
                 strMid = string.Concat(" and  PTypeOID in (SELECT PTypeOID FROM Belrator_cy_PtypeTmpTB WHERE UpdateTime>'", xiwamaxtime.Replace("'", "''"), "')");
             }

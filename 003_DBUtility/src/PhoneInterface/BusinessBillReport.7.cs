@@ -22,31 +22,31 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = SharedSlot139.CreateTable();
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
             string SortStr = "";
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(12982)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(12982))
                 {
                     SortStr = StringTable.GetString(1256633);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14008)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14008))
                 {
                     SortStr = StringTable.GetString(1256718);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     SortStr = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     SortStr = StringTable.GetString(1256894);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111))
                 {
                     SortStr = StringTable.GetString(1256983);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(677)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(677))
                 {
                     SortStr = StringTable.GetString(1257074);
                 }
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
             string sPType = "";
             string ToPType = "";
             string tKType = "";
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(PTypeID_), StringTable.GetString(28256)))
+            if (PTypeID_.Trim() == StringTable.GetString(28256))
             {
                 ToPType = StringTable.GetString(1552352);
             }
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             {
                 ToPType = StringConcatenator3.Concat(EscapeSql(PTypeID_), StringTable.GetString(1552352));
             }
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(KTypeID_), StringTable.GetString(28256)))
+            if (KTypeID_.Trim() == StringTable.GetString(28256))
             {
                 tKType = StringTable.GetString(1552352);
             }
@@ -71,36 +71,36 @@ namespace DBUtility.PhoneInterface
             {
                 tKType = StringConcatenator3.Concat(EscapeSql(KTypeID_), StringTable.GetString(1552352));
             }
-            if (Holder028.IsEqual(StaticHolder010.Normalize(PTypeID_), ""))
+            if (PTypeID_.Trim() != "")
             {
-                sPType = Nimbus.Append(sPType, StringTable.GetString(1720167), EscapeSql(PTypeID_), StringTable.GetString(75));
+                sPType = string.Concat(sPType, StringTable.GetString(1720167), EscapeSql(PTypeID_), StringTable.GetString(75));
             }
-            if (Holder028.IsEqual(StaticHolder010.Normalize(KTypeID_), ""))
+            if (KTypeID_.Trim() != "")
             {
-                sPType = Nimbus.Append(sPType, StringTable.GetString(1720202), EscapeSql(KTypeID_), StringTable.GetString(75));
+                sPType = string.Concat(sPType, StringTable.GetString(1720202), EscapeSql(KTypeID_), StringTable.GetString(75));
             }
 
             AppendTexts(strSql, 1720237, 1720695, 1720975, 1721032, 1721164, 1721356, 1721558, 1721641, 1721660, 1721838);
-            StringBuilderAppender.Append(strSql, JoinFive(168340, StringTable.GetString(1722064), ToPType, StringTable.GetString(1722117), tKType, StringTable.GetString(1722170)));
+            strSql.Append(JoinFive(168340, StringTable.GetString(1722064), ToPType, StringTable.GetString(1722117), tKType, StringTable.GetString(1722170)));
 
             AppendTexts(strSql, 1722279, 1722479, 1722667, 1722696, 1722908, 1723102, 1723298, 1723357, 1723575);
-            StringBuilderAppender.Append(strSql, JoinFive(168364, StringTable.GetString(1723813), ToPType, StringTable.GetString(1723957), tKType, StringTable.GetString(1648636)));
+            strSql.Append(JoinFive(168364, StringTable.GetString(1723813), ToPType, StringTable.GetString(1723957), tKType, StringTable.GetString(1648636)));
 
             AppendTexts(strSql, 1724012, 1724212, 1724418, 1724614, 1724758, 1724785, 1724880, 1725068, 1725260, 1725458, 1725539, 1725773);
-            StringBuilderAppender.Append(strSql, JoinFive(168388, StringTable.GetString(1725981), ToPType, StringTable.GetString(1723957), tKType, StringTable.GetString(1726054)));
+            strSql.Append(JoinFive(168388, StringTable.GetString(1725981), ToPType, StringTable.GetString(1723957), tKType, StringTable.GetString(1726054)));
 
             AppendTexts(strSql, 1726103, 1726307, 1726475, 1726669, 1726813, 1726838, 1726929, 1727133, 1727273, 1727392);
-            StringBuilderAppender.Append(strSql, JoinFive(168412, StringTable.GetString(1727620), tKType, StringTable.GetString(1727659), ToPType, StringTable.GetString(1727716)));
+            strSql.Append(JoinFive(168412, StringTable.GetString(1727620), tKType, StringTable.GetString(1727659), ToPType, StringTable.GetString(1727716)));
 
             AppendTexts(strSql, 1727801, 1727999, 1728187, 1722667, 1728335, 1728402);
-            StringBuilderAppender.Append(strSql, JoinFive(168436, StringTable.GetString(1728632), tKType, StringTable.GetString(1728677), ToPType, StringTable.GetString(1728728)));
+            strSql.Append(JoinFive(168436, StringTable.GetString(1728632), tKType, StringTable.GetString(1728677), ToPType, StringTable.GetString(1728728)));
 
             AppendTexts(strSql, 1728803, 1729001, 1729187, 1729335, 1729362, 1729447, 1729579, 1729670, 1729874, 1730084, 1730248, 1730452);
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1730656), tKType, StringTable.GetString(1730800)));//客户类别编码
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1730821), ToPType, StringTable.GetString(1730858)));//商品类别编码
+            strSql.Append(string.Concat(StringTable.GetString(1730656), tKType, StringTable.GetString(1730800)));//客户类别编码
+            strSql.Append(string.Concat(StringTable.GetString(1730821), ToPType, StringTable.GetString(1730858)));//商品类别编码
 
             AppendTexts(strSql, 1730996, 1731186, 1731384, 1731471, 1731474, 1731543);
-            StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(1731614), sPType, StringTable.GetString(1731647), SortStr));
+            strSql.Append(string.Concat(StringTable.GetString(1731614), sPType, StringTable.GetString(1731647), SortStr));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
         }
@@ -109,19 +109,19 @@ namespace DBUtility.PhoneInterface
         {
             foreach (int textId in textIds)
             {
-                StringBuilderAppender.Append(strSql, StringTable.GetString(textId));
+                strSql.Append(StringTable.GetString(textId));
             }
         }
 
         private static string JoinFive(int sizeKey, string first, string second, string third, string fourth, string fifth)
         {
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(sizeKey));
+            string[] parts = new string[IntConstants.GetIndex(sizeKey)];
             parts[IntConstants.GetIndex(sizeKey + 4)] = first;
             parts[IntConstants.GetIndex(sizeKey + 8)] = second;
             parts[IntConstants.GetIndex(sizeKey + 12)] = third;
             parts[IntConstants.GetIndex(sizeKey + 16)] = fourth;
             parts[IntConstants.GetIndex(sizeKey + 20)] = fifth;
-            return StringJoiner.Join(parts);
+            return string.Concat(parts);
         }
     }
 }

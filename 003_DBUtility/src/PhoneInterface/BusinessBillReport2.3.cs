@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
                 existParts[IntConstants.GetIndex(216956)] = StringTable.GetString(2028941);
                 existParts[IntConstants.GetIndex(216960)] = SqlText(StringConverter.Get(ufz));
                 existParts[IntConstants.GetIndex(216964)] = StringTable.GetString(3626);
-                string Sql = StringJoiner.Join(existParts);
+                string Sql = string.Concat(existParts);
                 DataTable dt2 = LoadTable(DbName, Sql, IntConstants.GetIndex(216968));
                 if (RowCount(dt2) > IntConstants.GetIndex(216972))
                 {
@@ -34,12 +34,12 @@ namespace DBUtility.PhoneInterface
 
                 string SNames = "";
                 string ParentNames = "";
-                Sql = SentinelHolder013.Format(StringTable.GetString(2029816), SqlText(StringConverter.Get(ufz)), StringTable.GetString(3626));
+                Sql = string.Concat(StringTable.GetString(2029816), SqlText(StringConverter.Get(ufz)), StringTable.GetString(3626));
                 dt2 = LoadTable(DbName, Sql, IntConstants.GetIndex(216976));
                 if (RowCount(dt2) > IntConstants.GetIndex(216980))
                 {
-                    SNames = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt2), IntConstants.GetIndex(216984)), StringTable.GetString(2029887)));
-                    ParentNames = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt2), IntConstants.GetIndex(216988)), StringTable.GetString(2028447)));
+                    SNames = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt2), IntConstants.GetIndex(216984)), StringTable.GetString(2029887)).ToString();
+                    ParentNames = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt2), IntConstants.GetIndex(216988)), StringTable.GetString(2028447)).ToString();
                 }
 
                 string[] countParts = new string[IntConstants.GetIndex(216992)];
@@ -48,14 +48,14 @@ namespace DBUtility.PhoneInterface
                 countParts[IntConstants.GetIndex(217004)] = StringTable.GetString(2028941);
                 countParts[IntConstants.GetIndex(217008)] = StringConverter.Get(ufz);
                 countParts[IntConstants.GetIndex(217012)] = StringTable.GetString(4546);
-                Sql = StringJoiner.Join(countParts);
+                Sql = string.Concat(countParts);
                 dt2 = LoadTable(DbName, Sql, IntConstants.GetIndex(217016));
                 if (InstanceHolder50.ParseInt(CellText(dt2, IntConstants.GetIndex(217020), IntConstants.GetIndex(217024))) > IntConstants.GetIndex(217028))
                 {
                     return StringTable.GetString(2029906);
                 }
 
-                if (Holder028.IsEqual(SingletonHolder116.ToText(IdFormatter.Get(ufz)), ""))
+                if (SingletonHolder116.ToText(IdFormatter.Get(ufz)) != "")
                 {
                     string[] idParts = new string[IntConstants.GetIndex(217032)];
                     idParts[IntConstants.GetIndex(217036)] = StringTable.GetString(2029921);
@@ -63,10 +63,10 @@ namespace DBUtility.PhoneInterface
                     idParts[IntConstants.GetIndex(217044)] = StringTable.GetString(2029978);
                     idParts[IntConstants.GetIndex(217048)] = SqlText(StringConverter.Get(ufz));
                     idParts[IntConstants.GetIndex(217052)] = StringTable.GetString(3626);
-                    Sql = StringJoiner.Join(idParts);
+                    Sql = string.Concat(idParts);
                     ExecuteSql(DbName, Sql);
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(SharedHolder142.Get(ufz)), ""))
+                if (SingletonHolder116.ToText(SharedHolder142.Get(ufz)) != "")
                 {
                     string[] nameParts = new string[IntConstants.GetIndex(217056)];
                     nameParts[IntConstants.GetIndex(217060)] = StringTable.GetString(2030015);
@@ -74,10 +74,10 @@ namespace DBUtility.PhoneInterface
                     nameParts[IntConstants.GetIndex(217068)] = StringTable.GetString(2029978);
                     nameParts[IntConstants.GetIndex(217072)] = SqlText(StringConverter.Get(ufz));
                     nameParts[IntConstants.GetIndex(217076)] = StringTable.GetString(3626);
-                    Sql = StringJoiner.Join(nameParts);
+                    Sql = string.Concat(nameParts);
                     ExecuteSql(DbName, Sql);
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(InstanceHolder018.Get(ufz)), ""))
+                if (SingletonHolder116.ToText(InstanceHolder018.Get(ufz)) != "")
                 {
                     string[] typeParts = new string[IntConstants.GetIndex(217080)];
                     typeParts[IntConstants.GetIndex(217084)] = StringTable.GetString(2030072);
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
                     typeParts[IntConstants.GetIndex(217092)] = StringTable.GetString(2029978);
                     typeParts[IntConstants.GetIndex(217096)] = SqlText(StringConverter.Get(ufz));
                     typeParts[IntConstants.GetIndex(217100)] = StringTable.GetString(3626);
-                    Sql = StringJoiner.Join(typeParts);
+                    Sql = string.Concat(typeParts);
                     ExecuteSql(DbName, Sql);
                 }
 
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                     logParts[IntConstants.GetIndex(217124)] = StringTable.GetString(1174458);
                     logParts[IntConstants.GetIndex(217128)] = StringConverter.Get(ufz);
                     logParts[IntConstants.GetIndex(217132)] = StringTable.GetString(1173964);
-                    Sql = StringJoiner.Join(logParts);
+                    Sql = string.Concat(logParts);
                     ExecuteSql(DbName, Sql);
                 }
                 catch
@@ -111,22 +111,22 @@ namespace DBUtility.PhoneInterface
 
                 string ParentCode = "";
                 string PartType = "";
-                if (Holder1332.AreEqual(Verbena.Get(ufz), StringTable.GetString(12982)))
+                if (Verbena.Get(ufz) == StringTable.GetString(12982))
                 {
                     PartType = StringTable.GetString(2027985);
                 }
-                else if (Holder1332.AreEqual(Verbena.Get(ufz), StringTable.GetString(14008)))
+                else if (Verbena.Get(ufz) == StringTable.GetString(14008))
                 {
                     PartType = StringTable.GetString(2027990);
                 }
-                else if (Holder1332.AreEqual(Verbena.Get(ufz), StringTable.GetString(14197)))
+                else if (Verbena.Get(ufz) == StringTable.GetString(14197))
                 {
                     PartType = StringTable.GetString(2028007);
                 }
-                DataTable typeTable = LoadTable(DbName, SentinelHolder013.Format(StringTable.GetString(2028024), PartType, StringTable.GetString(75)), IntConstants.GetIndex(217136));
+                DataTable typeTable = LoadTable(DbName, string.Concat(StringTable.GetString(2028024), PartType, StringTable.GetString(75)), IntConstants.GetIndex(217136));
                 if (RowCount(typeTable) > IntConstants.GetIndex(217140))
                 {
-                    if (Holder028.IsEqual(CellText(typeTable, IntConstants.GetIndex(217144), IntConstants.GetIndex(217148)), ""))
+                    if (CellText(typeTable, IntConstants.GetIndex(217144), IntConstants.GetIndex(217148)) != "")
                     {
                         ParentCode = CellText(typeTable, IntConstants.GetIndex(217152), IntConstants.GetIndex(217156));
                     }
@@ -141,9 +141,9 @@ namespace DBUtility.PhoneInterface
                 }
 
                 string flagValue = StringTable.GetString(12982);
-                if (Holder0612.LengthOf(FirstFieldGetter.Get(ufz)) == 0)
+                if (FirstFieldGetter.Get(ufz).Length == 0)
                 {
-                    if (Holder0612.LengthOf(SecondFieldGetter.Get(ufz)) == 0)
+                    if (SecondFieldGetter.Get(ufz).Length == 0)
                     {
                         flagValue = StringTable.GetString(12982);
                     }
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
                         flagValue = StringTable.GetString(12982);
                     }
                 }
-                else if (Holder0612.LengthOf(SecondFieldGetter.Get(ufz)) == 0)
+                else if (SecondFieldGetter.Get(ufz).Length == 0)
                 {
                     flagValue = StringTable.GetString(12982);
                 }
@@ -162,17 +162,17 @@ namespace DBUtility.PhoneInterface
                 }
 
                 string kindValue = StringTable.GetString(39499);
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FirstFieldGetter.Get(ufz))), ""))
+                if (SingletonHolder116.ToText(FirstFieldGetter.Get(ufz)).Trim() == "")
                 {
                     SingletonHolder010.Set(ufz, StringTable.GetString(12982));
                 }
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SecondFieldGetter.Get(ufz))), ""))
+                if (SingletonHolder116.ToText(SecondFieldGetter.Get(ufz)).Trim() == "")
                 {
                     Holder1133.Set(ufz, StringTable.GetString(12982));
                 }
-                if (Holder1332.AreEqual(FirstFieldGetter.Get(ufz), StringTable.GetString(12982)))
+                if (FirstFieldGetter.Get(ufz) == StringTable.GetString(12982))
                 {
-                    if (Holder1332.AreEqual(SecondFieldGetter.Get(ufz), StringTable.GetString(12982)))
+                    if (SecondFieldGetter.Get(ufz) == StringTable.GetString(12982))
                     {
                         kindValue = StringTable.GetString(14197);
                     }
@@ -181,7 +181,7 @@ namespace DBUtility.PhoneInterface
                         kindValue = StringTable.GetString(14008);
                     }
                 }
-                else if (Holder1332.AreEqual(SecondFieldGetter.Get(ufz), StringTable.GetString(12982)))
+                else if (SecondFieldGetter.Get(ufz) == StringTable.GetString(12982))
                 {
                     kindValue = StringTable.GetString(12982);
                 }
@@ -204,8 +204,8 @@ namespace DBUtility.PhoneInterface
                     dics.Add(StringTable.GetString(1554319), Holder003.Get(ufz));
                     dics.Add(StringTable.GetString(1554338), FourthFileNameGetter.Get(ufz));
                     dics.Add(StringTable.GetString(1554357), FifthFileNameGetter.Get(ufz));
-                    dics.Add(StringTable.GetString(2028134), Holder1332.AreEqual(Holder0222.Get(ufz), "") ? StringTable.GetString(39499) : Holder0222.Get(ufz));
-                    dics.Add(StringTable.GetString(2028157), Holder1332.AreEqual(Holder0222.Get(ufz), "") ? StringTable.GetString(39499) : Holder0353.Get(ufz));
+                    dics.Add(StringTable.GetString(2028134), (Holder0222.Get(ufz) == "") ? StringTable.GetString(39499) : Holder0222.Get(ufz));
+                    dics.Add(StringTable.GetString(2028157), (Holder0222.Get(ufz) == "") ? StringTable.GetString(39499) : Holder0353.Get(ufz));
                     dics.Add(StringTable.GetString(1554236), IntConstants.GetIndex(217160));
                     dics.Add(StringTable.GetString(1554255), IntConstants.GetIndex(217164));
                     dics.Add(StringTable.GetString(1554270), IntConstants.GetIndex(217168));
@@ -302,7 +302,7 @@ namespace DBUtility.PhoneInterface
                     recordParts[IntConstants.GetIndex(217424)] = StringTable.GetString(2030336);
                     recordParts[IntConstants.GetIndex(217428)] = StringConverter.Get(ufz);
                     recordParts[IntConstants.GetIndex(217432)] = StringTable.GetString(75);
-                    string recordSql = StringJoiner.Join(recordParts);
+                    string recordSql = string.Concat(recordParts);
                     NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), recordSql);
                 }
                 catch
@@ -316,7 +316,7 @@ namespace DBUtility.PhoneInterface
                 savedParts[IntConstants.GetIndex(217448)] = StringTable.GetString(1227901);
                 savedParts[IntConstants.GetIndex(217452)] = SqlText(SharedHolder142.Get(ufz));
                 savedParts[IntConstants.GetIndex(217456)] = StringTable.GetString(3626);
-                string checkSql = StringJoiner.Join(savedParts);
+                string checkSql = string.Concat(savedParts);
                 DataTable savedTable = LoadTable(DbName, checkSql, IntConstants.GetIndex(217460));
                 if (RowCount(savedTable) == IntConstants.GetIndex(217464))
                 {
@@ -326,7 +326,7 @@ namespace DBUtility.PhoneInterface
                     linkParts[IntConstants.GetIndex(217488)] = StringTable.GetString(2028941);
                     linkParts[IntConstants.GetIndex(217492)] = StringConverter.Get(ufz);
                     linkParts[IntConstants.GetIndex(217496)] = StringTable.GetString(4546);
-                    string linkSql = StringJoiner.Join(linkParts);
+                    string linkSql = string.Concat(linkParts);
                     DataTable linkTable = LoadTable(DbName, linkSql, IntConstants.GetIndex(217500));
                     if (InstanceHolder50.ParseInt(CellText(linkTable, IntConstants.GetIndex(217504), IntConstants.GetIndex(217508))) <= IntConstants.GetIndex(217512))
                     {
@@ -337,8 +337,8 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(2028972), CellText(savedTable, IntConstants.GetIndex(217516), IntConstants.GetIndex(217520)));
                             dics.Add(StringTable.GetString(2028273), StringTable.GetString(39499));
                             dics.Add(StringTable.GetString(2028174), InstanceHolder018.Get(ufz));
-                            dics.Add(StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(FirstFieldGetter.Get(ufz)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(ufz)));
-                            dics.Add(StringTable.GetString(2028508), Holder1332.AreEqual(SecondFieldGetter.Get(ufz), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.Get(ufz)));
+                            dics.Add(StringTable.GetString(2028485), (SingletonHolder116.ToText(FirstFieldGetter.Get(ufz)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(ufz)));
+                            dics.Add(StringTable.GetString(2028508), (SecondFieldGetter.Get(ufz) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.Get(ufz)));
                             dics.Add(StringTable.GetString(2028690), StringTable.GetString(39499));
                             dics.Add(StringTable.GetString(2028715), StringTable.GetString(39499));
                             dics.Add(StringTable.GetString(2028740), StringTable.GetString(39499));
@@ -367,14 +367,14 @@ namespace DBUtility.PhoneInterface
 
                     try
                     {
-                        if (Holder0612.LengthOf(StaticHolder010.Normalize(FirstFieldGetter.Get(ufz))) > IntConstants.GetIndex(217524))
+                        if (FirstFieldGetter.Get(ufz).Trim().Length > IntConstants.GetIndex(217524))
                         {
-                            if (SingletonHolder058.Contains(FirstFieldGetter.Get(ufz), StringTable.GetString(64)))
+                            if (FirstFieldGetter.Get(ufz).Contains(StringTable.GetString(64)))
                             {
                                 string firstList = FirstFieldGetter.Get(ufz);
                                 char[] separators = new char[IntConstants.GetIndex(217528)];
                                 separators[IntConstants.GetIndex(217532)] = (char)IntConstants.GetIndex(217536);
-                                string[] items = Holder0532.Split(firstList, separators);
+                                string[] items = firstList.Split(separators);
                                 int index = IntConstants.GetIndex(217540);
                                 while (index < items.Length)
                                 {
@@ -389,7 +389,7 @@ namespace DBUtility.PhoneInterface
                                     itemParts[IntConstants.GetIndex(217580)] = StringTable.GetString(13738);
                                     itemParts[IntConstants.GetIndex(217584)] = SqlText(SingletonHolder116.ToText(items[index]));
                                     itemParts[IntConstants.GetIndex(217588)] = StringTable.GetString(2029170);
-                                    SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+                                    SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
                                     index += IntConstants.GetIndex(217592);
                                 }
                             }
@@ -406,7 +406,7 @@ namespace DBUtility.PhoneInterface
                                 itemParts[IntConstants.GetIndex(217632)] = StringTable.GetString(13738);
                                 itemParts[IntConstants.GetIndex(217636)] = FirstFieldGetter.Get(ufz);
                                 itemParts[IntConstants.GetIndex(217640)] = StringTable.GetString(2029170);
-                                SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+                                SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
                             }
                         }
                     }
@@ -416,14 +416,14 @@ namespace DBUtility.PhoneInterface
 
                     try
                     {
-                        if (Holder0612.LengthOf(StaticHolder010.Normalize(SecondFieldGetter.Get(ufz))) > IntConstants.GetIndex(217644))
+                        if (SecondFieldGetter.Get(ufz).Trim().Length > IntConstants.GetIndex(217644))
                         {
-                            if (SingletonHolder058.Contains(SecondFieldGetter.Get(ufz), StringTable.GetString(64)))
+                            if (SecondFieldGetter.Get(ufz).Contains(StringTable.GetString(64)))
                             {
                                 string secondList = SecondFieldGetter.Get(ufz);
                                 char[] separators = new char[IntConstants.GetIndex(217648)];
                                 separators[IntConstants.GetIndex(217652)] = (char)IntConstants.GetIndex(217656);
-                                string[] items = Holder0532.Split(secondList, separators);
+                                string[] items = secondList.Split(separators);
                                 int index = IntConstants.GetIndex(217660);
                                 while (index < items.Length)
                                 {
@@ -438,7 +438,7 @@ namespace DBUtility.PhoneInterface
                                     itemParts[IntConstants.GetIndex(217700)] = StringTable.GetString(13738);
                                     itemParts[IntConstants.GetIndex(217704)] = SingletonHolder116.ToText(items[index]);
                                     itemParts[IntConstants.GetIndex(217708)] = StringTable.GetString(2029170);
-                                    SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+                                    SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
                                     index += IntConstants.GetIndex(217712);
                                 }
                             }
@@ -455,7 +455,7 @@ namespace DBUtility.PhoneInterface
                                 itemParts[IntConstants.GetIndex(217752)] = StringTable.GetString(13738);
                                 itemParts[IntConstants.GetIndex(217756)] = SecondFieldGetter.Get(ufz);
                                 itemParts[IntConstants.GetIndex(217760)] = StringTable.GetString(2029170);
-                                SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+                                SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
                             }
                         }
                     }
@@ -471,7 +471,7 @@ namespace DBUtility.PhoneInterface
                         {
                             dics = new Dictionary<string, object>();
                             dics.Add(StringTable.GetString(1552303), StringTable.GetString(39968));
-                            dics.Add(StringTable.GetString(2085682), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(extraTable), IntConstants.GetIndex(217772)), StringTable.GetString(1174345))));
+                            dics.Add(StringTable.GetString(2085682), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(extraTable), IntConstants.GetIndex(217772)), StringTable.GetString(1174345)).ToString());
                             ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2085703), dics);
                         }
                     }
@@ -481,7 +481,7 @@ namespace DBUtility.PhoneInterface
 
                     try
                     {
-                        if (Holder028.IsEqual(Holder0222.Get(ufz), ""))
+                        if (Holder0222.Get(ufz) != "")
                         {
                             dics = new Dictionary<string, object>();
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(1173423));
@@ -489,7 +489,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(3666), Holder0222.Get(ufz));
                             ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
                         }
-                        if (Holder028.IsEqual(SharedHolder078.Get(ufz), ""))
+                        if (SharedHolder078.Get(ufz) != "")
                         {
                             dics = new Dictionary<string, object>();
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029424));
@@ -497,7 +497,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(3666), SharedHolder078.Get(ufz));
                             ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
                         }
-                        if (Holder028.IsEqual(Holder003.Get(ufz), ""))
+                        if (Holder003.Get(ufz) != "")
                         {
                             dics = new Dictionary<string, object>();
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029435));
@@ -505,7 +505,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(3666), Holder003.Get(ufz));
                             ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
                         }
-                        if (Holder028.IsEqual(FourthFileNameGetter.Get(ufz), ""))
+                        if (FourthFileNameGetter.Get(ufz) != "")
                         {
                             dics = new Dictionary<string, object>();
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029446));
@@ -513,7 +513,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(3666), FourthFileNameGetter.Get(ufz));
                             ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
                         }
-                        if (Holder028.IsEqual(FifthFileNameGetter.Get(ufz), ""))
+                        if (FifthFileNameGetter.Get(ufz) != "")
                         {
                             dics = new Dictionary<string, object>();
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029457));
@@ -521,7 +521,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(3666), FifthFileNameGetter.Get(ufz));
                             ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
                         }
-                        if (Holder028.IsEqual(InstanceHolder01.Get(ufz), ""))
+                        if (InstanceHolder01.Get(ufz) != "")
                         {
                             dics = new Dictionary<string, object>();
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029468));
@@ -529,7 +529,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(3666), InstanceHolder01.Get(ufz));
                             ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
                         }
-                        if (Holder028.IsEqual(EighthFileNameGetter.Get(ufz), ""))
+                        if (EighthFileNameGetter.Get(ufz) != "")
                         {
                             dics = new Dictionary<string, object>();
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2030910));
@@ -537,7 +537,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(3666), EighthFileNameGetter.Get(ufz));
                             ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
                         }
-                        if (Holder028.IsEqual(Holder1273.Get(ufz), ""))
+                        if (Holder1273.Get(ufz) != "")
                         {
                             dics = new Dictionary<string, object>();
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029479));
@@ -550,7 +550,7 @@ namespace DBUtility.PhoneInterface
                     {
                     }
 
-                    if (Holder028.IsEqual(Holder1023.Get(ufz), ""))
+                    if (Holder1023.Get(ufz) != "")
                     {
                         try
                         {
@@ -566,8 +566,8 @@ namespace DBUtility.PhoneInterface
                             pathParts[IntConstants.GetIndex(217788)] = FileNamePart(SharedHolder142.Get(ufz));
                             pathParts[IntConstants.GetIndex(217792)] = FileNamePart(IdFormatter.Get(ufz));
                             pathParts[IntConstants.GetIndex(217796)] = StringTable.GetString(1224127);
-                            string localPath = StringJoiner.Join(pathParts);
-                            string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(ufz)), FileNamePart(IdFormatter.Get(ufz)), StringTable.GetString(1224127));
+                            string localPath = string.Concat(pathParts);
+                            string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(ufz)), FileNamePart(IdFormatter.Get(ufz)), StringTable.GetString(1224127));
                             SingletonHolder002.Save(image, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
                             InstanceHolder067.Release(image);
                             FileStream stream = Fenugreek.Open(localPath, (FileMode)IntConstants.GetIndex(217800));
@@ -582,7 +582,7 @@ namespace DBUtility.PhoneInterface
                                 findParts[IntConstants.GetIndex(217824)] = StringTable.GetString(1224268);
                                 findParts[IntConstants.GetIndex(217828)] = IntConstants.GetIndex(217832);
                                 findParts[IntConstants.GetIndex(217836)] = StringTable.GetString(4546);
-                                string imageSql = ScopedHolder093.Join(findParts);
+                                string imageSql = string.Concat(findParts);
                                 if (RowCount(LoadTable(DbName, imageSql, IntConstants.GetIndex(217840))) > IntConstants.GetIndex(217844))
                                 {
                                     object[] updateParts = new object[IntConstants.GetIndex(217848)];
@@ -591,7 +591,7 @@ namespace DBUtility.PhoneInterface
                                     updateParts[IntConstants.GetIndex(217868)] = StringTable.GetString(1224430);
                                     updateParts[IntConstants.GetIndex(217872)] = IntConstants.GetIndex(217876);
                                     updateParts[IntConstants.GetIndex(217880)] = StringTable.GetString(4546);
-                                    imageSql = ScopedHolder093.Join(updateParts);
+                                    imageSql = string.Concat(updateParts);
                                 }
                                 else
                                 {
@@ -616,7 +616,7 @@ namespace DBUtility.PhoneInterface
                             byte[] imageBytes = ImageBytesReader.Read(Holder1023.Get(ufz));
                             SqlParameter[] sqlParams = new SqlParameter[IntConstants.GetIndex(217896)];
                             sqlParams[IntConstants.GetIndex(217900)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
-                            Sql = SentinelHolder013.Format(StringTable.GetString(2029492), CellText(savedTable, IntConstants.GetIndex(217904), IntConstants.GetIndex(217908)), StringTable.GetString(97044));
+                            Sql = string.Concat(StringTable.GetString(2029492), CellText(savedTable, IntConstants.GetIndex(217904), IntConstants.GetIndex(217908)), StringTable.GetString(97044));
                             ExecuteSql(DbName, Sql);
                             string[] blobParts = new string[IntConstants.GetIndex(217912)];
                             blobParts[IntConstants.GetIndex(217916)] = StringTable.GetString(2029579);
@@ -624,7 +624,7 @@ namespace DBUtility.PhoneInterface
                             blobParts[IntConstants.GetIndex(217932)] = StringTable.GetString(2029652);
                             blobParts[IntConstants.GetIndex(217936)] = CellText(savedTable, IntConstants.GetIndex(217940), IntConstants.GetIndex(217944));
                             blobParts[IntConstants.GetIndex(217948)] = StringTable.GetString(75);
-                            Sql = StringJoiner.Join(blobParts);
+                            Sql = string.Concat(blobParts);
                             BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql), sqlParams);
                         }
                         catch
@@ -652,7 +652,7 @@ namespace DBUtility.PhoneInterface
 
         private static string CellText(DataTable table, int rowIndex, int columnIndex)
         {
-            return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnIndex));
+            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnIndex).ToString();
         }
 
         private static int ExecuteSql(string dbName, string sql)

@@ -15,83 +15,83 @@ namespace DBUtility.PhoneInterface
         #region 采购订单_采购入库单
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
-            StringBuilder str = Jonquil.Create();
+            StringBuilder str = new StringBuilder();
             string Flag = "";
             string IfSort = "";
             ENum = StringTable.GetString(12982);
             string STypeName = "";
-            if (Holder1332.AreEqual(IsBusiness, StringTable.GetString(1198847)))
+            if (IsBusiness == StringTable.GetString(1198847))
             {
                 string BillTypeSql = "";
-                if (!SingletonHolder091.IsEmpty(BillType))
-                    BillTypeSql = SentinelHolder013.Format(StringTable.GetString(2188698), EscapeSqlText(BillType), StringTable.GetString(3626));
+                if (!string.IsNullOrEmpty(BillType))
+                    BillTypeSql = string.Concat(StringTable.GetString(2188698), EscapeSqlText(BillType), StringTable.GetString(3626));
 
                 string ZTSql = "";
-                if (!SingletonHolder091.IsEmpty(ZT))
-                    ZTSql = SentinelHolder013.Format(StringTable.GetString(2188733), EscapeSqlText(ZT), StringTable.GetString(3626));
+                if (!string.IsNullOrEmpty(ZT))
+                    ZTSql = string.Concat(StringTable.GetString(2188733), EscapeSqlText(ZT), StringTable.GetString(3626));
 
-                if (Holder028.IsEqual(JHBeginDate, ""))
+                if (JHBeginDate != "")
                 {
-                    if (Holder028.IsEqual(JHEndDate, ""))
+                    if (JHEndDate != "")
                     {
-                        string[] dateList = StringArrayFactory.CreateArray(IntConstants.GetIndex(217952));
+                        string[] dateList = new string[IntConstants.GetIndex(217952)];
                         dateList[IntConstants.GetIndex(217956)] = ZTSql;
                         dateList[IntConstants.GetIndex(217960)] = StringTable.GetString(2188764);
                         dateList[IntConstants.GetIndex(217964)] = JHBeginDate;
                         dateList[IntConstants.GetIndex(217968)] = StringTable.GetString(2188797);
                         dateList[IntConstants.GetIndex(217972)] = JHEndDate;
                         dateList[IntConstants.GetIndex(217976)] = StringTable.GetString(75);
-                        ZTSql = StringJoiner.Join(dateList);
+                        ZTSql = string.Concat(dateList);
                     }
                 }
 
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)), ""))
+                if (SingletonHolder116.ToText(STypeID_).Trim() == "")
                 {
-                    STypeName = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+                    STypeName = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
                 }
                 else
                 {
-                    char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(217980));
+                    char[] separators = new char[IntConstants.GetIndex(217980)];
                     separators[IntConstants.GetIndex(217984)] = (char)IntConstants.GetIndex(217988);
-                    string[] SortList = Holder0532.Split(STypeID_, separators);
-                    if (StringArrayLength.GetLength(SortList) == IntConstants.GetIndex(217992))
+                    string[] SortList = STypeID_.Split(separators);
+                    if (SortList.Length == IntConstants.GetIndex(217992))
                     {
-                        STypeName = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+                        STypeName = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
                     }
                     else
                     {
-                        for (int i = IntConstants.GetIndex(217996); i < StringArrayLength.GetLength(SortList); i += IntConstants.GetIndex(218004))
+                        for (int i = IntConstants.GetIndex(217996); i < SortList.Length; i += IntConstants.GetIndex(218004))
                         {
                             if (i == 0)
-                                STypeName = Nimbus.Append(STypeName, StringTable.GetString(2057965), SortList[i], StringTable.GetString(472134));
-                            else if (i == StringArrayLength.GetLength(SortList) - IntConstants.GetIndex(218000))
-                                STypeName = Nimbus.Append(STypeName, StringTable.GetString(2058014), SortList[i], StringTable.GetString(1228787));
+                                STypeName = string.Concat(STypeName, StringTable.GetString(2057965), SortList[i], StringTable.GetString(472134));
+                            else if (i == SortList.Length - IntConstants.GetIndex(218000))
+                                STypeName = string.Concat(STypeName, StringTable.GetString(2058014), SortList[i], StringTable.GetString(1228787));
                             else
-                                STypeName = Nimbus.Append(STypeName, StringTable.GetString(2058014), SortList[i], StringTable.GetString(472134));
+                                STypeName = string.Concat(STypeName, StringTable.GetString(2058014), SortList[i], StringTable.GetString(472134));
                         }
                     }
                 }
 
                 string BNumSql = "";
                 string BTypeSql = "";
-                if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                if (BNum == StringTable.GetString(12982))
                     BNumSql = StringTable.GetString(195092);
                 else
-                    BNumSql = Nimbus.Append(BNumSql, StringTable.GetString(2254623), EscapeSqlText(UserID), StringTable.GetString(3626));
-                if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                    BNumSql = string.Concat(BNumSql, StringTable.GetString(2254623), EscapeSqlText(UserID), StringTable.GetString(3626));
+                if (KNum == StringTable.GetString(12982))
                 {
                     BNumSql = StringConcatenator3.Concat(BNumSql, StringTable.GetString(1398681));
                 }
                 else
                 {
-                    string[] talist = StringArrayFactory.CreateArray(IntConstants.GetIndex(218008));
+                    string[] talist = new string[IntConstants.GetIndex(218008)];
                     talist[IntConstants.GetIndex(218012)] = BNumSql;
                     talist[IntConstants.GetIndex(218016)] = StringTable.GetString(2254769);
                     talist[IntConstants.GetIndex(218020)] = UserID;
                     talist[IntConstants.GetIndex(218024)] = StringTable.GetString(1544385);
                     talist[IntConstants.GetIndex(218028)] = UserID;
                     talist[IntConstants.GetIndex(218032)] = StringTable.GetString(3626);
-                    BNumSql = StringJoiner.Join(talist);
+                    BNumSql = string.Concat(talist);
                 }
 
                 string Phid = "";
@@ -99,39 +99,39 @@ namespace DBUtility.PhoneInterface
                 string Ph = "";
                 string Comment1 = "";
 
-                if (!SingletonHolder091.IsEmpty(PTypeID_))
+                if (!string.IsNullOrEmpty(PTypeID_))
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                    if (UserID == StringTable.GetString(28256))
                     {
                         Phid = StringTable.GetString(195092);
                         Sortx = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             Phid = StringTable.GetString(195092);
                         }
                         else
                         {
-                            Phid = SentinelHolder013.Format(StringTable.GetString(2189209), UserID, StringTable.GetString(3626));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            Phid = string.Concat(StringTable.GetString(2189209), UserID, StringTable.GetString(3626));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
-                                string[] phList = StringArrayFactory.CreateArray(IntConstants.GetIndex(218036));
+                                string[] phList = new string[IntConstants.GetIndex(218036)];
                                 phList[IntConstants.GetIndex(218040)] = StringTable.GetString(2254995);
                                 phList[IntConstants.GetIndex(218044)] = UserID;
                                 phList[IntConstants.GetIndex(218048)] = StringTable.GetString(2189611);
                                 phList[IntConstants.GetIndex(218052)] = UserID;
                                 phList[IntConstants.GetIndex(218056)] = StringTable.GetString(4546);
-                                Phid = StringJoiner.Join(phList);
+                                Phid = string.Concat(phList);
                             }
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                             Sortx = StringTable.GetString(195092);
                         else
-                            Sortx = SentinelHolder013.Format(StringTable.GetString(2255247), UserID, StringTable.GetString(3626));
+                            Sortx = string.Concat(StringTable.GetString(2255247), UserID, StringTable.GetString(3626));
                     }
-                    string[] talist = StringArrayFactory.CreateArray(IntConstants.GetIndex(218060));
+                    string[] talist = new string[IntConstants.GetIndex(218060)];
                     talist[IntConstants.GetIndex(218064)] = StringTable.GetString(1543539);
                     talist[IntConstants.GetIndex(218068)] = Sortx;
                     talist[IntConstants.GetIndex(218072)] = StringTable.GetString(2189800);
@@ -162,30 +162,30 @@ namespace DBUtility.PhoneInterface
                     talist[IntConstants.GetIndex(218172)] = StringTable.GetString(4546);
                     talist[IntConstants.GetIndex(218176)] = Ph;
                     talist[IntConstants.GetIndex(218180)] = StringTable.GetString(2190094);
-                    Comment1 = StringJoiner.Join(talist);
+                    Comment1 = string.Concat(talist);
                 }
 
-                StringBuilderAppender.Append(str, StringTable.GetString(2190141));
-                StringBuilderAppender.Append(str, StringTable.GetString(2077010));
-                StringBuilderAppender.Append(str, StringTable.GetString(2077198));
-                StringBuilderAppender.Append(str, StringTable.GetString(2077422));
-                StringBuilderAppender.Append(str, StringTable.GetString(2077664));
-                StringBuilderAppender.Append(str, StringTable.GetString(2190919));
-                StringBuilderAppender.Append(str, StringTable.GetString(2191177));
-                StringBuilderAppender.Append(str, StringTable.GetString(2255395));
+                str.Append(StringTable.GetString(2190141));
+                str.Append(StringTable.GetString(2077010));
+                str.Append(StringTable.GetString(2077198));
+                str.Append(StringTable.GetString(2077422));
+                str.Append(StringTable.GetString(2077664));
+                str.Append(StringTable.GetString(2190919));
+                str.Append(StringTable.GetString(2191177));
+                str.Append(StringTable.GetString(2255395));
 
-                string[] selectList = StringArrayFactory.CreateArray(IntConstants.GetIndex(218184));
+                string[] selectList = new string[IntConstants.GetIndex(218184)];
                 selectList[IntConstants.GetIndex(218188)] = StringTable.GetString(2078312);
                 selectList[IntConstants.GetIndex(218192)] = Flag;
                 selectList[IntConstants.GetIndex(218196)] = StringTable.GetString(2191534);
                 selectList[IntConstants.GetIndex(218200)] = BNumSql;
                 selectList[IntConstants.GetIndex(218204)] = StringTable.GetString(2078609);
-                StringBuilderAppender.Append(str, StringJoiner.Join(selectList));
+                str.Append(string.Concat(selectList));
 
-                StringBuilderAppender.Append(str, StringTable.GetString(2078749));
-                StringBuilderAppender.Append(str, StringTable.GetString(2078806));
+                str.Append(StringTable.GetString(2078749));
+                str.Append(StringTable.GetString(2078806));
 
-                string[] typeList = StringArrayFactory.CreateArray(IntConstants.GetIndex(218208));
+                string[] typeList = new string[IntConstants.GetIndex(218208)];
                 typeList[IntConstants.GetIndex(218212)] = StringTable.GetString(2078998);
                 typeList[IntConstants.GetIndex(218216)] = BTypeID_;
                 typeList[IntConstants.GetIndex(218220)] = StringTable.GetString(1324400);
@@ -193,9 +193,9 @@ namespace DBUtility.PhoneInterface
                 typeList[IntConstants.GetIndex(218228)] = IfSort;
                 typeList[IntConstants.GetIndex(218232)] = BTypeSql;
                 typeList[IntConstants.GetIndex(218236)] = STypeName;
-                StringBuilderAppender.Append(str, StringJoiner.Join(typeList));
+                str.Append(string.Concat(typeList));
 
-                string[] dateWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(218240));
+                string[] dateWhere = new string[IntConstants.GetIndex(218240)];
                 dateWhere[IntConstants.GetIndex(218244)] = StringTable.GetString(1546783);
                 dateWhere[IntConstants.GetIndex(218248)] = EscapeSqlText(BeginDate);
                 dateWhere[IntConstants.GetIndex(218252)] = StringTable.GetString(1544110);
@@ -208,16 +208,16 @@ namespace DBUtility.PhoneInterface
                 dateWhere[IntConstants.GetIndex(218280)] = DTypeID_;
                 dateWhere[IntConstants.GetIndex(218284)] = StringTable.GetString(1324400);
                 dateWhere[IntConstants.GetIndex(218288)] = Comment1;
-                StringBuilderAppender.Append(str, StringJoiner.Join(dateWhere));
+                str.Append(string.Concat(dateWhere));
 
-                string[] codeWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(218292));
+                string[] codeWhere = new string[IntConstants.GetIndex(218292)];
                 codeWhere[IntConstants.GetIndex(218296)] = StringTable.GetString(2079109);
                 codeWhere[IntConstants.GetIndex(218300)] = EscapeSqlText(BillCode);
                 codeWhere[IntConstants.GetIndex(218304)] = StringTable.GetString(2191763);
                 codeWhere[IntConstants.GetIndex(218308)] = EscapeSqlText(Comment);
                 codeWhere[IntConstants.GetIndex(218312)] = StringTable.GetString(1324400);
                 codeWhere[IntConstants.GetIndex(218316)] = ZTSql;
-                StringBuilderAppender.Append(str, StringJoiner.Join(codeWhere));
+                str.Append(string.Concat(codeWhere));
             }
             else
             {
@@ -226,171 +226,171 @@ namespace DBUtility.PhoneInterface
                 string ExtraSql = "";
                 string BusinessType = StringTable.GetString(1401925);
 
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)), ""))
+                if (SingletonHolder116.ToText(STypeID_).Trim() == "")
                 {
-                    string[] sortSql = StringArrayFactory.CreateArray(IntConstants.GetIndex(218320));
+                    string[] sortSql = new string[IntConstants.GetIndex(218320)];
                     sortSql[IntConstants.GetIndex(218324)] = StringTable.GetString(2255649);
                     sortSql[IntConstants.GetIndex(218328)] = STypeID_;
                     sortSql[IntConstants.GetIndex(218332)] = StringTable.GetString(2255700);
                     sortSql[IntConstants.GetIndex(218336)] = STypeID_;
                     sortSql[IntConstants.GetIndex(218340)] = StringTable.GetString(1228787);
-                    STypeName = StringJoiner.Join(sortSql);
+                    STypeName = string.Concat(sortSql);
                 }
                 else
                 {
-                    char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(218344));
+                    char[] separators = new char[IntConstants.GetIndex(218344)];
                     separators[IntConstants.GetIndex(218348)] = (char)IntConstants.GetIndex(218352);
-                    string[] SortList = Holder0532.Split(STypeID_, separators);
-                    if (StringArrayLength.GetLength(SortList) == IntConstants.GetIndex(218356))
+                    string[] SortList = STypeID_.Split(separators);
+                    if (SortList.Length == IntConstants.GetIndex(218356))
                     {
-                        string[] sortSql = StringArrayFactory.CreateArray(IntConstants.GetIndex(218360));
+                        string[] sortSql = new string[IntConstants.GetIndex(218360)];
                         sortSql[IntConstants.GetIndex(218364)] = StringTable.GetString(2255649);
                         sortSql[IntConstants.GetIndex(218368)] = STypeID_;
                         sortSql[IntConstants.GetIndex(218372)] = StringTable.GetString(2255700);
                         sortSql[IntConstants.GetIndex(218376)] = STypeID_;
                         sortSql[IntConstants.GetIndex(218380)] = StringTable.GetString(2255749);
-                        STypeName = StringJoiner.Join(sortSql);
+                        STypeName = string.Concat(sortSql);
                     }
                     else
                     {
-                        for (int i = IntConstants.GetIndex(218384); i < StringArrayLength.GetLength(SortList); i += IntConstants.GetIndex(218476))
+                        for (int i = IntConstants.GetIndex(218384); i < SortList.Length; i += IntConstants.GetIndex(218476))
                         {
                             if (i == 0)
                             {
-                                string[] sortSql = StringArrayFactory.CreateArray(IntConstants.GetIndex(218388));
+                                string[] sortSql = new string[IntConstants.GetIndex(218388)];
                                 sortSql[IntConstants.GetIndex(218392)] = STypeName;
                                 sortSql[IntConstants.GetIndex(218396)] = StringTable.GetString(2255762);
                                 sortSql[IntConstants.GetIndex(218400)] = SortList[i];
                                 sortSql[IntConstants.GetIndex(218404)] = StringTable.GetString(2255815);
                                 sortSql[IntConstants.GetIndex(218408)] = SortList[i];
                                 sortSql[IntConstants.GetIndex(218412)] = StringTable.GetString(2255749);
-                                STypeName = StringJoiner.Join(sortSql);
+                                STypeName = string.Concat(sortSql);
                             }
-                            else if (i == StringArrayLength.GetLength(SortList) - IntConstants.GetIndex(218416))
+                            else if (i == SortList.Length - IntConstants.GetIndex(218416))
                             {
-                                string[] sortSql = StringArrayFactory.CreateArray(IntConstants.GetIndex(218420));
+                                string[] sortSql = new string[IntConstants.GetIndex(218420)];
                                 sortSql[IntConstants.GetIndex(218424)] = STypeName;
                                 sortSql[IntConstants.GetIndex(218428)] = StringTable.GetString(2255862);
                                 sortSql[IntConstants.GetIndex(218432)] = SortList[i];
                                 sortSql[IntConstants.GetIndex(218436)] = StringTable.GetString(2255911);
                                 sortSql[IntConstants.GetIndex(218440)] = SortList[i];
                                 sortSql[IntConstants.GetIndex(218444)] = StringTable.GetString(2255956);
-                                STypeName = StringJoiner.Join(sortSql);
+                                STypeName = string.Concat(sortSql);
                             }
                             else
                             {
-                                string[] sortSql = StringArrayFactory.CreateArray(IntConstants.GetIndex(218448));
+                                string[] sortSql = new string[IntConstants.GetIndex(218448)];
                                 sortSql[IntConstants.GetIndex(218452)] = STypeName;
                                 sortSql[IntConstants.GetIndex(218456)] = StringTable.GetString(2255862);
                                 sortSql[IntConstants.GetIndex(218460)] = SortList[i];
                                 sortSql[IntConstants.GetIndex(218464)] = StringTable.GetString(2255815);
                                 sortSql[IntConstants.GetIndex(218468)] = SortList[i];
                                 sortSql[IntConstants.GetIndex(218472)] = StringTable.GetString(2255749);
-                                STypeName = StringJoiner.Join(sortSql);
+                                STypeName = string.Concat(sortSql);
                             }
                         }
                     }
                 }
 
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                     BusinessType = StringTable.GetString(14008);
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                     BusinessType = StringTable.GetString(12982);
                 else
                     BusinessType = StringTable.GetString(1401934);
 
-                if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                if (BNum == StringTable.GetString(12982))
                 {
                     BNumSql = StringTable.GetString(45231);
                     ExtraSql = "";
                 }
                 else
                 {
-                    BNumSql = SentinelHolder013.Format(StringTable.GetString(2255971), UserID, StringTable.GetString(3626));
+                    BNumSql = string.Concat(StringTable.GetString(2255971), UserID, StringTable.GetString(3626));
                 }
 
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                    if (UserID == StringTable.GetString(28256))
                     {
                         PNumSql = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (!Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (!(BNum == StringTable.GetString(12982)))
                         {
-                            BNumSql = SentinelHolder013.Format(StringTable.GetString(2256117), UserID, StringTable.GetString(4546));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            BNumSql = string.Concat(StringTable.GetString(2256117), UserID, StringTable.GetString(4546));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
-                                string[] talist = StringArrayFactory.CreateArray(IntConstants.GetIndex(218480));
+                                string[] talist = new string[IntConstants.GetIndex(218480)];
                                 talist[IntConstants.GetIndex(218484)] = StringTable.GetString(2189357);
                                 talist[IntConstants.GetIndex(218488)] = UserID;
                                 talist[IntConstants.GetIndex(218492)] = StringTable.GetString(1544385);
                                 talist[IntConstants.GetIndex(218496)] = UserID;
                                 talist[IntConstants.GetIndex(218500)] = StringTable.GetString(4546);
-                                BNumSql = StringJoiner.Join(talist);
+                                BNumSql = string.Concat(talist);
                             }
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                             PNumSql = StringTable.GetString(195092);
                         else
-                            PNumSql = SentinelHolder013.Format(StringTable.GetString(2256263), UserID, StringTable.GetString(3626));
+                            PNumSql = string.Concat(StringTable.GetString(2256263), UserID, StringTable.GetString(3626));
                     }
                 }
 
-                str = Jonquil.Create();
-                Holder0023.Append(str, StringTable.GetString(2256407));
-                Holder0023.Append(str, StringTable.GetString(2256773));
-                Holder0023.Append(str, StringTable.GetString(2257043));
-                Holder0023.Append(str, StringTable.GetString(2257241));
-                Holder0023.Append(str, StringTable.GetString(2257475));
-                Holder0023.Append(str, StringTable.GetString(2257661));
-                Holder0023.Append(str, StringTable.GetString(2257931));
-                Holder0023.Append(str, StringTable.GetString(2258081));
-                Holder0023.Append(str, StringTable.GetString(2258138));
-                Holder0023.Append(str, StringTable.GetString(2258308));
-                Holder0023.Append(str, StringTable.GetString(2258602));
-                Holder0023.Append(str, StringTable.GetString(2258734));
-                Holder0023.Append(str, StringTable.GetString(2258787));
-                Holder0023.Append(str, StringTable.GetString(2258826));
-                Holder0023.Append(str, StringTable.GetString(2259068));
-                Holder0023.Append(str, StringTable.GetString(2259256));
-                Holder0023.Append(str, StringConcatenator3.Concat(StringTable.GetString(2259359), BNumSql));
-                Holder0023.Append(str, StringConcatenator3.Concat(StringTable.GetString(2259444), PNumSql));
-                Holder0023.Append(str, StringTable.GetString(2259529));
-                Holder0023.Append(str, StringTable.GetString(2259628));
-                Holder0023.Append(str, StringTable.GetString(2259719));
-                Holder0023.Append(str, StringTable.GetString(2259999));
-                Holder0023.Append(str, StringTable.GetString(2260203));
-                Holder0023.Append(str, StringTable.GetString(2260381));
-                Holder0023.Append(str, StringTable.GetString(2260418));
-                Holder0023.Append(str, StringTable.GetString(2260548));
-                Holder0023.Append(str, StringTable.GetString(2260418));
-                Holder0023.Append(str, StringTable.GetString(2260800));
-                Holder0023.Append(str, StringTable.GetString(2260992));
+                str = new StringBuilder();
+                str.Append(StringTable.GetString(2256407));
+                str.Append(StringTable.GetString(2256773));
+                str.Append(StringTable.GetString(2257043));
+                str.Append(StringTable.GetString(2257241));
+                str.Append(StringTable.GetString(2257475));
+                str.Append(StringTable.GetString(2257661));
+                str.Append(StringTable.GetString(2257931));
+                str.Append(StringTable.GetString(2258081));
+                str.Append(StringTable.GetString(2258138));
+                str.Append(StringTable.GetString(2258308));
+                str.Append(StringTable.GetString(2258602));
+                str.Append(StringTable.GetString(2258734));
+                str.Append(StringTable.GetString(2258787));
+                str.Append(StringTable.GetString(2258826));
+                str.Append(StringTable.GetString(2259068));
+                str.Append(StringTable.GetString(2259256));
+                str.Append(StringConcatenator3.Concat(StringTable.GetString(2259359), BNumSql));
+                str.Append(StringConcatenator3.Concat(StringTable.GetString(2259444), PNumSql));
+                str.Append(StringTable.GetString(2259529));
+                str.Append(StringTable.GetString(2259628));
+                str.Append(StringTable.GetString(2259719));
+                str.Append(StringTable.GetString(2259999));
+                str.Append(StringTable.GetString(2260203));
+                str.Append(StringTable.GetString(2260381));
+                str.Append(StringTable.GetString(2260418));
+                str.Append(StringTable.GetString(2260548));
+                str.Append(StringTable.GetString(2260418));
+                str.Append(StringTable.GetString(2260800));
+                str.Append(StringTable.GetString(2260992));
 
-                string[] dateWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(218504));
+                string[] dateWhere = new string[IntConstants.GetIndex(218504)];
                 dateWhere[IntConstants.GetIndex(218508)] = StringTable.GetString(2261005);
                 dateWhere[IntConstants.GetIndex(218512)] = EscapeSqlText(BeginDate);
                 dateWhere[IntConstants.GetIndex(218516)] = StringTable.GetString(323663);
                 dateWhere[IntConstants.GetIndex(218520)] = EscapeSqlText(EndDate);
                 dateWhere[IntConstants.GetIndex(218524)] = StringTable.GetString(4546);
-                Holder0023.Append(str, StringJoiner.Join(dateWhere));
+                str.Append(string.Concat(dateWhere));
 
-                if (!SingletonHolder091.IsEmpty(PTypeID_))
-                    Holder0023.Append(str, SentinelHolder013.Format(StringTable.GetString(2261068), EscapeSqlText(PTypeID_), StringTable.GetString(472134)));
-                if (!SingletonHolder091.IsEmpty(BillType))
-                    Holder0023.Append(str, SentinelHolder013.Format(StringTable.GetString(2261113), EscapeSqlText(BillType), StringTable.GetString(75)));
+                if (!string.IsNullOrEmpty(PTypeID_))
+                    str.Append(string.Concat(StringTable.GetString(2261068), EscapeSqlText(PTypeID_), StringTable.GetString(472134)));
+                if (!string.IsNullOrEmpty(BillType))
+                    str.Append(string.Concat(StringTable.GetString(2261113), EscapeSqlText(BillType), StringTable.GetString(75)));
 
-                string[] codeWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(218528));
+                string[] codeWhere = new string[IntConstants.GetIndex(218528)];
                 codeWhere[IntConstants.GetIndex(218532)] = StringTable.GetString(2261150);
                 codeWhere[IntConstants.GetIndex(218536)] = EscapeSqlText(BillCode);
                 codeWhere[IntConstants.GetIndex(218540)] = StringTable.GetString(2261191);
                 codeWhere[IntConstants.GetIndex(218544)] = EscapeSqlText(Comment);
                 codeWhere[IntConstants.GetIndex(218548)] = StringTable.GetString(102952);
-                Holder0023.Append(str, StringJoiner.Join(codeWhere));
+                str.Append(string.Concat(codeWhere));
 
-                string[] typeWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(218552));
+                string[] typeWhere = new string[IntConstants.GetIndex(218552)];
                 typeWhere[IntConstants.GetIndex(218556)] = StringTable.GetString(2261240);
                 typeWhere[IntConstants.GetIndex(218560)] = EscapeSqlText(BTypeID_);
                 typeWhere[IntConstants.GetIndex(218564)] = StringTable.GetString(2079060);
@@ -401,10 +401,10 @@ namespace DBUtility.PhoneInterface
                 typeWhere[IntConstants.GetIndex(218584)] = ExtraSql;
                 typeWhere[IntConstants.GetIndex(218588)] = ExtraSql;
                 typeWhere[IntConstants.GetIndex(218592)] = STypeName;
-                Holder0023.Append(str, StringJoiner.Join(typeWhere));
+                str.Append(string.Concat(typeWhere));
 
-                Holder0023.Append(str, SentinelHolder013.Format(StringTable.GetString(2261285), BusinessType, StringTable.GetString(2261443)));
-                Holder0023.Append(str, StringTable.GetString(2261462));
+                str.Append(string.Concat(StringTable.GetString(2261285), BusinessType, StringTable.GetString(2261443)));
+                str.Append(StringTable.GetString(2261462));
             }
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str))), IntConstants.GetIndex(218596));

@@ -131,7 +131,7 @@ namespace DBUtility.PhoneInterface
                         // Reads one column of the matching record, found by UserCode and FullName,
                         // as the ID of the partner just saved. All follow-up steps are keyed on
                         // this value.
-                        rtn = Holder0032.FindColumn(dbhelpersql, StringJoiner.Join(_strWhere), IntConstants.GetIndex(181836));
+                        rtn = Holder0032.FindColumn(dbhelpersql, string.Concat(_strWhere), IntConstants.GetIndex(181836));
 
                     }
 
@@ -168,7 +168,7 @@ namespace DBUtility.PhoneInterface
                             }
 
                             // The delivery route is assigned only when a route ID was supplied.
-                            if (!SingletonHolder091.IsEmpty(LineID))
+                            if (!string.IsNullOrEmpty(LineID))
                             {
                                 bool b = ScopedHolder012.Modify(this, DbName, rtn, LineID, loginid);
                             }
@@ -204,12 +204,12 @@ namespace DBUtility.PhoneInterface
             // query.
             if (STypeID_ != "")
             {
-                strSqlover = Nimbus.Append(strSqlover, StringTable.GetString(1560618), EscapeSqlLiteral(STypeID_), StringTable.GetString(75));
+                strSqlover = string.Concat(strSqlover, StringTable.GetString(1560618), EscapeSqlLiteral(STypeID_), StringTable.GetString(75));
             }
 
             if (KtypeId != "")
             {
-                strSqlover += SentinelHolder013.Format(StringTable.GetString(1778215), EscapeSqlLiteral(KtypeId), StringTable.GetString(75));
+                strSqlover += string.Concat(StringTable.GetString(1778215), EscapeSqlLiteral(KtypeId), StringTable.GetString(75));
             }
 
             StringBuilder objSql = new StringBuilder();
@@ -236,7 +236,7 @@ namespace DBUtility.PhoneInterface
             DataTable NRecord = SharedSlot139.CreateTable();
 
             // The trace query is filtered only by the escaped serial number.
-            string strRtn = SentinelHolder013.Format(StringTable.GetString(1779818), EscapeSqlLiteral(PTypeSerial), StringTable.GetString(1564697));
+            string strRtn = string.Concat(StringTable.GetString(1779818), EscapeSqlLiteral(PTypeSerial), StringTable.GetString(1564697));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), strRtn, NRecord);
         }

@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
                 return res;
             // The builder is not cleared, so this statement is appended to the SQL already run and
             // the whole text is executed again.
-            BuilderAppender.Append(sbSql, IntConstants.GetIndex(173812));
+            sbSql.Length = IntConstants.GetIndex(173812);
             sbSql.Append(StringTable.GetString(1260810));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 1)
                 return res;
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             {
                 // This step runs only for the same editions picked above. It also appends to the
                 // SQL that was already executed.
-                BuilderAppender.Append(sbSql, IntConstants.GetIndex(173820));
+                sbSql.Length = IntConstants.GetIndex(173820);
                 sbSql.Append(StringTable.GetString(1689365));
                 if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 1)
                     return res;

@@ -13,34 +13,34 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = SharedSlot139.CreateTable();
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
             string userIdSql = EscapeSql(UserId);
             string bTypeIdSql = EscapeSql(BTypeID_);
             string s = "";
             string t = "";
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
                 s = StringTable.GetString(1325280);
                 t = StringTable.GetString(389705);
             }
-            else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            else if (BNum == StringTable.GetString(12982))
             {
                 s = StringTable.GetString(1325280);
                 t = StringTable.GetString(389705);
             }
             else
             {
-                s = SentinelHolder013.Format(StringTable.GetString(1325299), userIdSql, StringTable.GetString(3626));
-                t = SentinelHolder013.Format(StringTable.GetString(1504745), userIdSql, StringTable.GetString(1325601));
+                s = string.Concat(StringTable.GetString(1325299), userIdSql, StringTable.GetString(3626));
+                t = string.Concat(StringTable.GetString(1504745), userIdSql, StringTable.GetString(1325601));
             }
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1504877));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1505063));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1505447));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1505785));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1506169));
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1334322), s, StringTable.GetString(1506505)));
+            strSql.Append(StringTable.GetString(1504877));
+            strSql.Append(StringTable.GetString(1505063));
+            strSql.Append(StringTable.GetString(1505447));
+            strSql.Append(StringTable.GetString(1505785));
+            strSql.Append(StringTable.GetString(1506169));
+            strSql.Append(string.Concat(StringTable.GetString(1334322), s, StringTable.GetString(1506505)));
             StringBuilder strSql1 = strSql;
-            object[] args1 = ObjectArrayFactory.Create(IntConstants.GetIndex(173936));
+            object[] args1 = new object[IntConstants.GetIndex(173936)];
             args1[IntConstants.GetIndex(173940)] = StringTable.GetString(1506534);
             args1[IntConstants.GetIndex(173944)] = bTypeIdSql;
             args1[IntConstants.GetIndex(173948)] = StringTable.GetString(1287715);
@@ -48,23 +48,23 @@ namespace DBUtility.PhoneInterface
             args1[IntConstants.GetIndex(173956)] = StringTable.GetString(1506601);
             args1[IntConstants.GetIndex(173960)] = t;
             args1[IntConstants.GetIndex(173964)] = StringTable.GetString(1506861);
-            StringBuilderAppender.Append(strSql1, ScopedHolder093.Join(args1));
+            strSql1.Append(string.Concat(args1));
             StringBuilder strSql2 = strSql;
-            object[] args2 = ObjectArrayFactory.Create(IntConstants.GetIndex(173968));
+            object[] args2 = new object[IntConstants.GetIndex(173968)];
             args2[IntConstants.GetIndex(173972)] = StringTable.GetString(1506930);
             args2[IntConstants.GetIndex(173976)] = bTypeIdSql;
             args2[IntConstants.GetIndex(173980)] = StringTable.GetString(1287715);
             args2[IntConstants.GetIndex(173984)] = j;
             args2[IntConstants.GetIndex(173988)] = StringTable.GetString(1507001);
-            StringBuilderAppender.Append(strSql2, ScopedHolder093.Join(args2));
+            strSql2.Append(string.Concat(args2));
             StringBuilder strSql3 = strSql;
-            string[] parts = StringArrayFactory.Create(IntConstants.GetIndex(173992));
+            string[] parts = new string[IntConstants.GetIndex(173992)];
             parts[IntConstants.GetIndex(173996)] = StringTable.GetString(1332178);
             parts[IntConstants.GetIndex(174000)] = bTypeIdSql;
             parts[IntConstants.GetIndex(174004)] = StringTable.GetString(1507068);
             parts[IntConstants.GetIndex(174008)] = bTypeIdSql;
             parts[IntConstants.GetIndex(174012)] = StringTable.GetString(1507101);
-            StringBuilderAppender.Append(strSql3, StringJoiner.Join(parts));
+            strSql3.Append(string.Concat(parts));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
         }
 

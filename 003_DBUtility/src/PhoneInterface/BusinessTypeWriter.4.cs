@@ -16,37 +16,37 @@ namespace DBUtility.PhoneInterface {
             string kWhere = "";
             string Order = "";
             if (SortID != null) {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SortID.ToString()), StringTable.GetString(12982))) {
+                if (SortID.ToString().Trim() == StringTable.GetString(12982)) {
                     Order = StringTable.GetString(1256633);
-                } else if (Holder1332.AreEqual(StaticHolder010.Normalize(SortID.ToString()), StringTable.GetString(14008))) {
+                } else if (SortID.ToString().Trim() == StringTable.GetString(14008)) {
                     Order = StringTable.GetString(1256718);
-                } else if (Holder1332.AreEqual(StaticHolder010.Normalize(SortID.ToString()), StringTable.GetString(14197))) {
+                } else if (SortID.ToString().Trim() == StringTable.GetString(14197)) {
                     Order = StringTable.GetString(1256803);
-                } else if (Holder1332.AreEqual(StaticHolder010.Normalize(SortID.ToString()), StringTable.GetString(889))) {
+                } else if (SortID.ToString().Trim() == StringTable.GetString(889)) {
                     Order = StringTable.GetString(1256894);
-                } else if (Holder1332.AreEqual(StaticHolder010.Normalize(SortID.ToString()), StringTable.GetString(1217111))) {
+                } else if (SortID.ToString().Trim() == StringTable.GetString(1217111)) {
                     Order = StringTable.GetString(1256983);
-                } else if (Holder1332.AreEqual(StaticHolder010.Normalize(SortID.ToString()), StringTable.GetString(677))) {
+                } else if (SortID.ToString().Trim() == StringTable.GetString(677)) {
                     Order = StringTable.GetString(1257074);
                 }
             }
             string STypeWhere = "";
             string SUserWhere = "";
             string TempWhere = "";
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256))) {
+            if (UserId == StringTable.GetString(28256)) {
                 BTypeWhere = StringTable.GetString(1334975);
                 kWhere = StringTable.GetString(1507146);
             } else {
-                if (Holder1332.AreEqual(BNum, StringTable.GetString(12982))) {
+                if (BNum == StringTable.GetString(12982)) {
                     BTypeWhere = StringTable.GetString(1334975);
                 } else {
                     BTypeWhere = StringTable.GetString(1507177);
-                    TempWhere = SentinelHolder013.Format(StringTable.GetString(1332501), EscapeSql(UserId), StringTable.GetString(3626));
+                    TempWhere = string.Concat(StringTable.GetString(1332501), EscapeSql(UserId), StringTable.GetString(3626));
                 }
-                if (Holder1332.AreEqual(PNum, StringTable.GetString(12982))) {
+                if (PNum == StringTable.GetString(12982)) {
                     kWhere = StringTable.GetString(1507307);
-                } else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982))) {
-                    kWhere = SentinelHolder013.Format(StringTable.GetString(1507336), EscapeSql(UserId), StringTable.GetString(150322));
+                } else if (BNum == StringTable.GetString(12982)) {
+                    kWhere = string.Concat(StringTable.GetString(1507336), EscapeSql(UserId), StringTable.GetString(150322));
                 } else {
                     string[] ArySqlParameters = new string[5];
                     ArySqlParameters[0] = StringTable.GetString(1507482);
@@ -56,11 +56,11 @@ namespace DBUtility.PhoneInterface {
                     ArySqlParameters[4] = StringTable.GetString(150322);
                     kWhere = String.Concat(ArySqlParameters);
                 }
-                if (Holder1332.AreEqual(ENum, StringTable.GetString(12982))) {
+                if (ENum == StringTable.GetString(12982)) {
                     STypeWhere = StringTable.GetString(195092);
                 } else {
                     STypeWhere = StringTable.GetString(1335602);
-                    SUserWhere = SentinelHolder013.Format(StringTable.GetString(1335717), EscapeSql(UserId), StringTable.GetString(3626));
+                    SUserWhere = string.Concat(StringTable.GetString(1335717), EscapeSql(UserId), StringTable.GetString(3626));
                 }
             }
             SqlStr.Append(StringTable.GetString(1507710));

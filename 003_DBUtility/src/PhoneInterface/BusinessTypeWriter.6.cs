@@ -30,19 +30,19 @@ namespace DBUtility.PhoneInterface
             string sortDesc = "";
             if (SortID != null)
             {
-                if (StaticHolder010.Normalize(SortID) == StringTable.GetString(12982))
+                if (SortID.Trim() == StringTable.GetString(12982))
                 {
                     sortDesc = StringTable.GetString(1256633);
                 }
-                else if (StaticHolder010.Normalize(SortID) == StringTable.GetString(14008))
+                else if (SortID.Trim() == StringTable.GetString(14008))
                 {
                     sortDesc = StringTable.GetString(1256718);
                 }
-                else if (StaticHolder010.Normalize(SortID) == StringTable.GetString(14197))
+                else if (SortID.Trim() == StringTable.GetString(14197))
                 {
                     sortDesc = StringTable.GetString(1256803);
                 }
-                else if (StaticHolder010.Normalize(SortID) == StringTable.GetString(889))
+                else if (SortID.Trim() == StringTable.GetString(889))
                 {
                     sortDesc = StringTable.GetString(1256894);
                 }
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             string rightFilter6 = "";
             string ptypeWhere = "";
             string ktypeWhere = "";
-            if (StaticHolder010.Normalize(PTypeID_) == StringTable.GetString(28256))
+            if (PTypeID_.Trim() == StringTable.GetString(28256))
             {
                 ptypeWhere = StringTable.GetString(1552352);
             }
@@ -69,7 +69,7 @@ namespace DBUtility.PhoneInterface
                 ptypeWhere = PTypeID_ + StringTable.GetString(1552352);
             }
 
-            if (StaticHolder010.Normalize(KTypeID_) == StringTable.GetString(28256))
+            if (KTypeID_.Trim() == StringTable.GetString(28256))
             {
                 ktypeWhere = StringTable.GetString(1552352);
             }

@@ -15,19 +15,19 @@ namespace DBUtility.PhoneInterface
 			string warehouseSql = "";
 			if (SortID != null)
 			{
-				if (StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(12982))
+				if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(12982))
 				{
 					warehouseSql = StringTable.GetString(1198161);
 				}
-				else if (StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(14008))
+				else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14008))
 				{
 					warehouseSql = StringTable.GetString(1198252);
 				}
-				else if (StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(14197))
+				else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
 				{
 					warehouseSql = StringTable.GetString(1198343);
 				}
-				else if (StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(889))
+				else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
 				{
 					warehouseSql = StringTable.GetString(1198440);
 				}

@@ -93,13 +93,13 @@ namespace DBUtility.PhoneInterface
 				if (dataTable1.Rows.Count > 0)
 				{
 					DbHelperSQL dB = Holder135.Resolve(DbName);
-					string[] tranSqlParam = StringArrayFactory.Create(7);
+					string[] tranSqlParam = new string[7];
 					tranSqlParam[0] = "@OperateType";
 					tranSqlParam[1] = (UserCode ?? string.Empty).Replace("'", "''");
 					tranSqlParam[2] = "@BusinessType";
 					tranSqlParam[3] = (FullName ?? string.Empty).Replace("'", "''");
 					tranSqlParam[4] = "@AdjustNumContent";
-					str1 = Holder0032.FindColumn(dB, StringJoiner.Join(tranSqlParam), 0);
+					str1 = Holder0032.FindColumn(dB, string.Concat(tranSqlParam), 0);
 				}
 				try
 				{

@@ -23,15 +23,15 @@ namespace DBUtility.PhoneInterface
             BillType = ToSqlLiteral(BillType);
             JHBeginDate = ToSqlLiteral(JHBeginDate);
             JHEndDate = ToSqlLiteral(JHEndDate);
-            StringBuilder strBuilder = Jonquil.Create();
+            StringBuilder strBuilder = new StringBuilder();
             string wherestr1 = "";
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                     wherestr1 = StringTable.GetString(1256803);
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                     wherestr1 = StringTable.GetString(1256894);
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111))
                     wherestr1 = StringTable.GetString(1395881);
             }
             string STypeID = "";
@@ -40,79 +40,79 @@ namespace DBUtility.PhoneInterface
             string STName = "";
             string BalanceType = string.Empty;
             string billtypestr = "";
-            if (Holder028.IsEqual(BillType, ""))
+            if (BillType != "")
             {
-                billtypestr = SentinelHolder013.Format(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
+                billtypestr = string.Concat(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(2338)))
+            if (BillType == StringTable.GetString(2338))
             {
                 BillType = StringTable.GetString(615);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(2341)))
+            if (BillType == StringTable.GetString(2341))
             {
                 BillType = StringTable.GetString(639);
             }
             string storewhere = "";
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198847)))
+            if (IsBusiness.Trim() == StringTable.GetString(1198847))
             {
                 string FeeTypeID = "";
                 string Str = "";
                 string StoreName = "";
                 string Str1;
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                    if (UserID == StringTable.GetString(38804))
                     {
                         Str = StringTable.GetString(195092);
                         StoreName = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             Str = StringTable.GetString(195092);
                         }
                         else
                         {
                             Str = StringTable.GetString(1543095);
-                            FeeTypeID = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            FeeTypeID = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
                                 Str = StringTable.GetString(1543208);
-                                FeeTypeID = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
+                                FeeTypeID = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
                             }
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             StoreName = StringTable.GetString(195092);
                         }
                         else
                         {
                             StoreName = StringTable.GetString(1543426);
-                            FeeTypeID = Nimbus.Append(FeeTypeID, StringTable.GetString(1397023), UserID, StringTable.GetString(4546));
+                            FeeTypeID = string.Concat(FeeTypeID, StringTable.GetString(1397023), UserID, StringTable.GetString(4546));
                         }
 
-                        if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                        if (ENum == StringTable.GetString(12982))
                         {
                             STypeID = "";
                         }
                         else
                         {
                             STypeID = StringTable.GetString(1397058);
-                            BTypeID = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                            BTypeID = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                         }
-                        if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                        if (ENum == StringTable.GetString(12982))
                         {
                             STypeID = "";
                         }
                         else
                         {
                             STypeID = StringTable.GetString(1397058);
-                            BTypeID = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                            BTypeID = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                         }
                     }
                     string extraWhere = "";
-                    storewhere = StringJoiner.Join(new string[]{
+                    storewhere = string.Concat(new string[]{
                         StringTable.GetString(1543539), StoreName, StringTable.GetString(1543658), STypeID, Str,
                         StringTable.GetString(1543689), PTypeID_, StringTable.GetString(1543784), ETypeID_,
                         StringTable.GetString(1543837), DTypeID_, StringTable.GetString(1543892), BillCode,
@@ -122,94 +122,94 @@ namespace DBUtility.PhoneInterface
                         StringTable.GetString(3626), extraWhere, StringTable.GetString(1544141)});
                 }
                 Str1 = "";
-                if (Holder028.IsEqual(ZT, ""))
+                if (ZT != "")
                 {
-                    if (Holder1332.AreEqual(ZT, StringTable.GetString(39499)))
+                    if (ZT == StringTable.GetString(39499))
                         STName = StringTable.GetString(1544186);
-                    else if (Holder1332.AreEqual(ZT, StringTable.GetString(12982)))
+                    else if (ZT == StringTable.GetString(12982))
                         STName = StringTable.GetString(1544186);
                 }
-                if (Holder028.IsEqual(ZT, ""))
+                if (ZT != "")
                 {
-                    if (Holder1332.AreEqual(ZT, StringTable.GetString(39499)))
+                    if (ZT == StringTable.GetString(39499))
                         STName = StringTable.GetString(1544221);
-                    else if (Holder1332.AreEqual(ZT, StringTable.GetString(12982)))
+                    else if (ZT == StringTable.GetString(12982))
                         STName = StringTable.GetString(1544302);
                 }
                 STypeID = "";
                 Str = "";
                 FeeTypeID = "";
                 StoreName = "";
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                if (UserID == StringTable.GetString(38804))
                 {
                     Str = StringTable.GetString(195092);
                     StoreName = StringTable.GetString(3600);
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         Str = StringTable.GetString(195092);
                     }
                     else
                     {
                         Str = StringTable.GetString(1543095);
-                        FeeTypeID = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
-                        if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                        FeeTypeID = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
+                        if (!(KNum == StringTable.GetString(12982)))
                         {
                             Str = StringTable.GetString(1543208);
-                            FeeTypeID = StringJoiner.Join(new string[]{
+                            FeeTypeID = string.Concat(new string[]{
                                 StringTable.GetString(1396840), UserID, StringTable.GetString(1544385), UserID, StringTable.GetString(3626)});
                         }
                     }
-                    if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                    if (PNum == StringTable.GetString(12982))
                     {
                         StoreName = StringTable.GetString(195092);
                     }
                     else
                     {
                         StoreName = StringTable.GetString(1544420);
-                        Str1 = SentinelHolder013.Format(StringTable.GetString(1397023), UserID, StringTable.GetString(1544473));
+                        Str1 = string.Concat(StringTable.GetString(1397023), UserID, StringTable.GetString(1544473));
                     }
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         STypeID = "";
                     }
                     else
                     {
                         STypeID = StringTable.GetString(1397058);
-                        BTypeID = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        BTypeID = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         STypeID = "";
                     }
                     else
                     {
                         STypeID = StringTable.GetString(1397058);
-                        BTypeID = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        BTypeID = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
                 }
-                StringBuilderAppender.Append(strBuilder, StringTable.GetString(1544534));
-                StringBuilderAppender.Append(strBuilder, StringTable.GetString(1544960));
-                StringBuilderAppender.Append(strBuilder, StringTable.GetString(1545556));
-                StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                strBuilder.Append(StringTable.GetString(1544534));
+                strBuilder.Append(StringTable.GetString(1544960));
+                strBuilder.Append(StringTable.GetString(1545556));
+                strBuilder.Append(string.Concat(new string[]{
                     StringTable.GetString(1545912), StoreName, StringTable.GetString(184831), Str1,
                     StringTable.GetString(1546046), STypeID, Str, StringTable.GetString(1546123)}));
-                StringBuilderAppender.Append(strBuilder, StringTable.GetString(1546397));
-                StringBuilderAppender.Append(strBuilder, SentinelHolder013.Format(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952)));
-                StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                strBuilder.Append(StringTable.GetString(1546397));
+                strBuilder.Append(string.Concat(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952)));
+                strBuilder.Append(string.Concat(new string[]{
                     StringTable.GetString(1546638), KTypeID_, StringTable.GetString(1546681), DTypeID_, StringTable.GetString(102952)}));
-                StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                strBuilder.Append(string.Concat(new string[]{
                     StringTable.GetString(1401128), ETypeID_, StringTable.GetString(1546736), BillCode,
                     StringTable.GetString(102952), BTypeID, billtypestr, StringTable.GetString(1544032), Comment,
                     StringTable.GetString(1408475)}));
-                StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                strBuilder.Append(string.Concat(new string[]{
                     StringTable.GetString(1546783), BeginDate, StringTable.GetString(1544110), EndDate,
                     StringTable.GetString(1546812), storewhere, ETypeID, STName, FeeTypeID}));
-                StringBuilderAppender.Append(strBuilder, StringTable.GetString(1546942));
-                StringBuilderAppender.Append(strBuilder, StringTable.GetString(1547104));
-                StringBuilderAppender.Append(strBuilder, StringConcatenator3.Concat(StringTable.GetString(1547302), wherestr1));
+                strBuilder.Append(StringTable.GetString(1546942));
+                strBuilder.Append(StringTable.GetString(1547104));
+                strBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1547302), wherestr1));
             }
             else
             {
@@ -220,54 +220,54 @@ namespace DBUtility.PhoneInterface
                 string handlerStr = "";
                 string handlerWhere = "";
                 string storeWhereStr = "";
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
                     string rightWhere = "";
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                    if (UserID == StringTable.GetString(38804))
                     {
                         customerStr = StringTable.GetString(195092);
                         productStr = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             customerStr = StringTable.GetString(195092);
                         }
                         else
                         {
                             customerStr = StringTable.GetString(1547438);
-                            rightWhere = SentinelHolder013.Format(StringTable.GetString(1396577), UserID, StringTable.GetString(4546));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            rightWhere = string.Concat(StringTable.GetString(1396577), UserID, StringTable.GetString(4546));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
                                 customerStr = StringTable.GetString(1547553);
-                                rightWhere = StringJoiner.Join(new string[]{
+                                rightWhere = string.Concat(new string[]{
                                     StringTable.GetString(1396577), UserID, StringTable.GetString(1544385), UserID, StringTable.GetString(21808)});
                             }
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             productStr = StringTable.GetString(195092);
                         }
                         else
                         {
                             productStr = StringTable.GetString(1543426);
-                            rightWhere = Nimbus.Append(rightWhere, StringTable.GetString(1547777), UserID, StringTable.GetString(151464));
+                            rightWhere = string.Concat(rightWhere, StringTable.GetString(1547777), UserID, StringTable.GetString(151464));
                         }
-                        if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                        if (ENum == StringTable.GetString(12982))
                         {
                             STypeID = "";
                         }
                         else
                         {
                             STypeID = StringTable.GetString(1397058);
-                            BTypeID = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                            BTypeID = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                         }
                     }
-                    if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                    if (IsBusiness.Trim() == StringTable.GetString(1198824))
                     {
                         wtype = StringTable.GetString(14008);
-                        storewhere = StringJoiner.Join(new string[]{
+                        storewhere = string.Concat(new string[]{
                             StringTable.GetString(1547814), productStr, StringTable.GetString(1547923), STypeID, customerStr,
                             StringTable.GetString(1543689), PTypeID_, StringTable.GetString(1543784), ETypeID_,
                             StringTable.GetString(1543837), DTypeID_, StringTable.GetString(1547944), BillCode,
@@ -288,10 +288,10 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(1544110), EndDate, StringTable.GetString(151464), rightWhere, BTypeID,
                             StringTable.GetString(1548787)});
                     }
-                    else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                    else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                     {
                         wtype = StringTable.GetString(12982);
-                        storewhere = StringJoiner.Join(new string[]{
+                        storewhere = string.Concat(new string[]{
                             StringTable.GetString(1548842), productStr, StringTable.GetString(1547923), STypeID, customerStr,
                             StringTable.GetString(1543689), PTypeID_, StringTable.GetString(1543784), ETypeID_,
                             StringTable.GetString(1543837), DTypeID_, StringTable.GetString(1548951), BillCode,
@@ -301,19 +301,19 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(1549377)});
                     }
                 }
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                 {
                     wtype = StringTable.GetString(14008);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
                     wtype = StringTable.GetString(12982);
                 }
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    BalanceType = SentinelHolder013.Format(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
+                    BalanceType = string.Concat(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
                 }
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                if (UserID == StringTable.GetString(38804))
                 {
                     handlerStr = StringTable.GetString(1450117);
                     handlerWhere = "";
@@ -322,7 +322,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         handlerStr = StringTable.GetString(1450117);
                         handlerWhere = "";
@@ -330,9 +330,9 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         handlerStr = StringTable.GetString(1549582);
-                        handlerWhere = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(151464));
+                        handlerWhere = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(151464));
                     }
-                    if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                    if (KNum == StringTable.GetString(12982))
                     {
                         storeStr = StringTable.GetString(1549497);
                         storeWhereStr = "";
@@ -340,57 +340,57 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         storeStr = StringTable.GetString(1549778);
-                        storeWhereStr = SentinelHolder013.Format(StringTable.GetString(1399160), UserID, StringTable.GetString(4546));
+                        storeWhereStr = string.Concat(StringTable.GetString(1399160), UserID, StringTable.GetString(4546));
                     }
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         STypeID = "";
                     }
                     else
                     {
                         STypeID = StringTable.GetString(1397058);
-                        BTypeID = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        BTypeID = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
                 }
-                StringBuilderAppender.Append(strBuilder, StringTable.GetString(1407331));
-                StringBuilderAppender.Append(strBuilder, StringTable.GetString(1549966));
-                StringBuilderAppender.Append(strBuilder, StringTable.GetString(1544960));
-                StringBuilderAppender.Append(strBuilder, StringTable.GetString(1545556));
-                StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                strBuilder.Append(StringTable.GetString(1407331));
+                strBuilder.Append(StringTable.GetString(1549966));
+                strBuilder.Append(StringTable.GetString(1544960));
+                strBuilder.Append(StringTable.GetString(1545556));
+                strBuilder.Append(string.Concat(new string[]{
                     StringTable.GetString(1550270), STypeID, StringTable.GetString(1550345), handlerStr, storeStr,
                     StringTable.GetString(1550438)}));
-                StringBuilderAppender.Append(strBuilder, Nimbus.Append(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), BTypeID));
-                StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                strBuilder.Append(string.Concat(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), BTypeID));
+                strBuilder.Append(string.Concat(new string[]{
                     StringTable.GetString(1550539), wtype, StringTable.GetString(1550564), KTypeID_,
                     StringTable.GetString(1546681), DTypeID_, StringTable.GetString(102952)}));
-                StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                strBuilder.Append(string.Concat(new string[]{
                     StringTable.GetString(1401128), ETypeID_, StringTable.GetString(102952), BalanceType,
                     StringTable.GetString(1550613), BillCode, StringTable.GetString(1550656), billtypestr,
                     StringTable.GetString(1544032), Comment, StringTable.GetString(102952), handlerWhere, storeWhereStr}));
-                StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                strBuilder.Append(string.Concat(new string[]{
                     StringTable.GetString(1546783), BeginDate, StringTable.GetString(1544110), EndDate,
                     StringTable.GetString(1550701), storewhere, StringTable.GetString(3600)}));
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) == "")
                 {
-                    StringBuilderAppender.Append(strBuilder, StringTable.GetString(1551051));
-                    StringBuilderAppender.Append(strBuilder, StringTable.GetString(1551381));
-                    StringBuilderAppender.Append(strBuilder, StringTable.GetString(1545556));
-                    StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                    strBuilder.Append(StringTable.GetString(1551051));
+                    strBuilder.Append(StringTable.GetString(1551381));
+                    strBuilder.Append(StringTable.GetString(1545556));
+                    strBuilder.Append(string.Concat(new string[]{
                         StringTable.GetString(1551903), STypeID, StringTable.GetString(1551980), handlerStr, storeStr,
                         StringTable.GetString(1550438)}));
-                    StringBuilderAppender.Append(strBuilder, Nimbus.Append(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), BTypeID));
-                    StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                    strBuilder.Append(string.Concat(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), BTypeID));
+                    strBuilder.Append(string.Concat(new string[]{
                         StringTable.GetString(1550539), wtype, StringTable.GetString(1550564), KTypeID_,
                         StringTable.GetString(1552071), DTypeID_, StringTable.GetString(472134)}));
-                    StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                    strBuilder.Append(string.Concat(new string[]{
                         StringTable.GetString(1401128), ETypeID_, StringTable.GetString(102952), BalanceType,
                         StringTable.GetString(1550613), BillCode, StringTable.GetString(1550656), billtypestr,
                         StringTable.GetString(1544032), Comment, StringTable.GetString(102952), handlerWhere, storeWhereStr}));
-                    StringBuilderAppender.Append(strBuilder, StringJoiner.Join(new string[]{
+                    strBuilder.Append(string.Concat(new string[]{
                         StringTable.GetString(1546783), BeginDate, StringTable.GetString(1544110), EndDate,
                         StringTable.GetString(1552124)}));
                 }
-                StringBuilderAppender.Append(strBuilder, StringConcatenator3.Concat(StringTable.GetString(1552288), wherestr1));
+                strBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1552288), wherestr1));
             }
             DataTable table = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strBuilder), table);

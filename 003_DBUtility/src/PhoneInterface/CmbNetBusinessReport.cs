@@ -10,29 +10,29 @@ namespace DBUtility.PhoneInterface
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = SharedSlot139.CreateTable();
-            StringBuilder sbSQL = Jonquil.Create();
+            StringBuilder sbSQL = new StringBuilder();
             BTypeID_ = (BTypeID_ ?? string.Empty).Replace("'", "''");
             string goodPriceSql;
             string goodPriceSql1;
-            if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            if (BNum == StringTable.GetString(12982))
             {
                 goodPriceSql = StringTable.GetString(1325280);
                 goodPriceSql1 = StringTable.GetString(389705);
             }
             else
             {
-                goodPriceSql = SentinelHolder013.Format(StringTable.GetString(1325299), (UserId ?? string.Empty).Replace("'", "''"), StringTable.GetString(3626));
-                goodPriceSql1 = SentinelHolder013.Format(StringTable.GetString(1504745), (UserId ?? string.Empty).Replace("'", "''"), StringTable.GetString(1325601));
+                goodPriceSql = string.Concat(StringTable.GetString(1325299), (UserId ?? string.Empty).Replace("'", "''"), StringTable.GetString(3626));
+                goodPriceSql1 = string.Concat(StringTable.GetString(1504745), (UserId ?? string.Empty).Replace("'", "''"), StringTable.GetString(1325601));
             }
 
-            StringBuilderAppender.Append(sbSQL, StringTable.GetString(1504877));
-            StringBuilderAppender.Append(sbSQL, StringTable.GetString(1505063));
-            StringBuilderAppender.Append(sbSQL, StringTable.GetString(1505447));
-            StringBuilderAppender.Append(sbSQL, StringTable.GetString(1505785));
-            StringBuilderAppender.Append(sbSQL, StringTable.GetString(1506169));
-            StringBuilderAppender.Append(sbSQL, SentinelHolder013.Format(StringTable.GetString(1334322), goodPriceSql, StringTable.GetString(1506505)));
+            sbSQL.Append(StringTable.GetString(1504877));
+            sbSQL.Append(StringTable.GetString(1505063));
+            sbSQL.Append(StringTable.GetString(1505447));
+            sbSQL.Append(StringTable.GetString(1505785));
+            sbSQL.Append(StringTable.GetString(1506169));
+            sbSQL.Append(string.Concat(StringTable.GetString(1334322), goodPriceSql, StringTable.GetString(1506505)));
 
-            object[] objArray = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(152676));
+            object[] objArray = new object[IntConstants.GetIndex(152676)];
             objArray[IntConstants.GetIndex(152680)] = StringTable.GetString(1506534);
             objArray[IntConstants.GetIndex(152684)] = BTypeID_;
             objArray[IntConstants.GetIndex(152688)] = StringTable.GetString(1287715);
@@ -40,23 +40,23 @@ namespace DBUtility.PhoneInterface
             objArray[IntConstants.GetIndex(152696)] = StringTable.GetString(1506601);
             objArray[IntConstants.GetIndex(152700)] = goodPriceSql1;
             objArray[IntConstants.GetIndex(152704)] = StringTable.GetString(1506861);
-            StringBuilderAppender.Append(sbSQL, ScopedHolder093.Join(objArray));
+            sbSQL.Append(string.Concat(objArray));
 
-            object[] objArray1 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(152708));
+            object[] objArray1 = new object[IntConstants.GetIndex(152708)];
             objArray1[IntConstants.GetIndex(152712)] = StringTable.GetString(1506930);
             objArray1[IntConstants.GetIndex(152716)] = BTypeID_;
             objArray1[IntConstants.GetIndex(152720)] = StringTable.GetString(1287715);
             objArray1[IntConstants.GetIndex(152724)] = j;
             objArray1[IntConstants.GetIndex(152728)] = StringTable.GetString(1507001);
-            StringBuilderAppender.Append(sbSQL, ScopedHolder093.Join(objArray1));
+            sbSQL.Append(string.Concat(objArray1));
 
-            string[] strArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(152732));
+            string[] strArray = new string[IntConstants.GetIndex(152732)];
             strArray[IntConstants.GetIndex(152736)] = StringTable.GetString(1332178);
             strArray[IntConstants.GetIndex(152740)] = BTypeID_;
             strArray[IntConstants.GetIndex(152744)] = StringTable.GetString(1507068);
             strArray[IntConstants.GetIndex(152748)] = BTypeID_;
             strArray[IntConstants.GetIndex(152752)] = StringTable.GetString(1507101);
-            StringBuilderAppender.Append(sbSQL, StringJoiner.Join(strArray));
+            sbSQL.Append(string.Concat(strArray));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSQL), dt);
         }

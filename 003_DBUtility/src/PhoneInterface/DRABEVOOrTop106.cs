@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
         {
             // Field values are collected by name here, then passed as one set to the fill step
             // that runs the registration procedure.
-            Dictionary<string, object> dicFiled = Holder010.NewDictionary();
+            Dictionary<string, object> dicFiled = new Dictionary<string, object>();
             DataTable tableCompany = SharedSlot139.CreateTable();
 
             Holder0542.SetValue(dicFiled, StringTable.GetString(1235337), Parid);
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             // The short-name field takes FullName whole when it is within the length limit, and
             // otherwise a substring of it, so a long name cannot exceed that column.
             Holder0542.SetValue(dicFiled, StringTable.GetString(1226581)
-                , Holder0612.GetLength(FullName) <= IntConstants.GetIndex(247828) ? FullName : Holder0293.Substring(FullName, IntConstants.GetIndex(247832), IntConstants.GetIndex(247836)));
+                , FullName.Length <= IntConstants.GetIndex(247828) ? FullName : FullName.Substring(IntConstants.GetIndex(247832), IntConstants.GetIndex(247836)));
             Holder0542.SetValue(dicFiled, StringTable.GetString(2098377), SingletonHolder131.Convert(FullName));
             Holder0542.SetValue(dicFiled, StringTable.GetString(2098390), TelAndAddress);
             Holder0542.SetValue(dicFiled, StringTable.GetString(2454810), LinkTel1);
@@ -77,24 +77,24 @@ namespace DBUtility.PhoneInterface
                 // The group link SQL is built by joining fixed pieces with values read from the
                 // result table. A failure here is swallowed so registration still returns an
                 // identifier.
-                if (Holder1332.AreEqual(GatherBTypeID, ""))
+                if (GatherBTypeID == "")
                 {
                     DbHelperSQL dbHelper = Holder135.Resolve(DbName);
-                    string[] strSql = StringArrayFactory.CreateArray(IntConstants.GetIndex(247840));
+                    string[] strSql = new string[IntConstants.GetIndex(247840)];
                     strSql[IntConstants.GetIndex(247844)] = StringTable.GetString(2640221);
-                    strSql[IntConstants.GetIndex(247848)] = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247852)), IntConstants.GetIndex(247856))));
+                    strSql[IntConstants.GetIndex(247848)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247852)), IntConstants.GetIndex(247856)).ToString().Trim();
                     strSql[IntConstants.GetIndex(247860)] = StringTable.GetString(22434);
-                    strSql[IntConstants.GetIndex(247864)] = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247868)), IntConstants.GetIndex(247872))));
+                    strSql[IntConstants.GetIndex(247864)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247868)), IntConstants.GetIndex(247872)).ToString().Trim();
                     strSql[IntConstants.GetIndex(247876)] = StringTable.GetString(4546);
-                    int flag = SingletonHolder044.ExecuteNonQuery(dbHelper, StringJoiner.Join(strSql));
+                    int flag = SingletonHolder044.ExecuteNonQuery(dbHelper, string.Concat(strSql));
                 }
             }
             catch { }
 
             // rel is the identifier used for the visit profile and returned normally; rel16 is the
             // alternate value returned when rel equals the fallback marker.
-            string rel = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247880)), IntConstants.GetIndex(247884))));
-            string rel16 = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247888)), IntConstants.GetIndex(247892))));
+            string rel = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247880)), IntConstants.GetIndex(247884)).ToString().Trim();
+            string rel16 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247888)), IntConstants.GetIndex(247892)).ToString().Trim();
             // Both values are copied out before the table is released, so nothing below reads
             // tableCompany.
             SentinelHolder111.Release(tableCompany);
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             {
                 // The visit profile, location and route steps run only when rel differs from this
                 // marker value.
-                if (!Holder1332.AreEqual(rel, StringTable.GetString(3519)))
+                if (!(rel == StringTable.GetString(3519)))
                 {
                     BasePhoneInterface _IBasePhoneInterface = ScopedHolder130.Create(editionname);
                     // An existing profile is updated and a missing one is added, so repeating the
@@ -117,12 +117,12 @@ namespace DBUtility.PhoneInterface
                     
                     }
                     // The location step runs only when Longitude, as text, equals an empty string.
-                    if (Holder028.IsEqual(SingletonHolder116.ToText(Longitude), ""))
+                    if (SingletonHolder116.ToText(Longitude) != "")
                     {
                         bool ret = LocationUpdater.Update(this, DbName, rel, Longitude, Latitude);
                     }
                     // The route link is added only when LineID is not empty.
-                    if (!SingletonHolder091.IsEmpty(LineID))
+                    if (!string.IsNullOrEmpty(LineID))
                     {
                         bool ret = ScopedHolder012.AddLine(this, DbName, rel, LineID, loginid);
                     }                
@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
             }            
             // The return compares rel with a different constant from the one checked before the
             // profile steps.
-            if (!Holder1332.AreEqual(rel, StringTable.GetString(39499)))
+            if (!(rel == StringTable.GetString(39499)))
             {
                 return rel;
             }

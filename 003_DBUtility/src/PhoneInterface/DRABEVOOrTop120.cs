@@ -48,28 +48,28 @@ namespace DBUtility.PhoneInterface
             JHBeginDate = EscapeSqlText(JHBeginDate);
             JHEndDate = EscapeSqlText(JHEndDate);
 
-            StringBuilder sCondition = Jonquil.Create();
+            StringBuilder sCondition = new StringBuilder();
 
             String sAcendingString2 = "";
 
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     sAcendingString2 = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     sAcendingString2 = StringTable.GetString(1256894);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111))
                 {
                     sAcendingString2 = StringTable.GetString(1395881);
                 }
             }
             try
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), ""))
+                if (SingletonHolder116.ToText(SortID).Trim() == "")
                 {
                     sAcendingString2 = StringTable.GetString(1395936);
                 }
@@ -92,70 +92,70 @@ namespace DBUtility.PhoneInterface
             string sFirstFilter = "";
             string sSecondFilter = "";
 
-            if (Holder028.IsEqual(BillType, ""))
+            if (BillType != "")
             {
-                sBillTypeFilter = SentinelHolder013.Format(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
+                sBillTypeFilter = string.Concat(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
             }
 
             DataTable dt;
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198847)))
+            if (IsBusiness.Trim() == StringTable.GetString(1198847))
             {
                 string sRightFilter = "";
                 string sSubQuery = "";
 
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                    if (UserID == StringTable.GetString(28256))
                     {
                         sFirstJoin = StringTable.GetString(195092);
                         sSecondJoin = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             sFirstJoin = StringTable.GetString(195092);
                         }
                         else
                         {
                             sFirstJoin = StringTable.GetString(1543095);
-                            sRightFilter = SentinelHolder013.Format(StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            sRightFilter = string.Concat(StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
                                 sFirstJoin = StringTable.GetString(1543208);
-                                string[] rightParts = StringArrayFactory.Create(IntConstants.GetIndex(248784));
+                                string[] rightParts = new string[IntConstants.GetIndex(248784)];
                                 rightParts[IntConstants.GetIndex(248788)] = sRightFilter;
                                 rightParts[IntConstants.GetIndex(248792)] = StringTable.GetString(1396577);
                                 rightParts[IntConstants.GetIndex(248796)] = UserID;
                                 rightParts[IntConstants.GetIndex(248800)] = StringTable.GetString(2189611);
                                 rightParts[IntConstants.GetIndex(248804)] = UserID;
                                 rightParts[IntConstants.GetIndex(248808)] = StringTable.GetString(4546);
-                                sRightFilter = StringJoiner.Join(rightParts);
+                                sRightFilter = string.Concat(rightParts);
                             }
                         }
 
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             sSecondJoin = StringTable.GetString(195092);
                         }
                         else
                         {
                             sSecondJoin = StringTable.GetString(1543426);
-                            sRightFilter = Nimbus.Append(sRightFilter, StringTable.GetString(1547777), UserID, StringTable.GetString(3626));
+                            sRightFilter = string.Concat(sRightFilter, StringTable.GetString(1547777), UserID, StringTable.GetString(3626));
                         }
                     }
 
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         sEmpJoin = "";
                     }
                     else
                     {
                         sEmpJoin = StringTable.GetString(1397058);
-                        sEmpFilter = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        sEmpFilter = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
 
-                    string[] subQueryParts = StringArrayFactory.Create(IntConstants.GetIndex(248812));
+                    string[] subQueryParts = new string[IntConstants.GetIndex(248812)];
                     subQueryParts[IntConstants.GetIndex(248816)] = StringTable.GetString(1543539);
                     subQueryParts[IntConstants.GetIndex(248820)] = sSecondJoin;
                     subQueryParts[IntConstants.GetIndex(248824)] = StringTable.GetString(2189800);
@@ -184,41 +184,41 @@ namespace DBUtility.PhoneInterface
                     subQueryParts[IntConstants.GetIndex(248916)] = StringTable.GetString(2644444);
                     subQueryParts[IntConstants.GetIndex(248920)] = sRightFilter;
                     subQueryParts[IntConstants.GetIndex(248924)] = StringTable.GetString(2190094);
-                    sSubQuery = StringJoiner.Join(subQueryParts);
+                    sSubQuery = string.Concat(subQueryParts);
                 }
 
-                if (Holder028.IsEqual(JHBeginDate, ""))
+                if (JHBeginDate != "")
                 {
-                    if (Holder028.IsEqual(JHEndDate, ""))
+                    if (JHEndDate != "")
                     {
-                        string[] updateParts = StringArrayFactory.Create(IntConstants.GetIndex(248928));
+                        string[] updateParts = new string[IntConstants.GetIndex(248928)];
                         updateParts[IntConstants.GetIndex(248932)] = StringTable.GetString(2188764);
                         updateParts[IntConstants.GetIndex(248936)] = JHBeginDate;
                         updateParts[IntConstants.GetIndex(248940)] = StringTable.GetString(2188797);
                         updateParts[IntConstants.GetIndex(248944)] = JHEndDate;
                         updateParts[IntConstants.GetIndex(248948)] = StringTable.GetString(75);
-                        sUpdateTimeFilter = StringJoiner.Join(updateParts);
+                        sUpdateTimeFilter = string.Concat(updateParts);
                     }
                 }
 
-                if (Holder028.IsEqual(ZT, ""))
+                if (ZT != "")
                 {
-                    if (Holder1332.AreEqual(ZT, StringTable.GetString(39499)))
+                    if (ZT == StringTable.GetString(39499))
                     {
-                        sStateFilter = SentinelHolder013.Format(StringTable.GetString(2569517), ZT, StringTable.GetString(2569550));
+                        sStateFilter = string.Concat(StringTable.GetString(2569517), ZT, StringTable.GetString(2569550));
                     }
                     else
                     {
-                        sStateFilter = SentinelHolder013.Format(StringTable.GetString(2569623), ZT, StringTable.GetString(2569658));
+                        sStateFilter = string.Concat(StringTable.GetString(2569623), ZT, StringTable.GetString(2569658));
                     }
                 }
 
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    sDJTQFilter = SentinelHolder013.Format(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
+                    sDJTQFilter = string.Concat(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
                 }
 
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                if (UserID == StringTable.GetString(28256))
                 {
                     sFirstJoin = StringTable.GetString(2569729);
                     sFirstFilter = "";
@@ -227,18 +227,18 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         sFirstJoin = StringTable.GetString(2569729);
                         sFirstFilter = "";
                     }
                     else
                     {
-                        sFirstJoin = SentinelHolder013.Format(StringTable.GetString(2569905), UserID, StringTable.GetString(3626));
-                        sFirstFilter = Nimbus.Append(sFirstFilter, StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
+                        sFirstJoin = string.Concat(StringTable.GetString(2569905), UserID, StringTable.GetString(3626));
+                        sFirstFilter = string.Concat(sFirstFilter, StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
                     }
 
-                    if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                    if (KNum == StringTable.GetString(12982))
                     {
                         sSecondJoin = StringTable.GetString(2569818);
                         sSecondFilter = "";
@@ -246,33 +246,33 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         sSecondJoin = StringTable.GetString(2570133);
-                        sSecondFilter = SentinelHolder013.Format(StringTable.GetString(2570325), UserID, StringTable.GetString(3626));
+                        sSecondFilter = string.Concat(StringTable.GetString(2570325), UserID, StringTable.GetString(3626));
                     }
 
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         sEmpJoin = "";
                     }
                     else
                     {
                         sEmpJoin = StringTable.GetString(1397058);
-                        sEmpFilter = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        sEmpFilter = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
                 }
 
-                StringBuilderAppender.Append(sCondition, StringTable.GetString(2570362));
-                StringBuilderAppender.Append(sCondition, StringTable.GetString(2570986));
-                StringBuilderAppender.Append(sCondition, StringTable.GetString(1986114));
+                sCondition.Append(StringTable.GetString(2570362));
+                sCondition.Append(StringTable.GetString(2570986));
+                sCondition.Append(StringTable.GetString(1986114));
 
-                string[] empParts = StringArrayFactory.Create(IntConstants.GetIndex(248952));
+                string[] empParts = new string[IntConstants.GetIndex(248952)];
                 empParts[IntConstants.GetIndex(248956)] = StringTable.GetString(2571500);
                 empParts[IntConstants.GetIndex(248960)] = sEmpJoin;
                 empParts[IntConstants.GetIndex(248964)] = StringTable.GetString(2571648);
                 empParts[IntConstants.GetIndex(248968)] = sEmpFilter;
                 empParts[IntConstants.GetIndex(248972)] = StringTable.GetString(2571737);
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(empParts));
+                sCondition.Append(string.Concat(empParts));
 
-                string[] joinParts = StringArrayFactory.Create(IntConstants.GetIndex(248976));
+                string[] joinParts = new string[IntConstants.GetIndex(248976)];
                 joinParts[IntConstants.GetIndex(248980)] = StringTable.GetString(45231);
                 joinParts[IntConstants.GetIndex(248984)] = sFirstJoin;
                 joinParts[IntConstants.GetIndex(248988)] = sSecondJoin;
@@ -281,9 +281,9 @@ namespace DBUtility.PhoneInterface
                 joinParts[IntConstants.GetIndex(249000)] = StringTable.GetString(1451224);
                 joinParts[IntConstants.GetIndex(249004)] = BTypeID_;
                 joinParts[IntConstants.GetIndex(249008)] = StringTable.GetString(1324400);
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(joinParts));
+                sCondition.Append(string.Concat(joinParts));
 
-                string[] typeParts = StringArrayFactory.Create(IntConstants.GetIndex(249012));
+                string[] typeParts = new string[IntConstants.GetIndex(249012)];
                 typeParts[IntConstants.GetIndex(249016)] = StringTable.GetString(1546638);
                 typeParts[IntConstants.GetIndex(249020)] = KTypeID_;
                 typeParts[IntConstants.GetIndex(249024)] = StringTable.GetString(2079060);
@@ -291,9 +291,9 @@ namespace DBUtility.PhoneInterface
                 typeParts[IntConstants.GetIndex(249032)] = StringTable.GetString(2572195);
                 typeParts[IntConstants.GetIndex(249036)] = DTypeID_;
                 typeParts[IntConstants.GetIndex(249040)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(typeParts));
+                sCondition.Append(string.Concat(typeParts));
 
-                string[] billParts = StringArrayFactory.Create(IntConstants.GetIndex(249044));
+                string[] billParts = new string[IntConstants.GetIndex(249044)];
                 billParts[IntConstants.GetIndex(249048)] = StringTable.GetString(2572242);
                 billParts[IntConstants.GetIndex(249052)] = BillCode;
                 billParts[IntConstants.GetIndex(249056)] = StringTable.GetString(102952);
@@ -303,18 +303,18 @@ namespace DBUtility.PhoneInterface
                 billParts[IntConstants.GetIndex(249072)] = StringTable.GetString(102952);
                 billParts[IntConstants.GetIndex(249076)] = sUpdateTimeFilter;
                 billParts[IntConstants.GetIndex(249080)] = sStateFilter;
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(billParts));
+                sCondition.Append(string.Concat(billParts));
 
-                string[] dateParts = StringArrayFactory.Create(IntConstants.GetIndex(249084));
+                string[] dateParts = new string[IntConstants.GetIndex(249084)];
                 dateParts[IntConstants.GetIndex(249088)] = StringTable.GetString(1546783);
                 dateParts[IntConstants.GetIndex(249092)] = BeginDate;
                 dateParts[IntConstants.GetIndex(249096)] = StringTable.GetString(1544110);
                 dateParts[IntConstants.GetIndex(249100)] = EndDate;
                 dateParts[IntConstants.GetIndex(249104)] = StringTable.GetString(2572328);
                 dateParts[IntConstants.GetIndex(249108)] = sRightFilter;
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(dateParts));
+                sCondition.Append(string.Concat(dateParts));
 
-                string[] tailParts = StringArrayFactory.Create(IntConstants.GetIndex(249112));
+                string[] tailParts = new string[IntConstants.GetIndex(249112)];
                 tailParts[IntConstants.GetIndex(249116)] = StringTable.GetString(2644497);
                 tailParts[IntConstants.GetIndex(249120)] = sFirstFilter;
                 tailParts[IntConstants.GetIndex(249124)] = sSecondFilter;
@@ -322,80 +322,80 @@ namespace DBUtility.PhoneInterface
                 tailParts[IntConstants.GetIndex(249132)] = sSubQuery;
                 tailParts[IntConstants.GetIndex(249136)] = StringTable.GetString(2572426);
                 tailParts[IntConstants.GetIndex(249140)] = sAcendingString2;
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(tailParts));
+                sCondition.Append(string.Concat(tailParts));
             }
             else
             {
                 string sExtraJoin = "";
                 string sBusinessFlag = StringTable.GetString(1547421);
 
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                 {
                     sBusinessFlag = StringTable.GetString(14008);
                     sExtraJoin = StringTable.GetString(2572441);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
                     sBusinessFlag = StringTable.GetString(12982);
                 }
 
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                    if (UserID == StringTable.GetString(28256))
                     {
                         sFirstJoin = StringTable.GetString(195092);
                         sSecondJoin = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             sFirstJoin = StringTable.GetString(195092);
                         }
                         else
                         {
                             sFirstJoin = StringTable.GetString(2572480);
-                            sFirstFilter = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(4546));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            sFirstFilter = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(4546));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
                                 sFirstJoin = StringTable.GetString(2572591);
-                                string[] rightParts2 = StringArrayFactory.Create(IntConstants.GetIndex(249144));
+                                string[] rightParts2 = new string[IntConstants.GetIndex(249144)];
                                 rightParts2[IntConstants.GetIndex(249148)] = sFirstFilter;
                                 rightParts2[IntConstants.GetIndex(249152)] = StringTable.GetString(1396577);
                                 rightParts2[IntConstants.GetIndex(249156)] = UserID;
                                 rightParts2[IntConstants.GetIndex(249160)] = StringTable.GetString(1544385);
                                 rightParts2[IntConstants.GetIndex(249164)] = UserID;
                                 rightParts2[IntConstants.GetIndex(249168)] = StringTable.GetString(4546);
-                                sFirstFilter = StringJoiner.Join(rightParts2);
+                                sFirstFilter = string.Concat(rightParts2);
                             }
                         }
 
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             sSecondJoin = StringTable.GetString(195092);
                         }
                         else
                         {
                             sSecondJoin = StringTable.GetString(1543426);
-                            sFirstFilter = Nimbus.Append(sFirstFilter, StringTable.GetString(1397023), UserID, StringTable.GetString(3626));
+                            sFirstFilter = string.Concat(sFirstFilter, StringTable.GetString(1397023), UserID, StringTable.GetString(3626));
                         }
 
-                        if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                        if (ENum == StringTable.GetString(12982))
                         {
                             sEmpJoin = "";
                         }
                         else
                         {
                             sEmpJoin = StringTable.GetString(1397058);
-                            sEmpFilter = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                            sEmpFilter = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                         }
                     }
 
-                    if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                    if (IsBusiness.Trim() == StringTable.GetString(1198824))
                     {
                         sBusinessFlag = StringTable.GetString(14008);
 
-                        string[] orderParts = StringArrayFactory.Create(IntConstants.GetIndex(249172));
+                        string[] orderParts = new string[IntConstants.GetIndex(249172)];
                         orderParts[IntConstants.GetIndex(249176)] = StringTable.GetString(2572811);
                         orderParts[IntConstants.GetIndex(249180)] = sSecondJoin;
                         orderParts[IntConstants.GetIndex(249184)] = StringTable.GetString(1547923);
@@ -453,9 +453,9 @@ namespace DBUtility.PhoneInterface
                         orderParts[IntConstants.GetIndex(249392)] = StringTable.GetString(1544110);
                         orderParts[IntConstants.GetIndex(249396)] = EndDate;
                         orderParts[IntConstants.GetIndex(249400)] = StringTable.GetString(2386396);
-                        sInnerQuery = StringJoiner.Join(orderParts);
+                        sInnerQuery = string.Concat(orderParts);
 
-                        string[] orderParts2 = StringArrayFactory.Create(IntConstants.GetIndex(249404));
+                        string[] orderParts2 = new string[IntConstants.GetIndex(249404)];
                         orderParts2[IntConstants.GetIndex(249408)] = StringTable.GetString(2573504);
                         orderParts2[IntConstants.GetIndex(249412)] = sSecondJoin;
                         orderParts2[IntConstants.GetIndex(249416)] = StringTable.GetString(1547923);
@@ -485,13 +485,13 @@ namespace DBUtility.PhoneInterface
                         orderParts2[IntConstants.GetIndex(249512)] = StringTable.GetString(1544110);
                         orderParts2[IntConstants.GetIndex(249516)] = EndDate;
                         orderParts2[IntConstants.GetIndex(249520)] = StringTable.GetString(2573838);
-                        sInnerQuery2 = StringJoiner.Join(orderParts2);
+                        sInnerQuery2 = string.Concat(orderParts2);
                     }
-                    else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                    else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                     {
                         sBusinessFlag = StringTable.GetString(12982);
 
-                        string[] finishParts = StringArrayFactory.Create(IntConstants.GetIndex(249524));
+                        string[] finishParts = new string[IntConstants.GetIndex(249524)];
                         finishParts[IntConstants.GetIndex(249528)] = StringTable.GetString(1548842);
                         finishParts[IntConstants.GetIndex(249532)] = sSecondJoin;
                         finishParts[IntConstants.GetIndex(249536)] = StringTable.GetString(1547923);
@@ -521,9 +521,9 @@ namespace DBUtility.PhoneInterface
                         finishParts[IntConstants.GetIndex(249632)] = StringTable.GetString(1544110);
                         finishParts[IntConstants.GetIndex(249636)] = EndDate;
                         finishParts[IntConstants.GetIndex(249640)] = StringTable.GetString(2573838);
-                        sInnerQuery = StringJoiner.Join(finishParts);
+                        sInnerQuery = string.Concat(finishParts);
 
-                        string[] finishParts2 = StringArrayFactory.Create(IntConstants.GetIndex(249644));
+                        string[] finishParts2 = new string[IntConstants.GetIndex(249644)];
                         finishParts2[IntConstants.GetIndex(249648)] = StringTable.GetString(1548842);
                         finishParts2[IntConstants.GetIndex(249652)] = sSecondJoin;
                         finishParts2[IntConstants.GetIndex(249656)] = StringTable.GetString(1547923);
@@ -553,16 +553,16 @@ namespace DBUtility.PhoneInterface
                         finishParts2[IntConstants.GetIndex(249752)] = StringTable.GetString(1544110);
                         finishParts2[IntConstants.GetIndex(249756)] = EndDate;
                         finishParts2[IntConstants.GetIndex(249760)] = StringTable.GetString(2573838);
-                        sInnerQuery2 = StringJoiner.Join(finishParts2);
+                        sInnerQuery2 = string.Concat(finishParts2);
                     }
                 }
 
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    sDJTQFilter = SentinelHolder013.Format(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
+                    sDJTQFilter = string.Concat(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
                 }
 
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                if (UserID == StringTable.GetString(28256))
                 {
                     sFirstJoin = StringTable.GetString(2569729);
                     sFirstFilter = "";
@@ -571,7 +571,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         sFirstJoin = StringTable.GetString(2569729);
                         sFirstFilter = "";
@@ -579,10 +579,10 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         sFirstJoin = StringTable.GetString(2574163);
-                        sFirstFilter = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
+                        sFirstFilter = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
                     }
 
-                    if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                    if (KNum == StringTable.GetString(12982))
                     {
                         sSecondJoin = StringTable.GetString(2569818);
                         sSecondFilter = "";
@@ -590,28 +590,28 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         sSecondJoin = StringTable.GetString(2574361);
-                        sSecondFilter = SentinelHolder013.Format(StringTable.GetString(1399160), UserID, StringTable.GetString(3626));
+                        sSecondFilter = string.Concat(StringTable.GetString(1399160), UserID, StringTable.GetString(3626));
                     }
 
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         sEmpJoin = "";
                     }
                     else
                     {
                         sEmpJoin = StringTable.GetString(1397058);
-                        sEmpFilter = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        sEmpFilter = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
                 }
 
-                StringBuilderAppender.Append(sCondition, StringTable.GetString(1407331));
-                StringBuilderAppender.Append(sCondition, StringTable.GetString(2574555));
-                StringBuilderAppender.Append(sCondition, StringTable.GetString(2570986));
-                StringBuilderAppender.Append(sCondition, StringTable.GetString(2575001));
-                StringBuilderAppender.Append(sCondition, SentinelHolder013.Format(StringTable.GetString(1550270), sEmpJoin, StringTable.GetString(2575355)));
-                StringBuilderAppender.Append(sCondition, SentinelHolder013.Format(StringTable.GetString(45231), sFirstJoin, StringTable.GetString(45231)));
+                sCondition.Append(StringTable.GetString(1407331));
+                sCondition.Append(StringTable.GetString(2574555));
+                sCondition.Append(StringTable.GetString(2570986));
+                sCondition.Append(StringTable.GetString(2575001));
+                sCondition.Append(string.Concat(StringTable.GetString(1550270), sEmpJoin, StringTable.GetString(2575355)));
+                sCondition.Append(string.Concat(StringTable.GetString(45231), sFirstJoin, StringTable.GetString(45231)));
 
-                string[] joinParts1 = StringArrayFactory.Create(IntConstants.GetIndex(249764));
+                string[] joinParts1 = new string[IntConstants.GetIndex(249764)];
                 joinParts1[IntConstants.GetIndex(249768)] = StringTable.GetString(45231);
                 joinParts1[IntConstants.GetIndex(249772)] = sSecondJoin;
                 joinParts1[IntConstants.GetIndex(249776)] = StringTable.GetString(2575543);
@@ -619,9 +619,9 @@ namespace DBUtility.PhoneInterface
                 joinParts1[IntConstants.GetIndex(249784)] = StringTable.GetString(2575691);
                 joinParts1[IntConstants.GetIndex(249788)] = DTypeID_;
                 joinParts1[IntConstants.GetIndex(249792)] = StringTable.GetString(472134);
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(joinParts1));
+                sCondition.Append(string.Concat(joinParts1));
 
-                string[] typeParts1 = StringArrayFactory.Create(IntConstants.GetIndex(249796));
+                string[] typeParts1 = new string[IntConstants.GetIndex(249796)];
                 typeParts1[IntConstants.GetIndex(249800)] = StringTable.GetString(1550539);
                 typeParts1[IntConstants.GetIndex(249804)] = sBusinessFlag;
                 typeParts1[IntConstants.GetIndex(249808)] = StringTable.GetString(4546);
@@ -633,9 +633,9 @@ namespace DBUtility.PhoneInterface
                 typeParts1[IntConstants.GetIndex(249832)] = StringTable.GetString(2575817);
                 typeParts1[IntConstants.GetIndex(249836)] = ETypeID_;
                 typeParts1[IntConstants.GetIndex(249840)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(typeParts1));
+                sCondition.Append(string.Concat(typeParts1));
 
-                string[] billParts1 = StringArrayFactory.Create(IntConstants.GetIndex(249844));
+                string[] billParts1 = new string[IntConstants.GetIndex(249844)];
                 billParts1[IntConstants.GetIndex(249848)] = StringTable.GetString(2572242);
                 billParts1[IntConstants.GetIndex(249852)] = BillCode;
                 billParts1[IntConstants.GetIndex(249856)] = StringTable.GetString(102952);
@@ -644,32 +644,32 @@ namespace DBUtility.PhoneInterface
                 billParts1[IntConstants.GetIndex(249868)] = StringTable.GetString(2572283);
                 billParts1[IntConstants.GetIndex(249872)] = Comment;
                 billParts1[IntConstants.GetIndex(249876)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(billParts1));
+                sCondition.Append(string.Concat(billParts1));
 
-                string[] dateParts1 = StringArrayFactory.Create(IntConstants.GetIndex(249880));
+                string[] dateParts1 = new string[IntConstants.GetIndex(249880)];
                 dateParts1[IntConstants.GetIndex(249884)] = StringTable.GetString(1546783);
                 dateParts1[IntConstants.GetIndex(249888)] = BeginDate;
                 dateParts1[IntConstants.GetIndex(249892)] = StringTable.GetString(1544110);
                 dateParts1[IntConstants.GetIndex(249896)] = EndDate;
                 dateParts1[IntConstants.GetIndex(249900)] = StringTable.GetString(4546);
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(dateParts1));
+                sCondition.Append(string.Concat(dateParts1));
 
-                string[] innerParts1 = StringArrayFactory.Create(IntConstants.GetIndex(249904));
+                string[] innerParts1 = new string[IntConstants.GetIndex(249904)];
                 innerParts1[IntConstants.GetIndex(249908)] = StringTable.GetString(2575864);
                 innerParts1[IntConstants.GetIndex(249912)] = sFirstFilter;
                 innerParts1[IntConstants.GetIndex(249916)] = sSecondFilter;
                 innerParts1[IntConstants.GetIndex(249920)] = sInnerQuery;
                 innerParts1[IntConstants.GetIndex(249924)] = StringTable.GetString(1634868);
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(innerParts1));
+                sCondition.Append(string.Concat(innerParts1));
 
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) == "")
                 {
-                    StringBuilderAppender.Append(sCondition, StringTable.GetString(2574555));
-                    StringBuilderAppender.Append(sCondition, StringTable.GetString(2576138));
-                    StringBuilderAppender.Append(sCondition, StringTable.GetString(2575001));
-                    StringBuilderAppender.Append(sCondition, SentinelHolder013.Format(StringTable.GetString(1551903), sEmpJoin, StringTable.GetString(2576570)));
+                    sCondition.Append(StringTable.GetString(2574555));
+                    sCondition.Append(StringTable.GetString(2576138));
+                    sCondition.Append(StringTable.GetString(2575001));
+                    sCondition.Append(string.Concat(StringTable.GetString(1551903), sEmpJoin, StringTable.GetString(2576570)));
 
-                    string[] joinParts2 = StringArrayFactory.Create(IntConstants.GetIndex(249928));
+                    string[] joinParts2 = new string[IntConstants.GetIndex(249928)];
                     joinParts2[IntConstants.GetIndex(249932)] = StringTable.GetString(45231);
                     joinParts2[IntConstants.GetIndex(249936)] = sFirstJoin;
                     joinParts2[IntConstants.GetIndex(249940)] = StringTable.GetString(2575543);
@@ -677,9 +677,9 @@ namespace DBUtility.PhoneInterface
                     joinParts2[IntConstants.GetIndex(249948)] = StringTable.GetString(2575691);
                     joinParts2[IntConstants.GetIndex(249952)] = DTypeID_;
                     joinParts2[IntConstants.GetIndex(249956)] = StringTable.GetString(472134);
-                    StringBuilderAppender.Append(sCondition, StringJoiner.Join(joinParts2));
+                    sCondition.Append(string.Concat(joinParts2));
 
-                    string[] typeParts2 = StringArrayFactory.Create(IntConstants.GetIndex(249960));
+                    string[] typeParts2 = new string[IntConstants.GetIndex(249960)];
                     typeParts2[IntConstants.GetIndex(249964)] = StringTable.GetString(1550539);
                     typeParts2[IntConstants.GetIndex(249968)] = sBusinessFlag;
                     typeParts2[IntConstants.GetIndex(249972)] = StringTable.GetString(4546);
@@ -691,9 +691,9 @@ namespace DBUtility.PhoneInterface
                     typeParts2[IntConstants.GetIndex(249996)] = StringTable.GetString(2575817);
                     typeParts2[IntConstants.GetIndex(250000)] = ETypeID_;
                     typeParts2[IntConstants.GetIndex(250004)] = StringTable.GetString(102952);
-                    StringBuilderAppender.Append(sCondition, StringJoiner.Join(typeParts2));
+                    sCondition.Append(string.Concat(typeParts2));
 
-                    string[] billParts2 = StringArrayFactory.Create(IntConstants.GetIndex(250008));
+                    string[] billParts2 = new string[IntConstants.GetIndex(250008)];
                     billParts2[IntConstants.GetIndex(250012)] = StringTable.GetString(2572242);
                     billParts2[IntConstants.GetIndex(250016)] = BillCode;
                     billParts2[IntConstants.GetIndex(250020)] = StringTable.GetString(102952);
@@ -702,25 +702,25 @@ namespace DBUtility.PhoneInterface
                     billParts2[IntConstants.GetIndex(250032)] = StringTable.GetString(2572283);
                     billParts2[IntConstants.GetIndex(250036)] = Comment;
                     billParts2[IntConstants.GetIndex(250040)] = StringTable.GetString(102952);
-                    StringBuilderAppender.Append(sCondition, StringJoiner.Join(billParts2));
+                    sCondition.Append(string.Concat(billParts2));
 
-                    string[] dateParts2 = StringArrayFactory.Create(IntConstants.GetIndex(250044));
+                    string[] dateParts2 = new string[IntConstants.GetIndex(250044)];
                     dateParts2[IntConstants.GetIndex(250048)] = StringTable.GetString(1546783);
                     dateParts2[IntConstants.GetIndex(250052)] = BeginDate;
                     dateParts2[IntConstants.GetIndex(250056)] = StringTable.GetString(1544110);
                     dateParts2[IntConstants.GetIndex(250060)] = EndDate;
                     dateParts2[IntConstants.GetIndex(250064)] = StringTable.GetString(2576762);
-                    StringBuilderAppender.Append(sCondition, StringJoiner.Join(dateParts2));
+                    sCondition.Append(string.Concat(dateParts2));
 
-                    StringBuilderAppender.Append(sCondition, SentinelHolder013.Format(StringTable.GetString(2576777), sFirstFilter, StringTable.GetString(2230881)));
+                    sCondition.Append(string.Concat(StringTable.GetString(2576777), sFirstFilter, StringTable.GetString(2230881)));
                 }
 
-                StringBuilderAppender.Append(sCondition, StringTable.GetString(2576963));
-                StringBuilderAppender.Append(sCondition, StringTable.GetString(2570986));
-                StringBuilderAppender.Append(sCondition, StringTable.GetString(2575001));
-                StringBuilderAppender.Append(sCondition, Nimbus.Append(StringTable.GetString(2577407), sEmpJoin, StringTable.GetString(2577486), sFirstJoin));
+                sCondition.Append(StringTable.GetString(2576963));
+                sCondition.Append(StringTable.GetString(2570986));
+                sCondition.Append(StringTable.GetString(2575001));
+                sCondition.Append(string.Concat(StringTable.GetString(2577407), sEmpJoin, StringTable.GetString(2577486), sFirstJoin));
 
-                string[] joinParts3 = StringArrayFactory.Create(IntConstants.GetIndex(250068));
+                string[] joinParts3 = new string[IntConstants.GetIndex(250068)];
                 joinParts3[IntConstants.GetIndex(250072)] = StringTable.GetString(45231);
                 joinParts3[IntConstants.GetIndex(250076)] = sSecondJoin;
                 joinParts3[IntConstants.GetIndex(250080)] = StringTable.GetString(2575543);
@@ -728,9 +728,9 @@ namespace DBUtility.PhoneInterface
                 joinParts3[IntConstants.GetIndex(250088)] = StringTable.GetString(2572195);
                 joinParts3[IntConstants.GetIndex(250092)] = DTypeID_;
                 joinParts3[IntConstants.GetIndex(250096)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(joinParts3));
+                sCondition.Append(string.Concat(joinParts3));
 
-                string[] typeParts3 = StringArrayFactory.Create(IntConstants.GetIndex(250100));
+                string[] typeParts3 = new string[IntConstants.GetIndex(250100)];
                 typeParts3[IntConstants.GetIndex(250104)] = StringTable.GetString(1550539);
                 typeParts3[IntConstants.GetIndex(250108)] = sBusinessFlag;
                 typeParts3[IntConstants.GetIndex(250112)] = StringTable.GetString(4546);
@@ -742,9 +742,9 @@ namespace DBUtility.PhoneInterface
                 typeParts3[IntConstants.GetIndex(250136)] = StringTable.GetString(2575817);
                 typeParts3[IntConstants.GetIndex(250140)] = ETypeID_;
                 typeParts3[IntConstants.GetIndex(250144)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(typeParts3));
+                sCondition.Append(string.Concat(typeParts3));
 
-                string[] billParts3 = StringArrayFactory.Create(IntConstants.GetIndex(250148));
+                string[] billParts3 = new string[IntConstants.GetIndex(250148)];
                 billParts3[IntConstants.GetIndex(250152)] = StringTable.GetString(2572242);
                 billParts3[IntConstants.GetIndex(250156)] = BillCode;
                 billParts3[IntConstants.GetIndex(250160)] = StringTable.GetString(102952);
@@ -754,19 +754,19 @@ namespace DBUtility.PhoneInterface
                 billParts3[IntConstants.GetIndex(250176)] = Comment;
                 billParts3[IntConstants.GetIndex(250180)] = StringTable.GetString(102952);
                 billParts3[IntConstants.GetIndex(250184)] = sFirstFilter;
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(billParts3));
+                sCondition.Append(string.Concat(billParts3));
 
-                string[] dateParts3 = StringArrayFactory.Create(IntConstants.GetIndex(250188));
+                string[] dateParts3 = new string[IntConstants.GetIndex(250188)];
                 dateParts3[IntConstants.GetIndex(250192)] = StringTable.GetString(1546783);
                 dateParts3[IntConstants.GetIndex(250196)] = BeginDate;
                 dateParts3[IntConstants.GetIndex(250200)] = StringTable.GetString(1544110);
                 dateParts3[IntConstants.GetIndex(250204)] = EndDate;
                 dateParts3[IntConstants.GetIndex(250208)] = StringTable.GetString(3626);
                 dateParts3[IntConstants.GetIndex(250212)] = sInnerQuery2;
-                StringBuilderAppender.Append(sCondition, StringJoiner.Join(dateParts3));
+                sCondition.Append(string.Concat(dateParts3));
 
-                StringBuilderAppender.Append(sCondition, SentinelHolder013.Format(StringTable.GetString(2577676), sSecondFilter, StringTable.GetString(45231)));
-                StringBuilderAppender.Append(sCondition, StringConcatenator3.Concat(StringTable.GetString(2577842), sAcendingString2));
+                sCondition.Append(string.Concat(StringTable.GetString(2577676), sSecondFilter, StringTable.GetString(45231)));
+                sCondition.Append(StringConcatenator3.Concat(StringTable.GetString(2577842), sAcendingString2));
             }
 
             dt = SharedSlot139.CreateTable();

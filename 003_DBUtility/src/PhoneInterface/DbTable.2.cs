@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             string columnValue;
             // The two preparatory updates run only for these three editions, and both run before
             // any table is copied, so the copies see the state the updates leave behind.
-            if (Holder1332.AreEqual(EditionName, StringTable.GetString(1477)) || Holder1332.AreEqual(EditionName, StringTable.GetString(1502)) || Holder1332.AreEqual(EditionName, StringTable.GetString(1527)))
+            if ((EditionName == StringTable.GetString(1477)) || (EditionName == StringTable.GetString(1502)) || (EditionName == StringTable.GetString(1527)))
             {
                 strTable = StringTable.GetString(1890484);
                 // The query result is taken from the local store, not from the server; the update
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
                     // The update statement is put together from a fixed prefix, one value taken
                     // from the query result and a fixed suffix; the value is converted to text
                     // before it is joined in.
-                    strTable = SentinelHolder013.Format(StringTable.GetString(1875386), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(186016)), IntConstants.GetIndex(186020))), StringTable.GetString(1890607));
+                    strTable = string.Concat(StringTable.GetString(1875386), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(186016)), IntConstants.GetIndex(186020)).ToString(), StringTable.GetString(1890607));
                     // The row count is not checked, so an update that changes nothing does not
                     // stop the copies that follow.
                     var i = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strTable);
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
                 DataTable secondTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strTable)), IntConstants.GetIndex(186024));
                 if (RowCounter.CountOf(Holder1342.GetRows(secondTable)) > IntConstants.GetIndex(186028))
                 {
-                    strTable = SentinelHolder013.Format(StringTable.GetString(1875386), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(secondTable), IntConstants.GetIndex(186032)), IntConstants.GetIndex(186036))), StringTable.GetString(1890775));
+                    strTable = string.Concat(StringTable.GetString(1875386), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(secondTable), IntConstants.GetIndex(186032)), IntConstants.GetIndex(186036)).ToString(), StringTable.GetString(1890775));
                     var i = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strTable);
                 }
 
@@ -155,11 +155,11 @@ namespace DBUtility.PhoneInterface
             // have run, so it reflects whatever those copies left there; a value matching neither
             // list falls through to the default source below.
             columnValue = Holder0032.FindColumn(Holder135.Resolve(DbName), StringTable.GetString(1885224), IntConstants.GetIndex(186116));
-            if (Holder1332.AreEqual(columnValue, StringTable.GetString(1049)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1377)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1402)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1427)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1452)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1477)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1554)) || Holder1332.AreEqual(columnValue, StringTable.GetString(2853)) || Holder1332.AreEqual(columnValue, StringTable.GetString(2880)))
+            if ((columnValue == StringTable.GetString(1049)) || (columnValue == StringTable.GetString(1377)) || (columnValue == StringTable.GetString(1402)) || (columnValue == StringTable.GetString(1427)) || (columnValue == StringTable.GetString(1452)) || (columnValue == StringTable.GetString(1477)) || (columnValue == StringTable.GetString(1554)) || (columnValue == StringTable.GetString(2853)) || (columnValue == StringTable.GetString(2880)))
             {
                 strTable = StringTable.GetString(1885372);
             }
-            else if(Holder1332.AreEqual(columnValue, StringTable.GetString(1173)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1074)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1158)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1095)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1116)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1137)) || Holder1332.AreEqual(columnValue, StringTable.GetString(1885566)))
+            else if((columnValue == StringTable.GetString(1173)) || (columnValue == StringTable.GetString(1074)) || (columnValue == StringTable.GetString(1158)) || (columnValue == StringTable.GetString(1095)) || (columnValue == StringTable.GetString(1116)) || (columnValue == StringTable.GetString(1137)) || (columnValue == StringTable.GetString(1885566)))
             {
                 strTable = StringTable.GetString(1885585);
             }
@@ -201,12 +201,12 @@ namespace DBUtility.PhoneInterface
             }
             // Editions matching this value stop after the common tables and skip the whole block
             // below, falling straight through to the final return.
-            if (!SingletonHolder058.Matches(EditionName, StringTable.GetString(1885003)))
+            if (!EditionName.Contains(StringTable.GetString(1885003)))
             {
                 // Exactly one of these four branches runs, and each copies into the same target,
                 // so that target always receives one table chosen by edition; the else branch
                 // covers every edition not named here.
-                if (SingletonHolder058.Matches(EditionName, StringTable.GetString(1891444)))
+                if (EditionName.Contains(StringTable.GetString(1891444)))
                 {
                     strTable = StringTable.GetString(1891449);
                     if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
@@ -214,7 +214,7 @@ namespace DBUtility.PhoneInterface
                         return IntConstants.GetIndex(186144) != 0;
                     }
                 }
-                else if (SingletonHolder058.Matches(EditionName, StringTable.GetString(1892257)))
+                else if (EditionName.Contains(StringTable.GetString(1892257)))
                 {
                     strTable = StringTable.GetString(1892264);
                     if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
@@ -222,7 +222,7 @@ namespace DBUtility.PhoneInterface
                         return IntConstants.GetIndex(186148) != 0;
                     }
                 }
-                else if (SingletonHolder058.Matches(EditionName, StringTable.GetString(1893672)))
+                else if (EditionName.Contains(StringTable.GetString(1893672)))
                 {
                     strTable = StringTable.GetString(1893679);
                     if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))

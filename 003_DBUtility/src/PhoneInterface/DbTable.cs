@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
             {
                 // This reads the list of statements to run from the local file. It must come after
                 // the copies above, because it depends on what they placed there.
-                DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), ScopedHolder118.FormatSql(StringTable.GetString(1874786), ObjectArrayFactory.Create(IntConstants.GetIndex(185784))))), IntConstants.GetIndex(185788));
+                DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Format(StringTable.GetString(1874786), new object[IntConstants.GetIndex(185784)]))), IntConstants.GetIndex(185788));
                 // The batch runs only when the row count exceeds the configured threshold; at or
                 // below it the statement is skipped and the local file keeps those tables.
                 if (dt.Rows.Count > IntConstants.GetIndex(185792))
@@ -92,9 +92,9 @@ namespace DBUtility.PhoneInterface
                     {
                         // The value from each row is normalised before it is placed into the
                         // format, and the whole batch is normalised again before it runs.
-                        sb.Append(string.Format(StringTable.GetString(1875306), StaticHolder010.Normalize(dr[StringTable.GetString(1875335)].ToString()), StringTable.GetString(149500)));
+                        sb.Append(string.Format(StringTable.GetString(1875306), dr[StringTable.GetString(1875335)].ToString().Trim(), StringTable.GetString(149500)));
                     }
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), StaticHolder010.Normalize(sb.ToString()));
+                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sb.ToString().Trim());
                 }
             }
             catch { }
@@ -109,14 +109,14 @@ namespace DBUtility.PhoneInterface
             if (!string.IsNullOrWhiteSpace(virualName))
             {
                 string subsql = "";
-                virtualTable = Holder061.GetTableName(dbRegiste, StringTable.GetString(1875358) + StaticHolder010.Normalize(EditionLookup.Find(dbRegiste, virualName).ToString()) + StringTable.GetString(1875369));
+                virtualTable = Holder061.GetTableName(dbRegiste, StringTable.GetString(1875358) + EditionLookup.Find(dbRegiste, virualName).ToString().Trim() + StringTable.GetString(1875369));
                 subsql = string.Format(StringTable.GetString(1875386), virtualTable, StringTable.GetString(1875469));
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), subsql);
             }
             else
             {
                 string subsql = "";
-                virtualTable = Holder061.GetTableName(dbRegiste, StringTable.GetString(1875358) + StaticHolder010.Normalize(SentinelHolder105.GetEditionName(dbRegiste).ToString()) + StringTable.GetString(1875369));
+                virtualTable = Holder061.GetTableName(dbRegiste, StringTable.GetString(1875358) + SentinelHolder105.GetEditionName(dbRegiste).ToString().Trim() + StringTable.GetString(1875369));
                 subsql = string.Format(StringTable.GetString(1875386), virtualTable, StringTable.GetString(1875469));
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), subsql);
             }
@@ -291,7 +291,7 @@ namespace DBUtility.PhoneInterface
 
             // The edition decides which table fills this step. The same edition test is repeated
             // below to skip the final group of copies, so the two checks must stay in agreement.
-            if (SingletonHolder058.Matches(EditionName, StringTable.GetString(1885003)))
+            if (EditionName.Contains(StringTable.GetString(1885003)))
             {
                 tableName = StringTable.GetString(1885008);
             }
@@ -386,7 +386,7 @@ namespace DBUtility.PhoneInterface
 
             // This group runs only when the edition does not match the value tested above, the
             // same editions that did not take the fixed table choice.
-            if (!SingletonHolder058.Matches(EditionName, StringTable.GetString(1885003)))
+            if (!EditionName.Contains(StringTable.GetString(1885003)))
             {
                 tableName = StringTable.GetString(1888688);
                 if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889226), connectstr, EditionName))

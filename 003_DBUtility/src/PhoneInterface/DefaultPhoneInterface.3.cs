@@ -20,75 +20,75 @@ namespace DBUtility.PhoneInterface
 	{
 		public override string UpdatePtypeFZ(string DbName, string BelratorValue)
 		{
-			Dictionary<string, object> param = Holder010.Create();
+			Dictionary<string, object> param = new Dictionary<string, object>();
 			DataTable strRetDt = SharedSlot139.CreateTable();
 			UpdatePFZ jsonObj = (UpdatePFZ)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(UpdatePFZ).TypeHandle));
-			Dictionary<string, object> param1 = Holder010.Create();
+			Dictionary<string, object> param1 = new Dictionary<string, object>();
 			try
 			{
-				string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(203756));
+				string[] sqlParts = new string[IntConstants.GetIndex(203756)];
 				sqlParts[IntConstants.GetIndex(203760)] = StringTable.GetString(2029717);
 				sqlParts[IntConstants.GetIndex(203764)] = IdFormatter.Get(jsonObj);
 				sqlParts[IntConstants.GetIndex(203768)] = StringTable.GetString(2028941);
 				sqlParts[IntConstants.GetIndex(203772)] = StringConverter.Get(jsonObj);
 				sqlParts[IntConstants.GetIndex(203776)] = StringTable.GetString(3626);
-				string sql = StringJoiner.Join(sqlParts);
+				string sql = string.Concat(sqlParts);
 				DataTable ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203780));
-				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203784)), IntConstants.GetIndex(203788)))) > IntConstants.GetIndex(203792))
+				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203784)), IntConstants.GetIndex(203788)).ToString()) > IntConstants.GetIndex(203792))
 				{
 					return StringTable.GetString(2027848);
 				}
 				string serial = "";
-				sql = SentinelHolder013.Format(StringTable.GetString(2029816), StringConverter.Get(jsonObj), StringTable.GetString(3626));
+				sql = string.Concat(StringTable.GetString(2029816), StringConverter.Get(jsonObj), StringTable.GetString(3626));
 				ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203796));
 				if (RowCounter.CountOf(Holder1342.GetRows(ds)) > IntConstants.GetIndex(203800))
 				{
-					serial = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203804)), StringTable.GetString(2029887)));
-					string rowText = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203808)), StringTable.GetString(2028447)));
+					serial = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203804)), StringTable.GetString(2029887)).ToString();
+					string rowText = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203808)), StringTable.GetString(2028447)).ToString();
 				}
-				string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(203812));
+				string[] checkParts = new string[IntConstants.GetIndex(203812)];
 				checkParts[IntConstants.GetIndex(203816)] = StringTable.GetString(2027863);
 				checkParts[IntConstants.GetIndex(203820)] = StringConverter.Get(jsonObj);
 				checkParts[IntConstants.GetIndex(203824)] = StringTable.GetString(2028941);
 				checkParts[IntConstants.GetIndex(203828)] = StringConverter.Get(jsonObj);
 				checkParts[IntConstants.GetIndex(203832)] = StringTable.GetString(4546);
-				sql = StringJoiner.Join(checkParts);
+				sql = string.Concat(checkParts);
 				ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203836));
-				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203840)), IntConstants.GetIndex(203844)))) > IntConstants.GetIndex(203848))
+				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203840)), IntConstants.GetIndex(203844)).ToString()) > IntConstants.GetIndex(203848))
 				{
 					return StringTable.GetString(2029906);
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(IdFormatter.Get(jsonObj)), ""))
+				if (SingletonHolder116.ToText(IdFormatter.Get(jsonObj)) != "")
 				{
-					string[] updateParts1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(203852));
+					string[] updateParts1 = new string[IntConstants.GetIndex(203852)];
 					updateParts1[IntConstants.GetIndex(203856)] = StringTable.GetString(2029921);
 					updateParts1[IntConstants.GetIndex(203860)] = IdFormatter.Get(jsonObj);
 					updateParts1[IntConstants.GetIndex(203864)] = StringTable.GetString(2029978);
 					updateParts1[IntConstants.GetIndex(203868)] = StringConverter.Get(jsonObj);
 					updateParts1[IntConstants.GetIndex(203872)] = StringTable.GetString(3626);
-					sql = StringJoiner.Join(updateParts1);
+					sql = string.Concat(updateParts1);
 					int affected1 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(SharedHolder142.Get(jsonObj)), ""))
+				if (SingletonHolder116.ToText(SharedHolder142.Get(jsonObj)) != "")
 				{
-					string[] updateParts2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(203876));
+					string[] updateParts2 = new string[IntConstants.GetIndex(203876)];
 					updateParts2[IntConstants.GetIndex(203880)] = StringTable.GetString(2030015);
 					updateParts2[IntConstants.GetIndex(203884)] = SharedHolder142.Get(jsonObj);
 					updateParts2[IntConstants.GetIndex(203888)] = StringTable.GetString(2029978);
 					updateParts2[IntConstants.GetIndex(203892)] = StringConverter.Get(jsonObj);
 					updateParts2[IntConstants.GetIndex(203896)] = StringTable.GetString(3626);
-					sql = StringJoiner.Join(updateParts2);
+					sql = string.Concat(updateParts2);
 					int affected2 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(InstanceHolder018.Get(jsonObj)), ""))
+				if (SingletonHolder116.ToText(InstanceHolder018.Get(jsonObj)) != "")
 				{
-					string[] updateParts3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(203900));
+					string[] updateParts3 = new string[IntConstants.GetIndex(203900)];
 					updateParts3[IntConstants.GetIndex(203904)] = StringTable.GetString(2030072);
 					updateParts3[IntConstants.GetIndex(203908)] = InstanceHolder018.Get(jsonObj);
 					updateParts3[IntConstants.GetIndex(203912)] = StringTable.GetString(2029978);
 					updateParts3[IntConstants.GetIndex(203916)] = StringConverter.Get(jsonObj);
 					updateParts3[IntConstants.GetIndex(203920)] = StringTable.GetString(3626);
-					sql = StringJoiner.Join(updateParts3);
+					sql = string.Concat(updateParts3);
 					int affected3 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
 				}
 				string typeValue, typeKey;
@@ -97,18 +97,18 @@ namespace DBUtility.PhoneInterface
 				DataTable dt;
 				try
 				{
-					param = Holder010.Create();
+					param = new Dictionary<string, object>();
 					Holder0542.Add(param, StringTable.GetString(1174317), StringTable.GetString(1226557));
 					Holder0542.Add(param, StringTable.GetString(1174345), "");
 					DataTable procResult = SharedSlot139.CreateTable();
 					procResult = ProcedureExecutor.Run(SharedHolder077.Execute(Holder135.Resolve(DbName), StringTable.GetString(1174364), procResult, param));
-					string[] logParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(203924));
+					string[] logParts = new string[IntConstants.GetIndex(203924)];
 					logParts[IntConstants.GetIndex(203928)] = StringTable.GetString(2030127);
-					logParts[IntConstants.GetIndex(203932)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(procResult), IntConstants.GetIndex(203936)), IntConstants.GetIndex(203940)));
+					logParts[IntConstants.GetIndex(203932)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(procResult), IntConstants.GetIndex(203936)), IntConstants.GetIndex(203940)).ToString();
 					logParts[IntConstants.GetIndex(203944)] = StringTable.GetString(1174458);
 					logParts[IntConstants.GetIndex(203948)] = StringConverter.Get(jsonObj);
 					logParts[IntConstants.GetIndex(203952)] = StringTable.GetString(1173964);
-					sql = StringJoiner.Join(logParts);
+					sql = string.Concat(logParts);
 					int logged = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
 				}
 				catch
@@ -116,24 +116,24 @@ namespace DBUtility.PhoneInterface
 				}
 				typeValue = "";
 				typeKey = "";
-				if (Holder1332.AreEqual(Verbena.Get(jsonObj), StringTable.GetString(12982)))
+				if (Verbena.Get(jsonObj) == StringTable.GetString(12982))
 				{
 					typeKey = StringTable.GetString(2027985);
 				}
-				else if (Holder1332.AreEqual(Verbena.Get(jsonObj), StringTable.GetString(14008)))
+				else if (Verbena.Get(jsonObj) == StringTable.GetString(14008))
 				{
 					typeKey = StringTable.GetString(2027990);
 				}
-				else if (Holder1332.AreEqual(Verbena.Get(jsonObj), StringTable.GetString(14197)))
+				else if (Verbena.Get(jsonObj) == StringTable.GetString(14197))
 				{
 					typeKey = StringTable.GetString(2028007);
 				}
-				typeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), typeKey, StringTable.GetString(75)))), IntConstants.GetIndex(203956));
+				typeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), typeKey, StringTable.GetString(75)))), IntConstants.GetIndex(203956));
 				if (RowCounter.CountOf(Holder1342.GetRows(typeTable)) > IntConstants.GetIndex(203960))
 				{
-					if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(203964)), IntConstants.GetIndex(203968))), ""))
+					if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(203964)), IntConstants.GetIndex(203968)).ToString() != "")
 					{
-						typeValue = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(203972)), IntConstants.GetIndex(203976)));
+						typeValue = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(203972)), IntConstants.GetIndex(203976)).ToString();
 					}
 					else
 					{
@@ -145,9 +145,9 @@ namespace DBUtility.PhoneInterface
 					typeValue = StringTable.GetString(12982);
 				}
 				flagValue = StringTable.GetString(12982);
-				if (Holder0612.LengthOf(FirstFieldGetter.Get(jsonObj)) == 0)
+				if (FirstFieldGetter.Get(jsonObj).Length == 0)
 				{
-					if (Holder0612.LengthOf(SecondFieldGetter.Get(jsonObj)) == 0)
+					if (SecondFieldGetter.Get(jsonObj).Length == 0)
 					{
 						flagValue = StringTable.GetString(12982);
 					}
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
 						flagValue = StringTable.GetString(12982);
 					}
 				}
-				else if (Holder0612.LengthOf(SecondFieldGetter.Get(jsonObj)) == 0)
+				else if (SecondFieldGetter.Get(jsonObj).Length == 0)
 				{
 					flagValue = StringTable.GetString(12982);
 				}
@@ -165,17 +165,17 @@ namespace DBUtility.PhoneInterface
 					flagValue = StringTable.GetString(12982);
 				}
 				modeValue = StringTable.GetString(39499);
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj))), ""))
+				if (SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj)).Trim() == "")
 				{
 					SingletonHolder010.Set(jsonObj, StringTable.GetString(12982));
 				}
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SecondFieldGetter.Get(jsonObj))), ""))
+				if (SingletonHolder116.ToText(SecondFieldGetter.Get(jsonObj)).Trim() == "")
 				{
 					Holder1133.Set(jsonObj, StringTable.GetString(12982));
 				}
-				if (Holder1332.AreEqual(FirstFieldGetter.Get(jsonObj), StringTable.GetString(12982)))
+				if (FirstFieldGetter.Get(jsonObj) == StringTable.GetString(12982))
 				{
-					if (Holder1332.AreEqual(SecondFieldGetter.Get(jsonObj), StringTable.GetString(12982)))
+					if (SecondFieldGetter.Get(jsonObj) == StringTable.GetString(12982))
 					{
 						modeValue = StringTable.GetString(14197);
 					}
@@ -184,7 +184,7 @@ namespace DBUtility.PhoneInterface
 						modeValue = StringTable.GetString(14008);
 					}
 				}
-				else if (Holder1332.AreEqual(SecondFieldGetter.Get(jsonObj), StringTable.GetString(12982)))
+				else if (SecondFieldGetter.Get(jsonObj) == StringTable.GetString(12982))
 				{
 					modeValue = StringTable.GetString(12982);
 				}
@@ -206,8 +206,8 @@ namespace DBUtility.PhoneInterface
 					Holder0542.Add(param1, StringTable.GetString(1554319), Holder003.Get(jsonObj));
 					Holder0542.Add(param1, StringTable.GetString(1554338), FourthFileNameGetter.Get(jsonObj));
 					Holder0542.Add(param1, StringTable.GetString(1554357), FifthFileNameGetter.Get(jsonObj));
-					Holder0542.Add(param1, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0222.Get(jsonObj), "") ? StringTable.GetString(39499) : Holder0222.Get(jsonObj));
-					Holder0542.Add(param1, StringTable.GetString(2028157), Holder1332.AreEqual(Holder0222.Get(jsonObj), "") ? StringTable.GetString(39499) : Holder0353.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(2028134), (Holder0222.Get(jsonObj) == "") ? StringTable.GetString(39499) : Holder0222.Get(jsonObj));
+					Holder0542.Add(param1, StringTable.GetString(2028157), (Holder0222.Get(jsonObj) == "") ? StringTable.GetString(39499) : Holder0353.Get(jsonObj));
 					Holder0542.Add(param1, StringTable.GetString(1554236), IntConstants.GetIndex(203980));
 					Holder0542.Add(param1, StringTable.GetString(1554255), IntConstants.GetIndex(203984));
 					Holder0542.Add(param1, StringTable.GetString(1554270), IntConstants.GetIndex(203988));
@@ -268,42 +268,42 @@ namespace DBUtility.PhoneInterface
 				{
 					throw;
 				}
-				string[] deleteParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204116));
+				string[] deleteParts = new string[IntConstants.GetIndex(204116)];
 				deleteParts[IntConstants.GetIndex(204120)] = StringTable.GetString(2030281);
 				deleteParts[IntConstants.GetIndex(204124)] = SentinelHolder035.Get(jsonObj);
 				deleteParts[IntConstants.GetIndex(204128)] = StringTable.GetString(2030336);
 				deleteParts[IntConstants.GetIndex(204132)] = StringConverter.Get(jsonObj);
 				deleteParts[IntConstants.GetIndex(204136)] = StringTable.GetString(75);
-				deleteSql = StringJoiner.Join(deleteParts);
+				deleteSql = string.Concat(deleteParts);
 				int deleted = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), deleteSql);
-				string[] selectParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204140));
+				string[] selectParts = new string[IntConstants.GetIndex(204140)];
 				selectParts[IntConstants.GetIndex(204144)] = StringTable.GetString(1227818);
 				selectParts[IntConstants.GetIndex(204148)] = IdFormatter.Get(jsonObj);
 				selectParts[IntConstants.GetIndex(204152)] = StringTable.GetString(1227901);
 				selectParts[IntConstants.GetIndex(204156)] = SharedHolder142.Get(jsonObj);
 				selectParts[IntConstants.GetIndex(204160)] = StringTable.GetString(3626);
-				selectSql = StringJoiner.Join(selectParts);
+				selectSql = string.Concat(selectParts);
 				dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), selectSql)), IntConstants.GetIndex(204164));
 				if (RowCounter.CountOf(Holder1342.GetRows(dt)) == IntConstants.GetIndex(204168))
 				{
-					string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204172));
+					string[] countParts = new string[IntConstants.GetIndex(204172)];
 					countParts[IntConstants.GetIndex(204176)] = StringTable.GetString(2027863);
-					countParts[IntConstants.GetIndex(204180)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204184)), IntConstants.GetIndex(204188)));
+					countParts[IntConstants.GetIndex(204180)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204184)), IntConstants.GetIndex(204188)).ToString();
 					countParts[IntConstants.GetIndex(204192)] = StringTable.GetString(2028941);
 					countParts[IntConstants.GetIndex(204196)] = StringConverter.Get(jsonObj);
 					countParts[IntConstants.GetIndex(204200)] = StringTable.GetString(4546);
-					string countSql = StringJoiner.Join(countParts);
-					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(204204))), IntConstants.GetIndex(204208)), IntConstants.GetIndex(204212)))) <= IntConstants.GetIndex(204216))
+					string countSql = string.Concat(countParts);
+					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(204204))), IntConstants.GetIndex(204208)), IntConstants.GetIndex(204212)).ToString()) <= IntConstants.GetIndex(204216))
 					{
 						try
 						{
-							param1 = Holder010.Create();
+							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2028256), typeValue);
-							Holder0542.Add(param1, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204220)), IntConstants.GetIndex(204224))));
+							Holder0542.Add(param1, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204220)), IntConstants.GetIndex(204224)).ToString());
 							Holder0542.Add(param1, StringTable.GetString(2028273), modeValue);
 							Holder0542.Add(param1, StringTable.GetString(2028174), InstanceHolder018.Get(jsonObj));
-							Holder0542.Add(param1, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj)));
-							Holder0542.Add(param1, StringTable.GetString(2028508), Holder1332.AreEqual(SecondFieldGetter.Get(jsonObj), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.Get(jsonObj)));
+							Holder0542.Add(param1, StringTable.GetString(2028485), (SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj)));
+							Holder0542.Add(param1, StringTable.GetString(2028508), (SecondFieldGetter.Get(jsonObj) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.Get(jsonObj)));
 							Holder0542.Add(param1, StringTable.GetString(2028690), StringTable.GetString(39499));
 							Holder0542.Add(param1, StringTable.GetString(2028715), StringTable.GetString(39499));
 							Holder0542.Add(param1, StringTable.GetString(2028740), StringTable.GetString(39499));
@@ -324,46 +324,46 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						if (Holder0612.LengthOf(StaticHolder010.Normalize(FirstFieldGetter.Get(jsonObj))) > IntConstants.GetIndex(204228))
+						if (FirstFieldGetter.Get(jsonObj).Trim().Length > IntConstants.GetIndex(204228))
 						{
-							if (SingletonHolder058.Contains(FirstFieldGetter.Get(jsonObj), StringTable.GetString(64)))
+							if (FirstFieldGetter.Get(jsonObj).Contains(StringTable.GetString(64)))
 							{
 								string firstValue = FirstFieldGetter.Get(jsonObj);
-								char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(204232));
+								char[] separators = new char[IntConstants.GetIndex(204232)];
 								separators[IntConstants.GetIndex(204236)] = (char)IntConstants.GetIndex(204240);
-								string[] firstItems = Holder0532.Split(firstValue, separators);
+								string[] firstItems = firstValue.Split(separators);
 								int index = IntConstants.GetIndex(204244);
-								while (index < StringArrayLength.GetLength(firstItems))
+								while (index < firstItems.Length)
 								{
 									DbHelperSQL db = Holder135.Resolve(DbName);
-									string[] itemParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204248));
+									string[] itemParts = new string[IntConstants.GetIndex(204248)];
 									itemParts[IntConstants.GetIndex(204252)] = StringTable.GetString(2030369);
 									itemParts[IntConstants.GetIndex(204256)] = StringConverter.Get(jsonObj);
 									itemParts[IntConstants.GetIndex(204260)] = StringTable.GetString(2030446);
 									itemParts[IntConstants.GetIndex(204264)] = SingletonHolder116.ToText(firstItems[index]);
 									itemParts[IntConstants.GetIndex(204268)] = StringTable.GetString(2030477);
-									itemParts[IntConstants.GetIndex(204272)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204276)), IntConstants.GetIndex(204280)));
+									itemParts[IntConstants.GetIndex(204272)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204276)), IntConstants.GetIndex(204280)).ToString();
 									itemParts[IntConstants.GetIndex(204284)] = StringTable.GetString(13738);
 									itemParts[IntConstants.GetIndex(204288)] = SingletonHolder116.ToText(firstItems[index]);
 									itemParts[IntConstants.GetIndex(204292)] = StringTable.GetString(21909);
-									int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+									int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
 									index += IntConstants.GetIndex(204296);
 								}
 							}
 							else
 							{
 								DbHelperSQL db = Holder135.Resolve(DbName);
-								string[] itemParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204300));
+								string[] itemParts = new string[IntConstants.GetIndex(204300)];
 								itemParts[IntConstants.GetIndex(204304)] = StringTable.GetString(2030602);
 								itemParts[IntConstants.GetIndex(204308)] = StringConverter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204312)] = StringTable.GetString(2030446);
 								itemParts[IntConstants.GetIndex(204316)] = FirstFieldGetter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204320)] = StringTable.GetString(2030477);
-								itemParts[IntConstants.GetIndex(204324)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204328)), IntConstants.GetIndex(204332)));
+								itemParts[IntConstants.GetIndex(204324)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204328)), IntConstants.GetIndex(204332)).ToString();
 								itemParts[IntConstants.GetIndex(204336)] = StringTable.GetString(13738);
 								itemParts[IntConstants.GetIndex(204340)] = FirstFieldGetter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204344)] = StringTable.GetString(21909);
-								int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+								int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
 							}
 						}
 					}
@@ -372,46 +372,46 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						if (Holder0612.LengthOf(StaticHolder010.Normalize(SecondFieldGetter.Get(jsonObj))) > IntConstants.GetIndex(204348))
+						if (SecondFieldGetter.Get(jsonObj).Trim().Length > IntConstants.GetIndex(204348))
 						{
-							if (SingletonHolder058.Contains(SecondFieldGetter.Get(jsonObj), StringTable.GetString(64)))
+							if (SecondFieldGetter.Get(jsonObj).Contains(StringTable.GetString(64)))
 							{
 								string secondValue = SecondFieldGetter.Get(jsonObj);
-								char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(204352));
+								char[] separators = new char[IntConstants.GetIndex(204352)];
 								separators[IntConstants.GetIndex(204356)] = (char)IntConstants.GetIndex(204360);
-								string[] secondItems = Holder0532.Split(secondValue, separators);
+								string[] secondItems = secondValue.Split(separators);
 								int index = IntConstants.GetIndex(204364);
-								while (index < StringArrayLength.GetLength(secondItems))
+								while (index < secondItems.Length)
 								{
 									DbHelperSQL db = Holder135.Resolve(DbName);
-									string[] itemParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204368));
+									string[] itemParts = new string[IntConstants.GetIndex(204368)];
 									itemParts[IntConstants.GetIndex(204372)] = StringTable.GetString(2030681);
 									itemParts[IntConstants.GetIndex(204376)] = StringConverter.Get(jsonObj);
 									itemParts[IntConstants.GetIndex(204380)] = StringTable.GetString(2030760);
 									itemParts[IntConstants.GetIndex(204384)] = SingletonHolder116.ToText(secondItems[index]);
 									itemParts[IntConstants.GetIndex(204388)] = StringTable.GetString(2030789);
-									itemParts[IntConstants.GetIndex(204392)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204396)), IntConstants.GetIndex(204400)));
+									itemParts[IntConstants.GetIndex(204392)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204396)), IntConstants.GetIndex(204400)).ToString();
 									itemParts[IntConstants.GetIndex(204404)] = StringTable.GetString(13738);
 									itemParts[IntConstants.GetIndex(204408)] = SingletonHolder116.ToText(secondItems[index]);
 									itemParts[IntConstants.GetIndex(204412)] = StringTable.GetString(21909);
-									int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+									int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
 									index += IntConstants.GetIndex(204416);
 								}
 							}
 							else
 							{
 								DbHelperSQL db = Holder135.Resolve(DbName);
-								string[] itemParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204420));
+								string[] itemParts = new string[IntConstants.GetIndex(204420)];
 								itemParts[IntConstants.GetIndex(204424)] = StringTable.GetString(2030681);
 								itemParts[IntConstants.GetIndex(204428)] = StringConverter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204432)] = StringTable.GetString(2030760);
 								itemParts[IntConstants.GetIndex(204436)] = SecondFieldGetter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204440)] = StringTable.GetString(2030789);
-								itemParts[IntConstants.GetIndex(204444)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204448)), IntConstants.GetIndex(204452)));
+								itemParts[IntConstants.GetIndex(204444)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204448)), IntConstants.GetIndex(204452)).ToString();
 								itemParts[IntConstants.GetIndex(204456)] = StringTable.GetString(13738);
 								itemParts[IntConstants.GetIndex(204460)] = SecondFieldGetter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204464)] = StringTable.GetString(97044);
-								int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(itemParts));
+								int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
 							}
 						}
 					}
@@ -420,68 +420,68 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						param1 = Holder010.Create();
+						param1 = new Dictionary<string, object>();
 						Holder0542.Add(param1, StringTable.GetString(17660), StringConverter.Get(jsonObj));
 						bool registered = SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), param1);
-						if (Holder028.IsEqual(Holder0222.Get(jsonObj), ""))
+						if (Holder0222.Get(jsonObj) != "")
 						{
-							param1 = Holder010.Create();
+							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(1173423));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), Holder0222.Get(jsonObj));
 							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
 						}
-						if (Holder028.IsEqual(SharedHolder078.Get(jsonObj), ""))
+						if (SharedHolder078.Get(jsonObj) != "")
 						{
-							param1 = Holder010.Create();
+							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029424));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), SharedHolder078.Get(jsonObj));
 							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
 						}
-						if (Holder028.IsEqual(Holder003.Get(jsonObj), ""))
+						if (Holder003.Get(jsonObj) != "")
 						{
-							param1 = Holder010.Create();
+							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029435));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), Holder003.Get(jsonObj));
 							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
 						}
-						if (Holder028.IsEqual(FourthFileNameGetter.Get(jsonObj), ""))
+						if (FourthFileNameGetter.Get(jsonObj) != "")
 						{
-							param1 = Holder010.Create();
+							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029446));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), FourthFileNameGetter.Get(jsonObj));
 							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
 						}
-						if (Holder028.IsEqual(FifthFileNameGetter.Get(jsonObj), ""))
+						if (FifthFileNameGetter.Get(jsonObj) != "")
 						{
-							param1 = Holder010.Create();
+							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029457));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), FifthFileNameGetter.Get(jsonObj));
 							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
 						}
-						if (Holder028.IsEqual(InstanceHolder01.Get(jsonObj), ""))
+						if (InstanceHolder01.Get(jsonObj) != "")
 						{
-							param1 = Holder010.Create();
+							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029468));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), InstanceHolder01.Get(jsonObj));
 							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
 						}
-						if (Holder028.IsEqual(EighthFileNameGetter.Get(jsonObj), ""))
+						if (EighthFileNameGetter.Get(jsonObj) != "")
 						{
-							param1 = Holder010.Create();
+							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2030910));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), EighthFileNameGetter.Get(jsonObj));
 							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
 						}
-						if (Holder028.IsEqual(Holder1273.Get(jsonObj), ""))
+						if (Holder1273.Get(jsonObj) != "")
 						{
-							param1 = Holder010.Create();
+							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029479));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), Holder1273.Get(jsonObj));
@@ -492,7 +492,7 @@ namespace DBUtility.PhoneInterface
 					{
 					}
 				}
-				if (Holder028.IsEqual(Holder1023.Get(jsonObj), ""))
+				if (Holder1023.Get(jsonObj) != "")
 				{
 					try
 					{
@@ -502,14 +502,14 @@ namespace DBUtility.PhoneInterface
 						{
 							DirectoryInfo directory = ScopedHolder109.CreateDirectory(folder);
 						}
-						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204468));
+						string[] pathParts = new string[IntConstants.GetIndex(204468)];
 						pathParts[IntConstants.GetIndex(204472)] = ScopedHolder088.GetBasePath();
 						pathParts[IntConstants.GetIndex(204476)] = StringTable.GetString(1224075);
 						pathParts[IntConstants.GetIndex(204480)] = FileNamePart(SharedHolder142.Get(jsonObj));
 						pathParts[IntConstants.GetIndex(204484)] = FileNamePart(IdFormatter.Get(jsonObj));
 						pathParts[IntConstants.GetIndex(204488)] = StringTable.GetString(1224127);
-						string filePath = StringJoiner.Join(pathParts);
-						string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(jsonObj)), FileNamePart(IdFormatter.Get(jsonObj)), StringTable.GetString(1224127));
+						string filePath = string.Concat(pathParts);
+						string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(jsonObj)), FileNamePart(IdFormatter.Get(jsonObj)), StringTable.GetString(1224127));
 						SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.GetDirectory()), fileName));
 						InstanceHolder067.Dispose(image);
 						FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(204492));
@@ -517,32 +517,32 @@ namespace DBUtility.PhoneInterface
 						using (stream)
 						using (var reader = StreamReaderFactory.Create(stream))
 						{
-							bytes = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(stream)));
+							bytes = new byte[checked((int)Sage.GetLength(stream))];
 							bytes = SharedSlot011.ReadBytes(reader, BufferSizeProvider.ToInt(Sage.GetLength(stream)));
 						}
 						try
 						{
-							object[] queryParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(204496));
+							object[] queryParts = new object[IntConstants.GetIndex(204496)];
 							queryParts[IntConstants.GetIndex(204500)] = StringTable.GetString(1224167);
-							queryParts[IntConstants.GetIndex(204504)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204508)), IntConstants.GetIndex(204512)));
+							queryParts[IntConstants.GetIndex(204504)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204508)), IntConstants.GetIndex(204512)).ToString();
 							queryParts[IntConstants.GetIndex(204516)] = StringTable.GetString(1224268);
 							queryParts[IntConstants.GetIndex(204520)] = IntConstants.GetIndex(204524);
 							queryParts[IntConstants.GetIndex(204528)] = StringTable.GetString(4546);
-							string imageSql = ScopedHolder093.Join(queryParts);
+							string imageSql = string.Concat(queryParts);
 							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(204532)))) > IntConstants.GetIndex(204536))
 							{
-								object[] updateParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(204540));
+								object[] updateParts = new object[IntConstants.GetIndex(204540)];
 								updateParts[IntConstants.GetIndex(204544)] = StringTable.GetString(1224303);
-								updateParts[IntConstants.GetIndex(204548)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204552)), IntConstants.GetIndex(204556)));
+								updateParts[IntConstants.GetIndex(204548)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204552)), IntConstants.GetIndex(204556)).ToString();
 								updateParts[IntConstants.GetIndex(204560)] = StringTable.GetString(1224430);
 								updateParts[IntConstants.GetIndex(204564)] = IntConstants.GetIndex(204568);
 								updateParts[IntConstants.GetIndex(204572)] = StringTable.GetString(4546);
-								imageSql = ScopedHolder093.Join(updateParts);
+								imageSql = string.Concat(updateParts);
 							}
 							else
 							{
 								string insertFormat = StringTable.GetString(1224465);
-								string key = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204576)), IntConstants.GetIndex(204580)));
+								string key = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204576)), IntConstants.GetIndex(204580)).ToString();
 								object flag = IntConstants.GetIndex(204584);
 								DateTime now = InstanceHolder044.Now();
 								imageSql = SqlFormatter.Format(insertFormat, key, flag, DateFormatter.Format(ref now));
@@ -559,17 +559,17 @@ namespace DBUtility.PhoneInterface
 					try
 					{
 						byte[] imageBytes = ImageBytesReader.Read(Holder1023.Get(jsonObj));
-						SqlParameter[] parameters = SqlParameterArrayFactory.CreateArray(IntConstants.GetIndex(204588));
+						SqlParameter[] parameters = new SqlParameter[IntConstants.GetIndex(204588)];
 						parameters[IntConstants.GetIndex(204592)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
-						sql = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204596)), IntConstants.GetIndex(204600))), StringTable.GetString(97044));
+						sql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204596)), IntConstants.GetIndex(204600)).ToString(), StringTable.GetString(97044));
 						int removed = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
-						string[] insertParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(204604));
+						string[] insertParts = new string[IntConstants.GetIndex(204604)];
 						insertParts[IntConstants.GetIndex(204608)] = StringTable.GetString(2029579);
-						insertParts[IntConstants.GetIndex(204612)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204616)), IntConstants.GetIndex(204620)));
+						insertParts[IntConstants.GetIndex(204612)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204616)), IntConstants.GetIndex(204620)).ToString();
 						insertParts[IntConstants.GetIndex(204624)] = StringTable.GetString(2029652);
-						insertParts[IntConstants.GetIndex(204628)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204632)), IntConstants.GetIndex(204636)));
+						insertParts[IntConstants.GetIndex(204628)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204632)), IntConstants.GetIndex(204636)).ToString();
 						insertParts[IntConstants.GetIndex(204640)] = StringTable.GetString(75);
-						sql = StringJoiner.Join(insertParts);
+						sql = string.Concat(insertParts);
 						int inserted = BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), parameters);
 					}
 					catch

@@ -23,11 +23,11 @@ namespace DBUtility.PhoneInterface
                 text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                 text2[4] = StringTable.GetString(3626);
                 string strisoql = string.Concat(text2);
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(
                         SharedSlot141.GetColumnValue(
                             Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strisoql)), IntConstants.GetIndex(204668))),
                             IntConstants.GetIndex(204672)),
-                        IntConstants.GetIndex(204676)))) > IntConstants.GetIndex(204680))
+                        IntConstants.GetIndex(204676)).ToString()) > IntConstants.GetIndex(204680))
                 {
                     return StringTable.GetString(2027848);
                 }
@@ -38,15 +38,15 @@ namespace DBUtility.PhoneInterface
                 text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                 text2[4] = StringTable.GetString(4546);
                 strisoql = string.Concat(text2);
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(
                         SharedSlot141.GetColumnValue(
                             Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strisoql)), IntConstants.GetIndex(204708))),
                             IntConstants.GetIndex(204712)),
-                        IntConstants.GetIndex(204716)))) > IntConstants.GetIndex(204720))
+                        IntConstants.GetIndex(204716)).ToString()) > IntConstants.GetIndex(204720))
                 {
                     return StringTable.GetString(2029906);
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(SingletonHolder114.GetValue(updateP)), ""))
+                if (SingletonHolder116.ToText(SingletonHolder114.GetValue(updateP)) != "")
                 {
                     text2 = new string[5];
                     text2[0] = StringTable.GetString(2029921);
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
                     strisoql = string.Concat(text2);
                     SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strisoql);
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0783.GetValue(updateP)), ""))
+                if (SingletonHolder116.ToText(Holder0783.GetValue(updateP)) != "")
                 {
                     text2 = new string[5];
                     text2[0] = StringTable.GetString(2030015);
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
                     strisoql = string.Concat(text2);
                     SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strisoql);
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(SentinelHolder006.GetValue(updateP)), ""))
+                if (SingletonHolder116.ToText(SentinelHolder006.GetValue(updateP)) != "")
                 {
                     text2 = new string[5];
                     text2[0] = StringTable.GetString(2030072);
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
                     dataTable = ProcedureExecutor.Run(SharedHolder077.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1174364), dataTable, dictionary));
                     text2 = new string[5];
                     text2[0] = StringTable.GetString(2030127);
-                    text2[1] = EscapeSqlValue(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(204808)), IntConstants.GetIndex(204812))));
+                    text2[1] = EscapeSqlValue(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(204808)), IntConstants.GetIndex(204812)).ToString());
                     text2[2] = StringTable.GetString(1174458);
                     text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                     text2[4] = StringTable.GetString(1173964);

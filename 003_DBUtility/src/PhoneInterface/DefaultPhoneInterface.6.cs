@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
         {
             try
             {
-                Dictionary<string, object> dictionary = Holder010.Create();
+                Dictionary<string, object> dictionary = new Dictionary<string, object>();
                 DataTable dataTable = SharedSlot139.CreateTable();
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048193), StringTable.GetString(39499));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048206), CardNoConverter.GetValue(back));
@@ -67,29 +67,29 @@ namespace DBUtility.PhoneInterface
 
                 if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(204964))
                 {
-                    text = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(204968)), IntConstants.GetIndex(204972))));
+                    text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(204968)), IntConstants.GetIndex(204972)).ToString().Trim();
                 }
                 else
                 {
-                    string[] obj = StringArrayFactory.CreateArray(IntConstants.GetIndex(204976));
+                    string[] obj = new string[IntConstants.GetIndex(204976)];
                     obj[IntConstants.GetIndex(204980)] = StringTable.GetString(2048868);
                     obj[IntConstants.GetIndex(204984)] = EscapeSqlText(CardNoExtractor.GetValue(back));
                     obj[IntConstants.GetIndex(204988)] = StringTable.GetString(2048957);
                     obj[IntConstants.GetIndex(204992)] = EscapeSqlText(CardNoConverter.GetValue(back));
                     obj[IntConstants.GetIndex(204996)] = StringTable.GetString(3626);
-                    string query = StringJoiner.Join(obj);
+                    string query = string.Concat(obj);
 
                     DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), query)), IntConstants.GetIndex(205000));
 
                     if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(205004))
                     {
-                        text = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(205008)), IntConstants.GetIndex(205012)));
-                        if (!SingletonHolder091.IsEmpty(Holder1082.GetValue(back)))
+                        text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(205008)), IntConstants.GetIndex(205012)).ToString();
+                        if (!string.IsNullOrEmpty(Holder1082.GetValue(back)))
                         {
                             byte[] array = ImageBytesReader.Read(Holder1082.GetValue(back));
                             MemoryStream stream = Base64Decoder.ToStream(array);
                             array = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.GetSize(Sage.GetLength(stream)));
-                            string text2 = SentinelHolder013.Format(StringTable.GetString(2048994), text, StringTable.GetString(2049085));
+                            string text2 = string.Concat(StringTable.GetString(2048994), text, StringTable.GetString(2049085));
                             int num = SharedSlot012.Execute(Holder135.Resolve(DbName), text2, array);
                         }
                     }
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
                         text = "";
                     }
                 }
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(text), ""))
+                if (text.Trim() == "")
                 {
                     return StringTable.GetString(1445721);
                 }

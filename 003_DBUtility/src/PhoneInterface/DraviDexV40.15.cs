@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
 		/// <returns></returns>
 		public override DataTable GetDealersBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
 		{
-			StringBuilder strSql = Jonquil.Create();
+			StringBuilder strSql = new StringBuilder();
 
 			//PNum=普通用户
 			//BNum=采购购销用业务员
@@ -65,74 +65,74 @@ namespace DBUtility.PhoneInterface
 			string BuyTableName = "";
 			string BuyTableWhere = "";
 			string SaleTableWhere = "";
-			if (Holder028.IsEqual(BillType, ""))
+			if (BillType != "")
 			{
-				BillCode_i = SentinelHolder013.Format(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
+				BillCode_i = string.Concat(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
 			}
-			if (Holder1332.AreEqual(BillType, StringTable.GetString(2338)))
+			if (BillType == StringTable.GetString(2338))
 			{
 				BillType = StringTable.GetString(2215);
 			}
-			if (Holder1332.AreEqual(BillType, StringTable.GetString(2341)))
+			if (BillType == StringTable.GetString(2341))
 			{
 				BillType = StringTable.GetString(2222);
 			}
-			if (Holder1332.AreEqual(BillType, StringTable.GetString(805)))
+			if (BillType == StringTable.GetString(805))
 			{
 				BillType = StringTable.GetString(2255);
 			}
 
 			DataTable mydt;
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198847)))
+			if (IsBusiness.Trim() == StringTable.GetString(1198847))
 			{
-				if (Holder028.IsEqual(JHBeginDate, ""))
+				if (JHBeginDate != "")
 				{
-					if (Holder028.IsEqual(JHEndDate, ""))
+					if (JHEndDate != "")
 					{
-						string[] sNum = StringArrayFactory.CreateArray(IntConstants.GetIndex(264112));
+						string[] sNum = new string[IntConstants.GetIndex(264112)];
 						sNum[IntConstants.GetIndex(264116)] = StringTable.GetString(1396310);
 						sNum[IntConstants.GetIndex(264120)] = JHBeginDate;
 						sNum[IntConstants.GetIndex(264124)] = StringTable.GetString(1396349);
 						sNum[IntConstants.GetIndex(264128)] = JHEndDate;
 						sNum[IntConstants.GetIndex(264132)] = StringTable.GetString(75);
-						JHWhere = StringJoiner.Join(sNum);
+						JHWhere = string.Concat(sNum);
 					}
 				}
 
-				if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+				if (DJTQ == StringTable.GetString(39499))
 				{
-					WhereKFDJ = SentinelHolder013.Format(StringTable.GetString(2779174), ETypeID2_, StringTable.GetString(22323));
+					WhereKFDJ = string.Concat(StringTable.GetString(2779174), ETypeID2_, StringTable.GetString(22323));
 				}
 
 				string ETypeWhere = "";
 				string ETypeSaleWhere = "";
 				string UserWhere = "";
-				if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+				if (SingletonHolder116.ToText(PTypeID_) != "")
 				{
 					string SaleUserWhere = "";
-					if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+					if (UserID == StringTable.GetString(28256))
 					{
 						ETypeWhere = StringTable.GetString(195092);
 						ETypeSaleWhere = StringTable.GetString(3600);
 					}
 					else
 					{
-						if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+						if (BNum == StringTable.GetString(12982))
 						{
 							ETypeWhere = StringTable.GetString(195092);
 						}
-						if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+						if (PNum == StringTable.GetString(12982))
 						{
 							ETypeSaleWhere = StringTable.GetString(195092);
 						}
 						else
 						{
 							ETypeSaleWhere = StringTable.GetString(2824218);
-							SaleUserWhere = Nimbus.Append(SaleUserWhere, StringTable.GetString(1547777), UserID, StringTable.GetString(3626));
+							SaleUserWhere = string.Concat(SaleUserWhere, StringTable.GetString(1547777), UserID, StringTable.GetString(3626));
 						}
 					}
 
-					string[] sNum2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(264136));
+					string[] sNum2 = new string[IntConstants.GetIndex(264136)];
 					sNum2[IntConstants.GetIndex(264140)] = StringTable.GetString(2824352);
 					sNum2[IntConstants.GetIndex(264144)] = PTypeID_;
 					sNum2[IntConstants.GetIndex(264148)] = StringTable.GetString(102952);
@@ -161,7 +161,7 @@ namespace DBUtility.PhoneInterface
 					sNum2[IntConstants.GetIndex(264240)] = StringTable.GetString(2780971);
 					sNum2[IntConstants.GetIndex(264244)] = EndDate;
 					sNum2[IntConstants.GetIndex(264248)] = StringTable.GetString(2781012);
-					UserWhere = StringJoiner.Join(sNum2);
+					UserWhere = string.Concat(sNum2);
 				}
 
 				BuyTableName = StringTable.GetString(2781059);
@@ -169,30 +169,30 @@ namespace DBUtility.PhoneInterface
 				SaleTableName = StringTable.GetString(1398681);
 				SaleTableWhere = "";
 
-				StringBuilderAppender.Append(strSql, StringTable.GetString(2824584));
-				StringBuilderAppender.Append(strSql, StringTable.GetString(2782022));
-				StringBuilderAppender.Append(strSql, StringTable.GetString(1399859));
-				StringBuilderAppender.Append(strSql, StringTable.GetString(1450524));
-				StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(2782292), RightWhere));
-				StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(45231), BuyTableName, StringTable.GetString(2782802), KTypeRightWhere));
+				strSql.Append(StringTable.GetString(2824584));
+				strSql.Append(StringTable.GetString(2782022));
+				strSql.Append(StringTable.GetString(1399859));
+				strSql.Append(StringTable.GetString(1450524));
+				strSql.Append(StringConcatenator3.Concat(StringTable.GetString(2782292), RightWhere));
+				strSql.Append(string.Concat(StringTable.GetString(45231), BuyTableName, StringTable.GetString(2782802), KTypeRightWhere));
 
-				string[] sNum3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(264252));
+				string[] sNum3 = new string[IntConstants.GetIndex(264252)];
 				sNum3[IntConstants.GetIndex(264256)] = StringTable.GetString(2782897);
 				sNum3[IntConstants.GetIndex(264260)] = WhereKFDJ;
 				sNum3[IntConstants.GetIndex(264264)] = StringTable.GetString(2782948);
 				sNum3[IntConstants.GetIndex(264268)] = BTypeID_;
 				sNum3[IntConstants.GetIndex(264272)] = StringTable.GetString(472134);
-				StringBuilderAppender.Append(strSql, StringJoiner.Join(sNum3));
+				strSql.Append(string.Concat(sNum3));
 
-				string[] sNum4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(264276));
+				string[] sNum4 = new string[IntConstants.GetIndex(264276)];
 				sNum4[IntConstants.GetIndex(264280)] = StringTable.GetString(2782989);
 				sNum4[IntConstants.GetIndex(264284)] = ETypeID_;
 				sNum4[IntConstants.GetIndex(264288)] = StringTable.GetString(2783030);
 				sNum4[IntConstants.GetIndex(264292)] = KTypeID_;
 				sNum4[IntConstants.GetIndex(264296)] = StringTable.GetString(1324400);
-				StringBuilderAppender.Append(strSql, StringJoiner.Join(sNum4));
+				strSql.Append(string.Concat(sNum4));
 
-				string[] sNum5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(264300));
+				string[] sNum5 = new string[IntConstants.GetIndex(264300)];
 				sNum5[IntConstants.GetIndex(264304)] = StringTable.GetString(1401214);
 				sNum5[IntConstants.GetIndex(264308)] = BillCode;
 				sNum5[IntConstants.GetIndex(264312)] = StringTable.GetString(102952);
@@ -200,9 +200,9 @@ namespace DBUtility.PhoneInterface
 				sNum5[IntConstants.GetIndex(264320)] = StringTable.GetString(1401259);
 				sNum5[IntConstants.GetIndex(264324)] = Comment;
 				sNum5[IntConstants.GetIndex(264328)] = StringTable.GetString(102952);
-				StringBuilderAppender.Append(strSql, StringJoiner.Join(sNum5));
+				strSql.Append(string.Concat(sNum5));
 
-				string[] sNum6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(264332));
+				string[] sNum6 = new string[IntConstants.GetIndex(264332)];
 				sNum6[IntConstants.GetIndex(264336)] = StringTable.GetString(1401302);
 				sNum6[IntConstants.GetIndex(264340)] = BeginDate;
 				sNum6[IntConstants.GetIndex(264344)] = StringTable.GetString(1401339);
@@ -214,44 +214,44 @@ namespace DBUtility.PhoneInterface
 				sNum6[IntConstants.GetIndex(264368)] = StringTable.GetString(2783075);
 				sNum6[IntConstants.GetIndex(264372)] = UserWhere;
 				sNum6[IntConstants.GetIndex(264376)] = StringTable.GetString(2783168);
-				StringBuilderAppender.Append(strSql, StringJoiner.Join(sNum6));
+				strSql.Append(string.Concat(sNum6));
 			}
 			else
 			{
-				if (Holder028.IsEqual(BillType, ""))
+				if (BillType != "")
 				{
-					BillCode_i = SentinelHolder013.Format(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
+					BillCode_i = string.Concat(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
 				}
 				string BusinessFlag = StringTable.GetString(1401925);
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+				if (IsBusiness.Trim() == StringTable.GetString(1198824))
 				{
 					BusinessFlag = StringTable.GetString(39499);
 				}
-				else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+				else if (IsBusiness.Trim() == StringTable.GetString(1198805))
 				{
 					BusinessFlag = StringTable.GetString(12982);
 				}
 
-				if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+				if (DJTQ == StringTable.GetString(39499))
 				{
-					WhereKFDJ = SentinelHolder013.Format(StringTable.GetString(2783211), ETypeID2_, StringTable.GetString(22323));
+					WhereKFDJ = string.Concat(StringTable.GetString(2783211), ETypeID2_, StringTable.GetString(22323));
 				}
 
-				if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+				if (UserID == StringTable.GetString(28256))
 				{
 					BuyTableName = StringTable.GetString(2785778);
 					BuyTableWhere = "";
 					SaleTableName = StringTable.GetString(2785849);
 					SaleTableWhere = "";
 				}
-				else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+				else if (BNum == StringTable.GetString(12982))
 				{
 					BuyTableName = StringTable.GetString(2785778);
 					BuyTableWhere = "";
 				}
 
 				string PTypeWhere;
-				if (Holder1332.AreEqual(SingletonHolder116.ToText(PTypeID_), ""))
+				if (SingletonHolder116.ToText(PTypeID_) == "")
 				{
 					PTypeWhere = StringTable.GetString(2825993);
 				}
@@ -260,22 +260,22 @@ namespace DBUtility.PhoneInterface
 					PTypeWhere = StringTable.GetString(2826383);
 				}
 
-				StringBuilderAppender.Append(strSql, StringTable.GetString(2786966));
-				StringBuilderAppender.Append(strSql, StringTable.GetString(2787270));
-				StringBuilderAppender.Append(strSql, StringTable.GetString(1399859));
-				StringBuilderAppender.Append(strSql, StringTable.GetString(1454532));
-				StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(1991229), SaleTableName, StringTable.GetString(2787576), RightWhere));
-				StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(45231), BuyTableName, StringTable.GetString(2787732)));
+				strSql.Append(StringTable.GetString(2786966));
+				strSql.Append(StringTable.GetString(2787270));
+				strSql.Append(StringTable.GetString(1399859));
+				strSql.Append(StringTable.GetString(1454532));
+				strSql.Append(string.Concat(StringTable.GetString(1991229), SaleTableName, StringTable.GetString(2787576), RightWhere));
+				strSql.Append(string.Concat(StringTable.GetString(45231), BuyTableName, StringTable.GetString(2787732)));
 
-				string[] sNum7 = StringArrayFactory.CreateArray(IntConstants.GetIndex(264712));
+				string[] sNum7 = new string[IntConstants.GetIndex(264712)];
 				sNum7[IntConstants.GetIndex(264716)] = StringTable.GetString(1408348);
 				sNum7[IntConstants.GetIndex(264720)] = BusinessFlag;
 				sNum7[IntConstants.GetIndex(264724)] = StringTable.GetString(2787928);
 				sNum7[IntConstants.GetIndex(264728)] = BTypeID_;
 				sNum7[IntConstants.GetIndex(264732)] = StringTable.GetString(102952);
-				StringBuilderAppender.Append(strSql, StringJoiner.Join(sNum7));
+				strSql.Append(string.Concat(sNum7));
 
-				string[] sNum8 = StringArrayFactory.CreateArray(IntConstants.GetIndex(264736));
+				string[] sNum8 = new string[IntConstants.GetIndex(264736)];
 				sNum8[IntConstants.GetIndex(264740)] = StringTable.GetString(2782989);
 				sNum8[IntConstants.GetIndex(264744)] = ETypeID_;
 				sNum8[IntConstants.GetIndex(264748)] = StringTable.GetString(472134);
@@ -284,9 +284,9 @@ namespace DBUtility.PhoneInterface
 				sNum8[IntConstants.GetIndex(264760)] = KTypeID_;
 				sNum8[IntConstants.GetIndex(264764)] = StringTable.GetString(1324400);
 				sNum8[IntConstants.GetIndex(264768)] = KTypeRightWhere;
-				StringBuilderAppender.Append(strSql, StringJoiner.Join(sNum8));
+				strSql.Append(string.Concat(sNum8));
 
-				string[] sNum9 = StringArrayFactory.CreateArray(IntConstants.GetIndex(264772));
+				string[] sNum9 = new string[IntConstants.GetIndex(264772)];
 				sNum9[IntConstants.GetIndex(264776)] = StringTable.GetString(1401214);
 				sNum9[IntConstants.GetIndex(264780)] = BillCode;
 				sNum9[IntConstants.GetIndex(264784)] = StringTable.GetString(1408488);
@@ -294,9 +294,9 @@ namespace DBUtility.PhoneInterface
 				sNum9[IntConstants.GetIndex(264792)] = StringTable.GetString(1401259);
 				sNum9[IntConstants.GetIndex(264796)] = Comment;
 				sNum9[IntConstants.GetIndex(264800)] = StringTable.GetString(102952);
-				StringBuilderAppender.Append(strSql, StringJoiner.Join(sNum9));
+				strSql.Append(string.Concat(sNum9));
 
-				string[] sNum10 = StringArrayFactory.CreateArray(IntConstants.GetIndex(264804));
+				string[] sNum10 = new string[IntConstants.GetIndex(264804)];
 				sNum10[IntConstants.GetIndex(264808)] = StringTable.GetString(1401302);
 				sNum10[IntConstants.GetIndex(264812)] = BeginDate;
 				sNum10[IntConstants.GetIndex(264816)] = StringTable.GetString(1401339);
@@ -306,7 +306,7 @@ namespace DBUtility.PhoneInterface
 				sNum10[IntConstants.GetIndex(264832)] = BuyTableWhere;
 				sNum10[IntConstants.GetIndex(264836)] = SaleTableWhere;
 				sNum10[IntConstants.GetIndex(264840)] = StringTable.GetString(2788014);
-				StringBuilderAppender.Append(strSql, StringJoiner.Join(sNum10));
+				strSql.Append(string.Concat(sNum10));
 			}
 
 			mydt = SharedSlot139.CreateTable();

@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             string deptJoin = "";
             string deptFilter = "";
             string tail = "";
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 personFilter = StringTable.GetString(1319711);
                 personOrder = StringTable.GetString(1319730);
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                if (PNum == StringTable.GetString(12982))
                 {
                     personFilter = StringTable.GetString(1319711);
                     personOrder = StringTable.GetString(1319730);
@@ -44,40 +44,40 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    personFilter = SentinelHolder013.Format(StringTable.GetString(1284801), userValue, StringTable.GetString(75));
+                    personFilter = string.Concat(StringTable.GetString(1284801), userValue, StringTable.GetString(75));
                     personOrder = StringTable.GetString(1319806);
                     personField = StringTable.GetString(1319847);
                 }
-                if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                if (BNum == StringTable.GetString(12982))
                 {
                     customerFilter = StringTable.GetString(195092);
                     customerField = "";
                 }
                 else
                 {
-                    customerFilter = SentinelHolder013.Format(StringTable.GetString(1319884), userValue, StringTable.GetString(3626));
+                    customerFilter = string.Concat(StringTable.GetString(1319884), userValue, StringTable.GetString(3626));
                     customerField = StringTable.GetString(1957212);
                 }
-                if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                if (ENum == StringTable.GetString(12982))
                 {
                     deptJoin = "";
                 }
                 else
                 {
                     deptJoin = StringTable.GetString(1996466);
-                    deptFilter = SentinelHolder013.Format(StringTable.GetString(1996587), userValue, StringTable.GetString(151464));
+                    deptFilter = string.Concat(StringTable.GetString(1996587), userValue, StringTable.GetString(151464));
                 }
             }
             tail = StringTable.GetString(2909576);
 
             strSql.Append(StringTable.GetString(2909621));
             strSql.Append(StringTable.GetString(2909923));
-            strSql.Append(SentinelHolder013.Format(StringTable.GetString(2910241), personFilter, StringTable.GetString(2910260)));
+            strSql.Append(string.Concat(StringTable.GetString(2910241), personFilter, StringTable.GetString(2910260)));
             strSql.Append(StringTable.GetString(2910542));
             strSql.Append(StringTable.GetString(2910824));
             strSql.Append(StringTable.GetString(2910881));
             strSql.Append(StringTable.GetString(2910982));
-            strSql.Append(SentinelHolder013.Format(StringTable.GetString(2911262), deptJoin, StringTable.GetString(2911307)));
+            strSql.Append(string.Concat(StringTable.GetString(2911262), deptJoin, StringTable.GetString(2911307)));
             strSql.Append(StringTable.GetString(2911404));
             strSql.Append(string.Concat(StringTable.GetString(2911572), deptFilter));
             strSql.Append(string.Concat(StringTable.GetString(2911812), EscapeSql(BeginDate), StringTable.GetString(1324267), EscapeSql(EndDate), StringTable.GetString(151464)));
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
             string personOrder;
             string customerField;
             string personField = string.Empty;
-            if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+            if (PNum == StringTable.GetString(12982))
             {
                 personOrder = StringTable.GetString(1319730);
                 personField = StringTable.GetString(1319769);
@@ -109,14 +109,14 @@ namespace DBUtility.PhoneInterface
                 personOrder = StringTable.GetString(1319806);
                 personField = StringTable.GetString(1319847);
             }
-            if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            if (BNum == StringTable.GetString(12982))
             {
                 customerFilter = StringTable.GetString(195092);
                 customerField = "";
             }
             else
             {
-                customerFilter = SentinelHolder013.Format(StringTable.GetString(1319884), EscapeSql(UserId), StringTable.GetString(3626));
+                customerFilter = string.Concat(StringTable.GetString(1319884), EscapeSql(UserId), StringTable.GetString(3626));
                 customerField = StringTable.GetString(1957212);
             }
 
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2913496));
             strSql.Append(StringTable.GetString(2913716));
             strSql.Append(StringTable.GetString(2913982));
-            strSql.Append(SentinelHolder013.Format(StringTable.GetString(2914274), EscapeSql(BeginDate), StringTable.GetString(4546)));
+            strSql.Append(string.Concat(StringTable.GetString(2914274), EscapeSql(BeginDate), StringTable.GetString(4546)));
             strSql.Append(string.Concat(StringTable.GetString(2914480), EscapeSql(EndDate), StringTable.GetString(2914519), EscapeSql(PTypeID_), StringTable.GetString(1324347), EscapeSql(BTypeID_), StringTable.GetString(2914564)));
             strSql.Append(string.Concat(StringTable.GetString(1416336), EscapeSql(KTypeID_), StringTable.GetString(1959928), EscapeSql(ETypeID), StringTable.GetString(2914581), personOrder, customerFilter));
             strSql.Append(string.Concat(StringTable.GetString(389705), personField, StringTable.GetString(45231), customerField, StringTable.GetString(2914666)));

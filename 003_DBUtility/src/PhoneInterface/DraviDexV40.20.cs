@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             string sqlstr = SqlFormatter.Format(StringTable.GetString(2934904), EscapeSql(BTypeID_), EscapeSql(endtime), EscapeSql(starttime));
             newtable = InstanceHolder099.Build(Holder135.Resolve(DbName), sqlstr, newtable);
 
-            sqlstr = SentinelHolder013.Format(StringTable.GetString(1304323), EscapeSql(BTypeID_), StringTable.GetString(75));
+            sqlstr = string.Concat(StringTable.GetString(1304323), EscapeSql(BTypeID_), StringTable.GetString(75));
             DataTable GUID_Table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlstr)), IntConstants.GetIndex(265772));
 
             sqlstr = InstanceHolder012.FormatCommand(StringTable.GetString(2942508), EscapeSql(BTypeID_), EscapeSql(starttime));
@@ -39,24 +39,24 @@ namespace DBUtility.PhoneInterface
             // The opening value is read only when the first row passes this check.
             if (RowCounter.CountOf(Holder1342.GetRows(GUID_Table)) > IntConstants.GetIndex(265780))
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265784)), IntConstants.GetIndex(265788))), ""))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265784)), IntConstants.GetIndex(265788)).ToString() != "")
                 {
-                    currentprice = InstanceHolder21.ToDecimal(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265792)), IntConstants.GetIndex(265796))));
+                    currentprice = InstanceHolder21.ToDecimal(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265792)), IntConstants.GetIndex(265796)).ToString());
                 }
             }
             // Adjustments are folded into the opening value before any period line, so the first
             // line's running balance already includes them.
             foreach (DataRow dr in Holder1342.GetRows(tableAdjust))
             {
-                currentprice = InstanceHolder091.Combine(DecimalAdder.Add(currentprice, InstanceHolder21.ToDecimal(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367))))), InstanceHolder21.ToDecimal(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)))));
+                currentprice = InstanceHolder091.Combine(DecimalAdder.Add(currentprice, InstanceHolder21.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString())), InstanceHolder21.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)).ToString()));
             }
             // Each line's balance depends on all rows before it, so row order from the query sets
             // every value.
             foreach (DataRow dr in Holder1342.GetRows(newtable))
             {
-                currentprice = InstanceHolder091.Combine(DecimalAdder.Add(currentprice, InstanceHolder21.ToDecimal(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367))))), InstanceHolder21.ToDecimal(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)))));
+                currentprice = InstanceHolder091.Combine(DecimalAdder.Add(currentprice, InstanceHolder21.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString())), InstanceHolder21.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)).ToString()));
                 RowValueSetter.SetValue(dr, StringTable.GetString(1301465), currentprice);
-                RowValueSetter.SetValue(dr, StringTable.GetString(1301482), InstanceHolder21.ToDecimal(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)))));
+                RowValueSetter.SetValue(dr, StringTable.GetString(1301482), InstanceHolder21.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString()));
             }
             return newtable;
         }

@@ -22,13 +22,13 @@ namespace DBUtility.PhoneInterface
             // If ConditionType matches none of the five branches below, str keeps this initial
             // value and no condition-specific filter is added.
             string str = "";
-            StringBuilder stringBuilder = Jonquil.Create();
+            StringBuilder stringBuilder = new StringBuilder();
             DataTable dataTable = SharedSlot139.CreateTable();
-            if (Holder1332.AreEqual(ConditionType, StringTable.GetString(1459038)))
+            if (ConditionType == StringTable.GetString(1459038))
             {
                 // Condition fills four separate slots of this fragment, so the same escaped value
                 // is compared in four places.
-                string[] strings3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(266416));
+                string[] strings3 = new string[IntConstants.GetIndex(266416)];
                 strings3[IntConstants.GetIndex(266420)] = StringTable.GetString(1459045);
                 strings3[IntConstants.GetIndex(266424)] = Condition;
                 strings3[IntConstants.GetIndex(266428)] = StringTable.GetString(1459092);
@@ -38,25 +38,25 @@ namespace DBUtility.PhoneInterface
                 strings3[IntConstants.GetIndex(266444)] = StringTable.GetString(1459190);
                 strings3[IntConstants.GetIndex(266448)] = Condition;
                 strings3[IntConstants.GetIndex(266452)] = StringTable.GetString(1459233);
-                str = StringJoiner.Join(strings3);
+                str = string.Concat(strings3);
             }
-            else if (Holder1332.AreEqual(ConditionType, StringTable.GetString(1459248)))
+            else if (ConditionType == StringTable.GetString(1459248))
             {
-                str = SentinelHolder013.Format(StringTable.GetString(1459261), Condition, StringTable.GetString(102952));
+                str = string.Concat(StringTable.GetString(1459261), Condition, StringTable.GetString(102952));
             }
-            else if (Holder1332.AreEqual(ConditionType, StringTable.GetString(29095)))
+            else if (ConditionType == StringTable.GetString(29095))
             {
-                str = SentinelHolder013.Format(StringTable.GetString(1459308), Condition, StringTable.GetString(102952));
+                str = string.Concat(StringTable.GetString(1459308), Condition, StringTable.GetString(102952));
             }
-            else if (Holder1332.AreEqual(ConditionType, StringTable.GetString(29112)))
+            else if (ConditionType == StringTable.GetString(29112))
             {
-                str = SentinelHolder013.Format(StringTable.GetString(1459359), Condition, StringTable.GetString(102952));
+                str = string.Concat(StringTable.GetString(1459359), Condition, StringTable.GetString(102952));
             }
-            else if (Holder1332.AreEqual(ConditionType, StringTable.GetString(1459410)))
+            else if (ConditionType == StringTable.GetString(1459410))
             {
-                str = SentinelHolder013.Format(StringTable.GetString(1459425), Condition, StringTable.GetString(102952));
+                str = string.Concat(StringTable.GetString(1459425), Condition, StringTable.GetString(102952));
             }
-            string[] strings = StringArrayFactory.CreateArray(IntConstants.GetIndex(266456));
+            string[] strings = new string[IntConstants.GetIndex(266456)];
             strings[IntConstants.GetIndex(266460)] = StringTable.GetString(1459468);
             // Each date slot reads the clock again and uses the same format string.
             DateTime now = InstanceHolder044.GetNow();
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             // LoginID was escaped at the top, so it can sit inside a quoted literal here.
             strings[IntConstants.GetIndex(266480)] = LoginID;
             strings[IntConstants.GetIndex(266484)] = StringTable.GetString(1459712);
-            string s = StringJoiner.Join(strings);
+            string s = string.Concat(strings);
             // The probe query checks whether the user has visit-type records for today. Its
             // result, not the condition, decides which query shape follows.
             DataTable dtByPageSql = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), s)), IntConstants.GetIndex(266488));
@@ -76,11 +76,11 @@ namespace DBUtility.PhoneInterface
             {
                 // The value read from the probe result is compared as text with "0". Only an exact
                 // "0" takes this branch; any other text goes to the else branch.
-                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtByPageSql), IntConstants.GetIndex(266496)), IntConstants.GetIndex(266500))), "0"))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtByPageSql), IntConstants.GetIndex(266496)), IntConstants.GetIndex(266500)).ToString() != "0")
                 {
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2959093));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2959865));
-                    string[] strings1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(266504));
+                    stringBuilder.Append(StringTable.GetString(2959093));
+                    stringBuilder.Append(StringTable.GetString(2959865));
+                    string[] strings1 = new string[IntConstants.GetIndex(266504)];
                     strings1[IntConstants.GetIndex(266508)] = StringTable.GetString(1460707);
                     strings1[IntConstants.GetIndex(266512)] = LoginID;
                     strings1[IntConstants.GetIndex(266516)] = StringTable.GetString(1460857);
@@ -90,8 +90,8 @@ namespace DBUtility.PhoneInterface
                     now = InstanceHolder044.GetNow();
                     strings1[IntConstants.GetIndex(266528)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings1[IntConstants.GetIndex(266532)] = StringTable.GetString(4546);
-                    StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(strings1));
-                    string[] strings2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(266536));
+                    stringBuilder.Append(string.Concat(strings1));
+                    string[] strings2 = new string[IntConstants.GetIndex(266536)];
                     strings2[IntConstants.GetIndex(266540)] = StringTable.GetString(1460937);
                     now = InstanceHolder044.GetNow();
                     strings2[IntConstants.GetIndex(266544)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
@@ -99,16 +99,16 @@ namespace DBUtility.PhoneInterface
                     now = InstanceHolder044.GetNow();
                     strings2[IntConstants.GetIndex(266552)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings2[IntConstants.GetIndex(266556)] = StringTable.GetString(1461131);
-                    StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(strings2));
+                    stringBuilder.Append(string.Concat(strings2));
                     // Only LoginID is placed in this fragment; the condition filter str is added
                     // further down.
-                    StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1461176), LoginID, StringTable.GetString(1461209)));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2960033));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1461688));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2960457));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1461963));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1462253));
-                    string[] strings4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(266560));
+                    stringBuilder.Append(string.Concat(StringTable.GetString(1461176), LoginID, StringTable.GetString(1461209)));
+                    stringBuilder.Append(StringTable.GetString(2960033));
+                    stringBuilder.Append(StringTable.GetString(1461688));
+                    stringBuilder.Append(StringTable.GetString(2960457));
+                    stringBuilder.Append(StringTable.GetString(1461963));
+                    stringBuilder.Append(StringTable.GetString(1462253));
+                    string[] strings4 = new string[IntConstants.GetIndex(266560)];
                     strings4[IntConstants.GetIndex(266564)] = StringTable.GetString(1462320);
                     now = InstanceHolder044.GetNow();
                     strings4[IntConstants.GetIndex(266568)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
@@ -120,13 +120,13 @@ namespace DBUtility.PhoneInterface
                     // again would double the quotes a second time and change the value compared.
                     strings4[IntConstants.GetIndex(266584)] = str;
                     strings4[IntConstants.GetIndex(266588)] = StringTable.GetString(1462460);
-                    StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(strings4));
+                    stringBuilder.Append(string.Concat(strings4));
                 }
                 else
                 {
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1462944));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2960587));
-                    string[] strings3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(266592));
+                    stringBuilder.Append(StringTable.GetString(1462944));
+                    stringBuilder.Append(StringTable.GetString(2960587));
+                    string[] strings3 = new string[IntConstants.GetIndex(266592)];
                     strings3[IntConstants.GetIndex(266596)] = StringTable.GetString(1463878);
                     strings3[IntConstants.GetIndex(266600)] = LoginID;
                     strings3[IntConstants.GetIndex(266604)] = StringTable.GetString(1460857);
@@ -136,22 +136,22 @@ namespace DBUtility.PhoneInterface
                     now = InstanceHolder044.GetNow();
                     strings3[IntConstants.GetIndex(266616)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings3[IntConstants.GetIndex(266620)] = StringTable.GetString(4546);
-                    StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(strings3));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2960753));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1464354));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2961065));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1464623));
+                    stringBuilder.Append(string.Concat(strings3));
+                    stringBuilder.Append(StringTable.GetString(2960753));
+                    stringBuilder.Append(StringTable.GetString(1464354));
+                    stringBuilder.Append(StringTable.GetString(2961065));
+                    stringBuilder.Append(StringTable.GetString(1464623));
                     // In this shape str is appended to a fixed prefix, not set into a slot of a
                     // joined array.
-                    StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1464911), str));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1464996));
+                    stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1464911), str));
+                    stringBuilder.Append(StringTable.GetString(1464996));
                 }
             }
             else
             {
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1465478));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2960587));
-                string[] strings2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(266624));
+                stringBuilder.Append(StringTable.GetString(1465478));
+                stringBuilder.Append(StringTable.GetString(2960587));
+                string[] strings2 = new string[IntConstants.GetIndex(266624)];
                 strings2[IntConstants.GetIndex(266628)] = StringTable.GetString(1463878);
                 strings2[IntConstants.GetIndex(266632)] = LoginID;
                 strings2[IntConstants.GetIndex(266636)] = StringTable.GetString(1460857);
@@ -161,15 +161,15 @@ namespace DBUtility.PhoneInterface
                 now = InstanceHolder044.GetNow();
                 strings2[IntConstants.GetIndex(266648)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                 strings2[IntConstants.GetIndex(266652)] = StringTable.GetString(4546);
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(strings2));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2961190));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1464354));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2961065));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1464623));
+                stringBuilder.Append(string.Concat(strings2));
+                stringBuilder.Append(StringTable.GetString(2961190));
+                stringBuilder.Append(StringTable.GetString(1464354));
+                stringBuilder.Append(StringTable.GetString(2961065));
+                stringBuilder.Append(StringTable.GetString(1464623));
                 // str is added here as in the non-"0" branch, so the condition filter applies
                 // whichever shape is built.
-                StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1466730), str));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1466813));
+                stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1466730), str));
+                stringBuilder.Append(StringTable.GetString(1466813));
             }
             // The final query goes to the same database that the probe used. Its rows land in the
             // table created at the start.

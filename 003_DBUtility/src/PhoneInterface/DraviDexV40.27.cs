@@ -13,11 +13,11 @@ namespace DBUtility.PhoneInterface
 			string text = "";
 			string text2 = "";
 			string text3 = "";
-			if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+			if (ename.Trim() != "")
 			{
-				text = SentinelHolder013.Format(StringTable.GetString(1310227), ename, StringTable.GetString(3626));
-				text3 = SentinelHolder013.Format(StringTable.GetString(1310264), ename, StringTable.GetString(3626));
-				text2 = SentinelHolder013.Format(StringTable.GetString(1308796), ename, StringTable.GetString(3626));
+				text = string.Concat(StringTable.GetString(1310227), ename, StringTable.GetString(3626));
+				text3 = string.Concat(StringTable.GetString(1310264), ename, StringTable.GetString(3626));
+				text2 = string.Concat(StringTable.GetString(1308796), ename, StringTable.GetString(3626));
 			}
 			string[] array = new string[IntConstants.GetIndex(266656)];
 			array[IntConstants.GetIndex(266660)] = StringTable.GetString(1310301);
@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
 			System.Data.DataTable MX = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSQL)), IntConstants.GetIndex(266680));
 			if (RowCounter.CountOf(Holder1342.GetRows(MX)) > IntConstants.GetIndex(266684))
 			{
-				if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(MX), IntConstants.GetIndex(266688)), IntConstants.GetIndex(266692))), ""))
+				if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(MX), IntConstants.GetIndex(266688)), IntConstants.GetIndex(266692)).ToString() != "")
 				{
 					string[] array2 = new string[IntConstants.GetIndex(266696)];
 					array2[IntConstants.GetIndex(266700)] = StringTable.GetString(1310476);
@@ -91,42 +91,42 @@ namespace DBUtility.PhoneInterface
 			bool flag = SortID != null;
 			if (flag)
 			{
-				bool flag2 = Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(12982));
+				bool flag2 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(12982);
 				if (flag2)
 				{
 					s = StringTable.GetString(1256633);
 				}
 				else
 				{
-					bool flag3 = Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14008));
+					bool flag3 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14008);
 					if (flag3)
 					{
 						s = StringTable.GetString(1256718);
 					}
 					else
 					{
-						bool flag4 = Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197));
+						bool flag4 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197);
 						if (flag4)
 						{
 							s = StringTable.GetString(1256803);
 						}
 						else
 						{
-							bool flag5 = Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889));
+							bool flag5 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889);
 							if (flag5)
 							{
 								s = StringTable.GetString(1256894);
 							}
 							else
 							{
-								bool flag6 = Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111));
+								bool flag6 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111);
 								if (flag6)
 								{
 									s = StringTable.GetString(1256983);
 								}
 								else
 								{
-									bool flag7 = Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(677));
+									bool flag7 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(677);
 									if (flag7)
 									{
 										s = StringTable.GetString(1257074);
@@ -156,10 +156,10 @@ namespace DBUtility.PhoneInterface
 			ename = ename?.Replace("'", "''");
 			string text = "";
 			string text2 = "";
-			if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+			if (ename.Trim() != "")
 			{
-				text = SentinelHolder013.Format(StringTable.GetString(1308763), ename, StringTable.GetString(4546));
-				text2 = SentinelHolder013.Format(StringTable.GetString(1308796), ename, StringTable.GetString(3626));
+				text = string.Concat(StringTable.GetString(1308763), ename, StringTable.GetString(4546));
+				text2 = string.Concat(StringTable.GetString(1308796), ename, StringTable.GetString(3626));
 			}
 			string[] array = new string[IntConstants.GetIndex(266844)];
 			array[IntConstants.GetIndex(266848)] = StringTable.GetString(1308835);
@@ -177,15 +177,15 @@ namespace DBUtility.PhoneInterface
 		public override bool ifoverExists(string DbName, string billtypeid, string vchcode)
 		{
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-			if (Holder1332.AreEqual(billtypeid, StringTable.GetString(2338)) || Holder1332.AreEqual(billtypeid, StringTable.GetString(2341)))
+			if ((billtypeid == StringTable.GetString(2338)) || (billtypeid == StringTable.GetString(2341)))
 			{
-				stringBuilder.Append(SentinelHolder013.Format(StringTable.GetString(2723167), vchcode?.Replace("'", "''"), StringTable.GetString(151464)));
+				stringBuilder.Append(string.Concat(StringTable.GetString(2723167), vchcode?.Replace("'", "''"), StringTable.GetString(151464)));
 			}
 			bool result = IntConstants.GetIndex(266884) != 0;
 			System.Data.DataTable MX = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(266888));
 			if (RowCounter.CountOf(Holder1342.GetRows(MX)) > IntConstants.GetIndex(266892))
 			{
-				bool flag2 = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(MX), IntConstants.GetIndex(266896)), IntConstants.GetIndex(266900)))) > IntConstants.GetIndex(266904);
+				bool flag2 = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(MX), IntConstants.GetIndex(266896)), IntConstants.GetIndex(266900)).ToString()) > IntConstants.GetIndex(266904);
 				if (flag2)
 				{
 					result = IntConstants.GetIndex(266908) != 0;

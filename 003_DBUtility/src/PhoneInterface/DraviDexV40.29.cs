@@ -18,12 +18,12 @@ namespace DBUtility.PhoneInterface
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             string text = "";
-            Dictionary<string, object> dictionary = Holder010.Create();
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
             DataTable dtpatinet = SharedSlot139.CreateTable();
             InsertP insertP = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
 
             #region 赋值
-            Dictionary<string, object> dictionary2 = Holder010.Create();
+            Dictionary<string, object> dictionary2 = new Dictionary<string, object>();
             Holder0542.Add(dictionary2, StringTable.GetString(1226544), StringTable.GetString(2964248));
             Holder0542.Add(dictionary2, StringTable.GetString(255796), SentinelHolder085.Get(insertP));
             Holder0542.Add(dictionary2, StringTable.GetString(29095), Holder0923.Get(insertP));
@@ -90,73 +90,73 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(dictionary2, StringTable.GetString(2964362), IntConstants.GetIndex(266996));
             #endregion
             dtpatinet = ProcedureExecutor.Execute(SqlBuilder.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1227791), dtpatinet, dictionary2));
-            string[] array2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(267000));
+            string[] array2 = new string[IntConstants.GetIndex(267000)];
             array2[IntConstants.GetIndex(267004)] = StringTable.GetString(1227818);
             array2[IntConstants.GetIndex(267008)] = EscapeSqlText(Holder0923.Get(insertP));
             array2[IntConstants.GetIndex(267012)] = StringTable.GetString(1227901);
             array2[IntConstants.GetIndex(267016)] = EscapeSqlText(AlphaHolder.Get(insertP));
             array2[IntConstants.GetIndex(267020)] = StringTable.GetString(3626);
             DataTable dataTable2;
-            string query = StringJoiner.Join(array2);
+            string query = string.Concat(array2);
             dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), query)), IntConstants.GetIndex(267024));
             if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) == IntConstants.GetIndex(267028))
             {
-                text = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(267032)), IntConstants.GetIndex(267036)));
+                text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(267032)), IntConstants.GetIndex(267036)).ToString();
             }
             DataTable dataTable = SharedSlot139.CreateTable();
             dataTable = InstanceHolder18.Load(NovemberHolder.Get(insertP));
             int num2 = RowCounter.CountOf(Holder1342.GetRows(dataTable));
             for (int i = IntConstants.GetIndex(267040); i < RowCounter.CountOf(Holder1342.GetRows(dataTable)); i += IntConstants.GetIndex(267248))
             {
-                if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224035))))))
+                if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224035)).ToString().Trim()))
                 {
-                    Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(ImageBytesReader.Read(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224035))))))));
+                    Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(ImageBytesReader.Read(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224035)).ToString().Trim()))));
                     string text2 = StringConcatenator3.Concat(ScopedHolder088.GetDirectory(), StringTable.GetString(1224046));
                     if (!SentinelHolder132.Exists(text2))
                     {
                         DirectoryInfo directoryInfo = ScopedHolder109.CreateDirectory(text2);
                     }
-                    object[] pathParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(267044));
+                    object[] pathParts = new object[IntConstants.GetIndex(267044)];
                     pathParts[IntConstants.GetIndex(267048)] = ScopedHolder088.GetDirectory();
                     pathParts[IntConstants.GetIndex(267052)] = StringTable.GetString(1224075);
                     pathParts[IntConstants.GetIndex(267056)] = AlphaHolder.Get(insertP);
                     pathParts[IntConstants.GetIndex(267060)] = Holder0923.Get(insertP);
                     pathParts[IntConstants.GetIndex(267064)] = i + IntConstants.GetIndex(267068);
                     pathParts[IntConstants.GetIndex(267072)] = StringTable.GetString(1224127);
-                    string path = ScopedHolder093.Join(pathParts);
-                    object[] nameParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(267076));
+                    string path = string.Concat(pathParts);
+                    object[] nameParts = new object[IntConstants.GetIndex(267076)];
                     nameParts[IntConstants.GetIndex(267080)] = StringTable.GetString(1224136);
                     nameParts[IntConstants.GetIndex(267084)] = AlphaHolder.Get(insertP);
                     nameParts[IntConstants.GetIndex(267088)] = Holder0923.Get(insertP);
                     nameParts[IntConstants.GetIndex(267092)] = i + IntConstants.GetIndex(267096);
                     nameParts[IntConstants.GetIndex(267100)] = StringTable.GetString(1224127);
-                    string text3 = ScopedHolder093.Join(nameParts);
+                    string text3 = string.Concat(nameParts);
                     SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.GetPath()), text3));
                     InstanceHolder067.Release(bitmap);
                     FileStream stream = Fenugreek.Open(path, (FileMode)IntConstants.GetIndex(267104));
-                    byte[] array4 = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(stream)));
+                    byte[] array4 = new byte[checked((int)Sage.GetLength(stream))];
                     array4 = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.GetLength(stream)));
                     stream.Close();
                     string imageSql;
                     DateTime now;
                     try
                     {
-                        string[] array5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(267108));
+                        string[] array5 = new string[IntConstants.GetIndex(267108)];
                         array5[IntConstants.GetIndex(267112)] = StringTable.GetString(1224167);
                         array5[IntConstants.GetIndex(267116)] = text;
                         array5[IntConstants.GetIndex(267120)] = StringTable.GetString(1224268);
-                        array5[IntConstants.GetIndex(267124)] = EscapeSqlText(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110))));
+                        array5[IntConstants.GetIndex(267124)] = EscapeSqlText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110)).ToString());
                         array5[IntConstants.GetIndex(267128)] = StringTable.GetString(4546);
-                        imageSql = StringJoiner.Join(array5);
+                        imageSql = string.Concat(array5);
                         if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(267132)))) > IntConstants.GetIndex(267136))
                         {
-                            string[] array6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(267140));
+                            string[] array6 = new string[IntConstants.GetIndex(267140)];
                             array6[IntConstants.GetIndex(267144)] = StringTable.GetString(1224303);
                             array6[IntConstants.GetIndex(267148)] = text;
                             array6[IntConstants.GetIndex(267152)] = StringTable.GetString(1224430);
-                            array6[IntConstants.GetIndex(267156)] = EscapeSqlText(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110))));
+                            array6[IntConstants.GetIndex(267156)] = EscapeSqlText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110)).ToString());
                             array6[IntConstants.GetIndex(267160)] = StringTable.GetString(4546);
-                            imageSql = StringJoiner.Join(array6);
+                            imageSql = string.Concat(array6);
                         }
                         else
                         {
@@ -173,30 +173,30 @@ namespace DBUtility.PhoneInterface
                     }
                     try
                     {
-                        string archiveSql = Nimbus.Append(StringTable.GetString(1224597), text, StringTable.GetString(1224853), StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110)))));
+                        string archiveSql = string.Concat(StringTable.GetString(1224597), text, StringTable.GetString(1224853), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110)).ToString().Trim());
                         DataTable dataTable3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), archiveSql)), IntConstants.GetIndex(267168));
                         if (RowCounter.CountOf(Holder1342.GetRows(dataTable3)) > IntConstants.GetIndex(267172))
                         {
-                            string[] array7 = StringArrayFactory.CreateArray(IntConstants.GetIndex(267176));
+                            string[] array7 = new string[IntConstants.GetIndex(267176)];
                             array7[IntConstants.GetIndex(267180)] = StringTable.GetString(1224898);
                             array7[IntConstants.GetIndex(267184)] = text;
                             array7[IntConstants.GetIndex(267188)] = StringTable.GetString(1225007);
-                            array7[IntConstants.GetIndex(267192)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(267196)), StringTable.GetString(1225038))));
+                            array7[IntConstants.GetIndex(267192)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(267196)), StringTable.GetString(1225038)).ToString().Trim();
                             array7[IntConstants.GetIndex(267200)] = StringTable.GetString(3626);
-                            archiveSql = StringJoiner.Join(array7);
+                            archiveSql = string.Concat(array7);
                         }
                         else
                         {
                             string format = StringTable.GetString(1228226);
-                            object[] paras = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(267204));
+                            object[] paras = new object[IntConstants.GetIndex(267204)];
                             paras[IntConstants.GetIndex(267208)] = text;
                             paras[IntConstants.GetIndex(267212)] = StringConcatenator3.Concat(Holder0563.Describe(this), StringTable.GetString(1224127));
-                            paras[IntConstants.GetIndex(267216)] = (int)ByteArrayLength.GetLength(array4);
+                            paras[IntConstants.GetIndex(267216)] = (int)array4.Length;
                             int index = IntConstants.GetIndex(267220);
                             string name = AlphaHolder.Get(insertP);
                             now = InstanceHolder044.Now();
-                            paras[index] = SentinelHolder013.Format(name, CharCodeConverter.Replace(CharCodeConverter.Replace(CharCodeConverter.Replace(ScopedHolder101.Format(ref now, StringTable.GetString(21734)), (char)IntConstants.GetIndex(267224), (char)IntConstants.GetIndex(267228)), (char)IntConstants.GetIndex(267232), (char)IntConstants.GetIndex(267236)), (char)IntConstants.GetIndex(267240), (char)IntConstants.GetIndex(267244)), StringTable.GetString(1224127));
-                            archiveSql = ScopedHolder118.FormatSql(format, paras);
+                            paras[index] = string.Concat(name, ScopedHolder101.Format(ref now, StringTable.GetString(21734)).Replace((char)IntConstants.GetIndex(267224), (char)IntConstants.GetIndex(267228)).Replace((char)IntConstants.GetIndex(267232), (char)IntConstants.GetIndex(267236)).Replace((char)IntConstants.GetIndex(267240), (char)IntConstants.GetIndex(267244)), StringTable.GetString(1224127));
+                            archiveSql = string.Format(format, paras);
                         }
                         int op = SharedSlot012.Execute(Holder135.Resolve(DbName), archiveSql, array4);
                     }

@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268200)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268200)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
                     {
                         BG_Sale = StringTable.GetString(12982);
                     }
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
             }
 
             // For BG_Service only the presence of a row matters; no column is read.
-            querySql = SentinelHolder013.Format(StringTable.GetString(1486164), EscapeSqlValue(loginid), StringTable.GetString(1486255));
+            querySql = string.Concat(StringTable.GetString(1486164), EscapeSqlValue(loginid), StringTable.GetString(1486255));
             YHT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySql)), IntConstants.GetIndex(268204));
             if (YHT != null && RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
             {
@@ -101,13 +101,13 @@ namespace DBUtility.PhoneInterface
 
             // Unlike BG_Service, BG_Supply depends on a column value, so a matching row holding
             // another value still leaves it off.
-            querySql = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
+            querySql = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
             YHT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySql)), IntConstants.GetIndex(268208));
             if (YHT != null)
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268212)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268212)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
                     {
                         BG_Supply = StringTable.GetString(12982);
                     }
@@ -122,18 +122,18 @@ namespace DBUtility.PhoneInterface
             string Where1 = StringTable.GetString(272482);
             // The category filter is added only for a non-empty Parid. Parid appears twice,
             // escaped each time, so both occurrences need the quote doubling.
-            if (!SingletonHolder091.IsEmpty(Parid))
+            if (!string.IsNullOrEmpty(Parid))
             {
-                string[] sortParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(268216));
+                string[] sortParts = new string[IntConstants.GetIndex(268216)];
                 sortParts[IntConstants.GetIndex(268220)] = Where1;
                 sortParts[IntConstants.GetIndex(268224)] = StringTable.GetString(1486434);
                 sortParts[IntConstants.GetIndex(268228)] = EscapeSqlValue(Parid);
                 sortParts[IntConstants.GetIndex(268232)] = StringTable.GetString(1486467);
                 sortParts[IntConstants.GetIndex(268236)] = EscapeSqlValue(Parid);
                 sortParts[IntConstants.GetIndex(268240)] = StringTable.GetString(1486500);
-                Where1 = StringJoiner.Join(sortParts);
+                Where1 = string.Concat(sortParts);
                 // This one Parid value drops the category filter again and lists every category.
-                if (Holder1332.AreEqual(Parid, StringTable.GetString(1486543)))
+                if (Parid == StringTable.GetString(1486543))
                 {
                     Where1 = StringTable.GetString(272482);
                 }
@@ -141,10 +141,10 @@ namespace DBUtility.PhoneInterface
             // Setting Where1 back to its base value first means a search replaces any category
             // filter instead of adding to it. The emptiness test uses the normalised UserCode, but
             // the raw UserCode goes into the SQL.
-            if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(UserCode)))
+            if (!string.IsNullOrEmpty(UserCode.Trim()))
             {
                 Where1 = StringTable.GetString(272482);
-                string[] searchParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(268244));
+                string[] searchParts = new string[IntConstants.GetIndex(268244)];
                 searchParts[IntConstants.GetIndex(268248)] = Where1;
                 searchParts[IntConstants.GetIndex(268252)] = StringTable.GetString(1486550);
                 searchParts[IntConstants.GetIndex(268256)] = EscapeSqlValue(UserCode);
@@ -155,32 +155,32 @@ namespace DBUtility.PhoneInterface
                 searchParts[IntConstants.GetIndex(268276)] = StringTable.GetString(1486695);
                 searchParts[IntConstants.GetIndex(268280)] = EscapeSqlValue(Type);
                 searchParts[IntConstants.GetIndex(268284)] = StringTable.GetString(1228787);
-                Where1 = StringJoiner.Join(searchParts);
+                Where1 = string.Concat(searchParts);
             }
 
             // The user-restricted query, the only one built with loginid, is used only when
             // BG_Sale and BG_Supply are both on and BG_Service is off. Every other combination
             // produces the same query as the else branch.
-            if (Holder1332.AreEqual(BG_Sale, StringTable.GetString(12982)) && Holder028.IsEqual(BG_Supply, StringTable.GetString(12982)))
+            if ((BG_Sale == StringTable.GetString(12982)) && (BG_Supply != StringTable.GetString(12982)))
             {
-                if (Holder1332.AreEqual(BG_Service, StringTable.GetString(12982)))
+                if (BG_Service == StringTable.GetString(12982))
                 {
-                    sql = SentinelHolder013.Format(StringTable.GetString(1486736), Where1, StringTable.GetString(5350));
+                    sql = string.Concat(StringTable.GetString(1486736), Where1, StringTable.GetString(5350));
                 }
                 else
                 {
-                    string[] userParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(268288));
+                    string[] userParts = new string[IntConstants.GetIndex(268288)];
                     userParts[IntConstants.GetIndex(268292)] = StringTable.GetString(1486984);
                     userParts[IntConstants.GetIndex(268296)] = Where1;
                     userParts[IntConstants.GetIndex(268300)] = StringTable.GetString(1487320);
                     userParts[IntConstants.GetIndex(268304)] = EscapeSqlValue(loginid);
                     userParts[IntConstants.GetIndex(268308)] = StringTable.GetString(1487353);
-                    sql = StringJoiner.Join(userParts);
+                    sql = string.Concat(userParts);
                 }
             }
             else
             {
-                sql = SentinelHolder013.Format(StringTable.GetString(1486736), Where1, StringTable.GetString(5350));
+                sql = string.Concat(StringTable.GetString(1486736), Where1, StringTable.GetString(5350));
             }
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(268312));
@@ -207,7 +207,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268320)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268320)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
                     {
                         BG_Sale = StringTable.GetString(12982);
                     }
@@ -217,7 +217,7 @@ namespace DBUtility.PhoneInterface
                     }
 
                     // This BG_Service query uses different SQL from the one in GetPtypeList.
-                    querySql = SentinelHolder013.Format(StringTable.GetString(1487428), EscapeSqlValue(loginid), StringTable.GetString(1487519));
+                    querySql = string.Concat(StringTable.GetString(1487428), EscapeSqlValue(loginid), StringTable.GetString(1487519));
                     YHT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySql)), IntConstants.GetIndex(268324));
                     if (YHT != null && RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
                     {
@@ -228,13 +228,13 @@ namespace DBUtility.PhoneInterface
                         BG_Service = StringTable.GetString(39499);
                     }
 
-                    querySql = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
+                    querySql = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
                     YHT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySql)), IntConstants.GetIndex(268328));
                     if (YHT != null)
                     {
                         if (RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
                         {
-                            if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268332)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                            if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268332)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
                             {
                                 BG_Supply = StringTable.GetString(12982);
                             }
@@ -251,15 +251,15 @@ namespace DBUtility.PhoneInterface
             // parid. Only the special parid value checked below removes it.
             string Wheress1 = StringTable.GetString(272482);
             string sql = "";
-            string[] sortParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(268336));
+            string[] sortParts = new string[IntConstants.GetIndex(268336)];
             sortParts[IntConstants.GetIndex(268340)] = Wheress1;
             sortParts[IntConstants.GetIndex(268344)] = StringTable.GetString(1686541);
             sortParts[IntConstants.GetIndex(268348)] = EscapeSqlValue(parid);
             sortParts[IntConstants.GetIndex(268352)] = StringTable.GetString(1486467);
             sortParts[IntConstants.GetIndex(268356)] = EscapeSqlValue(parid);
             sortParts[IntConstants.GetIndex(268360)] = StringTable.GetString(1686576);
-            Wheress1 = StringJoiner.Join(sortParts);
-            if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+            Wheress1 = string.Concat(sortParts);
+            if (parid == StringTable.GetString(1486543))
             {
                 Wheress1 = StringTable.GetString(272482);
             }
@@ -267,9 +267,9 @@ namespace DBUtility.PhoneInterface
             // The test differs from GetPtypeList: BG_Sale on or BG_Service off, together with
             // BG_Supply on. Inside, a BG_Service that is on picks the unrestricted query. So only
             // the combination of BG_Service off and BG_Supply on restricts the list by loginid.
-            if ((Holder1332.AreEqual(BG_Sale, StringTable.GetString(12982)) || Holder1332.AreEqual(BG_Service, StringTable.GetString(39499))) && Holder028.IsEqual(BG_Supply, StringTable.GetString(12982)))
+            if (((BG_Sale == StringTable.GetString(12982)) || (BG_Service == StringTable.GetString(39499))) && (BG_Supply != StringTable.GetString(12982)))
             {
-                if (Holder1332.AreEqual(BG_Service, StringTable.GetString(12982)))
+                if (BG_Service == StringTable.GetString(12982))
                 {
                     // Same query text as the else branch below. The two paths give identical
                     // results.
@@ -277,13 +277,13 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    string[] userParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(268364));
+                    string[] userParts = new string[IntConstants.GetIndex(268364)];
                     userParts[IntConstants.GetIndex(268368)] = StringTable.GetString(1686819);
                     userParts[IntConstants.GetIndex(268372)] = Wheress1;
                     userParts[IntConstants.GetIndex(268376)] = StringTable.GetString(1488143);
                     userParts[IntConstants.GetIndex(268380)] = EscapeSqlValue(loginid);
                     userParts[IntConstants.GetIndex(268384)] = StringTable.GetString(1487353);
-                    sql = StringJoiner.Join(userParts);
+                    sql = string.Concat(userParts);
                 }
             }
             else

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (HasRows(result))
                 {
-                    if (Holder1332.AreEqual(ReadField(result, IntConstants.GetIndex(268396), StringTable.GetString(354677)), StringTable.GetString(354698)))
+                    if (ReadField(result, IntConstants.GetIndex(268396), StringTable.GetString(354677)) == StringTable.GetString(354698))
                     {
                         rightStr = StringTable.GetString(12982);
                     }
@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            SQLSelect = SentinelHolder013.Format(StringTable.GetString(1488176), EscapeSql(loginid), StringTable.GetString(1487519));
+            SQLSelect = string.Concat(StringTable.GetString(1488176), EscapeSql(loginid), StringTable.GetString(1487519));
             result = ExecuteQuery(DBName, SQLSelect, IntConstants.GetIndex(268400));
             if (result != null && HasRows(result))
             {
@@ -40,13 +40,13 @@ namespace DBUtility.PhoneInterface
                 userstoreStr = StringTable.GetString(39499);
             }
 
-            SQLSelect = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSql(loginid), StringTable.GetString(16124));
+            SQLSelect = string.Concat(StringTable.GetString(1486332), EscapeSql(loginid), StringTable.GetString(16124));
             result = ExecuteQuery(DBName, SQLSelect, IntConstants.GetIndex(268404));
             if (result != null)
             {
                 if (HasRows(result))
                 {
-                    if (Holder1332.AreEqual(ReadField(result, IntConstants.GetIndex(268408), StringTable.GetString(1486419)), StringTable.GetString(12982)))
+                    if (ReadField(result, IntConstants.GetIndex(268408), StringTable.GetString(1486419)) == StringTable.GetString(12982))
                     {
                         publicStr = StringTable.GetString(12982);
                     }
@@ -59,47 +59,47 @@ namespace DBUtility.PhoneInterface
 
             string sql = "";
             string SQLWhere = StringTable.GetString(272482);
-            if (!SingletonHolder091.IsEmpty(parid))
+            if (!string.IsNullOrEmpty(parid))
             {
-                string[] str = StringArrayFactory.CreateArray(IntConstants.GetIndex(268412));
+                string[] str = new string[IntConstants.GetIndex(268412)];
                 str[IntConstants.GetIndex(268416)] = SQLWhere;
                 str[IntConstants.GetIndex(268420)] = StringTable.GetString(1486434);
                 str[IntConstants.GetIndex(268424)] = EscapeSql(parid);
                 str[IntConstants.GetIndex(268428)] = StringTable.GetString(1486467);
                 str[IntConstants.GetIndex(268432)] = EscapeSql(parid);
                 str[IntConstants.GetIndex(268436)] = StringTable.GetString(1486500);
-                SQLWhere = StringJoiner.Join(str);
+                SQLWhere = string.Concat(str);
             }
 
-            if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(usercode)))
+            if (!string.IsNullOrEmpty(usercode.Trim()))
             {
                 SQLWhere = StringTable.GetString(272482);
-                string[] str = StringArrayFactory.CreateArray(IntConstants.GetIndex(268440));
+                string[] str = new string[IntConstants.GetIndex(268440)];
                 str[IntConstants.GetIndex(268444)] = SQLWhere;
                 str[IntConstants.GetIndex(268448)] = StringTable.GetString(1488312);
-                str[IntConstants.GetIndex(268452)] = EscapeSql(StaticHolder010.Normalize(usercode));
+                str[IntConstants.GetIndex(268452)] = EscapeSql(usercode.Trim());
                 str[IntConstants.GetIndex(268456)] = StringTable.GetString(1486597);
-                str[IntConstants.GetIndex(268460)] = EscapeSql(StaticHolder010.Normalize(fullname));
+                str[IntConstants.GetIndex(268460)] = EscapeSql(fullname.Trim());
                 str[IntConstants.GetIndex(268464)] = StringTable.GetString(1687073);
-                str[IntConstants.GetIndex(268468)] = EscapeSql(StaticHolder010.Normalize(py));
+                str[IntConstants.GetIndex(268468)] = EscapeSql(py.Trim());
                 str[IntConstants.GetIndex(268472)] = StringTable.GetString(849695);
-                SQLWhere = StringJoiner.Join(str);
+                SQLWhere = string.Concat(str);
             }
 
-            if (Holder1332.AreEqual(rightStr, StringTable.GetString(12982)) && Holder028.IsEqual(publicStr, StringTable.GetString(12982))
-                && !Holder1332.AreEqual(userstoreStr, StringTable.GetString(12982)))
+            if ((rightStr == StringTable.GetString(12982)) && (publicStr != StringTable.GetString(12982))
+                && !(userstoreStr == StringTable.GetString(12982)))
             {
-                string[] str = StringArrayFactory.CreateArray(IntConstants.GetIndex(268476));
+                string[] str = new string[IntConstants.GetIndex(268476)];
                 str[IntConstants.GetIndex(268480)] = StringTable.GetString(1687118);
                 str[IntConstants.GetIndex(268484)] = SQLWhere;
                 str[IntConstants.GetIndex(268488)] = StringTable.GetString(1487320);
                 str[IntConstants.GetIndex(268492)] = EscapeSql(loginid);
                 str[IntConstants.GetIndex(268496)] = StringTable.GetString(1488996);
-                sql = StringJoiner.Join(str);
+                sql = string.Concat(str);
             }
             else
             {
-                sql = SentinelHolder013.Format(StringTable.GetString(1488449), SQLWhere, StringTable.GetString(1488655));
+                sql = string.Concat(StringTable.GetString(1488449), SQLWhere, StringTable.GetString(1488655));
             }
 
             DataTable dt = ExecuteQuery(DBName, sql, IntConstants.GetIndex(268500));
@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (HasRows(result))
                 {
-                    if (Holder1332.AreEqual(ReadField(result, IntConstants.GetIndex(268508), StringTable.GetString(354677)), StringTable.GetString(354698)))
+                    if (ReadField(result, IntConstants.GetIndex(268508), StringTable.GetString(354677)) == StringTable.GetString(354698))
                     {
                         rightStr = StringTable.GetString(12982);
                     }
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            SQLSelect = SentinelHolder013.Format(StringTable.GetString(1489115), EscapeSql(loginid), StringTable.GetString(1486255));
+            SQLSelect = string.Concat(StringTable.GetString(1489115), EscapeSql(loginid), StringTable.GetString(1486255));
             result = ExecuteQuery(DBName, SQLSelect, IntConstants.GetIndex(268512));
             if (result != null && HasRows(result))
             {
@@ -141,13 +141,13 @@ namespace DBUtility.PhoneInterface
                 userstoreStr = StringTable.GetString(39499);
             }
 
-            SQLSelect = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSql(loginid), StringTable.GetString(16124));
+            SQLSelect = string.Concat(StringTable.GetString(1486332), EscapeSql(loginid), StringTable.GetString(16124));
             result = ExecuteQuery(DBName, SQLSelect, IntConstants.GetIndex(268516));
             if (result != null)
             {
                 if (HasRows(result))
                 {
-                    if (Holder1332.AreEqual(ReadField(result, IntConstants.GetIndex(268520), StringTable.GetString(1486419)), StringTable.GetString(12982)))
+                    if (ReadField(result, IntConstants.GetIndex(268520), StringTable.GetString(1486419)) == StringTable.GetString(12982))
                     {
                         publicStr = StringTable.GetString(12982);
                     }
@@ -160,29 +160,29 @@ namespace DBUtility.PhoneInterface
 
             string strCompany = StringTable.GetString(272482);
             string sqlStr = "";
-            string[] str = StringArrayFactory.CreateArray(IntConstants.GetIndex(268524));
+            string[] str = new string[IntConstants.GetIndex(268524)];
             str[IntConstants.GetIndex(268528)] = strCompany;
             str[IntConstants.GetIndex(268532)] = StringTable.GetString(1489206);
             str[IntConstants.GetIndex(268536)] = EscapeSql(parid);
             str[IntConstants.GetIndex(268540)] = StringTable.GetString(1487623);
             str[IntConstants.GetIndex(268544)] = EscapeSql(parid);
             str[IntConstants.GetIndex(268548)] = StringTable.GetString(1489267);
-            strCompany = StringJoiner.Join(str);
-            if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+            strCompany = string.Concat(str);
+            if (parid == StringTable.GetString(1486543))
             {
                 strCompany = StringTable.GetString(272482);
             }
 
-            if (Holder1332.AreEqual(rightStr, StringTable.GetString(12982)) && Holder028.IsEqual(publicStr, StringTable.GetString(12982))
-                && !Holder1332.AreEqual(userstoreStr, StringTable.GetString(12982)))
+            if ((rightStr == StringTable.GetString(12982)) && (publicStr != StringTable.GetString(12982))
+                && !(userstoreStr == StringTable.GetString(12982)))
             {
-                string[] userStr = StringArrayFactory.CreateArray(IntConstants.GetIndex(268552));
+                string[] userStr = new string[IntConstants.GetIndex(268552)];
                 userStr[IntConstants.GetIndex(268556)] = StringTable.GetString(1687586);
                 userStr[IntConstants.GetIndex(268560)] = strCompany;
                 userStr[IntConstants.GetIndex(268564)] = StringTable.GetString(1487320);
                 userStr[IntConstants.GetIndex(268568)] = EscapeSql(loginid);
                 userStr[IntConstants.GetIndex(268572)] = StringTable.GetString(1487353);
-                sqlStr = StringJoiner.Join(userStr);
+                sqlStr = string.Concat(userStr);
             }
             else
             {
@@ -194,13 +194,13 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetDepartmentList(string DBName, string loginid, string Parid)
         {
-            string[] str = StringArrayFactory.CreateArray(IntConstants.GetIndex(268580));
+            string[] str = new string[IntConstants.GetIndex(268580)];
             str[IntConstants.GetIndex(268584)] = StringTable.GetString(1489742);
             str[IntConstants.GetIndex(268588)] = EscapeSql(Parid);
             str[IntConstants.GetIndex(268592)] = StringTable.GetString(1487623);
             str[IntConstants.GetIndex(268596)] = EscapeSql(Parid);
             str[IntConstants.GetIndex(268600)] = StringTable.GetString(1489912);
-            string sqlStr = StringJoiner.Join(str);
+            string sqlStr = string.Concat(str);
             return ExecuteQuery(DBName, sqlStr, IntConstants.GetIndex(268604));
         }
 
@@ -216,7 +216,7 @@ namespace DBUtility.PhoneInterface
 
         private static string ReadField(DataTable table, int column, string defaultValue)
         {
-            return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), column), defaultValue));
+            return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), column), defaultValue).ToString();
         }
     }
 }

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(268612)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(268612)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
                     {
                         DWStr = StringTable.GetString(12982);
                     }
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
             }
 
             //【2】
-            Sql = SentinelHolder013.Format(StringTable.GetString(1489981), EscapeSqlValue(loginid), StringTable.GetString(1487519));
+            Sql = string.Concat(StringTable.GetString(1489981), EscapeSqlValue(loginid), StringTable.GetString(1487519));
             dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(268616));
             if (dt != null && RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
             {
@@ -47,13 +47,13 @@ namespace DBUtility.PhoneInterface
             }
 
             //【3】
-            Sql = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
+            Sql = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
             dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(268620));
             if (dt != null)
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(268624)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(268624)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
                     {
                         SupStr = StringTable.GetString(12982);
                     }
@@ -66,33 +66,33 @@ namespace DBUtility.PhoneInterface
 
             string whereStr = StringTable.GetString(272482);
             string QueryStr = "";
-            string[] aa = StringArrayFactory.CreateArray(IntConstants.GetIndex(268628));
+            string[] aa = new string[IntConstants.GetIndex(268628)];
             aa[IntConstants.GetIndex(268632)] = whereStr;
             aa[IntConstants.GetIndex(268636)] = StringTable.GetString(1486434);
             aa[IntConstants.GetIndex(268640)] = EscapeSqlValue(parid);
             aa[IntConstants.GetIndex(268644)] = StringTable.GetString(1486467);
             aa[IntConstants.GetIndex(268648)] = EscapeSqlValue(parid);
             aa[IntConstants.GetIndex(268652)] = StringTable.GetString(1490072);
-            whereStr = StringJoiner.Join(aa);
-            if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+            whereStr = string.Concat(aa);
+            if (parid == StringTable.GetString(1486543))
             {
                 whereStr = StringTable.GetString(272482);
             }
-            if (Holder1332.AreEqual(DWStr, StringTable.GetString(12982)) && Holder028.IsEqual(SupStr, StringTable.GetString(12982)))
+            if ((DWStr == StringTable.GetString(12982)) && (SupStr != StringTable.GetString(12982)))
             {
-                if (Holder1332.AreEqual(T2Str, StringTable.GetString(12982)))
+                if (T2Str == StringTable.GetString(12982))
                 {
                     QueryStr = StringConcatenator3.Concat(StringTable.GetString(1490151), whereStr);
                 }
                 else
                 {
-                    string[] abb = StringArrayFactory.CreateArray(IntConstants.GetIndex(268656));
+                    string[] abb = new string[IntConstants.GetIndex(268656)];
                     abb[IntConstants.GetIndex(268660)] = StringTable.GetString(1490313);
                     abb[IntConstants.GetIndex(268664)] = whereStr;
                     abb[IntConstants.GetIndex(268668)] = StringTable.GetString(1487320);
                     abb[IntConstants.GetIndex(268672)] = EscapeSqlValue(loginid);
                     abb[IntConstants.GetIndex(268676)] = StringTable.GetString(1487353);
-                    QueryStr = StringJoiner.Join(abb);
+                    QueryStr = string.Concat(abb);
                 }
             }
             else

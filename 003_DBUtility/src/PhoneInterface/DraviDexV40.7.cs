@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strWhereConnectionInfo = new StringBuilder();
             //添加按不同业务员权限 
             string UserID = StringTable.GetString(1470330);
-            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DbName), UserID, IntConstants.GetIndex(262920)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(Holder135.Resolve(DbName), UserID, IntConstants.GetIndex(262920)) == StringTable.GetString(12982))
             {
                 ////如果是业务员 
                 strWhereConnectionInfo = new StringBuilder();
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
 
             int selectCount = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSelectId.ToString());
 
-            string strSqlID = SentinelHolder013.Format(StringTable.GetString(1472711), EscapeSql(Btypeid), StringTable.GetString(3626));
+            string strSqlID = string.Concat(StringTable.GetString(1472711), EscapeSql(Btypeid), StringTable.GetString(3626));
 
             dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSqlID)), IntConstants.GetIndex(262932));
             string strResource = StringTable.GetString(1472782);
@@ -97,12 +97,12 @@ namespace DBUtility.PhoneInterface
             if (SortID != null)
             {
 
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SortID.ToString()), StringTable.GetString(14197)))
+                if (SortID.ToString().Trim() == StringTable.GetString(14197))
                 {
                     strSqlSortWhere = StringTable.GetString(1256803);  //找出 符合 条件的 统计字段(部门)
                 }
                 else
-                    if (Holder1332.AreEqual(StaticHolder010.Normalize(SortID.ToString()), StringTable.GetString(889)))
+                    if (SortID.ToString().Trim() == StringTable.GetString(889))
                     {
                         strSqlSortWhere = StringTable.GetString(1256894);  //找出 符合 条件的 统计字段(地区)
                     }
@@ -112,14 +112,14 @@ namespace DBUtility.PhoneInterface
             string IsAnanlyzeUserSel = "";
             string jurUserList = "";
 
-            if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+            if (UserID == StringTable.GetString(28256))
             {
                 //////  分析管理员定制权限
                 IsAnanlyzeUserSel = StringTable.GetString(2506307);
                 jurUserList = "";
 
             }
-            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (ANum == StringTable.GetString(12982))
             {
                 //////  分析管理员定制权限
                 IsAnanlyzeUserSel = StringTable.GetString(2506307);
@@ -129,11 +129,11 @@ namespace DBUtility.PhoneInterface
             {
                 ////  销售助手定制权限
                 IsAnanlyzeUserSel = StringTable.GetString(2893783);
-                jurUserList = SentinelHolder013.Format(StringTable.GetString(1595062), UserID, StringTable.GetString(4546));
+                jurUserList = string.Concat(StringTable.GetString(1595062), UserID, StringTable.GetString(4546));
             }
 
 
-            if (Holder1332.AreEqual(ATypeID_, StringTable.GetString(38804)))
+            if (ATypeID_ == StringTable.GetString(38804))
             {
                 //////找出对应 的 客户 联系人总数
                 strSql.Append(StringTable.GetString(2893906));
@@ -145,17 +145,17 @@ namespace DBUtility.PhoneInterface
 
                 strSql.Append(StringTable.GetString(2894616));//分组按   民营 国企 省市县 等等
 
-                strSql.Append(Nimbus.Append(StringTable.GetString(2894786), jurUserList, StringTable.GetString(195092), strSqlSortWhere));
+                strSql.Append(string.Concat(StringTable.GetString(2894786), jurUserList, StringTable.GetString(195092), strSqlSortWhere));
             }
             else
             {
                 //////按照用户分组
                 strSql.Append(StringTable.GetString(2894893));
 
-                strSql.Append(SentinelHolder013.Format(StringTable.GetString(2895127), ATypeID_, StringTable.GetString(2895295)));
+                strSql.Append(string.Concat(StringTable.GetString(2895127), ATypeID_, StringTable.GetString(2895295)));
 
                 //////获取客户统计详细
-                strSql.Append(SentinelHolder013.Format(StringTable.GetString(2895356), ATypeID_, StringTable.GetString(2597453)));
+                strSql.Append(string.Concat(StringTable.GetString(2895356), ATypeID_, StringTable.GetString(2597453)));
 
                 StringBuilder strSqlx = strSql;
                 string[] para = new string[IntConstants.GetIndex(262936)];
@@ -167,7 +167,7 @@ namespace DBUtility.PhoneInterface
                 para[IntConstants.GetIndex(262960)] = jurUserList;
                 para[IntConstants.GetIndex(262964)] = StringTable.GetString(195092);
                 para[IntConstants.GetIndex(262968)] = strSqlSortWhere;
-                strSqlx.Append(StringJoiner.Join(para));
+                strSqlx.Append(string.Concat(para));
 
             }
             return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dtSkin);
@@ -192,12 +192,12 @@ namespace DBUtility.PhoneInterface
 
 
             string jurProvider = ""; //  销售助手定制权限
-            if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+            if (UserID == StringTable.GetString(38804))
             {
                 jurProvider = StringTable.GetString(3600);
             }
 
-            if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            if (ANum == StringTable.GetString(12982))
             {
                 jurProvider = StringTable.GetString(3600);
             }

@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
                 PData[IntConstants.GetIndex(263020)] = StringTable.GetString(1227901);
                 PData[IntConstants.GetIndex(263024)] = EscapeSql(FullName);
                 PData[IntConstants.GetIndex(263028)] = StringTable.GetString(3626);
-                result_ = Holder0032.FindColumn(helper, StringJoiner.Join(PData), IntConstants.GetIndex(263032));
+                result_ = Holder0032.FindColumn(helper, string.Concat(PData), IntConstants.GetIndex(263032));
                 try
                 {
                     if (result_ != StringTable.GetString(3519))

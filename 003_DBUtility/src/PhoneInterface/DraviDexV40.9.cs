@@ -18,14 +18,14 @@ namespace DBUtility.PhoneInterface
             BillCode = EscapeSql(BillCode); BillType = EscapeSql(BillType); Comment = EscapeSql(Comment); ZT = EscapeSql(ZT); UserID = EscapeSql(UserID);
             BeginDate = EscapeSql(BeginDate); EndDate = EscapeSql(EndDate); JHBeginDate = EscapeSql(JHBeginDate); JHEndDate = EscapeSql(JHEndDate);
 
-            StringBuilder str = Jonquil.Create();
+            StringBuilder str = new StringBuilder();
             string STypMsg = "";
 
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197))) STypMsg = StringTable.GetString(1256803);
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889))) STypMsg = StringTable.GetString(1256894);
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111))) STypMsg = StringTable.GetString(1395881);
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197)) STypMsg = StringTable.GetString(1256803);
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889)) STypMsg = StringTable.GetString(1256894);
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111)) STypMsg = StringTable.GetString(1395881);
             }
 
             string Date = "";
@@ -39,90 +39,90 @@ namespace DBUtility.PhoneInterface
             string YWYMsg = "";
             string YWYMsg1 = "";
 
-            if (Holder028.IsEqual(BillType, ""))
+            if (BillType != "")
             {
-                if (Holder1332.AreEqual(BillType, StringTable.GetString(646))) BillType = StringTable.GetString(2222);
-                else if (Holder1332.AreEqual(BillType, StringTable.GetString(622))) BillType = StringTable.GetString(2215);
+                if (BillType == StringTable.GetString(646)) BillType = StringTable.GetString(2222);
+                else if (BillType == StringTable.GetString(622)) BillType = StringTable.GetString(2215);
 
-                BillTypeMsg = SentinelHolder013.Format(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
+                BillTypeMsg = string.Concat(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(2338))) BillType = StringTable.GetString(2215);
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(2341))) BillType = StringTable.GetString(2222);
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(805))) BillType = StringTable.GetString(2255);
+            if (BillType == StringTable.GetString(2338)) BillType = StringTable.GetString(2215);
+            if (BillType == StringTable.GetString(2341)) BillType = StringTable.GetString(2222);
+            if (BillType == StringTable.GetString(805)) BillType = StringTable.GetString(2255);
 
             DataTable dt;
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198847)))
+            if (IsBusiness.Trim() == StringTable.GetString(1198847))
             {
                 string YWY1 = "";
                 string PWY1 = "";
                 string SubQuery = "";
-                if (Holder028.IsEqual(JHBeginDate, ""))
+                if (JHBeginDate != "")
                 {
-                    if (Holder028.IsEqual(JHEndDate, ""))
+                    if (JHEndDate != "")
                     {
                         string[] JHDateMsgArr = new string[]
                         {
                             StringTable.GetString(1396310), JHBeginDate, StringTable.GetString(1396349), JHEndDate, StringTable.GetString(75)
                         };
-                        JHDateMsg = StringJoiner.Join(JHDateMsgArr);
+                        JHDateMsg = string.Concat(JHDateMsgArr);
                     }
                 }
 
-                if (Holder028.IsEqual(ZT, ""))
+                if (ZT != "")
                 {
-                    ZTMsg = SentinelHolder013.Format(StringTable.GetString(1396390), ZT, StringTable.GetString(3626));
+                    ZTMsg = string.Concat(StringTable.GetString(1396390), ZT, StringTable.GetString(3626));
                 }
 
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    BrandMsg = SentinelHolder013.Format(StringTable.GetString(1396425), ETypeID2_, StringTable.GetString(3626));
+                    BrandMsg = string.Concat(StringTable.GetString(1396425), ETypeID2_, StringTable.GetString(3626));
                 }
 
                 string SubYWYMsg = "";
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                    if (UserID == StringTable.GetString(38804))
                     {
                         YWY1 = StringTable.GetString(195092);
                         PWY1 = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             YWY1 = StringTable.GetString(195092);
                         }
                         else
                         {
                             YWY1 = StringTable.GetString(1547438);
-                            SubYWYMsg = SentinelHolder013.Format(StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            SubYWYMsg = string.Concat(StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
                                 YWY1 = StringTable.GetString(2902162);
                                 string[] YWYMsgArr = new string[]
                                 {
                                     StringTable.GetString(1396577), UserID, StringTable.GetString(1396875), UserID, StringTable.GetString(4546)
                                 };
-                                SubYWYMsg = StringJoiner.Join(YWYMsgArr);
+                                SubYWYMsg = string.Concat(YWYMsgArr);
                             }
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             PWY1 = StringTable.GetString(195092);
                         }
                         else
                         {
                             PWY1 = StringTable.GetString(1543426);
-                            SubYWYMsg = Nimbus.Append(SubYWYMsg, StringTable.GetString(1397023), UserID, StringTable.GetString(4546));
+                            SubYWYMsg = string.Concat(SubYWYMsg, StringTable.GetString(1397023), UserID, StringTable.GetString(4546));
                         }
-                        if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                        if (ENum == StringTable.GetString(12982))
                         {
                             Date = "";
                         }
                         else
                         {
                             Date = StringTable.GetString(1397058);
-                            Date1 = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                            Date1 = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                         }
                     }
                     string[] SubQueryArr = new string[]
@@ -135,10 +135,10 @@ namespace DBUtility.PhoneInterface
                         StringTable.GetString(1397905), BeginDate, StringTable.GetString(1397948), EndDate, StringTable.GetString(2016803),
                         BeginDate, StringTable.GetString(1544110), EndDate, StringTable.GetString(1984664)
                     };
-                    SubQuery = StringJoiner.Join(SubQueryArr);
+                    SubQuery = string.Concat(SubQueryArr);
                 }
 
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                if (UserID == StringTable.GetString(38804))
                 {
                     EColumn = StringTable.GetString(2017261);
                     YWYMsg = "";
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         EColumn = StringTable.GetString(2017261);
                         YWYMsg = "";
@@ -155,9 +155,9 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         EColumn = StringTable.GetString(2902384);
-                        YWYMsg = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
+                        YWYMsg = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
                     }
-                    if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                    if (KNum == StringTable.GetString(12982))
                     {
                         KColumn = StringTable.GetString(1398681);
                         YWYMsg1 = "";
@@ -165,73 +165,73 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         KColumn = StringTable.GetString(1985026);
-                        YWYMsg1 = SentinelHolder013.Format(StringTable.GetString(1407247), UserID, StringTable.GetString(151464));
+                        YWYMsg1 = string.Concat(StringTable.GetString(1407247), UserID, StringTable.GetString(151464));
                     }
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         Date = "";
                     }
                     else
                     {
                         Date = StringTable.GetString(1397058);
-                        Date1 = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        Date1 = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
                 }
 
-                StringBuilderAppender.Append(str, StringTable.GetString(2902582));
-                StringBuilderAppender.Append(str, StringTable.GetString(2782022));
-                StringBuilderAppender.Append(str, StringTable.GetString(1399859));
-                StringBuilderAppender.Append(str, StringTable.GetString(1450524));
-                StringBuilderAppender.Append(str, StringConcatenator3.Concat(StringTable.GetString(2902938), Date));
-                StringBuilderAppender.Append(str, Nimbus.Append(StringTable.GetString(45231), EColumn, StringTable.GetString(2903528), Date1));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(StringTable.GetString(2902582));
+                str.Append(StringTable.GetString(2782022));
+                str.Append(StringTable.GetString(1399859));
+                str.Append(StringTable.GetString(1450524));
+                str.Append(StringConcatenator3.Concat(StringTable.GetString(2902938), Date));
+                str.Append(string.Concat(StringTable.GetString(45231), EColumn, StringTable.GetString(2903528), Date1));
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1401002), BrandMsg, StringTable.GetString(2782948), BTypeID_, StringTable.GetString(472134)
                 }));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(2782989), ETypeID_, StringTable.GetString(2783030), KTypeID_, StringTable.GetString(1324400)
                 }));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1401214), BillCode, StringTable.GetString(102952), BillTypeMsg,
                     StringTable.GetString(1401259), Comment, StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1401302), BeginDate, StringTable.GetString(1401339), EndDate, StringTable.GetString(3626),
                     JHDateMsg, ZTMsg, StringTable.GetString(2903623), BillTypeMsg, StringTable.GetString(2903648)
                 }));
-                StringBuilderAppender.Append(str, StringTable.GetString(1987084));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(StringTable.GetString(1987084));
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1451415), YWYMsg, YWYMsg1, SubQuery, StringTable.GetString(2903711)
                 }));
             }
             else
             {
-                if (Holder028.IsEqual(BillType, ""))
+                if (BillType != "")
                 {
-                    BillTypeMsg = SentinelHolder013.Format(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
+                    BillTypeMsg = string.Concat(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
                 }
                 string Colum1 = "";
                 string Colum2 = "";
                 string Colum = StringTable.GetString(1401925);
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                 {
                     Colum = StringTable.GetString(39499);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
                     Colum = StringTable.GetString(12982);
                 }
 
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    BrandMsg = SentinelHolder013.Format(StringTable.GetString(1396425), ETypeID2_, StringTable.GetString(3626));
+                    BrandMsg = string.Concat(StringTable.GetString(1396425), ETypeID2_, StringTable.GetString(3626));
                 }
 
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                if (UserID == StringTable.GetString(38804))
                 {
                     EColumn = StringTable.GetString(2017261);
                     YWYMsg = "";
@@ -240,7 +240,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         EColumn = StringTable.GetString(2017261);
                         YWYMsg = "";
@@ -248,9 +248,9 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         EColumn = StringTable.GetString(2903772);
-                        YWYMsg = SentinelHolder013.Format(StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
+                        YWYMsg = string.Concat(StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
                     }
-                    if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                    if (KNum == StringTable.GetString(12982))
                     {
                         KColumn = StringTable.GetString(1398681);
                         YWYMsg1 = "";
@@ -258,20 +258,20 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         KColumn = StringTable.GetString(1985026);
-                        YWYMsg1 = SentinelHolder013.Format(StringTable.GetString(1399160), UserID, StringTable.GetString(3626));
+                        YWYMsg1 = string.Concat(StringTable.GetString(1399160), UserID, StringTable.GetString(3626));
                     }
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         Date = "";
                     }
                     else
                     {
                         Date = StringTable.GetString(1397058);
-                        Date1 = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        Date1 = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
                 }
 
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
                     STypMsg = StringTable.GetString(2903968);
                 }
@@ -280,90 +280,90 @@ namespace DBUtility.PhoneInterface
                     STypMsg = StringTable.GetString(2904047);
                 }
 
-                StringBuilderAppender.Append(str, StringTable.GetString(1407331));
-                StringBuilderAppender.Append(str, StringTable.GetString(2904140));
-                StringBuilderAppender.Append(str, StringTable.GetString(1985654));
-                StringBuilderAppender.Append(str, StringTable.GetString(1985872));
-                StringBuilderAppender.Append(str, StringTable.GetString(1454532));
-                StringBuilderAppender.Append(str, Nimbus.Append(StringTable.GetString(1991229), Date, KColumn, StringTable.GetString(1400646)));
-                StringBuilderAppender.Append(str, SentinelHolder013.Format(StringTable.GetString(45231), EColumn, StringTable.GetString(1991268)));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(StringTable.GetString(1407331));
+                str.Append(StringTable.GetString(2904140));
+                str.Append(StringTable.GetString(1985654));
+                str.Append(StringTable.GetString(1985872));
+                str.Append(StringTable.GetString(1454532));
+                str.Append(string.Concat(StringTable.GetString(1991229), Date, KColumn, StringTable.GetString(1400646)));
+                str.Append(string.Concat(StringTable.GetString(45231), EColumn, StringTable.GetString(1991268)));
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1408348), Colum, StringTable.GetString(2021223), BTypeID_,
                     StringTable.GetString(1986988), DTypeID_, StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1401128), ETypeID_, StringTable.GetString(472134), Date1, BillTypeMsg,
                     StringTable.GetString(1546638), KTypeID_, StringTable.GetString(1987037), DTypeID_, StringTable.GetString(472134)
                 }));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1401214), BillCode, StringTable.GetString(1408488), BillTypeMsg,
                     StringTable.GetString(1401259), Comment, StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1401302), BeginDate, StringTable.GetString(1401339), EndDate,
                     StringTable.GetString(1991513), YWYMsg, YWYMsg1, Colum1, StringTable.GetString(1408826)
                 }));
 
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) == "")
                 {
-                    StringBuilderAppender.Append(str, StringTable.GetString(2904140));
-                    StringBuilderAppender.Append(str, StringTable.GetString(1991801));
-                    StringBuilderAppender.Append(str, StringTable.GetString(1992003));
-                    StringBuilderAppender.Append(str, StringTable.GetString(1454532));
-                    StringBuilderAppender.Append(str, SentinelHolder013.Format(StringTable.GetString(1407944), Date, StringTable.GetString(1992229)));
-                    StringBuilderAppender.Append(str, SentinelHolder013.Format(StringTable.GetString(45231), EColumn, StringTable.GetString(1991268)));
-                    StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                    str.Append(StringTable.GetString(2904140));
+                    str.Append(StringTable.GetString(1991801));
+                    str.Append(StringTable.GetString(1992003));
+                    str.Append(StringTable.GetString(1454532));
+                    str.Append(string.Concat(StringTable.GetString(1407944), Date, StringTable.GetString(1992229)));
+                    str.Append(string.Concat(StringTable.GetString(45231), EColumn, StringTable.GetString(1991268)));
+                    str.Append(string.Concat(new string[]
                     {
                         StringTable.GetString(1408348), Colum, StringTable.GetString(2021223), BTypeID_,
                         StringTable.GetString(1986988), DTypeID_, StringTable.GetString(102952)
                     }));
-                    StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                    str.Append(string.Concat(new string[]
                     {
                         StringTable.GetString(1401128), ETypeID_, StringTable.GetString(472134), BrandMsg, Date1,
                         StringTable.GetString(1546638), KTypeID_, StringTable.GetString(1987037), DTypeID_, StringTable.GetString(472134)
                     }));
-                    StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                    str.Append(string.Concat(new string[]
                     {
                         StringTable.GetString(1401214), BillCode, StringTable.GetString(1408488), BillTypeMsg,
                         StringTable.GetString(1401259), Comment, StringTable.GetString(102952)
                     }));
-                    StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                    str.Append(string.Concat(new string[]
                     {
                         StringTable.GetString(1401302), BeginDate, StringTable.GetString(1401339), EndDate,
                         StringTable.GetString(2904480), YWYMsg, StringTable.GetString(1408826)
                     }));
                 }
 
-                StringBuilderAppender.Append(str, StringTable.GetString(2904140));
-                StringBuilderAppender.Append(str, StringTable.GetString(2021438));
-                StringBuilderAppender.Append(str, StringTable.GetString(1985872));
-                StringBuilderAppender.Append(str, StringTable.GetString(1454532));
-                StringBuilderAppender.Append(str, Nimbus.Append(StringTable.GetString(1991229), Date, KColumn, StringTable.GetString(1400646)));
-                StringBuilderAppender.Append(str, StringTable.GetString(1991268));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(StringTable.GetString(2904140));
+                str.Append(StringTable.GetString(2021438));
+                str.Append(StringTable.GetString(1985872));
+                str.Append(StringTable.GetString(1454532));
+                str.Append(string.Concat(StringTable.GetString(1991229), Date, KColumn, StringTable.GetString(1400646)));
+                str.Append(StringTable.GetString(1991268));
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1408348), Colum, StringTable.GetString(1993075), DTypeID_, StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1401128), ETypeID_, StringTable.GetString(472134), BrandMsg, Date1,
                     StringTable.GetString(1546638), KTypeID_, StringTable.GetString(1993126), DTypeID_, StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1401214), BillCode, StringTable.GetString(1408488), BillTypeMsg,
                     StringTable.GetString(1401259), Comment, StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(str, StringJoiner.Join(new string[]
+                str.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1401302), BeginDate, StringTable.GetString(1401339), EndDate,
                     StringTable.GetString(2904688), Colum2, YWYMsg1
                 }));
-                StringBuilderAppender.Append(str, StringConcatenator3.Concat(StringTable.GetString(2904908), STypMsg));
+                str.Append(StringConcatenator3.Concat(StringTable.GetString(2904908), STypMsg));
             }
             dt = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str), dt);

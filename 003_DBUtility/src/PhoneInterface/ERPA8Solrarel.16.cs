@@ -15,10 +15,10 @@ namespace DBUtility.PhoneInterface
             string AreaDetailOrder = "";
             string AreaDetailOrderBy = "";
 
-            if (StaticHolder010.Normalize(ename) != "")
+            if (ename.Trim() != "")
             {
-                AreaDetailOrder = SentinelHolder013.Format(StringTable.GetString(1308763), EscapeSql(ename), StringTable.GetString(4546));
-                AreaDetailOrderBy = SentinelHolder013.Format(StringTable.GetString(1308796), EscapeSql(ename), StringTable.GetString(3626));
+                AreaDetailOrder = string.Concat(StringTable.GetString(1308763), EscapeSql(ename), StringTable.GetString(4546));
+                AreaDetailOrderBy = string.Concat(StringTable.GetString(1308796), EscapeSql(ename), StringTable.GetString(3626));
             }
             string[] jarray = new string[IntConstants.GetIndex(139556)];
             jarray[IntConstants.GetIndex(139560)] = StringTable.GetString(1308835);
@@ -43,11 +43,11 @@ namespace DBUtility.PhoneInterface
             string AreaDetailOrderBy = "";
             string AreaDetailWhere = "";
 
-            if (StaticHolder010.Normalize(ename) != "")
+            if (ename.Trim() != "")
             {
-                AreaDetailOrder = SentinelHolder013.Format(StringTable.GetString(1310227), EscapeSql(ename), StringTable.GetString(3626));
-                AreaDetailWhere = SentinelHolder013.Format(StringTable.GetString(1310264), EscapeSql(ename), StringTable.GetString(3626));
-                AreaDetailOrderBy = SentinelHolder013.Format(StringTable.GetString(1308796), EscapeSql(ename), StringTable.GetString(3626));
+                AreaDetailOrder = string.Concat(StringTable.GetString(1310227), EscapeSql(ename), StringTable.GetString(3626));
+                AreaDetailWhere = string.Concat(StringTable.GetString(1310264), EscapeSql(ename), StringTable.GetString(3626));
+                AreaDetailOrderBy = string.Concat(StringTable.GetString(1308796), EscapeSql(ename), StringTable.GetString(3626));
 
             }
             string[] jarray1 = new string[IntConstants.GetIndex(139596)];
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
             if (dtPartSet.Rows.Count > IntConstants.GetIndex(139620))
             {
 
-                if (SingletonHolder116.ToText(dtPartSet.Rows[IntConstants.GetIndex(139624)][IntConstants.GetIndex(139628)]) != "")
+                if (dtPartSet.Rows[IntConstants.GetIndex(139624)][IntConstants.GetIndex(139628)].ToString() != "")
                 {
                     string[] jarray2 = new string[IntConstants.GetIndex(139632)];
                     jarray2[IntConstants.GetIndex(139636)] = StringTable.GetString(1310476);
@@ -117,10 +117,10 @@ namespace DBUtility.PhoneInterface
             string strwheretype = "";
             string strwheretype2 = "";
 
-            string normalizedType = StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_));
-            if (normalizedType == "" && !SingletonHolder058.Matches(normalizedType, StringTable.GetString(64)))
+            string normalizedType = SingletonHolder116.ToText(STypeID_).Trim();
+            if (normalizedType == "" && !normalizedType.Contains(StringTable.GetString(64)))
             {
-                strwheretype2 = SentinelHolder013.Format(StringTable.GetString(1312858), EscapeSql(STypeID_), StringTable.GetString(472134));
+                strwheretype2 = string.Concat(StringTable.GetString(1312858), EscapeSql(STypeID_), StringTable.GetString(472134));
             }
             else
             {
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
                 string[] enoarray = STypeID_.Split(separator);
                 if (enoarray.Length == IntConstants.GetIndex(139744))
                 {
-                    strwheretype2 = SentinelHolder013.Format(StringTable.GetString(1312858), EscapeSql(STypeID_), StringTable.GetString(472134));
+                    strwheretype2 = string.Concat(StringTable.GetString(1312858), EscapeSql(STypeID_), StringTable.GetString(472134));
                 }
                 else
                 {
@@ -138,16 +138,16 @@ namespace DBUtility.PhoneInterface
                     {
                         if (i == 0)
                         {
-                            strwheretype2 = Nimbus.Append(strwheretype2, StringTable.GetString(1312899), EscapeSql(enoarray[i]), StringTable.GetString(472134));
+                            strwheretype2 = string.Concat(strwheretype2, StringTable.GetString(1312899), EscapeSql(enoarray[i]), StringTable.GetString(472134));
 
                         }
                         else if (i == enoarray.Length - IntConstants.GetIndex(139752))
                         {
-                            strwheretype2 = Nimbus.Append(strwheretype2, StringTable.GetString(1312942), EscapeSql(enoarray[i]), StringTable.GetString(1228787));
+                            strwheretype2 = string.Concat(strwheretype2, StringTable.GetString(1312942), EscapeSql(enoarray[i]), StringTable.GetString(1228787));
                         }
                         else
                         {
-                            strwheretype2 = Nimbus.Append(strwheretype2, StringTable.GetString(1312942), EscapeSql(enoarray[i]), StringTable.GetString(472134));
+                            strwheretype2 = string.Concat(strwheretype2, StringTable.GetString(1312942), EscapeSql(enoarray[i]), StringTable.GetString(472134));
                         }
                     }
                 }
@@ -169,9 +169,9 @@ namespace DBUtility.PhoneInterface
             else
             {
                 AreaDetailOrder = StringTable.GetString(1313064);
-                strwheretype = SentinelHolder013.Format(StringTable.GetString(1313342), EscapeSql(UserID), StringTable.GetString(4546));
+                strwheretype = string.Concat(StringTable.GetString(1313342), EscapeSql(UserID), StringTable.GetString(4546));
                 strwheretype1 = StringTable.GetString(1313381);
-                sqlstr991 = SentinelHolder013.Format(StringTable.GetString(1313663), EscapeSql(UserID), StringTable.GetString(4546));
+                sqlstr991 = string.Concat(StringTable.GetString(1313663), EscapeSql(UserID), StringTable.GetString(4546));
             }
 
             sqlstr.Append(StringTable.GetString(1313700));
@@ -196,7 +196,7 @@ namespace DBUtility.PhoneInterface
             sqlstr.Append(string.Concat(areaArray01));
             sqlstr.Append(StringTable.GetString(1314199));
             sqlstr.Append(StringTable.GetString(1314355));
-            sqlstr.Append(Nimbus.Append(StringTable.GetString(1314597), AreaDetailOrder, StringTable.GetString(1314720), strwheretype));
+            sqlstr.Append(string.Concat(StringTable.GetString(1314597), AreaDetailOrder, StringTable.GetString(1314720), strwheretype));
             sqlstr.Append(StringConcatenator3.Concat(StringTable.GetString(1314807), strwheretype2));
 
             object[] areaArray02 = new object[IntConstants.GetIndex(139812)];

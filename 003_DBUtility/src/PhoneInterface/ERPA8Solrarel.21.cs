@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
             string strOrder = "";
             if (SortID != null)
             {
-                string sortKey = StaticHolder010.Normalize(SortID.ToString());
+                string sortKey = SortID.ToString().Trim();
                 if (sortKey == Text(12982))
                 {
                     strOrder = Text(1341086);

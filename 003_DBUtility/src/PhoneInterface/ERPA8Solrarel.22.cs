@@ -17,19 +17,19 @@ namespace DBUtility.PhoneInterface
 			string btn_state = "";
 			if (SortID != null)
 			{
-				if (StaticHolder010.Normalize(SortID.ToString()).Equals(StringTable.GetString(12982)))
+				if (SortID.ToString().Trim().Equals(StringTable.GetString(12982)))
 				{
 					btn_state = StringTable.GetString(1198161);
 				}
-				else if (StaticHolder010.Normalize(SortID.ToString()).Equals(StringTable.GetString(14008)))
+				else if (SortID.ToString().Trim().Equals(StringTable.GetString(14008)))
 				{
 					btn_state = StringTable.GetString(1198252);
 				}
-				else if (StaticHolder010.Normalize(SortID.ToString()).Equals(StringTable.GetString(14197)))
+				else if (SortID.ToString().Trim().Equals(StringTable.GetString(14197)))
 				{
 					btn_state = StringTable.GetString(1198343);
 				}
-				else if (StaticHolder010.Normalize(SortID.ToString()).Equals(StringTable.GetString(889)))
+				else if (SortID.ToString().Trim().Equals(StringTable.GetString(889)))
 				{
 					btn_state = StringTable.GetString(1198440);
 				}
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
 				}
 				strSql.Append(StringTable.GetString(1383170));
 				strSql.Append(StringTable.GetString(1203611) + strVchName);
-				strSql.Append(SentinelHolder013.Format(StringTable.GetString(1384196), strTblName, biillcode));
+				strSql.Append(string.Concat(StringTable.GetString(1384196), strTblName, biillcode));
 				strSql.Append(StringTable.GetString(1384544));
 				strSql.Append(StringTable.GetString(1384908) + StrBllname);
 				strSql.Append(string.Concat(new string[] { StringTable.GetString(1205695), EscapeSql(BillNumberID), StringTable.GetString(1205746), EscapeSql(BillTypeID), StringTable.GetString(1205785), btn_state }));
@@ -190,7 +190,7 @@ namespace DBUtility.PhoneInterface
 				strSql.Append(StringTable.GetString(1394159));
 				strSql.Append(StringTable.GetString(1394545));
 				strSql.Append(StringTable.GetString(1395351));
-				strSql.Append(SentinelHolder013.Format(StringTable.GetString(1216769), EscapeSql(BillNumberID), StringTable.GetString(1216816)));
+				strSql.Append(string.Concat(StringTable.GetString(1216769), EscapeSql(BillNumberID), StringTable.GetString(1216816)));
 				strSql.Append(string.Concat(new string[] { StringTable.GetString(1205695), EscapeSql(BillNumberID), StringTable.GetString(1205746), EscapeSql(BillTypeID), StringTable.GetString(1216986), btn_state }));
 			}
 			else

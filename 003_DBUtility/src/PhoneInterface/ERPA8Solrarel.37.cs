@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
                 Dictionary<string, object> execParam = new Dictionary<string, object>();
                 DataTable dataTable = new DataTable();
                 int num = IntConstants.GetIndex(144984);
-                if (Holder1332.AreEqual(CardDateConverter.Get(back), StringTable.GetString(1445094)))
+                if (CardDateConverter.Get(back) == StringTable.GetString(1445094))
                 {
                     num = IntConstants.GetIndex(144988);
                 }
@@ -69,28 +69,28 @@ namespace DBUtility.PhoneInterface
                 string result = "";
                 if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(145008))
                 {
-                    result = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(145012)), IntConstants.GetIndex(145016))));
+                    result = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(145012)), IntConstants.GetIndex(145016)).ToString().Trim();
                 }
                 else
                 {
-                    string[] textBuilder = StringArrayFactory.CreateArray(5);
+                    string[] textBuilder = new string[5];
                     textBuilder[0] = StringTable.GetString(1445581);
                     textBuilder[1] = EscapeSql(CardNoExtractor.Get(back));
                     textBuilder[2] = StringTable.GetString(1445694);
                     textBuilder[3] = EscapeSql(CardNoConverter.Get(back));
                     textBuilder[4] = StringTable.GetString(3626);
-                    string where = StringJoiner.Join(textBuilder);
+                    string where = string.Concat(textBuilder);
                     DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), where)), IntConstants.GetIndex(145044));
                     if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(145048))
                     {
-                        result = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(145052)), IntConstants.GetIndex(145056)));
+                        result = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(145052)), IntConstants.GetIndex(145056)).ToString();
                     }
                     else
                     {
                         result = "";
                     }
                 }
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(result), ""))
+                if (result.Trim() == "")
                 {
                     string source = StringTable.GetString(1445721);
                     return source;
@@ -118,14 +118,14 @@ namespace DBUtility.PhoneInterface
             string text = "";
             string text2 = "";
             string text3 = "";
-            if (Holder028.IsEqual(loginid, ""))
+            if (loginid != "")
             {
-                if (Holder028.IsEqual(EtypeId, ""))
+                if (EtypeId != "")
                 {
-                    if (Holder1332.AreEqual(EtypeId, loginid))
+                    if (EtypeId == loginid)
                     {
-                        text3 = SentinelHolder013.Format(StringTable.GetString(1190223), EtypeId, StringTable.GetString(3626));
-                        string[] textBuilder = StringArrayFactory.CreateArray(7);
+                        text3 = string.Concat(StringTable.GetString(1190223), EtypeId, StringTable.GetString(3626));
+                        string[] textBuilder = new string[7];
                         textBuilder[0] = StringTable.GetString(1445734);
                         textBuilder[1] = loginid;
                         textBuilder[2] = StringTable.GetString(1445777);
@@ -133,23 +133,23 @@ namespace DBUtility.PhoneInterface
                         textBuilder[4] = StringTable.GetString(3626);
                         textBuilder[5] = text3;
                         textBuilder[6] = StringTable.GetString(99769);
-                        text2 = StringJoiner.Join(textBuilder);
+                        text2 = string.Concat(textBuilder);
                     }
                     else
                     {
-                        text3 = SentinelHolder013.Format(StringTable.GetString(1190223), EtypeId, StringTable.GetString(3626));
-                        string[] textBuilder2 = StringArrayFactory.CreateArray(5);
+                        text3 = string.Concat(StringTable.GetString(1190223), EtypeId, StringTable.GetString(3626));
+                        string[] textBuilder2 = new string[5];
                         textBuilder2[0] = StringTable.GetString(1445945);
                         textBuilder2[1] = loginid;
                         textBuilder2[2] = StringTable.GetString(3626);
                         textBuilder2[3] = text3;
                         textBuilder2[4] = StringTable.GetString(99948);
-                        text2 = StringJoiner.Join(textBuilder2);
+                        text2 = string.Concat(textBuilder2);
                     }
                 }
                 else
                 {
-                    string[] textBuilder3 = StringArrayFactory.CreateArray(7);
+                    string[] textBuilder3 = new string[7];
                     textBuilder3[0] = StringTable.GetString(1445734);
                     textBuilder3[1] = loginid;
                     textBuilder3[2] = StringTable.GetString(1446113);
@@ -157,21 +157,21 @@ namespace DBUtility.PhoneInterface
                     textBuilder3[4] = StringTable.GetString(3626);
                     textBuilder3[5] = text3;
                     textBuilder3[6] = StringTable.GetString(100129);
-                    text2 = StringJoiner.Join(textBuilder3);
+                    text2 = string.Concat(textBuilder3);
                 }
             }
-            if (Holder028.IsEqual(loginid, ""))
+            if (loginid != "")
             {
                 text = StringConcatenator3.Concat(text, StringTable.GetString(195092));
             }
-            if (Holder028.IsEqual(BtypeId, ""))
+            if (BtypeId != "")
             {
-                text = Nimbus.Append(text, StringTable.GetString(1446277), BtypeId, StringTable.GetString(75));
+                text = string.Concat(text, StringTable.GetString(1446277), BtypeId, StringTable.GetString(75));
             }
-            StringBuilder textBuilder4 = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1446308));
-            StringBuilder textBuilder5 = StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1447548));
+            StringBuilder textBuilder4 = stringBuilder.Append(StringTable.GetString(1446308));
+            StringBuilder textBuilder5 = stringBuilder.Append(StringTable.GetString(1447548));
             StringBuilder target = stringBuilder;
-            string[] textBuilder6 = StringArrayFactory.CreateArray(8);
+            string[] textBuilder6 = new string[8];
             textBuilder6[0] = StringTable.GetString(1447635);
             textBuilder6[1] = BeginTime;
             textBuilder6[2] = StringTable.GetString(1447702);
@@ -180,7 +180,7 @@ namespace DBUtility.PhoneInterface
             textBuilder6[5] = text;
             textBuilder6[6] = text2;
             textBuilder6[7] = StringTable.GetString(1447765);
-            StringBuilder textBuilder7 = StringBuilderAppender.Append(target, StringJoiner.Join(textBuilder6));
+            StringBuilder textBuilder7 = target.Append(string.Concat(textBuilder6));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
         }
     }

@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
 
 			StringBuilder a_Custype = new StringBuilder();
 			string czytype = StringTable.GetString(1470330);
-			if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DbName), czytype, IntConstants.GetIndex(147100)), StringTable.GetString(12982)))
+			if (Holder0032.FindColumn(Holder135.Resolve(DbName), czytype, IntConstants.GetIndex(147100)) == StringTable.GetString(12982))
 			{
 				a_Custype = new StringBuilder();
 				a_Custype.Append(StringTable.GetString(1470425));
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
 			StrSql.Append(StringTable.GetString(1472648));
 			int count = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), StrSql.ToString());
 			
-			DataTable dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(1472711), EscapeSqlAndBackslash(Btypeid), StringTable.GetString(3626)))), IntConstants.GetIndex(147112));
+			DataTable dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(1472711), EscapeSqlAndBackslash(Btypeid), StringTable.GetString(3626)))), IntConstants.GetIndex(147112));
 			string cleanupSql = StringTable.GetString(1472782);
 			int cleaned = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cleanupSql);
 			return dt1;

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             DataTable MyDt = ConnectionFactory.Build(Holder135.Resolve(DbName), condition).Tables[0];
             if (MyDt.Rows.Count > 0)
             {
-                if (Holder028.IsEqual(MyDt.Rows[0][0].ToString(), ""))
+                if (MyDt.Rows[0][0].ToString() != "")
                 {
                     re = StringTable.GetString(1480506) + SqlText(ename)
                         + StringTable.GetString(1481282) + SqlText(edate)
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
                     wheres = StringTable.GetString(272482);
                 }
             }
-            if (!string.IsNullOrEmpty(StaticHolder010.Normalize(UserCode)))
+            if (!string.IsNullOrEmpty(UserCode.Trim()))
             {
                 wheres = StringTable.GetString(272482);
                 wheres = wheres + StringTable.GetString(1486550) + SqlText(UserCode)
@@ -165,7 +165,7 @@ namespace DBUtility.PhoneInterface
             }
 
             if (com == StringTable.GetString(12982)
-                && Holder028.IsEqual(SendKTypeQty, StringTable.GetString(12982))
+                && (SendKTypeQty != StringTable.GetString(12982))
                 && ReceviceKTypeQty != StringTable.GetString(12982))
             {
                 py = StringTable.GetString(1486984) + wheres + StringTable.GetString(1487320) + SqlText(loginid) + StringTable.GetString(1487353);

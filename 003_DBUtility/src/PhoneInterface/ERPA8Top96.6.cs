@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
         {
             // A null BillTypeID becomes empty only when this normalized check yields empty.
             // Otherwise null stays and matches no mapping below.
-            if (StaticHolder010.Normalize(BillTypeID + EditionName) == "")
+            if ((BillTypeID + EditionName).Trim() == "")
             {
                 if (BillTypeID == null)
                 {

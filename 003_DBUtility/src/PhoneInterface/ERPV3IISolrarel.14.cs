@@ -17,13 +17,13 @@ namespace DBUtility.PhoneInterface
             string WorkOperationWhere = "";
             string safeName = EscapeSql(ename);
             string safeDate = EscapeSql(edate);
-            if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+            if (ename.Trim() != "")
             {
-                WorkContentWhere = SentinelHolder013.Format(StringTable.GetString(1308763), safeName, StringTable.GetString(4546));
-                WorkOperationWhere = SentinelHolder013.Format(StringTable.GetString(1308796), safeName, StringTable.GetString(3626));
+                WorkContentWhere = string.Concat(StringTable.GetString(1308763), safeName, StringTable.GetString(4546));
+                WorkOperationWhere = string.Concat(StringTable.GetString(1308796), safeName, StringTable.GetString(3626));
             }
         
-            string[] Sqls = StringArrayFactory.Create(IntConstants.GetIndex(195196));
+            string[] Sqls = new string[IntConstants.GetIndex(195196)];
             Sqls[IntConstants.GetIndex(195200)] = StringTable.GetString(1308835);
             Sqls[IntConstants.GetIndex(195204)] = safeDate;
             Sqls[IntConstants.GetIndex(195208)] = StringTable.GetString(3626);
@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             Sqls[IntConstants.GetIndex(195224)] = StringTable.GetString(3626);
             Sqls[IntConstants.GetIndex(195228)] = WorkOperationWhere;
             Sqls[IntConstants.GetIndex(195232)] = StringTable.GetString(1309761);
-            sqtext = StringJoiner.Join(Sqls);
+            sqtext = string.Concat(Sqls);
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqtext), res);
         }
         
@@ -47,28 +47,28 @@ namespace DBUtility.PhoneInterface
             string LookupWhere = "";
             string safeName = EscapeSql(ename);
             string safeDate = EscapeSql(edate);
-            if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+            if (ename.Trim() != "")
             {
-                WorkContentWhere = SentinelHolder013.Format(StringTable.GetString(1310227), safeName, StringTable.GetString(3626));
-                LookupWhere = SentinelHolder013.Format(StringTable.GetString(1310264), safeName, StringTable.GetString(3626));
-                WorkOperationWhere = SentinelHolder013.Format(StringTable.GetString(1308796), safeName, StringTable.GetString(3626));
+                WorkContentWhere = string.Concat(StringTable.GetString(1310227), safeName, StringTable.GetString(3626));
+                LookupWhere = string.Concat(StringTable.GetString(1310264), safeName, StringTable.GetString(3626));
+                WorkOperationWhere = string.Concat(StringTable.GetString(1308796), safeName, StringTable.GetString(3626));
             }
 
-            string[] LookupStrs = StringArrayFactory.Create(IntConstants.GetIndex(195236));
+            string[] LookupStrs = new string[IntConstants.GetIndex(195236)];
             LookupStrs[IntConstants.GetIndex(195240)] = StringTable.GetString(1310301);
             LookupStrs[IntConstants.GetIndex(195244)] = safeDate;
             LookupStrs[IntConstants.GetIndex(195248)] = StringTable.GetString(4546);
             LookupStrs[IntConstants.GetIndex(195252)] = LookupWhere;
             LookupStrs[IntConstants.GetIndex(195256)] = StringTable.GetString(1310439);
-            string lookupSql = StringJoiner.Join(LookupStrs);
+            string lookupSql = string.Concat(LookupStrs);
             DataTable lookup = SharedSlot139.CreateTable();
             lookup = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(lookupSql), lookup);
 
             if (RowCounter.CountOf(Holder1342.GetRows(lookup)) > IntConstants.GetIndex(195260))
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(lookup), IntConstants.GetIndex(195264)), IntConstants.GetIndex(195268))), ""))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(lookup), IntConstants.GetIndex(195264)), IntConstants.GetIndex(195268)).ToString() != "")
                 {
-                    string[] SqlStrs = StringArrayFactory.Create(IntConstants.GetIndex(195272));
+                    string[] SqlStrs = new string[IntConstants.GetIndex(195272)];
                     SqlStrs[IntConstants.GetIndex(195276)] = StringTable.GetString(1310476);
                     SqlStrs[IntConstants.GetIndex(195280)] = WorkContentWhere;
                     SqlStrs[IntConstants.GetIndex(195284)] = StringTable.GetString(1310932);
@@ -80,28 +80,28 @@ namespace DBUtility.PhoneInterface
                     SqlStrs[IntConstants.GetIndex(195308)] = StringTable.GetString(1311165);
                     SqlStrs[IntConstants.GetIndex(195312)] = safeDate;
                     SqlStrs[IntConstants.GetIndex(195316)] = StringTable.GetString(1311541);
-                    sqtext = StringJoiner.Join(SqlStrs);
+                    sqtext = string.Concat(SqlStrs);
                 }
                 else
                 {
-                    string[] SqlStrs = StringArrayFactory.Create(IntConstants.GetIndex(195320));
+                    string[] SqlStrs = new string[IntConstants.GetIndex(195320)];
                     SqlStrs[IntConstants.GetIndex(195324)] = StringTable.GetString(1310476);
                     SqlStrs[IntConstants.GetIndex(195328)] = WorkContentWhere;
                     SqlStrs[IntConstants.GetIndex(195332)] = StringTable.GetString(1311703);
                     SqlStrs[IntConstants.GetIndex(195336)] = safeDate;
                     SqlStrs[IntConstants.GetIndex(195340)] = StringTable.GetString(1311740);
-                    sqtext = StringJoiner.Join(SqlStrs);
+                    sqtext = string.Concat(SqlStrs);
                 }
             }
             else
             {
-                string[] SqlStrs = StringArrayFactory.Create(IntConstants.GetIndex(195344));
+                string[] SqlStrs = new string[IntConstants.GetIndex(195344)];
                 SqlStrs[IntConstants.GetIndex(195348)] = StringTable.GetString(1312068);
                 SqlStrs[IntConstants.GetIndex(195352)] = WorkContentWhere;
                 SqlStrs[IntConstants.GetIndex(195356)] = StringTable.GetString(1311703);
                 SqlStrs[IntConstants.GetIndex(195360)] = safeDate;
                 SqlStrs[IntConstants.GetIndex(195364)] = StringTable.GetString(1312526);
-                sqtext = StringJoiner.Join(SqlStrs);
+                sqtext = string.Concat(SqlStrs);
             }
             
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqtext), res);

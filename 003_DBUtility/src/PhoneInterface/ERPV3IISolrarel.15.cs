@@ -139,7 +139,7 @@ string logFormat = StringTable.GetString(1935605);
 // The log row takes the device's local clock time, formatted by the stored pattern, so entries
 // follow local time rather than server time.
 DateTime now = DateTime.Now;
-strSql.Append(SentinelHolder013.Format(logFormat, now.ToString(StringTable.GetString(21734)), StringTable.GetString(3626)));
+strSql.Append(string.Concat(logFormat, now.ToString(StringTable.GetString(21734)), StringTable.GetString(3626)));
 strSql.Append(StringTable.GetString(1261906));
 strSql.Append(StringTable.GetString(1262003));
 strSql.Append(StringTable.GetString(1262231));
@@ -300,7 +300,7 @@ filesql1.Append(StringTable.GetString(1283251));
 filesql1.Append(StringTable.GetString(1952601));
 // The extra column fragment is added only when the local table reports this column as matching, so
 // the copy follows the schema already on the device.
-if (Holder028.IsEqual(Holder0032.FindColumn(Holder135.Resolve(DbName), StringTable.GetString(1237843), IntConstants.GetIndex(195580)), StringTable.GetString(39499)))
+if (Holder0032.FindColumn(Holder135.Resolve(DbName), StringTable.GetString(1237843), IntConstants.GetIndex(195580)) != StringTable.GetString(39499))
 {
 filesql1.Append(StringTable.GetString(1952769));
 }

@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
             string Child = "";
             if (SortID != null)
             {
-                string sortKey = StaticHolder010.Normalize(SortID.ToString());
+                string sortKey = SortID.ToString().Trim();
                 if (sortKey == StringTable.GetString(12982))
                 {
                     Child = StringTable.GetString(1341086);

@@ -12,13 +12,13 @@ namespace DBUtility.PhoneInterface
 	System.Text.StringBuilder Sql=new System.Text.StringBuilder();
 	string dateSuffix="";
 	if(SortID!=null){
-		if(StaticHolder010.Normalize(SortID.ToString())==StringTable.GetString(12982)){
+		if(SortID.ToString().Trim()==StringTable.GetString(12982)){
 			dateSuffix=StringTable.GetString(1198161);
-		}else if(StaticHolder010.Normalize(SortID.ToString())==StringTable.GetString(14008)){
+		}else if(SortID.ToString().Trim()==StringTable.GetString(14008)){
 			dateSuffix=StringTable.GetString(1198252);
-		}else if(StaticHolder010.Normalize(SortID.ToString())==StringTable.GetString(14197)){
+		}else if(SortID.ToString().Trim()==StringTable.GetString(14197)){
 			dateSuffix=StringTable.GetString(1198343);
-		}else if(StaticHolder010.Normalize(SortID.ToString())==StringTable.GetString(889)){
+		}else if(SortID.ToString().Trim()==StringTable.GetString(889)){
 			dateSuffix=StringTable.GetString(1198440);
 		}
 	}

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid, string ANum)
         {
-            StringBuilder sb = Jonquil.Create();
+            StringBuilder sb = new StringBuilder();
             Fuchsia.Load(this, DbName, loginid, ref this.PNum, ref this.BNum, ref this.KNum, ref ANum, ref this.SNum, ref this.ENum);
             string conditions = "";
             string str3 = "";
@@ -17,12 +17,12 @@ namespace DBUtility.PhoneInterface
             DataTable table;
             string sql = "";
             string str5 = "";
-            if (Holder1332.AreEqual(loginid, StringTable.GetString(28256)))
+            if (loginid == StringTable.GetString(28256))
             {
                 conditions = StringTable.GetString(3600);
                 str3 = "";
             }
-            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (ANum == StringTable.GetString(12982))
             {
                 conditions = StringTable.GetString(6021);
                 str3 = "";
@@ -30,9 +30,9 @@ namespace DBUtility.PhoneInterface
             else
             {
                 conditions = StringTable.GetString(1228498);
-                str3 = SentinelHolder013.Format(StringTable.GetString(1228597), EscapeSqlLiteral(loginid), StringTable.GetString(4546));
+                str3 = string.Concat(StringTable.GetString(1228597), EscapeSqlLiteral(loginid), StringTable.GetString(4546));
             }
-            if (Holder1332.AreEqual(ATypeID_, ""))
+            if (ATypeID_ == "")
             {
                 ATypeID_ = StringTable.GetString(661033);
             }
@@ -47,46 +47,46 @@ namespace DBUtility.PhoneInterface
             table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(198196));
             if (RowCounter.CountOf(Holder1342.GetRows(table)) > IntConstants.GetIndex(198200))
             {
-                str5 = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(198204)), IntConstants.GetIndex(198208)));
+                str5 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(198204)), IntConstants.GetIndex(198208)).ToString();
             }
-            if (Holder1332.AreEqual(Etypeid_, ""))
+            if (Etypeid_ == "")
             {
                 str4 = StringTable.GetString(1993376);
             }
             else
             {
-                str4 = SentinelHolder013.Format(StringTable.GetString(1993435), EscapeSqlLiteral(Etypeid_), StringTable.GetString(1229186));
+                str4 = string.Concat(StringTable.GetString(1993435), EscapeSqlLiteral(Etypeid_), StringTable.GetString(1229186));
             }
-            StringBuilderAppender.Append(sb, StringTable.GetString(1229275));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1229699));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1993565));
-            string[] strArray = StringArrayFactory.Create(IntConstants.GetIndex(198212));
+            sb.Append(StringTable.GetString(1229275));
+            sb.Append(StringTable.GetString(1229699));
+            sb.Append(StringTable.GetString(1993565));
+            string[] strArray = new string[IntConstants.GetIndex(198212)];
             strArray[IntConstants.GetIndex(198216)] = StringTable.GetString(1230082);
             strArray[IntConstants.GetIndex(198220)] = ATypeID_;
             strArray[IntConstants.GetIndex(198224)] = StringTable.GetString(1230113);
             strArray[IntConstants.GetIndex(198228)] = ATypeID_;
             strArray[IntConstants.GetIndex(198232)] = StringTable.GetString(1230156);
-            StringBuilderAppender.Append(sb, StringJoiner.Join(strArray));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1230229));
-            StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(1230254), ATypeID_, StringTable.GetString(1230327)));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1230366));
-            StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(1230379), str5, StringTable.GetString(1230430)));
-            string[] strArray2 = StringArrayFactory.Create(IntConstants.GetIndex(198236));
+            sb.Append(string.Concat(strArray));
+            sb.Append(StringTable.GetString(1230229));
+            sb.Append(string.Concat(StringTable.GetString(1230254), ATypeID_, StringTable.GetString(1230327)));
+            sb.Append(StringTable.GetString(1230366));
+            sb.Append(string.Concat(StringTable.GetString(1230379), str5, StringTable.GetString(1230430)));
+            string[] strArray2 = new string[IntConstants.GetIndex(198236)];
             strArray2[IntConstants.GetIndex(198240)] = StringTable.GetString(1901721);
             strArray2[IntConstants.GetIndex(198244)] = EscapeSqlLiteral(StartTime);
             strArray2[IntConstants.GetIndex(198248)] = StringTable.GetString(1231741);
             strArray2[IntConstants.GetIndex(198252)] = EscapeSqlLiteral(EndTime);
             strArray2[IntConstants.GetIndex(198256)] = StringTable.GetString(1230707);
-            StringBuilderAppender.Append(sb, StringJoiner.Join(strArray2));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1230738));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1230837));
-            StringBuilderAppender.Append(sb, StringConcatenator3.Concat(StringTable.GetString(1901828), conditions));
-            StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(1230971), str4, StringTable.GetString(1230998)));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1993620));
-            StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(1231219), ATypeID_, StringTable.GetString(1231282)));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1993721));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1902201));
-            string[] strArray3 = StringArrayFactory.Create(IntConstants.GetIndex(198260));
+            sb.Append(string.Concat(strArray2));
+            sb.Append(StringTable.GetString(1230738));
+            sb.Append(StringTable.GetString(1230837));
+            sb.Append(StringConcatenator3.Concat(StringTable.GetString(1901828), conditions));
+            sb.Append(string.Concat(StringTable.GetString(1230971), str4, StringTable.GetString(1230998)));
+            sb.Append(StringTable.GetString(1993620));
+            sb.Append(string.Concat(StringTable.GetString(1231219), ATypeID_, StringTable.GetString(1231282)));
+            sb.Append(StringTable.GetString(1993721));
+            sb.Append(StringTable.GetString(1902201));
+            string[] strArray3 = new string[IntConstants.GetIndex(198260)];
             strArray3[IntConstants.GetIndex(198264)] = StringTable.GetString(1902339);
             strArray3[IntConstants.GetIndex(198268)] = str3;
             strArray3[IntConstants.GetIndex(198272)] = StringTable.GetString(1902380);
@@ -96,8 +96,8 @@ namespace DBUtility.PhoneInterface
             strArray3[IntConstants.GetIndex(198288)] = StringTable.GetString(1902473);
             strArray3[IntConstants.GetIndex(198292)] = ATypeID_;
             strArray3[IntConstants.GetIndex(198296)] = StringTable.GetString(1231907);
-            StringBuilderAppender.Append(sb, StringJoiner.Join(strArray3));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1231922));
+            sb.Append(string.Concat(strArray3));
+            sb.Append(StringTable.GetString(1231922));
             DataTable table2 = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sb), table2);
         }

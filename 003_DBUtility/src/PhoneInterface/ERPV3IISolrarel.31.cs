@@ -17,27 +17,27 @@ namespace DBUtility.PhoneInterface
             string condition="";
             if (SortID!=null)
             {
-                 if (Support.StaticHolder010.Normalize(SortID.ToString()) == "12982")
+                 if (SortID.ToString().Trim() == "12982")
                  {
                      condition = "and hh.eName like '%CBY'";
                  }
-                 else if (Support.StaticHolder010.Normalize(SortID.ToString()) == "14008")
+                 else if (SortID.ToString().Trim() == "14008")
                  {
                      condition = "and hh.eName like '%PPLY'";
                  }
-                 else if (Support.StaticHolder010.Normalize(SortID.ToString()) == "14197")
+                 else if (SortID.ToString().Trim() == "14197")
                  {
                      condition = "and hh.eName like 'SPPLY'";
                  }
-                 else if (Support.StaticHolder010.Normalize(SortID.ToString()) == "889")
+                 else if (SortID.ToString().Trim() == "889")
                  {
                      condition = "and hh.eName like 'CS%'";
                  }
-                 else if (Support.StaticHolder010.Normalize(SortID.ToString()) == "1217111")
+                 else if (SortID.ToString().Trim() == "1217111")
                  {
                      condition = "and hh.eName like 'DirBer'";
                  }
-                 else if (Support.StaticHolder010.Normalize(SortID.ToString()) == "677")
+                 else if (SortID.ToString().Trim() == "677")
                  {
                      condition = "and hh.eName like 'TCH%'";
                  }

@@ -15,25 +15,25 @@ namespace DBUtility.PhoneInterface
 			DataTable table = new DataTable();
 			string Sql_SelectStock = "";
 			string text = "";
-			if (!SingletonHolder091.IsEmpty(VipCardCode))
+			if (!string.IsNullOrEmpty(VipCardCode))
 			{
-				text = Nimbus.Append(text, StringTable.GetString(2009813), EscapeSql(VipCardCode), StringTable.GetString(3626));
+				text = string.Concat(text, StringTable.GetString(2009813), EscapeSql(VipCardCode), StringTable.GetString(3626));
 			}
-			if (!SingletonHolder091.IsEmpty(StratDate))
+			if (!string.IsNullOrEmpty(StratDate))
 			{
-				if (!SingletonHolder091.IsEmpty(EndDate))
+				if (!string.IsNullOrEmpty(EndDate))
 				{
-					string[] strCondition = StringArrayFactory.CreateArray(IntConstants.GetIndex(200004));
+					string[] strCondition = new string[IntConstants.GetIndex(200004)];
 					strCondition[IntConstants.GetIndex(200008)] = text;
 					strCondition[IntConstants.GetIndex(200012)] = StringTable.GetString(1439029);
 					strCondition[IntConstants.GetIndex(200016)] = EscapeSql(SingletonHolder116.ToText(StratDate));
 					strCondition[IntConstants.GetIndex(200020)] = StringTable.GetString(181597);
 					strCondition[IntConstants.GetIndex(200024)] = EscapeSql(SingletonHolder116.ToText(EndDate));
 					strCondition[IntConstants.GetIndex(200028)] = StringTable.GetString(3626);
-					text = StringJoiner.Join(strCondition);
+					text = string.Concat(strCondition);
 				}
 			}
-			Sql_SelectStock = Nimbus.Append(StringTable.GetString(2009854), text, StringTable.GetString(2011106), text);
+			Sql_SelectStock = string.Concat(StringTable.GetString(2009854), text, StringTable.GetString(2011106), text);
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_SelectStock), table);
 		}
 
@@ -43,22 +43,22 @@ namespace DBUtility.PhoneInterface
 			DataTable table = new DataTable();
 			string Sql_Select = "";
 			string text = "";
-			if (!SingletonHolder091.IsEmpty(VipCardCode))
+			if (!string.IsNullOrEmpty(VipCardCode))
 			{
-				text = Nimbus.Append(text, StringTable.GetString(1438988), EscapeSql(VipCardCode), StringTable.GetString(3626));
+				text = string.Concat(text, StringTable.GetString(1438988), EscapeSql(VipCardCode), StringTable.GetString(3626));
 			}
-			if (!SingletonHolder091.IsEmpty(StratDate))
+			if (!string.IsNullOrEmpty(StratDate))
 			{
-				if (!SingletonHolder091.IsEmpty(EndDate))
+				if (!string.IsNullOrEmpty(EndDate))
 				{
-					string[] strCondition = StringArrayFactory.CreateArray(IntConstants.GetIndex(200032));
+					string[] strCondition = new string[IntConstants.GetIndex(200032)];
 					strCondition[IntConstants.GetIndex(200036)] = text;
 					strCondition[IntConstants.GetIndex(200040)] = StringTable.GetString(1439029);
 					strCondition[IntConstants.GetIndex(200044)] = EscapeSql(SingletonHolder116.ToText(StratDate));
 					strCondition[IntConstants.GetIndex(200048)] = StringTable.GetString(181597);
 					strCondition[IntConstants.GetIndex(200052)] = EscapeSql(SingletonHolder116.ToText(EndDate));
 					strCondition[IntConstants.GetIndex(200056)] = StringTable.GetString(3626);
-					text = StringJoiner.Join(strCondition);
+					text = string.Concat(strCondition);
 				}
 			}
 			Sql_Select = StringConcatenator3.Concat(StringTable.GetString(1439134), text);
@@ -70,42 +70,42 @@ namespace DBUtility.PhoneInterface
 	
 			StringBuilder Sql_SelectStock = new StringBuilder();
 			string sqlAgent_3 = "";
-			if (Holder1332.AreEqual(KTypeID_, ""))
+			if (KTypeID_ == "")
 			{
 				sqlAgent_3 = StringTable.GetString(2012284);
 			}
 			else
 			{
-				string[] strCondition = StringArrayFactory.CreateArray(IntConstants.GetIndex(200060));
+				string[] strCondition = new string[IntConstants.GetIndex(200060)];
 				strCondition[IntConstants.GetIndex(200064)] = StringTable.GetString(2012770);
 				strCondition[IntConstants.GetIndex(200068)] = EscapeSql(KTypeID_);
 				strCondition[IntConstants.GetIndex(200072)] = StringTable.GetString(1426639);
 				strCondition[IntConstants.GetIndex(200076)] = EscapeSql(KTypeID_);
 				strCondition[IntConstants.GetIndex(200080)] = StringTable.GetString(166666);
-				sqlAgent_3 = StringJoiner.Join(strCondition);
+				sqlAgent_3 = string.Concat(strCondition);
 			}
-			StringBuilder tmpStockCondition = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(2013320));
-			StringBuilder tmpPCategoryCondition = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427062));
-			StringBuilder tmpGoodType = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1291631));
-			StringBuilder tmpGoodBrand = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1234000));
-			StringBuilder tmpGoodRank = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427222));
-			StringBuilder tmpGoodUnit = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427440));
-			StringBuilder tmpGoodMaterial = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427461));
-			StringBuilder tmpGoodLocation = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427743));
-			StringBuilder tmpGoodStock = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1427915));
-			StringBuilder tmpGoodStockTail = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(2013684));
-			StringBuilder row = StringBuilderAppender.Append(Sql_SelectStock, SentinelHolder013.Format(StringTable.GetString(45231), sqlAgent_3, StringTable.GetString(1428076)));
+			StringBuilder tmpStockCondition = Sql_SelectStock.Append(StringTable.GetString(2013320));
+			StringBuilder tmpPCategoryCondition = Sql_SelectStock.Append(StringTable.GetString(1427062));
+			StringBuilder tmpGoodType = Sql_SelectStock.Append(StringTable.GetString(1291631));
+			StringBuilder tmpGoodBrand = Sql_SelectStock.Append(StringTable.GetString(1234000));
+			StringBuilder tmpGoodRank = Sql_SelectStock.Append(StringTable.GetString(1427222));
+			StringBuilder tmpGoodUnit = Sql_SelectStock.Append(StringTable.GetString(1427440));
+			StringBuilder tmpGoodMaterial = Sql_SelectStock.Append(StringTable.GetString(1427461));
+			StringBuilder tmpGoodLocation = Sql_SelectStock.Append(StringTable.GetString(1427743));
+			StringBuilder tmpGoodStock = Sql_SelectStock.Append(StringTable.GetString(1427915));
+			StringBuilder tmpGoodStockTail = Sql_SelectStock.Append(StringTable.GetString(2013684));
+			StringBuilder row = Sql_SelectStock.Append(string.Concat(StringTable.GetString(45231), sqlAgent_3, StringTable.GetString(1428076)));
 			StringBuilder tmpGoodRow = Sql_SelectStock;
-			string[] strCondition2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(200084));
+			string[] strCondition2 = new string[IntConstants.GetIndex(200084)];
 			strCondition2[IntConstants.GetIndex(200088)] = StringTable.GetString(1428139);
 			strCondition2[IntConstants.GetIndex(200092)] = EscapeSql(PTypeID_);
 			strCondition2[IntConstants.GetIndex(200096)] = StringTable.GetString(1428186);
 			strCondition2[IntConstants.GetIndex(200100)] = EscapeSql(KTypeID_);
 			strCondition2[IntConstants.GetIndex(200104)] = StringTable.GetString(102952);
-			StringBuilder tmpGoodSubType = StringBuilderAppender.Append(tmpGoodRow, StringJoiner.Join(strCondition2));
-			StringBuilder tmpDcmp = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1428235));
-			StringBuilder tmpGoodSize = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(1428314));
-			StringBuilder tmpStockList = StringBuilderAppender.Append(Sql_SelectStock, StringTable.GetString(2013713));
+			StringBuilder tmpGoodSubType = tmpGoodRow.Append(string.Concat(strCondition2));
+			StringBuilder tmpDcmp = Sql_SelectStock.Append(StringTable.GetString(1428235));
+			StringBuilder tmpGoodSize = Sql_SelectStock.Append(StringTable.GetString(1428314));
+			StringBuilder tmpStockList = Sql_SelectStock.Append(StringTable.GetString(2013713));
 			DataTable table = new DataTable();
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_SelectStock), table);
 		}
@@ -114,19 +114,19 @@ namespace DBUtility.PhoneInterface
 		{
 	
 			string Sql_Where = "";
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(12982)))
+			if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(12982))
 			{
 				Sql_Where = StringTable.GetString(1256633);
 			}
-			else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14008)))
+			else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14008))
 			{
 				Sql_Where = StringTable.GetString(1256718);
 			}
-			else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+			else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
 			{
 				Sql_Where = StringTable.GetString(1256803);
 			}
-			else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+			else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
 			{
 				Sql_Where = StringTable.GetString(1256894);
 			}
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
 			{
 				if (RowCounter.CountOf(Holder1342.GetRows(dtParaView)) > IntConstants.GetIndex(200112))
 				{
-					strSqlParamLeft = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtParaView), IntConstants.GetIndex(200116)), IntConstants.GetIndex(200120)));
+					strSqlParamLeft = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtParaView), IntConstants.GetIndex(200116)), IntConstants.GetIndex(200120)).ToString();
 				}
 			}
 			catch
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
 			{
 				if (RowCounter.CountOf(Holder1342.GetRows(dtParaView)) > IntConstants.GetIndex(200128))
 				{
-					strSqlParamRight = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtParaView), IntConstants.GetIndex(200132)), IntConstants.GetIndex(200136)));
+					strSqlParamRight = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtParaView), IntConstants.GetIndex(200132)), IntConstants.GetIndex(200136)).ToString();
 				}
 			}
 			catch
@@ -163,17 +163,17 @@ namespace DBUtility.PhoneInterface
 			Dictionary<string, object> mappingList;
 			DataTable dtReportTemplates;
 			DateTime cdate_back;
-			if (Holder1332.AreEqual(SingletonHolder116.ToText(strSqlParamLeft), ""))
+			if (SingletonHolder116.ToText(strSqlParamLeft) == "")
 			{
 				cdate_back = InstanceHolder044.Now();
 				strSqlParamLeft = ScopedHolder101.AddDate(ref cdate_back, StringTable.GetString(94773));
 			}
-			if (Holder1332.AreEqual(SingletonHolder116.ToText(strSqlParamRight), ""))
+			if (SingletonHolder116.ToText(strSqlParamRight) == "")
 			{
 				cdate_back = InstanceHolder044.Now();
 				strSqlParamRight = ScopedHolder101.AddDate(ref cdate_back, StringTable.GetString(94773));
 			}
-			mappingList = Holder010.Create();
+			mappingList = new Dictionary<string, object>();
 			Holder0542.Add(mappingList, StringTable.GetString(1429019), UserId);
 			Holder0542.Add(mappingList, StringTable.GetString(1235337), PTypeID_);
 			Holder0542.Add(mappingList, StringTable.GetString(1429040), KTypeID_);
@@ -193,7 +193,7 @@ namespace DBUtility.PhoneInterface
 		public override DataTable IsAndits(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillIndexType)
 		{
 	
-			IDataParameter[] parms = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(200140));
+			IDataParameter[] parms = new IDataParameter[IntConstants.GetIndex(200140)];
 			parms[IntConstants.GetIndex(200144)] = ParameterFactory.MakeInParam(StringTable.GetString(1243406), OperatorId);
 			parms[IntConstants.GetIndex(200148)] = ParameterFactory.MakeInParam(StringTable.GetString(1243429), BillNumberId);
 			parms[IntConstants.GetIndex(200152)] = ParameterFactory.MakeInParam(StringTable.GetString(1243456), BillIndexType);

@@ -29,35 +29,35 @@ namespace DBUtility.PhoneInterface
             string strSqlWhere = "";
 
             //选择日期
-            if (Holder028.IsEqual(StaticHolder010.Normalize(bdate), "") || Holder028.IsEqual(StaticHolder010.Normalize(edate), ""))
+            if ((bdate.Trim() != "") || (edate.Trim() != ""))
             {
-                string[] par = StringArrayFactory.CreateArray(IntConstants.GetIndex(200268));
+                string[] par = new string[IntConstants.GetIndex(200268)];
                 par[IntConstants.GetIndex(200272)] = StringTable.GetString(1441622);
                 par[IntConstants.GetIndex(200276)] = EscapeSqlLiteral(bdate);
                 par[IntConstants.GetIndex(200280)] = StringTable.GetString(1441705);
                 par[IntConstants.GetIndex(200284)] = EscapeSqlLiteral(edate);
                 par[IntConstants.GetIndex(200288)] = StringTable.GetString(3626);
-                strSqlWhere = StringJoiner.Join(par);
+                strSqlWhere = string.Concat(par);
             }
             //选择类型
-            if (Holder028.IsEqual(StaticHolder010.Normalize(btypeid), ""))
+            if (btypeid.Trim() != "")
             {
-                strSqlWhere = Nimbus.Append(strSqlWhere, StringTable.GetString(1441722), EscapeSqlLiteral(btypeid), StringTable.GetString(3626));
+                strSqlWhere = string.Concat(strSqlWhere, StringTable.GetString(1441722), EscapeSqlLiteral(btypeid), StringTable.GetString(3626));
             }
 
             //选择用户名称
-            if (Holder028.IsEqual(StaticHolder010.Normalize(userid), ""))
+            if (userid.Trim() != "")
             {
-                strSqlWhere = Nimbus.Append(strSqlWhere, StringTable.GetString(1441755), EscapeSqlLiteral(userid), StringTable.GetString(3626));
+                strSqlWhere = string.Concat(strSqlWhere, StringTable.GetString(1441755), EscapeSqlLiteral(userid), StringTable.GetString(3626));
             }
 
             //选择图片类型
-            if (Holder028.IsEqual(StaticHolder010.Normalize(imagetype), ""))
+            if (imagetype.Trim() != "")
             {
-                sWhere = SentinelHolder013.Format(StringTable.GetString(1441790), EscapeSqlLiteral(imagetype), StringTable.GetString(3626));
+                sWhere = string.Concat(StringTable.GetString(1441790), EscapeSqlLiteral(imagetype), StringTable.GetString(3626));
             }
 
-            strSql = Nimbus.Append(StringTable.GetString(1441831), sWhere, strSqlWhere, StringTable.GetString(2015147));
+            strSql = string.Concat(StringTable.GetString(1441831), sWhere, strSqlWhere, StringTable.GetString(2015147));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql, ds);
 		}
@@ -74,29 +74,26 @@ namespace DBUtility.PhoneInterface
         public override DataSet GetListBySignType(string DbName, string strWhere, string SignType)
         {
             string sWhere = "";
-            if (Holder1332.AreEqual(SignType, StringTable.GetString(39499)))
+            if (SignType == StringTable.GetString(39499))
             {
                 sWhere = StringTable.GetString(1443567);
             }
-            else if (Holder1332.AreEqual(SignType, StringTable.GetString(12982)))
+            else if (SignType == StringTable.GetString(12982))
             {
                 sWhere = StringTable.GetString(1443608);
             }
 
-            StringBuilder strSql = Jonquil.Create();
-            StringBuilder step1 = StringBuilderAppender.Append(strSql, StringTable.GetString(1443649));
-            StringBuilder step2 = StringBuilderAppender.Append(strSql, StringTable.GetString(1444151));
-            StringBuilder step3 = StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(1444375), sWhere));
-            if (Holder028.IsEqual(StaticHolder010.Normalize(strWhere), ""))
+            StringBuilder strSql = new StringBuilder();
+            StringBuilder step1 = strSql.Append(StringTable.GetString(1443649));
+            StringBuilder step2 = strSql.Append(StringTable.GetString(1444151));
+            StringBuilder step3 = strSql.Append(StringConcatenator3.Concat(StringTable.GetString(1444375), sWhere));
+            if (strWhere.Trim() != "")
             {
-                StringBuilder step4 = StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(3600), strWhere)
-                );
+                StringBuilder step4 = strSql.Append(StringConcatenator3.Concat(StringTable.GetString(3600), strWhere));
             }
-            StringBuilder step5 = StringBuilderAppender.Append(strSql, StringTable.GetString(1444454)
-            );
+            StringBuilder step5 = strSql.Append(StringTable.GetString(1444454));
            
-            StringBuilder step6 = StringBuilderAppender.Append(strSql, StringTable.GetString(1444846)
-           );
+            StringBuilder step6 = strSql.Append(StringTable.GetString(1444846));
             DataSet step7 = ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql)
           );
             return step7;
@@ -115,11 +112,11 @@ namespace DBUtility.PhoneInterface
         {
             try
             {
-                Dictionary<string, object> htable = Holder010.Create();
+                Dictionary<string, object> htable = new Dictionary<string, object>();
                 DataTable ds = SharedSlot139.CreateTable();
                 int Code = IntConstants.GetIndex(200292);
 
-                if (Holder1332.AreEqual(CardDateConverter.Convert(back), StringTable.GetString(1445094)))
+                if (CardDateConverter.Convert(back) == StringTable.GetString(1445094))
                 {
                     Code = IntConstants.GetIndex(200296);
                 }
@@ -174,26 +171,24 @@ namespace DBUtility.PhoneInterface
                 string docStr = "";
                 if (RowCounter.CountOf(Holder1342.GetRows(ds)) > IntConstants.GetIndex(200316))
                 {
-                    docStr = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(
+                    docStr = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(
                         Holder1342.GetRows(ds), IntConstants.GetIndex(200320)), IntConstants.GetIndex(200324)
-                        )
-                        )
-                        )
+                        ).ToString().Trim()
                         ;
                 }
                 else
                 {
-                    string[] par = StringArrayFactory.CreateArray(IntConstants.GetIndex(200328));
+                    string[] par = new string[IntConstants.GetIndex(200328)];
                     par[IntConstants.GetIndex(200332)] = StringTable.GetString(1445581);
                     par[IntConstants.GetIndex(200336)] = EscapeSqlLiteral(CardNoExtractor.Extract(back));
                     par[IntConstants.GetIndex(200340)] = StringTable.GetString(1445694);
                     par[IntConstants.GetIndex(200344)] = EscapeSqlLiteral(CardNoConverter.Convert(back));
                     par[IntConstants.GetIndex(200348)] = StringTable.GetString(3626);
-                    string sql = StringJoiner.Join(par);
+                    string sql = string.Concat(par);
                     DataTable dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(200352));
                     if (RowCounter.CountOf(Holder1342.GetRows(dt1)) > IntConstants.GetIndex(200356))
                     {
-                        docStr = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt1), IntConstants.GetIndex(200360)), IntConstants.GetIndex(200364)));
+                        docStr = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt1), IntConstants.GetIndex(200360)), IntConstants.GetIndex(200364)).ToString();
                     }
                     else
                     {
@@ -201,7 +196,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(docStr), ""))
+                if (docStr.Trim() == "")
                 {
                     return StringTable.GetString(1445721);
                 }

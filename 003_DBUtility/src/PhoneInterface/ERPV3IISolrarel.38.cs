@@ -22,19 +22,19 @@ namespace DBUtility.PhoneInterface
             Comment = EscapeSql(Comment);
             BeginDate = EscapeSql(BeginDate);
             EndDate = EscapeSql(EndDate);
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
             string Sort = "";
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     Sort = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     Sort = StringTable.GetString(1256894);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111))
                 {
                     Sort = StringTable.GetString(1395881);
                 }
@@ -57,78 +57,78 @@ namespace DBUtility.PhoneInterface
             String strMainSql = "";
             String tempSelAllowExp = "";
             String tempSelAllowExp2 = "";
-            if (Holder028.IsEqual(BillType, ""))
+            if (BillType != "")
             {
-                sqlBrand = SentinelHolder013.Format(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
+                sqlBrand = string.Concat(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(2338)))
+            if (BillType == StringTable.GetString(2338))
             {
                 BillType = StringTable.GetString(2215);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(2341)))
+            if (BillType == StringTable.GetString(2341))
             {
                 BillType = StringTable.GetString(2222);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(805)))
+            if (BillType == StringTable.GetString(805))
             {
                 BillType = StringTable.GetString(2255);
             }
             DataTable dt;
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198847)))
+            if (IsBusiness.Trim() == StringTable.GetString(1198847))
             {
                 string sqlBDtlOrder = "";
                 string sqlCDtlOrder = "";
                 string strUnionSql = "";
                 #region 交货
-                if (Holder028.IsEqual(JHBeginDate, ""))
+                if (JHBeginDate != "")
                 {
-                    if (Holder028.IsEqual(JHEndDate, ""))
+                    if (JHEndDate != "")
                     {
-                        string[] strDateArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(200520));
+                        string[] strDateArr = new string[IntConstants.GetIndex(200520)];
                         strDateArr[IntConstants.GetIndex(200524)] = StringTable.GetString(1396310);
                         strDateArr[IntConstants.GetIndex(200528)] = JHBeginDate;
                         strDateArr[IntConstants.GetIndex(200532)] = StringTable.GetString(1396349);
                         strDateArr[IntConstants.GetIndex(200536)] = JHEndDate;
                         strDateArr[IntConstants.GetIndex(200540)] = StringTable.GetString(75);
-                        strDate = StringJoiner.Join(strDateArr);
+                        strDate = string.Concat(strDateArr);
                     }
                 }
                 #endregion
                 #region 状态
-                if (Holder028.IsEqual(ZT, ""))
+                if (ZT != "")
                 {
-                    strDateKP = SentinelHolder013.Format(StringTable.GetString(1396390), ZT, StringTable.GetString(3626));
+                    strDateKP = string.Concat(StringTable.GetString(1396390), ZT, StringTable.GetString(3626));
                 }
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    strBalanceDate = SentinelHolder013.Format(StringTable.GetString(1396425), ETypeID2_, StringTable.GetString(3626));
+                    strBalanceDate = string.Concat(StringTable.GetString(1396425), ETypeID2_, StringTable.GetString(3626));
                 }
                 #endregion
                 string strA = "";
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                    if (UserID == StringTable.GetString(38804))
                     {
                         sqlBDtlOrder = StringTable.GetString(195092);
                         sqlCDtlOrder = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             sqlBDtlOrder = StringTable.GetString(195092);
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             sqlCDtlOrder = StringTable.GetString(195092);
                         }
                         else
                         {
                             sqlCDtlOrder = StringTable.GetString(1660747);
-                            strA = Nimbus.Append(strA, StringTable.GetString(1397023), UserID, StringTable.GetString(4546));
+                            strA = string.Concat(strA, StringTable.GetString(1397023), UserID, StringTable.GetString(4546));
                         }
                     }
-                    string[] strAArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(200544));
+                    string[] strAArr = new string[IntConstants.GetIndex(200544)];
                     strAArr[IntConstants.GetIndex(200548)] = StringTable.GetString(1397204);
                     strAArr[IntConstants.GetIndex(200552)] = sqlPJoinProjects;
                     strAArr[IntConstants.GetIndex(200556)] = sqlBDtlOrder;
@@ -163,19 +163,19 @@ namespace DBUtility.PhoneInterface
                     strAArr[IntConstants.GetIndex(200672)] = StringTable.GetString(1544110);
                     strAArr[IntConstants.GetIndex(200676)] = EndDate;
                     strAArr[IntConstants.GetIndex(200680)] = StringTable.GetString(1984664);
-                    strUnionSql = StringJoiner.Join(strAArr);
+                    strUnionSql = string.Concat(strAArr);
                 }
                 strMainSql = StringTable.GetString(2017261);
                 tempSelAllowExp = "";
                 strSubSql = StringTable.GetString(1398681);
                 tempSelAllowExp2 = "";
-                StringBuilderAppender.Append(strSql, StringTable.GetString(2017344));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1985654));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1985872));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1450524));
-                StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(2017734), sqlPJoinProjects, strSubSql, StringTable.GetString(1400646)));
-                StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(45231), strMainSql, StringTable.GetString(1986796)));
-                string[] strMainArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(200684));
+                strSql.Append(StringTable.GetString(2017344));
+                strSql.Append(StringTable.GetString(1985654));
+                strSql.Append(StringTable.GetString(1985872));
+                strSql.Append(StringTable.GetString(1450524));
+                strSql.Append(string.Concat(StringTable.GetString(2017734), sqlPJoinProjects, strSubSql, StringTable.GetString(1400646)));
+                strSql.Append(string.Concat(StringTable.GetString(45231), strMainSql, StringTable.GetString(1986796)));
+                string[] strMainArr = new string[IntConstants.GetIndex(200684)];
                 strMainArr[IntConstants.GetIndex(200688)] = StringTable.GetString(1401002);
                 strMainArr[IntConstants.GetIndex(200692)] = strBalanceDate;
                 strMainArr[IntConstants.GetIndex(200696)] = sqlProjects;
@@ -184,8 +184,8 @@ namespace DBUtility.PhoneInterface
                 strMainArr[IntConstants.GetIndex(200708)] = StringTable.GetString(1986988);
                 strMainArr[IntConstants.GetIndex(200712)] = DTypeID_;
                 strMainArr[IntConstants.GetIndex(200716)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strMainArr));
-                string[] strEmpArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(200720));
+                strSql.Append(string.Concat(strMainArr));
+                string[] strEmpArr = new string[IntConstants.GetIndex(200720)];
                 strEmpArr[IntConstants.GetIndex(200724)] = StringTable.GetString(1410068);
                 strEmpArr[IntConstants.GetIndex(200728)] = ETypeID_;
                 strEmpArr[IntConstants.GetIndex(200732)] = StringTable.GetString(1397803);
@@ -193,8 +193,8 @@ namespace DBUtility.PhoneInterface
                 strEmpArr[IntConstants.GetIndex(200740)] = StringTable.GetString(1987037);
                 strEmpArr[IntConstants.GetIndex(200744)] = DTypeID_;
                 strEmpArr[IntConstants.GetIndex(200748)] = StringTable.GetString(472134);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strEmpArr));
-                string[] strBillArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(200752));
+                strSql.Append(string.Concat(strEmpArr));
+                string[] strBillArr = new string[IntConstants.GetIndex(200752)];
                 strBillArr[IntConstants.GetIndex(200756)] = StringTable.GetString(1401214);
                 strBillArr[IntConstants.GetIndex(200760)] = BillCode;
                 strBillArr[IntConstants.GetIndex(200764)] = StringTable.GetString(102952);
@@ -202,8 +202,8 @@ namespace DBUtility.PhoneInterface
                 strBillArr[IntConstants.GetIndex(200772)] = StringTable.GetString(1401259);
                 strBillArr[IntConstants.GetIndex(200776)] = Comment;
                 strBillArr[IntConstants.GetIndex(200780)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strBillArr));
-                string[] strRangeArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(200784));
+                strSql.Append(string.Concat(strBillArr));
+                string[] strRangeArr = new string[IntConstants.GetIndex(200784)];
                 strRangeArr[IntConstants.GetIndex(200788)] = StringTable.GetString(1401302);
                 strRangeArr[IntConstants.GetIndex(200792)] = BeginDate;
                 strRangeArr[IntConstants.GetIndex(200796)] = StringTable.GetString(1401339);
@@ -212,65 +212,65 @@ namespace DBUtility.PhoneInterface
                 strRangeArr[IntConstants.GetIndex(200808)] = strDate;
                 strRangeArr[IntConstants.GetIndex(200812)] = strDateKP;
                 strRangeArr[IntConstants.GetIndex(200816)] = StringTable.GetString(1451267);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strRangeArr));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1987084));
-                string[] strOrderArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(200820));
+                strSql.Append(string.Concat(strRangeArr));
+                strSql.Append(StringTable.GetString(1987084));
+                string[] strOrderArr = new string[IntConstants.GetIndex(200820)];
                 strOrderArr[IntConstants.GetIndex(200824)] = StringTable.GetString(1451415);
                 strOrderArr[IntConstants.GetIndex(200828)] = tempSelAllowExp;
                 strOrderArr[IntConstants.GetIndex(200832)] = tempSelAllowExp2;
                 strOrderArr[IntConstants.GetIndex(200836)] = strUnionSql;
                 strOrderArr[IntConstants.GetIndex(200840)] = StringTable.GetString(195092);
                 strOrderArr[IntConstants.GetIndex(200844)] = Sort;
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strOrderArr));
+                strSql.Append(string.Concat(strOrderArr));
             }
             else
             {
-                if (Holder028.IsEqual(BillType, ""))
+                if (BillType != "")
                 {
-                    sqlBrand = SentinelHolder013.Format(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
+                    sqlBrand = string.Concat(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
                 }
                 string sqlBAllow = "";
                 string sqlCAllow = "";
                 string strSaleSql = "";
                 string strReturnSql = "";
                 string strFinished = StringTable.GetString(1401925);
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                 {
                     strFinished = StringTable.GetString(39499);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
                     strFinished = StringTable.GetString(12982);
                 }
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    strBalanceDate = SentinelHolder013.Format(StringTable.GetString(1396425), ETypeID2_, StringTable.GetString(3626));
+                    strBalanceDate = string.Concat(StringTable.GetString(1396425), ETypeID2_, StringTable.GetString(3626));
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
                     string strAllow = "";
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+                    if (UserID == StringTable.GetString(38804))
                     {
                         sqlBAllow = StringTable.GetString(195092);
                         sqlCAllow = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             sqlBAllow = StringTable.GetString(195092);
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             sqlCAllow = StringTable.GetString(195092);
                         }
                         else
                         {
                             sqlCAllow = StringTable.GetString(2018086);
-                            strAllow = Nimbus.Append(strAllow, StringTable.GetString(1407247), UserID, StringTable.GetString(4546));
+                            strAllow = string.Concat(strAllow, StringTable.GetString(1407247), UserID, StringTable.GetString(4546));
                         }
                     }
-                    string[] strSaleArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(200848));
+                    string[] strSaleArr = new string[IntConstants.GetIndex(200848)];
                     strSaleArr[IntConstants.GetIndex(200852)] = StringTable.GetString(1402300);
                     strSaleArr[IntConstants.GetIndex(200856)] = sqlPJoinProjects;
                     strSaleArr[IntConstants.GetIndex(200860)] = sqlBAllow;
@@ -362,8 +362,8 @@ namespace DBUtility.PhoneInterface
                     strSaleArr[IntConstants.GetIndex(201204)] = StringTable.GetString(1397948);
                     strSaleArr[IntConstants.GetIndex(201208)] = EndDate;
                     strSaleArr[IntConstants.GetIndex(201212)] = StringTable.GetString(2019369);
-                    strSaleSql = StringJoiner.Join(strSaleArr);
-                    string[] strReturnArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(201216));
+                    strSaleSql = string.Concat(strSaleArr);
+                    string[] strReturnArr = new string[IntConstants.GetIndex(201216)];
                     strReturnArr[IntConstants.GetIndex(201220)] = StringTable.GetString(1405302);
                     strReturnArr[IntConstants.GetIndex(201224)] = sqlPJoinProjects;
                     strReturnArr[IntConstants.GetIndex(201228)] = sqlBAllow;
@@ -425,20 +425,20 @@ namespace DBUtility.PhoneInterface
                     strReturnArr[IntConstants.GetIndex(201452)] = StringTable.GetString(1397948);
                     strReturnArr[IntConstants.GetIndex(201456)] = EndDate;
                     strReturnArr[IntConstants.GetIndex(201460)] = StringTable.GetString(2020427);
-                    strReturnSql = StringJoiner.Join(strReturnArr);
+                    strReturnSql = string.Concat(strReturnArr);
                 }
                 strMainSql = StringTable.GetString(2017261);
                 tempSelAllowExp = "";
                 strSubSql = StringTable.GetString(1398681);
                 tempSelAllowExp2 = "";
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1407331));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(2020905));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1985654));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1985872));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1454532));
-                StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(1991229), sqlPJoinProjects, strSubSql, StringTable.GetString(1400646)));
-                StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(45231), strMainSql, StringTable.GetString(1991268)));
-                string[] strBusArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(201464));
+                strSql.Append(StringTable.GetString(1407331));
+                strSql.Append(StringTable.GetString(2020905));
+                strSql.Append(StringTable.GetString(1985654));
+                strSql.Append(StringTable.GetString(1985872));
+                strSql.Append(StringTable.GetString(1454532));
+                strSql.Append(string.Concat(StringTable.GetString(1991229), sqlPJoinProjects, strSubSql, StringTable.GetString(1400646)));
+                strSql.Append(string.Concat(StringTable.GetString(45231), strMainSql, StringTable.GetString(1991268)));
+                string[] strBusArr = new string[IntConstants.GetIndex(201464)];
                 strBusArr[IntConstants.GetIndex(201468)] = StringTable.GetString(1408348);
                 strBusArr[IntConstants.GetIndex(201472)] = strFinished;
                 strBusArr[IntConstants.GetIndex(201476)] = StringTable.GetString(2021223);
@@ -446,8 +446,8 @@ namespace DBUtility.PhoneInterface
                 strBusArr[IntConstants.GetIndex(201484)] = StringTable.GetString(1986988);
                 strBusArr[IntConstants.GetIndex(201488)] = DTypeID_;
                 strBusArr[IntConstants.GetIndex(201492)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strBusArr));
-                string[] strTypeArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(201496));
+                strSql.Append(string.Concat(strBusArr));
+                string[] strTypeArr = new string[IntConstants.GetIndex(201496)];
                 strTypeArr[IntConstants.GetIndex(201500)] = StringTable.GetString(1401128);
                 strTypeArr[IntConstants.GetIndex(201504)] = ETypeID_;
                 strTypeArr[IntConstants.GetIndex(201508)] = StringTable.GetString(472134);
@@ -458,8 +458,8 @@ namespace DBUtility.PhoneInterface
                 strTypeArr[IntConstants.GetIndex(201528)] = StringTable.GetString(1987037);
                 strTypeArr[IntConstants.GetIndex(201532)] = DTypeID_;
                 strTypeArr[IntConstants.GetIndex(201536)] = StringTable.GetString(472134);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strTypeArr));
-                string[] strCodeArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(201540));
+                strSql.Append(string.Concat(strTypeArr));
+                string[] strCodeArr = new string[IntConstants.GetIndex(201540)];
                 strCodeArr[IntConstants.GetIndex(201544)] = StringTable.GetString(1401214);
                 strCodeArr[IntConstants.GetIndex(201548)] = BillCode;
                 strCodeArr[IntConstants.GetIndex(201552)] = StringTable.GetString(1408488);
@@ -467,8 +467,8 @@ namespace DBUtility.PhoneInterface
                 strCodeArr[IntConstants.GetIndex(201560)] = StringTable.GetString(1401259);
                 strCodeArr[IntConstants.GetIndex(201564)] = Comment;
                 strCodeArr[IntConstants.GetIndex(201568)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strCodeArr));
-                string[] strRangeArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(201572));
+                strSql.Append(string.Concat(strCodeArr));
+                string[] strRangeArr = new string[IntConstants.GetIndex(201572)];
                 strRangeArr[IntConstants.GetIndex(201576)] = StringTable.GetString(1401302);
                 strRangeArr[IntConstants.GetIndex(201580)] = BeginDate;
                 strRangeArr[IntConstants.GetIndex(201584)] = StringTable.GetString(1401339);
@@ -478,16 +478,16 @@ namespace DBUtility.PhoneInterface
                 strRangeArr[IntConstants.GetIndex(201600)] = tempSelAllowExp2;
                 strRangeArr[IntConstants.GetIndex(201604)] = strSaleSql;
                 strRangeArr[IntConstants.GetIndex(201608)] = StringTable.GetString(1408826);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strRangeArr));
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                strSql.Append(string.Concat(strRangeArr));
+                if (SingletonHolder116.ToText(PTypeID_) == "")
                 {
-                    StringBuilderAppender.Append(strSql, StringTable.GetString(2020905));
-                    StringBuilderAppender.Append(strSql, StringTable.GetString(1991801));
-                    StringBuilderAppender.Append(strSql, StringTable.GetString(1992003));
-                    StringBuilderAppender.Append(strSql, StringTable.GetString(1454532));
-                    StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1407944), sqlPJoinProjects, StringTable.GetString(1992229)));
-                    StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(45231), strMainSql, StringTable.GetString(1991268)));
-                    string[] strBusArr2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(201612));
+                    strSql.Append(StringTable.GetString(2020905));
+                    strSql.Append(StringTable.GetString(1991801));
+                    strSql.Append(StringTable.GetString(1992003));
+                    strSql.Append(StringTable.GetString(1454532));
+                    strSql.Append(string.Concat(StringTable.GetString(1407944), sqlPJoinProjects, StringTable.GetString(1992229)));
+                    strSql.Append(string.Concat(StringTable.GetString(45231), strMainSql, StringTable.GetString(1991268)));
+                    string[] strBusArr2 = new string[IntConstants.GetIndex(201612)];
                     strBusArr2[IntConstants.GetIndex(201616)] = StringTable.GetString(1408348);
                     strBusArr2[IntConstants.GetIndex(201620)] = strFinished;
                     strBusArr2[IntConstants.GetIndex(201624)] = StringTable.GetString(2021223);
@@ -495,8 +495,8 @@ namespace DBUtility.PhoneInterface
                     strBusArr2[IntConstants.GetIndex(201632)] = StringTable.GetString(1986988);
                     strBusArr2[IntConstants.GetIndex(201636)] = DTypeID_;
                     strBusArr2[IntConstants.GetIndex(201640)] = StringTable.GetString(102952);
-                    StringBuilderAppender.Append(strSql, StringJoiner.Join(strBusArr2));
-                    string[] strTypeArr2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(201644));
+                    strSql.Append(string.Concat(strBusArr2));
+                    string[] strTypeArr2 = new string[IntConstants.GetIndex(201644)];
                     strTypeArr2[IntConstants.GetIndex(201648)] = StringTable.GetString(1401128);
                     strTypeArr2[IntConstants.GetIndex(201652)] = ETypeID_;
                     strTypeArr2[IntConstants.GetIndex(201656)] = StringTable.GetString(472134);
@@ -507,8 +507,8 @@ namespace DBUtility.PhoneInterface
                     strTypeArr2[IntConstants.GetIndex(201676)] = StringTable.GetString(1987037);
                     strTypeArr2[IntConstants.GetIndex(201680)] = DTypeID_;
                     strTypeArr2[IntConstants.GetIndex(201684)] = StringTable.GetString(472134);
-                    StringBuilderAppender.Append(strSql, StringJoiner.Join(strTypeArr2));
-                    string[] strCodeArr2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(201688));
+                    strSql.Append(string.Concat(strTypeArr2));
+                    string[] strCodeArr2 = new string[IntConstants.GetIndex(201688)];
                     strCodeArr2[IntConstants.GetIndex(201692)] = StringTable.GetString(1401214);
                     strCodeArr2[IntConstants.GetIndex(201696)] = BillCode;
                     strCodeArr2[IntConstants.GetIndex(201700)] = StringTable.GetString(1408488);
@@ -516,8 +516,8 @@ namespace DBUtility.PhoneInterface
                     strCodeArr2[IntConstants.GetIndex(201708)] = StringTable.GetString(1401259);
                     strCodeArr2[IntConstants.GetIndex(201712)] = Comment;
                     strCodeArr2[IntConstants.GetIndex(201716)] = StringTable.GetString(102952);
-                    StringBuilderAppender.Append(strSql, StringJoiner.Join(strCodeArr2));
-                    string[] strRangeArr2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(201720));
+                    strSql.Append(string.Concat(strCodeArr2));
+                    string[] strRangeArr2 = new string[IntConstants.GetIndex(201720)];
                     strRangeArr2[IntConstants.GetIndex(201724)] = StringTable.GetString(1401302);
                     strRangeArr2[IntConstants.GetIndex(201728)] = BeginDate;
                     strRangeArr2[IntConstants.GetIndex(201732)] = StringTable.GetString(1401339);
@@ -525,22 +525,22 @@ namespace DBUtility.PhoneInterface
                     strRangeArr2[IntConstants.GetIndex(201740)] = StringTable.GetString(2021270);
                     strRangeArr2[IntConstants.GetIndex(201744)] = tempSelAllowExp;
                     strRangeArr2[IntConstants.GetIndex(201748)] = StringTable.GetString(1408826);
-                    StringBuilderAppender.Append(strSql, StringJoiner.Join(strRangeArr2));
+                    strSql.Append(string.Concat(strRangeArr2));
                 }
-                StringBuilderAppender.Append(strSql, StringTable.GetString(2020905));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(2021438));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1985872));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1454532));
-                StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(1991229), sqlPJoinProjects, strSubSql, StringTable.GetString(1400646)));
-                StringBuilderAppender.Append(strSql, StringTable.GetString(1991268));
-                string[] strBusArr3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(201752));
+                strSql.Append(StringTable.GetString(2020905));
+                strSql.Append(StringTable.GetString(2021438));
+                strSql.Append(StringTable.GetString(1985872));
+                strSql.Append(StringTable.GetString(1454532));
+                strSql.Append(string.Concat(StringTable.GetString(1991229), sqlPJoinProjects, strSubSql, StringTable.GetString(1400646)));
+                strSql.Append(StringTable.GetString(1991268));
+                string[] strBusArr3 = new string[IntConstants.GetIndex(201752)];
                 strBusArr3[IntConstants.GetIndex(201756)] = StringTable.GetString(1408348);
                 strBusArr3[IntConstants.GetIndex(201760)] = strFinished;
                 strBusArr3[IntConstants.GetIndex(201764)] = StringTable.GetString(1993075);
                 strBusArr3[IntConstants.GetIndex(201768)] = DTypeID_;
                 strBusArr3[IntConstants.GetIndex(201772)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strBusArr3));
-                string[] strTypeArr3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(201776));
+                strSql.Append(string.Concat(strBusArr3));
+                string[] strTypeArr3 = new string[IntConstants.GetIndex(201776)];
                 strTypeArr3[IntConstants.GetIndex(201780)] = StringTable.GetString(1401128);
                 strTypeArr3[IntConstants.GetIndex(201784)] = ETypeID_;
                 strTypeArr3[IntConstants.GetIndex(201788)] = StringTable.GetString(472134);
@@ -551,8 +551,8 @@ namespace DBUtility.PhoneInterface
                 strTypeArr3[IntConstants.GetIndex(201808)] = StringTable.GetString(1993126);
                 strTypeArr3[IntConstants.GetIndex(201812)] = DTypeID_;
                 strTypeArr3[IntConstants.GetIndex(201816)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strTypeArr3));
-                string[] strCodeArr3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(201820));
+                strSql.Append(string.Concat(strTypeArr3));
+                string[] strCodeArr3 = new string[IntConstants.GetIndex(201820)];
                 strCodeArr3[IntConstants.GetIndex(201824)] = StringTable.GetString(1401214);
                 strCodeArr3[IntConstants.GetIndex(201828)] = BillCode;
                 strCodeArr3[IntConstants.GetIndex(201832)] = StringTable.GetString(1408488);
@@ -560,8 +560,8 @@ namespace DBUtility.PhoneInterface
                 strCodeArr3[IntConstants.GetIndex(201840)] = StringTable.GetString(1401259);
                 strCodeArr3[IntConstants.GetIndex(201844)] = Comment;
                 strCodeArr3[IntConstants.GetIndex(201848)] = StringTable.GetString(102952);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strCodeArr3));
-                string[] strRangeArr3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(201852));
+                strSql.Append(string.Concat(strCodeArr3));
+                string[] strRangeArr3 = new string[IntConstants.GetIndex(201852)];
                 strRangeArr3[IntConstants.GetIndex(201856)] = StringTable.GetString(1401302);
                 strRangeArr3[IntConstants.GetIndex(201860)] = BeginDate;
                 strRangeArr3[IntConstants.GetIndex(201864)] = StringTable.GetString(1401339);
@@ -569,8 +569,8 @@ namespace DBUtility.PhoneInterface
                 strRangeArr3[IntConstants.GetIndex(201872)] = StringTable.GetString(2021624);
                 strRangeArr3[IntConstants.GetIndex(201876)] = strReturnSql;
                 strRangeArr3[IntConstants.GetIndex(201880)] = tempSelAllowExp2;
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(strRangeArr3));
-                StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(1993363), Sort));
+                strSql.Append(string.Concat(strRangeArr3));
+                strSql.Append(StringConcatenator3.Concat(StringTable.GetString(1993363), Sort));
             }
             dt = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);

@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
 
             // The Lists query, and the update run right after it, must stay in this order. The
             // returned table is read before updateSql changes the data.
-            System.Data.DataTable Lists = DbHelperSQL.Query(Model.BasePhone.GetSqlString(DbName), Support.SentinelHolder013.Format(Support.StringTable.GetString(1472711), Btypeid, Support.StringTable.GetString(3626))).Tables[0];
+            System.Data.DataTable Lists = DbHelperSQL.Query(Model.BasePhone.GetSqlString(DbName), string.Concat(Support.StringTable.GetString(1472711), Btypeid, Support.StringTable.GetString(3626))).Tables[0];
             string updateSql = Support.StringTable.GetString(1472782);
             int result = DbHelperSQL.ExecuteSqlTran(Model.BasePhone.GetSqlString(DbName), updateSql);
 

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
             string safeBdate = EscapeSqlText(bdate);
             string safeEdate = EscapeSqlText(edate);
 
-            string[] ParaArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(202488));
+            string[] ParaArr = new string[IntConstants.GetIndex(202488)];
             ParaArr[IntConstants.GetIndex(202492)] = StringTable.GetString(1459468);
             ParaArr[IntConstants.GetIndex(202496)] = safeEdate;
             ParaArr[IntConstants.GetIndex(202500)] = StringTable.GetString(1459608);
@@ -24,14 +24,14 @@ namespace DBUtility.PhoneInterface
             ParaArr[IntConstants.GetIndex(202508)] = StringTable.GetString(1459671);
             ParaArr[IntConstants.GetIndex(202512)] = safeEname;
             ParaArr[IntConstants.GetIndex(202516)] = StringTable.GetString(1459712);
-            string checksql = StringJoiner.Join(ParaArr);
+            string checksql = string.Concat(ParaArr);
 
             DataTable odt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checksql)), IntConstants.GetIndex(202520));
             if (RowCounter.CountOf(Holder1342.GetRows(odt)) > IntConstants.GetIndex(202524))
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(odt), IntConstants.GetIndex(202528)), IntConstants.GetIndex(202532))), ""))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(odt), IntConstants.GetIndex(202528)), IntConstants.GetIndex(202532)).ToString() != "")
                 {
-                    string[] ParaValue = StringArrayFactory.CreateArray(IntConstants.GetIndex(202536));
+                    string[] ParaValue = new string[IntConstants.GetIndex(202536)];
                     ParaValue[IntConstants.GetIndex(202540)] = StringTable.GetString(1480506);
                     ParaValue[IntConstants.GetIndex(202544)] = safeEname;
                     ParaValue[IntConstants.GetIndex(202548)] = StringTable.GetString(1481282);
@@ -49,11 +49,11 @@ namespace DBUtility.PhoneInterface
                     ParaValue[IntConstants.GetIndex(202596)] = StringTable.GetString(1462393);
                     ParaValue[IntConstants.GetIndex(202600)] = safeBdate;
                     ParaValue[IntConstants.GetIndex(202604)] = StringTable.GetString(1482711);
-                    jsonsql = StringJoiner.Join(ParaValue);
+                    jsonsql = string.Concat(ParaValue);
                 }
                 else
                 {
-                    string[] ParaValue = StringArrayFactory.CreateArray(IntConstants.GetIndex(202608));
+                    string[] ParaValue = new string[IntConstants.GetIndex(202608)];
                     ParaValue[IntConstants.GetIndex(202612)] = StringTable.GetString(1483023);
                     ParaValue[IntConstants.GetIndex(202616)] = safeEname;
                     ParaValue[IntConstants.GetIndex(202620)] = StringTable.GetString(1481282);
@@ -61,12 +61,12 @@ namespace DBUtility.PhoneInterface
                     ParaValue[IntConstants.GetIndex(202628)] = StringTable.GetString(1481321);
                     ParaValue[IntConstants.GetIndex(202632)] = safeBdate;
                     ParaValue[IntConstants.GetIndex(202636)] = StringTable.GetString(2025398);
-                    jsonsql = StringJoiner.Join(ParaValue);
+                    jsonsql = string.Concat(ParaValue);
                 }
             }
             else
             {
-                string[] ParaValue = StringArrayFactory.CreateArray(IntConstants.GetIndex(202640));
+                string[] ParaValue = new string[IntConstants.GetIndex(202640)];
                 ParaValue[IntConstants.GetIndex(202644)] = StringTable.GetString(1483023);
                 ParaValue[IntConstants.GetIndex(202648)] = safeEname;
                 ParaValue[IntConstants.GetIndex(202652)] = StringTable.GetString(1481282);
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
                 ParaValue[IntConstants.GetIndex(202660)] = StringTable.GetString(1481321);
                 ParaValue[IntConstants.GetIndex(202664)] = safeBdate;
                 ParaValue[IntConstants.GetIndex(202668)] = StringTable.GetString(2026522);
-                jsonsql = StringJoiner.Join(ParaValue);
+                jsonsql = string.Concat(ParaValue);
             }
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), jsonsql)), IntConstants.GetIndex(202672));
         }
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(dts)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dts), IntConstants.GetIndex(202680)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dts), IntConstants.GetIndex(202680)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
                     {
                         SerialNoID = StringTable.GetString(12982);
                     }
@@ -131,7 +131,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            Sql = SentinelHolder013.Format(StringTable.GetString(1486164), safeLoginid, StringTable.GetString(1486255));
+            Sql = string.Concat(StringTable.GetString(1486164), safeLoginid, StringTable.GetString(1486255));
             dts = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(202684));
             if (dts != null && RowCounter.CountOf(Holder1342.GetRows(dts)) != 0)
             {
@@ -142,13 +142,13 @@ namespace DBUtility.PhoneInterface
                 PScale = StringTable.GetString(39499);
             }
 
-            Sql = SentinelHolder013.Format(StringTable.GetString(1486332), safeLoginid, StringTable.GetString(16124));
+            Sql = string.Concat(StringTable.GetString(1486332), safeLoginid, StringTable.GetString(16124));
             dts = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(202688));
             if (dts != null)
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(dts)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dts), IntConstants.GetIndex(202692)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dts), IntConstants.GetIndex(202692)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
                     {
                         PColor = StringTable.GetString(12982);
                     }
@@ -163,27 +163,27 @@ namespace DBUtility.PhoneInterface
             string sbrand = StringTable.GetString(272482);
 
             //过滤店铺类别
-            if (!SingletonHolder091.IsEmpty(Parid))
+            if (!string.IsNullOrEmpty(Parid))
             {
                 string safeParid = EscapeSqlText(Parid);
-                string[] typeParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(202696));
+                string[] typeParts = new string[IntConstants.GetIndex(202696)];
                 typeParts[IntConstants.GetIndex(202700)] = sbrand;
                 typeParts[IntConstants.GetIndex(202704)] = StringTable.GetString(1486434);
                 typeParts[IntConstants.GetIndex(202708)] = safeParid;
                 typeParts[IntConstants.GetIndex(202712)] = StringTable.GetString(1486467);
                 typeParts[IntConstants.GetIndex(202716)] = safeParid;
                 typeParts[IntConstants.GetIndex(202720)] = StringTable.GetString(1486500);
-                sbrand = StringJoiner.Join(typeParts);
-                if (Holder1332.AreEqual(Parid, StringTable.GetString(1486543)))
+                sbrand = string.Concat(typeParts);
+                if (Parid == StringTable.GetString(1486543))
                 {
                     sbrand = StringTable.GetString(272482);
                 }
             }
             //输入代码过滤
-            if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(UserCode)))
+            if (!string.IsNullOrEmpty(UserCode.Trim()))
             {
                 sbrand = StringTable.GetString(272482);
-                string[] codeParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(202724));
+                string[] codeParts = new string[IntConstants.GetIndex(202724)];
                 codeParts[IntConstants.GetIndex(202728)] = sbrand;
                 codeParts[IntConstants.GetIndex(202732)] = StringTable.GetString(2027658);
                 codeParts[IntConstants.GetIndex(202736)] = EscapeSqlText(UserCode);
@@ -194,24 +194,24 @@ namespace DBUtility.PhoneInterface
                 codeParts[IntConstants.GetIndex(202756)] = StringTable.GetString(1486695);
                 codeParts[IntConstants.GetIndex(202760)] = EscapeSqlText(Type);
                 codeParts[IntConstants.GetIndex(202764)] = StringTable.GetString(1228787);
-                sbrand = StringJoiner.Join(codeParts);
+                sbrand = string.Concat(codeParts);
             }
 
-            if (Holder1332.AreEqual(SerialNoID, StringTable.GetString(12982))
-                && Holder028.IsEqual(PColor, StringTable.GetString(12982))
-                && !Holder1332.AreEqual(PScale, StringTable.GetString(12982)))
+            if ((SerialNoID == StringTable.GetString(12982))
+                && (PColor != StringTable.GetString(12982))
+                && !(PScale == StringTable.GetString(12982)))
             {
-                string[] userParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(202768));
+                string[] userParts = new string[IntConstants.GetIndex(202768)];
                 userParts[IntConstants.GetIndex(202772)] = StringTable.GetString(1486984);
                 userParts[IntConstants.GetIndex(202776)] = sbrand;
                 userParts[IntConstants.GetIndex(202780)] = StringTable.GetString(1487320);
                 userParts[IntConstants.GetIndex(202784)] = safeLoginid;
                 userParts[IntConstants.GetIndex(202788)] = StringTable.GetString(1487353);
-                sql = StringJoiner.Join(userParts);
+                sql = string.Concat(userParts);
             }
             else
             {
-                sql = SentinelHolder013.Format(StringTable.GetString(1486736), sbrand, StringTable.GetString(5350));
+                sql = string.Concat(StringTable.GetString(1486736), sbrand, StringTable.GetString(5350));
             }
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(202792));

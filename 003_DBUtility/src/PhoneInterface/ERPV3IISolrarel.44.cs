@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
 		{
 			if (global::Support.RowCounter.CountOf(global::Support.Holder1342.GetRows(table)) != 0)
 			{
-				if (global::Support.Holder1332.AreEqual(global::Support.SingletonHolder116.ToText(global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(202996)), global::Support.StringTable.GetString(354677))), global::Support.StringTable.GetString(354698)))
+				if (global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(202996)), global::Support.StringTable.GetString(354677)).ToString() == global::Support.StringTable.GetString(354698))
 				{
 					settingFlag = global::Support.StringTable.GetString(12982);
 				}
@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
 				}
 			}
 		}
-		sql = global::Support.SentinelHolder013.Format(global::Support.StringTable.GetString(1489115), loginid, global::Support.StringTable.GetString(1486255));
+		sql = string.Concat(global::Support.StringTable.GetString(1489115), loginid, global::Support.StringTable.GetString(1486255));
 		table = global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), sql)), global::Support.IntConstants.GetIndex(203000));
 		if (table != null)
 		{
@@ -40,13 +40,13 @@ namespace DBUtility.PhoneInterface
 		{
 			userFlag = global::Support.StringTable.GetString(39499);
 		}
-		sql = global::Support.SentinelHolder013.Format(global::Support.StringTable.GetString(1486332), loginid, global::Support.StringTable.GetString(16124));
+		sql = string.Concat(global::Support.StringTable.GetString(1486332), loginid, global::Support.StringTable.GetString(16124));
 		table = global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), sql)), global::Support.IntConstants.GetIndex(203004));
 		if (table != null)
 		{
 			if (global::Support.RowCounter.CountOf(global::Support.Holder1342.GetRows(table)) != 0)
 			{
-				if (global::Support.Holder1332.AreEqual(global::Support.SingletonHolder116.ToText(global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(203008)), global::Support.StringTable.GetString(1486419))), global::Support.StringTable.GetString(12982)))
+				if (global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(203008)), global::Support.StringTable.GetString(1486419)).ToString() == global::Support.StringTable.GetString(12982))
 				{
 					rightFlag = global::Support.StringTable.GetString(12982);
 				}
@@ -58,35 +58,35 @@ namespace DBUtility.PhoneInterface
 		}
 		string condition = global::Support.StringTable.GetString(272482);
 		string query = global::Support.StringTable.GetString(-359385);
-		string[] parts = global::Support.StringArrayFactory.Create(global::Support.IntConstants.GetIndex(203012));
+		string[] parts = new string[global::Support.IntConstants.GetIndex(203012)];
 		parts[global::Support.IntConstants.GetIndex(203016)] = condition;
 		parts[global::Support.IntConstants.GetIndex(203020)] = global::Support.StringTable.GetString(1489206);
 		parts[global::Support.IntConstants.GetIndex(203024)] = parid;
 		parts[global::Support.IntConstants.GetIndex(203028)] = global::Support.StringTable.GetString(1487623);
 		parts[global::Support.IntConstants.GetIndex(203032)] = parid;
 		parts[global::Support.IntConstants.GetIndex(203036)] = global::Support.StringTable.GetString(1489267);
-		condition = global::Support.StringJoiner.Join(parts);
-		if (global::Support.Holder1332.AreEqual(parid, global::Support.StringTable.GetString(1486543)))
+		condition = string.Concat(parts);
+		if (parid == global::Support.StringTable.GetString(1486543))
 		{
 			condition = global::Support.StringTable.GetString(272482);
 		}
-		if (global::Support.Holder1332.AreEqual(settingFlag, global::Support.StringTable.GetString(12982)))
+		if (settingFlag == global::Support.StringTable.GetString(12982))
 		{
-			if (global::Support.Holder028.IsEqual(rightFlag, global::Support.StringTable.GetString(12982)))
+			if (rightFlag != global::Support.StringTable.GetString(12982))
 			{
-				if (global::Support.Holder1332.AreEqual(userFlag, global::Support.StringTable.GetString(12982)))
+				if (userFlag == global::Support.StringTable.GetString(12982))
 				{
 					query = global::Support.StringConcatenator3.Concat(global::Support.StringTable.GetString(1489306), condition);
 				}
 				else
 				{
-					string[] filterParts = global::Support.StringArrayFactory.Create(global::Support.IntConstants.GetIndex(203040));
+					string[] filterParts = new string[global::Support.IntConstants.GetIndex(203040)];
 					filterParts[global::Support.IntConstants.GetIndex(203044)] = global::Support.StringTable.GetString(1489478);
 					filterParts[global::Support.IntConstants.GetIndex(203048)] = condition;
 					filterParts[global::Support.IntConstants.GetIndex(203052)] = global::Support.StringTable.GetString(1487320);
 					filterParts[global::Support.IntConstants.GetIndex(203056)] = loginid;
 					filterParts[global::Support.IntConstants.GetIndex(203060)] = global::Support.StringTable.GetString(1487353);
-					query = global::Support.StringJoiner.Join(filterParts);
+					query = string.Concat(filterParts);
 				}
 			}
 			else
@@ -102,13 +102,13 @@ namespace DBUtility.PhoneInterface
 	}
 	public override global::System.Data.DataTable GetDepartmentList(string DBName, string loginid, string Parid)
 	{
-		string[] parts = global::Support.StringArrayFactory.Create(global::Support.IntConstants.GetIndex(203068));
+		string[] parts = new string[global::Support.IntConstants.GetIndex(203068)];
 		parts[global::Support.IntConstants.GetIndex(203072)] = global::Support.StringTable.GetString(1489742);
 		parts[global::Support.IntConstants.GetIndex(203076)] = Parid;
 		parts[global::Support.IntConstants.GetIndex(203080)] = global::Support.StringTable.GetString(1487623);
 		parts[global::Support.IntConstants.GetIndex(203084)] = Parid;
 		parts[global::Support.IntConstants.GetIndex(203088)] = global::Support.StringTable.GetString(1489912);
-		string query = global::Support.StringJoiner.Join(parts);
+		string query = string.Concat(parts);
 		return global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), query)), global::Support.IntConstants.GetIndex(203092));
 	}
 	public override global::System.Data.DataTable GetSTypeList(string DBName, string loginid, string parid)
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
 		{
 			if (global::Support.RowCounter.CountOf(global::Support.Holder1342.GetRows(table)) != 0)
 			{
-				if (global::Support.Holder1332.AreEqual(global::Support.SingletonHolder116.ToText(global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(203100)), global::Support.StringTable.GetString(354677))), global::Support.StringTable.GetString(354698)))
+				if (global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(203100)), global::Support.StringTable.GetString(354677)).ToString() == global::Support.StringTable.GetString(354698))
 				{
 					settingFlag = global::Support.StringTable.GetString(12982);
 				}
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
 				}
 			}
 		}
-		sql = global::Support.SentinelHolder013.Format(global::Support.StringTable.GetString(1489981), loginid, global::Support.StringTable.GetString(1487519));
+		sql = string.Concat(global::Support.StringTable.GetString(1489981), loginid, global::Support.StringTable.GetString(1487519));
 		table = global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), sql)), global::Support.IntConstants.GetIndex(203104));
 		if (table != null)
 		{
@@ -149,13 +149,13 @@ namespace DBUtility.PhoneInterface
 		{
 			userFlag = global::Support.StringTable.GetString(39499);
 		}
-		sql = global::Support.SentinelHolder013.Format(global::Support.StringTable.GetString(1486332), loginid, global::Support.StringTable.GetString(16124));
+		sql = string.Concat(global::Support.StringTable.GetString(1486332), loginid, global::Support.StringTable.GetString(16124));
 		table = global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), sql)), global::Support.IntConstants.GetIndex(203108));
 		if (table != null)
 		{
 			if (global::Support.RowCounter.CountOf(global::Support.Holder1342.GetRows(table)) != 0)
 			{
-				if (global::Support.Holder1332.AreEqual(global::Support.SingletonHolder116.ToText(global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(203112)), global::Support.StringTable.GetString(1486419))), global::Support.StringTable.GetString(12982)))
+				if (global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(203112)), global::Support.StringTable.GetString(1486419)).ToString() == global::Support.StringTable.GetString(12982))
 				{
 					rightFlag = global::Support.StringTable.GetString(12982);
 				}
@@ -167,35 +167,35 @@ namespace DBUtility.PhoneInterface
 		}
 		string condition = global::Support.StringTable.GetString(272482);
 		string query = global::Support.StringTable.GetString(-359385);
-		string[] parts = global::Support.StringArrayFactory.Create(global::Support.IntConstants.GetIndex(203116));
+		string[] parts = new string[global::Support.IntConstants.GetIndex(203116)];
 		parts[global::Support.IntConstants.GetIndex(203120)] = condition;
 		parts[global::Support.IntConstants.GetIndex(203124)] = global::Support.StringTable.GetString(1486434);
 		parts[global::Support.IntConstants.GetIndex(203128)] = parid;
 		parts[global::Support.IntConstants.GetIndex(203132)] = global::Support.StringTable.GetString(1486467);
 		parts[global::Support.IntConstants.GetIndex(203136)] = parid;
 		parts[global::Support.IntConstants.GetIndex(203140)] = global::Support.StringTable.GetString(1490072);
-		condition = global::Support.StringJoiner.Join(parts);
-		if (global::Support.Holder1332.AreEqual(parid, global::Support.StringTable.GetString(1486543)))
+		condition = string.Concat(parts);
+		if (parid == global::Support.StringTable.GetString(1486543))
 		{
 			condition = global::Support.StringTable.GetString(272482);
 		}
-		if (global::Support.Holder1332.AreEqual(settingFlag, global::Support.StringTable.GetString(12982)))
+		if (settingFlag == global::Support.StringTable.GetString(12982))
 		{
-			if (global::Support.Holder028.IsEqual(rightFlag, global::Support.StringTable.GetString(12982)))
+			if (rightFlag != global::Support.StringTable.GetString(12982))
 			{
-				if (global::Support.Holder1332.AreEqual(userFlag, global::Support.StringTable.GetString(12982)))
+				if (userFlag == global::Support.StringTable.GetString(12982))
 				{
 					query = global::Support.StringConcatenator3.Concat(global::Support.StringTable.GetString(1490151), condition);
 				}
 				else
 				{
-					string[] filterParts = global::Support.StringArrayFactory.Create(global::Support.IntConstants.GetIndex(203144));
+					string[] filterParts = new string[global::Support.IntConstants.GetIndex(203144)];
 					filterParts[global::Support.IntConstants.GetIndex(203148)] = global::Support.StringTable.GetString(1490313);
 					filterParts[global::Support.IntConstants.GetIndex(203152)] = condition;
 					filterParts[global::Support.IntConstants.GetIndex(203156)] = global::Support.StringTable.GetString(1487320);
 					filterParts[global::Support.IntConstants.GetIndex(203160)] = loginid;
 					filterParts[global::Support.IntConstants.GetIndex(203164)] = global::Support.StringTable.GetString(1487353);
-					query = global::Support.StringJoiner.Join(filterParts);
+					query = string.Concat(filterParts);
 				}
 			}
 			else

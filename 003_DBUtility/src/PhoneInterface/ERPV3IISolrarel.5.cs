@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
             itemQueryParts[IntConstants.GetIndex(193552)] = StringTable.GetString(1227901);
             itemQueryParts[IntConstants.GetIndex(193556)] = SqlText(AlphaHolder.Get(ip));
             itemQueryParts[IntConstants.GetIndex(193560)] = StringTable.GetString(3626);
-            string itemQuery = StringJoiner.Join(itemQueryParts);
+            string itemQuery = string.Concat(itemQueryParts);
             DataTable itemTable = Query(DbName, itemQuery, 193564);
 
             if (RowCount(itemTable) == IntConstants.GetIndex(193568))
@@ -105,9 +105,9 @@ namespace DBUtility.PhoneInterface
                 ptypeResult = CellText(itemTable, 193572, 193576);
                 string updateSql = "";
 
-                if (Holder028.IsEqual(Holder072.Get(ip), ""))
+                if (Holder072.Get(ip) != "")
                 {
-                    string lookupSql = SentinelHolder013.Format(StringTable.GetString(1223730), SqlText(Holder072.Get(ip)), StringTable.GetString(16124));
+                    string lookupSql = string.Concat(StringTable.GetString(1223730), SqlText(Holder072.Get(ip)), StringTable.GetString(16124));
                     DataTable lookup = Query(DbName, lookupSql, 193580);
                     if (RowCount(lookup) > IntConstants.GetIndex(193584))
                     {
@@ -127,7 +127,7 @@ namespace DBUtility.PhoneInterface
                         updateParts[IntConstants.GetIndex(193660)] = StringTable.GetString(1227901);
                         updateParts[IntConstants.GetIndex(193664)] = SqlText(AlphaHolder.Get(ip));
                         updateParts[IntConstants.GetIndex(193668)] = StringTable.GetString(151464);
-                        Execute(DbName, StringJoiner.Join(updateParts));
+                        Execute(DbName, string.Concat(updateParts));
 
                         string[] linkParts = new string[IntConstants.GetIndex(193672)];
                         linkParts[IntConstants.GetIndex(193676)] = StringTable.GetString(1223823);
@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface
                         linkParts[IntConstants.GetIndex(193692)] = StringTable.GetString(5400);
                         linkParts[IntConstants.GetIndex(193696)] = FieldText(lookup, IntConstants.GetIndex(193700), StringTable.GetString(1223550));
                         linkParts[IntConstants.GetIndex(193704)] = StringTable.GetString(1223565);
-                        updateSql = StringJoiner.Join(linkParts);
+                        updateSql = string.Concat(linkParts);
                     }
                     else
                     {
@@ -145,9 +145,9 @@ namespace DBUtility.PhoneInterface
                         insertParts[IntConstants.GetIndex(193720)] = StringTable.GetString(13738);
                         insertParts[IntConstants.GetIndex(193724)] = SqlText(Holder072.Get(ip));
                         insertParts[IntConstants.GetIndex(193728)] = StringTable.GetString(1223717);
-                        Execute(DbName, StringJoiner.Join(insertParts));
+                        Execute(DbName, string.Concat(insertParts));
 
-                        lookupSql = SentinelHolder013.Format(StringTable.GetString(1223730), SqlText(Holder072.Get(ip)), StringTable.GetString(16124));
+                        lookupSql = string.Concat(StringTable.GetString(1223730), SqlText(Holder072.Get(ip)), StringTable.GetString(16124));
                         DataTable inserted = Query(DbName, lookupSql, 193732);
                         if (RowCount(inserted) > IntConstants.GetIndex(193736))
                         {
@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
                             linkParts[IntConstants.GetIndex(193760)] = StringTable.GetString(5400);
                             linkParts[IntConstants.GetIndex(193764)] = FieldText(inserted, IntConstants.GetIndex(193768), StringTable.GetString(1223550));
                             linkParts[IntConstants.GetIndex(193772)] = StringTable.GetString(1223565);
-                            updateSql = StringJoiner.Join(linkParts);
+                            updateSql = string.Concat(linkParts);
 
                             string[] updateParts = new string[IntConstants.GetIndex(193776)];
                             updateParts[IntConstants.GetIndex(193780)] = StringTable.GetString(1227934);
@@ -177,18 +177,18 @@ namespace DBUtility.PhoneInterface
                             updateParts[IntConstants.GetIndex(193860)] = StringTable.GetString(1227901);
                             updateParts[IntConstants.GetIndex(193864)] = SqlText(AlphaHolder.Get(ip));
                             updateParts[IntConstants.GetIndex(193868)] = StringTable.GetString(151464);
-                            Execute(DbName, StringJoiner.Join(updateParts));
+                            Execute(DbName, string.Concat(updateParts));
                         }
                     }
                 }
 
-                if (Holder028.IsEqual(InstanceHolder022.Get(ip), ""))
+                if (InstanceHolder022.Get(ip) != "")
                 {
-                    if (Holder1332.AreEqual(Holder0722.Get(ip), ""))
+                    if (Holder0722.Get(ip) == "")
                     {
                         SharedHolder071.Set(ip, StringTable.GetString(39499));
                     }
-                    string lookupSql = SentinelHolder013.Format(StringTable.GetString(1223730), SqlText(InstanceHolder022.Get(ip)), StringTable.GetString(16124));
+                    string lookupSql = string.Concat(StringTable.GetString(1223730), SqlText(InstanceHolder022.Get(ip)), StringTable.GetString(16124));
                     DataTable lookup = Query(DbName, lookupSql, 193872);
                     if (RowCount(lookup) > IntConstants.GetIndex(193876))
                     {
@@ -201,7 +201,7 @@ namespace DBUtility.PhoneInterface
                         linkParts[IntConstants.GetIndex(193916)] = StringTable.GetString(1224009);
                         linkParts[IntConstants.GetIndex(193920)] = SqlText(Holder0722.Get(ip));
                         linkParts[IntConstants.GetIndex(193924)] = StringTable.GetString(1224016);
-                        updateSql = StringJoiner.Join(linkParts);
+                        updateSql = string.Concat(linkParts);
                     }
                     else
                     {
@@ -211,9 +211,9 @@ namespace DBUtility.PhoneInterface
                         insertParts[IntConstants.GetIndex(193940)] = StringTable.GetString(13738);
                         insertParts[IntConstants.GetIndex(193944)] = SqlText(InstanceHolder022.Get(ip));
                         insertParts[IntConstants.GetIndex(193948)] = StringTable.GetString(1223717);
-                        Execute(DbName, StringJoiner.Join(insertParts));
+                        Execute(DbName, string.Concat(insertParts));
 
-                        lookupSql = SentinelHolder013.Format(StringTable.GetString(1223730), SqlText(InstanceHolder022.Get(ip)), StringTable.GetString(16124));
+                        lookupSql = string.Concat(StringTable.GetString(1223730), SqlText(InstanceHolder022.Get(ip)), StringTable.GetString(16124));
                         DataTable inserted = Query(DbName, lookupSql, 193952);
                         if (RowCount(inserted) > IntConstants.GetIndex(193956))
                         {
@@ -226,18 +226,18 @@ namespace DBUtility.PhoneInterface
                             linkParts[IntConstants.GetIndex(193996)] = StringTable.GetString(1224009);
                             linkParts[IntConstants.GetIndex(194000)] = SqlText(Holder0722.Get(ip));
                             linkParts[IntConstants.GetIndex(194004)] = StringTable.GetString(1224016);
-                            updateSql = StringJoiner.Join(linkParts);
+                            updateSql = string.Concat(linkParts);
                         }
                     }
                 }
 
-                if (Holder028.IsEqual(SharedSlot054.Get(ip), ""))
+                if (SharedSlot054.Get(ip) != "")
                 {
-                    if (Holder1332.AreEqual(FaxNumberAccessor.Get(ip), ""))
+                    if (FaxNumberAccessor.Get(ip) == "")
                     {
                         InstanceHolder28.Set(ip, StringTable.GetString(39499));
                     }
-                    string lookupSql = SentinelHolder013.Format(StringTable.GetString(1223730), SqlText(SharedSlot054.Get(ip)), StringTable.GetString(16124));
+                    string lookupSql = string.Concat(StringTable.GetString(1223730), SqlText(SharedSlot054.Get(ip)), StringTable.GetString(16124));
                     DataTable lookup = Query(DbName, lookupSql, 194008);
                     if (RowCount(lookup) > IntConstants.GetIndex(194012))
                     {
@@ -250,7 +250,7 @@ namespace DBUtility.PhoneInterface
                         linkParts[IntConstants.GetIndex(194052)] = StringTable.GetString(1224009);
                         linkParts[IntConstants.GetIndex(194056)] = SqlText(FaxNumberAccessor.Get(ip));
                         linkParts[IntConstants.GetIndex(194060)] = StringTable.GetString(1224016);
-                        updateSql = StringJoiner.Join(linkParts);
+                        updateSql = string.Concat(linkParts);
                     }
                     else
                     {
@@ -260,9 +260,9 @@ namespace DBUtility.PhoneInterface
                         insertParts[IntConstants.GetIndex(194076)] = StringTable.GetString(13738);
                         insertParts[IntConstants.GetIndex(194080)] = SqlText(SharedSlot054.Get(ip));
                         insertParts[IntConstants.GetIndex(194084)] = StringTable.GetString(1223717);
-                        Execute(DbName, StringJoiner.Join(insertParts));
+                        Execute(DbName, string.Concat(insertParts));
 
-                        lookupSql = SentinelHolder013.Format(StringTable.GetString(1223730), SqlText(SharedSlot054.Get(ip)), StringTable.GetString(16124));
+                        lookupSql = string.Concat(StringTable.GetString(1223730), SqlText(SharedSlot054.Get(ip)), StringTable.GetString(16124));
                         DataTable inserted = Query(DbName, lookupSql, 194088);
                         if (RowCount(inserted) > IntConstants.GetIndex(194092))
                         {
@@ -275,7 +275,7 @@ namespace DBUtility.PhoneInterface
                             linkParts[IntConstants.GetIndex(194132)] = StringTable.GetString(1224009);
                             linkParts[IntConstants.GetIndex(194136)] = SqlText(FaxNumberAccessor.Get(ip));
                             linkParts[IntConstants.GetIndex(194140)] = StringTable.GetString(1224016);
-                            updateSql = StringJoiner.Join(linkParts);
+                            updateSql = string.Concat(linkParts);
                         }
                     }
                 }
@@ -286,9 +286,9 @@ namespace DBUtility.PhoneInterface
                 int row = IntConstants.GetIndex(194144);
                 while (row < RowCount(images))
                 {
-                    if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(FieldText(images, row, StringTable.GetString(1224035)))))
+                    if (!string.IsNullOrEmpty(FieldText(images, row, StringTable.GetString(1224035)).Trim()))
                     {
-                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(StaticHolder010.Normalize(FieldText(images, row, StringTable.GetString(1224035)))))));
+                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(FieldText(images, row, StringTable.GetString(1224035)).Trim()))));
                         string folder = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
                         if (!SentinelHolder132.Exists(folder))
                         {
@@ -302,7 +302,7 @@ namespace DBUtility.PhoneInterface
                         readParts[IntConstants.GetIndex(194164)] = FileNamePart(Holder0923.Get(ip));
                         readParts[IntConstants.GetIndex(194168)] = row + IntConstants.GetIndex(194172);
                         readParts[IntConstants.GetIndex(194176)] = StringTable.GetString(1224127);
-                        string readPath = ScopedHolder093.Join(readParts);
+                        string readPath = string.Concat(readParts);
 
                         object[] saveParts = new object[IntConstants.GetIndex(194180)];
                         saveParts[IntConstants.GetIndex(194184)] = StringTable.GetString(1224136);
@@ -310,7 +310,7 @@ namespace DBUtility.PhoneInterface
                         saveParts[IntConstants.GetIndex(194192)] = FileNamePart(Holder0923.Get(ip));
                         saveParts[IntConstants.GetIndex(194196)] = row + IntConstants.GetIndex(194200);
                         saveParts[IntConstants.GetIndex(194204)] = StringTable.GetString(1224127);
-                        string saveName = ScopedHolder093.Join(saveParts);
+                        string saveName = string.Concat(saveParts);
 
                         SingletonHolder002.Save(image, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.GetRoot()), saveName));
                         InstanceHolder067.Release(image);
@@ -327,7 +327,7 @@ namespace DBUtility.PhoneInterface
                             checkParts[IntConstants.GetIndex(194224)] = StringTable.GetString(1224268);
                             checkParts[IntConstants.GetIndex(194228)] = SqlText(FieldText(images, row, StringTable.GetString(1224110)));
                             checkParts[IntConstants.GetIndex(194232)] = StringTable.GetString(4546);
-                            string imageSql = StringJoiner.Join(checkParts);
+                            string imageSql = string.Concat(checkParts);
 
                             if (RowCount(Query(DbName, imageSql, 194236)) > IntConstants.GetIndex(194240))
                             {
@@ -337,7 +337,7 @@ namespace DBUtility.PhoneInterface
                                 updateParts[IntConstants.GetIndex(194256)] = StringTable.GetString(1224430);
                                 updateParts[IntConstants.GetIndex(194260)] = SqlText(FieldText(images, row, StringTable.GetString(1224110)));
                                 updateParts[IntConstants.GetIndex(194264)] = StringTable.GetString(4546);
-                                imageSql = StringJoiner.Join(updateParts);
+                                imageSql = string.Concat(updateParts);
                             }
                             else
                             {
@@ -352,7 +352,7 @@ namespace DBUtility.PhoneInterface
 
                         try
                         {
-                            string fileSql = Nimbus.Append(StringTable.GetString(1224597), SqlText(ptypeResult), StringTable.GetString(1224853), SqlText(StaticHolder010.Normalize(FieldText(images, row, StringTable.GetString(1224110)))));
+                            string fileSql = string.Concat(StringTable.GetString(1224597), SqlText(ptypeResult), StringTable.GetString(1224853), SqlText(FieldText(images, row, StringTable.GetString(1224110)).Trim()));
                             DataTable fileTable = Query(DbName, fileSql, 194272);
                             if (RowCount(fileTable) > IntConstants.GetIndex(194276))
                             {
@@ -360,27 +360,20 @@ namespace DBUtility.PhoneInterface
                                 fileParts[IntConstants.GetIndex(194284)] = StringTable.GetString(1224898);
                                 fileParts[IntConstants.GetIndex(194288)] = SqlText(ptypeResult);
                                 fileParts[IntConstants.GetIndex(194292)] = StringTable.GetString(1225007);
-                                fileParts[IntConstants.GetIndex(194296)] = SqlText(StaticHolder010.Normalize(FieldText(fileTable, IntConstants.GetIndex(194300), StringTable.GetString(1225038))));
+                                fileParts[IntConstants.GetIndex(194296)] = SqlText(FieldText(fileTable, IntConstants.GetIndex(194300), StringTable.GetString(1225038)).Trim());
                                 fileParts[IntConstants.GetIndex(194304)] = StringTable.GetString(3626);
-                                fileSql = StringJoiner.Join(fileParts);
+                                fileSql = string.Concat(fileParts);
                             }
                             else
                             {
                                 object[] fileArgs = new object[IntConstants.GetIndex(194308)];
                                 fileArgs[IntConstants.GetIndex(194312)] = SqlText(ptypeResult);
                                 fileArgs[IntConstants.GetIndex(194316)] = StringConcatenator3.Concat(Holder1323.GetName(this), StringTable.GetString(1224127));
-                                fileArgs[IntConstants.GetIndex(194320)] = ByteArrayLength.GetLength(imageBytes);
+                                fileArgs[IntConstants.GetIndex(194320)] = imageBytes.Length;
                                 string itemCode = SqlText(AlphaHolder.Get(ip));
                                 DateTime now = InstanceHolder044.Now();
-                                fileArgs[IntConstants.GetIndex(194324)] = SentinelHolder013.Format(itemCode,
-                                    CharCodeConverter.Replace(
-                                        CharCodeConverter.Replace(
-                                            CharCodeConverter.Replace(ScopedHolder101.Format(ref now, StringTable.GetString(21734)),
-                                                (char)IntConstants.GetIndex(194328), (char)IntConstants.GetIndex(194332)),
-                                            (char)IntConstants.GetIndex(194336), (char)IntConstants.GetIndex(194340)),
-                                        (char)IntConstants.GetIndex(194344), (char)IntConstants.GetIndex(194348)),
-                                    StringTable.GetString(1224127));
-                                fileSql = ScopedHolder118.FormatSql(StringTable.GetString(1228226), fileArgs);
+                                fileArgs[IntConstants.GetIndex(194324)] = string.Concat(itemCode, ScopedHolder101.Format(ref now, StringTable.GetString(21734)).Replace((char)IntConstants.GetIndex(194328), (char)IntConstants.GetIndex(194332)).Replace((char)IntConstants.GetIndex(194336), (char)IntConstants.GetIndex(194340)).Replace((char)IntConstants.GetIndex(194344), (char)IntConstants.GetIndex(194348)), StringTable.GetString(1224127));
+                                fileSql = string.Format(StringTable.GetString(1228226), fileArgs);
                             }
                             SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), fileSql, imageBytes);
                         }
@@ -411,12 +404,12 @@ namespace DBUtility.PhoneInterface
 
         private static string CellText(DataTable table, int rowKey, int columnKey)
         {
-            return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)));
+            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)).ToString();
         }
 
         private static string FieldText(DataTable table, int row, string column)
         {
-            return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column));
+            return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column).ToString();
         }
 
         private static string SqlText(string value)

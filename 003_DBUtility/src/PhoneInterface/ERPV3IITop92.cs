@@ -14,19 +14,19 @@ namespace DBUtility.PhoneInterface
         /*************销售费用报表****/
         public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid, string ANum)
         {
-            StringBuilder sbSql = Jonquil.Create();
+            StringBuilder sbSql = new StringBuilder();
             Fuchsia.Load(this, DbName, loginid, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             string strtypeid = "", CSign = "", ESign = "";
             System.Data.DataTable dt;
             string sql = "";
             string BTypePurchase2 = "";
-            if (Holder1332.AreEqual(loginid, StringTable.GetString(28256)))
+            if (loginid == StringTable.GetString(28256))
             {
                 strtypeid = StringTable.GetString(3600);
                 CSign = "";
             }
-            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (ANum == StringTable.GetString(12982))
             {
                 strtypeid = StringTable.GetString(6021);
                 CSign = "";
@@ -34,10 +34,10 @@ namespace DBUtility.PhoneInterface
             else
             {
                 strtypeid = StringTable.GetString(1228498);
-                CSign = SentinelHolder013.Format(StringTable.GetString(1228597), EscapeSql(loginid), StringTable.GetString(4546));
+                CSign = string.Concat(StringTable.GetString(1228597), EscapeSql(loginid), StringTable.GetString(4546));
             }
             ATypeID_ = EscapeSql(ATypeID_);
-            if (Holder1332.AreEqual(ATypeID_, ""))
+            if (ATypeID_ == "")
             {
                 ATypeID_ = StringTable.GetString(661033);
             }
@@ -49,52 +49,52 @@ namespace DBUtility.PhoneInterface
             dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(186292));
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(186296))
             {
-                BTypePurchase2 = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(186300)), IntConstants.GetIndex(186304)));
+                BTypePurchase2 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(186300)), IntConstants.GetIndex(186304)).ToString();
             }
-            if (Holder1332.AreEqual(Etypeid_, ""))
+            if (Etypeid_ == "")
             {
                 ESign = StringTable.GetString(1228917);
             }
             else
             {
-                ESign = SentinelHolder013.Format(StringTable.GetString(1229016), Etypeid_, StringTable.GetString(1229186));
+                ESign = string.Concat(StringTable.GetString(1229016), Etypeid_, StringTable.GetString(1229186));
             }
 
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1229275));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1229699));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1229991));
+            sbSql.Append(StringTable.GetString(1229275));
+            sbSql.Append(StringTable.GetString(1229699));
+            sbSql.Append(StringTable.GetString(1229991));
 
-            string[] typeParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(186308));
+            string[] typeParts = new string[IntConstants.GetIndex(186308)];
             typeParts[IntConstants.GetIndex(186312)] = StringTable.GetString(1230082);
             typeParts[IntConstants.GetIndex(186316)] = ATypeID_;
             typeParts[IntConstants.GetIndex(186320)] = StringTable.GetString(1230113);
             typeParts[IntConstants.GetIndex(186324)] = ATypeID_;
             typeParts[IntConstants.GetIndex(186328)] = StringTable.GetString(1230156);
-            StringBuilderAppender.Append(sbSql, StringJoiner.Join(typeParts));
+            sbSql.Append(string.Concat(typeParts));
 
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1230229));
-            StringBuilderAppender.Append(sbSql, SentinelHolder013.Format(StringTable.GetString(1230254), ATypeID_, StringTable.GetString(1230327)));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1230366));
-            StringBuilderAppender.Append(sbSql, SentinelHolder013.Format(StringTable.GetString(1230379), BTypePurchase2, StringTable.GetString(1230430)));
+            sbSql.Append(StringTable.GetString(1230229));
+            sbSql.Append(string.Concat(StringTable.GetString(1230254), ATypeID_, StringTable.GetString(1230327)));
+            sbSql.Append(StringTable.GetString(1230366));
+            sbSql.Append(string.Concat(StringTable.GetString(1230379), BTypePurchase2, StringTable.GetString(1230430)));
 
-            string[] periodParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(186332));
+            string[] periodParts = new string[IntConstants.GetIndex(186332)];
             periodParts[IntConstants.GetIndex(186336)] = StringTable.GetString(1901721);
             periodParts[IntConstants.GetIndex(186340)] = StartTime;
             periodParts[IntConstants.GetIndex(186344)] = StringTable.GetString(1231741);
             periodParts[IntConstants.GetIndex(186348)] = EndTime;
             periodParts[IntConstants.GetIndex(186352)] = StringTable.GetString(1230707);
-            StringBuilderAppender.Append(sbSql, StringJoiner.Join(periodParts));
+            sbSql.Append(string.Concat(periodParts));
 
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1230738));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1230837));
-            StringBuilderAppender.Append(sbSql, StringConcatenator3.Concat(StringTable.GetString(1901828), strtypeid));
-            StringBuilderAppender.Append(sbSql, SentinelHolder013.Format(StringTable.GetString(1230971), ESign, StringTable.GetString(1230998)));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1231081));
-            StringBuilderAppender.Append(sbSql, SentinelHolder013.Format(StringTable.GetString(1231219), ATypeID_, StringTable.GetString(1231282)));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1901919));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1902201));
+            sbSql.Append(StringTable.GetString(1230738));
+            sbSql.Append(StringTable.GetString(1230837));
+            sbSql.Append(StringConcatenator3.Concat(StringTable.GetString(1901828), strtypeid));
+            sbSql.Append(string.Concat(StringTable.GetString(1230971), ESign, StringTable.GetString(1230998)));
+            sbSql.Append(StringTable.GetString(1231081));
+            sbSql.Append(string.Concat(StringTable.GetString(1231219), ATypeID_, StringTable.GetString(1231282)));
+            sbSql.Append(StringTable.GetString(1901919));
+            sbSql.Append(StringTable.GetString(1902201));
 
-            string[] costParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(186356));
+            string[] costParts = new string[IntConstants.GetIndex(186356)];
             costParts[IntConstants.GetIndex(186360)] = StringTable.GetString(1902339);
             costParts[IntConstants.GetIndex(186364)] = CSign;
             costParts[IntConstants.GetIndex(186368)] = StringTable.GetString(1902380);
@@ -104,9 +104,9 @@ namespace DBUtility.PhoneInterface
             costParts[IntConstants.GetIndex(186384)] = StringTable.GetString(1902473);
             costParts[IntConstants.GetIndex(186388)] = ATypeID_;
             costParts[IntConstants.GetIndex(186392)] = StringTable.GetString(1231907);
-            StringBuilderAppender.Append(sbSql, StringJoiner.Join(costParts));
+            sbSql.Append(string.Concat(costParts));
 
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1231922));
+            sbSql.Append(StringTable.GetString(1231922));
 
             System.Data.DataTable result = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql), result);
@@ -118,14 +118,14 @@ namespace DBUtility.PhoneInterface
             , string ETypeID, string UpdateReason, string Image1, string Image2, string Image3, string Longitude, string Latitude, string Distance
             , string LineID, string loginid, string GatherBTypeID)
         {
-            Dictionary<string, object> param = Holder010.NewDictionary();
+            Dictionary<string, object> param = new Dictionary<string, object>();
 
             DataTable dt = SharedSlot139.CreateTable();
             Holder0542.Add(param, StringTable.GetString(1235337), Parid);
             Holder0542.Add(param, StringTable.GetString(1235348), StringTable.GetString(1174334));
             Holder0542.Add(param, StringTable.GetString(29095), UserCode);
             Holder0542.Add(param, StringTable.GetString(29112), FullName);
-            Holder0542.Add(param, StringTable.GetString(1226581), Holder0612.LengthOf(FullName) <= IntConstants.GetIndex(186396) ? FullName : Holder0293.Substring(FullName, IntConstants.GetIndex(186400), IntConstants.GetIndex(186404)));
+            Holder0542.Add(param, StringTable.GetString(1226581), FullName.Length <= IntConstants.GetIndex(186396) ? FullName : FullName.Substring(IntConstants.GetIndex(186400), IntConstants.GetIndex(186404)));
             Holder0542.Add(param, StringTable.GetString(1226616), string.Empty);
             Holder0542.Add(param, StringTable.GetString(1235361), TelAndAddress);
             Holder0542.Add(param, StringTable.GetString(1235388), string.Empty);
@@ -202,28 +202,28 @@ namespace DBUtility.PhoneInterface
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(186408))
             {
                 DbHelperSQL helper = Holder135.Resolve(DbName);
-                string[] codeParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(186412));
+                string[] codeParts = new string[IntConstants.GetIndex(186412)];
                 codeParts[IntConstants.GetIndex(186416)] = StringTable.GetString(1236458);
                 codeParts[IntConstants.GetIndex(186420)] = (UserCode ?? "").Replace("'", "''");
                 codeParts[IntConstants.GetIndex(186424)] = StringTable.GetString(1227901);
                 codeParts[IntConstants.GetIndex(186428)] = (FullName ?? "").Replace("'", "''");
                 codeParts[IntConstants.GetIndex(186432)] = StringTable.GetString(3626);
-                CustomerCode = Holder0032.FindColumn(helper, StringJoiner.Join(codeParts), IntConstants.GetIndex(186436));
+                CustomerCode = Holder0032.FindColumn(helper, string.Concat(codeParts), IntConstants.GetIndex(186436));
 
-                if (Holder1332.AreEqual(GatherBTypeID, ""))
+                if (GatherBTypeID == "")
                 {
                     DbHelperSQL updateHelper = Holder135.Resolve(DbName);
-                    string[] updateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(186440));
+                    string[] updateParts = new string[IntConstants.GetIndex(186440)];
                     updateParts[IntConstants.GetIndex(186444)] = StringTable.GetString(1236541);
                     updateParts[IntConstants.GetIndex(186448)] = CustomerCode;
                     updateParts[IntConstants.GetIndex(186452)] = StringTable.GetString(1236608);
                     updateParts[IntConstants.GetIndex(186456)] = CustomerCode;
                     updateParts[IntConstants.GetIndex(186460)] = StringTable.GetString(1236643);
-                    int rtn = SingletonHolder044.ExecuteNonQuery(updateHelper, StringJoiner.Join(updateParts));
+                    int rtn = SingletonHolder044.ExecuteNonQuery(updateHelper, string.Concat(updateParts));
                 }
                 try
                 {
-                    if (!Holder1332.AreEqual(CustomerCode, StringTable.GetString(3519)))
+                    if (!(CustomerCode == StringTable.GetString(3519)))
                     {
                         BasePhoneInterface phoneInterface = ScopedHolder130.GetPhoneInterface(editionname);
                         if (ExistenceChecker.UserCodeApprovedValidate(phoneInterface, DbName, CustomerCode))
@@ -241,12 +241,12 @@ namespace DBUtility.PhoneInterface
                             #endregion
                         }
 
-                        if (Holder028.IsEqual(SingletonHolder116.ToText(Longitude), ""))
+                        if (SingletonHolder116.ToText(Longitude) != "")
                         {
                             LocationUpdater.GeoNote(this, DbName, CustomerCode, Longitude, Latitude);
                         }
 
-                        if (!SingletonHolder091.IsEmpty(LineID))
+                        if (!string.IsNullOrEmpty(LineID))
                         {
                             ScopedHolder012.MatchLinesCustomer(this, DbName, CustomerCode, LineID, loginid);
                         }
@@ -284,7 +284,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetNoApproved(string DbName, string STypeID_, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string AudState)
         {
 
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(StringConcatenator2.Concat(BillTypeID, EditionName)), ""))
+            if (string.Concat(BillTypeID, EditionName).Trim() == "")
             {
                 if (BillTypeID == null)
                 {
@@ -293,35 +293,35 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            if (Holder1332.AreEqual(BillTypeID, StringTable.GetString(805)))
+            if (BillTypeID == StringTable.GetString(805))
             {
                 BillTypeID = StringTable.GetString(2255);
             }
-            if (Holder1332.AreEqual(BillTypeID, StringTable.GetString(2341)))
+            if (BillTypeID == StringTable.GetString(2341))
             {
                 BillTypeID = StringTable.GetString(2222);
             }
-            if (Holder1332.AreEqual(BillTypeID, StringTable.GetString(921)))
+            if (BillTypeID == StringTable.GetString(921))
             {
                 BillTypeID = StringTable.GetString(921);
             }
-            if (Holder1332.AreEqual(BillTypeID, StringTable.GetString(665)))
+            if (BillTypeID == StringTable.GetString(665))
             {
                 BillTypeID = StringTable.GetString(665);
             }
-            if (Holder1332.AreEqual(BillTypeID, StringTable.GetString(2338)))
+            if (BillTypeID == StringTable.GetString(2338))
             {
                 BillTypeID = StringTable.GetString(2215);
             }
-            if (Holder1332.AreEqual(BillTypeID, StringTable.GetString(2590)))
+            if (BillTypeID == StringTable.GetString(2590))
             {
                 BillTypeID = StringTable.GetString(2262);
             }
-            if (Holder1332.AreEqual(BillTypeID, StringTable.GetString(1243598)))
+            if (BillTypeID == StringTable.GetString(1243598))
             {
                 BillTypeID = StringTable.GetString(2269);
             }
-            IDataParameter[] parm = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(186464));
+            IDataParameter[] parm = new IDataParameter[IntConstants.GetIndex(186464)];
             parm[IntConstants.GetIndex(186468)] = ParameterFactory.Create(StringTable.GetString(1243406), OperatorId);
             parm[IntConstants.GetIndex(186472)] = ParameterFactory.Create(StringTable.GetString(1243605), StartDate);
             parm[IntConstants.GetIndex(186476)] = ParameterFactory.Create(StringTable.GetString(1243626), EndDate);

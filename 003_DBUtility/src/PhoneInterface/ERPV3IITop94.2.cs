@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
 			string empty = "";
 			if (SortID != null)
 			{
-				string sort = StaticHolder010.Normalize(SortID.ToString());
+				string sort = SortID.ToString().Trim();
 				if (sort == StringTable.GetString(12982))
 				{
 					empty = StringTable.GetString(1198161);
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
 				}
 				stringBuilder.Append(StringTable.GetString(1904066));
 				stringBuilder.Append(string.Concat(StringTable.GetString(1905048), text2));
-				stringBuilder.Append(SentinelHolder013.Format(StringTable.GetString(1203985), text4, text5));
+				stringBuilder.Append(string.Concat(StringTable.GetString(1203985), text4, text5));
 				stringBuilder.Append(StringTable.GetString(1204419));
 				stringBuilder.Append(string.Concat(StringTable.GetString(1905424), text3));
 				string[] obj3 = new string[IntConstants.GetIndex(186640)];
@@ -255,7 +255,7 @@ namespace DBUtility.PhoneInterface
 				stringBuilder.Append(StringTable.GetString(1909330));
 				stringBuilder.Append(StringTable.GetString(1909806));
 				stringBuilder.Append(StringTable.GetString(1910526));
-				stringBuilder.Append(SentinelHolder013.Format(StringTable.GetString(1216769), billNumber, StringTable.GetString(1910882)));
+				stringBuilder.Append(string.Concat(StringTable.GetString(1216769), billNumber, StringTable.GetString(1910882)));
 				string[] obj11 = new string[IntConstants.GetIndex(186848)];
 				obj11[IntConstants.GetIndex(186852)] = StringTable.GetString(1205695);
 				obj11[IntConstants.GetIndex(186856)] = billNumber;

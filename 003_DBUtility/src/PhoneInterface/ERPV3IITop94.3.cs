@@ -92,187 +92,187 @@ namespace DBUtility.PhoneInterface
 			dictionary16.Add(StringTable.GetString(1227764), StringTable.GetString(39499));
 			dictionary16.Add(StringTable.GetString(1492810), StringTable.GetString(39499));
 			dataTable = ProcedureExecutor.Execute(Holder0552.Run(Holder135.Resolve(DbName), StringTable.GetString(1227791), dataTable, dictionary16));
-			string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(186876));
+			string[] array = new string[IntConstants.GetIndex(186876)];
             array[IntConstants.GetIndex(186880)] = StringTable.GetString(1227818);
             array[IntConstants.GetIndex(186884)] = EscapeSqlLiteral(Holder0923.Get(insertP));
             array[IntConstants.GetIndex(186888)] = StringTable.GetString(1227901);
             array[IntConstants.GetIndex(186892)] = EscapeSqlLiteral(AlphaHolder.Get(insertP));
             array[IntConstants.GetIndex(186896)] = StringTable.GetString(3626);
-			string sqlWhere = StringJoiner.Join(array);
+			string sqlWhere = string.Concat(array);
 			DataTable dataTable3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere)), IntConstants.GetIndex(186900));
 			if (RowCounter.CountOf(Holder1342.GetRows(dataTable3)) == IntConstants.GetIndex(186904))
 			{
-				URL = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(186908)), IntConstants.GetIndex(186912)));
+				URL = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(186908)), IntConstants.GetIndex(186912)).ToString();
 				string s = "";
-				if (Holder028.IsEqual(Holder072.Get(insertP), ""))
+				if (Holder072.Get(insertP) != "")
 				{
-					string sqlWhere2 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(Holder072.Get(insertP)), StringTable.GetString(16124));
+					string sqlWhere2 = string.Concat(StringTable.GetString(1223730), EscapeSqlLiteral(Holder072.Get(insertP)), StringTable.GetString(16124));
 					DataTable dataTable4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere2)), IntConstants.GetIndex(186916));
 					if (RowCounter.CountOf(Holder1342.GetRows(dataTable4)) > IntConstants.GetIndex(186920))
 					{
-                        string[] array2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(186924));
+                        string[] array2 = new string[IntConstants.GetIndex(186924)];
                         array2[IntConstants.GetIndex(186928)] = StringTable.GetString(1227934);
-                        array2[IntConstants.GetIndex(186932)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(186936)), StringTable.GetString(1223550)));
+                        array2[IntConstants.GetIndex(186932)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(186936)), StringTable.GetString(1223550)).ToString();
                         array2[IntConstants.GetIndex(186940)] = StringTable.GetString(1227995);
-                        array2[IntConstants.GetIndex(186944)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(186948)), StringTable.GetString(1223550)));
+                        array2[IntConstants.GetIndex(186944)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(186948)), StringTable.GetString(1223550)).ToString();
                         array2[IntConstants.GetIndex(186952)] = StringTable.GetString(1228022);
-                        array2[IntConstants.GetIndex(186956)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(186960)), StringTable.GetString(1223550)));
+                        array2[IntConstants.GetIndex(186956)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(186960)), StringTable.GetString(1223550)).ToString();
                         array2[IntConstants.GetIndex(186964)] = StringTable.GetString(1228053);
-                        array2[IntConstants.GetIndex(186968)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(186972)), StringTable.GetString(1223550)));
+                        array2[IntConstants.GetIndex(186968)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(186972)), StringTable.GetString(1223550)).ToString();
                         array2[IntConstants.GetIndex(186976)] = StringTable.GetString(1228080);
-                        array2[IntConstants.GetIndex(186980)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(186984)), StringTable.GetString(1223550)));
+                        array2[IntConstants.GetIndex(186980)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(186984)), StringTable.GetString(1223550)).ToString();
                         array2[IntConstants.GetIndex(186988)] = StringTable.GetString(1493579);
                         array2[IntConstants.GetIndex(186992)] = Holder0923.Get(insertP);
                         array2[IntConstants.GetIndex(186996)] = StringTable.GetString(1227901);
                         array2[IntConstants.GetIndex(187000)] = AlphaHolder.Get(insertP);
                         array2[IntConstants.GetIndex(187004)] = StringTable.GetString(151464);
-						string sqlWhere3 = StringJoiner.Join(array2);
+						string sqlWhere3 = string.Concat(array2);
 						int num = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlWhere3);
-                        string[] array3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187008));
+                        string[] array3 = new string[IntConstants.GetIndex(187008)];
                         array3[IntConstants.GetIndex(187012)] = StringTable.GetString(1223823);
-                        array3[IntConstants.GetIndex(187016)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187020)), IntConstants.GetIndex(187024)));
+                        array3[IntConstants.GetIndex(187016)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187020)), IntConstants.GetIndex(187024)).ToString();
                         array3[IntConstants.GetIndex(187028)] = StringTable.GetString(5400);
-                        array3[IntConstants.GetIndex(187032)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(187036)), StringTable.GetString(1223550)));
+                        array3[IntConstants.GetIndex(187032)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(187036)), StringTable.GetString(1223550)).ToString();
                         array3[IntConstants.GetIndex(187040)] = StringTable.GetString(1223565);
-						s = StringJoiner.Join(array3);
+						s = string.Concat(array3);
 					}
 					else
 					{
-                        string[] array4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187044));
+                        string[] array4 = new string[IntConstants.GetIndex(187044)];
                         array4[IntConstants.GetIndex(187048)] = StringTable.GetString(1223592);
                         array4[IntConstants.GetIndex(187052)] = EscapeSqlLiteral(Holder072.Get(insertP));
                         array4[IntConstants.GetIndex(187056)] = StringTable.GetString(13738);
                         array4[IntConstants.GetIndex(187060)] = EscapeSqlLiteral(Holder072.Get(insertP));
                         array4[IntConstants.GetIndex(187064)] = StringTable.GetString(1223717);
-						string sqlWhere4 = StringJoiner.Join(array4);
+						string sqlWhere4 = string.Concat(array4);
 						int num2 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlWhere4);
-                        string sqlWhere5 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(Holder072.Get(insertP)), StringTable.GetString(16124));
+                        string sqlWhere5 = string.Concat(StringTable.GetString(1223730), EscapeSqlLiteral(Holder072.Get(insertP)), StringTable.GetString(16124));
                         DataTable dataTable5 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere5)), IntConstants.GetIndex(187068));
 						if (RowCounter.CountOf(Holder1342.GetRows(dataTable5)) > IntConstants.GetIndex(187072))
 						{
-                            string[] array5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187076));
+                            string[] array5 = new string[IntConstants.GetIndex(187076)];
                             array5[IntConstants.GetIndex(187080)] = StringTable.GetString(1223823);
-                            array5[IntConstants.GetIndex(187084)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187088)), IntConstants.GetIndex(187092)));
+                            array5[IntConstants.GetIndex(187084)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187088)), IntConstants.GetIndex(187092)).ToString();
                             array5[IntConstants.GetIndex(187096)] = StringTable.GetString(5400);
-                            array5[IntConstants.GetIndex(187100)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187104)), StringTable.GetString(1223550)));
+                            array5[IntConstants.GetIndex(187100)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187104)), StringTable.GetString(1223550)).ToString();
                             array5[IntConstants.GetIndex(187108)] = StringTable.GetString(1223565);
-							s = StringJoiner.Join(array5);
-                            string[] array6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187112));
+							s = string.Concat(array5);
+                            string[] array6 = new string[IntConstants.GetIndex(187112)];
                             array6[IntConstants.GetIndex(187116)] = StringTable.GetString(1227934);
-                            array6[IntConstants.GetIndex(187120)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187124)), StringTable.GetString(1223550)));
+                            array6[IntConstants.GetIndex(187120)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187124)), StringTable.GetString(1223550)).ToString();
                             array6[IntConstants.GetIndex(187128)] = StringTable.GetString(1227995);
-                            array6[IntConstants.GetIndex(187132)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187136)), StringTable.GetString(1223550)));
+                            array6[IntConstants.GetIndex(187132)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187136)), StringTable.GetString(1223550)).ToString();
                             array6[IntConstants.GetIndex(187140)] = StringTable.GetString(1228022);
-                            array6[IntConstants.GetIndex(187144)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187148)), StringTable.GetString(1223550)));
+                            array6[IntConstants.GetIndex(187144)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187148)), StringTable.GetString(1223550)).ToString();
                             array6[IntConstants.GetIndex(187152)] = StringTable.GetString(1228053);
-                            array6[IntConstants.GetIndex(187156)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187160)), StringTable.GetString(1223550)));
+                            array6[IntConstants.GetIndex(187156)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187160)), StringTable.GetString(1223550)).ToString();
                             array6[IntConstants.GetIndex(187164)] = StringTable.GetString(1228080);
-                            array6[IntConstants.GetIndex(187168)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187172)), StringTable.GetString(1223550)));
+                            array6[IntConstants.GetIndex(187168)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187172)), StringTable.GetString(1223550)).ToString();
                             array6[IntConstants.GetIndex(187176)] = StringTable.GetString(1228150);
-                            array6[IntConstants.GetIndex(187180)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187184)), StringTable.GetString(1223550)));
+                            array6[IntConstants.GetIndex(187180)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(187184)), StringTable.GetString(1223550)).ToString();
                             array6[IntConstants.GetIndex(187188)] = StringTable.GetString(1228189);
                             array6[IntConstants.GetIndex(187192)] = EscapeSqlLiteral(Holder0923.Get(insertP));
                             array6[IntConstants.GetIndex(187196)] = StringTable.GetString(1227901);
                             array6[IntConstants.GetIndex(187200)] = EscapeSqlLiteral(AlphaHolder.Get(insertP));
                             array6[IntConstants.GetIndex(187204)] = StringTable.GetString(151464);
-							string sqlWhere6 = StringJoiner.Join(array6);
+							string sqlWhere6 = string.Concat(array6);
 							int num3 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlWhere6);
 						}
 					}
 				}
-				if (Holder028.IsEqual(InstanceHolder022.Get(insertP), ""))
+				if (InstanceHolder022.Get(insertP) != "")
 				{
-					if (Holder1332.AreEqual(Holder0722.Get(insertP), ""))
+					if (Holder0722.Get(insertP) == "")
 					{
 						SharedHolder071.Set(insertP, StringTable.GetString(39499));
 					}
-					string sqlWhere7 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(InstanceHolder022.Get(insertP)), StringTable.GetString(16124));
+					string sqlWhere7 = string.Concat(StringTable.GetString(1223730), EscapeSqlLiteral(InstanceHolder022.Get(insertP)), StringTable.GetString(16124));
 					DataTable dataTable6 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere7)), IntConstants.GetIndex(187208));
 					if (RowCounter.CountOf(Holder1342.GetRows(dataTable6)) > IntConstants.GetIndex(187212))
 					{
-                        string[] array7 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187216));
+                        string[] array7 = new string[IntConstants.GetIndex(187216)];
                         array7[IntConstants.GetIndex(187220)] = s;
                         array7[IntConstants.GetIndex(187224)] = StringTable.GetString(1223823);
-                        array7[IntConstants.GetIndex(187228)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187232)), IntConstants.GetIndex(187236)));
+                        array7[IntConstants.GetIndex(187228)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187232)), IntConstants.GetIndex(187236)).ToString();
                         array7[IntConstants.GetIndex(187240)] = StringTable.GetString(5400);
-                        array7[IntConstants.GetIndex(187244)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable6), IntConstants.GetIndex(187248)), StringTable.GetString(1223550)));
+                        array7[IntConstants.GetIndex(187244)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable6), IntConstants.GetIndex(187248)), StringTable.GetString(1223550)).ToString();
                         array7[IntConstants.GetIndex(187252)] = StringTable.GetString(1224009);
                         array7[IntConstants.GetIndex(187256)] = Holder0722.Get(insertP);
                         array7[IntConstants.GetIndex(187260)] = StringTable.GetString(1224016);
-						s = StringJoiner.Join(array7);
+						s = string.Concat(array7);
 					}
 					else
 					{
-                        string[] array8 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187264));
+                        string[] array8 = new string[IntConstants.GetIndex(187264)];
                         array8[IntConstants.GetIndex(187268)] = StringTable.GetString(1223592);
                         array8[IntConstants.GetIndex(187272)] = EscapeSqlLiteral(InstanceHolder022.Get(insertP));
                         array8[IntConstants.GetIndex(187276)] = StringTable.GetString(13738);
                         array8[IntConstants.GetIndex(187280)] = EscapeSqlLiteral(InstanceHolder022.Get(insertP));
                         array8[IntConstants.GetIndex(187284)] = StringTable.GetString(1223717);
-						string sqlWhere8 = StringJoiner.Join(array8);
+						string sqlWhere8 = string.Concat(array8);
 						int num4 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlWhere8);
-                        string sqlWhere9 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(InstanceHolder022.Get(insertP)), StringTable.GetString(16124));
+                        string sqlWhere9 = string.Concat(StringTable.GetString(1223730), EscapeSqlLiteral(InstanceHolder022.Get(insertP)), StringTable.GetString(16124));
                         DataTable dataTable7 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere9)), IntConstants.GetIndex(187288));
 						if (RowCounter.CountOf(Holder1342.GetRows(dataTable7)) > IntConstants.GetIndex(187292))
 						{
-                            string[] array9 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187296));
+                            string[] array9 = new string[IntConstants.GetIndex(187296)];
                             array9[IntConstants.GetIndex(187300)] = s;
                             array9[IntConstants.GetIndex(187304)] = StringTable.GetString(1223823);
-                            array9[IntConstants.GetIndex(187308)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187312)), IntConstants.GetIndex(187316)));
+                            array9[IntConstants.GetIndex(187308)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187312)), IntConstants.GetIndex(187316)).ToString();
                             array9[IntConstants.GetIndex(187320)] = StringTable.GetString(5400);
-                            array9[IntConstants.GetIndex(187324)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable7), IntConstants.GetIndex(187328)), StringTable.GetString(1223550)));
+                            array9[IntConstants.GetIndex(187324)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable7), IntConstants.GetIndex(187328)), StringTable.GetString(1223550)).ToString();
                             array9[IntConstants.GetIndex(187332)] = StringTable.GetString(1224009);
                             array9[IntConstants.GetIndex(187336)] = Holder0722.Get(insertP);
                             array9[IntConstants.GetIndex(187340)] = StringTable.GetString(1224016);
-							s = StringJoiner.Join(array9);
+							s = string.Concat(array9);
 						}
 					}
 				}
-				if (Holder028.IsEqual(SharedSlot054.Get(insertP), ""))
+				if (SharedSlot054.Get(insertP) != "")
 				{
-					if (Holder1332.AreEqual(FaxNumberAccessor.Get(insertP), ""))
+					if (FaxNumberAccessor.Get(insertP) == "")
 					{
 						InstanceHolder28.Set(insertP, StringTable.GetString(39499));
 					}
-					string sqlWhere10 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(SharedSlot054.Get(insertP)), StringTable.GetString(16124));
+					string sqlWhere10 = string.Concat(StringTable.GetString(1223730), EscapeSqlLiteral(SharedSlot054.Get(insertP)), StringTable.GetString(16124));
 					DataTable dataTable8 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere10)), IntConstants.GetIndex(187344));
 					if (RowCounter.CountOf(Holder1342.GetRows(dataTable8)) > IntConstants.GetIndex(187348))
 					{
-                        string[] array10 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187352));
+                        string[] array10 = new string[IntConstants.GetIndex(187352)];
                         array10[IntConstants.GetIndex(187356)] = s;
                         array10[IntConstants.GetIndex(187360)] = StringTable.GetString(1223823);
-                        array10[IntConstants.GetIndex(187364)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187368)), IntConstants.GetIndex(187372)));
+                        array10[IntConstants.GetIndex(187364)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187368)), IntConstants.GetIndex(187372)).ToString();
                         array10[IntConstants.GetIndex(187376)] = StringTable.GetString(5400);
-                        array10[IntConstants.GetIndex(187380)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable8), IntConstants.GetIndex(187384)), StringTable.GetString(1223550)));
+                        array10[IntConstants.GetIndex(187380)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable8), IntConstants.GetIndex(187384)), StringTable.GetString(1223550)).ToString();
                         array10[IntConstants.GetIndex(187388)] = StringTable.GetString(1224009);
                         array10[IntConstants.GetIndex(187392)] = FaxNumberAccessor.Get(insertP);
                         array10[IntConstants.GetIndex(187396)] = StringTable.GetString(1224016);
-						s = StringJoiner.Join(array10);
+						s = string.Concat(array10);
 					}
 					else
 					{
-                        string[] array11 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187400));
+                        string[] array11 = new string[IntConstants.GetIndex(187400)];
                         array11[IntConstants.GetIndex(187404)] = StringTable.GetString(1223592);
                         array11[IntConstants.GetIndex(187408)] = EscapeSqlLiteral(SharedSlot054.Get(insertP));
                         array11[IntConstants.GetIndex(187412)] = StringTable.GetString(13738);
                         array11[IntConstants.GetIndex(187416)] = EscapeSqlLiteral(SharedSlot054.Get(insertP));
                         array11[IntConstants.GetIndex(187420)] = StringTable.GetString(1223717);
-						string sqlWhere11 = StringJoiner.Join(array11);
+						string sqlWhere11 = string.Concat(array11);
 						int num5 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlWhere11);
-                        string sqlWhere12 = SentinelHolder013.Format(StringTable.GetString(1223730), EscapeSqlLiteral(SharedSlot054.Get(insertP)), StringTable.GetString(16124));
+                        string sqlWhere12 = string.Concat(StringTable.GetString(1223730), EscapeSqlLiteral(SharedSlot054.Get(insertP)), StringTable.GetString(16124));
                         DataTable dataTable9 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere12)), IntConstants.GetIndex(187424));
 						if (RowCounter.CountOf(Holder1342.GetRows(dataTable9)) > IntConstants.GetIndex(187428))
 						{
-                            string[] array12 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187432));
+                            string[] array12 = new string[IntConstants.GetIndex(187432)];
                             array12[IntConstants.GetIndex(187436)] = s;
                             array12[IntConstants.GetIndex(187440)] = StringTable.GetString(1223823);
-                            array12[IntConstants.GetIndex(187444)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187448)), IntConstants.GetIndex(187452)));
+                            array12[IntConstants.GetIndex(187444)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(187448)), IntConstants.GetIndex(187452)).ToString();
                             array12[IntConstants.GetIndex(187456)] = StringTable.GetString(5400);
-                            array12[IntConstants.GetIndex(187460)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable9), IntConstants.GetIndex(187464)), StringTable.GetString(1223550)));
+                            array12[IntConstants.GetIndex(187460)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable9), IntConstants.GetIndex(187464)), StringTable.GetString(1223550)).ToString();
                             array12[IntConstants.GetIndex(187468)] = StringTable.GetString(1224009);
                             array12[IntConstants.GetIndex(187472)] = FaxNumberAccessor.Get(insertP);
                             array12[IntConstants.GetIndex(187476)] = StringTable.GetString(1224016);
-							s = StringJoiner.Join(array12);
+							s = string.Concat(array12);
 						}
 					}
 				}
@@ -284,54 +284,54 @@ namespace DBUtility.PhoneInterface
 					RowCounter.CountOf(Holder1342.GetRows(dataTable10));
 					for (int i = IntConstants.GetIndex(187480); i < RowCounter.CountOf(Holder1342.GetRows(dataTable10)); i += IntConstants.GetIndex(187688))
 					{
-						if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224035))))))
+						if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224035)).ToString().Trim()))
 						{
-							Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224035))))))));
+							Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224035)).ToString().Trim()))));
 							string text = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
 							if (!SentinelHolder132.Exists(text))
 							{
 								DirectoryInfo physicsPath = ScopedHolder109.CreateDirectory(text);
 							}
-                            object[] array13 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(187484));
+                            object[] array13 = new object[IntConstants.GetIndex(187484)];
                             array13[IntConstants.GetIndex(187488)] = ScopedHolder088.GetBasePath();
                             array13[IntConstants.GetIndex(187492)] = StringTable.GetString(1224075);
                             array13[IntConstants.GetIndex(187496)] = FileNamePart(AlphaHolder.Get(insertP));
                             array13[IntConstants.GetIndex(187500)] = FileNamePart(Holder0923.Get(insertP));
                             array13[IntConstants.GetIndex(187504)] = (object)(i + IntConstants.GetIndex(187508));
                             array13[IntConstants.GetIndex(187512)] = StringTable.GetString(1224127);
-							string path = ScopedHolder093.Join(array13);
-                            object[] array14 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(187516));
+							string path = string.Concat(array13);
+                            object[] array14 = new object[IntConstants.GetIndex(187516)];
                             array14[IntConstants.GetIndex(187520)] = StringTable.GetString(1224136);
                             array14[IntConstants.GetIndex(187524)] = FileNamePart(AlphaHolder.Get(insertP));
                             array14[IntConstants.GetIndex(187528)] = FileNamePart(Holder0923.Get(insertP));
                             array14[IntConstants.GetIndex(187532)] = (object)(i + IntConstants.GetIndex(187536));
                             array14[IntConstants.GetIndex(187540)] = StringTable.GetString(1224127);
-							string text2 = ScopedHolder093.Join(array14);
+							string text2 = string.Concat(array14);
 							SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.GetRoot()), text2));
 							InstanceHolder067.Release(bitmap);
 							FileStream fileStream = Fenugreek.Open(path, (FileMode)IntConstants.GetIndex(187544));
-							byte[] array15 = ByteArrayFactory.CreateArray((int)Sage.GetLength(fileStream));
+							byte[] array15 = new byte[((int)Sage.GetLength(fileStream))];
 							array15 = SharedSlot011.ReadBytes(StreamReaderFactory.Create(fileStream), BufferSizeProvider.ToCount(Sage.GetLength(fileStream)));
 							fileStream.Close();
 							try
 							{
-                                string[] array16 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187548));
+                                string[] array16 = new string[IntConstants.GetIndex(187548)];
                                 array16[IntConstants.GetIndex(187552)] = StringTable.GetString(1224167);
                                 array16[IntConstants.GetIndex(187556)] = URL;
                                 array16[IntConstants.GetIndex(187560)] = StringTable.GetString(1224268);
-                                array16[IntConstants.GetIndex(187564)] = EscapeSqlLiteral(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110))));
+                                array16[IntConstants.GetIndex(187564)] = EscapeSqlLiteral(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110)).ToString());
                                 array16[IntConstants.GetIndex(187568)] = StringTable.GetString(4546);
-								string sqlWhere13 = StringJoiner.Join(array16);
+								string sqlWhere13 = string.Concat(array16);
 								string text3;
 								if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere13)), IntConstants.GetIndex(187572)))) > IntConstants.GetIndex(187576))
 								{
-                                    string[] array17 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187580));
+                                    string[] array17 = new string[IntConstants.GetIndex(187580)];
                                     array17[IntConstants.GetIndex(187584)] = StringTable.GetString(1224303);
                                     array17[IntConstants.GetIndex(187588)] = URL;
                                     array17[IntConstants.GetIndex(187592)] = StringTable.GetString(1224430);
-                                    array17[IntConstants.GetIndex(187596)] = EscapeSqlLiteral(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110))));
+                                    array17[IntConstants.GetIndex(187596)] = EscapeSqlLiteral(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110)).ToString());
                                     array17[IntConstants.GetIndex(187600)] = StringTable.GetString(4546);
-									text3 = StringJoiner.Join(array17);
+									text3 = string.Concat(array17);
 								}
 								else
 								{
@@ -349,31 +349,31 @@ namespace DBUtility.PhoneInterface
 							}
 							try
 							{
-								string sqlWhere14 = Nimbus.Append(StringTable.GetString(1224597), URL, StringTable.GetString(1224853), EscapeSqlLiteral(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110))))));
+								string sqlWhere14 = string.Concat(StringTable.GetString(1224597), URL, StringTable.GetString(1224853), EscapeSqlLiteral(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224110)).ToString().Trim()));
 								DataTable dataTable11 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere14)), IntConstants.GetIndex(187608));
 								if (RowCounter.CountOf(Holder1342.GetRows(dataTable11)) > IntConstants.GetIndex(187612))
 								{
-                                    string[] array18 = StringArrayFactory.CreateArray(IntConstants.GetIndex(187616));
+                                    string[] array18 = new string[IntConstants.GetIndex(187616)];
                                     array18[IntConstants.GetIndex(187620)] = StringTable.GetString(1224898);
                                     array18[IntConstants.GetIndex(187624)] = URL;
                                     array18[IntConstants.GetIndex(187628)] = StringTable.GetString(1225007);
-                                    array18[IntConstants.GetIndex(187632)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable11), IntConstants.GetIndex(187636)), StringTable.GetString(1225038))));
+                                    array18[IntConstants.GetIndex(187632)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable11), IntConstants.GetIndex(187636)), StringTable.GetString(1225038)).ToString().Trim();
                                     array18[IntConstants.GetIndex(187640)] = StringTable.GetString(3626);
-									sqlWhere14 = StringJoiner.Join(array18);
+									sqlWhere14 = string.Concat(array18);
 								}
 								else
 								{
 									string sQLString2 = StringTable.GetString(1228226);
-                                    object[] array19 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(187644));
+                                    object[] array19 = new object[IntConstants.GetIndex(187644)];
                                     array19[IntConstants.GetIndex(187648)] = URL;
                                     array19[IntConstants.GetIndex(187652)] = StringConcatenator3.Concat(Holder1323.GetName(this), StringTable.GetString(1224127));
-                                    array19[IntConstants.GetIndex(187656)] = (object)(int)ByteArrayLength.GetLength(array15);
+                                    array19[IntConstants.GetIndex(187656)] = (object)(int)array15.Length;
                                     object[] array20 = array19;
                                     int num11 = IntConstants.GetIndex(187660);
                                     string s2 = AlphaHolder.Get(insertP);
                                     DateTime dateTime = InstanceHolder044.Now();
-                                    array20[num11] = SentinelHolder013.Format(s2, CharCodeConverter.Replace(CharCodeConverter.Replace(CharCodeConverter.Replace(ScopedHolder101.FormatDate(ref dateTime, StringTable.GetString(21734)), (char)IntConstants.GetIndex(187664), (char)IntConstants.GetIndex(187668)), (char)IntConstants.GetIndex(187672), (char)IntConstants.GetIndex(187676)), (char)IntConstants.GetIndex(187680), (char)IntConstants.GetIndex(187684)), StringTable.GetString(1224127));
-									sqlWhere14 = ScopedHolder118.FormatSql(sQLString2, array19);
+                                    array20[num11] = string.Concat(s2, ScopedHolder101.FormatDate(ref dateTime, StringTable.GetString(21734)).Replace((char)IntConstants.GetIndex(187664), (char)IntConstants.GetIndex(187668)).Replace((char)IntConstants.GetIndex(187672), (char)IntConstants.GetIndex(187676)).Replace((char)IntConstants.GetIndex(187680), (char)IntConstants.GetIndex(187684)), StringTable.GetString(1224127));
+									sqlWhere14 = string.Format(sQLString2, array19);
 								}
 								int num12 = SharedSlot012.Execute(Holder135.Resolve(DbName), sqlWhere14, array15);
 							}

@@ -22,19 +22,19 @@ namespace DBUtility.PhoneInterface
           string safeName = EscapeSql(ename);
           string safeDate = EscapeSql(edate);
 
-          string[] countParts = StringArrayFactory.Create(IntConstants.GetIndex(240052));
+          string[] countParts = new string[IntConstants.GetIndex(240052)];
           countParts[IntConstants.GetIndex(240056)] = StringTable.GetString(1310301);
           countParts[IntConstants.GetIndex(240060)] = safeDate;
           countParts[IntConstants.GetIndex(240064)] = StringTable.GetString(2504096);
           countParts[IntConstants.GetIndex(240068)] = safeName;
           countParts[IntConstants.GetIndex(240072)] = StringTable.GetString(1459712);
-          string Perscriber_09092015 = StringJoiner.Join(countParts);
+          string Perscriber_09092015 = string.Concat(countParts);
 
-        if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+        if (ename.Trim() != "")
         {
-           shukongnum = SentinelHolder013.Format(StringTable.GetString(1310227), safeName, StringTable.GetString(3626));
+           shukongnum = string.Concat(StringTable.GetString(1310227), safeName, StringTable.GetString(3626));
 
-           zhongzhuannum = SentinelHolder013.Format(StringTable.GetString(1308796), safeName, StringTable.GetString(3626));
+           zhongzhuannum = string.Concat(StringTable.GetString(1308796), safeName, StringTable.GetString(3626));
         }
 
         DataTable weifang = SharedSlot139.CreateTable();
@@ -44,10 +44,10 @@ namespace DBUtility.PhoneInterface
         if (RowCounter.CountOf(Holder1342.GetRows(weifang)) > IntConstants.GetIndex(240076))
         {
 
-          if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(weifang), IntConstants.GetIndex(240080)), IntConstants.GetIndex(240084))), ""))
+          if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(weifang), IntConstants.GetIndex(240080)), IntConstants.GetIndex(240084)).ToString() != "")
           {
                 
-                string[] Perscriber_09092015_1 = StringArrayFactory.Create(IntConstants.GetIndex(240088));
+                string[] Perscriber_09092015_1 = new string[IntConstants.GetIndex(240088)];
                 Perscriber_09092015_1[IntConstants.GetIndex(240092)] = StringTable.GetString(2504137);
                 Perscriber_09092015_1[IntConstants.GetIndex(240096)] = shukongnum;
                 Perscriber_09092015_1[IntConstants.GetIndex(240100)] = StringTable.GetString(1311703);
@@ -59,31 +59,31 @@ namespace DBUtility.PhoneInterface
                 Perscriber_09092015_1[IntConstants.GetIndex(240124)] = StringTable.GetString(2504613);
                 Perscriber_09092015_1[IntConstants.GetIndex(240128)] = safeDate;
                 Perscriber_09092015_1[IntConstants.GetIndex(240132)] = StringTable.GetString(2504991);
-                getweifang = StringJoiner.Join(Perscriber_09092015_1);
+                getweifang = string.Concat(Perscriber_09092015_1);
 
             }
             else
             {
-                string[] shortParts = StringArrayFactory.Create(IntConstants.GetIndex(240136));
+                string[] shortParts = new string[IntConstants.GetIndex(240136)];
                 shortParts[IntConstants.GetIndex(240140)] = StringTable.GetString(2504137);
                 shortParts[IntConstants.GetIndex(240144)] = shukongnum;
                 shortParts[IntConstants.GetIndex(240148)] = StringTable.GetString(1311703);
                 shortParts[IntConstants.GetIndex(240152)] = safeDate;
                 shortParts[IntConstants.GetIndex(240156)] = StringTable.GetString(2505157);
-                getweifang = StringJoiner.Join(shortParts);
+                getweifang = string.Concat(shortParts);
             }
               
                 
            }
            else
            {
-               string[] emptyParts = StringArrayFactory.Create(IntConstants.GetIndex(240160));
+               string[] emptyParts = new string[IntConstants.GetIndex(240160)];
                emptyParts[IntConstants.GetIndex(240164)] = StringTable.GetString(2505495);
                emptyParts[IntConstants.GetIndex(240168)] = shukongnum;
                emptyParts[IntConstants.GetIndex(240172)] = StringTable.GetString(1311703);
                emptyParts[IntConstants.GetIndex(240176)] = safeDate;
                emptyParts[IntConstants.GetIndex(240180)] = StringTable.GetString(2505971);
-               getweifang = StringJoiner.Join(emptyParts);
+               getweifang = string.Concat(emptyParts);
             }
    return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(getweifang), wfone);
 
@@ -94,29 +94,29 @@ namespace DBUtility.PhoneInterface
         {
             DataTable result = SharedSlot139.CreateTable();
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            StringBuilder sql = Jonquil.Create();
+            StringBuilder sql = new StringBuilder();
             int Sollavex = IntConstants.GetIndex(240184);
             string safeType = EscapeSql(ATypeID_);
             string DrugType = "";
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     DrugType = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     DrugType = StringTable.GetString(1256894);
                 }
             }
             string UserSollavex = "";
             string AID = "";
-            if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+            if (UserID == StringTable.GetString(28256))
             {
                 UserSollavex = StringTable.GetString(2506307);
                 AID = "";
             }
-            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (ANum == StringTable.GetString(12982))
             {
                 UserSollavex = StringTable.GetString(2506307);
                 AID = "";
@@ -124,22 +124,22 @@ namespace DBUtility.PhoneInterface
             else
             {
                 UserSollavex = StringTable.GetString(2506328);
-                AID = SentinelHolder013.Format(StringTable.GetString(1595062), EscapeSql(UserID), StringTable.GetString(4546));
+                AID = string.Concat(StringTable.GetString(1595062), EscapeSql(UserID), StringTable.GetString(4546));
             }
-            if (Holder1332.AreEqual(ATypeID_, StringTable.GetString(38804)))
+            if (ATypeID_ == StringTable.GetString(38804))
             {
-                StringBuilderAppender.Append(sql, StringTable.GetString(2506600));
-                StringBuilderAppender.Append(sql, StringTable.GetString(2506888));
-                StringBuilderAppender.Append(sql, StringTable.GetString(2507156));
-                StringBuilderAppender.Append(sql, StringConcatenator3.Concat(StringTable.GetString(1780975), UserSollavex));
-                object[] topParts = ObjectArrayFactory.Create(IntConstants.GetIndex(240188));
+                sql.Append(StringTable.GetString(2506600));
+                sql.Append(StringTable.GetString(2506888));
+                sql.Append(StringTable.GetString(2507156));
+                sql.Append(StringConcatenator3.Concat(StringTable.GetString(1780975), UserSollavex));
+                object[] topParts = new object[IntConstants.GetIndex(240188)];
                 topParts[IntConstants.GetIndex(240192)] = StringTable.GetString(2507251);
                 topParts[IntConstants.GetIndex(240196)] = safeType;
                 topParts[IntConstants.GetIndex(240200)] = StringTable.GetString(1287715);
                 topParts[IntConstants.GetIndex(240204)] = Sollavex;
                 topParts[IntConstants.GetIndex(240208)] = StringTable.GetString(2507336);
-                StringBuilderAppender.Append(sql, ScopedHolder093.Join(topParts));
-                object[] areaParts = ObjectArrayFactory.Create(IntConstants.GetIndex(240212));
+                sql.Append(string.Concat(topParts));
+                object[] areaParts = new object[IntConstants.GetIndex(240212)];
                 areaParts[IntConstants.GetIndex(240216)] = StringTable.GetString(2507403);
                 areaParts[IntConstants.GetIndex(240220)] = UserSollavex;
                 areaParts[IntConstants.GetIndex(240224)] = StringTable.GetString(2507426);
@@ -149,15 +149,15 @@ namespace DBUtility.PhoneInterface
                 areaParts[IntConstants.GetIndex(240240)] = StringTable.GetString(1287715);
                 areaParts[IntConstants.GetIndex(240244)] = Sollavex;
                 areaParts[IntConstants.GetIndex(240248)] = StringTable.GetString(2507631);
-                StringBuilderAppender.Append(sql, ScopedHolder093.Join(areaParts));
-                StringBuilderAppender.Append(sql, Nimbus.Append(StringTable.GetString(2507644), AID, StringTable.GetString(195092), DrugType));
+                sql.Append(string.Concat(areaParts));
+                sql.Append(string.Concat(StringTable.GetString(2507644), AID, StringTable.GetString(195092), DrugType));
             }
             else
             {
-                StringBuilderAppender.Append(sql, StringTable.GetString(2506600));
-                StringBuilderAppender.Append(sql, StringTable.GetString(2506888));
-                StringBuilderAppender.Append(sql, StringTable.GetString(2507156));
-                object[] topParts = ObjectArrayFactory.Create(IntConstants.GetIndex(240252));
+                sql.Append(StringTable.GetString(2506600));
+                sql.Append(StringTable.GetString(2506888));
+                sql.Append(StringTable.GetString(2507156));
+                object[] topParts = new object[IntConstants.GetIndex(240252)];
                 topParts[IntConstants.GetIndex(240256)] = StringTable.GetString(1780975);
                 topParts[IntConstants.GetIndex(240260)] = UserSollavex;
                 topParts[IntConstants.GetIndex(240264)] = StringTable.GetString(2507872);
@@ -165,8 +165,8 @@ namespace DBUtility.PhoneInterface
                 topParts[IntConstants.GetIndex(240272)] = StringTable.GetString(1287715);
                 topParts[IntConstants.GetIndex(240276)] = Sollavex;
                 topParts[IntConstants.GetIndex(240280)] = StringTable.GetString(2507336);
-                StringBuilderAppender.Append(sql, ScopedHolder093.Join(topParts));
-                object[] areaParts = ObjectArrayFactory.Create(IntConstants.GetIndex(240284));
+                sql.Append(string.Concat(topParts));
+                object[] areaParts = new object[IntConstants.GetIndex(240284)];
                 areaParts[IntConstants.GetIndex(240288)] = StringTable.GetString(2507403);
                 areaParts[IntConstants.GetIndex(240292)] = UserSollavex;
                 areaParts[IntConstants.GetIndex(240296)] = StringTable.GetString(2507959);
@@ -178,8 +178,8 @@ namespace DBUtility.PhoneInterface
                 areaParts[IntConstants.GetIndex(240320)] = StringTable.GetString(1287715);
                 areaParts[IntConstants.GetIndex(240324)] = Sollavex;
                 areaParts[IntConstants.GetIndex(240328)] = StringTable.GetString(2507631);
-                StringBuilderAppender.Append(sql, ScopedHolder093.Join(areaParts));
-                StringBuilderAppender.Append(sql, Nimbus.Append(StringTable.GetString(2508004), safeType, StringTable.GetString(151464), DrugType));
+                sql.Append(string.Concat(areaParts));
+                sql.Append(string.Concat(StringTable.GetString(2508004), safeType, StringTable.GetString(151464), DrugType));
             }
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), result);
         }

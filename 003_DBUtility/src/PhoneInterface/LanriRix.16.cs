@@ -18,19 +18,19 @@ namespace DBUtility.PhoneInterface
 			#region SortID Parameter
 			if (SortID != null)
 			{
-				if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(12982))
+				if (SortID.ToString().Trim() == StringTable.GetString(12982))
 				{
 					sortString = StringTable.GetString(1198161);
 				}
-				else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(14008))
+				else if (SortID.ToString().Trim() == StringTable.GetString(14008))
 				{
 					sortString = StringTable.GetString(1198252);
 				}
-				else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(14197))
+				else if (SortID.ToString().Trim() == StringTable.GetString(14197))
 				{
 					sortString = StringTable.GetString(1198343);
 				}
-				else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(889))
+				else if (SortID.ToString().Trim() == StringTable.GetString(889))
 				{
 					sortString = StringTable.GetString(1198440);
 				}

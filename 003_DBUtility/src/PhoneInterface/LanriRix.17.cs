@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessInReport(string DbName, string SortID, string STypeID_, string IsBusiness, string BTypeID_, string ETypeID_, string ETypeID2_, string KTypeID_, string DTypeID_, string BillCode, string BillType, string Comment, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string ZT, string DJTQ, string UserID, string PTypeID_)
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            StringBuilder stringBuilder = Jonquil.Create();
+            StringBuilder stringBuilder = new StringBuilder();
             BillCode = SqlText(BillCode);
             Comment = SqlText(Comment);
             BeginDate = SqlText(BeginDate);
@@ -18,22 +18,22 @@ namespace DBUtility.PhoneInterface
             string sortText = "";
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     sortText = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     sortText = StringTable.GetString(1256894);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111))
                 {
                     sortText = StringTable.GetString(1395881);
                 }
             }
             try
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), "0/1"))
+                if (SingletonHolder116.ToText(SortID).Trim() == "0/1")
                 {
                     sortText = StringTable.GetString(1395936);
                 }
@@ -54,35 +54,35 @@ namespace DBUtility.PhoneInterface
             string memberFilter = "";
             string memberUserFilter = "";
             string productUserFilter = "";
-            if (Holder028.IsEqual(BillType, ""))
+            if (BillType != "")
             {
-                billTypeFilter = SentinelHolder013.Format(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
+                billTypeFilter = string.Concat(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198847)))
+            if (IsBusiness.Trim() == StringTable.GetString(1198847))
             {
                 string userScope = "";
                 string subFilter = "";
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                    if (UserID == StringTable.GetString(28256))
                     {
                         memberFilter = StringTable.GetString(195092);
                         productFilter = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             memberFilter = StringTable.GetString(195092);
                         }
                         else
                         {
                             memberFilter = StringTable.GetString(1543095);
-                            userScope = SentinelHolder013.Format(StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            userScope = string.Concat(StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
                                 memberFilter = StringTable.GetString(1543208);
-                                userScope = StringJoiner.Join(new string[]
+                                userScope = string.Concat(new string[]
                                 {
                                     userScope,
                                     StringTable.GetString(1396577),
@@ -93,26 +93,26 @@ namespace DBUtility.PhoneInterface
                                 });
                             }
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             productFilter = StringTable.GetString(195092);
                         }
                         else
                         {
                             productFilter = StringTable.GetString(1543426);
-                            userScope = Nimbus.Append(userScope, StringTable.GetString(1547777), UserID, StringTable.GetString(3626));
+                            userScope = string.Concat(userScope, StringTable.GetString(1547777), UserID, StringTable.GetString(3626));
                         }
                     }
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         typeFilter = "";
                     }
                     else
                     {
                         typeFilter = StringTable.GetString(1397058);
-                        typeUserFilter = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        typeUserFilter = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
-                    subFilter = StringJoiner.Join(new string[]
+                    subFilter = string.Concat(new string[]
                     {
                         StringTable.GetString(1543539),
                         productFilter,
@@ -144,11 +144,11 @@ namespace DBUtility.PhoneInterface
                         StringTable.GetString(2190094)
                     });
                 }
-                if (Holder028.IsEqual(JHBeginDate, ""))
+                if (JHBeginDate != "")
                 {
-                    if (Holder028.IsEqual(JHEndDate, ""))
+                    if (JHEndDate != "")
                     {
-                        jhDateFilter = StringJoiner.Join(new string[]
+                        jhDateFilter = string.Concat(new string[]
                         {
                             StringTable.GetString(2188764),
                             JHBeginDate,
@@ -158,22 +158,22 @@ namespace DBUtility.PhoneInterface
                         });
                     }
                 }
-                if (Holder028.IsEqual(ZT, ""))
+                if (ZT != "")
                 {
-                    if (Holder1332.AreEqual(ZT, StringTable.GetString(39499)))
+                    if (ZT == StringTable.GetString(39499))
                     {
-                        statusFilter = SentinelHolder013.Format(StringTable.GetString(2569517), ZT, StringTable.GetString(2569550));
+                        statusFilter = string.Concat(StringTable.GetString(2569517), ZT, StringTable.GetString(2569550));
                     }
                     else
                     {
-                        statusFilter = SentinelHolder013.Format(StringTable.GetString(2569623), ZT, StringTable.GetString(2569658));
+                        statusFilter = string.Concat(StringTable.GetString(2569623), ZT, StringTable.GetString(2569658));
                     }
                 }
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    accountFilter = SentinelHolder013.Format(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
+                    accountFilter = string.Concat(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
                 }
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                if (UserID == StringTable.GetString(28256))
                 {
                     memberFilter = StringTable.GetString(2569729);
                     memberUserFilter = "";
@@ -182,17 +182,17 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         memberFilter = StringTable.GetString(2569729);
                         memberUserFilter = "";
                     }
                     else
                     {
-                        memberFilter = SentinelHolder013.Format(StringTable.GetString(2569905), UserID, StringTable.GetString(3626));
-                        memberUserFilter = Nimbus.Append(memberUserFilter, StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
+                        memberFilter = string.Concat(StringTable.GetString(2569905), UserID, StringTable.GetString(3626));
+                        memberUserFilter = string.Concat(memberUserFilter, StringTable.GetString(1396577), UserID, StringTable.GetString(3626));
                     }
-                    if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                    if (KNum == StringTable.GetString(12982))
                     {
                         productFilter = StringTable.GetString(2569818);
                         productUserFilter = "";
@@ -200,22 +200,22 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         productFilter = StringTable.GetString(2570133);
-                        productUserFilter = SentinelHolder013.Format(StringTable.GetString(2570325), UserID, StringTable.GetString(3626));
+                        productUserFilter = string.Concat(StringTable.GetString(2570325), UserID, StringTable.GetString(3626));
                     }
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         typeFilter = "";
                     }
                     else
                     {
                         typeFilter = StringTable.GetString(1397058);
-                        typeUserFilter = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        typeUserFilter = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
                 }
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2570362));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2570986));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1986114));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(StringTable.GetString(2570362));
+                stringBuilder.Append(StringTable.GetString(2570986));
+                stringBuilder.Append(StringTable.GetString(1986114));
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(2571500),
                     typeFilter,
@@ -223,7 +223,7 @@ namespace DBUtility.PhoneInterface
                     typeUserFilter,
                     StringTable.GetString(2571737)
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(45231),
                     memberFilter,
@@ -234,7 +234,7 @@ namespace DBUtility.PhoneInterface
                     BTypeID_,
                     StringTable.GetString(1324400)
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1546638),
                     KTypeID_,
@@ -244,7 +244,7 @@ namespace DBUtility.PhoneInterface
                     DTypeID_,
                     StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(2572242),
                     BillCode,
@@ -256,7 +256,7 @@ namespace DBUtility.PhoneInterface
                     jhDateFilter,
                     statusFilter
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1546783),
                     BeginDate,
@@ -265,7 +265,7 @@ namespace DBUtility.PhoneInterface
                     StringTable.GetString(2572328),
                     userScope
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(2572343),
                     memberUserFilter,
@@ -280,36 +280,36 @@ namespace DBUtility.PhoneInterface
             {
                 string outDateFilter = "";
                 string dataTypeText = StringTable.GetString(1547421);
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                 {
                     dataTypeText = StringTable.GetString(14008);
                     outDateFilter = StringTable.GetString(2572441);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
                     dataTypeText = StringTable.GetString(12982);
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                    if (UserID == StringTable.GetString(28256))
                     {
                         memberFilter = StringTable.GetString(195092);
                         productFilter = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             memberFilter = StringTable.GetString(195092);
                         }
                         else
                         {
                             memberFilter = StringTable.GetString(2572480);
-                            memberUserFilter = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(4546));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            memberUserFilter = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(4546));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
                                 memberFilter = StringTable.GetString(2572591);
-                                memberUserFilter = StringJoiner.Join(new string[]
+                                memberUserFilter = string.Concat(new string[]
                                 {
                                     memberUserFilter,
                                     StringTable.GetString(1396577),
@@ -320,29 +320,29 @@ namespace DBUtility.PhoneInterface
                                 });
                             }
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             productFilter = StringTable.GetString(195092);
                         }
                         else
                         {
                             productFilter = StringTable.GetString(1543426);
-                            memberUserFilter = Nimbus.Append(memberUserFilter, StringTable.GetString(1397023), UserID, StringTable.GetString(3626));
+                            memberUserFilter = string.Concat(memberUserFilter, StringTable.GetString(1397023), UserID, StringTable.GetString(3626));
                         }
-                        if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                        if (ENum == StringTable.GetString(12982))
                         {
                             typeFilter = "";
                         }
                         else
                         {
                             typeFilter = StringTable.GetString(1397058);
-                            typeUserFilter = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                            typeUserFilter = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                         }
                     }
-                    if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                    if (IsBusiness.Trim() == StringTable.GetString(1198824))
                     {
                         dataTypeText = StringTable.GetString(14008);
-                        detailFilter = StringJoiner.Join(new string[]
+                        detailFilter = string.Concat(new string[]
                         {
                             StringTable.GetString(2572811),
                             productFilter,
@@ -402,7 +402,7 @@ namespace DBUtility.PhoneInterface
                             EndDate,
                             StringTable.GetString(2386396)
                         });
-                        detailFilter2 = StringJoiner.Join(new string[]
+                        detailFilter2 = string.Concat(new string[]
                         {
                             StringTable.GetString(2573504),
                             productFilter,
@@ -435,10 +435,10 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(2573838)
                         });
                     }
-                    else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                    else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                     {
                         dataTypeText = StringTable.GetString(12982);
-                        detailFilter = StringJoiner.Join(new string[]
+                        detailFilter = string.Concat(new string[]
                         {
                             StringTable.GetString(1548842),
                             productFilter,
@@ -470,7 +470,7 @@ namespace DBUtility.PhoneInterface
                             EndDate,
                             StringTable.GetString(2573838)
                         });
-                        detailFilter2 = StringJoiner.Join(new string[]
+                        detailFilter2 = string.Concat(new string[]
                         {
                             StringTable.GetString(1548842),
                             productFilter,
@@ -504,11 +504,11 @@ namespace DBUtility.PhoneInterface
                         });
                     }
                 }
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    accountFilter = SentinelHolder013.Format(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
+                    accountFilter = string.Concat(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
                 }
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                if (UserID == StringTable.GetString(28256))
                 {
                     memberFilter = StringTable.GetString(2569729);
                     memberUserFilter = "";
@@ -517,7 +517,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         memberFilter = StringTable.GetString(2569729);
                         memberUserFilter = "";
@@ -525,9 +525,9 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         memberFilter = StringTable.GetString(2574163);
-                        memberUserFilter = SentinelHolder013.Format(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
+                        memberUserFilter = string.Concat(StringTable.GetString(1396840), UserID, StringTable.GetString(3626));
                     }
-                    if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                    if (KNum == StringTable.GetString(12982))
                     {
                         productFilter = StringTable.GetString(2569818);
                         productUserFilter = "";
@@ -535,25 +535,25 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         productFilter = StringTable.GetString(2574361);
-                        productUserFilter = SentinelHolder013.Format(StringTable.GetString(1399160), UserID, StringTable.GetString(3626));
+                        productUserFilter = string.Concat(StringTable.GetString(1399160), UserID, StringTable.GetString(3626));
                     }
-                    if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                    if (ENum == StringTable.GetString(12982))
                     {
                         typeFilter = "";
                     }
                     else
                     {
                         typeFilter = StringTable.GetString(1397058);
-                        typeUserFilter = SentinelHolder013.Format(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
+                        typeUserFilter = string.Concat(StringTable.GetString(1397169), UserID, StringTable.GetString(3626));
                     }
                 }
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1407331));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2574555));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2570986));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2575001));
-                StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1550270), typeFilter, StringTable.GetString(2575355)));
-                StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(45231), memberFilter, StringTable.GetString(45231)));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(StringTable.GetString(1407331));
+                stringBuilder.Append(StringTable.GetString(2574555));
+                stringBuilder.Append(StringTable.GetString(2570986));
+                stringBuilder.Append(StringTable.GetString(2575001));
+                stringBuilder.Append(string.Concat(StringTable.GetString(1550270), typeFilter, StringTable.GetString(2575355)));
+                stringBuilder.Append(string.Concat(StringTable.GetString(45231), memberFilter, StringTable.GetString(45231)));
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(45231),
                     productFilter,
@@ -563,7 +563,7 @@ namespace DBUtility.PhoneInterface
                     DTypeID_,
                     StringTable.GetString(472134)
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1550539),
                     dataTypeText,
@@ -577,7 +577,7 @@ namespace DBUtility.PhoneInterface
                     ETypeID_,
                     StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(2572242),
                     BillCode,
@@ -588,7 +588,7 @@ namespace DBUtility.PhoneInterface
                     Comment,
                     StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1546783),
                     BeginDate,
@@ -596,7 +596,7 @@ namespace DBUtility.PhoneInterface
                     EndDate,
                     StringTable.GetString(4546)
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(2575864),
                     memberUserFilter,
@@ -604,13 +604,13 @@ namespace DBUtility.PhoneInterface
                     detailFilter,
                     StringTable.GetString(1634868)
                 }));
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) == "")
                 {
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2574555));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2576138));
-                    StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2575001));
-                    StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1551903), typeFilter, StringTable.GetString(2576570)));
-                    StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                    stringBuilder.Append(StringTable.GetString(2574555));
+                    stringBuilder.Append(StringTable.GetString(2576138));
+                    stringBuilder.Append(StringTable.GetString(2575001));
+                    stringBuilder.Append(string.Concat(StringTable.GetString(1551903), typeFilter, StringTable.GetString(2576570)));
+                    stringBuilder.Append(string.Concat(new string[]
                     {
                         StringTable.GetString(45231),
                         memberFilter,
@@ -620,7 +620,7 @@ namespace DBUtility.PhoneInterface
                         DTypeID_,
                         StringTable.GetString(472134)
                     }));
-                    StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                    stringBuilder.Append(string.Concat(new string[]
                     {
                         StringTable.GetString(1550539),
                         dataTypeText,
@@ -634,7 +634,7 @@ namespace DBUtility.PhoneInterface
                         ETypeID_,
                         StringTable.GetString(102952)
                     }));
-                    StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                    stringBuilder.Append(string.Concat(new string[]
                     {
                         StringTable.GetString(2572242),
                         BillCode,
@@ -645,7 +645,7 @@ namespace DBUtility.PhoneInterface
                         Comment,
                         StringTable.GetString(102952)
                     }));
-                    StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                    stringBuilder.Append(string.Concat(new string[]
                     {
                         StringTable.GetString(1546783),
                         BeginDate,
@@ -653,13 +653,13 @@ namespace DBUtility.PhoneInterface
                         EndDate,
                         StringTable.GetString(2576762)
                     }));
-                    StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(2576777), memberUserFilter, StringTable.GetString(2230881)));
+                    stringBuilder.Append(string.Concat(StringTable.GetString(2576777), memberUserFilter, StringTable.GetString(2230881)));
                 }
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2576963));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2570986));
-                StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2575001));
-                StringBuilderAppender.Append(stringBuilder, Nimbus.Append(StringTable.GetString(2577407), typeFilter, StringTable.GetString(2577486), memberFilter));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(StringTable.GetString(2576963));
+                stringBuilder.Append(StringTable.GetString(2570986));
+                stringBuilder.Append(StringTable.GetString(2575001));
+                stringBuilder.Append(string.Concat(StringTable.GetString(2577407), typeFilter, StringTable.GetString(2577486), memberFilter));
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(45231),
                     productFilter,
@@ -669,7 +669,7 @@ namespace DBUtility.PhoneInterface
                     DTypeID_,
                     StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1550539),
                     dataTypeText,
@@ -683,7 +683,7 @@ namespace DBUtility.PhoneInterface
                     ETypeID_,
                     StringTable.GetString(102952)
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(2572242),
                     BillCode,
@@ -695,7 +695,7 @@ namespace DBUtility.PhoneInterface
                     StringTable.GetString(102952),
                     memberUserFilter
                 }));
-                StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(new string[]
+                stringBuilder.Append(string.Concat(new string[]
                 {
                     StringTable.GetString(1546783),
                     BeginDate,
@@ -704,8 +704,8 @@ namespace DBUtility.PhoneInterface
                     StringTable.GetString(3626),
                     detailFilter2
                 }));
-                StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(2577676), productUserFilter, StringTable.GetString(45231)));
-                StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(2577842), sortText));
+                stringBuilder.Append(string.Concat(StringTable.GetString(2577676), productUserFilter, StringTable.GetString(45231)));
+                stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2577842), sortText));
             }
             DataTable result = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);

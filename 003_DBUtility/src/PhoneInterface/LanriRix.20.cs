@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
         /// <returns>返回数据集.</returns>
         public override DataTable GetNoApproved(string DbName, string STypeID_, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string AudState)
         {
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(StringConcatenator2.Concat(BillTypeID, EditionName)), ""))
+            if (string.Concat(BillTypeID, EditionName).Trim() == "")
             {
                 if (BillTypeID == null)
                 {
@@ -32,11 +32,11 @@ namespace DBUtility.PhoneInterface
 
             DataTable dtClass = new DataTable();
             DataTable dt = new DataTable();
-            if (Holder1332.AreEqual(AudState, StringTable.GetString(12982)))
+            if (AudState == StringTable.GetString(12982))
             {
                 AudState = "";
             }
-            IDataParameter[] PList = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(243252));
+            IDataParameter[] PList = new IDataParameter[IntConstants.GetIndex(243252)];
             PList[IntConstants.GetIndex(243256)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(2463411));
             PList[IntConstants.GetIndex(243260)] = ParameterFactory.Create(StringTable.GetString(2463426), StringTable.GetString(39499));
             PList[IntConstants.GetIndex(243264)] = ParameterFactory.Create(StringTable.GetString(1567702), OperatorId);
@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
 
             dtClass = SingletonHolder130.Fill(Holder135.Resolve(DbName), StringTable.GetString(2463477), PList, dtClass);
 
-            IDataParameter[] PList0 = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(243280));
+            IDataParameter[] PList0 = new IDataParameter[IntConstants.GetIndex(243280)];
             PList0[IntConstants.GetIndex(243284)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(2463411));
             PList0[IntConstants.GetIndex(243288)] = ParameterFactory.Create(StringTable.GetString(2463426), StringTable.GetString(39499));
             PList0[IntConstants.GetIndex(243292)] = ParameterFactory.Create(StringTable.GetString(1567702), OperatorId);
@@ -87,33 +87,33 @@ namespace DBUtility.PhoneInterface
 
             // 根据商品类别统计
             string SumSqlOne = "";
-            if (Holder028.IsEqual(SingletonHolder116.ToText(StaticHolder010.Normalize(PTypeID_)), ""))
+            if (SingletonHolder116.ToText(PTypeID_.Trim()) != "")
             {
                 string pTypeValue = (PTypeID_ ?? "").Replace("'", "''");
                 try
                 {
                     string str = PTypeID_;
-                    char[] charSplit = CharArrayFactory.CreateArray(IntConstants.GetIndex(243320));
+                    char[] charSplit = new char[IntConstants.GetIndex(243320)];
                     charSplit[IntConstants.GetIndex(243324)] = (char)IntConstants.GetIndex(243328);
-                    if ((int)StringArrayLength.GetLength(Holder0532.Split(str, charSplit)) == IntConstants.GetIndex(243332))
+                    if ((int)str.Split(charSplit).Length == IntConstants.GetIndex(243332))
                     {
-                        SumSqlOne = SentinelHolder013.Format(StringTable.GetString(2579659), pTypeValue, StringTable.GetString(3626));
+                        SumSqlOne = string.Concat(StringTable.GetString(2579659), pTypeValue, StringTable.GetString(3626));
                     }
                     else
                     {
-                        SumSqlOne = SentinelHolder013.Format(StringTable.GetString(2579690), pTypeValue, StringTable.GetString(192957));
+                        SumSqlOne = string.Concat(StringTable.GetString(2579690), pTypeValue, StringTable.GetString(192957));
                     }
                 }
                 catch
                 {
-                    SumSqlOne = SentinelHolder013.Format(StringTable.GetString(2579659), pTypeValue, StringTable.GetString(3626));
+                    SumSqlOne = string.Concat(StringTable.GetString(2579659), pTypeValue, StringTable.GetString(3626));
                 }
             }
 
             // 根据往来类别统计
-            if (Holder028.IsEqual(SingletonHolder116.ToText(StaticHolder010.Normalize(BTypeID_)), ""))
+            if (SingletonHolder116.ToText(BTypeID_.Trim()) != "")
             {
-                SumSqlOne = Nimbus.Append(SumSqlOne, StringTable.GetString(103776), (BTypeID_ ?? "").Replace("'", "''"), StringTable.GetString(3626));
+                SumSqlOne = string.Concat(SumSqlOne, StringTable.GetString(103776), (BTypeID_ ?? "").Replace("'", "''"), StringTable.GetString(3626));
             }
 
             StringBuilder sqlOne = sb.Append(StringTable.GetString(2579723))

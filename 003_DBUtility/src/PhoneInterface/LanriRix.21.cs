@@ -11,31 +11,31 @@ namespace DBUtility.PhoneInterface
         {
             Support.Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dtTemp = Support.SharedSlot139.CreateTable();
-            StringBuilder strWhere = Support.Jonquil.Create();
+            StringBuilder strWhere = new StringBuilder();
             string SortName = "";
             if (SortID != null)
             {
-                if (Support.Holder1332.AreEqual(Support.StaticHolder010.Normalize(Support.SingletonHolder116.ToText(SortID)), Support.StringTable.GetString(12982)))
+                if (Support.SingletonHolder116.ToText(SortID).Trim() == Support.StringTable.GetString(12982))
                 {
                     SortName = Support.StringTable.GetString(1256633);
                 }
-                else if (Support.Holder1332.AreEqual(Support.StaticHolder010.Normalize(Support.SingletonHolder116.ToText(SortID)), Support.StringTable.GetString(14008)))
+                else if (Support.SingletonHolder116.ToText(SortID).Trim() == Support.StringTable.GetString(14008))
                 {
                     SortName = Support.StringTable.GetString(1416827);
                 }
-                else if (Support.Holder1332.AreEqual(Support.StaticHolder010.Normalize(Support.SingletonHolder116.ToText(SortID)), Support.StringTable.GetString(14197)))
+                else if (Support.SingletonHolder116.ToText(SortID).Trim() == Support.StringTable.GetString(14197))
                 {
                     SortName = Support.StringTable.GetString(1256803);
                 }
-                else if (Support.Holder1332.AreEqual(Support.StaticHolder010.Normalize(Support.SingletonHolder116.ToText(SortID)), Support.StringTable.GetString(889)))
+                else if (Support.SingletonHolder116.ToText(SortID).Trim() == Support.StringTable.GetString(889))
                 {
                     SortName = Support.StringTable.GetString(1256894);
                 }
-                else if (Support.Holder1332.AreEqual(Support.StaticHolder010.Normalize(Support.SingletonHolder116.ToText(SortID)), Support.StringTable.GetString(1217111)))
+                else if (Support.SingletonHolder116.ToText(SortID).Trim() == Support.StringTable.GetString(1217111))
                 {
                     SortName = Support.StringTable.GetString(1256983);
                 }
-                else if (Support.Holder1332.AreEqual(Support.StaticHolder010.Normalize(Support.SingletonHolder116.ToText(SortID)), Support.StringTable.GetString(677)))
+                else if (Support.SingletonHolder116.ToText(SortID).Trim() == Support.StringTable.GetString(677))
                 {
                     SortName = Support.StringTable.GetString(1257074);
                 }
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
             string ProjectTwo = "";
             string SecUserIdValue = string.Empty;
 
-            if (Support.Holder1332.AreEqual(UserId, Support.StringTable.GetString(28256)))
+            if (UserId == Support.StringTable.GetString(28256))
             {
                 Selperson_Name = Support.StringTable.GetString(1319711);
                 ProjectOne = Support.StringTable.GetString(2484887);
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                if (Support.Holder1332.AreEqual(PNum, Support.StringTable.GetString(12982)))
+                if (PNum == Support.StringTable.GetString(12982))
                 {
                     Selperson_Name = Support.StringTable.GetString(1319711);
                     ProjectOne = Support.StringTable.GetString(2484887);
@@ -69,88 +69,88 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    Selperson_Name = Support.SentinelHolder013.Format(Support.StringTable.GetString(2484975), UserId, Support.StringTable.GetString(75));
+                    Selperson_Name = string.Concat(Support.StringTable.GetString(2484975), UserId, Support.StringTable.GetString(75));
                     ProjectOne = Support.StringTable.GetString(2485127);
                     SecUserIdValue = Support.StringTable.GetString(2582399);
                 }
 
-                if (Support.Holder1332.AreEqual(BNum, Support.StringTable.GetString(12982)))
+                if (BNum == Support.StringTable.GetString(12982))
                 {
                     StockName = Support.StringTable.GetString(195092);
                     ProviderName = "";
                 }
                 else
                 {
-                    StockName = Support.SentinelHolder013.Format(Support.StringTable.GetString(2485217), UserId, Support.StringTable.GetString(3626));
+                    StockName = string.Concat(Support.StringTable.GetString(2485217), UserId, Support.StringTable.GetString(3626));
                     ProviderName = Support.StringTable.GetString(2485385);
                 }
 
-                if (Support.Holder1332.AreEqual(ENum, Support.StringTable.GetString(12982)))
+                if (ENum == Support.StringTable.GetString(12982))
                 {
                     SelPerson_EName = "";
                 }
                 else
                 {
                     SelPerson_EName = Support.StringTable.GetString(2582442);
-                    ProjectTwo = Support.SentinelHolder013.Format(Support.StringTable.GetString(1417031), UserId, Support.StringTable.GetString(4546));
+                    ProjectTwo = string.Concat(Support.StringTable.GetString(1417031), UserId, Support.StringTable.GetString(4546));
                 }
             }
 
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2582557));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2485688));
-            Support.StringBuilderAppender.Append(strWhere, Support.SentinelHolder013.Format(Support.StringTable.GetString(2582869), Selperson_Name, Support.StringTable.GetString(45231)));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2486502));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2486636));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2486792));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2486913));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2583011));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2487278));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2583341));
-            Support.StringBuilderAppender.Append(strWhere, Support.SentinelHolder013.Format(Support.StringTable.GetString(1510131), SelPerson_EName, Support.StringTable.GetString(2583759)));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2583846));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringConcatenator3.Concat(Support.StringTable.GetString(2488385), ProjectTwo));
-            Support.StringBuilderAppender.Append(strWhere, Support.StringTable.GetString(2488523));
+            strWhere.Append(Support.StringTable.GetString(2582557));
+            strWhere.Append(Support.StringTable.GetString(2485688));
+            strWhere.Append(string.Concat(Support.StringTable.GetString(2582869), Selperson_Name, Support.StringTable.GetString(45231)));
+            strWhere.Append(Support.StringTable.GetString(2486502));
+            strWhere.Append(Support.StringTable.GetString(2486636));
+            strWhere.Append(Support.StringTable.GetString(2486792));
+            strWhere.Append(Support.StringTable.GetString(2486913));
+            strWhere.Append(Support.StringTable.GetString(2583011));
+            strWhere.Append(Support.StringTable.GetString(2487278));
+            strWhere.Append(Support.StringTable.GetString(2583341));
+            strWhere.Append(string.Concat(Support.StringTable.GetString(1510131), SelPerson_EName, Support.StringTable.GetString(2583759)));
+            strWhere.Append(Support.StringTable.GetString(2583846));
+            strWhere.Append(Support.StringConcatenator3.Concat(Support.StringTable.GetString(2488385), ProjectTwo));
+            strWhere.Append(Support.StringTable.GetString(2488523));
 
-            string[] dateFilter = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(243336));
+            string[] dateFilter = new string[Support.IntConstants.GetIndex(243336)];
             dateFilter[Support.IntConstants.GetIndex(243340)] = Support.StringTable.GetString(1510465);
             dateFilter[Support.IntConstants.GetIndex(243344)] = BeginDate;
             dateFilter[Support.IntConstants.GetIndex(243348)] = Support.StringTable.GetString(1510496);
             dateFilter[Support.IntConstants.GetIndex(243352)] = EndDate;
             dateFilter[Support.IntConstants.GetIndex(243356)] = Support.StringTable.GetString(4546);
-            Support.StringBuilderAppender.Append(strWhere, Support.StringJoiner.Join(dateFilter));
+            strWhere.Append(string.Concat(dateFilter));
 
-            string[] productPartnerFilter = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(243360));
+            string[] productPartnerFilter = new string[Support.IntConstants.GetIndex(243360)];
             productPartnerFilter[Support.IntConstants.GetIndex(243364)] = Support.StringTable.GetString(2488665);
             productPartnerFilter[Support.IntConstants.GetIndex(243368)] = PTypeID_;
             productPartnerFilter[Support.IntConstants.GetIndex(243372)] = Support.StringTable.GetString(2488710);
             productPartnerFilter[Support.IntConstants.GetIndex(243376)] = BTypeID_;
             productPartnerFilter[Support.IntConstants.GetIndex(243380)] = Support.StringTable.GetString(472134);
-            Support.StringBuilderAppender.Append(strWhere, Support.StringJoiner.Join(productPartnerFilter));
+            strWhere.Append(string.Concat(productPartnerFilter));
 
-            string[] stockEmployeeFilter = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(243384));
+            string[] stockEmployeeFilter = new string[Support.IntConstants.GetIndex(243384)];
             stockEmployeeFilter[Support.IntConstants.GetIndex(243388)] = Support.StringTable.GetString(1959883);
             stockEmployeeFilter[Support.IntConstants.GetIndex(243392)] = KTypeID_;
             stockEmployeeFilter[Support.IntConstants.GetIndex(243396)] = Support.StringTable.GetString(1416379);
             stockEmployeeFilter[Support.IntConstants.GetIndex(243400)] = ETypeID;
             stockEmployeeFilter[Support.IntConstants.GetIndex(243404)] = Support.StringTable.GetString(1408475);
-            Support.StringBuilderAppender.Append(strWhere, Support.StringJoiner.Join(stockEmployeeFilter));
+            strWhere.Append(string.Concat(stockEmployeeFilter));
 
-            string[] projectStockFilter = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(243408));
+            string[] projectStockFilter = new string[Support.IntConstants.GetIndex(243408)];
             projectStockFilter[Support.IntConstants.GetIndex(243412)] = Support.StringTable.GetString(1324531);
             projectStockFilter[Support.IntConstants.GetIndex(243416)] = ProjectOne;
             projectStockFilter[Support.IntConstants.GetIndex(243420)] = Support.StringTable.GetString(45231);
             projectStockFilter[Support.IntConstants.GetIndex(243424)] = StockName;
             projectStockFilter[Support.IntConstants.GetIndex(243428)] = Support.StringTable.GetString(45231);
-            Support.StringBuilderAppender.Append(strWhere, Support.StringJoiner.Join(projectStockFilter));
+            strWhere.Append(string.Concat(projectStockFilter));
 
-            string[] userProviderSortFilter = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(243432));
+            string[] userProviderSortFilter = new string[Support.IntConstants.GetIndex(243432)];
             userProviderSortFilter[Support.IntConstants.GetIndex(243436)] = Support.StringTable.GetString(389705);
             userProviderSortFilter[Support.IntConstants.GetIndex(243440)] = SecUserIdValue;
             userProviderSortFilter[Support.IntConstants.GetIndex(243444)] = Support.StringTable.GetString(45231);
             userProviderSortFilter[Support.IntConstants.GetIndex(243448)] = ProviderName;
             userProviderSortFilter[Support.IntConstants.GetIndex(243452)] = Support.StringTable.GetString(45231);
             userProviderSortFilter[Support.IntConstants.GetIndex(243456)] = SortName;
-            Support.StringBuilderAppender.Append(strWhere, Support.StringJoiner.Join(userProviderSortFilter));
+            strWhere.Append(string.Concat(userProviderSortFilter));
 
             return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(strWhere), dtTemp);
         }

@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
 
             DataTable dt = SharedSlot139.CreateTable();
 
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
             string strWhere1 = "";
             string strWhere2 = "";
             string strWhere3 = "";
@@ -39,78 +39,78 @@ namespace DBUtility.PhoneInterface
             string strWhere6 = "";
 
 
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
                 strWhere1 = StringTable.GetString(1284719);
                 strWhere2 = StringTable.GetString(389705);
             }
             else
             {
-                if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                if (PNum == StringTable.GetString(12982))
                 {
                     strWhere1 = StringTable.GetString(1284719);
                 }
                 else
                 {
-                    strWhere1 = SentinelHolder013.Format(StringTable.GetString(2584138), SqlText(UserId), StringTable.GetString(75));
-                    strWhere5 = SentinelHolder013.Format(StringTable.GetString(1332501), SqlText(UserId), StringTable.GetString(3626));
+                    strWhere1 = string.Concat(StringTable.GetString(2584138), SqlText(UserId), StringTable.GetString(75));
+                    strWhere5 = string.Concat(StringTable.GetString(1332501), SqlText(UserId), StringTable.GetString(3626));
                 }
 
-                if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                if (BNum == StringTable.GetString(12982))
                 {
                     strWhere2 = StringTable.GetString(389705);
                 }
-                else if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                else if (PNum == StringTable.GetString(12982))
                 {
-                    strWhere2 = SentinelHolder013.Format(StringTable.GetString(1418852), SqlText(UserId), StringTable.GetString(150322));
+                    strWhere2 = string.Concat(StringTable.GetString(1418852), SqlText(UserId), StringTable.GetString(150322));
                 }
                 else
                 {
                     string[] sb = new string[] { StringTable.GetString(1418975), SqlText(UserId), StringTable.GetString(1335565), SqlText(UserId), StringTable.GetString(1325601) };
-                    strWhere2 = StringJoiner.Join(sb);
+                    strWhere2 = string.Concat(sb);
                 }
 
-                if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                if (ENum == StringTable.GetString(12982))
                 {
                     strWhere3 = StringTable.GetString(195092);
                 }
                 else
                 {
                     strWhere3 = StringTable.GetString(1335602);
-                    strWhere6 = SentinelHolder013.Format(StringTable.GetString(1335717), SqlText(UserId), StringTable.GetString(3626));
+                    strWhere6 = string.Concat(StringTable.GetString(1335717), SqlText(UserId), StringTable.GetString(3626));
                 }
             }
 
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2584290));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2584640));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1419949));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2585060));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1509312));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1420825));
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1334322), strWhere1, StringTable.GetString(2585506)));
+            strSql.Append(StringTable.GetString(2584290));
+            strSql.Append(StringTable.GetString(2584640));
+            strSql.Append(StringTable.GetString(1419949));
+            strSql.Append(StringTable.GetString(2585060));
+            strSql.Append(StringTable.GetString(1509312));
+            strSql.Append(StringTable.GetString(1420825));
+            strSql.Append(string.Concat(StringTable.GetString(1334322), strWhere1, StringTable.GetString(2585506)));
 
             object[] o = { StringTable.GetString(2585688), SqlText(PTypeID_), StringTable.GetString(1287715), j, StringTable.GetString(2585761) };
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(o));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2585834));
+            strSql.Append(string.Concat(o));
+            strSql.Append(StringTable.GetString(2585834));
 
             string[] oo = new string[] { StringTable.GetString(2586036), strWhere3, StringTable.GetString(2586236), strWhere2, StringTable.GetString(2586261), strWhere6 };
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(oo));
+            strSql.Append(string.Concat(oo));
 
             string[] dates = new string[] { StringTable.GetString(2586507), SqlText(BeginDate), StringTable.GetString(1510496), SqlText(EndDate), StringTable.GetString(1627505), SqlText(BTypeID_), StringTable.GetString(102952) };
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(dates));
+            strSql.Append(string.Concat(dates));
 
             string[] types = new string[] { StringTable.GetString(1416336), SqlText(KTypeID_), StringTable.GetString(1416379), SqlText(ETypeID), StringTable.GetString(2516049), SqlText(DTypeID_), StringTable.GetString(166666) };
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(types));
+            strSql.Append(string.Concat(types));
 
             object[] stockPart = { StringTable.GetString(1421947), SqlText(PTypeID_), StringTable.GetString(1287715), j, StringTable.GetString(192957) };
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(stockPart));
+            strSql.Append(string.Concat(stockPart));
 
             object[] amountPart = { StringTable.GetString(2586586), SqlText(PTypeID_), StringTable.GetString(1287715), j, StringTable.GetString(2586659) };
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(amountPart));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2214443));
+            strSql.Append(string.Concat(amountPart));
+            strSql.Append(StringTable.GetString(2214443));
 
             string[] tail = new string[] { StringTable.GetString(2002429), SqlText(PTypeID_), StringTable.GetString(2586712), SqlText(PTypeID_), StringTable.GetString(2586747), strWhere5, strWhere4 };
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(tail));
+            strSql.Append(string.Concat(tail));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
         }

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
 
             try
             {
-                Dictionary<string, object> paramDict = Holder010.Create();//传给存储过程的参数   
+                Dictionary<string, object> paramDict = new Dictionary<string, object>();//传给存储过程的参数   
                 DataTable tab = SharedSlot139.CreateTable();
 
                 Holder0542.Add(paramDict, StringTable.GetString(2606968), StringTable.GetString(7942));
@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
                 Holder0542.Add(paramDict, StringTable.GetString(2048441), CardNoExtractor.Get(back));
                 Holder0542.Add(paramDict, StringTable.GetString(2048280), CardTypeExtractor.Get(back));
                 Holder0542.Add(paramDict, StringTable.GetString(2606998), SharedHolder031.Get(back));
-                Holder0542.Add(paramDict, StringTable.GetString(2607017), (object)InstanceHolder50.ParseInt(AmountExtractor.Get(back)));
+                paramDict.Add(StringTable.GetString(2607017), (object)InstanceHolder50.ParseInt(AmountExtractor.Get(back)));
                 Holder0542.Add(paramDict, StringTable.GetString(2607038), StringTable.GetString(39499));
                 Holder0542.Add(paramDict, StringTable.GetString(2048206), CardNoConverter.Get(back));
                 Holder0542.Add(paramDict, StringTable.GetString(2048263), SentinelHolder060.Get(back));
@@ -48,28 +48,28 @@ namespace DBUtility.PhoneInterface
 
                 if (RowCounter.CountOf(Holder1342.GetRows(tab)) > IntConstants.GetIndex(245076))
                 {
-                    str = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tab), IntConstants.GetIndex(245080)), IntConstants.GetIndex(245084))));
+                    str = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tab), IntConstants.GetIndex(245080)), IntConstants.GetIndex(245084)).ToString().Trim();
                 }
                 else
                 {
-                    string[] strArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(245088));
+                    string[] strArr = new string[IntConstants.GetIndex(245088)];
                     strArr[IntConstants.GetIndex(245092)] = StringTable.GetString(2607226);
                     strArr[IntConstants.GetIndex(245096)] = EscapeSql(CardNoExtractor.Get(back));
                     strArr[IntConstants.GetIndex(245100)] = StringTable.GetString(2607325);
                     strArr[IntConstants.GetIndex(245104)] = EscapeSql(CardNoConverter.Get(back));
                     strArr[IntConstants.GetIndex(245108)] = StringTable.GetString(151464);
-                    string sql = StringJoiner.Join(strArr);
+                    string sql = string.Concat(strArr);
                     DataTable resultTab = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(245112));
                     if (RowCounter.CountOf(Holder1342.GetRows(resultTab)) > IntConstants.GetIndex(245116))
                     {
-                        str = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(resultTab), IntConstants.GetIndex(245120)), IntConstants.GetIndex(245124)));
+                        str = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(resultTab), IntConstants.GetIndex(245120)), IntConstants.GetIndex(245124)).ToString();
                     }
                     else
                     {
                         str = "";
                     }
                 }
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(str), ""))
+                if (str.Trim() == "")
                 {
                     return StringTable.GetString(1445721);
                 }
@@ -91,18 +91,18 @@ namespace DBUtility.PhoneInterface
             BtypeId = EscapeSql(BtypeId);
             loginid = EscapeSql(loginid);
 
-            StringBuilder sb = Jonquil.Create();
+            StringBuilder sb = new StringBuilder();
             string value1 = "";
             string fromStr = "";
             string JoinStr = "";
-            if (Holder028.IsEqual(loginid, ""))
+            if (loginid != "")
             {
-                if (Holder028.IsEqual(EtypeId, ""))
+                if (EtypeId != "")
                 {
-                    if (Holder1332.AreEqual(EtypeId, loginid))
+                    if (EtypeId == loginid)
                     {
-                        JoinStr = SentinelHolder013.Format(StringTable.GetString(1190223), EtypeId, StringTable.GetString(3626));
-                        string[] strArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(245128));
+                        JoinStr = string.Concat(StringTable.GetString(1190223), EtypeId, StringTable.GetString(3626));
+                        string[] strArr = new string[IntConstants.GetIndex(245128)];
                         strArr[IntConstants.GetIndex(245132)] = StringTable.GetString(1445734);
                         strArr[IntConstants.GetIndex(245136)] = loginid;
                         strArr[IntConstants.GetIndex(245140)] = StringTable.GetString(1445777);
@@ -110,23 +110,23 @@ namespace DBUtility.PhoneInterface
                         strArr[IntConstants.GetIndex(245148)] = StringTable.GetString(3626);
                         strArr[IntConstants.GetIndex(245152)] = JoinStr;
                         strArr[IntConstants.GetIndex(245156)] = StringTable.GetString(1190457);
-                        fromStr = StringJoiner.Join(strArr);
+                        fromStr = string.Concat(strArr);
                     }
                     else
                     {
-                        JoinStr = SentinelHolder013.Format(StringTable.GetString(1190223), EtypeId, StringTable.GetString(3626));
-                        string[] strArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(245160));
+                        JoinStr = string.Concat(StringTable.GetString(1190223), EtypeId, StringTable.GetString(3626));
+                        string[] strArr = new string[IntConstants.GetIndex(245160)];
                         strArr[IntConstants.GetIndex(245164)] = StringTable.GetString(1445945);
                         strArr[IntConstants.GetIndex(245168)] = loginid;
                         strArr[IntConstants.GetIndex(245172)] = StringTable.GetString(3626);
                         strArr[IntConstants.GetIndex(245176)] = JoinStr;
                         strArr[IntConstants.GetIndex(245180)] = StringTable.GetString(99948);
-                        fromStr = StringJoiner.Join(strArr);
+                        fromStr = string.Concat(strArr);
                     }
                 }
                 else
                 {
-                    string[] strArr2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(245184));
+                    string[] strArr2 = new string[IntConstants.GetIndex(245184)];
                     strArr2[IntConstants.GetIndex(245188)] = StringTable.GetString(2607362);
                     strArr2[IntConstants.GetIndex(245192)] = loginid;
                     strArr2[IntConstants.GetIndex(245196)] = StringTable.GetString(1446113);
@@ -134,22 +134,22 @@ namespace DBUtility.PhoneInterface
                     strArr2[IntConstants.GetIndex(245204)] = StringTable.GetString(3626);
                     strArr2[IntConstants.GetIndex(245208)] = JoinStr;
                     strArr2[IntConstants.GetIndex(245212)] = StringTable.GetString(1190457);
-                    fromStr = StringJoiner.Join(strArr2);
+                    fromStr = string.Concat(strArr2);
                 }
 
             }
-            if (Holder028.IsEqual(loginid, ""))
+            if (loginid != "")
             {
                 value1 = StringConcatenator3.Concat(value1, StringTable.GetString(45231));
             }
-            if (Holder028.IsEqual(BtypeId, ""))
+            if (BtypeId != "")
             {
-                value1 = Nimbus.Append(value1, StringTable.GetString(2607403), BtypeId, StringTable.GetString(75));
+                value1 = string.Concat(value1, StringTable.GetString(2607403), BtypeId, StringTable.GetString(75));
             }
 
-            StringBuilderAppender.Append(sb, StringTable.GetString(2607436));
-            StringBuilderAppender.Append(sb, StringTable.GetString(1447548));
-            string[] strArr3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(245216));
+            sb.Append(StringTable.GetString(2607436));
+            sb.Append(StringTable.GetString(1447548));
+            string[] strArr3 = new string[IntConstants.GetIndex(245216)];
             strArr3[IntConstants.GetIndex(245220)] = StringTable.GetString(1447635);
             strArr3[IntConstants.GetIndex(245224)] = BeginTime;
             strArr3[IntConstants.GetIndex(245228)] = StringTable.GetString(1447702);
@@ -158,7 +158,7 @@ namespace DBUtility.PhoneInterface
             strArr3[IntConstants.GetIndex(245240)] = value1;
             strArr3[IntConstants.GetIndex(245244)] = fromStr;
             strArr3[IntConstants.GetIndex(245248)] = StringTable.GetString(2608688);
-            StringBuilderAppender.Append(sb, StringJoiner.Join(strArr3));
+            sb.Append(string.Concat(strArr3));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sb), dt);
         }
@@ -172,32 +172,32 @@ namespace DBUtility.PhoneInterface
             EndDate = EscapeSql(EndDate);
             State = EscapeSql(State);
             string sql = "";
-            if (Holder028.IsEqual(SingletonHolder116.ToText(BTypeID), ""))
+            if (SingletonHolder116.ToText(BTypeID) != "")
             {
-                sql = SentinelHolder013.Format(StringTable.GetString(1448039), BTypeID, StringTable.GetString(3626));
+                sql = string.Concat(StringTable.GetString(1448039), BTypeID, StringTable.GetString(3626));
             }
-            if (Holder028.IsEqual(SingletonHolder116.ToText(UserID), ""))
+            if (SingletonHolder116.ToText(UserID) != "")
             {
-                sql = Nimbus.Append(sql, StringTable.GetString(1448108), UserID, StringTable.GetString(3626));
+                sql = string.Concat(sql, StringTable.GetString(1448108), UserID, StringTable.GetString(3626));
             }
 
-            if (Holder028.IsEqual(SingletonHolder116.ToText(BeginDate), ""))
+            if (SingletonHolder116.ToText(BeginDate) != "")
             {
-                string[] strArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(245252));
+                string[] strArr = new string[IntConstants.GetIndex(245252)];
                 strArr[IntConstants.GetIndex(245256)] = sql;
                 strArr[IntConstants.GetIndex(245260)] = StringTable.GetString(1448135);
                 strArr[IntConstants.GetIndex(245264)] = BeginDate;
                 strArr[IntConstants.GetIndex(245268)] = StringTable.GetString(1448170);
                 strArr[IntConstants.GetIndex(245272)] = EndDate;
                 strArr[IntConstants.GetIndex(245276)] = StringTable.GetString(4546);
-                sql = StringJoiner.Join(strArr);
+                sql = string.Concat(strArr);
             }
 
-            if (Holder028.IsEqual(SingletonHolder116.ToText(State), ""))
+            if (SingletonHolder116.ToText(State) != "")
             {
-                sql = Nimbus.Append(sql, StringTable.GetString(1448207), State, StringTable.GetString(3626));
+                sql = string.Concat(sql, StringTable.GetString(1448207), State, StringTable.GetString(3626));
             }
-            string where = SentinelHolder013.Format(StringTable.GetString(2608968), sql, StringTable.GetString(2609896));
+            string where = string.Concat(StringTable.GetString(2608968), sql, StringTable.GetString(2609896));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), where, dt);
         }

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
             ename = EscapeSql(ename);
             bdate = EscapeSql(bdate);
             edate = EscapeSql(edate);
-            string sql = StringJoiner.Join(new string[]
+            string sql = string.Concat(new string[]
             {
                 StringTable.GetString(2613554),
                 bdate,
@@ -28,9 +28,9 @@ namespace DBUtility.PhoneInterface
             DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(247176));
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(247180))
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(247184)), IntConstants.GetIndex(247188))), ""))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(247184)), IntConstants.GetIndex(247188)).ToString() != "")
                 {
-                    js = StringJoiner.Join(new string[]
+                    js = string.Concat(new string[]
                     {
                         StringTable.GetString(2630655),
                         ename,
@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    js = StringJoiner.Join(new string[]
+                    js = string.Concat(new string[]
                     {
                         StringTable.GetString(2633220),
                         ename,
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                js = StringJoiner.Join(new string[]
+                js = string.Concat(new string[]
                 {
                     StringTable.GetString(2633220),
                     ename,
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(Sdt)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Sdt), IntConstants.GetIndex(247336)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Sdt), IntConstants.GetIndex(247336)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
                     {
                         veda = StringTable.GetString(12982);
                     }
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
             }
-            sql = SentinelHolder013.Format(StringTable.GetString(1486164), loginid, StringTable.GetString(1486255));
+            sql = string.Concat(StringTable.GetString(1486164), loginid, StringTable.GetString(1486255));
             DataTable Odt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(247340));
             if (Odt != null && RowCounter.CountOf(Holder1342.GetRows(Odt)) != 0)
             {
@@ -123,14 +123,14 @@ namespace DBUtility.PhoneInterface
             {
                 js2 = StringTable.GetString(39499);
             }
-            sql = SentinelHolder013.Format(StringTable.GetString(1486332), loginid, StringTable.GetString(16124));
+            sql = string.Concat(StringTable.GetString(1486332), loginid, StringTable.GetString(16124));
             DataTable Gdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(247344));
 
             if (Gdt != null)
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(Gdt)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Gdt), IntConstants.GetIndex(247348)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Gdt), IntConstants.GetIndex(247348)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
                     {
                         js = StringTable.GetString(12982);
                     }
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
             }
             string ReData = "";
             string subwhere = StringTable.GetString(272482);
-            if (!SingletonHolder091.IsEmpty(Parid))
+            if (!string.IsNullOrEmpty(Parid))
             {
                 string[] js3 = new string[]
                 {
@@ -153,13 +153,13 @@ namespace DBUtility.PhoneInterface
                     Parid,
                     StringTable.GetString(2636274)
                 };
-                subwhere = StringJoiner.Join(js3);
-                if (Holder1332.AreEqual(Parid, StringTable.GetString(1486543)))
+                subwhere = string.Concat(js3);
+                if (Parid == StringTable.GetString(1486543))
                 {
                     subwhere = StringTable.GetString(272482);
                 }
             }
-            if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(UserCode)))
+            if (!string.IsNullOrEmpty(UserCode.Trim()))
             {
                 subwhere = StringTable.GetString(272482);
                 string[] js4 = new string[]
@@ -177,11 +177,11 @@ namespace DBUtility.PhoneInterface
                     PY,
                     StringTable.GetString(2442621)
                 };
-                subwhere = StringJoiner.Join(js4);
+                subwhere = string.Concat(js4);
             }
-            if (Holder1332.AreEqual(veda, StringTable.GetString(12982))
-                && Holder028.IsEqual(js, StringTable.GetString(12982))
-                && !Holder1332.AreEqual(js2, StringTable.GetString(12982)))
+            if ((veda == StringTable.GetString(12982))
+                && (js != StringTable.GetString(12982))
+                && !(js2 == StringTable.GetString(12982)))
             {
                 string[] js5 = new string[]
                 {
@@ -191,11 +191,11 @@ namespace DBUtility.PhoneInterface
                     loginid,
                     StringTable.GetString(1487353)
                 };
-                ReData = StringJoiner.Join(js5);
+                ReData = string.Concat(js5);
             }
             else
             {
-                ReData = SentinelHolder013.Format(StringTable.GetString(2636466), subwhere, StringTable.GetString(5350));
+                ReData = string.Concat(StringTable.GetString(2636466), subwhere, StringTable.GetString(5350));
             }
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), ReData)), IntConstants.GetIndex(247456));
         }

@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
             columnsValue.Add(StringTable.GetString(1235337), SentinelHolder085.Get(InsertPmodel));
             columnsValue.Add(StringTable.GetString(29112), AlphaHolder.Get(InsertPmodel));
             columnsValue.Add(StringTable.GetString(29095), Holder0923.Get(InsertPmodel));
-            columnsValue.Add(StringTable.GetString(1226581), Holder0612.ToNumber(AlphaHolder.Get(InsertPmodel)) > IntConstants.GetIndex(238524) ? Holder0293.Round(AlphaHolder.Get(InsertPmodel), IntConstants.GetIndex(238528), IntConstants.GetIndex(238532)) : AlphaHolder.Get(InsertPmodel));
+            columnsValue.Add(StringTable.GetString(1226581), AlphaHolder.Get(InsertPmodel).Length > IntConstants.GetIndex(238524) ? AlphaHolder.Get(InsertPmodel).Substring(IntConstants.GetIndex(238528), IntConstants.GetIndex(238532)) : AlphaHolder.Get(InsertPmodel));
             columnsValue.Add(StringTable.GetString(2098377), AddressAccessor.Get(InsertPmodel));
             columnsValue.Add(StringTable.GetString(2447138), "");
             columnsValue.Add(StringTable.GetString(1226607), Holder0152.Get(InsertPmodel));
@@ -61,12 +61,12 @@ namespace DBUtility.PhoneInterface
             columnsValue.Add(StringTable.GetString(2447244), StringTable.GetString(2447271));
             dtPtypeJinhuo = ProcedureExecutor.Execute(UpdateBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(2447296), dtPtypeJinhuo, columnsValue));
 
-            string qg = StaticHolder010.Normalize(dtPtypeJinhuo.Rows[IntConstants.GetIndex(238536)][IntConstants.GetIndex(238540)].ToString());
-            string state = StaticHolder010.Normalize(dtPtypeJinhuo.Rows[IntConstants.GetIndex(238544)][IntConstants.GetIndex(238548)].ToString());
+            string qg = dtPtypeJinhuo.Rows[IntConstants.GetIndex(238536)][IntConstants.GetIndex(238540)].ToString().Trim();
+            string state = dtPtypeJinhuo.Rows[IntConstants.GetIndex(238544)][IntConstants.GetIndex(238548)].ToString().Trim();
             string sqlBatch;
             try
             {
-                string querySql = SentinelHolder013.Format(StringTable.GetString(2447331), EscapeSql(SentinelHolder085.Get(InsertPmodel)), StringTable.GetString(2447414));
+                string querySql = string.Concat(StringTable.GetString(2447331), EscapeSql(SentinelHolder085.Get(InsertPmodel)), StringTable.GetString(2447414));
                 System.Data.DataTable dtQuery = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), querySql)), IntConstants.GetIndex(238552));
                 string queryValue = "";
                 if (dtQuery.Rows.Count > IntConstants.GetIndex(238556))
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 
                 if (Holder072.Get(InsertPmodel) != "")
                 {
-                    if (StaticHolder010.Normalize(InsertOriginReader.Get(InsertPmodel).ToString()) != "")
+                    if (InsertOriginReader.Get(InsertPmodel).ToString().Trim() != "")
                     {
                         string[] sqlParts2 = new string[IntConstants.GetIndex(238600)];
                         sqlParts2[IntConstants.GetIndex(238604)] = sqlBatch;
@@ -316,9 +316,9 @@ namespace DBUtility.PhoneInterface
                 int index = IntConstants.GetIndex(239092);
                 while (index < dtImages.Rows.Count)
                 {
-                    if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(dtImages.Rows[index][StringTable.GetString(1224035)].ToString())))
+                    if (!string.IsNullOrEmpty(dtImages.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))
                     {
-                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(StaticHolder010.Normalize(dtImages.Rows[index][StringTable.GetString(1224035)].ToString())))));
+                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(dtImages.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))));
                         string imageDirectory = StringConcatenator3.Concat(ScopedHolder088.GetBaseDirectory(), StringTable.GetString(1224046));
                         if (!SentinelHolder132.Exists(imageDirectory))
                         {
@@ -346,7 +346,7 @@ namespace DBUtility.PhoneInterface
                         imageStream.Close();
                         if (index == 0)
                         {
-                            sqlText = SentinelHolder013.Format(StringTable.GetString(2447549), qg, StringTable.GetString(2049085));
+                            sqlText = string.Concat(StringTable.GetString(2447549), qg, StringTable.GetString(2049085));
                             int affected = SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sqlText, imageBytes);
                         }
                         PictureStore.Save(this, DbName, qg, imageBytes, index + IntConstants.GetIndex(239160));

@@ -74,8 +74,8 @@ namespace DBUtility.PhoneInterface
             _dic.Set(StringTable.GetString(2455054), StringTable.GetString(39499));
 
             _dt = GetStructTableNew(CommonHelper.getDbValue(DbName), StringTable.GetString(2455067), _dt, _dic);
-            string save1 = StaticHolder010.Normalize(_dt.Rows[IntConstants.GetIndex(239308)][IntConstants.GetIndex(239312)].ToString());
-            string save2 = StaticHolder010.Normalize(_dt.Rows[IntConstants.GetIndex(239316)][IntConstants.GetIndex(239320)].ToString());
+            string save1 = _dt.Rows[IntConstants.GetIndex(239308)][IntConstants.GetIndex(239312)].ToString().Trim();
+            string save2 = _dt.Rows[IntConstants.GetIndex(239316)][IntConstants.GetIndex(239320)].ToString().Trim();
             _dt.DisposeDataTable();
             try
             {
@@ -123,11 +123,11 @@ namespace DBUtility.PhoneInterface
 
             StringBuilder sbStock = new StringBuilder();
 
-            if (StaticHolder010.Normalize(PTypeid.ToString()) != "")
+            if (PTypeid.ToString().Trim() != "")
             {
                 strwherestock = strwherestock + StringTable.GetString(2455102) + EscapeSql(PTypeid) + StringTable.GetString(151464);
             }
-            if (StaticHolder010.Normalize(KTypeid.ToString()) != "")
+            if (KTypeid.ToString().Trim() != "")
             {
                 strwherestock = strwherestock + StringTable.GetString(2455139) + EscapeSql(KTypeid) + StringTable.GetString(21808);
             }

@@ -22,24 +22,24 @@ namespace DBUtility.PhoneInterface
             sBillIndexType = BillIndexType;
             string strBook = "";
 
-            if (Holder028.IsEqual(AudStat, StringTable.GetString(12982)))
+            if (AudStat != StringTable.GetString(12982))
             {
                 flag = IntConstants.GetIndex(179504) != 0;
                 return flag;
             }
 
-            if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(2215)) || Holder1332.AreEqual(BillIndexType, StringTable.GetString(615)))
+            if ((BillIndexType == StringTable.GetString(2215)) || (BillIndexType == StringTable.GetString(615)))
             {
                 BillIndexType = StringTable.GetString(615);
             }
-            if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(2222)) || Holder1332.AreEqual(BillIndexType, StringTable.GetString(639)))
+            if ((BillIndexType == StringTable.GetString(2222)) || (BillIndexType == StringTable.GetString(639)))
             {
                 BillIndexType = StringTable.GetString(639);
             }
 
             strBook = StringTable.GetString(1776877);
 
-            string SPSql = StringJoiner.Join(new string[] { StringTable.GetString(1630847), OperatorId, StringTable.GetString(1630987), sBillIndexType, StringTable.GetString(1631022), nBillID, StringTable.GetString(75) });
+            string SPSql = string.Concat(new string[] { StringTable.GetString(1630847), OperatorId, StringTable.GetString(1630987), sBillIndexType, StringTable.GetString(1631022), nBillID, StringTable.GetString(75) });
 
             if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SPSql)), IntConstants.GetIndex(179540)))) > IntConstants.GetIndex(179544))
             {
@@ -47,36 +47,36 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string strTypeSql = SentinelHolder013.Format(StringTable.GetString(1631053), sBillIndexType, StringTable.GetString(3626));
+                string strTypeSql = string.Concat(StringTable.GetString(1631053), sBillIndexType, StringTable.GetString(3626));
                 DataTable dtAdui = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strTypeSql)), IntConstants.GetIndex(179548));
                 if (RowCounter.CountOf(Holder1342.GetRows(dtAdui)) > IntConstants.GetIndex(179552))
                 {
                     if (RowCounter.CountOf(Holder1342.GetRows(dtAdui)) > IntConstants.GetIndex(179556))
                     {
-                        string strStepSql = StringJoiner.Join(new string[] { StringTable.GetString(1631152), OperatorId, StringTable.GetString(1631326), sBillIndexType, StringTable.GetString(1631361), nBillID, StringTable.GetString(151464) });
+                        string strStepSql = string.Concat(new string[] { StringTable.GetString(1631152), OperatorId, StringTable.GetString(1631326), sBillIndexType, StringTable.GetString(1631361), nBillID, StringTable.GetString(151464) });
                         DataTable dtSteps = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strStepSql)), IntConstants.GetIndex(179592));
                         if (RowCounter.CountOf(Holder1342.GetRows(dtSteps)) > IntConstants.GetIndex(179596))
                         {
                             int icounti = IntConstants.GetIndex(179600);
                             while (icounti < RowCounter.CountOf(Holder1342.GetRows(dtSteps)))
                             {
-                                string strOperatorSql = StringJoiner.Join(new string[] {
+                                string strOperatorSql = string.Concat(new string[] {
                                     StringTable.GetString(1631396),
-                                    SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631497))),
+                                    RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631497)).ToString(),
                                     StringTable.GetString(1631516),
-                                    SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631551))),
+                                    RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631551)).ToString(),
                                     StringTable.GetString(1631566) });
                                 if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strOperatorSql)), IntConstants.GetIndex(179628)))) > IntConstants.GetIndex(179632))
                                 {
-                                    string strFlagSql = StringJoiner.Join(new string[] {
+                                    string strFlagSql = string.Concat(new string[] {
                                         StringTable.GetString(1631609),
-                                        SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631497))),
+                                        RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631497)).ToString(),
                                         StringTable.GetString(1631745),
-                                        SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1568006))),
+                                        RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1568006)).ToString(),
                                         StringTable.GetString(1631780),
-                                        SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631551))),
+                                        RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631551)).ToString(),
                                         StringTable.GetString(1631811) });
-                                    if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFlagSql)), IntConstants.GetIndex(179668))), IntConstants.GetIndex(179672)), IntConstants.GetIndex(179676)))) >= IntConstants.GetIndex(179680))
+                                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFlagSql)), IntConstants.GetIndex(179668))), IntConstants.GetIndex(179672)), IntConstants.GetIndex(179676)).ToString()) >= IntConstants.GetIndex(179680))
                                     {
                                         InstanceHolder075.RemoveAt(Holder1342.GetRows(dtSteps), icounti);
                                     }
@@ -86,13 +86,13 @@ namespace DBUtility.PhoneInterface
                         }
                         if (RowCounter.CountOf(Holder1342.GetRows(dtSteps)) > 0)
                         {
-                        string strCheckSql = StringJoiner.Join(new string[] {
+                        string strCheckSql = string.Concat(new string[] {
                             StringTable.GetString(1631846),
                             sBillIndexType,
                             StringTable.GetString(1631990),
                             nBillID,
                             StringTable.GetString(1632025),
-                            SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), IntConstants.GetIndex(179716)), IntConstants.GetIndex(179720))),
+                            ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), IntConstants.GetIndex(179716)), IntConstants.GetIndex(179720)).ToString(),
                             StringTable.GetString(75) });
                         if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strCheckSql)), IntConstants.GetIndex(179728)))) > IntConstants.GetIndex(179732))
                         {
@@ -116,22 +116,22 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            string strFlowSql = StringJoiner.Join(new string[] {
+                            string strFlowSql = string.Concat(new string[] {
                                 StringTable.GetString(1632056),
                                 sBillIndexType,
                                 StringTable.GetString(1632163),
-                                SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), IntConstants.GetIndex(179792)), IntConstants.GetIndex(179796))),
+                                ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), IntConstants.GetIndex(179792)), IntConstants.GetIndex(179796)).ToString(),
                                 StringTable.GetString(3626) });
                             DataTable dtFlow = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFlowSql)), IntConstants.GetIndex(179804));
                             if (RowCounter.CountOf(Holder1342.GetRows(dtFlow)) > IntConstants.GetIndex(179808))
                             {
-                                if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtFlow), IntConstants.GetIndex(179812)), IntConstants.GetIndex(179816))), StringTable.GetString(39499)))
+                                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtFlow), IntConstants.GetIndex(179812)), IntConstants.GetIndex(179816)).ToString() == StringTable.GetString(39499))
                                 {
                                     flag = this.TongbuStat(DbName, nBillID, BillIndexType, OperatorId, AudExplain, strBook, AudStat);
                                 }
                                 else
                                 {
-                                    string strNextSql = StringJoiner.Join(new string[] {
+                                    string strNextSql = string.Concat(new string[] {
                                         StringTable.GetString(1632192),
                                         OperatorId,
                                         StringTable.GetString(1632386),
@@ -139,12 +139,12 @@ namespace DBUtility.PhoneInterface
                                         StringTable.GetString(1632461),
                                         nBillID,
                                         StringTable.GetString(1632163),
-                                        SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), IntConstants.GetIndex(179856)), IntConstants.GetIndex(179860))),
+                                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), IntConstants.GetIndex(179856)), IntConstants.GetIndex(179860)).ToString(),
                                         StringTable.GetString(75) });
                                     DataTable dtNext = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strNextSql)), IntConstants.GetIndex(179868));
                                     if (RowCounter.CountOf(Holder1342.GetRows(dtNext)) > IntConstants.GetIndex(179872))
                                     {
-                                        if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtNext), IntConstants.GetIndex(179876)), IntConstants.GetIndex(179880))), StringTable.GetString(39499)))
+                                        if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtNext), IntConstants.GetIndex(179876)), IntConstants.GetIndex(179880)).ToString() == StringTable.GetString(39499))
                                         {
                                             flag = this.TongbuStat(DbName, nBillID, BillIndexType, OperatorId, AudExplain, strBook, AudStat);
                                         }
@@ -176,17 +176,17 @@ namespace DBUtility.PhoneInterface
                     }
                     if (RowCounter.CountOf(Holder1342.GetRows(dtAdui)) == IntConstants.GetIndex(179920))
                     {
-                        string strFirstSql = SentinelHolder013.Format(StringTable.GetString(1632056), sBillIndexType, StringTable.GetString(1632498));
+                        string strFirstSql = string.Concat(StringTable.GetString(1632056), sBillIndexType, StringTable.GetString(1632498));
                         DataTable dtFirst = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFirstSql)), IntConstants.GetIndex(179924));
                         if (RowCounter.CountOf(Holder1342.GetRows(dtFirst)) > IntConstants.GetIndex(179928))
                         {
-                            if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtFirst), IntConstants.GetIndex(179932)), IntConstants.GetIndex(179936))), StringTable.GetString(39499)))
+                            if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtFirst), IntConstants.GetIndex(179932)), IntConstants.GetIndex(179936)).ToString() == StringTable.GetString(39499))
                             {
                                 flag = this.TongbuStat(DbName, nBillID, BillIndexType, OperatorId, AudExplain, strBook, AudStat);
                             }
                             else
                             {
-                                string strFirstStepSql = StringJoiner.Join(new string[] {
+                                string strFirstStepSql = string.Concat(new string[] {
                                     StringTable.GetString(1632192),
                                     OperatorId,
                                     StringTable.GetString(1632386),
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
                                 DataTable dtFirstStep = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFirstStepSql)), IntConstants.GetIndex(179972));
                                 if (RowCounter.CountOf(Holder1342.GetRows(dtFirstStep)) > IntConstants.GetIndex(179976))
                                 {
-                                    if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtFirstStep), IntConstants.GetIndex(179980)), IntConstants.GetIndex(179984))), StringTable.GetString(39499)))
+                                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtFirstStep), IntConstants.GetIndex(179980)), IntConstants.GetIndex(179984)).ToString() == StringTable.GetString(39499))
                                     {
                                         flag = this.TongbuStat(DbName, nBillID, BillIndexType, OperatorId, AudExplain, strBook, AudStat);
                                     }

@@ -12,12 +12,12 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override bool IsAudit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillType)
         {
-            bool editionIsEmpty = Holder1332.AreEqual(StaticHolder010.Normalize(StringConcatenator2.Concat(BillType, EditionName)), "");
+            bool editionIsEmpty = string.Concat(BillType, EditionName).Trim() == "";
             bool ReturnBool = IntConstants.GetIndex(180024) != 0;
             if (BillType == "自由套餐") BillType = "VIP客户";
             if (BillType == "其他资料费") BillType = "资料费";
             string A20151102 = "";
-            string[] ArrUpPara = StringArrayFactory.CreateArray(IntConstants.GetIndex(180028));
+            string[] ArrUpPara = new string[IntConstants.GetIndex(180028)];
             ArrUpPara[IntConstants.GetIndex(180032)] = StringTable.GetString(1654088);
             ArrUpPara[IntConstants.GetIndex(180036)] = EscapeSqlText(OperatorId);
             ArrUpPara[IntConstants.GetIndex(180040)] = StringTable.GetString(1630987);
@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             ArrUpPara[IntConstants.GetIndex(180048)] = StringTable.GetString(1631022);
             ArrUpPara[IntConstants.GetIndex(180052)] = EscapeSqlText(BillNumberId);
             ArrUpPara[IntConstants.GetIndex(180056)] = StringTable.GetString(75);
-            string strSelectVip = StringJoiner.Join(ArrUpPara);
+            string strSelectVip = string.Concat(ArrUpPara);
             DataTable dt_SelectVip = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSelectVip)), IntConstants.GetIndex(180060));
             if (RowCounter.CountOf(Holder1342.GetRows(dt_SelectVip)) > IntConstants.GetIndex(180064))
             {
@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string strSelectVer_Id = SentinelHolder013.Format(StringTable.GetString(1631053), EscapeSqlText(BillType), StringTable.GetString(3626));
+                string strSelectVer_Id = string.Concat(StringTable.GetString(1631053), EscapeSqlText(BillType), StringTable.GetString(3626));
                 DataTable dt_Ver_Id = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSelectVer_Id)), IntConstants.GetIndex(180068));
                 if (RowCounter.CountOf(Holder1342.GetRows(dt_Ver_Id)) > IntConstants.GetIndex(180072))
                 {
@@ -44,32 +44,32 @@ namespace DBUtility.PhoneInterface
                     DateTime dt_System_Now;
                     if (RowCounter.CountOf(Holder1342.GetRows(dt_Ver_Id)) >= IntConstants.GetIndex(180076))
                     {
-                        string[] docNumberParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(180080));
+                        string[] docNumberParts = new string[IntConstants.GetIndex(180080)];
                         docNumberParts[IntConstants.GetIndex(180084)] = StringTable.GetString(1636500);
                         docNumberParts[IntConstants.GetIndex(180088)] = EscapeSqlText(BillType);
                         docNumberParts[IntConstants.GetIndex(180092)] = StringTable.GetString(1631361);
                         docNumberParts[IntConstants.GetIndex(180096)] = EscapeSqlText(BillNumberId);
                         docNumberParts[IntConstants.GetIndex(180100)] = StringTable.GetString(3626);
-                        strUpADate_DocNumberID1 = StringJoiner.Join(docNumberParts);
+                        strUpADate_DocNumberID1 = string.Concat(docNumberParts);
                         dt_UpADate_DocNumberID1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strUpADate_DocNumberID1)), IntConstants.GetIndex(180104));
                         if (RowCounter.CountOf(Holder1342.GetRows(dt_UpADate_DocNumberID1)) > 0)
                         {
 
-                        string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(180108));
+                        string[] checkParts = new string[IntConstants.GetIndex(180108)];
                         checkParts[IntConstants.GetIndex(180112)] = StringTable.GetString(1631846);
                         checkParts[IntConstants.GetIndex(180116)] = EscapeSqlText(BillType);
                         checkParts[IntConstants.GetIndex(180120)] = StringTable.GetString(1631990);
                         checkParts[IntConstants.GetIndex(180124)] = EscapeSqlText(BillNumberId);
                         checkParts[IntConstants.GetIndex(180128)] = StringTable.GetString(1632025);
-                        checkParts[IntConstants.GetIndex(180132)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_UpADate_DocNumberID1), IntConstants.GetIndex(180136)), IntConstants.GetIndex(180140)));
+                        checkParts[IntConstants.GetIndex(180132)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_UpADate_DocNumberID1), IntConstants.GetIndex(180136)), IntConstants.GetIndex(180140)).ToString();
                         checkParts[IntConstants.GetIndex(180144)] = StringTable.GetString(75);
-                        strCheckItem = StringJoiner.Join(checkParts);
+                        strCheckItem = string.Concat(checkParts);
                         DataTable dt_CheckItem = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strCheckItem)), IntConstants.GetIndex(180148));
                         if (RowCounter.CountOf(Holder1342.GetRows(dt_CheckItem)) > IntConstants.GetIndex(180152))
                         {
                             dt_System_Now = InstanceHolder044.GetNow();
                             strDateNow = DateFormatter.Format(ref dt_System_Now);
-                            UpADate_Parameters_DocNumberID = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(180156));
+                            UpADate_Parameters_DocNumberID = new IDataParameter[IntConstants.GetIndex(180156)];
                             UpADate_Parameters_DocNumberID[IntConstants.GetIndex(180160)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(1654054));
                             UpADate_Parameters_DocNumberID[IntConstants.GetIndex(180164)] = ParameterFactory.Create(StringTable.GetString(1630413), BillNumberId);
                             UpADate_Parameters_DocNumberID[IntConstants.GetIndex(180168)] = ParameterFactory.Create(StringTable.GetString(1567595), BillType);
@@ -81,23 +81,23 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            string[] packageParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(180184));
+                            string[] packageParts = new string[IntConstants.GetIndex(180184)];
                             packageParts[IntConstants.GetIndex(180188)] = StringTable.GetString(1632056);
                             packageParts[IntConstants.GetIndex(180192)] = EscapeSqlText(BillType);
                             packageParts[IntConstants.GetIndex(180196)] = StringTable.GetString(1632163);
-                            packageParts[IntConstants.GetIndex(180200)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_UpADate_DocNumberID1), IntConstants.GetIndex(180204)), IntConstants.GetIndex(180208)));
+                            packageParts[IntConstants.GetIndex(180200)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_UpADate_DocNumberID1), IntConstants.GetIndex(180204)), IntConstants.GetIndex(180208)).ToString();
                             packageParts[IntConstants.GetIndex(180212)] = StringTable.GetString(3626);
-                            string strPackage = StringJoiner.Join(packageParts);
+                            string strPackage = string.Concat(packageParts);
                             DataTable dt_Package = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strPackage)), IntConstants.GetIndex(180216));
                             if (RowCounter.CountOf(Holder1342.GetRows(dt_Package)) > IntConstants.GetIndex(180220))
                             {
-                                if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_Package), IntConstants.GetIndex(180224)), IntConstants.GetIndex(180228))), StringTable.GetString(39499)))
+                                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_Package), IntConstants.GetIndex(180224)), IntConstants.GetIndex(180228)).ToString() == StringTable.GetString(39499))
                                 {
                                     ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
                                 }
                                 else
                                 {
-                                    string[] customerParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(180232));
+                                    string[] customerParts = new string[IntConstants.GetIndex(180232)];
                                     customerParts[IntConstants.GetIndex(180236)] = StringTable.GetString(1632192);
                                     customerParts[IntConstants.GetIndex(180240)] = EscapeSqlText(OperatorId);
                                     customerParts[IntConstants.GetIndex(180244)] = StringTable.GetString(1632386);
@@ -105,11 +105,11 @@ namespace DBUtility.PhoneInterface
                                     customerParts[IntConstants.GetIndex(180252)] = StringTable.GetString(1632461);
                                     customerParts[IntConstants.GetIndex(180256)] = EscapeSqlText(BillNumberId);
                                     customerParts[IntConstants.GetIndex(180260)] = StringTable.GetString(1632533);
-                                    string strCustomer = StringJoiner.Join(customerParts);
+                                    string strCustomer = string.Concat(customerParts);
                                     DataTable dt_Customer = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strCustomer)), IntConstants.GetIndex(180264));
                                     if (RowCounter.CountOf(Holder1342.GetRows(dt_Customer)) > IntConstants.GetIndex(180268))
                                     {
-                                        if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_Customer), IntConstants.GetIndex(180272)), IntConstants.GetIndex(180276))), StringTable.GetString(39499)))
+                                        if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_Customer), IntConstants.GetIndex(180272)), IntConstants.GetIndex(180276)).ToString() == StringTable.GetString(39499))
                                         {
                                             ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
                                         }
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
                                         {
                                             dt_System_Now = InstanceHolder044.GetNow();
                                             string strAuditDate = DateFormatter.Format(ref dt_System_Now);
-                                            IDataParameter[] auditParameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(180280));
+                                            IDataParameter[] auditParameters = new IDataParameter[IntConstants.GetIndex(180280)];
                                             auditParameters[IntConstants.GetIndex(180284)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(1654054));
                                             auditParameters[IntConstants.GetIndex(180288)] = ParameterFactory.Create(StringTable.GetString(1630413), BillNumberId);
                                             auditParameters[IntConstants.GetIndex(180292)] = ParameterFactory.Create(StringTable.GetString(1567595), BillType);
@@ -135,17 +135,17 @@ namespace DBUtility.PhoneInterface
                     }
                     if (RowCounter.CountOf(Holder1342.GetRows(dt_Ver_Id)) == IntConstants.GetIndex(180308))
                     {
-                        string stritem = SentinelHolder013.Format(StringTable.GetString(1654234), EscapeSqlText(BillType), StringTable.GetString(1632533));
+                        string stritem = string.Concat(StringTable.GetString(1654234), EscapeSqlText(BillType), StringTable.GetString(1632533));
                         DataTable dt_item = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), stritem)), IntConstants.GetIndex(180312));
                         if (RowCounter.CountOf(Holder1342.GetRows(dt_item)) > IntConstants.GetIndex(180316))
                         {
-                            if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_item), IntConstants.GetIndex(180320)), IntConstants.GetIndex(180324))), StringTable.GetString(39499)))
+                            if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_item), IntConstants.GetIndex(180320)), IntConstants.GetIndex(180324)).ToString() == StringTable.GetString(39499))
                             {
                                 ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
                             }
                             else
                             {
-                                string[] Select_Data_DocNumberAll_Scrstr = StringArrayFactory.CreateArray(IntConstants.GetIndex(180328));
+                                string[] Select_Data_DocNumberAll_Scrstr = new string[IntConstants.GetIndex(180328)];
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180332)] = StringTable.GetString(1632192);
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180336)] = EscapeSqlText(OperatorId);
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180340)] = StringTable.GetString(1632386);
@@ -153,11 +153,11 @@ namespace DBUtility.PhoneInterface
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180348)] = StringTable.GetString(1632461);
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180352)] = EscapeSqlText(BillNumberId);
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180356)] = StringTable.GetString(1632498);
-                                string strDataDocNumberAll_Scrstr = StringJoiner.Join(Select_Data_DocNumberAll_Scrstr);
+                                string strDataDocNumberAll_Scrstr = string.Concat(Select_Data_DocNumberAll_Scrstr);
                                 DataTable dt_Data_DocNumberAll_Scrstr = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strDataDocNumberAll_Scrstr)), IntConstants.GetIndex(180360));
                                 if (RowCounter.CountOf(Holder1342.GetRows(dt_Data_DocNumberAll_Scrstr)) > IntConstants.GetIndex(180364))
                                 {
-                                    if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_Data_DocNumberAll_Scrstr), IntConstants.GetIndex(180368)), IntConstants.GetIndex(180372))), StringTable.GetString(39499)))
+                                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_Data_DocNumberAll_Scrstr), IntConstants.GetIndex(180368)), IntConstants.GetIndex(180372)).ToString() == StringTable.GetString(39499))
                                     {
                                         ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
                                     }
@@ -165,7 +165,7 @@ namespace DBUtility.PhoneInterface
                                     {
                                         dt_System_Now = InstanceHolder044.GetNow();
                                         string strItemDate = DateFormatter.Format(ref dt_System_Now);
-                                        IDataParameter[] UpADate_Parameters_ItemABook = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(180376));
+                                        IDataParameter[] UpADate_Parameters_ItemABook = new IDataParameter[IntConstants.GetIndex(180376)];
                                         UpADate_Parameters_ItemABook[IntConstants.GetIndex(180380)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(1654054));
                                         UpADate_Parameters_ItemABook[IntConstants.GetIndex(180384)] = ParameterFactory.Create(StringTable.GetString(1630413), BillNumberId);
                                         UpADate_Parameters_ItemABook[IntConstants.GetIndex(180388)] = ParameterFactory.Create(StringTable.GetString(1567595), BillType);

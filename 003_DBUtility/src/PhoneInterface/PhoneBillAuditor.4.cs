@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             // cell of the first row returned is read as the new order number.
             dataTable = ProcedureExecutor.Execute(Ixia.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1555194), dataTable, dictionary2));
             string text = "";
-            string checkSql = SentinelHolder013.Format(StringTable.GetString(1555221), EscapeSqlText(BelratorObj.blsj), StringTable.GetString(3626));
+            string checkSql = string.Concat(StringTable.GetString(1555221), EscapeSqlText(BelratorObj.blsj), StringTable.GetString(3626));
             // The order number is taken only when this check query returns exactly the configured
             // row count. Otherwise text stays empty, nothing else is written, and the method
             // returns an empty string.
@@ -312,7 +312,7 @@ namespace DBUtility.PhoneInterface
                                 // used to update that row with the image bytes.
                                 if (dataTable3.Rows.Count > 0)
                                 {
-                                    sqlStr = SentinelHolder013.Format(StringTable.GetString(1552904), dataTable3.Rows[0][StringTable.GetString(1552879)].ToString().Trim(), StringTable.GetString(3626));
+                                    sqlStr = string.Concat(StringTable.GetString(1552904), dataTable3.Rows[0][StringTable.GetString(1552879)].ToString().Trim(), StringTable.GetString(3626));
                                     SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sqlStr, array);
                                 }
                                 else

@@ -12,19 +12,19 @@ namespace DBUtility.PhoneInterface
             string str = "";
             if (SortID != null)
             {
-                if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(12982))
+                if (SortID.ToString().Trim() == StringTable.GetString(12982))
                 {
                     str = StringTable.GetString(2177421);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(14008))
+                else if (SortID.ToString().Trim() == StringTable.GetString(14008))
                 {
                     str = StringTable.GetString(2177512);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(14197))
+                else if (SortID.ToString().Trim() == StringTable.GetString(14197))
                 {
                     str = StringTable.GetString(2177603);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(889))
+                else if (SortID.ToString().Trim() == StringTable.GetString(889))
                 {
                     str = StringTable.GetString(2177700);
                 }

@@ -29,16 +29,16 @@ namespace DBUtility.PhoneInterface
 				array[IntConstants.GetIndex(221832)] = StringTable.GetString(3626);
 				string cmdText = string.Concat(array);
 				DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), cmdText)), IntConstants.GetIndex(221836));
-				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221840)), IntConstants.GetIndex(221844)))) > IntConstants.GetIndex(221848))
+				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221840)), IntConstants.GetIndex(221844)).ToString()) > IntConstants.GetIndex(221848))
 				{
 					return StringTable.GetString(2027848);
 				}
 				string text = "";
-				cmdText = SentinelHolder013.Format(StringTable.GetString(2029816), StringConverter.Get(updatePFZ), StringTable.GetString(3626));
+				cmdText = string.Concat(StringTable.GetString(2029816), StringConverter.Get(updatePFZ), StringTable.GetString(3626));
 				dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), cmdText)), IntConstants.GetIndex(221852));
 				if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(221856))
 				{
-					text = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221860)), StringTable.GetString(2029887)));
+					text = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221860)), StringTable.GetString(2029887)).ToString();
 				}
 				string[] array3 = new string[IntConstants.GetIndex(221868)];
 				array3[IntConstants.GetIndex(221872)] = StringTable.GetString(2027863);
@@ -48,11 +48,11 @@ namespace DBUtility.PhoneInterface
 				array3[IntConstants.GetIndex(221888)] = StringTable.GetString(4546);
 				cmdText = string.Concat(array3);
 				dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), cmdText)), IntConstants.GetIndex(221892));
-				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221896)), IntConstants.GetIndex(221900)))) > IntConstants.GetIndex(221904))
+				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221896)), IntConstants.GetIndex(221900)).ToString()) > IntConstants.GetIndex(221904))
 				{
 					return StringTable.GetString(2029906);
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(IdFormatter.Get(updatePFZ)), ""))
+				if (SingletonHolder116.ToText(IdFormatter.Get(updatePFZ)) != "")
 				{
 					string[] startParts = new string[IntConstants.GetIndex(221908)];
 					startParts[IntConstants.GetIndex(221912)] = StringTable.GetString(2029921);
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
 					cmdText = string.Concat(startParts);
 					SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cmdText);
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(SharedHolder142.Get(updatePFZ)), ""))
+				if (SingletonHolder116.ToText(SharedHolder142.Get(updatePFZ)) != "")
 				{
 					string[] endParts = new string[IntConstants.GetIndex(221932)];
 					endParts[IntConstants.GetIndex(221936)] = StringTable.GetString(2030015);
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
 					cmdText = string.Concat(endParts);
 					SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cmdText);
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(InstanceHolder018.Get(updatePFZ)), ""))
+				if (SingletonHolder116.ToText(InstanceHolder018.Get(updatePFZ)) != "")
 				{
 					string[] viewParts = new string[IntConstants.GetIndex(221956)];
 					viewParts[IntConstants.GetIndex(221960)] = StringTable.GetString(2030072);
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
 					procTable = ProcedureExecutor.Execute(SharedHolder077.Call(Holder135.Resolve(DbName), StringTable.GetString(1174364), procTable, dictionary));
 					string[] procParts = new string[IntConstants.GetIndex(221980)];
 					procParts[IntConstants.GetIndex(221984)] = StringTable.GetString(2030127);
-					procParts[IntConstants.GetIndex(221988)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(procTable), IntConstants.GetIndex(221992)), IntConstants.GetIndex(221996)));
+					procParts[IntConstants.GetIndex(221988)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(procTable), IntConstants.GetIndex(221992)), IntConstants.GetIndex(221996)).ToString();
 					procParts[IntConstants.GetIndex(222000)] = StringTable.GetString(1174458);
 					procParts[IntConstants.GetIndex(222004)] = StringConverter.Get(updatePFZ);
 					procParts[IntConstants.GetIndex(222008)] = StringTable.GetString(1173964);
@@ -106,24 +106,24 @@ namespace DBUtility.PhoneInterface
 				}
 				string str2 = "";
 				string str3 = "";
-				if (Holder1332.AreEqual(Verbena.Get(updatePFZ), StringTable.GetString(12982)))
+				if (Verbena.Get(updatePFZ) == StringTable.GetString(12982))
 				{
 					str3 = StringTable.GetString(2027985);
 				}
-				else if (Holder1332.AreEqual(Verbena.Get(updatePFZ), StringTable.GetString(14008)))
+				else if (Verbena.Get(updatePFZ) == StringTable.GetString(14008))
 				{
 					str3 = StringTable.GetString(2027990);
 				}
-				else if (Holder1332.AreEqual(Verbena.Get(updatePFZ), StringTable.GetString(14197)))
+				else if (Verbena.Get(updatePFZ) == StringTable.GetString(14197))
 				{
 					str3 = StringTable.GetString(2028007);
 				}
-				DataTable dataTable4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), str3, StringTable.GetString(75)))), IntConstants.GetIndex(222012));
+				DataTable dataTable4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), str3, StringTable.GetString(75)))), IntConstants.GetIndex(222012));
 				if (RowCounter.CountOf(Holder1342.GetRows(dataTable4)) > IntConstants.GetIndex(222016))
 				{
-					if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(222020)), IntConstants.GetIndex(222024))), ""))
+					if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(222020)), IntConstants.GetIndex(222024)).ToString() != "")
 					{
-						str2 = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(222028)), IntConstants.GetIndex(222032)));
+						str2 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(222028)), IntConstants.GetIndex(222032)).ToString();
 					}
 					else
 					{
@@ -135,9 +135,9 @@ namespace DBUtility.PhoneInterface
 					str2 = StringTable.GetString(12982);
 				}
 				string text3 = StringTable.GetString(12982);
-				if (Holder0612.Measure(FirstFieldGetter.Get(updatePFZ)) == 0)
+				if (FirstFieldGetter.Get(updatePFZ).Length == 0)
 				{
-					if (Holder0612.Measure(SecondFieldGetter.Get(updatePFZ)) == 0)
+					if (SecondFieldGetter.Get(updatePFZ).Length == 0)
 					{
 						text3 = StringTable.GetString(12982);
 					}
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
 						text3 = StringTable.GetString(12982);
 					}
 				}
-				else if (Holder0612.Measure(SecondFieldGetter.Get(updatePFZ)) == 0)
+				else if (SecondFieldGetter.Get(updatePFZ).Length == 0)
 				{
 					text3 = StringTable.GetString(12982);
 				}
@@ -155,17 +155,17 @@ namespace DBUtility.PhoneInterface
 					text3 = StringTable.GetString(12982);
 				}
 				string value = StringTable.GetString(39499);
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ))), ""))
+				if (SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)).Trim() == "")
 				{
 					SingletonHolder010.Set(updatePFZ, StringTable.GetString(12982));
 				}
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SecondFieldGetter.Get(updatePFZ))), ""))
+				if (SingletonHolder116.ToText(SecondFieldGetter.Get(updatePFZ)).Trim() == "")
 				{
 					Holder1133.Set(updatePFZ, StringTable.GetString(12982));
 				}
-				if (Holder1332.AreEqual(FirstFieldGetter.Get(updatePFZ), StringTable.GetString(12982)))
+				if (FirstFieldGetter.Get(updatePFZ) == StringTable.GetString(12982))
 				{
-					if (Holder1332.AreEqual(SecondFieldGetter.Get(updatePFZ), StringTable.GetString(12982)))
+					if (SecondFieldGetter.Get(updatePFZ) == StringTable.GetString(12982))
 					{
 						value = StringTable.GetString(14197);
 					}
@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
 						value = StringTable.GetString(14008);
 					}
 				}
-				else if (Holder1332.AreEqual(SecondFieldGetter.Get(updatePFZ), StringTable.GetString(12982)))
+				else if (SecondFieldGetter.Get(updatePFZ) == StringTable.GetString(12982))
 				{
 					value = StringTable.GetString(12982);
 				}
@@ -196,8 +196,8 @@ namespace DBUtility.PhoneInterface
 					dictionary2.Add(StringTable.GetString(1554319), Holder003.Get(updatePFZ));
 					dictionary2.Add(StringTable.GetString(1554338), FourthFileNameGetter.Get(updatePFZ));
 					dictionary2.Add(StringTable.GetString(1554357), FifthFileNameGetter.Get(updatePFZ));
-					dictionary2.Add(StringTable.GetString(2028134), Holder1332.AreEqual(Holder0222.Get(updatePFZ), "") ? StringTable.GetString(39499) : Holder0222.Get(updatePFZ));
-					dictionary2.Add(StringTable.GetString(2028157), Holder1332.AreEqual(Holder0222.Get(updatePFZ), "") ? StringTable.GetString(39499) : Holder0353.Get(updatePFZ));
+					dictionary2.Add(StringTable.GetString(2028134), (Holder0222.Get(updatePFZ) == "") ? StringTable.GetString(39499) : Holder0222.Get(updatePFZ));
+					dictionary2.Add(StringTable.GetString(2028157), (Holder0222.Get(updatePFZ) == "") ? StringTable.GetString(39499) : Holder0353.Get(updatePFZ));
 					dictionary2.Add(StringTable.GetString(1554236), IntConstants.GetIndex(222036));
 					dictionary2.Add(StringTable.GetString(1554255), IntConstants.GetIndex(222040));
 					dictionary2.Add(StringTable.GetString(1554270), IntConstants.GetIndex(222044));
@@ -278,22 +278,22 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] countParts = new string[IntConstants.GetIndex(222228)];
 					countParts[IntConstants.GetIndex(222232)] = StringTable.GetString(2027863);
-					countParts[IntConstants.GetIndex(222236)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222240)), IntConstants.GetIndex(222244)));
+					countParts[IntConstants.GetIndex(222236)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222240)), IntConstants.GetIndex(222244)).ToString();
 					countParts[IntConstants.GetIndex(222248)] = StringTable.GetString(2028941);
 					countParts[IntConstants.GetIndex(222252)] = StringConverter.Get(updatePFZ);
 					countParts[IntConstants.GetIndex(222256)] = StringTable.GetString(4546);
 					string countSql = string.Concat(countParts);
-					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(222260))), IntConstants.GetIndex(222264)), IntConstants.GetIndex(222268)))) <= IntConstants.GetIndex(222272))
+					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(222260))), IntConstants.GetIndex(222264)), IntConstants.GetIndex(222268)).ToString()) <= IntConstants.GetIndex(222272))
 					{
 						try
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2028256), str2);
-							dictionary2.Add(StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222276)), IntConstants.GetIndex(222280))));
+							dictionary2.Add(StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222276)), IntConstants.GetIndex(222280)).ToString());
 							dictionary2.Add(StringTable.GetString(2028273), value);
 							dictionary2.Add(StringTable.GetString(2028174), InstanceHolder018.Get(updatePFZ));
-							dictionary2.Add(StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)));
-							dictionary2.Add(StringTable.GetString(2028508), Holder1332.AreEqual(SecondFieldGetter.Get(updatePFZ), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.Get(updatePFZ)));
+							dictionary2.Add(StringTable.GetString(2028485), (SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)));
+							dictionary2.Add(StringTable.GetString(2028508), (SecondFieldGetter.Get(updatePFZ) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.Get(updatePFZ)));
 							dictionary2.Add(StringTable.GetString(2028690), StringTable.GetString(39499));
 							dictionary2.Add(StringTable.GetString(2028715), StringTable.GetString(39499));
 							dictionary2.Add(StringTable.GetString(2028740), StringTable.GetString(39499));
@@ -314,9 +314,9 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						if (Holder0612.Measure(StaticHolder010.Normalize(FirstFieldGetter.Get(updatePFZ))) > IntConstants.GetIndex(222284))
+						if (FirstFieldGetter.Get(updatePFZ).Trim().Length > IntConstants.GetIndex(222284))
 						{
-							if (SingletonHolder058.Contains(FirstFieldGetter.Get(updatePFZ), StringTable.GetString(64)))
+							if (FirstFieldGetter.Get(updatePFZ).Contains(StringTable.GetString(64)))
 							{
 								string firstValues = FirstFieldGetter.Get(updatePFZ);
 								char[] separator = new char[IntConstants.GetIndex(222288)];
@@ -332,7 +332,7 @@ namespace DBUtility.PhoneInterface
 									parts[IntConstants.GetIndex(222316)] = StringTable.GetString(2030446);
 									parts[IntConstants.GetIndex(222320)] = SingletonHolder116.ToText(items[index]);
 									parts[IntConstants.GetIndex(222324)] = StringTable.GetString(2030477);
-									parts[IntConstants.GetIndex(222328)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222332)), IntConstants.GetIndex(222336)));
+									parts[IntConstants.GetIndex(222328)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222332)), IntConstants.GetIndex(222336)).ToString();
 									parts[IntConstants.GetIndex(222340)] = StringTable.GetString(13738);
 									parts[IntConstants.GetIndex(222344)] = SingletonHolder116.ToText(items[index]);
 									parts[IntConstants.GetIndex(222348)] = StringTable.GetString(21909);
@@ -349,7 +349,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(222368)] = StringTable.GetString(2030446);
 								parts[IntConstants.GetIndex(222372)] = FirstFieldGetter.Get(updatePFZ);
 								parts[IntConstants.GetIndex(222376)] = StringTable.GetString(2030477);
-								parts[IntConstants.GetIndex(222380)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222384)), IntConstants.GetIndex(222388)));
+								parts[IntConstants.GetIndex(222380)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222384)), IntConstants.GetIndex(222388)).ToString();
 								parts[IntConstants.GetIndex(222392)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(222396)] = FirstFieldGetter.Get(updatePFZ);
 								parts[IntConstants.GetIndex(222400)] = StringTable.GetString(21909);
@@ -362,9 +362,9 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						if (Holder0612.Measure(StaticHolder010.Normalize(SecondFieldGetter.Get(updatePFZ))) > IntConstants.GetIndex(222404))
+						if (SecondFieldGetter.Get(updatePFZ).Trim().Length > IntConstants.GetIndex(222404))
 						{
-							if (SingletonHolder058.Contains(SecondFieldGetter.Get(updatePFZ), StringTable.GetString(64)))
+							if (SecondFieldGetter.Get(updatePFZ).Contains(StringTable.GetString(64)))
 							{
 								string secondValues = SecondFieldGetter.Get(updatePFZ);
 								char[] separator = new char[IntConstants.GetIndex(222408)];
@@ -380,7 +380,7 @@ namespace DBUtility.PhoneInterface
 									parts[IntConstants.GetIndex(222436)] = StringTable.GetString(2030760);
 									parts[IntConstants.GetIndex(222440)] = SingletonHolder116.ToText(items[index]);
 									parts[IntConstants.GetIndex(222444)] = StringTable.GetString(2030789);
-									parts[IntConstants.GetIndex(222448)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222452)), IntConstants.GetIndex(222456)));
+									parts[IntConstants.GetIndex(222448)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222452)), IntConstants.GetIndex(222456)).ToString();
 									parts[IntConstants.GetIndex(222460)] = StringTable.GetString(13738);
 									parts[IntConstants.GetIndex(222464)] = SingletonHolder116.ToText(items[index]);
 									parts[IntConstants.GetIndex(222468)] = StringTable.GetString(21909);
@@ -397,7 +397,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(222488)] = StringTable.GetString(2030760);
 								parts[IntConstants.GetIndex(222492)] = SecondFieldGetter.Get(updatePFZ);
 								parts[IntConstants.GetIndex(222496)] = StringTable.GetString(2084379);
-								parts[IntConstants.GetIndex(222500)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222504)), IntConstants.GetIndex(222508)));
+								parts[IntConstants.GetIndex(222500)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222504)), IntConstants.GetIndex(222508)).ToString();
 								parts[IntConstants.GetIndex(222512)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(222516)] = SecondFieldGetter.Get(updatePFZ);
 								parts[IntConstants.GetIndex(222520)] = StringTable.GetString(21909);
@@ -419,7 +419,7 @@ namespace DBUtility.PhoneInterface
 						parts[IntConstants.GetIndex(222544)] = StringTable.GetString(2344965);
 						parts[IntConstants.GetIndex(222548)] = SecondFieldGetter.Get(updatePFZ);
 						parts[IntConstants.GetIndex(222552)] = StringTable.GetString(2344986);
-						parts[IntConstants.GetIndex(222556)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222560)), IntConstants.GetIndex(222564)));
+						parts[IntConstants.GetIndex(222556)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222560)), IntConstants.GetIndex(222564)).ToString();
 						parts[IntConstants.GetIndex(222568)] = StringTable.GetString(75);
 						SingletonHolder044.ExecuteNonQuery(helper, string.Concat(parts));
 					}
@@ -431,7 +431,7 @@ namespace DBUtility.PhoneInterface
 						dictionary2 = new Dictionary<string, object>();
 						dictionary2.Add(StringTable.GetString(17660), StringConverter.Get(updatePFZ));
 						SentinelHolder118.Run(Holder135.Resolve(DbName), StringTable.GetString(2029335), dictionary2);
-						if (Holder028.IsEqual(Holder0222.Get(updatePFZ), ""))
+						if (Holder0222.Get(updatePFZ) != "")
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(1173423));
@@ -439,7 +439,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(3666), Holder0222.Get(updatePFZ));
 							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(SharedHolder078.Get(updatePFZ), ""))
+						if (SharedHolder078.Get(updatePFZ) != "")
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029424));
@@ -447,7 +447,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(3666), SharedHolder078.Get(updatePFZ));
 							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(Holder003.Get(updatePFZ), ""))
+						if (Holder003.Get(updatePFZ) != "")
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029435));
@@ -455,7 +455,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(3666), Holder003.Get(updatePFZ));
 							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(FourthFileNameGetter.Get(updatePFZ), ""))
+						if (FourthFileNameGetter.Get(updatePFZ) != "")
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029446));
@@ -463,7 +463,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(3666), FourthFileNameGetter.Get(updatePFZ));
 							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(FifthFileNameGetter.Get(updatePFZ), ""))
+						if (FifthFileNameGetter.Get(updatePFZ) != "")
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029457));
@@ -471,7 +471,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(3666), FifthFileNameGetter.Get(updatePFZ));
 							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(InstanceHolder01.Get(updatePFZ), ""))
+						if (InstanceHolder01.Get(updatePFZ) != "")
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029468));
@@ -479,7 +479,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(3666), InstanceHolder01.Get(updatePFZ));
 							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(EighthFileNameGetter.Get(updatePFZ), ""))
+						if (EighthFileNameGetter.Get(updatePFZ) != "")
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029468));
@@ -487,7 +487,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(3666), InstanceHolder01.Get(updatePFZ));
 							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(Holder1273.Get(updatePFZ), ""))
+						if (Holder1273.Get(updatePFZ) != "")
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029479));
@@ -499,7 +499,7 @@ namespace DBUtility.PhoneInterface
 					catch
 					{
 					}
-					if (Holder028.IsEqual(Holder1023.Get(updatePFZ), ""))
+					if (Holder1023.Get(updatePFZ) != "")
 					{
 						try
 						{
@@ -516,7 +516,7 @@ namespace DBUtility.PhoneInterface
 							pathParts[IntConstants.GetIndex(222588)] = FileNamePart(IdFormatter.Get(updatePFZ));
 							pathParts[IntConstants.GetIndex(222592)] = StringTable.GetString(1224127);
 							string text6 = string.Concat(pathParts);
-							string text7 = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(updatePFZ)), FileNamePart(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
+							string text7 = string.Concat(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(updatePFZ)), FileNamePart(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
 							SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Map(SingletonHolder105.Current()), text7));
 							InstanceHolder067.Release(bitmap);
 							FileStream fileStream = Fenugreek.Open(text6, (FileMode)IntConstants.GetIndex(222596));
@@ -530,7 +530,7 @@ namespace DBUtility.PhoneInterface
 							{
 								object[] akn = new object[IntConstants.GetIndex(222600)];
 								akn[IntConstants.GetIndex(222604)] = StringTable.GetString(1224167);
-								akn[IntConstants.GetIndex(222608)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222612)), IntConstants.GetIndex(222616)));
+								akn[IntConstants.GetIndex(222608)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222612)), IntConstants.GetIndex(222616)).ToString();
 								akn[IntConstants.GetIndex(222620)] = StringTable.GetString(1224268);
 								akn[IntConstants.GetIndex(222624)] = IntConstants.GetIndex(222628);
 								akn[IntConstants.GetIndex(222632)] = StringTable.GetString(4546);
@@ -539,7 +539,7 @@ namespace DBUtility.PhoneInterface
 								{
 									object[] alk = new object[IntConstants.GetIndex(222644)];
 									alk[IntConstants.GetIndex(222648)] = StringTable.GetString(1224303);
-									alk[IntConstants.GetIndex(222652)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222656)), IntConstants.GetIndex(222660)));
+									alk[IntConstants.GetIndex(222652)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222656)), IntConstants.GetIndex(222660)).ToString();
 									alk[IntConstants.GetIndex(222664)] = StringTable.GetString(1224430);
 									alk[IntConstants.GetIndex(222668)] = IntConstants.GetIndex(222672);
 									alk[IntConstants.GetIndex(222676)] = StringTable.GetString(4546);
@@ -548,7 +548,7 @@ namespace DBUtility.PhoneInterface
 								else
 								{
 									string str6 = StringTable.GetString(1224465);
-									string rowId = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222680)), IntConstants.GetIndex(222684)));
+									string rowId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222680)), IntConstants.GetIndex(222684)).ToString();
 									object flagValue = IntConstants.GetIndex(222688);
 									DateTime now = InstanceHolder044.Now();
 									sql = SqlFormatter.Format(str6, rowId, flagValue, DateFormatter.Format(ref now));
@@ -567,13 +567,13 @@ namespace DBUtility.PhoneInterface
 							byte[] array15 = ImageBytesReader.Read(Holder1023.Get(updatePFZ));
 							SqlParameter[] array16 = new SqlParameter[IntConstants.GetIndex(222692)];
 							array16[IntConstants.GetIndex(222696)] = new SqlParameter(StringTable.GetString(3258), array15);
-							cmdText = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222700)), IntConstants.GetIndex(222704))), StringTable.GetString(97044));
+							cmdText = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222700)), IntConstants.GetIndex(222704)).ToString(), StringTable.GetString(97044));
 							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cmdText);
 							string[] insertParts = new string[IntConstants.GetIndex(222708)];
 							insertParts[IntConstants.GetIndex(222712)] = StringTable.GetString(2029579);
-							insertParts[IntConstants.GetIndex(222716)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222720)), IntConstants.GetIndex(222724)));
+							insertParts[IntConstants.GetIndex(222716)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222720)), IntConstants.GetIndex(222724)).ToString();
 							insertParts[IntConstants.GetIndex(222728)] = StringTable.GetString(2029652);
-							insertParts[IntConstants.GetIndex(222732)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222736)), IntConstants.GetIndex(222740)));
+							insertParts[IntConstants.GetIndex(222732)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222736)), IntConstants.GetIndex(222740)).ToString();
 							insertParts[IntConstants.GetIndex(222744)] = StringTable.GetString(75);
 							cmdText = string.Concat(insertParts);
 							BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(cmdText), array16);

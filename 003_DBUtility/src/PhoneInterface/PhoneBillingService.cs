@@ -21,21 +21,21 @@ namespace DBUtility.PhoneInterface
 		{
 			DataTable table = SharedSlot139.CreateTable();
 			InsertP item = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
-			Dictionary<string, object> fields = Holder010.Create();
+			Dictionary<string, object> fields = new Dictionary<string, object>();
 			try
 			{
-				if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(item)), ""))
+				if (SingletonHolder116.ToText(Holder0923.Get(item)) != "")
 				{
-					string codeQuery = SentinelHolder013.Format(StringTable.GetString(2027741), EscapeSqlText(SingletonHolder116.ToText(Holder0923.Get(item))), StringTable.GetString(4546));
-					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), codeQuery)), IntConstants.GetIndex(219460))), IntConstants.GetIndex(219464)), IntConstants.GetIndex(219468)))) > IntConstants.GetIndex(219472))
+					string codeQuery = string.Concat(StringTable.GetString(2027741), EscapeSqlText(SingletonHolder116.ToText(Holder0923.Get(item))), StringTable.GetString(4546));
+					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), codeQuery)), IntConstants.GetIndex(219460))), IntConstants.GetIndex(219464)), IntConstants.GetIndex(219468)).ToString()) > IntConstants.GetIndex(219472))
 					{
 						return StringTable.GetString(2087565);
 					}
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(InsertOriginReader.Get(item)), ""))
+				if (SingletonHolder116.ToText(InsertOriginReader.Get(item)) != "")
 				{
-					string nameQuery = SentinelHolder013.Format(StringTable.GetString(2027863), EscapeSqlText(InsertOriginReader.Get(item)), StringTable.GetString(151464));
-					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameQuery)), IntConstants.GetIndex(219476))), IntConstants.GetIndex(219480)), IntConstants.GetIndex(219484)))) > IntConstants.GetIndex(219488))
+					string nameQuery = string.Concat(StringTable.GetString(2027863), EscapeSqlText(InsertOriginReader.Get(item)), StringTable.GetString(151464));
+					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameQuery)), IntConstants.GetIndex(219476))), IntConstants.GetIndex(219480)), IntConstants.GetIndex(219484)).ToString()) > IntConstants.GetIndex(219488))
 					{
 						return StringTable.GetString(2027958);
 					}
@@ -46,24 +46,24 @@ namespace DBUtility.PhoneInterface
 			}
 			string defaultStore = "";
 			string billType = "";
-			if (Holder1332.AreEqual(InstanceHolder027.Get(item), StringTable.GetString(12982)))
+			if (InstanceHolder027.Get(item) == StringTable.GetString(12982))
 			{
 				billType = StringTable.GetString(2027985);
 			}
-			else if (Holder1332.AreEqual(InstanceHolder027.Get(item), StringTable.GetString(14008)))
+			else if (InstanceHolder027.Get(item) == StringTable.GetString(14008))
 			{
 				billType = StringTable.GetString(2027990);
 			}
-			else if (Holder1332.AreEqual(InstanceHolder027.Get(item), StringTable.GetString(14197)))
+			else if (InstanceHolder027.Get(item) == StringTable.GetString(14197))
 			{
 				billType = StringTable.GetString(2028007);
 			}
-			DataTable settings = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), billType, StringTable.GetString(75)))), IntConstants.GetIndex(219492));
+			DataTable settings = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), billType, StringTable.GetString(75)))), IntConstants.GetIndex(219492));
 			if (RowCounter.CountOf(Holder1342.GetRows(settings)) > IntConstants.GetIndex(219496))
 			{
-				if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(219500)), IntConstants.GetIndex(219504))), ""))
+				if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(219500)), IntConstants.GetIndex(219504)).ToString() != "")
 				{
-					defaultStore = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(219508)), IntConstants.GetIndex(219512)));
+					defaultStore = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(219508)), IntConstants.GetIndex(219512)).ToString();
 				}
 				else
 				{
@@ -75,17 +75,17 @@ namespace DBUtility.PhoneInterface
 				defaultStore = StringTable.GetString(12982);
 			}
 			string state = StringTable.GetString(39499);
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SingletonHolder039.Get(item))), ""))
+			if (SingletonHolder116.ToText(SingletonHolder039.Get(item)).Trim() == "")
 			{
 				TypeSetter.Set(item, StringTable.GetString(12982));
 			}
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FieldAccessor2.Get(item))), ""))
+			if (SingletonHolder116.ToText(FieldAccessor2.Get(item)).Trim() == "")
 			{
 				TypeSetter2.Set(item, StringTable.GetString(12982));
 			}
-			if (Holder1332.AreEqual(SingletonHolder039.Get(item), StringTable.GetString(12982)))
+			if (SingletonHolder039.Get(item) == StringTable.GetString(12982))
 			{
-				if (Holder1332.AreEqual(FieldAccessor2.Get(item), StringTable.GetString(12982)))
+				if (FieldAccessor2.Get(item) == StringTable.GetString(12982))
 				{
 					state = StringTable.GetString(14197);
 				}
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
 					state = StringTable.GetString(14008);
 				}
 			}
-			else if (Holder1332.AreEqual(FieldAccessor2.Get(item), StringTable.GetString(12982)))
+			else if (FieldAccessor2.Get(item) == StringTable.GetString(12982))
 			{
 				state = StringTable.GetString(12982);
 			}
@@ -114,8 +114,8 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Put(fields, StringTable.GetString(1554319), AddressGetter.Get(item));
 			Holder0542.Put(fields, StringTable.GetString(1554338), InstanceHolder25.Get(item));
 			Holder0542.Put(fields, StringTable.GetString(1554357), Holder104.Get(item));
-			Holder0542.Put(fields, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0893.Get(item), "") ? StringTable.GetString(39499) : Holder0893.Get(item));
-			Holder0542.Put(fields, StringTable.GetString(2028157), Holder1332.AreEqual(Holder1383.Get(item), "") ? StringTable.GetString(39499) : Holder1383.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(2028134), (Holder0893.Get(item) == "") ? StringTable.GetString(39499) : Holder0893.Get(item));
+			Holder0542.Put(fields, StringTable.GetString(2028157), (Holder1383.Get(item) == "") ? StringTable.GetString(39499) : Holder1383.Get(item));
 			Holder0542.Put(fields, StringTable.GetString(1554236), StringTable.GetString(12982));
 			Holder0542.Put(fields, StringTable.GetString(1554255), StringTable.GetString(12982));
 			Holder0542.Put(fields, StringTable.GetString(1554270), StringTable.GetString(39499));
@@ -201,34 +201,34 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Put(fields, StringTable.GetString(2085533), StringTable.GetString(39499));
 			Holder0542.Put(fields, StringTable.GetString(4229), StringTable.GetString(39499));
 			table = ProcedureExecutor.ToTable(ProcedureCaller.Call(Holder135.Resolve(DbName), StringTable.GetString(2028922), table, fields));
-			string[] lookupParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219524));
+			string[] lookupParts = new string[IntConstants.GetIndex(219524)];
 			lookupParts[IntConstants.GetIndex(219528)] = StringTable.GetString(1227818);
 			lookupParts[IntConstants.GetIndex(219532)] = (Holder0923.Get(item) ?? "").Replace("'", "''");
 			lookupParts[IntConstants.GetIndex(219536)] = StringTable.GetString(1227901);
 			lookupParts[IntConstants.GetIndex(219540)] = (AlphaHolder.Get(item) ?? "").Replace("'", "''");
 			lookupParts[IntConstants.GetIndex(219544)] = StringTable.GetString(3626);
-			string lookupSql = StringJoiner.Join(lookupParts);
+			string lookupSql = string.Concat(lookupParts);
 			DataTable saved = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lookupSql)), IntConstants.GetIndex(219548));
 			if (RowCounter.CountOf(Holder1342.GetRows(saved)) == IntConstants.GetIndex(219552))
 			{
-				string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219556));
+				string[] checkParts = new string[IntConstants.GetIndex(219556)];
 				checkParts[IntConstants.GetIndex(219560)] = StringTable.GetString(2027863);
-				checkParts[IntConstants.GetIndex(219564)] = EscapeSqlText(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219568)), IntConstants.GetIndex(219572))));
+				checkParts[IntConstants.GetIndex(219564)] = EscapeSqlText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219568)), IntConstants.GetIndex(219572)).ToString());
 				checkParts[IntConstants.GetIndex(219576)] = StringTable.GetString(2028941);
-				checkParts[IntConstants.GetIndex(219580)] = EscapeSqlText(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219584)), IntConstants.GetIndex(219588))));
+				checkParts[IntConstants.GetIndex(219580)] = EscapeSqlText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219584)), IntConstants.GetIndex(219588)).ToString());
 				checkParts[IntConstants.GetIndex(219592)] = StringTable.GetString(4546);
-				string checkSql = StringJoiner.Join(checkParts);
-				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(219596))), IntConstants.GetIndex(219600)), IntConstants.GetIndex(219604)))) <= IntConstants.GetIndex(219608))
+				string checkSql = string.Concat(checkParts);
+				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(219596))), IntConstants.GetIndex(219600)), IntConstants.GetIndex(219604)).ToString()) <= IntConstants.GetIndex(219608))
 				{
 					try
 					{
-						fields = Holder010.Create();
+						fields = new Dictionary<string, object>();
 						Holder0542.Put(fields, StringTable.GetString(2028256), defaultStore);
-						Holder0542.Put(fields, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219612)), IntConstants.GetIndex(219616))));
+						Holder0542.Put(fields, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219612)), IntConstants.GetIndex(219616)).ToString());
 						Holder0542.Put(fields, StringTable.GetString(2028273), StringTable.GetString(39499));
 						Holder0542.Put(fields, StringTable.GetString(2028174), InsertOriginReader.Get(item));
-						Holder0542.Put(fields, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder039.Get(item)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(item)));
-						Holder0542.Put(fields, StringTable.GetString(2028508), Holder1332.AreEqual(FieldAccessor2.Get(item), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(item)));
+						Holder0542.Put(fields, StringTable.GetString(2028485), (SingletonHolder116.ToText(SingletonHolder039.Get(item)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(item)));
+						Holder0542.Put(fields, StringTable.GetString(2028508), (FieldAccessor2.Get(item) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(item)));
 						Holder0542.Put(fields, StringTable.GetString(2028690), StringTable.GetString(39499));
 						Holder0542.Put(fields, StringTable.GetString(2028715), StringTable.GetString(39499));
 						Holder0542.Put(fields, StringTable.GetString(2028740), StringTable.GetString(39499));
@@ -256,38 +256,38 @@ namespace DBUtility.PhoneInterface
 				}
 				try
 				{
-					if (Holder0612.LengthOf(StaticHolder010.Normalize(SingletonHolder039.Get(item))) > IntConstants.GetIndex(219620))
+					if (SingletonHolder039.Get(item).Trim().Length > IntConstants.GetIndex(219620))
 					{
-						if (SingletonHolder058.Contains(SingletonHolder039.Get(item), StringTable.GetString(64)))
+						if (SingletonHolder039.Get(item).Contains(StringTable.GetString(64)))
 						{
 							string typeList = SingletonHolder039.Get(item);
-							char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(219624));
+							char[] separators = new char[IntConstants.GetIndex(219624)];
 							separators[IntConstants.GetIndex(219628)] = (char)IntConstants.GetIndex(219632);
-							string[] typeIds = Holder0532.Split(typeList, separators);
+							string[] typeIds = typeList.Split(separators);
 							int index = IntConstants.GetIndex(219636);
-							while (index < (int)StringArrayLength.GetLength(typeIds))
+							while (index < (int)typeIds.Length)
 							{
 								DbHelperSQL helper = Holder135.Resolve(DbName);
-								string[] linkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219640));
+								string[] linkParts = new string[IntConstants.GetIndex(219640)];
 								linkParts[IntConstants.GetIndex(219644)] = StringTable.GetString(2029020);
-								linkParts[IntConstants.GetIndex(219648)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219652)), IntConstants.GetIndex(219656)));
+								linkParts[IntConstants.GetIndex(219648)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219652)), IntConstants.GetIndex(219656)).ToString();
 								linkParts[IntConstants.GetIndex(219660)] = StringTable.GetString(13738);
 								linkParts[IntConstants.GetIndex(219664)] = EscapeSqlText(SingletonHolder116.ToText(typeIds[index]));
 								linkParts[IntConstants.GetIndex(219668)] = StringTable.GetString(2029170);
-								SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
+								SingletonHolder044.ExecuteNonQuery(helper, string.Concat(linkParts));
 								index += IntConstants.GetIndex(219672);
 							}
 						}
 						else
 						{
 							DbHelperSQL helper = Holder135.Resolve(DbName);
-							string[] linkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219676));
+							string[] linkParts = new string[IntConstants.GetIndex(219676)];
 							linkParts[IntConstants.GetIndex(219680)] = StringTable.GetString(2029020);
-							linkParts[IntConstants.GetIndex(219684)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219688)), IntConstants.GetIndex(219692)));
+							linkParts[IntConstants.GetIndex(219684)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219688)), IntConstants.GetIndex(219692)).ToString();
 							linkParts[IntConstants.GetIndex(219696)] = StringTable.GetString(13738);
 							linkParts[IntConstants.GetIndex(219700)] = EscapeSqlText(SingletonHolder039.Get(item));
 							linkParts[IntConstants.GetIndex(219704)] = StringTable.GetString(2029170);
-							SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
+							SingletonHolder044.ExecuteNonQuery(helper, string.Concat(linkParts));
 						}
 					}
 				}
@@ -296,38 +296,38 @@ namespace DBUtility.PhoneInterface
 				}
 				try
 				{
-					if (Holder0612.LengthOf(StaticHolder010.Normalize(FieldAccessor2.Get(item))) > IntConstants.GetIndex(219708))
+					if (FieldAccessor2.Get(item).Trim().Length > IntConstants.GetIndex(219708))
 					{
-						if (SingletonHolder058.Contains(FieldAccessor2.Get(item), StringTable.GetString(64)))
+						if (FieldAccessor2.Get(item).Contains(StringTable.GetString(64)))
 						{
 							string areaList = FieldAccessor2.Get(item);
-							char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(219712));
+							char[] separators = new char[IntConstants.GetIndex(219712)];
 							separators[IntConstants.GetIndex(219716)] = (char)IntConstants.GetIndex(219720);
-							string[] areaIds = Holder0532.Split(areaList, separators);
+							string[] areaIds = areaList.Split(separators);
 							int index = IntConstants.GetIndex(219724);
-							while (index < (int)StringArrayLength.GetLength(areaIds))
+							while (index < (int)areaIds.Length)
 							{
 								DbHelperSQL helper = Holder135.Resolve(DbName);
-								string[] linkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219728));
+								string[] linkParts = new string[IntConstants.GetIndex(219728)];
 								linkParts[IntConstants.GetIndex(219732)] = StringTable.GetString(2029189);
-								linkParts[IntConstants.GetIndex(219736)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219740)), IntConstants.GetIndex(219744)));
+								linkParts[IntConstants.GetIndex(219736)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219740)), IntConstants.GetIndex(219744)).ToString();
 								linkParts[IntConstants.GetIndex(219748)] = StringTable.GetString(13738);
 								linkParts[IntConstants.GetIndex(219752)] = EscapeSqlText(SingletonHolder116.ToText(areaIds[index]));
 								linkParts[IntConstants.GetIndex(219756)] = StringTable.GetString(2029170);
-								SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
+								SingletonHolder044.ExecuteNonQuery(helper, string.Concat(linkParts));
 								index += IntConstants.GetIndex(219760);
 							}
 						}
 						else
 						{
 							DbHelperSQL helper = Holder135.Resolve(DbName);
-							string[] linkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219764));
+							string[] linkParts = new string[IntConstants.GetIndex(219764)];
 							linkParts[IntConstants.GetIndex(219768)] = StringTable.GetString(2029189);
-							linkParts[IntConstants.GetIndex(219772)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219776)), IntConstants.GetIndex(219780)));
+							linkParts[IntConstants.GetIndex(219772)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219776)), IntConstants.GetIndex(219780)).ToString();
 							linkParts[IntConstants.GetIndex(219784)] = StringTable.GetString(13738);
 							linkParts[IntConstants.GetIndex(219788)] = EscapeSqlText(FieldAccessor2.Get(item));
 							linkParts[IntConstants.GetIndex(219792)] = StringTable.GetString(2029170);
-							SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(linkParts));
+							SingletonHolder044.ExecuteNonQuery(helper, string.Concat(linkParts));
 						}
 					}
 				}
@@ -340,83 +340,83 @@ namespace DBUtility.PhoneInterface
 				{
 					try
 					{
-						fields = Holder010.Create();
+						fields = new Dictionary<string, object>();
 						Holder0542.Put(fields, StringTable.GetString(1552303), StringTable.GetString(39968));
-						Holder0542.Put(fields, StringTable.GetString(2085682), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(defaults), IntConstants.GetIndex(219804)), StringTable.GetString(1174345))));
+						Holder0542.Put(fields, StringTable.GetString(2085682), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(defaults), IntConstants.GetIndex(219804)), StringTable.GetString(1174345)).ToString());
 						Holder1112.Run(Holder135.Resolve(DbName), StringTable.GetString(2085703), fields);
 					}
 					catch
 					{
 					}
 				}
-				fields = Holder010.Create();
-				Holder0542.Put(fields, StringTable.GetString(17660), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219808)), IntConstants.GetIndex(219812))));
+				fields = new Dictionary<string, object>();
+				Holder0542.Put(fields, StringTable.GetString(17660), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219808)), IntConstants.GetIndex(219812)).ToString());
 				SentinelHolder118.Run(Holder135.Resolve(DbName), StringTable.GetString(2029335), fields);
-				if (Holder028.IsEqual(Holder0893.Get(item), ""))
+				if (Holder0893.Get(item) != "")
 				{
-					fields = Holder010.Create();
+					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(1173423));
-					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219816)), IntConstants.GetIndex(219820))));
+					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219816)), IntConstants.GetIndex(219820)).ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), Holder0893.Get(item));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
 				}
-				if (Holder028.IsEqual(FieldAccessor.Get(item), ""))
+				if (FieldAccessor.Get(item) != "")
 				{
-					fields = Holder010.Create();
+					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029424));
-					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219824)), IntConstants.GetIndex(219828))));
+					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219824)), IntConstants.GetIndex(219828)).ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), FieldAccessor.Get(item));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
 				}
-				if (Holder028.IsEqual(AddressGetter.Get(item), ""))
+				if (AddressGetter.Get(item) != "")
 				{
-					fields = Holder010.Create();
+					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029435));
-					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219832)), IntConstants.GetIndex(219836))));
+					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219832)), IntConstants.GetIndex(219836)).ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), AddressGetter.Get(item));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
 				}
-				if (Holder028.IsEqual(InstanceHolder25.Get(item), ""))
+				if (InstanceHolder25.Get(item) != "")
 				{
-					fields = Holder010.Create();
+					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029446));
-					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219840)), IntConstants.GetIndex(219844))));
+					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219840)), IntConstants.GetIndex(219844)).ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), InstanceHolder25.Get(item));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
 				}
-				if (Holder028.IsEqual(Holder104.Get(item), ""))
+				if (Holder104.Get(item) != "")
 				{
-					fields = Holder010.Create();
+					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029457));
-					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219848)), IntConstants.GetIndex(219852))));
+					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219848)), IntConstants.GetIndex(219852)).ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), Holder104.Get(item));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
 				}
-				if (Holder028.IsEqual(CountryGetter.Get(item), ""))
+				if (CountryGetter.Get(item) != "")
 				{
-					fields = Holder010.Create();
+					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029468));
-					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219856)), IntConstants.GetIndex(219860))));
+					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219856)), IntConstants.GetIndex(219860)).ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), CountryGetter.Get(item));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
 				}
-				if (Holder028.IsEqual(SharedSlot134.Get(item), ""))
+				if (SharedSlot134.Get(item) != "")
 				{
-					fields = Holder010.Create();
+					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2030910));
-					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219864)), IntConstants.GetIndex(219868))));
+					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219864)), IntConstants.GetIndex(219868)).ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), SharedSlot134.Get(item));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
 				}
-				if (Holder028.IsEqual(CreditLimitAccessor.Get(item), ""))
+				if (CreditLimitAccessor.Get(item) != "")
 				{
-					fields = Holder010.Create();
+					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029479));
-					Holder0542.Put(fields, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219872)), IntConstants.GetIndex(219876))));
+					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219872)), IntConstants.GetIndex(219876)).ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), CreditLimitAccessor.Get(item));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
 				}
-				if (Holder028.IsEqual(SingletonHolder052.Get(item), ""))
+				if (SingletonHolder052.Get(item) != "")
 				{
 					try
 					{
@@ -426,43 +426,43 @@ namespace DBUtility.PhoneInterface
 						{
 							ScopedHolder109.Create(folder);
 						}
-						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(219880));
+						string[] pathParts = new string[IntConstants.GetIndex(219880)];
 						pathParts[IntConstants.GetIndex(219884)] = ScopedHolder088.GetPath();
 						pathParts[IntConstants.GetIndex(219888)] = StringTable.GetString(1224075);
 						pathParts[IntConstants.GetIndex(219892)] = FileNamePart(AlphaHolder.Get(item));
 						pathParts[IntConstants.GetIndex(219896)] = FileNamePart(Holder0923.Get(item));
 						pathParts[IntConstants.GetIndex(219900)] = StringTable.GetString(1224127);
-						string imagePath = StringJoiner.Join(pathParts);
-						string imageName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(item)), FileNamePart(Holder0923.Get(item)), StringTable.GetString(1224127));
+						string imagePath = string.Concat(pathParts);
+						string imageName = string.Concat(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(item)), FileNamePart(Holder0923.Get(item)), StringTable.GetString(1224127));
 						SingletonHolder002.Save(picture, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Current()), imageName));
 						InstanceHolder067.Release(picture);
 						FileStream stream = Fenugreek.Open(imagePath, (FileMode)IntConstants.GetIndex(219904));
-						byte[] imageBytes = ByteArrayFactory.CreateArray((int)Sage.GetLength(stream));
+						byte[] imageBytes = new byte[((int)Sage.GetLength(stream))];
 						imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.GetLength(stream)));
 						stream.Close();
 						try
 						{
-							object[] imageParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(219908));
+							object[] imageParts = new object[IntConstants.GetIndex(219908)];
 							imageParts[IntConstants.GetIndex(219912)] = StringTable.GetString(1224167);
-							imageParts[IntConstants.GetIndex(219916)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219920)), IntConstants.GetIndex(219924)));
+							imageParts[IntConstants.GetIndex(219916)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219920)), IntConstants.GetIndex(219924)).ToString();
 							imageParts[IntConstants.GetIndex(219928)] = StringTable.GetString(1224268);
 							imageParts[IntConstants.GetIndex(219932)] = IntConstants.GetIndex(219936);
 							imageParts[IntConstants.GetIndex(219940)] = StringTable.GetString(4546);
-							string imageSql = ScopedHolder093.Join(imageParts);
+							string imageSql = string.Concat(imageParts);
 							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(219944)))) > IntConstants.GetIndex(219948))
 							{
-								object[] updateParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(219952));
+								object[] updateParts = new object[IntConstants.GetIndex(219952)];
 								updateParts[IntConstants.GetIndex(219956)] = StringTable.GetString(1224303);
-								updateParts[IntConstants.GetIndex(219960)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219964)), IntConstants.GetIndex(219968)));
+								updateParts[IntConstants.GetIndex(219960)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219964)), IntConstants.GetIndex(219968)).ToString();
 								updateParts[IntConstants.GetIndex(219972)] = StringTable.GetString(1224430);
 								updateParts[IntConstants.GetIndex(219976)] = IntConstants.GetIndex(219980);
 								updateParts[IntConstants.GetIndex(219984)] = StringTable.GetString(4546);
-								imageSql = ScopedHolder093.Join(updateParts);
+								imageSql = string.Concat(updateParts);
 							}
 							else
 							{
 								string insertFormat = StringTable.GetString(1224465);
-								string savedId = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219988)), IntConstants.GetIndex(219992)));
+								string savedId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219988)), IntConstants.GetIndex(219992)).ToString();
 								object imageKind = IntConstants.GetIndex(219996);
 								now = InstanceHolder044.Now();
 								imageSql = SqlFormatter.Format(insertFormat, savedId, imageKind, DateFormatter.Format(ref now));
@@ -479,106 +479,106 @@ namespace DBUtility.PhoneInterface
 					try
 					{
 						byte[] rawImage = ImageBytesReader.Read(SingletonHolder052.Get(item));
-						SqlParameter[] parameters = SqlParameterArrayFactory.CreateArray(IntConstants.GetIndex(220000));
+						SqlParameter[] parameters = new SqlParameter[IntConstants.GetIndex(220000)];
 						parameters[IntConstants.GetIndex(220004)] = ParameterFactory.Create(StringTable.GetString(3258), rawImage);
-						checkSql = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220008)), IntConstants.GetIndex(220012))), StringTable.GetString(97044));
+						checkSql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220008)), IntConstants.GetIndex(220012)).ToString(), StringTable.GetString(97044));
 						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), checkSql);
-						string[] blobParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(220016));
+						string[] blobParts = new string[IntConstants.GetIndex(220016)];
 						blobParts[IntConstants.GetIndex(220020)] = StringTable.GetString(2029579);
-						blobParts[IntConstants.GetIndex(220024)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220028)), IntConstants.GetIndex(220032)));
+						blobParts[IntConstants.GetIndex(220024)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220028)), IntConstants.GetIndex(220032)).ToString();
 						blobParts[IntConstants.GetIndex(220036)] = StringTable.GetString(2029652);
-						blobParts[IntConstants.GetIndex(220040)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220044)), IntConstants.GetIndex(220048)));
+						blobParts[IntConstants.GetIndex(220040)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220044)), IntConstants.GetIndex(220048)).ToString();
 						blobParts[IntConstants.GetIndex(220052)] = StringTable.GetString(75);
-						checkSql = StringJoiner.Join(blobParts);
+						checkSql = string.Concat(blobParts);
 						BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(checkSql), parameters);
 					}
 					catch
 					{
 					}
 				}
-				return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220056)), IntConstants.GetIndex(220060)));
+				return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220056)), IntConstants.GetIndex(220060)).ToString();
 			}
-			return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220064)), IntConstants.GetIndex(220068)));
+			return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220064)), IntConstants.GetIndex(220068)).ToString();
 		}
 
 		public override DataTable GetFZFZGetBillCourse(string DbName, string BeginDate, string EndDate, string State, string EtypeID_, string BillCode, string KtypeID_, string KtypeID2_, string PtypeID_, string SaveBeginDate, string SaveEnddate, string LoginID, string StypeID_)
 		{
 			DataTable dataTable = SharedSlot139.CreateTable();
-			StringBuilder stringBuilder = Jonquil.Create();
+			StringBuilder stringBuilder = new StringBuilder();
 			string filter = "";
-			if (Holder0612.LengthOf(StaticHolder010.Normalize(BeginDate)) != 0)
+			if (BeginDate.Trim().Length != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2056787), EscapeSqlText(BeginDate), StringTable.GetString(3626));
+				filter = string.Concat(filter, StringTable.GetString(2056787), EscapeSqlText(BeginDate), StringTable.GetString(3626));
 			}
-			if (Holder0612.LengthOf(StaticHolder010.Normalize(EndDate)) != 0)
+			if (EndDate.Trim().Length != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2056824), EscapeSqlText(EndDate), StringTable.GetString(3626));
+				filter = string.Concat(filter, StringTable.GetString(2056824), EscapeSqlText(EndDate), StringTable.GetString(3626));
 			}
-			if (Holder0612.LengthOf(StaticHolder010.Normalize(SaveBeginDate)) != 0)
+			if (SaveBeginDate.Trim().Length != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2292211), EscapeSqlText(SaveBeginDate), StringTable.GetString(75));
+				filter = string.Concat(filter, StringTable.GetString(2292211), EscapeSqlText(SaveBeginDate), StringTable.GetString(75));
 			}
-			if (Holder0612.LengthOf(StaticHolder010.Normalize(SaveEnddate)) != 0)
+			if (SaveEnddate.Trim().Length != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2292306), EscapeSqlText(SaveEnddate), StringTable.GetString(75));
+				filter = string.Concat(filter, StringTable.GetString(2292306), EscapeSqlText(SaveEnddate), StringTable.GetString(75));
 			}
-			if (Holder0612.LengthOf(StaticHolder010.Normalize(EtypeID_)) != 0)
+			if (EtypeID_.Trim().Length != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2056973), EscapeSqlText(EtypeID_), StringTable.GetString(102952));
+				filter = string.Concat(filter, StringTable.GetString(2056973), EscapeSqlText(EtypeID_), StringTable.GetString(102952));
 			}
-			if (Holder0612.LengthOf(StaticHolder010.Normalize(BillCode)) != 0)
+			if (BillCode.Trim().Length != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2057020), EscapeSqlText(BillCode), StringTable.GetString(102952));
+				filter = string.Concat(filter, StringTable.GetString(2057020), EscapeSqlText(BillCode), StringTable.GetString(102952));
 			}
-			if (Holder0612.LengthOf(StaticHolder010.Normalize(KtypeID_)) != 0)
+			if (KtypeID_.Trim().Length != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2057067), EscapeSqlText(KtypeID_), StringTable.GetString(102952));
+				filter = string.Concat(filter, StringTable.GetString(2057067), EscapeSqlText(KtypeID_), StringTable.GetString(102952));
 			}
-			if (Holder0612.LengthOf(StaticHolder010.Normalize(KtypeID2_)) != 0)
+			if (KtypeID2_.Trim().Length != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2057114), EscapeSqlText(KtypeID2_), StringTable.GetString(102952));
+				filter = string.Concat(filter, StringTable.GetString(2057114), EscapeSqlText(KtypeID2_), StringTable.GetString(102952));
 			}
-			if (Holder0612.LengthOf(StaticHolder010.Normalize(PtypeID_)) != 0)
+			if (PtypeID_.Trim().Length != 0)
 			{
-				filter = Nimbus.Append(filter, StringTable.GetString(2057163), EscapeSqlText(PtypeID_), StringTable.GetString(102952));
+				filter = string.Concat(filter, StringTable.GetString(2057163), EscapeSqlText(PtypeID_), StringTable.GetString(102952));
 			}
-			if (Holder1332.AreEqual(State, StringTable.GetString(12982)))
+			if (State == StringTable.GetString(12982))
 			{
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2112542));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2112854));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2113220));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2113518));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2113798));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2114074));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2114356));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2114642));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2115040));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2115286));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2292403));
-				StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(2115848), filter, StringTable.GetString(45231)));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2115994));
+				stringBuilder.Append(StringTable.GetString(2112542));
+				stringBuilder.Append(StringTable.GetString(2112854));
+				stringBuilder.Append(StringTable.GetString(2113220));
+				stringBuilder.Append(StringTable.GetString(2113518));
+				stringBuilder.Append(StringTable.GetString(2113798));
+				stringBuilder.Append(StringTable.GetString(2114074));
+				stringBuilder.Append(StringTable.GetString(2114356));
+				stringBuilder.Append(StringTable.GetString(2114642));
+				stringBuilder.Append(StringTable.GetString(2115040));
+				stringBuilder.Append(StringTable.GetString(2115286));
+				stringBuilder.Append(StringTable.GetString(2292403));
+				stringBuilder.Append(string.Concat(StringTable.GetString(2115848), filter, StringTable.GetString(45231)));
+				stringBuilder.Append(StringTable.GetString(2115994));
 			}
-			else if (Holder1332.AreEqual(State, StringTable.GetString(14008)))
+			else if (State == StringTable.GetString(14008))
 			{
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2292697));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2292983));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2293327));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2293681));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2293953));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2294235));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2294513));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2294797));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2295009));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2295227));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2295509));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2295783));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2296077));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2296351));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2296639));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2296799));
-				StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(2297067), filter, StringTable.GetString(2297170)));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2297231));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2297383));
+				stringBuilder.Append(StringTable.GetString(2292697));
+				stringBuilder.Append(StringTable.GetString(2292983));
+				stringBuilder.Append(StringTable.GetString(2293327));
+				stringBuilder.Append(StringTable.GetString(2293681));
+				stringBuilder.Append(StringTable.GetString(2293953));
+				stringBuilder.Append(StringTable.GetString(2294235));
+				stringBuilder.Append(StringTable.GetString(2294513));
+				stringBuilder.Append(StringTable.GetString(2294797));
+				stringBuilder.Append(StringTable.GetString(2295009));
+				stringBuilder.Append(StringTable.GetString(2295227));
+				stringBuilder.Append(StringTable.GetString(2295509));
+				stringBuilder.Append(StringTable.GetString(2295783));
+				stringBuilder.Append(StringTable.GetString(2296077));
+				stringBuilder.Append(StringTable.GetString(2296351));
+				stringBuilder.Append(StringTable.GetString(2296639));
+				stringBuilder.Append(StringTable.GetString(2296799));
+				stringBuilder.Append(string.Concat(StringTable.GetString(2297067), filter, StringTable.GetString(2297170)));
+				stringBuilder.Append(StringTable.GetString(2297231));
+				stringBuilder.Append(StringTable.GetString(2297383));
 			}
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
 		}
@@ -586,80 +586,80 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
 		{
 			Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-			StringBuilder stringBuilder = Jonquil.Create();
+			StringBuilder stringBuilder = new StringBuilder();
 			string order = "";
 			if (SortID != null)
 			{
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+				if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
 				{
 					order = StringTable.GetString(1256803);
 				}
-				else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+				else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
 				{
 					order = StringTable.GetString(1256894);
 				}
 			}
 			string userJoin = "";
 			string userFilter = "";
-			if (!Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+			if (!(UserID == StringTable.GetString(28256)))
 			{
-				if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+				if (ANum == StringTable.GetString(12982))
 				{
 					userJoin = StringTable.GetString(6021);
 				}
 				else
 				{
 					userJoin = StringTable.GetString(2070825);
-					userFilter = SentinelHolder013.Format(StringTable.GetString(1595062), EscapeSqlText(UserID), StringTable.GetString(4546));
+					userFilter = string.Concat(StringTable.GetString(1595062), EscapeSqlText(UserID), StringTable.GetString(4546));
 				}
 			}
 			string typeFilter = "";
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)), ""))
+			if (SingletonHolder116.ToText(STypeID_).Trim() == "")
 			{
-				typeFilter = SentinelHolder013.Format(StringTable.GetString(2297583), EscapeSqlText(STypeID_), StringTable.GetString(472134));
+				typeFilter = string.Concat(StringTable.GetString(2297583), EscapeSqlText(STypeID_), StringTable.GetString(472134));
 			}
 			else
 			{
-				char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(220072));
+				char[] separators = new char[IntConstants.GetIndex(220072)];
 				separators[IntConstants.GetIndex(220076)] = (char)IntConstants.GetIndex(220080);
-				string[] typeIds = Holder0532.Split(STypeID_, separators);
-				if ((int)StringArrayLength.GetLength(typeIds) == IntConstants.GetIndex(220084))
+				string[] typeIds = STypeID_.Split(separators);
+				if ((int)typeIds.Length == IntConstants.GetIndex(220084))
 				{
-					typeFilter = SentinelHolder013.Format(StringTable.GetString(2297583), EscapeSqlText(STypeID_), StringTable.GetString(472134));
+					typeFilter = string.Concat(StringTable.GetString(2297583), EscapeSqlText(STypeID_), StringTable.GetString(472134));
 				}
 				else
 				{
 					int index = IntConstants.GetIndex(220088);
-					while (index < (int)StringArrayLength.GetLength(typeIds))
+					while (index < (int)typeIds.Length)
 					{
 						if (index == 0)
 						{
-							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297626), EscapeSqlText(typeIds[index]), StringTable.GetString(472134));
+							typeFilter = string.Concat(typeFilter, StringTable.GetString(2297626), EscapeSqlText(typeIds[index]), StringTable.GetString(472134));
 						}
-						else if (index == (int)StringArrayLength.GetLength(typeIds) - IntConstants.GetIndex(220092))
+						else if (index == (int)typeIds.Length - IntConstants.GetIndex(220092))
 						{
-							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297671), EscapeSqlText(typeIds[index]), StringTable.GetString(1228787));
+							typeFilter = string.Concat(typeFilter, StringTable.GetString(2297671), EscapeSqlText(typeIds[index]), StringTable.GetString(1228787));
 						}
 						else
 						{
-							typeFilter = Nimbus.Append(typeFilter, StringTable.GetString(2297671), EscapeSqlText(typeIds[index]), StringTable.GetString(472134));
+							typeFilter = string.Concat(typeFilter, StringTable.GetString(2297671), EscapeSqlText(typeIds[index]), StringTable.GetString(472134));
 						}
 						index += IntConstants.GetIndex(220096);
 					}
 				}
 			}
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2071081));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2071249));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2071423));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2071585));
-			string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(220100));
+			stringBuilder.Append(StringTable.GetString(2071081));
+			stringBuilder.Append(StringTable.GetString(2071249));
+			stringBuilder.Append(StringTable.GetString(2071423));
+			stringBuilder.Append(StringTable.GetString(2071585));
+			string[] parts = new string[IntConstants.GetIndex(220100)];
 			parts[IntConstants.GetIndex(220104)] = StringTable.GetString(2071747);
 			parts[IntConstants.GetIndex(220108)] = userJoin;
 			parts[IntConstants.GetIndex(220112)] = StringTable.GetString(2071802);
 			parts[IntConstants.GetIndex(220116)] = userFilter;
 			parts[IntConstants.GetIndex(220120)] = typeFilter;
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(parts));
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(2071978), order));
+			stringBuilder.Append(string.Concat(parts));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2071978), order));
 			DataTable result = SharedSlot139.CreateTable();
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
 		}
@@ -668,7 +668,7 @@ namespace DBUtility.PhoneInterface
 		{
 			try
 			{
-				Dictionary<string, object> dictionary = Holder010.Create();
+				Dictionary<string, object> dictionary = new Dictionary<string, object>();
 				DataTable dataTable = SharedSlot139.CreateTable();
 				Holder0542.Put(dictionary, StringTable.GetString(2048193), StringTable.GetString(39499));
 				Holder0542.Put(dictionary, StringTable.GetString(2048206), CardNoConverter.Get(back));
@@ -743,28 +743,28 @@ namespace DBUtility.PhoneInterface
 				string text = "";
 				if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(220128))
 				{
-					text = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(220132)), IntConstants.GetIndex(220136))));
+					text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(220132)), IntConstants.GetIndex(220136)).ToString().Trim();
 				}
 				else
 				{
-					string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(220140));
+					string[] array = new string[IntConstants.GetIndex(220140)];
 					array[IntConstants.GetIndex(220144)] = StringTable.GetString(2048868);
 					array[IntConstants.GetIndex(220148)] = EscapeSqlText(CardNoExtractor.Get(back));
 					array[IntConstants.GetIndex(220152)] = StringTable.GetString(2048957);
 					array[IntConstants.GetIndex(220156)] = EscapeSqlText(CardNoConverter.Get(back));
 					array[IntConstants.GetIndex(220160)] = StringTable.GetString(3626);
-					string selectSql = StringJoiner.Join(array);
+					string selectSql = string.Concat(array);
 					DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), selectSql)), IntConstants.GetIndex(220164));
 					if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(220168))
 					{
-						text = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(220172)), IntConstants.GetIndex(220176)));
+						text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(220172)), IntConstants.GetIndex(220176)).ToString();
 					}
 					else
 					{
 						text = "";
 					}
 				}
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(text), ""))
+				if (text.Trim() == "")
 				{
 					return StringTable.GetString(1445721);
 				}

@@ -26,29 +26,29 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = SharedSlot139.CreateTable();
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
 
             string SortSql = "";
             if (SortID != null)
             {
-                string sortKey = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID));
-                if (Holder1332.AreEqual(sortKey, StringTable.GetString(14197)))
+                string sortKey = SingletonHolder116.ToText(SortID).Trim();
+                if (sortKey == StringTable.GetString(14197))
                 {
                     SortSql = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(889)))
+                else if (sortKey == StringTable.GetString(889))
                 {
                     SortSql = StringTable.GetString(1256894);
                 }
             }
             string ATypeIDSql = "";
             string NumSql = "";
-            if (Holder1332.AreEqual(UserID, StringTable.GetString(38804)))
+            if (UserID == StringTable.GetString(38804))
             {
                 ATypeIDSql = StringTable.GetString(1594763);
                 NumSql = "";
             }
-            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (ANum == StringTable.GetString(12982))
             {
                 ATypeIDSql = StringTable.GetString(1594763);
                 NumSql = "";
@@ -56,13 +56,13 @@ namespace DBUtility.PhoneInterface
             else
             {
                 ATypeIDSql = StringTable.GetString(1594788);
-                NumSql = SentinelHolder013.Format(StringTable.GetString(1595062), SqlText(UserID), StringTable.GetString(4546));
+                NumSql = string.Concat(StringTable.GetString(1595062), SqlText(UserID), StringTable.GetString(4546));
             }
 
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1780779));
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1780975), ATypeIDSql, StringTable.GetString(1780986)));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1781194));
-            StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(1781500), NumSql, StringTable.GetString(195092), SortSql));
+            strSql.Append(StringTable.GetString(1780779));
+            strSql.Append(string.Concat(StringTable.GetString(1780975), ATypeIDSql, StringTable.GetString(1780986)));
+            strSql.Append(StringTable.GetString(1781194));
+            strSql.Append(string.Concat(StringTable.GetString(1781500), NumSql, StringTable.GetString(195092), SortSql));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
         }
 
@@ -73,35 +73,35 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = SharedSlot139.CreateTable();
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
 
             string ColSql = "";
             string ColSql2 = "";
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
                 ColSql = StringTable.GetString(1325280);
                 ColSql2 = StringTable.GetString(389705);
             }
 
-            else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            else if (BNum == StringTable.GetString(12982))
             {
                 ColSql = StringTable.GetString(1325280);
                 ColSql2 = StringTable.GetString(389705);
             }
             else
             {
-                ColSql = SentinelHolder013.Format(StringTable.GetString(1325299), SqlText(UserId), StringTable.GetString(3626));
-                ColSql2 = SentinelHolder013.Format(StringTable.GetString(1504745), SqlText(UserId), StringTable.GetString(1325601));
+                ColSql = string.Concat(StringTable.GetString(1325299), SqlText(UserId), StringTable.GetString(3626));
+                ColSql2 = string.Concat(StringTable.GetString(1504745), SqlText(UserId), StringTable.GetString(1325601));
             }
 
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1504877));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1505063));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1505447));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1505785));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1506169));
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1334322), ColSql, StringTable.GetString(1506505)));
+            strSql.Append(StringTable.GetString(1504877));
+            strSql.Append(StringTable.GetString(1505063));
+            strSql.Append(StringTable.GetString(1505447));
+            strSql.Append(StringTable.GetString(1505785));
+            strSql.Append(StringTable.GetString(1506169));
+            strSql.Append(string.Concat(StringTable.GetString(1334322), ColSql, StringTable.GetString(1506505)));
 
-            object[] detailParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(182932));
+            object[] detailParts = new object[IntConstants.GetIndex(182932)];
             detailParts[IntConstants.GetIndex(182936)] = StringTable.GetString(1506534);
             detailParts[IntConstants.GetIndex(182940)] = SqlText(BTypeID_);
             detailParts[IntConstants.GetIndex(182944)] = StringTable.GetString(1287715);
@@ -109,23 +109,23 @@ namespace DBUtility.PhoneInterface
             detailParts[IntConstants.GetIndex(182952)] = StringTable.GetString(1506601);
             detailParts[IntConstants.GetIndex(182956)] = ColSql2;
             detailParts[IntConstants.GetIndex(182960)] = StringTable.GetString(1506861);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(detailParts));
+            strSql.Append(string.Concat(detailParts));
 
-            object[] levelParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(182964));
+            object[] levelParts = new object[IntConstants.GetIndex(182964)];
             levelParts[IntConstants.GetIndex(182968)] = StringTable.GetString(1506930);
             levelParts[IntConstants.GetIndex(182972)] = SqlText(BTypeID_);
             levelParts[IntConstants.GetIndex(182976)] = StringTable.GetString(1287715);
             levelParts[IntConstants.GetIndex(182980)] = j;
             levelParts[IntConstants.GetIndex(182984)] = StringTable.GetString(1507001);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(levelParts));
+            strSql.Append(string.Concat(levelParts));
 
-            string[] tailParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(182988));
+            string[] tailParts = new string[IntConstants.GetIndex(182988)];
             tailParts[IntConstants.GetIndex(182992)] = StringTable.GetString(1332178);
             tailParts[IntConstants.GetIndex(182996)] = SqlText(BTypeID_);
             tailParts[IntConstants.GetIndex(183000)] = StringTable.GetString(1507068);
             tailParts[IntConstants.GetIndex(183004)] = SqlText(BTypeID_);
             tailParts[IntConstants.GetIndex(183008)] = StringTable.GetString(1507101);
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(tailParts));
+            strSql.Append(string.Concat(tailParts));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
         }
 
@@ -136,35 +136,35 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = SharedSlot139.CreateTable();
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
 
             string UserSql = "";
             string PNumSql = "";
             string SortColSql = "";
             if (SortID != null)
             {
-                string sortKey = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID));
-                if (Holder1332.AreEqual(sortKey, StringTable.GetString(12982)))
+                string sortKey = SingletonHolder116.ToText(SortID).Trim();
+                if (sortKey == StringTable.GetString(12982))
                 {
                     SortColSql = StringTable.GetString(1256633);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(14008)))
+                else if (sortKey == StringTable.GetString(14008))
                 {
                     SortColSql = StringTable.GetString(1256718);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(14197)))
+                else if (sortKey == StringTable.GetString(14197))
                 {
                     SortColSql = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(889)))
+                else if (sortKey == StringTable.GetString(889))
                 {
                     SortColSql = StringTable.GetString(1256894);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(1217111)))
+                else if (sortKey == StringTable.GetString(1217111))
                 {
                     SortColSql = StringTable.GetString(1256983);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(677)))
+                else if (sortKey == StringTable.GetString(677))
                 {
                     SortColSql = StringTable.GetString(1257074);
                 }
@@ -172,7 +172,7 @@ namespace DBUtility.PhoneInterface
             string ENumSql = "";
             string ENumSql2 = "";
             string BNumSql2 = "";
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
                 UserSql = StringTable.GetString(1334975);
                 PNumSql = StringTable.GetString(1507146);
@@ -180,57 +180,57 @@ namespace DBUtility.PhoneInterface
             else
             {
                 //客户编码
-                if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                if (BNum == StringTable.GetString(12982))
                 {
                     UserSql = StringTable.GetString(1334975);
                 }
                 else
                 {
                     UserSql = StringTable.GetString(1507177);
-                    BNumSql2 = SentinelHolder013.Format(StringTable.GetString(1332501), SqlText(UserId), StringTable.GetString(3626));
+                    BNumSql2 = string.Concat(StringTable.GetString(1332501), SqlText(UserId), StringTable.GetString(3626));
                 }
 
                 //商品编码
-                if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                if (PNum == StringTable.GetString(12982))
                 {
                     PNumSql = StringTable.GetString(1507307);
                 }
-                else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                else if (BNum == StringTable.GetString(12982))
                 {
-                    PNumSql = SentinelHolder013.Format(StringTable.GetString(1507336), SqlText(UserId), StringTable.GetString(150322));
+                    PNumSql = string.Concat(StringTable.GetString(1507336), SqlText(UserId), StringTable.GetString(150322));
                 }
                 else
                 {
-                    string[] rightParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(183012));
+                    string[] rightParts = new string[IntConstants.GetIndex(183012)];
                     rightParts[IntConstants.GetIndex(183016)] = StringTable.GetString(1507482);
                     rightParts[IntConstants.GetIndex(183020)] = SqlText(UserId);
                     rightParts[IntConstants.GetIndex(183024)] = StringTable.GetString(1335565);
                     rightParts[IntConstants.GetIndex(183028)] = SqlText(UserId);
                     rightParts[IntConstants.GetIndex(183032)] = StringTable.GetString(150322);
-                    PNumSql = StringJoiner.Join(rightParts);
+                    PNumSql = string.Concat(rightParts);
                 }
 
                 //员工编码
-                if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+                if (ENum == StringTable.GetString(12982))
                 {
                     ENumSql = StringTable.GetString(195092);
                 }
                 else
                 {
                     ENumSql = StringTable.GetString(1335602);
-                    ENumSql2 = SentinelHolder013.Format(StringTable.GetString(1335717), SqlText(UserId), StringTable.GetString(3626));
+                    ENumSql2 = string.Concat(StringTable.GetString(1335717), SqlText(UserId), StringTable.GetString(3626));
                 }
             }
 
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1507710));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1507856));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1507992));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1508418));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1508866));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1509312));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1420825));
+            strSql.Append(StringTable.GetString(1507710));
+            strSql.Append(StringTable.GetString(1507856));
+            strSql.Append(StringTable.GetString(1507992));
+            strSql.Append(StringTable.GetString(1508418));
+            strSql.Append(StringTable.GetString(1508866));
+            strSql.Append(StringTable.GetString(1509312));
+            strSql.Append(StringTable.GetString(1420825));
 
-            object[] userParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(183036));
+            object[] userParts = new object[IntConstants.GetIndex(183036)];
             userParts[IntConstants.GetIndex(183040)] = StringTable.GetString(1509592);
             userParts[IntConstants.GetIndex(183044)] = UserSql;
             userParts[IntConstants.GetIndex(183048)] = StringTable.GetString(1509609);
@@ -238,19 +238,19 @@ namespace DBUtility.PhoneInterface
             userParts[IntConstants.GetIndex(183056)] = StringTable.GetString(1287715);
             userParts[IntConstants.GetIndex(183060)] = j;
             userParts[IntConstants.GetIndex(183064)] = StringTable.GetString(1509706);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(userParts));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1509801));
+            strSql.Append(string.Concat(userParts));
+            strSql.Append(StringTable.GetString(1509801));
 
-            string[] rightsParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(183068));
+            string[] rightsParts = new string[IntConstants.GetIndex(183068)];
             rightsParts[IntConstants.GetIndex(183072)] = StringTable.GetString(1510131);
             rightsParts[IntConstants.GetIndex(183076)] = ENumSql;
             rightsParts[IntConstants.GetIndex(183080)] = StringTable.GetString(1510166);
             rightsParts[IntConstants.GetIndex(183084)] = PNumSql;
             rightsParts[IntConstants.GetIndex(183088)] = StringTable.GetString(1510189);
             rightsParts[IntConstants.GetIndex(183092)] = ENumSql2;
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(rightsParts));
+            strSql.Append(string.Concat(rightsParts));
 
-            string[] dateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(183096));
+            string[] dateParts = new string[IntConstants.GetIndex(183096)];
             dateParts[IntConstants.GetIndex(183100)] = StringTable.GetString(1510465);
             dateParts[IntConstants.GetIndex(183104)] = SqlText(BeginDate);
             dateParts[IntConstants.GetIndex(183108)] = StringTable.GetString(1510496);
@@ -258,9 +258,9 @@ namespace DBUtility.PhoneInterface
             dateParts[IntConstants.GetIndex(183116)] = StringTable.GetString(1510527);
             dateParts[IntConstants.GetIndex(183120)] = SqlText(PTypeID_);
             dateParts[IntConstants.GetIndex(183124)] = StringTable.GetString(472134);
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(dateParts));
+            strSql.Append(string.Concat(dateParts));
 
-            object[] filterParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(183128));
+            object[] filterParts = new object[IntConstants.GetIndex(183128)];
             filterParts[IntConstants.GetIndex(183132)] = StringTable.GetString(1319431);
             filterParts[IntConstants.GetIndex(183136)] = SqlText(KTypeID_);
             filterParts[IntConstants.GetIndex(183140)] = StringTable.GetString(1510570);
@@ -276,9 +276,9 @@ namespace DBUtility.PhoneInterface
             filterParts[IntConstants.GetIndex(183180)] = StringTable.GetString(1287715);
             filterParts[IntConstants.GetIndex(183184)] = j;
             filterParts[IntConstants.GetIndex(183188)] = StringTable.GetString(1339291);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(filterParts));
+            strSql.Append(string.Concat(filterParts));
 
-            string[] orderParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(183192));
+            string[] orderParts = new string[IntConstants.GetIndex(183192)];
             orderParts[IntConstants.GetIndex(183196)] = StringTable.GetString(1510823);
             orderParts[IntConstants.GetIndex(183200)] = SqlText(BTypeID_);
             orderParts[IntConstants.GetIndex(183204)] = StringTable.GetString(1340998);
@@ -286,7 +286,7 @@ namespace DBUtility.PhoneInterface
             orderParts[IntConstants.GetIndex(183212)] = StringTable.GetString(1510868);
             orderParts[IntConstants.GetIndex(183216)] = BNumSql2;
             orderParts[IntConstants.GetIndex(183220)] = SortColSql;
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(orderParts));
+            strSql.Append(string.Concat(orderParts));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
         }
 
@@ -297,33 +297,33 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = SharedSlot139.CreateTable();
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
 
             string SortColSql = "";
             if (SortID != null)
             {
-                string sortKey = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID));
-                if (Holder1332.AreEqual(sortKey, StringTable.GetString(12982)))
+                string sortKey = SingletonHolder116.ToText(SortID).Trim();
+                if (sortKey == StringTable.GetString(12982))
                 {
                     SortColSql = StringTable.GetString(1256633);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(14008)))
+                else if (sortKey == StringTable.GetString(14008))
                 {
                     SortColSql = StringTable.GetString(1256718);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(14197)))
+                else if (sortKey == StringTable.GetString(14197))
                 {
                     SortColSql = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(889)))
+                else if (sortKey == StringTable.GetString(889))
                 {
                     SortColSql = StringTable.GetString(1256894);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(1217111)))
+                else if (sortKey == StringTable.GetString(1217111))
                 {
                     SortColSql = StringTable.GetString(1256983);
                 }
-                else if (Holder1332.AreEqual(sortKey, StringTable.GetString(677)))
+                else if (sortKey == StringTable.GetString(677))
                 {
                     SortColSql = StringTable.GetString(1257074);
                 }
@@ -335,92 +335,92 @@ namespace DBUtility.PhoneInterface
             string PNumSql = "";
             string KNumSql = "";
             string PTypeWhereSql = string.Empty;
-            if (Holder1332.AreEqual(PTypeID_, StringTable.GetString(28256)))
+            if (PTypeID_ == StringTable.GetString(28256))
             {
                 PTypeWhereSql = StringTable.GetString(189105);
             }
 
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
                 PNumSql = StringTable.GetString(1284719);
                 KNumSql = StringTable.GetString(1781692);
             }
             else
             {
-                if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                if (PNum == StringTable.GetString(12982))
                 {
                     PNumSql = StringTable.GetString(1284719);
                 }
                 else
                 {
-                    PNumSql = SentinelHolder013.Format(StringTable.GetString(1284801), SqlText(UserId), StringTable.GetString(3626));
+                    PNumSql = string.Concat(StringTable.GetString(1284801), SqlText(UserId), StringTable.GetString(3626));
                 }
 
-                if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                if (KNum == StringTable.GetString(12982))
                 {
                     KNumSql = StringTable.GetString(1781692);
                 }
-                else if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                else if (PNum == StringTable.GetString(12982))
                 {
-                    KNumSql = SentinelHolder013.Format(StringTable.GetString(1781737), SqlText(UserId), StringTable.GetString(150322));
+                    KNumSql = string.Concat(StringTable.GetString(1781737), SqlText(UserId), StringTable.GetString(150322));
                 }
                 else
                 {
-                    string[] rightParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(183224));
+                    string[] rightParts = new string[IntConstants.GetIndex(183224)];
                     rightParts[IntConstants.GetIndex(183228)] = StringTable.GetString(1781897);
                     rightParts[IntConstants.GetIndex(183232)] = SqlText(UserId);
                     rightParts[IntConstants.GetIndex(183236)] = StringTable.GetString(1335565);
                     rightParts[IntConstants.GetIndex(183240)] = SqlText(UserId);
                     rightParts[IntConstants.GetIndex(183244)] = StringTable.GetString(150322);
-                    KNumSql = StringJoiner.Join(rightParts);
+                    KNumSql = string.Concat(rightParts);
                 }
             }
 
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1782147));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1782487));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1782745));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1782911));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1642600));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1642788));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1782950));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1783226));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1783388));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1783648));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1783940));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1784254));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1784444));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1784732));
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1334322), PNumSql, StringTable.GetString(1784908)));
+            strSql.Append(StringTable.GetString(1782147));
+            strSql.Append(StringTable.GetString(1782487));
+            strSql.Append(StringTable.GetString(1782745));
+            strSql.Append(StringTable.GetString(1782911));
+            strSql.Append(StringTable.GetString(1642600));
+            strSql.Append(StringTable.GetString(1642788));
+            strSql.Append(StringTable.GetString(1782950));
+            strSql.Append(StringTable.GetString(1783226));
+            strSql.Append(StringTable.GetString(1783388));
+            strSql.Append(StringTable.GetString(1783648));
+            strSql.Append(StringTable.GetString(1783940));
+            strSql.Append(StringTable.GetString(1784254));
+            strSql.Append(StringTable.GetString(1784444));
+            strSql.Append(StringTable.GetString(1784732));
+            strSql.Append(string.Concat(StringTable.GetString(1334322), PNumSql, StringTable.GetString(1784908)));
 
-            object[] typeParts1 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(183248));
+            object[] typeParts1 = new object[IntConstants.GetIndex(183248)];
             typeParts1[IntConstants.GetIndex(183252)] = StringTable.GetString(1784935);
             typeParts1[IntConstants.GetIndex(183256)] = SqlText(PTypeID_);
             typeParts1[IntConstants.GetIndex(183260)] = StringTable.GetString(1287715);
             typeParts1[IntConstants.GetIndex(183264)] = j;
             typeParts1[IntConstants.GetIndex(183268)] = StringTable.GetString(1784996);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(typeParts1));
+            strSql.Append(string.Concat(typeParts1));
 
-            object[] typeParts2 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(183272));
+            object[] typeParts2 = new object[IntConstants.GetIndex(183272)];
             typeParts2[IntConstants.GetIndex(183276)] = StringTable.GetString(1785059);
             typeParts2[IntConstants.GetIndex(183280)] = SqlText(PTypeID_);
             typeParts2[IntConstants.GetIndex(183284)] = StringTable.GetString(1287715);
             typeParts2[IntConstants.GetIndex(183288)] = j;
             typeParts2[IntConstants.GetIndex(183292)] = StringTable.GetString(1785130);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(typeParts2));
+            strSql.Append(string.Concat(typeParts2));
 
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1785199));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1785252));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1785375));
+            strSql.Append(StringTable.GetString(1785199));
+            strSql.Append(StringTable.GetString(1785252));
+            strSql.Append(StringTable.GetString(1785375));
 
-            object[] typeParts3 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(183296));
+            object[] typeParts3 = new object[IntConstants.GetIndex(183296)];
             typeParts3[IntConstants.GetIndex(183300)] = StringTable.GetString(1785523);
             typeParts3[IntConstants.GetIndex(183304)] = SqlText(PTypeID_);
             typeParts3[IntConstants.GetIndex(183308)] = StringTable.GetString(1287715);
             typeParts3[IntConstants.GetIndex(183312)] = j;
             typeParts3[IntConstants.GetIndex(183316)] = StringTable.GetString(1785586);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(typeParts3));
+            strSql.Append(string.Concat(typeParts3));
 
-            object[] typeParts4 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(183320));
+            object[] typeParts4 = new object[IntConstants.GetIndex(183320)];
             typeParts4[IntConstants.GetIndex(183324)] = StringTable.GetString(1785599);
             typeParts4[IntConstants.GetIndex(183328)] = PTypeWhereSql;
             typeParts4[IntConstants.GetIndex(183332)] = StringTable.GetString(1785650);
@@ -428,41 +428,41 @@ namespace DBUtility.PhoneInterface
             typeParts4[IntConstants.GetIndex(183340)] = StringTable.GetString(1287715);
             typeParts4[IntConstants.GetIndex(183344)] = j;
             typeParts4[IntConstants.GetIndex(183348)] = StringTable.GetString(1785719);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(typeParts4));
+            strSql.Append(string.Concat(typeParts4));
 
-            object[] typeParts5 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(183352));
+            object[] typeParts5 = new object[IntConstants.GetIndex(183352)];
             typeParts5[IntConstants.GetIndex(183356)] = StringTable.GetString(1785742);
             typeParts5[IntConstants.GetIndex(183360)] = SqlText(PTypeID_);
             typeParts5[IntConstants.GetIndex(183364)] = StringTable.GetString(1287715);
             typeParts5[IntConstants.GetIndex(183368)] = j;
             typeParts5[IntConstants.GetIndex(183372)] = StringTable.GetString(1785819);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(typeParts5));
+            strSql.Append(string.Concat(typeParts5));
 
-            object[] typeParts6 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(183376));
+            object[] typeParts6 = new object[IntConstants.GetIndex(183376)];
             typeParts6[IntConstants.GetIndex(183380)] = StringTable.GetString(1785844);
             typeParts6[IntConstants.GetIndex(183384)] = SqlText(PTypeID_);
             typeParts6[IntConstants.GetIndex(183388)] = StringTable.GetString(1287715);
             typeParts6[IntConstants.GetIndex(183392)] = j;
             typeParts6[IntConstants.GetIndex(183396)] = StringTable.GetString(1785941);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(typeParts6));
+            strSql.Append(string.Concat(typeParts6));
 
-            string[] stockParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(183400));
+            string[] stockParts = new string[IntConstants.GetIndex(183400)];
             stockParts[IntConstants.GetIndex(183404)] = StringTable.GetString(1334322);
             stockParts[IntConstants.GetIndex(183408)] = KNumSql;
             stockParts[IntConstants.GetIndex(183412)] = StringTable.GetString(1786030);
             stockParts[IntConstants.GetIndex(183416)] = SqlText(KTypeID_);
             stockParts[IntConstants.GetIndex(183420)] = StringTable.GetString(472134);
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(stockParts));
+            strSql.Append(string.Concat(stockParts));
 
-            object[] typeParts7 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(183424));
+            object[] typeParts7 = new object[IntConstants.GetIndex(183424)];
             typeParts7[IntConstants.GetIndex(183428)] = StringTable.GetString(1786097);
             typeParts7[IntConstants.GetIndex(183432)] = SqlText(PTypeID_);
             typeParts7[IntConstants.GetIndex(183436)] = StringTable.GetString(1287715);
             typeParts7[IntConstants.GetIndex(183440)] = j;
             typeParts7[IntConstants.GetIndex(183444)] = StringTable.GetString(1786182);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(typeParts7));
+            strSql.Append(string.Concat(typeParts7));
 
-            object[] typeParts8 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(183448));
+            object[] typeParts8 = new object[IntConstants.GetIndex(183448)];
             typeParts8[IntConstants.GetIndex(183452)] = StringTable.GetString(1786199);
             typeParts8[IntConstants.GetIndex(183456)] = SqlText(PTypeID_);
             typeParts8[IntConstants.GetIndex(183460)] = StringTable.GetString(1287715);
@@ -472,16 +472,16 @@ namespace DBUtility.PhoneInterface
             typeParts8[IntConstants.GetIndex(183476)] = StringTable.GetString(1287715);
             typeParts8[IntConstants.GetIndex(183480)] = j;
             typeParts8[IntConstants.GetIndex(183484)] = StringTable.GetString(192957);
-            StringBuilderAppender.Append(strSql, ScopedHolder093.Join(typeParts8));
+            strSql.Append(string.Concat(typeParts8));
 
-            string[] orderParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(183488));
+            string[] orderParts = new string[IntConstants.GetIndex(183488)];
             orderParts[IntConstants.GetIndex(183492)] = StringTable.GetString(1786293);
             orderParts[IntConstants.GetIndex(183496)] = SqlText(PTypeID_);
             orderParts[IntConstants.GetIndex(183500)] = StringTable.GetString(1627889);
             orderParts[IntConstants.GetIndex(183504)] = SqlText(PTypeID_);
             orderParts[IntConstants.GetIndex(183508)] = StringTable.GetString(1786374);
             orderParts[IntConstants.GetIndex(183512)] = SortColSql;
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(orderParts));
+            strSql.Append(string.Concat(orderParts));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
         }

@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
 	{
 		public override string AddBtype(string DbName, string editionname, string Parid, string UserCode, string FullName, string TelAndAddress, string LinkMan1, string LinkMobile1, string LinkTel1, string LinkComment1, string pricetype, string ETypeID, string UpdateReason, string Image1, string Image2, string Image3, string Longitude, string Latitude, string Distance, string LineID, string loginid, string GatherBTypeID)
 		{
-			Dictionary<string, object> dictionary = Holder010.Create();
+			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			DataTable dataTable = SharedSlot139.CreateTable();
 			Holder0542.Set(dictionary, StringTable.GetString(1235337), Parid);
 			Holder0542.Set(dictionary, StringTable.GetString(1226544), StringTable.GetString(1174334));
@@ -32,31 +32,31 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Set(dictionary, StringTable.GetString(1559388), string.Empty);
 			Holder0542.Set(dictionary, StringTable.GetString(1559409), string.Empty);
 			string text = "";
-			if (Holder1332.AreEqual(pricetype, StringTable.GetString(38804)))
+			if (pricetype == StringTable.GetString(38804))
 			{
 				text = StringTable.GetString(14008);
 			}
-			else if (Holder1332.AreEqual(pricetype, StringTable.GetString(660909)))
+			else if (pricetype == StringTable.GetString(660909))
 			{
 				text = StringTable.GetString(14197);
 			}
-			else if (Holder1332.AreEqual(pricetype, StringTable.GetString(1559416)))
+			else if (pricetype == StringTable.GetString(1559416))
 			{
 				text = StringTable.GetString(889);
 			}
-			else if (Holder1332.AreEqual(pricetype, StringTable.GetString(661033)))
+			else if (pricetype == StringTable.GetString(661033))
 			{
 				text = StringTable.GetString(1217111);
 			}
-			else if (Holder1332.AreEqual(pricetype, StringTable.GetString(1559427)))
+			else if (pricetype == StringTable.GetString(1559427))
 			{
 				text = StringTable.GetString(677);
 			}
-			else if (Holder1332.AreEqual(pricetype, StringTable.GetString(1559438)))
+			else if (pricetype == StringTable.GetString(1559438))
 			{
 				text = StringTable.GetString(2378);
 			}
-			else if (Holder1332.AreEqual(pricetype, StringTable.GetString(1559449)))
+			else if (pricetype == StringTable.GetString(1559449))
 			{
 				text = StringTable.GetString(2338);
 			}
@@ -89,17 +89,17 @@ namespace DBUtility.PhoneInterface
 				if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(174856))
 				{
 					DbHelperSQL dbHelperSQL = Holder135.Resolve(DbName);
-					string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(174860));
+					string[] array = new string[IntConstants.GetIndex(174860)];
 					array[IntConstants.GetIndex(174864)] = StringTable.GetString(1236458);
 					array[IntConstants.GetIndex(174868)] = (UserCode ?? "").Replace("'", "''");
 					array[IntConstants.GetIndex(174872)] = StringTable.GetString(1227901);
 					array[IntConstants.GetIndex(174876)] = (FullName ?? "").Replace("'", "''");
 					array[IntConstants.GetIndex(174880)] = StringTable.GetString(3626);
-					text2 = Holder0032.FindColumn(dbHelperSQL, StringJoiner.Join(array), IntConstants.GetIndex(174884));
+					text2 = Holder0032.FindColumn(dbHelperSQL, string.Concat(array), IntConstants.GetIndex(174884));
 				}
 				try
 				{
-					if (!Holder1332.AreEqual(text2, StringTable.GetString(3519)))
+					if (!(text2 == StringTable.GetString(3519)))
 					{
 						BasePhoneInterface basePhoneInterface = ScopedHolder130.GetInterface(editionname);
 						if (ExistenceChecker.Exists(basePhoneInterface, DbName, text2))
@@ -110,11 +110,11 @@ namespace DBUtility.PhoneInterface
 						{
 							SharedSlot047.Insert(this, DbName, "", text2, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, loginid, FullName, LinkMobile1);
 						}
-						if (Holder028.IsEqual(SingletonHolder116.ToText(Longitude), ""))
+						if (SingletonHolder116.ToText(Longitude) != "")
 						{
 							LocationUpdater.Update(this, DbName, text2, Longitude, Latitude);
 						}
-						if (!SingletonHolder091.IsEmpty(LineID))
+						if (!string.IsNullOrEmpty(LineID))
 						{
 							ScopedHolder012.Update(this, DbName, text2, LineID, loginid);
 						}
@@ -131,7 +131,7 @@ namespace DBUtility.PhoneInterface
 		public override bool Belrator_PriceType_BasicInfoData_FillSqlite(string DbName, string connectstr, string typeid, string EditionName)
 		{
 			bool result = IntConstants.GetIndex(174888) != 0;
-			StringBuilder stringBuilder = Jonquil.Create();
+			StringBuilder stringBuilder = new StringBuilder();
 			AppendText(stringBuilder, 1259847);
 			bool flag = IsSpecialEdition(EditionName);
 			if (flag)
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
 			{
 				return result;
 			}
-			BuilderAppender.Apply(stringBuilder, IntConstants.GetIndex(174896));
+			stringBuilder.Length = IntConstants.GetIndex(174896);
 			AppendText(stringBuilder, 1260810);
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174900))
 			{
@@ -154,21 +154,21 @@ namespace DBUtility.PhoneInterface
 			}
 			if (IsSpecialEdition(EditionName))
 			{
-				BuilderAppender.Apply(stringBuilder, IntConstants.GetIndex(174904));
+				stringBuilder.Length = IntConstants.GetIndex(174904);
 				AppendText(stringBuilder, 1689365);
 				if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174908))
 				{
 					return result;
 				}
 			}
-			stringBuilder = Jonquil.Create();
+			stringBuilder = new StringBuilder();
 			AppendText(stringBuilder, 1586121, 1261288, 1261426);
 			SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder));
-			stringBuilder = Jonquil.Create();
+			stringBuilder = new StringBuilder();
 			AppendText(stringBuilder, 1261606);
 			string format = StringTable.GetString(1689759);
 			DateTime now = InstanceHolder044.Now();
-			StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(format, ScopedHolder101.Format(ref now, StringTable.GetString(21734)), StringTable.GetString(1689919)));
+			stringBuilder.Append(string.Concat(format, ScopedHolder101.Format(ref now, StringTable.GetString(21734)), StringTable.GetString(1689919)));
 			AppendText(stringBuilder, 1689968, 1262231, 1690093);
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174912))
 			{
@@ -185,27 +185,27 @@ namespace DBUtility.PhoneInterface
 			DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), text3)), IntConstants.GetIndex(174916));
 			if (RowCounter.CountOf(Holder1342.GetRows(table)) > IntConstants.GetIndex(174920))
 			{
-				if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174924)), IntConstants.GetIndex(174928))), ""))
+				if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174924)), IntConstants.GetIndex(174928)).ToString() == "")
 				{
 					text = StringTable.GetString(1690160);
 					text2 = StringTable.GetString(1691086);
 				}
-				else if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174932)), IntConstants.GetIndex(174936))), StringTable.GetString(399816)))
+				else if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174932)), IntConstants.GetIndex(174936)).ToString() == StringTable.GetString(399816))
 				{
 					text = StringTable.GetString(1691844);
 					text2 = StringTable.GetString(1692824);
 				}
-				else if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174940)), IntConstants.GetIndex(174944))), StringTable.GetString(400288)))
+				else if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174940)), IntConstants.GetIndex(174944)).ToString() == StringTable.GetString(400288))
 				{
 					text = StringTable.GetString(1693506);
 					text2 = StringTable.GetString(1694558);
 				}
-				else if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174948)), IntConstants.GetIndex(174952))), StringTable.GetString(1596459)))
+				else if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174948)), IntConstants.GetIndex(174952)).ToString() == StringTable.GetString(1596459))
 				{
 					text = StringTable.GetString(1698421);
 					text2 = StringTable.GetString(1699447);
 				}
-				else if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174956)), IntConstants.GetIndex(174960))), StringTable.GetString(1695360)))
+				else if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174956)), IntConstants.GetIndex(174960)).ToString() == StringTable.GetString(1695360))
 				{
 					text = StringTable.GetString(1695377);
 					text2 = StringTable.GetString(1696621);
@@ -281,27 +281,27 @@ namespace DBUtility.PhoneInterface
 			BTypeID_ = EscapeSqlText(BTypeID_);
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable result = SharedSlot139.CreateTable();
-			StringBuilder stringBuilder = Jonquil.Create();
+			StringBuilder stringBuilder = new StringBuilder();
 			string text = "";
 			string text2 = "";
-			if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+			if (UserId == StringTable.GetString(28256))
 			{
 				text = StringTable.GetString(1325280);
 				text2 = StringTable.GetString(389705);
 			}
-			else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+			else if (BNum == StringTable.GetString(12982))
 			{
 				text = StringTable.GetString(1325280);
 				text2 = StringTable.GetString(389705);
 			}
 			else
 			{
-				text = SentinelHolder013.Format(StringTable.GetString(1325299), UserId, StringTable.GetString(3626));
-				text2 = SentinelHolder013.Format(StringTable.GetString(1504745), UserId, StringTable.GetString(1325601));
+				text = string.Concat(StringTable.GetString(1325299), UserId, StringTable.GetString(3626));
+				text2 = string.Concat(StringTable.GetString(1504745), UserId, StringTable.GetString(1325601));
 			}
 			AppendText(stringBuilder, 1504877, 1505063, 1505447, 1505785, 1506169);
-			StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1334322), text, StringTable.GetString(1506505)));
-			object[] array = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(175020));
+			stringBuilder.Append(string.Concat(StringTable.GetString(1334322), text, StringTable.GetString(1506505)));
+			object[] array = new object[IntConstants.GetIndex(175020)];
 			array[IntConstants.GetIndex(175024)] = StringTable.GetString(1506534);
 			array[IntConstants.GetIndex(175028)] = BTypeID_;
 			array[IntConstants.GetIndex(175032)] = StringTable.GetString(1287715);
@@ -309,21 +309,21 @@ namespace DBUtility.PhoneInterface
 			array[IntConstants.GetIndex(175040)] = StringTable.GetString(1506601);
 			array[IntConstants.GetIndex(175044)] = text2;
 			array[IntConstants.GetIndex(175048)] = StringTable.GetString(1506861);
-			StringBuilderAppender.Append(stringBuilder, ScopedHolder093.Join(array));
-			object[] array2 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(175052));
+			stringBuilder.Append(string.Concat(array));
+			object[] array2 = new object[IntConstants.GetIndex(175052)];
 			array2[IntConstants.GetIndex(175056)] = StringTable.GetString(1506930);
 			array2[IntConstants.GetIndex(175060)] = BTypeID_;
 			array2[IntConstants.GetIndex(175064)] = StringTable.GetString(1287715);
 			array2[IntConstants.GetIndex(175068)] = j;
 			array2[IntConstants.GetIndex(175072)] = StringTable.GetString(1507001);
-			StringBuilderAppender.Append(stringBuilder, ScopedHolder093.Join(array2));
-			string[] array3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175076));
+			stringBuilder.Append(string.Concat(array2));
+			string[] array3 = new string[IntConstants.GetIndex(175076)];
 			array3[IntConstants.GetIndex(175080)] = StringTable.GetString(1332178);
 			array3[IntConstants.GetIndex(175084)] = BTypeID_;
 			array3[IntConstants.GetIndex(175088)] = StringTable.GetString(1507068);
 			array3[IntConstants.GetIndex(175092)] = BTypeID_;
 			array3[IntConstants.GetIndex(175096)] = StringTable.GetString(1507101);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array3));
+			stringBuilder.Append(string.Concat(array3));
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
 		}
 
@@ -338,59 +338,59 @@ namespace DBUtility.PhoneInterface
 			BTypeID_ = EscapeSqlText(BTypeID_);
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable result = SharedSlot139.CreateTable();
-			StringBuilder stringBuilder = Jonquil.Create();
+			StringBuilder stringBuilder = new StringBuilder();
 			string text = "";
 			string text2 = "";
 			string text3 = GetSortClause(SortID);
 			string text4 = "";
 			string text5 = "";
 			string text6 = "";
-			if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+			if (UserId == StringTable.GetString(28256))
 			{
 				text = StringTable.GetString(1334975);
 				text2 = StringTable.GetString(1507146);
 			}
 			else
 			{
-				if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+				if (BNum == StringTable.GetString(12982))
 				{
 					text = StringTable.GetString(1334975);
 				}
 				else
 				{
 					text = StringTable.GetString(1507177);
-					text6 = SentinelHolder013.Format(StringTable.GetString(1332501), UserId, StringTable.GetString(3626));
+					text6 = string.Concat(StringTable.GetString(1332501), UserId, StringTable.GetString(3626));
 				}
-				if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+				if (PNum == StringTable.GetString(12982))
 				{
 					text2 = StringTable.GetString(1507307);
 				}
-				else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+				else if (BNum == StringTable.GetString(12982))
 				{
-					text2 = SentinelHolder013.Format(StringTable.GetString(1507336), UserId, StringTable.GetString(150322));
+					text2 = string.Concat(StringTable.GetString(1507336), UserId, StringTable.GetString(150322));
 				}
 				else
 				{
-					string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(175100));
+					string[] array = new string[IntConstants.GetIndex(175100)];
 					array[IntConstants.GetIndex(175104)] = StringTable.GetString(1507482);
 					array[IntConstants.GetIndex(175108)] = UserId;
 					array[IntConstants.GetIndex(175112)] = StringTable.GetString(1335565);
 					array[IntConstants.GetIndex(175116)] = UserId;
 					array[IntConstants.GetIndex(175120)] = StringTable.GetString(150322);
-					text2 = StringJoiner.Join(array);
+					text2 = string.Concat(array);
 				}
-				if (Holder1332.AreEqual(ENum, StringTable.GetString(12982)))
+				if (ENum == StringTable.GetString(12982))
 				{
 					text4 = StringTable.GetString(195092);
 				}
 				else
 				{
 					text4 = StringTable.GetString(1335602);
-					text5 = SentinelHolder013.Format(StringTable.GetString(1335717), UserId, StringTable.GetString(3626));
+					text5 = string.Concat(StringTable.GetString(1335717), UserId, StringTable.GetString(3626));
 				}
 			}
 			AppendText(stringBuilder, 1507710, 1507856, 1507992, 1508418, 1508866, 1509312, 1420825);
-			object[] array2 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(175124));
+			object[] array2 = new object[IntConstants.GetIndex(175124)];
 			array2[IntConstants.GetIndex(175128)] = StringTable.GetString(1509592);
 			array2[IntConstants.GetIndex(175132)] = text;
 			array2[IntConstants.GetIndex(175136)] = StringTable.GetString(1509609);
@@ -398,17 +398,17 @@ namespace DBUtility.PhoneInterface
 			array2[IntConstants.GetIndex(175144)] = StringTable.GetString(1287715);
 			array2[IntConstants.GetIndex(175148)] = j;
 			array2[IntConstants.GetIndex(175152)] = StringTable.GetString(1509706);
-			StringBuilderAppender.Append(stringBuilder, ScopedHolder093.Join(array2));
+			stringBuilder.Append(string.Concat(array2));
 			AppendText(stringBuilder, 1509801);
-			string[] array3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175156));
+			string[] array3 = new string[IntConstants.GetIndex(175156)];
 			array3[IntConstants.GetIndex(175160)] = StringTable.GetString(1510131);
 			array3[IntConstants.GetIndex(175164)] = text4;
 			array3[IntConstants.GetIndex(175168)] = StringTable.GetString(1510166);
 			array3[IntConstants.GetIndex(175172)] = text2;
 			array3[IntConstants.GetIndex(175176)] = StringTable.GetString(1510189);
 			array3[IntConstants.GetIndex(175180)] = text5;
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array3));
-			string[] array4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175184));
+			stringBuilder.Append(string.Concat(array3));
+			string[] array4 = new string[IntConstants.GetIndex(175184)];
 			array4[IntConstants.GetIndex(175188)] = StringTable.GetString(1510465);
 			array4[IntConstants.GetIndex(175192)] = BeginDate;
 			array4[IntConstants.GetIndex(175196)] = StringTable.GetString(1510496);
@@ -416,8 +416,8 @@ namespace DBUtility.PhoneInterface
 			array4[IntConstants.GetIndex(175204)] = StringTable.GetString(1510527);
 			array4[IntConstants.GetIndex(175208)] = PTypeID_;
 			array4[IntConstants.GetIndex(175212)] = StringTable.GetString(472134);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array4));
-			object[] array5 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(175216));
+			stringBuilder.Append(string.Concat(array4));
+			object[] array5 = new object[IntConstants.GetIndex(175216)];
 			array5[IntConstants.GetIndex(175220)] = StringTable.GetString(1319431);
 			array5[IntConstants.GetIndex(175224)] = KTypeID_;
 			array5[IntConstants.GetIndex(175228)] = StringTable.GetString(1510570);
@@ -433,8 +433,8 @@ namespace DBUtility.PhoneInterface
 			array5[IntConstants.GetIndex(175268)] = StringTable.GetString(1287715);
 			array5[IntConstants.GetIndex(175272)] = j;
 			array5[IntConstants.GetIndex(175276)] = StringTable.GetString(1339291);
-			StringBuilderAppender.Append(stringBuilder, ScopedHolder093.Join(array5));
-			string[] array6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175280));
+			stringBuilder.Append(string.Concat(array5));
+			string[] array6 = new string[IntConstants.GetIndex(175280)];
 			array6[IntConstants.GetIndex(175284)] = StringTable.GetString(1510823);
 			array6[IntConstants.GetIndex(175288)] = BTypeID_;
 			array6[IntConstants.GetIndex(175292)] = StringTable.GetString(1340998);
@@ -442,7 +442,7 @@ namespace DBUtility.PhoneInterface
 			array6[IntConstants.GetIndex(175300)] = StringTable.GetString(1510868);
 			array6[IntConstants.GetIndex(175304)] = text6;
 			array6[IntConstants.GetIndex(175308)] = text3;
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array6));
+			stringBuilder.Append(string.Concat(array6));
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
 		}
 
@@ -452,12 +452,12 @@ namespace DBUtility.PhoneInterface
 			KTypeID_ = EscapeSqlText(KTypeID_);
 			Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable result = SharedSlot139.CreateTable();
-			StringBuilder stringBuilder = Jonquil.Create();
+			StringBuilder stringBuilder = new StringBuilder();
 			string text = GetSortClause(SortID);
 			string str = "";
 			string text2 = "";
 			string str2 = "";
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(PTypeID_), StringTable.GetString(28256)))
+			if (PTypeID_.Trim() == StringTable.GetString(28256))
 			{
 				text2 = StringTable.GetString(1552352);
 			}
@@ -465,7 +465,7 @@ namespace DBUtility.PhoneInterface
 			{
 				text2 = StringConcatenator3.Concat(PTypeID_, StringTable.GetString(1552352));
 			}
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(KTypeID_), StringTable.GetString(28256)))
+			if (KTypeID_.Trim() == StringTable.GetString(28256))
 			{
 				str2 = StringTable.GetString(1552352);
 			}
@@ -473,59 +473,59 @@ namespace DBUtility.PhoneInterface
 			{
 				str2 = StringConcatenator3.Concat(KTypeID_, StringTable.GetString(1552352));
 			}
-			if (Holder028.IsEqual(StaticHolder010.Normalize(PTypeID_), ""))
+			if (PTypeID_.Trim() != "")
 			{
-				str = Nimbus.Append(str, StringTable.GetString(1720167), PTypeID_, StringTable.GetString(75));
+				str = string.Concat(str, StringTable.GetString(1720167), PTypeID_, StringTable.GetString(75));
 			}
-			if (Holder028.IsEqual(StaticHolder010.Normalize(KTypeID_), ""))
+			if (KTypeID_.Trim() != "")
 			{
-				str = Nimbus.Append(str, StringTable.GetString(1720202), KTypeID_, StringTable.GetString(75));
+				str = string.Concat(str, StringTable.GetString(1720202), KTypeID_, StringTable.GetString(75));
 			}
 			AppendText(stringBuilder, 1720237, 1720695, 1720975, 1721032, 1721164, 1721356, 1721558, 1721641, 1721660, 1721838);
-			string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(175312));
+			string[] array = new string[IntConstants.GetIndex(175312)];
 			array[IntConstants.GetIndex(175316)] = StringTable.GetString(1722064);
 			array[IntConstants.GetIndex(175320)] = text2;
 			array[IntConstants.GetIndex(175324)] = StringTable.GetString(1722117);
 			array[IntConstants.GetIndex(175328)] = str2;
 			array[IntConstants.GetIndex(175332)] = StringTable.GetString(1722170);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array));
+			stringBuilder.Append(string.Concat(array));
 			AppendText(stringBuilder, 1722279, 1722479, 1722667, 1722696, 1722908, 1723102, 1723298, 1723357, 1723575);
-			string[] array2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175336));
+			string[] array2 = new string[IntConstants.GetIndex(175336)];
 			array2[IntConstants.GetIndex(175340)] = StringTable.GetString(1723813);
 			array2[IntConstants.GetIndex(175344)] = text2;
 			array2[IntConstants.GetIndex(175348)] = StringTable.GetString(1723957);
 			array2[IntConstants.GetIndex(175352)] = str2;
 			array2[IntConstants.GetIndex(175356)] = StringTable.GetString(1648636);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array2));
+			stringBuilder.Append(string.Concat(array2));
 			AppendText(stringBuilder, 1724012, 1724212, 1724418, 1724614, 1724758, 1724785, 1724880, 1725068, 1725260, 1725458, 1725539, 1725773);
-			string[] array3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175360));
+			string[] array3 = new string[IntConstants.GetIndex(175360)];
 			array3[IntConstants.GetIndex(175364)] = StringTable.GetString(1725981);
 			array3[IntConstants.GetIndex(175368)] = text2;
 			array3[IntConstants.GetIndex(175372)] = StringTable.GetString(1723957);
 			array3[IntConstants.GetIndex(175376)] = str2;
 			array3[IntConstants.GetIndex(175380)] = StringTable.GetString(1726054);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array3));
+			stringBuilder.Append(string.Concat(array3));
 			AppendText(stringBuilder, 1726103, 1726307, 1726475, 1726669, 1726813, 1726838, 1726929, 1727133, 1727273, 1727392);
-			string[] array4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175384));
+			string[] array4 = new string[IntConstants.GetIndex(175384)];
 			array4[IntConstants.GetIndex(175388)] = StringTable.GetString(1727620);
 			array4[IntConstants.GetIndex(175392)] = str2;
 			array4[IntConstants.GetIndex(175396)] = StringTable.GetString(1727659);
 			array4[IntConstants.GetIndex(175400)] = text2;
 			array4[IntConstants.GetIndex(175404)] = StringTable.GetString(1727716);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array4));
+			stringBuilder.Append(string.Concat(array4));
 			AppendText(stringBuilder, 1727801, 1727999, 1728187, 1722667, 1728335, 1728402);
-			string[] array5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175408));
+			string[] array5 = new string[IntConstants.GetIndex(175408)];
 			array5[IntConstants.GetIndex(175412)] = StringTable.GetString(1728632);
 			array5[IntConstants.GetIndex(175416)] = str2;
 			array5[IntConstants.GetIndex(175420)] = StringTable.GetString(1728677);
 			array5[IntConstants.GetIndex(175424)] = text2;
 			array5[IntConstants.GetIndex(175428)] = StringTable.GetString(1728728);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array5));
+			stringBuilder.Append(string.Concat(array5));
 			AppendText(stringBuilder, 1728803, 1729001, 1729187, 1729335, 1729362, 1729447, 1729579, 1729670, 1729874, 1730084, 1730248, 1730452);
-			StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1730656), str2, StringTable.GetString(1730800)));
-			StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1730821), text2, StringTable.GetString(1730858)));
+			stringBuilder.Append(string.Concat(StringTable.GetString(1730656), str2, StringTable.GetString(1730800)));
+			stringBuilder.Append(string.Concat(StringTable.GetString(1730821), text2, StringTable.GetString(1730858)));
 			AppendText(stringBuilder, 1730996, 1731186, 1731384, 1731471, 1731474, 1731543);
-			StringBuilderAppender.Append(stringBuilder, Nimbus.Append(StringTable.GetString(1731614), str, StringTable.GetString(1731647), text));
+			stringBuilder.Append(string.Concat(StringTable.GetString(1731614), str, StringTable.GetString(1731647), text));
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
 		}
 
@@ -535,24 +535,24 @@ namespace DBUtility.PhoneInterface
 			KTypeID_ = EscapeSqlText(KTypeID_);
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 			DataTable result = SharedSlot139.CreateTable();
-			StringBuilder stringBuilder = Jonquil.Create();
+			StringBuilder stringBuilder = new StringBuilder();
 			string text = "";
 			if (SortID != null)
 			{
-				string sortKey = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID));
-				if (Holder1332.AreEqual(sortKey, StringTable.GetString(12982)))
+				string sortKey = SingletonHolder116.ToText(SortID).Trim();
+				if (sortKey == StringTable.GetString(12982))
 				{
 					text = StringTable.GetString(1256633);
 				}
-				else if (Holder1332.AreEqual(sortKey, StringTable.GetString(14008)))
+				else if (sortKey == StringTable.GetString(14008))
 				{
 					text = StringTable.GetString(1256718);
 				}
-				else if (Holder1332.AreEqual(sortKey, StringTable.GetString(14197)))
+				else if (sortKey == StringTable.GetString(14197))
 				{
 					text = StringTable.GetString(1256803);
 				}
-				else if (Holder1332.AreEqual(sortKey, StringTable.GetString(889)))
+				else if (sortKey == StringTable.GetString(889))
 				{
 					text = StringTable.GetString(1256894);
 				}
@@ -570,7 +570,7 @@ namespace DBUtility.PhoneInterface
 			string text8 = "";
 			string text9 = "";
 			string text10 = "";
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(PTypeID_), StringTable.GetString(28256)))
+			if (PTypeID_.Trim() == StringTable.GetString(28256))
 			{
 				text9 = StringTable.GetString(1552352);
 			}
@@ -578,7 +578,7 @@ namespace DBUtility.PhoneInterface
 			{
 				text9 = StringConcatenator3.Concat(PTypeID_, StringTable.GetString(1552352));
 			}
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(KTypeID_), StringTable.GetString(28256)))
+			if (KTypeID_.Trim() == StringTable.GetString(28256))
 			{
 				text10 = StringTable.GetString(1552352);
 			}
@@ -586,7 +586,7 @@ namespace DBUtility.PhoneInterface
 			{
 				text10 = StringConcatenator3.Concat(KTypeID_, StringTable.GetString(1552352));
 			}
-			if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+			if (UserId == StringTable.GetString(38804))
 			{
 				text4 = StringTable.GetString(1284719);
 				text2 = StringTable.GetString(1731901);
@@ -598,17 +598,17 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
-				if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+				if (PNum == StringTable.GetString(12982))
 				{
 					text4 = StringTable.GetString(1284719);
 					text5 = StringTable.GetString(1732099);
 				}
 				else
 				{
-					text5 = SentinelHolder013.Format(StringTable.GetString(1732126), UserId, StringTable.GetString(150322));
-					text4 = SentinelHolder013.Format(StringTable.GetString(1649505), UserId, StringTable.GetString(1649677));
+					text5 = string.Concat(StringTable.GetString(1732126), UserId, StringTable.GetString(150322));
+					text4 = string.Concat(StringTable.GetString(1649505), UserId, StringTable.GetString(1649677));
 				}
-				if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+				if (KNum == StringTable.GetString(12982))
 				{
 					text8 = StringTable.GetString(1732062);
 					text6 = StringTable.GetString(1732274);
@@ -616,118 +616,118 @@ namespace DBUtility.PhoneInterface
 					text2 = StringTable.GetString(1731901);
 					text3 = StringTable.GetString(1731944);
 				}
-				else if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+				else if (PNum == StringTable.GetString(12982))
 				{
-					text8 = SentinelHolder013.Format(StringTable.GetString(1732336), UserId, StringTable.GetString(150322));
-					text7 = SentinelHolder013.Format(StringTable.GetString(1732482), UserId, StringTable.GetString(150322));
-					text6 = SentinelHolder013.Format(StringTable.GetString(1732630), UserId, StringTable.GetString(150322));
-					text3 = SentinelHolder013.Format(StringTable.GetString(1732782), UserId, StringTable.GetString(1732928));
-					text2 = SentinelHolder013.Format(StringTable.GetString(1732945), UserId, StringTable.GetString(150322));
+					text8 = string.Concat(StringTable.GetString(1732336), UserId, StringTable.GetString(150322));
+					text7 = string.Concat(StringTable.GetString(1732482), UserId, StringTable.GetString(150322));
+					text6 = string.Concat(StringTable.GetString(1732630), UserId, StringTable.GetString(150322));
+					text3 = string.Concat(StringTable.GetString(1732782), UserId, StringTable.GetString(1732928));
+					text2 = string.Concat(StringTable.GetString(1732945), UserId, StringTable.GetString(150322));
 				}
 				else
 				{
-					string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(175432));
+					string[] array = new string[IntConstants.GetIndex(175432)];
 					array[IntConstants.GetIndex(175436)] = StringTable.GetString(1733101);
 					array[IntConstants.GetIndex(175440)] = UserId;
 					array[IntConstants.GetIndex(175444)] = StringTable.GetString(1335565);
 					array[IntConstants.GetIndex(175448)] = UserId;
 					array[IntConstants.GetIndex(175452)] = StringTable.GetString(150322);
-					text8 = StringJoiner.Join(array);
-					text7 = SentinelHolder013.Format(StringTable.GetString(1733333), UserId, StringTable.GetString(150322));
-					text6 = SentinelHolder013.Format(StringTable.GetString(1733591), UserId, StringTable.GetString(150322));
-					text3 = SentinelHolder013.Format(StringTable.GetString(1732782), UserId, StringTable.GetString(1732928));
-					string[] array2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175456));
+					text8 = string.Concat(array);
+					text7 = string.Concat(StringTable.GetString(1733333), UserId, StringTable.GetString(150322));
+					text6 = string.Concat(StringTable.GetString(1733591), UserId, StringTable.GetString(150322));
+					text3 = string.Concat(StringTable.GetString(1732782), UserId, StringTable.GetString(1732928));
+					string[] array2 = new string[IntConstants.GetIndex(175456)];
 					array2[IntConstants.GetIndex(175460)] = StringTable.GetString(1733843);
 					array2[IntConstants.GetIndex(175464)] = UserId;
 					array2[IntConstants.GetIndex(175468)] = StringTable.GetString(1335565);
 					array2[IntConstants.GetIndex(175472)] = UserId;
 					array2[IntConstants.GetIndex(175476)] = StringTable.GetString(150322);
-					text2 = StringJoiner.Join(array2);
+					text2 = string.Concat(array2);
 				}
 			}
 			AppendText(stringBuilder, 1734087, 1760295, 1734605, 1734658, 1734934, 1735130, 1735412, 1735674, 1735866, 1736122, 1736394);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1305880), text4));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1305880), text4));
 			AppendText(stringBuilder, 1736425, 1736452);
-			StringBuilderAppender.Append(stringBuilder, SingletonHolder45.Format(StringTable.GetString(1736778), (object)j, StringTable.GetString(1736825)));
+			stringBuilder.Append(SingletonHolder45.Format(StringTable.GetString(1736778), (object)j, StringTable.GetString(1736825)));
 			AppendText(stringBuilder, 1737003, 1737249, 1737505);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1291631), text2));
-			string[] array3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175480));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1291631), text2));
+			string[] array3 = new string[IntConstants.GetIndex(175480)];
 			array3[IntConstants.GetIndex(175484)] = StringTable.GetString(1652007);
 			array3[IntConstants.GetIndex(175488)] = text9;
 			array3[IntConstants.GetIndex(175492)] = StringTable.GetString(1737715);
 			array3[IntConstants.GetIndex(175496)] = text10;
 			array3[IntConstants.GetIndex(175500)] = StringTable.GetString(97044);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array3));
-			StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1737766), text3, StringTable.GetString(45231)));
+			stringBuilder.Append(string.Concat(array3));
+			stringBuilder.Append(string.Concat(StringTable.GetString(1737766), text3, StringTable.GetString(45231)));
 			AppendText(stringBuilder, 1737875, 1737912);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1737985), text5));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1737985), text5));
 			AppendText(stringBuilder, 1738094, 1738215, 1738276, 1738448, 1738618, 1738858, 1739080);
-			string[] array4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175504));
+			string[] array4 = new string[IntConstants.GetIndex(175504)];
 			array4[IntConstants.GetIndex(175508)] = StringTable.GetString(1739276);
 			array4[IntConstants.GetIndex(175512)] = text9;
 			array4[IntConstants.GetIndex(175516)] = StringTable.GetString(1739416);
 			array4[IntConstants.GetIndex(175520)] = text10;
 			array4[IntConstants.GetIndex(175524)] = StringTable.GetString(97044);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array4));
+			stringBuilder.Append(string.Concat(array4));
 			AppendText(stringBuilder, 1739469);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1739619), text3));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1739619), text3));
 			AppendText(stringBuilder, 1739680, 1739785);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1739842), text5));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1739842), text5));
 			AppendText(stringBuilder, 1739901, 1740004, 1740107, 1740132, 1740316, 1740492, 1740754, 1740769, 1740989);
-			string[] array5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175528));
+			string[] array5 = new string[IntConstants.GetIndex(175528)];
 			array5[IntConstants.GetIndex(175532)] = StringTable.GetString(1741181);
 			array5[IntConstants.GetIndex(175536)] = text9;
 			array5[IntConstants.GetIndex(175540)] = StringTable.GetString(1739416);
 			array5[IntConstants.GetIndex(175544)] = text10;
 			array5[IntConstants.GetIndex(175548)] = StringTable.GetString(1741323);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array5));
+			stringBuilder.Append(string.Concat(array5));
 			AppendText(stringBuilder, 1741366);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1741479), text3));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1741479), text3));
 			AppendText(stringBuilder, 1741538, 1741577, 1739785);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1739842), text5));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1739842), text5));
 			AppendText(stringBuilder, 1741648, 1647746, 1741850, 1742080, 1742262);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1742416), text6));
-			StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1742437), text10, StringTable.GetString(1178186)));
-			StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1742589), text9, StringTable.GetString(1742636)));
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1742713), text3));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1742416), text6));
+			stringBuilder.Append(string.Concat(StringTable.GetString(1742437), text10, StringTable.GetString(1178186)));
+			stringBuilder.Append(string.Concat(StringTable.GetString(1742589), text9, StringTable.GetString(1742636)));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1742713), text3));
 			AppendText(stringBuilder, 1742772, 1742883);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1739842), text5));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1739842), text5));
 			AppendText(stringBuilder, 1742944, 1743057);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1743285), text7));
-			string[] array6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175552));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1743285), text7));
+			string[] array6 = new string[IntConstants.GetIndex(175552)];
 			array6[IntConstants.GetIndex(175556)] = StringTable.GetString(1743308);
 			array6[IntConstants.GetIndex(175560)] = text10;
 			array6[IntConstants.GetIndex(175564)] = StringTable.GetString(1743419);
 			array6[IntConstants.GetIndex(175568)] = text9;
 			array6[IntConstants.GetIndex(175572)] = StringTable.GetString(1178186);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array6));
+			stringBuilder.Append(string.Concat(array6));
 			AppendText(stringBuilder, 1743468);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1743527), text3));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1743527), text3));
 			AppendText(stringBuilder, 1743588, 1743701);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1743760), text5));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1743760), text5));
 			AppendText(stringBuilder, 1743817, 1743932, 1744007, 1744171, 1744250, 1744602, 1744705, 1745075);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1745207), text8));
-			string[] array7 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175576));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1745207), text8));
+			string[] array7 = new string[IntConstants.GetIndex(175576)];
 			array7[IntConstants.GetIndex(175580)] = StringTable.GetString(1745236);
 			array7[IntConstants.GetIndex(175584)] = text10;
 			array7[IntConstants.GetIndex(175588)] = StringTable.GetString(1743419);
 			array7[IntConstants.GetIndex(175592)] = text9;
 			array7[IntConstants.GetIndex(175596)] = StringTable.GetString(1178186);
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array7));
+			stringBuilder.Append(string.Concat(array7));
 			AppendText(stringBuilder, 1745349);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1745412), text3));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1745412), text3));
 			AppendText(stringBuilder, 1745473);
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1743760), text5));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1743760), text5));
 			AppendText(stringBuilder, 1745631, 1745742);
-			StringBuilderAppender.Append(stringBuilder, SingletonHolder45.Format(StringTable.GetString(1745835), (object)j, StringTable.GetString(1745892)));
-			string[] array8 = StringArrayFactory.CreateArray(IntConstants.GetIndex(175600));
+			stringBuilder.Append(SingletonHolder45.Format(StringTable.GetString(1745835), (object)j, StringTable.GetString(1745892)));
+			string[] array8 = new string[IntConstants.GetIndex(175600)];
 			array8[IntConstants.GetIndex(175604)] = StringTable.GetString(1745963);
 			array8[IntConstants.GetIndex(175608)] = PTypeID_;
 			array8[IntConstants.GetIndex(175612)] = StringTable.GetString(1627889);
 			array8[IntConstants.GetIndex(175616)] = PTypeID_;
 			array8[IntConstants.GetIndex(175620)] = StringTable.GetString(1746000);
 			array8[IntConstants.GetIndex(175624)] = text;
-			StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array8));
+			stringBuilder.Append(string.Concat(array8));
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
 		}
 
@@ -735,13 +735,13 @@ namespace DBUtility.PhoneInterface
 		{
 			foreach (int textId in textIds)
 			{
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(textId));
+				stringBuilder.Append(StringTable.GetString(textId));
 			}
 		}
 
 		private static bool IsSpecialEdition(string EditionName)
 		{
-			return Holder1332.AreEqual(EditionName, StringTable.GetString(460)) || Holder1332.AreEqual(EditionName, StringTable.GetString(475)) || Holder1332.AreEqual(EditionName, StringTable.GetString(490)) || Holder1332.AreEqual(EditionName, StringTable.GetString(505));
+			return (EditionName == StringTable.GetString(460)) || (EditionName == StringTable.GetString(475)) || (EditionName == StringTable.GetString(490)) || (EditionName == StringTable.GetString(505));
 		}
 
 		private static bool UpdateDisplayText(string DbName, string text, int sqlId, string connectstr, string EditionName)
@@ -754,28 +754,28 @@ namespace DBUtility.PhoneInterface
 			string text = "";
 			if (SortID != null)
 			{
-				string sortKey = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID));
-				if (Holder1332.AreEqual(sortKey, StringTable.GetString(12982)))
+				string sortKey = SingletonHolder116.ToText(SortID).Trim();
+				if (sortKey == StringTable.GetString(12982))
 				{
 					text = StringTable.GetString(1256633);
 				}
-				else if (Holder1332.AreEqual(sortKey, StringTable.GetString(14008)))
+				else if (sortKey == StringTable.GetString(14008))
 				{
 					text = StringTable.GetString(1256718);
 				}
-				else if (Holder1332.AreEqual(sortKey, StringTable.GetString(14197)))
+				else if (sortKey == StringTable.GetString(14197))
 				{
 					text = StringTable.GetString(1256803);
 				}
-				else if (Holder1332.AreEqual(sortKey, StringTable.GetString(889)))
+				else if (sortKey == StringTable.GetString(889))
 				{
 					text = StringTable.GetString(1256894);
 				}
-				else if (Holder1332.AreEqual(sortKey, StringTable.GetString(1217111)))
+				else if (sortKey == StringTable.GetString(1217111))
 				{
 					text = StringTable.GetString(1256983);
 				}
-				else if (Holder1332.AreEqual(sortKey, StringTable.GetString(677)))
+				else if (sortKey == StringTable.GetString(677))
 				{
 					text = StringTable.GetString(1257074);
 				}

@@ -6,8 +6,8 @@ namespace DBUtility.PhoneInterface
         {
             try
             {
-                System.Collections.Generic.Dictionary<string, object> o = Support.Holder010.CreateDictionary();
-                System.Collections.Generic.Dictionary<string, object> p = Support.Holder010.CreateDictionary();
+                System.Collections.Generic.Dictionary<string, object> o = new System.Collections.Generic.Dictionary<string, object>();
+                System.Collections.Generic.Dictionary<string, object> p = new System.Collections.Generic.Dictionary<string, object>();
                 System.Data.DataTable dataTable = Support.SharedSlot139.CreateTable();
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048193), Support.StringTable.GetString(39499));
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048206), Support.CardNoConverter.Convert(back));
@@ -68,27 +68,27 @@ namespace DBUtility.PhoneInterface
                 string text = "";
                 if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dataTable)) > Support.IntConstants.GetIndex(206008))
                 {
-                    text = Support.StaticHolder010.Normalize(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), Support.IntConstants.GetIndex(206012)), Support.IntConstants.GetIndex(206016))));
+                    text = Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), Support.IntConstants.GetIndex(206012)), Support.IntConstants.GetIndex(206016)).ToString().Trim();
                 }
                 else
                 {
-                    string[] array = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(206020));
+                    string[] array = new string[Support.IntConstants.GetIndex(206020)];
                     array[Support.IntConstants.GetIndex(206024)] = Support.StringTable.GetString(2048868);
                     array[Support.IntConstants.GetIndex(206028)] = EscapeSql(Support.CardNoExtractor.Get(back));
                     array[Support.IntConstants.GetIndex(206032)] = Support.StringTable.GetString(2048957);
                     array[Support.IntConstants.GetIndex(206036)] = EscapeSql(Support.CardNoConverter.Convert(back));
                     array[Support.IntConstants.GetIndex(206040)] = Support.StringTable.GetString(3626);
-                    string sQLWithOracleKeyWord = Support.StringJoiner.Join(array);
+                    string sQLWithOracleKeyWord = string.Concat(array);
                     System.Data.DataTable dataTable2 = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sQLWithOracleKeyWord)), Support.IntConstants.GetIndex(206044));
                     if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dataTable2)) > Support.IntConstants.GetIndex(206048))
                     {
-                        text = Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable2), Support.IntConstants.GetIndex(206052)), Support.IntConstants.GetIndex(206056)));
-                        if (!Support.SingletonHolder091.IsEmpty(Support.Holder1082.Get(back)))
+                        text = Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable2), Support.IntConstants.GetIndex(206052)), Support.IntConstants.GetIndex(206056)).ToString();
+                        if (!string.IsNullOrEmpty(Support.Holder1082.Get(back)))
                         {
                             byte[] array2 = Support.ImageBytesReader.Read(Support.Holder1082.Get(back));
                             System.IO.MemoryStream stream = Support.Base64Decoder.Decode(array2);
                             array2 = Support.SharedSlot011.ReadBytes(Support.StreamReaderFactory.Create(stream), Support.BufferSizeProvider.GetSize(Support.Sage.GetLength(stream)));
-                            string cmdText = Support.SentinelHolder013.Format(Support.StringTable.GetString(2048994), text, Support.StringTable.GetString(2049085));
+                            string cmdText = string.Concat(Support.StringTable.GetString(2048994), text, Support.StringTable.GetString(2049085));
                             int num = Support.SharedSlot012.ExecuteWithImage(Support.Holder135.Resolve(DbName), cmdText, array2);
                         }
                     }
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
                         text = "";
                     }
                 }
-                if (Support.Holder1332.AreEqual(Support.StaticHolder010.Normalize(text), ""))
+                if (text.Trim() == "")
                 {
                     return Support.StringTable.GetString(1445721);
                 }

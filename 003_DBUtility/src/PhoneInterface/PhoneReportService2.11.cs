@@ -26,15 +26,15 @@ namespace DBUtility.PhoneInterface
             string strShiJiLP = "";
             if (SortID != null)
             {
-                if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(14197))
+                if (SortID.ToString().Trim() == StringTable.GetString(14197))
                 {
                     strShiJiLP = StringTable.GetString(1256803);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(889))
+                else if (SortID.ToString().Trim() == StringTable.GetString(889))
                 {
                     strShiJiLP = StringTable.GetString(1256894);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(1217111))
+                else if (SortID.ToString().Trim() == StringTable.GetString(1217111))
                 {
                     strShiJiLP = StringTable.GetString(1395881);
                 }
@@ -107,13 +107,13 @@ namespace DBUtility.PhoneInterface
                 string strSunType2 = "";
                 if (BillType != "")
                 {
-                    strBillType = SentinelHolder013.Format(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
+                    strBillType = string.Concat(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
                 }
-                if (StaticHolder010.Normalize(IsBusiness) == StringTable.GetString(1198824))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                 {
                     Account = StringTable.GetString(14008);
                 }
-                else if (StaticHolder010.Normalize(IsBusiness) == StringTable.GetString(1198805))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
                     Account = StringTable.GetString(12982);
                 }
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
                 }
                 if (DJTQ == StringTable.GetString(39499))
                 {
-                    strETypeID2 = SentinelHolder013.Format(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
+                    strETypeID2 = string.Concat(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
                 }
                 if (BNum == StringTable.GetString(12982))
                 {
@@ -141,9 +141,9 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(StringTable.GetString(2079573));
                 strSql.Append(StringTable.GetString(2079881));
                 strSql.Append(StringTable.GetString(2079990));
-                strSql.Append(SentinelHolder013.Format(StringTable.GetString(2080340), strKAmount, StringTable.GetString(2080373)));
+                strSql.Append(string.Concat(StringTable.GetString(2080340), strKAmount, StringTable.GetString(2080373)));
                 strSql.Append(StringTable.GetString(1408155));
-                strSql.Append(SentinelHolder013.Format(StringTable.GetString(2080464), strShengJi, StringTable.GetString(2080535)));
+                strSql.Append(string.Concat(StringTable.GetString(2080464), strShengJi, StringTable.GetString(2080535)));
                 strSql.Append(StringTable.GetString(2080953));
                 strSql.Append(StringTable.GetString(2081008));
                 strSql.Append(StringTable.GetString(2081172) + strBAmount);
@@ -191,9 +191,9 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(StringTable.GetString(2081649));
                 strSql.Append(StringTable.GetString(2079881));
                 strSql.Append(StringTable.GetString(2079990));
-                strSql.Append(SentinelHolder013.Format(StringTable.GetString(2080340), strKAmount, StringTable.GetString(2080373)));
+                strSql.Append(string.Concat(StringTable.GetString(2080340), strKAmount, StringTable.GetString(2080373)));
                 strSql.Append(StringTable.GetString(1408155));
-                strSql.Append(SentinelHolder013.Format(StringTable.GetString(2081923), strShengJi, StringTable.GetString(2081996)));
+                strSql.Append(string.Concat(StringTable.GetString(2081923), strShengJi, StringTable.GetString(2081996)));
                 strSql.Append(StringTable.GetString(2082508));
                 strSql.Append(StringTable.GetString(2082567));
                 strSql.Append(StringTable.GetString(2082735));
@@ -240,9 +240,9 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(StringTable.GetString(2083420));
                 strSql.Append(StringTable.GetString(2079881));
                 strSql.Append(StringTable.GetString(2079990));
-                strSql.Append(SentinelHolder013.Format(StringTable.GetString(2080340), strKAmount, StringTable.GetString(2080373)));
+                strSql.Append(string.Concat(StringTable.GetString(2080340), strKAmount, StringTable.GetString(2080373)));
                 strSql.Append(StringTable.GetString(1408155));
-                strSql.Append(SentinelHolder013.Format(StringTable.GetString(2080464), strShengJi, StringTable.GetString(2083728)));
+                strSql.Append(string.Concat(StringTable.GetString(2080464), strShengJi, StringTable.GetString(2083728)));
                 strSql.Append(StringTable.GetString(2080953));
                 strSql.Append(StringTable.GetString(2081008));
                 strSql.Append(StringTable.GetString(2081172) + strBAmount);
@@ -285,7 +285,7 @@ namespace DBUtility.PhoneInterface
                     EndDate,
                     StringTable.GetString(2084146)
                 }));
-                strSql.Append(SentinelHolder013.Format(StringTable.GetString(1993363), strShiJiLP, StringTable.GetString(195092)));
+                strSql.Append(string.Concat(StringTable.GetString(1993363), strShiJiLP, StringTable.GetString(195092)));
             }
 
             ds = new DataTable();

@@ -13,92 +13,92 @@ namespace DBUtility.PhoneInterface
 	{
 		public override string UpdatePtypeFZ(string DbName, string BelratorValue)
 		{
-			Dictionary<string, object> dictionary = Holder010.Create();
+			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			DataTable dataTable = SharedSlot139.CreateTable();
 			UpdatePFZ updatePFZ = (UpdatePFZ)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(UpdatePFZ).TypeHandle));
-			Dictionary<string, object> dictionary2 = Holder010.Create();
+			Dictionary<string, object> dictionary2 = new Dictionary<string, object>();
 			string result;
 			try
 			{
-				string[] text = StringArrayFactory.CreateArray(IntConstants.GetIndex(206532));
+				string[] text = new string[IntConstants.GetIndex(206532)];
 				text[IntConstants.GetIndex(206536)] = StringTable.GetString(2029717);
 				text[IntConstants.GetIndex(206540)] = IdFormatter.Get(updatePFZ);
 				text[IntConstants.GetIndex(206544)] = StringTable.GetString(2028941);
 				text[IntConstants.GetIndex(206548)] = StringConverter.Get(updatePFZ);
 				text[IntConstants.GetIndex(206552)] = StringTable.GetString(3626);
-				string sql = StringJoiner.Join(text);
+				string sql = string.Concat(text);
 				DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(206556));
-				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206560)), IntConstants.GetIndex(206564)))) > IntConstants.GetIndex(206568))
+				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206560)), IntConstants.GetIndex(206564)).ToString()) > IntConstants.GetIndex(206568))
 				{
 					return StringTable.GetString(2027848);
 				}
 				string text2 = "";
-				sql = SentinelHolder013.Format(StringTable.GetString(2029816), StringConverter.Get(updatePFZ), StringTable.GetString(3626));
+				sql = string.Concat(StringTable.GetString(2029816), StringConverter.Get(updatePFZ), StringTable.GetString(3626));
 				dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(206572));
 				if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(206576))
 				{
-					text2 = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206580)), StringTable.GetString(2029887)));
-					string dstFileName = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206584)), StringTable.GetString(2028447)));
+					text2 = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206580)), StringTable.GetString(2029887)).ToString();
+					string dstFileName = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206584)), StringTable.GetString(2028447)).ToString();
 				}
-				string[] text3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(206588));
+				string[] text3 = new string[IntConstants.GetIndex(206588)];
 				text3[IntConstants.GetIndex(206592)] = StringTable.GetString(2027863);
 				text3[IntConstants.GetIndex(206596)] = StringConverter.Get(updatePFZ);
 				text3[IntConstants.GetIndex(206600)] = StringTable.GetString(2028941);
 				text3[IntConstants.GetIndex(206604)] = StringConverter.Get(updatePFZ);
 				text3[IntConstants.GetIndex(206608)] = StringTable.GetString(4546);
-				sql = StringJoiner.Join(text3);
+				sql = string.Concat(text3);
 				dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(206612));
-				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206616)), IntConstants.GetIndex(206620)))) > IntConstants.GetIndex(206624))
+				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206616)), IntConstants.GetIndex(206620)).ToString()) > IntConstants.GetIndex(206624))
 				{
 					return StringTable.GetString(2029906);
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(IdFormatter.Get(updatePFZ)), ""))
+				if (SingletonHolder116.ToText(IdFormatter.Get(updatePFZ)) != "")
 				{
-					string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(206628));
+					string[] array = new string[IntConstants.GetIndex(206628)];
 					array[IntConstants.GetIndex(206632)] = StringTable.GetString(2029921);
 					array[IntConstants.GetIndex(206636)] = IdFormatter.Get(updatePFZ);
 					array[IntConstants.GetIndex(206640)] = StringTable.GetString(2029978);
 					array[IntConstants.GetIndex(206644)] = StringConverter.Get(updatePFZ);
 					array[IntConstants.GetIndex(206648)] = StringTable.GetString(3626);
-					sql = StringJoiner.Join(array);
+					sql = string.Concat(array);
 					int num = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(SharedHolder142.Get(updatePFZ)), ""))
+				if (SingletonHolder116.ToText(SharedHolder142.Get(updatePFZ)) != "")
 				{
-					string[] array2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(206652));
+					string[] array2 = new string[IntConstants.GetIndex(206652)];
 					array2[IntConstants.GetIndex(206656)] = StringTable.GetString(2030015);
 					array2[IntConstants.GetIndex(206660)] = SharedHolder142.Get(updatePFZ);
 					array2[IntConstants.GetIndex(206664)] = StringTable.GetString(2029978);
 					array2[IntConstants.GetIndex(206668)] = StringConverter.Get(updatePFZ);
 					array2[IntConstants.GetIndex(206672)] = StringTable.GetString(3626);
-					sql = StringJoiner.Join(array2);
+					sql = string.Concat(array2);
 					int num = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(InstanceHolder018.Get(updatePFZ)), ""))
+				if (SingletonHolder116.ToText(InstanceHolder018.Get(updatePFZ)) != "")
 				{
-					string[] array3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(206676));
+					string[] array3 = new string[IntConstants.GetIndex(206676)];
 					array3[IntConstants.GetIndex(206680)] = StringTable.GetString(2030072);
 					array3[IntConstants.GetIndex(206684)] = InstanceHolder018.Get(updatePFZ);
 					array3[IntConstants.GetIndex(206688)] = StringTable.GetString(2029978);
 					array3[IntConstants.GetIndex(206692)] = StringConverter.Get(updatePFZ);
 					array3[IntConstants.GetIndex(206696)] = StringTable.GetString(3626);
-					sql = StringJoiner.Join(array3);
+					sql = string.Concat(array3);
 					int num = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
 				}
 				try
 				{
-					dictionary = Holder010.Create();
+					dictionary = new Dictionary<string, object>();
 					Holder0542.Add(dictionary, StringTable.GetString(1174317), StringTable.GetString(1226557));
 					Holder0542.Add(dictionary, StringTable.GetString(1174345), "");
 					DataTable dataTable3 = SharedSlot139.CreateTable();
 					dataTable3 = ProcedureExecutor.GetTable(SharedHolder077.RunProcedure(Holder135.Resolve(DbName), StringTable.GetString(1174364), dataTable3, dictionary));
-					string[] array4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(206700));
+					string[] array4 = new string[IntConstants.GetIndex(206700)];
 					array4[IntConstants.GetIndex(206704)] = StringTable.GetString(2030127);
-					array4[IntConstants.GetIndex(206708)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(206712)), IntConstants.GetIndex(206716)));
+					array4[IntConstants.GetIndex(206708)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(206712)), IntConstants.GetIndex(206716)).ToString();
 					array4[IntConstants.GetIndex(206720)] = StringTable.GetString(1174458);
 					array4[IntConstants.GetIndex(206724)] = StringConverter.Get(updatePFZ);
 					array4[IntConstants.GetIndex(206728)] = StringTable.GetString(1173964);
-					sql = StringJoiner.Join(array4);
+					sql = string.Concat(array4);
 					int num = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
 				}
 				catch
@@ -106,24 +106,24 @@ namespace DBUtility.PhoneInterface
 				}
 				string strA = "";
 				string strB = "";
-				if (Holder1332.AreEqual(Verbena.Get(updatePFZ), StringTable.GetString(12982)))
+				if (Verbena.Get(updatePFZ) == StringTable.GetString(12982))
 				{
 					strB = StringTable.GetString(2027985);
 				}
-				else if (Holder1332.AreEqual(Verbena.Get(updatePFZ), StringTable.GetString(14008)))
+				else if (Verbena.Get(updatePFZ) == StringTable.GetString(14008))
 				{
 					strB = StringTable.GetString(2027990);
 				}
-				else if (Holder1332.AreEqual(Verbena.Get(updatePFZ), StringTable.GetString(14197)))
+				else if (Verbena.Get(updatePFZ) == StringTable.GetString(14197))
 				{
 					strB = StringTable.GetString(2028007);
 				}
-				DataTable dataTable4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), strB, StringTable.GetString(75)))), IntConstants.GetIndex(206732));
+				DataTable dataTable4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), strB, StringTable.GetString(75)))), IntConstants.GetIndex(206732));
 				if (RowCounter.CountOf(Holder1342.GetRows(dataTable4)) > IntConstants.GetIndex(206736))
 				{
-					if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206740)), IntConstants.GetIndex(206744))), ""))
+					if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206740)), IntConstants.GetIndex(206744)).ToString() != "")
 					{
-						strA = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206748)), IntConstants.GetIndex(206752)));
+						strA = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206748)), IntConstants.GetIndex(206752)).ToString();
 					}
 					else
 					{
@@ -135,9 +135,9 @@ namespace DBUtility.PhoneInterface
 					strA = StringTable.GetString(12982);
 				}
 				string strB2 = StringTable.GetString(12982);
-				if (Holder0612.LengthOf(FirstFieldGetter.Get(updatePFZ)) == 0)
+				if (FirstFieldGetter.Get(updatePFZ).Length == 0)
 				{
-					if (Holder0612.LengthOf(SecondFieldGetter.Get(updatePFZ)) == 0)
+					if (SecondFieldGetter.Get(updatePFZ).Length == 0)
 					{
 						strB2 = StringTable.GetString(12982);
 					}
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
 						strB2 = StringTable.GetString(12982);
 					}
 				}
-				else if (Holder0612.LengthOf(SecondFieldGetter.Get(updatePFZ)) == 0)
+				else if (SecondFieldGetter.Get(updatePFZ).Length == 0)
 				{
 					strB2 = StringTable.GetString(12982);
 				}
@@ -155,17 +155,17 @@ namespace DBUtility.PhoneInterface
 					strB2 = StringTable.GetString(12982);
 				}
 				string stringB = StringTable.GetString(39499);
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ))), ""))
+				if (SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)).Trim() == "")
 				{
 					SingletonHolder010.Set(updatePFZ, StringTable.GetString(12982));
 				}
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SecondFieldGetter.Get(updatePFZ))), ""))
+				if (SingletonHolder116.ToText(SecondFieldGetter.Get(updatePFZ)).Trim() == "")
 				{
 					Holder1133.Set(updatePFZ, StringTable.GetString(12982));
 				}
-				if (Holder1332.AreEqual(FirstFieldGetter.Get(updatePFZ), StringTable.GetString(12982)))
+				if (FirstFieldGetter.Get(updatePFZ) == StringTable.GetString(12982))
 				{
-					if (Holder1332.AreEqual(SecondFieldGetter.Get(updatePFZ), StringTable.GetString(12982)))
+					if (SecondFieldGetter.Get(updatePFZ) == StringTable.GetString(12982))
 					{
 						stringB = StringTable.GetString(14197);
 					}
@@ -174,7 +174,7 @@ namespace DBUtility.PhoneInterface
 						stringB = StringTable.GetString(14008);
 					}
 				}
-				else if (Holder1332.AreEqual(SecondFieldGetter.Get(updatePFZ), StringTable.GetString(12982)))
+				else if (SecondFieldGetter.Get(updatePFZ) == StringTable.GetString(12982))
 				{
 					stringB = StringTable.GetString(12982);
 				}
@@ -196,8 +196,8 @@ namespace DBUtility.PhoneInterface
 					Holder0542.Add(dictionary2, StringTable.GetString(1554319), Holder003.Get(updatePFZ));
 					Holder0542.Add(dictionary2, StringTable.GetString(1554338), FourthFileNameGetter.Get(updatePFZ));
 					Holder0542.Add(dictionary2, StringTable.GetString(1554357), FifthFileNameGetter.Get(updatePFZ));
-					Holder0542.Add(dictionary2, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0222.Get(updatePFZ), "") ? StringTable.GetString(39499) : Holder0222.Get(updatePFZ));
-					Holder0542.Add(dictionary2, StringTable.GetString(2028157), Holder1332.AreEqual(Holder0222.Get(updatePFZ), "") ? StringTable.GetString(39499) : Holder0353.Get(updatePFZ));
+					Holder0542.Add(dictionary2, StringTable.GetString(2028134), (Holder0222.Get(updatePFZ) == "") ? StringTable.GetString(39499) : Holder0222.Get(updatePFZ));
+					Holder0542.Add(dictionary2, StringTable.GetString(2028157), (Holder0222.Get(updatePFZ) == "") ? StringTable.GetString(39499) : Holder0353.Get(updatePFZ));
 					Holder0542.Add(dictionary2, StringTable.GetString(1554236), IntConstants.GetIndex(206756));
 					Holder0542.Add(dictionary2, StringTable.GetString(1554255), IntConstants.GetIndex(206760));
 					Holder0542.Add(dictionary2, StringTable.GetString(1554270), IntConstants.GetIndex(206764));
@@ -253,47 +253,47 @@ namespace DBUtility.PhoneInterface
 					Holder0542.Add(dictionary2, StringTable.GetString(2028905), StringTable.GetString(39499));
 					Holder0542.Add(dictionary2, StringTable.GetString(2030255), StringTable.GetString(39499));
 					dataTable = ProcedureExecutor.GetTable(StoredProcWrapper.RunProcedure(Holder135.Resolve(DbName), StringTable.GetString(2030262), dataTable, dictionary2));
-					string[] array5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(206892));
+					string[] array5 = new string[IntConstants.GetIndex(206892)];
 					array5[IntConstants.GetIndex(206896)] = StringTable.GetString(2030281);
 					array5[IntConstants.GetIndex(206900)] = SentinelHolder035.Get(updatePFZ);
 					array5[IntConstants.GetIndex(206904)] = StringTable.GetString(2030336);
 					array5[IntConstants.GetIndex(206908)] = StringConverter.Get(updatePFZ);
 					array5[IntConstants.GetIndex(206912)] = StringTable.GetString(75);
-					string sqlText = StringJoiner.Join(array5);
+					string sqlText = string.Concat(array5);
 					int num = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sqlText);
 				}
 				catch
 				{
 					throw;
 				}
-				string[] array6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(206916));
+				string[] array6 = new string[IntConstants.GetIndex(206916)];
 				array6[IntConstants.GetIndex(206920)] = StringTable.GetString(1227818);
 				array6[IntConstants.GetIndex(206924)] = IdFormatter.Get(updatePFZ);
 				array6[IntConstants.GetIndex(206928)] = StringTable.GetString(1227901);
 				array6[IntConstants.GetIndex(206932)] = SharedHolder142.Get(updatePFZ);
 				array6[IntConstants.GetIndex(206936)] = StringTable.GetString(3626);
-				string sql2 = StringJoiner.Join(array6);
+				string sql2 = string.Concat(array6);
 				dataTable4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql2)), IntConstants.GetIndex(206940));
 				if (RowCounter.CountOf(Holder1342.GetRows(dataTable4)) == IntConstants.GetIndex(206944))
 				{
-					string[] array7 = StringArrayFactory.CreateArray(IntConstants.GetIndex(206948));
+					string[] array7 = new string[IntConstants.GetIndex(206948)];
 					array7[IntConstants.GetIndex(206952)] = StringTable.GetString(2027863);
-					array7[IntConstants.GetIndex(206956)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206960)), IntConstants.GetIndex(206964)));
+					array7[IntConstants.GetIndex(206956)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206960)), IntConstants.GetIndex(206964)).ToString();
 					array7[IntConstants.GetIndex(206968)] = StringTable.GetString(2028941);
 					array7[IntConstants.GetIndex(206972)] = StringConverter.Get(updatePFZ);
 					array7[IntConstants.GetIndex(206976)] = StringTable.GetString(4546);
-					string sql3 = StringJoiner.Join(array7);
-					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql3)), IntConstants.GetIndex(206980))), IntConstants.GetIndex(206984)), IntConstants.GetIndex(206988)))) <= IntConstants.GetIndex(206992))
+					string sql3 = string.Concat(array7);
+					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql3)), IntConstants.GetIndex(206980))), IntConstants.GetIndex(206984)), IntConstants.GetIndex(206988)).ToString()) <= IntConstants.GetIndex(206992))
 					{
 						try
 						{
-							dictionary2 = Holder010.Create();
+							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2028256), strA);
-							Holder0542.Add(dictionary2, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206996)), IntConstants.GetIndex(207000))));
+							Holder0542.Add(dictionary2, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206996)), IntConstants.GetIndex(207000)).ToString());
 							Holder0542.Add(dictionary2, StringTable.GetString(2028273), stringB);
 							Holder0542.Add(dictionary2, StringTable.GetString(2028174), InstanceHolder018.Get(updatePFZ));
-							Holder0542.Add(dictionary2, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)));
-							Holder0542.Add(dictionary2, StringTable.GetString(2028508), Holder1332.AreEqual(SecondFieldGetter.Get(updatePFZ), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.Get(updatePFZ)));
+							Holder0542.Add(dictionary2, StringTable.GetString(2028485), (SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)));
+							Holder0542.Add(dictionary2, StringTable.GetString(2028508), (SecondFieldGetter.Get(updatePFZ) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SecondFieldGetter.Get(updatePFZ)));
 							Holder0542.Add(dictionary2, StringTable.GetString(2028690), StringTable.GetString(39499));
 							Holder0542.Add(dictionary2, StringTable.GetString(2028715), StringTable.GetString(39499));
 							Holder0542.Add(dictionary2, StringTable.GetString(2028740), StringTable.GetString(39499));
@@ -314,46 +314,46 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						if (Holder0612.LengthOf(StaticHolder010.Normalize(FirstFieldGetter.Get(updatePFZ))) > IntConstants.GetIndex(207004))
+						if (FirstFieldGetter.Get(updatePFZ).Trim().Length > IntConstants.GetIndex(207004))
 						{
-							if (SingletonHolder058.Contains(FirstFieldGetter.Get(updatePFZ), StringTable.GetString(64)))
+							if (FirstFieldGetter.Get(updatePFZ).Contains(StringTable.GetString(64)))
 							{
 								string strListStr = FirstFieldGetter.Get(updatePFZ);
-								char[] array8 = CharArrayFactory.CreateArray(IntConstants.GetIndex(207008));
+								char[] array8 = new char[IntConstants.GetIndex(207008)];
 								array8[IntConstants.GetIndex(207012)] = (char)IntConstants.GetIndex(207016);
-								string[] array9 = Holder0532.Split(strListStr, array8);
+								string[] array9 = strListStr.Split(array8);
 								int num2 = IntConstants.GetIndex(207020);
-								while (num2 < StringArrayLength.GetLength(array9))
+								while (num2 < array9.Length)
 								{
 									DbHelperSQL dbHelperSQL = Holder135.Resolve(DbName);
-									string[] array10 = StringArrayFactory.CreateArray(IntConstants.GetIndex(207024));
+									string[] array10 = new string[IntConstants.GetIndex(207024)];
 									array10[IntConstants.GetIndex(207028)] = StringTable.GetString(2030369);
 									array10[IntConstants.GetIndex(207032)] = StringConverter.Get(updatePFZ);
 									array10[IntConstants.GetIndex(207036)] = StringTable.GetString(2030446);
 									array10[IntConstants.GetIndex(207040)] = SingletonHolder116.ToText(array9[num2]);
 									array10[IntConstants.GetIndex(207044)] = StringTable.GetString(2030477);
-									array10[IntConstants.GetIndex(207048)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207052)), IntConstants.GetIndex(207056)));
+									array10[IntConstants.GetIndex(207048)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207052)), IntConstants.GetIndex(207056)).ToString();
 									array10[IntConstants.GetIndex(207060)] = StringTable.GetString(13738);
 									array10[IntConstants.GetIndex(207064)] = SingletonHolder116.ToText(array9[num2]);
 									array10[IntConstants.GetIndex(207068)] = StringTable.GetString(21909);
-									int r0 = SingletonHolder044.ExecuteNonQuery(dbHelperSQL, StringJoiner.Join(array10));
+									int r0 = SingletonHolder044.ExecuteNonQuery(dbHelperSQL, string.Concat(array10));
 									num2 += IntConstants.GetIndex(207072);
 								}
 							}
 							else
 							{
 								DbHelperSQL dbHelperSQL2 = Holder135.Resolve(DbName);
-								string[] array11 = StringArrayFactory.CreateArray(IntConstants.GetIndex(207076));
+								string[] array11 = new string[IntConstants.GetIndex(207076)];
 								array11[IntConstants.GetIndex(207080)] = StringTable.GetString(2030602);
 								array11[IntConstants.GetIndex(207084)] = StringConverter.Get(updatePFZ);
 								array11[IntConstants.GetIndex(207088)] = StringTable.GetString(2030446);
 								array11[IntConstants.GetIndex(207092)] = FirstFieldGetter.Get(updatePFZ);
 								array11[IntConstants.GetIndex(207096)] = StringTable.GetString(2030477);
-								array11[IntConstants.GetIndex(207100)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207104)), IntConstants.GetIndex(207108)));
+								array11[IntConstants.GetIndex(207100)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207104)), IntConstants.GetIndex(207108)).ToString();
 								array11[IntConstants.GetIndex(207112)] = StringTable.GetString(13738);
 								array11[IntConstants.GetIndex(207116)] = FirstFieldGetter.Get(updatePFZ);
 								array11[IntConstants.GetIndex(207120)] = StringTable.GetString(21909);
-								int r = SingletonHolder044.ExecuteNonQuery(dbHelperSQL2, StringJoiner.Join(array11));
+								int r = SingletonHolder044.ExecuteNonQuery(dbHelperSQL2, string.Concat(array11));
 							}
 						}
 					}
@@ -362,46 +362,46 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						if (Holder0612.LengthOf(StaticHolder010.Normalize(SecondFieldGetter.Get(updatePFZ))) > IntConstants.GetIndex(207124))
+						if (SecondFieldGetter.Get(updatePFZ).Trim().Length > IntConstants.GetIndex(207124))
 						{
-							if (SingletonHolder058.Contains(SecondFieldGetter.Get(updatePFZ), StringTable.GetString(64)))
+							if (SecondFieldGetter.Get(updatePFZ).Contains(StringTable.GetString(64)))
 							{
 								string strListStr2 = SecondFieldGetter.Get(updatePFZ);
-								char[] array12 = CharArrayFactory.CreateArray(IntConstants.GetIndex(207128));
+								char[] array12 = new char[IntConstants.GetIndex(207128)];
 								array12[IntConstants.GetIndex(207132)] = (char)IntConstants.GetIndex(207136);
-								string[] array13 = Holder0532.Split(strListStr2, array12);
+								string[] array13 = strListStr2.Split(array12);
 								int num3 = IntConstants.GetIndex(207140);
-								while (num3 < StringArrayLength.GetLength(array13))
+								while (num3 < array13.Length)
 								{
 									DbHelperSQL dbHelperSQL3 = Holder135.Resolve(DbName);
-									string[] array14 = StringArrayFactory.CreateArray(IntConstants.GetIndex(207144));
+									string[] array14 = new string[IntConstants.GetIndex(207144)];
 									array14[IntConstants.GetIndex(207148)] = StringTable.GetString(2084227);
 									array14[IntConstants.GetIndex(207152)] = StringConverter.Get(updatePFZ);
 									array14[IntConstants.GetIndex(207156)] = StringTable.GetString(2030760);
 									array14[IntConstants.GetIndex(207160)] = SingletonHolder116.ToText(array13[num3]);
 									array14[IntConstants.GetIndex(207164)] = StringTable.GetString(2030789);
-									array14[IntConstants.GetIndex(207168)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207172)), IntConstants.GetIndex(207176)));
+									array14[IntConstants.GetIndex(207168)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207172)), IntConstants.GetIndex(207176)).ToString();
 									array14[IntConstants.GetIndex(207180)] = StringTable.GetString(13738);
 									array14[IntConstants.GetIndex(207184)] = SingletonHolder116.ToText(array13[num3]);
 									array14[IntConstants.GetIndex(207188)] = StringTable.GetString(21909);
-									int r2 = SingletonHolder044.ExecuteNonQuery(dbHelperSQL3, StringJoiner.Join(array14));
+									int r2 = SingletonHolder044.ExecuteNonQuery(dbHelperSQL3, string.Concat(array14));
 									num3 += IntConstants.GetIndex(207192);
 								}
 							}
 							else
 							{
 								DbHelperSQL dbHelperSQL4 = Holder135.Resolve(DbName);
-								string[] array15 = StringArrayFactory.CreateArray(IntConstants.GetIndex(207196));
+								string[] array15 = new string[IntConstants.GetIndex(207196)];
 								array15[IntConstants.GetIndex(207200)] = StringTable.GetString(2084304);
 								array15[IntConstants.GetIndex(207204)] = StringConverter.Get(updatePFZ);
 								array15[IntConstants.GetIndex(207208)] = StringTable.GetString(2030760);
 								array15[IntConstants.GetIndex(207212)] = SecondFieldGetter.Get(updatePFZ);
 								array15[IntConstants.GetIndex(207216)] = StringTable.GetString(2084379);
-								array15[IntConstants.GetIndex(207220)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207224)), IntConstants.GetIndex(207228)));
+								array15[IntConstants.GetIndex(207220)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207224)), IntConstants.GetIndex(207228)).ToString();
 								array15[IntConstants.GetIndex(207232)] = StringTable.GetString(13738);
 								array15[IntConstants.GetIndex(207236)] = SecondFieldGetter.Get(updatePFZ);
 								array15[IntConstants.GetIndex(207240)] = StringTable.GetString(21909);
-								int r3 = SingletonHolder044.ExecuteNonQuery(dbHelperSQL4, StringJoiner.Join(array15));
+								int r3 = SingletonHolder044.ExecuteNonQuery(dbHelperSQL4, string.Concat(array15));
 							}
 						}
 					}
@@ -410,68 +410,68 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						dictionary2 = Holder010.Create();
+						dictionary2 = new Dictionary<string, object>();
 						Holder0542.Add(dictionary2, StringTable.GetString(17660), StringConverter.Get(updatePFZ));
 						bool flag2 = SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), dictionary2);
-						if (Holder028.IsEqual(Holder0222.Get(updatePFZ), ""))
+						if (Holder0222.Get(updatePFZ) != "")
 						{
-							dictionary2 = Holder010.Create();
+							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(1173423));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), Holder0222.Get(updatePFZ));
 							bool flag3 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(SharedHolder078.Get(updatePFZ), ""))
+						if (SharedHolder078.Get(updatePFZ) != "")
 						{
-							dictionary2 = Holder010.Create();
+							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029424));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), SharedHolder078.Get(updatePFZ));
 							bool flag4 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(Holder003.Get(updatePFZ), ""))
+						if (Holder003.Get(updatePFZ) != "")
 						{
-							dictionary2 = Holder010.Create();
+							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029435));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), Holder003.Get(updatePFZ));
 							bool flag5 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(FourthFileNameGetter.Get(updatePFZ), ""))
+						if (FourthFileNameGetter.Get(updatePFZ) != "")
 						{
-							dictionary2 = Holder010.Create();
+							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029446));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), FourthFileNameGetter.Get(updatePFZ));
 							bool flag6 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(FifthFileNameGetter.Get(updatePFZ), ""))
+						if (FifthFileNameGetter.Get(updatePFZ) != "")
 						{
-							dictionary2 = Holder010.Create();
+							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029457));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), FifthFileNameGetter.Get(updatePFZ));
 							bool flag7 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(InstanceHolder01.Get(updatePFZ), ""))
+						if (InstanceHolder01.Get(updatePFZ) != "")
 						{
-							dictionary2 = Holder010.Create();
+							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029468));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), InstanceHolder01.Get(updatePFZ));
 							bool flag8 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(EighthFileNameGetter.Get(updatePFZ), ""))
+						if (EighthFileNameGetter.Get(updatePFZ) != "")
 						{
-							dictionary2 = Holder010.Create();
+							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029468));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), EighthFileNameGetter.Get(updatePFZ));
 							bool flag9 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
 						}
-						if (Holder028.IsEqual(Holder1273.Get(updatePFZ), ""))
+						if (Holder1273.Get(updatePFZ) != "")
 						{
-							dictionary2 = Holder010.Create();
+							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029479));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), Holder1273.Get(updatePFZ));
@@ -481,7 +481,7 @@ namespace DBUtility.PhoneInterface
 					catch
 					{
 					}
-					if (Holder028.IsEqual(Holder1023.Get(updatePFZ), ""))
+					if (Holder1023.Get(updatePFZ) != "")
 					{
 						try
 						{
@@ -491,14 +491,14 @@ namespace DBUtility.PhoneInterface
 							{
 								DirectoryInfo directoryInfo = ScopedHolder109.CreateDirectory(folder);
 							}
-							string[] array16 = StringArrayFactory.CreateArray(IntConstants.GetIndex(207244));
+							string[] array16 = new string[IntConstants.GetIndex(207244)];
 							array16[IntConstants.GetIndex(207248)] = ScopedHolder088.GetPath();
 							array16[IntConstants.GetIndex(207252)] = StringTable.GetString(1224075);
 							array16[IntConstants.GetIndex(207256)] = FileNamePart(SharedHolder142.Get(updatePFZ));
 							array16[IntConstants.GetIndex(207260)] = FileNamePart(IdFormatter.Get(updatePFZ));
 							array16[IntConstants.GetIndex(207264)] = StringTable.GetString(1224127);
-							string filePath = StringJoiner.Join(array16);
-							string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(updatePFZ)), FileNamePart(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
+							string filePath = string.Concat(array16);
+							string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(updatePFZ)), FileNamePart(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
 							SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
 							InstanceHolder067.Release(image);
 							FileStream fileStream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(207268));
@@ -506,32 +506,32 @@ namespace DBUtility.PhoneInterface
 							using (fileStream)
 							using (var reader = StreamReaderFactory.Create(fileStream))
 							{
-								array17 = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(fileStream)));
+								array17 = new byte[checked((int)Sage.GetLength(fileStream))];
 								array17 = SharedSlot011.ReadBytes(reader, BufferSizeProvider.GetSize(Sage.GetLength(fileStream)));
 							}
 							try
 							{
-								object[] obj = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(207272));
+								object[] obj = new object[IntConstants.GetIndex(207272)];
 								obj[IntConstants.GetIndex(207276)] = StringTable.GetString(1224167);
-								obj[IntConstants.GetIndex(207280)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207284)), IntConstants.GetIndex(207288)));
+								obj[IntConstants.GetIndex(207280)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207284)), IntConstants.GetIndex(207288)).ToString();
 								obj[IntConstants.GetIndex(207292)] = StringTable.GetString(1224268);
 								obj[IntConstants.GetIndex(207296)] = IntConstants.GetIndex(207300);
 								obj[IntConstants.GetIndex(207304)] = StringTable.GetString(4546);
-								string insertSql = ScopedHolder093.Join(obj);
+								string insertSql = string.Concat(obj);
 								if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), insertSql)), IntConstants.GetIndex(207308)))) > IntConstants.GetIndex(207312))
 								{
-									object[] array18 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(207316));
+									object[] array18 = new object[IntConstants.GetIndex(207316)];
 									array18[IntConstants.GetIndex(207320)] = StringTable.GetString(1224303);
-									array18[IntConstants.GetIndex(207324)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207328)), IntConstants.GetIndex(207332)));
+									array18[IntConstants.GetIndex(207324)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207328)), IntConstants.GetIndex(207332)).ToString();
 									array18[IntConstants.GetIndex(207336)] = StringTable.GetString(1224430);
 									array18[IntConstants.GetIndex(207340)] = IntConstants.GetIndex(207344);
 									array18[IntConstants.GetIndex(207348)] = StringTable.GetString(4546);
-									insertSql = ScopedHolder093.Join(array18);
+									insertSql = string.Concat(array18);
 								}
 								else
 								{
 									string format = StringTable.GetString(1224465);
-									string strA2 = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207352)), IntConstants.GetIndex(207356)));
+									string strA2 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207352)), IntConstants.GetIndex(207356)).ToString();
 									object objB = IntConstants.GetIndex(207360);
 									DateTime dateTime = InstanceHolder044.GetNow();
 									insertSql = SqlFormatter.Format(format, strA2, objB, DateFormatter.Format(ref dateTime));
@@ -548,17 +548,17 @@ namespace DBUtility.PhoneInterface
 						try
 						{
 							byte[] value = ImageBytesReader.Read(Holder1023.Get(updatePFZ));
-							SqlParameter[] array19 = SqlParameterArrayFactory.CreateArray(IntConstants.GetIndex(207364));
+							SqlParameter[] array19 = new SqlParameter[IntConstants.GetIndex(207364)];
 							array19[IntConstants.GetIndex(207368)] = ParameterFactory.Create(StringTable.GetString(3258), value);
-							sql = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207372)), IntConstants.GetIndex(207376))), StringTable.GetString(97044));
+							sql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207372)), IntConstants.GetIndex(207376)).ToString(), StringTable.GetString(97044));
 							int deletedRows = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
-							string[] array20 = StringArrayFactory.CreateArray(IntConstants.GetIndex(207380));
+							string[] array20 = new string[IntConstants.GetIndex(207380)];
 							array20[IntConstants.GetIndex(207384)] = StringTable.GetString(2029579);
-							array20[IntConstants.GetIndex(207388)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207392)), IntConstants.GetIndex(207396)));
+							array20[IntConstants.GetIndex(207388)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207392)), IntConstants.GetIndex(207396)).ToString();
 							array20[IntConstants.GetIndex(207400)] = StringTable.GetString(2029652);
-							array20[IntConstants.GetIndex(207404)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207408)), IntConstants.GetIndex(207412)));
+							array20[IntConstants.GetIndex(207404)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207408)), IntConstants.GetIndex(207412)).ToString();
 							array20[IntConstants.GetIndex(207416)] = StringTable.GetString(75);
-							sql = StringJoiner.Join(array20);
+							sql = string.Concat(array20);
 							int insertedRows = BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), array19);
 						}
 						catch

@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
 
             string st = "";
 
-            if (Support.StaticHolder010.Normalize(STypeID_.ToString()) == "")
+            if (STypeID_.ToString().Trim() == "")
             {
                 st = string.Format("  and dbo.f_checkCuStypeStr(c.fyw8001,'{0}') = 1 ", EscapeSqlValue(STypeID_), "') = 1 ");
             }

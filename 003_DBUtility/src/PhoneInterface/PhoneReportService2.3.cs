@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable table = SharedSlot139.CreateTable();
-            StringBuilder str = Jonquil.Create();
+            StringBuilder str = new StringBuilder();
 
             string jTypeName = "";
             ENum = StringTable.GetString(12982);
@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
 
             string PType_SP1 = "";
             string PType_SP2 = "";
-            if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+            if (PNum == StringTable.GetString(12982))
             {
                 PType_SP1 = StringTable.GetString(3600);
                 PType_SP2 = StringTable.GetString(45231);
@@ -30,12 +30,12 @@ namespace DBUtility.PhoneInterface
             else
             {
                 PType_SP1 = StringTable.GetString(2057698);
-                PType_SP2 = SentinelHolder013.Format(StringTable.GetString(1335156), EscapeSqlValue(UserId), StringTable.GetString(4546));
+                PType_SP2 = string.Concat(StringTable.GetString(1335156), EscapeSqlValue(UserId), StringTable.GetString(4546));
             }
 
             string BType_SP1 = "";
             string BType_SP2 = "";
-            if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            if (BNum == StringTable.GetString(12982))
             {
                 BType_SP1 = StringTable.GetString(3600);
                 BType_SP2 = "";
@@ -43,44 +43,44 @@ namespace DBUtility.PhoneInterface
             else
             {
                 BType_SP1 = StringTable.GetString(2057803);
-                BType_SP2 = SentinelHolder013.Format(StringTable.GetString(1396840), EscapeSqlValue(UserId), StringTable.GetString(75));
+                BType_SP2 = string.Concat(StringTable.GetString(1396840), EscapeSqlValue(UserId), StringTable.GetString(75));
             }
 
-            StringBuilderAppender.Append(str, StringTable.GetString(2061147));
-            StringBuilderAppender.Append(str, StringTable.GetString(2058507));
-            StringBuilderAppender.Append(str, StringTable.GetString(2058538));
-            StringBuilderAppender.Append(str, StringTable.GetString(2061507));
-            StringBuilderAppender.Append(str, Nimbus.Append(StringTable.GetString(2059993), PType_SP1, StringTable.GetString(2060123), BType_SP1));
-            StringBuilderAppender.Append(str, StringTable.GetString(2061711));
-            StringBuilderAppender.Append(str, Nimbus.Append(StringTable.GetString(2060506), PType_SP2, BType_SP2, thisBTypeSP_ID));
-            StringBuilderAppender.Append(str, StringTable.GetString(2060676));
+            str.Append(StringTable.GetString(2061147));
+            str.Append(StringTable.GetString(2058507));
+            str.Append(StringTable.GetString(2058538));
+            str.Append(StringTable.GetString(2061507));
+            str.Append(string.Concat(StringTable.GetString(2059993), PType_SP1, StringTable.GetString(2060123), BType_SP1));
+            str.Append(StringTable.GetString(2061711));
+            str.Append(string.Concat(StringTable.GetString(2060506), PType_SP2, BType_SP2, thisBTypeSP_ID));
+            str.Append(StringTable.GetString(2060676));
 
-            string[] dateRange = StringArrayFactory.CreateArray(IntConstants.GetIndex(205160));
+            string[] dateRange = new string[IntConstants.GetIndex(205160)];
             dateRange[IntConstants.GetIndex(205164)] = StringTable.GetString(2060866);
             dateRange[IntConstants.GetIndex(205168)] = BeginDate;
             dateRange[IntConstants.GetIndex(205172)] = StringTable.GetString(1510496);
             dateRange[IntConstants.GetIndex(205176)] = EndDate;
             dateRange[IntConstants.GetIndex(205180)] = StringTable.GetString(3626);
-            StringBuilderAppender.Append(str, StringJoiner.Join(dateRange));
+            str.Append(string.Concat(dateRange));
 
-            string[] typeFilter = StringArrayFactory.CreateArray(IntConstants.GetIndex(205184));
+            string[] typeFilter = new string[IntConstants.GetIndex(205184)];
             typeFilter[IntConstants.GetIndex(205188)] = StringTable.GetString(1324306);
             typeFilter[IntConstants.GetIndex(205192)] = PTypeID_;
             typeFilter[IntConstants.GetIndex(205196)] = StringTable.GetString(1324347);
             typeFilter[IntConstants.GetIndex(205200)] = BTypeID_;
             typeFilter[IntConstants.GetIndex(205204)] = StringTable.GetString(1324400);
-            StringBuilderAppender.Append(str, StringJoiner.Join(typeFilter));
+            str.Append(string.Concat(typeFilter));
 
-            string[] stockFilter = StringArrayFactory.CreateArray(IntConstants.GetIndex(205208));
+            string[] stockFilter = new string[IntConstants.GetIndex(205208)];
             stockFilter[IntConstants.GetIndex(205212)] = StringTable.GetString(1959883);
             stockFilter[IntConstants.GetIndex(205216)] = KTypeID_;
             stockFilter[IntConstants.GetIndex(205220)] = StringTable.GetString(1959928);
             stockFilter[IntConstants.GetIndex(205224)] = ETypeID;
             stockFilter[IntConstants.GetIndex(205228)] = StringTable.GetString(1408475);
-            StringBuilderAppender.Append(str, StringJoiner.Join(stockFilter));
+            str.Append(string.Concat(stockFilter));
 
-            StringBuilderAppender.Append(str, StringTable.GetString(2062071));
-            StringBuilderAppender.Append(str, StringConcatenator3.Concat(StringTable.GetString(195092), jTypeName));
+            str.Append(StringTable.GetString(2062071));
+            str.Append(StringConcatenator3.Concat(StringTable.GetString(195092), jTypeName));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str), table);
         }
@@ -89,46 +89,46 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable table = SharedSlot139.CreateTable();
-            StringBuilder str = Jonquil.Create();
+            StringBuilder str = new StringBuilder();
 
             string PTypeID_SP1 = "";
             string BType_SP1 = "";
             string BType_SP2 = "";
             string BType_SP3 = "";
 
-            if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            if (BNum == StringTable.GetString(12982))
             {
                 PTypeID_SP1 = StringTable.GetString(1325280);
                 BType_SP1 = StringTable.GetString(195092);
             }
             else
             {
-                PTypeID_SP1 = SentinelHolder013.Format(StringTable.GetString(1325299), EscapeSqlValue(UserId), StringTable.GetString(3626));
+                PTypeID_SP1 = string.Concat(StringTable.GetString(1325299), EscapeSqlValue(UserId), StringTable.GetString(3626));
                 BType_SP1 = StringTable.GetString(2062162);
-                BType_SP2 = SentinelHolder013.Format(StringTable.GetString(2062209), EscapeSqlValue(UserId), StringTable.GetString(1325601));
+                BType_SP2 = string.Concat(StringTable.GetString(2062209), EscapeSqlValue(UserId), StringTable.GetString(1325601));
             }
-            if (Holder0612.ToInt32(BTypeID_) > IntConstants.GetIndex(205236))
+            if (BTypeID_.Length > IntConstants.GetIndex(205236))
             {
-                BType_SP3 = SentinelHolder013.Format(StringTable.GetString(2062284), BTypeID_, StringTable.GetString(3626));
+                BType_SP3 = string.Concat(StringTable.GetString(2062284), BTypeID_, StringTable.GetString(3626));
             }
 
-            StringBuilderAppender.Append(str, StringTable.GetString(2062315));
-            StringBuilderAppender.Append(str, StringTable.GetString(2062705));
-            StringBuilderAppender.Append(str, StringTable.GetString(1326208));
-            StringBuilderAppender.Append(str, StringTable.GetString(2062889));
-            StringBuilderAppender.Append(str, SentinelHolder013.Format(StringTable.GetString(1287592), PTypeID_SP1, StringTable.GetString(2063071)));
+            str.Append(StringTable.GetString(2062315));
+            str.Append(StringTable.GetString(2062705));
+            str.Append(StringTable.GetString(1326208));
+            str.Append(StringTable.GetString(2062889));
+            str.Append(string.Concat(StringTable.GetString(1287592), PTypeID_SP1, StringTable.GetString(2063071)));
 
-            string[] partnerFilter = StringArrayFactory.CreateArray(IntConstants.GetIndex(205240));
+            string[] partnerFilter = new string[IntConstants.GetIndex(205240)];
             partnerFilter[IntConstants.GetIndex(205244)] = StringTable.GetString(2063136);
             partnerFilter[IntConstants.GetIndex(205248)] = BType_SP1;
             partnerFilter[IntConstants.GetIndex(205252)] = StringTable.GetString(2063300);
             partnerFilter[IntConstants.GetIndex(205256)] = BType_SP2;
             partnerFilter[IntConstants.GetIndex(205260)] = StringTable.GetString(2063319);
-            StringBuilderAppender.Append(str, StringJoiner.Join(partnerFilter));
+            str.Append(string.Concat(partnerFilter));
 
-            StringBuilderAppender.Append(str, StringTable.GetString(2063388));
-            StringBuilderAppender.Append(str, StringConcatenator3.Concat(StringTable.GetString(2063487), BType_SP3));
-            StringBuilderAppender.Append(str, StringTable.GetString(2063532));
+            str.Append(StringTable.GetString(2063388));
+            str.Append(StringConcatenator3.Concat(StringTable.GetString(2063487), BType_SP3));
+            str.Append(StringTable.GetString(2063532));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str), table);
         }

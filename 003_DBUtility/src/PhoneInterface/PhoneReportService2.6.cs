@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
             string str6 = "";
-            if (StaticHolder010.Normalize(STypeID_.ToString()) == "")
+            if (STypeID_.ToString().Trim() == "")
             {
                 str6 = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
             }

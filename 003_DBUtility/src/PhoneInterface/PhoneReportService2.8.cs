@@ -18,12 +18,12 @@ namespace DBUtility.PhoneInterface
             // those exits all report the same outcome; the copy section overwrites it with each
             // CopyTable result.
             bool flag = IntConstants.GetIndex(205744) != 0;
-            StringBuilder stringBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1259847));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2030921));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2031095));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2031439));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2031619));
+            StringBuilder stringBuilder = new StringBuilder();
+            stringBuilder.Append(StringTable.GetString(1259847));
+            stringBuilder.Append(StringTable.GetString(2030921));
+            stringBuilder.Append(StringTable.GetString(2031095));
+            stringBuilder.Append(StringTable.GetString(2031439));
+            stringBuilder.Append(StringTable.GetString(2031619));
             // ExecuteNonQuery returns an affected-row count, which is compared against a
             // threshold; a count below it ends the method before any later statement runs.
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205748))
@@ -32,47 +32,47 @@ namespace DBUtility.PhoneInterface
             }
             // Truncating the builder reuses it for the next statement, so text from the previous
             // batch is never sent again.
-            BuilderAppender.SetLength(stringBuilder, IntConstants.GetIndex(205752));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1260810));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2031716));
+            stringBuilder.Length = IntConstants.GetIndex(205752);
+            stringBuilder.Append(StringTable.GetString(1260810));
+            stringBuilder.Append(StringTable.GetString(2031716));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205756))
             {
                 return flag;
             }
-            BuilderAppender.SetLength(stringBuilder, IntConstants.GetIndex(205760));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2031880));
+            stringBuilder.Length = IntConstants.GetIndex(205760);
+            stringBuilder.Append(StringTable.GetString(2031880));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205764))
             {
                 return flag;
             }
             // A new builder replaces the old one here; the statement it builds runs with its
             // result ignored, so this step never stops the method, even if it changes no rows.
-            stringBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2032160));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1261288));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2032283));
+            stringBuilder = new StringBuilder();
+            stringBuilder.Append(StringTable.GetString(2032160));
+            stringBuilder.Append(StringTable.GetString(1261288));
+            stringBuilder.Append(StringTable.GetString(2032283));
             // Unlike the surrounding statements, this call has no threshold check.
             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder));
-            BuilderAppender.SetLength(stringBuilder, IntConstants.GetIndex(205768));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2032463));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2032655));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2033105));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2033297));
+            stringBuilder.Length = IntConstants.GetIndex(205768);
+            stringBuilder.Append(StringTable.GetString(2032463));
+            stringBuilder.Append(StringTable.GetString(2032655));
+            stringBuilder.Append(StringTable.GetString(2033105));
+            stringBuilder.Append(StringTable.GetString(2033297));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205772))
             {
                 return flag;
             }
-            BuilderAppender.SetLength(stringBuilder, IntConstants.GetIndex(205776));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2033743));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2034101));
+            stringBuilder.Length = IntConstants.GetIndex(205776);
+            stringBuilder.Append(StringTable.GetString(2033743));
+            stringBuilder.Append(StringTable.GetString(2034101));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205780))
             {
                 return flag;
             }
             // The records written from here on carry the current time, formatted into the SQL text
             // rather than passed as a parameter.
-            stringBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2034761));
+            stringBuilder = new StringBuilder();
+            stringBuilder.Append(StringTable.GetString(2034761));
             string format = StringTable.GetString(2034895);
             // Each of the dated statements reads the clock again, so the stamps can differ
             // slightly between the records if the statements run across a second or date boundary.
@@ -80,34 +80,34 @@ namespace DBUtility.PhoneInterface
             // The formatted date and a second value are placed into a format string; the format
             // and date pattern both come from the string table, so changing either changes the
             // stored text.
-            StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(format, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1586563));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1586674));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1586769));
+            stringBuilder.Append(string.Concat(format, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
+            stringBuilder.Append(StringTable.GetString(1586563));
+            stringBuilder.Append(StringTable.GetString(1586674));
+            stringBuilder.Append(StringTable.GetString(1586769));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205784))
             {
                 return flag;
             }
-            BuilderAppender.SetLength(stringBuilder, IntConstants.GetIndex(205788));
+            stringBuilder.Length = IntConstants.GetIndex(205788);
             // The same leading text is appended as in the previous dated statement, because
             // truncation removed it from the builder.
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2034761));
+            stringBuilder.Append(StringTable.GetString(2034761));
             format = StringTable.GetString(2035047);
             now = InstanceHolder044.Now();
-            StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(format, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1586988));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1586674));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1587099));
+            stringBuilder.Append(string.Concat(format, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
+            stringBuilder.Append(StringTable.GetString(1586988));
+            stringBuilder.Append(StringTable.GetString(1586674));
+            stringBuilder.Append(StringTable.GetString(1587099));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205792))
             {
                 return flag;
             }
-            BuilderAppender.SetLength(stringBuilder, IntConstants.GetIndex(205796));
+            stringBuilder.Length = IntConstants.GetIndex(205796);
             format = StringTable.GetString(2035199);
             now = InstanceHolder044.Now();
             // This last dated statement's result is ignored, so its failure does not stop the
             // method; only the table check that follows decides whether to continue.
-            StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(format, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(2035282)));
+            stringBuilder.Append(string.Concat(format, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(2035282)));
             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder));
             // A required table must exist before anything is copied; if it is missing the method
             // returns flag without calling CopyTable.
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             }
             // Only one typeid value triggers copying from the server; any other value skips
             // straight to the final return after the local preparation succeeded.
-            if (Holder1332.AreEqual(typeid, StringTable.GetString(14008)))
+            if (typeid == StringTable.GetString(14008))
             {
                 string text = "";
                 text = StringTable.GetString(2035331);

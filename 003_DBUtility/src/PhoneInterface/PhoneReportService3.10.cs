@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
         {
             try
             {
-                Dictionary<string, object> Int = Holder010.Create();
+                Dictionary<string, object> Int = new Dictionary<string, object>();
                 DataTable Data = SharedSlot139.CreateTable();
                 DateTime now;
 
@@ -73,29 +73,29 @@ namespace DBUtility.PhoneInterface
 
                 if (RowCounter.CountOf(Holder1342.GetRows(Data)) > IntConstants.GetIndex(232804))
                 {
-                    result = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Data), IntConstants.GetIndex(232808)), IntConstants.GetIndex(232812))));
+                    result = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Data), IntConstants.GetIndex(232808)), IntConstants.GetIndex(232812)).ToString().Trim();
                 }
                 else
                 {
-                    string[] ResultArray = StringArrayFactory.Create(IntConstants.GetIndex(232816));
+                    string[] ResultArray = new string[IntConstants.GetIndex(232816)];
                     ResultArray[IntConstants.GetIndex(232820)] = StringTable.GetString(2048868);
                     ResultArray[IntConstants.GetIndex(232824)] = EscapeSql(CardNoExtractor.Read(back));
                     ResultArray[IntConstants.GetIndex(232828)] = StringTable.GetString(2048957);
                     ResultArray[IntConstants.GetIndex(232832)] = EscapeSql(CardNoConverter.Read(back));
                     ResultArray[IntConstants.GetIndex(232836)] = StringTable.GetString(3626);
-                    string sql = StringJoiner.Join(ResultArray);
+                    string sql = string.Concat(ResultArray);
                     DataTable cardTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(232840));
 
                     if (RowCounter.CountOf(Holder1342.GetRows(cardTable)) > IntConstants.GetIndex(232844))
                     {
-                        result = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(cardTable), IntConstants.GetIndex(232848)), IntConstants.GetIndex(232852)));
+                        result = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(cardTable), IntConstants.GetIndex(232848)), IntConstants.GetIndex(232852)).ToString();
 
-                        if (!SingletonHolder091.IsEmpty(Holder1082.Read(back)))
+                        if (!string.IsNullOrEmpty(Holder1082.Read(back)))
                         {
                             byte[] photo = ImageBytesReader.Read(Holder1082.Read(back));
                             MemoryStream stream = Base64Decoder.Decode(photo);
                             photo = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.GetSize(Sage.GetLength(stream)));
-                            string update = SentinelHolder013.Format(StringTable.GetString(2048994), EscapeSql(result), StringTable.GetString(2049085));
+                            string update = string.Concat(StringTable.GetString(2048994), EscapeSql(result), StringTable.GetString(2049085));
                             SharedSlot012.Execute(Holder135.Resolve(DbName), update, photo);
                         }
                     }
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(result), ""))
+                if (result.Trim() == "")
                 {
                     return StringTable.GetString(1445721);
                 }

@@ -51,15 +51,15 @@ namespace DBUtility.PhoneInterface
             string sqlcmd_cz = "";
             if (SortID != null)
             {
-                if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(14197))
+                if (SortID.ToString().Trim() == StringTable.GetString(14197))
                 {
                     sqlcmd_cz = StringTable.GetString(1256803);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(889))
+                else if (SortID.ToString().Trim() == StringTable.GetString(889))
                 {
                     sqlcmd_cz = StringTable.GetString(1256894);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(1217111))
+                else if (SortID.ToString().Trim() == StringTable.GetString(1217111))
                 {
                     sqlcmd_cz = StringTable.GetString(1395881);
                 }
@@ -99,15 +99,15 @@ namespace DBUtility.PhoneInterface
                 string BBTypeSql = "";
                 string BBTypeSql_cz = "";
                 string KTypeSql_cz = "";
-                if (Holder028.IsEqual(BillType, ""))
+                if (BillType != "")
                 {
                     BillTypeSql = StringTable.GetString(1543058) + BillType + StringTable.GetString(75);
                 }
-                if (StaticHolder010.Normalize(IsBusiness) == StringTable.GetString(1198824))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                 {
                     ZTSql = StringTable.GetString(14008);
                 }
-                else if (StaticHolder010.Normalize(IsBusiness) == StringTable.GetString(1198805))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
                     ZTSql = StringTable.GetString(12982);
                 }

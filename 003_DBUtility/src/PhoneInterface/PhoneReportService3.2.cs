@@ -18,18 +18,18 @@ namespace DBUtility.PhoneInterface
 			Dictionary<string, object> lsParam;
 			try
 			{
-				if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(InsertP2)), ""))
+				if (SingletonHolder116.ToText(Holder0923.Get(InsertP2)) != "")
 				{
-					string PtypeAuth = SentinelHolder013.Format(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(InsertP2))), StringTable.GetString(4546));
-					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth)), IntConstants.GetIndex(231404))), IntConstants.GetIndex(231408)), IntConstants.GetIndex(231412)))) > IntConstants.GetIndex(231416))
+					string PtypeAuth = string.Concat(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(InsertP2))), StringTable.GetString(4546));
+					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth)), IntConstants.GetIndex(231404))), IntConstants.GetIndex(231408)), IntConstants.GetIndex(231412)).ToString()) > IntConstants.GetIndex(231416))
 					{
 						return StringTable.GetString(2087565);
 					}
 				}
-				if (Holder028.IsEqual(SingletonHolder116.ToText(InsertOriginReader.Get(InsertP2)), ""))
+				if (SingletonHolder116.ToText(InsertOriginReader.Get(InsertP2)) != "")
 				{
-					string PtypeAuth2 = SentinelHolder013.Format(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Get(InsertP2)), StringTable.GetString(151464));
-					if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth2)), IntConstants.GetIndex(231420))), IntConstants.GetIndex(231424)), IntConstants.GetIndex(231428)))) > IntConstants.GetIndex(231432))
+					string PtypeAuth2 = string.Concat(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Get(InsertP2)), StringTable.GetString(151464));
+					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth2)), IntConstants.GetIndex(231420))), IntConstants.GetIndex(231424)), IntConstants.GetIndex(231428)).ToString()) > IntConstants.GetIndex(231432))
 					{
 						return StringTable.GetString(2027958);
 					}
@@ -40,24 +40,24 @@ namespace DBUtility.PhoneInterface
 			}
 			string ExchangeAccount = "";
 			string BillType = "";
-			if (Holder1332.AreEqual(InstanceHolder027.Get(InsertP2), StringTable.GetString(12982)))
+			if (InstanceHolder027.Get(InsertP2) == StringTable.GetString(12982))
 			{
 				BillType = StringTable.GetString(2027985);
 			}
-			else if (Holder1332.AreEqual(InstanceHolder027.Get(InsertP2), StringTable.GetString(14008)))
+			else if (InstanceHolder027.Get(InsertP2) == StringTable.GetString(14008))
 			{
 				BillType = StringTable.GetString(2027990);
 			}
-			else if (Holder1332.AreEqual(InstanceHolder027.Get(InsertP2), StringTable.GetString(14197)))
+			else if (InstanceHolder027.Get(InsertP2) == StringTable.GetString(14197))
 			{
 				BillType = StringTable.GetString(2028007);
 			}
-			DataTable ExchangeBill = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), BillType, StringTable.GetString(75)))), IntConstants.GetIndex(231436));
+			DataTable ExchangeBill = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), BillType, StringTable.GetString(75)))), IntConstants.GetIndex(231436));
 			if (RowCounter.CountOf(Holder1342.GetRows(ExchangeBill)) > IntConstants.GetIndex(231440))
 			{
-				if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ExchangeBill), IntConstants.GetIndex(231444)), IntConstants.GetIndex(231448))), ""))
+				if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ExchangeBill), IntConstants.GetIndex(231444)), IntConstants.GetIndex(231448)).ToString() != "")
 				{
-					ExchangeAccount = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ExchangeBill), IntConstants.GetIndex(231452)), IntConstants.GetIndex(231456)));
+					ExchangeAccount = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ExchangeBill), IntConstants.GetIndex(231452)), IntConstants.GetIndex(231456)).ToString();
 				}
 				else
 				{
@@ -69,17 +69,17 @@ namespace DBUtility.PhoneInterface
 				ExchangeAccount = StringTable.GetString(12982);
 			}
 			string StatusCode = StringTable.GetString(39499);
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SingletonHolder039.Get(InsertP2))), ""))
+			if (SingletonHolder116.ToText(SingletonHolder039.Get(InsertP2)).Trim() == "")
 			{
 				TypeSetter.Set(InsertP2, StringTable.GetString(12982));
 			}
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FieldAccessor2.Get(InsertP2))), ""))
+			if (SingletonHolder116.ToText(FieldAccessor2.Get(InsertP2)).Trim() == "")
 			{
 				TypeSetter2.Set(InsertP2, StringTable.GetString(12982));
 			}
-			if (Holder1332.AreEqual(SingletonHolder039.Get(InsertP2), StringTable.GetString(12982)))
+			if (SingletonHolder039.Get(InsertP2) == StringTable.GetString(12982))
 			{
-				if (Holder1332.AreEqual(FieldAccessor2.Get(InsertP2), StringTable.GetString(12982)))
+				if (FieldAccessor2.Get(InsertP2) == StringTable.GetString(12982))
 				{
 					StatusCode = StringTable.GetString(14197);
 				}
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
 					StatusCode = StringTable.GetString(14008);
 				}
 			}
-			else if (Holder1332.AreEqual(FieldAccessor2.Get(InsertP2), StringTable.GetString(12982)))
+			else if (FieldAccessor2.Get(InsertP2) == StringTable.GetString(12982))
 			{
 				StatusCode = StringTable.GetString(12982);
 			}
@@ -109,8 +109,8 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Add(lsParam, StringTable.GetString(1554319), AddressGetter.Get(InsertP2));
 			Holder0542.Add(lsParam, StringTable.GetString(1554338), InstanceHolder25.Get(InsertP2));
 			Holder0542.Add(lsParam, StringTable.GetString(1554357), Holder104.Get(InsertP2));
-			Holder0542.Add(lsParam, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0893.Get(InsertP2), "") ? StringTable.GetString(39499) : Holder0893.Get(InsertP2));
-			Holder0542.Add(lsParam, StringTable.GetString(2028157), Holder1332.AreEqual(Holder0893.Get(InsertP2), "") ? StringTable.GetString(39499) : Holder1383.Get(InsertP2));
+			Holder0542.Add(lsParam, StringTable.GetString(2028134), (Holder0893.Get(InsertP2) == "") ? StringTable.GetString(39499) : Holder0893.Get(InsertP2));
+			Holder0542.Add(lsParam, StringTable.GetString(2028157), (Holder0893.Get(InsertP2) == "") ? StringTable.GetString(39499) : Holder1383.Get(InsertP2));
 			Holder0542.Add(lsParam, StringTable.GetString(1554236), StringTable.GetString(12982));
 			Holder0542.Add(lsParam, StringTable.GetString(1554255), StringTable.GetString(12982));
 			Holder0542.Add(lsParam, StringTable.GetString(1554270), StringTable.GetString(39499));
@@ -168,34 +168,34 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Add(lsParam, StringTable.GetString(2028905), StringTable.GetString(39499));
 			Holder0542.Add(lsParam, StringTable.GetString(2030255), StringTable.GetString(39499));
 			DtSalesHead = ProcedureExecutor.GetTable(SharedSlot082.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028922), DtSalesHead, lsParam));
-			string[] ScFormID = StringArrayFactory.CreateArray(IntConstants.GetIndex(231460));
+			string[] ScFormID = new string[IntConstants.GetIndex(231460)];
 			ScFormID[IntConstants.GetIndex(231464)] = StringTable.GetString(1227818);
 			ScFormID[IntConstants.GetIndex(231468)] = EscapeSql(Holder0923.Get(InsertP2));
 			ScFormID[IntConstants.GetIndex(231472)] = StringTable.GetString(1227901);
 			ScFormID[IntConstants.GetIndex(231476)] = EscapeSql(AlphaHolder.Get(InsertP2));
 			ScFormID[IntConstants.GetIndex(231480)] = StringTable.GetString(3626);
-			string strSql = StringJoiner.Join(ScFormID);
+			string strSql = string.Concat(ScFormID);
 			DataTable dtSale = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql)), IntConstants.GetIndex(231484));
 			if (RowCounter.CountOf(Holder1342.GetRows(dtSale)) == IntConstants.GetIndex(231488))
 			{
-				string[] ScTotalform = StringArrayFactory.CreateArray(IntConstants.GetIndex(231492));
+				string[] ScTotalform = new string[IntConstants.GetIndex(231492)];
 				ScTotalform[IntConstants.GetIndex(231496)] = StringTable.GetString(2027863);
-				ScTotalform[IntConstants.GetIndex(231500)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231504)), IntConstants.GetIndex(231508)));
+				ScTotalform[IntConstants.GetIndex(231500)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231504)), IntConstants.GetIndex(231508)).ToString();
 				ScTotalform[IntConstants.GetIndex(231512)] = StringTable.GetString(2028941);
-				ScTotalform[IntConstants.GetIndex(231516)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231520)), IntConstants.GetIndex(231524)));
+				ScTotalform[IntConstants.GetIndex(231516)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231520)), IntConstants.GetIndex(231524)).ToString();
 				ScTotalform[IntConstants.GetIndex(231528)] = StringTable.GetString(4546);
-				string trx2 = StringJoiner.Join(ScTotalform);
-				if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), trx2)), IntConstants.GetIndex(231532))), IntConstants.GetIndex(231536)), IntConstants.GetIndex(231540)))) <= IntConstants.GetIndex(231544))
+				string trx2 = string.Concat(ScTotalform);
+				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), trx2)), IntConstants.GetIndex(231532))), IntConstants.GetIndex(231536)), IntConstants.GetIndex(231540)).ToString()) <= IntConstants.GetIndex(231544))
 				{
 					try
 					{
-						lsParam = Holder010.Create();
+						lsParam = new Dictionary<string, object>();
 						Holder0542.Add(lsParam, StringTable.GetString(2028256), ExchangeAccount);
-						Holder0542.Add(lsParam, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231548)), IntConstants.GetIndex(231552))));
+						Holder0542.Add(lsParam, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231548)), IntConstants.GetIndex(231552)).ToString());
 						Holder0542.Add(lsParam, StringTable.GetString(2028273), StringTable.GetString(39499));
 						Holder0542.Add(lsParam, StringTable.GetString(2028174), InsertOriginReader.Get(InsertP2));
-						Holder0542.Add(lsParam, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder039.Get(InsertP2)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(InsertP2)));
-						Holder0542.Add(lsParam, StringTable.GetString(2028508), Holder1332.AreEqual(FieldAccessor2.Get(InsertP2), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(InsertP2)));
+						Holder0542.Add(lsParam, StringTable.GetString(2028485), (SingletonHolder116.ToText(SingletonHolder039.Get(InsertP2)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(InsertP2)));
+						Holder0542.Add(lsParam, StringTable.GetString(2028508), (FieldAccessor2.Get(InsertP2) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(InsertP2)));
 						Holder0542.Add(lsParam, StringTable.GetString(2028690), StringTable.GetString(39499));
 						Holder0542.Add(lsParam, StringTable.GetString(2028715), StringTable.GetString(39499));
 						Holder0542.Add(lsParam, StringTable.GetString(2028740), StringTable.GetString(39499));
@@ -223,38 +223,38 @@ namespace DBUtility.PhoneInterface
 				}
 				try
 				{
-					if (Holder0612.Length(StaticHolder010.Normalize(SingletonHolder039.Get(InsertP2))) > IntConstants.GetIndex(231556))
+					if (SingletonHolder039.Get(InsertP2).Trim().Length > IntConstants.GetIndex(231556))
 					{
-						if (SingletonHolder058.Contains(SingletonHolder039.Get(InsertP2), StringTable.GetString(64)))
+						if (SingletonHolder039.Get(InsertP2).Contains(StringTable.GetString(64)))
 						{
 							string values = SingletonHolder039.Get(InsertP2);
-							char[] chrs = CharArrayFactory.CreateArray(IntConstants.GetIndex(231560));
+							char[] chrs = new char[IntConstants.GetIndex(231560)];
 							chrs[IntConstants.GetIndex(231564)] = (char)IntConstants.GetIndex(231568);
-							string[] RecordIDs = Holder0532.Split(values, chrs);
+							string[] RecordIDs = values.Split(chrs);
 							int j = IntConstants.GetIndex(231572);
-							while (j < StringArrayLength.GetLength(RecordIDs))
+							while (j < RecordIDs.Length)
 							{
 								DbHelperSQL ctl_DbHelperSQL = Holder135.Resolve(DbName);
-								string[] sArrays = StringArrayFactory.CreateArray(IntConstants.GetIndex(231576));
+								string[] sArrays = new string[IntConstants.GetIndex(231576)];
 								sArrays[IntConstants.GetIndex(231580)] = StringTable.GetString(2345488);
-								sArrays[IntConstants.GetIndex(231584)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231588)), IntConstants.GetIndex(231592)));
+								sArrays[IntConstants.GetIndex(231584)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231588)), IntConstants.GetIndex(231592)).ToString();
 								sArrays[IntConstants.GetIndex(231596)] = StringTable.GetString(13738);
 								sArrays[IntConstants.GetIndex(231600)] = EscapeSql(SingletonHolder116.ToText(RecordIDs[j]));
 								sArrays[IntConstants.GetIndex(231604)] = StringTable.GetString(21909);
-								SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL, StringJoiner.Join(sArrays));
+								SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL, string.Concat(sArrays));
 								j += IntConstants.GetIndex(231608);
 							}
 						}
 						else
 						{
 							DbHelperSQL ctl_DbHelperSQL2 = Holder135.Resolve(DbName);
-							string[] sArrays2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(231612));
+							string[] sArrays2 = new string[IntConstants.GetIndex(231612)];
 							sArrays2[IntConstants.GetIndex(231616)] = StringTable.GetString(2345488);
-							sArrays2[IntConstants.GetIndex(231620)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231624)), IntConstants.GetIndex(231628)));
+							sArrays2[IntConstants.GetIndex(231620)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231624)), IntConstants.GetIndex(231628)).ToString();
 							sArrays2[IntConstants.GetIndex(231632)] = StringTable.GetString(13738);
 							sArrays2[IntConstants.GetIndex(231636)] = EscapeSql(SingletonHolder039.Get(InsertP2));
 							sArrays2[IntConstants.GetIndex(231640)] = StringTable.GetString(21909);
-							SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL2, StringJoiner.Join(sArrays2));
+							SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL2, string.Concat(sArrays2));
 						}
 					}
 				}
@@ -263,112 +263,112 @@ namespace DBUtility.PhoneInterface
 				}
 				try
 				{
-					if (Holder0612.Length(StaticHolder010.Normalize(FieldAccessor2.Get(InsertP2))) > IntConstants.GetIndex(231644))
+					if (FieldAccessor2.Get(InsertP2).Trim().Length > IntConstants.GetIndex(231644))
 					{
-						if (SingletonHolder058.Contains(FieldAccessor2.Get(InsertP2), StringTable.GetString(64)))
+						if (FieldAccessor2.Get(InsertP2).Contains(StringTable.GetString(64)))
 						{
 							string values2 = FieldAccessor2.Get(InsertP2);
-							char[] chrs2 = CharArrayFactory.CreateArray(IntConstants.GetIndex(231648));
+							char[] chrs2 = new char[IntConstants.GetIndex(231648)];
 							chrs2[IntConstants.GetIndex(231652)] = (char)IntConstants.GetIndex(231656);
-							string[] RecordIDs2 = Holder0532.Split(values2, chrs2);
+							string[] RecordIDs2 = values2.Split(chrs2);
 							int k = IntConstants.GetIndex(231660);
-							while (k < StringArrayLength.GetLength(RecordIDs2))
+							while (k < RecordIDs2.Length)
 							{
 								DbHelperSQL ctl_DbHelperSQL3 = Holder135.Resolve(DbName);
-								string[] sArrays3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(231664));
+								string[] sArrays3 = new string[IntConstants.GetIndex(231664)];
 								sArrays3[IntConstants.GetIndex(231668)] = StringTable.GetString(2345609);
-								sArrays3[IntConstants.GetIndex(231672)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231676)), IntConstants.GetIndex(231680)));
+								sArrays3[IntConstants.GetIndex(231672)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231676)), IntConstants.GetIndex(231680)).ToString();
 								sArrays3[IntConstants.GetIndex(231684)] = StringTable.GetString(13738);
 								sArrays3[IntConstants.GetIndex(231688)] = EscapeSql(SingletonHolder116.ToText(RecordIDs2[k]));
 								sArrays3[IntConstants.GetIndex(231692)] = StringTable.GetString(21909);
-								SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL3, StringJoiner.Join(sArrays3));
+								SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL3, string.Concat(sArrays3));
 								k += IntConstants.GetIndex(231696);
 							}
 						}
 						else
 						{
 							DbHelperSQL ctl_DbHelperSQL4 = Holder135.Resolve(DbName);
-							string[] sArrays4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(231700));
+							string[] sArrays4 = new string[IntConstants.GetIndex(231700)];
 							sArrays4[IntConstants.GetIndex(231704)] = StringTable.GetString(2345609);
-							sArrays4[IntConstants.GetIndex(231708)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231712)), IntConstants.GetIndex(231716)));
+							sArrays4[IntConstants.GetIndex(231708)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231712)), IntConstants.GetIndex(231716)).ToString();
 							sArrays4[IntConstants.GetIndex(231720)] = StringTable.GetString(13738);
 							sArrays4[IntConstants.GetIndex(231724)] = EscapeSql(FieldAccessor2.Get(InsertP2));
 							sArrays4[IntConstants.GetIndex(231728)] = StringTable.GetString(21909);
-							SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL4, StringJoiner.Join(sArrays4));
+							SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL4, string.Concat(sArrays4));
 						}
 					}
 				}
 				catch
 				{
 				}
-				lsParam = Holder010.Create();
-				Holder0542.Add(lsParam, StringTable.GetString(17660), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231732)), IntConstants.GetIndex(231736))));
+				lsParam = new Dictionary<string, object>();
+				Holder0542.Add(lsParam, StringTable.GetString(17660), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231732)), IntConstants.GetIndex(231736)).ToString());
 				SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), lsParam);
-				if (Holder028.IsEqual(Holder0893.Get(InsertP2), ""))
+				if (Holder0893.Get(InsertP2) != "")
 				{
-					lsParam = Holder010.Create();
+					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(1173423));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231740)), IntConstants.GetIndex(231744))));
+					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231740)), IntConstants.GetIndex(231744)).ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), Holder0893.Get(InsertP2));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
 				}
-				if (Holder028.IsEqual(FieldAccessor.Get(InsertP2), ""))
+				if (FieldAccessor.Get(InsertP2) != "")
 				{
-					lsParam = Holder010.Create();
+					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029424));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231748)), IntConstants.GetIndex(231752))));
+					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231748)), IntConstants.GetIndex(231752)).ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), FieldAccessor.Get(InsertP2));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
 				}
-				if (Holder028.IsEqual(AddressGetter.Get(InsertP2), ""))
+				if (AddressGetter.Get(InsertP2) != "")
 				{
-					lsParam = Holder010.Create();
+					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029435));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231756)), IntConstants.GetIndex(231760))));
+					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231756)), IntConstants.GetIndex(231760)).ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), AddressGetter.Get(InsertP2));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
 				}
-				if (Holder028.IsEqual(InstanceHolder25.Get(InsertP2), ""))
+				if (InstanceHolder25.Get(InsertP2) != "")
 				{
-					lsParam = Holder010.Create();
+					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029446));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231764)), IntConstants.GetIndex(231768))));
+					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231764)), IntConstants.GetIndex(231768)).ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), InstanceHolder25.Get(InsertP2));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
 				}
-				if (Holder028.IsEqual(Holder104.Get(InsertP2), ""))
+				if (Holder104.Get(InsertP2) != "")
 				{
-					lsParam = Holder010.Create();
+					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029457));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231772)), IntConstants.GetIndex(231776))));
+					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231772)), IntConstants.GetIndex(231776)).ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), Holder104.Get(InsertP2));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
 				}
-				if (Holder028.IsEqual(CountryGetter.Get(InsertP2), ""))
+				if (CountryGetter.Get(InsertP2) != "")
 				{
-					lsParam = Holder010.Create();
+					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029468));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231780)), IntConstants.GetIndex(231784))));
+					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231780)), IntConstants.GetIndex(231784)).ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), CountryGetter.Get(InsertP2));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
 				}
-				if (Holder028.IsEqual(SharedSlot134.Get(InsertP2), ""))
+				if (SharedSlot134.Get(InsertP2) != "")
 				{
-					lsParam = Holder010.Create();
+					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2030910));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231788)), IntConstants.GetIndex(231792))));
+					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231788)), IntConstants.GetIndex(231792)).ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), SharedSlot134.Get(InsertP2));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
 				}
-				if (Holder028.IsEqual(CreditLimitAccessor.Get(InsertP2), ""))
+				if (CreditLimitAccessor.Get(InsertP2) != "")
 				{
-					lsParam = Holder010.Create();
+					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029479));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231796)), IntConstants.GetIndex(231800))));
+					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231796)), IntConstants.GetIndex(231800)).ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), CreditLimitAccessor.Get(InsertP2));
 					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
 				}
-				if (Holder028.IsEqual(SingletonHolder052.Get(InsertP2), ""))
+				if (SingletonHolder052.Get(InsertP2) != "")
 				{
 					try
 					{
@@ -378,43 +378,43 @@ namespace DBUtility.PhoneInterface
 						{
 							ScopedHolder109.Create(folder);
 						}
-						string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(231804));
+						string[] pathParts = new string[IntConstants.GetIndex(231804)];
 						pathParts[IntConstants.GetIndex(231808)] = ScopedHolder088.GetPath();
 						pathParts[IntConstants.GetIndex(231812)] = StringTable.GetString(1224075);
 						pathParts[IntConstants.GetIndex(231816)] = FileNamePart(AlphaHolder.Get(InsertP2));
 						pathParts[IntConstants.GetIndex(231820)] = FileNamePart(Holder0923.Get(InsertP2));
 						pathParts[IntConstants.GetIndex(231824)] = StringTable.GetString(1224127);
-						string filePath = StringJoiner.Join(pathParts);
-						string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(InsertP2)), FileNamePart(Holder0923.Get(InsertP2)), StringTable.GetString(1224127));
+						string filePath = string.Concat(pathParts);
+						string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(InsertP2)), FileNamePart(Holder0923.Get(InsertP2)), StringTable.GetString(1224127));
 						SingletonHolder002.Save(bmp, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
 						InstanceHolder067.Release(bmp);
 						FileStream fs = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(231828));
-						byte[] fileContent = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(fs)));
+						byte[] fileContent = new byte[checked((int)Sage.GetLength(fs))];
 						fileContent = SharedSlot011.ReadBytes(StreamReaderFactory.Create(fs), BufferSizeProvider.ToInt(Sage.GetLength(fs)));
 						fs.Close();
 						try
 						{
-							object[] queryParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(231832));
+							object[] queryParts = new object[IntConstants.GetIndex(231832)];
 							queryParts[IntConstants.GetIndex(231836)] = StringTable.GetString(1224167);
-							queryParts[IntConstants.GetIndex(231840)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231844)), IntConstants.GetIndex(231848)));
+							queryParts[IntConstants.GetIndex(231840)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231844)), IntConstants.GetIndex(231848)).ToString();
 							queryParts[IntConstants.GetIndex(231852)] = StringTable.GetString(1224268);
 							queryParts[IntConstants.GetIndex(231856)] = IntConstants.GetIndex(231860);
 							queryParts[IntConstants.GetIndex(231864)] = StringTable.GetString(4546);
-							string imageSql = ScopedHolder093.Join(queryParts);
+							string imageSql = string.Concat(queryParts);
 							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(231868)))) > IntConstants.GetIndex(231872))
 							{
-								object[] updateParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(231876));
+								object[] updateParts = new object[IntConstants.GetIndex(231876)];
 								updateParts[IntConstants.GetIndex(231880)] = StringTable.GetString(1224303);
-								updateParts[IntConstants.GetIndex(231884)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231888)), IntConstants.GetIndex(231892)));
+								updateParts[IntConstants.GetIndex(231884)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231888)), IntConstants.GetIndex(231892)).ToString();
 								updateParts[IntConstants.GetIndex(231896)] = StringTable.GetString(1224430);
 								updateParts[IntConstants.GetIndex(231900)] = IntConstants.GetIndex(231904);
 								updateParts[IntConstants.GetIndex(231908)] = StringTable.GetString(4546);
-								imageSql = ScopedHolder093.Join(updateParts);
+								imageSql = string.Concat(updateParts);
 							}
 							else
 							{
 								string insertFormat = StringTable.GetString(1224465);
-								string recordId = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231912)), IntConstants.GetIndex(231916)));
+								string recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231912)), IntConstants.GetIndex(231916)).ToString();
 								object imageKind = IntConstants.GetIndex(231920);
 								now = InstanceHolder044.Now();
 								imageSql = SqlFormatter.Format(insertFormat, recordId, imageKind, DateFormatter.Format(ref now));
@@ -431,26 +431,26 @@ namespace DBUtility.PhoneInterface
 					try
 					{
 						byte[] imageBytes = ImageBytesReader.Read(SingletonHolder052.Get(InsertP2));
-						SqlParameter[] parameter2 = SqlParameterArrayFactory.CreateArray(IntConstants.GetIndex(231924));
+						SqlParameter[] parameter2 = new SqlParameter[IntConstants.GetIndex(231924)];
 						parameter2[IntConstants.GetIndex(231928)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
-						trx2 = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231932)), IntConstants.GetIndex(231936))), StringTable.GetString(97044));
+						trx2 = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231932)), IntConstants.GetIndex(231936)).ToString(), StringTable.GetString(97044));
 						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), trx2);
-						string[] insertParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(231940));
+						string[] insertParts = new string[IntConstants.GetIndex(231940)];
 						insertParts[IntConstants.GetIndex(231944)] = StringTable.GetString(2029579);
-						insertParts[IntConstants.GetIndex(231948)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231952)), IntConstants.GetIndex(231956)));
+						insertParts[IntConstants.GetIndex(231948)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231952)), IntConstants.GetIndex(231956)).ToString();
 						insertParts[IntConstants.GetIndex(231960)] = StringTable.GetString(2029652);
-						insertParts[IntConstants.GetIndex(231964)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231968)), IntConstants.GetIndex(231972)));
+						insertParts[IntConstants.GetIndex(231964)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231968)), IntConstants.GetIndex(231972)).ToString();
 						insertParts[IntConstants.GetIndex(231976)] = StringTable.GetString(75);
-						trx2 = StringJoiner.Join(insertParts);
+						trx2 = string.Concat(insertParts);
 						BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(trx2), parameter2);
 					}
 					catch
 					{
 					}
 				}
-				return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231980)), IntConstants.GetIndex(231984)));
+				return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231980)), IntConstants.GetIndex(231984)).ToString();
 			}
-			return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231988)), IntConstants.GetIndex(231992)));
+			return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231988)), IntConstants.GetIndex(231992)).ToString();
 		}
 	}
 }

@@ -14,39 +14,39 @@ namespace DBUtility.PhoneInterface
 	    DataTable result = new DataTable();
 	    StringBuilder stringBuilder = new StringBuilder();
 	    string text = "";
-	    if (StaticHolder010.Normalize(BeginDate).Length != 0)
+	    if (BeginDate.Trim().Length != 0)
 	    {
 	        text = string.Concat(text, StringTable.GetString(2056787), BeginDate, StringTable.GetString(3626));
 	    }
-	    if (StaticHolder010.Normalize(EndDate).Length != 0)
+	    if (EndDate.Trim().Length != 0)
 	    {
 	        text = string.Concat(text, StringTable.GetString(2056824), EndDate, StringTable.GetString(3626));
 	    }
-	    if (StaticHolder010.Normalize(SaveBeginDate).Length != 0)
+	    if (SaveBeginDate.Trim().Length != 0)
 	    {
 	        text = text + "FPCSaveDate>=@BeginDate1 and ";
 	    }
-	    if (StaticHolder010.Normalize(SaveEnddate).Length != 0)
+	    if (SaveEnddate.Trim().Length != 0)
 	    {
 	        text = text + "FPCSaveDate<=@Enddate1 and ";
 	    }
-	    if (StaticHolder010.Normalize(EtypeID_).Length != 0)
+	    if (EtypeID_.Trim().Length != 0)
 	    {
 	        text = string.Concat(text, StringTable.GetString(2056973), EtypeID_, StringTable.GetString(102952));
 	    }
-	    if (StaticHolder010.Normalize(BillCode).Length != 0)
+	    if (BillCode.Trim().Length != 0)
 	    {
 	        text = string.Concat(text, StringTable.GetString(2057020), BillCode, StringTable.GetString(102952));
 	    }
-	    if (StaticHolder010.Normalize(KtypeID_).Length != 0)
+	    if (KtypeID_.Trim().Length != 0)
 	    {
 	        text = string.Concat(text, StringTable.GetString(2057067), KtypeID_, StringTable.GetString(102952));
 	    }
-	    if (StaticHolder010.Normalize(KtypeID2_).Length != 0)
+	    if (KtypeID2_.Trim().Length != 0)
 	    {
 	        text = string.Concat(text, StringTable.GetString(2057114), KtypeID2_, StringTable.GetString(102952));
 	    }
-	    if (StaticHolder010.Normalize(KtypeID2_).Length != 0)
+	    if (KtypeID2_.Trim().Length != 0)
 	    {
 	        text = string.Concat(text, StringTable.GetString(2057163), KtypeID2_, StringTable.GetString(102952));
 	    }
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 		else
 		{
 			text2 = StringTable.GetString(2057698);
-			value3 = SentinelHolder013.Format(StringTable.GetString(1335156), UserId, StringTable.GetString(4546));
+			value3 = string.Concat(StringTable.GetString(1335156), UserId, StringTable.GetString(4546));
 		}
 		if (BNum == "''")
 		{
@@ -111,12 +111,12 @@ namespace DBUtility.PhoneInterface
 		else
 		{
 			text3 = StringTable.GetString(2057803);
-			value5 = SentinelHolder013.Format(StringTable.GetString(1396840), UserId, StringTable.GetString(75));
+			value5 = string.Concat(StringTable.GetString(1396840), UserId, StringTable.GetString(75));
 		}
 		string text4 = "";
-		if (StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)) == "")
+		if (SingletonHolder116.ToText(STypeID_).Trim() == "")
 		{
-			text4 = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+			text4 = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
 		}
 		else
 		{
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
 			});
 			if (array.Length == 1)
 			{
-				text4 = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+				text4 = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
 			}
 			else
 			{

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = SharedSlot139.CreateTable();
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
 
             string strSortB = "";
             ENum = StringTable.GetString(12982);
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable dt = SharedSlot139.CreateTable();
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
 
             string strSort, strSortB, strBusSort;
 

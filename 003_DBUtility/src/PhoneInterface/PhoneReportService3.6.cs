@@ -18,43 +18,43 @@ namespace DBUtility.PhoneInterface
 			STypeID_ = EscapeSql(STypeID_);
 			KTypeID_ = EscapeSql(KTypeID_);
 			DataTable kStable = SharedSlot139.CreateTable();
-			StringBuilder stringBuilder = Jonquil.Create();
+			StringBuilder stringBuilder = new StringBuilder();
 			string condNum = "";
 			string nameStr = "";
 			string strD = "";
 			string condstr2 = "";
-			if (Holder1332.AreEqual(KTypeID_, StringTable.GetString(28256)))
+			if (KTypeID_ == StringTable.GetString(28256))
 			{
 				j = IntConstants.GetIndex(232280);
 			}
 			string storeCondNum = "";
 			string storeNameStr = "";
-			if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+			if (UserId == StringTable.GetString(28256))
 			{
 				condNum = StringTable.GetString(3600);
 				nameStr = StringTable.GetString(195092);
 			}
 			else
 			{
-				if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+				if (PNum == StringTable.GetString(12982))
 				{
 					condNum = StringConcatenator3.Concat(condNum, StringTable.GetString(195092));
 				}
 				else
 				{
 					condNum = StringConcatenator3.Concat(condNum, StringTable.GetString(2065747));
-					nameStr = Nimbus.Append(nameStr, StringTable.GetString(1332501), UserId, StringTable.GetString(75));
+					nameStr = string.Concat(nameStr, StringTable.GetString(1332501), UserId, StringTable.GetString(75));
 				}
-				if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+				if (BNum == StringTable.GetString(12982))
 				{
 					condNum = StringConcatenator3.Concat(condNum, StringTable.GetString(3600));
 				}
 				else
 				{
 					condNum = StringConcatenator3.Concat(condNum, StringTable.GetString(2065858));
-					nameStr = Nimbus.Append(nameStr, StringTable.GetString(1396577), UserId, StringTable.GetString(75));
+					nameStr = string.Concat(nameStr, StringTable.GetString(1396577), UserId, StringTable.GetString(75));
 				}
-				if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+				if (KNum == StringTable.GetString(12982))
 				{
 					storeCondNum = StringConcatenator3.Concat(storeCondNum, StringTable.GetString(3600));
 					strD = StringTable.GetString(1238380);
@@ -62,25 +62,25 @@ namespace DBUtility.PhoneInterface
 				else
 				{
 					storeCondNum = StringConcatenator3.Concat(storeCondNum, StringTable.GetString(2065975));
-					storeNameStr = Nimbus.Append(storeNameStr, StringTable.GetString(2066098), UserId, StringTable.GetString(3626));
+					storeNameStr = string.Concat(storeNameStr, StringTable.GetString(2066098), UserId, StringTable.GetString(3626));
 					strD = StringTable.GetString(2066133);
-					condstr2 = SentinelHolder013.Format(StringTable.GetString(2066256), UserId, StringTable.GetString(3626));
+					condstr2 = string.Concat(StringTable.GetString(2066256), UserId, StringTable.GetString(3626));
 				}
 			}
 			string condType = "";
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)), ""))
+			if (SingletonHolder116.ToText(STypeID_).Trim() == "")
 			{
-				condType = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+				condType = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
 			}
 			else
 			{
 				string input = STypeID_;
-				char[] separator = CharArrayFactory.CreateArray(IntConstants.GetIndex(232284));
+				char[] separator = new char[IntConstants.GetIndex(232284)];
 				separator[IntConstants.GetIndex(232288)] = (char)IntConstants.GetIndex(232292);
-				string[] array = Holder0532.Split(input, separator);
+				string[] array = input.Split(separator);
 				if (array.Length == IntConstants.GetIndex(232296))
 				{
-					condType = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+					condType = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
 				}
 				else
 				{
@@ -89,17 +89,17 @@ namespace DBUtility.PhoneInterface
 					{
 						if (num == 0)
 						{
-							condType = Nimbus.Append(condType, StringTable.GetString(2057965), array[num], StringTable.GetString(472134));
+							condType = string.Concat(condType, StringTable.GetString(2057965), array[num], StringTable.GetString(472134));
 						}
 						else
 						{
 							if (num == array.Length - IntConstants.GetIndex(232304))
 							{
-								condType = Nimbus.Append(condType, StringTable.GetString(2058014), array[num], StringTable.GetString(1228787));
+								condType = string.Concat(condType, StringTable.GetString(2058014), array[num], StringTable.GetString(1228787));
 							}
 							else
 							{
-								condType = Nimbus.Append(condType, StringTable.GetString(2058014), array[num], StringTable.GetString(472134));
+								condType = string.Concat(condType, StringTable.GetString(2058014), array[num], StringTable.GetString(472134));
 							}
 						}
 						num += IntConstants.GetIndex(232308);
@@ -111,8 +111,8 @@ namespace DBUtility.PhoneInterface
 			{
 				str = StringTable.GetString(2066293);
 			}
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2066330));
-			StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(2350966), storeCondNum, StringTable.GetString(2067020)));
+			stringBuilder.Append(StringTable.GetString(2066330));
+			stringBuilder.Append(string.Concat(StringTable.GetString(2350966), storeCondNum, StringTable.GetString(2067020)));
 			StringBuilder arg_A31_0 = stringBuilder;
 			object[] arg_A23_0 = new object[IntConstants.GetIndex(232316)];
 			arg_A23_0[IntConstants.GetIndex(232320)] = StringTable.GetString(2067045);
@@ -120,15 +120,15 @@ namespace DBUtility.PhoneInterface
 			arg_A23_0[IntConstants.GetIndex(232328)] = StringTable.GetString(1287715);
 			arg_A23_0[IntConstants.GetIndex(232332)] = j;
 			arg_A23_0[IntConstants.GetIndex(232336)] = StringTable.GetString(2351386);
-			StringBuilderAppender.Append(arg_A31_0, ScopedHolder093.Join(arg_A23_0));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2067532));
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(2067836), strD));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2067879));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2067998));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2068117));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2068242));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2068361));
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(2068488), condNum));
+			arg_A31_0.Append(string.Concat(arg_A23_0));
+			stringBuilder.Append(StringTable.GetString(2067532));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2067836), strD));
+			stringBuilder.Append(StringTable.GetString(2067879));
+			stringBuilder.Append(StringTable.GetString(2067998));
+			stringBuilder.Append(StringTable.GetString(2068117));
+			stringBuilder.Append(StringTable.GetString(2068242));
+			stringBuilder.Append(StringTable.GetString(2068361));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2068488), condNum));
 			StringBuilder arg_E65_0 = stringBuilder;
 			string[] arg_E50_0 = new string[IntConstants.GetIndex(232340)];
 			arg_E50_0[IntConstants.GetIndex(232344)] = StringTable.GetString(2068589);
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
 			arg_E50_0[IntConstants.GetIndex(232360)] = StringTable.GetString(4546);
 			arg_E50_0[IntConstants.GetIndex(232364)] = nameStr;
 			arg_E50_0[IntConstants.GetIndex(232368)] = condstr2;
-			StringBuilderAppender.Append(arg_E65_0, StringJoiner.Join(arg_E50_0));
+			arg_E65_0.Append(string.Concat(arg_E50_0));
 			StringBuilder arg_F04_0 = stringBuilder;
 			string[] arg_EF1_0 = new string[IntConstants.GetIndex(232372)];
 			arg_EF1_0[IntConstants.GetIndex(232376)] = StringTable.GetString(2068681);
@@ -149,9 +149,9 @@ namespace DBUtility.PhoneInterface
 			arg_EF1_0[IntConstants.GetIndex(232396)] = ETypeID;
 			arg_EF1_0[IntConstants.GetIndex(232400)] = StringTable.GetString(1324400);
 			arg_EF1_0[IntConstants.GetIndex(232404)] = condType;
-			StringBuilderAppender.Append(arg_F04_0, StringJoiner.Join(arg_EF1_0));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2068826));
-			StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2069034));
+			arg_F04_0.Append(string.Concat(arg_EF1_0));
+			stringBuilder.Append(StringTable.GetString(2068826));
+			stringBuilder.Append(StringTable.GetString(2069034));
 			StringBuilder arg_102C_0 = stringBuilder;
 			object[] arg_1018_0 = new object[IntConstants.GetIndex(232408)];
 			arg_1018_0[IntConstants.GetIndex(232412)] = StringTable.GetString(2069149);
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
 			arg_1018_0[IntConstants.GetIndex(232420)] = StringTable.GetString(1287715);
 			arg_1018_0[IntConstants.GetIndex(232424)] = j;
 			arg_1018_0[IntConstants.GetIndex(232428)] = StringTable.GetString(2069224);
-			StringBuilderAppender.Append(arg_102C_0, ScopedHolder093.Join(arg_1018_0));
+			arg_102C_0.Append(string.Concat(arg_1018_0));
 			StringBuilder arg_10E0_0 = stringBuilder;
 			string[] arg_10C7_0 = new string[IntConstants.GetIndex(232432)];
 			arg_10C7_0[IntConstants.GetIndex(232436)] = StringTable.GetString(2069295);
@@ -168,8 +168,8 @@ namespace DBUtility.PhoneInterface
 			arg_10C7_0[IntConstants.GetIndex(232448)] = KTypeID_;
 			arg_10C7_0[IntConstants.GetIndex(232452)] = StringTable.GetString(1178186);
 			arg_10C7_0[IntConstants.GetIndex(232456)] = storeNameStr;
-			StringBuilderAppender.Append(arg_10E0_0, StringJoiner.Join(arg_10C7_0));
-			StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(2069439), str));
+			arg_10E0_0.Append(string.Concat(arg_10C7_0));
+			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2069439), str));
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), kStable);
 		}
 	}

@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             ComTable = QueryExecutor2.Query(Holder135.Resolve(DbName), StringTable.GetString(2065687), ComTable, sqlParam1);
             if (ComTable.Rows.Count > 0)
             {
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(ComTable.Rows[0][IntConstants.GetIndex(232520)]), StringTable.GetString(41090)))
+                if (ComTable.Rows[0][IntConstants.GetIndex(232520)].ToString() == StringTable.GetString(41090))
                 {
                     ComTable = new DataTable();
                 }
@@ -80,10 +80,10 @@ namespace DBUtility.PhoneInterface
             string whereBTypeGroup = "";
             string NumberY = "";
             string fullnameY = "";
-            if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+            if (ename.Trim() != "")
             {
-                NumberY = SentinelHolder013.Format(StringTable.GetString(1308763), EscapeSql(ename), StringTable.GetString(4546));
-                fullnameY = SentinelHolder013.Format(StringTable.GetString(1308796), EscapeSql(ename), StringTable.GetString(3626));
+                NumberY = string.Concat(StringTable.GetString(1308763), EscapeSql(ename), StringTable.GetString(4546));
+                fullnameY = string.Concat(StringTable.GetString(1308796), EscapeSql(ename), StringTable.GetString(3626));
 
             }
             string[] strsFun ={
@@ -112,11 +112,11 @@ namespace DBUtility.PhoneInterface
             string NumberY = "";
             string fullnameY = "";
             string NumberN = "";
-            if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+            if (ename.Trim() != "")
             {
-                NumberY = SentinelHolder013.Format(StringTable.GetString(1310227), EscapeSql(ename), StringTable.GetString(3626));
-                NumberN = SentinelHolder013.Format(StringTable.GetString(1310264), EscapeSql(ename), StringTable.GetString(3626));
-                fullnameY = SentinelHolder013.Format(StringTable.GetString(1308796), EscapeSql(ename), StringTable.GetString(3626));
+                NumberY = string.Concat(StringTable.GetString(1310227), EscapeSql(ename), StringTable.GetString(3626));
+                NumberN = string.Concat(StringTable.GetString(1310264), EscapeSql(ename), StringTable.GetString(3626));
+                fullnameY = string.Concat(StringTable.GetString(1308796), EscapeSql(ename), StringTable.GetString(3626));
 
             }
             string[] strsFun ={
@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
 
             if (dtFun.Rows.Count > 0)
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(dtFun.Rows[0][IntConstants.GetIndex(232596)]), ""))
+                if (dtFun.Rows[0][IntConstants.GetIndex(232596)].ToString() != "")
                 {
 
                     string[] strs ={

@@ -23,16 +23,16 @@ namespace DBUtility.PhoneInterface
                 , ref SNum
                 , ref ENum
             );
-            StringBuilder sbFrom = Jonquil.Create();
+            StringBuilder sbFrom = new StringBuilder();
 
             string WhereBtype = "";
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     WhereBtype = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     WhereBtype = StringTable.GetString(1256894);
                 }
@@ -40,25 +40,25 @@ namespace DBUtility.PhoneInterface
 
             string strPeopleStr = "";
             string strBtypeID = "";
-            if (!Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+            if (!(UserID == StringTable.GetString(28256)))
             {
-                if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+                if (ANum == StringTable.GetString(12982))
                 {
                     strPeopleStr = StringTable.GetString(6021);
                 }
                 else
                 {
                     strPeopleStr = StringTable.GetString(2070825);
-                    strBtypeID = SentinelHolder013.Format(StringTable.GetString(1595062), EscapeSqlText(UserID), StringTable.GetString(4546));
+                    strBtypeID = string.Concat(StringTable.GetString(1595062), EscapeSqlText(UserID), StringTable.GetString(4546));
                 }
             }
 
-            StringBuilderAppender.Append(sbFrom, StringTable.GetString(2071081));
-            StringBuilderAppender.Append(sbFrom, StringTable.GetString(2071249));
-            StringBuilderAppender.Append(sbFrom, StringTable.GetString(2071423));
-            StringBuilderAppender.Append(sbFrom, StringTable.GetString(2071585));
-            StringBuilderAppender.Append(sbFrom, Nimbus.Append(StringTable.GetString(2071747), strPeopleStr, StringTable.GetString(2071802), strBtypeID));
-            StringBuilderAppender.Append(sbFrom, StringConcatenator3.Concat(StringTable.GetString(2071978), WhereBtype));
+            sbFrom.Append(StringTable.GetString(2071081));
+            sbFrom.Append(StringTable.GetString(2071249));
+            sbFrom.Append(StringTable.GetString(2071423));
+            sbFrom.Append(StringTable.GetString(2071585));
+            sbFrom.Append(string.Concat(StringTable.GetString(2071747), strPeopleStr, StringTable.GetString(2071802), strBtypeID));
+            sbFrom.Append(StringConcatenator3.Concat(StringTable.GetString(2071978), WhereBtype));
 
             DataTable dt = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbFrom), dt);
@@ -78,29 +78,29 @@ namespace DBUtility.PhoneInterface
                 , ref SNum
                 , ref ENum
             );
-            StringBuilder sbFrom = Jonquil.Create();
+            StringBuilder sbFrom = new StringBuilder();
 
             string WhereSql = "";
             string strBtypeID = "";
-            if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            if (ANum == StringTable.GetString(12982))
             {
                 WhereSql = StringTable.GetString(2072071);
             }
             else
             {
                 WhereSql = StringTable.GetString(2072090);
-                strBtypeID = SentinelHolder013.Format(StringTable.GetString(2072370), EscapeSqlText(UserID), StringTable.GetString(4546));
+                strBtypeID = string.Concat(StringTable.GetString(2072370), EscapeSqlText(UserID), StringTable.GetString(4546));
             }
 
             string beginDate = EscapeSqlText(BeginDate);
             string endDate = EscapeSqlText(EndDate);
 
-            StringBuilderAppender.Append(sbFrom, StringTable.GetString(2072803));
-            StringBuilderAppender.Append(sbFrom, StringTable.GetString(2073413));
-            StringBuilderAppender.Append(sbFrom, StringTable.GetString(2073723));
-            StringBuilderAppender.Append(sbFrom, StringConcatenator3.Concat(StringTable.GetString(2073857), WhereSql));
+            sbFrom.Append(StringTable.GetString(2072803));
+            sbFrom.Append(StringTable.GetString(2073413));
+            sbFrom.Append(StringTable.GetString(2073723));
+            sbFrom.Append(StringConcatenator3.Concat(StringTable.GetString(2073857), WhereSql));
 
-            string[] dateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(232696));
+            string[] dateParts = new string[IntConstants.GetIndex(232696)];
             dateParts[IntConstants.GetIndex(232700)] = StringTable.GetString(2074067);
             dateParts[IntConstants.GetIndex(232704)] = endDate;
             dateParts[IntConstants.GetIndex(232708)] = StringTable.GetString(2074110);
@@ -108,29 +108,29 @@ namespace DBUtility.PhoneInterface
             dateParts[IntConstants.GetIndex(232716)] = StringTable.GetString(4546);
             dateParts[IntConstants.GetIndex(232720)] = strBtypeID;
             dateParts[IntConstants.GetIndex(232724)] = StringTable.GetString(2074145);
-            StringBuilderAppender.Append(sbFrom, StringJoiner.Join(dateParts));
+            sbFrom.Append(string.Concat(dateParts));
 
-            string[] rangeParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(232728));
+            string[] rangeParts = new string[IntConstants.GetIndex(232728)];
             rangeParts[IntConstants.GetIndex(232732)] = StringTable.GetString(2074260);
             rangeParts[IntConstants.GetIndex(232736)] = endDate;
             rangeParts[IntConstants.GetIndex(232740)] = StringTable.GetString(2074110);
             rangeParts[IntConstants.GetIndex(232744)] = beginDate;
             rangeParts[IntConstants.GetIndex(232748)] = StringTable.GetString(2074363);
-            StringBuilderAppender.Append(sbFrom, StringJoiner.Join(rangeParts));
+            sbFrom.Append(string.Concat(rangeParts));
 
-            StringBuilderAppender.Append(sbFrom, StringTable.GetString(2074378));
+            sbFrom.Append(StringTable.GetString(2074378));
 
-            string[] atypeParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(232752));
+            string[] atypeParts = new string[IntConstants.GetIndex(232752)];
             atypeParts[IntConstants.GetIndex(232756)] = StringTable.GetString(2074586);
             atypeParts[IntConstants.GetIndex(232760)] = EscapeSqlText(ATypeID_);
             atypeParts[IntConstants.GetIndex(232764)] = StringTable.GetString(2074653);
             atypeParts[IntConstants.GetIndex(232768)] = EscapeSqlText(ATypeID_);
             atypeParts[IntConstants.GetIndex(232772)] = StringTable.GetString(151464);
-            StringBuilderAppender.Append(sbFrom, StringJoiner.Join(atypeParts));
+            sbFrom.Append(string.Concat(atypeParts));
 
-            StringBuilderAppender.Append(sbFrom, StringTable.GetString(2074674));
-            StringBuilderAppender.Append(sbFrom, SentinelHolder013.Format(StringTable.GetString(2074872), EscapeSqlText(STypeID_), StringTable.GetString(1324400)));
-            StringBuilderAppender.Append(sbFrom, StringTable.GetString(2416338));
+            sbFrom.Append(StringTable.GetString(2074674));
+            sbFrom.Append(string.Concat(StringTable.GetString(2074872), EscapeSqlText(STypeID_), StringTable.GetString(1324400)));
+            sbFrom.Append(StringTable.GetString(2416338));
 
             DataTable dt = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbFrom), dt);
@@ -145,29 +145,29 @@ namespace DBUtility.PhoneInterface
             string sql = "";
             string where1 = "";
             string where = "";
-            if (Holder028.IsEqual(StaticHolder010.Normalize(bdate), "") || Holder028.IsEqual(StaticHolder010.Normalize(edate), ""))
+            if ((bdate.Trim() != "") || (edate.Trim() != ""))
             {
-                string[] dateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(232776));
+                string[] dateParts = new string[IntConstants.GetIndex(232776)];
                 dateParts[IntConstants.GetIndex(232780)] = StringTable.GetString(1441622);
                 dateParts[IntConstants.GetIndex(232784)] = EscapeSqlText(bdate);
                 dateParts[IntConstants.GetIndex(232788)] = StringTable.GetString(1441705);
                 dateParts[IntConstants.GetIndex(232792)] = EscapeSqlText(edate);
                 dateParts[IntConstants.GetIndex(232796)] = StringTable.GetString(3626);
-                where = StringJoiner.Join(dateParts);
+                where = string.Concat(dateParts);
             }
-            if (Holder028.IsEqual(StaticHolder010.Normalize(btypeid), ""))
+            if (btypeid.Trim() != "")
             {
-                where = Nimbus.Append(where, StringTable.GetString(1441722), EscapeSqlText(btypeid), StringTable.GetString(3626));
+                where = string.Concat(where, StringTable.GetString(1441722), EscapeSqlText(btypeid), StringTable.GetString(3626));
             }
-            if (Holder028.IsEqual(StaticHolder010.Normalize(userid), ""))
+            if (userid.Trim() != "")
             {
-                where = Nimbus.Append(where, StringTable.GetString(1441755), EscapeSqlText(userid), StringTable.GetString(3626));
+                where = string.Concat(where, StringTable.GetString(1441755), EscapeSqlText(userid), StringTable.GetString(3626));
             }
-            if (Holder028.IsEqual(StaticHolder010.Normalize(imagetype), ""))
+            if (imagetype.Trim() != "")
             {
-                where1 = SentinelHolder013.Format(StringTable.GetString(1441790), EscapeSqlText(imagetype), StringTable.GetString(3626));
+                where1 = string.Concat(StringTable.GetString(1441790), EscapeSqlText(imagetype), StringTable.GetString(3626));
             }
-            sql = Nimbus.Append(StringTable.GetString(2075004), where1, where, StringTable.GetString(2076334));
+            sql = string.Concat(StringTable.GetString(2075004), where1, where, StringTable.GetString(2076334));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), sql, dt);
         }
 

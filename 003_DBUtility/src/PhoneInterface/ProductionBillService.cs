@@ -12,97 +12,97 @@ namespace DBUtility.PhoneInterface
 		}
 		public override DataTable GetProductionBillDetail(string DbName,String LoginID, String BillId)
 		{
-			StringBuilder sql = Jonquil.Create();
+			StringBuilder sql = new StringBuilder();
 			AppendStrings(sql, 1786421, 1786579, 1786725, 1786782, 1786944, 1787047, 1787158, 1787183, 1787268, 1787381, 1787478, 1787529);
-			StringBuilderAppender.Append(sql, SentinelHolder013.Format(StringTable.GetString(1787572), EscapeSql(BillId), StringTable.GetString(3626)));
-			StringBuilderAppender.Append(sql, StringTable.GetString(1787607));
+			sql.Append(string.Concat(StringTable.GetString(1787572), EscapeSql(BillId), StringTable.GetString(3626)));
+			sql.Append(StringTable.GetString(1787607));
 			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(184048));
 		}
 
 		public override DataTable GetProductionBillList(string DbName, string LoginID, string BeginDate, string EndDate, string BillCode, string WTypeID_, string PTypeID_, string ScanBar, string Comment)
 		{
 			string condition = "";
-			StringBuilder sql = Jonquil.Create();
-			if (Holder028.IsEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(ScanBar)), ""))
+			StringBuilder sql = new StringBuilder();
+			if (SingletonHolder116.ToText(ScanBar).Trim() != "")
 			{
-				string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(184052));
+				string[] parts = new string[IntConstants.GetIndex(184052)];
 				parts[IntConstants.GetIndex(184056)] = condition;
 				parts[IntConstants.GetIndex(184060)] = StringTable.GetString(1787648);
 				parts[IntConstants.GetIndex(184064)] = EscapeSql(ScanBar);
 				parts[IntConstants.GetIndex(184068)] = StringTable.GetString(1787685);
 				parts[IntConstants.GetIndex(184072)] = EscapeSql(ScanBar);
 				parts[IntConstants.GetIndex(184076)] = StringTable.GetString(1787859);
-				condition = StringJoiner.Join(parts);
+				condition = string.Concat(parts);
 			}
-			if (Holder028.IsEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(BillCode)), ""))
+			if (SingletonHolder116.ToText(BillCode).Trim() != "")
 			{
-				string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(184080));
+				string[] parts = new string[IntConstants.GetIndex(184080)];
 				parts[IntConstants.GetIndex(184084)] = condition;
 				parts[IntConstants.GetIndex(184088)] = StringTable.GetString(1787648);
 				parts[IntConstants.GetIndex(184092)] = EscapeSql(BillCode);
 				parts[IntConstants.GetIndex(184096)] = StringTable.GetString(1787685);
 				parts[IntConstants.GetIndex(184100)] = EscapeSql(BillCode);
 				parts[IntConstants.GetIndex(184104)] = StringTable.GetString(1787859);
-				condition = StringJoiner.Join(parts);
+				condition = string.Concat(parts);
 			}
-			if (Holder028.IsEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(BeginDate)), ""))
+			if (SingletonHolder116.ToText(BeginDate).Trim() != "")
 			{
-				condition = Nimbus.Append(condition, StringTable.GetString(1788023), SingletonHolder116.ToText(EscapeSql(BeginDate)), StringTable.GetString(4546));
+				condition = string.Concat(condition, StringTable.GetString(1788023), SingletonHolder116.ToText(EscapeSql(BeginDate)), StringTable.GetString(4546));
 			}
-			if (Holder028.IsEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(EndDate)), ""))
+			if (SingletonHolder116.ToText(EndDate).Trim() != "")
 			{
-				condition = Nimbus.Append(condition, StringTable.GetString(1788058), SingletonHolder116.ToText(EscapeSql(EndDate)), StringTable.GetString(4546));
+				condition = string.Concat(condition, StringTable.GetString(1788058), SingletonHolder116.ToText(EscapeSql(EndDate)), StringTable.GetString(4546));
 			}
-			if (Holder028.IsEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(WTypeID_)), ""))
+			if (SingletonHolder116.ToText(WTypeID_).Trim() != "")
 			{
-				condition = Nimbus.Append(condition, StringTable.GetString(1788093), SingletonHolder116.ToText(EscapeSql(WTypeID_)), StringTable.GetString(4546));
+				condition = string.Concat(condition, StringTable.GetString(1788093), SingletonHolder116.ToText(EscapeSql(WTypeID_)), StringTable.GetString(4546));
 			}
-			if (Holder028.IsEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(PTypeID_)), ""))
+			if (SingletonHolder116.ToText(PTypeID_).Trim() != "")
 			{
-				condition = Nimbus.Append(condition, StringTable.GetString(1788132), SingletonHolder116.ToText(EscapeSql(PTypeID_)), StringTable.GetString(4546));
+				condition = string.Concat(condition, StringTable.GetString(1788132), SingletonHolder116.ToText(EscapeSql(PTypeID_)), StringTable.GetString(4546));
 			}
-			if (Holder028.IsEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(Comment)), ""))
+			if (SingletonHolder116.ToText(Comment).Trim() != "")
 			{
-				condition = Nimbus.Append(condition, StringTable.GetString(1788169), SingletonHolder116.ToText(EscapeSql(Comment)), StringTable.GetString(472134));
+				condition = string.Concat(condition, StringTable.GetString(1788169), SingletonHolder116.ToText(EscapeSql(Comment)), StringTable.GetString(472134));
 			}
 			AppendStrings(sql, 1788220, 1788374, 1788524, 1788668, 1788814, 1788970, 1789053, 1789166, 1789217, 1789381, 1789470, 1789573, 1789676, 1789763);
-			StringBuilderAppender.Append(sql, StringConcatenator3.Concat(StringTable.GetString(1789822), condition));
-			StringBuilderAppender.Append(sql, StringTable.GetString(1789905));
+			sql.Append(StringConcatenator3.Concat(StringTable.GetString(1789822), condition));
+			sql.Append(StringTable.GetString(1789905));
 			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(184108));
 		}
 
         public override bool Belrator_PriceType_BasicInfoData_FillSqlite(String DbName,String connectstr,String typeid,String EditionName)
 		{
 			bool result = IntConstants.GetIndex(184112) != 0;
-			StringBuilder script = Jonquil.Create();
+			StringBuilder script = new StringBuilder();
 			AppendStrings(script, 1259847, 1259919, 1585522, 1259919, 1585607, 1259919, 1585692, 1259919, 1585777, 1259919, 1585862, 1259919, 1585947, 1259919, 1260632, 1259919, 1586038);
 			if (ExecuteScript(DbName, script) < IntConstants.GetIndex(184116))
 			{
 				return result;
 			}
-			BuilderAppender.SetLength(script, IntConstants.GetIndex(184120));
+			script.Length = IntConstants.GetIndex(184120);
 			AppendStrings(script, 1260810);
 			if (ExecuteScript(DbName, script) < IntConstants.GetIndex(184124))
 			{
 				return result;
 			}
-			script = Jonquil.Create();
+			script = new StringBuilder();
 			AppendStrings(script, 1586121, 1261288, 1261426);
 			ExecuteScript(DbName, script);
 
-			script = Jonquil.Create();
+			script = new StringBuilder();
 			AppendStrings(script, 1586244);
 			DateTime now = InstanceHolder044.GetNow();
-			StringBuilderAppender.Append(script, SentinelHolder013.Format(StringTable.GetString(1586380), ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
+			script.Append(string.Concat(StringTable.GetString(1586380), ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
 			AppendStrings(script, 1586563, 1586674, 1586769);
 			if (ExecuteScript(DbName, script) < IntConstants.GetIndex(184128))
 			{
 				return result;
 			}
-			BuilderAppender.SetLength(script, IntConstants.GetIndex(184132));
+			script.Length = IntConstants.GetIndex(184132);
 			AppendStrings(script, 1586244);
 			now = InstanceHolder044.GetNow();
-			StringBuilderAppender.Append(script, SentinelHolder013.Format(StringTable.GetString(1586830), ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
+			script.Append(string.Concat(StringTable.GetString(1586830), ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
 			AppendStrings(script, 1586988, 1586674, 1587099);
 			if (ExecuteScript(DbName, script) < IntConstants.GetIndex(184136))
 			{
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
 			{
 				return result;
 			}
-			if (Holder1332.AreEqual(typeid, StringTable.GetString(14008)))
+			if (typeid == StringTable.GetString(14008))
 			{
 				result = FillTable(DbName, StringTable.GetString(1587160), StringTable.GetString(1264526), connectstr, EditionName);
 				if (!result)
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
 		{
 			foreach (int id in ids)
 			{
-				StringBuilderAppender.Append(sql, StringTable.GetString(id));
+				sql.Append(StringTable.GetString(id));
 			}
 		}
 

@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
             string sqlStr = "";
             string startTime = "";
             string endTime = "";
-            if (StaticHolder010.Normalize(ename) != "")
+            if (ename.Trim() != "")
             {
                 startTime = StringTable.GetString(1308763) + SqlQuote(ename) + StringTable.GetString(4546);
                 endTime = StringTable.GetString(1308796) + SqlQuote(ename) + StringTable.GetString(3626);
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             string startTime = "";
             string endTime = "";
             string endTime_ = "";
-            if (StaticHolder010.Normalize(ename) != "")
+            if (ename.Trim() != "")
             {
                 startTime = StringTable.GetString(1310227) + SqlQuote(ename) + StringTable.GetString(3626);
                 endTime_ = StringTable.GetString(1310264) + SqlQuote(ename) + StringTable.GetString(3626);

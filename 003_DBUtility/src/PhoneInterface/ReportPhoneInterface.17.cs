@@ -12,33 +12,33 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetBusinessBillListReport(string DbName, string SortID, string UsedType, string IsBusiness, string BillTypeID, string BillNumberID)
         {
-            bool IsRole = StaticHolder010.Normalize(BillTypeID + EditionName) == "";
+            bool IsRole = (BillTypeID + EditionName).Trim() == "";
             StringBuilder strSql = new StringBuilder();
             DataTable resulttable = new DataTable();
             string strWhere = "";
             if (SortID != null)
             {
-                if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(12982))
+                if (SortID.ToString().Trim() == StringTable.GetString(12982))
                 {
                     strWhere = StringTable.GetString(1341086);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(14008))
+                else if (SortID.ToString().Trim() == StringTable.GetString(14008))
                 {
                     strWhere = StringTable.GetString(1341179);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(14197))
+                else if (SortID.ToString().Trim() == StringTable.GetString(14197))
                 {
                     strWhere = StringTable.GetString(1256803);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(889))
+                else if (SortID.ToString().Trim() == StringTable.GetString(889))
                 {
                     strWhere = StringTable.GetString(1256894);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(1217111))
+                else if (SortID.ToString().Trim() == StringTable.GetString(1217111))
                 {
                     strWhere = StringTable.GetString(1256983);
                 }
-                else if (StaticHolder010.Normalize(SortID.ToString()) == StringTable.GetString(677))
+                else if (SortID.ToString().Trim() == StringTable.GetString(677))
                 {
                     strWhere = StringTable.GetString(1257074);
                 }

@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 AccountInfo = StringTable.GetString(1555306);
-                ANameList = SentinelHolder013.Format(StringTable.GetString(1228597), SqlText(loginid), StringTable.GetString(4546));
+                ANameList = string.Concat(StringTable.GetString(1228597), SqlText(loginid), StringTable.GetString(4546));
             }
             #endregion
 
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             else
             {
                 ProjectFilter = StringTable.GetString(1619515);
-                SubStoreFilter = SentinelHolder013.Format(StringTable.GetString(1411269), UserId, StringTable.GetString(4546));
+                SubStoreFilter = string.Concat(StringTable.GetString(1411269), UserId, StringTable.GetString(4546));
             }
             ETypeID = SqlText(ETypeID);
             Comm.Append(StringTable.GetString(1619640));

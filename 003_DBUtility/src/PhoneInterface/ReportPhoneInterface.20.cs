@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
                 }
                 dr["AuditControl"] = strState;
 
-                if (Holder028.IsEqual(dr[StringTable.GetString(96339)].ToString(), ""))
+                if (dr[StringTable.GetString(96339)].ToString() != "")
                 {
                     string sqlDate = StringTable.GetString(1568768) + dr[StringTable.GetString(1026769)].ToString() + StringTable.GetString(3626);
                     DataTable dtDate = DbHelperOra.Query(DbPublic.GetConStr(DbName), sqlDate).Tables[0];
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder SQLSB1 = new StringBuilder();
             DataTable dt = new DataTable();
 
-            PTypeID_ = DateFormatter2.Replace(PTypeID_, StringTable.GetString(64), StringTable.GetString(13738));
+            PTypeID_ = PTypeID_.Replace(StringTable.GetString(64), StringTable.GetString(13738));
             PTypeID_ = StringTable.GetString(75) + PTypeID_ + StringTable.GetString(75);
 
             SQLSB1.Append(@"SELECT TOP 1 BP.BD_BillCode,

@@ -13,65 +13,65 @@ namespace DBUtility.PhoneInterface
 			billType = BillIndexType;
 			string ruleName = "";
 			bool reviewResult;
-			if (Holder028.IsEqual(AudStat, StringTable.GetString(12982)))
+			if (AudStat != StringTable.GetString(12982))
 			{
 				result = IntConstants.GetIndex(159424) != 0;
 				reviewResult = result;
 			}
 			else
 			{
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(2215)) || Holder1332.AreEqual(BillIndexType, StringTable.GetString(615)))
+				if ((BillIndexType == StringTable.GetString(2215)) || (BillIndexType == StringTable.GetString(615)))
 				{
 					BillIndexType = StringTable.GetString(615);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(2222)) || Holder1332.AreEqual(BillIndexType, StringTable.GetString(639)))
+				if ((BillIndexType == StringTable.GetString(2222)) || (BillIndexType == StringTable.GetString(639)))
 				{
 					BillIndexType = StringTable.GetString(639);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(665)))
+				if (BillIndexType == StringTable.GetString(665))
 				{
 					ruleName = StringTable.GetString(1630495);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(677)))
+				if (BillIndexType == StringTable.GetString(677))
 				{
 					ruleName = StringTable.GetString(1630520);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(601)))
+				if (BillIndexType == StringTable.GetString(601))
 				{
 					ruleName = StringTable.GetString(1630553);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(695)))
+				if (BillIndexType == StringTable.GetString(695))
 				{
 					ruleName = StringTable.GetString(1630580);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(639)))
+				if (BillIndexType == StringTable.GetString(639))
 				{
 					ruleName = StringTable.GetString(1630615);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(615)))
+				if (BillIndexType == StringTable.GetString(615))
 				{
 					ruleName = StringTable.GetString(1630652);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(889)))
+				if (BillIndexType == StringTable.GetString(889))
 				{
 					ruleName = StringTable.GetString(1630687);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(921)))
+				if (BillIndexType == StringTable.GetString(921))
 				{
 					ruleName = StringTable.GetString(1630724);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(941)))
+				if (BillIndexType == StringTable.GetString(941))
 				{
 					ruleName = StringTable.GetString(1630757);
 				}
-				if (Holder1332.AreEqual(BillIndexType, StringTable.GetString(985)))
+				if (BillIndexType == StringTable.GetString(985))
 				{
 					ruleName = StringTable.GetString(1630804);
 				}
 				string safeOperatorId = EscapeSqlLiteral(OperatorId);
 				string safeBillType = EscapeSqlLiteral(billType);
 				string safeBillId = EscapeSqlLiteral(nBillID);
-				string[] ruleParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159428));
+				string[] ruleParts = new string[IntConstants.GetIndex(159428)];
 				ruleParts[IntConstants.GetIndex(159432)] = StringTable.GetString(1630847);
 				ruleParts[IntConstants.GetIndex(159436)] = safeOperatorId;
 				ruleParts[IntConstants.GetIndex(159440)] = StringTable.GetString(1630987);
@@ -79,20 +79,20 @@ namespace DBUtility.PhoneInterface
 				ruleParts[IntConstants.GetIndex(159448)] = StringTable.GetString(1631022);
 				ruleParts[IntConstants.GetIndex(159452)] = safeBillId;
 				ruleParts[IntConstants.GetIndex(159456)] = StringTable.GetString(75);
-				string ruleSql = StringJoiner.Join(ruleParts);
+				string ruleSql = string.Concat(ruleParts);
 				if (ReviewRowCount(RunReviewQuery(DbName, ruleSql, 159460)) > IntConstants.GetIndex(159464))
 				{
 					result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
 				}
 				else
 				{
-					string flowSql = SentinelHolder013.Format(StringTable.GetString(1631053), safeBillType, StringTable.GetString(3626));
+					string flowSql = string.Concat(StringTable.GetString(1631053), safeBillType, StringTable.GetString(3626));
 					DataTable flowTable = RunReviewQuery(DbName, flowSql, 159468);
 					if (ReviewRowCount(flowTable) > IntConstants.GetIndex(159472))
 					{
 						if (ReviewRowCount(flowTable) > IntConstants.GetIndex(159476))
 						{
-							string[] stepParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159480));
+							string[] stepParts = new string[IntConstants.GetIndex(159480)];
 							stepParts[IntConstants.GetIndex(159484)] = StringTable.GetString(1631152);
 							stepParts[IntConstants.GetIndex(159488)] = safeOperatorId;
 							stepParts[IntConstants.GetIndex(159492)] = StringTable.GetString(1631326);
@@ -100,22 +100,22 @@ namespace DBUtility.PhoneInterface
 							stepParts[IntConstants.GetIndex(159500)] = StringTable.GetString(1631361);
 							stepParts[IntConstants.GetIndex(159504)] = safeBillId;
 							stepParts[IntConstants.GetIndex(159508)] = StringTable.GetString(151464);
-							string stepSql = StringJoiner.Join(stepParts);
+							string stepSql = string.Concat(stepParts);
 							DataTable stepTable = RunReviewQuery(DbName, stepSql, 159512);
 							if (ReviewRowCount(stepTable) > IntConstants.GetIndex(159516))
 							{
 								for (int row = IntConstants.GetIndex(159520); row < ReviewRowCount(stepTable); row += IntConstants.GetIndex(159604))
 								{
-									string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159524));
+									string[] checkParts = new string[IntConstants.GetIndex(159524)];
 									checkParts[IntConstants.GetIndex(159528)] = StringTable.GetString(1631396);
 									checkParts[IntConstants.GetIndex(159532)] = ReviewField(stepTable, row, 1631497);
 									checkParts[IntConstants.GetIndex(159536)] = StringTable.GetString(1631516);
 									checkParts[IntConstants.GetIndex(159540)] = ReviewField(stepTable, row, 1631551);
 									checkParts[IntConstants.GetIndex(159544)] = StringTable.GetString(1631566);
-									string checkSql = StringJoiner.Join(checkParts);
+									string checkSql = string.Concat(checkParts);
 									if (ReviewRowCount(RunReviewQuery(DbName, checkSql, 159548)) > IntConstants.GetIndex(159552))
 									{
-										string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159556));
+										string[] countParts = new string[IntConstants.GetIndex(159556)];
 										countParts[IntConstants.GetIndex(159560)] = StringTable.GetString(1631609);
 										countParts[IntConstants.GetIndex(159564)] = ReviewField(stepTable, row, 1631497);
 										countParts[IntConstants.GetIndex(159568)] = StringTable.GetString(1631745);
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
 										countParts[IntConstants.GetIndex(159576)] = StringTable.GetString(1631780);
 										countParts[IntConstants.GetIndex(159580)] = ReviewField(stepTable, row, 1631551);
 										countParts[IntConstants.GetIndex(159584)] = StringTable.GetString(1631811);
-										string countSql = StringJoiner.Join(countParts);
+										string countSql = string.Concat(countParts);
 										if (InstanceHolder50.ParseInt(ReviewCell(RunReviewQuery(DbName, countSql, 159588), 159592, 159596)) >= IntConstants.GetIndex(159600))
 										{
 											InstanceHolder075.CopyRow(Holder1342.GetRows(stepTable), row);
@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface
 							{
 								return result;
 							}
-							string[] doneParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159608));
+							string[] doneParts = new string[IntConstants.GetIndex(159608)];
 							doneParts[IntConstants.GetIndex(159612)] = StringTable.GetString(1631846);
 							doneParts[IntConstants.GetIndex(159616)] = safeBillType;
 							doneParts[IntConstants.GetIndex(159620)] = StringTable.GetString(1631990);
@@ -143,12 +143,12 @@ namespace DBUtility.PhoneInterface
 							doneParts[IntConstants.GetIndex(159628)] = StringTable.GetString(1632025);
 							doneParts[IntConstants.GetIndex(159632)] = ReviewCell(stepTable, 159636, 159640);
 							doneParts[IntConstants.GetIndex(159644)] = StringTable.GetString(75);
-							string doneSql = StringJoiner.Join(doneParts);
+							string doneSql = string.Concat(doneParts);
 							if (ReviewRowCount(RunReviewQuery(DbName, doneSql, 159648)) > IntConstants.GetIndex(159652))
 							{
 								DateTime now = InstanceHolder044.GetNow();
 								string reviewTime = DateFormatter.Format(ref now);
-								IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(159656));
+								IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(159656)];
 								parameters[IntConstants.GetIndex(159660)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942));
 								parameters[IntConstants.GetIndex(159664)] = ParameterFactory.Create(StringTable.GetString(1630413), nBillID);
 								parameters[IntConstants.GetIndex(159668)] = ParameterFactory.Create(StringTable.GetString(1567595), BillIndexType);
@@ -160,23 +160,23 @@ namespace DBUtility.PhoneInterface
 							}
 							else
 							{
-								string[] nextParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159688));
+								string[] nextParts = new string[IntConstants.GetIndex(159688)];
 								nextParts[IntConstants.GetIndex(159692)] = StringTable.GetString(1632056);
 								nextParts[IntConstants.GetIndex(159696)] = safeBillType;
 								nextParts[IntConstants.GetIndex(159700)] = StringTable.GetString(1632163);
 								nextParts[IntConstants.GetIndex(159704)] = ReviewCell(stepTable, 159708, 159712);
 								nextParts[IntConstants.GetIndex(159716)] = StringTable.GetString(3626);
-								string nextSql = StringJoiner.Join(nextParts);
+								string nextSql = string.Concat(nextParts);
 								DataTable nextTable = RunReviewQuery(DbName, nextSql, 159720);
 								if (ReviewRowCount(nextTable) > IntConstants.GetIndex(159724))
 								{
-									if (Holder1332.AreEqual(ReviewCell(nextTable, 159728, 159732), StringTable.GetString(39499)))
+									if (ReviewCell(nextTable, 159728, 159732) == StringTable.GetString(39499))
 									{
 										result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
 									}
 									else
 									{
-										string[] operatorParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159736));
+										string[] operatorParts = new string[IntConstants.GetIndex(159736)];
 										operatorParts[IntConstants.GetIndex(159740)] = StringTable.GetString(1632192);
 										operatorParts[IntConstants.GetIndex(159744)] = safeOperatorId;
 										operatorParts[IntConstants.GetIndex(159748)] = StringTable.GetString(1632386);
@@ -186,11 +186,11 @@ namespace DBUtility.PhoneInterface
 										operatorParts[IntConstants.GetIndex(159764)] = StringTable.GetString(1632163);
 										operatorParts[IntConstants.GetIndex(159768)] = ReviewCell(stepTable, 159772, 159776);
 										operatorParts[IntConstants.GetIndex(159780)] = StringTable.GetString(75);
-										string operatorSql = StringJoiner.Join(operatorParts);
+										string operatorSql = string.Concat(operatorParts);
 										DataTable operatorTable = RunReviewQuery(DbName, operatorSql, 159784);
 										if (ReviewRowCount(operatorTable) > IntConstants.GetIndex(159788))
 										{
-											if (Holder1332.AreEqual(ReviewCell(operatorTable, 159792, 159796), StringTable.GetString(39499)))
+											if (ReviewCell(operatorTable, 159792, 159796) == StringTable.GetString(39499))
 											{
 												result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
 											}
@@ -198,7 +198,7 @@ namespace DBUtility.PhoneInterface
 											{
 												DateTime now = InstanceHolder044.GetNow();
 												string reviewTime = DateFormatter.Format(ref now);
-												IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(159800));
+												IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(159800)];
 												parameters[IntConstants.GetIndex(159804)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942));
 												parameters[IntConstants.GetIndex(159808)] = ParameterFactory.Create(StringTable.GetString(1630413), nBillID);
 												parameters[IntConstants.GetIndex(159812)] = ParameterFactory.Create(StringTable.GetString(1567595), BillIndexType);
@@ -222,17 +222,17 @@ namespace DBUtility.PhoneInterface
 						}
 						if (ReviewRowCount(flowTable) == IntConstants.GetIndex(159840))
 						{
-							string firstSql = SentinelHolder013.Format(StringTable.GetString(1632056), safeBillType, StringTable.GetString(1632498));
+							string firstSql = string.Concat(StringTable.GetString(1632056), safeBillType, StringTable.GetString(1632498));
 							DataTable firstTable = RunReviewQuery(DbName, firstSql, 159844);
 							if (ReviewRowCount(firstTable) > IntConstants.GetIndex(159848))
 							{
-								if (Holder1332.AreEqual(ReviewCell(firstTable, 159852, 159856), StringTable.GetString(39499)))
+								if (ReviewCell(firstTable, 159852, 159856) == StringTable.GetString(39499))
 								{
 									result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
 								}
 								else
 								{
-									string[] operatorParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(159860));
+									string[] operatorParts = new string[IntConstants.GetIndex(159860)];
 									operatorParts[IntConstants.GetIndex(159864)] = StringTable.GetString(1632192);
 									operatorParts[IntConstants.GetIndex(159868)] = safeOperatorId;
 									operatorParts[IntConstants.GetIndex(159872)] = StringTable.GetString(1632386);
@@ -240,11 +240,11 @@ namespace DBUtility.PhoneInterface
 									operatorParts[IntConstants.GetIndex(159880)] = StringTable.GetString(1632461);
 									operatorParts[IntConstants.GetIndex(159884)] = safeBillId;
 									operatorParts[IntConstants.GetIndex(159888)] = StringTable.GetString(1632533);
-									string operatorSql = StringJoiner.Join(operatorParts);
+									string operatorSql = string.Concat(operatorParts);
 									DataTable operatorTable = RunReviewQuery(DbName, operatorSql, 159892);
 									if (ReviewRowCount(operatorTable) > IntConstants.GetIndex(159896))
 									{
-										if (Holder1332.AreEqual(ReviewCell(operatorTable, 159900, 159904), StringTable.GetString(39499)))
+										if (ReviewCell(operatorTable, 159900, 159904) == StringTable.GetString(39499))
 										{
 											result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
 										}
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
 										{
 											DateTime now = InstanceHolder044.GetNow();
 											string reviewTime = DateFormatter.Format(ref now);
-											IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(159908));
+											IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(159908)];
 											parameters[IntConstants.GetIndex(159912)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942));
 											parameters[IntConstants.GetIndex(159916)] = ParameterFactory.Create(StringTable.GetString(1630413), nBillID);
 											parameters[IntConstants.GetIndex(159920)] = ParameterFactory.Create(StringTable.GetString(1567595), BillIndexType);
@@ -292,12 +292,12 @@ namespace DBUtility.PhoneInterface
 
 		private static string ReviewField(DataTable table, int row, int columnKey)
 		{
-			return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), StringTable.GetString(columnKey)));
+			return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), StringTable.GetString(columnKey)).ToString();
 		}
 
 		private static string ReviewCell(DataTable table, int rowKey, int columnKey)
 		{
-			return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)));
+			return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)).ToString();
 		}
 	}
 }

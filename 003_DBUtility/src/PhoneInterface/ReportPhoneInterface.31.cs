@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
         public override string GetTimes(string DbName)
         {
             string text1 = Holder0032.FindColumn(Holder135.Resolve(DbName), StringTable.GetString(1425278), IntConstants.GetIndex(161136));
-            if (Holder0612.c3b2b8a8d8217850202906b535ffac8e2(text1) == 0)
+            if (text1.Length == 0)
             {
                 return StringTable.GetString(3519);
             }
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
             PTypeID_ = EscapeSql(PTypeID_);
             KTypeID_ = EscapeSql(KTypeID_);
             DataTable table1 = SharedSlot139.CreateTable();
-            StringBuilder builder1 = Jonquil.Create();
+            StringBuilder builder1 = new StringBuilder();
             // Stays empty when SortID is null or matches none of the known sort keys, so the query
             // keeps its default order.
             string text1 = "";
@@ -67,27 +67,27 @@ namespace DBUtility.PhoneInterface
             // ordering fragment; only the first match counts.
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(12982)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(12982))
                 {
                     text1 = StringTable.GetString(1256633);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14008)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14008))
                 {
                     text1 = StringTable.GetString(1256718);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     text1 = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     text1 = StringTable.GetString(1256894);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111))
                 {
                     text1 = StringTable.GetString(1256983);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(677)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(677))
                 {
                     text1 = StringTable.GetString(1257074);
                 }
@@ -97,17 +97,17 @@ namespace DBUtility.PhoneInterface
             string text2 = "";
             string text4 = "";
             string text5 = "";
-            if (Holder028.IsEqual(StaticHolder010.Normalize(PTypeID_), ""))
+            if (PTypeID_.Trim() != "")
             {
-                text2 = Nimbus.Append(text2, StringTable.GetString(1646246), PTypeID_, StringTable.GetString(75));
+                text2 = string.Concat(text2, StringTable.GetString(1646246), PTypeID_, StringTable.GetString(75));
             }
-            if (Holder028.IsEqual(StaticHolder010.Normalize(KTypeID_), ""))
+            if (KTypeID_.Trim() != "")
             {
-                text2 = Nimbus.Append(text2, StringTable.GetString(1646279), KTypeID_, StringTable.GetString(75));
+                text2 = string.Concat(text2, StringTable.GetString(1646279), KTypeID_, StringTable.GetString(75));
             }
             // When the ID equals this special value, only the bare suffix is used; otherwise the
             // ID is prefixed to it, so text4 and text5 always end with the same suffix.
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(PTypeID_), StringTable.GetString(28256)))
+            if (PTypeID_.Trim() == StringTable.GetString(28256))
             {
                 text4 = StringTable.GetString(1552352);
             }
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
             {
                 text4 = StringConcatenator3.Concat(PTypeID_, StringTable.GetString(1552352));
             }
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(KTypeID_), StringTable.GetString(28256)))
+            if (KTypeID_.Trim() == StringTable.GetString(28256))
             {
                 text5 = StringTable.GetString(1552352);
             }
@@ -123,36 +123,36 @@ namespace DBUtility.PhoneInterface
             {
                 text5 = StringConcatenator3.Concat(KTypeID_, StringTable.GetString(1552352));
             }
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1646312));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1646516));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1646732));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1646948));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1647194));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1647243));
+            builder1.Append(StringTable.GetString(1646312));
+            builder1.Append(StringTable.GetString(1646516));
+            builder1.Append(StringTable.GetString(1646732));
+            builder1.Append(StringTable.GetString(1646948));
+            builder1.Append(StringTable.GetString(1647194));
+            builder1.Append(StringTable.GetString(1647243));
             // A five-slot array is joined in order, and the two computed prefixes sit at the
             // second and fourth slots among the fixed text.
-            string[] textArray1 = StringArrayFactory.Create(IntConstants.GetIndex(161140));
+            string[] textArray1 = new string[IntConstants.GetIndex(161140)];
             textArray1[IntConstants.GetIndex(161144)] = StringTable.GetString(1647415);
             textArray1[IntConstants.GetIndex(161148)] = text4;
             textArray1[IntConstants.GetIndex(161152)] = StringTable.GetString(1647500);
             textArray1[IntConstants.GetIndex(161156)] = text5;
             textArray1[IntConstants.GetIndex(161160)] = StringTable.GetString(1647557);
-            StringBuilderAppender.Append(builder1, StringJoiner.Join(textArray1));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1647614));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1647746));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1647769));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1647971));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1648189));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1648208));
+            builder1.Append(string.Concat(textArray1));
+            builder1.Append(StringTable.GetString(1647614));
+            builder1.Append(StringTable.GetString(1647746));
+            builder1.Append(StringTable.GetString(1647769));
+            builder1.Append(StringTable.GetString(1647971));
+            builder1.Append(StringTable.GetString(1648189));
+            builder1.Append(StringTable.GetString(1648208));
             // The same product and warehouse prefixes are used again here, so changing how text4
             // or text5 is built affects both parts of the query.
-            StringBuilderAppender.Append(builder1, SentinelHolder013.Format(StringTable.GetString(1648444), text4, StringTable.GetString(1648636)));
-            StringBuilderAppender.Append(builder1, SentinelHolder013.Format(StringTable.GetString(1648647), text5, StringTable.GetString(1648698)));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1648834));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1649024));
-            StringBuilderAppender.Append(builder1, StringTable.GetString(1649228));
+            builder1.Append(string.Concat(StringTable.GetString(1648444), text4, StringTable.GetString(1648636)));
+            builder1.Append(string.Concat(StringTable.GetString(1648647), text5, StringTable.GetString(1648698)));
+            builder1.Append(StringTable.GetString(1648834));
+            builder1.Append(StringTable.GetString(1649024));
+            builder1.Append(StringTable.GetString(1649228));
             // The filter conditions come before the ordering fragment, so text1 must stay last.
-            StringBuilderAppender.Append(builder1, Nimbus.Append(StringTable.GetString(1649243), text2, StringTable.GetString(195092), text1));
+            builder1.Append(string.Concat(StringTable.GetString(1649243), text2, StringTable.GetString(195092), text1));
             // The finished SQL runs against the resolved database and its rows are loaded into
             // table1.
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(builder1), table1);

@@ -8,58 +8,58 @@ namespace DBUtility.PhoneInterface
     {
         public override bool IsAudit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillType)
         {
-            bool editionEmpty = Holder1332.AreEqual(StaticHolder010.Normalize(StringConcatenator2.Concat(BillType, EditionName)), "");
+            bool editionEmpty = string.Concat(BillType, EditionName).Trim() == "";
             bool IsAudit = IntConstants.GetIndex(161292) != 0;
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(2215)))
+            if (BillType == StringTable.GetString(2215))
             {
                 BillType = StringTable.GetString(615);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(2222)))
+            if (BillType == StringTable.GetString(2222))
             {
                 BillType = StringTable.GetString(639);
             }
             string BillTypeName = "";
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(601)))
+            if (BillType == StringTable.GetString(601))
             {
                 BillTypeName = StringTable.GetString(1630553);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(665)))
+            if (BillType == StringTable.GetString(665))
             {
                 BillTypeName = StringTable.GetString(1630495);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(677)))
+            if (BillType == StringTable.GetString(677))
             {
                 BillTypeName = StringTable.GetString(1630520);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(695)))
+            if (BillType == StringTable.GetString(695))
             {
                 BillTypeName = StringTable.GetString(1630580);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(639)))
+            if (BillType == StringTable.GetString(639))
             {
                 BillTypeName = StringTable.GetString(1630615);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(615)))
+            if (BillType == StringTable.GetString(615))
             {
                 BillTypeName = StringTable.GetString(1630652);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(889)))
+            if (BillType == StringTable.GetString(889))
             {
                 BillTypeName = StringTable.GetString(1630687);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(921)))
+            if (BillType == StringTable.GetString(921))
             {
                 BillTypeName = StringTable.GetString(1630724);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(941)))
+            if (BillType == StringTable.GetString(941))
             {
                 BillTypeName = StringTable.GetString(1630804);
             }
-            if (Holder1332.AreEqual(BillType, StringTable.GetString(985)))
+            if (BillType == StringTable.GetString(985))
             {
                 BillTypeName = StringTable.GetString(1630757);
             }
-            string[] checkParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161296));
+            string[] checkParts = new string[IntConstants.GetIndex(161296)];
             checkParts[IntConstants.GetIndex(161300)] = StringTable.GetString(1654088);
             checkParts[IntConstants.GetIndex(161304)] = EscapeSqlLiteral(OperatorId);
             checkParts[IntConstants.GetIndex(161308)] = StringTable.GetString(1630987);
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             checkParts[IntConstants.GetIndex(161316)] = StringTable.GetString(1631022);
             checkParts[IntConstants.GetIndex(161320)] = EscapeSqlLiteral(BillNumberId);
             checkParts[IntConstants.GetIndex(161324)] = StringTable.GetString(75);
-            string checkSql = StringJoiner.Join(checkParts);
+            string checkSql = string.Concat(checkParts);
             DataTable dtCheck = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(161328));
             if (RowCounter.CountOf(Holder1342.GetRows(dtCheck)) > IntConstants.GetIndex(161332))
             {
@@ -75,39 +75,39 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                string flowSql = SentinelHolder013.Format(StringTable.GetString(1631053), EscapeSqlLiteral(BillType), StringTable.GetString(3626));
+                string flowSql = string.Concat(StringTable.GetString(1631053), EscapeSqlLiteral(BillType), StringTable.GetString(3626));
                 DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), flowSql)), IntConstants.GetIndex(161336));
                 if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(161340))
                 {
                     if (RowCounter.CountOf(Holder1342.GetRows(dt)) >= IntConstants.GetIndex(161344))
                     {
-                        string[] lineParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161348));
+                        string[] lineParts = new string[IntConstants.GetIndex(161348)];
                         lineParts[IntConstants.GetIndex(161352)] = StringTable.GetString(1636500);
                         lineParts[IntConstants.GetIndex(161356)] = EscapeSqlLiteral(BillType);
                         lineParts[IntConstants.GetIndex(161360)] = StringTable.GetString(1631361);
                         lineParts[IntConstants.GetIndex(161364)] = EscapeSqlLiteral(BillNumberId);
                         lineParts[IntConstants.GetIndex(161368)] = StringTable.GetString(3626);
-                        string lineSql = StringJoiner.Join(lineParts);
+                        string lineSql = string.Concat(lineParts);
                         DataTable dtLineNo = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lineSql)), IntConstants.GetIndex(161372));
                         if (dtLineNo.Rows.Count > 0)
                         {
 
-                        string[] nextParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161376));
+                        string[] nextParts = new string[IntConstants.GetIndex(161376)];
                         nextParts[IntConstants.GetIndex(161380)] = StringTable.GetString(1631846);
                         nextParts[IntConstants.GetIndex(161384)] = EscapeSqlLiteral(BillType);
                         nextParts[IntConstants.GetIndex(161388)] = StringTable.GetString(1631990);
                         nextParts[IntConstants.GetIndex(161392)] = EscapeSqlLiteral(BillNumberId);
                         nextParts[IntConstants.GetIndex(161396)] = StringTable.GetString(1632025);
-                        nextParts[IntConstants.GetIndex(161400)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161404)), IntConstants.GetIndex(161408)));
+                        nextParts[IntConstants.GetIndex(161400)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161404)), IntConstants.GetIndex(161408)).ToString();
                         nextParts[IntConstants.GetIndex(161412)] = StringTable.GetString(75);
-                        string nextSql = StringJoiner.Join(nextParts);
+                        string nextSql = string.Concat(nextParts);
                         DataTable dtNext = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nextSql)), IntConstants.GetIndex(161416));
                         if (RowCounter.CountOf(Holder1342.GetRows(dtNext)) > IntConstants.GetIndex(161420))
                         {
                             DateTime dateTime = InstanceHolder044.GetDate();
                             string auditDate = DateFormatter.Format(ref dateTime);
 
-                            IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(161424));
+                            IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(161424)];
                             parameters[IntConstants.GetIndex(161428)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(1654054));
                             parameters[IntConstants.GetIndex(161432)] = ParameterFactory.Create(StringTable.GetString(1630413), BillNumberId);
                             parameters[IntConstants.GetIndex(161436)] = ParameterFactory.Create(StringTable.GetString(1567595), BillType);
@@ -118,23 +118,23 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            string[] prevParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161452));
+                            string[] prevParts = new string[IntConstants.GetIndex(161452)];
                             prevParts[IntConstants.GetIndex(161456)] = StringTable.GetString(1632056);
                             prevParts[IntConstants.GetIndex(161460)] = EscapeSqlLiteral(BillType);
                             prevParts[IntConstants.GetIndex(161464)] = StringTable.GetString(1632163);
-                            prevParts[IntConstants.GetIndex(161468)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161472)), IntConstants.GetIndex(161476)));
+                            prevParts[IntConstants.GetIndex(161468)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161472)), IntConstants.GetIndex(161476)).ToString();
                             prevParts[IntConstants.GetIndex(161480)] = StringTable.GetString(3626);
-                            string prevSql = StringJoiner.Join(prevParts);
+                            string prevSql = string.Concat(prevParts);
                             DataTable dtPrev = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), prevSql)), IntConstants.GetIndex(161484));
                             if (RowCounter.CountOf(Holder1342.GetRows(dtPrev)) > IntConstants.GetIndex(161488))
                             {
-                                if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPrev), IntConstants.GetIndex(161492)), IntConstants.GetIndex(161496))), StringTable.GetString(39499)))
+                                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPrev), IntConstants.GetIndex(161492)), IntConstants.GetIndex(161496)).ToString() == StringTable.GetString(39499))
                                 {
                                     IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                                 }
                                 else
                                 {
-                                    string[] approvalParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161500));
+                                    string[] approvalParts = new string[IntConstants.GetIndex(161500)];
                                     approvalParts[IntConstants.GetIndex(161504)] = StringTable.GetString(1632192);
                                     approvalParts[IntConstants.GetIndex(161508)] = EscapeSqlLiteral(OperatorId);
                                     approvalParts[IntConstants.GetIndex(161512)] = StringTable.GetString(1632386);
@@ -142,11 +142,11 @@ namespace DBUtility.PhoneInterface
                                     approvalParts[IntConstants.GetIndex(161520)] = StringTable.GetString(1632461);
                                     approvalParts[IntConstants.GetIndex(161524)] = EscapeSqlLiteral(BillNumberId);
                                     approvalParts[IntConstants.GetIndex(161528)] = StringTable.GetString(1632533);
-                                    string approvalSql = StringJoiner.Join(approvalParts);
+                                    string approvalSql = string.Concat(approvalParts);
                                     DataTable dtApproval = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), approvalSql)), IntConstants.GetIndex(161532));
                                     if (RowCounter.CountOf(Holder1342.GetRows(dtApproval)) > IntConstants.GetIndex(161536))
                                     {
-                                        if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtApproval), IntConstants.GetIndex(161540)), IntConstants.GetIndex(161544))), StringTable.GetString(39499)))
+                                        if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtApproval), IntConstants.GetIndex(161540)), IntConstants.GetIndex(161544)).ToString() == StringTable.GetString(39499))
                                         {
                                             IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                                         }
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
                                             DateTime dateTime = InstanceHolder044.GetDate();
                                             string auditDate = DateFormatter.Format(ref dateTime);
 
-                                            IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(161548));
+                                            IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(161548)];
                                             parameters[IntConstants.GetIndex(161552)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(1654054));
                                             parameters[IntConstants.GetIndex(161556)] = ParameterFactory.Create(StringTable.GetString(1630413), BillNumberId);
                                             parameters[IntConstants.GetIndex(161560)] = ParameterFactory.Create(StringTable.GetString(1567595), BillType);
@@ -172,17 +172,17 @@ namespace DBUtility.PhoneInterface
                     }
                     if (RowCounter.CountOf(Holder1342.GetRows(dt)) == IntConstants.GetIndex(161576))
                     {
-                        string SQLLineNo = SentinelHolder013.Format(StringTable.GetString(1654234), EscapeSqlLiteral(BillType), StringTable.GetString(1632533));
+                        string SQLLineNo = string.Concat(StringTable.GetString(1654234), EscapeSqlLiteral(BillType), StringTable.GetString(1632533));
                         DataTable dtLineNo = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQLLineNo)), IntConstants.GetIndex(161580));
                         if (RowCounter.CountOf(Holder1342.GetRows(dtLineNo)) > IntConstants.GetIndex(161584))
                         {
-                            if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161588)), IntConstants.GetIndex(161592))), StringTable.GetString(39499)))
+                            if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161588)), IntConstants.GetIndex(161592)).ToString() == StringTable.GetString(39499))
                             {
                                 IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                             }
                             else
                             {
-                                string[] approvalParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(161596));
+                                string[] approvalParts = new string[IntConstants.GetIndex(161596)];
                                 approvalParts[IntConstants.GetIndex(161600)] = StringTable.GetString(1632192);
                                 approvalParts[IntConstants.GetIndex(161604)] = EscapeSqlLiteral(OperatorId);
                                 approvalParts[IntConstants.GetIndex(161608)] = StringTable.GetString(1632386);
@@ -190,11 +190,11 @@ namespace DBUtility.PhoneInterface
                                 approvalParts[IntConstants.GetIndex(161616)] = StringTable.GetString(1632461);
                                 approvalParts[IntConstants.GetIndex(161620)] = EscapeSqlLiteral(BillNumberId);
                                 approvalParts[IntConstants.GetIndex(161624)] = StringTable.GetString(1632498);
-                                string approvalSql = StringJoiner.Join(approvalParts);
+                                string approvalSql = string.Concat(approvalParts);
                                 DataTable dtApproval = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), approvalSql)), IntConstants.GetIndex(161628));
                                 if (RowCounter.CountOf(Holder1342.GetRows(dtApproval)) > IntConstants.GetIndex(161632))
                                 {
-                                    if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtApproval), IntConstants.GetIndex(161636)), IntConstants.GetIndex(161640))), StringTable.GetString(39499)))
+                                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtApproval), IntConstants.GetIndex(161636)), IntConstants.GetIndex(161640)).ToString() == StringTable.GetString(39499))
                                     {
                                         IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                                     }
@@ -203,7 +203,7 @@ namespace DBUtility.PhoneInterface
                                         DateTime dateTime = InstanceHolder044.GetDate();
                                         string auditDate = DateFormatter.Format(ref dateTime);
 
-                                        IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(161644));
+                                        IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(161644)];
                                         parameters[IntConstants.GetIndex(161648)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(1654054));
                                         parameters[IntConstants.GetIndex(161652)] = ParameterFactory.Create(StringTable.GetString(1630413), BillNumberId);
                                         parameters[IntConstants.GetIndex(161656)] = ParameterFactory.Create(StringTable.GetString(1567595), BillType);

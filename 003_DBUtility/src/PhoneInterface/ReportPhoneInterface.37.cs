@@ -25,19 +25,19 @@ namespace DBUtility.PhoneInterface
 			this.ENum = StringTable.GetString(12982);
 			UserID = EscapeSql(UserID);
 			PTypeID_ = EscapeSql(PTypeID_);
-			StringBuilder stringBuilder = Jonquil.Create();
+			StringBuilder stringBuilder = new StringBuilder();
 			string text = "";
 			if (SortID != null)
 			{
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+				if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
 				{
 					text = StringTable.GetString(1256803);
 				}
-				else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+				else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
 				{
 					text = StringTable.GetString(1256894);
 				}
-				else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(1217111)))
+				else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111))
 				{
 					text = StringTable.GetString(1395881);
 				}
@@ -49,49 +49,49 @@ namespace DBUtility.PhoneInterface
 			string text5 = "";
 			string text6 = string.Empty;
 			string text7 = "";
-			if (Holder028.IsEqual(BillType, ""))
+			if (BillType != "")
 			{
-				text7 = SentinelHolder013.Format(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
+				text7 = string.Concat(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
 			}
-			if (Holder1332.AreEqual(BillType, StringTable.GetString(2338)))
+			if (BillType == StringTable.GetString(2338))
 			{
 				BillType = StringTable.GetString(615);
 			}
-			if (Holder1332.AreEqual(BillType, StringTable.GetString(2341)))
+			if (BillType == StringTable.GetString(2341))
 			{
 				BillType = StringTable.GetString(639);
 			}
 			string text8 = "";
 			DataTable result;
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198847)))
+			if (IsBusiness.Trim() == StringTable.GetString(1198847))
 			{
 				string text9 = "";
 				string empName = "";
 				string text10 = "";
-				if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+				if (SingletonHolder116.ToText(PTypeID_) != "")
 				{
-					if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+					if (UserID == StringTable.GetString(28256))
 					{
 						empName = StringTable.GetString(195092);
 						text10 = StringTable.GetString(3600);
 					}
 					else
 					{
-						if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+						if (BNum == StringTable.GetString(12982))
 						{
 							empName = StringTable.GetString(195092);
 						}
-						if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+						if (PNum == StringTable.GetString(12982))
 						{
 							text10 = StringTable.GetString(195092);
 						}
 						else
 						{
 							text10 = StringTable.GetString(1660747);
-							text9 = Nimbus.Append(text9, StringTable.GetString(1397023), UserID, StringTable.GetString(4546));
+							text9 = string.Concat(text9, StringTable.GetString(1397023), UserID, StringTable.GetString(4546));
 						}
 					}
-					string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(162068));
+					string[] array = new string[IntConstants.GetIndex(162068)];
 					array[IntConstants.GetIndex(162072)] = StringTable.GetString(1543539);
 					array[IntConstants.GetIndex(162076)] = text10;
 					array[IntConstants.GetIndex(162080)] = StringTable.GetString(1543658);
@@ -119,58 +119,58 @@ namespace DBUtility.PhoneInterface
 					array[IntConstants.GetIndex(162168)] = StringTable.GetString(1544110);
 					array[IntConstants.GetIndex(162172)] = EndDate;
 					array[IntConstants.GetIndex(162176)] = StringTable.GetString(1660874);
-					text8 = StringJoiner.Join(array);
+					text8 = string.Concat(array);
 				}
-				if (Holder028.IsEqual(ZT, ""))
+				if (ZT != "")
 				{
-					if (Holder1332.AreEqual(ZT, StringTable.GetString(39499)))
+					if (ZT == StringTable.GetString(39499))
 					{
 						text5 = StringTable.GetString(1544186);
 					}
-					else if (Holder1332.AreEqual(ZT, StringTable.GetString(12982)))
+					else if (ZT == StringTable.GetString(12982))
 					{
 						text5 = StringTable.GetString(1544186);
 					}
 				}
-				if (Holder1332.AreEqual(editionName, StringTable.GetString(567))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(550))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(3019))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(3053))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(430))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(445))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(460))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(475))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(490))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(505))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(535))
-					|| Holder1332.AreEqual(editionName, StringTable.GetString(520)))
+				if ((editionName == StringTable.GetString(567))
+					|| (editionName == StringTable.GetString(550))
+					|| (editionName == StringTable.GetString(3019))
+					|| (editionName == StringTable.GetString(3053))
+					|| (editionName == StringTable.GetString(430))
+					|| (editionName == StringTable.GetString(445))
+					|| (editionName == StringTable.GetString(460))
+					|| (editionName == StringTable.GetString(475))
+					|| (editionName == StringTable.GetString(490))
+					|| (editionName == StringTable.GetString(505))
+					|| (editionName == StringTable.GetString(535))
+					|| (editionName == StringTable.GetString(520)))
 				{
-					if (Holder028.IsEqual(ZT, ""))
+					if (ZT != "")
 					{
-						if (Holder1332.AreEqual(ZT, StringTable.GetString(39499)))
+						if (ZT == StringTable.GetString(39499))
 						{
 							text5 = StringTable.GetString(1544221);
 						}
-						else if (Holder1332.AreEqual(ZT, StringTable.GetString(12982)))
+						else if (ZT == StringTable.GetString(12982))
 						{
 							text5 = StringTable.GetString(1544302);
 						}
 					}
 				}
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1660963));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1544960));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1618387));
-				StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1661349), text2, StringTable.GetString(1546123)));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1546397));
-				StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952)));
-				string[] array2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162180));
+				stringBuilder.Append(StringTable.GetString(1660963));
+				stringBuilder.Append(StringTable.GetString(1544960));
+				stringBuilder.Append(StringTable.GetString(1618387));
+				stringBuilder.Append(string.Concat(StringTable.GetString(1661349), text2, StringTable.GetString(1546123)));
+				stringBuilder.Append(StringTable.GetString(1546397));
+				stringBuilder.Append(string.Concat(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952)));
+				string[] array2 = new string[IntConstants.GetIndex(162180)];
 				array2[IntConstants.GetIndex(162184)] = StringTable.GetString(1546638);
 				array2[IntConstants.GetIndex(162188)] = KTypeID_;
 				array2[IntConstants.GetIndex(162192)] = StringTable.GetString(1546681);
 				array2[IntConstants.GetIndex(162196)] = DTypeID_;
 				array2[IntConstants.GetIndex(162200)] = StringTable.GetString(102952);
-				StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array2));
-				string[] array3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162204));
+				stringBuilder.Append(string.Concat(array2));
+				string[] array3 = new string[IntConstants.GetIndex(162204)];
 				array3[IntConstants.GetIndex(162208)] = StringTable.GetString(1401128);
 				array3[IntConstants.GetIndex(162212)] = ETypeID_;
 				array3[IntConstants.GetIndex(162216)] = StringTable.GetString(1546736);
@@ -181,8 +181,8 @@ namespace DBUtility.PhoneInterface
 				array3[IntConstants.GetIndex(162236)] = StringTable.GetString(1544032);
 				array3[IntConstants.GetIndex(162240)] = Comment;
 				array3[IntConstants.GetIndex(162244)] = StringTable.GetString(1408475);
-				StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array3));
-				string[] array4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162248));
+				stringBuilder.Append(string.Concat(array3));
+				string[] array4 = new string[IntConstants.GetIndex(162248)];
 				array4[IntConstants.GetIndex(162252)] = StringTable.GetString(1546783);
 				array4[IntConstants.GetIndex(162256)] = BeginDate;
 				array4[IntConstants.GetIndex(162260)] = StringTable.GetString(1544110);
@@ -192,8 +192,8 @@ namespace DBUtility.PhoneInterface
 				array4[IntConstants.GetIndex(162276)] = text4;
 				array4[IntConstants.GetIndex(162280)] = text5;
 				array4[IntConstants.GetIndex(162284)] = text9;
-				StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array4));
-				StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(195092), text));
+				stringBuilder.Append(string.Concat(array4));
+				stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(195092), text));
 			}
 			else
 			{
@@ -204,34 +204,34 @@ namespace DBUtility.PhoneInterface
 				string text15 = "";
 				string text16 = "";
 				string text17 = "";
-				if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+				if (SingletonHolder116.ToText(PTypeID_) != "")
 				{
 					string text18 = "";
-					if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+					if (UserID == StringTable.GetString(28256))
 					{
 						text13 = StringTable.GetString(195092);
 						text12 = StringTable.GetString(3600);
 					}
 					else
 					{
-						if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+						if (BNum == StringTable.GetString(12982))
 						{
 							text13 = StringTable.GetString(195092);
 						}
-						if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+						if (PNum == StringTable.GetString(12982))
 						{
 							text12 = StringTable.GetString(195092);
 						}
 						else
 						{
 							text12 = StringTable.GetString(1660747);
-							text18 = Nimbus.Append(text18, StringTable.GetString(1547777), UserID, StringTable.GetString(151464));
+							text18 = string.Concat(text18, StringTable.GetString(1547777), UserID, StringTable.GetString(151464));
 						}
 					}
-					if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+					if (IsBusiness.Trim() == StringTable.GetString(1198824))
 					{
 						text11 = StringTable.GetString(14008);
-						string[] array5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162288));
+						string[] array5 = new string[IntConstants.GetIndex(162288)];
 						array5[IntConstants.GetIndex(162292)] = StringTable.GetString(1547814);
 						array5[IntConstants.GetIndex(162296)] = text12;
 						array5[IntConstants.GetIndex(162300)] = StringTable.GetString(1547923);
@@ -311,12 +311,12 @@ namespace DBUtility.PhoneInterface
 						array5[IntConstants.GetIndex(162596)] = text18;
 						array5[IntConstants.GetIndex(162600)] = text3;
 						array5[IntConstants.GetIndex(162604)] = StringTable.GetString(1548787);
-						text8 = StringJoiner.Join(array5);
+						text8 = string.Concat(array5);
 					}
-					else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+					else if (IsBusiness.Trim() == StringTable.GetString(1198805))
 					{
 						text11 = StringTable.GetString(12982);
-						string[] array6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162608));
+						string[] array6 = new string[IntConstants.GetIndex(162608)];
 						array6[IntConstants.GetIndex(162612)] = StringTable.GetString(1548842);
 						array6[IntConstants.GetIndex(162616)] = text12;
 						array6[IntConstants.GetIndex(162620)] = StringTable.GetString(1547923);
@@ -344,39 +344,39 @@ namespace DBUtility.PhoneInterface
 						array6[IntConstants.GetIndex(162708)] = text18;
 						array6[IntConstants.GetIndex(162712)] = text3;
 						array6[IntConstants.GetIndex(162716)] = StringTable.GetString(1549377);
-						text8 = StringJoiner.Join(array6);
+						text8 = string.Concat(array6);
 					}
 				}
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+				if (IsBusiness.Trim() == StringTable.GetString(1198824))
 				{
 					text11 = StringTable.GetString(14008);
 				}
-				else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+				else if (IsBusiness.Trim() == StringTable.GetString(1198805))
 				{
 					text11 = StringTable.GetString(12982);
 				}
-				if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+				if (DJTQ == StringTable.GetString(39499))
 				{
-					text6 = SentinelHolder013.Format(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
+					text6 = string.Concat(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
 				}
 				text15 = StringTable.GetString(1450117);
 				text16 = "";
 				text14 = StringTable.GetString(1549497);
 				text17 = "";
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1407331));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1549966));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1544960));
-				StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1618387));
-				string[] array7 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162720));
+				stringBuilder.Append(StringTable.GetString(1407331));
+				stringBuilder.Append(StringTable.GetString(1549966));
+				stringBuilder.Append(StringTable.GetString(1544960));
+				stringBuilder.Append(StringTable.GetString(1618387));
+				string[] array7 = new string[IntConstants.GetIndex(162720)];
 				array7[IntConstants.GetIndex(162724)] = StringTable.GetString(1550270);
 				array7[IntConstants.GetIndex(162728)] = text2;
 				array7[IntConstants.GetIndex(162732)] = StringTable.GetString(1550345);
 				array7[IntConstants.GetIndex(162736)] = text15;
 				array7[IntConstants.GetIndex(162740)] = text14;
 				array7[IntConstants.GetIndex(162744)] = StringTable.GetString(1550438);
-				StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array7));
-				StringBuilderAppender.Append(stringBuilder, Nimbus.Append(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), text3));
-				string[] array8 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162748));
+				stringBuilder.Append(string.Concat(array7));
+				stringBuilder.Append(string.Concat(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), text3));
+				string[] array8 = new string[IntConstants.GetIndex(162748)];
 				array8[IntConstants.GetIndex(162752)] = StringTable.GetString(1550539);
 				array8[IntConstants.GetIndex(162756)] = text11;
 				array8[IntConstants.GetIndex(162760)] = StringTable.GetString(1550564);
@@ -384,8 +384,8 @@ namespace DBUtility.PhoneInterface
 				array8[IntConstants.GetIndex(162768)] = StringTable.GetString(1546681);
 				array8[IntConstants.GetIndex(162772)] = DTypeID_;
 				array8[IntConstants.GetIndex(162776)] = StringTable.GetString(102952);
-				StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array8));
-				string[] array9 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162780));
+				stringBuilder.Append(string.Concat(array8));
+				string[] array9 = new string[IntConstants.GetIndex(162780)];
 				array9[IntConstants.GetIndex(162784)] = StringTable.GetString(1401128);
 				array9[IntConstants.GetIndex(162788)] = ETypeID_;
 				array9[IntConstants.GetIndex(162792)] = StringTable.GetString(102952);
@@ -399,8 +399,8 @@ namespace DBUtility.PhoneInterface
 				array9[IntConstants.GetIndex(162824)] = StringTable.GetString(102952);
 				array9[IntConstants.GetIndex(162828)] = text16;
 				array9[IntConstants.GetIndex(162832)] = text17;
-				StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array9));
-				string[] array10 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162836));
+				stringBuilder.Append(string.Concat(array9));
+				string[] array10 = new string[IntConstants.GetIndex(162836)];
 				array10[IntConstants.GetIndex(162840)] = StringTable.GetString(1546783);
 				array10[IntConstants.GetIndex(162844)] = BeginDate;
 				array10[IntConstants.GetIndex(162848)] = StringTable.GetString(1544110);
@@ -408,21 +408,21 @@ namespace DBUtility.PhoneInterface
 				array10[IntConstants.GetIndex(162856)] = StringTable.GetString(1550701);
 				array10[IntConstants.GetIndex(162860)] = text8;
 				array10[IntConstants.GetIndex(162864)] = StringTable.GetString(3600);
-				StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array10));
-				if (Holder1332.AreEqual(SingletonHolder116.ToText(PTypeID_), ""))
+				stringBuilder.Append(string.Concat(array10));
+				if (SingletonHolder116.ToText(PTypeID_) == "")
 				{
-					StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1551051));
-					StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1551381));
-					StringBuilderAppender.Append(stringBuilder, StringTable.GetString(1618387));
-					string[] array11 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162868));
+					stringBuilder.Append(StringTable.GetString(1551051));
+					stringBuilder.Append(StringTable.GetString(1551381));
+					stringBuilder.Append(StringTable.GetString(1618387));
+					string[] array11 = new string[IntConstants.GetIndex(162868)];
 					array11[IntConstants.GetIndex(162872)] = StringTable.GetString(1551903);
 					array11[IntConstants.GetIndex(162876)] = text2;
 					array11[IntConstants.GetIndex(162880)] = StringTable.GetString(1551980);
 					array11[IntConstants.GetIndex(162884)] = text15;
 					array11[IntConstants.GetIndex(162888)] = StringTable.GetString(1550438);
-					StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array11));
-					StringBuilderAppender.Append(stringBuilder, Nimbus.Append(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), text3));
-					string[] array12 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162892));
+					stringBuilder.Append(string.Concat(array11));
+					stringBuilder.Append(string.Concat(StringTable.GetString(1546486), BTypeID_, StringTable.GetString(102952), text3));
+					string[] array12 = new string[IntConstants.GetIndex(162892)];
 					array12[IntConstants.GetIndex(162896)] = StringTable.GetString(1550539);
 					array12[IntConstants.GetIndex(162900)] = text11;
 					array12[IntConstants.GetIndex(162904)] = StringTable.GetString(1550564);
@@ -430,8 +430,8 @@ namespace DBUtility.PhoneInterface
 					array12[IntConstants.GetIndex(162912)] = StringTable.GetString(1552071);
 					array12[IntConstants.GetIndex(162916)] = DTypeID_;
 					array12[IntConstants.GetIndex(162920)] = StringTable.GetString(472134);
-					StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array12));
-					string[] array13 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162924));
+					stringBuilder.Append(string.Concat(array12));
+					string[] array13 = new string[IntConstants.GetIndex(162924)];
 					array13[IntConstants.GetIndex(162928)] = StringTable.GetString(1401128);
 					array13[IntConstants.GetIndex(162932)] = ETypeID_;
 					array13[IntConstants.GetIndex(162936)] = StringTable.GetString(102952);
@@ -445,16 +445,16 @@ namespace DBUtility.PhoneInterface
 					array13[IntConstants.GetIndex(162968)] = StringTable.GetString(102952);
 					array13[IntConstants.GetIndex(162972)] = text16;
 					array13[IntConstants.GetIndex(162976)] = text17;
-					StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array13));
-					string[] array14 = StringArrayFactory.CreateArray(IntConstants.GetIndex(162980));
+					stringBuilder.Append(string.Concat(array13));
+					string[] array14 = new string[IntConstants.GetIndex(162980)];
 					array14[IntConstants.GetIndex(162984)] = StringTable.GetString(1546783);
 					array14[IntConstants.GetIndex(162988)] = BeginDate;
 					array14[IntConstants.GetIndex(162992)] = StringTable.GetString(1544110);
 					array14[IntConstants.GetIndex(162996)] = EndDate;
 					array14[IntConstants.GetIndex(163000)] = StringTable.GetString(1552124);
-					StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(array14));
+					stringBuilder.Append(string.Concat(array14));
 				}
-				StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(1552288), text));
+				stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1552288), text));
 			}
 			result = SharedSlot139.CreateTable();
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);

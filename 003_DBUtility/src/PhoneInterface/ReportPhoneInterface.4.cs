@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
         {
             DataTable table = SharedSlot139.CreateTable();
             InsertP p = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
-            Dictionary<string, object> dictionary = Holder010.Create();
+            Dictionary<string, object> dictionary = new Dictionary<string, object>();
             Holder0542.Add(dictionary, StringTable.GetString(1235337), SentinelHolder085.Get(p));
             Holder0542.Add(dictionary, StringTable.GetString(1226544), StringTable.GetString(1226557));
             Holder0542.Add(dictionary, StringTable.GetString(29112), AlphaHolder.Get(p));
@@ -31,8 +31,8 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(dictionary, StringTable.GetString(1554201), InstanceHolder022.Get(p));
             Holder0542.Add(dictionary, StringTable.GetString(1554212), SharedSlot054.Get(p));
             Holder0542.Add(dictionary, StringTable.GetString(1554223), "");
-            Holder0542.Add(dictionary, StringTable.GetString(1226644), !Holder1332.AreEqual(SingletonHolder116.ToText(Holder0722.Get(p)), "") ? Holder0722.Get(p) : StringTable.GetString(12982));
-            Holder0542.Add(dictionary, StringTable.GetString(1226663), Holder1332.AreEqual(SingletonHolder116.ToText(FaxNumberAccessor.Get(p)), "") ? StringTable.GetString(12982) : FaxNumberAccessor.Get(p));
+            Holder0542.Add(dictionary, StringTable.GetString(1226644), !(SingletonHolder116.ToText(Holder0722.Get(p)) == "") ? Holder0722.Get(p) : StringTable.GetString(12982));
+            Holder0542.Add(dictionary, StringTable.GetString(1226663), (SingletonHolder116.ToText(FaxNumberAccessor.Get(p)) == "") ? StringTable.GetString(12982) : FaxNumberAccessor.Get(p));
             Holder0542.Add(dictionary, StringTable.GetString(1554236), StringTable.GetString(39499));
             Holder0542.Add(dictionary, StringTable.GetString(1554255), StringTable.GetString(39499));
             Holder0542.Add(dictionary, StringTable.GetString(1554270), StringTable.GetString(39499));
@@ -91,63 +91,63 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(dictionary, StringTable.GetString(1555177), "");
             string text = "";
             table = ProcedureExecutor.Execute(Holder0643.BuildCall(Holder135.Resolve(DbName), StringTable.GetString(1555194), table, dictionary));
-            string str3 = SentinelHolder013.Format(StringTable.GetString(1555221), EscapeSqlText(Holder0923.Get(p)), StringTable.GetString(3626));
+            string str3 = string.Concat(StringTable.GetString(1555221), EscapeSqlText(Holder0923.Get(p)), StringTable.GetString(3626));
             if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str3)), IntConstants.GetIndex(154920)))) == IntConstants.GetIndex(154924))
             {
-                text = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(154928)), IntConstants.GetIndex(154932)));
+                text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(154928)), IntConstants.GetIndex(154932)).ToString();
                 DataTable table2 = SharedSlot139.CreateTable();
                 table2 = Sedge.ToTable(NovemberHolder.Get(p));
                 int num = RowCounter.CountOf(Holder1342.GetRows(table2));
                 int num2 = IntConstants.GetIndex(154936);
                 while (num2 < RowCounter.CountOf(Holder1342.GetRows(table2)))
                 {
-                    if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224035))))))
+                    if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224035)).ToString().Trim()))
                     {
-                        Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224035))))))));
+                        Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224035)).ToString().Trim()))));
                         string cmbimgFilePath = StringConcatenator3.Concat(ScopedHolder088.Get(), StringTable.GetString(1224046));
                         if (!SentinelHolder132.Exists(cmbimgFilePath))
                         {
                             DirectoryInfo directoryInfo = ScopedHolder109.Create(cmbimgFilePath);
                         }
-                        object[] args = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(154940));
+                        object[] args = new object[IntConstants.GetIndex(154940)];
                         args[IntConstants.GetIndex(154944)] = ScopedHolder088.Get();
                         args[IntConstants.GetIndex(154948)] = StringTable.GetString(1224075);
                         args[IntConstants.GetIndex(154952)] = FileNamePart(AlphaHolder.Get(p));
                         args[IntConstants.GetIndex(154956)] = FileNamePart(Holder0923.Get(p));
                         args[IntConstants.GetIndex(154960)] = num2 + IntConstants.GetIndex(154964);
                         args[IntConstants.GetIndex(154968)] = StringTable.GetString(1224127);
-                        string str4 = ScopedHolder093.Join(args);
-                        object[] objArray2 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(154972));
+                        string str4 = string.Concat(args);
+                        object[] objArray2 = new object[IntConstants.GetIndex(154972)];
                         objArray2[IntConstants.GetIndex(154976)] = StringTable.GetString(1224136);
                         objArray2[IntConstants.GetIndex(154980)] = FileNamePart(AlphaHolder.Get(p));
                         objArray2[IntConstants.GetIndex(154984)] = FileNamePart(Holder0923.Get(p));
                         objArray2[IntConstants.GetIndex(154988)] = num2 + IntConstants.GetIndex(154992);
                         objArray2[IntConstants.GetIndex(154996)] = StringTable.GetString(1224127);
-                        string s = ScopedHolder093.Join(objArray2);
+                        string s = string.Concat(objArray2);
                         SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), s));
                         InstanceHolder067.Dispose(bitmap);
                         FileStream stream = Fenugreek.Open(str4, (FileMode)IntConstants.GetIndex(155000));
-                        byte[] buffer = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(stream)));
+                        byte[] buffer = new byte[checked((int)Sage.GetLength(stream))];
                         buffer = SharedSlot011.Read(StreamReaderFactory.Create(stream), BufferSizeProvider.ToInt32(Sage.GetLength(stream)));
                         stream.Close();
                         try
                         {
-                            string[] strArray4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(155004));
+                            string[] strArray4 = new string[IntConstants.GetIndex(155004)];
                             strArray4[IntConstants.GetIndex(155008)] = StringTable.GetString(1224167);
                             strArray4[IntConstants.GetIndex(155012)] = text;
                             strArray4[IntConstants.GetIndex(155016)] = StringTable.GetString(1224268);
-                            strArray4[IntConstants.GetIndex(155020)] = EscapeSqlText(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110))));
+                            strArray4[IntConstants.GetIndex(155020)] = EscapeSqlText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString());
                             strArray4[IntConstants.GetIndex(155024)] = StringTable.GetString(4546);
-                            string sql = StringJoiner.Join(strArray4);
+                            string sql = string.Concat(strArray4);
                             if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(155028)))) > IntConstants.GetIndex(155032))
                             {
-                                string[] strArray6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(155036));
+                                string[] strArray6 = new string[IntConstants.GetIndex(155036)];
                                 strArray6[IntConstants.GetIndex(155040)] = StringTable.GetString(1224303);
                                 strArray6[IntConstants.GetIndex(155044)] = text;
                                 strArray6[IntConstants.GetIndex(155048)] = StringTable.GetString(1224430);
-                                strArray6[IntConstants.GetIndex(155052)] = EscapeSqlText(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110))));
+                                strArray6[IntConstants.GetIndex(155052)] = EscapeSqlText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString());
                                 strArray6[IntConstants.GetIndex(155056)] = StringTable.GetString(4546);
-                                sql = StringJoiner.Join(strArray6);
+                                sql = string.Concat(strArray6);
                             }
                             else
                             {
@@ -164,17 +164,17 @@ namespace DBUtility.PhoneInterface
                         }
                         try
                         {
-                            object[] objArray4 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(155064));
+                            object[] objArray4 = new object[IntConstants.GetIndex(155064)];
                             objArray4[IntConstants.GetIndex(155068)] = StringTable.GetString(1552658);
                             objArray4[IntConstants.GetIndex(155072)] = text;
                             objArray4[IntConstants.GetIndex(155076)] = StringTable.GetString(1552767);
-                            objArray4[IntConstants.GetIndex(155080)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110))))) - IntConstants.GetIndex(155084);
+                            objArray4[IntConstants.GetIndex(155080)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(155084);
                             objArray4[IntConstants.GetIndex(155088)] = StringTable.GetString(4546);
-                            string str8 = ScopedHolder093.Join(objArray4);
+                            string str8 = string.Concat(objArray4);
                             DataTable table4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str8)), IntConstants.GetIndex(155092));
                             if (RowCounter.CountOf(Holder1342.GetRows(table4)) > IntConstants.GetIndex(155096))
                             {
-                                str8 = SentinelHolder013.Format(StringTable.GetString(1552904), StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table4), IntConstants.GetIndex(155100)), StringTable.GetString(1552879)))), StringTable.GetString(3626));
+                                str8 = string.Concat(StringTable.GetString(1552904), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table4), IntConstants.GetIndex(155100)), StringTable.GetString(1552879)).ToString().Trim(), StringTable.GetString(3626));
                                 int num4 = SharedSlot012.Execute(Holder135.Resolve(DbName), str8, buffer);
                             }
                             else
@@ -186,21 +186,21 @@ namespace DBUtility.PhoneInterface
                                 DataTable table5 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), query)), IntConstants.GetIndex(155108));
                                 if (RowCounter.CountOf(Holder1342.GetRows(table5)) > IntConstants.GetIndex(155112))
                                 {
-                                    pageCount = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table5), IntConstants.GetIndex(155116)), IntConstants.GetIndex(155120))));
+                                    pageCount = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table5), IntConstants.GetIndex(155116)), IntConstants.GetIndex(155120)).ToString());
                                 }
                                 else
                                 {
                                     pageCount += IntConstants.GetIndex(155124);
                                 }
-                                object[] objArray6 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(155128));
+                                object[] objArray6 = new object[IntConstants.GetIndex(155128)];
                                 objArray6[IntConstants.GetIndex(155132)] = StringTable.GetString(1553317);
                                 objArray6[IntConstants.GetIndex(155136)] = text;
                                 objArray6[IntConstants.GetIndex(155140)] = StringTable.GetString(13738);
-                                objArray6[IntConstants.GetIndex(155144)] = InstanceHolder50.ParseInt(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110))))) - IntConstants.GetIndex(155148);
+                                objArray6[IntConstants.GetIndex(155144)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(155148);
                                 objArray6[IntConstants.GetIndex(155152)] = StringTable.GetString(13738);
                                 objArray6[IntConstants.GetIndex(155156)] = pageCount;
                                 objArray6[IntConstants.GetIndex(155160)] = StringTable.GetString(97044);
-                                str8 = ScopedHolder093.Join(objArray6);
+                                str8 = string.Concat(objArray6);
                                 int num6 = SharedSlot012.Execute(Holder135.Resolve(DbName), str8, buffer);
                             }
                         }

@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
                 EndDate,
                 Support.StringTable.GetString(3626)
             };
-            sql1.Append(Support.StringJoiner.Join(header));
+            sql1.Append(string.Concat(header));
             sql1.Append(Support.StringTable.GetString(1673170));
             sql1.Append(Support.StringTable.GetString(1673350));
             return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), sql1.ToString(), dt1);
@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder sql1 = new StringBuilder();
             StringBuilder checkTitle = new StringBuilder();
             string tableName = Support.StringTable.GetString(1470330);
-            if (Support.Holder1332.AreEqual(Support.Holder0032.FindColumn(Support.Holder135.Resolve(DbName), tableName, Support.IntConstants.GetIndex(163356)), Support.StringTable.GetString(12982)))
+            if (Support.Holder0032.FindColumn(Support.Holder135.Resolve(DbName), tableName, Support.IntConstants.GetIndex(163356)) == Support.StringTable.GetString(12982))
             {
                 checkTitle = new StringBuilder();
                 checkTitle.Append(Support.StringTable.GetString(1470425));
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
             sql1.Append(Support.StringTable.GetString(1674722));
             sql1.Append(Support.StringTable.GetString(1674940));
             Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), sql1.ToString());
-            DataTable dt1 = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), Support.SentinelHolder013.Format(Support.StringTable.GetString(1472711), Btypeid, Support.StringTable.GetString(3626)))), Support.IntConstants.GetIndex(163368));
+            DataTable dt1 = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), string.Concat(Support.StringTable.GetString(1472711), Btypeid, Support.StringTable.GetString(3626)))), Support.IntConstants.GetIndex(163368));
             string resetSql = Support.StringTable.GetString(1472782);
             Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), resetSql);
             return dt1;
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
                 edate,
                 Support.StringTable.GetString(75)
             };
-            string sql = Support.StringJoiner.Join(guihua);
+            string sql = string.Concat(guihua);
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sql)), Support.IntConstants.GetIndex(163404));
             #endregion
         }
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                 edate,
                 Support.StringTable.GetString(1678955)
             };
-            string sql = Support.StringJoiner.Join(xubaifang);
+            string sql = string.Concat(xubaifang);
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sql)), Support.IntConstants.GetIndex(163440));
             #endregion
         }
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
                 ename,
                 Support.StringTable.GetString(1480324)
             };
-            string sql = Support.StringJoiner.Join(xubaifang);
+            string sql = string.Concat(xubaifang);
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sql)), Support.IntConstants.GetIndex(163572));
             #endregion
         }

@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
             }
             if (sy == StringTable.GetString(12982) || sa == StringTable.GetString(39499))
             {
-                if (Holder028.IsEqual(ca, StringTable.GetString(12982)))
+                if (ca != StringTable.GetString(12982))
                 {
                     if (sa == StringTable.GetString(12982))
                     {
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
             }
             if (sy == StringTable.GetString(12982))
             {
-                if (Holder028.IsEqual(ca, StringTable.GetString(12982)))
+                if (ca != StringTable.GetString(12982))
                 {
                     if (sa == StringTable.GetString(12982))
                     {

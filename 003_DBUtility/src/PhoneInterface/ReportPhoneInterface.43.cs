@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(dt0)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt0), IntConstants.GetIndex(164076)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt0), IntConstants.GetIndex(164076)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
                     {
                         sAdmin = StringTable.GetString(12982);
                     }
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             }
 
 
-            sSql = SentinelHolder013.Format(StringTable.GetString(1489115), EscapeSqlText(loginid), StringTable.GetString(1486255));
+            sSql = string.Concat(StringTable.GetString(1489115), EscapeSqlText(loginid), StringTable.GetString(1486255));
             dt0 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sSql)), IntConstants.GetIndex(164080));
             if (dt0 != null && RowCounter.CountOf(Holder1342.GetRows(dt0)) != 0)
             {
@@ -45,13 +45,13 @@ namespace DBUtility.PhoneInterface
                 sOut = StringTable.GetString(39499);
             }
 
-            sSql = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlText(loginid), StringTable.GetString(16124));
+            sSql = string.Concat(StringTable.GetString(1486332), EscapeSqlText(loginid), StringTable.GetString(16124));
             dt0 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sSql)), IntConstants.GetIndex(164084));
             if (dt0 != null)
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(dt0)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt0), IntConstants.GetIndex(164088)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt0), IntConstants.GetIndex(164088)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
                     {
                         sIn = StringTable.GetString(12982);
                     }
@@ -66,35 +66,35 @@ namespace DBUtility.PhoneInterface
             string txtSql = StringTable.GetString(272482);
             string txtCommand = "";
 
-            string[] whereParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(164092));
+            string[] whereParts = new string[IntConstants.GetIndex(164092)];
             whereParts[IntConstants.GetIndex(164096)] = txtSql;
             whereParts[IntConstants.GetIndex(164100)] = StringTable.GetString(1489206);
             whereParts[IntConstants.GetIndex(164104)] = EscapeSqlText(parid);
             whereParts[IntConstants.GetIndex(164108)] = StringTable.GetString(1487623);
             whereParts[IntConstants.GetIndex(164112)] = EscapeSqlText(parid);
             whereParts[IntConstants.GetIndex(164116)] = StringTable.GetString(1489267);
-            txtSql = StringJoiner.Join(whereParts);
+            txtSql = string.Concat(whereParts);
 
-            if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+            if (parid == StringTable.GetString(1486543))
             {
                 txtSql = StringTable.GetString(272482);
             }
 
-            if (Holder1332.AreEqual(sAdmin, StringTable.GetString(12982)) && Holder028.IsEqual(sIn, StringTable.GetString(12982)))
+            if ((sAdmin == StringTable.GetString(12982)) && (sIn != StringTable.GetString(12982)))
             {
-                if (Holder1332.AreEqual(sOut, StringTable.GetString(12982)))
+                if (sOut == StringTable.GetString(12982))
                 {
                     txtCommand = StringConcatenator3.Concat(StringTable.GetString(1687416), txtSql);
                 }
                 else
                 {
-                    string[] commandParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(164120));
+                    string[] commandParts = new string[IntConstants.GetIndex(164120)];
                     commandParts[IntConstants.GetIndex(164124)] = StringTable.GetString(1687586);
                     commandParts[IntConstants.GetIndex(164128)] = txtSql;
                     commandParts[IntConstants.GetIndex(164132)] = StringTable.GetString(1487320);
                     commandParts[IntConstants.GetIndex(164136)] = EscapeSqlText(loginid);
                     commandParts[IntConstants.GetIndex(164140)] = StringTable.GetString(1487353);
-                    txtCommand = StringJoiner.Join(commandParts);
+                    txtCommand = string.Concat(commandParts);
                 }
             }
             else
@@ -109,13 +109,13 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetDepartmentList(string DBName, string loginid, string Parid)
         {
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(164148));
+            string[] sqlParts = new string[IntConstants.GetIndex(164148)];
             sqlParts[IntConstants.GetIndex(164152)] = StringTable.GetString(1489742);
             sqlParts[IntConstants.GetIndex(164156)] = EscapeSqlText(Parid);
             sqlParts[IntConstants.GetIndex(164160)] = StringTable.GetString(1487623);
             sqlParts[IntConstants.GetIndex(164164)] = EscapeSqlText(Parid);
             sqlParts[IntConstants.GetIndex(164168)] = StringTable.GetString(1489912);
-            string txtSql = StringJoiner.Join(sqlParts);
+            string txtSql = string.Concat(sqlParts);
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), txtSql)), IntConstants.GetIndex(164172));
 

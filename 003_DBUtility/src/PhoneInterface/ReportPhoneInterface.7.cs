@@ -16,13 +16,13 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetSerial(string DbName, string STypeID_, string KtypeId, string Serial)
         {
-            string[] parameter = StringArrayFactory.CreateArray(IntConstants.GetIndex(155484));
+            string[] parameter = new string[IntConstants.GetIndex(155484)];
             parameter[IntConstants.GetIndex(155488)] = StringTable.GetString(1564746);
             parameter[IntConstants.GetIndex(155492)] = SqlText(Serial);
             parameter[IntConstants.GetIndex(155496)] = StringTable.GetString(1564934);
             parameter[IntConstants.GetIndex(155500)] = SqlText(KtypeId);
             parameter[IntConstants.GetIndex(155504)] = StringTable.GetString(150335);
-            string sql = StringJoiner.Join(parameter);
+            string sql = string.Concat(parameter);
             DataTable dt = SharedSlot139.CreateTable();
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), dt);
@@ -36,50 +36,46 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetPriceTrackOnLine(string DbName, string PTypeID, string BTypeID, string STYPEID)
         {
-            StringBuilder strsql = Jonquil.Create();
+            StringBuilder strsql = new StringBuilder();
             DataTable dt = SharedSlot139.CreateTable();
 
             string page = "";
-            if (Holder028.IsEqual(SingletonHolder116.ToText(StaticHolder010.Normalize(PTypeID)), ""))
+            if (SingletonHolder116.ToText(PTypeID.Trim()) != "")
             {
                 try
                 {
                     string id = PTypeID;
-                    char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(155508));
+                    char[] separators = new char[IntConstants.GetIndex(155508)];
                     separators[IntConstants.GetIndex(155512)] = (char)IntConstants.GetIndex(155516);
-                    if (StringArrayLength.GetLength(Holder0532.Split(id, separators)) == IntConstants.GetIndex(155520))
+                    if (id.Split(separators).Length == IntConstants.GetIndex(155520))
                     {
-                        page = SentinelHolder013.Format(StringTable.GetString(1564963), SqlText(PTypeID),
-                                                        StringTable.GetString(3626));
+                        page = string.Concat(StringTable.GetString(1564963), SqlText(PTypeID), StringTable.GetString(3626));
                     }
                     else
                     {
-                        page = SentinelHolder013.Format(StringTable.GetString(1565000), SqlText(PTypeID),
-                                                        StringTable.GetString(192957));
+                        page = string.Concat(StringTable.GetString(1565000), SqlText(PTypeID), StringTable.GetString(192957));
                     }
                 }
                 catch
                 {
-                    page = SentinelHolder013.Format(StringTable.GetString(1564963), SqlText(PTypeID),
-                                                    StringTable.GetString(3626));
+                    page = string.Concat(StringTable.GetString(1564963), SqlText(PTypeID), StringTable.GetString(3626));
                 }
             }
-            if (Holder028.IsEqual(SingletonHolder116.ToText(StaticHolder010.Normalize(BTypeID)), ""))
+            if (SingletonHolder116.ToText(BTypeID.Trim()) != "")
             {
-                page = Nimbus.Append(page, StringTable.GetString(1565039), SqlText(BTypeID),
-                    StringTable.GetString(3626));
+                page = string.Concat(page, StringTable.GetString(1565039), SqlText(BTypeID), StringTable.GetString(3626));
             }
-            StringBuilderAppender.Append(strsql, StringTable.GetString(1565074));
-            StringBuilderAppender.Append(strsql, StringConcatenator3.Concat(StringTable.GetString(1565596), page));
-            StringBuilderAppender.Append(strsql, StringTable.GetString(1565742));
-            StringBuilderAppender.Append(strsql, StringTable.GetString(1565787));
-            StringBuilderAppender.Append(strsql, StringTable.GetString(1565810));
-            StringBuilderAppender.Append(strsql, StringConcatenator3.Concat(StringTable.GetString(1566348), page));
-            StringBuilderAppender.Append(strsql, StringTable.GetString(1566490));
-            StringBuilderAppender.Append(strsql, StringTable.GetString(1566535));
-            StringBuilderAppender.Append(strsql, StringTable.GetString(1566562));
-            StringBuilderAppender.Append(strsql, StringConcatenator3.Concat(StringTable.GetString(1566348), page));
-            StringBuilderAppender.Append(strsql, StringTable.GetString(1567100));
+            strsql.Append(StringTable.GetString(1565074));
+            strsql.Append(StringConcatenator3.Concat(StringTable.GetString(1565596), page));
+            strsql.Append(StringTable.GetString(1565742));
+            strsql.Append(StringTable.GetString(1565787));
+            strsql.Append(StringTable.GetString(1565810));
+            strsql.Append(StringConcatenator3.Concat(StringTable.GetString(1566348), page));
+            strsql.Append(StringTable.GetString(1566490));
+            strsql.Append(StringTable.GetString(1566535));
+            strsql.Append(StringTable.GetString(1566562));
+            strsql.Append(StringConcatenator3.Concat(StringTable.GetString(1566348), page));
+            strsql.Append(StringTable.GetString(1567100));
 
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strsql), dt);
         }
@@ -97,32 +93,32 @@ namespace DBUtility.PhoneInterface
         /// <returns></returns>
         public override DataTable GetBillDateorPerson(string DbName, string STypeID_, string billtypeid, string Etypeid, string Billid)
         {
-            if (Holder1332.AreEqual(billtypeid, StringTable.GetString(2215)))
+            if (billtypeid == StringTable.GetString(2215))
             {
                 billtypeid = StringTable.GetString(615);
             }
-            else if (Holder1332.AreEqual(billtypeid, StringTable.GetString(2222)))
+            else if (billtypeid == StringTable.GetString(2222))
             {
                 billtypeid = StringTable.GetString(639);
             }
-            else if (Holder1332.AreEqual(billtypeid, StringTable.GetString(615)) ||
-                     Holder1332.AreEqual(billtypeid, StringTable.GetString(639)))
+            else if ((billtypeid == StringTable.GetString(615)) ||
+                     (billtypeid == StringTable.GetString(639)))
             {
                 billtypeid = StringTable.GetString(39499);
             }
-            else if (Holder1332.AreEqual(billtypeid, StringTable.GetString(889)))
+            else if (billtypeid == StringTable.GetString(889))
             {
                 billtypeid = StringTable.GetString(889);
             }
-            else if (Holder1332.AreEqual(billtypeid, StringTable.GetString(921)))
+            else if (billtypeid == StringTable.GetString(921))
             {
                 billtypeid = StringTable.GetString(921);
             }
-            else if (Holder1332.AreEqual(billtypeid, StringTable.GetString(941)))
+            else if (billtypeid == StringTable.GetString(941))
             {
                 billtypeid = StringTable.GetString(941);
             }
-            else if (Holder1332.AreEqual(billtypeid, StringTable.GetString(985)))
+            else if (billtypeid == StringTable.GetString(985))
             {
                 billtypeid = StringTable.GetString(985);
             }
@@ -130,7 +126,7 @@ namespace DBUtility.PhoneInterface
             {
                 billtypeid = StringTable.GetString(14008);
             }
-            string[] parameter = StringArrayFactory.CreateArray(IntConstants.GetIndex(155524));
+            string[] parameter = new string[IntConstants.GetIndex(155524)];
             parameter[IntConstants.GetIndex(155528)] = StringTable.GetString(1567145);
             parameter[IntConstants.GetIndex(155532)] = SqlText(Etypeid);
             parameter[IntConstants.GetIndex(155536)] = StringTable.GetString(1567533);
@@ -138,7 +134,7 @@ namespace DBUtility.PhoneInterface
             parameter[IntConstants.GetIndex(155544)] = StringTable.GetString(1567564);
             parameter[IntConstants.GetIndex(155548)] = billtypeid;
             parameter[IntConstants.GetIndex(155552)] = StringTable.GetString(3626);
-            string sql = StringJoiner.Join(parameter);
+            string sql = string.Concat(parameter);
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(155556));
         }

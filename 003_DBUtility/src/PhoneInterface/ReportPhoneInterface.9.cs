@@ -26,8 +26,8 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetGoodsstocksCYList(string DbName, string strWhere)
         {
-            StringBuilder strSQL = Jonquil.Create();
-            StringBuilderAppender.Append(strSQL, StringTable.GetString(1570772));
+            StringBuilder strSQL = new StringBuilder();
+            strSQL.Append(StringTable.GetString(1570772));
             DataTable CY_Dts = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
         }
@@ -57,18 +57,18 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetPTypeBarCodeCYList(string DbName, string strWhere)
         {
-            StringBuilder strSQL = Jonquil.Create();
-            StringBuilderAppender.Append(strSQL, StringTable.GetString(1571460));
-            StringBuilderAppender.Append(strSQL, StringTable.GetString(1571658));
-            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1571886), strWhere));
+            StringBuilder strSQL = new StringBuilder();
+            strSQL.Append(StringTable.GetString(1571460));
+            strSQL.Append(StringTable.GetString(1571658));
+            strSQL.Append(StringConcatenator3.Concat(StringTable.GetString(1571886), strWhere));
             DataTable CY_Dts = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
         }
 
         public override DataTable GetPTypeUnitCYList(string DbName, string strWhere)
         {
-            StringBuilder strSQL = Jonquil.Create();
-            StringBuilderAppender.Append(strSQL, SentinelHolder013.Format(StringTable.GetString(1572108), strWhere, StringTable.GetString(12543)));
+            StringBuilder strSQL = new StringBuilder();
+            strSQL.Append(string.Concat(StringTable.GetString(1572108), strWhere, StringTable.GetString(12543)));
             DataTable CY_Dts = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
         }
@@ -80,52 +80,52 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetDepartmentCYList(string DbName, string strWhere)
         {
-            StringBuilder strSQL = Jonquil.Create();
-            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1572572), strWhere));
+            StringBuilder strSQL = new StringBuilder();
+            strSQL.Append(StringConcatenator3.Concat(StringTable.GetString(1572572), strWhere));
             DataTable CY_Dts = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
         }
 
         public override DataTable GetPTypeCYList(string DbName, string strWhere)
         {
-            StringBuilder strSQL = Jonquil.Create();
-            StringBuilderAppender.Append(strSQL, StringTable.GetString(1572964));
-            StringBuilderAppender.Append(strSQL, StringTable.GetString(1573178));
-            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1573442), strWhere));
+            StringBuilder strSQL = new StringBuilder();
+            strSQL.Append(StringTable.GetString(1572964));
+            strSQL.Append(StringTable.GetString(1573178));
+            strSQL.Append(StringConcatenator3.Concat(StringTable.GetString(1573442), strWhere));
             DataTable CY_Dts = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
         }
 
         public override DataTable GetBTypeCYList(string DbName, string strWhere)
         {
-            StringBuilder strSQL = Jonquil.Create();
-            StringBuilderAppender.Append(strSQL, StringTable.GetString(1573806));
-            StringBuilderAppender.Append(strSQL, StringTable.GetString(1574146));
-            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1574378), strWhere));
+            StringBuilder strSQL = new StringBuilder();
+            strSQL.Append(StringTable.GetString(1573806));
+            strSQL.Append(StringTable.GetString(1574146));
+            strSQL.Append(StringConcatenator3.Concat(StringTable.GetString(1574378), strWhere));
             DataTable CY_Dts = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
         }
 
         public override DataTable GetBelratorLatitudeCYList(string DbName, string strWhere)
         {
-            StringBuilder strSQL = Jonquil.Create();
-            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1255262), strWhere));
+            StringBuilder strSQL = new StringBuilder();
+            strSQL.Append(StringConcatenator3.Concat(StringTable.GetString(1255262), strWhere));
             DataTable CY_Dts = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
         }
 
         public override DataTable GetStockCYList(string DbName, string strWhere)
         {
-            StringBuilder strSQL = Jonquil.Create();
-            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1574896), strWhere));
+            StringBuilder strSQL = new StringBuilder();
+            strSQL.Append(StringConcatenator3.Concat(StringTable.GetString(1574896), strWhere));
             DataTable CY_Dts = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
         }
 
         public override DataTable GetEmployeeCYList(string DbName, string strWhere)
         {
-            StringBuilder strSQL = Jonquil.Create();
-            StringBuilderAppender.Append(strSQL, StringConcatenator3.Concat(StringTable.GetString(1575276), strWhere));
+            StringBuilder strSQL = new StringBuilder();
+            strSQL.Append(StringConcatenator3.Concat(StringTable.GetString(1575276), strWhere));
             DataTable CY_Dts = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), CY_Dts);
         }

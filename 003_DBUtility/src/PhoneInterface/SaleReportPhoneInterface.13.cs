@@ -26,12 +26,12 @@ namespace DBUtility.PhoneInterface
             // here so those exits all agree.
             bool IsTrue = IntConstants.GetIndex(225612) != 0;
 
-            StringBuilder SBSql = Jonquil.Create();
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(1259847));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2351800));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2031095));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2351950));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2352045));
+            StringBuilder SBSql = new StringBuilder();
+            SBSql.Append(StringTable.GetString(1259847));
+            SBSql.Append(StringTable.GetString(2351800));
+            SBSql.Append(StringTable.GetString(2031095));
+            SBSql.Append(StringTable.GetString(2351950));
+            SBSql.Append(StringTable.GetString(2352045));
             // Each batch must affect at least the threshold count. Below that, the method stops
             // and later batches are never run, so their order matters.
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225616))
@@ -41,32 +41,32 @@ namespace DBUtility.PhoneInterface
 
             // Truncating the builder lets it be reused without allocating. The next batch
             // therefore holds only its own statements and never the text already run.
-            BuilderAppender.SetLength(SBSql, IntConstants.GetIndex(225620));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(1260810));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2031716));
+            SBSql.Length = IntConstants.GetIndex(225620);
+            SBSql.Append(StringTable.GetString(1260810));
+            SBSql.Append(StringTable.GetString(2031716));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225624))
             {
                 return IsTrue;
             }
 
-            BuilderAppender.SetLength(SBSql, IntConstants.GetIndex(225628));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2031880));
+            SBSql.Length = IntConstants.GetIndex(225628);
+            SBSql.Append(StringTable.GetString(2031880));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225632))
             {
                 return IsTrue;
             }
 
-            BuilderAppender.SetLength(SBSql, IntConstants.GetIndex(225636));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2032463));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2032655));
+            SBSql.Length = IntConstants.GetIndex(225636);
+            SBSql.Append(StringTable.GetString(2032463));
+            SBSql.Append(StringTable.GetString(2032655));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225640))
             {
                 return IsTrue;
             }
 
-            BuilderAppender.SetLength(SBSql, IntConstants.GetIndex(225644));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2033743));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2034101));
+            SBSql.Length = IntConstants.GetIndex(225644);
+            SBSql.Append(StringTable.GetString(2033743));
+            SBSql.Append(StringTable.GetString(2034101));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225648))
             {
                 return IsTrue;
@@ -74,38 +74,38 @@ namespace DBUtility.PhoneInterface
 
             // This batch is run without checking the affected count, so its result never stops the
             // method.
-            SBSql = Jonquil.Create();
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2032160));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(1261288));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2032283));
+            SBSql = new StringBuilder();
+            SBSql.Append(StringTable.GetString(2032160));
+            SBSql.Append(StringTable.GetString(1261288));
+            SBSql.Append(StringTable.GetString(2032283));
             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql));
 
             //写入当前日期
-            SBSql = Jonquil.Create();
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2034761));
+            SBSql = new StringBuilder();
+            SBSql.Append(StringTable.GetString(2034761));
             string dateSql = StringTable.GetString(2034895);
             // The clock is read again for each date statement, so the two stamps may differ if the
             // day changes between them.
             DateTime now = InstanceHolder044.Now();
             // The date is formatted with a fixed pattern before being put into the statement text.
             // Both date batches use the same pattern and second argument.
-            StringBuilderAppender.Append(SBSql, SentinelHolder013.Format(dateSql, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(1586563));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(1586674));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(1586769));
+            SBSql.Append(string.Concat(dateSql, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
+            SBSql.Append(StringTable.GetString(1586563));
+            SBSql.Append(StringTable.GetString(1586674));
+            SBSql.Append(StringTable.GetString(1586769));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225652))
             {
                 return IsTrue;
             }
 
-            BuilderAppender.SetLength(SBSql, IntConstants.GetIndex(225656));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(2034761));
+            SBSql.Length = IntConstants.GetIndex(225656);
+            SBSql.Append(StringTable.GetString(2034761));
             dateSql = StringTable.GetString(2035047);
             now = InstanceHolder044.Now();
-            StringBuilderAppender.Append(SBSql, SentinelHolder013.Format(dateSql, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(1586988));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(1586674));
-            StringBuilderAppender.Append(SBSql, StringTable.GetString(1587099));
+            SBSql.Append(string.Concat(dateSql, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
+            SBSql.Append(StringTable.GetString(1586988));
+            SBSql.Append(StringTable.GetString(1586674));
+            SBSql.Append(StringTable.GetString(1587099));
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225660))
             {
                 return IsTrue;
@@ -121,7 +121,7 @@ namespace DBUtility.PhoneInterface
 
             // Member tables are synced only for this one typeid. For any other value the method
             // goes straight to the final result once the member table exists.
-            if (Holder1332.AreEqual(typeid, StringTable.GetString(14008)))
+            if (typeid == StringTable.GetString(14008))
             {
                 //会员相关数据同步：查询语句、本地表名、失败时的返回值
                 int[,] syncSteps = new int[,]
@@ -182,18 +182,18 @@ namespace DBUtility.PhoneInterface
             // This fills the shared numbering fields before the query is built. It may also
             // replace ANum, which the branch below compares.
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
 
             string SortSql = "";
             // A null SortID, or one that matches neither value, leaves SortSql empty, so the query
             // gets no added sort clause.
             if (SortID != null)
             {
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(14197)))
+                if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197))
                 {
                     SortSql = StringTable.GetString(1256803);
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)), StringTable.GetString(889)))
+                else if (SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889))
                 {
                     SortSql = StringTable.GetString(1256894);
                 }
@@ -202,9 +202,9 @@ namespace DBUtility.PhoneInterface
             string strPSAType = "";
             string WhereDepartSql = "";
             // For this one UserID, both the type filter and the department filter are left empty.
-            if (!Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+            if (!(UserID == StringTable.GetString(28256)))
             {
-                if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+                if (ANum == StringTable.GetString(12982))
                 {
                     strPSAType = StringTable.GetString(6021);
                 }
@@ -214,18 +214,18 @@ namespace DBUtility.PhoneInterface
                     // Single quotes are doubled because UserID is put straight into the SQL text.
                     // A null UserID stays null.
                     string safeUserID = UserID == null ? null : UserID.Replace("'", "''");
-                    WhereDepartSql = SentinelHolder013.Format(StringTable.GetString(1595062), safeUserID, StringTable.GetString(4546));
+                    WhereDepartSql = string.Concat(StringTable.GetString(1595062), safeUserID, StringTable.GetString(4546));
                 }
             }
 
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2071081));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2071249));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2071423));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2071585));
+            strSql.Append(StringTable.GetString(2071081));
+            strSql.Append(StringTable.GetString(2071249));
+            strSql.Append(StringTable.GetString(2071423));
+            strSql.Append(StringTable.GetString(2071585));
             // The type filter and the department filter are joined into one condition. Either part
             // may be empty.
-            StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(2071747), strPSAType, StringTable.GetString(2071802), WhereDepartSql));
-            StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(2071978), SortSql));
+            strSql.Append(string.Concat(StringTable.GetString(2071747), strPSAType, StringTable.GetString(2071802), WhereDepartSql));
+            strSql.Append(StringConcatenator3.Concat(StringTable.GetString(2071978), SortSql));
 
             DataTable dt = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);

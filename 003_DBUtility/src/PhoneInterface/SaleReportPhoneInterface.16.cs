@@ -16,27 +16,27 @@ namespace DBUtility.PhoneInterface
             string billType = SqlText(BillTypeID);
             if (SortID != null)
             {
-                if (StaticHolder010.Normalize(SortID) == StringTable.GetString(12982))
+                if (SortID.Trim() == StringTable.GetString(12982))
                 {
                     TbName = StringTable.GetString(2142884);
                 }
-                else if (StaticHolder010.Normalize(SortID) == StringTable.GetString(14008))
+                else if (SortID.Trim() == StringTable.GetString(14008))
                 {
                     TbName = StringTable.GetString(2142977);
                 }
-                else if (StaticHolder010.Normalize(SortID) == StringTable.GetString(14197))
+                else if (SortID.Trim() == StringTable.GetString(14197))
                 {
                     TbName = StringTable.GetString(2143070);
                 }
-                else if (StaticHolder010.Normalize(SortID) == StringTable.GetString(889))
+                else if (SortID.Trim() == StringTable.GetString(889))
                 {
                     TbName = StringTable.GetString(2143161);
                 }
-                else if (StaticHolder010.Normalize(SortID) == StringTable.GetString(1217111))
+                else if (SortID.Trim() == StringTable.GetString(1217111))
                 {
                     TbName = StringTable.GetString(2143250);
                 }
-                else if (StaticHolder010.Normalize(SortID) == StringTable.GetString(677))
+                else if (SortID.Trim() == StringTable.GetString(677))
                 {
                     TbName = StringTable.GetString(2143341);
                 }

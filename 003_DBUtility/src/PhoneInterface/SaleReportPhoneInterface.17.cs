@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
             {
                 // The sort id is normalized before comparison so differently formatted input can
                 // match the same title.
-                string strSortId = StaticHolder010.Normalize(SortID);
+                string strSortId = SortID.Trim();
                 if (strSortId == StringTable.GetString(12982))
                 {
                     strTitleSZ = StringTable.GetString(2177421);

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
             DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230856));
             if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
             {
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230860)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230860)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
                 {
                     str = StringTable.GetString(12982);
                 }
@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
                     str = StringTable.GetString(39499);
                 }
             }
-            cmdText = SentinelHolder013.Format(StringTable.GetString(1486164), EscapeSqlValue(loginid), StringTable.GetString(1486255));
+            cmdText = string.Concat(StringTable.GetString(1486164), EscapeSqlValue(loginid), StringTable.GetString(1486255));
             table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230864));
             if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
             {
@@ -36,11 +36,11 @@ namespace DBUtility.PhoneInterface
             {
                 str2 = StringTable.GetString(39499);
             }
-            cmdText = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
+            cmdText = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
             table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230868));
             if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
             {
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230872)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230872)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
                 {
                     str3 = StringTable.GetString(12982);
                 }
@@ -51,25 +51,25 @@ namespace DBUtility.PhoneInterface
             }
             string str4 = "";
             string str5 = StringTable.GetString(272482);
-            if (!SingletonHolder091.IsEmpty(Parid))
+            if (!string.IsNullOrEmpty(Parid))
             {
-                string[] valueArray = StringArrayFactory.Create(IntConstants.GetIndex(230876));
+                string[] valueArray = new string[IntConstants.GetIndex(230876)];
                 valueArray[IntConstants.GetIndex(230880)] = str5;
                 valueArray[IntConstants.GetIndex(230884)] = StringTable.GetString(1486434);
                 valueArray[IntConstants.GetIndex(230888)] = EscapeSqlValue(Parid);
                 valueArray[IntConstants.GetIndex(230892)] = StringTable.GetString(1486467);
                 valueArray[IntConstants.GetIndex(230896)] = EscapeSqlValue(Parid);
                 valueArray[IntConstants.GetIndex(230900)] = StringTable.GetString(1486500);
-                str5 = StringJoiner.Join(valueArray);
-                if (Holder1332.AreEqual(Parid, StringTable.GetString(1486543)))
+                str5 = string.Concat(valueArray);
+                if (Parid == StringTable.GetString(1486543))
                 {
                     str5 = StringTable.GetString(272482);
                 }
             }
-            if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(UserCode)))
+            if (!string.IsNullOrEmpty(UserCode.Trim()))
             {
                 str5 = StringTable.GetString(272482);
-                string[] textArray2 = StringArrayFactory.Create(IntConstants.GetIndex(230904));
+                string[] textArray2 = new string[IntConstants.GetIndex(230904)];
                 textArray2[IntConstants.GetIndex(230908)] = str5;
                 textArray2[IntConstants.GetIndex(230912)] = StringTable.GetString(2412961);
                 textArray2[IntConstants.GetIndex(230916)] = EscapeSqlValue(UserCode);
@@ -80,21 +80,21 @@ namespace DBUtility.PhoneInterface
                 textArray2[IntConstants.GetIndex(230936)] = StringTable.GetString(1486695);
                 textArray2[IntConstants.GetIndex(230940)] = EscapeSqlValue(Type);
                 textArray2[IntConstants.GetIndex(230944)] = StringTable.GetString(1228787);
-                str5 = StringJoiner.Join(textArray2);
+                str5 = string.Concat(textArray2);
             }
-            if (Holder1332.AreEqual(str, StringTable.GetString(12982)) && Holder028.IsEqual(str3, StringTable.GetString(12982)) && !Holder1332.AreEqual(str2, StringTable.GetString(12982)))
+            if ((str == StringTable.GetString(12982)) && (str3 != StringTable.GetString(12982)) && !(str2 == StringTable.GetString(12982)))
             {
-                string[] textArray3 = StringArrayFactory.Create(IntConstants.GetIndex(230948));
+                string[] textArray3 = new string[IntConstants.GetIndex(230948)];
                 textArray3[IntConstants.GetIndex(230952)] = StringTable.GetString(1486984);
                 textArray3[IntConstants.GetIndex(230956)] = str5;
                 textArray3[IntConstants.GetIndex(230960)] = StringTable.GetString(1487320);
                 textArray3[IntConstants.GetIndex(230964)] = EscapeSqlValue(loginid);
                 textArray3[IntConstants.GetIndex(230968)] = StringTable.GetString(1487353);
-                str4 = StringJoiner.Join(textArray3);
+                str4 = string.Concat(textArray3);
             }
             else
             {
-                str4 = SentinelHolder013.Format(StringTable.GetString(1486736), str5, StringTable.GetString(5350));
+                str4 = string.Concat(StringTable.GetString(1486736), str5, StringTable.GetString(5350));
             }
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), str4)), IntConstants.GetIndex(230972));
         }
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
             DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230976));
             if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
             {
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230980)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230980)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
                 {
                     str = StringTable.GetString(12982);
                 }
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
                 {
                     str = StringTable.GetString(39499);
                 }
-                cmdText = SentinelHolder013.Format(StringTable.GetString(1487428), EscapeSqlValue(loginid), StringTable.GetString(1487519));
+                cmdText = string.Concat(StringTable.GetString(1487428), EscapeSqlValue(loginid), StringTable.GetString(1487519));
                 table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230984));
                 if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
                 {
@@ -126,11 +126,11 @@ namespace DBUtility.PhoneInterface
                 {
                     str2 = StringTable.GetString(39499);
                 }
-                cmdText = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
+                cmdText = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
                 table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230988));
                 if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230992)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230992)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
                     {
                         str3 = StringTable.GetString(12982);
                     }
@@ -142,33 +142,33 @@ namespace DBUtility.PhoneInterface
             }
             string str4 = StringTable.GetString(272482);
             string str5 = "";
-            string[] textArray1 = StringArrayFactory.Create(IntConstants.GetIndex(230996));
+            string[] textArray1 = new string[IntConstants.GetIndex(230996)];
             textArray1[IntConstants.GetIndex(231000)] = str4;
             textArray1[IntConstants.GetIndex(231004)] = StringTable.GetString(1686541);
             textArray1[IntConstants.GetIndex(231008)] = EscapeSqlValue(parid);
             textArray1[IntConstants.GetIndex(231012)] = StringTable.GetString(1486467);
             textArray1[IntConstants.GetIndex(231016)] = EscapeSqlValue(parid);
             textArray1[IntConstants.GetIndex(231020)] = StringTable.GetString(1686576);
-            str4 = StringJoiner.Join(textArray1);
-            if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+            str4 = string.Concat(textArray1);
+            if (parid == StringTable.GetString(1486543))
             {
                 str4 = StringTable.GetString(272482);
             }
-            if ((Holder1332.AreEqual(str, StringTable.GetString(12982)) || Holder1332.AreEqual(str2, StringTable.GetString(39499))) && Holder028.IsEqual(str3, StringTable.GetString(12982)))
+            if (((str == StringTable.GetString(12982)) || (str2 == StringTable.GetString(39499))) && (str3 != StringTable.GetString(12982)))
             {
-                if (Holder1332.AreEqual(str2, StringTable.GetString(12982)))
+                if (str2 == StringTable.GetString(12982))
                 {
                     str5 = StringConcatenator3.Concat(StringTable.GetString(1686657), str4);
                 }
                 else
                 {
-                    string[] textArray2 = StringArrayFactory.Create(IntConstants.GetIndex(231024));
+                    string[] textArray2 = new string[IntConstants.GetIndex(231024)];
                     textArray2[IntConstants.GetIndex(231028)] = StringTable.GetString(1686819);
                     textArray2[IntConstants.GetIndex(231032)] = str4;
                     textArray2[IntConstants.GetIndex(231036)] = StringTable.GetString(1488143);
                     textArray2[IntConstants.GetIndex(231040)] = EscapeSqlValue(loginid);
                     textArray2[IntConstants.GetIndex(231044)] = StringTable.GetString(1487353);
-                    str5 = StringJoiner.Join(textArray2);
+                    str5 = string.Concat(textArray2);
                 }
             }
             else

@@ -21,8 +21,8 @@ namespace DBUtility.PhoneInterface
             DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231052));
             if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
             {
-                var value = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231056)), StringTable.GetString(354677)));
-                if (Holder1332.AreEqual(value, StringTable.GetString(354698)))
+                var value = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231056)), StringTable.GetString(354677)).ToString();
+                if (value == StringTable.GetString(354698))
                 {
                     basicOption = StringTable.GetString(12982);
                 }
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 
             // loginOption depends only on whether this lookup returns rows; the column values are
             // not read.
-            sql = SentinelHolder013.Format(StringTable.GetString(1488176), EscapeSqlLiteral(loginid), StringTable.GetString(1487519));
+            sql = string.Concat(StringTable.GetString(1488176), EscapeSqlLiteral(loginid), StringTable.GetString(1487519));
             table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231060));
             if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
             {
@@ -45,12 +45,12 @@ namespace DBUtility.PhoneInterface
                 loginOption = StringTable.GetString(39499);
             }
 
-            sql = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlLiteral(loginid), StringTable.GetString(16124));
+            sql = string.Concat(StringTable.GetString(1486332), EscapeSqlLiteral(loginid), StringTable.GetString(16124));
             table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231064));
             if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
             {
-                var value = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231068)), StringTable.GetString(1486419)));
-                if (Holder1332.AreEqual(value, StringTable.GetString(12982)))
+                var value = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231068)), StringTable.GetString(1486419)).ToString();
+                if (value == StringTable.GetString(12982))
                 {
                     ownerOption = StringTable.GetString(12982);
                 }
@@ -63,22 +63,22 @@ namespace DBUtility.PhoneInterface
             string query = "";
             string innerSql = StringTable.GetString(272482);
             // An empty parid leaves innerSql as the base fragment, so no parent filter is added.
-            if (!SingletonHolder091.IsEmpty(parid))
+            if (!string.IsNullOrEmpty(parid))
             {
                 // safeParid is placed into two slots, so both positions in the joined text get the
                 // same escaped value.
                 string safeParid = EscapeSqlLiteral(parid);
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(231072));
+                string[] parts = new string[IntConstants.GetIndex(231072)];
                 parts[IntConstants.GetIndex(231076)] = innerSql;
                 parts[IntConstants.GetIndex(231080)] = StringTable.GetString(1486434);
                 parts[IntConstants.GetIndex(231084)] = safeParid;
                 parts[IntConstants.GetIndex(231088)] = StringTable.GetString(1486467);
                 parts[IntConstants.GetIndex(231092)] = safeParid;
                 parts[IntConstants.GetIndex(231096)] = StringTable.GetString(1486500);
-                innerSql = StringJoiner.Join(parts);
+                innerSql = string.Concat(parts);
                 // When parid equals string 1486543, the filter built just above is discarded and
                 // innerSql goes back to the base fragment.
-                if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+                if (parid == StringTable.GetString(1486543))
                 {
                     innerSql = StringTable.GetString(272482);
                 }
@@ -86,41 +86,41 @@ namespace DBUtility.PhoneInterface
             // A non-empty usercode replaces innerSql with a fresh base fragment. Any parid filter
             // built above is dropped, so parid and usercode are never applied together. fullname
             // and py are used only inside this branch.
-            if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(usercode)))
+            if (!string.IsNullOrEmpty(usercode.Trim()))
             {
                 innerSql = StringTable.GetString(272482);
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(231100));
+                string[] parts = new string[IntConstants.GetIndex(231100)];
                 parts[IntConstants.GetIndex(231104)] = innerSql;
                 parts[IntConstants.GetIndex(231108)] = StringTable.GetString(2413042);
-                parts[IntConstants.GetIndex(231112)] = EscapeSqlLiteral(StaticHolder010.Normalize(usercode));
+                parts[IntConstants.GetIndex(231112)] = EscapeSqlLiteral(usercode.Trim());
                 parts[IntConstants.GetIndex(231116)] = StringTable.GetString(1486597);
                 // fullname and py are normalized and escaped the same way as usercode, but they
                 // are not checked for emptiness here.
-                parts[IntConstants.GetIndex(231120)] = EscapeSqlLiteral(StaticHolder010.Normalize(fullname));
+                parts[IntConstants.GetIndex(231120)] = EscapeSqlLiteral(fullname.Trim());
                 parts[IntConstants.GetIndex(231124)] = StringTable.GetString(1687073);
-                parts[IntConstants.GetIndex(231128)] = EscapeSqlLiteral(StaticHolder010.Normalize(py));
+                parts[IntConstants.GetIndex(231128)] = EscapeSqlLiteral(py.Trim());
                 parts[IntConstants.GetIndex(231132)] = StringTable.GetString(849695);
-                innerSql = StringJoiner.Join(parts);
+                innerSql = string.Concat(parts);
             }
 
             // The restricted query is used only when basicOption and ownerOption both equal string
             // 12982 and loginOption does not. Any other combination, including options left empty
             // because their lookup returned no rows, takes the else branch.
-            if (Holder1332.AreEqual(basicOption, StringTable.GetString(12982))
-                && Holder028.IsEqual(ownerOption, StringTable.GetString(12982))
-                && !Holder1332.AreEqual(loginOption, StringTable.GetString(12982)))
+            if ((basicOption == StringTable.GetString(12982))
+                && (ownerOption != StringTable.GetString(12982))
+                && !(loginOption == StringTable.GetString(12982)))
             {
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(231136));
+                string[] parts = new string[IntConstants.GetIndex(231136)];
                 parts[IntConstants.GetIndex(231140)] = StringTable.GetString(1687118);
                 parts[IntConstants.GetIndex(231144)] = innerSql;
                 parts[IntConstants.GetIndex(231148)] = StringTable.GetString(1487320);
                 parts[IntConstants.GetIndex(231152)] = EscapeSqlLiteral(loginid);
                 parts[IntConstants.GetIndex(231156)] = StringTable.GetString(1488996);
-                query = StringJoiner.Join(parts);
+                query = string.Concat(parts);
             }
             else
             {
-                query = SentinelHolder013.Format(StringTable.GetString(1488449), innerSql, StringTable.GetString(1488655));
+                query = string.Concat(StringTable.GetString(1488449), innerSql, StringTable.GetString(1488655));
             }
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), query)), IntConstants.GetIndex(231160));
         }
@@ -138,8 +138,8 @@ namespace DBUtility.PhoneInterface
             DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231164));
             if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
             {
-                var value = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231168)), StringTable.GetString(354677)));
-                if (Holder1332.AreEqual(value, StringTable.GetString(354698)))
+                var value = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231168)), StringTable.GetString(354677)).ToString();
+                if (value == StringTable.GetString(354698))
                 {
                     basicOption = StringTable.GetString(12982);
                 }
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            sql = SentinelHolder013.Format(StringTable.GetString(1489115), EscapeSqlLiteral(loginid), StringTable.GetString(1486255));
+            sql = string.Concat(StringTable.GetString(1489115), EscapeSqlLiteral(loginid), StringTable.GetString(1486255));
             table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231172));
             if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
             {
@@ -160,12 +160,12 @@ namespace DBUtility.PhoneInterface
                 loginOption = StringTable.GetString(39499);
             }
 
-            sql = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlLiteral(loginid), StringTable.GetString(16124));
+            sql = string.Concat(StringTable.GetString(1486332), EscapeSqlLiteral(loginid), StringTable.GetString(16124));
             table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231176));
             if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
             {
-                var value = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231180)), StringTable.GetString(1486419)));
-                if (Holder1332.AreEqual(value, StringTable.GetString(12982)))
+                var value = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231180)), StringTable.GetString(1486419)).ToString();
+                if (value == StringTable.GetString(12982))
                 {
                     ownerOption = StringTable.GetString(12982);
                 }
@@ -182,32 +182,32 @@ namespace DBUtility.PhoneInterface
             // If parid is null, EscapeSqlLiteral returns null, and that null goes into both slots
             // of the array.
             string safeParid = EscapeSqlLiteral(parid);
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(231184));
+            string[] parts = new string[IntConstants.GetIndex(231184)];
             parts[IntConstants.GetIndex(231188)] = innerSql;
             parts[IntConstants.GetIndex(231192)] = StringTable.GetString(1489206);
             parts[IntConstants.GetIndex(231196)] = safeParid;
             parts[IntConstants.GetIndex(231200)] = StringTable.GetString(1487623);
             parts[IntConstants.GetIndex(231204)] = safeParid;
             parts[IntConstants.GetIndex(231208)] = StringTable.GetString(1489267);
-            innerSql = StringJoiner.Join(parts);
-            if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+            innerSql = string.Concat(parts);
+            if (parid == StringTable.GetString(1486543))
             {
                 innerSql = StringTable.GetString(272482);
             }
 
             // Uses the same three-way option test as GetCustomerList. When it fails, the query is
             // simply the prefix string 1687416 followed by innerSql.
-            if (Holder1332.AreEqual(basicOption, StringTable.GetString(12982))
-                && Holder028.IsEqual(ownerOption, StringTable.GetString(12982))
-                && !Holder1332.AreEqual(loginOption, StringTable.GetString(12982)))
+            if ((basicOption == StringTable.GetString(12982))
+                && (ownerOption != StringTable.GetString(12982))
+                && !(loginOption == StringTable.GetString(12982)))
             {
-                string[] unionParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(231212));
+                string[] unionParts = new string[IntConstants.GetIndex(231212)];
                 unionParts[IntConstants.GetIndex(231216)] = StringTable.GetString(1687586);
                 unionParts[IntConstants.GetIndex(231220)] = innerSql;
                 unionParts[IntConstants.GetIndex(231224)] = StringTable.GetString(1487320);
                 unionParts[IntConstants.GetIndex(231228)] = EscapeSqlLiteral(loginid);
                 unionParts[IntConstants.GetIndex(231232)] = StringTable.GetString(1487353);
-                query = StringJoiner.Join(unionParts);
+                query = string.Concat(unionParts);
             }
             else
             {
@@ -222,13 +222,13 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetDepartmentList(string DBName, string loginid, string Parid)
         {
             string safeParid = EscapeSqlLiteral(Parid);
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(231240));
+            string[] parts = new string[IntConstants.GetIndex(231240)];
             parts[IntConstants.GetIndex(231244)] = StringTable.GetString(1489742);
             parts[IntConstants.GetIndex(231248)] = safeParid;
             parts[IntConstants.GetIndex(231252)] = StringTable.GetString(1487623);
             parts[IntConstants.GetIndex(231256)] = safeParid;
             parts[IntConstants.GetIndex(231260)] = StringTable.GetString(1489912);
-            string sql = StringJoiner.Join(parts);
+            string sql = string.Concat(parts);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231264));
         }
 

@@ -14,23 +14,23 @@ namespace DBUtility.PhoneInterface
         {
             DataTable table = SharedSlot139.CreateTable();
             InsertP Data = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
-            Dictionary<string, object> par = Holder010.Create();
+            Dictionary<string, object> par = new Dictionary<string, object>();
             try
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(Data)), ""))
+                if (SingletonHolder116.ToText(Holder0923.Get(Data)) != "")
                 {
-                    string mobSql = SentinelHolder013.Format(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(Data))), StringTable.GetString(4546));
+                    string mobSql = string.Concat(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(Data))), StringTable.GetString(4546));
                     DataTable mobTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), mobSql)), IntConstants.GetIndex(224060));
-                    if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(mobTable), IntConstants.GetIndex(224064)), IntConstants.GetIndex(224068)))) > IntConstants.GetIndex(224072))
+                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(mobTable), IntConstants.GetIndex(224064)), IntConstants.GetIndex(224068)).ToString()) > IntConstants.GetIndex(224072))
                     {
                         return StringTable.GetString(2087565);
                     }
                 }
-                if (Holder028.IsEqual(SingletonHolder116.ToText(InsertOriginReader.Read(Data)), ""))
+                if (SingletonHolder116.ToText(InsertOriginReader.Read(Data)) != "")
                 {
-                    string nameSql = SentinelHolder013.Format(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Read(Data)), StringTable.GetString(151464));
+                    string nameSql = string.Concat(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Read(Data)), StringTable.GetString(151464));
                     DataTable nameTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameSql)), IntConstants.GetIndex(224076));
-                    if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(nameTable), IntConstants.GetIndex(224080)), IntConstants.GetIndex(224084)))) > IntConstants.GetIndex(224088))
+                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(nameTable), IntConstants.GetIndex(224080)), IntConstants.GetIndex(224084)).ToString()) > IntConstants.GetIndex(224088))
                     {
                         return StringTable.GetString(2027958);
                     }
@@ -41,24 +41,24 @@ namespace DBUtility.PhoneInterface
             }
             string refereeId = "";
             string refereeKey = "";
-            if (Holder1332.AreEqual(InstanceHolder027.Get(Data), StringTable.GetString(12982)))
+            if (InstanceHolder027.Get(Data) == StringTable.GetString(12982))
             {
                 refereeKey = StringTable.GetString(2027985);
             }
-            else if (Holder1332.AreEqual(InstanceHolder027.Get(Data), StringTable.GetString(14008)))
+            else if (InstanceHolder027.Get(Data) == StringTable.GetString(14008))
             {
                 refereeKey = StringTable.GetString(2027990);
             }
-            else if (Holder1332.AreEqual(InstanceHolder027.Get(Data), StringTable.GetString(14197)))
+            else if (InstanceHolder027.Get(Data) == StringTable.GetString(14197))
             {
                 refereeKey = StringTable.GetString(2028007);
             }
-            DataTable refereeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SentinelHolder013.Format(StringTable.GetString(2028024), refereeKey, StringTable.GetString(75)))), IntConstants.GetIndex(224092));
+            DataTable refereeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), refereeKey, StringTable.GetString(75)))), IntConstants.GetIndex(224092));
             if (RowCounter.CountOf(Holder1342.GetRows(refereeTable)) > IntConstants.GetIndex(224096))
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(refereeTable), IntConstants.GetIndex(224100)), IntConstants.GetIndex(224104))), ""))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(refereeTable), IntConstants.GetIndex(224100)), IntConstants.GetIndex(224104)).ToString() != "")
                 {
-                    refereeId = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(refereeTable), IntConstants.GetIndex(224108)), IntConstants.GetIndex(224112)));
+                    refereeId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(refereeTable), IntConstants.GetIndex(224108)), IntConstants.GetIndex(224112)).ToString();
                 }
                 else
                 {
@@ -70,17 +70,17 @@ namespace DBUtility.PhoneInterface
                 refereeId = StringTable.GetString(12982);
             }
             string roleValue = StringTable.GetString(39499);
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SingletonHolder039.Get(Data))), ""))
+            if (SingletonHolder116.ToText(SingletonHolder039.Get(Data)).Trim() == "")
             {
                 TypeSetter.Set(Data, StringTable.GetString(12982));
             }
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FieldAccessor2.Get(Data))), ""))
+            if (SingletonHolder116.ToText(FieldAccessor2.Get(Data)).Trim() == "")
             {
                 TypeSetter2.Set(Data, StringTable.GetString(12982));
             }
-            if (Holder1332.AreEqual(SingletonHolder039.Get(Data), StringTable.GetString(12982)))
+            if (SingletonHolder039.Get(Data) == StringTable.GetString(12982))
             {
-                if (Holder1332.AreEqual(FieldAccessor2.Get(Data), StringTable.GetString(12982)))
+                if (FieldAccessor2.Get(Data) == StringTable.GetString(12982))
                 {
                     roleValue = StringTable.GetString(14197);
                 }
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
                     roleValue = StringTable.GetString(14008);
                 }
             }
-            else if (Holder1332.AreEqual(FieldAccessor2.Get(Data), StringTable.GetString(12982)))
+            else if (FieldAccessor2.Get(Data) == StringTable.GetString(12982))
             {
                 roleValue = StringTable.GetString(12982);
             }
@@ -109,8 +109,8 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(par, StringTable.GetString(1554319), AddressGetter.Get(Data));
             Holder0542.Add(par, StringTable.GetString(1554338), InstanceHolder25.Get(Data));
             Holder0542.Add(par, StringTable.GetString(1554357), Holder104.Get(Data));
-            Holder0542.Add(par, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0893.Get(Data), "") ? StringTable.GetString(39499) : Holder0893.Get(Data));
-            Holder0542.Add(par, StringTable.GetString(2028157), Holder1332.AreEqual(Holder0893.Get(Data), "") ? StringTable.GetString(39499) : Holder1383.Get(Data));
+            Holder0542.Add(par, StringTable.GetString(2028134), (Holder0893.Get(Data) == "") ? StringTable.GetString(39499) : Holder0893.Get(Data));
+            Holder0542.Add(par, StringTable.GetString(2028157), (Holder0893.Get(Data) == "") ? StringTable.GetString(39499) : Holder1383.Get(Data));
             Holder0542.Add(par, StringTable.GetString(1554236), StringTable.GetString(12982));
             Holder0542.Add(par, StringTable.GetString(1554255), StringTable.GetString(12982));
             Holder0542.Add(par, StringTable.GetString(1554270), StringTable.GetString(39499));
@@ -165,35 +165,35 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(par, StringTable.GetString(2028840), "");
             Holder0542.Add(par, StringTable.GetString(2028865), "");
             table = ProcedureExecutor.Run(SharedHolder053.Query(Holder135.Resolve(DbName), StringTable.GetString(2028922), table, par));
-            string[] lookupParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(224116));
+            string[] lookupParts = new string[IntConstants.GetIndex(224116)];
             lookupParts[IntConstants.GetIndex(224120)] = StringTable.GetString(1227818);
             lookupParts[IntConstants.GetIndex(224124)] = EscapeSql(Holder0923.Get(Data));
             lookupParts[IntConstants.GetIndex(224128)] = StringTable.GetString(1227901);
             lookupParts[IntConstants.GetIndex(224132)] = EscapeSql(AlphaHolder.Get(Data));
             lookupParts[IntConstants.GetIndex(224136)] = StringTable.GetString(3626);
-            string lookupSql = StringJoiner.Join(lookupParts);
+            string lookupSql = string.Concat(lookupParts);
             DataTable userTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lookupSql)), IntConstants.GetIndex(224140));
             if (RowCounter.CountOf(Holder1342.GetRows(userTable)) == IntConstants.GetIndex(224144))
             {
-                string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(224148));
+                string[] countParts = new string[IntConstants.GetIndex(224148)];
                 countParts[IntConstants.GetIndex(224152)] = StringTable.GetString(2027863);
-                countParts[IntConstants.GetIndex(224156)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224160)), IntConstants.GetIndex(224164)));
+                countParts[IntConstants.GetIndex(224156)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224160)), IntConstants.GetIndex(224164)).ToString();
                 countParts[IntConstants.GetIndex(224168)] = StringTable.GetString(2028941);
-                countParts[IntConstants.GetIndex(224172)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224176)), IntConstants.GetIndex(224180)));
+                countParts[IntConstants.GetIndex(224172)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224176)), IntConstants.GetIndex(224180)).ToString();
                 countParts[IntConstants.GetIndex(224184)] = StringTable.GetString(4546);
-                string extraSql = StringJoiner.Join(countParts);
+                string extraSql = string.Concat(countParts);
                 DataTable countTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), extraSql)), IntConstants.GetIndex(224188));
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(countTable), IntConstants.GetIndex(224192)), IntConstants.GetIndex(224196)))) <= IntConstants.GetIndex(224200))
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(countTable), IntConstants.GetIndex(224192)), IntConstants.GetIndex(224196)).ToString()) <= IntConstants.GetIndex(224200))
                 {
                     try
                     {
-                        par = Holder010.Create();
+                        par = new Dictionary<string, object>();
                         Holder0542.Add(par, StringTable.GetString(2028256), refereeId);
-                        Holder0542.Add(par, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224204)), IntConstants.GetIndex(224208))));
+                        Holder0542.Add(par, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224204)), IntConstants.GetIndex(224208)).ToString());
                         Holder0542.Add(par, StringTable.GetString(2028273), StringTable.GetString(39499));
                         Holder0542.Add(par, StringTable.GetString(2028174), InsertOriginReader.Read(Data));
-                        Holder0542.Add(par, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder039.Get(Data)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(Data)));
-                        Holder0542.Add(par, StringTable.GetString(2028508), Holder1332.AreEqual(FieldAccessor2.Get(Data), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(Data)));
+                        Holder0542.Add(par, StringTable.GetString(2028485), (SingletonHolder116.ToText(SingletonHolder039.Get(Data)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(Data)));
+                        Holder0542.Add(par, StringTable.GetString(2028508), (FieldAccessor2.Get(Data) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(Data)));
                         Holder0542.Add(par, StringTable.GetString(2028690), StringTable.GetString(39499));
                         Holder0542.Add(par, StringTable.GetString(2028715), StringTable.GetString(39499));
                         Holder0542.Add(par, StringTable.GetString(2028740), StringTable.GetString(39499));
@@ -221,38 +221,38 @@ namespace DBUtility.PhoneInterface
                 }
                 try
                 {
-                    if (Holder0612.LengthOf(StaticHolder010.Normalize(SingletonHolder039.Get(Data))) > IntConstants.GetIndex(224212))
+                    if (SingletonHolder039.Get(Data).Trim().Length > IntConstants.GetIndex(224212))
                     {
-                        if (SingletonHolder058.Contains(SingletonHolder039.Get(Data), StringTable.GetString(64)))
+                        if (SingletonHolder039.Get(Data).Contains(StringTable.GetString(64)))
                         {
                             string source = SingletonHolder039.Get(Data);
-                            char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(224216));
+                            char[] separators = new char[IntConstants.GetIndex(224216)];
                             separators[IntConstants.GetIndex(224220)] = (char)IntConstants.GetIndex(224224);
-                            string[] parts = Holder0532.Split(source, separators);
+                            string[] parts = source.Split(separators);
                             int index = IntConstants.GetIndex(224228);
-                            while (index < (int)StringArrayLength.GetLength(parts))
+                            while (index < (int)parts.Length)
                             {
                                 DbHelperSQL helper = Holder135.Resolve(DbName);
-                                string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(224232));
+                                string[] sqlParts = new string[IntConstants.GetIndex(224232)];
                                 sqlParts[IntConstants.GetIndex(224236)] = StringTable.GetString(2345488);
-                                sqlParts[IntConstants.GetIndex(224240)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224244)), IntConstants.GetIndex(224248)));
+                                sqlParts[IntConstants.GetIndex(224240)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224244)), IntConstants.GetIndex(224248)).ToString();
                                 sqlParts[IntConstants.GetIndex(224252)] = StringTable.GetString(13738);
                                 sqlParts[IntConstants.GetIndex(224256)] = EscapeSql(SingletonHolder116.ToText(parts[index]));
                                 sqlParts[IntConstants.GetIndex(224260)] = StringTable.GetString(21909);
-                                SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(sqlParts));
+                                SingletonHolder044.ExecuteNonQuery(helper, string.Concat(sqlParts));
                                 index += IntConstants.GetIndex(224264);
                             }
                         }
                         else
                         {
                             DbHelperSQL helper = Holder135.Resolve(DbName);
-                            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(224268));
+                            string[] sqlParts = new string[IntConstants.GetIndex(224268)];
                             sqlParts[IntConstants.GetIndex(224272)] = StringTable.GetString(2345488);
-                            sqlParts[IntConstants.GetIndex(224276)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224280)), IntConstants.GetIndex(224284)));
+                            sqlParts[IntConstants.GetIndex(224276)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224280)), IntConstants.GetIndex(224284)).ToString();
                             sqlParts[IntConstants.GetIndex(224288)] = StringTable.GetString(13738);
                             sqlParts[IntConstants.GetIndex(224292)] = EscapeSql(SingletonHolder039.Get(Data));
                             sqlParts[IntConstants.GetIndex(224296)] = StringTable.GetString(21909);
-                            SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(sqlParts));
+                            SingletonHolder044.ExecuteNonQuery(helper, string.Concat(sqlParts));
                         }
                     }
                 }
@@ -261,112 +261,112 @@ namespace DBUtility.PhoneInterface
                 }
                 try
                 {
-                    if (Holder0612.LengthOf(StaticHolder010.Normalize(FieldAccessor2.Get(Data))) > IntConstants.GetIndex(224300))
+                    if (FieldAccessor2.Get(Data).Trim().Length > IntConstants.GetIndex(224300))
                     {
-                        if (SingletonHolder058.Contains(FieldAccessor2.Get(Data), StringTable.GetString(64)))
+                        if (FieldAccessor2.Get(Data).Contains(StringTable.GetString(64)))
                         {
                             string source = FieldAccessor2.Get(Data);
-                            char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(224304));
+                            char[] separators = new char[IntConstants.GetIndex(224304)];
                             separators[IntConstants.GetIndex(224308)] = (char)IntConstants.GetIndex(224312);
-                            string[] parts = Holder0532.Split(source, separators);
+                            string[] parts = source.Split(separators);
                             int index = IntConstants.GetIndex(224316);
-                            while (index < (int)StringArrayLength.GetLength(parts))
+                            while (index < (int)parts.Length)
                             {
                                 DbHelperSQL helper = Holder135.Resolve(DbName);
-                                string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(224320));
+                                string[] sqlParts = new string[IntConstants.GetIndex(224320)];
                                 sqlParts[IntConstants.GetIndex(224324)] = StringTable.GetString(2345609);
-                                sqlParts[IntConstants.GetIndex(224328)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224332)), IntConstants.GetIndex(224336)));
+                                sqlParts[IntConstants.GetIndex(224328)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224332)), IntConstants.GetIndex(224336)).ToString();
                                 sqlParts[IntConstants.GetIndex(224340)] = StringTable.GetString(13738);
                                 sqlParts[IntConstants.GetIndex(224344)] = EscapeSql(SingletonHolder116.ToText(parts[index]));
                                 sqlParts[IntConstants.GetIndex(224348)] = StringTable.GetString(21909);
-                                SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(sqlParts));
+                                SingletonHolder044.ExecuteNonQuery(helper, string.Concat(sqlParts));
                                 index += IntConstants.GetIndex(224352);
                             }
                         }
                         else
                         {
                             DbHelperSQL helper = Holder135.Resolve(DbName);
-                            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(224356));
+                            string[] sqlParts = new string[IntConstants.GetIndex(224356)];
                             sqlParts[IntConstants.GetIndex(224360)] = StringTable.GetString(2345609);
-                            sqlParts[IntConstants.GetIndex(224364)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224368)), IntConstants.GetIndex(224372)));
+                            sqlParts[IntConstants.GetIndex(224364)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224368)), IntConstants.GetIndex(224372)).ToString();
                             sqlParts[IntConstants.GetIndex(224376)] = StringTable.GetString(13738);
                             sqlParts[IntConstants.GetIndex(224380)] = EscapeSql(FieldAccessor2.Get(Data));
                             sqlParts[IntConstants.GetIndex(224384)] = StringTable.GetString(21909);
-                            SingletonHolder044.ExecuteNonQuery(helper, StringJoiner.Join(sqlParts));
+                            SingletonHolder044.ExecuteNonQuery(helper, string.Concat(sqlParts));
                         }
                     }
                 }
                 catch
                 {
                 }
-                par = Holder010.Create();
-                Holder0542.Add(par, StringTable.GetString(17660), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224388)), IntConstants.GetIndex(224392))));
+                par = new Dictionary<string, object>();
+                Holder0542.Add(par, StringTable.GetString(17660), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224388)), IntConstants.GetIndex(224392)).ToString());
                 SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), par);
-                if (Holder028.IsEqual(Holder0893.Get(Data), ""))
+                if (Holder0893.Get(Data) != "")
                 {
-                    par = Holder010.Create();
+                    par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(1173423));
-                    Holder0542.Add(par, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224396)), IntConstants.GetIndex(224400))));
+                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224396)), IntConstants.GetIndex(224400)).ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), Holder0893.Get(Data));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
                 }
-                if (Holder028.IsEqual(FieldAccessor.Get(Data), ""))
+                if (FieldAccessor.Get(Data) != "")
                 {
-                    par = Holder010.Create();
+                    par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029424));
-                    Holder0542.Add(par, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224404)), IntConstants.GetIndex(224408))));
+                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224404)), IntConstants.GetIndex(224408)).ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), FieldAccessor.Get(Data));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
                 }
-                if (Holder028.IsEqual(AddressGetter.Get(Data), ""))
+                if (AddressGetter.Get(Data) != "")
                 {
-                    par = Holder010.Create();
+                    par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029435));
-                    Holder0542.Add(par, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224412)), IntConstants.GetIndex(224416))));
+                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224412)), IntConstants.GetIndex(224416)).ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), AddressGetter.Get(Data));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
                 }
-                if (Holder028.IsEqual(InstanceHolder25.Get(Data), ""))
+                if (InstanceHolder25.Get(Data) != "")
                 {
-                    par = Holder010.Create();
+                    par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029446));
-                    Holder0542.Add(par, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224420)), IntConstants.GetIndex(224424))));
+                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224420)), IntConstants.GetIndex(224424)).ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), InstanceHolder25.Get(Data));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
                 }
-                if (Holder028.IsEqual(Holder104.Get(Data), ""))
+                if (Holder104.Get(Data) != "")
                 {
-                    par = Holder010.Create();
+                    par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029457));
-                    Holder0542.Add(par, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224428)), IntConstants.GetIndex(224432))));
+                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224428)), IntConstants.GetIndex(224432)).ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), Holder104.Get(Data));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
                 }
-                if (Holder028.IsEqual(CountryGetter.Get(Data), ""))
+                if (CountryGetter.Get(Data) != "")
                 {
-                    par = Holder010.Create();
+                    par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029468));
-                    Holder0542.Add(par, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224436)), IntConstants.GetIndex(224440))));
+                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224436)), IntConstants.GetIndex(224440)).ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), CountryGetter.Get(Data));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
                 }
-                if (Holder028.IsEqual(SharedSlot134.Get(Data), ""))
+                if (SharedSlot134.Get(Data) != "")
                 {
-                    par = Holder010.Create();
+                    par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2030910));
-                    Holder0542.Add(par, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224444)), IntConstants.GetIndex(224448))));
+                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224444)), IntConstants.GetIndex(224448)).ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), SharedSlot134.Get(Data));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
                 }
-                if (Holder028.IsEqual(CreditLimitAccessor.Get(Data), ""))
+                if (CreditLimitAccessor.Get(Data) != "")
                 {
-                    par = Holder010.Create();
+                    par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029479));
-                    Holder0542.Add(par, StringTable.GetString(277953), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224452)), IntConstants.GetIndex(224456))));
+                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224452)), IntConstants.GetIndex(224456)).ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), CreditLimitAccessor.Get(Data));
                     ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
                 }
-                if (Holder028.IsEqual(SingletonHolder052.Get(Data), ""))
+                if (SingletonHolder052.Get(Data) != "")
                 {
                     try
                     {
@@ -376,43 +376,43 @@ namespace DBUtility.PhoneInterface
                         {
                             ScopedHolder109.CreateDirectory(folder);
                         }
-                        string[] fileParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(224460));
+                        string[] fileParts = new string[IntConstants.GetIndex(224460)];
                         fileParts[IntConstants.GetIndex(224464)] = ScopedHolder088.GetBaseDirectory();
                         fileParts[IntConstants.GetIndex(224468)] = StringTable.GetString(1224075);
                         fileParts[IntConstants.GetIndex(224472)] = FileNamePart(AlphaHolder.Get(Data));
                         fileParts[IntConstants.GetIndex(224476)] = FileNamePart(Holder0923.Get(Data));
                         fileParts[IntConstants.GetIndex(224480)] = StringTable.GetString(1224127);
-                        string filePath = StringJoiner.Join(fileParts);
-                        string fileName = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(Data)), FileNamePart(Holder0923.Get(Data)), StringTable.GetString(1224127));
+                        string filePath = string.Concat(fileParts);
+                        string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(Data)), FileNamePart(Holder0923.Get(Data)), StringTable.GetString(1224127));
                         SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.GetDirectoryName(SingletonHolder105.GetLocation()), fileName));
                         InstanceHolder067.Dispose(image);
                         FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(224484));
-                        byte[] imageBytes = ByteArrayFactory.CreateArray(checked((int)Sage.GetLength(stream)));
+                        byte[] imageBytes = new byte[checked((int)Sage.GetLength(stream))];
                         imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToInt32(Sage.GetLength(stream)));
                         stream.Close();
                         try
                         {
-                            object[] checkParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(224488));
+                            object[] checkParts = new object[IntConstants.GetIndex(224488)];
                             checkParts[IntConstants.GetIndex(224492)] = StringTable.GetString(1224167);
-                            checkParts[IntConstants.GetIndex(224496)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224500)), IntConstants.GetIndex(224504)));
+                            checkParts[IntConstants.GetIndex(224496)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224500)), IntConstants.GetIndex(224504)).ToString();
                             checkParts[IntConstants.GetIndex(224508)] = StringTable.GetString(1224268);
                             checkParts[IntConstants.GetIndex(224512)] = IntConstants.GetIndex(224516);
                             checkParts[IntConstants.GetIndex(224520)] = StringTable.GetString(4546);
-                            string imageSql = ScopedHolder093.Join(checkParts);
+                            string imageSql = string.Concat(checkParts);
                             if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(224524)))) > IntConstants.GetIndex(224528))
                             {
-                                object[] updateParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(224532));
+                                object[] updateParts = new object[IntConstants.GetIndex(224532)];
                                 updateParts[IntConstants.GetIndex(224536)] = StringTable.GetString(1224303);
-                                updateParts[IntConstants.GetIndex(224540)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224544)), IntConstants.GetIndex(224548)));
+                                updateParts[IntConstants.GetIndex(224540)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224544)), IntConstants.GetIndex(224548)).ToString();
                                 updateParts[IntConstants.GetIndex(224552)] = StringTable.GetString(1224430);
                                 updateParts[IntConstants.GetIndex(224556)] = IntConstants.GetIndex(224560);
                                 updateParts[IntConstants.GetIndex(224564)] = StringTable.GetString(4546);
-                                imageSql = ScopedHolder093.Join(updateParts);
+                                imageSql = string.Concat(updateParts);
                             }
                             else
                             {
                                 string template = StringTable.GetString(1224465);
-                                string userId = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224568)), IntConstants.GetIndex(224572)));
+                                string userId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224568)), IntConstants.GetIndex(224572)).ToString();
                                 object imageKind = IntConstants.GetIndex(224576);
                                 now = InstanceHolder044.Now();
                                 imageSql = SqlFormatter.Format(template, userId, imageKind, DateFormatter.Format(ref now));
@@ -429,26 +429,26 @@ namespace DBUtility.PhoneInterface
                     try
                     {
                         byte[] photo = ImageBytesReader.Read(SingletonHolder052.Get(Data));
-                        SqlParameter[] photoParameters = SqlParameterArrayFactory.CreateArray(IntConstants.GetIndex(224580));
+                        SqlParameter[] photoParameters = new SqlParameter[IntConstants.GetIndex(224580)];
                         photoParameters[IntConstants.GetIndex(224584)] = ParameterFactory.Create(StringTable.GetString(3258), photo);
-                        extraSql = SentinelHolder013.Format(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224588)), IntConstants.GetIndex(224592))), StringTable.GetString(97044));
+                        extraSql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224588)), IntConstants.GetIndex(224592)).ToString(), StringTable.GetString(97044));
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), extraSql);
-                        string[] photoParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(224596));
+                        string[] photoParts = new string[IntConstants.GetIndex(224596)];
                         photoParts[IntConstants.GetIndex(224600)] = StringTable.GetString(2029579);
-                        photoParts[IntConstants.GetIndex(224604)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224608)), IntConstants.GetIndex(224612)));
+                        photoParts[IntConstants.GetIndex(224604)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224608)), IntConstants.GetIndex(224612)).ToString();
                         photoParts[IntConstants.GetIndex(224616)] = StringTable.GetString(2029652);
-                        photoParts[IntConstants.GetIndex(224620)] = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224624)), IntConstants.GetIndex(224628)));
+                        photoParts[IntConstants.GetIndex(224620)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224624)), IntConstants.GetIndex(224628)).ToString();
                         photoParts[IntConstants.GetIndex(224632)] = StringTable.GetString(75);
-                        extraSql = StringJoiner.Join(photoParts);
+                        extraSql = string.Concat(photoParts);
                         BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(extraSql), photoParameters);
                     }
                     catch
                     {
                     }
                 }
-                return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224636)), IntConstants.GetIndex(224640)));
+                return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224636)), IntConstants.GetIndex(224640)).ToString();
             }
-            return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224644)), IntConstants.GetIndex(224648)));
+            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224644)), IntConstants.GetIndex(224648)).ToString();
         }
     }
 }

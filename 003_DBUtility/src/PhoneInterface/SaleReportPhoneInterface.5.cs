@@ -13,149 +13,149 @@ namespace DBUtility.PhoneInterface
             string PT = "";
             string EveryDay = "";
             string SHWT = "";
-            if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+            if (PNum == StringTable.GetString(12982))
             {
                 PT = StringTable.GetString(195092);
             }
             else
             {
                 PT = StringTable.GetString(2345726);
-                EveryDay = SentinelHolder013.Format(StringTable.GetString(1396840), LoginID, StringTable.GetString(151464));
+                EveryDay = string.Concat(StringTable.GetString(1396840), LoginID, StringTable.GetString(151464));
             }
-            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+            if (!(KNum == StringTable.GetString(12982)))
             {
                 PT = StringConcatenator3.Concat(PT, StringTable.GetString(2345845));
-                EveryDay = Nimbus.Append(EveryDay, StringTable.GetString(2345962), LoginID, StringTable.GetString(4546));
+                EveryDay = string.Concat(EveryDay, StringTable.GetString(2345962), LoginID, StringTable.GetString(4546));
             }
             StartTime = EscapeSql(StartTime);
             EndTime = EscapeSql(EndTime);
-            if (Holder1332.AreEqual(type, StringTable.GetString(12982)))
+            if (type == StringTable.GetString(12982))
             {
-                string[] sqlarrstr = StringArrayFactory.CreateArray(IntConstants.GetIndex(224652));
+                string[] sqlarrstr = new string[IntConstants.GetIndex(224652)];
                 sqlarrstr[IntConstants.GetIndex(224656)] = StringTable.GetString(2087949);
                 sqlarrstr[IntConstants.GetIndex(224660)] = StartTime;
                 sqlarrstr[IntConstants.GetIndex(224664)] = StringTable.GetString(2087978);
                 sqlarrstr[IntConstants.GetIndex(224668)] = EndTime;
                 sqlarrstr[IntConstants.GetIndex(224672)] = StringTable.GetString(75);
-                SHWT = StringJoiner.Join(sqlarrstr);
+                SHWT = string.Concat(sqlarrstr);
             }
             else
             {
-                string[] sqlarrstr = StringArrayFactory.CreateArray(IntConstants.GetIndex(224676));
+                string[] sqlarrstr = new string[IntConstants.GetIndex(224676)];
                 sqlarrstr[IntConstants.GetIndex(224680)] = StringTable.GetString(2087949);
                 sqlarrstr[IntConstants.GetIndex(224684)] = StartTime;
                 sqlarrstr[IntConstants.GetIndex(224688)] = StringTable.GetString(2087978);
                 sqlarrstr[IntConstants.GetIndex(224692)] = EndTime;
                 sqlarrstr[IntConstants.GetIndex(224696)] = StringTable.GetString(75);
-                SHWT = StringJoiner.Join(sqlarrstr);
+                SHWT = string.Concat(sqlarrstr);
             }
-            if (Holder028.IsEqual(stypeid, ""))
+            if (stypeid != "")
             {
-                SHWT = Nimbus.Append(SHWT, StringTable.GetString(2088009), stypeid, StringTable.GetString(192957));
+                SHWT = string.Concat(SHWT, StringTable.GetString(2088009), stypeid, StringTable.GetString(192957));
             }
-            StringBuilder strWhere = Jonquil.Create();
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2088048));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2088119));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2088224));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2088644));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2089068));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2089228));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2089388));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2089696));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2089994));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2090428));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2090864));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2091164));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2091456));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2091896));
-            StringBuilderAppender.Append(strWhere, StringConcatenator3.Concat(StringTable.GetString(2092332), PT));
-            StringBuilderAppender.Append(strWhere, SentinelHolder013.Format(StringTable.GetString(2345999), SHWT, EveryDay));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2092480));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2092654));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2092844));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2092984));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2093190));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2093460));
+            StringBuilder strWhere = new StringBuilder();
+            strWhere.Append(StringTable.GetString(2088048));
+            strWhere.Append(StringTable.GetString(2088119));
+            strWhere.Append(StringTable.GetString(2088224));
+            strWhere.Append(StringTable.GetString(2088644));
+            strWhere.Append(StringTable.GetString(2089068));
+            strWhere.Append(StringTable.GetString(2089228));
+            strWhere.Append(StringTable.GetString(2089388));
+            strWhere.Append(StringTable.GetString(2089696));
+            strWhere.Append(StringTable.GetString(2089994));
+            strWhere.Append(StringTable.GetString(2090428));
+            strWhere.Append(StringTable.GetString(2090864));
+            strWhere.Append(StringTable.GetString(2091164));
+            strWhere.Append(StringTable.GetString(2091456));
+            strWhere.Append(StringTable.GetString(2091896));
+            strWhere.Append(StringConcatenator3.Concat(StringTable.GetString(2092332), PT));
+            strWhere.Append(string.Concat(StringTable.GetString(2345999), SHWT, EveryDay));
+            strWhere.Append(StringTable.GetString(2092480));
+            strWhere.Append(StringTable.GetString(2092654));
+            strWhere.Append(StringTable.GetString(2092844));
+            strWhere.Append(StringTable.GetString(2092984));
+            strWhere.Append(StringTable.GetString(2093190));
+            strWhere.Append(StringTable.GetString(2093460));
             atypeDt = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strWhere), atypeDt);
 
-            strWhere = Jonquil.Create();
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2093523));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2093759));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2093891));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2094031));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2094171));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2094309));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2094469));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2094590));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2094874));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2088644));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2089068));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2089228));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2089388));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2089696));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2089994));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2090428));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2090864));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2091164));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2091456));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2091896));
-            StringBuilderAppender.Append(strWhere, StringConcatenator3.Concat(StringTable.GetString(2095028), PT));
-            StringBuilderAppender.Append(strWhere, SentinelHolder013.Format(StringTable.GetString(2346066), SHWT, EveryDay));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2092480));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2095172));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2092844));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2092984));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2093190));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2095364));
+            strWhere = new StringBuilder();
+            strWhere.Append(StringTable.GetString(2093523));
+            strWhere.Append(StringTable.GetString(2093759));
+            strWhere.Append(StringTable.GetString(2093891));
+            strWhere.Append(StringTable.GetString(2094031));
+            strWhere.Append(StringTable.GetString(2094171));
+            strWhere.Append(StringTable.GetString(2094309));
+            strWhere.Append(StringTable.GetString(2094469));
+            strWhere.Append(StringTable.GetString(2094590));
+            strWhere.Append(StringTable.GetString(2094874));
+            strWhere.Append(StringTable.GetString(2088644));
+            strWhere.Append(StringTable.GetString(2089068));
+            strWhere.Append(StringTable.GetString(2089228));
+            strWhere.Append(StringTable.GetString(2089388));
+            strWhere.Append(StringTable.GetString(2089696));
+            strWhere.Append(StringTable.GetString(2089994));
+            strWhere.Append(StringTable.GetString(2090428));
+            strWhere.Append(StringTable.GetString(2090864));
+            strWhere.Append(StringTable.GetString(2091164));
+            strWhere.Append(StringTable.GetString(2091456));
+            strWhere.Append(StringTable.GetString(2091896));
+            strWhere.Append(StringConcatenator3.Concat(StringTable.GetString(2095028), PT));
+            strWhere.Append(string.Concat(StringTable.GetString(2346066), SHWT, EveryDay));
+            strWhere.Append(StringTable.GetString(2092480));
+            strWhere.Append(StringTable.GetString(2095172));
+            strWhere.Append(StringTable.GetString(2092844));
+            strWhere.Append(StringTable.GetString(2092984));
+            strWhere.Append(StringTable.GetString(2093190));
+            strWhere.Append(StringTable.GetString(2095364));
             dts = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strWhere), dts);
 
-            strWhere = Jonquil.Create();
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2095467));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2095737));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2096019));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2096185));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(1327464));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(1234000));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2096304));
-            string[] partSql1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(224700));
+            strWhere = new StringBuilder();
+            strWhere.Append(StringTable.GetString(2095467));
+            strWhere.Append(StringTable.GetString(2095737));
+            strWhere.Append(StringTable.GetString(2096019));
+            strWhere.Append(StringTable.GetString(2096185));
+            strWhere.Append(StringTable.GetString(1327464));
+            strWhere.Append(StringTable.GetString(1234000));
+            strWhere.Append(StringTable.GetString(2096304));
+            string[] partSql1 = new string[IntConstants.GetIndex(224700)];
             partSql1[IntConstants.GetIndex(224704)] = StringTable.GetString(2096620);
             partSql1[IntConstants.GetIndex(224708)] = PT;
             partSql1[IntConstants.GetIndex(224712)] = StringTable.GetString(2096645);
             partSql1[IntConstants.GetIndex(224716)] = SHWT;
             partSql1[IntConstants.GetIndex(224720)] = EveryDay;
-            StringBuilderAppender.Append(strWhere, StringJoiner.Join(partSql1));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2096777));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2096826));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2346129));
-            string[] partSql2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(224724));
+            strWhere.Append(string.Concat(partSql1));
+            strWhere.Append(StringTable.GetString(2096777));
+            strWhere.Append(StringTable.GetString(2096826));
+            strWhere.Append(StringTable.GetString(2346129));
+            string[] partSql2 = new string[IntConstants.GetIndex(224724)];
             partSql2[IntConstants.GetIndex(224728)] = StringTable.GetString(2097145);
             partSql2[IntConstants.GetIndex(224732)] = PT;
             partSql2[IntConstants.GetIndex(224736)] = StringTable.GetString(2097178);
             partSql2[IntConstants.GetIndex(224740)] = SHWT;
             partSql2[IntConstants.GetIndex(224744)] = EveryDay;
-            StringBuilderAppender.Append(strWhere, StringJoiner.Join(partSql2));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2096777));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2096826));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2097372));
-            string[] partSql3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(224748));
+            strWhere.Append(string.Concat(partSql2));
+            strWhere.Append(StringTable.GetString(2096777));
+            strWhere.Append(StringTable.GetString(2096826));
+            strWhere.Append(StringTable.GetString(2097372));
+            string[] partSql3 = new string[IntConstants.GetIndex(224748)];
             partSql3[IntConstants.GetIndex(224752)] = StringTable.GetString(2097145);
             partSql3[IntConstants.GetIndex(224756)] = PT;
             partSql3[IntConstants.GetIndex(224760)] = StringTable.GetString(2097682);
             partSql3[IntConstants.GetIndex(224764)] = EveryDay;
             partSql3[IntConstants.GetIndex(224768)] = SHWT;
-            StringBuilderAppender.Append(strWhere, StringJoiner.Join(partSql3));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2096777));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2096826));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2097838));
-            string[] partSql4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(224772));
+            strWhere.Append(string.Concat(partSql3));
+            strWhere.Append(StringTable.GetString(2096777));
+            strWhere.Append(StringTable.GetString(2096826));
+            strWhere.Append(StringTable.GetString(2097838));
+            string[] partSql4 = new string[IntConstants.GetIndex(224772)];
             partSql4[IntConstants.GetIndex(224776)] = StringTable.GetString(2097145);
             partSql4[IntConstants.GetIndex(224780)] = PT;
             partSql4[IntConstants.GetIndex(224784)] = StringTable.GetString(2098148);
             partSql4[IntConstants.GetIndex(224788)] = SHWT;
             partSql4[IntConstants.GetIndex(224792)] = EveryDay;
-            StringBuilderAppender.Append(strWhere, StringJoiner.Join(partSql4));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2096777));
-            StringBuilderAppender.Append(strWhere, StringTable.GetString(2098197));
+            strWhere.Append(string.Concat(partSql4));
+            strWhere.Append(StringTable.GetString(2096777));
+            strWhere.Append(StringTable.GetString(2098197));
             DataTable result = SharedSlot139.CreateTable();
             result = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strWhere), result);
             return result;

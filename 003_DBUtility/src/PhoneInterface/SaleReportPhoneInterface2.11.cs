@@ -16,42 +16,42 @@ namespace DBUtility.PhoneInterface
             bool flag2 = SortID != null;
             if (flag2)
             {
-                bool flag3 = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(12982);
+                bool flag3 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(12982);
                 if (flag3)
                 {
                     orderFileName = StringTable.GetString(1341086);
                 }
                 else
                 {
-                    bool flag4 = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(14008);
+                    bool flag4 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14008);
                     if (flag4)
                     {
                         orderFileName = StringTable.GetString(1341179);
                     }
                     else
                     {
-                        bool flag5 = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(14197);
+                        bool flag5 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(14197);
                         if (flag5)
                         {
                             orderFileName = StringTable.GetString(1256803);
                         }
                         else
                         {
-                            bool flag6 = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(889);
+                            bool flag6 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(889);
                             if (flag6)
                             {
                                 orderFileName = StringTable.GetString(1256894);
                             }
                             else
                             {
-                                bool flag7 = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(1217111);
+                                bool flag7 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(1217111);
                                 if (flag7)
                                 {
                                     orderFileName = StringTable.GetString(1256983);
                                 }
                                 else
                                 {
-                                    bool flag8 = StaticHolder010.Normalize(SingletonHolder116.ToText(SortID)) == StringTable.GetString(677);
+                                    bool flag8 = SingletonHolder116.ToText(SortID).Trim() == StringTable.GetString(677);
                                     if (flag8)
                                     {
                                         orderFileName = StringTable.GetString(1257074);

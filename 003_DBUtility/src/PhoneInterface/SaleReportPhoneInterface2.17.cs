@@ -17,67 +17,67 @@ namespace DBUtility.PhoneInterface
         {
             Support.Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             DataTable dt = Support.SharedSlot139.CreateTable();
-            StringBuilder Sql = Support.Jonquil.Create();
+            StringBuilder Sql = new StringBuilder();
             string HasWhere = "";
             string OrderByStr = "";
             string StrGroup = "";
             string sup = "";
-            if (Support.Holder1332.AreEqual(BTypeID_, Support.StringTable.GetString(28256)))
+            if (BTypeID_ == Support.StringTable.GetString(28256))
             {
                 j = Support.IntConstants.GetIndex(258740);
             }
 
-            if (Support.Holder1332.AreEqual(UserId, Support.StringTable.GetString(28256)))
+            if (UserId == Support.StringTable.GetString(28256))
             {
                 HasWhere = Support.StringTable.GetString(1334975);
                 OrderByStr = Support.StringTable.GetString(2002511);
             }
             else
             {
-                if (Support.Holder1332.AreEqual(BNum, Support.StringTable.GetString(12982)))
+                if (BNum == Support.StringTable.GetString(12982))
                 {
                     HasWhere = Support.StringTable.GetString(1334975);
                 }
                 else
                 {
-                    HasWhere = Support.SentinelHolder013.Format(Support.StringTable.GetString(2757640), UserId, Support.StringTable.GetString(3626));
-                    sup = Support.SentinelHolder013.Format(Support.StringTable.GetString(1332501), UserId, Support.StringTable.GetString(3626));
+                    HasWhere = string.Concat(Support.StringTable.GetString(2757640), UserId, Support.StringTable.GetString(3626));
+                    sup = string.Concat(Support.StringTable.GetString(1332501), UserId, Support.StringTable.GetString(3626));
                 }
 
-                if (Support.Holder1332.AreEqual(PNum, Support.StringTable.GetString(12982)))
+                if (PNum == Support.StringTable.GetString(12982))
                 {
                     OrderByStr = Support.StringTable.GetString(1507146);
                 }
-                else if (Support.Holder1332.AreEqual(BNum, Support.StringTable.GetString(12982)))
+                else if (BNum == Support.StringTable.GetString(12982))
                 {
-                    OrderByStr = Support.SentinelHolder013.Format(Support.StringTable.GetString(2002733), UserId, Support.StringTable.GetString(1325601));
+                    OrderByStr = string.Concat(Support.StringTable.GetString(2002733), UserId, Support.StringTable.GetString(1325601));
                 }
-                else if (Support.Holder1332.AreEqual(ENum, Support.StringTable.GetString(12982)))
+                else if (ENum == Support.StringTable.GetString(12982))
                 {
-                    string[] FieldArrTxt = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(258744));
+                    string[] FieldArrTxt = new string[Support.IntConstants.GetIndex(258744)];
                     FieldArrTxt[Support.IntConstants.GetIndex(258748)] = Support.StringTable.GetString(2757794);
                     FieldArrTxt[Support.IntConstants.GetIndex(258752)] = UserId;
                     FieldArrTxt[Support.IntConstants.GetIndex(258756)] = Support.StringTable.GetString(1335565);
                     FieldArrTxt[Support.IntConstants.GetIndex(258760)] = UserId;
                     FieldArrTxt[Support.IntConstants.GetIndex(258764)] = Support.StringTable.GetString(150322);
-                    OrderByStr = Support.StringJoiner.Join(FieldArrTxt);
+                    OrderByStr = string.Concat(FieldArrTxt);
                 }
                 else
                 {
-                    string[] FieldArrTxt = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(258768));
+                    string[] FieldArrTxt = new string[Support.IntConstants.GetIndex(258768)];
                     FieldArrTxt[Support.IntConstants.GetIndex(258772)] = Support.StringTable.GetString(2758020);
                     FieldArrTxt[Support.IntConstants.GetIndex(258776)] = UserId;
                     FieldArrTxt[Support.IntConstants.GetIndex(258780)] = Support.StringTable.GetString(1335565);
                     FieldArrTxt[Support.IntConstants.GetIndex(258784)] = UserId;
                     FieldArrTxt[Support.IntConstants.GetIndex(258788)] = Support.StringTable.GetString(150322);
-                    OrderByStr = Support.StringJoiner.Join(FieldArrTxt);
+                    OrderByStr = string.Concat(FieldArrTxt);
                 }
             }
-            Support.StringBuilderAppender.Append(Sql, Support.StringTable.GetString(1335752));
-            Support.StringBuilderAppender.Append(Sql, Support.StringTable.GetString(2003101));
-            Support.StringBuilderAppender.Append(Sql, Support.StringTable.GetString(2758381));
+            Sql.Append(Support.StringTable.GetString(1335752));
+            Sql.Append(Support.StringTable.GetString(2003101));
+            Sql.Append(Support.StringTable.GetString(2758381));
 
-            object[] SelectArr = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(258792));
+            object[] SelectArr = new object[Support.IntConstants.GetIndex(258792)];
             SelectArr[Support.IntConstants.GetIndex(258796)] = Support.StringTable.GetString(1334322);
             SelectArr[Support.IntConstants.GetIndex(258800)] = HasWhere;
             SelectArr[Support.IntConstants.GetIndex(258804)] = Support.StringTable.GetString(2758785);
@@ -85,14 +85,14 @@ namespace DBUtility.PhoneInterface
             SelectArr[Support.IntConstants.GetIndex(258812)] = Support.StringTable.GetString(1287715);
             SelectArr[Support.IntConstants.GetIndex(258816)] = j;
             SelectArr[Support.IntConstants.GetIndex(258820)] = Support.StringTable.GetString(2801969);
-            Support.StringBuilderAppender.Append(Sql, Support.ScopedHolder093.Join(SelectArr));
+            Sql.Append(string.Concat(SelectArr));
 
-            Support.StringBuilderAppender.Append(Sql, Support.StringTable.GetString(2802107));
-            Support.StringBuilderAppender.Append(Sql, Support.StringConcatenator3.Concat(Support.StringTable.GetString(2759576), OrderByStr));
-            Support.StringBuilderAppender.Append(Sql, Support.StringTable.GetString(2802479));
-            Support.StringBuilderAppender.Append(Sql, Support.StringTable.GetString(2760026));
+            Sql.Append(Support.StringTable.GetString(2802107));
+            Sql.Append(Support.StringConcatenator3.Concat(Support.StringTable.GetString(2759576), OrderByStr));
+            Sql.Append(Support.StringTable.GetString(2802479));
+            Sql.Append(Support.StringTable.GetString(2760026));
 
-            string[] DateArrTxt = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(258824));
+            string[] DateArrTxt = new string[Support.IntConstants.GetIndex(258824)];
             DateArrTxt[Support.IntConstants.GetIndex(258828)] = Support.StringTable.GetString(1339045);
             DateArrTxt[Support.IntConstants.GetIndex(258832)] = BeginDate;
             DateArrTxt[Support.IntConstants.GetIndex(258836)] = Support.StringTable.GetString(1324267);
@@ -100,9 +100,9 @@ namespace DBUtility.PhoneInterface
             DateArrTxt[Support.IntConstants.GetIndex(258844)] = Support.StringTable.GetString(2004355);
             DateArrTxt[Support.IntConstants.GetIndex(258848)] = PTypeID_;
             DateArrTxt[Support.IntConstants.GetIndex(258852)] = Support.StringTable.GetString(1324400);
-            Support.StringBuilderAppender.Append(Sql, Support.StringJoiner.Join(DateArrTxt));
+            Sql.Append(string.Concat(DateArrTxt));
 
-            object[] FilterArr = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(258856));
+            object[] FilterArr = new object[Support.IntConstants.GetIndex(258856)];
             FilterArr[Support.IntConstants.GetIndex(258860)] = Support.StringTable.GetString(2760250);
             FilterArr[Support.IntConstants.GetIndex(258864)] = KTypeID_;
             FilterArr[Support.IntConstants.GetIndex(258868)] = Support.StringTable.GetString(2760295);
@@ -114,9 +114,9 @@ namespace DBUtility.PhoneInterface
             FilterArr[Support.IntConstants.GetIndex(258892)] = Support.StringTable.GetString(1287715);
             FilterArr[Support.IntConstants.GetIndex(258896)] = j;
             FilterArr[Support.IntConstants.GetIndex(258900)] = Support.StringTable.GetString(1339291);
-            Support.StringBuilderAppender.Append(Sql, Support.ScopedHolder093.Join(FilterArr));
+            Sql.Append(string.Concat(FilterArr));
 
-            object[] GroupArr = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(258904));
+            object[] GroupArr = new object[Support.IntConstants.GetIndex(258904)];
             GroupArr[Support.IntConstants.GetIndex(258908)] = Support.StringTable.GetString(2760461);
             GroupArr[Support.IntConstants.GetIndex(258912)] = BTypeID_;
             GroupArr[Support.IntConstants.GetIndex(258916)] = Support.StringTable.GetString(1287715);
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
             GroupArr[Support.IntConstants.GetIndex(258940)] = Support.StringTable.GetString(1341033);
             GroupArr[Support.IntConstants.GetIndex(258944)] = sup;
             GroupArr[Support.IntConstants.GetIndex(258948)] = StrGroup;
-            Support.StringBuilderAppender.Append(Sql, Support.ScopedHolder093.Join(GroupArr));
+            Sql.Append(string.Concat(GroupArr));
 
             return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(Sql), dt);
         }

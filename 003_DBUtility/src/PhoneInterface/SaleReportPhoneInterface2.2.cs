@@ -11,18 +11,18 @@ namespace DBUtility.PhoneInterface
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             string means = "";
-            Dictionary<string, object> record_weave = Holder010.CreateDictionary();
+            Dictionary<string, object> record_weave = new Dictionary<string, object>();
             DataTable storage = SharedSlot139.CreateTable();
             InsertP TickerT = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
-            Dictionary<string, object> head_theoret = Holder010.CreateDictionary();
+            Dictionary<string, object> head_theoret = new Dictionary<string, object>();
             string sockersize_swings = "";
 
-            string TererminerRW_Selprogect_Cpsel_Wool = SentinelHolder013.Format(StringTable.GetString(2723532), QuoteSafe(SentinelHolder085.Read(TickerT)), StringTable.GetString(3626));
+            string TererminerRW_Selprogect_Cpsel_Wool = string.Concat(StringTable.GetString(2723532), QuoteSafe(SentinelHolder085.Read(TickerT)), StringTable.GetString(3626));
 
             DataTable accounting = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), TererminerRW_Selprogect_Cpsel_Wool)), IntConstants.GetIndex(255632));
             if (RowCounter.CountOf(Holder1342.GetRows(accounting)) > IntConstants.GetIndex(255636))
             {
-                sockersize_swings = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(accounting), IntConstants.GetIndex(255640)), IntConstants.GetIndex(255644)));
+                sockersize_swings = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(accounting), IntConstants.GetIndex(255640)), IntConstants.GetIndex(255644)).ToString();
             }
 
             #region
@@ -90,13 +90,13 @@ namespace DBUtility.PhoneInterface
             storage = ProcedureExecutor.Execute(SharedHolder027.Prepare(Holder135.Resolve(DbName), StringTable.GetString(2724346), storage, head_theoret));
             if (RowCounter.CountOf(Holder1342.GetRows(storage)) > IntConstants.GetIndex(255648))
             {
-                string checkSql = SentinelHolder013.Format(StringTable.GetString(1555221), QuoteSafe(Holder0923.Read(TickerT)), StringTable.GetString(3626));
+                string checkSql = string.Concat(StringTable.GetString(1555221), QuoteSafe(Holder0923.Read(TickerT)), StringTable.GetString(3626));
                 if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(255652)))) == IntConstants.GetIndex(255656))
                 {
                     try
                     {
-                        means = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(storage), IntConstants.GetIndex(255660)), IntConstants.GetIndex(255664)));
-                        string[] insertParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(255668));
+                        means = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(storage), IntConstants.GetIndex(255660)), IntConstants.GetIndex(255664)).ToString();
+                        string[] insertParts = new string[IntConstants.GetIndex(255668)];
                         insertParts[IntConstants.GetIndex(255672)] = StringTable.GetString(2724367);
                         insertParts[IntConstants.GetIndex(255676)] = QuoteSafe(means);
                         insertParts[IntConstants.GetIndex(255680)] = StringTable.GetString(2724541);
@@ -104,11 +104,11 @@ namespace DBUtility.PhoneInterface
                         insertParts[IntConstants.GetIndex(255688)] = StringTable.GetString(2724666);
                         insertParts[IntConstants.GetIndex(255692)] = QuoteSafe(means);
                         insertParts[IntConstants.GetIndex(255696)] = StringTable.GetString(75);
-                        string insertSql = StringJoiner.Join(insertParts);
+                        string insertSql = string.Concat(insertParts);
                         int insertCount = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertSql);
-                        if (Holder028.IsEqual(StaticHolder010.Normalize(Holder072.Read(TickerT)), ""))
+                        if (Holder072.Read(TickerT).Trim() != "")
                         {
-                            string[] detailParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(255700));
+                            string[] detailParts = new string[IntConstants.GetIndex(255700)];
                             detailParts[IntConstants.GetIndex(255704)] = StringTable.GetString(2724737);
                             detailParts[IntConstants.GetIndex(255708)] = QuoteSafe(sockersize_swings);
                             detailParts[IntConstants.GetIndex(255712)] = StringTable.GetString(2725265);
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
                             detailParts[IntConstants.GetIndex(255808)] = StringTable.GetString(64);
                             detailParts[IntConstants.GetIndex(255812)] = QuoteSafe(Holder0893.Read(TickerT));
                             detailParts[IntConstants.GetIndex(255816)] = StringTable.GetString(2725314);
-                            string detailSql = StringJoiner.Join(detailParts);
+                            string detailSql = string.Concat(detailParts);
                             int detailCount = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), detailSql);
                         }
                     }

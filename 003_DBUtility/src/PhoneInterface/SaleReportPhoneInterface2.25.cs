@@ -19,18 +19,18 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBtypeSignData(string DbName, string BeginTime, string EndTime, string EtypeId,  string BtypeId,string loginid)
         {
             DataTable dt = Support.SharedSlot139.CreateTable();
-            StringBuilder strSql = Support.Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
             string strWhere = "";
             string strJoin = "";
             string wpIDs = "";
-            if (Support.Holder028.IsEqual(loginid, ""))
+            if (loginid != "")
             {
-                if (Support.Holder028.IsEqual(EtypeId, ""))
+                if (EtypeId != "")
                 {
-                    if (Support.Holder1332.AreEqual(EtypeId, loginid))
+                    if (EtypeId == loginid)
                     {
-                        wpIDs = Support.SentinelHolder013.Format(Support.StringTable.GetString(1190223), EscapeSql(EtypeId), Support.StringTable.GetString(3626));
-                        string[] parms = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(260036));
+                        wpIDs = string.Concat(Support.StringTable.GetString(1190223), EscapeSql(EtypeId), Support.StringTable.GetString(3626));
+                        string[] parms = new string[Support.IntConstants.GetIndex(260036)];
                         parms[Support.IntConstants.GetIndex(260040)] = Support.StringTable.GetString(1445734);
                         parms[Support.IntConstants.GetIndex(260044)] = EscapeSql(loginid);
                         parms[Support.IntConstants.GetIndex(260048)] = Support.StringTable.GetString(1445777);
@@ -38,23 +38,23 @@ namespace DBUtility.PhoneInterface
                         parms[Support.IntConstants.GetIndex(260056)] = Support.StringTable.GetString(3626);
                         parms[Support.IntConstants.GetIndex(260060)] = wpIDs;
                         parms[Support.IntConstants.GetIndex(260064)] = Support.StringTable.GetString(99769);
-                        strJoin = Support.StringJoiner.Join(parms);
+                        strJoin = string.Concat(parms);
                     }
                     else
                     {
-                        wpIDs = Support.SentinelHolder013.Format(Support.StringTable.GetString(1190223), EscapeSql(EtypeId), Support.StringTable.GetString(3626));
-                        string[] parms = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(260068));
+                        wpIDs = string.Concat(Support.StringTable.GetString(1190223), EscapeSql(EtypeId), Support.StringTable.GetString(3626));
+                        string[] parms = new string[Support.IntConstants.GetIndex(260068)];
                         parms[Support.IntConstants.GetIndex(260072)] = Support.StringTable.GetString(1445945);
                         parms[Support.IntConstants.GetIndex(260076)] = EscapeSql(loginid);
                         parms[Support.IntConstants.GetIndex(260080)] = Support.StringTable.GetString(3626);
                         parms[Support.IntConstants.GetIndex(260084)] = wpIDs;
                         parms[Support.IntConstants.GetIndex(260088)] = Support.StringTable.GetString(99948);
-                        strJoin = Support.StringJoiner.Join(parms);
+                        strJoin = string.Concat(parms);
                     }
                 }
                 else
                 {
-                    string[] parms = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(260092));
+                    string[] parms = new string[Support.IntConstants.GetIndex(260092)];
                     parms[Support.IntConstants.GetIndex(260096)] = Support.StringTable.GetString(1445734);
                     parms[Support.IntConstants.GetIndex(260100)] = EscapeSql(loginid);
                     parms[Support.IntConstants.GetIndex(260104)] = Support.StringTable.GetString(1446113);
@@ -62,22 +62,22 @@ namespace DBUtility.PhoneInterface
                     parms[Support.IntConstants.GetIndex(260112)] = Support.StringTable.GetString(3626);
                     parms[Support.IntConstants.GetIndex(260116)] = wpIDs;
                     parms[Support.IntConstants.GetIndex(260120)] = Support.StringTable.GetString(100129);
-                    strJoin = Support.StringJoiner.Join(parms);
+                    strJoin = string.Concat(parms);
                 }
             }
-            if (Support.Holder028.IsEqual(loginid, ""))
+            if (loginid != "")
             {
                 strWhere = Support.StringConcatenator3.Concat(strWhere, Support.StringTable.GetString(195092));
             }
-            if (Support.Holder028.IsEqual(BtypeId, ""))
+            if (BtypeId != "")
             {
-                strWhere = Support.Nimbus.Append(strWhere, Support.StringTable.GetString(1446277), EscapeSql(BtypeId), Support.StringTable.GetString(75));
+                strWhere = string.Concat(strWhere, Support.StringTable.GetString(1446277), EscapeSql(BtypeId), Support.StringTable.GetString(75));
             }
 
 
-            Support.StringBuilderAppender.Append(strSql, Support.StringTable.GetString(2823026));
-            Support.StringBuilderAppender.Append(strSql, Support.StringTable.GetString(1447548));
-            string[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(260124));
+            strSql.Append(Support.StringTable.GetString(2823026));
+            strSql.Append(Support.StringTable.GetString(1447548));
+            string[] sqlParts = new string[Support.IntConstants.GetIndex(260124)];
             sqlParts[Support.IntConstants.GetIndex(260128)] = Support.StringTable.GetString(1447635);
             sqlParts[Support.IntConstants.GetIndex(260132)] = EscapeSql(BeginTime);
             sqlParts[Support.IntConstants.GetIndex(260136)] = Support.StringTable.GetString(1447702);
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[Support.IntConstants.GetIndex(260148)] = strWhere;
             sqlParts[Support.IntConstants.GetIndex(260152)] = strJoin;
             sqlParts[Support.IntConstants.GetIndex(260156)] = Support.StringTable.GetString(1447765);
-            Support.StringBuilderAppender.Append(strSql, Support.StringJoiner.Join(sqlParts));
+            strSql.Append(string.Concat(sqlParts));
             return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(strSql), dt);
         }
         /// <summary>
@@ -103,31 +103,31 @@ namespace DBUtility.PhoneInterface
         {
             DataTable dt = Support.SharedSlot139.CreateTable();
             string strWhere = "";
-            if (Support.Holder028.IsEqual(Support.SingletonHolder116.ToText(BTypeID), ""))
+            if (Support.SingletonHolder116.ToText(BTypeID) != "")
             {
-                strWhere = Support.SentinelHolder013.Format(Support.StringTable.GetString(1448039), EscapeSql(BTypeID), Support.StringTable.GetString(3626));
+                strWhere = string.Concat(Support.StringTable.GetString(1448039), EscapeSql(BTypeID), Support.StringTable.GetString(3626));
             }
-            if (Support.Holder028.IsEqual(Support.SingletonHolder116.ToText(UserID), ""))
+            if (Support.SingletonHolder116.ToText(UserID) != "")
             {
-                strWhere = Support.Nimbus.Append(strWhere, Support.StringTable.GetString(1448108), EscapeSql(UserID), Support.StringTable.GetString(3626));
+                strWhere = string.Concat(strWhere, Support.StringTable.GetString(1448108), EscapeSql(UserID), Support.StringTable.GetString(3626));
             }
-            if (Support.Holder028.IsEqual(Support.SingletonHolder116.ToText(BeginDate), ""))
+            if (Support.SingletonHolder116.ToText(BeginDate) != "")
             {
-                string[] parms = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(260160));
+                string[] parms = new string[Support.IntConstants.GetIndex(260160)];
                 parms[Support.IntConstants.GetIndex(260164)] = strWhere;
                 parms[Support.IntConstants.GetIndex(260168)] = Support.StringTable.GetString(1448135);
                 parms[Support.IntConstants.GetIndex(260172)] = EscapeSql(BeginDate);
                 parms[Support.IntConstants.GetIndex(260176)] = Support.StringTable.GetString(1448170);
                 parms[Support.IntConstants.GetIndex(260180)] = EscapeSql(EndDate);
                 parms[Support.IntConstants.GetIndex(260184)] = Support.StringTable.GetString(4546);
-                strWhere = Support.StringJoiner.Join(parms);
+                strWhere = string.Concat(parms);
             }
-            if (Support.Holder028.IsEqual(Support.SingletonHolder116.ToText(State), ""))
+            if (Support.SingletonHolder116.ToText(State) != "")
             {
-                strWhere = Support.Nimbus.Append(strWhere, Support.StringTable.GetString(1448207), EscapeSql(State), Support.StringTable.GetString(3626));
+                strWhere = string.Concat(strWhere, Support.StringTable.GetString(1448207), EscapeSql(State), Support.StringTable.GetString(3626));
             }
 
-            string resulte = Support.SentinelHolder013.Format(Support.StringTable.GetString(1448238), strWhere, Support.StringTable.GetString(1449184));
+            string resulte = string.Concat(Support.StringTable.GetString(1448238), strWhere, Support.StringTable.GetString(1449184));
 
             return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), resulte, dt);
         }

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
 			Comment = EscapeSqlLiteral(Comment);
 			BeginDate = EscapeSqlLiteral(BeginDate);
 			EndDate = EscapeSqlLiteral(EndDate);
-			StringBuilder rs = Jonquil.Create();
+			StringBuilder rs = new StringBuilder();
 			string sFieldExt = "";
 			string sWhereExt = "";
 			Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
@@ -35,68 +35,68 @@ namespace DBUtility.PhoneInterface
 			string sFieldPart = "";
 			string sFieldExtra = "";
 			string sTableExtra = "";
-			if (Holder028.IsEqual(BillType, ""))
+			if (BillType != "")
 			{
-				sDataFlagWhereD = SentinelHolder013.Format(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
+				sDataFlagWhereD = string.Concat(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
 			}
-			if (Holder1332.AreEqual(BillType, StringTable.GetString(2338)))
+			if (BillType == StringTable.GetString(2338))
 			{
 				BillType = StringTable.GetString(2215);
 			}
-			if (Holder1332.AreEqual(BillType, StringTable.GetString(2341)))
+			if (BillType == StringTable.GetString(2341))
 			{
 				BillType = StringTable.GetString(2222);
 			}
-			if (Holder1332.AreEqual(BillType, StringTable.GetString(805)))
+			if (BillType == StringTable.GetString(805))
 			{
 				BillType = StringTable.GetString(2255);
 			}
 			DataTable dt;
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198847)))
+			if (IsBusiness.Trim() == StringTable.GetString(1198847))
 			{
-				if (Holder028.IsEqual(JHBeginDate, "") && Holder028.IsEqual(JHEndDate, ""))
+				if ((JHBeginDate != "") && (JHEndDate != ""))
 				{
-					string[] strDateRange = StringArrayFactory.CreateArray(IntConstants.GetIndex(260188));
+					string[] strDateRange = new string[IntConstants.GetIndex(260188)];
 					strDateRange[IntConstants.GetIndex(260192)] = StringTable.GetString(1396310);
 					strDateRange[IntConstants.GetIndex(260196)] = JHBeginDate;
 					strDateRange[IntConstants.GetIndex(260200)] = StringTable.GetString(1396349);
 					strDateRange[IntConstants.GetIndex(260204)] = JHEndDate;
 					strDateRange[IntConstants.GetIndex(260208)] = StringTable.GetString(75);
-					BWhere = StringJoiner.Join(strDateRange);
+					BWhere = string.Concat(strDateRange);
 				}
-				if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+				if (DJTQ == StringTable.GetString(39499))
 				{
-					PBStr = SentinelHolder013.Format(StringTable.GetString(2779174), ETypeID2_, StringTable.GetString(22323));
+					PBStr = string.Concat(StringTable.GetString(2779174), ETypeID2_, StringTable.GetString(22323));
 				}
 				string sBNumWhere = "";
 				string sPNumWhere = "";
 				string BarCodeValidity = "";
 
-				if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+				if (SingletonHolder116.ToText(PTypeID_) != "")
 				{
 					string sDataFlagWhere = "";
-					if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+					if (UserID == StringTable.GetString(28256))
 					{
 						sBNumWhere = StringTable.GetString(195092);
 						sPNumWhere = StringTable.GetString(3600);
 					}
 					else
 					{
-						if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+						if (BNum == StringTable.GetString(12982))
 						{
 							sBNumWhere = StringTable.GetString(195092);
 						}
-						if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+						if (PNum == StringTable.GetString(12982))
 						{
 							sPNumWhere = StringTable.GetString(195092);
 						}
 						else
 						{
 							sPNumWhere = StringTable.GetString(2824218);
-							sDataFlagWhere = Nimbus.Append(sDataFlagWhere, StringTable.GetString(1547777), UserID, StringTable.GetString(3626));
+							sDataFlagWhere = string.Concat(sDataFlagWhere, StringTable.GetString(1547777), UserID, StringTable.GetString(3626));
 						}
 					}
-					string[] sqlWhere = StringArrayFactory.CreateArray(IntConstants.GetIndex(260212));
+					string[] sqlWhere = new string[IntConstants.GetIndex(260212)];
 					sqlWhere[IntConstants.GetIndex(260216)] = StringTable.GetString(2824352);
 					sqlWhere[IntConstants.GetIndex(260220)] = PTypeID_;
 					sqlWhere[IntConstants.GetIndex(260224)] = StringTable.GetString(102952);
@@ -125,33 +125,33 @@ namespace DBUtility.PhoneInterface
 					sqlWhere[IntConstants.GetIndex(260316)] = StringTable.GetString(2780971);
 					sqlWhere[IntConstants.GetIndex(260320)] = EndDate;
 					sqlWhere[IntConstants.GetIndex(260324)] = StringTable.GetString(2781012);
-					BarCodeValidity = StringJoiner.Join(sqlWhere);
+					BarCodeValidity = string.Concat(sqlWhere);
 				}
 				sFieldPart = StringTable.GetString(2781059);
 				sFieldExtra = "";
 				sTablePart = StringTable.GetString(1398681);
 				sTableExtra = "";
-				StringBuilderAppender.Append(rs, StringTable.GetString(2824584));
-				StringBuilderAppender.Append(rs, StringTable.GetString(2782022));
-				StringBuilderAppender.Append(rs, StringTable.GetString(1399859));
-				StringBuilderAppender.Append(rs, StringTable.GetString(1450524));
-				StringBuilderAppender.Append(rs, StringConcatenator3.Concat(StringTable.GetString(2782292), sFieldExt));
-				StringBuilderAppender.Append(rs, Nimbus.Append(StringTable.GetString(45231), sFieldPart, StringTable.GetString(2782802), sWhereExt));
-				string[] sqlBType = StringArrayFactory.CreateArray(IntConstants.GetIndex(260328));
+				rs.Append(StringTable.GetString(2824584));
+				rs.Append(StringTable.GetString(2782022));
+				rs.Append(StringTable.GetString(1399859));
+				rs.Append(StringTable.GetString(1450524));
+				rs.Append(StringConcatenator3.Concat(StringTable.GetString(2782292), sFieldExt));
+				rs.Append(string.Concat(StringTable.GetString(45231), sFieldPart, StringTable.GetString(2782802), sWhereExt));
+				string[] sqlBType = new string[IntConstants.GetIndex(260328)];
 				sqlBType[IntConstants.GetIndex(260332)] = StringTable.GetString(2782897);
 				sqlBType[IntConstants.GetIndex(260336)] = PBStr;
 				sqlBType[IntConstants.GetIndex(260340)] = StringTable.GetString(2782948);
 				sqlBType[IntConstants.GetIndex(260344)] = BTypeID_;
 				sqlBType[IntConstants.GetIndex(260348)] = StringTable.GetString(472134);
-				StringBuilderAppender.Append(rs, StringJoiner.Join(sqlBType));
-				string[] sqlEType = StringArrayFactory.CreateArray(IntConstants.GetIndex(260352));
+				rs.Append(string.Concat(sqlBType));
+				string[] sqlEType = new string[IntConstants.GetIndex(260352)];
 				sqlEType[IntConstants.GetIndex(260356)] = StringTable.GetString(2782989);
 				sqlEType[IntConstants.GetIndex(260360)] = ETypeID_;
 				sqlEType[IntConstants.GetIndex(260364)] = StringTable.GetString(2783030);
 				sqlEType[IntConstants.GetIndex(260368)] = KTypeID_;
 				sqlEType[IntConstants.GetIndex(260372)] = StringTable.GetString(1324400);
-				StringBuilderAppender.Append(rs, StringJoiner.Join(sqlEType));
-				string[] sqlBillCode = StringArrayFactory.CreateArray(IntConstants.GetIndex(260376));
+				rs.Append(string.Concat(sqlEType));
+				string[] sqlBillCode = new string[IntConstants.GetIndex(260376)];
 				sqlBillCode[IntConstants.GetIndex(260380)] = StringTable.GetString(1401214);
 				sqlBillCode[IntConstants.GetIndex(260384)] = BillCode;
 				sqlBillCode[IntConstants.GetIndex(260388)] = StringTable.GetString(102952);
@@ -159,8 +159,8 @@ namespace DBUtility.PhoneInterface
 				sqlBillCode[IntConstants.GetIndex(260396)] = StringTable.GetString(1401259);
 				sqlBillCode[IntConstants.GetIndex(260400)] = Comment;
 				sqlBillCode[IntConstants.GetIndex(260404)] = StringTable.GetString(102952);
-				StringBuilderAppender.Append(rs, StringJoiner.Join(sqlBillCode));
-				string[] sqlDate = StringArrayFactory.CreateArray(IntConstants.GetIndex(260408));
+				rs.Append(string.Concat(sqlBillCode));
+				string[] sqlDate = new string[IntConstants.GetIndex(260408)];
 				sqlDate[IntConstants.GetIndex(260412)] = StringTable.GetString(1401302);
 				sqlDate[IntConstants.GetIndex(260416)] = BeginDate;
 				sqlDate[IntConstants.GetIndex(260420)] = StringTable.GetString(1401339);
@@ -172,41 +172,41 @@ namespace DBUtility.PhoneInterface
 				sqlDate[IntConstants.GetIndex(260444)] = StringTable.GetString(2783075);
 				sqlDate[IntConstants.GetIndex(260448)] = BarCodeValidity;
 				sqlDate[IntConstants.GetIndex(260452)] = StringTable.GetString(2783168);
-				StringBuilderAppender.Append(rs, StringJoiner.Join(sqlDate));
+				rs.Append(string.Concat(sqlDate));
 			}
 			else
 			{
-				if (Holder028.IsEqual(BillType, ""))
+				if (BillType != "")
 				{
-					sDataFlagWhereD = SentinelHolder013.Format(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
+					sDataFlagWhereD = string.Concat(StringTable.GetString(1396132), BillType, StringTable.GetString(75));
 				}
 				string sBillKind = StringTable.GetString(1401925);
-				if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+				if (IsBusiness.Trim() == StringTable.GetString(1198824))
 				{
 					sBillKind = StringTable.GetString(39499);
 				}
-				else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+				else if (IsBusiness.Trim() == StringTable.GetString(1198805))
 				{
 					sBillKind = StringTable.GetString(12982);
 				}
-				if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+				if (DJTQ == StringTable.GetString(39499))
 				{
-					PBStr = SentinelHolder013.Format(StringTable.GetString(2783211), ETypeID2_, StringTable.GetString(22323));
+					PBStr = string.Concat(StringTable.GetString(2783211), ETypeID2_, StringTable.GetString(22323));
 				}
-				if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+				if (UserID == StringTable.GetString(28256))
 				{
 					sFieldPart = StringTable.GetString(2785778);
 					sFieldExtra = "";
 					sTablePart = StringTable.GetString(2785849);
 					sTableExtra = "";
 				}
-				else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+				else if (BNum == StringTable.GetString(12982))
 				{
 					sFieldPart = StringTable.GetString(2785778);
 					sFieldExtra = "";
 				}
 				string sPTypeWhere;
-				if (Holder1332.AreEqual(SingletonHolder116.ToText(PTypeID_), ""))
+				if (SingletonHolder116.ToText(PTypeID_) == "")
 				{
 					sPTypeWhere = StringTable.GetString(2825993);
 				}
@@ -214,20 +214,20 @@ namespace DBUtility.PhoneInterface
 				{
 					sPTypeWhere = StringTable.GetString(2826383);
 				}
-				StringBuilderAppender.Append(rs, StringTable.GetString(2786966));
-				StringBuilderAppender.Append(rs, StringTable.GetString(2787270));
-				StringBuilderAppender.Append(rs, StringTable.GetString(1399859));
-				StringBuilderAppender.Append(rs, StringTable.GetString(1454532));
-				StringBuilderAppender.Append(rs, Nimbus.Append(StringTable.GetString(1991229), sTablePart, StringTable.GetString(2787576), sFieldExt));
-				StringBuilderAppender.Append(rs, SentinelHolder013.Format(StringTable.GetString(45231), sFieldPart, StringTable.GetString(2787732)));
-				string[] sqlBillKind = StringArrayFactory.CreateArray(IntConstants.GetIndex(260788));
+				rs.Append(StringTable.GetString(2786966));
+				rs.Append(StringTable.GetString(2787270));
+				rs.Append(StringTable.GetString(1399859));
+				rs.Append(StringTable.GetString(1454532));
+				rs.Append(string.Concat(StringTable.GetString(1991229), sTablePart, StringTable.GetString(2787576), sFieldExt));
+				rs.Append(string.Concat(StringTable.GetString(45231), sFieldPart, StringTable.GetString(2787732)));
+				string[] sqlBillKind = new string[IntConstants.GetIndex(260788)];
 				sqlBillKind[IntConstants.GetIndex(260792)] = StringTable.GetString(1408348);
 				sqlBillKind[IntConstants.GetIndex(260796)] = sBillKind;
 				sqlBillKind[IntConstants.GetIndex(260800)] = StringTable.GetString(2787928);
 				sqlBillKind[IntConstants.GetIndex(260804)] = BTypeID_;
 				sqlBillKind[IntConstants.GetIndex(260808)] = StringTable.GetString(102952);
-				StringBuilderAppender.Append(rs, StringJoiner.Join(sqlBillKind));
-				string[] sqlEType = StringArrayFactory.CreateArray(IntConstants.GetIndex(260812));
+				rs.Append(string.Concat(sqlBillKind));
+				string[] sqlEType = new string[IntConstants.GetIndex(260812)];
 				sqlEType[IntConstants.GetIndex(260816)] = StringTable.GetString(2782989);
 				sqlEType[IntConstants.GetIndex(260820)] = ETypeID_;
 				sqlEType[IntConstants.GetIndex(260824)] = StringTable.GetString(472134);
@@ -236,8 +236,8 @@ namespace DBUtility.PhoneInterface
 				sqlEType[IntConstants.GetIndex(260836)] = KTypeID_;
 				sqlEType[IntConstants.GetIndex(260840)] = StringTable.GetString(1324400);
 				sqlEType[IntConstants.GetIndex(260844)] = sWhereExt;
-				StringBuilderAppender.Append(rs, StringJoiner.Join(sqlEType));
-				string[] sqlBillCode = StringArrayFactory.CreateArray(IntConstants.GetIndex(260848));
+				rs.Append(string.Concat(sqlEType));
+				string[] sqlBillCode = new string[IntConstants.GetIndex(260848)];
 				sqlBillCode[IntConstants.GetIndex(260852)] = StringTable.GetString(1401214);
 				sqlBillCode[IntConstants.GetIndex(260856)] = BillCode;
 				sqlBillCode[IntConstants.GetIndex(260860)] = StringTable.GetString(1408488);
@@ -245,8 +245,8 @@ namespace DBUtility.PhoneInterface
 				sqlBillCode[IntConstants.GetIndex(260868)] = StringTable.GetString(1401259);
 				sqlBillCode[IntConstants.GetIndex(260872)] = Comment;
 				sqlBillCode[IntConstants.GetIndex(260876)] = StringTable.GetString(102952);
-				StringBuilderAppender.Append(rs, StringJoiner.Join(sqlBillCode));
-				string[] sqlDate = StringArrayFactory.CreateArray(IntConstants.GetIndex(260880));
+				rs.Append(string.Concat(sqlBillCode));
+				string[] sqlDate = new string[IntConstants.GetIndex(260880)];
 				sqlDate[IntConstants.GetIndex(260884)] = StringTable.GetString(1401302);
 				sqlDate[IntConstants.GetIndex(260888)] = BeginDate;
 				sqlDate[IntConstants.GetIndex(260892)] = StringTable.GetString(1401339);
@@ -256,7 +256,7 @@ namespace DBUtility.PhoneInterface
 				sqlDate[IntConstants.GetIndex(260908)] = sFieldExtra;
 				sqlDate[IntConstants.GetIndex(260912)] = sTableExtra;
 				sqlDate[IntConstants.GetIndex(260916)] = StringTable.GetString(2788014);
-				StringBuilderAppender.Append(rs, StringJoiner.Join(sqlDate));
+				rs.Append(string.Concat(sqlDate));
 			}
 			dt = SharedSlot139.CreateTable();
 			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(rs), dt);

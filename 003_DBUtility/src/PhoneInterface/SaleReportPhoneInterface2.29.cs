@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
             DataTable psData = new DataTable();
             StringBuilder sbsql = new StringBuilder();
             string sqlCheck = StringTable.GetString(1470330);
-            if (Holder1332.AreEqual(Holder0032.FindColumn(DbName, sqlCheck, IntConstants.GetIndex(261304)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(DbName, sqlCheck, IntConstants.GetIndex(261304)) == StringTable.GetString(12982))
             {
                 sbsql = new System.Text.StringBuilder();
                 sbsql.Append(StringTable.GetString(1470425));

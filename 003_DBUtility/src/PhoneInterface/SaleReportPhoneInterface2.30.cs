@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
         {
             string Sqlstring = "";
 
-            string[] Config_key = StringArrayFactory.Create(Index(261524));
+            string[] Config_key = new string[Index(261524)];
             Config_key[Index(261528)] = Text(1459468);
             Config_key[Index(261532)] = SqlText(edate);
             Config_key[Index(261536)] = Text(1459608);
@@ -22,15 +22,15 @@ namespace DBUtility.PhoneInterface
             Config_key[Index(261544)] = Text(1459671);
             Config_key[Index(261548)] = SqlText(ename);
             Config_key[Index(261552)] = Text(1459712);
-            string SqlconfigCodeString = StringJoiner.Join(Config_key);
+            string SqlconfigCodeString = string.Concat(Config_key);
 
             DataTable SqlDt = ExecuteTable(DbName, SqlconfigCodeString, Index(261556));
             if (RowCounter.CountOf(Holder1342.GetRows(SqlDt)) > Index(261560))
             {
-                string firstValue = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SqlDt), Index(261564)), Index(261568)));
-                if (Holder028.IsEqual(firstValue, ""))
+                string firstValue = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SqlDt), Index(261564)), Index(261568)).ToString();
+                if (firstValue != "")
                 {
-                    string[] Sqlstring_akcs = StringArrayFactory.Create(Index(261572));
+                    string[] Sqlstring_akcs = new string[Index(261572)];
                     Sqlstring_akcs[Index(261576)] = Text(1681473);
                     Sqlstring_akcs[Index(261580)] = SqlText(ename);
                     Sqlstring_akcs[Index(261584)] = Text(1481282);
@@ -48,11 +48,11 @@ namespace DBUtility.PhoneInterface
                     Sqlstring_akcs[Index(261632)] = Text(1462393);
                     Sqlstring_akcs[Index(261636)] = SqlText(bdate);
                     Sqlstring_akcs[Index(261640)] = Text(1683311);
-                    Sqlstring = StringJoiner.Join(Sqlstring_akcs);
+                    Sqlstring = string.Concat(Sqlstring_akcs);
                 }
                 else
                 {
-                    string[] Sqlstring_com = StringArrayFactory.Create(Index(261644));
+                    string[] Sqlstring_com = new string[Index(261644)];
                     Sqlstring_com[Index(261648)] = Text(1683591);
                     Sqlstring_com[Index(261652)] = SqlText(ename);
                     Sqlstring_com[Index(261656)] = Text(1481282);
@@ -60,12 +60,12 @@ namespace DBUtility.PhoneInterface
                     Sqlstring_com[Index(261664)] = Text(1481321);
                     Sqlstring_com[Index(261668)] = SqlText(bdate);
                     Sqlstring_com[Index(261672)] = Text(2842253);
-                    Sqlstring = StringJoiner.Join(Sqlstring_com);
+                    Sqlstring = string.Concat(Sqlstring_com);
                 }
             }
             else
             {
-                string[] Sqlstring_default = StringArrayFactory.Create(Index(261676));
+                string[] Sqlstring_default = new string[Index(261676)];
                 Sqlstring_default[Index(261680)] = Text(1683591);
                 Sqlstring_default[Index(261684)] = SqlText(ename);
                 Sqlstring_default[Index(261688)] = Text(1481282);
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
                 Sqlstring_default[Index(261696)] = Text(1481321);
                 Sqlstring_default[Index(261700)] = SqlText(bdate);
                 Sqlstring_default[Index(261704)] = Text(2843349);
-                Sqlstring = StringJoiner.Join(Sqlstring_default);
+                Sqlstring = string.Concat(Sqlstring_default);
             }
 
             return ExecuteTable(DbName, Sqlstring, Index(261708));
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt=ExecuteTable(DBName, tmpSql, Index(261712));
             if (dt!=null){
                 if (RowCounter.CountOf(Holder1342.GetRows(dt))!=0){
-                    if(Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), Index(261716)), Text(354677))), Text(354698))){
+                    if(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), Index(261716)), Text(354677)).ToString() == Text(354698)){
                         gxupdateFlag=Text(12982);
                     }else{
                         gxupdateFlag=Text(39499);
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            tmpSql=SentinelHolder013.Format(Text(1486164), SqlText(loginid), Text(1486255));
+            tmpSql=string.Concat(Text(1486164), SqlText(loginid), Text(1486255));
             dt=ExecuteTable(DBName, tmpSql, Index(261720));
             if (dt!=null && RowCounter.CountOf(Holder1342.GetRows(dt))!=0){
                 UpdateFlag=Text(12982);
@@ -130,11 +130,11 @@ namespace DBUtility.PhoneInterface
                 UpdateFlag=Text(39499);
             }
 
-            tmpSql=SentinelHolder013.Format(Text(1486332), SqlText(loginid), Text(16124));
+            tmpSql=string.Concat(Text(1486332), SqlText(loginid), Text(16124));
             dt=ExecuteTable(DBName, tmpSql, Index(261724));
             if (dt!=null){
                 if (RowCounter.CountOf(Holder1342.GetRows(dt))!=0){
-                    if(Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), Index(261728)), Text(1486419))), Text(12982))){
+                    if(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), Index(261728)), Text(1486419)).ToString() == Text(12982)){
                         uploadFlag=Text(12982);
                     }else{
                         uploadFlag=Text(39499);
@@ -143,22 +143,22 @@ namespace DBUtility.PhoneInterface
             }
              string sql="";
              string whereStr=Text(272482);
-             if (!SingletonHolder091.IsEmpty(Parid)){
-                string[] parParts = StringArrayFactory.Create(Index(261732));
+             if (!string.IsNullOrEmpty(Parid)){
+                string[] parParts = new string[Index(261732)];
                 parParts[Index(261736)] = whereStr;
                 parParts[Index(261740)] = Text(1486434);
                 parParts[Index(261744)] = SqlText(Parid);
                 parParts[Index(261748)] = Text(1486467);
                 parParts[Index(261752)] = SqlText(Parid);
                 parParts[Index(261756)] = Text(1486500);
-                whereStr = StringJoiner.Join(parParts);
-                if(Holder1332.AreEqual(Parid, Text(1486543))){ whereStr=Text(272482);}
+                whereStr = string.Concat(parParts);
+                if(Parid == Text(1486543)){ whereStr=Text(272482);}
              }
              
-             if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(UserCode)))
+             if (!string.IsNullOrEmpty(UserCode.Trim()))
              {
                  whereStr = Text(272482);
-                 string[] searchParts = StringArrayFactory.Create(Index(261760));
+                 string[] searchParts = new string[Index(261760)];
                  searchParts[Index(261764)] = whereStr;
                  searchParts[Index(261768)] = Text(1486550);
                  searchParts[Index(261772)] = SqlText(UserCode);
@@ -169,22 +169,22 @@ namespace DBUtility.PhoneInterface
                  searchParts[Index(261792)] = Text(1486695);
                  searchParts[Index(261796)] = SqlText(Type);
                  searchParts[Index(261800)] = Text(1228787);
-                 whereStr = StringJoiner.Join(searchParts);
+                 whereStr = string.Concat(searchParts);
              }
 
-            if (Holder1332.AreEqual(gxupdateFlag, Text(12982)) && Holder028.IsEqual(uploadFlag, Text(12982)) && !Holder1332.AreEqual(UpdateFlag, Text(12982)))
+            if ((gxupdateFlag == Text(12982)) && (uploadFlag != Text(12982)) && !(UpdateFlag == Text(12982)))
             {
-                string[] sqlParts = StringArrayFactory.Create(Index(261804));
+                string[] sqlParts = new string[Index(261804)];
                 sqlParts[Index(261808)] = Text(1486984);
                 sqlParts[Index(261812)] = whereStr;
                 sqlParts[Index(261816)] = Text(1487320);
                 sqlParts[Index(261820)] = SqlText(loginid);
                 sqlParts[Index(261824)] = Text(1487353);
-                sql = StringJoiner.Join(sqlParts);
+                sql = string.Concat(sqlParts);
             }
             else
             {
-                sql = SentinelHolder013.Format(Text(1486736), whereStr, Text(5350));
+                sql = string.Concat(Text(1486736), whereStr, Text(5350));
             }
          return ExecuteTable(DBName, sql, Index(261828));
         }

@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
       {
         if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
         {
-          if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261836)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+          if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261836)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
           {
             licenceway = StringTable.GetString(12982);
           }
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
           {
             licenceway = StringTable.GetString(39499);
           }
-          sql = SentinelHolder013.Format(StringTable.GetString(1487428), EscapeSqlValue(loginid), StringTable.GetString(1487519));
+          sql = string.Concat(StringTable.GetString(1487428), EscapeSqlValue(loginid), StringTable.GetString(1487519));
           dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(261840));
           if (dt != null)
           {
@@ -52,13 +52,13 @@ namespace DBUtility.PhoneInterface
           {
             licencetype = StringTable.GetString(39499);
           }
-          sql = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
+          sql = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
           dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(261844));
           if (dt != null)
           {
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
             {
-              if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261848)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+              if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261848)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
               {
                 isshow = StringTable.GetString(12982);
               }
@@ -74,27 +74,27 @@ namespace DBUtility.PhoneInterface
       string sqlstock = StringTable.GetString(272482);
 
       //登录用户的群组商品 + 对应群组客户商品
-      string[] groupParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(261852));
+      string[] groupParts = new string[IntConstants.GetIndex(261852)];
       groupParts[IntConstants.GetIndex(261856)] = sqlstock;
       groupParts[IntConstants.GetIndex(261860)] = StringTable.GetString(1487594);
       groupParts[IntConstants.GetIndex(261864)] = EscapeSqlValue(parid);
       groupParts[IntConstants.GetIndex(261868)] = StringTable.GetString(1487623);
       groupParts[IntConstants.GetIndex(261872)] = EscapeSqlValue(parid);
       groupParts[IntConstants.GetIndex(261876)] = StringTable.GetString(2844451);
-      sqlstock = StringJoiner.Join(groupParts);
+      sqlstock = string.Concat(groupParts);
 
-      if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+      if (parid == StringTable.GetString(1486543))
       {
         sqlstock = StringTable.GetString(272482);
       }
 
-      if (Holder1332.AreEqual(licenceway, StringTable.GetString(12982)))
+      if (licenceway == StringTable.GetString(12982))
       {
         //检查授权表
-        if (Holder028.IsEqual(isshow, StringTable.GetString(12982)))
+        if (isshow != StringTable.GetString(12982))
         {
           //根据授权列表里的信息来决定真实商品
-          if (Holder1332.AreEqual(licencetype, StringTable.GetString(12982)))
+          if (licencetype == StringTable.GetString(12982))
           {
             //明示
             ss = StringConcatenator3.Concat(StringTable.GetString(1686657), sqlstock);
@@ -102,13 +102,13 @@ namespace DBUtility.PhoneInterface
           else
           {
             //暗授权
-            string[] grantParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(261880));
+            string[] grantParts = new string[IntConstants.GetIndex(261880)];
             grantParts[IntConstants.GetIndex(261884)] = StringTable.GetString(1686819);
             grantParts[IntConstants.GetIndex(261888)] = sqlstock;
             grantParts[IntConstants.GetIndex(261892)] = StringTable.GetString(2844524);
             grantParts[IntConstants.GetIndex(261896)] = EscapeSqlValue(loginid);
             grantParts[IntConstants.GetIndex(261900)] = StringTable.GetString(1487353);
-            ss = StringJoiner.Join(grantParts);
+            ss = string.Concat(grantParts);
           }
         }
         else
@@ -148,7 +148,7 @@ namespace DBUtility.PhoneInterface
       {
         if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
         {
-          if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261912)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+          if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261912)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
           {
             licenceway = StringTable.GetString(12982);
           }
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
         }
       }
 
-      sql = SentinelHolder013.Format(StringTable.GetString(1488176), EscapeSqlValue(loginid), StringTable.GetString(1487519));
+      sql = string.Concat(StringTable.GetString(1488176), EscapeSqlValue(loginid), StringTable.GetString(1487519));
       dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(261916));
       if (dt != null)
       {
@@ -176,13 +176,13 @@ namespace DBUtility.PhoneInterface
       {
         licencetype = StringTable.GetString(39499);
       }
-      sql = SentinelHolder013.Format(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
+      sql = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
       dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(261920));
       if (dt != null)
       {
         if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
         {
-          if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261924)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+          if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261924)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
           {
             isshow = StringTable.GetString(12982);
           }
@@ -196,73 +196,73 @@ namespace DBUtility.PhoneInterface
       //登录用户所属群组 + 对应群组客户
       string ss = "";
       string sqlwhere = StringTable.GetString(272482);
-      if (!SingletonHolder091.IsEmpty(parid))
+      if (!string.IsNullOrEmpty(parid))
       {
-        string[] groupParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(261928));
+        string[] groupParts = new string[IntConstants.GetIndex(261928)];
         groupParts[IntConstants.GetIndex(261932)] = sqlwhere;
         groupParts[IntConstants.GetIndex(261936)] = StringTable.GetString(1486434);
         groupParts[IntConstants.GetIndex(261940)] = EscapeSqlValue(parid);
         groupParts[IntConstants.GetIndex(261944)] = StringTable.GetString(1486467);
         groupParts[IntConstants.GetIndex(261948)] = EscapeSqlValue(parid);
         groupParts[IntConstants.GetIndex(261952)] = StringTable.GetString(1486500);
-        sqlwhere = StringJoiner.Join(groupParts);
+        sqlwhere = string.Concat(groupParts);
 
-        if (Holder1332.AreEqual( parid, StringTable.GetString(1486543)))
+        if (parid == StringTable.GetString(1486543))
         {
           sqlwhere = StringTable.GetString(272482);
         }
       }
       //搜索
-      if (!SingletonHolder091.IsEmpty(StaticHolder010.Normalize(usercode)))
+      if (!string.IsNullOrEmpty(usercode.Trim()))
       {
         sqlwhere = StringTable.GetString(272482);
-        string[] searchParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(261956));
+        string[] searchParts = new string[IntConstants.GetIndex(261956)];
         searchParts[IntConstants.GetIndex(261960)] = sqlwhere;
         searchParts[IntConstants.GetIndex(261964)] = StringTable.GetString(1488312);
-        searchParts[IntConstants.GetIndex(261968)] = EscapeSqlValue(StaticHolder010.Normalize(usercode));
+        searchParts[IntConstants.GetIndex(261968)] = EscapeSqlValue(usercode.Trim());
         searchParts[IntConstants.GetIndex(261972)] = StringTable.GetString(1486597);
-        searchParts[IntConstants.GetIndex(261976)] = EscapeSqlValue(StaticHolder010.Normalize(fullname));
+        searchParts[IntConstants.GetIndex(261976)] = EscapeSqlValue(fullname.Trim());
         searchParts[IntConstants.GetIndex(261980)] = StringTable.GetString(2844559);
-        searchParts[IntConstants.GetIndex(261984)] = EscapeSqlValue(StaticHolder010.Normalize(tel));
+        searchParts[IntConstants.GetIndex(261984)] = EscapeSqlValue(tel.Trim());
         searchParts[IntConstants.GetIndex(261988)] = StringTable.GetString(2844610);
-        searchParts[IntConstants.GetIndex(261992)] = EscapeSqlValue(StaticHolder010.Normalize(py));
+        searchParts[IntConstants.GetIndex(261992)] = EscapeSqlValue(py.Trim());
         searchParts[IntConstants.GetIndex(261996)] = StringTable.GetString(849695);
-        sqlwhere = StringJoiner.Join(searchParts);
+        sqlwhere = string.Concat(searchParts);
       }
 
-      if (Holder1332.AreEqual(licenceway, StringTable.GetString(12982)))
+      if (licenceway == StringTable.GetString(12982))
       {
         //检查授权表
-        if (Holder028.IsEqual(isshow, StringTable.GetString(12982)))
+        if (isshow != StringTable.GetString(12982))
         {
           //根据授权列表里的信息来决定真实商品
-          if (Holder1332.AreEqual(licencetype, StringTable.GetString(12982)))
+          if (licencetype == StringTable.GetString(12982))
           {
             //明示
-            ss = SentinelHolder013.Format(StringTable.GetString(1488449), sqlwhere, StringTable.GetString(1488655));
+            ss = string.Concat(StringTable.GetString(1488449), sqlwhere, StringTable.GetString(1488655));
           }
           else
           {
             //暗授权
-            string[] grantParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(262000));
+            string[] grantParts = new string[IntConstants.GetIndex(262000)];
             grantParts[IntConstants.GetIndex(262004)] = StringTable.GetString(2844653);
             grantParts[IntConstants.GetIndex(262008)] = sqlwhere;
             grantParts[IntConstants.GetIndex(262012)] = StringTable.GetString(1487320);
             grantParts[IntConstants.GetIndex(262016)] = EscapeSqlValue(loginid);
             grantParts[IntConstants.GetIndex(262020)] = StringTable.GetString(1488996);
-            ss = StringJoiner.Join(grantParts);
+            ss = string.Concat(grantParts);
           }
         }
         else
         {
           //明示
-          ss = SentinelHolder013.Format(StringTable.GetString(1488449), sqlwhere, StringTable.GetString(1488655));
+          ss = string.Concat(StringTable.GetString(1488449), sqlwhere, StringTable.GetString(1488655));
         }
       }
       else
       {
         //明示
-        ss = SentinelHolder013.Format(StringTable.GetString(1488449), sqlwhere, StringTable.GetString(1488655));
+        ss = string.Concat(StringTable.GetString(1488449), sqlwhere, StringTable.GetString(1488655));
       }
 
       return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), ss)), IntConstants.GetIndex(262024));

@@ -20,12 +20,12 @@ namespace DBUtility.PhoneInterface
             DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(262028));
             if (dt != null)
                 if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(262032)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(262032)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
                         isTymd = StringTable.GetString(12982);
                     else
                         isTymd = StringTable.GetString(39499);
             
-            strSql = SentinelHolder013.Format(StringTable.GetString(1489115), safeLoginId, StringTable.GetString(1486255));
+            strSql = string.Concat(StringTable.GetString(1489115), safeLoginId, StringTable.GetString(1486255));
             dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(262036));
 
             if (dt != null && RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
@@ -33,11 +33,11 @@ namespace DBUtility.PhoneInterface
             else
                 isDay = StringTable.GetString(39499);
             
-            strSql = SentinelHolder013.Format(StringTable.GetString(1486332), safeLoginId, StringTable.GetString(16124));
+            strSql = string.Concat(StringTable.GetString(1486332), safeLoginId, StringTable.GetString(16124));
             dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(262040));
             if (dt != null)
                 if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(262044)), StringTable.GetString(1486419))), StringTable.GetString(12982)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(262044)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
                         isOther = StringTable.GetString(12982);
                     else
                         isOther = StringTable.GetString(39499);
@@ -52,16 +52,16 @@ namespace DBUtility.PhoneInterface
                 safeParid,
                 StringTable.GetString(1489267)
             };
-            typeid = StringJoiner.Join(b);
-            if (Holder1332.AreEqual(parid, StringTable.GetString(1486543)))
+            typeid = string.Concat(b);
+            if (parid == StringTable.GetString(1486543))
             {
                 typeid = StringTable.GetString(272482);
             }
-            if (Holder1332.AreEqual(isTymd, StringTable.GetString(12982)))
+            if (isTymd == StringTable.GetString(12982))
             {
-                if (Holder028.IsEqual(isOther, StringTable.GetString(12982)))
+                if (isOther != StringTable.GetString(12982))
                 {
-                    if (Holder1332.AreEqual(isDay, StringTable.GetString(12982)))
+                    if (isDay == StringTable.GetString(12982))
                     {
                         SpaceTypeID = StringConcatenator3.Concat(StringTable.GetString(1687416), typeid);
                     }
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
                                         safeLoginId,
                                         StringTable.GetString(2844949)
                                         };
-                        SpaceTypeID = StringJoiner.Join(c);
+                        SpaceTypeID = string.Concat(c);
                     }
                 }
                 else
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
                             safeParid,
                             StringTable.GetString(1489912)
              };
-            string SpaceTypeID = StringJoiner.Join(strs);
+            string SpaceTypeID = string.Concat(strs);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SpaceTypeID)), IntConstants.GetIndex(262128));
         }
         public override System.Data.DataTable GetSTypeList(string DBName, string loginid, string parid)

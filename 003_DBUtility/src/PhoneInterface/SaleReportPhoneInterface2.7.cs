@@ -28,9 +28,9 @@ namespace DBUtility.PhoneInterface
             // for callers to tell a partial build from a complete one.
             bool result = IntConstants.GetIndex(256372) != 0;
 
-            StringBuilder sbSql = Jonquil.Create();
+            StringBuilder sbSql = new StringBuilder();
 
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1259847));
+            sbSql.Append(StringTable.GetString(1259847));
 
             // Each batch is checked against a minimum affected-row count before the next runs,
             // because later batches depend on objects created by earlier ones.
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
 
             // The builder is reused, so it has to be cleared here or the previous batch would run
             // again together with the new one.
-            BuilderAppender.SetLength(sbSql, IntConstants.GetIndex(256380));
+            sbSql.Length = IntConstants.GetIndex(256380);
 
             string typeName = "";
 
@@ -58,11 +58,11 @@ namespace DBUtility.PhoneInterface
                     typeName = ScopedHolder092.Format(StringTable.GetString(1259912), i);
                 }
 
-                StringBuilderAppender.Append(sbSql, StringTable.GetString(1259919));
+                sbSql.Append(StringTable.GetString(1259919));
 
                 // Every slot of the array is assigned below and then joined in index order. Adding
                 // a part means growing the array and keeping the slot order.
-                object[] columnParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(256392));
+                object[] columnParts = new object[IntConstants.GetIndex(256392)];
 
                 columnParts[IntConstants.GetIndex(256396)] = StringTable.GetString(1260063);
                 columnParts[IntConstants.GetIndex(256400)] = typeName;
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
                 columnParts[IntConstants.GetIndex(256412)] = StringTable.GetString(2740413);
                 columnParts[IntConstants.GetIndex(256416)] = i;
                 columnParts[IntConstants.GetIndex(256420)] = StringTable.GetString(16124);
-                StringBuilderAppender.Append(sbSql, ScopedHolder093.Join(columnParts));
+                sbSql.Append(string.Concat(columnParts));
             }
 
             // The whole loop is sent as one batch, so one failing statement fails the step for
@@ -81,15 +81,15 @@ namespace DBUtility.PhoneInterface
                 return result;
             }
 
-            BuilderAppender.SetLength(sbSql, IntConstants.GetIndex(256436));
+            sbSql.Length = IntConstants.GetIndex(256436);
 
             // This loop has to cover the same kind of index range as the one above, since its
             // statements refer to per-index columns by number.
             for (int j = IntConstants.GetIndex(256440); j < IntConstants.GetIndex(256480); j += IntConstants.GetIndex(256476))
             {
-                StringBuilderAppender.Append(sbSql, StringTable.GetString(1260142));
+                sbSql.Append(StringTable.GetString(1260142));
 
-                object[] alterParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(256444));
+                object[] alterParts = new object[IntConstants.GetIndex(256444)];
 
                 alterParts[IntConstants.GetIndex(256448)] = StringTable.GetString(1260288);
                 alterParts[IntConstants.GetIndex(256452)] = j;
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
                 alterParts[IntConstants.GetIndex(256464)] = StringTable.GetString(2676246);
                 alterParts[IntConstants.GetIndex(256468)] = j;
                 alterParts[IntConstants.GetIndex(256472)] = StringTable.GetString(16124);
-                StringBuilderAppender.Append(sbSql, ScopedHolder093.Join(alterParts));
+                sbSql.Append(string.Concat(alterParts));
             }
 
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256484))
@@ -106,46 +106,46 @@ namespace DBUtility.PhoneInterface
                 return result;
             }
 
-            BuilderAppender.SetLength(sbSql, IntConstants.GetIndex(256488));
+            sbSql.Length = IntConstants.GetIndex(256488);
 
             // Two fixed batches follow, each checked on its own, so a failure shows which stage
             // stopped the build.
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1259919));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1260371));
+            sbSql.Append(StringTable.GetString(1259919));
+            sbSql.Append(StringTable.GetString(1260371));
 
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256492))
             {
                 return result;
             }
 
-            BuilderAppender.SetLength(sbSql, IntConstants.GetIndex(256496));
+            sbSql.Length = IntConstants.GetIndex(256496);
 
             // Several statements go into one batch here, so they succeed or fail together as far
             // as the returned count shows.
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1259919));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1585947));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1259919));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1260632));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1259919));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1260719));
+            sbSql.Append(StringTable.GetString(1259919));
+            sbSql.Append(StringTable.GetString(1585947));
+            sbSql.Append(StringTable.GetString(1259919));
+            sbSql.Append(StringTable.GetString(1260632));
+            sbSql.Append(StringTable.GetString(1259919));
+            sbSql.Append(StringTable.GetString(1260719));
 
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256500))
             {
                 return result;
             }
 
-            BuilderAppender.SetLength(sbSql, IntConstants.GetIndex(256504));
+            sbSql.Length = IntConstants.GetIndex(256504);
 
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1260810));
+            sbSql.Append(StringTable.GetString(1260810));
 
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256508))
             {
                 return result;
             }
 
-            BuilderAppender.SetLength(sbSql, IntConstants.GetIndex(256512));
+            sbSql.Length = IntConstants.GetIndex(256512);
 
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(2676273));
+            sbSql.Append(StringTable.GetString(2676273));
 
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256516))
             {
@@ -154,23 +154,23 @@ namespace DBUtility.PhoneInterface
 
             // A new builder is used instead of clearing the old one. Either way, the next batch
             // starts empty.
-            sbSql = Jonquil.Create();
+            sbSql = new StringBuilder();
 
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1586121));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(1261288));
-            StringBuilderAppender.Append(sbSql, StringTable.GetString(2032283));
+            sbSql.Append(StringTable.GetString(1586121));
+            sbSql.Append(StringTable.GetString(1261288));
+            sbSql.Append(StringTable.GetString(2032283));
 
             // This batch's result is ignored, so a failure here does not stop the build.
             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql));
 
-            sbSql = Jonquil.Create();
+            sbSql = new StringBuilder();
 
             // Each index adds its own statements to one batch that runs after the loop ends.
             for (int k = IntConstants.GetIndex(256520); k < IntConstants.GetIndex(256576); k += IntConstants.GetIndex(256572))
             {
-                StringBuilderAppender.Append(sbSql, StringTable.GetString(2740442));
+                sbSql.Append(StringTable.GetString(2740442));
 
-                object[] dateParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(256524));
+                object[] dateParts = new object[IntConstants.GetIndex(256524)];
 
                 dateParts[IntConstants.GetIndex(256528)] = StringTable.GetString(2676567);
                 dateParts[IntConstants.GetIndex(256532)] = k;
@@ -183,23 +183,23 @@ namespace DBUtility.PhoneInterface
                 // compares this column depends on that format.
                 dateParts[dateIndex] = ScopedHolder101.Format(ref now, StringTable.GetString(21734));
                 dateParts[IntConstants.GetIndex(256544)] = StringTable.GetString(3626);
-                StringBuilderAppender.Append(sbSql, ScopedHolder093.Join(dateParts));
+                sbSql.Append(string.Concat(dateParts));
 
-                StringBuilderAppender.Append(sbSql, StringTable.GetString(2676723));
+                sbSql.Append(StringTable.GetString(2676723));
 
-                object[] updateParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(256548));
+                object[] updateParts = new object[IntConstants.GetIndex(256548)];
 
                 updateParts[IntConstants.GetIndex(256552)] = StringTable.GetString(2676752);
                 updateParts[IntConstants.GetIndex(256556)] = k;
                 updateParts[IntConstants.GetIndex(256560)] = StringTable.GetString(2676811);
                 updateParts[IntConstants.GetIndex(256564)] = k;
                 updateParts[IntConstants.GetIndex(256568)] = StringTable.GetString(2676882);
-                StringBuilderAppender.Append(sbSql, ScopedHolder093.Join(updateParts));
+                sbSql.Append(string.Concat(updateParts));
 
-                StringBuilderAppender.Append(sbSql, StringTable.GetString(1262231));
+                sbSql.Append(StringTable.GetString(1262231));
                 // The index is placed into a format string here, so the text is built per index
                 // and is not bound as a parameter.
-                StringBuilderAppender.Append(sbSql, SingletonHolder45.Format(StringTable.GetString(2676903), k, StringTable.GetString(2676960)));
+                sbSql.Append(SingletonHolder45.Format(StringTable.GetString(2676903), k, StringTable.GetString(2676960)));
             }
 
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256580))
@@ -216,7 +216,7 @@ namespace DBUtility.PhoneInterface
 
             // Only this one price type copies server data. Every other typeid gets the schema only
             // and goes straight to the final return.
-            if (Holder1332.AreEqual(typeid, StringTable.GetString(14008)))
+            if (typeid == StringTable.GetString(14008))
             {
                 string text = "";
 

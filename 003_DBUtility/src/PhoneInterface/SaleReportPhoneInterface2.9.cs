@@ -10,10 +10,10 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             var dtResult = SharedSlot139.CreateTable();
-            var strSql = Jonquil.Create();
+            var strSql = new StringBuilder();
             string strGoodsID, strClientID, strInvPNum, strGoodsNum;
             var inventoryLimit = string.Empty;
-            if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+            if (PNum == StringTable.GetString(12982))
             {
                 strGoodsID = StringTable.GetString(1319711);
                 strInvPNum = StringTable.GetString(1319730);
@@ -21,59 +21,59 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                strGoodsID = SentinelHolder013.Format(StringTable.GetString(1284801), UserId, StringTable.GetString(75));
+                strGoodsID = string.Concat(StringTable.GetString(1284801), UserId, StringTable.GetString(75));
                 strInvPNum = StringTable.GetString(1319806);
                 inventoryLimit = StringTable.GetString(1319847);
             }
-            if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            if (BNum == StringTable.GetString(12982))
             {
                 strClientID = StringTable.GetString(195092);
                 strGoodsNum = "";
             }
             else
             {
-                strClientID = SentinelHolder013.Format(StringTable.GetString(1319884), UserId, StringTable.GetString(3626));
+                strClientID = string.Concat(StringTable.GetString(1319884), UserId, StringTable.GetString(3626));
                 strGoodsNum = StringTable.GetString(1957212);
             }
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2752377));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2752625));
-            StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(2752779), strGoodsID));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2752896));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2753254));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(1322236));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2753442));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2753796));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2754154));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2754306));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2754476));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2754597));
+            strSql.Append(StringTable.GetString(2752377));
+            strSql.Append(StringTable.GetString(2752625));
+            strSql.Append(StringConcatenator3.Concat(StringTable.GetString(2752779), strGoodsID));
+            strSql.Append(StringTable.GetString(2752896));
+            strSql.Append(StringTable.GetString(2753254));
+            strSql.Append(StringTable.GetString(1322236));
+            strSql.Append(StringTable.GetString(2753442));
+            strSql.Append(StringTable.GetString(2753796));
+            strSql.Append(StringTable.GetString(2754154));
+            strSql.Append(StringTable.GetString(2754306));
+            strSql.Append(StringTable.GetString(2754476));
+            strSql.Append(StringTable.GetString(2754597));
 
-            string[] values = StringArrayFactory.CreateArray(IntConstants.GetIndex(256836));
+            string[] values = new string[IntConstants.GetIndex(256836)];
             values[IntConstants.GetIndex(256840)] = StringTable.GetString(1324228);
             values[IntConstants.GetIndex(256844)] = SqlText(BeginDate);
             values[IntConstants.GetIndex(256848)] = StringTable.GetString(1324267);
             values[IntConstants.GetIndex(256852)] = SqlText(EndDate);
             values[IntConstants.GetIndex(256856)] = StringTable.GetString(3626);
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(values));
+            strSql.Append(string.Concat(values));
 
-            string[] typeValues = StringArrayFactory.CreateArray(IntConstants.GetIndex(256860));
+            string[] typeValues = new string[IntConstants.GetIndex(256860)];
             typeValues[IntConstants.GetIndex(256864)] = StringTable.GetString(1324306);
             typeValues[IntConstants.GetIndex(256868)] = SqlText(PTypeID_);
             typeValues[IntConstants.GetIndex(256872)] = StringTable.GetString(1324347);
             typeValues[IntConstants.GetIndex(256876)] = SqlText(BTypeID_);
             typeValues[IntConstants.GetIndex(256880)] = StringTable.GetString(1324400);
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(typeValues));
+            strSql.Append(string.Concat(typeValues));
 
-            string[] storeValues = StringArrayFactory.CreateArray(IntConstants.GetIndex(256884));
+            string[] storeValues = new string[IntConstants.GetIndex(256884)];
             storeValues[IntConstants.GetIndex(256888)] = StringTable.GetString(2754779);
             storeValues[IntConstants.GetIndex(256892)] = SqlText(KTypeID_);
             storeValues[IntConstants.GetIndex(256896)] = StringTable.GetString(2754822);
             storeValues[IntConstants.GetIndex(256900)] = SqlText(ETypeID);
             storeValues[IntConstants.GetIndex(256904)] = StringTable.GetString(1324400);
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(storeValues));
+            strSql.Append(string.Concat(storeValues));
 
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1324531), strInvPNum, strClientID));
-            StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(389705), inventoryLimit, strGoodsNum, StringTable.GetString(2754869)));
+            strSql.Append(string.Concat(StringTable.GetString(1324531), strInvPNum, strClientID));
+            strSql.Append(string.Concat(StringTable.GetString(389705), inventoryLimit, strGoodsNum, StringTable.GetString(2754869)));
             dtResult = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dtResult);
             return dtResult;
         }
@@ -100,15 +100,15 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetATypeTotalDetailList(string DbName, string BeginDate, string EndDate, string STypeID_, string ATypeID_, string UserID, ref DataTable dtTotal)
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            var strSql = Jonquil.Create();
+            var strSql = new StringBuilder();
             string strGoodsID = "";
             string strInvGoodsID = "";
-            if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+            if (UserID == StringTable.GetString(28256))
             {
                 strGoodsID = StringTable.GetString(2754926);
                 strInvGoodsID = "";
             }
-            else if (Holder1332.AreEqual(ANum, StringTable.GetString(12982)))
+            else if (ANum == StringTable.GetString(12982))
             {
                 strGoodsID = StringTable.GetString(2754926);
                 strInvGoodsID = "";
@@ -116,15 +116,15 @@ namespace DBUtility.PhoneInterface
             else
             {
                 strGoodsID = StringTable.GetString(2754949);
-                strInvGoodsID = SentinelHolder013.Format(StringTable.GetString(1595062), UserID, StringTable.GetString(4546));
+                strInvGoodsID = string.Concat(StringTable.GetString(1595062), UserID, StringTable.GetString(4546));
             }
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2755223));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2755821));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2756263));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2756417));
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(2756635), strGoodsID, StringTable.GetString(2756809)));
+            strSql.Append(StringTable.GetString(2755223));
+            strSql.Append(StringTable.GetString(2755821));
+            strSql.Append(StringTable.GetString(2756263));
+            strSql.Append(StringTable.GetString(2756417));
+            strSql.Append(string.Concat(StringTable.GetString(2756635), strGoodsID, StringTable.GetString(2756809)));
 
-            string[] values = StringArrayFactory.CreateArray(IntConstants.GetIndex(256908));
+            string[] values = new string[IntConstants.GetIndex(256908)];
             values[IntConstants.GetIndex(256912)] = StringTable.GetString(2756914);
             values[IntConstants.GetIndex(256916)] = SqlText(ATypeID_);
             values[IntConstants.GetIndex(256920)] = StringTable.GetString(2756937);
@@ -132,11 +132,11 @@ namespace DBUtility.PhoneInterface
             values[IntConstants.GetIndex(256928)] = StringTable.GetString(1984625);
             values[IntConstants.GetIndex(256932)] = SqlText(EndDate);
             values[IntConstants.GetIndex(256936)] = StringTable.GetString(1732928);
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(values));
+            strSql.Append(string.Concat(values));
 
-            StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(2757012), strInvGoodsID));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2757158));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2757474));
+            strSql.Append(StringConcatenator3.Concat(StringTable.GetString(2757012), strInvGoodsID));
+            strSql.Append(StringTable.GetString(2757158));
+            strSql.Append(StringTable.GetString(2757474));
             var dt = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
         }

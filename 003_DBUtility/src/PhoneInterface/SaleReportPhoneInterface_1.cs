@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
                     StringTable.GetString(3626)
                 });
                 DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(223004));
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223008)), IntConstants.GetIndex(223012)))) > IntConstants.GetIndex(223016))
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223008)), IntConstants.GetIndex(223012)).ToString()) > IntConstants.GetIndex(223016))
                 {
                     return StringTable.GetString(2027848);
                 }
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
                 dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(223020));
                 if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(223024))
                 {
-                    text = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223028)), StringTable.GetString(2029887)));
+                    text = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223028)), StringTable.GetString(2029887)).ToString();
                 }
                 sql = string.Concat(new string[]
                 {
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
                     StringTable.GetString(4546)
                 });
                 dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(223060));
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223064)), IntConstants.GetIndex(223068)))) > IntConstants.GetIndex(223072))
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223064)), IntConstants.GetIndex(223068)).ToString()) > IntConstants.GetIndex(223072))
                 {
                     return StringTable.GetString(2029906);
                 }
@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
                     sql = string.Concat(new string[]
                     {
                         StringTable.GetString(2030127),
-                        SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(procTable), IntConstants.GetIndex(223160)), IntConstants.GetIndex(223164))),
+                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(procTable), IntConstants.GetIndex(223160)), IntConstants.GetIndex(223164)).ToString(),
                         StringTable.GetString(1174458),
                         StringConverter.Get(updatePFZ),
                         StringTable.GetString(1173964)
@@ -124,9 +124,9 @@ namespace DBUtility.PhoneInterface
                 DataTable typeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), typeKey, StringTable.GetString(75)))), IntConstants.GetIndex(223180));
                 if (RowCounter.CountOf(Holder1342.GetRows(typeTable)) > IntConstants.GetIndex(223184))
                 {
-                    if (SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(223188)), IntConstants.GetIndex(223192))) != "")
+                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(223188)), IntConstants.GetIndex(223192)).ToString() != "")
                     {
-                        defaultValue = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(223196)), IntConstants.GetIndex(223200)));
+                        defaultValue = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(223196)), IntConstants.GetIndex(223200)).ToString();
                     }
                     else
                     {
@@ -138,9 +138,9 @@ namespace DBUtility.PhoneInterface
                     defaultValue = StringTable.GetString(12982);
                 }
                 string fieldState = StringTable.GetString(12982);
-                if (Holder0612.Length(FirstFieldGetter.Get(updatePFZ)) == 0)
+                if (FirstFieldGetter.Get(updatePFZ).Length == 0)
                 {
-                    if (Holder0612.Length(SecondFieldGetter.Get(updatePFZ)) == 0)
+                    if (SecondFieldGetter.Get(updatePFZ).Length == 0)
                     {
                         fieldState = StringTable.GetString(12982);
                     }
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
                         fieldState = StringTable.GetString(12982);
                     }
                 }
-                else if (Holder0612.Length(SecondFieldGetter.Get(updatePFZ)) == 0)
+                else if (SecondFieldGetter.Get(updatePFZ).Length == 0)
                 {
                     fieldState = StringTable.GetString(12982);
                 }
@@ -158,11 +158,11 @@ namespace DBUtility.PhoneInterface
                     fieldState = StringTable.GetString(12982);
                 }
                 string fieldFlag = StringTable.GetString(39499);
-                if (StaticHolder010.Normalize(SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ))) == "")
+                if (SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)).Trim() == "")
                 {
                     SingletonHolder010.Set(updatePFZ, StringTable.GetString(12982));
                 }
-                if (StaticHolder010.Normalize(SingletonHolder116.ToText(SecondFieldGetter.Get(updatePFZ))) == "")
+                if (SingletonHolder116.ToText(SecondFieldGetter.Get(updatePFZ)).Trim() == "")
                 {
                     Holder1133.Set(updatePFZ, StringTable.GetString(12982));
                 }
@@ -284,18 +284,18 @@ namespace DBUtility.PhoneInterface
                     string countSql = string.Concat(new string[]
                     {
                         StringTable.GetString(2027863),
-                        SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223408)), IntConstants.GetIndex(223412))),
+                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223408)), IntConstants.GetIndex(223412)).ToString(),
                         StringTable.GetString(2028941),
                         StringConverter.Get(updatePFZ),
                         StringTable.GetString(4546)
                     });
-                    if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(223428))), IntConstants.GetIndex(223432)), IntConstants.GetIndex(223436)))) <= IntConstants.GetIndex(223440))
+                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(223428))), IntConstants.GetIndex(223432)), IntConstants.GetIndex(223436)).ToString()) <= IntConstants.GetIndex(223440))
                     {
                         try
                         {
                             dictionary = new Dictionary<string, object>();
                             Holder0542.Put(dictionary, StringTable.GetString(2028256), defaultValue);
-                            Holder0542.Put(dictionary, StringTable.GetString(2028972), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223444)), IntConstants.GetIndex(223448))));
+                            Holder0542.Put(dictionary, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223444)), IntConstants.GetIndex(223448)).ToString());
                             Holder0542.Put(dictionary, StringTable.GetString(2028273), fieldFlag);
                             Holder0542.Put(dictionary, StringTable.GetString(2028174), InstanceHolder018.Get(updatePFZ));
                             Holder0542.Put(dictionary, StringTable.GetString(2028485), SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)) == "" ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)));
@@ -320,9 +320,9 @@ namespace DBUtility.PhoneInterface
                     }
                     try
                     {
-                        if (Holder0612.Length(StaticHolder010.Normalize(FirstFieldGetter.Get(updatePFZ))) > IntConstants.GetIndex(223452))
+                        if (FirstFieldGetter.Get(updatePFZ).Trim().Length > IntConstants.GetIndex(223452))
                         {
-                            if (SingletonHolder058.Contains(FirstFieldGetter.Get(updatePFZ), StringTable.GetString(64)))
+                            if (FirstFieldGetter.Get(updatePFZ).Contains(StringTable.GetString(64)))
                             {
                                 string firstField = FirstFieldGetter.Get(updatePFZ);
                                 char[] separators = new char[] { (char)IntConstants.GetIndex(223464) };
@@ -338,7 +338,7 @@ namespace DBUtility.PhoneInterface
                                         StringTable.GetString(2030446),
                                         SingletonHolder116.ToText(firstValues[index]),
                                         StringTable.GetString(2030477),
-                                        SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223500)), IntConstants.GetIndex(223504))),
+                                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223500)), IntConstants.GetIndex(223504)).ToString(),
                                         StringTable.GetString(13738),
                                         SingletonHolder116.ToText(firstValues[index]),
                                         StringTable.GetString(21909)
@@ -357,7 +357,7 @@ namespace DBUtility.PhoneInterface
                                     StringTable.GetString(2030446),
                                     FirstFieldGetter.Get(updatePFZ),
                                     StringTable.GetString(2030477),
-                                    SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223552)), IntConstants.GetIndex(223556))),
+                                    ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223552)), IntConstants.GetIndex(223556)).ToString(),
                                     StringTable.GetString(13738),
                                     FirstFieldGetter.Get(updatePFZ),
                                     StringTable.GetString(21909)
@@ -371,9 +371,9 @@ namespace DBUtility.PhoneInterface
                     }
                     try
                     {
-                        if (Holder0612.Length(StaticHolder010.Normalize(SecondFieldGetter.Get(updatePFZ))) > IntConstants.GetIndex(223572))
+                        if (SecondFieldGetter.Get(updatePFZ).Trim().Length > IntConstants.GetIndex(223572))
                         {
-                            if (SingletonHolder058.Contains(SecondFieldGetter.Get(updatePFZ), StringTable.GetString(64)))
+                            if (SecondFieldGetter.Get(updatePFZ).Contains(StringTable.GetString(64)))
                             {
                                 string secondField = SecondFieldGetter.Get(updatePFZ);
                                 char[] separators = new char[] { (char)IntConstants.GetIndex(223584) };
@@ -389,7 +389,7 @@ namespace DBUtility.PhoneInterface
                                         StringTable.GetString(2030760),
                                         SingletonHolder116.ToText(secondValues[index]),
                                         StringTable.GetString(2030789),
-                                        SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223620)), IntConstants.GetIndex(223624))),
+                                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223620)), IntConstants.GetIndex(223624)).ToString(),
                                         StringTable.GetString(13738),
                                         SingletonHolder116.ToText(secondValues[index]),
                                         StringTable.GetString(21909)
@@ -408,7 +408,7 @@ namespace DBUtility.PhoneInterface
                                     StringTable.GetString(2030760),
                                     SecondFieldGetter.Get(updatePFZ),
                                     StringTable.GetString(2084379),
-                                    SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223672)), IntConstants.GetIndex(223676))),
+                                    ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223672)), IntConstants.GetIndex(223676)).ToString(),
                                     StringTable.GetString(13738),
                                     SecondFieldGetter.Get(updatePFZ),
                                     StringTable.GetString(21909)
@@ -527,7 +527,7 @@ namespace DBUtility.PhoneInterface
                                 string imageSql = string.Concat(new object[]
                                 {
                                     StringTable.GetString(1224167),
-                                    SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223732)), IntConstants.GetIndex(223736))),
+                                    ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223732)), IntConstants.GetIndex(223736)).ToString(),
                                     StringTable.GetString(1224268),
                                     IntConstants.GetIndex(223748),
                                     StringTable.GetString(4546)
@@ -537,7 +537,7 @@ namespace DBUtility.PhoneInterface
                                     imageSql = string.Concat(new object[]
                                     {
                                         StringTable.GetString(1224303),
-                                        SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223776)), IntConstants.GetIndex(223780))),
+                                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223776)), IntConstants.GetIndex(223780)).ToString(),
                                         StringTable.GetString(1224430),
                                         IntConstants.GetIndex(223792),
                                         StringTable.GetString(4546)
@@ -546,7 +546,7 @@ namespace DBUtility.PhoneInterface
                                 else
                                 {
                                     string insertPrefix = StringTable.GetString(1224465);
-                                    string recordId = SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223800)), IntConstants.GetIndex(223804)));
+                                    string recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223800)), IntConstants.GetIndex(223804)).ToString();
                                     object imageKind = IntConstants.GetIndex(223808);
                                     DateTime now = InstanceHolder044.Now();
                                     imageSql = SqlFormatter.Build(insertPrefix, recordId, imageKind, DateFormatter.ToText(ref now));
@@ -567,14 +567,14 @@ namespace DBUtility.PhoneInterface
                             {
                                 ParameterFactory.Create(StringTable.GetString(3258), imageData)
                             };
-                            sql = string.Concat(StringTable.GetString(2029492), SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223820)), IntConstants.GetIndex(223824))), StringTable.GetString(97044));
+                            sql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223820)), IntConstants.GetIndex(223824)).ToString(), StringTable.GetString(97044));
                             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
                             sql = string.Concat(new string[]
                             {
                                 StringTable.GetString(2029579),
-                                SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223840)), IntConstants.GetIndex(223844))),
+                                ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223840)), IntConstants.GetIndex(223844)).ToString(),
                                 StringTable.GetString(2029652),
-                                SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223856)), IntConstants.GetIndex(223860))),
+                                ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223856)), IntConstants.GetIndex(223860)).ToString(),
                                 StringTable.GetString(75)
                             });
                             BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), sqlParameters);

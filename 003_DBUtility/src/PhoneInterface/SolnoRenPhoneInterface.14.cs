@@ -12,66 +12,66 @@ namespace DBUtility.PhoneInterface
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
             DataTable outTable = SharedSlot139.CreateTable();
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
             string strWhere = "";
 
             string PNumStr;
             string PnumWidth;
 
-            if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+            if (PNum == StringTable.GetString(12982))
             {
                 PNumStr = StringTable.GetString(1284719);
                 PnumWidth = StringTable.GetString(45231);
             }
             else
             {
-                PNumStr = SentinelHolder013.Format(StringTable.GetString(1284801), SqlText(UserId), StringTable.GetString(75));
+                PNumStr = string.Concat(StringTable.GetString(1284801), SqlText(UserId), StringTable.GetString(75));
                 PnumWidth = StringTable.GetString(2129564);
             }
 
             string BNumStr;
             string BnumWidth;
-            if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+            if (BNum == StringTable.GetString(12982))
             {
                 BNumStr = StringTable.GetString(2129611);
                 BnumWidth = "";
             }
             else
             {
-                BNumStr = SentinelHolder013.Format(StringTable.GetString(1597850), SqlText(UserId), StringTable.GetString(3626));
+                BNumStr = string.Concat(StringTable.GetString(1597850), SqlText(UserId), StringTable.GetString(3626));
                 BnumWidth = StringTable.GetString(2129634);
             }
 
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2129685));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2064047));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2058538));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2058772));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2058938));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2059542));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2059669));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2059817));
+            strSql.Append(StringTable.GetString(2129685));
+            strSql.Append(StringTable.GetString(2064047));
+            strSql.Append(StringTable.GetString(2058538));
+            strSql.Append(StringTable.GetString(2058772));
+            strSql.Append(StringTable.GetString(2058938));
+            strSql.Append(StringTable.GetString(2059542));
+            strSql.Append(StringTable.GetString(2059669));
+            strSql.Append(StringTable.GetString(2059817));
 
-            StringBuilderAppender.Append(strSql, Nimbus.Append(StringTable.GetString(2130023), PNumStr, BNumStr, StringTable.GetString(195092)));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2061711));
-            StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(2064318), PnumWidth, StringTable.GetString(2064369)));
-            StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(2064484), BnumWidth));
+            strSql.Append(string.Concat(StringTable.GetString(2130023), PNumStr, BNumStr, StringTable.GetString(195092)));
+            strSql.Append(StringTable.GetString(2061711));
+            strSql.Append(string.Concat(StringTable.GetString(2064318), PnumWidth, StringTable.GetString(2064369)));
+            strSql.Append(StringConcatenator3.Concat(StringTable.GetString(2064484), BnumWidth));
 
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(new string[]
+            strSql.Append(string.Concat(new string[]
             {
                 StringTable.GetString(2060866), SqlText(BeginDate), StringTable.GetString(1510496), SqlText(EndDate), StringTable.GetString(3626)
             }));
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(new string[]
+            strSql.Append(string.Concat(new string[]
             {
                 StringTable.GetString(1324306), SqlText(PTypeID_), StringTable.GetString(1324347), SqlText(BTypeID_), StringTable.GetString(1324400)
             }));
-            StringBuilderAppender.Append(strSql, StringJoiner.Join(new string[]
+            strSql.Append(string.Concat(new string[]
             {
                 StringTable.GetString(1959883), SqlText(KTypeID_), StringTable.GetString(1959928), SqlText(ETypeID),
                 StringTable.GetString(2130138), SqlText(STypeID_), StringTable.GetString(151464)
             }));
-            StringBuilderAppender.Append(strSql, StringTable.GetString(2064670));
+            strSql.Append(StringTable.GetString(2064670));
 
-            StringBuilderAppender.Append(strSql, StringConcatenator3.Concat(StringTable.GetString(2130177), strWhere));
+            strSql.Append(StringConcatenator3.Concat(StringTable.GetString(2130177), strWhere));
 
             outTable = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), outTable);
             return outTable;
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetPayableListfz(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_, ref DataTable dtTotal)
         {
-            Dictionary<string, object> param = Holder010.Create();
+            Dictionary<string, object> param = new Dictionary<string, object>();
             Holder0542.AddParameter(param, StringTable.GetString(2064999), StringTable.GetString(1174334));
             Holder0542.AddParameter(param, StringTable.GetString(2065016), StringTable.GetString(2065726));
             Holder0542.AddParameter(param, StringTable.GetString(2065056), "");
@@ -91,13 +91,13 @@ namespace DBUtility.PhoneInterface
             Holder0542.AddParameter(param, StringTable.GetString(2065156), "");
             Holder0542.AddParameter(param, StringTable.GetString(2057256), STypeID_);
             Holder0542.AddParameter(param, StringTable.GetString(2065169), StringTable.GetString(28256));
-            Holder0542.AddParameter(param, StringTable.GetString(2065190), (object)IntConstants.GetIndex(210480));
-            Holder0542.AddParameter(param, StringTable.GetString(2065203), (object)IntConstants.GetIndex(210484));
-            Holder0542.AddParameter(param, StringTable.GetString(2065222), (object)IntConstants.GetIndex(210488));
-            Holder0542.AddParameter(param, StringTable.GetString(2129488), (object)IntConstants.GetIndex(210492));
+            param.Add(StringTable.GetString(2065190), (object)IntConstants.GetIndex(210480));
+            param.Add(StringTable.GetString(2065203), (object)IntConstants.GetIndex(210484));
+            param.Add(StringTable.GetString(2065222), (object)IntConstants.GetIndex(210488));
+            param.Add(StringTable.GetString(2129488), (object)IntConstants.GetIndex(210492));
             dtTotal = ProcedureExecutor.Execute(SharedSlot094.GetTable(Holder135.Resolve(DbName), StringTable.GetString(2129517), dtTotal, param));
 
-            param = Holder010.Create();
+            param = new Dictionary<string, object>();
             Holder0542.AddParameter(param, StringTable.GetString(1552303), StringTable.GetString(2065276));
             Holder0542.AddParameter(param, StringTable.GetString(2065281), StringTable.GetString(2065035));
             Holder0542.AddParameter(param, StringTable.GetString(2065300), "");
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
 
             if (RowCounter.CountOf(Holder1342.GetRows(dtDetailTotal)) > IntConstants.GetIndex(210496))
             {
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtDetailTotal), IntConstants.GetIndex(210500)), IntConstants.GetIndex(210504))), StringTable.GetString(41090)))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtDetailTotal), IntConstants.GetIndex(210500)), IntConstants.GetIndex(210504)).ToString() == StringTable.GetString(41090))
                     dtDetailTotal = SharedSlot139.CreateTable();
             }
             return dtDetailTotal;
@@ -146,12 +146,12 @@ namespace DBUtility.PhoneInterface
             string strWheresellz = "";
             string LimitEmpWhere = "";
 
-            if (Holder028.IsEqual(StaticHolder010.Normalize(ename), ""))
+            if (ename.Trim() != "")
             {
-                LimitEmpWhere = SentinelHolder013.Format(StringTable.GetString(1308763), SqlText(ename), StringTable.GetString(4546));
-                strWheresellz = SentinelHolder013.Format(StringTable.GetString(1308796), SqlText(ename), StringTable.GetString(3626));
+                LimitEmpWhere = string.Concat(StringTable.GetString(1308763), SqlText(ename), StringTable.GetString(4546));
+                strWheresellz = string.Concat(StringTable.GetString(1308796), SqlText(ename), StringTable.GetString(3626));
             }
-            string strSqlNowTotal = StringJoiner.Join(new string[]
+            string strSqlNowTotal = string.Concat(new string[]
             {
                 StringTable.GetString(1308835), SqlText(edate), StringTable.GetString(3626), LimitEmpWhere,
                 StringTable.GetString(1309467), SqlText(edate), StringTable.GetString(3626), strWheresellz,

@@ -47,66 +47,66 @@ namespace DBUtility.PhoneInterface
             BillType = EscapeSql(BillType);
             ZT = EscapeSql(ZT);
 
-            StringBuilder strSQL = Jonquil.Create();
+            StringBuilder strSQL = new StringBuilder();
             string strWhere1 = "";
             string strWhere2 = "";
             ENum = StringTable.GetString(12982);
             string strSTypeID_ = "";
-            if (Holder1332.AreEqual(IsBusiness, StringTable.GetString(1198847)))
+            if (IsBusiness == StringTable.GetString(1198847))
             {
                 string strBillType = "";
-                if (!SingletonHolder091.IsEmpty(BillType))
+                if (!string.IsNullOrEmpty(BillType))
                 {
-                    strBillType = SentinelHolder013.Format(StringTable.GetString(2188698), BillType, StringTable.GetString(3626));
+                    strBillType = string.Concat(StringTable.GetString(2188698), BillType, StringTable.GetString(3626));
                 }
                 string strZT = "";
-                if (!SingletonHolder091.IsEmpty(ZT))
+                if (!string.IsNullOrEmpty(ZT))
                 {
-                    strZT = SentinelHolder013.Format(StringTable.GetString(2188733), ZT, StringTable.GetString(3626));
+                    strZT = string.Concat(StringTable.GetString(2188733), ZT, StringTable.GetString(3626));
                 }
-                if (Holder028.IsEqual(JHBeginDate, ""))
+                if (JHBeginDate != "")
                 {
-                    if (Holder028.IsEqual(JHEndDate, ""))
+                    if (JHEndDate != "")
                     {
-                        string[] sTest1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(211992));
+                        string[] sTest1 = new string[IntConstants.GetIndex(211992)];
                         sTest1[IntConstants.GetIndex(211996)] = strZT;
                         sTest1[IntConstants.GetIndex(212000)] = StringTable.GetString(2188764);
                         sTest1[IntConstants.GetIndex(212004)] = JHBeginDate;
                         sTest1[IntConstants.GetIndex(212008)] = StringTable.GetString(2188797);
                         sTest1[IntConstants.GetIndex(212012)] = JHEndDate;
                         sTest1[IntConstants.GetIndex(212016)] = StringTable.GetString(75);
-                        strZT = StringJoiner.Join(sTest1);
+                        strZT = string.Concat(sTest1);
                     }
                 }
                 string strSql, strSql2, strSql3, strSql4, strSql5, strSql6;
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)), ""))
+                if (SingletonHolder116.ToText(STypeID_).Trim() == "")
                 {
-                    strSTypeID_ = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+                    strSTypeID_ = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
                 }
                 else
                 {
-                    char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(212020));
+                    char[] separators = new char[IntConstants.GetIndex(212020)];
                     separators[IntConstants.GetIndex(212024)] = (char)IntConstants.GetIndex(212028);
-                    string[] STypes = Holder0532.Split(STypeID_, separators);
-                    if ((int)StringArrayLength.GetLength(STypes) == IntConstants.GetIndex(212032))
+                    string[] STypes = STypeID_.Split(separators);
+                    if ((int)STypes.Length == IntConstants.GetIndex(212032))
                     {
-                        strSTypeID_ = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+                        strSTypeID_ = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
                     }
                     else
                     {
-                        for (int i = IntConstants.GetIndex(212036); i < (int)StringArrayLength.GetLength(STypes); i += IntConstants.GetIndex(212044))
+                        for (int i = IntConstants.GetIndex(212036); i < (int)STypes.Length; i += IntConstants.GetIndex(212044))
                         {
                             if (i == 0)
                             {
-                                strSTypeID_ = Nimbus.Append(strSTypeID_, StringTable.GetString(2057965), STypes[i], StringTable.GetString(472134));
+                                strSTypeID_ = string.Concat(strSTypeID_, StringTable.GetString(2057965), STypes[i], StringTable.GetString(472134));
                             }
-                            else if (i == (int)StringArrayLength.GetLength(STypes) - IntConstants.GetIndex(212040))
+                            else if (i == (int)STypes.Length - IntConstants.GetIndex(212040))
                             {
-                                strSTypeID_ = Nimbus.Append(strSTypeID_, StringTable.GetString(2058014), STypes[i], StringTable.GetString(1228787));
+                                strSTypeID_ = string.Concat(strSTypeID_, StringTable.GetString(2058014), STypes[i], StringTable.GetString(1228787));
                             }
                             else
                             {
-                                strSTypeID_ = Nimbus.Append(strSTypeID_, StringTable.GetString(2058014), STypes[i], StringTable.GetString(472134));
+                                strSTypeID_ = string.Concat(strSTypeID_, StringTable.GetString(2058014), STypes[i], StringTable.GetString(472134));
                             }
                         }
                     }
@@ -115,30 +115,30 @@ namespace DBUtility.PhoneInterface
                 #region 查询类型
                 strSql = "";
                 strSql2 = "";
-                if (!Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                if (!(UserID == StringTable.GetString(28256)))
                 {
-                    if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                    if (BNum == StringTable.GetString(12982))
                     {
                         strSql = StringTable.GetString(195092);
                     }
                     else
                     {
-                        strSql = Nimbus.Append(strSql, StringTable.GetString(2188832), UserID, StringTable.GetString(3626));
+                        strSql = string.Concat(strSql, StringTable.GetString(2188832), UserID, StringTable.GetString(3626));
                     }
-                    if (Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                    if (KNum == StringTable.GetString(12982))
                     {
                         strSql = StringConcatenator3.Concat(strSql, StringTable.GetString(2188980));
                     }
                     else
                     {
-                        string[] sTest = StringArrayFactory.CreateArray(IntConstants.GetIndex(212048));
+                        string[] sTest = new string[IntConstants.GetIndex(212048)];
                         sTest[IntConstants.GetIndex(212052)] = strSql;
                         sTest[IntConstants.GetIndex(212056)] = StringTable.GetString(2189065);
                         sTest[IntConstants.GetIndex(212060)] = UserID;
                         sTest[IntConstants.GetIndex(212064)] = StringTable.GetString(1544385);
                         sTest[IntConstants.GetIndex(212068)] = UserID;
                         sTest[IntConstants.GetIndex(212072)] = StringTable.GetString(3626);
-                        strSql = StringJoiner.Join(sTest);
+                        strSql = string.Concat(sTest);
                     }
                 }
 
@@ -146,43 +146,43 @@ namespace DBUtility.PhoneInterface
                 strSql4 = "";
                 strSql5 = "";
                 strSql6 = "";
-                if (!SingletonHolder091.IsEmpty(PTypeID_))
+                if (!string.IsNullOrEmpty(PTypeID_))
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                    if (UserID == StringTable.GetString(28256))
                     {
                         strSql3 = StringTable.GetString(195092);
                         strSql4 = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             strSql3 = StringTable.GetString(195092);
                         }
                         else
                         {
-                            strSql3 = SentinelHolder013.Format(StringTable.GetString(2189209), UserID, StringTable.GetString(3626));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            strSql3 = string.Concat(StringTable.GetString(2189209), UserID, StringTable.GetString(3626));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
-                                string[] sTest = StringArrayFactory.CreateArray(IntConstants.GetIndex(212076));
+                                string[] sTest = new string[IntConstants.GetIndex(212076)];
                                 sTest[IntConstants.GetIndex(212080)] = StringTable.GetString(2189357);
                                 sTest[IntConstants.GetIndex(212084)] = UserID;
                                 sTest[IntConstants.GetIndex(212088)] = StringTable.GetString(2189611);
                                 sTest[IntConstants.GetIndex(212092)] = UserID;
                                 sTest[IntConstants.GetIndex(212096)] = StringTable.GetString(4546);
-                                strSql3 = StringJoiner.Join(sTest);
+                                strSql3 = string.Concat(sTest);
                             }
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             strSql4 = StringTable.GetString(195092);
                         }
                         else
                         {
-                            strSql4 = SentinelHolder013.Format(StringTable.GetString(2189650), UserID, StringTable.GetString(3626));
+                            strSql4 = string.Concat(StringTable.GetString(2189650), UserID, StringTable.GetString(3626));
                         }
                     }
-                    string[] sTest2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212100));
+                    string[] sTest2 = new string[IntConstants.GetIndex(212100)];
                     sTest2[IntConstants.GetIndex(212104)] = StringTable.GetString(1543539);
                     sTest2[IntConstants.GetIndex(212108)] = strSql4;
                     sTest2[IntConstants.GetIndex(212112)] = StringTable.GetString(2189800);
@@ -213,29 +213,29 @@ namespace DBUtility.PhoneInterface
                     sTest2[IntConstants.GetIndex(212212)] = StringTable.GetString(4546);
                     sTest2[IntConstants.GetIndex(212216)] = strSql5;
                     sTest2[IntConstants.GetIndex(212220)] = StringTable.GetString(2190094);
-                    strSql6 = StringJoiner.Join(sTest2);
+                    strSql6 = string.Concat(sTest2);
                 }
 
                 #endregion
 
-                StringBuilderAppender.Append(strSQL, StringTable.GetString(2190141));
-                StringBuilderAppender.Append(strSQL, StringTable.GetString(2077010));
-                StringBuilderAppender.Append(strSQL, StringTable.GetString(2190449));
-                StringBuilderAppender.Append(strSQL, StringTable.GetString(2190675));
-                StringBuilderAppender.Append(strSQL, StringTable.GetString(2077664));
-                StringBuilderAppender.Append(strSQL, StringTable.GetString(2190919));
-                StringBuilderAppender.Append(strSQL, StringTable.GetString(2191177));
-                StringBuilderAppender.Append(strSQL, StringTable.GetString(2191282));
-                string[] sTest3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212224));
+                strSQL.Append(StringTable.GetString(2190141));
+                strSQL.Append(StringTable.GetString(2077010));
+                strSQL.Append(StringTable.GetString(2190449));
+                strSQL.Append(StringTable.GetString(2190675));
+                strSQL.Append(StringTable.GetString(2077664));
+                strSQL.Append(StringTable.GetString(2190919));
+                strSQL.Append(StringTable.GetString(2191177));
+                strSQL.Append(StringTable.GetString(2191282));
+                string[] sTest3 = new string[IntConstants.GetIndex(212224)];
                 sTest3[IntConstants.GetIndex(212228)] = StringTable.GetString(2078312);
                 sTest3[IntConstants.GetIndex(212232)] = strWhere1;
                 sTest3[IntConstants.GetIndex(212236)] = StringTable.GetString(2191534);
                 sTest3[IntConstants.GetIndex(212240)] = strSql;
                 sTest3[IntConstants.GetIndex(212244)] = StringTable.GetString(2078609);
-                StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest3));
-                StringBuilderAppender.Append(strSQL, StringTable.GetString(2078749));
-                StringBuilderAppender.Append(strSQL, StringTable.GetString(2078806));
-                string[] sTest4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212248));
+                strSQL.Append(string.Concat(sTest3));
+                strSQL.Append(StringTable.GetString(2078749));
+                strSQL.Append(StringTable.GetString(2078806));
+                string[] sTest4 = new string[IntConstants.GetIndex(212248)];
                 sTest4[IntConstants.GetIndex(212252)] = StringTable.GetString(2078998);
                 sTest4[IntConstants.GetIndex(212256)] = BTypeID_;
                 sTest4[IntConstants.GetIndex(212260)] = StringTable.GetString(1324400);
@@ -243,8 +243,8 @@ namespace DBUtility.PhoneInterface
                 sTest4[IntConstants.GetIndex(212268)] = strWhere2;
                 sTest4[IntConstants.GetIndex(212272)] = strSql2;
                 sTest4[IntConstants.GetIndex(212276)] = strSTypeID_;
-                StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest4));
-                string[] sTest5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212280));
+                strSQL.Append(string.Concat(sTest4));
+                string[] sTest5 = new string[IntConstants.GetIndex(212280)];
                 sTest5[IntConstants.GetIndex(212284)] = StringTable.GetString(1546783);
                 sTest5[IntConstants.GetIndex(212288)] = BeginDate;
                 sTest5[IntConstants.GetIndex(212292)] = StringTable.GetString(1544110);
@@ -257,15 +257,15 @@ namespace DBUtility.PhoneInterface
                 sTest5[IntConstants.GetIndex(212320)] = DTypeID_;
                 sTest5[IntConstants.GetIndex(212324)] = StringTable.GetString(1324400);
                 sTest5[IntConstants.GetIndex(212328)] = strSql6;
-                StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest5));
-                string[] sTest6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212332));
+                strSQL.Append(string.Concat(sTest5));
+                string[] sTest6 = new string[IntConstants.GetIndex(212332)];
                 sTest6[IntConstants.GetIndex(212336)] = StringTable.GetString(2079109);
                 sTest6[IntConstants.GetIndex(212340)] = BillCode;
                 sTest6[IntConstants.GetIndex(212344)] = StringTable.GetString(2191763);
                 sTest6[IntConstants.GetIndex(212348)] = Comment;
                 sTest6[IntConstants.GetIndex(212352)] = StringTable.GetString(1324400);
                 sTest6[IntConstants.GetIndex(212356)] = strZT;
-                StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest6));
+                strSQL.Append(string.Concat(sTest6));
             }
             else
             {
@@ -275,127 +275,127 @@ namespace DBUtility.PhoneInterface
                 string strSql1 = "";
                 string strSql2 = "";
                 string strSql21 = "";
-                if (Holder028.IsEqual(BillType, ""))
+                if (BillType != "")
                 {
-                    strBillType = SentinelHolder013.Format(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
+                    strBillType = string.Concat(StringTable.GetString(1543058), BillType, StringTable.GetString(75));
                 }
                 string strProWhere;
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)), ""))
+                if (SingletonHolder116.ToText(STypeID_).Trim() == "")
                 {
-                    strSTypeID_ = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+                    strSTypeID_ = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
                 }
                 else
                 {
-                    char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(212360));
+                    char[] separators = new char[IntConstants.GetIndex(212360)];
                     separators[IntConstants.GetIndex(212364)] = (char)IntConstants.GetIndex(212368);
-                    string[] STypes = Holder0532.Split(STypeID_, separators);
-                    if ((int)StringArrayLength.GetLength(STypes) == IntConstants.GetIndex(212372))
+                    string[] STypes = STypeID_.Split(separators);
+                    if ((int)STypes.Length == IntConstants.GetIndex(212372))
                     {
-                        strSTypeID_ = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+                        strSTypeID_ = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
                     }
                     else
                     {
-                        for (int i = IntConstants.GetIndex(212376); i < (int)StringArrayLength.GetLength(STypes); i += IntConstants.GetIndex(212384))
+                        for (int i = IntConstants.GetIndex(212376); i < (int)STypes.Length; i += IntConstants.GetIndex(212384))
                         {
                             if (i == 0)
                             {
-                                strSTypeID_ = Nimbus.Append(strSTypeID_, StringTable.GetString(2057965), STypes[i], StringTable.GetString(472134));
+                                strSTypeID_ = string.Concat(strSTypeID_, StringTable.GetString(2057965), STypes[i], StringTable.GetString(472134));
                             }
-                            else if (i == (int)StringArrayLength.GetLength(STypes) - IntConstants.GetIndex(212380))
+                            else if (i == (int)STypes.Length - IntConstants.GetIndex(212380))
                             {
-                                strSTypeID_ = Nimbus.Append(strSTypeID_, StringTable.GetString(2058014), STypes[i], StringTable.GetString(1228787));
+                                strSTypeID_ = string.Concat(strSTypeID_, StringTable.GetString(2058014), STypes[i], StringTable.GetString(1228787));
                             }
                             else
                             {
-                                strSTypeID_ = Nimbus.Append(strSTypeID_, StringTable.GetString(2058014), STypes[i], StringTable.GetString(472134));
+                                strSTypeID_ = string.Concat(strSTypeID_, StringTable.GetString(2058014), STypes[i], StringTable.GetString(472134));
                             }
                         }
                     }
                 }
-                if (Holder1332.AreEqual(DJTQ, StringTable.GetString(39499)))
+                if (DJTQ == StringTable.GetString(39499))
                 {
-                    strETypeID2 = SentinelHolder013.Format(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
+                    strETypeID2 = string.Concat(StringTable.GetString(1549464), ETypeID2_, StringTable.GetString(3626));
                 }
-                if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                if (UserID == StringTable.GetString(28256))
                 {
                     strSql1 = StringTable.GetString(2017261);
                     strSql2 = "";
                 }
-                else if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                else if (BNum == StringTable.GetString(12982))
                 {
                     strSql1 = StringTable.GetString(2017261);
                     strSql2 = "";
                 }
                 else
                 {
-                    strSql1 = SentinelHolder013.Format(StringTable.GetString(2191816), UserID, StringTable.GetString(3626));
+                    strSql1 = string.Concat(StringTable.GetString(2191816), UserID, StringTable.GetString(3626));
                 }
                 strProWhere = "";
-                if (Holder028.IsEqual(SingletonHolder116.ToText(PTypeID_), ""))
+                if (SingletonHolder116.ToText(PTypeID_) != "")
                 {
-                    if (Holder1332.AreEqual(UserID, StringTable.GetString(28256)))
+                    if (UserID == StringTable.GetString(28256))
                     {
                         strSql1 = StringTable.GetString(2017261);
                         strPTypeID = StringTable.GetString(3600);
                     }
                     else
                     {
-                        if (Holder1332.AreEqual(BNum, StringTable.GetString(12982)))
+                        if (BNum == StringTable.GetString(12982))
                         {
                             strSql1 = StringTable.GetString(195092);
                         }
                         else
                         {
-                            strSql1 = SentinelHolder013.Format(StringTable.GetString(2189209), UserID, StringTable.GetString(4546));
-                            if (!Holder1332.AreEqual(KNum, StringTable.GetString(12982)))
+                            strSql1 = string.Concat(StringTable.GetString(2189209), UserID, StringTable.GetString(4546));
+                            if (!(KNum == StringTable.GetString(12982)))
                             {
-                                string[] sTest7 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212388));
+                                string[] sTest7 = new string[IntConstants.GetIndex(212388)];
                                 sTest7[IntConstants.GetIndex(212392)] = StringTable.GetString(2192044);
                                 sTest7[IntConstants.GetIndex(212396)] = UserID;
                                 sTest7[IntConstants.GetIndex(212400)] = StringTable.GetString(1544385);
                                 sTest7[IntConstants.GetIndex(212404)] = UserID;
                                 sTest7[IntConstants.GetIndex(212408)] = StringTable.GetString(4546);
-                                strSql1 = StringJoiner.Join(sTest7);
+                                strSql1 = string.Concat(sTest7);
                             }
                         }
-                        if (Holder1332.AreEqual(PNum, StringTable.GetString(12982)))
+                        if (PNum == StringTable.GetString(12982))
                         {
                             strPTypeID = StringTable.GetString(195092);
                         }
                         else
                         {
-                            strPTypeID = SentinelHolder013.Format(StringTable.GetString(2192294), UserID, StringTable.GetString(3626));
+                            strPTypeID = string.Concat(StringTable.GetString(2192294), UserID, StringTable.GetString(3626));
                         }
                     }
                 }
-                if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198824)))
+                if (IsBusiness.Trim() == StringTable.GetString(1198824))
                 {
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2192440));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2192567));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2192729));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2192949));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2193135));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2193403));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2193605));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2193877));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2194099));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2194345));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2194579));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2194839));
-                    StringBuilderAppender.Append(strSQL, SentinelHolder013.Format(StringTable.GetString(2195089), strPTypeID, StringTable.GetString(2195162)));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2195255));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2195348));
-                    StringBuilderAppender.Append(strSQL, SentinelHolder013.Format(StringTable.GetString(2195451), strWhere1, StringTable.GetString(195092)));
-                    StringBuilderAppender.Append(strSQL, SentinelHolder013.Format(StringTable.GetString(2195544), strSql1, StringTable.GetString(45231)));
-                    string[] sTest8 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212412));
+                    strSQL.Append(StringTable.GetString(2192440));
+                    strSQL.Append(StringTable.GetString(2192567));
+                    strSQL.Append(StringTable.GetString(2192729));
+                    strSQL.Append(StringTable.GetString(2192949));
+                    strSQL.Append(StringTable.GetString(2193135));
+                    strSQL.Append(StringTable.GetString(2193403));
+                    strSQL.Append(StringTable.GetString(2193605));
+                    strSQL.Append(StringTable.GetString(2193877));
+                    strSQL.Append(StringTable.GetString(2194099));
+                    strSQL.Append(StringTable.GetString(2194345));
+                    strSQL.Append(StringTable.GetString(2194579));
+                    strSQL.Append(StringTable.GetString(2194839));
+                    strSQL.Append(string.Concat(StringTable.GetString(2195089), strPTypeID, StringTable.GetString(2195162)));
+                    strSQL.Append(StringTable.GetString(2195255));
+                    strSQL.Append(StringTable.GetString(2195348));
+                    strSQL.Append(string.Concat(StringTable.GetString(2195451), strWhere1, StringTable.GetString(195092)));
+                    strSQL.Append(string.Concat(StringTable.GetString(2195544), strSql1, StringTable.GetString(45231)));
+                    string[] sTest8 = new string[IntConstants.GetIndex(212412)];
                     sTest8[IntConstants.GetIndex(212416)] = StringTable.GetString(2195641);
                     sTest8[IntConstants.GetIndex(212420)] = BTypeID_;
                     sTest8[IntConstants.GetIndex(212424)] = StringTable.GetString(2195718);
                     sTest8[IntConstants.GetIndex(212428)] = strSql2;
                     sTest8[IntConstants.GetIndex(212432)] = strSql21;
                     sTest8[IntConstants.GetIndex(212436)] = strWhere2;
-                    StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest8));
-                    string[] sTest9 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212440));
+                    strSQL.Append(string.Concat(sTest8));
+                    string[] sTest9 = new string[IntConstants.GetIndex(212440)];
                     sTest9[IntConstants.GetIndex(212444)] = StringTable.GetString(1401128);
                     sTest9[IntConstants.GetIndex(212448)] = ETypeID_;
                     sTest9[IntConstants.GetIndex(212452)] = StringTable.GetString(102952);
@@ -404,8 +404,8 @@ namespace DBUtility.PhoneInterface
                     sTest9[IntConstants.GetIndex(212464)] = KTypeID_;
                     sTest9[IntConstants.GetIndex(212468)] = StringTable.GetString(102952);
                     sTest9[IntConstants.GetIndex(212472)] = strSTypeID_;
-                    StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest9));
-                    string[] sTest10 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212476));
+                    strSQL.Append(string.Concat(sTest9));
+                    string[] sTest10 = new string[IntConstants.GetIndex(212476)];
                     sTest10[IntConstants.GetIndex(212480)] = StringTable.GetString(2195793);
                     sTest10[IntConstants.GetIndex(212484)] = BillCode;
                     sTest10[IntConstants.GetIndex(212488)] = StringTable.GetString(102952);
@@ -413,37 +413,37 @@ namespace DBUtility.PhoneInterface
                     sTest10[IntConstants.GetIndex(212496)] = StringTable.GetString(1408533);
                     sTest10[IntConstants.GetIndex(212500)] = Comment;
                     sTest10[IntConstants.GetIndex(212504)] = StringTable.GetString(102952);
-                    StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest10));
-                    string[] sTest11 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212508));
+                    strSQL.Append(string.Concat(sTest10));
+                    string[] sTest11 = new string[IntConstants.GetIndex(212508)];
                     sTest11[IntConstants.GetIndex(212512)] = StringTable.GetString(1546783);
                     sTest11[IntConstants.GetIndex(212516)] = BeginDate;
                     sTest11[IntConstants.GetIndex(212520)] = StringTable.GetString(1544110);
                     sTest11[IntConstants.GetIndex(212524)] = EndDate;
                     sTest11[IntConstants.GetIndex(212528)] = StringTable.GetString(2195836);
                     sTest11[IntConstants.GetIndex(212532)] = strProWhere;
-                    StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest11));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2195873));
+                    strSQL.Append(string.Concat(sTest11));
+                    strSQL.Append(StringTable.GetString(2195873));
                 }
-                else if (Holder1332.AreEqual(StaticHolder010.Normalize(IsBusiness), StringTable.GetString(1198805)))
+                else if (IsBusiness.Trim() == StringTable.GetString(1198805))
                 {
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2192440));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2192567));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2192729));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2192949));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2193135));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2193403));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2195916));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2193877));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2194099));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2196174));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2194579));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2194839));
-                    StringBuilderAppender.Append(strSQL, SentinelHolder013.Format(StringTable.GetString(2196408), strPTypeID, StringTable.GetString(2195162)));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2195348));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2196479));
-                    StringBuilderAppender.Append(strSQL, SentinelHolder013.Format(StringTable.GetString(2196570), strWhere1, StringTable.GetString(45231)));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2196661));
-                    string[] sTest12 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212536));
+                    strSQL.Append(StringTable.GetString(2192440));
+                    strSQL.Append(StringTable.GetString(2192567));
+                    strSQL.Append(StringTable.GetString(2192729));
+                    strSQL.Append(StringTable.GetString(2192949));
+                    strSQL.Append(StringTable.GetString(2193135));
+                    strSQL.Append(StringTable.GetString(2193403));
+                    strSQL.Append(StringTable.GetString(2195916));
+                    strSQL.Append(StringTable.GetString(2193877));
+                    strSQL.Append(StringTable.GetString(2194099));
+                    strSQL.Append(StringTable.GetString(2196174));
+                    strSQL.Append(StringTable.GetString(2194579));
+                    strSQL.Append(StringTable.GetString(2194839));
+                    strSQL.Append(string.Concat(StringTable.GetString(2196408), strPTypeID, StringTable.GetString(2195162)));
+                    strSQL.Append(StringTable.GetString(2195348));
+                    strSQL.Append(StringTable.GetString(2196479));
+                    strSQL.Append(string.Concat(StringTable.GetString(2196570), strWhere1, StringTable.GetString(45231)));
+                    strSQL.Append(StringTable.GetString(2196661));
+                    string[] sTest12 = new string[IntConstants.GetIndex(212536)];
                     sTest12[IntConstants.GetIndex(212540)] = StringTable.GetString(45231);
                     sTest12[IntConstants.GetIndex(212544)] = strSql1;
                     sTest12[IntConstants.GetIndex(212548)] = StringTable.GetString(2196758);
@@ -452,8 +452,8 @@ namespace DBUtility.PhoneInterface
                     sTest12[IntConstants.GetIndex(212560)] = strSql2;
                     sTest12[IntConstants.GetIndex(212564)] = strSql21;
                     sTest12[IntConstants.GetIndex(212568)] = strWhere2;
-                    StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest12));
-                    string[] sTest13 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212572));
+                    strSQL.Append(string.Concat(sTest12));
+                    string[] sTest13 = new string[IntConstants.GetIndex(212572)];
                     sTest13[IntConstants.GetIndex(212576)] = StringTable.GetString(1401128);
                     sTest13[IntConstants.GetIndex(212580)] = ETypeID_;
                     sTest13[IntConstants.GetIndex(212584)] = StringTable.GetString(102952);
@@ -462,8 +462,8 @@ namespace DBUtility.PhoneInterface
                     sTest13[IntConstants.GetIndex(212596)] = KTypeID_;
                     sTest13[IntConstants.GetIndex(212600)] = StringTable.GetString(102952);
                     sTest13[IntConstants.GetIndex(212604)] = strSTypeID_;
-                    StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest13));
-                    string[] sTest14 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212608));
+                    strSQL.Append(string.Concat(sTest13));
+                    string[] sTest14 = new string[IntConstants.GetIndex(212608)];
                     sTest14[IntConstants.GetIndex(212612)] = StringTable.GetString(2195793);
                     sTest14[IntConstants.GetIndex(212616)] = BillCode;
                     sTest14[IntConstants.GetIndex(212620)] = StringTable.GetString(102952);
@@ -471,16 +471,16 @@ namespace DBUtility.PhoneInterface
                     sTest14[IntConstants.GetIndex(212628)] = StringTable.GetString(1408533);
                     sTest14[IntConstants.GetIndex(212632)] = Comment;
                     sTest14[IntConstants.GetIndex(212636)] = StringTable.GetString(102952);
-                    StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest14));
-                    string[] sTest15 = StringArrayFactory.CreateArray(IntConstants.GetIndex(212640));
+                    strSQL.Append(string.Concat(sTest14));
+                    string[] sTest15 = new string[IntConstants.GetIndex(212640)];
                     sTest15[IntConstants.GetIndex(212644)] = StringTable.GetString(1546783);
                     sTest15[IntConstants.GetIndex(212648)] = BeginDate;
                     sTest15[IntConstants.GetIndex(212652)] = StringTable.GetString(1544110);
                     sTest15[IntConstants.GetIndex(212656)] = EndDate;
                     sTest15[IntConstants.GetIndex(212660)] = StringTable.GetString(2195836);
                     sTest15[IntConstants.GetIndex(212664)] = strProWhere;
-                    StringBuilderAppender.Append(strSQL, StringJoiner.Join(sTest15));
-                    StringBuilderAppender.Append(strSQL, StringTable.GetString(2196853));
+                    strSQL.Append(string.Concat(sTest15));
+                    strSQL.Append(StringTable.GetString(2196853));
                 }
             }
 

@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
             string typeid = "";
             string strSTypeID = "";
             string strKTypeID = "";
-            if (StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)) == "")
+            if (SingletonHolder116.ToText(STypeID_).Trim() == "")
                 strSTypeID = StringTable.GetString(2057918) + STypeID_ + StringTable.GetString(472134);
             else
             {
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
             strKTypeID = "";
-            if (StaticHolder010.Normalize(SingletonHolder116.ToText(KTypeID_)) == "")
+            if (SingletonHolder116.ToText(KTypeID_).Trim() == "")
                 strKTypeID = StringTable.GetString(2203660) + KTypeID_ + StringTable.GetString(472134);
             else
             {

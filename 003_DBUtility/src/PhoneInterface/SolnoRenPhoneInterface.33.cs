@@ -18,43 +18,43 @@ namespace DBUtility.PhoneInterface
 
             StringBuilder strSql = new StringBuilder();
             string P_EmpID = "", B_EmpID = "", whereKTypeID = "", jh = "", whereSTypeID = "";
-            if (Support.Holder1332.AreEqual(PTypeID_, "28256"))
+            if (PTypeID_ == "28256")
             {
                 P_EmpID = " AND P.SupplyID=0";
                 B_EmpID = " AND B.Operator ='0'";
             }
             else
             {
-                if (Support.Holder1332.AreEqual(PNum, "0"))
+                if (PNum == "0")
                 {
                     P_EmpID = " AND P.SupplyID=0";
                 }
                 else
                 {
                     P_EmpID = Support.StringTable.GetString(2239812);
-                    whereSTypeID = Support.SentinelHolder013.Format(" and FullID_Num like ( select FullID_Num+'%' from t_Type where TypeName = '", SqlText(LoginID), "')");
+                    whereSTypeID = string.Concat(" and FullID_Num like ( select FullID_Num+'%' from t_Type where TypeName = '", SqlText(LoginID), "')");
                 }
-                if (Support.Holder1332.AreEqual(BNum, "0"))
+                if (BNum == "0")
                 {
                     B_EmpID = " AND B.Operator ='0'";
                 }
-                else if (Support.Holder1332.AreEqual(PNum, "0"))
+                else if (PNum == "0")
                 {
-                    B_EmpID = Support.SentinelHolder013.Format(Support.StringTable.GetString(2235346), SqlText(LoginID), Support.StringTable.GetString(150322));
+                    B_EmpID = string.Concat(Support.StringTable.GetString(2235346), SqlText(LoginID), Support.StringTable.GetString(150322));
                 }
-                else if (Support.Holder1332.AreEqual(KNum, "0"))
+                else if (KNum == "0")
                 {
-                    string[] tmep = Support.StringArrayFactory.Create(Support.IntConstants.GetIndex(215408));
+                    string[] tmep = new string[Support.IntConstants.GetIndex(215408)];
                     tmep[Support.IntConstants.GetIndex(215412)] = Support.StringTable.GetString(2235469);
                     tmep[Support.IntConstants.GetIndex(215416)] = SqlText(LoginID);
                     tmep[Support.IntConstants.GetIndex(215420)] = Support.StringTable.GetString(1335565);
                     tmep[Support.IntConstants.GetIndex(215424)] = SqlText(LoginID);
                     tmep[Support.IntConstants.GetIndex(215428)] = Support.StringTable.GetString(150322);
-                    B_EmpID = Support.StringJoiner.Join(tmep);
+                    B_EmpID = string.Concat(tmep);
                 }
                 else
                 {
-                    string[] tmep = Support.StringArrayFactory.Create(Support.IntConstants.GetIndex(215432));
+                    string[] tmep = new string[Support.IntConstants.GetIndex(215432)];
                     tmep[Support.IntConstants.GetIndex(215436)] = Support.StringTable.GetString(2239937);
                     tmep[Support.IntConstants.GetIndex(215440)] = SqlText(LoginID);
                     tmep[Support.IntConstants.GetIndex(215444)] = Support.StringTable.GetString(2240245);
@@ -62,36 +62,36 @@ namespace DBUtility.PhoneInterface
                     tmep[Support.IntConstants.GetIndex(215452)] = Support.StringTable.GetString(1335565);
                     tmep[Support.IntConstants.GetIndex(215456)] = SqlText(LoginID);
                     tmep[Support.IntConstants.GetIndex(215460)] = Support.StringTable.GetString(150322);
-                    B_EmpID = Support.StringJoiner.Join(tmep);
+                    B_EmpID = string.Concat(tmep);
                 }
             }
             string KCBals = "";
-            if (Support.Holder1332.AreEqual(PNum, "0"))
+            if (PNum == "0")
             {
                 KCBals = Support.StringTable.GetString(2142378);
             }
-            else if (Support.Holder1332.AreEqual(KNum, "0"))
+            else if (KNum == "0")
             {
-                KCBals = Support.SentinelHolder013.Format(Support.StringTable.GetString(2236022), SqlText(LoginID), Support.StringTable.GetString(1325601));
+                KCBals = string.Concat(Support.StringTable.GetString(2236022), SqlText(LoginID), Support.StringTable.GetString(1325601));
             }
             else
             {
-                string[] tmep = Support.StringArrayFactory.Create(Support.IntConstants.GetIndex(215464));
+                string[] tmep = new string[Support.IntConstants.GetIndex(215464)];
                 tmep[Support.IntConstants.GetIndex(215468)] = Support.StringTable.GetString(2236162);
                 tmep[Support.IntConstants.GetIndex(215472)] = SqlText(LoginID);
                 tmep[Support.IntConstants.GetIndex(215476)] = Support.StringTable.GetString(2236382);
                 tmep[Support.IntConstants.GetIndex(215480)] = SqlText(LoginID);
                 tmep[Support.IntConstants.GetIndex(215484)] = Support.StringTable.GetString(1325601);
-                KCBals = Support.StringJoiner.Join(tmep);
+                KCBals = string.Concat(tmep);
             }
 
-            if (!Support.SingletonHolder091.IsEmpty(JHBeginDate))
+            if (!string.IsNullOrEmpty(JHBeginDate))
             {
-                jh = Support.Nimbus.Append(jh, " and C.Normaldate1+' '+ C.NormalTime1>='", SqlText(JHBeginDate), "'");
+                jh = string.Concat(jh, " and C.Normaldate1+' '+ C.NormalTime1>='", SqlText(JHBeginDate), "'");
             }
-            if (!Support.SingletonHolder091.IsEmpty(JHEndDate))
+            if (!string.IsNullOrEmpty(JHEndDate))
             {
-                jh = Support.Nimbus.Append(jh, " and C.Normaldate1+' '+ C.NormalTime1<='", SqlText(JHEndDate), "'");
+                jh = string.Concat(jh, " and C.Normaldate1+' '+ C.NormalTime1<='", SqlText(JHEndDate), "'");
             }
 
             strSql.Append(Support.StringTable.GetString(2240282));
@@ -109,15 +109,15 @@ namespace DBUtility.PhoneInterface
             strSql.Append(Support.StringTable.GetString(2241570));
             strSql.Append(Support.StringConcatenator3.Concat(Support.StringTable.GetString(2241675), whereSTypeID));
 
-            if (Support.Holder028.IsEqual(PTypeID_, "28256"))
+            if (PTypeID_ != "28256")
             {
-                string[] tmep = Support.StringArrayFactory.Create(Support.IntConstants.GetIndex(215488));
+                string[] tmep = new string[Support.IntConstants.GetIndex(215488)];
                 tmep[Support.IntConstants.GetIndex(215492)] = Support.StringTable.GetString(2241807);
                 tmep[Support.IntConstants.GetIndex(215496)] = SqlText(PTypeID_);
                 tmep[Support.IntConstants.GetIndex(215500)] = Support.StringTable.GetString(2241858);
                 tmep[Support.IntConstants.GetIndex(215504)] = SqlText(PTypeID_);
                 tmep[Support.IntConstants.GetIndex(215508)] = Support.StringTable.GetString(2241903);
-                strSql.Append(Support.StringJoiner.Join(tmep));
+                strSql.Append(string.Concat(tmep));
             }
 
             strSql.Append(Support.StringTable.GetString(2241918));
@@ -133,9 +133,9 @@ namespace DBUtility.PhoneInterface
             strSql.Append(Support.StringTable.GetString(2242790));
             strSql.Append(Support.StringTable.GetString(2242861));
             strSql.Append(Support.StringTable.GetString(2242918));
-            strSql.Append(Support.SentinelHolder013.Format(Support.StringTable.GetString(2243021), whereKTypeID, B_EmpID));
+            strSql.Append(string.Concat(Support.StringTable.GetString(2243021), whereKTypeID, B_EmpID));
 
-            string[] dates = Support.StringArrayFactory.Create(Support.IntConstants.GetIndex(215512));
+            string[] dates = new string[Support.IntConstants.GetIndex(215512)];
             dates[Support.IntConstants.GetIndex(215516)] = Support.StringTable.GetString(2243118);
             dates[Support.IntConstants.GetIndex(215520)] = SqlText(BTypeID_);
             dates[Support.IntConstants.GetIndex(215524)] = Support.StringTable.GetString(2243199);
@@ -144,7 +144,7 @@ namespace DBUtility.PhoneInterface
             dates[Support.IntConstants.GetIndex(215536)] = SqlText(EndDate);
             dates[Support.IntConstants.GetIndex(215540)] = Support.StringTable.GetString(4546);
             dates[Support.IntConstants.GetIndex(215544)] = jh;
-            strSql.Append(Support.StringJoiner.Join(dates));
+            strSql.Append(string.Concat(dates));
 
             strSql.Append(Support.StringTable.GetString(2243248));
             strSql.Append(Support.StringTable.GetString(2243361));
@@ -154,19 +154,19 @@ namespace DBUtility.PhoneInterface
             strSql.Append(Support.StringConcatenator3.Concat(Support.StringTable.GetString(2243800), KCBals));
             strSql.Append(Support.StringTable.GetString(2243921));
 
-            if (Support.Holder028.IsEqual(KTypeID_, ""))
+            if (KTypeID_ != "")
             {
-                string[] tmep = Support.StringArrayFactory.Create(Support.IntConstants.GetIndex(215548));
+                string[] tmep = new string[Support.IntConstants.GetIndex(215548)];
                 tmep[Support.IntConstants.GetIndex(215552)] = Support.StringTable.GetString(2244030);
                 tmep[Support.IntConstants.GetIndex(215556)] = SqlText(KTypeID_);
                 tmep[Support.IntConstants.GetIndex(215560)] = Support.StringTable.GetString(2239028);
                 tmep[Support.IntConstants.GetIndex(215564)] = SqlText(KTypeID_);
                 tmep[Support.IntConstants.GetIndex(215568)] = Support.StringTable.GetString(2239073);
-                strSql.Append(Support.StringJoiner.Join(tmep));
+                strSql.Append(string.Concat(tmep));
             }
-            if (Support.Holder028.IsEqual(STypeID_, ""))
+            if (STypeID_ != "")
             {
-                strSql.Append(Support.SentinelHolder013.Format(Support.StringTable.GetString(2239130), SqlText(STypeID_), Support.StringTable.GetString(1324400)));
+                strSql.Append(string.Concat(Support.StringTable.GetString(2239130), SqlText(STypeID_), Support.StringTable.GetString(1324400)));
             }
 
             strSql.Append(Support.StringTable.GetString(2244075));

@@ -9,146 +9,146 @@ namespace DBUtility.PhoneInterface
 		public override DataTable GetFZStockAreaReportList(string DbName, string LoginID, string STypeID_, string KTypeID_, string PTypeID_, int j, ref DataTable kdt, ref DataTable dts)
 		{
 			Fuchsia.Load(this, DbName, LoginID, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
-			StringBuilder query = Jonquil.Create();
+			StringBuilder query = new StringBuilder();
 			string rightsFilter = "";
 			string productFilter = "";
 			string storeFilter = "";
 			string warehouseFilter = "";
-			if (!SingletonHolder091.IsEmpty(PTypeID_))
+			if (!string.IsNullOrEmpty(PTypeID_))
 			{
-				if (Holder028.IsEqual(PTypeID_, StringTable.GetString(28256)))
+				if (PTypeID_ != StringTable.GetString(28256))
 				{
-					productFilter = SentinelHolder013.Format(StringTable.GetString(2244806), EscapeSqlLiteral(PTypeID_), StringTable.GetString(102952));
+					productFilter = string.Concat(StringTable.GetString(2244806), EscapeSqlLiteral(PTypeID_), StringTable.GetString(102952));
 				}
 			}
-			if (Holder1332.AreEqual(this.PNum, StringTable.GetString(12982)))
+			if (this.PNum == StringTable.GetString(12982))
 			{
 				rightsFilter = StringTable.GetString(2244853);
 			}
 			else
 			{
-				rightsFilter = SentinelHolder013.Format(StringTable.GetString(2244968), EscapeSqlLiteral(LoginID), StringTable.GetString(4546));
+				rightsFilter = string.Concat(StringTable.GetString(2244968), EscapeSqlLiteral(LoginID), StringTable.GetString(4546));
 			}
-			if (Holder1332.AreEqual(this.KNum, StringTable.GetString(12982)))
+			if (this.KNum == StringTable.GetString(12982))
 			{
 				warehouseFilter = StringConcatenator3.Concat(warehouseFilter, StringTable.GetString(195092));
 			}
 			else
 			{
-				rightsFilter = Nimbus.Append(rightsFilter, StringTable.GetString(2245224), EscapeSqlLiteral(LoginID), StringTable.GetString(4546));
+				rightsFilter = string.Concat(rightsFilter, StringTable.GetString(2245224), EscapeSqlLiteral(LoginID), StringTable.GetString(4546));
 			}
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(KTypeID_)), ""))
+			if (SingletonHolder116.ToText(KTypeID_).Trim() == "")
 			{
-				warehouseFilter = SentinelHolder013.Format(StringTable.GetString(1334897), EscapeSqlLiteral(KTypeID_), StringTable.GetString(472134));
+				warehouseFilter = string.Concat(StringTable.GetString(1334897), EscapeSqlLiteral(KTypeID_), StringTable.GetString(472134));
 			}
 			else
 			{
-				char[] warehouseSeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(215580));
+				char[] warehouseSeparators = new char[IntConstants.GetIndex(215580)];
 				warehouseSeparators[IntConstants.GetIndex(215584)] = (char)IntConstants.GetIndex(215588);
-				string[] warehouseIds = Holder0532.Split(KTypeID_, warehouseSeparators);
-				for (int i = IntConstants.GetIndex(215592); i < (int)StringArrayLength.GetLength(warehouseIds); i += IntConstants.GetIndex(215600))
+				string[] warehouseIds = KTypeID_.Split(warehouseSeparators);
+				for (int i = IntConstants.GetIndex(215592); i < (int)warehouseIds.Length; i += IntConstants.GetIndex(215600))
 				{
 					if (i == 0)
 					{
-						warehouseFilter = Nimbus.Append(warehouseFilter, StringTable.GetString(1319527), EscapeSqlLiteral(warehouseIds[i]), StringTable.GetString(102952));
+						warehouseFilter = string.Concat(warehouseFilter, StringTable.GetString(1319527), EscapeSqlLiteral(warehouseIds[i]), StringTable.GetString(102952));
 					}
-					else if (i == (int)StringArrayLength.GetLength(warehouseIds) - IntConstants.GetIndex(215596))
+					else if (i == (int)warehouseIds.Length - IntConstants.GetIndex(215596))
 					{
-						warehouseFilter = Nimbus.Append(warehouseFilter, StringTable.GetString(1319576), EscapeSqlLiteral(warehouseIds[i]), StringTable.GetString(1228787));
+						warehouseFilter = string.Concat(warehouseFilter, StringTable.GetString(1319576), EscapeSqlLiteral(warehouseIds[i]), StringTable.GetString(1228787));
 					}
 					else
 					{
-						warehouseFilter = Nimbus.Append(warehouseFilter, StringTable.GetString(1319576), EscapeSqlLiteral(warehouseIds[i]), StringTable.GetString(472134));
+						warehouseFilter = string.Concat(warehouseFilter, StringTable.GetString(1319576), EscapeSqlLiteral(warehouseIds[i]), StringTable.GetString(472134));
 					}
 				}
-				if ((int)StringArrayLength.GetLength(warehouseIds) == IntConstants.GetIndex(215604))
+				if ((int)warehouseIds.Length == IntConstants.GetIndex(215604))
 				{
 					warehouseFilter = StringConcatenator3.Concat(warehouseFilter, StringTable.GetString(2245376));
 				}
 			}
-			if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)), ""))
+			if (SingletonHolder116.ToText(STypeID_).Trim() == "")
 			{
-				storeFilter = SentinelHolder013.Format(StringTable.GetString(2245383), EscapeSqlLiteral(STypeID_), StringTable.GetString(472134));
+				storeFilter = string.Concat(StringTable.GetString(2245383), EscapeSqlLiteral(STypeID_), StringTable.GetString(472134));
 			}
-			else if (!SingletonHolder058.Contains(STypeID_, StringTable.GetString(64)))
+			else if (!STypeID_.Contains(StringTable.GetString(64)))
 			{
-				storeFilter = SentinelHolder013.Format(StringTable.GetString(2245383), EscapeSqlLiteral(STypeID_), StringTable.GetString(472134));
+				storeFilter = string.Concat(StringTable.GetString(2245383), EscapeSqlLiteral(STypeID_), StringTable.GetString(472134));
 			}
 			else
 			{
-				char[] storeSeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(215608));
+				char[] storeSeparators = new char[IntConstants.GetIndex(215608)];
 				storeSeparators[IntConstants.GetIndex(215612)] = (char)IntConstants.GetIndex(215616);
-				string[] storeIds = Holder0532.Split(STypeID_, storeSeparators);
-				for (int index = IntConstants.GetIndex(215620); index < (int)StringArrayLength.GetLength(storeIds); index += IntConstants.GetIndex(215628))
+				string[] storeIds = STypeID_.Split(storeSeparators);
+				for (int index = IntConstants.GetIndex(215620); index < (int)storeIds.Length; index += IntConstants.GetIndex(215628))
 				{
 					if (index == 0)
 					{
-						storeFilter = Nimbus.Append(storeFilter, StringTable.GetString(2245434), EscapeSqlLiteral(storeIds[index]), StringTable.GetString(472134));
+						storeFilter = string.Concat(storeFilter, StringTable.GetString(2245434), EscapeSqlLiteral(storeIds[index]), StringTable.GetString(472134));
 					}
-					else if (index == (int)StringArrayLength.GetLength(storeIds) - IntConstants.GetIndex(215624))
+					else if (index == (int)storeIds.Length - IntConstants.GetIndex(215624))
 					{
-						storeFilter = Nimbus.Append(storeFilter, StringTable.GetString(2245485), EscapeSqlLiteral(storeIds[index]), StringTable.GetString(1228787));
+						storeFilter = string.Concat(storeFilter, StringTable.GetString(2245485), EscapeSqlLiteral(storeIds[index]), StringTable.GetString(1228787));
 					}
 					else
 					{
-						storeFilter = Nimbus.Append(storeFilter, StringTable.GetString(2245485), EscapeSqlLiteral(storeIds[index]), StringTable.GetString(472134));
+						storeFilter = string.Concat(storeFilter, StringTable.GetString(2245485), EscapeSqlLiteral(storeIds[index]), StringTable.GetString(472134));
 					}
 				}
-				if ((int)StringArrayLength.GetLength(storeIds) == IntConstants.GetIndex(215632))
+				if ((int)storeIds.Length == IntConstants.GetIndex(215632))
 				{
 					storeFilter = StringConcatenator3.Concat(storeFilter, StringTable.GetString(2245376));
 				}
 			}
-			StringBuilderAppender.Append(query, StringTable.GetString(2245530));
-			StringBuilderAppender.Append(query, StringConcatenator3.Concat(StringTable.GetString(2245647), rightsFilter));
-			StringBuilderAppender.Append(query, StringTable.GetString(2245893));
-			StringBuilderAppender.Append(query, Nimbus.Append(StringTable.GetString(1238380), productFilter, warehouseFilter, storeFilter));
+			query.Append(StringTable.GetString(2245530));
+			query.Append(StringConcatenator3.Concat(StringTable.GetString(2245647), rightsFilter));
+			query.Append(StringTable.GetString(2245893));
+			query.Append(string.Concat(StringTable.GetString(1238380), productFilter, warehouseFilter, storeFilter));
 			dts = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(query))), IntConstants.GetIndex(215636));
 
-			query = Jonquil.Create();
-			StringBuilderAppender.Append(query, StringTable.GetString(2246131));
-			object[] firstParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(215640));
+			query = new StringBuilder();
+			query.Append(StringTable.GetString(2246131));
+			object[] firstParts = new object[IntConstants.GetIndex(215640)];
 			firstParts[IntConstants.GetIndex(215644)] = StringTable.GetString(2246170);
 			firstParts[IntConstants.GetIndex(215648)] = EscapeSqlLiteral(PTypeID_);
 			firstParts[IntConstants.GetIndex(215652)] = StringTable.GetString(1287715);
 			firstParts[IntConstants.GetIndex(215656)] = j;
 			firstParts[IntConstants.GetIndex(215660)] = StringTable.GetString(2246249);
-			StringBuilderAppender.Append(query, ScopedHolder093.Join(firstParts));
-			StringBuilderAppender.Append(query, StringTable.GetString(2246479));
-			StringBuilderAppender.Append(query, StringTable.GetString(2246530));
-			StringBuilderAppender.Append(query, StringConcatenator3.Concat(StringTable.GetString(2246645), rightsFilter));
-			StringBuilderAppender.Append(query, Nimbus.Append(StringTable.GetString(2246732), productFilter, warehouseFilter, storeFilter));
-			object[] secondParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(215664));
+			query.Append(string.Concat(firstParts));
+			query.Append(StringTable.GetString(2246479));
+			query.Append(StringTable.GetString(2246530));
+			query.Append(StringConcatenator3.Concat(StringTable.GetString(2246645), rightsFilter));
+			query.Append(string.Concat(StringTable.GetString(2246732), productFilter, warehouseFilter, storeFilter));
+			object[] secondParts = new object[IntConstants.GetIndex(215664)];
 			secondParts[IntConstants.GetIndex(215668)] = StringTable.GetString(2246938);
 			secondParts[IntConstants.GetIndex(215672)] = EscapeSqlLiteral(PTypeID_);
 			secondParts[IntConstants.GetIndex(215676)] = StringTable.GetString(1287715);
 			secondParts[IntConstants.GetIndex(215680)] = j;
 			secondParts[IntConstants.GetIndex(215684)] = StringTable.GetString(2247021);
-			StringBuilderAppender.Append(query, ScopedHolder093.Join(secondParts));
+			query.Append(string.Concat(secondParts));
 			kdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(query))), IntConstants.GetIndex(215688));
 
-			query = Jonquil.Create();
-			StringBuilderAppender.Append(query, StringTable.GetString(2247116));
-			object[] thirdParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(215692));
+			query = new StringBuilder();
+			query.Append(StringTable.GetString(2247116));
+			object[] thirdParts = new object[IntConstants.GetIndex(215692)];
 			thirdParts[IntConstants.GetIndex(215696)] = StringTable.GetString(2247290);
 			thirdParts[IntConstants.GetIndex(215700)] = EscapeSqlLiteral(PTypeID_);
 			thirdParts[IntConstants.GetIndex(215704)] = StringTable.GetString(1287715);
 			thirdParts[IntConstants.GetIndex(215708)] = j;
 			thirdParts[IntConstants.GetIndex(215712)] = StringTable.GetString(2247365);
-			StringBuilderAppender.Append(query, ScopedHolder093.Join(thirdParts));
-			StringBuilderAppender.Append(query, StringTable.GetString(2247513));
-			StringBuilderAppender.Append(query, StringTable.GetString(2246530));
-			StringBuilderAppender.Append(query, StringConcatenator3.Concat(StringTable.GetString(2246645), rightsFilter));
-			StringBuilderAppender.Append(query, StringTable.GetString(2247564));
-			StringBuilderAppender.Append(query, Nimbus.Append(StringTable.GetString(2247768), productFilter, warehouseFilter, storeFilter));
-			object[] fourthParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(215716));
+			query.Append(string.Concat(thirdParts));
+			query.Append(StringTable.GetString(2247513));
+			query.Append(StringTable.GetString(2246530));
+			query.Append(StringConcatenator3.Concat(StringTable.GetString(2246645), rightsFilter));
+			query.Append(StringTable.GetString(2247564));
+			query.Append(string.Concat(StringTable.GetString(2247768), productFilter, warehouseFilter, storeFilter));
+			object[] fourthParts = new object[IntConstants.GetIndex(215716)];
 			fourthParts[IntConstants.GetIndex(215720)] = StringTable.GetString(2248006);
 			fourthParts[IntConstants.GetIndex(215724)] = EscapeSqlLiteral(PTypeID_);
 			fourthParts[IntConstants.GetIndex(215728)] = StringTable.GetString(1287715);
 			fourthParts[IntConstants.GetIndex(215732)] = j;
 			fourthParts[IntConstants.GetIndex(215736)] = StringTable.GetString(2248083);
-			StringBuilderAppender.Append(query, ScopedHolder093.Join(fourthParts));
-			StringBuilderAppender.Append(query, StringTable.GetString(2248102));
+			query.Append(string.Concat(fourthParts));
+			query.Append(StringTable.GetString(2248102));
 			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(query))), IntConstants.GetIndex(215740));
 		}
 	}

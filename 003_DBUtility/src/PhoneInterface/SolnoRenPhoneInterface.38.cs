@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(tb_img)) != 0)
                 {
-                    if (Support.Holder1332.AreEqual(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tb_img), Support.IntConstants.GetIndex(216252)), Support.StringTable.GetString(354677))), Support.StringTable.GetString(354698)))
+                    if (Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tb_img), Support.IntConstants.GetIndex(216252)), Support.StringTable.GetString(354677)).ToString() == Support.StringTable.GetString(354698))
                     {
                         strSN = Support.StringTable.GetString(12982);
                     }
@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(1489981), EscapeSql(loginid), Support.StringTable.GetString(1487519));
+            sql = string.Concat(Support.StringTable.GetString(1489981), EscapeSql(loginid), Support.StringTable.GetString(1487519));
             tb_img = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(216256));
             if (tb_img != null && Support.RowCounter.CountOf(Support.Holder1342.GetRows(tb_img)) != 0)
             {
@@ -48,13 +48,13 @@ namespace DBUtility.PhoneInterface
                 strAmountPoint = Support.StringTable.GetString(39499);
             }
 
-            sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(1486332), EscapeSql(loginid), Support.StringTable.GetString(16124));
+            sql = string.Concat(Support.StringTable.GetString(1486332), EscapeSql(loginid), Support.StringTable.GetString(16124));
             tb_img = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(216260));
             if (tb_img != null)
             {
                 if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(tb_img)) != 0)
                 {
-                    if (Support.Holder1332.AreEqual(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tb_img), Support.IntConstants.GetIndex(216264)), Support.StringTable.GetString(1486419))), Support.StringTable.GetString(12982)))
+                    if (Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tb_img), Support.IntConstants.GetIndex(216264)), Support.StringTable.GetString(1486419)).ToString() == Support.StringTable.GetString(12982))
                     {
                         strQtyPoint = Support.StringTable.GetString(12982);
                     }
@@ -67,30 +67,30 @@ namespace DBUtility.PhoneInterface
 
             string strWhere = Support.StringTable.GetString(272482);
             string strWhere2 = "";
-            string[] qb = Support.StringArrayFactory.Create(Support.IntConstants.GetIndex(216268));
+            string[] qb = new string[Support.IntConstants.GetIndex(216268)];
             qb[Support.IntConstants.GetIndex(216272)] = strWhere;
             qb[Support.IntConstants.GetIndex(216276)] = Support.StringTable.GetString(1487594);
             qb[Support.IntConstants.GetIndex(216280)] = EscapeSql(parid);
             qb[Support.IntConstants.GetIndex(216284)] = Support.StringTable.GetString(2251283);
             qb[Support.IntConstants.GetIndex(216288)] = EscapeSql(parid);
             qb[Support.IntConstants.GetIndex(216292)] = Support.StringTable.GetString(2251316);
-            strWhere = Support.StringJoiner.Join(qb);
-            if (Support.Holder1332.AreEqual(parid, Support.StringTable.GetString(1486543)))
+            strWhere = string.Concat(qb);
+            if (parid == Support.StringTable.GetString(1486543))
             {
                 strWhere = Support.StringTable.GetString(272482);
             }
 
-            if (Support.Holder1332.AreEqual(strSN, Support.StringTable.GetString(12982))
-                && Support.Holder028.IsEqual(strQtyPoint, Support.StringTable.GetString(12982))
-                && !Support.Holder1332.AreEqual(strAmountPoint, Support.StringTable.GetString(12982)))
+            if ((strSN == Support.StringTable.GetString(12982))
+                && (strQtyPoint != Support.StringTable.GetString(12982))
+                && !(strAmountPoint == Support.StringTable.GetString(12982)))
             {
-                string[] cr = Support.StringArrayFactory.Create(Support.IntConstants.GetIndex(216296));
+                string[] cr = new string[Support.IntConstants.GetIndex(216296)];
                 cr[Support.IntConstants.GetIndex(216300)] = Support.StringTable.GetString(2251561);
                 cr[Support.IntConstants.GetIndex(216304)] = strWhere;
                 cr[Support.IntConstants.GetIndex(216308)] = Support.StringTable.GetString(1487320);
                 cr[Support.IntConstants.GetIndex(216312)] = EscapeSql(loginid);
                 cr[Support.IntConstants.GetIndex(216316)] = Support.StringTable.GetString(1487353);
-                strWhere2 = Support.StringJoiner.Join(cr);
+                strWhere2 = string.Concat(cr);
             }
             else
             {
@@ -103,15 +103,15 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetFZVipCardConsumptionDetail(string DBName, string LoginID, string BillType, string BillID)
         {
             string strWhere = Support.StringTable.GetString(272482);
-            if (!Support.SingletonHolder091.IsEmpty(BillType))
+            if (!string.IsNullOrEmpty(BillType))
             {
-                strWhere = Support.Nimbus.Append(strWhere, Support.StringTable.GetString(2251825), EscapeSql(BillType), Support.StringTable.GetString(75));
+                strWhere = string.Concat(strWhere, Support.StringTable.GetString(2251825), EscapeSql(BillType), Support.StringTable.GetString(75));
             }
-            if (!Support.SingletonHolder091.IsEmpty(BillID))
+            if (!string.IsNullOrEmpty(BillID))
             {
-                strWhere = Support.Nimbus.Append(strWhere, Support.StringTable.GetString(2251858), EscapeSql(BillID), Support.StringTable.GetString(3626));
+                strWhere = string.Concat(strWhere, Support.StringTable.GetString(2251858), EscapeSql(BillID), Support.StringTable.GetString(3626));
             }
-            string sql = Support.ScopedHolder118.FormatSql(Support.SentinelHolder013.Format(Support.StringTable.GetString(2251891), strWhere, Support.StringTable.GetString(2254185)), Support.ObjectArrayFactory.Create(Support.IntConstants.GetIndex(216324)));
+            string sql = string.Format(string.Concat(Support.StringTable.GetString(2251891), strWhere, Support.StringTable.GetString(2254185)), new object[Support.IntConstants.GetIndex(216324)]);
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(216328));
         }
     }

@@ -14,17 +14,17 @@ namespace DBUtility.PhoneInterface
         {
             DataTable resultTable = SharedSlot139.CreateTable();
             Model.JsonClass.InsertP item = (Model.JsonClass.InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(Model.JsonClass.InsertP).TypeHandle));
-            Dictionary<string, object> fields = Holder010.Create();
+            Dictionary<string, object> fields = new Dictionary<string, object>();
             try
             {
-                if (Holder028.IsEqual(SingletonHolder116.ToText(Holder0923.Get(item)), ""))
+                if (SingletonHolder116.ToText(Holder0923.Get(item)) != "")
                 {
-                    string duplicateSql = SentinelHolder013.Format(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(item))), StringTable.GetString(4546));
+                    string duplicateSql = string.Concat(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(item))), StringTable.GetString(4546));
                     if (InstanceHolder50.ParseInt(ReadInsertCell(RunInsertQuery(DbName, duplicateSql, 209020), 209024, 209028)) > IntConstants.GetIndex(209032))
                     {
                         return StringTable.GetString(2087565);
                     }
-                    duplicateSql = SentinelHolder013.Format(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Read(item)), StringTable.GetString(151464));
+                    duplicateSql = string.Concat(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Read(item)), StringTable.GetString(151464));
                     if (InstanceHolder50.ParseInt(ReadInsertCell(RunInsertQuery(DbName, duplicateSql, 209036), 209040, 209044)) > IntConstants.GetIndex(209048))
                     {
                         return StringTable.GetString(2027958);
@@ -35,22 +35,22 @@ namespace DBUtility.PhoneInterface
 
             string typeId = "";
             string typeName = "";
-            if (Holder1332.AreEqual(InstanceHolder027.Get(item), StringTable.GetString(12982)))
+            if (InstanceHolder027.Get(item) == StringTable.GetString(12982))
             {
                 typeName = StringTable.GetString(2027985);
             }
-            else if (Holder1332.AreEqual(InstanceHolder027.Get(item), StringTable.GetString(14008)))
+            else if (InstanceHolder027.Get(item) == StringTable.GetString(14008))
             {
                 typeName = StringTable.GetString(2027990);
             }
-            else if (Holder1332.AreEqual(InstanceHolder027.Get(item), StringTable.GetString(14197)))
+            else if (InstanceHolder027.Get(item) == StringTable.GetString(14197))
             {
                 typeName = StringTable.GetString(2028007);
             }
-            DataTable typeTable = RunInsertQuery(DbName, SentinelHolder013.Format(StringTable.GetString(2028024), typeName, StringTable.GetString(75)), 209052);
+            DataTable typeTable = RunInsertQuery(DbName, string.Concat(StringTable.GetString(2028024), typeName, StringTable.GetString(75)), 209052);
             if (RowCounter.CountOf(Holder1342.GetRows(typeTable)) > IntConstants.GetIndex(209056))
             {
-                if (Holder028.IsEqual(ReadInsertCell(typeTable, 209060, 209064), ""))
+                if (ReadInsertCell(typeTable, 209060, 209064) != "")
                 {
                     typeId = ReadInsertCell(typeTable, 209068, 209072);
                 }
@@ -65,9 +65,9 @@ namespace DBUtility.PhoneInterface
             }
 
             string unitFlag = StringTable.GetString(12982);
-            if (Holder0612.GetLength(SingletonHolder039.Get(item)) == 0)
+            if (SingletonHolder039.Get(item).Length == 0)
             {
-                if (Holder0612.GetLength(FieldAccessor2.Get(item)) == 0)
+                if (FieldAccessor2.Get(item).Length == 0)
                 {
                     unitFlag = StringTable.GetString(12982);
                 }
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                     unitFlag = StringTable.GetString(12982);
                 }
             }
-            else if (Holder0612.GetLength(FieldAccessor2.Get(item)) == 0)
+            else if (FieldAccessor2.Get(item).Length == 0)
             {
                 unitFlag = StringTable.GetString(12982);
             }
@@ -86,17 +86,17 @@ namespace DBUtility.PhoneInterface
             }
 
             string kind = StringTable.GetString(39499);
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(SingletonHolder039.Get(item))), ""))
+            if (SingletonHolder116.ToText(SingletonHolder039.Get(item)).Trim() == "")
             {
                 TypeSetter.Set(item, StringTable.GetString(12982));
             }
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(FieldAccessor2.Get(item))), ""))
+            if (SingletonHolder116.ToText(FieldAccessor2.Get(item)).Trim() == "")
             {
                 TypeSetter2.Set(item, StringTable.GetString(12982));
             }
-            if (Holder1332.AreEqual(SingletonHolder039.Get(item), StringTable.GetString(12982)))
+            if (SingletonHolder039.Get(item) == StringTable.GetString(12982))
             {
-                if (Holder1332.AreEqual(FieldAccessor2.Get(item), StringTable.GetString(12982)))
+                if (FieldAccessor2.Get(item) == StringTable.GetString(12982))
                 {
                     kind = StringTable.GetString(14197);
                 }
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
                     kind = StringTable.GetString(14008);
                 }
             }
-            else if (Holder1332.AreEqual(FieldAccessor2.Get(item), StringTable.GetString(12982)))
+            else if (FieldAccessor2.Get(item) == StringTable.GetString(12982))
             {
                 kind = StringTable.GetString(12982);
             }
@@ -126,8 +126,8 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(fields, StringTable.GetString(1554319), AddressGetter.Get(item));
             Holder0542.Add(fields, StringTable.GetString(1554338), InstanceHolder25.Get(item));
             Holder0542.Add(fields, StringTable.GetString(1554357), Holder104.Get(item));
-            Holder0542.Add(fields, StringTable.GetString(2028134), Holder1332.AreEqual(Holder0893.Get(item), "") ? StringTable.GetString(39499) : Holder0893.Get(item));
-            Holder0542.Add(fields, StringTable.GetString(2028157), Holder1332.AreEqual(Holder1383.Get(item), "") ? StringTable.GetString(39499) : Holder1383.Get(item));
+            Holder0542.Add(fields, StringTable.GetString(2028134), (Holder0893.Get(item) == "") ? StringTable.GetString(39499) : Holder0893.Get(item));
+            Holder0542.Add(fields, StringTable.GetString(2028157), (Holder1383.Get(item) == "") ? StringTable.GetString(39499) : Holder1383.Get(item));
             Holder0542.Add(fields, StringTable.GetString(1554236), StringTable.GetString(12982));
             Holder0542.Add(fields, StringTable.GetString(1554255), StringTable.GetString(12982));
             Holder0542.Add(fields, StringTable.GetString(1554270), StringTable.GetString(39499));
@@ -158,34 +158,34 @@ namespace DBUtility.PhoneInterface
             AddInsertDefaults(fields, StringTable.GetString(39499), 2028690, 2028715, 2028740, 2028765, 2028790, 2028815, 2028840, 2028865);
             resultTable = ProcedureExecutor.Execute(DbStatementBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(2028922), resultTable, fields));
 
-            string[] lookupParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209084));
+            string[] lookupParts = new string[IntConstants.GetIndex(209084)];
             lookupParts[IntConstants.GetIndex(209088)] = StringTable.GetString(1227818);
             lookupParts[IntConstants.GetIndex(209092)] = EscapeSql(Holder0923.Get(item));
             lookupParts[IntConstants.GetIndex(209096)] = StringTable.GetString(1227901);
             lookupParts[IntConstants.GetIndex(209100)] = EscapeSql(AlphaHolder.Get(item));
             lookupParts[IntConstants.GetIndex(209104)] = StringTable.GetString(3626);
-            string lookupSql = StringJoiner.Join(lookupParts);
+            string lookupSql = string.Concat(lookupParts);
             DataTable inserted = RunInsertQuery(DbName, lookupSql, 209108);
             if (RowCounter.CountOf(Holder1342.GetRows(inserted)) == IntConstants.GetIndex(209112))
             {
-                string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209116));
+                string[] countParts = new string[IntConstants.GetIndex(209116)];
                 countParts[IntConstants.GetIndex(209120)] = StringTable.GetString(2027863);
                 countParts[IntConstants.GetIndex(209124)] = EscapeSql(ReadInsertCell(inserted, 209128, 209132));
                 countParts[IntConstants.GetIndex(209136)] = StringTable.GetString(2028941);
                 countParts[IntConstants.GetIndex(209140)] = EscapeSql(ReadInsertCell(inserted, 209144, 209148));
                 countParts[IntConstants.GetIndex(209152)] = StringTable.GetString(4546);
-                string countSql = StringJoiner.Join(countParts);
+                string countSql = string.Concat(countParts);
                 if (InstanceHolder50.ParseInt(ReadInsertCell(RunInsertQuery(DbName, countSql, 209156), 209160, 209164)) <= IntConstants.GetIndex(209168))
                 {
                     try
                     {
-                        fields = Holder010.Create();
+                        fields = new Dictionary<string, object>();
                         Holder0542.Add(fields, StringTable.GetString(2028256), typeId);
                         Holder0542.Add(fields, StringTable.GetString(2028972), ReadInsertCell(inserted, 209172, 209176));
                         Holder0542.Add(fields, StringTable.GetString(2028273), StringTable.GetString(39499));
                         Holder0542.Add(fields, StringTable.GetString(2028174), InsertOriginReader.Read(item));
-                        Holder0542.Add(fields, StringTable.GetString(2028485), Holder1332.AreEqual(SingletonHolder116.ToText(SingletonHolder039.Get(item)), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(item)));
-                        Holder0542.Add(fields, StringTable.GetString(2028508), Holder1332.AreEqual(FieldAccessor2.Get(item), "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(item)));
+                        Holder0542.Add(fields, StringTable.GetString(2028485), (SingletonHolder116.ToText(SingletonHolder039.Get(item)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(item)));
+                        Holder0542.Add(fields, StringTable.GetString(2028508), (FieldAccessor2.Get(item) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FieldAccessor2.Get(item)));
                         AddInsertDefaults(fields, StringTable.GetString(39499), 2028690, 2028715, 2028740, 2028765, 2028790, 2028815, 2028840, 2028865, 2084685, 2084710, 2084737, 2084764, 2084791, 2084818, 2084845, 2084872);
                         Holder0542.Add(fields, StringTable.GetString(1554116), "");
                         Holder0542.Add(fields, StringTable.GetString(7168), "");
@@ -196,72 +196,72 @@ namespace DBUtility.PhoneInterface
                 }
                 try
                 {
-                    if (Holder0612.GetLength(StaticHolder010.Normalize(SingletonHolder039.Get(item))) > IntConstants.GetIndex(209180))
+                    if (SingletonHolder039.Get(item).Trim().Length > IntConstants.GetIndex(209180))
                     {
-                        if (SingletonHolder058.Contains(SingletonHolder039.Get(item), StringTable.GetString(64)))
+                        if (SingletonHolder039.Get(item).Contains(StringTable.GetString(64)))
                         {
                             string units = SingletonHolder039.Get(item);
-                            char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(209184));
+                            char[] separators = new char[IntConstants.GetIndex(209184)];
                             separators[IntConstants.GetIndex(209188)] = (char)IntConstants.GetIndex(209192);
-                            string[] unitList = Holder0532.Split(units, separators);
-                            for (int index = IntConstants.GetIndex(209196); index < (int)StringArrayLength.GetLength(unitList); index += IntConstants.GetIndex(209232))
+                            string[] unitList = units.Split(separators);
+                            for (int index = IntConstants.GetIndex(209196); index < (int)unitList.Length; index += IntConstants.GetIndex(209232))
                             {
                                 DbHelperSQL db = Holder135.Resolve(DbName);
-                                string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209200));
+                                string[] parts = new string[IntConstants.GetIndex(209200)];
                                 parts[IntConstants.GetIndex(209204)] = StringTable.GetString(2029020);
                                 parts[IntConstants.GetIndex(209208)] = ReadInsertCell(inserted, 209212, 209216);
                                 parts[IntConstants.GetIndex(209220)] = StringTable.GetString(13738);
                                 parts[IntConstants.GetIndex(209224)] = EscapeSql(SingletonHolder116.ToText(unitList[index]));
                                 parts[IntConstants.GetIndex(209228)] = StringTable.GetString(2029170);
-                                SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(parts));
+                                SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
                             }
                         }
                         else
                         {
                             DbHelperSQL db = Holder135.Resolve(DbName);
-                            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209236));
+                            string[] parts = new string[IntConstants.GetIndex(209236)];
                             parts[IntConstants.GetIndex(209240)] = StringTable.GetString(2029020);
                             parts[IntConstants.GetIndex(209244)] = ReadInsertCell(inserted, 209248, 209252);
                             parts[IntConstants.GetIndex(209256)] = StringTable.GetString(13738);
                             parts[IntConstants.GetIndex(209260)] = EscapeSql(SingletonHolder039.Get(item));
                             parts[IntConstants.GetIndex(209264)] = StringTable.GetString(2029170);
-                            SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(parts));
+                            SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
                         }
                     }
                 }
                 catch { }
                 try
                 {
-                    if (Holder0612.GetLength(StaticHolder010.Normalize(FieldAccessor2.Get(item))) > IntConstants.GetIndex(209268))
+                    if (FieldAccessor2.Get(item).Trim().Length > IntConstants.GetIndex(209268))
                     {
-                        if (SingletonHolder058.Contains(FieldAccessor2.Get(item), StringTable.GetString(64)))
+                        if (FieldAccessor2.Get(item).Contains(StringTable.GetString(64)))
                         {
                             string units = FieldAccessor2.Get(item);
-                            char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(209272));
+                            char[] separators = new char[IntConstants.GetIndex(209272)];
                             separators[IntConstants.GetIndex(209276)] = (char)IntConstants.GetIndex(209280);
-                            string[] unitList = Holder0532.Split(units, separators);
-                            for (int index = IntConstants.GetIndex(209284); index < (int)StringArrayLength.GetLength(unitList); index += IntConstants.GetIndex(209320))
+                            string[] unitList = units.Split(separators);
+                            for (int index = IntConstants.GetIndex(209284); index < (int)unitList.Length; index += IntConstants.GetIndex(209320))
                             {
                                 DbHelperSQL db = Holder135.Resolve(DbName);
-                                string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209288));
+                                string[] parts = new string[IntConstants.GetIndex(209288)];
                                 parts[IntConstants.GetIndex(209292)] = StringTable.GetString(2029189);
                                 parts[IntConstants.GetIndex(209296)] = ReadInsertCell(inserted, 209300, 209304);
                                 parts[IntConstants.GetIndex(209308)] = StringTable.GetString(13738);
                                 parts[IntConstants.GetIndex(209312)] = EscapeSql(SingletonHolder116.ToText(unitList[index]));
                                 parts[IntConstants.GetIndex(209316)] = StringTable.GetString(2029170);
-                                SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(parts));
+                                SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
                             }
                         }
                         else
                         {
                             DbHelperSQL db = Holder135.Resolve(DbName);
-                            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209324));
+                            string[] parts = new string[IntConstants.GetIndex(209324)];
                             parts[IntConstants.GetIndex(209328)] = StringTable.GetString(2029189);
                             parts[IntConstants.GetIndex(209332)] = ReadInsertCell(inserted, 209336, 209340);
                             parts[IntConstants.GetIndex(209344)] = StringTable.GetString(13738);
                             parts[IntConstants.GetIndex(209348)] = EscapeSql(FieldAccessor2.Get(item));
                             parts[IntConstants.GetIndex(209352)] = StringTable.GetString(2029170);
-                            SingletonHolder044.ExecuteNonQuery(db, StringJoiner.Join(parts));
+                            SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
                         }
                     }
                 }
@@ -272,14 +272,14 @@ namespace DBUtility.PhoneInterface
                     DataTable settings = RunInsertQuery(DbName, settingSql, 209356);
                     if (RowCounter.CountOf(Holder1342.GetRows(settings)) > IntConstants.GetIndex(209360))
                     {
-                        fields = Holder010.Create();
+                        fields = new Dictionary<string, object>();
                         Holder0542.Add(fields, StringTable.GetString(1552303), StringTable.GetString(39968));
-                        Holder0542.Add(fields, StringTable.GetString(2085682), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(209364)), StringTable.GetString(1174345))));
+                        Holder0542.Add(fields, StringTable.GetString(2085682), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(209364)), StringTable.GetString(1174345)).ToString());
                         ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2085703), fields);
                     }
                 }
                 catch { }
-                fields = Holder010.Create();
+                fields = new Dictionary<string, object>();
                 Holder0542.Add(fields, StringTable.GetString(17660), ReadInsertCell(inserted, 209368, 209372));
                 SentinelHolder118.Insert(Holder135.Resolve(DbName), StringTable.GetString(2029335), fields);
 
@@ -291,7 +291,7 @@ namespace DBUtility.PhoneInterface
                 AddInsertAttribute(DbName, inserted, 2029468, CountryGetter.Get(item), 209416, 209420);
                 AddInsertAttribute(DbName, inserted, 2029479, CreditLimitAccessor.Get(item), 209424, 209428);
 
-                if (Holder028.IsEqual(SingletonHolder052.Get(item), ""))
+                if (SingletonHolder052.Get(item) != "")
                 {
                     try
                     {
@@ -301,14 +301,14 @@ namespace DBUtility.PhoneInterface
                         {
                             ScopedHolder109.CreateDirectory(folder);
                         }
-                        string[] pathParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209432));
+                        string[] pathParts = new string[IntConstants.GetIndex(209432)];
                         pathParts[IntConstants.GetIndex(209436)] = ScopedHolder088.Get();
                         pathParts[IntConstants.GetIndex(209440)] = StringTable.GetString(1224075);
                         pathParts[IntConstants.GetIndex(209444)] = FileNamePart(AlphaHolder.Get(item));
                         pathParts[IntConstants.GetIndex(209448)] = FileNamePart(Holder0923.Get(item));
                         pathParts[IntConstants.GetIndex(209452)] = StringTable.GetString(1224127);
-                        string picturePath = StringJoiner.Join(pathParts);
-                        string pictureFile = Nimbus.Append(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(item)), FileNamePart(Holder0923.Get(item)), StringTable.GetString(1224127));
+                        string picturePath = string.Concat(pathParts);
+                        string pictureFile = string.Concat(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(item)), FileNamePart(Holder0923.Get(item)), StringTable.GetString(1224127));
                         SingletonHolder002.Save(picture, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), pictureFile));
                         InstanceHolder067.Dispose(picture);
                         FileStream pictureStream = Fenugreek.Open(picturePath, (FileMode)IntConstants.GetIndex(209456));
@@ -316,22 +316,22 @@ namespace DBUtility.PhoneInterface
                         pictureStream.Close();
                         try
                         {
-                            object[] queryParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(209460));
+                            object[] queryParts = new object[IntConstants.GetIndex(209460)];
                             queryParts[IntConstants.GetIndex(209464)] = StringTable.GetString(1224167);
                             queryParts[IntConstants.GetIndex(209468)] = ReadInsertCell(inserted, 209472, 209476);
                             queryParts[IntConstants.GetIndex(209480)] = StringTable.GetString(1224268);
                             queryParts[IntConstants.GetIndex(209484)] = IntConstants.GetIndex(209488);
                             queryParts[IntConstants.GetIndex(209492)] = StringTable.GetString(4546);
-                            string pictureSql = ScopedHolder093.Join(queryParts);
+                            string pictureSql = string.Concat(queryParts);
                             if (RowCounter.CountOf(Holder1342.GetRows(RunInsertQuery(DbName, pictureSql, 209496))) > IntConstants.GetIndex(209500))
                             {
-                                object[] updateParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(209504));
+                                object[] updateParts = new object[IntConstants.GetIndex(209504)];
                                 updateParts[IntConstants.GetIndex(209508)] = StringTable.GetString(1224303);
                                 updateParts[IntConstants.GetIndex(209512)] = ReadInsertCell(inserted, 209516, 209520);
                                 updateParts[IntConstants.GetIndex(209524)] = StringTable.GetString(1224430);
                                 updateParts[IntConstants.GetIndex(209528)] = IntConstants.GetIndex(209532);
                                 updateParts[IntConstants.GetIndex(209536)] = StringTable.GetString(4546);
-                                pictureSql = ScopedHolder093.Join(updateParts);
+                                pictureSql = string.Concat(updateParts);
                             }
                             else
                             {
@@ -349,17 +349,17 @@ namespace DBUtility.PhoneInterface
                     try
                     {
                         byte[] imageBytes = ImageBytesReader.Read(SingletonHolder052.Get(item));
-                        SqlParameter[] parameters = SqlParameterArrayFactory.CreateArray(IntConstants.GetIndex(209552));
+                        SqlParameter[] parameters = new SqlParameter[IntConstants.GetIndex(209552)];
                         parameters[IntConstants.GetIndex(209556)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
-                        string imageSql = SentinelHolder013.Format(StringTable.GetString(2029492), ReadInsertCell(inserted, 209560, 209564), StringTable.GetString(97044));
+                        string imageSql = string.Concat(StringTable.GetString(2029492), ReadInsertCell(inserted, 209560, 209564), StringTable.GetString(97044));
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), imageSql);
-                        string[] imageParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(209568));
+                        string[] imageParts = new string[IntConstants.GetIndex(209568)];
                         imageParts[IntConstants.GetIndex(209572)] = StringTable.GetString(2029579);
                         imageParts[IntConstants.GetIndex(209576)] = ReadInsertCell(inserted, 209580, 209584);
                         imageParts[IntConstants.GetIndex(209588)] = StringTable.GetString(2029652);
                         imageParts[IntConstants.GetIndex(209592)] = ReadInsertCell(inserted, 209596, 209600);
                         imageParts[IntConstants.GetIndex(209604)] = StringTable.GetString(75);
-                        imageSql = StringJoiner.Join(imageParts);
+                        imageSql = string.Concat(imageParts);
                         BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(imageSql), parameters);
                     }
                     catch { }
@@ -376,22 +376,22 @@ namespace DBUtility.PhoneInterface
 
         private static string ReadInsertCell(DataTable table, int rowKey, int columnKey)
         {
-            return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)));
+            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)).ToString();
         }
 
         private static void AddInsertDefaults(Dictionary<string, object> fields, object value, params int[] nameIds)
         {
             foreach (int nameId in nameIds)
             {
-                Holder0542.Add(fields, StringTable.GetString(nameId), value);
+                fields.Add(StringTable.GetString(nameId), value);
             }
         }
 
         private static void AddInsertAttribute(string dbName, DataTable inserted, int attributeNameId, string value, int rowKey, int columnKey)
         {
-            if (Holder028.IsEqual(value, ""))
+            if (value != "")
             {
-                Dictionary<string, object> fields = Holder010.Create();
+                Dictionary<string, object> fields = new Dictionary<string, object>();
                 Holder0542.Add(fields, StringTable.GetString(2029368), StringTable.GetString(attributeNameId));
                 Holder0542.Add(fields, StringTable.GetString(277953), ReadInsertCell(inserted, rowKey, columnKey));
                 Holder0542.Add(fields, StringTable.GetString(3666), value);

@@ -12,18 +12,18 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetBelratorLatitudeCYList(string DbName, string strWhere)
         {
-            StringBuilder SqlClauseBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(1255262), strWhere));
+            StringBuilder SqlClauseBuilder = new StringBuilder();
+            SqlClauseBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1255262), strWhere));
             DataTable CYDB = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
         }
         public override DataTable GetBTypeCYList(string DbName, string strWhere)
         {
-            StringBuilder SqlClauseBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2101323));
-            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2101723));
-            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2102111));
-            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(2102747), strWhere));
+            StringBuilder SqlClauseBuilder = new StringBuilder();
+            SqlClauseBuilder.Append(StringTable.GetString(2101323));
+            SqlClauseBuilder.Append(StringTable.GetString(2101723));
+            SqlClauseBuilder.Append(StringTable.GetString(2102111));
+            SqlClauseBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2102747), strWhere));
             DataTable CYDB = SharedSlot139.CreateTable();
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
         }
@@ -41,47 +41,47 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetSizeGroupRelationCYList(string DbName, string strWhere)
         {
             DataTable CYDB = SharedSlot139.CreateTable();
-            StringBuilder SqlClauseBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2050076));
+            StringBuilder SqlClauseBuilder = new StringBuilder();
+            SqlClauseBuilder.Append(StringTable.GetString(2050076));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
         }
         public override DataTable GetSizeGroupCYList(string DbName, string strWhere)
         {
             DataTable CYDB = SharedSlot139.CreateTable();
-            StringBuilder SqlClauseBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(2050189), strWhere));
+            StringBuilder SqlClauseBuilder = new StringBuilder();
+            SqlClauseBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2050189), strWhere));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
         }
         public override DataTable GetColorCYList(string DbName, string strWhere)
         {
             DataTable CYDB = SharedSlot139.CreateTable();
-            StringBuilder SqlClauseBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(2050371), strWhere));
+            StringBuilder SqlClauseBuilder = new StringBuilder();
+            SqlClauseBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2050371), strWhere));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
         }
         public override DataTable GetSIZECYList(string DbName, string strWhere)
         {
             DataTable CYDB = SharedSlot139.CreateTable();
-            StringBuilder SqlClauseBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(2102945), strWhere));
+            StringBuilder SqlClauseBuilder = new StringBuilder();
+            SqlClauseBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2102945), strWhere));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
         }
         public override DataTable GetPTypeBarCodeCYList(string DbName, string strWhere)
         {
             DataTable CYDB = SharedSlot139.CreateTable();
-            StringBuilder SqlClauseBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2103183));
-            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2103411));
-            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2051299));
-            StringBuilderAppender.Append(SqlClauseBuilder, StringTable.GetString(2051424));
-            StringBuilderAppender.Append(SqlClauseBuilder, StringConcatenator3.Concat(StringTable.GetString(2051572), strWhere));
+            StringBuilder SqlClauseBuilder = new StringBuilder();
+            SqlClauseBuilder.Append(StringTable.GetString(2103183));
+            SqlClauseBuilder.Append(StringTable.GetString(2103411));
+            SqlClauseBuilder.Append(StringTable.GetString(2051299));
+            SqlClauseBuilder.Append(StringTable.GetString(2051424));
+            SqlClauseBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2051572), strWhere));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
         }
         public override DataTable GetPTypeUnitCYList(string DbName, string strWhere)
         {
             DataTable CYDB = SharedSlot139.CreateTable();
-            StringBuilder SqlClauseBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(SqlClauseBuilder, SentinelHolder013.Format(StringTable.GetString(1572108), strWhere, StringTable.GetString(12543)));
+            StringBuilder SqlClauseBuilder = new StringBuilder();
+            SqlClauseBuilder.Append(string.Concat(StringTable.GetString(1572108), strWhere, StringTable.GetString(12543)));
             return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlClauseBuilder), CYDB);
         }
         public override DataTable GetEmployeeCYList(String DbName, String strWhere)

@@ -25,18 +25,18 @@ namespace DBUtility.PhoneInterface
 			// flag is the failure result returned by the early exits of the reset phase. It is
 			// reassigned only inside the fill branch.
 			bool flag = IntConstants.GetIndex(209904) != 0;
-			StringBuilder Sqlquery = Jonquil.Create();
+			StringBuilder Sqlquery = new StringBuilder();
 			// These nine tables are dropped, one statement each, so this first batch runs them
 			// together as one script.
-			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_INFORMATION_PV;");
-			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_COOPERATION_BLOBTYPE_PV;");
-			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_ACCT_QA_AND_PROP_NOMAL;");
-			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_ACCT_QA_AND_PROP_ZT;");
-			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_PROPS_NOMAL;");
-			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_PROP_PARENT_ZT;");
-			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_PROP_CHILD_ZT;");
-			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_MEMBERS_ZT;");
-			StringBuilderAppender.Append(Sqlquery, "DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_USE_AREA_INFO;");
+			Sqlquery.Append("DROP TABLE IF EXISTS PHONE_PV_INFORMATION_PV;");
+			Sqlquery.Append("DROP TABLE IF EXISTS PHONE_COOPERATION_BLOBTYPE_PV;");
+			Sqlquery.Append("DROP TABLE IF EXISTS PHONE_PV_ACCT_QA_AND_PROP_NOMAL;");
+			Sqlquery.Append("DROP TABLE IF EXISTS PHONE_PV_ACCT_QA_AND_PROP_ZT;");
+			Sqlquery.Append("DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_PROPS_NOMAL;");
+			Sqlquery.Append("DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_PROP_PARENT_ZT;");
+			Sqlquery.Append("DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_PROP_CHILD_ZT;");
+			Sqlquery.Append("DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_MEMBERS_ZT;");
+			Sqlquery.Append("DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_USE_AREA_INFO;");
 			// Each batch is judged by the count that ExecuteNonQuery returns; a count below the
 			// configured threshold aborts the rebuild.
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209908))
@@ -45,67 +45,67 @@ namespace DBUtility.PhoneInterface
 			}
 			// The builder is truncated and reused, so each batch runs only its own statements and
 			// none from the batch before.
-			BuilderAppender.SetLength(Sqlquery, IntConstants.GetIndex(209912));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(1260810));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(2031716));
+			Sqlquery.Length = IntConstants.GetIndex(209912);
+			Sqlquery.Append(StringTable.GetString(1260810));
+			Sqlquery.Append(StringTable.GetString(2031716));
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209916))
 			{
 				return flag;
 			}
-			BuilderAppender.SetLength(Sqlquery, IntConstants.GetIndex(209920));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(2031880));
+			Sqlquery.Length = IntConstants.GetIndex(209920);
+			Sqlquery.Append(StringTable.GetString(2031880));
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209924))
 			{
 				return flag;
 			}
-			BuilderAppender.SetLength(Sqlquery, IntConstants.GetIndex(209928));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(2032463));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(2032655));
+			Sqlquery.Length = IntConstants.GetIndex(209928);
+			Sqlquery.Append(StringTable.GetString(2032463));
+			Sqlquery.Append(StringTable.GetString(2032655));
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209932))
 			{
 				return flag;
 			}
-			BuilderAppender.SetLength(Sqlquery, IntConstants.GetIndex(209936));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(2033743));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(2034101));
+			Sqlquery.Length = IntConstants.GetIndex(209936);
+			Sqlquery.Append(StringTable.GetString(2033743));
+			Sqlquery.Append(StringTable.GetString(2034101));
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209940))
 			{
 				return flag;
 			}
 			// This batch is built fresh and its result is ignored. A failure here does not stop
 			// the rebuild.
-			Sqlquery = Jonquil.Create();
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(2032160));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(1261288));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(2032283));
+			Sqlquery = new StringBuilder();
+			Sqlquery.Append(StringTable.GetString(2032160));
+			Sqlquery.Append(StringTable.GetString(1261288));
+			Sqlquery.Append(StringTable.GetString(2032283));
 			SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery));
-			Sqlquery = Jonquil.Create();
+			Sqlquery = new StringBuilder();
 			// The dated temporary table, named with the _WT prefix, the current date as yyyyMMdd
 			// and the _TB suffix, is renamed onto the live _PV name. The PV table must already
 			// have been dropped or freed by the earlier batches, or the rename collides.
-			StringBuilderAppender.Append(Sqlquery, "ALTER TABLE ");
+			Sqlquery.Append("ALTER TABLE ");
 			string pvTempTable = "PHONE_PV_INFORMATION_WT";
 			// The date is read at the moment of the rename. If the temporary table was created on
 			// an earlier day, the generated name will not match and the rename fails.
 			DateTime now = InstanceHolder044.GetNow();
-			StringBuilderAppender.Append(Sqlquery, SentinelHolder013.Format(pvTempTable, ScopedHolder101.FormatDate(ref now, "yyyyMMdd"), "_TB"));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(1586563));
-			StringBuilderAppender.Append(Sqlquery, " RENAME TO ");
-			StringBuilderAppender.Append(Sqlquery, "PHONE_PV_INFORMATION_PV");
+			Sqlquery.Append(string.Concat(pvTempTable, ScopedHolder101.FormatDate(ref now, "yyyyMMdd"), "_TB"));
+			Sqlquery.Append(StringTable.GetString(1586563));
+			Sqlquery.Append(" RENAME TO ");
+			Sqlquery.Append("PHONE_PV_INFORMATION_PV");
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209944))
 			{
 				return flag;
 			}
-			BuilderAppender.SetLength(Sqlquery, IntConstants.GetIndex(209948));
-			StringBuilderAppender.Append(Sqlquery, "ALTER TABLE ");
+			Sqlquery.Length = IntConstants.GetIndex(209948);
+			Sqlquery.Append("ALTER TABLE ");
 			string blobTempTable = "PHONE_COOPERATION_BLOBTYPE_WT";
 			// The date is read again rather than reused, so a run that crosses midnight can build
 			// the two names from different dates.
 			now = InstanceHolder044.GetNow();
-			StringBuilderAppender.Append(Sqlquery, SentinelHolder013.Format(blobTempTable, ScopedHolder101.FormatDate(ref now, "yyyyMMdd"), "_TB"));
-			StringBuilderAppender.Append(Sqlquery, StringTable.GetString(1586988));
-			StringBuilderAppender.Append(Sqlquery, " RENAME TO ");
-			StringBuilderAppender.Append(Sqlquery, "PHONE_COOPERATION_BLOBTYPE_PV");
+			Sqlquery.Append(string.Concat(blobTempTable, ScopedHolder101.FormatDate(ref now, "yyyyMMdd"), "_TB"));
+			Sqlquery.Append(StringTable.GetString(1586988));
+			Sqlquery.Append(" RENAME TO ");
+			Sqlquery.Append("PHONE_COOPERATION_BLOBTYPE_PV");
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209952))
 			{
 				return flag;
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
 			}
 			// The basic-data fill applies only to this pricing type. The comparison is done
 			// through Holder1332.AreEqual, not the == operator.
-			if (Holder1332.AreEqual(typeid, StringTable.GetString(14008)))
+			if (typeid == StringTable.GetString(14008))
 			{
 				// Each FillTable call runs a query over connectstr and writes the rows into the
 				// named local table. Tables fill one by one, and the first failure returns

@@ -19,29 +19,29 @@ namespace DBUtility.PhoneInterface
             string unitRightSql = "";
             string extraJoinSql = "";
             string extraWhereSql = "";
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 productRightSql = StringTable.GetString(1284719);
                 unitRightSql = StringTable.GetString(389705);
             }
             else
             {
-                if (Holder1332.AreEqual(this.PNum, StringTable.GetString(12982)))
+                if (this.PNum == StringTable.GetString(12982))
                 {
                     productRightSql = StringTable.GetString(1284719);
                 }
                 else
                 {
-                    productRightSql = SentinelHolder013.Format(StringTable.GetString(1284801), UserId, StringTable.GetString(3626));
+                    productRightSql = string.Concat(StringTable.GetString(1284801), UserId, StringTable.GetString(3626));
                 }
 
-                if (Holder1332.AreEqual(this.BNum, StringTable.GetString(12982)))
+                if (this.BNum == StringTable.GetString(12982))
                 {
                     unitRightSql = StringTable.GetString(389705);
                 }
-                else if (Holder1332.AreEqual(this.PNum, StringTable.GetString(12982)))
+                else if (this.PNum == StringTable.GetString(12982))
                 {
-                    unitRightSql = SentinelHolder013.Format(StringTable.GetString(1418852), UserId, StringTable.GetString(150322));
+                    unitRightSql = string.Concat(StringTable.GetString(1418852), UserId, StringTable.GetString(150322));
                 }
                 else
                 {
@@ -51,22 +51,22 @@ namespace DBUtility.PhoneInterface
                     unitParts[2] = StringTable.GetString(1335565);
                     unitParts[3] = UserId;
                     unitParts[4] = StringTable.GetString(150322);
-                    unitRightSql = StringJoiner.Join(unitParts);
+                    unitRightSql = string.Concat(unitParts);
                 }
             }
             string branchFilter = "";
-            if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(STypeID_)), ""))
+            if (SingletonHolder116.ToText(STypeID_).Trim() == "")
             {
-                branchFilter = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+                branchFilter = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
             }
             else
             {
-                string[] branchIds = Holder0532.Split(STypeID_, new char[]{
+                string[] branchIds = STypeID_.Split(new char[]{
                     ','
                 });
                 if (branchIds.Length == 1)
                 {
-                    branchFilter = SentinelHolder013.Format(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
+                    branchFilter = string.Concat(StringTable.GetString(2057918), STypeID_, StringTable.GetString(472134));
                 }
                 else
                 {
@@ -74,40 +74,40 @@ namespace DBUtility.PhoneInterface
                     {
                         if (i == 0)
                         {
-                            branchFilter = Nimbus.Append(branchFilter, StringTable.GetString(2057965), branchIds[i], StringTable.GetString(472134));
+                            branchFilter = string.Concat(branchFilter, StringTable.GetString(2057965), branchIds[i], StringTable.GetString(472134));
                         }
                         else if (i == branchIds.Length - 1)
                         {
-                            branchFilter = Nimbus.Append(branchFilter, StringTable.GetString(2058014), branchIds[i], StringTable.GetString(1228787));
+                            branchFilter = string.Concat(branchFilter, StringTable.GetString(2058014), branchIds[i], StringTable.GetString(1228787));
                         }
                         else
                         {
-                            branchFilter = Nimbus.Append(branchFilter, StringTable.GetString(2058014), branchIds[i], StringTable.GetString(472134));
+                            branchFilter = string.Concat(branchFilter, StringTable.GetString(2058014), branchIds[i], StringTable.GetString(472134));
                         }
                     }
                 }
             }
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2198816));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2199082));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2199502));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2199940));
-            StringBuilderAppender.Append(stringBuilder, SentinelHolder013.Format(StringTable.GetString(1327464), productRightSql, StringTable.GetString(2001214)));
+            stringBuilder.Append(StringTable.GetString(2198816));
+            stringBuilder.Append(StringTable.GetString(2199082));
+            stringBuilder.Append(StringTable.GetString(2199502));
+            stringBuilder.Append(StringTable.GetString(2199940));
+            stringBuilder.Append(string.Concat(StringTable.GetString(1327464), productRightSql, StringTable.GetString(2001214)));
             object[] productParts = new object[5];
             productParts[0] = StringTable.GetString(1421032);
             productParts[1] = PTypeID_;
             productParts[2] = StringTable.GetString(1287715);
             productParts[3] = j;
             productParts[4] = StringTable.GetString(1423388);
-            StringBuilderAppender.Append(stringBuilder, ScopedHolder093.Join(productParts));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2131799));
+            stringBuilder.Append(string.Concat(productParts));
+            stringBuilder.Append(StringTable.GetString(2131799));
             string[] joinParts = new string[5];
             joinParts[0] = StringTable.GetString(2200376);
             joinParts[1] = extraJoinSql;
             joinParts[2] = StringTable.GetString(2200461);
             joinParts[3] = unitRightSql;
             joinParts[4] = StringTable.GetString(2200490);
-            StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(joinParts));
-            StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(2132509), extraWhereSql));
+            stringBuilder.Append(string.Concat(joinParts));
+            stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2132509), extraWhereSql));
             string[] dateParts = new string[7];
             dateParts[0] = StringTable.GetString(2200666);
             dateParts[1] = BeginDate;
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
             dateParts[4] = StringTable.GetString(1416221);
             dateParts[5] = BTypeID_;
             dateParts[6] = StringTable.GetString(472134);
-            StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(dateParts));
+            stringBuilder.Append(string.Concat(dateParts));
             string[] filterParts = new string[6];
             filterParts[0] = StringTable.GetString(1416336);
             filterParts[1] = KTypeID_;
@@ -124,29 +124,29 @@ namespace DBUtility.PhoneInterface
             filterParts[3] = ETypeID;
             filterParts[4] = StringTable.GetString(1324400);
             filterParts[5] = branchFilter;
-            StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(filterParts));
+            stringBuilder.Append(string.Concat(filterParts));
             object[] groupParts = new object[5];
             groupParts[0] = StringTable.GetString(1421947);
             groupParts[1] = PTypeID_;
             groupParts[2] = StringTable.GetString(1287715);
             groupParts[3] = j;
             groupParts[4] = StringTable.GetString(1380503);
-            StringBuilderAppender.Append(stringBuilder, ScopedHolder093.Join(groupParts));
+            stringBuilder.Append(string.Concat(groupParts));
             object[] outerParts = new object[5];
             outerParts[0] = StringTable.GetString(1422022);
             outerParts[1] = PTypeID_;
             outerParts[2] = StringTable.GetString(1287715);
             outerParts[3] = j;
             outerParts[4] = StringTable.GetString(1785819);
-            StringBuilderAppender.Append(stringBuilder, ScopedHolder093.Join(outerParts));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(2002382));
+            stringBuilder.Append(string.Concat(outerParts));
+            stringBuilder.Append(StringTable.GetString(2002382));
             string[] orderParts = new string[5];
             orderParts[0] = StringTable.GetString(2002429);
             orderParts[1] = PTypeID_;
             orderParts[2] = StringTable.GetString(1627889);
             orderParts[3] = PTypeID_;
             orderParts[4] = StringTable.GetString(2200728);
-            StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(orderParts));
+            stringBuilder.Append(string.Concat(orderParts));
             dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
             return dataTable;
         }

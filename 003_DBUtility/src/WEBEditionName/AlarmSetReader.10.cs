@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
             {
                 createby = string.Concat(createby, DataAccessHelpers.ResourceStrings.GetString(660555));
             }
-            else if (Support.Holder0612.ToInt32(typeId) <= DataAccessHelpers.IntConstants.GetIndex(101740))
+            else if (typeId.Length <= DataAccessHelpers.IntConstants.GetIndex(101740))
             {
                 if (typeId == DataAccessHelpers.ResourceStrings.GetString(38804))
                 {

@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName {
             ptypeid = EscapeSql(ptypeid);
             System.String brandArr = EscapeSql(commodityBtypeid);
 
-            char[] separators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(102708));
+            char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(102708)];
             separators[DataAccessHelpers.IntConstants.GetIndex(102712)] = (char)DataAccessHelpers.IntConstants.GetIndex(102716);
             System.String[] arraybrand = DataAccessHelpers.StringSplitter.Split(brandArr, separators);
 
@@ -24,12 +24,12 @@ namespace DBUtility.WEBEditionName {
 
             System.String sqlGroup;
             System.String sqlBrand;
-            for (int i = DataAccessHelpers.IntConstants.GetIndex(102720); i < Support.StringArrayLength.GetLength(arraybrand); i += DataAccessHelpers.IntConstants.GetIndex(102740)) {
-                System.String brand = Support.Holder0293.Substring(arraybrand[i], DataAccessHelpers.IntConstants.GetIndex(102724), Support.SentinelHolder038.IndexOf(arraybrand[i], (char)DataAccessHelpers.IntConstants.GetIndex(102728)));
+            for (int i = DataAccessHelpers.IntConstants.GetIndex(102720); i < arraybrand.Length; i += DataAccessHelpers.IntConstants.GetIndex(102740)) {
+                System.String brand = arraybrand[i].Substring(DataAccessHelpers.IntConstants.GetIndex(102724), arraybrand[i].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(102728)));
 
                 if (DataAccessHelpers.StringEquality.AreEqual(brand, DataAccessHelpers.ResourceStrings.GetString(28256))) {
-                    GroupIDStr = Support.StringConcatenator3.Concat(GroupIDStr, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61341), (object)DataAccessHelpers.IntConstants.GetIndex(102732)));
-                    saveBrand = Support.StringConcatenator3.Concat(saveBrand, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61341), (object)DataAccessHelpers.IntConstants.GetIndex(102736)));
+                    GroupIDStr = Support.StringConcatenator3.Concat(GroupIDStr, string.Format(DataAccessHelpers.ResourceStrings.GetString(61341), (object)DataAccessHelpers.IntConstants.GetIndex(102732)));
+                    saveBrand = Support.StringConcatenator3.Concat(saveBrand, string.Format(DataAccessHelpers.ResourceStrings.GetString(61341), (object)DataAccessHelpers.IntConstants.GetIndex(102736)));
                 } else if (i == 0) {
                     GroupIDStr = Support.StringConcatenator3.Concat(GroupIDStr, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61372), brand));
                     saveBrand = Support.StringConcatenator3.Concat(saveBrand, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61372), brand));
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName {
             arrayStr[DataAccessHelpers.IntConstants.GetIndex(102768)] = EscapeSql(typeid);
             arrayStr[DataAccessHelpers.IntConstants.GetIndex(102772)] = DataAccessHelpers.ResourceStrings.GetString(75);
 
-            System.String GroupIDStr = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(arrayStr), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(102776)));
+            System.String GroupIDStr = string.Format(string.Concat(arrayStr), new object[DataAccessHelpers.IntConstants.GetIndex(102776)]);
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), GroupIDStr) > DataAccessHelpers.IntConstants.GetIndex(102780);
         }
 
@@ -101,13 +101,13 @@ namespace DBUtility.WEBEditionName {
         public override int DeleteUserRights(string LoginID, int Num, string DBName) {
             LoginID = EscapeSql(LoginID);
             System.Text.StringBuilder strszBLL = DataAccessHelpers.StringBuilderFactory.Create();
-            object[] kvp = Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(102784));
+            object[] kvp = new object[DataAccessHelpers.IntConstants.GetIndex(102784)];
             kvp[DataAccessHelpers.IntConstants.GetIndex(102788)] = DataAccessHelpers.ResourceStrings.GetString(62507);
             kvp[DataAccessHelpers.IntConstants.GetIndex(102792)] = LoginID;
             kvp[DataAccessHelpers.IntConstants.GetIndex(102796)] = DataAccessHelpers.ResourceStrings.GetString(403790);
             kvp[DataAccessHelpers.IntConstants.GetIndex(102800)] = Num;
             kvp[DataAccessHelpers.IntConstants.GetIndex(102804)] = DataAccessHelpers.ResourceStrings.GetString(5350);
-            DataAccessHelpers.StringBuilderAppender.Append(strszBLL, Support.ScopedHolder093.Join(kvp));
+            DataAccessHelpers.StringBuilderAppender.Append(strszBLL, string.Concat(kvp));
 
             DataAccessHelpers.StringBuilderAppender.Append(strszBLL, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(62596), LoginID, DataAccessHelpers.ResourceStrings.GetString(16124)));
 
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName {
             szArray[DataAccessHelpers.IntConstants.GetIndex(102824)] = LoginID;
             szArray[DataAccessHelpers.IntConstants.GetIndex(102828)] = DataAccessHelpers.ResourceStrings.GetString(22679);
 
-            DataAccessHelpers.StringBuilderAppender.Append(strszBLL, Support.StringJoiner.Join(szArray));
+            DataAccessHelpers.StringBuilderAppender.Append(strszBLL, string.Concat(szArray));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(strszBLL));
         }
 

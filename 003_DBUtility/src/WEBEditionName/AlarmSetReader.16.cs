@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(shnehezt))
             {
-                if (Support.StaticHolder010.Normalize(shnehezt) == DataAccessHelpers.ResourceStrings.GetString(12982))//上传审核状态 代审核
+                if (shnehezt.Trim() == DataAccessHelpers.ResourceStrings.GetString(12982))//上传审核状态 代审核
                 {
                     whereSql = string.Concat(whereSql, DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetModifyCustomerList_ADD_TWO_ZERO);
                 }
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
             }
             if (!string.IsNullOrEmpty(uploadzt))
             {
-                if (Support.StaticHolder010.Normalize(uploadzt) == DataAccessHelpers.ResourceStrings.GetString(12982))
+                if (uploadzt.Trim() == DataAccessHelpers.ResourceStrings.GetString(12982))
                 {
                     whereSql = string.Concat(whereSql, DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetModifyCustomerList_ADD_THREE_ZERO);
                 }

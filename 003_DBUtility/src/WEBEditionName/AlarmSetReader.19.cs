@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(106315), strRef, DataAccessHelpers.ResourceStrings.GetString(106388)));
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(106586), WebWhere));
 
-            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringJoiner.Join(new string[] { DataAccessHelpers.ResourceStrings.GetString(106627), strRef, DataAccessHelpers.ResourceStrings.GetString(106708), strRef, DataAccessHelpers.ResourceStrings.GetString(106827), chkSql }));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(106627), strRef, DataAccessHelpers.ResourceStrings.GetString(106708), strRef, DataAccessHelpers.ResourceStrings.GetString(106827), chkSql }));
 
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql))), DataAccessHelpers.IntConstants.GetIndex(104076));
         }
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
         public override int NewSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
             StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
-            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringJoiner.Join(new string[] { DataAccessHelpers.ResourceStrings.GetString(106870), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107232), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(name), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107245), Support.InstanceHolder044.Now().ToString(DataAccessHelpers.ResourceStrings.GetString(21734)), DataAccessHelpers.ResourceStrings.GetString(107314) }));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(106870), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107232), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(name), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107245), Support.InstanceHolder044.Now().ToString(DataAccessHelpers.ResourceStrings.GetString(21734)), DataAccessHelpers.ResourceStrings.GetString(107314) }));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql));
         }
         /// <summary>
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
             StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
-            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringJoiner.Join(new string[] { DataAccessHelpers.ResourceStrings.GetString(107323), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(107408), EscapeSql(name), DataAccessHelpers.ResourceStrings.GetString(107435), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107460), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107483), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(22679) }));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(107323), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(107408), EscapeSql(name), DataAccessHelpers.ResourceStrings.GetString(107435), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107460), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107483), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(22679) }));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql));
         }
 
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
         {
             StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
-            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.StringJoiner.Join(new string[] { DataAccessHelpers.ResourceStrings.GetString(107516), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107627), EscapeSql(customerid), DataAccessHelpers.ResourceStrings.GetString(75) }));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(107516), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107627), EscapeSql(customerid), DataAccessHelpers.ResourceStrings.GetString(75) }));
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql))), DataAccessHelpers.IntConstants.GetIndex(104208));
         }
 
@@ -146,13 +146,13 @@ namespace DBUtility.WEBEditionName
             string Pagecount = DataAccessHelpers.ResourceStrings.GetString(107664);
             count = Support.Int32Unboxer.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Pagecount));
             StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
-            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, Support.ScopedHolder118.FormatSql(Support.ScopedHolder093.Join(new object[] { DataAccessHelpers.ResourceStrings.GetString(696991), pagesize, DataAccessHelpers.ResourceStrings.GetString(697014), page, DataAccessHelpers.ResourceStrings.GetString(697454) }), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(104236))));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Format(string.Concat(new object[] { DataAccessHelpers.ResourceStrings.GetString(696991), pagesize, DataAccessHelpers.ResourceStrings.GetString(697014), page, DataAccessHelpers.ResourceStrings.GetString(697454) }), new object[DataAccessHelpers.IntConstants.GetIndex(104236)]));
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql))), DataAccessHelpers.IntConstants.GetIndex(104240));
         }
 
         public override int ifExistLodeName(string lodeName, string type, string etypeid, string DBName)
         {
-            string sql = Support.StringJoiner.Join(new string[] { DataAccessHelpers.ResourceStrings.GetString(108440), EscapeSql(lodeName), DataAccessHelpers.ResourceStrings.GetString(108541), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(3626) });
+            string sql = string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(108440), EscapeSql(lodeName), DataAccessHelpers.ResourceStrings.GetString(108541), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(3626) });
             return DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(104268))));
         }
     }

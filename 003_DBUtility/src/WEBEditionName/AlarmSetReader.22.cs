@@ -17,19 +17,19 @@ namespace DBUtility.WEBEditionName
 
             string sqlwhere = string.Empty;
             string sqlwherebaifang = string.Empty;
-            if (!SingletonHolder091.IsEmpty(userid))
+            if (!string.IsNullOrEmpty(userid))
             {
-                sqlwhere = Nimbus.Append(sqlwhere, StringTable.GetString(117140), EscapeSqlText(userid), StringTable.GetString(3626));
+                sqlwhere = string.Concat(sqlwhere, StringTable.GetString(117140), EscapeSqlText(userid), StringTable.GetString(3626));
             }
-            if (!SingletonHolder091.IsEmpty(begindate))
+            if (!string.IsNullOrEmpty(begindate))
             {
-                sqlwhere = Nimbus.Append(sqlwhere, StringTable.GetString(117177), EscapeSqlText(begindate), StringTable.GetString(3626));
-                sqlwherebaifang = Nimbus.Append(sqlwherebaifang, StringTable.GetString(117214), EscapeSqlText(begindate), StringTable.GetString(3626));
+                sqlwhere = string.Concat(sqlwhere, StringTable.GetString(117177), EscapeSqlText(begindate), StringTable.GetString(3626));
+                sqlwherebaifang = string.Concat(sqlwherebaifang, StringTable.GetString(117214), EscapeSqlText(begindate), StringTable.GetString(3626));
             }
-            if (!SingletonHolder091.IsEmpty(enddate))
+            if (!string.IsNullOrEmpty(enddate))
             {
-                sqlwhere = Nimbus.Append(sqlwhere, StringTable.GetString(117289), EscapeSqlText(enddate), StringTable.GetString(3626));
-                sqlwherebaifang = Nimbus.Append(sqlwherebaifang, StringTable.GetString(117326), EscapeSqlText(enddate), StringTable.GetString(3626));
+                sqlwhere = string.Concat(sqlwhere, StringTable.GetString(117289), EscapeSqlText(enddate), StringTable.GetString(3626));
+                sqlwherebaifang = string.Concat(sqlwherebaifang, StringTable.GetString(117326), EscapeSqlText(enddate), StringTable.GetString(3626));
             }
             string where = InstanceHolder012.FormatCommand(StringTable.GetString(575587),
                  sqlwhere, 
@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
 
             string safeBegindate = EscapeSqlText(begindate);
             string safeEnddate = EscapeSqlText(enddate);
-            object[] fromsql = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(104852));
+            object[] fromsql = new object[IntConstants.GetIndex(104852)];
             fromsql[IntConstants.GetIndex(104856)] = StringTable.GetString(696991);
             fromsql[IntConstants.GetIndex(104860)] = pagesize;
             fromsql[IntConstants.GetIndex(104864)] = StringTable.GetString(704520);
@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
             fromsql[IntConstants.GetIndex(104976)] = StringTable.GetString(4546);
             fromsql[IntConstants.GetIndex(104980)] = sqlwhere;
             fromsql[IntConstants.GetIndex(104984)] = StringTable.GetString(708741);
-            string fromtable = ScopedHolder118.FormatSql(ScopedHolder093.Join(fromsql), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(104988)));
+            string fromtable = string.Format(string.Concat(fromsql), new object[IntConstants.GetIndex(104988)]);
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), fromtable)), IntConstants.GetIndex(104992));
         }

@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
 
                 string forbidden = DataAccessHelpers.ResourceStrings.GetString(204111);
 
-                if (Regex.IsMatch(cusname, pattern, RegexOptions.IgnoreCase) || Support.SingletonHolder109.Contains(cusname, forbidden))
+                if (Regex.IsMatch(cusname, pattern, RegexOptions.IgnoreCase) || cusname.Contains(forbidden))
                 {
                     return new DataTable();
                 }

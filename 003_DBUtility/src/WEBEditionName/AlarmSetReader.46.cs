@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             DateTime tCalcDayDate;
             string aStrDate1;
 
-            if (!SingletonHolder091.IsEmpty(aStrDate))
+            if (!string.IsNullOrEmpty(aStrDate))
             {
                 aStrDate1 = aStrDate;
             }
@@ -49,28 +49,28 @@ namespace DBUtility.WEBEditionName
             tCalcDayDate = SingletonHolder7.ParseDate(aStrDate1);
             aLogID = ScopedHolder101.Format(ref tCalcDayDate, StringTable.GetString(181070));
             strDay = "";
-            sb_Where = Jonquil.Create();
+            sb_Where = new StringBuilder();
 
-            if (SingletonHolder091.IsEmpty(aLoginID))
-                StringBuilderAppender.Append(sb_Where, StringTable.GetString(292455));
+            if (string.IsNullOrEmpty(aLoginID))
+                sb_Where.Append(StringTable.GetString(292455));
             else
                 Upland.AppendFormat(sb_Where, StringTable.GetString(292480), EscapeSqlText(aLoginID));
 
 
-            sb_Column = Jonquil.Create();
-            sb_Column1 = Jonquil.Create();
+            sb_Column = new StringBuilder();
+            sb_Column1 = new StringBuilder();
 
-            if (Holder1332.AreEqual(aType, StringTable.GetString(39499)))
+            if (aType == StringTable.GetString(39499))
             {
-                if (!SingletonHolder091.IsEmpty(aStrDate))
+                if (!string.IsNullOrEmpty(aStrDate))
                 {
 
-                    StringBuilderAppender.Append(sb_Where, StringTable.GetString(292551));                   //设置时间查询条件  卡表
+                    sb_Where.Append(StringTable.GetString(292551));                   //设置时间查询条件  卡表
 
                     string dateText = SingletonHolder116.ToText(aStrDate);
-                    char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(110840));
+                    char[] separators = new char[IntConstants.GetIndex(110840)];
                     separators[IntConstants.GetIndex(110844)] = (char)IntConstants.GetIndex(110848);
-                    string[] time = Holder0532.Split(dateText, separators);
+                    string[] time = dateText.Split(separators);
                     int beginMonth = InstanceHolder50.ParseInt(time[IntConstants.GetIndex(110852)]);
                     int endMonth = InstanceHolder50.ParseInt(time[IntConstants.GetIndex(110856)]);
 
@@ -86,20 +86,18 @@ namespace DBUtility.WEBEditionName
                 {
                     for (int i = IntConstants.GetIndex(110864); i < RowCounter.CountOf(Holder1342.GetRows(dtPunch)); i += IntConstants.GetIndex(110868))
                     {
-                        strDay = Nimbus.Append(strDay, StringTable.GetString(293238),
-                            SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPunch), i), StringTable.GetString(293277))),
-                            StringTable.GetString(151464));//获取表明名称
+                        strDay = string.Concat(strDay, StringTable.GetString(293238), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPunch), i), StringTable.GetString(293277)).ToString(), StringTable.GetString(151464));//获取表明名称
                     }
                 }
             }
-            else if (Holder1332.AreEqual(aType, StringTable.GetString(12982)))
+            else if (aType == StringTable.GetString(12982))
             {
-                if (!SingletonHolder091.IsEmpty(aStrDate) && !SingletonHolder091.IsEmpty(aEndDate))
+                if (!string.IsNullOrEmpty(aStrDate) && !string.IsNullOrEmpty(aEndDate))
                 {
                     SharedHolder036.AppendFormat(sb_Column, StringTable.GetString(293298), EscapeSqlText(aStrDate), EscapeSqlText(aEndDate));
                     SharedHolder036.AppendFormat(sb_Column1, StringTable.GetString(293298), EscapeSqlText(aStrDate), EscapeSqlText(aEndDate));
                 }
-                else if (!SingletonHolder091.IsEmpty(aStrDate))
+                else if (!string.IsNullOrEmpty(aStrDate))
                 {
 
                     Upland.AppendFormat(sb_Column, StringTable.GetString(293454), EscapeSqlText(aStrDate));          //设置时间查询条件  卡表
@@ -108,41 +106,41 @@ namespace DBUtility.WEBEditionName
 
             }
             string sqlFormat = StringTable.GetString(293529);
-            object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(110872));
+            object[] sqlArgs = new object[IntConstants.GetIndex(110872)];
             sqlArgs[IntConstants.GetIndex(110876)] = sb_Column;
             sqlArgs[IntConstants.GetIndex(110880)] = sb_Column1;
             sqlArgs[IntConstants.GetIndex(110884)] = sb_Where;
             sqlArgs[IntConstants.GetIndex(110888)] = strDay;
-            strSql = ScopedHolder118.FormatSql(sqlFormat, sqlArgs);
+            strSql = string.Format(sqlFormat, sqlArgs);
 
-            sb_Where1 = Jonquil.Create();
+            sb_Where1 = new StringBuilder();
             Parameters = StringTable.GetString(300259);
-            if (Holder1332.AreEqual(SingletonHolder116.ToText(Gorse.EscapeText(Holder135.Resolve(DBName), Parameters)), StringTable.GetString(12982)))
+            if (Gorse.EscapeText(Holder135.Resolve(DBName), Parameters).ToString() == StringTable.GetString(12982))
             {
-                sb_Where1 = Jonquil.Create();
-                StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300372));
+                sb_Where1 = new StringBuilder();
+                sb_Where1.Append(StringTable.GetString(300372));
 
                 int LogID = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb_Where1));
             }
-            sb_Where1 = Jonquil.Create();
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300421));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(183101));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(223922));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300476));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300533));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300586));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300651));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300716));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300777));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300840));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300899));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(300956));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301021));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301086));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301149));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301200));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301251));
-            StringBuilderAppender.Append(sb_Where1, StringTable.GetString(301314));
+            sb_Where1 = new StringBuilder();
+            sb_Where1.Append(StringTable.GetString(300421));
+            sb_Where1.Append(StringTable.GetString(183101));
+            sb_Where1.Append(StringTable.GetString(223922));
+            sb_Where1.Append(StringTable.GetString(300476));
+            sb_Where1.Append(StringTable.GetString(300533));
+            sb_Where1.Append(StringTable.GetString(300586));
+            sb_Where1.Append(StringTable.GetString(300651));
+            sb_Where1.Append(StringTable.GetString(300716));
+            sb_Where1.Append(StringTable.GetString(300777));
+            sb_Where1.Append(StringTable.GetString(300840));
+            sb_Where1.Append(StringTable.GetString(300899));
+            sb_Where1.Append(StringTable.GetString(300956));
+            sb_Where1.Append(StringTable.GetString(301021));
+            sb_Where1.Append(StringTable.GetString(301086));
+            sb_Where1.Append(StringTable.GetString(301149));
+            sb_Where1.Append(StringTable.GetString(301200));
+            sb_Where1.Append(StringTable.GetString(301251));
+            sb_Where1.Append(StringTable.GetString(301314));
 
             int LogID1 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb_Where1));
             strSqlB = StringConcatenator3.Concat(StringTable.GetString(301375), strSql);
@@ -150,15 +148,15 @@ namespace DBUtility.WEBEditionName
             Paremeters2 = StringTable.GetString(301807);
             dtPunch = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Paremeters2)), IntConstants.GetIndex(110896));
 
-            recordCount = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPunch), IntConstants.GetIndex(110900)), IntConstants.GetIndex(110904))));
+            recordCount = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPunch), IntConstants.GetIndex(110900)), IntConstants.GetIndex(110904)).ToString());
 
-            object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(110908));
+            object[] pageArgs = new object[IntConstants.GetIndex(110908)];
             pageArgs[IntConstants.GetIndex(110912)] = StringTable.GetString(183997);
             pageArgs[IntConstants.GetIndex(110916)] = pageSize;
             pageArgs[IntConstants.GetIndex(110920)] = StringTable.GetString(769351);
             pageArgs[IntConstants.GetIndex(110924)] = page;
             pageArgs[IntConstants.GetIndex(110928)] = StringTable.GetString(769773);
-            Paremeters2 = ScopedHolder093.Join(pageArgs);
+            Paremeters2 = string.Concat(pageArgs);
             dtPunch = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(Paremeters2))), IntConstants.GetIndex(110932));
 
             return dtPunch;

@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             string patternser2 = "";
             string condition1 = "";
             string condition2 = "";
-            if (Support.Holder028.IsEqual(parid, "") && parid != null)
+            if ((parid != "") && parid != null)
             {
                 rptParentRegionsql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlValue(parid), DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
 			rptParentRegionsql,
 			DataAccessHelpers.ResourceStrings.GetString(39176),
 			condition2
-		}; partnerSqlWhere = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(patArray1), Support.ObjectArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(111508)));
+		}; partnerSqlWhere = string.Format(string.Concat(patArray1), new object[DataAccessHelpers.IntConstants.GetIndex(111508)]);
             }
             else
             {
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
 				rptParentRegionsql,
 				DataAccessHelpers.ResourceStrings.GetString(39176),
 				condition2
-			}; partnerSqlWhere = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(Cat2), Support.ObjectArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(111576)));
+			}; partnerSqlWhere = string.Format(string.Concat(Cat2), new object[DataAccessHelpers.IntConstants.GetIndex(111576)]);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(getpartnerState, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
 				rptParentRegionsql,
 				DataAccessHelpers.ResourceStrings.GetString(39176),
 				condition2
-			}; partnerSqlWhere = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(Cat3), Support.ObjectArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(111640)));
+			}; partnerSqlWhere = string.Format(string.Concat(Cat3), new object[DataAccessHelpers.IntConstants.GetIndex(111640)]);
                 }
                 else
                 {
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
 				rptParentRegionsql,
 				DataAccessHelpers.ResourceStrings.GetString(39176),
 				condition2
-			}; partnerSqlWhere = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(Cat4), Support.ObjectArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(111720)));
+			}; partnerSqlWhere = string.Format(string.Concat(Cat4), new object[DataAccessHelpers.IntConstants.GetIndex(111720)]);
                 }
             }
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), partnerSqlWhere)), DataAccessHelpers.IntConstants.GetIndex(111724));

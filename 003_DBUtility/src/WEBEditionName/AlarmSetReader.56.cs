@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
             condList[DataAccessHelpers.IntConstants.GetIndex(113412)] = DataAccessHelpers.ResourceStrings.GetString(344968);
             condList[DataAccessHelpers.IntConstants.GetIndex(113416)] = EscapeSql(bTypeid);
             condList[DataAccessHelpers.IntConstants.GetIndex(113420)] = DataAccessHelpers.ResourceStrings.GetString(497126);
-            string condition = Support.StringJoiner.Join(condList);
+            string condition = string.Concat(condList);
             DataTable dtData = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), condition)), DataAccessHelpers.IntConstants.GetIndex(113424));
 
             StringBuilder resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
@@ -63,27 +63,27 @@ namespace DBUtility.WEBEditionName
                     DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346364));
                     string[] values = DataAccessHelpers.StringArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(113444));
                     values[DataAccessHelpers.IntConstants.GetIndex(113448)] = DataAccessHelpers.ResourceStrings.GetString(346560);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113452)] = EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346583))));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113452)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346583)).ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113456)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113460)] = EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346594))));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113460)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346594)).ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113464)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113468)] = EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(149157))));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113468)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(149157)).ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113472)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113476)] = EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(281703))));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113476)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(281703)).ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113480)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113484)] = EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346603))));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113484)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346603)).ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113488)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113492)] = EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346620))));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113492)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346620)).ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113496)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113500)] = EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(178510))));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113500)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(178510)).ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113504)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113508)] = EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346639))));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113508)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346639)).ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113512)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113516)] = EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346654))));
+                    values[DataAccessHelpers.IntConstants.GetIndex(113516)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346654)).ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113520)] = DataAccessHelpers.ResourceStrings.GetString(13738);
                     values[DataAccessHelpers.IntConstants.GetIndex(113524)] = EscapeSql(bTypeid);
                     values[DataAccessHelpers.IntConstants.GetIndex(113528)] = DataAccessHelpers.ResourceStrings.GetString(97044);
-                    DataAccessHelpers.StringBuilderAppender.Append(resultMessage, Support.StringJoiner.Join(values));
+                    DataAccessHelpers.StringBuilderAppender.Append(resultMessage, string.Concat(values));
                     i += DataAccessHelpers.IntConstants.GetIndex(113532);
                 }
 
@@ -106,13 +106,13 @@ namespace DBUtility.WEBEditionName
                         int i = DataAccessHelpers.IntConstants.GetIndex(113548);
                         while (i < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dt)))
                         {
-                            if (Support.Holder028.IsEqual(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(281703))), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                            if (Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(281703)).ToString() != DataAccessHelpers.ResourceStrings.GetString(12982))
                             {
                                 info = Support.UpimageModelFactory.Create();
-                                Support.ModelPropertySetter2.Set(info, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(347072))));
-                                Support.ModelPropertySetter.Set(info, DataAccessHelpers.TextFormatter.Format(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(346654))), DataAccessHelpers.ResourceStrings.GetString(347083), Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157)))));
+                                Support.ModelPropertySetter2.Set(info, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(347072)).ToString());
+                                Support.ModelPropertySetter.Set(info, DataAccessHelpers.TextFormatter.Format(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(346654)).ToString(), DataAccessHelpers.ResourceStrings.GetString(347083), Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157)).ToString()));
 
-                                string detaSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(347102), Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157))), DataAccessHelpers.ResourceStrings.GetString(347179));
+                                string detaSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(347102), Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157)).ToString(), DataAccessHelpers.ResourceStrings.GetString(347179));
 
                                 DataTable dtDeta = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), detaSql)), DataAccessHelpers.IntConstants.GetIndex(113552));
                                 List<Belrator_UpimageDetaModel> detaInfoList = Support.InstanceHolder054.Create();
@@ -125,12 +125,12 @@ namespace DBUtility.WEBEditionName
                                             while (j < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtDeta)))
                                             {
                                                 detaInfo = Support.DetailModelFactory.Create();
-                                                Support.SharedHolder026.Set(detaInfo, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346583))));
-                                                Support.SentinelHolder136.Set(detaInfo, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346603))));
-                                                Support.InstanceHolder118.Set(detaInfo, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346620))));
-                                                Support.SentinelHolder011.Set(detaInfo, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(178510))));
-                                                Support.Holder0702.Set(detaInfo, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346639))));
-                                                Support.Holder0543.Set(info, Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157))));
+                                                Support.SharedHolder026.Set(detaInfo, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346583)).ToString());
+                                                Support.SentinelHolder136.Set(detaInfo, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346603)).ToString());
+                                                Support.InstanceHolder118.Set(detaInfo, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346620)).ToString());
+                                                Support.SentinelHolder011.Set(detaInfo, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(178510)).ToString());
+                                                Support.Holder0702.Set(detaInfo, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346639)).ToString());
+                                                Support.Holder0543.Set(info, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157)).ToString());
                                                 Support.SharedHolder050.Set(detaInfo, bTypeid);
                                                 Support.SharedSlot137.Set(detaInfo, pagetype);
 

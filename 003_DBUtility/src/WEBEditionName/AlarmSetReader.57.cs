@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
 						// Only rows whose column matches this fixed value start a new item. All
 						// other rows are skipped, so each listed item comes from one qualifying
 						// row.
-						if (Holder028.IsEqual(row[DataAccessHelpers.ResourceStrings.GetString(281703)].ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
+						if (row[DataAccessHelpers.ResourceStrings.GetString(281703)].ToString() != DataAccessHelpers.ResourceStrings.GetString(12982))
 						{
 							item = new Belrator_UpimageModel();
 							ModelPropertySetter2.Set(item, row[DataAccessHelpers.ResourceStrings.GetString(347072)].ToString());

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetImageByCusDETAIL(string BTYPEID, string choosetype, string DbName)
         {
             string choosetypeName = string.Empty;
-            if (Holder1332.AreEqual(choosetype, StringTable.GetString(344673)))
+            if (choosetype == StringTable.GetString(344673))
             {
                 choosetypeName = StringTable.GetString(344684);
             }
@@ -21,13 +21,13 @@ namespace DBUtility.WEBEditionName
                 choosetypeName = StringTable.GetString(344759);
             }
 
-            string[] strsUrl = StringArrayFactory.CreateArray(IntConstants.GetIndex(114088));
+            string[] strsUrl = new string[IntConstants.GetIndex(114088)];
             strsUrl[IntConstants.GetIndex(114092)] = StringTable.GetString(351057);
             strsUrl[IntConstants.GetIndex(114096)] = choosetypeName;
             strsUrl[IntConstants.GetIndex(114100)] = StringTable.GetString(351209);
             strsUrl[IntConstants.GetIndex(114104)] = BTYPEID;
             strsUrl[IntConstants.GetIndex(114108)] = StringTable.GetString(352554);
-            string par = StringJoiner.Join(strsUrl);
+            string par = string.Concat(strsUrl);
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114112));
         }
@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetImageByEmpDetail(string ETYPEID, string choosetype, string DbName)
         {
             string choosetypeName = string.Empty;
-            if (Holder1332.AreEqual(choosetype, StringTable.GetString(344673)))
+            if (choosetype == StringTable.GetString(344673))
             {
                 choosetypeName = StringTable.GetString(344684);
             }
@@ -44,13 +44,13 @@ namespace DBUtility.WEBEditionName
                 choosetypeName = StringTable.GetString(344759);
             }
 
-            string[] strsUrl = StringArrayFactory.CreateArray(IntConstants.GetIndex(114116));
+            string[] strsUrl = new string[IntConstants.GetIndex(114116)];
             strsUrl[IntConstants.GetIndex(114120)] = StringTable.GetString(351842);
             strsUrl[IntConstants.GetIndex(114124)] = choosetypeName;
             strsUrl[IntConstants.GetIndex(114128)] = StringTable.GetString(351998);
             strsUrl[IntConstants.GetIndex(114132)] = ETYPEID;
             strsUrl[IntConstants.GetIndex(114136)] = StringTable.GetString(352554);
-            string par = StringJoiner.Join(strsUrl);
+            string par = string.Concat(strsUrl);
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114140));
         }
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetImageByTypeDetail(string TYPEID, string choosetype, string DbName)
         {
             string choosetypeName = string.Empty;
-            if (Holder1332.AreEqual(choosetype, StringTable.GetString(344673)))
+            if (choosetype == StringTable.GetString(344673))
             {
                 choosetypeName = StringTable.GetString(344684);
             }
@@ -67,13 +67,13 @@ namespace DBUtility.WEBEditionName
                 choosetypeName = StringTable.GetString(344759);
             }
 
-            string[] strsUrl = StringArrayFactory.CreateArray(IntConstants.GetIndex(114144));
+            string[] strsUrl = new string[IntConstants.GetIndex(114144)];
             strsUrl[IntConstants.GetIndex(114148)] = StringTable.GetString(351842);
             strsUrl[IntConstants.GetIndex(114152)] = choosetypeName;
             strsUrl[IntConstants.GetIndex(114156)] = StringTable.GetString(352627);
             strsUrl[IntConstants.GetIndex(114160)] = TYPEID;
             strsUrl[IntConstants.GetIndex(114164)] = StringTable.GetString(353195);
-            string par = StringJoiner.Join(strsUrl);
+            string par = string.Concat(strsUrl);
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114168));
         }
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetImageByDateDetail(string Date, string choosetype, string DbName)
         {
             string choosetypeName = string.Empty;
-            if (Holder1332.AreEqual(choosetype, StringTable.GetString(344673)))
+            if (choosetype == StringTable.GetString(344673))
             {
                 choosetypeName = StringTable.GetString(344684);
             }
@@ -90,13 +90,13 @@ namespace DBUtility.WEBEditionName
                 choosetypeName = StringTable.GetString(344759);
             }
 
-            string[] strsUrl = StringArrayFactory.CreateArray(IntConstants.GetIndex(114172));
+            string[] strsUrl = new string[IntConstants.GetIndex(114172)];
             strsUrl[IntConstants.GetIndex(114176)] = StringTable.GetString(351842);
             strsUrl[IntConstants.GetIndex(114180)] = choosetypeName;
             strsUrl[IntConstants.GetIndex(114184)] = StringTable.GetString(353266);
             strsUrl[IntConstants.GetIndex(114188)] = Date;
             strsUrl[IntConstants.GetIndex(114192)] = StringTable.GetString(353860);
-            string par = StringJoiner.Join(strsUrl);
+            string par = string.Concat(strsUrl);
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114196));
         }
@@ -104,10 +104,10 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPhotoDetailDataUrl(string id, string dateType, string pagetype, string DbName)
         {
             string par = string.Empty;
-            if (Holder1332.AreEqual(pagetype, StringTable.GetString(96283)))
+            if (pagetype == StringTable.GetString(96283))
             {
                 string choosetypeName = "";
-                if (Holder1332.AreEqual(dateType, StringTable.GetString(344673)))
+                if (dateType == StringTable.GetString(344673))
                 {
                     choosetypeName = StringTable.GetString(344684);
                 }
@@ -115,18 +115,18 @@ namespace DBUtility.WEBEditionName
                 {
                     choosetypeName = StringTable.GetString(344759);
                 }
-                string[] strsUrl = StringArrayFactory.CreateArray(IntConstants.GetIndex(114200));
+                string[] strsUrl = new string[IntConstants.GetIndex(114200)];
                 strsUrl[IntConstants.GetIndex(114204)] = StringTable.GetString(344834);
                 strsUrl[IntConstants.GetIndex(114208)] = choosetypeName;
                 strsUrl[IntConstants.GetIndex(114212)] = StringTable.GetString(344968);
                 strsUrl[IntConstants.GetIndex(114216)] = id;
                 strsUrl[IntConstants.GetIndex(114220)] = StringTable.GetString(345668);
-                par = StringJoiner.Join(strsUrl);
+                par = string.Concat(strsUrl);
             }
-            else if (Holder1332.AreEqual(pagetype, StringTable.GetString(354092)))
+            else if (pagetype == StringTable.GetString(354092))
             {
                 string choosetypeName = "";
-                if (Holder1332.AreEqual(dateType, StringTable.GetString(344673)))
+                if (dateType == StringTable.GetString(344673))
                 {
                     choosetypeName = StringTable.GetString(344684);
                 }
@@ -134,18 +134,18 @@ namespace DBUtility.WEBEditionName
                 {
                     choosetypeName = StringTable.GetString(344759);
                 }
-                string[] strsUrl = StringArrayFactory.CreateArray(IntConstants.GetIndex(114224));
+                string[] strsUrl = new string[IntConstants.GetIndex(114224)];
                 strsUrl[IntConstants.GetIndex(114228)] = StringTable.GetString(347210);
                 strsUrl[IntConstants.GetIndex(114232)] = choosetypeName;
                 strsUrl[IntConstants.GetIndex(114236)] = StringTable.GetString(347366);
                 strsUrl[IntConstants.GetIndex(114240)] = id;
                 strsUrl[IntConstants.GetIndex(114244)] = StringTable.GetString(347946);
-                par = StringJoiner.Join(strsUrl);
+                par = string.Concat(strsUrl);
             }
-            else if (Holder1332.AreEqual(pagetype, StringTable.GetString(354113)))
+            else if (pagetype == StringTable.GetString(354113))
             {
                 string choosetypeName = "";
-                if (Holder1332.AreEqual(dateType, StringTable.GetString(344673)))
+                if (dateType == StringTable.GetString(344673))
                 {
                     choosetypeName = StringTable.GetString(344684);
                 }
@@ -153,18 +153,18 @@ namespace DBUtility.WEBEditionName
                 {
                     choosetypeName = StringTable.GetString(344759);
                 }
-                string[] strsUrl = StringArrayFactory.CreateArray(IntConstants.GetIndex(114248));
+                string[] strsUrl = new string[IntConstants.GetIndex(114248)];
                 strsUrl[IntConstants.GetIndex(114252)] = StringTable.GetString(347210);
                 strsUrl[IntConstants.GetIndex(114256)] = choosetypeName;
                 strsUrl[IntConstants.GetIndex(114260)] = StringTable.GetString(348401);
                 strsUrl[IntConstants.GetIndex(114264)] = id;
                 strsUrl[IntConstants.GetIndex(114268)] = StringTable.GetString(348991);
-                par = StringJoiner.Join(strsUrl);
+                par = string.Concat(strsUrl);
             }
-            else if (Holder1332.AreEqual(pagetype, StringTable.GetString(354132)))
+            else if (pagetype == StringTable.GetString(354132))
             {
                 string choosetypeName = "";
-                if (Holder1332.AreEqual(dateType, StringTable.GetString(344673)))
+                if (dateType == StringTable.GetString(344673))
                 {
                     choosetypeName = StringTable.GetString(344684);
                 }
@@ -172,13 +172,13 @@ namespace DBUtility.WEBEditionName
                 {
                     choosetypeName = StringTable.GetString(344759);
                 }
-                string[] strsUrl = StringArrayFactory.CreateArray(IntConstants.GetIndex(114272));
+                string[] strsUrl = new string[IntConstants.GetIndex(114272)];
                 strsUrl[IntConstants.GetIndex(114276)] = StringTable.GetString(349647);
                 strsUrl[IntConstants.GetIndex(114280)] = choosetypeName;
                 strsUrl[IntConstants.GetIndex(114284)] = StringTable.GetString(349801);
                 strsUrl[IntConstants.GetIndex(114288)] = id;
                 strsUrl[IntConstants.GetIndex(114292)] = StringTable.GetString(350485);
-                par = StringJoiner.Join(strsUrl);
+                par = string.Concat(strsUrl);
             }
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114296));
 
@@ -194,13 +194,13 @@ namespace DBUtility.WEBEditionName
         public override int DeleteImage(string typeid, string num, string DbName)
         {
             string parameter = string.Empty;
-            if (!SingletonHolder091.IsEmpty(num))
+            if (!string.IsNullOrEmpty(num))
             {
-                parameter = SentinelHolder013.Format(StringTable.GetString(354377), num, StringTable.GetString(75));
+                parameter = string.Concat(StringTable.GetString(354377), num, StringTable.GetString(75));
             }
-            if (!SingletonHolder091.IsEmpty(typeid))
+            if (!string.IsNullOrEmpty(typeid))
             {
-                parameter = Nimbus.Append(parameter, StringTable.GetString(354398), typeid, StringTable.GetString(75));
+                parameter = string.Concat(parameter, StringTable.GetString(354398), typeid, StringTable.GetString(75));
             }
             string par = StringConcatenator3.Concat(StringTable.GetString(354437), parameter);
 
@@ -216,7 +216,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(114308)), StringTable.GetString(354677))), StringTable.GetString(354698)))
+                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(114308)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
                     {
                         return IntConstants.GetIndex(114312) != 0;
                     }

@@ -19,14 +19,14 @@ namespace DBUtility.WEBEditionName
             string fragment2 = "";
             string fragment3 = "";
             string fragment4 = "";
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
-                parIdFilter = SentinelHolder013.Format(StringTable.GetString(40111), EscapeLiteral(ParId), StringTable.GetString(75));
+                parIdFilter = string.Concat(StringTable.GetString(40111), EscapeLiteral(ParId), StringTable.GetString(75));
             }
 
             // This check runs after the one above, so whenever it matches it replaces any filter
             // set there. Keep the two checks in this order.
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 parIdFilter = StringTable.GetString(660442);
             }
@@ -38,12 +38,12 @@ namespace DBUtility.WEBEditionName
             // One fixed UserId value takes this branch without any lookup. Every other user first
             // has a column read from its own row, and that value picks one of the three query
             // shapes below.
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 // The parts are concatenated in slot order, so reordering these assignments
                 // reorders the SQL. The escaped UserId and the parent filter are the only
                 // caller-derived pieces.
-                string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(101084));
+                string[] sqlParts = new string[IntConstants.GetIndex(101084)];
                 sqlParts[IntConstants.GetIndex(101088)] = StringTable.GetString(40217);
                 sqlParts[IntConstants.GetIndex(101092)] = fragment1;
                 sqlParts[IntConstants.GetIndex(101096)] = StringTable.GetString(40266);
@@ -62,21 +62,21 @@ namespace DBUtility.WEBEditionName
                 sqlParts[IntConstants.GetIndex(101148)] = parIdFilter;
                 sqlParts[IntConstants.GetIndex(101152)] = StringTable.GetString(39176);
                 sqlParts[IntConstants.GetIndex(101156)] = fragment4;
-                sql = ScopedHolder118.FormatSql(StringJoiner.Join(sqlParts), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(101160)));
+                sql = string.Format(string.Concat(sqlParts), new object[IntConstants.GetIndex(101160)]);
             }
             else
             {
                 // UserId is escaped before going into the lookup filter, as it is everywhere else
                 // it is spliced into SQL.
-                string userFilter = SentinelHolder013.Format(StringTable.GetString(40517), EscapeLiteral(UserId), StringTable.GetString(39298));
+                string userFilter = string.Concat(StringTable.GetString(40517), EscapeLiteral(UserId), StringTable.GetString(39298));
                 string columnValue = Holder0032.FindColumn(Holder135.Resolve(DBName), userFilter, IntConstants.GetIndex(101164));
                 // Any column value other than the two checked here falls through to the last
                 // branch, which restricts the result to rows tied to UserId.
-                if (Holder1332.AreEqual(columnValue, StringTable.GetString(14008)))
+                if (columnValue == StringTable.GetString(14008))
                 {
                     // This branch and the next embed no UserId. Their result depends only on the
                     // parent filter and the fixed text of each branch.
-                    string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(101168));
+                    string[] sqlParts = new string[IntConstants.GetIndex(101168)];
                     sqlParts[IntConstants.GetIndex(101172)] = StringTable.GetString(40618);
                     sqlParts[IntConstants.GetIndex(101176)] = fragment1;
                     sqlParts[IntConstants.GetIndex(101180)] = StringTable.GetString(40266);
@@ -91,11 +91,11 @@ namespace DBUtility.WEBEditionName
                     sqlParts[IntConstants.GetIndex(101216)] = parIdFilter;
                     sqlParts[IntConstants.GetIndex(101220)] = StringTable.GetString(39176);
                     sqlParts[IntConstants.GetIndex(101224)] = fragment4;
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(sqlParts), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(101228)));
+                    sql = string.Format(string.Concat(sqlParts), new object[IntConstants.GetIndex(101228)]);
                 }
-                else if (Holder1332.AreEqual(columnValue, StringTable.GetString(39499)))
+                else if (columnValue == StringTable.GetString(39499))
                 {
-                    string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(101232));
+                    string[] sqlParts = new string[IntConstants.GetIndex(101232)];
                     sqlParts[IntConstants.GetIndex(101236)] = StringTable.GetString(40618);
                     sqlParts[IntConstants.GetIndex(101240)] = fragment1;
                     sqlParts[IntConstants.GetIndex(101244)] = StringTable.GetString(40266);
@@ -110,13 +110,13 @@ namespace DBUtility.WEBEditionName
                     sqlParts[IntConstants.GetIndex(101280)] = parIdFilter;
                     sqlParts[IntConstants.GetIndex(101284)] = StringTable.GetString(39176);
                     sqlParts[IntConstants.GetIndex(101288)] = fragment4;
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(sqlParts), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(101292)));
+                    sql = string.Format(string.Concat(sqlParts), new object[IntConstants.GetIndex(101292)]);
                 }
                 else
                 {
                     // Same layout as the first branch, with different fixed text around the
                     // escaped UserId and the parent filter.
-                    string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(101296));
+                    string[] sqlParts = new string[IntConstants.GetIndex(101296)];
                     sqlParts[IntConstants.GetIndex(101300)] = StringTable.GetString(40881);
                     sqlParts[IntConstants.GetIndex(101304)] = fragment1;
                     sqlParts[IntConstants.GetIndex(101308)] = StringTable.GetString(40266);
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
                     sqlParts[IntConstants.GetIndex(101360)] = parIdFilter;
                     sqlParts[IntConstants.GetIndex(101364)] = StringTable.GetString(39176);
                     sqlParts[IntConstants.GetIndex(101368)] = fragment4;
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(sqlParts), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(101372)));
+                    sql = string.Format(string.Concat(sqlParts), new object[IntConstants.GetIndex(101372)]);
                 }
             }
 
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateWLTCompaniesRights(string EditionName, string BCode, string BZT, string UserId, string DBName)
         {
             string operation = StringTable.GetString(41090);
-            IDataParameter[] pars = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(101380));
+            IDataParameter[] pars = new IDataParameter[IntConstants.GetIndex(101380)];
             pars[IntConstants.GetIndex(101384)] = ParameterFactory.MakeInParam(StringTable.GetString(39971), operation);
             pars[IntConstants.GetIndex(101388)] = ParameterFactory.MakeInParam(StringTable.GetString(39992), UserId);
             pars[IntConstants.GetIndex(101392)] = ParameterFactory.MakeInParam(StringTable.GetString(40009), BCode);

@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
             string text5 = "";
             string text6 = "";
             string safeUserId = EscapeSqlValue(UserId);
-            if (Support.Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
                 scode = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(41093), EscapeSqlValue(ParId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
                 rights[DataAccessHelpers.IntConstants.GetIndex(101476)] = scode;
                 rights[DataAccessHelpers.IntConstants.GetIndex(101480)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                 rights[DataAccessHelpers.IntConstants.GetIndex(101484)] = text6;
-                text = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(rights), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(101488)));
+                text = string.Format(string.Concat(rights), new object[DataAccessHelpers.IntConstants.GetIndex(101488)]);
             }
             else
             {
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                     rights2[DataAccessHelpers.IntConstants.GetIndex(101544)] = scode;
                     rights2[DataAccessHelpers.IntConstants.GetIndex(101548)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     rights2[DataAccessHelpers.IntConstants.GetIndex(101552)] = text6;
-                    text = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(rights2), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(101556)));
+                    text = string.Format(string.Concat(rights2), new object[DataAccessHelpers.IntConstants.GetIndex(101556)]);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(text7, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
                     rights3[DataAccessHelpers.IntConstants.GetIndex(101608)] = scode;
                     rights3[DataAccessHelpers.IntConstants.GetIndex(101612)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     rights3[DataAccessHelpers.IntConstants.GetIndex(101616)] = text6;
-                    text = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(rights3), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(101620)));
+                    text = string.Format(string.Concat(rights3), new object[DataAccessHelpers.IntConstants.GetIndex(101620)]);
                 }
                 else
                 {
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
                     rights4[DataAccessHelpers.IntConstants.GetIndex(101688)] = scode;
                     rights4[DataAccessHelpers.IntConstants.GetIndex(101692)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     rights4[DataAccessHelpers.IntConstants.GetIndex(101696)] = text6;
-                    text = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(rights4), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(101700)));
+                    text = string.Format(string.Concat(rights4), new object[DataAccessHelpers.IntConstants.GetIndex(101700)]);
                 }
             }
             // DBName is resolved the same way as for the lookup above, so the lookup and the query
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
         {
             // This text goes in as a parameter value, not as the command to run.
             string cmdText = DataAccessHelpers.ResourceStrings.GetString(42140);
-            IDataParameter[] array = Support.DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(101708));
+            IDataParameter[] array = new IDataParameter[DataAccessHelpers.IntConstants.GetIndex(101708)];
             array[DataAccessHelpers.IntConstants.GetIndex(101712)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), cmdText);
             // All values are passed as parameters rather than spliced into SQL, so no quote
             // escaping is applied here.

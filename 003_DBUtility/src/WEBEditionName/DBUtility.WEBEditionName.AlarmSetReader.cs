@@ -18,18 +18,18 @@ namespace DBUtility.WEBEditionName
             string text4 = "";
             string text5 = "";
             string value = "";
-            if (!SingletonHolder091.IsEmpty(employeeid))
+            if (!string.IsNullOrEmpty(employeeid))
             {
-                value = SentinelHolder013.Format(StringTable.GetString(168388), employeeid.Replace("'", "''"), StringTable.GetString(3626));
+                value = string.Concat(StringTable.GetString(168388), employeeid.Replace("'", "''"), StringTable.GetString(3626));
             }
-            if (!SingletonHolder091.IsEmpty(month))
+            if (!string.IsNullOrEmpty(month))
             {
-                text5 = Nimbus.Append(text5, StringTable.GetString(168421), month.Replace("'", "''"), StringTable.GetString(3626));
+                text5 = string.Concat(text5, StringTable.GetString(168421), month.Replace("'", "''"), StringTable.GetString(3626));
             }
             string s = SingletonHolder116.ToText(month);
-            char[] separator = CharArrayFactory.CreateArray(IntConstants.GetIndex(106396));
+            char[] separator = new char[IntConstants.GetIndex(106396)];
             separator[IntConstants.GetIndex(106400)] = (char)IntConstants.GetIndex(106404);
-            string[] array = Holder0532.Split(s, separator);
+            string[] array = s.Split(separator);
             int num = InstanceHolder50.ParseInt(array[IntConstants.GetIndex(106408)]);
             int num2 = InstanceHolder50.ParseInt(array[IntConstants.GetIndex(106412)]);
             int num3 = Holder0642.GetDays(DateAdder.Shift(DateMath.ToDate(ContextSource.Current())), num, num2);
@@ -52,59 +52,59 @@ namespace DBUtility.WEBEditionName
                 text3 = StringTable.GetString(169166);
             }
             DataTable dataTable3 = SharedSlot139.CreateTable();
-            StringBuilder stringBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(169193));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(169559));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(169919));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(170145));
-            StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(170413), text));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(170510));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(170666));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(170814));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(170929));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171044));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171161));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171272));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171385));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171523));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171691));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171863));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(172037));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(172207));
-            StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(172379), text2));
+            StringBuilder stringBuilder = new StringBuilder();
+            stringBuilder.Append(StringTable.GetString(169193));
+            stringBuilder.Append(StringTable.GetString(169559));
+            stringBuilder.Append(StringTable.GetString(169919));
+            stringBuilder.Append(StringTable.GetString(170145));
+            stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(170413), text));
+            stringBuilder.Append(StringTable.GetString(170510));
+            stringBuilder.Append(StringTable.GetString(170666));
+            stringBuilder.Append(StringTable.GetString(170814));
+            stringBuilder.Append(StringTable.GetString(170929));
+            stringBuilder.Append(StringTable.GetString(171044));
+            stringBuilder.Append(StringTable.GetString(171161));
+            stringBuilder.Append(StringTable.GetString(171272));
+            stringBuilder.Append(StringTable.GetString(171385));
+            stringBuilder.Append(StringTable.GetString(171523));
+            stringBuilder.Append(StringTable.GetString(171691));
+            stringBuilder.Append(StringTable.GetString(171863));
+            stringBuilder.Append(StringTable.GetString(172037));
+            stringBuilder.Append(StringTable.GetString(172207));
+            stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(172379), text2));
             SharedHolder036.Append(stringBuilder, StringTable.GetString(172420), text5, value);
             dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(106428));
             dataTable2 = PageDataLoader.Load(this, dataTable, StringTable.GetString(178480), StringTable.GetString(178501), StringTable.GetString(178510));
-            StringBuilder stringBuilder2 = Jonquil.Create();
+            StringBuilder stringBuilder2 = new StringBuilder();
             string sqlStr = StringTable.GetString(178521);
-            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), sqlStr, IntConstants.GetIndex(106432)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(Holder135.Resolve(DBName), sqlStr, IntConstants.GetIndex(106432)) == StringTable.GetString(12982))
             {
-                stringBuilder2 = Jonquil.Create();
-                StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178632));
+                stringBuilder2 = new StringBuilder();
+                stringBuilder2.Append(StringTable.GetString(178632));
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
             }
-            stringBuilder2 = Jonquil.Create();
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178679));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178732));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178807));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178868));
+            stringBuilder2 = new StringBuilder();
+            stringBuilder2.Append(StringTable.GetString(178679));
+            stringBuilder2.Append(StringTable.GetString(178732));
+            stringBuilder2.Append(StringTable.GetString(178807));
+            stringBuilder2.Append(StringTable.GetString(178868));
             for (int k = IntConstants.GetIndex(106440); k <= num3; k += IntConstants.GetIndex(106444))
             {
-                StringBuilderAppender.Append(stringBuilder2, SingletonHolder45.Format(StringTable.GetString(178925), k, StringTable.GetString(178932)));
+                stringBuilder2.Append(SingletonHolder45.Format(StringTable.GetString(178925), k, StringTable.GetString(178932)));
             }
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178969));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179028));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179085));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179138));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179197));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179254));
+            stringBuilder2.Append(StringTable.GetString(178969));
+            stringBuilder2.Append(StringTable.GetString(179028));
+            stringBuilder2.Append(StringTable.GetString(179085));
+            stringBuilder2.Append(StringTable.GetString(179138));
+            stringBuilder2.Append(StringTable.GetString(179197));
+            stringBuilder2.Append(StringTable.GetString(179254));
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
             string text6 = StringTable.GetString(179343);
             DataTable dataTable5 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), text6)), IntConstants.GetIndex(106448));
             if (RowCounter.CountOf(Holder1342.GetRows(dataTable5)) > IntConstants.GetIndex(106452))
             {
-                _ = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(106456)), StringTable.GetString(179479)));
-                _ = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(106460)), StringTable.GetString(179510)));
+                _ = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(106456)), StringTable.GetString(179479)).ToString();
+                _ = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(106460)), StringTable.GetString(179510)).ToString();
             }
             int l = IntConstants.GetIndex(106464);
             while (l < RowCounter.CountOf(Holder1342.GetRows(dataTable2)))
@@ -126,109 +126,109 @@ namespace DBUtility.WEBEditionName
                     {
                         residValue = SingletonHolder100.ToText(ref m);
                     }
-                    if (!SingletonHolder058.Contains(SingletonHolder3.Query(this, SentinelHolder013.Format(month, StringTable.GetString(88886), residValue), DBName), residValue))
+                    if (!SingletonHolder3.Query(this, string.Concat(month, StringTable.GetString(88886), residValue), DBName).Contains(residValue))
                     {
                         DateTime checkInTime = InstanceHolder044.Now();
                         string recordDefine = ScopedHolder101.Format(ref checkInTime, StringTable.GetString(179537));
-                        char[] anArray = CharArrayFactory.CreateArray(IntConstants.GetIndex(106512));
+                        char[] anArray = new char[IntConstants.GetIndex(106512)];
                         anArray[IntConstants.GetIndex(106516)] = (char)IntConstants.GetIndex(106520);
-                        if ((num > checkInTime.Year || (num == checkInTime.Year && num2 >= checkInTime.Month)) && InstanceHolder50.ParseInt(Holder0532.Split(recordDefine, anArray)[IntConstants.GetIndex(106524)]) < InstanceHolder50.ParseInt(SingletonHolder100.ToText(ref m)))
+                        if ((num > checkInTime.Year || (num == checkInTime.Year && num2 >= checkInTime.Month)) && InstanceHolder50.ParseInt(recordDefine.Split(anArray)[IntConstants.GetIndex(106524)]) < InstanceHolder50.ParseInt(SingletonHolder100.ToText(ref m)))
                         {
                             SetCellText(dataTable2, l, residValue, "");
                         }
-                        else if (Holder1332.AreEqual(GetCellText(dataTable2, l, residValue), StringTable.GetString(39499)))
+                        else if (GetCellText(dataTable2, l, residValue) == StringTable.GetString(39499))
                         {
                             SetCellText(dataTable2, l, residValue, StringTable.GetString(179556));
                             num13 += IntConstants.GetDouble(106528);
                         }
-                        else if (SingletonHolder058.Contains(GetCellText(dataTable2, l, residValue), StringTable.GetString(5350)))
+                        else if (GetCellText(dataTable2, l, residValue).Contains(StringTable.GetString(5350)))
                         {
                             string text12 = GetCellText(dataTable2, l, residValue);
-                            char[] separator2 = CharArrayFactory.CreateArray(IntConstants.GetIndex(106536));
+                            char[] separator2 = new char[IntConstants.GetIndex(106536)];
                             separator2[IntConstants.GetIndex(106540)] = (char)IntConstants.GetIndex(106544);
-                            string[] array7 = Holder0532.Split(text12, separator2);
+                            string[] array7 = text12.Split(separator2);
                             string text13 = array7[IntConstants.GetIndex(106548)];
-                            char[] separator3 = CharArrayFactory.CreateArray(IntConstants.GetIndex(106552));
+                            char[] separator3 = new char[IntConstants.GetIndex(106552)];
                             separator3[IntConstants.GetIndex(106556)] = (char)IntConstants.GetIndex(106560);
-                            string[] array8 = Holder0532.Split(text13, separator3);
+                            string[] array8 = text13.Split(separator3);
                             string text14 = array8[IntConstants.GetIndex(106564)];
                             _ = array8[IntConstants.GetIndex(106568)];
                             string text15 = array7[IntConstants.GetIndex(106572)];
-                            char[] separator4 = CharArrayFactory.CreateArray(IntConstants.GetIndex(106576));
+                            char[] separator4 = new char[IntConstants.GetIndex(106576)];
                             separator4[IntConstants.GetIndex(106580)] = (char)IntConstants.GetIndex(106584);
-                            string[] array9 = Holder0532.Split(text15, separator4);
+                            string[] array9 = text15.Split(separator4);
                             string text16 = array9[IntConstants.GetIndex(106588)];
                             _ = array9[IntConstants.GetIndex(106592)];
-                            if (Holder1332.AreEqual(text14, StringTable.GetString(39499)))
+                            if (text14 == StringTable.GetString(39499))
                             {
-                                if (Holder1332.AreEqual(text16, StringTable.GetString(39499)))
+                                if (text16 == StringTable.GetString(39499))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179559));
                                     num8 += IntConstants.GetDouble(106596);
                                 }
-                                else if (Holder1332.AreEqual(text16, StringTable.GetString(12982)))
+                                else if (text16 == StringTable.GetString(12982))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179562));
                                     num9 += IntConstants.GetDouble(106604);
                                 }
-                                else if (Holder1332.AreEqual(text16, StringTable.GetString(14008)))
+                                else if (text16 == StringTable.GetString(14008))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179556));
                                     num13 += IntConstants.GetDouble(106612);
                                 }
-                                else if (Holder1332.AreEqual(text16, StringTable.GetString(14197)))
+                                else if (text16 == StringTable.GetString(14197))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179556));
                                     num13 += IntConstants.GetDouble(106620);
                                 }
                             }
-                            else if (Holder1332.AreEqual(text14, StringTable.GetString(12982)))
+                            else if (text14 == StringTable.GetString(12982))
                             {
-                                if (Holder1332.AreEqual(text16, StringTable.GetString(39499)))
+                                if (text16 == StringTable.GetString(39499))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179567));
                                     num10 += IntConstants.GetIndex(106628);
                                 }
-                                else if (Holder1332.AreEqual(text16, StringTable.GetString(12982)))
+                                else if (text16 == StringTable.GetString(12982))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179567));
                                     num10 += IntConstants.GetIndex(106632);
                                 }
-                                else if (Holder1332.AreEqual(text16, StringTable.GetString(14008)))
+                                else if (text16 == StringTable.GetString(14008))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179556));
                                     num13 += IntConstants.GetDouble(106636);
                                 }
-                                else if (Holder1332.AreEqual(text16, StringTable.GetString(14197)))
+                                else if (text16 == StringTable.GetString(14197))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179556));
                                     num13 += IntConstants.GetDouble(106644);
                                 }
                             }
-                            else if (Holder1332.AreEqual(text14, StringTable.GetString(14008)))
+                            else if (text14 == StringTable.GetString(14008))
                             {
-                                if (Holder1332.AreEqual(text16, StringTable.GetString(39499)))
+                                if (text16 == StringTable.GetString(39499))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179556));
                                     num13 += IntConstants.GetDouble(106652);
                                 }
-                                else if (Holder1332.AreEqual(text16, StringTable.GetString(12982)))
+                                else if (text16 == StringTable.GetString(12982))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179556));
                                     num13 += IntConstants.GetDouble(106660);
                                 }
-                                else if (Holder1332.AreEqual(text16, StringTable.GetString(14008)))
+                                else if (text16 == StringTable.GetString(14008))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179556));
                                     num13 += IntConstants.GetDouble(106668);
                                 }
-                                else if (Holder1332.AreEqual(text16, StringTable.GetString(14197)))
+                                else if (text16 == StringTable.GetString(14197))
                                 {
                                     SetCellText(dataTable2, l, residValue, StringTable.GetString(179556));
                                     num9 += IntConstants.GetDouble(106676);
                                 }
                             }
-                            else if (Holder1332.AreEqual(text14, StringTable.GetString(14197)))
+                            else if (text14 == StringTable.GetString(14197))
                             {
                                 SetCellText(dataTable2, l, residValue, StringTable.GetString(179556));
                                 num9 += IntConstants.GetDouble(106684);
@@ -236,25 +236,25 @@ namespace DBUtility.WEBEditionName
                         }
                     }
                 }
-                if (!Holder1332.AreEqual(GetCellText(dataTable2, l, StringTable.GetString(178480)), ""))
+                if (!(GetCellText(dataTable2, l, StringTable.GetString(178480)) == ""))
                 {
                     if (num3 == IntConstants.GetIndex(106696))
                     {
-                        string[] array10 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106700));
+                        string[] array10 = new string[IntConstants.GetIndex(106700)];
                         array10[IntConstants.GetIndex(106704)] = StringTable.GetString(6099);
                         array10[IntConstants.GetIndex(106708)] = GetCellText(dataTable2, l, StringTable.GetString(179572));
                         array10[IntConstants.GetIndex(106712)] = StringTable.GetString(13738);
                         array10[IntConstants.GetIndex(106716)] = GetCellText(dataTable2, l, StringTable.GetString(179577));
                         array10[IntConstants.GetIndex(106720)] = StringTable.GetString(75);
-                        text4 = StringJoiner.Join(array10);
+                        text4 = string.Concat(array10);
                     }
                     else if (num3 == IntConstants.GetIndex(106724))
                     {
-                        text4 = SentinelHolder013.Format(StringTable.GetString(6099), GetCellText(dataTable2, l, StringTable.GetString(179572)), StringTable.GetString(75));
+                        text4 = string.Concat(StringTable.GetString(6099), GetCellText(dataTable2, l, StringTable.GetString(179572)), StringTable.GetString(75));
                     }
                     else if (num3 == IntConstants.GetIndex(106728))
                     {
-                        string[] array11 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106732));
+                        string[] array11 = new string[IntConstants.GetIndex(106732)];
                         array11[IntConstants.GetIndex(106736)] = StringTable.GetString(6099);
                         array11[IntConstants.GetIndex(106740)] = GetCellText(dataTable2, l, StringTable.GetString(179572));
                         array11[IntConstants.GetIndex(106744)] = StringTable.GetString(13738);
@@ -262,114 +262,114 @@ namespace DBUtility.WEBEditionName
                         array11[IntConstants.GetIndex(106752)] = StringTable.GetString(13738);
                         array11[IntConstants.GetIndex(106756)] = GetCellText(dataTable2, l, StringTable.GetString(179582));
                         array11[IntConstants.GetIndex(106760)] = StringTable.GetString(75);
-                        text4 = StringJoiner.Join(array11);
+                        text4 = string.Concat(array11);
                     }
-                    stringBuilder2 = Jonquil.Create();
+                    stringBuilder2 = new StringBuilder();
                     _ = GetCellText(dataTable2, l, StringTable.GetString(179587));
-                    if (SingletonHolder091.IsEmpty(text3))
+                    if (string.IsNullOrEmpty(text3))
                     {
-                        StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179592));
+                        stringBuilder2.Append(StringTable.GetString(179592));
                     }
                     else
                     {
-                        StringBuilderAppender.Append(stringBuilder2, SentinelHolder013.Format(StringTable.GetString(180024), text3, StringTable.GetString(180320)));
+                        stringBuilder2.Append(string.Concat(StringTable.GetString(180024), text3, StringTable.GetString(180320)));
                     }
-                    string[] row = StringArrayFactory.CreateArray(IntConstants.GetIndex(106764));
+                    string[] row = new string[IntConstants.GetIndex(106764)];
                     row[IntConstants.GetIndex(106768)] = StringTable.GetString(6099);
                     row[IntConstants.GetIndex(106772)] = GetCellText(dataTable2, l, StringTable.GetString(178480));
                     row[IntConstants.GetIndex(106776)] = StringTable.GetString(13738);
                     row[IntConstants.GetIndex(106780)] = GetCellText(dataTable2, l, StringTable.GetString(180460));
                     row[IntConstants.GetIndex(106784)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row));
-                    string[] row2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106788));
+                    stringBuilder2.Append(string.Concat(row));
+                    string[] row2 = new string[IntConstants.GetIndex(106788)];
                     row2[IntConstants.GetIndex(106792)] = StringTable.GetString(6099);
                     row2[IntConstants.GetIndex(106796)] = GetCellText(dataTable2, l, StringTable.GetString(179587));
                     row2[IntConstants.GetIndex(106800)] = StringTable.GetString(13738);
                     row2[IntConstants.GetIndex(106804)] = GetCellText(dataTable2, l, StringTable.GetString(180485));
                     row2[IntConstants.GetIndex(106808)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row2));
-                    StringBuilderAppender.Append(stringBuilder2, SentinelHolder013.Format(StringTable.GetString(6099), GetCellText(dataTable2, l, StringTable.GetString(180490)), StringTable.GetString(3631)));
-                    string[] row3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106812));
+                    stringBuilder2.Append(string.Concat(row2));
+                    stringBuilder2.Append(string.Concat(StringTable.GetString(6099), GetCellText(dataTable2, l, StringTable.GetString(180490)), StringTable.GetString(3631)));
+                    string[] row3 = new string[IntConstants.GetIndex(106812)];
                     row3[IntConstants.GetIndex(106816)] = StringTable.GetString(6099);
                     row3[IntConstants.GetIndex(106820)] = GetCellText(dataTable2, l, StringTable.GetString(180495));
                     row3[IntConstants.GetIndex(106824)] = StringTable.GetString(13738);
                     row3[IntConstants.GetIndex(106828)] = GetCellText(dataTable2, l, StringTable.GetString(180500));
                     row3[IntConstants.GetIndex(106832)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row3));
-                    string[] row4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106836));
+                    stringBuilder2.Append(string.Concat(row3));
+                    string[] row4 = new string[IntConstants.GetIndex(106836)];
                     row4[IntConstants.GetIndex(106840)] = StringTable.GetString(6099);
                     row4[IntConstants.GetIndex(106844)] = GetCellText(dataTable2, l, StringTable.GetString(180505));
                     row4[IntConstants.GetIndex(106848)] = StringTable.GetString(13738);
                     row4[IntConstants.GetIndex(106852)] = GetCellText(dataTable2, l, StringTable.GetString(180510));
                     row4[IntConstants.GetIndex(106856)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row4));
-                    string[] row5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106860));
+                    stringBuilder2.Append(string.Concat(row4));
+                    string[] row5 = new string[IntConstants.GetIndex(106860)];
                     row5[IntConstants.GetIndex(106864)] = StringTable.GetString(6099);
                     row5[IntConstants.GetIndex(106868)] = GetCellText(dataTable2, l, StringTable.GetString(180515));
                     row5[IntConstants.GetIndex(106872)] = StringTable.GetString(13738);
                     row5[IntConstants.GetIndex(106876)] = GetCellText(dataTable2, l, StringTable.GetString(180520));
                     row5[IntConstants.GetIndex(106880)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row5));
-                    string[] row6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106884));
+                    stringBuilder2.Append(string.Concat(row5));
+                    string[] row6 = new string[IntConstants.GetIndex(106884)];
                     row6[IntConstants.GetIndex(106888)] = StringTable.GetString(6099);
                     row6[IntConstants.GetIndex(106892)] = GetCellText(dataTable2, l, StringTable.GetString(180525));
                     row6[IntConstants.GetIndex(106896)] = StringTable.GetString(13738);
                     row6[IntConstants.GetIndex(106900)] = GetCellText(dataTable2, l, StringTable.GetString(601));
                     row6[IntConstants.GetIndex(106904)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row6));
-                    string[] row7 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106908));
+                    stringBuilder2.Append(string.Concat(row6));
+                    string[] row7 = new string[IntConstants.GetIndex(106908)];
                     row7[IntConstants.GetIndex(106912)] = StringTable.GetString(6099);
                     row7[IntConstants.GetIndex(106916)] = GetCellText(dataTable2, l, StringTable.GetString(2538));
                     row7[IntConstants.GetIndex(106920)] = StringTable.GetString(13738);
                     row7[IntConstants.GetIndex(106924)] = GetCellText(dataTable2, l, StringTable.GetString(180530));
                     row7[IntConstants.GetIndex(106928)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row7));
-                    string[] row8 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106932));
+                    stringBuilder2.Append(string.Concat(row7));
+                    string[] row8 = new string[IntConstants.GetIndex(106932)];
                     row8[IntConstants.GetIndex(106936)] = StringTable.GetString(6099);
                     row8[IntConstants.GetIndex(106940)] = GetCellText(dataTable2, l, StringTable.GetString(180535));
                     row8[IntConstants.GetIndex(106944)] = StringTable.GetString(13738);
                     row8[IntConstants.GetIndex(106948)] = GetCellText(dataTable2, l, StringTable.GetString(180540));
                     row8[IntConstants.GetIndex(106952)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row8));
-                    string[] row9 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106956));
+                    stringBuilder2.Append(string.Concat(row8));
+                    string[] row9 = new string[IntConstants.GetIndex(106956)];
                     row9[IntConstants.GetIndex(106960)] = StringTable.GetString(6099);
                     row9[IntConstants.GetIndex(106964)] = GetCellText(dataTable2, l, StringTable.GetString(2358));
                     row9[IntConstants.GetIndex(106968)] = StringTable.GetString(13738);
                     row9[IntConstants.GetIndex(106972)] = GetCellText(dataTable2, l, StringTable.GetString(753));
                     row9[IntConstants.GetIndex(106976)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row9));
-                    string[] row10 = StringArrayFactory.CreateArray(IntConstants.GetIndex(106980));
+                    stringBuilder2.Append(string.Concat(row9));
+                    string[] row10 = new string[IntConstants.GetIndex(106980)];
                     row10[IntConstants.GetIndex(106984)] = StringTable.GetString(6099);
                     row10[IntConstants.GetIndex(106988)] = GetCellText(dataTable2, l, StringTable.GetString(180545));
                     row10[IntConstants.GetIndex(106992)] = StringTable.GetString(13738);
                     row10[IntConstants.GetIndex(106996)] = GetCellText(dataTable2, l, StringTable.GetString(2378));
                     row10[IntConstants.GetIndex(107000)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row10));
-                    StringBuilderAppender.Append(stringBuilder2, SentinelHolder013.Format(StringTable.GetString(180550), GetCellText(dataTable2, l, StringTable.GetString(180557)), StringTable.GetString(5400)));
-                    string[] row11 = StringArrayFactory.CreateArray(IntConstants.GetIndex(107004));
+                    stringBuilder2.Append(string.Concat(row10));
+                    stringBuilder2.Append(string.Concat(StringTable.GetString(180550), GetCellText(dataTable2, l, StringTable.GetString(180557)), StringTable.GetString(5400)));
+                    string[] row11 = new string[IntConstants.GetIndex(107004)];
                     row11[IntConstants.GetIndex(107008)] = StringTable.GetString(6099);
                     row11[IntConstants.GetIndex(107012)] = GetCellText(dataTable2, l, StringTable.GetString(775));
                     row11[IntConstants.GetIndex(107016)] = StringTable.GetString(13738);
                     row11[IntConstants.GetIndex(107020)] = GetCellText(dataTable2, l, StringTable.GetString(180562));
                     row11[IntConstants.GetIndex(107024)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row11));
-                    string[] row12 = StringArrayFactory.CreateArray(IntConstants.GetIndex(107028));
+                    stringBuilder2.Append(string.Concat(row11));
+                    string[] row12 = new string[IntConstants.GetIndex(107028)];
                     row12[IntConstants.GetIndex(107032)] = StringTable.GetString(6099);
                     row12[IntConstants.GetIndex(107036)] = GetCellText(dataTable2, l, StringTable.GetString(180567));
                     row12[IntConstants.GetIndex(107040)] = StringTable.GetString(13738);
                     row12[IntConstants.GetIndex(107044)] = GetCellText(dataTable2, l, StringTable.GetString(2533));
                     row12[IntConstants.GetIndex(107048)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row12));
-                    string[] row13 = StringArrayFactory.CreateArray(IntConstants.GetIndex(107052));
+                    stringBuilder2.Append(string.Concat(row12));
+                    string[] row13 = new string[IntConstants.GetIndex(107052)];
                     row13[IntConstants.GetIndex(107056)] = StringTable.GetString(6099);
                     row13[IntConstants.GetIndex(107060)] = GetCellText(dataTable2, l, StringTable.GetString(180572));
                     row13[IntConstants.GetIndex(107064)] = StringTable.GetString(13738);
                     row13[IntConstants.GetIndex(107068)] = GetCellText(dataTable2, l, StringTable.GetString(180577));
                     row13[IntConstants.GetIndex(107072)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(row13));
-                    if (SingletonHolder091.IsEmpty(text4))
+                    stringBuilder2.Append(string.Concat(row13));
+                    if (string.IsNullOrEmpty(text4))
                     {
-                        object[] array12 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(107076));
+                        object[] array12 = new object[IntConstants.GetIndex(107076)];
                         array12[IntConstants.GetIndex(107080)] = StringTable.GetString(6099);
                         array12[IntConstants.GetIndex(107084)] = GetCellText(dataTable2, l, StringTable.GetString(180582));
                         array12[IntConstants.GetIndex(107088)] = StringTable.GetString(13738);
@@ -387,11 +387,11 @@ namespace DBUtility.WEBEditionName
                         array12[IntConstants.GetIndex(107136)] = StringTable.GetString(21900);
                         array12[IntConstants.GetIndex(107140)] = num8;
                         array12[IntConstants.GetIndex(107144)] = StringTable.GetString(22323);
-                        StringBuilderAppender.Append(stringBuilder2, ScopedHolder093.Join(array12));
+                        stringBuilder2.Append(string.Concat(array12));
                     }
                     else
                     {
-                        object[] array13 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(107148));
+                        object[] array13 = new object[IntConstants.GetIndex(107148)];
                         array13[IntConstants.GetIndex(107152)] = StringTable.GetString(6099);
                         array13[IntConstants.GetIndex(107156)] = GetCellText(dataTable2, l, StringTable.GetString(180582));
                         array13[IntConstants.GetIndex(107160)] = StringTable.GetString(13738);
@@ -411,7 +411,7 @@ namespace DBUtility.WEBEditionName
                         array13[IntConstants.GetIndex(107216)] = StringTable.GetString(21900);
                         array13[IntConstants.GetIndex(107220)] = num8;
                         array13[IntConstants.GetIndex(107224)] = StringTable.GetString(22323);
-                        StringBuilderAppender.Append(stringBuilder2, ScopedHolder093.Join(array13));
+                        stringBuilder2.Append(string.Concat(array13));
                     }
                     NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
                 }
@@ -421,7 +421,7 @@ namespace DBUtility.WEBEditionName
             string sqlStr2 = StringTable.GetString(180592);
             dataTable3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr2)), IntConstants.GetIndex(107236));
             count = RowCounter.CountOf(Holder1342.GetRows(dataTable3));
-            object[] objects = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(107240));
+            object[] objects = new object[IntConstants.GetIndex(107240)];
             objects[IntConstants.GetIndex(107244)] = StringTable.GetString(110099);
             objects[IntConstants.GetIndex(107248)] = pagesize;
             objects[IntConstants.GetIndex(107252)] = StringTable.GetString(982328);
@@ -429,17 +429,17 @@ namespace DBUtility.WEBEditionName
             objects[IntConstants.GetIndex(107260)] = StringTable.GetString(982492);
             objects[IntConstants.GetIndex(107264)] = page;
             objects[IntConstants.GetIndex(107268)] = StringTable.GetString(1120572);
-            sqlStr2 = ScopedHolder093.Join(objects);
+            sqlStr2 = string.Concat(objects);
             dataTable3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr2)), IntConstants.GetIndex(107272));
-            stringBuilder2 = Jonquil.Create();
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178632));
+            stringBuilder2 = new StringBuilder();
+            stringBuilder2.Append(StringTable.GetString(178632));
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
             return dataTable3;
         }
 
         private static string GetCellText(DataTable table, int row, string column)
         {
-            return StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column)));
+            return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column).ToString().Trim();
         }
 
         private static void SetCellText(DataTable table, int row, string column, string text)

@@ -19,12 +19,12 @@ namespace DBUtility.WEBEditionName
             // against the database named by DBName. The four branches differ only in a few fixed
             // pieces, so a change to the shared pieces must be made in every branch.
             string wHere = "", GCBMtable = "", ISZT = "", TYPE = "", sKLB = "", sKKLB = "";
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
                 // ParId goes into the SQL text as a literal, so its quotes are doubled first.
-                sKLB = SentinelHolder013.Format(StringTable.GetString(41093), EscapeSqlValue(ParId), StringTable.GetString(75));
+                sKLB = string.Concat(StringTable.GetString(41093), EscapeSqlValue(ParId), StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 sKLB = StringTable.GetString(41122);
             }
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
             sKKLB = StringTable.GetString(38768);
             TYPE = StringTable.GetString(38787);
             // When UserId matches this fixed value, no role lookup is made in the database.
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 string[] SqlArr = new string[18];
                 SqlArr[0] = StringTable.GetString(41199);
@@ -61,16 +61,16 @@ namespace DBUtility.WEBEditionName
                 SqlArr[17] = TYPE;
                 // The pieces are joined in array order, so each fixed fragment must stay next to
                 // the value it wraps.
-                wHere = ScopedHolder118.FormatSql(StringJoiner.Join(SqlArr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(116880)));
+                wHere = string.Format(string.Concat(SqlArr), new object[IntConstants.GetIndex(116880)]);
             }
             else
             {
                 // Reads one column for this user from DBName. Its value picks which of the
                 // remaining filters is built.
-                string SqlwHe = SentinelHolder013.Format(StringTable.GetString(41524), EscapeSqlValue(UserId), StringTable.GetString(39298));
+                string SqlwHe = string.Concat(StringTable.GetString(41524), EscapeSqlValue(UserId), StringTable.GetString(39298));
                 string UserInId = Holder0032.FindColumn(Holder135.Resolve(DBName), SqlwHe, IntConstants.GetIndex(116884));
                 // The two 14-part branches below leave out the per-user clause.
-                if (Holder1332.AreEqual(UserInId, StringTable.GetString(14008)))
+                if (UserInId == StringTable.GetString(14008))
                 {
                     string[] SqlArr = new string[14];
                     SqlArr[0] = StringTable.GetString(41625);
@@ -88,9 +88,9 @@ namespace DBUtility.WEBEditionName
                     SqlArr[11] = sKLB;
                     SqlArr[12] = StringTable.GetString(39176);
                     SqlArr[13] = TYPE;
-                    wHere = ScopedHolder118.FormatSql(StringJoiner.Join(SqlArr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(116948)));
+                    wHere = string.Format(string.Concat(SqlArr), new object[IntConstants.GetIndex(116948)]);
                 }
-                else if (Holder1332.AreEqual(UserInId, StringTable.GetString(39499)))
+                else if (UserInId == StringTable.GetString(39499))
                 {
                     string[] SqlArr = new string[14];
                     SqlArr[0] = StringTable.GetString(41779);
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
                     SqlArr[11] = sKLB;
                     SqlArr[12] = StringTable.GetString(39176);
                     SqlArr[13] = TYPE;
-                    wHere = ScopedHolder118.FormatSql(StringJoiner.Join(SqlArr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(117012)));
+                    wHere = string.Format(string.Concat(SqlArr), new object[IntConstants.GetIndex(117012)]);
                 }
                 else
                 {
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
                     SqlArr[15] = sKLB;
                     SqlArr[16] = StringTable.GetString(39176);
                     SqlArr[17] = TYPE;
-                    wHere = ScopedHolder118.FormatSql(StringJoiner.Join(SqlArr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(117092)));
+                    wHere = string.Format(string.Concat(SqlArr), new object[IntConstants.GetIndex(117092)]);
                 }
             }
 
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateWLTWarehousesRights(string EditionName, string SCode, string SZT, string UserId, string DBName)
         {
             string strSql = StringTable.GetString(42140);
-            IDataParameter[] paramsA = DataParameterArrayFactory.CreateArray(5);
+            IDataParameter[] paramsA = new IDataParameter[5];
             // The stored command text is passed as the value of the first parameter, and
             // ExecuteSql runs a separate fixed command.
             paramsA[0] = ParameterFactory.SetParameter(StringTable.GetString(39971), strSql);

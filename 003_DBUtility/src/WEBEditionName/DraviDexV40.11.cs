@@ -22,9 +22,9 @@ namespace DBUtility.WEBEditionName
             string safeTypeId = EscapeSql(typeId);
             string safeUserId = EscapeSql(UserId);
             //明细
-            if (Holder028.IsEqual(typeId, "zdmx"))
+            if (typeId != "zdmx")
             {
-                str1 = SentinelHolder013.Format(StringTable.GetString(42143), safeTypeId, StringTable.GetString(75));
+                str1 = string.Concat(StringTable.GetString(42143), safeTypeId, StringTable.GetString(75));
             }
             //普通管理员
             if (typeId == "1" || typeId == StringTable.GetString(28256))
@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
                 str1 = str1 + StringTable.GetString(660555);
             }
             //部门管理员
-            else if (Holder0612.ToInt32(typeId) <= IntConstants.GetIndex(117132))
+            else if (typeId.Length <= IntConstants.GetIndex(117132))
             {
                 if (typeId == StringTable.GetString(38804))
                 {
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                str1 = SentinelHolder013.Format(StringTable.GetString(42143), safeTypeId, StringTable.GetString(3626));
+                str1 = string.Concat(StringTable.GetString(42143), safeTypeId, StringTable.GetString(3626));
             }
             str = StringTable.GetString(401463);
             str2 = StringTable.GetString(42263);
@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 //根据登录人的userid查是否是业务管理员（管理权超过10个人）
-                string AdminCount = SentinelHolder013.Format(StringTable.GetString(45234), safeUserId, StringTable.GetString(39298));
+                string AdminCount = string.Concat(StringTable.GetString(45234), safeUserId, StringTable.GetString(39298));
                 //判断业务管理员是否管理大于10个帐号
                 string IsAdmin = Holder0032.FindColumn(Holder135.Resolve(DBName), AdminCount, IntConstants.GetIndex(117196));
 

@@ -18,11 +18,11 @@ namespace DBUtility.WEBEditionName
             string _delText = "";
             string _editText = "";
             string _manageText = "";
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
-                _select = SentinelHolder013.Format(StringTable.GetString(38662), SqlText(ParId), StringTable.GetString(75));
+                _select = string.Concat(StringTable.GetString(38662), SqlText(ParId), StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 _select = StringTable.GetString(38691);
             }
@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             _delText = StringTable.GetString(38749);
             _editText = StringTable.GetString(38768);
             _manageText = StringTable.GetString(38787);
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 var sqllists = new[]
                                {
@@ -39,15 +39,14 @@ namespace DBUtility.WEBEditionName
                                    StringTable.GetString(38923), _editText, StringTable.GetString(52140), _AddText,
                                    StringTable.GetString(39094), UserId, StringTable.GetString(39129), _select
                                };
-                btnVisable = ScopedHolder118.FormatSql(StringJoiner.Join(sqllists),
-                                                       ObjectArrayFactory.CreateArray(IntConstants.GetIndex(117732)));
+                btnVisable = string.Format(string.Concat(sqllists), new object[IntConstants.GetIndex(117732)]);
             }
             else
             {
-                var IsLeader = SentinelHolder013.Format(StringTable.GetString(52290), SqlText(UserId), StringTable.GetString(39298));
+                var IsLeader = string.Concat(StringTable.GetString(52290), SqlText(UserId), StringTable.GetString(39298));
                 string Leaderroleid = Holder0032.FindColumn(Holder135.Resolve(DBName), IsLeader, IntConstants.GetIndex(117736));
 
-                if (Holder1332.AreEqual(Leaderroleid, StringTable.GetString(14008)))
+                if (Leaderroleid == StringTable.GetString(14008))
                 {
                     var sqllists = new[]
                                    {
@@ -56,10 +55,9 @@ namespace DBUtility.WEBEditionName
                                        _AddText, StringTable.GetString(38908), _editText, StringTable.GetString(52391),
                                        _select
                                    };
-                    btnVisable = ScopedHolder118.FormatSql(StringJoiner.Join(sqllists),
-                                                           ObjectArrayFactory.CreateArray(IntConstants.GetIndex(117792)));
+                    btnVisable = string.Format(string.Concat(sqllists), new object[IntConstants.GetIndex(117792)]);
                 }
-                else if (Holder1332.AreEqual(Leaderroleid, StringTable.GetString(39499)))
+                else if (Leaderroleid == StringTable.GetString(39499))
                 {
                     var sqllists = new[]
                                    {
@@ -68,8 +66,7 @@ namespace DBUtility.WEBEditionName
                                        _AddText, StringTable.GetString(38908), _editText, StringTable.GetString(52498),
                                        _select
                                    };
-                    btnVisable = ScopedHolder118.FormatSql(StringJoiner.Join(sqllists),
-                                                           ObjectArrayFactory.CreateArray(IntConstants.GetIndex(117848)));
+                    btnVisable = string.Format(string.Concat(sqllists), new object[IntConstants.GetIndex(117848)]);
                 }
                 else
                 {
@@ -81,8 +78,7 @@ namespace DBUtility.WEBEditionName
                                        _AddText, StringTable.GetString(39094), SqlText(UserId), StringTable.GetString(39129),
                                        _select
                                    };
-                    btnVisable = ScopedHolder118.FormatSql(StringJoiner.Join(sqllists),
-                                                           ObjectArrayFactory.CreateArray(IntConstants.GetIndex(117920)));
+                    btnVisable = string.Format(string.Concat(sqllists), new object[IntConstants.GetIndex(117920)]);
                 }
             }
 
@@ -117,7 +113,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetWLTCopyRightsList(string where, string DBName)
         {
             var sql = new StringBuilder();
-            sql.Append(SentinelHolder013.Format(StringTable.GetString(52764), where, StringTable.GetString(53330)));
+            sql.Append(string.Concat(StringTable.GetString(52764), where, StringTable.GetString(53330)));
 
             return
                 SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql.ToString())),
@@ -129,8 +125,8 @@ namespace DBUtility.WEBEditionName
         public override int DeleteWLTRights(string _LoginID, string FromID, string DBName)
         {
             var sql = new StringBuilder();
-            sql.Append(SentinelHolder013.Format(StringTable.GetString(53361), SqlText(_LoginID), StringTable.GetString(16124)));
-            sql.Append(StringJoiner.Join(new[]
+            sql.Append(string.Concat(StringTable.GetString(53361), SqlText(_LoginID), StringTable.GetString(16124)));
+            sql.Append(string.Concat(new[]
                                          {
                                              StringTable.GetString(53456), SqlText(_LoginID), StringTable.GetString(53738),
                                              SqlText(FromID), StringTable.GetString(75)

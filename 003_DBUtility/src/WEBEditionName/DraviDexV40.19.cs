@@ -17,13 +17,13 @@ namespace DBUtility.WEBEditionName
             bool PLTJdata = Support2.IntConstants.GetIndex( 119268 ) != 0;
             try
             {
-                string sql = Support2.SentinelHolder013.Format( Support2.StringTable.GetString( 95294 ) , SqlText( typeid ) , Support2.StringTable.GetString( 3626 ) );
+                string sql = string.Concat(Support2.StringTable.GetString( 95294 ), SqlText( typeid ), Support2.StringTable.GetString( 3626 ));
                 DataTable dtCount = Support2.SharedSlot120.Wrap( Support2.Lilac.CreateCommand( Support2.ConnectionFactory.Build( Support2.Holder135.Resolve( DBName ) , sql ) ) , Support2.IntConstants.GetIndex( 119272 ) );
                 if ( Support2.RowCounter.CountOf( Support2.Holder1342.GetRows( dtCount ) ) > Support2.IntConstants.GetIndex( 119276 ) )
                 {
                     for ( int i = Support2.IntConstants.GetIndex( 119280 ) ; i < Support2.RowCounter.CountOf( Support2.Holder1342.GetRows( dtCount ) ) ; i += Support2.IntConstants.GetIndex( 119524 ) )
                     {
-                        string [] archiveParts = Support2.StringArrayFactory.CreateArray( Support2.IntConstants.GetIndex( 119284 ) );
+                        string [] archiveParts = new string[Support2.IntConstants.GetIndex( 119284 )];
                         archiveParts [ Support2.IntConstants.GetIndex( 119288 ) ] = Support2.StringTable.GetString( 96064 );
                         archiveParts [ Support2.IntConstants.GetIndex( 119292 ) ] = CellText( dtCount , i , 96117 );
                         archiveParts [ Support2.IntConstants.GetIndex( 119296 ) ] = Support2.StringTable.GetString( 570465 );
@@ -39,19 +39,19 @@ namespace DBUtility.WEBEditionName
                         archiveParts [ Support2.IntConstants.GetIndex( 119336 ) ] = Support2.StringTable.GetString( 96302 );
                         archiveParts [ Support2.IntConstants.GetIndex( 119340 ) ] = CellText( dtCount , i , 96339 );
                         archiveParts [ Support2.IntConstants.GetIndex( 119344 ) ] = Support2.StringTable.GetString( 3626 );
-                        string updateSql = Support2.StringJoiner.Join( archiveParts );
+                        string updateSql = string.Concat(archiveParts);
 
-                        string [] updateParts = Support2.StringArrayFactory.CreateArray( Support2.IntConstants.GetIndex( 119348 ) );
+                        string [] updateParts = new string[Support2.IntConstants.GetIndex( 119348 )];
                         updateParts [ Support2.IntConstants.GetIndex( 119352 ) ] = updateSql;
                         updateParts [ Support2.IntConstants.GetIndex( 119356 ) ] = Support2.StringTable.GetString( 96354 );
                         updateParts [ Support2.IntConstants.GetIndex( 119360 ) ] = DateTime.Now.ToString( Support2.StringTable.GetString( 94773 ) );
                         updateParts [ Support2.IntConstants.GetIndex( 119364 ) ] = Support2.StringTable.GetString( 22434 );
                         updateParts [ Support2.IntConstants.GetIndex( 119368 ) ] = CellText( dtCount , i , 96339 );
                         updateParts [ Support2.IntConstants.GetIndex( 119372 ) ] = Support2.StringTable.GetString( 3626 );
-                        updateSql = Support2.StringJoiner.Join( updateParts );
+                        updateSql = string.Concat(updateParts);
                         PLTJdata = ( Support2.NonQueryExecutor.ExecuteScalar( Support2.Holder135.Resolve( DBName ) , updateSql ) > Support2.IntConstants.GetIndex( 119376 ) ? Support2.IntConstants.GetIndex( 119384 ) : Support2.IntConstants.GetIndex( 119380 ) ) != 0;
 
-                        string [] deleteParts = Support2.StringArrayFactory.CreateArray( Support2.IntConstants.GetIndex( 119388 ) );
+                        string [] deleteParts = new string[Support2.IntConstants.GetIndex( 119388 )];
                         deleteParts [ Support2.IntConstants.GetIndex( 119392 ) ] = Support2.StringTable.GetString( 96465 );
                         deleteParts [ Support2.IntConstants.GetIndex( 119396 ) ] = CellText( dtCount , i , 96548 );
                         deleteParts [ Support2.IntConstants.GetIndex( 119400 ) ] = Support2.StringTable.GetString( 96567 );
@@ -59,21 +59,21 @@ namespace DBUtility.WEBEditionName
                         deleteParts [ Support2.IntConstants.GetIndex( 119408 ) ] = Support2.StringTable.GetString( 22434 );
                         deleteParts [ Support2.IntConstants.GetIndex( 119412 ) ] = CellText( dtCount , i , 96339 );
                         deleteParts [ Support2.IntConstants.GetIndex( 119416 ) ] = Support2.StringTable.GetString( 3626 );
-                        string sql1 = Support2.StringJoiner.Join( deleteParts );
+                        string sql1 = string.Concat(deleteParts);
                         int deleteCount = Support2.NonQueryExecutor.ExecuteScalar( Support2.Holder135.Resolve( DBName ) , sql1 );
 
-                        string [] selectParts = Support2.StringArrayFactory.CreateArray( Support2.IntConstants.GetIndex( 119420 ) );
+                        string [] selectParts = new string[Support2.IntConstants.GetIndex( 119420 )];
                         selectParts [ Support2.IntConstants.GetIndex( 119424 ) ] = Support2.StringTable.GetString( 96609 );
                         selectParts [ Support2.IntConstants.GetIndex( 119428 ) ] = CellText( dtCount , i , 96339 );
                         selectParts [ Support2.IntConstants.GetIndex( 119432 ) ] = Support2.StringTable.GetString( 96724 );
                         selectParts [ Support2.IntConstants.GetIndex( 119436 ) ] = CellText( dtCount , i , 96755 );
                         selectParts [ Support2.IntConstants.GetIndex( 119440 ) ] = Support2.StringTable.GetString( 3626 );
-                        string sql2 = Support2.StringJoiner.Join( selectParts );
+                        string sql2 = string.Concat(selectParts);
                         DataTable query = Support2.SharedSlot120.Wrap( Support2.Lilac.CreateCommand( Support2.ConnectionFactory.Build( Support2.Holder135.Resolve( DBName ) , sql2 ) ) , Support2.IntConstants.GetIndex( 119444 ) );
                         string SQL = "";
                         if ( Support2.RowCounter.CountOf( Support2.Holder1342.GetRows( query ) ) > Support2.IntConstants.GetIndex( 119448 ) )
                         {
-                            string [] Sql1 = Support2.StringArrayFactory.CreateArray( Support2.IntConstants.GetIndex( 119452 ) );
+                            string [] Sql1 = new string[Support2.IntConstants.GetIndex( 119452 )];
                             Sql1 [ Support2.IntConstants.GetIndex( 119456 ) ] = Support2.StringTable.GetString( 96770 );
                             Sql1 [ Support2.IntConstants.GetIndex( 119460 ) ] = CellText( dtCount , i , 96855 );
                             Sql1 [ Support2.IntConstants.GetIndex( 119464 ) ] = Support2.StringTable.GetString( 96868 );
@@ -83,12 +83,12 @@ namespace DBUtility.WEBEditionName
                             Sql1 [ Support2.IntConstants.GetIndex( 119480 ) ] = Support2.StringTable.GetString( 96724 );
                             Sql1 [ Support2.IntConstants.GetIndex( 119484 ) ] = CellText( dtCount , i , 96755 );
                             Sql1 [ Support2.IntConstants.GetIndex( 119488 ) ] = Support2.StringTable.GetString( 3626 );
-                            SQL = Support2.StringJoiner.Join( Sql1 );
+                            SQL = string.Concat(Sql1);
                             int updateCount = Support2.NonQueryExecutor.ExecuteScalar( Support2.Holder135.Resolve( DBName ) , SQL );
                         }
-                        else if ( Support2.Holder028.IsEqual( CellText( dtCount , i , 96855 ) , "" ) )
+                        else if ( CellText( dtCount , i , 96855 ) != "" )
                         {
-                            string [] Sql1 = Support2.StringArrayFactory.CreateArray( Support2.IntConstants.GetIndex( 119492 ) );
+                            string [] Sql1 = new string[Support2.IntConstants.GetIndex( 119492 )];
                             Sql1 [ Support2.IntConstants.GetIndex( 119496 ) ] = Support2.StringTable.GetString( 96906 );
                             Sql1 [ Support2.IntConstants.GetIndex( 119500 ) ] = CellText( dtCount , i , 96339 );
                             Sql1 [ Support2.IntConstants.GetIndex( 119504 ) ] = Support2.StringTable.GetString( 13738 );
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                             Sql1 [ Support2.IntConstants.GetIndex( 119512 ) ] = Support2.StringTable.GetString( 13738 );
                             Sql1 [ Support2.IntConstants.GetIndex( 119516 ) ] = CellText( dtCount , i , 96755 );
                             Sql1 [ Support2.IntConstants.GetIndex( 119520 ) ] = Support2.StringTable.GetString( 97044 );
-                            SQL = Support2.StringJoiner.Join( Sql1 );
+                            SQL = string.Concat(Sql1);
                             int insertCount = Support2.NonQueryExecutor.ExecuteScalar( Support2.Holder135.Resolve( DBName ) , SQL );
                         }
                     }
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
 
         private static string CellText( DataTable table , int row , int columnId )
         {
-            return SqlText( Support2.SingletonHolder116.ToText( Support2.RowFieldAccessor.IsNotNull( Support2.SharedSlot141.GetColumnValue( Support2.Holder1342.GetRows( table ) , row ) , Support2.StringTable.GetString( columnId ) ) ) );
+            return SqlText( Support2.RowFieldAccessor.IsNotNull( Support2.SharedSlot141.GetColumnValue( Support2.Holder1342.GetRows( table ) , row ) , Support2.StringTable.GetString( columnId ) ).ToString() );
         }
 
         public override System.Data.DataTable GetLoginUserList( string DbName )

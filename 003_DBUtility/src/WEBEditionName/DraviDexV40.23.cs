@@ -97,9 +97,9 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder iSql = new StringBuilder();
             string strFindW = "";
-            if (Support.StaticHolder010.Normalize(strWhere.ToString()) == ResourceStrings.GetString(28256)) {
+            if (strWhere.ToString().Trim() == ResourceStrings.GetString(28256)) {
                     strFindW = ResourceStrings.GetString(116257);
-                } else if (Support.StaticHolder010.Normalize(strWhere.ToString()) != "") {
+                } else if (strWhere.ToString().Trim() != "") {
                     strFindW = String.Concat(ResourceStrings.GetString(116302), strWhere, ResourceStrings.GetString(116347));
                 }
                 iSql.Append(String.Concat(ResourceStrings.GetString(116396), strFindW,

@@ -19,18 +19,18 @@ namespace DBUtility.WEBEditionName
             string text = "";
             string sqlwhere = "";
             string filterEmployeeBy = "";
-            if (!SingletonHolder091.IsEmpty(employeeid))
+            if (!string.IsNullOrEmpty(employeeid))
             {
-                filterEmployeeBy = SentinelHolder013.Format(StringTable.GetString(168388), SqlText(employeeid), StringTable.GetString(3626));
+                filterEmployeeBy = string.Concat(StringTable.GetString(168388), SqlText(employeeid), StringTable.GetString(3626));
             }
-            if (!SingletonHolder091.IsEmpty(month))
+            if (!string.IsNullOrEmpty(month))
             {
-                sqlwhere = Nimbus.Append(sqlwhere, StringTable.GetString(168421), SqlText(month), StringTable.GetString(3626));
+                sqlwhere = string.Concat(sqlwhere, StringTable.GetString(168421), SqlText(month), StringTable.GetString(3626));
             }
             string monthText = SingletonHolder116.ToText(month);
-            char[] monthSeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(121728));
+            char[] monthSeparators = new char[IntConstants.GetIndex(121728)];
             monthSeparators[IntConstants.GetIndex(121732)] = (char)IntConstants.GetIndex(121736);
-            string[] monthParts = Holder0532.Split(monthText, monthSeparators);
+            string[] monthParts = monthText.Split(monthSeparators);
             int year = InstanceHolder50.ParseInt(monthParts[IntConstants.GetIndex(121740)]);
             int monthNumber = InstanceHolder50.ParseInt(monthParts[IntConstants.GetIndex(121744)]);
             int daysInMonth = Holder0642.GetDaysInMonth(DateAdder.GetCalendar(DateMath.GetFormat(ContextSource.GetCurrent())), year, monthNumber);
@@ -54,54 +54,54 @@ namespace DBUtility.WEBEditionName
             }
 
             DataTable resultTable = SharedSlot139.CreateTable();
-            StringBuilder stringBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(169193));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(169559));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(169919));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(170145));
-            StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(170413), empworkupstype));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(170510));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(170666));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(170814));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(170929));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171044));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171161));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171272));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171385));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171523));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171691));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(171863));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(172037));
-            StringBuilderAppender.Append(stringBuilder, StringTable.GetString(172207));
-            StringBuilderAppender.Append(stringBuilder, StringConcatenator3.Concat(StringTable.GetString(172379), empworkdowntype));
+            StringBuilder stringBuilder = new StringBuilder();
+            stringBuilder.Append(StringTable.GetString(169193));
+            stringBuilder.Append(StringTable.GetString(169559));
+            stringBuilder.Append(StringTable.GetString(169919));
+            stringBuilder.Append(StringTable.GetString(170145));
+            stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(170413), empworkupstype));
+            stringBuilder.Append(StringTable.GetString(170510));
+            stringBuilder.Append(StringTable.GetString(170666));
+            stringBuilder.Append(StringTable.GetString(170814));
+            stringBuilder.Append(StringTable.GetString(170929));
+            stringBuilder.Append(StringTable.GetString(171044));
+            stringBuilder.Append(StringTable.GetString(171161));
+            stringBuilder.Append(StringTable.GetString(171272));
+            stringBuilder.Append(StringTable.GetString(171385));
+            stringBuilder.Append(StringTable.GetString(171523));
+            stringBuilder.Append(StringTable.GetString(171691));
+            stringBuilder.Append(StringTable.GetString(171863));
+            stringBuilder.Append(StringTable.GetString(172037));
+            stringBuilder.Append(StringTable.GetString(172207));
+            stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(172379), empworkdowntype));
             SharedHolder036.AppendAll(stringBuilder, StringTable.GetString(172420), sqlwhere, filterEmployeeBy);
             dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(121760));
             dataTable2 = PageDataLoader.Load(this, dataTable, StringTable.GetString(178480), StringTable.GetString(178501), StringTable.GetString(178510));
 
-            StringBuilder stringBuilder2 = Jonquil.Create();
+            StringBuilder stringBuilder2 = new StringBuilder();
             string commandText = StringTable.GetString(178521);
-            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), commandText, IntConstants.GetIndex(121764)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(Holder135.Resolve(DBName), commandText, IntConstants.GetIndex(121764)) == StringTable.GetString(12982))
             {
-                stringBuilder2 = Jonquil.Create();
-                StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178632));
+                stringBuilder2 = new StringBuilder();
+                stringBuilder2.Append(StringTable.GetString(178632));
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
             }
 
-            stringBuilder2 = Jonquil.Create();
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178679));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178732));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178807));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178868));
+            stringBuilder2 = new StringBuilder();
+            stringBuilder2.Append(StringTable.GetString(178679));
+            stringBuilder2.Append(StringTable.GetString(178732));
+            stringBuilder2.Append(StringTable.GetString(178807));
+            stringBuilder2.Append(StringTable.GetString(178868));
             for (int day = IntConstants.GetIndex(121772); day <= daysInMonth; day += IntConstants.GetIndex(121776))
             {
-                StringBuilderAppender.Append(stringBuilder2, SingletonHolder45.Format(StringTable.GetString(178925), day, StringTable.GetString(178932)));
+                stringBuilder2.Append(SingletonHolder45.Format(StringTable.GetString(178925), day, StringTable.GetString(178932)));
             }
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178969));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179028));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179085));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179138));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179197));
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179254));
+            stringBuilder2.Append(StringTable.GetString(178969));
+            stringBuilder2.Append(StringTable.GetString(179028));
+            stringBuilder2.Append(StringTable.GetString(179085));
+            stringBuilder2.Append(StringTable.GetString(179138));
+            stringBuilder2.Append(StringTable.GetString(179197));
+            stringBuilder2.Append(StringTable.GetString(179254));
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
 
             int rowIndex = IntConstants.GetIndex(121796);
@@ -125,108 +125,108 @@ namespace DBUtility.WEBEditionName
                     {
                         dayColumn = SingletonHolder100.FormatNumber(ref day);
                     }
-                    if (SingletonHolder058.Contains(SingletonHolder3.Lookup(this, SentinelHolder013.Format(month, StringTable.GetString(88886), dayColumn), DBName), dayColumn))
+                    if (SingletonHolder3.Lookup(this, string.Concat(month, StringTable.GetString(88886), dayColumn), DBName).Contains(dayColumn))
                     {
                         continue;
                     }
 
                     DateTime now = InstanceHolder044.Now();
                     string todayText = ScopedHolder101.Format(ref now, StringTable.GetString(179537));
-                    char[] dateSeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(121844));
+                    char[] dateSeparators = new char[IntConstants.GetIndex(121844)];
                     dateSeparators[IntConstants.GetIndex(121848)] = (char)IntConstants.GetIndex(121852);
-                    if ((year > now.Year || (year == now.Year && monthNumber >= now.Month)) && InstanceHolder50.ParseInt(Holder0532.Split(todayText, dateSeparators)[IntConstants.GetIndex(121856)]) < InstanceHolder50.ParseInt(SingletonHolder100.FormatNumber(ref day)))
+                    if ((year > now.Year || (year == now.Year && monthNumber >= now.Month)) && InstanceHolder50.ParseInt(todayText.Split(dateSeparators)[IntConstants.GetIndex(121856)]) < InstanceHolder50.ParseInt(SingletonHolder100.FormatNumber(ref day)))
                     {
                         RowValueSetter.SetValue(row, dayColumn, "");
                     }
-                    else if (Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, dayColumn))), StringTable.GetString(39499)))
+                    else if (RowFieldAccessor.IsNotNull(row, dayColumn).ToString().Trim() == StringTable.GetString(39499))
                     {
                         RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                         mixedCount += IntConstants.GetDouble(121860);
                     }
-                    else if (SingletonHolder058.Contains(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, dayColumn))), StringTable.GetString(5350)))
+                    else if (RowFieldAccessor.IsNotNull(row, dayColumn).ToString().Trim().Contains(StringTable.GetString(5350)))
                     {
-                        string cellText = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, dayColumn)));
-                        char[] segmentSeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(121868));
+                        string cellText = RowFieldAccessor.IsNotNull(row, dayColumn).ToString().Trim();
+                        char[] segmentSeparators = new char[IntConstants.GetIndex(121868)];
                         segmentSeparators[IntConstants.GetIndex(121872)] = (char)IntConstants.GetIndex(121876);
-                        string[] segments = Holder0532.Split(cellText, segmentSeparators);
+                        string[] segments = cellText.Split(segmentSeparators);
                         string firstSegment = segments[IntConstants.GetIndex(121880)];
-                        char[] firstSeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(121884));
+                        char[] firstSeparators = new char[IntConstants.GetIndex(121884)];
                         firstSeparators[IntConstants.GetIndex(121888)] = (char)IntConstants.GetIndex(121892);
-                        string firstState = Holder0532.Split(firstSegment, firstSeparators)[IntConstants.GetIndex(121896)];
+                        string firstState = firstSegment.Split(firstSeparators)[IntConstants.GetIndex(121896)];
                         string secondSegment = segments[IntConstants.GetIndex(121904)];
-                        char[] secondSeparators = CharArrayFactory.CreateArray(IntConstants.GetIndex(121908));
+                        char[] secondSeparators = new char[IntConstants.GetIndex(121908)];
                         secondSeparators[IntConstants.GetIndex(121912)] = (char)IntConstants.GetIndex(121916);
-                        string secondState = Holder0532.Split(secondSegment, secondSeparators)[IntConstants.GetIndex(121920)];
-                        if (Holder1332.AreEqual(firstState, StringTable.GetString(39499)))
+                        string secondState = secondSegment.Split(secondSeparators)[IntConstants.GetIndex(121920)];
+                        if (firstState == StringTable.GetString(39499))
                         {
-                            if (Holder1332.AreEqual(secondState, StringTable.GetString(39499)))
+                            if (secondState == StringTable.GetString(39499))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179559));
                                 primaryCount += IntConstants.GetDouble(121928);
                             }
-                            else if (Holder1332.AreEqual(secondState, StringTable.GetString(12982)))
+                            else if (secondState == StringTable.GetString(12982))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179562));
                                 secondaryCount += IntConstants.GetDouble(121936);
                             }
-                            else if (Holder1332.AreEqual(secondState, StringTable.GetString(14008)))
+                            else if (secondState == StringTable.GetString(14008))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                                 mixedCount += IntConstants.GetDouble(121944);
                             }
-                            else if (Holder1332.AreEqual(secondState, StringTable.GetString(14197)))
+                            else if (secondState == StringTable.GetString(14197))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                                 mixedCount += IntConstants.GetDouble(121952);
                             }
                         }
-                        else if (Holder1332.AreEqual(firstState, StringTable.GetString(12982)))
+                        else if (firstState == StringTable.GetString(12982))
                         {
-                            if (Holder1332.AreEqual(secondState, StringTable.GetString(39499)))
+                            if (secondState == StringTable.GetString(39499))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179567));
                                 otherCount += IntConstants.GetIndex(121960);
                             }
-                            else if (Holder1332.AreEqual(secondState, StringTable.GetString(12982)))
+                            else if (secondState == StringTable.GetString(12982))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179567));
                                 otherCount += IntConstants.GetIndex(121964);
                             }
-                            else if (Holder1332.AreEqual(secondState, StringTable.GetString(14008)))
+                            else if (secondState == StringTable.GetString(14008))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                                 mixedCount += IntConstants.GetDouble(121968);
                             }
-                            else if (Holder1332.AreEqual(secondState, StringTable.GetString(14197)))
+                            else if (secondState == StringTable.GetString(14197))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                                 mixedCount += IntConstants.GetDouble(121976);
                             }
                         }
-                        else if (Holder1332.AreEqual(firstState, StringTable.GetString(14008)))
+                        else if (firstState == StringTable.GetString(14008))
                         {
-                            if (Holder1332.AreEqual(secondState, StringTable.GetString(39499)))
+                            if (secondState == StringTable.GetString(39499))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                                 mixedCount += IntConstants.GetDouble(121984);
                             }
-                            else if (Holder1332.AreEqual(secondState, StringTable.GetString(12982)))
+                            else if (secondState == StringTable.GetString(12982))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                                 mixedCount += IntConstants.GetDouble(121992);
                             }
-                            else if (Holder1332.AreEqual(secondState, StringTable.GetString(14008)))
+                            else if (secondState == StringTable.GetString(14008))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                                 mixedCount += IntConstants.GetDouble(122000);
                             }
-                            else if (Holder1332.AreEqual(secondState, StringTable.GetString(14197)))
+                            else if (secondState == StringTable.GetString(14197))
                             {
                                 RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                                 secondaryCount += IntConstants.GetDouble(122008);
                             }
                         }
-                        else if (Holder1332.AreEqual(firstState, StringTable.GetString(14197)))
+                        else if (firstState == StringTable.GetString(14197))
                         {
                             RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                             secondaryCount += IntConstants.GetDouble(122016);
@@ -234,160 +234,160 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                if (!Holder1332.AreEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(178480)))), ""))
+                if (!(RowFieldAccessor.IsNotNull(row, StringTable.GetString(178480)).ToString().Trim() == ""))
                 {
                     if (daysInMonth == IntConstants.GetIndex(122028))
                     {
-                        string[] valueParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(122032));
+                        string[] valueParts = new string[IntConstants.GetIndex(122032)];
                         valueParts[IntConstants.GetIndex(122036)] = StringTable.GetString(6099);
-                        valueParts[IntConstants.GetIndex(122040)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572))));
+                        valueParts[IntConstants.GetIndex(122040)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572)).ToString().Trim();
                         valueParts[IntConstants.GetIndex(122044)] = StringTable.GetString(13738);
-                        valueParts[IntConstants.GetIndex(122048)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(179577))));
+                        valueParts[IntConstants.GetIndex(122048)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179577)).ToString().Trim();
                         valueParts[IntConstants.GetIndex(122052)] = StringTable.GetString(75);
-                        text = StringJoiner.Join(valueParts);
+                        text = string.Concat(valueParts);
                     }
                     else if (daysInMonth == IntConstants.GetIndex(122056))
                     {
-                        text = SentinelHolder013.Format(StringTable.GetString(6099), StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572)))), StringTable.GetString(75));
+                        text = string.Concat(StringTable.GetString(6099), RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572)).ToString().Trim(), StringTable.GetString(75));
                     }
                     else if (daysInMonth == IntConstants.GetIndex(122060))
                     {
-                        string[] valueParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(122064));
+                        string[] valueParts = new string[IntConstants.GetIndex(122064)];
                         valueParts[IntConstants.GetIndex(122068)] = StringTable.GetString(6099);
-                        valueParts[IntConstants.GetIndex(122072)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572))));
+                        valueParts[IntConstants.GetIndex(122072)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572)).ToString().Trim();
                         valueParts[IntConstants.GetIndex(122076)] = StringTable.GetString(13738);
-                        valueParts[IntConstants.GetIndex(122080)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(179577))));
+                        valueParts[IntConstants.GetIndex(122080)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179577)).ToString().Trim();
                         valueParts[IntConstants.GetIndex(122084)] = StringTable.GetString(13738);
-                        valueParts[IntConstants.GetIndex(122088)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(179582))));
+                        valueParts[IntConstants.GetIndex(122088)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179582)).ToString().Trim();
                         valueParts[IntConstants.GetIndex(122092)] = StringTable.GetString(75);
-                        text = StringJoiner.Join(valueParts);
+                        text = string.Concat(valueParts);
                     }
 
-                    stringBuilder2 = Jonquil.Create();
-                    if (SingletonHolder091.IsEmpty(empworkdatatype))
+                    stringBuilder2 = new StringBuilder();
+                    if (string.IsNullOrEmpty(empworkdatatype))
                     {
-                        StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(179592));
+                        stringBuilder2.Append(StringTable.GetString(179592));
                     }
                     else
                     {
-                        StringBuilderAppender.Append(stringBuilder2, SentinelHolder013.Format(StringTable.GetString(180024), empworkdatatype, StringTable.GetString(180320)));
+                        stringBuilder2.Append(string.Concat(StringTable.GetString(180024), empworkdatatype, StringTable.GetString(180320)));
                     }
 
-                    string[] pair1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122096));
+                    string[] pair1 = new string[IntConstants.GetIndex(122096)];
                     pair1[IntConstants.GetIndex(122100)] = StringTable.GetString(6099);
-                    pair1[IntConstants.GetIndex(122104)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(178480))));
+                    pair1[IntConstants.GetIndex(122104)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(178480)).ToString().Trim();
                     pair1[IntConstants.GetIndex(122108)] = StringTable.GetString(13738);
-                    pair1[IntConstants.GetIndex(122112)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180460))));
+                    pair1[IntConstants.GetIndex(122112)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180460)).ToString().Trim();
                     pair1[IntConstants.GetIndex(122116)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair1));
+                    stringBuilder2.Append(string.Concat(pair1));
 
-                    string[] pair2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122120));
+                    string[] pair2 = new string[IntConstants.GetIndex(122120)];
                     pair2[IntConstants.GetIndex(122124)] = StringTable.GetString(6099);
-                    pair2[IntConstants.GetIndex(122128)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(179587))));
+                    pair2[IntConstants.GetIndex(122128)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179587)).ToString().Trim();
                     pair2[IntConstants.GetIndex(122132)] = StringTable.GetString(13738);
-                    pair2[IntConstants.GetIndex(122136)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180485))));
+                    pair2[IntConstants.GetIndex(122136)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180485)).ToString().Trim();
                     pair2[IntConstants.GetIndex(122140)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair2));
+                    stringBuilder2.Append(string.Concat(pair2));
 
-                    StringBuilderAppender.Append(stringBuilder2, SentinelHolder013.Format(StringTable.GetString(6099), StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180490)))), StringTable.GetString(3631)));
+                    stringBuilder2.Append(string.Concat(StringTable.GetString(6099), RowFieldAccessor.IsNotNull(row, StringTable.GetString(180490)).ToString().Trim(), StringTable.GetString(3631)));
 
-                    string[] pair3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122144));
+                    string[] pair3 = new string[IntConstants.GetIndex(122144)];
                     pair3[IntConstants.GetIndex(122148)] = StringTable.GetString(6099);
-                    pair3[IntConstants.GetIndex(122152)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180495))));
+                    pair3[IntConstants.GetIndex(122152)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180495)).ToString().Trim();
                     pair3[IntConstants.GetIndex(122156)] = StringTable.GetString(13738);
-                    pair3[IntConstants.GetIndex(122160)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180500))));
+                    pair3[IntConstants.GetIndex(122160)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180500)).ToString().Trim();
                     pair3[IntConstants.GetIndex(122164)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair3));
+                    stringBuilder2.Append(string.Concat(pair3));
 
-                    string[] pair4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122168));
+                    string[] pair4 = new string[IntConstants.GetIndex(122168)];
                     pair4[IntConstants.GetIndex(122172)] = StringTable.GetString(6099);
-                    pair4[IntConstants.GetIndex(122176)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180505))));
+                    pair4[IntConstants.GetIndex(122176)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180505)).ToString().Trim();
                     pair4[IntConstants.GetIndex(122180)] = StringTable.GetString(13738);
-                    pair4[IntConstants.GetIndex(122184)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180510))));
+                    pair4[IntConstants.GetIndex(122184)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180510)).ToString().Trim();
                     pair4[IntConstants.GetIndex(122188)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair4));
+                    stringBuilder2.Append(string.Concat(pair4));
 
-                    string[] pair5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122192));
+                    string[] pair5 = new string[IntConstants.GetIndex(122192)];
                     pair5[IntConstants.GetIndex(122196)] = StringTable.GetString(6099);
-                    pair5[IntConstants.GetIndex(122200)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180515))));
+                    pair5[IntConstants.GetIndex(122200)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180515)).ToString().Trim();
                     pair5[IntConstants.GetIndex(122204)] = StringTable.GetString(13738);
-                    pair5[IntConstants.GetIndex(122208)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180520))));
+                    pair5[IntConstants.GetIndex(122208)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180520)).ToString().Trim();
                     pair5[IntConstants.GetIndex(122212)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair5));
+                    stringBuilder2.Append(string.Concat(pair5));
 
-                    string[] pair6 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122216));
+                    string[] pair6 = new string[IntConstants.GetIndex(122216)];
                     pair6[IntConstants.GetIndex(122220)] = StringTable.GetString(6099);
-                    pair6[IntConstants.GetIndex(122224)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180525))));
+                    pair6[IntConstants.GetIndex(122224)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180525)).ToString().Trim();
                     pair6[IntConstants.GetIndex(122228)] = StringTable.GetString(13738);
-                    pair6[IntConstants.GetIndex(122232)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(601))));
+                    pair6[IntConstants.GetIndex(122232)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(601)).ToString().Trim();
                     pair6[IntConstants.GetIndex(122236)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair6));
+                    stringBuilder2.Append(string.Concat(pair6));
 
-                    string[] pair7 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122240));
+                    string[] pair7 = new string[IntConstants.GetIndex(122240)];
                     pair7[IntConstants.GetIndex(122244)] = StringTable.GetString(6099);
-                    pair7[IntConstants.GetIndex(122248)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(2538))));
+                    pair7[IntConstants.GetIndex(122248)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2538)).ToString().Trim();
                     pair7[IntConstants.GetIndex(122252)] = StringTable.GetString(13738);
-                    pair7[IntConstants.GetIndex(122256)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180530))));
+                    pair7[IntConstants.GetIndex(122256)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180530)).ToString().Trim();
                     pair7[IntConstants.GetIndex(122260)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair7));
+                    stringBuilder2.Append(string.Concat(pair7));
 
-                    string[] pair8 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122264));
+                    string[] pair8 = new string[IntConstants.GetIndex(122264)];
                     pair8[IntConstants.GetIndex(122268)] = StringTable.GetString(6099);
-                    pair8[IntConstants.GetIndex(122272)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180535))));
+                    pair8[IntConstants.GetIndex(122272)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180535)).ToString().Trim();
                     pair8[IntConstants.GetIndex(122276)] = StringTable.GetString(13738);
-                    pair8[IntConstants.GetIndex(122280)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180540))));
+                    pair8[IntConstants.GetIndex(122280)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180540)).ToString().Trim();
                     pair8[IntConstants.GetIndex(122284)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair8));
+                    stringBuilder2.Append(string.Concat(pair8));
 
-                    string[] pair9 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122288));
+                    string[] pair9 = new string[IntConstants.GetIndex(122288)];
                     pair9[IntConstants.GetIndex(122292)] = StringTable.GetString(6099);
-                    pair9[IntConstants.GetIndex(122296)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(2358))));
+                    pair9[IntConstants.GetIndex(122296)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2358)).ToString().Trim();
                     pair9[IntConstants.GetIndex(122300)] = StringTable.GetString(13738);
-                    pair9[IntConstants.GetIndex(122304)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(753))));
+                    pair9[IntConstants.GetIndex(122304)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(753)).ToString().Trim();
                     pair9[IntConstants.GetIndex(122308)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair9));
+                    stringBuilder2.Append(string.Concat(pair9));
 
-                    string[] pair10 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122312));
+                    string[] pair10 = new string[IntConstants.GetIndex(122312)];
                     pair10[IntConstants.GetIndex(122316)] = StringTable.GetString(6099);
-                    pair10[IntConstants.GetIndex(122320)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180545))));
+                    pair10[IntConstants.GetIndex(122320)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180545)).ToString().Trim();
                     pair10[IntConstants.GetIndex(122324)] = StringTable.GetString(13738);
-                    pair10[IntConstants.GetIndex(122328)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(2378))));
+                    pair10[IntConstants.GetIndex(122328)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2378)).ToString().Trim();
                     pair10[IntConstants.GetIndex(122332)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair10));
+                    stringBuilder2.Append(string.Concat(pair10));
 
-                    StringBuilderAppender.Append(stringBuilder2, SentinelHolder013.Format(StringTable.GetString(180550), StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180557)))), StringTable.GetString(5400)));
+                    stringBuilder2.Append(string.Concat(StringTable.GetString(180550), RowFieldAccessor.IsNotNull(row, StringTable.GetString(180557)).ToString().Trim(), StringTable.GetString(5400)));
 
-                    string[] pair11 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122336));
+                    string[] pair11 = new string[IntConstants.GetIndex(122336)];
                     pair11[IntConstants.GetIndex(122340)] = StringTable.GetString(6099);
-                    pair11[IntConstants.GetIndex(122344)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(775))));
+                    pair11[IntConstants.GetIndex(122344)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(775)).ToString().Trim();
                     pair11[IntConstants.GetIndex(122348)] = StringTable.GetString(13738);
-                    pair11[IntConstants.GetIndex(122352)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180562))));
+                    pair11[IntConstants.GetIndex(122352)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180562)).ToString().Trim();
                     pair11[IntConstants.GetIndex(122356)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair11));
+                    stringBuilder2.Append(string.Concat(pair11));
 
-                    string[] pair12 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122360));
+                    string[] pair12 = new string[IntConstants.GetIndex(122360)];
                     pair12[IntConstants.GetIndex(122364)] = StringTable.GetString(6099);
-                    pair12[IntConstants.GetIndex(122368)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180567))));
+                    pair12[IntConstants.GetIndex(122368)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180567)).ToString().Trim();
                     pair12[IntConstants.GetIndex(122372)] = StringTable.GetString(13738);
-                    pair12[IntConstants.GetIndex(122376)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(2533))));
+                    pair12[IntConstants.GetIndex(122376)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2533)).ToString().Trim();
                     pair12[IntConstants.GetIndex(122380)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair12));
+                    stringBuilder2.Append(string.Concat(pair12));
 
-                    string[] pair13 = StringArrayFactory.CreateArray(IntConstants.GetIndex(122384));
+                    string[] pair13 = new string[IntConstants.GetIndex(122384)];
                     pair13[IntConstants.GetIndex(122388)] = StringTable.GetString(6099);
-                    pair13[IntConstants.GetIndex(122392)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180572))));
+                    pair13[IntConstants.GetIndex(122392)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180572)).ToString().Trim();
                     pair13[IntConstants.GetIndex(122396)] = StringTable.GetString(13738);
-                    pair13[IntConstants.GetIndex(122400)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180577))));
+                    pair13[IntConstants.GetIndex(122400)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180577)).ToString().Trim();
                     pair13[IntConstants.GetIndex(122404)] = StringTable.GetString(3631);
-                    StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(pair13));
+                    stringBuilder2.Append(string.Concat(pair13));
 
-                    if (SingletonHolder091.IsEmpty(text))
+                    if (string.IsNullOrEmpty(text))
                     {
-                        object[] totals = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(122408));
+                        object[] totals = new object[IntConstants.GetIndex(122408)];
                         totals[IntConstants.GetIndex(122412)] = StringTable.GetString(6099);
-                        totals[IntConstants.GetIndex(122416)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180582))));
+                        totals[IntConstants.GetIndex(122416)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180582)).ToString().Trim();
                         totals[IntConstants.GetIndex(122420)] = StringTable.GetString(13738);
-                        totals[IntConstants.GetIndex(122424)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180587))));
+                        totals[IntConstants.GetIndex(122424)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180587)).ToString().Trim();
                         totals[IntConstants.GetIndex(122428)] = StringTable.GetString(13738);
                         totals[IntConstants.GetIndex(122432)] = Holder0952.ToText(ref secondaryCount);
                         totals[IntConstants.GetIndex(122436)] = StringTable.GetString(13738);
@@ -401,15 +401,15 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.GetIndex(122468)] = StringTable.GetString(21900);
                         totals[IntConstants.GetIndex(122472)] = primaryCount;
                         totals[IntConstants.GetIndex(122476)] = StringTable.GetString(22323);
-                        StringBuilderAppender.Append(stringBuilder2, ScopedHolder093.Join(totals));
+                        stringBuilder2.Append(string.Concat(totals));
                     }
                     else
                     {
-                        object[] totals = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(122480));
+                        object[] totals = new object[IntConstants.GetIndex(122480)];
                         totals[IntConstants.GetIndex(122484)] = StringTable.GetString(6099);
-                        totals[IntConstants.GetIndex(122488)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180582))));
+                        totals[IntConstants.GetIndex(122488)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180582)).ToString().Trim();
                         totals[IntConstants.GetIndex(122492)] = StringTable.GetString(13738);
-                        totals[IntConstants.GetIndex(122496)] = StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(180587))));
+                        totals[IntConstants.GetIndex(122496)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180587)).ToString().Trim();
                         totals[IntConstants.GetIndex(122500)] = StringTable.GetString(5400);
                         totals[IntConstants.GetIndex(122504)] = text;
                         totals[IntConstants.GetIndex(122508)] = StringTable.GetString(65462);
@@ -425,7 +425,7 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.GetIndex(122548)] = StringTable.GetString(21900);
                         totals[IntConstants.GetIndex(122552)] = primaryCount;
                         totals[IntConstants.GetIndex(122556)] = StringTable.GetString(22323);
-                        StringBuilderAppender.Append(stringBuilder2, ScopedHolder093.Join(totals));
+                        stringBuilder2.Append(string.Concat(totals));
                     }
                     NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
                 }
@@ -436,18 +436,18 @@ namespace DBUtility.WEBEditionName
             string pageSql = StringTable.GetString(180592);
             resultTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(122568));
             count = RowCounter.CountOf(Holder1342.GetRows(resultTable));
-            object[] pageParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(122572));
+            object[] pageParts = new object[IntConstants.GetIndex(122572)];
             pageParts[IntConstants.GetIndex(122576)] = StringTable.GetString(180669);
             pageParts[IntConstants.GetIndex(122580)] = companyNumber;
             pageParts[IntConstants.GetIndex(122584)] = StringTable.GetString(180969);
             pageParts[IntConstants.GetIndex(122588)] = page + IntConstants.GetIndex(122592);
             pageParts[IntConstants.GetIndex(122596)] = StringTable.GetString(98173);
             pageParts[IntConstants.GetIndex(122600)] = page + pagesize;
-            pageSql = ScopedHolder093.Join(pageParts);
+            pageSql = string.Concat(pageParts);
             resultTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(122604));
 
-            stringBuilder2 = Jonquil.Create();
-            StringBuilderAppender.Append(stringBuilder2, StringTable.GetString(178632));
+            stringBuilder2 = new StringBuilder();
+            stringBuilder2.Append(StringTable.GetString(178632));
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
             return resultTable;
         }

@@ -16,17 +16,17 @@ namespace DBUtility.WEBEditionName
         public override string ifdatecount(string weeks, string DBName)
         {
             string strResult = "";
-            string strWhere = SentinelHolder013.Format(StringTable.GetString(185018), EscapeSql(weeks), StringTable.GetString(181232));
+            string strWhere = string.Concat(StringTable.GetString(185018), EscapeSql(weeks), StringTable.GetString(181232));
             System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(123056));
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(123060))
             {
                 int i = IntConstants.GetIndex(123064);
                 while (i < RowCounter.CountOf(Holder1342.GetRows(dt)))
                 {
-                    strResult = StringConcatenator3.Concat(strResult, StringConcatenator3.Concat(StringTable.GetString(64), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(185196)))));
+                    strResult = StringConcatenator3.Concat(strResult, StringConcatenator3.Concat(StringTable.GetString(64), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(185196)).ToString()));
                     i += IntConstants.GetIndex(123068);
                 }
-                strResult = SharedSlot016.Substring(strResult, IntConstants.GetIndex(123072));
+                strResult = strResult.Substring(IntConstants.GetIndex(123072));
             }
             return strResult;
         }
@@ -39,11 +39,11 @@ namespace DBUtility.WEBEditionName
         public override bool ifdatejiaban(string weeks, string DBName)
         {
             bool bReturn = IntConstants.GetIndex(123076) != 0;
-            string strWhere = SentinelHolder013.Format(StringTable.GetString(181090), EscapeSql(weeks), StringTable.GetString(185203));
+            string strWhere = string.Concat(StringTable.GetString(181090), EscapeSql(weeks), StringTable.GetString(185203));
             System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(123080));
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(123084))
             {
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(123088)), IntConstants.GetIndex(123092))), StringTable.GetString(39499)))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(123088)), IntConstants.GetIndex(123092)).ToString() == StringTable.GetString(39499))
                 {
                     bReturn = IntConstants.GetIndex(123096) != 0;
                 }
@@ -75,23 +75,23 @@ namespace DBUtility.WEBEditionName
         {
             string strWhere = "";
 
-            if (!SingletonHolder091.IsEmpty(bdate))
+            if (!string.IsNullOrEmpty(bdate))
             {
                 strWhere = SharedSlot088.FormatParam(StringTable.GetString(185390), EscapeSql(bdate));
             }
-            if (!SingletonHolder091.IsEmpty(edate))
+            if (!string.IsNullOrEmpty(edate))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(185469), EscapeSql(edate)));
             }
-            if (!SingletonHolder091.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(185550), EscapeSql(btypeid)));
             }
-            if (!SingletonHolder091.IsEmpty(etypeid))
+            if (!string.IsNullOrEmpty(etypeid))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(187894), EscapeSql(etypeid)));
             }
-            if (!SingletonHolder091.IsEmpty(imagetype))
+            if (!string.IsNullOrEmpty(imagetype))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(185634), EscapeSql(imagetype)));
             }
@@ -113,28 +113,28 @@ namespace DBUtility.WEBEditionName
         {
             string strWhere = "";
 
-            if (!SingletonHolder091.IsEmpty(bdate))
+            if (!string.IsNullOrEmpty(bdate))
             {
                 strWhere = SharedSlot088.FormatParam(StringTable.GetString(185390), EscapeSql(bdate));
             }
-            if (!SingletonHolder091.IsEmpty(edate))
+            if (!string.IsNullOrEmpty(edate))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(185469), EscapeSql(edate)));
             }
-            if (!SingletonHolder091.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(185550), EscapeSql(btypeid)));
             }
-            if (!SingletonHolder091.IsEmpty(etypeid))
+            if (!string.IsNullOrEmpty(etypeid))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(185593), EscapeSql(etypeid)));
             }
-            if (!SingletonHolder091.IsEmpty(imagetype))
+            if (!string.IsNullOrEmpty(imagetype))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(185634), EscapeSql(imagetype)));
             }
             string colu = string.Empty;
-            if (Holder1332.AreEqual(chk1, StringTable.GetString(104094)))
+            if (chk1 == StringTable.GetString(104094))
             {
                 colu = StringTable.GetString(185685);
             }
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
             {
                 colu = StringTable.GetString(185716);
             }
-            object[] columnParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(123112));
+            object[] columnParts = new object[IntConstants.GetIndex(123112)];
             columnParts[IntConstants.GetIndex(123116)] = StringTable.GetString(185749);
             columnParts[IntConstants.GetIndex(123120)] = colu;
             columnParts[IntConstants.GetIndex(123124)] = StringTable.GetString(186507);
@@ -153,15 +153,15 @@ namespace DBUtility.WEBEditionName
             columnParts[IntConstants.GetIndex(123144)] = page + IntConstants.GetIndex(123148);
             columnParts[IntConstants.GetIndex(123152)] = StringTable.GetString(98173);
             columnParts[IntConstants.GetIndex(123156)] = page + pagesize;
-            string column = ScopedHolder093.Join(columnParts);
-            string[] countParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(123160));
+            string column = string.Concat(columnParts);
+            string[] countParts = new string[IntConstants.GetIndex(123160)];
             countParts[IntConstants.GetIndex(123164)] = StringTable.GetString(187203);
             countParts[IntConstants.GetIndex(123168)] = colu;
             countParts[IntConstants.GetIndex(123172)] = StringTable.GetString(186507);
             countParts[IntConstants.GetIndex(123176)] = strWhere;
             countParts[IntConstants.GetIndex(123180)] = StringTable.GetString(607152);
             countParts[IntConstants.GetIndex(123184)] = colu;
-            string strGetcode = StringJoiner.Join(countParts);
+            string strGetcode = string.Concat(countParts);
             System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strGetcode)), IntConstants.GetIndex(123188));
             count = RowCounter.CountOf(Holder1342.GetRows(dt));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), column)), IntConstants.GetIndex(123192));
@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override System.Data.DataTable ImageType(string DBName)
         {
-            string strSQL = ScopedHolder118.FormatSql(StringTable.GetString(188579), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(123196)));
+            string strSQL = string.Format(StringTable.GetString(188579), new object[IntConstants.GetIndex(123196)]);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSQL)), IntConstants.GetIndex(123200));
         }
         /// <summary>
@@ -203,10 +203,10 @@ namespace DBUtility.WEBEditionName
         public override bool AddImgType(string typename,string DBName)
         {
             string strImg = StringTable.GetString(188963);
-            string imgtype = SingletonHolder116.ToText(Gorse.EscapeText(Holder135.Resolve(DBName), strImg));
+            string imgtype = Gorse.EscapeText(Holder135.Resolve(DBName), strImg).ToString();
             string SQL = string.Empty;
-            int i = InstanceHolder50.ParseInt(SharedSlot016.Substring(imgtype, IntConstants.GetIndex(123216))) + IntConstants.GetIndex(123220);
-            SQL = ScopedHolder092.Format(StringTable.GetString(189105), (object)i);
+            int i = InstanceHolder50.ParseInt(imgtype.Substring(IntConstants.GetIndex(123216))) + IntConstants.GetIndex(123220);
+            SQL = string.Format(StringTable.GetString(189105), (object)i);
             string strWhere = InstanceHolder012.FormatCommand(StringTable.GetString(189114), SQL, EscapeSql(typename));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere) > IntConstants.GetIndex(123228))
             {

@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
                 DataTable tb = DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123308));
                 if (IntComparer.CountOf(Support.Holder1342.GetRows(tb)) > IntConstants.GetIndex(123312))
                 {
-                    if (StringEquality.AreEqual(Support.StaticHolder010.Normalize(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tb), IntConstants.GetIndex(123316)), IntConstants.GetIndex(123320)))), ""))
+                    if (StringEquality.AreEqual(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tb), IntConstants.GetIndex(123316)), IntConstants.GetIndex(123320)).ToString().Trim(), ""))
                     {
                         register = ResourceStrings.GetString(191683);
                     }
@@ -56,11 +56,11 @@ namespace DBUtility.WEBEditionName
             String sqls = ResourceStrings.GetString(191697);
             if (IntComparer.CountOf(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123324)))) > IntConstants.GetIndex(123328))
             {
-                if (StringEquality.AreEqual(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123332))), IntConstants.GetIndex(123336)), IntConstants.GetIndex(123340))), ResourceStrings.GetString(12982)))
+                if (StringEquality.AreEqual(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123332))), IntConstants.GetIndex(123336)), IntConstants.GetIndex(123340)).ToString(), ResourceStrings.GetString(12982)))
                 {
                     Tijiao = ResourceStrings.GetString(12982);
                 }
-                else if (StringEquality.AreEqual(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123344))), IntConstants.GetIndex(123348)), IntConstants.GetIndex(123352))), ResourceStrings.GetString(39499)))
+                else if (StringEquality.AreEqual(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123344))), IntConstants.GetIndex(123348)), IntConstants.GetIndex(123352)).ToString(), ResourceStrings.GetString(39499)))
                 {
                     Tijiao = ResourceStrings.GetString(39499);
                 }

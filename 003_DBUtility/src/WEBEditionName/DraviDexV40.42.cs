@@ -21,27 +21,27 @@ namespace DBUtility.WEBEditionName
                 {
                     billCode = GetNewBillCode(DBName);
                     str6 = Support.SharedSlot100.NewId(this);
-                    DateTime time = Support.DateParser.Parse(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234918))));
+                    DateTime time = Support.DateParser.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234918)).ToString());
                     str3 = Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(94773));
-                    time = Support.DateParser.Parse(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234937))));
+                    time = Support.DateParser.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234937)).ToString());
                     str4 = Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(94773));
                     str5 = DataAccessHelpers.ResourceStrings.GetString(234952);
                     string str9 = DataAccessHelpers.ResourceStrings.GetString(234993);
-                    string str10 = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(29112)));
-                    time = Support.DateParser.Parse(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234998))));
+                    string str10 = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(29112)).ToString();
+                    time = Support.DateParser.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234998)).ToString());
                     str7 = DataAccessHelpers.TextFormatter.Format(str9, str10, Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(235017)));
                     string str11 = DataAccessHelpers.ResourceStrings.GetString(235034);
-                    object[] args = Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(125104));
+                    object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(125104)];
                     args[DataAccessHelpers.IntConstants.GetIndex(125108)] = str6;
                     int codeIndex = DataAccessHelpers.IntConstants.GetIndex(125112);
-                    char[] separator = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(125116));
+                    char[] separator = new char[DataAccessHelpers.IntConstants.GetIndex(125116)];
                     separator[DataAccessHelpers.IntConstants.GetIndex(125120)] = (char)DataAccessHelpers.IntConstants.GetIndex(125124);
                     args[codeIndex] = DataAccessHelpers.StringSplitter.Split(billCode, separator)[DataAccessHelpers.IntConstants.GetIndex(125128)];
                     args[DataAccessHelpers.IntConstants.GetIndex(125132)] = str7;
                     args[DataAccessHelpers.IntConstants.GetIndex(125136)] = SqlText(LoginId);
                     int dateIndex = DataAccessHelpers.IntConstants.GetIndex(125140);
                     time = Support.InstanceHolder044.Now();
-                    args[dateIndex] = Support.DateFormatter2.Replace(Support.ScopedHolder015.ToDateString(ref time), DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
+                    args[dateIndex] = Support.ScopedHolder015.ToDateString(ref time).Replace(DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
                     args[DataAccessHelpers.IntConstants.GetIndex(125144)] = str3;
                     args[DataAccessHelpers.IntConstants.GetIndex(125148)] = str4;
                     args[DataAccessHelpers.IntConstants.GetIndex(125152)] = DataAccessHelpers.IntConstants.GetIndex(125156);
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
                     args[DataAccessHelpers.IntConstants.GetIndex(125172)] = DataAccessHelpers.IntConstants.GetIndex(125176);
                     args[DataAccessHelpers.IntConstants.GetIndex(125180)] = DataAccessHelpers.ResourceStrings.GetString(236470);
                     args[DataAccessHelpers.IntConstants.GetIndex(125184)] = Support.InstanceHolder044.Now();
-                    sql = Support.ScopedHolder118.FormatSql(str11, args);
+                    sql = string.Format(str11, args);
                     string[] strArray = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(125188));
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125192)] = sql;
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125196)] = DataAccessHelpers.ResourceStrings.GetString(236487);
@@ -61,13 +61,13 @@ namespace DBUtility.WEBEditionName
                     time = Support.InstanceHolder044.Now();
                     strArray[timeIndex] = Support.DateFormatter.Format(ref time);
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125212)] = DataAccessHelpers.ResourceStrings.GetString(29924);
-                    sql = Support.StringJoiner.Join(strArray);
+                    sql = string.Concat(strArray);
                     int num4 = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
-                    string ptypeId = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236629)));
-                    string price = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236644)));
-                    string btypeId = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236669)));
-                    string countValue = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236684)));
-                    string tallyValue = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(96891)));
+                    string ptypeId = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236629)).ToString();
+                    string price = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236644)).ToString();
+                    string btypeId = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236669)).ToString();
+                    string countValue = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236684)).ToString();
+                    string tallyValue = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(96891)).ToString();
                     if (num4 > DataAccessHelpers.IntConstants.GetIndex(125216))
                     {
                         DataAccessHelpers.PromotionRecorder.InsertPtype(this, str6, ptypeId, price, DBName);
@@ -87,9 +87,9 @@ namespace DBUtility.WEBEditionName
             DataTable dataSetByTemplate = Support.SingletonHolder011.QueryTable(this, DataAccessHelpers.ResourceStrings.GetString(39499), DBName);
             string str;
             DateTime time;
-            if (!DataAccessHelpers.StringEquality.AreEqual(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataSetByTemplate), DataAccessHelpers.IntConstants.GetIndex(125232)), DataAccessHelpers.IntConstants.GetIndex(125236))), ""))
+            if (!DataAccessHelpers.StringEquality.AreEqual(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataSetByTemplate), DataAccessHelpers.IntConstants.GetIndex(125232)), DataAccessHelpers.IntConstants.GetIndex(125236)).ToString(), ""))
             {
-                str = Support.SharedSlot016.Substring(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataSetByTemplate), DataAccessHelpers.IntConstants.GetIndex(125240)), DataAccessHelpers.IntConstants.GetIndex(125244))), DataAccessHelpers.IntConstants.GetIndex(125248));
+                str = Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataSetByTemplate), DataAccessHelpers.IntConstants.GetIndex(125240)), DataAccessHelpers.IntConstants.GetIndex(125244)).ToString().Substring(DataAccessHelpers.IntConstants.GetIndex(125248));
             }
             else
             {
@@ -98,10 +98,10 @@ namespace DBUtility.WEBEditionName
             }
             string str3 = str;
             string stand = string.Empty;
-            if (Support.Holder028.IsEqual(str3, DataAccessHelpers.ResourceStrings.GetString(39499)))
+            if (str3 != DataAccessHelpers.ResourceStrings.GetString(39499))
             {
-                string str4 = Support.Holder0293.Substring(str3, DataAccessHelpers.IntConstants.GetIndex(125252), DataAccessHelpers.IntConstants.GetIndex(125256));
-                int num = Support.InstanceHolder50.ParseInt(Support.SharedSlot016.Substring(str3, DataAccessHelpers.IntConstants.GetIndex(125260)));
+                string str4 = str3.Substring(DataAccessHelpers.IntConstants.GetIndex(125252), DataAccessHelpers.IntConstants.GetIndex(125256));
+                int num = Support.InstanceHolder50.ParseInt(str3.Substring(DataAccessHelpers.IntConstants.GetIndex(125260)));
                 string str6 = str4;
                 time = Support.InstanceHolder044.Now();
                 if (DataAccessHelpers.StringEquality.AreEqual(str6, Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(235017))))
@@ -130,11 +130,11 @@ namespace DBUtility.WEBEditionName
             string str3 = string.Empty;
             if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(tableData)) > DataAccessHelpers.IntConstants.GetIndex(125276))
             {
-                num = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tableData), DataAccessHelpers.IntConstants.GetIndex(125280)), DataAccessHelpers.ResourceStrings.GetString(236874)));
-                str3 = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tableData), DataAccessHelpers.IntConstants.GetIndex(125284)), DataAccessHelpers.ResourceStrings.GetString(236889)));
+                num = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tableData), DataAccessHelpers.IntConstants.GetIndex(125280)), DataAccessHelpers.ResourceStrings.GetString(236874)).ToString();
+                str3 = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tableData), DataAccessHelpers.IntConstants.GetIndex(125284)), DataAccessHelpers.ResourceStrings.GetString(236889)).ToString();
             }
             string str4 = DataAccessHelpers.ResourceStrings.GetString(236906);
-            object[] args = Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(125288));
+            object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(125288)];
             args[DataAccessHelpers.IntConstants.GetIndex(125292)] = billNumberID;
             args[DataAccessHelpers.IntConstants.GetIndex(125296)] = price;
             args[DataAccessHelpers.IntConstants.GetIndex(125300)] = num;
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
             int dateIndex = DataAccessHelpers.IntConstants.GetIndex(125324);
             DateTime time = Support.InstanceHolder044.Now();
             args[dateIndex] = Support.DateFormatter.Format(ref time);
-            string insertSql = Support.ScopedHolder118.FormatSql(str4, args);
+            string insertSql = string.Format(str4, args);
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
         }
 
@@ -163,14 +163,14 @@ namespace DBUtility.WEBEditionName
                 return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str);
             }
             string str4 = DataAccessHelpers.ResourceStrings.GetString(237730);
-            object[] args = Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(125332));
+            object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(125332)];
             args[DataAccessHelpers.IntConstants.GetIndex(125336)] = billNumberID;
             args[DataAccessHelpers.IntConstants.GetIndex(125340)] = btypeid;
             args[DataAccessHelpers.IntConstants.GetIndex(125344)] = (char)DataAccessHelpers.IntConstants.GetIndex(125348);
             int dateIndex = DataAccessHelpers.IntConstants.GetIndex(125352);
             time = Support.InstanceHolder044.Now();
             args[dateIndex] = Support.DateFormatter.Format(ref time);
-            str = Support.ScopedHolder118.FormatSql(str4, args);
+            str = string.Format(str4, args);
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str);
         }
     }

@@ -29,14 +29,14 @@ namespace DBUtility.WEBEditionName
             bool Str = Holder0343.Check(this, billnumberId, DBName);
             bool End = Nasturtium.Check(this, billnumberId, DBName);
             string checks = check;
-            char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(126004));
+            char[] separators = new char[IntConstants.GetIndex(126004)];
             separators[IntConstants.GetIndex(126008)] = (char)IntConstants.GetIndex(126012);
-            string[] boxs = Holder0532.Split(checks, separators);
+            string[] boxs = checks.Split(separators);
             string sql = StringTable.GetString(265296);
-            object[] aaa = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126016));
+            object[] aaa = new object[IntConstants.GetIndex(126016)];
             aaa[IntConstants.GetIndex(126020)] = EscapeSql(txtbfullname);
             aaa[IntConstants.GetIndex(126024)] = EscapeSql(check);
-            aaa[IntConstants.GetIndex(126028)] = (int)StringArrayLength.GetLength(boxs);
+            aaa[IntConstants.GetIndex(126028)] = (int)boxs.Length;
             aaa[IntConstants.GetIndex(126032)] = EscapeSql(pmStartDate);
             aaa[IntConstants.GetIndex(126036)] = EscapeSql(pmEndDate);
             aaa[IntConstants.GetIndex(126040)] = EscapeSql(strdatename);
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
             aaa[IntConstants.GetIndex(126052)] = SingletonHolder100.Box(ref employeeCount);
             aaa[IntConstants.GetIndex(126056)] = EscapeSql(billnumberId);
             aaa[IntConstants.GetIndex(126060)] = DBName;
-            var name = ScopedHolder118.FormatSql(sql, aaa);
+            var name = string.Format(sql, aaa);
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), name) > IntConstants.GetIndex(126064);
         }
         #region
@@ -104,15 +104,15 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override bool ClearPromo(string DBName)
         {
-            string sql = ScopedHolder118.FormatSql(StringTable.GetString(270608), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126088)));
+            string sql = string.Format(StringTable.GetString(270608), new object[IntConstants.GetIndex(126088)]);
             int first = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
-            sql = ScopedHolder118.FormatSql(StringTable.GetString(270944), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126092)));
+            sql = string.Format(StringTable.GetString(270944), new object[IntConstants.GetIndex(126092)]);
             int second = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
-            sql = ScopedHolder118.FormatSql(StringTable.GetString(271280), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126096)));
+            sql = string.Format(StringTable.GetString(271280), new object[IntConstants.GetIndex(126096)]);
             int third = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
-            sql = ScopedHolder118.FormatSql(StringTable.GetString(271616), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126100)));
+            sql = string.Format(StringTable.GetString(271616), new object[IntConstants.GetIndex(126100)]);
             int fourth = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
-            sql = ScopedHolder118.FormatSql(StringTable.GetString(271952), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(126104)));
+            sql = string.Format(StringTable.GetString(271952), new object[IntConstants.GetIndex(126104)]);
             int fifth = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
             return IntConstants.GetIndex(126108) != 0;
         }
@@ -121,42 +121,42 @@ namespace DBUtility.WEBEditionName
         {
             string where = "";
             string select = "";
-            if (!SingletonHolder091.IsEmpty(name))
+            if (!string.IsNullOrEmpty(name))
             {
-                where = Nimbus.Append(where, StringTable.GetString(272308), StaticHolder010.Normalize(name), StringTable.GetString(166666));
+                where = string.Concat(where, StringTable.GetString(272308), name.Trim(), StringTable.GetString(166666));
             }
-            if (!SingletonHolder091.IsEmpty(type))
+            if (!string.IsNullOrEmpty(type))
             {
-                where = Nimbus.Append(where, StringTable.GetString(272353), StaticHolder010.Normalize(type), StringTable.GetString(166666));
+                where = string.Concat(where, StringTable.GetString(272353), type.Trim(), StringTable.GetString(166666));
             }
-            if (!SingletonHolder091.IsEmpty(tel))
+            if (!string.IsNullOrEmpty(tel))
             {
-                where = Nimbus.Append(where, StringTable.GetString(272400), StaticHolder010.Normalize(tel), StringTable.GetString(166666));
+                where = string.Concat(where, StringTable.GetString(272400), tel.Trim(), StringTable.GetString(166666));
             }
-            if (!SingletonHolder091.IsEmpty(imie))
+            if (!string.IsNullOrEmpty(imie))
             {
-                where = Nimbus.Append(where, StringTable.GetString(272445), StaticHolder010.Normalize(imie), StringTable.GetString(166666));
+                where = string.Concat(where, StringTable.GetString(272445), imie.Trim(), StringTable.GetString(166666));
             }
             select = StringTable.GetString(272482);
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(126112));
+            string[] parts = new string[IntConstants.GetIndex(126112)];
             parts[IntConstants.GetIndex(126116)] = StringTable.GetString(272493);
             parts[IntConstants.GetIndex(126120)] = select;
             parts[IntConstants.GetIndex(126124)] = StringTable.GetString(192957);
             parts[IntConstants.GetIndex(126128)] = where;
             parts[IntConstants.GetIndex(126132)] = StringTable.GetString(272861);
-            string sql = StringJoiner.Join(parts);
+            string sql = string.Concat(parts);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(126136));
         }
 
         public override bool UpdateUserUpID(string Guid, string upid, string VirualName, string DbName)
         {
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(126140));
+            string[] parts = new string[IntConstants.GetIndex(126140)];
             parts[IntConstants.GetIndex(126144)] = StringTable.GetString(272890);
             parts[IntConstants.GetIndex(126148)] = EscapeSql(upid);
             parts[IntConstants.GetIndex(126152)] = StringTable.GetString(195397);
             parts[IntConstants.GetIndex(126156)] = EscapeSql(Guid);
             parts[IntConstants.GetIndex(126160)] = StringTable.GetString(4546);
-            string sql = StringJoiner.Join(parts);
+            string sql = string.Concat(parts);
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(126164))
             {
                 return IntConstants.GetIndex(126168) != 0;
@@ -167,8 +167,8 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateOne(string imie, string VirualName, string DbName)
         {
             string safeImie = EscapeSql(imie);
-            string sql = SentinelHolder013.Format(StringTable.GetString(273056), safeImie, StringTable.GetString(1163768));
-            sql = Nimbus.Append(sql, StringTable.GetString(273151), safeImie, StringTable.GetString(75));
+            string sql = string.Concat(StringTable.GetString(273056), safeImie, StringTable.GetString(1163768));
+            sql = string.Concat(sql, StringTable.GetString(273151), safeImie, StringTable.GetString(75));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(126176))
             {
                 return IntConstants.GetIndex(126180) != 0;

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             string sqlInfoID = "";
             string sqlCateGoryID = "";
             string sqlCMID = "";
-            if (Holder028.IsEqual(parid, "0") || parid == null)
+            if ((parid != "0") || parid == null)
             {
                 sqlPanicBuyWhere = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlLiteral(parid), DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
                             , DataAccessHelpers.ResourceStrings.GetString(39094), EscapeSqlLiteral(userid)
                             , DataAccessHelpers.ResourceStrings.GetString(39129), sqlPanicBuyWhere
                             , DataAccessHelpers.ResourceStrings.GetString(39176), sqlCMID };
-                until = ScopedHolder118.FormatSql(StringJoiner.Join(str), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(127544)));
+                until = string.Format(string.Concat(str), new object[DataAccessHelpers.IntConstants.GetIndex(127544)]);
             }
             else
             {
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
                                 , DataAccessHelpers.ResourceStrings.GetString(38908), sqlCateGoryID
                                 , DataAccessHelpers.ResourceStrings.GetString(39392), sqlPanicBuyWhere
                                 , DataAccessHelpers.ResourceStrings.GetString(39176), sqlCMID };
-                    until = ScopedHolder118.FormatSql(StringJoiner.Join(str), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(127612)));
+                    until = string.Format(string.Concat(str), new object[DataAccessHelpers.IntConstants.GetIndex(127612)]);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(IdId, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
                                 , DataAccessHelpers.ResourceStrings.GetString(38908), sqlCateGoryID
                                 , DataAccessHelpers.ResourceStrings.GetString(39555), sqlPanicBuyWhere
                                 , DataAccessHelpers.ResourceStrings.GetString(39176), sqlCMID };
-                    until = ScopedHolder118.FormatSql(StringJoiner.Join(str), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(127676)));
+                    until = string.Format(string.Concat(str), new object[DataAccessHelpers.IntConstants.GetIndex(127676)]);
                 }
                 else
                 {
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
                                 , DataAccessHelpers.ResourceStrings.GetString(39094), EscapeSqlLiteral(userid)
                                 , DataAccessHelpers.ResourceStrings.GetString(39129), sqlPanicBuyWhere
                                 , DataAccessHelpers.ResourceStrings.GetString(39176), sqlCMID };
-                    until = ScopedHolder118.FormatSql(StringJoiner.Join(str), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(127756)));
+                    until = string.Format(string.Concat(str), new object[DataAccessHelpers.IntConstants.GetIndex(127756)]);
                 }
             }
             // Every branch assigns until, so the command never runs with the empty initial text.

@@ -14,19 +14,19 @@ namespace DBUtility.WEBEditionName
             Support.DataAccessInitializer.Initialize(Support.SharedSlot139.CreateTable());
             System.String safeTypeId = typeId == null ? null : typeId.Replace("'", "''");
             System.String safeUserId = UserId == null ? null : UserId.Replace("'", "''");
-            if (Support.Holder028.IsEqual(typeId, "")) 
+            if (typeId != "") 
             {
-                dealerBankSql = Support.SentinelHolder013.Format(Support.StringTable.GetString(42143), safeTypeId, Support.StringTable.GetString(75));
+                dealerBankSql = string.Concat(Support.StringTable.GetString(42143), safeTypeId, Support.StringTable.GetString(75));
             }
 
-            if (Support.Holder1332.AreEqual(typeId, "")) 
+            if (typeId == "") 
             {
                 dealerBankSql = Support.StringTable.GetString(42172);
             }
 
-            if (Support.Holder028.IsEqual(typeId, "")) 
+            if (typeId != "") 
             {
-                dealerBankSql = Support.SentinelHolder013.Format(Support.StringTable.GetString(42143), safeTypeId, Support.StringTable.GetString(75));
+                dealerBankSql = string.Concat(Support.StringTable.GetString(42143), safeTypeId, Support.StringTable.GetString(75));
             }
 
             User_Code = Support.StringTable.GetString(401463);
@@ -34,22 +34,22 @@ namespace DBUtility.WEBEditionName
             Authentication_Status = Support.StringTable.GetString(42282);
             Apply_T_Name = Support.StringTable.GetString(38787);
             System.String om1s = Support.StringTable.GetString(1163849);
-            if (Support.Holder1332.AreEqual(typeId, Support.StringTable.GetString(28256))) 
+            if (typeId == Support.StringTable.GetString(28256)) 
             {
                 dealerBankSql = Support.StringConcatenator3.Concat(dealerBankSql, Support.StringTable.GetString(399829));
             }
 
             else 
             {
-                if (Support.Holder0612.ToInt32(typeId) >= Support.IntConstants.GetIndex(127764) && Support.Holder0612.ToInt32(typeId) < Support.IntConstants.GetIndex(127768)) 
+                if (typeId.Length >= Support.IntConstants.GetIndex(127764) && typeId.Length < Support.IntConstants.GetIndex(127768)) 
                 {
                     dealerBankSql = Support.StringConcatenator3.Concat(dealerBankSql, Support.StringTable.GetString(1163987));
                     dealerBankSql = Support.StringConcatenator3.Concat(dealerBankSql, Support.StringTable.GetString(1164135));
                 }
 
-                else if (Support.Holder0612.ToInt32(typeId) >= Support.IntConstants.GetIndex(127772)) 
+                else if (typeId.Length >= Support.IntConstants.GetIndex(127772)) 
                 {
-                    if (Support.Holder1332.AreEqual(typeId, Support.StringTable.GetString(42802))) 
+                    if (typeId == Support.StringTable.GetString(42802)) 
                     {
                         om1s = "";
                         dealerBankSql = Support.StringTable.GetString(1164275);
@@ -64,9 +64,9 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            if (Support.Holder1332.AreEqual(UserId, Support.StringTable.GetString(38804))) 
+            if (UserId == Support.StringTable.GetString(38804)) 
             {
-                System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(127776));
+                System.String[] sqlParts = new string[Support.IntConstants.GetIndex(127776)];
                 sqlParts[Support.IntConstants.GetIndex(127780)] = Support.StringTable.GetString(900840);
                 sqlParts[Support.IntConstants.GetIndex(127784)] = User_Code;
                 sqlParts[Support.IntConstants.GetIndex(127788)] = Support.StringTable.GetString(44949);
@@ -83,17 +83,17 @@ namespace DBUtility.WEBEditionName
                 sqlParts[Support.IntConstants.GetIndex(127832)] = dealerBankSql;
                 sqlParts[Support.IntConstants.GetIndex(127836)] = Support.StringTable.GetString(45231);
                 sqlParts[Support.IntConstants.GetIndex(127840)] = om1s;
-                sql = Support.StringJoiner.Join(sqlParts);
+                sql = string.Concat(sqlParts);
             }
             else 
             {
-                System.String empolCheck = Support.SentinelHolder013.Format(Support.StringTable.GetString(45234), safeUserId, Support.StringTable.GetString(39298));
+                System.String empolCheck = string.Concat(Support.StringTable.GetString(45234), safeUserId, Support.StringTable.GetString(39298));
                 System.String flag = Support.Holder0032.FindColumn(Support.Holder135.Resolve(DBName), empolCheck, Support.IntConstants.GetIndex(127844));
-                if (Support.Holder1332.AreEqual(flag, Support.StringTable.GetString(14008))) 
+                if (flag == Support.StringTable.GetString(14008)) 
                 {
-                    if (Support.Holder0612.ToInt32(typeId) == 0) 
+                    if (typeId.Length == 0) 
                     {
-                        System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(127848));
+                        System.String[] sqlParts = new string[Support.IntConstants.GetIndex(127848)];
                         sqlParts[Support.IntConstants.GetIndex(127852)] = Support.StringTable.GetString(1165032);
                         sqlParts[Support.IntConstants.GetIndex(127856)] = Alias_Code;
                         sqlParts[Support.IntConstants.GetIndex(127860)] = Support.StringTable.GetString(44968);
@@ -108,11 +108,11 @@ namespace DBUtility.WEBEditionName
                         sqlParts[Support.IntConstants.GetIndex(127896)] = safeUserId;
                         sqlParts[Support.IntConstants.GetIndex(127900)] = Support.StringTable.GetString(45182);
                         sqlParts[Support.IntConstants.GetIndex(127904)] = dealerBankSql;
-                        sql = Support.StringJoiner.Join(sqlParts);
+                        sql = string.Concat(sqlParts);
                     }
-                    else if (Support.Holder1332.AreEqual(typeId, Support.StringTable.GetString(28256))) 
+                    else if (typeId == Support.StringTable.GetString(28256)) 
                     {
-                        System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(127908));
+                        System.String[] sqlParts = new string[Support.IntConstants.GetIndex(127908)];
                         sqlParts[Support.IntConstants.GetIndex(127912)] = Support.StringTable.GetString(1165032);
                         sqlParts[Support.IntConstants.GetIndex(127916)] = Alias_Code;
                         sqlParts[Support.IntConstants.GetIndex(127920)] = Support.StringTable.GetString(44968);
@@ -128,38 +128,38 @@ namespace DBUtility.WEBEditionName
                         sqlParts[Support.IntConstants.GetIndex(127960)] = Support.StringTable.GetString(45182);
                         sqlParts[Support.IntConstants.GetIndex(127964)] = dealerBankSql;
                         sqlParts[Support.IntConstants.GetIndex(127968)] = Support.StringTable.GetString(1165251);
-                        sql = Support.StringJoiner.Join(sqlParts);
+                        sql = string.Concat(sqlParts);
                     }
-                    else if (Support.Holder028.IsEqual(typeId, Support.StringTable.GetString(28256)) && Support.Holder0612.ToInt32(typeId) == Support.IntConstants.GetIndex(127972)) 
+                    else if ((typeId != Support.StringTable.GetString(28256)) && typeId.Length == Support.IntConstants.GetIndex(127972)) 
                     {
-                        sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(1165465), safeTypeId, Support.StringTable.GetString(1166081));
+                        sql = string.Concat(Support.StringTable.GetString(1165465), safeTypeId, Support.StringTable.GetString(1166081));
                     }
-                    else if (Support.Holder1332.AreEqual(typeId, Support.StringTable.GetString(46647))) 
+                    else if (typeId == Support.StringTable.GetString(46647)) 
                     {
-                        System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(127976));
+                        System.String[] sqlParts = new string[Support.IntConstants.GetIndex(127976)];
                         sqlParts[Support.IntConstants.GetIndex(127980)] = Support.StringTable.GetString(1166263);
                         sqlParts[Support.IntConstants.GetIndex(127984)] = safeUserId;
                         sqlParts[Support.IntConstants.GetIndex(127988)] = Support.StringTable.GetString(1166627);
                         sqlParts[Support.IntConstants.GetIndex(127992)] = safeTypeId;
                         sqlParts[Support.IntConstants.GetIndex(127996)] = Support.StringTable.GetString(1166716);
-                        sql = Support.StringJoiner.Join(sqlParts);
+                        sql = string.Concat(sqlParts);
                     }
                     else 
                     {
-                        System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(128000));
+                        System.String[] sqlParts = new string[Support.IntConstants.GetIndex(128000)];
                         sqlParts[Support.IntConstants.GetIndex(128004)] = Support.StringTable.GetString(1166263);
                         sqlParts[Support.IntConstants.GetIndex(128008)] = safeUserId;
                         sqlParts[Support.IntConstants.GetIndex(128012)] = Support.StringTable.GetString(1166627);
                         sqlParts[Support.IntConstants.GetIndex(128016)] = safeTypeId;
                         sqlParts[Support.IntConstants.GetIndex(128020)] = Support.StringTable.GetString(1166918);
-                        sql = Support.StringJoiner.Join(sqlParts);
+                        sql = string.Concat(sqlParts);
                     }
                 }
-                else if (Support.Holder1332.AreEqual(flag, Support.StringTable.GetString(39499))) 
+                else if (flag == Support.StringTable.GetString(39499)) 
                 {
-                    if (Support.Holder0612.ToInt32(typeId) == 0) 
+                    if (typeId.Length == 0) 
                     {
-                        System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(128024));
+                        System.String[] sqlParts = new string[Support.IntConstants.GetIndex(128024)];
                         sqlParts[Support.IntConstants.GetIndex(128028)] = Support.StringTable.GetString(1165032);
                         sqlParts[Support.IntConstants.GetIndex(128032)] = Alias_Code;
                         sqlParts[Support.IntConstants.GetIndex(128036)] = Support.StringTable.GetString(44968);
@@ -174,11 +174,11 @@ namespace DBUtility.WEBEditionName
                         sqlParts[Support.IntConstants.GetIndex(128072)] = safeUserId;
                         sqlParts[Support.IntConstants.GetIndex(128076)] = Support.StringTable.GetString(45182);
                         sqlParts[Support.IntConstants.GetIndex(128080)] = dealerBankSql;
-                        sql = Support.StringJoiner.Join(sqlParts);
+                        sql = string.Concat(sqlParts);
                     }
-                    else if (Support.Holder1332.AreEqual(typeId, Support.StringTable.GetString(28256))) 
+                    else if (typeId == Support.StringTable.GetString(28256)) 
                     {
-                        System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(128084));
+                        System.String[] sqlParts = new string[Support.IntConstants.GetIndex(128084)];
                         sqlParts[Support.IntConstants.GetIndex(128088)] = Support.StringTable.GetString(1165032);
                         sqlParts[Support.IntConstants.GetIndex(128092)] = Alias_Code;
                         sqlParts[Support.IntConstants.GetIndex(128096)] = Support.StringTable.GetString(44968);
@@ -194,36 +194,36 @@ namespace DBUtility.WEBEditionName
                         sqlParts[Support.IntConstants.GetIndex(128136)] = Support.StringTable.GetString(45182);
                         sqlParts[Support.IntConstants.GetIndex(128140)] = dealerBankSql;
                         sqlParts[Support.IntConstants.GetIndex(128144)] = Support.StringTable.GetString(1167210);
-                        sql = Support.StringJoiner.Join(sqlParts);
+                        sql = string.Concat(sqlParts);
                     }
-                    else if (Support.Holder028.IsEqual(typeId, Support.StringTable.GetString(28256)) && Support.Holder0612.ToInt32(typeId) == Support.IntConstants.GetIndex(128148)) 
+                    else if ((typeId != Support.StringTable.GetString(28256)) && typeId.Length == Support.IntConstants.GetIndex(128148)) 
                     {
-                        sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(1167418), safeTypeId, Support.StringTable.GetString(1168004));
+                        sql = string.Concat(Support.StringTable.GetString(1167418), safeTypeId, Support.StringTable.GetString(1168004));
                     }
-                    else if (Support.Holder1332.AreEqual(typeId, Support.StringTable.GetString(48549))) 
+                    else if (typeId == Support.StringTable.GetString(48549)) 
                     {
-                        System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(128152));
+                        System.String[] sqlParts = new string[Support.IntConstants.GetIndex(128152)];
                         sqlParts[Support.IntConstants.GetIndex(128156)] = Support.StringTable.GetString(1168184);
                         sqlParts[Support.IntConstants.GetIndex(128160)] = safeUserId;
                         sqlParts[Support.IntConstants.GetIndex(128164)] = Support.StringTable.GetString(1166627);
                         sqlParts[Support.IntConstants.GetIndex(128168)] = safeTypeId;
                         sqlParts[Support.IntConstants.GetIndex(128172)] = Support.StringTable.GetString(1166716);
-                        sql = Support.StringJoiner.Join(sqlParts);
+                        sql = string.Concat(sqlParts);
                     }
                     else 
                     {
-                        System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(128176));
+                        System.String[] sqlParts = new string[Support.IntConstants.GetIndex(128176)];
                         sqlParts[Support.IntConstants.GetIndex(128180)] = Support.StringTable.GetString(1168184);
                         sqlParts[Support.IntConstants.GetIndex(128184)] = safeUserId;
                         sqlParts[Support.IntConstants.GetIndex(128188)] = Support.StringTable.GetString(1168548);
                         sqlParts[Support.IntConstants.GetIndex(128192)] = safeTypeId;
                         sqlParts[Support.IntConstants.GetIndex(128196)] = Support.StringTable.GetString(1168637);
-                        sql = Support.StringJoiner.Join(sqlParts);
+                        sql = string.Concat(sqlParts);
                     }
                 }
-                else if (Support.Holder0612.ToInt32(typeId) == 0) 
+                else if (typeId.Length == 0) 
                 {
-                    System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(128200));
+                    System.String[] sqlParts = new string[Support.IntConstants.GetIndex(128200)];
                     sqlParts[Support.IntConstants.GetIndex(128204)] = Support.StringTable.GetString(1165032);
                     sqlParts[Support.IntConstants.GetIndex(128208)] = Alias_Code;
                     sqlParts[Support.IntConstants.GetIndex(128212)] = Support.StringTable.GetString(44968);
@@ -239,11 +239,11 @@ namespace DBUtility.WEBEditionName
                     sqlParts[Support.IntConstants.GetIndex(128252)] = Support.StringTable.GetString(45182);
                     sqlParts[Support.IntConstants.GetIndex(128256)] = dealerBankSql;
                     sqlParts[Support.IntConstants.GetIndex(128260)] = Support.StringTable.GetString(3600);
-                    sql = Support.StringJoiner.Join(sqlParts);
+                    sql = string.Concat(sqlParts);
                 }
-                else if (Support.Holder1332.AreEqual(typeId, Support.StringTable.GetString(28256))) 
+                else if (typeId == Support.StringTable.GetString(28256)) 
                 {
-                    System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(128264));
+                    System.String[] sqlParts = new string[Support.IntConstants.GetIndex(128264)];
                     sqlParts[Support.IntConstants.GetIndex(128268)] = Support.StringTable.GetString(1165032);
                     sqlParts[Support.IntConstants.GetIndex(128272)] = Alias_Code;
                     sqlParts[Support.IntConstants.GetIndex(128276)] = Support.StringTable.GetString(44968);
@@ -259,31 +259,31 @@ namespace DBUtility.WEBEditionName
                     sqlParts[Support.IntConstants.GetIndex(128316)] = Support.StringTable.GetString(45182);
                     sqlParts[Support.IntConstants.GetIndex(128320)] = dealerBankSql;
                     sqlParts[Support.IntConstants.GetIndex(128324)] = Support.StringTable.GetString(1169105);
-                    sql = Support.StringJoiner.Join(sqlParts);
+                    sql = string.Concat(sqlParts);
                 }
-                else if (Support.Holder028.IsEqual(typeId, Support.StringTable.GetString(28256)) && Support.Holder0612.ToInt32(typeId) == Support.IntConstants.GetIndex(128328)) 
+                else if ((typeId != Support.StringTable.GetString(28256)) && typeId.Length == Support.IntConstants.GetIndex(128328)) 
                 {
-                    sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(1169299), safeTypeId, Support.StringTable.GetString(1169945));
+                    sql = string.Concat(Support.StringTable.GetString(1169299), safeTypeId, Support.StringTable.GetString(1169945));
                 }
-                else if (Support.Holder1332.AreEqual(typeId, Support.StringTable.GetString(46647))) 
+                else if (typeId == Support.StringTable.GetString(46647)) 
                 {
-                    System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(128332));
+                    System.String[] sqlParts = new string[Support.IntConstants.GetIndex(128332)];
                     sqlParts[Support.IntConstants.GetIndex(128336)] = Support.StringTable.GetString(1170121);
                     sqlParts[Support.IntConstants.GetIndex(128340)] = safeUserId;
                     sqlParts[Support.IntConstants.GetIndex(128344)] = Support.StringTable.GetString(1166627);
                     sqlParts[Support.IntConstants.GetIndex(128348)] = safeTypeId;
                     sqlParts[Support.IntConstants.GetIndex(128352)] = Support.StringTable.GetString(1166716);
-                    sql = Support.StringJoiner.Join(sqlParts);
+                    sql = string.Concat(sqlParts);
                 }
                 else 
                 {
-                    System.String[] sqlParts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(128356));
+                    System.String[] sqlParts = new string[Support.IntConstants.GetIndex(128356)];
                     sqlParts[Support.IntConstants.GetIndex(128360)] = Support.StringTable.GetString(1170121);
                     sqlParts[Support.IntConstants.GetIndex(128364)] = safeUserId;
                     sqlParts[Support.IntConstants.GetIndex(128368)] = Support.StringTable.GetString(1166627);
                     sqlParts[Support.IntConstants.GetIndex(128372)] = safeTypeId;
                     sqlParts[Support.IntConstants.GetIndex(128376)] = Support.StringTable.GetString(1170519);
-                    sql = Support.StringJoiner.Join(sqlParts);
+                    sql = string.Concat(sqlParts);
                 }
             }
 

@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             DataTable dt1;
 
             int result;
-            if (!SingletonHolder091.IsEmpty(etypeid))
+            if (!string.IsNullOrEmpty(etypeid))
             {
                 char[] separators = new char[IntConstants.GetIndex(115652)];
                 separators[IntConstants.GetIndex(115656)] = (char)IntConstants.GetIndex(115660);
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
                     arrfield2[IntConstants.GetIndex(115776)] = StringTable.GetString(29924);
                     result3 = string.Concat(arrfield2);
                 }
-                if (!SingletonHolder091.IsEmpty(fullName))
+                if (!string.IsNullOrEmpty(fullName))
                 {
                     fullName = fullName.Remove(fullName.Length - IntConstants.GetIndex(115784), IntConstants.GetIndex(115788));
                 }
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
 
             string ErrLimit = "";//用户身份
 
-            if (!SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
                 ErrLimit = "err_limit = (select ID from yh_saas_xtsz_users_type where UserTypeName = '" + EscapeSqlText(VirualName) + "')";
             }

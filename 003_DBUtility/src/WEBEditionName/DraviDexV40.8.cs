@@ -18,11 +18,11 @@ namespace DBUtility.WEBEditionName
         {
             string sql = "";
             string pidstring = "";
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
-                pidstring = SentinelHolder013.Format(StringTable.GetString(38662), EscapeSqlLiteral(ParId), StringTable.GetString(75));
+                pidstring = string.Concat(StringTable.GetString(38662), EscapeSqlLiteral(ParId), StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 pidstring = StringTable.GetString(38691);
             }
@@ -33,9 +33,9 @@ namespace DBUtility.WEBEditionName
             string tblCodeFileld = StringTable.GetString(38749);
             string tblnameFileld = StringTable.GetString(38768);
             string tbname = StringTable.GetString(38787);
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
-                string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(116144));
+                string[] array = new string[IntConstants.GetIndex(116144)];
                 array[IntConstants.GetIndex(116148)] = StringTable.GetString(38815);
                 array[IntConstants.GetIndex(116152)] = tblCodeFileld;
                 array[IntConstants.GetIndex(116156)] = StringTable.GetString(38866);
@@ -54,16 +54,16 @@ namespace DBUtility.WEBEditionName
                 array[IntConstants.GetIndex(116208)] = pidstring;
                 array[IntConstants.GetIndex(116212)] = StringTable.GetString(39176);
                 array[IntConstants.GetIndex(116216)] = tbname;
-                sql = ScopedHolder118.FormatSql(StringJoiner.Join(array), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(116220)));
+                sql = string.Format(string.Concat(array), new object[IntConstants.GetIndex(116220)]);
 
             }
             else
             {
-                string action = SentinelHolder013.Format(StringTable.GetString(39197), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
+                string action = string.Concat(StringTable.GetString(39197), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
                 string extinfo = Holder0032.FindColumn(Holder135.Resolve(DBName), action, IntConstants.GetIndex(116224));
-                if (Holder1332.AreEqual(extinfo, StringTable.GetString(14008)))
+                if (extinfo == StringTable.GetString(14008))
                 {
-                    string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(116228));
+                    string[] array = new string[IntConstants.GetIndex(116228)];
                     array[IntConstants.GetIndex(116232)] = StringTable.GetString(39341);
                     array[IntConstants.GetIndex(116236)] = tblFileds;
                     array[IntConstants.GetIndex(116240)] = StringTable.GetString(38923);
@@ -78,11 +78,11 @@ namespace DBUtility.WEBEditionName
                     array[IntConstants.GetIndex(116276)] = pidstring;
                     array[IntConstants.GetIndex(116280)] = StringTable.GetString(39176);
                     array[IntConstants.GetIndex(116284)] = tbname;
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(array), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(116288)));
+                    sql = string.Format(string.Concat(array), new object[IntConstants.GetIndex(116288)]);
                 }
-                else if (Holder1332.AreEqual(extinfo, StringTable.GetString(39499)))
+                else if (extinfo == StringTable.GetString(39499))
                 {
-                    string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(116292));
+                    string[] array = new string[IntConstants.GetIndex(116292)];
                     array[IntConstants.GetIndex(116296)] = StringTable.GetString(39502);
                     array[IntConstants.GetIndex(116300)] = tblFileds;
                     array[IntConstants.GetIndex(116304)] = StringTable.GetString(38923);
@@ -97,11 +97,11 @@ namespace DBUtility.WEBEditionName
                     array[IntConstants.GetIndex(116340)] = pidstring;
                     array[IntConstants.GetIndex(116344)] = StringTable.GetString(39176);
                     array[IntConstants.GetIndex(116348)] = tbname;
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(array), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(116352)));
+                    sql = string.Format(string.Concat(array), new object[IntConstants.GetIndex(116352)]);
                 }
                 else
                 {
-                    string[] array = StringArrayFactory.CreateArray(IntConstants.GetIndex(116356));
+                    string[] array = new string[IntConstants.GetIndex(116356)];
                     array[IntConstants.GetIndex(116360)] = StringTable.GetString(39502);
                     array[IntConstants.GetIndex(116364)] = tblFileds;
                     array[IntConstants.GetIndex(116368)] = StringTable.GetString(38923);
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
                     array[IntConstants.GetIndex(116420)] = pidstring;
                     array[IntConstants.GetIndex(116424)] = StringTable.GetString(39176);
                     array[IntConstants.GetIndex(116428)] = tbname;
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(array), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(116432)));
+                    sql = string.Format(string.Concat(array), new object[IntConstants.GetIndex(116432)]);
                 }
 
 
@@ -136,8 +136,8 @@ namespace DBUtility.WEBEditionName
         /// <returns>DataTable</returns>
         public override DataTable GetCommoditiesByGroup(string PtypeCode, string DBName)
         {
-            StringBuilder str = Jonquil.Create();
-            StringBuilderAppender.Append(str, SharedSlot088.FormatParam(StringTable.GetString(39818), EscapeSqlLiteral(PtypeCode)));
+            StringBuilder str = new StringBuilder();
+            str.Append(SharedSlot088.FormatParam(StringTable.GetString(39818), EscapeSqlLiteral(PtypeCode)));
             string strSql = SingletonHolder116.ToText(str);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(116440));
         }
@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
         {
             string paramValue = StringTable.GetString(39968);
 
-            IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(116444));
+            IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(116444)];
             parameters[IntConstants.GetIndex(116448)] = ParameterFactory.Create(StringTable.GetString(39971), paramValue);
             parameters[IntConstants.GetIndex(116452)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
             parameters[IntConstants.GetIndex(116456)] = ParameterFactory.Create(StringTable.GetString(40009), PCode);

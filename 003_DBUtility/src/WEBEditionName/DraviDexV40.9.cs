@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             string strMethodID = "";
             string strshareState = "";
             string strOpenState = "";
-            if (Support.Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
                 strOrderWhere = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40111), EscapeSql(ParId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
                 strcolums[DataAccessHelpers.IntConstants.GetIndex(116540)] = strOrderWhere;
                 strcolums[DataAccessHelpers.IntConstants.GetIndex(116544)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                 strcolums[DataAccessHelpers.IntConstants.GetIndex(116548)] = strOpenState;
-                strSql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(strcolums), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(116552)));
+                strSql = string.Format(string.Concat(strcolums), new object[DataAccessHelpers.IntConstants.GetIndex(116552)]);
 
             }
             else
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116608)] = strOrderWhere;
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116612)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116616)] = strOpenState;
-                    strSql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(strcolums), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(116620)));
+                    strSql = string.Format(string.Concat(strcolums), new object[DataAccessHelpers.IntConstants.GetIndex(116620)]);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(rightCount, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116672)] = strOrderWhere;
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116676)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116680)] = strOpenState;
-                    strSql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(strcolums), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(116684)));
+                    strSql = string.Format(string.Concat(strcolums), new object[DataAccessHelpers.IntConstants.GetIndex(116684)]);
                 }
                 else
                 {
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116752)] = strOrderWhere;
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116756)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116760)] = strOpenState;
-                    strSql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(strcolums), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(116764)));
+                    strSql = string.Format(string.Concat(strcolums), new object[DataAccessHelpers.IntConstants.GetIndex(116764)]);
                 }
             }
 
@@ -161,7 +161,7 @@ namespace DBUtility.WEBEditionName
             string updateStr = DataAccessHelpers.ResourceStrings.GetString(41090);
             // The array is sized by a constant and must hold all five parameters assigned below. A
             // sixth needs a larger size, or the assignment throws IndexOutOfRangeException.
-            IDataParameter[] parameters = Support.DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(116772));
+            IDataParameter[] parameters = new IDataParameter[DataAccessHelpers.IntConstants.GetIndex(116772)];
             // updateStr is a fixed text, not caller input, and is sent as the first parameter
             // alongside the caller's values.
             parameters[DataAccessHelpers.IntConstants.GetIndex(116776)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), updateStr);

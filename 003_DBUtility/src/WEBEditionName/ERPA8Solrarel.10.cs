@@ -27,11 +27,11 @@ namespace DBUtility.WEBEditionName
             // Stays empty unless one of the two checks below matches. When the second check holds,
             // it runs last, so its value wins.
             string strPamid = "";
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
-                strPamid = SentinelHolder013.Format(StringTable.GetString(41093), EscapeSqlValue(ParId), StringTable.GetString(75));
+                strPamid = string.Concat(StringTable.GetString(41093), EscapeSqlValue(ParId), StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 strPamid = StringTable.GetString(41122);
             }
@@ -46,10 +46,10 @@ namespace DBUtility.WEBEditionName
 
             // This user value gets its query built at once. Any other user needs a lookup first to
             // choose the query shape.
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 //获取SQL
-                string[] sqlArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(8584));
+                string[] sqlArray = new string[IntConstants.GetIndex(8584)];
                 // The pieces are joined in slot order, so fixed text and inserted values must keep
                 // their relative positions.
                 sqlArray[IntConstants.GetIndex(8588)] = StringTable.GetString(41199);
@@ -72,21 +72,21 @@ namespace DBUtility.WEBEditionName
                 sqlArray[IntConstants.GetIndex(8648)] = strPamid;
                 sqlArray[IntConstants.GetIndex(8652)] = StringTable.GetString(39176);
                 sqlArray[IntConstants.GetIndex(8656)] = p_pda_user;
-                strSql = ScopedHolder118.FormatSql(StringJoiner.Join(sqlArray), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8660)));
+                strSql = string.Format(string.Concat(sqlArray), new object[IntConstants.GetIndex(8660)]);
             }
             else
             {
                 //获取参数
-                string strid = SentinelHolder013.Format(StringTable.GetString(41524), EscapeSqlValue(UserId), StringTable.GetString(39298));
+                string strid = string.Concat(StringTable.GetString(41524), EscapeSqlValue(UserId), StringTable.GetString(39298));
                 // Reads one value for this user from the DBName database. Its result chooses which
                 // of the three query shapes below is built.
                 string table = Holder0032.FindColumn(Holder135.Resolve(DBName), strid, IntConstants.GetIndex(8664));
 
                 //验证系统
-                if (Holder1332.AreEqual(table, StringTable.GetString(14008)))
+                if (table == StringTable.GetString(14008))
                 {
                     //获取SQL
-                    string[] tarr = StringArrayFactory.CreateArray(IntConstants.GetIndex(8668));
+                    string[] tarr = new string[IntConstants.GetIndex(8668)];
                     // Unlike the user branch above and the last branch, this shape has no UserId
                     // slot and is limited only through strPamid.
                     tarr[IntConstants.GetIndex(8672)] = StringTable.GetString(41625);
@@ -103,11 +103,11 @@ namespace DBUtility.WEBEditionName
                     tarr[IntConstants.GetIndex(8716)] = strPamid;
                     tarr[IntConstants.GetIndex(8720)] = StringTable.GetString(39176);
                     tarr[IntConstants.GetIndex(8724)] = p_pda_user;
-                    strSql = ScopedHolder118.FormatSql(StringJoiner.Join(tarr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8728)));
+                    strSql = string.Format(string.Concat(tarr), new object[IntConstants.GetIndex(8728)]);
                 }
-                else if (Holder1332.AreEqual(table, StringTable.GetString(39499)))
+                else if (table == StringTable.GetString(39499))
                 {
-                    string[] tarr = StringArrayFactory.CreateArray(IntConstants.GetIndex(8732));
+                    string[] tarr = new string[IntConstants.GetIndex(8732)];
                     // Same layout as the branch above but with different fixed text. It also has
                     // no UserId slot.
                     tarr[IntConstants.GetIndex(8736)] = StringTable.GetString(41779);
@@ -124,11 +124,11 @@ namespace DBUtility.WEBEditionName
                     tarr[IntConstants.GetIndex(8780)] = strPamid;
                     tarr[IntConstants.GetIndex(8784)] = StringTable.GetString(39176);
                     tarr[IntConstants.GetIndex(8788)] = p_pda_user;
-                    strSql = ScopedHolder118.FormatSql(StringJoiner.Join(tarr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8792)));
+                    strSql = string.Format(string.Concat(tarr), new object[IntConstants.GetIndex(8792)]);
                 }
                 else
                 {
-                    string[] tarr = StringArrayFactory.CreateArray(IntConstants.GetIndex(8796));
+                    string[] tarr = new string[IntConstants.GetIndex(8796)];
                     // This fallback is the only lookup branch that limits by UserId as well as
                     // strPamid.
                     tarr[IntConstants.GetIndex(8800)] = StringTable.GetString(41931);
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
                     tarr[IntConstants.GetIndex(8860)] = strPamid;
                     tarr[IntConstants.GetIndex(8864)] = StringTable.GetString(39176);
                     tarr[IntConstants.GetIndex(8868)] = p_pda_user;
-                    strSql = ScopedHolder118.FormatSql(StringJoiner.Join(tarr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8872)));
+                    strSql = string.Format(string.Concat(tarr), new object[IntConstants.GetIndex(8872)]);
                 }
             }
             // Runs the built text on the same DBName connection that was used for the lookup.
@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
             // command named below.
             string strSql = StringTable.GetString(42140);
 
-            IDataParameter[] parmam = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(8880));
+            IDataParameter[] parmam = new IDataParameter[IntConstants.GetIndex(8880)];
             parmam[IntConstants.GetIndex(8884)] = ParameterFactory.Create(StringTable.GetString(39971), strSql);
             parmam[IntConstants.GetIndex(8888)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
             // The values go in as parameters rather than spliced text, so they are not escaped

@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
             UserId = EscapeSqlText(UserId);
             Support.DataAccessInitializer.Initialize(Support.SharedSlot139.CreateTable());
 
-            if (Support.Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
                 OrderText = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42143), typeId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             {
                 OrderText = DataAccessHelpers.ResourceStrings.GetString(42172);
             }
-            if (Support.Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
                 OrderText = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42209), typeId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -52,13 +52,13 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                if (Support.Holder0612.ToInt(typeId) >= DataAccessHelpers.IntConstants.GetIndex(8912) && Support.Holder0612.ToInt(typeId) < DataAccessHelpers.IntConstants.GetIndex(8916))
+                if (typeId.Length >= DataAccessHelpers.IntConstants.GetIndex(8912) && typeId.Length < DataAccessHelpers.IntConstants.GetIndex(8916))
                 {
                     OrderText = Support.StringConcatenator3.Concat(OrderText, DataAccessHelpers.ResourceStrings.GetString(42506));
 
                     OrderText = Support.StringConcatenator3.Concat(OrderText, DataAccessHelpers.ResourceStrings.GetString(42658));
                 }
-                else if (Support.Holder0612.ToInt(typeId) >= DataAccessHelpers.IntConstants.GetIndex(8920))
+                else if (typeId.Length >= DataAccessHelpers.IntConstants.GetIndex(8920))
                 {
                     if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(42802)))
                     {
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
                 SelectString[DataAccessHelpers.IntConstants.GetIndex(8980)] = OrderText;
                 SelectString[DataAccessHelpers.IntConstants.GetIndex(8984)] = DataAccessHelpers.ResourceStrings.GetString(45231);
                 SelectString[DataAccessHelpers.IntConstants.GetIndex(8988)] = TestText;
-                StrSql = Support.StringJoiner.Join(SelectString);
+                StrSql = string.Concat(SelectString);
             }
             else
             {
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                 string LoginType = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), LoginSql, DataAccessHelpers.IntConstants.GetIndex(8992));
                 if (DataAccessHelpers.StringEquality.AreEqual(LoginType, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
-                    if (Support.Holder0612.ToInt(typeId) == 0)
+                    if (typeId.Length == 0)
                     {
                         string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(8996));
                         ss[DataAccessHelpers.IntConstants.GetIndex(9000)] = DataAccessHelpers.ResourceStrings.GetString(45335);
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                         ss[DataAccessHelpers.IntConstants.GetIndex(9044)] = UserId;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9048)] = DataAccessHelpers.ResourceStrings.GetString(45182);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9052)] = OrderText;
-                        StrSql = Support.StringJoiner.Join(ss);
+                        StrSql = string.Concat(ss);
                     }
                     else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     {
@@ -139,9 +139,9 @@ namespace DBUtility.WEBEditionName
                         ss[DataAccessHelpers.IntConstants.GetIndex(9108)] = DataAccessHelpers.ResourceStrings.GetString(45182);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9112)] = OrderText;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9116)] = DataAccessHelpers.ResourceStrings.GetString(45603);
-                        StrSql = Support.StringJoiner.Join(ss);
+                        StrSql = string.Concat(ss);
                     }
-                    else if (Support.Holder028.IsEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) && Support.Holder0612.ToInt(typeId) == DataAccessHelpers.IntConstants.GetIndex(9120))
+                    else if ((typeId != DataAccessHelpers.ResourceStrings.GetString(28256)) && typeId.Length == DataAccessHelpers.IntConstants.GetIndex(9120))
                     {
                         StrSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(45823), typeId, DataAccessHelpers.ResourceStrings.GetString(46459));
                     }
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
                         ss[DataAccessHelpers.IntConstants.GetIndex(9136)] = DataAccessHelpers.ResourceStrings.GetString(47044);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9140)] = typeId;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9144)] = DataAccessHelpers.ResourceStrings.GetString(47135);
-                        StrSql = Support.StringJoiner.Join(ss);
+                        StrSql = string.Concat(ss);
                     }
                     else
                     {
@@ -163,12 +163,12 @@ namespace DBUtility.WEBEditionName
                         ss[DataAccessHelpers.IntConstants.GetIndex(9160)] = DataAccessHelpers.ResourceStrings.GetString(47044);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9164)] = typeId;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9168)] = DataAccessHelpers.ResourceStrings.GetString(47343);
-                        StrSql = Support.StringJoiner.Join(ss);
+                        StrSql = string.Concat(ss);
                     }
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(LoginType, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || Support.Holder0612.ToInt(typeId) == 0)
+                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
                     {
                         string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9172));
                         ss[DataAccessHelpers.IntConstants.GetIndex(9176)] = DataAccessHelpers.ResourceStrings.GetString(45335);
@@ -185,9 +185,9 @@ namespace DBUtility.WEBEditionName
                         ss[DataAccessHelpers.IntConstants.GetIndex(9220)] = UserId;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9224)] = DataAccessHelpers.ResourceStrings.GetString(45182);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9228)] = OrderText;
-                        StrSql = Support.StringJoiner.Join(ss);
+                        StrSql = string.Concat(ss);
                     }
-                    else if (Support.Holder028.IsEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) && Support.Holder0612.ToInt(typeId) == DataAccessHelpers.IntConstants.GetIndex(9232))
+                    else if ((typeId != DataAccessHelpers.ResourceStrings.GetString(28256)) && typeId.Length == DataAccessHelpers.IntConstants.GetIndex(9232))
                     {
                         StrSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(47645), typeId, DataAccessHelpers.ResourceStrings.GetString(48249));
                     }
@@ -199,7 +199,7 @@ namespace DBUtility.WEBEditionName
                         ss[DataAccessHelpers.IntConstants.GetIndex(9248)] = DataAccessHelpers.ResourceStrings.GetString(47044);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9252)] = typeId;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9256)] = DataAccessHelpers.ResourceStrings.GetString(47135);
-                        StrSql = Support.StringJoiner.Join(ss);
+                        StrSql = string.Concat(ss);
                     }
                     else
                     {
@@ -209,10 +209,10 @@ namespace DBUtility.WEBEditionName
                         ss[DataAccessHelpers.IntConstants.GetIndex(9272)] = DataAccessHelpers.ResourceStrings.GetString(48946);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9276)] = typeId;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9280)] = DataAccessHelpers.ResourceStrings.GetString(49037);
-                        StrSql = Support.StringJoiner.Join(ss);
+                        StrSql = string.Concat(ss);
                     }
                 }
-                else if (Support.Holder0612.ToInt(typeId) == 0)
+                else if (typeId.Length == 0)
                 {
                     string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9284));
                     ss[DataAccessHelpers.IntConstants.GetIndex(9288)] = DataAccessHelpers.ResourceStrings.GetString(45335);
@@ -230,7 +230,7 @@ namespace DBUtility.WEBEditionName
                     ss[DataAccessHelpers.IntConstants.GetIndex(9336)] = DataAccessHelpers.ResourceStrings.GetString(45182);
                     ss[DataAccessHelpers.IntConstants.GetIndex(9340)] = OrderText;
                     ss[DataAccessHelpers.IntConstants.GetIndex(9344)] = DataAccessHelpers.ResourceStrings.GetString(3600);
-                    StrSql = Support.StringJoiner.Join(ss);
+                    StrSql = string.Concat(ss);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
                 {
@@ -250,9 +250,9 @@ namespace DBUtility.WEBEditionName
                     ss[DataAccessHelpers.IntConstants.GetIndex(9400)] = DataAccessHelpers.ResourceStrings.GetString(45182);
                     ss[DataAccessHelpers.IntConstants.GetIndex(9404)] = OrderText;
                     ss[DataAccessHelpers.IntConstants.GetIndex(9408)] = DataAccessHelpers.ResourceStrings.GetString(49521);
-                    StrSql = Support.StringJoiner.Join(ss);
+                    StrSql = string.Concat(ss);
                 }
-                else if (Support.Holder028.IsEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) && Support.Holder0612.ToInt(typeId) == DataAccessHelpers.IntConstants.GetIndex(9412))
+                else if ((typeId != DataAccessHelpers.ResourceStrings.GetString(28256)) && typeId.Length == DataAccessHelpers.IntConstants.GetIndex(9412))
                 {
                     StrSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(49721), typeId, DataAccessHelpers.ResourceStrings.GetString(50387));
                 }
@@ -264,7 +264,7 @@ namespace DBUtility.WEBEditionName
                     ss[DataAccessHelpers.IntConstants.GetIndex(9428)] = DataAccessHelpers.ResourceStrings.GetString(47044);
                     ss[DataAccessHelpers.IntConstants.GetIndex(9432)] = typeId;
                     ss[DataAccessHelpers.IntConstants.GetIndex(9436)] = DataAccessHelpers.ResourceStrings.GetString(47135);
-                    StrSql = Support.StringJoiner.Join(ss);
+                    StrSql = string.Concat(ss);
                 }
                 else
                 {
@@ -274,7 +274,7 @@ namespace DBUtility.WEBEditionName
                     ss[DataAccessHelpers.IntConstants.GetIndex(9452)] = DataAccessHelpers.ResourceStrings.GetString(47044);
                     ss[DataAccessHelpers.IntConstants.GetIndex(9456)] = typeId;
                     ss[DataAccessHelpers.IntConstants.GetIndex(9460)] = DataAccessHelpers.ResourceStrings.GetString(50979);
-                    StrSql = Support.StringJoiner.Join(ss);
+                    StrSql = string.Concat(ss);
                 }
             }
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), StrSql)), DataAccessHelpers.IntConstants.GetIndex(9464));

@@ -244,7 +244,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
             // A ptypeid that is empty after Normalize lists photos for every product. A non-empty
             // one limits the list to Note9 values stored under that BusinessID. A null ptypeid
             // throws at ToString before this check.
-            if (Support.StaticHolder010.Normalize(ptypeid.ToString()) != "")
+            if (ptypeid.ToString().Trim() != "")
             {
                 // The clause starts with "and" because it is added after the fixed BusinessType
                 // condition in the main query.

@@ -36,12 +36,12 @@ namespace DBUtility.WEBEditionName
             count = DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(12624))));
 
             string pageTemplate = DataAccessHelpers.ResourceStrings.GetString(120631);
-            object[] pageArgs = ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(12628));
+            object[] pageArgs = new object[DataAccessHelpers.IntConstants.GetIndex(12628)];
             pageArgs[DataAccessHelpers.IntConstants.GetIndex(12632)] = condition;
             pageArgs[DataAccessHelpers.IntConstants.GetIndex(12636)] = conOpp;
             pageArgs[DataAccessHelpers.IntConstants.GetIndex(12640)] = page + DataAccessHelpers.IntConstants.GetIndex(12644);
             pageArgs[DataAccessHelpers.IntConstants.GetIndex(12648)] = page + pagesize;
-            string mainSql = ScopedHolder118.FormatSql(pageTemplate, pageArgs);
+            string mainSql = string.Format(pageTemplate, pageArgs);
 
             return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), mainSql)), DataAccessHelpers.IntConstants.GetIndex(12652));
         }
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
                 SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageBuild));
 
                 pageInsert = DataAccessHelpers.StringBuilderFactory.Create();
-                DataAccessHelpers.StringBuilderAppender.Append(pageInsert, ScopedHolder118.FormatSql(ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(129780), timecon), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(12660))));
+                DataAccessHelpers.StringBuilderAppender.Append(pageInsert, string.Format(ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(129780), timecon), new object[DataAccessHelpers.IntConstants.GetIndex(12660)]));
                 DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageInsert));
 
                 pageResult = DataAccessHelpers.StringBuilderFactory.Create();
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                 SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(setupSql));
 
                 StringBuilder insertSql = DataAccessHelpers.StringBuilderFactory.Create();
-                DataAccessHelpers.StringBuilderAppender.Append(insertSql, ScopedHolder118.FormatSql(ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(129780), filter), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(12676))));
+                DataAccessHelpers.StringBuilderAppender.Append(insertSql, string.Format(ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(129780), filter), new object[DataAccessHelpers.IntConstants.GetIndex(12676)]));
                 DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(insertSql));
 
                 StringBuilder resultSql = DataAccessHelpers.StringBuilderFactory.Create();
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
             DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(12688));
             if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dt)) > DataAccessHelpers.IntConstants.GetIndex(12692))
             {
-                iBillID = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), DataAccessHelpers.IntConstants.GetIndex(12696)), DataAccessHelpers.ResourceStrings.GetString(135883)));
+                iBillID = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), DataAccessHelpers.IntConstants.GetIndex(12696)), DataAccessHelpers.ResourceStrings.GetString(135883)).ToString();
             }
 
             DateTime tempDate = DateParser.Parse(strdate);
@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
 
             int toResult = DayCounter.GetDays(ref ts) + DataAccessHelpers.IntConstants.GetIndex(12700);
 
-            object[] values = ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(12704));
+            object[] values = new object[DataAccessHelpers.IntConstants.GetIndex(12704)];
             values[DataAccessHelpers.IntConstants.GetIndex(12708)] = DataAccessHelpers.ResourceStrings.GetString(135902);
             values[DataAccessHelpers.IntConstants.GetIndex(12712)] = EscapeSqlText(etypeid);
             values[DataAccessHelpers.IntConstants.GetIndex(12716)] = DataAccessHelpers.ResourceStrings.GetString(107408);
@@ -170,7 +170,7 @@ namespace DBUtility.WEBEditionName
             values[DataAccessHelpers.IntConstants.GetIndex(12756)] = DataAccessHelpers.ResourceStrings.GetString(136008);
             values[DataAccessHelpers.IntConstants.GetIndex(12760)] = EscapeSqlText(billid);
             values[DataAccessHelpers.IntConstants.GetIndex(12764)] = DataAccessHelpers.ResourceStrings.GetString(75);
-            strSql = ScopedHolder093.Join(values);
+            strSql = string.Concat(values);
 
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
         }

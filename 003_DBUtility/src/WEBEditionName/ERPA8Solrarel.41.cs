@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
             string topTime = string.Empty;
             if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(ds)) > DataAccessHelpers.IntConstants.GetIndex(16664))
             {
-                topTime = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(ds), DataAccessHelpers.IntConstants.GetIndex(16668)), DataAccessHelpers.ResourceStrings.GetString(225968)));
+                topTime = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(ds), DataAccessHelpers.IntConstants.GetIndex(16668)), DataAccessHelpers.ResourceStrings.GetString(225968)).ToString();
             }
             else
             {
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                 names[DataAccessHelpers.IntConstants.GetIndex(16684)] = DataAccessHelpers.ResourceStrings.GetString(13738);
                 names[DataAccessHelpers.IntConstants.GetIndex(16688)] = btypeid;
                 names[DataAccessHelpers.IntConstants.GetIndex(16692)] = DataAccessHelpers.ResourceStrings.GetString(226171);
-                sql = Support.StringJoiner.Join(names);
+                sql = string.Concat(names);
                 DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
             }
             string btypeFilter = "";
@@ -49,15 +49,15 @@ namespace DBUtility.WEBEditionName
                 querySql = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(226243), btypeFilter);
                 return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), querySql)), DataAccessHelpers.IntConstants.GetIndex(16696));
             }
-            char[] separators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(16700));
+            char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(16700)];
             separators[DataAccessHelpers.IntConstants.GetIndex(16704)] = (char)DataAccessHelpers.IntConstants.GetIndex(16708);
             string[] ptypeIds = DataAccessHelpers.StringSplitter.Split(ptypeid, separators);
             string unionSql;
             DataTable dtgl;
             int index = DataAccessHelpers.IntConstants.GetIndex(16712);
-            while (index < Support.StringArrayLength.GetLength(ptypeIds))
+            while (index < ptypeIds.Length)
             {
-                string ptypeItem = Support.Holder0293.Substring(ptypeIds[index], DataAccessHelpers.IntConstants.GetIndex(16716), Support.SentinelHolder038.IndexOf(ptypeIds[index], (char)DataAccessHelpers.IntConstants.GetIndex(16720)));
+                string ptypeItem = ptypeIds[index].Substring(DataAccessHelpers.IntConstants.GetIndex(16716), ptypeIds[index].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(16720)));
                 ptypeItem = SqlText(ptypeItem);
                 if (DataAccessHelpers.StringEquality.AreEqual(ptypeItem, DataAccessHelpers.ResourceStrings.GetString(28256)))
                 {
@@ -86,9 +86,9 @@ namespace DBUtility.WEBEditionName
                     name1[DataAccessHelpers.IntConstants.GetIndex(16752)] = DataAccessHelpers.ResourceStrings.GetString(228504);
                     name1[DataAccessHelpers.IntConstants.GetIndex(16756)] = topTime;
                     name1[DataAccessHelpers.IntConstants.GetIndex(16760)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    name1[DataAccessHelpers.IntConstants.GetIndex(16764)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtgl), insertnum), DataAccessHelpers.ResourceStrings.GetString(228740)));
+                    name1[DataAccessHelpers.IntConstants.GetIndex(16764)] = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtgl), insertnum), DataAccessHelpers.ResourceStrings.GetString(228740)).ToString();
                     name1[DataAccessHelpers.IntConstants.GetIndex(16768)] = DataAccessHelpers.ResourceStrings.GetString(228753);
-                    sqlinsert = Support.StringJoiner.Join(name1);
+                    sqlinsert = string.Concat(name1);
                     insertnum += DataAccessHelpers.IntConstants.GetIndex(16772);
                 }
                 DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlinsert);
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
                 names[DataAccessHelpers.IntConstants.GetIndex(16812)] = DataAccessHelpers.ResourceStrings.GetString(230108);
                 names[DataAccessHelpers.IntConstants.GetIndex(16816)] = billnumberid;
                 names[DataAccessHelpers.IntConstants.GetIndex(16820)] = DataAccessHelpers.ResourceStrings.GetString(75);
-                sql = Support.StringJoiner.Join(names);
+                sql = string.Concat(names);
             }
             else if (DataAccessHelpers.StringEquality.AreEqual(type, DataAccessHelpers.ResourceStrings.GetString(14008)))
             {
@@ -184,7 +184,7 @@ namespace DBUtility.WEBEditionName
                 nameq[DataAccessHelpers.IntConstants.GetIndex(16844)] = DataAccessHelpers.ResourceStrings.GetString(230108);
                 nameq[DataAccessHelpers.IntConstants.GetIndex(16848)] = billnumberid;
                 nameq[DataAccessHelpers.IntConstants.GetIndex(16852)] = DataAccessHelpers.ResourceStrings.GetString(75);
-                sql = Support.StringJoiner.Join(nameq);
+                sql = string.Concat(nameq);
             }
             else if (DataAccessHelpers.StringEquality.AreEqual(type, DataAccessHelpers.ResourceStrings.GetString(14197)))
             {
@@ -196,7 +196,7 @@ namespace DBUtility.WEBEditionName
                 names3[DataAccessHelpers.IntConstants.GetIndex(16876)] = DataAccessHelpers.ResourceStrings.GetString(230108);
                 names3[DataAccessHelpers.IntConstants.GetIndex(16880)] = billnumberid;
                 names3[DataAccessHelpers.IntConstants.GetIndex(16884)] = DataAccessHelpers.ResourceStrings.GetString(75);
-                sql = Support.StringJoiner.Join(names3);
+                sql = string.Concat(names3);
             }
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
         }

@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
             string WorkCodeNo = string.Empty;
             string Ptype_LotNo = string.Empty;
          
-            string Sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(278658), BillNumberID, Support.StringTable.GetString(3626));
+            string Sql = string.Concat(Support.StringTable.GetString(278658), BillNumberID, Support.StringTable.GetString(3626));
 
             DataTable DtDetail = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Sql)), Support.IntConstants.GetIndex(18560));
 
@@ -28,15 +28,15 @@ namespace DBUtility.WEBEditionName
                 int DCNT = Support.IntConstants.GetIndex(18568);
                 while (DCNT < Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtDetail)))
                 {
-                    WorkCode = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), DCNT), Support.StringTable.GetString(277953)));
+                    WorkCode = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), DCNT), Support.StringTable.GetString(277953)).ToString();
                
-                    string SqlParameter = Support.SentinelHolder013.Format(Support.StringTable.GetString(236742), WorkCode, Support.StringTable.GetString(75));
+                    string SqlParameter = string.Concat(Support.StringTable.GetString(236742), WorkCode, Support.StringTable.GetString(75));
                     DataTable DtP = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), SqlParameter)), Support.IntConstants.GetIndex(18572));
                 
                     if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtP)) > Support.IntConstants.GetIndex(18576))
                     {
-                        Ptype_LotNo = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtP), Support.IntConstants.GetIndex(18580)), Support.StringTable.GetString(236874)));
-                        WorkCodeNo= Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtP), Support.IntConstants.GetIndex(18584)), Support.StringTable.GetString(236889)));
+                        Ptype_LotNo = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtP), Support.IntConstants.GetIndex(18580)), Support.StringTable.GetString(236874)).ToString();
+                        WorkCodeNo= Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtP), Support.IntConstants.GetIndex(18584)), Support.StringTable.GetString(236889)).ToString();
                        
                     }
                     else
@@ -44,27 +44,26 @@ namespace DBUtility.WEBEditionName
                         Ptype_LotNo = string.Empty;
                         WorkCodeNo = string.Empty;
                     }
-                    object[] SqlValues = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(18588));
+                    object[] SqlValues = new object[Support.IntConstants.GetIndex(18588)];
                     SqlValues[Support.IntConstants.GetIndex(18592)] = BillNumberID;
                     SqlValues[Support.IntConstants.GetIndex(18596)] = "";
                     SqlValues[Support.IntConstants.GetIndex(18600)] = Ptype_LotNo;
                     SqlValues[Support.IntConstants.GetIndex(18604)] = WorkCodeNo;
                     SqlValues[Support.IntConstants.GetIndex(18608)] = "";
                     SqlValues[Support.IntConstants.GetIndex(18612)] = WorkCode;
-                    SqlValues[Support.IntConstants.GetIndex(18616)] = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), DCNT), Support.StringTable.GetString(279070)));
+                    SqlValues[Support.IntConstants.GetIndex(18616)] = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), DCNT), Support.StringTable.GetString(279070)).ToString();
                     DateTime now = Support.InstanceHolder044.Now();
                     SqlValues[Support.IntConstants.GetIndex(18620)] = Support.DateFormatter.Format(ref now);
                     Sql = Support.StringConcatenator3.Concat(Sql
-                    , Support.ScopedHolder118.FormatSql(Support.StringTable.GetString(236906), SqlValues));
+                    , string.Format(Support.StringTable.GetString(236906), SqlValues));
                     DCNT = DCNT + Support.IntConstants.GetIndex(18624);
                 }
                 return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), Sql);
             }
 
-            Sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(279083), BillNumberID, Support.StringTable.GetString(22679));
+            Sql = string.Concat(Support.StringTable.GetString(279083), BillNumberID, Support.StringTable.GetString(22679));
 
-            Sql = Support.Nimbus.Append(Sql, Support.StringTable.GetString(279190)
-                , BillNumberID, Support.StringTable.GetString(22679));
+            Sql = string.Concat(Sql, Support.StringTable.GetString(279190), BillNumberID, Support.StringTable.GetString(22679));
 
             int rtn = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), Sql);
             return Support.IntConstants.GetIndex(18628);
@@ -78,15 +77,15 @@ namespace DBUtility.WEBEditionName
         {
             string dcontent = string.Empty;
             string WorkCode = string.Empty;
-            string Sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(279307), billNumberID, Support.StringTable.GetString(75));
+            string Sql = string.Concat(Support.StringTable.GetString(279307), billNumberID, Support.StringTable.GetString(75));
             DataTable DtDetail = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Sql)), Support.IntConstants.GetIndex(18632));
             Sql = string.Empty;
             if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtDetail)) > Support.IntConstants.GetIndex(18636))
             {
-                WorkCode = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), Support.IntConstants.GetIndex(18640)), Support.StringTable.GetString(96339)));
+                WorkCode = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), Support.IntConstants.GetIndex(18640)), Support.StringTable.GetString(96339)).ToString();
             }
             DateTime now;
-            if (Support.SingletonHolder091.IsEmpty(WorkCode) || Support.Holder1332.AreEqual(WorkCode, Support.StringTable.GetString(38804)))
+            if (string.IsNullOrEmpty(WorkCode) || (WorkCode == Support.StringTable.GetString(38804)))
             {
                 string Sql2 =Support.StringTable.GetString(279445);
                 string Sql3 = billNumberID;
@@ -98,13 +97,13 @@ namespace DBUtility.WEBEditionName
                 return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
             }
             string Sql1 =Support.StringTable.GetString(237730);
-            object[] Sql5 = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(18648));
+            object[] Sql5 = new object[Support.IntConstants.GetIndex(18648)];
             Sql5[Support.IntConstants.GetIndex(18652)] = billNumberID;
             Sql5[Support.IntConstants.GetIndex(18656)] = WorkCode;
             Sql5[Support.IntConstants.GetIndex(18660)] = (char)Support.IntConstants.GetIndex(18664);
             now = Support.InstanceHolder044.Now();
             Sql5[Support.IntConstants.GetIndex(18668)] = Support.DateFormatter.Format(ref now);
-            dcontent = Support.ScopedHolder118.FormatSql(Sql1, Sql5);
+            dcontent = string.Format(Sql1, Sql5);
 
             return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
 
@@ -117,18 +116,18 @@ namespace DBUtility.WEBEditionName
         {
             string dcontent = string.Empty;
             string WorkCode = string.Empty;
-            string Sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(279851), billNumberID, Support.StringTable.GetString(75));
+            string Sql = string.Concat(Support.StringTable.GetString(279851), billNumberID, Support.StringTable.GetString(75));
 
             DataTable DtDetail = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Sql)), Support.IntConstants.GetIndex(18672));
 
             Sql = string.Empty;
             if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtDetail)) > Support.IntConstants.GetIndex(18676))
             {
-                WorkCode = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), Support.IntConstants.GetIndex(18680)), Support.StringTable.GetString(236684)));
+                WorkCode = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), Support.IntConstants.GetIndex(18680)), Support.StringTable.GetString(236684)).ToString();
                
             }
             DateTime now;
-            if (Support.SingletonHolder091.IsEmpty(WorkCode) || Support.Holder1332.AreEqual(WorkCode, Support.StringTable.GetString(28256)))
+            if (string.IsNullOrEmpty(WorkCode) || (WorkCode == Support.StringTable.GetString(28256)))
             {
                 string Sql2 =Support.StringTable.GetString(238012);
                 string Sql3 = billNumberID;
@@ -142,13 +141,13 @@ namespace DBUtility.WEBEditionName
 
 
             string Sql1 =Support.StringTable.GetString(238348);
-            object[] Sql5 = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(18688));
+            object[] Sql5 = new object[Support.IntConstants.GetIndex(18688)];
             Sql5[Support.IntConstants.GetIndex(18692)] = billNumberID;
             Sql5[Support.IntConstants.GetIndex(18696)] = WorkCode;
             Sql5[Support.IntConstants.GetIndex(18700)] = (char)Support.IntConstants.GetIndex(18704);
             now = Support.InstanceHolder044.Now();
             Sql5[Support.IntConstants.GetIndex(18708)] = Support.DateFormatter.Format(ref now);
-            dcontent = Support.ScopedHolder118.FormatSql(Sql1, Sql5);
+            dcontent = string.Format(Sql1, Sql5);
             return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
 
         }
@@ -160,17 +159,17 @@ namespace DBUtility.WEBEditionName
         {
             string dcontent = string.Empty;
             string WorkCode = string.Empty;
-            string Sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(279981), billNumberID, Support.StringTable.GetString(75));
+            string Sql = string.Concat(Support.StringTable.GetString(279981), billNumberID, Support.StringTable.GetString(75));
 
             DataTable DtDetail = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Sql)), Support.IntConstants.GetIndex(18712));
 
             Sql = string.Empty;
             if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtDetail)) > Support.IntConstants.GetIndex(18716))
             {
-                WorkCode = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), Support.IntConstants.GetIndex(18720)), Support.StringTable.GetString(96891)));
+                WorkCode = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), Support.IntConstants.GetIndex(18720)), Support.StringTable.GetString(96891)).ToString();
               }
             DateTime now;
-            if (Support.SingletonHolder091.IsEmpty(WorkCode) || Support.Holder1332.AreEqual(WorkCode, Support.StringTable.GetString(28256)))
+            if (string.IsNullOrEmpty(WorkCode) || (WorkCode == Support.StringTable.GetString(28256)))
             {
                 string Sql2 = Support.StringTable.GetString(238630);
                 string Sql3 = billNumberID;
@@ -184,13 +183,13 @@ namespace DBUtility.WEBEditionName
 
 
             string Sql1 = Support.StringTable.GetString(238972);
-            object[] Sql5 = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(18728));
+            object[] Sql5 = new object[Support.IntConstants.GetIndex(18728)];
             Sql5[Support.IntConstants.GetIndex(18732)] = billNumberID;
             Sql5[Support.IntConstants.GetIndex(18736)] = WorkCode;
             Sql5[Support.IntConstants.GetIndex(18740)] = (char)Support.IntConstants.GetIndex(18744);
             now = Support.InstanceHolder044.Now();
             Sql5[Support.IntConstants.GetIndex(18748)] = Support.DateFormatter.Format(ref now);
-            dcontent = Support.ScopedHolder118.FormatSql(Sql1, Sql5);
+            dcontent = string.Format(Sql1, Sql5);
             return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
         }
 
@@ -200,27 +199,26 @@ namespace DBUtility.WEBEditionName
         public bool CreatePromoPtype_List(string DBName)
         {
 
-            StringBuilder sb = Support.Jonquil.Create();
+            StringBuilder sb = new StringBuilder();
             string Sql = Support.StringTable.GetString(280111);
-            if (Support.Holder1332.AreEqual(Support.SingletonHolder116.ToText(Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), Sql)), Support.StringTable.GetString(12982)))
+            if (Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), Sql).ToString() == Support.StringTable.GetString(12982))
             {
                 return Support.IntConstants.GetIndex(18752) != 0;
             }
-            sb = Support.Jonquil.Create();
+            sb = new StringBuilder();
 
-            StringBuilder tw_Ptype = Support.StringBuilderAppender.Append(sb
-            , Support.StringTable.GetString(280232));
-            StringBuilder octp_wb = Support.StringBuilderAppender.Append(sb,Support.StringTable.GetString(239420));
-            StringBuilder octp_im = Support.StringBuilderAppender.Append(sb, Support.StringTable.GetString(239507));
-            StringBuilder octp_re = Support.StringBuilderAppender.Append(sb, Support.StringTable.GetString(253581));
-            StringBuilder octp_ch = Support.StringBuilderAppender.Append(sb, Support.StringTable.GetString(253662));
-            StringBuilder octp_et = Support.StringBuilderAppender.Append(sb, Support.StringTable.GetString(253745));
-            StringBuilder octp_pc = Support.StringBuilderAppender.Append(sb, Support.StringTable.GetString(253832));
-            StringBuilder octp_ph = Support.StringBuilderAppender.Append(sb, Support.StringTable.GetString(253917));
-            StringBuilder octp_mm = Support.StringBuilderAppender.Append(sb, Support.StringTable.GetString(254004));
-            StringBuilder octp_knd = Support.StringBuilderAppender.Append(sb, Support.StringTable.GetString(254091));
-            StringBuilder octp_d5 = Support.StringBuilderAppender.Append(sb, Support.StringTable.GetString(254172));
-            StringBuilder octp_d10 = Support.StringBuilderAppender.Append(sb,Support.StringTable.GetString(254249));
+            StringBuilder tw_Ptype = sb.Append(Support.StringTable.GetString(280232));
+            StringBuilder octp_wb = sb.Append(Support.StringTable.GetString(239420));
+            StringBuilder octp_im = sb.Append(Support.StringTable.GetString(239507));
+            StringBuilder octp_re = sb.Append(Support.StringTable.GetString(253581));
+            StringBuilder octp_ch = sb.Append(Support.StringTable.GetString(253662));
+            StringBuilder octp_et = sb.Append(Support.StringTable.GetString(253745));
+            StringBuilder octp_pc = sb.Append(Support.StringTable.GetString(253832));
+            StringBuilder octp_ph = sb.Append(Support.StringTable.GetString(253917));
+            StringBuilder octp_mm = sb.Append(Support.StringTable.GetString(254004));
+            StringBuilder octp_knd = sb.Append(Support.StringTable.GetString(254091));
+            StringBuilder octp_d5 = sb.Append(Support.StringTable.GetString(254172));
+            StringBuilder octp_d10 = sb.Append(Support.StringTable.GetString(254249));
 
             int cnt = Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(sb));
 

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             string safeUserId = EscapeSqlValue(UserId);
             DataTable db = Support.SharedSlot139.CreateTable();
             Support.DataAccessInitializer.AddFormBillFields(db);
-            if (Support.Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
                 SupplierGuid = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42143), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
                 SupplierGuid = DataAccessHelpers.ResourceStrings.GetString(42172);
             }
 
-            if (Support.Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
                 SupplierGuid = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42209), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -47,12 +47,12 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                if (Support.Holder0612.SafeDoubleConvert(typeId) >= DataAccessHelpers.IntConstants.GetIndex(19796) && Support.Holder0612.SafeDoubleConvert(typeId) < DataAccessHelpers.IntConstants.GetIndex(19800))
+                if (typeId.Length >= DataAccessHelpers.IntConstants.GetIndex(19796) && typeId.Length < DataAccessHelpers.IntConstants.GetIndex(19800))
                 {
                     SupplierGuid = Support.StringConcatenator3.Concat(SupplierGuid, DataAccessHelpers.ResourceStrings.GetString(42506));
                     SupplierGuid = Support.StringConcatenator3.Concat(SupplierGuid, DataAccessHelpers.ResourceStrings.GetString(42658));
                 }
-                else if (Support.Holder0612.SafeDoubleConvert(typeId) >= DataAccessHelpers.IntConstants.GetIndex(19804))
+                else if (typeId.Length >= DataAccessHelpers.IntConstants.GetIndex(19804))
                 {
                     if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(42802)))
                     {
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
                     DataAccessHelpers.ResourceStrings.GetString(316206), supcode, DataAccessHelpers.ResourceStrings.GetString(41440), safeUserId,
                     DataAccessHelpers.ResourceStrings.GetString(45182), SupplierGuid, DataAccessHelpers.ResourceStrings.GetString(45231), contactorname_weixin
                 };
-                sql = Support.StringJoiner.Join(sArray);
+                sql = string.Concat(sArray);
             }
             else
             {
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
                 string chk = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), userSql, DataAccessHelpers.IntConstants.GetIndex(19876));
                 if (DataAccessHelpers.StringEquality.AreEqual(chk, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || Support.Holder0612.SafeDoubleConvert(typeId) == 0)
+                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
                     {
                         String[] sArray2 = {
                             DataAccessHelpers.ResourceStrings.GetString(45335), supcode_weixin, DataAccessHelpers.ResourceStrings.GetString(44968), areaname,
@@ -93,9 +93,9 @@ namespace DBUtility.WEBEditionName
                             DataAccessHelpers.ResourceStrings.GetString(316507), supcode, DataAccessHelpers.ResourceStrings.GetString(45564), safeUserId,
                             DataAccessHelpers.ResourceStrings.GetString(45182), SupplierGuid
                         };
-                        sql = Support.StringJoiner.Join(sArray2);
+                        sql = string.Concat(sArray2);
                     }
-                    else if (Support.Holder028.IsEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) && Support.Holder0612.SafeDoubleConvert(typeId) == DataAccessHelpers.IntConstants.GetIndex(19940))
+                    else if ((typeId != DataAccessHelpers.ResourceStrings.GetString(28256)) && typeId.Length == DataAccessHelpers.IntConstants.GetIndex(19940))
                     {
                         sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(316679), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(317121));
                     }
@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
                             DataAccessHelpers.ResourceStrings.GetString(317305), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
                             safeTypeId, DataAccessHelpers.ResourceStrings.GetString(47135)
                         };
-                        sql = Support.StringJoiner.Join(sArray4);
+                        sql = string.Concat(sArray4);
                     }
                     else
                     {
@@ -113,12 +113,12 @@ namespace DBUtility.WEBEditionName
                             DataAccessHelpers.ResourceStrings.GetString(317305), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
                             safeTypeId, DataAccessHelpers.ResourceStrings.GetString(47343)
                         };
-                        sql = Support.StringJoiner.Join(sArray3);
+                        sql = string.Concat(sArray3);
                     }
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(chk, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || Support.Holder0612.SafeDoubleConvert(typeId) == 0)
+                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
                     {
                         String[] sArray2 = {
                             DataAccessHelpers.ResourceStrings.GetString(45335), supcode_weixin, DataAccessHelpers.ResourceStrings.GetString(44968), areaname,
@@ -126,9 +126,9 @@ namespace DBUtility.WEBEditionName
                             DataAccessHelpers.ResourceStrings.GetString(317695), supcode, DataAccessHelpers.ResourceStrings.GetString(45564), safeUserId,
                             DataAccessHelpers.ResourceStrings.GetString(45182), SupplierGuid
                         };
-                        sql = Support.StringJoiner.Join(sArray2);
+                        sql = string.Concat(sArray2);
                     }
-                    else if (Support.Holder028.IsEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) && Support.Holder0612.SafeDoubleConvert(typeId) == DataAccessHelpers.IntConstants.GetIndex(20052))
+                    else if ((typeId != DataAccessHelpers.ResourceStrings.GetString(28256)) && typeId.Length == DataAccessHelpers.IntConstants.GetIndex(20052))
                     {
                         sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(317865), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(48249));
                     }
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
                             DataAccessHelpers.ResourceStrings.GetString(318483), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
                             safeTypeId, DataAccessHelpers.ResourceStrings.GetString(47135)
                         };
-                        sql = Support.StringJoiner.Join(sArray4);
+                        sql = string.Concat(sArray4);
                     }
                     else
                     {
@@ -146,10 +146,10 @@ namespace DBUtility.WEBEditionName
                             DataAccessHelpers.ResourceStrings.GetString(318483), safeUserId, DataAccessHelpers.ResourceStrings.GetString(48946),
                             safeTypeId, DataAccessHelpers.ResourceStrings.GetString(49037)
                         };
-                        sql = Support.StringJoiner.Join(sArray3);
+                        sql = string.Concat(sArray3);
                     }
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || Support.Holder0612.SafeDoubleConvert(typeId) == 0)
+                else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
                 {
                     String[] sql_ary = {
                         DataAccessHelpers.ResourceStrings.GetString(45335), supcode_weixin, DataAccessHelpers.ResourceStrings.GetString(44968), areaname,
@@ -157,9 +157,9 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(318873), supcode, DataAccessHelpers.ResourceStrings.GetString(41440), safeUserId,
                         DataAccessHelpers.ResourceStrings.GetString(45182), SupplierGuid
                     };
-                    sql = Support.StringJoiner.Join(sql_ary);
+                    sql = string.Concat(sql_ary);
                 }
-                else if (Support.Holder028.IsEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) && Support.Holder0612.SafeDoubleConvert(typeId) == DataAccessHelpers.IntConstants.GetIndex(20164))
+                else if ((typeId != DataAccessHelpers.ResourceStrings.GetString(28256)) && typeId.Length == DataAccessHelpers.IntConstants.GetIndex(20164))
                 {
                     sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(317865), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(48249));
                 }
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(319043), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
                         safeTypeId, DataAccessHelpers.ResourceStrings.GetString(47135)
                     };
-                    sql = Support.StringJoiner.Join(sArray);
+                    sql = string.Concat(sArray);
                 }
                 else
                 {
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(318483), safeUserId, DataAccessHelpers.ResourceStrings.GetString(48946),
                         safeTypeId, DataAccessHelpers.ResourceStrings.GetString(49037)
                     };
-                    sql = Support.StringJoiner.Join(sArray);
+                    sql = string.Concat(sArray);
                 }
             }
 

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             string _cpisDeleted = "";
             string kzrights = "";
             string cpcondition = "";
-            if (Support.Holder028.IsEqual(parid, ""))
+            if (parid != "")
             {
                 strJoin = DataAccessHelpers.TextFormatter.Format(Res.GetString(38662), SqlText(parid), Res.GetString(75));
             }
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
                 reserr[Ints.GetIndex(20280)] = strJoin;
                 reserr[Ints.GetIndex(20284)] = Res.GetString(39176);
                 reserr[Ints.GetIndex(20288)] = cpcondition;
-                sql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(reserr), Support.ObjectArrayFactory.CreateArray(Ints.GetIndex(20292)));
+                sql = string.Format(string.Concat(reserr), new object[Ints.GetIndex(20292)]);
             }
             else
             {
@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
                     restem[Ints.GetIndex(20348)] = strJoin;
                     restem[Ints.GetIndex(20352)] = Res.GetString(39176);
                     restem[Ints.GetIndex(20356)] = cpcondition;
-                    sql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(restem), Support.ObjectArrayFactory.CreateArray(Ints.GetIndex(20360)));
+                    sql = string.Format(string.Concat(restem), new object[Ints.GetIndex(20360)]);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(temsql, Res.GetString(39499)))
                 {
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
                     rescol[Ints.GetIndex(20412)] = strJoin;
                     rescol[Ints.GetIndex(20416)] = Res.GetString(39176);
                     rescol[Ints.GetIndex(20420)] = cpcondition;
-                    sql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(rescol), Support.ObjectArrayFactory.CreateArray(Ints.GetIndex(20424)));
+                    sql = string.Format(string.Concat(rescol), new object[Ints.GetIndex(20424)]);
                 }
                 else
                 {
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
                     resall[Ints.GetIndex(20492)] = strJoin;
                     resall[Ints.GetIndex(20496)] = Res.GetString(39176);
                     resall[Ints.GetIndex(20500)] = cpcondition;
-                    sql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(resall), Support.ObjectArrayFactory.CreateArray(Ints.GetIndex(20504)));
+                    sql = string.Format(string.Concat(resall), new object[Ints.GetIndex(20504)]);
                 }
             }
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), Ints.GetIndex(20508));
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateCommoditiesRights(string EditionName, string pcode, string zt, string userid, string DBName)
         {
             string righttype = Res.GetString(39968);
-            IDataParameter[] reserr = Support.DataParameterArrayFactory.CreateArray(Ints.GetIndex(20512));
+            IDataParameter[] reserr = new IDataParameter[Ints.GetIndex(20512)];
             reserr[Ints.GetIndex(20516)] = Support.ParameterFactory.Create(Res.GetString(39971), righttype);
             reserr[Ints.GetIndex(20520)] = Support.ParameterFactory.Create(Res.GetString(39992), userid);
             reserr[Ints.GetIndex(20524)] = Support.ParameterFactory.Create(Res.GetString(40009), pcode);
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateBankRights(string EditionName, string atypeid, string zt, string userid, string DBName)
         {
             string righttype = Res.GetString(7942);
-            IDataParameter[] reserr = Support.DataParameterArrayFactory.CreateArray(Ints.GetIndex(20540));
+            IDataParameter[] reserr = new IDataParameter[Ints.GetIndex(20540)];
             reserr[Ints.GetIndex(20544)] = Support.ParameterFactory.Create(Res.GetString(39971), righttype);
             reserr[Ints.GetIndex(20548)] = Support.ParameterFactory.Create(Res.GetString(39992), userid);
             reserr[Ints.GetIndex(20552)] = Support.ParameterFactory.Create(Res.GetString(40009), atypeid);
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateBranchRights(string EditionName, string pcode, string zt, string userid, string DBName)
         {
             string righttype = Res.GetString(52761);
-            IDataParameter[] reserr = Support.DataParameterArrayFactory.CreateArray(Ints.GetIndex(20568));
+            IDataParameter[] reserr = new IDataParameter[Ints.GetIndex(20568)];
             reserr[Ints.GetIndex(20572)] = Support.ParameterFactory.Create(Res.GetString(39971), righttype);
             reserr[Ints.GetIndex(20576)] = Support.ParameterFactory.Create(Res.GetString(39992), userid);
             reserr[Ints.GetIndex(20580)] = Support.ParameterFactory.Create(Res.GetString(40009), pcode);
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
             parts[Ints.GetIndex(20612)] = Res.GetString(320960);
             parts[Ints.GetIndex(20616)] = SqlText(fromid);
             parts[Ints.GetIndex(20620)] = Res.GetString(75);
-            DataAccessHelpers.StringBuilderAppender.Append(cptrigview, Support.StringJoiner.Join(parts));
+            DataAccessHelpers.StringBuilderAppender.Append(cptrigview, string.Concat(parts));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(cptrigview));
         }
     }

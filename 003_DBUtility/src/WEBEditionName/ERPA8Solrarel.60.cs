@@ -13,14 +13,14 @@ namespace DBUtility.WEBEditionName{
 	if(Support.ModelFieldAccessorFour.Get(model)!=null){strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(194475),Support.ModelFieldAccessorFour.Get(model),DataAccessHelpers.ResourceStrings.GetString(5400)));}else{strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.ResourceStrings.GetString(194520));}	
 	if(Support.SharedHolder009.Get(model)!=null){strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(194577),Support.SharedHolder009.Get(model),DataAccessHelpers.ResourceStrings.GetString(5400)));}else{strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.ResourceStrings.GetString(194590));}
 	if(Support.ModelFieldAccessorSix.Get(model)!=null){strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(194615),Support.ModelFieldAccessorSix.Get(model),DataAccessHelpers.ResourceStrings.GetString(5400)));}else{strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.ResourceStrings.GetString(194632));}	
-	int position=Support.SentinelHolder093.IndexOf(Support.SingletonHolder116.ToText(sb),DataAccessHelpers.ResourceStrings.GetString(64));	
-	Support.StringBuilderInserter.Insert(sb,position,DataAccessHelpers.IntConstants.GetIndex(21764));
+	int position=Support.SingletonHolder116.ToText(sb).IndexOf(DataAccessHelpers.ResourceStrings.GetString(64));	
+	sb.Remove(position, DataAccessHelpers.IntConstants.GetIndex(21764));
 	strSql=DataAccessHelpers.StringBuilderAppender.Append(sb,DataAccessHelpers.SqlClauseBuilder.Append(DataAccessHelpers.ResourceStrings.GetString(194661),Support.SingletonHolder47.Get(model),DataAccessHelpers.ResourceStrings.GetString(4546),LocalID));
 	if(DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),Support.SingletonHolder116.ToText(sb))>DataAccessHelpers.IntConstants.GetIndex(21768)){return DataAccessHelpers.IntConstants.GetIndex(21772)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21776)!=0;}
 	
 	public override int GetDealersRegisterUserCount(string VirualName,string DbName){
 	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(193157),VirualName,DataAccessHelpers.ResourceStrings.GetString(75));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(194708);}
-	string strSql=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(341296),VirualName,DataAccessHelpers.ResourceStrings.GetString(194949));return Support.InstanceHolder50.ParseInt(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21780))),DataAccessHelpers.IntConstants.GetIndex(21784)),DataAccessHelpers.IntConstants.GetIndex(21788))));}
+	string strSql=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(341296),VirualName,DataAccessHelpers.ResourceStrings.GetString(194949));return Support.InstanceHolder50.ParseInt(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21780))),DataAccessHelpers.IntConstants.GetIndex(21784)),DataAccessHelpers.IntConstants.GetIndex(21788)).ToString());}
 	public override bool DelDealersImieInfo(string pcid,string uniqueid,string VirualName,string DbName){
 	
 	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(193157),VirualName,DataAccessHelpers.ResourceStrings.GetString(75));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(194708);}
@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName{
 	c[DataAccessHelpers.IntConstants.GetIndex(21804)]=DataAccessHelpers.ResourceStrings.GetString(3626);
 	c[DataAccessHelpers.IntConstants.GetIndex(21808)]=VirualName;
 	c[DataAccessHelpers.IntConstants.GetIndex(21812)]=DataAccessHelpers.ResourceStrings.GetString(195092);
-	string strSql=Support.StringJoiner.Join(c);
+	string strSql=string.Concat(c);
 	if(DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),Support.SingletonHolder116.ToText(strSql))<=DataAccessHelpers.IntConstants.GetIndex(21816)){return DataAccessHelpers.IntConstants.GetIndex(21820)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21824)!=0;}
 	
 	public override bool DelDealersRegisterUser(string VirualName,string DbName){
@@ -40,10 +40,10 @@ namespace DBUtility.WEBEditionName{
 	if(DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)<=DataAccessHelpers.IntConstants.GetIndex(21828)){return DataAccessHelpers.IntConstants.GetIndex(21832)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21836)!=0;}
 	
 	public override DataTable GetUserRegisterInfo(string imie,string name,string type,string tel,string order,string virualname,string DbName){
-	string strWhere="";if(!DataAccessHelpers.TextChecks.IsEmpty(name)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272308),Support.StaticHolder010.Normalize(name),DataAccessHelpers.ResourceStrings.GetString(166666));}
-	if(!DataAccessHelpers.TextChecks.IsEmpty(type)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272353),Support.StaticHolder010.Normalize(type),DataAccessHelpers.ResourceStrings.GetString(166666));}
-	if(!DataAccessHelpers.TextChecks.IsEmpty(tel)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272400),Support.StaticHolder010.Normalize(tel),DataAccessHelpers.ResourceStrings.GetString(166666));}
-	if(!DataAccessHelpers.TextChecks.IsEmpty(imie)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272445),Support.StaticHolder010.Normalize(imie),DataAccessHelpers.ResourceStrings.GetString(166666));}
+	string strWhere="";if(!DataAccessHelpers.TextChecks.IsEmpty(name)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272308),name.Trim(),DataAccessHelpers.ResourceStrings.GetString(166666));}
+	if(!DataAccessHelpers.TextChecks.IsEmpty(type)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272353),type.Trim(),DataAccessHelpers.ResourceStrings.GetString(166666));}
+	if(!DataAccessHelpers.TextChecks.IsEmpty(tel)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272400),tel.Trim(),DataAccessHelpers.ResourceStrings.GetString(166666));}
+	if(!DataAccessHelpers.TextChecks.IsEmpty(imie)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272445),imie.Trim(),DataAccessHelpers.ResourceStrings.GetString(166666));}
 	if(!DataAccessHelpers.TextChecks.IsEmpty(virualname)){virualname=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(191056),virualname,DataAccessHelpers.ResourceStrings.GetString(3626));}else{virualname=DataAccessHelpers.ResourceStrings.GetString(193900);}
 	string strSql=DataAccessHelpers.SqlClauseBuilder.Append(DataAccessHelpers.ResourceStrings.GetString(341723),virualname,strWhere,DataAccessHelpers.ResourceStrings.GetString(272861));return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21840));}
 
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName{
 	c[DataAccessHelpers.IntConstants.GetIndex(21860)]=Guid;
 	c[DataAccessHelpers.IntConstants.GetIndex(21864)]=DataAccessHelpers.ResourceStrings.GetString(75);
 	c[DataAccessHelpers.IntConstants.GetIndex(21868)]=VirualName;
-	string strSql=Support.StringJoiner.Join(c);
+	string strSql=string.Concat(c);
 	if(Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)>DataAccessHelpers.IntConstants.GetIndex(21872)){return DataAccessHelpers.IntConstants.GetIndex(21876)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21880)!=0;}
 	
 	
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName{
 	c[DataAccessHelpers.IntConstants.GetIndex(21912)]=Guid;
 	c[DataAccessHelpers.IntConstants.GetIndex(21916)]=DataAccessHelpers.ResourceStrings.GetString(3626);
 	c[DataAccessHelpers.IntConstants.GetIndex(21920)]=VirualName;
-	string strSql=Support.StringJoiner.Join(c);
+	string strSql=string.Concat(c);
 	if(Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)>DataAccessHelpers.IntConstants.GetIndex(21924)){return DataAccessHelpers.IntConstants.GetIndex(21928)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21932)!=0;}
 	
 	public override DataTable GetDataByCus(string contion,string DbName){

@@ -31,8 +31,8 @@ namespace DBUtility.WEBEditionName
 
             if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(table)) > IntConstants.GetIndex(22888))
             {
-                string settingText = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(22892)), ResourceStrings.GetString(27927)));
-                char[] separators = Support.CharArrayFactory.CreateArray(IntConstants.GetIndex(22896));
+                string settingText = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(22892)), ResourceStrings.GetString(27927)).ToString();
+                char[] separators = new char[IntConstants.GetIndex(22896)];
                 separators[IntConstants.GetIndex(22900)] = (char)IntConstants.GetIndex(22904);
                 string priceMode = DataAccessHelpers.StringSplitter.Split(settingText, separators)[IntConstants.GetIndex(22908)];
 
@@ -57,17 +57,15 @@ namespace DBUtility.WEBEditionName
                 }
 
                 if (DataAccessHelpers.StringEquality.AreEqual(priceMode, ResourceStrings.GetString(12982))
-                    || Support.SingletonHolder058.Matches(
-                        Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(22912)), ResourceStrings.GetString(27927))),
-                        ResourceStrings.GetString(355523)))
+                    || Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(22912)), ResourceStrings.GetString(27927)).ToString().Contains(ResourceStrings.GetString(355523)))
                 {
                     string sqlFormat = ResourceStrings.GetString(355542);
-                    object[] args = Support.ObjectArrayFactory.CreateArray(IntConstants.GetIndex(22916));
+                    object[] args = new object[IntConstants.GetIndex(22916)];
                     args[IntConstants.GetIndex(22920)] = pagesize;
                     args[IntConstants.GetIndex(22924)] = page;
                     args[IntConstants.GetIndex(22928)] = reportFilter;
                     args[IntConstants.GetIndex(22932)] = countFilter;
-                    sql = Support.ScopedHolder118.FormatSql(sqlFormat, args);
+                    sql = string.Format(sqlFormat, args);
                 }
                 else
                 {
@@ -76,18 +74,18 @@ namespace DBUtility.WEBEditionName
                     string settingValue = string.Empty;
                     if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(table)) > IntConstants.GetIndex(22940))
                     {
-                        string valueText = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(22944)), ResourceStrings.GetString(27927)));
-                        char[] valueSeparators = Support.CharArrayFactory.CreateArray(IntConstants.GetIndex(22948));
+                        string valueText = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(22944)), ResourceStrings.GetString(27927)).ToString();
+                        char[] valueSeparators = new char[IntConstants.GetIndex(22948)];
                         valueSeparators[IntConstants.GetIndex(22952)] = (char)IntConstants.GetIndex(22956);
                         settingValue = DataAccessHelpers.StringSplitter.Split(valueText, valueSeparators)[IntConstants.GetIndex(22960)];
                         string sqlFormat = ResourceStrings.GetString(363918);
-                        object[] args = Support.ObjectArrayFactory.CreateArray(IntConstants.GetIndex(22964));
+                        object[] args = new object[IntConstants.GetIndex(22964)];
                         args[IntConstants.GetIndex(22968)] = pagesize;
                         args[IntConstants.GetIndex(22972)] = page;
                         args[IntConstants.GetIndex(22976)] = settingValue;
                         args[IntConstants.GetIndex(22980)] = reportFilter;
                         args[IntConstants.GetIndex(22984)] = countFilter;
-                        sql = Support.ScopedHolder118.FormatSql(sqlFormat, args);
+                        sql = string.Format(sqlFormat, args);
                     }
                 }
                 table = QueryTable(DbName, sql, IntConstants.GetIndex(22988));
@@ -105,13 +103,11 @@ namespace DBUtility.WEBEditionName
             DataTable table = QueryTable(DbName, sql, IntConstants.GetIndex(22996));
             if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(table)) > IntConstants.GetIndex(23000))
             {
-                string settingText = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(23004)), ResourceStrings.GetString(27927)));
-                char[] separators = Support.CharArrayFactory.CreateArray(IntConstants.GetIndex(23008));
+                string settingText = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(23004)), ResourceStrings.GetString(27927)).ToString();
+                char[] separators = new char[IntConstants.GetIndex(23008)];
                 separators[IntConstants.GetIndex(23012)] = (char)IntConstants.GetIndex(23016);
                 if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.StringSplitter.Split(settingText, separators)[IntConstants.GetIndex(23020)], ResourceStrings.GetString(12982))
-                    || Support.SingletonHolder058.Matches(
-                        Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(23024)), ResourceStrings.GetString(27927))),
-                        ResourceStrings.GetString(355523)))
+                    || Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(23024)), ResourceStrings.GetString(27927)).ToString().Contains(ResourceStrings.GetString(355523)))
                 {
                     sql = DataAccessHelpers.TextFormatter.Format(ResourceStrings.GetString(374672), EscapeSql(billid), ResourceStrings.GetString(379660));
                 }
@@ -122,8 +118,8 @@ namespace DBUtility.WEBEditionName
                     string settingValue = string.Empty;
                     if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(table)) > IntConstants.GetIndex(23032))
                     {
-                        string valueText = Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(23036)), ResourceStrings.GetString(27927)));
-                        char[] valueSeparators = Support.CharArrayFactory.CreateArray(IntConstants.GetIndex(23040));
+                        string valueText = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(23036)), ResourceStrings.GetString(27927)).ToString();
+                        char[] valueSeparators = new char[IntConstants.GetIndex(23040)];
                         valueSeparators[IntConstants.GetIndex(23044)] = (char)IntConstants.GetIndex(23048);
                         settingValue = DataAccessHelpers.StringSplitter.Split(valueText, valueSeparators)[IntConstants.GetIndex(23052)];
                         sql = Support.InstanceHolder012.FormatCommand(ResourceStrings.GetString(379715), settingValue, EscapeSql(billid));

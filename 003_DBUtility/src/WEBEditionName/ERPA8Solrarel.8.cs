@@ -33,11 +33,11 @@ namespace DBUtility.WEBEditionName
 
             string strColumnSqlMax = "";
 
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
-                strTableName = SentinelHolder013.Format(StringTable.GetString(38662), EscapeSqlValue(ParId), StringTable.GetString(75));
+                strTableName = string.Concat(StringTable.GetString(38662), EscapeSqlValue(ParId), StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 strTableName = StringTable.GetString(38691);
             }
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
             strColumnAs = StringTable.GetString(38768);
             strColumnNameAs = StringTable.GetString(38787);
 
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append(StringTable.GetString(38815));
@@ -68,16 +68,16 @@ namespace DBUtility.WEBEditionName
                 builder.Append(strTableName);
                 builder.Append(StringTable.GetString(39176));
                 builder.Append(strColumnNameAs);
-                strSql = ScopedHolder118.FormatSql(builder.ToString(), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8000)));
+                strSql = string.Format(builder.ToString(), new object[IntConstants.GetIndex(8000)]);
             }
             else
             {
                 string safeUserId = EscapeSqlValue(UserId);
 
-                string sck = SentinelHolder013.Format(StringTable.GetString(39197), safeUserId, StringTable.GetString(39298));
+                string sck = string.Concat(StringTable.GetString(39197), safeUserId, StringTable.GetString(39298));
 
                 string SJCPeZhi = Holder0032.FindColumn(Holder135.Resolve(DBName), sck, IntConstants.GetIndex(8004));
-                if (Holder1332.AreEqual(SJCPeZhi, StringTable.GetString(14008)))
+                if (SJCPeZhi == StringTable.GetString(14008))
                 {
                     StringBuilder builder = new StringBuilder();
                     builder.Append(StringTable.GetString(39341));
@@ -94,9 +94,9 @@ namespace DBUtility.WEBEditionName
                     builder.Append(strTableName);
                     builder.Append(StringTable.GetString(39176));
                     builder.Append(strColumnNameAs);
-                    strSql = ScopedHolder118.FormatSql(builder.ToString(), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8068)));
+                    strSql = string.Format(builder.ToString(), new object[IntConstants.GetIndex(8068)]);
                 }
-                else if (Holder1332.AreEqual(SJCPeZhi, StringTable.GetString(39499)))
+                else if (SJCPeZhi == StringTable.GetString(39499))
                 {
                     StringBuilder builder = new StringBuilder();
                     builder.Append(StringTable.GetString(39502));
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
                     builder.Append(strTableName);
                     builder.Append(StringTable.GetString(39176));
                     builder.Append(strColumnNameAs);
-                    strSql = ScopedHolder118.FormatSql(builder.ToString(), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8132)));
+                    strSql = string.Format(builder.ToString(), new object[IntConstants.GetIndex(8132)]);
                 }
                 else
                 {
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
                     builder.Append(strTableName);
                     builder.Append(StringTable.GetString(39176));
                     builder.Append(strColumnNameAs);
-                    strSql = ScopedHolder118.FormatSql(builder.ToString(), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8212)));
+                    strSql = string.Format(builder.ToString(), new object[IntConstants.GetIndex(8212)]);
                 }
             }
 
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateWLTCommoditiesRights(string EditionName, string PCode, string PZT, string UserId, string DBName)
         {
             string sck = StringTable.GetString(39968);
-            IDataParameter[] p = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(8224));
+            IDataParameter[] p = new IDataParameter[IntConstants.GetIndex(8224)];
             p[0] = ParameterFactory.Create(StringTable.GetString(39971), sck);
             p[1] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
             p[2] = ParameterFactory.Create(StringTable.GetString(40009), PCode);

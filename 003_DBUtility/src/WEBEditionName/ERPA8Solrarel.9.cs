@@ -29,13 +29,13 @@ namespace DBUtility.WEBEditionName
             string A8QYMC = "";
             string T_EXTRA = "";
             // ParId goes into the SQL text, so it is quote-escaped first.
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
-                T_CPWZT = SentinelHolder013.Format(StringTable.GetString(40111), EscapeSqlValue(ParId), StringTable.GetString(75));
+                T_CPWZT = string.Concat(StringTable.GetString(40111), EscapeSqlValue(ParId), StringTable.GetString(75));
             }
             // This runs after the check above, so when both match, this fragment replaces the one
             // built from ParId.
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 T_CPWZT = StringTable.GetString(40140);
             }
@@ -45,12 +45,12 @@ namespace DBUtility.WEBEditionName
             T_EXTRA = StringTable.GetString(38787);
             // Only the fixed user id matched here skips the stored check and its extra database
             // round trip.
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 // Each array slot is one SQL fragment, joined in index order. Swapping slots
                 // changes the query text, and the shared fragments (T_GBJS, T_ZDRQ, T_EXTRA,
                 // A8QYMC) must stay in the same relative places in every branch.
-                string[] arr = StringArrayFactory.CreateArray(IntConstants.GetIndex(8256));
+                string[] arr = new string[IntConstants.GetIndex(8256)];
                 arr[IntConstants.GetIndex(8260)] = StringTable.GetString(40217);
                 arr[IntConstants.GetIndex(8264)] = T_GBJS;
                 arr[IntConstants.GetIndex(8268)] = StringTable.GetString(40266);
@@ -70,21 +70,21 @@ namespace DBUtility.WEBEditionName
                 arr[IntConstants.GetIndex(8320)] = T_CPWZT;
                 arr[IntConstants.GetIndex(8324)] = StringTable.GetString(39176);
                 arr[IntConstants.GetIndex(8328)] = T_EXTRA;
-                sqlappend = ScopedHolder118.FormatSql(StringJoiner.Join(arr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8332)));
+                sqlappend = string.Format(string.Concat(arr), new object[IntConstants.GetIndex(8332)]);
             }
             else
             {
                 // The user id is escaped here too because the check query is built as text.
-                string btSql = SentinelHolder013.Format(StringTable.GetString(40517), EscapeSqlValue(UserId), StringTable.GetString(39298));
+                string btSql = string.Concat(StringTable.GetString(40517), EscapeSqlValue(UserId), StringTable.GetString(39298));
                 // The first column of the check query decides which of the remaining shapes is
                 // used. Any value matching neither compared string falls through to the last
                 // branch.
                 string EmpCheckSql = Holder0032.FindColumn(Holder135.Resolve(DBName), btSql, IntConstants.GetIndex(8336));
                 // This branch and the next put no user id into the query, so their listing depends
                 // only on the check result and ParId.
-                if (Holder1332.AreEqual(EmpCheckSql, StringTable.GetString(14008)))
+                if (EmpCheckSql == StringTable.GetString(14008))
                 {
-                    string[] arr = StringArrayFactory.CreateArray(IntConstants.GetIndex(8340));
+                    string[] arr = new string[IntConstants.GetIndex(8340)];
                     arr[IntConstants.GetIndex(8344)] = StringTable.GetString(40618);
                     arr[IntConstants.GetIndex(8348)] = T_GBJS;
                     arr[IntConstants.GetIndex(8352)] = StringTable.GetString(40266);
@@ -99,11 +99,11 @@ namespace DBUtility.WEBEditionName
                     arr[IntConstants.GetIndex(8388)] = T_CPWZT;
                     arr[IntConstants.GetIndex(8392)] = StringTable.GetString(39176);
                     arr[IntConstants.GetIndex(8396)] = T_EXTRA;
-                    sqlappend = ScopedHolder118.FormatSql(StringJoiner.Join(arr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8400)));
+                    sqlappend = string.Format(string.Concat(arr), new object[IntConstants.GetIndex(8400)]);
                 }
-                else if (Holder1332.AreEqual(EmpCheckSql, StringTable.GetString(39499)))
+                else if (EmpCheckSql == StringTable.GetString(39499))
                 {
-                    string[] arr = StringArrayFactory.CreateArray(IntConstants.GetIndex(8404));
+                    string[] arr = new string[IntConstants.GetIndex(8404)];
                     arr[IntConstants.GetIndex(8408)] = StringTable.GetString(40618);
                     arr[IntConstants.GetIndex(8412)] = T_GBJS;
                     arr[IntConstants.GetIndex(8416)] = StringTable.GetString(40266);
@@ -118,12 +118,12 @@ namespace DBUtility.WEBEditionName
                     arr[IntConstants.GetIndex(8452)] = T_CPWZT;
                     arr[IntConstants.GetIndex(8456)] = StringTable.GetString(39176);
                     arr[IntConstants.GetIndex(8460)] = T_EXTRA;
-                    sqlappend = ScopedHolder118.FormatSql(StringJoiner.Join(arr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8464)));
+                    sqlappend = string.Format(string.Concat(arr), new object[IntConstants.GetIndex(8464)]);
                 }
                 else
                 {
                     // The fallback filters by user id, like the fixed-user branch.
-                    string[] arr = StringArrayFactory.CreateArray(IntConstants.GetIndex(8468));
+                    string[] arr = new string[IntConstants.GetIndex(8468)];
                     arr[IntConstants.GetIndex(8472)] = StringTable.GetString(40881);
                     arr[IntConstants.GetIndex(8476)] = T_GBJS;
                     arr[IntConstants.GetIndex(8480)] = StringTable.GetString(40266);
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
                     arr[IntConstants.GetIndex(8532)] = T_CPWZT;
                     arr[IntConstants.GetIndex(8536)] = StringTable.GetString(39176);
                     arr[IntConstants.GetIndex(8540)] = T_EXTRA;
-                    sqlappend = ScopedHolder118.FormatSql(StringJoiner.Join(arr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(8544)));
+                    sqlappend = string.Format(string.Concat(arr), new object[IntConstants.GetIndex(8544)]);
                 }
             }
             // The connection string is resolved from DBName again rather than reused from the
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
             // the command named at the call below.
             string Sql_SelectWLTNumber = StringTable.GetString(41090);
 
-            IDataParameter[] parameters_SelectWLTNumber = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(8552));
+            IDataParameter[] parameters_SelectWLTNumber = new IDataParameter[IntConstants.GetIndex(8552)];
             // Values travel as parameters, so none of them is quote-escaped.
             parameters_SelectWLTNumber[IntConstants.GetIndex(8556)] = ParameterFactory.Create(StringTable.GetString(39971), Sql_SelectWLTNumber);
             parameters_SelectWLTNumber[IntConstants.GetIndex(8560)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);

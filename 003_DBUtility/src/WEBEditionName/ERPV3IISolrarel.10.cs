@@ -24,12 +24,12 @@ namespace DBUtility.WEBEditionName
             String Sql = "";
             string StokNumberRights = "";     //仓库权限数据
             string sStkType = "", sSzt = "", sCode = "", sName = "";
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
-                StokNumberRights = SentinelHolder013.Format(StringTable.GetString(41093), ParId, StringTable.GetString(75));
+                StokNumberRights = string.Concat(StringTable.GetString(41093), ParId, StringTable.GetString(75));
             }
 
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 StokNumberRights = StringTable.GetString(41122);
             }
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
             sCode = StringTable.GetString(38768);
             sName = StringTable.GetString(38787);
 
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 string[] sSqlSelect ={
                 StringTable.GetString(41199),sStkType
@@ -52,14 +52,14 @@ namespace DBUtility.WEBEditionName
                 ,StringTable.GetString(41477),StokNumberRights
                 ,StringTable.GetString(39176),sName
                 };
-                Sql = ScopedHolder118.FormatSql(StringJoiner.Join(sSqlSelect), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(42340)));
+                Sql = string.Format(string.Concat(sSqlSelect), new object[IntConstants.GetIndex(42340)]);
             }
             else
             {
-                string sRigTable = SentinelHolder013.Format(StringTable.GetString(41524), UserId, StringTable.GetString(39298));
+                string sRigTable = string.Concat(StringTable.GetString(41524), UserId, StringTable.GetString(39298));
                 string sRigType = Holder0032.FindColumn(Holder135.Resolve(DBName), sRigTable, IntConstants.GetIndex(42344));
 
-                if (Holder1332.AreEqual(sRigType, StringTable.GetString(14008)))
+                if (sRigType == StringTable.GetString(14008))
                 {
                     string[] sSqlSelect ={
                     StringTable.GetString(41625),sStkType
@@ -70,9 +70,9 @@ namespace DBUtility.WEBEditionName
                     ,StringTable.GetString(41672),StokNumberRights
                     ,StringTable.GetString(39176),sName
                     };
-                    Sql = ScopedHolder118.FormatSql(StringJoiner.Join(sSqlSelect), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(42408)));
+                    Sql = string.Format(string.Concat(sSqlSelect), new object[IntConstants.GetIndex(42408)]);
                 }
-                else if (Holder1332.AreEqual(sRigType, StringTable.GetString(39499)))
+                else if (sRigType == StringTable.GetString(39499))
                 {
                     string[] sSqlSelect ={
                     StringTable.GetString(41779),sStkType
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                     ,StringTable.GetString(41826),StokNumberRights
                     ,StringTable.GetString(39176),sName
                     };
-                    Sql = ScopedHolder118.FormatSql(StringJoiner.Join(sSqlSelect), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(42472)));
+                    Sql = string.Format(string.Concat(sSqlSelect), new object[IntConstants.GetIndex(42472)]);
                 }
                 else
                 {
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
                     ,StringTable.GetString(41477),StokNumberRights
                     ,StringTable.GetString(39176),sName
                     };
-                    Sql = ScopedHolder118.FormatSql(StringJoiner.Join(sSqlSelect), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(42552)));
+                    Sql = string.Format(string.Concat(sSqlSelect), new object[IntConstants.GetIndex(42552)]);
                 }
             }
 

@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
             string sqlTypeId = EscapeSqlValue(typeId);
             string sqlUserId = EscapeSqlValue(UserId);
 
-            if (Support.Holder028.IsEqual(typeId, CommonCs.FLOW_REFUSE_APPROVAL))
+            if (typeId != CommonCs.FLOW_REFUSE_APPROVAL)
             {
                 t2 = TextFormatter.Format(ResourceStrings.GetString(42143), sqlTypeId, ResourceStrings.GetString(75));
             }
@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                 t2 = ResourceStrings.GetString(42172);
             }
 
-            if (Support.Holder028.IsEqual(typeId, CommonCs.FLOW_NEXTBANKID))
+            if (typeId != CommonCs.FLOW_NEXTBANKID)
             {
                 t2 = TextFormatter.Format(ResourceStrings.GetString(42209), sqlTypeId, ResourceStrings.GetString(75));
             }
@@ -46,12 +46,12 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                if (Support.Holder0612.ToInt(typeId) >= IntConstants.GetIndex(42592) && Support.Holder0612.ToInt(typeId) < IntConstants.GetIndex(42596))
+                if (typeId.Length >= IntConstants.GetIndex(42592) && typeId.Length < IntConstants.GetIndex(42596))
                 {
                     t2 = Support.StringConcatenator3.Concat(t2, ResourceStrings.GetString(42506));
                     t2 = Support.StringConcatenator3.Concat(t2, ResourceStrings.GetString(42658));
                 }
-                else if (Support.Holder0612.ToInt(typeId) >= IntConstants.GetIndex(42600))
+                else if (typeId.Length >= IntConstants.GetIndex(42600))
                 {
                     if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(42802)))
                     {
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
                 strNewsql[IntConstants.GetIndex(42660)] = t2;
                 strNewsql[IntConstants.GetIndex(42664)] = ResourceStrings.GetString(45231);
                 strNewsql[IntConstants.GetIndex(42668)] = ShenPiShuoMin;
-                sql = Support.StringJoiner.Join(strNewsql);
+                sql = string.Concat(strNewsql);
             }
             else
             {
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
 
                 if (StringEquality.AreEqual(dbMode, ResourceStrings.GetString(14008)))
                 {
-                    if (Support.Holder0612.ToInt(typeId) == 0)
+                    if (typeId.Length == 0)
                     {
                         string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42676));
                         strNewsql[IntConstants.GetIndex(42680)] = ResourceStrings.GetString(45335);
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
                         strNewsql[IntConstants.GetIndex(42724)] = sqlUserId;
                         strNewsql[IntConstants.GetIndex(42728)] = ResourceStrings.GetString(45182);
                         strNewsql[IntConstants.GetIndex(42732)] = t2;
-                        sql = Support.StringJoiner.Join(strNewsql);
+                        sql = string.Concat(strNewsql);
                     }
                     else if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(28256)))
                     {
@@ -133,10 +133,10 @@ namespace DBUtility.WEBEditionName
                         strNewsql[IntConstants.GetIndex(42788)] = ResourceStrings.GetString(45182);
                         strNewsql[IntConstants.GetIndex(42792)] = t2;
                         strNewsql[IntConstants.GetIndex(42796)] = ResourceStrings.GetString(45603);
-                        sql = Support.StringJoiner.Join(strNewsql);
+                        sql = string.Concat(strNewsql);
                     }
-                    else if (Support.Holder028.IsEqual(typeId, ResourceStrings.GetString(28256))
-                        && Support.Holder0612.ToInt(typeId) == IntConstants.GetIndex(42800))
+                    else if ((typeId != ResourceStrings.GetString(28256))
+                        && typeId.Length == IntConstants.GetIndex(42800))
                     {
                         sql = TextFormatter.Format(ResourceStrings.GetString(45823), sqlTypeId, ResourceStrings.GetString(46459));
                     }
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
                         strNewsql[IntConstants.GetIndex(42816)] = ResourceStrings.GetString(47044);
                         strNewsql[IntConstants.GetIndex(42820)] = sqlTypeId;
                         strNewsql[IntConstants.GetIndex(42824)] = ResourceStrings.GetString(47135);
-                        sql = Support.StringJoiner.Join(strNewsql);
+                        sql = string.Concat(strNewsql);
                     }
                     else
                     {
@@ -158,13 +158,13 @@ namespace DBUtility.WEBEditionName
                         strNewsql[IntConstants.GetIndex(42840)] = ResourceStrings.GetString(47044);
                         strNewsql[IntConstants.GetIndex(42844)] = sqlTypeId;
                         strNewsql[IntConstants.GetIndex(42848)] = ResourceStrings.GetString(47343);
-                        sql = Support.StringJoiner.Join(strNewsql);
+                        sql = string.Concat(strNewsql);
                     }
                 }
                 else if (StringEquality.AreEqual(dbMode, ResourceStrings.GetString(39499)))
                 {
                     if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(28256))
-                        || Support.Holder0612.ToInt(typeId) == 0)
+                        || typeId.Length == 0)
                     {
                         string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42852));
                         strNewsql[IntConstants.GetIndex(42856)] = ResourceStrings.GetString(45335);
@@ -181,10 +181,10 @@ namespace DBUtility.WEBEditionName
                         strNewsql[IntConstants.GetIndex(42900)] = sqlUserId;
                         strNewsql[IntConstants.GetIndex(42904)] = ResourceStrings.GetString(45182);
                         strNewsql[IntConstants.GetIndex(42908)] = t2;
-                        sql = Support.StringJoiner.Join(strNewsql);
+                        sql = string.Concat(strNewsql);
                     }
-                    else if (Support.Holder028.IsEqual(typeId, ResourceStrings.GetString(28256))
-                        && Support.Holder0612.ToInt(typeId) == IntConstants.GetIndex(42912))
+                    else if ((typeId != ResourceStrings.GetString(28256))
+                        && typeId.Length == IntConstants.GetIndex(42912))
                     {
                         sql = TextFormatter.Format(ResourceStrings.GetString(47645), sqlTypeId, ResourceStrings.GetString(48249));
                     }
@@ -196,7 +196,7 @@ namespace DBUtility.WEBEditionName
                         strNewsql[IntConstants.GetIndex(42928)] = ResourceStrings.GetString(47044);
                         strNewsql[IntConstants.GetIndex(42932)] = sqlTypeId;
                         strNewsql[IntConstants.GetIndex(42936)] = ResourceStrings.GetString(47135);
-                        sql = Support.StringJoiner.Join(strNewsql);
+                        sql = string.Concat(strNewsql);
                     }
                     else
                     {
@@ -206,10 +206,10 @@ namespace DBUtility.WEBEditionName
                         strNewsql[IntConstants.GetIndex(42952)] = ResourceStrings.GetString(48946);
                         strNewsql[IntConstants.GetIndex(42956)] = sqlTypeId;
                         strNewsql[IntConstants.GetIndex(42960)] = ResourceStrings.GetString(49037);
-                        sql = Support.StringJoiner.Join(strNewsql);
+                        sql = string.Concat(strNewsql);
                     }
                 }
-                else if (Support.Holder0612.ToInt(typeId) == 0)
+                else if (typeId.Length == 0)
                 {
                     string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42964));
                     strNewsql[IntConstants.GetIndex(42968)] = ResourceStrings.GetString(45335);
@@ -227,7 +227,7 @@ namespace DBUtility.WEBEditionName
                     strNewsql[IntConstants.GetIndex(43016)] = ResourceStrings.GetString(45182);
                     strNewsql[IntConstants.GetIndex(43020)] = t2;
                     strNewsql[IntConstants.GetIndex(43024)] = ResourceStrings.GetString(3600);
-                    sql = Support.StringJoiner.Join(strNewsql);
+                    sql = string.Concat(strNewsql);
                 }
                 else if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(28256)))
                 {
@@ -247,10 +247,10 @@ namespace DBUtility.WEBEditionName
                     strNewsql[IntConstants.GetIndex(43080)] = ResourceStrings.GetString(45182);
                     strNewsql[IntConstants.GetIndex(43084)] = t2;
                     strNewsql[IntConstants.GetIndex(43088)] = ResourceStrings.GetString(49521);
-                    sql = Support.StringJoiner.Join(strNewsql);
+                    sql = string.Concat(strNewsql);
                 }
-                else if (Support.Holder028.IsEqual(typeId, ResourceStrings.GetString(28256))
-                    && Support.Holder0612.ToInt(typeId) == IntConstants.GetIndex(43092))
+                else if ((typeId != ResourceStrings.GetString(28256))
+                    && typeId.Length == IntConstants.GetIndex(43092))
                 {
                     sql = TextFormatter.Format(ResourceStrings.GetString(49721), sqlTypeId, ResourceStrings.GetString(50387));
                 }
@@ -262,7 +262,7 @@ namespace DBUtility.WEBEditionName
                     strNewsql[IntConstants.GetIndex(43108)] = ResourceStrings.GetString(47044);
                     strNewsql[IntConstants.GetIndex(43112)] = sqlTypeId;
                     strNewsql[IntConstants.GetIndex(43116)] = ResourceStrings.GetString(47135);
-                    sql = Support.StringJoiner.Join(strNewsql);
+                    sql = string.Concat(strNewsql);
                 }
                 else
                 {
@@ -272,7 +272,7 @@ namespace DBUtility.WEBEditionName
                     strNewsql[IntConstants.GetIndex(43132)] = ResourceStrings.GetString(47044);
                     strNewsql[IntConstants.GetIndex(43136)] = sqlTypeId;
                     strNewsql[IntConstants.GetIndex(43140)] = ResourceStrings.GetString(50979);
-                    sql = Support.StringJoiner.Join(strNewsql);
+                    sql = string.Concat(strNewsql);
                 }
             }
 

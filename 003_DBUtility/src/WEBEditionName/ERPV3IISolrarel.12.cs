@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             string _Isprice = "";
             string _Isbuyprice = "";
             string _SafeUserId = EscapeSqlValue(UserId);
-            if (Support.Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
                 _FatherIDWhere = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlValue(ParId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
                 arr[13] = _SafeUserId;
                 arr[14] = DataAccessHelpers.ResourceStrings.GetString(39129);
                 arr[15] = _FatherIDWhere;
-                _Sql = Support.ScopedHolder118.FormatSql(String.Concat(arr), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(43528)));
+                _Sql = string.Format(String.Concat(arr), new object[DataAccessHelpers.IntConstants.GetIndex(43528)]);
             }
             else
             {
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
                     arr[9] = _Isprice;
                     arr[10] = DataAccessHelpers.ResourceStrings.GetString(52391);
                     arr[11] = _FatherIDWhere;
-                    _Sql = Support.ScopedHolder118.FormatSql(String.Concat(arr), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(43588)));
+                    _Sql = string.Format(String.Concat(arr), new object[DataAccessHelpers.IntConstants.GetIndex(43588)]);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(_keyworld, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
                     arr[9] = _Isprice;
                     arr[10] = DataAccessHelpers.ResourceStrings.GetString(52498);
                     arr[11] = _FatherIDWhere;
-                    _Sql = Support.ScopedHolder118.FormatSql(String.Concat(arr), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(43644)));
+                    _Sql = string.Format(String.Concat(arr), new object[DataAccessHelpers.IntConstants.GetIndex(43644)]);
                 }
                 else
                 {
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
                     arr[13] = _SafeUserId;
                     arr[14] = DataAccessHelpers.ResourceStrings.GetString(39129);
                     arr[15] = _FatherIDWhere;
-                    _Sql = Support.ScopedHolder118.FormatSql(String.Concat(arr), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(43716)));
+                    _Sql = string.Format(String.Concat(arr), new object[DataAccessHelpers.IntConstants.GetIndex(43716)]);
                 }
             }
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), _Sql)), DataAccessHelpers.IntConstants.GetIndex(43720));

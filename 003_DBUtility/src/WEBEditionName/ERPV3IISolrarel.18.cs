@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
             bool a = IntConstants.GetIndex(45064) != 0;
             try
             {
-                string menusql = SentinelHolder013.Format(StringTable.GetString(95294), EscapeQuotes(typeid), StringTable.GetString(3626));
+                string menusql = string.Concat(StringTable.GetString(95294), EscapeQuotes(typeid), StringTable.GetString(3626));
                 DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), menusql)), IntConstants.GetIndex(45068));
                 if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(45072))
                 {
@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
                     {
                         DataRow row = SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i);
 
-                        string[] commandSQLTexts = StringArrayFactory.CreateArray(IntConstants.GetIndex(45080));
+                        string[] commandSQLTexts = new string[IntConstants.GetIndex(45080)];
                         commandSQLTexts[IntConstants.GetIndex(45084)] = StringTable.GetString(96064);
                         commandSQLTexts[IntConstants.GetIndex(45088)] = RowText(row, 96117);
                         commandSQLTexts[IntConstants.GetIndex(45092)] = StringTable.GetString(570465);
@@ -41,9 +41,9 @@ namespace DBUtility.WEBEditionName
                         commandSQLTexts[IntConstants.GetIndex(45132)] = StringTable.GetString(96302);
                         commandSQLTexts[IntConstants.GetIndex(45136)] = RowText(row, 96339);
                         commandSQLTexts[IntConstants.GetIndex(45140)] = StringTable.GetString(3626);
-                        string selectsql = StringJoiner.Join(commandSQLTexts);
+                        string selectsql = string.Concat(commandSQLTexts);
 
-                        string[] commandSQLTexts1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(45144));
+                        string[] commandSQLTexts1 = new string[IntConstants.GetIndex(45144)];
                         commandSQLTexts1[IntConstants.GetIndex(45148)] = selectsql;
                         commandSQLTexts1[IntConstants.GetIndex(45152)] = StringTable.GetString(96354);
                         DateTime dateTime = InstanceHolder044.GetNow();
@@ -51,12 +51,12 @@ namespace DBUtility.WEBEditionName
                         commandSQLTexts1[IntConstants.GetIndex(45160)] = StringTable.GetString(22434);
                         commandSQLTexts1[IntConstants.GetIndex(45164)] = RowText(row, 96339);
                         commandSQLTexts1[IntConstants.GetIndex(45168)] = StringTable.GetString(3626);
-                        string updatesql = StringJoiner.Join(commandSQLTexts1);
+                        string updatesql = string.Concat(commandSQLTexts1);
                         a = (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), updatesql) > IntConstants.GetIndex(45172)
                             ? IntConstants.GetIndex(45180)
                             : IntConstants.GetIndex(45176)) != 0;
 
-                        string[] commandSQLTexts2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(45184));
+                        string[] commandSQLTexts2 = new string[IntConstants.GetIndex(45184)];
                         commandSQLTexts2[IntConstants.GetIndex(45188)] = StringTable.GetString(96465);
                         commandSQLTexts2[IntConstants.GetIndex(45192)] = RowText(row, 96548);
                         commandSQLTexts2[IntConstants.GetIndex(45196)] = StringTable.GetString(96567);
@@ -64,21 +64,21 @@ namespace DBUtility.WEBEditionName
                         commandSQLTexts2[IntConstants.GetIndex(45204)] = StringTable.GetString(22434);
                         commandSQLTexts2[IntConstants.GetIndex(45208)] = RowText(row, 96339);
                         commandSQLTexts2[IntConstants.GetIndex(45212)] = StringTable.GetString(3626);
-                        string menusql2 = StringJoiner.Join(commandSQLTexts2);
+                        string menusql2 = string.Concat(commandSQLTexts2);
                         NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), menusql2);
 
-                        string[] commandSQLTexts3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(45216));
+                        string[] commandSQLTexts3 = new string[IntConstants.GetIndex(45216)];
                         commandSQLTexts3[IntConstants.GetIndex(45220)] = StringTable.GetString(96609);
                         commandSQLTexts3[IntConstants.GetIndex(45224)] = RowText(row, 96339);
                         commandSQLTexts3[IntConstants.GetIndex(45228)] = StringTable.GetString(96724);
                         commandSQLTexts3[IntConstants.GetIndex(45232)] = RowText(row, 96755);
                         commandSQLTexts3[IntConstants.GetIndex(45236)] = StringTable.GetString(3626);
-                        string selectsql3 = StringJoiner.Join(commandSQLTexts3);
+                        string selectsql3 = string.Concat(commandSQLTexts3);
                         DataTable existing = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), selectsql3)), IntConstants.GetIndex(45240));
 
                         if (RowCounter.CountOf(Holder1342.GetRows(existing)) > IntConstants.GetIndex(45244))
                         {
-                            string[] commandSQLTexts4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(45248));
+                            string[] commandSQLTexts4 = new string[IntConstants.GetIndex(45248)];
                             commandSQLTexts4[IntConstants.GetIndex(45252)] = StringTable.GetString(96770);
                             commandSQLTexts4[IntConstants.GetIndex(45256)] = RowText(row, 96855);
                             commandSQLTexts4[IntConstants.GetIndex(45260)] = StringTable.GetString(96868);
@@ -88,12 +88,12 @@ namespace DBUtility.WEBEditionName
                             commandSQLTexts4[IntConstants.GetIndex(45276)] = StringTable.GetString(96724);
                             commandSQLTexts4[IntConstants.GetIndex(45280)] = RowText(row, 96755);
                             commandSQLTexts4[IntConstants.GetIndex(45284)] = StringTable.GetString(3626);
-                            string menusql4 = StringJoiner.Join(commandSQLTexts4);
+                            string menusql4 = string.Concat(commandSQLTexts4);
                             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), menusql4);
                         }
-                        else if (Holder028.IsEqual(RowText(row, 96855), ""))
+                        else if (RowText(row, 96855) != "")
                         {
-                            string[] strings = StringArrayFactory.CreateArray(IntConstants.GetIndex(45288));
+                            string[] strings = new string[IntConstants.GetIndex(45288)];
                             strings[IntConstants.GetIndex(45292)] = StringTable.GetString(96906);
                             strings[IntConstants.GetIndex(45296)] = RowText(row, 96339);
                             strings[IntConstants.GetIndex(45300)] = StringTable.GetString(13738);
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                             strings[IntConstants.GetIndex(45308)] = StringTable.GetString(13738);
                             strings[IntConstants.GetIndex(45312)] = RowText(row, 96755);
                             strings[IntConstants.GetIndex(45316)] = StringTable.GetString(97044);
-                            string insertsql = StringJoiner.Join(strings);
+                            string insertsql = string.Concat(strings);
                             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertsql);
                         }
                     }
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
 
         private static string RowText(DataRow row, int columnId)
         {
-            return EscapeQuotes(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(row, StringTable.GetString(columnId))));
+            return EscapeQuotes(RowFieldAccessor.IsNotNull(row, StringTable.GetString(columnId)).ToString());
         }
 
         private static string EscapeQuotes(string value)

@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
 					if (indexnum.Equals(StringTable.GetString(12982)))
 					{
 						StringBuilder comm1 = new StringBuilder();
-						StringBuilder appended1 = comm1.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.Create(IntConstants.GetIndex(40256))));
+						StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40256)]));
 						result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
 					}
 					else if (indexnum.Equals(StringTable.GetString(14008)))
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
 					if (indexnum.Equals(StringTable.GetString(12982)))
 					{
 						StringBuilder comm1 = new StringBuilder();
-						StringBuilder appended1 = comm1.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.Create(IntConstants.GetIndex(40272))));
+						StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40272)]));
 						result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
 					}
 					else if (indexnum.Equals(StringTable.GetString(14008)))
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
 					if (indexnum.Equals(StringTable.GetString(12982)))
 					{
 						StringBuilder comm1 = new StringBuilder();
-						StringBuilder appended1 = comm1.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.Create(IntConstants.GetIndex(40280))));
+						StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40280)]));
 						result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
 					}
 					else if (indexnum.Equals(StringTable.GetString(14008)))
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
 				if (imagenum == IntConstants.GetIndex(40288))
 				{
 					StringBuilder comm1 = new StringBuilder();
-					StringBuilder appended1 = comm1.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.Create(IntConstants.GetIndex(40292))));
+					StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40292)]));
 					result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
 				}
 				else if (imagenum == IntConstants.GetIndex(40296))
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
 					if (indexnum.Equals(StringTable.GetString(12982)))
 					{
 						StringBuilder comm1 = new StringBuilder();
-						StringBuilder appended1 = comm1.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.Create(IntConstants.GetIndex(40300))));
+						StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40300)]));
 						result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
 					}
 					else if (indexnum.Equals(StringTable.GetString(14008)))
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
 					if (indexnum.Equals(StringTable.GetString(12982)))
 					{
 						StringBuilder comm1 = new StringBuilder();
-						StringBuilder appended1 = comm1.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.Create(IntConstants.GetIndex(40308))));
+						StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40308)]));
 						result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
 					}
 					else if (indexnum.Equals(StringTable.GetString(14008)))
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
 		public override int UpdateCommoditiesImages(string ptypeid, string nub, byte[] imageBytes, string DBName)
 		{
 			StringBuilder comm = new StringBuilder();
-			string[] parts = StringArrayFactory.Create(IntConstants.GetIndex(40328));
+			string[] parts = new string[IntConstants.GetIndex(40328)];
 			ptypeid = EscapeSqlLiteral(ptypeid);
 			nub = EscapeSqlLiteral(nub);
 			parts[IntConstants.GetIndex(40332)] = StringTable.GetString(15572);
@@ -192,7 +192,7 @@ namespace DBUtility.WEBEditionName
 		public override int NewCommoditiesPhotoes(string ptypeid, byte[] imageBytes, string DBName)
 		{
 			StringBuilder comm = new StringBuilder();
-			string[] parts = StringArrayFactory.Create(IntConstants.GetIndex(40352));
+			string[] parts = new string[IntConstants.GetIndex(40352)];
 			ptypeid = EscapeSqlLiteral(ptypeid);
 			parts[IntConstants.GetIndex(40356)] = StringTable.GetString(15730);
 			parts[IntConstants.GetIndex(40360)] = ptypeid;

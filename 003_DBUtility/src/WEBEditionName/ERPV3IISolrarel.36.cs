@@ -13,27 +13,27 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateRegisterData(string type, string uniqueid, string pcid, string Cusercode, string Company, string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor,string banben, string virualname ,string DbName)
         {
             string CusercodeT = "";
-            if (!SingletonHolder091.IsEmpty(virualname))
+            if (!string.IsNullOrEmpty(virualname))
             {
-                CusercodeT = SentinelHolder013.Format(StringTable.GetString(193157), virualname, StringTable.GetString(75));
+                CusercodeT = string.Concat(StringTable.GetString(193157), virualname, StringTable.GetString(75));
             }
             else
             {
                 CusercodeT = StringTable.GetString(193188);
             }
-            StringBuilder sbCountRezord = Jonquil.Create();
+            StringBuilder sbCountRezord = new StringBuilder();
             bool rnflage = IntConstants.GetIndex(49404) != 0;
-            string c = Nimbus.Append(StringTable.GetString(193265), uniqueid, StringTable.GetString(193407), CusercodeT);
+            string c = string.Concat(StringTable.GetString(193265), uniqueid, StringTable.GetString(193407), CusercodeT);
             DataTable dsCountRez = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49408));
             if (RowCounter.CountOf(Holder1342.GetRows(dsCountRez)) > IntConstants.GetIndex(49412))
             {
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dsCountRez), IntConstants.GetIndex(49416)), IntConstants.GetIndex(49420)))) > IntConstants.GetIndex(49424))
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dsCountRez), IntConstants.GetIndex(49416)), IntConstants.GetIndex(49420)).ToString()) > IntConstants.GetIndex(49424))
                 {
                     rnflage = IntConstants.GetIndex(49428) != 0;
                 }
                 else
                 {
-                    string[] arrycom = StringArrayFactory.CreateArray(IntConstants.GetIndex(49432));
+                    string[] arrycom = new string[IntConstants.GetIndex(49432)];
                     arrycom[IntConstants.GetIndex(49436)] = StringTable.GetString(193442);
                     arrycom[IntConstants.GetIndex(49440)] = type;
                     arrycom[IntConstants.GetIndex(49444)] = StringTable.GetString(13738);
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
                     arrycom[IntConstants.GetIndex(49532)] = StringTable.GetString(193772);
                     arrycom[IntConstants.GetIndex(49536)] = virualname;
                     arrycom[IntConstants.GetIndex(49540)] = StringTable.GetString(22323);
-                    StringBuilderAppender.Append(sbCountRezord, StringJoiner.Join(arrycom));
+                    sbCountRezord.Append(string.Concat(arrycom));
                     rnflage = (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbCountRezord)) >= IntConstants.GetIndex(49544) ? IntConstants.GetIndex(49552) : IntConstants.GetIndex(49548)) != 0;
                 }
             }
@@ -69,9 +69,9 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetUserLife(string VirualName, string DbName)
         {
-            if (!SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = SentinelHolder013.Format(StringTable.GetString(191056), VirualName, StringTable.GetString(3626));
+                VirualName = string.Concat(StringTable.GetString(191056), VirualName, StringTable.GetString(3626));
             }
             else
             {
@@ -82,15 +82,15 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetDataBy(string virualname, string DbName)
         {
-            if (!SingletonHolder091.IsEmpty(virualname))
+            if (!string.IsNullOrEmpty(virualname))
             {
-                virualname = SentinelHolder013.Format(StringTable.GetString(191056), virualname, StringTable.GetString(3626));
+                virualname = string.Concat(StringTable.GetString(191056), virualname, StringTable.GetString(3626));
             }
             else
             {
                 virualname = StringTable.GetString(193900);
             }
-            string c = SentinelHolder013.Format(StringTable.GetString(193967), virualname, StringTable.GetString(194078));
+            string c = string.Concat(StringTable.GetString(193967), virualname, StringTable.GetString(194078));
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49560));
         }
@@ -98,73 +98,73 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateWltdata(Model.Belrator_Register model, string virualname, string DbName)
         {
             string virualnameT = "";
-            if (!SingletonHolder091.IsEmpty(virualname))
+            if (!string.IsNullOrEmpty(virualname))
             {
-                virualnameT = SentinelHolder013.Format(StringTable.GetString(192448), virualname, StringTable.GetString(3626));
+                virualnameT = string.Concat(StringTable.GetString(192448), virualname, StringTable.GetString(3626));
             }
             else
             {
                 virualnameT = StringTable.GetString(194107);
             }
-            StringBuilder sbSqlEx = Jonquil.Create();
-            StringBuilderAppender.Append(sbSqlEx, StringTable.GetString(194182));
+            StringBuilder sbSqlEx = new StringBuilder();
+            sbSqlEx.Append(StringTable.GetString(194182));
             if (SharedSlot027.GetValue(model) != null)
             {
-                StringBuilderAppender.Append(sbSqlEx, SentinelHolder013.Format(StringTable.GetString(194233), SharedSlot027.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194233), SharedSlot027.GetValue(model), StringTable.GetString(5400)));
             }
             else
             {
-                StringBuilderAppender.Append(sbSqlEx, StringTable.GetString(194262));
+                sbSqlEx.Append(StringTable.GetString(194262));
             }
             if (SentinelHolder024.GetValue(model) != null)
             {
-                StringBuilderAppender.Append(sbSqlEx, SentinelHolder013.Format(StringTable.GetString(194303), SentinelHolder024.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194303), SentinelHolder024.GetValue(model), StringTable.GetString(5400)));
             }
             else
             {
-                StringBuilderAppender.Append(sbSqlEx, StringTable.GetString(194338));
+                sbSqlEx.Append(StringTable.GetString(194338));
             }
 
             if (SentinelHolder094.GetValue(model) != null)
             {
-                StringBuilderAppender.Append(sbSqlEx, SentinelHolder013.Format(StringTable.GetString(194385), SentinelHolder094.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194385), SentinelHolder094.GetValue(model), StringTable.GetString(5400)));
             }
             else
             {
-                StringBuilderAppender.Append(sbSqlEx, StringTable.GetString(194424));
+                sbSqlEx.Append(StringTable.GetString(194424));
             }
 
             if (ModelFieldAccessorFour.GetValue(model) != null)
             {
-                StringBuilderAppender.Append(sbSqlEx, SentinelHolder013.Format(StringTable.GetString(194475), ModelFieldAccessorFour.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194475), ModelFieldAccessorFour.GetValue(model), StringTable.GetString(5400)));
             }
             else
             {
-                StringBuilderAppender.Append(sbSqlEx, StringTable.GetString(194520));
+                sbSqlEx.Append(StringTable.GetString(194520));
             }
           
             if (SharedHolder009.GetValue(model) != null)
             {
-                StringBuilderAppender.Append(sbSqlEx, SentinelHolder013.Format(StringTable.GetString(194577), SharedHolder009.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194577), SharedHolder009.GetValue(model), StringTable.GetString(5400)));
             }
             else
             {
-                StringBuilderAppender.Append(sbSqlEx, StringTable.GetString(194590));
+                sbSqlEx.Append(StringTable.GetString(194590));
             }
             
 
             if (ModelFieldAccessorSix.GetValue(model) != null)
             {
-                StringBuilderAppender.Append(sbSqlEx, SentinelHolder013.Format(StringTable.GetString(194615), ModelFieldAccessorSix.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194615), ModelFieldAccessorSix.GetValue(model), StringTable.GetString(5400)));
             }
             else
             {
-                StringBuilderAppender.Append(sbSqlEx, StringTable.GetString(194632));
+                sbSqlEx.Append(StringTable.GetString(194632));
 
             }
-            int b = SentinelHolder093.IndexOf(SingletonHolder116.ToText(sbSqlEx), StringTable.GetString(64));
-            StringBuilderInserter.Apply(sbSqlEx, b, IntConstants.GetIndex(49564));
-            StringBuilderAppender.Append(sbSqlEx, Nimbus.Append(StringTable.GetString(194661), SingletonHolder47.GetValue(model), StringTable.GetString(4546), virualnameT));
+            int b = SingletonHolder116.ToText(sbSqlEx).IndexOf(StringTable.GetString(64));
+            sbSqlEx.Remove(b, IntConstants.GetIndex(49564));
+            sbSqlEx.Append(string.Concat(StringTable.GetString(194661), SingletonHolder47.GetValue(model), StringTable.GetString(4546), virualnameT));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSqlEx)) > IntConstants.GetIndex(49568))
             {
                 return IntConstants.GetIndex(49572) != 0;
@@ -177,35 +177,35 @@ namespace DBUtility.WEBEditionName
         }
         public override int GetUserRegisterCount(string VirualName, string DbName)
         {
-            if (!SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = SentinelHolder013.Format(StringTable.GetString(193157), VirualName, StringTable.GetString(75));
+                VirualName = string.Concat(StringTable.GetString(193157), VirualName, StringTable.GetString(75));
             }
             else
             {
                 VirualName = StringTable.GetString(194708);
             }
-            string c = SentinelHolder013.Format(StringTable.GetString(194781), VirualName, StringTable.GetString(194949));
-            return InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49580))), IntConstants.GetIndex(49584)), IntConstants.GetIndex(49588))));
+            string c = string.Concat(StringTable.GetString(194781), VirualName, StringTable.GetString(194949));
+            return InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49580))), IntConstants.GetIndex(49584)), IntConstants.GetIndex(49588)).ToString());
         }
         public override bool DelImieInfo(string pcid, string uniqueid, string VirualName,string DbName)
         {
-            if (!SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = SentinelHolder013.Format(StringTable.GetString(193157), VirualName, StringTable.GetString(75));
+                VirualName = string.Concat(StringTable.GetString(193157), VirualName, StringTable.GetString(75));
             }
             else
             {
                 VirualName = StringTable.GetString(194708);
             }
 
-            string[] a = StringArrayFactory.CreateArray(IntConstants.GetIndex(49592));
+            string[] a = new string[IntConstants.GetIndex(49592)];
             a[IntConstants.GetIndex(49596)] = StringTable.GetString(194954);
             a[IntConstants.GetIndex(49600)] = uniqueid;
             a[IntConstants.GetIndex(49604)] = StringTable.GetString(3626);
             a[IntConstants.GetIndex(49608)] = VirualName;
             a[IntConstants.GetIndex(49612)] = StringTable.GetString(195092);
-            string sbSqlExOther = StringJoiner.Join(a);
+            string sbSqlExOther = string.Concat(a);
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSqlExOther)) <= IntConstants.GetIndex(49616))
             {
                 return IntConstants.GetIndex(49620) != 0;
@@ -217,16 +217,16 @@ namespace DBUtility.WEBEditionName
         }
         public override bool DelAllRegisterUser(string VirualName,string DbName)
         {
-            if (!SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = SentinelHolder013.Format(StringTable.GetString(195097), VirualName, StringTable.GetString(3626));
+                VirualName = string.Concat(StringTable.GetString(195097), VirualName, StringTable.GetString(3626));
             }
             else
             {
                 VirualName = StringTable.GetString(195128);
             }
 
-            string sbSqlExOther = SentinelHolder013.Format(StringTable.GetString(195197), VirualName, StringTable.GetString(195278));
+            string sbSqlExOther = string.Concat(StringTable.GetString(195197), VirualName, StringTable.GetString(195278));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sbSqlExOther) <= IntConstants.GetIndex(49628))
             {
                 return IntConstants.GetIndex(49632) != 0;

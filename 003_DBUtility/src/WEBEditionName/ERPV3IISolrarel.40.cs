@@ -26,48 +26,48 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, ref int count, string DBName)
         {
-            StringBuilder asbSql = Support.Jonquil.Create();
+            StringBuilder asbSql = new StringBuilder();
             string sWhere = "";
-            if (!Support.SingletonHolder091.IsEmpty(StartTime))
+            if (!string.IsNullOrEmpty(StartTime))
             {
-                sWhere = Support.Nimbus.Append(sWhere, Support.StringTable.GetString(217440), EscapeSqlLiteral(StartTime), Support.StringTable.GetString(3626));
+                sWhere = string.Concat(sWhere, Support.StringTable.GetString(217440), EscapeSqlLiteral(StartTime), Support.StringTable.GetString(3626));
             }
-            if (!Support.SingletonHolder091.IsEmpty(EndTime))
+            if (!string.IsNullOrEmpty(EndTime))
             {
-                sWhere = Support.Nimbus.Append(sWhere, Support.StringTable.GetString(217483), EscapeSqlLiteral(EndTime), Support.StringTable.GetString(3626));
+                sWhere = string.Concat(sWhere, Support.StringTable.GetString(217483), EscapeSqlLiteral(EndTime), Support.StringTable.GetString(3626));
             }
-            if (!Support.SingletonHolder091.IsEmpty(cusid))
+            if (!string.IsNullOrEmpty(cusid))
             {
-                sWhere = Support.Nimbus.Append(sWhere, Support.StringTable.GetString(217528), EscapeSqlLiteral(cusid), Support.StringTable.GetString(3626));
+                sWhere = string.Concat(sWhere, Support.StringTable.GetString(217528), EscapeSqlLiteral(cusid), Support.StringTable.GetString(3626));
             }
-            if (!Support.SingletonHolder091.IsEmpty(empid))
+            if (!string.IsNullOrEmpty(empid))
             {
-                sWhere = Support.Nimbus.Append(sWhere, Support.StringTable.GetString(217565), EscapeSqlLiteral(empid), Support.StringTable.GetString(3626));
+                sWhere = string.Concat(sWhere, Support.StringTable.GetString(217565), EscapeSqlLiteral(empid), Support.StringTable.GetString(3626));
             }
 
             foreach (int partId in SelectPartIds)
             {
-                Support.StringBuilderAppender.Append(asbSql, Support.StringTable.GetString(partId));
+                asbSql.Append(Support.StringTable.GetString(partId));
             }
-            Support.StringBuilderAppender.Append(asbSql, Support.StringConcatenator3.Concat(Support.StringTable.GetString(222162), sWhere));
+            asbSql.Append(Support.StringConcatenator3.Concat(Support.StringTable.GetString(222162), sWhere));
             foreach (int partId in FromPartIds)
             {
-                Support.StringBuilderAppender.Append(asbSql, Support.StringTable.GetString(partId));
+                asbSql.Append(Support.StringTable.GetString(partId));
             }
 
-            StringBuilder tempSql = Support.Jonquil.Create();
+            StringBuilder tempSql = new StringBuilder();
             string checkSql = Support.StringTable.GetString(223405);
-            if (Support.Holder1332.AreEqual(Support.Holder0032.FindColumn(Support.Holder135.Resolve(DBName), checkSql, Support.IntConstants.GetIndex(50260)), Support.StringTable.GetString(12982)))
+            if (Support.Holder0032.FindColumn(Support.Holder135.Resolve(DBName), checkSql, Support.IntConstants.GetIndex(50260)) == Support.StringTable.GetString(12982))
             {
-                tempSql = Support.Jonquil.Create();
-                Support.StringBuilderAppender.Append(tempSql, Support.StringTable.GetString(223510));
+                tempSql = new StringBuilder();
+                tempSql.Append(Support.StringTable.GetString(223510));
                 Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(tempSql));
             }
 
-            tempSql = Support.Jonquil.Create();
+            tempSql = new StringBuilder();
             foreach (int partId in TempTablePartIds)
             {
-                Support.StringBuilderAppender.Append(tempSql, Support.StringTable.GetString(partId));
+                tempSql.Append(Support.StringTable.GetString(partId));
             }
             Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(tempSql));
 
@@ -76,15 +76,15 @@ namespace DBUtility.WEBEditionName
 
             string sql = Support.StringTable.GetString(224979);
             DataTable result = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(50268));
-            count = Support.InstanceHolder50.ParseInt(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(result), Support.IntConstants.GetIndex(50272)), Support.IntConstants.GetIndex(50276))));
+            count = Support.InstanceHolder50.ParseInt(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(result), Support.IntConstants.GetIndex(50272)), Support.IntConstants.GetIndex(50276)).ToString());
 
-            object[] pageParts = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(50280));
+            object[] pageParts = new object[Support.IntConstants.GetIndex(50280)];
             pageParts[Support.IntConstants.GetIndex(50284)] = Support.StringTable.GetString(183997);
             pageParts[Support.IntConstants.GetIndex(50288)] = pageSize;
             pageParts[Support.IntConstants.GetIndex(50292)] = Support.StringTable.GetString(225040);
             pageParts[Support.IntConstants.GetIndex(50296)] = page;
             pageParts[Support.IntConstants.GetIndex(50300)] = Support.StringTable.GetString(225450);
-            sql = Support.ScopedHolder093.Join(pageParts);
+            sql = string.Concat(pageParts);
 
             result = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(sql))), Support.IntConstants.GetIndex(50304));
             return result;
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetPtypeById(string typeId, string DBName)
         {
-            string sql = Support.SentinelHolder013.Format(Support.StringTable.GetString(609587), EscapeSqlLiteral(typeId), Support.StringTable.GetString(3626));
+            string sql = string.Concat(Support.StringTable.GetString(609587), EscapeSqlLiteral(typeId), Support.StringTable.GetString(3626));
 
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(50308));
         }

@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
             string insertSql = string.Empty;
             DateTime now;
 
-            if (SingletonHolder091.IsEmpty(ktypeid) || Holder1332.AreEqual(ktypeid, StringTable.GetString(28256)))
+            if (string.IsNullOrEmpty(ktypeid) || (ktypeid == StringTable.GetString(28256)))
             {
                 string ruleFormat = StringTable.GetString(238012);
                 string billType = billNumberID;
@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string insertFormat = StringTable.GetString(238348);
-                object[] paraValues = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(51160));
+                object[] paraValues = new object[IntConstants.GetIndex(51160)];
                 paraValues[IntConstants.GetIndex(51164)] = billNumberID;
                 paraValues[IntConstants.GetIndex(51168)] = ktypeid;
                 paraValues[IntConstants.GetIndex(51172)] = (char)IntConstants.GetIndex(51176);
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                 now = InstanceHolder044.Now();
                 paraValues[dateIndex] = DateFormatter.Format(ref now);
 
-                insertSql = ScopedHolder118.FormatSql(insertFormat, paraValues);
+                insertSql = string.Format(insertFormat, paraValues);
                 return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
             }
         }
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
         {
             string insertSql = string.Empty;
             DateTime now;
-            if (SingletonHolder091.IsEmpty(etypeid) || Holder1332.AreEqual(etypeid, StringTable.GetString(28256)))
+            if (string.IsNullOrEmpty(etypeid) || (etypeid == StringTable.GetString(28256)))
             {
                 string ruleFormat = StringTable.GetString(238630);
                 string billType = billNumberID;
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string insertFormat = StringTable.GetString(238972);
-                object[] paraValues = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(51188));
+                object[] paraValues = new object[IntConstants.GetIndex(51188)];
                 paraValues[IntConstants.GetIndex(51192)] = billNumberID;
                 paraValues[IntConstants.GetIndex(51196)] = etypeid;
                 paraValues[IntConstants.GetIndex(51200)] = (char)IntConstants.GetIndex(51204);
@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
                 now = InstanceHolder044.Now();
                 paraValues[dateIndex] = DateFormatter.Format(ref now);
 
-                insertSql = ScopedHolder118.FormatSql(insertFormat, paraValues);
+                insertSql = string.Format(insertFormat, paraValues);
                 return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
             }
         }
@@ -88,16 +88,16 @@ namespace DBUtility.WEBEditionName
         {
             try
             {
-                char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(51268));
+                char[] separators = new char[IntConstants.GetIndex(51268)];
                 separators[IntConstants.GetIndex(51272)] = (char)IntConstants.GetIndex(51276);
-                string[] sArray = Holder0532.Split(btypeid, separators);
+                string[] sArray = btypeid.Split(separators);
                 string strSql = StringTable.GetString(248738);
-                for (int index = IntConstants.GetIndex(51280); index < StringArrayLength.GetLength(sArray); index += IntConstants.GetIndex(51296))
+                for (int index = IntConstants.GetIndex(51280); index < sArray.Length; index += IntConstants.GetIndex(51296))
                 {
-                    string s = Holder0293.Substring(sArray[index], IntConstants.GetIndex(51284), SentinelHolder038.IndexOf(sArray[index], (char)IntConstants.GetIndex(51288)));
-                    if (Holder1332.AreEqual(s, StringTable.GetString(28256)))
+                    string s = sArray[index].Substring(IntConstants.GetIndex(51284), sArray[index].IndexOf((char)IntConstants.GetIndex(51288)));
+                    if (s == StringTable.GetString(28256))
                     {
-                        strSql = StringConcatenator3.Concat(strSql, SharedSlot088.FormatParam(StringTable.GetString(61341), (object)IntConstants.GetIndex(51292)));
+                        strSql = StringConcatenator3.Concat(strSql, string.Format(StringTable.GetString(61341), (object)IntConstants.GetIndex(51292)));
                     }
                     else if (index == 0)
                     {
@@ -113,12 +113,12 @@ namespace DBUtility.WEBEditionName
                 for (int i = IntConstants.GetIndex(51304); i < RowCounter.CountOf(Holder1342.GetRows(dt)); i += IntConstants.GetIndex(51328))
                 {
                     string insertFormat = StringTable.GetString(248821);
-                    object[] paraValues = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(51308));
+                    object[] paraValues = new object[IntConstants.GetIndex(51308)];
                     paraValues[IntConstants.GetIndex(51312)] = EscapeSqlText(billNid);
                     paraValues[IntConstants.GetIndex(51316)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(29112));
                     paraValues[IntConstants.GetIndex(51320)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(29095));
                     paraValues[IntConstants.GetIndex(51324)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(248932));
-                    shopNos = StringConcatenator3.Concat(shopNos, ScopedHolder118.FormatSql(insertFormat, paraValues));
+                    shopNos = StringConcatenator3.Concat(shopNos, string.Format(insertFormat, paraValues));
                 }
                 return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), shopNos) > IntConstants.GetIndex(51332);
             }
@@ -132,19 +132,19 @@ namespace DBUtility.WEBEditionName
 
         public bool CreatePromoBtype(string DBName)
         {
-            StringBuilder insertSql = Jonquil.Create();
+            StringBuilder insertSql = new StringBuilder();
             string tableExist = StringTable.GetString(239254);
-            if (Holder1332.AreEqual(SingletonHolder116.ToText(Gorse.EscapeText(Holder135.Resolve(DBName), tableExist)), StringTable.GetString(12982)))
+            if (Gorse.EscapeText(Holder135.Resolve(DBName), tableExist).ToString() == StringTable.GetString(12982))
             {
                 return IntConstants.GetIndex(51212) != 0;
             }
-            insertSql = Jonquil.Create();
-            StringBuilderAppender.Append(insertSql, StringTable.GetString(239365));
-            StringBuilderAppender.Append(insertSql, StringTable.GetString(239420));
-            StringBuilderAppender.Append(insertSql, StringTable.GetString(239507));
-            StringBuilderAppender.Append(insertSql, StringTable.GetString(239602));
-            StringBuilderAppender.Append(insertSql, StringTable.GetString(239691));
-            StringBuilderAppender.Append(insertSql, StringTable.GetString(239778));
+            insertSql = new StringBuilder();
+            insertSql.Append(StringTable.GetString(239365));
+            insertSql.Append(StringTable.GetString(239420));
+            insertSql.Append(StringTable.GetString(239507));
+            insertSql.Append(StringTable.GetString(239602));
+            insertSql.Append(StringTable.GetString(239691));
+            insertSql.Append(StringTable.GetString(239778));
             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(insertSql));
             return IntConstants.GetIndex(51216) != 0;
         }
@@ -157,23 +157,23 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPromoRule(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, int pageSize,int page, ref int counts,string DBName)
         {
             string strWhere = string.Empty;
-            if (!SingletonHolder091.IsEmpty(ptypeId))
+            if (!string.IsNullOrEmpty(ptypeId))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239865), EscapeSqlText(ptypeId)));
             }
-            if (!SingletonHolder091.IsEmpty(strDateLD))
+            if (!string.IsNullOrEmpty(strDateLD))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239908), EscapeSqlText(strDateLD)));
             }
-            if (!SingletonHolder091.IsEmpty(endDateLD))
+            if (!string.IsNullOrEmpty(endDateLD))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(239993), EscapeSqlText(endDateLD)));
             }
-            if (!SingletonHolder091.IsEmpty(strDateCX))
+            if (!string.IsNullOrEmpty(strDateCX))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(240078), EscapeSqlText(strDateCX)));
             }
-            if (!SingletonHolder091.IsEmpty(endDateCX))
+            if (!string.IsNullOrEmpty(endDateCX))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, SharedSlot088.FormatParam(StringTable.GetString(240131), EscapeSqlText(endDateCX)));
             }
@@ -189,7 +189,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelPrmnotionData(string Id,string DBName)
         {
             Id = EscapeSqlText(Id);
-            string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(51228));
+            string[] sqlParts = new string[IntConstants.GetIndex(51228)];
             sqlParts[IntConstants.GetIndex(51232)] = StringTable.GetString(247802);
             int dateIndex = IntConstants.GetIndex(51236);
             DateTime now = InstanceHolder044.Now();
@@ -197,12 +197,12 @@ namespace DBUtility.WEBEditionName
             sqlParts[IntConstants.GetIndex(51240)] = StringTable.GetString(247915);
             sqlParts[IntConstants.GetIndex(51244)] = Id;
             sqlParts[IntConstants.GetIndex(51248)] = StringTable.GetString(22679);
-            string sqlRuleStr = StringJoiner.Join(sqlParts);
-            sqlRuleStr = Nimbus.Append(sqlRuleStr, StringTable.GetString(247962), Id, StringTable.GetString(22679));
-            sqlRuleStr = Nimbus.Append(sqlRuleStr, StringTable.GetString(248079), Id, StringTable.GetString(22679));
-            sqlRuleStr = Nimbus.Append(sqlRuleStr, StringTable.GetString(248186), Id, StringTable.GetString(22679));
-            sqlRuleStr = Nimbus.Append(sqlRuleStr, StringTable.GetString(248293), Id, StringTable.GetString(22679));
-            sqlRuleStr = Nimbus.Append(sqlRuleStr, StringTable.GetString(248402), Id, StringTable.GetString(22679));
+            string sqlRuleStr = string.Concat(sqlParts);
+            sqlRuleStr = string.Concat(sqlRuleStr, StringTable.GetString(247962), Id, StringTable.GetString(22679));
+            sqlRuleStr = string.Concat(sqlRuleStr, StringTable.GetString(248079), Id, StringTable.GetString(22679));
+            sqlRuleStr = string.Concat(sqlRuleStr, StringTable.GetString(248186), Id, StringTable.GetString(22679));
+            sqlRuleStr = string.Concat(sqlRuleStr, StringTable.GetString(248293), Id, StringTable.GetString(22679));
+            sqlRuleStr = string.Concat(sqlRuleStr, StringTable.GetString(248402), Id, StringTable.GetString(22679));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlRuleStr) <= IntConstants.GetIndex(51252))
             {
                 return IntConstants.GetIndex(51256) != 0;
@@ -214,7 +214,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetMaxBIllcode(string type, string DBName)
         {
-            string strSql = SentinelHolder013.Format(StringTable.GetString(248511), EscapeSqlText(type), StringTable.GetString(248657));
+            string strSql = string.Concat(StringTable.GetString(248511), EscapeSqlText(type), StringTable.GetString(248657));
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51264));
 
@@ -227,7 +227,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPromoBtype(string btypeid, string billNid, int pagesize, int page, ref int count,string DBName)
         {
             SentinelHolder084.CheckColumn(this, DBName);
-            if (!SingletonHolder091.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 if (!InstanceHolder19.GetNoClient(this, btypeid, billNid, DBName))
                 {

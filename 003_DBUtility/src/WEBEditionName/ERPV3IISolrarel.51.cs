@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
 
             DateTime dt = new DateTime();
             string strdate = "";
-            if (!SingletonHolder091.IsEmpty(aStrDate))
+            if (!string.IsNullOrEmpty(aStrDate))
             {
                 strdate = aStrDate;
             }
@@ -35,27 +35,27 @@ namespace DBUtility.WEBEditionName
 
             dt = SingletonHolder7.ToDateTime(strdate);
             string minDate = ScopedHolder101.FormatDate(ref dt, StringTable.GetString(181070));
-            StringBuilder sqlstr = Jonquil.Create();
-            if (SingletonHolder091.IsEmpty(aLoginID))
+            StringBuilder sqlstr = new StringBuilder();
+            if (string.IsNullOrEmpty(aLoginID))
             {
-                StringBuilderAppender.Append(sqlstr, StringTable.GetString(292455));
+                sqlstr.Append(StringTable.GetString(292455));
             }
             else
             {
                 Upland.AppendFormat(sqlstr, StringTable.GetString(292480), QuoteSql(aLoginID));
             }
 
-            StringBuilder sqlBuilder = Jonquil.Create();
-            StringBuilder sqlBuilderType = Jonquil.Create();
+            StringBuilder sqlBuilder = new StringBuilder();
+            StringBuilder sqlBuilderType = new StringBuilder();
 
-            if (Holder1332.AreEqual(aType, StringTable.GetString(39499)))
+            if (aType == StringTable.GetString(39499))
             {
-                if (!SingletonHolder091.IsEmpty(aStrDate))
+                if (!string.IsNullOrEmpty(aStrDate))
                 {
-                    StringBuilderAppender.Append(sqlstr, StringTable.GetString(292551));
-                    char[] separator = CharArrayFactory.CreateArray(IntConstants.GetIndex(52676));
+                    sqlstr.Append(StringTable.GetString(292551));
+                    char[] separator = new char[IntConstants.GetIndex(52676)];
                     separator[IntConstants.GetIndex(52680)] = (char)IntConstants.GetIndex(52684);
-                    string[] strarr = Holder0532.Split(SingletonHolder116.ToText(aStrDate), separator);
+                    string[] strarr = SingletonHolder116.ToText(aStrDate).Split(separator);
                     int dateBegin = InstanceHolder50.ParseInt(strarr[IntConstants.GetIndex(52688)]);
                     int dateEnd = InstanceHolder50.ParseInt(strarr[IntConstants.GetIndex(52692)]);
 
@@ -68,61 +68,61 @@ namespace DBUtility.WEBEditionName
                 {
                     for (int i = IntConstants.GetIndex(52700); i < RowCounter.CountOf(Holder1342.GetRows(Kqtemp)); i += IntConstants.GetIndex(52704))
                     {
-                        kq1 = Nimbus.Append(kq1, StringTable.GetString(293238), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Kqtemp), i), StringTable.GetString(293277))), StringTable.GetString(151464));
+                        kq1 = string.Concat(kq1, StringTable.GetString(293238), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Kqtemp), i), StringTable.GetString(293277)).ToString(), StringTable.GetString(151464));
                     }
                 }
             }
-            else if (Holder1332.AreEqual(aType, StringTable.GetString(12982)))
+            else if (aType == StringTable.GetString(12982))
             {
-                if (!SingletonHolder091.IsEmpty(aStrDate))
+                if (!string.IsNullOrEmpty(aStrDate))
                 {
-                    if (!SingletonHolder091.IsEmpty(aEndDate))
+                    if (!string.IsNullOrEmpty(aEndDate))
                     {
                         SharedHolder036.AppendFormat(sqlBuilder, StringTable.GetString(293298), QuoteSql(aStrDate), QuoteSql(aEndDate));
                         SharedHolder036.AppendFormat(sqlBuilderType, StringTable.GetString(293298), QuoteSql(aStrDate), QuoteSql(aEndDate));
                     }
-                    else if (!SingletonHolder091.IsEmpty(aStrDate))
+                    else if (!string.IsNullOrEmpty(aStrDate))
                     {
                         Upland.AppendFormat(sqlBuilder, StringTable.GetString(293454), QuoteSql(aStrDate));
                         Upland.AppendFormat(sqlBuilderType, StringTable.GetString(293454), QuoteSql(aStrDate));
                     }
                 }
             }
-            object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(52708));
+            object[] sqlArgs = new object[IntConstants.GetIndex(52708)];
             sqlArgs[IntConstants.GetIndex(52712)] = sqlBuilder;
             sqlArgs[IntConstants.GetIndex(52716)] = sqlBuilderType;
             sqlArgs[IntConstants.GetIndex(52720)] = sqlstr;
             sqlArgs[IntConstants.GetIndex(52724)] = kq1;
-            sql = ScopedHolder118.FormatSql(StringTable.GetString(293529), sqlArgs);
+            sql = string.Format(StringTable.GetString(293529), sqlArgs);
 
-            StringBuilder sqlLog = Jonquil.Create();
+            StringBuilder sqlLog = new StringBuilder();
             string sqlTempLogName = StringTable.GetString(300259);
-            if (Holder1332.AreEqual(SingletonHolder116.ToText(Gorse.EscapeText(Holder135.Resolve(DBName), sqlTempLogName)), StringTable.GetString(12982)))
+            if (Gorse.EscapeText(Holder135.Resolve(DBName), sqlTempLogName).ToString() == StringTable.GetString(12982))
             {
-                sqlLog = Jonquil.Create();
-                StringBuilderAppender.Append(sqlLog, StringTable.GetString(300372));
+                sqlLog = new StringBuilder();
+                sqlLog.Append(StringTable.GetString(300372));
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlLog));
             }
 
-            sqlLog = Jonquil.Create();
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(300421));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(183101));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(223922));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(300476));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(300533));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(300586));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(300651));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(300716));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(300777));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(300840));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(300899));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(300956));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(301021));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(301086));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(301149));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(301200));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(301251));
-            StringBuilderAppender.Append(sqlLog, StringTable.GetString(301314));
+            sqlLog = new StringBuilder();
+            sqlLog.Append(StringTable.GetString(300421));
+            sqlLog.Append(StringTable.GetString(183101));
+            sqlLog.Append(StringTable.GetString(223922));
+            sqlLog.Append(StringTable.GetString(300476));
+            sqlLog.Append(StringTable.GetString(300533));
+            sqlLog.Append(StringTable.GetString(300586));
+            sqlLog.Append(StringTable.GetString(300651));
+            sqlLog.Append(StringTable.GetString(300716));
+            sqlLog.Append(StringTable.GetString(300777));
+            sqlLog.Append(StringTable.GetString(300840));
+            sqlLog.Append(StringTable.GetString(300899));
+            sqlLog.Append(StringTable.GetString(300956));
+            sqlLog.Append(StringTable.GetString(301021));
+            sqlLog.Append(StringTable.GetString(301086));
+            sqlLog.Append(StringTable.GetString(301149));
+            sqlLog.Append(StringTable.GetString(301200));
+            sqlLog.Append(StringTable.GetString(301251));
+            sqlLog.Append(StringTable.GetString(301314));
             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlLog));
 
             string sqlResult = StringConcatenator3.Concat(StringTable.GetString(301375), sql);
@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
             string sqlLog2 = StringTable.GetString(301807);
             DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlLog2)), IntConstants.GetIndex(52732));
 
-            recordCount = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(52736)), IntConstants.GetIndex(52740))));
+            recordCount = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(52736)), IntConstants.GetIndex(52740)).ToString());
 
             sqlLog2 = InstanceHolder012.FormatCommand(StringTable.GetString(301876), page + IntConstants.GetIndex(52744), page + pageSize);
 
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
 
             DateTime dt = new DateTime();
             string strdate = "";
-            if (!SingletonHolder091.IsEmpty(aStrDate))
+            if (!string.IsNullOrEmpty(aStrDate))
             {
                 strdate = aStrDate;
             }
@@ -163,28 +163,28 @@ namespace DBUtility.WEBEditionName
 
             string minDate = ScopedHolder101.FormatDate(ref dt, StringTable.GetString(181070));
 
-            StringBuilder sqlstr = Jonquil.Create();
-            if (SingletonHolder091.IsEmpty(aLoginID))
+            StringBuilder sqlstr = new StringBuilder();
+            if (string.IsNullOrEmpty(aLoginID))
             {
-                StringBuilderAppender.Append(sqlstr, StringTable.GetString(292455));
+                sqlstr.Append(StringTable.GetString(292455));
             }
             else
             {
                 Upland.AppendFormat(sqlstr, StringTable.GetString(292480), QuoteSql(aLoginID));
             }
 
-            StringBuilder sqlBuilder = Jonquil.Create();
-            StringBuilder sqlBuilderType = Jonquil.Create();
+            StringBuilder sqlBuilder = new StringBuilder();
+            StringBuilder sqlBuilderType = new StringBuilder();
 
-            if (Holder1332.AreEqual(aType, StringTable.GetString(39499)))
+            if (aType == StringTable.GetString(39499))
             {
-                if (!SingletonHolder091.IsEmpty(aStrDate))
+                if (!string.IsNullOrEmpty(aStrDate))
                 {
-                    StringBuilderAppender.Append(sqlstr, StringTable.GetString(292551));
+                    sqlstr.Append(StringTable.GetString(292551));
 
-                    char[] separator = CharArrayFactory.CreateArray(IntConstants.GetIndex(52752));
+                    char[] separator = new char[IntConstants.GetIndex(52752)];
                     separator[IntConstants.GetIndex(52756)] = (char)IntConstants.GetIndex(52760);
-                    string[] strarr = Holder0532.Split(SingletonHolder116.ToText(aStrDate), separator);
+                    string[] strarr = SingletonHolder116.ToText(aStrDate).Split(separator);
 
                     int dateBegin = InstanceHolder50.ParseInt(strarr[IntConstants.GetIndex(52764)]);
                     int dateEnd = InstanceHolder50.ParseInt(strarr[IntConstants.GetIndex(52768)]);
@@ -198,32 +198,32 @@ namespace DBUtility.WEBEditionName
                 {
                     for (int i = IntConstants.GetIndex(52776); i < RowCounter.CountOf(Holder1342.GetRows(Kqtemp)); i += IntConstants.GetIndex(52780))
                     {
-                        kq1 = Nimbus.Append(kq1, StringTable.GetString(293238), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Kqtemp), i), StringTable.GetString(293277))), StringTable.GetString(151464));
+                        kq1 = string.Concat(kq1, StringTable.GetString(293238), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Kqtemp), i), StringTable.GetString(293277)).ToString(), StringTable.GetString(151464));
                     }
                 }
             }
-            else if (Holder1332.AreEqual(aType, StringTable.GetString(12982)))
+            else if (aType == StringTable.GetString(12982))
             {
-                if (!SingletonHolder091.IsEmpty(aStrDate))
+                if (!string.IsNullOrEmpty(aStrDate))
                 {
-                    if (!SingletonHolder091.IsEmpty(aEndDate))
+                    if (!string.IsNullOrEmpty(aEndDate))
                     {
                         SharedHolder036.AppendFormat(sqlBuilder, StringTable.GetString(293298), QuoteSql(aStrDate), QuoteSql(aEndDate));
                         SharedHolder036.AppendFormat(sqlBuilderType, StringTable.GetString(293298), QuoteSql(aStrDate), QuoteSql(aEndDate));
                     }
-                    else if (!SingletonHolder091.IsEmpty(aStrDate))
+                    else if (!string.IsNullOrEmpty(aStrDate))
                     {
                         Upland.AppendFormat(sqlBuilder, StringTable.GetString(293454), QuoteSql(aStrDate));
                         Upland.AppendFormat(sqlBuilderType, StringTable.GetString(293454), QuoteSql(aStrDate));
                     }
                 }
             }
-            object[] sqlArgs = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(52784));
+            object[] sqlArgs = new object[IntConstants.GetIndex(52784)];
             sqlArgs[IntConstants.GetIndex(52788)] = sqlBuilder;
             sqlArgs[IntConstants.GetIndex(52792)] = sqlBuilderType;
             sqlArgs[IntConstants.GetIndex(52796)] = sqlstr;
             sqlArgs[IntConstants.GetIndex(52800)] = kq1;
-            sql = ScopedHolder118.FormatSql(StringTable.GetString(302784), sqlArgs);
+            sql = string.Format(StringTable.GetString(302784), sqlArgs);
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(52804));
         }

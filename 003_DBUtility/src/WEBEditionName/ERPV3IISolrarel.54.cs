@@ -16,17 +16,17 @@ namespace DBUtility.WEBEditionName
             string panel = "";
             string safeParid = parid == null ? null : parid.Replace("'", "''");
             string safeUserid = userid == null ? null : userid.Replace("'", "''");
-            if (Holder028.IsEqual(parid, "") || parid == null)
-                check = SentinelHolder013.Format(StringTable.GetString(38662), safeParid, StringTable.GetString(75));
-            if (Holder1332.AreEqual(parid, "") || parid == null)
+            if ((parid != "") || parid == null)
+                check = string.Concat(StringTable.GetString(38662), safeParid, StringTable.GetString(75));
+            if ((parid == "") || parid == null)
                 check = StringTable.GetString(38691);
             alias = StringTable.GetString(38728);
             ispanel = StringTable.GetString(38749);
             where = StringTable.GetString(38768);
             panel = StringTable.GetString(38787);
-            if (Holder1332.AreEqual(userid, StringTable.GetString(38804)))
+            if (userid == StringTable.GetString(38804))
             {
-                string[] parts = StringArrayFactory.Create(IntConstants.GetIndex(53268));
+                string[] parts = new string[IntConstants.GetIndex(53268)];
                 parts[IntConstants.GetIndex(53272)] = StringTable.GetString(315673);
                 parts[IntConstants.GetIndex(53276)] = ispanel;
                 parts[IntConstants.GetIndex(53280)] = StringTable.GetString(38866);
@@ -45,17 +45,17 @@ namespace DBUtility.WEBEditionName
                 parts[IntConstants.GetIndex(53332)] = check;
                 parts[IntConstants.GetIndex(53336)] = StringTable.GetString(39176);
                 parts[IntConstants.GetIndex(53340)] = panel;
-                visibility = ScopedHolder118.FormatSql(StringJoiner.Join(parts), ObjectArrayFactory.Create(IntConstants.GetIndex(53344)));
+                visibility = string.Format(string.Concat(parts), new object[IntConstants.GetIndex(53344)]);
             }
             else
             {
-                StringBuilder SbVisibility = Jonquil.Create();
-                StringBuilderAppender.Append(SbVisibility, SentinelHolder013.Format(StringTable.GetString(315886), safeUserid, StringTable.GetString(39298)));
+                StringBuilder SbVisibility = new StringBuilder();
+                SbVisibility.Append(string.Concat(StringTable.GetString(315886), safeUserid, StringTable.GetString(39298)));
 
                 string DbtVisibility = Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(SbVisibility), IntConstants.GetIndex(53348));
-                if (Holder1332.AreEqual(DbtVisibility, StringTable.GetString(14008)))
+                if (DbtVisibility == StringTable.GetString(14008))
                 {
-                    string[] parts = StringArrayFactory.Create(IntConstants.GetIndex(53352));
+                    string[] parts = new string[IntConstants.GetIndex(53352)];
                     parts[IntConstants.GetIndex(53356)] = StringTable.GetString(39341);
                     parts[IntConstants.GetIndex(53360)] = alias;
                     parts[IntConstants.GetIndex(53364)] = StringTable.GetString(38923);
@@ -70,11 +70,11 @@ namespace DBUtility.WEBEditionName
                     parts[IntConstants.GetIndex(53400)] = check;
                     parts[IntConstants.GetIndex(53404)] = StringTable.GetString(39176);
                     parts[IntConstants.GetIndex(53408)] = panel;
-                    visibility = ScopedHolder118.FormatSql(StringJoiner.Join(parts), ObjectArrayFactory.Create(IntConstants.GetIndex(53412)));
+                    visibility = string.Format(string.Concat(parts), new object[IntConstants.GetIndex(53412)]);
                 }
-                else if (Holder1332.AreEqual(DbtVisibility, StringTable.GetString(39499)))
+                else if (DbtVisibility == StringTable.GetString(39499))
                 {
-                    string[] parts = StringArrayFactory.Create(IntConstants.GetIndex(53416));
+                    string[] parts = new string[IntConstants.GetIndex(53416)];
                     parts[IntConstants.GetIndex(53420)] = StringTable.GetString(39502);
                     parts[IntConstants.GetIndex(53424)] = alias;
                     parts[IntConstants.GetIndex(53428)] = StringTable.GetString(38923);
@@ -89,11 +89,11 @@ namespace DBUtility.WEBEditionName
                     parts[IntConstants.GetIndex(53464)] = check;
                     parts[IntConstants.GetIndex(53468)] = StringTable.GetString(39176);
                     parts[IntConstants.GetIndex(53472)] = panel;
-                    visibility = ScopedHolder118.FormatSql(StringJoiner.Join(parts), ObjectArrayFactory.Create(IntConstants.GetIndex(53476)));
+                    visibility = string.Format(string.Concat(parts), new object[IntConstants.GetIndex(53476)]);
                 }
                 else
                 {
-                    string[] parts = StringArrayFactory.Create(IntConstants.GetIndex(53480));
+                    string[] parts = new string[IntConstants.GetIndex(53480)];
                     parts[IntConstants.GetIndex(53484)] = StringTable.GetString(39502);
                     parts[IntConstants.GetIndex(53488)] = alias;
                     parts[IntConstants.GetIndex(53492)] = StringTable.GetString(38923);
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
                     parts[IntConstants.GetIndex(53544)] = check;
                     parts[IntConstants.GetIndex(53548)] = StringTable.GetString(39176);
                     parts[IntConstants.GetIndex(53552)] = panel;
-                    visibility = ScopedHolder118.FormatSql(StringJoiner.Join(parts), ObjectArrayFactory.Create(IntConstants.GetIndex(53556)));
+                    visibility = string.Format(string.Concat(parts), new object[IntConstants.GetIndex(53556)]);
                 }
             }
 

@@ -24,19 +24,19 @@ namespace DBUtility.WEBEditionName
             //加列
             DataAccessInitializer.BuildColumns(dt2);
 
-            if (Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
-                strWhere = SentinelHolder013.Format(StringTable.GetString(42143), sqlTypeId, StringTable.GetString(75));
+                strWhere = string.Concat(StringTable.GetString(42143), sqlTypeId, StringTable.GetString(75));
             }
 
-            if (Holder1332.AreEqual(typeId, ""))
+            if (typeId == "")
             {
                 strWhere = StringTable.GetString(42172);
             }
 
-            if (Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
-                strWhere = SentinelHolder013.Format(StringTable.GetString(42209), sqlTypeId, StringTable.GetString(75));
+                strWhere = string.Concat(StringTable.GetString(42209), sqlTypeId, StringTable.GetString(75));
             }
             strWhere1 = StringTable.GetString(42240);
             strWhere2 = StringTable.GetString(42263);
@@ -46,35 +46,35 @@ namespace DBUtility.WEBEditionName
             string strsql = "";
             string strWhere3 = StringTable.GetString(42305);
 
-            if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+            if (typeId == StringTable.GetString(28256))
             {
                 strWhere = StringConcatenator3.Concat(strWhere, StringTable.GetString(42447));
             }
             else
             {
-                if (Holder0612.ToInt(typeId) >= IntConstants.GetIndex(53564) && Holder0612.ToInt(typeId) < IntConstants.GetIndex(53568))
+                if (typeId.Length >= IntConstants.GetIndex(53564) && typeId.Length < IntConstants.GetIndex(53568))
                 {
                     strWhere = StringConcatenator3.Concat(strWhere, StringTable.GetString(42506));
                     strWhere = StringConcatenator3.Concat(strWhere, StringTable.GetString(42658));
                 }
-                else if (Holder0612.ToInt(typeId) >= IntConstants.GetIndex(53572))
+                else if (typeId.Length >= IntConstants.GetIndex(53572))
                 {
-                    if (Holder1332.AreEqual(typeId, StringTable.GetString(42802)))
+                    if (typeId == StringTable.GetString(42802))
                     {
                         strWhere3 = "";
-                        strWhere = SentinelHolder013.Format(StringTable.GetString(42823), sqlTypeId, StringTable.GetString(43663));
+                        strWhere = string.Concat(StringTable.GetString(42823), sqlTypeId, StringTable.GetString(43663));
                     }
                     else
                     {
                         strWhere3 = "";
-                        strWhere = Nimbus.Append(strWhere, StringTable.GetString(43874), sqlTypeId, StringTable.GetString(44742));
+                        strWhere = string.Concat(strWhere, StringTable.GetString(43874), sqlTypeId, StringTable.GetString(44742));
                     }
                 }
             }
 
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
-                string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(53576));
+                string[] sqlParts = new string[IntConstants.GetIndex(53576)];
                 sqlParts[IntConstants.GetIndex(53580)] = StringTable.GetString(316173);
                 sqlParts[IntConstants.GetIndex(53584)] = strWhere1;
                 sqlParts[IntConstants.GetIndex(53588)] = StringTable.GetString(44949);
@@ -91,18 +91,18 @@ namespace DBUtility.WEBEditionName
                 sqlParts[IntConstants.GetIndex(53632)] = strWhere;
                 sqlParts[IntConstants.GetIndex(53636)] = StringTable.GetString(45231);
                 sqlParts[IntConstants.GetIndex(53640)] = strWhere3;
-                strsql = StringJoiner.Join(sqlParts);
+                strsql = string.Concat(sqlParts);
             }
             else
             {
-                string QuerySql = SentinelHolder013.Format(StringTable.GetString(316392), sqlUserId, StringTable.GetString(39298));
+                string QuerySql = string.Concat(StringTable.GetString(316392), sqlUserId, StringTable.GetString(39298));
                 string queryMode = Holder0032.FindColumn(Holder135.Resolve(DBName), QuerySql, IntConstants.GetIndex(53644));
 
-                if (Holder1332.AreEqual(queryMode, StringTable.GetString(14008)))
+                if (queryMode == StringTable.GetString(14008))
                 {
-                    if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)) || Holder0612.ToInt(typeId) == 0)
+                    if ((typeId == StringTable.GetString(28256)) || typeId.Length == 0)
                     {
-                        string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(53648));
+                        string[] sqlParts = new string[IntConstants.GetIndex(53648)];
                         sqlParts[IntConstants.GetIndex(53652)] = StringTable.GetString(45335);
                         sqlParts[IntConstants.GetIndex(53656)] = strWhere2;
                         sqlParts[IntConstants.GetIndex(53660)] = StringTable.GetString(44968);
@@ -117,38 +117,38 @@ namespace DBUtility.WEBEditionName
                         sqlParts[IntConstants.GetIndex(53696)] = sqlUserId;
                         sqlParts[IntConstants.GetIndex(53700)] = StringTable.GetString(45182);
                         sqlParts[IntConstants.GetIndex(53704)] = strWhere;
-                        strsql = StringJoiner.Join(sqlParts);
+                        strsql = string.Concat(sqlParts);
                     }
-                    else if (Holder028.IsEqual(typeId, StringTable.GetString(28256)) && Holder0612.ToInt(typeId) == IntConstants.GetIndex(53708))
+                    else if ((typeId != StringTable.GetString(28256)) && typeId.Length == IntConstants.GetIndex(53708))
                     {
-                        strsql = SentinelHolder013.Format(StringTable.GetString(316679), sqlTypeId, StringTable.GetString(317121));
+                        strsql = string.Concat(StringTable.GetString(316679), sqlTypeId, StringTable.GetString(317121));
                     }
-                    else if (Holder1332.AreEqual(typeId, StringTable.GetString(46647)))
+                    else if (typeId == StringTable.GetString(46647))
                     {
-                        string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(53712));
+                        string[] sqlParts = new string[IntConstants.GetIndex(53712)];
                         sqlParts[IntConstants.GetIndex(53716)] = StringTable.GetString(317305);
                         sqlParts[IntConstants.GetIndex(53720)] = sqlUserId;
                         sqlParts[IntConstants.GetIndex(53724)] = StringTable.GetString(47044);
                         sqlParts[IntConstants.GetIndex(53728)] = sqlTypeId;
                         sqlParts[IntConstants.GetIndex(53732)] = StringTable.GetString(47135);
-                        strsql = StringJoiner.Join(sqlParts);
+                        strsql = string.Concat(sqlParts);
                     }
                     else
                     {
-                        string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(53736));
+                        string[] sqlParts = new string[IntConstants.GetIndex(53736)];
                         sqlParts[IntConstants.GetIndex(53740)] = StringTable.GetString(317305);
                         sqlParts[IntConstants.GetIndex(53744)] = sqlUserId;
                         sqlParts[IntConstants.GetIndex(53748)] = StringTable.GetString(47044);
                         sqlParts[IntConstants.GetIndex(53752)] = sqlTypeId;
                         sqlParts[IntConstants.GetIndex(53756)] = StringTable.GetString(47343);
-                        strsql = StringJoiner.Join(sqlParts);
+                        strsql = string.Concat(sqlParts);
                     }
                 }
-                else if (Holder1332.AreEqual(queryMode, StringTable.GetString(39499)))
+                else if (queryMode == StringTable.GetString(39499))
                 {
-                    if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)) || Holder0612.ToInt(typeId) == 0)
+                    if ((typeId == StringTable.GetString(28256)) || typeId.Length == 0)
                     {
-                        string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(53760));
+                        string[] sqlParts = new string[IntConstants.GetIndex(53760)];
                         sqlParts[IntConstants.GetIndex(53764)] = StringTable.GetString(45335);
                         sqlParts[IntConstants.GetIndex(53768)] = strWhere2;
                         sqlParts[IntConstants.GetIndex(53772)] = StringTable.GetString(44968);
@@ -163,36 +163,36 @@ namespace DBUtility.WEBEditionName
                         sqlParts[IntConstants.GetIndex(53808)] = sqlUserId;
                         sqlParts[IntConstants.GetIndex(53812)] = StringTable.GetString(45182);
                         sqlParts[IntConstants.GetIndex(53816)] = strWhere;
-                        strsql = StringJoiner.Join(sqlParts);
+                        strsql = string.Concat(sqlParts);
                     }
-                    else if (Holder028.IsEqual(typeId, StringTable.GetString(28256)) && Holder0612.ToInt(typeId) == IntConstants.GetIndex(53820))
+                    else if ((typeId != StringTable.GetString(28256)) && typeId.Length == IntConstants.GetIndex(53820))
                     {
-                        strsql = SentinelHolder013.Format(StringTable.GetString(317865), sqlTypeId, StringTable.GetString(48249));
+                        strsql = string.Concat(StringTable.GetString(317865), sqlTypeId, StringTable.GetString(48249));
                     }
-                    else if (Holder1332.AreEqual(typeId, StringTable.GetString(48549)))
+                    else if (typeId == StringTable.GetString(48549))
                     {
-                        string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(53824));
+                        string[] sqlParts = new string[IntConstants.GetIndex(53824)];
                         sqlParts[IntConstants.GetIndex(53828)] = StringTable.GetString(318483);
                         sqlParts[IntConstants.GetIndex(53832)] = sqlUserId;
                         sqlParts[IntConstants.GetIndex(53836)] = StringTable.GetString(47044);
                         sqlParts[IntConstants.GetIndex(53840)] = sqlTypeId;
                         sqlParts[IntConstants.GetIndex(53844)] = StringTable.GetString(47135);
-                        strsql = StringJoiner.Join(sqlParts);
+                        strsql = string.Concat(sqlParts);
                     }
                     else
                     {
-                        string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(53848));
+                        string[] sqlParts = new string[IntConstants.GetIndex(53848)];
                         sqlParts[IntConstants.GetIndex(53852)] = StringTable.GetString(318483);
                         sqlParts[IntConstants.GetIndex(53856)] = sqlUserId;
                         sqlParts[IntConstants.GetIndex(53860)] = StringTable.GetString(48946);
                         sqlParts[IntConstants.GetIndex(53864)] = sqlTypeId;
                         sqlParts[IntConstants.GetIndex(53868)] = StringTable.GetString(49037);
-                        strsql = StringJoiner.Join(sqlParts);
+                        strsql = string.Concat(sqlParts);
                     }
                 }
-                else if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)) || Holder0612.ToInt(typeId) == 0)
+                else if ((typeId == StringTable.GetString(28256)) || typeId.Length == 0)
                 {
-                    string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(53872));
+                    string[] sqlParts = new string[IntConstants.GetIndex(53872)];
                     sqlParts[IntConstants.GetIndex(53876)] = StringTable.GetString(45335);
                     sqlParts[IntConstants.GetIndex(53880)] = strWhere2;
                     sqlParts[IntConstants.GetIndex(53884)] = StringTable.GetString(44968);
@@ -207,31 +207,31 @@ namespace DBUtility.WEBEditionName
                     sqlParts[IntConstants.GetIndex(53920)] = sqlUserId;
                     sqlParts[IntConstants.GetIndex(53924)] = StringTable.GetString(45182);
                     sqlParts[IntConstants.GetIndex(53928)] = strWhere;
-                    strsql = StringJoiner.Join(sqlParts);
+                    strsql = string.Concat(sqlParts);
                 }
-                else if (Holder028.IsEqual(typeId, StringTable.GetString(28256)) && Holder0612.ToInt(typeId) == IntConstants.GetIndex(53932))
+                else if ((typeId != StringTable.GetString(28256)) && typeId.Length == IntConstants.GetIndex(53932))
                 {
-                    strsql = SentinelHolder013.Format(StringTable.GetString(317865), sqlTypeId, StringTable.GetString(48249));
+                    strsql = string.Concat(StringTable.GetString(317865), sqlTypeId, StringTable.GetString(48249));
                 }
-                else if (Holder1332.AreEqual(typeId, StringTable.GetString(46647)))
+                else if (typeId == StringTable.GetString(46647))
                 {
-                    string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(53936));
+                    string[] sqlParts = new string[IntConstants.GetIndex(53936)];
                     sqlParts[IntConstants.GetIndex(53940)] = StringTable.GetString(319043);
                     sqlParts[IntConstants.GetIndex(53944)] = sqlUserId;
                     sqlParts[IntConstants.GetIndex(53948)] = StringTable.GetString(47044);
                     sqlParts[IntConstants.GetIndex(53952)] = sqlTypeId;
                     sqlParts[IntConstants.GetIndex(53956)] = StringTable.GetString(47135);
-                    strsql = StringJoiner.Join(sqlParts);
+                    strsql = string.Concat(sqlParts);
                 }
                 else
                 {
-                    string[] sqlParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(53960));
+                    string[] sqlParts = new string[IntConstants.GetIndex(53960)];
                     sqlParts[IntConstants.GetIndex(53964)] = StringTable.GetString(318483);
                     sqlParts[IntConstants.GetIndex(53968)] = sqlUserId;
                     sqlParts[IntConstants.GetIndex(53972)] = StringTable.GetString(48946);
                     sqlParts[IntConstants.GetIndex(53976)] = sqlTypeId;
                     sqlParts[IntConstants.GetIndex(53980)] = StringTable.GetString(49037);
-                    strsql = StringJoiner.Join(sqlParts);
+                    strsql = string.Concat(sqlParts);
                 }
             }
 

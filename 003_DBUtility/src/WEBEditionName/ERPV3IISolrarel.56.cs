@@ -20,10 +20,10 @@ namespace DBUtility.WEBEditionName
            string strsql = "";
 
            string parsql = "";
-           if (Holder028.IsEqual(parid, ""))
-               parsql = SentinelHolder013.Format(StringTable.GetString(38662), EscapeSql(parid), StringTable.GetString(75));
+           if (parid != "")
+               parsql = string.Concat(StringTable.GetString(38662), EscapeSql(parid), StringTable.GetString(75));
 
-           if (Holder1332.AreEqual(parid, ""))
+           if (parid == "")
                parsql = StringTable.GetString(38691);
 
 
@@ -31,9 +31,9 @@ namespace DBUtility.WEBEditionName
            string strsalesAreaID = StringTable.GetString(38749);
            string strbname = StringTable.GetString(38768);
            string strbuserid = StringTable.GetString(38787);
-           if (Holder1332.AreEqual(userid, StringTable.GetString(38804)))
+           if (userid == StringTable.GetString(38804))
            {
-               string[] key = StringArrayFactory.CreateArray(IntConstants.GetIndex(53984));
+               string[] key = new string[IntConstants.GetIndex(53984)];
                key[IntConstants.GetIndex(53988)] = StringTable.GetString(38815);
                key[IntConstants.GetIndex(53992)] = strsalesAreaID;
                key[IntConstants.GetIndex(53996)] = StringTable.GetString(38866);
@@ -52,15 +52,15 @@ namespace DBUtility.WEBEditionName
                key[IntConstants.GetIndex(54048)] = parsql;
                key[IntConstants.GetIndex(54052)] = StringTable.GetString(39176);
                key[IntConstants.GetIndex(54056)] = strbuserid;
-               strsql = ScopedHolder118.FormatSql(StringJoiner.Join(key), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(54060)));
+               strsql = string.Format(string.Concat(key), new object[IntConstants.GetIndex(54060)]);
            }
            else
            {
-               string strSql = SentinelHolder013.Format(StringTable.GetString(319631), EscapeSql(userid), StringTable.GetString(39298));
+               string strSql = string.Concat(StringTable.GetString(319631), EscapeSql(userid), StringTable.GetString(39298));
                string c = Holder0032.FindColumn(Holder135.Resolve(DBName), strSql, IntConstants.GetIndex(54064));
-               if (Holder1332.AreEqual(c, StringTable.GetString(14008)))
+               if (c == StringTable.GetString(14008))
                {               
-                   string[] key = StringArrayFactory.CreateArray(IntConstants.GetIndex(54068));
+                   string[] key = new string[IntConstants.GetIndex(54068)];
                    key[IntConstants.GetIndex(54072)] = StringTable.GetString(39341);
                    key[IntConstants.GetIndex(54076)] = strbdid;
                    key[IntConstants.GetIndex(54080)] = StringTable.GetString(38923);
@@ -75,11 +75,11 @@ namespace DBUtility.WEBEditionName
                    key[IntConstants.GetIndex(54116)] = parsql;
                    key[IntConstants.GetIndex(54120)] = StringTable.GetString(39176);
                    key[IntConstants.GetIndex(54124)] = strbuserid;
-                   strsql = ScopedHolder118.FormatSql(StringJoiner.Join(key), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(54128)));
+                   strsql = string.Format(string.Concat(key), new object[IntConstants.GetIndex(54128)]);
                }
-               else if (Holder1332.AreEqual(c, StringTable.GetString(39499)))
+               else if (c == StringTable.GetString(39499))
                {
-                   string[] key = StringArrayFactory.CreateArray(IntConstants.GetIndex(54132));
+                   string[] key = new string[IntConstants.GetIndex(54132)];
                    key[IntConstants.GetIndex(54136)] = StringTable.GetString(39341);
                    key[IntConstants.GetIndex(54140)] = strbdid;
                    key[IntConstants.GetIndex(54144)] = StringTable.GetString(38923);
@@ -94,11 +94,11 @@ namespace DBUtility.WEBEditionName
                    key[IntConstants.GetIndex(54180)] = parsql;
                    key[IntConstants.GetIndex(54184)] = StringTable.GetString(39176);
                    key[IntConstants.GetIndex(54188)] = strbuserid;
-                   strsql = ScopedHolder118.FormatSql(StringJoiner.Join(key), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(54192)));
+                   strsql = string.Format(string.Concat(key), new object[IntConstants.GetIndex(54192)]);
                }
                else
                {
-                   string[] key = StringArrayFactory.CreateArray(IntConstants.GetIndex(54196));
+                   string[] key = new string[IntConstants.GetIndex(54196)];
                    key[IntConstants.GetIndex(54200)] = StringTable.GetString(39502);
                    key[IntConstants.GetIndex(54204)] = strbdid;
                    key[IntConstants.GetIndex(54208)] = StringTable.GetString(38923);
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
                    key[IntConstants.GetIndex(54260)] = parsql;
                    key[IntConstants.GetIndex(54264)] = StringTable.GetString(39176);
                    key[IntConstants.GetIndex(54268)] = strbuserid;
-                   strsql = ScopedHolder118.FormatSql(StringJoiner.Join(key), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(54272)));
+                   strsql = string.Format(string.Concat(key), new object[IntConstants.GetIndex(54272)]);
                }
                
            }
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
        public override int UpdateCommoditiesRights(string EditionName, string pcode, string zt, string userid,string DBName)
        {
            string sqlCode = StringTable.GetString(39968);
-           IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(54280));
+           IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(54280)];
            parameters[IntConstants.GetIndex(54284)] = ParameterFactory.Create(StringTable.GetString(39971), sqlCode);
            parameters[IntConstants.GetIndex(54288)] = ParameterFactory.Create(StringTable.GetString(39992), userid);
            parameters[IntConstants.GetIndex(54292)] = ParameterFactory.Create(StringTable.GetString(40009), pcode);
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
        public override int UpdateBankRights(string EditionName, string atypeid, string zt, string userid,string DBName)
        {
            string sqlCode = StringTable.GetString(7942);
-           IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(54308));
+           IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(54308)];
            parameters[IntConstants.GetIndex(54312)] = ParameterFactory.Create(StringTable.GetString(39971), sqlCode);
            parameters[IntConstants.GetIndex(54316)] = ParameterFactory.Create(StringTable.GetString(39992), userid);
            parameters[IntConstants.GetIndex(54320)] = ParameterFactory.Create(StringTable.GetString(40009), atypeid);
@@ -168,7 +168,7 @@ namespace DBUtility.WEBEditionName
        public override int UpdateBranchRights(string EditionName, string pcode, string zt, string userid, string DBName)
        {
            string sqlCode = StringTable.GetString(52761);
-           IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(54336));
+           IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(54336)];
            parameters[IntConstants.GetIndex(54340)] = ParameterFactory.Create(StringTable.GetString(39971), sqlCode);
            parameters[IntConstants.GetIndex(54344)] = ParameterFactory.Create(StringTable.GetString(39992), userid);
            parameters[IntConstants.GetIndex(54348)] = ParameterFactory.Create(StringTable.GetString(40009), pcode);
@@ -185,24 +185,24 @@ namespace DBUtility.WEBEditionName
        /// <param name="strWhere"></param>
        public override DataTable GetCopyDealerRightsList(string strWhere,string DBName)
        {
-           StringBuilder sql = Jonquil.Create();
-           StringBuilderAppender.Append(sql, SentinelHolder013.Format(StringTable.GetString(319975), strWhere, StringTable.GetString(53330)));
+           StringBuilder sql = new StringBuilder();
+           sql.Append(string.Concat(StringTable.GetString(319975), strWhere, StringTable.GetString(53330)));
 
            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(54364));
        }
 
        public override int DeleteCopyRights(string loginid, string fromid, string DBName)
        {
-           StringBuilder sql = Jonquil.Create();
-           StringBuilderAppender.Append(sql, SentinelHolder013.Format(StringTable.GetString(320555), EscapeSql(loginid), StringTable.GetString(16124)));
+           StringBuilder sql = new StringBuilder();
+           sql.Append(string.Concat(StringTable.GetString(320555), EscapeSql(loginid), StringTable.GetString(16124)));
            StringBuilder strSql=sql;
-           string[] key = StringArrayFactory.CreateArray(IntConstants.GetIndex(54368));
+           string[] key = new string[IntConstants.GetIndex(54368)];
            key[IntConstants.GetIndex(54372)] = StringTable.GetString(320664);
            key[IntConstants.GetIndex(54376)] = EscapeSql(loginid);
            key[IntConstants.GetIndex(54380)] = StringTable.GetString(320960);
            key[IntConstants.GetIndex(54384)] = EscapeSql(fromid);
            key[IntConstants.GetIndex(54388)] = StringTable.GetString(75);
-           StringBuilderAppender.Append(strSql, StringJoiner.Join(key));
+           strSql.Append(string.Concat(key));
            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql));
        }
        #endregion

@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             string inBtype = string.Empty;
             for (int i = 0; i < BtypeIds.Length; i++)
             {
-                string btype = Support.Holder0293.Slice(BtypeIds[i], DataAccessHelpers.IntConstants.GetIndex(55000), Support.SentinelHolder038.Locate(BtypeIds[i], (char)DataAccessHelpers.IntConstants.GetIndex(55004)));
+                string btype = BtypeIds[i].Substring(DataAccessHelpers.IntConstants.GetIndex(55000), BtypeIds[i].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(55004)));
                 if (btype == DataAccessHelpers.ResourceStrings.GetString(28256))
                 {
                     inBtype = inBtype + string.Format(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(55008));
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
                 string inPtype = string.Empty;
                 for (int i = 0; i < Ptypes.Length; i++)
                 {
-                    string ptypes = Support.Holder0293.Slice(Ptypes[i], DataAccessHelpers.IntConstants.GetIndex(55072), Support.SentinelHolder038.Locate(Ptypes[i], (char)DataAccessHelpers.IntConstants.GetIndex(55076)));
+                    string ptypes = Ptypes[i].Substring(DataAccessHelpers.IntConstants.GetIndex(55072), Ptypes[i].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(55076)));
                     if (ptypes == DataAccessHelpers.ResourceStrings.GetString(28256))
                     {
                         inPtype = inPtype + string.Format(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(55080));

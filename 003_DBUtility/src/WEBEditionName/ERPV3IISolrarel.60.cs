@@ -168,7 +168,7 @@ namespace DBUtility.WEBEditionName
             listSqlInto[DataAccessHelpers.IntConstants.GetIndex(55356)] = DataAccessHelpers.ResourceStrings.GetString(192942);
             listSqlInto[DataAccessHelpers.IntConstants.GetIndex(55360)] = theVirtualName;
             listSqlInto[DataAccessHelpers.IntConstants.GetIndex(55364)] = DataAccessHelpers.ResourceStrings.GetString(192957);
-            string sql = Support.StringJoiner.Join(listSqlInto);
+            string sql = string.Concat(listSqlInto);
 
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(
                     DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql) <
@@ -225,11 +225,10 @@ namespace DBUtility.WEBEditionName
             if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtUser)) >
                 DataAccessHelpers.IntConstants.GetIndex(55392))
             {
-                if (Support.InstanceHolder50.ParseInt(Support.SingletonHolder116.ToText(
-                        Support.ColumnAccessor.ReadValue(
+                if (Support.InstanceHolder50.ParseInt(Support.ColumnAccessor.ReadValue(
                             Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtUser),
                                 DataAccessHelpers.IntConstants.GetIndex(55396)),
-                            DataAccessHelpers.IntConstants.GetIndex(55400)))) >
+                            DataAccessHelpers.IntConstants.GetIndex(55400)).ToString()) >
                     DataAccessHelpers.IntConstants.GetIndex(55404))
                 {
                     flag = DataAccessHelpers.IntConstants.GetIndex(55408) != 0;
@@ -262,7 +261,7 @@ namespace DBUtility.WEBEditionName
                     parts[DataAccessHelpers.IntConstants.GetIndex(55504)] = DataAccessHelpers.ResourceStrings.GetString(13738);
                     parts[DataAccessHelpers.IntConstants.GetIndex(55508)] = EscapeSqlText(banben);
                     parts[DataAccessHelpers.IntConstants.GetIndex(55512)] = DataAccessHelpers.ResourceStrings.GetString(27096);
-                    DataAccessHelpers.StringBuilderAppender.Append(strSql, Support.StringJoiner.Join(parts));
+                    DataAccessHelpers.StringBuilderAppender.Append(strSql, string.Concat(parts));
 
                     flag = (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(
                                DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),

@@ -44,8 +44,8 @@ namespace DBUtility.WEBEditionName
 
             if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56656))
             {
-                string configValue = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56660)), DataAccessHelpers.ResourceStrings.GetString(27927)));
-                char[] separators = CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56664));
+                string configValue = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56660)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString();
+                char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(56664)];
                 separators[DataAccessHelpers.IntConstants.GetIndex(56668)] = (char)DataAccessHelpers.IntConstants.GetIndex(56672);
                 // The setting value must split into enough parts for this index; fewer parts throw
                 // IndexOutOfRangeException.
@@ -77,17 +77,17 @@ namespace DBUtility.WEBEditionName
                 }
                 // Either condition selects the first page template; otherwise the stock setting
                 // decides the query.
-                if (DataAccessHelpers.StringEquality.AreEqual(yesIN, DataAccessHelpers.ResourceStrings.GetString(12982)) || SingletonHolder058.Matches(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56680)), DataAccessHelpers.ResourceStrings.GetString(27927))), DataAccessHelpers.ResourceStrings.GetString(355523)))
+                if (DataAccessHelpers.StringEquality.AreEqual(yesIN, DataAccessHelpers.ResourceStrings.GetString(12982)) || RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56680)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
                 {
                     string otherStrS = DataAccessHelpers.ResourceStrings.GetString(624714);
                     // Slot order must match the placeholders in the template: page size, page,
                     // freeSummary, whereString2.
-                    object[] objArray = ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56684));
+                    object[] objArray = new object[DataAccessHelpers.IntConstants.GetIndex(56684)];
                     objArray[DataAccessHelpers.IntConstants.GetIndex(56688)] = pagesize;
                     objArray[DataAccessHelpers.IntConstants.GetIndex(56692)] = page;
                     objArray[DataAccessHelpers.IntConstants.GetIndex(56696)] = freeSummary;
                     objArray[DataAccessHelpers.IntConstants.GetIndex(56700)] = whereString2;
-                    goodssearch = ScopedHolder118.FormatSql(otherStrS, objArray);
+                    goodssearch = string.Format(otherStrS, objArray);
                 }
                 else
                 {
@@ -99,20 +99,20 @@ namespace DBUtility.WEBEditionName
                     // is returned.
                     if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56708))
                     {
-                        string stockConfig = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56712)), DataAccessHelpers.ResourceStrings.GetString(27927)));
-                        char[] stockSeparators = CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56716));
+                        string stockConfig = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56712)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString();
+                        char[] stockSeparators = new char[DataAccessHelpers.IntConstants.GetIndex(56716)];
                         stockSeparators[DataAccessHelpers.IntConstants.GetIndex(56720)] = (char)DataAccessHelpers.IntConstants.GetIndex(56724);
                         Usestock = DataAccessHelpers.StringSplitter.Split(stockConfig, stockSeparators)[DataAccessHelpers.IntConstants.GetIndex(56728)];
                         string otherStrS = DataAccessHelpers.ResourceStrings.GetString(632926);
                         // This template takes five slots, with the stock value placed between page
                         // and the two filters.
-                        object[] objArray1 = ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56732));
+                        object[] objArray1 = new object[DataAccessHelpers.IntConstants.GetIndex(56732)];
                         objArray1[DataAccessHelpers.IntConstants.GetIndex(56736)] = pagesize;
                         objArray1[DataAccessHelpers.IntConstants.GetIndex(56740)] = page;
                         objArray1[DataAccessHelpers.IntConstants.GetIndex(56744)] = Usestock;
                         objArray1[DataAccessHelpers.IntConstants.GetIndex(56748)] = freeSummary;
                         objArray1[DataAccessHelpers.IntConstants.GetIndex(56752)] = whereString2;
-                        goodssearch = ScopedHolder118.FormatSql(otherStrS, objArray1);
+                        goodssearch = string.Format(otherStrS, objArray1);
                     }
                 }
                 // Replaces the settings table with the rows of whichever query text goodssearch
@@ -139,13 +139,13 @@ namespace DBUtility.WEBEditionName
             DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), otherStrS)), DataAccessHelpers.IntConstants.GetIndex(56764));
             if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56768))
             {
-                string configValue = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56772)), DataAccessHelpers.ResourceStrings.GetString(27927)));
-                char[] separators = CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56776));
+                string configValue = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56772)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString();
+                char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(56776)];
                 separators[DataAccessHelpers.IntConstants.GetIndex(56780)] = (char)DataAccessHelpers.IntConstants.GetIndex(56784);
 
                 // Same two conditions as in the list query. Keep them in step so the list and the
                 // detail always read the same source.
-                if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.StringSplitter.Split(configValue, separators)[DataAccessHelpers.IntConstants.GetIndex(56788)], DataAccessHelpers.ResourceStrings.GetString(12982)) || SingletonHolder058.Matches(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56792)), DataAccessHelpers.ResourceStrings.GetString(27927))), DataAccessHelpers.ResourceStrings.GetString(355523)))
+                if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.StringSplitter.Split(configValue, separators)[DataAccessHelpers.IntConstants.GetIndex(56788)], DataAccessHelpers.ResourceStrings.GetString(12982)) || RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56792)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
                 {
                     otherStrS = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(374672), EscapeSqlLiteral(billid), DataAccessHelpers.ResourceStrings.GetString(379660));
                 }
@@ -156,8 +156,8 @@ namespace DBUtility.WEBEditionName
                     string Usestock = string.Empty;
                     if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56800))
                     {
-                        string stockConfig = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56804)), DataAccessHelpers.ResourceStrings.GetString(27927)));
-                        char[] stockSeparators = CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(56808));
+                        string stockConfig = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56804)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString();
+                        char[] stockSeparators = new char[DataAccessHelpers.IntConstants.GetIndex(56808)];
                         stockSeparators[DataAccessHelpers.IntConstants.GetIndex(56812)] = (char)DataAccessHelpers.IntConstants.GetIndex(56816);
                         Usestock = DataAccessHelpers.StringSplitter.Split(stockConfig, stockSeparators)[DataAccessHelpers.IntConstants.GetIndex(56820)];
                         // Only billid is escaped here; Usestock is taken from the stored settings

@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             string _jydj = "";
             string _gmmc = "";
             string _pplxs = "";
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
                 _where = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlLiteral(ParId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41668)] = _where;
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41672)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41676)] = _pplxs;
-                _strsql = ScopedHolder118.FormatSql(StringJoiner.Join(_parts), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(41680)));
+                _strsql = string.Format(string.Concat(_parts), new object[DataAccessHelpers.IntConstants.GetIndex(41680)]);
             }
             else
             {
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41736)] = _where;
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41740)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41744)] = _pplxs;
-                    _strsql = ScopedHolder118.FormatSql(StringJoiner.Join(_parts), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(41748)));
+                    _strsql = string.Format(string.Concat(_parts), new object[DataAccessHelpers.IntConstants.GetIndex(41748)]);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(_dbType, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41800)] = _where;
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41804)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41808)] = _pplxs;
-                    _strsql = ScopedHolder118.FormatSql(StringJoiner.Join(_parts), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(41812)));
+                    _strsql = string.Format(string.Concat(_parts), new object[DataAccessHelpers.IntConstants.GetIndex(41812)]);
                 }
                 else
                 {
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41880)] = _where;
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41884)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41888)] = _pplxs;
-                    _strsql = ScopedHolder118.FormatSql(StringJoiner.Join(_parts), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(41892)));
+                    _strsql = string.Format(string.Concat(_parts), new object[DataAccessHelpers.IntConstants.GetIndex(41892)]);
                 }
             }
 
@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateWLTCommoditiesRights(string EditionName, string PCode, string PZT, string UserId, string DBName)
         {
             string _strSql = DataAccessHelpers.ResourceStrings.GetString(39968);
-            IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(41904));
+            IDataParameter[] parameters = new IDataParameter[DataAccessHelpers.IntConstants.GetIndex(41904)];
             parameters[DataAccessHelpers.IntConstants.GetIndex(41908)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), _strSql);
             parameters[DataAccessHelpers.IntConstants.GetIndex(41912)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), UserId);
             parameters[DataAccessHelpers.IntConstants.GetIndex(41916)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), PCode);

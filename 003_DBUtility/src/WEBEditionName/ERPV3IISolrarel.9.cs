@@ -22,11 +22,11 @@ namespace DBUtility.WEBEditionName
             string sql_AuditType = "";
             string obj_WTMonitorObjSet = "";
             string obj_WTMComRights = "";
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
-                sql_ParId = SentinelHolder013.Format(StringTable.GetString(40111), ParId, StringTable.GetString(75));
+                sql_ParId = string.Concat(StringTable.GetString(40111), ParId, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 sql_ParId = StringTable.GetString(40140);
             }
@@ -34,9 +34,9 @@ namespace DBUtility.WEBEditionName
             sql_AuditType = StringTable.GetString(40198);
             obj_WTMonitorObjSet = StringTable.GetString(38768);
             obj_WTMComRights = StringTable.GetString(38787);
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
-                string[] strs = StringArrayFactory.CreateArray(IntConstants.GetIndex(41936));
+                string[] strs = new string[IntConstants.GetIndex(41936)];
                 strs[IntConstants.GetIndex(41940)] = StringTable.GetString(40217);
                 strs[IntConstants.GetIndex(41944)] = sql_EditionName;
                 strs[IntConstants.GetIndex(41948)] = StringTable.GetString(40266);
@@ -55,15 +55,15 @@ namespace DBUtility.WEBEditionName
                 strs[IntConstants.GetIndex(42000)] = sql_ParId;
                 strs[IntConstants.GetIndex(42004)] = StringTable.GetString(39176);
                 strs[IntConstants.GetIndex(42008)] = obj_WTMComRights;
-                sql = ScopedHolder118.FormatSql(StringJoiner.Join(strs), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(42012)));
+                sql = string.Format(string.Concat(strs), new object[IntConstants.GetIndex(42012)]);
             }
             else
             {
-                string sql_P25 = SentinelHolder013.Format(StringTable.GetString(40517), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
+                string sql_P25 = string.Concat(StringTable.GetString(40517), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
                 string sqlTL = Holder0032.FindColumn(Holder135.Resolve(DBName), sql_P25, IntConstants.GetIndex(42016));
-                if (Holder1332.AreEqual(sqlTL, StringTable.GetString(14008)))
+                if (sqlTL == StringTable.GetString(14008))
                 {
-                    string[] strs = StringArrayFactory.CreateArray(IntConstants.GetIndex(42020));
+                    string[] strs = new string[IntConstants.GetIndex(42020)];
                     strs[IntConstants.GetIndex(42024)] = StringTable.GetString(40618);
                     strs[IntConstants.GetIndex(42028)] = sql_EditionName;
                     strs[IntConstants.GetIndex(42032)] = StringTable.GetString(40266);
@@ -78,11 +78,11 @@ namespace DBUtility.WEBEditionName
                     strs[IntConstants.GetIndex(42068)] = sql_ParId;
                     strs[IntConstants.GetIndex(42072)] = StringTable.GetString(39176);
                     strs[IntConstants.GetIndex(42076)] = obj_WTMComRights;
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(strs), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(42080)));
+                    sql = string.Format(string.Concat(strs), new object[IntConstants.GetIndex(42080)]);
                 }
-                else if (Holder1332.AreEqual(sqlTL, StringTable.GetString(39499)))
+                else if (sqlTL == StringTable.GetString(39499))
                 {
-                    string[] strs = StringArrayFactory.CreateArray(IntConstants.GetIndex(42084));
+                    string[] strs = new string[IntConstants.GetIndex(42084)];
                     strs[IntConstants.GetIndex(42088)] = StringTable.GetString(40618);
                     strs[IntConstants.GetIndex(42092)] = sql_EditionName;
                     strs[IntConstants.GetIndex(42096)] = StringTable.GetString(40266);
@@ -97,11 +97,11 @@ namespace DBUtility.WEBEditionName
                     strs[IntConstants.GetIndex(42132)] = sql_ParId;
                     strs[IntConstants.GetIndex(42136)] = StringTable.GetString(39176);
                     strs[IntConstants.GetIndex(42140)] = obj_WTMComRights;
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(strs), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(42144)));
+                    sql = string.Format(string.Concat(strs), new object[IntConstants.GetIndex(42144)]);
                 }
                 else
                 {
-                    string[] strs = StringArrayFactory.CreateArray(IntConstants.GetIndex(42148));
+                    string[] strs = new string[IntConstants.GetIndex(42148)];
                     strs[IntConstants.GetIndex(42152)] = StringTable.GetString(40881);
                     strs[IntConstants.GetIndex(42156)] = sql_EditionName;
                     strs[IntConstants.GetIndex(42160)] = StringTable.GetString(40266);
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
                     strs[IntConstants.GetIndex(42212)] = sql_ParId;
                     strs[IntConstants.GetIndex(42216)] = StringTable.GetString(39176);
                     strs[IntConstants.GetIndex(42220)] = obj_WTMComRights;
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(strs), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(42224)));
+                    sql = string.Format(string.Concat(strs), new object[IntConstants.GetIndex(42224)]);
                 }
             }
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(42228));
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateWLTCompaniesRights(string EditionName, string BCode, string BZT, string UserId, string DBName)
         {
             string strSql = StringTable.GetString(41090);
-            IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(42232));
+            IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(42232)];
             parameters[IntConstants.GetIndex(42236)] = ParameterFactory.Create(StringTable.GetString(39971), strSql);
             parameters[IntConstants.GetIndex(42240)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
             parameters[IntConstants.GetIndex(42244)] = ParameterFactory.Create(StringTable.GetString(40009), BCode);

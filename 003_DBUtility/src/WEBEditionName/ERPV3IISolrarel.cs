@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
         {
             System.Text.StringBuilder sbSql = new System.Text.StringBuilder();
             string[] arrsqlstr = { "UPDATE FTP_IMAGE_DETAIL SET SEAL_PTYPE_BACKUPS1=", SqlEscape(ptypeid), " where SEAL_TYPE=", SqlEscape(nub), "" };
-            sbSql.Append(Support.ScopedHolder118.FormatSql(String.Concat(arrsqlstr), new object[Support.IntConstants.GetIndex(40228)]));
+            sbSql.Append(string.Format(String.Concat(arrsqlstr), new object[Support.IntConstants.GetIndex(40228)]));
             return Support.SharedHolder035.Execute(Support.Holder135.Resolve(DBName), sbSql.ToString(), imageBytes);
         }
     }

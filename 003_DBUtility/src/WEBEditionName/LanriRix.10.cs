@@ -20,36 +20,36 @@ namespace DBUtility.WEBEditionName
             #region  生成sql
 
             DataAccessInitializer.Initialize(SharedSlot139.CreateTable());
-            if (Holder028.IsEqual(typeId, "CW_BA"))
+            if (typeId != "CW_BA")
             {
-                cw_fk_Status = SentinelHolder013.Format(StringTable.GetString(42143), typeId, StringTable.GetString(75));
+                cw_fk_Status = string.Concat(StringTable.GetString(42143), typeId, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(typeId, "CW_BAAPPLY"))
+            if (typeId == "CW_BAAPPLY")
             {
                 cw_fk_Status = StringTable.GetString(42172);
             }
 
-            if (Holder1332.AreEqual(typeId, "CW_ENTERPRISEPAPERLESS") || Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+            if ((typeId == "CW_ENTERPRISEPAPERLESS") || (typeId == StringTable.GetString(28256)))
             {
                 cw_fk_Status = StringTable.GetString(900026);
                 cw_fk_Status = StringConcatenator3.Concat(cw_fk_Status, StringTable.GetString(900067));
             }
-            else if (Holder0612.GetValue(typeId) <= IntConstants.GetIndex(85552))
+            else if (typeId.Length <= IntConstants.GetIndex(85552))
             {
-                if (Holder1332.AreEqual(type, StringTable.GetString(12982)))
+                if (type == StringTable.GetString(12982))
                 {
                     cw_fk_Status = StringTable.GetString(900026);
                     cw_fk_Status = StringConcatenator3.Concat(cw_fk_Status, StringTable.GetString(900067));
                 }
                 else
                 {
-                    cw_fk_Status = SentinelHolder013.Format(StringTable.GetString(900405), typeId, StringTable.GetString(544226));
+                    cw_fk_Status = string.Concat(StringTable.GetString(900405), typeId, StringTable.GetString(544226));
                     cw_fk_Status = StringConcatenator3.Concat(cw_fk_Status, StringTable.GetString(900436));
                 }
             }
             else
             {
-                cw_fk_Status = SentinelHolder013.Format(StringTable.GetString(900405), typeId, StringTable.GetString(395167));
+                cw_fk_Status = string.Concat(StringTable.GetString(900405), typeId, StringTable.GetString(395167));
             }
 
 
@@ -60,9 +60,9 @@ namespace DBUtility.WEBEditionName
             cw_YZJJ_Status = StringTable.GetString(900796);
             cw_HDJJ_Status = StringTable.GetString(900821);
 
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
-                string[] nzd = StringArrayFactory.CreateArray(IntConstants.GetIndex(85556));
+                string[] nzd = new string[IntConstants.GetIndex(85556)];
                 nzd[IntConstants.GetIndex(85560)] = StringTable.GetString(900840);
                 nzd[IntConstants.GetIndex(85564)] = cw_TK_Status;
                 nzd[IntConstants.GetIndex(85568)] = StringTable.GetString(44968);
@@ -77,17 +77,17 @@ namespace DBUtility.WEBEditionName
                 nzd[IntConstants.GetIndex(85604)] = UserId;
                 nzd[IntConstants.GetIndex(85608)] = StringTable.GetString(45182);
                 nzd[IntConstants.GetIndex(85612)] = cw_fk_Status;
-                strRemindWhere = StringJoiner.Join(nzd);
+                strRemindWhere = string.Concat(nzd);
             }
             else
             {
-                string sql = SentinelHolder013.Format(StringTable.GetString(45234), UserId, StringTable.GetString(39298));
+                string sql = string.Concat(StringTable.GetString(45234), UserId, StringTable.GetString(39298));
                 string dt = Holder0032.FindColumn(Holder135.Resolve(DBName), sql, IntConstants.GetIndex(85616));
-                if (Holder1332.AreEqual(dt, StringTable.GetString(14008)))
+                if (dt == StringTable.GetString(14008))
                 {
-                    if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+                    if (typeId == StringTable.GetString(28256))
                     {
-                        string[] nzd = StringArrayFactory.CreateArray(IntConstants.GetIndex(85620));
+                        string[] nzd = new string[IntConstants.GetIndex(85620)];
                         nzd[IntConstants.GetIndex(85624)] = StringTable.GetString(901027);
                         nzd[IntConstants.GetIndex(85628)] = cw_TK_Status;
                         nzd[IntConstants.GetIndex(85632)] = StringTable.GetString(44968);
@@ -97,11 +97,11 @@ namespace DBUtility.WEBEditionName
                         nzd[IntConstants.GetIndex(85648)] = StringTable.GetString(44949);
                         nzd[IntConstants.GetIndex(85652)] = cw_YZJJ_Status;
                         nzd[IntConstants.GetIndex(85656)] = StringTable.GetString(901054);
-                        strRemindWhere = StringJoiner.Join(nzd);
+                        strRemindWhere = string.Concat(nzd);
                     }
                     else
                     {
-                        string[] nzd = StringArrayFactory.CreateArray(IntConstants.GetIndex(85660));
+                        string[] nzd = new string[IntConstants.GetIndex(85660)];
                         nzd[IntConstants.GetIndex(85664)] = StringTable.GetString(901252);
                         nzd[IntConstants.GetIndex(85668)] = cw_TK_Status;
                         nzd[IntConstants.GetIndex(85672)] = StringTable.GetString(44968);
@@ -112,14 +112,14 @@ namespace DBUtility.WEBEditionName
                         nzd[IntConstants.GetIndex(85692)] = cw_YZJJ_Status;
                         nzd[IntConstants.GetIndex(85696)] = StringTable.GetString(901281);
                         nzd[IntConstants.GetIndex(85700)] = cw_fk_Status;
-                        strRemindWhere = StringJoiner.Join(nzd);
+                        strRemindWhere = string.Concat(nzd);
                     }
                 }
-                else if (Holder1332.AreEqual(dt, StringTable.GetString(39499)))
+                else if (dt == StringTable.GetString(39499))
                 {
-                    if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+                    if (typeId == StringTable.GetString(28256))
                     {
-                        string[] nzd = StringArrayFactory.CreateArray(IntConstants.GetIndex(85704));
+                        string[] nzd = new string[IntConstants.GetIndex(85704)];
                         nzd[IntConstants.GetIndex(85708)] = StringTable.GetString(901027);
                         nzd[IntConstants.GetIndex(85712)] = cw_TK_Status;
                         nzd[IntConstants.GetIndex(85716)] = StringTable.GetString(44968);
@@ -129,11 +129,11 @@ namespace DBUtility.WEBEditionName
                         nzd[IntConstants.GetIndex(85732)] = StringTable.GetString(44949);
                         nzd[IntConstants.GetIndex(85736)] = cw_YZJJ_Status;
                         nzd[IntConstants.GetIndex(85740)] = StringTable.GetString(901390);
-                        strRemindWhere = StringJoiner.Join(nzd);
+                        strRemindWhere = string.Concat(nzd);
                     }
                     else
                     {
-                        string[] nzd = StringArrayFactory.CreateArray(IntConstants.GetIndex(85744));
+                        string[] nzd = new string[IntConstants.GetIndex(85744)];
                         nzd[IntConstants.GetIndex(85748)] = StringTable.GetString(901252);
                         nzd[IntConstants.GetIndex(85752)] = cw_TK_Status;
                         nzd[IntConstants.GetIndex(85756)] = StringTable.GetString(44968);
@@ -144,12 +144,12 @@ namespace DBUtility.WEBEditionName
                         nzd[IntConstants.GetIndex(85776)] = cw_YZJJ_Status;
                         nzd[IntConstants.GetIndex(85780)] = StringTable.GetString(901586);
                         nzd[IntConstants.GetIndex(85784)] = cw_fk_Status;
-                        strRemindWhere = StringJoiner.Join(nzd);
+                        strRemindWhere = string.Concat(nzd);
                     }
                 }
                 else
                 {
-                    string[] nzd = StringArrayFactory.CreateArray(IntConstants.GetIndex(85788));
+                    string[] nzd = new string[IntConstants.GetIndex(85788)];
                     nzd[IntConstants.GetIndex(85792)] = StringTable.GetString(901027);
                     nzd[IntConstants.GetIndex(85796)] = cw_TK_Status;
                     nzd[IntConstants.GetIndex(85800)] = StringTable.GetString(44968);
@@ -165,7 +165,7 @@ namespace DBUtility.WEBEditionName
                     nzd[IntConstants.GetIndex(85840)] = StringTable.GetString(901851);
                     nzd[IntConstants.GetIndex(85844)] = cw_fk_Status;
                     nzd[IntConstants.GetIndex(85848)] = StringTable.GetString(45231);
-                    strRemindWhere = StringJoiner.Join(nzd);
+                    strRemindWhere = string.Concat(nzd);
                 }
             }
 
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
         {
             string strSql = "";
             strSql = StringTable.GetString(7942);
-            IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(85856));
+            IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(85856)];
             parameters[IntConstants.GetIndex(85860)] = ParameterFactory.Create(StringTable.GetString(39971), strSql);
             parameters[IntConstants.GetIndex(85864)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
             parameters[IntConstants.GetIndex(85868)] = ParameterFactory.Create(StringTable.GetString(40009), AtypeId);

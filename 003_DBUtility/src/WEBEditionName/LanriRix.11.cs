@@ -12,20 +12,20 @@ namespace DBUtility.WEBEditionName
             string namefld = StringTable.GetString(45231);
             string cmfld = "";
 
-            if (SingletonHolder091.IsEmpty(ParId))
+            if (string.IsNullOrEmpty(ParId))
             {
                 ParId = StringTable.GetString(28256);
             }
-            string priFlds = SentinelHolder013.Format(StringTable.GetString(51129), ParId.Replace("'", "''"), StringTable.GetString(3626));
+            string priFlds = string.Concat(StringTable.GetString(51129), ParId.Replace("'", "''"), StringTable.GetString(3626));
 
             tblName = StringTable.GetString(901904);
             idfld = StringTable.GetString(901927);
             namefld = StringTable.GetString(901948);
             cmfld = StringTable.GetString(901969);
 
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
-                string[] keyVals = StringArrayFactory.CreateArray(IntConstants.GetIndex(85888));
+                string[] keyVals = new string[IntConstants.GetIndex(85888)];
                 keyVals[IntConstants.GetIndex(85892)] = StringTable.GetString(901988);
                 keyVals[IntConstants.GetIndex(85896)] = idfld;
                 keyVals[IntConstants.GetIndex(85900)] = StringTable.GetString(38866);
@@ -40,17 +40,17 @@ namespace DBUtility.WEBEditionName
                 keyVals[IntConstants.GetIndex(85936)] = UserId;
                 keyVals[IntConstants.GetIndex(85940)] = StringTable.GetString(902175);
                 keyVals[IntConstants.GetIndex(85944)] = priFlds;
-                strSql = StringJoiner.Join(keyVals);
+                strSql = string.Concat(keyVals);
             }
             else
             {
-                string strSql_ckgl = SentinelHolder013.Format(StringTable.GetString(51469), UserId, StringTable.GetString(39298));
+                string strSql_ckgl = string.Concat(StringTable.GetString(51469), UserId, StringTable.GetString(39298));
                 string grpcfld = Holder0032.FindColumn(Holder135.Resolve(DBName), strSql_ckgl, IntConstants.GetIndex(85948));
-                if (Holder1332.AreEqual(grpcfld, StringTable.GetString(14008)))
+                if (grpcfld == StringTable.GetString(14008))
                 {
-                    if (Holder1332.AreEqual(ParId, StringTable.GetString(28256)))
+                    if (ParId == StringTable.GetString(28256))
                     {
-                        string[] keyVals = StringArrayFactory.CreateArray(IntConstants.GetIndex(85952));
+                        string[] keyVals = new string[IntConstants.GetIndex(85952)];
                         keyVals[IntConstants.GetIndex(85956)] = StringTable.GetString(901988);
                         keyVals[IntConstants.GetIndex(85960)] = idfld;
                         keyVals[IntConstants.GetIndex(85964)] = StringTable.GetString(38866);
@@ -63,11 +63,11 @@ namespace DBUtility.WEBEditionName
                         keyVals[IntConstants.GetIndex(85992)] = namefld;
                         keyVals[IntConstants.GetIndex(85996)] = StringTable.GetString(902258);
                         keyVals[IntConstants.GetIndex(86000)] = priFlds;
-                        strSql = StringJoiner.Join(keyVals);
+                        strSql = string.Concat(keyVals);
                     }
                     else
                     {
-                        string[] keyVals = StringArrayFactory.CreateArray(IntConstants.GetIndex(86004));
+                        string[] keyVals = new string[IntConstants.GetIndex(86004)];
                         keyVals[IntConstants.GetIndex(86008)] = StringTable.GetString(901988);
                         keyVals[IntConstants.GetIndex(86012)] = idfld;
                         keyVals[IntConstants.GetIndex(86016)] = StringTable.GetString(38866);
@@ -80,14 +80,14 @@ namespace DBUtility.WEBEditionName
                         keyVals[IntConstants.GetIndex(86044)] = namefld;
                         keyVals[IntConstants.GetIndex(86048)] = StringTable.GetString(902442);
                         keyVals[IntConstants.GetIndex(86052)] = priFlds;
-                        strSql = StringJoiner.Join(keyVals);
+                        strSql = string.Concat(keyVals);
                     }
                 }
-                else if (Holder1332.AreEqual(grpcfld, StringTable.GetString(39499)))
+                else if (grpcfld == StringTable.GetString(39499))
                 {
-                    if (Holder1332.AreEqual(ParId, StringTable.GetString(28256)))
+                    if (ParId == StringTable.GetString(28256))
                     {
-                        string[] keyVals = StringArrayFactory.CreateArray(IntConstants.GetIndex(86056));
+                        string[] keyVals = new string[IntConstants.GetIndex(86056)];
                         keyVals[IntConstants.GetIndex(86060)] = StringTable.GetString(901988);
                         keyVals[IntConstants.GetIndex(86064)] = idfld;
                         keyVals[IntConstants.GetIndex(86068)] = StringTable.GetString(38866);
@@ -100,11 +100,11 @@ namespace DBUtility.WEBEditionName
                         keyVals[IntConstants.GetIndex(86096)] = namefld;
                         keyVals[IntConstants.GetIndex(86100)] = StringTable.GetString(902592);
                         keyVals[IntConstants.GetIndex(86104)] = priFlds;
-                        strSql = StringJoiner.Join(keyVals);
+                        strSql = string.Concat(keyVals);
                     }
                     else
                     {
-                        string[] keyVals = StringArrayFactory.CreateArray(IntConstants.GetIndex(86108));
+                        string[] keyVals = new string[IntConstants.GetIndex(86108)];
                         keyVals[IntConstants.GetIndex(86112)] = StringTable.GetString(901988);
                         keyVals[IntConstants.GetIndex(86116)] = idfld;
                         keyVals[IntConstants.GetIndex(86120)] = StringTable.GetString(38866);
@@ -117,12 +117,12 @@ namespace DBUtility.WEBEditionName
                         keyVals[IntConstants.GetIndex(86148)] = namefld;
                         keyVals[IntConstants.GetIndex(86152)] = StringTable.GetString(902774);
                         keyVals[IntConstants.GetIndex(86156)] = priFlds;
-                        strSql = StringJoiner.Join(keyVals);
+                        strSql = string.Concat(keyVals);
                     }
                 }
                 else
                 {
-                    string[] keyVals = StringArrayFactory.CreateArray(IntConstants.GetIndex(86160));
+                    string[] keyVals = new string[IntConstants.GetIndex(86160)];
                     keyVals[IntConstants.GetIndex(86164)] = StringTable.GetString(901988);
                     keyVals[IntConstants.GetIndex(86168)] = idfld;
                     keyVals[IntConstants.GetIndex(86172)] = StringTable.GetString(38866);
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
                     keyVals[IntConstants.GetIndex(86216)] = UserId;
                     keyVals[IntConstants.GetIndex(86220)] = StringTable.GetString(902175);
                     keyVals[IntConstants.GetIndex(86224)] = priFlds;
-                    strSql = StringJoiner.Join(keyVals);
+                    strSql = string.Concat(keyVals);
                 }
             }
 
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateWLTStaffMemberRights(string EditionName,string AtypeId, string PZT, string UserId, string DBName)
         {
             string SqlStr = StringTable.GetString(8495);
-            System.Data.IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(86232));
+            System.Data.IDataParameter[] parameters = new System.Data.IDataParameter[IntConstants.GetIndex(86232)];
             parameters[IntConstants.GetIndex(86236)] = ParameterFactory.Create(StringTable.GetString(39971), SqlStr);
             parameters[IntConstants.GetIndex(86240)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
             parameters[IntConstants.GetIndex(86244)] = ParameterFactory.Create(StringTable.GetString(40009), AtypeId);
@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateWLTBranchRights(string EditionName,string PCode, string PZT, string UserId, string DBName)
         {
             string SqlStr = StringTable.GetString(52761);
-            System.Data.IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(86264));
+            System.Data.IDataParameter[] parameters = new System.Data.IDataParameter[IntConstants.GetIndex(86264)];
             parameters[IntConstants.GetIndex(86268)] = ParameterFactory.Create(StringTable.GetString(39971), SqlStr);
             parameters[IntConstants.GetIndex(86272)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
             parameters[IntConstants.GetIndex(86276)] = ParameterFactory.Create(StringTable.GetString(40009), PCode);
@@ -192,8 +192,8 @@ namespace DBUtility.WEBEditionName
         /// <param name="DBName">数据库名称</param>
         public override System.Data.DataTable GetWLTCopyRightsList(string where, string DBName)
         {
-            System.Text.StringBuilder sb = Jonquil.Create();
-            StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(903086), where, StringTable.GetString(53330)));
+            System.Text.StringBuilder sb = new StringBuilder();
+            sb.Append(string.Concat(StringTable.GetString(903086), where, StringTable.GetString(53330)));
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb))), IntConstants.GetIndex(86296));
         }

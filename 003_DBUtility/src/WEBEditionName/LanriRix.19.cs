@@ -34,14 +34,14 @@ namespace DBUtility.WEBEditionName
             StringBuilder sb = new StringBuilder();
             string where = "";
             string etypeCondition = "";
-            if (!SingletonHolder091.IsEmpty(loginid))
+            if (!string.IsNullOrEmpty(loginid))
             {
-                if (!SingletonHolder091.IsEmpty(EtypeId))
+                if (!string.IsNullOrEmpty(EtypeId))
                 {
-                    if (Holder1332.AreEqual(EtypeId, loginid))
+                    if (EtypeId == loginid)
                     {
                         etypeCondition = string.Concat(StringTable.GetString(99527), EscapeSql(EtypeId), StringTable.GetString(3626));
-                        string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(87940));
+                        string[] parts = new string[IntConstants.GetIndex(87940)];
                         parts[IntConstants.GetIndex(87944)] = StringTable.GetString(99558);
                         parts[IntConstants.GetIndex(87948)] = EscapeSql(loginid);
                         parts[IntConstants.GetIndex(87952)] = StringTable.GetString(99601);
@@ -49,23 +49,23 @@ namespace DBUtility.WEBEditionName
                         parts[IntConstants.GetIndex(87960)] = StringTable.GetString(3626);
                         parts[IntConstants.GetIndex(87964)] = etypeCondition;
                         parts[IntConstants.GetIndex(87968)] = StringTable.GetString(99769);
-                        where = StringJoiner.Join(parts);
+                        where = string.Concat(parts);
                     }
                     else
                     {
                         etypeCondition = string.Concat(StringTable.GetString(99527), EscapeSql(EtypeId), StringTable.GetString(3626));
-                        string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(87972));
+                        string[] parts = new string[IntConstants.GetIndex(87972)];
                         parts[IntConstants.GetIndex(87976)] = StringTable.GetString(99788);
                         parts[IntConstants.GetIndex(87980)] = EscapeSql(loginid);
                         parts[IntConstants.GetIndex(87984)] = StringTable.GetString(3626);
                         parts[IntConstants.GetIndex(87988)] = etypeCondition;
                         parts[IntConstants.GetIndex(87992)] = StringTable.GetString(99948);
-                        where = StringJoiner.Join(parts);
+                        where = string.Concat(parts);
                     }
                 }
                 else
                 {
-                    string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(87996));
+                    string[] parts = new string[IntConstants.GetIndex(87996)];
                     parts[IntConstants.GetIndex(88000)] = StringTable.GetString(99558);
                     parts[IntConstants.GetIndex(88004)] = EscapeSql(loginid);
                     parts[IntConstants.GetIndex(88008)] = StringTable.GetString(99965);
@@ -73,16 +73,16 @@ namespace DBUtility.WEBEditionName
                     parts[IntConstants.GetIndex(88016)] = StringTable.GetString(3626);
                     parts[IntConstants.GetIndex(88020)] = etypeCondition;
                     parts[IntConstants.GetIndex(88024)] = StringTable.GetString(100129);
-                    where = StringJoiner.Join(parts);
+                    where = string.Concat(parts);
                 }
             }
 
-            if (!SingletonHolder091.IsEmpty(BtypeId))
+            if (!string.IsNullOrEmpty(BtypeId))
             { where = string.Concat(where, StringTable.GetString(935841), EscapeSql(BtypeId), StringTable.GetString(75)); }
-            if (!SingletonHolder091.IsEmpty(BeginTime)) { where = string.Concat(where, StringTable.GetString(100179), EscapeSql(BeginTime), StringTable.GetString(75)); }
-            if (!SingletonHolder091.IsEmpty(EndTime)) { where = string.Concat(where, StringTable.GetString(100242), EscapeSql(EndTime), StringTable.GetString(75)); }
-            if (!SingletonHolder091.IsEmpty(minAccuracy)) { where = string.Concat(where, StringTable.GetString(100303), ToSqlNumber(minAccuracy)); }
-            if (!SingletonHolder091.IsEmpty(maxAccuracy)) { where = string.Concat(where, StringTable.GetString(100338), ToSqlNumber(maxAccuracy)); }
+            if (!string.IsNullOrEmpty(BeginTime)) { where = string.Concat(where, StringTable.GetString(100179), EscapeSql(BeginTime), StringTable.GetString(75)); }
+            if (!string.IsNullOrEmpty(EndTime)) { where = string.Concat(where, StringTable.GetString(100242), EscapeSql(EndTime), StringTable.GetString(75)); }
+            if (!string.IsNullOrEmpty(minAccuracy)) { where = string.Concat(where, StringTable.GetString(100303), ToSqlNumber(minAccuracy)); }
+            if (!string.IsNullOrEmpty(maxAccuracy)) { where = string.Concat(where, StringTable.GetString(100338), ToSqlNumber(maxAccuracy)); }
 
             sb.Append(StringTable.GetString(100373));
             sb.Append(StringTable.GetString(935874));
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
             int index = IntConstants.GetIndex(88036);
             while (index < retDt.Rows.Count)
             {
-                if (Holder028.IsEqual(retDt.Rows[index][StringTable.GetString(102812)].ToString(), ""))
+                if (retDt.Rows[index][StringTable.GetString(102812)].ToString() != "")
                 {
                     TimeSpan span;
                     DateTime time = Convert.ToDateTime(retDt.Rows[index][StringTable.GetString(102812)]);
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
                     {
                         if (retDt.Rows[index][StringTable.GetString(102854)].ToString() == retDt.Rows[index + IntConstants.GetIndex(88044)][StringTable.GetString(102854)].ToString())
                         {
-                            if (Holder028.IsEqual(retDt.Rows[index][StringTable.GetString(102875)].ToString(), retDt.Rows[index + IntConstants.GetIndex(88048)][StringTable.GetString(102875)].ToString()))
+                            if (retDt.Rows[index][StringTable.GetString(102875)].ToString() != retDt.Rows[index + IntConstants.GetIndex(88048)][StringTable.GetString(102875)].ToString())
                             {
                                 time = DateParser.Parse(retDt.Rows[index][StringTable.GetString(102827)].ToString());
                                 string day = time.ToString(StringTable.GetString(94773));
@@ -152,15 +152,15 @@ namespace DBUtility.WEBEditionName
             string usercode, string DBName)
         {
             string where = String.Empty;
-            if (!SingletonHolder091.IsEmpty(fullname))
+            if (!string.IsNullOrEmpty(fullname))
             {
                 where = string.Concat(where, StringTable.GetString(939898), EscapeSql(fullname), StringTable.GetString(102952));
             }
-            if (!SingletonHolder091.IsEmpty(loginname))
+            if (!string.IsNullOrEmpty(loginname))
             {
                 where = string.Concat(where, StringTable.GetString(102959), EscapeSql(loginname), StringTable.GetString(102952));
             }
-            if (!SingletonHolder091.IsEmpty(usercode))
+            if (!string.IsNullOrEmpty(usercode))
             {
                 where = string.Concat(where, StringTable.GetString(939947), EscapeSql(usercode), StringTable.GetString(102952));
             }

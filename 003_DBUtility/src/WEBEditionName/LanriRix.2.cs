@@ -5,61 +5,61 @@ namespace DBUtility.WEBEditionName {
     public partial class LanriRix : BaseWEBEditionName {
 
         public override System.Data.DataTable GetPhotosList(string numcount, string ptypeid, string DBName) {
-            System.Text.StringBuilder where = Jonquil.Create();
-            if (Holder028.IsEqual(ptypeid, "")) {
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(83188));
+            System.Text.StringBuilder where = new System.Text.StringBuilder();
+            if (ptypeid != "") {
+                string[] parts = new string[IntConstants.GetIndex(83188)];
                 parts[IntConstants.GetIndex(83192)] = StringTable.GetString(16288);
                 parts[IntConstants.GetIndex(83196)] = ptypeid;
                 parts[IntConstants.GetIndex(83200)] = StringTable.GetString(13565);
                 parts[IntConstants.GetIndex(83204)] = numcount;
                 parts[IntConstants.GetIndex(83208)] = StringTable.GetString(75);
-                StringBuilderAppender.Append(where, StringJoiner.Join(parts));
+                where.Append(string.Concat(parts));
             }
-            System.Text.StringBuilder sql = Jonquil.Create();
-            StringBuilderAppender.Append(sql, SingletonHolder45.Format(StringTable.GetString(16321), where, StringTable.GetString(16465)));
+            System.Text.StringBuilder sql = new System.Text.StringBuilder();
+            sql.Append(SingletonHolder45.Format(StringTable.GetString(16321), where, StringTable.GetString(16465)));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83212));
         }
 
         public override System.Data.DataTable GetPhotosWallList(string ptypeid, string DBName) {
-            System.Text.StringBuilder where = Jonquil.Create();
-            if (Holder028.IsEqual(ptypeid, "")) {
-                StringBuilderAppender.Append(where, SentinelHolder013.Format(StringTable.GetString(16288), ptypeid, StringTable.GetString(3626)));
+            System.Text.StringBuilder where = new System.Text.StringBuilder();
+            if (ptypeid != "") {
+                where.Append(string.Concat(StringTable.GetString(16288), ptypeid, StringTable.GetString(3626)));
             }
-            System.Text.StringBuilder sql = Jonquil.Create();
-            StringBuilderAppender.Append(sql, ScopedHolder092.Format(StringTable.GetString(16321), where));
+            System.Text.StringBuilder sql = new System.Text.StringBuilder();
+            sql.Append(ScopedHolder092.Format(StringTable.GetString(16321), where));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83216));
         }
 
         public override System.Data.DataTable GetWallShowPhotoes(string numcount, string ptypeid, string DBName) {
-            System.Text.StringBuilder where = Jonquil.Create();
-            if (Holder028.IsEqual(StaticHolder010.Normalize(SingletonHolder116.ToText(ptypeid)), "")) {
-                string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(83220));
+            System.Text.StringBuilder where = new System.Text.StringBuilder();
+            if (SingletonHolder116.ToText(ptypeid).Trim() != "") {
+                string[] parts = new string[IntConstants.GetIndex(83220)];
                 parts[IntConstants.GetIndex(83224)] = StringTable.GetString(16288);
                 parts[IntConstants.GetIndex(83228)] = ptypeid;
                 parts[IntConstants.GetIndex(83232)] = StringTable.GetString(16500);
                 parts[IntConstants.GetIndex(83236)] = numcount;
                 parts[IntConstants.GetIndex(83240)] = StringTable.GetString(3626);
-                StringBuilderAppender.Append(where, StringJoiner.Join(parts));
+                where.Append(string.Concat(parts));
             }
-            System.Text.StringBuilder sql = Jonquil.Create();
-            StringBuilderAppender.Append(sql, SingletonHolder45.Format(StringTable.GetString(886497), where, StringTable.GetString(16919)));
+            System.Text.StringBuilder sql = new System.Text.StringBuilder();
+            sql.Append(SingletonHolder45.Format(StringTable.GetString(886497), where, StringTable.GetString(16919)));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83244));
         }
 
         public override int InsertImages(string typeid, string DBName) {
-            System.Text.StringBuilder first = Jonquil.Create();
+            System.Text.StringBuilder first = new System.Text.StringBuilder();
             int result = IntConstants.GetIndex(83248);
-            StringBuilderAppender.Append(first, SentinelHolder013.Format(StringTable.GetString(886879), typeid, StringTable.GetString(887117)));
+            first.Append(string.Concat(StringTable.GetString(886879), typeid, StringTable.GetString(887117)));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(first)) > IntConstants.GetIndex(83252)) {
                 result += IntConstants.GetIndex(83256);
             } else {
-                System.Text.StringBuilder second = Jonquil.Create();
-                StringBuilderAppender.Append(second, SentinelHolder013.Format(StringTable.GetString(887291), typeid, StringTable.GetString(887529)));
+                System.Text.StringBuilder second = new System.Text.StringBuilder();
+                second.Append(string.Concat(StringTable.GetString(887291), typeid, StringTable.GetString(887529)));
                 if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(second)) > IntConstants.GetIndex(83260)) {
                     result += IntConstants.GetIndex(83264);
                 } else {
-                    System.Text.StringBuilder third = Jonquil.Create();
-                    StringBuilderAppender.Append(third, SentinelHolder013.Format(StringTable.GetString(887699), typeid, StringTable.GetString(887937)));
+                    System.Text.StringBuilder third = new System.Text.StringBuilder();
+                    third.Append(string.Concat(StringTable.GetString(887699), typeid, StringTable.GetString(887937)));
                     if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(third)) > IntConstants.GetIndex(83268)) {
                         result += IntConstants.GetIndex(83272);
                     }
@@ -74,27 +74,27 @@ namespace DBUtility.WEBEditionName {
         }
 
         public override System.Data.DataTable GetCustomersInfo(int page, int pagesize, ref int count, string typeid, string leveal, string DBName) {
-            string where = SentinelHolder013.Format(StringTable.GetString(845049), typeid, StringTable.GetString(888107));
-            if (!SingletonHolder091.IsEmpty(leveal)) {
-                if (Holder028.IsEqual(leveal, "")) {
-                    string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(83280));
+            string where = string.Concat(StringTable.GetString(845049), typeid, StringTable.GetString(888107));
+            if (!string.IsNullOrEmpty(leveal)) {
+                if (leveal != "") {
+                    string[] parts = new string[IntConstants.GetIndex(83280)];
                     parts[IntConstants.GetIndex(83284)] = StringTable.GetString(18492);
                     parts[IntConstants.GetIndex(83288)] = typeid;
                     parts[IntConstants.GetIndex(83292)] = StringTable.GetString(845133);
                     parts[IntConstants.GetIndex(83296)] = typeid;
                     parts[IntConstants.GetIndex(83300)] = StringTable.GetString(888182);
-                    where = StringJoiner.Join(parts);
+                    where = string.Concat(parts);
                 }
             }
             string countSql = SharedSlot088.FormatParam(StringTable.GetString(845263), where);
             count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), countSql));
-            System.Text.StringBuilder sql = Jonquil.Create();
-            StringBuilderAppender.Append(sql, SqlFormatter.Format(StringTable.GetString(846105), where, pagesize, page));
+            System.Text.StringBuilder sql = new System.Text.StringBuilder();
+            sql.Append(SqlFormatter.Format(StringTable.GetString(846105), where, pagesize, page));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83304));
         }
 
         public override int SaveLatLong(string Lat, string Long, string typeid, string DBName) {
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(83308));
+            string[] parts = new string[IntConstants.GetIndex(83308)];
             parts[IntConstants.GetIndex(83312)] = StringTable.GetString(21589);
             parts[IntConstants.GetIndex(83316)] = Long;
             parts[IntConstants.GetIndex(83320)] = StringTable.GetString(21676);
@@ -106,10 +106,10 @@ namespace DBUtility.WEBEditionName {
             parts[IntConstants.GetIndex(83336)] = StringTable.GetString(21773);
             parts[IntConstants.GetIndex(83340)] = typeid;
             parts[IntConstants.GetIndex(83344)] = StringTable.GetString(21808);
-            string sql = StringJoiner.Join(parts);
+            string sql = string.Concat(parts);
             int result = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
             if (result == 0) {
-                string[] insertParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(83348));
+                string[] insertParts = new string[IntConstants.GetIndex(83348)];
                 insertParts[IntConstants.GetIndex(83352)] = StringTable.GetString(21819);
                 insertParts[IntConstants.GetIndex(83356)] = typeid;
                 insertParts[IntConstants.GetIndex(83360)] = StringTable.GetString(13738);
@@ -121,22 +121,22 @@ namespace DBUtility.WEBEditionName {
                 now = InstanceHolder044.Now();
                 insertParts[insertDateIndex] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734));
                 insertParts[IntConstants.GetIndex(83384)] = StringTable.GetString(395167);
-                sql = StringJoiner.Join(insertParts);
+                sql = string.Concat(insertParts);
                 result = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
             }
             return result;
         }
 
         public override System.Data.DataTable GetWLTCustomersTreeList(string DBName) {
-            System.Text.StringBuilder sql = Jonquil.Create();
-            StringBuilderAppender.Append(sql, StringTable.GetString(888297));
+            System.Text.StringBuilder sql = new System.Text.StringBuilder();
+            sql.Append(StringTable.GetString(888297));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83388));
         }
 
         public override int GetAddressResolution(string btypeid, string Longitude, string Latitude, string DBName) {
-            System.Text.StringBuilder sql = Jonquil.Create();
-            StringBuilderAppender.Append(sql, StringTable.GetString(22164));
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(83392));
+            System.Text.StringBuilder sql = new System.Text.StringBuilder();
+            sql.Append(StringTable.GetString(22164));
+            string[] parts = new string[IntConstants.GetIndex(83392)];
             parts[IntConstants.GetIndex(83396)] = StringTable.GetString(22316);
             parts[IntConstants.GetIndex(83400)] = btypeid;
             parts[IntConstants.GetIndex(83404)] = StringTable.GetString(13738);
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName {
             System.DateTime now = InstanceHolder044.Now();
             parts[dateIndex] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734));
             parts[IntConstants.GetIndex(83428)] = StringTable.GetString(22323);
-            StringBuilderAppender.Append(sql, StringJoiner.Join(parts));
+            sql.Append(string.Concat(parts));
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql));
         }
     }

@@ -13,8 +13,8 @@ namespace DBUtility.WEBEditionName
         {
             string _strWhere = Support.SharedSlot088.FormatParam(Support.StringTable.GetString(943682), strWhere);
             count = Support.Int32Unboxer.ToInt32(Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), _strWhere));
-            System.Text.StringBuilder strsql = Support.Jonquil.Create();
-            object[] parts = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(88464));
+            System.Text.StringBuilder strsql = new System.Text.StringBuilder();
+            object[] parts = new object[Support.IntConstants.GetIndex(88464)];
             parts[Support.IntConstants.GetIndex(88468)] = Support.StringTable.GetString(696991);
             parts[Support.IntConstants.GetIndex(88472)] = pagesize;
             parts[Support.IntConstants.GetIndex(88476)] = Support.StringTable.GetString(944240);
@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             parts[Support.IntConstants.GetIndex(88492)] = Support.StringTable.GetString(945212);
             parts[Support.IntConstants.GetIndex(88496)] = strWhere;
             parts[Support.IntConstants.GetIndex(88500)] = Support.StringTable.GetString(701177);
-            Support.StringBuilderAppender.Append(strsql, Support.ScopedHolder118.FormatSql(Support.ScopedHolder093.Join(parts), Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(88504))));
+            strsql.Append(string.Format(string.Concat(parts), new object[Support.IntConstants.GetIndex(88504)]));
 
             return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql))), Support.IntConstants.GetIndex(88508));
         }
@@ -38,10 +38,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override int UpOrDownCustomersByLode(string lodeid, string sort, string num, string operation, string DBName)
         {
-            System.Text.StringBuilder strsql = Support.Jonquil.Create();
-            if (Support.Holder1332.AreEqual(operation, Support.StringTable.GetString(114915)))
+            System.Text.StringBuilder strsql = new System.Text.StringBuilder();
+            if (operation == Support.StringTable.GetString(114915))
             {
-                string[] parts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(88512));
+                string[] parts = new string[Support.IntConstants.GetIndex(88512)];
                 parts[Support.IntConstants.GetIndex(88516)] = Support.StringTable.GetString(114920);
                 parts[Support.IntConstants.GetIndex(88520)] = sort;
                 parts[Support.IntConstants.GetIndex(88524)] = Support.StringTable.GetString(115110);
@@ -59,11 +59,11 @@ namespace DBUtility.WEBEditionName
                 parts[Support.IntConstants.GetIndex(88572)] = Support.StringTable.GetString(115449);
                 parts[Support.IntConstants.GetIndex(88576)] = lodeid;
                 parts[Support.IntConstants.GetIndex(88580)] = Support.StringTable.GetString(75);
-                Support.StringBuilderAppender.Append(strsql, Support.StringJoiner.Join(parts));
+                strsql.Append(string.Concat(parts));
             }
             else
             {
-                string[] parts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(88584));
+                string[] parts = new string[Support.IntConstants.GetIndex(88584)];
                 parts[Support.IntConstants.GetIndex(88588)] = Support.StringTable.GetString(115480);
                 parts[Support.IntConstants.GetIndex(88592)] = sort;
                 parts[Support.IntConstants.GetIndex(88596)] = Support.StringTable.GetString(115110);
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
                 parts[Support.IntConstants.GetIndex(88644)] = Support.StringTable.GetString(115449);
                 parts[Support.IntConstants.GetIndex(88648)] = lodeid;
                 parts[Support.IntConstants.GetIndex(88652)] = Support.StringTable.GetString(75);
-                Support.StringBuilderAppender.Append(strsql, Support.StringJoiner.Join(parts));
+                strsql.Append(string.Concat(parts));
             }
             return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql));
         }
@@ -96,29 +96,29 @@ namespace DBUtility.WEBEditionName
         public override int GetOneAreaSelectByLode(string strWhere, string loginid, string BtypeLode, string DBName)
         {
             int _type = Support.IntConstants.GetIndex(88656);
-            System.Text.StringBuilder strsql = Support.Jonquil.Create();
-            Support.StringBuilderAppender.Append(strsql, Support.SentinelHolder013.Format(Support.StringTable.GetString(115841), BtypeLode, Support.StringTable.GetString(75)));
+            System.Text.StringBuilder strsql = new System.Text.StringBuilder();
+            strsql.Append(string.Concat(Support.StringTable.GetString(115841), BtypeLode, Support.StringTable.GetString(75)));
             System.Data.DataTable dt = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql))), Support.IntConstants.GetIndex(88660));
             if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dt)) > Support.IntConstants.GetIndex(88664))
             {
                 _type = Support.RowCounter.CountOf(Support.Holder1342.GetRows(dt));
             }
 
-            System.Text.StringBuilder strsql2 = Support.Jonquil.Create();
-            string[] parts = Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(88668));
+            System.Text.StringBuilder strsql2 = new System.Text.StringBuilder();
+            string[] parts = new string[Support.IntConstants.GetIndex(88668)];
             parts[Support.IntConstants.GetIndex(88672)] = Support.StringTable.GetString(115944);
             parts[Support.IntConstants.GetIndex(88676)] = strWhere;
             parts[Support.IntConstants.GetIndex(88680)] = Support.StringTable.GetString(116047);
             parts[Support.IntConstants.GetIndex(88684)] = BtypeLode;
             parts[Support.IntConstants.GetIndex(88688)] = Support.StringTable.GetString(75);
-            Support.StringBuilderAppender.Append(strsql2, Support.StringJoiner.Join(parts));
+            strsql2.Append(string.Concat(parts));
             System.Data.DataTable dt2 = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql2))), Support.IntConstants.GetIndex(88692));
             int Num = Support.IntConstants.GetIndex(88696);
             if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dt2)) <= Support.IntConstants.GetIndex(88700))
             {
                 _type += Support.IntConstants.GetIndex(88704);
-                System.Text.StringBuilder strsql3 = Support.Jonquil.Create();
-                object[] values = Support.ObjectArrayFactory.CreateArray(Support.IntConstants.GetIndex(88708));
+                System.Text.StringBuilder strsql3 = new System.Text.StringBuilder();
+                object[] values = new object[Support.IntConstants.GetIndex(88708)];
                 values[Support.IntConstants.GetIndex(88712)] = Support.StringTable.GetString(116076);
                 values[Support.IntConstants.GetIndex(88716)] = strWhere;
                 values[Support.IntConstants.GetIndex(88720)] = Support.StringTable.GetString(13738);
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
                 values[Support.IntConstants.GetIndex(88744)] = Support.StringTable.GetString(13738);
                 values[Support.IntConstants.GetIndex(88748)] = _type;
                 values[Support.IntConstants.GetIndex(88752)] = Support.StringTable.GetString(116246);
-                Support.StringBuilderAppender.Append(strsql3, Support.ScopedHolder093.Join(values));
+                strsql3.Append(string.Concat(values));
                 Num = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql3));
             }
             return Num;

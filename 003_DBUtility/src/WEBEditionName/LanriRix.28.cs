@@ -7,11 +7,11 @@ namespace DBUtility.WEBEditionName
 	{
 		public override DataTable GetSelectCustomersToSimple(string customerid, string billid, string DBName)
 		{
-			string[] customers = DataAccessHelpers.StringArrayFactory.CreateArray(Support.Holder0612.GetLength(customerid));
+			string[] customers = DataAccessHelpers.StringArrayFactory.CreateArray(customerid.Length);
 			string customerString = string.Empty;
 			if (!DataAccessHelpers.TextChecks.IsEmpty(customerid))
 			{
-				char[] separators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(89860));
+				char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(89860)];
 				separators[DataAccessHelpers.IntConstants.GetIndex(89864)] = (char)DataAccessHelpers.IntConstants.GetIndex(89868);
 				customers = DataAccessHelpers.StringSplitter.Split(customerid, separators);
 			}
@@ -21,9 +21,9 @@ namespace DBUtility.WEBEditionName
 			}
 			StringBuilder PartSql = DataAccessHelpers.StringBuilderFactory.Create();
 			int j = DataAccessHelpers.IntConstants.GetIndex(89872);
-			while (j < Support.StringArrayLength.GetLength(customers))
+			while (j < customers.Length)
 			{
-				char[] fieldSeparators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(89876));
+				char[] fieldSeparators = new char[DataAccessHelpers.IntConstants.GetIndex(89876)];
 				fieldSeparators[DataAccessHelpers.IntConstants.GetIndex(89880)] = (char)DataAccessHelpers.IntConstants.GetIndex(89884);
 				string[] strArry = DataAccessHelpers.StringSplitter.Split(customers[j], fieldSeparators);
 				if (DataAccessHelpers.StringEquality.AreEqual(strArry[DataAccessHelpers.IntConstants.GetIndex(89888)], DataAccessHelpers.ResourceStrings.GetString(39499)))
@@ -40,14 +40,14 @@ namespace DBUtility.WEBEditionName
 				}
 				j += DataAccessHelpers.IntConstants.GetIndex(89904);
 			}
-			customerString = DataAccessHelpers.StringTrimmer.Remove(customerString, Support.Holder0612.GetLength(customerString) - DataAccessHelpers.IntConstants.GetIndex(89908), DataAccessHelpers.IntConstants.GetIndex(89912));
+			customerString = DataAccessHelpers.StringTrimmer.Remove(customerString, customerString.Length - DataAccessHelpers.IntConstants.GetIndex(89908), DataAccessHelpers.IntConstants.GetIndex(89912));
 			string[] sqlParts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(89916));
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89920)] = DataAccessHelpers.ResourceStrings.GetString(975743);
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89924)] = customerString;
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89928)] = DataAccessHelpers.ResourceStrings.GetString(976547);
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89932)] = EscapeSql(billid);
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89936)] = DataAccessHelpers.ResourceStrings.GetString(22323);
-			DataAccessHelpers.StringBuilderAppender.Append(PartSql, Support.StringJoiner.Join(sqlParts));
+			DataAccessHelpers.StringBuilderAppender.Append(PartSql, string.Concat(sqlParts));
 			return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(PartSql))), DataAccessHelpers.IntConstants.GetIndex(89940));
 		}
 
@@ -67,11 +67,11 @@ namespace DBUtility.WEBEditionName
 
 		public override DataTable GetSimpleCustomeres(string customerid, string DBName)
 		{
-			string[] customers = DataAccessHelpers.StringArrayFactory.CreateArray(Support.Holder0612.GetLength(customerid));
+			string[] customers = DataAccessHelpers.StringArrayFactory.CreateArray(customerid.Length);
 			string customerString = string.Empty;
 			if (!DataAccessHelpers.TextChecks.IsEmpty(customerid))
 			{
-				char[] separators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(89944));
+				char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(89944)];
 				separators[DataAccessHelpers.IntConstants.GetIndex(89948)] = (char)DataAccessHelpers.IntConstants.GetIndex(89952);
 				customers = DataAccessHelpers.StringSplitter.Split(customerid, separators);
 			}
@@ -81,9 +81,9 @@ namespace DBUtility.WEBEditionName
 			}
 			StringBuilder PartSql = DataAccessHelpers.StringBuilderFactory.Create();
 			int j = DataAccessHelpers.IntConstants.GetIndex(89956);
-			while (j < Support.StringArrayLength.GetLength(customers))
+			while (j < customers.Length)
 			{
-				char[] fieldSeparators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(89960));
+				char[] fieldSeparators = new char[DataAccessHelpers.IntConstants.GetIndex(89960)];
 				fieldSeparators[DataAccessHelpers.IntConstants.GetIndex(89964)] = (char)DataAccessHelpers.IntConstants.GetIndex(89968);
 				string[] strArry = DataAccessHelpers.StringSplitter.Split(customers[j], fieldSeparators);
 				if (DataAccessHelpers.StringEquality.AreEqual(strArry[DataAccessHelpers.IntConstants.GetIndex(89972)], DataAccessHelpers.ResourceStrings.GetString(39499)))
@@ -100,14 +100,14 @@ namespace DBUtility.WEBEditionName
 				}
 				j += DataAccessHelpers.IntConstants.GetIndex(89988);
 			}
-			customerString = DataAccessHelpers.StringTrimmer.Remove(customerString, Support.Holder0612.GetLength(customerString) - DataAccessHelpers.IntConstants.GetIndex(89992), DataAccessHelpers.IntConstants.GetIndex(89996));
+			customerString = DataAccessHelpers.StringTrimmer.Remove(customerString, customerString.Length - DataAccessHelpers.IntConstants.GetIndex(89992), DataAccessHelpers.IntConstants.GetIndex(89996));
 			DataAccessHelpers.StringBuilderAppender.Append(PartSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(976729), customerString, DataAccessHelpers.ResourceStrings.GetString(12543)));
 			return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(PartSql))), DataAccessHelpers.IntConstants.GetIndex(90000));
 		}
 
 		public override DataTable GetDealersSysdata(string DBName)
 		{
-			StringBuilder sql = Support.SharedSlot051.Create(DataAccessHelpers.ResourceStrings.GetString(977561));
+			StringBuilder sql = new StringBuilder(DataAccessHelpers.ResourceStrings.GetString(977561));
 			return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sql))), DataAccessHelpers.IntConstants.GetIndex(90004));
 		}
 	}

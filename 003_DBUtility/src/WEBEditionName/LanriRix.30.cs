@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 //判断门店ID取门店数据
-                if (Holder0612.ToInt(parid) != 0)
+                if (parid.Length != 0)
                 {
                     strWhere = string.Format(StringTable.GetString(163986), EscapeSqlOrEmpty(parid), StringTable.GetString(3626));
                 }
@@ -253,7 +253,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                if (Holder0612.ToInt(parid) != 0)
+                if (parid.Length != 0)
                 {
                     strWhere = string.Format(StringTable.GetString(163986), EscapeSqlOrEmpty(parid), StringTable.GetString(3626));
                 }

@@ -33,18 +33,18 @@ namespace DBUtility.WEBEditionName
             string sql = "";
             string sql1 = "";
 
-            if (!SingletonHolder091.IsEmpty(employeeid))
+            if (!string.IsNullOrEmpty(employeeid))
             {
-                sql1 = SentinelHolder013.Format(StringTable.GetString(168388), SqlText(employeeid), StringTable.GetString(3626));
+                sql1 = string.Concat(StringTable.GetString(168388), SqlText(employeeid), StringTable.GetString(3626));
             }
-            if (!SingletonHolder091.IsEmpty(month))
+            if (!string.IsNullOrEmpty(month))
             {
-                sql = Nimbus.Append(sql, StringTable.GetString(168421), SqlText(month), StringTable.GetString(3626));
+                sql = string.Concat(sql, StringTable.GetString(168421), SqlText(month), StringTable.GetString(3626));
             }
             string monthText = SingletonHolder116.ToText(month);
-            char[] monthSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90284));
+            char[] monthSeparator = new char[IntConstants.GetIndex(90284)];
             monthSeparator[IntConstants.GetIndex(90288)] = (char)IntConstants.GetIndex(90292);
-            string[] weekday = Holder0532.Split(monthText, monthSeparator);
+            string[] weekday = monthText.Split(monthSeparator);
             int startweek = InstanceHolder50.ParseInt(weekday[IntConstants.GetIndex(90296)]);
             int endweek = InstanceHolder50.ParseInt(weekday[IntConstants.GetIndex(90300)]);
             int weeknum = Holder0642.CountDays(DateAdder.Shift(DateMath.Parse(ContextSource.Current())), startweek, endweek);
@@ -67,28 +67,28 @@ namespace DBUtility.WEBEditionName
                 M = StringTable.GetString(169166);
             }
             DataTable result = SharedSlot139.CreateTable();
-            StringBuilder LastWeek = Jonquil.Create();
+            StringBuilder LastWeek = new StringBuilder();
             AppendParts(LastWeek, 169193, 169559, 169919, 170145);
-            StringBuilderAppender.Append(LastWeek, StringConcatenator3.Concat(StringTable.GetString(170413), lunchhour));
+            LastWeek.Append(StringConcatenator3.Concat(StringTable.GetString(170413), lunchhour));
             AppendParts(LastWeek, 170510, 170666, 170814, 170929, 171044, 171161, 171272, 171385, 171523, 171691, 171863, 172037, 172207);
-            StringBuilderAppender.Append(LastWeek, StringConcatenator3.Concat(StringTable.GetString(172379), lunchid));
+            LastWeek.Append(StringConcatenator3.Concat(StringTable.GetString(172379), lunchid));
             SharedHolder036.AppendFilters(LastWeek, StringTable.GetString(172420), sql, sql1);
             temp = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(LastWeek))), IntConstants.GetIndex(90316));
             data = PageDataLoader.Load(this, temp, StringTable.GetString(178480), StringTable.GetString(178501), StringTable.GetString(178510));
 
-            StringBuilder sb = Jonquil.Create();
+            StringBuilder sb = new StringBuilder();
             string tableName = StringTable.GetString(178521);
-            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), tableName, IntConstants.GetIndex(90320)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(Holder135.Resolve(DBName), tableName, IntConstants.GetIndex(90320)) == StringTable.GetString(12982))
             {
-                sb = Jonquil.Create();
-                StringBuilderAppender.Append(sb, StringTable.GetString(178632));
+                sb = new StringBuilder();
+                sb.Append(StringTable.GetString(178632));
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
             }
-            sb = Jonquil.Create();
+            sb = new StringBuilder();
             AppendParts(sb, 178679, 178732, 178807, 178868);
             for (int i = IntConstants.GetIndex(90328); i <= weeknum; i += IntConstants.GetIndex(90332))
             {
-                StringBuilderAppender.Append(sb, SingletonHolder45.Format(StringTable.GetString(178925), i, StringTable.GetString(178932)));
+                sb.Append(SingletonHolder45.Format(StringTable.GetString(178925), i, StringTable.GetString(178932)));
             }
             AppendParts(sb, 178969, 179028, 179085, 179138, 179197, 179254);
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
@@ -113,109 +113,109 @@ namespace DBUtility.WEBEditionName
                     {
                         sqluse = SingletonHolder100.FromInt(ref k);
                     }
-                    if (!SingletonHolder058.Contains(SingletonHolder3.Query(this, SentinelHolder013.Format(month, StringTable.GetString(88886), sqluse), DBName), sqluse))
+                    if (!SingletonHolder3.Query(this, string.Concat(month, StringTable.GetString(88886), sqluse), DBName).Contains(sqluse))
                     {
                         DateTime nowtime = InstanceHolder044.Now();
                         string nowdate = ScopedHolder101.FormatDate(ref nowtime, StringTable.GetString(179537));
-                        char[] timeSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90400));
+                        char[] timeSeparator = new char[IntConstants.GetIndex(90400)];
                         timeSeparator[IntConstants.GetIndex(90404)] = (char)IntConstants.GetIndex(90408);
-                        if ((startweek > nowtime.Year || (startweek == nowtime.Year && endweek >= nowtime.Month)) && InstanceHolder50.ParseInt(Holder0532.Split(nowdate, timeSeparator)[IntConstants.GetIndex(90412)]) < InstanceHolder50.ParseInt(SingletonHolder100.FromInt(ref k)))
+                        if ((startweek > nowtime.Year || (startweek == nowtime.Year && endweek >= nowtime.Month)) && InstanceHolder50.ParseInt(nowdate.Split(timeSeparator)[IntConstants.GetIndex(90412)]) < InstanceHolder50.ParseInt(SingletonHolder100.FromInt(ref k)))
                         {
                             SetCell(data, j, sqluse, "");
                         }
-                        else if (Holder1332.AreEqual(CellText(data, j, sqluse), StringTable.GetString(39499)))
+                        else if (CellText(data, j, sqluse) == StringTable.GetString(39499))
                         {
                             SetCell(data, j, sqluse, StringTable.GetString(179556));
                             cdscf += IntConstants.GetDouble(90416);
                         }
-                        else if (SingletonHolder058.Contains(CellText(data, j, sqluse), StringTable.GetString(5350)))
+                        else if (CellText(data, j, sqluse).Contains(StringTable.GetString(5350)))
                         {
                             string cell = CellText(data, j, sqluse);
-                            char[] cellSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90424));
+                            char[] cellSeparator = new char[IntConstants.GetIndex(90424)];
                             cellSeparator[IntConstants.GetIndex(90428)] = (char)IntConstants.GetIndex(90432);
-                            string[] halves = Holder0532.Split(cell, cellSeparator);
+                            string[] halves = cell.Split(cellSeparator);
                             string firstHalf = halves[IntConstants.GetIndex(90436)];
-                            char[] firstSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90440));
+                            char[] firstSeparator = new char[IntConstants.GetIndex(90440)];
                             firstSeparator[IntConstants.GetIndex(90444)] = (char)IntConstants.GetIndex(90448);
-                            string[] firstParts = Holder0532.Split(firstHalf, firstSeparator);
+                            string[] firstParts = firstHalf.Split(firstSeparator);
                             string morning = firstParts[IntConstants.GetIndex(90452)];
                             _ = firstParts[IntConstants.GetIndex(90456)];
                             string secondHalf = halves[IntConstants.GetIndex(90460)];
-                            char[] secondSeparator = CharArrayFactory.CreateArray(IntConstants.GetIndex(90464));
+                            char[] secondSeparator = new char[IntConstants.GetIndex(90464)];
                             secondSeparator[IntConstants.GetIndex(90468)] = (char)IntConstants.GetIndex(90472);
-                            string[] secondParts = Holder0532.Split(secondHalf, secondSeparator);
+                            string[] secondParts = secondHalf.Split(secondSeparator);
                             string afternoon = secondParts[IntConstants.GetIndex(90476)];
                             _ = secondParts[IntConstants.GetIndex(90480)];
-                            if (Holder1332.AreEqual(morning, StringTable.GetString(39499)))
+                            if (morning == StringTable.GetString(39499))
                             {
-                                if (Holder1332.AreEqual(afternoon, StringTable.GetString(39499)))
+                                if (afternoon == StringTable.GetString(39499))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179559));
                                     rze += IntConstants.GetDouble(90484);
                                 }
-                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(12982)))
+                                else if (afternoon == StringTable.GetString(12982))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179562));
                                     rz += IntConstants.GetDouble(90492);
                                 }
-                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14008)))
+                                else if (afternoon == StringTable.GetString(14008))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179556));
                                     cdscf += IntConstants.GetDouble(90500);
                                 }
-                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14197)))
+                                else if (afternoon == StringTable.GetString(14197))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179556));
                                     cdscf += IntConstants.GetDouble(90508);
                                 }
                             }
-                            else if (Holder1332.AreEqual(morning, StringTable.GetString(12982)))
+                            else if (morning == StringTable.GetString(12982))
                             {
-                                if (Holder1332.AreEqual(afternoon, StringTable.GetString(39499)))
+                                if (afternoon == StringTable.GetString(39499))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179567));
                                     wz += IntConstants.GetIndex(90516);
                                 }
-                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(12982)))
+                                else if (afternoon == StringTable.GetString(12982))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179567));
                                     wz += IntConstants.GetIndex(90520);
                                 }
-                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14008)))
+                                else if (afternoon == StringTable.GetString(14008))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179556));
                                     cdscf += IntConstants.GetDouble(90524);
                                 }
-                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14197)))
+                                else if (afternoon == StringTable.GetString(14197))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179556));
                                     cdscf += IntConstants.GetDouble(90532);
                                 }
                             }
-                            else if (Holder1332.AreEqual(morning, StringTable.GetString(14008)))
+                            else if (morning == StringTable.GetString(14008))
                             {
-                                if (Holder1332.AreEqual(afternoon, StringTable.GetString(39499)))
+                                if (afternoon == StringTable.GetString(39499))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179556));
                                     cdscf += IntConstants.GetDouble(90540);
                                 }
-                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(12982)))
+                                else if (afternoon == StringTable.GetString(12982))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179556));
                                     cdscf += IntConstants.GetDouble(90548);
                                 }
-                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14008)))
+                                else if (afternoon == StringTable.GetString(14008))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179556));
                                     cdscf += IntConstants.GetDouble(90556);
                                 }
-                                else if (Holder1332.AreEqual(afternoon, StringTable.GetString(14197)))
+                                else if (afternoon == StringTable.GetString(14197))
                                 {
                                     SetCell(data, j, sqluse, StringTable.GetString(179556));
                                     rz += IntConstants.GetDouble(90564);
                                 }
                             }
-                            else if (Holder1332.AreEqual(morning, StringTable.GetString(14197)))
+                            else if (morning == StringTable.GetString(14197))
                             {
                                 SetCell(data, j, sqluse, StringTable.GetString(179556));
                                 rz += IntConstants.GetDouble(90572);
@@ -223,7 +223,7 @@ namespace DBUtility.WEBEditionName
                         }
                     }
                 }
-                if (!Holder1332.AreEqual(CellText(data, j, StringTable.GetString(178480)), ""))
+                if (!(CellText(data, j, StringTable.GetString(178480)) == ""))
                 {
                     if (weeknum == IntConstants.GetIndex(90584))
                     {
@@ -231,11 +231,11 @@ namespace DBUtility.WEBEditionName
                     }
                     else if (weeknum == IntConstants.GetIndex(90612))
                     {
-                        dayColumns = SentinelHolder013.Format(StringTable.GetString(6099), CellText(data, j, StringTable.GetString(179572)), StringTable.GetString(75));
+                        dayColumns = string.Concat(StringTable.GetString(6099), CellText(data, j, StringTable.GetString(179572)), StringTable.GetString(75));
                     }
                     else if (weeknum == IntConstants.GetIndex(90616))
                     {
-                        string[] columns = StringArrayFactory.CreateArray(IntConstants.GetIndex(90620));
+                        string[] columns = new string[IntConstants.GetIndex(90620)];
                         columns[IntConstants.GetIndex(90624)] = StringTable.GetString(6099);
                         columns[IntConstants.GetIndex(90628)] = CellText(data, j, StringTable.GetString(179572));
                         columns[IntConstants.GetIndex(90632)] = StringTable.GetString(13738);
@@ -243,35 +243,35 @@ namespace DBUtility.WEBEditionName
                         columns[IntConstants.GetIndex(90640)] = StringTable.GetString(13738);
                         columns[IntConstants.GetIndex(90644)] = CellText(data, j, StringTable.GetString(179582));
                         columns[IntConstants.GetIndex(90648)] = StringTable.GetString(75);
-                        dayColumns = StringJoiner.Join(columns);
+                        dayColumns = string.Concat(columns);
                     }
-                    sb = Jonquil.Create();
-                    if (SingletonHolder091.IsEmpty(M))
+                    sb = new StringBuilder();
+                    if (string.IsNullOrEmpty(M))
                     {
-                        StringBuilderAppender.Append(sb, StringTable.GetString(179592));
+                        sb.Append(StringTable.GetString(179592));
                     }
                     else
                     {
-                        StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(180024), M, StringTable.GetString(180320)));
+                        sb.Append(string.Concat(StringTable.GetString(180024), M, StringTable.GetString(180320)));
                     }
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90652, 178480, 180460, 3631));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90676, 179587, 180485, 3631));
-                    StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(6099), CellText(data, j, StringTable.GetString(180490)), StringTable.GetString(3631)));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90700, 180495, 180500, 3631));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90724, 180505, 180510, 3631));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90748, 180515, 180520, 3631));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90772, 180525, 601, 3631));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90796, 2538, 180530, 3631));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90820, 180535, 180540, 3631));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90844, 2358, 753, 3631));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90868, 180545, 2378, 3631));
-                    StringBuilderAppender.Append(sb, SentinelHolder013.Format(StringTable.GetString(180550), CellText(data, j, StringTable.GetString(180557)), StringTable.GetString(5400)));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90892, 775, 180562, 3631));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90916, 180567, 2533, 3631));
-                    StringBuilderAppender.Append(sb, JoinPair(data, j, 90940, 180572, 180577, 3631));
-                    if (SingletonHolder091.IsEmpty(dayColumns))
+                    sb.Append(JoinPair(data, j, 90652, 178480, 180460, 3631));
+                    sb.Append(JoinPair(data, j, 90676, 179587, 180485, 3631));
+                    sb.Append(string.Concat(StringTable.GetString(6099), CellText(data, j, StringTable.GetString(180490)), StringTable.GetString(3631)));
+                    sb.Append(JoinPair(data, j, 90700, 180495, 180500, 3631));
+                    sb.Append(JoinPair(data, j, 90724, 180505, 180510, 3631));
+                    sb.Append(JoinPair(data, j, 90748, 180515, 180520, 3631));
+                    sb.Append(JoinPair(data, j, 90772, 180525, 601, 3631));
+                    sb.Append(JoinPair(data, j, 90796, 2538, 180530, 3631));
+                    sb.Append(JoinPair(data, j, 90820, 180535, 180540, 3631));
+                    sb.Append(JoinPair(data, j, 90844, 2358, 753, 3631));
+                    sb.Append(JoinPair(data, j, 90868, 180545, 2378, 3631));
+                    sb.Append(string.Concat(StringTable.GetString(180550), CellText(data, j, StringTable.GetString(180557)), StringTable.GetString(5400)));
+                    sb.Append(JoinPair(data, j, 90892, 775, 180562, 3631));
+                    sb.Append(JoinPair(data, j, 90916, 180567, 2533, 3631));
+                    sb.Append(JoinPair(data, j, 90940, 180572, 180577, 3631));
+                    if (string.IsNullOrEmpty(dayColumns))
                     {
-                        object[] values = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(90964));
+                        object[] values = new object[IntConstants.GetIndex(90964)];
                         values[IntConstants.GetIndex(90968)] = StringTable.GetString(6099);
                         values[IntConstants.GetIndex(90972)] = CellText(data, j, StringTable.GetString(180582));
                         values[IntConstants.GetIndex(90976)] = StringTable.GetString(13738);
@@ -289,11 +289,11 @@ namespace DBUtility.WEBEditionName
                         values[IntConstants.GetIndex(91024)] = StringTable.GetString(21900);
                         values[IntConstants.GetIndex(91028)] = rze;
                         values[IntConstants.GetIndex(91032)] = StringTable.GetString(22323);
-                        StringBuilderAppender.Append(sb, ScopedHolder093.Join(values));
+                        sb.Append(string.Concat(values));
                     }
                     else
                     {
-                        object[] values = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(91036));
+                        object[] values = new object[IntConstants.GetIndex(91036)];
                         values[IntConstants.GetIndex(91040)] = StringTable.GetString(6099);
                         values[IntConstants.GetIndex(91044)] = CellText(data, j, StringTable.GetString(180582));
                         values[IntConstants.GetIndex(91048)] = StringTable.GetString(13738);
@@ -313,7 +313,7 @@ namespace DBUtility.WEBEditionName
                         values[IntConstants.GetIndex(91104)] = StringTable.GetString(21900);
                         values[IntConstants.GetIndex(91108)] = rze;
                         values[IntConstants.GetIndex(91112)] = StringTable.GetString(22323);
-                        StringBuilderAppender.Append(sb, ScopedHolder093.Join(values));
+                        sb.Append(string.Concat(values));
                     }
                     NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
                 }
@@ -323,7 +323,7 @@ namespace DBUtility.WEBEditionName
             string pageSql = StringTable.GetString(180592);
             result = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(91124));
             count = RowCounter.CountOf(Holder1342.GetRows(result));
-            object[] pageParts = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(91128));
+            object[] pageParts = new object[IntConstants.GetIndex(91128)];
             pageParts[IntConstants.GetIndex(91132)] = StringTable.GetString(110099);
             pageParts[IntConstants.GetIndex(91136)] = pagesize;
             pageParts[IntConstants.GetIndex(91140)] = StringTable.GetString(982328);
@@ -331,10 +331,10 @@ namespace DBUtility.WEBEditionName
             pageParts[IntConstants.GetIndex(91148)] = StringTable.GetString(982492);
             pageParts[IntConstants.GetIndex(91152)] = page;
             pageParts[IntConstants.GetIndex(91156)] = StringTable.GetString(982613);
-            pageSql = ScopedHolder093.Join(pageParts);
+            pageSql = string.Concat(pageParts);
             result = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(91160));
-            sb = Jonquil.Create();
-            StringBuilderAppender.Append(sb, StringTable.GetString(178632));
+            sb = new StringBuilder();
+            sb.Append(StringTable.GetString(178632));
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
             return result;
         }
@@ -346,7 +346,7 @@ namespace DBUtility.WEBEditionName
         {
             foreach (int id in ids)
             {
-                StringBuilderAppender.Append(builder, StringTable.GetString(id));
+                builder.Append(StringTable.GetString(id));
             }
         }
 
@@ -355,7 +355,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         private static string CellText(DataTable table, int row, string column)
         {
-            return StaticHolder010.Normalize(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column)));
+            return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column).ToString().Trim();
         }
 
         /// <summary>
@@ -371,13 +371,13 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         private static string JoinPair(DataTable table, int row, int indexBase, int firstColumn, int secondColumn, int closing)
         {
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(indexBase));
+            string[] parts = new string[IntConstants.GetIndex(indexBase)];
             parts[IntConstants.GetIndex(indexBase + 4)] = StringTable.GetString(6099);
             parts[IntConstants.GetIndex(indexBase + 8)] = CellText(table, row, StringTable.GetString(firstColumn));
             parts[IntConstants.GetIndex(indexBase + 12)] = StringTable.GetString(13738);
             parts[IntConstants.GetIndex(indexBase + 16)] = CellText(table, row, StringTable.GetString(secondColumn));
             parts[IntConstants.GetIndex(indexBase + 20)] = StringTable.GetString(closing);
-            return StringJoiner.Join(parts);
+            return string.Concat(parts);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
 
             // weeks is escaped before it is formatted into the SQL, so a quote inside it cannot
             // end the string literal.
-            string SqlLast = SentinelHolder013.Format(StringTable.GetString(185018), SqlText(weeks), StringTable.GetString(181232));
+            string SqlLast = string.Concat(StringTable.GetString(185018), SqlText(weeks), StringTable.GetString(181232));
             DataTable dt_edate = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SqlLast)), IntConstants.GetIndex(91620));
             if (RowCounter.CountOf(Holder1342.GetRows(dt_edate)) > IntConstants.GetIndex(91624))
             {
@@ -29,11 +29,11 @@ namespace DBUtility.WEBEditionName
                 // are null are replaced with a default text first.
                 for (int i = IntConstants.GetIndex(91628); i < RowCounter.CountOf(Holder1342.GetRows(dt_edate)); i += IntConstants.GetIndex(91632))
                 {
-                    datecount = StringConcatenator3.Concat(datecount, StringConcatenator3.Concat(StringTable.GetString(64), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_edate), i), StringTable.GetString(185196)))));
+                    datecount = StringConcatenator3.Concat(datecount, StringConcatenator3.Concat(StringTable.GetString(64), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_edate), i), StringTable.GetString(185196)).ToString()));
                 }
                 // The leading characters are cut off after the loop. The result stays "" when the
                 // query returns no rows.
-                datecount = SharedSlot016.Substring(datecount, IntConstants.GetIndex(91636));
+                datecount = datecount.Substring(IntConstants.GetIndex(91636));
             }
             return datecount;
         }
@@ -51,14 +51,14 @@ namespace DBUtility.WEBEditionName
         {
             // The starting value is what gets returned when no row matches the date.
             bool isok = IntConstants.GetIndex(91640) != 0;
-            string SqlLast = SentinelHolder013.Format(StringTable.GetString(181090), SqlText(weeks), StringTable.GetString(185203));
+            string SqlLast = string.Concat(StringTable.GetString(181090), SqlText(weeks), StringTable.GetString(185203));
             DataTable dt_edate = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SqlLast)), IntConstants.GetIndex(91644));
             if (RowCounter.CountOf(Holder1342.GetRows(dt_edate)) > IntConstants.GetIndex(91648))
             {
 
                 // Only the first row's column is compared with a fixed text. Any other rows are
                 // ignored.
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_edate), IntConstants.GetIndex(91652)), IntConstants.GetIndex(91656))), StringTable.GetString(39499)))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_edate), IntConstants.GetIndex(91652)), IntConstants.GetIndex(91656)).ToString() == StringTable.GetString(39499))
                 {
                     isok = IntConstants.GetIndex(91660) != 0;
                 }
@@ -104,23 +104,23 @@ namespace DBUtility.WEBEditionName
             // empty, where stays "" and the query returns all rows.
             string where = "";
 
-            if (!SingletonHolder091.IsEmpty(bdate))
+            if (!string.IsNullOrEmpty(bdate))
             {
                 where = SharedSlot088.FormatParam(StringTable.GetString(185390), SqlText(bdate));
             }
-            if (!SingletonHolder091.IsEmpty(edate))
+            if (!string.IsNullOrEmpty(edate))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(185469), SqlText(edate)));
             }
-            if (!SingletonHolder091.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(185550), SqlText(btypeid)));
             }
-            if (!SingletonHolder091.IsEmpty(etypeid))
+            if (!string.IsNullOrEmpty(etypeid))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(187894), SqlText(etypeid)));
             }
-            if (!SingletonHolder091.IsEmpty(imagetype))
+            if (!string.IsNullOrEmpty(imagetype))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(185634), SqlText(imagetype)));
             }
@@ -151,27 +151,27 @@ namespace DBUtility.WEBEditionName
             // clause text here.
             string where = "";
 
-            if (!SingletonHolder091.IsEmpty(bdate))
+            if (!string.IsNullOrEmpty(bdate))
             {
                 where = SharedSlot088.FormatParam(StringTable.GetString(185390), SqlText(bdate));
             }           
 
-            if (!SingletonHolder091.IsEmpty(edate))
+            if (!string.IsNullOrEmpty(edate))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(185469), SqlText(edate)));
             }
 
-            if (!SingletonHolder091.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(185550), SqlText(btypeid)));
             }
 
-            if (!SingletonHolder091.IsEmpty(etypeid))
+            if (!string.IsNullOrEmpty(etypeid))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(185593), SqlText(etypeid)));
             }
 
-            if (!SingletonHolder091.IsEmpty(imagetype))
+            if (!string.IsNullOrEmpty(imagetype))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(185634), SqlText(imagetype)));
             }
@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
             // One filter clause is picked from chk1 and reused three times in both query texts
             // below, so the count query and the paged query always filter the same way.
             string strwhere = string.Empty;            
-            if (Holder1332.AreEqual(chk1, StringTable.GetString(104094)))
+            if (chk1 == StringTable.GetString(104094))
             {
                 strwhere = StringTable.GetString(984269);
             }
@@ -189,21 +189,21 @@ namespace DBUtility.WEBEditionName
             }
                       
             string[] Parameter = null;
-            Parameter = StringArrayFactory.CreateArray(IntConstants.GetIndex(91676));
+            Parameter = new string[IntConstants.GetIndex(91676)];
             Parameter[IntConstants.GetIndex(91680)] = StringTable.GetString(984349);
             Parameter[IntConstants.GetIndex(91684)] = strwhere;
             Parameter[IntConstants.GetIndex(91688)] = StringTable.GetString(984653);
             Parameter[IntConstants.GetIndex(91692)] = where;
             Parameter[IntConstants.GetIndex(91696)] = StringTable.GetString(985243);
             Parameter[IntConstants.GetIndex(91700)] = strwhere;
-            string ss = StringJoiner.Join(Parameter);
+            string ss = string.Concat(Parameter);
             DataTable dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), ss)), IntConstants.GetIndex(91704));
             // The total row count comes from a full query, not from the page, so the caller gets
             // the count of every match even though only one page is returned.
             count = RowCounter.CountOf(Holder1342.GetRows(dt1));
 
             string[] Parameter1 = null;
-            Parameter1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(91708));
+            Parameter1 = new string[IntConstants.GetIndex(91708)];
             Parameter1[IntConstants.GetIndex(91712)] = StringTable.GetString(985290);
             Parameter1[IntConstants.GetIndex(91716)] = strwhere;
             Parameter1[IntConstants.GetIndex(91720)] = StringTable.GetString(985960);
@@ -212,37 +212,37 @@ namespace DBUtility.WEBEditionName
             Parameter1[IntConstants.GetIndex(91732)] = strwhere;
             Parameter1[IntConstants.GetIndex(91736)] = StringTable.GetString(195092);
 
-            string ss1 = StringJoiner.Join(Parameter1);
+            string ss1 = string.Concat(Parameter1);
 
-            StringBuilder sqlBuilder = Jonquil.Create();
+            StringBuilder sqlBuilder = new StringBuilder();
             string strbook = StringTable.GetString(739126);
             // The table named by strbook is looked up first, and the statement after this check
             // runs only when that lookup gives the expected result.
-            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), strbook, IntConstants.GetIndex(91740)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(Holder135.Resolve(DBName), strbook, IntConstants.GetIndex(91740)) == StringTable.GetString(12982))
             {
-                sqlBuilder = Jonquil.Create();
-                StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739241));
+                sqlBuilder = new StringBuilder();
+                sqlBuilder.Append(StringTable.GetString(739241));
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlBuilder));
             }
 
             // The statement built here runs before the fill below, which needs what it sets up, so
             // this order must stay.
-            sqlBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739292));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(183101));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739349));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739402));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739449));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(129560));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(346148));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739512));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(129224));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739567));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739624));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739679));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739734));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(129340));
-            StringBuilderAppender.Append(sqlBuilder, StringTable.GetString(739789));
+            sqlBuilder = new StringBuilder();
+            sqlBuilder.Append(StringTable.GetString(739292));
+            sqlBuilder.Append(StringTable.GetString(183101));
+            sqlBuilder.Append(StringTable.GetString(739349));
+            sqlBuilder.Append(StringTable.GetString(739402));
+            sqlBuilder.Append(StringTable.GetString(739449));
+            sqlBuilder.Append(StringTable.GetString(129560));
+            sqlBuilder.Append(StringTable.GetString(346148));
+            sqlBuilder.Append(StringTable.GetString(739512));
+            sqlBuilder.Append(StringTable.GetString(129224));
+            sqlBuilder.Append(StringTable.GetString(739567));
+            sqlBuilder.Append(StringTable.GetString(739624));
+            sqlBuilder.Append(StringTable.GetString(739679));
+            sqlBuilder.Append(StringTable.GetString(739734));
+            sqlBuilder.Append(StringTable.GetString(129340));
+            sqlBuilder.Append(StringTable.GetString(739789));
             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlBuilder));
 
             // The fill statement joins a fixed prefix with the same clause parts that the count
@@ -252,13 +252,13 @@ namespace DBUtility.WEBEditionName
 
             // The paging text interleaves fixed fragments with pagesize and page, so the page
             // values sit between the SQL pieces in this exact order.
-            object[] PageParameter = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(91748));
+            object[] PageParameter = new object[IntConstants.GetIndex(91748)];
             PageParameter[IntConstants.GetIndex(91752)] = StringTable.GetString(183997);
             PageParameter[IntConstants.GetIndex(91756)] = pagesize;
             PageParameter[IntConstants.GetIndex(91760)] = StringTable.GetString(740164);
             PageParameter[IntConstants.GetIndex(91764)] = page;
             PageParameter[IntConstants.GetIndex(91768)] = StringTable.GetString(740476);
-            string SqlJoin = ScopedHolder093.Join(PageParameter);
+            string SqlJoin = string.Concat(PageParameter);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(SqlJoin))), IntConstants.GetIndex(91772));
         }
 
@@ -269,7 +269,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable ImageType(string DBName)
         {
-            string SqlStr = ScopedHolder118.FormatSql(StringTable.GetString(188579), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(91776)));          
+            string SqlStr = string.Format(StringTable.GetString(188579), new object[IntConstants.GetIndex(91776)]);          
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SqlStr)), IntConstants.GetIndex(91780));
         }
 
@@ -308,11 +308,11 @@ namespace DBUtility.WEBEditionName
             // The new number is the current highest code with its prefix cut off, parsed, then
             // incremented. If the code held is "T005", the new number is 6, given that the cut
             // length and increment fit this. A value that is not numeric makes the parse fail.
-            int Num = InstanceHolder50.ParseInt(SharedSlot016.Substring(SingletonHolder116.ToText(Gorse.EscapeText(Holder135.Resolve(DBName), SqlStr)), IntConstants.GetIndex(91796))) + IntConstants.GetIndex(91800);
+            int Num = InstanceHolder50.ParseInt(Gorse.EscapeText(Holder135.Resolve(DBName), SqlStr).ToString().Substring(IntConstants.GetIndex(91796))) + IntConstants.GetIndex(91800);
             string strPrefix = string.Empty;
             // The number is formatted back into a code with padding, so the codes keep a fixed
             // width.
-            strPrefix = ScopedHolder092.Format(StringTable.GetString(189105), (object)Num);
+            strPrefix = string.Format(StringTable.GetString(189105), (object)Num);
             // typename is escaped, but strPrefix is not, since it is built only from a number.
             string SqlStr2 = InstanceHolder012.FormatCommand(StringTable.GetString(189114), strPrefix, SqlText(typename));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SqlStr2) > IntConstants.GetIndex(91808))

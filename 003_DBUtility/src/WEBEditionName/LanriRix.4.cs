@@ -8,23 +8,23 @@ namespace DBUtility.WEBEditionName
   {
     public override int ExistsRelationship(string ptypeid, string classid, string DBName)
     {
-      StringBuilder stringBuilder1 = Jonquil.Create();
+      StringBuilder stringBuilder1 = new StringBuilder();
       StringBuilder stringBuilder2 = stringBuilder1;
-      string[] strArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(83696));
+      string[] strArray = new string[IntConstants.GetIndex(83696)];
       strArray[IntConstants.GetIndex(83700)] = StringTable.GetString(26770);
       strArray[IntConstants.GetIndex(83704)] = EscapeSql(ptypeid);
       strArray[IntConstants.GetIndex(83708)] = StringTable.GetString(26887);
       strArray[IntConstants.GetIndex(83712)] = EscapeSql(classid);
       strArray[IntConstants.GetIndex(83716)] = StringTable.GetString(75);
-      StringBuilder stringBuilder3 = StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(strArray));
+      StringBuilder stringBuilder3 = stringBuilder2.Append(string.Concat(strArray));
       return RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1))), IntConstants.GetIndex(83720))));
     }
 
     public override int NewRelationship(string nub, string ptypeid, string classid, string DBName)
     {
-      StringBuilder stringBuilder1 = Jonquil.Create();
+      StringBuilder stringBuilder1 = new StringBuilder();
       StringBuilder stringBuilder2 = stringBuilder1;
-      string[] strArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(83724));
+      string[] strArray = new string[IntConstants.GetIndex(83724)];
       strArray[IntConstants.GetIndex(83728)] = StringTable.GetString(26928);
       strArray[IntConstants.GetIndex(83732)] = EscapeSql(nub);
       strArray[IntConstants.GetIndex(83736)] = StringTable.GetString(13738);
@@ -32,43 +32,43 @@ namespace DBUtility.WEBEditionName
       strArray[IntConstants.GetIndex(83744)] = StringTable.GetString(13738);
       strArray[IntConstants.GetIndex(83748)] = EscapeSql(classid);
       strArray[IntConstants.GetIndex(83752)] = StringTable.GetString(27096);
-      StringBuilder stringBuilder3 = StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(strArray));
+      StringBuilder stringBuilder3 = stringBuilder2.Append(string.Concat(strArray));
       return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1));
     }
 
     public override int DeleteCommoditiesPhotoes(string ptypeid, string count, string DBName)
     {
       ptypeid = EscapeSql(ptypeid);
-      StringBuilder stringBuilder1 = Jonquil.Create();
+      StringBuilder stringBuilder1 = new StringBuilder();
       StringBuilder stringBuilder2 = stringBuilder1;
-      string[] strArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(83756));
+      string[] strArray = new string[IntConstants.GetIndex(83756)];
       strArray[IntConstants.GetIndex(83760)] = StringTable.GetString(27109);
       strArray[IntConstants.GetIndex(83764)] = ptypeid;
       strArray[IntConstants.GetIndex(83768)] = StringTable.GetString(13565);
       strArray[IntConstants.GetIndex(83772)] = EscapeSql(count);
       strArray[IntConstants.GetIndex(83776)] = StringTable.GetString(75);
-      StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(strArray));
+      stringBuilder2.Append(string.Concat(strArray));
       int num2 = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1));
-      StringBuilder stringBuilder3 = Jonquil.Create();
-      StringBuilderAppender.Append(stringBuilder3, SentinelHolder013.Format(StringTable.GetString(27206), ptypeid, StringTable.GetString(75)));
+      StringBuilder stringBuilder3 = new StringBuilder();
+      stringBuilder3.Append(string.Concat(StringTable.GetString(27206), ptypeid, StringTable.GetString(75)));
       int num3 = RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder3))), IntConstants.GetIndex(83780))));
-      StringBuilder stringBuilder5 = Jonquil.Create();
+      StringBuilder stringBuilder5 = new StringBuilder();
       if (num3 == IntConstants.GetIndex(83784))
       {
-        if (Holder1332.AreEqual(count, StringTable.GetString(12982)))
+        if (count == StringTable.GetString(12982))
         {
           StringBuilder stringBuilder6 = stringBuilder5;
-          string[] strArray1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(83788));
+          string[] strArray1 = new string[IntConstants.GetIndex(83788)];
           strArray1[IntConstants.GetIndex(83792)] = StringTable.GetString(27307);
           strArray1[IntConstants.GetIndex(83796)] = ptypeid;
           strArray1[IntConstants.GetIndex(83800)] = StringTable.GetString(27428);
           strArray1[IntConstants.GetIndex(83804)] = ptypeid;
           strArray1[IntConstants.GetIndex(83808)] = StringTable.GetString(27596);
-          StringBuilder stringBuilder7 = StringBuilderAppender.Append(stringBuilder6, StringJoiner.Join(strArray1));
+          StringBuilder stringBuilder7 = stringBuilder6.Append(string.Concat(strArray1));
         }
-        else if (Holder1332.AreEqual(count, StringTable.GetString(14008)))
+        else if (count == StringTable.GetString(14008))
         {
-          StringBuilder stringBuilder6 = StringBuilderAppender.Append(stringBuilder5, SentinelHolder013.Format(StringTable.GetString(27637), ptypeid, StringTable.GetString(27596)));
+          StringBuilder stringBuilder6 = stringBuilder5.Append(string.Concat(StringTable.GetString(27637), ptypeid, StringTable.GetString(27596)));
         }
         else
         {
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
       {
         if (num3 != IntConstants.GetIndex(83812))
           return num2;
-        StringBuilderAppender.Append(stringBuilder5, SentinelHolder013.Format(StringTable.GetString(27307), ptypeid, StringTable.GetString(16124)));
+        stringBuilder5.Append(string.Concat(StringTable.GetString(27307), ptypeid, StringTable.GetString(16124)));
       }
       return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder5));
     }
@@ -89,15 +89,15 @@ namespace DBUtility.WEBEditionName
       string str = StringTable.GetString(27767);
       DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), str)), IntConstants.GetIndex(83816));
       if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(83820))
-        return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(83824)), StringTable.GetString(27927)));
+        return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(83824)), StringTable.GetString(27927)).ToString();
       return "";
     }
 
     public override int SetProducer(string btypeid, string fullname, string DBName)
     {
-      StringBuilder stringBuilder1 = Jonquil.Create();
+      StringBuilder stringBuilder1 = new StringBuilder();
       StringBuilder stringBuilder2 = stringBuilder1;
-      string[] strArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(83828));
+      string[] strArray = new string[IntConstants.GetIndex(83828)];
       strArray[IntConstants.GetIndex(83832)] = StringTable.GetString(27948);
       strArray[IntConstants.GetIndex(83836)] = btypeid;
       strArray[IntConstants.GetIndex(83840)] = StringTable.GetString(28025);
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
       strArray[IntConstants.GetIndex(83856)] = StringTable.GetString(28077);
       strArray[IntConstants.GetIndex(83860)] = btypeid;
       strArray[IntConstants.GetIndex(83864)] = StringTable.GetString(28104);
-      StringBuilder stringBuilder3 = StringBuilderAppender.Append(stringBuilder2, StringJoiner.Join(strArray));
+      StringBuilder stringBuilder3 = stringBuilder2.Append(string.Concat(strArray));
       return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1));
     }
   }

@@ -13,46 +13,46 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetCusPtypeAlarmSet(string btypeid, string ptypeid, string DBName)
         {
             btypeid = EscapeSqlValue(btypeid);
-            string strWhere = SentinelHolder013.Format(StringTable.GetString(225849), btypeid, StringTable.GetString(64635));
+            string strWhere = string.Concat(StringTable.GetString(225849), btypeid, StringTable.GetString(64635));
             System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93088));
 
             string tempSAPID = string.Empty;
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(93092))
-            { tempSAPID = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(93096)), StringTable.GetString(225968))); }
+            { tempSAPID = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(93096)), StringTable.GetString(225968)).ToString(); }
             else
             {
                 tempSAPID = SharedSlot100.GetTypeName(this);
-                string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93100));
+                string[] paras = new string[IntConstants.GetIndex(93100)];
                 paras[IntConstants.GetIndex(93104)] = StringTable.GetString(225993);
                 paras[IntConstants.GetIndex(93108)] = tempSAPID;
                 paras[IntConstants.GetIndex(93112)] = StringTable.GetString(13738);
                 paras[IntConstants.GetIndex(93116)] = btypeid;
                 paras[IntConstants.GetIndex(93120)] = StringTable.GetString(226171);
-                strWhere = StringJoiner.Join(paras);
+                strWhere = string.Concat(paras);
                 NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere);
             }
             string strWhereBType = "";
-            if (!SingletonHolder091.IsEmpty(btypeid)) { strWhereBType = SentinelHolder013.Format(StringTable.GetString(226194), btypeid, StringTable.GetString(4546)); }
+            if (!string.IsNullOrEmpty(btypeid)) { strWhereBType = string.Concat(StringTable.GetString(226194), btypeid, StringTable.GetString(4546)); }
 
             //预警内容
             string strValue = string.Empty;
             string strValue2 = string.Empty;
-            if (SingletonHolder091.IsEmpty(ptypeid))
+            if (string.IsNullOrEmpty(ptypeid))
             {
                 strValue2 = SharedSlot088.FormatParam(StringTable.GetString(1007543), strWhereBType);
                 return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strValue2)), IntConstants.GetIndex(93124));
             }
 
             string strWhereString = ptypeid;
-            char[] strChar = CharArrayFactory.CreateArray(IntConstants.GetIndex(93128));
+            char[] strChar = new char[IntConstants.GetIndex(93128)];
             strChar[IntConstants.GetIndex(93132)] = (char)IntConstants.GetIndex(93136);
-            string[] data = Holder0532.Split(strWhereString, strChar);
-            for (int i = IntConstants.GetIndex(93140); i < (int)StringArrayLength.GetLength(data); i += IntConstants.GetIndex(93156))
+            string[] data = strWhereString.Split(strChar);
+            for (int i = IntConstants.GetIndex(93140); i < (int)data.Length; i += IntConstants.GetIndex(93156))
             {
-                string tempPtype = Holder0293.Substring(data[i], IntConstants.GetIndex(93144), SentinelHolder038.IndexOf(data[i], (char)IntConstants.GetIndex(93148)));
-                if (Holder1332.AreEqual(tempPtype, StringTable.GetString(28256)))
+                string tempPtype = data[i].Substring(IntConstants.GetIndex(93144), data[i].IndexOf((char)IntConstants.GetIndex(93148)));
+                if (tempPtype == StringTable.GetString(28256))
                 {
-                    strValue = StringConcatenator3.Concat(strValue, SharedSlot088.FormatParam(StringTable.GetString(227301), (object)IntConstants.GetIndex(93152)));
+                    strValue = StringConcatenator3.Concat(strValue, string.Format(StringTable.GetString(227301), (object)IntConstants.GetIndex(93152)));
                 }
                 else
                 {
@@ -68,14 +68,14 @@ namespace DBUtility.WEBEditionName
                 string strWhereUpdate = string.Empty;
                 for (int i = IntConstants.GetIndex(93168); i < RowCounter.CountOf(Holder1342.GetRows(dt3)); i += IntConstants.GetIndex(93200))
                 {
-                    string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93172));
+                    string[] paras = new string[IntConstants.GetIndex(93172)];
                     paras[IntConstants.GetIndex(93176)] = strWhereUpdate;
                     paras[IntConstants.GetIndex(93180)] = StringTable.GetString(228504);
                     paras[IntConstants.GetIndex(93184)] = tempSAPID;
                     paras[IntConstants.GetIndex(93188)] = StringTable.GetString(13738);
-                    paras[IntConstants.GetIndex(93192)] = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt3), i), StringTable.GetString(228740)));
+                    paras[IntConstants.GetIndex(93192)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt3), i), StringTable.GetString(228740)).ToString();
                     paras[IntConstants.GetIndex(93196)] = StringTable.GetString(228753);
-                    strWhereUpdate = StringJoiner.Join(paras);
+                    strWhereUpdate = string.Concat(paras);
                 }
                 NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhereUpdate);
             }
@@ -111,9 +111,9 @@ namespace DBUtility.WEBEditionName
             fieldValue2 = EscapeSqlValue(fieldValue2);
             billnumberid = EscapeSqlValue(billnumberid);
             string strWhere = "";
-            if (Holder1332.AreEqual(type, StringTable.GetString(12982)))
+            if (type == StringTable.GetString(12982))
             {
-                string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93208));
+                string[] paras = new string[IntConstants.GetIndex(93208)];
                 paras[IntConstants.GetIndex(93212)] = StringTable.GetString(229937);
                 paras[IntConstants.GetIndex(93216)] = fieldValue;
                 paras[IntConstants.GetIndex(93220)] = StringTable.GetString(230048);
@@ -123,11 +123,11 @@ namespace DBUtility.WEBEditionName
                 paras[IntConstants.GetIndex(93236)] = StringTable.GetString(230108);
                 paras[IntConstants.GetIndex(93240)] = billnumberid;
                 paras[IntConstants.GetIndex(93244)] = StringTable.GetString(75);
-                strWhere = StringJoiner.Join(paras);
+                strWhere = string.Concat(paras);
             }
-            else if (Holder1332.AreEqual(type, StringTable.GetString(14008)))
+            else if (type == StringTable.GetString(14008))
             {
-                string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93248));
+                string[] paras = new string[IntConstants.GetIndex(93248)];
                 paras[IntConstants.GetIndex(93252)] = StringTable.GetString(230149);
                 paras[IntConstants.GetIndex(93256)] = fieldValue;
                 paras[IntConstants.GetIndex(93260)] = StringTable.GetString(230073);
@@ -135,11 +135,11 @@ namespace DBUtility.WEBEditionName
                 paras[IntConstants.GetIndex(93268)] = StringTable.GetString(230108);
                 paras[IntConstants.GetIndex(93272)] = billnumberid;
                 paras[IntConstants.GetIndex(93276)] = StringTable.GetString(75);
-                strWhere = StringJoiner.Join(paras);
+                strWhere = string.Concat(paras);
             }
-            else if (Holder1332.AreEqual(type, StringTable.GetString(14197)))
+            else if (type == StringTable.GetString(14197))
             {
-                string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93280));
+                string[] paras = new string[IntConstants.GetIndex(93280)];
                 paras[IntConstants.GetIndex(93284)] = StringTable.GetString(230254);
                 paras[IntConstants.GetIndex(93288)] = fieldValue;
                 paras[IntConstants.GetIndex(93292)] = StringTable.GetString(230073);
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
                 paras[IntConstants.GetIndex(93300)] = StringTable.GetString(230108);
                 paras[IntConstants.GetIndex(93304)] = billnumberid;
                 paras[IntConstants.GetIndex(93308)] = StringTable.GetString(75);
-                strWhere = StringJoiner.Join(paras);
+                strWhere = string.Concat(paras);
             }
 
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere);
@@ -160,13 +160,13 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override bool DelCusPtypeAlarmSet(string btypeid, string billnumberid, string DBName)
         {
-            string[] paras = StringArrayFactory.CreateArray(IntConstants.GetIndex(93312));
+            string[] paras = new string[IntConstants.GetIndex(93312)];
             paras[IntConstants.GetIndex(93316)] = StringTable.GetString(230359);
             paras[IntConstants.GetIndex(93320)] = EscapeSqlValue(billnumberid);
             paras[IntConstants.GetIndex(93324)] = StringTable.GetString(230497);
             paras[IntConstants.GetIndex(93328)] = EscapeSqlValue(btypeid);
             paras[IntConstants.GetIndex(93332)] = StringTable.GetString(75);
-            string strWhere = StringJoiner.Join(paras);
+            string strWhere = string.Concat(paras);
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere) <= IntConstants.GetIndex(93336))
             { return IntConstants.GetIndex(93340) != 0; }
             return IntConstants.GetIndex(93344) != 0;
@@ -199,7 +199,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int IsHavePerson(string LoginID, string DBName)
         {
-            string strWhere = SentinelHolder013.Format(StringTable.GetString(231668), EscapeSqlValue(LoginID), StringTable.GetString(75));
+            string strWhere = string.Concat(StringTable.GetString(231668), EscapeSqlValue(LoginID), StringTable.GetString(75));
             return RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93356))));
         }
 
@@ -211,11 +211,11 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int SavePersonData(string[] LoginID, string[] LoginName, string DBName)
         {
-            System.Text.StringBuilder strSql = Jonquil.Create();
-            for (int i = IntConstants.GetIndex(93360); i < (int)StringArrayLength.GetLength(LoginID); i += IntConstants.GetIndex(93396))
+            System.Text.StringBuilder strSql = new System.Text.StringBuilder();
+            for (int i = IntConstants.GetIndex(93360); i < (int)LoginID.Length; i += IntConstants.GetIndex(93396))
             {
-                StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(231804), EscapeSqlValue(LoginID[i]), StringTable.GetString(75)));
-                string[] values = StringArrayFactory.CreateArray(IntConstants.GetIndex(93364));
+                strSql.Append(string.Concat(StringTable.GetString(231804), EscapeSqlValue(LoginID[i]), StringTable.GetString(75)));
+                string[] values = new string[IntConstants.GetIndex(93364)];
                 values[IntConstants.GetIndex(93368)] = StringTable.GetString(231921);
                 values[IntConstants.GetIndex(93372)] = EscapeSqlValue(LoginID[i]);
                 values[IntConstants.GetIndex(93376)] = StringTable.GetString(13738);
@@ -225,7 +225,7 @@ namespace DBUtility.WEBEditionName
                 System.DateTime dt = InstanceHolder044.GetDate();
                 values[dateIndex] = ScopedHolder101.FormatDate(ref dt, StringTable.GetString(21734));
                 values[IntConstants.GetIndex(93392)] = StringTable.GetString(15975);
-                StringBuilderAppender.Append(strSql, StringJoiner.Join(values));
+                strSql.Append(string.Concat(values));
             }
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql));
         }
@@ -236,7 +236,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override int DelPersonData(string LoginID, string DBName)
         {
-            string strWhere = SentinelHolder013.Format(StringTable.GetString(232087), EscapeSqlValue(LoginID), StringTable.GetString(3626));
+            string strWhere = string.Concat(StringTable.GetString(232087), EscapeSqlValue(LoginID), StringTable.GetString(3626));
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere);
         }
     }

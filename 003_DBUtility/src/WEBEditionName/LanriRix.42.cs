@@ -10,9 +10,9 @@ namespace DBUtility.WEBEditionName
             bool saveStatus = IntConstants.GetIndex(93400) != 0;
             string sql = StringTable.GetString(232208);
             DateTime now;
-            if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(93404))), IntConstants.GetIndex(93408)), IntConstants.GetIndex(93412))), StringTable.GetString(39499)))
+            if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(93404))), IntConstants.GetIndex(93408)), IntConstants.GetIndex(93412)).ToString() == StringTable.GetString(39499))
             {
-                string[] insertParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(93416));
+                string[] insertParts = new string[IntConstants.GetIndex(93416)];
                 insertParts[IntConstants.GetIndex(93420)] = StringTable.GetString(232299);
                 insertParts[IntConstants.GetIndex(93424)] = EscapeSql(KaoqinWeeks);
                 insertParts[IntConstants.GetIndex(93428)] = StringTable.GetString(13738);
@@ -40,12 +40,12 @@ namespace DBUtility.WEBEditionName
                 insertParts[IntConstants.GetIndex(93508)] = StringTable.GetString(13738);
                 insertParts[IntConstants.GetIndex(93512)] = EscapeSql(ifPhoto);
                 insertParts[IntConstants.GetIndex(93516)] = StringTable.GetString(97044);
-                string sql2 = StringJoiner.Join(insertParts);
+                string sql2 = string.Concat(insertParts);
                 saveStatus = (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql2) > IntConstants.GetIndex(93520) ? IntConstants.GetIndex(93528) : IntConstants.GetIndex(93524)) != 0;
             }
             else
             {
-                string[] updateParts = StringArrayFactory.CreateArray(IntConstants.GetIndex(93532));
+                string[] updateParts = new string[IntConstants.GetIndex(93532)];
                 updateParts[IntConstants.GetIndex(93536)] = StringTable.GetString(232747);
                 updateParts[IntConstants.GetIndex(93540)] = EscapeSql(KaoqinWeeks);
                 updateParts[IntConstants.GetIndex(93544)] = StringTable.GetString(232846);
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
                 updateParts[IntConstants.GetIndex(93624)] = StringTable.GetString(233193);
                 updateParts[IntConstants.GetIndex(93628)] = EscapeSql(ifPhoto);
                 updateParts[IntConstants.GetIndex(93632)] = StringTable.GetString(4546);
-                string sql2 = StringJoiner.Join(updateParts);
+                string sql2 = string.Concat(updateParts);
                 saveStatus = (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql2) > IntConstants.GetIndex(93636) ? IntConstants.GetIndex(93644) : IntConstants.GetIndex(93640)) != 0;
             }
             return saveStatus;

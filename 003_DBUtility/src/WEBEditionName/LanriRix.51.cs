@@ -31,23 +31,23 @@ namespace DBUtility.WEBEditionName
         {
 
             string where = string.Empty;
-            if (!SingletonHolder091.IsEmpty(ptypeId))
+            if (!string.IsNullOrEmpty(ptypeId))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(239865), EscapeSql(ptypeId)));
             }
-            if (!SingletonHolder091.IsEmpty(strDateLD))
+            if (!string.IsNullOrEmpty(strDateLD))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(1015040), EscapeSql(strDateLD)));
             }
-            if (!SingletonHolder091.IsEmpty(endDateLD))
+            if (!string.IsNullOrEmpty(endDateLD))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(1015133), EscapeSql(endDateLD)));
             }
-            if (!SingletonHolder091.IsEmpty(strDateCX))
+            if (!string.IsNullOrEmpty(strDateCX))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(240078), EscapeSql(strDateCX)));
             }
-            if (!SingletonHolder091.IsEmpty(endDateCX))
+            if (!string.IsNullOrEmpty(endDateCX))
             {
                 where = StringConcatenator3.Concat(where, SharedSlot088.FormatParam(StringTable.GetString(240131), EscapeSql(endDateCX)));
             }
@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
                 return false;
             }
             string sql = SqlFormatter.Format(StringTable.GetString(290834), EscapeSql(typeid), fieldName, EscapeSql(fieldValue));
-            if (!SingletonHolder091.IsEmpty(fieldValue2))
+            if (!string.IsNullOrEmpty(fieldValue2))
             {
                 if (!IsColumnName(fieldName2))
                 {
@@ -138,20 +138,20 @@ namespace DBUtility.WEBEditionName
 
             #region 条件赠送
 
-            char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(95220));
+            char[] separators = new char[IntConstants.GetIndex(95220)];
             separators[IntConstants.GetIndex(95224)] = (char)IntConstants.GetIndex(95228);
-            string[] checkArr = Holder0532.Split(check, separators);
+            string[] checkArr = check.Split(separators);
             string spCall = StringTable.GetString(290951);
-            object[] objs8 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(95232));
+            object[] objs8 = new object[IntConstants.GetIndex(95232)];
             objs8[IntConstants.GetIndex(95236)] = EscapeSql(billnumberId);
             objs8[IntConstants.GetIndex(95240)] = EscapeSql(billNid);
             objs8[IntConstants.GetIndex(95244)] = EscapeSql(txtbfullname);
             objs8[IntConstants.GetIndex(95248)] = EscapeSql(loginid);
             DateTime now = InstanceHolder044.Now();
-            objs8[IntConstants.GetIndex(95252)] = DateFormatter2.Format(ScopedHolder015.ToText(ref now), StringTable.GetString(313), StringTable.GetString(88886));
+            objs8[IntConstants.GetIndex(95252)] = ScopedHolder015.ToText(ref now).Replace(StringTable.GetString(313), StringTable.GetString(88886));
             objs8[IntConstants.GetIndex(95256)] = EscapeSql(pmStartDate);
             objs8[IntConstants.GetIndex(95260)] = EscapeSql(pmEndDate);
-            objs8[IntConstants.GetIndex(95264)] = (int)StringArrayLength.GetLength(checkArr);
+            objs8[IntConstants.GetIndex(95264)] = (int)checkArr.Length;
             objs8[IntConstants.GetIndex(95268)] = EscapeSql(check);
             objs8[IntConstants.GetIndex(95272)] = EscapeSql(strdatename);
             objs8[IntConstants.GetIndex(95276)] = EscapeSql(enddatename);
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
             objs8[IntConstants.GetIndex(95284)] = EscapeSql(rsRemark);
             objs8[IntConstants.GetIndex(95288)] = InstanceHolder044.Now();
             objs8[IntConstants.GetIndex(95292)] = DBName;
-            string sql8 = ScopedHolder118.FormatSql(spCall, objs8);
+            string sql8 = string.Format(spCall, objs8);
 
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql8) > IntConstants.GetIndex(95296);
 
@@ -197,14 +197,14 @@ namespace DBUtility.WEBEditionName
             #endregion
 
             #region 条件赠送
-            char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(95300));
+            char[] separators = new char[IntConstants.GetIndex(95300)];
             separators[IntConstants.GetIndex(95304)] = (char)IntConstants.GetIndex(95308);
-            string[] checkArr = Holder0532.Split(check, separators);
+            string[] checkArr = check.Split(separators);
             string spCall = StringTable.GetString(265296);
-            object[] objs8 = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(95312));
+            object[] objs8 = new object[IntConstants.GetIndex(95312)];
             objs8[IntConstants.GetIndex(95316)] = EscapeSql(txtbfullname);
             objs8[IntConstants.GetIndex(95320)] = EscapeSql(check);
-            objs8[IntConstants.GetIndex(95324)] = (int)StringArrayLength.GetLength(checkArr);
+            objs8[IntConstants.GetIndex(95324)] = (int)checkArr.Length;
             objs8[IntConstants.GetIndex(95328)] = EscapeSql(pmStartDate);
             objs8[IntConstants.GetIndex(95332)] = EscapeSql(pmEndDate);
             objs8[IntConstants.GetIndex(95336)] = EscapeSql(strdatename);
@@ -213,7 +213,7 @@ namespace DBUtility.WEBEditionName
             int sameCount = Holder0732.Count(this, billnumberId, DBName);
             objs8[IntConstants.GetIndex(95348)] = SingletonHolder100.ToText(ref sameCount);
             objs8[IntConstants.GetIndex(95352)] = EscapeSql(billnumberId);
-            string sql8 = ScopedHolder118.FormatSql(spCall, objs8);
+            string sql8 = string.Format(spCall, objs8);
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql8) > IntConstants.GetIndex(95356);
 
             #endregion

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPunchListByUser(string aLoginID, string aStrDate, string aEndDate, string aType, int pageSize, int page, ref int recordCount, string order, string DBName)
         {
             string curSysDate = "";
-            if (SingletonHolder091.IsEmpty(aStrDate))
+            if (string.IsNullOrEmpty(aStrDate))
             {
                 DateTime tempdate = InstanceHolder044.GetNow();
                 curSysDate = ScopedHolder015.GetText(ref tempdate);
@@ -25,31 +25,31 @@ namespace DBUtility.WEBEditionName
             string dateNow = ScopedHolder101.Format(ref dtnow, StringTable.GetString(181070));
 
             string orgFilter = "";
-            StringBuilder sbqx = Jonquil.Create();
+            StringBuilder sbqx = new StringBuilder();
             // An empty login selects the unrestricted permission clause; otherwise the login is
             // escaped before it enters the user condition.
-            if (SingletonHolder091.IsEmpty(aLoginID))
+            if (string.IsNullOrEmpty(aLoginID))
             {
-                StringBuilderAppender.Append(sbqx, StringTable.GetString(292455));
+                sbqx.Append(StringTable.GetString(292455));
             }
             else
             {
                 Upland.AppendFormat(sbqx, StringTable.GetString(292480), EscapeSql(aLoginID));
             }
 
-            StringBuilder sbAlarm = Jonquil.Create();
-            StringBuilder sbTowardsTime = Jonquil.Create();
-            if (Holder1332.AreEqual(aType, StringTable.GetString(39499)))
+            StringBuilder sbAlarm = new StringBuilder();
+            StringBuilder sbTowardsTime = new StringBuilder();
+            if (aType == StringTable.GetString(39499))
             {
-                if (!SingletonHolder091.IsEmpty(aStrDate))
+                if (!string.IsNullOrEmpty(aStrDate))
                 {
                     // In this branch aStrDate carries two hour counts rather than a date, split on
                     // one separator into the towards and expired thresholds.
-                    StringBuilderAppender.Append(sbqx, StringTable.GetString(292551));
+                    sbqx.Append(StringTable.GetString(292551));
                     string hoursText = SingletonHolder116.ToText(aStrDate);
-                    char[] separators = CharArrayFactory.CreateArray(IntConstants.GetIndex(95360));
+                    char[] separators = new char[IntConstants.GetIndex(95360)];
                     separators[IntConstants.GetIndex(95364)] = (char)IntConstants.GetIndex(95368);
-                    string[] timetemp = Holder0532.Split(hoursText, separators);
+                    string[] timetemp = hoursText.Split(separators);
                     // A missing second part or a non-numeric value fails here, before any SQL
                     // runs, so malformed hour input aborts the whole call.
                     int TowardsHours = InstanceHolder50.ParseInt(timetemp[IntConstants.GetIndex(95372)]);
@@ -68,18 +68,18 @@ namespace DBUtility.WEBEditionName
                         // Each row appends one quoted organization value, with a null column
                         // replaced by a fixed fallback string, so the filter never holds an empty
                         // entry from a null.
-                        orgFilter = Nimbus.Append(orgFilter, StringTable.GetString(293238), SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(orgTable), rowIndex), StringTable.GetString(293277))), StringTable.GetString(151464));
+                        orgFilter = string.Concat(orgFilter, StringTable.GetString(293238), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(orgTable), rowIndex), StringTable.GetString(293277)).ToString(), StringTable.GetString(151464));
                     }
                 }
             }
-            else if (Holder1332.AreEqual(aType, StringTable.GetString(12982)))
+            else if (aType == StringTable.GetString(12982))
             {
                 // For the other type the dates are bounds: with both present the range uses start
                 // and end, with only a start a one-sided condition is used, and with no start no
                 // time condition is added.
-                if (!SingletonHolder091.IsEmpty(aStrDate))
+                if (!string.IsNullOrEmpty(aStrDate))
                 {
-                    if (!SingletonHolder091.IsEmpty(aEndDate))
+                    if (!string.IsNullOrEmpty(aEndDate))
                     {
                         SharedHolder036.AppendFormat(sbAlarm, StringTable.GetString(293298), EscapeSql(aStrDate), EscapeSql(aEndDate));
                         SharedHolder036.AppendFormat(sbTowardsTime, StringTable.GetString(293298), EscapeSql(aStrDate), EscapeSql(aEndDate));
@@ -92,46 +92,46 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            object[] punchListArgs = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(95392));
+            object[] punchListArgs = new object[IntConstants.GetIndex(95392)];
             punchListArgs[IntConstants.GetIndex(95396)] = sbAlarm;
             punchListArgs[IntConstants.GetIndex(95400)] = sbTowardsTime;
             punchListArgs[IntConstants.GetIndex(95404)] = sbqx;
             punchListArgs[IntConstants.GetIndex(95408)] = orgFilter;
-            string punchListSQL = ScopedHolder118.FormatSql(StringTable.GetString(293529), punchListArgs);
+            string punchListSQL = string.Format(StringTable.GetString(293529), punchListArgs);
 
-            StringBuilder sbCommand = Jonquil.Create();
+            StringBuilder sbCommand = new StringBuilder();
             string checkTableSQL = StringTable.GetString(300259);
             // The staging table is dropped only when the existence check returns the matching
             // flag, so the create below never collides with a leftover table from an earlier call.
-            if (Holder1332.AreEqual(SingletonHolder116.ToText(Gorse.EscapeText(Holder135.Resolve(DBName), checkTableSQL)), StringTable.GetString(12982)))
+            if (Gorse.EscapeText(Holder135.Resolve(DBName), checkTableSQL).ToString() == StringTable.GetString(12982))
             {
-                sbCommand = Jonquil.Create();
-                StringBuilderAppender.Append(sbCommand, StringTable.GetString(300372));
+                sbCommand = new StringBuilder();
+                sbCommand.Append(StringTable.GetString(300372));
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sbCommand));
                 IntConstants.GetIndex(95412);
             }
 
             // The table is rebuilt on every call, so its columns must match what punchListSQL
             // selects or the insert below fails.
-            sbCommand = Jonquil.Create();
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(300421));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(183101));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(223922));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(300476));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(300533));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(300586));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(300651));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(300716));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(300777));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(300840));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(300899));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(300956));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(301021));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(301086));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(301149));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(301200));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(301251));
-            StringBuilderAppender.Append(sbCommand, StringTable.GetString(301314));
+            sbCommand = new StringBuilder();
+            sbCommand.Append(StringTable.GetString(300421));
+            sbCommand.Append(StringTable.GetString(183101));
+            sbCommand.Append(StringTable.GetString(223922));
+            sbCommand.Append(StringTable.GetString(300476));
+            sbCommand.Append(StringTable.GetString(300533));
+            sbCommand.Append(StringTable.GetString(300586));
+            sbCommand.Append(StringTable.GetString(300651));
+            sbCommand.Append(StringTable.GetString(300716));
+            sbCommand.Append(StringTable.GetString(300777));
+            sbCommand.Append(StringTable.GetString(300840));
+            sbCommand.Append(StringTable.GetString(300899));
+            sbCommand.Append(StringTable.GetString(300956));
+            sbCommand.Append(StringTable.GetString(301021));
+            sbCommand.Append(StringTable.GetString(301086));
+            sbCommand.Append(StringTable.GetString(301149));
+            sbCommand.Append(StringTable.GetString(301200));
+            sbCommand.Append(StringTable.GetString(301251));
+            sbCommand.Append(StringTable.GetString(301314));
             SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sbCommand));
 
             // The insert has to finish before the count is read, otherwise recordCount and the
@@ -143,17 +143,17 @@ namespace DBUtility.WEBEditionName
             DataTable aliFrom = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySQL)), IntConstants.GetIndex(95416));
             // The total comes from the first column of the first row of the count query; an empty
             // staging table still yields a row, so recordCount is zero rather than an exception.
-            recordCount = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(aliFrom), IntConstants.GetIndex(95420)), IntConstants.GetIndex(95424))));
+            recordCount = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(aliFrom), IntConstants.GetIndex(95420)), IntConstants.GetIndex(95424)).ToString());
 
             // The paging statement is joined from fixed text around pageSize and page, so both are
             // written as numbers and no escaping is needed for them.
-            object[] pageArgs = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(95428));
+            object[] pageArgs = new object[IntConstants.GetIndex(95428)];
             pageArgs[IntConstants.GetIndex(95432)] = StringTable.GetString(183997);
             pageArgs[IntConstants.GetIndex(95436)] = pageSize;
             pageArgs[IntConstants.GetIndex(95440)] = StringTable.GetString(769351);
             pageArgs[IntConstants.GetIndex(95444)] = page;
             pageArgs[IntConstants.GetIndex(95448)] = StringTable.GetString(769773);
-            querySQL = ScopedHolder093.Join(pageArgs);
+            querySQL = string.Concat(pageArgs);
             aliFrom = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(querySQL))), IntConstants.GetIndex(95452));
             return aliFrom;
         }

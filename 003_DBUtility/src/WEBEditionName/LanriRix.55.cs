@@ -22,11 +22,11 @@ namespace DBUtility.WEBEditionName
             string safeUserid = (userid ?? "").Replace("'", "''");
             // sql starts empty. The two checks below may each replace it, and if both match, the
             // second assignment wins.
-            if (Holder028.IsEqual(parid, ""))
+            if (parid != "")
             {
-                sql = SentinelHolder013.Format(StringTable.GetString(38662), safeParid, StringTable.GetString(75));
+                sql = string.Concat(StringTable.GetString(38662), safeParid, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(parid, ""))
+            if (parid == "")
             {
                 sql = StringTable.GetString(38691);
             }
@@ -40,11 +40,11 @@ namespace DBUtility.WEBEditionName
 
             // When userid equals this fixed entry, no staff lookup is made, and both parid and the
             // sql fragment go straight into the query.
-            if (Holder1332.AreEqual(userid, StringTable.GetString(28256)))
+            if (userid == StringTable.GetString(28256))
             {
                 // The array size and every slot index come from IntConstants, so adding or
                 // removing a fragment means changing the size and the indexes together.
-                string[] arrcom = StringArrayFactory.CreateArray(IntConstants.GetIndex(95952));
+                string[] arrcom = new string[IntConstants.GetIndex(95952)];
                 arrcom[IntConstants.GetIndex(95956)] = StringTable.GetString(1043972);
                 arrcom[IntConstants.GetIndex(95960)] = b2;
                 arrcom[IntConstants.GetIndex(95964)] = StringTable.GetString(38866);
@@ -64,24 +64,24 @@ namespace DBUtility.WEBEditionName
                 arrcom[IntConstants.GetIndex(96020)] = StringTable.GetString(1044027);
                 // The query text is assembled from the filled slots. A slot left unset would join
                 // as a missing fragment.
-                str = StringJoiner.Join(arrcom);
+                str = string.Concat(arrcom);
             }
             else
             {
                 // The escaped user id is formatted into the lookup text, so a quote in it cannot
                 // break that statement.
-                string wCSgetSalesmanCommodity = SentinelHolder013.Format(StringTable.GetString(315886), safeUserid, StringTable.GetString(39298));
+                string wCSgetSalesmanCommodity = string.Concat(StringTable.GetString(315886), safeUserid, StringTable.GetString(39298));
 
                 // The lookup result picks the variant. Two values are recognised, and any other
                 // result falls to the last branch.
                 string sthsql = Holder0032.FindColumn(Holder135.Resolve(DBName), wCSgetSalesmanCommodity, IntConstants.GetIndex(96024));
-                if (Holder1332.AreEqual(sthsql, StringTable.GetString(14008)))
+                if (sthsql == StringTable.GetString(14008))
                 {
                     // When parid equals the same fixed entry used for userid above, the variant
                     // leaves out the sql fragment entirely.
-                    if (Holder1332.AreEqual(parid, StringTable.GetString(28256)))
+                    if (parid == StringTable.GetString(28256))
                     {
-                        string[] arrcomA = StringArrayFactory.CreateArray(IntConstants.GetIndex(96028));
+                        string[] arrcomA = new string[IntConstants.GetIndex(96028)];
                         arrcomA[IntConstants.GetIndex(96032)] = StringTable.GetString(897509);
                         arrcomA[IntConstants.GetIndex(96036)] = b2;
                         arrcomA[IntConstants.GetIndex(96040)] = StringTable.GetString(38866);
@@ -93,13 +93,13 @@ namespace DBUtility.WEBEditionName
                         arrcomA[IntConstants.GetIndex(96064)] = StringTable.GetString(38908);
                         arrcomA[IntConstants.GetIndex(96068)] = b6;
                         arrcomA[IntConstants.GetIndex(96072)] = StringTable.GetString(1044066);
-                        str = StringJoiner.Join(arrcomA);
+                        str = string.Concat(arrcomA);
                     }
                     else
                     {
                         // This variant appends the parid-dependent sql fragment after the shared
                         // fragments.
-                        string[] arrcomB = StringArrayFactory.CreateArray(IntConstants.GetIndex(96076));
+                        string[] arrcomB = new string[IntConstants.GetIndex(96076)];
                         arrcomB[IntConstants.GetIndex(96080)] = StringTable.GetString(897509);
                         arrcomB[IntConstants.GetIndex(96084)] = b2;
                         arrcomB[IntConstants.GetIndex(96088)] = StringTable.GetString(38866);
@@ -113,15 +113,15 @@ namespace DBUtility.WEBEditionName
                         arrcomB[IntConstants.GetIndex(96120)] = StringTable.GetString(897935);
                         arrcomB[IntConstants.GetIndex(96124)] = sql;
                         arrcomB[IntConstants.GetIndex(96128)] = StringTable.GetString(1044242);
-                        str = StringJoiner.Join(arrcomB);
+                        str = string.Concat(arrcomB);
                     }
                 }
-                else if (Holder1332.AreEqual(sthsql, StringTable.GetString(39499)))
+                else if (sthsql == StringTable.GetString(39499))
                 {
                     // The same parid split is repeated here with different closing fragments.
-                    if (Holder1332.AreEqual(parid, StringTable.GetString(28256)))
+                    if (parid == StringTable.GetString(28256))
                     {
-                        string[] arrcomC = StringArrayFactory.CreateArray(IntConstants.GetIndex(96132));
+                        string[] arrcomC = new string[IntConstants.GetIndex(96132)];
                         arrcomC[IntConstants.GetIndex(96136)] = StringTable.GetString(897509);
                         arrcomC[IntConstants.GetIndex(96140)] = b2;
                         arrcomC[IntConstants.GetIndex(96144)] = StringTable.GetString(38866);
@@ -133,13 +133,13 @@ namespace DBUtility.WEBEditionName
                         arrcomC[IntConstants.GetIndex(96168)] = StringTable.GetString(38908);
                         arrcomC[IntConstants.GetIndex(96172)] = b6;
                         arrcomC[IntConstants.GetIndex(96176)] = StringTable.GetString(1044279);
-                        str = StringJoiner.Join(arrcomC);
+                        str = string.Concat(arrcomC);
                     }
                     else
                     {
                         // This variant differs from the one above in its opening fragment and does
                         // not append a closing fragment after sql.
-                        string[] arrcomD = StringArrayFactory.CreateArray(IntConstants.GetIndex(96180));
+                        string[] arrcomD = new string[IntConstants.GetIndex(96180)];
                         arrcomD[IntConstants.GetIndex(96184)] = StringTable.GetString(1044453);
                         arrcomD[IntConstants.GetIndex(96188)] = b2;
                         arrcomD[IntConstants.GetIndex(96192)] = StringTable.GetString(38866);
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
                         arrcomD[IntConstants.GetIndex(96220)] = b6;
                         arrcomD[IntConstants.GetIndex(96224)] = StringTable.GetString(1044510);
                         arrcomD[IntConstants.GetIndex(96228)] = sql;
-                        str = StringJoiner.Join(arrcomD);
+                        str = string.Concat(arrcomD);
                     }
                 }
                 else
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
                     // Among the staff paths, only this one writes safeParid directly into the
                     // query as well as the sql fragment. That is why the escaping at the top is
                     // needed here too.
-                    string[] arrcomE = StringArrayFactory.CreateArray(IntConstants.GetIndex(96232));
+                    string[] arrcomE = new string[IntConstants.GetIndex(96232)];
                     arrcomE[IntConstants.GetIndex(96236)] = StringTable.GetString(1044453);
                     arrcomE[IntConstants.GetIndex(96240)] = b2;
                     arrcomE[IntConstants.GetIndex(96244)] = StringTable.GetString(38866);
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
                     arrcomE[IntConstants.GetIndex(96292)] = StringTable.GetString(898518);
                     arrcomE[IntConstants.GetIndex(96296)] = sql;
                     arrcomE[IntConstants.GetIndex(96300)] = StringTable.GetString(1044242);
-                    str = StringJoiner.Join(arrcomE);
+                    str = string.Concat(arrcomE);
                 }
             }
             #endregion

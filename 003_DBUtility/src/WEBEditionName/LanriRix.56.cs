@@ -19,36 +19,36 @@ namespace DBUtility.WEBEditionName
             string str_value = "";
             DataTable ReturnValue = SharedSlot139.CreateTable();
             string escapedTypeId = typeId == null ? null : typeId.Replace("'", "''");
-            if (Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
-                str_staff_name = SentinelHolder013.Format(StringTable.GetString(42143), escapedTypeId, StringTable.GetString(75));
+                str_staff_name = string.Concat(StringTable.GetString(42143), escapedTypeId, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(typeId, ""))
+            if (typeId == "")
             {
                 str_staff_name = StringTable.GetString(42172);
             }
-            if (Holder1332.AreEqual(typeId, "") || Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+            if ((typeId == "") || (typeId == StringTable.GetString(28256)))
             {
                 str_staff_name = StringTable.GetString(1044656);
                 str_staff_name = StringConcatenator3.Concat(str_staff_name, StringTable.GetString(1044693));
             }
-            else if (Holder0612.GetLength(typeId) <= IntConstants.GetIndex(96308))
+            else if (typeId.Length <= IntConstants.GetIndex(96308))
             {
-                str_staff_name = SentinelHolder013.Format(StringTable.GetString(900405), escapedTypeId, StringTable.GetString(1044823));
+                str_staff_name = string.Concat(StringTable.GetString(900405), escapedTypeId, StringTable.GetString(1044823));
                 str_staff_name = StringConcatenator3.Concat(str_staff_name, StringTable.GetString(1044870));
             }
             else
             {
-                str_staff_name = SentinelHolder013.Format(StringTable.GetString(900405), escapedTypeId, StringTable.GetString(395167));
+                str_staff_name = string.Concat(StringTable.GetString(900405), escapedTypeId, StringTable.GetString(395167));
             }
             _sql_dealer = StringTable.GetString(900752);
             str_code = StringTable.GetString(900775);
             str_id = StringTable.GetString(900796);
             str_value = StringTable.GetString(900821);
             string safeUserId = UserId == null ? null : UserId.Replace("'", "''");
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
-                string[] strullo = StringArrayFactory.CreateArray(IntConstants.GetIndex(96312));
+                string[] strullo = new string[IntConstants.GetIndex(96312)];
                 strullo[IntConstants.GetIndex(96316)] = StringTable.GetString(900840);
                 strullo[IntConstants.GetIndex(96320)] = str_code;
                 strullo[IntConstants.GetIndex(96324)] = StringTable.GetString(44968);
@@ -63,17 +63,17 @@ namespace DBUtility.WEBEditionName
                 strullo[IntConstants.GetIndex(96360)] = safeUserId;
                 strullo[IntConstants.GetIndex(96364)] = StringTable.GetString(45182);
                 strullo[IntConstants.GetIndex(96368)] = str_staff_name;
-                strSql = StringJoiner.Join(strullo);
+                strSql = string.Concat(strullo);
             }
             else
             {
-                string str_userspk = SentinelHolder013.Format(StringTable.GetString(316392), safeUserId, StringTable.GetString(39298));
+                string str_userspk = string.Concat(StringTable.GetString(316392), safeUserId, StringTable.GetString(39298));
                 string str_panduan = Holder0032.FindColumn(Holder135.Resolve(DBName), str_userspk, IntConstants.GetIndex(96372));
-                if (Holder1332.AreEqual(str_panduan, StringTable.GetString(14008)))
+                if (str_panduan == StringTable.GetString(14008))
                 {
-                    if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+                    if (typeId == StringTable.GetString(28256))
                     {
-                        string[] strullo1 = StringArrayFactory.CreateArray(IntConstants.GetIndex(96376));
+                        string[] strullo1 = new string[IntConstants.GetIndex(96376)];
                         strullo1[IntConstants.GetIndex(96380)] = StringTable.GetString(901027);
                         strullo1[IntConstants.GetIndex(96384)] = str_code;
                         strullo1[IntConstants.GetIndex(96388)] = StringTable.GetString(44968);
@@ -83,11 +83,11 @@ namespace DBUtility.WEBEditionName
                         strullo1[IntConstants.GetIndex(96404)] = StringTable.GetString(44949);
                         strullo1[IntConstants.GetIndex(96408)] = str_id;
                         strullo1[IntConstants.GetIndex(96412)] = StringTable.GetString(901054);
-                        strSql = StringJoiner.Join(strullo1);
+                        strSql = string.Concat(strullo1);
                     }
                     else
                     {
-                        string[] strullo2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(96416));
+                        string[] strullo2 = new string[IntConstants.GetIndex(96416)];
                         strullo2[IntConstants.GetIndex(96420)] = StringTable.GetString(901252);
                         strullo2[IntConstants.GetIndex(96424)] = str_code;
                         strullo2[IntConstants.GetIndex(96428)] = StringTable.GetString(44968);
@@ -98,14 +98,14 @@ namespace DBUtility.WEBEditionName
                         strullo2[IntConstants.GetIndex(96448)] = str_id;
                         strullo2[IntConstants.GetIndex(96452)] = StringTable.GetString(901281);
                         strullo2[IntConstants.GetIndex(96456)] = str_staff_name;
-                        strSql = StringJoiner.Join(strullo2);
+                        strSql = string.Concat(strullo2);
                     }
                 }
-                else if (Holder1332.AreEqual(str_panduan, StringTable.GetString(39499)))
+                else if (str_panduan == StringTable.GetString(39499))
                 {
-                    if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+                    if (typeId == StringTable.GetString(28256))
                     {
-                        string[] strullo3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(96460));
+                        string[] strullo3 = new string[IntConstants.GetIndex(96460)];
                         strullo3[IntConstants.GetIndex(96464)] = StringTable.GetString(901027);
                         strullo3[IntConstants.GetIndex(96468)] = str_code;
                         strullo3[IntConstants.GetIndex(96472)] = StringTable.GetString(44968);
@@ -115,11 +115,11 @@ namespace DBUtility.WEBEditionName
                         strullo3[IntConstants.GetIndex(96488)] = StringTable.GetString(44949);
                         strullo3[IntConstants.GetIndex(96492)] = str_id;
                         strullo3[IntConstants.GetIndex(96496)] = StringTable.GetString(901390);
-                        strSql = StringJoiner.Join(strullo3);
+                        strSql = string.Concat(strullo3);
                     }
                     else
                     {
-                        string[] strullo4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(96500));
+                        string[] strullo4 = new string[IntConstants.GetIndex(96500)];
                         strullo4[IntConstants.GetIndex(96504)] = StringTable.GetString(901252);
                         strullo4[IntConstants.GetIndex(96508)] = str_code;
                         strullo4[IntConstants.GetIndex(96512)] = StringTable.GetString(44968);
@@ -130,12 +130,12 @@ namespace DBUtility.WEBEditionName
                         strullo4[IntConstants.GetIndex(96532)] = str_id;
                         strullo4[IntConstants.GetIndex(96536)] = StringTable.GetString(901586);
                         strullo4[IntConstants.GetIndex(96540)] = str_staff_name;
-                        strSql = StringJoiner.Join(strullo4);
+                        strSql = string.Concat(strullo4);
                     }
                 }
                 else
                 {
-                    string[] strullo5 = StringArrayFactory.CreateArray(IntConstants.GetIndex(96544));
+                    string[] strullo5 = new string[IntConstants.GetIndex(96544)];
                     strullo5[IntConstants.GetIndex(96548)] = StringTable.GetString(901027);
                     strullo5[IntConstants.GetIndex(96552)] = str_code;
                     strullo5[IntConstants.GetIndex(96556)] = StringTable.GetString(44968);
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
                     strullo5[IntConstants.GetIndex(96592)] = safeUserId;
                     strullo5[IntConstants.GetIndex(96596)] = StringTable.GetString(45182);
                     strullo5[IntConstants.GetIndex(96600)] = str_staff_name;
-                    strSql = StringJoiner.Join(strullo5);
+                    strSql = string.Concat(strullo5);
                 }
             }
             ReturnValue = InstanceHolder099.Build(Holder135.Resolve(DBName), strSql, ReturnValue);
@@ -165,7 +165,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateCommoditiesRights(string EditionName, string pcode, string zt, string userid, string DBName)
         {
             string _sql = StringTable.GetString(39968);
-            IDataParameter[] paramsb = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(96604));
+            IDataParameter[] paramsb = new IDataParameter[IntConstants.GetIndex(96604)];
             paramsb[IntConstants.GetIndex(96608)] = ParameterFactory.Create(StringTable.GetString(39971), _sql);
             paramsb[IntConstants.GetIndex(96612)] = ParameterFactory.Create(StringTable.GetString(39992), userid);
             paramsb[IntConstants.GetIndex(96616)] = ParameterFactory.Create(StringTable.GetString(40009), pcode);
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateBankRights(string EditionName, string atypeid, string zt, string userid, string DBName)
         {
             string _sql = StringTable.GetString(7942);
-            IDataParameter[] paramsb = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(96632));
+            IDataParameter[] paramsb = new IDataParameter[IntConstants.GetIndex(96632)];
             paramsb[IntConstants.GetIndex(96636)] = ParameterFactory.Create(StringTable.GetString(39971), _sql);
             paramsb[IntConstants.GetIndex(96640)] = ParameterFactory.Create(StringTable.GetString(39992), userid);
             paramsb[IntConstants.GetIndex(96644)] = ParameterFactory.Create(StringTable.GetString(40009), atypeid);
@@ -189,7 +189,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateBranchRights(string EditionName, string pcode, string zt, string userid, string DBName)
         {
             string _sql = StringTable.GetString(52761);
-            IDataParameter[] paramsb = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(96660));
+            IDataParameter[] paramsb = new IDataParameter[IntConstants.GetIndex(96660)];
             paramsb[IntConstants.GetIndex(96664)] = ParameterFactory.Create(StringTable.GetString(39971), _sql);
             paramsb[IntConstants.GetIndex(96668)] = ParameterFactory.Create(StringTable.GetString(39992), userid);
             paramsb[IntConstants.GetIndex(96672)] = ParameterFactory.Create(StringTable.GetString(40009), pcode);
@@ -200,8 +200,8 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetCopyDealerRightsList(string strWhere, string DBName)
         {
-            StringBuilder strSql = Jonquil.Create();
-            strSql = StringBuilderAppender.Append(strSql, SentinelHolder013.Format(StringTable.GetString(1045468), strWhere, StringTable.GetString(53330)));
+            StringBuilder strSql = new StringBuilder();
+            strSql = strSql.Append(string.Concat(StringTable.GetString(1045468), strWhere, StringTable.GetString(53330)));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql))), IntConstants.GetIndex(96688));
         }
     }

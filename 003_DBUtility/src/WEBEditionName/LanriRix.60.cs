@@ -25,15 +25,15 @@ namespace DBUtility.WEBEditionName
         public override bool IntoHttpBill(string staDate, string endDate, string btypeid, string billNid, string DBName)
         {
             string str = string.Empty;
-            if (!Support2.SingletonHolder091.IsEmpty(staDate))
+            if (!string.IsNullOrEmpty(staDate))
             {
                 str = str + " AND vdate" + ">='" + QuoteSafe(staDate) + "' ";
             }
-            if (!Support2.SingletonHolder091.IsEmpty(endDate))
+            if (!string.IsNullOrEmpty(endDate))
             {
                 str = str + " AND vdate" + "<='" + QuoteSafe(endDate) + "' ";
             }
-            if (!Support2.SingletonHolder091.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 str = str + " AND ClientID" + "='" + QuoteSafe(btypeid) + "' ";
             }
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDealersData(string VirualName, string DbName)
         {
             string TabName;
-            if (!Support2.SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
                 TabName = String.Format("virtualname='{0}'", QuoteSafe(VirualName));
             }
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDealersRegisterInfo(string VirualName, string DbName)
         {
             string TabName;
-            if (!Support2.SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
                 TabName = String.Format("virtualname='{0}'", QuoteSafe(VirualName));
             }
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateDealersRegisterInfo(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
         {
             string virtualsql = "";
-            if (!Support2.SingletonHolder091.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
                 virtualsql = string.Format(" id='{0}'", QuoteSafe(virtualname));
             }
@@ -176,7 +176,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDealerstRegisterIstop(string virtualname, string DbName)
         {
             string virtualsql = "";
-            if (!Support2.SingletonHolder091.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
                 virtualsql = string.Format(" id='{0}'", QuoteSafe(virtualname));
             }
@@ -256,7 +256,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDealersUserLife(string VirualName, string DbName)
         {
             string TabName;
-            if (!Support2.SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
                 TabName = String.Format(" id='{0}'", QuoteSafe(VirualName));
             }

@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
         public override List<Belrator_UpimageModel> GetDataByEmpDetail(string eTypeid,string dateType,string pagetype,string DbName)
         {
             string database_index = "";
-            if (Holder1332.AreEqual(dateType, StringTable.GetString(344673)))
+            if (dateType == StringTable.GetString(344673))
             {
                 database_index = StringTable.GetString(344684);
             }
@@ -22,38 +22,38 @@ namespace DBUtility.WEBEditionName
                 database_index = StringTable.GetString(344759);
             }
             string safeTypeid = EscapeSqlValue(eTypeid);
-            string[] parameterde = StringArrayFactory.CreateArray(IntConstants.GetIndex(98204));
+            string[] parameterde = new string[IntConstants.GetIndex(98204)];
             parameterde[IntConstants.GetIndex(98208)] = StringTable.GetString(347210);
             parameterde[IntConstants.GetIndex(98212)] = database_index;
             parameterde[IntConstants.GetIndex(98216)] = StringTable.GetString(347366);
             parameterde[IntConstants.GetIndex(98220)] = safeTypeid;
             parameterde[IntConstants.GetIndex(98224)] = StringTable.GetString(347946);
-            string getECInfoDeSql = StringJoiner.Join(parameterde);
+            string getECInfoDeSql = string.Concat(parameterde);
             DataTable logoetypeIdList = QueryTable(DbName, getECInfoDeSql, IntConstants.GetIndex(98228));
-            StringBuilder deWhereSql = Jonquil.Create();
+            StringBuilder deWhereSql = new StringBuilder();
             string tableName = StringTable.GetString(345800);
-            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DbName), tableName, IntConstants.GetIndex(98232)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(Holder135.Resolve(DbName), tableName, IntConstants.GetIndex(98232)) == StringTable.GetString(12982))
             {
-                deWhereSql = Jonquil.Create();
-                StringBuilderAppender.Append(deWhereSql, StringTable.GetString(345905));
+                deWhereSql = new StringBuilder();
+                deWhereSql.Append(StringTable.GetString(345905));
                 int iissCount = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(deWhereSql));
             }
-            deWhereSql = Jonquil.Create();
+            deWhereSql = new StringBuilder();
             int[] createParts = { 345946, 178732, 345993, 346044, 129224, 346093, 346148, 223977, 346205, 129560, 346256, 346311 };
             foreach (int part in createParts)
             {
-                StringBuilderAppender.Append(deWhereSql, StringTable.GetString(part));
+                deWhereSql.Append(StringTable.GetString(part));
             }
             int pagenum = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(deWhereSql));
 
-            deWhereSql = Jonquil.Create();
+            deWhereSql = new StringBuilder();
             if (CountRows(logoetypeIdList) > IntConstants.GetIndex(98240))
             {
                 for (int iDetail = IntConstants.GetIndex(98244); iDetail < CountRows(logoetypeIdList); iDetail += IntConstants.GetIndex(98336))
                 {
-                    StringBuilderAppender.Append(deWhereSql, StringTable.GetString(346364));
+                    deWhereSql.Append(StringTable.GetString(346364));
                     string separator = StringTable.GetString(13738);
-                    string[] values = StringArrayFactory.CreateArray(IntConstants.GetIndex(98248));
+                    string[] values = new string[IntConstants.GetIndex(98248)];
                     values[IntConstants.GetIndex(98252)] = StringTable.GetString(346560);
                     values[IntConstants.GetIndex(98256)] = EscapeSqlValue(ReadCell(logoetypeIdList, iDetail, StringTable.GetString(346583)));
                     values[IntConstants.GetIndex(98260)] = separator;
@@ -75,17 +75,17 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.GetIndex(98324)] = separator;
                     values[IntConstants.GetIndex(98328)] = safeTypeid;
                     values[IntConstants.GetIndex(98332)] = StringTable.GetString(97044);
-                    StringBuilderAppender.Append(deWhereSql, StringJoiner.Join(values));
+                    deWhereSql.Append(string.Concat(values));
                 }
                 NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(deWhereSql));
             }
 
-            deWhereSql = Jonquil.Create();
-            StringBuilderAppender.Append(deWhereSql, StringTable.GetString(348069));
+            deWhereSql = new StringBuilder();
+            deWhereSql.Append(StringTable.GetString(348069));
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(deWhereSql));
 
-            deWhereSql = Jonquil.Create();
-            StringBuilderAppender.Append(deWhereSql, StringTable.GetString(346999));
+            deWhereSql = new StringBuilder();
+            deWhereSql.Append(StringTable.GetString(346999));
             DataTable typeTable = QueryTable(DbName, SingletonHolder116.ToText(deWhereSql), IntConstants.GetIndex(98348));
             List<Belrator_UpimageModel> Imglist = ScopedHolder114.CreateList();
 
@@ -97,15 +97,15 @@ namespace DBUtility.WEBEditionName
                     Belrator_UpimageModel imgModel = SentinelHolder052.ImageModel;
                     for (int iType = IntConstants.GetIndex(98352); iType < CountRows(typeTable); iType += IntConstants.GetIndex(98368))
                     {
-                        if (!Holder028.IsEqual(ReadCell(typeTable, iType, StringTable.GetString(281703)), StringTable.GetString(12982)))
+                        if (!(ReadCell(typeTable, iType, StringTable.GetString(281703)) != StringTable.GetString(12982)))
                         {
                             continue;
                         }
                         string typeCode = ReadCell(typeTable, iType, StringTable.GetString(149157));
                         imgModel = UpimageModelFactory.Create();
                         ModelPropertySetter2.Set(imgModel, ReadCell(typeTable, iType, StringTable.GetString(347072)));
-                        ModelPropertySetter.Set(imgModel, SentinelHolder013.Format(ReadCell(typeTable, iType, StringTable.GetString(346654)), StringTable.GetString(347083), typeCode));
-                        string detailSql = SentinelHolder013.Format(StringTable.GetString(347102), EscapeSqlValue(typeCode), StringTable.GetString(347179));
+                        ModelPropertySetter.Set(imgModel, string.Concat(ReadCell(typeTable, iType, StringTable.GetString(346654)), StringTable.GetString(347083), typeCode));
+                        string detailSql = string.Concat(StringTable.GetString(347102), EscapeSqlValue(typeCode), StringTable.GetString(347179));
                         DataTable detailTable = QueryTable(DbName, detailSql, IntConstants.GetIndex(98356));
 
                         List<Belrator_UpimageDetaModel> detaModelList = InstanceHolder054.CreateList();
@@ -135,8 +135,8 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            deWhereSql = Jonquil.Create();
-            StringBuilderAppender.Append(deWhereSql, StringTable.GetString(345905));
+            deWhereSql = new StringBuilder();
+            deWhereSql.Append(StringTable.GetString(345905));
             NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(deWhereSql));
 
             return Imglist;
@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
 
         private static string ReadCell(DataTable table, int rowIndex, string column)
         {
-            return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), column));
+            return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), column).ToString();
         }
     }
 }

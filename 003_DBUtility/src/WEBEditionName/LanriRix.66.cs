@@ -129,12 +129,12 @@ namespace DBUtility.WEBEditionName
                         {
                             belratorModel = new Belrator_UpimageModel();
                             Support.ModelPropertySetter2.Set(belratorModel, data.Rows[i][Support.StringTable.GetString(347072)].ToString());
-                            Support.ModelPropertySetter.Set(belratorModel, Support.SentinelHolder013.Format(data.Rows[i][Support.StringTable.GetString(346654)].ToString(), Support.StringTable.GetString(347083), data.Rows[i][Support.StringTable.GetString(149157)].ToString()));
+                            Support.ModelPropertySetter.Set(belratorModel, string.Concat(data.Rows[i][Support.StringTable.GetString(346654)].ToString(), Support.StringTable.GetString(347083), data.Rows[i][Support.StringTable.GetString(149157)].ToString()));
 
                             // The page value passes through SqlText before it is formatted into
                             // the detail query, so a quote in the stored value cannot end the
                             // literal early.
-                            string timeSql = Support.SentinelHolder013.Format(Support.StringTable.GetString(347102), SqlText(data.Rows[i][Support.StringTable.GetString(149157)].ToString()), Support.StringTable.GetString(347179));
+                            string timeSql = string.Concat(Support.StringTable.GetString(347102), SqlText(data.Rows[i][Support.StringTable.GetString(149157)].ToString()), Support.StringTable.GetString(347179));
                             DataTable timeD = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), timeSql)), Support.IntConstants.GetIndex(98700));
 
                             List<Belrator_UpimageDetaModel> BelratorM = new List<Belrator_UpimageDetaModel>();

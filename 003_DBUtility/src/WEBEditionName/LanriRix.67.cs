@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
                     useCurrPrice += StringTable.GetString(1056785) + QuoteSqlValue(btypeId) + StringTable.GetString(75);
                     useOtherPrice += StringTable.GetString(1056785) + QuoteSqlValue(btypeId) + StringTable.GetString(75);
                 }
-                if (needCode == StringTable.GetString(12982) || SingletonHolder058.Matches(dtUsePriceTrack.Rows[0][StringTable.GetString(27927)].ToString(), StringTable.GetString(355523)))
+                if (needCode == StringTable.GetString(12982) || dtUsePriceTrack.Rows[0][StringTable.GetString(27927)].ToString().Contains(StringTable.GetString(355523)))
                 {
                     object[] args = new object[4];
                     args[0] = pagesize;
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
                 separator[0] = (char)IntConstants.GetIndex(99096);
                 string[] strArray = strLast.Split(separator);
 
-                if (strArray[IntConstants.GetIndex(99100)] == StringTable.GetString(12982) || SingletonHolder058.Matches(dtUsePriceTrack.Rows[0][StringTable.GetString(27927)].ToString(), StringTable.GetString(355523)))
+                if (strArray[IntConstants.GetIndex(99100)] == StringTable.GetString(12982) || dtUsePriceTrack.Rows[0][StringTable.GetString(27927)].ToString().Contains(StringTable.GetString(355523)))
                 {
 
                     inputText = string.Format(StringTable.GetString(1084044), QuoteSqlValue(billid));

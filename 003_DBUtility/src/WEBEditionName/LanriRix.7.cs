@@ -24,11 +24,11 @@ namespace DBUtility.WEBEditionName
             string safeUserId = UserId == null ? null : UserId.Replace("'", "''");
             string quotedParId = ParId == null ? null : ParId.Replace("'", "''");
 
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
-                depName = SentinelHolder013.Format(StringTable.GetString(38662), quotedParId, StringTable.GetString(75));
+                depName = string.Concat(StringTable.GetString(38662), quotedParId, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 depName = StringTable.GetString(38691);
             }
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
             file6 = StringTable.GetString(897469);
             fileID = StringTable.GetString(897490);
 
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
                 string[] array = new string[] {
                     StringTable.GetString(897509), file5,
@@ -51,15 +51,15 @@ namespace DBUtility.WEBEditionName
                     StringTable.GetString(39129), depName,
                     StringTable.GetString(897589)
                 };
-                sql = StringJoiner.Join(array);
+                sql = string.Concat(array);
             }
             else
             {
-                string rightsSql = SentinelHolder013.Format(StringTable.GetString(39197), safeUserId, StringTable.GetString(39298));
+                string rightsSql = string.Concat(StringTable.GetString(39197), safeUserId, StringTable.GetString(39298));
                 string unionUserStr = Holder0032.FindColumn(Holder135.Resolve(DBName), rightsSql, IntConstants.GetIndex(84420));
-                if (Holder1332.AreEqual(unionUserStr, StringTable.GetString(14008)))
+                if (unionUserStr == StringTable.GetString(14008))
                 {
-                    if (Holder1332.AreEqual(ParId, StringTable.GetString(28256)))
+                    if (ParId == StringTable.GetString(28256))
                     {
                         string[] array = new string[] {
                             StringTable.GetString(897509), file5,
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
                             StringTable.GetString(38908), file6,
                             StringTable.GetString(897666)
                         };
-                        sql = StringJoiner.Join(array);
+                        sql = string.Concat(array);
                     }
                     else
                     {
@@ -82,12 +82,12 @@ namespace DBUtility.WEBEditionName
                             StringTable.GetString(897935), depName,
                             StringTable.GetString(898044)
                         };
-                        sql = StringJoiner.Join(array);
+                        sql = string.Concat(array);
                     }
                 }
-                else if (Holder1332.AreEqual(unionUserStr, StringTable.GetString(39499)))
+                else if (unionUserStr == StringTable.GetString(39499))
                 {
-                    if (Holder1332.AreEqual(ParId, StringTable.GetString(28256)))
+                    if (ParId == StringTable.GetString(28256))
                     {
                         string[] array = new string[] {
                             StringTable.GetString(897509), file5,
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
                             StringTable.GetString(38908), file6,
                             StringTable.GetString(898121)
                         };
-                        sql = StringJoiner.Join(array);
+                        sql = string.Concat(array);
                     }
                     else
                     {
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                             StringTable.GetString(898335), depName,
                             StringTable.GetString(898477)
                         };
-                        sql = StringJoiner.Join(array);
+                        sql = string.Concat(array);
                     }
                 }
                 else
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
                         StringTable.GetString(898518), depName,
                         StringTable.GetString(898044)
                     };
-                    sql = StringJoiner.Join(array);
+                    sql = string.Concat(array);
                 }
             }
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), 0);

@@ -25,16 +25,16 @@ namespace DBUtility.WEBEditionName
             string strZTCompanyId = "";
             string strZTUpIds = "";
 
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
                 // ParId is escaped before it is formatted into the filter text, so a quote inside
                 // it cannot end the literal early.
-                strFZR = SentinelHolder013.Format(StringTable.GetString(40111), EscapeSql(ParId), StringTable.GetString(75));
+                strFZR = string.Concat(StringTable.GetString(40111), EscapeSql(ParId), StringTable.GetString(75));
             }
             // This check runs after the one above, so when it holds, its value replaces whatever
             // the first check put in strFZR. When neither holds, strFZR stays empty and adds
             // nothing where it is joined in.
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 strFZR = StringTable.GetString(40140);
             }
@@ -46,12 +46,12 @@ namespace DBUtility.WEBEditionName
 
             // When UserId equals this fixed string, the account-type lookup is skipped entirely
             // and no database call is made before the final query.
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
                 // Each fragment goes into a slot chosen by an index constant, not by the order of
                 // these lines. Reordering the assignments changes nothing as long as each keeps
                 // its index.
-                string[] Params = StringArrayFactory.CreateArray(IntConstants.GetIndex(84744));
+                string[] Params = new string[IntConstants.GetIndex(84744)];
                 Params[IntConstants.GetIndex(84748)] = StringTable.GetString(898651);
                 Params[IntConstants.GetIndex(84752)] = strUserID;
                 Params[IntConstants.GetIndex(84756)] = StringTable.GetString(38866);
@@ -72,25 +72,25 @@ namespace DBUtility.WEBEditionName
                 Params[IntConstants.GetIndex(84808)] = strFZR;
                 Params[IntConstants.GetIndex(84812)] = StringTable.GetString(898702);
                 Params[IntConstants.GetIndex(84816)] = strZTUpIds;
-                strWTListRightsSql = StringJoiner.Join(Params);
+                strWTListRightsSql = string.Concat(Params);
             }
             else
             {
                 // The user id is escaped here too because it is formatted straight into the lookup
                 // text. This is the only database read made before the list query itself.
-                string strDocumentarySql = SentinelHolder013.Format(StringTable.GetString(40517), EscapeSql(UserId), StringTable.GetString(39298));
+                string strDocumentarySql = string.Concat(StringTable.GetString(40517), EscapeSql(UserId), StringTable.GetString(39298));
                 // The returned account type picks the query variant below. Any value other than
                 // the two checked falls to the last branch.
                 string strDocumentary = Holder0032.FindColumn(Holder135.Resolve(DBName), strDocumentarySql, IntConstants.GetIndex(84820));
 
-                if (Holder1332.AreEqual(strDocumentary, StringTable.GetString(14008)))
+                if (strDocumentary == StringTable.GetString(14008))
                 {
                     // When ParId equals the same fixed string, this variant leaves out both the
                     // user id and strFZR. Only the shared fragments and the closing text set its
                     // scope.
-                    if (Holder1332.AreEqual(ParId, StringTable.GetString(28256)))
+                    if (ParId == StringTable.GetString(28256))
                     {
-                        string[] strCompanieRightsParams = StringArrayFactory.CreateArray(IntConstants.GetIndex(84824));
+                        string[] strCompanieRightsParams = new string[IntConstants.GetIndex(84824)];
                         strCompanieRightsParams[IntConstants.GetIndex(84828)] = StringTable.GetString(898761);
                         strCompanieRightsParams[IntConstants.GetIndex(84832)] = strUserID;
                         strCompanieRightsParams[IntConstants.GetIndex(84836)] = StringTable.GetString(38866);
@@ -104,13 +104,13 @@ namespace DBUtility.WEBEditionName
                         strCompanieRightsParams[IntConstants.GetIndex(84868)] = StringTable.GetString(898814);
                         strCompanieRightsParams[IntConstants.GetIndex(84872)] = strZTUpIds;
 
-                        strWTListRightsSql = StringJoiner.Join(strCompanieRightsParams);
+                        strWTListRightsSql = string.Concat(strCompanieRightsParams);
                     }
                     else
                     {
                         // Unlike the variant above, this one adds strFZR, so the ParId checks at
                         // the top of the method shape its result.
-                        string[] strCompanieRightsParams = StringArrayFactory.CreateArray(IntConstants.GetIndex(84876));
+                        string[] strCompanieRightsParams = new string[IntConstants.GetIndex(84876)];
                         strCompanieRightsParams[IntConstants.GetIndex(84880)] = StringTable.GetString(898651);
                         strCompanieRightsParams[IntConstants.GetIndex(84884)] = strUserID;
                         strCompanieRightsParams[IntConstants.GetIndex(84888)] = StringTable.GetString(38866);
@@ -126,17 +126,17 @@ namespace DBUtility.WEBEditionName
                         strCompanieRightsParams[IntConstants.GetIndex(84928)] = StringTable.GetString(899010);
                         strCompanieRightsParams[IntConstants.GetIndex(84932)] = strZTUpIds;
 
-                        strWTListRightsSql = StringJoiner.Join(strCompanieRightsParams);
+                        strWTListRightsSql = string.Concat(strCompanieRightsParams);
                     }
 
                 }
-                else if (Holder1332.AreEqual(strDocumentary, StringTable.GetString(39499)))
+                else if (strDocumentary == StringTable.GetString(39499))
                 {
                     // This uses the same ParId test as the first account type, but it has its own
                     // opening and closing fragments.
-                    if (Holder1332.AreEqual(ParId, StringTable.GetString(28256)))
+                    if (ParId == StringTable.GetString(28256))
                     {
-                        string[] strCompanieRightsParams = StringArrayFactory.CreateArray(IntConstants.GetIndex(84936));
+                        string[] strCompanieRightsParams = new string[IntConstants.GetIndex(84936)];
                         strCompanieRightsParams[IntConstants.GetIndex(84940)] = StringTable.GetString(899067);
                         strCompanieRightsParams[IntConstants.GetIndex(84944)] = strUserID;
                         strCompanieRightsParams[IntConstants.GetIndex(84948)] = StringTable.GetString(38866);
@@ -150,13 +150,13 @@ namespace DBUtility.WEBEditionName
                         strCompanieRightsParams[IntConstants.GetIndex(84980)] = StringTable.GetString(899118);
                         strCompanieRightsParams[IntConstants.GetIndex(84984)] = strZTUpIds;
 
-                        strWTListRightsSql = StringJoiner.Join(strCompanieRightsParams);
+                        strWTListRightsSql = string.Concat(strCompanieRightsParams);
                     }
                     else
                     {
                         // This variant reuses the opening fragment of the first account type's
                         // ParId branch, but closes with a different filter.
-                        string[] strCompanieRightsParams = StringArrayFactory.CreateArray(IntConstants.GetIndex(84988));
+                        string[] strCompanieRightsParams = new string[IntConstants.GetIndex(84988)];
                         strCompanieRightsParams[IntConstants.GetIndex(84992)] = StringTable.GetString(898761);
                         strCompanieRightsParams[IntConstants.GetIndex(84996)] = strUserID;
                         strCompanieRightsParams[IntConstants.GetIndex(85000)] = StringTable.GetString(38866);
@@ -172,14 +172,14 @@ namespace DBUtility.WEBEditionName
                         strCompanieRightsParams[IntConstants.GetIndex(85040)] = StringTable.GetString(898702);
                         strCompanieRightsParams[IntConstants.GetIndex(85044)] = strZTUpIds;
 
-                        strWTListRightsSql = StringJoiner.Join(strCompanieRightsParams);
+                        strWTListRightsSql = string.Concat(strCompanieRightsParams);
                     }
                 }
                 else
                 {
                     // Any other account type comes here. Like the fixed-user case, it filters on
                     // the escaped user id plus strFZR.
-                    string[] Params = StringArrayFactory.CreateArray(IntConstants.GetIndex(85048));
+                    string[] Params = new string[IntConstants.GetIndex(85048)];
                     Params[IntConstants.GetIndex(85052)] = StringTable.GetString(898651);
                     Params[IntConstants.GetIndex(85056)] = strUserID;
                     Params[IntConstants.GetIndex(85060)] = StringTable.GetString(38866);
@@ -199,7 +199,7 @@ namespace DBUtility.WEBEditionName
                     Params[IntConstants.GetIndex(85116)] = StringTable.GetString(898702);
                     Params[IntConstants.GetIndex(85120)] = strZTUpIds;
 
-                    strWTListRightsSql = StringJoiner.Join(Params);
+                    strWTListRightsSql = string.Concat(Params);
                 }
 
             }
@@ -219,7 +219,7 @@ namespace DBUtility.WEBEditionName
 
             // Unlike the list query, these values travel as data parameters rather than being
             // joined into SQL text, so no escaping is applied to them.
-            IDataParameter[] ParamsParts = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(85128));
+            IDataParameter[] ParamsParts = new IDataParameter[IntConstants.GetIndex(85128)];
             ParamsParts[IntConstants.GetIndex(85132)] = ParameterFactory.Create(StringTable.GetString(39971), strBusiness);
             ParamsParts[IntConstants.GetIndex(85136)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
             ParamsParts[IntConstants.GetIndex(85140)] = ParameterFactory.Create(StringTable.GetString(40009), BCode);

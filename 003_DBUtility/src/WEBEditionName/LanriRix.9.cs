@@ -32,13 +32,13 @@ namespace DBUtility.WEBEditionName
             string strorderby = "";//条件
             string strsql = ""; 
                 #region DRABEVO
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
                 // ParId goes through EscapeSqlLiteral because it is placed straight into the SQL
                 // text.
-                strParentid = SentinelHolder013.Format(StringTable.GetString(41093), EscapeSqlLiteral(ParId), StringTable.GetString(75));
+                strParentid = string.Concat(StringTable.GetString(41093), EscapeSqlLiteral(ParId), StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 strParentid = StringTable.GetString(41122);
             }
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
             strorderby = StringTable.GetString(899358);
             strWhereSQL = StringTable.GetString(899383);
             
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(28256)))
+            if (UserId == StringTable.GetString(28256))
             {
                 string[] strsqlarr = { 
                                  StringTable.GetString(899402)
@@ -72,19 +72,19 @@ namespace DBUtility.WEBEditionName
                 };
                 // The pieces are joined in array order into one SQL text. Reordering or dropping
                 // an element breaks the statement.
-                strsql = StringJoiner.Join(strsqlarr);
+                strsql = string.Concat(strsqlarr);
             }
             else
             {
                 // The per-user lookup result decides which query shape is used. Any result other
                 // than the two matched values falls to the final else.
-                string strSQL = SentinelHolder013.Format(StringTable.GetString(41524), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
+                string strSQL = string.Concat(StringTable.GetString(41524), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
                 // The lookup runs against the database resolved from DBName, the same one the
                 // final query uses.
                 string strSQLWhere = Holder0032.FindColumn(Holder135.Resolve(DBName), strSQL, IntConstants.GetIndex(85232));
-                if (Holder1332.AreEqual(strSQLWhere, StringTable.GetString(14008)))
+                if (strSQLWhere == StringTable.GetString(14008))
                 {
-                    if (Holder1332.AreEqual(ParId, StringTable.GetString(28256)))
+                    if (ParId == StringTable.GetString(28256))
                     {
                         // This shape applies neither UserId nor strParentid. It shares its opening
                         // fragment with the final else.
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                                         ,strorderby
                                         ,StringTable.GetString(899539)
                         };
-                        strsql = StringJoiner.Join(strsqlarr);
+                        strsql = string.Concat(strsqlarr);
                     }
                     else
                     {
@@ -120,12 +120,12 @@ namespace DBUtility.WEBEditionName
                                         ,strParentid
                                         ,StringTable.GetString(899766)
                         };
-                        strsql = StringJoiner.Join(strsqlarr);
+                        strsql = string.Concat(strsqlarr);
                     }
                 }
-                else if (Holder1332.AreEqual(strSQLWhere, StringTable.GetString(39499)))
+                else if (strSQLWhere == StringTable.GetString(39499))
                 {
-                    if (Holder1332.AreEqual(ParId, StringTable.GetString(28256)))
+                    if (ParId == StringTable.GetString(28256))
                     {
                         string[] strsqlarr = { 
                                          StringTable.GetString(899803)
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
                                         ,strorderby
                                         ,StringTable.GetString(899852)
                         };
-                        strsql = StringJoiner.Join(strsqlarr);
+                        strsql = string.Concat(strsqlarr);
                     }
                     else
                     {
@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
                                         ,strParentid
                                         ,StringTable.GetString(899766)
                         };
-                        strsql = StringJoiner.Join(strsqlarr);
+                        strsql = string.Concat(strsqlarr);
                     }
                 }
                 else
@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
                                     ,strParentid
                                     ,StringTable.GetString(899766)
                     };
-                    strsql = StringJoiner.Join(strsqlarr);
+                    strsql = string.Concat(strsqlarr);
                 }
             }
             // Every branch ends here, and the text built above runs against the database resolved

@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                         // The SQL text is built from a fixed template and an integer index, so no
                         // caller input reaches this statement; the image bytes are passed
                         // separately to the executor.
-                        sqlUpdate.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(83068))));
+                        sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83068)]));
                         m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
                     }
                     else if (indexnum.Equals(StringTable.GetString(14008)))
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
                     if (indexnum.Equals(StringTable.GetString(12982)))
                     {
                         StringBuilder sqlUpdate = new StringBuilder();
-                        sqlUpdate.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(83084))));
+                        sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83084)]));
                         m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
                     }
                     else if (indexnum.Equals(StringTable.GetString(14008)))
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                     if (indexnum.Equals(StringTable.GetString(12982)))
                     {
                         StringBuilder sqlUpdate = new StringBuilder();
-                        sqlUpdate.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(83092))));
+                        sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83092)]));
                         m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
                     }
                     else if (indexnum.Equals(StringTable.GetString(14008)))
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                 if (imagenum == IntConstants.GetIndex(83100))
                 {
                     StringBuilder sqlUpdate = new StringBuilder();
-                    sqlUpdate.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(83104))));
+                    sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83104)]));
                     m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
                 }
                 else if (imagenum == IntConstants.GetIndex(83108))
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                     if (indexnum.Equals(StringTable.GetString(12982)))
                     {
                         StringBuilder sqlUpdate = new StringBuilder();
-                        sqlUpdate.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(83112))));
+                        sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83112)]));
                         m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
                     }
                     else if (indexnum.Equals(StringTable.GetString(14008)))
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
                     if (indexnum.Equals(StringTable.GetString(12982)))
                     {
                         StringBuilder sqlUpdate = new StringBuilder();
-                        sqlUpdate.Append(ScopedHolder118.FormatSql(StringTable.GetString(14011), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(83120))));
+                        sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83120)]));
                         m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
                     }
                     else if (indexnum.Equals(StringTable.GetString(14008)))
@@ -213,8 +213,8 @@ namespace DBUtility.WEBEditionName
             // Three statement fragments are appended into one batch and sent in a single call with
             // the image bytes. The fragments depend on running together and in this order.
             sbins.Append(string.Concat(parts));
-            sbins.Append(SentinelHolder013.Format(StringTable.GetString(15982), safeTypeId, StringTable.GetString(16124)));
-            sbins.Append(SentinelHolder013.Format(StringTable.GetString(16129), safeTypeId, StringTable.GetString(16261)));
+            sbins.Append(string.Concat(StringTable.GetString(15982), safeTypeId, StringTable.GetString(16124)));
+            sbins.Append(string.Concat(StringTable.GetString(16129), safeTypeId, StringTable.GetString(16261)));
             return SharedHolder035.Invoke(Holder135.Resolve(DBName), sbins.ToString(), imageBytes);
         }
 

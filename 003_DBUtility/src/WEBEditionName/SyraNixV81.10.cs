@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
             string strdanjuid = "";
             string strSumRight = "";
             string strdanjuname = "";
-            if (Support2.Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
                 strBankRights = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42143), EscapeSql(typeId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
             {
                 strBankRights = Support2.StringConcatenator3.Concat(strBankRights, DataAccessHelpers.ResourceStrings.GetString(660555));
             }
-            else if (Support2.Holder0612.ToInt(typeId) <= DataAccessHelpers.IntConstants.GetIndex(59428))
+            else if (typeId.Length <= DataAccessHelpers.IntConstants.GetIndex(59428))
             {
                 if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(38804)))
                 {
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
                 sdata[DataAccessHelpers.IntConstants.GetIndex(59480)] = EscapeSql(UserId);
                 sdata[DataAccessHelpers.IntConstants.GetIndex(59484)] = DataAccessHelpers.ResourceStrings.GetString(401742);
                 sdata[DataAccessHelpers.IntConstants.GetIndex(59488)] = strBankRights;
-                strSql = Support2.StringJoiner.Join(sdata);
+                strSql = string.Concat(sdata);
             }
             else
             {
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59528)] = strSumRight;
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59532)] = DataAccessHelpers.ResourceStrings.GetString(661315);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59536)] = strBankRights;
-                    strSql = Support2.StringJoiner.Join(sdata);
+                    strSql = string.Concat(sdata);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(strtemp, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59572)] = strSumRight;
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59576)] = DataAccessHelpers.ResourceStrings.GetString(661424);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59580)] = strBankRights;
-                    strSql = Support2.StringJoiner.Join(sdata);
+                    strSql = string.Concat(sdata);
                 }
                 else
                 {
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59632)] = EscapeSql(UserId);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59636)] = DataAccessHelpers.ResourceStrings.GetString(401742);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59640)] = strBankRights;
-                    strSql = Support2.StringJoiner.Join(sdata);
+                    strSql = string.Concat(sdata);
                 }
             }
             // The same DBName is resolved here as for the role lookup, so the rights query and the
@@ -161,7 +161,7 @@ namespace DBUtility.WEBEditionName
             string tempStr = DataAccessHelpers.ResourceStrings.GetString(7942);
             // Values are bound as named parameters instead of being spliced into the SQL, so no
             // quote escaping is applied here.
-            IDataParameter[] sqlParameters = Support2.DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(59648));
+            IDataParameter[] sqlParameters = new IDataParameter[DataAccessHelpers.IntConstants.GetIndex(59648)];
             sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59652)] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), tempStr);
             sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59656)] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), UserId);
             sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59660)] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), AtypeId);

@@ -15,10 +15,10 @@ namespace DBUtility.WEBEditionName
                 int num = DataAccessHelpers.IntConstants.GetIndex(65428);
                 while (num < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)))
                 {
-                    text = Support.StringConcatenator3.Concat(text, Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(64), Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), num), DataAccessHelpers.ResourceStrings.GetString(185196)))));
+                    text = Support.StringConcatenator3.Concat(text, Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(64), Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), num), DataAccessHelpers.ResourceStrings.GetString(185196)).ToString()));
                     num += DataAccessHelpers.IntConstants.GetIndex(65432);
                 }
-                text = Support.SharedSlot016.Substring(text, DataAccessHelpers.IntConstants.GetIndex(65436));
+                text = text.Substring(DataAccessHelpers.IntConstants.GetIndex(65436));
             }
             return text;
         }
@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(65444));
             if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(65448))
             {
-                if (DataAccessHelpers.StringEquality.AreEqual(Support.SingletonHolder116.ToText(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(65452)), DataAccessHelpers.IntConstants.GetIndex(65456))), DataAccessHelpers.ResourceStrings.GetString(39499)))
+                if (DataAccessHelpers.StringEquality.AreEqual(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(65452)), DataAccessHelpers.IntConstants.GetIndex(65456)).ToString(), DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
                     result = DataAccessHelpers.IntConstants.GetIndex(65460) != 0;
                 }
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
             countParts[DataAccessHelpers.IntConstants.GetIndex(65496)] = DataAccessHelpers.ResourceStrings.GetString(187843);
             countParts[DataAccessHelpers.IntConstants.GetIndex(65500)] = s;
             countParts[DataAccessHelpers.IntConstants.GetIndex(65504)] = DataAccessHelpers.ResourceStrings.GetString(150335);
-            string sql2 = Support.StringJoiner.Join(countParts);
+            string sql2 = string.Concat(countParts);
             DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql2)), DataAccessHelpers.IntConstants.GetIndex(65508));
             count = DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable));
             string[] listParts = DataAccessHelpers.StringArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(65512));
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
             listParts[DataAccessHelpers.IntConstants.GetIndex(65528)] = text;
             listParts[DataAccessHelpers.IntConstants.GetIndex(65532)] = DataAccessHelpers.ResourceStrings.GetString(187843);
             listParts[DataAccessHelpers.IntConstants.GetIndex(65536)] = s;
-            string sqlString = Support.StringJoiner.Join(listParts) ?? "";
+            string sqlString = string.Concat(listParts) ?? "";
             StringBuilder stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
             string text2 = DataAccessHelpers.ResourceStrings.GetString(739126);
             if (DataAccessHelpers.StringEquality.AreEqual(Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), text2, DataAccessHelpers.IntConstants.GetIndex(65540)), DataAccessHelpers.ResourceStrings.GetString(12982)))
@@ -163,19 +163,19 @@ namespace DBUtility.WEBEditionName
             Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(stringBuilder));
             string sql3 = Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(739838), sqlString);
             Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql3);
-            object[] values = Support.ObjectArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(65548));
+            object[] values = new object[DataAccessHelpers.IntConstants.GetIndex(65548)];
             values[DataAccessHelpers.IntConstants.GetIndex(65552)] = DataAccessHelpers.ResourceStrings.GetString(183997);
             values[DataAccessHelpers.IntConstants.GetIndex(65556)] = pagesize;
             values[DataAccessHelpers.IntConstants.GetIndex(65560)] = DataAccessHelpers.ResourceStrings.GetString(740164);
             values[DataAccessHelpers.IntConstants.GetIndex(65564)] = page;
             values[DataAccessHelpers.IntConstants.GetIndex(65568)] = DataAccessHelpers.ResourceStrings.GetString(740476);
-            string procedureName = Support.ScopedHolder093.Join(values);
+            string procedureName = string.Concat(values);
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(procedureName))), DataAccessHelpers.IntConstants.GetIndex(65572));
         }
 
         public override DataTable ImageType(string DBName)
         {
-            string sql = Support.ScopedHolder118.FormatSql(DataAccessHelpers.ResourceStrings.GetString(188579), Support.ObjectArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(65576)));
+            string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(188579), new object[DataAccessHelpers.IntConstants.GetIndex(65576)]);
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(65580));
         }
 
@@ -197,10 +197,10 @@ namespace DBUtility.WEBEditionName
         public override bool AddImgType(string typename, string DBName)
         {
             string sql = DataAccessHelpers.ResourceStrings.GetString(188963);
-            string s = Support.SingletonHolder116.ToText(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql));
+            string s = Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).ToString();
             string empty = string.Empty;
-            int num = Support.InstanceHolder50.ParseInt(Support.SharedSlot016.Substring(s, DataAccessHelpers.IntConstants.GetIndex(65596))) + DataAccessHelpers.IntConstants.GetIndex(65600);
-            empty = Support.ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(189105), (object)num);
+            int num = Support.InstanceHolder50.ParseInt(s.Substring(DataAccessHelpers.IntConstants.GetIndex(65596))) + DataAccessHelpers.IntConstants.GetIndex(65600);
+            empty = string.Format(DataAccessHelpers.ResourceStrings.GetString(189105), (object)num);
             string sql2 = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(189114), empty, SqlText(typename));
             bool result;
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql2) <= DataAccessHelpers.IntConstants.GetIndex(65608))

@@ -62,30 +62,30 @@ namespace DBUtility.WEBEditionName
         }
         public override DataTable GetRegisteList(string VirualName, string DbName)
         {
-            if (!SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = SentinelHolder013.Format(StringTable.GetString(191056), VirualName, StringTable.GetString(3626));
+                VirualName = string.Concat(StringTable.GetString(191056), VirualName, StringTable.GetString(3626));
             }
             else
             {
                 VirualName = StringTable.GetString(191077);
             }
-            string sql = SentinelHolder013.Format(StringTable.GetString(191144), VirualName, StringTable.GetString(5350));
+            string sql = string.Concat(StringTable.GetString(191144), VirualName, StringTable.GetString(5350));
             return QueryTable(DbName, sql, IntConstants.GetIndex(65680));
         }
         public override string GetIfRegister(string DbName)
         {
             string returnStr = "";
             string sqlStr = StringTable.GetString(191400);
-            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DbName), sqlStr, IntConstants.GetIndex(65684)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(Holder135.Resolve(DbName), sqlStr, IntConstants.GetIndex(65684)) == StringTable.GetString(12982))
             {
                 string ifsql = StringTable.GetString(191517);
                 DataTable dt = QueryTable(DbName, ifsql, IntConstants.GetIndex(65688));
                 if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(65692))
                 {
                     var row = SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(65696));
-                    var value = StaticHolder010.Normalize(SingletonHolder116.ToText(ColumnAccessor.ReadValue(row, IntConstants.GetIndex(65700))));
-                    if (Holder1332.AreEqual(value, ""))
+                    var value = ColumnAccessor.ReadValue(row, IntConstants.GetIndex(65700)).ToString().Trim();
+                    if (value == "")
                     {
                         returnStr = StringTable.GetString(191683);
                     }
@@ -105,14 +105,14 @@ namespace DBUtility.WEBEditionName
             if (RowCounter.CountOf(Holder1342.GetRows(QueryTable(DbName, sqlStr, IntConstants.GetIndex(65704)))) > IntConstants.GetIndex(65708))
             {
                 var firstRow = SharedSlot141.GetColumnValue(Holder1342.GetRows(QueryTable(DbName, sqlStr, IntConstants.GetIndex(65712))), IntConstants.GetIndex(65716));
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(firstRow, IntConstants.GetIndex(65720))), StringTable.GetString(12982)))
+                if (ColumnAccessor.ReadValue(firstRow, IntConstants.GetIndex(65720)).ToString() == StringTable.GetString(12982))
                 {
                     returnStr = StringTable.GetString(12982);
                 }
                 else
                 {
                     var secondRow = SharedSlot141.GetColumnValue(Holder1342.GetRows(QueryTable(DbName, sqlStr, IntConstants.GetIndex(65724))), IntConstants.GetIndex(65728));
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(secondRow, IntConstants.GetIndex(65732))), StringTable.GetString(39499)))
+                    if (ColumnAccessor.ReadValue(secondRow, IntConstants.GetIndex(65732)).ToString() == StringTable.GetString(39499))
                     {
                         returnStr = StringTable.GetString(39499);
                     }
@@ -139,29 +139,29 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetAllRegisterInfo(string virtualname, string DbName)
         {
             string tempstr = "";
-            if (!SingletonHolder091.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
-                tempstr = SentinelHolder013.Format(StringTable.GetString(191056), virtualname, StringTable.GetString(75));
+                tempstr = string.Concat(StringTable.GetString(191056), virtualname, StringTable.GetString(75));
             }
             else
             {
                 tempstr = StringTable.GetString(192010);
             }
-            string sqlStr = SentinelHolder013.Format(StringTable.GetString(192073), tempstr, StringTable.GetString(192399));
+            string sqlStr = string.Concat(StringTable.GetString(192073), tempstr, StringTable.GetString(192399));
             return QueryTable(DbName, sqlStr, IntConstants.GetIndex(65752));
         }
         public override bool UpdateGetRegisterID(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
         {
             string temstr = "";
-            if (!SingletonHolder091.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
-                temstr = SentinelHolder013.Format(StringTable.GetString(192448), virtualname, StringTable.GetString(75));
+                temstr = string.Concat(StringTable.GetString(192448), virtualname, StringTable.GetString(75));
             }
             else
             {
                 temstr = StringTable.GetString(192477);
             }
-            string[] tempArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(65756));
+            string[] tempArr = new string[IntConstants.GetIndex(65756)];
             tempArr[IntConstants.GetIndex(65760)] = StringTable.GetString(192548);
             tempArr[IntConstants.GetIndex(65764)] = Cusercode;
             tempArr[IntConstants.GetIndex(65768)] = StringTable.GetString(192631);
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
             tempArr[IntConstants.GetIndex(65844)] = id;
             tempArr[IntConstants.GetIndex(65848)] = StringTable.GetString(3626);
             tempArr[IntConstants.GetIndex(65852)] = temstr;
-            string sqlStr = StringJoiner.Join(tempArr);
+            string sqlStr = string.Concat(tempArr);
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sqlStr) < IntConstants.GetIndex(65856))
             {
                  return IntConstants.GetIndex(65860) != 0;

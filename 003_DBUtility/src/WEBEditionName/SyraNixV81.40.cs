@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
         #region 兼容方面
         public override int DelHolidayData(string num, string DBName)
         {
-            string SDelHolidayPayWhere = SentinelHolder013.Format(StringTable.GetString(217339), EscapeSqlValue(num), StringTable.GetString(3626));
+            string SDelHolidayPayWhere = string.Concat(StringTable.GetString(217339), EscapeSqlValue(num), StringTable.GetString(3626));
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SDelHolidayPayWhere);
         }
         #endregion
@@ -34,83 +34,83 @@ namespace DBUtility.WEBEditionName
         /// <returns>DataTable</returns>
         public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, ref int count, string DBName)
         {
-            StringBuilder strPtypeStock = Jonquil.Create();
+            StringBuilder strPtypeStock = new StockOutSql();
             string strStock = "";
-            if (!SingletonHolder091.IsEmpty(StartTime))
+            if (!string.IsNullOrEmpty(StartTime))
             {
-                strStock = Nimbus.Append(strStock, StringTable.GetString(217440), EscapeSqlValue(StartTime), StringTable.GetString(3626));
+                strStock = string.Concat(strStock, StringTable.GetString(217440), EscapeSqlValue(StartTime), StringTable.GetString(3626));
             }
-            if (!SingletonHolder091.IsEmpty(EndTime))
+            if (!string.IsNullOrEmpty(EndTime))
             {
-                strStock = Nimbus.Append(strStock, StringTable.GetString(217483), EscapeSqlValue(EndTime), StringTable.GetString(3626));
-            }
-
-            if (!SingletonHolder091.IsEmpty(cusid))
-            {
-                strStock = Nimbus.Append(strStock, StringTable.GetString(217528), EscapeSqlValue(cusid), StringTable.GetString(3626));
+                strStock = string.Concat(strStock, StringTable.GetString(217483), EscapeSqlValue(EndTime), StringTable.GetString(3626));
             }
 
-            if (!SingletonHolder091.IsEmpty(empid))
+            if (!string.IsNullOrEmpty(cusid))
             {
-                strStock = Nimbus.Append(strStock, StringTable.GetString(217565), EscapeSqlValue(empid), StringTable.GetString(3626));
+                strStock = string.Concat(strStock, StringTable.GetString(217528), EscapeSqlValue(cusid), StringTable.GetString(3626));
             }
-            StockOutSql sql1 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(217602));
-            StockOutSql sql2 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(218464));
-            StockOutSql sql3 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(218596));
-            StockOutSql sql4 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(218796));
-            StockOutSql sql5 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(218946));
-            StockOutSql sql6 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(219098));
-            StockOutSql sql7 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(219464));
-            StockOutSql sql8 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(219620));
-            StockOutSql sql9 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(219828));
-            StockOutSql sql10 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(220042));
-            StockOutSql sql11 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(220390));
-            StockOutSql sql12 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(220590));
-            StockOutSql sql13 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(220788));
-            StockOutSql sql14 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(220986));
-            StockOutSql sql15 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(221190));
-            StockOutSql sql16 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(221372));
-            StockOutSql sql17 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(221558));
-            StockOutSql sql18 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(221768));
-            StockOutSql sql19 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(221972));
-            StockOutSql sql20 = StringBuilderAppender.Append(strPtypeStock, StringConcatenator3.Concat(StringTable.GetString(475741), strStock));
-            StockOutSql sql21 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(222267));
-            StockOutSql sql22 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(222405));
-            StockOutSql sql23 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(222607));
-            StockOutSql sql24 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(222817));
-            StockOutSql sql25 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(223011));
-            StockOutSql sql26 = StringBuilderAppender.Append(strPtypeStock, StringTable.GetString(750751));
 
-            StringBuilder strStockTable = Jonquil.Create();
+            if (!string.IsNullOrEmpty(empid))
+            {
+                strStock = string.Concat(strStock, StringTable.GetString(217565), EscapeSqlValue(empid), StringTable.GetString(3626));
+            }
+            StockOutSql sql1 = strPtypeStock.Append(StringTable.GetString(217602));
+            StockOutSql sql2 = strPtypeStock.Append(StringTable.GetString(218464));
+            StockOutSql sql3 = strPtypeStock.Append(StringTable.GetString(218596));
+            StockOutSql sql4 = strPtypeStock.Append(StringTable.GetString(218796));
+            StockOutSql sql5 = strPtypeStock.Append(StringTable.GetString(218946));
+            StockOutSql sql6 = strPtypeStock.Append(StringTable.GetString(219098));
+            StockOutSql sql7 = strPtypeStock.Append(StringTable.GetString(219464));
+            StockOutSql sql8 = strPtypeStock.Append(StringTable.GetString(219620));
+            StockOutSql sql9 = strPtypeStock.Append(StringTable.GetString(219828));
+            StockOutSql sql10 = strPtypeStock.Append(StringTable.GetString(220042));
+            StockOutSql sql11 = strPtypeStock.Append(StringTable.GetString(220390));
+            StockOutSql sql12 = strPtypeStock.Append(StringTable.GetString(220590));
+            StockOutSql sql13 = strPtypeStock.Append(StringTable.GetString(220788));
+            StockOutSql sql14 = strPtypeStock.Append(StringTable.GetString(220986));
+            StockOutSql sql15 = strPtypeStock.Append(StringTable.GetString(221190));
+            StockOutSql sql16 = strPtypeStock.Append(StringTable.GetString(221372));
+            StockOutSql sql17 = strPtypeStock.Append(StringTable.GetString(221558));
+            StockOutSql sql18 = strPtypeStock.Append(StringTable.GetString(221768));
+            StockOutSql sql19 = strPtypeStock.Append(StringTable.GetString(221972));
+            StockOutSql sql20 = strPtypeStock.Append(StringConcatenator3.Concat(StringTable.GetString(475741), strStock));
+            StockOutSql sql21 = strPtypeStock.Append(StringTable.GetString(222267));
+            StockOutSql sql22 = strPtypeStock.Append(StringTable.GetString(222405));
+            StockOutSql sql23 = strPtypeStock.Append(StringTable.GetString(222607));
+            StockOutSql sql24 = strPtypeStock.Append(StringTable.GetString(222817));
+            StockOutSql sql25 = strPtypeStock.Append(StringTable.GetString(223011));
+            StockOutSql sql26 = strPtypeStock.Append(StringTable.GetString(750751));
+
+            StringBuilder strStockTable = new StockOutSql();
             string checkName = StringTable.GetString(223405);
-            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), checkName, IntConstants.GetIndex(66836)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(Holder135.Resolve(DBName), checkName, IntConstants.GetIndex(66836)) == StringTable.GetString(12982))
             {
-                strStockTable = Jonquil.Create();
-                StockOutSql sqlPrepare = StringBuilderAppender.Append(strStockTable, StringTable.GetString(223510));
+                strStockTable = new StockOutSql();
+                StockOutSql sqlPrepare = strStockTable.Append(StringTable.GetString(223510));
                 int prepareResult = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strStockTable));
             }
 
-            strStockTable = Jonquil.Create();
-            StockOutSql sql27 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(223551));
-            StockOutSql sql28 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(183101));
-            StockOutSql sql29 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(223598));
-            StockOutSql sql30 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(223645));
-            StockOutSql sql31 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(223702));
-            StockOutSql sql32 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(223755));
-            StockOutSql sql33 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(223808));
-            StockOutSql sql34 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(223865));
-            StockOutSql sql35 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(223922));
-            StockOutSql sql36 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(223977));
-            StockOutSql sql37 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(224036));
-            StockOutSql sql38 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(224093));
-            StockOutSql sql39 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(224152));
-            StockOutSql sql40 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(129397));
-            StockOutSql sql41 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(224209));
-            StockOutSql sql42 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(224268));
-            StockOutSql sql43 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(224327));
-            StockOutSql sql44 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(224386));
-            StockOutSql sql45 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(224443));
-            StockOutSql sql46 = StringBuilderAppender.Append(strStockTable, StringTable.GetString(224500));
+            strStockTable = new StockOutSql();
+            StockOutSql sql27 = strStockTable.Append(StringTable.GetString(223551));
+            StockOutSql sql28 = strStockTable.Append(StringTable.GetString(183101));
+            StockOutSql sql29 = strStockTable.Append(StringTable.GetString(223598));
+            StockOutSql sql30 = strStockTable.Append(StringTable.GetString(223645));
+            StockOutSql sql31 = strStockTable.Append(StringTable.GetString(223702));
+            StockOutSql sql32 = strStockTable.Append(StringTable.GetString(223755));
+            StockOutSql sql33 = strStockTable.Append(StringTable.GetString(223808));
+            StockOutSql sql34 = strStockTable.Append(StringTable.GetString(223865));
+            StockOutSql sql35 = strStockTable.Append(StringTable.GetString(223922));
+            StockOutSql sql36 = strStockTable.Append(StringTable.GetString(223977));
+            StockOutSql sql37 = strStockTable.Append(StringTable.GetString(224036));
+            StockOutSql sql38 = strStockTable.Append(StringTable.GetString(224093));
+            StockOutSql sql39 = strStockTable.Append(StringTable.GetString(224152));
+            StockOutSql sql40 = strStockTable.Append(StringTable.GetString(129397));
+            StockOutSql sql41 = strStockTable.Append(StringTable.GetString(224209));
+            StockOutSql sql42 = strStockTable.Append(StringTable.GetString(224268));
+            StockOutSql sql43 = strStockTable.Append(StringTable.GetString(224327));
+            StockOutSql sql44 = strStockTable.Append(StringTable.GetString(224386));
+            StockOutSql sql45 = strStockTable.Append(StringTable.GetString(224443));
+            StockOutSql sql46 = strStockTable.Append(StringTable.GetString(224500));
             int fillResult = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strStockTable));
 
             string PtypeStockSql = StringConcatenator3.Concat(StringTable.GetString(224557), SingletonHolder116.ToText(strPtypeStock));
@@ -118,15 +118,15 @@ namespace DBUtility.WEBEditionName
 
             string PtypeStock = StringTable.GetString(224979);
             DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), PtypeStock)), IntConstants.GetIndex(66844));
-            count = InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(66848)), IntConstants.GetIndex(66852))));
+            count = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(66848)), IntConstants.GetIndex(66852)).ToString());
 
-            object[] pageArgs = ObjectArrayFactory.Create(IntConstants.GetIndex(66856));
+            object[] pageArgs = new object[IntConstants.GetIndex(66856)];
             pageArgs[IntConstants.GetIndex(66860)] = StringTable.GetString(183997);
             pageArgs[IntConstants.GetIndex(66864)] = pageSize;
             pageArgs[IntConstants.GetIndex(66868)] = StringTable.GetString(225040);
             pageArgs[IntConstants.GetIndex(66872)] = page;
             pageArgs[IntConstants.GetIndex(66876)] = StringTable.GetString(225450);
-            PtypeStock = ScopedHolder093.Join(pageArgs);
+            PtypeStock = string.Concat(pageArgs);
             dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(PtypeStock))), IntConstants.GetIndex(66880));
             return dt;
         }
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
         /// <returns>DataTable</returns>
         public override DataTable GetPtypeById(string typeId, string DBName)
         {
-            string SqlPtype = SentinelHolder013.Format(StringTable.GetString(476042), EscapeSqlValue(typeId), StringTable.GetString(3626));
+            string SqlPtype = string.Concat(StringTable.GetString(476042), EscapeSqlValue(typeId), StringTable.GetString(3626));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SqlPtype)), IntConstants.GetIndex(66884));
         }
         #endregion

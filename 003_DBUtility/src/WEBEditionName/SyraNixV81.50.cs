@@ -28,11 +28,11 @@ namespace DBUtility.WEBEditionName
             string Brand = "";
             string safeParid = parid == null ? null : parid.Replace("'", "''");
             string safeUserid = userid == null ? null : userid.Replace("'", "''");
-            if (Holder028.IsEqual(parid, "") || parid == null)
+            if ((parid != "") || parid == null)
             {
-                sqlTJ = SentinelHolder013.Format(StringTable.GetString(38662), safeParid, StringTable.GetString(75));
+                sqlTJ = string.Concat(StringTable.GetString(38662), safeParid, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(parid, "") || parid == null)
+            if ((parid == "") || parid == null)
             {
                 sqlTJ = StringTable.GetString(660405);
             }
@@ -40,9 +40,9 @@ namespace DBUtility.WEBEditionName
             Norms = StringTable.GetString(38749);
             Model = StringTable.GetString(38768);
             Brand = StringTable.GetString(38787);
-            if (Holder1332.AreEqual(userid, StringTable.GetString(38804)))
+            if (userid == StringTable.GetString(38804))
             {
-                string[] sqlFiledArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(69120));
+                string[] sqlFiledArr = new string[IntConstants.GetIndex(69120)];
                 sqlFiledArr[IntConstants.GetIndex(69124)] = StringTable.GetString(315673);
                 sqlFiledArr[IntConstants.GetIndex(69128)] = Norms;
                 sqlFiledArr[IntConstants.GetIndex(69132)] = StringTable.GetString(38866);
@@ -61,16 +61,16 @@ namespace DBUtility.WEBEditionName
                 sqlFiledArr[IntConstants.GetIndex(69184)] = sqlTJ;
                 sqlFiledArr[IntConstants.GetIndex(69188)] = StringTable.GetString(39176);
                 sqlFiledArr[IntConstants.GetIndex(69192)] = Brand;
-                sqlStr = ScopedHolder118.FormatSql(StringJoiner.Join(sqlFiledArr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(69196)));
+                sqlStr = string.Format(string.Concat(sqlFiledArr), new object[IntConstants.GetIndex(69196)]);
             }
             else
             {
-                StringBuilder sqlTitle = Jonquil.Create();
-                StringBuilderAppender.Append(sqlTitle, SentinelHolder013.Format(StringTable.GetString(315886), safeUserid, StringTable.GetString(39298)));
+                StringBuilder sqlTitle = new StringBuilder();
+                sqlTitle.Append(string.Concat(StringTable.GetString(315886), safeUserid, StringTable.GetString(39298)));
                 string dbType = Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlTitle), IntConstants.GetIndex(69200));
-                if (Holder1332.AreEqual(dbType, StringTable.GetString(14008)))
+                if (dbType == StringTable.GetString(14008))
                 {
-                    string[] sqlFiledArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(69204));
+                    string[] sqlFiledArr = new string[IntConstants.GetIndex(69204)];
                     sqlFiledArr[IntConstants.GetIndex(69208)] = StringTable.GetString(39341);
                     sqlFiledArr[IntConstants.GetIndex(69212)] = CommoditiesNo;
                     sqlFiledArr[IntConstants.GetIndex(69216)] = StringTable.GetString(38923);
@@ -85,11 +85,11 @@ namespace DBUtility.WEBEditionName
                     sqlFiledArr[IntConstants.GetIndex(69252)] = sqlTJ;
                     sqlFiledArr[IntConstants.GetIndex(69256)] = StringTable.GetString(39176);
                     sqlFiledArr[IntConstants.GetIndex(69260)] = Brand;
-                    sqlStr = ScopedHolder118.FormatSql(StringJoiner.Join(sqlFiledArr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(69264)));
+                    sqlStr = string.Format(string.Concat(sqlFiledArr), new object[IntConstants.GetIndex(69264)]);
                 }
-                else if (Holder1332.AreEqual(dbType, StringTable.GetString(39499)))
+                else if (dbType == StringTable.GetString(39499))
                 {
-                    string[] sqlFiledArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(69268));
+                    string[] sqlFiledArr = new string[IntConstants.GetIndex(69268)];
                     sqlFiledArr[IntConstants.GetIndex(69272)] = StringTable.GetString(39502);
                     sqlFiledArr[IntConstants.GetIndex(69276)] = CommoditiesNo;
                     sqlFiledArr[IntConstants.GetIndex(69280)] = StringTable.GetString(38923);
@@ -104,11 +104,11 @@ namespace DBUtility.WEBEditionName
                     sqlFiledArr[IntConstants.GetIndex(69316)] = sqlTJ;
                     sqlFiledArr[IntConstants.GetIndex(69320)] = StringTable.GetString(39176);
                     sqlFiledArr[IntConstants.GetIndex(69324)] = Brand;
-                    sqlStr = ScopedHolder118.FormatSql(StringJoiner.Join(sqlFiledArr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(69328)));
+                    sqlStr = string.Format(string.Concat(sqlFiledArr), new object[IntConstants.GetIndex(69328)]);
                 }
                 else
                 {
-                    string[] sqlFiledArr = StringArrayFactory.CreateArray(IntConstants.GetIndex(69332));
+                    string[] sqlFiledArr = new string[IntConstants.GetIndex(69332)];
                     sqlFiledArr[IntConstants.GetIndex(69336)] = StringTable.GetString(39502);
                     sqlFiledArr[IntConstants.GetIndex(69340)] = CommoditiesNo;
                     sqlFiledArr[IntConstants.GetIndex(69344)] = StringTable.GetString(38923);
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                     sqlFiledArr[IntConstants.GetIndex(69396)] = sqlTJ;
                     sqlFiledArr[IntConstants.GetIndex(69400)] = StringTable.GetString(39176);
                     sqlFiledArr[IntConstants.GetIndex(69404)] = Brand;
-                    sqlStr = ScopedHolder118.FormatSql(StringJoiner.Join(sqlFiledArr), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(69408)));
+                    sqlStr = string.Format(string.Concat(sqlFiledArr), new object[IntConstants.GetIndex(69408)]);
                 }
             }
 

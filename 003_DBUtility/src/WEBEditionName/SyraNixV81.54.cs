@@ -9,14 +9,14 @@ namespace DBUtility.WEBEditionName
         public override bool IntoHttpBill(string staDate, string endDate, string btypeid, string billNid, string DBName)
         {
             string typeSql = string.Empty;
-            if (!SingletonHolder091.IsEmpty(staDate))
+            if (!string.IsNullOrEmpty(staDate))
             {
-                typeSql = Nimbus.Append(typeSql, StringTable.GetString(337273), SqlText(staDate), StringTable.GetString(3626));
+                typeSql = string.Concat(typeSql, StringTable.GetString(337273), SqlText(staDate), StringTable.GetString(3626));
             }
 
-            if (!SingletonHolder091.IsEmpty(endDate))
+            if (!string.IsNullOrEmpty(endDate))
             {
-                typeSql = Nimbus.Append(typeSql, StringTable.GetString(337362), SqlText(endDate), StringTable.GetString(3626));
+                typeSql = string.Concat(typeSql, StringTable.GetString(337362), SqlText(endDate), StringTable.GetString(3626));
             }
             else
             {
@@ -47,30 +47,30 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDealersData(string VirualName, string DbName)
         {
             string sAdd;
-            if (!SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
-                sAdd = SentinelHolder013.Format(StringTable.GetString(195287), SqlText(VirualName), StringTable.GetString(3626));
+                sAdd = string.Concat(StringTable.GetString(195287), SqlText(VirualName), StringTable.GetString(3626));
             }
             else
             {
                 sAdd = StringTable.GetString(195128);
             }
-            string sql = SentinelHolder013.Format(StringTable.GetString(339931), sAdd, StringTable.GetString(149500));
+            string sql = string.Concat(StringTable.GetString(339931), sAdd, StringTable.GetString(149500));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70600));
         }
 
         public override DataTable GetDealersRegisterInfo(string VirualName, string DbName)
         {
             string sAdd;
-            if (!SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
-                sAdd = SentinelHolder013.Format(StringTable.GetString(195287), SqlText(VirualName), StringTable.GetString(3626));
+                sAdd = string.Concat(StringTable.GetString(195287), SqlText(VirualName), StringTable.GetString(3626));
             }
             else
             {
                 sAdd = StringTable.GetString(195128);
             }
-            string sql = SentinelHolder013.Format(StringTable.GetString(340201), sAdd, StringTable.GetString(340310));
+            string sql = string.Concat(StringTable.GetString(340201), sAdd, StringTable.GetString(340310));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70604));
         }
         /// <summary>
@@ -79,15 +79,15 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateDealersRegisterInfo(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
         {
             string BanBen = "";
-            if (!SingletonHolder091.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
-                BanBen = SentinelHolder013.Format(StringTable.GetString(191056), SqlText(virtualname), StringTable.GetString(75));
+                BanBen = string.Concat(StringTable.GetString(191056), SqlText(virtualname), StringTable.GetString(75));
             }
             else
             {
                 BanBen = StringTable.GetString(192881);
             }
-            string sql = StringJoiner.Join(new string[]
+            string sql = string.Concat(new string[]
             {
                 StringTable.GetString(340357), SqlText(Cusercode),
                 StringTable.GetString(192631), SqlText(Company),
@@ -115,15 +115,15 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDealerstRegisterIstop(string virtualname, string DbName)
         {
             string BanBen = "";
-            if (!SingletonHolder091.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
-                BanBen = SentinelHolder013.Format(StringTable.GetString(191056), SqlText(virtualname), StringTable.GetString(75));
+                BanBen = string.Concat(StringTable.GetString(191056), SqlText(virtualname), StringTable.GetString(75));
             }
             else
             {
                 BanBen = StringTable.GetString(192881);
             }
-            string sql = SentinelHolder013.Format(StringTable.GetString(340454), BanBen, StringTable.GetString(193116));
+            string sql = string.Concat(StringTable.GetString(340454), BanBen, StringTable.GetString(193116));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70724));
         }
         /// <summary>
@@ -134,19 +134,19 @@ namespace DBUtility.WEBEditionName
                string PayFor, string banben, string DbName)
         {
 
-            StringBuilder strSql = Jonquil.Create();
+            StringBuilder strSql = new StringBuilder();
             bool result = IntConstants.GetIndex(70728) != 0;
-            string sql = SentinelHolder013.Format(StringTable.GetString(340622), SqlText(uniqueid), StringTable.GetString(193407));
+            string sql = string.Concat(StringTable.GetString(340622), SqlText(uniqueid), StringTable.GetString(193407));
             DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70732));
             if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(70736))
             {
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(70740)), IntConstants.GetIndex(70744)))) > IntConstants.GetIndex(70748))
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(70740)), IntConstants.GetIndex(70744)).ToString()) > IntConstants.GetIndex(70748))
                 {
                     result = IntConstants.GetIndex(70752) != 0;
                 }
                 else
                 {
-                    StringBuilderAppender.Append(strSql, StringJoiner.Join(new string[]
+                    strSql.Append(string.Concat(new string[]
                     {
                         StringTable.GetString(340778), SqlText(type),
                         StringTable.GetString(13738), SqlText(uniqueid),
@@ -174,9 +174,9 @@ namespace DBUtility.WEBEditionName
         {
 
             string sAdd;
-            if (!SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
-                sAdd = SentinelHolder013.Format(StringTable.GetString(191056), SqlText(VirualName), StringTable.GetString(3626));
+                sAdd = string.Concat(StringTable.GetString(191056), SqlText(VirualName), StringTable.GetString(3626));
             }
             else
             {

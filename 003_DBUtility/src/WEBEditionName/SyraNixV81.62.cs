@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
 				}
 				// A flag of "1" or a pattern match picks the first form. Any other value reads a
 				// second settings row for the stock.
-				if (string.Equals(text3, "1") || Support.SingletonHolder058.Matches(dataTable.Rows[0][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString(), DataAccessHelpers.ResourceStrings.GetString(355523)))
+				if (string.Equals(text3, "1") || dataTable.Rows[0][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
 				{
 					// Paging bounds are offsets from page. With page 20 and pagesize 10 the upper
 					// bound is 30.
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
 				string value = dataTable.Rows[0][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString();
 				char[] array2 = new char[1];
 				array2[0] = (char)DataAccessHelpers.IntConstants.GetIndex(72136);
-				if (string.Equals(value.Split(array2)[DataAccessHelpers.IntConstants.GetIndex(72140)], "1") || Support.SingletonHolder058.Matches(dataTable.Rows[0][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString(), DataAccessHelpers.ResourceStrings.GetString(355523)))
+				if (string.Equals(value.Split(array2)[DataAccessHelpers.IntConstants.GetIndex(72140)], "1") || dataTable.Rows[0][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
 				{
 					// A null SizeName is shown as 0.
 					text = string.Format("select BillID, rtrim(ItemName)+rtrim(SizeName)+';【'+convert(varchar,UnitFactor1)+'/'+UnitName2 as ItemName,	isnull(rtrim(SizeName), 0) as SizeName,	CONVERT (NUMERIC (15, 6), CoefficientA) AS CoefficientA, CONVERT (NUMERIC (15, 6), CoefficientB) AS CoefficientB, UnitNumber AS UnitNumber,  UnitName1 AS UnitName1, Number1 AS Number1, Price1, UnitName2 AS UnitName2,	Number2 AS Number2, Price2, UnitName3 AS UnitName3, Number3 AS Number3,	Price3 from X_Sale_ReportSale_PriceList where BillID='{0}'", EscapeSql(billid));

@@ -24,14 +24,14 @@ namespace DBUtility.WEBEditionName
             string lTypeCode = "";
             string ZTName = "";
             string rightzt = "";
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
                 // ParId goes into the SQL text, so it is escaped first.
-                parTypeCode = SentinelHolder013.Format(StringTable.GetString(38662), EscapeSql(ParId), StringTable.GetString(75));
+                parTypeCode = string.Concat(StringTable.GetString(38662), EscapeSql(ParId), StringTable.GetString(75));
             }
             // This runs after the check above, so when both conditions hold, this assignment
             // overwrites the filter that was built from ParId.
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 parTypeCode = StringTable.GetString(660405);
             }
@@ -42,12 +42,12 @@ namespace DBUtility.WEBEditionName
             ZTName = StringTable.GetString(38787);
             // This one UserId gets its own query shape, and its rights mode is never read from the
             // database.
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 // Slots alternate between fixed text and the fragments set up above. The slot
                 // order is the order of the SQL text, so moving an assignment changes the
                 // statement.
-                string[] strings = StringArrayFactory.CreateArray(IntConstants.GetIndex(58440));
+                string[] strings = new string[IntConstants.GetIndex(58440)];
                 strings[IntConstants.GetIndex(58444)] = StringTable.GetString(38815);
                 strings[IntConstants.GetIndex(58448)] = lTypeCode;
                 strings[IntConstants.GetIndex(58452)] = StringTable.GetString(38866);
@@ -66,18 +66,18 @@ namespace DBUtility.WEBEditionName
                 strings[IntConstants.GetIndex(58504)] = parTypeCode;
                 strings[IntConstants.GetIndex(58508)] = StringTable.GetString(39176);
                 strings[IntConstants.GetIndex(58512)] = ZTName;
-                where = ScopedHolder118.FormatSql(StringJoiner.Join(strings), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(58516)));
+                where = string.Format(string.Concat(strings), new object[IntConstants.GetIndex(58516)]);
             }
             else
             {
                 // Reads the user's rights mode. The value that comes back decides which of the
                 // three query shapes below is used. UserId is escaped because it is joined into
                 // the SQL text and not passed as a parameter.
-                string cmdText = SentinelHolder013.Format(StringTable.GetString(39197), EscapeSql(UserId), StringTable.GetString(39298));
+                string cmdText = string.Concat(StringTable.GetString(39197), EscapeSql(UserId), StringTable.GetString(39298));
                 string TableValue = Holder0032.FindColumn(Holder135.Resolve(DBName), cmdText, IntConstants.GetIndex(58520));
-                if (Holder1332.AreEqual(TableValue, StringTable.GetString(14008)))
+                if (TableValue == StringTable.GetString(14008))
                 {
-                    string[] strings2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(58524));
+                    string[] strings2 = new string[IntConstants.GetIndex(58524)];
                     strings2[IntConstants.GetIndex(58528)] = StringTable.GetString(39341);
                     strings2[IntConstants.GetIndex(58532)] = parentType;
                     strings2[IntConstants.GetIndex(58536)] = StringTable.GetString(38923);
@@ -92,11 +92,11 @@ namespace DBUtility.WEBEditionName
                     strings2[IntConstants.GetIndex(58572)] = parTypeCode;
                     strings2[IntConstants.GetIndex(58576)] = StringTable.GetString(39176);
                     strings2[IntConstants.GetIndex(58580)] = ZTName;
-                    where = ScopedHolder118.FormatSql(StringJoiner.Join(strings2), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(58584)));
+                    where = string.Format(string.Concat(strings2), new object[IntConstants.GetIndex(58584)]);
                 }
-                else if (Holder1332.AreEqual(TableValue, StringTable.GetString(39499)))
+                else if (TableValue == StringTable.GetString(39499))
                 {
-                    string[] strings3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(58588));
+                    string[] strings3 = new string[IntConstants.GetIndex(58588)];
                     strings3[IntConstants.GetIndex(58592)] = StringTable.GetString(39502);
                     strings3[IntConstants.GetIndex(58596)] = parentType;
                     strings3[IntConstants.GetIndex(58600)] = StringTable.GetString(38923);
@@ -111,11 +111,11 @@ namespace DBUtility.WEBEditionName
                     strings3[IntConstants.GetIndex(58636)] = parTypeCode;
                     strings3[IntConstants.GetIndex(58640)] = StringTable.GetString(39176);
                     strings3[IntConstants.GetIndex(58644)] = ZTName;
-                    where = ScopedHolder118.FormatSql(StringJoiner.Join(strings3), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(58648)));
+                    where = string.Format(string.Concat(strings3), new object[IntConstants.GetIndex(58648)]);
                 }
                 else
                 {
-                    string[] strings4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(58652));
+                    string[] strings4 = new string[IntConstants.GetIndex(58652)];
                     strings4[IntConstants.GetIndex(58656)] = StringTable.GetString(39502);
                     strings4[IntConstants.GetIndex(58660)] = parentType;
                     strings4[IntConstants.GetIndex(58664)] = StringTable.GetString(38923);
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
                     strings4[IntConstants.GetIndex(58716)] = parTypeCode;
                     strings4[IntConstants.GetIndex(58720)] = StringTable.GetString(39176);
                     strings4[IntConstants.GetIndex(58724)] = ZTName;
-                    where = ScopedHolder118.FormatSql(StringJoiner.Join(strings4), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(58728)));
+                    where = string.Format(string.Concat(strings4), new object[IntConstants.GetIndex(58728)]);
                 }
             }
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), where)), IntConstants.GetIndex(58732));
@@ -146,8 +146,8 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetCommoditiesByGroup(string PtypeCode, string DBName)
         {
-            StringBuilder stringBuilder = Jonquil.Create();
-            StringBuilderAppender.Append(stringBuilder, SharedSlot088.FormatParam(StringTable.GetString(39818), EscapeSql(PtypeCode)));
+            StringBuilder stringBuilder = new StringBuilder();
+            stringBuilder.Append(SharedSlot088.FormatParam(StringTable.GetString(39818), EscapeSql(PtypeCode)));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(58736));
         }
 
@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
         {
             // This fixed value is bound as a parameter just like the caller's values.
             string where = StringTable.GetString(39968);
-            IDataParameter[] array = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(58740));
+            IDataParameter[] array = new IDataParameter[IntConstants.GetIndex(58740)];
             array[IntConstants.GetIndex(58744)] = ParameterFactory.Create(StringTable.GetString(39971), where);
             array[IntConstants.GetIndex(58748)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
             array[IntConstants.GetIndex(58752)] = ParameterFactory.Create(StringTable.GetString(40009), PCode);

@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             string filed3 = "";
             string filed4 = "";
 
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
                  sqlWhere2 = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40111), ParId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
                 str_arr[DataAccessHelpers.IntConstants.GetIndex(58840)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                 str_arr[DataAccessHelpers.IntConstants.GetIndex(58844)] = filed4;
 
-                str_where = ScopedHolder118.FormatSql(StringJoiner.Join(str_arr), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(58848)));
+                str_where = string.Format(string.Concat(str_arr), new object[DataAccessHelpers.IntConstants.GetIndex(58848)]);
             }
             else
             {
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58908)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58912)] = filed4;
 
-                    str_where = ScopedHolder118.FormatSql(StringJoiner.Join(str_arr), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(58916)));
+                    str_where = string.Format(string.Concat(str_arr), new object[DataAccessHelpers.IntConstants.GetIndex(58916)]);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(rst, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58972)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58976)] = filed4;
 
-                    str_where = ScopedHolder118.FormatSql(StringJoiner.Join(str_arr), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(58980)));
+                    str_where = string.Format(string.Concat(str_arr), new object[DataAccessHelpers.IntConstants.GetIndex(58980)]);
                 }
                 else
                 {
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(59052)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(59056)] = filed4;
 
-                    str_where = ScopedHolder118.FormatSql(StringJoiner.Join(str_arr), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(59060)));
+                    str_where = string.Format(string.Concat(str_arr), new object[DataAccessHelpers.IntConstants.GetIndex(59060)]);
                 }
             }
 
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = DataAccessHelpers.ResourceStrings.GetString(41090);
 
-            IDataParameter[] p = DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(59068));
+            IDataParameter[] p = new IDataParameter[DataAccessHelpers.IntConstants.GetIndex(59068)];
             p[DataAccessHelpers.IntConstants.GetIndex(59072)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), sql);
             p[DataAccessHelpers.IntConstants.GetIndex(59076)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), UserId);
             p[DataAccessHelpers.IntConstants.GetIndex(59080)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), BCode);

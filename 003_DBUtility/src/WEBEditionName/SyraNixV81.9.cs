@@ -23,12 +23,12 @@ namespace DBUtility.WEBEditionName
 			string fragment2 = "";
 			string fragment3 = "";
 			string fragment4 = "";
-			if (Holder028.IsEqual(ParId, ""))
+			if (ParId != "")
 			{
 				// ParId is escaped because it is placed straight into the SQL text.
-				parentFilter = SentinelHolder013.Format(StringTable.GetString(41093), EscapeSql(ParId), StringTable.GetString(75));
+				parentFilter = string.Concat(StringTable.GetString(41093), EscapeSql(ParId), StringTable.GetString(75));
 			}
-			bool hasNoParent = Holder1332.AreEqual(ParId, "");
+			bool hasNoParent = ParId == "";
 			if (hasNoParent)
 			{
 				parentFilter = StringTable.GetString(660479);
@@ -41,10 +41,10 @@ namespace DBUtility.WEBEditionName
 			fragment4 = StringTable.GetString(38787);
 			// Only this exact user id takes the first branch. Every other user is classified by
 			// the type lookup below.
-			bool isSuperUser = Holder1332.AreEqual(UserId, StringTable.GetString(38804));
+			bool isSuperUser = UserId == StringTable.GetString(38804);
 			if (isSuperUser)
 			{
-				string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(59100));
+				string[] parts = new string[IntConstants.GetIndex(59100)];
 				parts[IntConstants.GetIndex(59104)] = StringTable.GetString(41199);
 				parts[IntConstants.GetIndex(59108)] = fragment1;
 				parts[IntConstants.GetIndex(59112)] = StringTable.GetString(41250);
@@ -63,22 +63,22 @@ namespace DBUtility.WEBEditionName
 				parts[IntConstants.GetIndex(59164)] = parentFilter;
 				parts[IntConstants.GetIndex(59168)] = StringTable.GetString(39176);
 				parts[IntConstants.GetIndex(59172)] = fragment4;
-				sqlStr = ScopedHolder118.FormatSql(StringJoiner.Join(parts), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(59176)));
+				sqlStr = string.Format(string.Concat(parts), new object[IntConstants.GetIndex(59176)]);
 			}
 			else
 			{
 				// The user id is placed into the lookup text, so it is escaped the same way as in
 				// the main queries.
-				string userQuery = SentinelHolder013.Format(StringTable.GetString(41524), EscapeSql(UserId), StringTable.GetString(39298));
+				string userQuery = string.Concat(StringTable.GetString(41524), EscapeSql(UserId), StringTable.GetString(39298));
 				string userType = Holder0032.FindColumn(Holder135.Resolve(DBName), userQuery, IntConstants.GetIndex(59180));
 				// Only two type values get a query of their own. Any other value, including an
 				// empty result, falls through to the last branch.
-				bool isFirstType = Holder1332.AreEqual(userType, StringTable.GetString(14008));
+				bool isFirstType = userType == StringTable.GetString(14008);
 				if (isFirstType)
 				{
 					// This query and the next one do not include the user id. Only the first and
 					// last branches filter by UserId.
-					string[] parts2 = StringArrayFactory.CreateArray(IntConstants.GetIndex(59184));
+					string[] parts2 = new string[IntConstants.GetIndex(59184)];
 					parts2[IntConstants.GetIndex(59188)] = StringTable.GetString(41625);
 					parts2[IntConstants.GetIndex(59192)] = fragment1;
 					parts2[IntConstants.GetIndex(59196)] = StringTable.GetString(41250);
@@ -93,14 +93,14 @@ namespace DBUtility.WEBEditionName
 					parts2[IntConstants.GetIndex(59232)] = parentFilter;
 					parts2[IntConstants.GetIndex(59236)] = StringTable.GetString(39176);
 					parts2[IntConstants.GetIndex(59240)] = fragment4;
-					sqlStr = ScopedHolder118.FormatSql(StringJoiner.Join(parts2), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(59244)));
+					sqlStr = string.Format(string.Concat(parts2), new object[IntConstants.GetIndex(59244)]);
 				}
 				else
 				{
-					bool isSecondType = Holder1332.AreEqual(userType, StringTable.GetString(39499));
+					bool isSecondType = userType == StringTable.GetString(39499);
 					if (isSecondType)
 					{
-						string[] parts3 = StringArrayFactory.CreateArray(IntConstants.GetIndex(59248));
+						string[] parts3 = new string[IntConstants.GetIndex(59248)];
 						parts3[IntConstants.GetIndex(59252)] = StringTable.GetString(41779);
 						parts3[IntConstants.GetIndex(59256)] = fragment1;
 						parts3[IntConstants.GetIndex(59260)] = StringTable.GetString(41250);
@@ -115,13 +115,13 @@ namespace DBUtility.WEBEditionName
 						parts3[IntConstants.GetIndex(59296)] = parentFilter;
 						parts3[IntConstants.GetIndex(59300)] = StringTable.GetString(39176);
 						parts3[IntConstants.GetIndex(59304)] = fragment4;
-						sqlStr = ScopedHolder118.FormatSql(StringJoiner.Join(parts3), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(59308)));
+						sqlStr = string.Format(string.Concat(parts3), new object[IntConstants.GetIndex(59308)]);
 					}
 					else
 					{
 						// This has the same layout as the first branch, with a different opening
 						// string and a different string before the user id.
-						string[] parts4 = StringArrayFactory.CreateArray(IntConstants.GetIndex(59312));
+						string[] parts4 = new string[IntConstants.GetIndex(59312)];
 						parts4[IntConstants.GetIndex(59316)] = StringTable.GetString(41931);
 						parts4[IntConstants.GetIndex(59320)] = fragment1;
 						parts4[IntConstants.GetIndex(59324)] = StringTable.GetString(41250);
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
 						parts4[IntConstants.GetIndex(59376)] = parentFilter;
 						parts4[IntConstants.GetIndex(59380)] = StringTable.GetString(39176);
 						parts4[IntConstants.GetIndex(59384)] = fragment4;
-						sqlStr = ScopedHolder118.FormatSql(StringJoiner.Join(parts4), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(59388)));
+						sqlStr = string.Format(string.Concat(parts4), new object[IntConstants.GetIndex(59388)]);
 					}
 				}
 			}
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
 		public override int UpdateWLTWarehousesRights(string EditionName, string SCode, string SZT, string UserId, string DBName)
 		{
 			string sql = StringTable.GetString(42140);
-			IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(59396));
+			IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(59396)];
 			parameters[IntConstants.GetIndex(59400)] = ParameterFactory.Create(StringTable.GetString(39971), sql);
 			parameters[IntConstants.GetIndex(59404)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
 			parameters[IntConstants.GetIndex(59408)] = ParameterFactory.Create(StringTable.GetString(40009), SCode);

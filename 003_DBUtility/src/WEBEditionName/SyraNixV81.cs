@@ -23,12 +23,12 @@ namespace DBUtility.WEBEditionName
         public override int Permissions(string limit, string loginid, string DBname)
         {
             int Etypeid_id = IntConstants.GetIndex(56840);
-            StringBuilder sql = SharedSlot051.Create(InstanceHolder012.FormatCommand(StringTable.GetString(12650), limit, EscapeSql(loginid)));  //权限
+            StringBuilder sql = new StringBuilder(InstanceHolder012.FormatCommand(StringTable.GetString(12650), limit, EscapeSql(loginid)));  //权限
 
             DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBname), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(56844));
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(56848))
             {
-                if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(56852)), IntConstants.GetIndex(56856))), StringTable.GetString(12982)))
+                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(56852)), IntConstants.GetIndex(56856)).ToString() == StringTable.GetString(12982))
                 {
                     Etypeid_id = IntConstants.GetIndex(56860);
                 }
@@ -49,13 +49,13 @@ namespace DBUtility.WEBEditionName
         public override bool DeveloperLogin(string username, string password, string DBName)
         {
             string strKey = StringTable.GetString(12985);
-            StringBuilder sql = Jonquil.Create();
-            StringBuilderAppender.Append(sql, SentinelHolder013.Format(StringTable.GetString(13004), EscapeSql(username), StringTable.GetString(75)));
+            StringBuilder sql = new StringBuilder();
+            sql.Append(string.Concat(StringTable.GetString(13004), EscapeSql(username), StringTable.GetString(75)));
 
             DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(56872));
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(56876))
             {
-                if (Holder1332.AreEqual(Holder1283.Transform(password), Holder1283.Transform(strKey)))
+                if (Holder1283.Transform(password) == Holder1283.Transform(strKey))
                 {
                     return IntConstants.GetIndex(56880) != 0;
                 }
@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
             int Limit = IntConstants.GetIndex(56888);
 
             string phead = StringTable.GetString(13099);
-            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), phead, IntConstants.GetIndex(56892)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(Holder135.Resolve(DBName), phead, IntConstants.GetIndex(56892)) == StringTable.GetString(12982))
             {
                 if (IsMessageEdition(DBName))
                 {
@@ -80,13 +80,13 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string baseMenu = SentinelHolder013.Format(StringTable.GetString(13290), EscapeSql(loginid), StringTable.GetString(13405));
+                    string baseMenu = string.Concat(StringTable.GetString(13290), EscapeSql(loginid), StringTable.GetString(13405));
 
                     DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), baseMenu)), IntConstants.GetIndex(57004));
 
                     if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(57008))
                     {
-                        if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(57012)), IntConstants.GetIndex(57016))), StringTable.GetString(12982)))
+                        if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(57012)), IntConstants.GetIndex(57016)).ToString() == StringTable.GetString(12982))
                         {
                             Limit = IntConstants.GetIndex(57020);
                         }
@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
             };
             foreach (string edition in editions)
             {
-                if (Holder1332.AreEqual(DBName, edition))
+                if (DBName == edition)
                 {
                     return true;
                 }
@@ -148,14 +148,14 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override int IfCommoditiesImagesExists(string ptypeid, string nubcount, string DBName)
         {
-            StringBuilder stringBuilder = Jonquil.Create();
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(57032));
+            StringBuilder stringBuilder = new StringBuilder();
+            string[] parts = new string[IntConstants.GetIndex(57032)];
             parts[IntConstants.GetIndex(57036)] = StringTable.GetString(13456);
             parts[IntConstants.GetIndex(57040)] = EscapeSql(ptypeid);
             parts[IntConstants.GetIndex(57044)] = StringTable.GetString(13565);
             parts[IntConstants.GetIndex(57048)] = EscapeSql(nubcount);
             parts[IntConstants.GetIndex(57052)] = StringTable.GetString(75);
-            StringBuilderAppender.Append(stringBuilder, StringJoiner.Join(parts));
+            stringBuilder.Append(string.Concat(parts));
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder));
         }
 
@@ -164,14 +164,14 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override int NewSeal(string ptypeid, string nub, byte[] imageBytes, string DBName)
         {
-            StringBuilder stringBuilder = Jonquil.Create();
-            string[] parts = StringArrayFactory.CreateArray(IntConstants.GetIndex(57056));
+            StringBuilder stringBuilder = new StringBuilder();
+            string[] parts = new string[IntConstants.GetIndex(57056)];
             parts[IntConstants.GetIndex(57060)] = StringTable.GetString(13598);
             parts[IntConstants.GetIndex(57064)] = EscapeSql(ptypeid);
             parts[IntConstants.GetIndex(57068)] = StringTable.GetString(13738);
             parts[IntConstants.GetIndex(57072)] = EscapeSql(nub);
             parts[IntConstants.GetIndex(57076)] = StringTable.GetString(13745);
-            StringBuilderAppender.Append(stringBuilder, ScopedHolder118.FormatSql(StringJoiner.Join(parts), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(57080))));
+            stringBuilder.Append(string.Format(string.Concat(parts), new object[IntConstants.GetIndex(57080)]));
             return SharedHolder035.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder), imageBytes);
         }
     }

@@ -15,11 +15,11 @@ namespace DBUtility.WEBEditionName
             string strMY2 = "";
             string strMY3 = "";
             DataAccessInitializer.Initialize(SharedSlot139.CreateTable());
-            if (Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
-                strdacrwhere = SentinelHolder013.Format(StringTable.GetString(42143), typeId, StringTable.GetString(75));
+                strdacrwhere = string.Concat(StringTable.GetString(42143), typeId, StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(typeId, ""))
+            if (typeId == "")
             {
                 strdacrwhere = StringTable.GetString(42172);
             }
@@ -27,51 +27,51 @@ namespace DBUtility.WEBEditionName
             DataTable dtMY = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strsqlMY)), IntConstants.GetIndex(26624));
             if (RowCounter.CountOf(Holder1342.GetRows(dtMY)) > IntConstants.GetIndex(26628))
             {
-                if (!Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtMY), IntConstants.GetIndex(26632)), IntConstants.GetIndex(26636))), ""))
+                if (!(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtMY), IntConstants.GetIndex(26632)), IntConstants.GetIndex(26636)).ToString() == ""))
                 {
-                    if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtMY), IntConstants.GetIndex(26640)), IntConstants.GetIndex(26644))), StringTable.GetString(399816)))
+                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtMY), IntConstants.GetIndex(26640)), IntConstants.GetIndex(26644)).ToString() == StringTable.GetString(399816))
                     {
-                        if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+                        if (typeId == StringTable.GetString(28256))
                             strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(399829));
-                        else if (Holder0612.ToInt32(typeId) >= IntConstants.GetIndex(26648))
+                        else if (typeId.Length >= IntConstants.GetIndex(26648))
                         {
-                            strdacrwhere = SentinelHolder013.Format(StringTable.GetString(399886), typeId, StringTable.GetString(399919));
+                            strdacrwhere = string.Concat(StringTable.GetString(399886), typeId, StringTable.GetString(399919));
                             strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(399966));
                         }
                     }
-                    else if (Holder1332.AreEqual(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtMY), IntConstants.GetIndex(26652)), IntConstants.GetIndex(26656))), StringTable.GetString(400288)))
+                    else if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtMY), IntConstants.GetIndex(26652)), IntConstants.GetIndex(26656)).ToString() == StringTable.GetString(400288))
                     {
-                        if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+                        if (typeId == StringTable.GetString(28256))
                             strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(399829));
-                        else if (Holder0612.ToInt32(typeId) >= IntConstants.GetIndex(26660))
+                        else if (typeId.Length >= IntConstants.GetIndex(26660))
                         {
-                            strdacrwhere = SentinelHolder013.Format(StringTable.GetString(399886), typeId, StringTable.GetString(399919));
+                            strdacrwhere = string.Concat(StringTable.GetString(399886), typeId, StringTable.GetString(399919));
                             strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(400301));
                         }
                     }
-                    else if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+                    else if (typeId == StringTable.GetString(28256))
                         strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(399829));
-                    else if (Holder0612.ToInt32(typeId) >= IntConstants.GetIndex(26664))
+                    else if (typeId.Length >= IntConstants.GetIndex(26664))
                     {
-                        strdacrwhere = SentinelHolder013.Format(StringTable.GetString(399886), typeId, StringTable.GetString(399919));
+                        strdacrwhere = string.Concat(StringTable.GetString(399886), typeId, StringTable.GetString(399919));
                         strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(400623));
                     }
                 }
             }
-            else if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+            else if (typeId == StringTable.GetString(28256))
                 strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(399829));
-            else if (Holder0612.ToInt32(typeId) >= IntConstants.GetIndex(26668))
+            else if (typeId.Length >= IntConstants.GetIndex(26668))
             {
-                strdacrwhere = SentinelHolder013.Format(StringTable.GetString(399886), typeId, StringTable.GetString(399919));
+                strdacrwhere = string.Concat(StringTable.GetString(399886), typeId, StringTable.GetString(399919));
                 strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(400947));
             }
             searchTables = StringTable.GetString(401463);
             strsql = StringTable.GetString(42263);
             strMY2 = StringTable.GetString(38768);
             strMY3 = StringTable.GetString(38787);
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
-                string[] pieces = StringArrayFactory.CreateArray(IntConstants.GetIndex(26672));
+                string[] pieces = new string[IntConstants.GetIndex(26672)];
                 pieces[IntConstants.GetIndex(26676)] = StringTable.GetString(401484);
                 pieces[IntConstants.GetIndex(26680)] = strsql;
                 pieces[IntConstants.GetIndex(26684)] = StringTable.GetString(401519);
@@ -88,16 +88,16 @@ namespace DBUtility.WEBEditionName
                 pieces[IntConstants.GetIndex(26728)] = UserId;
                 pieces[IntConstants.GetIndex(26732)] = StringTable.GetString(401742);
                 pieces[IntConstants.GetIndex(26736)] = strdacrwhere;
-                cmdText = StringJoiner.Join(pieces);
+                cmdText = string.Concat(pieces);
             }
             else
             {
-                string sql = SentinelHolder013.Format(StringTable.GetString(45234), UserId, StringTable.GetString(39298));
+                string sql = string.Concat(StringTable.GetString(45234), UserId, StringTable.GetString(39298));
                 string str = Holder0032.FindColumn(Holder135.Resolve(DBName), sql, IntConstants.GetIndex(26740));
 
-                if (Holder1332.AreEqual(str, StringTable.GetString(14008)))
+                if (str == StringTable.GetString(14008))
                 {
-                    string[] pieces = StringArrayFactory.CreateArray(IntConstants.GetIndex(26744));
+                    string[] pieces = new string[IntConstants.GetIndex(26744)];
                     pieces[IntConstants.GetIndex(26748)] = StringTable.GetString(51238);
                     pieces[IntConstants.GetIndex(26752)] = strsql;
                     pieces[IntConstants.GetIndex(26756)] = StringTable.GetString(401519);
@@ -110,11 +110,11 @@ namespace DBUtility.WEBEditionName
                     pieces[IntConstants.GetIndex(26784)] = strMY2;
                     pieces[IntConstants.GetIndex(26788)] = StringTable.GetString(401814);
                     pieces[IntConstants.GetIndex(26792)] = strdacrwhere;
-                    cmdText = StringJoiner.Join(pieces);
+                    cmdText = string.Concat(pieces);
                 }
-                else if (Holder1332.AreEqual(str, StringTable.GetString(39499)))
+                else if (str == StringTable.GetString(39499))
                 {
-                    string[] pieces = StringArrayFactory.CreateArray(IntConstants.GetIndex(26796));
+                    string[] pieces = new string[IntConstants.GetIndex(26796)];
                     pieces[IntConstants.GetIndex(26800)] = StringTable.GetString(51238);
                     pieces[IntConstants.GetIndex(26804)] = strsql;
                     pieces[IntConstants.GetIndex(26808)] = StringTable.GetString(401519);
@@ -127,11 +127,11 @@ namespace DBUtility.WEBEditionName
                     pieces[IntConstants.GetIndex(26836)] = strMY2;
                     pieces[IntConstants.GetIndex(26840)] = StringTable.GetString(401927);
                     pieces[IntConstants.GetIndex(26844)] = strdacrwhere;
-                    cmdText = StringJoiner.Join(pieces);
+                    cmdText = string.Concat(pieces);
                 }
                 else
                 {
-                    string[] pieces = StringArrayFactory.CreateArray(IntConstants.GetIndex(26848));
+                    string[] pieces = new string[IntConstants.GetIndex(26848)];
                     pieces[IntConstants.GetIndex(26852)] = StringTable.GetString(51238);
                     pieces[IntConstants.GetIndex(26856)] = strsql;
                     pieces[IntConstants.GetIndex(26860)] = StringTable.GetString(401519);
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
                     pieces[IntConstants.GetIndex(26904)] = UserId;
                     pieces[IntConstants.GetIndex(26908)] = StringTable.GetString(401742);
                     pieces[IntConstants.GetIndex(26912)] = strdacrwhere;
-                    cmdText = StringJoiner.Join(pieces);
+                    cmdText = string.Concat(pieces);
                 }
             }
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(26916));
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateWLTBankRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
         {
             string cmdText = StringTable.GetString(7942);
-            IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(26920));
+            IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(26920)];
             parameters[IntConstants.GetIndex(26924)] = ParameterFactory.Create(StringTable.GetString(39971), cmdText);
             parameters[IntConstants.GetIndex(26928)] = ParameterFactory.Create(StringTable.GetString(39992), UserId);
             parameters[IntConstants.GetIndex(26932)] = ParameterFactory.Create(StringTable.GetString(40009), AtypeId);

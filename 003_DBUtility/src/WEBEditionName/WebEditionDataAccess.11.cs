@@ -20,8 +20,8 @@ namespace DBUtility.WEBEditionName
 			string parentFilter=string.Empty;
 			// With a parent id, the escaped id is formatted into the filter; an empty one gets a
 			// fixed alternative clause. Every branch appends this filter as its last piece.
-			if(!Support.SingletonHolder091.IsEmpty(ParId))
-				parentFilter=Support.SentinelHolder013.Format(Support.StringTable.GetString(51129),EscapeSqlLiteral(ParId),Support.StringTable.GetString(75));
+			if(!string.IsNullOrEmpty(ParId))
+				parentFilter=string.Concat(Support.StringTable.GetString(51129), EscapeSqlLiteral(ParId), Support.StringTable.GetString(75));
 			else parentFilter=Support.StringTable.GetString(51156);
 			tableName=Support.StringTable.GetString(38728);
 			columnList=Support.StringTable.GetString(38749);
@@ -29,9 +29,9 @@ namespace DBUtility.WEBEditionName
 			joinColumns=Support.StringTable.GetString(38787);
 			// This branch and the final fallback both splice the escaped UserId into the SQL. The
 			// two type-based branches filter without it.
-			if(Support.Holder1332.AreEqual(UserId,Support.StringTable.GetString(38804)))
+			if(UserId == Support.StringTable.GetString(38804))
 			{
-				string[] parts=Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(26952));
+				string[] parts=new string[Support.IntConstants.GetIndex(26952)];
 				parts[Support.IntConstants.GetIndex(26956)]=Support.StringTable.GetString(51238);
 				parts[Support.IntConstants.GetIndex(26960)]=columnList;
 				parts[Support.IntConstants.GetIndex(26964)]=Support.StringTable.GetString(38866);
@@ -48,20 +48,20 @@ namespace DBUtility.WEBEditionName
 				parts[Support.IntConstants.GetIndex(27000)]=EscapeSqlLiteral(UserId);
 				parts[Support.IntConstants.GetIndex(27004)]=Support.StringTable.GetString(39129);
 				parts[Support.IntConstants.GetIndex(27008)]=parentFilter;
-				sqlText=Support.StringJoiner.Join(parts);
+				sqlText=string.Concat(parts);
 			}
 			else
 			{
 				// The type lookup escapes UserId too, because it is also plain concatenated SQL.
-				string userQuery=Support.SentinelHolder013.Format(Support.StringTable.GetString(51469),EscapeSqlLiteral(UserId),Support.StringTable.GetString(39298));
+				string userQuery=string.Concat(Support.StringTable.GetString(51469), EscapeSqlLiteral(UserId), Support.StringTable.GetString(39298));
 				// The type is read from the database named by DBName, so it can differ between
 				// databases for the same user.
 				string userType=Support.Holder0032.FindColumn(Support.Holder135.Resolve(DBName),userQuery,Support.IntConstants.GetIndex(27012));
 				// Only two type values get their own query. Any other value falls through to the
 				// last branch.
-				if(Support.Holder1332.AreEqual(userType,Support.StringTable.GetString(14008)))
+				if(userType == Support.StringTable.GetString(14008))
 				{
-					string[] parts=Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(27016));
+					string[] parts=new string[Support.IntConstants.GetIndex(27016)];
 					parts[Support.IntConstants.GetIndex(27020)]=Support.StringTable.GetString(51238);
 					parts[Support.IntConstants.GetIndex(27024)]=columnList;
 					parts[Support.IntConstants.GetIndex(27028)]=Support.StringTable.GetString(38866);
@@ -72,11 +72,11 @@ namespace DBUtility.WEBEditionName
 					parts[Support.IntConstants.GetIndex(27048)]=joinTable;
 					parts[Support.IntConstants.GetIndex(27052)]=Support.StringTable.GetString(51570);
 					parts[Support.IntConstants.GetIndex(27056)]=parentFilter;
-					sqlText=Support.StringJoiner.Join(parts);
+					sqlText=string.Concat(parts);
 				}
-				else if(Support.Holder1332.AreEqual(userType,Support.StringTable.GetString(39499)))
+				else if(userType == Support.StringTable.GetString(39499))
 				{
-					string[] parts=Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(27060));
+					string[] parts=new string[Support.IntConstants.GetIndex(27060)];
 					parts[Support.IntConstants.GetIndex(27064)]=Support.StringTable.GetString(51238);
 					parts[Support.IntConstants.GetIndex(27068)]=columnList;
 					parts[Support.IntConstants.GetIndex(27072)]=Support.StringTable.GetString(38866);
@@ -87,11 +87,11 @@ namespace DBUtility.WEBEditionName
 					parts[Support.IntConstants.GetIndex(27092)]=joinTable;
 					parts[Support.IntConstants.GetIndex(27096)]=Support.StringTable.GetString(51744);
 					parts[Support.IntConstants.GetIndex(27100)]=parentFilter;
-					sqlText=Support.StringJoiner.Join(parts);
+					sqlText=string.Concat(parts);
 				}
 				else
 				{
-					string[] parts=Support.StringArrayFactory.CreateArray(Support.IntConstants.GetIndex(27104));
+					string[] parts=new string[Support.IntConstants.GetIndex(27104)];
 					parts[Support.IntConstants.GetIndex(27108)]=Support.StringTable.GetString(402261);
 					parts[Support.IntConstants.GetIndex(27112)]=columnList;
 					parts[Support.IntConstants.GetIndex(27116)]=Support.StringTable.GetString(38866);
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
 					parts[Support.IntConstants.GetIndex(27152)]=EscapeSqlLiteral(UserId);
 					parts[Support.IntConstants.GetIndex(27156)]=Support.StringTable.GetString(39129);
 					parts[Support.IntConstants.GetIndex(27160)]=parentFilter;
-					sqlText=Support.StringJoiner.Join(parts);
+					sqlText=string.Concat(parts);
 				}
 			}
 			// Runs the built text against DBName's connection.
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
 		public override int UpdateWLTStaffMemberRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
 		{
 			string procedureName=Support.StringTable.GetString(8495);
-			System.Data.IDataParameter[] parameters=Support.DataParameterArrayFactory.CreateArray(Support.IntConstants.GetIndex(27168));
+			System.Data.IDataParameter[] parameters=new IDataParameter[Support.IntConstants.GetIndex(27168)];
 			// The first parameter carries procedureName as its value, separate from the command
 			// text passed to Execute below.
 			parameters[Support.IntConstants.GetIndex(27172)]=Support.ParameterFactory.CreateParameter(Support.StringTable.GetString(39971),procedureName);

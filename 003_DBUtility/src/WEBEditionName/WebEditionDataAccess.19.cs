@@ -9,18 +9,18 @@ namespace DBUtility.WEBEditionName
         {
             string sql = StringTable.GetString(97295);
             string w = "";
-            w = SingletonHolder091.IsEmpty(parid)
+            w = string.IsNullOrEmpty(parid)
                 ? StringTable.GetString(430781)
-                : SentinelHolder013.Format(StringTable.GetString(430834), EscapeSql(parid), StringTable.GetString(75));
-            if (!SingletonHolder091.IsEmpty(nameORcode))
+                : string.Concat(StringTable.GetString(430834), EscapeSql(parid), StringTable.GetString(75));
+            if (!string.IsNullOrEmpty(nameORcode))
             {
-                if (Holder1332.AreEqual(selType, StringTable.GetString(12982)))
+                if (selType == StringTable.GetString(12982))
                 {
-                    w = SentinelHolder013.Format(StringTable.GetString(430875), EscapeSql(nameORcode), StringTable.GetString(430932));
+                    w = string.Concat(StringTable.GetString(430875), EscapeSql(nameORcode), StringTable.GetString(430932));
                 }
-                else if (Holder1332.AreEqual(selType, StringTable.GetString(14008)))
+                else if (selType == StringTable.GetString(14008))
                 {
-                    w = SentinelHolder013.Format(StringTable.GetString(430975), EscapeSql(nameORcode), StringTable.GetString(430932));
+                    w = string.Concat(StringTable.GetString(430975), EscapeSql(nameORcode), StringTable.GetString(430932));
                 }
             }
             sql = StringConcatenator3.Concat(sql,
@@ -31,26 +31,26 @@ namespace DBUtility.WEBEditionName
         {
             string sqlwhere = "";
             string w = "";
-            w = SingletonHolder091.IsEmpty(parid)
+            w = string.IsNullOrEmpty(parid)
                 ? StringTable.GetString(430781)
-                : SentinelHolder013.Format(StringTable.GetString(430834), EscapeSql(parid), StringTable.GetString(75));
-            if (!SingletonHolder091.IsEmpty(nameORcode))
+                : string.Concat(StringTable.GetString(430834), EscapeSql(parid), StringTable.GetString(75));
+            if (!string.IsNullOrEmpty(nameORcode))
             {
-                if (Holder1332.AreEqual(selType, StringTable.GetString(12982)))
+                if (selType == StringTable.GetString(12982))
                 {
-                    w = SentinelHolder013.Format(StringTable.GetString(430875), EscapeSql(nameORcode), StringTable.GetString(430932));
+                    w = string.Concat(StringTable.GetString(430875), EscapeSql(nameORcode), StringTable.GetString(430932));
                 }
-                else if (Holder1332.AreEqual(selType, StringTable.GetString(14008)))
+                else if (selType == StringTable.GetString(14008))
                 {
-                    w = SentinelHolder013.Format(StringTable.GetString(431818), EscapeSql(nameORcode), StringTable.GetString(431865));
+                    w = string.Concat(StringTable.GetString(431818), EscapeSql(nameORcode), StringTable.GetString(431865));
                 }
             }
-            sqlwhere = Nimbus.Append(sqlwhere, StringTable.GetString(98423), w, StringTable.GetString(45231));
+            sqlwhere = string.Concat(sqlwhere, StringTable.GetString(98423), w, StringTable.GetString(45231));
             return Holder1163.ToInt(Gorse.EscapeText(Holder135.Resolve(DBName), sqlwhere));
         }
         public override DataTable GetBackcustomerSelect(int pagesize, int page, string parid, string DBName)
         {
-            if (SingletonHolder091.IsEmpty(parid))
+            if (string.IsNullOrEmpty(parid))
             {
                 parid = StringTable.GetString(28256);
             }
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
         }
         public override int GetBackcustomerSelect(string parid, string DBName)
         {
-            var input = SentinelHolder013.Format(StringTable.GetString(432970), EscapeSql(parid), StringTable.GetString(97044));
+            var input = string.Concat(StringTable.GetString(432970), EscapeSql(parid), StringTable.GetString(97044));
             return Holder1163.ToInt(Gorse.EscapeText(Holder135.Resolve(DBName), input));
         }
     }

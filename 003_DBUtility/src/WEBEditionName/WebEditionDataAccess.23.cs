@@ -27,20 +27,20 @@ namespace DBUtility.WEBEditionName
         {
             string strSql1 = string.Empty;
             string strSql2 = string.Empty;
-            if (!SingletonHolder091.IsEmpty(userid))
+            if (!string.IsNullOrEmpty(userid))
             {
-                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(117140), EscapeSqlText(userid), StringTable.GetString(3626));
+                strSql1 = string.Concat(strSql1, StringTable.GetString(117140), EscapeSqlText(userid), StringTable.GetString(3626));
             }
-            if (!SingletonHolder091.IsEmpty(begindate))
+            if (!string.IsNullOrEmpty(begindate))
             {
-                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(152682), EscapeSqlText(begindate), StringTable.GetString(3626));
-                strSql2 = Nimbus.Append(strSql2, StringTable.GetString(117214), EscapeSqlText(begindate), StringTable.GetString(3626));
+                strSql1 = string.Concat(strSql1, StringTable.GetString(152682), EscapeSqlText(begindate), StringTable.GetString(3626));
+                strSql2 = string.Concat(strSql2, StringTable.GetString(117214), EscapeSqlText(begindate), StringTable.GetString(3626));
             }
 
-            if (!SingletonHolder091.IsEmpty(enddate))
+            if (!string.IsNullOrEmpty(enddate))
             {
-                strSql1 = Nimbus.Append(strSql1, StringTable.GetString(437443), EscapeSqlText(enddate), StringTable.GetString(3626));
-                strSql2 = Nimbus.Append(strSql2, StringTable.GetString(117326), EscapeSqlText(enddate), StringTable.GetString(3626));
+                strSql1 = string.Concat(strSql1, StringTable.GetString(437443), EscapeSqlText(enddate), StringTable.GetString(3626));
+                strSql2 = string.Concat(strSql2, StringTable.GetString(117326), EscapeSqlText(enddate), StringTable.GetString(3626));
             }
             string strSql = InstanceHolder012.FormatCommand(StringTable.GetString(437480), strSql1, strSql2);
 
@@ -48,12 +48,12 @@ namespace DBUtility.WEBEditionName
 
 
             string sql = StringTable.GetString(440742);
-            object[] parms = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(29972));
+            object[] parms = new object[IntConstants.GetIndex(29972)];
             parms[IntConstants.GetIndex(29976)] = strSql1;
             parms[IntConstants.GetIndex(29980)] = strSql2;
             parms[IntConstants.GetIndex(29984)] = page + IntConstants.GetIndex(29988);
             parms[IntConstants.GetIndex(29992)] = page + pagesize;
-            string execSql = ScopedHolder118.FormatSql(sql, parms);
+            string execSql = string.Format(sql, parms);
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), execSql)), IntConstants.GetIndex(29996));
 
@@ -79,86 +79,86 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql4;
             StringBuilder strSql5;
             string strSql6;
-            if (Holder1332.AreEqual(state, StringTable.GetString(39499)))
+            if (state == StringTable.GetString(39499))
             {
-                strSql1 = Jonquil.Create();
-                StringBuilderAppender.Append(strSql1, SharedSlot088.FormatParam(StringTable.GetString(445510), EscapeSqlText(billid)));
-                strSql2 = Jonquil.Create();
-                strSql3 = Jonquil.Create();
-                StringBuilderAppender.Append(strSql3, StringTable.GetString(128867));
-                if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql3), IntConstants.GetIndex(30000)), StringTable.GetString(12982)))
+                strSql1 = new StringBuilder();
+                strSql1.Append(SharedSlot088.FormatParam(StringTable.GetString(445510), EscapeSqlText(billid)));
+                strSql2 = new StringBuilder();
+                strSql3 = new StringBuilder();
+                strSql3.Append(StringTable.GetString(128867));
+                if (Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql3), IntConstants.GetIndex(30000)) == StringTable.GetString(12982))
                 {
-                    strSql2 = Jonquil.Create();
-                    StringBuilderAppender.Append(strSql2, StringTable.GetString(128986));
+                    strSql2 = new StringBuilder();
+                    strSql2.Append(StringTable.GetString(128986));
                     SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
 
                 }
-                strSql2 = Jonquil.Create();
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129041));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(449092));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129175));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129224));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129281));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129340));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129397));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129454));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129511));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129560));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129615));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129674));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129731));
+                strSql2 = new StringBuilder();
+                strSql2.Append(StringTable.GetString(129041));
+                strSql2.Append(StringTable.GetString(449092));
+                strSql2.Append(StringTable.GetString(129175));
+                strSql2.Append(StringTable.GetString(129224));
+                strSql2.Append(StringTable.GetString(129281));
+                strSql2.Append(StringTable.GetString(129340));
+                strSql2.Append(StringTable.GetString(129397));
+                strSql2.Append(StringTable.GetString(129454));
+                strSql2.Append(StringTable.GetString(129511));
+                strSql2.Append(StringTable.GetString(129560));
+                strSql2.Append(StringTable.GetString(129615));
+                strSql2.Append(StringTable.GetString(129674));
+                strSql2.Append(StringTable.GetString(129731));
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
 
-                strSql4 = Jonquil.Create();
-                StringBuilderAppender.Append(strSql4, ScopedHolder118.FormatSql(ScopedHolder092.Format(StringTable.GetString(129780), strSql1), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(30004))));
+                strSql4 = new StringBuilder();
+                strSql4.Append(string.Format(ScopedHolder092.Format(StringTable.GetString(129780), strSql1), new object[IntConstants.GetIndex(30004)]));
                 NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql4));
 
-                strSql5 = Jonquil.Create();
+                strSql5 = new StringBuilder();
                 strSql6 = StringTable.GetString(130072);
                 count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), strSql6));
 
-                StringBuilderAppender.Append(strSql5, InstanceHolder012.FormatCommand(StringTable.GetString(130143), (object)(page + IntConstants.GetIndex(30008)), (object)(page + pagesize)));
+                strSql5.Append(string.Format(StringTable.GetString(130143), (object)(page + IntConstants.GetIndex(30008)), (object)(page + pagesize)));
                 return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql5))), IntConstants.GetIndex(30012));
             }
             else
             {
-                strSql1 = Jonquil.Create();
-                StringBuilderAppender.Append(strSql1, SqlFormatter.Format(StringTable.GetString(449163), EscapeSqlText(billid), EscapeSqlText(billdate), EscapeSqlText(enddate)));
-                strSql2 = Jonquil.Create();
-                strSql3 = Jonquil.Create();
-                StringBuilderAppender.Append(strSql3, StringTable.GetString(128867));
-                if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql3), IntConstants.GetIndex(30016)), StringTable.GetString(12982)))
+                strSql1 = new StringBuilder();
+                strSql1.Append(SqlFormatter.Format(StringTable.GetString(449163), EscapeSqlText(billid), EscapeSqlText(billdate), EscapeSqlText(enddate)));
+                strSql2 = new StringBuilder();
+                strSql3 = new StringBuilder();
+                strSql3.Append(StringTable.GetString(128867));
+                if (Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql3), IntConstants.GetIndex(30016)) == StringTable.GetString(12982))
                 {
-                    strSql2 = Jonquil.Create();
-                    StringBuilderAppender.Append(strSql2, StringTable.GetString(128986));
+                    strSql2 = new StringBuilder();
+                    strSql2.Append(StringTable.GetString(128986));
                     SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
 
                 }
-                strSql2 = Jonquil.Create();
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129041));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129102));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129175));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129224));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129281));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129340));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129397));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129454));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129511));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129560));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129615));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129674));
-                StringBuilderAppender.Append(strSql2, StringTable.GetString(129731));
+                strSql2 = new StringBuilder();
+                strSql2.Append(StringTable.GetString(129041));
+                strSql2.Append(StringTable.GetString(129102));
+                strSql2.Append(StringTable.GetString(129175));
+                strSql2.Append(StringTable.GetString(129224));
+                strSql2.Append(StringTable.GetString(129281));
+                strSql2.Append(StringTable.GetString(129340));
+                strSql2.Append(StringTable.GetString(129397));
+                strSql2.Append(StringTable.GetString(129454));
+                strSql2.Append(StringTable.GetString(129511));
+                strSql2.Append(StringTable.GetString(129560));
+                strSql2.Append(StringTable.GetString(129615));
+                strSql2.Append(StringTable.GetString(129674));
+                strSql2.Append(StringTable.GetString(129731));
                 SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
 
-                strSql4 = Jonquil.Create();
-                StringBuilderAppender.Append(strSql4, ScopedHolder118.FormatSql(ScopedHolder092.Format(StringTable.GetString(129780), strSql1), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(30020))));
+                strSql4 = new StringBuilder();
+                strSql4.Append(string.Format(ScopedHolder092.Format(StringTable.GetString(129780), strSql1), new object[IntConstants.GetIndex(30020)]));
                 NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql4));
 
-                strSql5 = Jonquil.Create();
+                strSql5 = new StringBuilder();
                 strSql6 = StringTable.GetString(130072);
                 count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), strSql6));
 
-                StringBuilderAppender.Append(strSql5, InstanceHolder012.FormatCommand(StringTable.GetString(130143), (object)(page + IntConstants.GetIndex(30024)), (object)(page + pagesize)));
+                strSql5.Append(string.Format(StringTable.GetString(130143), (object)(page + IntConstants.GetIndex(30024)), (object)(page + pagesize)));
                 return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql5))), IntConstants.GetIndex(30028));
             }
         }
@@ -175,19 +175,19 @@ namespace DBUtility.WEBEditionName
         public override int SaveCallPlanning(string billid, string strdate, string enddate, string etypeid, string LoginId, string DBName)
         {
             string beginuserid = string.Empty;
-            string strSql2 = SentinelHolder013.Format(StringTable.GetString(135745), EscapeSqlText(etypeid), StringTable.GetString(135848));
+            string strSql2 = string.Concat(StringTable.GetString(135745), EscapeSqlText(etypeid), StringTable.GetString(135848));
 
             System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql2)), IntConstants.GetIndex(30032));
             if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(30036))
             {
-                beginuserid = SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(30040)), StringTable.GetString(135883)));
+                beginuserid = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(30040)), StringTable.GetString(135883)).ToString();
             }
             DateTime begindate = DateParser.Parse(strdate);
             TimeSpan t2 = SharedSlot031.Subtract(DateParser.Parse(enddate), begindate);
 
             int dayCount = DayCounter.GetDays(ref t2) + IntConstants.GetIndex(30044);
 
-            object[] parms = ObjectArrayFactory.CreateArray(IntConstants.GetIndex(30048));
+            object[] parms = new object[IntConstants.GetIndex(30048)];
             parms[IntConstants.GetIndex(30052)] = StringTable.GetString(135902);
             parms[IntConstants.GetIndex(30056)] = EscapeSqlText(etypeid);
             parms[IntConstants.GetIndex(30060)] = StringTable.GetString(107408);
@@ -204,7 +204,7 @@ namespace DBUtility.WEBEditionName
             parms[IntConstants.GetIndex(30104)] = EscapeSqlText(billid);
             parms[IntConstants.GetIndex(30108)] = StringTable.GetString(75);
 
-            string sql = ScopedHolder093.Join(parms);
+            string sql = string.Concat(parms);
 
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
 

@@ -15,16 +15,15 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetRegisteList(string VirualName, string DbName)
         {
-            if (!SingletonHolder091.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = SentinelHolder013.Format(StringTable.GetString(191056),
-                    VirualName, StringTable.GetString(3626));
+                VirualName = string.Concat(StringTable.GetString(191056), VirualName, StringTable.GetString(3626));
             }
             else
             {
                 VirualName = StringTable.GetString(191077);
             }
-            string sql = SentinelHolder013.Format(StringTable.GetString(191144), VirualName, StringTable.GetString(5350));
+            string sql = string.Concat(StringTable.GetString(191144), VirualName, StringTable.GetString(5350));
             return QueryTable(DbName, sql, IntConstants.GetIndex(32788));
         }
 
@@ -35,13 +34,13 @@ namespace DBUtility.WEBEditionName
         {
             string istop = "";
             string sql = StringTable.GetString(191400);
-            if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DbName), sql, IntConstants.GetIndex(32792)), StringTable.GetString(12982)))
+            if (Holder0032.FindColumn(Holder135.Resolve(DbName), sql, IntConstants.GetIndex(32792)) == StringTable.GetString(12982))
             {
                 string sql1 = StringTable.GetString(191517);
                 DataTable s2 = QueryTable(DbName, sql1, IntConstants.GetIndex(32796));
                 if (RowCounter.CountOf(Holder1342.GetRows(s2)) > IntConstants.GetIndex(32800))
                 {
-                    if (Holder1332.AreEqual(StaticHolder010.Normalize(ReadCellText(s2, IntConstants.GetIndex(32804), IntConstants.GetIndex(32808))), ""))
+                    if (ReadCellText(s2, IntConstants.GetIndex(32804), IntConstants.GetIndex(32808)).Trim() == "")
                     {
                         istop = StringTable.GetString(191683);
                     }
@@ -63,11 +62,11 @@ namespace DBUtility.WEBEditionName
             string sql = StringTable.GetString(191697);
             if (RowCounter.CountOf(Holder1342.GetRows(QueryTable(DbName, sql, IntConstants.GetIndex(32812)))) > IntConstants.GetIndex(32816))
             {
-                if (Holder1332.AreEqual(ReadCellText(QueryTable(DbName, sql, IntConstants.GetIndex(32820)), IntConstants.GetIndex(32824), IntConstants.GetIndex(32828)), StringTable.GetString(12982)))
+                if (ReadCellText(QueryTable(DbName, sql, IntConstants.GetIndex(32820)), IntConstants.GetIndex(32824), IntConstants.GetIndex(32828)) == StringTable.GetString(12982))
                 {
                     istop = StringTable.GetString(12982);
                 }
-                else if (Holder1332.AreEqual(ReadCellText(QueryTable(DbName, sql, IntConstants.GetIndex(32832)), IntConstants.GetIndex(32836), IntConstants.GetIndex(32840)), StringTable.GetString(39499)))
+                else if (ReadCellText(QueryTable(DbName, sql, IntConstants.GetIndex(32832)), IntConstants.GetIndex(32836), IntConstants.GetIndex(32840)) == StringTable.GetString(39499))
                 {
                     istop = StringTable.GetString(39499);
                 }
@@ -100,15 +99,15 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetAllRegisterInfo(string virtualname, string DbName)
         {
             string filevirtua = "";
-            if (!SingletonHolder091.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
-               filevirtua = SentinelHolder013.Format(StringTable.GetString(191056), virtualname, StringTable.GetString(75));
+               filevirtua = string.Concat(StringTable.GetString(191056), virtualname, StringTable.GetString(75));
             }
             else
             {
                 filevirtua = StringTable.GetString(192010);
             }
-            string sql = SentinelHolder013.Format(StringTable.GetString(192073), filevirtua, StringTable.GetString(192399));
+            string sql = string.Concat(StringTable.GetString(192073), filevirtua, StringTable.GetString(192399));
             return QueryTable(DbName, sql, IntConstants.GetIndex(32860));
         }
 
@@ -118,15 +117,15 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateGetRegisterID(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount,string Payfor,string banben,string id, string virtualname, string DbName)
         {
             string filevirtua = "";
-            if (!SingletonHolder091.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
-                filevirtua = SentinelHolder013.Format(StringTable.GetString(192448), virtualname, StringTable.GetString(75));
+                filevirtua = string.Concat(StringTable.GetString(192448), virtualname, StringTable.GetString(75));
             }
             else
             {
                 filevirtua = StringTable.GetString(192477);
             }
-            string[] param = StringArrayFactory.CreateArray(IntConstants.GetIndex(32864));
+            string[] param = new string[IntConstants.GetIndex(32864)];
             string[] values =
             {
                 StringTable.GetString(192548), EscapeSql(Cusercode),
@@ -146,7 +145,7 @@ namespace DBUtility.WEBEditionName
             {
                 param[IntConstants.GetIndex(32868 + i * 4)] = values[i];
             }
-            string sql = StringJoiner.Join(param);
+            string sql = string.Concat(param);
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(32964))
             {
                 return IntConstants.GetIndex(32968) != 0;
@@ -162,15 +161,15 @@ namespace DBUtility.WEBEditionName
         public override bool SaveRegSoftware(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount,string Payfor,string banben,string id,string virtualname,string DbName)
         {
             string filevirtua = "";
-            if (!SingletonHolder091.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
-                filevirtua = SentinelHolder013.Format(StringTable.GetString(191056), virtualname, StringTable.GetString(75));
+                filevirtua = string.Concat(StringTable.GetString(191056), virtualname, StringTable.GetString(75));
             }
             else
             {
                 filevirtua = StringTable.GetString(192881);
             }
-            string[] param = StringArrayFactory.CreateArray(IntConstants.GetIndex(32976));
+            string[] param = new string[IntConstants.GetIndex(32976)];
             string[] values =
             {
                 StringTable.GetString(192548), EscapeSql(Cusercode),
@@ -191,7 +190,7 @@ namespace DBUtility.WEBEditionName
             {
                 param[IntConstants.GetIndex(32980 + i * 4)] = values[i];
             }
-            string sql = StringJoiner.Join(param);
+            string sql = string.Concat(param);
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(33080))
             {
                 return IntConstants.GetIndex(33084) != 0;
@@ -207,15 +206,15 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetRegisterIDIstop(string virtualname, string DbName)
         {
             string filevirtua = "";
-            if (!SingletonHolder091.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
-                filevirtua = SentinelHolder013.Format(StringTable.GetString(191056), virtualname, StringTable.GetString(75));
+                filevirtua = string.Concat(StringTable.GetString(191056), virtualname, StringTable.GetString(75));
             }
             else
             {
                 filevirtua = StringTable.GetString(192881);
             }
-            string sql = SentinelHolder013.Format(StringTable.GetString(192962), filevirtua, StringTable.GetString(193116));
+            string sql = string.Concat(StringTable.GetString(192962), filevirtua, StringTable.GetString(193116));
             return QueryTable(DbName, sql, IntConstants.GetIndex(33092));
         }
 
@@ -226,7 +225,7 @@ namespace DBUtility.WEBEditionName
 
         private static string ReadCellText(DataTable table, int rowIndex, int columnIndex)
         {
-            return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnIndex));
+            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnIndex).ToString();
         }
     }
 }

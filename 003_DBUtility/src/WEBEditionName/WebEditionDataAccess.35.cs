@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
             SQL[DataAccessHelpers.IntConstants.GetIndex(33352)] = DataAccessHelpers.ResourceStrings.GetString(192942);
             SQL[DataAccessHelpers.IntConstants.GetIndex(33356)] = VirualName;
             SQL[DataAccessHelpers.IntConstants.GetIndex(33360)] = DataAccessHelpers.ResourceStrings.GetString(192957);
-            string strSQL = StringJoiner.Join(SQL);
+            string strSQL = string.Concat(SQL);
 
             if (SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSQL) > DataAccessHelpers.IntConstants.GetIndex(33364))
             {
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)), DataAccessHelpers.IntConstants.GetIndex(33380));
             if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dt)) > DataAccessHelpers.IntConstants.GetIndex(33384))
             {
-                if (InstanceHolder50.ParseInt(SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), DataAccessHelpers.IntConstants.GetIndex(33388)), DataAccessHelpers.IntConstants.GetIndex(33392)))) > DataAccessHelpers.IntConstants.GetIndex(33396))
+                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), DataAccessHelpers.IntConstants.GetIndex(33388)), DataAccessHelpers.IntConstants.GetIndex(33392)).ToString()) > DataAccessHelpers.IntConstants.GetIndex(33396))
                 {
                     b = DataAccessHelpers.IntConstants.GetIndex(33400) != 0;
                 }
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
                     values[DataAccessHelpers.IntConstants.GetIndex(33504)] = DataAccessHelpers.ResourceStrings.GetString(193772);
                     values[DataAccessHelpers.IntConstants.GetIndex(33508)] = virualname;
                     values[DataAccessHelpers.IntConstants.GetIndex(33512)] = DataAccessHelpers.ResourceStrings.GetString(22323);
-                    DataAccessHelpers.StringBuilderAppender.Append(guidsql, StringJoiner.Join(values));
+                    DataAccessHelpers.StringBuilderAppender.Append(guidsql, string.Concat(values));
                     b = (SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), SingletonHolder116.ToText(guidsql)) > DataAccessHelpers.IntConstants.GetIndex(33516) ? DataAccessHelpers.IntConstants.GetIndex(33524) : DataAccessHelpers.IntConstants.GetIndex(33520)) != 0;
                 }
             }
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
             {
                 if (DataAccessHelpers.StringEquality.AreEqual(parid, DataAccessHelpers.ResourceStrings.GetString(28256)))
                 {
-                    cond = StringConcatenator3.Concat(cond, ScopedHolder118.FormatSql(DataAccessHelpers.ResourceStrings.GetString(45231), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(33536))));
+                    cond = StringConcatenator3.Concat(cond, string.Format(DataAccessHelpers.ResourceStrings.GetString(45231), new object[DataAccessHelpers.IntConstants.GetIndex(33536)]));
 
                 }
                 else
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
         }
         public override bool DelTrade(int Nub, string DBName)
         {
-            string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(200584), (object)Nub);
+            string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(200584), (object)Nub);
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr) <= DataAccessHelpers.IntConstants.GetIndex(33556))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(33560) != 0;
@@ -193,10 +193,9 @@ namespace DBUtility.WEBEditionName
             {
                 if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dtTemp)) > DataAccessHelpers.IntConstants.GetIndex(33572))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtTemp), DataAccessHelpers.IntConstants.GetIndex(33576)), DataAccessHelpers.ResourceStrings.GetString(200863))), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                    if (DataAccessHelpers.StringEquality.AreEqual(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtTemp), DataAccessHelpers.IntConstants.GetIndex(33576)), DataAccessHelpers.ResourceStrings.GetString(200863)).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
                     {
-                        string sqlstr1 = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(200878),
-                        RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtTemp), DataAccessHelpers.IntConstants.GetIndex(33580)), DataAccessHelpers.ResourceStrings.GetString(200995)));
+                        string sqlstr1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(200878), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtTemp), DataAccessHelpers.IntConstants.GetIndex(33580)), DataAccessHelpers.ResourceStrings.GetString(200995)));
 
                         return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr1) <= DataAccessHelpers.IntConstants.GetIndex(33584) ? DataAccessHelpers.IntConstants.GetIndex(33588) : DataAccessHelpers.IntConstants.GetIndex(33592)) != 0;
                     }

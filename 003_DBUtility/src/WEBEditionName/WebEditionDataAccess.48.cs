@@ -21,42 +21,42 @@ namespace DBUtility.WEBEditionName
             string commodityName = StringTable.GetString(38787);
 
 
-            if (Holder028.IsEqual(parid, "") || parid == null)
+            if ((parid != "") || parid == null)
             {
-                majorSql = SentinelHolder013.Format(StringTable.GetString(38662), EscapeSqlLiteral(parid), StringTable.GetString(75));
+                majorSql = string.Concat(StringTable.GetString(38662), EscapeSqlLiteral(parid), StringTable.GetString(75));
             }
-            if (Holder1332.AreEqual(parid, "") || parid == null)
+            if ((parid == "") || parid == null)
             {
                 majorSql = StringTable.GetString(38691);
             }
 
 
 
-            if (Holder1332.AreEqual(userid, StringTable.GetString(38804)))
+            if (userid == StringTable.GetString(38804))
             {
                 String[] sqlarray1 = { StringTable.GetString(315673), dealerName, StringTable.GetString(38866), commodityName, StringTable.GetString(38885), tab1, StringTable.GetString(38908), tab1, StringTable.GetString(38923), tab3, StringTable.GetString(315722), tab1, StringTable.GetString(39094), EscapeSqlLiteral(userid), StringTable.GetString(39129), majorSql, StringTable.GetString(39176), commodityName };
-                sql = ScopedHolder118.FormatSql(StringJoiner.Join(sqlarray1), ObjectArrayFactory.Create(IntConstants.GetIndex(36284)));
+                sql = string.Format(string.Concat(sqlarray1), new object[IntConstants.GetIndex(36284)]);
             }
             else
             {
-                StringBuilder buil = Jonquil.Create();
-                StringBuilderAppender.Append(buil, SentinelHolder013.Format(StringTable.GetString(315886), EscapeSqlLiteral(userid), StringTable.GetString(39298)));
+                StringBuilder buil = new StringBuilder();
+                buil.Append(string.Concat(StringTable.GetString(315886), EscapeSqlLiteral(userid), StringTable.GetString(39298)));
                 string count = Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(buil), IntConstants.GetIndex(36288));
 
-                if (Holder1332.AreEqual(count, StringTable.GetString(14008)))
+                if (count == StringTable.GetString(14008))
                 {
                     String[] sqlarray2 = { StringTable.GetString(39341), tab1, StringTable.GetString(38923), dealerName, StringTable.GetString(38866), commodityName, StringTable.GetString(38885), tab1, StringTable.GetString(38908), tab3, StringTable.GetString(39392), majorSql, StringTable.GetString(39176), commodityName };
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(sqlarray2), ObjectArrayFactory.Create(IntConstants.GetIndex(36352)));
+                    sql = string.Format(string.Concat(sqlarray2), new object[IntConstants.GetIndex(36352)]);
                 }
-                else if (Holder1332.AreEqual(count, StringTable.GetString(39499)))
+                else if (count == StringTable.GetString(39499))
                 {
                     String[] sqlarray3 = { StringTable.GetString(39502), tab1, StringTable.GetString(38923), dealerName, StringTable.GetString(38866), commodityName, StringTable.GetString(38885), tab1, StringTable.GetString(38908), tab3, StringTable.GetString(39555), majorSql, StringTable.GetString(39176), commodityName };
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(sqlarray3), ObjectArrayFactory.Create(IntConstants.GetIndex(36416)));
+                    sql = string.Format(string.Concat(sqlarray3), new object[IntConstants.GetIndex(36416)]);
                 }
                 else
                 {
                     String[] sqlarray4 = { StringTable.GetString(39502), tab1, StringTable.GetString(38923), dealerName, StringTable.GetString(38866), commodityName, StringTable.GetString(38885), tab1, StringTable.GetString(38908), tab3, StringTable.GetString(491159), tab1, StringTable.GetString(39094), EscapeSqlLiteral(userid), StringTable.GetString(39129), majorSql, StringTable.GetString(39176), commodityName };
-                    sql = ScopedHolder118.FormatSql(StringJoiner.Join(sqlarray4), ObjectArrayFactory.Create(IntConstants.GetIndex(36496)));
+                    sql = string.Format(string.Concat(sqlarray4), new object[IntConstants.GetIndex(36496)]);
                 }
             }
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(36500));

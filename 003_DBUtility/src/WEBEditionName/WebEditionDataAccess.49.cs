@@ -42,32 +42,32 @@ namespace DBUtility.WEBEditionName
             DataTable aparidTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strManufacturerSql)), IntConstants.GetIndex(36504));
             // These two checks on typeId set the starting filter that AddAccountType may append to
             // or replace below.
-            if (Holder1332.AreEqual(typeId, ""))
+            if (typeId == "")
             {
                 strAccountType = StringTable.GetString(42172);
             }
-            if (Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
-                strAccountType = SentinelHolder013.Format(StringTable.GetString(42143), safeTypeId, StringTable.GetString(75));
+                strAccountType = string.Concat(StringTable.GetString(42143), safeTypeId, StringTable.GetString(75));
             }
 
             // Without enough setting rows the fallback filter on the else branch is used; with
             // rows but an empty first checked cell, strAccountType is left as set above.
             if (RowCounter.CountOf(Holder1342.GetRows(aparidTable)) > IntConstants.GetIndex(36508))
             {
-                if (!Holder1332.AreEqual(CellText(aparidTable, IntConstants.GetIndex(36512), IntConstants.GetIndex(36516)), ""))
+                if (!(CellText(aparidTable, IntConstants.GetIndex(36512), IntConstants.GetIndex(36516)) == ""))
                 {
                     // Only the first matching setting value applies; each branch passes its own
                     // minimum-length key and suffix key to AddAccountType.
-                    if (Holder1332.AreEqual(CellText(aparidTable, IntConstants.GetIndex(36520), IntConstants.GetIndex(36524)), StringTable.GetString(399816)))
+                    if (CellText(aparidTable, IntConstants.GetIndex(36520), IntConstants.GetIndex(36524)) == StringTable.GetString(399816))
                     {
                         strAccountType = AddAccountType(strAccountType, typeId, safeTypeId, 36528, 399966);
                     }
-                    else if (Holder1332.AreEqual(CellText(aparidTable, IntConstants.GetIndex(36532), IntConstants.GetIndex(36536)), StringTable.GetString(400288)))
+                    else if (CellText(aparidTable, IntConstants.GetIndex(36532), IntConstants.GetIndex(36536)) == StringTable.GetString(400288))
                     {
                         strAccountType = AddAccountType(strAccountType, typeId, safeTypeId, 36540, 400301);
                     }
-                    else if (Holder1332.AreEqual(CellText(aparidTable, IntConstants.GetIndex(36544), IntConstants.GetIndex(36548)), StringTable.GetString(491355)))
+                    else if (CellText(aparidTable, IntConstants.GetIndex(36544), IntConstants.GetIndex(36548)) == StringTable.GetString(491355))
                     {
                         // This branch shares suffix key 400301 with the branch above and differs
                         // only in its minimum-length key.
@@ -93,12 +93,12 @@ namespace DBUtility.WEBEditionName
             strAccountName = StringTable.GetString(38787);
             // When UserId equals this fixed value, the query is built without looking up a user
             // type, and UserId is placed directly into the text instead of safeUserId.
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
                 // The array is filled by computed positions and then joined in index order, so
                 // each fragment's slot, not the order of these assignments, fixes its place in the
                 // SQL.
-                string[] OneArrayone = StringArrayFactory.CreateArray(IntConstants.GetIndex(36564));
+                string[] OneArrayone = new string[IntConstants.GetIndex(36564)];
                 OneArrayone[IntConstants.GetIndex(36568)] = StringTable.GetString(401484);
                 OneArrayone[IntConstants.GetIndex(36572)] = strSelectColumns;
                 OneArrayone[IntConstants.GetIndex(36576)] = StringTable.GetString(491372);
@@ -115,20 +115,20 @@ namespace DBUtility.WEBEditionName
                 OneArrayone[IntConstants.GetIndex(36620)] = UserId;
                 OneArrayone[IntConstants.GetIndex(36624)] = StringTable.GetString(401742);
                 OneArrayone[IntConstants.GetIndex(36628)] = strAccountType;
-                strSql = StringJoiner.Join(OneArrayone);
+                strSql = string.Concat(OneArrayone);
             }
             else
             {
                 // The user type is looked up with the parsed number, so a UserId that fails to
                 // parse queries with 0.
-                string strUserSql = SentinelHolder013.Format(StringTable.GetString(316392), safeUserId, StringTable.GetString(39298));
+                string strUserSql = string.Concat(StringTable.GetString(316392), safeUserId, StringTable.GetString(39298));
                 string UserType = Holder0032.FindColumn(Holder135.Resolve(DBName), strUserSql, IntConstants.GetIndex(36632));
 
                 // Two known user types get queries without a user filter; any other value,
                 // including no match, falls through to the branch that filters by safeUserId.
-                if (Holder1332.AreEqual(UserType, StringTable.GetString(14008)))
+                if (UserType == StringTable.GetString(14008))
                 {
-                    string[] OneArrayone = StringArrayFactory.CreateArray(IntConstants.GetIndex(36636));
+                    string[] OneArrayone = new string[IntConstants.GetIndex(36636)];
                     OneArrayone[IntConstants.GetIndex(36640)] = StringTable.GetString(51238);
                     OneArrayone[IntConstants.GetIndex(36644)] = strSelectColumns;
                     OneArrayone[IntConstants.GetIndex(36648)] = StringTable.GetString(491372);
@@ -141,11 +141,11 @@ namespace DBUtility.WEBEditionName
                     OneArrayone[IntConstants.GetIndex(36676)] = strCondition;
                     OneArrayone[IntConstants.GetIndex(36680)] = StringTable.GetString(401814);
                     OneArrayone[IntConstants.GetIndex(36684)] = strAccountType;
-                    strSql = StringJoiner.Join(OneArrayone);
+                    strSql = string.Concat(OneArrayone);
                 }
-                else if (Holder1332.AreEqual(UserType, StringTable.GetString(39499)))
+                else if (UserType == StringTable.GetString(39499))
                 {
-                    string[] OneArrayone = StringArrayFactory.CreateArray(IntConstants.GetIndex(36688));
+                    string[] OneArrayone = new string[IntConstants.GetIndex(36688)];
                     OneArrayone[IntConstants.GetIndex(36692)] = StringTable.GetString(51238);
                     OneArrayone[IntConstants.GetIndex(36696)] = strSelectColumns;
                     OneArrayone[IntConstants.GetIndex(36700)] = StringTable.GetString(491372);
@@ -158,13 +158,13 @@ namespace DBUtility.WEBEditionName
                     OneArrayone[IntConstants.GetIndex(36728)] = strCondition;
                     OneArrayone[IntConstants.GetIndex(36732)] = StringTable.GetString(401927);
                     OneArrayone[IntConstants.GetIndex(36736)] = strAccountType;
-                    strSql = StringJoiner.Join(OneArrayone);
+                    strSql = string.Concat(OneArrayone);
                 }
                 else
                 {
                     // This branch matches the first one's shape but uses safeUserId and different
                     // fixed fragments.
-                    string[] OneArrayone = StringArrayFactory.CreateArray(IntConstants.GetIndex(36740));
+                    string[] OneArrayone = new string[IntConstants.GetIndex(36740)];
                     OneArrayone[IntConstants.GetIndex(36744)] = StringTable.GetString(51238);
                     OneArrayone[IntConstants.GetIndex(36748)] = strSelectColumns;
                     OneArrayone[IntConstants.GetIndex(36752)] = StringTable.GetString(491372);
@@ -181,7 +181,7 @@ namespace DBUtility.WEBEditionName
                     OneArrayone[IntConstants.GetIndex(36796)] = safeUserId;
                     OneArrayone[IntConstants.GetIndex(36800)] = StringTable.GetString(401742);
                     OneArrayone[IntConstants.GetIndex(36804)] = strAccountType;
-                    strSql = StringJoiner.Join(OneArrayone);
+                    strSql = string.Concat(OneArrayone);
                 }
             }
 
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         private static string CellText(DataTable table, int rowIndex, int columnIndex)
         {
-            return SingletonHolder116.ToText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnIndex));
+            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnIndex).ToString();
         }
 
         /// <summary>
@@ -207,17 +207,17 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         private static string AddAccountType(string strAccountType, string typeId, string safeTypeId, int minLengthKey, int suffixKey)
         {
-            if (Holder1332.AreEqual(typeId, StringTable.GetString(28256)))
+            if (typeId == StringTable.GetString(28256))
             {
                 return StringConcatenator3.Concat(strAccountType, StringTable.GetString(399829));
             }
             // A typeId shorter than the minimum length leaves strAccountType as it was, so the
             // filter from the start of the method is kept.
-            if (Holder0612.LengthOf(typeId) >= IntConstants.GetIndex(minLengthKey))
+            if (typeId.Length >= IntConstants.GetIndex(minLengthKey))
             {
                 // This replaces, not extends, the incoming strAccountType before the suffix is
                 // added.
-                strAccountType = SentinelHolder013.Format(StringTable.GetString(399886), safeTypeId, StringTable.GetString(399919));
+                strAccountType = string.Concat(StringTable.GetString(399886), safeTypeId, StringTable.GetString(399919));
                 return StringConcatenator3.Concat(strAccountType, StringTable.GetString(suffixKey));
             }
             return strAccountType;

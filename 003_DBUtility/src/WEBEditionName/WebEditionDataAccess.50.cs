@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
             string dealertype = "";
             string str = "";
             string strhistoryid = "";
-            if (Support.Holder028.IsEqual(parid, ""))
+            if (parid != "")
             {
                 strOBDCompId = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlValue(parid), DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                 tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36872)] = strOBDCompId;
                 tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36876)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                 tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36880)] = strhistoryid;
-                strsql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(tebUserIds), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(36884)));
+                strsql = string.Format(string.Concat(tebUserIds), new object[DataAccessHelpers.IntConstants.GetIndex(36884)]);
             }
             else
             {
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36940)] = strOBDCompId;
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36944)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36948)] = strhistoryid;
-                    strsql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(tebUserIds), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(36952)));
+                    strsql = string.Format(string.Concat(tebUserIds), new object[DataAccessHelpers.IntConstants.GetIndex(36952)]);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(sqlwhere, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(37004)] = strOBDCompId;
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(37008)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(37012)] = strhistoryid;
-                    strsql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(tebUserIds), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(37016)));
+                    strsql = string.Format(string.Concat(tebUserIds), new object[DataAccessHelpers.IntConstants.GetIndex(37016)]);
                 }
                 else
                 {
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(37084)] = strOBDCompId;
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(37088)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(37092)] = strhistoryid;
-                    strsql = Support.ScopedHolder118.FormatSql(Support.StringJoiner.Join(tebUserIds), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(37096)));
+                    strsql = string.Format(string.Concat(tebUserIds), new object[DataAccessHelpers.IntConstants.GetIndex(37096)]);
                 }
             }
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strsql)), DataAccessHelpers.IntConstants.GetIndex(37100));
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateCommoditiesRights(string EditionName, string pcode, string zt, string userid, string DBName)
         {
             string strSql = DataAccessHelpers.ResourceStrings.GetString(39968);
-            IDataParameter[] parameters = Support.DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(37104));
+            IDataParameter[] parameters = new IDataParameter[DataAccessHelpers.IntConstants.GetIndex(37104)];
             parameters[DataAccessHelpers.IntConstants.GetIndex(37108)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), strSql);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37112)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), userid);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37116)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), pcode);
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateBankRights(string EditionName, string atypeid, string zt, string userid, string DBName)
         {
             string strSql = DataAccessHelpers.ResourceStrings.GetString(7942);
-            IDataParameter[] parameters = Support.DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(37132));
+            IDataParameter[] parameters = new IDataParameter[DataAccessHelpers.IntConstants.GetIndex(37132)];
             parameters[DataAccessHelpers.IntConstants.GetIndex(37136)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), strSql);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37140)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), userid);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37144)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), atypeid);
@@ -192,7 +192,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateBranchRights(string EditionName, string pcode, string zt, string userid, string DBName)
         {
             string strSql = DataAccessHelpers.ResourceStrings.GetString(52761);
-            IDataParameter[] parameters = Support.DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(37160));
+            IDataParameter[] parameters = new IDataParameter[DataAccessHelpers.IntConstants.GetIndex(37160)];
             parameters[DataAccessHelpers.IntConstants.GetIndex(37164)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), strSql);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37168)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), userid);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37172)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), pcode);
@@ -235,7 +235,7 @@ namespace DBUtility.WEBEditionName
             sqlstr[DataAccessHelpers.IntConstants.GetIndex(37204)] = DataAccessHelpers.ResourceStrings.GetString(320960);
             sqlstr[DataAccessHelpers.IntConstants.GetIndex(37208)] = EscapeSqlValue(fromid);
             sqlstr[DataAccessHelpers.IntConstants.GetIndex(37212)] = DataAccessHelpers.ResourceStrings.GetString(75);
-            DataAccessHelpers.StringBuilderAppender.Append(strSql1, Support.StringJoiner.Join(sqlstr));
+            DataAccessHelpers.StringBuilderAppender.Append(strSql1, string.Concat(sqlstr));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(strSql));
         }
         #endregion

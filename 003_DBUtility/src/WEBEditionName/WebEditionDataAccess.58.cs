@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
 		public override List<Belrator_UpimageModel> GetDataByEmpDetail(string eTypeid, string dateType, string pagetype, string DbName)
 		{
 			string text = "";
-			if (Holder1332.AreEqual(dateType, StringTable.GetString(344673)))
+			if (dateType == StringTable.GetString(344673))
 			{
 				text = StringTable.GetString(344684);
 			}
@@ -20,44 +20,44 @@ namespace DBUtility.WEBEditionName
 				text = StringTable.GetString(344759);
 			}
 			string safeTypeId = EscapeSql(eTypeid);
-			string[] table = StringArrayFactory.CreateArray(IntConstants.GetIndex(38708));
+			string[] table = new string[IntConstants.GetIndex(38708)];
 			table[IntConstants.GetIndex(38712)] = StringTable.GetString(497245);
 			table[IntConstants.GetIndex(38716)] = text;
 			table[IntConstants.GetIndex(38720)] = StringTable.GetString(347366);
 			table[IntConstants.GetIndex(38724)] = safeTypeId;
 			table[IntConstants.GetIndex(38728)] = StringTable.GetString(347946);
-			string sql = StringJoiner.Join(table);
+			string sql = string.Concat(table);
 			DataTable dataTableByCondition = QueryTable(DbName, sql, IntConstants.GetIndex(38732));
-			StringBuilder index = Jonquil.Create();
+			StringBuilder index = new StringBuilder();
 			string text2 = StringTable.GetString(345800);
-			if (Holder1332.AreEqual(Holder0032.FindColumn(Holder135.Resolve(DbName), text2, IntConstants.GetIndex(38736)), StringTable.GetString(12982)))
+			if (Holder0032.FindColumn(Holder135.Resolve(DbName), text2, IntConstants.GetIndex(38736)) == StringTable.GetString(12982))
 			{
-				index = Jonquil.Create();
-				StringBuilderAppender.Append(index, StringTable.GetString(345905));
+				index = new StringBuilder();
+				index.Append(StringTable.GetString(345905));
 				SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
 			}
-			index = Jonquil.Create();
-			StringBuilderAppender.Append(index, StringTable.GetString(345946));
-			StringBuilderAppender.Append(index, StringTable.GetString(178732));
-			StringBuilderAppender.Append(index, StringTable.GetString(345993));
-			StringBuilderAppender.Append(index, StringTable.GetString(346044));
-			StringBuilderAppender.Append(index, StringTable.GetString(129224));
-			StringBuilderAppender.Append(index, StringTable.GetString(346093));
-			StringBuilderAppender.Append(index, StringTable.GetString(346148));
-			StringBuilderAppender.Append(index, StringTable.GetString(223977));
-			StringBuilderAppender.Append(index, StringTable.GetString(346205));
-			StringBuilderAppender.Append(index, StringTable.GetString(129560));
-			StringBuilderAppender.Append(index, StringTable.GetString(346256));
-			StringBuilderAppender.Append(index, StringTable.GetString(346311));
+			index = new StringBuilder();
+			index.Append(StringTable.GetString(345946));
+			index.Append(StringTable.GetString(178732));
+			index.Append(StringTable.GetString(345993));
+			index.Append(StringTable.GetString(346044));
+			index.Append(StringTable.GetString(129224));
+			index.Append(StringTable.GetString(346093));
+			index.Append(StringTable.GetString(346148));
+			index.Append(StringTable.GetString(223977));
+			index.Append(StringTable.GetString(346205));
+			index.Append(StringTable.GetString(129560));
+			index.Append(StringTable.GetString(346256));
+			index.Append(StringTable.GetString(346311));
 			SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
-			index = Jonquil.Create();
+			index = new StringBuilder();
 			if (RowCount(dataTableByCondition) > IntConstants.GetIndex(38744))
 			{
 				int i = IntConstants.GetIndex(38748);
 				while (i < RowCount(dataTableByCondition))
 				{
-					StringBuilderAppender.Append(index, StringTable.GetString(346364));
-					string[] values = StringArrayFactory.CreateArray(IntConstants.GetIndex(38752));
+					index.Append(StringTable.GetString(346364));
+					string[] values = new string[IntConstants.GetIndex(38752)];
 					values[IntConstants.GetIndex(38756)] = StringTable.GetString(346560);
 					values[IntConstants.GetIndex(38760)] = EscapeSql(GetFieldText(dataTableByCondition, i, StringTable.GetString(346583)));
 					values[IntConstants.GetIndex(38764)] = StringTable.GetString(13738);
@@ -79,16 +79,16 @@ namespace DBUtility.WEBEditionName
 					values[IntConstants.GetIndex(38828)] = StringTable.GetString(13738);
 					values[IntConstants.GetIndex(38832)] = safeTypeId;
 					values[IntConstants.GetIndex(38836)] = StringTable.GetString(97044);
-					StringBuilderAppender.Append(index, StringJoiner.Join(values));
+					index.Append(string.Concat(values));
 					i += IntConstants.GetIndex(38840);
 				}
 				NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
 			}
-			index = Jonquil.Create();
-			StringBuilderAppender.Append(index, StringTable.GetString(348069));
+			index = new StringBuilder();
+			index.Append(StringTable.GetString(348069));
 			NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
-			index = Jonquil.Create();
-			StringBuilderAppender.Append(index, StringTable.GetString(346999));
+			index = new StringBuilder();
+			index.Append(StringTable.GetString(346999));
 			DataTable dateTableByOrder = QueryTable(DbName, SingletonHolder116.ToText(index), IntConstants.GetIndex(38852));
 			List<Belrator_UpimageModel> list = ScopedHolder114.Create();
 			if (dateTableByOrder != null)
@@ -98,12 +98,12 @@ namespace DBUtility.WEBEditionName
 					int j = IntConstants.GetIndex(38856);
 					while (j < RowCount(dateTableByOrder))
 					{
-						if (Holder028.IsEqual(GetFieldText(dateTableByOrder, j, StringTable.GetString(281703)), StringTable.GetString(12982)))
+						if (GetFieldText(dateTableByOrder, j, StringTable.GetString(281703)) != StringTable.GetString(12982))
 						{
 							Belrator_UpimageModel belrator_UpimageModel = UpimageModelFactory.Create();
 							ModelPropertySetter2.Set(belrator_UpimageModel, GetFieldText(dateTableByOrder, j, StringTable.GetString(347072)));
-							ModelPropertySetter.Set(belrator_UpimageModel, SentinelHolder013.Format(GetFieldText(dateTableByOrder, j, StringTable.GetString(346654)), StringTable.GetString(347083), GetFieldText(dateTableByOrder, j, StringTable.GetString(149157))));
-							string detailSql = SentinelHolder013.Format(StringTable.GetString(347102), EscapeSql(GetFieldText(dateTableByOrder, j, StringTable.GetString(149157))), StringTable.GetString(347179));
+							ModelPropertySetter.Set(belrator_UpimageModel, string.Concat(GetFieldText(dateTableByOrder, j, StringTable.GetString(346654)), StringTable.GetString(347083), GetFieldText(dateTableByOrder, j, StringTable.GetString(149157))));
+							string detailSql = string.Concat(StringTable.GetString(347102), EscapeSql(GetFieldText(dateTableByOrder, j, StringTable.GetString(149157))), StringTable.GetString(347179));
 							DataTable detailTable = QueryTable(DbName, detailSql, IntConstants.GetIndex(38860));
 							List<Belrator_UpimageDetaModel> list2 = InstanceHolder054.Create();
 							if (detailTable != null)
@@ -134,8 +134,8 @@ namespace DBUtility.WEBEditionName
 					}
 				}
 			}
-			index = Jonquil.Create();
-			StringBuilderAppender.Append(index, StringTable.GetString(345905));
+			index = new StringBuilder();
+			index.Append(StringTable.GetString(345905));
 			NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
 			return list;
 		}
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
 
 		private static string GetFieldText(DataTable table, int rowIndex, string columnName)
 		{
-			return SingletonHolder116.ToText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnName));
+			return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnName).ToString();
 		}
 	}
 }

@@ -20,11 +20,11 @@ namespace DBUtility.WEBEditionName
 			string text6 = "";
 			// Both checks run in order, so when the second condition also holds, its assignment
 			// overwrites this one.
-			if (Holder028.IsEqual(ParId, ""))
+			if (ParId != "")
 			{
-				text2 = SentinelHolder013.Format(StringTable.GetString(40111), EscapeSqlLiteral(ParId), StringTable.GetString(75));
+				text2 = string.Concat(StringTable.GetString(40111), EscapeSqlLiteral(ParId), StringTable.GetString(75));
 			}
-			if (Holder1332.AreEqual(ParId, ""))
+			if (ParId == "")
 			{
 				text2 = StringTable.GetString(40140);
 			}
@@ -32,9 +32,9 @@ namespace DBUtility.WEBEditionName
 			text4 = StringTable.GetString(40198);
 			text5 = StringTable.GetString(38768);
 			text6 = StringTable.GetString(38787);
-			if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+			if (UserId == StringTable.GetString(38804))
 			{
-				string[] parameters = StringArrayFactory.CreateArray(IntConstants.GetIndex(26032));
+				string[] parameters = new string[IntConstants.GetIndex(26032)];
 				parameters[IntConstants.GetIndex(26036)] = StringTable.GetString(40881);
 				parameters[IntConstants.GetIndex(26040)] = text3;
 				parameters[IntConstants.GetIndex(26044)] = StringTable.GetString(40266);
@@ -53,22 +53,22 @@ namespace DBUtility.WEBEditionName
 				parameters[IntConstants.GetIndex(26096)] = text2;
 				// The pieces are joined in array order, so the index assigned to each piece fixes
 				// its place in the final statement.
-				text = ScopedHolder118.FormatSql(StringJoiner.Join(parameters), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(26100)));
+				text = string.Format(string.Concat(parameters), new object[IntConstants.GetIndex(26100)]);
 			}
 			else
 			{
 				// The user id is spliced into SQL text here, so it goes through EscapeSqlLiteral
 				// like every other caller-supplied value in this method.
-				string whereSuffix = SentinelHolder013.Format(StringTable.GetString(40517), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
+				string whereSuffix = string.Concat(StringTable.GetString(40517), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
 				// The lookup is filtered by the escaped user id, and its result picks one of three
 				// query shapes below. Any result matching neither compared value falls through to
 				// the last branch.
 				string gSName = Holder0032.FindColumn(Holder135.Resolve(DBName), whereSuffix, IntConstants.GetIndex(26104));
-				if (Holder1332.AreEqual(gSName, StringTable.GetString(14008)))
+				if (gSName == StringTable.GetString(14008))
 				{
 					// These two shapes do not embed the user id. Only the special-user branch and
 					// the fallback filter by it.
-					string[] parameters = StringArrayFactory.CreateArray(IntConstants.GetIndex(26108));
+					string[] parameters = new string[IntConstants.GetIndex(26108)];
 					parameters[IntConstants.GetIndex(26112)] = StringTable.GetString(40618);
 					parameters[IntConstants.GetIndex(26116)] = text3;
 					parameters[IntConstants.GetIndex(26120)] = StringTable.GetString(40266);
@@ -81,11 +81,11 @@ namespace DBUtility.WEBEditionName
 					parameters[IntConstants.GetIndex(26148)] = text5;
 					parameters[IntConstants.GetIndex(26152)] = StringTable.GetString(40669);
 					parameters[IntConstants.GetIndex(26156)] = text2;
-					text = ScopedHolder118.FormatSql(StringJoiner.Join(parameters), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(26160)));
+					text = string.Format(string.Concat(parameters), new object[IntConstants.GetIndex(26160)]);
 				}
-				else if (Holder1332.AreEqual(gSName, StringTable.GetString(39499)))
+				else if (gSName == StringTable.GetString(39499))
 				{
-					string[] parameters = StringArrayFactory.CreateArray(IntConstants.GetIndex(26164));
+					string[] parameters = new string[IntConstants.GetIndex(26164)];
 					parameters[IntConstants.GetIndex(26168)] = StringTable.GetString(40618);
 					parameters[IntConstants.GetIndex(26172)] = text3;
 					parameters[IntConstants.GetIndex(26176)] = StringTable.GetString(40266);
@@ -98,11 +98,11 @@ namespace DBUtility.WEBEditionName
 					parameters[IntConstants.GetIndex(26204)] = text5;
 					parameters[IntConstants.GetIndex(26208)] = StringTable.GetString(40776);
 					parameters[IntConstants.GetIndex(26212)] = text2;
-					text = ScopedHolder118.FormatSql(StringJoiner.Join(parameters), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(26216)));
+					text = string.Format(string.Concat(parameters), new object[IntConstants.GetIndex(26216)]);
 				}
 				else
 				{
-					string[] parameters = StringArrayFactory.CreateArray(IntConstants.GetIndex(26220));
+					string[] parameters = new string[IntConstants.GetIndex(26220)];
 					parameters[IntConstants.GetIndex(26224)] = StringTable.GetString(40881);
 					parameters[IntConstants.GetIndex(26228)] = text3;
 					parameters[IntConstants.GetIndex(26232)] = StringTable.GetString(40266);
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
 					parameters[IntConstants.GetIndex(26276)] = EscapeSqlLiteral(UserId);
 					parameters[IntConstants.GetIndex(26280)] = StringTable.GetString(40470);
 					parameters[IntConstants.GetIndex(26284)] = text2;
-					text = ScopedHolder118.FormatSql(StringJoiner.Join(parameters), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(26288)));
+					text = string.Format(string.Concat(parameters), new object[IntConstants.GetIndex(26288)]);
 				}
 			}
 			// The query runs on the connection resolved from DBName, the same resolution used for
@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
 		public override int UpdateWLTCompaniesRights(string EditionName, string BCode, string BZT, string UserId, string DBName)
 		{
 			string value = StringTable.GetString(41090);
-			IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(26296));
+			IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(26296)];
 			parameters[IntConstants.GetIndex(26300)] = ParameterFactory.CreateParameter(StringTable.GetString(39971), value);
 			parameters[IntConstants.GetIndex(26304)] = ParameterFactory.CreateParameter(StringTable.GetString(39992), UserId);
 			parameters[IntConstants.GetIndex(26308)] = ParameterFactory.CreateParameter(StringTable.GetString(40009), BCode);

@@ -28,17 +28,17 @@ namespace DBUtility.WEBEditionName
             string month_where = "";
             string emp_where = "";
 
-            if (!SingletonHolder091.IsEmpty(employeeid))
+            if (!string.IsNullOrEmpty(employeeid))
             {
                 emp_where = StringTable.GetString(168388) + employeeid.Replace("'", "''") + StringTable.GetString(3626);
             }
 
-            if (!SingletonHolder091.IsEmpty(month))
+            if (!string.IsNullOrEmpty(month))
             {
                 month_where = month_where + StringTable.GetString(168421) + month.Replace("'", "''") + StringTable.GetString(3626);
             }
 
-            if (SingletonHolder091.IsEmpty(month))
+            if (string.IsNullOrEmpty(month))
             {
                 count = 0;
                 return data;
@@ -157,14 +157,14 @@ namespace DBUtility.WEBEditionName
                         {
                             row[column] = "";
                         }
-                        else if (StaticHolder010.Normalize(row[column].ToString()) == status0)
+                        else if (row[column].ToString().Trim() == status0)
                         {
                             row[column] = normalMark;
                             S_count += IntConstants.GetDouble(31344);
                         }
-                        else if (StaticHolder010.Normalize(row[column].ToString()).Contains(StringTable.GetString(5350)))
+                        else if (row[column].ToString().Trim().Contains(StringTable.GetString(5350)))
                         {
-                            string cell = StaticHolder010.Normalize(row[column].ToString());
+                            string cell = row[column].ToString().Trim();
                             string[] time = cell.Split(new char[] { (char)IntConstants.GetIndex(31360) });
                             string[] am_time = time[IntConstants.GetIndex(31364)].Split(new char[] { (char)IntConstants.GetIndex(31376) });
                             string am = am_time[IntConstants.GetIndex(31380)];
@@ -269,7 +269,7 @@ namespace DBUtility.WEBEditionName
                     }
 
                     sqlBuilder = new StringBuilder();
-                    if (SingletonHolder091.IsEmpty(where))
+                    if (string.IsNullOrEmpty(where))
                     {
                         sqlBuilder.Append(StringTable.GetString(179592));
                     }
@@ -293,7 +293,7 @@ namespace DBUtility.WEBEditionName
                     sqlBuilder.Append(open + GetCellText(row, 180567) + comma + GetCellText(row, 2533) + close);
                     sqlBuilder.Append(open + GetCellText(row, 180572) + comma + GetCellText(row, 180577) + close);
 
-                    if (SingletonHolder091.IsEmpty(day_field))
+                    if (string.IsNullOrEmpty(day_field))
                     {
                         sqlBuilder.Append(open + GetCellText(row, 180582) + comma + GetCellText(row, 180587) + comma + s1_count.ToString() + comma + s2_count + comma + S_count + comma + s3_count + comma + s4_count + StringTable.GetString(21900) + s0_count + StringTable.GetString(22323));
                     }
@@ -321,7 +321,7 @@ namespace DBUtility.WEBEditionName
 
         private static string GetCellText(DataRow row, int columnKey)
         {
-            return StaticHolder010.Normalize(row[StringTable.GetString(columnKey)].ToString()).Replace("'", "''");
+            return row[StringTable.GetString(columnKey)].ToString().Trim().Replace("'", "''");
         }
     }
 }

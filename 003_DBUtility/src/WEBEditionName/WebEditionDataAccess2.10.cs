@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
             string str_username = "";
 
             DataTable tab = Support.SharedSlot139.CreateTable();
-            if (Support.Holder028.IsEqual(typeId, ""))
+            if (typeId != "")
             {
                 sqlWhere = TextFormatter.Format(ResourceStrings.GetString(42143), EscapeSqlValue(typeId), ResourceStrings.GetString(75));
             }
@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             {
                 sqlWhere = Support.StringConcatenator3.Concat(sqlWhere, ResourceStrings.GetString(857747));
             }
-            else if (Support.Holder0612.ToInt(typeId) >= IntConstants.GetIndex(74724))
+            else if (typeId.Length >= IntConstants.GetIndex(74724))
             {
                 sqlWhere = Support.StringConcatenator3.Concat(sqlWhere, ResourceStrings.GetString(857828));
             }
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                 nsArray[IntConstants.GetIndex(74784)] = sqlWhere;
                 nsArray[IntConstants.GetIndex(74788)] = AuxCondition;
 
-                sql = Support.StringJoiner.Join(nsArray);
+                sql = string.Concat(nsArray);
             }
             else
             {
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
                         tempArray[IntConstants.GetIndex(74836)] = sqlWhere;
                         tempArray[IntConstants.GetIndex(74840)] = AuxCondition;
                         tempArray[IntConstants.GetIndex(74844)] = ResourceStrings.GetString(858489);
-                        sql = Support.StringJoiner.Join(tempArray);
+                        sql = string.Concat(tempArray);
                     }
                     else
                     {
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                         tempArray[IntConstants.GetIndex(74888)] = sqlWhere;
                         tempArray[IntConstants.GetIndex(74892)] = AuxCondition;
                         tempArray[IntConstants.GetIndex(74896)] = ResourceStrings.GetString(858695);
-                        sql = Support.StringJoiner.Join(tempArray);
+                        sql = string.Concat(tempArray);
                     }
                 }
                 else if (StringEquality.AreEqual(flg, ResourceStrings.GetString(39499)))
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
                     tempArray[IntConstants.GetIndex(74940)] = sqlWhere;
                     tempArray[IntConstants.GetIndex(74944)] = AuxCondition;
                     tempArray[IntConstants.GetIndex(74948)] = ResourceStrings.GetString(858695);
-                    sql = Support.StringJoiner.Join(tempArray);
+                    sql = string.Concat(tempArray);
                 }
                 else
                 {
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
                     tempArray[IntConstants.GetIndex(75004)] = ResourceStrings.GetString(401742);
                     tempArray[IntConstants.GetIndex(75008)] = sqlWhere;
                     tempArray[IntConstants.GetIndex(75012)] = AuxCondition;
-                    sql = Support.StringJoiner.Join(tempArray);
+                    sql = string.Concat(tempArray);
                 }
             }
 
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateWLTBankRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
         {
             string StrUpDateSQL = ResourceStrings.GetString(7942);
-            IDataParameter[] parameters = Support.DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(75020));
+            IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(75020)];
             parameters[IntConstants.GetIndex(75024)] = Support.ParameterFactory.Create(ResourceStrings.GetString(39971), StrUpDateSQL);
             parameters[IntConstants.GetIndex(75028)] = Support.ParameterFactory.Create(ResourceStrings.GetString(39992), UserId);
             parameters[IntConstants.GetIndex(75032)] = Support.ParameterFactory.Create(ResourceStrings.GetString(40009), AtypeId);

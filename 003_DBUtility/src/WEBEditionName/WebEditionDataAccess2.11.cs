@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
                     DataAccessHelpers.ResourceStrings.GetString(39094), safeUserId,
                     DataAccessHelpers.ResourceStrings.GetString(39129), dataStr,
                     DataAccessHelpers.ResourceStrings.GetString(39176), Id };
-                strClassInfo = Support2.StringJoiner.Join(strArray);
+                strClassInfo = string.Concat(strArray);
             }
             else
             {
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(38908), UnitField,
                         DataAccessHelpers.ResourceStrings.GetString(51570), dataStr,
                         DataAccessHelpers.ResourceStrings.GetString(39176), Id };
-                    strClassInfo = Support2.StringJoiner.Join(strArray);
+                    strClassInfo = string.Concat(strArray);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(Atype, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(38908), UnitField,
                         DataAccessHelpers.ResourceStrings.GetString(51744), dataStr,
                         DataAccessHelpers.ResourceStrings.GetString(39176), Id };
-                    strClassInfo = Support2.StringJoiner.Join(strArray);
+                    strClassInfo = string.Concat(strArray);
                 }
                 else
                 {
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(39094), safeUserId,
                         DataAccessHelpers.ResourceStrings.GetString(39129), dataStr,
                         DataAccessHelpers.ResourceStrings.GetString(39176), Id };
-                    strClassInfo = Support2.StringJoiner.Join(strArray);
+                    strClassInfo = string.Concat(strArray);
                 }
             }
             return DataAccessHelpers.DataTableQuery.Wrap(

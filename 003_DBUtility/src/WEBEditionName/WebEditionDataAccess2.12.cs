@@ -7,7 +7,7 @@ namespace DBUtility.WEBEditionName {
         public override DataTable GetWLTBranchList(string sqlWhere, string order, string ParId, string UserId, string DBName) {
             string strSql = string.Empty;
             string parwhere = "";
-            if (Holder028.IsEqual(ParId, "")) {
+            if (ParId != "") {
                 parwhere = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlText(ParId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
 
@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName {
                 strSqls[DataAccessHelpers.IntConstants.GetIndex(75388)] = parwhere;
                 strSqls[DataAccessHelpers.IntConstants.GetIndex(75392)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                 strSqls[DataAccessHelpers.IntConstants.GetIndex(75396)] = Wheres;
-                strSql = StringJoiner.Join(strSqls);
+                strSql = string.Concat(strSqls);
             }
             else {
                 string levelSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(52290), EscapeSqlText(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName {
                     strSqls1[DataAccessHelpers.IntConstants.GetIndex(75444)] = parwhere;
                     strSqls1[DataAccessHelpers.IntConstants.GetIndex(75448)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     strSqls1[DataAccessHelpers.IntConstants.GetIndex(75452)] = Wheres;
-                    strSql = StringJoiner.Join(strSqls1);
+                    strSql = string.Concat(strSqls1);
                 }
                 else if (DataAccessHelpers.StringEquality.AreEqual(userLevel, DataAccessHelpers.ResourceStrings.GetString(39499))) {
                     string[] strSqls2 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(75456));
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName {
                     strSqls2[DataAccessHelpers.IntConstants.GetIndex(75496)] = parwhere;
                     strSqls2[DataAccessHelpers.IntConstants.GetIndex(75500)] = DataAccessHelpers.ResourceStrings.GetString(39176);
                     strSqls2[DataAccessHelpers.IntConstants.GetIndex(75504)] = Wheres;
-                    strSql = StringJoiner.Join(strSqls2);
+                    strSql = string.Concat(strSqls2);
                 }
                 else {
                     string[] strSqls3 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(75508));
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName {
                     strSqls3[DataAccessHelpers.IntConstants.GetIndex(75564)] = EscapeSqlText(UserId);
                     strSqls3[DataAccessHelpers.IntConstants.GetIndex(75568)] = DataAccessHelpers.ResourceStrings.GetString(39129);
                     strSqls3[DataAccessHelpers.IntConstants.GetIndex(75572)] = parwhere;
-                    strSql = ScopedHolder118.FormatSql(StringJoiner.Join(strSqls3), ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(75576)));
+                    strSql = string.Format(string.Concat(strSqls3), new object[DataAccessHelpers.IntConstants.GetIndex(75576)]);
                 }
             }
             return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(75580));
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName {
 
         public override int UpdateWLTBranchRights(string EditionName, string PCode, string PZT, string UserId, string DBName) {
             string sqlstr = DataAccessHelpers.ResourceStrings.GetString(52761);
-            IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(75584));
+            IDataParameter[] parameters = new IDataParameter[DataAccessHelpers.IntConstants.GetIndex(75584)];
             parameters[DataAccessHelpers.IntConstants.GetIndex(75588)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39971), sqlstr);
             parameters[DataAccessHelpers.IntConstants.GetIndex(75592)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(39992), UserId);
             parameters[DataAccessHelpers.IntConstants.GetIndex(75596)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), PCode);
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName {
             wheres[DataAccessHelpers.IntConstants.GetIndex(75632)] = DataAccessHelpers.ResourceStrings.GetString(53738);
             wheres[DataAccessHelpers.IntConstants.GetIndex(75636)] = EscapeSqlText(FromID);
             wheres[DataAccessHelpers.IntConstants.GetIndex(75640)] = DataAccessHelpers.ResourceStrings.GetString(75);
-            DataAccessHelpers.StringBuilderAppender.Append(weres, StringJoiner.Join(wheres));
+            DataAccessHelpers.StringBuilderAppender.Append(weres, string.Concat(wheres));
 
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(strSql));
         }

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
             bool Flag = Number(76896) != 0;
             try
             {
-                string typeSql = Support.SentinelHolder013.Format(Text(95294), EscapeSql(typeid), Text(3626));
+                string typeSql = string.Concat(Text(95294), EscapeSql(typeid), Text(3626));
                 DataTable rytypetable = Query(DBName, typeSql, 76900);
                 if (RowCount(rytypetable) > Number(76904))
                 {
@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
                         rightsParts[Number(76956)] = Text(96302);
                         rightsParts[Number(76960)] = RowText(rytypetable, j, 96339);
                         rightsParts[Number(76964)] = Text(3626);
-                        string rightsSql = Support.StringJoiner.Join(rightsParts);
+                        string rightsSql = string.Concat(rightsParts);
 
                         string[] scopeParts = StringArrayFactory.Create(Number(76968));
                         scopeParts[Number(76972)] = rightsSql;
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
                         scopeParts[Number(76984)] = Text(22434);
                         scopeParts[Number(76988)] = RowText(rytypetable, j, 96339);
                         scopeParts[Number(76992)] = Text(3626);
-                        rightsSql = Support.StringJoiner.Join(scopeParts);
+                        rightsSql = string.Concat(scopeParts);
                         Flag = (Execute(DBName, rightsSql) > Number(76996) ? Number(77004) : Number(77000)) != 0;
 
                         string[] detailParts = StringArrayFactory.Create(Number(77008));
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
                         detailParts[Number(77028)] = Text(22434);
                         detailParts[Number(77032)] = RowText(rytypetable, j, 96339);
                         detailParts[Number(77036)] = Text(3626);
-                        string detailSql = Support.StringJoiner.Join(detailParts);
+                        string detailSql = string.Concat(detailParts);
                         Execute(DBName, detailSql);
 
                         string[] lookupParts = StringArrayFactory.Create(Number(77040));
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                         lookupParts[Number(77052)] = Text(96724);
                         lookupParts[Number(77056)] = RowText(rytypetable, j, 96755);
                         lookupParts[Number(77060)] = Text(3626);
-                        string lookupSql = Support.StringJoiner.Join(lookupParts);
+                        string lookupSql = string.Concat(lookupParts);
                         DataTable existing = Query(DBName, lookupSql, 77064);
                         if (RowCount(existing) > Number(77068))
                         {
@@ -77,10 +77,10 @@ namespace DBUtility.WEBEditionName
                             updateParts[Number(77100)] = Text(96724);
                             updateParts[Number(77104)] = RowText(rytypetable, j, 96755);
                             updateParts[Number(77108)] = Text(3626);
-                            string updateSql = Support.StringJoiner.Join(updateParts);
+                            string updateSql = string.Concat(updateParts);
                             Execute(DBName, updateSql);
                         }
-                        else if (Support.Holder028.IsEqual(RowText(rytypetable, j, 96855), ""))
+                        else if (RowText(rytypetable, j, 96855) != "")
                         {
                             string[] insertParts = StringArrayFactory.Create(Number(77112));
                             insertParts[Number(77116)] = Text(96906);
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                             insertParts[Number(77132)] = Text(13738);
                             insertParts[Number(77136)] = RowText(rytypetable, j, 96755);
                             insertParts[Number(77140)] = Text(97044);
-                            string insertSql = Support.StringJoiner.Join(insertParts);
+                            string insertSql = string.Concat(insertParts);
                             Execute(DBName, insertSql);
                         }
                         j += Number(77144);
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
 
         private static string RowText(DataTable table, int row, int columnKey)
         {
-            return EscapeSql(Support.SingletonHolder116.ToText(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), row), Text(columnKey))));
+            return EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), row), Text(columnKey)).ToString());
         }
 
         private static DataTable Query(string dbName, string sql, int tableKey)

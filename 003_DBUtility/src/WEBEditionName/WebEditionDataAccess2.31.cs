@@ -15,19 +15,19 @@ namespace DBUtility.WEBEditionName
             string TofenSql = "";
             if (!DataAccessHelpers.TextChecks.IsEmpty(name))
             {
-                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272308), Support2.StaticHolder010.Normalize(name), DataAccessHelpers.ResourceStrings.GetString(166666));
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272308), name.Trim(), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
             if (!DataAccessHelpers.TextChecks.IsEmpty(type))
             {
-                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272353), Support2.StaticHolder010.Normalize(type), DataAccessHelpers.ResourceStrings.GetString(166666));
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272353), type.Trim(), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
             if (!DataAccessHelpers.TextChecks.IsEmpty(tel))
             {
-                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272400), Support2.StaticHolder010.Normalize(tel), DataAccessHelpers.ResourceStrings.GetString(166666));
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272400), tel.Trim(), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
             if (!DataAccessHelpers.TextChecks.IsEmpty(imie))
             {
-                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272445), Support2.StaticHolder010.Normalize(imie), DataAccessHelpers.ResourceStrings.GetString(166666));
+                WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272445), imie.Trim(), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
             TofenSql = DataAccessHelpers.ResourceStrings.GetString(882523);
             string[] aq = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(80176));
@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
             aq[DataAccessHelpers.IntConstants.GetIndex(80188)] = DataAccessHelpers.ResourceStrings.GetString(192957);
             aq[DataAccessHelpers.IntConstants.GetIndex(80192)] = WhereSql;
             aq[DataAccessHelpers.IntConstants.GetIndex(80196)] = DataAccessHelpers.ResourceStrings.GetString(272861);
-            string Lo = Support2.StringJoiner.Join(aq);
+            string Lo = string.Concat(aq);
             return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Lo)), DataAccessHelpers.IntConstants.GetIndex(80200));
         }
         #endregion
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
             aq[DataAccessHelpers.IntConstants.GetIndex(80216)] = DataAccessHelpers.ResourceStrings.GetString(195397);
             aq[DataAccessHelpers.IntConstants.GetIndex(80220)] = EscapeSql(Guid);
             aq[DataAccessHelpers.IntConstants.GetIndex(80224)] = DataAccessHelpers.ResourceStrings.GetString(272971);
-            string strSql = Support2.StringJoiner.Join(aq);
+            string strSql = string.Concat(aq);
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql) > 0)
                 return true;
             else
@@ -87,8 +87,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder(100);
             string ssql = DataAccessHelpers.ResourceStrings.GetString(280111);
-            if (DataAccessHelpers.StringEquality.AreEqual(Support2.SingletonHolder116.ToText(
-                Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), ssql)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (DataAccessHelpers.StringEquality.AreEqual(Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), ssql).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 return false;
             }
@@ -127,10 +126,10 @@ namespace DBUtility.WEBEditionName
                 string btypeids = string.Empty;
                 for (int i = 0; i < Data.Length; i++)
                 {
-                    string temp = Support2.Holder0293.Substring(Data[i], 0, Support2.SentinelHolder038.IndexOf(Data[i], 'B'));
+                    string temp = Data[i].Substring(0, Data[i].IndexOf('B'));
                     if (DataAccessHelpers.StringEquality.AreEqual(temp, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     {
-                        btypeids += Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227301), (object)DataAccessHelpers.IntConstants.GetIndex(80288));
+                        btypeids += string.Format(DataAccessHelpers.ResourceStrings.GetString(227301), (object)DataAccessHelpers.IntConstants.GetIndex(80288));
                     }
                     else
                     {
@@ -147,8 +146,8 @@ namespace DBUtility.WEBEditionName
                     string sql = string.Empty;
                     foreach (DataRow dr in Support2.Holder1342.GetRows(dtPromoPtypes))
                     {
-                        sql += Support2.ScopedHolder118.FormatSql(DataAccessHelpers.ResourceStrings.GetString(281441), new object[] {
-                            EscapeSql(billNid), DataAccessHelpers.TextChecks.IsEmpty(Support2.SingletonHolder116.ToText(dr[DataAccessHelpers.ResourceStrings.GetString(3666)])) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)], dr[DataAccessHelpers.ResourceStrings.GetString(255747)], dr[DataAccessHelpers.ResourceStrings.GetString(236889)], dr[DataAccessHelpers.ResourceStrings.GetString(281703)], dr[DataAccessHelpers.ResourceStrings.GetString(255777)], dr[DataAccessHelpers.ResourceStrings.GetString(29095)], dr[DataAccessHelpers.ResourceStrings.GetString(255796)], dr[DataAccessHelpers.ResourceStrings.GetString(228740)] });
+                        sql += string.Format(DataAccessHelpers.ResourceStrings.GetString(281441), new object[] {
+                            EscapeSql(billNid), DataAccessHelpers.TextChecks.IsEmpty(dr[DataAccessHelpers.ResourceStrings.GetString(3666)].ToString()) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)], dr[DataAccessHelpers.ResourceStrings.GetString(255747)], dr[DataAccessHelpers.ResourceStrings.GetString(236889)], dr[DataAccessHelpers.ResourceStrings.GetString(281703)], dr[DataAccessHelpers.ResourceStrings.GetString(255777)], dr[DataAccessHelpers.ResourceStrings.GetString(29095)], dr[DataAccessHelpers.ResourceStrings.GetString(255796)], dr[DataAccessHelpers.ResourceStrings.GetString(228740)] });
                     }
                     int k = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
                 }
@@ -179,7 +178,7 @@ namespace DBUtility.WEBEditionName
                     return null;
                 }
             }
-            string sql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(883882), (object)pagesize, (object)page);
+            string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(883882), (object)pagesize, (object)page);
             count = Support2.Int32Unboxer.ToInt32(Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(884588)));
             return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(80352));
         }

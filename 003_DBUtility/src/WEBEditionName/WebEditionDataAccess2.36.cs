@@ -8,13 +8,13 @@ namespace DBUtility.WEBEditionName
     {
         public override bool CopyHttpbill(string btypeid, string billNid, string DBName)
         {
-            char[] separators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81560));
+            char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(81560)];
             separators[DataAccessHelpers.IntConstants.GetIndex(81564)] = (char)DataAccessHelpers.IntConstants.GetIndex(81568);
             string[] strArray = DataAccessHelpers.StringSplitter.Split(btypeid, separators);
             string str1 = string.Empty;
-            for (int index = DataAccessHelpers.IntConstants.GetIndex(81572); index < Support.StringArrayLength.GetLength(strArray); index += DataAccessHelpers.IntConstants.GetIndex(81588))
+            for (int index = DataAccessHelpers.IntConstants.GetIndex(81572); index < strArray.Length; index += DataAccessHelpers.IntConstants.GetIndex(81588))
             {
-                string str2 = SqlText(Support.Holder0293.Substring(strArray[index], DataAccessHelpers.IntConstants.GetIndex(81576), Support.SentinelHolder038.IndexOf(strArray[index], (char)DataAccessHelpers.IntConstants.GetIndex(81580))));
+                string str2 = SqlText(strArray[index].Substring(DataAccessHelpers.IntConstants.GetIndex(81576), strArray[index].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(81580))));
                 if (DataAccessHelpers.StringEquality.AreEqual(str2, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(81584)));
                 else if (index == 0)
@@ -33,12 +33,12 @@ namespace DBUtility.WEBEditionName
                     {
                         DataRow dataRow = Support.DataRowCast.ToDataRow(Support.SingletonHolder035.GetCurrent(enumerator));
                         string format = DataAccessHelpers.ResourceStrings.GetString(329328);
-                        object[] args = Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81600));
+                        object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(81600)];
                         args[DataAccessHelpers.IntConstants.GetIndex(81604)] = SqlText(billNid);
                         args[DataAccessHelpers.IntConstants.GetIndex(81608)] = Support.RowFieldAccessor.IsNotNull(dataRow, DataAccessHelpers.ResourceStrings.GetString(248932));
                         args[DataAccessHelpers.IntConstants.GetIndex(81612)] = Support.InstanceHolder044.GetValue();
                         args[DataAccessHelpers.IntConstants.GetIndex(81616)] = Support.SentinelHolder041.GetUserInfo(this);
-                        string sqlStr = Support.ScopedHolder118.FormatSql(format, args);
+                        string sqlStr = string.Format(format, args);
                         DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr);
                     }
                 }
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
         {
             System.Text.StringBuilder stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
             string commandText = DataAccessHelpers.ResourceStrings.GetString(330822);
-            if (DataAccessHelpers.StringEquality.AreEqual(Support.SingletonHolder116.ToText(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (DataAccessHelpers.StringEquality.AreEqual(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(81624) != 0;
             }
@@ -79,13 +79,13 @@ namespace DBUtility.WEBEditionName
         {
             try
             {
-                char[] separators = Support.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81632));
+                char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(81632)];
                 separators[DataAccessHelpers.IntConstants.GetIndex(81636)] = (char)DataAccessHelpers.IntConstants.GetIndex(81640);
                 string[] strArray = DataAccessHelpers.StringSplitter.Split(ptypeId, separators);
                 string str1 = string.Empty;
-                for (int index = DataAccessHelpers.IntConstants.GetIndex(81644); index < Support.StringArrayLength.GetLength(strArray); index += DataAccessHelpers.IntConstants.GetIndex(81660))
+                for (int index = DataAccessHelpers.IntConstants.GetIndex(81644); index < strArray.Length; index += DataAccessHelpers.IntConstants.GetIndex(81660))
                 {
-                    string str2 = SqlText(Support.Holder0293.Substring(strArray[index], DataAccessHelpers.IntConstants.GetIndex(81648), Support.SentinelHolder038.IndexOf(strArray[index], (char)DataAccessHelpers.IntConstants.GetIndex(81652))));
+                    string str2 = SqlText(strArray[index].Substring(DataAccessHelpers.IntConstants.GetIndex(81648), strArray[index].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(81652))));
                     if (DataAccessHelpers.StringEquality.AreEqual(str2, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     {
                         str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(81656)));
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
 
         public override bool ClearHttpPromoPtype(string DBName)
         {
-            string sqlStr = Support.ScopedHolder118.FormatSql(DataAccessHelpers.ResourceStrings.GetString(336921), Support.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81700)));
+            string sqlStr = string.Format(DataAccessHelpers.ResourceStrings.GetString(336921), new object[DataAccessHelpers.IntConstants.GetIndex(81700)]);
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) <= DataAccessHelpers.IntConstants.GetIndex(81704))
                 return DataAccessHelpers.IntConstants.GetIndex(81708) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(81712) != 0;
@@ -258,7 +258,7 @@ namespace DBUtility.WEBEditionName
             parts[DataAccessHelpers.IntConstants.GetIndex(81828)] = DataAccessHelpers.ResourceStrings.GetString(192942);
             parts[DataAccessHelpers.IntConstants.GetIndex(81832)] = str1;
             parts[DataAccessHelpers.IntConstants.GetIndex(81836)] = DataAccessHelpers.ResourceStrings.GetString(192957);
-            string sqlStr = Support.StringJoiner.Join(parts);
+            string sqlStr = string.Concat(parts);
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlStr) < DataAccessHelpers.IntConstants.GetIndex(81840))
                 return DataAccessHelpers.IntConstants.GetIndex(81844) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(81848) != 0;

@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
                 strTitle = "select A.* from commoditiesinfo as A where A.parentid = '" + EscapeSqlValue(parid) + "' and A.typeid = '" + EscapeSqlValue(typeid) + "' ";
                 if (!String.IsNullOrEmpty(contion))
                 {
-                    if (Holder028.IsEqual(contion, "3453258E922F43253696F5261BC13AA2"))
+                    if (contion != "3453258E922F43253696F5261BC13AA2")
                     {
                         strTitle = "select Z.* from ( select A.* from commoditiesinfo as A where A.parentid = '" + EscapeSqlValue(typeid) + "') as Z inner join commoditiessupplier as B on Z.commoditiesid = B.commoditiesid where B.suppliersid = '" + EscapeSqlValue(typeid) + "' ";
                     }
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
         }
         public override int UpdateTags(string operation, string nub, string classname, string comment, string DBName)
         {
-            if (Holder1332.AreEqual(operation, "N8FECB4724C8C4B01C7AF966204826B324192335E2D81C201"))
+            if (operation == "N8FECB4724C8C4B01C7AF966204826B324192335E2D81C201")
             {
                 System.Text.StringBuilder strInsert = new System.Text.StringBuilder();
                 strInsert.AppendFormat("insert into commoditiestags (fullname, skey, comment, enableMark) values ('{0}','{1}','{2}',0)", EscapeSqlValue(nub), EscapeSqlValue(classname), EscapeSqlValue(comment));

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
 
 			string  tParId=  "";
 
-           if(Support2.Holder028.IsEqual(ParId, ""))
+           if(ParId != "")
             {
                 ObjClassw = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40111), ParId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
             {
                 string[] strW1;
             strW1 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40217),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40285),tName,DataAccessHelpers.ResourceStrings.GetString(40433),UserId,DataAccessHelpers.ResourceStrings.GetString(40470),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
-            sql = Support2.ScopedHolder118.FormatSql(Support2.StringJoiner.Join(strW1), Support2.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74144)));
+            sql = string.Format(string.Concat(strW1), new object[DataAccessHelpers.IntConstants.GetIndex(74144)]);
         }
             else
             {
@@ -49,19 +49,19 @@ namespace DBUtility.WEBEditionName
                 {
                     string[] strW2;
                 strW2 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40618),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40669),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
-                sql = Support2.ScopedHolder118.FormatSql(Support2.StringJoiner.Join(strW2), Support2.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74212)));
+                sql = string.Format(string.Concat(strW2), new object[DataAccessHelpers.IntConstants.GetIndex(74212)]);
             }
                 else if(DataAccessHelpers.StringEquality.AreEqual(PermissionFlag, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
                     string[] strW3;
                 strW3 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40618),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40776),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
-                sql = Support2.ScopedHolder118.FormatSql(Support2.StringJoiner.Join(strW3), Support2.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74276)));
+                sql = string.Format(string.Concat(strW3), new object[DataAccessHelpers.IntConstants.GetIndex(74276)]);
             }
                 else
                 {
                     string[] strW4;
                 strW4 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40881),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40932),tName,DataAccessHelpers.ResourceStrings.GetString(39094),EscapeSqlLiteral(UserId),DataAccessHelpers.ResourceStrings.GetString(40470),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
-                sql = Support2.ScopedHolder118.FormatSql(Support2.StringJoiner.Join(strW4), Support2.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(74356)));
+                sql = string.Format(string.Concat(strW4), new object[DataAccessHelpers.IntConstants.GetIndex(74356)]);
 				}
 			}
             return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(74360));

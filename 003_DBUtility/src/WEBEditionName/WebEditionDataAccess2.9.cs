@@ -18,15 +18,15 @@ namespace DBUtility.WEBEditionName
             string pt_BM = "";
             string ContantsDP = "";
             string ziduan = "";
-            if (Holder028.IsEqual(ParId, ""))
+            if (ParId != "")
             {
                 // ParId is spliced into the SQL text, hence the quote escaping.
-                JYXM = SentinelHolder013.Format(StringTable.GetString(41093), EscapeSqlLiteral(ParId), StringTable.GetString(75));
+                JYXM = string.Concat(StringTable.GetString(41093), EscapeSqlLiteral(ParId), StringTable.GetString(75));
             }
 
             // If both checks hold, this later assignment replaces the JYXM set above, so the order
             // of these two blocks matters.
-            if (Holder1332.AreEqual(ParId, ""))
+            if (ParId == "")
             {
                 JYXM = StringTable.GetString(41122);
             }
@@ -38,9 +38,9 @@ namespace DBUtility.WEBEditionName
             string SZT = StringTable.GetString(38768);
             ziduan = StringTable.GetString(38787);
             // Only this one user id skips the rights lookup and gets its own query.
-            if (Holder1332.AreEqual(UserId, StringTable.GetString(38804)))
+            if (UserId == StringTable.GetString(38804))
             {
-                string[] PowerSql = StringArrayFactory.CreateArray(IntConstants.GetIndex(74396));
+                string[] PowerSql = new string[IntConstants.GetIndex(74396)];
 
                 PowerSql[IntConstants.GetIndex(74400)] = StringTable.GetString(41199);
                 PowerSql[IntConstants.GetIndex(74404)] = pt_BM;
@@ -65,19 +65,19 @@ namespace DBUtility.WEBEditionName
 
                 // Join concatenates in array index order, which comes from the GetIndex values,
                 // not from the order the assignments are written in.
-                strWhere = ScopedHolder118.FormatSql(StringJoiner.Join(PowerSql), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(74472)));
+                strWhere = string.Format(string.Concat(PowerSql), new object[IntConstants.GetIndex(74472)]);
             }
             else
             {
                 // Reads the user's rights setting. That single value picks which of the three
                 // queries below gets built.
-                string sql = SentinelHolder013.Format(StringTable.GetString(41524), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
+                string sql = string.Concat(StringTable.GetString(41524), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
                 string Authorization = Holder0032.FindColumn(Holder135.Resolve(DBName), sql, IntConstants.GetIndex(74476));
                 // This branch and the next filter only by the shared fragments and JYXM. Only the
                 // final else branch adds the user id to the query.
-                if (Holder1332.AreEqual(Authorization, StringTable.GetString(14008)))
+                if (Authorization == StringTable.GetString(14008))
                 {
-                    string[] PowerSql = StringArrayFactory.CreateArray(IntConstants.GetIndex(74480));
+                    string[] PowerSql = new string[IntConstants.GetIndex(74480)];
 
                     PowerSql[IntConstants.GetIndex(74484)] = StringTable.GetString(41625);
                     PowerSql[IntConstants.GetIndex(74488)] = pt_BM;
@@ -93,11 +93,11 @@ namespace DBUtility.WEBEditionName
                     PowerSql[IntConstants.GetIndex(74528)] = JYXM;
                     PowerSql[IntConstants.GetIndex(74532)] = StringTable.GetString(39176);
                     PowerSql[IntConstants.GetIndex(74536)] = ziduan;
-                    strWhere = ScopedHolder118.FormatSql(StringJoiner.Join(PowerSql), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(74540)));
+                    strWhere = string.Format(string.Concat(PowerSql), new object[IntConstants.GetIndex(74540)]);
                 }
-                else if (Holder1332.AreEqual(Authorization, StringTable.GetString(39499)))
+                else if (Authorization == StringTable.GetString(39499))
                 {
-                    string[] PowerSql = StringArrayFactory.CreateArray(IntConstants.GetIndex(74544));
+                    string[] PowerSql = new string[IntConstants.GetIndex(74544)];
 
                     PowerSql[IntConstants.GetIndex(74548)] = StringTable.GetString(41779);
                     PowerSql[IntConstants.GetIndex(74552)] = pt_BM;
@@ -113,11 +113,11 @@ namespace DBUtility.WEBEditionName
                     PowerSql[IntConstants.GetIndex(74592)] = JYXM;
                     PowerSql[IntConstants.GetIndex(74596)] = StringTable.GetString(39176);
                     PowerSql[IntConstants.GetIndex(74600)] = ziduan;
-                    strWhere = ScopedHolder118.FormatSql(StringJoiner.Join(PowerSql), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(74604)));
+                    strWhere = string.Format(string.Concat(PowerSql), new object[IntConstants.GetIndex(74604)]);
                 }
                 else
                 {
-                    string[] PowerSql = StringArrayFactory.CreateArray(IntConstants.GetIndex(74608));
+                    string[] PowerSql = new string[IntConstants.GetIndex(74608)];
 
                     PowerSql[IntConstants.GetIndex(74612)] = StringTable.GetString(41931);
                     PowerSql[IntConstants.GetIndex(74616)] = pt_BM;
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
                     PowerSql[IntConstants.GetIndex(74672)] = JYXM;
                     PowerSql[IntConstants.GetIndex(74676)] = StringTable.GetString(39176);
                     PowerSql[IntConstants.GetIndex(74680)] = ziduan;
-                    strWhere = ScopedHolder118.FormatSql(StringJoiner.Join(PowerSql), ObjectArrayFactory.CreateArray(IntConstants.GetIndex(74684)));
+                    strWhere = string.Format(string.Concat(PowerSql), new object[IntConstants.GetIndex(74684)]);
                 }
             }
             // The finished text runs as built against the database resolved from DBName.
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
         public override int UpdateWLTWarehousesRights(string EditionName, string SCode, string SZT, string UserId, string DBName)
         {
             string sql = StringTable.GetString(42140);
-            IDataParameter[] parameters = DataParameterArrayFactory.CreateArray(IntConstants.GetIndex(74692));
+            IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(74692)];
             // The string-table text is passed as a parameter value, alongside the caller's values.
             parameters[IntConstants.GetIndex(74696)] = ParameterFactory.MakeInParam(StringTable.GetString(39971), sql);
             parameters[IntConstants.GetIndex(74700)] = ParameterFactory.MakeInParam(StringTable.GetString(39992), UserId);
