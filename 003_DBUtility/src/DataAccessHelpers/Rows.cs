@@ -29,10 +29,10 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
 
     public static class RowValueSetter { public static void SetValue(DataRow row, string column, object value) { Support.RowValueSetter.SetValue(row, column, value); } }
 
-    public static class InstanceHolder044 { public static DateTime Now() { return Support.InstanceHolder044.Now(); } }
+    public static class InstanceHolder044 { public static DateTime Now() { return DateTime.Now; } }
     public static class SystemClock { public static DateTime Now() { return DateTime.Now; } }
-    public static class DateParser { public static DateTime Parse(string text) { return Support.DateParser.Parse(text); } }
-    public static class SharedSlot031 { public static TimeSpan Subtract(DateTime a, DateTime b) { return Support.SharedSlot031.Subtract(a, b); } }
+    public static class DateParser { public static DateTime Parse(string text) { return DateTime.Parse(text); } }
+    public static class SharedSlot031 { public static TimeSpan Subtract(DateTime a, DateTime b) { return a - b; } }
     public static class DayCounter { public static int GetDays(ref TimeSpan span) { return Support.DayCounter.GetDays(ref span); } }
     public static class DateText { public static string ToDateString(ref DateTime date) { return date.ToShortDateString(); } }
     public static class ScopedHolder015 { public static string Format(ref DateTime date) { return date.ToString(); } }
@@ -42,17 +42,17 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
     public static class ContextSource
     {
         public static CultureInfo GetCulture() { return CultureInfo.CurrentCulture; }
-        public static System.Threading.Thread Current() { return Support.ContextSource.Current(); }
+        public static System.Threading.Thread Current() { return System.Threading.Thread.CurrentThread; }
     }
     public static class DateMath
     {
         public static DateTimeFormatInfo GetDateFormat(CultureInfo culture) { return culture.DateTimeFormat; }
-        public static CultureInfo GetCulture(System.Threading.Thread thread) { return Support.DateMath.GetCulture(thread); }
+        public static CultureInfo GetCulture(System.Threading.Thread thread) { return thread.CurrentCulture; }
     }
     public static class DateAdder
     {
         public static Calendar GetCalendar(DateTimeFormatInfo format) { return format.Calendar; }
-        public static Calendar GetCalendar(CultureInfo culture) { return Support.DateAdder.GetCalendar(culture); }
+        public static Calendar GetCalendar(CultureInfo culture) { return culture.Calendar; }
     }
-    public static class Holder0642 { public static int GetDaysInMonth(Calendar calendar, int year, int month) { return Support.Holder0642.GetDaysInMonth(calendar, year, month); } }
+    public static class Holder0642 { public static int GetDaysInMonth(Calendar calendar, int year, int month) { return calendar.GetDaysInMonth(year, month); } }
 }

@@ -69,8 +69,8 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
     }
 
     public static class IntParser { public static int Parse(string text) { return int.Parse(text); } }
-    public static class InstanceHolder50 { public static int ParseInt(string text) { return Support.InstanceHolder50.ParseInt(text); } }
-    public static class Int32Unboxer { public static int ToInt32(object value) { return Support.Int32Unboxer.ToInt32(value); } }
+    public static class InstanceHolder50 { public static int ParseInt(string text) { return int.Parse(text); } }
+    public static class Int32Unboxer { public static int ToInt32(object value) { return (int)value; } }
     public static class SingletonHolder100
     {
         public static string Format(ref int value) { return value.ToString(); }
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
     }
     public static class ValueText { public static string ToText(object value) { return value.ToString(); } }
     public static class TextNormalizer { public static string Normalize(string value) { return value.Trim(); } }
-    public static class Holder1163 { public static int ToInt(object value) { return Support.Holder1163.ToInt(value); } }
+    public static class Holder1163 { public static int ToInt(object value) { return Convert.ToInt32(value); } }
     public static class Holder0612 { public static int ToInt(string value) { return value.Length; } }
     public static class Holder028 { public static bool IsEqual(string a, string b) { return a != b; } }
 }

@@ -14,14 +14,14 @@ namespace DBUtility.PhoneInterface
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             DataTable resultTable = SharedSlot139.CreateTable();
-            InsertP insertP = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
+            InsertP insertP = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             try
             {
                 if (SingletonHolder116.ToText(Holder0923.Get(insertP)) != "")
                 {
                     string orderQuery = string.Concat(StringTable.GetString(2027741), SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''"), StringTable.GetString(4546));
-                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), orderQuery)), IntConstants.GetIndex(233328))), IntConstants.GetIndex(233332)), IntConstants.GetIndex(233336)).ToString()) > IntConstants.GetIndex(233340))
+                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), orderQuery)), IntConstants.GetIndex(233328))), IntConstants.GetIndex(233332)), IntConstants.GetIndex(233336)).ToString()) > IntConstants.GetIndex(233340))
                     {
                         return StringTable.GetString(2027848);
                     }
@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 if (SingletonHolder116.ToText(InsertOriginReader.Get(insertP)) != "")
                 {
                     string originQuery = string.Concat(StringTable.GetString(2027863), SingletonHolder116.ToText(InsertOriginReader.Get(insertP)).Replace("'", "''"), StringTable.GetString(151464));
-                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), originQuery)), IntConstants.GetIndex(233344))), IntConstants.GetIndex(233348)), IntConstants.GetIndex(233352)).ToString()) > IntConstants.GetIndex(233356))
+                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), originQuery)), IntConstants.GetIndex(233344))), IntConstants.GetIndex(233348)), IntConstants.GetIndex(233352)).ToString()) > IntConstants.GetIndex(233356))
                     {
                         return StringTable.GetString(2027958);
                     }
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             Holder0542.Put(parameters, StringTable.GetString(2028547), StringTable.GetString(39499));
             Holder0542.Put(parameters, StringTable.GetString(2028556), StringTable.GetString(39499));
             string dateKey = StringTable.GetString(2028565);
-            DateTime now = InstanceHolder044.Now();
+            DateTime now = DateTime.Now;
             Holder0542.Put(parameters, dateKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
             Holder0542.Put(parameters, StringTable.GetString(96339), AmountValueReader.Get(insertP));
             Holder0542.Put(parameters, StringTable.GetString(2028584), StringTable.GetString(14197));
@@ -183,7 +183,7 @@ namespace DBUtility.PhoneInterface
                 checkParts[IntConstants.GetIndex(233440)] = EscapeSql(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233444)), IntConstants.GetIndex(233448)).ToString());
                 checkParts[IntConstants.GetIndex(233452)] = StringTable.GetString(4546);
                 string statement = string.Concat(checkParts);
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), statement)), IntConstants.GetIndex(233456))), IntConstants.GetIndex(233460)), IntConstants.GetIndex(233464)).ToString()) <= IntConstants.GetIndex(233468))
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), statement)), IntConstants.GetIndex(233456))), IntConstants.GetIndex(233460)), IntConstants.GetIndex(233464)).ToString()) <= IntConstants.GetIndex(233468))
                 {
                     try
                     {
@@ -371,7 +371,7 @@ namespace DBUtility.PhoneInterface
                 {
                     try
                     {
-                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(SingletonHolder052.Get(insertP)))));
+                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(SingletonHolder052.Get(insertP)))));
                         string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
                         if (!SentinelHolder132.Exists(folder))
                         {
@@ -417,7 +417,7 @@ namespace DBUtility.PhoneInterface
                                 string template = StringTable.GetString(1224465);
                                 string recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233868)), IntConstants.GetIndex(233872)).ToString();
                                 object flag = IntConstants.GetIndex(233876);
-                                now = InstanceHolder044.Now();
+                                now = DateTime.Now;
                                 sql = SqlFormatter.Format(template, recordId, flag, DateFormatter.Format(ref now));
                             }
                             SharedSlot012.InsertImage(Holder135.Resolve(DbName), sql, imageBytes);
@@ -431,7 +431,7 @@ namespace DBUtility.PhoneInterface
                     }
                     try
                     {
-                        byte[] rawBytes = ImageBytesReader.Read(SingletonHolder052.Get(insertP));
+                        byte[] rawBytes = Convert.FromBase64String(SingletonHolder052.Get(insertP));
                         SqlParameter[] sqlParameters = new SqlParameter[IntConstants.GetIndex(233880)];
                         sqlParameters[IntConstants.GetIndex(233884)] = ParameterFactory.Create(StringTable.GetString(3258), rawBytes);
                         statement = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233888)), IntConstants.GetIndex(233892)).ToString(), StringTable.GetString(97044));

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
             string AI010 = "";
             Dictionary<string, object> Htable = new Dictionary<string, object>();
             DataTable Ptypetable = new DataTable();
-            Model.JsonClass.UpdatePFZ jsondata = (Model.JsonClass.UpdatePFZ)Holder0692.Deserialize(BelratorValue, typeof(Model.JsonClass.UpdatePFZ));
+            Model.JsonClass.UpdatePFZ jsondata = (Model.JsonClass.UpdatePFZ)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.UpdatePFZ));
             Dictionary<String, Object> fzlisttable = new Dictionary<string, object>();
             string AA002 = StringTable.GetString(39499);
             try
@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
                 SqlP[IntConstants.GetIndex(233972)] = StringTable.GetString(3626);
                 string SQL = string.Concat(SqlP);
                 DataTable Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(233976));
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(233980)), IntConstants.GetIndex(233984)).ToString()) > IntConstants.GetIndex(233988))
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(233980)), IntConstants.GetIndex(233984)).ToString()) > IntConstants.GetIndex(233988))
                 {
                     return StringTable.GetString(2027848);
                 }
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
                 SqlcP[IntConstants.GetIndex(234028)] = StringTable.GetString(4546);
                 SQL = string.Concat(SqlcP);
                 Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(234032));
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234036)), IntConstants.GetIndex(234040)).ToString()) > IntConstants.GetIndex(234044))
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234036)), IntConstants.GetIndex(234040)).ToString()) > IntConstants.GetIndex(234044))
                 {
                     return StringTable.GetString(2029906);
                 }
@@ -458,7 +458,7 @@ namespace DBUtility.PhoneInterface
                         {
                             try
                             {
-                                Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Create(Base64Decoder.Decode(ImageBytesReader.Read(Holder1023.GetValue(jsondata)))));
+                                Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Create(Base64Decoder.Decode(Convert.FromBase64String(Holder1023.GetValue(jsondata)))));
                                 string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
                                 if (!SentinelHolder132.Exists(folder))
                                 {
@@ -506,7 +506,7 @@ namespace DBUtility.PhoneInterface
                                         string insertHead = StringTable.GetString(1224465);
                                         string insertCode = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234672)), IntConstants.GetIndex(234676)).ToString();
                                         object insertKind = IntConstants.GetIndex(234680);
-                                        DateTime now = InstanceHolder044.Now();
+                                        DateTime now = DateTime.Now;
                                         picSql = SqlFormatter.Format(insertHead, insertCode, insertKind, DateFormatter.Format(ref now));
                                     }
                                     int saved = SharedSlot012.Execute(Holder135.Resolve(DbName), picSql, bytes);
@@ -520,7 +520,7 @@ namespace DBUtility.PhoneInterface
                             }
                             try
                             {
-                                byte[] bDataAcc = ImageBytesReader.Read(Holder1023.GetValue(jsondata));
+                                byte[] bDataAcc = Convert.FromBase64String(Holder1023.GetValue(jsondata));
                                 SqlParameter[] ParAcc = new SqlParameter[IntConstants.GetIndex(234684)];
                                 ParAcc[IntConstants.GetIndex(234688)] = ParameterFactory.Create(StringTable.GetString(3258), bDataAcc);
                                 sqlText = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234692)), IntConstants.GetIndex(234696)).ToString(), StringTable.GetString(97044));

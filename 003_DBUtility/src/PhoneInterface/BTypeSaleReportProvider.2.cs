@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
 		public override string InsertPtype(string DbName, string BelratorValue)
 		{
 			DataTable dataTable = new DataTable();
-			InsertP insertP = (InsertP)Holder0692.Deserialize(BelratorValue, typeof(InsertP));
+			InsertP insertP = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(InsertP));
 			string defaultAmount = StringTable.GetString(39499);
 			string defaultRate = StringTable.GetString(12982);
 			Dictionary<string, object> values = new Dictionary<string, object>();
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
 						{
 							continue;
 						}
-						Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(imageText))));
+						Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(imageText))));
 						string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
 						if (!SentinelHolder132.Exists(folder))
 						{
@@ -194,7 +194,7 @@ namespace DBUtility.PhoneInterface
 						}
 						try
 						{
-							string sequenceText = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()).ToString();
+							string sequenceText = int.Parse(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()).ToString();
 							string sql = string.Concat(new string[]
 							{
 								StringTable.GetString(1224167),
@@ -216,7 +216,7 @@ namespace DBUtility.PhoneInterface
 							}
 							else
 							{
-								DateTime now = InstanceHolder044.Now();
+								DateTime now = DateTime.Now;
 								sql = SqlFormatter.Format(StringTable.GetString(1224465), code, index + IntConstants.GetIndex(171536), DateFormatter.Format(ref now));
 							}
 							SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
@@ -231,7 +231,7 @@ namespace DBUtility.PhoneInterface
 								StringTable.GetString(1552658),
 								code,
 								StringTable.GetString(1552767),
-								InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(171560),
+								int.Parse(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(171560),
 								StringTable.GetString(4546)
 							});
 							DataTable existing = Query(DbName, sql, IntConstants.GetIndex(171568));
@@ -249,7 +249,7 @@ namespace DBUtility.PhoneInterface
 								DataTable maxTable = Query(DbName, maxSql, IntConstants.GetIndex(171584));
 								if (CountRows(maxTable) > IntConstants.GetIndex(171588))
 								{
-									nextId = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(maxTable), IntConstants.GetIndex(171592)), IntConstants.GetIndex(171596)).ToString());
+									nextId = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(maxTable), IntConstants.GetIndex(171592)), IntConstants.GetIndex(171596)).ToString());
 								}
 								else
 								{
@@ -260,7 +260,7 @@ namespace DBUtility.PhoneInterface
 									StringTable.GetString(1553317),
 									code,
 									separator,
-									InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(171624),
+									int.Parse(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(171624),
 									separator,
 									nextId,
 									StringTable.GetString(97044)

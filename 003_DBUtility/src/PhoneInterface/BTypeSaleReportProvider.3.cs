@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
 		{
 			try
 			{
-				UpdateP updateP = (UpdateP)Holder0692.Deserialize(BelratorValue, typeof(UpdateP));
+				UpdateP updateP = (UpdateP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(UpdateP));
 				StringBuilder updateSql = new StringBuilder();
 				string[] updateParts = new string[IntConstants.GetIndex(171644)];
 				updateParts[IntConstants.GetIndex(171648)] = StringTable.GetString(1552547);
@@ -356,7 +356,7 @@ namespace DBUtility.PhoneInterface
 					string imageText = RowFieldAccessor.IsNotNull(row, StringTable.GetString(1224035)).ToString().Trim();
 					if (!string.IsNullOrEmpty(imageText))
 					{
-						Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(imageText))));
+						Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(imageText))));
 						string imageDirectory = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
 						if (!SentinelHolder132.Exists(imageDirectory))
 						{
@@ -404,7 +404,7 @@ namespace DBUtility.PhoneInterface
 							}
 							else
 							{
-								DateTime now = InstanceHolder044.Now();
+								DateTime now = DateTime.Now;
 								imageSql = SqlFormatter.Concat(StringTable.GetString(1224465), keyValue, rowKey, DateFormatter.Format(ref now));
 							}
 							SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageSql, imageBytes);
@@ -418,7 +418,7 @@ namespace DBUtility.PhoneInterface
 							lookupParts[IntConstants.GetIndex(172828)] = StringTable.GetString(1552658);
 							lookupParts[IntConstants.GetIndex(172832)] = keyValue;
 							lookupParts[IntConstants.GetIndex(172836)] = StringTable.GetString(1552767);
-							lookupParts[IntConstants.GetIndex(172840)] = InstanceHolder50.ParseInt(rowKey.Trim()) - IntConstants.GetIndex(172844);
+							lookupParts[IntConstants.GetIndex(172840)] = int.Parse(rowKey.Trim()) - IntConstants.GetIndex(172844);
 							lookupParts[IntConstants.GetIndex(172848)] = StringTable.GetString(4546);
 							string sql = string.Concat(lookupParts);
 							DataTable previous = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(172852));
@@ -436,7 +436,7 @@ namespace DBUtility.PhoneInterface
 									insertParts[IntConstants.GetIndex(172880)] = StringTable.GetString(1552999);
 									insertParts[IntConstants.GetIndex(172884)] = keyValue;
 									insertParts[IntConstants.GetIndex(172888)] = StringTable.GetString(1553080);
-									insertParts[IntConstants.GetIndex(172892)] = InstanceHolder50.ParseInt(rowKey.Trim()) - IntConstants.GetIndex(172896);
+									insertParts[IntConstants.GetIndex(172892)] = int.Parse(rowKey.Trim()) - IntConstants.GetIndex(172896);
 									insertParts[IntConstants.GetIndex(172900)] = StringTable.GetString(21808);
 									sql = string.Concat(insertParts);
 									SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
@@ -447,7 +447,7 @@ namespace DBUtility.PhoneInterface
 									DataTable numbers = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), numberSql)), IntConstants.GetIndex(172908));
 									if (RowCounter.CountOf(Holder1342.GetRows(numbers)) > IntConstants.GetIndex(172912))
 									{
-										nextNumber = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(172916)), IntConstants.GetIndex(172920)).ToString());
+										nextNumber = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(172916)), IntConstants.GetIndex(172920)).ToString());
 									}
 									else
 									{
@@ -457,7 +457,7 @@ namespace DBUtility.PhoneInterface
 									numberParts[IntConstants.GetIndex(172932)] = StringTable.GetString(1553317);
 									numberParts[IntConstants.GetIndex(172936)] = keyValue;
 									numberParts[IntConstants.GetIndex(172940)] = StringTable.GetString(13738);
-									numberParts[IntConstants.GetIndex(172944)] = InstanceHolder50.ParseInt(rowKey.Trim()) - IntConstants.GetIndex(172948);
+									numberParts[IntConstants.GetIndex(172944)] = int.Parse(rowKey.Trim()) - IntConstants.GetIndex(172948);
 									numberParts[IntConstants.GetIndex(172952)] = StringTable.GetString(13738);
 									numberParts[IntConstants.GetIndex(172956)] = nextNumber;
 									numberParts[IntConstants.GetIndex(172960)] = StringTable.GetString(97044);
@@ -476,7 +476,7 @@ namespace DBUtility.PhoneInterface
 									DataTable numbers = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), numberSql)), IntConstants.GetIndex(172968));
 									if (RowCounter.CountOf(Holder1342.GetRows(numbers)) > IntConstants.GetIndex(172972))
 									{
-										nextNumber = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(172976)), IntConstants.GetIndex(172980)).ToString());
+										nextNumber = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(172976)), IntConstants.GetIndex(172980)).ToString());
 									}
 									else
 									{
@@ -486,7 +486,7 @@ namespace DBUtility.PhoneInterface
 									numberParts[IntConstants.GetIndex(172992)] = StringTable.GetString(1553317);
 									numberParts[IntConstants.GetIndex(172996)] = keyValue;
 									numberParts[IntConstants.GetIndex(173000)] = StringTable.GetString(13738);
-									numberParts[IntConstants.GetIndex(173004)] = InstanceHolder50.ParseInt(rowKey.Trim()) - IntConstants.GetIndex(173008);
+									numberParts[IntConstants.GetIndex(173004)] = int.Parse(rowKey.Trim()) - IntConstants.GetIndex(173008);
 									numberParts[IntConstants.GetIndex(173012)] = StringTable.GetString(13738);
 									numberParts[IntConstants.GetIndex(173016)] = nextNumber;
 									numberParts[IntConstants.GetIndex(173020)] = StringTable.GetString(97044);

@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
 		public override string InsertPtype(string DbName, string BelratorValue)
 		{
 			DataTable table = SharedSlot139.CreateTable();
-			InsertP request = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
+			InsertP request = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
 			Dictionary<string, object> parameters = new Dictionary<string, object>();
 			Holder0542.Set(parameters, StringTable.GetString(1235337), SentinelHolder085.Get(request));
 			Holder0542.Set(parameters, StringTable.GetString(1226544), StringTable.GetString(1226557));
@@ -264,7 +264,7 @@ namespace DBUtility.PhoneInterface
 					{
 						if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224035)).ToString().Trim()))
 						{
-							Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.LoadImage(Base64Decoder.Decode(ImageBytesReader.Read(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224035)).ToString().Trim()))));
+							Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.LoadImage(Base64Decoder.Decode(Convert.FromBase64String(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224035)).ToString().Trim()))));
 							string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
 							if (!SentinelHolder132.Exists(folder))
 							{
@@ -296,7 +296,7 @@ namespace DBUtility.PhoneInterface
 								checkParts[IntConstants.GetIndex(176692)] = StringTable.GetString(1224167);
 								checkParts[IntConstants.GetIndex(176696)] = recordId;
 								checkParts[IntConstants.GetIndex(176700)] = StringTable.GetString(1224268);
-								checkParts[IntConstants.GetIndex(176704)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()).ToString();
+								checkParts[IntConstants.GetIndex(176704)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()).ToString();
 								checkParts[IntConstants.GetIndex(176708)] = StringTable.GetString(4546);
 								string imageSql = string.Concat(checkParts);
 								if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(176712)))) > IntConstants.GetIndex(176716))
@@ -305,13 +305,13 @@ namespace DBUtility.PhoneInterface
 									updateParts[IntConstants.GetIndex(176724)] = StringTable.GetString(1224303);
 									updateParts[IntConstants.GetIndex(176728)] = recordId;
 									updateParts[IntConstants.GetIndex(176732)] = StringTable.GetString(1224430);
-									updateParts[IntConstants.GetIndex(176736)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()).ToString();
+									updateParts[IntConstants.GetIndex(176736)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()).ToString();
 									updateParts[IntConstants.GetIndex(176740)] = StringTable.GetString(4546);
 									imageSql = string.Concat(updateParts);
 								}
 								else
 								{
-									DateTime now = InstanceHolder044.Now();
+									DateTime now = DateTime.Now;
 									imageSql = SqlFormatter.Format(StringTable.GetString(1224465), recordId, index + IntConstants.GetIndex(176744), DateFormatter.Format(ref now));
 								}
 								SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageSql, imageBytes);
@@ -325,7 +325,7 @@ namespace DBUtility.PhoneInterface
 								drawingParts[IntConstants.GetIndex(176752)] = StringTable.GetString(1552658);
 								drawingParts[IntConstants.GetIndex(176756)] = recordId;
 								drawingParts[IntConstants.GetIndex(176760)] = StringTable.GetString(1552767);
-								drawingParts[IntConstants.GetIndex(176764)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(176768);
+								drawingParts[IntConstants.GetIndex(176764)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(176768);
 								drawingParts[IntConstants.GetIndex(176772)] = StringTable.GetString(4546);
 								string drawingSql = string.Concat(drawingParts);
 								DataTable existing = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), drawingSql)), IntConstants.GetIndex(176776));
@@ -343,7 +343,7 @@ namespace DBUtility.PhoneInterface
 									DataTable numbers = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), numberSql)), IntConstants.GetIndex(176792));
 									if (RowCounter.CountOf(Holder1342.GetRows(numbers)) > IntConstants.GetIndex(176796))
 									{
-										nextNumber = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(176800)), IntConstants.GetIndex(176804)).ToString());
+										nextNumber = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(176800)), IntConstants.GetIndex(176804)).ToString());
 									}
 									else
 									{
@@ -353,7 +353,7 @@ namespace DBUtility.PhoneInterface
 									linkParts[IntConstants.GetIndex(176816)] = StringTable.GetString(1553317);
 									linkParts[IntConstants.GetIndex(176820)] = recordId;
 									linkParts[IntConstants.GetIndex(176824)] = StringTable.GetString(13738);
-									linkParts[IntConstants.GetIndex(176828)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(176832);
+									linkParts[IntConstants.GetIndex(176828)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(176832);
 									linkParts[IntConstants.GetIndex(176836)] = StringTable.GetString(13738);
 									linkParts[IntConstants.GetIndex(176840)] = nextNumber;
 									linkParts[IntConstants.GetIndex(176844)] = StringTable.GetString(97044);

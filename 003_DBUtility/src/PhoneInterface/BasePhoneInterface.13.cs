@@ -21,9 +21,9 @@ namespace DBUtility.PhoneInterface
             if (RowCounter.CountOf(Holder1342.GetRows(Dtd)) > 0)
             {
                 DateTime now;
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0).ToString()) > 0)
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0).ToString()) > 0)
                 {
-                    now = InstanceHolder044.GetNow();
+                    now = DateTime.Now;
                     string[] cl = { StringTable.GetString(1188030), Loginid, StringTable.GetString(1188131), UserName, StringTable.GetString(1188156), UsePeople, StringTable.GetString(1188183), PhoneType, StringTable.GetString(1188210), PhoneTel, StringTable.GetString(1188235), ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773)), StringTable.GetString(1188262), imie, StringTable.GetString(1188291) };
                     string csql = string.Concat(cl);
                     if ((SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) >= IntConstants.GetIndex(134836) ? IntConstants.GetIndex(134844) : IntConstants.GetIndex(134840)) != 0)
@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    now = InstanceHolder044.GetNow();
+                    now = DateTime.Now;
                     string[] cl = { StringTable.GetString(1188451), guid, StringTable.GetString(13738), Loginid, StringTable.GetString(13738), UserName, StringTable.GetString(13738), imie, StringTable.GetString(13738), PhoneType, StringTable.GetString(13738), PhoneTel, StringTable.GetString(13738), UsePeople, StringTable.GetString(13738), ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773)), StringTable.GetString(97044) };
                     string csql = string.Concat(cl);
                     if ((SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) >= IntConstants.GetIndex(134924) ? IntConstants.GetIndex(134932) : IntConstants.GetIndex(134928)) != 0)
@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
         public bool InsertUser(string DbName, string Guid, string Loginid, string UserName, string Imie, string PhoneType, string PhoneTel, string isstop, string UsePeople)
         {
             Guid = EscapeSqlValue(Guid); Loginid = EscapeSqlValue(Loginid); UserName = EscapeSqlValue(UserName); Imie = EscapeSqlValue(Imie); PhoneType = EscapeSqlValue(PhoneType); PhoneTel = EscapeSqlValue(PhoneTel); isstop = EscapeSqlValue(isstop); UsePeople = EscapeSqlValue(UsePeople);
-            DateTime now = InstanceHolder044.GetNow();
+            DateTime now = DateTime.Now;
             string ZhuceTime = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
             string csql = "";
             if (isstop.Trim() == "")
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
             DataTable Dtd = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqld)), 0);
             if (RowCounter.CountOf(Holder1342.GetRows(Dtd)) > 0)
             {
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0).ToString()) > 0)
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0).ToString()) > 0)
                 {
                     result = true;
                 }

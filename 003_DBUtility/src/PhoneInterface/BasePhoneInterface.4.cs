@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
             {
                 string check = StringTable.GetString(1173247) + EscapeSqlText(UserCode) + StringTable.GetString(1173356) + EscapeSqlText(BTypeID_) + StringTable.GetString(4546);
                 DataTable vCheck = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), check)), 0);
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vCheck), 0), 0).ToString()) > 0)
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vCheck), 0), 0).ToString()) > 0)
                 {
                     flag = "调用至账套主认证数据上传成功";
                 }
@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
                     string master = "select count(*) from btype where  MasterFlag in(0,1)  and BTypeID='" +
                      EscapeSqlText(BTypeID_) + "'" + StringTable.GetString(3626);
                     DataTable vMaster = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), master)), 0);
-                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vMaster), 0), 0).ToString()) > 0)
+                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vMaster), 0), 0).ToString()) > 0)
                     {
                         sql = "update BType SET PriceTypeID='" + EscapeSqlText(PriceTypeid) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "'" + StringTable.GetString(3626);
                         SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
 
         public DataTable GetData(string DbName,string BTypeID)
         {
-            DateTime vDt = InstanceHolder044.getSystemTime(); string vDateTime = ScopedHolder101.DateTimeToStr(ref vDt, StringTable.GetString(94773)); string sql;
+            DateTime vDt = DateTime.Now; string vDateTime = ScopedHolder101.DateTimeToStr(ref vDt, StringTable.GetString(94773)); string sql;
 
                     sql = "select a.*,c.TypeName,(case when b.Picture is Null then 'NoPhoto.jpg' else b.Picture end) as Picture,(select FactoryCode from Factory where FactoryID=b.BrandID) as FactoryCode "
                     + "from Goods a "

@@ -222,7 +222,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                return Holder1163.ToInt32(obj);
+                return Convert.ToInt32(obj);
             }
         }
 		/// <summary>
@@ -640,7 +640,7 @@ namespace DBUtility.PhoneInterface
 			}
 			else
 			{
-				return Holder1163.ToInt32(obj);
+				return Convert.ToInt32(obj);
 			}
 		}
 		/// <summary>

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
         {
             Dictionary<string, object> pars = new Dictionary<string, object>();
             DataTable dt = new DataTable();
-            UpdatePFZ ufz = (UpdatePFZ)Holder0692.FromJson(BelratorValue, typeof(UpdatePFZ));
+            UpdatePFZ ufz = (UpdatePFZ)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(UpdatePFZ));
             Dictionary<string, object> dics = new Dictionary<string, object>();
             try
             {
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
                 countParts[IntConstants.GetIndex(217012)] = StringTable.GetString(4546);
                 Sql = string.Concat(countParts);
                 dt2 = LoadTable(DbName, Sql, IntConstants.GetIndex(217016));
-                if (InstanceHolder50.ParseInt(CellText(dt2, IntConstants.GetIndex(217020), IntConstants.GetIndex(217024))) > IntConstants.GetIndex(217028))
+                if (int.Parse(CellText(dt2, IntConstants.GetIndex(217020), IntConstants.GetIndex(217024))) > IntConstants.GetIndex(217028))
                 {
                     return StringTable.GetString(2029906);
                 }
@@ -328,7 +328,7 @@ namespace DBUtility.PhoneInterface
                     linkParts[IntConstants.GetIndex(217496)] = StringTable.GetString(4546);
                     string linkSql = string.Concat(linkParts);
                     DataTable linkTable = LoadTable(DbName, linkSql, IntConstants.GetIndex(217500));
-                    if (InstanceHolder50.ParseInt(CellText(linkTable, IntConstants.GetIndex(217504), IntConstants.GetIndex(217508))) <= IntConstants.GetIndex(217512))
+                    if (int.Parse(CellText(linkTable, IntConstants.GetIndex(217504), IntConstants.GetIndex(217508))) <= IntConstants.GetIndex(217512))
                     {
                         try
                         {
@@ -554,7 +554,7 @@ namespace DBUtility.PhoneInterface
                     {
                         try
                         {
-                            Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(Holder1023.Get(ufz)))));
+                            Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(Holder1023.Get(ufz)))));
                             string folder = StringConcatenator3.Concat(ScopedHolder088.Get(), StringTable.GetString(1224046));
                             if (!SentinelHolder132.Check(folder))
                             {
@@ -598,7 +598,7 @@ namespace DBUtility.PhoneInterface
                                     string insertTemplate = StringTable.GetString(1224465);
                                     string ownerCode = CellText(savedTable, IntConstants.GetIndex(217884), IntConstants.GetIndex(217888));
                                     object imageKind = IntConstants.GetIndex(217892);
-                                    DateTime now = InstanceHolder044.Get();
+                                    DateTime now = DateTime.Now;
                                     imageSql = SqlFormatter.Format(insertTemplate, ownerCode, imageKind, DateFormatter.Format(ref now));
                                 }
                                 SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, imageData);
@@ -613,7 +613,7 @@ namespace DBUtility.PhoneInterface
 
                         try
                         {
-                            byte[] imageBytes = ImageBytesReader.Read(Holder1023.Get(ufz));
+                            byte[] imageBytes = Convert.FromBase64String(Holder1023.Get(ufz));
                             SqlParameter[] sqlParams = new SqlParameter[IntConstants.GetIndex(217896)];
                             sqlParams[IntConstants.GetIndex(217900)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
                             Sql = string.Concat(StringTable.GetString(2029492), CellText(savedTable, IntConstants.GetIndex(217904), IntConstants.GetIndex(217908)), StringTable.GetString(97044));

@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
 		{
 			Dictionary<string, object> param = new Dictionary<string, object>();
 			DataTable strRetDt = SharedSlot139.CreateTable();
-			UpdatePFZ jsonObj = (UpdatePFZ)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(UpdatePFZ).TypeHandle));
+			UpdatePFZ jsonObj = (UpdatePFZ)JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(UpdatePFZ).TypeHandle));
 			Dictionary<string, object> param1 = new Dictionary<string, object>();
 			try
 			{
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 				sqlParts[IntConstants.GetIndex(203776)] = StringTable.GetString(3626);
 				string sql = string.Concat(sqlParts);
 				DataTable ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203780));
-				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203784)), IntConstants.GetIndex(203788)).ToString()) > IntConstants.GetIndex(203792))
+				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203784)), IntConstants.GetIndex(203788)).ToString()) > IntConstants.GetIndex(203792))
 				{
 					return StringTable.GetString(2027848);
 				}
@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
 				checkParts[IntConstants.GetIndex(203832)] = StringTable.GetString(4546);
 				sql = string.Concat(checkParts);
 				ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203836));
-				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203840)), IntConstants.GetIndex(203844)).ToString()) > IntConstants.GetIndex(203848))
+				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203840)), IntConstants.GetIndex(203844)).ToString()) > IntConstants.GetIndex(203848))
 				{
 					return StringTable.GetString(2029906);
 				}
@@ -293,7 +293,7 @@ namespace DBUtility.PhoneInterface
 					countParts[IntConstants.GetIndex(204196)] = StringConverter.Get(jsonObj);
 					countParts[IntConstants.GetIndex(204200)] = StringTable.GetString(4546);
 					string countSql = string.Concat(countParts);
-					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(204204))), IntConstants.GetIndex(204208)), IntConstants.GetIndex(204212)).ToString()) <= IntConstants.GetIndex(204216))
+					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(204204))), IntConstants.GetIndex(204208)), IntConstants.GetIndex(204212)).ToString()) <= IntConstants.GetIndex(204216))
 					{
 						try
 						{
@@ -496,7 +496,7 @@ namespace DBUtility.PhoneInterface
 				{
 					try
 					{
-						System.Drawing.Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(ImageBytesReader.Read(Holder1023.Get(jsonObj)))));
+						System.Drawing.Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(Convert.FromBase64String(Holder1023.Get(jsonObj)))));
 						string folder = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
 						if (!SentinelHolder132.Exists(folder))
 						{
@@ -544,7 +544,7 @@ namespace DBUtility.PhoneInterface
 								string insertFormat = StringTable.GetString(1224465);
 								string key = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204576)), IntConstants.GetIndex(204580)).ToString();
 								object flag = IntConstants.GetIndex(204584);
-								DateTime now = InstanceHolder044.Now();
+								DateTime now = DateTime.Now;
 								imageSql = SqlFormatter.Format(insertFormat, key, flag, DateFormatter.Format(ref now));
 							}
 							int stored = SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, bytes);
@@ -558,7 +558,7 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						byte[] imageBytes = ImageBytesReader.Read(Holder1023.Get(jsonObj));
+						byte[] imageBytes = Convert.FromBase64String(Holder1023.Get(jsonObj));
 						SqlParameter[] parameters = new SqlParameter[IntConstants.GetIndex(204588)];
 						parameters[IntConstants.GetIndex(204592)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
 						sql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204596)), IntConstants.GetIndex(204600)).ToString(), StringTable.GetString(97044));

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
             string text = "";
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             DataTable dataTable = new DataTable();
-            UpdateP updateP = (UpdateP)Holder0692.Deserialize(BelratorValue, typeof(UpdateP));
+            UpdateP updateP = (UpdateP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(UpdateP));
             try
             {
                 string[] text2 = new string[5];
@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
                 text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                 text2[4] = StringTable.GetString(3626);
                 string strisoql = string.Concat(text2);
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(
+                if (int.Parse(ColumnAccessor.ReadValue(
                         SharedSlot141.GetColumnValue(
                             Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strisoql)), IntConstants.GetIndex(204668))),
                             IntConstants.GetIndex(204672)),
@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
                 text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                 text2[4] = StringTable.GetString(4546);
                 strisoql = string.Concat(text2);
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(
+                if (int.Parse(ColumnAccessor.ReadValue(
                         SharedSlot141.GetColumnValue(
                             Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strisoql)), IntConstants.GetIndex(204708))),
                             IntConstants.GetIndex(204712)),

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048227), SentinelHolder096.GetValue(back));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048246), Holder0892.GetValue(back));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048263), SentinelHolder060.GetValue(back));
-                DateTime now = InstanceHolder044.Now();
+                DateTime now = DateTime.Now;
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048280), ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(1235589), SharedHolder039.GetValue(back));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048303), CardDateConverter.GetValue(back));
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048424), SharedSlot075.GetValue(back));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048441), CardNoExtractor.GetValue(back));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048454), AmountExtractor.GetValue(back));
-                now = InstanceHolder044.Now();
+                now = DateTime.Now;
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048467), ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048484), StringTable.GetString(12982));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048495), StringTable.GetString(2048514));
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
                         text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(205008)), IntConstants.GetIndex(205012)).ToString();
                         if (!string.IsNullOrEmpty(Holder1082.GetValue(back)))
                         {
-                            byte[] array = ImageBytesReader.Read(Holder1082.GetValue(back));
+                            byte[] array = Convert.FromBase64String(Holder1082.GetValue(back));
                             MemoryStream stream = Base64Decoder.ToStream(array);
                             array = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.GetSize(Sage.GetLength(stream)));
                             string text2 = string.Concat(StringTable.GetString(2048994), text, StringTable.GetString(2049085));

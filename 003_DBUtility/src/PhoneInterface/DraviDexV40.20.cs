@@ -29,11 +29,11 @@ namespace DBUtility.PhoneInterface
             // below find them.
             if (!InstanceHolder077.HasColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301444)))
             {
-                DataColumn dc7 = Larkspur.AddColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301444), ScopedHolder048.ToClrType(DecimalTypeHandle.GetTypeHandle()));
+                DataColumn dc7 = Larkspur.AddColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301444), Type.GetTypeFromHandle(typeof(decimal).TypeHandle));
             }
             if (!InstanceHolder077.HasColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301465)))
             {
-                DataColumn dc8 = Larkspur.AddColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301465), ScopedHolder048.ToClrType(DecimalTypeHandle.GetTypeHandle()));
+                DataColumn dc8 = Larkspur.AddColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301465), Type.GetTypeFromHandle(typeof(decimal).TypeHandle));
             }
 
             // The opening value is read only when the first row passes this check.
@@ -41,22 +41,22 @@ namespace DBUtility.PhoneInterface
             {
                 if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265784)), IntConstants.GetIndex(265788)).ToString() != "")
                 {
-                    currentprice = InstanceHolder21.ToDecimal(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265792)), IntConstants.GetIndex(265796)).ToString());
+                    currentprice = Convert.ToDecimal(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265792)), IntConstants.GetIndex(265796)).ToString());
                 }
             }
             // Adjustments are folded into the opening value before any period line, so the first
             // line's running balance already includes them.
             foreach (DataRow dr in Holder1342.GetRows(tableAdjust))
             {
-                currentprice = InstanceHolder091.Combine(DecimalAdder.Add(currentprice, InstanceHolder21.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString())), InstanceHolder21.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)).ToString()));
+                currentprice = decimal.Subtract(decimal.Add(currentprice, Convert.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString())), Convert.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)).ToString()));
             }
             // Each line's balance depends on all rows before it, so row order from the query sets
             // every value.
             foreach (DataRow dr in Holder1342.GetRows(newtable))
             {
-                currentprice = InstanceHolder091.Combine(DecimalAdder.Add(currentprice, InstanceHolder21.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString())), InstanceHolder21.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)).ToString()));
+                currentprice = decimal.Subtract(decimal.Add(currentprice, Convert.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString())), Convert.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)).ToString()));
                 RowValueSetter.SetValue(dr, StringTable.GetString(1301465), currentprice);
-                RowValueSetter.SetValue(dr, StringTable.GetString(1301482), InstanceHolder21.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString()));
+                RowValueSetter.SetValue(dr, StringTable.GetString(1301482), Convert.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString()));
             }
             return newtable;
         }

@@ -59,10 +59,10 @@ namespace DBUtility.PhoneInterface
             string[] strings = new string[IntConstants.GetIndex(266456)];
             strings[IntConstants.GetIndex(266460)] = StringTable.GetString(1459468);
             // Each date slot reads the clock again and uses the same format string.
-            DateTime now = InstanceHolder044.GetNow();
+            DateTime now = DateTime.Now;
             strings[IntConstants.GetIndex(266464)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
             strings[IntConstants.GetIndex(266468)] = StringTable.GetString(1459608);
-            now = InstanceHolder044.GetNow();
+            now = DateTime.Now;
             strings[IntConstants.GetIndex(266472)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
             strings[IntConstants.GetIndex(266476)] = StringTable.GetString(1459671);
             // LoginID was escaped at the top, so it can sit inside a quoted literal here.
@@ -84,19 +84,19 @@ namespace DBUtility.PhoneInterface
                     strings1[IntConstants.GetIndex(266508)] = StringTable.GetString(1460707);
                     strings1[IntConstants.GetIndex(266512)] = LoginID;
                     strings1[IntConstants.GetIndex(266516)] = StringTable.GetString(1460857);
-                    now = InstanceHolder044.GetNow();
+                    now = DateTime.Now;
                     strings1[IntConstants.GetIndex(266520)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings1[IntConstants.GetIndex(266524)] = StringTable.GetString(1460896);
-                    now = InstanceHolder044.GetNow();
+                    now = DateTime.Now;
                     strings1[IntConstants.GetIndex(266528)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings1[IntConstants.GetIndex(266532)] = StringTable.GetString(4546);
                     stringBuilder.Append(string.Concat(strings1));
                     string[] strings2 = new string[IntConstants.GetIndex(266536)];
                     strings2[IntConstants.GetIndex(266540)] = StringTable.GetString(1460937);
-                    now = InstanceHolder044.GetNow();
+                    now = DateTime.Now;
                     strings2[IntConstants.GetIndex(266544)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings2[IntConstants.GetIndex(266548)] = StringTable.GetString(1459608);
-                    now = InstanceHolder044.GetNow();
+                    now = DateTime.Now;
                     strings2[IntConstants.GetIndex(266552)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings2[IntConstants.GetIndex(266556)] = StringTable.GetString(1461131);
                     stringBuilder.Append(string.Concat(strings2));
@@ -110,10 +110,10 @@ namespace DBUtility.PhoneInterface
                     stringBuilder.Append(StringTable.GetString(1462253));
                     string[] strings4 = new string[IntConstants.GetIndex(266560)];
                     strings4[IntConstants.GetIndex(266564)] = StringTable.GetString(1462320);
-                    now = InstanceHolder044.GetNow();
+                    now = DateTime.Now;
                     strings4[IntConstants.GetIndex(266568)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings4[IntConstants.GetIndex(266572)] = StringTable.GetString(1462393);
-                    now = InstanceHolder044.GetNow();
+                    now = DateTime.Now;
                     strings4[IntConstants.GetIndex(266576)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings4[IntConstants.GetIndex(266580)] = StringTable.GetString(3626);
                     // str already holds the escaped Condition. Passing it through EscapeSqlText
@@ -130,10 +130,10 @@ namespace DBUtility.PhoneInterface
                     strings3[IntConstants.GetIndex(266596)] = StringTable.GetString(1463878);
                     strings3[IntConstants.GetIndex(266600)] = LoginID;
                     strings3[IntConstants.GetIndex(266604)] = StringTable.GetString(1460857);
-                    now = InstanceHolder044.GetNow();
+                    now = DateTime.Now;
                     strings3[IntConstants.GetIndex(266608)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings3[IntConstants.GetIndex(266612)] = StringTable.GetString(1460896);
-                    now = InstanceHolder044.GetNow();
+                    now = DateTime.Now;
                     strings3[IntConstants.GetIndex(266616)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                     strings3[IntConstants.GetIndex(266620)] = StringTable.GetString(4546);
                     stringBuilder.Append(string.Concat(strings3));
@@ -155,10 +155,10 @@ namespace DBUtility.PhoneInterface
                 strings2[IntConstants.GetIndex(266628)] = StringTable.GetString(1463878);
                 strings2[IntConstants.GetIndex(266632)] = LoginID;
                 strings2[IntConstants.GetIndex(266636)] = StringTable.GetString(1460857);
-                now = InstanceHolder044.GetNow();
+                now = DateTime.Now;
                 strings2[IntConstants.GetIndex(266640)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                 strings2[IntConstants.GetIndex(266644)] = StringTable.GetString(1460896);
-                now = InstanceHolder044.GetNow();
+                now = DateTime.Now;
                 strings2[IntConstants.GetIndex(266648)] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773));
                 strings2[IntConstants.GetIndex(266652)] = StringTable.GetString(4546);
                 stringBuilder.Append(string.Concat(strings2));

@@ -185,7 +185,7 @@ namespace DBUtility.PhoneInterface
 			System.Data.DataTable MX = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(266888));
 			if (RowCounter.CountOf(Holder1342.GetRows(MX)) > IntConstants.GetIndex(266892))
 			{
-				bool flag2 = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(MX), IntConstants.GetIndex(266896)), IntConstants.GetIndex(266900)).ToString()) > IntConstants.GetIndex(266904);
+				bool flag2 = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(MX), IntConstants.GetIndex(266896)), IntConstants.GetIndex(266900)).ToString()) > IntConstants.GetIndex(266904);
 				if (flag2)
 				{
 					result = IntConstants.GetIndex(266908) != 0;

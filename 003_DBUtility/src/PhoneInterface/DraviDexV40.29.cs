@@ -20,7 +20,7 @@ namespace DBUtility.PhoneInterface
             string text = "";
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             DataTable dtpatinet = SharedSlot139.CreateTable();
-            InsertP insertP = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
+            InsertP insertP = (InsertP)JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
 
             #region 赋值
             Dictionary<string, object> dictionary2 = new Dictionary<string, object>();
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224035)).ToString().Trim()))
                 {
-                    Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(ImageBytesReader.Read(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224035)).ToString().Trim()))));
+                    Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(Convert.FromBase64String(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224035)).ToString().Trim()))));
                     string text2 = StringConcatenator3.Concat(ScopedHolder088.GetDirectory(), StringTable.GetString(1224046));
                     if (!SentinelHolder132.Exists(text2))
                     {
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
                             string insertFormat = StringTable.GetString(1224465);
                             string groupId = text;
                             object order = i + IntConstants.GetIndex(267164);
-                            now = InstanceHolder044.Now();
+                            now = DateTime.Now;
                             imageSql = SqlFormatter.Format(insertFormat, groupId, order, DateFormatter.Format(ref now));
                         }
                         int op = SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, array4);
@@ -194,7 +194,7 @@ namespace DBUtility.PhoneInterface
                             paras[IntConstants.GetIndex(267216)] = (int)array4.Length;
                             int index = IntConstants.GetIndex(267220);
                             string name = AlphaHolder.Get(insertP);
-                            now = InstanceHolder044.Now();
+                            now = DateTime.Now;
                             paras[index] = string.Concat(name, ScopedHolder101.Format(ref now, StringTable.GetString(21734)).Replace((char)IntConstants.GetIndex(267224), (char)IntConstants.GetIndex(267228)).Replace((char)IntConstants.GetIndex(267232), (char)IntConstants.GetIndex(267236)).Replace((char)IntConstants.GetIndex(267240), (char)IntConstants.GetIndex(267244)), StringTable.GetString(1224127));
                             archiveSql = string.Format(format, paras);
                         }

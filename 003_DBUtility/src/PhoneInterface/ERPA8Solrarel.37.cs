@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
                 Holder0542.Set(dictionary, StringTable.GetString(1236126), CardTypeExtractor.Get(back));
                 Holder0542.Set(dictionary, StringTable.GetString(234937), SharedHolder031.Get(back));
                 Holder0542.Set(dictionary, StringTable.GetString(1445183), VipPhoneReader.Get(back));
-                Holder0542.Set(dictionary, StringTable.GetString(1445198), InstanceHolder50.ParseInt(AmountExtractor.Get(back)));
+                Holder0542.Set(dictionary, StringTable.GetString(1445198), int.Parse(AmountExtractor.Get(back)));
                 Holder0542.Set(dictionary, StringTable.GetString(1445213), num);
                 Holder0542.Set(dictionary, StringTable.GetString(1445222), Holder0892.Get(back));
                 Holder0542.Set(dictionary, StringTable.GetString(1445241), SentinelHolder096.Get(back));

@@ -194,7 +194,7 @@ namespace DBUtility.PhoneInterface
             }
             if (dt.Rows.Count > 0 && !(dt.Rows[0][StringTable.GetString(18100)] is DBNull))
             {
-                return Holder0823.FromBytes(ByteArrayCast2.ToByteArray(dt.Rows[0][StringTable.GetString(18100)]));
+                return Convert.ToBase64String((byte[])dt.Rows[0][StringTable.GetString(18100)]);
             }
             else
             {

@@ -165,12 +165,12 @@ namespace DBUtility.PhoneInterface
 			DateTime cdate_back;
 			if (SingletonHolder116.ToText(strSqlParamLeft) == "")
 			{
-				cdate_back = InstanceHolder044.Now();
+				cdate_back = DateTime.Now;
 				strSqlParamLeft = ScopedHolder101.AddDate(ref cdate_back, StringTable.GetString(94773));
 			}
 			if (SingletonHolder116.ToText(strSqlParamRight) == "")
 			{
-				cdate_back = InstanceHolder044.Now();
+				cdate_back = DateTime.Now;
 				strSqlParamRight = ScopedHolder101.AddDate(ref cdate_back, StringTable.GetString(94773));
 			}
 			mappingList = new Dictionary<string, object>();

@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
                 Holder0542.Add(htable, StringTable.GetString(1236126), CardTypeExtractor.Extract(back));
                 Holder0542.Add(htable, StringTable.GetString(234937), SharedHolder031.GetValue(back));
                 Holder0542.Add(htable, StringTable.GetString(1445183), VipPhoneReader.Read(back));
-                Holder0542.Add(htable, StringTable.GetString(1445198), InstanceHolder50.ParseInt(AmountExtractor.Extract(back)));
+                Holder0542.Add(htable, StringTable.GetString(1445198), int.Parse(AmountExtractor.Extract(back)));
                 Holder0542.Add(htable, StringTable.GetString(1445213), Code);
                 Holder0542.Add(htable, StringTable.GetString(1445222), Holder0892.GetValue(back));
                 Holder0542.Add(htable, StringTable.GetString(1445241), SentinelHolder096.GetValue(back));

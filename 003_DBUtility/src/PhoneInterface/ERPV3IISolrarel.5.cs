@@ -288,7 +288,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (!string.IsNullOrEmpty(FieldText(images, row, StringTable.GetString(1224035)).Trim()))
                     {
-                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(FieldText(images, row, StringTable.GetString(1224035)).Trim()))));
+                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(FieldText(images, row, StringTable.GetString(1224035)).Trim()))));
                         string folder = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
                         if (!SentinelHolder132.Exists(folder))
                         {
@@ -341,7 +341,7 @@ namespace DBUtility.PhoneInterface
                             }
                             else
                             {
-                                DateTime now = InstanceHolder044.Now();
+                                DateTime now = DateTime.Now;
                                 imageSql = SqlFormatter.Format(StringTable.GetString(1224465), SqlText(ptypeResult), row + IntConstants.GetIndex(194268), DateFormatter.ToText(ref now));
                             }
                             SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageSql, imageBytes);
@@ -371,7 +371,7 @@ namespace DBUtility.PhoneInterface
                                 fileArgs[IntConstants.GetIndex(194316)] = StringConcatenator3.Concat(Holder1323.GetName(this), StringTable.GetString(1224127));
                                 fileArgs[IntConstants.GetIndex(194320)] = imageBytes.Length;
                                 string itemCode = SqlText(AlphaHolder.Get(ip));
-                                DateTime now = InstanceHolder044.Now();
+                                DateTime now = DateTime.Now;
                                 fileArgs[IntConstants.GetIndex(194324)] = string.Concat(itemCode, ScopedHolder101.Format(ref now, StringTable.GetString(21734)).Replace((char)IntConstants.GetIndex(194328), (char)IntConstants.GetIndex(194332)).Replace((char)IntConstants.GetIndex(194336), (char)IntConstants.GetIndex(194340)).Replace((char)IntConstants.GetIndex(194344), (char)IntConstants.GetIndex(194348)), StringTable.GetString(1224127));
                                 fileSql = string.Format(StringTable.GetString(1228226), fileArgs);
                             }

@@ -176,7 +176,7 @@ namespace DBUtility.PhoneInterface
 
             Holder0542.Add(param, StringTable.GetString(1236101), string.Empty);
 
-            DateTime now = InstanceHolder044.Now();
+            DateTime now = DateTime.Now;
             Holder0542.Add(param, StringTable.GetString(1236126), DateFormatter.Format(ref now));
             Holder0542.Add(param, StringTable.GetString(1236147), StringTable.GetString(12982));
             Holder0542.Add(param, StringTable.GetString(1236166), StringTable.GetString(12982));

@@ -286,7 +286,7 @@ namespace DBUtility.PhoneInterface
 					{
 						if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224035)).ToString().Trim()))
 						{
-							Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224035)).ToString().Trim()))));
+							Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable10), i), StringTable.GetString(1224035)).ToString().Trim()))));
 							string text = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
 							if (!SentinelHolder132.Exists(text))
 							{
@@ -338,7 +338,7 @@ namespace DBUtility.PhoneInterface
 									string sQLString = StringTable.GetString(1224465);
 									string param = URL;
 									object obj5 = i + IntConstants.GetIndex(187604);
-									DateTime dateTime = InstanceHolder044.Now();
+									DateTime dateTime = DateTime.Now;
 									string param2 = SqlFormatter.Format(sQLString, param, obj5, DateFormatter.Format(ref dateTime));
 									text3 = param2;
 								}
@@ -371,7 +371,7 @@ namespace DBUtility.PhoneInterface
                                     object[] array20 = array19;
                                     int num11 = IntConstants.GetIndex(187660);
                                     string s2 = AlphaHolder.Get(insertP);
-                                    DateTime dateTime = InstanceHolder044.Now();
+                                    DateTime dateTime = DateTime.Now;
                                     array20[num11] = string.Concat(s2, ScopedHolder101.FormatDate(ref dateTime, StringTable.GetString(21734)).Replace((char)IntConstants.GetIndex(187664), (char)IntConstants.GetIndex(187668)).Replace((char)IntConstants.GetIndex(187672), (char)IntConstants.GetIndex(187676)).Replace((char)IntConstants.GetIndex(187680), (char)IntConstants.GetIndex(187684)), StringTable.GetString(1224127));
 									sqlWhere14 = string.Format(sQLString2, array19);
 								}

@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
         {
             string productId = "";
             System.Data.DataTable table = Support.SharedSlot139.CreateTable();
-            Model.JsonClass.InsertP product = (Model.JsonClass.InsertP)Support.Holder0692.Deserialize(BelratorValue, Support.ScopedHolder048.ToClrType(typeof(Model.JsonClass.InsertP).TypeHandle));
+            Model.JsonClass.InsertP product = (Model.JsonClass.InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, System.Type.GetTypeFromHandle(typeof(Model.JsonClass.InsertP).TypeHandle));
             System.Collections.Generic.Dictionary<string, object> parameters = new System.Collections.Generic.Dictionary<string, object>();
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226430), "");
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226455), "");
@@ -344,7 +344,7 @@ namespace DBUtility.PhoneInterface
                     {
                         if (!string.IsNullOrEmpty(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(images), row), Support.StringTable.GetString(1224035)).ToString().Trim()))
                         {
-                            System.Drawing.Bitmap image = Support.BitmapCast.ToBitmap(Support.ScopedHolder045.FromStream(Support.Base64Decoder.Decode(Support.ImageBytesReader.Read(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(images), row), Support.StringTable.GetString(1224035)).ToString().Trim()))));
+                            System.Drawing.Bitmap image = Support.BitmapCast.ToBitmap(Support.ScopedHolder045.FromStream(Support.Base64Decoder.Decode(System.Convert.FromBase64String(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(images), row), Support.StringTable.GetString(1224035)).ToString().Trim()))));
                             string folder = Support.StringConcatenator3.Concat(Support.ScopedHolder088.GetPath(), Support.StringTable.GetString(1224046));
                             if (!Support.SentinelHolder132.Exists(folder))
                             {
@@ -395,7 +395,7 @@ namespace DBUtility.PhoneInterface
                                 {
                                     string insertImageFormat = Support.StringTable.GetString(1224465);
                                     object imageNumber = row + Support.IntConstants.GetIndex(190904);
-                                    now = Support.InstanceHolder044.Now();
+                                    now = System.DateTime.Now;
                                     imageSql = Support.SqlFormatter.Format(insertImageFormat, EscapeSql(productId), imageNumber, Support.DateFormatter.Format(ref now));
                                 }
                                 Support.SharedSlot012.ExecuteWithImage(Support.Holder135.Resolve(DbName), imageSql, imageBytes);
@@ -426,7 +426,7 @@ namespace DBUtility.PhoneInterface
                                     fileArgs[Support.IntConstants.GetIndex(190956)] = imageBytes.Length;
                                     int fileNameIndex = Support.IntConstants.GetIndex(190960);
                                     string productName = Support.AlphaHolder.Get(product);
-                                    now = Support.InstanceHolder044.Now();
+                                    now = System.DateTime.Now;
                                     fileArgs[fileNameIndex] = EscapeSql(string.Concat(productName, Support.ScopedHolder101.Format(ref now, Support.StringTable.GetString(21734)).Replace((char)Support.IntConstants.GetIndex(190964), (char)Support.IntConstants.GetIndex(190968)).Replace((char)Support.IntConstants.GetIndex(190972), (char)Support.IntConstants.GetIndex(190976)).Replace((char)Support.IntConstants.GetIndex(190980), (char)Support.IntConstants.GetIndex(190984)), Support.StringTable.GetString(1224127)));
                                     fileSql = string.Format(insertFileFormat, fileArgs);
                                 }

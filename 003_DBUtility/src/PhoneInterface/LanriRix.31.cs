@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
                 Holder0542.Add(paramDict, StringTable.GetString(2048441), CardNoExtractor.Get(back));
                 Holder0542.Add(paramDict, StringTable.GetString(2048280), CardTypeExtractor.Get(back));
                 Holder0542.Add(paramDict, StringTable.GetString(2606998), SharedHolder031.Get(back));
-                paramDict.Add(StringTable.GetString(2607017), (object)InstanceHolder50.ParseInt(AmountExtractor.Get(back)));
+                paramDict.Add(StringTable.GetString(2607017), (object)int.Parse(AmountExtractor.Get(back)));
                 Holder0542.Add(paramDict, StringTable.GetString(2607038), StringTable.GetString(39499));
                 Holder0542.Add(paramDict, StringTable.GetString(2048206), CardNoConverter.Get(back));
                 Holder0542.Add(paramDict, StringTable.GetString(2048263), SentinelHolder060.Get(back));

@@ -318,7 +318,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (!string.IsNullOrEmpty(dtImages.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))
                     {
-                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(dtImages.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))));
+                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(dtImages.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))));
                         string imageDirectory = StringConcatenator3.Concat(ScopedHolder088.GetBaseDirectory(), StringTable.GetString(1224046));
                         if (!SentinelHolder132.Exists(imageDirectory))
                         {

@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                                         StringTable.GetString(1631780),
                                         RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631551)).ToString(),
                                         StringTable.GetString(1631811) });
-                                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFlagSql)), IntConstants.GetIndex(179668))), IntConstants.GetIndex(179672)), IntConstants.GetIndex(179676)).ToString()) >= IntConstants.GetIndex(179680))
+                                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFlagSql)), IntConstants.GetIndex(179668))), IntConstants.GetIndex(179672)), IntConstants.GetIndex(179676)).ToString()) >= IntConstants.GetIndex(179680))
                                     {
                                         InstanceHolder075.RemoveAt(Holder1342.GetRows(dtSteps), icounti);
                                     }
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(75) });
                         if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strCheckSql)), IntConstants.GetIndex(179728)))) > IntConstants.GetIndex(179732))
                         {
-                            DateTime dtNow = InstanceHolder044.Now();
+                            DateTime dtNow = DateTime.Now;
                             string strAuditTime = ScopedHolder101.Format(ref dtNow, StringTable.GetString(94773));
                             IDataParameter[] parametersAdu = new IDataParameter[] {
                                 ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942)),
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
                                         }
                                         else
                                         {
-                                            DateTime dtNow = InstanceHolder044.Now();
+                                            DateTime dtNow = DateTime.Now;
                                             string strNextTime = ScopedHolder101.Format(ref dtNow, StringTable.GetString(94773));
                                             IDataParameter[] parametersNext = new IDataParameter[] {
                                                 ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942)),
@@ -203,7 +203,7 @@ namespace DBUtility.PhoneInterface
                                     }
                                     else
                                     {
-                                        DateTime dtNow = InstanceHolder044.Now();
+                                        DateTime dtNow = DateTime.Now;
                                         string strFirstTime = ScopedHolder101.Format(ref dtNow, StringTable.GetString(94773));
                                         IDataParameter[] parametersFirst = new IDataParameter[] {
                                             ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942)),

@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
                         DataTable dt_CheckItem = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strCheckItem)), IntConstants.GetIndex(180148));
                         if (RowCounter.CountOf(Holder1342.GetRows(dt_CheckItem)) > IntConstants.GetIndex(180152))
                         {
-                            dt_System_Now = InstanceHolder044.GetNow();
+                            dt_System_Now = DateTime.Now;
                             strDateNow = DateFormatter.Format(ref dt_System_Now);
                             UpADate_Parameters_DocNumberID = new IDataParameter[IntConstants.GetIndex(180156)];
                             UpADate_Parameters_DocNumberID[IntConstants.GetIndex(180160)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(1654054));
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                                         }
                                         else
                                         {
-                                            dt_System_Now = InstanceHolder044.GetNow();
+                                            dt_System_Now = DateTime.Now;
                                             string strAuditDate = DateFormatter.Format(ref dt_System_Now);
                                             IDataParameter[] auditParameters = new IDataParameter[IntConstants.GetIndex(180280)];
                                             auditParameters[IntConstants.GetIndex(180284)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(1654054));
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
                                     }
                                     else
                                     {
-                                        dt_System_Now = InstanceHolder044.GetNow();
+                                        dt_System_Now = DateTime.Now;
                                         string strItemDate = DateFormatter.Format(ref dt_System_Now);
                                         IDataParameter[] UpADate_Parameters_ItemABook = new IDataParameter[IntConstants.GetIndex(180376)];
                                         UpADate_Parameters_ItemABook[IntConstants.GetIndex(180380)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(1654054));

@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
 				array[IntConstants.GetIndex(221832)] = StringTable.GetString(3626);
 				string cmdText = string.Concat(array);
 				DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), cmdText)), IntConstants.GetIndex(221836));
-				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221840)), IntConstants.GetIndex(221844)).ToString()) > IntConstants.GetIndex(221848))
+				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221840)), IntConstants.GetIndex(221844)).ToString()) > IntConstants.GetIndex(221848))
 				{
 					return StringTable.GetString(2027848);
 				}
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
 				array3[IntConstants.GetIndex(221888)] = StringTable.GetString(4546);
 				cmdText = string.Concat(array3);
 				dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), cmdText)), IntConstants.GetIndex(221892));
-				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221896)), IntConstants.GetIndex(221900)).ToString()) > IntConstants.GetIndex(221904))
+				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221896)), IntConstants.GetIndex(221900)).ToString()) > IntConstants.GetIndex(221904))
 				{
 					return StringTable.GetString(2029906);
 				}
@@ -283,7 +283,7 @@ namespace DBUtility.PhoneInterface
 					countParts[IntConstants.GetIndex(222252)] = StringConverter.Get(updatePFZ);
 					countParts[IntConstants.GetIndex(222256)] = StringTable.GetString(4546);
 					string countSql = string.Concat(countParts);
-					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(222260))), IntConstants.GetIndex(222264)), IntConstants.GetIndex(222268)).ToString()) <= IntConstants.GetIndex(222272))
+					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(222260))), IntConstants.GetIndex(222264)), IntConstants.GetIndex(222268)).ToString()) <= IntConstants.GetIndex(222272))
 					{
 						try
 						{
@@ -503,7 +503,7 @@ namespace DBUtility.PhoneInterface
 					{
 						try
 						{
-							Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(Holder1023.Get(updatePFZ)))));
+							Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(Holder1023.Get(updatePFZ)))));
 							string text5 = string.Concat(ScopedHolder088.Get(), StringTable.GetString(1224046));
 							if (!SentinelHolder132.Check(text5))
 							{
@@ -550,7 +550,7 @@ namespace DBUtility.PhoneInterface
 									string str6 = StringTable.GetString(1224465);
 									string rowId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222680)), IntConstants.GetIndex(222684)).ToString();
 									object flagValue = IntConstants.GetIndex(222688);
-									DateTime now = InstanceHolder044.Now();
+									DateTime now = DateTime.Now;
 									sql = SqlFormatter.Format(str6, rowId, flagValue, DateFormatter.Format(ref now));
 								}
 								SharedSlot012.Execute(Holder135.Resolve(DbName), sql, imageBytes);
@@ -564,7 +564,7 @@ namespace DBUtility.PhoneInterface
 						}
 						try
 						{
-							byte[] array15 = ImageBytesReader.Read(Holder1023.Get(updatePFZ));
+							byte[] array15 = Convert.FromBase64String(Holder1023.Get(updatePFZ));
 							SqlParameter[] array16 = new SqlParameter[IntConstants.GetIndex(222692)];
 							array16[IntConstants.GetIndex(222696)] = new SqlParameter(StringTable.GetString(3258), array15);
 							cmdText = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222700)), IntConstants.GetIndex(222704)).ToString(), StringTable.GetString(97044));

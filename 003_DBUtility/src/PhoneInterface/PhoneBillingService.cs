@@ -20,14 +20,14 @@ namespace DBUtility.PhoneInterface
 		public override string InsertPtype(string DbName, string BelratorValue)
 		{
 			DataTable table = SharedSlot139.CreateTable();
-			InsertP item = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
+			InsertP item = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
 			Dictionary<string, object> fields = new Dictionary<string, object>();
 			try
 			{
 				if (SingletonHolder116.ToText(Holder0923.Get(item)) != "")
 				{
 					string codeQuery = string.Concat(StringTable.GetString(2027741), EscapeSqlText(SingletonHolder116.ToText(Holder0923.Get(item))), StringTable.GetString(4546));
-					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), codeQuery)), IntConstants.GetIndex(219460))), IntConstants.GetIndex(219464)), IntConstants.GetIndex(219468)).ToString()) > IntConstants.GetIndex(219472))
+					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), codeQuery)), IntConstants.GetIndex(219460))), IntConstants.GetIndex(219464)), IntConstants.GetIndex(219468)).ToString()) > IntConstants.GetIndex(219472))
 					{
 						return StringTable.GetString(2087565);
 					}
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
 				if (SingletonHolder116.ToText(InsertOriginReader.Get(item)) != "")
 				{
 					string nameQuery = string.Concat(StringTable.GetString(2027863), EscapeSqlText(InsertOriginReader.Get(item)), StringTable.GetString(151464));
-					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameQuery)), IntConstants.GetIndex(219476))), IntConstants.GetIndex(219480)), IntConstants.GetIndex(219484)).ToString()) > IntConstants.GetIndex(219488))
+					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameQuery)), IntConstants.GetIndex(219476))), IntConstants.GetIndex(219480)), IntConstants.GetIndex(219484)).ToString()) > IntConstants.GetIndex(219488))
 					{
 						return StringTable.GetString(2027958);
 					}
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Put(fields, StringTable.GetString(2028428), StringTable.GetString(12982));
 			Holder0542.Put(fields, StringTable.GetString(3875), "");
 			string dueKey = StringTable.GetString(2028447);
-			DateTime now = InstanceHolder044.Now();
+			DateTime now = DateTime.Now;
 			now = DateRefSetter.AddDays(ref now, IntConstants.GetDouble(219516));
 			Holder0542.Put(fields, dueKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
 			Holder0542.Put(fields, StringTable.GetString(2028485), SingletonHolder039.Get(item));
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Put(fields, StringTable.GetString(2028547), StringTable.GetString(39499));
 			Holder0542.Put(fields, StringTable.GetString(2028556), StringTable.GetString(39499));
 			string createdKey = StringTable.GetString(2028565);
-			now = InstanceHolder044.Now();
+			now = DateTime.Now;
 			Holder0542.Put(fields, createdKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
 			Holder0542.Put(fields, StringTable.GetString(96339), AmountValueReader.Get(item));
 			Holder0542.Put(fields, StringTable.GetString(2028584), StringTable.GetString(14197));
@@ -218,7 +218,7 @@ namespace DBUtility.PhoneInterface
 				checkParts[IntConstants.GetIndex(219580)] = EscapeSqlText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219584)), IntConstants.GetIndex(219588)).ToString());
 				checkParts[IntConstants.GetIndex(219592)] = StringTable.GetString(4546);
 				string checkSql = string.Concat(checkParts);
-				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(219596))), IntConstants.GetIndex(219600)), IntConstants.GetIndex(219604)).ToString()) <= IntConstants.GetIndex(219608))
+				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(219596))), IntConstants.GetIndex(219600)), IntConstants.GetIndex(219604)).ToString()) <= IntConstants.GetIndex(219608))
 				{
 					try
 					{
@@ -420,7 +420,7 @@ namespace DBUtility.PhoneInterface
 				{
 					try
 					{
-						Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(SingletonHolder052.Get(item)))));
+						Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(SingletonHolder052.Get(item)))));
 						string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
 						if (!SentinelHolder132.Exists(folder))
 						{
@@ -464,7 +464,7 @@ namespace DBUtility.PhoneInterface
 								string insertFormat = StringTable.GetString(1224465);
 								string savedId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219988)), IntConstants.GetIndex(219992)).ToString();
 								object imageKind = IntConstants.GetIndex(219996);
-								now = InstanceHolder044.Now();
+								now = DateTime.Now;
 								imageSql = SqlFormatter.Format(insertFormat, savedId, imageKind, DateFormatter.Format(ref now));
 							}
 							SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageSql, imageBytes);
@@ -478,7 +478,7 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						byte[] rawImage = ImageBytesReader.Read(SingletonHolder052.Get(item));
+						byte[] rawImage = Convert.FromBase64String(SingletonHolder052.Get(item));
 						SqlParameter[] parameters = new SqlParameter[IntConstants.GetIndex(220000)];
 						parameters[IntConstants.GetIndex(220004)] = ParameterFactory.Create(StringTable.GetString(3258), rawImage);
 						checkSql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220008)), IntConstants.GetIndex(220012)).ToString(), StringTable.GetString(97044));
@@ -676,7 +676,7 @@ namespace DBUtility.PhoneInterface
 				Holder0542.Put(dictionary, StringTable.GetString(2048246), Holder0892.Get(back));
 				Holder0542.Put(dictionary, StringTable.GetString(2048263), SentinelHolder060.Get(back));
 				string createdKey = StringTable.GetString(2048280);
-				DateTime now = InstanceHolder044.Now();
+				DateTime now = DateTime.Now;
 				Holder0542.Put(dictionary, createdKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
 				Holder0542.Put(dictionary, StringTable.GetString(1235589), SharedHolder039.Get(back));
 				Holder0542.Put(dictionary, StringTable.GetString(2048303), CardDateConverter.Get(back));
@@ -697,7 +697,7 @@ namespace DBUtility.PhoneInterface
 				Holder0542.Put(dictionary, StringTable.GetString(2048441), CardNoExtractor.Get(back));
 				Holder0542.Put(dictionary, StringTable.GetString(2048454), AmountExtractor.Get(back));
 				string updatedKey = StringTable.GetString(2048467);
-				now = InstanceHolder044.Now();
+				now = DateTime.Now;
 				Holder0542.Put(dictionary, updatedKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
 				Holder0542.Put(dictionary, StringTable.GetString(2048484), StringTable.GetString(12982));
 				Holder0542.Put(dictionary, StringTable.GetString(2048495), StringTable.GetString(2048514));

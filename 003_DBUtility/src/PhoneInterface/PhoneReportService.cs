@@ -167,7 +167,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder = new StringBuilder();
 			AppendText(stringBuilder, 1261606);
 			string format = StringTable.GetString(1689759);
-			DateTime now = InstanceHolder044.Now();
+			DateTime now = DateTime.Now;
 			stringBuilder.Append(string.Concat(format, ScopedHolder101.Format(ref now, StringTable.GetString(21734)), StringTable.GetString(1689919)));
 			AppendText(stringBuilder, 1689968, 1262231, 1690093);
 			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174912))

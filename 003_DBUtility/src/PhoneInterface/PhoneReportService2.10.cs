@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048263), Support.SentinelHolder060.Get(back));
                 System.Collections.Generic.Dictionary<string, object> t = o;
                 string key = Support.StringTable.GetString(2048280);
-                System.DateTime dateTime = Support.InstanceHolder044.Now();
+                System.DateTime dateTime = System.DateTime.Now;
                 Support.Holder0542.AddParameter(t, key, Support.ScopedHolder101.Format(ref dateTime, Support.StringTable.GetString(94773)));
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(1235589), Support.SharedHolder039.Get(back));
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048303), Support.CardDateConverter.Convert(back));
@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048454), Support.AmountExtractor.Get(back));
                 System.Collections.Generic.Dictionary<string, object> s = o;
                 string key2 = Support.StringTable.GetString(2048467);
-                dateTime = Support.InstanceHolder044.Now();
+                dateTime = System.DateTime.Now;
                 Support.Holder0542.AddParameter(s, key2, Support.ScopedHolder101.Format(ref dateTime, Support.StringTable.GetString(94773)));
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048484), Support.StringTable.GetString(12982));
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048495), Support.StringTable.GetString(2048514));
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
                         text = Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable2), Support.IntConstants.GetIndex(206052)), Support.IntConstants.GetIndex(206056)).ToString();
                         if (!string.IsNullOrEmpty(Support.Holder1082.Get(back)))
                         {
-                            byte[] array2 = Support.ImageBytesReader.Read(Support.Holder1082.Get(back));
+                            byte[] array2 = System.Convert.FromBase64String(Support.Holder1082.Get(back));
                             System.IO.MemoryStream stream = Support.Base64Decoder.Decode(array2);
                             array2 = Support.SharedSlot011.ReadBytes(Support.StreamReaderFactory.Create(stream), Support.BufferSizeProvider.GetSize(Support.Sage.GetLength(stream)));
                             string cmdText = string.Concat(Support.StringTable.GetString(2048994), text, Support.StringTable.GetString(2049085));

@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
 		{
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			DataTable dataTable = SharedSlot139.CreateTable();
-			UpdatePFZ updatePFZ = (UpdatePFZ)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(UpdatePFZ).TypeHandle));
+			UpdatePFZ updatePFZ = (UpdatePFZ)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(UpdatePFZ).TypeHandle));
 			Dictionary<string, object> dictionary2 = new Dictionary<string, object>();
 			string result;
 			try
@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
 				text[IntConstants.GetIndex(206552)] = StringTable.GetString(3626);
 				string sql = string.Concat(text);
 				DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(206556));
-				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206560)), IntConstants.GetIndex(206564)).ToString()) > IntConstants.GetIndex(206568))
+				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206560)), IntConstants.GetIndex(206564)).ToString()) > IntConstants.GetIndex(206568))
 				{
 					return StringTable.GetString(2027848);
 				}
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
 				text3[IntConstants.GetIndex(206608)] = StringTable.GetString(4546);
 				sql = string.Concat(text3);
 				dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(206612));
-				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206616)), IntConstants.GetIndex(206620)).ToString()) > IntConstants.GetIndex(206624))
+				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206616)), IntConstants.GetIndex(206620)).ToString()) > IntConstants.GetIndex(206624))
 				{
 					return StringTable.GetString(2029906);
 				}
@@ -283,7 +283,7 @@ namespace DBUtility.PhoneInterface
 					array7[IntConstants.GetIndex(206972)] = StringConverter.Get(updatePFZ);
 					array7[IntConstants.GetIndex(206976)] = StringTable.GetString(4546);
 					string sql3 = string.Concat(array7);
-					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql3)), IntConstants.GetIndex(206980))), IntConstants.GetIndex(206984)), IntConstants.GetIndex(206988)).ToString()) <= IntConstants.GetIndex(206992))
+					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql3)), IntConstants.GetIndex(206980))), IntConstants.GetIndex(206984)), IntConstants.GetIndex(206988)).ToString()) <= IntConstants.GetIndex(206992))
 					{
 						try
 						{
@@ -485,7 +485,7 @@ namespace DBUtility.PhoneInterface
 					{
 						try
 						{
-							Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.ToImage(Base64Decoder.ToStream(ImageBytesReader.Read(Holder1023.Get(updatePFZ)))));
+							Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.ToImage(Base64Decoder.ToStream(Convert.FromBase64String(Holder1023.Get(updatePFZ)))));
 							string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
 							if (!SentinelHolder132.Exists(folder))
 							{
@@ -533,7 +533,7 @@ namespace DBUtility.PhoneInterface
 									string format = StringTable.GetString(1224465);
 									string strA2 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207352)), IntConstants.GetIndex(207356)).ToString();
 									object objB = IntConstants.GetIndex(207360);
-									DateTime dateTime = InstanceHolder044.GetNow();
+									DateTime dateTime = DateTime.Now;
 									insertSql = SqlFormatter.Format(format, strA2, objB, DateFormatter.Format(ref dateTime));
 								}
 								int imageRows = SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), insertSql, array17);
@@ -547,7 +547,7 @@ namespace DBUtility.PhoneInterface
 						}
 						try
 						{
-							byte[] value = ImageBytesReader.Read(Holder1023.Get(updatePFZ));
+							byte[] value = Convert.FromBase64String(Holder1023.Get(updatePFZ));
 							SqlParameter[] array19 = new SqlParameter[IntConstants.GetIndex(207364)];
 							array19[IntConstants.GetIndex(207368)] = ParameterFactory.Create(StringTable.GetString(3258), value);
 							sql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207372)), IntConstants.GetIndex(207376)).ToString(), StringTable.GetString(97044));

@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
             string format = StringTable.GetString(2034895);
             // Each of the dated statements reads the clock again, so the stamps can differ
             // slightly between the records if the statements run across a second or date boundary.
-            DateTime now = InstanceHolder044.Now();
+            DateTime now = DateTime.Now;
             // The formatted date and a second value are placed into a format string; the format
             // and date pattern both come from the string table, so changing either changes the
             // stored text.
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             // truncation removed it from the builder.
             stringBuilder.Append(StringTable.GetString(2034761));
             format = StringTable.GetString(2035047);
-            now = InstanceHolder044.Now();
+            now = DateTime.Now;
             stringBuilder.Append(string.Concat(format, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
             stringBuilder.Append(StringTable.GetString(1586988));
             stringBuilder.Append(StringTable.GetString(1586674));
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
             }
             stringBuilder.Length = IntConstants.GetIndex(205796);
             format = StringTable.GetString(2035199);
-            now = InstanceHolder044.Now();
+            now = DateTime.Now;
             // This last dated statement's result is ignored, so its failure does not stop the
             // method; only the table check that follows decides whether to continue.
             stringBuilder.Append(string.Concat(format, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(2035282)));

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
                 Holder0542.AddParameter(Int, StringTable.GetString(2048227), SentinelHolder096.Read(back));
                 Holder0542.AddParameter(Int, StringTable.GetString(2048246), Holder0892.Read(back));
                 Holder0542.AddParameter(Int, StringTable.GetString(2048263), SentinelHolder060.Read(back));
-                now = InstanceHolder044.Now();
+                now = DateTime.Now;
                 Holder0542.AddParameter(Int, StringTable.GetString(2048280), ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
                 Holder0542.AddParameter(Int, StringTable.GetString(1235589), SharedHolder039.Read(back));
                 Holder0542.AddParameter(Int, StringTable.GetString(2048303), CardDateConverter.Read(back));
@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
                 Holder0542.AddParameter(Int, StringTable.GetString(2048424), SharedSlot075.Read(back));
                 Holder0542.AddParameter(Int, StringTable.GetString(2048441), CardNoExtractor.Read(back));
                 Holder0542.AddParameter(Int, StringTable.GetString(2048454), AmountExtractor.Read(back));
-                now = InstanceHolder044.Now();
+                now = DateTime.Now;
                 Holder0542.AddParameter(Int, StringTable.GetString(2048467), ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
                 Holder0542.AddParameter(Int, StringTable.GetString(2048484), StringTable.GetString(12982));
                 Holder0542.AddParameter(Int, StringTable.GetString(2048495), StringTable.GetString(2048514));
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
 
                         if (!string.IsNullOrEmpty(Holder1082.Read(back)))
                         {
-                            byte[] photo = ImageBytesReader.Read(Holder1082.Read(back));
+                            byte[] photo = Convert.FromBase64String(Holder1082.Read(back));
                             MemoryStream stream = Base64Decoder.Decode(photo);
                             photo = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.GetSize(Sage.GetLength(stream)));
                             string update = string.Concat(StringTable.GetString(2048994), EscapeSql(result), StringTable.GetString(2049085));

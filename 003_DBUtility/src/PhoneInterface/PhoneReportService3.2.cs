@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
 				if (SingletonHolder116.ToText(Holder0923.Get(InsertP2)) != "")
 				{
 					string PtypeAuth = string.Concat(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(InsertP2))), StringTable.GetString(4546));
-					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth)), IntConstants.GetIndex(231404))), IntConstants.GetIndex(231408)), IntConstants.GetIndex(231412)).ToString()) > IntConstants.GetIndex(231416))
+					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth)), IntConstants.GetIndex(231404))), IntConstants.GetIndex(231408)), IntConstants.GetIndex(231412)).ToString()) > IntConstants.GetIndex(231416))
 					{
 						return StringTable.GetString(2087565);
 					}
@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
 				if (SingletonHolder116.ToText(InsertOriginReader.Get(InsertP2)) != "")
 				{
 					string PtypeAuth2 = string.Concat(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Get(InsertP2)), StringTable.GetString(151464));
-					if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth2)), IntConstants.GetIndex(231420))), IntConstants.GetIndex(231424)), IntConstants.GetIndex(231428)).ToString()) > IntConstants.GetIndex(231432))
+					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth2)), IntConstants.GetIndex(231420))), IntConstants.GetIndex(231424)), IntConstants.GetIndex(231428)).ToString()) > IntConstants.GetIndex(231432))
 					{
 						return StringTable.GetString(2027958);
 					}
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Add(lsParam, StringTable.GetString(2028547), StringTable.GetString(39499));
 			Holder0542.Add(lsParam, StringTable.GetString(2028556), StringTable.GetString(39499));
 			string dateKey = StringTable.GetString(2028565);
-			DateTime now = InstanceHolder044.Now();
+			DateTime now = DateTime.Now;
 			Holder0542.Add(lsParam, dateKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
 			Holder0542.Add(lsParam, StringTable.GetString(96339), AmountValueReader.Get(InsertP2));
 			Holder0542.Add(lsParam, StringTable.GetString(2028584), StringTable.GetString(14197));
@@ -185,7 +185,7 @@ namespace DBUtility.PhoneInterface
 				ScTotalform[IntConstants.GetIndex(231516)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231520)), IntConstants.GetIndex(231524)).ToString();
 				ScTotalform[IntConstants.GetIndex(231528)] = StringTable.GetString(4546);
 				string trx2 = string.Concat(ScTotalform);
-				if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), trx2)), IntConstants.GetIndex(231532))), IntConstants.GetIndex(231536)), IntConstants.GetIndex(231540)).ToString()) <= IntConstants.GetIndex(231544))
+				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), trx2)), IntConstants.GetIndex(231532))), IntConstants.GetIndex(231536)), IntConstants.GetIndex(231540)).ToString()) <= IntConstants.GetIndex(231544))
 				{
 					try
 					{
@@ -372,7 +372,7 @@ namespace DBUtility.PhoneInterface
 				{
 					try
 					{
-						Bitmap bmp = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(SingletonHolder052.Get(InsertP2)))));
+						Bitmap bmp = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(SingletonHolder052.Get(InsertP2)))));
 						string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
 						if (!SentinelHolder132.Exists(folder))
 						{
@@ -416,7 +416,7 @@ namespace DBUtility.PhoneInterface
 								string insertFormat = StringTable.GetString(1224465);
 								string recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231912)), IntConstants.GetIndex(231916)).ToString();
 								object imageKind = IntConstants.GetIndex(231920);
-								now = InstanceHolder044.Now();
+								now = DateTime.Now;
 								imageSql = SqlFormatter.Format(insertFormat, recordId, imageKind, DateFormatter.Format(ref now));
 							}
 							SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, fileContent);
@@ -430,7 +430,7 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						byte[] imageBytes = ImageBytesReader.Read(SingletonHolder052.Get(InsertP2));
+						byte[] imageBytes = Convert.FromBase64String(SingletonHolder052.Get(InsertP2));
 						SqlParameter[] parameter2 = new SqlParameter[IntConstants.GetIndex(231924)];
 						parameter2[IntConstants.GetIndex(231928)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
 						trx2 = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231932)), IntConstants.GetIndex(231936)).ToString(), StringTable.GetString(97044));

@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
 
             Sql_ = new StringBuilder();
             AppendText(Sql_, 1261606);
-            DateTime now = InstanceHolder044.Now();
+            DateTime now = DateTime.Now;
             Sql_.Append(string.Concat(StringTable.GetString(1689759), ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1689919)));
             AppendText(Sql_, 1689968, 1262231, 1690093);
             if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_)) < IntConstants.GetIndex(183540))

@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
 
 			script = new StringBuilder();
 			AppendStrings(script, 1586244);
-			DateTime now = InstanceHolder044.GetNow();
+			DateTime now = DateTime.Now;
 			script.Append(string.Concat(StringTable.GetString(1586380), ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
 			AppendStrings(script, 1586563, 1586674, 1586769);
 			if (ExecuteScript(DbName, script) < IntConstants.GetIndex(184128))
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 			}
 			script.Length = IntConstants.GetIndex(184132);
 			AppendStrings(script, 1586244);
-			now = InstanceHolder044.GetNow();
+			now = DateTime.Now;
 			script.Append(string.Concat(StringTable.GetString(1586830), ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
 			AppendStrings(script, 1586988, 1586674, 1587099);
 			if (ExecuteScript(DbName, script) < IntConstants.GetIndex(184136))

@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
 										countParts[IntConstants.GetIndex(159580)] = ReviewField(stepTable, row, 1631551);
 										countParts[IntConstants.GetIndex(159584)] = StringTable.GetString(1631811);
 										string countSql = string.Concat(countParts);
-										if (InstanceHolder50.ParseInt(ReviewCell(RunReviewQuery(DbName, countSql, 159588), 159592, 159596)) >= IntConstants.GetIndex(159600))
+										if (int.Parse(ReviewCell(RunReviewQuery(DbName, countSql, 159588), 159592, 159596)) >= IntConstants.GetIndex(159600))
 										{
 											InstanceHolder075.CopyRow(Holder1342.GetRows(stepTable), row);
 										}
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
 							string doneSql = string.Concat(doneParts);
 							if (ReviewRowCount(RunReviewQuery(DbName, doneSql, 159648)) > IntConstants.GetIndex(159652))
 							{
-								DateTime now = InstanceHolder044.GetNow();
+								DateTime now = DateTime.Now;
 								string reviewTime = DateFormatter.Format(ref now);
 								IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(159656)];
 								parameters[IntConstants.GetIndex(159660)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942));
@@ -196,7 +196,7 @@ namespace DBUtility.PhoneInterface
 											}
 											else
 											{
-												DateTime now = InstanceHolder044.GetNow();
+												DateTime now = DateTime.Now;
 												string reviewTime = DateFormatter.Format(ref now);
 												IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(159800)];
 												parameters[IntConstants.GetIndex(159804)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942));
@@ -250,7 +250,7 @@ namespace DBUtility.PhoneInterface
 										}
 										else
 										{
-											DateTime now = InstanceHolder044.GetNow();
+											DateTime now = DateTime.Now;
 											string reviewTime = DateFormatter.Format(ref now);
 											IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(159908)];
 											parameters[IntConstants.GetIndex(159912)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(7942));

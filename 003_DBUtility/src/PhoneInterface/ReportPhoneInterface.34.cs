@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
                         DataTable dtNext = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nextSql)), IntConstants.GetIndex(161416));
                         if (RowCounter.CountOf(Holder1342.GetRows(dtNext)) > IntConstants.GetIndex(161420))
                         {
-                            DateTime dateTime = InstanceHolder044.GetDate();
+                            DateTime dateTime = DateTime.Now;
                             string auditDate = DateFormatter.Format(ref dateTime);
 
                             IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(161424)];
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
                                         }
                                         else
                                         {
-                                            DateTime dateTime = InstanceHolder044.GetDate();
+                                            DateTime dateTime = DateTime.Now;
                                             string auditDate = DateFormatter.Format(ref dateTime);
 
                                             IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(161548)];
@@ -200,7 +200,7 @@ namespace DBUtility.PhoneInterface
                                     }
                                     else
                                     {
-                                        DateTime dateTime = InstanceHolder044.GetDate();
+                                        DateTime dateTime = DateTime.Now;
                                         string auditDate = DateFormatter.Format(ref dateTime);
 
                                         IDataParameter[] parameters = new IDataParameter[IntConstants.GetIndex(161644)];

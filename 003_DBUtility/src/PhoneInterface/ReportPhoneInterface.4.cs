@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             DataTable table = SharedSlot139.CreateTable();
-            InsertP p = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
+            InsertP p = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             Holder0542.Add(dictionary, StringTable.GetString(1235337), SentinelHolder085.Get(p));
             Holder0542.Add(dictionary, StringTable.GetString(1226544), StringTable.GetString(1226557));
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224035)).ToString().Trim()))
                     {
-                        Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224035)).ToString().Trim()))));
+                        Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224035)).ToString().Trim()))));
                         string cmbimgFilePath = StringConcatenator3.Concat(ScopedHolder088.Get(), StringTable.GetString(1224046));
                         if (!SentinelHolder132.Exists(cmbimgFilePath))
                         {
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
                                 string sqlFormat = StringTable.GetString(1224465);
                                 string folder = text;
                                 object pageNo = num2 + IntConstants.GetIndex(155060);
-                                DateTime time = InstanceHolder044.Now();
+                                DateTime time = DateTime.Now;
                                 sql = SqlFormatter.Format(sqlFormat, folder, pageNo, DateFormatter.Format(ref time));
                             }
                             int num3 = SharedSlot012.Execute(Holder135.Resolve(DbName), sql, buffer);
@@ -168,7 +168,7 @@ namespace DBUtility.PhoneInterface
                             objArray4[IntConstants.GetIndex(155068)] = StringTable.GetString(1552658);
                             objArray4[IntConstants.GetIndex(155072)] = text;
                             objArray4[IntConstants.GetIndex(155076)] = StringTable.GetString(1552767);
-                            objArray4[IntConstants.GetIndex(155080)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(155084);
+                            objArray4[IntConstants.GetIndex(155080)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(155084);
                             objArray4[IntConstants.GetIndex(155088)] = StringTable.GetString(4546);
                             string str8 = string.Concat(objArray4);
                             DataTable table4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str8)), IntConstants.GetIndex(155092));
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
                                 DataTable table5 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), query)), IntConstants.GetIndex(155108));
                                 if (RowCounter.CountOf(Holder1342.GetRows(table5)) > IntConstants.GetIndex(155112))
                                 {
-                                    pageCount = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table5), IntConstants.GetIndex(155116)), IntConstants.GetIndex(155120)).ToString());
+                                    pageCount = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table5), IntConstants.GetIndex(155116)), IntConstants.GetIndex(155120)).ToString());
                                 }
                                 else
                                 {
@@ -196,7 +196,7 @@ namespace DBUtility.PhoneInterface
                                 objArray6[IntConstants.GetIndex(155132)] = StringTable.GetString(1553317);
                                 objArray6[IntConstants.GetIndex(155136)] = text;
                                 objArray6[IntConstants.GetIndex(155140)] = StringTable.GetString(13738);
-                                objArray6[IntConstants.GetIndex(155144)] = InstanceHolder50.ParseInt(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(155148);
+                                objArray6[IntConstants.GetIndex(155144)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(155148);
                                 objArray6[IntConstants.GetIndex(155152)] = StringTable.GetString(13738);
                                 objArray6[IntConstants.GetIndex(155156)] = pageCount;
                                 objArray6[IntConstants.GetIndex(155160)] = StringTable.GetString(97044);

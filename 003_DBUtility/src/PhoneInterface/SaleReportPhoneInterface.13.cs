@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
             string dateSql = StringTable.GetString(2034895);
             // The clock is read again for each date statement, so the two stamps may differ if the
             // day changes between them.
-            DateTime now = InstanceHolder044.Now();
+            DateTime now = DateTime.Now;
             // The date is formatted with a fixed pattern before being put into the statement text.
             // Both date batches use the same pattern and second argument.
             SBSql.Append(string.Concat(dateSql, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
             SBSql.Length = IntConstants.GetIndex(225656);
             SBSql.Append(StringTable.GetString(2034761));
             dateSql = StringTable.GetString(2035047);
-            now = InstanceHolder044.Now();
+            now = DateTime.Now;
             SBSql.Append(string.Concat(dateSql, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1586538)));
             SBSql.Append(StringTable.GetString(1586988));
             SBSql.Append(StringTable.GetString(1586674));

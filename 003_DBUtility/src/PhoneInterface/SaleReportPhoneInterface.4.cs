@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             DataTable table = SharedSlot139.CreateTable();
-            InsertP Data = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
+            InsertP Data = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
             Dictionary<string, object> par = new Dictionary<string, object>();
             try
             {
@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
                 {
                     string mobSql = string.Concat(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(Data))), StringTable.GetString(4546));
                     DataTable mobTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), mobSql)), IntConstants.GetIndex(224060));
-                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(mobTable), IntConstants.GetIndex(224064)), IntConstants.GetIndex(224068)).ToString()) > IntConstants.GetIndex(224072))
+                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(mobTable), IntConstants.GetIndex(224064)), IntConstants.GetIndex(224068)).ToString()) > IntConstants.GetIndex(224072))
                     {
                         return StringTable.GetString(2087565);
                     }
@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
                 {
                     string nameSql = string.Concat(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Read(Data)), StringTable.GetString(151464));
                     DataTable nameTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameSql)), IntConstants.GetIndex(224076));
-                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(nameTable), IntConstants.GetIndex(224080)), IntConstants.GetIndex(224084)).ToString()) > IntConstants.GetIndex(224088))
+                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(nameTable), IntConstants.GetIndex(224080)), IntConstants.GetIndex(224084)).ToString()) > IntConstants.GetIndex(224088))
                     {
                         return StringTable.GetString(2027958);
                     }
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(par, StringTable.GetString(2028547), StringTable.GetString(39499));
             Holder0542.Add(par, StringTable.GetString(2028556), StringTable.GetString(39499));
             string dateKey = StringTable.GetString(2028565);
-            DateTime now = InstanceHolder044.Now();
+            DateTime now = DateTime.Now;
             Holder0542.Add(par, dateKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
             Holder0542.Add(par, StringTable.GetString(96339), AmountValueReader.Get(Data));
             Holder0542.Add(par, StringTable.GetString(2028584), StringTable.GetString(14197));
@@ -183,7 +183,7 @@ namespace DBUtility.PhoneInterface
                 countParts[IntConstants.GetIndex(224184)] = StringTable.GetString(4546);
                 string extraSql = string.Concat(countParts);
                 DataTable countTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), extraSql)), IntConstants.GetIndex(224188));
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(countTable), IntConstants.GetIndex(224192)), IntConstants.GetIndex(224196)).ToString()) <= IntConstants.GetIndex(224200))
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(countTable), IntConstants.GetIndex(224192)), IntConstants.GetIndex(224196)).ToString()) <= IntConstants.GetIndex(224200))
                 {
                     try
                     {
@@ -370,7 +370,7 @@ namespace DBUtility.PhoneInterface
                 {
                     try
                     {
-                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.FromStream(Base64Decoder.Decode(ImageBytesReader.Read(SingletonHolder052.Get(Data)))));
+                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.FromStream(Base64Decoder.Decode(Convert.FromBase64String(SingletonHolder052.Get(Data)))));
                         string folder = StringConcatenator3.Concat(ScopedHolder088.GetBaseDirectory(), StringTable.GetString(1224046));
                         if (!SentinelHolder132.Exists(folder))
                         {
@@ -414,7 +414,7 @@ namespace DBUtility.PhoneInterface
                                 string template = StringTable.GetString(1224465);
                                 string userId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224568)), IntConstants.GetIndex(224572)).ToString();
                                 object imageKind = IntConstants.GetIndex(224576);
-                                now = InstanceHolder044.Now();
+                                now = DateTime.Now;
                                 imageSql = SqlFormatter.Format(template, userId, imageKind, DateFormatter.Format(ref now));
                             }
                             SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, imageBytes);
@@ -428,7 +428,7 @@ namespace DBUtility.PhoneInterface
                     }
                     try
                     {
-                        byte[] photo = ImageBytesReader.Read(SingletonHolder052.Get(Data));
+                        byte[] photo = Convert.FromBase64String(SingletonHolder052.Get(Data));
                         SqlParameter[] photoParameters = new SqlParameter[IntConstants.GetIndex(224580)];
                         photoParameters[IntConstants.GetIndex(224584)] = ParameterFactory.Create(StringTable.GetString(3258), photo);
                         extraSql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224588)), IntConstants.GetIndex(224592)).ToString(), StringTable.GetString(97044));

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
             string means = "";
             Dictionary<string, object> record_weave = new Dictionary<string, object>();
             DataTable storage = SharedSlot139.CreateTable();
-            InsertP TickerT = (InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(InsertP).TypeHandle));
+            InsertP TickerT = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
             Dictionary<string, object> head_theoret = new Dictionary<string, object>();
             string sockersize_swings = "";
 

@@ -178,7 +178,7 @@ namespace DBUtility.PhoneInterface
                 int dateIndex = IntConstants.GetIndex(256540);
                 // The clock is read on every pass, so indexes can get slightly different
                 // timestamps if the loop crosses a tick.
-                DateTime now = InstanceHolder044.Now();
+                DateTime now = DateTime.Now;
                 // The format string fixes how the stored date text looks. Anything that reads or
                 // compares this column depends on that format.
                 dateParts[dateIndex] = ScopedHolder101.Format(ref now, StringTable.GetString(21734));

@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
                     StringTable.GetString(3626)
                 });
                 DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(223004));
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223008)), IntConstants.GetIndex(223012)).ToString()) > IntConstants.GetIndex(223016))
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223008)), IntConstants.GetIndex(223012)).ToString()) > IntConstants.GetIndex(223016))
                 {
                     return StringTable.GetString(2027848);
                 }
@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
                     StringTable.GetString(4546)
                 });
                 dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(223060));
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223064)), IntConstants.GetIndex(223068)).ToString()) > IntConstants.GetIndex(223072))
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223064)), IntConstants.GetIndex(223068)).ToString()) > IntConstants.GetIndex(223072))
                 {
                     return StringTable.GetString(2029906);
                 }
@@ -289,7 +289,7 @@ namespace DBUtility.PhoneInterface
                         StringConverter.Get(updatePFZ),
                         StringTable.GetString(4546)
                     });
-                    if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(223428))), IntConstants.GetIndex(223432)), IntConstants.GetIndex(223436)).ToString()) <= IntConstants.GetIndex(223440))
+                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(223428))), IntConstants.GetIndex(223432)), IntConstants.GetIndex(223436)).ToString()) <= IntConstants.GetIndex(223440))
                     {
                         try
                         {
@@ -497,7 +497,7 @@ namespace DBUtility.PhoneInterface
                     {
                         try
                         {
-                            Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(Holder1023.Get(updatePFZ)))));
+                            Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(Holder1023.Get(updatePFZ)))));
                             string folder = string.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
                             if (!SentinelHolder132.Exists(folder))
                             {
@@ -548,7 +548,7 @@ namespace DBUtility.PhoneInterface
                                     string insertPrefix = StringTable.GetString(1224465);
                                     string recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223800)), IntConstants.GetIndex(223804)).ToString();
                                     object imageKind = IntConstants.GetIndex(223808);
-                                    DateTime now = InstanceHolder044.Now();
+                                    DateTime now = DateTime.Now;
                                     imageSql = SqlFormatter.Build(insertPrefix, recordId, imageKind, DateFormatter.ToText(ref now));
                                 }
                                 SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, imageBytes);
@@ -562,7 +562,7 @@ namespace DBUtility.PhoneInterface
                         }
                         try
                         {
-                            byte[] imageData = ImageBytesReader.Read(Holder1023.Get(updatePFZ));
+                            byte[] imageData = Convert.FromBase64String(Holder1023.Get(updatePFZ));
                             SqlParameter[] sqlParameters = new SqlParameter[]
                             {
                                 ParameterFactory.Create(StringTable.GetString(3258), imageData)

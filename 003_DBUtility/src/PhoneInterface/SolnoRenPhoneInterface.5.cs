@@ -13,19 +13,19 @@ namespace DBUtility.PhoneInterface
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             DataTable resultTable = SharedSlot139.CreateTable();
-            Model.JsonClass.InsertP item = (Model.JsonClass.InsertP)Holder0692.Deserialize(BelratorValue, ScopedHolder048.ToClrType(typeof(Model.JsonClass.InsertP).TypeHandle));
+            Model.JsonClass.InsertP item = (Model.JsonClass.InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(Model.JsonClass.InsertP).TypeHandle));
             Dictionary<string, object> fields = new Dictionary<string, object>();
             try
             {
                 if (SingletonHolder116.ToText(Holder0923.Get(item)) != "")
                 {
                     string duplicateSql = string.Concat(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(item))), StringTable.GetString(4546));
-                    if (InstanceHolder50.ParseInt(ReadInsertCell(RunInsertQuery(DbName, duplicateSql, 209020), 209024, 209028)) > IntConstants.GetIndex(209032))
+                    if (int.Parse(ReadInsertCell(RunInsertQuery(DbName, duplicateSql, 209020), 209024, 209028)) > IntConstants.GetIndex(209032))
                     {
                         return StringTable.GetString(2087565);
                     }
                     duplicateSql = string.Concat(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Read(item)), StringTable.GetString(151464));
-                    if (InstanceHolder50.ParseInt(ReadInsertCell(RunInsertQuery(DbName, duplicateSql, 209036), 209040, 209044)) > IntConstants.GetIndex(209048))
+                    if (int.Parse(ReadInsertCell(RunInsertQuery(DbName, duplicateSql, 209036), 209040, 209044)) > IntConstants.GetIndex(209048))
                     {
                         return StringTable.GetString(2027958);
                     }
@@ -142,13 +142,13 @@ namespace DBUtility.PhoneInterface
             AddInsertDefaults(fields, "", 2028282, 2028297, 2028314, 2028327, 2028344, 2028353, 2028364);
             AddInsertDefaults(fields, StringTable.GetString(12982), 2028373, 2028390, 2028409, 2028428);
             Holder0542.Add(fields, StringTable.GetString(3875), "");
-            DateTime dueDate = InstanceHolder044.Now();
+            DateTime dueDate = DateTime.Now;
             dueDate = DateRefSetter.Add(ref dueDate, IntConstants.GetDouble(209076));
             Holder0542.Add(fields, StringTable.GetString(2028447), ScopedHolder101.Format(ref dueDate, StringTable.GetString(94773)));
             Holder0542.Add(fields, StringTable.GetString(2028485), SingletonHolder039.Get(item));
             Holder0542.Add(fields, StringTable.GetString(2028508), FieldAccessor2.Get(item));
             AddInsertDefaults(fields, StringTable.GetString(39499), 2028529, 2028538, 2028547, 2028556);
-            DateTime createDate = InstanceHolder044.Now();
+            DateTime createDate = DateTime.Now;
             Holder0542.Add(fields, StringTable.GetString(2028565), ScopedHolder101.Format(ref createDate, StringTable.GetString(94773)));
             Holder0542.Add(fields, StringTable.GetString(96339), AmountValueReader.Read(item));
             Holder0542.Add(fields, StringTable.GetString(2028584), StringTable.GetString(14197));
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
                 countParts[IntConstants.GetIndex(209140)] = EscapeSql(ReadInsertCell(inserted, 209144, 209148));
                 countParts[IntConstants.GetIndex(209152)] = StringTable.GetString(4546);
                 string countSql = string.Concat(countParts);
-                if (InstanceHolder50.ParseInt(ReadInsertCell(RunInsertQuery(DbName, countSql, 209156), 209160, 209164)) <= IntConstants.GetIndex(209168))
+                if (int.Parse(ReadInsertCell(RunInsertQuery(DbName, countSql, 209156), 209160, 209164)) <= IntConstants.GetIndex(209168))
                 {
                     try
                     {
@@ -295,7 +295,7 @@ namespace DBUtility.PhoneInterface
                 {
                     try
                     {
-                        Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(ImageBytesReader.Read(SingletonHolder052.Get(item)))));
+                        Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(SingletonHolder052.Get(item)))));
                         string folder = StringConcatenator3.Concat(ScopedHolder088.Get(), StringTable.GetString(1224046));
                         if (!SentinelHolder132.Exists(folder))
                         {
@@ -338,7 +338,7 @@ namespace DBUtility.PhoneInterface
                                 string insertTemplate = StringTable.GetString(1224465);
                                 string itemId = ReadInsertCell(inserted, 209540, 209544);
                                 object pictureIndex = IntConstants.GetIndex(209548);
-                                DateTime now = InstanceHolder044.Now();
+                                DateTime now = DateTime.Now;
                                 pictureSql = SqlFormatter.Format(insertTemplate, itemId, pictureIndex, DateFormatter.Format(ref now));
                             }
                             SharedSlot012.Execute(Holder135.Resolve(DbName), pictureSql, pictureBytes);
@@ -348,7 +348,7 @@ namespace DBUtility.PhoneInterface
                     catch (Exception) { }
                     try
                     {
-                        byte[] imageBytes = ImageBytesReader.Read(SingletonHolder052.Get(item));
+                        byte[] imageBytes = Convert.FromBase64String(SingletonHolder052.Get(item));
                         SqlParameter[] parameters = new SqlParameter[IntConstants.GetIndex(209552)];
                         parameters[IntConstants.GetIndex(209556)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
                         string imageSql = string.Concat(StringTable.GetString(2029492), ReadInsertCell(inserted, 209560, 209564), StringTable.GetString(97044));

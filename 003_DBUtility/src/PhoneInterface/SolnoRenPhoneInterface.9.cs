@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
 			string pvTempTable = "PHONE_PV_INFORMATION_WT";
 			// The date is read at the moment of the rename. If the temporary table was created on
 			// an earlier day, the generated name will not match and the rename fails.
-			DateTime now = InstanceHolder044.GetNow();
+			DateTime now = DateTime.Now;
 			Sqlquery.Append(string.Concat(pvTempTable, ScopedHolder101.FormatDate(ref now, "yyyyMMdd"), "_TB"));
 			Sqlquery.Append(StringTable.GetString(1586563));
 			Sqlquery.Append(" RENAME TO ");
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 			string blobTempTable = "PHONE_COOPERATION_BLOBTYPE_WT";
 			// The date is read again rather than reused, so a run that crosses midnight can build
 			// the two names from different dates.
-			now = InstanceHolder044.GetNow();
+			now = DateTime.Now;
 			Sqlquery.Append(string.Concat(blobTempTable, ScopedHolder101.FormatDate(ref now, "yyyyMMdd"), "_TB"));
 			Sqlquery.Append(StringTable.GetString(1586988));
 			Sqlquery.Append(" RENAME TO ");

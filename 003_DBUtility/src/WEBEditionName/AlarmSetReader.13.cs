@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName {
 
             System.String GroupIDStr = DataAccessHelpers.ResourceStrings.GetString(403581);
 
-            System.String saveBrand = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(403644), ptypeid, (object)Support.InstanceHolder044.Current());
+            System.String saveBrand = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(403644), ptypeid, (object)DateTime.Now);
 
             System.String sqlGroup;
             System.String sqlBrand;

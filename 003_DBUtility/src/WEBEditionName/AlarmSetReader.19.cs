@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
         public override int NewSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
             StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
-            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(106870), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107232), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(name), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107245), Support.InstanceHolder044.Now().ToString(DataAccessHelpers.ResourceStrings.GetString(21734)), DataAccessHelpers.ResourceStrings.GetString(107314) }));
+            sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(106870), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107232), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(name), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107245), DateTime.Now.ToString(DataAccessHelpers.ResourceStrings.GetString(21734)), DataAccessHelpers.ResourceStrings.GetString(107314) }));
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql));
         }
         /// <summary>
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string DBName)
         {
             string Pagecount = DataAccessHelpers.ResourceStrings.GetString(107664);
-            count = Support.Int32Unboxer.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Pagecount));
+            count = (int)Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Pagecount);
             StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Format(string.Concat(new object[] { DataAccessHelpers.ResourceStrings.GetString(696991), pagesize, DataAccessHelpers.ResourceStrings.GetString(697014), page, DataAccessHelpers.ResourceStrings.GetString(697454) }), new object[DataAccessHelpers.IntConstants.GetIndex(104236)]));
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql))), DataAccessHelpers.IntConstants.GetIndex(104240));

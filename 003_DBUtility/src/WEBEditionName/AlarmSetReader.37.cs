@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
 
             string strSqlCount = DataAccessHelpers.ResourceStrings.GetString(202696) + strFilter;
             DataTable dtCount = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSqlCount)), DataAccessHelpers.IntConstants.GetIndex(108812));
-            count = Support.InstanceHolder50.ParseInt(dtCount.Rows[0][0].ToString());
+            count = int.Parse(dtCount.Rows[0][0].ToString());
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(108864));
         }
 
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
             string strSql = DataAccessHelpers.ResourceStrings.GetString(745901) + strFilter;
 
             DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(108880));
-            count = Support.InstanceHolder50.ParseInt(dt.Rows[0][0].ToString());
+            count = int.Parse(dt.Rows[0][0].ToString());
 
             string newSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(205886), pageSize, page, strFilter);
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), newSql)), DataAccessHelpers.IntConstants.GetIndex(108892));
@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
             string strSqlCount = DataAccessHelpers.ResourceStrings.GetString(208380) + strFilter;
 
             DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSqlCount)), DataAccessHelpers.IntConstants.GetIndex(108896));
-            count = Support.InstanceHolder50.ParseInt(dt.Rows[0][0].ToString());
+            count = int.Parse(dt.Rows[0][0].ToString());
             return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(108908));
         }
 

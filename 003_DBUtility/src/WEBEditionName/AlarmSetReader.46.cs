@@ -43,10 +43,10 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                tCalcDayDate = InstanceHolder044.Now();
+                tCalcDayDate = DateTime.Now;
                 aStrDate1 = ScopedHolder015.ToDateString(ref tCalcDayDate);
             }
-            tCalcDayDate = SingletonHolder7.ParseDate(aStrDate1);
+            tCalcDayDate = Convert.ToDateTime(aStrDate1);
             aLogID = ScopedHolder101.Format(ref tCalcDayDate, StringTable.GetString(181070));
             strDay = "";
             sb_Where = new StringBuilder();
@@ -71,8 +71,8 @@ namespace DBUtility.WEBEditionName
                     char[] separators = new char[IntConstants.GetIndex(110840)];
                     separators[IntConstants.GetIndex(110844)] = (char)IntConstants.GetIndex(110848);
                     string[] time = dateText.Split(separators);
-                    int beginMonth = InstanceHolder50.ParseInt(time[IntConstants.GetIndex(110852)]);
-                    int endMonth = InstanceHolder50.ParseInt(time[IntConstants.GetIndex(110856)]);
+                    int beginMonth = int.Parse(time[IntConstants.GetIndex(110852)]);
+                    int endMonth = int.Parse(time[IntConstants.GetIndex(110856)]);
 
                     SharedHolder036.AppendFormat(sb_Column, StringTable.GetString(292646), beginMonth, endMonth);
 
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
             Paremeters2 = StringTable.GetString(301807);
             dtPunch = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Paremeters2)), IntConstants.GetIndex(110896));
 
-            recordCount = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPunch), IntConstants.GetIndex(110900)), IntConstants.GetIndex(110904)).ToString());
+            recordCount = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPunch), IntConstants.GetIndex(110900)), IntConstants.GetIndex(110904)).ToString());
 
             object[] pageArgs = new object[IntConstants.GetIndex(110908)];
             pageArgs[IntConstants.GetIndex(110912)] = StringTable.GetString(183997);

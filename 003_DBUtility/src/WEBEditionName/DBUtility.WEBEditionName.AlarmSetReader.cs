@@ -30,9 +30,9 @@ namespace DBUtility.WEBEditionName
             char[] separator = new char[IntConstants.GetIndex(106396)];
             separator[IntConstants.GetIndex(106400)] = (char)IntConstants.GetIndex(106404);
             string[] array = s.Split(separator);
-            int num = InstanceHolder50.ParseInt(array[IntConstants.GetIndex(106408)]);
-            int num2 = InstanceHolder50.ParseInt(array[IntConstants.GetIndex(106412)]);
-            int num3 = Holder0642.GetDays(DateAdder.Shift(DateMath.ToDate(ContextSource.Current())), num, num2);
+            int num = int.Parse(array[IntConstants.GetIndex(106408)]);
+            int num2 = int.Parse(array[IntConstants.GetIndex(106412)]);
+            int num3 = System.Threading.Thread.CurrentThread.CurrentCulture.Calendar.GetDaysInMonth(num, num2);
             if (num3 == IntConstants.GetIndex(106416))
             {
                 text = StringTable.GetString(168514);
@@ -128,11 +128,11 @@ namespace DBUtility.WEBEditionName
                     }
                     if (!SingletonHolder3.Query(this, string.Concat(month, StringTable.GetString(88886), residValue), DBName).Contains(residValue))
                     {
-                        DateTime checkInTime = InstanceHolder044.Now();
+                        DateTime checkInTime = DateTime.Now;
                         string recordDefine = ScopedHolder101.Format(ref checkInTime, StringTable.GetString(179537));
                         char[] anArray = new char[IntConstants.GetIndex(106512)];
                         anArray[IntConstants.GetIndex(106516)] = (char)IntConstants.GetIndex(106520);
-                        if ((num > checkInTime.Year || (num == checkInTime.Year && num2 >= checkInTime.Month)) && InstanceHolder50.ParseInt(recordDefine.Split(anArray)[IntConstants.GetIndex(106524)]) < InstanceHolder50.ParseInt(SingletonHolder100.ToText(ref m)))
+                        if ((num > checkInTime.Year || (num == checkInTime.Year && num2 >= checkInTime.Month)) && int.Parse(recordDefine.Split(anArray)[IntConstants.GetIndex(106524)]) < int.Parse(SingletonHolder100.ToText(ref m)))
                         {
                             SetCellText(dataTable2, l, residValue, "");
                         }

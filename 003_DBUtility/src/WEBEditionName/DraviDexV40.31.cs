@@ -31,9 +31,9 @@ namespace DBUtility.WEBEditionName
             char[] monthSeparators = new char[IntConstants.GetIndex(121728)];
             monthSeparators[IntConstants.GetIndex(121732)] = (char)IntConstants.GetIndex(121736);
             string[] monthParts = monthText.Split(monthSeparators);
-            int year = InstanceHolder50.ParseInt(monthParts[IntConstants.GetIndex(121740)]);
-            int monthNumber = InstanceHolder50.ParseInt(monthParts[IntConstants.GetIndex(121744)]);
-            int daysInMonth = Holder0642.GetDaysInMonth(DateAdder.GetCalendar(DateMath.GetFormat(ContextSource.GetCurrent())), year, monthNumber);
+            int year = int.Parse(monthParts[IntConstants.GetIndex(121740)]);
+            int monthNumber = int.Parse(monthParts[IntConstants.GetIndex(121744)]);
+            int daysInMonth = System.Threading.Thread.CurrentThread.CurrentCulture.Calendar.GetDaysInMonth(year, monthNumber);
             if (daysInMonth == IntConstants.GetIndex(121748))
             {
                 empworkupstype = StringTable.GetString(168514);
@@ -130,11 +130,11 @@ namespace DBUtility.WEBEditionName
                         continue;
                     }
 
-                    DateTime now = InstanceHolder044.Now();
+                    DateTime now = DateTime.Now;
                     string todayText = ScopedHolder101.Format(ref now, StringTable.GetString(179537));
                     char[] dateSeparators = new char[IntConstants.GetIndex(121844)];
                     dateSeparators[IntConstants.GetIndex(121848)] = (char)IntConstants.GetIndex(121852);
-                    if ((year > now.Year || (year == now.Year && monthNumber >= now.Month)) && InstanceHolder50.ParseInt(todayText.Split(dateSeparators)[IntConstants.GetIndex(121856)]) < InstanceHolder50.ParseInt(SingletonHolder100.FormatNumber(ref day)))
+                    if ((year > now.Year || (year == now.Year && monthNumber >= now.Month)) && int.Parse(todayText.Split(dateSeparators)[IntConstants.GetIndex(121856)]) < int.Parse(SingletonHolder100.FormatNumber(ref day)))
                     {
                         RowValueSetter.SetValue(row, dayColumn, "");
                     }

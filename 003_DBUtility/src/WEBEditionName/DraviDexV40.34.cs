@@ -205,7 +205,7 @@ namespace DBUtility.WEBEditionName
             string strImg = StringTable.GetString(188963);
             string imgtype = Gorse.EscapeText(Holder135.Resolve(DBName), strImg).ToString();
             string SQL = string.Empty;
-            int i = InstanceHolder50.ParseInt(imgtype.Substring(IntConstants.GetIndex(123216))) + IntConstants.GetIndex(123220);
+            int i = int.Parse(imgtype.Substring(IntConstants.GetIndex(123216))) + IntConstants.GetIndex(123220);
             SQL = string.Format(StringTable.GetString(189105), (object)i);
             string strWhere = InstanceHolder012.FormatCommand(StringTable.GetString(189114), SQL, EscapeSql(typename));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere) > IntConstants.GetIndex(123228))
@@ -227,7 +227,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsImgType(string typename, string DBName)
         {
             string strWhere = SharedSlot088.FormatParam(StringTable.GetString(189254), EscapeSql(typename));
-            if (Int32Unboxer.ToInt32(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(123240))), IntConstants.GetIndex(123244)), IntConstants.GetIndex(123248))) > IntConstants.GetIndex(123252))
+            if (((int)ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(123240))), IntConstants.GetIndex(123244)), IntConstants.GetIndex(123248))) > IntConstants.GetIndex(123252))
             {
                 return IntConstants.GetIndex(123260) != 0;
             }

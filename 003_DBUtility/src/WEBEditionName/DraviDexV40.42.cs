@@ -21,14 +21,14 @@ namespace DBUtility.WEBEditionName
                 {
                     billCode = GetNewBillCode(DBName);
                     str6 = Support.SharedSlot100.NewId(this);
-                    DateTime time = Support.DateParser.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234918)).ToString());
+                    DateTime time = DateTime.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234918)).ToString());
                     str3 = Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(94773));
-                    time = Support.DateParser.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234937)).ToString());
+                    time = DateTime.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234937)).ToString());
                     str4 = Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(94773));
                     str5 = DataAccessHelpers.ResourceStrings.GetString(234952);
                     string str9 = DataAccessHelpers.ResourceStrings.GetString(234993);
                     string str10 = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(29112)).ToString();
-                    time = Support.DateParser.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234998)).ToString());
+                    time = DateTime.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234998)).ToString());
                     str7 = DataAccessHelpers.TextFormatter.Format(str9, str10, Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(235017)));
                     string str11 = DataAccessHelpers.ResourceStrings.GetString(235034);
                     object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(125104)];
@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
                     args[DataAccessHelpers.IntConstants.GetIndex(125132)] = str7;
                     args[DataAccessHelpers.IntConstants.GetIndex(125136)] = SqlText(LoginId);
                     int dateIndex = DataAccessHelpers.IntConstants.GetIndex(125140);
-                    time = Support.InstanceHolder044.Now();
+                    time = DateTime.Now;
                     args[dateIndex] = Support.ScopedHolder015.ToDateString(ref time).Replace(DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
                     args[DataAccessHelpers.IntConstants.GetIndex(125144)] = str3;
                     args[DataAccessHelpers.IntConstants.GetIndex(125148)] = str4;
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                     args[DataAccessHelpers.IntConstants.GetIndex(125168)] = DataAccessHelpers.ResourceStrings.GetString(236453);
                     args[DataAccessHelpers.IntConstants.GetIndex(125172)] = DataAccessHelpers.IntConstants.GetIndex(125176);
                     args[DataAccessHelpers.IntConstants.GetIndex(125180)] = DataAccessHelpers.ResourceStrings.GetString(236470);
-                    args[DataAccessHelpers.IntConstants.GetIndex(125184)] = Support.InstanceHolder044.Now();
+                    args[DataAccessHelpers.IntConstants.GetIndex(125184)] = DateTime.Now;
                     sql = string.Format(str11, args);
                     string[] strArray = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(125188));
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125192)] = sql;
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125200)] = str6;
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125204)] = DataAccessHelpers.ResourceStrings.GetString(13738);
                     int timeIndex = DataAccessHelpers.IntConstants.GetIndex(125208);
-                    time = Support.InstanceHolder044.Now();
+                    time = DateTime.Now;
                     strArray[timeIndex] = Support.DateFormatter.Format(ref time);
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125212)] = DataAccessHelpers.ResourceStrings.GetString(29924);
                     sql = string.Concat(strArray);
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                time = Support.InstanceHolder044.Now();
+                time = DateTime.Now;
                 str = Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(94773));
             }
             string str3 = str;
@@ -101,9 +101,9 @@ namespace DBUtility.WEBEditionName
             if (str3 != DataAccessHelpers.ResourceStrings.GetString(39499))
             {
                 string str4 = str3.Substring(DataAccessHelpers.IntConstants.GetIndex(125252), DataAccessHelpers.IntConstants.GetIndex(125256));
-                int num = Support.InstanceHolder50.ParseInt(str3.Substring(DataAccessHelpers.IntConstants.GetIndex(125260)));
+                int num = int.Parse(str3.Substring(DataAccessHelpers.IntConstants.GetIndex(125260)));
                 string str6 = str4;
-                time = Support.InstanceHolder044.Now();
+                time = DateTime.Now;
                 if (DataAccessHelpers.StringEquality.AreEqual(str6, Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(235017))))
                 {
                     num += DataAccessHelpers.IntConstants.GetIndex(125264);
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    time = Support.InstanceHolder044.Now();
+                    time = DateTime.Now;
                     stand = Support.StringConcatenator3.Concat(Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(235017)), DataAccessHelpers.ResourceStrings.GetString(236716));
                 }
             }
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
             args[DataAccessHelpers.IntConstants.GetIndex(125312)] = ptypeid;
             args[DataAccessHelpers.IntConstants.GetIndex(125316)] = DataAccessHelpers.IntConstants.GetIndex(125320);
             int dateIndex = DataAccessHelpers.IntConstants.GetIndex(125324);
-            DateTime time = Support.InstanceHolder044.Now();
+            DateTime time = DateTime.Now;
             args[dateIndex] = Support.DateFormatter.Format(ref time);
             string insertSql = string.Format(str4, args);
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
                 string str2 = DataAccessHelpers.ResourceStrings.GetString(614005);
                 string billNumber = billNumberID;
                 object obj3 = (char)DataAccessHelpers.IntConstants.GetIndex(125328);
-                time = Support.InstanceHolder044.Now();
+                time = DateTime.Now;
                 str = Support.SqlFormatter.Format(str2, billNumber, obj3, Support.DateFormatter.Format(ref time));
                 return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str);
             }
@@ -168,7 +168,7 @@ namespace DBUtility.WEBEditionName
             args[DataAccessHelpers.IntConstants.GetIndex(125340)] = btypeid;
             args[DataAccessHelpers.IntConstants.GetIndex(125344)] = (char)DataAccessHelpers.IntConstants.GetIndex(125348);
             int dateIndex = DataAccessHelpers.IntConstants.GetIndex(125352);
-            time = Support.InstanceHolder044.Now();
+            time = DateTime.Now;
             args[dateIndex] = Support.DateFormatter.Format(ref time);
             str = string.Format(str4, args);
             return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str);

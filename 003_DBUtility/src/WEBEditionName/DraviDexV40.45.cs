@@ -56,15 +56,15 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public int SavePromoPtype(string billNumberId, string DBName)
         {
-            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(266066), EscapeSql(billNumberId), (object)InstanceHolder044.Get());
+            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(266066), EscapeSql(billNumberId), (object)DateTime.Now);
             int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
             string str = SharedSlot088.FormatParam(StringTable.GetString(267018), EscapeSql(billNumberId));
-            return Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), str));
+            return (int)Gorse.EscapeText(Holder135.Resolve(DBName), str);
         }
 
         public bool SavePromoStock(string billNumberId, string DBName)
         {
-            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(267498), EscapeSql(billNumberId), (object)InstanceHolder044.Get());
+            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(267498), EscapeSql(billNumberId), (object)DateTime.Now);
             int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
             return IntConstants.GetIndex(126068) != 0;
         }
@@ -73,14 +73,14 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public bool SavePromoBtype(string billNumberID, string DBName)
         {
-            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(268236), EscapeSql(billNumberID), (object)InstanceHolder044.Get());
+            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(268236), EscapeSql(billNumberID), (object)DateTime.Now);
             int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
             return IntConstants.GetIndex(126072) != 0;
         }
 
         public bool SavePromoEmploee(string billNumberID, string DBName)
         {
-            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(268974), EscapeSql(billNumberID), (object)InstanceHolder044.Get());
+            string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(268974), EscapeSql(billNumberID), (object)DateTime.Now);
             int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
             return IntConstants.GetIndex(126076) != 0;
         }
@@ -90,10 +90,10 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public bool SavePromoRule_list(string billNumberID, string DBName)
         {
-            string Dels = InstanceHolder012.FormatCommand(StringTable.GetString(269712), (object)InstanceHolder044.Get(), EscapeSql(billNumberID));
+            string Dels = InstanceHolder012.FormatCommand(StringTable.GetString(269712), (object)DateTime.Now, EscapeSql(billNumberID));
             if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Dels) <= IntConstants.GetIndex(126080))
             {
-                string insert = InstanceHolder012.FormatCommand(StringTable.GetString(270442), EscapeSql(billNumberID), (object)InstanceHolder044.Get());
+                string insert = InstanceHolder012.FormatCommand(StringTable.GetString(270442), EscapeSql(billNumberID), (object)DateTime.Now);
                 int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insert);
             }
             return IntConstants.GetIndex(126084) != 0;

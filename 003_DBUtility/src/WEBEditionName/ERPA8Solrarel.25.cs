@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
 
                 pageResult = DataAccessHelpers.StringBuilderFactory.Create();
                 countSql = DataAccessHelpers.ResourceStrings.GetString(130072);
-                count = Int32Unboxer.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), countSql));
+                count = (int)Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), countSql);
                 DataAccessHelpers.StringBuilderAppender.Append(pageResult, InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(130143), page + DataAccessHelpers.IntConstants.GetIndex(12664), page + pagesize));
 
                 return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageResult))), DataAccessHelpers.IntConstants.GetIndex(12668));
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
 
                 StringBuilder resultSql = DataAccessHelpers.StringBuilderFactory.Create();
                 string totalSql = DataAccessHelpers.ResourceStrings.GetString(130072);
-                count = Int32Unboxer.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), totalSql));
+                count = (int)Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), totalSql);
                 DataAccessHelpers.StringBuilderAppender.Append(resultSql, InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(130143), page + DataAccessHelpers.IntConstants.GetIndex(12680), page + pagesize));
 
                 return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(resultSql))), DataAccessHelpers.IntConstants.GetIndex(12684));
@@ -149,8 +149,8 @@ namespace DBUtility.WEBEditionName
                 iBillID = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), DataAccessHelpers.IntConstants.GetIndex(12696)), DataAccessHelpers.ResourceStrings.GetString(135883)).ToString();
             }
 
-            DateTime tempDate = DateParser.Parse(strdate);
-            TimeSpan ts = SharedSlot031.Subtract(DateParser.Parse(enddate), tempDate);
+            DateTime tempDate = DateTime.Parse(strdate);
+            TimeSpan ts = DateTime.Parse(enddate) - tempDate;
 
             int toResult = DayCounter.GetDays(ref ts) + DataAccessHelpers.IntConstants.GetIndex(12700);
 

@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                     SqlValues[Support.IntConstants.GetIndex(18608)] = "";
                     SqlValues[Support.IntConstants.GetIndex(18612)] = WorkCode;
                     SqlValues[Support.IntConstants.GetIndex(18616)] = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), DCNT), Support.StringTable.GetString(279070)).ToString();
-                    DateTime now = Support.InstanceHolder044.Now();
+                    DateTime now = DateTime.Now;
                     SqlValues[Support.IntConstants.GetIndex(18620)] = Support.DateFormatter.Format(ref now);
                     Sql = Support.StringConcatenator3.Concat(Sql
                     , string.Format(Support.StringTable.GetString(236906), SqlValues));
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
                 string Sql2 =Support.StringTable.GetString(279445);
                 string Sql3 = billNumberID;
                 object Sql4 = (char)Support.IntConstants.GetIndex(18644);
-                now = Support.InstanceHolder044.Now();
+                now = DateTime.Now;
 
                 dcontent = Support.SqlFormatter.Format(Sql2, Sql3, Sql4, Support.DateFormatter.Format(ref now));
 
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
             Sql5[Support.IntConstants.GetIndex(18652)] = billNumberID;
             Sql5[Support.IntConstants.GetIndex(18656)] = WorkCode;
             Sql5[Support.IntConstants.GetIndex(18660)] = (char)Support.IntConstants.GetIndex(18664);
-            now = Support.InstanceHolder044.Now();
+            now = DateTime.Now;
             Sql5[Support.IntConstants.GetIndex(18668)] = Support.DateFormatter.Format(ref now);
             dcontent = string.Format(Sql1, Sql5);
 
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
                 string Sql2 =Support.StringTable.GetString(238012);
                 string Sql3 = billNumberID;
                 object Sql4 = (char)Support.IntConstants.GetIndex(18684);
-                now = Support.InstanceHolder044.Now();
+                now = DateTime.Now;
 
                 dcontent = Support.SqlFormatter.Format(Sql2, Sql3, Sql4, Support.DateFormatter.Format(ref now));
 
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
             Sql5[Support.IntConstants.GetIndex(18692)] = billNumberID;
             Sql5[Support.IntConstants.GetIndex(18696)] = WorkCode;
             Sql5[Support.IntConstants.GetIndex(18700)] = (char)Support.IntConstants.GetIndex(18704);
-            now = Support.InstanceHolder044.Now();
+            now = DateTime.Now;
             Sql5[Support.IntConstants.GetIndex(18708)] = Support.DateFormatter.Format(ref now);
             dcontent = string.Format(Sql1, Sql5);
             return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
                 string Sql2 = Support.StringTable.GetString(238630);
                 string Sql3 = billNumberID;
                 object Sql4 = (char)Support.IntConstants.GetIndex(18724);
-                now = Support.InstanceHolder044.Now();
+                now = DateTime.Now;
 
                 dcontent = Support.SqlFormatter.Format(Sql2, Sql3, Sql4, Support.DateFormatter.Format(ref now));
 
@@ -187,7 +187,7 @@ namespace DBUtility.WEBEditionName
             Sql5[Support.IntConstants.GetIndex(18732)] = billNumberID;
             Sql5[Support.IntConstants.GetIndex(18736)] = WorkCode;
             Sql5[Support.IntConstants.GetIndex(18740)] = (char)Support.IntConstants.GetIndex(18744);
-            now = Support.InstanceHolder044.Now();
+            now = DateTime.Now;
             Sql5[Support.IntConstants.GetIndex(18748)] = Support.DateFormatter.Format(ref now);
             dcontent = string.Format(Sql1, Sql5);
             return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);

@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                         string[] commandSQLTexts1 = new string[IntConstants.GetIndex(45144)];
                         commandSQLTexts1[IntConstants.GetIndex(45148)] = selectsql;
                         commandSQLTexts1[IntConstants.GetIndex(45152)] = StringTable.GetString(96354);
-                        DateTime dateTime = InstanceHolder044.GetNow();
+                        DateTime dateTime = DateTime.Now;
                         commandSQLTexts1[IntConstants.GetIndex(45156)] = ScopedHolder101.FormatDate(ref dateTime, StringTable.GetString(94773));
                         commandSQLTexts1[IntConstants.GetIndex(45160)] = StringTable.GetString(22434);
                         commandSQLTexts1[IntConstants.GetIndex(45164)] = RowText(row, 96339);

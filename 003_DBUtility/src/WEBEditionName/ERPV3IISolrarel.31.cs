@@ -35,9 +35,9 @@ namespace DBUtility.WEBEditionName
             char[] daySeparators = new char[IntConstants.GetIndex(47524)];
             daySeparators[IntConstants.GetIndex(47528)] = (char)IntConstants.GetIndex(47532);
             string[] arrDate = strDays.Split(daySeparators);
-            int StartDay = InstanceHolder50.ParseInt(arrDate[IntConstants.GetIndex(47536)]);
-            int EndDay = InstanceHolder50.ParseInt(arrDate[IntConstants.GetIndex(47540)]);
-            int countdate = Holder0642.Invoke(DateAdder.Invoke(DateMath.Invoke(ContextSource.Invoke())), StartDay, EndDay);
+            int StartDay = int.Parse(arrDate[IntConstants.GetIndex(47536)]);
+            int EndDay = int.Parse(arrDate[IntConstants.GetIndex(47540)]);
+            int countdate = System.Threading.Thread.CurrentThread.CurrentCulture.Calendar.GetDaysInMonth(StartDay, EndDay);
 
             if (countdate == IntConstants.GetIndex(47544))
             {
@@ -146,12 +146,12 @@ namespace DBUtility.WEBEditionName
 
                     if (!SingletonHolder3.Invoke(this, string.Concat(month, StringTable.GetString(88886), dstr), DBName).Contains(dstr))
                     {
-                        DateTime now = InstanceHolder044.Invoke();
+                        DateTime now = DateTime.Now;
                         string today = ScopedHolder101.Invoke(ref now, StringTable.GetString(179537));
                         char[] todaySeparators = new char[IntConstants.GetIndex(47640)];
                         todaySeparators[IntConstants.GetIndex(47644)] = (char)IntConstants.GetIndex(47648);
 
-                        if ((StartDay > now.Year || (StartDay == now.Year && EndDay >= now.Month)) && InstanceHolder50.ParseInt(today.Split(todaySeparators)[IntConstants.GetIndex(47652)]) < InstanceHolder50.ParseInt(SingletonHolder100.Invoke(ref day)))
+                        if ((StartDay > now.Year || (StartDay == now.Year && EndDay >= now.Month)) && int.Parse(today.Split(todaySeparators)[IntConstants.GetIndex(47652)]) < int.Parse(SingletonHolder100.Invoke(ref day)))
                         {
                             RowValueSetter.SetValue(row, dstr, "");
                         }

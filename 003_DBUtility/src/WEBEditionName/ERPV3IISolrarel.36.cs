@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
             DataTable dsCountRez = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49408));
             if (RowCounter.CountOf(Holder1342.GetRows(dsCountRez)) > IntConstants.GetIndex(49412))
             {
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dsCountRez), IntConstants.GetIndex(49416)), IntConstants.GetIndex(49420)).ToString()) > IntConstants.GetIndex(49424))
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dsCountRez), IntConstants.GetIndex(49416)), IntConstants.GetIndex(49420)).ToString()) > IntConstants.GetIndex(49424))
                 {
                     rnflage = IntConstants.GetIndex(49428) != 0;
                 }
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = StringTable.GetString(194708);
             }
             string c = string.Concat(StringTable.GetString(194781), VirualName, StringTable.GetString(194949));
-            return InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49580))), IntConstants.GetIndex(49584)), IntConstants.GetIndex(49588)).ToString());
+            return int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49580))), IntConstants.GetIndex(49584)), IntConstants.GetIndex(49588)).ToString());
         }
         public override bool DelImieInfo(string pcid, string uniqueid, string VirualName,string DbName)
         {

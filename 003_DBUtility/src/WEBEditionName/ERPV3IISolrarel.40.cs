@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = Support.StringTable.GetString(224979);
             DataTable result = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(50268));
-            count = Support.InstanceHolder50.ParseInt(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(result), Support.IntConstants.GetIndex(50272)), Support.IntConstants.GetIndex(50276)).ToString());
+            count = int.Parse(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(result), Support.IntConstants.GetIndex(50272)), Support.IntConstants.GetIndex(50276)).ToString());
 
             object[] pageParts = new object[Support.IntConstants.GetIndex(50280)];
             pageParts[Support.IntConstants.GetIndex(50284)] = Support.StringTable.GetString(183997);

@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
                 string ruleFormat = StringTable.GetString(238012);
                 string billType = billNumberID;
                 object isWash = (char)IntConstants.GetIndex(51156);
-                now = InstanceHolder044.Now();
+                now = DateTime.Now;
                 insertSql = SqlFormatter.Format(ruleFormat, billType, isWash, DateFormatter.Format(ref now));
                 return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
             }
@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
                 paraValues[IntConstants.GetIndex(51168)] = ktypeid;
                 paraValues[IntConstants.GetIndex(51172)] = (char)IntConstants.GetIndex(51176);
                 int dateIndex = IntConstants.GetIndex(51180);
-                now = InstanceHolder044.Now();
+                now = DateTime.Now;
                 paraValues[dateIndex] = DateFormatter.Format(ref now);
 
                 insertSql = string.Format(insertFormat, paraValues);
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName
                 string ruleFormat = StringTable.GetString(238630);
                 string billType = billNumberID;
                 object isWash = (char)IntConstants.GetIndex(51184);
-                now = InstanceHolder044.Now();
+                now = DateTime.Now;
                 insertSql = SqlFormatter.Format(ruleFormat, billType, isWash, DateFormatter.Format(ref now));
                 return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
             }
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
                 paraValues[IntConstants.GetIndex(51196)] = etypeid;
                 paraValues[IntConstants.GetIndex(51200)] = (char)IntConstants.GetIndex(51204);
                 int dateIndex = IntConstants.GetIndex(51208);
-                now = InstanceHolder044.Now();
+                now = DateTime.Now;
                 paraValues[dateIndex] = DateFormatter.Format(ref now);
 
                 insertSql = string.Format(insertFormat, paraValues);
@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
             }
             string strSql = SqlFormatter.Format(StringTable.GetString(240184), strWhere, (object)(page + IntConstants.GetIndex(51220)), (object)(page + pageSize));
             string strSql2 = SharedSlot088.FormatParam(StringTable.GetString(244116), strWhere);
-            counts = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), strSql2));
+            counts = (int)Gorse.EscapeText(Holder135.Resolve(DBName), strSql2);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51224));
         }
 
@@ -192,7 +192,7 @@ namespace DBUtility.WEBEditionName
             string[] sqlParts = new string[IntConstants.GetIndex(51228)];
             sqlParts[IntConstants.GetIndex(51232)] = StringTable.GetString(247802);
             int dateIndex = IntConstants.GetIndex(51236);
-            DateTime now = InstanceHolder044.Now();
+            DateTime now = DateTime.Now;
             sqlParts[dateIndex] = ScopedHolder101.Format(ref now, StringTable.GetString(21734));
             sqlParts[IntConstants.GetIndex(51240)] = StringTable.GetString(247915);
             sqlParts[IntConstants.GetIndex(51244)] = Id;
@@ -236,7 +236,7 @@ namespace DBUtility.WEBEditionName
             }
             string strSql = SqlFormatter.Format(StringTable.GetString(248945), (object)(page + IntConstants.GetIndex(51340)), (object)(page + pagesize), billNid);
             string billSql = SharedSlot088.FormatParam(StringTable.GetString(250307), billNid);
-            count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), billSql));
+            count = (int)Gorse.EscapeText(Holder135.Resolve(DBName), billSql);
             //获取单据信息
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51344));
         }

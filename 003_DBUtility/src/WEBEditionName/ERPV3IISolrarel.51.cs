@@ -28,12 +28,12 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                dt = InstanceHolder044.GetNow();
+                dt = DateTime.Now;
 
                 strdate = ScopedHolder015.ToDateString(ref dt);
             }
 
-            dt = SingletonHolder7.ToDateTime(strdate);
+            dt = Convert.ToDateTime(strdate);
             string minDate = ScopedHolder101.FormatDate(ref dt, StringTable.GetString(181070));
             StringBuilder sqlstr = new StringBuilder();
             if (string.IsNullOrEmpty(aLoginID))
@@ -56,8 +56,8 @@ namespace DBUtility.WEBEditionName
                     char[] separator = new char[IntConstants.GetIndex(52676)];
                     separator[IntConstants.GetIndex(52680)] = (char)IntConstants.GetIndex(52684);
                     string[] strarr = SingletonHolder116.ToText(aStrDate).Split(separator);
-                    int dateBegin = InstanceHolder50.ParseInt(strarr[IntConstants.GetIndex(52688)]);
-                    int dateEnd = InstanceHolder50.ParseInt(strarr[IntConstants.GetIndex(52692)]);
+                    int dateBegin = int.Parse(strarr[IntConstants.GetIndex(52688)]);
+                    int dateEnd = int.Parse(strarr[IntConstants.GetIndex(52692)]);
 
                     SharedHolder036.AppendFormat(sqlBuilder, StringTable.GetString(292646), dateBegin, dateEnd);
                     SharedHolder036.AppendFormat(sqlBuilderType, StringTable.GetString(292944), dateBegin, dateEnd);
@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
             string sqlLog2 = StringTable.GetString(301807);
             DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlLog2)), IntConstants.GetIndex(52732));
 
-            recordCount = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(52736)), IntConstants.GetIndex(52740)).ToString());
+            recordCount = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(52736)), IntConstants.GetIndex(52740)).ToString());
 
             sqlLog2 = InstanceHolder012.FormatCommand(StringTable.GetString(301876), page + IntConstants.GetIndex(52744), page + pageSize);
 
@@ -154,12 +154,12 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                dt = InstanceHolder044.GetNow();
+                dt = DateTime.Now;
 
                 strdate = ScopedHolder015.ToDateString(ref dt);
             }
 
-            dt = SingletonHolder7.ToDateTime(strdate);
+            dt = Convert.ToDateTime(strdate);
 
             string minDate = ScopedHolder101.FormatDate(ref dt, StringTable.GetString(181070));
 
@@ -186,8 +186,8 @@ namespace DBUtility.WEBEditionName
                     separator[IntConstants.GetIndex(52756)] = (char)IntConstants.GetIndex(52760);
                     string[] strarr = SingletonHolder116.ToText(aStrDate).Split(separator);
 
-                    int dateBegin = InstanceHolder50.ParseInt(strarr[IntConstants.GetIndex(52764)]);
-                    int dateEnd = InstanceHolder50.ParseInt(strarr[IntConstants.GetIndex(52768)]);
+                    int dateBegin = int.Parse(strarr[IntConstants.GetIndex(52764)]);
+                    int dateEnd = int.Parse(strarr[IntConstants.GetIndex(52768)]);
 
                     SharedHolder036.AppendFormat(sqlBuilder, StringTable.GetString(292646), dateBegin, dateEnd);
                     SharedHolder036.AppendFormat(sqlBuilderType, StringTable.GetString(292944), dateBegin, dateEnd);

@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
                     foreach (DataRow dr in dtBill.Rows)
                     {
                         string sqlCommBill = DataAccessHelpers.ResourceStrings.GetString(329328);
-                        object[] HttpBillParams = new object[] { billNid, dr[DataAccessHelpers.ResourceStrings.GetString(248932)], Support.InstanceHolder044.GetValue(), Support.SharedSlot079.GetValue(this) };
+                        object[] HttpBillParams = new object[] { billNid, dr[DataAccessHelpers.ResourceStrings.GetString(248932)], DateTime.Now, Support.SharedSlot079.GetValue(this) };
                         string sBill = string.Format(sqlCommBill, HttpBillParams);
                         int iSuccess = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sBill);
                     }
@@ -153,17 +153,17 @@ namespace DBUtility.WEBEditionName
         public override bool BoolHttpBillBtype(string billnumberId, string DBName)
         {
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(333448), billnumberId);
-            return Support.Holder1163.ToNumber(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)) > 0;
+            return Convert.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)) > 0;
         }
 
         public override bool SaveAddHttpBill(string billnumberId, string httpBillName, string btypeid, string staDate, string endDate, string LoginID, string DBName)
         {
             string sql = DataAccessHelpers.ResourceStrings.GetString(334090);
-            object[] HubParams = new object[] { billnumberId, httpBillName, btypeid, staDate, endDate, LoginID, Support.InstanceHolder044.GetValue() };
+            object[] HubParams = new object[] { billnumberId, httpBillName, btypeid, staDate, endDate, LoginID, DateTime.Now };
             string sbSQL = string.Format(sql, HubParams);
             if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sbSQL) > 0)
             {
-                string bhSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(334464), Support.InstanceHolder044.GetValue(), billnumberId);
+                string bhSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(334464), DateTime.Now, billnumberId);
                 if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), bhSql) > 0)
                 {
                     return this.SaveHttpPromoBtype(DBName);
@@ -181,7 +181,7 @@ namespace DBUtility.WEBEditionName
             {
                 string bbhSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(335732), billnumberId);
                 int delBbh = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), bbhSql);
-                string sSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(334464), Support.InstanceHolder044.GetValue(), billnumberId);
+                string sSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(334464), DateTime.Now, billnumberId);
                 if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sSql) > 0)
                 {
                     return this.SaveHttpPromoBtype(DBName);

@@ -225,7 +225,7 @@ namespace DBUtility.WEBEditionName
             if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtUser)) >
                 DataAccessHelpers.IntConstants.GetIndex(55392))
             {
-                if (Support.InstanceHolder50.ParseInt(Support.ColumnAccessor.ReadValue(
+                if (int.Parse(Support.ColumnAccessor.ReadValue(
                             Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtUser),
                                 DataAccessHelpers.IntConstants.GetIndex(55396)),
                             DataAccessHelpers.IntConstants.GetIndex(55400)).ToString()) >

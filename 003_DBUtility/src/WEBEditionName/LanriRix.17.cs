@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
                         fg[IntConstants.GetIndex(87680)] = json;
                         fg[IntConstants.GetIndex(87684)] = StringTable.GetString(96354);
                         int Lj = IntConstants.GetIndex(87688);
-                        DateTime Dt = InstanceHolder044.GetNow();
+                        DateTime Dt = DateTime.Now;
                         fg[Lj] = ScopedHolder101.FormatDate(ref Dt, StringTable.GetString(94773));
                         fg[IntConstants.GetIndex(87692)] = StringTable.GetString(931468);
                         fg[IntConstants.GetIndex(87696)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(96339)).ToString();
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
                         string DRSql = "";
                         if (RowCounter.CountOf(Holder1342.GetRows(DTDR)) > IntConstants.GetIndex(87720))
                         {
-                            if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(DTDR), IntConstants.GetIndex(87724)), IntConstants.GetIndex(87728)).ToString()) > IntConstants.GetIndex(87732))
+                            if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(DTDR), IntConstants.GetIndex(87724)), IntConstants.GetIndex(87728)).ToString()) > IntConstants.GetIndex(87732))
                             {
                                 string[] Pb = new string[IntConstants.GetIndex(87736)];
                                 Pb[IntConstants.GetIndex(87740)] = StringTable.GetString(96465);
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                                 Pb[IntConstants.GetIndex(87752)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(96592)).ToString();
                                 Pb[IntConstants.GetIndex(87756)] = StringTable.GetString(21703);
                                 int Fw = IntConstants.GetIndex(87760);
-                                Dt = InstanceHolder044.GetNow();
+                                Dt = DateTime.Now;
                                 Pb[Fw] = ScopedHolder101.FormatDate(ref Dt, StringTable.GetString(94773));
                                 Pb[IntConstants.GetIndex(87764)] = StringTable.GetString(931468);
                                 Pb[IntConstants.GetIndex(87768)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(96339)).ToString();
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
                                 wx[IntConstants.GetIndex(87800)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(96339)).ToString();
                                 wx[IntConstants.GetIndex(87804)] = StringTable.GetString(13738);
                                 int Hp = IntConstants.GetIndex(87808);
-                                Dt = InstanceHolder044.GetNow();
+                                Dt = DateTime.Now;
                                 wx[Hp] = ScopedHolder101.FormatDate(ref Dt, StringTable.GetString(94773));
                                 wx[IntConstants.GetIndex(87812)] = StringTable.GetString(97044);
                                 DRSql = string.Concat(wx);

@@ -118,9 +118,9 @@ namespace DBUtility.WEBEditionName
                         {
                             if (retDt.Rows[index][StringTable.GetString(102875)].ToString() != retDt.Rows[index + IntConstants.GetIndex(88048)][StringTable.GetString(102875)].ToString())
                             {
-                                time = DateParser.Parse(retDt.Rows[index][StringTable.GetString(102827)].ToString());
+                                time = DateTime.Parse(retDt.Rows[index][StringTable.GetString(102827)].ToString());
                                 string day = time.ToString(StringTable.GetString(94773));
-                                time = DateParser.Parse(retDt.Rows[index + IntConstants.GetIndex(88052)][StringTable.GetString(102827)].ToString());
+                                time = DateTime.Parse(retDt.Rows[index + IntConstants.GetIndex(88052)][StringTable.GetString(102827)].ToString());
                                 if (day == time.ToString(StringTable.GetString(94773)))
                                 {
                                     time = Convert.ToDateTime(retDt.Rows[index + IntConstants.GetIndex(88056)][StringTable.GetString(102827)]);

@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName {
                 }
             }
             string countSql = SharedSlot088.FormatParam(StringTable.GetString(845263), where);
-            count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), countSql));
+            count = (int)Gorse.EscapeText(Holder135.Resolve(DBName), countSql);
             System.Text.StringBuilder sql = new System.Text.StringBuilder();
             sql.Append(SqlFormatter.Format(StringTable.GetString(846105), where, pagesize, page));
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83304));
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName {
             parts[IntConstants.GetIndex(83324)] = Lat;
             parts[IntConstants.GetIndex(83328)] = StringTable.GetString(21703);
             int dateIndex = IntConstants.GetIndex(83332);
-            System.DateTime now = InstanceHolder044.Now();
+            System.DateTime now = System.DateTime.Now;
             parts[dateIndex] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734));
             parts[IntConstants.GetIndex(83336)] = StringTable.GetString(21773);
             parts[IntConstants.GetIndex(83340)] = typeid;
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName {
                 insertParts[IntConstants.GetIndex(83372)] = Lat;
                 insertParts[IntConstants.GetIndex(83376)] = StringTable.GetString(13738);
                 int insertDateIndex = IntConstants.GetIndex(83380);
-                now = InstanceHolder044.Now();
+                now = System.DateTime.Now;
                 insertParts[insertDateIndex] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734));
                 insertParts[IntConstants.GetIndex(83384)] = StringTable.GetString(395167);
                 sql = string.Concat(insertParts);
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName {
             parts[IntConstants.GetIndex(83416)] = Latitude;
             parts[IntConstants.GetIndex(83420)] = StringTable.GetString(13738);
             int dateIndex = IntConstants.GetIndex(83424);
-            System.DateTime now = InstanceHolder044.Now();
+            System.DateTime now = System.DateTime.Now;
             parts[dateIndex] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734));
             parts[IntConstants.GetIndex(83428)] = StringTable.GetString(22323);
             sql.Append(string.Concat(parts));

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable Getlodecus(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
             string _strWhere = Support.SharedSlot088.FormatParam(Support.StringTable.GetString(943682), strWhere);
-            count = Support.Int32Unboxer.ToInt32(Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), _strWhere));
+            count = (int)Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), _strWhere);
             System.Text.StringBuilder strsql = new System.Text.StringBuilder();
             object[] parts = new object[Support.IntConstants.GetIndex(88464)];
             parts[Support.IntConstants.GetIndex(88468)] = Support.StringTable.GetString(696991);
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                 values[Support.IntConstants.GetIndex(88732)] = loginid;
                 values[Support.IntConstants.GetIndex(88736)] = Support.StringTable.GetString(13738);
                 int timeIndex = Support.IntConstants.GetIndex(88740);
-                System.DateTime now = Support.InstanceHolder044.Now();
+                System.DateTime now = System.DateTime.Now;
                 values[timeIndex] = Support.DateFormatter.Format(ref now);
                 values[Support.IntConstants.GetIndex(88744)] = Support.StringTable.GetString(13738);
                 values[Support.IntConstants.GetIndex(88748)] = _type;

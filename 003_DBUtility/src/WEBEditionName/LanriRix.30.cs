@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
             //返回countSql字符串
             string countStr = StringTable.GetString(165385) + strWhere + StringTable.GetString(45231);
 
-            return Holder1163.ToInt(Gorse.EscapeText(Holder135.Resolve(DBName), countStr));
+            return Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), countStr));
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName
         {
             string countStr = StringTable.GetString(981372) + EscapeSqlOrEmpty(parid) + StringTable.GetString(97044);
 
-            return Holder1163.ToInt(Gorse.EscapeText(Holder135.Resolve(DBName), countStr));
+            return Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), countStr));
         }
 
         /// <summary>

@@ -45,9 +45,9 @@ namespace DBUtility.WEBEditionName
             char[] monthSeparator = new char[IntConstants.GetIndex(90284)];
             monthSeparator[IntConstants.GetIndex(90288)] = (char)IntConstants.GetIndex(90292);
             string[] weekday = monthText.Split(monthSeparator);
-            int startweek = InstanceHolder50.ParseInt(weekday[IntConstants.GetIndex(90296)]);
-            int endweek = InstanceHolder50.ParseInt(weekday[IntConstants.GetIndex(90300)]);
-            int weeknum = Holder0642.CountDays(DateAdder.Shift(DateMath.Parse(ContextSource.Current())), startweek, endweek);
+            int startweek = int.Parse(weekday[IntConstants.GetIndex(90296)]);
+            int endweek = int.Parse(weekday[IntConstants.GetIndex(90300)]);
+            int weeknum = System.Threading.Thread.CurrentThread.CurrentCulture.Calendar.GetDaysInMonth(startweek, endweek);
             if (weeknum == IntConstants.GetIndex(90304))
             {
                 lunchhour = StringTable.GetString(168514);
@@ -115,11 +115,11 @@ namespace DBUtility.WEBEditionName
                     }
                     if (!SingletonHolder3.Query(this, string.Concat(month, StringTable.GetString(88886), sqluse), DBName).Contains(sqluse))
                     {
-                        DateTime nowtime = InstanceHolder044.Now();
+                        DateTime nowtime = DateTime.Now;
                         string nowdate = ScopedHolder101.FormatDate(ref nowtime, StringTable.GetString(179537));
                         char[] timeSeparator = new char[IntConstants.GetIndex(90400)];
                         timeSeparator[IntConstants.GetIndex(90404)] = (char)IntConstants.GetIndex(90408);
-                        if ((startweek > nowtime.Year || (startweek == nowtime.Year && endweek >= nowtime.Month)) && InstanceHolder50.ParseInt(nowdate.Split(timeSeparator)[IntConstants.GetIndex(90412)]) < InstanceHolder50.ParseInt(SingletonHolder100.FromInt(ref k)))
+                        if ((startweek > nowtime.Year || (startweek == nowtime.Year && endweek >= nowtime.Month)) && int.Parse(nowdate.Split(timeSeparator)[IntConstants.GetIndex(90412)]) < int.Parse(SingletonHolder100.FromInt(ref k)))
                         {
                             SetCell(data, j, sqluse, "");
                         }

@@ -308,7 +308,7 @@ namespace DBUtility.WEBEditionName
             // The new number is the current highest code with its prefix cut off, parsed, then
             // incremented. If the code held is "T005", the new number is 6, given that the cut
             // length and increment fit this. A value that is not numeric makes the parse fail.
-            int Num = InstanceHolder50.ParseInt(Gorse.EscapeText(Holder135.Resolve(DBName), SqlStr).ToString().Substring(IntConstants.GetIndex(91796))) + IntConstants.GetIndex(91800);
+            int Num = int.Parse(Gorse.EscapeText(Holder135.Resolve(DBName), SqlStr).ToString().Substring(IntConstants.GetIndex(91796))) + IntConstants.GetIndex(91800);
             string strPrefix = string.Empty;
             // The number is formatted back into a code with padding, so the codes keep a fixed
             // width.

@@ -222,7 +222,7 @@ namespace DBUtility.WEBEditionName
                 values[IntConstants.GetIndex(93380)] = EscapeSqlValue(LoginName[i]);
                 values[IntConstants.GetIndex(93384)] = StringTable.GetString(13738);
                 int dateIndex = IntConstants.GetIndex(93388);
-                System.DateTime dt = InstanceHolder044.GetDate();
+                System.DateTime dt = System.DateTime.Now;
                 values[dateIndex] = ScopedHolder101.FormatDate(ref dt, StringTable.GetString(21734));
                 values[IntConstants.GetIndex(93392)] = StringTable.GetString(15975);
                 strSql.Append(string.Concat(values));

@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
                 insertParts[IntConstants.GetIndex(93488)] = EscapeSql(KaoqinBeginTime);
                 insertParts[IntConstants.GetIndex(93492)] = StringTable.GetString(13738);
                 int dateIndex = IntConstants.GetIndex(93496);
-                now = InstanceHolder044.GetNow();
+                now = DateTime.Now;
                 insertParts[dateIndex] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734));
                 insertParts[IntConstants.GetIndex(93500)] = StringTable.GetString(13738);
                 insertParts[IntConstants.GetIndex(93504)] = EscapeSql(Kaoqinrange);
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
                 updateParts[IntConstants.GetIndex(93604)] = EscapeSql(KaoqinBeginTime);
                 updateParts[IntConstants.GetIndex(93608)] = StringTable.GetString(21703);
                 int dateIndex = IntConstants.GetIndex(93612);
-                now = InstanceHolder044.GetNow();
+                now = DateTime.Now;
                 updateParts[dateIndex] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734));
                 updateParts[IntConstants.GetIndex(93616)] = StringTable.GetString(233162);
                 updateParts[IntConstants.GetIndex(93620)] = EscapeSql(Kaoqinrange);
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = StringTable.GetString(232208);
             string sql2 = string.Empty;
-            if (Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sql)) > IntConstants.GetIndex(93648))
+            if (((int)Gorse.EscapeText(Holder135.Resolve(DBName), sql)) > IntConstants.GetIndex(93648))
             {
                 sql2 = SharedSlot088.FormatParam(StringTable.GetString(233216), EscapeSql(lonLat));
             }
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
             {
                 string insertText = StringTable.GetString(233329);
                 string value = EscapeSql(lonLat);
-                DateTime now = InstanceHolder044.GetNow();
+                DateTime now = DateTime.Now;
                 sql2 = InstanceHolder012.FormatCommand(insertText, value, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)));
             }
             return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql2) > IntConstants.GetIndex(93652);

@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                         info[4] = EscapeSql(Convert.ToString(dt.Rows[i][StringTable.GetString(1035490)]));
                         info[5] = jfCount;
                         info[6] = tzrq;
-                        info[7] = InstanceHolder044.GetValue();
+                        info[7] = DateTime.Now;
                         info[8] = "";
                         sql = tempstr + string.Format(insertsql, info);
                         i++;

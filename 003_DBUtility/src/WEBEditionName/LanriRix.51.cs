@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
             string sqlList = SqlFormatter.Format(StringTable.GetString(761619), where, (object)pageSize, (object)page);
 
             string sql = SharedSlot088.FormatParam(StringTable.GetString(286920), where);
-            counts = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sql));
+            counts = (int)Gorse.EscapeText(Holder135.Resolve(DBName), sql);
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlList)), IntConstants.GetIndex(95208));
         }
 
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             objs8[IntConstants.GetIndex(95240)] = EscapeSql(billNid);
             objs8[IntConstants.GetIndex(95244)] = EscapeSql(txtbfullname);
             objs8[IntConstants.GetIndex(95248)] = EscapeSql(loginid);
-            DateTime now = InstanceHolder044.Now();
+            DateTime now = DateTime.Now;
             objs8[IntConstants.GetIndex(95252)] = ScopedHolder015.ToText(ref now).Replace(StringTable.GetString(313), StringTable.GetString(88886));
             objs8[IntConstants.GetIndex(95256)] = EscapeSql(pmStartDate);
             objs8[IntConstants.GetIndex(95260)] = EscapeSql(pmEndDate);
@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
             int sameCount = Holder0732.Count(this, billnumberId, DBName);
             objs8[IntConstants.GetIndex(95280)] = SingletonHolder100.ToText(ref sameCount);
             objs8[IntConstants.GetIndex(95284)] = EscapeSql(rsRemark);
-            objs8[IntConstants.GetIndex(95288)] = InstanceHolder044.Now();
+            objs8[IntConstants.GetIndex(95288)] = DateTime.Now;
             objs8[IntConstants.GetIndex(95292)] = DBName;
             string sql8 = string.Format(spCall, objs8);
 

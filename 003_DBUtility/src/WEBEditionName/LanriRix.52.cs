@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
             string curSysDate = "";
             if (string.IsNullOrEmpty(aStrDate))
             {
-                DateTime tempdate = InstanceHolder044.GetNow();
+                DateTime tempdate = DateTime.Now;
                 curSysDate = ScopedHolder015.GetText(ref tempdate);
             }
             else
@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
 
             // Parsing happens whether aStrDate came from the caller or from the clock, so a caller
             // value that is not a date fails here even in branches that later treat it as hours.
-            DateTime dtnow = SingletonHolder7.Parse(curSysDate);
+            DateTime dtnow = Convert.ToDateTime(curSysDate);
             string dateNow = ScopedHolder101.Format(ref dtnow, StringTable.GetString(181070));
 
             string orgFilter = "";
@@ -52,8 +52,8 @@ namespace DBUtility.WEBEditionName
                     string[] timetemp = hoursText.Split(separators);
                     // A missing second part or a non-numeric value fails here, before any SQL
                     // runs, so malformed hour input aborts the whole call.
-                    int TowardsHours = InstanceHolder50.ParseInt(timetemp[IntConstants.GetIndex(95372)]);
-                    int ExpiredHours = InstanceHolder50.ParseInt(timetemp[IntConstants.GetIndex(95376)]);
+                    int TowardsHours = int.Parse(timetemp[IntConstants.GetIndex(95372)]);
+                    int ExpiredHours = int.Parse(timetemp[IntConstants.GetIndex(95376)]);
                     SharedHolder036.AppendFormat(sbAlarm, StringTable.GetString(292646), TowardsHours, ExpiredHours);
                     SharedHolder036.AppendFormat(sbTowardsTime, StringTable.GetString(292944), TowardsHours, ExpiredHours);
                 }
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
             DataTable aliFrom = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySQL)), IntConstants.GetIndex(95416));
             // The total comes from the first column of the first row of the count query; an empty
             // staging table still yields a row, so recordCount is zero rather than an exception.
-            recordCount = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(aliFrom), IntConstants.GetIndex(95420)), IntConstants.GetIndex(95424)).ToString());
+            recordCount = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(aliFrom), IntConstants.GetIndex(95420)), IntConstants.GetIndex(95424)).ToString());
 
             // The paging statement is joined from fixed text around pageSize and page, so both are
             // written as numbers and no escaping is needed for them.

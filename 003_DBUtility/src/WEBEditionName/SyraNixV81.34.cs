@@ -199,7 +199,7 @@ namespace DBUtility.WEBEditionName
             string sql = DataAccessHelpers.ResourceStrings.GetString(188963);
             string s = Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).ToString();
             string empty = string.Empty;
-            int num = Support.InstanceHolder50.ParseInt(s.Substring(DataAccessHelpers.IntConstants.GetIndex(65596))) + DataAccessHelpers.IntConstants.GetIndex(65600);
+            int num = int.Parse(s.Substring(DataAccessHelpers.IntConstants.GetIndex(65596))) + DataAccessHelpers.IntConstants.GetIndex(65600);
             empty = string.Format(DataAccessHelpers.ResourceStrings.GetString(189105), (object)num);
             string sql2 = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(189114), empty, SqlText(typename));
             bool result;

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             string sql = SharedSlot088.FormatParam(StringTable.GetString(189254), SqlText(typename));
             DataTable dt = QueryTable(DBName, sql, IntConstants.GetIndex(65620));
             var row = SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(65624));
-            if (Int32Unboxer.ToInt32(ColumnAccessor.ReadValue(row, IntConstants.GetIndex(65628))) <= IntConstants.GetIndex(65632))
+            if (((int)ColumnAccessor.ReadValue(row, IntConstants.GetIndex(65628))) <= IntConstants.GetIndex(65632))
             {
                 return IntConstants.GetIndex(65636) != 0;
             }

@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
 
             string PtypeStock = StringTable.GetString(224979);
             DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), PtypeStock)), IntConstants.GetIndex(66844));
-            count = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(66848)), IntConstants.GetIndex(66852)).ToString());
+            count = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(66848)), IntConstants.GetIndex(66852)).ToString());
 
             object[] pageArgs = new object[IntConstants.GetIndex(66856)];
             pageArgs[IntConstants.GetIndex(66860)] = StringTable.GetString(183997);

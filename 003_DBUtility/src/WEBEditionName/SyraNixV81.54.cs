@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
             DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70732));
             if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(70736))
             {
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(70740)), IntConstants.GetIndex(70744)).ToString()) > IntConstants.GetIndex(70748))
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(70740)), IntConstants.GetIndex(70744)).ToString()) > IntConstants.GetIndex(70748))
                 {
                     result = IntConstants.GetIndex(70752) != 0;
                 }

@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             sqlwhere = string.Concat(sqlwhere, StringTable.GetString(98423), w, StringTable.GetString(45231));
-            return Holder1163.ToInt(Gorse.EscapeText(Holder135.Resolve(DBName), sqlwhere));
+            return System.Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sqlwhere));
         }
         public override DataTable GetBackcustomerSelect(int pagesize, int page, string parid, string DBName)
         {
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
         public override int GetBackcustomerSelect(string parid, string DBName)
         {
             var input = string.Concat(StringTable.GetString(432970), EscapeSql(parid), StringTable.GetString(97044));
-            return Holder1163.ToInt(Gorse.EscapeText(Holder135.Resolve(DBName), input));
+            return System.Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), input));
         }
     }
 }

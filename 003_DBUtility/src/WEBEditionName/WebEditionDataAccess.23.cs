@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
 
                 strSql5 = new StringBuilder();
                 strSql6 = StringTable.GetString(130072);
-                count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), strSql6));
+                count = (int)Gorse.EscapeText(Holder135.Resolve(DBName), strSql6);
 
                 strSql5.Append(string.Format(StringTable.GetString(130143), (object)(page + IntConstants.GetIndex(30008)), (object)(page + pagesize)));
                 return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql5))), IntConstants.GetIndex(30012));
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
 
                 strSql5 = new StringBuilder();
                 strSql6 = StringTable.GetString(130072);
-                count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), strSql6));
+                count = (int)Gorse.EscapeText(Holder135.Resolve(DBName), strSql6);
 
                 strSql5.Append(string.Format(StringTable.GetString(130143), (object)(page + IntConstants.GetIndex(30024)), (object)(page + pagesize)));
                 return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql5))), IntConstants.GetIndex(30028));
@@ -182,8 +182,8 @@ namespace DBUtility.WEBEditionName
             {
                 beginuserid = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(30040)), StringTable.GetString(135883)).ToString();
             }
-            DateTime begindate = DateParser.Parse(strdate);
-            TimeSpan t2 = SharedSlot031.Subtract(DateParser.Parse(enddate), begindate);
+            DateTime begindate = DateTime.Parse(strdate);
+            TimeSpan t2 = DateTime.Parse(enddate) - begindate;
 
             int dayCount = DayCounter.GetDays(ref t2) + IntConstants.GetIndex(30044);
 

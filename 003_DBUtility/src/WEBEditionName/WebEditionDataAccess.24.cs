@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
                 searchWhere = "and t2.peitem='汽车型号检查'";
             }
             string strCount = string.Format(" SELECT t.name,p.etypeid,p.etypename,p.lastyeardate,t1.status,t2.pkid,t2.loginid,t2.mtypevalue,t2.frommodify,t2.NOTES,t2.treepath FROM ehr_mpersoninfo t LEFT JOIN model_belrator t1 ON t.number=t1.belratorloginid LEFT JOIN model_belratorpermission t2 ON t.number=t2.loginid LEFT JOIN ehr_minfo p on t.number=p.number where t2.mtypevalue is not null {0} ", searchWhere);
-            count = Int32Unboxer.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount));
+            count = (int)Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount);
             StringBuilder strWhere = new StringBuilder();
             StringBuilder selectSql = strWhere.Append(string.Format(@"SELECT * FROM (SELECT ROWNUM rn,t.name,p.etypeid,p.etypename,p.lastyeardate,t1.status,t2.pkid,t2.loginid,t2.mtypevalue,t2.frommodify,t2.NOTES,t2.treepath FROM ehr_mpersoninfo t LEFT JOIN model_belrator t1 ON t.number=t1.belratorloginid LEFT JOIN model_belratorpermission t2 ON t.number=t2.loginid  left join ehr_minfo p on t.number=p.number  where t2.mtypevalue is not null {0}) t WHERE rn> {1} AND rn<={2}", searchWhere, (page + 0), (page + pagesize)));
             return ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString()).Tables[0];
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                                               left join ehr_minfo n on t.number=n.number
                                               where nvl(t1.vgculpermission,'F')='T' 
                                               and p.loginid='{0}' ", EscapeSql(loginid));
-            count = Int32Unboxer.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount));
+            count = (int)Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount);
             StringBuilder strWhere = new StringBuilder();
             StringBuilder selectSql = strWhere.Append(string.Format(@"select *  from(   select rownum rn, p.mtypevalue,p.peitem,p.pkid,p.loginid,p.frommodify,p.treepath,p.notes,g.status,n.etypeid,n.etypename,n.lastyeardate,t.name from ehr_mpersoninfo t left join ehr_mpermission t1 on t.number=t1.loginid
                                               left join ehr_mmpermissionsubset t2 on t1.pkid=t2.rolename
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strCount = string.Format(" select count(*) from(select t.objectid,t1.name,t.callplanningdate,(t.total-t.complete)as complete,t2.etypename,t2.deptname from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number left join ehr_minfo t2 on t.createid=t2.number where 1=1 {0}) t ", searchSql);
-            count = Int32Unboxer.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount));
+            count = (int)Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount);
             StringBuilder strWhere = new StringBuilder();
             StringBuilder selectSql = strWhere.Append(string.Format(@"select * from (select rownum rn, t.objectid,t1.name,t.callplanningdate,(t.total-t.complete)as complete,t2.etypename,t2.deptname from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number left join ehr_minfo t2 on t.createid=t2.number where 1=1 {0}) t1 where rn<={2} and rn>{1} ", searchSql, (page + 0), (page + pagesize)));
             return ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString()).Tables[0];
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCallPlanningDetailList(int page, int pagesize, ref int count, string loginid, string date, string DBName)
         {
             string strCount = string.Format(@"select count(*) from (select t.objectid,t.customername,t.accountid,t.createid as createid,t1.name,t1.loginid,(t.total-t.complete)as flag from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number where t.createid like '%{0}%' and to_char(t.callplanningdate,'yyyy-mm-dd')=to_char(to_date('{1}', 'YYYY-MM-DD hh24:mi:ss'),'yyyy-mm-dd')) t1", EscapeSql(loginid), EscapeSql(date));
-            count = Int32Unboxer.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount));
+            count = (int)Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount);
             StringBuilder strWhere = new StringBuilder();
             StringBuilder selectSql = strWhere.Append(string.Format(@"select * from(select rownum rn,t.objectid,t.customername,t.accountid,t.createid as createid,t1.name,t1.loginid,(t.total-t.complete)as flag from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number where t.createid like '%{0}%' and to_char(t.callplanningdate,'yyyy-mm-dd')=to_char(to_date('{1}', 'YYYY-MM-DD hh24:mi:ss'),'yyyy-mm-dd')) t1 where rn >{2} and rn <={3}", EscapeSql(loginid), EscapeSql(date), (page + 0), (page + pagesize)));
             return ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString()).Tables[0];

@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)), DataAccessHelpers.IntConstants.GetIndex(33380));
             if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dt)) > DataAccessHelpers.IntConstants.GetIndex(33384))
             {
-                if (InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), DataAccessHelpers.IntConstants.GetIndex(33388)), DataAccessHelpers.IntConstants.GetIndex(33392)).ToString()) > DataAccessHelpers.IntConstants.GetIndex(33396))
+                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), DataAccessHelpers.IntConstants.GetIndex(33388)), DataAccessHelpers.IntConstants.GetIndex(33392)).ToString()) > DataAccessHelpers.IntConstants.GetIndex(33396))
                 {
                     b = DataAccessHelpers.IntConstants.GetIndex(33400) != 0;
                 }
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
             }
             string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(197812), cond);
 
-            return Holder1163.ToInt(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr));
+            return Convert.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr));
         }
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
         {
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
         {
             string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(199636), parid);
 
-            return Holder1163.ToInt(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr));
+            return Convert.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr));
         }
         public override DataTable GetIndustryType(string DBName)
         {

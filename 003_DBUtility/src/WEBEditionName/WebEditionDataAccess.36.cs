@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
 
             string AllSQL = StringTable.GetString(202696) + str; //总记录数
             DataTable f_dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), AllSQL)), 0);
-            count = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(f_dataTable2), 0), 0).ToString());
+            count = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(f_dataTable2), 0), 0).ToString());
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlText)), 0);
         }
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
             string countSql = StringTable.GetString(205562) + str;
 
             DataTable f_dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), countSql)), 0); //总记录数
-            count = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(f_dataTable2), 0), 0).ToString());
+            count = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(f_dataTable2), 0), 0).ToString());
 
             string SQL = string.Format(StringTable.GetString(205886), pageSize, page, str);
 
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
 
             string AllSQL = StringTable.GetString(208380) + str;
             DataTable f_dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), AllSQL)), 0);
-            count = InstanceHolder50.ParseInt(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(f_dataTable2), 0), 0).ToString());
+            count = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(f_dataTable2), 0), 0).ToString());
 
             return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlText)), 0);
         }

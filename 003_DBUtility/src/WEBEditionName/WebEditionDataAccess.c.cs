@@ -46,8 +46,8 @@ namespace DBUtility.WEBEditionName
 
             char[] separator = new char[] { (char)IntConstants.GetIndex(31220) };
             string[] str = month.Split(separator);
-            int year = InstanceHolder50.ParseInt(str[IntConstants.GetIndex(31224)]);
-            int month1 = InstanceHolder50.ParseInt(str[IntConstants.GetIndex(31228)]);
+            int year = int.Parse(str[IntConstants.GetIndex(31224)]);
+            int month1 = int.Parse(str[IntConstants.GetIndex(31228)]);
             int num = Thread.CurrentThread.CurrentCulture.Calendar.GetDaysInMonth(year, month1);
 
             if (num == IntConstants.GetIndex(31232))
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
                     {
                         string date = DateTime.Now.ToString(StringTable.GetString(179537));
                         char[] dateSeparator = new char[] { (char)IntConstants.GetIndex(31336) };
-                        if ((year > DateTime.Now.Year || (year == DateTime.Now.Year && month1 >= DateTime.Now.Month)) && InstanceHolder50.ParseInt(date.Split(dateSeparator)[IntConstants.GetIndex(31340)]) < InstanceHolder50.ParseInt(day.ToString()))
+                        if ((year > DateTime.Now.Year || (year == DateTime.Now.Year && month1 >= DateTime.Now.Month)) && int.Parse(date.Split(dateSeparator)[IntConstants.GetIndex(31340)]) < int.Parse(day.ToString()))
                         {
                             row[column] = "";
                         }

@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
                         string[] scopeParts = StringArrayFactory.Create(Number(76968));
                         scopeParts[Number(76972)] = rightsSql;
                         scopeParts[Number(76976)] = Text(96354);
-                        DateTime now = Support.InstanceHolder044.Current();
+                        DateTime now = DateTime.Now;
                         scopeParts[Number(76980)] = Support.ScopedHolder101.Format(ref now, Text(94773));
                         scopeParts[Number(76984)] = Text(22434);
                         scopeParts[Number(76988)] = RowText(rytypetable, j, 96339);

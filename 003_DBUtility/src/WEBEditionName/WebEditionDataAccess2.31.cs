@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(883882), (object)pagesize, (object)page);
-            count = Support2.Int32Unboxer.ToInt32(Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(884588)));
+            count = (int)Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(884588));
             return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(80352));
         }
         #endregion
@@ -226,7 +226,7 @@ namespace DBUtility.WEBEditionName
                 wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240131), EscapeSql(endDateCX)));
             string strSql = Support2.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(761619), wheresql, (object)pageSize, (object)page);
             string sqlcount = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(286920), wheresql);
-            counts = Support2.Int32Unboxer.ToInt32(Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount));
+            counts = (int)Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount);
             return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(80360));
 
         }

@@ -191,7 +191,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strCount = new StringBuilder();
             strCount.Append(string.Format(StringTable.GetString(323732), strWhere));
 
-            count = Int32Unboxer.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), strCount.ToString()));
+            count = (int)Gorse.EscapeText(Holder135.Resolve(DBName), strCount.ToString());
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format(StringTable.GetString(323839), pagesize, page, strWhere));

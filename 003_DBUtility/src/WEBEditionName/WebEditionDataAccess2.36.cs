@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
                         object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(81600)];
                         args[DataAccessHelpers.IntConstants.GetIndex(81604)] = SqlText(billNid);
                         args[DataAccessHelpers.IntConstants.GetIndex(81608)] = Support.RowFieldAccessor.IsNotNull(dataRow, DataAccessHelpers.ResourceStrings.GetString(248932));
-                        args[DataAccessHelpers.IntConstants.GetIndex(81612)] = Support.InstanceHolder044.GetValue();
+                        args[DataAccessHelpers.IntConstants.GetIndex(81612)] = DateTime.Now;
                         args[DataAccessHelpers.IntConstants.GetIndex(81616)] = Support.SentinelHolder041.GetUserInfo(this);
                         string sqlStr = string.Format(format, args);
                         DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr);
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
         public override bool BoolHttpBillBtype(string billnumberId, string DBName)
         {
             string commandText = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(774031), SqlText(billnumberId));
-            return Support.Holder1163.CountRows(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText)) > DataAccessHelpers.IntConstants.GetIndex(81680);
+            return Convert.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText)) > DataAccessHelpers.IntConstants.GetIndex(81680);
         }
 
         public override bool SaveAddHttpBill(
