@@ -10,7 +10,7 @@ namespace DBUtility
         public static int ExecuteNonQuery(SqlCommand cmd) => DbHelperSQL.NonQuery(cmd.Connection.ConnectionString, CommandType.Text, cmd.CommandText, null);
         // The steps of a query's table, as Support.ConnectionFactory.Build, Lilac.CreateCommand and DataTableQuery.Wrap take them.
         public static DataSet OpenForDataset(string conn, string sql) => Support.ConnectionFactory.Build(conn, sql);
-        public static DataTableCollection WriteCommand(DataSet data) => Support.Lilac.CreateCommand(data);
+        public static DataTableCollection WriteCommand(DataSet data) => data.Tables;
         public static DataTable Create(DataTableCollection tables, CommandType type) => WEBEditionName.DataAccessHelpers.DataTableQuery.Wrap(tables, type);
         /// <summary>The first cell as text.</summary>
         public static string ExecuteScalar(string conn, string sql, CommandType type) => System.Convert.ToString(DbHelperSQL.Scalar(conn, type, sql, null));

@@ -46,7 +46,7 @@ namespace Singletons
     /// <summary>A new table, which the caller replaces with its own query's.</summary>
     public static class TableHolder
     {
-        public static DataTable Table { get { return SharedSlot139.CreateTable(); } }
+        public static DataTable Table { get { return new System.Data.DataTable(); } }
     }
 
     // Setters of one NoApproved field each; which field is hidden.

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
 
     public static class ConnectionFactory
     {
-        public static DataSet Build(DbHelperSQL db, string sql) { return Support.ConnectionFactory.Build(db, sql); }
+        public static DataSet Build(DbHelperSQL db, string sql) { return db.Query(sql); }
     }
 
     public static class ConnectionBinder
@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
 
     public static class Lilac
     {
-        public static DataTableCollection CreateCommand(DataSet ds) { return Support.Lilac.CreateCommand(ds); }
+        public static DataTableCollection CreateCommand(DataSet ds) { return ds.Tables; }
     }
 
     public static class CommandFactory
@@ -39,25 +39,25 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
     public static class NonQueryExecutor
     {
         /// <summary>Runs the statement; the rows affected.</summary>
-        public static int ExecuteScalar(DbHelperSQL db, string sql) { return Support.NonQueryExecutor.ExecuteScalar(db, sql); }
+        public static int ExecuteScalar(DbHelperSQL db, string sql) { return db.ExecuteSql(sql); }
         public static int ExecuteScalar(string conn, string sql) { return DbHelperSQL.ExecuteSql(conn, sql); }
     }
 
     public static class SingletonHolder044
     {
-        public static int ExecuteNonQuery(DbHelperSQL db, string sql) { return Support.SingletonHolder044.ExecuteNonQuery(db, sql); }
+        public static int ExecuteNonQuery(DbHelperSQL db, string sql) { return db.ExecuteNonQuery(sql); }
     }
 
     public static class Gorse
     {
         /// <summary>First cell of the result.</summary>
-        public static object EscapeText(DbHelperSQL db, string sql) { return Support.Gorse.EscapeText(db, sql); }
+        public static object EscapeText(DbHelperSQL db, string sql) { return db.GetSingle(sql); }
     }
 
     public static class Holder0032
     {
         /// <summary>First cell as text, with a command timeout.</summary>
-        public static string FindColumn(DbHelperSQL db, string sql, int timeout) { return Support.Holder0032.FindColumn(db, sql, timeout); }
+        public static string FindColumn(DbHelperSQL db, string sql, int timeout) { return System.Convert.ToString(db.GetSingle(sql, timeout)); }
     }
 
     public static class ColumnFinder

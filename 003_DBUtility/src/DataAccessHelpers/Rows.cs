@@ -6,18 +6,18 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
 {
     // Table, row and date calls of the edition classes.
 
-    public static class SharedSlot139 { public static DataTable CreateTable() { return Support.SharedSlot139.CreateTable(); } }
-    public static class Holder1342 { public static DataRowCollection GetRows(DataTable table) { return Support.Holder1342.GetRows(table); } }
+    public static class SharedSlot139 { public static DataTable CreateTable() { return new DataTable(); } }
+    public static class Holder1342 { public static DataRowCollection GetRows(DataTable table) { return table.Rows; } }
     public static class RowSource { public static DataRowCollection GetRows(DataTable table) { return table.Rows; } }
     public static class IntComparer { public static int CountOf(DataRowCollection rows) { return rows.Count; } }
-    public static class SharedSlot141 { public static DataRow GetColumnValue(DataRowCollection rows, int index) { return Support.SharedSlot141.GetColumnValue(rows, index); } }
-    public static class RowAccessor { public static DataRow GetColumnValue(DataRowCollection rows, int index) { return Support.SharedSlot141.GetColumnValue(rows, index); } }
-    public static class ColumnAccessor { public static object ReadValue(DataRow row, int column) { return Support.ColumnAccessor.ReadValue(row, column); } }
+    public static class SharedSlot141 { public static DataRow GetColumnValue(DataRowCollection rows, int index) { return rows[index]; } }
+    public static class RowAccessor { public static DataRow GetColumnValue(DataRowCollection rows, int index) { return rows[index]; } }
+    public static class ColumnAccessor { public static object ReadValue(DataRow row, int column) { return row[column]; } }
     public static class RowIndexer { public static DataRow GetRow(DataRowCollection rows, int index) { return rows[index]; } }
 
     public static class RowFieldAccessor
     {
-        public static object IsNotNull(DataRow row, string column) { return Support.RowFieldAccessor.IsNotNull(row, column); }
+        public static object IsNotNull(DataRow row, string column) { return row[column]; }
         public static object IsNotNull(DataRow row, int column) { return row[column]; }
     }
 
@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
         public static object GetField(DataRow row, int column) { return row[column]; }
     }
 
-    public static class RowValueSetter { public static void SetValue(DataRow row, string column, object value) { Support.RowValueSetter.SetValue(row, column, value); } }
+    public static class RowValueSetter { public static void SetValue(DataRow row, string column, object value) { row[column] = value; } }
 
     public static class InstanceHolder044 { public static DateTime Now() { return DateTime.Now; } }
     public static class SystemClock { public static DateTime Now() { return DateTime.Now; } }

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
     {
         public override string InsertPtype(string DbName, string BelratorValue)
         {
-            DataTable resultTable = SharedSlot139.CreateTable();
+            DataTable resultTable = new DataTable();
             InsertP insertP = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             try
@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
                 if (SingletonHolder116.ToText(Holder0923.Get(insertP)) != "")
                 {
                     string orderQuery = string.Concat(StringTable.GetString(2027741), SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''"), StringTable.GetString(4546));
-                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), orderQuery)), IntConstants.GetIndex(233328))), IntConstants.GetIndex(233332)), IntConstants.GetIndex(233336)).ToString()) > IntConstants.GetIndex(233340))
+                    if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(orderQuery).Tables[IntConstants.GetIndex(233328)].Rows[IntConstants.GetIndex(233332)][IntConstants.GetIndex(233336)].ToString()) > IntConstants.GetIndex(233340))
                     {
                         return StringTable.GetString(2027848);
                     }
@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 if (SingletonHolder116.ToText(InsertOriginReader.Get(insertP)) != "")
                 {
                     string originQuery = string.Concat(StringTable.GetString(2027863), SingletonHolder116.ToText(InsertOriginReader.Get(insertP)).Replace("'", "''"), StringTable.GetString(151464));
-                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), originQuery)), IntConstants.GetIndex(233344))), IntConstants.GetIndex(233348)), IntConstants.GetIndex(233352)).ToString()) > IntConstants.GetIndex(233356))
+                    if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(originQuery).Tables[IntConstants.GetIndex(233344)].Rows[IntConstants.GetIndex(233348)][IntConstants.GetIndex(233352)].ToString()) > IntConstants.GetIndex(233356))
                     {
                         return StringTable.GetString(2027958);
                     }
@@ -52,12 +52,12 @@ namespace DBUtility.PhoneInterface
             {
                 tableName = StringTable.GetString(2028007);
             }
-            DataTable codeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), tableName, StringTable.GetString(75)))), IntConstants.GetIndex(233360));
-            if (RowCounter.CountOf(Holder1342.GetRows(codeTable)) > IntConstants.GetIndex(233364))
+            DataTable codeTable = DbHelperSQL.getDataBase(DbName).Query(string.Concat(StringTable.GetString(2028024), tableName, StringTable.GetString(75))).Tables[IntConstants.GetIndex(233360)];
+            if (codeTable.Rows.Count > IntConstants.GetIndex(233364))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(codeTable), IntConstants.GetIndex(233368)), IntConstants.GetIndex(233372)).ToString() != "")
+                if (codeTable.Rows[IntConstants.GetIndex(233368)][IntConstants.GetIndex(233372)].ToString() != "")
                 {
-                    code = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(codeTable), IntConstants.GetIndex(233376)), IntConstants.GetIndex(233380)).ToString();
+                    code = codeTable.Rows[IntConstants.GetIndex(233376)][IntConstants.GetIndex(233380)].ToString();
                 }
                 else
                 {
@@ -165,7 +165,7 @@ namespace DBUtility.PhoneInterface
             Holder0542.Put(parameters, StringTable.GetString(2028865), "");
             Holder0542.Put(parameters, StringTable.GetString(2028890), StringTable.GetString(39499));
             Holder0542.Put(parameters, StringTable.GetString(2028905), StringTable.GetString(39499));
-            resultTable = ProcedureExecutor.Execute(SentinelHolder089.Run(Holder135.Resolve(DbName), StringTable.GetString(2028922), resultTable, parameters));
+            resultTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2028922), resultTable, parameters));
             string[] queryParts = new string[IntConstants.GetIndex(233384)];
             queryParts[IntConstants.GetIndex(233388)] = StringTable.GetString(1227818);
             queryParts[IntConstants.GetIndex(233392)] = SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''");
@@ -173,23 +173,23 @@ namespace DBUtility.PhoneInterface
             queryParts[IntConstants.GetIndex(233400)] = SingletonHolder116.ToText(AlphaHolder.Get(insertP)).Replace("'", "''");
             queryParts[IntConstants.GetIndex(233404)] = StringTable.GetString(3626);
             string query = string.Concat(queryParts);
-            DataTable recordTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), query)), IntConstants.GetIndex(233408));
-            if (RowCounter.CountOf(Holder1342.GetRows(recordTable)) == IntConstants.GetIndex(233412))
+            DataTable recordTable = DbHelperSQL.getDataBase(DbName).Query(query).Tables[IntConstants.GetIndex(233408)];
+            if (recordTable.Rows.Count == IntConstants.GetIndex(233412))
             {
                 string[] checkParts = new string[IntConstants.GetIndex(233416)];
                 checkParts[IntConstants.GetIndex(233420)] = StringTable.GetString(2027863);
-                checkParts[IntConstants.GetIndex(233424)] = EscapeSql(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233428)), IntConstants.GetIndex(233432)).ToString());
+                checkParts[IntConstants.GetIndex(233424)] = EscapeSql(recordTable.Rows[IntConstants.GetIndex(233428)][IntConstants.GetIndex(233432)].ToString());
                 checkParts[IntConstants.GetIndex(233436)] = StringTable.GetString(2028941);
-                checkParts[IntConstants.GetIndex(233440)] = EscapeSql(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233444)), IntConstants.GetIndex(233448)).ToString());
+                checkParts[IntConstants.GetIndex(233440)] = EscapeSql(recordTable.Rows[IntConstants.GetIndex(233444)][IntConstants.GetIndex(233448)].ToString());
                 checkParts[IntConstants.GetIndex(233452)] = StringTable.GetString(4546);
                 string statement = string.Concat(checkParts);
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), statement)), IntConstants.GetIndex(233456))), IntConstants.GetIndex(233460)), IntConstants.GetIndex(233464)).ToString()) <= IntConstants.GetIndex(233468))
+                if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(statement).Tables[IntConstants.GetIndex(233456)].Rows[IntConstants.GetIndex(233460)][IntConstants.GetIndex(233464)].ToString()) <= IntConstants.GetIndex(233468))
                 {
                     try
                     {
                         parameters = new Dictionary<string, object>();
                         Holder0542.Put(parameters, StringTable.GetString(2028256), code);
-                        Holder0542.Put(parameters, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233472)), IntConstants.GetIndex(233476)).ToString());
+                        Holder0542.Put(parameters, StringTable.GetString(2028972), recordTable.Rows[IntConstants.GetIndex(233472)][IntConstants.GetIndex(233476)].ToString());
                         Holder0542.Put(parameters, StringTable.GetString(2028273), state);
                         Holder0542.Put(parameters, StringTable.GetString(2028174), InsertOriginReader.Get(insertP));
                         Holder0542.Put(parameters, StringTable.GetString(2028485), (SingletonHolder116.ToText(SingletonHolder039.Get(insertP)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(insertP)));
@@ -206,7 +206,7 @@ namespace DBUtility.PhoneInterface
                         Holder0542.Put(parameters, StringTable.GetString(7168), "");
                         Holder0542.Put(parameters, StringTable.GetString(1226590), "");
                         Holder0542.Put(parameters, StringTable.GetString(3607), "");
-                        SentinelHolder074.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028987), parameters);
+                        DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2028987), parameters);
                     }
                     catch
                     {
@@ -218,10 +218,10 @@ namespace DBUtility.PhoneInterface
                     amountParts[IntConstants.GetIndex(233484)] = StringTable.GetString(2030281);
                     amountParts[IntConstants.GetIndex(233488)] = AmountValueReader.Get(insertP);
                     amountParts[IntConstants.GetIndex(233492)] = StringTable.GetString(2030336);
-                    amountParts[IntConstants.GetIndex(233496)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233500)), IntConstants.GetIndex(233504)).ToString();
+                    amountParts[IntConstants.GetIndex(233496)] = recordTable.Rows[IntConstants.GetIndex(233500)][IntConstants.GetIndex(233504)].ToString();
                     amountParts[IntConstants.GetIndex(233508)] = StringTable.GetString(75);
                     string amountQuery = string.Concat(amountParts);
-                    NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), amountQuery);
+                    DbHelperSQL.getDataBase(DbName).ExecuteSql(amountQuery);
                     if (SingletonHolder039.Get(insertP).Trim().Length > IntConstants.GetIndex(233512))
                     {
                         if (SingletonHolder039.Get(insertP).Contains(StringTable.GetString(64)))
@@ -233,27 +233,27 @@ namespace DBUtility.PhoneInterface
                             int index = IntConstants.GetIndex(233528);
                             while (index < (int)items.Length)
                             {
-                                DbHelperSQL helper = Holder135.Resolve(DbName);
+                                DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                 string[] updateParts = new string[IntConstants.GetIndex(233532)];
                                 updateParts[IntConstants.GetIndex(233536)] = StringTable.GetString(2345488);
-                                updateParts[IntConstants.GetIndex(233540)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233544)), IntConstants.GetIndex(233548)).ToString();
+                                updateParts[IntConstants.GetIndex(233540)] = recordTable.Rows[IntConstants.GetIndex(233544)][IntConstants.GetIndex(233548)].ToString();
                                 updateParts[IntConstants.GetIndex(233552)] = StringTable.GetString(13738);
                                 updateParts[IntConstants.GetIndex(233556)] = SingletonHolder116.ToText(items[index]).Replace("'", "''");
                                 updateParts[IntConstants.GetIndex(233560)] = StringTable.GetString(21909);
-                                SingletonHolder044.ExecuteNonQuery(helper, string.Concat(updateParts));
+                                helper.ExecuteNonQuery(string.Concat(updateParts));
                                 index += IntConstants.GetIndex(233564);
                             }
                         }
                         else
                         {
-                            DbHelperSQL helper = Holder135.Resolve(DbName);
+                            DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                             string[] updateParts = new string[IntConstants.GetIndex(233568)];
                             updateParts[IntConstants.GetIndex(233572)] = StringTable.GetString(2345488);
-                            updateParts[IntConstants.GetIndex(233576)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233580)), IntConstants.GetIndex(233584)).ToString();
+                            updateParts[IntConstants.GetIndex(233576)] = recordTable.Rows[IntConstants.GetIndex(233580)][IntConstants.GetIndex(233584)].ToString();
                             updateParts[IntConstants.GetIndex(233588)] = StringTable.GetString(13738);
                             updateParts[IntConstants.GetIndex(233592)] = SingletonHolder116.ToText(SingletonHolder039.Get(insertP)).Replace("'", "''");
                             updateParts[IntConstants.GetIndex(233596)] = StringTable.GetString(21909);
-                            SingletonHolder044.ExecuteNonQuery(helper, string.Concat(updateParts));
+                            helper.ExecuteNonQuery(string.Concat(updateParts));
                         }
                     }
                 }
@@ -273,27 +273,27 @@ namespace DBUtility.PhoneInterface
                             int index = IntConstants.GetIndex(233616);
                             while (index < (int)items.Length)
                             {
-                                DbHelperSQL helper = Holder135.Resolve(DbName);
+                                DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                 string[] updateParts = new string[IntConstants.GetIndex(233620)];
                                 updateParts[IntConstants.GetIndex(233624)] = StringTable.GetString(2345609);
-                                updateParts[IntConstants.GetIndex(233628)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233632)), IntConstants.GetIndex(233636)).ToString();
+                                updateParts[IntConstants.GetIndex(233628)] = recordTable.Rows[IntConstants.GetIndex(233632)][IntConstants.GetIndex(233636)].ToString();
                                 updateParts[IntConstants.GetIndex(233640)] = StringTable.GetString(13738);
                                 updateParts[IntConstants.GetIndex(233644)] = SingletonHolder116.ToText(items[index]).Replace("'", "''");
                                 updateParts[IntConstants.GetIndex(233648)] = StringTable.GetString(97044);
-                                SingletonHolder044.ExecuteNonQuery(helper, string.Concat(updateParts));
+                                helper.ExecuteNonQuery(string.Concat(updateParts));
                                 index += IntConstants.GetIndex(233652);
                             }
                         }
                         else
                         {
-                            DbHelperSQL helper = Holder135.Resolve(DbName);
+                            DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                             string[] updateParts = new string[IntConstants.GetIndex(233656)];
                             updateParts[IntConstants.GetIndex(233660)] = StringTable.GetString(2345609);
-                            updateParts[IntConstants.GetIndex(233664)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233668)), IntConstants.GetIndex(233672)).ToString();
+                            updateParts[IntConstants.GetIndex(233664)] = recordTable.Rows[IntConstants.GetIndex(233668)][IntConstants.GetIndex(233672)].ToString();
                             updateParts[IntConstants.GetIndex(233676)] = StringTable.GetString(13738);
                             updateParts[IntConstants.GetIndex(233680)] = SingletonHolder116.ToText(FieldAccessor2.Get(insertP)).Replace("'", "''");
                             updateParts[IntConstants.GetIndex(233684)] = StringTable.GetString(21909);
-                            SingletonHolder044.ExecuteNonQuery(helper, string.Concat(updateParts));
+                            helper.ExecuteNonQuery(string.Concat(updateParts));
                         }
                     }
                 }
@@ -301,71 +301,71 @@ namespace DBUtility.PhoneInterface
                 {
                 }
                 parameters = new Dictionary<string, object>();
-                Holder0542.Put(parameters, StringTable.GetString(17660), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233688)), IntConstants.GetIndex(233692)).ToString());
-                SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), parameters);
+                Holder0542.Put(parameters, StringTable.GetString(17660), recordTable.Rows[IntConstants.GetIndex(233688)][IntConstants.GetIndex(233692)].ToString());
+                DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2029335), parameters);
                 if (Holder0893.Get(insertP) != "")
                 {
                     parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(1173423));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233696)), IntConstants.GetIndex(233700)).ToString());
+                    Holder0542.Put(parameters, StringTable.GetString(277953), recordTable.Rows[IntConstants.GetIndex(233696)][IntConstants.GetIndex(233700)].ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), Holder0893.Get(insertP));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), parameters);
                 }
                 if (FieldAccessor.Get(insertP) != "")
                 {
                     parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029424));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233704)), IntConstants.GetIndex(233708)).ToString());
+                    Holder0542.Put(parameters, StringTable.GetString(277953), recordTable.Rows[IntConstants.GetIndex(233704)][IntConstants.GetIndex(233708)].ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), FieldAccessor.Get(insertP));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), parameters);
                 }
                 if (AddressGetter.Get(insertP) != "")
                 {
                     parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029435));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233712)), IntConstants.GetIndex(233716)).ToString());
+                    Holder0542.Put(parameters, StringTable.GetString(277953), recordTable.Rows[IntConstants.GetIndex(233712)][IntConstants.GetIndex(233716)].ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), AddressGetter.Get(insertP));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), parameters);
                 }
                 if (InstanceHolder25.Get(insertP) != "")
                 {
                     parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029446));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233720)), IntConstants.GetIndex(233724)).ToString());
+                    Holder0542.Put(parameters, StringTable.GetString(277953), recordTable.Rows[IntConstants.GetIndex(233720)][IntConstants.GetIndex(233724)].ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), InstanceHolder25.Get(insertP));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), parameters);
                 }
                 if (Holder104.Get(insertP) != "")
                 {
                     parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029457));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233728)), IntConstants.GetIndex(233732)).ToString());
+                    Holder0542.Put(parameters, StringTable.GetString(277953), recordTable.Rows[IntConstants.GetIndex(233728)][IntConstants.GetIndex(233732)].ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), Holder104.Get(insertP));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), parameters);
                 }
                 if (CountryGetter.Get(insertP) != "")
                 {
                     parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029468));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233736)), IntConstants.GetIndex(233740)).ToString());
+                    Holder0542.Put(parameters, StringTable.GetString(277953), recordTable.Rows[IntConstants.GetIndex(233736)][IntConstants.GetIndex(233740)].ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), CountryGetter.Get(insertP));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), parameters);
                 }
                 if (SharedSlot134.Get(insertP) != "")
                 {
                     parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2030910));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233744)), IntConstants.GetIndex(233748)).ToString());
+                    Holder0542.Put(parameters, StringTable.GetString(277953), recordTable.Rows[IntConstants.GetIndex(233744)][IntConstants.GetIndex(233748)].ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), SharedSlot134.Get(insertP));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), parameters);
                 }
                 if (CreditLimitAccessor.Get(insertP) != "")
                 {
                     parameters = new Dictionary<string, object>();
                     Holder0542.Put(parameters, StringTable.GetString(2029368), StringTable.GetString(2029479));
-                    Holder0542.Put(parameters, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233752)), IntConstants.GetIndex(233756)).ToString());
+                    Holder0542.Put(parameters, StringTable.GetString(277953), recordTable.Rows[IntConstants.GetIndex(233752)][IntConstants.GetIndex(233756)].ToString());
                     Holder0542.Put(parameters, StringTable.GetString(3666), CreditLimitAccessor.Get(insertP));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), parameters);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), parameters);
                 }
                 if (SingletonHolder052.Get(insertP) != "")
                 {
@@ -397,16 +397,16 @@ namespace DBUtility.PhoneInterface
                         {
                             object[] sqlParts = new object[IntConstants.GetIndex(233788)];
                             sqlParts[IntConstants.GetIndex(233792)] = StringTable.GetString(1224167);
-                            sqlParts[IntConstants.GetIndex(233796)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233800)), IntConstants.GetIndex(233804)).ToString();
+                            sqlParts[IntConstants.GetIndex(233796)] = recordTable.Rows[IntConstants.GetIndex(233800)][IntConstants.GetIndex(233804)].ToString();
                             sqlParts[IntConstants.GetIndex(233808)] = StringTable.GetString(1224268);
                             sqlParts[IntConstants.GetIndex(233812)] = IntConstants.GetIndex(233816);
                             sqlParts[IntConstants.GetIndex(233820)] = StringTable.GetString(4546);
                             string sql = string.Concat(sqlParts);
-                            if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(233824)))) > IntConstants.GetIndex(233828))
+                            if (DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(233824)].Rows.Count > IntConstants.GetIndex(233828))
                             {
                                 object[] updateParts = new object[IntConstants.GetIndex(233832)];
                                 updateParts[IntConstants.GetIndex(233836)] = StringTable.GetString(1224303);
-                                updateParts[IntConstants.GetIndex(233840)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233844)), IntConstants.GetIndex(233848)).ToString();
+                                updateParts[IntConstants.GetIndex(233840)] = recordTable.Rows[IntConstants.GetIndex(233844)][IntConstants.GetIndex(233848)].ToString();
                                 updateParts[IntConstants.GetIndex(233852)] = StringTable.GetString(1224430);
                                 updateParts[IntConstants.GetIndex(233856)] = IntConstants.GetIndex(233860);
                                 updateParts[IntConstants.GetIndex(233864)] = StringTable.GetString(4546);
@@ -415,12 +415,12 @@ namespace DBUtility.PhoneInterface
                             else
                             {
                                 string template = StringTable.GetString(1224465);
-                                string recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233868)), IntConstants.GetIndex(233872)).ToString();
+                                string recordId = recordTable.Rows[IntConstants.GetIndex(233868)][IntConstants.GetIndex(233872)].ToString();
                                 object flag = IntConstants.GetIndex(233876);
                                 now = DateTime.Now;
                                 sql = SqlFormatter.Format(template, recordId, flag, DateFormatter.Format(ref now));
                             }
-                            SharedSlot012.InsertImage(Holder135.Resolve(DbName), sql, imageBytes);
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
                         }
                         catch
                         {
@@ -434,24 +434,24 @@ namespace DBUtility.PhoneInterface
                         byte[] rawBytes = Convert.FromBase64String(SingletonHolder052.Get(insertP));
                         SqlParameter[] sqlParameters = new SqlParameter[IntConstants.GetIndex(233880)];
                         sqlParameters[IntConstants.GetIndex(233884)] = ParameterFactory.Create(StringTable.GetString(3258), rawBytes);
-                        statement = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233888)), IntConstants.GetIndex(233892)).ToString(), StringTable.GetString(97044));
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), statement);
+                        statement = string.Concat(StringTable.GetString(2029492), recordTable.Rows[IntConstants.GetIndex(233888)][IntConstants.GetIndex(233892)].ToString(), StringTable.GetString(97044));
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(statement);
                         string[] insertParts = new string[IntConstants.GetIndex(233896)];
                         insertParts[IntConstants.GetIndex(233900)] = StringTable.GetString(2029579);
-                        insertParts[IntConstants.GetIndex(233904)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233908)), IntConstants.GetIndex(233912)).ToString();
+                        insertParts[IntConstants.GetIndex(233904)] = recordTable.Rows[IntConstants.GetIndex(233908)][IntConstants.GetIndex(233912)].ToString();
                         insertParts[IntConstants.GetIndex(233916)] = StringTable.GetString(2029652);
-                        insertParts[IntConstants.GetIndex(233920)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233924)), IntConstants.GetIndex(233928)).ToString();
+                        insertParts[IntConstants.GetIndex(233920)] = recordTable.Rows[IntConstants.GetIndex(233924)][IntConstants.GetIndex(233928)].ToString();
                         insertParts[IntConstants.GetIndex(233932)] = StringTable.GetString(75);
                         statement = string.Concat(insertParts);
-                        BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(statement), sqlParameters);
+                        DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(statement), sqlParameters);
                     }
                     catch
                     {
                     }
                 }
-                return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233936)), IntConstants.GetIndex(233940)).ToString();
+                return recordTable.Rows[IntConstants.GetIndex(233936)][IntConstants.GetIndex(233940)].ToString();
             }
-            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(233944)), IntConstants.GetIndex(233948)).ToString();
+            return recordTable.Rows[IntConstants.GetIndex(233944)][IntConstants.GetIndex(233948)].ToString();
         }
     }
 }

@@ -41,19 +41,19 @@ namespace DBUtility.PhoneInterface
                 SqlP[IntConstants.GetIndex(233968)] = StringConverter.GetValue(jsondata);
                 SqlP[IntConstants.GetIndex(233972)] = StringTable.GetString(3626);
                 string SQL = string.Concat(SqlP);
-                DataTable Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(233976));
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(233980)), IntConstants.GetIndex(233984)).ToString()) > IntConstants.GetIndex(233988))
+                DataTable Enotable = DbHelperSQL.getDataBase(DbName).Query(SQL).Tables[IntConstants.GetIndex(233976)];
+                if (int.Parse(Enotable.Rows[IntConstants.GetIndex(233980)][IntConstants.GetIndex(233984)].ToString()) > IntConstants.GetIndex(233988))
                 {
                     return StringTable.GetString(2027848);
                 }
 
                 string foundCode = "";
                 SQL = string.Concat(StringTable.GetString(2029816), StringConverter.GetValue(jsondata), StringTable.GetString(3626));
-                Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(233992));
-                if (RowCounter.CountOf(Holder1342.GetRows(Enotable)) > IntConstants.GetIndex(233996))
+                Enotable = DbHelperSQL.getDataBase(DbName).Query(SQL).Tables[IntConstants.GetIndex(233992)];
+                if (Enotable.Rows.Count > IntConstants.GetIndex(233996))
                 {
-                    foundCode = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234000)), StringTable.GetString(2029887)).ToString();
-                    string foundName = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234004)), StringTable.GetString(2028447)).ToString();
+                    foundCode = Enotable.Rows[IntConstants.GetIndex(234000)][StringTable.GetString(2029887)].ToString();
+                    string foundName = Enotable.Rows[IntConstants.GetIndex(234004)][StringTable.GetString(2028447)].ToString();
                 }
 
                 string[] SqlcP = new string[IntConstants.GetIndex(234008)];
@@ -63,8 +63,8 @@ namespace DBUtility.PhoneInterface
                 SqlcP[IntConstants.GetIndex(234024)] = StringConverter.GetValue(jsondata);
                 SqlcP[IntConstants.GetIndex(234028)] = StringTable.GetString(4546);
                 SQL = string.Concat(SqlcP);
-                Enotable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQL)), IntConstants.GetIndex(234032));
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Enotable), IntConstants.GetIndex(234036)), IntConstants.GetIndex(234040)).ToString()) > IntConstants.GetIndex(234044))
+                Enotable = DbHelperSQL.getDataBase(DbName).Query(SQL).Tables[IntConstants.GetIndex(234032)];
+                if (int.Parse(Enotable.Rows[IntConstants.GetIndex(234036)][IntConstants.GetIndex(234040)].ToString()) > IntConstants.GetIndex(234044))
                 {
                     return StringTable.GetString(2029906);
                 }
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
                     SqldP[IntConstants.GetIndex(234064)] = StringConverter.GetValue(jsondata);
                     SqldP[IntConstants.GetIndex(234068)] = StringTable.GetString(3626);
                     SQL = string.Concat(SqldP);
-                    int ret1 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SQL);
+                    int ret1 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SQL);
                 }
                 if (SingletonHolder116.ToText(SharedHolder142.GetValue(jsondata)) != "")
                 {
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
                     SqleP[IntConstants.GetIndex(234088)] = StringConverter.GetValue(jsondata);
                     SqleP[IntConstants.GetIndex(234092)] = StringTable.GetString(3626);
                     SQL = string.Concat(SqleP);
-                    int ret2 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SQL);
+                    int ret2 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SQL);
                 }
                 if (SingletonHolder116.ToText(InstanceHolder018.GetValue(jsondata)) != "")
                 {
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
                     SqlfP[IntConstants.GetIndex(234112)] = StringConverter.GetValue(jsondata);
                     SqlfP[IntConstants.GetIndex(234116)] = StringTable.GetString(3626);
                     SQL = string.Concat(SqlfP);
-                    int ret3 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SQL);
+                    int ret3 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SQL);
                 }
 
                 string typeKey = "";
@@ -116,12 +116,12 @@ namespace DBUtility.PhoneInterface
                 {
                     typeKey = StringTable.GetString(2028007);
                 }
-                DataTable Typetable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), typeKey, StringTable.GetString(75)))), IntConstants.GetIndex(234120));
-                if (RowCounter.CountOf(Holder1342.GetRows(Typetable)) > IntConstants.GetIndex(234124))
+                DataTable Typetable = DbHelperSQL.getDataBase(DbName).Query(string.Concat(StringTable.GetString(2028024), typeKey, StringTable.GetString(75))).Tables[IntConstants.GetIndex(234120)];
+                if (Typetable.Rows.Count > IntConstants.GetIndex(234124))
                 {
-                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Typetable), IntConstants.GetIndex(234128)), IntConstants.GetIndex(234132)).ToString() != "")
+                    if (Typetable.Rows[IntConstants.GetIndex(234128)][IntConstants.GetIndex(234132)].ToString() != "")
                     {
-                        AI010 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Typetable), IntConstants.GetIndex(234136)), IntConstants.GetIndex(234140)).ToString();
+                        AI010 = Typetable.Rows[IntConstants.GetIndex(234136)][IntConstants.GetIndex(234140)].ToString();
                     }
                     else
                     {
@@ -230,7 +230,7 @@ namespace DBUtility.PhoneInterface
                 Holder0542.Add(fzlisttable, StringTable.GetString(2028905), IntConstants.GetIndex(234264));
                 Holder0542.Add(fzlisttable, StringTable.GetString(2030255), IntConstants.GetIndex(234268));
                 Holder0542.Add(fzlisttable, StringTable.GetString(2416423), IntConstants.GetIndex(234272));
-                Ptypetable = ProcedureExecutor.Run(SharedHolder022.Execute(Holder135.Resolve(DbName), StringTable.GetString(2030262), Ptypetable, fzlisttable));
+                Ptypetable = ProcedureExecutor.Run(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2030262), Ptypetable, fzlisttable));
 
                 string[] SqlPs = new string[IntConstants.GetIndex(234276)];
                 SqlPs[IntConstants.GetIndex(234280)] = StringTable.GetString(2030281);
@@ -239,7 +239,7 @@ namespace DBUtility.PhoneInterface
                 SqlPs[IntConstants.GetIndex(234292)] = StringConverter.GetValue(jsondata);
                 SqlPs[IntConstants.GetIndex(234296)] = StringTable.GetString(75);
                 string strsql = string.Concat(SqlPs);
-                int ret = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strsql);
+                int ret = DbHelperSQL.getDataBase(DbName).ExecuteSql(strsql);
             }
             catch
             {
@@ -249,14 +249,14 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string accSql = string.Concat(StringTable.GetString(2416448), StringConverter.GetValue(jsondata), StringTable.GetString(4546));
-                DataTable ACCtable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), accSql)), IntConstants.GetIndex(234300));
-                if (RowCounter.CountOf(Holder1342.GetRows(ACCtable)) == IntConstants.GetIndex(234304))
+                DataTable ACCtable = DbHelperSQL.getDataBase(DbName).Query(accSql).Tables[IntConstants.GetIndex(234300)];
+                if (ACCtable.Rows.Count == IntConstants.GetIndex(234304))
                 {
                     try
                     {
                         fzlisttable = new Dictionary<string, object>();
                         Holder0542.Add(fzlisttable, StringTable.GetString(2028256), AI010);
-                        Holder0542.Add(fzlisttable, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234308)), IntConstants.GetIndex(234312)).ToString());
+                        Holder0542.Add(fzlisttable, StringTable.GetString(2028972), ACCtable.Rows[IntConstants.GetIndex(234308)][IntConstants.GetIndex(234312)].ToString());
                         Holder0542.Add(fzlisttable, StringTable.GetString(2028273), AA002);
                         Holder0542.Add(fzlisttable, StringTable.GetString(2028174), InstanceHolder018.GetValue(jsondata));
                         Holder0542.Add(fzlisttable, StringTable.GetString(2028485), (SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.GetValue(jsondata)));
@@ -273,7 +273,7 @@ namespace DBUtility.PhoneInterface
                         Holder0542.Add(fzlisttable, StringTable.GetString(7168), "");
                         Holder0542.Add(fzlisttable, StringTable.GetString(1226590), "");
                         Holder0542.Add(fzlisttable, StringTable.GetString(3607), "");
-                        bool isSaved = SentinelHolder074.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028987), fzlisttable);
+                        bool isSaved = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2028987), fzlisttable);
                     }
                     catch
                     {
@@ -285,15 +285,15 @@ namespace DBUtility.PhoneInterface
                         Holder0542.Add(Htable, StringTable.GetString(1174317), StringTable.GetString(1226557));
                         Holder0542.Add(Htable, StringTable.GetString(1174345), "");
                         DataTable codeTable = new DataTable();
-                        codeTable = ProcedureExecutor.Run(SharedHolder077.Execute(Holder135.Resolve(DbName), StringTable.GetString(1174364), codeTable, Htable));
+                        codeTable = ProcedureExecutor.Run(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1174364), codeTable, Htable));
                         string[] SqlTq = new string[IntConstants.GetIndex(234316)];
                         SqlTq[IntConstants.GetIndex(234320)] = StringTable.GetString(2030127);
-                        SqlTq[IntConstants.GetIndex(234324)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(codeTable), IntConstants.GetIndex(234328)), IntConstants.GetIndex(234332)).ToString();
+                        SqlTq[IntConstants.GetIndex(234324)] = codeTable.Rows[IntConstants.GetIndex(234328)][IntConstants.GetIndex(234332)].ToString();
                         SqlTq[IntConstants.GetIndex(234336)] = StringTable.GetString(1174458);
                         SqlTq[IntConstants.GetIndex(234340)] = StringConverter.GetValue(jsondata);
                         SqlTq[IntConstants.GetIndex(234344)] = StringTable.GetString(1173964);
                         string sqlText = string.Concat(SqlTq);
-                        int updated = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlText);
+                        int updated = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlText);
                         try
                         {
                             if (FirstFieldGetter.GetValue(jsondata).Trim().Length > IntConstants.GetIndex(234348))
@@ -307,7 +307,7 @@ namespace DBUtility.PhoneInterface
                                     int i = IntConstants.GetIndex(234364);
                                     while (i < str1.Length)
                                     {
-                                        DbHelperSQL helper = Holder135.Resolve(DbName);
+                                        DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                         string[] SqlU = new string[IntConstants.GetIndex(234368)];
                                         SqlU[IntConstants.GetIndex(234372)] = StringTable.GetString(2030369);
                                         SqlU[IntConstants.GetIndex(234376)] = StringConverter.GetValue(jsondata);
@@ -318,13 +318,13 @@ namespace DBUtility.PhoneInterface
                                         SqlU[IntConstants.GetIndex(234396)] = StringTable.GetString(13738);
                                         SqlU[IntConstants.GetIndex(234400)] = SingletonHolder116.ToText(str1[i]);
                                         SqlU[IntConstants.GetIndex(234404)] = StringTable.GetString(21909);
-                                        int ye = SingletonHolder044.ExecuteNonQuery(helper, string.Concat(SqlU));
+                                        int ye = helper.ExecuteNonQuery(string.Concat(SqlU));
                                         i += IntConstants.GetIndex(234408);
                                     }
                                 }
                                 else
                                 {
-                                    DbHelperSQL helper = Holder135.Resolve(DbName);
+                                    DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                     string[] SqlW = new string[IntConstants.GetIndex(234412)];
                                     SqlW[IntConstants.GetIndex(234416)] = StringTable.GetString(2030369);
                                     SqlW[IntConstants.GetIndex(234420)] = StringConverter.GetValue(jsondata);
@@ -335,7 +335,7 @@ namespace DBUtility.PhoneInterface
                                     SqlW[IntConstants.GetIndex(234440)] = StringTable.GetString(13738);
                                     SqlW[IntConstants.GetIndex(234444)] = FirstFieldGetter.GetValue(jsondata);
                                     SqlW[IntConstants.GetIndex(234448)] = StringTable.GetString(21909);
-                                    int ye = SingletonHolder044.ExecuteNonQuery(helper, string.Concat(SqlW));
+                                    int ye = helper.ExecuteNonQuery(string.Concat(SqlW));
                                 }
                             }
                         }
@@ -355,7 +355,7 @@ namespace DBUtility.PhoneInterface
                                     int i = IntConstants.GetIndex(234468);
                                     while (i < str1.Length)
                                     {
-                                        DbHelperSQL helper = Holder135.Resolve(DbName);
+                                        DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                         string[] SqlX = new string[IntConstants.GetIndex(234472)];
                                         SqlX[IntConstants.GetIndex(234476)] = StringTable.GetString(2084304);
                                         SqlX[IntConstants.GetIndex(234480)] = StringConverter.GetValue(jsondata);
@@ -366,13 +366,13 @@ namespace DBUtility.PhoneInterface
                                         SqlX[IntConstants.GetIndex(234500)] = StringTable.GetString(13738);
                                         SqlX[IntConstants.GetIndex(234504)] = SingletonHolder116.ToText(str1[i]);
                                         SqlX[IntConstants.GetIndex(234508)] = StringTable.GetString(21909);
-                                        int ye = SingletonHolder044.ExecuteNonQuery(helper, string.Concat(SqlX));
+                                        int ye = helper.ExecuteNonQuery(string.Concat(SqlX));
                                         i += IntConstants.GetIndex(234512);
                                     }
                                 }
                                 else
                                 {
-                                    DbHelperSQL helper = Holder135.Resolve(DbName);
+                                    DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                     string[] SqlY = new string[IntConstants.GetIndex(234516)];
                                     SqlY[IntConstants.GetIndex(234520)] = StringTable.GetString(2084304);
                                     SqlY[IntConstants.GetIndex(234524)] = StringConverter.GetValue(jsondata);
@@ -383,7 +383,7 @@ namespace DBUtility.PhoneInterface
                                     SqlY[IntConstants.GetIndex(234544)] = StringTable.GetString(13738);
                                     SqlY[IntConstants.GetIndex(234548)] = SecondFieldGetter.GetValue(jsondata);
                                     SqlY[IntConstants.GetIndex(234552)] = StringTable.GetString(97044);
-                                    int ye = SingletonHolder044.ExecuteNonQuery(helper, string.Concat(SqlY));
+                                    int ye = helper.ExecuteNonQuery(string.Concat(SqlY));
                                 }
                             }
                         }
@@ -396,7 +396,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(1173423));
                             Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), Holder0222.GetValue(jsondata));
-                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                            bool isRun = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fzlisttable);
                         }
                         if (SharedHolder078.GetValue(jsondata) != "")
                         {
@@ -404,7 +404,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029424));
                             Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), SharedHolder078.GetValue(jsondata));
-                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                            bool isRun = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fzlisttable);
                         }
                         if (Holder003.GetValue(jsondata) != "")
                         {
@@ -412,7 +412,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029435));
                             Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), Holder003.GetValue(jsondata));
-                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                            bool isRun = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fzlisttable);
                         }
                         if (FourthFileNameGetter.GetValue(jsondata) != "")
                         {
@@ -420,7 +420,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029446));
                             Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), FourthFileNameGetter.GetValue(jsondata));
-                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                            bool isRun = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fzlisttable);
                         }
                         if (FifthFileNameGetter.GetValue(jsondata) != "")
                         {
@@ -428,15 +428,15 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029457));
                             Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), FifthFileNameGetter.GetValue(jsondata));
-                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                            bool isRun = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fzlisttable);
                         }
                         if (EighthFileNameGetter.GetValue(jsondata) != "")
                         {
                             fzlisttable = new Dictionary<string, object>();
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2030910));
-                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234556)), IntConstants.GetIndex(234560)).ToString());
+                            Holder0542.Add(fzlisttable, StringTable.GetString(277953), ACCtable.Rows[IntConstants.GetIndex(234556)][IntConstants.GetIndex(234560)].ToString());
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), EighthFileNameGetter.GetValue(jsondata));
-                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                            bool isRun = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fzlisttable);
                         }
                         if (InstanceHolder01.GetValue(jsondata) != "")
                         {
@@ -444,7 +444,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029468));
                             Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), InstanceHolder01.GetValue(jsondata));
-                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                            bool isRun = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fzlisttable);
                         }
                         if (Holder1273.GetValue(jsondata) != "")
                         {
@@ -452,7 +452,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Add(fzlisttable, StringTable.GetString(2029368), StringTable.GetString(2029479));
                             Holder0542.Add(fzlisttable, StringTable.GetString(277953), StringConverter.GetValue(jsondata));
                             Holder0542.Add(fzlisttable, StringTable.GetString(3666), Holder1273.GetValue(jsondata));
-                            bool isRun = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fzlisttable);
+                            bool isRun = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fzlisttable);
                         }
                         if (Holder1023.GetValue(jsondata) != "")
                         {
@@ -486,16 +486,16 @@ namespace DBUtility.PhoneInterface
                                 {
                                     object[] SelectParts = new object[IntConstants.GetIndex(234592)];
                                     SelectParts[IntConstants.GetIndex(234596)] = StringTable.GetString(1224167);
-                                    SelectParts[IntConstants.GetIndex(234600)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234604)), IntConstants.GetIndex(234608)).ToString();
+                                    SelectParts[IntConstants.GetIndex(234600)] = ACCtable.Rows[IntConstants.GetIndex(234604)][IntConstants.GetIndex(234608)].ToString();
                                     SelectParts[IntConstants.GetIndex(234612)] = StringTable.GetString(1224268);
                                     SelectParts[IntConstants.GetIndex(234616)] = IntConstants.GetIndex(234620);
                                     SelectParts[IntConstants.GetIndex(234624)] = StringTable.GetString(4546);
                                     string picSql = string.Concat(SelectParts);
-                                    if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), picSql)), IntConstants.GetIndex(234628)))) > IntConstants.GetIndex(234632))
+                                    if (DbHelperSQL.getDataBase(DbName).Query(picSql).Tables[IntConstants.GetIndex(234628)].Rows.Count > IntConstants.GetIndex(234632))
                                     {
                                         object[] UpdateParts = new object[IntConstants.GetIndex(234636)];
                                         UpdateParts[IntConstants.GetIndex(234640)] = StringTable.GetString(1224303);
-                                        UpdateParts[IntConstants.GetIndex(234644)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234648)), IntConstants.GetIndex(234652)).ToString();
+                                        UpdateParts[IntConstants.GetIndex(234644)] = ACCtable.Rows[IntConstants.GetIndex(234648)][IntConstants.GetIndex(234652)].ToString();
                                         UpdateParts[IntConstants.GetIndex(234656)] = StringTable.GetString(1224430);
                                         UpdateParts[IntConstants.GetIndex(234660)] = IntConstants.GetIndex(234664);
                                         UpdateParts[IntConstants.GetIndex(234668)] = StringTable.GetString(4546);
@@ -504,12 +504,12 @@ namespace DBUtility.PhoneInterface
                                     else
                                     {
                                         string insertHead = StringTable.GetString(1224465);
-                                        string insertCode = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234672)), IntConstants.GetIndex(234676)).ToString();
+                                        string insertCode = ACCtable.Rows[IntConstants.GetIndex(234672)][IntConstants.GetIndex(234676)].ToString();
                                         object insertKind = IntConstants.GetIndex(234680);
                                         DateTime now = DateTime.Now;
                                         picSql = SqlFormatter.Format(insertHead, insertCode, insertKind, DateFormatter.Format(ref now));
                                     }
-                                    int saved = SharedSlot012.Execute(Holder135.Resolve(DbName), picSql, bytes);
+                                    int saved = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(picSql, bytes);
                                 }
                                 catch
                                 {
@@ -523,16 +523,16 @@ namespace DBUtility.PhoneInterface
                                 byte[] bDataAcc = Convert.FromBase64String(Holder1023.GetValue(jsondata));
                                 SqlParameter[] ParAcc = new SqlParameter[IntConstants.GetIndex(234684)];
                                 ParAcc[IntConstants.GetIndex(234688)] = ParameterFactory.Create(StringTable.GetString(3258), bDataAcc);
-                                sqlText = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234692)), IntConstants.GetIndex(234696)).ToString(), StringTable.GetString(97044));
-                                int ret = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlText);
+                                sqlText = string.Concat(StringTable.GetString(2029492), ACCtable.Rows[IntConstants.GetIndex(234692)][IntConstants.GetIndex(234696)].ToString(), StringTable.GetString(97044));
+                                int ret = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlText);
                                 string[] SqlAcc = new string[IntConstants.GetIndex(234700)];
                                 SqlAcc[IntConstants.GetIndex(234704)] = StringTable.GetString(2029579);
-                                SqlAcc[IntConstants.GetIndex(234708)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234712)), IntConstants.GetIndex(234716)).ToString();
+                                SqlAcc[IntConstants.GetIndex(234708)] = ACCtable.Rows[IntConstants.GetIndex(234712)][IntConstants.GetIndex(234716)].ToString();
                                 SqlAcc[IntConstants.GetIndex(234720)] = StringTable.GetString(2029652);
-                                SqlAcc[IntConstants.GetIndex(234724)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ACCtable), IntConstants.GetIndex(234728)), IntConstants.GetIndex(234732)).ToString();
+                                SqlAcc[IntConstants.GetIndex(234724)] = ACCtable.Rows[IntConstants.GetIndex(234728)][IntConstants.GetIndex(234732)].ToString();
                                 SqlAcc[IntConstants.GetIndex(234736)] = StringTable.GetString(75);
                                 sqlText = string.Concat(SqlAcc);
-                                int inserted = BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqlText), ParAcc);
+                                int inserted = DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(sqlText), ParAcc);
                             }
                             catch
                             {

@@ -42,7 +42,7 @@ namespace DBUtility.PhoneInterface
             dictionary.Add(StringTable.GetString(2057527), SaveBeginDate);
             dictionary.Add(StringTable.GetString(2057554), StringTable.GetString(2057577));
             dictionary.Add(StringTable.GetString(5430), "");
-            return SingletonHolder072.Execute(Holder135.Resolve(DbName), StringTable.GetString(2057598), dataTable, dictionary);
+            return DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2057598), dataTable, dictionary);
         }
 
 		public override DataTable GetFZSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
@@ -148,7 +148,7 @@ namespace DBUtility.PhoneInterface
             }));
             stringBuilder.Append(StringTable.GetString(2060897));
             stringBuilder.Append(StringTable.GetString(195092) + text);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
         }
 
         private static string EscapeSqlLiteral(string value)

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetFZSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dataTable = SharedSlot139.CreateTable();
+            DataTable dataTable = new DataTable();
             StringBuilder stringBuilder = new StringBuilder();
             string suffix = "";
             ENum = StringTable.GetString(12982);
@@ -69,13 +69,13 @@ namespace DBUtility.PhoneInterface
             stringBuilder.Append(string.Concat(array3));
             stringBuilder.Append(StringTable.GetString(2062071));
             stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(195092), suffix));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), dataTable);
         }
 
         public override DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId, string BNum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dataTable = SharedSlot139.CreateTable();
+            DataTable dataTable = new DataTable();
             StringBuilder stringBuilder = new StringBuilder();
             string text = "";
             string text2 = "";
@@ -127,7 +127,7 @@ namespace DBUtility.PhoneInterface
             stringBuilder.Append(StringTable.GetString(2350828));
             stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2418565), text3));
             stringBuilder.Append(StringTable.GetString(2063532));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), dataTable);
         }
     }
 }

@@ -38,7 +38,7 @@ namespace DBUtility.PhoneInterface
             Holder0542.AddParameter(parameters, StringTable.GetString(2065222), IntConstants.GetIndex(235248));
             Holder0542.AddParameter(parameters, StringTable.GetString(5405), IntConstants.GetIndex(235252));
 
-            dtTotal = ProcedureExecutor.Execute(SharedSlot094.Run(Holder135.Resolve(DbName), StringTable.GetString(2065241), dtTotal, parameters));
+            dtTotal = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2065241), dtTotal, parameters));
 
             Dictionary<string, object> parametersa = new Dictionary<string, object>();
             Holder0542.AddParameter(parametersa, StringTable.GetString(1552303), StringTable.GetString(2065276));
@@ -68,13 +68,13 @@ namespace DBUtility.PhoneInterface
             Holder0542.AddParameter(parametersa, StringTable.GetString(5405), StringTable.GetString(2065672));
 
 
-            DataTable dtStartEnd = SharedSlot139.CreateTable();
-            dtStartEnd = QueryExecutor2.Execute(Holder135.Resolve(DbName), StringTable.GetString(2065687), dtStartEnd, parametersa);
-            if (RowCounter.CountOf(Holder1342.GetRows(dtStartEnd)) > IntConstants.GetIndex(235256))
+            DataTable dtStartEnd = new DataTable();
+            dtStartEnd = DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2065687), dtStartEnd, parametersa);
+            if (dtStartEnd.Rows.Count > IntConstants.GetIndex(235256))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtStartEnd), IntConstants.GetIndex(235260)), IntConstants.GetIndex(235264)).ToString() == StringTable.GetString(41090))
+                if (dtStartEnd.Rows[IntConstants.GetIndex(235260)][IntConstants.GetIndex(235264)].ToString() == StringTable.GetString(41090))
                 {
-                    dtStartEnd = SharedSlot139.CreateTable();
+                    dtStartEnd = new DataTable();
                 }
             }
 
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetXuyifang(string ename, string edate, string DbName)
         {
             ename = EscapeSql(ename);
-            DataTable dtTotal = SharedSlot139.CreateTable();
+            DataTable dtTotal = new DataTable();
             string str = "";
             string faren_str = "";
             string czy_str = "";
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
             Str2[IntConstants.GetIndex(235300)] = czy_str;
             Str2[IntConstants.GetIndex(235304)] = StringTable.GetString(1309761);
             str = string.Concat(Str2);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str), dtTotal);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(str), dtTotal);
         }
         /// <summary>
         /// 应收账款账款未核对查询表
@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
         {
             edate = edate.Replace("'", "''");
             ename = EscapeSql(ename);
-            DataTable dtTotal = SharedSlot139.CreateTable();
+            DataTable dtTotal = new DataTable();
             string str = "";
             string faren_str = "";
             string wdb_str = "";
@@ -136,12 +136,12 @@ namespace DBUtility.PhoneInterface
             Str3[IntConstants.GetIndex(235324)] = czy_str;
             Str3[IntConstants.GetIndex(235328)] = StringTable.GetString(1310439);
             string strw = string.Concat(Str3);
-            DataTable dtw = SharedSlot139.CreateTable();
-            dtw = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strw), dtw);
+            DataTable dtw = new DataTable();
+            dtw = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strw), dtw);
 
-            if (RowCounter.CountOf(Holder1342.GetRows(dtw)) > IntConstants.GetIndex(235332))
+            if (dtw.Rows.Count > IntConstants.GetIndex(235332))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtw), IntConstants.GetIndex(235336)), IntConstants.GetIndex(235340)).ToString() != "")
+                if (dtw.Rows[IntConstants.GetIndex(235336)][IntConstants.GetIndex(235340)].ToString() != "")
                 {
                     string[] strArray1 = new string[IntConstants.GetIndex(235344)];
                     strArray1[IntConstants.GetIndex(235348)] = StringTable.GetString(1310476);
@@ -178,7 +178,7 @@ namespace DBUtility.PhoneInterface
                 strArray3[IntConstants.GetIndex(235436)] = StringTable.GetString(1312526);
                 str = string.Concat(strArray3);
             }
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str), dtTotal);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(str), dtTotal);
         }
     }
 }

@@ -145,7 +145,7 @@ namespace DBUtility.PhoneInterface
                 sortString
             }));
 
-            return DbHelperSQL.Query(Holder135.Resolve(DbName), sbSql.ToString(), table);
+            return DbHelperSQL.Query(DbHelperSQL.getDataBase(DbName), sbSql.ToString(), table);
         }
 
         private static string SqlText(string value)

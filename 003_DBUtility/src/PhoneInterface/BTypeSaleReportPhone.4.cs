@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                             if (BillNumberID != "" || BillTypeID != "")
                             {
                                 string cmdText = string.Concat(new string[] { StringTable.GetString(1610896), BillNumberID, StringTable.GetString(1611110), BillTypeID, StringTable.GetString(1611147) });
-                                DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(public_Database.Localhost(DbName), cmdText)), 0);
+                                DataTable dataTable2 = ConnectionFactory.Build(public_Database.Localhost(DbName), cmdText).Tables[0];
                                 if (dataTable2.Rows.Count > 0)
                                 {
                                     int num = 0;
@@ -127,7 +127,7 @@ namespace DBUtility.PhoneInterface
                                     row[StringTable.GetString(1610848)] = text4.Substring(1);
                                 }
                                 string photoSql = StringTable.GetString(1611196) + BillNumberID + StringTable.GetString(1611460);
-                                DataTable dataTable3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(public_Database.Localhost(DbName), photoSql)), 0);
+                                DataTable dataTable3 = ConnectionFactory.Build(public_Database.Localhost(DbName), photoSql).Tables[0];
                                 if (dataTable3.Rows.Count > 0)
                                 {
                                     row[StringTable.GetString(1610879)] = Convert.ToString(dataTable3.Rows[0][0]);

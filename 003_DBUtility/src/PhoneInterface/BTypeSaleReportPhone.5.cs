@@ -236,7 +236,7 @@ namespace DBUtility.PhoneInterface
             // DbName and the finished SQL text, and whatever the builder returns is passed
             // straight back to the caller.
             DataTable dt = new DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sbSQL.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sbSQL.ToString(), dt);
         }
 
         /// <summary>

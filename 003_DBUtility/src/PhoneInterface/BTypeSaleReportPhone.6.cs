@@ -444,7 +444,7 @@ namespace DBUtility.PhoneInterface
             }
 
             dtbusiness = new DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dtbusiness);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dtbusiness);
         }
     }
 }

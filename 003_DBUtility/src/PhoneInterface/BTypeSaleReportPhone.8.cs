@@ -201,7 +201,7 @@ namespace DBUtility.PhoneInterface
             xnsb.Append(StringTable.GetString(1745742));
             xnsb.Append(StringTable.GetString(1745835) + j + StringTable.GetString(1745892));
             xnsb.Append(StringTable.GetString(1745963) + SqlText(PTypeID_) + StringTable.GetString(1627889) + SqlText(PTypeID_) + StringTable.GetString(1746000) + XNWhere);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), xnsb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(xnsb.ToString(), dt);
         }
     }
 }

@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
           
             // The parameters are added one by one with Dictionary.Add, so a duplicate key from
             // StringTable would throw ArgumentException before the query runs.
-            dt = ProcedureExecutor.Execute(SqlBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(1552500), dt, Params));
+            dt = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1552500), dt, Params));
             return dt;
         }
     }

@@ -71,12 +71,12 @@ namespace DBUtility.PhoneInterface
 				Put(values, keyId, "");
 			}
 			Put(values, 1754775, defaultRate);
-			dataTable = ProcedureExecutor.Execute(TableUpdater.Update(Holder135.Resolve(DbName), StringTable.GetString(1555194), dataTable, values));
+			dataTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1555194), dataTable, values));
 			string code = "";
 			string lookupSql = string.Concat(StringTable.GetString(1555221), SingletonHolder116.ToText(Holder0923.Get(insertP)).Replace("'", "''"), StringTable.GetString(3626));
 			if (CountRows(Query(DbName, lookupSql, IntConstants.GetIndex(170948))) == IntConstants.GetIndex(170952))
 			{
-				code = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(170956)), IntConstants.GetIndex(170960)).ToString();
+				code = dataTable.Rows[IntConstants.GetIndex(170956)][IntConstants.GetIndex(170960)].ToString();
 			}
 			if (code.Trim() != "")
 			{
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
 							JoinAmounts(amounts, separator),
 							StringTable.GetString(97044)
 						});
-						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(originSql));
+						DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(originSql));
 					}
 					if (InstanceHolder022.Get(insertP).Trim() != "")
 					{
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
 								JoinAmounts(scaled, separator),
 								StringTable.GetString(97044)
 							});
-							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(unitSql));
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(unitSql));
 						}
 						catch
 						{
@@ -148,17 +148,17 @@ namespace DBUtility.PhoneInterface
 								JoinAmounts(scaled, separator),
 								StringTable.GetString(97044)
 							});
-							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(unitSql));
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(unitSql));
 						}
 						catch
 						{
 						}
 					}
-					DataTable imageTable = Sedge.ToTable(NovemberHolder.Get(insertP));
+					DataTable imageTable = Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(NovemberHolder.Get(insertP));
 					for (int index = IntConstants.GetIndex(171412); index < CountRows(imageTable); index += IntConstants.GetIndex(171640))
 					{
-						var imageRow = SharedSlot141.GetColumnValue(Holder1342.GetRows(imageTable), index);
-						string imageText = RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224035)).ToString().Trim();
+						var imageRow = imageTable.Rows[index];
+						string imageText = imageRow[StringTable.GetString(1224035)].ToString().Trim();
 						if (string.IsNullOrEmpty(imageText))
 						{
 							continue;
@@ -194,7 +194,7 @@ namespace DBUtility.PhoneInterface
 						}
 						try
 						{
-							string sequenceText = int.Parse(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()).ToString();
+							string sequenceText = int.Parse(imageRow[StringTable.GetString(1224110)].ToString().Trim()).ToString();
 							string sql = string.Concat(new string[]
 							{
 								StringTable.GetString(1224167),
@@ -219,7 +219,7 @@ namespace DBUtility.PhoneInterface
 								DateTime now = DateTime.Now;
 								sql = SqlFormatter.Format(StringTable.GetString(1224465), code, index + IntConstants.GetIndex(171536), DateFormatter.Format(ref now));
 							}
-							SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
 						}
 						catch
 						{
@@ -231,25 +231,25 @@ namespace DBUtility.PhoneInterface
 								StringTable.GetString(1552658),
 								code,
 								StringTable.GetString(1552767),
-								int.Parse(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(171560),
+								int.Parse(imageRow[StringTable.GetString(1224110)].ToString().Trim()) - IntConstants.GetIndex(171560),
 								StringTable.GetString(4546)
 							});
 							DataTable existing = Query(DbName, sql, IntConstants.GetIndex(171568));
 							if (CountRows(existing) > IntConstants.GetIndex(171572))
 							{
-								sql = string.Concat(StringTable.GetString(1552904), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(existing), IntConstants.GetIndex(171576)), StringTable.GetString(1552879)).ToString().Trim(), StringTable.GetString(3626));
-								SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
+								sql = string.Concat(StringTable.GetString(1552904), existing.Rows[IntConstants.GetIndex(171576)][StringTable.GetString(1552879)].ToString().Trim(), StringTable.GetString(3626));
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
 							}
 							else
 							{
 								sql = SharedSlot088.FormatParam(StringTable.GetString(1553119), code);
-								SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
 								int nextId = IntConstants.GetIndex(171580);
 								string maxSql = StringTable.GetString(1553210);
 								DataTable maxTable = Query(DbName, maxSql, IntConstants.GetIndex(171584));
 								if (CountRows(maxTable) > IntConstants.GetIndex(171588))
 								{
-									nextId = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(maxTable), IntConstants.GetIndex(171592)), IntConstants.GetIndex(171596)).ToString());
+									nextId = int.Parse(maxTable.Rows[IntConstants.GetIndex(171592)][IntConstants.GetIndex(171596)].ToString());
 								}
 								else
 								{
@@ -260,12 +260,12 @@ namespace DBUtility.PhoneInterface
 									StringTable.GetString(1553317),
 									code,
 									separator,
-									int.Parse(RowFieldAccessor.IsNotNull(imageRow, StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(171624),
+									int.Parse(imageRow[StringTable.GetString(1224110)].ToString().Trim()) - IntConstants.GetIndex(171624),
 									separator,
 									nextId,
 									StringTable.GetString(97044)
 								});
-								SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
 							}
 						}
 						catch
@@ -345,12 +345,12 @@ namespace DBUtility.PhoneInterface
 
 		private static DataTable Query(string dbName, string sql, int mode)
 		{
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), mode);
+			return DbHelperSQL.getDataBase(dbName).Query(sql).Tables[mode];
 		}
 
 		private static int CountRows(DataTable table)
 		{
-			return RowCounter.CountOf(Holder1342.GetRows(table));
+			return table.Rows.Count;
 		}
 	}
 }

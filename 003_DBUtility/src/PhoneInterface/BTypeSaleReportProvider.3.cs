@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 				updateParts[IntConstants.GetIndex(171708)] = UpdateFieldReader.Read(updateP);
 				updateParts[IntConstants.GetIndex(171712)] = StringTable.GetString(4546);
 				updateSql.Append(string.Concat(updateParts));
-				SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(updateSql));
+				DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(updateSql));
 
 				if (Holder017.Read(updateP).Trim() != "")
 				{
@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
 					double value10 = ReadNumberOr(Holder047.Read(updateP), fallback);
 					double value11 = ReadNumberOr(Ember.Read(updateP), fallback);
 					string checkSql = string.Concat(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756163));
-					if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(171804)))) > IntConstants.GetIndex(171808))
+					if (DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[IntConstants.GetIndex(171804)].Rows.Count > IntConstants.GetIndex(171808))
 					{
 						try
 						{
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
 							parts[IntConstants.GetIndex(171924)] = UpdateFieldReader.Read(updateP);
 							parts[IntConstants.GetIndex(171928)] = StringTable.GetString(1756163);
 							string sql = string.Concat(parts);
-							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql));
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sql));
 						}
 						catch
 						{
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172044)] = Holder0952.FormatNumber(ref value10);
 								parts[IntConstants.GetIndex(172048)] = StringTable.GetString(97044);
 								string sql = string.Concat(parts);
-								SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql));
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sql));
 							}
 						}
 						catch
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
 						double value10 = ReadNumberOr(Holder047.Read(updateP), fallback) * factor;
 						double value11 = ReadNumberOr(Ember.Read(updateP), fallback) * factor;
 						string checkSql = string.Concat(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756692));
-						if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(172140)))) > IntConstants.GetIndex(172144))
+						if (DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[IntConstants.GetIndex(172140)].Rows.Count > IntConstants.GetIndex(172144))
 						{
 							try
 							{
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172252)] = UpdateFieldReader.Read(updateP);
 								parts[IntConstants.GetIndex(172256)] = StringTable.GetString(1756692);
 								string sql = string.Concat(parts);
-								SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql));
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sql));
 							}
 							catch
 							{
@@ -231,7 +231,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172372)] = Holder0952.FormatNumber(ref value10);
 								parts[IntConstants.GetIndex(172376)] = StringTable.GetString(97044);
 								insertSql.Append(string.Concat(parts));
-								SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(insertSql));
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(insertSql));
 							}
 							catch
 							{
@@ -261,7 +261,7 @@ namespace DBUtility.PhoneInterface
 						double value10 = ReadNumberOr(Holder047.Read(updateP), fallback) * factor;
 						double value11 = ReadNumberOr(Ember.Read(updateP), fallback) * factor;
 						string checkSql = string.Concat(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756756));
-						if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(172468)))) > IntConstants.GetIndex(172472))
+						if (DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[IntConstants.GetIndex(172468)].Rows.Count > IntConstants.GetIndex(172472))
 						{
 							try
 							{
@@ -294,7 +294,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172580)] = UpdateFieldReader.Read(updateP);
 								parts[IntConstants.GetIndex(172584)] = StringTable.GetString(1756756);
 								string sql = string.Concat(parts);
-								SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql));
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sql));
 							}
 							catch
 							{
@@ -335,7 +335,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172700)] = Holder0952.FormatNumber(ref value10);
 								parts[IntConstants.GetIndex(172704)] = StringTable.GetString(97044);
 								string sql = string.Concat(parts);
-								SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql));
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sql));
 							}
 							catch
 							{
@@ -348,12 +348,12 @@ namespace DBUtility.PhoneInterface
 				}
 
 				string keyValue = UpdateFieldReader.Read(updateP);
-				DataTable pictures = Sedge.ToTable(Holder0112.Read(updateP));
+				DataTable pictures = Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(Holder0112.Read(updateP));
 				int index = IntConstants.GetIndex(172708);
-				while (index < RowCounter.CountOf(Holder1342.GetRows(pictures)))
+				while (index < pictures.Rows.Count)
 				{
-					var row = SharedSlot141.GetColumnValue(Holder1342.GetRows(pictures), index);
-					string imageText = RowFieldAccessor.IsNotNull(row, StringTable.GetString(1224035)).ToString().Trim();
+					var row = pictures.Rows[index];
+					string imageText = row[StringTable.GetString(1224035)].ToString().Trim();
 					if (!string.IsNullOrEmpty(imageText))
 					{
 						Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(imageText))));
@@ -362,7 +362,7 @@ namespace DBUtility.PhoneInterface
 						{
 							ScopedHolder109.CreateDirectory(imageDirectory);
 						}
-						string rowKey = RowFieldAccessor.IsNotNull(row, StringTable.GetString(1224110)).ToString();
+						string rowKey = row[StringTable.GetString(1224110)].ToString();
 						string[] pathParts = new string[IntConstants.GetIndex(172712)];
 						pathParts[IntConstants.GetIndex(172716)] = ScopedHolder088.GetBasePath();
 						pathParts[IntConstants.GetIndex(172720)] = StringTable.GetString(1224075);
@@ -392,7 +392,7 @@ namespace DBUtility.PhoneInterface
 							checkParts[IntConstants.GetIndex(172784)] = QuoteLiteral(rowKey);
 							checkParts[IntConstants.GetIndex(172788)] = StringTable.GetString(4546);
 							string imageSql = string.Concat(checkParts);
-							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(172792)))) > IntConstants.GetIndex(172796))
+							if (DbHelperSQL.getDataBase(DbName).Query(imageSql).Tables[IntConstants.GetIndex(172792)].Rows.Count > IntConstants.GetIndex(172796))
 							{
 								string[] updateImageParts = new string[IntConstants.GetIndex(172800)];
 								updateImageParts[IntConstants.GetIndex(172804)] = StringTable.GetString(1224303);
@@ -407,7 +407,7 @@ namespace DBUtility.PhoneInterface
 								DateTime now = DateTime.Now;
 								imageSql = SqlFormatter.Concat(StringTable.GetString(1224465), keyValue, rowKey, DateFormatter.Format(ref now));
 							}
-							SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageSql, imageBytes);
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, imageBytes);
 						}
 						catch
 						{
@@ -421,14 +421,14 @@ namespace DBUtility.PhoneInterface
 							lookupParts[IntConstants.GetIndex(172840)] = int.Parse(rowKey.Trim()) - IntConstants.GetIndex(172844);
 							lookupParts[IntConstants.GetIndex(172848)] = StringTable.GetString(4546);
 							string sql = string.Concat(lookupParts);
-							DataTable previous = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(172852));
-							if (RowCounter.CountOf(Holder1342.GetRows(previous)) > IntConstants.GetIndex(172856))
+							DataTable previous = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(172852)];
+							if (previous.Rows.Count > IntConstants.GetIndex(172856))
 							{
-								sql = string.Concat(StringTable.GetString(1552804), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(previous), IntConstants.GetIndex(172860)), StringTable.GetString(1552879)).ToString().Trim(), StringTable.GetString(3626));
-								if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(172864)))) > IntConstants.GetIndex(172868))
+								sql = string.Concat(StringTable.GetString(1552804), previous.Rows[IntConstants.GetIndex(172860)][StringTable.GetString(1552879)].ToString().Trim(), StringTable.GetString(3626));
+								if (DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(172864)].Rows.Count > IntConstants.GetIndex(172868))
 								{
-									sql = string.Concat(StringTable.GetString(1552904), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(previous), IntConstants.GetIndex(172872)), StringTable.GetString(1552879)).ToString().Trim(), StringTable.GetString(3626));
-									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
+									sql = string.Concat(StringTable.GetString(1552904), previous.Rows[IntConstants.GetIndex(172872)][StringTable.GetString(1552879)].ToString().Trim(), StringTable.GetString(3626));
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
 								}
 								else
 								{
@@ -439,15 +439,15 @@ namespace DBUtility.PhoneInterface
 									insertParts[IntConstants.GetIndex(172892)] = int.Parse(rowKey.Trim()) - IntConstants.GetIndex(172896);
 									insertParts[IntConstants.GetIndex(172900)] = StringTable.GetString(21808);
 									sql = string.Concat(insertParts);
-									SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 									sql = SharedSlot088.FormatParam(StringTable.GetString(1553119), keyValue);
-									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
 									int nextNumber = IntConstants.GetIndex(172904);
 									string numberSql = StringTable.GetString(1553210);
-									DataTable numbers = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), numberSql)), IntConstants.GetIndex(172908));
-									if (RowCounter.CountOf(Holder1342.GetRows(numbers)) > IntConstants.GetIndex(172912))
+									DataTable numbers = DbHelperSQL.getDataBase(DbName).Query(numberSql).Tables[IntConstants.GetIndex(172908)];
+									if (numbers.Rows.Count > IntConstants.GetIndex(172912))
 									{
-										nextNumber = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(172916)), IntConstants.GetIndex(172920)).ToString());
+										nextNumber = int.Parse(numbers.Rows[IntConstants.GetIndex(172916)][IntConstants.GetIndex(172920)].ToString());
 									}
 									else
 									{
@@ -462,7 +462,7 @@ namespace DBUtility.PhoneInterface
 									numberParts[IntConstants.GetIndex(172956)] = nextNumber;
 									numberParts[IntConstants.GetIndex(172960)] = StringTable.GetString(97044);
 									sql = string.Concat(numberParts);
-									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
 								}
 							}
 							else
@@ -470,13 +470,13 @@ namespace DBUtility.PhoneInterface
 								try
 								{
 									sql = SharedSlot088.FormatParam(StringTable.GetString(1553119), keyValue);
-									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
 									int nextNumber = IntConstants.GetIndex(172964);
 									string numberSql = StringTable.GetString(1553210);
-									DataTable numbers = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), numberSql)), IntConstants.GetIndex(172968));
-									if (RowCounter.CountOf(Holder1342.GetRows(numbers)) > IntConstants.GetIndex(172972))
+									DataTable numbers = DbHelperSQL.getDataBase(DbName).Query(numberSql).Tables[IntConstants.GetIndex(172968)];
+									if (numbers.Rows.Count > IntConstants.GetIndex(172972))
 									{
-										nextNumber = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(172976)), IntConstants.GetIndex(172980)).ToString());
+										nextNumber = int.Parse(numbers.Rows[IntConstants.GetIndex(172976)][IntConstants.GetIndex(172980)].ToString());
 									}
 									else
 									{
@@ -491,7 +491,7 @@ namespace DBUtility.PhoneInterface
 									numberParts[IntConstants.GetIndex(173016)] = nextNumber;
 									numberParts[IntConstants.GetIndex(173020)] = StringTable.GetString(97044);
 									sql = string.Concat(numberParts);
-									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sql, imageBytes);
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
 								}
 								catch
 								{

@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
 
             // A result below the threshold counts as failure. Nothing is rolled back, so
             // statements that already ran stay applied.
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString()) < IntConstants.GetIndex(173032))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString()) < IntConstants.GetIndex(173032))
             {
                 return isok;
             }
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             // text with it.
             strSql.Length = IntConstants.GetIndex(173036);
             strSql.Append(StringTable.GetString(1260810));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString()) < IntConstants.GetIndex(173040))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString()) < IntConstants.GetIndex(173040))
             {
                 return isok;
             }
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
             {
                 strSql.Length = IntConstants.GetIndex(173044);
                 strSql.Append(StringTable.GetString(1689365));
-                if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString()) < IntConstants.GetIndex(173048))
+                if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString()) < IntConstants.GetIndex(173048))
                 {
                     return isok;
                 }
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1586121));
             strSql.Append(StringTable.GetString(1261288));
             strSql.Append(StringTable.GetString(1261426));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString());
 
             strSql = new StringBuilder();
             strSql.Append(StringTable.GetString(1261606));
@@ -96,14 +96,14 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1689968));
             strSql.Append(StringTable.GetString(1262231));
             strSql.Append(StringTable.GetString(1690093));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString()) < IntConstants.GetIndex(173052))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString()) < IntConstants.GetIndex(173052))
             {
                 return isok;
             }
 
             // From this point isok comes from a real check instead of the starting constant. A
             // missing table ends the run before any data is copied.
-            isok = TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636));
+            isok = DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U");
             if (!isok)
             {
                 return isok;
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
             string configSql = StringTable.GetString(399676);
             // Read from the local database just prepared, this single value selects which pair of
             // source queries to use.
-            DataTable configTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), configSql)), IntConstants.GetIndex(173056));
+            DataTable configTable = DbHelperSQL.getDataBase(DbName).Query(configSql).Tables[IntConstants.GetIndex(173056)];
             // With no rows, the fallback pair on lines 133 and 134 is used.
             if (configTable.Rows.Count > IntConstants.GetIndex(173060))
             {
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
 
             // The two queries chosen above fill the first two sets. The remaining eleven always
             // use fixed queries, whatever the configuration value is.
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1264526), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1264526), connectstr, EditionName);
             if (!isok)
             {
                 // Each failure returns a separate constant, but callers only see a bool. Later
@@ -167,84 +167,84 @@ namespace DBUtility.PhoneInterface
                 return IntConstants.GetIndex(173104) != 0;
             }
 
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), secondSql, StringTable.GetString(1263465), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), secondSql, StringTable.GetString(1263465), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173108) != 0;
             }
 
             firstSql = StringTable.GetString(1703731);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1265535), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1265535), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173112) != 0;
             }
 
             firstSql = StringTable.GetString(1704859);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1270053), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1270053), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173116) != 0;
             }
 
             firstSql = StringTable.GetString(1589330);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1271557), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1271557), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173120) != 0;
             }
 
             firstSql = StringTable.GetString(1705995);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1274282), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1274282), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173124) != 0;
             }
 
             firstSql = StringTable.GetString(1756789);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1279363), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1279363), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173128) != 0;
             }
 
             firstSql = StringTable.GetString(1591516);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1280682), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1280682), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173132) != 0;
             }
 
             firstSql = StringTable.GetString(1592008);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1281475), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1281475), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173136) != 0;
             }
 
             firstSql = StringTable.GetString(1592360);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1282286), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1282286), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173140) != 0;
             }
 
             firstSql = StringTable.GetString(1592722);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1593066), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1593066), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173144) != 0;
             }
 
             firstSql = StringTable.GetString(1708581);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1283966), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1283966), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173148) != 0;
             }
 
             firstSql = StringTable.GetString(1593935);
-            isok = SentinelHolder102.Fill(Holder135.Resolve(DbName), firstSql, StringTable.GetString(1284395), connectstr, EditionName);
+            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1284395), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173152) != 0;

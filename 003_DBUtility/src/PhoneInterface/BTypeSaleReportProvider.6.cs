@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface {
             strSql.Append(" and a.KTypeID in (" + P_QuoteIdList(KTypeID_) + ") and Dtype.ID in (" + P_QuoteIdList(DTypeID_) + ") and CHARINDEX(EType.ID,'" + EscapeSqlText(ETypeID) + "')>0 and a.BTypeID='" + EscapeSqlText(BTypeID_) + "' and PType=" + j + " union all select j1.* from Dj_OrderDetail a where a.BTypeID='" + EscapeSqlText(BTypeID_) + "' and PType=" + j + " ) as j1 ");
             strSql.Append(" inner join Emp3392 b2 on b2.id='" + EscapeSqlText(BTypeID_) + "' left join Emp3392 e on e.id='" + EscapeSqlText(BTypeID_) + "' where MolRatio <> 100 " + wh + (UnionWhere == "" ? "" : " order by " + UnionWhere));
 
-            SortList = Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), strSql.ToString(), SortList);
+            SortList = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), SortList);
             return SortList;
             #endregion
         }

@@ -266,7 +266,7 @@ namespace DBUtility.PhoneInterface
             // The database named by DbName is resolved first. The finished SQL and the empty
             // dtSource are then handed off, and the table that comes back is returned to the
             // caller.
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sbSql.ToString(), dtSource);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sbSql.ToString(), dtSource);
         }
 
         /// <summary>

@@ -416,9 +416,9 @@ namespace DBUtility.PhoneInterface
                 MSSQL.Append(StringConcatenator3.Concat(StringTable.GetString(1552288), Orders));
             }
 
-            DataTable pd = SharedSlot139.CreateTable();
+            DataTable pd = new DataTable();
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(MSSQL), pd);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(MSSQL), pd);
         }
     }
 }

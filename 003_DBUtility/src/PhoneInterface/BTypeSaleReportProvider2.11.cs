@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
             Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable list = SharedSlot139.CreateTable();
+            DataTable list = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string strKSNum = "";
             if (SortID != null)
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Concat(StringTable.GetString(1730821), strType, StringTable.GetString(1730858)));
             AppendTexts(strSql, 1730996, 1731186, 1731384, 1731471, 1731474, 1731543);
             strSql.Append(string.Concat(StringTable.GetString(1731614), strWType, StringTable.GetString(1731647), strKSNum));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), list);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), list);
         }
 
         private static bool MatchesText(string value, int textId)

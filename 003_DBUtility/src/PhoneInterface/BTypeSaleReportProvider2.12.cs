@@ -180,7 +180,7 @@ namespace DBUtility.PhoneInterface
                 .Append(StringTable.GetString(1745631)).Append(StringTable.GetString(1745742))
                 .Append(StringTable.GetString(1745835) + j + StringTable.GetString(1745892))
                 .Append(StringTable.GetString(1745963) + EscapeSql(PTypeID_) + StringTable.GetString(1627889) + EscapeSql(PTypeID_) + StringTable.GetString(1746000) + sortType);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), myString.ToString(), all_dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(myString.ToString(), all_dt);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
 	{
 		public override string InsertPtype(string DbName, string BelratorValue)
 		{
-			DataTable table = SharedSlot139.CreateTable();
+			DataTable table = new DataTable();
 			InsertP request = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
 			Dictionary<string, object> parameters = new Dictionary<string, object>();
 			Holder0542.Set(parameters, StringTable.GetString(1235337), SentinelHolder085.Get(request));
@@ -95,12 +95,12 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Set(parameters, StringTable.GetString(1754775), StringTable.GetString(12982));
 			Holder0542.Set(parameters, StringTable.GetString(1760609), StringTable.GetString(12982));
 			Holder0542.Set(parameters, StringTable.GetString(1760642), StringTable.GetString(12982));
-			table = ProcedureExecutor.GetTable(ProcedureRunner.Run(Holder135.Resolve(DbName), StringTable.GetString(1555194), table, parameters));
+			table = ProcedureExecutor.GetTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1555194), table, parameters));
 			string recordId = "";
 			string lookupSql = string.Concat(StringTable.GetString(1555221), SingletonHolder116.ToText(Holder0923.Get(request)).Replace("'", "''"), StringTable.GetString(3626));
-			if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lookupSql)), IntConstants.GetIndex(176156)))) == IntConstants.GetIndex(176160))
+			if (DbHelperSQL.getDataBase(DbName).Query(lookupSql).Tables[IntConstants.GetIndex(176156)].Rows.Count == IntConstants.GetIndex(176160))
 			{
-				recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(176164)), IntConstants.GetIndex(176168)).ToString();
+				recordId = table.Rows[IntConstants.GetIndex(176164)][IntConstants.GetIndex(176168)].ToString();
 			}
 			if (recordId.Trim() != "")
 			{
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
 						insertParts[IntConstants.GetIndex(176372)] = Holder0952.ToText(ref price10);
 						insertParts[IntConstants.GetIndex(176376)] = StringTable.GetString(97044);
 						insertSql = string.Concat(insertParts);
-						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(insertSql));
+						DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(insertSql));
 					}
 					if (InstanceHolder022.Get(request).Trim() != "")
 					{
@@ -200,7 +200,7 @@ namespace DBUtility.PhoneInterface
 							secondParts[IntConstants.GetIndex(176492)] = Holder0952.ToText(ref price10);
 							secondParts[IntConstants.GetIndex(176496)] = StringTable.GetString(97044);
 							builder.Append(string.Concat(secondParts));
-							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(builder));
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(builder));
 						}
 						catch
 						{
@@ -252,19 +252,19 @@ namespace DBUtility.PhoneInterface
 							thirdParts[IntConstants.GetIndex(176612)] = Holder0952.ToText(ref price10);
 							thirdParts[IntConstants.GetIndex(176616)] = StringTable.GetString(97044);
 							string thirdSql = string.Concat(thirdParts);
-							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(thirdSql));
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(thirdSql));
 						}
 						catch
 						{
 						}
 					}
-					DataTable images = Sedge.ToTable(NovemberHolder.Get(request));
+					DataTable images = Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(NovemberHolder.Get(request));
 					int index = IntConstants.GetIndex(176620);
-					while (index < RowCounter.CountOf(Holder1342.GetRows(images)))
+					while (index < images.Rows.Count)
 					{
-						if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224035)).ToString().Trim()))
+						if (!string.IsNullOrEmpty(images.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))
 						{
-							Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.LoadImage(Base64Decoder.Decode(Convert.FromBase64String(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224035)).ToString().Trim()))));
+							Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.LoadImage(Base64Decoder.Decode(Convert.FromBase64String(images.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))));
 							string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
 							if (!SentinelHolder132.Exists(folder))
 							{
@@ -296,16 +296,16 @@ namespace DBUtility.PhoneInterface
 								checkParts[IntConstants.GetIndex(176692)] = StringTable.GetString(1224167);
 								checkParts[IntConstants.GetIndex(176696)] = recordId;
 								checkParts[IntConstants.GetIndex(176700)] = StringTable.GetString(1224268);
-								checkParts[IntConstants.GetIndex(176704)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()).ToString();
+								checkParts[IntConstants.GetIndex(176704)] = int.Parse(images.Rows[index][StringTable.GetString(1224110)].ToString().Trim()).ToString();
 								checkParts[IntConstants.GetIndex(176708)] = StringTable.GetString(4546);
 								string imageSql = string.Concat(checkParts);
-								if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(176712)))) > IntConstants.GetIndex(176716))
+								if (DbHelperSQL.getDataBase(DbName).Query(imageSql).Tables[IntConstants.GetIndex(176712)].Rows.Count > IntConstants.GetIndex(176716))
 								{
 									string[] updateParts = new string[IntConstants.GetIndex(176720)];
 									updateParts[IntConstants.GetIndex(176724)] = StringTable.GetString(1224303);
 									updateParts[IntConstants.GetIndex(176728)] = recordId;
 									updateParts[IntConstants.GetIndex(176732)] = StringTable.GetString(1224430);
-									updateParts[IntConstants.GetIndex(176736)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()).ToString();
+									updateParts[IntConstants.GetIndex(176736)] = int.Parse(images.Rows[index][StringTable.GetString(1224110)].ToString().Trim()).ToString();
 									updateParts[IntConstants.GetIndex(176740)] = StringTable.GetString(4546);
 									imageSql = string.Concat(updateParts);
 								}
@@ -314,7 +314,7 @@ namespace DBUtility.PhoneInterface
 									DateTime now = DateTime.Now;
 									imageSql = SqlFormatter.Format(StringTable.GetString(1224465), recordId, index + IntConstants.GetIndex(176744), DateFormatter.Format(ref now));
 								}
-								SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageSql, imageBytes);
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, imageBytes);
 							}
 							catch
 							{
@@ -325,25 +325,25 @@ namespace DBUtility.PhoneInterface
 								drawingParts[IntConstants.GetIndex(176752)] = StringTable.GetString(1552658);
 								drawingParts[IntConstants.GetIndex(176756)] = recordId;
 								drawingParts[IntConstants.GetIndex(176760)] = StringTable.GetString(1552767);
-								drawingParts[IntConstants.GetIndex(176764)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(176768);
+								drawingParts[IntConstants.GetIndex(176764)] = int.Parse(images.Rows[index][StringTable.GetString(1224110)].ToString().Trim()) - IntConstants.GetIndex(176768);
 								drawingParts[IntConstants.GetIndex(176772)] = StringTable.GetString(4546);
 								string drawingSql = string.Concat(drawingParts);
-								DataTable existing = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), drawingSql)), IntConstants.GetIndex(176776));
-								if (RowCounter.CountOf(Holder1342.GetRows(existing)) > IntConstants.GetIndex(176780))
+								DataTable existing = DbHelperSQL.getDataBase(DbName).Query(drawingSql).Tables[IntConstants.GetIndex(176776)];
+								if (existing.Rows.Count > IntConstants.GetIndex(176780))
 								{
-									drawingSql = string.Concat(StringTable.GetString(1552904), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(existing), IntConstants.GetIndex(176784)), StringTable.GetString(1552879)).ToString().Trim(), StringTable.GetString(3626));
-									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), drawingSql, imageBytes);
+									drawingSql = string.Concat(StringTable.GetString(1552904), existing.Rows[IntConstants.GetIndex(176784)][StringTable.GetString(1552879)].ToString().Trim(), StringTable.GetString(3626));
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(drawingSql, imageBytes);
 								}
 								else
 								{
 									drawingSql = SharedSlot088.FormatParam(StringTable.GetString(1553119), recordId);
-									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), drawingSql, imageBytes);
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(drawingSql, imageBytes);
 									int nextNumber = IntConstants.GetIndex(176788);
 									string numberSql = StringTable.GetString(1553210);
-									DataTable numbers = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), numberSql)), IntConstants.GetIndex(176792));
-									if (RowCounter.CountOf(Holder1342.GetRows(numbers)) > IntConstants.GetIndex(176796))
+									DataTable numbers = DbHelperSQL.getDataBase(DbName).Query(numberSql).Tables[IntConstants.GetIndex(176792)];
+									if (numbers.Rows.Count > IntConstants.GetIndex(176796))
 									{
-										nextNumber = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(numbers), IntConstants.GetIndex(176800)), IntConstants.GetIndex(176804)).ToString());
+										nextNumber = int.Parse(numbers.Rows[IntConstants.GetIndex(176800)][IntConstants.GetIndex(176804)].ToString());
 									}
 									else
 									{
@@ -353,12 +353,12 @@ namespace DBUtility.PhoneInterface
 									linkParts[IntConstants.GetIndex(176816)] = StringTable.GetString(1553317);
 									linkParts[IntConstants.GetIndex(176820)] = recordId;
 									linkParts[IntConstants.GetIndex(176824)] = StringTable.GetString(13738);
-									linkParts[IntConstants.GetIndex(176828)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(images), index), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(176832);
+									linkParts[IntConstants.GetIndex(176828)] = int.Parse(images.Rows[index][StringTable.GetString(1224110)].ToString().Trim()) - IntConstants.GetIndex(176832);
 									linkParts[IntConstants.GetIndex(176836)] = StringTable.GetString(13738);
 									linkParts[IntConstants.GetIndex(176840)] = nextNumber;
 									linkParts[IntConstants.GetIndex(176844)] = StringTable.GetString(97044);
 									drawingSql = string.Concat(linkParts);
-									SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), drawingSql, imageBytes);
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(drawingSql, imageBytes);
 								}
 							}
 							catch

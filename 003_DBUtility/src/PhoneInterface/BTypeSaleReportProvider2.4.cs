@@ -87,15 +87,15 @@ namespace DBUtility.PhoneInterface
             Holder0542.AddDicByList(dictionary, "@Other4", "");
             // The procedure's result table replaces the empty table created above; only its row
             // count is used to decide whether a new customer id should be looked up.
-            dbParamers = ProcedureExecutor.Execute(SqlBuilder.AddDataRow(Holder135.Resolve(DbName), "PU_BaseEditionNo_Info", dbParamers, dictionary));
+            dbParamers = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure("PU_BaseEditionNo_Info", dbParamers, dictionary));
             string str2 = "";
-            if (RowCounter.CountOf(Holder1342.GetRows(dbParamers)) > 0)
+            if (dbParamers.Rows.Count > 0)
             {
                 // The id lookup runs only when the row count passes this threshold; otherwise the
                 // id stays empty and the method returns it unchanged.
-                if (RowCounter.CountOf(Holder1342.GetRows(dbParamers)) > IntConstants.GetIndex(176856))
+                if (dbParamers.Rows.Count > IntConstants.GetIndex(176856))
                 {
-                    DbHelperSQL helpdb = Holder135.Resolve(DbName);
+                    DbHelperSQL helpdb = DbHelperSQL.getDataBase(DbName);
                     string[] textArray1 = new string[IntConstants.GetIndex(176860)];
                     textArray1[IntConstants.GetIndex(176864)] = StringTable.GetString(1236458);
                     // User code and full name are both escaped before being joined into the lookup
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
                     textArray1[IntConstants.GetIndex(176880)] = StringTable.GetString(3626);
                     // The first column of the lookup result becomes the customer id that every
                     // later step uses.
-                    str2 = Holder0032.FindColumn(helpdb, string.Concat(textArray1), 0);
+                    str2 = Convert.ToString(helpdb.GetSingle(string.Concat(textArray1), 0));
                 }
                 try
                 {

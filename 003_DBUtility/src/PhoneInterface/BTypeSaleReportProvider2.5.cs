@@ -47,7 +47,7 @@ namespace DBUtility.PhoneInterface
             // A negative result from ExecuteNonQuery counts as failure and ends the method before
             // later steps run. A zero count is accepted, so a statement that touches no rows does
             // not stop the setup.
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 0)
             {
                 return bRet;
             }
@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
             // so any text kept before that point is reused by the next statement.
             sbSql.Length = IntConstants.GetIndex(176896);
             sbSql.Append(StringTable.GetString(1260810));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 0)
             {
                 return bRet;
             }
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
             {
                 sbSql.Length = IntConstants.GetIndex(176904);
                 sbSql.Append(StringTable.GetString(1689365));
-                if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 0)
+                if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 0)
                 {
                     return bRet;
                 }
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(StringTable.GetString(1261426));
             // This result is not checked, so a failure here does not stop the method. Every other
             // setup statement is checked and ends the method on failure.
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString());
 
             sbSql = new StringBuilder();
             sbSql.Append(StringTable.GetString(1261606));
@@ -91,14 +91,14 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(StringTable.GetString(1689968));
             sbSql.Append(StringTable.GetString(1262231));
             sbSql.Append(StringTable.GetString(1690093));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 0)
             {
                 return bRet;
             }
 
             // bRet is set here from the table check, so a missing source table makes the method
             // return false after the setup statements have already been applied.
-            bRet = TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636));
+            bRet = DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U");
             if (!bRet)
             {
                 return bRet;
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             string selectSql;
             string selectSql2;
             string editionQuery = StringTable.GetString(399676);
-            DataTable EditionTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), editionQuery)), IntConstants.GetIndex(176916));
+            DataTable EditionTable = DbHelperSQL.getDataBase(DbName).Query(editionQuery).Tables[IntConstants.GetIndex(176916)];
             // With no rows, the last query pair is used. Otherwise the first row's value decides
             // the pair, and the branches are tried in order, so the first match wins.
             if (EditionTable.Rows.Count > IntConstants.GetIndex(176920))
@@ -160,12 +160,12 @@ namespace DBUtility.PhoneInterface
             // The copy steps run one after another in a fixed order, and the first failure returns
             // false at once. Tables filled by earlier steps are left as they are. connectstr and
             // EditionName are passed unchanged to every step.
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1264526), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1264526), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql2, StringTable.GetString(1263465), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql2, StringTable.GetString(1263465), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
@@ -173,67 +173,67 @@ namespace DBUtility.PhoneInterface
             // From here on the query for each step is fixed and does not depend on the edition row
             // chosen above.
             selectSql = StringTable.GetString(1703731);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1265535), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1265535), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1704859);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1270053), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1270053), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1589330);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1271557), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1271557), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1705995);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1274282), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1274282), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1706593);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1279363), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1279363), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1591516);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1280682), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1280682), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1592008);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1281475), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1281475), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1592360);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1282286), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1282286), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1592722);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1593066), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1593066), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1708581);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1283966), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1283966), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1593935);
-            bRet = SentinelHolder102.Resolve(Holder135.Resolve(DbName), selectSql, StringTable.GetString(1284395), connectstr, EditionName);
+            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1284395), connectstr, EditionName);
             if (!bRet)
             {
                 return false;

@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(Support.StringTable.GetString(1506930) + safeBTypeID + Support.StringTable.GetString(1287715) + j + Support.StringTable.GetString(1507001));
             strSql.Append(Support.StringTable.GetString(1332178) + safeBTypeID + Support.StringTable.GetString(1507068) + safeBTypeID + Support.StringTable.GetString(1507101));
 
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         private static string EscapeSql(string value)

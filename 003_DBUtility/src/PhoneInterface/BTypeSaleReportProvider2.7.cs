@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder sb = new StringBuilder();
             string Item = "";
             string Item1 = "";
@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
             tailParts[IntConstants.GetIndex(177316)] = Item2;
             sb.Append(string.Concat(tailParts));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sb), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sb), dt);
         }
     }
 }

@@ -227,7 +227,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(StringTable.GetString(45231));
             }
             DataTable dt = new DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
     }
 }

@@ -17,16 +17,16 @@ namespace DBUtility.PhoneInterface
             guid = EscapeSqlValue(guid); imie = EscapeSqlValue(imie); Loginid = EscapeSqlValue(Loginid); UserName = EscapeSqlValue(UserName); UsePeople = EscapeSqlValue(UsePeople); PhoneType = EscapeSqlValue(PhoneType); PhoneTel = EscapeSqlValue(PhoneTel);
 
             string sqld = string.Concat(StringTable.GetString(1186511), imie, StringTable.GetString(1187874));
-            DataTable Dtd = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqld)), 0);
-            if (RowCounter.CountOf(Holder1342.GetRows(Dtd)) > 0)
+            DataTable Dtd = DbHelperSQL.getDataBase(DbName).Query(sqld).Tables[0];
+            if (Dtd.Rows.Count > 0)
             {
                 DateTime now;
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0).ToString()) > 0)
+                if (int.Parse(Dtd.Rows[0][0].ToString()) > 0)
                 {
                     now = DateTime.Now;
                     string[] cl = { StringTable.GetString(1188030), Loginid, StringTable.GetString(1188131), UserName, StringTable.GetString(1188156), UsePeople, StringTable.GetString(1188183), PhoneType, StringTable.GetString(1188210), PhoneTel, StringTable.GetString(1188235), ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773)), StringTable.GetString(1188262), imie, StringTable.GetString(1188291) };
                     string csql = string.Concat(cl);
-                    if ((SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) >= IntConstants.GetIndex(134836) ? IntConstants.GetIndex(134844) : IntConstants.GetIndex(134840)) != 0)
+                    if ((DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(csql) >= IntConstants.GetIndex(134836) ? IntConstants.GetIndex(134844) : IntConstants.GetIndex(134840)) != 0)
                     {
                         result = true;
                     }
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
                     now = DateTime.Now;
                     string[] cl = { StringTable.GetString(1188451), guid, StringTable.GetString(13738), Loginid, StringTable.GetString(13738), UserName, StringTable.GetString(13738), imie, StringTable.GetString(13738), PhoneType, StringTable.GetString(13738), PhoneTel, StringTable.GetString(13738), UsePeople, StringTable.GetString(13738), ScopedHolder101.FormatDate(ref now, StringTable.GetString(94773)), StringTable.GetString(97044) };
                     string csql = string.Concat(cl);
-                    if ((SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) >= IntConstants.GetIndex(134924) ? IntConstants.GetIndex(134932) : IntConstants.GetIndex(134928)) != 0)
+                    if ((DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(csql) >= IntConstants.GetIndex(134924) ? IntConstants.GetIndex(134932) : IntConstants.GetIndex(134928)) != 0)
                     {
                         result = true;
                     }
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
                 string[] cl = { StringTable.GetString(1188687), Guid, StringTable.GetString(13738), Loginid, StringTable.GetString(13738), UserName, StringTable.GetString(13738), Imie, StringTable.GetString(13738), PhoneType, StringTable.GetString(13738), PhoneTel, StringTable.GetString(13738), isstop, StringTable.GetString(13738), UsePeople, StringTable.GetString(13738), ZhuceTime, StringTable.GetString(97044) };
                 csql = string.Concat(cl);
             }
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), csql) <= 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(csql) <= 0)
             {
                 return false;
             }
@@ -78,10 +78,10 @@ namespace DBUtility.PhoneInterface
             bool result = false;
 
             string sqld = string.Concat(StringTable.GetString(1188937), EscapeSqlValue(imie), StringTable.GetString(1188291));
-            DataTable Dtd = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqld)), 0);
-            if (RowCounter.CountOf(Holder1342.GetRows(Dtd)) > 0)
+            DataTable Dtd = DbHelperSQL.getDataBase(DbName).Query(sqld).Tables[0];
+            if (Dtd.Rows.Count > 0)
             {
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Dtd), 0), 0).ToString()) > 0)
+                if (int.Parse(Dtd.Rows[0][0].ToString()) > 0)
                 {
                     result = true;
                 }
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
         public string GetZhuceCount(string DbName)
         {
             string sql = "select count(*) from zhuce where  IsStop=0";
-            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), 0)), 0), 0).ToString();
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[0].Rows[0][0].ToString();
         }
         #endregion
     }

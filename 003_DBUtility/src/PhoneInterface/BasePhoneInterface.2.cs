@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
 
                             // The result is true only when at least one row was affected. If zero
                             // rows are affected, b stays false and no exception is raised.
-                            b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
+                            b = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(json) > 0;
                         }
                         else
                         {
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
                                              StringTable.GetString(1171169), EscapeSqlLiteral(UpdateReason), StringTable.GetString(95242), now, StringTable.GetString(1171202), DateTime.Now.ToString(StringTable.GetString(94773)),
                                              StringTable.GetString(1171253), EscapeSqlLiteral(priceType), StringTable.GetString(1171328), EscapeSqlLiteral(BTypeID), StringTable.GetString(16124) };
                             json = string.Concat(arr);
-                            b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
+                            b = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(json) > 0;
                         }
                     }
                     else if (Image3 == "")
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
                                          StringTable.GetString(1171169), EscapeSqlLiteral(UpdateReason), StringTable.GetString(95242), now, StringTable.GetString(1171202), DateTime.Now.ToString(StringTable.GetString(94773)),
                                          StringTable.GetString(1171253), EscapeSqlLiteral(priceType), StringTable.GetString(1171328), EscapeSqlLiteral(BTypeID), StringTable.GetString(16124) };
                         json = string.Concat(arr);
-                        b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
+                        b = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(json) > 0;
                     }
                     else
                     {
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
                                          StringTable.GetString(1171169), EscapeSqlLiteral(UpdateReason), StringTable.GetString(95242), now, StringTable.GetString(1171202), DateTime.Now.ToString(StringTable.GetString(94773)),
                                          StringTable.GetString(1171253), EscapeSqlLiteral(priceType), StringTable.GetString(1171328), EscapeSqlLiteral(BTypeID), StringTable.GetString(16124) };
                         json = string.Concat(arr);
-                        b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
+                        b = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(json) > 0;
                     }
                 }
                 else if (Image2 == "")
@@ -116,7 +116,7 @@ namespace DBUtility.PhoneInterface
                                          StringTable.GetString(1171169), EscapeSqlLiteral(UpdateReason), StringTable.GetString(95242), now, StringTable.GetString(1171202), DateTime.Now.ToString(StringTable.GetString(94773)),
                                          StringTable.GetString(1171253), EscapeSqlLiteral(priceType), StringTable.GetString(1171328), EscapeSqlLiteral(BTypeID), StringTable.GetString(16124) };
                         json = string.Concat(arr);
-                        b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
+                        b = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(json) > 0;
                     }
                     else
                     {
@@ -127,7 +127,7 @@ namespace DBUtility.PhoneInterface
                                          StringTable.GetString(1171169), EscapeSqlLiteral(UpdateReason), StringTable.GetString(95242), now, StringTable.GetString(1171202), DateTime.Now.ToString(StringTable.GetString(94773)),
                                          StringTable.GetString(1171253), EscapeSqlLiteral(priceType), StringTable.GetString(1171328), EscapeSqlLiteral(BTypeID), StringTable.GetString(16124) };
                         json = string.Concat(arr);
-                        b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
+                        b = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(json) > 0;
                     }
                 }
                 else if (Image3 == "")
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
                                      StringTable.GetString(1171169), EscapeSqlLiteral(UpdateReason), StringTable.GetString(95242), now, StringTable.GetString(1171202), DateTime.Now.ToString(StringTable.GetString(94773)),
                                      StringTable.GetString(1171253), EscapeSqlLiteral(priceType), StringTable.GetString(1171328), EscapeSqlLiteral(BTypeID), StringTable.GetString(16124) };
                     json = string.Concat(arr);
-                    b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
+                    b = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(json) > 0;
                 }
                 else
                 {
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
                                      StringTable.GetString(1171169), EscapeSqlLiteral(UpdateReason), StringTable.GetString(95242), now, StringTable.GetString(1171202), DateTime.Now.ToString(StringTable.GetString(94773)),
                                      StringTable.GetString(1171253), EscapeSqlLiteral(priceType), StringTable.GetString(1171328), EscapeSqlLiteral(BTypeID), StringTable.GetString(16124) };
                     json = string.Concat(arr);
-                    b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
+                    b = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(json) > 0;
                 }
             }
             catch
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface
                                  StringTable.GetString(1171169), EscapeSqlLiteral(UpdateReason), StringTable.GetString(95242), now, StringTable.GetString(1171673), DateTime.Now.ToString(StringTable.GetString(94773)),
                                  StringTable.GetString(1171746), EscapeSqlLiteral(priceType), StringTable.GetString(1171328), EscapeSqlLiteral(BTypeID), StringTable.GetString(16124) };
                 json = string.Concat(arr);
-                b = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), json) > 0;
+                b = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(json) > 0;
             }
 
             return b;

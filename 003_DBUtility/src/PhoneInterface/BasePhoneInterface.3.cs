@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
 
                         };
                 formID = string.Concat(strArry);
-                if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), formID) > 0)
+                if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(formID) > 0)
                 {
                     result = true;
                 }
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
 
                         };
                 formID = string.Concat(strArry);
-                result = (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), formID) > 0 ? true : false);
+                result = (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(formID) > 0 ? true : false);
             }
             return result;
         }
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
                             "NULL"
                         };
             string formID = string.Concat(strArry);
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), formID) <= 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(formID) <= 0)
             {
                 return false;
             }

@@ -26,8 +26,8 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string check = StringTable.GetString(1173247) + EscapeSqlText(UserCode) + StringTable.GetString(1173356) + EscapeSqlText(BTypeID_) + StringTable.GetString(4546);
-                DataTable vCheck = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), check)), 0);
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vCheck), 0), 0).ToString()) > 0)
+                DataTable vCheck = DbHelperSQL.getDataBase(DbName).Query(check).Tables[0];
+                if (int.Parse(vCheck.Rows[0][0].ToString()) > 0)
                 {
                     flag = "调用至账套主认证数据上传成功";
                 }
@@ -40,18 +40,18 @@ namespace DBUtility.PhoneInterface
 
                     string master = "select count(*) from btype where  MasterFlag in(0,1)  and BTypeID='" +
                      EscapeSqlText(BTypeID_) + "'" + StringTable.GetString(3626);
-                    DataTable vMaster = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), master)), 0);
-                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vMaster), 0), 0).ToString()) > 0)
+                    DataTable vMaster = DbHelperSQL.getDataBase(DbName).Query(master).Tables[0];
+                    if (int.Parse(vMaster.Rows[0][0].ToString()) > 0)
                     {
                         sql = "update BType SET PriceTypeID='" + EscapeSqlText(PriceTypeid) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "'" + StringTable.GetString(3626);
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
                     }
                     else
                     {
 
                         sql = "insert into BType(BTypeID,PriceTypeID,feeType,CreditLevel,CreditValue,SendDays,SortFullName,SortNumber,FullName,AccountIDs,RelationsID,ShopID,Immortal,FrozenFlag,CarAuto,CarDay,SystemType) " +
                    "values ('" + EscapeSqlText(BTypeID_) + "','" + EscapeSqlText(PriceTypeid) + "'" + StringTable.GetString(1173839);
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
                     }
 
 
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
                     {
                         sql = sql + " update btype set Logo = '" + EscapeSqlText(UserCode) + "' where BTypeID='" + EscapeSqlText(BTypeID_) + "' ";
                     }
-                    if (sql != "" && SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql) > 0)
+                    if (sql != "" && DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql) > 0)
                     {
                         flag = "修改成功";
                     }
@@ -96,9 +96,9 @@ namespace DBUtility.PhoneInterface
                         hparameter.Add("@LoginID", "子账号添加客户");
                         hparameter.Add("@Mobile", "");
                         DataTable vTable = new DataTable();
-                        vTable = ProcedureExecutor.Execute(SharedHolder077.RunProcedure(Holder135.Resolve(DbName), "procBtypeTonghua", vTable, hparameter));
-                        sql = StringTable.GetString(1174395) + EscapeSqlText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(vTable), 0), 0).ToString()) + StringTable.GetString(1174458) + EscapeSqlText(BTypeID_) + "' ";
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                        vTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure("procBtypeTonghua", vTable, hparameter));
+                        sql = StringTable.GetString(1174395) + EscapeSqlText(vTable.Rows[0][0].ToString()) + StringTable.GetString(1174458) + EscapeSqlText(BTypeID_) + "' ";
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
                     }
                     catch
                     {
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
                     + "left join GoodsType c on a.TypeID=c.TypeID where a.Visible=0 and a.UseFlag=0 and a.GoodsCode <>'000' "
                     + "and (a.Launch=21 or a.Launch in (select LaunchID from Launch where BTypeID='" + EscapeSqlText(BTypeID) + "' and FrozenFlag=0))";
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), 0);
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[0];
 
         }
 
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
         public bool insertnewbtypeid(string DbName,string Btypeid,string Lodeid,string loginid)
         {
             string sql = StringTable.GetString(1174655) + "'" + EscapeSqlText(Btypeid) + "','" + EscapeSqlText(Lodeid) + "','" + EscapeSqlText(loginid) + "'" + StringTable.GetString(1174809);
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql) > 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql) > 0)
             {
                 return true;
             }

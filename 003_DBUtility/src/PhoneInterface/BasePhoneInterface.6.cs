@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("select @@IDENTITY");
 
             // GetSingle's result is passed back as the id. A null result is reported as 0.
-            object obj = Holder0652.GetSingle(Holder135.Resolve(DbName), strSql.ToString());
+            object obj = Holder0652.GetSingle(DbHelperSQL.getDataBase(DbName), strSql.ToString());
             if (obj == null)
             {
                 return 0;
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
             // The match is on the text of EtypeID and SiginDate as stored, so the date must be
             // formatted the same way as when the summary was added.
             strSql.AppendFormat(" where EtypeID='{0}' and SiginDate='{1}'", EscapeSqlLiteral(model.EtypeID), EscapeSqlLiteral(model.SiginDate));
-            return SharedSlot129.Exists(Holder135.Resolve(DbName), strSql.ToString());
+            return DbHelperSQL.getDataBase(DbName).DataSideExist(strSql.ToString());
         }
         #endregion Belrator_SignCount---end
 
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
             strSql.AppendFormat("insert into Belrator_BtypeSign (BetweenTime,LeaveAddress,InputDate,ClickIn,EtypeID,BtypeId,BtClient) select '{0}','{1}','{2}',0,EtypeID,BtypeId,1 from Belrator_Etype where EtypeID='{3}' and BtypeId='{4}' and not exists (select 1 from Belrator_BtypeSign where EtypeID='{5}' and BtypeId='{6}')", EscapeSqlLiteral(BetweenTime), EscapeSqlLiteral(LeaveAddress), DateTime.Now.ToString(), EscapeSqlLiteral(EtypeId), EscapeSqlLiteral(BtypeId), EscapeSqlLiteral(EtypeId), EscapeSqlLiteral(BtypeId));
             // A duplicate pair or an unknown employee and BtypeId affects no rows and returns
             // false. The method returns true only when at least one row was inserted.
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString()) <= 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString()) <= 0)
             {
                 result = false;
             }

@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(strSql2.ToString().Remove(strSql2.Length - IntConstants.GetIndex(133852)));
                 strSql.Append(StringTable.GetString(12543));
                 strSql.Append(StringTable.GetString(5478));
-                object obj =SqlHelper.GetSingle(Holder135.Resolve(DbName), strSql.ToString());
+                object obj =SqlHelper.GetSingle(DbHelperSQL.getDataBase(DbName), strSql.ToString());
             if (obj == null)
             {
                     return IntConstants.GetIndex(133856);
@@ -169,7 +169,7 @@ namespace DBUtility.PhoneInterface
                 parts[IntConstants.GetIndex(133876)] = recordDate.ToString(StringTable.GetString(94773));
                 parts[IntConstants.GetIndex(133880)] = StringTable.GetString(3626);
                 strSql.Append(string.Concat(parts));
-                return SqlHelper.Exists(Holder135.Resolve(DbName), strSql.ToString());
+                return SqlHelper.Exists(DbHelperSQL.getDataBase(DbName), strSql.ToString());
             }
         }
 }

@@ -65,16 +65,16 @@ namespace DBUtility.PhoneInterface
             string strSql = string.Concat(StringTable.GetString(1170716), BTypeID == null ? null : BTypeID.Replace("'", "''"), StringTable.GetString(16124));
             // DbName picks the target through Holder135.Resolve, and strSql is the text handed on
             // with it. The rows and cell checked below all come from this one table.
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql)), IntConstants.GetIndex(131248));
+            DataTable dt = DbHelperSQL.getDataBase(DbName).Query(strSql).Tables[IntConstants.GetIndex(131248)];
             // A cell is read only when the row count exceeds the IntConstants threshold. At or
             // below it, the default stands and no column is touched, so such a result never
             // reaches the column access below.
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(131252))
+            if (dt.Rows.Count > IntConstants.GetIndex(131252))
             {
                 // Both the row and the column are chosen by IntConstants entries.
                 // SingletonHolder116.ToText turns the cell into text, so the comparison below is
                 // on its text form, not its stored type.
-                object value = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(131256)), IntConstants.GetIndex(131260));
+                object value = dt.Rows[IntConstants.GetIndex(131256)][IntConstants.GetIndex(131260)];
                 // The cell text is compared with StringTable entry 12982, the same entry that
                 // seeds PNum, KNum, BNum, ANum, SNum and ENum above. Changing that entry, or
                 // moving those fields to another key, also changes this test, so keep the two uses

@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder retSql_008 = sb.Append(" and A.KTypeID = " + SqlLit(KTypeID_) + " and A.DeptID in(select id from gy_suppliercenterlevel  where levelclass = 1 and  P_ID = " + SqlLit(DTypeID_) + ") and A.ETypeID = " + SqlLit(ETypeID) + " and A.BTypeID = " + SqlLit(BTypeID_) + " and M.SupplierDefine16 = " + j + " and M.BTypeID = " + SqlLit(BTypeID_) + " and M.SupplierDefine16 = " + j + "");
             StringBuilder retSql_009 = sb.Append(" and B.status > 0 and B.ROB = 1 and A.BTypeID = " + SqlLit(BTypeID_) + " and M.BTypeID = " + SqlLit(BTypeID_) + " " + A_BNum + sortID);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), datatable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), datatable);
         }
 
         private static string SqlLit(string value)

@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
 					stringBuilder.Append(StringTable.GetString(1711179));
 					stringBuilder.Append(StringTable.GetString(1516411) + EscapeSql(BillNumberID) + StringTable.GetString(1511989) + EscapeSql(BillTypeID) + StringTable.GetString(3626) + text);
 				}
-				dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+				dataTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
 			}
 			else if (IsBusiness == StringTable.GetString(1198786) || IsBusiness == StringTable.GetString(1198824))
 			{
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
 					stringBuilder.Append(StringTable.GetString(1511411));
 					stringBuilder.Append(StringTable.GetString(1517055) + EscapeSql(BillNumberID) + StringTable.GetString(1511989) + EscapeSql(BillTypeID) + StringTable.GetString(3626));
 					stringBuilder.Append(StringTable.GetString(1607526) + text);
-					dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+					dataTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
 				}
 				else
 				{
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
 					stringBuilder.Append(StringTable.GetString(1521563) + text2 + StringTable.GetString(1751356) + EscapeSql(BillNumberID) + StringTable.GetString(1380503));
 					stringBuilder.Append(StringTable.GetString(1712845));
 					stringBuilder.Append(StringTable.GetString(1522304) + EscapeSql(BillNumberID) + StringTable.GetString(1511989) + EscapeSql(BillTypeID) + StringTable.GetString(3626) + text3 + StringTable.GetString(195092) + text);
-					dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+					dataTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
 					if (!dataTable.Columns.Contains(StringTable.GetString(1610848)))
 					{
 						dataTable.Columns.Add(StringTable.GetString(1610848), typeof(string));
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
 						if (BillNumberID != "" || BillTypeID != "")
 						{
 							string text6 = StringTable.GetString(1610896) + EscapeSql(BillNumberID) + StringTable.GetString(1611110) + EscapeSql(BillTypeID) + StringTable.GetString(1611147);
-							DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), text6)), IntConstants.GetIndex(169264));
+							DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(text6).Tables[IntConstants.GetIndex(169264)];
 							if (dataTable2.Rows.Count > 0)
 							{
 								int num2 = 0;
@@ -140,7 +140,7 @@ namespace DBUtility.PhoneInterface
 								row[StringTable.GetString(1610848)] = text5.Substring(IntConstants.GetIndex(169280));
 							}
 							string text7 = StringTable.GetString(1611196) + EscapeSql(BillNumberID) + StringTable.GetString(1611460);
-							DataTable dataTable3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), text7)), IntConstants.GetIndex(169284));
+							DataTable dataTable3 = DbHelperSQL.getDataBase(DbName).Query(text7).Tables[IntConstants.GetIndex(169284)];
 							if (dataTable3.Rows.Count > 0)
 							{
 								row[StringTable.GetString(1610879)] = dataTable3.Rows[IntConstants.GetIndex(169292)][IntConstants.GetIndex(169296)].ToString();
@@ -186,12 +186,12 @@ namespace DBUtility.PhoneInterface
 				stringBuilder.Append(StringTable.GetString(1616385) + EscapeSql(BillNumberID) + StringTable.GetString(1380503));
 				stringBuilder.Append(StringTable.GetString(1616753));
 				stringBuilder.Append(StringTable.GetString(1526808) + EscapeSql(BillNumberID) + StringTable.GetString(1511989) + EscapeSql(BillTypeID) + StringTable.GetString(3626) + text);
-				dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+				dataTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
 			}
 			else
 			{
 				stringBuilder.Append(StringTable.GetString(45231));
-				dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+				dataTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
 			}
 			return dataTable;
 		}

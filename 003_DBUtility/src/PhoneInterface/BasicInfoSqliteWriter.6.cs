@@ -266,8 +266,8 @@ namespace DBUtility.PhoneInterface
 			{
 				builder.Append(StringTable.GetString(45231));
 			}
-			DataTable dataTable = SharedSlot139.CreateTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(builder), dataTable);
+			DataTable dataTable = new DataTable();
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(builder), dataTable);
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public int GetMaxId(string DbName)
 	{
-		return MaxIdQuery.GetMaxID(Holder135.Resolve(DbName), DbName, StringTable.GetString(3015256), StringTable.GetString(3017648));
+		return DbHelperSQL.getDataBase(DbName).GetMaxID(StringTable.GetString(3015256), StringTable.GetString(3017648), null);
 }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringTable.GetString(3017695));
             strSql.Append(StringTable.GetString(3012017) + PubConstant.GetSqlValue(BillNumberID) + StringTable.GetString(3626));
-            return SharedHolder081.Exists(Holder135.Resolve(DbName), strSql.ToString());
+            return DbHelperSQL.getDataBase(DbName).Exists(strSql.ToString());
         }
 
 		/// <summary>
@@ -211,13 +211,13 @@ namespace DBUtility.PhoneInterface
             strSql.Append(strSql2.ToString().Remove(strSql2.Length - IntConstants.GetIndex(271536)));
             strSql.Append(StringTable.GetString(12543));
             strSql.Append(StringTable.GetString(5478));
-            object obj = Holder0652.GetSingle(Holder135.Resolve(DbName), strSql.ToString());
+            object obj = Holder0652.GetSingle(DbHelperSQL.getDataBase(DbName), strSql.ToString());
             if (obj == null)
             {
                 string strSql3 = StringTable.GetString(3018427) + PubConstant.GetSqlValue(ModelBillNumberReader.Get(model)) + StringTable.GetString(16124);
                 strSql3 = strSql3 + StringTable.GetString(3018530) + PubConstant.GetSqlValue(ModelBillNumberReader.Get(model)) + StringTable.GetString(16124);
 
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strSql3);
+                DbHelperSQL.getDataBase(DbName).ExecuteSql(strSql3);
                 return IntConstants.GetIndex(271540);
             }
             else
@@ -391,7 +391,7 @@ namespace DBUtility.PhoneInterface
 			int n = strSql.ToString().IndexOf(StringTable.GetString(64));
 			strSql.Remove(n, IntConstants.GetIndex(271544));
 			strSql.Append(string.Format(StringTable.GetString(109226), (object)SharedSlot029.Get(model)));
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString()) > IntConstants.GetIndex(271548))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString()) > IntConstants.GetIndex(271548))
 			{
 				return IntConstants.GetIndex(271552) != 0;
 			}
@@ -409,7 +409,7 @@ namespace DBUtility.PhoneInterface
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append(StringTable.GetString(3019621));
 			strSql.Append(StringTable.GetString(3012017) + PubConstant.GetSqlValue(BillNumberID) + StringTable.GetString(75));
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString()) > IntConstants.GetIndex(271560))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString()) > IntConstants.GetIndex(271560))
 			{
 				return IntConstants.GetIndex(271564) != 0;
 			}
@@ -426,7 +426,7 @@ namespace DBUtility.PhoneInterface
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append(StringTable.GetString(3019621));
 			strSql.Append(StringTable.GetString(3014327) + Numlist + StringTable.GetString(1380503));
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString()) > IntConstants.GetIndex(271572))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString()) > IntConstants.GetIndex(271572))
 			{
 				return IntConstants.GetIndex(271576) != 0;
 			}
@@ -449,7 +449,7 @@ namespace DBUtility.PhoneInterface
 			strSql.Append(StringTable.GetString(3020556));
             strSql.Append(string.Format(StringTable.GetString(109226), (object)Num));
 			Model.Belrator_BillIndex_List model=new Model.Belrator_BillIndex_List();
-            DataSet ds = ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString());
+            DataSet ds = DbHelperSQL.getDataBase(DbName).Query(strSql.ToString());
             if (ds.Tables[IntConstants.GetIndex(271584)].Rows.Count > IntConstants.GetIndex(271588))
 			{
                 if (GetCell(ds, IntConstants.GetIndex(271592), IntConstants.GetIndex(271596), StringTable.GetString(3015256)) != null)
@@ -597,7 +597,7 @@ namespace DBUtility.PhoneInterface
 			{
 				strSql.Append(StringTable.GetString(389705)+strWhere);
 			}
-			return ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString());
+			return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString());
 		}
 
 
@@ -619,7 +619,7 @@ namespace DBUtility.PhoneInterface
 				strSql.Append(StringTable.GetString(389705)+strWhere);
 			}
 			strSql.Append(StringTable.GetString(39176)+filedOrder);
-			return ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString());
+			return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString());
 		}
 
 		/// <summary>
@@ -633,7 +633,7 @@ namespace DBUtility.PhoneInterface
 			{
 				strSql.Append(StringTable.GetString(389705)+strWhere);
 			}
-			object obj = Holder0652.GetSingle(Holder135.Resolve(DbName), strSql.ToString());
+			object obj = Holder0652.GetSingle(DbHelperSQL.getDataBase(DbName), strSql.ToString());
 			if (obj == null)
 			{
 				return IntConstants.GetIndex(272004);
@@ -666,7 +666,7 @@ namespace DBUtility.PhoneInterface
 			}
 			strSql.Append(StringTable.GetString(1792914));
             strSql.AppendFormat(StringTable.GetString(1792925), startIndex, endIndex);
-			return ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString());
+			return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString());
 		}
 
 		#endregion  BasicMethod

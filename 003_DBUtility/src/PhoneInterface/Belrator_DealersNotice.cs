@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
                 strArr[5] = (EndDate ?? string.Empty).Replace("'", "''");
                 strArr[6] = "')";
                 string strcontent = string.Concat(strArr);
-                DataTable dt = Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strcontent).Tables[0];
+                DataTable dt = DbHelperSQL.getDataBase(DbName).Query(strcontent).Tables[0];
                 int TempCount = dt.Rows.Count;
 
 

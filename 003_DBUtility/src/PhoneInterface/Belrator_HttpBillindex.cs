@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
 
 
 
-                    return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strsqlorder.ToString()).Tables[0];
+                    return DbHelperSQL.getDataBase(DbName).Query(strsqlorder.ToString()).Tables[0];
                 }
                 #endregion;
         }
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
                     strsqlorder.Append(" left join Belrator_cy_LoginTmp as c on a.LoginID=c.MUTEL_");
                     strsqlorder.Append(" where 1=1 " + xiwamaxtime + " order by a.BillID desc ");
 
-                    return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strsqlorder.ToString());
+                    return DbHelperSQL.getDataBase(DbName).Query(strsqlorder.ToString());
                 }
         #endregion;
     }

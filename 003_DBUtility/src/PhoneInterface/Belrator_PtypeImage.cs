@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
 
             string strsqlorder = string.Concat(" SELECT distinct PTypeOID AS PTypeOID ,case  when (ImagePath is null OR  ImagePath = '' ) then '' else Cast(PTypeOID as varchar(100)) + '.jpg' end AS ImagePath,UpdateTime  FROM Belrator_cy_PtypeTmpTB WHERE UsedFlag=2 ", strMid, " and PTypeOID Not in(SELECT PTypeOID FROM Belrator_cy_BatchTmpTBbs WHERE IsUsedID = 1)  order by UpdateTime desc");
 
-            return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strsqlorder.ToString()).Tables[0];
+            return DbHelperSQL.getDataBase(DbName).Query(strsqlorder.ToString()).Tables[0];
         }
 
 

@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
                 sbSql.Append(StringTable.GetString(1259919));
                 sbSql.Append(StringTable.GetString(1585947));
             }
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 0)
             {
                 return ret;
             }
@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             // '¥12/' becomes '12'. Rows already normalised are left unchanged, so running this
             // again is harmless.
             sbSql.Append(" update odproduct set price=replace(replace(price,'¥',''),'/',''); ");
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 0)
             {
                 return ret;
             }
@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
             {
                 sbSql = new StringBuilder();
                 sbSql.Append(StringTable.GetString(1689365));
-                if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 0)
+                if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 0)
                 {
                     return ret;
                 }
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(StringTable.GetString(1261426));
             // This batch's result is ignored, so a failure here does not stop the upgrade; every
             // other schema batch returns false when ExecuteNonQuery reports a negative count.
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString());
 
             sbSql = new StringBuilder();
             sbSql.Append(StringTable.GetString(1261606));
@@ -93,14 +93,14 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(StringTable.GetString(1689968));
             sbSql.Append(StringTable.GetString(1262231));
             sbSql.Append(StringTable.GetString(1690093));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 0)
             {
                 return ret;
             }
 
             // The table checked here must exist after the rebuild above; if it is missing the
             // method stops before any data is filled.
-            ret = TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636));
+            ret = DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U");
             if (!ret)
             {
                 return ret;
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
             string querySql = "";
             string detailSql = "";
             string checkSql = StringTable.GetString(399676);
-            DataTable dtCheck = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), 0);
+            DataTable dtCheck = DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[0];
             // No row from the check query selects the last fallback pair; a row whose first column
             // is empty selects a different pair, so an empty value and a missing row are not
             // treated alike.
@@ -158,78 +158,78 @@ namespace DBUtility.PhoneInterface
             // Each fill must succeed before the next runs; the first false is returned at once and
             // later tables are left unfilled, so the order of these calls is the order in which
             // tables get data.
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1264526), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1264526), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), detailSql, StringTable.GetString(1263465), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), detailSql, StringTable.GetString(1263465), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1703731);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1265535), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1265535), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1704859);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1270053), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1270053), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1589330);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1271557), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1271557), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1705995);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1274282), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1274282), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1706593);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1279363), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1279363), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1591516);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1280682), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1280682), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1592008);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1281475), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1281475), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1592360);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1282286), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1282286), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1592722);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1593066), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1593066), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1708581);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1283966), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1283966), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1593935);
-            ret = SentinelHolder102.Fill(Holder135.Resolve(DbName), querySql, StringTable.GetString(1284395), connectstr, EditionName);
+            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1284395), connectstr, EditionName);
             if (!ret)
             {
                 return ret;

@@ -254,8 +254,8 @@ namespace DBUtility.PhoneInterface
                 sb.Append(StringTable.GetString(45231));
             }
 
-            DataTable dt = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sb), dt);
+            DataTable dt = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sb), dt);
         }
 
         private static string EscapeSqlValue(string value)

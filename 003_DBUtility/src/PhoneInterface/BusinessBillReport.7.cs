@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
             Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string SortStr = "";
             if (SortID != null)
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             AppendTexts(strSql, 1730996, 1731186, 1731384, 1731471, 1731474, 1731543);
             strSql.Append(string.Concat(StringTable.GetString(1731614), sPType, StringTable.GetString(1731647), SortStr));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
 
         private static void AppendTexts(StringBuilder strSql, params int[] textIds)

@@ -259,7 +259,7 @@ namespace DBUtility.PhoneInterface
                 StringTable.GetString(1746000),
                 str
             }));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
         }
     }
 }

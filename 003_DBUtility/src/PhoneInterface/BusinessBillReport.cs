@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
 
             // The empty table is handed to the builder, and the executor's returned table replaces
             // it. Callers get whatever that call returns.
-            dt = ProcedureExecutor.Execute(SqlBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(1552500), dt, parameters));
+            dt = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1552500), dt, parameters));
 
             return dt;
         }

@@ -38,8 +38,8 @@ namespace DBUtility.PhoneInterface
                 dt2 = LoadTable(DbName, Sql, IntConstants.GetIndex(216976));
                 if (RowCount(dt2) > IntConstants.GetIndex(216980))
                 {
-                    SNames = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt2), IntConstants.GetIndex(216984)), StringTable.GetString(2029887)).ToString();
-                    ParentNames = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt2), IntConstants.GetIndex(216988)), StringTable.GetString(2028447)).ToString();
+                    SNames = dt2.Rows[IntConstants.GetIndex(216984)][StringTable.GetString(2029887)].ToString();
+                    ParentNames = dt2.Rows[IntConstants.GetIndex(216988)][StringTable.GetString(2028447)].ToString();
                 }
 
                 string[] countParts = new string[IntConstants.GetIndex(216992)];
@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
                     pars.Add(StringTable.GetString(1174317), StringTable.GetString(1226557));
                     pars.Add(StringTable.GetString(1174345), "");
                     DataTable procTable = new DataTable();
-                    procTable = ProcedureExecutor.Execute(SharedHolder077.Run(Holder135.Resolve(DbName), StringTable.GetString(1174364), procTable, pars));
+                    procTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1174364), procTable, pars));
                     string[] logParts = new string[IntConstants.GetIndex(217104)];
                     logParts[IntConstants.GetIndex(217108)] = StringTable.GetString(2030127);
                     logParts[IntConstants.GetIndex(217112)] = CellText(procTable, IntConstants.GetIndex(217116), IntConstants.GetIndex(217120));
@@ -294,7 +294,7 @@ namespace DBUtility.PhoneInterface
                     dics.Add(StringTable.GetString(2085520), IntConstants.GetIndex(217400));
                     dics.Add(StringTable.GetString(2085533), IntConstants.GetIndex(217404));
                     dics.Add(StringTable.GetString(4229), IntConstants.GetIndex(217408));
-                    dt = ProcedureExecutor.Execute(SharedHolder058.Run(Holder135.Resolve(DbName), StringTable.GetString(2030262), dt, dics));
+                    dt = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2030262), dt, dics));
 
                     string[] recordParts = new string[IntConstants.GetIndex(217412)];
                     recordParts[IntConstants.GetIndex(217416)] = StringTable.GetString(2030281);
@@ -303,7 +303,7 @@ namespace DBUtility.PhoneInterface
                     recordParts[IntConstants.GetIndex(217428)] = StringConverter.Get(ufz);
                     recordParts[IntConstants.GetIndex(217432)] = StringTable.GetString(75);
                     string recordSql = string.Concat(recordParts);
-                    NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), recordSql);
+                    DbHelperSQL.getDataBase(DbName).ExecuteSql(recordSql);
                 }
                 catch
                 {
@@ -358,7 +358,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(1554116), "");
                             dics.Add(StringTable.GetString(7168), "");
                             dics.Add(StringTable.GetString(2085556), StringTable.GetString(39499));
-                            SentinelHolder118.Insert(Holder135.Resolve(DbName), StringTable.GetString(2028987), dics);
+                            DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2028987), dics);
                         }
                         catch
                         {
@@ -378,7 +378,7 @@ namespace DBUtility.PhoneInterface
                                 int index = IntConstants.GetIndex(217540);
                                 while (index < items.Length)
                                 {
-                                    DbHelperSQL db = Holder135.Resolve(DbName);
+                                    DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                                     string[] itemParts = new string[IntConstants.GetIndex(217544)];
                                     itemParts[IntConstants.GetIndex(217548)] = StringTable.GetString(2030369);
                                     itemParts[IntConstants.GetIndex(217552)] = StringConverter.Get(ufz);
@@ -389,13 +389,13 @@ namespace DBUtility.PhoneInterface
                                     itemParts[IntConstants.GetIndex(217580)] = StringTable.GetString(13738);
                                     itemParts[IntConstants.GetIndex(217584)] = SqlText(SingletonHolder116.ToText(items[index]));
                                     itemParts[IntConstants.GetIndex(217588)] = StringTable.GetString(2029170);
-                                    SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
+                                    db.ExecuteNonQuery(string.Concat(itemParts));
                                     index += IntConstants.GetIndex(217592);
                                 }
                             }
                             else
                             {
-                                DbHelperSQL db = Holder135.Resolve(DbName);
+                                DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                                 string[] itemParts = new string[IntConstants.GetIndex(217596)];
                                 itemParts[IntConstants.GetIndex(217600)] = StringTable.GetString(2030602);
                                 itemParts[IntConstants.GetIndex(217604)] = StringConverter.Get(ufz);
@@ -406,7 +406,7 @@ namespace DBUtility.PhoneInterface
                                 itemParts[IntConstants.GetIndex(217632)] = StringTable.GetString(13738);
                                 itemParts[IntConstants.GetIndex(217636)] = FirstFieldGetter.Get(ufz);
                                 itemParts[IntConstants.GetIndex(217640)] = StringTable.GetString(2029170);
-                                SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
+                                db.ExecuteNonQuery(string.Concat(itemParts));
                             }
                         }
                     }
@@ -427,7 +427,7 @@ namespace DBUtility.PhoneInterface
                                 int index = IntConstants.GetIndex(217660);
                                 while (index < items.Length)
                                 {
-                                    DbHelperSQL db = Holder135.Resolve(DbName);
+                                    DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                                     string[] itemParts = new string[IntConstants.GetIndex(217664)];
                                     itemParts[IntConstants.GetIndex(217668)] = StringTable.GetString(2084227);
                                     itemParts[IntConstants.GetIndex(217672)] = StringConverter.Get(ufz);
@@ -438,13 +438,13 @@ namespace DBUtility.PhoneInterface
                                     itemParts[IntConstants.GetIndex(217700)] = StringTable.GetString(13738);
                                     itemParts[IntConstants.GetIndex(217704)] = SingletonHolder116.ToText(items[index]);
                                     itemParts[IntConstants.GetIndex(217708)] = StringTable.GetString(2029170);
-                                    SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
+                                    db.ExecuteNonQuery(string.Concat(itemParts));
                                     index += IntConstants.GetIndex(217712);
                                 }
                             }
                             else
                             {
-                                DbHelperSQL db = Holder135.Resolve(DbName);
+                                DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                                 string[] itemParts = new string[IntConstants.GetIndex(217716)];
                                 itemParts[IntConstants.GetIndex(217720)] = StringTable.GetString(2084227);
                                 itemParts[IntConstants.GetIndex(217724)] = StringConverter.Get(ufz);
@@ -455,7 +455,7 @@ namespace DBUtility.PhoneInterface
                                 itemParts[IntConstants.GetIndex(217752)] = StringTable.GetString(13738);
                                 itemParts[IntConstants.GetIndex(217756)] = SecondFieldGetter.Get(ufz);
                                 itemParts[IntConstants.GetIndex(217760)] = StringTable.GetString(2029170);
-                                SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
+                                db.ExecuteNonQuery(string.Concat(itemParts));
                             }
                         }
                     }
@@ -471,8 +471,8 @@ namespace DBUtility.PhoneInterface
                         {
                             dics = new Dictionary<string, object>();
                             dics.Add(StringTable.GetString(1552303), StringTable.GetString(39968));
-                            dics.Add(StringTable.GetString(2085682), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(extraTable), IntConstants.GetIndex(217772)), StringTable.GetString(1174345)).ToString());
-                            ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2085703), dics);
+                            dics.Add(StringTable.GetString(2085682), extraTable.Rows[IntConstants.GetIndex(217772)][StringTable.GetString(1174345)].ToString());
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2085703), dics);
                         }
                     }
                     catch
@@ -487,7 +487,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(1173423));
                             dics.Add(StringTable.GetString(277953), StringConverter.Get(ufz));
                             dics.Add(StringTable.GetString(3666), Holder0222.Get(ufz));
-                            ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dics);
                         }
                         if (SharedHolder078.Get(ufz) != "")
                         {
@@ -495,7 +495,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029424));
                             dics.Add(StringTable.GetString(277953), StringConverter.Get(ufz));
                             dics.Add(StringTable.GetString(3666), SharedHolder078.Get(ufz));
-                            ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dics);
                         }
                         if (Holder003.Get(ufz) != "")
                         {
@@ -503,7 +503,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029435));
                             dics.Add(StringTable.GetString(277953), StringConverter.Get(ufz));
                             dics.Add(StringTable.GetString(3666), Holder003.Get(ufz));
-                            ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dics);
                         }
                         if (FourthFileNameGetter.Get(ufz) != "")
                         {
@@ -511,7 +511,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029446));
                             dics.Add(StringTable.GetString(277953), StringConverter.Get(ufz));
                             dics.Add(StringTable.GetString(3666), FourthFileNameGetter.Get(ufz));
-                            ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dics);
                         }
                         if (FifthFileNameGetter.Get(ufz) != "")
                         {
@@ -519,7 +519,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029457));
                             dics.Add(StringTable.GetString(277953), StringConverter.Get(ufz));
                             dics.Add(StringTable.GetString(3666), FifthFileNameGetter.Get(ufz));
-                            ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dics);
                         }
                         if (InstanceHolder01.Get(ufz) != "")
                         {
@@ -527,7 +527,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029468));
                             dics.Add(StringTable.GetString(277953), StringConverter.Get(ufz));
                             dics.Add(StringTable.GetString(3666), InstanceHolder01.Get(ufz));
-                            ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dics);
                         }
                         if (EighthFileNameGetter.Get(ufz) != "")
                         {
@@ -535,7 +535,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2030910));
                             dics.Add(StringTable.GetString(277953), StringConverter.Get(ufz));
                             dics.Add(StringTable.GetString(3666), EighthFileNameGetter.Get(ufz));
-                            ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dics);
                         }
                         if (Holder1273.Get(ufz) != "")
                         {
@@ -543,7 +543,7 @@ namespace DBUtility.PhoneInterface
                             dics.Add(StringTable.GetString(2029368), StringTable.GetString(2029479));
                             dics.Add(StringTable.GetString(277953), StringConverter.Get(ufz));
                             dics.Add(StringTable.GetString(3666), Holder1273.Get(ufz));
-                            ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dics);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dics);
                         }
                     }
                     catch
@@ -601,7 +601,7 @@ namespace DBUtility.PhoneInterface
                                     DateTime now = DateTime.Now;
                                     imageSql = SqlFormatter.Format(insertTemplate, ownerCode, imageKind, DateFormatter.Format(ref now));
                                 }
-                                SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, imageData);
+                                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, imageData);
                             }
                             catch
                             {
@@ -625,7 +625,7 @@ namespace DBUtility.PhoneInterface
                             blobParts[IntConstants.GetIndex(217936)] = CellText(savedTable, IntConstants.GetIndex(217940), IntConstants.GetIndex(217944));
                             blobParts[IntConstants.GetIndex(217948)] = StringTable.GetString(75);
                             Sql = string.Concat(blobParts);
-                            BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql), sqlParams);
+                            DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(Sql), sqlParams);
                         }
                         catch
                         {
@@ -642,22 +642,22 @@ namespace DBUtility.PhoneInterface
 
         private static DataTable LoadTable(string dbName, string sql, int tableIndex)
         {
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), tableIndex);
+            return DbHelperSQL.getDataBase(dbName).Query(sql).Tables[tableIndex];
         }
 
         private static int RowCount(DataTable table)
         {
-            return RowCounter.CountOf(Holder1342.GetRows(table));
+            return table.Rows.Count;
         }
 
         private static string CellText(DataTable table, int rowIndex, int columnIndex)
         {
-            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnIndex).ToString();
+            return table.Rows[rowIndex][columnIndex].ToString();
         }
 
         private static int ExecuteSql(string dbName, string sql)
         {
-            return SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(dbName), sql);
+            return DbHelperSQL.getDataBase(dbName).ExecuteNonQuery(sql);
         }
     }
 }

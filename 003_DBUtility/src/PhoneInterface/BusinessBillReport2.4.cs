@@ -407,7 +407,7 @@ namespace DBUtility.PhoneInterface
                 str.Append(StringTable.GetString(2261462));
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str))), IntConstants.GetIndex(218596));
+            return DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(str)).Tables[IntConstants.GetIndex(218596)];
         }
         #endregion
     }

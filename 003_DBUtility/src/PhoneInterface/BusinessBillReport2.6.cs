@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             sql = string.Concat(List);
             // Runs the assembled SQL against the connection resolved from DbName. The result is
             // filled into dt.
-            dt = Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), sql, dt);
+            dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(sql, dt);
             return dt;
 
         }
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
             #endregion
             // The SQL text is whatever the State branch appended, executed against the database
             // resolved from DbName.
-            dt = Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Sql.ToString(), dt);
+            dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(Sql.ToString(), dt);
             return dt;
 
         }

@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
             // Keys and values are handed to the registration procedure together, so each key may
             // be added only once. Dictionary.Add throws on a duplicate key.
             Dictionary<string, object> keyValue = new Dictionary<string, object>();
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             keyValue.Add("Parid", Parid);
             keyValue.Add("ManageType", "普通往来");
             keyValue.Add("SortName", FullName);//研发新增目前是用全称代替
@@ -105,18 +105,18 @@ namespace DBUtility.PhoneInterface
             // Runs the registration procedure with every collected key and value. The returned
             // table replaces the empty one created above, and the row count checks below read that
             // result.
-            dt = ProcedureExecutor.Execute(SqlBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(1559628), dt, keyValue));
+            dt = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1559628), dt, keyValue));
 
                 // Follow-up work runs only when the procedure result has more rows than this
                 // threshold. Otherwise rtn is returned as the empty string it was given.
-                if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(181804))
+                if (dt.Rows.Count > IntConstants.GetIndex(181804))
                 {
                     // The ID lookup needs a second, separately tested row count. When it fails,
                     // rtn stays empty, and the step below compares that empty value against its
                     // sentinel.
-                    if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(181808))
+                    if (dt.Rows.Count > IntConstants.GetIndex(181808))
                     {
-                        DbHelperSQL dbhelpersql = Holder135.Resolve(DbName);
+                        DbHelperSQL dbhelpersql = DbHelperSQL.getDataBase(DbName);
 
                         // The lookup condition is built from fixed column names and escaped user
                         // values joined in array order. The slot indexes come from IntConstants,
@@ -131,7 +131,7 @@ namespace DBUtility.PhoneInterface
                         // Reads one column of the matching record, found by UserCode and FullName,
                         // as the ID of the partner just saved. All follow-up steps are keyed on
                         // this value.
-                        rtn = Holder0032.FindColumn(dbhelpersql, string.Concat(_strWhere), IntConstants.GetIndex(181836));
+                        rtn = Convert.ToString(dbhelpersql.GetSingle(string.Concat(_strWhere), IntConstants.GetIndex(181836)));
 
                     }
 
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetSerialStock(string DbName, string STypeID_,string KtypeId,string PtypeId)
         {
-            DataTable NRecord = SharedSlot139.CreateTable();
+            DataTable NRecord = new DataTable();
 
             string strSqlover = "";
             // An empty STypeID_ or KtypeId adds no condition, so that filter is left off the stock
@@ -218,7 +218,7 @@ namespace DBUtility.PhoneInterface
             // filters before the command text is formatted.
             objSql.Append(InstanceHolder012.FormatCommand(StringTable.GetString(1778250), EscapeSqlLiteral(PtypeId), strSqlover));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), objSql.ToString(), NRecord);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(objSql.ToString(), NRecord);
 
         }
 
@@ -233,12 +233,12 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetSerialTrackOnLine(string DbName, string STypeID_, string PTypeSerial)
         {
-            DataTable NRecord = SharedSlot139.CreateTable();
+            DataTable NRecord = new DataTable();
 
             // The trace query is filtered only by the escaped serial number.
             string strRtn = string.Concat(StringTable.GetString(1779818), EscapeSqlLiteral(PTypeSerial), StringTable.GetString(1564697));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strRtn, NRecord);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strRtn, NRecord);
         }
         #endregion
 

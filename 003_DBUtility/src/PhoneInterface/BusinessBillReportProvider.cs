@@ -99,10 +99,10 @@ namespace DBUtility.PhoneInterface
 			dictionary2.Add(StringTable.GetString(1760609), StringTable.GetString(12982));
 			dictionary2.Add(StringTable.GetString(1760642), StringTable.GetString(12982));
 			dictionary2.Add(StringTable.GetString(1776900), StringTable.GetString(12982));
-			dataTable = ProcedureExecutor.Invoke(Ixia.Invoke(Holder135.Resolve(DbName), StringTable.GetString(1555194), dataTable, dictionary2));
+			dataTable = ProcedureExecutor.Invoke(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1555194), dataTable, dictionary2));
 			string text = "";
 			string text2 = StringTable.GetString(1555221) + (insert.Status ?? "").Replace("'", "''") + StringTable.GetString(3626);
-			if (ConnectionFactory.Build(Holder135.Resolve(DbName), text2).Tables[0].Rows.Count == IntConstants.GetIndex(181112))
+			if (DbHelperSQL.getDataBase(DbName).Query(text2).Tables[0].Rows.Count == IntConstants.GetIndex(181112))
 			{
 				text = dataTable.Rows[0][0].ToString();
 			}
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface
 							num10.ToString(),
 							StringTable.GetString(97044)
 						});
-						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), text3);
+						DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(text3);
 					}
 					if (insert.IsCapfr.ToString().Trim() != "")
 					{
@@ -217,7 +217,7 @@ namespace DBUtility.PhoneInterface
 								num10.ToString(),
 								StringTable.GetString(97044)
 							}));
-							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), stringBuilder.ToString());
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(stringBuilder.ToString());
 						}
 						catch
 						{
@@ -270,7 +270,7 @@ namespace DBUtility.PhoneInterface
 								num10.ToString(),
 								StringTable.GetString(97044)
 							});
-							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), text4);
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(text4);
 						}
 						catch
 						{
@@ -322,7 +322,7 @@ namespace DBUtility.PhoneInterface
 									dataTable2.Rows[num12][StringTable.GetString(1224110)].ToString().Replace("'", "''"),
 									StringTable.GetString(4546)
 								});
-								if (ConnectionFactory.Build(Holder135.Resolve(DbName), text8).Tables[0].Rows.Count > 0)
+								if (DbHelperSQL.getDataBase(DbName).Query(text8).Tables[0].Rows.Count > 0)
 								{
 									text8 = string.Concat(new string[]
 									{
@@ -338,7 +338,7 @@ namespace DBUtility.PhoneInterface
 									DateTime now = DateTime.Now;
 									text8 = string.Format(StringTable.GetString(1224465), text, num12 + IntConstants.GetIndex(181696), now.ToString());
 								}
-								SharedSlot012.Invoke(Holder135.Resolve(DbName), text8, array);
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(text8, array);
 							}
 							catch
 							{
@@ -353,19 +353,19 @@ namespace DBUtility.PhoneInterface
 									Convert.ToInt32(dataTable2.Rows[num12][StringTable.GetString(1224110)].ToString().Trim()) - IntConstants.GetIndex(181720),
 									StringTable.GetString(4546)
 								});
-								DataTable dataTable3 = ConnectionFactory.Build(Holder135.Resolve(DbName), text9).Tables[0];
+								DataTable dataTable3 = DbHelperSQL.getDataBase(DbName).Query(text9).Tables[0];
 								if (dataTable3.Rows.Count > 0)
 								{
 									text9 = StringTable.GetString(1552904) + dataTable3.Rows[0][StringTable.GetString(1552879)].ToString().Trim() + StringTable.GetString(3626);
-									SharedSlot012.Invoke(Holder135.Resolve(DbName), text9, array);
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(text9, array);
 								}
 								else
 								{
 									text9 = string.Format(StringTable.GetString(1553119), text);
-									SharedSlot012.Invoke(Holder135.Resolve(DbName), text9, array);
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(text9, array);
 									int num13 = IntConstants.GetIndex(181740);
 									string text10 = StringTable.GetString(1553210);
-									DataTable dataTable4 = ConnectionFactory.Build(Holder135.Resolve(DbName), text10).Tables[0];
+									DataTable dataTable4 = DbHelperSQL.getDataBase(DbName).Query(text10).Tables[0];
 									if (dataTable4.Rows.Count > 0)
 									{
 										num13 = Convert.ToInt32(dataTable4.Rows[0][0].ToString());
@@ -384,7 +384,7 @@ namespace DBUtility.PhoneInterface
 										num13,
 										StringTable.GetString(97044)
 									});
-									SharedSlot012.Invoke(Holder135.Resolve(DbName), text9, array);
+									DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(text9, array);
 								}
 							}
 							catch

@@ -48,13 +48,13 @@ namespace DBUtility.PhoneInterface
 
             // A result below 1 is treated as "nothing pending", so the sync stops before any table
             // is touched.
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 1)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 1)
                 return res;
             // The builder is not cleared, so this statement is appended to the SQL already run and
             // the whole text is executed again.
             sbSql.Length = IntConstants.GetIndex(173812);
             sbSql.Append(StringTable.GetString(1260810));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 1)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 1)
                 return res;
 
             if (EditionName == StringTable.GetString(460) || EditionName == StringTable.GetString(475)
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
                 // SQL that was already executed.
                 sbSql.Length = IntConstants.GetIndex(173820);
                 sbSql.Append(StringTable.GetString(1689365));
-                if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 1)
+                if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 1)
                     return res;
             }
 
@@ -75,7 +75,7 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(StringTable.GetString(1261426));
             // The row count is ignored on purpose, so this step never stops the sync, even when it
             // affects zero rows.
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString());
 
             sbSql = new StringBuilder();
             sbSql.Append(StringTable.GetString(1261606));
@@ -89,12 +89,12 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(StringTable.GetString(1689968));
             sbSql.Append(StringTable.GetString(1262231));
             sbSql.Append(StringTable.GetString(1690093));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSql.ToString()) < 1)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSql.ToString()) < 1)
                 return res;
 
             // The fill steps below need this table. If it is missing, the method returns false
             // before any fill runs.
-            res = TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636));
+            res = DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U");
             if (!res)
                 return res;
 
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
             sqlVersion = StringTable.GetString(399676);
             // The first column of the first row holds the stored data version, which picks the
             // pair of fill queries.
-            dtVersion = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlVersion)), IntConstants.GetIndex(173832));
+            dtVersion = DbHelperSQL.getDataBase(DbName).Query(sqlVersion).Tables[IntConstants.GetIndex(173832)];
             if (dtVersion.Rows.Count > 0)
             {
                 // An empty version gets its own query pair, and that pair is different from the
@@ -147,59 +147,59 @@ namespace DBUtility.PhoneInterface
 
             // Each fill takes a query, a target table, the source connection string and the
             // edition. A false result ends the sync right away, and later tables are not filled.
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1264526), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1264526), connectstr, EditionName);
             if (!res)
                 return false;
             // The item table is filled after the main table, using the query from the same version
             // branch, so the two stay in step.
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFillItem, StringTable.GetString(1263465), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFillItem, StringTable.GetString(1263465), connectstr, EditionName);
             if (!res)
                 return false;
 
             // From here on, the queries do not depend on the version. The tables are filled in a
             // fixed order and the sync stops at the first failure.
             sqlFill = StringTable.GetString(1703731);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1265535), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1265535), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1704859);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1270053), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1270053), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1589330);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1271557), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1271557), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1705995);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1274282), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1274282), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1756789);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1279363), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1279363), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1591516);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1280682), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1280682), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1592008);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1281475), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1281475), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1592360);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1282286), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1282286), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1592722);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1593066), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1593066), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1708581);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1283966), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1283966), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1593935);
-            res = SentinelHolder102.Format(Holder135.Resolve(DbName), sqlFill, StringTable.GetString(1284395), connectstr, EditionName);
+            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1284395), connectstr, EditionName);
             if (!res)
                 return false;
 

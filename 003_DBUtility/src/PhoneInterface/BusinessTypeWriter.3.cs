@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string userIdSql = EscapeSql(UserId);
             string bTypeIdSql = EscapeSql(BTypeID_);
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.GetIndex(174008)] = bTypeIdSql;
             parts[IntConstants.GetIndex(174012)] = StringTable.GetString(1507101);
             strSql3.Append(string.Concat(parts));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
 
         private static string EscapeSql(string value)

@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface {
             OrderParts[5] = TempWhere;
             OrderParts[6] = Order;
             SqlStr.Append(String.Concat(OrderParts));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SqlStr.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SqlStr.ToString(), dt);
         }
     }
 }

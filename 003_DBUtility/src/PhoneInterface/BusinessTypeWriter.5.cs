@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1731474));
             strSql.Append(StringTable.GetString(1731543));
             strSql.Append(StringTable.GetString(1731614) + strWhere + StringTable.GetString(1731647) + strSortStr);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace DBUtility.PhoneInterface
             PTypeID_ = EscapeSql(PTypeID_);
             KTypeID_ = EscapeSql(KTypeID_);
             UserId = EscapeSql(UserId);
-            var retData = SharedSlot139.CreateTable();
+            var retData = new DataTable();
             StringBuilder strSql = new StringBuilder();
             //排序
             string sortDesc = "";
@@ -219,7 +219,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1745835) + j + StringTable.GetString(1745892));
             strSql.Append(StringTable.GetString(1745963) + PTypeID_ + StringTable.GetString(1627889) + PTypeID_ + StringTable.GetString(1746000) + sortDesc);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), retData);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), retData);
         }
     }
 }

@@ -229,8 +229,8 @@ StringTable.GetString(151464) + warehouseSql
 			{
 				strSql.Append(StringTable.GetString(45231));
 			}
-			DataTable dt = SharedSlot139.CreateTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+			DataTable dt = new DataTable();
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
 		}
 	}
 }

@@ -86,20 +86,20 @@ namespace DBUtility.PhoneInterface
 			CZFunction.SetValue(strs, "@Field9", "");
 			CZFunction.SetValue(strs, "@Field10", "");
 			CZFunction.SetValue(strs, "@Locked", "");
-			DataTable dataTable1 = ProcedureExecutor.Execute(SqlBuilder.Build(Holder135.Resolve(DbName), "DBP_AddBType", dataTable, strs));
+			DataTable dataTable1 = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure("DBP_AddBType", dataTable, strs));
 			string str1 = "";
 			if (dataTable1.Rows.Count > 0)
 			{
 				if (dataTable1.Rows.Count > 0)
 				{
-					DbHelperSQL dB = Holder135.Resolve(DbName);
+					DbHelperSQL dB = DbHelperSQL.getDataBase(DbName);
 					string[] tranSqlParam = new string[7];
 					tranSqlParam[0] = "@OperateType";
 					tranSqlParam[1] = (UserCode ?? string.Empty).Replace("'", "''");
 					tranSqlParam[2] = "@BusinessType";
 					tranSqlParam[3] = (FullName ?? string.Empty).Replace("'", "''");
 					tranSqlParam[4] = "@AdjustNumContent";
-					str1 = Holder0032.FindColumn(dB, string.Concat(tranSqlParam), 0);
+					str1 = Convert.ToString(dB.GetSingle(string.Concat(tranSqlParam), 0));
 				}
 				try
 				{

@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
             sbSQL.Append(StringTable.GetString(1731543));
             sbSQL.Append(string.Concat(StringTable.GetString(1731614), PrTypeWhereSql, StringTable.GetString(1731647), Sort_));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sbSQL.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sbSQL.ToString(), dt);
         }
     }
 }

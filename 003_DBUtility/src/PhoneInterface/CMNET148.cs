@@ -43,13 +43,13 @@ namespace DBUtility.PhoneInterface
                 str.Append(StringTable.GetString(1259919));
                 str.Append(StringTable.GetString(1585947));
             }
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), str.ToString()) < IntConstants.GetIndex(182208))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(str.ToString()) < IntConstants.GetIndex(182208))
             {
                 return flag;
             }
             str.Length = 0;
             str.Append(StringTable.GetString(1260810));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), str.ToString()) < IntConstants.GetIndex(182216))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(str.ToString()) < IntConstants.GetIndex(182216))
             {
                 return flag;
             }
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
             {
                 str.Length = 0;
                 str.Append(StringTable.GetString(1689365));
-                if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), str.ToString()) < IntConstants.GetIndex(182224))
+                if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(str.ToString()) < IntConstants.GetIndex(182224))
                 {
                     return flag;
                 }
@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             str.Append(StringTable.GetString(1586121));
             str.Append(StringTable.GetString(1261288));
             str.Append(StringTable.GetString(1261426));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), str.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(str.ToString());
             str = new StringBuilder();
             str.Append(StringTable.GetString(1261606));
             string dateSql = StringTable.GetString(1689759);
@@ -75,11 +75,11 @@ namespace DBUtility.PhoneInterface
             str.Append(StringTable.GetString(1689968));
             str.Append(StringTable.GetString(1262231));
             str.Append(StringTable.GetString(1690093));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), str.ToString()) < IntConstants.GetIndex(182228))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(str.ToString()) < IntConstants.GetIndex(182228))
             {
                 return flag;
             }
-            flag = TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636));
+            flag = DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U");
             if (!flag)
             {
                 return flag;
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
             string strsql = "";
             string strsql2 = "";
             string querySql = StringTable.GetString(399676);
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), querySql)), 0);
+            DataTable dt = DbHelperSQL.getDataBase(DbName).Query(querySql).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 if (dt.Rows[0][0].ToString() == "")
@@ -121,72 +121,72 @@ namespace DBUtility.PhoneInterface
                 strsql = StringTable.GetString(1702067);
                 strsql2 = StringTable.GetString(1702991);
             }
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1264526), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1264526), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql2, StringTable.GetString(1263465), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql2, StringTable.GetString(1263465), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1704859);
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1270053), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1270053), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1589330);
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1271557), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1271557), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1705995);
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1274282), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1274282), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1706593);
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1279363), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1279363), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1591516);
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1280682), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1280682), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1592008);
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1281475), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1281475), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1592360);
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1282286), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1282286), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1592722);
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1593066), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1593066), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1708581);
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1283966), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1283966), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1593935);
-            flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), strsql, StringTable.GetString(1284395), connectstr, EditionName);
+            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1284395), connectstr, EditionName);
             if (!flag)
             {
                 return false;
@@ -227,7 +227,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1506534) + BTypeID_ + StringTable.GetString(1287715) + j + StringTable.GetString(1506601) + V_TypeID + StringTable.GetString(1506861));
             strSql.Append(StringTable.GetString(1506930) + BTypeID_ + StringTable.GetString(1287715) + j + StringTable.GetString(1507001));
             strSql.Append(StringTable.GetString(1332178) + BTypeID_ + StringTable.GetString(1507068) + BTypeID_ + StringTable.GetString(1507101));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
@@ -328,7 +328,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1510465) + BeginDate + StringTable.GetString(1510496) + EndDate + StringTable.GetString(1510527) + PTypeID_ + StringTable.GetString(472134));
             strSql.Append(StringTable.GetString(1319431) + KTypeID_ + StringTable.GetString(1510570) + DTypeID_ + StringTable.GetString(1416379) + ETypeID + StringTable.GetString(1510623) + BTypeID_ + StringTable.GetString(1287715) + j + StringTable.GetString(1510730) + BTypeID_ + StringTable.GetString(1287715) + j + StringTable.GetString(1339291));
             strSql.Append(StringTable.GetString(1510823) + BTypeID_ + StringTable.GetString(1340998) + BTypeID_ + StringTable.GetString(1510868) + B2BNum + iGoodssort);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         public override System.Data.DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
@@ -466,7 +466,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1731474));
             strSql.Append(StringTable.GetString(1731543));
             strSql.Append(StringTable.GetString(1731614) + wss + StringTable.GetString(1731647) + iGoodssort);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         public override System.Data.DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
@@ -666,7 +666,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1745742));
             strSql.Append(StringTable.GetString(1745835) + j + StringTable.GetString(1745892));
             strSql.Append(StringTable.GetString(1745963) + PTypeID_ + StringTable.GetString(1627889) + PTypeID_ + StringTable.GetString(1746000) + iGoodssort);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
     }
 }

@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
             strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1510465) + ToSqlLiteral(BeginDate) + Support.StringTable.GetString(1510496) + ToSqlLiteral(EndDate) + Support.StringTable.GetString(1510527) + ToSqlLiteral(PTypeID_) + Support.StringTable.GetString(472134));
             strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1319431) + ToSqlLiteral(KTypeID_) + Support.StringTable.GetString(1510570) + ToSqlLiteral(DTypeID_) + Support.StringTable.GetString(1416379) + ToSqlLiteral(ETypeID) + Support.StringTable.GetString(1510623) + ToSqlLiteral(BTypeID_) + Support.StringTable.GetString(1287715) + j + Support.StringTable.GetString(1510730) + ToSqlLiteral(BTypeID_) + Support.StringTable.GetString(1287715) + j + Support.StringTable.GetString(1339291));
             strSqlFrom = strSqlFrom.Append(Support.StringTable.GetString(1510823) + ToSqlLiteral(BTypeID_) + Support.StringTable.GetString(1340998) + ToSqlLiteral(BTypeID_) + Support.StringTable.GetString(1510868) + strBTypeWhere1 + strGroupSortID);
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), strSqlFrom.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSqlFrom.ToString(), dt);
         }
     }
 }

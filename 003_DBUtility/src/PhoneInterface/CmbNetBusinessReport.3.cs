@@ -144,7 +144,7 @@ namespace DBUtility.PhoneInterface
             }
 
             // dt is passed empty, and the call's result is returned as is.
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         private static string ToSqlLiteral(string value)

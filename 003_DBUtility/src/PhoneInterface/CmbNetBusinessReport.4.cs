@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
             }
 
             System.Data.DataTable dataTable = new System.Data.DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSqladp.ToString(), dataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSqladp.ToString(), dataTable);
         }
     }
 }

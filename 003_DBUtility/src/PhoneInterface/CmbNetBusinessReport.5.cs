@@ -392,8 +392,8 @@ namespace DBUtility.PhoneInterface
                 }
                 strBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1552288), wherestr1));
             }
-            DataTable table = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strBuilder), table);
+            DataTable table = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strBuilder), table);
         }
 
     }

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder sbSQL = new StringBuilder();
             BTypeID_ = (BTypeID_ ?? string.Empty).Replace("'", "''");
             string goodPriceSql;
@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             strArray[IntConstants.GetIndex(152752)] = StringTable.GetString(1507101);
             sbSQL.Append(string.Concat(strArray));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSQL), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sbSQL), dt);
         }
     }
 }

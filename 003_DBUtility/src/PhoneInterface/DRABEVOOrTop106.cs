@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
             // Field values are collected by name here, then passed as one set to the fill step
             // that runs the registration procedure.
             Dictionary<string, object> dicFiled = new Dictionary<string, object>();
-            DataTable tableCompany = SharedSlot139.CreateTable();
+            DataTable tableCompany = new DataTable();
 
             Holder0542.SetValue(dicFiled, StringTable.GetString(1235337), Parid);
             Holder0542.SetValue(dicFiled, StringTable.GetString(29112), FullName);
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             // Returns the table from the registration procedure; later steps read the new
             // customer's identifiers from its first rows, so they depend on that row and column
             // order.
-            tableCompany = ProcedureExecutor.Execute(TableFiller.Fill(Holder135.Resolve(DbName), StringTable.GetString(2455067), tableCompany, dicFiled));
+            tableCompany = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2455067), tableCompany, dicFiled));
             try
             {
                 // The group link SQL is built by joining fixed pieces with values read from the
@@ -79,25 +79,25 @@ namespace DBUtility.PhoneInterface
                 // identifier.
                 if (GatherBTypeID == "")
                 {
-                    DbHelperSQL dbHelper = Holder135.Resolve(DbName);
+                    DbHelperSQL dbHelper = DbHelperSQL.getDataBase(DbName);
                     string[] strSql = new string[IntConstants.GetIndex(247840)];
                     strSql[IntConstants.GetIndex(247844)] = StringTable.GetString(2640221);
-                    strSql[IntConstants.GetIndex(247848)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247852)), IntConstants.GetIndex(247856)).ToString().Trim();
+                    strSql[IntConstants.GetIndex(247848)] = tableCompany.Rows[IntConstants.GetIndex(247852)][IntConstants.GetIndex(247856)].ToString().Trim();
                     strSql[IntConstants.GetIndex(247860)] = StringTable.GetString(22434);
-                    strSql[IntConstants.GetIndex(247864)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247868)), IntConstants.GetIndex(247872)).ToString().Trim();
+                    strSql[IntConstants.GetIndex(247864)] = tableCompany.Rows[IntConstants.GetIndex(247868)][IntConstants.GetIndex(247872)].ToString().Trim();
                     strSql[IntConstants.GetIndex(247876)] = StringTable.GetString(4546);
-                    int flag = SingletonHolder044.ExecuteNonQuery(dbHelper, string.Concat(strSql));
+                    int flag = dbHelper.ExecuteNonQuery(string.Concat(strSql));
                 }
             }
             catch { }
 
             // rel is the identifier used for the visit profile and returned normally; rel16 is the
             // alternate value returned when rel equals the fallback marker.
-            string rel = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247880)), IntConstants.GetIndex(247884)).ToString().Trim();
-            string rel16 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tableCompany), IntConstants.GetIndex(247888)), IntConstants.GetIndex(247892)).ToString().Trim();
+            string rel = tableCompany.Rows[IntConstants.GetIndex(247880)][IntConstants.GetIndex(247884)].ToString().Trim();
+            string rel16 = tableCompany.Rows[IntConstants.GetIndex(247888)][IntConstants.GetIndex(247892)].ToString().Trim();
             // Both values are copied out before the table is released, so nothing below reads
             // tableCompany.
-            SentinelHolder111.Release(tableCompany);
+            tableCompany.Dispose();
             try
             {
                 // The visit profile, location and route steps run only when rel differs from this

@@ -769,8 +769,8 @@ namespace DBUtility.PhoneInterface
                 sCondition.Append(StringConcatenator3.Concat(StringTable.GetString(2577842), sAcendingString2));
             }
 
-            dt = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sCondition), dt);
+            dt = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sCondition), dt);
         }
     }
 }

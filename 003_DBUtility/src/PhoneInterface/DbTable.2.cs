@@ -29,26 +29,26 @@ namespace DBUtility.PhoneInterface
                 // The query result is taken from the local store, not from the server; the update
                 // that follows is built from its first row, so an empty result skips the update
                 // and the copies still go ahead.
-                DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strTable)), IntConstants.GetIndex(186008));
-                if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(186012))
+                DataTable dataTable = DbHelperSQL.getDataBase(DbName).Query(strTable).Tables[IntConstants.GetIndex(186008)];
+                if (dataTable.Rows.Count > IntConstants.GetIndex(186012))
                 {
                     // The update statement is put together from a fixed prefix, one value taken
                     // from the query result and a fixed suffix; the value is converted to text
                     // before it is joined in.
-                    strTable = string.Concat(StringTable.GetString(1875386), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(186016)), IntConstants.GetIndex(186020)).ToString(), StringTable.GetString(1890607));
+                    strTable = string.Concat(StringTable.GetString(1875386), dataTable.Rows[IntConstants.GetIndex(186016)][IntConstants.GetIndex(186020)].ToString(), StringTable.GetString(1890607));
                     // The row count is not checked, so an update that changes nothing does not
                     // stop the copies that follow.
-                    var i = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strTable);
+                    var i = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strTable);
                 }
 
                 // The second preparatory step repeats the pattern of the first with a different
                 // query and suffix; it runs even when the first found no rows.
                 strTable = StringTable.GetString(1890654);
-                DataTable secondTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strTable)), IntConstants.GetIndex(186024));
-                if (RowCounter.CountOf(Holder1342.GetRows(secondTable)) > IntConstants.GetIndex(186028))
+                DataTable secondTable = DbHelperSQL.getDataBase(DbName).Query(strTable).Tables[IntConstants.GetIndex(186024)];
+                if (secondTable.Rows.Count > IntConstants.GetIndex(186028))
                 {
-                    strTable = string.Concat(StringTable.GetString(1875386), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(secondTable), IntConstants.GetIndex(186032)), IntConstants.GetIndex(186036)).ToString(), StringTable.GetString(1890775));
-                    var i = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strTable);
+                    strTable = string.Concat(StringTable.GetString(1875386), secondTable.Rows[IntConstants.GetIndex(186032)][IntConstants.GetIndex(186036)].ToString(), StringTable.GetString(1890775));
+                    var i = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strTable);
                 }
 
             }
@@ -57,104 +57,104 @@ namespace DBUtility.PhoneInterface
             // the method with its return value, and the copies after it are not attempted, so
             // tables already copied stay in the local store.
             strTable = StringTable.GetString(1873750);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1873882), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1873882), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186040) != 0;
             }
             strTable = StringTable.GetString(1873919);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1874059), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1874059), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186044) != 0;
             }
             strTable = StringTable.GetString(1874106);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1874264), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1874264), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186048) != 0;
             }
             strTable = StringTable.GetString(1874311);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1874741), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1874741), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186052) != 0;
             }
             strTable = StringTable.GetString(1877280);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1877440), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1877440), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186056) != 0;
             }
             strTable = StringTable.GetString(1877945);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1878054), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1878054), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186060) != 0;
             }
             strTable = StringTable.GetString(1878081);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1878267), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1878267), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186064) != 0;
             }
             strTable = StringTable.GetString(1878328);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1878704), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1878704), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186068) != 0;
             }
             strTable = StringTable.GetString(1880511);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1880723), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1880723), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186072) != 0;
             }
             strTable = StringTable.GetString(1880758);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1881052), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1881052), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186076) != 0;
             }
             strTable = StringTable.GetString(1881091);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1881309), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1881309), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186080) != 0;
             }
             strTable = StringTable.GetString(1890828);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1881636), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1881636), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186084) != 0;
             }
             strTable = StringTable.GetString(1882417);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1882605), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1882605), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186088) != 0;
             }
             strTable = StringTable.GetString(1883222);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1883438), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1883438), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186092) != 0;
             }
             strTable = StringTable.GetString(1891078);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1884082), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884082), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186096) != 0;
             }
             strTable = StringTable.GetString(1884109);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1884289), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884289), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186100) != 0;
             }
             strTable = StringTable.GetString(1884326);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1884546), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884546), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186104) != 0;
             }
             strTable = StringTable.GetString(1884583);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1884789), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884789), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186108) != 0;
             }
             strTable = StringTable.GetString(1884824);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1884974), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884974), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186112) != 0;
             }
             // The setting is read from the local store named by DbName after the earlier copies
             // have run, so it reflects whatever those copies left there; a value matching neither
             // list falls through to the default source below.
-            columnValue = Holder0032.FindColumn(Holder135.Resolve(DbName), StringTable.GetString(1885224), IntConstants.GetIndex(186116));
+            columnValue = Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(StringTable.GetString(1885224), IntConstants.GetIndex(186116)));
             if ((columnValue == StringTable.GetString(1049)) || (columnValue == StringTable.GetString(1377)) || (columnValue == StringTable.GetString(1402)) || (columnValue == StringTable.GetString(1427)) || (columnValue == StringTable.GetString(1452)) || (columnValue == StringTable.GetString(1477)) || (columnValue == StringTable.GetString(1554)) || (columnValue == StringTable.GetString(2853)) || (columnValue == StringTable.GetString(2880)))
             {
                 strTable = StringTable.GetString(1885372);
@@ -170,32 +170,32 @@ namespace DBUtility.PhoneInterface
             // The copy for the setting-dependent table is the only step whose source varies with
             // the stored setting rather than with the edition; every other step before this uses a
             // fixed source.
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1886241), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1886241), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186120) != 0;
             }
             strTable = StringTable.GetString(1886809);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1887035), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1887035), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186124) != 0;
             }
             strTable = StringTable.GetString(1887607);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1887765), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1887765), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186128) != 0;
             }
             strTable = StringTable.GetString(1887812);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1888000), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1888000), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186132) != 0;
             }
             strTable = StringTable.GetString(1888039);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1888237), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1888237), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186136) != 0;
             }
             strTable = StringTable.GetString(1888292);
-            if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1888460), connectstr, EditionName))
+            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1888460), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186140) != 0;
             }
@@ -209,7 +209,7 @@ namespace DBUtility.PhoneInterface
                 if (EditionName.Contains(StringTable.GetString(1891444)))
                 {
                     strTable = StringTable.GetString(1891449);
-                    if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
+                    if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
                     {
                         return IntConstants.GetIndex(186144) != 0;
                     }
@@ -217,7 +217,7 @@ namespace DBUtility.PhoneInterface
                 else if (EditionName.Contains(StringTable.GetString(1892257)))
                 {
                     strTable = StringTable.GetString(1892264);
-                    if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
+                    if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
                     {
                         return IntConstants.GetIndex(186148) != 0;
                     }
@@ -225,7 +225,7 @@ namespace DBUtility.PhoneInterface
                 else if (EditionName.Contains(StringTable.GetString(1893672)))
                 {
                     strTable = StringTable.GetString(1893679);
-                    if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
+                    if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
                     {
                         return IntConstants.GetIndex(186152) != 0;
                     }
@@ -233,7 +233,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     strTable = StringTable.GetString(1895411);
-                    if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
+                    if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
                     {
                         return IntConstants.GetIndex(186156) != 0;
                     }
@@ -241,27 +241,27 @@ namespace DBUtility.PhoneInterface
                 // These five copies run only for editions that passed the test above, and only
                 // after the edition-specific copy has succeeded.
                 strTable = StringTable.GetString(1889267);
-                if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1889427), connectstr, EditionName))
+                if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889427), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186160) != 0;
                 }
                 strTable = StringTable.GetString(1889472);
-                if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1889632), connectstr, EditionName))
+                if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889632), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186164) != 0;
                 }
                 strTable = StringTable.GetString(1889677);
-                if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1889837), connectstr, EditionName))
+                if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889837), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186168) != 0;
                 }
                 strTable = StringTable.GetString(1889882);
-                if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1890152), connectstr, EditionName))
+                if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1890152), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186172) != 0;
                 }
                 strTable = StringTable.GetString(1890199);
-                if (!SentinelHolder102.TransferTable(Holder135.Resolve(DbName), strTable, StringTable.GetString(1890433), connectstr, EditionName))
+                if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1890433), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186176) != 0;
                 }

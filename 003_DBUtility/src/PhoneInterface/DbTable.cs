@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
                 // a second string passed with it, the server connection and the edition. The first
                 // failed copy returns at once, so the tables after it are not touched and the
                 // local file is left partly filled.
-                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1872962), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1872962), connectstr, EditionName))
                 {
                     // Each early return reads its own constant, so what a caller receives on
                     // failure is decided by that value and not written here.
@@ -37,37 +37,37 @@ namespace DBUtility.PhoneInterface
             // the ones its later steps depend on, such as the view step and the lookup used to
             // choose a table further down.
             tableName = StringTable.GetString(1872995);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873143), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1873143), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185756) != 0;
             }
             tableName = StringTable.GetString(1873188);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873376), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1873376), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185760) != 0;
             }
             tableName = StringTable.GetString(1873435);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873681), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1873681), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185764) != 0;
             }
             tableName = StringTable.GetString(1873750);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1873882), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1873882), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185768) != 0;
             }
             tableName = StringTable.GetString(1873919);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1874059), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1874059), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185772) != 0;
             }
             tableName = StringTable.GetString(1874106);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1874264), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1874264), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185776) != 0;
             }
             tableName = StringTable.GetString(1874311);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1874741), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1874741), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185780) != 0;
             }
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
             {
                 // This reads the list of statements to run from the local file. It must come after
                 // the copies above, because it depends on what they placed there.
-                DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Format(StringTable.GetString(1874786), new object[IntConstants.GetIndex(185784)]))), IntConstants.GetIndex(185788));
+                DataTable dt = DbHelperSQL.getDataBase(DbName).Query(string.Format(StringTable.GetString(1874786), new object[IntConstants.GetIndex(185784)])).Tables[IntConstants.GetIndex(185788)];
                 // The batch runs only when the row count exceeds the configured threshold; at or
                 // below it the statement is skipped and the local file keeps those tables.
                 if (dt.Rows.Count > IntConstants.GetIndex(185792))
@@ -94,7 +94,7 @@ namespace DBUtility.PhoneInterface
                         // format, and the whole batch is normalised again before it runs.
                         sb.Append(string.Format(StringTable.GetString(1875306), dr[StringTable.GetString(1875335)].ToString().Trim(), StringTable.GetString(149500)));
                     }
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sb.ToString().Trim());
+                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sb.ToString().Trim());
                 }
             }
             catch { }
@@ -111,20 +111,20 @@ namespace DBUtility.PhoneInterface
                 string subsql = "";
                 virtualTable = Holder061.GetTableName(dbRegiste, StringTable.GetString(1875358) + EditionLookup.Find(dbRegiste, virualName).ToString().Trim() + StringTable.GetString(1875369));
                 subsql = string.Format(StringTable.GetString(1875386), virtualTable, StringTable.GetString(1875469));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), subsql);
+                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(subsql);
             }
             else
             {
                 string subsql = "";
                 virtualTable = Holder061.GetTableName(dbRegiste, StringTable.GetString(1875358) + SentinelHolder105.GetEditionName(dbRegiste).ToString().Trim() + StringTable.GetString(1875369));
                 subsql = string.Format(StringTable.GetString(1875386), virtualTable, StringTable.GetString(1875469));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), subsql);
+                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(subsql);
             }
 
             // This copy must stay after the view step, because the statement right after it refers
             // to the view name built there.
             tableName = StringTable.GetString(1875550);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1875806), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1875806), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185796) != 0;
             }
@@ -134,157 +134,157 @@ namespace DBUtility.PhoneInterface
             Holder1353.Execute(string.Format(StringTable.GetString(1875839), virtualTable, StringTable.GetString(1875920)), connectstr);
 
             tableName = StringTable.GetString(1876001);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1876207), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1876207), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185800) != 0;
             }
             tableName = StringTable.GetString(1876256);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1876992), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1876992), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185804) != 0;
             }
             tableName = StringTable.GetString(1877029);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877237), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1877237), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185808) != 0;
             }
             tableName = StringTable.GetString(1877280);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877440), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1877440), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185812) != 0;
             }
             tableName = StringTable.GetString(1877485);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877655), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1877655), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185816) != 0;
             }
             tableName = StringTable.GetString(1877708);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1877902), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1877902), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185820) != 0;
             }
             tableName = StringTable.GetString(1877945);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1878054), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1878054), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185824) != 0;
             }
             tableName = StringTable.GetString(1878081);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1878267), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1878267), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185828) != 0;
             }
             tableName = StringTable.GetString(1878328);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1878704), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1878704), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185832) != 0;
             }
             tableName = StringTable.GetString(1878757);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1879173), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1879173), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185836) != 0;
             }
             tableName = StringTable.GetString(1879210);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1879528), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1879528), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185840) != 0;
             }
             tableName = StringTable.GetString(1879575);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1879775), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1879775), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185844) != 0;
             }
             tableName = StringTable.GetString(1879814);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880002), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1880002), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185848) != 0;
             }
             tableName = StringTable.GetString(1880041);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880243), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1880243), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185852) != 0;
             }
             tableName = StringTable.GetString(1880282);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880472), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1880472), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185856) != 0;
             }
             tableName = StringTable.GetString(1880511);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1880723), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1880723), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185860) != 0;
             }
             tableName = StringTable.GetString(1880758);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1881052), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1881052), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185864) != 0;
             }
             tableName = StringTable.GetString(1881091);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1881309), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1881309), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185868) != 0;
             }
             tableName = StringTable.GetString(1881342);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1881636), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1881636), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185872) != 0;
             }
             tableName = StringTable.GetString(1881673);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882013), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1882013), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185876) != 0;
             }
             tableName = StringTable.GetString(1882058);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882362), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1882362), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185880) != 0;
             }
             tableName = StringTable.GetString(1882417);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882605), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1882605), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185884) != 0;
             }
             tableName = StringTable.GetString(1882642);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1882878), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1882878), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185888) != 0;
             }
             tableName = StringTable.GetString(1882921);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1883169), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1883169), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185892) != 0;
             }
             tableName = StringTable.GetString(1883222);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1883438), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1883438), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185896) != 0;
             }
             tableName = StringTable.GetString(1883483);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1883647), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1883647), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185900) != 0;
             }
             tableName = StringTable.GetString(1883682);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884082), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1884082), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185904) != 0;
             }
             tableName = StringTable.GetString(1884109);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884289), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1884289), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185908) != 0;
             }
             tableName = StringTable.GetString(1884326);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884546), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1884546), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185912) != 0;
             }
             tableName = StringTable.GetString(1884583);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884789), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1884789), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185916) != 0;
             }
             tableName = StringTable.GetString(1884824);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1884974), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1884974), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185920) != 0;
             }
@@ -299,7 +299,7 @@ namespace DBUtility.PhoneInterface
             {
                 // For other editions, the table is chosen from a value read out of the local file,
                 // so the tables copied earlier must already be present when this runs.
-                string undatatable = Holder0032.FindColumn(Holder135.Resolve(DbName), StringTable.GetString(1885224), IntConstants.GetIndex(185924));
+                string undatatable = Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(StringTable.GetString(1885224), IntConstants.GetIndex(185924)));
                 // Values in the first list choose one table, values in the second list choose
                 // another, and any other value, including an empty or null result, falls through
                 // to the default table.
@@ -318,68 +318,68 @@ namespace DBUtility.PhoneInterface
             }
             // This is a single copy call shared by all three choices above, so tableName must be
             // assigned on every path before it runs.
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886241), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1886241), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185928) != 0;
             }
 
             tableName = StringTable.GetString(1886278);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886424), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1886424), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185932) != 0;
             }
             tableName = StringTable.GetString(1886455);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886601), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1886601), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185936) != 0;
             }
             tableName = StringTable.GetString(1886632);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1886778), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1886778), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185940) != 0;
             }
             tableName = StringTable.GetString(1886809);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887035), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1887035), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185944) != 0;
             }
             tableName = StringTable.GetString(1887076);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887222), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1887222), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185948) != 0;
             }
             tableName = StringTable.GetString(1887253);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887399), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1887399), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185952) != 0;
             }
             tableName = StringTable.GetString(1887430);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887576), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1887576), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185956) != 0;
             }
             tableName = StringTable.GetString(1887607);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1887765), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1887765), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185960) != 0;
             }
             tableName = StringTable.GetString(1887812);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888000), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1888000), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185964) != 0;
             }
             tableName = StringTable.GetString(1888039);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888237), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1888237), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185968) != 0;
             }
             tableName = StringTable.GetString(1888292);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888460), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1888460), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185972) != 0;
             }
             tableName = StringTable.GetString(1888509);
-            if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1888653), connectstr, EditionName))
+            if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1888653), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(185976) != 0;
             }
@@ -389,32 +389,32 @@ namespace DBUtility.PhoneInterface
             if (!EditionName.Contains(StringTable.GetString(1885003)))
             {
                 tableName = StringTable.GetString(1888688);
-                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889226), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1889226), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(185980) != 0;
                 }
                 tableName = StringTable.GetString(1889267);
-                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889427), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1889427), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(185984) != 0;
                 }
                 tableName = StringTable.GetString(1889472);
-                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889632), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1889632), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(185988) != 0;
                 }
                 tableName = StringTable.GetString(1889677);
-                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1889837), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1889837), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(185992) != 0;
                 }
                 tableName = StringTable.GetString(1889882);
-                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1890152), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1890152), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(185996) != 0;
                 }
                 tableName = StringTable.GetString(1890199);
-                if (!SQLiteFill.SQLiteDataFill(Holder135.Resolve(DbName), tableName, StringTable.GetString(1890433), connectstr, EditionName))
+                if (!SQLiteFill.SQLiteDataFill(DbHelperSQL.getDataBase(DbName), tableName, StringTable.GetString(1890433), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186000) != 0;
                 }

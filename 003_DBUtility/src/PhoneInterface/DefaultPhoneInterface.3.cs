@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
 		public override string UpdatePtypeFZ(string DbName, string BelratorValue)
 		{
 			Dictionary<string, object> param = new Dictionary<string, object>();
-			DataTable strRetDt = SharedSlot139.CreateTable();
+			DataTable strRetDt = new DataTable();
 			UpdatePFZ jsonObj = (UpdatePFZ)JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(UpdatePFZ).TypeHandle));
 			Dictionary<string, object> param1 = new Dictionary<string, object>();
 			try
@@ -33,18 +33,18 @@ namespace DBUtility.PhoneInterface
 				sqlParts[IntConstants.GetIndex(203772)] = StringConverter.Get(jsonObj);
 				sqlParts[IntConstants.GetIndex(203776)] = StringTable.GetString(3626);
 				string sql = string.Concat(sqlParts);
-				DataTable ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203780));
-				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203784)), IntConstants.GetIndex(203788)).ToString()) > IntConstants.GetIndex(203792))
+				DataTable ds = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(203780)];
+				if (int.Parse(ds.Rows[IntConstants.GetIndex(203784)][IntConstants.GetIndex(203788)].ToString()) > IntConstants.GetIndex(203792))
 				{
 					return StringTable.GetString(2027848);
 				}
 				string serial = "";
 				sql = string.Concat(StringTable.GetString(2029816), StringConverter.Get(jsonObj), StringTable.GetString(3626));
-				ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203796));
-				if (RowCounter.CountOf(Holder1342.GetRows(ds)) > IntConstants.GetIndex(203800))
+				ds = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(203796)];
+				if (ds.Rows.Count > IntConstants.GetIndex(203800))
 				{
-					serial = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203804)), StringTable.GetString(2029887)).ToString();
-					string rowText = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203808)), StringTable.GetString(2028447)).ToString();
+					serial = ds.Rows[IntConstants.GetIndex(203804)][StringTable.GetString(2029887)].ToString();
+					string rowText = ds.Rows[IntConstants.GetIndex(203808)][StringTable.GetString(2028447)].ToString();
 				}
 				string[] checkParts = new string[IntConstants.GetIndex(203812)];
 				checkParts[IntConstants.GetIndex(203816)] = StringTable.GetString(2027863);
@@ -53,8 +53,8 @@ namespace DBUtility.PhoneInterface
 				checkParts[IntConstants.GetIndex(203828)] = StringConverter.Get(jsonObj);
 				checkParts[IntConstants.GetIndex(203832)] = StringTable.GetString(4546);
 				sql = string.Concat(checkParts);
-				ds = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(203836));
-				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ds), IntConstants.GetIndex(203840)), IntConstants.GetIndex(203844)).ToString()) > IntConstants.GetIndex(203848))
+				ds = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(203836)];
+				if (int.Parse(ds.Rows[IntConstants.GetIndex(203840)][IntConstants.GetIndex(203844)].ToString()) > IntConstants.GetIndex(203848))
 				{
 					return StringTable.GetString(2029906);
 				}
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
 					updateParts1[IntConstants.GetIndex(203868)] = StringConverter.Get(jsonObj);
 					updateParts1[IntConstants.GetIndex(203872)] = StringTable.GetString(3626);
 					sql = string.Concat(updateParts1);
-					int affected1 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+					int affected1 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 				}
 				if (SingletonHolder116.ToText(SharedHolder142.Get(jsonObj)) != "")
 				{
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
 					updateParts2[IntConstants.GetIndex(203892)] = StringConverter.Get(jsonObj);
 					updateParts2[IntConstants.GetIndex(203896)] = StringTable.GetString(3626);
 					sql = string.Concat(updateParts2);
-					int affected2 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+					int affected2 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 				}
 				if (SingletonHolder116.ToText(InstanceHolder018.Get(jsonObj)) != "")
 				{
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
 					updateParts3[IntConstants.GetIndex(203916)] = StringConverter.Get(jsonObj);
 					updateParts3[IntConstants.GetIndex(203920)] = StringTable.GetString(3626);
 					sql = string.Concat(updateParts3);
-					int affected3 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+					int affected3 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 				}
 				string typeValue, typeKey;
 				DataTable typeTable;
@@ -100,16 +100,16 @@ namespace DBUtility.PhoneInterface
 					param = new Dictionary<string, object>();
 					Holder0542.Add(param, StringTable.GetString(1174317), StringTable.GetString(1226557));
 					Holder0542.Add(param, StringTable.GetString(1174345), "");
-					DataTable procResult = SharedSlot139.CreateTable();
-					procResult = ProcedureExecutor.Run(SharedHolder077.Execute(Holder135.Resolve(DbName), StringTable.GetString(1174364), procResult, param));
+					DataTable procResult = new DataTable();
+					procResult = ProcedureExecutor.Run(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1174364), procResult, param));
 					string[] logParts = new string[IntConstants.GetIndex(203924)];
 					logParts[IntConstants.GetIndex(203928)] = StringTable.GetString(2030127);
-					logParts[IntConstants.GetIndex(203932)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(procResult), IntConstants.GetIndex(203936)), IntConstants.GetIndex(203940)).ToString();
+					logParts[IntConstants.GetIndex(203932)] = procResult.Rows[IntConstants.GetIndex(203936)][IntConstants.GetIndex(203940)].ToString();
 					logParts[IntConstants.GetIndex(203944)] = StringTable.GetString(1174458);
 					logParts[IntConstants.GetIndex(203948)] = StringConverter.Get(jsonObj);
 					logParts[IntConstants.GetIndex(203952)] = StringTable.GetString(1173964);
 					sql = string.Concat(logParts);
-					int logged = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+					int logged = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 				}
 				catch
 				{
@@ -128,12 +128,12 @@ namespace DBUtility.PhoneInterface
 				{
 					typeKey = StringTable.GetString(2028007);
 				}
-				typeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), typeKey, StringTable.GetString(75)))), IntConstants.GetIndex(203956));
-				if (RowCounter.CountOf(Holder1342.GetRows(typeTable)) > IntConstants.GetIndex(203960))
+				typeTable = DbHelperSQL.getDataBase(DbName).Query(string.Concat(StringTable.GetString(2028024), typeKey, StringTable.GetString(75))).Tables[IntConstants.GetIndex(203956)];
+				if (typeTable.Rows.Count > IntConstants.GetIndex(203960))
 				{
-					if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(203964)), IntConstants.GetIndex(203968)).ToString() != "")
+					if (typeTable.Rows[IntConstants.GetIndex(203964)][IntConstants.GetIndex(203968)].ToString() != "")
 					{
-						typeValue = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(203972)), IntConstants.GetIndex(203976)).ToString();
+						typeValue = typeTable.Rows[IntConstants.GetIndex(203972)][IntConstants.GetIndex(203976)].ToString();
 					}
 					else
 					{
@@ -262,7 +262,7 @@ namespace DBUtility.PhoneInterface
 					Holder0542.Add(param1, StringTable.GetString(2028890), StringTable.GetString(39499));
 					Holder0542.Add(param1, StringTable.GetString(2028905), StringTable.GetString(39499));
 					Holder0542.Add(param1, StringTable.GetString(2030255), StringTable.GetString(39499));
-					strRetDt = ProcedureExecutor.Run(StoredProcWrapper.Execute(Holder135.Resolve(DbName), StringTable.GetString(2030262), strRetDt, param1));
+					strRetDt = ProcedureExecutor.Run(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2030262), strRetDt, param1));
 				}
 				catch
 				{
@@ -275,7 +275,7 @@ namespace DBUtility.PhoneInterface
 				deleteParts[IntConstants.GetIndex(204132)] = StringConverter.Get(jsonObj);
 				deleteParts[IntConstants.GetIndex(204136)] = StringTable.GetString(75);
 				deleteSql = string.Concat(deleteParts);
-				int deleted = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), deleteSql);
+				int deleted = DbHelperSQL.getDataBase(DbName).ExecuteSql(deleteSql);
 				string[] selectParts = new string[IntConstants.GetIndex(204140)];
 				selectParts[IntConstants.GetIndex(204144)] = StringTable.GetString(1227818);
 				selectParts[IntConstants.GetIndex(204148)] = IdFormatter.Get(jsonObj);
@@ -283,23 +283,23 @@ namespace DBUtility.PhoneInterface
 				selectParts[IntConstants.GetIndex(204156)] = SharedHolder142.Get(jsonObj);
 				selectParts[IntConstants.GetIndex(204160)] = StringTable.GetString(3626);
 				selectSql = string.Concat(selectParts);
-				dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), selectSql)), IntConstants.GetIndex(204164));
-				if (RowCounter.CountOf(Holder1342.GetRows(dt)) == IntConstants.GetIndex(204168))
+				dt = DbHelperSQL.getDataBase(DbName).Query(selectSql).Tables[IntConstants.GetIndex(204164)];
+				if (dt.Rows.Count == IntConstants.GetIndex(204168))
 				{
 					string[] countParts = new string[IntConstants.GetIndex(204172)];
 					countParts[IntConstants.GetIndex(204176)] = StringTable.GetString(2027863);
-					countParts[IntConstants.GetIndex(204180)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204184)), IntConstants.GetIndex(204188)).ToString();
+					countParts[IntConstants.GetIndex(204180)] = dt.Rows[IntConstants.GetIndex(204184)][IntConstants.GetIndex(204188)].ToString();
 					countParts[IntConstants.GetIndex(204192)] = StringTable.GetString(2028941);
 					countParts[IntConstants.GetIndex(204196)] = StringConverter.Get(jsonObj);
 					countParts[IntConstants.GetIndex(204200)] = StringTable.GetString(4546);
 					string countSql = string.Concat(countParts);
-					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(204204))), IntConstants.GetIndex(204208)), IntConstants.GetIndex(204212)).ToString()) <= IntConstants.GetIndex(204216))
+					if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(countSql).Tables[IntConstants.GetIndex(204204)].Rows[IntConstants.GetIndex(204208)][IntConstants.GetIndex(204212)].ToString()) <= IntConstants.GetIndex(204216))
 					{
 						try
 						{
 							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2028256), typeValue);
-							Holder0542.Add(param1, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204220)), IntConstants.GetIndex(204224)).ToString());
+							Holder0542.Add(param1, StringTable.GetString(2028972), dt.Rows[IntConstants.GetIndex(204220)][IntConstants.GetIndex(204224)].ToString());
 							Holder0542.Add(param1, StringTable.GetString(2028273), modeValue);
 							Holder0542.Add(param1, StringTable.GetString(2028174), InstanceHolder018.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(2028485), (SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(jsonObj)));
@@ -316,7 +316,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(param1, StringTable.GetString(7168), "");
 							Holder0542.Add(param1, StringTable.GetString(1226590), "");
 							Holder0542.Add(param1, StringTable.GetString(3607), "");
-							bool saved = SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028987), param1);
+							bool saved = DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2028987), param1);
 						}
 						catch
 						{
@@ -335,35 +335,35 @@ namespace DBUtility.PhoneInterface
 								int index = IntConstants.GetIndex(204244);
 								while (index < firstItems.Length)
 								{
-									DbHelperSQL db = Holder135.Resolve(DbName);
+									DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
 									string[] itemParts = new string[IntConstants.GetIndex(204248)];
 									itemParts[IntConstants.GetIndex(204252)] = StringTable.GetString(2030369);
 									itemParts[IntConstants.GetIndex(204256)] = StringConverter.Get(jsonObj);
 									itemParts[IntConstants.GetIndex(204260)] = StringTable.GetString(2030446);
 									itemParts[IntConstants.GetIndex(204264)] = SingletonHolder116.ToText(firstItems[index]);
 									itemParts[IntConstants.GetIndex(204268)] = StringTable.GetString(2030477);
-									itemParts[IntConstants.GetIndex(204272)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204276)), IntConstants.GetIndex(204280)).ToString();
+									itemParts[IntConstants.GetIndex(204272)] = dt.Rows[IntConstants.GetIndex(204276)][IntConstants.GetIndex(204280)].ToString();
 									itemParts[IntConstants.GetIndex(204284)] = StringTable.GetString(13738);
 									itemParts[IntConstants.GetIndex(204288)] = SingletonHolder116.ToText(firstItems[index]);
 									itemParts[IntConstants.GetIndex(204292)] = StringTable.GetString(21909);
-									int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
+									int itemUpdated = db.ExecuteNonQuery(string.Concat(itemParts));
 									index += IntConstants.GetIndex(204296);
 								}
 							}
 							else
 							{
-								DbHelperSQL db = Holder135.Resolve(DbName);
+								DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
 								string[] itemParts = new string[IntConstants.GetIndex(204300)];
 								itemParts[IntConstants.GetIndex(204304)] = StringTable.GetString(2030602);
 								itemParts[IntConstants.GetIndex(204308)] = StringConverter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204312)] = StringTable.GetString(2030446);
 								itemParts[IntConstants.GetIndex(204316)] = FirstFieldGetter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204320)] = StringTable.GetString(2030477);
-								itemParts[IntConstants.GetIndex(204324)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204328)), IntConstants.GetIndex(204332)).ToString();
+								itemParts[IntConstants.GetIndex(204324)] = dt.Rows[IntConstants.GetIndex(204328)][IntConstants.GetIndex(204332)].ToString();
 								itemParts[IntConstants.GetIndex(204336)] = StringTable.GetString(13738);
 								itemParts[IntConstants.GetIndex(204340)] = FirstFieldGetter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204344)] = StringTable.GetString(21909);
-								int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
+								int itemUpdated = db.ExecuteNonQuery(string.Concat(itemParts));
 							}
 						}
 					}
@@ -383,35 +383,35 @@ namespace DBUtility.PhoneInterface
 								int index = IntConstants.GetIndex(204364);
 								while (index < secondItems.Length)
 								{
-									DbHelperSQL db = Holder135.Resolve(DbName);
+									DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
 									string[] itemParts = new string[IntConstants.GetIndex(204368)];
 									itemParts[IntConstants.GetIndex(204372)] = StringTable.GetString(2030681);
 									itemParts[IntConstants.GetIndex(204376)] = StringConverter.Get(jsonObj);
 									itemParts[IntConstants.GetIndex(204380)] = StringTable.GetString(2030760);
 									itemParts[IntConstants.GetIndex(204384)] = SingletonHolder116.ToText(secondItems[index]);
 									itemParts[IntConstants.GetIndex(204388)] = StringTable.GetString(2030789);
-									itemParts[IntConstants.GetIndex(204392)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204396)), IntConstants.GetIndex(204400)).ToString();
+									itemParts[IntConstants.GetIndex(204392)] = dt.Rows[IntConstants.GetIndex(204396)][IntConstants.GetIndex(204400)].ToString();
 									itemParts[IntConstants.GetIndex(204404)] = StringTable.GetString(13738);
 									itemParts[IntConstants.GetIndex(204408)] = SingletonHolder116.ToText(secondItems[index]);
 									itemParts[IntConstants.GetIndex(204412)] = StringTable.GetString(21909);
-									int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
+									int itemUpdated = db.ExecuteNonQuery(string.Concat(itemParts));
 									index += IntConstants.GetIndex(204416);
 								}
 							}
 							else
 							{
-								DbHelperSQL db = Holder135.Resolve(DbName);
+								DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
 								string[] itemParts = new string[IntConstants.GetIndex(204420)];
 								itemParts[IntConstants.GetIndex(204424)] = StringTable.GetString(2030681);
 								itemParts[IntConstants.GetIndex(204428)] = StringConverter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204432)] = StringTable.GetString(2030760);
 								itemParts[IntConstants.GetIndex(204436)] = SecondFieldGetter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204440)] = StringTable.GetString(2030789);
-								itemParts[IntConstants.GetIndex(204444)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204448)), IntConstants.GetIndex(204452)).ToString();
+								itemParts[IntConstants.GetIndex(204444)] = dt.Rows[IntConstants.GetIndex(204448)][IntConstants.GetIndex(204452)].ToString();
 								itemParts[IntConstants.GetIndex(204456)] = StringTable.GetString(13738);
 								itemParts[IntConstants.GetIndex(204460)] = SecondFieldGetter.Get(jsonObj);
 								itemParts[IntConstants.GetIndex(204464)] = StringTable.GetString(97044);
-								int itemUpdated = SingletonHolder044.ExecuteNonQuery(db, string.Concat(itemParts));
+								int itemUpdated = db.ExecuteNonQuery(string.Concat(itemParts));
 							}
 						}
 					}
@@ -422,14 +422,14 @@ namespace DBUtility.PhoneInterface
 					{
 						param1 = new Dictionary<string, object>();
 						Holder0542.Add(param1, StringTable.GetString(17660), StringConverter.Get(jsonObj));
-						bool registered = SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), param1);
+						bool registered = DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2029335), param1);
 						if (Holder0222.Get(jsonObj) != "")
 						{
 							param1 = new Dictionary<string, object>();
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(1173423));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), Holder0222.Get(jsonObj));
-							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+							bool added = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), param1);
 						}
 						if (SharedHolder078.Get(jsonObj) != "")
 						{
@@ -437,7 +437,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029424));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), SharedHolder078.Get(jsonObj));
-							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+							bool added = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), param1);
 						}
 						if (Holder003.Get(jsonObj) != "")
 						{
@@ -445,7 +445,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029435));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), Holder003.Get(jsonObj));
-							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+							bool added = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), param1);
 						}
 						if (FourthFileNameGetter.Get(jsonObj) != "")
 						{
@@ -453,7 +453,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029446));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), FourthFileNameGetter.Get(jsonObj));
-							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+							bool added = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), param1);
 						}
 						if (FifthFileNameGetter.Get(jsonObj) != "")
 						{
@@ -461,7 +461,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029457));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), FifthFileNameGetter.Get(jsonObj));
-							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+							bool added = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), param1);
 						}
 						if (InstanceHolder01.Get(jsonObj) != "")
 						{
@@ -469,7 +469,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029468));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), InstanceHolder01.Get(jsonObj));
-							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+							bool added = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), param1);
 						}
 						if (EighthFileNameGetter.Get(jsonObj) != "")
 						{
@@ -477,7 +477,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2030910));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), EighthFileNameGetter.Get(jsonObj));
-							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+							bool added = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), param1);
 						}
 						if (Holder1273.Get(jsonObj) != "")
 						{
@@ -485,7 +485,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(param1, StringTable.GetString(2029368), StringTable.GetString(2029479));
 							Holder0542.Add(param1, StringTable.GetString(277953), StringConverter.Get(jsonObj));
 							Holder0542.Add(param1, StringTable.GetString(3666), Holder1273.Get(jsonObj));
-							bool added = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), param1);
+							bool added = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), param1);
 						}
 					}
 					catch
@@ -524,16 +524,16 @@ namespace DBUtility.PhoneInterface
 						{
 							object[] queryParts = new object[IntConstants.GetIndex(204496)];
 							queryParts[IntConstants.GetIndex(204500)] = StringTable.GetString(1224167);
-							queryParts[IntConstants.GetIndex(204504)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204508)), IntConstants.GetIndex(204512)).ToString();
+							queryParts[IntConstants.GetIndex(204504)] = dt.Rows[IntConstants.GetIndex(204508)][IntConstants.GetIndex(204512)].ToString();
 							queryParts[IntConstants.GetIndex(204516)] = StringTable.GetString(1224268);
 							queryParts[IntConstants.GetIndex(204520)] = IntConstants.GetIndex(204524);
 							queryParts[IntConstants.GetIndex(204528)] = StringTable.GetString(4546);
 							string imageSql = string.Concat(queryParts);
-							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(204532)))) > IntConstants.GetIndex(204536))
+							if (DbHelperSQL.getDataBase(DbName).Query(imageSql).Tables[IntConstants.GetIndex(204532)].Rows.Count > IntConstants.GetIndex(204536))
 							{
 								object[] updateParts = new object[IntConstants.GetIndex(204540)];
 								updateParts[IntConstants.GetIndex(204544)] = StringTable.GetString(1224303);
-								updateParts[IntConstants.GetIndex(204548)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204552)), IntConstants.GetIndex(204556)).ToString();
+								updateParts[IntConstants.GetIndex(204548)] = dt.Rows[IntConstants.GetIndex(204552)][IntConstants.GetIndex(204556)].ToString();
 								updateParts[IntConstants.GetIndex(204560)] = StringTable.GetString(1224430);
 								updateParts[IntConstants.GetIndex(204564)] = IntConstants.GetIndex(204568);
 								updateParts[IntConstants.GetIndex(204572)] = StringTable.GetString(4546);
@@ -542,12 +542,12 @@ namespace DBUtility.PhoneInterface
 							else
 							{
 								string insertFormat = StringTable.GetString(1224465);
-								string key = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204576)), IntConstants.GetIndex(204580)).ToString();
+								string key = dt.Rows[IntConstants.GetIndex(204576)][IntConstants.GetIndex(204580)].ToString();
 								object flag = IntConstants.GetIndex(204584);
 								DateTime now = DateTime.Now;
 								imageSql = SqlFormatter.Format(insertFormat, key, flag, DateFormatter.Format(ref now));
 							}
-							int stored = SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, bytes);
+							int stored = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, bytes);
 						}
 						catch
 						{
@@ -561,16 +561,16 @@ namespace DBUtility.PhoneInterface
 						byte[] imageBytes = Convert.FromBase64String(Holder1023.Get(jsonObj));
 						SqlParameter[] parameters = new SqlParameter[IntConstants.GetIndex(204588)];
 						parameters[IntConstants.GetIndex(204592)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
-						sql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204596)), IntConstants.GetIndex(204600)).ToString(), StringTable.GetString(97044));
-						int removed = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+						sql = string.Concat(StringTable.GetString(2029492), dt.Rows[IntConstants.GetIndex(204596)][IntConstants.GetIndex(204600)].ToString(), StringTable.GetString(97044));
+						int removed = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 						string[] insertParts = new string[IntConstants.GetIndex(204604)];
 						insertParts[IntConstants.GetIndex(204608)] = StringTable.GetString(2029579);
-						insertParts[IntConstants.GetIndex(204612)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204616)), IntConstants.GetIndex(204620)).ToString();
+						insertParts[IntConstants.GetIndex(204612)] = dt.Rows[IntConstants.GetIndex(204616)][IntConstants.GetIndex(204620)].ToString();
 						insertParts[IntConstants.GetIndex(204624)] = StringTable.GetString(2029652);
-						insertParts[IntConstants.GetIndex(204628)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(204632)), IntConstants.GetIndex(204636)).ToString();
+						insertParts[IntConstants.GetIndex(204628)] = dt.Rows[IntConstants.GetIndex(204632)][IntConstants.GetIndex(204636)].ToString();
 						insertParts[IntConstants.GetIndex(204640)] = StringTable.GetString(75);
 						sql = string.Concat(insertParts);
-						int inserted = BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), parameters);
+						int inserted = DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(sql), parameters);
 					}
 					catch
 					{

@@ -23,11 +23,7 @@ namespace DBUtility.PhoneInterface
                 text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                 text2[4] = StringTable.GetString(3626);
                 string strisoql = string.Concat(text2);
-                if (int.Parse(ColumnAccessor.ReadValue(
-                        SharedSlot141.GetColumnValue(
-                            Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strisoql)), IntConstants.GetIndex(204668))),
-                            IntConstants.GetIndex(204672)),
-                        IntConstants.GetIndex(204676)).ToString()) > IntConstants.GetIndex(204680))
+                if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(strisoql).Tables[IntConstants.GetIndex(204668)].Rows[IntConstants.GetIndex(204672)][IntConstants.GetIndex(204676)].ToString()) > IntConstants.GetIndex(204680))
                 {
                     return StringTable.GetString(2027848);
                 }
@@ -38,11 +34,7 @@ namespace DBUtility.PhoneInterface
                 text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                 text2[4] = StringTable.GetString(4546);
                 strisoql = string.Concat(text2);
-                if (int.Parse(ColumnAccessor.ReadValue(
-                        SharedSlot141.GetColumnValue(
-                            Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strisoql)), IntConstants.GetIndex(204708))),
-                            IntConstants.GetIndex(204712)),
-                        IntConstants.GetIndex(204716)).ToString()) > IntConstants.GetIndex(204720))
+                if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(strisoql).Tables[IntConstants.GetIndex(204708)].Rows[IntConstants.GetIndex(204712)][IntConstants.GetIndex(204716)].ToString()) > IntConstants.GetIndex(204720))
                 {
                     return StringTable.GetString(2029906);
                 }
@@ -55,7 +47,7 @@ namespace DBUtility.PhoneInterface
                     text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                     text2[4] = StringTable.GetString(3626);
                     strisoql = string.Concat(text2);
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strisoql);
+                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strisoql);
                 }
                 if (SingletonHolder116.ToText(Holder0783.GetValue(updateP)) != "")
                 {
@@ -66,7 +58,7 @@ namespace DBUtility.PhoneInterface
                     text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                     text2[4] = StringTable.GetString(3626);
                     strisoql = string.Concat(text2);
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strisoql);
+                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strisoql);
                 }
                 if (SingletonHolder116.ToText(SentinelHolder006.GetValue(updateP)) != "")
                 {
@@ -77,7 +69,7 @@ namespace DBUtility.PhoneInterface
                     text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                     text2[4] = StringTable.GetString(3626);
                     strisoql = string.Concat(text2);
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strisoql);
+                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strisoql);
                 }
                 try
                 {
@@ -85,15 +77,15 @@ namespace DBUtility.PhoneInterface
                     Holder0542.AddEntry(dictionary, StringTable.GetString(1174317), StringTable.GetString(1226557));
                     Holder0542.AddEntry(dictionary, StringTable.GetString(1174345), "");
                     dataTable = new DataTable();
-                    dataTable = ProcedureExecutor.Run(SharedHolder077.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1174364), dataTable, dictionary));
+                    dataTable = ProcedureExecutor.Run(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1174364), dataTable, dictionary));
                     text2 = new string[5];
                     text2[0] = StringTable.GetString(2030127);
-                    text2[1] = EscapeSqlValue(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(204808)), IntConstants.GetIndex(204812)).ToString());
+                    text2[1] = EscapeSqlValue(dataTable.Rows[IntConstants.GetIndex(204808)][IntConstants.GetIndex(204812)].ToString());
                     text2[2] = StringTable.GetString(1174458);
                     text2[3] = EscapeSqlValue(UpdateFieldReader.GetValue(updateP));
                     text2[4] = StringTable.GetString(1173964);
                     strisoql = string.Concat(text2);
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strisoql);
+                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strisoql);
                     text = StringTable.GetString(1179186);
                 }
                 catch

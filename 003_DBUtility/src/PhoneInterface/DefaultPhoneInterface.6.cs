@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 Dictionary<string, object> dictionary = new Dictionary<string, object>();
-                DataTable dataTable = SharedSlot139.CreateTable();
+                DataTable dataTable = new DataTable();
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048193), StringTable.GetString(39499));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048206), CardNoConverter.GetValue(back));
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048227), SentinelHolder096.GetValue(back));
@@ -60,14 +60,14 @@ namespace DBUtility.PhoneInterface
                 Holder0542.AddParameter(dictionary, StringTable.GetString(2048814), "");
                 try
                 {
-                    dataTable = ProcedureExecutor.Execute(Holder0552.Prepare(Holder135.Resolve(DbName), StringTable.GetString(2048837), dataTable, dictionary));
+                    dataTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2048837), dataTable, dictionary));
                 }
                 catch { throw; }
                 string text = "";
 
-                if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(204964))
+                if (dataTable.Rows.Count > IntConstants.GetIndex(204964))
                 {
-                    text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(204968)), IntConstants.GetIndex(204972)).ToString().Trim();
+                    text = dataTable.Rows[IntConstants.GetIndex(204968)][IntConstants.GetIndex(204972)].ToString().Trim();
                 }
                 else
                 {
@@ -79,18 +79,18 @@ namespace DBUtility.PhoneInterface
                     obj[IntConstants.GetIndex(204996)] = StringTable.GetString(3626);
                     string query = string.Concat(obj);
 
-                    DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), query)), IntConstants.GetIndex(205000));
+                    DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(query).Tables[IntConstants.GetIndex(205000)];
 
-                    if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(205004))
+                    if (dataTable2.Rows.Count > IntConstants.GetIndex(205004))
                     {
-                        text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(205008)), IntConstants.GetIndex(205012)).ToString();
+                        text = dataTable2.Rows[IntConstants.GetIndex(205008)][IntConstants.GetIndex(205012)].ToString();
                         if (!string.IsNullOrEmpty(Holder1082.GetValue(back)))
                         {
                             byte[] array = Convert.FromBase64String(Holder1082.GetValue(back));
                             MemoryStream stream = Base64Decoder.ToStream(array);
                             array = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.GetSize(Sage.GetLength(stream)));
                             string text2 = string.Concat(StringTable.GetString(2048994), text, StringTable.GetString(2049085));
-                            int num = SharedSlot012.Execute(Holder135.Resolve(DbName), text2, array);
+                            int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(text2, array);
                         }
                     }
                     else
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                 {
                     return StringTable.GetString(1445721);
                 }
-                SentinelHolder111.Release(dataTable);
+                dataTable.Dispose();
                 return text;
             }
             catch

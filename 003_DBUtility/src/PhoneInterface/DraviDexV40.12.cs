@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
             // aggregate for this ORDER BY.
             sbSql.Append("  " + BillType_ + " group by  J.ETypeID_ " + (SortMast == "" ? "" : " order by " + SortMast + " desc  "));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sbSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sbSql.ToString(), dt);
         }
 
 
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
 
             StringBuilder sbSql = new StringBuilder();
             sbSql.Append("SELECT CODE,NAME,unitid,pricecost,standard,model,brand,DefaultSUPPLIERID,DefPurPrice,DefSalePrice,storagetick FROM DVWLCYEX");
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sbSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sbSql.ToString(), dt);
         }
 
 
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
             // "1=1" lets each optional condition be added with a leading "and".
             sbSql.Append(" WHERE 1=1 " + tmpWhere);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sbSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sbSql.ToString(), dt);
         }
 
 
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             string SQLSTR = "";
             SQLSTR = "SELECT CODE,NAME,unitid,pricecost,standard,model,brand,DefaultSUPPLIERID,DefPurPrice,DefSalePrice,storagetick FROM DVWLCYEX";
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SQLSTR, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SQLSTR, dt);
 
         }
 

@@ -309,8 +309,8 @@ namespace DBUtility.PhoneInterface
 				strSql.Append(string.Concat(sNum10));
 			}
 
-			mydt = SharedSlot139.CreateTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), mydt);//取得表格数据
+			mydt = new DataTable();
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), mydt);//取得表格数据
 		}
 		#endregion
 	}

@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(string.Concat(objArray));
 			string[] strArrays = new string[] { StringTable.GetString(2512993), EscapeSqlLiteral(BTypeID_), StringTable.GetString(1332251), EscapeSqlLiteral(BTypeID_), StringTable.GetString(1332286) };
 			stringBuilder.Append(string.Concat(strArrays));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
 		}
 		public override DataTable GetDealersBTypeAPTotalLinearReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId)
 		{
@@ -71,14 +71,14 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(string.Concat(StringTable.GetString(2827599), str1, StringTable.GetString(1506861)));
 			stringBuilder.Append(StringTable.GetString(1582134));
 			stringBuilder.Append(string.Concat(StringTable.GetString(1334813), str3, str2, StringTable.GetString(1458995)));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
 		}
 		public override DataTable GetCYListDealers(string DbName, string strWhere)
 		{
 			DataTable dataTable = new DataTable();
 			string str = "";
 			str = " UPDATE dbo.B_Dealer SET D_UPTime=GETDATE(),D_SATTypeID='BH'  WHERE D_SATTypeID <> '' AND D_SATGoodId <> '' AND D_YearRate <> '' and D_Property='106869' and D_BID IN (SELECT D_BID FROM dbo.B_Dealer WHERE D_Property='106869' AND D_STypeID='BH' AND D_SATTypeID='SH' AND D_SATGoodId <> '' AND D_ID IN ( SELECT G_Identity FROM dbo.G_LoSing WHERE G_TypeId='SH' AND G_Number >= 8 and G_Remarks in (SELECT d.A_GoodNum FROM dbo.A_Promote AS d WITH ( NOLOCK ) WHERE d.A_BNum = '0125100001' AND d.A_Property = 131 UNION SELECT c.S_AND_GoodNum FROM dbo.SplitAndMerge AS c WITH ( NOLOCK ) WHERE c.S_AND_MID IN ( SELECT b.M_ID FROM dbo.Mortgage AS b WITH ( NOLOCK ) INNER JOIN dbo.B_Business AS a WITH ( NOLOCK ) ON a.B_ID = b.M_MID WHERE ( a.B_CustomeID2 = '0125100001' ) AND c.S_AND_AFFile = '')))";
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), str, dataTable);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(str, dataTable);
 		}
 		public override DataTable GetCostReport(string DbName, string STypeid, string StartTime, string EndTime, string Etypeid_, string ATypeID_, string loginid)
 		{
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
 			string[] strArrays = new string[] { StringTable.GetString(2846736), EscapeSqlLiteral(StartTime), "' AND ot.OP_EDate <= '", EscapeSqlLiteral(EndTime), StringTable.GetString(2846805), EscapeSqlLiteral(ATypeID_), StringTable.GetString(2846878), str2, StringTable.GetString(2449613) };
 			stringBuilder.Append(string.Concat(strArrays));
 			stringBuilder.Append(string.Concat(StringTable.GetString(2846891), str1, StringTable.GetString(2846962)));
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), stringBuilder.ToString())), IntConstants.GetIndex(264992));
+			return DbHelperSQL.getDataBase(DbName).Query(stringBuilder.ToString()).Tables[IntConstants.GetIndex(264992)];
 		}
 		public override DataTable GetPriceTrackOnLine(string DbName, string PTypeID, string BTypeID, string STYPEID)
 		{
@@ -150,7 +150,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(string.Concat(StringTable.GetString(1497312), str, StringTable.GetString(2909177)));
 			stringBuilder.Append(StringTable.GetString(2909232));
 			stringBuilder.Append(StringTable.GetString(2909394));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
 		}
 		private static string EscapeSqlLiteral(string value)
 		{

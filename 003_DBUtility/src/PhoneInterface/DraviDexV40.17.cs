@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Concat(StringTable.GetString(1324531), personOrder, StringTable.GetString(45231), customerFilter, StringTable.GetString(45231)));
             strSql.Append(string.Concat(StringTable.GetString(389705), personField, StringTable.GetString(45231), customerField, StringTable.GetString(195092), tail));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         public override DataTable GetSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
@@ -134,7 +134,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Concat(StringTable.GetString(1416336), EscapeSql(KTypeID_), StringTable.GetString(1959928), EscapeSql(ETypeID), StringTable.GetString(2914581), personOrder, customerFilter));
             strSql.Append(string.Concat(StringTable.GetString(389705), personField, StringTable.GetString(45231), customerField, StringTable.GetString(2914666)));
 
-            dt = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
             return dt;
         }
         #endregion  销售台帐

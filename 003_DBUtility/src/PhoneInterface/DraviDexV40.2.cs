@@ -200,7 +200,7 @@ namespace DBUtility.PhoneInterface
 				AppendTexts(stringBuilder, 45231);
 			}
 			DataTable result = new DataTable();
-			return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(stringBuilder), result);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(Support.SingletonHolder116.ToText(stringBuilder), result);
 		}
 
 		private static string Text(int id)

@@ -13,50 +13,50 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetPayableList(string DbName, string STypeID_, string starttime, string endtime, string BTypeID_)
         {
-            DataTable newtable = SharedSlot139.CreateTable();
+            DataTable newtable = new DataTable();
             string sqlstr = SqlFormatter.Format(StringTable.GetString(2934904), EscapeSql(BTypeID_), EscapeSql(endtime), EscapeSql(starttime));
-            newtable = InstanceHolder099.Build(Holder135.Resolve(DbName), sqlstr, newtable);
+            newtable = DbHelperSQL.getDataBase(DbName).QueryDataTable(sqlstr, newtable);
 
             sqlstr = string.Concat(StringTable.GetString(1304323), EscapeSql(BTypeID_), StringTable.GetString(75));
-            DataTable GUID_Table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlstr)), IntConstants.GetIndex(265772));
+            DataTable GUID_Table = DbHelperSQL.getDataBase(DbName).Query(sqlstr).Tables[IntConstants.GetIndex(265772)];
 
             sqlstr = InstanceHolder012.FormatCommand(StringTable.GetString(2942508), EscapeSql(BTypeID_), EscapeSql(starttime));
-            DataTable tableAdjust = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlstr)), IntConstants.GetIndex(265776));
+            DataTable tableAdjust = DbHelperSQL.getDataBase(DbName).Query(sqlstr).Tables[IntConstants.GetIndex(265776)];
 
             // Stays zero when the opening-balance query returns no usable row.
             Decimal currentprice = 0;
             // Columns are added only when the query did not return them, so the writes in the loop
             // below find them.
-            if (!InstanceHolder077.HasColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301444)))
+            if (!newtable.Columns.Contains(StringTable.GetString(1301444)))
             {
-                DataColumn dc7 = Larkspur.AddColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301444), Type.GetTypeFromHandle(typeof(decimal).TypeHandle));
+                DataColumn dc7 = newtable.Columns.Add(StringTable.GetString(1301444), Type.GetTypeFromHandle(typeof(decimal).TypeHandle));
             }
-            if (!InstanceHolder077.HasColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301465)))
+            if (!newtable.Columns.Contains(StringTable.GetString(1301465)))
             {
-                DataColumn dc8 = Larkspur.AddColumn(ColumnCollectionAccessor.GetColumns(newtable), StringTable.GetString(1301465), Type.GetTypeFromHandle(typeof(decimal).TypeHandle));
+                DataColumn dc8 = newtable.Columns.Add(StringTable.GetString(1301465), Type.GetTypeFromHandle(typeof(decimal).TypeHandle));
             }
 
             // The opening value is read only when the first row passes this check.
-            if (RowCounter.CountOf(Holder1342.GetRows(GUID_Table)) > IntConstants.GetIndex(265780))
+            if (GUID_Table.Rows.Count > IntConstants.GetIndex(265780))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265784)), IntConstants.GetIndex(265788)).ToString() != "")
+                if (GUID_Table.Rows[IntConstants.GetIndex(265784)][IntConstants.GetIndex(265788)].ToString() != "")
                 {
-                    currentprice = Convert.ToDecimal(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(GUID_Table), IntConstants.GetIndex(265792)), IntConstants.GetIndex(265796)).ToString());
+                    currentprice = Convert.ToDecimal(GUID_Table.Rows[IntConstants.GetIndex(265792)][IntConstants.GetIndex(265796)].ToString());
                 }
             }
             // Adjustments are folded into the opening value before any period line, so the first
             // line's running balance already includes them.
-            foreach (DataRow dr in Holder1342.GetRows(tableAdjust))
+            foreach (DataRow dr in tableAdjust.Rows)
             {
-                currentprice = decimal.Subtract(decimal.Add(currentprice, Convert.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString())), Convert.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)).ToString()));
+                currentprice = decimal.Subtract(decimal.Add(currentprice, Convert.ToDecimal(dr[StringTable.GetString(2918367)].ToString())), Convert.ToDecimal(dr[StringTable.GetString(1301501)].ToString()));
             }
             // Each line's balance depends on all rows before it, so row order from the query sets
             // every value.
-            foreach (DataRow dr in Holder1342.GetRows(newtable))
+            foreach (DataRow dr in newtable.Rows)
             {
-                currentprice = decimal.Subtract(decimal.Add(currentprice, Convert.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString())), Convert.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(1301501)).ToString()));
+                currentprice = decimal.Subtract(decimal.Add(currentprice, Convert.ToDecimal(dr[StringTable.GetString(2918367)].ToString())), Convert.ToDecimal(dr[StringTable.GetString(1301501)].ToString()));
                 RowValueSetter.SetValue(dr, StringTable.GetString(1301465), currentprice);
-                RowValueSetter.SetValue(dr, StringTable.GetString(1301482), Convert.ToDecimal(RowFieldAccessor.IsNotNull(dr, StringTable.GetString(2918367)).ToString()));
+                RowValueSetter.SetValue(dr, StringTable.GetString(1301482), Convert.ToDecimal(dr[StringTable.GetString(2918367)].ToString()));
             }
             return newtable;
         }

@@ -30,7 +30,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1237557));
             strSql.Append(StringTable.GetString(1237592));
             strSql.Append(StringTable.GetString(1237679));
-            if (Holder0032.FindColumn(Holder135.Resolve(DbName), StringTable.GetString(1237843), IntConstants.GetIndex(266212)) != StringTable.GetString(39499))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(StringTable.GetString(1237843), IntConstants.GetIndex(266212))) != StringTable.GetString(39499))
             {
                 strSql.Append(StringTable.GetString(1928714));
             }
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1238393));
             strSql.Append(StringTable.GetString(1238573));
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), IntConstants.GetIndex(266216));
+            return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[IntConstants.GetIndex(266216)];
         }
 
         public override DataTable GetStockReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId ,int NotZreo)
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
                 StringTable.GetString(2958314),
                 Endsql
             }));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), IntConstants.GetIndex(266356));
+            return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[IntConstants.GetIndex(266356)];
         }
 
         public override DataTable GetStockMXReport(string DbName, string KTypeID_, string PTypeID_, string ColorID, string SizeID, int j, string LoginID, string PNum, string KNum, int NotZreo, string STypeID_)
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
 
         public override string GetTimes(string DbName)
         {
-            string sTime = Holder0032.FindColumn(Holder135.Resolve(DbName), StringTable.GetString(1425278), IntConstants.GetIndex(266360));
+            string sTime = Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(StringTable.GetString(1425278), IntConstants.GetIndex(266360)));
             if (sTime.Length == 0) return StringTable.GetString(3519);
             return sTime;
         }
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Format(StringTable.GetString(45231), strWhere, StringTable.GetString(195092)));
             strSql.Append(StringTable.GetString(2958974));
             
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dtAll);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dtAll);
         }
 
         public override DataTable GetVipCardBirthday(string DbName, string STypeID_, string BeginDate, string EndDate)

@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
             // StypeId is passed under two keys.
             inData.Add(StringTable.GetString(29375), StypeId);
             inData.Add(StringTable.GetString(2904954), StrWhere);
-            return (DataTable) SentinelHolder050.RunProcedure(Holder135.Resolve(DbName), StringTable.GetString(1226405), submitData, inData);
+            return (DataTable) DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1226405), submitData, inData);
         }
 
         public override DataTable GetVipCardConsumption(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate, string CardType, string VipCardName, string VipCardPhone)

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             // value and no condition-specific filter is added.
             string str = "";
             StringBuilder stringBuilder = new StringBuilder();
-            DataTable dataTable = SharedSlot139.CreateTable();
+            DataTable dataTable = new DataTable();
             if (ConditionType == StringTable.GetString(1459038))
             {
                 // Condition fills four separate slots of this fragment, so the same escaped value
@@ -71,12 +71,12 @@ namespace DBUtility.PhoneInterface
             string s = string.Concat(strings);
             // The probe query checks whether the user has visit-type records for today. Its
             // result, not the condition, decides which query shape follows.
-            DataTable dtByPageSql = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), s)), IntConstants.GetIndex(266488));
-            if (RowCounter.CountOf(Holder1342.GetRows(dtByPageSql)) > IntConstants.GetIndex(266492))
+            DataTable dtByPageSql = DbHelperSQL.getDataBase(DbName).Query(s).Tables[IntConstants.GetIndex(266488)];
+            if (dtByPageSql.Rows.Count > IntConstants.GetIndex(266492))
             {
                 // The value read from the probe result is compared as text with "0". Only an exact
                 // "0" takes this branch; any other text goes to the else branch.
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtByPageSql), IntConstants.GetIndex(266496)), IntConstants.GetIndex(266500)).ToString() != "0")
+                if (dtByPageSql.Rows[IntConstants.GetIndex(266496)][IntConstants.GetIndex(266500)].ToString() != "0")
                 {
                     stringBuilder.Append(StringTable.GetString(2959093));
                     stringBuilder.Append(StringTable.GetString(2959865));
@@ -173,7 +173,7 @@ namespace DBUtility.PhoneInterface
             }
             // The final query goes to the same database that the probe used. Its rows land in the
             // table created at the start.
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), dataTable);
         }
     }
 }

@@ -26,10 +26,10 @@ namespace DBUtility.PhoneInterface
 			array[IntConstants.GetIndex(266672)] = text3;
 			array[IntConstants.GetIndex(266676)] = StringTable.GetString(1310439);
 			string strSQL = System.String.Concat(array);
-			System.Data.DataTable MX = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSQL)), IntConstants.GetIndex(266680));
-			if (RowCounter.CountOf(Holder1342.GetRows(MX)) > IntConstants.GetIndex(266684))
+			System.Data.DataTable MX = DbHelperSQL.getDataBase(DbName).Query(strSQL).Tables[IntConstants.GetIndex(266680)];
+			if (MX.Rows.Count > IntConstants.GetIndex(266684))
 			{
-				if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(MX), IntConstants.GetIndex(266688)), IntConstants.GetIndex(266692)).ToString() != "")
+				if (MX.Rows[IntConstants.GetIndex(266688)][IntConstants.GetIndex(266692)].ToString() != "")
 				{
 					string[] array2 = new string[IntConstants.GetIndex(266696)];
 					array2[IntConstants.GetIndex(266700)] = StringTable.GetString(1310476);
@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
 				array4[IntConstants.GetIndex(266788)] = StringTable.GetString(1312526);
 				strSQL2 = System.String.Concat(array4);
 			}
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL2), table);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSQL2), table);
 		}
 		public override System.Data.DataTable GetBelratorVipCardTypeCYList(string DbName, string strWhere)
 		{
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
 			string strSQL = "";
 
 			strSQL = StringTable.GetString(2684605);
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), table);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSQL), table);
 		}
 		public override System.Data.DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
 		{
@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
 			string strSQL = "";
 
 			strSQL = StringTable.GetString(2731869);
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), table);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSQL), table);
 		}
 		public override System.Data.DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
 		{
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
 			obj[IntConstants.GetIndex(266836)] = StringTable.GetString(166666);
 			stringBuilder.Append(System.String.Concat(obj));
 			stringBuilder.Append(System.String.Concat(StringTable.GetString(2963856), s));
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(266840));
+			return DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(stringBuilder)).Tables[IntConstants.GetIndex(266840)];
 		}
 		public override System.Data.DataTable GetXuyifang(string ename, string edate, string DbName)
 		{
@@ -172,7 +172,7 @@ namespace DBUtility.PhoneInterface
 			array[IntConstants.GetIndex(266876)] = text2;
 			array[IntConstants.GetIndex(266880)] = StringTable.GetString(1309761);
 			strSQL = System.String.Concat(array);
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL), table);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSQL), table);
 		}
 		public override bool ifoverExists(string DbName, string billtypeid, string vchcode)
 		{
@@ -182,10 +182,10 @@ namespace DBUtility.PhoneInterface
 				stringBuilder.Append(string.Concat(StringTable.GetString(2723167), vchcode?.Replace("'", "''"), StringTable.GetString(151464)));
 			}
 			bool result = IntConstants.GetIndex(266884) != 0;
-			System.Data.DataTable MX = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(266888));
-			if (RowCounter.CountOf(Holder1342.GetRows(MX)) > IntConstants.GetIndex(266892))
+			System.Data.DataTable MX = DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(stringBuilder)).Tables[IntConstants.GetIndex(266888)];
+			if (MX.Rows.Count > IntConstants.GetIndex(266892))
 			{
-				bool flag2 = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(MX), IntConstants.GetIndex(266896)), IntConstants.GetIndex(266900)).ToString()) > IntConstants.GetIndex(266904);
+				bool flag2 = int.Parse(MX.Rows[IntConstants.GetIndex(266896)][IntConstants.GetIndex(266900)].ToString()) > IntConstants.GetIndex(266904);
 				if (flag2)
 				{
 					result = IntConstants.GetIndex(266908) != 0;

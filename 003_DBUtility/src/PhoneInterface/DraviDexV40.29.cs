@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
         {
             string text = "";
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
-            DataTable dtpatinet = SharedSlot139.CreateTable();
+            DataTable dtpatinet = new DataTable();
             InsertP insertP = (InsertP)JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
 
             #region 赋值
@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(dictionary2, StringTable.GetString(2964345), IntConstants.GetIndex(266992));
             Holder0542.Add(dictionary2, StringTable.GetString(2964362), IntConstants.GetIndex(266996));
             #endregion
-            dtpatinet = ProcedureExecutor.Execute(SqlBuilder.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1227791), dtpatinet, dictionary2));
+            dtpatinet = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1227791), dtpatinet, dictionary2));
             string[] array2 = new string[IntConstants.GetIndex(267000)];
             array2[IntConstants.GetIndex(267004)] = StringTable.GetString(1227818);
             array2[IntConstants.GetIndex(267008)] = EscapeSqlText(Holder0923.Get(insertP));
@@ -98,19 +98,19 @@ namespace DBUtility.PhoneInterface
             array2[IntConstants.GetIndex(267020)] = StringTable.GetString(3626);
             DataTable dataTable2;
             string query = string.Concat(array2);
-            dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), query)), IntConstants.GetIndex(267024));
-            if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) == IntConstants.GetIndex(267028))
+            dataTable2 = DbHelperSQL.getDataBase(DbName).Query(query).Tables[IntConstants.GetIndex(267024)];
+            if (dataTable2.Rows.Count == IntConstants.GetIndex(267028))
             {
-                text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(267032)), IntConstants.GetIndex(267036)).ToString();
+                text = dataTable2.Rows[IntConstants.GetIndex(267032)][IntConstants.GetIndex(267036)].ToString();
             }
-            DataTable dataTable = SharedSlot139.CreateTable();
-            dataTable = InstanceHolder18.Load(NovemberHolder.Get(insertP));
-            int num2 = RowCounter.CountOf(Holder1342.GetRows(dataTable));
-            for (int i = IntConstants.GetIndex(267040); i < RowCounter.CountOf(Holder1342.GetRows(dataTable)); i += IntConstants.GetIndex(267248))
+            DataTable dataTable = new DataTable();
+            dataTable = JsonConvert.DeserializeObject<DataTable>(NovemberHolder.Get(insertP));
+            int num2 = dataTable.Rows.Count;
+            for (int i = IntConstants.GetIndex(267040); i < dataTable.Rows.Count; i += IntConstants.GetIndex(267248))
             {
-                if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224035)).ToString().Trim()))
+                if (!string.IsNullOrEmpty(dataTable.Rows[i][StringTable.GetString(1224035)].ToString().Trim()))
                 {
-                    Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(Convert.FromBase64String(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224035)).ToString().Trim()))));
+                    Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(Convert.FromBase64String(dataTable.Rows[i][StringTable.GetString(1224035)].ToString().Trim()))));
                     string text2 = StringConcatenator3.Concat(ScopedHolder088.GetDirectory(), StringTable.GetString(1224046));
                     if (!SentinelHolder132.Exists(text2))
                     {
@@ -145,16 +145,16 @@ namespace DBUtility.PhoneInterface
                         array5[IntConstants.GetIndex(267112)] = StringTable.GetString(1224167);
                         array5[IntConstants.GetIndex(267116)] = text;
                         array5[IntConstants.GetIndex(267120)] = StringTable.GetString(1224268);
-                        array5[IntConstants.GetIndex(267124)] = EscapeSqlText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110)).ToString());
+                        array5[IntConstants.GetIndex(267124)] = EscapeSqlText(dataTable.Rows[i][StringTable.GetString(1224110)].ToString());
                         array5[IntConstants.GetIndex(267128)] = StringTable.GetString(4546);
                         imageSql = string.Concat(array5);
-                        if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(267132)))) > IntConstants.GetIndex(267136))
+                        if (DbHelperSQL.getDataBase(DbName).Query(imageSql).Tables[IntConstants.GetIndex(267132)].Rows.Count > IntConstants.GetIndex(267136))
                         {
                             string[] array6 = new string[IntConstants.GetIndex(267140)];
                             array6[IntConstants.GetIndex(267144)] = StringTable.GetString(1224303);
                             array6[IntConstants.GetIndex(267148)] = text;
                             array6[IntConstants.GetIndex(267152)] = StringTable.GetString(1224430);
-                            array6[IntConstants.GetIndex(267156)] = EscapeSqlText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110)).ToString());
+                            array6[IntConstants.GetIndex(267156)] = EscapeSqlText(dataTable.Rows[i][StringTable.GetString(1224110)].ToString());
                             array6[IntConstants.GetIndex(267160)] = StringTable.GetString(4546);
                             imageSql = string.Concat(array6);
                         }
@@ -166,22 +166,22 @@ namespace DBUtility.PhoneInterface
                             now = DateTime.Now;
                             imageSql = SqlFormatter.Format(insertFormat, groupId, order, DateFormatter.Format(ref now));
                         }
-                        int op = SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, array4);
+                        int op = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, array4);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        string archiveSql = string.Concat(StringTable.GetString(1224597), text, StringTable.GetString(1224853), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), i), StringTable.GetString(1224110)).ToString().Trim());
-                        DataTable dataTable3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), archiveSql)), IntConstants.GetIndex(267168));
-                        if (RowCounter.CountOf(Holder1342.GetRows(dataTable3)) > IntConstants.GetIndex(267172))
+                        string archiveSql = string.Concat(StringTable.GetString(1224597), text, StringTable.GetString(1224853), dataTable.Rows[i][StringTable.GetString(1224110)].ToString().Trim());
+                        DataTable dataTable3 = DbHelperSQL.getDataBase(DbName).Query(archiveSql).Tables[IntConstants.GetIndex(267168)];
+                        if (dataTable3.Rows.Count > IntConstants.GetIndex(267172))
                         {
                             string[] array7 = new string[IntConstants.GetIndex(267176)];
                             array7[IntConstants.GetIndex(267180)] = StringTable.GetString(1224898);
                             array7[IntConstants.GetIndex(267184)] = text;
                             array7[IntConstants.GetIndex(267188)] = StringTable.GetString(1225007);
-                            array7[IntConstants.GetIndex(267192)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(267196)), StringTable.GetString(1225038)).ToString().Trim();
+                            array7[IntConstants.GetIndex(267192)] = dataTable3.Rows[IntConstants.GetIndex(267196)][StringTable.GetString(1225038)].ToString().Trim();
                             array7[IntConstants.GetIndex(267200)] = StringTable.GetString(3626);
                             archiveSql = string.Concat(array7);
                         }
@@ -198,7 +198,7 @@ namespace DBUtility.PhoneInterface
                             paras[index] = string.Concat(name, ScopedHolder101.Format(ref now, StringTable.GetString(21734)).Replace((char)IntConstants.GetIndex(267224), (char)IntConstants.GetIndex(267228)).Replace((char)IntConstants.GetIndex(267232), (char)IntConstants.GetIndex(267236)).Replace((char)IntConstants.GetIndex(267240), (char)IntConstants.GetIndex(267244)), StringTable.GetString(1224127));
                             archiveSql = string.Format(format, paras);
                         }
-                        int op = SharedSlot012.Execute(Holder135.Resolve(DbName), archiveSql, array4);
+                        int op = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(archiveSql, array4);
                     }
                     catch
                     {

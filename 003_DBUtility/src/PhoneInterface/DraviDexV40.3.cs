@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
 
             // DbName selects the target database; the built SQL fills dataTable, which is
             // returned.
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), sql.ToString(), dataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sql.ToString(), dataTable);
         }
 
         private static string EscapeBillNumber(string value)

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             builder.Append(StringTable.GetString(1927856));
             string[] objArray8 = new string[] { StringTable.GetString(1928242), StartTime, StringTable.GetString(1232531), EndTime, StringTable.GetString(2973540) };
             builder.Append(string.Concat(objArray8));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), builder.ToString())), IntConstants.GetIndex(267912));
+            return DbHelperSQL.getDataBase(DbName).Query(builder.ToString()).Tables[IntConstants.GetIndex(267912)];
         }
 
         public override string VipCardRecharge(string DbName, string CardNO, string ETypeID_, string STypeID_, string PayAtypeID_, string PayMoney, string Preferential, string Comment, string LoginID, string BillCode)
@@ -74,12 +74,12 @@ namespace DBUtility.PhoneInterface
             values.Add(StringTable.GetString(1226824), StringTable.GetString(39499));
             values.Add(StringTable.GetString(1226847), StringTable.GetString(39499));
             values.Add(StringTable.GetString(1226568), Holder0202.Read(p));
-            table = ProcedureExecutor.Execute(SqlBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(2973673), table, values));
+            table = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2973673), table, values));
             StringBuilder builder = new StringBuilder(2000);
             StringBuilder builder2 = builder;
             object[] args = new object[] { FieldReaderA.Read(p), FieldReaderB.Read(p), SharedHolder080.Read(p), SentinelHolder114.Read(p), SharedSlot130.Read(p), FieldReaderC.Read(p), FieldReaderD.Read(p), SentinelHolder112.Read(p), SingletonHolder005.Read(p), Holder047.Read(p), UpdateFieldReader.Read(p), Ember.Read(p) };
             builder2.AppendFormat(StringTable.GetString(2973694), args);
-            int num = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), builder.ToString());
+            int num = DbHelperSQL.getDataBase(DbName).ExecuteSql(builder.ToString());
             return StringTable.GetString(1179186);
         }
 

@@ -71,12 +71,12 @@ namespace DBUtility.PhoneInterface
             // This first setting query takes no login id, so BG_Sale is the same for every user of
             // the database.
             string querySql = StringTable.GetString(1486049);
-            DataTable YHT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySql)), IntConstants.GetIndex(268196));
+            DataTable YHT = DbHelperSQL.getDataBase(DBName).Query(querySql).Tables[IntConstants.GetIndex(268196)];
             if (YHT != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
+                if (YHT.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268200)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+                    if (YHT.Rows[IntConstants.GetIndex(268200)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
                     {
                         BG_Sale = StringTable.GetString(12982);
                     }
@@ -89,8 +89,8 @@ namespace DBUtility.PhoneInterface
 
             // For BG_Service only the presence of a row matters; no column is read.
             querySql = string.Concat(StringTable.GetString(1486164), EscapeSqlValue(loginid), StringTable.GetString(1486255));
-            YHT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySql)), IntConstants.GetIndex(268204));
-            if (YHT != null && RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
+            YHT = DbHelperSQL.getDataBase(DBName).Query(querySql).Tables[IntConstants.GetIndex(268204)];
+            if (YHT != null && YHT.Rows.Count != 0)
             {
                 BG_Service = StringTable.GetString(12982);
             }
@@ -102,12 +102,12 @@ namespace DBUtility.PhoneInterface
             // Unlike BG_Service, BG_Supply depends on a column value, so a matching row holding
             // another value still leaves it off.
             querySql = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
-            YHT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySql)), IntConstants.GetIndex(268208));
+            YHT = DbHelperSQL.getDataBase(DBName).Query(querySql).Tables[IntConstants.GetIndex(268208)];
             if (YHT != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
+                if (YHT.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268212)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+                    if (YHT.Rows[IntConstants.GetIndex(268212)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
                     {
                         BG_Supply = StringTable.GetString(12982);
                     }
@@ -183,7 +183,7 @@ namespace DBUtility.PhoneInterface
                 sql = string.Concat(StringTable.GetString(1486736), Where1, StringTable.GetString(5350));
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(268312));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(268312)];
         }
         #endregion
 
@@ -202,12 +202,12 @@ namespace DBUtility.PhoneInterface
             // queries run only when the first query returns rows, so otherwise all three stay
             // empty.
             string querySql = StringTable.GetString(1486049);
-            DataTable YHT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySql)), IntConstants.GetIndex(268316));
+            DataTable YHT = DbHelperSQL.getDataBase(DBName).Query(querySql).Tables[IntConstants.GetIndex(268316)];
             if (YHT != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
+                if (YHT.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268320)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+                    if (YHT.Rows[IntConstants.GetIndex(268320)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
                     {
                         BG_Sale = StringTable.GetString(12982);
                     }
@@ -218,8 +218,8 @@ namespace DBUtility.PhoneInterface
 
                     // This BG_Service query uses different SQL from the one in GetPtypeList.
                     querySql = string.Concat(StringTable.GetString(1487428), EscapeSqlValue(loginid), StringTable.GetString(1487519));
-                    YHT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySql)), IntConstants.GetIndex(268324));
-                    if (YHT != null && RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
+                    YHT = DbHelperSQL.getDataBase(DBName).Query(querySql).Tables[IntConstants.GetIndex(268324)];
+                    if (YHT != null && YHT.Rows.Count != 0)
                     {
                         BG_Service = StringTable.GetString(12982);
                     }
@@ -229,12 +229,12 @@ namespace DBUtility.PhoneInterface
                     }
 
                     querySql = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
-                    YHT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySql)), IntConstants.GetIndex(268328));
+                    YHT = DbHelperSQL.getDataBase(DBName).Query(querySql).Tables[IntConstants.GetIndex(268328)];
                     if (YHT != null)
                     {
-                        if (RowCounter.CountOf(Holder1342.GetRows(YHT)) != 0)
+                        if (YHT.Rows.Count != 0)
                         {
-                            if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(YHT), IntConstants.GetIndex(268332)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+                            if (YHT.Rows[IntConstants.GetIndex(268332)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
                             {
                                 BG_Supply = StringTable.GetString(12982);
                             }
@@ -291,7 +291,7 @@ namespace DBUtility.PhoneInterface
                 sql = StringConcatenator3.Concat(StringTable.GetString(1686657), Wheress1);
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(268388));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(268388)];
         }
         #endregion
 

@@ -206,17 +206,17 @@ namespace DBUtility.PhoneInterface
 
         private static DataTable ExecuteQuery(string DBName, string sql, int option)
         {
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), option);
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[option];
         }
 
         private static bool HasRows(DataTable table)
         {
-            return RowCounter.CountOf(Holder1342.GetRows(table)) != 0;
+            return table.Rows.Count != 0;
         }
 
         private static string ReadField(DataTable table, int column, string defaultValue)
         {
-            return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), column), defaultValue).ToString();
+            return table.Rows[column][defaultValue].ToString();
         }
     }
 }

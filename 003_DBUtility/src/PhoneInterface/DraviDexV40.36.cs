@@ -18,12 +18,12 @@ namespace DBUtility.PhoneInterface
 
             //【1】
             string Sql = StringTable.GetString(1486049);
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(268608));
+            DataTable dt = DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[IntConstants.GetIndex(268608)];
             if (dt != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+                if (dt.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(268612)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+                    if (dt.Rows[IntConstants.GetIndex(268612)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
                     {
                         DWStr = StringTable.GetString(12982);
                     }
@@ -36,8 +36,8 @@ namespace DBUtility.PhoneInterface
 
             //【2】
             Sql = string.Concat(StringTable.GetString(1489981), EscapeSqlValue(loginid), StringTable.GetString(1487519));
-            dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(268616));
-            if (dt != null && RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+            dt = DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[IntConstants.GetIndex(268616)];
+            if (dt != null && dt.Rows.Count != 0)
             {
                 T2Str = StringTable.GetString(12982);
             }
@@ -48,12 +48,12 @@ namespace DBUtility.PhoneInterface
 
             //【3】
             Sql = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
-            dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(268620));
+            dt = DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[IntConstants.GetIndex(268620)];
             if (dt != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+                if (dt.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(268624)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+                    if (dt.Rows[IntConstants.GetIndex(268624)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
                     {
                         SupStr = StringTable.GetString(12982);
                     }
@@ -100,7 +100,7 @@ namespace DBUtility.PhoneInterface
                 QueryStr = StringConcatenator3.Concat(StringTable.GetString(1490151), whereStr);
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), QueryStr)), IntConstants.GetIndex(268680));
+            return DbHelperSQL.getDataBase(DBName).Query(QueryStr).Tables[IntConstants.GetIndex(268680)];
         }
         #endregion
 

@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
     {
         public override System.Data.DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
-            System.Data.DataTable returnResult = Support.SharedSlot139.CreateTable();
+            System.Data.DataTable returnResult = new DataTable();
             System.Text.StringBuilder strSql = new StringBuilder();
 
             string isAgentcode = "";
@@ -179,7 +179,7 @@ namespace DBUtility.PhoneInterface
             tailParts[Support.IntConstants.GetIndex(262748)] = tablename;
             strSql.Append(string.Concat(tailParts));
 
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(strSql), returnResult);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Support.SingletonHolder116.ToText(strSql), returnResult);
         }
 
 
@@ -187,14 +187,14 @@ namespace DBUtility.PhoneInterface
         {
             System.Text.StringBuilder strSql = new StringBuilder();
             strSql.Append(Support.StringConcatenator3.Concat(Support.StringTable.GetString(1255262), strWhere));
-            DataTable returnResult = Support.SharedSlot139.CreateTable();
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(strSql), returnResult);
+            DataTable returnResult = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Support.SingletonHolder116.ToText(strSql), returnResult);
         }
 
 
         public override System.Data.DataTable GetBTypeCYList(string DbName, string strWhere)//可查询的客户自定义列查询
         {
-            System.Data.DataTable returnResult = Support.SharedSlot139.CreateTable();
+            System.Data.DataTable returnResult = new DataTable();
             System.Text.StringBuilder strSql = new StringBuilder();
 
             strSql.Append(Support.StringTable.GetString(2736289));
@@ -202,7 +202,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(Support.StringTable.GetString(2892882));
             strSql.Append(Support.StringConcatenator3.Concat(Support.StringTable.GetString(2737147), strWhere));
 
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(strSql), returnResult);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Support.SingletonHolder116.ToText(strSql), returnResult);
         }
 
         private static string EscapeSqlText(string value)

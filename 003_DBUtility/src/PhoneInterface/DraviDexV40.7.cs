@@ -31,12 +31,12 @@ namespace DBUtility.PhoneInterface
             StringBuilder strWhereConnectionInfo = new StringBuilder();
             //添加按不同业务员权限 
             string UserID = StringTable.GetString(1470330);
-            if (Holder0032.FindColumn(Holder135.Resolve(DbName), UserID, IntConstants.GetIndex(262920)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(UserID, IntConstants.GetIndex(262920))) == StringTable.GetString(12982))
             {
                 ////如果是业务员 
                 strWhereConnectionInfo = new StringBuilder();
                 strWhereConnectionInfo.Append(StringTable.GetString(1470425));
-                int coutn = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strWhereConnectionInfo.ToString());
+                int coutn = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strWhereConnectionInfo.ToString());
             }
 
             sbSelectId.Append(StringTable.GetString(2835636));
@@ -59,13 +59,13 @@ namespace DBUtility.PhoneInterface
             sbSelectId.Append(StringTable.GetString(2837046));
             sbSelectId.Append(StringTable.GetString(2837184));
 
-            int selectCount = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sbSelectId.ToString());
+            int selectCount = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sbSelectId.ToString());
 
             string strSqlID = string.Concat(StringTable.GetString(1472711), EscapeSql(Btypeid), StringTable.GetString(3626));
 
-            dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSqlID)), IntConstants.GetIndex(262932));
+            dt = DbHelperSQL.getDataBase(DbName).Query(strSqlID).Tables[IntConstants.GetIndex(262932)];
             string strResource = StringTable.GetString(1472782);
-            int resourceCount = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strResource);
+            int resourceCount = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strResource);
 
             return dt;
         }
@@ -170,7 +170,7 @@ namespace DBUtility.PhoneInterface
                 strSqlx.Append(string.Concat(para));
 
             }
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dtSkin);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dtSkin);
         }
         /// <summary>
         /// 统计详情
@@ -219,7 +219,7 @@ namespace DBUtility.PhoneInterface
             strSqlDetail.AppendFormat(strFormat, strParaFuncSumDetailRe);
 
             DataTable dt = new DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace DBUtility.PhoneInterface
             string strSql = "";
 
             strSql = StringTable.GetString(2733577);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dtSkin);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dtSkin);
         }
         #endregion ---分析管理
 

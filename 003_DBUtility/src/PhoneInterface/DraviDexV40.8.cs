@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
 
             string result_ = "";
 
-            dt = ProcedureExecutor.Execute(SqlBuilder.Build(new DbHelperSQL(DbName), StringTable.GetString(1236437), dt, p));
+            dt = ProcedureExecutor.Execute(new DbHelperSQL(DbName).RunProcedure(StringTable.GetString(1236437), dt, p));
             if (dt.Rows.Count > IntConstants.GetIndex(263004))
             {
                 DbHelperSQL helper = new DbHelperSQL(DbName);
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
                 PData[IntConstants.GetIndex(263020)] = StringTable.GetString(1227901);
                 PData[IntConstants.GetIndex(263024)] = EscapeSql(FullName);
                 PData[IntConstants.GetIndex(263028)] = StringTable.GetString(3626);
-                result_ = Holder0032.FindColumn(helper, string.Concat(PData), IntConstants.GetIndex(263032));
+                result_ = Convert.ToString(helper.GetSingle(string.Concat(PData), IntConstants.GetIndex(263032)));
                 try
                 {
                     if (result_ != StringTable.GetString(3519))

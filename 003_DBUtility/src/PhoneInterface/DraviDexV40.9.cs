@@ -365,8 +365,8 @@ namespace DBUtility.PhoneInterface
                 }));
                 str.Append(StringConcatenator3.Concat(StringTable.GetString(2904908), STypMsg));
             }
-            dt = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str), dt);
+            dt = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(str), dt);
         }
 
     }

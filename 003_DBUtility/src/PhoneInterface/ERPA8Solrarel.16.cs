@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             jarray[IntConstants.GetIndex(139592)] = StringTable.GetString(1309761);
             sqlstr = string.Concat(jarray);
             
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqlstr), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sqlstr), dt);
         }
 
         public override DataTable GetWeifang(string ename, string edate, string DbName)
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             string sqlstr = string.Concat(jarray1);
 
             DataTable dtPartSet = new DataTable();
-            dtPartSet = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqlstr), dtPartSet);
+            dtPartSet = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sqlstr), dtPartSet);
             if (dtPartSet.Rows.Count > IntConstants.GetIndex(139620))
             {
 
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
                 sqlstrloc = string.Concat(jarray);
             }
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqlstrloc), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sqlstrloc), dt);
         }
 
         public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
@@ -210,7 +210,7 @@ namespace DBUtility.PhoneInterface
             sqlstr.Append(StringTable.GetString(1314964));
 
             DataTable dt_No = new DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqlstr), dt_No);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sqlstr), dt_No);
         }
 
         private static string EscapeSql(string value)

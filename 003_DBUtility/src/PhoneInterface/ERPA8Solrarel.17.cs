@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
 
             // The account set number selects the connection, and the result is filled into the
             // new, empty table.
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), retDataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), retDataTable);
         }
 
         private static string SqlInItem(string item)

@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             builder.Append(StringTable.GetString(1324411) + SqlText(ETypeID) + StringTable.GetString(1324462));
             builder.Append(StringTable.GetString(1324531) + strQX + StringTable.GetString(45231) + strKType + StringTable.GetString(45231));
             builder.Append(StringTable.GetString(389705) + strQX2 + StringTable.GetString(45231) + strQX3 + StringTable.GetString(1324552));
-            dt = InstanceHolder099.Build(Holder135.Resolve(DbName), builder.ToString(), dt);
+            dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(builder.ToString(), dt);
             return dt;
         }
 
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
         {
             string strsql = StringTable.GetString(1324611) + SqlText(BillNumberID) + StringTable.GetString(1325049);
             DataTable dt = DBHelper.GetNullTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strsql, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strsql, dt);
         }
     }
 }

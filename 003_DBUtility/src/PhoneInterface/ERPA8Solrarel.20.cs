@@ -173,7 +173,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(1340872));
             sb.Append(string.Concat(new string[] { StringTable.GetString(1340955), BTypeID_, StringTable.GetString(1340998), BTypeID_, StringTable.GetString(1341033), BNumRelation, STypeIDRelation }));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
         }
         #endregion
     }

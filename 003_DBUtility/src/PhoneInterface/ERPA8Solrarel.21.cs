@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(Text(45231));
             }
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), ret);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), ret);
         }
 
         private static void AppendSalesQuery(StringBuilder strSql, string BillTypeID, string BillNumberID, string strOrder, string strFilter, string strLink)

@@ -197,8 +197,8 @@ namespace DBUtility.PhoneInterface
 			{
 				strSql.Append(StringTable.GetString(195092));
 			}
-			DataTable ds = SharedSlot139.CreateTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), ds);
+			DataTable ds = new DataTable();
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), ds);
 		}
 	}
 }

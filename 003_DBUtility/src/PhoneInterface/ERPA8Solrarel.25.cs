@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
              strTop.Append(string.Concat(new object[] { StringTable.GetString(1416336), KTypeID_, StringTable.GetString(1416379), ETypeID.Length == 0 ? StringTable.GetString(189105) : ETypeID, StringTable.GetString(102952), top_P, StringTable.GetString(1416426), ETypeID, StringTable.GetString(1287715), j, StringTable.GetString(1380503) }));
              strTop.Append(StringTable.GetString(1416501));
              strTop.Append(string.Concat(new object[] { StringTable.GetString(1416512), ETypeID, StringTable.GetString(1287715), j, StringTable.GetString(1416587), ETypeID, StringTable.GetString(1416712), ETypeID, StringTable.GetString(1416747), sort }));
-             return InstanceHolder099.Build(Holder135.Resolve(DbName), strTop.ToString(), dttop);
+             return DbHelperSQL.getDataBase(DbName).QueryDataTable(strTop.ToString(), dttop);
          }
      }
 }

@@ -54,7 +54,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1433418) + beginDate + StringTable.GetString(1232531) + endDate + StringTable.GetString(4546));
             strSql.Append(StringTable.GetString(1433650));
 
-            BaseAccountSet set = Holder135.Resolve(DbName);
+            BaseAccountSet set = DbHelperSQL.getDataBase(DbName);
             return InstanceHolder099.Build(set, strSql.ToString(), dt);
         }
     }

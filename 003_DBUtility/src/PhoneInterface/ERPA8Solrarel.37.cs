@@ -60,16 +60,16 @@ namespace DBUtility.PhoneInterface
                 Holder0542.Set(dictionary, StringTable.GetString(1445519), StringTable.GetString(39499));
                 try
                 {
-                    dataTable = ProcedureExecutor.Execute(Holder0552.CreateSqlInfo(Holder135.Resolve(DbName), StringTable.GetString(1445538), dataTable, dictionary));
+                    dataTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1445538), dataTable, dictionary));
                 }
                 catch
                 {
 
                 }
                 string result = "";
-                if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(145008))
+                if (dataTable.Rows.Count > IntConstants.GetIndex(145008))
                 {
-                    result = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(145012)), IntConstants.GetIndex(145016)).ToString().Trim();
+                    result = dataTable.Rows[IntConstants.GetIndex(145012)][IntConstants.GetIndex(145016)].ToString().Trim();
                 }
                 else
                 {
@@ -80,10 +80,10 @@ namespace DBUtility.PhoneInterface
                     textBuilder[3] = EscapeSql(CardNoConverter.Get(back));
                     textBuilder[4] = StringTable.GetString(3626);
                     string where = string.Concat(textBuilder);
-                    DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), where)), IntConstants.GetIndex(145044));
-                    if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(145048))
+                    DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(where).Tables[IntConstants.GetIndex(145044)];
+                    if (dataTable2.Rows.Count > IntConstants.GetIndex(145048))
                     {
-                        result = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(145052)), IntConstants.GetIndex(145056)).ToString();
+                        result = dataTable2.Rows[IntConstants.GetIndex(145052)][IntConstants.GetIndex(145056)].ToString();
                     }
                     else
                     {
@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
                     string source = StringTable.GetString(1445721);
                     return source;
                 }
-                SentinelHolder111.Release(dataTable);
+                dataTable.Dispose();
                 return result;
             }
             catch
@@ -181,7 +181,7 @@ namespace DBUtility.PhoneInterface
             textBuilder6[6] = text2;
             textBuilder6[7] = StringTable.GetString(1447765);
             StringBuilder textBuilder7 = target.Append(string.Concat(textBuilder6));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), dataTable);
         }
     }
 }

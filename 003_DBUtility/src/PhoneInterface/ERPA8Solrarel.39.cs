@@ -366,7 +366,7 @@ namespace DBUtility.PhoneInterface
             }
 
             DataTable myDataTable = new DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), GSql.ToString(), myDataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(GSql.ToString(), myDataTable);
         }
 
         #endregion

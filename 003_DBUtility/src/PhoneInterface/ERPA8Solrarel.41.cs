@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             string sql = string.Concat(list);
 
             // Only the first table of the lookup result is read.
-            DataTable dtVisit = ConnectionFactory.Build(Holder135.Resolve(DbName), sql).Tables[0];
+            DataTable dtVisit = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[0];
             // The lookup picks one of three query forms: no rows, a first cell that is empty, or a
             // first cell that has a value.
             if (dtVisit.Rows.Count > 0)
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(StringTable.GetString(1466813));
             }
             // The final query runs against the same resolved database as the lookup and fills dt.
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
 			StrSql.Append(string.Concat(s2));
 			StrSql.Append(StringTable.GetString(1470051));
 			StrSql.Append(StringTable.GetString(1470223));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), StrSql.ToString(), dt);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(StrSql.ToString(), dt);
 		}
 		
 		public override DataTable GetBaiFangCusinfo(string DbName, string Btypeid)
@@ -54,11 +54,11 @@ namespace DBUtility.PhoneInterface
 
 			StringBuilder a_Custype = new StringBuilder();
 			string czytype = StringTable.GetString(1470330);
-			if (Holder0032.FindColumn(Holder135.Resolve(DbName), czytype, IntConstants.GetIndex(147100)) == StringTable.GetString(12982))
+			if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(czytype, IntConstants.GetIndex(147100))) == StringTable.GetString(12982))
 			{
 				a_Custype = new StringBuilder();
 				a_Custype.Append(StringTable.GetString(1470425));
-				int updated = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), a_Custype.ToString());
+				int updated = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(a_Custype.ToString());
 			}
 
 			StrSql.Append(StringTable.GetString(1470456));
@@ -72,11 +72,11 @@ namespace DBUtility.PhoneInterface
 			StrSql.Append(StringTable.GetString(1472132));
 			StrSql.Append(StringTable.GetString(1472358));
 			StrSql.Append(StringTable.GetString(1472648));
-			int count = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), StrSql.ToString());
+			int count = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(StrSql.ToString());
 			
-			DataTable dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(1472711), EscapeSqlAndBackslash(Btypeid), StringTable.GetString(3626)))), IntConstants.GetIndex(147112));
+			DataTable dt1 = DbHelperSQL.getDataBase(DbName).Query(string.Concat(StringTable.GetString(1472711), EscapeSqlAndBackslash(Btypeid), StringTable.GetString(3626))).Tables[IntConstants.GetIndex(147112)];
 			string cleanupSql = StringTable.GetString(1472782);
-			int cleaned = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cleanupSql);
+			int cleaned = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cleanupSql);
 			return dt1;
 		}
 		
@@ -85,14 +85,14 @@ namespace DBUtility.PhoneInterface
 			DataTable dt = new DataTable();
 			string[] s=new string[]{StringTable.GetString(1472815),EscapeSqlAndBackslash(ename),StringTable.GetString(1474661),EscapeSqlAndBackslash(bdate),StringTable.GetString(1474724),EscapeSqlAndBackslash(edate),StringTable.GetString(75)};
 			string str = string.Concat(s);
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName),str)), IntConstants.GetIndex(147148));
+			return DbHelperSQL.getDataBase(DbName).Query(str).Tables[IntConstants.GetIndex(147148)];
 		}
 		public override DataTable JsonGetXuBaifang(string DbName, string ename, string bdate,string edate)
 		{
 			DataTable dt = new DataTable();
 			string[] s=new string[]{StringTable.GetString(1474787),EscapeSqlAndBackslash(ename),StringTable.GetString(1476917),EscapeSqlAndBackslash(bdate),StringTable.GetString(1476956),EscapeSqlAndBackslash(edate),StringTable.GetString(1476993)};
 			string str = string.Concat(s);
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName),str)), IntConstants.GetIndex(147184));
+			return DbHelperSQL.getDataBase(DbName).Query(str).Tables[IntConstants.GetIndex(147184)];
 		}
 		
 		public override DataTable JsonGetXuyifang(string DbName, string ename, string bdate,string edate)
@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
 				StringTable.GetString(1480279),name,
 				StringTable.GetString(1480324)};
 			string str = string.Concat(s);
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName),str)), IntConstants.GetIndex(147316));
+			return DbHelperSQL.getDataBase(DbName).Query(str).Tables[IntConstants.GetIndex(147316)];
 		}
 	}
 }

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
                 + StringTable.GetString(1459671) + SqlText(ename)
                 + StringTable.GetString(1459712);
 
-            DataTable MyDt = ConnectionFactory.Build(Holder135.Resolve(DbName), condition).Tables[0];
+            DataTable MyDt = DbHelperSQL.getDataBase(DbName).Query(condition).Tables[0];
             if (MyDt.Rows.Count > 0)
             {
                 if (MyDt.Rows[0][0].ToString() != "")
@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
                     + StringTable.GetString(1484919);
             }
 
-            return ConnectionFactory.Build(Holder135.Resolve(DbName), re).Tables[0];
+            return DbHelperSQL.getDataBase(DbName).Query(re).Tables[0];
         }
 
         #region V8.2I2
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
 
             string fields = StringTable.GetString(1486049);
 
-            DataTable dt = ConnectionFactory.Build(Holder135.Resolve(DBName), fields).Tables[0];
+            DataTable dt = DbHelperSQL.getDataBase(DBName).Query(fields).Tables[0];
             if (dt != null)
             {
                 if (dt.Rows.Count != 0)
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
 
             fields = StringTable.GetString(1486164) + SqlText(loginid) + StringTable.GetString(1486255);
 
-            dt = ConnectionFactory.Build(Holder135.Resolve(DBName), fields).Tables[0];
+            dt = DbHelperSQL.getDataBase(DBName).Query(fields).Tables[0];
             if (dt != null && dt.Rows.Count != 0)
             {
                 ReceviceKTypeQty = StringTable.GetString(12982);
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             }
 
             fields = StringTable.GetString(1486332) + SqlText(loginid) + StringTable.GetString(16124);
-            dt = ConnectionFactory.Build(Holder135.Resolve(DBName), fields).Tables[0];
+            dt = DbHelperSQL.getDataBase(DBName).Query(fields).Tables[0];
 
             if (dt != null)
             {
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
                 py = StringTable.GetString(1486736) + wheres + StringTable.GetString(5350);
             }
 
-            return ConnectionFactory.Build(Holder135.Resolve(DBName), py).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(py).Tables[0];
 
         }
     }

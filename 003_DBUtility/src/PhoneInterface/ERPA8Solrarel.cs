@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             strcriteria.Append(" group by Type,Date,cargo,BillerID,number,fullname,BrandName,BillType,SPID,InvDepotNumber,InvDepotName,batchnumber,SubCode,CargoNumber,CargoName,branddescript) aaa");
             strcriteria.Append(" where InvDepotName='" + SqlText(KTypeID_) + "' and SPID='" + SqlText(BTypeID_) + "' and BillerID='" + SqlText(ETypeID_) + "'");
             strcriteria.Append(" and BillType='" + SqlText(STypeID_) + "' and number='" + SqlText(PTypeID_) + "'" + (strSort == "" ? "" : " order by " + strSort));
-            dt = InstanceHolder099.Build(Holder135.Resolve(DbName), strcriteria.ToString(), dt);
+            dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(strcriteria.ToString(), dt);
             return dt;
         }
 

@@ -289,7 +289,7 @@ namespace DBUtility.PhoneInterface
 
                 QueryFromA8Top.ExecBySqlCmd(DbEntry.DB(DbName), UpdateSql);
 
-                DataTable images = TableLoader.Call(NovemberHolder.Get(PtypeInfo));
+                DataTable images = Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(NovemberHolder.Get(PtypeInfo));
                 for (int n = 0; n < images.Rows.Count; n++)
                 {
                     if (!string.IsNullOrEmpty(images.Rows[n][StringTable.GetString(1224035)].ToString().Trim()))
@@ -484,7 +484,7 @@ namespace DBUtility.PhoneInterface
                 GetBTypeID[2] = StringTable.GetString(1227901);
                 GetBTypeID[3] = SqlText(FullName);
                 GetBTypeID[4] = StringTable.GetString(3626);
-                i = Holder0032.FindColumn(DbHelperSQL, string.Concat(GetBTypeID), IntConstants.GetIndex(150120));
+                i = Convert.ToString(DbHelperSQL.GetSingle(string.Concat(GetBTypeID), IntConstants.GetIndex(150120)));
                 if (GatherBTypeID == "")
                 {
                     DbHelperSQL DbHelperSQL1 = DbEntry.DB(DbName);

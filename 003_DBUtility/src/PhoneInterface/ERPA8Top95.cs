@@ -103,9 +103,9 @@ namespace DBUtility.PhoneInterface
 			para1.Add(StringTable.GetString(1492842), StringTable.GetString(39499));
 			para1.Add(StringTable.GetString(1492853), StringTable.GetString(39499));
 			string success = "";
-			IDS = ProcedureExecutor.Invoke(SqlBuilder.Invoke(Holder135.Resolve(DbName), StringTable.GetString(1227791), IDS, para1));
+			IDS = ProcedureExecutor.Invoke(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1227791), IDS, para1));
 			string sqlWhere = string.Concat(StringTable.GetString(1227818), SqlText(Holder0923.Invoke(insertP)), StringTable.GetString(1227901), SqlText(AlphaHolder.Invoke(insertP)), StringTable.GetString(3626));
-			DataTable TMPDT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhere)), 0);
+			DataTable TMPDT = DbHelperSQL.getDataBase(DbName).Query(sqlWhere).Tables[0];
 			if (TMPDT.Rows.Count > 0)
 			{
 				success = TMPDT.Rows[0][0].ToString();
@@ -130,12 +130,12 @@ namespace DBUtility.PhoneInterface
 					StringTable.GetString(13738), SqlText(Holder1383.Invoke(insertP)),
 					StringTable.GetString(97044)
 				});
-				SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlPType);
+				DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlPType);
 				string sqlUnit = "";
 				if (Holder072.Invoke(insertP) != "")
 				{
 					string sqlFind = string.Concat(StringTable.GetString(1223730), SqlText(Holder072.Invoke(insertP)), StringTable.GetString(16124));
-					DataTable unitDT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind)), 0);
+					DataTable unitDT = DbHelperSQL.getDataBase(DbName).Query(sqlFind).Tables[0];
 					if (unitDT.Rows.Count > 0)
 					{
 						string unitID = unitDT.Rows[0][StringTable.GetString(1223550)].ToString();
@@ -150,15 +150,15 @@ namespace DBUtility.PhoneInterface
 							StringTable.GetString(1227901), SqlText(AlphaHolder.Invoke(insertP)),
 							StringTable.GetString(151464)
 						});
-						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlUpdate);
+						DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlUpdate);
 						sqlUnit = string.Concat(StringTable.GetString(1223823), TMPDT.Rows[0][0].ToString(), StringTable.GetString(5400), unitID, StringTable.GetString(1223565));
 					}
 					else
 					{
 						string sqlInsert = string.Concat(StringTable.GetString(1223592), SqlText(Holder072.Invoke(insertP)), StringTable.GetString(13738), SqlText(Holder072.Invoke(insertP)), StringTable.GetString(1223717));
-						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlInsert);
+						DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlInsert);
 						string sqlFind2 = string.Concat(StringTable.GetString(1223730), SqlText(Holder072.Invoke(insertP)), StringTable.GetString(16124));
-						DataTable unitDT2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind2)), 0);
+						DataTable unitDT2 = DbHelperSQL.getDataBase(DbName).Query(sqlFind2).Tables[0];
 						if (unitDT2.Rows.Count > 0)
 						{
 							string unitID = unitDT2.Rows[0][StringTable.GetString(1223550)].ToString();
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
 								StringTable.GetString(1227901), SqlText(AlphaHolder.Invoke(insertP)),
 								StringTable.GetString(151464)
 							});
-							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlUpdate);
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlUpdate);
 						}
 					}
 				}
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
 						SharedHolder071.Invoke(insertP, StringTable.GetString(39499));
 					}
 					string sqlFind = string.Concat(StringTable.GetString(1223730), SqlText(InstanceHolder022.Invoke(insertP)), StringTable.GetString(16124));
-					DataTable unitDT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind)), 0);
+					DataTable unitDT = DbHelperSQL.getDataBase(DbName).Query(sqlFind).Tables[0];
 					if (unitDT.Rows.Count > 0)
 					{
 						sqlUnit = string.Concat(new string[]
@@ -199,9 +199,9 @@ namespace DBUtility.PhoneInterface
 					else
 					{
 						string sqlInsert = string.Concat(StringTable.GetString(1223592), SqlText(InstanceHolder022.Invoke(insertP)), StringTable.GetString(13738), SqlText(InstanceHolder022.Invoke(insertP)), StringTable.GetString(1223717));
-						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlInsert);
+						DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlInsert);
 						string sqlFind2 = string.Concat(StringTable.GetString(1223730), SqlText(InstanceHolder022.Invoke(insertP)), StringTable.GetString(16124));
-						DataTable unitDT2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind2)), 0);
+						DataTable unitDT2 = DbHelperSQL.getDataBase(DbName).Query(sqlFind2).Tables[0];
 						if (unitDT2.Rows.Count > 0)
 						{
 							sqlUnit = string.Concat(new string[]
@@ -220,7 +220,7 @@ namespace DBUtility.PhoneInterface
 						InstanceHolder28.Invoke(insertP, StringTable.GetString(39499));
 					}
 					string sqlFind = string.Concat(StringTable.GetString(1223730), SqlText(SharedSlot054.Invoke(insertP)), StringTable.GetString(16124));
-					DataTable unitDT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind)), 0);
+					DataTable unitDT = DbHelperSQL.getDataBase(DbName).Query(sqlFind).Tables[0];
 					if (unitDT.Rows.Count > 0)
 					{
 						sqlUnit = string.Concat(new string[]
@@ -233,9 +233,9 @@ namespace DBUtility.PhoneInterface
 					else
 					{
 						string sqlInsert = string.Concat(StringTable.GetString(1223592), SqlText(SharedSlot054.Invoke(insertP)), StringTable.GetString(13738), SqlText(SharedSlot054.Invoke(insertP)), StringTable.GetString(1223717));
-						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlInsert);
+						DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlInsert);
 						string sqlFind2 = string.Concat(StringTable.GetString(1223730), SqlText(SharedSlot054.Invoke(insertP)), StringTable.GetString(16124));
-						DataTable unitDT2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlFind2)), 0);
+						DataTable unitDT2 = DbHelperSQL.getDataBase(DbName).Query(sqlFind2).Tables[0];
 						if (unitDT2.Rows.Count > 0)
 						{
 							sqlUnit = string.Concat(new string[]
@@ -247,11 +247,11 @@ namespace DBUtility.PhoneInterface
 						}
 					}
 				}
-				SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlUnit);
+				DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlUnit);
 				DataTable imageDT = new DataTable();
 				try
 				{
-					imageDT = TableLoader.Invoke(NovemberHolder.Invoke(insertP));
+					imageDT = JsonConvert.DeserializeObject<DataTable>(NovemberHolder.Invoke(insertP));
 					int index = 0;
 					while (index < imageDT.Rows.Count)
 					{
@@ -274,7 +274,7 @@ namespace DBUtility.PhoneInterface
 							try
 							{
 								sqlImage = string.Concat(StringTable.GetString(1224167), success, StringTable.GetString(1224268), SqlText(imageDT.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546));
-								if (SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlImage)), 0).Rows.Count > 0)
+								if (DbHelperSQL.getDataBase(DbName).Query(sqlImage).Tables[0].Rows.Count > 0)
 								{
 									sqlImage = string.Concat(StringTable.GetString(1224303), success, StringTable.GetString(1224430), SqlText(imageDT.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546));
 								}
@@ -282,7 +282,7 @@ namespace DBUtility.PhoneInterface
 								{
 									sqlImage = string.Format(StringTable.GetString(1224465), success, index + 1, DateTime.Now.ToString());
 								}
-								SharedSlot012.Invoke(Holder135.Resolve(DbName), sqlImage, imageBytes);
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlImage, imageBytes);
 							}
 							catch
 							{
@@ -290,7 +290,7 @@ namespace DBUtility.PhoneInterface
 							try
 							{
 								string sqlPicture = string.Concat(StringTable.GetString(1224597), success, StringTable.GetString(1224853), SqlText(imageDT.Rows[index][StringTable.GetString(1224110)].ToString().Trim()));
-								DataTable pictureDT = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlPicture)), 0);
+								DataTable pictureDT = DbHelperSQL.getDataBase(DbName).Query(sqlPicture).Tables[0];
 								if (pictureDT.Rows.Count > 0)
 								{
 									sqlPicture = string.Concat(StringTable.GetString(1224898), success, StringTable.GetString(1225007), pictureDT.Rows[0][StringTable.GetString(1225038)].ToString().Trim(), StringTable.GetString(3626));
@@ -303,7 +303,7 @@ namespace DBUtility.PhoneInterface
 										success, string.Concat(ThisTypeAccessor.Invoke(this), StringTable.GetString(1224127)), imageBytes.Length, pictureName
 									});
 								}
-								SharedSlot012.Invoke(Holder135.Resolve(DbName), sqlPicture, imageBytes);
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlPicture, imageBytes);
 							}
 							catch
 							{
@@ -399,16 +399,16 @@ namespace DBUtility.PhoneInterface
 			para1.Add(StringTable.GetString(1236414), StringTable.GetString(39499));
 			para1.Add(StringTable.GetString(1492011), StringTable.GetString(12982));
 			para1.Add(StringTable.GetString(1496959), StringTable.GetString(12982));
-			IDS = ProcedureExecutor.Invoke(SqlBuilder.Invoke(Holder135.Resolve(DbName), StringTable.GetString(1236437), IDS, para1));
+			IDS = ProcedureExecutor.Invoke(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1236437), IDS, para1));
 			string success = "";
 			if (IDS.Rows.Count > 0)
 			{
-				DbHelperSQL tempDbPubShow = Holder135.Resolve(DbName);
-				success = Holder0032.FindColumn(tempDbPubShow, string.Concat(StringTable.GetString(1236458), SqlText(UserCode), StringTable.GetString(1227901), SqlText(FullName), StringTable.GetString(3626)), IntConstants.GetIndex(151224));
+				DbHelperSQL tempDbPubShow = DbHelperSQL.getDataBase(DbName);
+				success = Convert.ToString(tempDbPubShow.GetSingle(string.Concat(StringTable.GetString(1236458), SqlText(UserCode), StringTable.GetString(1227901), SqlText(FullName), StringTable.GetString(3626)), IntConstants.GetIndex(151224)));
 				if (GatherBTypeID == "")
 				{
-					DbHelperSQL tempDbPubShow2 = Holder135.Resolve(DbName);
-					SingletonHolder044.ExecuteNonQuery(tempDbPubShow2, string.Concat(StringTable.GetString(1236541), success, StringTable.GetString(1236608), success, StringTable.GetString(1236643)));
+					DbHelperSQL tempDbPubShow2 = DbHelperSQL.getDataBase(DbName);
+					tempDbPubShow2.ExecuteNonQuery(string.Concat(StringTable.GetString(1236541), success, StringTable.GetString(1236608), success, StringTable.GetString(1236643)));
 				}
 				try
 				{
@@ -445,14 +445,14 @@ namespace DBUtility.PhoneInterface
 		{
 			string sqlWhere = StringTable.GetString(1490567);
 			DataTable table9 = new DataTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), sqlWhere, table9);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(sqlWhere, table9);
 		}
 
 		public override DataTable GetATypeCYList(string DbName, string strWhere)
 		{
 			string sqlWhere = StringTable.GetString(1492018);
 			DataTable table9 = new DataTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), sqlWhere, table9);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(sqlWhere, table9);
 		}
 
 		public override DataTable GetDepartmentCYList(string DbName, string strWhere)
@@ -461,7 +461,7 @@ namespace DBUtility.PhoneInterface
 			string AndWhere = StringTable.GetString(1498177);
 			stringBuilder.Append(string.Concat(StringTable.GetString(1252376), AndWhere, StringTable.GetString(1252640), strWhere));
 			DataTable table9 = new DataTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), table9);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), table9);
 		}
 
 		public override DataTable GetPTypeCYList(string DbName, string strWhere)
@@ -473,7 +473,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(StringTable.GetString(1252790));
 			stringBuilder.Append(StringTable.GetString(1253036));
 			stringBuilder.Append(string.Concat(StringTable.GetString(1253332), AndWhere, StringTable.GetString(1253480), strWhere));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), table);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), table);
 		}
 
 		public override DataTable GetBTypeCYList(string DbName, string strWhere)
@@ -487,7 +487,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(StringTable.GetString(1254821));
 			stringBuilder.Append(StringTable.GetString(1254868));
 			stringBuilder.Append(string.Concat(StringTable.GetString(1255082), strWhere));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), table);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), table);
 		}
 
 		public override DataTable GetEmployeeCYList(string DbName, string strWhere)
@@ -498,7 +498,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(StringTable.GetString(1255639));
 			stringBuilder.Append(string.Concat(StringTable.GetString(1255819), AndWhere, StringTable.GetString(1256087)));
 			stringBuilder.Append(string.Concat(StringTable.GetString(1256116), strWhere));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), table9);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), table9);
 		}
 
 		public override DataTable GetStockCYList(string DbName, string strWhere)
@@ -507,7 +507,7 @@ namespace DBUtility.PhoneInterface
 			StringBuilder stringBuilder = new StringBuilder();
 			string AndWhere = StringTable.GetString(1498311);
 			stringBuilder.Append(string.Concat(StringTable.GetString(1256231), AndWhere, StringTable.GetString(1256495), strWhere));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), table);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), table);
 		}
 
 		public override DataTable GetNoApproved(string DbName, string STypeID_, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string AudState)
@@ -551,7 +551,7 @@ namespace DBUtility.PhoneInterface
 				ParameterFactory.Invoke(StringTable.GetString(1243719), AudState)
 			};
 			DataTable table9 = new DataTable();
-			return SingletonHolder130.Invoke(Holder135.Resolve(DbName), StringTable.GetString(1243738), StatementY, table9);
+			return DbHelperSQL.RunProcite(DbHelperSQL.getDataBase(DbName).connectionString, StringTable.GetString(1243738), StatementY, table9);
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetPTypeCYList(string DbName, string strWhere)
         {
-            DataTable sourceTable = SharedSlot139.CreateTable();
+            DataTable sourceTable = new DataTable();
             StringBuilder jsonStr = new StringBuilder();
             string accSet = "";
             accSet = StringTable.GetString(1498210);
@@ -17,12 +17,12 @@ namespace DBUtility.PhoneInterface
             jsonStr.Append(StringTable.GetString(1253036));
             jsonStr.Append(string.Concat(StringTable.GetString(1253332), accSet, StringTable.GetString(1253480), strWhere));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(jsonStr), sourceTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(jsonStr), sourceTable);
         }
 
         public override DataTable GetBTypeCYList(string DbName, string strWhere)
         {
-            DataTable sourceTable = SharedSlot139.CreateTable();
+            DataTable sourceTable = new DataTable();
             StringBuilder jsonStr = new StringBuilder();
             string accSet = "";
             accSet = StringTable.GetString(1498247);
@@ -34,24 +34,24 @@ namespace DBUtility.PhoneInterface
             jsonStr.Append(StringTable.GetString(1254868));
             jsonStr.Append(StringConcatenator3.Concat(StringTable.GetString(1255082), strWhere));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(jsonStr), sourceTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(jsonStr), sourceTable);
         }
 
         public override DataTable GetStockCYList(string DbName, string strWhere)
         {
-            DataTable sourceTable = SharedSlot139.CreateTable();
+            DataTable sourceTable = new DataTable();
             StringBuilder jsonStr = new StringBuilder();
             string accSet = "";
             accSet = StringTable.GetString(1498311);
 
             jsonStr.Append(string.Concat(StringTable.GetString(1256231), accSet, StringTable.GetString(1256495), strWhere));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(jsonStr), sourceTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(jsonStr), sourceTable);
         }
 
         public override DataTable GetEmployeeCYList(string DbName, string strWhere)
         {
-            DataTable sourceTable = SharedSlot139.CreateTable();
+            DataTable sourceTable = new DataTable();
             StringBuilder jsonStr = new StringBuilder();
             string accSet = "";
             accSet = StringTable.GetString(1498278);
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             jsonStr.Append(string.Concat(StringTable.GetString(1255819), accSet, StringTable.GetString(1256087)));
             jsonStr.Append(StringConcatenator3.Concat(StringTable.GetString(1256116), strWhere));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(jsonStr), sourceTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(jsonStr), sourceTable);
         }
     }
 }

@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
                StrSql.Append(StringTable.GetString(1497312) + _BTypeCondition + StringTable.GetString(1497810));
                StrSql.Append(StringTable.GetString(1495727));
             StrSql.Append(StringTable.GetString(1499230));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), StrSql.ToString(), _dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(StrSql.ToString(), _dt);
         }
         #endregion
     }

@@ -277,8 +277,8 @@ namespace DBUtility.PhoneInterface
             {
                 dStr.Append(StringTable.GetString(195092));
             }
-            DataTable table = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(dStr), table);
+            DataTable table = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(dStr), table);
         }       
     }
 }

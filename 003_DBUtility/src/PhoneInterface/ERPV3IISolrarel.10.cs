@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql_Main5 = strSql.Append(StringTable.GetString(184831) + Sql);
             StringBuilder strSql_Main6 = strSql.Append(StringTable.GetString(1243112));
             StringBuilder strSql_Main7 = strSql.Append(StringTable.GetString(1243258));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
 
         }
 
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
                                ParameterFactory.Create(StringTable.GetString(1243502), StringTable.GetString(12982))
                 };
 
-            dt = SingletonHolder130.RunProcedure(Holder135.Resolve(DbName), StringTable.GetString(1243533), parameter, dt);
+            dt = DbHelperSQL.RunProcite(DbHelperSQL.getDataBase(DbName).connectionString, StringTable.GetString(1243533), parameter, dt);
             return dt;
         }
 
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
                                ParameterFactory.Create(StringTable.GetString(1243702), Comment),
                                ParameterFactory.Create(StringTable.GetString(1243719), AudState)};
 
-            dt = SingletonHolder130.RunProcedure(Holder135.Resolve(DbName), StringTable.GetString(1243738), parameter, dt);
+            dt = DbHelperSQL.RunProcite(DbHelperSQL.getDataBase(DbName).connectionString, StringTable.GetString(1243738), parameter, dt);
             return dt;
         }
 
@@ -170,7 +170,7 @@ namespace DBUtility.PhoneInterface
 
             sql = StringTable.GetString(1243781) + (ETypeID_ ?? "").Replace("'", "''") + StringTable.GetString(1243935);
 
-            return SharedHolder081.Exists(Holder135.Resolve(DbName), sql.ToString());
+            return DbHelperSQL.getDataBase(DbName).Exists(sql.ToString());
         }
         /// <summary>
         /// 获取商品图片
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
 
             try
             {
-                DataTable DtMsg = InstanceHolder099.Build(Holder135.Resolve(DbName), sql, dt);
+                DataTable DtMsg = DbHelperSQL.getDataBase(DbName).QueryDataTable(sql, dt);
             }
             catch (Exception)
             {
@@ -234,14 +234,14 @@ namespace DBUtility.PhoneInterface
 
             string SqlStr = "";
             SqlStr = StringTable.GetString(1244204);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SqlStr.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SqlStr.ToString(), dt);
         }
         public override DataTable GetGoodsstocksCYList(string DbName, string strWhere)
         {
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             StringBuilder strSql_Main = strSql.Append(StringTable.GetString(1247918));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         public override DataTable GetBelratorVipCardTypeCYList(string DbName, string strWhere)
         {
@@ -249,7 +249,7 @@ namespace DBUtility.PhoneInterface
 
             string SqlStr = "";
             SqlStr = StringTable.GetString(1245502);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SqlStr.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SqlStr.ToString(), dt);
         }
         public override DataTable GetBelratorVipCardInfoCYList(string DbName, string strWhere)
         {
@@ -257,14 +257,14 @@ namespace DBUtility.PhoneInterface
             string SqlStr = "";
             SqlStr = StringTable.GetString(1246688);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SqlStr.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SqlStr.ToString(), dt);
         }
         public override DataTable GetFeiYongCYList(string DbName, string strWhere)
         {
             DataTable dt = new DataTable();
             string SqlStr = "";
             SqlStr = StringTable.GetString(1931236);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SqlStr.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SqlStr.ToString(), dt);
         }
 
         public override DataTable GetATypeCYList(string DbName, string strWhere)
@@ -272,7 +272,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             string SqlStr = "";
             SqlStr = StringTable.GetString(1931938) + strWhere + StringTable.GetString(1932718);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SqlStr.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SqlStr.ToString(), dt);
         }
 
 
@@ -291,7 +291,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql_Main6 = strSql.Append(StringTable.GetString(1250771));
             StringBuilder strSql_Main8 = strSql.Append(StringTable.GetString(1250973));
             StringBuilder strSql_Main7 = strSql.Append(StringTable.GetString(1251151) + strWhere);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         #endregion

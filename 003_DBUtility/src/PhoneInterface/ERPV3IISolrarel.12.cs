@@ -47,11 +47,11 @@ namespace DBUtility.PhoneInterface
             strSqlBuilder.Append(StringTable.GetString(1934750));
             strSqlBuilder.Append(StringTable.GetString(1295863));
             strSqlBuilder.Append(StringTable.GetString(1296095));
-            ds = InstanceHolder099.Build(Holder135.Resolve(DbName), strSqlBuilder.ToString(), ds);
+            ds = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSqlBuilder.ToString(), ds);
 
             string sql = StringTable.GetString(1296110) + EscapeSql(BTypeID_) + StringTable.GetString(75);
             DataTable dstwo = new DataTable();
-            dstwo = InstanceHolder099.Build(Holder135.Resolve(DbName), sql, dstwo);
+            dstwo = DbHelperSQL.getDataBase(DbName).QueryDataTable(sql, dstwo);
 
             strSqlBuilder.Length = 0;
             strSqlBuilder.Append(StringTable.GetString(1296387));
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
             strSqlBuilder.Append(StringTable.GetString(1301320));
             strSqlBuilder.Append(StringTable.GetString(1301425));
             DataTable dsthree = new DataTable();
-            dsthree = InstanceHolder099.Build(Holder135.Resolve(DbName), strSqlBuilder.ToString(), dsthree);
+            dsthree = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSqlBuilder.ToString(), dsthree);
 
             decimal loe = 0;//总计
             if (!ds.Columns.Contains("itemNo"))

@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
     {
         public override DataTable GetXuyifang(string ename, string edate, string DbName)
         {
-            DataTable res = SharedSlot139.CreateTable();
+            DataTable res = new DataTable();
             string sqtext = "";
 
             string WorkContentWhere = "";
@@ -34,12 +34,12 @@ namespace DBUtility.PhoneInterface
             Sqls[IntConstants.GetIndex(195228)] = WorkOperationWhere;
             Sqls[IntConstants.GetIndex(195232)] = StringTable.GetString(1309761);
             sqtext = string.Concat(Sqls);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqtext), res);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sqtext), res);
         }
         
         public override DataTable GetWeifang(string ename, string edate, string DbName)
         {
-            DataTable res = SharedSlot139.CreateTable();
+            DataTable res = new DataTable();
             string sqtext = "";
 
             string WorkContentWhere = "";
@@ -61,12 +61,12 @@ namespace DBUtility.PhoneInterface
             LookupStrs[IntConstants.GetIndex(195252)] = LookupWhere;
             LookupStrs[IntConstants.GetIndex(195256)] = StringTable.GetString(1310439);
             string lookupSql = string.Concat(LookupStrs);
-            DataTable lookup = SharedSlot139.CreateTable();
-            lookup = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(lookupSql), lookup);
+            DataTable lookup = new DataTable();
+            lookup = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(lookupSql), lookup);
 
-            if (RowCounter.CountOf(Holder1342.GetRows(lookup)) > IntConstants.GetIndex(195260))
+            if (lookup.Rows.Count > IntConstants.GetIndex(195260))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(lookup), IntConstants.GetIndex(195264)), IntConstants.GetIndex(195268)).ToString() != "")
+                if (lookup.Rows[IntConstants.GetIndex(195264)][IntConstants.GetIndex(195268)].ToString() != "")
                 {
                     string[] SqlStrs = new string[IntConstants.GetIndex(195272)];
                     SqlStrs[IntConstants.GetIndex(195276)] = StringTable.GetString(1310476);
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
                 sqtext = string.Concat(SqlStrs);
             }
             
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqtext), res);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sqtext), res);
         }
         
     }

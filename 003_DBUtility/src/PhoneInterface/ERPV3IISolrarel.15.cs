@@ -19,7 +19,7 @@ strSql.Length = 0;
 strSql.Append(StringTable.GetString(1935351));
 // The first statement runs alone; a negative row count stops the method with false before any
 // table is filled.
-int resultInt = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString());
+int resultInt = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString());
 if (resultInt < 0)
 {
 return r;
@@ -52,7 +52,7 @@ insertParts[6] = StringTable.GetString(1935586);
 strSql.Append(string.Concat(insertParts));
 // Each insert runs as its own statement, so a failure partway leaves the rows for earlier k
 // already written when the method returns false.
-resultInt = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString());
+resultInt = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString());
 if (resultInt < 0)
 {
 return r;
@@ -75,7 +75,7 @@ logParts[5] = n;
 logParts[6] = StringTable.GetString(16124);
 strSql.Append(string.Concat(logParts));
 }
-resultInt = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString());
+resultInt = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString());
 if (resultInt < 0)
 {
 return r;
@@ -90,7 +90,7 @@ if (EditionName == StringTable.GetString(1477) || EditionName == StringTable.Get
 strSql.Append(StringTable.GetString(1259919));
 strSql.Append(StringTable.GetString(1260458));
 }
-resultInt = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString());
+resultInt = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString());
 if (resultInt < 0)
 {
 return r;
@@ -102,14 +102,14 @@ strSql.Append(StringTable.GetString(1259919));
 strSql.Append(StringTable.GetString(1260632));
 strSql.Append(StringTable.GetString(1259919));
 strSql.Append(StringTable.GetString(1260719));
-resultInt = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString());
+resultInt = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString());
 if (resultInt < 0)
 {
 return r;
 }
 strSql.Length = 0;
 strSql.Append(StringTable.GetString(1260810));
-resultInt = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString());
+resultInt = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString());
 if (resultInt < 0)
 {
 return r;
@@ -120,7 +120,7 @@ if (EditionName == StringTable.GetString(1427) || EditionName == StringTable.Get
 {
 strSql.Length = 0;
 strSql.Append(StringTable.GetString(1260917));
-resultInt = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString());
+resultInt = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString());
 if (resultInt < 0)
 {
 return r;
@@ -132,7 +132,7 @@ strSql = new StringBuilder();
 strSql.Append(StringTable.GetString(1586121));
 strSql.Append(StringTable.GetString(1261288));
 strSql.Append(StringTable.GetString(1261426));
-resultInt = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString());
+resultInt = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString());
 strSql = new StringBuilder();
 strSql.Append(StringTable.GetString(1261606));
 string logFormat = StringTable.GetString(1935605);
@@ -144,14 +144,14 @@ strSql.Append(StringTable.GetString(1261906));
 strSql.Append(StringTable.GetString(1262003));
 strSql.Append(StringTable.GetString(1262231));
 strSql.Append(StringTable.GetString(1262328));
-resultInt = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql.ToString());
+resultInt = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString());
 if (resultInt < 0)
 {
 return r;
 }
 // r is only true from here on if this table check passes; a false result ends the method before
 // any server table is copied.
-r = TableExistenceChecker.Check(Holder135.Resolve(DbName), StringTable.GetString(1262636));
+r = DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U");
 if (!r)
 {
 return r;
@@ -168,19 +168,19 @@ if (EditionName == StringTable.GetString(1049))
 sqlText = StringTable.GetString(1262693);
 // Each copy stops the method on the first failure, so tables later in this sequence stay unfilled
 // while earlier ones keep their new rows.
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1263465), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1263465), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1935771);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1264526), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1264526), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1936819);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1265535), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1265535), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -189,19 +189,19 @@ return false;
 else
 {
 sqlText = StringTable.GetString(1265548);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1263465), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1263465), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1937825);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1264526), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1264526), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1938891);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1265535), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1265535), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -210,7 +210,7 @@ return false;
 if (EditionName == StringTable.GetString(1452) || EditionName == StringTable.GetString(1554) || EditionName == StringTable.GetString(1477) || EditionName == StringTable.GetString(1502) || EditionName == StringTable.GetString(1527))
 {
 sqlText = StringTable.GetString(1939915);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1270053), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1270053), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -219,20 +219,20 @@ return false;
 else
 {
 sqlText = StringTable.GetString(1942253);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1270053), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1270053), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 }
 sqlText = StringTable.GetString(1589330);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1271557), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1271557), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1943437);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1274282), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1274282), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -247,7 +247,7 @@ sqlText = StringTable.GetString(1947521);
 }
 // The edition list for this query and the next three is the same five-name list as at line 190; an
 // edition added to one list and not the others gets mixed column sets.
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1279363), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1279363), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -260,7 +260,7 @@ else
 {
 sqlText = StringTable.GetString(1950223);
 }
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1280682), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1280682), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -273,7 +273,7 @@ else
 {
 sqlText = StringTable.GetString(1951183);
 }
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1281475), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1281475), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -286,7 +286,7 @@ else
 {
 sqlText = StringTable.GetString(1951967);
 }
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1282286), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1282286), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -300,32 +300,32 @@ filesql1.Append(StringTable.GetString(1283251));
 filesql1.Append(StringTable.GetString(1952601));
 // The extra column fragment is added only when the local table reports this column as matching, so
 // the copy follows the schema already on the device.
-if (Holder0032.FindColumn(Holder135.Resolve(DbName), StringTable.GetString(1237843), IntConstants.GetIndex(195580)) != StringTable.GetString(39499))
+if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(StringTable.GetString(1237843), IntConstants.GetIndex(195580))) != StringTable.GetString(39499))
 {
 filesql1.Append(StringTable.GetString(1952769));
 }
 filesql1.Append(StringTable.GetString(1283632));
 filesql1.Append(StringTable.GetString(1283695));
 filesql1.Append(StringTable.GetString(1952987));
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), filesql1.ToString(), StringTable.GetString(1283966), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), filesql1.ToString(), StringTable.GetString(1283966), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1245502);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1283989), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1283989), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1246688);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1284030), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1284030), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1953104);
-r = SentinelHolder102.FillTable(Holder135.Resolve(DbName), sqlText, StringTable.GetString(1284395), connectstr, EditionName);
+r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1284395), connectstr, EditionName);
 if (!r)
 {
 return false;

@@ -168,7 +168,7 @@ namespace DBUtility.PhoneInterface
             sp.Append(StringTable.GetString(1340872));
             string[] fr6 = new string[]{StringTable.GetString(1340955), BTypeID_, StringTable.GetString(1340998), BTypeID_, StringTable.GetString(1341033), where10, where3};
             sp.Append(string.Concat(fr6));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sp.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sp.ToString(), dt);
         }
         #endregion
 

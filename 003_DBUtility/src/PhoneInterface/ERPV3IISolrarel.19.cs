@@ -474,7 +474,7 @@ namespace DBUtility.PhoneInterface
             {
                 Sb.Append(StringTable.GetString(45231));
             }
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), Sb.ToString(), Dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Sb.ToString(), Dt);
         }
     }
 }

@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
 		Sql.Append(StringTable.GetString(45231));
 	}
 	DataTable result=new DataTable();
-	return InstanceHolder099.Build(Holder135.Resolve(DbName),Sql.ToString(),result);
+	return DbHelperSQL.getDataBase(DbName).QueryDataTable(Sql.ToString(), result);
 }
 }
 }

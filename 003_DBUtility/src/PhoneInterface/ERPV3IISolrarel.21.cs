@@ -384,7 +384,7 @@ namespace DBUtility.PhoneInterface
             }
 
             DataTable Dts = new DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), StbSql.ToString(), Dts);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(StbSql.ToString(), Dts);
         }
 
 

@@ -42,12 +42,12 @@ namespace DBUtility.PhoneInterface
             }
             str4 = "";
             str5 = "";
-            table = SharedSlot139.CreateTable();
+            table = new DataTable();
             sql = StringTable.GetString(1228798);
-            table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(198196));
-            if (RowCounter.CountOf(Holder1342.GetRows(table)) > IntConstants.GetIndex(198200))
+            table = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(198196)];
+            if (table.Rows.Count > IntConstants.GetIndex(198200))
             {
-                str5 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(198204)), IntConstants.GetIndex(198208)).ToString();
+                str5 = table.Rows[IntConstants.GetIndex(198204)][IntConstants.GetIndex(198208)].ToString();
             }
             if (Etypeid_ == "")
             {
@@ -98,8 +98,8 @@ namespace DBUtility.PhoneInterface
             strArray3[IntConstants.GetIndex(198296)] = StringTable.GetString(1231907);
             sb.Append(string.Concat(strArray3));
             sb.Append(StringTable.GetString(1231922));
-            DataTable table2 = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sb), table2);
+            DataTable table2 = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sb), table2);
         }
 
         private static string EscapeSqlLiteral(string value)

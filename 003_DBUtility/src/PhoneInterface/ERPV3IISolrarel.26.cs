@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
 			Fuchsia.Load(this, DbName, UserId, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
 			UserId = EscapeSqlLiteral(UserId); BeginDate = EscapeSqlLiteral(BeginDate); EndDate = EscapeSqlLiteral(EndDate); PTypeID_ = EscapeSqlLiteral(PTypeID_);
 			BTypeID_ = EscapeSqlLiteral(BTypeID_); KTypeID_ = EscapeSqlLiteral(KTypeID_); ETypeID = EscapeSqlLiteral(ETypeID); DTypeID_ = EscapeSqlLiteral(DTypeID_);
-			DataTable @null = SharedSlot139.CreateTable();
+			DataTable @null = new DataTable();
 			StringBuilder stringBuilder = new StringBuilder();
 			string text = "";
 			string str = "";
@@ -132,7 +132,7 @@ namespace DBUtility.PhoneInterface
 			tailParts[IntConstants.GetIndex(198852)] = StringTable.GetString(195092);
 			tailParts[IntConstants.GetIndex(198856)] = str2;
 			stringBuilder.Append(string.Concat(tailParts));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), @null);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), @null);
 		}
 	}
 }

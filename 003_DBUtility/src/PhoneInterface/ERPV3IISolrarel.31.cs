@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
             sbReturn.Append(string.Format(" where kk.[delete]=0 and kk.beginday = 0 and pp.priceSystemid = '{0}' {1}", SqlSafe(PTypeID_), "and kk.beginyear = 0 and kk.beginmonth=0"));
             sbReturn.Append(" and kk.subnumber between '" + SqlSafe(PTypeID_) + "' and '" + SqlSafe(KTypeID_) + "' ");
             sbReturn.Append(" " + condition);
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), sbReturn.ToString(), retDt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sbReturn.ToString(), retDt);
         }
 
         private static string SqlSafe(string value)

@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 				}
 			}
 			Sql_SelectStock = string.Concat(StringTable.GetString(2009854), text, StringTable.GetString(2011106), text);
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_SelectStock), table);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(Sql_SelectStock), table);
 		}
 
 		public override DataTable GetVipCardRecharge(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate)
@@ -62,7 +62,7 @@ namespace DBUtility.PhoneInterface
 				}
 			}
 			Sql_Select = StringConcatenator3.Concat(StringTable.GetString(1439134), text);
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_Select), table);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(Sql_Select), table);
 		}
 
 		public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
 			StringBuilder tmpGoodSize = Sql_SelectStock.Append(StringTable.GetString(1428314));
 			StringBuilder tmpStockList = Sql_SelectStock.Append(StringTable.GetString(2013713));
 			DataTable table = new DataTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_SelectStock), table);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(Sql_SelectStock), table);
 		}
 
 		public override DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
@@ -136,12 +136,12 @@ namespace DBUtility.PhoneInterface
 			}
 			string strSqlParamLeft = "";
 			string strSqlParam = StringTable.GetString(1428567);
-			DataTable dtParaView = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSqlParam)), IntConstants.GetIndex(200108));
+			DataTable dtParaView = DbHelperSQL.getDataBase(DbName).Query(strSqlParam).Tables[IntConstants.GetIndex(200108)];
 			try
 			{
-				if (RowCounter.CountOf(Holder1342.GetRows(dtParaView)) > IntConstants.GetIndex(200112))
+				if (dtParaView.Rows.Count > IntConstants.GetIndex(200112))
 				{
-					strSqlParamLeft = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtParaView), IntConstants.GetIndex(200116)), IntConstants.GetIndex(200120)).ToString();
+					strSqlParamLeft = dtParaView.Rows[IntConstants.GetIndex(200116)][IntConstants.GetIndex(200120)].ToString();
 				}
 			}
 			catch
@@ -149,12 +149,12 @@ namespace DBUtility.PhoneInterface
 			}
 			string strSqlParamRight = "";
 			strSqlParam = StringTable.GetString(1428795);
-			dtParaView = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSqlParam)), IntConstants.GetIndex(200124));
+			dtParaView = DbHelperSQL.getDataBase(DbName).Query(strSqlParam).Tables[IntConstants.GetIndex(200124)];
 			try
 			{
-				if (RowCounter.CountOf(Holder1342.GetRows(dtParaView)) > IntConstants.GetIndex(200128))
+				if (dtParaView.Rows.Count > IntConstants.GetIndex(200128))
 				{
-					strSqlParamRight = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtParaView), IntConstants.GetIndex(200132)), IntConstants.GetIndex(200136)).ToString();
+					strSqlParamRight = dtParaView.Rows[IntConstants.GetIndex(200132)][IntConstants.GetIndex(200136)].ToString();
 				}
 			}
 			catch
@@ -187,7 +187,7 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Add(mappingList, StringTable.GetString(1429212), StringTable.GetString(39499));
 			Holder0542.Add(mappingList, StringTable.GetString(1429239), Sql_Where);
 			dtReportTemplates = new DataTable();
-			return Holder0552.ExecuteDataTable(Holder135.Resolve(DbName), StringTable.GetString(1429250), dtReportTemplates, mappingList);
+			return DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1429250), dtReportTemplates, mappingList);
 		}
 
 		public override DataTable IsAndits(string DbName, string STypeID_, string OperatorId, string BillNumberId, string BillIndexType)
@@ -198,7 +198,7 @@ namespace DBUtility.PhoneInterface
 			parms[IntConstants.GetIndex(200148)] = ParameterFactory.MakeInParam(StringTable.GetString(1243429), BillNumberId);
 			parms[IntConstants.GetIndex(200152)] = ParameterFactory.MakeInParam(StringTable.GetString(1243456), BillIndexType);
 			DataTable dtReportTemplates = new DataTable();
-			return SingletonHolder130.ExecuteDataTable(Holder135.Resolve(DbName), StringTable.GetString(1425418), parms, dtReportTemplates);
+			return DbHelperSQL.RunProcite(DbHelperSQL.getDataBase(DbName).connectionString, StringTable.GetString(1425418), parms, dtReportTemplates);
 		}
 	}
 }

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
            string btypeid, string sortid)
 		{
 
-            DataTable ds = SharedSlot139.CreateTable();
+            DataTable ds = new DataTable();
             string strSql = "";
             string sWhere = "";
             string strSqlWhere = "";
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
 
             strSql = string.Concat(StringTable.GetString(1441831), sWhere, strSqlWhere, StringTable.GetString(2015147));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql, ds);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql, ds);
 		}
 		#endregion
 
@@ -94,8 +94,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder step5 = strSql.Append(StringTable.GetString(1444454));
            
             StringBuilder step6 = strSql.Append(StringTable.GetString(1444846));
-            DataSet step7 = ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql)
-          );
+            DataSet step7 = DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(strSql));
             return step7;
         }
 		#endregion
@@ -113,7 +112,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 Dictionary<string, object> htable = new Dictionary<string, object>();
-                DataTable ds = SharedSlot139.CreateTable();
+                DataTable ds = new DataTable();
                 int Code = IntConstants.GetIndex(200292);
 
                 if (CardDateConverter.Convert(back) == StringTable.GetString(1445094))
@@ -161,7 +160,7 @@ namespace DBUtility.PhoneInterface
 
                 try
                 {
-                    ds = ProcedureExecutor.Execute(Holder0552.Invoke(Holder135.Resolve(DbName), StringTable.GetString(1445538), ds, htable));
+                    ds = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1445538), ds, htable));
                 }
                 catch
                 {
@@ -169,11 +168,9 @@ namespace DBUtility.PhoneInterface
                 }
 
                 string docStr = "";
-                if (RowCounter.CountOf(Holder1342.GetRows(ds)) > IntConstants.GetIndex(200316))
+                if (ds.Rows.Count > IntConstants.GetIndex(200316))
                 {
-                    docStr = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(
-                        Holder1342.GetRows(ds), IntConstants.GetIndex(200320)), IntConstants.GetIndex(200324)
-                        ).ToString().Trim()
+                    docStr = ds.Rows[IntConstants.GetIndex(200320)][IntConstants.GetIndex(200324)].ToString().Trim()
                         ;
                 }
                 else
@@ -185,10 +182,10 @@ namespace DBUtility.PhoneInterface
                     par[IntConstants.GetIndex(200344)] = EscapeSqlLiteral(CardNoConverter.Convert(back));
                     par[IntConstants.GetIndex(200348)] = StringTable.GetString(3626);
                     string sql = string.Concat(par);
-                    DataTable dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(200352));
-                    if (RowCounter.CountOf(Holder1342.GetRows(dt1)) > IntConstants.GetIndex(200356))
+                    DataTable dt1 = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(200352)];
+                    if (dt1.Rows.Count > IntConstants.GetIndex(200356))
                     {
-                        docStr = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt1), IntConstants.GetIndex(200360)), IntConstants.GetIndex(200364)).ToString();
+                        docStr = dt1.Rows[IntConstants.GetIndex(200360)][IntConstants.GetIndex(200364)].ToString();
                     }
                     else
                     {
@@ -201,7 +198,7 @@ namespace DBUtility.PhoneInterface
                     return StringTable.GetString(1445721);
                 }
 
-                SentinelHolder111.Release(ds);
+                ds.Dispose();
 
                 return docStr;
             }

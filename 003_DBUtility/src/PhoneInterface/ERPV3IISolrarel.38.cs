@@ -572,8 +572,8 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(string.Concat(strRangeArr3));
                 strSql.Append(StringConcatenator3.Concat(StringTable.GetString(1993363), Sort));
             }
-            dt = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            dt = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
     }
 }

@@ -49,7 +49,7 @@ namespace DBUtility.PhoneInterface
             // The last subquery has no trailing comma. Any column appended after it must add one.
             strBuilder.Append("(SELECT COUNT(Sale04.ID) FROM Sale04 WHERE Sale04.Cstate=2 AND Sale04.Bdate>='" + BeginDate + "' AND Sale04.Bdate<='" + EndDate + "' AND Sale04.Btypeid=" + Btypeid + ") AS gdxss");
 
-            return Support.InstanceHolder099.Build(Model.BasePhone.GetSqlString(DbName), strBuilder.ToString(), Temp);
+            return DbHelperSQL.Query(Model.BasePhone.GetSqlString(DbName), strBuilder.ToString(), Temp);
         }
 
         public override System.Data.DataTable GetBaiFangCusinfo(string DbName, string Btypeid)

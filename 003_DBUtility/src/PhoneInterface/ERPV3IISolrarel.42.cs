@@ -26,10 +26,10 @@ namespace DBUtility.PhoneInterface
             ParaArr[IntConstants.GetIndex(202516)] = StringTable.GetString(1459712);
             string checksql = string.Concat(ParaArr);
 
-            DataTable odt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checksql)), IntConstants.GetIndex(202520));
-            if (RowCounter.CountOf(Holder1342.GetRows(odt)) > IntConstants.GetIndex(202524))
+            DataTable odt = DbHelperSQL.getDataBase(DbName).Query(checksql).Tables[IntConstants.GetIndex(202520)];
+            if (odt.Rows.Count > IntConstants.GetIndex(202524))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(odt), IntConstants.GetIndex(202528)), IntConstants.GetIndex(202532)).ToString() != "")
+                if (odt.Rows[IntConstants.GetIndex(202528)][IntConstants.GetIndex(202532)].ToString() != "")
                 {
                     string[] ParaValue = new string[IntConstants.GetIndex(202536)];
                     ParaValue[IntConstants.GetIndex(202540)] = StringTable.GetString(1480506);
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                 ParaValue[IntConstants.GetIndex(202668)] = StringTable.GetString(2026522);
                 jsonsql = string.Concat(ParaValue);
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), jsonsql)), IntConstants.GetIndex(202672));
+            return DbHelperSQL.getDataBase(DbName).Query(jsonsql).Tables[IntConstants.GetIndex(202672)];
         }
         #endregion
 
@@ -115,12 +115,12 @@ namespace DBUtility.PhoneInterface
             string safeLoginid = EscapeSqlText(loginid);
 
             string Sql = StringTable.GetString(1486049);
-            DataTable dts = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(202676));
+            DataTable dts = DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[IntConstants.GetIndex(202676)];
             if (dts != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(dts)) != 0)
+                if (dts.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dts), IntConstants.GetIndex(202680)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+                    if (dts.Rows[IntConstants.GetIndex(202680)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
                     {
                         SerialNoID = StringTable.GetString(12982);
                     }
@@ -132,8 +132,8 @@ namespace DBUtility.PhoneInterface
             }
 
             Sql = string.Concat(StringTable.GetString(1486164), safeLoginid, StringTable.GetString(1486255));
-            dts = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(202684));
-            if (dts != null && RowCounter.CountOf(Holder1342.GetRows(dts)) != 0)
+            dts = DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[IntConstants.GetIndex(202684)];
+            if (dts != null && dts.Rows.Count != 0)
             {
                 PScale = StringTable.GetString(12982);
             }
@@ -143,12 +143,12 @@ namespace DBUtility.PhoneInterface
             }
 
             Sql = string.Concat(StringTable.GetString(1486332), safeLoginid, StringTable.GetString(16124));
-            dts = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(202688));
+            dts = DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[IntConstants.GetIndex(202688)];
             if (dts != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(dts)) != 0)
+                if (dts.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dts), IntConstants.GetIndex(202692)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+                    if (dts.Rows[IntConstants.GetIndex(202692)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
                     {
                         PColor = StringTable.GetString(12982);
                     }
@@ -214,7 +214,7 @@ namespace DBUtility.PhoneInterface
                 sql = string.Concat(StringTable.GetString(1486736), sbrand, StringTable.GetString(5350));
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(202792));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(202792)];
         }
         #endregion
 

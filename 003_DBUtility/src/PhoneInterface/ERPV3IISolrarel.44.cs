@@ -8,12 +8,12 @@ namespace DBUtility.PhoneInterface
 		string rightFlag = global::Support.StringTable.GetString(-357396);
 		string userFlag = global::Support.StringTable.GetString(-357393);
 		string sql = global::Support.StringTable.GetString(1486049);
-		global::System.Data.DataTable table = global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), sql)), global::Support.IntConstants.GetIndex(202992));
+		global::System.Data.DataTable table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[global::Support.IntConstants.GetIndex(202992)];
 		if (table != null)
 		{
-			if (global::Support.RowCounter.CountOf(global::Support.Holder1342.GetRows(table)) != 0)
+			if (table.Rows.Count != 0)
 			{
-				if (global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(202996)), global::Support.StringTable.GetString(354677)).ToString() == global::Support.StringTable.GetString(354698))
+				if (table.Rows[global::Support.IntConstants.GetIndex(202996)][global::Support.StringTable.GetString(354677)].ToString() == global::Support.StringTable.GetString(354698))
 				{
 					settingFlag = global::Support.StringTable.GetString(12982);
 				}
@@ -24,10 +24,10 @@ namespace DBUtility.PhoneInterface
 			}
 		}
 		sql = string.Concat(global::Support.StringTable.GetString(1489115), loginid, global::Support.StringTable.GetString(1486255));
-		table = global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), sql)), global::Support.IntConstants.GetIndex(203000));
+		table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[global::Support.IntConstants.GetIndex(203000)];
 		if (table != null)
 		{
-			if (global::Support.RowCounter.CountOf(global::Support.Holder1342.GetRows(table)) != 0)
+			if (table.Rows.Count != 0)
 			{
 				userFlag = global::Support.StringTable.GetString(12982);
 			}
@@ -41,12 +41,12 @@ namespace DBUtility.PhoneInterface
 			userFlag = global::Support.StringTable.GetString(39499);
 		}
 		sql = string.Concat(global::Support.StringTable.GetString(1486332), loginid, global::Support.StringTable.GetString(16124));
-		table = global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), sql)), global::Support.IntConstants.GetIndex(203004));
+		table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[global::Support.IntConstants.GetIndex(203004)];
 		if (table != null)
 		{
-			if (global::Support.RowCounter.CountOf(global::Support.Holder1342.GetRows(table)) != 0)
+			if (table.Rows.Count != 0)
 			{
-				if (global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(203008)), global::Support.StringTable.GetString(1486419)).ToString() == global::Support.StringTable.GetString(12982))
+				if (table.Rows[global::Support.IntConstants.GetIndex(203008)][global::Support.StringTable.GetString(1486419)].ToString() == global::Support.StringTable.GetString(12982))
 				{
 					rightFlag = global::Support.StringTable.GetString(12982);
 				}
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
 		{
 			query = global::Support.StringConcatenator3.Concat(global::Support.StringTable.GetString(1489306), condition);
 		}
-		return global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), query)), global::Support.IntConstants.GetIndex(203064));
+		return DbHelperSQL.getDataBase(DBName).Query(query).Tables[global::Support.IntConstants.GetIndex(203064)];
 	}
 	public override global::System.Data.DataTable GetDepartmentList(string DBName, string loginid, string Parid)
 	{
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
 		parts[global::Support.IntConstants.GetIndex(203084)] = Parid;
 		parts[global::Support.IntConstants.GetIndex(203088)] = global::Support.StringTable.GetString(1489912);
 		string query = string.Concat(parts);
-		return global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), query)), global::Support.IntConstants.GetIndex(203092));
+		return DbHelperSQL.getDataBase(DBName).Query(query).Tables[global::Support.IntConstants.GetIndex(203092)];
 	}
 	public override global::System.Data.DataTable GetSTypeList(string DBName, string loginid, string parid)
 	{
@@ -117,12 +117,12 @@ namespace DBUtility.PhoneInterface
 		string rightFlag = global::Support.StringTable.GetString(-357396);
 		string userFlag = global::Support.StringTable.GetString(-357393);
 		string sql = global::Support.StringTable.GetString(1486049);
-		global::System.Data.DataTable table = global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), sql)), global::Support.IntConstants.GetIndex(203096));
+		global::System.Data.DataTable table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[global::Support.IntConstants.GetIndex(203096)];
 		if (table != null)
 		{
-			if (global::Support.RowCounter.CountOf(global::Support.Holder1342.GetRows(table)) != 0)
+			if (table.Rows.Count != 0)
 			{
-				if (global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(203100)), global::Support.StringTable.GetString(354677)).ToString() == global::Support.StringTable.GetString(354698))
+				if (table.Rows[global::Support.IntConstants.GetIndex(203100)][global::Support.StringTable.GetString(354677)].ToString() == global::Support.StringTable.GetString(354698))
 				{
 					settingFlag = global::Support.StringTable.GetString(12982);
 				}
@@ -133,10 +133,10 @@ namespace DBUtility.PhoneInterface
 			}
 		}
 		sql = string.Concat(global::Support.StringTable.GetString(1489981), loginid, global::Support.StringTable.GetString(1487519));
-		table = global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), sql)), global::Support.IntConstants.GetIndex(203104));
+		table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[global::Support.IntConstants.GetIndex(203104)];
 		if (table != null)
 		{
-			if (global::Support.RowCounter.CountOf(global::Support.Holder1342.GetRows(table)) != 0)
+			if (table.Rows.Count != 0)
 			{
 				userFlag = global::Support.StringTable.GetString(12982);
 			}
@@ -150,12 +150,12 @@ namespace DBUtility.PhoneInterface
 			userFlag = global::Support.StringTable.GetString(39499);
 		}
 		sql = string.Concat(global::Support.StringTable.GetString(1486332), loginid, global::Support.StringTable.GetString(16124));
-		table = global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), sql)), global::Support.IntConstants.GetIndex(203108));
+		table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[global::Support.IntConstants.GetIndex(203108)];
 		if (table != null)
 		{
-			if (global::Support.RowCounter.CountOf(global::Support.Holder1342.GetRows(table)) != 0)
+			if (table.Rows.Count != 0)
 			{
-				if (global::Support.RowFieldAccessor.IsNotNull(global::Support.SharedSlot141.GetColumnValue(global::Support.Holder1342.GetRows(table), global::Support.IntConstants.GetIndex(203112)), global::Support.StringTable.GetString(1486419)).ToString() == global::Support.StringTable.GetString(12982))
+				if (table.Rows[global::Support.IntConstants.GetIndex(203112)][global::Support.StringTable.GetString(1486419)].ToString() == global::Support.StringTable.GetString(12982))
 				{
 					rightFlag = global::Support.StringTable.GetString(12982);
 				}
@@ -207,7 +207,7 @@ namespace DBUtility.PhoneInterface
 		{
 			query = global::Support.StringConcatenator3.Concat(global::Support.StringTable.GetString(1490151), condition);
 		}
-		return global::Support.SharedSlot120.Wrap(global::Support.Lilac.CreateCommand(global::Support.ConnectionFactory.Build(global::Support.Holder135.Resolve(DBName), query)), global::Support.IntConstants.GetIndex(203168));
+		return DbHelperSQL.getDataBase(DBName).Query(query).Tables[global::Support.IntConstants.GetIndex(203168)];
 	}
 }
 }

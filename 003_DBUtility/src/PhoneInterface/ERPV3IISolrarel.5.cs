@@ -89,7 +89,7 @@ namespace DBUtility.PhoneInterface
             insertColumns.Add(StringTable.GetString(1227735), StringTable.GetString(39499));
             insertColumns.Add(StringTable.GetString(1227764), StringTable.GetString(39499));
 
-            coptd = ProcedureExecutor.Execute(Holder0552.Insert(Holder135.Resolve(DbName), StringTable.GetString(1227791), coptd, insertColumns));
+            coptd = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1227791), coptd, insertColumns));
 
             string[] itemQueryParts = new string[IntConstants.GetIndex(193540)];
             itemQueryParts[IntConstants.GetIndex(193544)] = StringTable.GetString(1227818);
@@ -282,7 +282,7 @@ namespace DBUtility.PhoneInterface
 
                 Execute(DbName, updateSql);
 
-                DataTable images = Holder0403.ToTable(NovemberHolder.Get(ip));
+                DataTable images = JsonConvert.DeserializeObject<DataTable>(NovemberHolder.Get(ip));
                 int row = IntConstants.GetIndex(194144);
                 while (row < RowCount(images))
                 {
@@ -344,7 +344,7 @@ namespace DBUtility.PhoneInterface
                                 DateTime now = DateTime.Now;
                                 imageSql = SqlFormatter.Format(StringTable.GetString(1224465), SqlText(ptypeResult), row + IntConstants.GetIndex(194268), DateFormatter.ToText(ref now));
                             }
-                            SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageSql, imageBytes);
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, imageBytes);
                         }
                         catch
                         {
@@ -375,7 +375,7 @@ namespace DBUtility.PhoneInterface
                                 fileArgs[IntConstants.GetIndex(194324)] = string.Concat(itemCode, ScopedHolder101.Format(ref now, StringTable.GetString(21734)).Replace((char)IntConstants.GetIndex(194328), (char)IntConstants.GetIndex(194332)).Replace((char)IntConstants.GetIndex(194336), (char)IntConstants.GetIndex(194340)).Replace((char)IntConstants.GetIndex(194344), (char)IntConstants.GetIndex(194348)), StringTable.GetString(1224127));
                                 fileSql = string.Format(StringTable.GetString(1228226), fileArgs);
                             }
-                            SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), fileSql, imageBytes);
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(fileSql, imageBytes);
                         }
                         catch
                         {
@@ -389,27 +389,27 @@ namespace DBUtility.PhoneInterface
 
         private static DataTable Query(string dbName, string sql, int modeKey)
         {
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), IntConstants.GetIndex(modeKey));
+            return DbHelperSQL.getDataBase(dbName).Query(sql).Tables[IntConstants.GetIndex(modeKey)];
         }
 
         private static int Execute(string dbName, string sql)
         {
-            return SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(dbName), sql);
+            return DbHelperSQL.getDataBase(dbName).ExecuteNonQuery(sql);
         }
 
         private static int RowCount(DataTable table)
         {
-            return RowCounter.CountOf(Holder1342.GetRows(table));
+            return table.Rows.Count;
         }
 
         private static string CellText(DataTable table, int rowKey, int columnKey)
         {
-            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)).ToString();
+            return table.Rows[IntConstants.GetIndex(rowKey)][IntConstants.GetIndex(columnKey)].ToString();
         }
 
         private static string FieldText(DataTable table, int row, string column)
         {
-            return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column).ToString();
+            return table.Rows[row][column].ToString();
         }
 
         private static string SqlText(string value)

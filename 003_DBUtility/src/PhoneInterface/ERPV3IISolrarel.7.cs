@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
             str.Append(String.Concat(strArray7));
             // The command text is only known to be built here; the 0 passed to Wrap is taken as it
             // stands.
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str.ToString())), 0);
+            return DbHelperSQL.getDataBase(DbName).Query(str.ToString()).Tables[0];
         }
     }
 }

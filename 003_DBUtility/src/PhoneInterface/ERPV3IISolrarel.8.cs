@@ -97,7 +97,7 @@ namespace DBUtility.PhoneInterface
             // The insert result only signals success; the new customer's ID is read separately
             // below, so an empty result table skips all follow-up work and returns an empty
             // string.
-            copytbl = ProcedureExecutor.Execute(SqlBuilder.Build(DBHelpers.GetInstance(DbName), "SaleBType", copytbl, inValue));
+            copytbl = ProcedureExecutor.Execute(DBHelpers.GetInstance(DbName).RunProcedure("SaleBType", copytbl, inValue));
             string gatherWarehouseID = "";
 
             if (copytbl.Rows.Count > 0)

@@ -31,7 +31,7 @@ namespace DBUtility.PhoneInterface
             }
             strBuilder.Append("select A.PTypeFID as PTypeid,A.PTypeFName as PTypeName,PNumber,P.KTypeFID AS KTypeid,pName,k.KTypeFNumber as kNumber from (select ps.PTypeFID,PTypeFName,sum(SFQty) as PNumber from T_Stock_Sum ps with(nolock) inner join T_PType p with(nolock) on p.PTypeFID=ps.PTypeFID where ps.KTypeFID<>0 and p.PTypeFIsDisable=1  group by ps.PTypeFID,PTypeFName) A left join (select p.ptypefid,p.PTypefname as pName,ps.KTypeFID from t_ptype p with(nolock) left join T_Stock_Sum ps with(nolock) on p.PTypeFID=ps.PTypeFID where p.PTypeFIsDisable=1 and ps.KTypeFID<>0 group by p.PTypeFID,p.PTypeFName,ps.KTypeFID) p on A.PTypeFID = p.PTypeFID left join t_ktype k with(nolock) on k.KTypeFID = p.KTypeFID");
             strBuilder.Append(" where PName is not null and PNumber>0 ");
-            if (Holder0032.FindColumn(base.GetConnStr(DbName), StringTable.GetString(1237843), IntConstants.GetIndex(194748)) != StringTable.GetString(39499))
+            if (Convert.ToString(DbHelperSQL.GetSingle(base.GetConnStr(DbName), StringTable.GetString(1237843), IntConstants.GetIndex(194748))) != StringTable.GetString(39499))
             {
                 strBuilder.Append(StringTable.GetString(1928714));
             }

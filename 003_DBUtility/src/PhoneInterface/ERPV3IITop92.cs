@@ -44,12 +44,12 @@ namespace DBUtility.PhoneInterface
             ESign = "";
             BTypePurchase2 = "";
 
-            dt = SharedSlot139.CreateTable();
+            dt = new DataTable();
             sql = StringTable.GetString(1228798);
-            dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(186292));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(186296))
+            dt = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(186292)];
+            if (dt.Rows.Count > IntConstants.GetIndex(186296))
             {
-                BTypePurchase2 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(186300)), IntConstants.GetIndex(186304)).ToString();
+                BTypePurchase2 = dt.Rows[IntConstants.GetIndex(186300)][IntConstants.GetIndex(186304)].ToString();
             }
             if (Etypeid_ == "")
             {
@@ -108,8 +108,8 @@ namespace DBUtility.PhoneInterface
 
             sbSql.Append(StringTable.GetString(1231922));
 
-            System.Data.DataTable result = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql), result);
+            System.Data.DataTable result = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sbSql), result);
         }
 
         /*添加客户***/
@@ -120,7 +120,7 @@ namespace DBUtility.PhoneInterface
         {
             Dictionary<string, object> param = new Dictionary<string, object>();
 
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             Holder0542.Add(param, StringTable.GetString(1235337), Parid);
             Holder0542.Add(param, StringTable.GetString(1235348), StringTable.GetString(1174334));
             Holder0542.Add(param, StringTable.GetString(29095), UserCode);
@@ -194,32 +194,32 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(param, StringTable.GetString(1236389), StringTable.GetString(39499));
             Holder0542.Add(param, StringTable.GetString(1236414), StringTable.GetString(39499));
             Holder0542.Add(param, StringTable.GetString(1492011), "");
-            dt = ProcedureExecutor.Execute(SqlBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(1236437), dt, param));
+            dt = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1236437), dt, param));
 
             //门店编码
             string CustomerCode = "";
 
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(186408))
+            if (dt.Rows.Count > IntConstants.GetIndex(186408))
             {
-                DbHelperSQL helper = Holder135.Resolve(DbName);
+                DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                 string[] codeParts = new string[IntConstants.GetIndex(186412)];
                 codeParts[IntConstants.GetIndex(186416)] = StringTable.GetString(1236458);
                 codeParts[IntConstants.GetIndex(186420)] = (UserCode ?? "").Replace("'", "''");
                 codeParts[IntConstants.GetIndex(186424)] = StringTable.GetString(1227901);
                 codeParts[IntConstants.GetIndex(186428)] = (FullName ?? "").Replace("'", "''");
                 codeParts[IntConstants.GetIndex(186432)] = StringTable.GetString(3626);
-                CustomerCode = Holder0032.FindColumn(helper, string.Concat(codeParts), IntConstants.GetIndex(186436));
+                CustomerCode = Convert.ToString(helper.GetSingle(string.Concat(codeParts), IntConstants.GetIndex(186436)));
 
                 if (GatherBTypeID == "")
                 {
-                    DbHelperSQL updateHelper = Holder135.Resolve(DbName);
+                    DbHelperSQL updateHelper = DbHelperSQL.getDataBase(DbName);
                     string[] updateParts = new string[IntConstants.GetIndex(186440)];
                     updateParts[IntConstants.GetIndex(186444)] = StringTable.GetString(1236541);
                     updateParts[IntConstants.GetIndex(186448)] = CustomerCode;
                     updateParts[IntConstants.GetIndex(186452)] = StringTable.GetString(1236608);
                     updateParts[IntConstants.GetIndex(186456)] = CustomerCode;
                     updateParts[IntConstants.GetIndex(186460)] = StringTable.GetString(1236643);
-                    int rtn = SingletonHolder044.ExecuteNonQuery(updateHelper, string.Concat(updateParts));
+                    int rtn = updateHelper.ExecuteNonQuery(string.Concat(updateParts));
                 }
                 try
                 {
@@ -265,20 +265,20 @@ namespace DBUtility.PhoneInterface
         /***费用草原***/
         public override DataTable GetFeiYongCYList(string DbName, string strWhere)
         {
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             string strSql = "";
             strSql = StringTable.GetString(1490567);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
         /***客户草原***/
         public override DataTable GetATypeCYList(string DbName, string strWhere)
         {
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             string strSql = "";
             strSql = StringTable.GetString(1496227);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
         /********费用 返利 付款*******/
         public override DataTable GetNoApproved(string DbName, string STypeID_, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string AudState)
@@ -330,8 +330,8 @@ namespace DBUtility.PhoneInterface
             parm[IntConstants.GetIndex(186488)] = ParameterFactory.Create(StringTable.GetString(1243702), Comment);
             parm[IntConstants.GetIndex(186492)] = ParameterFactory.Create(StringTable.GetString(1243719), AudState);
 
-            DataTable dt = SharedSlot139.CreateTable();
-            return SingletonHolder130.Query(Holder135.Resolve(DbName), StringTable.GetString(1243738), parm, dt);
+            DataTable dt = new DataTable();
+            return DbHelperSQL.RunProcite(DbHelperSQL.getDataBase(DbName).connectionString, StringTable.GetString(1243738), parm, dt);
         }
     }
 }

@@ -269,8 +269,8 @@ namespace DBUtility.PhoneInterface
 			{
 				stringBuilder.Append(StringTable.GetString(45231));
 			}
-			DataTable dtEmpty = SharedSlot139.CreateTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dtEmpty);
+			DataTable dtEmpty = new DataTable();
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dtEmpty);
 		}
 
 		private static string EscapeSqlLiteral(string value)

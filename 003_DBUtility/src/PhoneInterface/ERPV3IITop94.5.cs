@@ -73,14 +73,14 @@ namespace DBUtility.PhoneInterface
             priceTrackSql.Append(" Bill.BillTypeID, BillDate, FullName, BItemName,  ");
             priceTrackSql.Append(" PD.PlanPrice, PD.PlanLssuePrice, bill.Unit,pt.PLUnitID, pt.SaleUnitID,AutoBarCodeQty,UnitPrice,pt.ISBarCode,Aid.AuxiliaryName,PD.Specifications,ct.CategoryName,FT.ColorContetn,FT2.ColorContetn,DType.SizeType,pt.Specifications,WarehouseID   ");
             priceTrackSql.Append(" order by bill.BillDate Desc  ");
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         public override DataTable GetFeiYongCYList(string DbName, string strWhere)
         {
             DataTable dt = new DataTable();
             string strSql = "";
             strSql = "SELECT FeiYongID,FeiYongName FROM FeiYong where IsUsability = 1   order by FeiYongID";
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         public override DataTable GetPriceTrack(string DbName, string BTypeID_, string PTypeID_, string UCode, string UintRate)
         {
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
             priceTrackSql.Append(" and BD.PTypeID in ( " + PTypeID_ + " )  and Qty<>0 ");
             priceTrackSql.Append("order by bill.BillDate Desc  ");
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         public override DataTable GetATypeCYList(string DbName, string strWhere)
         {
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
 
             strSql = "SELECT ID,ATypeName FROM Basis_CommonlyClientKind where isnull(ParentID,0) <>0 and IsUsability = 1 order by MainID,ID";
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         public override DataTable GetNoApproved(string DbName, string STypeID_, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string AudState)
         {
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
             paras[6] = new SqlParameter("@AudState", AudState);
             
             DataTable dt = new DataTable();
-            return SingletonHolder130.RunProcedure(Holder135.Resolve(DbName), "Up_GetWaitingProcessBillNetApp", paras, dt);
+            return DbHelperSQL.RunProcite(DbHelperSQL.getDataBase(DbName).connectionString, "Up_GetWaitingProcessBillNetApp", paras, dt);
 
         }
     }

@@ -100,10 +100,10 @@ namespace DBUtility.PhoneInterface
             dic.Add(StringTable.GetString(1492842), StringTable.GetString(39499));
             dic.Add(StringTable.GetString(1492853), StringTable.GetString(39499));
 
-            dt1 = ProcedureExecutor.ToTable(SqlBuilder.Run(Holder135.Resolve(DbName), StringTable.GetString(1227791), dt1, dic));
+            dt1 = ProcedureExecutor.ToTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1227791), dt1, dic));
 
             string sql = string.Concat(new string[] { StringTable.GetString(1227818), EscapeSql(Holder0923.Get(ip)), StringTable.GetString(1227901), EscapeSql(AlphaHolder.Get(ip)), StringTable.GetString(3626) });
-            DataTable dtProduct = ConnectionFactory.Build(Holder135.Resolve(DbName), sql).Tables[0];
+            DataTable dtProduct = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[0];
 
             if (dtProduct.Rows.Count == IntConstants.GetIndex(187888))
             {
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
                 if (Holder072.Get(ip) != "")
                 {
                     string selectUnit = StringTable.GetString(1223730) + EscapeSql(Holder072.Get(ip)) + StringTable.GetString(16124);
-                    DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
+                    DataTable dtUnit = DbHelperSQL.getDataBase(DbName).Query(selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
                         string updateSql = string.Concat(new string[] {
@@ -125,15 +125,15 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(1493579), EscapeSql(Holder0923.Get(ip)),
                             StringTable.GetString(1227901), EscapeSql(AlphaHolder.Get(ip)),
                             StringTable.GetString(151464) });
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), updateSql);
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(updateSql);
                         unitSql = string.Concat(new string[] { StringTable.GetString(1223823), dtProduct.Rows[0][0].ToString(), StringTable.GetString(5400), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1223565) });
                     }
                     else
                     {
                         string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSql(Holder072.Get(ip)), StringTable.GetString(13738), EscapeSql(Holder072.Get(ip)), StringTable.GetString(1223717) });
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(insertUnit);
                         string selectNewUnit = StringTable.GetString(1223730) + EscapeSql(Holder072.Get(ip)) + StringTable.GetString(16124);
-                        DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
+                        DataTable dtNewUnit = DbHelperSQL.getDataBase(DbName).Query(selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
                             unitSql = string.Concat(new string[] { StringTable.GetString(1223823), dtProduct.Rows[0][0].ToString(), StringTable.GetString(5400), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1223565) });
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
                                 StringTable.GetString(1228189), EscapeSql(Holder0923.Get(ip)),
                                 StringTable.GetString(1227901), EscapeSql(AlphaHolder.Get(ip)),
                                 StringTable.GetString(151464) });
-                            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), updateSql);
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(updateSql);
                         }
                     }
                 }
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
                         SharedHolder071.Set(ip, StringTable.GetString(39499));
                     }
                     string selectUnit = StringTable.GetString(1223730) + EscapeSql(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
-                    DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
+                    DataTable dtUnit = DbHelperSQL.getDataBase(DbName).Query(selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
                         unitSql = string.Concat(new string[] { unitSql, StringTable.GetString(1223823), dtProduct.Rows[0][0].ToString(), StringTable.GetString(5400), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1224009), Holder0722.Get(ip), StringTable.GetString(1224016) });
@@ -167,9 +167,9 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSql(InstanceHolder022.Get(ip)), StringTable.GetString(13738), EscapeSql(InstanceHolder022.Get(ip)), StringTable.GetString(1223717) });
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(insertUnit);
                         string selectNewUnit = StringTable.GetString(1223730) + EscapeSql(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
-                        DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
+                        DataTable dtNewUnit = DbHelperSQL.getDataBase(DbName).Query(selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
                             unitSql = string.Concat(new string[] { unitSql, StringTable.GetString(1223823), dtProduct.Rows[0][0].ToString(), StringTable.GetString(5400), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1224009), Holder0722.Get(ip), StringTable.GetString(1224016) });
@@ -184,7 +184,7 @@ namespace DBUtility.PhoneInterface
                         InstanceHolder28.Set(ip, StringTable.GetString(39499));
                     }
                     string selectUnit = StringTable.GetString(1223730) + EscapeSql(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
-                    DataTable dtUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectUnit).Tables[0];
+                    DataTable dtUnit = DbHelperSQL.getDataBase(DbName).Query(selectUnit).Tables[0];
                     if (dtUnit.Rows.Count > 0)
                     {
                         unitSql = string.Concat(new string[] { unitSql, StringTable.GetString(1223823), dtProduct.Rows[0][0].ToString(), StringTable.GetString(5400), dtUnit.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1224009), FaxNumberAccessor.Get(ip), StringTable.GetString(1224016) });
@@ -192,9 +192,9 @@ namespace DBUtility.PhoneInterface
                     else
                     {
                         string insertUnit = string.Concat(new string[] { StringTable.GetString(1223592), EscapeSql(SharedSlot054.Get(ip)), StringTable.GetString(13738), EscapeSql(SharedSlot054.Get(ip)), StringTable.GetString(1223717) });
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertUnit);
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(insertUnit);
                         string selectNewUnit = StringTable.GetString(1223730) + EscapeSql(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
-                        DataTable dtNewUnit = ConnectionFactory.Build(Holder135.Resolve(DbName), selectNewUnit).Tables[0];
+                        DataTable dtNewUnit = DbHelperSQL.getDataBase(DbName).Query(selectNewUnit).Tables[0];
                         if (dtNewUnit.Rows.Count > 0)
                         {
                             unitSql = string.Concat(new string[] { unitSql, StringTable.GetString(1223823), dtProduct.Rows[0][0].ToString(), StringTable.GetString(5400), dtNewUnit.Rows[0][StringTable.GetString(1223550)].ToString(), StringTable.GetString(1224009), FaxNumberAccessor.Get(ip), StringTable.GetString(1224016) });
@@ -202,12 +202,12 @@ namespace DBUtility.PhoneInterface
                     }
                 }
 
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), unitSql);
+                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(unitSql);
 
                 DataTable dtImages = new DataTable();
                 try
                 {
-                    dtImages = Holder0403.ToTable(NovemberHolder.Get(ip));
+                    dtImages = Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(NovemberHolder.Get(ip));
                     for (int index = 0; index < dtImages.Rows.Count; index++)
                     {
                         if (!string.IsNullOrEmpty(dtImages.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))
@@ -232,7 +232,7 @@ namespace DBUtility.PhoneInterface
                             try
                             {
                                 string imageSql = string.Concat(new string[] { StringTable.GetString(1224167), PTypeID, StringTable.GetString(1224268), EscapeSql(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
-                                if (ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql).Tables[0].Rows.Count > 0)
+                                if (DbHelperSQL.getDataBase(DbName).Query(imageSql).Tables[0].Rows.Count > 0)
                                 {
                                     imageSql = string.Concat(new string[] { StringTable.GetString(1224303), PTypeID, StringTable.GetString(1224430), EscapeSql(dtImages.Rows[index][StringTable.GetString(1224110)].ToString()), StringTable.GetString(4546) });
                                 }
@@ -241,7 +241,7 @@ namespace DBUtility.PhoneInterface
                                     now = DateTime.Now;
                                     imageSql = string.Format(StringTable.GetString(1224465), PTypeID, index + IntConstants.GetIndex(188732), now.ToString());
                                 }
-                                SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageSql, imageBytes);
+                                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, imageBytes);
                             }
                             catch
                             {
@@ -249,7 +249,7 @@ namespace DBUtility.PhoneInterface
                             try
                             {
                                 string imageTableSql = StringTable.GetString(1224597) + PTypeID + StringTable.GetString(1224853) + EscapeSql(dtImages.Rows[index][StringTable.GetString(1224110)].ToString().Trim());
-                                DataTable dtImage = ConnectionFactory.Build(Holder135.Resolve(DbName), imageTableSql).Tables[0];
+                                DataTable dtImage = DbHelperSQL.getDataBase(DbName).Query(imageTableSql).Tables[0];
                                 if (dtImage.Rows.Count > 0)
                                 {
                                     imageTableSql = string.Concat(new string[] { StringTable.GetString(1224898), PTypeID, StringTable.GetString(1225007), dtImage.Rows[0][StringTable.GetString(1225038)].ToString().Trim(), StringTable.GetString(3626) });
@@ -266,7 +266,7 @@ namespace DBUtility.PhoneInterface
                                             .Replace((char)IntConstants.GetIndex(188800), (char)IntConstants.GetIndex(188804))
                                             .Replace((char)IntConstants.GetIndex(188808), (char)IntConstants.GetIndex(188812)) + StringTable.GetString(1224127) });
                                 }
-                                SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageTableSql, imageBytes);
+                                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageTableSql, imageBytes);
                             }
                             catch
                             {
@@ -359,18 +359,18 @@ namespace DBUtility.PhoneInterface
             dic.Add(StringTable.GetString(1492011), StringTable.GetString(12982));
             dic.Add(StringTable.GetString(1496959), StringTable.GetString(12982));
 
-            dt1 = ProcedureExecutor.ToTable(SqlBuilder.Run(Holder135.Resolve(DbName), StringTable.GetString(1236437), dt1, dic));
+            dt1 = ProcedureExecutor.ToTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1236437), dt1, dic));
 
             string BTypeID = "";
 
             if (dt1.Rows.Count > 0)
             {
-                DbHelperSQL dbHelper = Holder135.Resolve(DbName);
-                BTypeID = Holder0032.FindColumn(dbHelper, string.Concat(new string[] { StringTable.GetString(1236458), EscapeSql(UserCode), StringTable.GetString(1227901), EscapeSql(FullName), StringTable.GetString(3626) }), IntConstants.GetIndex(188860));
+                DbHelperSQL dbHelper = DbHelperSQL.getDataBase(DbName);
+                BTypeID = Convert.ToString(dbHelper.GetSingle(string.Concat(new string[] { StringTable.GetString(1236458), EscapeSql(UserCode), StringTable.GetString(1227901), EscapeSql(FullName), StringTable.GetString(3626) }), IntConstants.GetIndex(188860)));
                 if (GatherBTypeID == "")
                 {
-                    DbHelperSQL gatherHelper = Holder135.Resolve(DbName);
-                    SingletonHolder044.ExecuteNonQuery(gatherHelper, string.Concat(new string[] { StringTable.GetString(1236541), BTypeID, StringTable.GetString(1236608), BTypeID, StringTable.GetString(1236643) }));
+                    DbHelperSQL gatherHelper = DbHelperSQL.getDataBase(DbName);
+                    gatherHelper.ExecuteNonQuery(string.Concat(new string[] { StringTable.GetString(1236541), BTypeID, StringTable.GetString(1236608), BTypeID, StringTable.GetString(1236643) }));
                 }
                 try
                 {
@@ -411,7 +411,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             string sql = "";
             sql = StringTable.GetString(1490567);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sql, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sql, dt);
         }
 
         /// <summary>
@@ -424,7 +424,7 @@ namespace DBUtility.PhoneInterface
             string sql = "";
 
             sql = StringTable.GetString(1492018);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sql, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sql, dt);
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace DBUtility.PhoneInterface
 
             sb.Append(StringTable.GetString(1252376) + NameType + StringTable.GetString(1252640) + strWhere);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(1252790));
             sb.Append(StringTable.GetString(1253036));
             sb.Append(StringTable.GetString(1253332) + newClassId + StringTable.GetString(1253480) + strWhere);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
         }
 
         /// <summary>
@@ -473,7 +473,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(1254821));
             sb.Append(StringTable.GetString(1254868));
             sb.Append(StringTable.GetString(1255082) + strWhere);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
         }
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             Type = StringTable.GetString(1255610);
             sb.Append(StringTable.GetString(1256231) + Type + StringTable.GetString(1256495) + strWhere);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
         }
 
         /// <summary>
@@ -501,7 +501,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(1255639));
             sb.Append(StringTable.GetString(1255819) + NameType + StringTable.GetString(1256087));
             sb.Append(StringTable.GetString(1256116) + strWhere);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
         }
 
         /// <summary>
@@ -524,7 +524,7 @@ namespace DBUtility.PhoneInterface
             UserID = EscapeSql(UserID);
             ATypeID_ = EscapeSql(ATypeID_);
             string sqlYear = StringTable.GetString(45234) + UserID + StringTable.GetString(39298);
-            ANum = Holder0032.FindColumn(Holder135.Resolve(DbName), sqlYear, IntConstants.GetIndex(188892));
+            ANum = Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(sqlYear, IntConstants.GetIndex(188892)));
             if (ANum == StringTable.GetString(12982))
             {
                 SalYearMonth = StringTable.GetString(1913409) + UserID + StringTable.GetString(3626);
@@ -548,7 +548,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(1314807));
             sb.Append(string.Concat(new object[] { StringTable.GetString(1314866), ATypeID_, StringTable.GetString(1287715), Qty, StringTable.GetString(1314947) }));
             sb.Append(StringTable.GetString(1314964));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
         }
 
         /// <summary>
@@ -589,7 +589,7 @@ namespace DBUtility.PhoneInterface
                  ParameterFactory.Create(StringTable.GetString(1243702), Comment),
                  ParameterFactory.Create(StringTable.GetString(1243719), AudState) };
             DataTable dt = new DataTable();
-            return SingletonHolder130.RunProcedure(Holder135.Resolve(DbName), StringTable.GetString(1504694), param, dt);
+            return DbHelperSQL.RunProcite(DbHelperSQL.getDataBase(DbName).connectionString, StringTable.GetString(1504694), param, dt);
         }
 
         /// <summary>
@@ -616,7 +616,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(1495727));
             sb.Append(StringTable.GetString(1495879));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
         }
 
     }

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
         public override System.Data.DataTable GetPriceTrackOnLine(string DbName, string PTypeID, string BTypeID, string STYPEID)
         {
             System.Text.StringBuilder sql = new System.Text.StringBuilder();
-            System.Data.DataTable table = Support.SharedSlot139.CreateTable();
+            System.Data.DataTable table = new System.Data.DataTable();
             string saleCondition = "";
             string buyCondition = "";
             PTypeID = EscapeSql(PTypeID);
@@ -71,13 +71,13 @@ namespace DBUtility.PhoneInterface
             sql.Append(Support.StringTable.GetString(1916852));
             sql.Append(Support.StringTable.GetString(1917074));
             sql.Append(Support.StringTable.GetString(1917372));
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(sql), table);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Support.SingletonHolder116.ToText(sql), table);
         }
         
         public override string InsertPtype(string DbName, string BelratorValue)
         {
             string productId = "";
-            System.Data.DataTable table = Support.SharedSlot139.CreateTable();
+            System.Data.DataTable table = new System.Data.DataTable();
             Model.JsonClass.InsertP product = (Model.JsonClass.InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, System.Type.GetTypeFromHandle(typeof(Model.JsonClass.InsertP).TypeHandle));
             System.Collections.Generic.Dictionary<string, object> parameters = new System.Collections.Generic.Dictionary<string, object>();
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226430), "");
@@ -153,7 +153,7 @@ namespace DBUtility.PhoneInterface
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1492829), Support.StringTable.GetString(14008));
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1492842), Support.StringTable.GetString(39499));
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1492853), Support.StringTable.GetString(39499));
-            table = Support.ProcedureExecutor.Execute(Support.SqlBuilder.Prepare(Support.Holder135.Resolve(DbName), Support.StringTable.GetString(1227791), table, parameters));
+            table = Support.ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(Support.StringTable.GetString(1227791), table, parameters));
             string[] lookupParts = new string[Support.IntConstants.GetIndex(190032)];
             lookupParts[Support.IntConstants.GetIndex(190036)] = Support.StringTable.GetString(1227818);
             lookupParts[Support.IntConstants.GetIndex(190040)] = EscapeSql(Support.Holder0923.Get(product));
@@ -162,39 +162,39 @@ namespace DBUtility.PhoneInterface
             lookupParts[Support.IntConstants.GetIndex(190052)] = Support.StringTable.GetString(3626);
             System.Data.DataTable existing;
             string lookupSql = string.Concat(lookupParts);
-            existing = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), lookupSql)), Support.IntConstants.GetIndex(190056));
-            if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(existing)) == Support.IntConstants.GetIndex(190060))
+            existing = DbHelperSQL.getDataBase(DbName).Query(lookupSql).Tables[Support.IntConstants.GetIndex(190056)];
+            if (existing.Rows.Count == Support.IntConstants.GetIndex(190060))
             {
-                productId = Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(existing), Support.IntConstants.GetIndex(190064)), Support.IntConstants.GetIndex(190068)).ToString();
+                productId = existing.Rows[Support.IntConstants.GetIndex(190064)][Support.IntConstants.GetIndex(190068)].ToString();
                 string updateSql = "";
                 if (Support.Holder072.Get(product) != "")
                 {
                     string codeSql = string.Concat(Support.StringTable.GetString(1223730), EscapeSql(Support.Holder072.Get(product)), Support.StringTable.GetString(16124));
-                    System.Data.DataTable codeRows = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), codeSql)), Support.IntConstants.GetIndex(190216));
-                    if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(codeRows)) > Support.IntConstants.GetIndex(190220))
+                    System.Data.DataTable codeRows = DbHelperSQL.getDataBase(DbName).Query(codeSql).Tables[Support.IntConstants.GetIndex(190216)];
+                    if (codeRows.Rows.Count > Support.IntConstants.GetIndex(190220))
                     {
                         string[] updateParts = new string[Support.IntConstants.GetIndex(190224)];
                         updateParts[Support.IntConstants.GetIndex(190228)] = Support.StringTable.GetString(1227934);
-                        updateParts[Support.IntConstants.GetIndex(190232)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(codeRows), Support.IntConstants.GetIndex(190236)), Support.StringTable.GetString(1223550)).ToString());
+                        updateParts[Support.IntConstants.GetIndex(190232)] = EscapeSql(codeRows.Rows[Support.IntConstants.GetIndex(190236)][Support.StringTable.GetString(1223550)].ToString());
                         updateParts[Support.IntConstants.GetIndex(190240)] = Support.StringTable.GetString(1227995);
-                        updateParts[Support.IntConstants.GetIndex(190244)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(codeRows), Support.IntConstants.GetIndex(190248)), Support.StringTable.GetString(1223550)).ToString());
+                        updateParts[Support.IntConstants.GetIndex(190244)] = EscapeSql(codeRows.Rows[Support.IntConstants.GetIndex(190248)][Support.StringTable.GetString(1223550)].ToString());
                         updateParts[Support.IntConstants.GetIndex(190252)] = Support.StringTable.GetString(1228022);
-                        updateParts[Support.IntConstants.GetIndex(190256)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(codeRows), Support.IntConstants.GetIndex(190260)), Support.StringTable.GetString(1223550)).ToString());
+                        updateParts[Support.IntConstants.GetIndex(190256)] = EscapeSql(codeRows.Rows[Support.IntConstants.GetIndex(190260)][Support.StringTable.GetString(1223550)].ToString());
                         updateParts[Support.IntConstants.GetIndex(190264)] = Support.StringTable.GetString(1228053);
-                        updateParts[Support.IntConstants.GetIndex(190268)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(codeRows), Support.IntConstants.GetIndex(190272)), Support.StringTable.GetString(1223550)).ToString());
+                        updateParts[Support.IntConstants.GetIndex(190268)] = EscapeSql(codeRows.Rows[Support.IntConstants.GetIndex(190272)][Support.StringTable.GetString(1223550)].ToString());
                         updateParts[Support.IntConstants.GetIndex(190276)] = Support.StringTable.GetString(1228080);
-                        updateParts[Support.IntConstants.GetIndex(190280)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(codeRows), Support.IntConstants.GetIndex(190284)), Support.StringTable.GetString(1223550)).ToString());
+                        updateParts[Support.IntConstants.GetIndex(190280)] = EscapeSql(codeRows.Rows[Support.IntConstants.GetIndex(190284)][Support.StringTable.GetString(1223550)].ToString());
                         updateParts[Support.IntConstants.GetIndex(190288)] = Support.StringTable.GetString(1228109);
                         updateParts[Support.IntConstants.GetIndex(190292)] = EscapeSql(Support.Holder0923.Get(product));
                         updateParts[Support.IntConstants.GetIndex(190296)] = Support.StringTable.GetString(1227901);
                         updateParts[Support.IntConstants.GetIndex(190300)] = EscapeSql(Support.AlphaHolder.Get(product));
                         updateParts[Support.IntConstants.GetIndex(190304)] = Support.StringTable.GetString(151464);
-                        Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), string.Concat(updateParts));
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(string.Concat(updateParts));
                         string[] linkParts = new string[Support.IntConstants.GetIndex(190308)];
                         linkParts[Support.IntConstants.GetIndex(190312)] = Support.StringTable.GetString(1223823);
-                        linkParts[Support.IntConstants.GetIndex(190316)] = EscapeSql(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(existing), Support.IntConstants.GetIndex(190320)), Support.IntConstants.GetIndex(190324)).ToString());
+                        linkParts[Support.IntConstants.GetIndex(190316)] = EscapeSql(existing.Rows[Support.IntConstants.GetIndex(190320)][Support.IntConstants.GetIndex(190324)].ToString());
                         linkParts[Support.IntConstants.GetIndex(190328)] = Support.StringTable.GetString(5400);
-                        linkParts[Support.IntConstants.GetIndex(190332)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(codeRows), Support.IntConstants.GetIndex(190336)), Support.StringTable.GetString(1223550)).ToString());
+                        linkParts[Support.IntConstants.GetIndex(190332)] = EscapeSql(codeRows.Rows[Support.IntConstants.GetIndex(190336)][Support.StringTable.GetString(1223550)].ToString());
                         linkParts[Support.IntConstants.GetIndex(190340)] = Support.StringTable.GetString(1223565);
                         updateSql = string.Concat(linkParts);
                     }
@@ -206,37 +206,37 @@ namespace DBUtility.PhoneInterface
                         insertParts[Support.IntConstants.GetIndex(190356)] = Support.StringTable.GetString(13738);
                         insertParts[Support.IntConstants.GetIndex(190360)] = EscapeSql(Support.Holder072.Get(product));
                         insertParts[Support.IntConstants.GetIndex(190364)] = Support.StringTable.GetString(1223717);
-                        Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), string.Concat(insertParts));
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(string.Concat(insertParts));
                         string insertedSql = string.Concat(Support.StringTable.GetString(1223730), EscapeSql(Support.Holder072.Get(product)), Support.StringTable.GetString(16124));
-                        System.Data.DataTable insertedRows = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), insertedSql)), Support.IntConstants.GetIndex(190368));
-                        if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(insertedRows)) > Support.IntConstants.GetIndex(190372))
+                        System.Data.DataTable insertedRows = DbHelperSQL.getDataBase(DbName).Query(insertedSql).Tables[Support.IntConstants.GetIndex(190368)];
+                        if (insertedRows.Rows.Count > Support.IntConstants.GetIndex(190372))
                         {
                             string[] linkParts = new string[Support.IntConstants.GetIndex(190376)];
                             linkParts[Support.IntConstants.GetIndex(190380)] = Support.StringTable.GetString(1223823);
-                            linkParts[Support.IntConstants.GetIndex(190384)] = EscapeSql(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(existing), Support.IntConstants.GetIndex(190388)), Support.IntConstants.GetIndex(190392)).ToString());
+                            linkParts[Support.IntConstants.GetIndex(190384)] = EscapeSql(existing.Rows[Support.IntConstants.GetIndex(190388)][Support.IntConstants.GetIndex(190392)].ToString());
                             linkParts[Support.IntConstants.GetIndex(190396)] = Support.StringTable.GetString(5400);
-                            linkParts[Support.IntConstants.GetIndex(190400)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(insertedRows), Support.IntConstants.GetIndex(190404)), Support.StringTable.GetString(1223550)).ToString());
+                            linkParts[Support.IntConstants.GetIndex(190400)] = EscapeSql(insertedRows.Rows[Support.IntConstants.GetIndex(190404)][Support.StringTable.GetString(1223550)].ToString());
                             linkParts[Support.IntConstants.GetIndex(190408)] = Support.StringTable.GetString(1223565);
                             updateSql = string.Concat(linkParts);
                             string[] updateParts = new string[Support.IntConstants.GetIndex(190412)];
                             updateParts[Support.IntConstants.GetIndex(190416)] = Support.StringTable.GetString(1227934);
-                            updateParts[Support.IntConstants.GetIndex(190420)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(insertedRows), Support.IntConstants.GetIndex(190424)), Support.StringTable.GetString(1223550)).ToString());
+                            updateParts[Support.IntConstants.GetIndex(190420)] = EscapeSql(insertedRows.Rows[Support.IntConstants.GetIndex(190424)][Support.StringTable.GetString(1223550)].ToString());
                             updateParts[Support.IntConstants.GetIndex(190428)] = Support.StringTable.GetString(1227995);
-                            updateParts[Support.IntConstants.GetIndex(190432)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(insertedRows), Support.IntConstants.GetIndex(190436)), Support.StringTable.GetString(1223550)).ToString());
+                            updateParts[Support.IntConstants.GetIndex(190432)] = EscapeSql(insertedRows.Rows[Support.IntConstants.GetIndex(190436)][Support.StringTable.GetString(1223550)].ToString());
                             updateParts[Support.IntConstants.GetIndex(190440)] = Support.StringTable.GetString(1228022);
-                            updateParts[Support.IntConstants.GetIndex(190444)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(insertedRows), Support.IntConstants.GetIndex(190448)), Support.StringTable.GetString(1223550)).ToString());
+                            updateParts[Support.IntConstants.GetIndex(190444)] = EscapeSql(insertedRows.Rows[Support.IntConstants.GetIndex(190448)][Support.StringTable.GetString(1223550)].ToString());
                             updateParts[Support.IntConstants.GetIndex(190452)] = Support.StringTable.GetString(1228053);
-                            updateParts[Support.IntConstants.GetIndex(190456)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(insertedRows), Support.IntConstants.GetIndex(190460)), Support.StringTable.GetString(1223550)).ToString());
+                            updateParts[Support.IntConstants.GetIndex(190456)] = EscapeSql(insertedRows.Rows[Support.IntConstants.GetIndex(190460)][Support.StringTable.GetString(1223550)].ToString());
                             updateParts[Support.IntConstants.GetIndex(190464)] = Support.StringTable.GetString(1228080);
-                            updateParts[Support.IntConstants.GetIndex(190468)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(insertedRows), Support.IntConstants.GetIndex(190472)), Support.StringTable.GetString(1223550)).ToString());
+                            updateParts[Support.IntConstants.GetIndex(190468)] = EscapeSql(insertedRows.Rows[Support.IntConstants.GetIndex(190472)][Support.StringTable.GetString(1223550)].ToString());
                             updateParts[Support.IntConstants.GetIndex(190476)] = Support.StringTable.GetString(1228150);
-                            updateParts[Support.IntConstants.GetIndex(190480)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(insertedRows), Support.IntConstants.GetIndex(190484)), Support.StringTable.GetString(1223550)).ToString());
+                            updateParts[Support.IntConstants.GetIndex(190480)] = EscapeSql(insertedRows.Rows[Support.IntConstants.GetIndex(190484)][Support.StringTable.GetString(1223550)].ToString());
                             updateParts[Support.IntConstants.GetIndex(190488)] = Support.StringTable.GetString(1228189);
                             updateParts[Support.IntConstants.GetIndex(190492)] = EscapeSql(Support.Holder0923.Get(product));
                             updateParts[Support.IntConstants.GetIndex(190496)] = Support.StringTable.GetString(1227901);
                             updateParts[Support.IntConstants.GetIndex(190500)] = EscapeSql(Support.AlphaHolder.Get(product));
                             updateParts[Support.IntConstants.GetIndex(190504)] = Support.StringTable.GetString(151464);
-                            Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), string.Concat(updateParts));
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(string.Concat(updateParts));
                         }
                     }
                 }
@@ -247,15 +247,15 @@ namespace DBUtility.PhoneInterface
                         Support.SharedHolder071.Set(product, Support.StringTable.GetString(39499));
                     }
                     string codeSql = string.Concat(Support.StringTable.GetString(1223730), EscapeSql(Support.InstanceHolder022.Get(product)), Support.StringTable.GetString(16124));
-                    System.Data.DataTable codeRows = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), codeSql)), Support.IntConstants.GetIndex(190508));
-                    if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(codeRows)) > Support.IntConstants.GetIndex(190512))
+                    System.Data.DataTable codeRows = DbHelperSQL.getDataBase(DbName).Query(codeSql).Tables[Support.IntConstants.GetIndex(190508)];
+                    if (codeRows.Rows.Count > Support.IntConstants.GetIndex(190512))
                     {
                         string[] linkParts = new string[Support.IntConstants.GetIndex(190516)];
                         linkParts[Support.IntConstants.GetIndex(190520)] = updateSql;
                         linkParts[Support.IntConstants.GetIndex(190524)] = Support.StringTable.GetString(1223823);
-                        linkParts[Support.IntConstants.GetIndex(190528)] = EscapeSql(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(existing), Support.IntConstants.GetIndex(190532)), Support.IntConstants.GetIndex(190536)).ToString());
+                        linkParts[Support.IntConstants.GetIndex(190528)] = EscapeSql(existing.Rows[Support.IntConstants.GetIndex(190532)][Support.IntConstants.GetIndex(190536)].ToString());
                         linkParts[Support.IntConstants.GetIndex(190540)] = Support.StringTable.GetString(5400);
-                        linkParts[Support.IntConstants.GetIndex(190544)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(codeRows), Support.IntConstants.GetIndex(190548)), Support.StringTable.GetString(1223550)).ToString());
+                        linkParts[Support.IntConstants.GetIndex(190544)] = EscapeSql(codeRows.Rows[Support.IntConstants.GetIndex(190548)][Support.StringTable.GetString(1223550)].ToString());
                         linkParts[Support.IntConstants.GetIndex(190552)] = Support.StringTable.GetString(1224009);
                         linkParts[Support.IntConstants.GetIndex(190556)] = EscapeSql(Support.Holder0722.Get(product));
                         linkParts[Support.IntConstants.GetIndex(190560)] = Support.StringTable.GetString(1224016);
@@ -269,17 +269,17 @@ namespace DBUtility.PhoneInterface
                         insertParts[Support.IntConstants.GetIndex(190576)] = Support.StringTable.GetString(13738);
                         insertParts[Support.IntConstants.GetIndex(190580)] = EscapeSql(Support.InstanceHolder022.Get(product));
                         insertParts[Support.IntConstants.GetIndex(190584)] = Support.StringTable.GetString(1223717);
-                        Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), string.Concat(insertParts));
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(string.Concat(insertParts));
                         string insertedSql = string.Concat(Support.StringTable.GetString(1223730), EscapeSql(Support.InstanceHolder022.Get(product)), Support.StringTable.GetString(16124));
-                        System.Data.DataTable insertedRows = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), insertedSql)), Support.IntConstants.GetIndex(190588));
-                        if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(insertedRows)) > Support.IntConstants.GetIndex(190592))
+                        System.Data.DataTable insertedRows = DbHelperSQL.getDataBase(DbName).Query(insertedSql).Tables[Support.IntConstants.GetIndex(190588)];
+                        if (insertedRows.Rows.Count > Support.IntConstants.GetIndex(190592))
                         {
                             string[] linkParts = new string[Support.IntConstants.GetIndex(190596)];
                             linkParts[Support.IntConstants.GetIndex(190600)] = updateSql;
                             linkParts[Support.IntConstants.GetIndex(190604)] = Support.StringTable.GetString(1223823);
-                            linkParts[Support.IntConstants.GetIndex(190608)] = EscapeSql(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(existing), Support.IntConstants.GetIndex(190612)), Support.IntConstants.GetIndex(190616)).ToString());
+                            linkParts[Support.IntConstants.GetIndex(190608)] = EscapeSql(existing.Rows[Support.IntConstants.GetIndex(190612)][Support.IntConstants.GetIndex(190616)].ToString());
                             linkParts[Support.IntConstants.GetIndex(190620)] = Support.StringTable.GetString(5400);
-                            linkParts[Support.IntConstants.GetIndex(190624)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(insertedRows), Support.IntConstants.GetIndex(190628)), Support.StringTable.GetString(1223550)).ToString());
+                            linkParts[Support.IntConstants.GetIndex(190624)] = EscapeSql(insertedRows.Rows[Support.IntConstants.GetIndex(190628)][Support.StringTable.GetString(1223550)].ToString());
                             linkParts[Support.IntConstants.GetIndex(190632)] = Support.StringTable.GetString(1224009);
                             linkParts[Support.IntConstants.GetIndex(190636)] = EscapeSql(Support.Holder0722.Get(product));
                             linkParts[Support.IntConstants.GetIndex(190640)] = Support.StringTable.GetString(1224016);
@@ -294,15 +294,15 @@ namespace DBUtility.PhoneInterface
                         Support.InstanceHolder28.Set(product, Support.StringTable.GetString(39499));
                     }
                     string codeSql = string.Concat(Support.StringTable.GetString(1223730), EscapeSql(Support.SharedSlot054.Get(product)), Support.StringTable.GetString(16124));
-                    System.Data.DataTable codeRows = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), codeSql)), Support.IntConstants.GetIndex(190644));
-                    if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(codeRows)) > Support.IntConstants.GetIndex(190648))
+                    System.Data.DataTable codeRows = DbHelperSQL.getDataBase(DbName).Query(codeSql).Tables[Support.IntConstants.GetIndex(190644)];
+                    if (codeRows.Rows.Count > Support.IntConstants.GetIndex(190648))
                     {
                         string[] linkParts = new string[Support.IntConstants.GetIndex(190652)];
                         linkParts[Support.IntConstants.GetIndex(190656)] = updateSql;
                         linkParts[Support.IntConstants.GetIndex(190660)] = Support.StringTable.GetString(1223823);
-                        linkParts[Support.IntConstants.GetIndex(190664)] = EscapeSql(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(existing), Support.IntConstants.GetIndex(190668)), Support.IntConstants.GetIndex(190672)).ToString());
+                        linkParts[Support.IntConstants.GetIndex(190664)] = EscapeSql(existing.Rows[Support.IntConstants.GetIndex(190668)][Support.IntConstants.GetIndex(190672)].ToString());
                         linkParts[Support.IntConstants.GetIndex(190676)] = Support.StringTable.GetString(5400);
-                        linkParts[Support.IntConstants.GetIndex(190680)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(codeRows), Support.IntConstants.GetIndex(190684)), Support.StringTable.GetString(1223550)).ToString());
+                        linkParts[Support.IntConstants.GetIndex(190680)] = EscapeSql(codeRows.Rows[Support.IntConstants.GetIndex(190684)][Support.StringTable.GetString(1223550)].ToString());
                         linkParts[Support.IntConstants.GetIndex(190688)] = Support.StringTable.GetString(1224009);
                         linkParts[Support.IntConstants.GetIndex(190692)] = EscapeSql(Support.FaxNumberAccessor.Get(product));
                         linkParts[Support.IntConstants.GetIndex(190696)] = Support.StringTable.GetString(1224016);
@@ -316,17 +316,17 @@ namespace DBUtility.PhoneInterface
                         insertParts[Support.IntConstants.GetIndex(190712)] = Support.StringTable.GetString(13738);
                         insertParts[Support.IntConstants.GetIndex(190716)] = EscapeSql(Support.SharedSlot054.Get(product));
                         insertParts[Support.IntConstants.GetIndex(190720)] = Support.StringTable.GetString(1223717);
-                        Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), string.Concat(insertParts));
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(string.Concat(insertParts));
                         string insertedSql = string.Concat(Support.StringTable.GetString(1223730), EscapeSql(Support.SharedSlot054.Get(product)), Support.StringTable.GetString(16124));
-                        System.Data.DataTable insertedRows = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), insertedSql)), Support.IntConstants.GetIndex(190724));
-                        if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(insertedRows)) > Support.IntConstants.GetIndex(190728))
+                        System.Data.DataTable insertedRows = DbHelperSQL.getDataBase(DbName).Query(insertedSql).Tables[Support.IntConstants.GetIndex(190724)];
+                        if (insertedRows.Rows.Count > Support.IntConstants.GetIndex(190728))
                         {
                             string[] linkParts = new string[Support.IntConstants.GetIndex(190732)];
                             linkParts[Support.IntConstants.GetIndex(190736)] = updateSql;
                             linkParts[Support.IntConstants.GetIndex(190740)] = Support.StringTable.GetString(1223823);
-                            linkParts[Support.IntConstants.GetIndex(190744)] = EscapeSql(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(existing), Support.IntConstants.GetIndex(190748)), Support.IntConstants.GetIndex(190752)).ToString());
+                            linkParts[Support.IntConstants.GetIndex(190744)] = EscapeSql(existing.Rows[Support.IntConstants.GetIndex(190748)][Support.IntConstants.GetIndex(190752)].ToString());
                             linkParts[Support.IntConstants.GetIndex(190756)] = Support.StringTable.GetString(5400);
-                            linkParts[Support.IntConstants.GetIndex(190760)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(insertedRows), Support.IntConstants.GetIndex(190764)), Support.StringTable.GetString(1223550)).ToString());
+                            linkParts[Support.IntConstants.GetIndex(190760)] = EscapeSql(insertedRows.Rows[Support.IntConstants.GetIndex(190764)][Support.StringTable.GetString(1223550)].ToString());
                             linkParts[Support.IntConstants.GetIndex(190768)] = Support.StringTable.GetString(1224009);
                             linkParts[Support.IntConstants.GetIndex(190772)] = EscapeSql(Support.FaxNumberAccessor.Get(product));
                             linkParts[Support.IntConstants.GetIndex(190776)] = Support.StringTable.GetString(1224016);
@@ -334,17 +334,17 @@ namespace DBUtility.PhoneInterface
                         }
                     }
                 }
-                Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), updateSql);
-                System.Data.DataTable images = Support.SharedSlot139.CreateTable();
+                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(updateSql);
+                System.Data.DataTable images = new System.Data.DataTable();
                 try
                 {
-                    images = Support.Holder0403.ToTable(Support.NovemberHolder.Get(product));
+                    images = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Data.DataTable>(Support.NovemberHolder.Get(product));
                     int row = Support.IntConstants.GetIndex(190780);
-                    while (row < Support.RowCounter.CountOf(Support.Holder1342.GetRows(images)))
+                    while (row < images.Rows.Count)
                     {
-                        if (!string.IsNullOrEmpty(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(images), row), Support.StringTable.GetString(1224035)).ToString().Trim()))
+                        if (!string.IsNullOrEmpty(images.Rows[row][Support.StringTable.GetString(1224035)].ToString().Trim()))
                         {
-                            System.Drawing.Bitmap image = Support.BitmapCast.ToBitmap(Support.ScopedHolder045.FromStream(Support.Base64Decoder.Decode(System.Convert.FromBase64String(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(images), row), Support.StringTable.GetString(1224035)).ToString().Trim()))));
+                            System.Drawing.Bitmap image = Support.BitmapCast.ToBitmap(Support.ScopedHolder045.FromStream(Support.Base64Decoder.Decode(System.Convert.FromBase64String(images.Rows[row][Support.StringTable.GetString(1224035)].ToString().Trim()))));
                             string folder = Support.StringConcatenator3.Concat(Support.ScopedHolder088.GetPath(), Support.StringTable.GetString(1224046));
                             if (!Support.SentinelHolder132.Exists(folder))
                             {
@@ -378,16 +378,16 @@ namespace DBUtility.PhoneInterface
                                 imageParts[Support.IntConstants.GetIndex(190852)] = Support.StringTable.GetString(1224167);
                                 imageParts[Support.IntConstants.GetIndex(190856)] = EscapeSql(productId);
                                 imageParts[Support.IntConstants.GetIndex(190860)] = Support.StringTable.GetString(1224268);
-                                imageParts[Support.IntConstants.GetIndex(190864)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(images), row), Support.StringTable.GetString(1224110)).ToString());
+                                imageParts[Support.IntConstants.GetIndex(190864)] = EscapeSql(images.Rows[row][Support.StringTable.GetString(1224110)].ToString());
                                 imageParts[Support.IntConstants.GetIndex(190868)] = Support.StringTable.GetString(4546);
                                 imageSql = string.Concat(imageParts);
-                                if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), imageSql)), Support.IntConstants.GetIndex(190872)))) > Support.IntConstants.GetIndex(190876))
+                                if (DbHelperSQL.getDataBase(DbName).Query(imageSql).Tables[Support.IntConstants.GetIndex(190872)].Rows.Count > Support.IntConstants.GetIndex(190876))
                                 {
                                     string[] updateImageParts = new string[Support.IntConstants.GetIndex(190880)];
                                     updateImageParts[Support.IntConstants.GetIndex(190884)] = Support.StringTable.GetString(1224303);
                                     updateImageParts[Support.IntConstants.GetIndex(190888)] = EscapeSql(productId);
                                     updateImageParts[Support.IntConstants.GetIndex(190892)] = Support.StringTable.GetString(1224430);
-                                    updateImageParts[Support.IntConstants.GetIndex(190896)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(images), row), Support.StringTable.GetString(1224110)).ToString());
+                                    updateImageParts[Support.IntConstants.GetIndex(190896)] = EscapeSql(images.Rows[row][Support.StringTable.GetString(1224110)].ToString());
                                     updateImageParts[Support.IntConstants.GetIndex(190900)] = Support.StringTable.GetString(4546);
                                     imageSql = string.Concat(updateImageParts);
                                 }
@@ -398,22 +398,22 @@ namespace DBUtility.PhoneInterface
                                     now = System.DateTime.Now;
                                     imageSql = Support.SqlFormatter.Format(insertImageFormat, EscapeSql(productId), imageNumber, Support.DateFormatter.Format(ref now));
                                 }
-                                Support.SharedSlot012.ExecuteWithImage(Support.Holder135.Resolve(DbName), imageSql, imageBytes);
+                                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, imageBytes);
                             }
                             catch
                             {
                             }
                             try
                             {
-                                string fileSql = string.Concat(Support.StringTable.GetString(1224597), EscapeSql(productId), Support.StringTable.GetString(1224853), EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(images), row), Support.StringTable.GetString(1224110)).ToString().Trim()));
-                                System.Data.DataTable files = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), fileSql)), Support.IntConstants.GetIndex(190908));
-                                if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(files)) > Support.IntConstants.GetIndex(190912))
+                                string fileSql = string.Concat(Support.StringTable.GetString(1224597), EscapeSql(productId), Support.StringTable.GetString(1224853), EscapeSql(images.Rows[row][Support.StringTable.GetString(1224110)].ToString().Trim()));
+                                System.Data.DataTable files = DbHelperSQL.getDataBase(DbName).Query(fileSql).Tables[Support.IntConstants.GetIndex(190908)];
+                                if (files.Rows.Count > Support.IntConstants.GetIndex(190912))
                                 {
                                     string[] fileParts = new string[Support.IntConstants.GetIndex(190916)];
                                     fileParts[Support.IntConstants.GetIndex(190920)] = Support.StringTable.GetString(1224898);
                                     fileParts[Support.IntConstants.GetIndex(190924)] = EscapeSql(productId);
                                     fileParts[Support.IntConstants.GetIndex(190928)] = Support.StringTable.GetString(1225007);
-                                    fileParts[Support.IntConstants.GetIndex(190932)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(files), Support.IntConstants.GetIndex(190936)), Support.StringTable.GetString(1225038)).ToString().Trim());
+                                    fileParts[Support.IntConstants.GetIndex(190932)] = EscapeSql(files.Rows[Support.IntConstants.GetIndex(190936)][Support.StringTable.GetString(1225038)].ToString().Trim());
                                     fileParts[Support.IntConstants.GetIndex(190940)] = Support.StringTable.GetString(3626);
                                     fileSql = string.Concat(fileParts);
                                 }
@@ -430,7 +430,7 @@ namespace DBUtility.PhoneInterface
                                     fileArgs[fileNameIndex] = EscapeSql(string.Concat(productName, Support.ScopedHolder101.Format(ref now, Support.StringTable.GetString(21734)).Replace((char)Support.IntConstants.GetIndex(190964), (char)Support.IntConstants.GetIndex(190968)).Replace((char)Support.IntConstants.GetIndex(190972), (char)Support.IntConstants.GetIndex(190976)).Replace((char)Support.IntConstants.GetIndex(190980), (char)Support.IntConstants.GetIndex(190984)), Support.StringTable.GetString(1224127)));
                                     fileSql = string.Format(insertFileFormat, fileArgs);
                                 }
-                                Support.SharedSlot012.ExecuteWithImage(Support.Holder135.Resolve(DbName), fileSql, imageBytes);
+                                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(fileSql, imageBytes);
                             }
                             catch
                             {
@@ -704,8 +704,8 @@ namespace DBUtility.PhoneInterface
             {
                 sql.Append(Support.StringTable.GetString(45231));
             }
-            System.Data.DataTable table = Support.SharedSlot139.CreateTable();
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(sql), table);
+            System.Data.DataTable table = new System.Data.DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Support.SingletonHolder116.ToText(sql), table);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
             // This is the default result. It is returned unchanged when the query gives too few
             // rows or the count check fails.
             bool sendstate = IntConstants.GetIndex(255604) != 0;
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), selSql.ToString())), IntConstants.GetIndex(255608));
+            DataTable dt = DbHelperSQL.getDataBase(DbName).Query(selSql.ToString()).Tables[IntConstants.GetIndex(255608)];
             if (dt.Rows.Count > IntConstants.GetIndex(255612))
             {
                 // int.Parse throws FormatException if the chosen cell does not hold integer text.
@@ -81,7 +81,7 @@ namespace DBUtility.PhoneInterface
             // CloseDate1 receives monthbgn and CloseDate2 receives monthend.
             MyDic.Add("CloseDate1", monthbgn);
             MyDic.Add("CloseDate2", monthend);
-            dt = ProcedureExecutor.Execute(Holder0552.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1416794), dt, MyDic));
+            dt = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1416794), dt, MyDic));
             return dt;
         }
         /// <summary>
@@ -104,7 +104,7 @@ namespace DBUtility.PhoneInterface
             MyDic.Add("Cmode", Cmode);
             MyDic.Add("CloseDate1", monthbgn);
             MyDic.Add("CloseDate2", monthend);
-            dt = ProcedureExecutor.Execute(Holder0552.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1554083), dt, MyDic));
+            dt = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1554083), dt, MyDic));
             return dt;
         }
     }

@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
             cmdText.Append(StringTable.GetString(2501396));
             cmdText.Append(StringTable.GetString(2501515));
             cmdText.Append(StringTable.GetString(2501614));
-            dt = InstanceHolder099.Build(Holder135.Resolve(DbName), cmdText.ToString(), dt);
+            dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(cmdText.ToString(), dt);
             if (!dt.Columns.Contains(StringTable.GetString(1301444)))
             {
                 dt.Columns.Add(StringTable.GetString(1301444), typeof(decimal));
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             CommandText = StringTable.GetString(2502698) + dateValue + StringTable.GetString(3626) + ename2
                 + StringTable.GetString(2503334) + dateValue + StringTable.GetString(3626) + edate3
                 + StringTable.GetString(2503630);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), CommandText, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(CommandText, dt);
         }
     }
 }

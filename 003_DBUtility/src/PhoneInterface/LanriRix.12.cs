@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetWeifang(string ename, string edate, string DbName)
         {
 
-          DataTable wfone = SharedSlot139.CreateTable();
+          DataTable wfone = new DataTable();
 
           string getweifang = "";
           string shukongnum = "";
@@ -37,14 +37,14 @@ namespace DBUtility.PhoneInterface
            zhongzhuannum = string.Concat(StringTable.GetString(1308796), safeName, StringTable.GetString(3626));
         }
 
-        DataTable weifang = SharedSlot139.CreateTable();
+        DataTable weifang = new DataTable();
 
-        weifang = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Perscriber_09092015), weifang);
+        weifang = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(Perscriber_09092015), weifang);
 
-        if (RowCounter.CountOf(Holder1342.GetRows(weifang)) > IntConstants.GetIndex(240076))
+        if (weifang.Rows.Count > IntConstants.GetIndex(240076))
         {
 
-          if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(weifang), IntConstants.GetIndex(240080)), IntConstants.GetIndex(240084)).ToString() != "")
+          if (weifang.Rows[IntConstants.GetIndex(240080)][IntConstants.GetIndex(240084)].ToString() != "")
           {
                 
                 string[] Perscriber_09092015_1 = new string[IntConstants.GetIndex(240088)];
@@ -85,14 +85,14 @@ namespace DBUtility.PhoneInterface
                emptyParts[IntConstants.GetIndex(240180)] = StringTable.GetString(2505971);
                getweifang = string.Concat(emptyParts);
             }
-   return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(getweifang), wfone);
+   return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(getweifang), wfone);
 
   }
 
 
         public override DataTable GetATypeTotalReport(String DbName, String SortID, String STypeID_, String ATypeID_, String ANum, String UserID)
         {
-            DataTable result = SharedSlot139.CreateTable();
+            DataTable result = new DataTable();
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             StringBuilder sql = new StringBuilder();
             int Sollavex = IntConstants.GetIndex(240184);
@@ -181,7 +181,7 @@ namespace DBUtility.PhoneInterface
                 sql.Append(string.Concat(areaParts));
                 sql.Append(string.Concat(StringTable.GetString(2508004), safeType, StringTable.GetString(151464), DrugType));
             }
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), result);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sql), result);
         }
     }
 }

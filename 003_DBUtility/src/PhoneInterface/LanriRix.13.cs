@@ -60,8 +60,8 @@ namespace DBUtility.PhoneInterface
 			System.Text.StringBuilder sb23 = sb22.Append(string.Concat(obj2));
 			System.Text.StringBuilder sb24 = stringBuilder.Append(StringTable.GetString(2510957));
 			System.Text.StringBuilder sb25 = stringBuilder.Append(StringTable.GetString(2511147));
-			System.Data.DataTable tableSource = SharedSlot139.CreateTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), tableSource);
+			System.Data.DataTable tableSource = new System.Data.DataTable();
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), tableSource);
 		}
 		public override System.Data.DataTable GetBillLookFujin(string DbName, string BillNumberID)
 		{
@@ -70,7 +70,7 @@ namespace DBUtility.PhoneInterface
 		public override System.Data.DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int TopCount, string CountNub, string UserId, string BNum)
 		{
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-			System.Data.DataTable tableSource = SharedSlot139.CreateTable();
+			System.Data.DataTable tableSource = new System.Data.DataTable();
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 			string text = "";
 			string text2 = "";
@@ -123,12 +123,12 @@ namespace DBUtility.PhoneInterface
 			obj[IntConstants.GetIndex(240456)] = StringTable.GetString(2513103);
 			obj[IntConstants.GetIndex(240460)] = text3;
 			System.Text.StringBuilder sb13 = sb12.Append(string.Concat(obj));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), tableSource);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), tableSource);
 		}
 		public override System.Data.DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int CountNub, string UserId, string BNum)
 		{
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-			System.Data.DataTable tableSource = SharedSlot139.CreateTable();
+			System.Data.DataTable tableSource = new System.Data.DataTable();
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 			string text = "";
 			string text2 = "";
@@ -168,7 +168,7 @@ namespace DBUtility.PhoneInterface
 			System.Text.StringBuilder sb8 = stringBuilder.Append(string.Concat(StringTable.GetString(1334620), text2, StringTable.GetString(1334647)));
 			System.Text.StringBuilder sb9 = stringBuilder.Append(StringTable.GetString(1334716));
 			System.Text.StringBuilder sb10 = stringBuilder.Append(string.Concat(StringTable.GetString(1334813), text4, text3, StringTable.GetString(1334858)));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), tableSource);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), tableSource);
 		}
 	}
 }

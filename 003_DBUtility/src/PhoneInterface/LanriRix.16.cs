@@ -218,7 +218,7 @@ namespace DBUtility.PhoneInterface
 			}
 
 			DataTable dt = new DataTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
 		}
 	}
 }

@@ -707,8 +707,8 @@ namespace DBUtility.PhoneInterface
                 stringBuilder.Append(string.Concat(StringTable.GetString(2577676), productUserFilter, StringTable.GetString(45231)));
                 stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2577842), sortText));
             }
-            DataTable result = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
+            DataTable result = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), result);
         }
     }
 }

@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1416501));
             strSql.Append(StringTable.GetString(1416512) + ETypeID + StringTable.GetString(1287715) + j + StringTable.GetString(2579371) + ETypeID + StringTable.GetString(2579498) + ETypeID + StringTable.GetString(2579535) + SortIDStr);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dataTable);
         }
         /// <summary>
         /// 获取商品库存
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2456520));
             strSql.Append(StringTable.GetString(2456635));
             strSql.Append(StringTable.GetString(195092) + Str);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
     }
 }

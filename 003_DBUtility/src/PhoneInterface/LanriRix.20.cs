@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
             PList[IntConstants.GetIndex(243272)] = ParameterFactory.Create(StringTable.GetString(1243485), AudState);
             PList[IntConstants.GetIndex(243276)] = ParameterFactory.Create(StringTable.GetString(2463458), BillCode);
 
-            dtClass = SingletonHolder130.Fill(Holder135.Resolve(DbName), StringTable.GetString(2463477), PList, dtClass);
+            dtClass = DbHelperSQL.RunProcite(DbHelperSQL.getDataBase(DbName).connectionString, StringTable.GetString(2463477), PList, dtClass);
 
             IDataParameter[] PList0 = new IDataParameter[IntConstants.GetIndex(243280)];
             PList0[IntConstants.GetIndex(243284)] = ParameterFactory.Create(StringTable.GetString(1630400), StringTable.GetString(2463411));
@@ -54,15 +54,15 @@ namespace DBUtility.PhoneInterface
             PList0[IntConstants.GetIndex(243300)] = ParameterFactory.Create(StringTable.GetString(1243485), AudState);
             PList0[IntConstants.GetIndex(243304)] = ParameterFactory.Create(StringTable.GetString(2463458), BillCode);
 
-            dt = SingletonHolder130.Fill(Holder135.Resolve(DbName), StringTable.GetString(2579584), PList0, dt);
+            dt = DbHelperSQL.RunProcite(DbHelperSQL.getDataBase(DbName).connectionString, StringTable.GetString(2579584), PList0, dt);
 
             // 处理数据
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(243308))
+            if (dt.Rows.Count > IntConstants.GetIndex(243308))
             {
                 int i = IntConstants.GetIndex(243312);
-                while (i < RowCounter.CountOf(Holder1342.GetRows(dt)))
+                while (i < dt.Rows.Count)
                 {
-                    RowAdder2.Add(dtClass, SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i));
+                    dtClass.ImportRow(dt.Rows[i]);
 
                     i = i + IntConstants.GetIndex(243316);
                 }
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
                                      .Append(StringTable.GetString(2582208))
                                      .Append(StringTable.GetString(2582305));
 
-            dtTrack = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sqlOne), dtTrack);
+            dtTrack = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sqlOne), dtTrack);
             return dtTrack;
         }
     }

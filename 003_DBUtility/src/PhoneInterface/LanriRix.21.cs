@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetProcurementDetailStat(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_,string UserId)
         {
             Support.Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dtTemp = Support.SharedSlot139.CreateTable();
+            DataTable dtTemp = new DataTable();
             StringBuilder strWhere = new StringBuilder();
             string SortName = "";
             if (SortID != null)
@@ -152,7 +152,7 @@ namespace DBUtility.PhoneInterface
             userProviderSortFilter[Support.IntConstants.GetIndex(243456)] = SortName;
             strWhere.Append(string.Concat(userProviderSortFilter));
 
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(strWhere), dtTemp);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Support.SingletonHolder116.ToText(strWhere), dtTemp);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
 
             StringBuilder strSql = new StringBuilder();
             string strWhere1 = "";
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
             string[] tail = new string[] { StringTable.GetString(2002429), SqlText(PTypeID_), StringTable.GetString(2586712), SqlText(PTypeID_), StringTable.GetString(2586747), strWhere5, strWhere4 };
             strSql.Append(string.Concat(tail));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
     }
 }

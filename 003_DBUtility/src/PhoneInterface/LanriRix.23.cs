@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetProcurementSupplierStat(string DbName, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string DTypeID_, int j, string UserId)
         {
             Fuchsia.Load(this, DbName, UserId, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
-            DataTable resultTable = SharedSlot139.CreateTable();
+            DataTable resultTable = new DataTable();
             StringBuilder sql1 = new StringBuilder();
 
             string srv_ = "";
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
             rights[IntConstants.GetIndex(243892)] = chck_;
             StringBuilder bru = sql1.Append(string.Concat(rights));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql1), resultTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sql1), resultTable);
 
 
         }

@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(string.Concat(f));
 			stringBuilder.Append(StringTable.GetString(2603914));
 			stringBuilder.Append(string.Concat(StringTable.GetString(2604204), str3, StringTable.GetString(1238380), str4));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
 		}
 
 		public override DataTable GetPhotoList(string DbName, string bdate, string edate, string imagetype, string userid, string btypeid, string sortid)
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
 				str2 = string.Concat(StringTable.GetString(1441790), SqlValue(imagetype), StringTable.GetString(3626));
 			}
 			str = string.Concat(StringTable.GetString(2604245), str2, str3, StringTable.GetString(2605571));
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str)), IntConstants.GetIndex(245072));
+			return DbHelperSQL.getDataBase(DbName).Query(str).Tables[IntConstants.GetIndex(245072)];
 		}
 
 		public override DataSet GetListBySignType(string DbName, string strWhere, string SignType)
@@ -163,7 +163,7 @@ namespace DBUtility.PhoneInterface
 			}
 			stringBuilder.Append(StringTable.GetString(2606572));
 			stringBuilder.Append(StringTable.GetString(1444846));
-			return ConnectionFactory.Build(Holder135.Resolve(DbName), stringBuilder.ToString());
+			return DbHelperSQL.getDataBase(DbName).Query(stringBuilder.ToString());
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 Dictionary<string, object> paramDict = new Dictionary<string, object>();//传给存储过程的参数   
-                DataTable tab = SharedSlot139.CreateTable();
+                DataTable tab = new DataTable();
 
                 Holder0542.Add(paramDict, StringTable.GetString(2606968), StringTable.GetString(7942));
                 Holder0542.Add(paramDict, StringTable.GetString(2606985), "");
@@ -41,14 +41,14 @@ namespace DBUtility.PhoneInterface
 
                 try
                 {
-                    tab = ProcedureExecutor.Execute(QueryBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(2607181), tab, paramDict));
+                    tab = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2607181), tab, paramDict));
                 }
                 catch { throw; }
                 string str = "";
 
-                if (RowCounter.CountOf(Holder1342.GetRows(tab)) > IntConstants.GetIndex(245076))
+                if (tab.Rows.Count > IntConstants.GetIndex(245076))
                 {
-                    str = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(tab), IntConstants.GetIndex(245080)), IntConstants.GetIndex(245084)).ToString().Trim();
+                    str = tab.Rows[IntConstants.GetIndex(245080)][IntConstants.GetIndex(245084)].ToString().Trim();
                 }
                 else
                 {
@@ -59,10 +59,10 @@ namespace DBUtility.PhoneInterface
                     strArr[IntConstants.GetIndex(245104)] = EscapeSql(CardNoConverter.Get(back));
                     strArr[IntConstants.GetIndex(245108)] = StringTable.GetString(151464);
                     string sql = string.Concat(strArr);
-                    DataTable resultTab = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(245112));
-                    if (RowCounter.CountOf(Holder1342.GetRows(resultTab)) > IntConstants.GetIndex(245116))
+                    DataTable resultTab = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(245112)];
+                    if (resultTab.Rows.Count > IntConstants.GetIndex(245116))
                     {
-                        str = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(resultTab), IntConstants.GetIndex(245120)), IntConstants.GetIndex(245124)).ToString();
+                        str = resultTab.Rows[IntConstants.GetIndex(245120)][IntConstants.GetIndex(245124)].ToString();
                     }
                     else
                     {
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
                 {
                     return StringTable.GetString(1445721);
                 }
-                SentinelHolder111.Release(tab);
+                tab.Dispose();
                 return str;
 
             }
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
         }
         public override DataTable GetBtypeSignData(string DbName, string BeginTime, string EndTime, string EtypeId, string BtypeId, string loginid)
         {
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             BeginTime = EscapeSql(BeginTime);
             EndTime = EscapeSql(EndTime);
             EtypeId = EscapeSql(EtypeId);
@@ -160,12 +160,12 @@ namespace DBUtility.PhoneInterface
             strArr3[IntConstants.GetIndex(245248)] = StringTable.GetString(2608688);
             sb.Append(string.Concat(strArr3));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sb), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sb), dt);
         }
 
         public override DataTable LookBTypeNote(string DbName, string LoginID, string BTypeID, string BeginDate, string EndDate, string State, string UserID)
         {
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             BTypeID = EscapeSql(BTypeID);
             UserID = EscapeSql(UserID);
             BeginDate = EscapeSql(BeginDate);
@@ -199,7 +199,7 @@ namespace DBUtility.PhoneInterface
             }
             string where = string.Concat(StringTable.GetString(2608968), sql, StringTable.GetString(2609896));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), where, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(where, dt);
         }
     }
 }

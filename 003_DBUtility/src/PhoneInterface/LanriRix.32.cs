@@ -264,9 +264,9 @@ namespace DBUtility.PhoneInterface
                 sb.Append(StringConcatenator3.Concat(StringTable.GetString(2577842), s_orderbyname));
             }
 
-            dt = SharedSlot139.CreateTable();
+            dt = new DataTable();
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sb), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sb), dt);
         }
     }
 }

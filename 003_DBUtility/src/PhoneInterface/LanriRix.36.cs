@@ -25,10 +25,10 @@ namespace DBUtility.PhoneInterface
                 ename,
                 StringTable.GetString(1459712)
             });
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(247176));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(247180))
+            DataTable dt = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(247176)];
+            if (dt.Rows.Count > IntConstants.GetIndex(247180))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(247184)), IntConstants.GetIndex(247188)).ToString() != "")
+                if (dt.Rows[IntConstants.GetIndex(247184)][IntConstants.GetIndex(247188)].ToString() != "")
                 {
                     js = string.Concat(new string[]
                     {
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
                     StringTable.GetString(2635137)
                 });
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), js)), IntConstants.GetIndex(247328));
+            return DbHelperSQL.getDataBase(DbName).Query(js).Tables[IntConstants.GetIndex(247328)];
         }
 
         /// <summary>
@@ -98,12 +98,12 @@ namespace DBUtility.PhoneInterface
             string js2 = "";
             string js = "";
             string sql = StringTable.GetString(1486049);
-            DataTable Sdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(247332));
+            DataTable Sdt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(247332)];
             if (Sdt != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(Sdt)) != 0)
+                if (Sdt.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Sdt), IntConstants.GetIndex(247336)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+                    if (Sdt.Rows[IntConstants.GetIndex(247336)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
                     {
                         veda = StringTable.GetString(12982);
                     }
@@ -114,8 +114,8 @@ namespace DBUtility.PhoneInterface
                 }
             }
             sql = string.Concat(StringTable.GetString(1486164), loginid, StringTable.GetString(1486255));
-            DataTable Odt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(247340));
-            if (Odt != null && RowCounter.CountOf(Holder1342.GetRows(Odt)) != 0)
+            DataTable Odt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(247340)];
+            if (Odt != null && Odt.Rows.Count != 0)
             {
                 js2 = StringTable.GetString(12982);
             }
@@ -124,13 +124,13 @@ namespace DBUtility.PhoneInterface
                 js2 = StringTable.GetString(39499);
             }
             sql = string.Concat(StringTable.GetString(1486332), loginid, StringTable.GetString(16124));
-            DataTable Gdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(247344));
+            DataTable Gdt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(247344)];
 
             if (Gdt != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(Gdt)) != 0)
+                if (Gdt.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Gdt), IntConstants.GetIndex(247348)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+                    if (Gdt.Rows[IntConstants.GetIndex(247348)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
                     {
                         js = StringTable.GetString(12982);
                     }
@@ -197,7 +197,7 @@ namespace DBUtility.PhoneInterface
             {
                 ReData = string.Concat(StringTable.GetString(2636466), subwhere, StringTable.GetString(5350));
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), ReData)), IntConstants.GetIndex(247456));
+            return DbHelperSQL.getDataBase(DBName).Query(ReData).Tables[IntConstants.GetIndex(247456)];
         }
 
     }

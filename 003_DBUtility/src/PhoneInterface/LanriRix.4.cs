@@ -22,7 +22,7 @@ namespace DBUtility.PhoneInterface
 
             string qs = "";
             string sqlText = StringTable.GetString(2447017);
-            System.Data.DataTable dtSetting = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlText)), IntConstants.GetIndex(238480));
+            System.Data.DataTable dtSetting = DbHelperSQL.getDataBase(DbName).Query(sqlText).Tables[IntConstants.GetIndex(238480)];
             if (dtSetting.Rows[IntConstants.GetIndex(238484)][IntConstants.GetIndex(238488)].ToString() == StringTable.GetString(3519) || dtSetting.Rows[IntConstants.GetIndex(238492)][IntConstants.GetIndex(238496)].ToString() == StringTable.GetString(39499))
             {
                 qs = StringTable.GetString(39499);
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
             columnsValue.Add(StringTable.GetString(2447206), StringTable.GetString(39499));
             columnsValue.Add(StringTable.GetString(2447225), "");
             columnsValue.Add(StringTable.GetString(2447244), StringTable.GetString(2447271));
-            dtPtypeJinhuo = ProcedureExecutor.Execute(UpdateBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(2447296), dtPtypeJinhuo, columnsValue));
+            dtPtypeJinhuo = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2447296), dtPtypeJinhuo, columnsValue));
 
             string qg = dtPtypeJinhuo.Rows[IntConstants.GetIndex(238536)][IntConstants.GetIndex(238540)].ToString().Trim();
             string state = dtPtypeJinhuo.Rows[IntConstants.GetIndex(238544)][IntConstants.GetIndex(238548)].ToString().Trim();
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 string querySql = string.Concat(StringTable.GetString(2447331), EscapeSql(SentinelHolder085.Get(InsertPmodel)), StringTable.GetString(2447414));
-                System.Data.DataTable dtQuery = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), querySql)), IntConstants.GetIndex(238552));
+                System.Data.DataTable dtQuery = DbHelperSQL.getDataBase(DbName).Query(querySql).Tables[IntConstants.GetIndex(238552)];
                 string queryValue = "";
                 if (dtQuery.Rows.Count > IntConstants.GetIndex(238556))
                 {
@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
                 columnsValueUpDesktopImage.Add(StringTable.GetString(2447505), queryValue);
                 columnsValueUpDesktopImage.Add(StringTable.GetString(2048454), qg);
 
-                System.Data.DataTable dtResult = ProcedureExecutor.Execute(Holder0552.Build(Holder135.Resolve(DbName), StringTable.GetString(2447518), dtPtypeJinhuo, columnsValueUpDesktopImage));
+                System.Data.DataTable dtResult = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2447518), dtPtypeJinhuo, columnsValueUpDesktopImage));
             }
             catch
             {
@@ -167,7 +167,7 @@ namespace DBUtility.PhoneInterface
                 }
                 if (sqlBatch.ToString() != "")
                 {
-                    int affected = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlBatch);
+                    int affected = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlBatch);
                 }
                 sqlBatch = "";
                 if (InstanceHolder022.Get(InsertPmodel) != "")
@@ -233,7 +233,7 @@ namespace DBUtility.PhoneInterface
                 }
                 if (sqlBatch.ToString() != "")
                 {
-                    int affected = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlBatch);
+                    int affected = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlBatch);
                 }
                 sqlBatch = "";
                 if (SharedSlot054.Get(InsertPmodel) != "")
@@ -310,9 +310,9 @@ namespace DBUtility.PhoneInterface
                 }
                 if (sqlBatch != "")
                 {
-                    int affected = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sqlBatch);
+                    int affected = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlBatch);
                 }
-                System.Data.DataTable dtImages = SingletonHolder053.ToTable(NovemberHolder.Get(InsertPmodel));
+                System.Data.DataTable dtImages = Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(NovemberHolder.Get(InsertPmodel));
                 int index = IntConstants.GetIndex(239092);
                 while (index < dtImages.Rows.Count)
                 {
@@ -347,7 +347,7 @@ namespace DBUtility.PhoneInterface
                         if (index == 0)
                         {
                             sqlText = string.Concat(StringTable.GetString(2447549), qg, StringTable.GetString(2049085));
-                            int affected = SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sqlText, imageBytes);
+                            int affected = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlText, imageBytes);
                         }
                         PictureStore.Save(this, DbName, qg, imageBytes, index + IntConstants.GetIndex(239160));
                     }
@@ -358,7 +358,7 @@ namespace DBUtility.PhoneInterface
             {
                 return StringTable.GetString(3519);
             }
-            SentinelHolder111.Release(dtPtypeJinhuo);
+            dtPtypeJinhuo.Dispose();
             if (state != StringTable.GetString(39499))
             {
                 return state;

@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(whereant1);
             sb.Append(" group by t.typeid,t.typename,t.typecode ");
      
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(SqlReplace.GetDbName(DbName), sb.ToString())), 0);
+            return Support.ConnectionFactory.Build(SqlReplace.GetDbName(DbName), sb.ToString()).Tables[0];
         }
         #endregion
 
@@ -128,7 +128,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(" and b.delflag=0 and b.whethertrade=1  ");
             sb.Append(" group by a.createdate,a.busid ) ");
 
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(SqlReplace.GetDbName(DbName), sb.ToString())), 0);
+            return Support.ConnectionFactory.Build(SqlReplace.GetDbName(DbName), sb.ToString()).Tables[0];
         }
     }
 }

@@ -144,7 +144,7 @@ namespace DBUtility.PhoneInterface
             sbStock.Append(StringTable.GetString(195092) + strwherestock);
 
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(CommonHelper.getDbValue(DbName), sbStock.ToString())), IntConstants.GetIndex(239324));
+            return ConnectionFactory.Build(CommonHelper.getDbValue(DbName), sbStock.ToString()).Tables[IntConstants.GetIndex(239324)];
         }
 
 

@@ -41,50 +41,50 @@ namespace DBUtility.PhoneInterface
 
             string SPSql = string.Concat(new string[] { StringTable.GetString(1630847), OperatorId, StringTable.GetString(1630987), sBillIndexType, StringTable.GetString(1631022), nBillID, StringTable.GetString(75) });
 
-            if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SPSql)), IntConstants.GetIndex(179540)))) > IntConstants.GetIndex(179544))
+            if (DbHelperSQL.getDataBase(DbName).Query(SPSql).Tables[IntConstants.GetIndex(179540)].Rows.Count > IntConstants.GetIndex(179544))
             {
                 flag = this.TongbuStat(DbName, nBillID, BillIndexType, OperatorId, AudExplain, strBook, AudStat);
             }
             else
             {
                 string strTypeSql = string.Concat(StringTable.GetString(1631053), sBillIndexType, StringTable.GetString(3626));
-                DataTable dtAdui = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strTypeSql)), IntConstants.GetIndex(179548));
-                if (RowCounter.CountOf(Holder1342.GetRows(dtAdui)) > IntConstants.GetIndex(179552))
+                DataTable dtAdui = DbHelperSQL.getDataBase(DbName).Query(strTypeSql).Tables[IntConstants.GetIndex(179548)];
+                if (dtAdui.Rows.Count > IntConstants.GetIndex(179552))
                 {
-                    if (RowCounter.CountOf(Holder1342.GetRows(dtAdui)) > IntConstants.GetIndex(179556))
+                    if (dtAdui.Rows.Count > IntConstants.GetIndex(179556))
                     {
                         string strStepSql = string.Concat(new string[] { StringTable.GetString(1631152), OperatorId, StringTable.GetString(1631326), sBillIndexType, StringTable.GetString(1631361), nBillID, StringTable.GetString(151464) });
-                        DataTable dtSteps = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strStepSql)), IntConstants.GetIndex(179592));
-                        if (RowCounter.CountOf(Holder1342.GetRows(dtSteps)) > IntConstants.GetIndex(179596))
+                        DataTable dtSteps = DbHelperSQL.getDataBase(DbName).Query(strStepSql).Tables[IntConstants.GetIndex(179592)];
+                        if (dtSteps.Rows.Count > IntConstants.GetIndex(179596))
                         {
                             int icounti = IntConstants.GetIndex(179600);
-                            while (icounti < RowCounter.CountOf(Holder1342.GetRows(dtSteps)))
+                            while (icounti < dtSteps.Rows.Count)
                             {
                                 string strOperatorSql = string.Concat(new string[] {
                                     StringTable.GetString(1631396),
-                                    RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631497)).ToString(),
+                                    dtSteps.Rows[icounti][StringTable.GetString(1631497)].ToString(),
                                     StringTable.GetString(1631516),
-                                    RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631551)).ToString(),
+                                    dtSteps.Rows[icounti][StringTable.GetString(1631551)].ToString(),
                                     StringTable.GetString(1631566) });
-                                if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strOperatorSql)), IntConstants.GetIndex(179628)))) > IntConstants.GetIndex(179632))
+                                if (DbHelperSQL.getDataBase(DbName).Query(strOperatorSql).Tables[IntConstants.GetIndex(179628)].Rows.Count > IntConstants.GetIndex(179632))
                                 {
                                     string strFlagSql = string.Concat(new string[] {
                                         StringTable.GetString(1631609),
-                                        RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631497)).ToString(),
+                                        dtSteps.Rows[icounti][StringTable.GetString(1631497)].ToString(),
                                         StringTable.GetString(1631745),
-                                        RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1568006)).ToString(),
+                                        dtSteps.Rows[icounti][StringTable.GetString(1568006)].ToString(),
                                         StringTable.GetString(1631780),
-                                        RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), icounti), StringTable.GetString(1631551)).ToString(),
+                                        dtSteps.Rows[icounti][StringTable.GetString(1631551)].ToString(),
                                         StringTable.GetString(1631811) });
-                                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFlagSql)), IntConstants.GetIndex(179668))), IntConstants.GetIndex(179672)), IntConstants.GetIndex(179676)).ToString()) >= IntConstants.GetIndex(179680))
+                                    if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(strFlagSql).Tables[IntConstants.GetIndex(179668)].Rows[IntConstants.GetIndex(179672)][IntConstants.GetIndex(179676)].ToString()) >= IntConstants.GetIndex(179680))
                                     {
-                                        InstanceHolder075.RemoveAt(Holder1342.GetRows(dtSteps), icounti);
+                                        dtSteps.Rows.RemoveAt(icounti);
                                     }
                                 }
                                 icounti += IntConstants.GetIndex(179684);
                             }
                         }
-                        if (RowCounter.CountOf(Holder1342.GetRows(dtSteps)) > 0)
+                        if (dtSteps.Rows.Count > 0)
                         {
                         string strCheckSql = string.Concat(new string[] {
                             StringTable.GetString(1631846),
@@ -92,9 +92,9 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(1631990),
                             nBillID,
                             StringTable.GetString(1632025),
-                            ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), IntConstants.GetIndex(179716)), IntConstants.GetIndex(179720)).ToString(),
+                            dtSteps.Rows[IntConstants.GetIndex(179716)][IntConstants.GetIndex(179720)].ToString(),
                             StringTable.GetString(75) });
-                        if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strCheckSql)), IntConstants.GetIndex(179728)))) > IntConstants.GetIndex(179732))
+                        if (DbHelperSQL.getDataBase(DbName).Query(strCheckSql).Tables[IntConstants.GetIndex(179728)].Rows.Count > IntConstants.GetIndex(179732))
                         {
                             DateTime dtNow = DateTime.Now;
                             string strAuditTime = ScopedHolder101.Format(ref dtNow, StringTable.GetString(94773));
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
                                 ParameterFactory.Create(StringTable.GetString(1567635), OperatorId),
                                 ParameterFactory.Create(StringTable.GetString(1630432), strAuditTime),
                                 ParameterFactory.Create(StringTable.GetString(1630447), AudExplain) };
-                            if (Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1776877), parametersAdu))
+                            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1776877), parametersAdu) != 0)
                             {
                                 flag = IntConstants.GetIndex(179764) != 0;
                             }
@@ -120,12 +120,12 @@ namespace DBUtility.PhoneInterface
                                 StringTable.GetString(1632056),
                                 sBillIndexType,
                                 StringTable.GetString(1632163),
-                                ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), IntConstants.GetIndex(179792)), IntConstants.GetIndex(179796)).ToString(),
+                                dtSteps.Rows[IntConstants.GetIndex(179792)][IntConstants.GetIndex(179796)].ToString(),
                                 StringTable.GetString(3626) });
-                            DataTable dtFlow = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFlowSql)), IntConstants.GetIndex(179804));
-                            if (RowCounter.CountOf(Holder1342.GetRows(dtFlow)) > IntConstants.GetIndex(179808))
+                            DataTable dtFlow = DbHelperSQL.getDataBase(DbName).Query(strFlowSql).Tables[IntConstants.GetIndex(179804)];
+                            if (dtFlow.Rows.Count > IntConstants.GetIndex(179808))
                             {
-                                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtFlow), IntConstants.GetIndex(179812)), IntConstants.GetIndex(179816)).ToString() == StringTable.GetString(39499))
+                                if (dtFlow.Rows[IntConstants.GetIndex(179812)][IntConstants.GetIndex(179816)].ToString() == StringTable.GetString(39499))
                                 {
                                     flag = this.TongbuStat(DbName, nBillID, BillIndexType, OperatorId, AudExplain, strBook, AudStat);
                                 }
@@ -139,12 +139,12 @@ namespace DBUtility.PhoneInterface
                                         StringTable.GetString(1632461),
                                         nBillID,
                                         StringTable.GetString(1632163),
-                                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSteps), IntConstants.GetIndex(179856)), IntConstants.GetIndex(179860)).ToString(),
+                                        dtSteps.Rows[IntConstants.GetIndex(179856)][IntConstants.GetIndex(179860)].ToString(),
                                         StringTable.GetString(75) });
-                                    DataTable dtNext = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strNextSql)), IntConstants.GetIndex(179868));
-                                    if (RowCounter.CountOf(Holder1342.GetRows(dtNext)) > IntConstants.GetIndex(179872))
+                                    DataTable dtNext = DbHelperSQL.getDataBase(DbName).Query(strNextSql).Tables[IntConstants.GetIndex(179868)];
+                                    if (dtNext.Rows.Count > IntConstants.GetIndex(179872))
                                     {
-                                        if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtNext), IntConstants.GetIndex(179876)), IntConstants.GetIndex(179880)).ToString() == StringTable.GetString(39499))
+                                        if (dtNext.Rows[IntConstants.GetIndex(179876)][IntConstants.GetIndex(179880)].ToString() == StringTable.GetString(39499))
                                         {
                                             flag = this.TongbuStat(DbName, nBillID, BillIndexType, OperatorId, AudExplain, strBook, AudStat);
                                         }
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
                                                 ParameterFactory.Create(StringTable.GetString(1567635), OperatorId),
                                                 ParameterFactory.Create(StringTable.GetString(1630432), strNextTime),
                                                 ParameterFactory.Create(StringTable.GetString(1630447), AudExplain) };
-                                            if (Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1776877), parametersNext))
+                                            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1776877), parametersNext) != 0)
                                             {
                                                 flag = IntConstants.GetIndex(179912) != 0;
                                             }
@@ -174,13 +174,13 @@ namespace DBUtility.PhoneInterface
                         }
                         }
                     }
-                    if (RowCounter.CountOf(Holder1342.GetRows(dtAdui)) == IntConstants.GetIndex(179920))
+                    if (dtAdui.Rows.Count == IntConstants.GetIndex(179920))
                     {
                         string strFirstSql = string.Concat(StringTable.GetString(1632056), sBillIndexType, StringTable.GetString(1632498));
-                        DataTable dtFirst = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFirstSql)), IntConstants.GetIndex(179924));
-                        if (RowCounter.CountOf(Holder1342.GetRows(dtFirst)) > IntConstants.GetIndex(179928))
+                        DataTable dtFirst = DbHelperSQL.getDataBase(DbName).Query(strFirstSql).Tables[IntConstants.GetIndex(179924)];
+                        if (dtFirst.Rows.Count > IntConstants.GetIndex(179928))
                         {
-                            if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtFirst), IntConstants.GetIndex(179932)), IntConstants.GetIndex(179936)).ToString() == StringTable.GetString(39499))
+                            if (dtFirst.Rows[IntConstants.GetIndex(179932)][IntConstants.GetIndex(179936)].ToString() == StringTable.GetString(39499))
                             {
                                 flag = this.TongbuStat(DbName, nBillID, BillIndexType, OperatorId, AudExplain, strBook, AudStat);
                             }
@@ -194,10 +194,10 @@ namespace DBUtility.PhoneInterface
                                     StringTable.GetString(1632461),
                                     nBillID,
                                     StringTable.GetString(1632533) });
-                                DataTable dtFirstStep = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strFirstStepSql)), IntConstants.GetIndex(179972));
-                                if (RowCounter.CountOf(Holder1342.GetRows(dtFirstStep)) > IntConstants.GetIndex(179976))
+                                DataTable dtFirstStep = DbHelperSQL.getDataBase(DbName).Query(strFirstStepSql).Tables[IntConstants.GetIndex(179972)];
+                                if (dtFirstStep.Rows.Count > IntConstants.GetIndex(179976))
                                 {
-                                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtFirstStep), IntConstants.GetIndex(179980)), IntConstants.GetIndex(179984)).ToString() == StringTable.GetString(39499))
+                                    if (dtFirstStep.Rows[IntConstants.GetIndex(179980)][IntConstants.GetIndex(179984)].ToString() == StringTable.GetString(39499))
                                     {
                                         flag = this.TongbuStat(DbName, nBillID, BillIndexType, OperatorId, AudExplain, strBook, AudStat);
                                     }
@@ -212,7 +212,7 @@ namespace DBUtility.PhoneInterface
                                             ParameterFactory.Create(StringTable.GetString(1567635), OperatorId),
                                             ParameterFactory.Create(StringTable.GetString(1630432), strFirstTime),
                                             ParameterFactory.Create(StringTable.GetString(1630447), AudExplain) };
-                                        if (Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1776877), parametersFirst))
+                                        if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1776877), parametersFirst) != 0)
                                         {
                                             flag = IntConstants.GetIndex(180016) != 0;
                                         }

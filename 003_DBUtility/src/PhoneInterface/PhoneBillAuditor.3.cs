@@ -26,23 +26,23 @@ namespace DBUtility.PhoneInterface
             ArrUpPara[IntConstants.GetIndex(180052)] = EscapeSqlText(BillNumberId);
             ArrUpPara[IntConstants.GetIndex(180056)] = StringTable.GetString(75);
             string strSelectVip = string.Concat(ArrUpPara);
-            DataTable dt_SelectVip = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSelectVip)), IntConstants.GetIndex(180060));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt_SelectVip)) > IntConstants.GetIndex(180064))
+            DataTable dt_SelectVip = DbHelperSQL.getDataBase(DbName).Query(strSelectVip).Tables[IntConstants.GetIndex(180060)];
+            if (dt_SelectVip.Rows.Count > IntConstants.GetIndex(180064))
             {
                 ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
             }
             else
             {
                 string strSelectVer_Id = string.Concat(StringTable.GetString(1631053), EscapeSqlText(BillType), StringTable.GetString(3626));
-                DataTable dt_Ver_Id = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSelectVer_Id)), IntConstants.GetIndex(180068));
-                if (RowCounter.CountOf(Holder1342.GetRows(dt_Ver_Id)) > IntConstants.GetIndex(180072))
+                DataTable dt_Ver_Id = DbHelperSQL.getDataBase(DbName).Query(strSelectVer_Id).Tables[IntConstants.GetIndex(180068)];
+                if (dt_Ver_Id.Rows.Count > IntConstants.GetIndex(180072))
                 {
                     string strUpADate_DocNumberID1;
                     DataTable dt_UpADate_DocNumberID1;
                     string strCheckItem, strDateNow;
                     IDataParameter[] UpADate_Parameters_DocNumberID;
                     DateTime dt_System_Now;
-                    if (RowCounter.CountOf(Holder1342.GetRows(dt_Ver_Id)) >= IntConstants.GetIndex(180076))
+                    if (dt_Ver_Id.Rows.Count >= IntConstants.GetIndex(180076))
                     {
                         string[] docNumberParts = new string[IntConstants.GetIndex(180080)];
                         docNumberParts[IntConstants.GetIndex(180084)] = StringTable.GetString(1636500);
@@ -51,8 +51,8 @@ namespace DBUtility.PhoneInterface
                         docNumberParts[IntConstants.GetIndex(180096)] = EscapeSqlText(BillNumberId);
                         docNumberParts[IntConstants.GetIndex(180100)] = StringTable.GetString(3626);
                         strUpADate_DocNumberID1 = string.Concat(docNumberParts);
-                        dt_UpADate_DocNumberID1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strUpADate_DocNumberID1)), IntConstants.GetIndex(180104));
-                        if (RowCounter.CountOf(Holder1342.GetRows(dt_UpADate_DocNumberID1)) > 0)
+                        dt_UpADate_DocNumberID1 = DbHelperSQL.getDataBase(DbName).Query(strUpADate_DocNumberID1).Tables[IntConstants.GetIndex(180104)];
+                        if (dt_UpADate_DocNumberID1.Rows.Count > 0)
                         {
 
                         string[] checkParts = new string[IntConstants.GetIndex(180108)];
@@ -61,11 +61,11 @@ namespace DBUtility.PhoneInterface
                         checkParts[IntConstants.GetIndex(180120)] = StringTable.GetString(1631990);
                         checkParts[IntConstants.GetIndex(180124)] = EscapeSqlText(BillNumberId);
                         checkParts[IntConstants.GetIndex(180128)] = StringTable.GetString(1632025);
-                        checkParts[IntConstants.GetIndex(180132)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_UpADate_DocNumberID1), IntConstants.GetIndex(180136)), IntConstants.GetIndex(180140)).ToString();
+                        checkParts[IntConstants.GetIndex(180132)] = dt_UpADate_DocNumberID1.Rows[IntConstants.GetIndex(180136)][IntConstants.GetIndex(180140)].ToString();
                         checkParts[IntConstants.GetIndex(180144)] = StringTable.GetString(75);
                         strCheckItem = string.Concat(checkParts);
-                        DataTable dt_CheckItem = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strCheckItem)), IntConstants.GetIndex(180148));
-                        if (RowCounter.CountOf(Holder1342.GetRows(dt_CheckItem)) > IntConstants.GetIndex(180152))
+                        DataTable dt_CheckItem = DbHelperSQL.getDataBase(DbName).Query(strCheckItem).Tables[IntConstants.GetIndex(180148)];
+                        if (dt_CheckItem.Rows.Count > IntConstants.GetIndex(180152))
                         {
                             dt_System_Now = DateTime.Now;
                             strDateNow = DateFormatter.Format(ref dt_System_Now);
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                             UpADate_Parameters_DocNumberID[IntConstants.GetIndex(180172)] = ParameterFactory.Create(StringTable.GetString(1567635), OperatorId);
                             UpADate_Parameters_DocNumberID[IntConstants.GetIndex(180176)] = ParameterFactory.Create(StringTable.GetString(1630432), strDateNow);
                             UpADate_Parameters_DocNumberID[IntConstants.GetIndex(180180)] = ParameterFactory.Create(StringTable.GetString(1630447), "");
-                            bool IsResult_ExecuteSql_DocNumber = Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1654057), UpADate_Parameters_DocNumberID);
+                            bool IsResult_ExecuteSql_DocNumber = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1654057), UpADate_Parameters_DocNumberID) != 0;
                             ReturnBool = IsResult_ExecuteSql_DocNumber ? IntConstants.GetIndex(180404) != 0 : IntConstants.GetIndex(180408) != 0;
                         }
                         else
@@ -85,13 +85,13 @@ namespace DBUtility.PhoneInterface
                             packageParts[IntConstants.GetIndex(180188)] = StringTable.GetString(1632056);
                             packageParts[IntConstants.GetIndex(180192)] = EscapeSqlText(BillType);
                             packageParts[IntConstants.GetIndex(180196)] = StringTable.GetString(1632163);
-                            packageParts[IntConstants.GetIndex(180200)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_UpADate_DocNumberID1), IntConstants.GetIndex(180204)), IntConstants.GetIndex(180208)).ToString();
+                            packageParts[IntConstants.GetIndex(180200)] = dt_UpADate_DocNumberID1.Rows[IntConstants.GetIndex(180204)][IntConstants.GetIndex(180208)].ToString();
                             packageParts[IntConstants.GetIndex(180212)] = StringTable.GetString(3626);
                             string strPackage = string.Concat(packageParts);
-                            DataTable dt_Package = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strPackage)), IntConstants.GetIndex(180216));
-                            if (RowCounter.CountOf(Holder1342.GetRows(dt_Package)) > IntConstants.GetIndex(180220))
+                            DataTable dt_Package = DbHelperSQL.getDataBase(DbName).Query(strPackage).Tables[IntConstants.GetIndex(180216)];
+                            if (dt_Package.Rows.Count > IntConstants.GetIndex(180220))
                             {
-                                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_Package), IntConstants.GetIndex(180224)), IntConstants.GetIndex(180228)).ToString() == StringTable.GetString(39499))
+                                if (dt_Package.Rows[IntConstants.GetIndex(180224)][IntConstants.GetIndex(180228)].ToString() == StringTable.GetString(39499))
                                 {
                                     ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
                                 }
@@ -106,10 +106,10 @@ namespace DBUtility.PhoneInterface
                                     customerParts[IntConstants.GetIndex(180256)] = EscapeSqlText(BillNumberId);
                                     customerParts[IntConstants.GetIndex(180260)] = StringTable.GetString(1632533);
                                     string strCustomer = string.Concat(customerParts);
-                                    DataTable dt_Customer = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strCustomer)), IntConstants.GetIndex(180264));
-                                    if (RowCounter.CountOf(Holder1342.GetRows(dt_Customer)) > IntConstants.GetIndex(180268))
+                                    DataTable dt_Customer = DbHelperSQL.getDataBase(DbName).Query(strCustomer).Tables[IntConstants.GetIndex(180264)];
+                                    if (dt_Customer.Rows.Count > IntConstants.GetIndex(180268))
                                     {
-                                        if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_Customer), IntConstants.GetIndex(180272)), IntConstants.GetIndex(180276)).ToString() == StringTable.GetString(39499))
+                                        if (dt_Customer.Rows[IntConstants.GetIndex(180272)][IntConstants.GetIndex(180276)].ToString() == StringTable.GetString(39499))
                                         {
                                             ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
                                         }
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
                                             auditParameters[IntConstants.GetIndex(180296)] = ParameterFactory.Create(StringTable.GetString(1567635), OperatorId);
                                             auditParameters[IntConstants.GetIndex(180300)] = ParameterFactory.Create(StringTable.GetString(1630432), strAuditDate);
                                             auditParameters[IntConstants.GetIndex(180304)] = ParameterFactory.Create(StringTable.GetString(1630447), "");
-                                            bool IsResult_ExecuteSql_Audit = Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1654057), auditParameters);
+                                            bool IsResult_ExecuteSql_Audit = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1654057), auditParameters) != 0;
                                             ReturnBool = IsResult_ExecuteSql_Audit ? IntConstants.GetIndex(180404) != 0 : IntConstants.GetIndex(180408) != 0;
                                         }
                                     }
@@ -133,13 +133,13 @@ namespace DBUtility.PhoneInterface
                         }
                         }
                     }
-                    if (RowCounter.CountOf(Holder1342.GetRows(dt_Ver_Id)) == IntConstants.GetIndex(180308))
+                    if (dt_Ver_Id.Rows.Count == IntConstants.GetIndex(180308))
                     {
                         string stritem = string.Concat(StringTable.GetString(1654234), EscapeSqlText(BillType), StringTable.GetString(1632533));
-                        DataTable dt_item = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), stritem)), IntConstants.GetIndex(180312));
-                        if (RowCounter.CountOf(Holder1342.GetRows(dt_item)) > IntConstants.GetIndex(180316))
+                        DataTable dt_item = DbHelperSQL.getDataBase(DbName).Query(stritem).Tables[IntConstants.GetIndex(180312)];
+                        if (dt_item.Rows.Count > IntConstants.GetIndex(180316))
                         {
-                            if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_item), IntConstants.GetIndex(180320)), IntConstants.GetIndex(180324)).ToString() == StringTable.GetString(39499))
+                            if (dt_item.Rows[IntConstants.GetIndex(180320)][IntConstants.GetIndex(180324)].ToString() == StringTable.GetString(39499))
                             {
                                 ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
                             }
@@ -154,10 +154,10 @@ namespace DBUtility.PhoneInterface
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180352)] = EscapeSqlText(BillNumberId);
                                 Select_Data_DocNumberAll_Scrstr[IntConstants.GetIndex(180356)] = StringTable.GetString(1632498);
                                 string strDataDocNumberAll_Scrstr = string.Concat(Select_Data_DocNumberAll_Scrstr);
-                                DataTable dt_Data_DocNumberAll_Scrstr = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strDataDocNumberAll_Scrstr)), IntConstants.GetIndex(180360));
-                                if (RowCounter.CountOf(Holder1342.GetRows(dt_Data_DocNumberAll_Scrstr)) > IntConstants.GetIndex(180364))
+                                DataTable dt_Data_DocNumberAll_Scrstr = DbHelperSQL.getDataBase(DbName).Query(strDataDocNumberAll_Scrstr).Tables[IntConstants.GetIndex(180360)];
+                                if (dt_Data_DocNumberAll_Scrstr.Rows.Count > IntConstants.GetIndex(180364))
                                 {
-                                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_Data_DocNumberAll_Scrstr), IntConstants.GetIndex(180368)), IntConstants.GetIndex(180372)).ToString() == StringTable.GetString(39499))
+                                    if (dt_Data_DocNumberAll_Scrstr.Rows[IntConstants.GetIndex(180368)][IntConstants.GetIndex(180372)].ToString() == StringTable.GetString(39499))
                                     {
                                         ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
                                     }
@@ -172,7 +172,7 @@ namespace DBUtility.PhoneInterface
                                         UpADate_Parameters_ItemABook[IntConstants.GetIndex(180392)] = ParameterFactory.Create(StringTable.GetString(1567635), OperatorId);
                                         UpADate_Parameters_ItemABook[IntConstants.GetIndex(180396)] = ParameterFactory.Create(StringTable.GetString(1630432), strItemDate);
                                         UpADate_Parameters_ItemABook[IntConstants.GetIndex(180400)] = ParameterFactory.Create(StringTable.GetString(1630447), "");
-                                        if (Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1654057), UpADate_Parameters_ItemABook))
+                                        if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1654057), UpADate_Parameters_ItemABook) != 0)
                                         {
                                             ReturnBool = IntConstants.GetIndex(180404) != 0;
                                         }

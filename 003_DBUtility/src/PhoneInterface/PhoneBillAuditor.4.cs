@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             dictionary2.Add(StringTable.GetString(1776900), StringTable.GetString(12982));
             // Runs the order procedure with every named parameter in the dictionary. The first
             // cell of the first row returned is read as the new order number.
-            dataTable = ProcedureExecutor.Execute(Ixia.Prepare(Holder135.Resolve(DbName), StringTable.GetString(1555194), dataTable, dictionary2));
+            dataTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1555194), dataTable, dictionary2));
             string text = "";
             string checkSql = string.Concat(StringTable.GetString(1555221), EscapeSqlText(BelratorObj.blsj), StringTable.GetString(3626));
             // The order number is taken only when this check query returns exactly the configured
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
                             zjlsd, StringTable.GetString(13738), zjjx, StringTable.GetString(13738), zjhgh, StringTable.GetString(13738),
                             zjzfsl, StringTable.GetString(13738), zjkcsl, StringTable.GetString(97044)
                         });
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), text2);
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(text2);
                     }
                     if (BelratorObj.wtrjzbm.Trim() != "")
                     {
@@ -190,7 +190,7 @@ namespace DBUtility.PhoneInterface
                                 zjjx, StringTable.GetString(13738), zjhgh, StringTable.GetString(13738), zjzfsl, StringTable.GetString(13738),
                                 zjkcsl, StringTable.GetString(97044)
                             }));
-                            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), stringBuilder.ToString());
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(stringBuilder.ToString());
                         }
                         catch
                         {
@@ -225,7 +225,7 @@ namespace DBUtility.PhoneInterface
                                 zjlsd, StringTable.GetString(13738), zjjx, StringTable.GetString(13738), zjhgh, StringTable.GetString(13738),
                                 zjzfsl, StringTable.GetString(13738), zjkcsl, StringTable.GetString(97044)
                             });
-                            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), text3);
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(text3);
                         }
                         catch
                         {
@@ -233,7 +233,7 @@ namespace DBUtility.PhoneInterface
                     }
                     // Each row of wtdnum holds one image and its serial. The loop index is used as
                     // a running position.
-                    DataTable dataTable2 = Sedge.ToDataTable(BelratorObj.wtdnum);
+                    DataTable dataTable2 = Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(BelratorObj.wtdnum);
                     int num2 = 0;
                     while (num2 < dataTable2.Rows.Count)
                     {
@@ -295,7 +295,7 @@ namespace DBUtility.PhoneInterface
                                     // culture.
                                     sqlstr = string.Format(StringTable.GetString(1224465), text, num2 + 1, now.ToString());
                                 }
-                                SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sqlstr, array);
+                                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlstr, array);
                             }
                             catch
                             {
@@ -313,7 +313,7 @@ namespace DBUtility.PhoneInterface
                                 if (dataTable3.Rows.Count > 0)
                                 {
                                     sqlStr = string.Concat(StringTable.GetString(1552904), dataTable3.Rows[0][StringTable.GetString(1552879)].ToString().Trim(), StringTable.GetString(3626));
-                                    SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sqlStr, array);
+                                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlStr, array);
                                 }
                                 else
                                 {
@@ -321,7 +321,7 @@ namespace DBUtility.PhoneInterface
                                     // first, and then the serial value is worked out for the
                                     // insert below.
                                     sqlStr = SharedSlot088.FormatParam(StringTable.GetString(1553119), text);
-                                    SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sqlStr, array);
+                                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlStr, array);
                                     // The serial starts from a configured default. It is replaced
                                     // by the first cell of the query result, or adjusted by a
                                     // configured step when the query returns nothing.
@@ -340,7 +340,7 @@ namespace DBUtility.PhoneInterface
                                     // The insert uses the order number, the serial shifted by a
                                     // second configured offset, and the serial worked out above.
                                     sqlStr = string.Concat(new object[] { StringTable.GetString(1553317), text, StringTable.GetString(13738), Convert.ToInt32(serialText.Trim()) - IntConstants.GetIndex(181088), StringTable.GetString(13738), serial, StringTable.GetString(97044) });
-                                    SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), sqlStr, array);
+                                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlStr, array);
                                 }
                             }
                             catch
@@ -402,7 +402,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         private static DataTable QueryFirstTable(string DbName, string sql)
         {
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), 0);
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[0];
         }
     }
 }

@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
             }
             string str3 = string.Format(StringTable.GetString(2298236), BillNumberID, str2);
             DataTable dataTable = new DataTable();
-            dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), str3, dataTable);
+            dataTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(str3, dataTable);
             string str4 = string.Empty;
             string str5 = string.Empty;
             string str6 = string.Empty;
@@ -243,7 +243,7 @@ namespace DBUtility.PhoneInterface
                 stringBuilder.Append(StringTable.GetString(45231));
             }
             dataTable = new DataTable();
-            dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+            dataTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
             return dataTable;
         }
     }

@@ -28,17 +28,17 @@ namespace DBUtility.PhoneInterface
 				array[IntConstants.GetIndex(221828)] = StringConverter.Get(updatePFZ);
 				array[IntConstants.GetIndex(221832)] = StringTable.GetString(3626);
 				string cmdText = string.Concat(array);
-				DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), cmdText)), IntConstants.GetIndex(221836));
-				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221840)), IntConstants.GetIndex(221844)).ToString()) > IntConstants.GetIndex(221848))
+				DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(cmdText).Tables[IntConstants.GetIndex(221836)];
+				if (int.Parse(dataTable2.Rows[IntConstants.GetIndex(221840)][IntConstants.GetIndex(221844)].ToString()) > IntConstants.GetIndex(221848))
 				{
 					return StringTable.GetString(2027848);
 				}
 				string text = "";
 				cmdText = string.Concat(StringTable.GetString(2029816), StringConverter.Get(updatePFZ), StringTable.GetString(3626));
-				dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), cmdText)), IntConstants.GetIndex(221852));
-				if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(221856))
+				dataTable2 = DbHelperSQL.getDataBase(DbName).Query(cmdText).Tables[IntConstants.GetIndex(221852)];
+				if (dataTable2.Rows.Count > IntConstants.GetIndex(221856))
 				{
-					text = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221860)), StringTable.GetString(2029887)).ToString();
+					text = dataTable2.Rows[IntConstants.GetIndex(221860)][StringTable.GetString(2029887)].ToString();
 				}
 				string[] array3 = new string[IntConstants.GetIndex(221868)];
 				array3[IntConstants.GetIndex(221872)] = StringTable.GetString(2027863);
@@ -47,8 +47,8 @@ namespace DBUtility.PhoneInterface
 				array3[IntConstants.GetIndex(221884)] = StringConverter.Get(updatePFZ);
 				array3[IntConstants.GetIndex(221888)] = StringTable.GetString(4546);
 				cmdText = string.Concat(array3);
-				dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), cmdText)), IntConstants.GetIndex(221892));
-				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(221896)), IntConstants.GetIndex(221900)).ToString()) > IntConstants.GetIndex(221904))
+				dataTable2 = DbHelperSQL.getDataBase(DbName).Query(cmdText).Tables[IntConstants.GetIndex(221892)];
+				if (int.Parse(dataTable2.Rows[IntConstants.GetIndex(221896)][IntConstants.GetIndex(221900)].ToString()) > IntConstants.GetIndex(221904))
 				{
 					return StringTable.GetString(2029906);
 				}
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
 					startParts[IntConstants.GetIndex(221924)] = StringConverter.Get(updatePFZ);
 					startParts[IntConstants.GetIndex(221928)] = StringTable.GetString(3626);
 					cmdText = string.Concat(startParts);
-					SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cmdText);
+					DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cmdText);
 				}
 				if (SingletonHolder116.ToText(SharedHolder142.Get(updatePFZ)) != "")
 				{
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
 					endParts[IntConstants.GetIndex(221948)] = StringConverter.Get(updatePFZ);
 					endParts[IntConstants.GetIndex(221952)] = StringTable.GetString(3626);
 					cmdText = string.Concat(endParts);
-					SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cmdText);
+					DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cmdText);
 				}
 				if (SingletonHolder116.ToText(InstanceHolder018.Get(updatePFZ)) != "")
 				{
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
 					viewParts[IntConstants.GetIndex(221972)] = StringConverter.Get(updatePFZ);
 					viewParts[IntConstants.GetIndex(221976)] = StringTable.GetString(3626);
 					cmdText = string.Concat(viewParts);
-					SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cmdText);
+					DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cmdText);
 				}
 				try
 				{
@@ -91,15 +91,15 @@ namespace DBUtility.PhoneInterface
 					dictionary.Add(StringTable.GetString(1174317), StringTable.GetString(1226557));
 					dictionary.Add(StringTable.GetString(1174345), "");
 					DataTable procTable = new DataTable();
-					procTable = ProcedureExecutor.Execute(SharedHolder077.Call(Holder135.Resolve(DbName), StringTable.GetString(1174364), procTable, dictionary));
+					procTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1174364), procTable, dictionary));
 					string[] procParts = new string[IntConstants.GetIndex(221980)];
 					procParts[IntConstants.GetIndex(221984)] = StringTable.GetString(2030127);
-					procParts[IntConstants.GetIndex(221988)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(procTable), IntConstants.GetIndex(221992)), IntConstants.GetIndex(221996)).ToString();
+					procParts[IntConstants.GetIndex(221988)] = procTable.Rows[IntConstants.GetIndex(221992)][IntConstants.GetIndex(221996)].ToString();
 					procParts[IntConstants.GetIndex(222000)] = StringTable.GetString(1174458);
 					procParts[IntConstants.GetIndex(222004)] = StringConverter.Get(updatePFZ);
 					procParts[IntConstants.GetIndex(222008)] = StringTable.GetString(1173964);
 					cmdText = string.Concat(procParts);
-					SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cmdText);
+					DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cmdText);
 				}
 				catch
 				{
@@ -118,12 +118,12 @@ namespace DBUtility.PhoneInterface
 				{
 					str3 = StringTable.GetString(2028007);
 				}
-				DataTable dataTable4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), str3, StringTable.GetString(75)))), IntConstants.GetIndex(222012));
-				if (RowCounter.CountOf(Holder1342.GetRows(dataTable4)) > IntConstants.GetIndex(222016))
+				DataTable dataTable4 = DbHelperSQL.getDataBase(DbName).Query(string.Concat(StringTable.GetString(2028024), str3, StringTable.GetString(75))).Tables[IntConstants.GetIndex(222012)];
+				if (dataTable4.Rows.Count > IntConstants.GetIndex(222016))
 				{
-					if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(222020)), IntConstants.GetIndex(222024)).ToString() != "")
+					if (dataTable4.Rows[IntConstants.GetIndex(222020)][IntConstants.GetIndex(222024)].ToString() != "")
 					{
-						str2 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(222028)), IntConstants.GetIndex(222032)).ToString();
+						str2 = dataTable4.Rows[IntConstants.GetIndex(222028)][IntConstants.GetIndex(222032)].ToString();
 					}
 					else
 					{
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
 					dictionary2.Add(StringTable.GetString(2028890), StringTable.GetString(39499));
 					dictionary2.Add(StringTable.GetString(2028905), StringTable.GetString(39499));
 					dictionary2.Add(StringTable.GetString(2030255), StringTable.GetString(39499));
-					dataTable = ProcedureExecutor.Execute(StoredProcWrapper.Call(Holder135.Resolve(DbName), StringTable.GetString(2030262), dataTable, dictionary2));
+					dataTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2030262), dataTable, dictionary2));
 					string[] logParts = new string[IntConstants.GetIndex(222172)];
 					logParts[IntConstants.GetIndex(222176)] = StringTable.GetString(2030281);
 					logParts[IntConstants.GetIndex(222180)] = SentinelHolder035.Get(updatePFZ);
@@ -260,7 +260,7 @@ namespace DBUtility.PhoneInterface
 					logParts[IntConstants.GetIndex(222188)] = StringConverter.Get(updatePFZ);
 					logParts[IntConstants.GetIndex(222192)] = StringTable.GetString(75);
 					string logSql = string.Concat(logParts);
-					NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), logSql);
+					DbHelperSQL.getDataBase(DbName).ExecuteSql(logSql);
 				}
 				catch
 				{
@@ -273,23 +273,23 @@ namespace DBUtility.PhoneInterface
 				registerParts[IntConstants.GetIndex(222212)] = SharedHolder142.Get(updatePFZ);
 				registerParts[IntConstants.GetIndex(222216)] = StringTable.GetString(3626);
 				string registerSql = string.Concat(registerParts);
-				DataTable registerTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), registerSql)), IntConstants.GetIndex(222220));
-				if (RowCounter.CountOf(Holder1342.GetRows(registerTable)) == IntConstants.GetIndex(222224))
+				DataTable registerTable = DbHelperSQL.getDataBase(DbName).Query(registerSql).Tables[IntConstants.GetIndex(222220)];
+				if (registerTable.Rows.Count == IntConstants.GetIndex(222224))
 				{
 					string[] countParts = new string[IntConstants.GetIndex(222228)];
 					countParts[IntConstants.GetIndex(222232)] = StringTable.GetString(2027863);
-					countParts[IntConstants.GetIndex(222236)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222240)), IntConstants.GetIndex(222244)).ToString();
+					countParts[IntConstants.GetIndex(222236)] = registerTable.Rows[IntConstants.GetIndex(222240)][IntConstants.GetIndex(222244)].ToString();
 					countParts[IntConstants.GetIndex(222248)] = StringTable.GetString(2028941);
 					countParts[IntConstants.GetIndex(222252)] = StringConverter.Get(updatePFZ);
 					countParts[IntConstants.GetIndex(222256)] = StringTable.GetString(4546);
 					string countSql = string.Concat(countParts);
-					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(222260))), IntConstants.GetIndex(222264)), IntConstants.GetIndex(222268)).ToString()) <= IntConstants.GetIndex(222272))
+					if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(countSql).Tables[IntConstants.GetIndex(222260)].Rows[IntConstants.GetIndex(222264)][IntConstants.GetIndex(222268)].ToString()) <= IntConstants.GetIndex(222272))
 					{
 						try
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2028256), str2);
-							dictionary2.Add(StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222276)), IntConstants.GetIndex(222280)).ToString());
+							dictionary2.Add(StringTable.GetString(2028972), registerTable.Rows[IntConstants.GetIndex(222276)][IntConstants.GetIndex(222280)].ToString());
 							dictionary2.Add(StringTable.GetString(2028273), value);
 							dictionary2.Add(StringTable.GetString(2028174), InstanceHolder018.Get(updatePFZ));
 							dictionary2.Add(StringTable.GetString(2028485), (SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)));
@@ -306,7 +306,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(7168), "");
 							dictionary2.Add(StringTable.GetString(1226590), "");
 							dictionary2.Add(StringTable.GetString(3607), "");
-							SentinelHolder118.Run(Holder135.Resolve(DbName), StringTable.GetString(2028987), dictionary2);
+							DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2028987), dictionary2);
 						}
 						catch
 						{
@@ -325,35 +325,35 @@ namespace DBUtility.PhoneInterface
 								int index = IntConstants.GetIndex(222300);
 								while (index < items.Length)
 								{
-									DbHelperSQL helper = Holder135.Resolve(DbName);
+									DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 									string[] parts = new string[IntConstants.GetIndex(222304)];
 									parts[IntConstants.GetIndex(222308)] = StringTable.GetString(2030369);
 									parts[IntConstants.GetIndex(222312)] = StringConverter.Get(updatePFZ);
 									parts[IntConstants.GetIndex(222316)] = StringTable.GetString(2030446);
 									parts[IntConstants.GetIndex(222320)] = SingletonHolder116.ToText(items[index]);
 									parts[IntConstants.GetIndex(222324)] = StringTable.GetString(2030477);
-									parts[IntConstants.GetIndex(222328)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222332)), IntConstants.GetIndex(222336)).ToString();
+									parts[IntConstants.GetIndex(222328)] = registerTable.Rows[IntConstants.GetIndex(222332)][IntConstants.GetIndex(222336)].ToString();
 									parts[IntConstants.GetIndex(222340)] = StringTable.GetString(13738);
 									parts[IntConstants.GetIndex(222344)] = SingletonHolder116.ToText(items[index]);
 									parts[IntConstants.GetIndex(222348)] = StringTable.GetString(21909);
-									SingletonHolder044.ExecuteNonQuery(helper, string.Concat(parts));
+									helper.ExecuteNonQuery(string.Concat(parts));
 									index += IntConstants.GetIndex(222352);
 								}
 							}
 							else
 							{
-								DbHelperSQL helper = Holder135.Resolve(DbName);
+								DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 								string[] parts = new string[IntConstants.GetIndex(222356)];
 								parts[IntConstants.GetIndex(222360)] = StringTable.GetString(2030602);
 								parts[IntConstants.GetIndex(222364)] = StringConverter.Get(updatePFZ);
 								parts[IntConstants.GetIndex(222368)] = StringTable.GetString(2030446);
 								parts[IntConstants.GetIndex(222372)] = FirstFieldGetter.Get(updatePFZ);
 								parts[IntConstants.GetIndex(222376)] = StringTable.GetString(2030477);
-								parts[IntConstants.GetIndex(222380)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222384)), IntConstants.GetIndex(222388)).ToString();
+								parts[IntConstants.GetIndex(222380)] = registerTable.Rows[IntConstants.GetIndex(222384)][IntConstants.GetIndex(222388)].ToString();
 								parts[IntConstants.GetIndex(222392)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(222396)] = FirstFieldGetter.Get(updatePFZ);
 								parts[IntConstants.GetIndex(222400)] = StringTable.GetString(21909);
-								SingletonHolder044.ExecuteNonQuery(helper, string.Concat(parts));
+								helper.ExecuteNonQuery(string.Concat(parts));
 							}
 						}
 					}
@@ -373,35 +373,35 @@ namespace DBUtility.PhoneInterface
 								int index = IntConstants.GetIndex(222420);
 								while (index < items.Length)
 								{
-									DbHelperSQL helper = Holder135.Resolve(DbName);
+									DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 									string[] parts = new string[IntConstants.GetIndex(222424)];
 									parts[IntConstants.GetIndex(222428)] = StringTable.GetString(2084227);
 									parts[IntConstants.GetIndex(222432)] = StringConverter.Get(updatePFZ);
 									parts[IntConstants.GetIndex(222436)] = StringTable.GetString(2030760);
 									parts[IntConstants.GetIndex(222440)] = SingletonHolder116.ToText(items[index]);
 									parts[IntConstants.GetIndex(222444)] = StringTable.GetString(2030789);
-									parts[IntConstants.GetIndex(222448)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222452)), IntConstants.GetIndex(222456)).ToString();
+									parts[IntConstants.GetIndex(222448)] = registerTable.Rows[IntConstants.GetIndex(222452)][IntConstants.GetIndex(222456)].ToString();
 									parts[IntConstants.GetIndex(222460)] = StringTable.GetString(13738);
 									parts[IntConstants.GetIndex(222464)] = SingletonHolder116.ToText(items[index]);
 									parts[IntConstants.GetIndex(222468)] = StringTable.GetString(21909);
-									SingletonHolder044.ExecuteNonQuery(helper, string.Concat(parts));
+									helper.ExecuteNonQuery(string.Concat(parts));
 									index += IntConstants.GetIndex(222472);
 								}
 							}
 							else
 							{
-								DbHelperSQL helper = Holder135.Resolve(DbName);
+								DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 								string[] parts = new string[IntConstants.GetIndex(222476)];
 								parts[IntConstants.GetIndex(222480)] = StringTable.GetString(2084304);
 								parts[IntConstants.GetIndex(222484)] = StringConverter.Get(updatePFZ);
 								parts[IntConstants.GetIndex(222488)] = StringTable.GetString(2030760);
 								parts[IntConstants.GetIndex(222492)] = SecondFieldGetter.Get(updatePFZ);
 								parts[IntConstants.GetIndex(222496)] = StringTable.GetString(2084379);
-								parts[IntConstants.GetIndex(222500)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222504)), IntConstants.GetIndex(222508)).ToString();
+								parts[IntConstants.GetIndex(222500)] = registerTable.Rows[IntConstants.GetIndex(222504)][IntConstants.GetIndex(222508)].ToString();
 								parts[IntConstants.GetIndex(222512)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(222516)] = SecondFieldGetter.Get(updatePFZ);
 								parts[IntConstants.GetIndex(222520)] = StringTable.GetString(21909);
-								SingletonHolder044.ExecuteNonQuery(helper, string.Concat(parts));
+								helper.ExecuteNonQuery(string.Concat(parts));
 							}
 						}
 					}
@@ -410,7 +410,7 @@ namespace DBUtility.PhoneInterface
 					}
 					try
 					{
-						DbHelperSQL helper = Holder135.Resolve(DbName);
+						DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 						string[] parts = new string[IntConstants.GetIndex(222524)];
 						parts[IntConstants.GetIndex(222528)] = StringTable.GetString(2344871);
 						parts[IntConstants.GetIndex(222532)] = InstanceHolder018.Get(updatePFZ);
@@ -419,9 +419,9 @@ namespace DBUtility.PhoneInterface
 						parts[IntConstants.GetIndex(222544)] = StringTable.GetString(2344965);
 						parts[IntConstants.GetIndex(222548)] = SecondFieldGetter.Get(updatePFZ);
 						parts[IntConstants.GetIndex(222552)] = StringTable.GetString(2344986);
-						parts[IntConstants.GetIndex(222556)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222560)), IntConstants.GetIndex(222564)).ToString();
+						parts[IntConstants.GetIndex(222556)] = registerTable.Rows[IntConstants.GetIndex(222560)][IntConstants.GetIndex(222564)].ToString();
 						parts[IntConstants.GetIndex(222568)] = StringTable.GetString(75);
-						SingletonHolder044.ExecuteNonQuery(helper, string.Concat(parts));
+						helper.ExecuteNonQuery(string.Concat(parts));
 					}
 					catch
 					{
@@ -430,14 +430,14 @@ namespace DBUtility.PhoneInterface
 					{
 						dictionary2 = new Dictionary<string, object>();
 						dictionary2.Add(StringTable.GetString(17660), StringConverter.Get(updatePFZ));
-						SentinelHolder118.Run(Holder135.Resolve(DbName), StringTable.GetString(2029335), dictionary2);
+						DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2029335), dictionary2);
 						if (Holder0222.Get(updatePFZ) != "")
 						{
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(1173423));
 							dictionary2.Add(StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							dictionary2.Add(StringTable.GetString(3666), Holder0222.Get(updatePFZ));
-							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (SharedHolder078.Get(updatePFZ) != "")
 						{
@@ -445,7 +445,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029424));
 							dictionary2.Add(StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							dictionary2.Add(StringTable.GetString(3666), SharedHolder078.Get(updatePFZ));
-							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (Holder003.Get(updatePFZ) != "")
 						{
@@ -453,7 +453,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029435));
 							dictionary2.Add(StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							dictionary2.Add(StringTable.GetString(3666), Holder003.Get(updatePFZ));
-							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (FourthFileNameGetter.Get(updatePFZ) != "")
 						{
@@ -461,7 +461,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029446));
 							dictionary2.Add(StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							dictionary2.Add(StringTable.GetString(3666), FourthFileNameGetter.Get(updatePFZ));
-							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (FifthFileNameGetter.Get(updatePFZ) != "")
 						{
@@ -469,7 +469,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029457));
 							dictionary2.Add(StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							dictionary2.Add(StringTable.GetString(3666), FifthFileNameGetter.Get(updatePFZ));
-							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (InstanceHolder01.Get(updatePFZ) != "")
 						{
@@ -477,7 +477,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029468));
 							dictionary2.Add(StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							dictionary2.Add(StringTable.GetString(3666), InstanceHolder01.Get(updatePFZ));
-							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (EighthFileNameGetter.Get(updatePFZ) != "")
 						{
@@ -485,7 +485,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029468));
 							dictionary2.Add(StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							dictionary2.Add(StringTable.GetString(3666), InstanceHolder01.Get(updatePFZ));
-							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (Holder1273.Get(updatePFZ) != "")
 						{
@@ -493,7 +493,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029479));
 							dictionary2.Add(StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							dictionary2.Add(StringTable.GetString(3666), Holder1273.Get(updatePFZ));
-							ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 					}
 					catch
@@ -530,16 +530,16 @@ namespace DBUtility.PhoneInterface
 							{
 								object[] akn = new object[IntConstants.GetIndex(222600)];
 								akn[IntConstants.GetIndex(222604)] = StringTable.GetString(1224167);
-								akn[IntConstants.GetIndex(222608)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222612)), IntConstants.GetIndex(222616)).ToString();
+								akn[IntConstants.GetIndex(222608)] = registerTable.Rows[IntConstants.GetIndex(222612)][IntConstants.GetIndex(222616)].ToString();
 								akn[IntConstants.GetIndex(222620)] = StringTable.GetString(1224268);
 								akn[IntConstants.GetIndex(222624)] = IntConstants.GetIndex(222628);
 								akn[IntConstants.GetIndex(222632)] = StringTable.GetString(4546);
 								string sql = string.Concat(akn);
-								if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(222636)))) > IntConstants.GetIndex(222640))
+								if (DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(222636)].Rows.Count > IntConstants.GetIndex(222640))
 								{
 									object[] alk = new object[IntConstants.GetIndex(222644)];
 									alk[IntConstants.GetIndex(222648)] = StringTable.GetString(1224303);
-									alk[IntConstants.GetIndex(222652)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222656)), IntConstants.GetIndex(222660)).ToString();
+									alk[IntConstants.GetIndex(222652)] = registerTable.Rows[IntConstants.GetIndex(222656)][IntConstants.GetIndex(222660)].ToString();
 									alk[IntConstants.GetIndex(222664)] = StringTable.GetString(1224430);
 									alk[IntConstants.GetIndex(222668)] = IntConstants.GetIndex(222672);
 									alk[IntConstants.GetIndex(222676)] = StringTable.GetString(4546);
@@ -548,12 +548,12 @@ namespace DBUtility.PhoneInterface
 								else
 								{
 									string str6 = StringTable.GetString(1224465);
-									string rowId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222680)), IntConstants.GetIndex(222684)).ToString();
+									string rowId = registerTable.Rows[IntConstants.GetIndex(222680)][IntConstants.GetIndex(222684)].ToString();
 									object flagValue = IntConstants.GetIndex(222688);
 									DateTime now = DateTime.Now;
 									sql = SqlFormatter.Format(str6, rowId, flagValue, DateFormatter.Format(ref now));
 								}
-								SharedSlot012.Execute(Holder135.Resolve(DbName), sql, imageBytes);
+								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, imageBytes);
 							}
 							catch
 							{
@@ -567,16 +567,16 @@ namespace DBUtility.PhoneInterface
 							byte[] array15 = Convert.FromBase64String(Holder1023.Get(updatePFZ));
 							SqlParameter[] array16 = new SqlParameter[IntConstants.GetIndex(222692)];
 							array16[IntConstants.GetIndex(222696)] = new SqlParameter(StringTable.GetString(3258), array15);
-							cmdText = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222700)), IntConstants.GetIndex(222704)).ToString(), StringTable.GetString(97044));
-							SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), cmdText);
+							cmdText = string.Concat(StringTable.GetString(2029492), registerTable.Rows[IntConstants.GetIndex(222700)][IntConstants.GetIndex(222704)].ToString(), StringTable.GetString(97044));
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cmdText);
 							string[] insertParts = new string[IntConstants.GetIndex(222708)];
 							insertParts[IntConstants.GetIndex(222712)] = StringTable.GetString(2029579);
-							insertParts[IntConstants.GetIndex(222716)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222720)), IntConstants.GetIndex(222724)).ToString();
+							insertParts[IntConstants.GetIndex(222716)] = registerTable.Rows[IntConstants.GetIndex(222720)][IntConstants.GetIndex(222724)].ToString();
 							insertParts[IntConstants.GetIndex(222728)] = StringTable.GetString(2029652);
-							insertParts[IntConstants.GetIndex(222732)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(registerTable), IntConstants.GetIndex(222736)), IntConstants.GetIndex(222740)).ToString();
+							insertParts[IntConstants.GetIndex(222732)] = registerTable.Rows[IntConstants.GetIndex(222736)][IntConstants.GetIndex(222740)].ToString();
 							insertParts[IntConstants.GetIndex(222744)] = StringTable.GetString(75);
 							cmdText = string.Concat(insertParts);
-							BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(cmdText), array16);
+							DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(cmdText), array16);
 						}
 						catch
 						{

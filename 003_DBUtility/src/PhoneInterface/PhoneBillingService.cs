@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
 
 		public override string InsertPtype(string DbName, string BelratorValue)
 		{
-			DataTable table = SharedSlot139.CreateTable();
+			DataTable table = new DataTable();
 			InsertP item = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
 			Dictionary<string, object> fields = new Dictionary<string, object>();
 			try
@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
 				if (SingletonHolder116.ToText(Holder0923.Get(item)) != "")
 				{
 					string codeQuery = string.Concat(StringTable.GetString(2027741), EscapeSqlText(SingletonHolder116.ToText(Holder0923.Get(item))), StringTable.GetString(4546));
-					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), codeQuery)), IntConstants.GetIndex(219460))), IntConstants.GetIndex(219464)), IntConstants.GetIndex(219468)).ToString()) > IntConstants.GetIndex(219472))
+					if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(codeQuery).Tables[IntConstants.GetIndex(219460)].Rows[IntConstants.GetIndex(219464)][IntConstants.GetIndex(219468)].ToString()) > IntConstants.GetIndex(219472))
 					{
 						return StringTable.GetString(2087565);
 					}
@@ -35,7 +35,7 @@ namespace DBUtility.PhoneInterface
 				if (SingletonHolder116.ToText(InsertOriginReader.Get(item)) != "")
 				{
 					string nameQuery = string.Concat(StringTable.GetString(2027863), EscapeSqlText(InsertOriginReader.Get(item)), StringTable.GetString(151464));
-					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameQuery)), IntConstants.GetIndex(219476))), IntConstants.GetIndex(219480)), IntConstants.GetIndex(219484)).ToString()) > IntConstants.GetIndex(219488))
+					if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(nameQuery).Tables[IntConstants.GetIndex(219476)].Rows[IntConstants.GetIndex(219480)][IntConstants.GetIndex(219484)].ToString()) > IntConstants.GetIndex(219488))
 					{
 						return StringTable.GetString(2027958);
 					}
@@ -58,12 +58,12 @@ namespace DBUtility.PhoneInterface
 			{
 				billType = StringTable.GetString(2028007);
 			}
-			DataTable settings = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), billType, StringTable.GetString(75)))), IntConstants.GetIndex(219492));
-			if (RowCounter.CountOf(Holder1342.GetRows(settings)) > IntConstants.GetIndex(219496))
+			DataTable settings = DbHelperSQL.getDataBase(DbName).Query(string.Concat(StringTable.GetString(2028024), billType, StringTable.GetString(75))).Tables[IntConstants.GetIndex(219492)];
+			if (settings.Rows.Count > IntConstants.GetIndex(219496))
 			{
-				if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(219500)), IntConstants.GetIndex(219504)).ToString() != "")
+				if (settings.Rows[IntConstants.GetIndex(219500)][IntConstants.GetIndex(219504)].ToString() != "")
 				{
-					defaultStore = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(219508)), IntConstants.GetIndex(219512)).ToString();
+					defaultStore = settings.Rows[IntConstants.GetIndex(219508)][IntConstants.GetIndex(219512)].ToString();
 				}
 				else
 				{
@@ -200,7 +200,7 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Put(fields, StringTable.GetString(2085520), StringTable.GetString(39499));
 			Holder0542.Put(fields, StringTable.GetString(2085533), StringTable.GetString(39499));
 			Holder0542.Put(fields, StringTable.GetString(4229), StringTable.GetString(39499));
-			table = ProcedureExecutor.ToTable(ProcedureCaller.Call(Holder135.Resolve(DbName), StringTable.GetString(2028922), table, fields));
+			table = ProcedureExecutor.ToTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2028922), table, fields));
 			string[] lookupParts = new string[IntConstants.GetIndex(219524)];
 			lookupParts[IntConstants.GetIndex(219528)] = StringTable.GetString(1227818);
 			lookupParts[IntConstants.GetIndex(219532)] = (Holder0923.Get(item) ?? "").Replace("'", "''");
@@ -208,23 +208,23 @@ namespace DBUtility.PhoneInterface
 			lookupParts[IntConstants.GetIndex(219540)] = (AlphaHolder.Get(item) ?? "").Replace("'", "''");
 			lookupParts[IntConstants.GetIndex(219544)] = StringTable.GetString(3626);
 			string lookupSql = string.Concat(lookupParts);
-			DataTable saved = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lookupSql)), IntConstants.GetIndex(219548));
-			if (RowCounter.CountOf(Holder1342.GetRows(saved)) == IntConstants.GetIndex(219552))
+			DataTable saved = DbHelperSQL.getDataBase(DbName).Query(lookupSql).Tables[IntConstants.GetIndex(219548)];
+			if (saved.Rows.Count == IntConstants.GetIndex(219552))
 			{
 				string[] checkParts = new string[IntConstants.GetIndex(219556)];
 				checkParts[IntConstants.GetIndex(219560)] = StringTable.GetString(2027863);
-				checkParts[IntConstants.GetIndex(219564)] = EscapeSqlText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219568)), IntConstants.GetIndex(219572)).ToString());
+				checkParts[IntConstants.GetIndex(219564)] = EscapeSqlText(saved.Rows[IntConstants.GetIndex(219568)][IntConstants.GetIndex(219572)].ToString());
 				checkParts[IntConstants.GetIndex(219576)] = StringTable.GetString(2028941);
-				checkParts[IntConstants.GetIndex(219580)] = EscapeSqlText(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219584)), IntConstants.GetIndex(219588)).ToString());
+				checkParts[IntConstants.GetIndex(219580)] = EscapeSqlText(saved.Rows[IntConstants.GetIndex(219584)][IntConstants.GetIndex(219588)].ToString());
 				checkParts[IntConstants.GetIndex(219592)] = StringTable.GetString(4546);
 				string checkSql = string.Concat(checkParts);
-				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(219596))), IntConstants.GetIndex(219600)), IntConstants.GetIndex(219604)).ToString()) <= IntConstants.GetIndex(219608))
+				if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[IntConstants.GetIndex(219596)].Rows[IntConstants.GetIndex(219600)][IntConstants.GetIndex(219604)].ToString()) <= IntConstants.GetIndex(219608))
 				{
 					try
 					{
 						fields = new Dictionary<string, object>();
 						Holder0542.Put(fields, StringTable.GetString(2028256), defaultStore);
-						Holder0542.Put(fields, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219612)), IntConstants.GetIndex(219616)).ToString());
+						Holder0542.Put(fields, StringTable.GetString(2028972), saved.Rows[IntConstants.GetIndex(219612)][IntConstants.GetIndex(219616)].ToString());
 						Holder0542.Put(fields, StringTable.GetString(2028273), StringTable.GetString(39499));
 						Holder0542.Put(fields, StringTable.GetString(2028174), InsertOriginReader.Get(item));
 						Holder0542.Put(fields, StringTable.GetString(2028485), (SingletonHolder116.ToText(SingletonHolder039.Get(item)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(item)));
@@ -248,7 +248,7 @@ namespace DBUtility.PhoneInterface
 						Holder0542.Put(fields, StringTable.GetString(1554116), "");
 						Holder0542.Put(fields, StringTable.GetString(7168), "");
 						Holder0542.Put(fields, StringTable.GetString(2085556), StringTable.GetString(39499));
-						SentinelHolder118.Run(Holder135.Resolve(DbName), StringTable.GetString(2028987), fields);
+						DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2028987), fields);
 					}
 					catch
 					{
@@ -267,27 +267,27 @@ namespace DBUtility.PhoneInterface
 							int index = IntConstants.GetIndex(219636);
 							while (index < (int)typeIds.Length)
 							{
-								DbHelperSQL helper = Holder135.Resolve(DbName);
+								DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 								string[] linkParts = new string[IntConstants.GetIndex(219640)];
 								linkParts[IntConstants.GetIndex(219644)] = StringTable.GetString(2029020);
-								linkParts[IntConstants.GetIndex(219648)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219652)), IntConstants.GetIndex(219656)).ToString();
+								linkParts[IntConstants.GetIndex(219648)] = saved.Rows[IntConstants.GetIndex(219652)][IntConstants.GetIndex(219656)].ToString();
 								linkParts[IntConstants.GetIndex(219660)] = StringTable.GetString(13738);
 								linkParts[IntConstants.GetIndex(219664)] = EscapeSqlText(SingletonHolder116.ToText(typeIds[index]));
 								linkParts[IntConstants.GetIndex(219668)] = StringTable.GetString(2029170);
-								SingletonHolder044.ExecuteNonQuery(helper, string.Concat(linkParts));
+								helper.ExecuteNonQuery(string.Concat(linkParts));
 								index += IntConstants.GetIndex(219672);
 							}
 						}
 						else
 						{
-							DbHelperSQL helper = Holder135.Resolve(DbName);
+							DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 							string[] linkParts = new string[IntConstants.GetIndex(219676)];
 							linkParts[IntConstants.GetIndex(219680)] = StringTable.GetString(2029020);
-							linkParts[IntConstants.GetIndex(219684)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219688)), IntConstants.GetIndex(219692)).ToString();
+							linkParts[IntConstants.GetIndex(219684)] = saved.Rows[IntConstants.GetIndex(219688)][IntConstants.GetIndex(219692)].ToString();
 							linkParts[IntConstants.GetIndex(219696)] = StringTable.GetString(13738);
 							linkParts[IntConstants.GetIndex(219700)] = EscapeSqlText(SingletonHolder039.Get(item));
 							linkParts[IntConstants.GetIndex(219704)] = StringTable.GetString(2029170);
-							SingletonHolder044.ExecuteNonQuery(helper, string.Concat(linkParts));
+							helper.ExecuteNonQuery(string.Concat(linkParts));
 						}
 					}
 				}
@@ -307,27 +307,27 @@ namespace DBUtility.PhoneInterface
 							int index = IntConstants.GetIndex(219724);
 							while (index < (int)areaIds.Length)
 							{
-								DbHelperSQL helper = Holder135.Resolve(DbName);
+								DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 								string[] linkParts = new string[IntConstants.GetIndex(219728)];
 								linkParts[IntConstants.GetIndex(219732)] = StringTable.GetString(2029189);
-								linkParts[IntConstants.GetIndex(219736)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219740)), IntConstants.GetIndex(219744)).ToString();
+								linkParts[IntConstants.GetIndex(219736)] = saved.Rows[IntConstants.GetIndex(219740)][IntConstants.GetIndex(219744)].ToString();
 								linkParts[IntConstants.GetIndex(219748)] = StringTable.GetString(13738);
 								linkParts[IntConstants.GetIndex(219752)] = EscapeSqlText(SingletonHolder116.ToText(areaIds[index]));
 								linkParts[IntConstants.GetIndex(219756)] = StringTable.GetString(2029170);
-								SingletonHolder044.ExecuteNonQuery(helper, string.Concat(linkParts));
+								helper.ExecuteNonQuery(string.Concat(linkParts));
 								index += IntConstants.GetIndex(219760);
 							}
 						}
 						else
 						{
-							DbHelperSQL helper = Holder135.Resolve(DbName);
+							DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 							string[] linkParts = new string[IntConstants.GetIndex(219764)];
 							linkParts[IntConstants.GetIndex(219768)] = StringTable.GetString(2029189);
-							linkParts[IntConstants.GetIndex(219772)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219776)), IntConstants.GetIndex(219780)).ToString();
+							linkParts[IntConstants.GetIndex(219772)] = saved.Rows[IntConstants.GetIndex(219776)][IntConstants.GetIndex(219780)].ToString();
 							linkParts[IntConstants.GetIndex(219784)] = StringTable.GetString(13738);
 							linkParts[IntConstants.GetIndex(219788)] = EscapeSqlText(FieldAccessor2.Get(item));
 							linkParts[IntConstants.GetIndex(219792)] = StringTable.GetString(2029170);
-							SingletonHolder044.ExecuteNonQuery(helper, string.Concat(linkParts));
+							helper.ExecuteNonQuery(string.Concat(linkParts));
 						}
 					}
 				}
@@ -335,86 +335,86 @@ namespace DBUtility.PhoneInterface
 				{
 				}
 				string defaultsSql = StringTable.GetString(2085587);
-				DataTable defaults = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), defaultsSql)), IntConstants.GetIndex(219796));
-				if (RowCounter.CountOf(Holder1342.GetRows(defaults)) > IntConstants.GetIndex(219800))
+				DataTable defaults = DbHelperSQL.getDataBase(DbName).Query(defaultsSql).Tables[IntConstants.GetIndex(219796)];
+				if (defaults.Rows.Count > IntConstants.GetIndex(219800))
 				{
 					try
 					{
 						fields = new Dictionary<string, object>();
 						Holder0542.Put(fields, StringTable.GetString(1552303), StringTable.GetString(39968));
-						Holder0542.Put(fields, StringTable.GetString(2085682), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(defaults), IntConstants.GetIndex(219804)), StringTable.GetString(1174345)).ToString());
-						Holder1112.Run(Holder135.Resolve(DbName), StringTable.GetString(2085703), fields);
+						Holder0542.Put(fields, StringTable.GetString(2085682), defaults.Rows[IntConstants.GetIndex(219804)][StringTable.GetString(1174345)].ToString());
+						DbHelperSQL.getDataBase(DbName).InsertData(StringTable.GetString(2085703), fields);
 					}
 					catch
 					{
 					}
 				}
 				fields = new Dictionary<string, object>();
-				Holder0542.Put(fields, StringTable.GetString(17660), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219808)), IntConstants.GetIndex(219812)).ToString());
-				SentinelHolder118.Run(Holder135.Resolve(DbName), StringTable.GetString(2029335), fields);
+				Holder0542.Put(fields, StringTable.GetString(17660), saved.Rows[IntConstants.GetIndex(219808)][IntConstants.GetIndex(219812)].ToString());
+				DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2029335), fields);
 				if (Holder0893.Get(item) != "")
 				{
 					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(1173423));
-					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219816)), IntConstants.GetIndex(219820)).ToString());
+					Holder0542.Put(fields, StringTable.GetString(277953), saved.Rows[IntConstants.GetIndex(219816)][IntConstants.GetIndex(219820)].ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), Holder0893.Get(item));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fields);
 				}
 				if (FieldAccessor.Get(item) != "")
 				{
 					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029424));
-					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219824)), IntConstants.GetIndex(219828)).ToString());
+					Holder0542.Put(fields, StringTable.GetString(277953), saved.Rows[IntConstants.GetIndex(219824)][IntConstants.GetIndex(219828)].ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), FieldAccessor.Get(item));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fields);
 				}
 				if (AddressGetter.Get(item) != "")
 				{
 					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029435));
-					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219832)), IntConstants.GetIndex(219836)).ToString());
+					Holder0542.Put(fields, StringTable.GetString(277953), saved.Rows[IntConstants.GetIndex(219832)][IntConstants.GetIndex(219836)].ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), AddressGetter.Get(item));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fields);
 				}
 				if (InstanceHolder25.Get(item) != "")
 				{
 					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029446));
-					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219840)), IntConstants.GetIndex(219844)).ToString());
+					Holder0542.Put(fields, StringTable.GetString(277953), saved.Rows[IntConstants.GetIndex(219840)][IntConstants.GetIndex(219844)].ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), InstanceHolder25.Get(item));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fields);
 				}
 				if (Holder104.Get(item) != "")
 				{
 					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029457));
-					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219848)), IntConstants.GetIndex(219852)).ToString());
+					Holder0542.Put(fields, StringTable.GetString(277953), saved.Rows[IntConstants.GetIndex(219848)][IntConstants.GetIndex(219852)].ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), Holder104.Get(item));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fields);
 				}
 				if (CountryGetter.Get(item) != "")
 				{
 					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029468));
-					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219856)), IntConstants.GetIndex(219860)).ToString());
+					Holder0542.Put(fields, StringTable.GetString(277953), saved.Rows[IntConstants.GetIndex(219856)][IntConstants.GetIndex(219860)].ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), CountryGetter.Get(item));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fields);
 				}
 				if (SharedSlot134.Get(item) != "")
 				{
 					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2030910));
-					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219864)), IntConstants.GetIndex(219868)).ToString());
+					Holder0542.Put(fields, StringTable.GetString(277953), saved.Rows[IntConstants.GetIndex(219864)][IntConstants.GetIndex(219868)].ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), SharedSlot134.Get(item));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fields);
 				}
 				if (CreditLimitAccessor.Get(item) != "")
 				{
 					fields = new Dictionary<string, object>();
 					Holder0542.Put(fields, StringTable.GetString(2029368), StringTable.GetString(2029479));
-					Holder0542.Put(fields, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219872)), IntConstants.GetIndex(219876)).ToString());
+					Holder0542.Put(fields, StringTable.GetString(277953), saved.Rows[IntConstants.GetIndex(219872)][IntConstants.GetIndex(219876)].ToString());
 					Holder0542.Put(fields, StringTable.GetString(3666), CreditLimitAccessor.Get(item));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), fields);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), fields);
 				}
 				if (SingletonHolder052.Get(item) != "")
 				{
@@ -444,16 +444,16 @@ namespace DBUtility.PhoneInterface
 						{
 							object[] imageParts = new object[IntConstants.GetIndex(219908)];
 							imageParts[IntConstants.GetIndex(219912)] = StringTable.GetString(1224167);
-							imageParts[IntConstants.GetIndex(219916)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219920)), IntConstants.GetIndex(219924)).ToString();
+							imageParts[IntConstants.GetIndex(219916)] = saved.Rows[IntConstants.GetIndex(219920)][IntConstants.GetIndex(219924)].ToString();
 							imageParts[IntConstants.GetIndex(219928)] = StringTable.GetString(1224268);
 							imageParts[IntConstants.GetIndex(219932)] = IntConstants.GetIndex(219936);
 							imageParts[IntConstants.GetIndex(219940)] = StringTable.GetString(4546);
 							string imageSql = string.Concat(imageParts);
-							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(219944)))) > IntConstants.GetIndex(219948))
+							if (DbHelperSQL.getDataBase(DbName).Query(imageSql).Tables[IntConstants.GetIndex(219944)].Rows.Count > IntConstants.GetIndex(219948))
 							{
 								object[] updateParts = new object[IntConstants.GetIndex(219952)];
 								updateParts[IntConstants.GetIndex(219956)] = StringTable.GetString(1224303);
-								updateParts[IntConstants.GetIndex(219960)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219964)), IntConstants.GetIndex(219968)).ToString();
+								updateParts[IntConstants.GetIndex(219960)] = saved.Rows[IntConstants.GetIndex(219964)][IntConstants.GetIndex(219968)].ToString();
 								updateParts[IntConstants.GetIndex(219972)] = StringTable.GetString(1224430);
 								updateParts[IntConstants.GetIndex(219976)] = IntConstants.GetIndex(219980);
 								updateParts[IntConstants.GetIndex(219984)] = StringTable.GetString(4546);
@@ -462,12 +462,12 @@ namespace DBUtility.PhoneInterface
 							else
 							{
 								string insertFormat = StringTable.GetString(1224465);
-								string savedId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(219988)), IntConstants.GetIndex(219992)).ToString();
+								string savedId = saved.Rows[IntConstants.GetIndex(219988)][IntConstants.GetIndex(219992)].ToString();
 								object imageKind = IntConstants.GetIndex(219996);
 								now = DateTime.Now;
 								imageSql = SqlFormatter.Format(insertFormat, savedId, imageKind, DateFormatter.Format(ref now));
 							}
-							SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), imageSql, imageBytes);
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, imageBytes);
 						}
 						catch
 						{
@@ -481,29 +481,29 @@ namespace DBUtility.PhoneInterface
 						byte[] rawImage = Convert.FromBase64String(SingletonHolder052.Get(item));
 						SqlParameter[] parameters = new SqlParameter[IntConstants.GetIndex(220000)];
 						parameters[IntConstants.GetIndex(220004)] = ParameterFactory.Create(StringTable.GetString(3258), rawImage);
-						checkSql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220008)), IntConstants.GetIndex(220012)).ToString(), StringTable.GetString(97044));
-						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), checkSql);
+						checkSql = string.Concat(StringTable.GetString(2029492), saved.Rows[IntConstants.GetIndex(220008)][IntConstants.GetIndex(220012)].ToString(), StringTable.GetString(97044));
+						DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(checkSql);
 						string[] blobParts = new string[IntConstants.GetIndex(220016)];
 						blobParts[IntConstants.GetIndex(220020)] = StringTable.GetString(2029579);
-						blobParts[IntConstants.GetIndex(220024)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220028)), IntConstants.GetIndex(220032)).ToString();
+						blobParts[IntConstants.GetIndex(220024)] = saved.Rows[IntConstants.GetIndex(220028)][IntConstants.GetIndex(220032)].ToString();
 						blobParts[IntConstants.GetIndex(220036)] = StringTable.GetString(2029652);
-						blobParts[IntConstants.GetIndex(220040)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220044)), IntConstants.GetIndex(220048)).ToString();
+						blobParts[IntConstants.GetIndex(220040)] = saved.Rows[IntConstants.GetIndex(220044)][IntConstants.GetIndex(220048)].ToString();
 						blobParts[IntConstants.GetIndex(220052)] = StringTable.GetString(75);
 						checkSql = string.Concat(blobParts);
-						BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(checkSql), parameters);
+						DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(checkSql), parameters);
 					}
 					catch
 					{
 					}
 				}
-				return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220056)), IntConstants.GetIndex(220060)).ToString();
+				return saved.Rows[IntConstants.GetIndex(220056)][IntConstants.GetIndex(220060)].ToString();
 			}
-			return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(saved), IntConstants.GetIndex(220064)), IntConstants.GetIndex(220068)).ToString();
+			return saved.Rows[IntConstants.GetIndex(220064)][IntConstants.GetIndex(220068)].ToString();
 		}
 
 		public override DataTable GetFZFZGetBillCourse(string DbName, string BeginDate, string EndDate, string State, string EtypeID_, string BillCode, string KtypeID_, string KtypeID2_, string PtypeID_, string SaveBeginDate, string SaveEnddate, string LoginID, string StypeID_)
 		{
-			DataTable dataTable = SharedSlot139.CreateTable();
+			DataTable dataTable = new DataTable();
 			StringBuilder stringBuilder = new StringBuilder();
 			string filter = "";
 			if (BeginDate.Trim().Length != 0)
@@ -580,7 +580,7 @@ namespace DBUtility.PhoneInterface
 				stringBuilder.Append(StringTable.GetString(2297231));
 				stringBuilder.Append(StringTable.GetString(2297383));
 			}
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), dataTable);
 		}
 
 		public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
@@ -660,8 +660,8 @@ namespace DBUtility.PhoneInterface
 			parts[IntConstants.GetIndex(220120)] = typeFilter;
 			stringBuilder.Append(string.Concat(parts));
 			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2071978), order));
-			DataTable result = SharedSlot139.CreateTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
+			DataTable result = new DataTable();
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), result);
 		}
 
 		public override string InsertVipCard(string DbName, InsertVip back)
@@ -669,7 +669,7 @@ namespace DBUtility.PhoneInterface
 			try
 			{
 				Dictionary<string, object> dictionary = new Dictionary<string, object>();
-				DataTable dataTable = SharedSlot139.CreateTable();
+				DataTable dataTable = new DataTable();
 				Holder0542.Put(dictionary, StringTable.GetString(2048193), StringTable.GetString(39499));
 				Holder0542.Put(dictionary, StringTable.GetString(2048206), CardNoConverter.Get(back));
 				Holder0542.Put(dictionary, StringTable.GetString(2048227), SentinelHolder096.Get(back));
@@ -735,15 +735,15 @@ namespace DBUtility.PhoneInterface
 				Holder0542.Put(dictionary, StringTable.GetString(2298041), StringTable.GetString(39499));
 				try
 				{
-					dataTable = ProcedureExecutor.ToTable(Holder0552.Call(Holder135.Resolve(DbName), StringTable.GetString(2048837), dataTable, dictionary));
+					dataTable = ProcedureExecutor.ToTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2048837), dataTable, dictionary));
 				}
 				catch
 				{
 				}
 				string text = "";
-				if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(220128))
+				if (dataTable.Rows.Count > IntConstants.GetIndex(220128))
 				{
-					text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(220132)), IntConstants.GetIndex(220136)).ToString().Trim();
+					text = dataTable.Rows[IntConstants.GetIndex(220132)][IntConstants.GetIndex(220136)].ToString().Trim();
 				}
 				else
 				{
@@ -754,10 +754,10 @@ namespace DBUtility.PhoneInterface
 					array[IntConstants.GetIndex(220156)] = EscapeSqlText(CardNoConverter.Get(back));
 					array[IntConstants.GetIndex(220160)] = StringTable.GetString(3626);
 					string selectSql = string.Concat(array);
-					DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), selectSql)), IntConstants.GetIndex(220164));
-					if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(220168))
+					DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(selectSql).Tables[IntConstants.GetIndex(220164)];
+					if (dataTable2.Rows.Count > IntConstants.GetIndex(220168))
 					{
-						text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(220172)), IntConstants.GetIndex(220176)).ToString();
+						text = dataTable2.Rows[IntConstants.GetIndex(220172)][IntConstants.GetIndex(220176)].ToString();
 					}
 					else
 					{
@@ -768,7 +768,7 @@ namespace DBUtility.PhoneInterface
 				{
 					return StringTable.GetString(1445721);
 				}
-				SentinelHolder111.Clear(dataTable);
+				dataTable.Dispose();
 				return text;
 			}
 			catch

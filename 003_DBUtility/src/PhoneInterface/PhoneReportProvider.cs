@@ -25,7 +25,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetATypeTotalReport(string DbName, string SortID, string STypeID_, string ATypeID_, string ANum, string UserID)
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
 
             string SortSql = "";
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Concat(StringTable.GetString(1780975), ATypeIDSql, StringTable.GetString(1780986)));
             strSql.Append(StringTable.GetString(1781194));
             strSql.Append(string.Concat(StringTable.GetString(1781500), NumSql, StringTable.GetString(195092), SortSql));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
 
             string ColSql = "";
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
             tailParts[IntConstants.GetIndex(183004)] = SqlText(BTypeID_);
             tailParts[IntConstants.GetIndex(183008)] = StringTable.GetString(1507101);
             strSql.Append(string.Concat(tailParts));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
 
             string UserSql = "";
@@ -287,7 +287,7 @@ namespace DBUtility.PhoneInterface
             orderParts[IntConstants.GetIndex(183216)] = BNumSql2;
             orderParts[IntConstants.GetIndex(183220)] = SortColSql;
             strSql.Append(string.Concat(orderParts));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetStockReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, int NotZreo)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
 
             string SortColSql = "";
@@ -483,7 +483,7 @@ namespace DBUtility.PhoneInterface
             orderParts[IntConstants.GetIndex(183512)] = SortColSql;
             strSql.Append(string.Concat(orderParts));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
 		public override string AddBtype(string DbName, string editionname, string Parid, string UserCode, string FullName, string TelAndAddress, string LinkMan1, string LinkMobile1, string LinkTel1, string LinkComment1, string pricetype, string ETypeID, string UpdateReason, string Image1, string Image2, string Image3, string Longitude, string Latitude, string Distance, string LineID, string loginid, string GatherBTypeID)
 		{
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			DataTable dataTable = SharedSlot139.CreateTable();
+			DataTable dataTable = new DataTable();
 			Holder0542.Set(dictionary, StringTable.GetString(1235337), Parid);
 			Holder0542.Set(dictionary, StringTable.GetString(1226544), StringTable.GetString(1174334));
 			Holder0542.Set(dictionary, StringTable.GetString(29112), FullName);
@@ -82,20 +82,20 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Set(dictionary, StringTable.GetString(1555111), string.Empty);
 			Holder0542.Set(dictionary, StringTable.GetString(1555128), string.Empty);
 			Holder0542.Set(dictionary, StringTable.GetString(1559609), "");
-			dataTable = ProcedureExecutor.Execute(SqlBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(1559628), dataTable, dictionary));
+			dataTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1559628), dataTable, dictionary));
 			string text2 = "";
-			if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(174852))
+			if (dataTable.Rows.Count > IntConstants.GetIndex(174852))
 			{
-				if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(174856))
+				if (dataTable.Rows.Count > IntConstants.GetIndex(174856))
 				{
-					DbHelperSQL dbHelperSQL = Holder135.Resolve(DbName);
+					DbHelperSQL dbHelperSQL = DbHelperSQL.getDataBase(DbName);
 					string[] array = new string[IntConstants.GetIndex(174860)];
 					array[IntConstants.GetIndex(174864)] = StringTable.GetString(1236458);
 					array[IntConstants.GetIndex(174868)] = (UserCode ?? "").Replace("'", "''");
 					array[IntConstants.GetIndex(174872)] = StringTable.GetString(1227901);
 					array[IntConstants.GetIndex(174876)] = (FullName ?? "").Replace("'", "''");
 					array[IntConstants.GetIndex(174880)] = StringTable.GetString(3626);
-					text2 = Holder0032.FindColumn(dbHelperSQL, string.Concat(array), IntConstants.GetIndex(174884));
+					text2 = Convert.ToString(dbHelperSQL.GetSingle(string.Concat(array), IntConstants.GetIndex(174884)));
 				}
 				try
 				{
@@ -142,13 +142,13 @@ namespace DBUtility.PhoneInterface
 			{
 				AppendText(stringBuilder, 1259919, 1688829, 1259919, 1688918, 1259919, 1689007, 1259919, 1689096, 1259919, 1689185, 1259919, 1689274, 1259919, 1585947);
 			}
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174892))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174892))
 			{
 				return result;
 			}
 			stringBuilder.Length = IntConstants.GetIndex(174896);
 			AppendText(stringBuilder, 1260810);
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174900))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174900))
 			{
 				return result;
 			}
@@ -156,25 +156,25 @@ namespace DBUtility.PhoneInterface
 			{
 				stringBuilder.Length = IntConstants.GetIndex(174904);
 				AppendText(stringBuilder, 1689365);
-				if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174908))
+				if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174908))
 				{
 					return result;
 				}
 			}
 			stringBuilder = new StringBuilder();
 			AppendText(stringBuilder, 1586121, 1261288, 1261426);
-			SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder));
+			DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder));
 			stringBuilder = new StringBuilder();
 			AppendText(stringBuilder, 1261606);
 			string format = StringTable.GetString(1689759);
 			DateTime now = DateTime.Now;
 			stringBuilder.Append(string.Concat(format, ScopedHolder101.Format(ref now, StringTable.GetString(21734)), StringTable.GetString(1689919)));
 			AppendText(stringBuilder, 1689968, 1262231, 1690093);
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174912))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(174912))
 			{
 				return result;
 			}
-			result = TableExistenceChecker.Run(Holder135.Resolve(DbName), StringTable.GetString(1262636));
+			result = DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U");
 			if (!result)
 			{
 				return result;
@@ -182,30 +182,30 @@ namespace DBUtility.PhoneInterface
 			string text = "";
 			string text2 = "";
 			string text3 = StringTable.GetString(399676);
-			DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), text3)), IntConstants.GetIndex(174916));
-			if (RowCounter.CountOf(Holder1342.GetRows(table)) > IntConstants.GetIndex(174920))
+			DataTable table = DbHelperSQL.getDataBase(DbName).Query(text3).Tables[IntConstants.GetIndex(174916)];
+			if (table.Rows.Count > IntConstants.GetIndex(174920))
 			{
-				if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174924)), IntConstants.GetIndex(174928)).ToString() == "")
+				if (table.Rows[IntConstants.GetIndex(174924)][IntConstants.GetIndex(174928)].ToString() == "")
 				{
 					text = StringTable.GetString(1690160);
 					text2 = StringTable.GetString(1691086);
 				}
-				else if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174932)), IntConstants.GetIndex(174936)).ToString() == StringTable.GetString(399816))
+				else if (table.Rows[IntConstants.GetIndex(174932)][IntConstants.GetIndex(174936)].ToString() == StringTable.GetString(399816))
 				{
 					text = StringTable.GetString(1691844);
 					text2 = StringTable.GetString(1692824);
 				}
-				else if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174940)), IntConstants.GetIndex(174944)).ToString() == StringTable.GetString(400288))
+				else if (table.Rows[IntConstants.GetIndex(174940)][IntConstants.GetIndex(174944)].ToString() == StringTable.GetString(400288))
 				{
 					text = StringTable.GetString(1693506);
 					text2 = StringTable.GetString(1694558);
 				}
-				else if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174948)), IntConstants.GetIndex(174952)).ToString() == StringTable.GetString(1596459))
+				else if (table.Rows[IntConstants.GetIndex(174948)][IntConstants.GetIndex(174952)].ToString() == StringTable.GetString(1596459))
 				{
 					text = StringTable.GetString(1698421);
 					text2 = StringTable.GetString(1699447);
 				}
-				else if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(174956)), IntConstants.GetIndex(174960)).ToString() == StringTable.GetString(1695360))
+				else if (table.Rows[IntConstants.GetIndex(174956)][IntConstants.GetIndex(174960)].ToString() == StringTable.GetString(1695360))
 				{
 					text = StringTable.GetString(1695377);
 					text2 = StringTable.GetString(1696621);
@@ -280,7 +280,7 @@ namespace DBUtility.PhoneInterface
 		{
 			BTypeID_ = EscapeSqlText(BTypeID_);
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-			DataTable result = SharedSlot139.CreateTable();
+			DataTable result = new DataTable();
 			StringBuilder stringBuilder = new StringBuilder();
 			string text = "";
 			string text2 = "";
@@ -324,7 +324,7 @@ namespace DBUtility.PhoneInterface
 			array3[IntConstants.GetIndex(175092)] = BTypeID_;
 			array3[IntConstants.GetIndex(175096)] = StringTable.GetString(1507101);
 			stringBuilder.Append(string.Concat(array3));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), result);
 		}
 
 		public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
@@ -337,7 +337,7 @@ namespace DBUtility.PhoneInterface
 			ETypeID = EscapeSqlText(ETypeID);
 			BTypeID_ = EscapeSqlText(BTypeID_);
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-			DataTable result = SharedSlot139.CreateTable();
+			DataTable result = new DataTable();
 			StringBuilder stringBuilder = new StringBuilder();
 			string text = "";
 			string text2 = "";
@@ -443,7 +443,7 @@ namespace DBUtility.PhoneInterface
 			array6[IntConstants.GetIndex(175304)] = text6;
 			array6[IntConstants.GetIndex(175308)] = text3;
 			stringBuilder.Append(string.Concat(array6));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), result);
 		}
 
 		public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
@@ -451,7 +451,7 @@ namespace DBUtility.PhoneInterface
 			PTypeID_ = EscapeSqlText(PTypeID_);
 			KTypeID_ = EscapeSqlText(KTypeID_);
 			Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-			DataTable result = SharedSlot139.CreateTable();
+			DataTable result = new DataTable();
 			StringBuilder stringBuilder = new StringBuilder();
 			string text = GetSortClause(SortID);
 			string str = "";
@@ -526,7 +526,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(string.Concat(StringTable.GetString(1730821), text2, StringTable.GetString(1730858)));
 			AppendText(stringBuilder, 1730996, 1731186, 1731384, 1731471, 1731474, 1731543);
 			stringBuilder.Append(string.Concat(StringTable.GetString(1731614), str, StringTable.GetString(1731647), text));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), result);
 		}
 
 		public override DataTable GetXNStockReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string UserId, string PNum, string KNum)
@@ -534,7 +534,7 @@ namespace DBUtility.PhoneInterface
 			PTypeID_ = EscapeSqlText(PTypeID_);
 			KTypeID_ = EscapeSqlText(KTypeID_);
 			Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-			DataTable result = SharedSlot139.CreateTable();
+			DataTable result = new DataTable();
 			StringBuilder stringBuilder = new StringBuilder();
 			string text = "";
 			if (SortID != null)
@@ -728,7 +728,7 @@ namespace DBUtility.PhoneInterface
 			array8[IntConstants.GetIndex(175620)] = StringTable.GetString(1746000);
 			array8[IntConstants.GetIndex(175624)] = text;
 			stringBuilder.Append(string.Concat(array8));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), result);
 		}
 
 		private static void AppendText(StringBuilder stringBuilder, params int[] textIds)
@@ -746,7 +746,7 @@ namespace DBUtility.PhoneInterface
 
 		private static bool UpdateDisplayText(string DbName, string text, int sqlId, string connectstr, string EditionName)
 		{
-			return SentinelHolder102.Update(Holder135.Resolve(DbName), text, StringTable.GetString(sqlId), connectstr, EditionName);
+			return SentinelHolder102.Update(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(sqlId), connectstr, EditionName);
 		}
 
 		private static string GetSortClause(string SortID)

@@ -8,7 +8,7 @@ namespace DBUtility.PhoneInterface
             {
                 System.Collections.Generic.Dictionary<string, object> o = new System.Collections.Generic.Dictionary<string, object>();
                 System.Collections.Generic.Dictionary<string, object> p = new System.Collections.Generic.Dictionary<string, object>();
-                System.Data.DataTable dataTable = Support.SharedSlot139.CreateTable();
+                System.Data.DataTable dataTable = new System.Data.DataTable();
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048193), Support.StringTable.GetString(39499));
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048206), Support.CardNoConverter.Convert(back));
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048227), Support.SentinelHolder096.Get(back));
@@ -59,16 +59,16 @@ namespace DBUtility.PhoneInterface
                 Support.Holder0542.AddParameter(o, Support.StringTable.GetString(2048814), "");
                 try
                 {
-                    dataTable = Support.ProcedureExecutor.Execute(Support.Holder0552.Prepare(Support.Holder135.Resolve(DbName), Support.StringTable.GetString(2048837), dataTable, o));
+                    dataTable = Support.ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(Support.StringTable.GetString(2048837), dataTable, o));
                 }
                 catch
                 {
                     throw;
                 }
                 string text = "";
-                if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dataTable)) > Support.IntConstants.GetIndex(206008))
+                if (dataTable.Rows.Count > Support.IntConstants.GetIndex(206008))
                 {
-                    text = Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), Support.IntConstants.GetIndex(206012)), Support.IntConstants.GetIndex(206016)).ToString().Trim();
+                    text = dataTable.Rows[Support.IntConstants.GetIndex(206012)][Support.IntConstants.GetIndex(206016)].ToString().Trim();
                 }
                 else
                 {
@@ -79,17 +79,17 @@ namespace DBUtility.PhoneInterface
                     array[Support.IntConstants.GetIndex(206036)] = EscapeSql(Support.CardNoConverter.Convert(back));
                     array[Support.IntConstants.GetIndex(206040)] = Support.StringTable.GetString(3626);
                     string sQLWithOracleKeyWord = string.Concat(array);
-                    System.Data.DataTable dataTable2 = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sQLWithOracleKeyWord)), Support.IntConstants.GetIndex(206044));
-                    if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dataTable2)) > Support.IntConstants.GetIndex(206048))
+                    System.Data.DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(sQLWithOracleKeyWord).Tables[Support.IntConstants.GetIndex(206044)];
+                    if (dataTable2.Rows.Count > Support.IntConstants.GetIndex(206048))
                     {
-                        text = Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable2), Support.IntConstants.GetIndex(206052)), Support.IntConstants.GetIndex(206056)).ToString();
+                        text = dataTable2.Rows[Support.IntConstants.GetIndex(206052)][Support.IntConstants.GetIndex(206056)].ToString();
                         if (!string.IsNullOrEmpty(Support.Holder1082.Get(back)))
                         {
                             byte[] array2 = System.Convert.FromBase64String(Support.Holder1082.Get(back));
                             System.IO.MemoryStream stream = Support.Base64Decoder.Decode(array2);
                             array2 = Support.SharedSlot011.ReadBytes(Support.StreamReaderFactory.Create(stream), Support.BufferSizeProvider.GetSize(Support.Sage.GetLength(stream)));
                             string cmdText = string.Concat(Support.StringTable.GetString(2048994), text, Support.StringTable.GetString(2049085));
-                            int num = Support.SharedSlot012.ExecuteWithImage(Support.Holder135.Resolve(DbName), cmdText, array2);
+                            int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cmdText, array2);
                         }
                     }
                     else
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
                 {
                     return Support.StringTable.GetString(1445721);
                 }
-                Support.SentinelHolder111.Dispose(dataTable);
+                dataTable.Dispose();
                 return text;
             }
             catch

@@ -289,7 +289,7 @@ namespace DBUtility.PhoneInterface
             }
 
             ds = new DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), ds);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), ds);
         }
     }
 }

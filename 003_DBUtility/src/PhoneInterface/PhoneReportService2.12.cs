@@ -14,7 +14,7 @@ namespace DBUtility.PhoneInterface
 		public override string UpdatePtypeFZ(string DbName, string BelratorValue)
 		{
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			DataTable dataTable = SharedSlot139.CreateTable();
+			DataTable dataTable = new DataTable();
 			UpdatePFZ updatePFZ = (UpdatePFZ)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(UpdatePFZ).TypeHandle));
 			Dictionary<string, object> dictionary2 = new Dictionary<string, object>();
 			string result;
@@ -27,18 +27,18 @@ namespace DBUtility.PhoneInterface
 				text[IntConstants.GetIndex(206548)] = StringConverter.Get(updatePFZ);
 				text[IntConstants.GetIndex(206552)] = StringTable.GetString(3626);
 				string sql = string.Concat(text);
-				DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(206556));
-				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206560)), IntConstants.GetIndex(206564)).ToString()) > IntConstants.GetIndex(206568))
+				DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(206556)];
+				if (int.Parse(dataTable2.Rows[IntConstants.GetIndex(206560)][IntConstants.GetIndex(206564)].ToString()) > IntConstants.GetIndex(206568))
 				{
 					return StringTable.GetString(2027848);
 				}
 				string text2 = "";
 				sql = string.Concat(StringTable.GetString(2029816), StringConverter.Get(updatePFZ), StringTable.GetString(3626));
-				dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(206572));
-				if (RowCounter.CountOf(Holder1342.GetRows(dataTable2)) > IntConstants.GetIndex(206576))
+				dataTable2 = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(206572)];
+				if (dataTable2.Rows.Count > IntConstants.GetIndex(206576))
 				{
-					text2 = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206580)), StringTable.GetString(2029887)).ToString();
-					string dstFileName = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206584)), StringTable.GetString(2028447)).ToString();
+					text2 = dataTable2.Rows[IntConstants.GetIndex(206580)][StringTable.GetString(2029887)].ToString();
+					string dstFileName = dataTable2.Rows[IntConstants.GetIndex(206584)][StringTable.GetString(2028447)].ToString();
 				}
 				string[] text3 = new string[IntConstants.GetIndex(206588)];
 				text3[IntConstants.GetIndex(206592)] = StringTable.GetString(2027863);
@@ -47,8 +47,8 @@ namespace DBUtility.PhoneInterface
 				text3[IntConstants.GetIndex(206604)] = StringConverter.Get(updatePFZ);
 				text3[IntConstants.GetIndex(206608)] = StringTable.GetString(4546);
 				sql = string.Concat(text3);
-				dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(206612));
-				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), IntConstants.GetIndex(206616)), IntConstants.GetIndex(206620)).ToString()) > IntConstants.GetIndex(206624))
+				dataTable2 = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(206612)];
+				if (int.Parse(dataTable2.Rows[IntConstants.GetIndex(206616)][IntConstants.GetIndex(206620)].ToString()) > IntConstants.GetIndex(206624))
 				{
 					return StringTable.GetString(2029906);
 				}
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
 					array[IntConstants.GetIndex(206644)] = StringConverter.Get(updatePFZ);
 					array[IntConstants.GetIndex(206648)] = StringTable.GetString(3626);
 					sql = string.Concat(array);
-					int num = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+					int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 				}
 				if (SingletonHolder116.ToText(SharedHolder142.Get(updatePFZ)) != "")
 				{
@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
 					array2[IntConstants.GetIndex(206668)] = StringConverter.Get(updatePFZ);
 					array2[IntConstants.GetIndex(206672)] = StringTable.GetString(3626);
 					sql = string.Concat(array2);
-					int num = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+					int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 				}
 				if (SingletonHolder116.ToText(InstanceHolder018.Get(updatePFZ)) != "")
 				{
@@ -83,23 +83,23 @@ namespace DBUtility.PhoneInterface
 					array3[IntConstants.GetIndex(206692)] = StringConverter.Get(updatePFZ);
 					array3[IntConstants.GetIndex(206696)] = StringTable.GetString(3626);
 					sql = string.Concat(array3);
-					int num = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+					int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 				}
 				try
 				{
 					dictionary = new Dictionary<string, object>();
 					Holder0542.Add(dictionary, StringTable.GetString(1174317), StringTable.GetString(1226557));
 					Holder0542.Add(dictionary, StringTable.GetString(1174345), "");
-					DataTable dataTable3 = SharedSlot139.CreateTable();
-					dataTable3 = ProcedureExecutor.GetTable(SharedHolder077.RunProcedure(Holder135.Resolve(DbName), StringTable.GetString(1174364), dataTable3, dictionary));
+					DataTable dataTable3 = new DataTable();
+					dataTable3 = ProcedureExecutor.GetTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1174364), dataTable3, dictionary));
 					string[] array4 = new string[IntConstants.GetIndex(206700)];
 					array4[IntConstants.GetIndex(206704)] = StringTable.GetString(2030127);
-					array4[IntConstants.GetIndex(206708)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable3), IntConstants.GetIndex(206712)), IntConstants.GetIndex(206716)).ToString();
+					array4[IntConstants.GetIndex(206708)] = dataTable3.Rows[IntConstants.GetIndex(206712)][IntConstants.GetIndex(206716)].ToString();
 					array4[IntConstants.GetIndex(206720)] = StringTable.GetString(1174458);
 					array4[IntConstants.GetIndex(206724)] = StringConverter.Get(updatePFZ);
 					array4[IntConstants.GetIndex(206728)] = StringTable.GetString(1173964);
 					sql = string.Concat(array4);
-					int num = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+					int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 				}
 				catch
 				{
@@ -118,12 +118,12 @@ namespace DBUtility.PhoneInterface
 				{
 					strB = StringTable.GetString(2028007);
 				}
-				DataTable dataTable4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), strB, StringTable.GetString(75)))), IntConstants.GetIndex(206732));
-				if (RowCounter.CountOf(Holder1342.GetRows(dataTable4)) > IntConstants.GetIndex(206736))
+				DataTable dataTable4 = DbHelperSQL.getDataBase(DbName).Query(string.Concat(StringTable.GetString(2028024), strB, StringTable.GetString(75))).Tables[IntConstants.GetIndex(206732)];
+				if (dataTable4.Rows.Count > IntConstants.GetIndex(206736))
 				{
-					if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206740)), IntConstants.GetIndex(206744)).ToString() != "")
+					if (dataTable4.Rows[IntConstants.GetIndex(206740)][IntConstants.GetIndex(206744)].ToString() != "")
 					{
-						strA = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206748)), IntConstants.GetIndex(206752)).ToString();
+						strA = dataTable4.Rows[IntConstants.GetIndex(206748)][IntConstants.GetIndex(206752)].ToString();
 					}
 					else
 					{
@@ -252,7 +252,7 @@ namespace DBUtility.PhoneInterface
 					Holder0542.Add(dictionary2, StringTable.GetString(2028890), StringTable.GetString(39499));
 					Holder0542.Add(dictionary2, StringTable.GetString(2028905), StringTable.GetString(39499));
 					Holder0542.Add(dictionary2, StringTable.GetString(2030255), StringTable.GetString(39499));
-					dataTable = ProcedureExecutor.GetTable(StoredProcWrapper.RunProcedure(Holder135.Resolve(DbName), StringTable.GetString(2030262), dataTable, dictionary2));
+					dataTable = ProcedureExecutor.GetTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2030262), dataTable, dictionary2));
 					string[] array5 = new string[IntConstants.GetIndex(206892)];
 					array5[IntConstants.GetIndex(206896)] = StringTable.GetString(2030281);
 					array5[IntConstants.GetIndex(206900)] = SentinelHolder035.Get(updatePFZ);
@@ -260,7 +260,7 @@ namespace DBUtility.PhoneInterface
 					array5[IntConstants.GetIndex(206908)] = StringConverter.Get(updatePFZ);
 					array5[IntConstants.GetIndex(206912)] = StringTable.GetString(75);
 					string sqlText = string.Concat(array5);
-					int num = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sqlText);
+					int num = DbHelperSQL.getDataBase(DbName).ExecuteSql(sqlText);
 				}
 				catch
 				{
@@ -273,23 +273,23 @@ namespace DBUtility.PhoneInterface
 				array6[IntConstants.GetIndex(206932)] = SharedHolder142.Get(updatePFZ);
 				array6[IntConstants.GetIndex(206936)] = StringTable.GetString(3626);
 				string sql2 = string.Concat(array6);
-				dataTable4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql2)), IntConstants.GetIndex(206940));
-				if (RowCounter.CountOf(Holder1342.GetRows(dataTable4)) == IntConstants.GetIndex(206944))
+				dataTable4 = DbHelperSQL.getDataBase(DbName).Query(sql2).Tables[IntConstants.GetIndex(206940)];
+				if (dataTable4.Rows.Count == IntConstants.GetIndex(206944))
 				{
 					string[] array7 = new string[IntConstants.GetIndex(206948)];
 					array7[IntConstants.GetIndex(206952)] = StringTable.GetString(2027863);
-					array7[IntConstants.GetIndex(206956)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206960)), IntConstants.GetIndex(206964)).ToString();
+					array7[IntConstants.GetIndex(206956)] = dataTable4.Rows[IntConstants.GetIndex(206960)][IntConstants.GetIndex(206964)].ToString();
 					array7[IntConstants.GetIndex(206968)] = StringTable.GetString(2028941);
 					array7[IntConstants.GetIndex(206972)] = StringConverter.Get(updatePFZ);
 					array7[IntConstants.GetIndex(206976)] = StringTable.GetString(4546);
 					string sql3 = string.Concat(array7);
-					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql3)), IntConstants.GetIndex(206980))), IntConstants.GetIndex(206984)), IntConstants.GetIndex(206988)).ToString()) <= IntConstants.GetIndex(206992))
+					if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(sql3).Tables[IntConstants.GetIndex(206980)].Rows[IntConstants.GetIndex(206984)][IntConstants.GetIndex(206988)].ToString()) <= IntConstants.GetIndex(206992))
 					{
 						try
 						{
 							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2028256), strA);
-							Holder0542.Add(dictionary2, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(206996)), IntConstants.GetIndex(207000)).ToString());
+							Holder0542.Add(dictionary2, StringTable.GetString(2028972), dataTable4.Rows[IntConstants.GetIndex(206996)][IntConstants.GetIndex(207000)].ToString());
 							Holder0542.Add(dictionary2, StringTable.GetString(2028273), stringB);
 							Holder0542.Add(dictionary2, StringTable.GetString(2028174), InstanceHolder018.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(2028485), (SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)));
@@ -306,7 +306,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(dictionary2, StringTable.GetString(7168), "");
 							Holder0542.Add(dictionary2, StringTable.GetString(1226590), "");
 							Holder0542.Add(dictionary2, StringTable.GetString(3607), "");
-							bool flag = SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028987), dictionary2);
+							bool flag = DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2028987), dictionary2);
 						}
 						catch
 						{
@@ -325,35 +325,35 @@ namespace DBUtility.PhoneInterface
 								int num2 = IntConstants.GetIndex(207020);
 								while (num2 < array9.Length)
 								{
-									DbHelperSQL dbHelperSQL = Holder135.Resolve(DbName);
+									DbHelperSQL dbHelperSQL = DbHelperSQL.getDataBase(DbName);
 									string[] array10 = new string[IntConstants.GetIndex(207024)];
 									array10[IntConstants.GetIndex(207028)] = StringTable.GetString(2030369);
 									array10[IntConstants.GetIndex(207032)] = StringConverter.Get(updatePFZ);
 									array10[IntConstants.GetIndex(207036)] = StringTable.GetString(2030446);
 									array10[IntConstants.GetIndex(207040)] = SingletonHolder116.ToText(array9[num2]);
 									array10[IntConstants.GetIndex(207044)] = StringTable.GetString(2030477);
-									array10[IntConstants.GetIndex(207048)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207052)), IntConstants.GetIndex(207056)).ToString();
+									array10[IntConstants.GetIndex(207048)] = dataTable4.Rows[IntConstants.GetIndex(207052)][IntConstants.GetIndex(207056)].ToString();
 									array10[IntConstants.GetIndex(207060)] = StringTable.GetString(13738);
 									array10[IntConstants.GetIndex(207064)] = SingletonHolder116.ToText(array9[num2]);
 									array10[IntConstants.GetIndex(207068)] = StringTable.GetString(21909);
-									int r0 = SingletonHolder044.ExecuteNonQuery(dbHelperSQL, string.Concat(array10));
+									int r0 = dbHelperSQL.ExecuteNonQuery(string.Concat(array10));
 									num2 += IntConstants.GetIndex(207072);
 								}
 							}
 							else
 							{
-								DbHelperSQL dbHelperSQL2 = Holder135.Resolve(DbName);
+								DbHelperSQL dbHelperSQL2 = DbHelperSQL.getDataBase(DbName);
 								string[] array11 = new string[IntConstants.GetIndex(207076)];
 								array11[IntConstants.GetIndex(207080)] = StringTable.GetString(2030602);
 								array11[IntConstants.GetIndex(207084)] = StringConverter.Get(updatePFZ);
 								array11[IntConstants.GetIndex(207088)] = StringTable.GetString(2030446);
 								array11[IntConstants.GetIndex(207092)] = FirstFieldGetter.Get(updatePFZ);
 								array11[IntConstants.GetIndex(207096)] = StringTable.GetString(2030477);
-								array11[IntConstants.GetIndex(207100)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207104)), IntConstants.GetIndex(207108)).ToString();
+								array11[IntConstants.GetIndex(207100)] = dataTable4.Rows[IntConstants.GetIndex(207104)][IntConstants.GetIndex(207108)].ToString();
 								array11[IntConstants.GetIndex(207112)] = StringTable.GetString(13738);
 								array11[IntConstants.GetIndex(207116)] = FirstFieldGetter.Get(updatePFZ);
 								array11[IntConstants.GetIndex(207120)] = StringTable.GetString(21909);
-								int r = SingletonHolder044.ExecuteNonQuery(dbHelperSQL2, string.Concat(array11));
+								int r = dbHelperSQL2.ExecuteNonQuery(string.Concat(array11));
 							}
 						}
 					}
@@ -373,35 +373,35 @@ namespace DBUtility.PhoneInterface
 								int num3 = IntConstants.GetIndex(207140);
 								while (num3 < array13.Length)
 								{
-									DbHelperSQL dbHelperSQL3 = Holder135.Resolve(DbName);
+									DbHelperSQL dbHelperSQL3 = DbHelperSQL.getDataBase(DbName);
 									string[] array14 = new string[IntConstants.GetIndex(207144)];
 									array14[IntConstants.GetIndex(207148)] = StringTable.GetString(2084227);
 									array14[IntConstants.GetIndex(207152)] = StringConverter.Get(updatePFZ);
 									array14[IntConstants.GetIndex(207156)] = StringTable.GetString(2030760);
 									array14[IntConstants.GetIndex(207160)] = SingletonHolder116.ToText(array13[num3]);
 									array14[IntConstants.GetIndex(207164)] = StringTable.GetString(2030789);
-									array14[IntConstants.GetIndex(207168)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207172)), IntConstants.GetIndex(207176)).ToString();
+									array14[IntConstants.GetIndex(207168)] = dataTable4.Rows[IntConstants.GetIndex(207172)][IntConstants.GetIndex(207176)].ToString();
 									array14[IntConstants.GetIndex(207180)] = StringTable.GetString(13738);
 									array14[IntConstants.GetIndex(207184)] = SingletonHolder116.ToText(array13[num3]);
 									array14[IntConstants.GetIndex(207188)] = StringTable.GetString(21909);
-									int r2 = SingletonHolder044.ExecuteNonQuery(dbHelperSQL3, string.Concat(array14));
+									int r2 = dbHelperSQL3.ExecuteNonQuery(string.Concat(array14));
 									num3 += IntConstants.GetIndex(207192);
 								}
 							}
 							else
 							{
-								DbHelperSQL dbHelperSQL4 = Holder135.Resolve(DbName);
+								DbHelperSQL dbHelperSQL4 = DbHelperSQL.getDataBase(DbName);
 								string[] array15 = new string[IntConstants.GetIndex(207196)];
 								array15[IntConstants.GetIndex(207200)] = StringTable.GetString(2084304);
 								array15[IntConstants.GetIndex(207204)] = StringConverter.Get(updatePFZ);
 								array15[IntConstants.GetIndex(207208)] = StringTable.GetString(2030760);
 								array15[IntConstants.GetIndex(207212)] = SecondFieldGetter.Get(updatePFZ);
 								array15[IntConstants.GetIndex(207216)] = StringTable.GetString(2084379);
-								array15[IntConstants.GetIndex(207220)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207224)), IntConstants.GetIndex(207228)).ToString();
+								array15[IntConstants.GetIndex(207220)] = dataTable4.Rows[IntConstants.GetIndex(207224)][IntConstants.GetIndex(207228)].ToString();
 								array15[IntConstants.GetIndex(207232)] = StringTable.GetString(13738);
 								array15[IntConstants.GetIndex(207236)] = SecondFieldGetter.Get(updatePFZ);
 								array15[IntConstants.GetIndex(207240)] = StringTable.GetString(21909);
-								int r3 = SingletonHolder044.ExecuteNonQuery(dbHelperSQL4, string.Concat(array15));
+								int r3 = dbHelperSQL4.ExecuteNonQuery(string.Concat(array15));
 							}
 						}
 					}
@@ -412,14 +412,14 @@ namespace DBUtility.PhoneInterface
 					{
 						dictionary2 = new Dictionary<string, object>();
 						Holder0542.Add(dictionary2, StringTable.GetString(17660), StringConverter.Get(updatePFZ));
-						bool flag2 = SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), dictionary2);
+						bool flag2 = DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2029335), dictionary2);
 						if (Holder0222.Get(updatePFZ) != "")
 						{
 							dictionary2 = new Dictionary<string, object>();
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(1173423));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), Holder0222.Get(updatePFZ));
-							bool flag3 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							bool flag3 = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (SharedHolder078.Get(updatePFZ) != "")
 						{
@@ -427,7 +427,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029424));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), SharedHolder078.Get(updatePFZ));
-							bool flag4 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							bool flag4 = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (Holder003.Get(updatePFZ) != "")
 						{
@@ -435,7 +435,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029435));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), Holder003.Get(updatePFZ));
-							bool flag5 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							bool flag5 = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (FourthFileNameGetter.Get(updatePFZ) != "")
 						{
@@ -443,7 +443,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029446));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), FourthFileNameGetter.Get(updatePFZ));
-							bool flag6 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							bool flag6 = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (FifthFileNameGetter.Get(updatePFZ) != "")
 						{
@@ -451,7 +451,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029457));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), FifthFileNameGetter.Get(updatePFZ));
-							bool flag7 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							bool flag7 = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (InstanceHolder01.Get(updatePFZ) != "")
 						{
@@ -459,7 +459,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029468));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), InstanceHolder01.Get(updatePFZ));
-							bool flag8 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							bool flag8 = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (EighthFileNameGetter.Get(updatePFZ) != "")
 						{
@@ -467,7 +467,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029468));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), EighthFileNameGetter.Get(updatePFZ));
-							bool flag9 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							bool flag9 = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (Holder1273.Get(updatePFZ) != "")
 						{
@@ -475,7 +475,7 @@ namespace DBUtility.PhoneInterface
 							Holder0542.Add(dictionary2, StringTable.GetString(2029368), StringTable.GetString(2029479));
 							Holder0542.Add(dictionary2, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
 							Holder0542.Add(dictionary2, StringTable.GetString(3666), Holder1273.Get(updatePFZ));
-							bool flag10 = ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary2);
+							bool flag10 = DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 					}
 					catch
@@ -513,16 +513,16 @@ namespace DBUtility.PhoneInterface
 							{
 								object[] obj = new object[IntConstants.GetIndex(207272)];
 								obj[IntConstants.GetIndex(207276)] = StringTable.GetString(1224167);
-								obj[IntConstants.GetIndex(207280)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207284)), IntConstants.GetIndex(207288)).ToString();
+								obj[IntConstants.GetIndex(207280)] = dataTable4.Rows[IntConstants.GetIndex(207284)][IntConstants.GetIndex(207288)].ToString();
 								obj[IntConstants.GetIndex(207292)] = StringTable.GetString(1224268);
 								obj[IntConstants.GetIndex(207296)] = IntConstants.GetIndex(207300);
 								obj[IntConstants.GetIndex(207304)] = StringTable.GetString(4546);
 								string insertSql = string.Concat(obj);
-								if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), insertSql)), IntConstants.GetIndex(207308)))) > IntConstants.GetIndex(207312))
+								if (DbHelperSQL.getDataBase(DbName).Query(insertSql).Tables[IntConstants.GetIndex(207308)].Rows.Count > IntConstants.GetIndex(207312))
 								{
 									object[] array18 = new object[IntConstants.GetIndex(207316)];
 									array18[IntConstants.GetIndex(207320)] = StringTable.GetString(1224303);
-									array18[IntConstants.GetIndex(207324)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207328)), IntConstants.GetIndex(207332)).ToString();
+									array18[IntConstants.GetIndex(207324)] = dataTable4.Rows[IntConstants.GetIndex(207328)][IntConstants.GetIndex(207332)].ToString();
 									array18[IntConstants.GetIndex(207336)] = StringTable.GetString(1224430);
 									array18[IntConstants.GetIndex(207340)] = IntConstants.GetIndex(207344);
 									array18[IntConstants.GetIndex(207348)] = StringTable.GetString(4546);
@@ -531,12 +531,12 @@ namespace DBUtility.PhoneInterface
 								else
 								{
 									string format = StringTable.GetString(1224465);
-									string strA2 = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207352)), IntConstants.GetIndex(207356)).ToString();
+									string strA2 = dataTable4.Rows[IntConstants.GetIndex(207352)][IntConstants.GetIndex(207356)].ToString();
 									object objB = IntConstants.GetIndex(207360);
 									DateTime dateTime = DateTime.Now;
 									insertSql = SqlFormatter.Format(format, strA2, objB, DateFormatter.Format(ref dateTime));
 								}
-								int imageRows = SharedSlot012.ExecuteWithImage(Holder135.Resolve(DbName), insertSql, array17);
+								int imageRows = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(insertSql, array17);
 							}
 							catch
 							{
@@ -550,16 +550,16 @@ namespace DBUtility.PhoneInterface
 							byte[] value = Convert.FromBase64String(Holder1023.Get(updatePFZ));
 							SqlParameter[] array19 = new SqlParameter[IntConstants.GetIndex(207364)];
 							array19[IntConstants.GetIndex(207368)] = ParameterFactory.Create(StringTable.GetString(3258), value);
-							sql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207372)), IntConstants.GetIndex(207376)).ToString(), StringTable.GetString(97044));
-							int deletedRows = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+							sql = string.Concat(StringTable.GetString(2029492), dataTable4.Rows[IntConstants.GetIndex(207372)][IntConstants.GetIndex(207376)].ToString(), StringTable.GetString(97044));
+							int deletedRows = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
 							string[] array20 = new string[IntConstants.GetIndex(207380)];
 							array20[IntConstants.GetIndex(207384)] = StringTable.GetString(2029579);
-							array20[IntConstants.GetIndex(207388)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207392)), IntConstants.GetIndex(207396)).ToString();
+							array20[IntConstants.GetIndex(207388)] = dataTable4.Rows[IntConstants.GetIndex(207392)][IntConstants.GetIndex(207396)].ToString();
 							array20[IntConstants.GetIndex(207400)] = StringTable.GetString(2029652);
-							array20[IntConstants.GetIndex(207404)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable4), IntConstants.GetIndex(207408)), IntConstants.GetIndex(207412)).ToString();
+							array20[IntConstants.GetIndex(207404)] = dataTable4.Rows[IntConstants.GetIndex(207408)][IntConstants.GetIndex(207412)].ToString();
 							array20[IntConstants.GetIndex(207416)] = StringTable.GetString(75);
 							sql = string.Concat(array20);
-							int insertedRows = BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), array19);
+							int insertedRows = DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(sql), array19);
 						}
 						catch
 						{

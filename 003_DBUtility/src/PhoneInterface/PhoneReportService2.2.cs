@@ -41,7 +41,7 @@ namespace DBUtility.PhoneInterface
             Con.AddDcTip(ProList, Support.StringTable.GetString(2057527), SaveBeginDate);
             Con.AddDcTip(ProList, Support.StringTable.GetString(2057554), Support.StringTable.GetString(2057577));
             Con.AddDcTip(ProList, Support.StringTable.GetString(5430), "");
-            return Support.SingletonHolder072.RunProcedure(Support.Holder135.Resolve(DbName), "ZdySpProc", R, ProList);
+            return DbHelperSQL.getDataBase(DbName).RunProcedure("ZdySpProc", R, ProList);
         }
 
         public override DataTable GetFZSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
             bld.Append(Support.StringTable.GetString(2060897));
             bld.Append(Support.StringTable.GetString(195092) + bldStr);
 
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), bld.ToString(), R);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(bld.ToString(), R);
         }
 
         private static string EscapeSqlValue(string value)

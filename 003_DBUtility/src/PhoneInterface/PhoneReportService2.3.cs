@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
-            DataTable table = SharedSlot139.CreateTable();
+            DataTable table = new DataTable();
             StringBuilder str = new StringBuilder();
 
             string jTypeName = "";
@@ -82,13 +82,13 @@ namespace DBUtility.PhoneInterface
             str.Append(StringTable.GetString(2062071));
             str.Append(StringConcatenator3.Concat(StringTable.GetString(195092), jTypeName));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str), table);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(str), table);
         }
 
         public override DataTable GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId, string BNum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable table = SharedSlot139.CreateTable();
+            DataTable table = new DataTable();
             StringBuilder str = new StringBuilder();
 
             string PTypeID_SP1 = "";
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             str.Append(StringConcatenator3.Concat(StringTable.GetString(2063487), BType_SP3));
             str.Append(StringTable.GetString(2063532));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(str), table);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(str), table);
         }
     }
 }

@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
 
             tempStr.Append(StringTable.GetString(2064670));
             tempStr.Append(StringTable.GetString(2064757));
-            tempTable = InstanceHolder099.Build(Holder135.Resolve(DbName), tempStr.ToString(), tempTable);
+            tempTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(tempStr.ToString(), tempTable);
             return tempTable;
         }
 
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
                 { StringTable.GetString(5405), IntConstants.GetIndex(205348) }
             };
 
-            dtTotal = ProcedureExecutor.Execute(SharedSlot094.Fill(Holder135.Resolve(DbName), StringTable.GetString(2065241), dtTotal, paramList));
+            dtTotal = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2065241), dtTotal, paramList));
 
             var dataTable = new DataTable();
             var paramList_ = new Dictionary<string, object>
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                 { StringTable.GetString(5405), StringTable.GetString(2065672) }
             };
 
-            dataTable = QueryExecutor2.Execute(Holder135.Resolve(DbName), StringTable.GetString(2065687), dataTable, paramList_);
+            dataTable = DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2065687), dataTable, paramList_);
 
             if (dataTable.Rows.Count > IntConstants.GetIndex(205352))
             {

@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
             stringBuilder.Append(string.Concat(new object[] { StringTable.GetString(2069149), KTypeID_, StringTable.GetString(1287715), j, StringTable.GetString(2069224) }));
             stringBuilder.Append(string.Concat(new string[] { StringTable.GetString(2069295), KTypeID_, StringTable.GetString(2069348), KTypeID_, StringTable.GetString(1178186), str5 }));
             stringBuilder.Append(StringTable.GetString(2069439) + str8);
-            dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), dataTable);
+            dataTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), dataTable);
             return dataTable;
         }
     }

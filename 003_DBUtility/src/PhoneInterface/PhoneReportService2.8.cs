@@ -26,7 +26,7 @@ namespace DBUtility.PhoneInterface
             stringBuilder.Append(StringTable.GetString(2031619));
             // ExecuteNonQuery returns an affected-row count, which is compared against a
             // threshold; a count below it ends the method before any later statement runs.
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205748))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205748))
             {
                 return flag;
             }
@@ -35,13 +35,13 @@ namespace DBUtility.PhoneInterface
             stringBuilder.Length = IntConstants.GetIndex(205752);
             stringBuilder.Append(StringTable.GetString(1260810));
             stringBuilder.Append(StringTable.GetString(2031716));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205756))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205756))
             {
                 return flag;
             }
             stringBuilder.Length = IntConstants.GetIndex(205760);
             stringBuilder.Append(StringTable.GetString(2031880));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205764))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205764))
             {
                 return flag;
             }
@@ -52,20 +52,20 @@ namespace DBUtility.PhoneInterface
             stringBuilder.Append(StringTable.GetString(1261288));
             stringBuilder.Append(StringTable.GetString(2032283));
             // Unlike the surrounding statements, this call has no threshold check.
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder));
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder));
             stringBuilder.Length = IntConstants.GetIndex(205768);
             stringBuilder.Append(StringTable.GetString(2032463));
             stringBuilder.Append(StringTable.GetString(2032655));
             stringBuilder.Append(StringTable.GetString(2033105));
             stringBuilder.Append(StringTable.GetString(2033297));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205772))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205772))
             {
                 return flag;
             }
             stringBuilder.Length = IntConstants.GetIndex(205776);
             stringBuilder.Append(StringTable.GetString(2033743));
             stringBuilder.Append(StringTable.GetString(2034101));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205780))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205780))
             {
                 return flag;
             }
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
             stringBuilder.Append(StringTable.GetString(1586563));
             stringBuilder.Append(StringTable.GetString(1586674));
             stringBuilder.Append(StringTable.GetString(1586769));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205784))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205784))
             {
                 return flag;
             }
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
             stringBuilder.Append(StringTable.GetString(1586988));
             stringBuilder.Append(StringTable.GetString(1586674));
             stringBuilder.Append(StringTable.GetString(1587099));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205792))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder)) < IntConstants.GetIndex(205792))
             {
                 return flag;
             }
@@ -108,10 +108,10 @@ namespace DBUtility.PhoneInterface
             // This last dated statement's result is ignored, so its failure does not stop the
             // method; only the table check that follows decides whether to continue.
             stringBuilder.Append(string.Concat(format, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(2035282)));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder));
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder));
             // A required table must exist before anything is copied; if it is missing the method
             // returns flag without calling CopyTable.
-            if (!TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636)))
+            if (!DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U"))
             {
                 return flag;
             }
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
                 // Each CopyTable call receives the local database, a source text, a target name,
                 // the server connection string and EditionName. A false result ends the method, so
                 // a partly filled local database can remain when a later copy fails.
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1264526), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1264526), connectstr, EditionName);
                 if (!flag)
                 {
                     // Each failure exit returns a value taken from the constant table rather than
@@ -133,103 +133,103 @@ namespace DBUtility.PhoneInterface
                     return IntConstants.GetIndex(205800) != 0;
                 }
                 text = StringTable.GetString(2036283);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1263465), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1263465), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205804) != 0;
                 }
                 text = StringTable.GetString(2069603);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1270053), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1270053), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205808) != 0;
                 }
                 text = StringTable.GetString(2039163);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(2039381), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039381), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205812) != 0;
                 }
                 text = StringTable.GetString(2039390);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(2039554), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039554), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205816) != 0;
                 }
                 text = StringTable.GetString(2039573);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(2039682), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039682), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205820) != 0;
                 }
                 text = StringTable.GetString(2039717);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(2039937), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039937), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205824) != 0;
                 }
                 text = StringTable.GetString(2039948);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1274282), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1274282), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205828) != 0;
                 }
                 text = StringTable.GetString(2041688);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(2041838), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2041838), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205832) != 0;
                 }
                 text = StringTable.GetString(2041859);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1279363), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1279363), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205836) != 0;
                 }
                 text = StringTable.GetString(2044037);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1280682), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1280682), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205840) != 0;
                 }
                 text = StringTable.GetString(2044613);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1281475), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1281475), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205844) != 0;
                 }
                 text = StringTable.GetString(2045037);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1282286), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1282286), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205848) != 0;
                 }
                 text = StringTable.GetString(2045433);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1283966), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283966), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205852) != 0;
                 }
                 text = StringTable.GetString(2045953);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1271557), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1271557), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205856) != 0;
                 }
                 text = StringTable.GetString(2046179);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1268852), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1268852), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205860) != 0;
                 }
                 text = StringTable.GetString(2046665);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1283989), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283989), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205864) != 0;
                 }
                 text = StringTable.GetString(2046999);
-                flag = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), text, StringTable.GetString(1284030), connectstr, EditionName);
+                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1284030), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205868) != 0;

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
             sql[3] = PTypeID;
             sql[4] = StringTable.GetString(192957);
             string sSQL = string.Concat(sql);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sSQL, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sSQL, dt);
 
         }
         public override bool GetIfAudit(string DbName, string ETypeID_)
@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = new DataTable();
             try
             {
-                DataTable dtResult = InstanceHolder099.Build(Holder135.Resolve(DbName), sql, dt);
+                DataTable dtResult = DbHelperSQL.getDataBase(DbName).QueryDataTable(sql, dt);
 
             }
             catch (Exception) { }
@@ -56,35 +56,35 @@ namespace DBUtility.PhoneInterface
             string sql = "";
 
             sql = @"SELECT TYPE_ID,TYPE_NAME FROM PTYPE  WHERE CLASS=1";
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sql, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sql, dt);
         }
         public override DataTable GetSizeGroupRelationCYList(string DbName, string strWhere)
         {
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"SELECT SizeAndSGRelationID,SizeGroupID,SIZEID,BaseQty,PriceRate,Discount FROM [SizeGroupRelation]");
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         public override DataTable GetSizeGroupCYList(string DbName, string strWhere)
         {
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"SELECT SizeGroupID,Spec FROM [Size_Group]" + strWhere);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         public override DataTable GetColorCYList(string DbName, string strWhere)
         {
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"SELECT COLORID,NAME,SRTID,PriceFlag,UsedFlag,SelfBarCode,BarCodeType,CreateBy FROM [COLOR]" + strWhere);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         public override DataTable GetSIZECYList(string DbName, string strWhere)
         {
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"SELECT SIZEID,NAME,SortID,PriceFlag,UsedFlag,SelfBarCode,BarCodeType,CreateBy FROM [SIZE]" + strWhere);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         public override DataTable GetPTypeBarCodeCYList(string DbName, string strWhere)
         {
@@ -95,14 +95,14 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2051299));
             strSql.Append(StringTable.GetString(2051424));
             strSql.Append(StringTable.GetString(2051572) + strWhere);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         public override DataTable GetPTypeUnitCYList(string DbName, string strWhere)
         {
             DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Concat(StringTable.GetString(1572108), strWhere, StringTable.GetString(12543)));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), IntConstants.GetIndex(205052));
+            return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[IntConstants.GetIndex(205052)];
 
         }
         public override DataTable GetFZFZGetBillCourseDetail(string DbName, string Vchcode)
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2056323));
             strSql.Append(StringTable.GetString(2056485));
             strSql.Append(string.Concat(StringTable.GetString(2056661), (Vchcode ?? "").Replace("'", "''"), StringTable.GetString(2056704)));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
     }
 }

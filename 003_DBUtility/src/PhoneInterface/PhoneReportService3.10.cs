@@ -15,7 +15,7 @@ namespace DBUtility.PhoneInterface
             try
             {
                 Dictionary<string, object> Int = new Dictionary<string, object>();
-                DataTable Data = SharedSlot139.CreateTable();
+                DataTable Data = new DataTable();
                 DateTime now;
 
                 Holder0542.AddParameter(Int, StringTable.GetString(2048193), StringTable.GetString(39499));
@@ -65,15 +65,15 @@ namespace DBUtility.PhoneInterface
 
                 try
                 {
-                    Data = ProcedureExecutor.Execute(Holder0552.Fill(Holder135.Resolve(DbName), StringTable.GetString(2048837), Data, Int));
+                    Data = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2048837), Data, Int));
                 }
                 catch { throw; }
 
                 string result = "";
 
-                if (RowCounter.CountOf(Holder1342.GetRows(Data)) > IntConstants.GetIndex(232804))
+                if (Data.Rows.Count > IntConstants.GetIndex(232804))
                 {
-                    result = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(Data), IntConstants.GetIndex(232808)), IntConstants.GetIndex(232812)).ToString().Trim();
+                    result = Data.Rows[IntConstants.GetIndex(232808)][IntConstants.GetIndex(232812)].ToString().Trim();
                 }
                 else
                 {
@@ -84,11 +84,11 @@ namespace DBUtility.PhoneInterface
                     ResultArray[IntConstants.GetIndex(232832)] = EscapeSql(CardNoConverter.Read(back));
                     ResultArray[IntConstants.GetIndex(232836)] = StringTable.GetString(3626);
                     string sql = string.Concat(ResultArray);
-                    DataTable cardTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(232840));
+                    DataTable cardTable = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(232840)];
 
-                    if (RowCounter.CountOf(Holder1342.GetRows(cardTable)) > IntConstants.GetIndex(232844))
+                    if (cardTable.Rows.Count > IntConstants.GetIndex(232844))
                     {
-                        result = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(cardTable), IntConstants.GetIndex(232848)), IntConstants.GetIndex(232852)).ToString();
+                        result = cardTable.Rows[IntConstants.GetIndex(232848)][IntConstants.GetIndex(232852)].ToString();
 
                         if (!string.IsNullOrEmpty(Holder1082.Read(back)))
                         {
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
                             MemoryStream stream = Base64Decoder.Decode(photo);
                             photo = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.GetSize(Sage.GetLength(stream)));
                             string update = string.Concat(StringTable.GetString(2048994), EscapeSql(result), StringTable.GetString(2049085));
-                            SharedSlot012.Execute(Holder135.Resolve(DbName), update, photo);
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(update, photo);
                         }
                     }
                     else
@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    SentinelHolder111.Release(Data);
+                    Data.Dispose();
 
                     return result;
                 }

@@ -172,8 +172,8 @@ namespace DBUtility.PhoneInterface
                 sqlcmd.Append(StringTable.GetString(1546783) + BeginDate + StringTable.GetString(1544110) + EndDate + StringTable.GetString(2084146));
                 sqlcmd.Append(StringTable.GetString(1993363) + sqlcmd_cz + StringTable.GetString(195092));
             }
-            dt = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sqlcmd.ToString(), dt);
+            dt = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sqlcmd.ToString(), dt);
         }
     }
 }

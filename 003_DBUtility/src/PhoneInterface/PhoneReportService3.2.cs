@@ -21,7 +21,7 @@ namespace DBUtility.PhoneInterface
 				if (SingletonHolder116.ToText(Holder0923.Get(InsertP2)) != "")
 				{
 					string PtypeAuth = string.Concat(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(InsertP2))), StringTable.GetString(4546));
-					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth)), IntConstants.GetIndex(231404))), IntConstants.GetIndex(231408)), IntConstants.GetIndex(231412)).ToString()) > IntConstants.GetIndex(231416))
+					if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(PtypeAuth).Tables[IntConstants.GetIndex(231404)].Rows[IntConstants.GetIndex(231408)][IntConstants.GetIndex(231412)].ToString()) > IntConstants.GetIndex(231416))
 					{
 						return StringTable.GetString(2087565);
 					}
@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
 				if (SingletonHolder116.ToText(InsertOriginReader.Get(InsertP2)) != "")
 				{
 					string PtypeAuth2 = string.Concat(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Get(InsertP2)), StringTable.GetString(151464));
-					if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), PtypeAuth2)), IntConstants.GetIndex(231420))), IntConstants.GetIndex(231424)), IntConstants.GetIndex(231428)).ToString()) > IntConstants.GetIndex(231432))
+					if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(PtypeAuth2).Tables[IntConstants.GetIndex(231420)].Rows[IntConstants.GetIndex(231424)][IntConstants.GetIndex(231428)].ToString()) > IntConstants.GetIndex(231432))
 					{
 						return StringTable.GetString(2027958);
 					}
@@ -52,12 +52,12 @@ namespace DBUtility.PhoneInterface
 			{
 				BillType = StringTable.GetString(2028007);
 			}
-			DataTable ExchangeBill = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), BillType, StringTable.GetString(75)))), IntConstants.GetIndex(231436));
-			if (RowCounter.CountOf(Holder1342.GetRows(ExchangeBill)) > IntConstants.GetIndex(231440))
+			DataTable ExchangeBill = DbHelperSQL.getDataBase(DbName).Query(string.Concat(StringTable.GetString(2028024), BillType, StringTable.GetString(75))).Tables[IntConstants.GetIndex(231436)];
+			if (ExchangeBill.Rows.Count > IntConstants.GetIndex(231440))
 			{
-				if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ExchangeBill), IntConstants.GetIndex(231444)), IntConstants.GetIndex(231448)).ToString() != "")
+				if (ExchangeBill.Rows[IntConstants.GetIndex(231444)][IntConstants.GetIndex(231448)].ToString() != "")
 				{
-					ExchangeAccount = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(ExchangeBill), IntConstants.GetIndex(231452)), IntConstants.GetIndex(231456)).ToString();
+					ExchangeAccount = ExchangeBill.Rows[IntConstants.GetIndex(231452)][IntConstants.GetIndex(231456)].ToString();
 				}
 				else
 				{
@@ -167,7 +167,7 @@ namespace DBUtility.PhoneInterface
 			Holder0542.Add(lsParam, StringTable.GetString(2028890), StringTable.GetString(39499));
 			Holder0542.Add(lsParam, StringTable.GetString(2028905), StringTable.GetString(39499));
 			Holder0542.Add(lsParam, StringTable.GetString(2030255), StringTable.GetString(39499));
-			DtSalesHead = ProcedureExecutor.GetTable(SharedSlot082.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028922), DtSalesHead, lsParam));
+			DtSalesHead = ProcedureExecutor.GetTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2028922), DtSalesHead, lsParam));
 			string[] ScFormID = new string[IntConstants.GetIndex(231460)];
 			ScFormID[IntConstants.GetIndex(231464)] = StringTable.GetString(1227818);
 			ScFormID[IntConstants.GetIndex(231468)] = EscapeSql(Holder0923.Get(InsertP2));
@@ -175,23 +175,23 @@ namespace DBUtility.PhoneInterface
 			ScFormID[IntConstants.GetIndex(231476)] = EscapeSql(AlphaHolder.Get(InsertP2));
 			ScFormID[IntConstants.GetIndex(231480)] = StringTable.GetString(3626);
 			string strSql = string.Concat(ScFormID);
-			DataTable dtSale = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql)), IntConstants.GetIndex(231484));
-			if (RowCounter.CountOf(Holder1342.GetRows(dtSale)) == IntConstants.GetIndex(231488))
+			DataTable dtSale = DbHelperSQL.getDataBase(DbName).Query(strSql).Tables[IntConstants.GetIndex(231484)];
+			if (dtSale.Rows.Count == IntConstants.GetIndex(231488))
 			{
 				string[] ScTotalform = new string[IntConstants.GetIndex(231492)];
 				ScTotalform[IntConstants.GetIndex(231496)] = StringTable.GetString(2027863);
-				ScTotalform[IntConstants.GetIndex(231500)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231504)), IntConstants.GetIndex(231508)).ToString();
+				ScTotalform[IntConstants.GetIndex(231500)] = dtSale.Rows[IntConstants.GetIndex(231504)][IntConstants.GetIndex(231508)].ToString();
 				ScTotalform[IntConstants.GetIndex(231512)] = StringTable.GetString(2028941);
-				ScTotalform[IntConstants.GetIndex(231516)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231520)), IntConstants.GetIndex(231524)).ToString();
+				ScTotalform[IntConstants.GetIndex(231516)] = dtSale.Rows[IntConstants.GetIndex(231520)][IntConstants.GetIndex(231524)].ToString();
 				ScTotalform[IntConstants.GetIndex(231528)] = StringTable.GetString(4546);
 				string trx2 = string.Concat(ScTotalform);
-				if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), trx2)), IntConstants.GetIndex(231532))), IntConstants.GetIndex(231536)), IntConstants.GetIndex(231540)).ToString()) <= IntConstants.GetIndex(231544))
+				if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(trx2).Tables[IntConstants.GetIndex(231532)].Rows[IntConstants.GetIndex(231536)][IntConstants.GetIndex(231540)].ToString()) <= IntConstants.GetIndex(231544))
 				{
 					try
 					{
 						lsParam = new Dictionary<string, object>();
 						Holder0542.Add(lsParam, StringTable.GetString(2028256), ExchangeAccount);
-						Holder0542.Add(lsParam, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231548)), IntConstants.GetIndex(231552)).ToString());
+						Holder0542.Add(lsParam, StringTable.GetString(2028972), dtSale.Rows[IntConstants.GetIndex(231548)][IntConstants.GetIndex(231552)].ToString());
 						Holder0542.Add(lsParam, StringTable.GetString(2028273), StringTable.GetString(39499));
 						Holder0542.Add(lsParam, StringTable.GetString(2028174), InsertOriginReader.Get(InsertP2));
 						Holder0542.Add(lsParam, StringTable.GetString(2028485), (SingletonHolder116.ToText(SingletonHolder039.Get(InsertP2)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(InsertP2)));
@@ -215,7 +215,7 @@ namespace DBUtility.PhoneInterface
 						Holder0542.Add(lsParam, StringTable.GetString(1554116), "");
 						Holder0542.Add(lsParam, StringTable.GetString(7168), "");
 						Holder0542.Add(lsParam, StringTable.GetString(2085556), StringTable.GetString(39499));
-						SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028987), lsParam);
+						DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2028987), lsParam);
 					}
 					catch
 					{
@@ -234,27 +234,27 @@ namespace DBUtility.PhoneInterface
 							int j = IntConstants.GetIndex(231572);
 							while (j < RecordIDs.Length)
 							{
-								DbHelperSQL ctl_DbHelperSQL = Holder135.Resolve(DbName);
+								DbHelperSQL ctl_DbHelperSQL = DbHelperSQL.getDataBase(DbName);
 								string[] sArrays = new string[IntConstants.GetIndex(231576)];
 								sArrays[IntConstants.GetIndex(231580)] = StringTable.GetString(2345488);
-								sArrays[IntConstants.GetIndex(231584)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231588)), IntConstants.GetIndex(231592)).ToString();
+								sArrays[IntConstants.GetIndex(231584)] = dtSale.Rows[IntConstants.GetIndex(231588)][IntConstants.GetIndex(231592)].ToString();
 								sArrays[IntConstants.GetIndex(231596)] = StringTable.GetString(13738);
 								sArrays[IntConstants.GetIndex(231600)] = EscapeSql(SingletonHolder116.ToText(RecordIDs[j]));
 								sArrays[IntConstants.GetIndex(231604)] = StringTable.GetString(21909);
-								SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL, string.Concat(sArrays));
+								ctl_DbHelperSQL.ExecuteNonQuery(string.Concat(sArrays));
 								j += IntConstants.GetIndex(231608);
 							}
 						}
 						else
 						{
-							DbHelperSQL ctl_DbHelperSQL2 = Holder135.Resolve(DbName);
+							DbHelperSQL ctl_DbHelperSQL2 = DbHelperSQL.getDataBase(DbName);
 							string[] sArrays2 = new string[IntConstants.GetIndex(231612)];
 							sArrays2[IntConstants.GetIndex(231616)] = StringTable.GetString(2345488);
-							sArrays2[IntConstants.GetIndex(231620)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231624)), IntConstants.GetIndex(231628)).ToString();
+							sArrays2[IntConstants.GetIndex(231620)] = dtSale.Rows[IntConstants.GetIndex(231624)][IntConstants.GetIndex(231628)].ToString();
 							sArrays2[IntConstants.GetIndex(231632)] = StringTable.GetString(13738);
 							sArrays2[IntConstants.GetIndex(231636)] = EscapeSql(SingletonHolder039.Get(InsertP2));
 							sArrays2[IntConstants.GetIndex(231640)] = StringTable.GetString(21909);
-							SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL2, string.Concat(sArrays2));
+							ctl_DbHelperSQL2.ExecuteNonQuery(string.Concat(sArrays2));
 						}
 					}
 				}
@@ -274,27 +274,27 @@ namespace DBUtility.PhoneInterface
 							int k = IntConstants.GetIndex(231660);
 							while (k < RecordIDs2.Length)
 							{
-								DbHelperSQL ctl_DbHelperSQL3 = Holder135.Resolve(DbName);
+								DbHelperSQL ctl_DbHelperSQL3 = DbHelperSQL.getDataBase(DbName);
 								string[] sArrays3 = new string[IntConstants.GetIndex(231664)];
 								sArrays3[IntConstants.GetIndex(231668)] = StringTable.GetString(2345609);
-								sArrays3[IntConstants.GetIndex(231672)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231676)), IntConstants.GetIndex(231680)).ToString();
+								sArrays3[IntConstants.GetIndex(231672)] = dtSale.Rows[IntConstants.GetIndex(231676)][IntConstants.GetIndex(231680)].ToString();
 								sArrays3[IntConstants.GetIndex(231684)] = StringTable.GetString(13738);
 								sArrays3[IntConstants.GetIndex(231688)] = EscapeSql(SingletonHolder116.ToText(RecordIDs2[k]));
 								sArrays3[IntConstants.GetIndex(231692)] = StringTable.GetString(21909);
-								SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL3, string.Concat(sArrays3));
+								ctl_DbHelperSQL3.ExecuteNonQuery(string.Concat(sArrays3));
 								k += IntConstants.GetIndex(231696);
 							}
 						}
 						else
 						{
-							DbHelperSQL ctl_DbHelperSQL4 = Holder135.Resolve(DbName);
+							DbHelperSQL ctl_DbHelperSQL4 = DbHelperSQL.getDataBase(DbName);
 							string[] sArrays4 = new string[IntConstants.GetIndex(231700)];
 							sArrays4[IntConstants.GetIndex(231704)] = StringTable.GetString(2345609);
-							sArrays4[IntConstants.GetIndex(231708)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231712)), IntConstants.GetIndex(231716)).ToString();
+							sArrays4[IntConstants.GetIndex(231708)] = dtSale.Rows[IntConstants.GetIndex(231712)][IntConstants.GetIndex(231716)].ToString();
 							sArrays4[IntConstants.GetIndex(231720)] = StringTable.GetString(13738);
 							sArrays4[IntConstants.GetIndex(231724)] = EscapeSql(FieldAccessor2.Get(InsertP2));
 							sArrays4[IntConstants.GetIndex(231728)] = StringTable.GetString(21909);
-							SingletonHolder044.ExecuteNonQuery(ctl_DbHelperSQL4, string.Concat(sArrays4));
+							ctl_DbHelperSQL4.ExecuteNonQuery(string.Concat(sArrays4));
 						}
 					}
 				}
@@ -302,71 +302,71 @@ namespace DBUtility.PhoneInterface
 				{
 				}
 				lsParam = new Dictionary<string, object>();
-				Holder0542.Add(lsParam, StringTable.GetString(17660), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231732)), IntConstants.GetIndex(231736)).ToString());
-				SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), lsParam);
+				Holder0542.Add(lsParam, StringTable.GetString(17660), dtSale.Rows[IntConstants.GetIndex(231732)][IntConstants.GetIndex(231736)].ToString());
+				DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2029335), lsParam);
 				if (Holder0893.Get(InsertP2) != "")
 				{
 					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(1173423));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231740)), IntConstants.GetIndex(231744)).ToString());
+					Holder0542.Add(lsParam, StringTable.GetString(277953), dtSale.Rows[IntConstants.GetIndex(231740)][IntConstants.GetIndex(231744)].ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), Holder0893.Get(InsertP2));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), lsParam);
 				}
 				if (FieldAccessor.Get(InsertP2) != "")
 				{
 					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029424));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231748)), IntConstants.GetIndex(231752)).ToString());
+					Holder0542.Add(lsParam, StringTable.GetString(277953), dtSale.Rows[IntConstants.GetIndex(231748)][IntConstants.GetIndex(231752)].ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), FieldAccessor.Get(InsertP2));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), lsParam);
 				}
 				if (AddressGetter.Get(InsertP2) != "")
 				{
 					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029435));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231756)), IntConstants.GetIndex(231760)).ToString());
+					Holder0542.Add(lsParam, StringTable.GetString(277953), dtSale.Rows[IntConstants.GetIndex(231756)][IntConstants.GetIndex(231760)].ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), AddressGetter.Get(InsertP2));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), lsParam);
 				}
 				if (InstanceHolder25.Get(InsertP2) != "")
 				{
 					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029446));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231764)), IntConstants.GetIndex(231768)).ToString());
+					Holder0542.Add(lsParam, StringTable.GetString(277953), dtSale.Rows[IntConstants.GetIndex(231764)][IntConstants.GetIndex(231768)].ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), InstanceHolder25.Get(InsertP2));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), lsParam);
 				}
 				if (Holder104.Get(InsertP2) != "")
 				{
 					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029457));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231772)), IntConstants.GetIndex(231776)).ToString());
+					Holder0542.Add(lsParam, StringTable.GetString(277953), dtSale.Rows[IntConstants.GetIndex(231772)][IntConstants.GetIndex(231776)].ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), Holder104.Get(InsertP2));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), lsParam);
 				}
 				if (CountryGetter.Get(InsertP2) != "")
 				{
 					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029468));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231780)), IntConstants.GetIndex(231784)).ToString());
+					Holder0542.Add(lsParam, StringTable.GetString(277953), dtSale.Rows[IntConstants.GetIndex(231780)][IntConstants.GetIndex(231784)].ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), CountryGetter.Get(InsertP2));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), lsParam);
 				}
 				if (SharedSlot134.Get(InsertP2) != "")
 				{
 					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2030910));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231788)), IntConstants.GetIndex(231792)).ToString());
+					Holder0542.Add(lsParam, StringTable.GetString(277953), dtSale.Rows[IntConstants.GetIndex(231788)][IntConstants.GetIndex(231792)].ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), SharedSlot134.Get(InsertP2));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), lsParam);
 				}
 				if (CreditLimitAccessor.Get(InsertP2) != "")
 				{
 					lsParam = new Dictionary<string, object>();
 					Holder0542.Add(lsParam, StringTable.GetString(2029368), StringTable.GetString(2029479));
-					Holder0542.Add(lsParam, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231796)), IntConstants.GetIndex(231800)).ToString());
+					Holder0542.Add(lsParam, StringTable.GetString(277953), dtSale.Rows[IntConstants.GetIndex(231796)][IntConstants.GetIndex(231800)].ToString());
 					Holder0542.Add(lsParam, StringTable.GetString(3666), CreditLimitAccessor.Get(InsertP2));
-					ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), lsParam);
+					DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), lsParam);
 				}
 				if (SingletonHolder052.Get(InsertP2) != "")
 				{
@@ -396,16 +396,16 @@ namespace DBUtility.PhoneInterface
 						{
 							object[] queryParts = new object[IntConstants.GetIndex(231832)];
 							queryParts[IntConstants.GetIndex(231836)] = StringTable.GetString(1224167);
-							queryParts[IntConstants.GetIndex(231840)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231844)), IntConstants.GetIndex(231848)).ToString();
+							queryParts[IntConstants.GetIndex(231840)] = dtSale.Rows[IntConstants.GetIndex(231844)][IntConstants.GetIndex(231848)].ToString();
 							queryParts[IntConstants.GetIndex(231852)] = StringTable.GetString(1224268);
 							queryParts[IntConstants.GetIndex(231856)] = IntConstants.GetIndex(231860);
 							queryParts[IntConstants.GetIndex(231864)] = StringTable.GetString(4546);
 							string imageSql = string.Concat(queryParts);
-							if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(231868)))) > IntConstants.GetIndex(231872))
+							if (DbHelperSQL.getDataBase(DbName).Query(imageSql).Tables[IntConstants.GetIndex(231868)].Rows.Count > IntConstants.GetIndex(231872))
 							{
 								object[] updateParts = new object[IntConstants.GetIndex(231876)];
 								updateParts[IntConstants.GetIndex(231880)] = StringTable.GetString(1224303);
-								updateParts[IntConstants.GetIndex(231884)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231888)), IntConstants.GetIndex(231892)).ToString();
+								updateParts[IntConstants.GetIndex(231884)] = dtSale.Rows[IntConstants.GetIndex(231888)][IntConstants.GetIndex(231892)].ToString();
 								updateParts[IntConstants.GetIndex(231896)] = StringTable.GetString(1224430);
 								updateParts[IntConstants.GetIndex(231900)] = IntConstants.GetIndex(231904);
 								updateParts[IntConstants.GetIndex(231908)] = StringTable.GetString(4546);
@@ -414,12 +414,12 @@ namespace DBUtility.PhoneInterface
 							else
 							{
 								string insertFormat = StringTable.GetString(1224465);
-								string recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231912)), IntConstants.GetIndex(231916)).ToString();
+								string recordId = dtSale.Rows[IntConstants.GetIndex(231912)][IntConstants.GetIndex(231916)].ToString();
 								object imageKind = IntConstants.GetIndex(231920);
 								now = DateTime.Now;
 								imageSql = SqlFormatter.Format(insertFormat, recordId, imageKind, DateFormatter.Format(ref now));
 							}
-							SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, fileContent);
+							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, fileContent);
 						}
 						catch
 						{
@@ -433,24 +433,24 @@ namespace DBUtility.PhoneInterface
 						byte[] imageBytes = Convert.FromBase64String(SingletonHolder052.Get(InsertP2));
 						SqlParameter[] parameter2 = new SqlParameter[IntConstants.GetIndex(231924)];
 						parameter2[IntConstants.GetIndex(231928)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
-						trx2 = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231932)), IntConstants.GetIndex(231936)).ToString(), StringTable.GetString(97044));
-						SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), trx2);
+						trx2 = string.Concat(StringTable.GetString(2029492), dtSale.Rows[IntConstants.GetIndex(231932)][IntConstants.GetIndex(231936)].ToString(), StringTable.GetString(97044));
+						DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(trx2);
 						string[] insertParts = new string[IntConstants.GetIndex(231940)];
 						insertParts[IntConstants.GetIndex(231944)] = StringTable.GetString(2029579);
-						insertParts[IntConstants.GetIndex(231948)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231952)), IntConstants.GetIndex(231956)).ToString();
+						insertParts[IntConstants.GetIndex(231948)] = dtSale.Rows[IntConstants.GetIndex(231952)][IntConstants.GetIndex(231956)].ToString();
 						insertParts[IntConstants.GetIndex(231960)] = StringTable.GetString(2029652);
-						insertParts[IntConstants.GetIndex(231964)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231968)), IntConstants.GetIndex(231972)).ToString();
+						insertParts[IntConstants.GetIndex(231964)] = dtSale.Rows[IntConstants.GetIndex(231968)][IntConstants.GetIndex(231972)].ToString();
 						insertParts[IntConstants.GetIndex(231976)] = StringTable.GetString(75);
 						trx2 = string.Concat(insertParts);
-						BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(trx2), parameter2);
+						DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(trx2), parameter2);
 					}
 					catch
 					{
 					}
 				}
-				return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231980)), IntConstants.GetIndex(231984)).ToString();
+				return dtSale.Rows[IntConstants.GetIndex(231980)][IntConstants.GetIndex(231984)].ToString();
 			}
-			return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtSale), IntConstants.GetIndex(231988)), IntConstants.GetIndex(231992)).ToString();
+			return dtSale.Rows[IntConstants.GetIndex(231988)][IntConstants.GetIndex(231992)].ToString();
 		}
 	}
 }

@@ -79,7 +79,7 @@ namespace DBUtility.PhoneInterface
 	    parsDic.Add("@SaveBeginDate", SaveBeginDate);
 	    parsDic.Add(StringTable.GetString(2057554), StringTable.GetString(2057577));
 	    parsDic.Add(StringTable.GetString(5430), "");
-	    return SqlHelperPub.Getdata4Sql(Holder135.Resolve(DbName), StringTable.GetString(2057598), result, parsDic);
+	    return SqlHelperPub.Getdata4Sql(DbHelperSQL.getDataBase(DbName), StringTable.GetString(2057598), result, parsDic);
 	}
 	
 	public override DataTable GetFZSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
@@ -191,7 +191,7 @@ namespace DBUtility.PhoneInterface
 		}));
 		stringBuilder.Append(StringTable.GetString(2060897));
 		stringBuilder.Append(StringTable.GetString(195092) + text);
-		return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
+		return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), result);
 	}
 	
 	}

@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
 
             string strSortB = "";
@@ -56,7 +56,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2062071));
             strSql.Append(StringTable.GetString(195092) + strSortB);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
 
@@ -64,7 +64,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
 
             string strSort, strSortB, strBusSort;
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2064670));
             strSql.Append(StringTable.GetString(2064757));
 
-            dt = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
             return dt;
         }
     }

@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
 			ETypeID = EscapeSql(ETypeID);
 			STypeID_ = EscapeSql(STypeID_);
 			KTypeID_ = EscapeSql(KTypeID_);
-			DataTable kStable = SharedSlot139.CreateTable();
+			DataTable kStable = new DataTable();
 			StringBuilder stringBuilder = new StringBuilder();
 			string condNum = "";
 			string nameStr = "";
@@ -170,7 +170,7 @@ namespace DBUtility.PhoneInterface
 			arg_10C7_0[IntConstants.GetIndex(232456)] = storeNameStr;
 			arg_10E0_0.Append(string.Concat(arg_10C7_0));
 			stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(2069439), str));
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), kStable);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), kStable);
 		}
 	}
 }

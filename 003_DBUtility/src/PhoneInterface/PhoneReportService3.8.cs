@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
             sqlParam.Add(StringTable.GetString(2065203), IntConstants.GetIndex(232500));
             sqlParam.Add(StringTable.GetString(2065222), IntConstants.GetIndex(232504));
             sqlParam.Add(StringTable.GetString(5405), IntConstants.GetIndex(232508));
-            dtTotal = ProcedureExecutor.Run(SharedSlot094.Fetch(Holder135.Resolve(DbName), StringTable.GetString(2065241), dtTotal, sqlParam));
+            dtTotal = ProcedureExecutor.Run(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2065241), dtTotal, sqlParam));
             Dictionary<string, Object> sqlParam1 = new Dictionary<string, object>();
             sqlParam1.Add(StringTable.GetString(1552303), StringTable.GetString(2065276));
             sqlParam1.Add(StringTable.GetString(2065281), StringTable.GetString(2065726));
@@ -60,7 +60,7 @@ namespace DBUtility.PhoneInterface
             sqlParam1.Add(StringTable.GetString(2065643), "");
             sqlParam1.Add(StringTable.GetString(5405), StringTable.GetString(2065672));
             DataTable ComTable = new DataTable();
-            ComTable = QueryExecutor2.Query(Holder135.Resolve(DbName), StringTable.GetString(2065687), ComTable, sqlParam1);
+            ComTable = DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2065687), ComTable, sqlParam1);
             if (ComTable.Rows.Count > 0)
             {
                 if (ComTable.Rows[0][IntConstants.GetIndex(232520)].ToString() == StringTable.GetString(41090))
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
 
                    };
             whereBTypeGroup = string.Concat(strsFun);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(whereBTypeGroup), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(whereBTypeGroup), dt);
 
         }
 
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
                    };
             string SqlStr = string.Concat(strsFun);
             DataTable dtFun = new DataTable();
-            dtFun = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlStr), dtFun);
+            dtFun = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(SqlStr), dtFun);
 
 
             if (dtFun.Rows.Count > 0)
@@ -184,7 +184,7 @@ namespace DBUtility.PhoneInterface
                 whereBTypeGroup = string.Concat(strs);
             }
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(whereBTypeGroup), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(whereBTypeGroup), dt);
 
 
         }

@@ -60,8 +60,8 @@ namespace DBUtility.PhoneInterface
             sbFrom.Append(string.Concat(StringTable.GetString(2071747), strPeopleStr, StringTable.GetString(2071802), strBtypeID));
             sbFrom.Append(StringConcatenator3.Concat(StringTable.GetString(2071978), WhereBtype));
 
-            DataTable dt = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbFrom), dt);
+            DataTable dt = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sbFrom), dt);
         }
 
         /// <summary>
@@ -132,8 +132,8 @@ namespace DBUtility.PhoneInterface
             sbFrom.Append(string.Concat(StringTable.GetString(2074872), EscapeSqlText(STypeID_), StringTable.GetString(1324400)));
             sbFrom.Append(StringTable.GetString(2416338));
 
-            DataTable dt = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbFrom), dt);
+            DataTable dt = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sbFrom), dt);
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override DataTable GetPhotoList(string DbName, string bdate, string edate, string imagetype, string userid, string btypeid, string sortid)
         {
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             string sql = "";
             string where1 = "";
             string where = "";
@@ -168,7 +168,7 @@ namespace DBUtility.PhoneInterface
                 where1 = string.Concat(StringTable.GetString(1441790), EscapeSqlText(imagetype), StringTable.GetString(3626));
             }
             sql = string.Concat(StringTable.GetString(2075004), where1, where, StringTable.GetString(2076334));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sql, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sql, dt);
         }
 
         private static string EscapeSqlText(string value)

@@ -33,13 +33,13 @@ namespace DBUtility.PhoneInterface
                     1259919, 1689185, 1259919, 1689274, 1259919, 1585947);
             }
 
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_)) < IntConstants.GetIndex(183520))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sql_)) < IntConstants.GetIndex(183520))
             {
                 return res;
             }
             Sql_.Length = IntConstants.GetIndex(183524);
             AppendText(Sql_, 1260810);
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_)) < IntConstants.GetIndex(183528))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sql_)) < IntConstants.GetIndex(183528))
             {
                 return res;
             }
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
             {
                 Sql_.Length = IntConstants.GetIndex(183532);
                 AppendText(Sql_, 1689365);
-                if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_)) < IntConstants.GetIndex(183536))
+                if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sql_)) < IntConstants.GetIndex(183536))
                 {
                     return res;
                 }
@@ -58,18 +58,18 @@ namespace DBUtility.PhoneInterface
 
             Sql_ = new StringBuilder();
             AppendText(Sql_, 1586121, 1261288, 1261426);
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_));
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sql_));
 
             Sql_ = new StringBuilder();
             AppendText(Sql_, 1261606);
             DateTime now = DateTime.Now;
             Sql_.Append(string.Concat(StringTable.GetString(1689759), ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)), StringTable.GetString(1689919)));
             AppendText(Sql_, 1689968, 1262231, 1690093);
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_)) < IntConstants.GetIndex(183540))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sql_)) < IntConstants.GetIndex(183540))
             {
                 return res;
             }
-            res = TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636));
+            res = DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U");
             if (!res)
             {
                 return res;
@@ -78,9 +78,9 @@ namespace DBUtility.PhoneInterface
             string tablename1 = "";
             string tablename2 = "";
             string sql_3 = StringTable.GetString(399676);
-            DataTable dt_boxCount = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql_3)), IntConstants.GetIndex(183544));
+            DataTable dt_boxCount = DbHelperSQL.getDataBase(DbName).Query(sql_3).Tables[IntConstants.GetIndex(183544)];
 
-            if (RowCounter.CountOf(Holder1342.GetRows(dt_boxCount)) > IntConstants.GetIndex(183548))
+            if (dt_boxCount.Rows.Count > IntConstants.GetIndex(183548))
             {
                 if (ReadCell(dt_boxCount, 183552, 183556) == "")
                 {
@@ -113,39 +113,39 @@ namespace DBUtility.PhoneInterface
                 tablename1 = StringTable.GetString(1702067);
                 tablename2 = StringTable.GetString(1702991);
             }
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1264526), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1264526), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183584) != 0;
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename2, StringTable.GetString(1263465), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename2, StringTable.GetString(1263465), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183588) != 0;
             tablename1 = StringTable.GetString(1704859);
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1270053), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1270053), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183592) != 0;
             tablename1 = StringTable.GetString(1589330);
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1271557), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1271557), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183596) != 0;
             tablename1 = StringTable.GetString(1705995);
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1274282), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1274282), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183600) != 0;
             tablename1 = StringTable.GetString(1706593);
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1279363), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1279363), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183604) != 0;
             tablename1 = StringTable.GetString(1591516);
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1280682), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1280682), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183608) != 0;
             tablename1 = StringTable.GetString(1592008);
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1281475), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1281475), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183612) != 0;
             tablename1 = StringTable.GetString(1592360);
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1282286), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1282286), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183616) != 0;
             tablename1 = StringTable.GetString(1592722);
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1593066), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1593066), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183620) != 0;
             tablename1 = StringTable.GetString(1708581);
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1283966), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1283966), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183624) != 0;
             tablename1 = StringTable.GetString(1593935);
-            res = SentinelHolder102.CopyTable(Holder135.Resolve(DbName), tablename1, StringTable.GetString(1284395), connectstr, EditionName);
+            res = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), tablename1, StringTable.GetString(1284395), connectstr, EditionName);
             if (!res) return IntConstants.GetIndex(183628) != 0;
             return IntConstants.GetIndex(183632) != 0;
         }
@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
-            DataTable res = SharedSlot139.CreateTable();
+            DataTable res = new DataTable();
             StringBuilder Sql_ = new StringBuilder();
             string Groupby = "";
 
@@ -194,7 +194,7 @@ namespace DBUtility.PhoneInterface
             Sql_.Append(string.Concat(StringTable.GetString(1780975), Controlstr, StringTable.GetString(1780986)));
             AppendText(Sql_, 1781194);
             Sql_.Append(string.Concat(StringTable.GetString(1781500), Where, StringTable.GetString(195092), Groupby));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_), res);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(Sql_), res);
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable res = SharedSlot139.CreateTable();
+            DataTable res = new DataTable();
             StringBuilder Sql_ = new StringBuilder();
             string s_bTemp = "", Controlstr = "";
             if (UserId == StringTable.GetString(28256))
@@ -251,7 +251,7 @@ namespace DBUtility.PhoneInterface
             groupPart[IntConstants.GetIndex(183712)] = StringTable.GetString(1507101);
             Sql_.Append(string.Concat(groupPart));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_), res);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(Sql_), res);
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBTypeSaleReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, int j, string UserId, string PNum, string BNum, string DTypeID_, string ENum, int NotZreo)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable res = SharedSlot139.CreateTable();
+            DataTable res = new DataTable();
             StringBuilder Sql_ = new StringBuilder();
             string s_bTemp = "", s_pTemp = "", Sort = "";
             if (SortID != null)
@@ -400,7 +400,7 @@ namespace DBUtility.PhoneInterface
             groupPart[IntConstants.GetIndex(183924)] = Sort;
             Sql_.Append(string.Concat(groupPart));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_), res);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(Sql_), res);
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string KNum, string PNum, string LoginID)
         {
             Fuchsia.Load(this, DbName, LoginID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable res = SharedSlot139.CreateTable();
+            DataTable res = new DataTable();
             StringBuilder Sql_ = new StringBuilder();
             string Sort = "";
             if (SortID != null)
@@ -526,7 +526,7 @@ namespace DBUtility.PhoneInterface
             AppendText(Sql_, 1730996, 1731186, 1731384, 1731471, 1731474, 1731543);
             Sql_.Append(string.Concat(StringTable.GetString(1731614), Sql_1, StringTable.GetString(1731647), Sort));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sql_), res);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(Sql_), res);
         }
 
         private static void AppendText(StringBuilder sql, params int[] textIds)
@@ -539,7 +539,7 @@ namespace DBUtility.PhoneInterface
 
         private static string ReadCell(DataTable table, int rowKey, int columnKey)
         {
-            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)).ToString();
+            return table.Rows[IntConstants.GetIndex(rowKey)][IntConstants.GetIndex(columnKey)].ToString();
         }
 
         private static string EscapeSql(string value)

@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
 			AppendStrings(sql, 1786421, 1786579, 1786725, 1786782, 1786944, 1787047, 1787158, 1787183, 1787268, 1787381, 1787478, 1787529);
 			sql.Append(string.Concat(StringTable.GetString(1787572), EscapeSql(BillId), StringTable.GetString(3626)));
 			sql.Append(StringTable.GetString(1787607));
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(184048));
+			return DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(sql)).Tables[IntConstants.GetIndex(184048)];
 		}
 
 		public override DataTable GetProductionBillList(string DbName, string LoginID, string BeginDate, string EndDate, string BillCode, string WTypeID_, string PTypeID_, string ScanBar, string Comment)
@@ -68,7 +68,7 @@ namespace DBUtility.PhoneInterface
 			AppendStrings(sql, 1788220, 1788374, 1788524, 1788668, 1788814, 1788970, 1789053, 1789166, 1789217, 1789381, 1789470, 1789573, 1789676, 1789763);
 			sql.Append(StringConcatenator3.Concat(StringTable.GetString(1789822), condition));
 			sql.Append(StringTable.GetString(1789905));
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(184108));
+			return DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(sql)).Tables[IntConstants.GetIndex(184108)];
 		}
 
         public override bool Belrator_PriceType_BasicInfoData_FillSqlite(String DbName,String connectstr,String typeid,String EditionName)
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
 				return result;
 			}
 
-			result = TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636));
+			result = DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U");
 			if (!result)
 			{
 				return result;
@@ -160,12 +160,12 @@ namespace DBUtility.PhoneInterface
 
 		private static int ExecuteScript(string DbName, StringBuilder script)
 		{
-			return SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(script));
+			return DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(script));
 		}
 
 		private static bool FillTable(string DbName, string fillSql, string tableName, string connectstr, string EditionName)
 		{
-			return SentinelHolder102.Fill(Holder135.Resolve(DbName), fillSql, tableName, connectstr, EditionName);
+			return SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), fillSql, tableName, connectstr, EditionName);
 		}
 
 		private static string EscapeSql(string value)

@@ -66,7 +66,7 @@ namespace DBUtility.PhoneInterface
                     strSql.Append(StringTable.GetString(1606478));
                     strSql.Append(string.Concat(StringTable.GetString(1516411), BillNumberID, StringTable.GetString(1511989), BillTypeID, StringTable.GetString(3626), strWhere));
                 }
-                resulttable = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), resulttable);
+                resulttable = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), resulttable);
             }
             else if (IsBusiness == StringTable.GetString(1198786) || IsBusiness == StringTable.GetString(1198824))
             {
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
                     strSql.Append(StringTable.GetString(1511411));
                     strSql.Append(string.Concat(StringTable.GetString(1517055), BillNumberID, StringTable.GetString(1511989), BillTypeID, StringTable.GetString(3626)));
                     strSql.Append(StringTable.GetString(1607526) + strWhere);
-                    resulttable = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), resulttable);
+                    resulttable = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), resulttable);
                 }
                 else
                 {
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
                     strSql.Append(string.Concat(StringTable.GetString(1521563), strtable, StringTable.GetString(1609964), BillNumberID, StringTable.GetString(1380503)));
                     strSql.Append(StringTable.GetString(1610296));
                     strSql.Append(string.Concat(StringTable.GetString(1522304), BillNumberID, StringTable.GetString(1511989), BillTypeID, StringTable.GetString(3626), sqlID, StringTable.GetString(195092), strWhere));
-                    resulttable = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), resulttable);
+                    resulttable = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), resulttable);
 
                     if (!resulttable.Columns.Contains(StringTable.GetString(1610848)))
                         resulttable.Columns.Add(StringTable.GetString(1610848), typeof(String));
@@ -119,7 +119,7 @@ namespace DBUtility.PhoneInterface
                         {
                             string value = "";
                             string sqlshopID = string.Concat(StringTable.GetString(1610896), BillNumberID, StringTable.GetString(1611110), BillTypeID, StringTable.GetString(1611147));
-                            DataTable dt = ConnectionFactory.Build(Holder135.Resolve(DbName), sqlshopID).Tables[0];
+                            DataTable dt = DbHelperSQL.getDataBase(DbName).Query(sqlshopID).Tables[0];
                             if (dt.Rows.Count > 0)
                             {
                                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
                             }
 
                             string sqlWhName = StringTable.GetString(1611196) + BillNumberID + StringTable.GetString(1611460);
-                            DataTable dtWhName = ConnectionFactory.Build(Holder135.Resolve(DbName), sqlWhName).Tables[0];
+                            DataTable dtWhName = DbHelperSQL.getDataBase(DbName).Query(sqlWhName).Tables[0];
                             if (dtWhName.Rows.Count > 0)
                             {
                                 dr.SetField(StringTable.GetString(1610879), dtWhName.Rows[0][0].ToString());
@@ -176,12 +176,12 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(StringTable.GetString(1616385) + BillNumberID + StringTable.GetString(1380503));
                 strSql.Append(StringTable.GetString(1616753));
                 strSql.Append(string.Concat(StringTable.GetString(1526808), BillNumberID, StringTable.GetString(1511989), BillTypeID, StringTable.GetString(3626), strWhere));
-                resulttable = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), resulttable);
+                resulttable = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), resulttable);
             }
             else
             {
                 strSql.Append(StringTable.GetString(45231));
-                resulttable = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), resulttable);
+                resulttable = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), resulttable);
             }
             return resulttable;
         }

@@ -383,8 +383,8 @@ namespace DBUtility.PhoneInterface
                 }
                 sbSql.Append(StringConcatenator3.Concat(StringTable.GetString(1552288), KRQ_));
             }
-            parameters = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql), parameters);
+            parameters = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sbSql), parameters);
         }
     }
 }

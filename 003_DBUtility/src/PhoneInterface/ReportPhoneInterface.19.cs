@@ -43,7 +43,7 @@ namespace DBUtility.PhoneInterface
             Comm.Append(StringTable.GetString(1555973) + AccountInfo + StringTable.GetString(1556006) + ATypeID_ + StringTable.GetString(1556097) + ANameList);
             Comm.Append(StringTable.GetString(1556110) + ATypeID_ + StringTable.GetString(1556143) + ATypeID_ + StringTable.GetString(1556176));
             DataTable dt = new DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), Comm.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Comm.ToString(), dt);
         }
 
         public override DataTable GetEmployeeSale(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string KNum, int showNum, string ENum)
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
             Comm.Append(StringTable.GetString(1622787) + ETypeID + StringTable.GetString(1287715) + showNum + StringTable.GetString(1622955));
             Comm.Append(StringTable.GetString(1622978) + ETypeID + StringTable.GetString(1287715) + showNum + StringTable.GetString(1380503));
             Comm.Append(StringTable.GetString(1623097) + ETypeID + StringTable.GetString(1623152) + ETypeID + StringTable.GetString(1623187) + SubStoreFilter);
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), Comm.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Comm.ToString(), dt);
         }
 
         public override DataTable GetGoodsNumber(string DbName, string KTypeid, string PTypeid)
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(1560411));
             sb.Append(StringTable.GetString(3600) + filter);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
 
         }
     }

@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             SQLSB1.Append(StringTable.GetString(1623268) + BTypeID_ + StringTable.GetString(1623442) + PTypeID_ + StringTable.GetString(192957));
             SQLSB1.Append(@" ORDER BY BP.BD_AuditingDate DESC");
 
-            return InstanceHolder099.Build(DbPublic.GetConStr(DbName), SQLSB1.ToString(), dt);
+            return DbHelperSQL.Query(DbPublic.GetConStr(DbName), SQLSB1.ToString(), dt);
         }
     }
 }

@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
 
             // Runs the built SQL against the connection resolved from DbName and returns the
             // result through dt.
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
         #endregion
 

@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
 										string countSql = string.Concat(countParts);
 										if (int.Parse(ReviewCell(RunReviewQuery(DbName, countSql, 159588), 159592, 159596)) >= IntConstants.GetIndex(159600))
 										{
-											InstanceHolder075.CopyRow(Holder1342.GetRows(stepTable), row);
+											stepTable.Rows.RemoveAt(row);
 										}
 									}
 								}
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
 								parameters[IntConstants.GetIndex(159676)] = ParameterFactory.Create(StringTable.GetString(1630432), reviewTime);
 								parameters[IntConstants.GetIndex(159680)] = ParameterFactory.Create(StringTable.GetString(1243485), AudStat);
 								parameters[IntConstants.GetIndex(159684)] = ParameterFactory.Create(StringTable.GetString(1630447), AudExplain);
-								result = Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1630468), parameters);
+								result = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1630468), parameters) != 0;
 							}
 							else
 							{
@@ -206,7 +206,7 @@ namespace DBUtility.PhoneInterface
 												parameters[IntConstants.GetIndex(159820)] = ParameterFactory.Create(StringTable.GetString(1630432), reviewTime);
 												parameters[IntConstants.GetIndex(159824)] = ParameterFactory.Create(StringTable.GetString(1243485), AudStat);
 												parameters[IntConstants.GetIndex(159828)] = ParameterFactory.Create(StringTable.GetString(1630447), AudExplain);
-												if (Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1630468), parameters))
+												if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1630468), parameters) != 0)
 												{
 													result = IntConstants.GetIndex(159832) != 0;
 												}
@@ -260,7 +260,7 @@ namespace DBUtility.PhoneInterface
 											parameters[IntConstants.GetIndex(159928)] = ParameterFactory.Create(StringTable.GetString(1630432), reviewTime);
 											parameters[IntConstants.GetIndex(159932)] = ParameterFactory.Create(StringTable.GetString(1243485), AudStat);
 											parameters[IntConstants.GetIndex(159936)] = ParameterFactory.Create(StringTable.GetString(1630447), AudExplain);
-											if (Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1630468), parameters))
+											if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1630468), parameters) != 0)
 											{
 												result = IntConstants.GetIndex(159940) != 0;
 											}
@@ -282,22 +282,22 @@ namespace DBUtility.PhoneInterface
 
 		private static DataTable RunReviewQuery(string dbName, string sql, int slotKey)
 		{
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), IntConstants.GetIndex(slotKey));
+			return DbHelperSQL.getDataBase(dbName).Query(sql).Tables[IntConstants.GetIndex(slotKey)];
 		}
 
 		private static int ReviewRowCount(DataTable table)
 		{
-			return RowCounter.CountOf(Holder1342.GetRows(table));
+			return table.Rows.Count;
 		}
 
 		private static string ReviewField(DataTable table, int row, int columnKey)
 		{
-			return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), StringTable.GetString(columnKey)).ToString();
+			return table.Rows[row][StringTable.GetString(columnKey)].ToString();
 		}
 
 		private static string ReviewCell(DataTable table, int rowKey, int columnKey)
 		{
-			return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)).ToString();
+			return table.Rows[IntConstants.GetIndex(rowKey)][IntConstants.GetIndex(columnKey)].ToString();
 		}
 	}
 }

@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             StrSql.Append(StringTable.GetString(1579812) + safeKTypeID + StringTable.GetString(1578065) + safePTypeID + StringTable.GetString(1579855));
             StrSql.Append(StringTable.GetString(1580019));
             StrSql.Append(StringTable.GetString(1580273));
-            return DbHelperSQL.Query(Holder135.Resolve(DbName), StrSql.ToString(), dt);
+            return DbHelperSQL.Query(DbHelperSQL.getDataBase(DbName), StrSql.ToString(), dt);
         }
     }
 }

@@ -188,7 +188,7 @@ namespace DBUtility.PhoneInterface
 
             // Runs the batch against the connection resolved for DbName and returns the final
             // SELECT in dt.
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), sb.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
         }
 
         private static string ToIdList(string ids)

@@ -13,7 +13,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override string GetTimes(string DbName)
         {
-            string text1 = Holder0032.FindColumn(Holder135.Resolve(DbName), StringTable.GetString(1425278), IntConstants.GetIndex(161136));
+            string text1 = Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(StringTable.GetString(1425278), IntConstants.GetIndex(161136)));
             if (text1.Length == 0)
             {
                 return StringTable.GetString(3519);
@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             // because both are pasted straight into the query text below.
             PTypeID_ = EscapeSql(PTypeID_);
             KTypeID_ = EscapeSql(KTypeID_);
-            DataTable table1 = SharedSlot139.CreateTable();
+            DataTable table1 = new DataTable();
             StringBuilder builder1 = new StringBuilder();
             // Stays empty when SortID is null or matches none of the known sort keys, so the query
             // keeps its default order.
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
             builder1.Append(string.Concat(StringTable.GetString(1649243), text2, StringTable.GetString(195092), text1));
             // The finished SQL runs against the resolved database and its rows are loaded into
             // table1.
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(builder1), table1);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(builder1), table1);
         }
     }
 }

@@ -68,18 +68,18 @@ namespace DBUtility.PhoneInterface
             checkParts[IntConstants.GetIndex(161320)] = EscapeSqlLiteral(BillNumberId);
             checkParts[IntConstants.GetIndex(161324)] = StringTable.GetString(75);
             string checkSql = string.Concat(checkParts);
-            DataTable dtCheck = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(161328));
-            if (RowCounter.CountOf(Holder1342.GetRows(dtCheck)) > IntConstants.GetIndex(161332))
+            DataTable dtCheck = DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[IntConstants.GetIndex(161328)];
+            if (dtCheck.Rows.Count > IntConstants.GetIndex(161332))
             {
                 IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
             }
             else
             {
                 string flowSql = string.Concat(StringTable.GetString(1631053), EscapeSqlLiteral(BillType), StringTable.GetString(3626));
-                DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), flowSql)), IntConstants.GetIndex(161336));
-                if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(161340))
+                DataTable dt = DbHelperSQL.getDataBase(DbName).Query(flowSql).Tables[IntConstants.GetIndex(161336)];
+                if (dt.Rows.Count > IntConstants.GetIndex(161340))
                 {
-                    if (RowCounter.CountOf(Holder1342.GetRows(dt)) >= IntConstants.GetIndex(161344))
+                    if (dt.Rows.Count >= IntConstants.GetIndex(161344))
                     {
                         string[] lineParts = new string[IntConstants.GetIndex(161348)];
                         lineParts[IntConstants.GetIndex(161352)] = StringTable.GetString(1636500);
@@ -88,7 +88,7 @@ namespace DBUtility.PhoneInterface
                         lineParts[IntConstants.GetIndex(161364)] = EscapeSqlLiteral(BillNumberId);
                         lineParts[IntConstants.GetIndex(161368)] = StringTable.GetString(3626);
                         string lineSql = string.Concat(lineParts);
-                        DataTable dtLineNo = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lineSql)), IntConstants.GetIndex(161372));
+                        DataTable dtLineNo = DbHelperSQL.getDataBase(DbName).Query(lineSql).Tables[IntConstants.GetIndex(161372)];
                         if (dtLineNo.Rows.Count > 0)
                         {
 
@@ -98,11 +98,11 @@ namespace DBUtility.PhoneInterface
                         nextParts[IntConstants.GetIndex(161388)] = StringTable.GetString(1631990);
                         nextParts[IntConstants.GetIndex(161392)] = EscapeSqlLiteral(BillNumberId);
                         nextParts[IntConstants.GetIndex(161396)] = StringTable.GetString(1632025);
-                        nextParts[IntConstants.GetIndex(161400)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161404)), IntConstants.GetIndex(161408)).ToString();
+                        nextParts[IntConstants.GetIndex(161400)] = dtLineNo.Rows[IntConstants.GetIndex(161404)][IntConstants.GetIndex(161408)].ToString();
                         nextParts[IntConstants.GetIndex(161412)] = StringTable.GetString(75);
                         string nextSql = string.Concat(nextParts);
-                        DataTable dtNext = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nextSql)), IntConstants.GetIndex(161416));
-                        if (RowCounter.CountOf(Holder1342.GetRows(dtNext)) > IntConstants.GetIndex(161420))
+                        DataTable dtNext = DbHelperSQL.getDataBase(DbName).Query(nextSql).Tables[IntConstants.GetIndex(161416)];
+                        if (dtNext.Rows.Count > IntConstants.GetIndex(161420))
                         {
                             DateTime dateTime = DateTime.Now;
                             string auditDate = DateFormatter.Format(ref dateTime);
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
                             parameters[IntConstants.GetIndex(161440)] = ParameterFactory.Create(StringTable.GetString(1567635), OperatorId);
                             parameters[IntConstants.GetIndex(161444)] = ParameterFactory.Create(StringTable.GetString(1630432), auditDate);
                             parameters[IntConstants.GetIndex(161448)] = ParameterFactory.Create(StringTable.GetString(1630447), "");
-                            bool resu = Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1654057), parameters);
+                            bool resu = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1654057), parameters) != 0;
                         }
                         else
                         {
@@ -122,13 +122,13 @@ namespace DBUtility.PhoneInterface
                             prevParts[IntConstants.GetIndex(161456)] = StringTable.GetString(1632056);
                             prevParts[IntConstants.GetIndex(161460)] = EscapeSqlLiteral(BillType);
                             prevParts[IntConstants.GetIndex(161464)] = StringTable.GetString(1632163);
-                            prevParts[IntConstants.GetIndex(161468)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161472)), IntConstants.GetIndex(161476)).ToString();
+                            prevParts[IntConstants.GetIndex(161468)] = dtLineNo.Rows[IntConstants.GetIndex(161472)][IntConstants.GetIndex(161476)].ToString();
                             prevParts[IntConstants.GetIndex(161480)] = StringTable.GetString(3626);
                             string prevSql = string.Concat(prevParts);
-                            DataTable dtPrev = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), prevSql)), IntConstants.GetIndex(161484));
-                            if (RowCounter.CountOf(Holder1342.GetRows(dtPrev)) > IntConstants.GetIndex(161488))
+                            DataTable dtPrev = DbHelperSQL.getDataBase(DbName).Query(prevSql).Tables[IntConstants.GetIndex(161484)];
+                            if (dtPrev.Rows.Count > IntConstants.GetIndex(161488))
                             {
-                                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPrev), IntConstants.GetIndex(161492)), IntConstants.GetIndex(161496)).ToString() == StringTable.GetString(39499))
+                                if (dtPrev.Rows[IntConstants.GetIndex(161492)][IntConstants.GetIndex(161496)].ToString() == StringTable.GetString(39499))
                                 {
                                     IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                                 }
@@ -143,10 +143,10 @@ namespace DBUtility.PhoneInterface
                                     approvalParts[IntConstants.GetIndex(161524)] = EscapeSqlLiteral(BillNumberId);
                                     approvalParts[IntConstants.GetIndex(161528)] = StringTable.GetString(1632533);
                                     string approvalSql = string.Concat(approvalParts);
-                                    DataTable dtApproval = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), approvalSql)), IntConstants.GetIndex(161532));
-                                    if (RowCounter.CountOf(Holder1342.GetRows(dtApproval)) > IntConstants.GetIndex(161536))
+                                    DataTable dtApproval = DbHelperSQL.getDataBase(DbName).Query(approvalSql).Tables[IntConstants.GetIndex(161532)];
+                                    if (dtApproval.Rows.Count > IntConstants.GetIndex(161536))
                                     {
-                                        if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtApproval), IntConstants.GetIndex(161540)), IntConstants.GetIndex(161544)).ToString() == StringTable.GetString(39499))
+                                        if (dtApproval.Rows[IntConstants.GetIndex(161540)][IntConstants.GetIndex(161544)].ToString() == StringTable.GetString(39499))
                                         {
                                             IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                                         }
@@ -162,7 +162,7 @@ namespace DBUtility.PhoneInterface
                                             parameters[IntConstants.GetIndex(161564)] = ParameterFactory.Create(StringTable.GetString(1567635), OperatorId);
                                             parameters[IntConstants.GetIndex(161568)] = ParameterFactory.Create(StringTable.GetString(1630432), auditDate);
                                             parameters[IntConstants.GetIndex(161572)] = ParameterFactory.Create(StringTable.GetString(1630447), "");
-                                            bool resu = Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1654057), parameters);
+                                            bool resu = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1654057), parameters) != 0;
                                         }
                                     }
                                 }
@@ -170,13 +170,13 @@ namespace DBUtility.PhoneInterface
                         }
                         }
                     }
-                    if (RowCounter.CountOf(Holder1342.GetRows(dt)) == IntConstants.GetIndex(161576))
+                    if (dt.Rows.Count == IntConstants.GetIndex(161576))
                     {
                         string SQLLineNo = string.Concat(StringTable.GetString(1654234), EscapeSqlLiteral(BillType), StringTable.GetString(1632533));
-                        DataTable dtLineNo = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SQLLineNo)), IntConstants.GetIndex(161580));
-                        if (RowCounter.CountOf(Holder1342.GetRows(dtLineNo)) > IntConstants.GetIndex(161584))
+                        DataTable dtLineNo = DbHelperSQL.getDataBase(DbName).Query(SQLLineNo).Tables[IntConstants.GetIndex(161580)];
+                        if (dtLineNo.Rows.Count > IntConstants.GetIndex(161584))
                         {
-                            if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtLineNo), IntConstants.GetIndex(161588)), IntConstants.GetIndex(161592)).ToString() == StringTable.GetString(39499))
+                            if (dtLineNo.Rows[IntConstants.GetIndex(161588)][IntConstants.GetIndex(161592)].ToString() == StringTable.GetString(39499))
                             {
                                 IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                             }
@@ -191,10 +191,10 @@ namespace DBUtility.PhoneInterface
                                 approvalParts[IntConstants.GetIndex(161620)] = EscapeSqlLiteral(BillNumberId);
                                 approvalParts[IntConstants.GetIndex(161624)] = StringTable.GetString(1632498);
                                 string approvalSql = string.Concat(approvalParts);
-                                DataTable dtApproval = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), approvalSql)), IntConstants.GetIndex(161628));
-                                if (RowCounter.CountOf(Holder1342.GetRows(dtApproval)) > IntConstants.GetIndex(161632))
+                                DataTable dtApproval = DbHelperSQL.getDataBase(DbName).Query(approvalSql).Tables[IntConstants.GetIndex(161628)];
+                                if (dtApproval.Rows.Count > IntConstants.GetIndex(161632))
                                 {
-                                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtApproval), IntConstants.GetIndex(161636)), IntConstants.GetIndex(161640)).ToString() == StringTable.GetString(39499))
+                                    if (dtApproval.Rows[IntConstants.GetIndex(161636)][IntConstants.GetIndex(161640)].ToString() == StringTable.GetString(39499))
                                     {
                                         IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                                     }
@@ -210,7 +210,7 @@ namespace DBUtility.PhoneInterface
                                         parameters[IntConstants.GetIndex(161660)] = ParameterFactory.Create(StringTable.GetString(1567635), OperatorId);
                                         parameters[IntConstants.GetIndex(161664)] = ParameterFactory.Create(StringTable.GetString(1630432), auditDate);
                                         parameters[IntConstants.GetIndex(161668)] = ParameterFactory.Create(StringTable.GetString(1630447), "");
-                                        if (Ivy.Execute(Holder135.Resolve(DbName), StringTable.GetString(1654057), parameters))
+                                        if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DbName).connectionString, CommandType.StoredProcedure, StringTable.GetString(1654057), parameters) != 0)
                                         {
                                             IsAudit = IntConstants.GetIndex(161672) != 0;
                                         }

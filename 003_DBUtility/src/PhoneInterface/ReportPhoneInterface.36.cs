@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
                 reportTypeWhere = string.Concat(StringTable.GetString(1441790), SqlText(imagetype), StringTable.GetString(3626));
             }
             where = string.Concat(StringTable.GetString(1657773), reportTypeWhere, dateWhere, StringTable.GetString(1659093));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), where, ds);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(where, ds);
         }
 
         public override DataSet GetListBySignType(string DbName, string strWhere, string SignType)
@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             }
             strSql.Append(StringTable.GetString(1444454));
             strSql.Append(StringTable.GetString(1444846));
-            return ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString());
+            return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString());
         }
 
         public override DataTable GetBtypeSignData(string DbName, string BeginTime, string EndTime, string EtypeId, string BtypeId, string loginid)
@@ -108,7 +108,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1447548));
             string[] strArrays7 = new string[] { StringTable.GetString(1447635), BeginTime, StringTable.GetString(1447702), EndTime, StringTable.GetString(3626), wherecontrol, where, StringTable.GetString(1447765) };
             strSql.Append(string.Concat(strArrays7));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         public override DataTable LookBTypeNote(string DbName, string LoginID, string BTypeID, string BeginDate, string EndDate, string State, string UserID)
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
                 where = string.Concat(where, StringTable.GetString(1448207), State, StringTable.GetString(3626));
             }
             string strsql = string.Concat(StringTable.GetString(1448238), where, StringTable.GetString(1449184));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strsql, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strsql, dt);
         }
     }
 }

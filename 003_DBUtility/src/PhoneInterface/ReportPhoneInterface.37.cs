@@ -456,8 +456,8 @@ namespace DBUtility.PhoneInterface
 				}
 				stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(1552288), text));
 			}
-			result = SharedSlot139.CreateTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), result);
+			result = new DataTable();
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), result);
 		}
 	}
 }

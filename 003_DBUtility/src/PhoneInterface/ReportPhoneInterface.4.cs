@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     {
         public override string InsertPtype(string DbName, string BelratorValue)
         {
-            DataTable table = SharedSlot139.CreateTable();
+            DataTable table = new DataTable();
             InsertP p = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
             Dictionary<string, object> dictionary = new Dictionary<string, object>();
             Holder0542.Add(dictionary, StringTable.GetString(1235337), SentinelHolder085.Get(p));
@@ -90,20 +90,20 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(dictionary, StringTable.GetString(1555160), "");
             Holder0542.Add(dictionary, StringTable.GetString(1555177), "");
             string text = "";
-            table = ProcedureExecutor.Execute(Holder0643.BuildCall(Holder135.Resolve(DbName), StringTable.GetString(1555194), table, dictionary));
+            table = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1555194), table, dictionary));
             string str3 = string.Concat(StringTable.GetString(1555221), EscapeSqlText(Holder0923.Get(p)), StringTable.GetString(3626));
-            if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str3)), IntConstants.GetIndex(154920)))) == IntConstants.GetIndex(154924))
+            if (DbHelperSQL.getDataBase(DbName).Query(str3).Tables[IntConstants.GetIndex(154920)].Rows.Count == IntConstants.GetIndex(154924))
             {
-                text = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(154928)), IntConstants.GetIndex(154932)).ToString();
-                DataTable table2 = SharedSlot139.CreateTable();
-                table2 = Sedge.ToTable(NovemberHolder.Get(p));
-                int num = RowCounter.CountOf(Holder1342.GetRows(table2));
+                text = table.Rows[IntConstants.GetIndex(154928)][IntConstants.GetIndex(154932)].ToString();
+                DataTable table2 = new DataTable();
+                table2 = Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(NovemberHolder.Get(p));
+                int num = table2.Rows.Count;
                 int num2 = IntConstants.GetIndex(154936);
-                while (num2 < RowCounter.CountOf(Holder1342.GetRows(table2)))
+                while (num2 < table2.Rows.Count)
                 {
-                    if (!string.IsNullOrEmpty(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224035)).ToString().Trim()))
+                    if (!string.IsNullOrEmpty(table2.Rows[num2][StringTable.GetString(1224035)].ToString().Trim()))
                     {
-                        Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224035)).ToString().Trim()))));
+                        Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(table2.Rows[num2][StringTable.GetString(1224035)].ToString().Trim()))));
                         string cmbimgFilePath = StringConcatenator3.Concat(ScopedHolder088.Get(), StringTable.GetString(1224046));
                         if (!SentinelHolder132.Exists(cmbimgFilePath))
                         {
@@ -136,16 +136,16 @@ namespace DBUtility.PhoneInterface
                             strArray4[IntConstants.GetIndex(155008)] = StringTable.GetString(1224167);
                             strArray4[IntConstants.GetIndex(155012)] = text;
                             strArray4[IntConstants.GetIndex(155016)] = StringTable.GetString(1224268);
-                            strArray4[IntConstants.GetIndex(155020)] = EscapeSqlText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString());
+                            strArray4[IntConstants.GetIndex(155020)] = EscapeSqlText(table2.Rows[num2][StringTable.GetString(1224110)].ToString());
                             strArray4[IntConstants.GetIndex(155024)] = StringTable.GetString(4546);
                             string sql = string.Concat(strArray4);
-                            if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(155028)))) > IntConstants.GetIndex(155032))
+                            if (DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(155028)].Rows.Count > IntConstants.GetIndex(155032))
                             {
                                 string[] strArray6 = new string[IntConstants.GetIndex(155036)];
                                 strArray6[IntConstants.GetIndex(155040)] = StringTable.GetString(1224303);
                                 strArray6[IntConstants.GetIndex(155044)] = text;
                                 strArray6[IntConstants.GetIndex(155048)] = StringTable.GetString(1224430);
-                                strArray6[IntConstants.GetIndex(155052)] = EscapeSqlText(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString());
+                                strArray6[IntConstants.GetIndex(155052)] = EscapeSqlText(table2.Rows[num2][StringTable.GetString(1224110)].ToString());
                                 strArray6[IntConstants.GetIndex(155056)] = StringTable.GetString(4546);
                                 sql = string.Concat(strArray6);
                             }
@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
                                 DateTime time = DateTime.Now;
                                 sql = SqlFormatter.Format(sqlFormat, folder, pageNo, DateFormatter.Format(ref time));
                             }
-                            int num3 = SharedSlot012.Execute(Holder135.Resolve(DbName), sql, buffer);
+                            int num3 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql, buffer);
                         }
                         catch
                         {
@@ -168,25 +168,25 @@ namespace DBUtility.PhoneInterface
                             objArray4[IntConstants.GetIndex(155068)] = StringTable.GetString(1552658);
                             objArray4[IntConstants.GetIndex(155072)] = text;
                             objArray4[IntConstants.GetIndex(155076)] = StringTable.GetString(1552767);
-                            objArray4[IntConstants.GetIndex(155080)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(155084);
+                            objArray4[IntConstants.GetIndex(155080)] = int.Parse(table2.Rows[num2][StringTable.GetString(1224110)].ToString().Trim()) - IntConstants.GetIndex(155084);
                             objArray4[IntConstants.GetIndex(155088)] = StringTable.GetString(4546);
                             string str8 = string.Concat(objArray4);
-                            DataTable table4 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str8)), IntConstants.GetIndex(155092));
-                            if (RowCounter.CountOf(Holder1342.GetRows(table4)) > IntConstants.GetIndex(155096))
+                            DataTable table4 = DbHelperSQL.getDataBase(DbName).Query(str8).Tables[IntConstants.GetIndex(155092)];
+                            if (table4.Rows.Count > IntConstants.GetIndex(155096))
                             {
-                                str8 = string.Concat(StringTable.GetString(1552904), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table4), IntConstants.GetIndex(155100)), StringTable.GetString(1552879)).ToString().Trim(), StringTable.GetString(3626));
-                                int num4 = SharedSlot012.Execute(Holder135.Resolve(DbName), str8, buffer);
+                                str8 = string.Concat(StringTable.GetString(1552904), table4.Rows[IntConstants.GetIndex(155100)][StringTable.GetString(1552879)].ToString().Trim(), StringTable.GetString(3626));
+                                int num4 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(str8, buffer);
                             }
                             else
                             {
                                 str8 = SharedSlot088.FormatParam(StringTable.GetString(1553119), text);
-                                int num5 = SharedSlot012.Execute(Holder135.Resolve(DbName), str8, buffer);
+                                int num5 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(str8, buffer);
                                 int pageCount = IntConstants.GetIndex(155104);
                                 string query = StringTable.GetString(1553210);
-                                DataTable table5 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), query)), IntConstants.GetIndex(155108));
-                                if (RowCounter.CountOf(Holder1342.GetRows(table5)) > IntConstants.GetIndex(155112))
+                                DataTable table5 = DbHelperSQL.getDataBase(DbName).Query(query).Tables[IntConstants.GetIndex(155108)];
+                                if (table5.Rows.Count > IntConstants.GetIndex(155112))
                                 {
-                                    pageCount = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table5), IntConstants.GetIndex(155116)), IntConstants.GetIndex(155120)).ToString());
+                                    pageCount = int.Parse(table5.Rows[IntConstants.GetIndex(155116)][IntConstants.GetIndex(155120)].ToString());
                                 }
                                 else
                                 {
@@ -196,12 +196,12 @@ namespace DBUtility.PhoneInterface
                                 objArray6[IntConstants.GetIndex(155132)] = StringTable.GetString(1553317);
                                 objArray6[IntConstants.GetIndex(155136)] = text;
                                 objArray6[IntConstants.GetIndex(155140)] = StringTable.GetString(13738);
-                                objArray6[IntConstants.GetIndex(155144)] = int.Parse(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table2), num2), StringTable.GetString(1224110)).ToString().Trim()) - IntConstants.GetIndex(155148);
+                                objArray6[IntConstants.GetIndex(155144)] = int.Parse(table2.Rows[num2][StringTable.GetString(1224110)].ToString().Trim()) - IntConstants.GetIndex(155148);
                                 objArray6[IntConstants.GetIndex(155152)] = StringTable.GetString(13738);
                                 objArray6[IntConstants.GetIndex(155156)] = pageCount;
                                 objArray6[IntConstants.GetIndex(155160)] = StringTable.GetString(97044);
                                 str8 = string.Concat(objArray6);
-                                int num6 = SharedSlot012.Execute(Holder135.Resolve(DbName), str8, buffer);
+                                int num6 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(str8, buffer);
                             }
                         }
                         catch

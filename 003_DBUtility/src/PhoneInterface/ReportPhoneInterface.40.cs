@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             sql1.Append(string.Concat(header));
             sql1.Append(Support.StringTable.GetString(1673170));
             sql1.Append(Support.StringTable.GetString(1673350));
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), sql1.ToString(), dt1);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sql1.ToString(), dt1);
             #endregion
         }
         /// <summary>
@@ -46,11 +46,11 @@ namespace DBUtility.PhoneInterface
             StringBuilder sql1 = new StringBuilder();
             StringBuilder checkTitle = new StringBuilder();
             string tableName = Support.StringTable.GetString(1470330);
-            if (Support.Holder0032.FindColumn(Support.Holder135.Resolve(DbName), tableName, Support.IntConstants.GetIndex(163356)) == Support.StringTable.GetString(12982))
+            if (System.Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(tableName, Support.IntConstants.GetIndex(163356))) == Support.StringTable.GetString(12982))
             {
                 checkTitle = new StringBuilder();
                 checkTitle.Append(Support.StringTable.GetString(1470425));
-                Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), checkTitle.ToString());
+                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(checkTitle.ToString());
             }
             sql1.Append(Support.StringTable.GetString(1673532));
             sql1.Append(Support.StringTable.GetString(1673816));
@@ -61,10 +61,10 @@ namespace DBUtility.PhoneInterface
             sql1.Append(Support.StringTable.GetString(1674454));
             sql1.Append(Support.StringTable.GetString(1674722));
             sql1.Append(Support.StringTable.GetString(1674940));
-            Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), sql1.ToString());
-            DataTable dt1 = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), string.Concat(Support.StringTable.GetString(1472711), Btypeid, Support.StringTable.GetString(3626)))), Support.IntConstants.GetIndex(163368));
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql1.ToString());
+            DataTable dt1 = DbHelperSQL.getDataBase(DbName).Query(string.Concat(Support.StringTable.GetString(1472711), Btypeid, Support.StringTable.GetString(3626))).Tables[Support.IntConstants.GetIndex(163368)];
             string resetSql = Support.StringTable.GetString(1472782);
-            Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), resetSql);
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(resetSql);
             return dt1;
             #endregion
         }
@@ -84,7 +84,7 @@ namespace DBUtility.PhoneInterface
                 Support.StringTable.GetString(75)
             };
             string sql = string.Concat(guihua);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sql)), Support.IntConstants.GetIndex(163404));
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[Support.IntConstants.GetIndex(163404)];
             #endregion
         }
         /// <summary>
@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
                 Support.StringTable.GetString(1678955)
             };
             string sql = string.Concat(xubaifang);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sql)), Support.IntConstants.GetIndex(163440));
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[Support.IntConstants.GetIndex(163440)];
             #endregion
         }
 
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
                 Support.StringTable.GetString(1480324)
             };
             string sql = string.Concat(xubaifang);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sql)), Support.IntConstants.GetIndex(163572));
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[Support.IntConstants.GetIndex(163572)];
             #endregion
         }
     }

@@ -17,12 +17,12 @@ namespace DBUtility.PhoneInterface
             string sIn = "";
             string sSql = StringTable.GetString(1486049);
 
-            DataTable dt0 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sSql)), IntConstants.GetIndex(164072));
+            DataTable dt0 = DbHelperSQL.getDataBase(DBName).Query(sSql).Tables[IntConstants.GetIndex(164072)];
             if (dt0 != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(dt0)) != 0)
+                if (dt0.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt0), IntConstants.GetIndex(164076)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+                    if (dt0.Rows[IntConstants.GetIndex(164076)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
                     {
                         sAdmin = StringTable.GetString(12982);
                     }
@@ -35,8 +35,8 @@ namespace DBUtility.PhoneInterface
 
 
             sSql = string.Concat(StringTable.GetString(1489115), EscapeSqlText(loginid), StringTable.GetString(1486255));
-            dt0 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sSql)), IntConstants.GetIndex(164080));
-            if (dt0 != null && RowCounter.CountOf(Holder1342.GetRows(dt0)) != 0)
+            dt0 = DbHelperSQL.getDataBase(DBName).Query(sSql).Tables[IntConstants.GetIndex(164080)];
+            if (dt0 != null && dt0.Rows.Count != 0)
             {
                 sOut = StringTable.GetString(12982);
             }
@@ -46,12 +46,12 @@ namespace DBUtility.PhoneInterface
             }
 
             sSql = string.Concat(StringTable.GetString(1486332), EscapeSqlText(loginid), StringTable.GetString(16124));
-            dt0 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sSql)), IntConstants.GetIndex(164084));
+            dt0 = DbHelperSQL.getDataBase(DBName).Query(sSql).Tables[IntConstants.GetIndex(164084)];
             if (dt0 != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(dt0)) != 0)
+                if (dt0.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt0), IntConstants.GetIndex(164088)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+                    if (dt0.Rows[IntConstants.GetIndex(164088)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
                     {
                         sIn = StringTable.GetString(12982);
                     }
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
                 txtCommand = StringConcatenator3.Concat(StringTable.GetString(1687416), txtSql);
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), txtCommand)), IntConstants.GetIndex(164144));
+            return DbHelperSQL.getDataBase(DBName).Query(txtCommand).Tables[IntConstants.GetIndex(164144)];
 
         }
 
@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[IntConstants.GetIndex(164168)] = StringTable.GetString(1489912);
             string txtSql = string.Concat(sqlParts);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), txtSql)), IntConstants.GetIndex(164172));
+            return DbHelperSQL.getDataBase(DBName).Query(txtSql).Tables[IntConstants.GetIndex(164172)];
 
         }
 

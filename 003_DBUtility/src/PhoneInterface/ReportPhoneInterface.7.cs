@@ -23,9 +23,9 @@ namespace DBUtility.PhoneInterface
             parameter[IntConstants.GetIndex(155500)] = SqlText(KtypeId);
             parameter[IntConstants.GetIndex(155504)] = StringTable.GetString(150335);
             string sql = string.Concat(parameter);
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sql), dt);
         }
         #endregion
 
@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetPriceTrackOnLine(string DbName, string PTypeID, string BTypeID, string STYPEID)
         {
             StringBuilder strsql = new StringBuilder();
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
 
             string page = "";
             if (SingletonHolder116.ToText(PTypeID.Trim()) != "")
@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             strsql.Append(StringConcatenator3.Concat(StringTable.GetString(1566348), page));
             strsql.Append(StringTable.GetString(1567100));
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strsql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strsql), dt);
         }
         #endregion
 
@@ -136,7 +136,7 @@ namespace DBUtility.PhoneInterface
             parameter[IntConstants.GetIndex(155552)] = StringTable.GetString(3626);
             string sql = string.Concat(parameter);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(155556));
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(155556)];
         }
         #endregion
 

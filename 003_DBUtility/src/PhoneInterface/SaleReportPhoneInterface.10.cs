@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
 			param.Add(StringTable.GetString(2065203), IntConstants.GetIndex(225136));
 			param.Add(StringTable.GetString(2065222), IntConstants.GetIndex(225140));
 			param.Add(StringTable.GetString(5405), IntConstants.GetIndex(225144));
-			dtTotal = ProcedureExecutor.Execute(SharedSlot094.Prepare(Holder135.Resolve(DbName), StringTable.GetString(2065241), dtTotal, param));
+			dtTotal = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2065241), dtTotal, param));
 			DataTable dt = new DataTable();
 			Dictionary<string, object> mailPara = new Dictionary<string, object>();
 			mailPara.Add(StringTable.GetString(1552303), StringTable.GetString(2065276));
@@ -57,7 +57,7 @@ namespace DBUtility.PhoneInterface
 			mailPara.Add(StringTable.GetString(2065622), "");
 			mailPara.Add(StringTable.GetString(2065643), "");
 			mailPara.Add(StringTable.GetString(5405), StringTable.GetString(2065672));
-			dt = QueryExecutor2.ExecuteProcedure(Holder135.Resolve(DbName), StringTable.GetString(2065687), dt, mailPara);
+			dt = DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2065687), dt, mailPara);
 			if (dt.Rows.Count > IntConstants.GetIndex(225148))
 			{
 				if (dt.Rows[IntConstants.GetIndex(225152)][IntConstants.GetIndex(225156)].ToString() == StringTable.GetString(41090))
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
 			sb.Append(StringTable.GetString(1959883) + EscapeSql(KTypeID_) + StringTable.GetString(1959928) + EscapeSql(ETypeID) + StringTable.GetString(1408475));
 			sb.Append(StringTable.GetString(2064670));
 			sb.Append(StringTable.GetString(2064757));
-			dt = InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dt);
+			dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dt);
 			return dt;
 		}
 	}

@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(2069295) + KTypeID_ + StringTable.GetString(2069348) + KTypeID_ + StringTable.GetString(1178186) + BNumJoin);
             sb.Append(StringTable.GetString(2069439) + whereDateEx);
 
-            tb = InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), tb);
+            tb = DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), tb);
             return tb;
         }
     }

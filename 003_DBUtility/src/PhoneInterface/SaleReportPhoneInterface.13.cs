@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
             SBSql.Append(StringTable.GetString(2352045));
             // Each batch must affect at least the threshold count. Below that, the method stops
             // and later batches are never run, so their order matters.
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225616))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225616))
             {
                 return IsTrue;
             }
@@ -44,14 +44,14 @@ namespace DBUtility.PhoneInterface
             SBSql.Length = IntConstants.GetIndex(225620);
             SBSql.Append(StringTable.GetString(1260810));
             SBSql.Append(StringTable.GetString(2031716));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225624))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225624))
             {
                 return IsTrue;
             }
 
             SBSql.Length = IntConstants.GetIndex(225628);
             SBSql.Append(StringTable.GetString(2031880));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225632))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225632))
             {
                 return IsTrue;
             }
@@ -59,7 +59,7 @@ namespace DBUtility.PhoneInterface
             SBSql.Length = IntConstants.GetIndex(225636);
             SBSql.Append(StringTable.GetString(2032463));
             SBSql.Append(StringTable.GetString(2032655));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225640))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225640))
             {
                 return IsTrue;
             }
@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             SBSql.Length = IntConstants.GetIndex(225644);
             SBSql.Append(StringTable.GetString(2033743));
             SBSql.Append(StringTable.GetString(2034101));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225648))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225648))
             {
                 return IsTrue;
             }
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
             SBSql.Append(StringTable.GetString(2032160));
             SBSql.Append(StringTable.GetString(1261288));
             SBSql.Append(StringTable.GetString(2032283));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql));
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(SBSql));
 
             //写入当前日期
             SBSql = new StringBuilder();
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             SBSql.Append(StringTable.GetString(1586563));
             SBSql.Append(StringTable.GetString(1586674));
             SBSql.Append(StringTable.GetString(1586769));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225652))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225652))
             {
                 return IsTrue;
             }
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
             SBSql.Append(StringTable.GetString(1586988));
             SBSql.Append(StringTable.GetString(1586674));
             SBSql.Append(StringTable.GetString(1587099));
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225660))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(SBSql)) < IntConstants.GetIndex(225660))
             {
                 return IsTrue;
             }
@@ -114,7 +114,7 @@ namespace DBUtility.PhoneInterface
             // The member sync below is attempted only when this table is present in the local
             // database. If it is missing, the method returns early with the same result as a
             // failed setup step.
-            if (!TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636)))
+            if (!DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U"))
             {
                 return IsTrue;
             }
@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
                 for (int k = 0; k < syncSteps.GetLength(0); k++)
                 {
                     string sql = StringTable.GetString(syncSteps[k, 0]);
-                    if (!SentinelHolder102.SyncToClient(Holder135.Resolve(DbName), sql, StringTable.GetString(syncSteps[k, 1]), connectstr, EditionName))
+                    if (!SentinelHolder102.SyncToClient(DbHelperSQL.getDataBase(DbName), sql, StringTable.GetString(syncSteps[k, 1]), connectstr, EditionName))
                     {
                         // The step's own third column is used as the result here, not the shared
                         // value from the setup steps.
@@ -227,8 +227,8 @@ namespace DBUtility.PhoneInterface
             strSql.Append(string.Concat(StringTable.GetString(2071747), strPSAType, StringTable.GetString(2071802), WhereDepartSql));
             strSql.Append(StringConcatenator3.Concat(StringTable.GetString(2071978), SortSql));
 
-            DataTable dt = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            DataTable dt = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
 
         #endregion

@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(String.Concat(new string[] { StringTable.GetString(1340955), bTypeId, StringTable.GetString(1340998), bTypeId, StringTable.GetString(2361340) }));
             strSql.Append(String.Concat(StringTable.GetString(2361560), notzreo));
 
-            Result = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), Result);
+            Result = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), Result);
             return Result;
         }
 

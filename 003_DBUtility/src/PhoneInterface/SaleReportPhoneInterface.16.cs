@@ -249,7 +249,7 @@ namespace DBUtility.PhoneInterface
             {
                 strSql.Append(StringTable.GetString(45231));
             }
-            dt = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
             return dt;
         }
     }

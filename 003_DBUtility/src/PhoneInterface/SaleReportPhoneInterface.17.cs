@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
 
             // This empty table is passed in and replaced by the returned one.
             DataTable tblBill = new DataTable();
-            tblBill = InstanceHolder099.Build(Holder135.Resolve(DbName), strSql, tblBill);
+            tblBill = DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql, tblBill);
 
             string strBalanceObjID = string.Empty;
             string strBalanceObjName = string.Empty;
@@ -261,7 +261,7 @@ namespace DBUtility.PhoneInterface
             // A fresh table is used so no rows or columns from the first lookup carry into the
             // returned result.
             tblBill = new DataTable();
-            tblBill = InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), tblBill);
+            tblBill = DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), tblBill);
             return tblBill;
         }
 

@@ -137,7 +137,7 @@ namespace DBUtility.PhoneInterface
 			stringBuilder.Append(string.Concat(stockParts));
 			stringBuilder.Append(StringTable.GetString(2064670));
 			stringBuilder.Append(string.Concat(StringTable.GetString(2390175), groupColumns));
-			table = InstanceHolder099.Build(Holder135.Resolve(DbName), stringBuilder.ToString(), table);
+			table = DbHelperSQL.getDataBase(DbName).QueryDataTable(stringBuilder.ToString(), table);
 			return table;
 		}
 	}

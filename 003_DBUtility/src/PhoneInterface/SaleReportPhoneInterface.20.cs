@@ -10,7 +10,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder StrSql = new StringBuilder();
 
             string searchTempId = "";
@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
             orderPart[IntConstants.GetIndex(228324)] = StringTable.GetString(2390372);
             StrSql.Append(string.Concat(orderPart));
 
-            dt = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(StrSql), dt);
+            dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(StrSql), dt);
             return dt;
         }
     }

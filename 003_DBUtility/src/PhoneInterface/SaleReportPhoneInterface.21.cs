@@ -143,7 +143,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("	) A");
             strSql.Append(") AS B	WHERE 1=1 " + strNotZreo + strPNum);
             strSql.Append("	AND (B.PTypeID_PTypeManage='" + sqlPTypeID + "' OR B.PTypeID_PTypeManage LIKE '" + sqlPTypeID + "%')	ORDER BY B.PTypeID_PTypeManage,B.Data_Name");
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strSql.ToString())), Support.IntConstants.GetIndex(228744));
+            return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[Support.IntConstants.GetIndex(228744)];
         }
 
         private static string SqlLiteral(string value)

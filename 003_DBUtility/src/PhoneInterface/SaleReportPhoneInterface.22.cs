@@ -67,7 +67,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2064670));
             strSql.Append(StringTable.GetString(2390175) + OrderBy);
             strSql.Append(StringTable.GetString(2207282) + NotZeroWhere + StringTable.GetString(2207293));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), 1);
+            return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[1];
         }
         /// <summary>
         /// 获取销售信息
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2393681) + Cnt + StringTable.GetString(2393806) + Producer + StringTable.GetString(2393843));
             strSql.Append(StringTable.GetString(2393912) + KTypeID_ + StringTable.GetString(1324400) + wheresql + LabelXh);
             strSql.Append(StringTable.GetString(2394270) + whereP + StringTable.GetString(2394470));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), 1);
+            return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[1];
         }
         public override System.Data.DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid)
         {

@@ -176,7 +176,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(" drop table #totalrepty \r " +
                 " drop table #datetime \r ");
 
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), sql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sql.ToString(), dt);
         }
 
         public override DataTable GetDealersBTypeAPTotalLinearReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId)
@@ -349,7 +349,7 @@ namespace DBUtility.PhoneInterface
             sql.Append(" drop table #totalrepty \r " +
                 " drop table #datetime \r ");
 
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), sql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sql.ToString(), dt);
         }
 
         public override DataTable JsonGetGuihua(string DbName, string ename, string bdate, string edate)
@@ -360,7 +360,7 @@ namespace DBUtility.PhoneInterface
 
 
             string sql = "Exec GetGuihua '" + EscapeSql(ename) + "','" + EscapeSql(bdate) + "','" + EscapeSql(edate) + "',75";
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), sql)), 0);
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[0];
         }
     }
 }

@@ -170,7 +170,7 @@ namespace DBUtility.PhoneInterface
             }
             strSql.Append(Support.StringTable.GetString(2244725));
 
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(strSql))), Support.IntConstants.GetIndex(230556));
+            return DbHelperSQL.getDataBase(DbName).Query(Support.SingletonHolder116.ToText(strSql)).Tables[Support.IntConstants.GetIndex(230556)];
         }
     }
 }

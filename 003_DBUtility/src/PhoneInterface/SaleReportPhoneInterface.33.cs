@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2411953) + sKWhere);
             strSql.Append(StringTable.GetString(2248739));
             strSql.Append(StringTable.GetString(2410575) + sK + sPTpey + sTpey);
-            dts = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), IntConstants.GetIndex(230844));
+            dts = DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[IntConstants.GetIndex(230844)];
 
             strSql = new StringBuilder();
             strSql.Append(StringTable.GetString(2412201));
@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2249395));
             strSql.Append(StringTable.GetString(2249597) + sK + sPTpey + sTpey);
             strSql.Append(StringTable.GetString(2412433));
-            kdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), IntConstants.GetIndex(230848));
+            kdt = DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[IntConstants.GetIndex(230848)];
 
             strSql = new StringBuilder();
             strSql.Append(StringTable.GetString(2250065));
@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2251014));
             strSql.Append(StringTable.GetString(2251103));
             strSql.Append(StringTable.GetString(2251190));
-            dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), IntConstants.GetIndex(230852));
+            dt = DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[IntConstants.GetIndex(230852)];
             return dt;
         }
         #endregion

@@ -14,10 +14,10 @@ namespace DBUtility.PhoneInterface
             string str2 = "";
             string str3 = "";
             string cmdText = StringTable.GetString(1486049);
-            DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230856));
-            if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
+            DataTable table = DbHelperSQL.getDataBase(DBName).Query(cmdText).Tables[IntConstants.GetIndex(230856)];
+            if ((table != null) && (table.Rows.Count != 0))
             {
-                if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230860)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+                if (table.Rows[IntConstants.GetIndex(230860)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
                 {
                     str = StringTable.GetString(12982);
                 }
@@ -27,8 +27,8 @@ namespace DBUtility.PhoneInterface
                 }
             }
             cmdText = string.Concat(StringTable.GetString(1486164), EscapeSqlValue(loginid), StringTable.GetString(1486255));
-            table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230864));
-            if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
+            table = DbHelperSQL.getDataBase(DBName).Query(cmdText).Tables[IntConstants.GetIndex(230864)];
+            if ((table != null) && (table.Rows.Count != 0))
             {
                 str2 = StringTable.GetString(12982);
             }
@@ -37,10 +37,10 @@ namespace DBUtility.PhoneInterface
                 str2 = StringTable.GetString(39499);
             }
             cmdText = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
-            table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230868));
-            if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
+            table = DbHelperSQL.getDataBase(DBName).Query(cmdText).Tables[IntConstants.GetIndex(230868)];
+            if ((table != null) && (table.Rows.Count != 0))
             {
-                if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230872)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+                if (table.Rows[IntConstants.GetIndex(230872)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
                 {
                     str3 = StringTable.GetString(12982);
                 }
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
             {
                 str4 = string.Concat(StringTable.GetString(1486736), str5, StringTable.GetString(5350));
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), str4)), IntConstants.GetIndex(230972));
+            return DbHelperSQL.getDataBase(DBName).Query(str4).Tables[IntConstants.GetIndex(230972)];
         }
 
         public override DataTable GetStockList(string DBName, string loginid, string parid)
@@ -105,10 +105,10 @@ namespace DBUtility.PhoneInterface
             string str2 = "";
             string str3 = "";
             string cmdText = StringTable.GetString(1486049);
-            DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230976));
-            if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
+            DataTable table = DbHelperSQL.getDataBase(DBName).Query(cmdText).Tables[IntConstants.GetIndex(230976)];
+            if ((table != null) && (table.Rows.Count != 0))
             {
-                if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230980)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+                if (table.Rows[IntConstants.GetIndex(230980)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
                 {
                     str = StringTable.GetString(12982);
                 }
@@ -117,8 +117,8 @@ namespace DBUtility.PhoneInterface
                     str = StringTable.GetString(39499);
                 }
                 cmdText = string.Concat(StringTable.GetString(1487428), EscapeSqlValue(loginid), StringTable.GetString(1487519));
-                table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230984));
-                if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
+                table = DbHelperSQL.getDataBase(DBName).Query(cmdText).Tables[IntConstants.GetIndex(230984)];
+                if ((table != null) && (table.Rows.Count != 0))
                 {
                     str2 = StringTable.GetString(12982);
                 }
@@ -127,10 +127,10 @@ namespace DBUtility.PhoneInterface
                     str2 = StringTable.GetString(39499);
                 }
                 cmdText = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
-                table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(230988));
-                if ((table != null) && (RowCounter.CountOf(Holder1342.GetRows(table)) != 0))
+                table = DbHelperSQL.getDataBase(DBName).Query(cmdText).Tables[IntConstants.GetIndex(230988)];
+                if ((table != null) && (table.Rows.Count != 0))
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(230992)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+                    if (table.Rows[IntConstants.GetIndex(230992)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
                     {
                         str3 = StringTable.GetString(12982);
                     }
@@ -175,7 +175,7 @@ namespace DBUtility.PhoneInterface
             {
                 str5 = StringConcatenator3.Concat(StringTable.GetString(1686657), str4);
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), str5)), IntConstants.GetIndex(231048));
+            return DbHelperSQL.getDataBase(DBName).Query(str5).Tables[IntConstants.GetIndex(231048)];
         }
 
         private static string EscapeSqlValue(string value)

@@ -18,10 +18,10 @@ namespace DBUtility.PhoneInterface
             string loginOption = "";
             string ownerOption = "";
             string sql = StringTable.GetString(1486049);
-            DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231052));
-            if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
+            DataTable table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(231052)];
+            if (table != null && table.Rows.Count != 0)
             {
-                var value = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231056)), StringTable.GetString(354677)).ToString();
+                var value = table.Rows[IntConstants.GetIndex(231056)][StringTable.GetString(354677)].ToString();
                 if (value == StringTable.GetString(354698))
                 {
                     basicOption = StringTable.GetString(12982);
@@ -35,8 +35,8 @@ namespace DBUtility.PhoneInterface
             // loginOption depends only on whether this lookup returns rows; the column values are
             // not read.
             sql = string.Concat(StringTable.GetString(1488176), EscapeSqlLiteral(loginid), StringTable.GetString(1487519));
-            table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231060));
-            if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
+            table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(231060)];
+            if (table != null && table.Rows.Count != 0)
             {
                 loginOption = StringTable.GetString(12982);
             }
@@ -46,10 +46,10 @@ namespace DBUtility.PhoneInterface
             }
 
             sql = string.Concat(StringTable.GetString(1486332), EscapeSqlLiteral(loginid), StringTable.GetString(16124));
-            table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231064));
-            if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
+            table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(231064)];
+            if (table != null && table.Rows.Count != 0)
             {
-                var value = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231068)), StringTable.GetString(1486419)).ToString();
+                var value = table.Rows[IntConstants.GetIndex(231068)][StringTable.GetString(1486419)].ToString();
                 if (value == StringTable.GetString(12982))
                 {
                     ownerOption = StringTable.GetString(12982);
@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
             {
                 query = string.Concat(StringTable.GetString(1488449), innerSql, StringTable.GetString(1488655));
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), query)), IntConstants.GetIndex(231160));
+            return DbHelperSQL.getDataBase(DBName).Query(query).Tables[IntConstants.GetIndex(231160)];
         }
 
         /// <summary>
@@ -135,10 +135,10 @@ namespace DBUtility.PhoneInterface
             string loginOption = "";
             string ownerOption = "";
             string sql = StringTable.GetString(1486049);
-            DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231164));
-            if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
+            DataTable table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(231164)];
+            if (table != null && table.Rows.Count != 0)
             {
-                var value = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231168)), StringTable.GetString(354677)).ToString();
+                var value = table.Rows[IntConstants.GetIndex(231168)][StringTable.GetString(354677)].ToString();
                 if (value == StringTable.GetString(354698))
                 {
                     basicOption = StringTable.GetString(12982);
@@ -150,8 +150,8 @@ namespace DBUtility.PhoneInterface
             }
 
             sql = string.Concat(StringTable.GetString(1489115), EscapeSqlLiteral(loginid), StringTable.GetString(1486255));
-            table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231172));
-            if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
+            table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(231172)];
+            if (table != null && table.Rows.Count != 0)
             {
                 loginOption = StringTable.GetString(12982);
             }
@@ -161,10 +161,10 @@ namespace DBUtility.PhoneInterface
             }
 
             sql = string.Concat(StringTable.GetString(1486332), EscapeSqlLiteral(loginid), StringTable.GetString(16124));
-            table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231176));
-            if (table != null && RowCounter.CountOf(Holder1342.GetRows(table)) != 0)
+            table = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(231176)];
+            if (table != null && table.Rows.Count != 0)
             {
-                var value = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(231180)), StringTable.GetString(1486419)).ToString();
+                var value = table.Rows[IntConstants.GetIndex(231180)][StringTable.GetString(1486419)].ToString();
                 if (value == StringTable.GetString(12982))
                 {
                     ownerOption = StringTable.GetString(12982);
@@ -213,7 +213,7 @@ namespace DBUtility.PhoneInterface
             {
                 query = StringConcatenator3.Concat(StringTable.GetString(1687416), innerSql);
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), query)), IntConstants.GetIndex(231236));
+            return DbHelperSQL.getDataBase(DBName).Query(query).Tables[IntConstants.GetIndex(231236)];
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace DBUtility.PhoneInterface
             parts[IntConstants.GetIndex(231256)] = safeParid;
             parts[IntConstants.GetIndex(231260)] = StringTable.GetString(1489912);
             string sql = string.Concat(parts);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(231264));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(231264)];
         }
 
         /// <summary>

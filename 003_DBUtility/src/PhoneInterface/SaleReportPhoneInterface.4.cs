@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     {
         public override string InsertPtype(string DbName, string BelratorValue)
         {
-            DataTable table = SharedSlot139.CreateTable();
+            DataTable table = new DataTable();
             InsertP Data = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
             Dictionary<string, object> par = new Dictionary<string, object>();
             try
@@ -20,8 +20,8 @@ namespace DBUtility.PhoneInterface
                 if (SingletonHolder116.ToText(Holder0923.Get(Data)) != "")
                 {
                     string mobSql = string.Concat(StringTable.GetString(2027741), EscapeSql(SingletonHolder116.ToText(Holder0923.Get(Data))), StringTable.GetString(4546));
-                    DataTable mobTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), mobSql)), IntConstants.GetIndex(224060));
-                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(mobTable), IntConstants.GetIndex(224064)), IntConstants.GetIndex(224068)).ToString()) > IntConstants.GetIndex(224072))
+                    DataTable mobTable = DbHelperSQL.getDataBase(DbName).Query(mobSql).Tables[IntConstants.GetIndex(224060)];
+                    if (int.Parse(mobTable.Rows[IntConstants.GetIndex(224064)][IntConstants.GetIndex(224068)].ToString()) > IntConstants.GetIndex(224072))
                     {
                         return StringTable.GetString(2087565);
                     }
@@ -29,8 +29,8 @@ namespace DBUtility.PhoneInterface
                 if (SingletonHolder116.ToText(InsertOriginReader.Read(Data)) != "")
                 {
                     string nameSql = string.Concat(StringTable.GetString(2027863), EscapeSql(InsertOriginReader.Read(Data)), StringTable.GetString(151464));
-                    DataTable nameTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), nameSql)), IntConstants.GetIndex(224076));
-                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(nameTable), IntConstants.GetIndex(224080)), IntConstants.GetIndex(224084)).ToString()) > IntConstants.GetIndex(224088))
+                    DataTable nameTable = DbHelperSQL.getDataBase(DbName).Query(nameSql).Tables[IntConstants.GetIndex(224076)];
+                    if (int.Parse(nameTable.Rows[IntConstants.GetIndex(224080)][IntConstants.GetIndex(224084)].ToString()) > IntConstants.GetIndex(224088))
                     {
                         return StringTable.GetString(2027958);
                     }
@@ -53,12 +53,12 @@ namespace DBUtility.PhoneInterface
             {
                 refereeKey = StringTable.GetString(2028007);
             }
-            DataTable refereeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), refereeKey, StringTable.GetString(75)))), IntConstants.GetIndex(224092));
-            if (RowCounter.CountOf(Holder1342.GetRows(refereeTable)) > IntConstants.GetIndex(224096))
+            DataTable refereeTable = DbHelperSQL.getDataBase(DbName).Query(string.Concat(StringTable.GetString(2028024), refereeKey, StringTable.GetString(75))).Tables[IntConstants.GetIndex(224092)];
+            if (refereeTable.Rows.Count > IntConstants.GetIndex(224096))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(refereeTable), IntConstants.GetIndex(224100)), IntConstants.GetIndex(224104)).ToString() != "")
+                if (refereeTable.Rows[IntConstants.GetIndex(224100)][IntConstants.GetIndex(224104)].ToString() != "")
                 {
-                    refereeId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(refereeTable), IntConstants.GetIndex(224108)), IntConstants.GetIndex(224112)).ToString();
+                    refereeId = refereeTable.Rows[IntConstants.GetIndex(224108)][IntConstants.GetIndex(224112)].ToString();
                 }
                 else
                 {
@@ -164,7 +164,7 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(par, StringTable.GetString(2028815), "");
             Holder0542.Add(par, StringTable.GetString(2028840), "");
             Holder0542.Add(par, StringTable.GetString(2028865), "");
-            table = ProcedureExecutor.Run(SharedHolder053.Query(Holder135.Resolve(DbName), StringTable.GetString(2028922), table, par));
+            table = ProcedureExecutor.Run(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2028922), table, par));
             string[] lookupParts = new string[IntConstants.GetIndex(224116)];
             lookupParts[IntConstants.GetIndex(224120)] = StringTable.GetString(1227818);
             lookupParts[IntConstants.GetIndex(224124)] = EscapeSql(Holder0923.Get(Data));
@@ -172,24 +172,24 @@ namespace DBUtility.PhoneInterface
             lookupParts[IntConstants.GetIndex(224132)] = EscapeSql(AlphaHolder.Get(Data));
             lookupParts[IntConstants.GetIndex(224136)] = StringTable.GetString(3626);
             string lookupSql = string.Concat(lookupParts);
-            DataTable userTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), lookupSql)), IntConstants.GetIndex(224140));
-            if (RowCounter.CountOf(Holder1342.GetRows(userTable)) == IntConstants.GetIndex(224144))
+            DataTable userTable = DbHelperSQL.getDataBase(DbName).Query(lookupSql).Tables[IntConstants.GetIndex(224140)];
+            if (userTable.Rows.Count == IntConstants.GetIndex(224144))
             {
                 string[] countParts = new string[IntConstants.GetIndex(224148)];
                 countParts[IntConstants.GetIndex(224152)] = StringTable.GetString(2027863);
-                countParts[IntConstants.GetIndex(224156)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224160)), IntConstants.GetIndex(224164)).ToString();
+                countParts[IntConstants.GetIndex(224156)] = userTable.Rows[IntConstants.GetIndex(224160)][IntConstants.GetIndex(224164)].ToString();
                 countParts[IntConstants.GetIndex(224168)] = StringTable.GetString(2028941);
-                countParts[IntConstants.GetIndex(224172)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224176)), IntConstants.GetIndex(224180)).ToString();
+                countParts[IntConstants.GetIndex(224172)] = userTable.Rows[IntConstants.GetIndex(224176)][IntConstants.GetIndex(224180)].ToString();
                 countParts[IntConstants.GetIndex(224184)] = StringTable.GetString(4546);
                 string extraSql = string.Concat(countParts);
-                DataTable countTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), extraSql)), IntConstants.GetIndex(224188));
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(countTable), IntConstants.GetIndex(224192)), IntConstants.GetIndex(224196)).ToString()) <= IntConstants.GetIndex(224200))
+                DataTable countTable = DbHelperSQL.getDataBase(DbName).Query(extraSql).Tables[IntConstants.GetIndex(224188)];
+                if (int.Parse(countTable.Rows[IntConstants.GetIndex(224192)][IntConstants.GetIndex(224196)].ToString()) <= IntConstants.GetIndex(224200))
                 {
                     try
                     {
                         par = new Dictionary<string, object>();
                         Holder0542.Add(par, StringTable.GetString(2028256), refereeId);
-                        Holder0542.Add(par, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224204)), IntConstants.GetIndex(224208)).ToString());
+                        Holder0542.Add(par, StringTable.GetString(2028972), userTable.Rows[IntConstants.GetIndex(224204)][IntConstants.GetIndex(224208)].ToString());
                         Holder0542.Add(par, StringTable.GetString(2028273), StringTable.GetString(39499));
                         Holder0542.Add(par, StringTable.GetString(2028174), InsertOriginReader.Read(Data));
                         Holder0542.Add(par, StringTable.GetString(2028485), (SingletonHolder116.ToText(SingletonHolder039.Get(Data)) == "") ? StringTable.GetString(12982) : SingletonHolder116.ToText(SingletonHolder039.Get(Data)));
@@ -213,7 +213,7 @@ namespace DBUtility.PhoneInterface
                         Holder0542.Add(par, StringTable.GetString(1554116), "");
                         Holder0542.Add(par, StringTable.GetString(7168), "");
                         Holder0542.Add(par, StringTable.GetString(2085556), StringTable.GetString(39499));
-                        SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2028987), par);
+                        DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2028987), par);
                     }
                     catch
                     {
@@ -232,27 +232,27 @@ namespace DBUtility.PhoneInterface
                             int index = IntConstants.GetIndex(224228);
                             while (index < (int)parts.Length)
                             {
-                                DbHelperSQL helper = Holder135.Resolve(DbName);
+                                DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                 string[] sqlParts = new string[IntConstants.GetIndex(224232)];
                                 sqlParts[IntConstants.GetIndex(224236)] = StringTable.GetString(2345488);
-                                sqlParts[IntConstants.GetIndex(224240)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224244)), IntConstants.GetIndex(224248)).ToString();
+                                sqlParts[IntConstants.GetIndex(224240)] = userTable.Rows[IntConstants.GetIndex(224244)][IntConstants.GetIndex(224248)].ToString();
                                 sqlParts[IntConstants.GetIndex(224252)] = StringTable.GetString(13738);
                                 sqlParts[IntConstants.GetIndex(224256)] = EscapeSql(SingletonHolder116.ToText(parts[index]));
                                 sqlParts[IntConstants.GetIndex(224260)] = StringTable.GetString(21909);
-                                SingletonHolder044.ExecuteNonQuery(helper, string.Concat(sqlParts));
+                                helper.ExecuteNonQuery(string.Concat(sqlParts));
                                 index += IntConstants.GetIndex(224264);
                             }
                         }
                         else
                         {
-                            DbHelperSQL helper = Holder135.Resolve(DbName);
+                            DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                             string[] sqlParts = new string[IntConstants.GetIndex(224268)];
                             sqlParts[IntConstants.GetIndex(224272)] = StringTable.GetString(2345488);
-                            sqlParts[IntConstants.GetIndex(224276)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224280)), IntConstants.GetIndex(224284)).ToString();
+                            sqlParts[IntConstants.GetIndex(224276)] = userTable.Rows[IntConstants.GetIndex(224280)][IntConstants.GetIndex(224284)].ToString();
                             sqlParts[IntConstants.GetIndex(224288)] = StringTable.GetString(13738);
                             sqlParts[IntConstants.GetIndex(224292)] = EscapeSql(SingletonHolder039.Get(Data));
                             sqlParts[IntConstants.GetIndex(224296)] = StringTable.GetString(21909);
-                            SingletonHolder044.ExecuteNonQuery(helper, string.Concat(sqlParts));
+                            helper.ExecuteNonQuery(string.Concat(sqlParts));
                         }
                     }
                 }
@@ -272,27 +272,27 @@ namespace DBUtility.PhoneInterface
                             int index = IntConstants.GetIndex(224316);
                             while (index < (int)parts.Length)
                             {
-                                DbHelperSQL helper = Holder135.Resolve(DbName);
+                                DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                 string[] sqlParts = new string[IntConstants.GetIndex(224320)];
                                 sqlParts[IntConstants.GetIndex(224324)] = StringTable.GetString(2345609);
-                                sqlParts[IntConstants.GetIndex(224328)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224332)), IntConstants.GetIndex(224336)).ToString();
+                                sqlParts[IntConstants.GetIndex(224328)] = userTable.Rows[IntConstants.GetIndex(224332)][IntConstants.GetIndex(224336)].ToString();
                                 sqlParts[IntConstants.GetIndex(224340)] = StringTable.GetString(13738);
                                 sqlParts[IntConstants.GetIndex(224344)] = EscapeSql(SingletonHolder116.ToText(parts[index]));
                                 sqlParts[IntConstants.GetIndex(224348)] = StringTable.GetString(21909);
-                                SingletonHolder044.ExecuteNonQuery(helper, string.Concat(sqlParts));
+                                helper.ExecuteNonQuery(string.Concat(sqlParts));
                                 index += IntConstants.GetIndex(224352);
                             }
                         }
                         else
                         {
-                            DbHelperSQL helper = Holder135.Resolve(DbName);
+                            DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                             string[] sqlParts = new string[IntConstants.GetIndex(224356)];
                             sqlParts[IntConstants.GetIndex(224360)] = StringTable.GetString(2345609);
-                            sqlParts[IntConstants.GetIndex(224364)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224368)), IntConstants.GetIndex(224372)).ToString();
+                            sqlParts[IntConstants.GetIndex(224364)] = userTable.Rows[IntConstants.GetIndex(224368)][IntConstants.GetIndex(224372)].ToString();
                             sqlParts[IntConstants.GetIndex(224376)] = StringTable.GetString(13738);
                             sqlParts[IntConstants.GetIndex(224380)] = EscapeSql(FieldAccessor2.Get(Data));
                             sqlParts[IntConstants.GetIndex(224384)] = StringTable.GetString(21909);
-                            SingletonHolder044.ExecuteNonQuery(helper, string.Concat(sqlParts));
+                            helper.ExecuteNonQuery(string.Concat(sqlParts));
                         }
                     }
                 }
@@ -300,71 +300,71 @@ namespace DBUtility.PhoneInterface
                 {
                 }
                 par = new Dictionary<string, object>();
-                Holder0542.Add(par, StringTable.GetString(17660), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224388)), IntConstants.GetIndex(224392)).ToString());
-                SentinelHolder118.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029335), par);
+                Holder0542.Add(par, StringTable.GetString(17660), userTable.Rows[IntConstants.GetIndex(224388)][IntConstants.GetIndex(224392)].ToString());
+                DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2029335), par);
                 if (Holder0893.Get(Data) != "")
                 {
                     par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(1173423));
-                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224396)), IntConstants.GetIndex(224400)).ToString());
+                    Holder0542.Add(par, StringTable.GetString(277953), userTable.Rows[IntConstants.GetIndex(224396)][IntConstants.GetIndex(224400)].ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), Holder0893.Get(Data));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), par);
                 }
                 if (FieldAccessor.Get(Data) != "")
                 {
                     par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029424));
-                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224404)), IntConstants.GetIndex(224408)).ToString());
+                    Holder0542.Add(par, StringTable.GetString(277953), userTable.Rows[IntConstants.GetIndex(224404)][IntConstants.GetIndex(224408)].ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), FieldAccessor.Get(Data));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), par);
                 }
                 if (AddressGetter.Get(Data) != "")
                 {
                     par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029435));
-                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224412)), IntConstants.GetIndex(224416)).ToString());
+                    Holder0542.Add(par, StringTable.GetString(277953), userTable.Rows[IntConstants.GetIndex(224412)][IntConstants.GetIndex(224416)].ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), AddressGetter.Get(Data));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), par);
                 }
                 if (InstanceHolder25.Get(Data) != "")
                 {
                     par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029446));
-                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224420)), IntConstants.GetIndex(224424)).ToString());
+                    Holder0542.Add(par, StringTable.GetString(277953), userTable.Rows[IntConstants.GetIndex(224420)][IntConstants.GetIndex(224424)].ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), InstanceHolder25.Get(Data));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), par);
                 }
                 if (Holder104.Get(Data) != "")
                 {
                     par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029457));
-                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224428)), IntConstants.GetIndex(224432)).ToString());
+                    Holder0542.Add(par, StringTable.GetString(277953), userTable.Rows[IntConstants.GetIndex(224428)][IntConstants.GetIndex(224432)].ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), Holder104.Get(Data));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), par);
                 }
                 if (CountryGetter.Get(Data) != "")
                 {
                     par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029468));
-                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224436)), IntConstants.GetIndex(224440)).ToString());
+                    Holder0542.Add(par, StringTable.GetString(277953), userTable.Rows[IntConstants.GetIndex(224436)][IntConstants.GetIndex(224440)].ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), CountryGetter.Get(Data));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), par);
                 }
                 if (SharedSlot134.Get(Data) != "")
                 {
                     par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2030910));
-                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224444)), IntConstants.GetIndex(224448)).ToString());
+                    Holder0542.Add(par, StringTable.GetString(277953), userTable.Rows[IntConstants.GetIndex(224444)][IntConstants.GetIndex(224448)].ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), SharedSlot134.Get(Data));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), par);
                 }
                 if (CreditLimitAccessor.Get(Data) != "")
                 {
                     par = new Dictionary<string, object>();
                     Holder0542.Add(par, StringTable.GetString(2029368), StringTable.GetString(2029479));
-                    Holder0542.Add(par, StringTable.GetString(277953), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224452)), IntConstants.GetIndex(224456)).ToString());
+                    Holder0542.Add(par, StringTable.GetString(277953), userTable.Rows[IntConstants.GetIndex(224452)][IntConstants.GetIndex(224456)].ToString());
                     Holder0542.Add(par, StringTable.GetString(3666), CreditLimitAccessor.Get(Data));
-                    ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2029391), par);
+                    DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), par);
                 }
                 if (SingletonHolder052.Get(Data) != "")
                 {
@@ -394,16 +394,16 @@ namespace DBUtility.PhoneInterface
                         {
                             object[] checkParts = new object[IntConstants.GetIndex(224488)];
                             checkParts[IntConstants.GetIndex(224492)] = StringTable.GetString(1224167);
-                            checkParts[IntConstants.GetIndex(224496)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224500)), IntConstants.GetIndex(224504)).ToString();
+                            checkParts[IntConstants.GetIndex(224496)] = userTable.Rows[IntConstants.GetIndex(224500)][IntConstants.GetIndex(224504)].ToString();
                             checkParts[IntConstants.GetIndex(224508)] = StringTable.GetString(1224268);
                             checkParts[IntConstants.GetIndex(224512)] = IntConstants.GetIndex(224516);
                             checkParts[IntConstants.GetIndex(224520)] = StringTable.GetString(4546);
                             string imageSql = string.Concat(checkParts);
-                            if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(224524)))) > IntConstants.GetIndex(224528))
+                            if (DbHelperSQL.getDataBase(DbName).Query(imageSql).Tables[IntConstants.GetIndex(224524)].Rows.Count > IntConstants.GetIndex(224528))
                             {
                                 object[] updateParts = new object[IntConstants.GetIndex(224532)];
                                 updateParts[IntConstants.GetIndex(224536)] = StringTable.GetString(1224303);
-                                updateParts[IntConstants.GetIndex(224540)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224544)), IntConstants.GetIndex(224548)).ToString();
+                                updateParts[IntConstants.GetIndex(224540)] = userTable.Rows[IntConstants.GetIndex(224544)][IntConstants.GetIndex(224548)].ToString();
                                 updateParts[IntConstants.GetIndex(224552)] = StringTable.GetString(1224430);
                                 updateParts[IntConstants.GetIndex(224556)] = IntConstants.GetIndex(224560);
                                 updateParts[IntConstants.GetIndex(224564)] = StringTable.GetString(4546);
@@ -412,12 +412,12 @@ namespace DBUtility.PhoneInterface
                             else
                             {
                                 string template = StringTable.GetString(1224465);
-                                string userId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224568)), IntConstants.GetIndex(224572)).ToString();
+                                string userId = userTable.Rows[IntConstants.GetIndex(224568)][IntConstants.GetIndex(224572)].ToString();
                                 object imageKind = IntConstants.GetIndex(224576);
                                 now = DateTime.Now;
                                 imageSql = SqlFormatter.Format(template, userId, imageKind, DateFormatter.Format(ref now));
                             }
-                            SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, imageBytes);
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, imageBytes);
                         }
                         catch
                         {
@@ -431,24 +431,24 @@ namespace DBUtility.PhoneInterface
                         byte[] photo = Convert.FromBase64String(SingletonHolder052.Get(Data));
                         SqlParameter[] photoParameters = new SqlParameter[IntConstants.GetIndex(224580)];
                         photoParameters[IntConstants.GetIndex(224584)] = ParameterFactory.Create(StringTable.GetString(3258), photo);
-                        extraSql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224588)), IntConstants.GetIndex(224592)).ToString(), StringTable.GetString(97044));
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), extraSql);
+                        extraSql = string.Concat(StringTable.GetString(2029492), userTable.Rows[IntConstants.GetIndex(224588)][IntConstants.GetIndex(224592)].ToString(), StringTable.GetString(97044));
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(extraSql);
                         string[] photoParts = new string[IntConstants.GetIndex(224596)];
                         photoParts[IntConstants.GetIndex(224600)] = StringTable.GetString(2029579);
-                        photoParts[IntConstants.GetIndex(224604)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224608)), IntConstants.GetIndex(224612)).ToString();
+                        photoParts[IntConstants.GetIndex(224604)] = userTable.Rows[IntConstants.GetIndex(224608)][IntConstants.GetIndex(224612)].ToString();
                         photoParts[IntConstants.GetIndex(224616)] = StringTable.GetString(2029652);
-                        photoParts[IntConstants.GetIndex(224620)] = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224624)), IntConstants.GetIndex(224628)).ToString();
+                        photoParts[IntConstants.GetIndex(224620)] = userTable.Rows[IntConstants.GetIndex(224624)][IntConstants.GetIndex(224628)].ToString();
                         photoParts[IntConstants.GetIndex(224632)] = StringTable.GetString(75);
                         extraSql = string.Concat(photoParts);
-                        BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(extraSql), photoParameters);
+                        DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(extraSql), photoParameters);
                     }
                     catch
                     {
                     }
                 }
-                return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224636)), IntConstants.GetIndex(224640)).ToString();
+                return userTable.Rows[IntConstants.GetIndex(224636)][IntConstants.GetIndex(224640)].ToString();
             }
-            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(userTable), IntConstants.GetIndex(224644)), IntConstants.GetIndex(224648)).ToString();
+            return userTable.Rows[IntConstants.GetIndex(224644)][IntConstants.GetIndex(224648)].ToString();
         }
     }
 }

@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
             strWhere.Append(StringTable.GetString(2092984));
             strWhere.Append(StringTable.GetString(2093190));
             strWhere.Append(StringTable.GetString(2093460));
-            atypeDt = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strWhere), atypeDt);
+            atypeDt = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strWhere), atypeDt);
 
             strWhere = new StringBuilder();
             strWhere.Append(StringTable.GetString(2093523));
@@ -107,7 +107,7 @@ namespace DBUtility.PhoneInterface
             strWhere.Append(StringTable.GetString(2092984));
             strWhere.Append(StringTable.GetString(2093190));
             strWhere.Append(StringTable.GetString(2095364));
-            dts = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strWhere), dts);
+            dts = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strWhere), dts);
 
             strWhere = new StringBuilder();
             strWhere.Append(StringTable.GetString(2095467));
@@ -156,8 +156,8 @@ namespace DBUtility.PhoneInterface
             strWhere.Append(string.Concat(partSql4));
             strWhere.Append(StringTable.GetString(2096777));
             strWhere.Append(StringTable.GetString(2098197));
-            DataTable result = SharedSlot139.CreateTable();
-            result = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strWhere), result);
+            DataTable result = new DataTable();
+            result = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strWhere), result);
             return result;
         }
 

@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" order by s.EmployeeID,s.PTypeID,SDate,s.BillID");
             strSql.Append(",BillType" + strCash);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         /// <summary>
@@ -193,7 +193,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" " + colOperNameWhere);
             strSql.Append("order by b.BTypeID");
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
 
         }
         #endregion

@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(2760250) + SqlText(KTypeID_) + StringTable.GetString(2760295) + SqlText(DTypeID_) + StringTable.GetString(2754822) + SqlText(ETypeID) + StringTable.GetString(2760352) + SqlText(BTypeID_) + StringTable.GetString(1287715) + j + StringTable.GetString(1339291));
             strSql.Append(StringTable.GetString(2760461) + SqlText(BTypeID_) + StringTable.GetString(1287715) + j + StringTable.GetString(2760554) + SqlText(BTypeID_) + StringTable.GetString(1340998) + SqlText(BTypeID_) + StringTable.GetString(1341033) + tempSql + TempTable);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
     }
 }

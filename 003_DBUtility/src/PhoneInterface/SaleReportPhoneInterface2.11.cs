@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
             {
                 query.Append(StringTable.GetString(45231));
             }
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(query), resultsTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(query), resultsTable);
         }
 
         private static void AppendBusinessQuery(StringBuilder query, string BillTypeID, string billNumber, string orderFileName)

@@ -362,7 +362,7 @@ namespace DBUtility.PhoneInterface
 			}
 			#endregion
 			DataTable JHDetail = new DataTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), Convert.ToString(sbPlus), JHDetail);
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(Convert.ToString(sbPlus), JHDetail);
 
 		}
 	}

@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
 			Fuchsia.Load(this, DbName, UserId, ref this.PNum, ref this.BNum, ref this.KNum, ref this.ANum, ref this.SNum, ref this.ENum);
 			UserId = SqlText(UserId); BeginDate = SqlText(BeginDate); EndDate = SqlText(EndDate); PTypeID_ = SqlText(PTypeID_);
 			BTypeID_ = SqlText(BTypeID_); KTypeID_ = SqlText(KTypeID_); ETypeID = SqlText(ETypeID); DTypeID_ = SqlText(DTypeID_);
-			DataTable dataTable = SharedSlot139.CreateTable();
+			DataTable dataTable = new DataTable();
 			StringBuilder stringBuilder = new StringBuilder();
 			string text = "";
 			string text2 = "";
@@ -120,9 +120,9 @@ namespace DBUtility.PhoneInterface
 			groupParts[IntConstants.GetIndex(258732)] = StringTable.GetString(195092);
 			groupParts[IntConstants.GetIndex(258736)] = text3;
 			stringBuilder.Append(string.Concat(groupParts));
-			string dbName = Holder135.Resolve(DbName);
+			string dbName = DbHelperSQL.getDataBase(DbName);
 			string cmdText = SingletonHolder116.ToText(stringBuilder);
-			return InstanceHolder099.Build(dbName, cmdText, dataTable);
+			return DbHelperSQL.Query(dbName, cmdText, dataTable);
 		}
 	}
 }

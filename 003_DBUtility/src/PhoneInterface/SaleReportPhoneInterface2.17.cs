@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetProcurementSupplierStat(string DbName, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string DTypeID_, int j, string UserId)
         {
             Support.Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            DataTable dt = Support.SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder Sql = new StringBuilder();
             string HasWhere = "";
             string OrderByStr = "";
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
             GroupArr[Support.IntConstants.GetIndex(258948)] = StrGroup;
             Sql.Append(string.Concat(GroupArr));
 
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(Sql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Support.SingletonHolder116.ToText(Sql), dt);
         }
     }
 }

@@ -12,17 +12,17 @@ namespace DBUtility.PhoneInterface
         {
             string means = "";
             Dictionary<string, object> record_weave = new Dictionary<string, object>();
-            DataTable storage = SharedSlot139.CreateTable();
+            DataTable storage = new DataTable();
             InsertP TickerT = (InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(InsertP).TypeHandle));
             Dictionary<string, object> head_theoret = new Dictionary<string, object>();
             string sockersize_swings = "";
 
             string TererminerRW_Selprogect_Cpsel_Wool = string.Concat(StringTable.GetString(2723532), QuoteSafe(SentinelHolder085.Read(TickerT)), StringTable.GetString(3626));
 
-            DataTable accounting = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), TererminerRW_Selprogect_Cpsel_Wool)), IntConstants.GetIndex(255632));
-            if (RowCounter.CountOf(Holder1342.GetRows(accounting)) > IntConstants.GetIndex(255636))
+            DataTable accounting = DbHelperSQL.getDataBase(DbName).Query(TererminerRW_Selprogect_Cpsel_Wool).Tables[IntConstants.GetIndex(255632)];
+            if (accounting.Rows.Count > IntConstants.GetIndex(255636))
             {
-                sockersize_swings = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(accounting), IntConstants.GetIndex(255640)), IntConstants.GetIndex(255644)).ToString();
+                sockersize_swings = accounting.Rows[IntConstants.GetIndex(255640)][IntConstants.GetIndex(255644)].ToString();
             }
 
             #region
@@ -87,15 +87,15 @@ namespace DBUtility.PhoneInterface
             Holder0542.Put(head_theoret, StringTable.GetString(2724321), StringTable.GetString(39499));
             #endregion
 
-            storage = ProcedureExecutor.Execute(SharedHolder027.Prepare(Holder135.Resolve(DbName), StringTable.GetString(2724346), storage, head_theoret));
-            if (RowCounter.CountOf(Holder1342.GetRows(storage)) > IntConstants.GetIndex(255648))
+            storage = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2724346), storage, head_theoret));
+            if (storage.Rows.Count > IntConstants.GetIndex(255648))
             {
                 string checkSql = string.Concat(StringTable.GetString(1555221), QuoteSafe(Holder0923.Read(TickerT)), StringTable.GetString(3626));
-                if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), checkSql)), IntConstants.GetIndex(255652)))) == IntConstants.GetIndex(255656))
+                if (DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[IntConstants.GetIndex(255652)].Rows.Count == IntConstants.GetIndex(255656))
                 {
                     try
                     {
-                        means = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(storage), IntConstants.GetIndex(255660)), IntConstants.GetIndex(255664)).ToString();
+                        means = storage.Rows[IntConstants.GetIndex(255660)][IntConstants.GetIndex(255664)].ToString();
                         string[] insertParts = new string[IntConstants.GetIndex(255668)];
                         insertParts[IntConstants.GetIndex(255672)] = StringTable.GetString(2724367);
                         insertParts[IntConstants.GetIndex(255676)] = QuoteSafe(means);
@@ -105,7 +105,7 @@ namespace DBUtility.PhoneInterface
                         insertParts[IntConstants.GetIndex(255692)] = QuoteSafe(means);
                         insertParts[IntConstants.GetIndex(255696)] = StringTable.GetString(75);
                         string insertSql = string.Concat(insertParts);
-                        int insertCount = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), insertSql);
+                        int insertCount = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(insertSql);
                         if (Holder072.Read(TickerT).Trim() != "")
                         {
                             string[] detailParts = new string[IntConstants.GetIndex(255700)];
@@ -139,7 +139,7 @@ namespace DBUtility.PhoneInterface
                             detailParts[IntConstants.GetIndex(255812)] = QuoteSafe(Holder0893.Read(TickerT));
                             detailParts[IntConstants.GetIndex(255816)] = StringTable.GetString(2725314);
                             string detailSql = string.Concat(detailParts);
-                            int detailCount = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), detailSql);
+                            int detailCount = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(detailSql);
                         }
                     }
                     catch

@@ -52,7 +52,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringTable.GetString(1433153));
             strSql.Append(string.Concat(StringTable.GetString(2658998), BeginDate, StringTable.GetString(1184430), EndDate, StringTable.GetString(4546)));
             strSql.Append(StringTable.GetString(1433650));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), dt);
         }
 
         public override System.Data.DataTable GetSplit(string DbName, string STYPEID_, string OperatorId, string BillNumberId, string BillIndexType,string jj)
@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             spram[1] = new SqlParameter("@BillNumberId", BillNumberId);
             spram[2] = new SqlParameter("@BillIndexType", BillIndexType);
 
-            return SingletonHolder130.GetDataTable(Holder135.Resolve(DbName), StringTable.GetString(1425217), spram, dt);
+            return SingletonHolder130.GetDataTable(DbHelperSQL.getDataBase(DbName), StringTable.GetString(1425217), spram, dt);
         }
     }
 }

@@ -18,10 +18,8 @@ namespace DBUtility.PhoneInterface
             if (KTypeID_.Trim() != "")
             {
                 string tbRead = string.Concat(StringTable.GetString(2810637), KTypeID_, StringTable.GetString(3626));
-                DataTable dtRead = SharedSlot120.Wrap(
-                    Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), tbRead)),
-                    IntConstants.GetIndex(259876));
-                if (RowCounter.CountOf(Holder1342.GetRows(dtRead)) == IntConstants.GetIndex(259880))
+                DataTable dtRead = DbHelperSQL.getDataBase(DbName).Query(tbRead).Tables[IntConstants.GetIndex(259876)];
+                if (dtRead.Rows.Count == IntConstants.GetIndex(259880))
                 {
                     string UserID = "";
                     if (UserId == StringTable.GetString(28256))
@@ -42,24 +40,18 @@ namespace DBUtility.PhoneInterface
                     }
 
                     wzstorage = StringConcatenator3.Concat(StringTable.GetString(2811469),
-                        ColumnAccessor.ReadValue(
-                            SharedSlot141.GetColumnValue(Holder1342.GetRows(dtRead), IntConstants.GetIndex(259884)),
-                            IntConstants.GetIndex(259888)).ToString());
+                        dtRead.Rows[IntConstants.GetIndex(259884)][IntConstants.GetIndex(259888)].ToString());
 
                     string[] sortParts = new string[IntConstants.GetIndex(259892)];
                     sortParts[IntConstants.GetIndex(259896)] = StringTable.GetString(2811496);
                     sortParts[IntConstants.GetIndex(259900)] = UserID;
                     sortParts[IntConstants.GetIndex(259904)] = StringTable.GetString(2811615);
-                    sortParts[IntConstants.GetIndex(259908)] = ColumnAccessor.ReadValue(
-                        SharedSlot141.GetColumnValue(Holder1342.GetRows(dtRead), IntConstants.GetIndex(259912)),
-                        IntConstants.GetIndex(259916)).ToString();
+                    sortParts[IntConstants.GetIndex(259908)] = dtRead.Rows[IntConstants.GetIndex(259912)][IntConstants.GetIndex(259916)].ToString();
                     sortParts[IntConstants.GetIndex(259920)] = StringTable.GetString(2811728);
                     sortParts[IntConstants.GetIndex(259924)] = UserID;
                     sort = string.Concat(sortParts);
 
-                    querytype = string.Concat(StringTable.GetString(2811817), ColumnAccessor.ReadValue(
-                            SharedSlot141.GetColumnValue(Holder1342.GetRows(dtRead), IntConstants.GetIndex(259928)),
-                            IntConstants.GetIndex(259932)).ToString(), StringTable.GetString(2811959));
+                    querytype = string.Concat(StringTable.GetString(2811817), dtRead.Rows[IntConstants.GetIndex(259928)][IntConstants.GetIndex(259932)].ToString(), StringTable.GetString(2811959));
                 }
             }
             string p = "";
@@ -207,9 +199,7 @@ namespace DBUtility.PhoneInterface
             SqlYJ.Append(StringTable.GetString(2821056));
             SqlYJ.Append(StringTable.GetString(2821091));
 
-            return SharedSlot120.Wrap(
-                Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(SqlYJ))),
-                IntConstants.GetIndex(259984));
+            return DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(SqlYJ)).Tables[IntConstants.GetIndex(259984)];
         }
     }
 }

@@ -18,7 +18,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="loginid">登录ID</param>
         public override DataTable GetBtypeSignData(string DbName, string BeginTime, string EndTime, string EtypeId,  string BtypeId,string loginid)
         {
-            DataTable dt = Support.SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string strWhere = "";
             string strJoin = "";
@@ -87,7 +87,7 @@ namespace DBUtility.PhoneInterface
             sqlParts[Support.IntConstants.GetIndex(260152)] = strJoin;
             sqlParts[Support.IntConstants.GetIndex(260156)] = Support.StringTable.GetString(1447765);
             strSql.Append(string.Concat(sqlParts));
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), Support.SingletonHolder116.ToText(strSql), dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(Support.SingletonHolder116.ToText(strSql), dt);
         }
         /// <summary>
         /// 查看销售签收日报单
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
         /// <param name="UserID">用户ID</param>
         public override DataTable LookBTypeNote(string DbName, string LoginID, string BTypeID, string BeginDate, string EndDate, string State, string UserID)
         {
-            DataTable dt = Support.SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             string strWhere = "";
             if (Support.SingletonHolder116.ToText(BTypeID) != "")
             {
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
 
             string resulte = string.Concat(Support.StringTable.GetString(1448238), strWhere, Support.StringTable.GetString(1449184));
 
-            return Support.InstanceHolder099.Build(Support.Holder135.Resolve(DbName), resulte, dt);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(resulte, dt);
         }
         #endregion
     }

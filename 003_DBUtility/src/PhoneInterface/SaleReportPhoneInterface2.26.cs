@@ -258,8 +258,8 @@ namespace DBUtility.PhoneInterface
 				sqlDate[IntConstants.GetIndex(260916)] = StringTable.GetString(2788014);
 				rs.Append(string.Concat(sqlDate));
 			}
-			dt = SharedSlot139.CreateTable();
-			return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(rs), dt);
+			dt = new DataTable();
+			return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(rs), dt);
 		}
 	}
 }

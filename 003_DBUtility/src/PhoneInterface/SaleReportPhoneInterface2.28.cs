@@ -58,7 +58,7 @@ namespace DBUtility.PhoneInterface
             strNowDates[6] = StringTable.GetString(1459712);
             string AndWhereSql = string.Concat(strNowDates);
 
-            var result = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), AndWhereSql)), IntConstants.GetIndex(261072));
+            var result = DbHelperSQL.getDataBase(DbName).Query(AndWhereSql).Tables[IntConstants.GetIndex(261072)];
             if (result.Rows.Count > 0)
             {
                 if (result.Rows[0][IntConstants.GetIndex(261084)].ToString() == "")
@@ -146,7 +146,7 @@ namespace DBUtility.PhoneInterface
                 strSql.Append(StringTable.GetString(1671207) + strCondition);
                 strSql.Append(StringTable.GetString(2832421));
             }
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), strSql.ToString(), Result);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(strSql.ToString(), Result);
         }
 
         private static string EscapeSqlText(string value)

@@ -40,7 +40,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(2835359));
             sb.Append(StringTable.GetString(2835531));
 
-            return InstanceHolder099.Build(DbName, sb.ToString(), DT);
+            return DbHelperSQL.Query(DbName, sb.ToString(), DT);
         }
 
 
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
             DataTable psData = new DataTable();
             StringBuilder sbsql = new StringBuilder();
             string sqlCheck = StringTable.GetString(1470330);
-            if (Holder0032.FindColumn(DbName, sqlCheck, IntConstants.GetIndex(261304)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.GetSingle(DbName, sqlCheck, IntConstants.GetIndex(261304))) == StringTable.GetString(12982))
             {
                 sbsql = new System.Text.StringBuilder();
                 sbsql.Append(StringTable.GetString(1470425));

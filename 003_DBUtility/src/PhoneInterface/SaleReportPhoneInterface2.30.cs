@@ -25,9 +25,9 @@ namespace DBUtility.PhoneInterface
             string SqlconfigCodeString = string.Concat(Config_key);
 
             DataTable SqlDt = ExecuteTable(DbName, SqlconfigCodeString, Index(261556));
-            if (RowCounter.CountOf(Holder1342.GetRows(SqlDt)) > Index(261560))
+            if (SqlDt.Rows.Count > Index(261560))
             {
-                string firstValue = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SqlDt), Index(261564)), Index(261568)).ToString();
+                string firstValue = SqlDt.Rows[Index(261564)][Index(261568)].ToString();
                 if (firstValue != "")
                 {
                     string[] Sqlstring_akcs = new string[Index(261572)];
@@ -113,8 +113,8 @@ namespace DBUtility.PhoneInterface
             string tmpSql=Text(1486049);
             DataTable dt=ExecuteTable(DBName, tmpSql, Index(261712));
             if (dt!=null){
-                if (RowCounter.CountOf(Holder1342.GetRows(dt))!=0){
-                    if(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), Index(261716)), Text(354677)).ToString() == Text(354698)){
+                if (dt.Rows.Count!=0){
+                    if(dt.Rows[Index(261716)][Text(354677)].ToString() == Text(354698)){
                         gxupdateFlag=Text(12982);
                     }else{
                         gxupdateFlag=Text(39499);
@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
 
             tmpSql=string.Concat(Text(1486164), SqlText(loginid), Text(1486255));
             dt=ExecuteTable(DBName, tmpSql, Index(261720));
-            if (dt!=null && RowCounter.CountOf(Holder1342.GetRows(dt))!=0){
+            if (dt!=null && dt.Rows.Count!=0){
                 UpdateFlag=Text(12982);
             }else{
                 UpdateFlag=Text(39499);
@@ -133,8 +133,8 @@ namespace DBUtility.PhoneInterface
             tmpSql=string.Concat(Text(1486332), SqlText(loginid), Text(16124));
             dt=ExecuteTable(DBName, tmpSql, Index(261724));
             if (dt!=null){
-                if (RowCounter.CountOf(Holder1342.GetRows(dt))!=0){
-                    if(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), Index(261728)), Text(1486419)).ToString() == Text(12982)){
+                if (dt.Rows.Count!=0){
+                    if(dt.Rows[Index(261728)][Text(1486419)].ToString() == Text(12982)){
                         uploadFlag=Text(12982);
                     }else{
                         uploadFlag=Text(39499);
@@ -191,7 +191,7 @@ namespace DBUtility.PhoneInterface
 
         private static DataTable ExecuteTable(string dbName, string sql, int option)
         {
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), option);
+            return DbHelperSQL.getDataBase(dbName).Query(sql).Tables[option];
         }
 
         private static string Text(int id)

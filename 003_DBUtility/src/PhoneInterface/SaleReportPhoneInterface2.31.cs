@@ -22,12 +22,12 @@ namespace DBUtility.PhoneInterface
       string isshow = "";//显示方式
       //读取本参数
       string sql = StringTable.GetString(1486049);
-      DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(261832));
+      DataTable dt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(261832)];
       if (dt != null)
       {
-        if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+        if (dt.Rows.Count != 0)
         {
-          if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261836)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+          if (dt.Rows[IntConstants.GetIndex(261836)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
           {
             licenceway = StringTable.GetString(12982);
           }
@@ -36,10 +36,10 @@ namespace DBUtility.PhoneInterface
             licenceway = StringTable.GetString(39499);
           }
           sql = string.Concat(StringTable.GetString(1487428), EscapeSqlValue(loginid), StringTable.GetString(1487519));
-          dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(261840));
+          dt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(261840)];
           if (dt != null)
           {
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+            if (dt.Rows.Count != 0)
             {
               licencetype = StringTable.GetString(12982);
             }
@@ -53,12 +53,12 @@ namespace DBUtility.PhoneInterface
             licencetype = StringTable.GetString(39499);
           }
           sql = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
-          dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(261844));
+          dt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(261844)];
           if (dt != null)
           {
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+            if (dt.Rows.Count != 0)
             {
-              if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261848)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+              if (dt.Rows[IntConstants.GetIndex(261848)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
               {
                 isshow = StringTable.GetString(12982);
               }
@@ -123,7 +123,7 @@ namespace DBUtility.PhoneInterface
         ss = StringConcatenator3.Concat(StringTable.GetString(1686657), sqlstock);
       }
 
-      return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), ss)), IntConstants.GetIndex(261904));
+      return DbHelperSQL.getDataBase(DBName).Query(ss).Tables[IntConstants.GetIndex(261904)];
     }
 
 
@@ -143,12 +143,12 @@ namespace DBUtility.PhoneInterface
       string isshow = "";//显示方式
       //读取本参数
       string sql = StringTable.GetString(1486049);
-      DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(261908));
+      DataTable dt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(261908)];
       if (dt != null)
       {
-        if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+        if (dt.Rows.Count != 0)
         {
-          if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261912)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+          if (dt.Rows[IntConstants.GetIndex(261912)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
           {
             licenceway = StringTable.GetString(12982);
           }
@@ -160,10 +160,10 @@ namespace DBUtility.PhoneInterface
       }
 
       sql = string.Concat(StringTable.GetString(1488176), EscapeSqlValue(loginid), StringTable.GetString(1487519));
-      dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(261916));
+      dt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(261916)];
       if (dt != null)
       {
-        if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+        if (dt.Rows.Count != 0)
         {
           licencetype = StringTable.GetString(12982);
         }
@@ -177,12 +177,12 @@ namespace DBUtility.PhoneInterface
         licencetype = StringTable.GetString(39499);
       }
       sql = string.Concat(StringTable.GetString(1486332), EscapeSqlValue(loginid), StringTable.GetString(16124));
-      dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(261920));
+      dt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(261920)];
       if (dt != null)
       {
-        if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+        if (dt.Rows.Count != 0)
         {
-          if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(261924)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+          if (dt.Rows[IntConstants.GetIndex(261924)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
           {
             isshow = StringTable.GetString(12982);
           }
@@ -265,7 +265,7 @@ namespace DBUtility.PhoneInterface
         ss = string.Concat(StringTable.GetString(1488449), sqlwhere, StringTable.GetString(1488655));
       }
 
-      return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), ss)), IntConstants.GetIndex(262024));
+      return DbHelperSQL.getDataBase(DBName).Query(ss).Tables[IntConstants.GetIndex(262024)];
     }
   }
 }

@@ -17,27 +17,27 @@ namespace DBUtility.PhoneInterface
             string safeLoginId = EscapeSqlValue(loginid);
             string safeParid = EscapeSqlValue(parid);
             string strSql = StringTable.GetString(1486049);
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(262028));
+            DataTable dt = DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(262028)];
             if (dt != null)
-                if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(262032)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+                if (dt.Rows.Count != 0)
+                    if (dt.Rows[IntConstants.GetIndex(262032)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
                         isTymd = StringTable.GetString(12982);
                     else
                         isTymd = StringTable.GetString(39499);
             
             strSql = string.Concat(StringTable.GetString(1489115), safeLoginId, StringTable.GetString(1486255));
-            dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(262036));
+            dt = DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(262036)];
 
-            if (dt != null && RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+            if (dt != null && dt.Rows.Count != 0)
                 isDay = StringTable.GetString(12982);
             else
                 isDay = StringTable.GetString(39499);
             
             strSql = string.Concat(StringTable.GetString(1486332), safeLoginId, StringTable.GetString(16124));
-            dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(262040));
+            dt = DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(262040)];
             if (dt != null)
-                if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(262044)), StringTable.GetString(1486419)).ToString() == StringTable.GetString(12982))
+                if (dt.Rows.Count != 0)
+                    if (dt.Rows[IntConstants.GetIndex(262044)][StringTable.GetString(1486419)].ToString() == StringTable.GetString(12982))
                         isOther = StringTable.GetString(12982);
                     else
                         isOther = StringTable.GetString(39499);
@@ -86,7 +86,7 @@ namespace DBUtility.PhoneInterface
             {
                 SpaceTypeID = StringConcatenator3.Concat(StringTable.GetString(1687416), typeid);
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SpaceTypeID)), IntConstants.GetIndex(262100));
+            return DbHelperSQL.getDataBase(DBName).Query(SpaceTypeID).Tables[IntConstants.GetIndex(262100)];
         }
         public override System.Data.DataTable GetDepartmentList(string DBName, string loginid, string Parid)
         {
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(1489912)
              };
             string SpaceTypeID = string.Concat(strs);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SpaceTypeID)), IntConstants.GetIndex(262128));
+            return DbHelperSQL.getDataBase(DBName).Query(SpaceTypeID).Tables[IntConstants.GetIndex(262128)];
         }
         public override System.Data.DataTable GetSTypeList(string DBName, string loginid, string parid)
         {

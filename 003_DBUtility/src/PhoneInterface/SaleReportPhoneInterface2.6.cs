@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
 
             sql = string.Concat(sqlPara);
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), dtbl);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sql), dtbl);
         }
 
         public override DataTable GetWeifang(string ename, string edate, string DbName)
@@ -60,10 +60,10 @@ namespace DBUtility.PhoneInterface
 
             string sqlapptncp = string.Concat(sqlPara);
 
-            DataTable dtblapptncp = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sqlapptncp)), IntConstants.GetIndex(256260));
-            if (RowCounter.CountOf(Holder1342.GetRows(dtblapptncp)) > IntConstants.GetIndex(256264))
+            DataTable dtblapptncp = DbHelperSQL.getDataBase(DbName).Query(sqlapptncp).Tables[IntConstants.GetIndex(256260)];
+            if (dtblapptncp.Rows.Count > IntConstants.GetIndex(256264))
             {
-                if ((ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtblapptncp), IntConstants.GetIndex(256268)), IntConstants.GetIndex(256272)).ToString() != "") == true)
+                if ((dtblapptncp.Rows[IntConstants.GetIndex(256268)][IntConstants.GetIndex(256272)].ToString() != "") == true)
                 {
                     string[] sqlParawei ={ StringTable.GetString(1310476), sqlxu, StringTable.GetString(1310932), edate, StringTable.GetString(1310971), edate,StringTable.GetString(4546),sqlwei,StringTable.GetString(1311165),edate,StringTable.GetString(1311541) };
                     sql = string.Concat(sqlParawei);
@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
                 sql = string.Concat(sqlParaxiao);
             }
 
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), dtbl);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(sql), dtbl);
         }
     }
 }

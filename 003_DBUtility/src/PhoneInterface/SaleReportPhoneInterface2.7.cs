@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 
             // Each batch is checked against a minimum affected-row count before the next runs,
             // because later batches depend on objects created by earlier ones.
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256376))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256376))
             {
                 return result;
             }
@@ -76,7 +76,7 @@ namespace DBUtility.PhoneInterface
 
             // The whole loop is sent as one batch, so one failing statement fails the step for
             // every index.
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256432))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256432))
             {
                 return result;
             }
@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
                 sbSql.Append(string.Concat(alterParts));
             }
 
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256484))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256484))
             {
                 return result;
             }
@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(StringTable.GetString(1259919));
             sbSql.Append(StringTable.GetString(1260371));
 
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256492))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256492))
             {
                 return result;
             }
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(StringTable.GetString(1259919));
             sbSql.Append(StringTable.GetString(1260719));
 
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256500))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256500))
             {
                 return result;
             }
@@ -138,7 +138,7 @@ namespace DBUtility.PhoneInterface
 
             sbSql.Append(StringTable.GetString(1260810));
 
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256508))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256508))
             {
                 return result;
             }
@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
 
             sbSql.Append(StringTable.GetString(2676273));
 
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256516))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256516))
             {
                 return result;
             }
@@ -161,7 +161,7 @@ namespace DBUtility.PhoneInterface
             sbSql.Append(StringTable.GetString(2032283));
 
             // This batch's result is ignored, so a failure here does not stop the build.
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql));
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sbSql));
 
             sbSql = new StringBuilder();
 
@@ -202,14 +202,14 @@ namespace DBUtility.PhoneInterface
                 sbSql.Append(SingletonHolder45.Format(StringTable.GetString(2676903), k, StringTable.GetString(2676960)));
             }
 
-            if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256580))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sbSql)) < IntConstants.GetIndex(256580))
             {
                 return result;
             }
 
             // Confirms the main table really exists before filling it. A batch can meet its
             // row-count check without creating that table.
-            if (!TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636)))
+            if (!DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U"))
             {
                 return result;
             }
@@ -224,7 +224,7 @@ namespace DBUtility.PhoneInterface
 
                 // Each call pulls one data set from connectstr into one local table for
                 // EditionName. The order matters if later sets rely on earlier ones.
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1264526), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1264526), connectstr, EditionName))
                 {
                     // A failed copy returns at once, so the data sets after it are never filled
                     // and the ones before it stay filled.
@@ -233,84 +233,84 @@ namespace DBUtility.PhoneInterface
 
                 text = StringTable.GetString(2741655);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1263465), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1263465), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256588) != 0;
                 }
 
                 text = StringTable.GetString(2742321);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1270053), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1270053), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256596) != 0;
                 }
 
                 text = StringTable.GetString(1589330);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1271557), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1271557), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256600) != 0;
                 }
 
                 text = StringTable.GetString(1589558);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1274282), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1274282), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256604) != 0;
                 }
 
                 text = StringTable.GetString(2743711);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1279363), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1279363), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256608) != 0;
                 }
 
                 text = StringTable.GetString(2745265);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1280682), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1280682), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256612) != 0;
                 }
 
                 text = StringTable.GetString(2745851);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1281475), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1281475), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256616) != 0;
                 }
 
                 text = StringTable.GetString(2746281);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1282286), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1282286), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256620) != 0;
                 }
 
                 text = StringTable.GetString(2683827);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1283966), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283966), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256624) != 0;
                 }
 
                 text = StringTable.GetString(2684605);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1283989), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283989), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256628) != 0;
                 }
 
                 text = StringTable.GetString(2746717);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(1284030), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1284030), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256632) != 0;
                 }
 
                 text = StringTable.GetString(2747771);
 
-                if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), text, StringTable.GetString(2748361), connectstr, EditionName))
+                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2748361), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256636) != 0;
                 }

@@ -9,7 +9,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetSaleDetaillxReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
-            var dtResult = SharedSlot139.CreateTable();
+            var dtResult = new DataTable();
             var strSql = new StringBuilder();
             string strGoodsID, strClientID, strInvPNum, strGoodsNum;
             var inventoryLimit = string.Empty;
@@ -74,7 +74,7 @@ namespace DBUtility.PhoneInterface
 
             strSql.Append(string.Concat(StringTable.GetString(1324531), strInvPNum, strClientID));
             strSql.Append(string.Concat(StringTable.GetString(389705), inventoryLimit, strGoodsNum, StringTable.GetString(2754869)));
-            dtResult = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dtResult);
+            dtResult = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dtResult);
             return dtResult;
         }
         public override DataTable GetFZSaleDetailReport(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string UserId, string PNum, string BNum, string ENum)
@@ -137,8 +137,8 @@ namespace DBUtility.PhoneInterface
             strSql.Append(StringConcatenator3.Concat(StringTable.GetString(2757012), strInvGoodsID));
             strSql.Append(StringTable.GetString(2757158));
             strSql.Append(StringTable.GetString(2757474));
-            var dt = SharedSlot139.CreateTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), dt);
+            var dt = new DataTable();
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), dt);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder sbSelect14 = sbSelect.Append(StringTable.GetString(2722701) + EscapeSql(KTypeID_.ToString()) + StringTable.GetString(1933745));
             StringBuilder sbSelect15 = sbSelect.Append(StringTable.GetString(2722750));
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sbSelect.ToString())), IntConstants.GetIndex(255540));
+            return DbHelperSQL.getDataBase(DbName).Query(sbSelect.ToString()).Tables[IntConstants.GetIndex(255540)];
         }
 
         public override DataTable GetListTrack(string DbName, string KTypeid, string PTypeid, string JobNumber, string BeginDate, string EndDate, string LoginId)
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
             StringBuilder sbSelect30 = sbSelect.Append(StringTable.GetString(2668622));
             StringBuilder sbSelect31 = sbSelect.Append(StringTable.GetString(2668772));
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sbSelect.ToString())), IntConstants.GetIndex(255544));
+            return DbHelperSQL.getDataBase(DbName).Query(sbSelect.ToString()).Tables[IntConstants.GetIndex(255544)];
         }
 
         public override DataTable GetStockDetailReport(string DbName, string SortID, string BeginDate, string EndDate, string PTypeID_, string BTypeID_, string ETypeID_, string KTypeID_, string STypeID_, string UserId)
@@ -167,7 +167,7 @@ namespace DBUtility.PhoneInterface
                 StringBuilder sbSelect2 = sbSelect.Append(StringTable.GetString(2723167) + EscapeSql(vchcode) + StringTable.GetString(151464));
             }
             bool result = IntConstants.GetIndex(255548) != 0;
-            DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sbSelect.ToString())), IntConstants.GetIndex(255552));
+            DataTable table = DbHelperSQL.getDataBase(DbName).Query(sbSelect.ToString()).Tables[IntConstants.GetIndex(255552)];
             if (table.Rows.Count > IntConstants.GetIndex(255556))
             {
                 if (int.Parse(table.Rows[IntConstants.GetIndex(255560)][IntConstants.GetIndex(255564)].ToString()) > IntConstants.GetIndex(255568))
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
                 StringBuilder sbSelect2 = sbSelect.Append(StringTable.GetString(2723327) + EscapeSql(vchcode) + StringTable.GetString(3626));
             }
             bool result = IntConstants.GetIndex(255576) != 0;
-            DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sbSelect.ToString())), IntConstants.GetIndex(255580));
+            DataTable table = DbHelperSQL.getDataBase(DbName).Query(sbSelect.ToString()).Tables[IntConstants.GetIndex(255580)];
             if (table.Rows.Count > IntConstants.GetIndex(255584))
             {
                 if (int.Parse(table.Rows[IntConstants.GetIndex(255588)][IntConstants.GetIndex(255592)].ToString()) > IntConstants.GetIndex(255596))

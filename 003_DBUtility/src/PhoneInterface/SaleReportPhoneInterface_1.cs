@@ -26,17 +26,17 @@ namespace DBUtility.PhoneInterface
                     StringConverter.Get(updatePFZ),
                     StringTable.GetString(3626)
                 });
-                DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(223004));
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223008)), IntConstants.GetIndex(223012)).ToString()) > IntConstants.GetIndex(223016))
+                DataTable dataTable = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(223004)];
+                if (int.Parse(dataTable.Rows[IntConstants.GetIndex(223008)][IntConstants.GetIndex(223012)].ToString()) > IntConstants.GetIndex(223016))
                 {
                     return StringTable.GetString(2027848);
                 }
                 string text = "";
                 sql = string.Concat(StringTable.GetString(2029816), StringConverter.Get(updatePFZ), StringTable.GetString(3626));
-                dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(223020));
-                if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(223024))
+                dataTable = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(223020)];
+                if (dataTable.Rows.Count > IntConstants.GetIndex(223024))
                 {
-                    text = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223028)), StringTable.GetString(2029887)).ToString();
+                    text = dataTable.Rows[IntConstants.GetIndex(223028)][StringTable.GetString(2029887)].ToString();
                 }
                 sql = string.Concat(new string[]
                 {
@@ -46,8 +46,8 @@ namespace DBUtility.PhoneInterface
                     StringConverter.Get(updatePFZ),
                     StringTable.GetString(4546)
                 });
-                dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(223060));
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(223064)), IntConstants.GetIndex(223068)).ToString()) > IntConstants.GetIndex(223072))
+                dataTable = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(223060)];
+                if (int.Parse(dataTable.Rows[IntConstants.GetIndex(223064)][IntConstants.GetIndex(223068)].ToString()) > IntConstants.GetIndex(223072))
                 {
                     return StringTable.GetString(2029906);
                 }
@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
                         StringConverter.Get(updatePFZ),
                         StringTable.GetString(3626)
                     });
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
                 }
                 if (SingletonHolder116.ToText(SharedHolder142.Get(updatePFZ)) != "")
                 {
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
                         StringConverter.Get(updatePFZ),
                         StringTable.GetString(3626)
                     });
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
                 }
                 if (SingletonHolder116.ToText(InstanceHolder018.Get(updatePFZ)) != "")
                 {
@@ -85,7 +85,7 @@ namespace DBUtility.PhoneInterface
                         StringConverter.Get(updatePFZ),
                         StringTable.GetString(3626)
                     });
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
                 }
                 try
                 {
@@ -93,16 +93,16 @@ namespace DBUtility.PhoneInterface
                     Holder0542.Put(parameters, StringTable.GetString(1174317), StringTable.GetString(1226557));
                     Holder0542.Put(parameters, StringTable.GetString(1174345), "");
                     DataTable procTable = new DataTable();
-                    procTable = ProcedureExecutor.GetTable(SharedHolder077.Run(Holder135.Resolve(DbName), StringTable.GetString(1174364), procTable, parameters));
+                    procTable = ProcedureExecutor.GetTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(1174364), procTable, parameters));
                     sql = string.Concat(new string[]
                     {
                         StringTable.GetString(2030127),
-                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(procTable), IntConstants.GetIndex(223160)), IntConstants.GetIndex(223164)).ToString(),
+                        procTable.Rows[IntConstants.GetIndex(223160)][IntConstants.GetIndex(223164)].ToString(),
                         StringTable.GetString(1174458),
                         StringConverter.Get(updatePFZ),
                         StringTable.GetString(1173964)
                     });
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                    DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
                 }
                 catch
                 {
@@ -121,12 +121,12 @@ namespace DBUtility.PhoneInterface
                 {
                     typeKey = StringTable.GetString(2028007);
                 }
-                DataTable typeTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(StringTable.GetString(2028024), typeKey, StringTable.GetString(75)))), IntConstants.GetIndex(223180));
-                if (RowCounter.CountOf(Holder1342.GetRows(typeTable)) > IntConstants.GetIndex(223184))
+                DataTable typeTable = DbHelperSQL.getDataBase(DbName).Query(string.Concat(StringTable.GetString(2028024), typeKey, StringTable.GetString(75))).Tables[IntConstants.GetIndex(223180)];
+                if (typeTable.Rows.Count > IntConstants.GetIndex(223184))
                 {
-                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(223188)), IntConstants.GetIndex(223192)).ToString() != "")
+                    if (typeTable.Rows[IntConstants.GetIndex(223188)][IntConstants.GetIndex(223192)].ToString() != "")
                     {
-                        defaultValue = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(typeTable), IntConstants.GetIndex(223196)), IntConstants.GetIndex(223200)).ToString();
+                        defaultValue = typeTable.Rows[IntConstants.GetIndex(223196)][IntConstants.GetIndex(223200)].ToString();
                     }
                     else
                     {
@@ -255,7 +255,7 @@ namespace DBUtility.PhoneInterface
                     Holder0542.Put(dictionary, StringTable.GetString(2028890), StringTable.GetString(39499));
                     Holder0542.Put(dictionary, StringTable.GetString(2028905), StringTable.GetString(39499));
                     Holder0542.Put(dictionary, StringTable.GetString(2030255), StringTable.GetString(39499));
-                    dtRet = ProcedureExecutor.GetTable(StoredProcWrapper.Run(Holder135.Resolve(DbName), StringTable.GetString(2030262), dtRet, dictionary));
+                    dtRet = ProcedureExecutor.GetTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2030262), dtRet, dictionary));
                     string updateSql = string.Concat(new string[]
                     {
                         StringTable.GetString(2030281),
@@ -264,7 +264,7 @@ namespace DBUtility.PhoneInterface
                         StringConverter.Get(updatePFZ),
                         StringTable.GetString(75)
                     });
-                    NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), updateSql);
+                    DbHelperSQL.getDataBase(DbName).ExecuteSql(updateSql);
                 }
                 catch
                 {
@@ -278,24 +278,24 @@ namespace DBUtility.PhoneInterface
                     SharedHolder142.Get(updatePFZ),
                     StringTable.GetString(3626)
                 });
-                DataTable recordTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), recordSql)), IntConstants.GetIndex(223388));
-                if (RowCounter.CountOf(Holder1342.GetRows(recordTable)) == IntConstants.GetIndex(223392))
+                DataTable recordTable = DbHelperSQL.getDataBase(DbName).Query(recordSql).Tables[IntConstants.GetIndex(223388)];
+                if (recordTable.Rows.Count == IntConstants.GetIndex(223392))
                 {
                     string countSql = string.Concat(new string[]
                     {
                         StringTable.GetString(2027863),
-                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223408)), IntConstants.GetIndex(223412)).ToString(),
+                        recordTable.Rows[IntConstants.GetIndex(223408)][IntConstants.GetIndex(223412)].ToString(),
                         StringTable.GetString(2028941),
                         StringConverter.Get(updatePFZ),
                         StringTable.GetString(4546)
                     });
-                    if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), countSql)), IntConstants.GetIndex(223428))), IntConstants.GetIndex(223432)), IntConstants.GetIndex(223436)).ToString()) <= IntConstants.GetIndex(223440))
+                    if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(countSql).Tables[IntConstants.GetIndex(223428)].Rows[IntConstants.GetIndex(223432)][IntConstants.GetIndex(223436)].ToString()) <= IntConstants.GetIndex(223440))
                     {
                         try
                         {
                             dictionary = new Dictionary<string, object>();
                             Holder0542.Put(dictionary, StringTable.GetString(2028256), defaultValue);
-                            Holder0542.Put(dictionary, StringTable.GetString(2028972), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223444)), IntConstants.GetIndex(223448)).ToString());
+                            Holder0542.Put(dictionary, StringTable.GetString(2028972), recordTable.Rows[IntConstants.GetIndex(223444)][IntConstants.GetIndex(223448)].ToString());
                             Holder0542.Put(dictionary, StringTable.GetString(2028273), fieldFlag);
                             Holder0542.Put(dictionary, StringTable.GetString(2028174), InstanceHolder018.Get(updatePFZ));
                             Holder0542.Put(dictionary, StringTable.GetString(2028485), SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)) == "" ? StringTable.GetString(12982) : SingletonHolder116.ToText(FirstFieldGetter.Get(updatePFZ)));
@@ -312,7 +312,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Put(dictionary, StringTable.GetString(7168), "");
                             Holder0542.Put(dictionary, StringTable.GetString(1226590), "");
                             Holder0542.Put(dictionary, StringTable.GetString(3607), "");
-                            SentinelHolder118.Run(Holder135.Resolve(DbName), StringTable.GetString(2028987), dictionary);
+                            DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2028987), dictionary);
                         }
                         catch
                         {
@@ -330,7 +330,7 @@ namespace DBUtility.PhoneInterface
                                 int index = IntConstants.GetIndex(223468);
                                 while (index < firstValues.Length)
                                 {
-                                    DbHelperSQL db = Holder135.Resolve(DbName);
+                                    DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                                     string[] parts = new string[]
                                     {
                                         StringTable.GetString(2030369),
@@ -338,18 +338,18 @@ namespace DBUtility.PhoneInterface
                                         StringTable.GetString(2030446),
                                         SingletonHolder116.ToText(firstValues[index]),
                                         StringTable.GetString(2030477),
-                                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223500)), IntConstants.GetIndex(223504)).ToString(),
+                                        recordTable.Rows[IntConstants.GetIndex(223500)][IntConstants.GetIndex(223504)].ToString(),
                                         StringTable.GetString(13738),
                                         SingletonHolder116.ToText(firstValues[index]),
                                         StringTable.GetString(21909)
                                     };
-                                    SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
+                                    db.ExecuteNonQuery(string.Concat(parts));
                                     index += IntConstants.GetIndex(223520);
                                 }
                             }
                             else
                             {
-                                DbHelperSQL db = Holder135.Resolve(DbName);
+                                DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                                 string[] parts = new string[]
                                 {
                                     StringTable.GetString(2030602),
@@ -357,12 +357,12 @@ namespace DBUtility.PhoneInterface
                                     StringTable.GetString(2030446),
                                     FirstFieldGetter.Get(updatePFZ),
                                     StringTable.GetString(2030477),
-                                    ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223552)), IntConstants.GetIndex(223556)).ToString(),
+                                    recordTable.Rows[IntConstants.GetIndex(223552)][IntConstants.GetIndex(223556)].ToString(),
                                     StringTable.GetString(13738),
                                     FirstFieldGetter.Get(updatePFZ),
                                     StringTable.GetString(21909)
                                 };
-                                SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
+                                db.ExecuteNonQuery(string.Concat(parts));
                             }
                         }
                     }
@@ -381,7 +381,7 @@ namespace DBUtility.PhoneInterface
                                 int index = IntConstants.GetIndex(223588);
                                 while (index < secondValues.Length)
                                 {
-                                    DbHelperSQL db = Holder135.Resolve(DbName);
+                                    DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                                     string[] parts = new string[]
                                     {
                                         StringTable.GetString(2084227),
@@ -389,18 +389,18 @@ namespace DBUtility.PhoneInterface
                                         StringTable.GetString(2030760),
                                         SingletonHolder116.ToText(secondValues[index]),
                                         StringTable.GetString(2030789),
-                                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223620)), IntConstants.GetIndex(223624)).ToString(),
+                                        recordTable.Rows[IntConstants.GetIndex(223620)][IntConstants.GetIndex(223624)].ToString(),
                                         StringTable.GetString(13738),
                                         SingletonHolder116.ToText(secondValues[index]),
                                         StringTable.GetString(21909)
                                     };
-                                    SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
+                                    db.ExecuteNonQuery(string.Concat(parts));
                                     index += IntConstants.GetIndex(223640);
                                 }
                             }
                             else
                             {
-                                DbHelperSQL db = Holder135.Resolve(DbName);
+                                DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                                 string[] parts = new string[]
                                 {
                                     StringTable.GetString(2084304),
@@ -408,12 +408,12 @@ namespace DBUtility.PhoneInterface
                                     StringTable.GetString(2030760),
                                     SecondFieldGetter.Get(updatePFZ),
                                     StringTable.GetString(2084379),
-                                    ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223672)), IntConstants.GetIndex(223676)).ToString(),
+                                    recordTable.Rows[IntConstants.GetIndex(223672)][IntConstants.GetIndex(223676)].ToString(),
                                     StringTable.GetString(13738),
                                     SecondFieldGetter.Get(updatePFZ),
                                     StringTable.GetString(21909)
                                 };
-                                SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
+                                db.ExecuteNonQuery(string.Concat(parts));
                             }
                         }
                     }
@@ -424,14 +424,14 @@ namespace DBUtility.PhoneInterface
                     {
                         dictionary = new Dictionary<string, object>();
                         Holder0542.Put(dictionary, StringTable.GetString(17660), StringConverter.Get(updatePFZ));
-                        SentinelHolder118.Run(Holder135.Resolve(DbName), StringTable.GetString(2029335), dictionary);
+                        DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2029335), dictionary);
                         if (Holder0222.Get(updatePFZ) != "")
                         {
                             dictionary = new Dictionary<string, object>();
                             Holder0542.Put(dictionary, StringTable.GetString(2029368), StringTable.GetString(1173423));
                             Holder0542.Put(dictionary, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
                             Holder0542.Put(dictionary, StringTable.GetString(3666), Holder0222.Get(updatePFZ));
-                            ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary);
                         }
                         if (SharedHolder078.Get(updatePFZ) != "")
                         {
@@ -439,7 +439,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Put(dictionary, StringTable.GetString(2029368), StringTable.GetString(2029424));
                             Holder0542.Put(dictionary, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
                             Holder0542.Put(dictionary, StringTable.GetString(3666), SharedHolder078.Get(updatePFZ));
-                            ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary);
                         }
                         if (Holder003.Get(updatePFZ) != "")
                         {
@@ -447,7 +447,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Put(dictionary, StringTable.GetString(2029368), StringTable.GetString(2029435));
                             Holder0542.Put(dictionary, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
                             Holder0542.Put(dictionary, StringTable.GetString(3666), Holder003.Get(updatePFZ));
-                            ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary);
                         }
                         if (FourthFileNameGetter.Get(updatePFZ) != "")
                         {
@@ -455,7 +455,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Put(dictionary, StringTable.GetString(2029368), StringTable.GetString(2029446));
                             Holder0542.Put(dictionary, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
                             Holder0542.Put(dictionary, StringTable.GetString(3666), FourthFileNameGetter.Get(updatePFZ));
-                            ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary);
                         }
                         if (FifthFileNameGetter.Get(updatePFZ) != "")
                         {
@@ -463,7 +463,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Put(dictionary, StringTable.GetString(2029368), StringTable.GetString(2029457));
                             Holder0542.Put(dictionary, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
                             Holder0542.Put(dictionary, StringTable.GetString(3666), FifthFileNameGetter.Get(updatePFZ));
-                            ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary);
                         }
                         if (InstanceHolder01.Get(updatePFZ) != "")
                         {
@@ -471,7 +471,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Put(dictionary, StringTable.GetString(2029368), StringTable.GetString(2029468));
                             Holder0542.Put(dictionary, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
                             Holder0542.Put(dictionary, StringTable.GetString(3666), InstanceHolder01.Get(updatePFZ));
-                            ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary);
                         }
                         if (EighthFileNameGetter.Get(updatePFZ) != "")
                         {
@@ -479,7 +479,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Put(dictionary, StringTable.GetString(2029368), StringTable.GetString(2029468));
                             Holder0542.Put(dictionary, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
                             Holder0542.Put(dictionary, StringTable.GetString(3666), InstanceHolder01.Get(updatePFZ));
-                            ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary);
                         }
                         if (Holder1273.Get(updatePFZ) != "")
                         {
@@ -487,7 +487,7 @@ namespace DBUtility.PhoneInterface
                             Holder0542.Put(dictionary, StringTable.GetString(2029368), StringTable.GetString(2029479));
                             Holder0542.Put(dictionary, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
                             Holder0542.Put(dictionary, StringTable.GetString(3666), Holder1273.Get(updatePFZ));
-                            ParameterizedExecutor.Run(Holder135.Resolve(DbName), StringTable.GetString(2029391), dictionary);
+                            DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary);
                         }
                     }
                     catch
@@ -527,17 +527,17 @@ namespace DBUtility.PhoneInterface
                                 string imageSql = string.Concat(new object[]
                                 {
                                     StringTable.GetString(1224167),
-                                    ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223732)), IntConstants.GetIndex(223736)).ToString(),
+                                    recordTable.Rows[IntConstants.GetIndex(223732)][IntConstants.GetIndex(223736)].ToString(),
                                     StringTable.GetString(1224268),
                                     IntConstants.GetIndex(223748),
                                     StringTable.GetString(4546)
                                 });
-                                if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), imageSql)), IntConstants.GetIndex(223756)))) > IntConstants.GetIndex(223760))
+                                if (DbHelperSQL.getDataBase(DbName).Query(imageSql).Tables[IntConstants.GetIndex(223756)].Rows.Count > IntConstants.GetIndex(223760))
                                 {
                                     imageSql = string.Concat(new object[]
                                     {
                                         StringTable.GetString(1224303),
-                                        ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223776)), IntConstants.GetIndex(223780)).ToString(),
+                                        recordTable.Rows[IntConstants.GetIndex(223776)][IntConstants.GetIndex(223780)].ToString(),
                                         StringTable.GetString(1224430),
                                         IntConstants.GetIndex(223792),
                                         StringTable.GetString(4546)
@@ -546,12 +546,12 @@ namespace DBUtility.PhoneInterface
                                 else
                                 {
                                     string insertPrefix = StringTable.GetString(1224465);
-                                    string recordId = ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223800)), IntConstants.GetIndex(223804)).ToString();
+                                    string recordId = recordTable.Rows[IntConstants.GetIndex(223800)][IntConstants.GetIndex(223804)].ToString();
                                     object imageKind = IntConstants.GetIndex(223808);
                                     DateTime now = DateTime.Now;
                                     imageSql = SqlFormatter.Build(insertPrefix, recordId, imageKind, DateFormatter.ToText(ref now));
                                 }
-                                SharedSlot012.Execute(Holder135.Resolve(DbName), imageSql, imageBytes);
+                                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, imageBytes);
                             }
                             catch
                             {
@@ -567,17 +567,17 @@ namespace DBUtility.PhoneInterface
                             {
                                 ParameterFactory.Create(StringTable.GetString(3258), imageData)
                             };
-                            sql = string.Concat(StringTable.GetString(2029492), ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223820)), IntConstants.GetIndex(223824)).ToString(), StringTable.GetString(97044));
-                            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), sql);
+                            sql = string.Concat(StringTable.GetString(2029492), recordTable.Rows[IntConstants.GetIndex(223820)][IntConstants.GetIndex(223824)].ToString(), StringTable.GetString(97044));
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
                             sql = string.Concat(new string[]
                             {
                                 StringTable.GetString(2029579),
-                                ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223840)), IntConstants.GetIndex(223844)).ToString(),
+                                recordTable.Rows[IntConstants.GetIndex(223840)][IntConstants.GetIndex(223844)].ToString(),
                                 StringTable.GetString(2029652),
-                                ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(recordTable), IntConstants.GetIndex(223856)), IntConstants.GetIndex(223860)).ToString(),
+                                recordTable.Rows[IntConstants.GetIndex(223856)][IntConstants.GetIndex(223860)].ToString(),
                                 StringTable.GetString(75)
                             });
-                            BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(sql), sqlParameters);
+                            DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(sql), sqlParameters);
                         }
                         catch
                         {

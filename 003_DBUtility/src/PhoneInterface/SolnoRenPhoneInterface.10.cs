@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
             }));
             sb.Append(StringTable.GetString(2111855));
             sb.Append(string.Concat(StringTable.GetString(195092), Companyname));
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sb.ToString(), dataTable);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sb.ToString(), dataTable);
         }
     }
 }

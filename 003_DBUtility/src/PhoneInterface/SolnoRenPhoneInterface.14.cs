@@ -11,7 +11,7 @@ namespace DBUtility.PhoneInterface
         {
             Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
 
-            DataTable outTable = SharedSlot139.CreateTable();
+            DataTable outTable = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string strWhere = "";
 
@@ -73,7 +73,7 @@ namespace DBUtility.PhoneInterface
 
             strSql.Append(StringConcatenator3.Concat(StringTable.GetString(2130177), strWhere));
 
-            outTable = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql), outTable);
+            outTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSql), outTable);
             return outTable;
         }
 
@@ -95,7 +95,7 @@ namespace DBUtility.PhoneInterface
             param.Add(StringTable.GetString(2065203), (object)IntConstants.GetIndex(210484));
             param.Add(StringTable.GetString(2065222), (object)IntConstants.GetIndex(210488));
             param.Add(StringTable.GetString(2129488), (object)IntConstants.GetIndex(210492));
-            dtTotal = ProcedureExecutor.Execute(SharedSlot094.GetTable(Holder135.Resolve(DbName), StringTable.GetString(2129517), dtTotal, param));
+            dtTotal = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2129517), dtTotal, param));
 
             param = new Dictionary<string, object>();
             Holder0542.AddParameter(param, StringTable.GetString(1552303), StringTable.GetString(2065276));
@@ -119,13 +119,13 @@ namespace DBUtility.PhoneInterface
             Holder0542.AddParameter(param, StringTable.GetString(2065540), StringTable.GetString(12982));
             Holder0542.AddParameter(param, StringTable.GetString(2065563), StringTable.GetString(3519));
             Holder0542.AddParameter(param, StringTable.GetString(2065576), StringTable.GetString(3519));
-            DataTable dtDetailTotal = SharedSlot139.CreateTable();
-            dtDetailTotal = Holder0663.ExecQuery(Holder135.Resolve(DbName), StringTable.GetString(2065687), dtDetailTotal, param);
+            DataTable dtDetailTotal = new DataTable();
+            dtDetailTotal = DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2065687), dtDetailTotal, param);
 
-            if (RowCounter.CountOf(Holder1342.GetRows(dtDetailTotal)) > IntConstants.GetIndex(210496))
+            if (dtDetailTotal.Rows.Count > IntConstants.GetIndex(210496))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtDetailTotal), IntConstants.GetIndex(210500)), IntConstants.GetIndex(210504)).ToString() == StringTable.GetString(41090))
-                    dtDetailTotal = SharedSlot139.CreateTable();
+                if (dtDetailTotal.Rows[IntConstants.GetIndex(210500)][IntConstants.GetIndex(210504)].ToString() == StringTable.GetString(41090))
+                    dtDetailTotal = new DataTable();
             }
             return dtDetailTotal;
         }
@@ -142,7 +142,7 @@ namespace DBUtility.PhoneInterface
 
         public override DataTable GetXuyifang(string ename, string edate, string DbName)
         {
-            DataTable dtNowTotal = SharedSlot139.CreateTable();
+            DataTable dtNowTotal = new DataTable();
             string strWheresellz = "";
             string LimitEmpWhere = "";
 
@@ -157,7 +157,7 @@ namespace DBUtility.PhoneInterface
                 StringTable.GetString(1309467), SqlText(edate), StringTable.GetString(3626), strWheresellz,
                 StringTable.GetString(1309761)
             });
-            dtNowTotal = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSqlNowTotal), dtNowTotal);
+            dtNowTotal = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(strSqlNowTotal), dtNowTotal);
             return dtNowTotal;
         }
     }

@@ -272,7 +272,7 @@ namespace DBUtility.PhoneInterface
           {
             sbSql.Append(StringTable.GetString(45231));
           }
-          dt = InstanceHolder099.Build(Holder135.Resolve(DbName), sbSql.ToString(), dt);
+          dt = DbHelperSQL.getDataBase(DbName).QueryDataTable(sbSql.ToString(), dt);
           
           return dt;
         }

@@ -113,7 +113,7 @@ namespace DBUtility.PhoneInterface
             // The table is filled by the helper and the returned instance is used, not the one
             // created here.
             DataTable Row = new DataTable();
-            Row = H2.Function.DbHelperSQLP.GetDataTable(Support.Holder135.Resolve(DbName), strSql.ToString(), Row);
+            Row = H2.Function.DbHelperSQLP.GetDataTable(DbHelperSQL.getDataBase(DbName), strSql.ToString(), Row);
             return Row;
         }
     }

@@ -484,7 +484,7 @@ namespace DBUtility.PhoneInterface
                 }
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSQL))), IntConstants.GetIndex(212668));
+            return DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(strSQL)).Tables[IntConstants.GetIndex(212668)];
         }
     }
 }

@@ -133,7 +133,7 @@ namespace DBUtility.PhoneInterface
             strsql.Append(StringTable.GetString(2002429) + PTypeID_ + StringTable.GetString(1627889) + PTypeID_ + StringTable.GetString(2205509));
 
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strsql.ToString())), IntConstants.GetIndex(213484));
+            return DbHelperSQL.getDataBase(DbName).Query(strsql.ToString()).Tables[IntConstants.GetIndex(213484)];
         }
 
         public override bool GetReview(String DbName, String STypeID_, String OperatorId, String nBillID, String AudStat, String AudExplain, String BillIndexType, String strReturnBillCode)

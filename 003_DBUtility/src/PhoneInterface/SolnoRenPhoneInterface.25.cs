@@ -118,7 +118,7 @@ namespace DBUtility.PhoneInterface
             workSql.Append(StringTable.GetString(2207106));
             workSql.Append(StringConcatenator3.Concat(StringTable.GetString(2198729), ArItemField));
             workSql.Append(string.Concat(StringTable.GetString(2207282), subjectDetailSql, StringTable.GetString(2207293)));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(workSql))), IntConstants.GetIndex(213608));
+            return DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(workSql)).Tables[IntConstants.GetIndex(213608)];
         }
 
         public override System.Data.DataTable GetSaleInfo(string DbName, string StypeId, string Cmode, string Operatorid)
@@ -201,12 +201,12 @@ namespace DBUtility.PhoneInterface
             workSql.Append(string.Concat(StringTable.GetString(2210867), ppField, ksID, StringTable.GetString(2211039)));
             workSql.Append(string.Concat(StringTable.GetString(2211088), kTypeSql, ksNum, countStr));
             workSql.Append(string.Concat(StringTable.GetString(2211406), cargosql, StringTable.GetString(2211604)));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(workSql))), IntConstants.GetIndex(213640));
+            return DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(workSql)).Tables[IntConstants.GetIndex(213640)];
         }
 
         public override System.Data.DataTable GetStockARTotalReport(string DbName, string stypeid, string KTypeID_, string Loginid)
         {
-            DataTable dt = SharedSlot139.CreateTable();
+            DataTable dt = new DataTable();
             return dt;
         }
     }

@@ -103,7 +103,7 @@ namespace DBUtility.PhoneInterface
 			query.Append(StringConcatenator3.Concat(StringTable.GetString(2245647), rightsFilter));
 			query.Append(StringTable.GetString(2245893));
 			query.Append(string.Concat(StringTable.GetString(1238380), productFilter, warehouseFilter, storeFilter));
-			dts = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(query))), IntConstants.GetIndex(215636));
+			dts = DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(query)).Tables[IntConstants.GetIndex(215636)];
 
 			query = new StringBuilder();
 			query.Append(StringTable.GetString(2246131));
@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
 			secondParts[IntConstants.GetIndex(215680)] = j;
 			secondParts[IntConstants.GetIndex(215684)] = StringTable.GetString(2247021);
 			query.Append(string.Concat(secondParts));
-			kdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(query))), IntConstants.GetIndex(215688));
+			kdt = DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(query)).Tables[IntConstants.GetIndex(215688)];
 
 			query = new StringBuilder();
 			query.Append(StringTable.GetString(2247116));
@@ -149,7 +149,7 @@ namespace DBUtility.PhoneInterface
 			fourthParts[IntConstants.GetIndex(215736)] = StringTable.GetString(2248083);
 			query.Append(string.Concat(fourthParts));
 			query.Append(StringTable.GetString(2248102));
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(query))), IntConstants.GetIndex(215740));
+			return DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(query)).Tables[IntConstants.GetIndex(215740)];
 		}
 	}
 }

@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append("  from " + pWhere);
             strSql.Append(" as t left join " + DataBaseTable.Goods + " as pW on pW.GoodsID=t.GoodsID ");
             strSql.Append(" where 0=0 " + kwhere + zWhere + swhere);
-            dts = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), 0);
+            dts = DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[0];
 
             strSql = new StringBuilder();
             strSql.Append(" SELECT '#系统用#' as GoodsFullName,ShortCode,Spec,t.GoodsID,IsSales,ColorID as ColorFullName,SizeID as SizeFullName,BarCode, ");
@@ -127,7 +127,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" as t left join " + DataBaseTable.Goods + " as pW on t.GoodsID=pW.GoodsID ");
             strSql.Append(" where 1=1 " + kwhere + zWhere + swhere);
             strSql.Append(" group by t.GoodsID,SalePrice");
-            kdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), 0);
+            kdt = DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[0];
 
             strSql = new StringBuilder();
             strSql.Append(" SELECT 'row123_sum' as GoodsFullName,MAX(ShortCode) as ShortCode,MAX(Spec) as Spec,GoodsID,IsSales,ColorFullName,SizeFullName,MAX(BarCode) as BarCode, ");
@@ -144,7 +144,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(" group by GoodsID,ColorFullName,SizeFullName,IsSales ");
             strSql.Append(" order by GoodsID ");
             strSql.Append(" ,ColorFullName,SizeFullName ");
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString())), 0);
+            return DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[0];
         }
 
         private static string EscapeIdentifier(string value)

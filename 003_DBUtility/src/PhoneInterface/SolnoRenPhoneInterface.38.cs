@@ -21,12 +21,12 @@ namespace DBUtility.PhoneInterface
 
             string sql = Support.StringTable.GetString(1486049);
 
-            DataTable tb_img = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(216248));
+            DataTable tb_img = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[Support.IntConstants.GetIndex(216248)];
             if (tb_img != null)
             {
-                if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(tb_img)) != 0)
+                if (tb_img.Rows.Count != 0)
                 {
-                    if (Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tb_img), Support.IntConstants.GetIndex(216252)), Support.StringTable.GetString(354677)).ToString() == Support.StringTable.GetString(354698))
+                    if (tb_img.Rows[Support.IntConstants.GetIndex(216252)][Support.StringTable.GetString(354677)].ToString() == Support.StringTable.GetString(354698))
                     {
                         strSN = Support.StringTable.GetString(12982);
                     }
@@ -38,8 +38,8 @@ namespace DBUtility.PhoneInterface
             }
 
             sql = string.Concat(Support.StringTable.GetString(1489981), EscapeSql(loginid), Support.StringTable.GetString(1487519));
-            tb_img = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(216256));
-            if (tb_img != null && Support.RowCounter.CountOf(Support.Holder1342.GetRows(tb_img)) != 0)
+            tb_img = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[Support.IntConstants.GetIndex(216256)];
+            if (tb_img != null && tb_img.Rows.Count != 0)
             {
                 strAmountPoint = Support.StringTable.GetString(12982);
             }
@@ -49,12 +49,12 @@ namespace DBUtility.PhoneInterface
             }
 
             sql = string.Concat(Support.StringTable.GetString(1486332), EscapeSql(loginid), Support.StringTable.GetString(16124));
-            tb_img = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(216260));
+            tb_img = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[Support.IntConstants.GetIndex(216260)];
             if (tb_img != null)
             {
-                if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(tb_img)) != 0)
+                if (tb_img.Rows.Count != 0)
                 {
-                    if (Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tb_img), Support.IntConstants.GetIndex(216264)), Support.StringTable.GetString(1486419)).ToString() == Support.StringTable.GetString(12982))
+                    if (tb_img.Rows[Support.IntConstants.GetIndex(216264)][Support.StringTable.GetString(1486419)].ToString() == Support.StringTable.GetString(12982))
                     {
                         strQtyPoint = Support.StringTable.GetString(12982);
                     }
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
             {
                 strWhere2 = Support.StringConcatenator3.Concat(Support.StringTable.GetString(2251391), strWhere);
             }
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), strWhere2)), Support.IntConstants.GetIndex(216320));
+            return DbHelperSQL.getDataBase(DBName).Query(strWhere2).Tables[Support.IntConstants.GetIndex(216320)];
         }
         #endregion
 
@@ -112,7 +112,7 @@ namespace DBUtility.PhoneInterface
                 strWhere = string.Concat(strWhere, Support.StringTable.GetString(2251858), EscapeSql(BillID), Support.StringTable.GetString(3626));
             }
             string sql = string.Format(string.Concat(Support.StringTable.GetString(2251891), strWhere, Support.StringTable.GetString(2254185)), new object[Support.IntConstants.GetIndex(216324)]);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(216328));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[Support.IntConstants.GetIndex(216328)];
         }
     }
 }

@@ -12,7 +12,7 @@ namespace DBUtility.PhoneInterface
     {
         public override string InsertPtype(string DbName, string BelratorValue)
         {
-            DataTable resultTable = SharedSlot139.CreateTable();
+            DataTable resultTable = new DataTable();
             Model.JsonClass.InsertP item = (Model.JsonClass.InsertP)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(Model.JsonClass.InsertP).TypeHandle));
             Dictionary<string, object> fields = new Dictionary<string, object>();
             try
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
                 typeName = StringTable.GetString(2028007);
             }
             DataTable typeTable = RunInsertQuery(DbName, string.Concat(StringTable.GetString(2028024), typeName, StringTable.GetString(75)), 209052);
-            if (RowCounter.CountOf(Holder1342.GetRows(typeTable)) > IntConstants.GetIndex(209056))
+            if (typeTable.Rows.Count > IntConstants.GetIndex(209056))
             {
                 if (ReadInsertCell(typeTable, 209060, 209064) != "")
                 {
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(fields, StringTable.GetString(2028605), StringTable.GetString(39499));
             AddInsertDefaults(fields, StringTable.GetString(12982), 2028626, 2028641, 2028658, 2028671);
             AddInsertDefaults(fields, StringTable.GetString(39499), 2028690, 2028715, 2028740, 2028765, 2028790, 2028815, 2028840, 2028865);
-            resultTable = ProcedureExecutor.Execute(DbStatementBuilder.Build(Holder135.Resolve(DbName), StringTable.GetString(2028922), resultTable, fields));
+            resultTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2028922), resultTable, fields));
 
             string[] lookupParts = new string[IntConstants.GetIndex(209084)];
             lookupParts[IntConstants.GetIndex(209088)] = StringTable.GetString(1227818);
@@ -166,7 +166,7 @@ namespace DBUtility.PhoneInterface
             lookupParts[IntConstants.GetIndex(209104)] = StringTable.GetString(3626);
             string lookupSql = string.Concat(lookupParts);
             DataTable inserted = RunInsertQuery(DbName, lookupSql, 209108);
-            if (RowCounter.CountOf(Holder1342.GetRows(inserted)) == IntConstants.GetIndex(209112))
+            if (inserted.Rows.Count == IntConstants.GetIndex(209112))
             {
                 string[] countParts = new string[IntConstants.GetIndex(209116)];
                 countParts[IntConstants.GetIndex(209120)] = StringTable.GetString(2027863);
@@ -190,7 +190,7 @@ namespace DBUtility.PhoneInterface
                         Holder0542.Add(fields, StringTable.GetString(1554116), "");
                         Holder0542.Add(fields, StringTable.GetString(7168), "");
                         Holder0542.Add(fields, StringTable.GetString(2085556), StringTable.GetString(39499));
-                        SentinelHolder118.Insert(Holder135.Resolve(DbName), StringTable.GetString(2028987), fields);
+                        DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2028987), fields);
                     }
                     catch { }
                 }
@@ -206,26 +206,26 @@ namespace DBUtility.PhoneInterface
                             string[] unitList = units.Split(separators);
                             for (int index = IntConstants.GetIndex(209196); index < (int)unitList.Length; index += IntConstants.GetIndex(209232))
                             {
-                                DbHelperSQL db = Holder135.Resolve(DbName);
+                                DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                                 string[] parts = new string[IntConstants.GetIndex(209200)];
                                 parts[IntConstants.GetIndex(209204)] = StringTable.GetString(2029020);
                                 parts[IntConstants.GetIndex(209208)] = ReadInsertCell(inserted, 209212, 209216);
                                 parts[IntConstants.GetIndex(209220)] = StringTable.GetString(13738);
                                 parts[IntConstants.GetIndex(209224)] = EscapeSql(SingletonHolder116.ToText(unitList[index]));
                                 parts[IntConstants.GetIndex(209228)] = StringTable.GetString(2029170);
-                                SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
+                                db.ExecuteNonQuery(string.Concat(parts));
                             }
                         }
                         else
                         {
-                            DbHelperSQL db = Holder135.Resolve(DbName);
+                            DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                             string[] parts = new string[IntConstants.GetIndex(209236)];
                             parts[IntConstants.GetIndex(209240)] = StringTable.GetString(2029020);
                             parts[IntConstants.GetIndex(209244)] = ReadInsertCell(inserted, 209248, 209252);
                             parts[IntConstants.GetIndex(209256)] = StringTable.GetString(13738);
                             parts[IntConstants.GetIndex(209260)] = EscapeSql(SingletonHolder039.Get(item));
                             parts[IntConstants.GetIndex(209264)] = StringTable.GetString(2029170);
-                            SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
+                            db.ExecuteNonQuery(string.Concat(parts));
                         }
                     }
                 }
@@ -242,26 +242,26 @@ namespace DBUtility.PhoneInterface
                             string[] unitList = units.Split(separators);
                             for (int index = IntConstants.GetIndex(209284); index < (int)unitList.Length; index += IntConstants.GetIndex(209320))
                             {
-                                DbHelperSQL db = Holder135.Resolve(DbName);
+                                DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                                 string[] parts = new string[IntConstants.GetIndex(209288)];
                                 parts[IntConstants.GetIndex(209292)] = StringTable.GetString(2029189);
                                 parts[IntConstants.GetIndex(209296)] = ReadInsertCell(inserted, 209300, 209304);
                                 parts[IntConstants.GetIndex(209308)] = StringTable.GetString(13738);
                                 parts[IntConstants.GetIndex(209312)] = EscapeSql(SingletonHolder116.ToText(unitList[index]));
                                 parts[IntConstants.GetIndex(209316)] = StringTable.GetString(2029170);
-                                SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
+                                db.ExecuteNonQuery(string.Concat(parts));
                             }
                         }
                         else
                         {
-                            DbHelperSQL db = Holder135.Resolve(DbName);
+                            DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
                             string[] parts = new string[IntConstants.GetIndex(209324)];
                             parts[IntConstants.GetIndex(209328)] = StringTable.GetString(2029189);
                             parts[IntConstants.GetIndex(209332)] = ReadInsertCell(inserted, 209336, 209340);
                             parts[IntConstants.GetIndex(209344)] = StringTable.GetString(13738);
                             parts[IntConstants.GetIndex(209348)] = EscapeSql(FieldAccessor2.Get(item));
                             parts[IntConstants.GetIndex(209352)] = StringTable.GetString(2029170);
-                            SingletonHolder044.ExecuteNonQuery(db, string.Concat(parts));
+                            db.ExecuteNonQuery(string.Concat(parts));
                         }
                     }
                 }
@@ -270,18 +270,18 @@ namespace DBUtility.PhoneInterface
                 {
                     string settingSql = StringTable.GetString(2085587);
                     DataTable settings = RunInsertQuery(DbName, settingSql, 209356);
-                    if (RowCounter.CountOf(Holder1342.GetRows(settings)) > IntConstants.GetIndex(209360))
+                    if (settings.Rows.Count > IntConstants.GetIndex(209360))
                     {
                         fields = new Dictionary<string, object>();
                         Holder0542.Add(fields, StringTable.GetString(1552303), StringTable.GetString(39968));
-                        Holder0542.Add(fields, StringTable.GetString(2085682), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(settings), IntConstants.GetIndex(209364)), StringTable.GetString(1174345)).ToString());
-                        ParameterizedExecutor.Execute(Holder135.Resolve(DbName), StringTable.GetString(2085703), fields);
+                        Holder0542.Add(fields, StringTable.GetString(2085682), settings.Rows[IntConstants.GetIndex(209364)][StringTable.GetString(1174345)].ToString());
+                        DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2085703), fields);
                     }
                 }
                 catch { }
                 fields = new Dictionary<string, object>();
                 Holder0542.Add(fields, StringTable.GetString(17660), ReadInsertCell(inserted, 209368, 209372));
-                SentinelHolder118.Insert(Holder135.Resolve(DbName), StringTable.GetString(2029335), fields);
+                DbHelperSQL.getDataBase(DbName).InsertTable(StringTable.GetString(2029335), fields);
 
                 AddInsertAttribute(DbName, inserted, 1173423, Holder0893.Get(item), 209376, 209380);
                 AddInsertAttribute(DbName, inserted, 2029424, FieldAccessor.Get(item), 209384, 209388);
@@ -323,7 +323,7 @@ namespace DBUtility.PhoneInterface
                             queryParts[IntConstants.GetIndex(209484)] = IntConstants.GetIndex(209488);
                             queryParts[IntConstants.GetIndex(209492)] = StringTable.GetString(4546);
                             string pictureSql = string.Concat(queryParts);
-                            if (RowCounter.CountOf(Holder1342.GetRows(RunInsertQuery(DbName, pictureSql, 209496))) > IntConstants.GetIndex(209500))
+                            if (RunInsertQuery(DbName, pictureSql, 209496).Rows.Count > IntConstants.GetIndex(209500))
                             {
                                 object[] updateParts = new object[IntConstants.GetIndex(209504)];
                                 updateParts[IntConstants.GetIndex(209508)] = StringTable.GetString(1224303);
@@ -341,7 +341,7 @@ namespace DBUtility.PhoneInterface
                                 DateTime now = DateTime.Now;
                                 pictureSql = SqlFormatter.Format(insertTemplate, itemId, pictureIndex, DateFormatter.Format(ref now));
                             }
-                            SharedSlot012.Execute(Holder135.Resolve(DbName), pictureSql, pictureBytes);
+                            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(pictureSql, pictureBytes);
                         }
                         catch { }
                     }
@@ -352,7 +352,7 @@ namespace DBUtility.PhoneInterface
                         SqlParameter[] parameters = new SqlParameter[IntConstants.GetIndex(209552)];
                         parameters[IntConstants.GetIndex(209556)] = ParameterFactory.Create(StringTable.GetString(3258), imageBytes);
                         string imageSql = string.Concat(StringTable.GetString(2029492), ReadInsertCell(inserted, 209560, 209564), StringTable.GetString(97044));
-                        SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), imageSql);
+                        DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql);
                         string[] imageParts = new string[IntConstants.GetIndex(209568)];
                         imageParts[IntConstants.GetIndex(209572)] = StringTable.GetString(2029579);
                         imageParts[IntConstants.GetIndex(209576)] = ReadInsertCell(inserted, 209580, 209584);
@@ -360,7 +360,7 @@ namespace DBUtility.PhoneInterface
                         imageParts[IntConstants.GetIndex(209592)] = ReadInsertCell(inserted, 209596, 209600);
                         imageParts[IntConstants.GetIndex(209604)] = StringTable.GetString(75);
                         imageSql = string.Concat(imageParts);
-                        BinaryInserter.Execute(Holder135.Resolve(DbName), SingletonHolder116.ToText(imageSql), parameters);
+                        DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(imageSql), parameters);
                     }
                     catch { }
                 }
@@ -371,12 +371,12 @@ namespace DBUtility.PhoneInterface
 
         private static DataTable RunInsertQuery(string dbName, string sql, int tableKey)
         {
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), IntConstants.GetIndex(tableKey));
+            return DbHelperSQL.getDataBase(dbName).Query(sql).Tables[IntConstants.GetIndex(tableKey)];
         }
 
         private static string ReadInsertCell(DataTable table, int rowKey, int columnKey)
         {
-            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), IntConstants.GetIndex(rowKey)), IntConstants.GetIndex(columnKey)).ToString();
+            return table.Rows[IntConstants.GetIndex(rowKey)][IntConstants.GetIndex(columnKey)].ToString();
         }
 
         private static void AddInsertDefaults(Dictionary<string, object> fields, object value, params int[] nameIds)
@@ -395,7 +395,7 @@ namespace DBUtility.PhoneInterface
                 Holder0542.Add(fields, StringTable.GetString(2029368), StringTable.GetString(attributeNameId));
                 Holder0542.Add(fields, StringTable.GetString(277953), ReadInsertCell(inserted, rowKey, columnKey));
                 Holder0542.Add(fields, StringTable.GetString(3666), value);
-                ParameterizedExecutor.Execute(Holder135.Resolve(dbName), StringTable.GetString(2029391), fields);
+                DbHelperSQL.getDataBase(dbName).Insert(StringTable.GetString(2029391), fields);
             }
         }
     }

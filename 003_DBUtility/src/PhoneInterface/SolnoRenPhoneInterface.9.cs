@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
 			Sqlquery.Append("DROP TABLE IF EXISTS PHONE_PV_AFM_ASSET_USE_AREA_INFO;");
 			// Each batch is judged by the count that ExecuteNonQuery returns; a count below the
 			// configured threshold aborts the rebuild.
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209908))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209908))
 			{
 				return flag;
 			}
@@ -48,27 +48,27 @@ namespace DBUtility.PhoneInterface
 			Sqlquery.Length = IntConstants.GetIndex(209912);
 			Sqlquery.Append(StringTable.GetString(1260810));
 			Sqlquery.Append(StringTable.GetString(2031716));
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209916))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209916))
 			{
 				return flag;
 			}
 			Sqlquery.Length = IntConstants.GetIndex(209920);
 			Sqlquery.Append(StringTable.GetString(2031880));
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209924))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209924))
 			{
 				return flag;
 			}
 			Sqlquery.Length = IntConstants.GetIndex(209928);
 			Sqlquery.Append(StringTable.GetString(2032463));
 			Sqlquery.Append(StringTable.GetString(2032655));
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209932))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209932))
 			{
 				return flag;
 			}
 			Sqlquery.Length = IntConstants.GetIndex(209936);
 			Sqlquery.Append(StringTable.GetString(2033743));
 			Sqlquery.Append(StringTable.GetString(2034101));
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209940))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209940))
 			{
 				return flag;
 			}
@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
 			Sqlquery.Append(StringTable.GetString(2032160));
 			Sqlquery.Append(StringTable.GetString(1261288));
 			Sqlquery.Append(StringTable.GetString(2032283));
-			SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery));
+			DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sqlquery));
 			Sqlquery = new StringBuilder();
 			// The dated temporary table, named with the _WT prefix, the current date as yyyyMMdd
 			// and the _TB suffix, is renamed onto the live _PV name. The PV table must already
@@ -92,7 +92,7 @@ namespace DBUtility.PhoneInterface
 			Sqlquery.Append(StringTable.GetString(1586563));
 			Sqlquery.Append(" RENAME TO ");
 			Sqlquery.Append("PHONE_PV_INFORMATION_PV");
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209944))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209944))
 			{
 				return flag;
 			}
@@ -106,13 +106,13 @@ namespace DBUtility.PhoneInterface
 			Sqlquery.Append(StringTable.GetString(1586988));
 			Sqlquery.Append(" RENAME TO ");
 			Sqlquery.Append("PHONE_COOPERATION_BLOBTYPE_PV");
-			if (SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209952))
+			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(Sqlquery)) < IntConstants.GetIndex(209952))
 			{
 				return flag;
 			}
 			// This checks that a required table exists before any filling begins. If it is absent,
 			// the method stops with the failure result.
-			if (!TableExistenceChecker.Exists(Holder135.Resolve(DbName), StringTable.GetString(1262636)))
+			if (!DbHelperSQL.getDataBase(DbName).ExistsObjectId(StringTable.GetString(1262636), "U"))
 			{
 				return flag;
 			}
@@ -124,95 +124,95 @@ namespace DBUtility.PhoneInterface
 				// named local table. Tables fill one by one, and the first failure returns
 				// immediately, so tables already filled stay as they are.
 				string fillSql = StringTable.GetString(2035331);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1264526), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1264526), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209956) != 0;
 				}
 				fillSql = StringTable.GetString(2036283);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1263465), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1263465), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209960) != 0;
 				}
 				fillSql = StringTable.GetString(2104961);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1270053), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1270053), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209964) != 0;
 				}
 				fillSql = StringTable.GetString(2106271);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(2039381), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039381), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209968) != 0;
 				}
 				fillSql = StringTable.GetString(2106487);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(2039554), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039554), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209972) != 0;
 				}
 				fillSql = StringTable.GetString(2039573);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(2039682), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039682), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209976) != 0;
 				}
 				fillSql = StringTable.GetString(2106647);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(2039937), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039937), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209980) != 0;
 				}
 				fillSql = StringTable.GetString(2039948);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1274282), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1274282), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209984) != 0;
 				}
 				fillSql = StringTable.GetString(2106867);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(2041838), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2041838), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209988) != 0;
 				}
 				fillSql = StringTable.GetString(2107039);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1279363), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1279363), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209992) != 0;
 				}
 				fillSql = StringTable.GetString(2108715);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1280682), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1280682), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209996) != 0;
 				}
 				fillSql = StringTable.GetString(2109297);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1281475), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1281475), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(210000) != 0;
 				}
 				fillSql = StringTable.GetString(2109745);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1282286), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1282286), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(210004) != 0;
 				}
 				fillSql = StringTable.GetString(2110143);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1283966), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1283966), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(210008) != 0;
 				}
 				fillSql = StringTable.GetString(2110817);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1271557), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1271557), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(210012) != 0;
 				}
 				fillSql = StringTable.GetString(2046179);
-				if (!SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1268852), connectstr, EditionName))
+				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1268852), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(210016) != 0;
 				}
 				fillSql = StringTable.GetString(2046665);
 				// From here the fill result is kept in flag, but the return value on both paths
 				// still comes from the configured constants, not from flag.
-				flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1283989), connectstr, EditionName);
+				flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1283989), connectstr, EditionName);
 				if (!flag)
 				{
 					return IntConstants.GetIndex(210020) != 0;
 				}
 				fillSql = StringTable.GetString(2046999);
-				flag = SentinelHolder102.FillTable(Holder135.Resolve(DbName), fillSql, StringTable.GetString(1284030), connectstr, EditionName);
+				flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1284030), connectstr, EditionName);
 				if (!flag)
 				{
 					return IntConstants.GetIndex(210024) != 0;

@@ -147,7 +147,7 @@ namespace DBUtility.PhoneInterface
             orderParts[3] = PTypeID_;
             orderParts[4] = StringTable.GetString(2200728);
             stringBuilder.Append(string.Concat(orderParts));
-            dataTable = InstanceHolder099.Build(Holder135.Resolve(DbName), SingletonHolder116.ToText(stringBuilder), dataTable);
+            dataTable = DbHelperSQL.getDataBase(DbName).QueryDataTable(SingletonHolder116.ToText(stringBuilder), dataTable);
             return dataTable;
         }
     }

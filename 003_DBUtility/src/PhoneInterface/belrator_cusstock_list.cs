@@ -44,7 +44,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public int GetMaxId(string DbName)
 		{
-		    return DbHelperSQLite.GetMaxID(Holder135.Resolve(DbName), DbName, "Num", "belrator_cusstock_list"); 
+		    return DbHelperSQLite.GetMaxID(DbHelperSQL.getDataBase(DbName), DbName, "Num", "belrator_cusstock_list"); 
 		}
 
 		/// <summary>
@@ -55,7 +55,7 @@ namespace DBUtility.PhoneInterface
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select count(1) from belrator_cusstock_list");
 			strSql.Append(" where BillNumberID='"+SqlText(BillNumberID)+"' ");
-			return DbHelperSQLite.Exists(Holder135.Resolve(DbName),strSql.ToString());
+			return DbHelperSQLite.Exists(DbHelperSQL.getDataBase(DbName),strSql.ToString());
 		}
 
 
@@ -207,7 +207,7 @@ namespace DBUtility.PhoneInterface
             strSql.Append(")");
             strSql.Append(";select MAX(Num) from belrator_cusstock_list");
 
-		     object obj = DbHelperSQLite.GetSingle(Holder135.Resolve(DbName), strSql.ToString());
+		     object obj = DbHelperSQLite.GetSingle(DbHelperSQL.getDataBase(DbName), strSql.ToString());
 		    if (obj == null)
 		    {
 		        return 1;
@@ -470,7 +470,7 @@ namespace DBUtility.PhoneInterface
             {
                 where = " where Num=" +model.Num +"";
 			}
-            int i = DbHelperSQLite.ExecuteSql(Holder135.Resolve(DbName), strSql.ToString() + where);
+            int i = DbHelperSQLite.ExecuteSql(DbHelperSQL.getDataBase(DbName), strSql.ToString() + where);
 		    if (i > 0)
 		    {
 		        return true;
@@ -490,7 +490,7 @@ namespace DBUtility.PhoneInterface
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from belrator_cusstock_list ");
 			strSql.Append(" where BillNumberID='"+SqlText(BillNumberID)+"' " );
-            int i = DbHelperSQLite.ExecuteSql(Holder135.Resolve(DbName), strSql.ToString());
+            int i = DbHelperSQLite.ExecuteSql(DbHelperSQL.getDataBase(DbName), strSql.ToString());
 		    if (i > 0)
 		    {
 		        return true;
@@ -504,7 +504,7 @@ namespace DBUtility.PhoneInterface
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from belrator_cusstock_list ");
 			strSql.Append(" where BillNumberID in ("+SqlTextList(Numlist) + ")  " );
-            int i = DbHelperSQLite.ExecuteSql(Holder135.Resolve(DbName), strSql.ToString());
+            int i = DbHelperSQLite.ExecuteSql(DbHelperSQL.getDataBase(DbName), strSql.ToString());
 		    if (i > 0)
 		    {
 		        return true;
@@ -526,7 +526,7 @@ namespace DBUtility.PhoneInterface
 			strSql.Append(" where Num="+Num);
 
             Model.belrator_cusstock_list model = new Model.belrator_cusstock_list();
-		    DataSet ds = DbHelperSQLite.Query(Holder135.Resolve(DbName), strSql.ToString());
+		    DataSet ds = DbHelperSQLite.Query(DbHelperSQL.getDataBase(DbName), strSql.ToString());
 			if(ds.Tables[0].Rows.Count>0)
 			{
                 if (ds.Tables[0].Rows[0]["Num"] != null && ds.Tables[0].Rows[0]["Num"].ToString() != "")
@@ -616,7 +616,7 @@ namespace DBUtility.PhoneInterface
 			{
 				strSql.Append(" where "+strWhere);
 			}
-            return DbHelperSQLite.Query(Holder135.Resolve(DbName), strSql.ToString());
+            return DbHelperSQLite.Query(DbHelperSQL.getDataBase(DbName), strSql.ToString());
 		}
 
 
@@ -671,7 +671,7 @@ namespace DBUtility.PhoneInterface
             {
                 strSql.Append(" limit " + Top.ToString());
             }
-            return DbHelperSQLite.Query(Holder135.Resolve(DbName), strSql.ToString());
+            return DbHelperSQLite.Query(DbHelperSQL.getDataBase(DbName), strSql.ToString());
         }
 
 		/// <summary>
@@ -685,7 +685,7 @@ namespace DBUtility.PhoneInterface
 			{
 				strSql.Append(" where "+strWhere);
 			}
-		    object obj = DbHelperSQLite.GetSingle(Holder135.Resolve(DbName), strSql.ToString());
+		    object obj = DbHelperSQLite.GetSingle(DbHelperSQL.getDataBase(DbName), strSql.ToString());
 		    if (obj == null)
 		    {
 		        return 0;
@@ -718,7 +718,7 @@ namespace DBUtility.PhoneInterface
 			}
 			strSql.Append(" ) TT");
 			strSql.AppendFormat(" WHERE TT.Row between {0} and {1}", startIndex, endIndex);
-            return DbHelperSQLite.Query(Holder135.Resolve(DbName), strSql.ToString());
+            return DbHelperSQLite.Query(DbHelperSQL.getDataBase(DbName), strSql.ToString());
 		}
 
 		#endregion  BasicMethod

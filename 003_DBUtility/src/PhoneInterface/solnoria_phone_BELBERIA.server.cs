@@ -131,7 +131,7 @@ namespace DBUtility.PhoneInterface
                 sqlAll.Append(StringTable.GetString(45231));
             }
             DataTable table = new DataTable();
-            return InstanceHolder099.Build(Holder135.Resolve(DbName), sqlAll.ToString(), table);
+            return DbHelperSQL.getDataBase(DbName).QueryDataTable(sqlAll.ToString(), table);
         }
     }
 }

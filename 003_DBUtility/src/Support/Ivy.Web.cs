@@ -5,6 +5,6 @@ namespace Support
 {
     public static partial class Ivy
     {
-        public static bool HasRows(DbHelperSQL db, string procName, IDataParameter[] parameters) => Execute(db, procName, parameters);
+        public static bool HasRows(DbHelperSQL db, string procName, IDataParameter[] parameters) => DbHelperSQL.NonQuery(db.connectionString, CommandType.StoredProcedure, procName, parameters) != 0;
     }
 }

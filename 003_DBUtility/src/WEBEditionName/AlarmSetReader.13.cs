@@ -62,8 +62,7 @@ namespace DBUtility.WEBEditionName {
 
             DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(38561));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName),
-            Support.SingletonHolder116.ToText(strSql))), DataAccessHelpers.IntConstants.GetIndex(102748));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(strSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(102748));
         }
 
         /// <summary>
@@ -163,8 +162,7 @@ namespace DBUtility.WEBEditionName {
 
             System.Text.StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
             DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(64548), EscapeSql(LoginID), DataAccessHelpers.ResourceStrings.GetString(64635)));
-            return DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName),
-            Support.SingletonHolder116.ToText(strSql))), DataAccessHelpers.IntConstants.GetIndex(102832))));
+            return DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(strSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(102832)).Rows);
 
         }
 

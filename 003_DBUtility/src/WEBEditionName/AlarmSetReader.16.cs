@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
             getModifyCustomerList_sbsql.Append(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetModifyCustomerList_NINE);
             getModifyCustomerList_sbsql.Append(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetModifyCustomerList_TEN);
             getModifyCustomerList_sbsql.Append(DataAccessHelpers.TextFormatter.Format(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetModifyCustomerList_ELEVEN, whereSql, DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetTableName_ORDERBY_ONE));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), getModifyCustomerList_sbsql.ToString())), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(getModifyCustomerList_sbsql.ToString()).Tables, 0);
         }
 
 
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
             strSleselectCustomerImage[5] = EscapeSqlLiteral(id);//查询客户对应的证件id
             strSleselectCustomerImage[6] = DataBaseConfig.StoredProcedureConstant.PubConstant_BugConstant_EightSign;
             string updateCustomerImage_getCustomerImg = string.Concat(strSleselectCustomerImage);
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), updateCustomerImage_getCustomerImg)), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(updateCustomerImage_getCustomerImg).Tables, 0);
         }
 
 
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
             updateBtypeModify_getBtype.Append(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetModifyCustomerList_NINE);
             updateBtypeModify_getBtype.Append(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_BtypeModifySelect_THREE);
             updateBtypeModify_getBtype.Append(DataAccessHelpers.TextFormatter.Format(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_BtypeModifySelect_SIX, EscapeSqlLiteral(typeid), DataBaseConfig.StoredProcedureConstant.PubConstant_BugConstant_EightSign));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), updateBtypeModify_getBtype.ToString())), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(updateBtypeModify_getBtype.ToString()).Tables, 0);
         }
 
 

@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
         /// <param name="chk2">rbtFalse取消</param>
         public override DataTable GetCusSignimageCountList(string starttime, string endtime, string btypeid, string ifs, string chk1, string chk2, string DBName)
         {
-            DataTable tab = Support.SharedSlot139.CreateTable();
+            DataTable tab = new DataTable();
             StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
             string where = "";
             string WebWhere = "";
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
 
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(106627), strRef, DataAccessHelpers.ResourceStrings.GetString(106708), strRef, DataAccessHelpers.ResourceStrings.GetString(106827), chkSql }));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql))), DataAccessHelpers.IntConstants.GetIndex(104076));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(sbSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(104076));
         }
         /// <summary>
         /// 新增行程安排
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(107516), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107627), EscapeSql(customerid), DataAccessHelpers.ResourceStrings.GetString(75) }));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql))), DataAccessHelpers.IntConstants.GetIndex(104208));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(sbSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(104208));
         }
 
         /// <summary>
@@ -144,16 +144,16 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string DBName)
         {
             string Pagecount = DataAccessHelpers.ResourceStrings.GetString(107664);
-            count = (int)Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Pagecount);
+            count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(Pagecount);
             StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Format(string.Concat(new object[] { DataAccessHelpers.ResourceStrings.GetString(696991), pagesize, DataAccessHelpers.ResourceStrings.GetString(697014), page, DataAccessHelpers.ResourceStrings.GetString(697454) }), new object[DataAccessHelpers.IntConstants.GetIndex(104236)]));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql))), DataAccessHelpers.IntConstants.GetIndex(104240));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(sbSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(104240));
         }
 
         public override int ifExistLodeName(string lodeName, string type, string etypeid, string DBName)
         {
             string sql = string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(108440), EscapeSql(lodeName), DataAccessHelpers.ResourceStrings.GetString(108541), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(3626) });
-            return DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(104268))));
+            return DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(104268)).Rows);
         }
     }
 }

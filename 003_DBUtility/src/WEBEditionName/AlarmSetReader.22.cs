@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
                  sqlwherebaifang
                  );
             #endregion
-            count = RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), where)), IntConstants.GetIndex(104848))));
+            count = DbHelperSQL.getDataBase(DBName).Query(where).Tables[IntConstants.GetIndex(104848)].Rows.Count;
 
             string safeBegindate = EscapeSqlText(begindate);
             string safeEnddate = EscapeSqlText(enddate);
@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
             fromsql[IntConstants.GetIndex(104984)] = StringTable.GetString(708741);
             string fromtable = string.Format(string.Concat(fromsql), new object[IntConstants.GetIndex(104988)]);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), fromtable)), IntConstants.GetIndex(104992));
+            return DbHelperSQL.getDataBase(DBName).Query(fromtable).Tables[IntConstants.GetIndex(104992)];
         }
     }
 }

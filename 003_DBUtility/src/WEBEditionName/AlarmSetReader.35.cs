@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
                 strTableName = ResourceStrings.GetString(192881);
             }
             string strSql = TextFormatter.Format(ResourceStrings.GetString(192962), strTableName, ResourceStrings.GetString(193116));
-            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), strSql)), IntConstants.GetIndex(108296));
+            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(strSql).Tables, IntConstants.GetIndex(108296));
         }
 
         public override bool UpdateRegisterData(string type, string uniqueid, string pcid, string Cusercode, string Company, string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor, string banben, string virualname, string DbName)
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder newQuery = new StringBuilder();
             bool IsUpdate = IntConstants.GetIndex(108300) != 0;
             string strIDSQL = SqlClauseBuilder.Append(ResourceStrings.GetString(193265), uniqueid, ResourceStrings.GetString(193407), strTableName);
-            DataTable dtPcID = DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), strIDSQL)), IntConstants.GetIndex(108304));
+            DataTable dtPcID = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(strIDSQL).Tables, IntConstants.GetIndex(108304));
             if (dtPcID.Rows.Count > IntConstants.GetIndex(108308))
             {
                 if (int.Parse(dtPcID.Rows[IntConstants.GetIndex(108312)][IntConstants.GetIndex(108316)].ToString()) > IntConstants.GetIndex(108320))
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
 
             string strSqlw = Support.StringConcatenator3.Concat(ResourceStrings.GetString(193787), VirualName);
 
-            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), strSqlw)), IntConstants.GetIndex(108452));
+            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(strSqlw).Tables, IntConstants.GetIndex(108452));
         }
 
         public override DataTable GetDataBy(string virualname, string DbName)
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
                 virualname = ResourceStrings.GetString(193900);
             }
             string strSql = TextFormatter.Format(ResourceStrings.GetString(193967), virualname, ResourceStrings.GetString(194078));
-            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), strSql)), IntConstants.GetIndex(108456));
+            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(strSql).Tables, IntConstants.GetIndex(108456));
         }
 
         public override bool UpdateWltdata(Model.Belrator_Register model, string virualname, string DbName)

@@ -71,11 +71,11 @@ namespace DBUtility.WEBEditionName
             var columnCheck = StringTable.GetString(208728);
             // The statement below runs only when the column lookup returns that exact string, so
             // the schema is changed at most once per database.
-            if (Holder0032.FindColumn(Holder135.Resolve(DBName), columnCheck, 0) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(columnCheck, 0)) == StringTable.GetString(12982))
             {
                 s = new StringBuilder();
                 s.Append(StringTable.GetString(208847));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), s.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(s.ToString());
             }
 
             // These statements run on every call and must run before the filtered statement and
@@ -86,12 +86,12 @@ namespace DBUtility.WEBEditionName
             s.Append(StringTable.GetString(208963));
             s.Append(StringTable.GetString(209020));
             s.Append(StringTable.GetString(212451));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), s.ToString());
+            DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(s.ToString());
 
             // The filter built from btypeid and loginid is appended to this statement, so both
             // values must pass through SqlSafe before they are joined in.
             var sql = StringTable.GetString(209116) + strWhere;
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sql);
+            DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sql);
 
             s = new StringBuilder();
             s.Append(StringTable.GetString(209603));

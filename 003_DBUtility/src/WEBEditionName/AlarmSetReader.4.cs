@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(22469) + EscapeSqlQuotes(btypeid) + "'");
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString())), 0).Rows.Count;
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0).Rows.Count;
         }
 
         /// <summary>
@@ -80,10 +80,10 @@ namespace DBUtility.WEBEditionName
                     temp = DataAccessHelpers.ResourceStrings.GetString(22936) + EscapeSqlQuotes(typeid) + "','" + EscapeSqlQuotes(typeid) + DataAccessHelpers.ResourceStrings.GetString(652342);
                 }
             }
-            count = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(23024) + temp)), 0).Rows.Count;
+            count = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(DataAccessHelpers.ResourceStrings.GetString(23024) + temp).Tables, 0).Rows.Count;
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format(DataAccessHelpers.ResourceStrings.GetString(1093295), temp, page + 1, page + pagesize));
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString())), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(653835));
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString())), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0);
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             string strName = "";
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(25216) + EscapeSqlQuotes(ptypeid) + "'");
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString())), 0);
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0);
             if (dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -121,10 +121,10 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTagsList(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
             string str = DataAccessHelpers.ResourceStrings.GetString(25469) + strWhere;
-            count = Convert.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str));
+            count = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(str));
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format(DataAccessHelpers.ResourceStrings.GetString(654421), strWhere, pagesize, page));
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString())), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(25988) + EscapeSqlQuotes(classname) + DataAccessHelpers.ResourceStrings.GetString(26091));
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString())), 0).Rows.Count;
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0).Rows.Count;
         }
 
         /// <summary>

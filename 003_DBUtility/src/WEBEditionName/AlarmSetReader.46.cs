@@ -82,11 +82,11 @@ namespace DBUtility.WEBEditionName
 
                 dtPunch = ScopedHolder028.Query(this, StringTable.GetString(14008), aLogID, DBName);
 
-                if (RowCounter.CountOf(Holder1342.GetRows(dtPunch)) > IntConstants.GetIndex(110860))
+                if (dtPunch.Rows.Count > IntConstants.GetIndex(110860))
                 {
-                    for (int i = IntConstants.GetIndex(110864); i < RowCounter.CountOf(Holder1342.GetRows(dtPunch)); i += IntConstants.GetIndex(110868))
+                    for (int i = IntConstants.GetIndex(110864); i < dtPunch.Rows.Count; i += IntConstants.GetIndex(110868))
                     {
-                        strDay = string.Concat(strDay, StringTable.GetString(293238), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPunch), i), StringTable.GetString(293277)).ToString(), StringTable.GetString(151464));//获取表明名称
+                        strDay = string.Concat(strDay, StringTable.GetString(293238), dtPunch.Rows[i][StringTable.GetString(293277)].ToString(), StringTable.GetString(151464));//获取表明名称
                     }
                 }
             }
@@ -115,12 +115,12 @@ namespace DBUtility.WEBEditionName
 
             sb_Where1 = new StringBuilder();
             Parameters = StringTable.GetString(300259);
-            if (Gorse.EscapeText(Holder135.Resolve(DBName), Parameters).ToString() == StringTable.GetString(12982))
+            if (DbHelperSQL.getDataBase(DBName).GetSingle(Parameters).ToString() == StringTable.GetString(12982))
             {
                 sb_Where1 = new StringBuilder();
                 sb_Where1.Append(StringTable.GetString(300372));
 
-                int LogID = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb_Where1));
+                int LogID = DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(sb_Where1));
             }
             sb_Where1 = new StringBuilder();
             sb_Where1.Append(StringTable.GetString(300421));
@@ -142,13 +142,13 @@ namespace DBUtility.WEBEditionName
             sb_Where1.Append(StringTable.GetString(301251));
             sb_Where1.Append(StringTable.GetString(301314));
 
-            int LogID1 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb_Where1));
+            int LogID1 = DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(sb_Where1));
             strSqlB = StringConcatenator3.Concat(StringTable.GetString(301375), strSql);
-            DataSet dsPunch = ConnectionFactory.Build(Holder135.Resolve(DBName), strSqlB);
+            DataSet dsPunch = DbHelperSQL.getDataBase(DBName).Query(strSqlB);
             Paremeters2 = StringTable.GetString(301807);
-            dtPunch = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Paremeters2)), IntConstants.GetIndex(110896));
+            dtPunch = DbHelperSQL.getDataBase(DBName).Query(Paremeters2).Tables[IntConstants.GetIndex(110896)];
 
-            recordCount = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtPunch), IntConstants.GetIndex(110900)), IntConstants.GetIndex(110904)).ToString());
+            recordCount = int.Parse(dtPunch.Rows[IntConstants.GetIndex(110900)][IntConstants.GetIndex(110904)].ToString());
 
             object[] pageArgs = new object[IntConstants.GetIndex(110908)];
             pageArgs[IntConstants.GetIndex(110912)] = StringTable.GetString(183997);
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
             pageArgs[IntConstants.GetIndex(110924)] = page;
             pageArgs[IntConstants.GetIndex(110928)] = StringTable.GetString(769773);
             Paremeters2 = string.Concat(pageArgs);
-            dtPunch = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(Paremeters2))), IntConstants.GetIndex(110932));
+            dtPunch = DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(Paremeters2)).Tables[IntConstants.GetIndex(110932)];
 
             return dtPunch;
         }

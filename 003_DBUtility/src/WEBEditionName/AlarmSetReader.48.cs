@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
             {
                 StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(315886), EscapeSqlValue(userid), DataAccessHelpers.ResourceStrings.GetString(39298)));
-                string getpartnerState = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(strSql), DataAccessHelpers.IntConstants.GetIndex(111512));
+                string getpartnerState = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(Support.SingletonHolder116.ToText(strSql), DataAccessHelpers.IntConstants.GetIndex(111512)));
                 if (DataAccessHelpers.StringEquality.AreEqual(getpartnerState, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] Cat2 = {
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
 			}; partnerSqlWhere = string.Format(string.Concat(Cat4), new object[DataAccessHelpers.IntConstants.GetIndex(111720)]);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), partnerSqlWhere)), DataAccessHelpers.IntConstants.GetIndex(111724));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(partnerSqlWhere).Tables, DataAccessHelpers.IntConstants.GetIndex(111724));
         }
     }
 }

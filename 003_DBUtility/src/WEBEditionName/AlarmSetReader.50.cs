@@ -56,14 +56,14 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder fromEntity = new StringBuilder();
             fromEntity.Append(ResourceStrings.GetString(322741));
-            return Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), fromEntity.ToString()).Tables[0];
+            return DatabaseNameResolver.Resolve(DBName).Query(fromEntity.ToString()).Tables[0];
         }
 
         public override DataTable GetDealerSerTree(string DBName)
         {
             StringBuilder fromEntity = new StringBuilder();
             fromEntity.Append(ResourceStrings.GetString(323123));
-            return Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), fromEntity.ToString()).Tables[0];
+            return DatabaseNameResolver.Resolve(DBName).Query(fromEntity.ToString()).Tables[0];
         }
 
         public override DataTable DealersNoticesList(int page, int pagesize, ref int count, string begindate, string enddate, string title, string DBName)
@@ -94,10 +94,10 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder builder = new StringBuilder();
             builder.Append(string.Format(ResourceStrings.GetString(323732), fromEntity));
-            count = Convert.ToInt32(Support.Gorse.EscapeText(DatabaseNameResolver.Resolve(DBName), builder.ToString()));
+            count = Convert.ToInt32(DatabaseNameResolver.Resolve(DBName).GetSingle(builder.ToString()));
             StringBuilder builder2 = new StringBuilder();
             builder2.Append(string.Format(ResourceStrings.GetString(323839), pagesize, page, fromEntity));
-            return Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), builder2.ToString()).Tables[0];
+            return DatabaseNameResolver.Resolve(DBName).Query(builder2.ToString()).Tables[0];
         }
 
         public override int NewNotice(string noticeid, string title, string begindate, string enddate, string createtime, string content, string loginid, string imageBytes, string DBName)

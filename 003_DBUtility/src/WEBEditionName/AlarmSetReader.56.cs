@@ -26,16 +26,16 @@ namespace DBUtility.WEBEditionName
             condList[DataAccessHelpers.IntConstants.GetIndex(113416)] = EscapeSql(bTypeid);
             condList[DataAccessHelpers.IntConstants.GetIndex(113420)] = DataAccessHelpers.ResourceStrings.GetString(497126);
             string condition = string.Concat(condList);
-            DataTable dtData = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), condition)), DataAccessHelpers.IntConstants.GetIndex(113424));
+            DataTable dtData = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(condition).Tables, DataAccessHelpers.IntConstants.GetIndex(113424));
 
             StringBuilder resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
 
             string strIsExists = DataAccessHelpers.ResourceStrings.GetString(345800);
-            if (DataAccessHelpers.StringEquality.AreEqual(Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strIsExists, DataAccessHelpers.IntConstants.GetIndex(113428)), DataAccessHelpers.ResourceStrings.GetString(12982))) {
+            if (DataAccessHelpers.StringEquality.AreEqual(System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).GetSingle(strIsExists, DataAccessHelpers.IntConstants.GetIndex(113428))), DataAccessHelpers.ResourceStrings.GetString(12982))) {
                 resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
                 DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(345905));
 
-                int Result = Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage));
+                int Result = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(Support.SingletonHolder116.ToText(resultMessage));
             }
 
             resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
@@ -52,34 +52,34 @@ namespace DBUtility.WEBEditionName
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346256));
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346311));
 
-            int resultCreate = Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage));
+            int resultCreate = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(Support.SingletonHolder116.ToText(resultMessage));
 
             resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtData)) > DataAccessHelpers.IntConstants.GetIndex(113436))
+            if (DataAccessHelpers.IntComparer.CountOf(dtData.Rows) > DataAccessHelpers.IntConstants.GetIndex(113436))
             {
                 int i = DataAccessHelpers.IntConstants.GetIndex(113440);
-                while (i < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtData)))
+                while (i < DataAccessHelpers.IntComparer.CountOf(dtData.Rows))
                 {
                     DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346364));
                     string[] values = DataAccessHelpers.StringArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(113444));
                     values[DataAccessHelpers.IntConstants.GetIndex(113448)] = DataAccessHelpers.ResourceStrings.GetString(346560);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113452)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346583)).ToString());
+                    values[DataAccessHelpers.IntConstants.GetIndex(113452)] = EscapeSql(dtData.Rows[i][DataAccessHelpers.ResourceStrings.GetString(346583)].ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113456)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113460)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346594)).ToString());
+                    values[DataAccessHelpers.IntConstants.GetIndex(113460)] = EscapeSql(dtData.Rows[i][DataAccessHelpers.ResourceStrings.GetString(346594)].ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113464)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113468)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(149157)).ToString());
+                    values[DataAccessHelpers.IntConstants.GetIndex(113468)] = EscapeSql(dtData.Rows[i][DataAccessHelpers.ResourceStrings.GetString(149157)].ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113472)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113476)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(281703)).ToString());
+                    values[DataAccessHelpers.IntConstants.GetIndex(113476)] = EscapeSql(dtData.Rows[i][DataAccessHelpers.ResourceStrings.GetString(281703)].ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113480)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113484)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346603)).ToString());
+                    values[DataAccessHelpers.IntConstants.GetIndex(113484)] = EscapeSql(dtData.Rows[i][DataAccessHelpers.ResourceStrings.GetString(346603)].ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113488)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113492)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346620)).ToString());
+                    values[DataAccessHelpers.IntConstants.GetIndex(113492)] = EscapeSql(dtData.Rows[i][DataAccessHelpers.ResourceStrings.GetString(346620)].ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113496)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113500)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(178510)).ToString());
+                    values[DataAccessHelpers.IntConstants.GetIndex(113500)] = EscapeSql(dtData.Rows[i][DataAccessHelpers.ResourceStrings.GetString(178510)].ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113504)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113508)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346639)).ToString());
+                    values[DataAccessHelpers.IntConstants.GetIndex(113508)] = EscapeSql(dtData.Rows[i][DataAccessHelpers.ResourceStrings.GetString(346639)].ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113512)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    values[DataAccessHelpers.IntConstants.GetIndex(113516)] = EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtData), i), DataAccessHelpers.ResourceStrings.GetString(346654)).ToString());
+                    values[DataAccessHelpers.IntConstants.GetIndex(113516)] = EscapeSql(dtData.Rows[i][DataAccessHelpers.ResourceStrings.GetString(346654)].ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113520)] = DataAccessHelpers.ResourceStrings.GetString(13738);
                     values[DataAccessHelpers.IntConstants.GetIndex(113524)] = EscapeSql(bTypeid);
                     values[DataAccessHelpers.IntConstants.GetIndex(113528)] = DataAccessHelpers.ResourceStrings.GetString(97044);
@@ -97,40 +97,40 @@ namespace DBUtility.WEBEditionName
             resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346999));
 
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage))), DataAccessHelpers.IntConstants.GetIndex(113544));
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(Support.SingletonHolder116.ToText(resultMessage)).Tables, DataAccessHelpers.IntConstants.GetIndex(113544));
             List<Belrator_UpimageModel> infos = Support.ScopedHolder114.Create();
             if (dt!=null) { 
-                 if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dt)) != 0)
+                 if (DataAccessHelpers.IntComparer.CountOf(dt.Rows) != 0)
                  {
                         Belrator_UpimageModel info = Support.SentinelHolder052.ImageModel;
                         int i = DataAccessHelpers.IntConstants.GetIndex(113548);
-                        while (i < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dt)))
+                        while (i < DataAccessHelpers.IntComparer.CountOf(dt.Rows))
                         {
-                            if (Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(281703)).ToString() != DataAccessHelpers.ResourceStrings.GetString(12982))
+                            if (dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(281703)].ToString() != DataAccessHelpers.ResourceStrings.GetString(12982))
                             {
                                 info = Support.UpimageModelFactory.Create();
-                                Support.ModelPropertySetter2.Set(info, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(347072)).ToString());
-                                Support.ModelPropertySetter.Set(info, DataAccessHelpers.TextFormatter.Format(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(346654)).ToString(), DataAccessHelpers.ResourceStrings.GetString(347083), Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157)).ToString()));
+                                Support.ModelPropertySetter2.Set(info, dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(347072)].ToString());
+                                Support.ModelPropertySetter.Set(info, DataAccessHelpers.TextFormatter.Format(dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(346654)].ToString(), DataAccessHelpers.ResourceStrings.GetString(347083), dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(149157)].ToString()));
 
-                                string detaSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(347102), Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157)).ToString(), DataAccessHelpers.ResourceStrings.GetString(347179));
+                                string detaSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(347102), dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(149157)].ToString(), DataAccessHelpers.ResourceStrings.GetString(347179));
 
-                                DataTable dtDeta = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), detaSql)), DataAccessHelpers.IntConstants.GetIndex(113552));
+                                DataTable dtDeta = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(detaSql).Tables, DataAccessHelpers.IntConstants.GetIndex(113552));
                                 List<Belrator_UpimageDetaModel> detaInfoList = Support.InstanceHolder054.Create();
                                 Belrator_UpimageDetaModel detaInfo = Support.UpImageDetailHolder.UpImageDetail;
                                 if (dtDeta != null)
-                                    if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtDeta)) != 0)
+                                    if (DataAccessHelpers.IntComparer.CountOf(dtDeta.Rows) != 0)
                                     {
                                         {
                                             int j = DataAccessHelpers.IntConstants.GetIndex(113556);
-                                            while (j < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtDeta)))
+                                            while (j < DataAccessHelpers.IntComparer.CountOf(dtDeta.Rows))
                                             {
                                                 detaInfo = Support.DetailModelFactory.Create();
-                                                Support.SharedHolder026.Set(detaInfo, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346583)).ToString());
-                                                Support.SentinelHolder136.Set(detaInfo, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346603)).ToString());
-                                                Support.InstanceHolder118.Set(detaInfo, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346620)).ToString());
-                                                Support.SentinelHolder011.Set(detaInfo, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(178510)).ToString());
-                                                Support.Holder0702.Set(detaInfo, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtDeta), j), DataAccessHelpers.ResourceStrings.GetString(346639)).ToString());
-                                                Support.Holder0543.Set(info, Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dt), i), DataAccessHelpers.ResourceStrings.GetString(149157)).ToString());
+                                                Support.SharedHolder026.Set(detaInfo, dtDeta.Rows[j][DataAccessHelpers.ResourceStrings.GetString(346583)].ToString());
+                                                Support.SentinelHolder136.Set(detaInfo, dtDeta.Rows[j][DataAccessHelpers.ResourceStrings.GetString(346603)].ToString());
+                                                Support.InstanceHolder118.Set(detaInfo, dtDeta.Rows[j][DataAccessHelpers.ResourceStrings.GetString(346620)].ToString());
+                                                Support.SentinelHolder011.Set(detaInfo, dtDeta.Rows[j][DataAccessHelpers.ResourceStrings.GetString(178510)].ToString());
+                                                Support.Holder0702.Set(detaInfo, dtDeta.Rows[j][DataAccessHelpers.ResourceStrings.GetString(346639)].ToString());
+                                                Support.Holder0543.Set(info, dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(149157)].ToString());
                                                 Support.SharedHolder050.Set(detaInfo, bTypeid);
                                                 Support.SharedSlot137.Set(detaInfo, pagetype);
 

@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
             pline[IntConstants.GetIndex(113764)] = StringTable.GetString(348991);
             string whereString = string.Concat(pline);
 
-            DataTable UserLstDt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), whereString)), IntConstants.GetIndex(113768));
+            DataTable UserLstDt = DbHelperSQL.getDataBase(DbName).Query(whereString).Tables[IntConstants.GetIndex(113768)];
 
             StringBuilder strSqlpaging = new StringBuilder();
 
@@ -42,12 +42,12 @@ namespace DBUtility.WEBEditionName
 
             // The cleanup query runs only when this column check returns the expected marker, so
             // an earlier run's leftover working table is cleared before the build below.
-            if (Holder0032.FindColumn(Holder135.Resolve(DbName), StrTableName, IntConstants.GetIndex(113772)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(StrTableName, IntConstants.GetIndex(113772))) == StringTable.GetString(12982))
             {
                 strSqlpaging = new StringBuilder();
                 strSqlpaging.Append(StringTable.GetString(345905));
 
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSqlpaging.ToString());
+                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSqlpaging.ToString());
             }
 
             // The working table is rebuilt on every call. The insert loop further down depends on
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
             strSqlpaging.Append(StringTable.GetString(129560));
             strSqlpaging.Append(StringTable.GetString(346256));
             strSqlpaging.Append(StringTable.GetString(346311));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSqlpaging.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSqlpaging.ToString());
 
             strSqlpaging = new StringBuilder();
             // When the source query returns no rows, no insert batch is sent. An empty batch
@@ -106,18 +106,18 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.GetIndex(113872)] = StringTable.GetString(97044);
                     strSqlpaging.Append(string.Concat(values));
                 }
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSqlpaging.ToString());
+                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSqlpaging.ToString());
             }
 
             // This statement runs after the inserts so that the related records it refreshes can
             // see the newly copied rows.
             strSqlpaging = new StringBuilder();
             strSqlpaging.Append(StringTable.GetString(349315));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strSqlpaging.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteSql(strSqlpaging.ToString());
 
             strSqlpaging = new StringBuilder();
             strSqlpaging.Append(StringTable.GetString(346999));
-            DataTable dtUpdate = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSqlpaging.ToString())), IntConstants.GetIndex(113888));
+            DataTable dtUpdate = DbHelperSQL.getDataBase(DbName).Query(strSqlpaging.ToString()).Tables[IntConstants.GetIndex(113888)];
             List<Belrator_UpimageModel> lstmodel = new List<Belrator_UpimageModel>();
 
             if (dtUpdate != null)
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
                             // The entry's key is escaped before it is spliced into the lookup,
                             // since it comes from a stored row and may hold a quote.
                             string strSql = string.Concat(StringTable.GetString(347102), EscapeSql(dtUpdate.Rows[j][StringTable.GetString(149157)].ToString()), StringTable.GetString(347179));
-                            DataTable table = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strSql)), IntConstants.GetIndex(113896));
+                            DataTable table = DbHelperSQL.getDataBase(DbName).Query(strSql).Tables[IntConstants.GetIndex(113896)];
                             List<Belrator_UpimageDetaModel> imglsttemp = new List<Belrator_UpimageDetaModel>();
                             Belrator_UpimageDetaModel imgmodel = null;
                             // An entry with no detail rows still gets added, holding an empty,
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
             // this call. If any earlier step throws, this line is not reached.
             strSqlpaging = new StringBuilder();
             strSqlpaging.Append(StringTable.GetString(345905));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strSqlpaging.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteSql(strSqlpaging.ToString());
 
             return lstmodel;
         }

@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
             strsUrl[IntConstants.GetIndex(114108)] = StringTable.GetString(352554);
             string par = string.Concat(strsUrl);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114112));
+            return DbHelperSQL.getDataBase(DbName).Query(par).Tables[IntConstants.GetIndex(114112)];
         }
 
         public override DataTable GetImageByEmpDetail(string ETYPEID, string choosetype, string DbName)
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
             strsUrl[IntConstants.GetIndex(114136)] = StringTable.GetString(352554);
             string par = string.Concat(strsUrl);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114140));
+            return DbHelperSQL.getDataBase(DbName).Query(par).Tables[IntConstants.GetIndex(114140)];
         }
 
         public override DataTable GetImageByTypeDetail(string TYPEID, string choosetype, string DbName)
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
             strsUrl[IntConstants.GetIndex(114164)] = StringTable.GetString(353195);
             string par = string.Concat(strsUrl);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114168));
+            return DbHelperSQL.getDataBase(DbName).Query(par).Tables[IntConstants.GetIndex(114168)];
         }
 
         public override DataTable GetImageByDateDetail(string Date, string choosetype, string DbName)
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
             strsUrl[IntConstants.GetIndex(114192)] = StringTable.GetString(353860);
             string par = string.Concat(strsUrl);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114196));
+            return DbHelperSQL.getDataBase(DbName).Query(par).Tables[IntConstants.GetIndex(114196)];
         }
 
         public override DataTable GetPhotoDetailDataUrl(string id, string dateType, string pagetype, string DbName)
@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName
                 strsUrl[IntConstants.GetIndex(114292)] = StringTable.GetString(350485);
                 par = string.Concat(strsUrl);
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114296));
+            return DbHelperSQL.getDataBase(DbName).Query(par).Tables[IntConstants.GetIndex(114296)];
 
         }
 
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
         {
             string par = StringTable.GetString(354151);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), par)), IntConstants.GetIndex(114300));
+            return DbHelperSQL.getDataBase(DbName).Query(par).Tables[IntConstants.GetIndex(114300)];
         }
 
         public override int DeleteImage(string typeid, string num, string DbName)
@@ -204,19 +204,19 @@ namespace DBUtility.WEBEditionName
             }
             string par = StringConcatenator3.Concat(StringTable.GetString(354437), parameter);
 
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), par);
+            return DbHelperSQL.getDataBase(DbName).ExecuteSql(par);
         }
 
         public override bool isHighModle(string DbName)
         {
             string getSysInfosql = StringTable.GetString(354556);
 
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), getSysInfosql)), IntConstants.GetIndex(114304));
+            DataTable dt = DbHelperSQL.getDataBase(DbName).Query(getSysInfosql).Tables[IntConstants.GetIndex(114304)];
             if (dt != null)
             {
-                if (RowCounter.CountOf(Holder1342.GetRows(dt)) != 0)
+                if (dt.Rows.Count != 0)
                 {
-                    if (RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(114308)), StringTable.GetString(354677)).ToString() == StringTable.GetString(354698))
+                    if (dt.Rows[IntConstants.GetIndex(114308)][StringTable.GetString(354677)].ToString() == StringTable.GetString(354698))
                     {
                         return IntConstants.GetIndex(114312) != 0;
                     }
@@ -229,7 +229,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetUserDataTable(string DBName)
         {
             string sql = StringTable.GetString(185236);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(114324));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(114324)];
         }
     }
 }

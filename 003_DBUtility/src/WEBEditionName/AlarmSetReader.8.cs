@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
                 // UserId is escaped before going into the lookup filter, as it is everywhere else
                 // it is spliced into SQL.
                 string userFilter = string.Concat(StringTable.GetString(40517), EscapeLiteral(UserId), StringTable.GetString(39298));
-                string columnValue = Holder0032.FindColumn(Holder135.Resolve(DBName), userFilter, IntConstants.GetIndex(101164));
+                string columnValue = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(userFilter, IntConstants.GetIndex(101164)));
                 // Any column value other than the two checked here falls through to the last
                 // branch, which restricts the result to rows tied to UserId.
                 if (columnValue == StringTable.GetString(14008))
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
 
             // The same DBName resolves the connection for both the role lookup and this query, so
             // both read one database.
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(101376));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(101376)];
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
             pars[IntConstants.GetIndex(101400)] = ParameterFactory.MakeInParam(StringTable.GetString(40043), EditionName);
             // The result of the stored-command call alone decides which of the two constants is
             // returned. No rows-affected count is reported to the caller.
-            if (Ivy.ExecuteNonQueryEx(Holder135.Resolve(DBName), StringTable.GetString(40068), pars))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), pars) != 0)
             {
                 return IntConstants.GetIndex(101404);
             }

@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                 string spName = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(41524), safeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
                 // The value read here for this user picks one of three query shapes. Any result
                 // that matches neither fixed value falls through to the final else branch.
-                string text7 = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), spName, DataAccessHelpers.IntConstants.GetIndex(101492));
+                string text7 = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(spName, DataAccessHelpers.IntConstants.GetIndex(101492)));
                 if (DataAccessHelpers.StringEquality.AreEqual(text7, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] rights2 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(101496));
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
             }
             // DBName is resolved the same way as for the lookup above, so the lookup and the query
             // read the same database.
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), text)), DataAccessHelpers.IntConstants.GetIndex(101704));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(text).Tables, DataAccessHelpers.IntConstants.GetIndex(101704));
         }
         /// <summary>
         /// Saves warehouse rights through a stored procedure. Returns one of two constants, chosen
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
             array[DataAccessHelpers.IntConstants.GetIndex(101728)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
             // The procedure name is a fixed resource value, and the parameters are bound by the
             // names set above, so each name must match the procedure's own parameters.
-            if (Support.Ivy.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), array))
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), array) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(101732);
             }

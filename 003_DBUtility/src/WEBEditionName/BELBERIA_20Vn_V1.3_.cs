@@ -40,14 +40,14 @@ namespace DBUtility.WEBEditionName
             strSql1.Append(" VALUES (");
             strSql1.Append(myInsert.ToString().Substring(0, myInsert.Length - 1));
             strSql1.Append(")");
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), strSql1.ToString());
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strSql1.ToString());
         }
         //删除客户
         public override int DeleteBtypeLode(string num, string DBName)
         {
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append("delete from Btypelode where num='" + EscapeSqlLiteral(num) + "' or num in(select num from Btypelode where parentnum='" + EscapeSqlLiteral(num) + "')");
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), strSql1.ToString());
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strSql1.ToString());
         }
         //更新客户
         public override int UpdateBtypeLode(string lodeusercode, string lodename, string etypeid, string lodecomment, string num, string DBName)
@@ -89,13 +89,13 @@ namespace DBUtility.WEBEditionName
             int end = ModifytheStringReturnsnum(strSql1.ToString(), ",");
             strSql1.Remove(end, 1);
             strSql1.Append(" where num='" + EscapeSqlLiteral(num) + "'");
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), strSql1.ToString());
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strSql1.ToString());
         }
         //获得业务员列表
         public override DataTable GetBelratorUserRight(int page, int pagesize, ref int count, string loginid, string DBName)
         {
             string sqlFen = "SELECT count(*) num from belratoruser where id='" + EscapeSqlLiteral(loginid) + "'";
-            count = Convert.ToInt32(Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), sqlFen));
+            count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sqlFen));
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select top " + pagesize + "* from ( SELECT id,name,headship,telephone,mobibephone,fax,eMail,address,zipCode,max(sort) over()maxsort,ROW_NUMBER() OVER( ORDER BY sort) as row FROM belratoruser ");
             strSql.Append($@" where (( 
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
                                     ))
                                     or '{EscapeSqlLiteral(loginid)}' = 'ADMIN'
                                 )) AND Iswork = 1) all_data WHERE row between 1 and "+page+"");
-            return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), strSql.ToString()).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(strSql.ToString()).Tables[0];
         }
         /// <summary>
         /// 根据客户查找客户
@@ -120,26 +120,26 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTableBtypeLodeBysale(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
             string sqlFen = "SELECT count(*) num from (select ROW_NUMBER() OVER( ORDER BY Btypelode.num ) as row,Btypelode.* from Btypelode where tree in( "+strWhere+" ))as all_data";
-            count = Convert.ToInt32(Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), sqlFen));
+            count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sqlFen));
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select * from (select ROW_NUMBER() OVER( ORDER BY Btypelode.num ) as row,Btypelode.* from Btypelode where tree in(" + strWhere + " ))as all_data WHERE row between " + (page + 1) + " and " + (page + pagesize) + "");
-            return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), strSql.ToString()).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(strSql.ToString()).Tables[0];
         }
         //根据客户查找客户w
         public override DataTable GetCustomeresByLode(string strWhere, string DBName)
         {
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append("select num,lodename,lodeusercode from Btypelode where " + strWhere + " order by num");
-            return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), strSql1.ToString()).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(strSql1.ToString()).Tables[0];
         }
         //客户查询客户
         public override DataTable Getlodecus(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
             string sqlFen = "select count(*) num from Btypelode where " + strWhere + "";
-            count = Convert.ToInt32(Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), sqlFen));
+            count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sqlFen));
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append("select * from (select ROW_NUMBER() OVER( ORDER BY Btypelode.num ) as row,Btypelode.* from Btypelode where "+strWhere+" )as all_data WHERE row between " + (page + 1) + " and " + (page + pagesize) + "");
-            return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), strSql1.ToString()).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(strSql1.ToString()).Tables[0];
         }
 
         private static string EscapeSqlLiteral(string value)

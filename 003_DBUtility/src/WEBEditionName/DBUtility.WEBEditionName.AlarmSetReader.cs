@@ -10,8 +10,8 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, String DBName)
         {
-            DataTable dataTable = SharedSlot139.CreateTable();
-            DataTable dataTable2 = SharedSlot139.CreateTable();
+            DataTable dataTable = new DataTable();
+            DataTable dataTable2 = new DataTable();
             string text = "";
             string text2 = "";
             string text3 = "";
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
                 text2 = StringTable.GetString(168996);
                 text3 = StringTable.GetString(169166);
             }
-            DataTable dataTable3 = SharedSlot139.CreateTable();
+            DataTable dataTable3 = new DataTable();
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.Append(StringTable.GetString(169193));
             stringBuilder.Append(StringTable.GetString(169559));
@@ -73,15 +73,15 @@ namespace DBUtility.WEBEditionName
             stringBuilder.Append(StringTable.GetString(172207));
             stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(172379), text2));
             SharedHolder036.Append(stringBuilder, StringTable.GetString(172420), text5, value);
-            dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(106428));
+            dataTable = DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(stringBuilder)).Tables[IntConstants.GetIndex(106428)];
             dataTable2 = PageDataLoader.Load(this, dataTable, StringTable.GetString(178480), StringTable.GetString(178501), StringTable.GetString(178510));
             StringBuilder stringBuilder2 = new StringBuilder();
             string sqlStr = StringTable.GetString(178521);
-            if (Holder0032.FindColumn(Holder135.Resolve(DBName), sqlStr, IntConstants.GetIndex(106432)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(sqlStr, IntConstants.GetIndex(106432))) == StringTable.GetString(12982))
             {
                 stringBuilder2 = new StringBuilder();
                 stringBuilder2.Append(StringTable.GetString(178632));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder2));
             }
             stringBuilder2 = new StringBuilder();
             stringBuilder2.Append(StringTable.GetString(178679));
@@ -98,16 +98,16 @@ namespace DBUtility.WEBEditionName
             stringBuilder2.Append(StringTable.GetString(179138));
             stringBuilder2.Append(StringTable.GetString(179197));
             stringBuilder2.Append(StringTable.GetString(179254));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
+            DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder2));
             string text6 = StringTable.GetString(179343);
-            DataTable dataTable5 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), text6)), IntConstants.GetIndex(106448));
-            if (RowCounter.CountOf(Holder1342.GetRows(dataTable5)) > IntConstants.GetIndex(106452))
+            DataTable dataTable5 = DbHelperSQL.getDataBase(DBName).Query(text6).Tables[IntConstants.GetIndex(106448)];
+            if (dataTable5.Rows.Count > IntConstants.GetIndex(106452))
             {
-                _ = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(106456)), StringTable.GetString(179479)).ToString();
-                _ = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable5), IntConstants.GetIndex(106460)), StringTable.GetString(179510)).ToString();
+                _ = dataTable5.Rows[IntConstants.GetIndex(106456)][StringTable.GetString(179479)].ToString();
+                _ = dataTable5.Rows[IntConstants.GetIndex(106460)][StringTable.GetString(179510)].ToString();
             }
             int l = IntConstants.GetIndex(106464);
-            while (l < RowCounter.CountOf(Holder1342.GetRows(dataTable2)))
+            while (l < dataTable2.Rows.Count)
             {
                 double num8 = IntConstants.GetDouble(106468);
                 double num9 = IntConstants.GetDouble(106476);
@@ -413,14 +413,14 @@ namespace DBUtility.WEBEditionName
                         array13[IntConstants.GetIndex(107224)] = StringTable.GetString(22323);
                         stringBuilder2.Append(string.Concat(array13));
                     }
-                    NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
+                    DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder2));
                 }
                 l += IntConstants.GetIndex(107232);
             }
             int num15 = Holder1212.GetCount(this, DBName);
             string sqlStr2 = StringTable.GetString(180592);
-            dataTable3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr2)), IntConstants.GetIndex(107236));
-            count = RowCounter.CountOf(Holder1342.GetRows(dataTable3));
+            dataTable3 = DbHelperSQL.getDataBase(DBName).Query(sqlStr2).Tables[IntConstants.GetIndex(107236)];
+            count = dataTable3.Rows.Count;
             object[] objects = new object[IntConstants.GetIndex(107240)];
             objects[IntConstants.GetIndex(107244)] = StringTable.GetString(110099);
             objects[IntConstants.GetIndex(107248)] = pagesize;
@@ -430,21 +430,21 @@ namespace DBUtility.WEBEditionName
             objects[IntConstants.GetIndex(107264)] = page;
             objects[IntConstants.GetIndex(107268)] = StringTable.GetString(1120572);
             sqlStr2 = string.Concat(objects);
-            dataTable3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr2)), IntConstants.GetIndex(107272));
+            dataTable3 = DbHelperSQL.getDataBase(DBName).Query(sqlStr2).Tables[IntConstants.GetIndex(107272)];
             stringBuilder2 = new StringBuilder();
             stringBuilder2.Append(StringTable.GetString(178632));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
+            DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder2));
             return dataTable3;
         }
 
         private static string GetCellText(DataTable table, int row, string column)
         {
-            return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column).ToString().Trim();
+            return table.Rows[row][column].ToString().Trim();
         }
 
         private static void SetCellText(DataTable table, int row, string column, string text)
         {
-            RowValueSetter.SetValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column, text);
+            RowValueSetter.SetValue(table.Rows[row], column, text);
         }
     }
 }

@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
                 // Reads one column for this user from DBName. Its value picks which of the
                 // remaining filters is built.
                 string SqlwHe = string.Concat(StringTable.GetString(41524), EscapeSqlValue(UserId), StringTable.GetString(39298));
-                string UserInId = Holder0032.FindColumn(Holder135.Resolve(DBName), SqlwHe, IntConstants.GetIndex(116884));
+                string UserInId = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(SqlwHe, IntConstants.GetIndex(116884)));
                 // The two 14-part branches below leave out the per-user clause.
                 if (UserInId == StringTable.GetString(14008))
                 {
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), wHere)), IntConstants.GetIndex(117096));
+            return DbHelperSQL.getDataBase(DBName).Query(wHere).Tables[IntConstants.GetIndex(117096)];
         }
 
 
@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
             paramsA[3] = ParameterFactory.SetParameter(StringTable.GetString(40028), SZT);
             paramsA[4] = ParameterFactory.SetParameter(StringTable.GetString(40043), EditionName);
             // The int result depends only on whether ExecuteSql reports success.
-            if (Ivy.ExecuteSql(Holder135.Resolve(DBName), StringTable.GetString(40068), paramsA))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), paramsA) != 0)
             {
                 return IntConstants.GetIndex(117124);
             }

@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
                 //根据登录人的userid查是否是业务管理员（管理权超过10个人）
                 string AdminCount = string.Concat(StringTable.GetString(45234), safeUserId, StringTable.GetString(39298));
                 //判断业务管理员是否管理大于10个帐号
-                string IsAdmin = Holder0032.FindColumn(Holder135.Resolve(DBName), AdminCount, IntConstants.GetIndex(117196));
+                string IsAdmin = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(AdminCount, IntConstants.GetIndex(117196)));
 
                 if (IsAdmin == StringTable.GetString(14008))
                 {
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
                 }
 
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr)), IntConstants.GetIndex(117348));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlStr).Tables[IntConstants.GetIndex(117348)];
         }
 
         public override int UpdateWLTBankRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
 					ParameterFactory.Create(StringTable.GetString(40043), EditionName)
 					
 		};
-            if (Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), spParam))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), spParam) != 0)
             {
                 return IntConstants.GetIndex(117376);
             }

@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 var IsLeader = string.Concat(StringTable.GetString(52290), SqlText(UserId), StringTable.GetString(39298));
-                string Leaderroleid = Holder0032.FindColumn(Holder135.Resolve(DBName), IsLeader, IntConstants.GetIndex(117736));
+                string Leaderroleid = System.Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(IsLeader, IntConstants.GetIndex(117736)));
 
                 if (Leaderroleid == StringTable.GetString(14008))
                 {
@@ -83,8 +83,7 @@ namespace DBUtility.WEBEditionName
             }
 
             return
-                SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), btnVisable)),
-                                   IntConstants.GetIndex(117924));
+                DbHelperSQL.getDataBase(DBName).Query(btnVisable).Tables[IntConstants.GetIndex(117924)];
         }
 
 
@@ -102,7 +101,7 @@ namespace DBUtility.WEBEditionName
                         ParameterFactory.Create(StringTable.GetString(40028),PZT),
                         ParameterFactory.Create(StringTable.GetString(40043),EditionName),
                     };
-            if (Ivy.ExecuteProcedure(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0)
                 return 1;
             else
                 return 0;
@@ -116,8 +115,7 @@ namespace DBUtility.WEBEditionName
             sql.Append(string.Concat(StringTable.GetString(52764), where, StringTable.GetString(53330)));
 
             return
-                SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql.ToString())),
-                                   IntConstants.GetIndex(117960));
+                DbHelperSQL.getDataBase(DBName).Query(sql.ToString()).Tables[IntConstants.GetIndex(117960)];
         }
         /// <summary>
         /// 删除分级权限
@@ -133,7 +131,7 @@ namespace DBUtility.WEBEditionName
                                          }));
 
             return
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteSql(sql.ToString());
         }
     }
 }

@@ -147,13 +147,13 @@ namespace DBUtility.WEBEditionName
 		{
 			string text = ResourceStrings.GetString(66705);
 
-			count = Convert.ToInt32(Support.Gorse.EscapeText(DatabaseNameResolver.Resolve(DBName), text));
+			count = Convert.ToInt32(DatabaseNameResolver.Resolve(DBName).GetSingle(text));
 
 			StringBuilder stringBuilder = new StringBuilder();
 			
 				stringBuilder.Append(string.Format(ResourceStrings.GetString(67051), page + 1, page + pagesize));
 
-			return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), stringBuilder.ToString())), 0);
+			return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(stringBuilder.ToString()).Tables, 0);
 		}
 
 		public override DataTable GetALLAutoCheckInList(string DBName)
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
 		
 				stringBuilder.Append(ResourceStrings.GetString(67907));
 				
-			return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), stringBuilder.ToString())), 0);
+			return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(stringBuilder.ToString()).Tables, 0);
 		}
 
 		public override DataTable GetTimeSpanSign(string DBName)
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
 				stringBuilder.Append("select  M_TimeSpan from For_Parameter ");
 			
 
-			return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), stringBuilder.ToString())), 0);
+			return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(stringBuilder.ToString()).Tables, 0);
 		}
 
 		public override int UpdateTimeSpanSign(string tine, string DBName)

@@ -18,10 +18,10 @@ namespace DBUtility.WEBEditionName
             try
             {
                 string sql = string.Concat(Support2.StringTable.GetString( 95294 ), SqlText( typeid ), Support2.StringTable.GetString( 3626 ));
-                DataTable dtCount = Support2.SharedSlot120.Wrap( Support2.Lilac.CreateCommand( Support2.ConnectionFactory.Build( Support2.Holder135.Resolve( DBName ) , sql ) ) , Support2.IntConstants.GetIndex( 119272 ) );
-                if ( Support2.RowCounter.CountOf( Support2.Holder1342.GetRows( dtCount ) ) > Support2.IntConstants.GetIndex( 119276 ) )
+                DataTable dtCount = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[Support2.IntConstants.GetIndex( 119272 )];
+                if ( dtCount.Rows.Count > Support2.IntConstants.GetIndex( 119276 ) )
                 {
-                    for ( int i = Support2.IntConstants.GetIndex( 119280 ) ; i < Support2.RowCounter.CountOf( Support2.Holder1342.GetRows( dtCount ) ) ; i += Support2.IntConstants.GetIndex( 119524 ) )
+                    for ( int i = Support2.IntConstants.GetIndex( 119280 ) ; i < dtCount.Rows.Count ; i += Support2.IntConstants.GetIndex( 119524 ) )
                     {
                         string [] archiveParts = new string[Support2.IntConstants.GetIndex( 119284 )];
                         archiveParts [ Support2.IntConstants.GetIndex( 119288 ) ] = Support2.StringTable.GetString( 96064 );
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
                         updateParts [ Support2.IntConstants.GetIndex( 119368 ) ] = CellText( dtCount , i , 96339 );
                         updateParts [ Support2.IntConstants.GetIndex( 119372 ) ] = Support2.StringTable.GetString( 3626 );
                         updateSql = string.Concat(updateParts);
-                        PLTJdata = ( Support2.NonQueryExecutor.ExecuteScalar( Support2.Holder135.Resolve( DBName ) , updateSql ) > Support2.IntConstants.GetIndex( 119376 ) ? Support2.IntConstants.GetIndex( 119384 ) : Support2.IntConstants.GetIndex( 119380 ) ) != 0;
+                        PLTJdata = ( DbHelperSQL.getDataBase(DBName).ExecuteSql(updateSql) > Support2.IntConstants.GetIndex( 119376 ) ? Support2.IntConstants.GetIndex( 119384 ) : Support2.IntConstants.GetIndex( 119380 ) ) != 0;
 
                         string [] deleteParts = new string[Support2.IntConstants.GetIndex( 119388 )];
                         deleteParts [ Support2.IntConstants.GetIndex( 119392 ) ] = Support2.StringTable.GetString( 96465 );
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
                         deleteParts [ Support2.IntConstants.GetIndex( 119412 ) ] = CellText( dtCount , i , 96339 );
                         deleteParts [ Support2.IntConstants.GetIndex( 119416 ) ] = Support2.StringTable.GetString( 3626 );
                         string sql1 = string.Concat(deleteParts);
-                        int deleteCount = Support2.NonQueryExecutor.ExecuteScalar( Support2.Holder135.Resolve( DBName ) , sql1 );
+                        int deleteCount = DbHelperSQL.getDataBase(DBName).ExecuteSql(sql1);
 
                         string [] selectParts = new string[Support2.IntConstants.GetIndex( 119420 )];
                         selectParts [ Support2.IntConstants.GetIndex( 119424 ) ] = Support2.StringTable.GetString( 96609 );
@@ -69,9 +69,9 @@ namespace DBUtility.WEBEditionName
                         selectParts [ Support2.IntConstants.GetIndex( 119436 ) ] = CellText( dtCount , i , 96755 );
                         selectParts [ Support2.IntConstants.GetIndex( 119440 ) ] = Support2.StringTable.GetString( 3626 );
                         string sql2 = string.Concat(selectParts);
-                        DataTable query = Support2.SharedSlot120.Wrap( Support2.Lilac.CreateCommand( Support2.ConnectionFactory.Build( Support2.Holder135.Resolve( DBName ) , sql2 ) ) , Support2.IntConstants.GetIndex( 119444 ) );
+                        DataTable query = DbHelperSQL.getDataBase(DBName).Query(sql2).Tables[Support2.IntConstants.GetIndex( 119444 )];
                         string SQL = "";
-                        if ( Support2.RowCounter.CountOf( Support2.Holder1342.GetRows( query ) ) > Support2.IntConstants.GetIndex( 119448 ) )
+                        if ( query.Rows.Count > Support2.IntConstants.GetIndex( 119448 ) )
                         {
                             string [] Sql1 = new string[Support2.IntConstants.GetIndex( 119452 )];
                             Sql1 [ Support2.IntConstants.GetIndex( 119456 ) ] = Support2.StringTable.GetString( 96770 );
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
                             Sql1 [ Support2.IntConstants.GetIndex( 119484 ) ] = CellText( dtCount , i , 96755 );
                             Sql1 [ Support2.IntConstants.GetIndex( 119488 ) ] = Support2.StringTable.GetString( 3626 );
                             SQL = string.Concat(Sql1);
-                            int updateCount = Support2.NonQueryExecutor.ExecuteScalar( Support2.Holder135.Resolve( DBName ) , SQL );
+                            int updateCount = DbHelperSQL.getDataBase(DBName).ExecuteSql(SQL);
                         }
                         else if ( CellText( dtCount , i , 96855 ) != "" )
                         {
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
                             Sql1 [ Support2.IntConstants.GetIndex( 119516 ) ] = CellText( dtCount , i , 96755 );
                             Sql1 [ Support2.IntConstants.GetIndex( 119520 ) ] = Support2.StringTable.GetString( 97044 );
                             SQL = string.Concat(Sql1);
-                            int insertCount = Support2.NonQueryExecutor.ExecuteScalar( Support2.Holder135.Resolve( DBName ) , SQL );
+                            int insertCount = DbHelperSQL.getDataBase(DBName).ExecuteSql(SQL);
                         }
                     }
                 }
@@ -108,13 +108,13 @@ namespace DBUtility.WEBEditionName
 
         private static string CellText( DataTable table , int row , int columnId )
         {
-            return SqlText( Support2.RowFieldAccessor.IsNotNull( Support2.SharedSlot141.GetColumnValue( Support2.Holder1342.GetRows( table ) , row ) , Support2.StringTable.GetString( columnId ) ).ToString() );
+            return SqlText( table.Rows[row][Support2.StringTable.GetString( columnId )].ToString() );
         }
 
         public override System.Data.DataTable GetLoginUserList( string DbName )
         {
             string sql = Support2.StringTable.GetString( 570490 );
-            return Support2.SharedSlot120.Wrap( Support2.Lilac.CreateCommand( Support2.ConnectionFactory.Build( Support2.Holder135.Resolve( DbName ) , sql ) ) , Support2.IntConstants.GetIndex( 119532 ) );
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[Support2.IntConstants.GetIndex( 119532 )];
         }
     }
 }

@@ -58,8 +58,7 @@ namespace DBUtility.WEBEditionName
             int AreaNum = IntConstants.GetIndex(120240);
             StringBuilder striSql = new StringBuilder(); 
             striSql.Append(String.Concat(ResourceStrings.GetString(115841), BtypeLode, ResourceStrings.GetString(75)));
-            DataTable iDt = DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                DatabaseNameResolver.Resolve(DBName), striSql.ToString())), IntConstants.GetIndex(120244));
+            DataTable iDt = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(striSql.ToString()).Tables, IntConstants.GetIndex(120244));
             if (iDt.Rows.Count > IntConstants.GetIndex(120248))
             {
                 AreaNum = iDt.Rows.Count;
@@ -67,8 +66,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder jSql = new StringBuilder();
             jSql.Append(String.Concat(ResourceStrings.GetString(115944), strWhere, ResourceStrings.GetString(116047),
                         BtypeLode, ResourceStrings.GetString(75)));
-            DataTable jDt = DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                DatabaseNameResolver.Resolve(DBName), jSql.ToString())), IntConstants.GetIndex(120276));
+            DataTable jDt = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(jSql.ToString()).Tables, IntConstants.GetIndex(120276));
             int result = IntConstants.GetIndex(120280);
             if (jDt.Rows.Count <= IntConstants.GetIndex(120284))
             {
@@ -104,16 +102,14 @@ namespace DBUtility.WEBEditionName
                 }
                 iSql.Append(String.Concat(ResourceStrings.GetString(116396), strFindW,
                 ResourceStrings.GetString(575357), BtypeLode, ResourceStrings.GetString(97044)));
-                DataTable iDt = DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                    DatabaseNameResolver.Resolve(DBName), iSql.ToString())), IntConstants.GetIndex(120364));
+                DataTable iDt = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(iSql.ToString()).Tables, IntConstants.GetIndex(120364));
                 int AreaNum = IntConstants.GetIndex(120368);
                 if (iDt.Rows.Count > IntConstants.GetIndex(120372))
                 {
                     int F5 = IntConstants.GetIndex(120376);
                     StringBuilder pSql = new StringBuilder();
                     pSql.Append(String.Concat(ResourceStrings.GetString(115841), BtypeLode, ResourceStrings.GetString(75)));
-                    DataTable jDt = DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                        DatabaseNameResolver.Resolve(DBName), pSql.ToString())), IntConstants.GetIndex(120380));
+                    DataTable jDt = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(pSql.ToString()).Tables, IntConstants.GetIndex(120380));
                     if (jDt.Rows.Count > IntConstants.GetIndex(120384)) {
                         F5 = jDt.Rows.Count;
                     }

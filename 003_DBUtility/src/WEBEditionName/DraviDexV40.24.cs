@@ -28,10 +28,10 @@ namespace DBUtility.WEBEditionName
                 Sql1 += StringTable.GetString(117326) + SqlText(enddate) + StringTable.GetString(3626);
             }
             string Temp = string.Format(StringTable.GetString(575587), Sql, Sql1);
-            count = ConnectionFactory.Build(Holder135.Resolve(DBName), Temp).Tables[IntConstants.GetIndex(120484)].Rows.Count;
+            count = DbHelperSQL.getDataBase(DBName).Query(Temp).Tables[IntConstants.GetIndex(120484)].Rows.Count;
 
             string sql = string.Format(StringTable.GetString(578851), Sql, Sql1, page + IntConstants.GetIndex(120504), page + pagesize);
-            return ConnectionFactory.Build(Holder135.Resolve(DBName), sql).Tables[IntConstants.GetIndex(120512)];
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(120512)];
         }
 
         #region 智能拜访
@@ -44,11 +44,11 @@ namespace DBUtility.WEBEditionName
                 StringBuilder sql = new StringBuilder();
                 StringBuilder checkSql = new StringBuilder();
                 checkSql.Append(StringTable.GetString(128867));
-                if (Holder0032.FindColumn(Holder135.Resolve(DBName), checkSql.ToString(), IntConstants.GetIndex(120516)) == StringTable.GetString(12982))
+                if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(checkSql.ToString(), IntConstants.GetIndex(120516))) == StringTable.GetString(12982))
                 {
                     sql = new StringBuilder();
                     sql.Append(StringTable.GetString(128986));
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sql.ToString());
+                    DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sql.ToString());
                 }
                 sql = new StringBuilder();
                 sql.Append(StringTable.GetString(129041));
@@ -64,17 +64,17 @@ namespace DBUtility.WEBEditionName
                 sql.Append(StringTable.GetString(587127));
                 sql.Append(StringTable.GetString(129615));
                 sql.Append(StringTable.GetString(587174));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sql.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sql.ToString());
 
                 StringBuilder insertSql = new StringBuilder();
                 insertSql.Append(string.Format(string.Format(StringTable.GetString(587233), whereStr), new object[IntConstants.GetIndex(120520)]));
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteSql(insertSql.ToString());
 
                 StringBuilder pageSql = new StringBuilder();
                 string countSql = StringTable.GetString(130072);
-                count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), countSql));
+                count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(countSql));
                 pageSql.Append(string.Format(StringTable.GetString(587525), page + IntConstants.GetIndex(120524), page + pagesize));
-                return ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql.ToString()).Tables[IntConstants.GetIndex(120528)];
+                return DbHelperSQL.getDataBase(DBName).Query(pageSql.ToString()).Tables[IntConstants.GetIndex(120528)];
             }
             else
             {
@@ -83,11 +83,11 @@ namespace DBUtility.WEBEditionName
                 StringBuilder sql = new StringBuilder();
                 StringBuilder checkSql = new StringBuilder();
                 checkSql.Append(StringTable.GetString(128867));
-                if (Holder0032.FindColumn(Holder135.Resolve(DBName), checkSql.ToString(), IntConstants.GetIndex(120532)) == StringTable.GetString(12982))
+                if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(checkSql.ToString(), IntConstants.GetIndex(120532))) == StringTable.GetString(12982))
                 {
                     sql = new StringBuilder();
                     sql.Append(StringTable.GetString(128986));
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sql.ToString());
+                    DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sql.ToString());
                 }
                 sql = new StringBuilder();
                 sql.Append(StringTable.GetString(129041));
@@ -103,17 +103,17 @@ namespace DBUtility.WEBEditionName
                 sql.Append(StringTable.GetString(587127));
                 sql.Append(StringTable.GetString(129615));
                 sql.Append(StringTable.GetString(587174));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sql.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sql.ToString());
 
                 StringBuilder insertSql = new StringBuilder();
                 insertSql.Append(string.Format(string.Format(StringTable.GetString(587233), whereStr), new object[IntConstants.GetIndex(120536)]));
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteSql(insertSql.ToString());
 
                 StringBuilder pageSql = new StringBuilder();
                 string countSql = StringTable.GetString(130072);
-                count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), countSql));
+                count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(countSql));
                 pageSql.Append(string.Format(StringTable.GetString(587525), page + IntConstants.GetIndex(120540), page + pagesize));
-                return ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql.ToString()).Tables[IntConstants.GetIndex(120544)];
+                return DbHelperSQL.getDataBase(DBName).Query(pageSql.ToString()).Tables[IntConstants.GetIndex(120544)];
             }
         }
         #endregion
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
         {
             string ids = string.Empty;
             string esql = string.Format(StringTable.GetString(135745), SqlText(etypeid), StringTable.GetString(135848));
-            DataTable dt1 = ConnectionFactory.Build(Holder135.Resolve(DBName), esql).Tables[IntConstants.GetIndex(120548)];
+            DataTable dt1 = DbHelperSQL.getDataBase(DBName).Query(esql).Tables[IntConstants.GetIndex(120548)];
             if (dt1.Rows.Count > IntConstants.GetIndex(120552))
             {
                 ids = dt1.Rows[IntConstants.GetIndex(120556)][StringTable.GetString(135883)].ToString();
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
                 + StringTable.GetString(107435) + SqlText(strdate) + StringTable.GetString(107460) + SqlText(enddate)
                 + StringTable.GetString(135991) + align + StringTable.GetString(96868) + SqlText(LoginId)
                 + StringTable.GetString(136008) + SqlText(billid) + StringTable.GetString(75);
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql_ApSave);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql_ApSave);
         }
         #endregion
         #endregion

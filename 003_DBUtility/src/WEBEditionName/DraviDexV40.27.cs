@@ -28,52 +28,52 @@ namespace DBUtility.WEBEditionName
                 str = str + " AND DateCreated<" + "'" + EscapeSql(enddate) + "'";
             }
             string sqlStr = "SELECT TOP(1000) BillID,DateCreated,EstablishOrganizationId + '-' + EstablishOrganizationName AS EstablishOrganizationName,EstablishContactID+'-'+EstablishContactName AS EstablishContactName,CustomerID+'-'+CustomerName AS CustomerName,ExecutedOrganizationId+'-'+ExecutedOrganizationName AS ExecutedOrganizationName,ExecutedContactID+'-'+ExecutedContactName AS ExecutedContactName,MAX_Number FROM T_CallPlanning WITH(NOLOCK) WHERE Deleted=0" + str + " ORDER BY DateCreated DESC";
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr)), IntConstants.GetIndex(121016));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlStr).Tables[IntConstants.GetIndex(121016)];
         }
 
         public override DataTable GetSimpleCallPlannings(string DBName)
         {
             StringBuilder builder = new StringBuilder();
             StringBuilder builder2 = builder.Append("SELECT TOP(2000) BillID,DateCreated,EstablishOrganizationId + '-' + EstablishOrganizationName AS EstablishOrganizationName,EstablishContactID+'-'+EstablishContactName AS EstablishContactName,CustomerID+'-'+CustomerName AS CustomerName,ExecutedOrganizationId+'-'+ExecutedOrganizationName AS ExecutedOrganizationName,ExecutedContactID+'-'+ExecutedContactName AS ExecutedContactName,MAX_Number FROM T_CallPlanning WITH(NOLOCK) WHERE Deleted=0 ORDER BY DateCreated DESC");
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), builder.ToString())), IntConstants.GetIndex(121020));
+            return DbHelperSQL.getDataBase(DBName).Query(builder.ToString()).Tables[IntConstants.GetIndex(121020)];
         }
 
         public override int DelSimpleCallPlanning(string billid, string DBName)
         {
             StringBuilder builder = new StringBuilder();
             StringBuilder builder2 = builder.Append("DELETE T_CallPlanningDetail WHERE BillID IN(SELECT BillID FROM T_CallPlanning WITH(NOLOCK) WHERE CallPlanningID='" + EscapeSql(billid) + StringTable.GetString(155316) + EscapeSql(billid) + "'");
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), builder.ToString());
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(builder.ToString());
         }
 
         public override DataTable GetSimpleCallPlanningDetailList(string billid, string DBName)
         {
             StringBuilder builder = new StringBuilder();
             StringBuilder builder2 = builder.Append("SELECT DetailID, EntertainmentTypeiD + '-' + EntertainmentTypeName AS EntertainmentTypeName,DaysCount FROM T_CallPlanningDetail WITH(NOLOCK) WHERE CallPlanningID='" + EscapeSql(billid) + "' AND Deleted=0");
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), builder.ToString())), IntConstants.GetIndex(121048));
+            return DbHelperSQL.getDataBase(DBName).Query(builder.ToString()).Tables[IntConstants.GetIndex(121048)];
         }
 
         public override DataTable GetNewSimpleCallPlanningList(string billid, string DBName)
         {
             StringBuilder builder = new StringBuilder();
             StringBuilder builder2 = builder.Append("SELECT DetailID,CustomerID+'~'+CustomerName AS CustomerName,DaysCount,CountDay FROM T_CallPlanningDetail WITH(NOLOCK) WHERE CallPlanningID='" + EscapeSql(billid) + "' AND Deleted=0");
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), builder.ToString())), IntConstants.GetIndex(121052));
+            return DbHelperSQL.getDataBase(DBName).Query(builder.ToString()).Tables[IntConstants.GetIndex(121052)];
         }
 
         public override int DelNewSimpleCallPlanning(string billid, string customerid, string num, string DBName)
         {
             StringBuilder builder = new StringBuilder();
             StringBuilder builder2 = builder.Append("DELETE T_CallPlanningDetail WITH(ROWLOCK) WHERE CallPlanningID='" + EscapeSql(billid) + "' AND CustomerID='" + EscapeSql(customerid) + "' AND DaysCount='" + EscapeSql(num) + "' AND Deleted=0");
-            int num2 = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), builder.ToString());
+            int num2 = DbHelperSQL.getDataBase(DBName).ExecuteSql(builder.ToString());
             if (num2 > 0)
             {
                 StringBuilder builder3 = new StringBuilder();
                 StringBuilder builder4 = builder3.Append(StringTable.GetString(149347) + EscapeSql(billid) + StringTable.GetString(149479) + EscapeSql(num) + StringTable.GetString(149500));
                 StringBuilder builder5 = builder3.Append(StringTable.GetString(149505) + EscapeSql(billid) + "'");
-                if (SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), builder3.ToString())), IntConstants.GetIndex(121116)).Rows.Count <= 0)
+                if (DbHelperSQL.getDataBase(DBName).Query(builder3.ToString()).Tables[IntConstants.GetIndex(121116)].Rows.Count <= 0)
                 {
                     StringBuilder builder9 = new StringBuilder();
                     StringBuilder builder10 = builder9.Append("DELETE T_CallPlanning WITH(ROWLOCK) WHERE BillID='" + EscapeSql(billid) + "'");
-                    NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), builder9.ToString());
+                    DbHelperSQL.getDataBase(DBName).ExecuteSql(builder9.ToString());
                 }
             }
             return num2;
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder builder = new StringBuilder();
             StringBuilder builder2 = builder.Append("SELECT DISTINCT TOP(1000) CustomerID,CustomerName FROM T_Customer WITH(NOLOCK) WHERE Deleted=0" + where + " AND Enabled=1 AND Active=1 AND LastLodeDate IS NULL AND VisitFrequency>0  AND CustomerID NOT IN(SELECT CustomerID FROM T_CallPlanningDetail WITH(NOLOCK) WHERE CallPlanningID='" + EscapeSql(billid) + "'  AND Deleted=0)");
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), builder.ToString())), IntConstants.GetIndex(121148));
+            return DbHelperSQL.getDataBase(DBName).Query(builder.ToString()).Tables[IntConstants.GetIndex(121148)];
         }
 
         public override DataTable GetSelectCustomersToSimple(string customerid, string billid, string DBName)
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder builder2 = builder;
             StringBuilder builder3 = builder2.Append("SELECT CustomerID,CustomerName,isReceiveOnly=CASE WHEN isReceiveOnly=1 THEN'已对账'ELSE'未对账'END FROM T_Customer WITH(NOLOCK) WHERE Deleted=0 AND Enabled=1 AND Active=1 AND LastLodeDate IS NULL AND VisitFrequency>0" + str + " AND CustomerID NOT IN(SELECT CustomerID FROM T_CallPlanningDetail WITH(NOLOCK) WHERE CallPlanningID='" + EscapeSql(billid) + "'  AND Deleted=0) ORDER BY CustomerName");
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), builder.ToString())), IntConstants.GetIndex(121232));
+            return DbHelperSQL.getDataBase(DBName).Query(builder.ToString()).Tables[IntConstants.GetIndex(121232)];
         }
 
         public override int DelNoSaveSimpleCallPlanning(string count, string issave, string DBName)
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
             {
                 StringBuilder builder3 = builder.Append("DELETE T_CallPlanning WITH(ROWLOCK) WHERE BillID='" + EscapeSql(count) + "'");
             }
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), builder.ToString());
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(builder.ToString());
         }
     }
 }

@@ -11,8 +11,8 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string DBName)
         {
-            DataTable dataTable = SharedSlot139.CreateTable();
-            DataTable dataTable2 = SharedSlot139.CreateTable();
+            DataTable dataTable = new DataTable();
+            DataTable dataTable2 = new DataTable();
             string empworkupstype = "";
             string empworkdowntype = "";
             string empworkdatatype = "";
@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
                 empworkdatatype = StringTable.GetString(169166);
             }
 
-            DataTable resultTable = SharedSlot139.CreateTable();
+            DataTable resultTable = new DataTable();
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.Append(StringTable.GetString(169193));
             stringBuilder.Append(StringTable.GetString(169559));
@@ -75,16 +75,16 @@ namespace DBUtility.WEBEditionName
             stringBuilder.Append(StringTable.GetString(172207));
             stringBuilder.Append(StringConcatenator3.Concat(StringTable.GetString(172379), empworkdowntype));
             SharedHolder036.AppendAll(stringBuilder, StringTable.GetString(172420), sqlwhere, filterEmployeeBy);
-            dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(121760));
+            dataTable = DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(stringBuilder)).Tables[IntConstants.GetIndex(121760)];
             dataTable2 = PageDataLoader.Load(this, dataTable, StringTable.GetString(178480), StringTable.GetString(178501), StringTable.GetString(178510));
 
             StringBuilder stringBuilder2 = new StringBuilder();
             string commandText = StringTable.GetString(178521);
-            if (Holder0032.FindColumn(Holder135.Resolve(DBName), commandText, IntConstants.GetIndex(121764)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(commandText, IntConstants.GetIndex(121764))) == StringTable.GetString(12982))
             {
                 stringBuilder2 = new StringBuilder();
                 stringBuilder2.Append(StringTable.GetString(178632));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(stringBuilder2));
             }
 
             stringBuilder2 = new StringBuilder();
@@ -102,12 +102,12 @@ namespace DBUtility.WEBEditionName
             stringBuilder2.Append(StringTable.GetString(179138));
             stringBuilder2.Append(StringTable.GetString(179197));
             stringBuilder2.Append(StringTable.GetString(179254));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
+            DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder2));
 
             int rowIndex = IntConstants.GetIndex(121796);
-            while (rowIndex < RowCounter.CountOf(Holder1342.GetRows(dataTable2)))
+            while (rowIndex < dataTable2.Rows.Count)
             {
-                var row = SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable2), rowIndex);
+                var row = dataTable2.Rows[rowIndex];
                 double primaryCount = IntConstants.GetDouble(121800);
                 double secondaryCount = IntConstants.GetDouble(121808);
                 int otherCount = IntConstants.GetIndex(121816);
@@ -138,14 +138,14 @@ namespace DBUtility.WEBEditionName
                     {
                         RowValueSetter.SetValue(row, dayColumn, "");
                     }
-                    else if (RowFieldAccessor.IsNotNull(row, dayColumn).ToString().Trim() == StringTable.GetString(39499))
+                    else if (row[dayColumn].ToString().Trim() == StringTable.GetString(39499))
                     {
                         RowValueSetter.SetValue(row, dayColumn, StringTable.GetString(179556));
                         mixedCount += IntConstants.GetDouble(121860);
                     }
-                    else if (RowFieldAccessor.IsNotNull(row, dayColumn).ToString().Trim().Contains(StringTable.GetString(5350)))
+                    else if (row[dayColumn].ToString().Trim().Contains(StringTable.GetString(5350)))
                     {
-                        string cellText = RowFieldAccessor.IsNotNull(row, dayColumn).ToString().Trim();
+                        string cellText = row[dayColumn].ToString().Trim();
                         char[] segmentSeparators = new char[IntConstants.GetIndex(121868)];
                         segmentSeparators[IntConstants.GetIndex(121872)] = (char)IntConstants.GetIndex(121876);
                         string[] segments = cellText.Split(segmentSeparators);
@@ -234,31 +234,31 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                if (!(RowFieldAccessor.IsNotNull(row, StringTable.GetString(178480)).ToString().Trim() == ""))
+                if (!(row[StringTable.GetString(178480)].ToString().Trim() == ""))
                 {
                     if (daysInMonth == IntConstants.GetIndex(122028))
                     {
                         string[] valueParts = new string[IntConstants.GetIndex(122032)];
                         valueParts[IntConstants.GetIndex(122036)] = StringTable.GetString(6099);
-                        valueParts[IntConstants.GetIndex(122040)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572)).ToString().Trim();
+                        valueParts[IntConstants.GetIndex(122040)] = row[StringTable.GetString(179572)].ToString().Trim();
                         valueParts[IntConstants.GetIndex(122044)] = StringTable.GetString(13738);
-                        valueParts[IntConstants.GetIndex(122048)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179577)).ToString().Trim();
+                        valueParts[IntConstants.GetIndex(122048)] = row[StringTable.GetString(179577)].ToString().Trim();
                         valueParts[IntConstants.GetIndex(122052)] = StringTable.GetString(75);
                         text = string.Concat(valueParts);
                     }
                     else if (daysInMonth == IntConstants.GetIndex(122056))
                     {
-                        text = string.Concat(StringTable.GetString(6099), RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572)).ToString().Trim(), StringTable.GetString(75));
+                        text = string.Concat(StringTable.GetString(6099), row[StringTable.GetString(179572)].ToString().Trim(), StringTable.GetString(75));
                     }
                     else if (daysInMonth == IntConstants.GetIndex(122060))
                     {
                         string[] valueParts = new string[IntConstants.GetIndex(122064)];
                         valueParts[IntConstants.GetIndex(122068)] = StringTable.GetString(6099);
-                        valueParts[IntConstants.GetIndex(122072)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572)).ToString().Trim();
+                        valueParts[IntConstants.GetIndex(122072)] = row[StringTable.GetString(179572)].ToString().Trim();
                         valueParts[IntConstants.GetIndex(122076)] = StringTable.GetString(13738);
-                        valueParts[IntConstants.GetIndex(122080)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179577)).ToString().Trim();
+                        valueParts[IntConstants.GetIndex(122080)] = row[StringTable.GetString(179577)].ToString().Trim();
                         valueParts[IntConstants.GetIndex(122084)] = StringTable.GetString(13738);
-                        valueParts[IntConstants.GetIndex(122088)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179582)).ToString().Trim();
+                        valueParts[IntConstants.GetIndex(122088)] = row[StringTable.GetString(179582)].ToString().Trim();
                         valueParts[IntConstants.GetIndex(122092)] = StringTable.GetString(75);
                         text = string.Concat(valueParts);
                     }
@@ -275,109 +275,109 @@ namespace DBUtility.WEBEditionName
 
                     string[] pair1 = new string[IntConstants.GetIndex(122096)];
                     pair1[IntConstants.GetIndex(122100)] = StringTable.GetString(6099);
-                    pair1[IntConstants.GetIndex(122104)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(178480)).ToString().Trim();
+                    pair1[IntConstants.GetIndex(122104)] = row[StringTable.GetString(178480)].ToString().Trim();
                     pair1[IntConstants.GetIndex(122108)] = StringTable.GetString(13738);
-                    pair1[IntConstants.GetIndex(122112)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180460)).ToString().Trim();
+                    pair1[IntConstants.GetIndex(122112)] = row[StringTable.GetString(180460)].ToString().Trim();
                     pair1[IntConstants.GetIndex(122116)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair1));
 
                     string[] pair2 = new string[IntConstants.GetIndex(122120)];
                     pair2[IntConstants.GetIndex(122124)] = StringTable.GetString(6099);
-                    pair2[IntConstants.GetIndex(122128)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179587)).ToString().Trim();
+                    pair2[IntConstants.GetIndex(122128)] = row[StringTable.GetString(179587)].ToString().Trim();
                     pair2[IntConstants.GetIndex(122132)] = StringTable.GetString(13738);
-                    pair2[IntConstants.GetIndex(122136)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180485)).ToString().Trim();
+                    pair2[IntConstants.GetIndex(122136)] = row[StringTable.GetString(180485)].ToString().Trim();
                     pair2[IntConstants.GetIndex(122140)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair2));
 
-                    stringBuilder2.Append(string.Concat(StringTable.GetString(6099), RowFieldAccessor.IsNotNull(row, StringTable.GetString(180490)).ToString().Trim(), StringTable.GetString(3631)));
+                    stringBuilder2.Append(string.Concat(StringTable.GetString(6099), row[StringTable.GetString(180490)].ToString().Trim(), StringTable.GetString(3631)));
 
                     string[] pair3 = new string[IntConstants.GetIndex(122144)];
                     pair3[IntConstants.GetIndex(122148)] = StringTable.GetString(6099);
-                    pair3[IntConstants.GetIndex(122152)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180495)).ToString().Trim();
+                    pair3[IntConstants.GetIndex(122152)] = row[StringTable.GetString(180495)].ToString().Trim();
                     pair3[IntConstants.GetIndex(122156)] = StringTable.GetString(13738);
-                    pair3[IntConstants.GetIndex(122160)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180500)).ToString().Trim();
+                    pair3[IntConstants.GetIndex(122160)] = row[StringTable.GetString(180500)].ToString().Trim();
                     pair3[IntConstants.GetIndex(122164)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair3));
 
                     string[] pair4 = new string[IntConstants.GetIndex(122168)];
                     pair4[IntConstants.GetIndex(122172)] = StringTable.GetString(6099);
-                    pair4[IntConstants.GetIndex(122176)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180505)).ToString().Trim();
+                    pair4[IntConstants.GetIndex(122176)] = row[StringTable.GetString(180505)].ToString().Trim();
                     pair4[IntConstants.GetIndex(122180)] = StringTable.GetString(13738);
-                    pair4[IntConstants.GetIndex(122184)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180510)).ToString().Trim();
+                    pair4[IntConstants.GetIndex(122184)] = row[StringTable.GetString(180510)].ToString().Trim();
                     pair4[IntConstants.GetIndex(122188)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair4));
 
                     string[] pair5 = new string[IntConstants.GetIndex(122192)];
                     pair5[IntConstants.GetIndex(122196)] = StringTable.GetString(6099);
-                    pair5[IntConstants.GetIndex(122200)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180515)).ToString().Trim();
+                    pair5[IntConstants.GetIndex(122200)] = row[StringTable.GetString(180515)].ToString().Trim();
                     pair5[IntConstants.GetIndex(122204)] = StringTable.GetString(13738);
-                    pair5[IntConstants.GetIndex(122208)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180520)).ToString().Trim();
+                    pair5[IntConstants.GetIndex(122208)] = row[StringTable.GetString(180520)].ToString().Trim();
                     pair5[IntConstants.GetIndex(122212)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair5));
 
                     string[] pair6 = new string[IntConstants.GetIndex(122216)];
                     pair6[IntConstants.GetIndex(122220)] = StringTable.GetString(6099);
-                    pair6[IntConstants.GetIndex(122224)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180525)).ToString().Trim();
+                    pair6[IntConstants.GetIndex(122224)] = row[StringTable.GetString(180525)].ToString().Trim();
                     pair6[IntConstants.GetIndex(122228)] = StringTable.GetString(13738);
-                    pair6[IntConstants.GetIndex(122232)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(601)).ToString().Trim();
+                    pair6[IntConstants.GetIndex(122232)] = row[StringTable.GetString(601)].ToString().Trim();
                     pair6[IntConstants.GetIndex(122236)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair6));
 
                     string[] pair7 = new string[IntConstants.GetIndex(122240)];
                     pair7[IntConstants.GetIndex(122244)] = StringTable.GetString(6099);
-                    pair7[IntConstants.GetIndex(122248)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2538)).ToString().Trim();
+                    pair7[IntConstants.GetIndex(122248)] = row[StringTable.GetString(2538)].ToString().Trim();
                     pair7[IntConstants.GetIndex(122252)] = StringTable.GetString(13738);
-                    pair7[IntConstants.GetIndex(122256)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180530)).ToString().Trim();
+                    pair7[IntConstants.GetIndex(122256)] = row[StringTable.GetString(180530)].ToString().Trim();
                     pair7[IntConstants.GetIndex(122260)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair7));
 
                     string[] pair8 = new string[IntConstants.GetIndex(122264)];
                     pair8[IntConstants.GetIndex(122268)] = StringTable.GetString(6099);
-                    pair8[IntConstants.GetIndex(122272)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180535)).ToString().Trim();
+                    pair8[IntConstants.GetIndex(122272)] = row[StringTable.GetString(180535)].ToString().Trim();
                     pair8[IntConstants.GetIndex(122276)] = StringTable.GetString(13738);
-                    pair8[IntConstants.GetIndex(122280)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180540)).ToString().Trim();
+                    pair8[IntConstants.GetIndex(122280)] = row[StringTable.GetString(180540)].ToString().Trim();
                     pair8[IntConstants.GetIndex(122284)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair8));
 
                     string[] pair9 = new string[IntConstants.GetIndex(122288)];
                     pair9[IntConstants.GetIndex(122292)] = StringTable.GetString(6099);
-                    pair9[IntConstants.GetIndex(122296)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2358)).ToString().Trim();
+                    pair9[IntConstants.GetIndex(122296)] = row[StringTable.GetString(2358)].ToString().Trim();
                     pair9[IntConstants.GetIndex(122300)] = StringTable.GetString(13738);
-                    pair9[IntConstants.GetIndex(122304)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(753)).ToString().Trim();
+                    pair9[IntConstants.GetIndex(122304)] = row[StringTable.GetString(753)].ToString().Trim();
                     pair9[IntConstants.GetIndex(122308)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair9));
 
                     string[] pair10 = new string[IntConstants.GetIndex(122312)];
                     pair10[IntConstants.GetIndex(122316)] = StringTable.GetString(6099);
-                    pair10[IntConstants.GetIndex(122320)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180545)).ToString().Trim();
+                    pair10[IntConstants.GetIndex(122320)] = row[StringTable.GetString(180545)].ToString().Trim();
                     pair10[IntConstants.GetIndex(122324)] = StringTable.GetString(13738);
-                    pair10[IntConstants.GetIndex(122328)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2378)).ToString().Trim();
+                    pair10[IntConstants.GetIndex(122328)] = row[StringTable.GetString(2378)].ToString().Trim();
                     pair10[IntConstants.GetIndex(122332)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair10));
 
-                    stringBuilder2.Append(string.Concat(StringTable.GetString(180550), RowFieldAccessor.IsNotNull(row, StringTable.GetString(180557)).ToString().Trim(), StringTable.GetString(5400)));
+                    stringBuilder2.Append(string.Concat(StringTable.GetString(180550), row[StringTable.GetString(180557)].ToString().Trim(), StringTable.GetString(5400)));
 
                     string[] pair11 = new string[IntConstants.GetIndex(122336)];
                     pair11[IntConstants.GetIndex(122340)] = StringTable.GetString(6099);
-                    pair11[IntConstants.GetIndex(122344)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(775)).ToString().Trim();
+                    pair11[IntConstants.GetIndex(122344)] = row[StringTable.GetString(775)].ToString().Trim();
                     pair11[IntConstants.GetIndex(122348)] = StringTable.GetString(13738);
-                    pair11[IntConstants.GetIndex(122352)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180562)).ToString().Trim();
+                    pair11[IntConstants.GetIndex(122352)] = row[StringTable.GetString(180562)].ToString().Trim();
                     pair11[IntConstants.GetIndex(122356)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair11));
 
                     string[] pair12 = new string[IntConstants.GetIndex(122360)];
                     pair12[IntConstants.GetIndex(122364)] = StringTable.GetString(6099);
-                    pair12[IntConstants.GetIndex(122368)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180567)).ToString().Trim();
+                    pair12[IntConstants.GetIndex(122368)] = row[StringTable.GetString(180567)].ToString().Trim();
                     pair12[IntConstants.GetIndex(122372)] = StringTable.GetString(13738);
-                    pair12[IntConstants.GetIndex(122376)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2533)).ToString().Trim();
+                    pair12[IntConstants.GetIndex(122376)] = row[StringTable.GetString(2533)].ToString().Trim();
                     pair12[IntConstants.GetIndex(122380)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair12));
 
                     string[] pair13 = new string[IntConstants.GetIndex(122384)];
                     pair13[IntConstants.GetIndex(122388)] = StringTable.GetString(6099);
-                    pair13[IntConstants.GetIndex(122392)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180572)).ToString().Trim();
+                    pair13[IntConstants.GetIndex(122392)] = row[StringTable.GetString(180572)].ToString().Trim();
                     pair13[IntConstants.GetIndex(122396)] = StringTable.GetString(13738);
-                    pair13[IntConstants.GetIndex(122400)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180577)).ToString().Trim();
+                    pair13[IntConstants.GetIndex(122400)] = row[StringTable.GetString(180577)].ToString().Trim();
                     pair13[IntConstants.GetIndex(122404)] = StringTable.GetString(3631);
                     stringBuilder2.Append(string.Concat(pair13));
 
@@ -385,9 +385,9 @@ namespace DBUtility.WEBEditionName
                     {
                         object[] totals = new object[IntConstants.GetIndex(122408)];
                         totals[IntConstants.GetIndex(122412)] = StringTable.GetString(6099);
-                        totals[IntConstants.GetIndex(122416)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180582)).ToString().Trim();
+                        totals[IntConstants.GetIndex(122416)] = row[StringTable.GetString(180582)].ToString().Trim();
                         totals[IntConstants.GetIndex(122420)] = StringTable.GetString(13738);
-                        totals[IntConstants.GetIndex(122424)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180587)).ToString().Trim();
+                        totals[IntConstants.GetIndex(122424)] = row[StringTable.GetString(180587)].ToString().Trim();
                         totals[IntConstants.GetIndex(122428)] = StringTable.GetString(13738);
                         totals[IntConstants.GetIndex(122432)] = Holder0952.ToText(ref secondaryCount);
                         totals[IntConstants.GetIndex(122436)] = StringTable.GetString(13738);
@@ -407,9 +407,9 @@ namespace DBUtility.WEBEditionName
                     {
                         object[] totals = new object[IntConstants.GetIndex(122480)];
                         totals[IntConstants.GetIndex(122484)] = StringTable.GetString(6099);
-                        totals[IntConstants.GetIndex(122488)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180582)).ToString().Trim();
+                        totals[IntConstants.GetIndex(122488)] = row[StringTable.GetString(180582)].ToString().Trim();
                         totals[IntConstants.GetIndex(122492)] = StringTable.GetString(13738);
-                        totals[IntConstants.GetIndex(122496)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180587)).ToString().Trim();
+                        totals[IntConstants.GetIndex(122496)] = row[StringTable.GetString(180587)].ToString().Trim();
                         totals[IntConstants.GetIndex(122500)] = StringTable.GetString(5400);
                         totals[IntConstants.GetIndex(122504)] = text;
                         totals[IntConstants.GetIndex(122508)] = StringTable.GetString(65462);
@@ -427,15 +427,15 @@ namespace DBUtility.WEBEditionName
                         totals[IntConstants.GetIndex(122556)] = StringTable.GetString(22323);
                         stringBuilder2.Append(string.Concat(totals));
                     }
-                    NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
+                    DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder2));
                 }
                 rowIndex += IntConstants.GetIndex(122564);
             }
 
             int companyNumber = Holder1212.GetNumber(this, DBName);
             string pageSql = StringTable.GetString(180592);
-            resultTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(122568));
-            count = RowCounter.CountOf(Holder1342.GetRows(resultTable));
+            resultTable = DbHelperSQL.getDataBase(DBName).Query(pageSql).Tables[IntConstants.GetIndex(122568)];
+            count = resultTable.Rows.Count;
             object[] pageParts = new object[IntConstants.GetIndex(122572)];
             pageParts[IntConstants.GetIndex(122576)] = StringTable.GetString(180669);
             pageParts[IntConstants.GetIndex(122580)] = companyNumber;
@@ -444,11 +444,11 @@ namespace DBUtility.WEBEditionName
             pageParts[IntConstants.GetIndex(122596)] = StringTable.GetString(98173);
             pageParts[IntConstants.GetIndex(122600)] = page + pagesize;
             pageSql = string.Concat(pageParts);
-            resultTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(122604));
+            resultTable = DbHelperSQL.getDataBase(DBName).Query(pageSql).Tables[IntConstants.GetIndex(122604)];
 
             stringBuilder2 = new StringBuilder();
             stringBuilder2.Append(StringTable.GetString(178632));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder2));
+            DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder2));
             return resultTable;
         }
     }

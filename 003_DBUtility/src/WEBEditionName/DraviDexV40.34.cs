@@ -17,13 +17,13 @@ namespace DBUtility.WEBEditionName
         {
             string strResult = "";
             string strWhere = string.Concat(StringTable.GetString(185018), EscapeSql(weeks), StringTable.GetString(181232));
-            System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(123056));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(123060))
+            System.Data.DataTable dt = DbHelperSQL.getDataBase(DBName).Query(strWhere).Tables[IntConstants.GetIndex(123056)];
+            if (dt.Rows.Count > IntConstants.GetIndex(123060))
             {
                 int i = IntConstants.GetIndex(123064);
-                while (i < RowCounter.CountOf(Holder1342.GetRows(dt)))
+                while (i < dt.Rows.Count)
                 {
-                    strResult = StringConcatenator3.Concat(strResult, StringConcatenator3.Concat(StringTable.GetString(64), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(185196)).ToString()));
+                    strResult = StringConcatenator3.Concat(strResult, StringConcatenator3.Concat(StringTable.GetString(64), dt.Rows[i][StringTable.GetString(185196)].ToString()));
                     i += IntConstants.GetIndex(123068);
                 }
                 strResult = strResult.Substring(IntConstants.GetIndex(123072));
@@ -40,10 +40,10 @@ namespace DBUtility.WEBEditionName
         {
             bool bReturn = IntConstants.GetIndex(123076) != 0;
             string strWhere = string.Concat(StringTable.GetString(181090), EscapeSql(weeks), StringTable.GetString(185203));
-            System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(123080));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(123084))
+            System.Data.DataTable dt = DbHelperSQL.getDataBase(DBName).Query(strWhere).Tables[IntConstants.GetIndex(123080)];
+            if (dt.Rows.Count > IntConstants.GetIndex(123084))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(123088)), IntConstants.GetIndex(123092)).ToString() == StringTable.GetString(39499))
+                if (dt.Rows[IntConstants.GetIndex(123088)][IntConstants.GetIndex(123092)].ToString() == StringTable.GetString(39499))
                 {
                     bReturn = IntConstants.GetIndex(123096) != 0;
                 }
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetUserDataTable(string DBName)
         {
             string strWhere = StringTable.GetString(185236);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(123104));
+            return DbHelperSQL.getDataBase(DBName).Query(strWhere).Tables[IntConstants.GetIndex(123104)];
         }
         #endregion
 
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strGetcode = SharedSlot088.FormatParam(StringTable.GetString(187941), strWhere);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strGetcode)), IntConstants.GetIndex(123108));
+            return DbHelperSQL.getDataBase(DBName).Query(strGetcode).Tables[IntConstants.GetIndex(123108)];
         }
 
         /// <summary>
@@ -162,9 +162,9 @@ namespace DBUtility.WEBEditionName
             countParts[IntConstants.GetIndex(123180)] = StringTable.GetString(607152);
             countParts[IntConstants.GetIndex(123184)] = colu;
             string strGetcode = string.Concat(countParts);
-            System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strGetcode)), IntConstants.GetIndex(123188));
-            count = RowCounter.CountOf(Holder1342.GetRows(dt));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), column)), IntConstants.GetIndex(123192));
+            System.Data.DataTable dt = DbHelperSQL.getDataBase(DBName).Query(strGetcode).Tables[IntConstants.GetIndex(123188)];
+            count = dt.Rows.Count;
+            return DbHelperSQL.getDataBase(DBName).Query(column).Tables[IntConstants.GetIndex(123192)];
         }
 
         #region 图片类型管理
@@ -176,7 +176,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable ImageType(string DBName)
         {
             string strSQL = string.Format(StringTable.GetString(188579), new object[IntConstants.GetIndex(123196)]);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSQL)), IntConstants.GetIndex(123200));
+            return DbHelperSQL.getDataBase(DBName).Query(strSQL).Tables[IntConstants.GetIndex(123200)];
         }
         /// <summary>
         /// 图片类型停用
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
         {
             string strWhere = InstanceHolder012.FormatCommand(StringTable.GetString(188827), EscapeSql(isstop), EscapeSql(typeusercode)
             );
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere) > IntConstants.GetIndex(123204))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(strWhere) > IntConstants.GetIndex(123204))
             {
                 return IntConstants.GetIndex(123212) != 0;
             }
@@ -203,12 +203,12 @@ namespace DBUtility.WEBEditionName
         public override bool AddImgType(string typename,string DBName)
         {
             string strImg = StringTable.GetString(188963);
-            string imgtype = Gorse.EscapeText(Holder135.Resolve(DBName), strImg).ToString();
+            string imgtype = DbHelperSQL.getDataBase(DBName).GetSingle(strImg).ToString();
             string SQL = string.Empty;
             int i = int.Parse(imgtype.Substring(IntConstants.GetIndex(123216))) + IntConstants.GetIndex(123220);
             SQL = string.Format(StringTable.GetString(189105), (object)i);
             string strWhere = InstanceHolder012.FormatCommand(StringTable.GetString(189114), SQL, EscapeSql(typename));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere) > IntConstants.GetIndex(123228))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(strWhere) > IntConstants.GetIndex(123228))
             {
                 return IntConstants.GetIndex(123236) != 0;
             }
@@ -227,7 +227,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsImgType(string typename, string DBName)
         {
             string strWhere = SharedSlot088.FormatParam(StringTable.GetString(189254), EscapeSql(typename));
-            if (((int)ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(123240))), IntConstants.GetIndex(123244)), IntConstants.GetIndex(123248))) > IntConstants.GetIndex(123252))
+            if (((int)DbHelperSQL.getDataBase(DBName).Query(strWhere).Tables[IntConstants.GetIndex(123240)].Rows[IntConstants.GetIndex(123244)][IntConstants.GetIndex(123248)]) > IntConstants.GetIndex(123252))
             {
                 return IntConstants.GetIndex(123260) != 0;
             }
@@ -252,7 +252,7 @@ namespace DBUtility.WEBEditionName
             }
             string strWhere = InstanceHolder012.FormatCommand(StringTable.GetString(189426), EscapeSql(typename), EscapeSql(num)
             );
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere) > IntConstants.GetIndex(123268))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(strWhere) > IntConstants.GetIndex(123268))
             {
                 return IntConstants.GetIndex(123276) != 0;
             }
@@ -272,7 +272,7 @@ namespace DBUtility.WEBEditionName
         public override bool deleteImgData(string BillId, string typeid, string DBName)
         {
             string strWhere = InstanceHolder012.FormatCommand(StringTable.GetString(189547), EscapeSql(BillId), EscapeSql(typeid));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere) > IntConstants.GetIndex(123280))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(strWhere) > IntConstants.GetIndex(123280))
             {
                 return IntConstants.GetIndex(123288) != 0;
             }
@@ -293,7 +293,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetPhotosById(string BillId, string typename, string DBName)
         {
             string strWhere = InstanceHolder012.FormatCommand(StringTable.GetString(189768), EscapeSql(BillId), EscapeSql(typename));
-            System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(123292));
+            System.Data.DataTable dt = DbHelperSQL.getDataBase(DBName).Query(strWhere).Tables[IntConstants.GetIndex(123292)];
             return dt;
         }
 
@@ -307,7 +307,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetWLTUserRegisterInfo(string DbName)
         {
             string strWhere = StringTable.GetString(190808);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strWhere)), IntConstants.GetIndex(123296));
+            return DbHelperSQL.getDataBase(DbName).Query(strWhere).Tables[IntConstants.GetIndex(123296)];
         }
 
         #endregion

@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
 
             }
             string vn = TextFormatter.Format(ResourceStrings.GetString(191144), VirualName, ResourceStrings.GetString(5350));
-            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), vn)), IntConstants.GetIndex(123300));
+            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(vn).Tables, IntConstants.GetIndex(123300));
         }
         /// <summary>
         /// 判断是否注册
@@ -31,13 +31,13 @@ namespace DBUtility.WEBEditionName
         {
             string register = string.Empty;
             string sqlstr = ResourceStrings.GetString(191400);
-            if (StringEquality.AreEqual(Support.Holder0032.FindColumn(DatabaseNameResolver.Resolve(DbName), sqlstr, IntConstants.GetIndex(123304)), ResourceStrings.GetString(12982)))
+            if (StringEquality.AreEqual(Convert.ToString(DatabaseNameResolver.Resolve(DbName).GetSingle(sqlstr, IntConstants.GetIndex(123304))), ResourceStrings.GetString(12982)))
             {
                 String sqls = ResourceStrings.GetString(191517);
-                DataTable tb = DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123308));
-                if (IntComparer.CountOf(Support.Holder1342.GetRows(tb)) > IntConstants.GetIndex(123312))
+                DataTable tb = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqls).Tables, IntConstants.GetIndex(123308));
+                if (IntComparer.CountOf(tb.Rows) > IntConstants.GetIndex(123312))
                 {
-                    if (StringEquality.AreEqual(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tb), IntConstants.GetIndex(123316)), IntConstants.GetIndex(123320)).ToString().Trim(), ""))
+                    if (StringEquality.AreEqual(tb.Rows[IntConstants.GetIndex(123316)][IntConstants.GetIndex(123320)].ToString().Trim(), ""))
                     {
                         register = ResourceStrings.GetString(191683);
                     }
@@ -54,13 +54,13 @@ namespace DBUtility.WEBEditionName
         {
             string Tijiao = string.Empty;
             String sqls = ResourceStrings.GetString(191697);
-            if (IntComparer.CountOf(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123324)))) > IntConstants.GetIndex(123328))
+            if (IntComparer.CountOf(DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqls).Tables, IntConstants.GetIndex(123324)).Rows) > IntConstants.GetIndex(123328))
             {
-                if (StringEquality.AreEqual(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123332))), IntConstants.GetIndex(123336)), IntConstants.GetIndex(123340)).ToString(), ResourceStrings.GetString(12982)))
+                if (StringEquality.AreEqual(DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqls).Tables, IntConstants.GetIndex(123332)).Rows[IntConstants.GetIndex(123336)][IntConstants.GetIndex(123340)].ToString(), ResourceStrings.GetString(12982)))
                 {
                     Tijiao = ResourceStrings.GetString(12982);
                 }
-                else if (StringEquality.AreEqual(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqls)), IntConstants.GetIndex(123344))), IntConstants.GetIndex(123348)), IntConstants.GetIndex(123352)).ToString(), ResourceStrings.GetString(39499)))
+                else if (StringEquality.AreEqual(DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqls).Tables, IntConstants.GetIndex(123344)).Rows[IntConstants.GetIndex(123348)][IntConstants.GetIndex(123352)].ToString(), ResourceStrings.GetString(39499)))
                 {
                     Tijiao = ResourceStrings.GetString(39499);
                 }
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
         {
             String sqlstr = ResourceStrings.GetString(191901);
 
-            if (IntComparer.CountOf(Support.Holder1342.GetRows(DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), sqlstr)), IntConstants.GetIndex(123356)))) > IntConstants.GetIndex(123360))
+            if (IntComparer.CountOf(DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqlstr).Tables, IntConstants.GetIndex(123356)).Rows) > IntConstants.GetIndex(123360))
             {
                 return IntConstants.GetIndex(123364) != 0;
             }
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
             }
             string l_sqlstr = TextFormatter.Format(ResourceStrings.GetString(192073), virname, ResourceStrings.GetString(192399));
 
-            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), l_sqlstr)), IntConstants.GetIndex(123372));
+            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(l_sqlstr).Tables, IntConstants.GetIndex(123372));
         }
         public override bool UpdateGetRegisterID(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
         {
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
 
             string l_sqlstr = TextFormatter.Format(ResourceStrings.GetString(192962), virname, ResourceStrings.GetString(193116));
 
-            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DbName), l_sqlstr)), IntConstants.GetIndex(123604));
+            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(l_sqlstr).Tables, IntConstants.GetIndex(123604));
         }
     }
 }

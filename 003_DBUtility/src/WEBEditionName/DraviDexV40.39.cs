@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder strSql = new StringBuilder();
             string checkSql = DataAccessHelpers.ResourceStrings.GetString(223405);
-            if (Support.Holder0032.FindColumn(SqlHelper.ConnectionStringLocalTransaction_DataBase(DBName), checkSql, DataAccessHelpers.IntConstants.GetIndex(124460)) == DataAccessHelpers.ResourceStrings.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.GetSingle(SqlHelper.ConnectionStringLocalTransaction_DataBase(DBName), checkSql, DataAccessHelpers.IntConstants.GetIndex(124460))) == DataAccessHelpers.ResourceStrings.GetString(12982))
             {
                 strSql = new StringBuilder();
                 strSql.Append(DataAccessHelpers.ResourceStrings.GetString(223510));

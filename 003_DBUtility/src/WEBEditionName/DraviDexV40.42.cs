@@ -8,27 +8,27 @@ namespace DBUtility.WEBEditionName
         public override bool ImportPeriodPromotionData(string billCode, string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
             string str = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(612657), SqlText(endDate1), SqlText(staDate));
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str)), DataAccessHelpers.IntConstants.GetIndex(125092));
+            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str).Tables, DataAccessHelpers.IntConstants.GetIndex(125092));
             string sql = string.Empty;
             string str3 = string.Empty;
             string str4 = string.Empty;
             string str5 = string.Empty;
             string str6 = string.Empty;
             string str7 = string.Empty;
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(125096))
+            if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(125096))
             {
-                for (int i = DataAccessHelpers.IntConstants.GetIndex(125100); i < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)); i += DataAccessHelpers.IntConstants.GetIndex(125220))
+                for (int i = DataAccessHelpers.IntConstants.GetIndex(125100); i < DataAccessHelpers.IntComparer.CountOf(dataTable.Rows); i += DataAccessHelpers.IntConstants.GetIndex(125220))
                 {
                     billCode = GetNewBillCode(DBName);
                     str6 = Support.SharedSlot100.NewId(this);
-                    DateTime time = DateTime.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234918)).ToString());
+                    DateTime time = DateTime.Parse(dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(234918)].ToString());
                     str3 = Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(94773));
-                    time = DateTime.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234937)).ToString());
+                    time = DateTime.Parse(dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(234937)].ToString());
                     str4 = Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(94773));
                     str5 = DataAccessHelpers.ResourceStrings.GetString(234952);
                     string str9 = DataAccessHelpers.ResourceStrings.GetString(234993);
-                    string str10 = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(29112)).ToString();
-                    time = DateTime.Parse(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(234998)).ToString());
+                    string str10 = dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(29112)].ToString();
+                    time = DateTime.Parse(dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(234998)].ToString());
                     str7 = DataAccessHelpers.TextFormatter.Format(str9, str10, Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(235017)));
                     string str11 = DataAccessHelpers.ResourceStrings.GetString(235034);
                     object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(125104)];
@@ -63,11 +63,11 @@ namespace DBUtility.WEBEditionName
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125212)] = DataAccessHelpers.ResourceStrings.GetString(29924);
                     sql = string.Concat(strArray);
                     int num4 = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
-                    string ptypeId = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236629)).ToString();
-                    string price = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236644)).ToString();
-                    string btypeId = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236669)).ToString();
-                    string countValue = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(236684)).ToString();
-                    string tallyValue = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), i), DataAccessHelpers.ResourceStrings.GetString(96891)).ToString();
+                    string ptypeId = dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(236629)].ToString();
+                    string price = dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(236644)].ToString();
+                    string btypeId = dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(236669)].ToString();
+                    string countValue = dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(236684)].ToString();
+                    string tallyValue = dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(96891)].ToString();
                     if (num4 > DataAccessHelpers.IntConstants.GetIndex(125216))
                     {
                         DataAccessHelpers.PromotionRecorder.InsertPtype(this, str6, ptypeId, price, DBName);
@@ -87,9 +87,9 @@ namespace DBUtility.WEBEditionName
             DataTable dataSetByTemplate = Support.SingletonHolder011.QueryTable(this, DataAccessHelpers.ResourceStrings.GetString(39499), DBName);
             string str;
             DateTime time;
-            if (!DataAccessHelpers.StringEquality.AreEqual(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataSetByTemplate), DataAccessHelpers.IntConstants.GetIndex(125232)), DataAccessHelpers.IntConstants.GetIndex(125236)).ToString(), ""))
+            if (!DataAccessHelpers.StringEquality.AreEqual(dataSetByTemplate.Rows[DataAccessHelpers.IntConstants.GetIndex(125232)][DataAccessHelpers.IntConstants.GetIndex(125236)].ToString(), ""))
             {
-                str = Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataSetByTemplate), DataAccessHelpers.IntConstants.GetIndex(125240)), DataAccessHelpers.IntConstants.GetIndex(125244)).ToString().Substring(DataAccessHelpers.IntConstants.GetIndex(125248));
+                str = dataSetByTemplate.Rows[DataAccessHelpers.IntConstants.GetIndex(125240)][DataAccessHelpers.IntConstants.GetIndex(125244)].ToString().Substring(DataAccessHelpers.IntConstants.GetIndex(125248));
             }
             else
             {
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
                     stand = Support.StringConcatenator3.Concat(Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(235017)), DataAccessHelpers.ResourceStrings.GetString(236716));
                 }
             }
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataSetByTemplate)) > DataAccessHelpers.IntConstants.GetIndex(125268))
+            if (DataAccessHelpers.IntComparer.CountOf(dataSetByTemplate.Rows) > DataAccessHelpers.IntConstants.GetIndex(125268))
             {
                 newBillCode = Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(236733), stand);
             }
@@ -125,13 +125,13 @@ namespace DBUtility.WEBEditionName
         public int InsertPromotionPtype(string billNumberID, string ptypeid, string price, string DBName)
         {
             string str = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(236742), ptypeid, DataAccessHelpers.ResourceStrings.GetString(75));
-            DataTable tableData = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str)), DataAccessHelpers.IntConstants.GetIndex(125272));
+            DataTable tableData = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str).Tables, DataAccessHelpers.IntConstants.GetIndex(125272));
             string num = string.Empty;
             string str3 = string.Empty;
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(tableData)) > DataAccessHelpers.IntConstants.GetIndex(125276))
+            if (DataAccessHelpers.IntComparer.CountOf(tableData.Rows) > DataAccessHelpers.IntConstants.GetIndex(125276))
             {
-                num = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tableData), DataAccessHelpers.IntConstants.GetIndex(125280)), DataAccessHelpers.ResourceStrings.GetString(236874)).ToString();
-                str3 = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(tableData), DataAccessHelpers.IntConstants.GetIndex(125284)), DataAccessHelpers.ResourceStrings.GetString(236889)).ToString();
+                num = tableData.Rows[DataAccessHelpers.IntConstants.GetIndex(125280)][DataAccessHelpers.ResourceStrings.GetString(236874)].ToString();
+                str3 = tableData.Rows[DataAccessHelpers.IntConstants.GetIndex(125284)][DataAccessHelpers.ResourceStrings.GetString(236889)].ToString();
             }
             string str4 = DataAccessHelpers.ResourceStrings.GetString(236906);
             object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(125288)];

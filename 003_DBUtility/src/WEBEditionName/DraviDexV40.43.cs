@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName {
             StringBuilder strSql = new StringBuilder();
             string sql_Bis = DataAccessHelpers.ResourceStrings.GetString(239254);
 
-            if (Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql_Bis).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982)) {
+            if (DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql_Bis).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982)) {
                 return true;
             }
             strSql = new StringBuilder();
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName {
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(239691));
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(239778));
 
-            Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(strSql.ToString());
 
             return true;
         }
@@ -94,9 +94,9 @@ namespace DBUtility.WEBEditionName {
 
             string sqlCount = string.Format(DataAccessHelpers.ResourceStrings.GetString(244116), Where_Sql);
 
-            counts = Convert.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlCount));
+            counts = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlCount));
 
-            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables[0];
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName {
                 string.Format(
                     "select BillNumberID from [QP_SaleRuleMainTable] where  isnull(BillNumberID,'')<>'' and BillType='{0}' and left(BillNumberID,2)='PM' and isnumeric(stuff(BillNumberID,1,9,''))=1  order by cast(stuff(BillNumberID,1,9,'')as int) desc",
                     SqlText(type));
-            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables[0];
         }
         public bool GetNoClient(string btypeid, string billNid, string DBName) {
             try {
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName {
                     }
                     index++;
                 }
-                DataTable dt = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere).Tables[0];
+                DataTable dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strWhere).Tables[0];
 
                 string strBin = string.Empty;
 
@@ -185,9 +185,9 @@ namespace DBUtility.WEBEditionName {
 
             string sqlCount = string.Format(DataAccessHelpers.ResourceStrings.GetString(250307), billNid);
 
-            count = Convert.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlCount));
+            count = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlCount));
 
-            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables[0];
         }
         //删除赠送客户类型
         public override bool DelPromoBtypeByID(string btypeid, string billnumberId, string DBName) {

@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             var Positionprice = Holder1253.Check(this, DBName);
             var Customer = SentinelHolder046.Check(this, DBName);
             var strsql = SharedSlot088.FormatParam(StringTable.GetString(264618), EscapeSql(billnumberId));
-            var ndis = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strsql);
+            var ndis = DbHelperSQL.getDataBase(DBName).ExecuteSql(strsql);
             bool billpmDate = Holder121.Check(this, billnumberId, DBName);
             bool Str = Holder0343.Check(this, billnumberId, DBName);
             bool End = Nasturtium.Check(this, billnumberId, DBName);
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
             aaa[IntConstants.GetIndex(126056)] = EscapeSql(billnumberId);
             aaa[IntConstants.GetIndex(126060)] = DBName;
             var name = string.Format(sql, aaa);
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), name) > IntConstants.GetIndex(126064);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(name) > IntConstants.GetIndex(126064);
         }
         #region
 
@@ -57,15 +57,15 @@ namespace DBUtility.WEBEditionName
         public int SavePromoPtype(string billNumberId, string DBName)
         {
             string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(266066), EscapeSql(billNumberId), (object)DateTime.Now);
-            int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
+            int XCount = DbHelperSQL.getDataBase(DBName).ExecuteSql(Sqlite);
             string str = SharedSlot088.FormatParam(StringTable.GetString(267018), EscapeSql(billNumberId));
-            return (int)Gorse.EscapeText(Holder135.Resolve(DBName), str);
+            return (int)DbHelperSQL.getDataBase(DBName).GetSingle(str);
         }
 
         public bool SavePromoStock(string billNumberId, string DBName)
         {
             string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(267498), EscapeSql(billNumberId), (object)DateTime.Now);
-            int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
+            int XCount = DbHelperSQL.getDataBase(DBName).ExecuteSql(Sqlite);
             return IntConstants.GetIndex(126068) != 0;
         }
         /// <summary>
@@ -74,14 +74,14 @@ namespace DBUtility.WEBEditionName
         public bool SavePromoBtype(string billNumberID, string DBName)
         {
             string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(268236), EscapeSql(billNumberID), (object)DateTime.Now);
-            int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
+            int XCount = DbHelperSQL.getDataBase(DBName).ExecuteSql(Sqlite);
             return IntConstants.GetIndex(126072) != 0;
         }
 
         public bool SavePromoEmploee(string billNumberID, string DBName)
         {
             string Sqlite = InstanceHolder012.FormatCommand(StringTable.GetString(268974), EscapeSql(billNumberID), (object)DateTime.Now);
-            int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Sqlite);
+            int XCount = DbHelperSQL.getDataBase(DBName).ExecuteSql(Sqlite);
             return IntConstants.GetIndex(126076) != 0;
         }
 
@@ -91,10 +91,10 @@ namespace DBUtility.WEBEditionName
         public bool SavePromoRule_list(string billNumberID, string DBName)
         {
             string Dels = InstanceHolder012.FormatCommand(StringTable.GetString(269712), (object)DateTime.Now, EscapeSql(billNumberID));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), Dels) <= IntConstants.GetIndex(126080))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(Dels) <= IntConstants.GetIndex(126080))
             {
                 string insert = InstanceHolder012.FormatCommand(StringTable.GetString(270442), EscapeSql(billNumberID), (object)DateTime.Now);
-                int XCount = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insert);
+                int XCount = DbHelperSQL.getDataBase(DBName).ExecuteSql(insert);
             }
             return IntConstants.GetIndex(126084) != 0;
         }
@@ -105,15 +105,15 @@ namespace DBUtility.WEBEditionName
         public override bool ClearPromo(string DBName)
         {
             string sql = string.Format(StringTable.GetString(270608), new object[IntConstants.GetIndex(126088)]);
-            int first = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            int first = DbHelperSQL.getDataBase(DBName).ExecuteSql(sql);
             sql = string.Format(StringTable.GetString(270944), new object[IntConstants.GetIndex(126092)]);
-            int second = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            int second = DbHelperSQL.getDataBase(DBName).ExecuteSql(sql);
             sql = string.Format(StringTable.GetString(271280), new object[IntConstants.GetIndex(126096)]);
-            int third = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            int third = DbHelperSQL.getDataBase(DBName).ExecuteSql(sql);
             sql = string.Format(StringTable.GetString(271616), new object[IntConstants.GetIndex(126100)]);
-            int fourth = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            int fourth = DbHelperSQL.getDataBase(DBName).ExecuteSql(sql);
             sql = string.Format(StringTable.GetString(271952), new object[IntConstants.GetIndex(126104)]);
-            int fifth = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            int fifth = DbHelperSQL.getDataBase(DBName).ExecuteSql(sql);
             return IntConstants.GetIndex(126108) != 0;
         }
 
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.GetIndex(126128)] = where;
             parts[IntConstants.GetIndex(126132)] = StringTable.GetString(272861);
             string sql = string.Concat(parts);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(126136));
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(126136)];
         }
 
         public override bool UpdateUserUpID(string Guid, string upid, string VirualName, string DbName)
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.GetIndex(126156)] = EscapeSql(Guid);
             parts[IntConstants.GetIndex(126160)] = StringTable.GetString(4546);
             string sql = string.Concat(parts);
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(126164))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(sql) < IntConstants.GetIndex(126164))
             {
                 return IntConstants.GetIndex(126168) != 0;
             }
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
             string safeImie = EscapeSql(imie);
             string sql = string.Concat(StringTable.GetString(273056), safeImie, StringTable.GetString(1163768));
             sql = string.Concat(sql, StringTable.GetString(273151), safeImie, StringTable.GetString(75));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(126176))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(sql) < IntConstants.GetIndex(126176))
             {
                 return IntConstants.GetIndex(126180) != 0;
             }

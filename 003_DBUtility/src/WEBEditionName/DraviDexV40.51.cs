@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
                 StringBuilder sbUserwhere = DataAccessHelpers.StringBuilderAppender.Append(userWhere, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(315886), EscapeSqlLiteral(userid), DataAccessHelpers.ResourceStrings.GetString(39298)));
                 // Reads one value for this user from the database named by DBName. That value
                 // picks which of the three query shapes below is built.
-                string IdId = Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(userWhere), DataAccessHelpers.IntConstants.GetIndex(127548));
+                string IdId = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(SingletonHolder116.ToText(userWhere), DataAccessHelpers.IntConstants.GetIndex(127548)));
                 // Neither this branch nor the next one puts userid into the query text. Only the
                 // fallback branch and the branch for the fixed userid above do.
                 if (DataAccessHelpers.StringEquality.AreEqual(IdId, DataAccessHelpers.ResourceStrings.GetString(14008)))
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             // Every branch assigns until, so the command never runs with the empty initial text.
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), until)), DataAccessHelpers.IntConstants.GetIndex(127760));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(until).Tables, DataAccessHelpers.IntConstants.GetIndex(127760));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace DBUtility.WEBEditionName
             System.String Authentication_Status = "";
             System.String Authentication_Status_1 = "";
             System.String Apply_T_Name = "";
-            Support.DataAccessInitializer.Initialize(Support.SharedSlot139.CreateTable());
+            Support.DataAccessInitializer.Initialize(new System.Data.DataTable());
             System.String safeTypeId = typeId == null ? null : typeId.Replace("'", "''");
             System.String safeUserId = UserId == null ? null : UserId.Replace("'", "''");
             if (typeId != "") 
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
             else 
             {
                 System.String empolCheck = string.Concat(Support.StringTable.GetString(45234), safeUserId, Support.StringTable.GetString(39298));
-                System.String flag = Support.Holder0032.FindColumn(Support.Holder135.Resolve(DBName), empolCheck, Support.IntConstants.GetIndex(127844));
+                System.String flag = System.Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(empolCheck, Support.IntConstants.GetIndex(127844)));
                 if (flag == Support.StringTable.GetString(14008)) 
                 {
                     if (typeId.Length == 0) 
@@ -287,7 +287,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(128380));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[Support.IntConstants.GetIndex(128380)];
         }
     }
 }

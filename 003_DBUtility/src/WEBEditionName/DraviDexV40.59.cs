@@ -8,13 +8,13 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDataByDate(string contion, string DbName)
         {
             string strSql = string.Format(SqlDao.getDataByDate3, contion);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strSql)), Support.IntConstants.GetIndex(130116));
+            return DbHelperSQL.getDataBase(DbName).Query(strSql).Tables[Support.IntConstants.GetIndex(130116)];
         }
 
         public override DataTable GetImgType(string DbName)
         {
             string strSql = "SELECT * FROM paikebiao_ysimgType";
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strSql)), Support.IntConstants.GetIndex(130120));
+            return DbHelperSQL.getDataBase(DbName).Query(strSql).Tables[Support.IntConstants.GetIndex(130120)];
         }
     }
 }

@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             strSql1 = string.Format("select * from yh_department where del=0 and is_stop_jssh=0 {0}", strWhere == string.Empty ? string.Empty : " and (" + strWhere + ")");
-            dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql1)), IntConstants.GetIndex(115684));
+            dt1 = DbHelperSQL.getDataBase(DBName).Query(strSql1).Tables[IntConstants.GetIndex(115684)];
             result = IntConstants.GetIndex(115688);
 
             if (dt1.Rows.Count > IntConstants.GetIndex(115692))
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                 {
                     string eidText = EscapeSqlText(dt1.Rows[j]["eid"].ToString());
                     string sql = "select e_typeid,e_fullname from yh_department where e_typeid ='" + eidText + "'";
-                    DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(115700));
+                    DataTable dt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(115700)];
                     if (dt.Rows.Count > IntConstants.GetIndex(115704))
                     {
                         fullName = fullName + dt1.Rows[j]["eid"].ToString() + StringTable.GetString(64);
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
                 {
                     fullName = fullName.Remove(fullName.Length - IntConstants.GetIndex(115784), IntConstants.GetIndex(115788));
                 }
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), result3);
+                DbHelperSQL.getDataBase(DBName).ExecuteSql(result3);
                 result = dt1.Rows.Count;
             }
             return result;
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
         public override string IsUserPower(string DBName)
         {
             string strsql = @"select isnull(t_f_quanxianliebiao, '') as power_limit_research  from yh_users WHERE eid = '";
-            return Holder0032.FindColumn(Holder135.Resolve(DBName), strsql, IntConstants.GetIndex(115792));
+            return Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(strsql, IntConstants.GetIndex(115792)));
             
         }
 
@@ -118,17 +118,17 @@ namespace DBUtility.WEBEditionName
         public override DataTable IsUserLimit(string loginid, string DBName)
         {
             string sql = "select err_limit,OrgIDArr,etypeid,t_f_quanxianliebiao from yh_users WHERE eid ='" + EscapeSqlText(loginid) + "' ";
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(115796));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(115796)];
         }
 
         public override DataTable GetWLTUserRightsList(int page, int pagesize, ref int count, string DBName)
         {
             string sql = "select count(*) from yh_users where state<>2 or state is null ";
-            count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sql));
+            count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sql));
             StringBuilder Where = new StringBuilder();
             Where.AppendFormat(@"     select t1.eid as eid,t1.yhmc as yhmc,isnull(t1.isuser,0)+isnull(expert_type,0) as isuser,isnull(t1.isuser,0) as isuser1,is_r as isr,is_baoliu from(SELECT *, ROW_NUMBER() OVER(ORDER by eid) AS rownumber FROM(select * from  yh_users where state<>2 or state is null and err_limit not in(6)) t) t1 where t1.rownumber
  between {0} and {1}  order by eid", page + IntConstants.GetIndex(115800), (page + pagesize));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Where.ToString())), IntConstants.GetIndex(115804));
+            return DbHelperSQL.getDataBase(DBName).Query(Where.ToString()).Tables[IntConstants.GetIndex(115804)];
         }
 
         public override DataTable GetisstopUserRegister(string typeid, string VirualName, string DBName)
@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
             arrayCmsTemp[IntConstants.GetIndex(115832)] = ErrLimit;
             arrayCmsTemp[IntConstants.GetIndex(115836)] = " and validate='是' ";
             string sqlcount = string.Concat(arrayCmsTemp);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlcount)), IntConstants.GetIndex(115840));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlcount).Tables[IntConstants.GetIndex(115840)];
 
         }
 
@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
             arrfield33[IntConstants.GetIndex(115860)] = EscapeSqlText(loginid);
             arrfield33[IntConstants.GetIndex(115864)] = ",',applyIds)>1";
             string sqlcmd = string.Concat(arrfield33);
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlcmd) <= IntConstants.GetIndex(115868))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlcmd) <= IntConstants.GetIndex(115868))
             {
                 return IntConstants.GetIndex(115872) != 0;
             }
@@ -190,7 +190,7 @@ namespace DBUtility.WEBEditionName
         public override bool delBindingPnoneMode(string loginid, string DBName)
         {
             string sqlcmdF = string.Format(" UPDATE yh_users SET bindingPnoneMode='' WHERE Valid=1 AND eid = '{0}' ", EscapeSqlText(loginid));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlcmdF) <= IntConstants.GetIndex(115880))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlcmdF) <= IntConstants.GetIndex(115880))
             {
                 return IntConstants.GetIndex(115884) != 0;
             }
@@ -201,18 +201,18 @@ namespace DBUtility.WEBEditionName
         {
             string where = string.Format("select * from(select ROW_NUMBER() OVER(order by eid) AS rowid, * from yh_jssz_wltjsz ) as t where rowid between {0} and {1}", (page + IntConstants.GetIndex(115892)), (page + pagesize));
             string sql = string.Format("select * from yh_jssz_wltjsz  order by sortid desc", new object[IntConstants.GetIndex(115896)]);
-            count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sql));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), where)), IntConstants.GetIndex(115900));
+            count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sql));
+            return DbHelperSQL.getDataBase(DBName).Query(where).Tables[IntConstants.GetIndex(115900)];
 
         }
 
         public override DataTable GetWLTRightsSetting(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
             string sqlcount = "select count(*) from yh_jssz_wltjsz " + strWhere;
-            count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sqlcount));
+            count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sqlcount));
             StringBuilder Where = new StringBuilder();
             Where.Append(string.Format(@"select * from (select ROW_NUMBER() OVER(order by sortid desc) AS rowid, *,case isnull(UserType,'') when '' then '其它' else (select top 1 UserTypeName from yh_saas_xtsz_users_type where yh_saas_xtsz_users_type.ID=yh_jssz_wltjsz.UserType ) end UserTypeName from yh_jssz_wltjsz " + strWhere + " ) t where rowid between {0} and {1}  ", page + IntConstants.GetIndex(115904), (page + pagesize)));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Where.ToString())), IntConstants.GetIndex(115908));
+            return DbHelperSQL.getDataBase(DBName).Query(Where.ToString()).Tables[IntConstants.GetIndex(115908)];
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace DBUtility.WEBEditionName
         public override bool ExistLimitGroup(string limitCode, string limitName, string DBName)
         {
             string sql = string.Format("select * from yh_jssz_wltjsz where group_code='{0}' or group_name='{1}'", EscapeSqlText(limitCode), EscapeSqlText(limitName));
-            return Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sql)) > IntConstants.GetIndex(115912);
+            return Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sql)) > IntConstants.GetIndex(115912);
         }
 
         private static string EscapeSqlText(string value)

@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string action = string.Concat(StringTable.GetString(39197), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
-                string extinfo = Holder0032.FindColumn(Holder135.Resolve(DBName), action, IntConstants.GetIndex(116224));
+                string extinfo = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(action, IntConstants.GetIndex(116224)));
                 if (extinfo == StringTable.GetString(14008))
                 {
                     string[] array = new string[IntConstants.GetIndex(116228)];
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
 
             }
             #endregion
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(116436));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(116436)];
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder str = new StringBuilder();
             str.Append(SharedSlot088.FormatParam(StringTable.GetString(39818), EscapeSqlLiteral(PtypeCode)));
             string strSql = SingletonHolder116.ToText(str);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(116440));
+            return DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(116440)];
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
             parameters[IntConstants.GetIndex(116456)] = ParameterFactory.Create(StringTable.GetString(40009), PCode);
             parameters[IntConstants.GetIndex(116460)] = ParameterFactory.Create(StringTable.GetString(40028), PZT);
             parameters[IntConstants.GetIndex(116464)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            if (Ivy.ExecuteNonQuery(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0)
             {
                 return IntConstants.GetIndex(116468);
             }

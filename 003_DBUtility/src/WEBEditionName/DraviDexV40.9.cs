@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
 
                 // The string read back picks the shape. Any value other than the two compared
                 // below, including one neither branch expects, falls through to the final branch.
-                string rightCount = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strRights, DataAccessHelpers.IntConstants.GetIndex(116556));
+                string rightCount = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(strRights, DataAccessHelpers.IntConstants.GetIndex(116556)));
                 // Neither this shape nor the next puts UserId into the statement. They differ only
                 // in the fragment that follows strshareState.
                 if (DataAccessHelpers.StringEquality.AreEqual(rightCount, DataAccessHelpers.ResourceStrings.GetString(14008)))
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
 
             // DBName is resolved the same way as for the rights lookup, so the query and the
             // lookup reach the same database.
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(116768));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(116768));
         }
 
 
@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
             parameters[DataAccessHelpers.IntConstants.GetIndex(116792)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
             // The command name comes from the resource table, so the parameter names above must
             // match the ones that command declares.
-            if (Support.Ivy.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(116796);
             }

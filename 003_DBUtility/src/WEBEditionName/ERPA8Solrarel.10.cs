@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
                 string strid = string.Concat(StringTable.GetString(41524), EscapeSqlValue(UserId), StringTable.GetString(39298));
                 // Reads one value for this user from the DBName database. Its result chooses which
                 // of the three query shapes below is built.
-                string table = Holder0032.FindColumn(Holder135.Resolve(DBName), strid, IntConstants.GetIndex(8664));
+                string table = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(strid, IntConstants.GetIndex(8664)));
 
                 //验证系统
                 if (table == StringTable.GetString(14008))
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             // Runs the built text on the same DBName connection that was used for the lookup.
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(8876));
+            return DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(8876)];
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace DBUtility.WEBEditionName
 
             // The execute result is turned into one of two int codes, which callers read as the
             // success flag.
-            if (Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), parmam))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parmam) != 0)
             {
                 return IntConstants.GetIndex(8904);
             }

@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
             string LoanText = "";
             typeId = EscapeSqlText(typeId);
             UserId = EscapeSqlText(UserId);
-            Support.DataAccessInitializer.Initialize(Support.SharedSlot139.CreateTable());
+            Support.DataAccessInitializer.Initialize(new DataTable());
 
             if (typeId != "")
             {
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string LoginSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(45234), UserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string LoginType = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), LoginSql, DataAccessHelpers.IntConstants.GetIndex(8992));
+                string LoginType = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(LoginSql, DataAccessHelpers.IntConstants.GetIndex(8992)));
                 if (DataAccessHelpers.StringEquality.AreEqual(LoginType, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     if (typeId.Length == 0)
@@ -277,7 +277,7 @@ namespace DBUtility.WEBEditionName
                     StrSql = string.Concat(ss);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), StrSql)), DataAccessHelpers.IntConstants.GetIndex(9464));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(StrSql).Tables, DataAccessHelpers.IntConstants.GetIndex(9464));
         }
 
         private static string EscapeSqlText(string value)

@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string pzh = StringTable.GetString(52290) + EscapeSqlLiteral(UserId) + StringTable.GetString(39298);
-                string copyright_id2 = Holder0032.FindColumn(GetConnectionStr(DBName), pzh, IntConstants.GetIndex(9852));
+                string copyright_id2 = Convert.ToString(DbHelperSQL.GetSingle(GetConnectionStr(DBName), pzh, IntConstants.GetIndex(9852)));
 
 
                 if (String.Compare(copyright_id2, StringTable.GetString(14008)) == 0)

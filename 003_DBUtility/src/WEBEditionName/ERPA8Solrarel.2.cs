@@ -18,7 +18,7 @@ select Note17.upname from T_ERP_VUPUploadOrder
 left join T_ERP_VUPUploadOrderDetail on T_ERP_VUPUploadOrderDetail.uporderid = T_ERP_VUPUploadOrder.uporderid
 left join T_ERP_VUPUploadOrderDetail1 on T_ERP_VUPUploadOrderDetail1.uporderid = T_ERP_VUPUploadOrder.uporderid and T_ERP_VUPUploadOrderDetail1.odlineid = T_ERP_VUPUploadOrderDetail.odlineid
 where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
-            var statusMsg = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), cmdText.ToString())), 0);
+            var statusMsg = DbHelperSQL.getDataBase(DBName).Query(cmdText.ToString()).Tables[0];
             // The number of rows returned picks the write path. With 1, 2 or 3 rows, the same
             // imagenum and indexnum can go to a different insert routine or to the Note9 image
             // write.
@@ -51,7 +51,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
                     {
                         StringBuilder cmdTextyibao = new StringBuilder();
                         cmdTextyibao.Append(string.Format("Note9 = "));
-                        returnValue = Support.SharedHolder133.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString(), imageBytes);
+                        returnValue = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(cmdTextyibao.ToString(), imageBytes);
                     }
                     else if (string.Equals(indexnum, "YS.5016"))
                     {
@@ -75,7 +75,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
                     {
                         StringBuilder cmdTextyibao = new StringBuilder();
                         cmdTextyibao.Append(string.Format("Note9 = "));
-                        returnValue = Support.SharedHolder133.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString(), imageBytes);
+                        returnValue = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(cmdTextyibao.ToString(), imageBytes);
                     }
                     else if (string.Equals(indexnum, "YS.5016"))
                     {
@@ -88,7 +88,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
                     {
                         StringBuilder cmdTextyibao = new StringBuilder();
                         cmdTextyibao.Append(string.Format("Note9 = "));
-                        returnValue = Support.SharedHolder133.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString(), imageBytes);
+                        returnValue = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(cmdTextyibao.ToString(), imageBytes);
                     }
                     else if (string.Equals(indexnum, "YS.5016"))
                     {
@@ -108,7 +108,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
                 {
                     StringBuilder cmdTextyibao = new StringBuilder();
                     cmdTextyibao.Append(string.Format("Note9 = "));
-                    returnValue = Support.SharedHolder133.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString(), imageBytes);
+                    returnValue = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(cmdTextyibao.ToString(), imageBytes);
                 }
                 else if (imagenum == 2)
                 {
@@ -116,7 +116,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
                     {
                         StringBuilder cmdTextyibao = new StringBuilder();
                         cmdTextyibao.Append(string.Format("Note9 = "));
-                        returnValue = Support.SharedHolder133.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString(), imageBytes);
+                        returnValue = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(cmdTextyibao.ToString(), imageBytes);
                     }
                     else if (string.Equals(indexnum, "YS.5016"))
                     {
@@ -129,7 +129,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
                     {
                         StringBuilder cmdTextyibao = new StringBuilder();
                         cmdTextyibao.Append(string.Format("Note9 = "));
-                        returnValue = Support.SharedHolder133.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString(), imageBytes);
+                        returnValue = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(cmdTextyibao.ToString(), imageBytes);
                     }
                     else if (string.Equals(indexnum, "YS.5016"))
                     {
@@ -156,7 +156,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
         {
             StringBuilder cmdText = new StringBuilder();
             cmdText.AppendFormat("SELECT COUNT(*) FROM dbo.T_ERP_VUPUploadOrder WHERE FetchHandsID = '{0}'", "YS.5016");
-            int ischuj = Convert.ToInt32(Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), cmdText.ToString())), 0).Rows[0][0]);
+            int ischuj = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).Query(cmdText.ToString()).Tables[0].Rows[0][0]);
             // Runs only when the count step gives no rows. Detail1 entries for this platform code
             // are removed before the new record is written, so no stale entries stay for that
             // code.
@@ -166,11 +166,11 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
                 // The platform code is a fixed literal, not caller input, so it is placed straight
                 // into the text.
                 cmdTextwqfw.AppendFormat("delete T_ERP_VUPUploadOrderDetail1 where Platfrom ='{0}'", "YS.5016");
-                int returndetail1num = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), cmdTextwqfw.ToString());
+                int returndetail1num = DbHelperSQL.getDataBase(DBName).ExecuteSql(cmdTextwqfw.ToString());
             }
             StringBuilder cmdTextyibao = new StringBuilder();
             cmdTextyibao.Append("Note9 = ");
-            return Support.SharedHolder133.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString(), imageBytes);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(cmdTextyibao.ToString(), imageBytes);
         }
 
         /// <summary>
@@ -183,17 +183,17 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
         {
             StringBuilder cmdText = new StringBuilder();
             cmdText.AppendFormat("SELECT COUNT(*) FROM dbo.T_ERP_VUPUploadOrder WHERE FetchHandsID = '{0}'", "YS.5017");
-            int ischuj = Convert.ToInt32(Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), cmdText.ToString())), 0).Rows[0][0]);
+            int ischuj = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).Query(cmdText.ToString()).Tables[0].Rows[0][0]);
             // The same rule as in UpdateImage2, applied to platform code "YS.5017".
             if (ischuj <= 0)
             {
                 StringBuilder cmdTextwqfw = new StringBuilder();
                 cmdTextwqfw.AppendFormat("delete T_ERP_VUPUploadOrderDetail1 where Platfrom ='{0}'", "YS.5017");
-                int returndetail1num = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), cmdTextwqfw.ToString());
+                int returndetail1num = DbHelperSQL.getDataBase(DBName).ExecuteSql(cmdTextwqfw.ToString());
             }
             StringBuilder cmdTextyibao = new StringBuilder();
             cmdTextyibao.Append("Note9 = ");
-            return Support.SharedHolder133.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdTextyibao.ToString(), imageBytes);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(cmdTextyibao.ToString(), imageBytes);
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
             // Both values are escaped before being put between quotes. For example, O'Neil becomes
             // O''Neil, so an embedded quote cannot end the literal early.
             cmdText.AppendFormat("{0}{1}{2}{3}{4}", "Note9 ='", EscapeSqlLiteral(ptypeid), "','", EscapeSqlLiteral(nub), "'");
-            return Support.SharedHolder035.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdText.ToString(), imageBytes);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(cmdText.ToString(), imageBytes);
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
             cmdText.AppendFormat("{0}{1}{2}", "INSERT INTO [dbo].[T_ERP_VIdentification] ([BusinessID],[BusinessType] ,[Explain]) VALUES ('", EscapeSqlLiteral(ptypeid), "','贩卖品质量扣款标识');");
             // BusinessType 15001 is the value that GetPhotosList filters on.
             cmdText.AppendFormat("{0}{1}{2}", "INSERT INTO [dbo].[T_ERP_VIdentification] ([BusinessID],[BusinessType]) VALUES ('", EscapeSqlLiteral(ptypeid), "',15001);");
-            return Support.SharedHolder035.ExecuteWithImage(Support.Holder135.Resolve(DBName), cmdText.ToString(), imageBytes);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(cmdText.ToString(), imageBytes);
         }
 
         /// <summary>
@@ -259,7 +259,7 @@ where T_ERP_VUPUploadOrder.FetchHandsID = {0}");
                 + " is not null and BusinessType = 15001 {0};"
                 + " select t1.Note9 from #total t1 group by t1.Note9;drop table #total", cmdText);
             // Returns a single Note9 column. numcount is not used in building the query.
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), cmdSql.ToString())), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(cmdSql.ToString()).Tables[0];
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
 
             string strSql = InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(117401), condition, conOpp);
 
-            count = DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(12624))));
+            count = DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(12624)).Rows);
 
             string pageTemplate = DataAccessHelpers.ResourceStrings.GetString(120631);
             object[] pageArgs = new object[DataAccessHelpers.IntConstants.GetIndex(12628)];
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
             pageArgs[DataAccessHelpers.IntConstants.GetIndex(12648)] = page + pagesize;
             string mainSql = string.Format(pageTemplate, pageArgs);
 
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), mainSql)), DataAccessHelpers.IntConstants.GetIndex(12652));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(mainSql).Tables, DataAccessHelpers.IntConstants.GetIndex(12652));
         }
 
         public override DataTable GetVisitDetailList(int page, int pagesize, ref int count, string state, string billid, string billdate, string enddate, string DBName)
@@ -60,11 +60,11 @@ namespace DBUtility.WEBEditionName
                 tableCheck = DataAccessHelpers.StringBuilderFactory.Create();
                 DataAccessHelpers.StringBuilderAppender.Append(tableCheck, DataAccessHelpers.ResourceStrings.GetString(128867));
 
-                if (DataAccessHelpers.StringEquality.AreEqual(Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(tableCheck), DataAccessHelpers.IntConstants.GetIndex(12656)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                if (DataAccessHelpers.StringEquality.AreEqual(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(SingletonHolder116.ToText(tableCheck), DataAccessHelpers.IntConstants.GetIndex(12656))), DataAccessHelpers.ResourceStrings.GetString(12982)))
                 {
                     pageBuild = DataAccessHelpers.StringBuilderFactory.Create();
                     DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(128986));
-                    SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageBuild));
+                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(SingletonHolder116.ToText(pageBuild));
                 }
 
                 pageBuild = DataAccessHelpers.StringBuilderFactory.Create();
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129615));
                 DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129674));
                 DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129731));
-                SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageBuild));
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(SingletonHolder116.ToText(pageBuild));
 
                 pageInsert = DataAccessHelpers.StringBuilderFactory.Create();
                 DataAccessHelpers.StringBuilderAppender.Append(pageInsert, string.Format(ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(129780), timecon), new object[DataAccessHelpers.IntConstants.GetIndex(12660)]));
@@ -89,10 +89,10 @@ namespace DBUtility.WEBEditionName
 
                 pageResult = DataAccessHelpers.StringBuilderFactory.Create();
                 countSql = DataAccessHelpers.ResourceStrings.GetString(130072);
-                count = (int)Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), countSql);
+                count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(countSql);
                 DataAccessHelpers.StringBuilderAppender.Append(pageResult, InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(130143), page + DataAccessHelpers.IntConstants.GetIndex(12664), page + pagesize));
 
-                return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageResult))), DataAccessHelpers.IntConstants.GetIndex(12668));
+                return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SingletonHolder116.ToText(pageResult)).Tables, DataAccessHelpers.IntConstants.GetIndex(12668));
             }
             else
             {
@@ -103,11 +103,11 @@ namespace DBUtility.WEBEditionName
                 StringBuilder tableCheckSql = DataAccessHelpers.StringBuilderFactory.Create();
                 DataAccessHelpers.StringBuilderAppender.Append(tableCheckSql, DataAccessHelpers.ResourceStrings.GetString(128867));
 
-                if (DataAccessHelpers.StringEquality.AreEqual(Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(tableCheckSql), DataAccessHelpers.IntConstants.GetIndex(12672)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                if (DataAccessHelpers.StringEquality.AreEqual(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(SingletonHolder116.ToText(tableCheckSql), DataAccessHelpers.IntConstants.GetIndex(12672))), DataAccessHelpers.ResourceStrings.GetString(12982)))
                 {
                     setupSql = DataAccessHelpers.StringBuilderFactory.Create();
                     DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(128986));
-                    SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(setupSql));
+                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(SingletonHolder116.ToText(setupSql));
                 }
 
                 setupSql = DataAccessHelpers.StringBuilderFactory.Create();
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129615));
                 DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129674));
                 DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129731));
-                SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(setupSql));
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(SingletonHolder116.ToText(setupSql));
 
                 StringBuilder insertSql = DataAccessHelpers.StringBuilderFactory.Create();
                 DataAccessHelpers.StringBuilderAppender.Append(insertSql, string.Format(ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(129780), filter), new object[DataAccessHelpers.IntConstants.GetIndex(12676)]));
@@ -132,10 +132,10 @@ namespace DBUtility.WEBEditionName
 
                 StringBuilder resultSql = DataAccessHelpers.StringBuilderFactory.Create();
                 string totalSql = DataAccessHelpers.ResourceStrings.GetString(130072);
-                count = (int)Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), totalSql);
+                count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(totalSql);
                 DataAccessHelpers.StringBuilderAppender.Append(resultSql, InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(130143), page + DataAccessHelpers.IntConstants.GetIndex(12680), page + pagesize));
 
-                return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(resultSql))), DataAccessHelpers.IntConstants.GetIndex(12684));
+                return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SingletonHolder116.ToText(resultSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(12684));
             }
         }
 
@@ -143,10 +143,10 @@ namespace DBUtility.WEBEditionName
         {
             string iBillID = string.Empty;
             string strSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(135745), EscapeSqlText(etypeid), DataAccessHelpers.ResourceStrings.GetString(135848));
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(12688));
-            if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dt)) > DataAccessHelpers.IntConstants.GetIndex(12692))
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(12688));
+            if (DataAccessHelpers.IntComparer.CountOf(dt.Rows) > DataAccessHelpers.IntConstants.GetIndex(12692))
             {
-                iBillID = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), DataAccessHelpers.IntConstants.GetIndex(12696)), DataAccessHelpers.ResourceStrings.GetString(135883)).ToString();
+                iBillID = dt.Rows[DataAccessHelpers.IntConstants.GetIndex(12696)][DataAccessHelpers.ResourceStrings.GetString(135883)].ToString();
             }
 
             DateTime tempDate = DateTime.Parse(strdate);

@@ -19,11 +19,11 @@ namespace DBUtility.WEBEditionName
         {
             btypeid = SqlText(btypeid);
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(225849), btypeid, DataAccessHelpers.ResourceStrings.GetString(64635));
-            DataTable ds = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(16660));
+            DataTable ds = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(16660));
             string topTime = string.Empty;
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(ds)) > DataAccessHelpers.IntConstants.GetIndex(16664))
+            if (DataAccessHelpers.IntComparer.CountOf(ds.Rows) > DataAccessHelpers.IntConstants.GetIndex(16664))
             {
-                topTime = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(ds), DataAccessHelpers.IntConstants.GetIndex(16668)), DataAccessHelpers.ResourceStrings.GetString(225968)).ToString();
+                topTime = ds.Rows[DataAccessHelpers.IntConstants.GetIndex(16668)][DataAccessHelpers.ResourceStrings.GetString(225968)].ToString();
             }
             else
             {
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
             if (DataAccessHelpers.TextChecks.IsEmpty(ptypeid))
             {
                 querySql = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(226243), btypeFilter);
-                return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), querySql)), DataAccessHelpers.IntConstants.GetIndex(16696));
+                return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(querySql).Tables, DataAccessHelpers.IntConstants.GetIndex(16696));
             }
             char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(16700)];
             separators[DataAccessHelpers.IntConstants.GetIndex(16704)] = (char)DataAccessHelpers.IntConstants.GetIndex(16708);
@@ -74,19 +74,19 @@ namespace DBUtility.WEBEditionName
                 index += DataAccessHelpers.IntConstants.GetIndex(16728);
             }
             unionSql = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(227514), sql_gl, btypeid);
-            dtgl = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), unionSql)), DataAccessHelpers.IntConstants.GetIndex(16732));
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtgl)) > DataAccessHelpers.IntConstants.GetIndex(16736))
+            dtgl = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(unionSql).Tables, DataAccessHelpers.IntConstants.GetIndex(16732));
+            if (DataAccessHelpers.IntComparer.CountOf(dtgl.Rows) > DataAccessHelpers.IntConstants.GetIndex(16736))
             {
                 string sqlinsert = string.Empty;
                 int insertnum = DataAccessHelpers.IntConstants.GetIndex(16740);
-                while (insertnum < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtgl)))
+                while (insertnum < DataAccessHelpers.IntComparer.CountOf(dtgl.Rows))
                 {
                     string[] name1 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(16744));
                     name1[DataAccessHelpers.IntConstants.GetIndex(16748)] = sqlinsert;
                     name1[DataAccessHelpers.IntConstants.GetIndex(16752)] = DataAccessHelpers.ResourceStrings.GetString(228504);
                     name1[DataAccessHelpers.IntConstants.GetIndex(16756)] = topTime;
                     name1[DataAccessHelpers.IntConstants.GetIndex(16760)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    name1[DataAccessHelpers.IntConstants.GetIndex(16764)] = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtgl), insertnum), DataAccessHelpers.ResourceStrings.GetString(228740)).ToString();
+                    name1[DataAccessHelpers.IntConstants.GetIndex(16764)] = dtgl.Rows[insertnum][DataAccessHelpers.ResourceStrings.GetString(228740)].ToString();
                     name1[DataAccessHelpers.IntConstants.GetIndex(16768)] = DataAccessHelpers.ResourceStrings.GetString(228753);
                     sqlinsert = string.Concat(name1);
                     insertnum += DataAccessHelpers.IntConstants.GetIndex(16772);
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlinsert);
             }
             querySql = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(226243), btypeFilter);
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), querySql)), DataAccessHelpers.IntConstants.GetIndex(16776));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(querySql).Tables, DataAccessHelpers.IntConstants.GetIndex(16776));
         }
         /// <summary>
         /// 导出报表库存
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
             DataAccessHelpers.StringBuilderAppender.Append(Sql, DataAccessHelpers.ResourceStrings.GetString(222817));
             DataAccessHelpers.StringBuilderAppender.Append(Sql, DataAccessHelpers.ResourceStrings.GetString(223011));
             DataAccessHelpers.StringBuilderAppender.Append(Sql, DataAccessHelpers.ResourceStrings.GetString(229763));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(Sql))), DataAccessHelpers.IntConstants.GetIndex(16780));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(Sql)).Tables, DataAccessHelpers.IntConstants.GetIndex(16780));
         }
 
         public override int UpdatePtypeAlarmSetValue(string btypeid, string fieldValue, string fieldValue2, string type, string billnumberid, string DBName)

@@ -21,22 +21,22 @@ namespace DBUtility.WEBEditionName
          
             string Sql = string.Concat(Support.StringTable.GetString(278658), BillNumberID, Support.StringTable.GetString(3626));
 
-            DataTable DtDetail = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Sql)), Support.IntConstants.GetIndex(18560));
+            DataTable DtDetail = DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[Support.IntConstants.GetIndex(18560)];
 
-            if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtDetail)) > Support.IntConstants.GetIndex(18564))
+            if (DtDetail.Rows.Count > Support.IntConstants.GetIndex(18564))
             {
                 int DCNT = Support.IntConstants.GetIndex(18568);
-                while (DCNT < Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtDetail)))
+                while (DCNT < DtDetail.Rows.Count)
                 {
-                    WorkCode = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), DCNT), Support.StringTable.GetString(277953)).ToString();
+                    WorkCode = DtDetail.Rows[DCNT][Support.StringTable.GetString(277953)].ToString();
                
                     string SqlParameter = string.Concat(Support.StringTable.GetString(236742), WorkCode, Support.StringTable.GetString(75));
-                    DataTable DtP = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), SqlParameter)), Support.IntConstants.GetIndex(18572));
+                    DataTable DtP = DbHelperSQL.getDataBase(DBName).Query(SqlParameter).Tables[Support.IntConstants.GetIndex(18572)];
                 
-                    if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtP)) > Support.IntConstants.GetIndex(18576))
+                    if (DtP.Rows.Count > Support.IntConstants.GetIndex(18576))
                     {
-                        Ptype_LotNo = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtP), Support.IntConstants.GetIndex(18580)), Support.StringTable.GetString(236874)).ToString();
-                        WorkCodeNo= Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtP), Support.IntConstants.GetIndex(18584)), Support.StringTable.GetString(236889)).ToString();
+                        Ptype_LotNo = DtP.Rows[Support.IntConstants.GetIndex(18580)][Support.StringTable.GetString(236874)].ToString();
+                        WorkCodeNo= DtP.Rows[Support.IntConstants.GetIndex(18584)][Support.StringTable.GetString(236889)].ToString();
                        
                     }
                     else
@@ -51,21 +51,21 @@ namespace DBUtility.WEBEditionName
                     SqlValues[Support.IntConstants.GetIndex(18604)] = WorkCodeNo;
                     SqlValues[Support.IntConstants.GetIndex(18608)] = "";
                     SqlValues[Support.IntConstants.GetIndex(18612)] = WorkCode;
-                    SqlValues[Support.IntConstants.GetIndex(18616)] = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), DCNT), Support.StringTable.GetString(279070)).ToString();
+                    SqlValues[Support.IntConstants.GetIndex(18616)] = DtDetail.Rows[DCNT][Support.StringTable.GetString(279070)].ToString();
                     DateTime now = DateTime.Now;
                     SqlValues[Support.IntConstants.GetIndex(18620)] = Support.DateFormatter.Format(ref now);
                     Sql = Support.StringConcatenator3.Concat(Sql
                     , string.Format(Support.StringTable.GetString(236906), SqlValues));
                     DCNT = DCNT + Support.IntConstants.GetIndex(18624);
                 }
-                return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), Sql);
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(Sql);
             }
 
             Sql = string.Concat(Support.StringTable.GetString(279083), BillNumberID, Support.StringTable.GetString(22679));
 
             Sql = string.Concat(Sql, Support.StringTable.GetString(279190), BillNumberID, Support.StringTable.GetString(22679));
 
-            int rtn = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), Sql);
+            int rtn = DbHelperSQL.getDataBase(DBName).ExecuteSql(Sql);
             return Support.IntConstants.GetIndex(18628);
 
         }
@@ -78,11 +78,11 @@ namespace DBUtility.WEBEditionName
             string dcontent = string.Empty;
             string WorkCode = string.Empty;
             string Sql = string.Concat(Support.StringTable.GetString(279307), billNumberID, Support.StringTable.GetString(75));
-            DataTable DtDetail = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Sql)), Support.IntConstants.GetIndex(18632));
+            DataTable DtDetail = DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[Support.IntConstants.GetIndex(18632)];
             Sql = string.Empty;
-            if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtDetail)) > Support.IntConstants.GetIndex(18636))
+            if (DtDetail.Rows.Count > Support.IntConstants.GetIndex(18636))
             {
-                WorkCode = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), Support.IntConstants.GetIndex(18640)), Support.StringTable.GetString(96339)).ToString();
+                WorkCode = DtDetail.Rows[Support.IntConstants.GetIndex(18640)][Support.StringTable.GetString(96339)].ToString();
             }
             DateTime now;
             if (string.IsNullOrEmpty(WorkCode) || (WorkCode == Support.StringTable.GetString(38804)))
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
 
                 dcontent = Support.SqlFormatter.Format(Sql2, Sql3, Sql4, Support.DateFormatter.Format(ref now));
 
-                return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(dcontent);
             }
             string Sql1 =Support.StringTable.GetString(237730);
             object[] Sql5 = new object[Support.IntConstants.GetIndex(18648)];
@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
             Sql5[Support.IntConstants.GetIndex(18668)] = Support.DateFormatter.Format(ref now);
             dcontent = string.Format(Sql1, Sql5);
 
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(dcontent);
 
         }
 
@@ -118,12 +118,12 @@ namespace DBUtility.WEBEditionName
             string WorkCode = string.Empty;
             string Sql = string.Concat(Support.StringTable.GetString(279851), billNumberID, Support.StringTable.GetString(75));
 
-            DataTable DtDetail = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Sql)), Support.IntConstants.GetIndex(18672));
+            DataTable DtDetail = DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[Support.IntConstants.GetIndex(18672)];
 
             Sql = string.Empty;
-            if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtDetail)) > Support.IntConstants.GetIndex(18676))
+            if (DtDetail.Rows.Count > Support.IntConstants.GetIndex(18676))
             {
-                WorkCode = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), Support.IntConstants.GetIndex(18680)), Support.StringTable.GetString(236684)).ToString();
+                WorkCode = DtDetail.Rows[Support.IntConstants.GetIndex(18680)][Support.StringTable.GetString(236684)].ToString();
                
             }
             DateTime now;
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
 
                 dcontent = Support.SqlFormatter.Format(Sql2, Sql3, Sql4, Support.DateFormatter.Format(ref now));
 
-                return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(dcontent);
             }
 
 
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
             now = DateTime.Now;
             Sql5[Support.IntConstants.GetIndex(18708)] = Support.DateFormatter.Format(ref now);
             dcontent = string.Format(Sql1, Sql5);
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(dcontent);
 
         }
 
@@ -161,12 +161,12 @@ namespace DBUtility.WEBEditionName
             string WorkCode = string.Empty;
             string Sql = string.Concat(Support.StringTable.GetString(279981), billNumberID, Support.StringTable.GetString(75));
 
-            DataTable DtDetail = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Sql)), Support.IntConstants.GetIndex(18712));
+            DataTable DtDetail = DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[Support.IntConstants.GetIndex(18712)];
 
             Sql = string.Empty;
-            if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(DtDetail)) > Support.IntConstants.GetIndex(18716))
+            if (DtDetail.Rows.Count > Support.IntConstants.GetIndex(18716))
             {
-                WorkCode = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DtDetail), Support.IntConstants.GetIndex(18720)), Support.StringTable.GetString(96891)).ToString();
+                WorkCode = DtDetail.Rows[Support.IntConstants.GetIndex(18720)][Support.StringTable.GetString(96891)].ToString();
               }
             DateTime now;
             if (string.IsNullOrEmpty(WorkCode) || (WorkCode == Support.StringTable.GetString(28256)))
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
 
                 dcontent = Support.SqlFormatter.Format(Sql2, Sql3, Sql4, Support.DateFormatter.Format(ref now));
 
-                return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(dcontent);
             }
 
 
@@ -190,7 +190,7 @@ namespace DBUtility.WEBEditionName
             now = DateTime.Now;
             Sql5[Support.IntConstants.GetIndex(18748)] = Support.DateFormatter.Format(ref now);
             dcontent = string.Format(Sql1, Sql5);
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), dcontent);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(dcontent);
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder sb = new StringBuilder();
             string Sql = Support.StringTable.GetString(280111);
-            if (Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), Sql).ToString() == Support.StringTable.GetString(12982))
+            if (DbHelperSQL.getDataBase(DBName).GetSingle(Sql).ToString() == Support.StringTable.GetString(12982))
             {
                 return Support.IntConstants.GetIndex(18752) != 0;
             }
@@ -220,7 +220,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder octp_d5 = sb.Append(Support.StringTable.GetString(254172));
             StringBuilder octp_d10 = sb.Append(Support.StringTable.GetString(254249));
 
-            int cnt = Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(sb));
+            int cnt = DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(Support.SingletonHolder116.ToText(sb));
 
             return Support.IntConstants.GetIndex(18756) != 0;
         }

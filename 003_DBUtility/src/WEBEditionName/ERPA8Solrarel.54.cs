@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
             string areaname = "";
             string safeTypeId = EscapeSqlValue(typeId);
             string safeUserId = EscapeSqlValue(UserId);
-            DataTable db = Support.SharedSlot139.CreateTable();
+            DataTable db = new DataTable();
             Support.DataAccessInitializer.AddFormBillFields(db);
             if (typeId != "")
             {
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string userSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(316392), safeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string chk = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), userSql, DataAccessHelpers.IntConstants.GetIndex(19876));
+                string chk = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(userSql, DataAccessHelpers.IntConstants.GetIndex(19876)));
                 if (DataAccessHelpers.StringEquality.AreEqual(chk, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
@@ -181,7 +181,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return Support.InstanceHolder099.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql, db);
+            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).QueryDataTable(sql, db);
         }
     }
 }

@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string formatstr = DataAccessHelpers.TextFormatter.Format(Res.GetString(319631), SqlText(userid), Res.GetString(39298));
-                string temsql = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), formatstr, Ints.GetIndex(20296));
+                string temsql = System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(formatstr, Ints.GetIndex(20296)));
                 if (DataAccessHelpers.StringEquality.AreEqual(temsql, Res.GetString(14008)))
                 {
                     string[] restem = DataAccessHelpers.StringArrayFactory.CreateArray(Ints.GetIndex(20300));
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                     sql = string.Format(string.Concat(resall), new object[Ints.GetIndex(20504)]);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), Ints.GetIndex(20508));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, Ints.GetIndex(20508));
         }
         /// <summary>
         /// 更新商品编辑权限
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder cptrigview = DataAccessHelpers.StringBuilderFactory.Create();
             DataAccessHelpers.StringBuilderAppender.Append(cptrigview, DataAccessHelpers.TextFormatter.Format(Res.GetString(319975), strWhere, Res.GetString(53330)));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(cptrigview))), Ints.GetIndex(20596));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(cptrigview)).Tables, Ints.GetIndex(20596));
         }
         /// <summary>
         /// 删除复制权限

@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName{
 	
 	public override int GetDealersRegisterUserCount(string VirualName,string DbName){
 	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(193157),VirualName,DataAccessHelpers.ResourceStrings.GetString(75));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(194708);}
-	string strSql=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(341296),VirualName,DataAccessHelpers.ResourceStrings.GetString(194949));return int.Parse(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21780))),DataAccessHelpers.IntConstants.GetIndex(21784)),DataAccessHelpers.IntConstants.GetIndex(21788)).ToString());}
+	string strSql=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(341296),VirualName,DataAccessHelpers.ResourceStrings.GetString(194949));return int.Parse(DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(strSql).Tables,DataAccessHelpers.IntConstants.GetIndex(21780)).Rows[DataAccessHelpers.IntConstants.GetIndex(21784)][DataAccessHelpers.IntConstants.GetIndex(21788)].ToString());}
 	public override bool DelDealersImieInfo(string pcid,string uniqueid,string VirualName,string DbName){
 	
 	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(193157),VirualName,DataAccessHelpers.ResourceStrings.GetString(75));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(194708);}
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName{
 	if(!DataAccessHelpers.TextChecks.IsEmpty(tel)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272400),tel.Trim(),DataAccessHelpers.ResourceStrings.GetString(166666));}
 	if(!DataAccessHelpers.TextChecks.IsEmpty(imie)){strWhere=DataAccessHelpers.SqlClauseBuilder.Append(strWhere,DataAccessHelpers.ResourceStrings.GetString(272445),imie.Trim(),DataAccessHelpers.ResourceStrings.GetString(166666));}
 	if(!DataAccessHelpers.TextChecks.IsEmpty(virualname)){virualname=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(191056),virualname,DataAccessHelpers.ResourceStrings.GetString(3626));}else{virualname=DataAccessHelpers.ResourceStrings.GetString(193900);}
-	string strSql=DataAccessHelpers.SqlClauseBuilder.Append(DataAccessHelpers.ResourceStrings.GetString(341723),virualname,strWhere,DataAccessHelpers.ResourceStrings.GetString(272861));return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21840));}
+	string strSql=DataAccessHelpers.SqlClauseBuilder.Append(DataAccessHelpers.ResourceStrings.GetString(341723),virualname,strWhere,DataAccessHelpers.ResourceStrings.GetString(272861));return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(strSql).Tables,DataAccessHelpers.IntConstants.GetIndex(21840));}
 
 	
 	public override bool UpdateDealersUserUpID(string Guid,string upid,string VirualName,string DbName){
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName{
 	c[DataAccessHelpers.IntConstants.GetIndex(21864)]=DataAccessHelpers.ResourceStrings.GetString(75);
 	c[DataAccessHelpers.IntConstants.GetIndex(21868)]=VirualName;
 	string strSql=string.Concat(c);
-	if(Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)>DataAccessHelpers.IntConstants.GetIndex(21872)){return DataAccessHelpers.IntConstants.GetIndex(21876)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21880)!=0;}
+	if(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(strSql)>DataAccessHelpers.IntConstants.GetIndex(21872)){return DataAccessHelpers.IntConstants.GetIndex(21876)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21880)!=0;}
 	
 	
 	public override bool UpdateDealersOne(string imie,string VirualName,string DbName){
@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName{
 	if(!DataAccessHelpers.TextChecks.IsEmpty(VirualName)){VirualName=DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(192448),VirualName,DataAccessHelpers.ResourceStrings.GetString(3626));}else{VirualName=DataAccessHelpers.ResourceStrings.GetString(342087);}
 	
 	string strSql=DataAccessHelpers.SqlClauseBuilder.Append(DataAccessHelpers.ResourceStrings.GetString(342257),imie,DataAccessHelpers.ResourceStrings.GetString(3626),VirualName);
-	if(Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)>DataAccessHelpers.IntConstants.GetIndex(21884)){return DataAccessHelpers.IntConstants.GetIndex(21888)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21892)!=0;}
+	if(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(strSql)>DataAccessHelpers.IntConstants.GetIndex(21884)){return DataAccessHelpers.IntConstants.GetIndex(21888)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21892)!=0;}
 	
 	public override bool DealersLeavingorRestore(string Guid,string deleted,string VirualName,string DbName){
 	
@@ -80,15 +80,15 @@ namespace DBUtility.WEBEditionName{
 	c[DataAccessHelpers.IntConstants.GetIndex(21916)]=DataAccessHelpers.ResourceStrings.GetString(3626);
 	c[DataAccessHelpers.IntConstants.GetIndex(21920)]=VirualName;
 	string strSql=string.Concat(c);
-	if(Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)>DataAccessHelpers.IntConstants.GetIndex(21924)){return DataAccessHelpers.IntConstants.GetIndex(21928)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21932)!=0;}
+	if(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(strSql)>DataAccessHelpers.IntConstants.GetIndex(21924)){return DataAccessHelpers.IntConstants.GetIndex(21928)!=0;}return DataAccessHelpers.IntConstants.GetIndex(21932)!=0;}
 	
 	public override DataTable GetDataByCus(string contion,string DbName){
-	string strSql=Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(342467),contion);return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21936));}
+	string strSql=Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(342467),contion);return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(strSql).Tables,DataAccessHelpers.IntConstants.GetIndex(21936));}
 
 	public override DataTable GetDataByEmp(string contion,string DbName){
-	string strSql=Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(343201),contion);return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21940));}
+	string strSql=Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(343201),contion);return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(strSql).Tables,DataAccessHelpers.IntConstants.GetIndex(21940));}
 
 	public override DataTable GetDataByImgType(string contion,string DbName){
-	string strSql=Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(343597),contion);return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),strSql)),DataAccessHelpers.IntConstants.GetIndex(21944));}
+	string strSql=Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(343597),contion);return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(strSql).Tables,DataAccessHelpers.IntConstants.GetIndex(21944));}
 	}
 }

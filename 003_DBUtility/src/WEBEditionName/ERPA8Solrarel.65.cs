@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             }
             string _sql = StringTable.GetString(349647) + _strOrder + StringTable.GetString(349801) + SqlText(Date) + StringTable.GetString(350485);
 
-            DataTable tmpDataTable = DbHelperSQL.Query(Holder135.Resolve(DbName), _sql).Tables[0];
+            DataTable tmpDataTable = DbHelperSQL.Query(DbHelperSQL.getDataBase(DbName), _sql).Tables[0];
 
             StringBuilder _strwhere = new StringBuilder();
             // The work-table name and its SQL come from StringTable lookups, so what each
@@ -29,12 +29,12 @@ namespace DBUtility.WEBEditionName
             string Colname = StringTable.GetString(345800);
             // The statement stored under 345905 runs only when FindColumn returns the value stored
             // under 12982, and the same statement runs again at the end of the method.
-            if (Holder0032.FindColumn(Holder135.Resolve(DbName), Colname, 0) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(Colname, 0)) == StringTable.GetString(12982))
             {
                 _strwhere = new StringBuilder();
                 _strwhere.Append(StringTable.GetString(345905));
 
-                DbHelperSQL.GetSti(Holder135.Resolve(DbName), _strwhere.ToString());
+                DbHelperSQL.GetSti(DbHelperSQL.getDataBase(DbName), _strwhere.ToString());
             }
             // The statement built from these twelve pieces runs on every call, after the
             // conditional step above and before any rows are inserted.
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
             _strwhere.Append(StringTable.GetString(129560));
             _strwhere.Append(StringTable.GetString(346256));
             _strwhere.Append(StringTable.GetString(346311));
-            DbHelperSQL.GetSti(Holder135.Resolve(DbName), _strwhere.ToString());
+            DbHelperSQL.GetSti(DbHelperSQL.getDataBase(DbName), _strwhere.ToString());
 
             _strwhere = new StringBuilder();
             // An empty result from the first query skips the batch entirely, so no statement is
@@ -75,16 +75,16 @@ namespace DBUtility.WEBEditionName
                         + SqlText(tmpDataTable.Rows[i][StringTable.GetString(149157)].ToString()) + StringTable.GetString(13738)
                         + SqlText(tmpDataTable.Rows[i][StringTable.GetString(149157)].ToString()) + StringTable.GetString(97044));
                 }
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), _strwhere.ToString());
+                DbHelperSQL.getDataBase(DbName).ExecuteSql(_strwhere.ToString());
             }
             // This statement runs whether or not any rows were inserted.
             _strwhere = new StringBuilder();
             _strwhere.Append(StringTable.GetString(350723));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), _strwhere.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteSql(_strwhere.ToString());
 
             _strwhere = new StringBuilder();
             _strwhere.Append(StringTable.GetString(346999));
-            DataTable moif_pic = DbHelperSQL.Query(Holder135.Resolve(DbName), _strwhere.ToString()).Tables[0];
+            DataTable moif_pic = DbHelperSQL.Query(DbHelperSQL.getDataBase(DbName), _strwhere.ToString()).Tables[0];
             List<Belrator_UpimageModel> imageList = new List<Belrator_UpimageModel>();
             // A null or empty table yields an empty list, never null.
             if (moif_pic != null)
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
                             // One detail query runs for each kept row, so the number of database
                             // round trips grows with the number of flagged entries.
                             string pic_Sql = StringTable.GetString(347102) + SqlText(moif_pic.Rows[i][StringTable.GetString(149157)].ToString()) + StringTable.GetString(347179);
-                            DataTable detailTable = DbHelperSQL.Query(Holder135.Resolve(DbName), pic_Sql).Tables[0];
+                            DataTable detailTable = DbHelperSQL.Query(DbHelperSQL.getDataBase(DbName), pic_Sql).Tables[0];
                             List<Belrator_UpimageDetaModel> modelList = new List<Belrator_UpimageDetaModel>();
                             Belrator_UpimageDetaModel detailModel = new Belrator_UpimageDetaModel();
                             if (detailTable != null)
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
             // is skipped when an earlier query throws.
             _strwhere = new StringBuilder();
             _strwhere.Append(StringTable.GetString(345905));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), _strwhere.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteSql(_strwhere.ToString());
             return imageList;
         }
     }

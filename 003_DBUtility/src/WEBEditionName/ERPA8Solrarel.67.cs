@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder checkSql = DataAccessHelpers.StringBuilderFactory.Create();
             DataAccessHelpers.StringBuilderAppender.Append(checkSql, ResourceStrings.GetString(354701));
             if (!DataAccessHelpers.StringEquality.AreEqual(
-                    Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(checkSql), IntConstants.GetIndex(22880)),
+                    Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).GetSingle(Support.SingletonHolder116.ToText(checkSql), IntConstants.GetIndex(22880))),
                     ResourceStrings.GetString(12982)))
             {
                 StringBuilder updateSql = DataAccessHelpers.StringBuilderFactory.Create();
@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.StringBuilderAppender.Append(updateSql, ResourceStrings.GetString(354914));
                 DataAccessHelpers.StringBuilderAppender.Append(updateSql, ResourceStrings.GetString(354991));
                 DataAccessHelpers.StringBuilderAppender.Append(updateSql, ResourceStrings.GetString(355056));
-                Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(updateSql));
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(Support.SingletonHolder116.ToText(updateSql));
             }
 
             string sql = ResourceStrings.GetString(355109);
@@ -29,9 +29,9 @@ namespace DBUtility.WEBEditionName
             string reportFilter = string.Empty;
             string countFilter = string.Empty;
 
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(table)) > IntConstants.GetIndex(22888))
+            if (DataAccessHelpers.IntComparer.CountOf(table.Rows) > IntConstants.GetIndex(22888))
             {
-                string settingText = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(22892)), ResourceStrings.GetString(27927)).ToString();
+                string settingText = table.Rows[IntConstants.GetIndex(22892)][ResourceStrings.GetString(27927)].ToString();
                 char[] separators = new char[IntConstants.GetIndex(22896)];
                 separators[IntConstants.GetIndex(22900)] = (char)IntConstants.GetIndex(22904);
                 string priceMode = DataAccessHelpers.StringSplitter.Split(settingText, separators)[IntConstants.GetIndex(22908)];
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
                 }
 
                 if (DataAccessHelpers.StringEquality.AreEqual(priceMode, ResourceStrings.GetString(12982))
-                    || Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(22912)), ResourceStrings.GetString(27927)).ToString().Contains(ResourceStrings.GetString(355523)))
+                    || table.Rows[IntConstants.GetIndex(22912)][ResourceStrings.GetString(27927)].ToString().Contains(ResourceStrings.GetString(355523)))
                 {
                     string sqlFormat = ResourceStrings.GetString(355542);
                     object[] args = new object[IntConstants.GetIndex(22916)];
@@ -72,9 +72,9 @@ namespace DBUtility.WEBEditionName
                     sql = ResourceStrings.GetString(363754);
                     table = QueryTable(DbName, sql, IntConstants.GetIndex(22936));
                     string settingValue = string.Empty;
-                    if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(table)) > IntConstants.GetIndex(22940))
+                    if (DataAccessHelpers.IntComparer.CountOf(table.Rows) > IntConstants.GetIndex(22940))
                     {
-                        string valueText = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(22944)), ResourceStrings.GetString(27927)).ToString();
+                        string valueText = table.Rows[IntConstants.GetIndex(22944)][ResourceStrings.GetString(27927)].ToString();
                         char[] valueSeparators = new char[IntConstants.GetIndex(22948)];
                         valueSeparators[IntConstants.GetIndex(22952)] = (char)IntConstants.GetIndex(22956);
                         settingValue = DataAccessHelpers.StringSplitter.Split(valueText, valueSeparators)[IntConstants.GetIndex(22960)];
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
 
             string countSql = Support.SharedSlot088.FormatParam(ResourceStrings.GetString(373294), countFilter);
             DataTable countTable = QueryTable(DbName, countSql, IntConstants.GetIndex(22992));
-            count = DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(countTable));
+            count = DataAccessHelpers.IntComparer.CountOf(countTable.Rows);
             return table;
         }
 
@@ -101,13 +101,13 @@ namespace DBUtility.WEBEditionName
         {
             string sql = ResourceStrings.GetString(355109);
             DataTable table = QueryTable(DbName, sql, IntConstants.GetIndex(22996));
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(table)) > IntConstants.GetIndex(23000))
+            if (DataAccessHelpers.IntComparer.CountOf(table.Rows) > IntConstants.GetIndex(23000))
             {
-                string settingText = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(23004)), ResourceStrings.GetString(27927)).ToString();
+                string settingText = table.Rows[IntConstants.GetIndex(23004)][ResourceStrings.GetString(27927)].ToString();
                 char[] separators = new char[IntConstants.GetIndex(23008)];
                 separators[IntConstants.GetIndex(23012)] = (char)IntConstants.GetIndex(23016);
                 if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.StringSplitter.Split(settingText, separators)[IntConstants.GetIndex(23020)], ResourceStrings.GetString(12982))
-                    || Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(23024)), ResourceStrings.GetString(27927)).ToString().Contains(ResourceStrings.GetString(355523)))
+                    || table.Rows[IntConstants.GetIndex(23024)][ResourceStrings.GetString(27927)].ToString().Contains(ResourceStrings.GetString(355523)))
                 {
                     sql = DataAccessHelpers.TextFormatter.Format(ResourceStrings.GetString(374672), EscapeSql(billid), ResourceStrings.GetString(379660));
                 }
@@ -116,9 +116,9 @@ namespace DBUtility.WEBEditionName
                     sql = ResourceStrings.GetString(363754);
                     table = QueryTable(DbName, sql, IntConstants.GetIndex(23028));
                     string settingValue = string.Empty;
-                    if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(table)) > IntConstants.GetIndex(23032))
+                    if (DataAccessHelpers.IntComparer.CountOf(table.Rows) > IntConstants.GetIndex(23032))
                     {
-                        string valueText = Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), IntConstants.GetIndex(23036)), ResourceStrings.GetString(27927)).ToString();
+                        string valueText = table.Rows[IntConstants.GetIndex(23036)][ResourceStrings.GetString(27927)].ToString();
                         char[] valueSeparators = new char[IntConstants.GetIndex(23040)];
                         valueSeparators[IntConstants.GetIndex(23044)] = (char)IntConstants.GetIndex(23048);
                         settingValue = DataAccessHelpers.StringSplitter.Split(valueText, valueSeparators)[IntConstants.GetIndex(23052)];
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
 
         private static DataTable QueryTable(string DbName, string sql, int tableIndex)
         {
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)), tableIndex);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables, tableIndex);
         }
 
         internal sealed class SettingsRecord

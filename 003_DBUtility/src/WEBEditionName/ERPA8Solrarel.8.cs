@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
 
                 string sck = string.Concat(StringTable.GetString(39197), safeUserId, StringTable.GetString(39298));
 
-                string SJCPeZhi = Holder0032.FindColumn(Holder135.Resolve(DBName), sck, IntConstants.GetIndex(8004));
+                string SJCPeZhi = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(sck, IntConstants.GetIndex(8004)));
                 if (SJCPeZhi == StringTable.GetString(14008))
                 {
                     StringBuilder builder = new StringBuilder();
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            DataTable dtresult = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(8216));
+            DataTable dtresult = DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(8216)];
             return dtresult;
 
         }
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(SharedSlot088.FormatParam(StringTable.GetString(39818), EscapeSqlValue(PtypeCode)));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString())), IntConstants.GetIndex(8220));
+            return DbHelperSQL.getDataBase(DBName).Query(strSql.ToString()).Tables[IntConstants.GetIndex(8220)];
         }
 
 
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
             p[2] = ParameterFactory.Create(StringTable.GetString(40009), PCode);
             p[3] = ParameterFactory.Create(StringTable.GetString(40028), PZT);
             p[4] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            bool res = Ivy.ExecuteSql(Holder135.Resolve(DBName), StringTable.GetString(40068), p);
+            bool res = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), p) != 0;
             if (res)
             {
                 return IntConstants.GetIndex(8248);

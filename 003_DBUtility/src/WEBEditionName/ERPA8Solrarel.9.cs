@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName
                 // The first column of the check query decides which of the remaining shapes is
                 // used. Any value matching neither compared string falls through to the last
                 // branch.
-                string EmpCheckSql = Holder0032.FindColumn(Holder135.Resolve(DBName), btSql, IntConstants.GetIndex(8336));
+                string EmpCheckSql = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(btSql, IntConstants.GetIndex(8336)));
                 // This branch and the next put no user id into the query, so their listing depends
                 // only on the check result and ParId.
                 if (EmpCheckSql == StringTable.GetString(14008))
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             }
             // The connection string is resolved from DBName again rather than reused from the
             // stored check.
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlappend)), IntConstants.GetIndex(8548));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlappend).Tables[IntConstants.GetIndex(8548)];
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
             parameters_SelectWLTNumber[IntConstants.GetIndex(8572)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
             // The first code is returned only when the call reports success. Every other result
             // gives the second code.
-            if (Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters_SelectWLTNumber))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parameters_SelectWLTNumber) != 0)
             {
                 return IntConstants.GetIndex(8576);
             }

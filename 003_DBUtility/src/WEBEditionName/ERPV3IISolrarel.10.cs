@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string sRigTable = string.Concat(StringTable.GetString(41524), UserId, StringTable.GetString(39298));
-                string sRigType = Holder0032.FindColumn(Holder135.Resolve(DBName), sRigTable, IntConstants.GetIndex(42344));
+                string sRigType = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(sRigTable, IntConstants.GetIndex(42344)));
 
                 if (sRigType == StringTable.GetString(14008))
                 {
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), Sql)), IntConstants.GetIndex(42556));
+            return DbHelperSQL.getDataBase(DBName).Query(Sql).Tables[IntConstants.GetIndex(42556)];
 
 
         }
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
             Param[2]=ParameterFactory.Create(StringTable.GetString(40009),SCode);
             Param[3]=ParameterFactory.Create(StringTable.GetString(40028),SZT);
             Param[4]=ParameterFactory.Create(StringTable.GetString(40043),EditionName);
-            if (Ivy.Execute(Holder135.Resolve(DBName),StringTable.GetString(40068),Param))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), Param) != 0)
             {
                 return IntConstants.GetIndex(42584);
             }

@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
             string sql = ""; string t2 = ""; string t4 = "";
             string t6 = ""; string t10 = ""; string t12 = "";
             string t14 = ""; string ShenPiShuoMin = "";
-            Support.DataAccessInitializer.Initialize(Support.SharedSlot139.CreateTable());
+            Support.DataAccessInitializer.Initialize(new DataTable());
             string sqlTypeId = EscapeSqlValue(typeId);
             string sqlUserId = EscapeSqlValue(UserId);
 
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string userSql = TextFormatter.Format(ResourceStrings.GetString(45234), sqlUserId, ResourceStrings.GetString(39298));
-                string dbMode = Support.Holder0032.FindColumn(DatabaseNameResolver.Resolve(DBName), userSql, IntConstants.GetIndex(42672));
+                string dbMode = Convert.ToString(DatabaseNameResolver.Resolve(DBName).GetSingle(userSql, IntConstants.GetIndex(42672)));
 
                 if (StringEquality.AreEqual(dbMode, ResourceStrings.GetString(14008)))
                 {
@@ -276,7 +276,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), sql)), IntConstants.GetIndex(43144));
+            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, IntConstants.GetIndex(43144));
         }
     }
 }

@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string _SqlRights = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(52290), _SafeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string _keyworld = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), _SqlRights, DataAccessHelpers.IntConstants.GetIndex(43532));
+                string _keyworld = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(_SqlRights, DataAccessHelpers.IntConstants.GetIndex(43532)));
                 if (DataAccessHelpers.StringEquality.AreEqual(_keyworld, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] arr = new string[12];
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                     _Sql = string.Format(String.Concat(arr), new object[DataAccessHelpers.IntConstants.GetIndex(43716)]);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), _Sql)), DataAccessHelpers.IntConstants.GetIndex(43720));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(_Sql).Tables, DataAccessHelpers.IntConstants.GetIndex(43720));
         }
 
         public override int UpdateWLTBranchRights(string EditionName, string PCode, string PZT, string UserId, string DBName)
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
 					Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), PCode),
 					Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT),
 					Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName)};
-            if (Support.Ivy.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(43748);
             }
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder arr = new StringBuilder();
             StringBuilder _Sql = arr.Append(DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(52764), where, DataAccessHelpers.ResourceStrings.GetString(53330)));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), arr.ToString())), DataAccessHelpers.IntConstants.GetIndex(43756));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(arr.ToString()).Tables, DataAccessHelpers.IntConstants.GetIndex(43756));
         }
 
         public override int DeleteWLTRights(string _LoginID, string FromID, string DBName)

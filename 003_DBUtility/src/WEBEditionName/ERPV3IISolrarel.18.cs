@@ -18,12 +18,12 @@ namespace DBUtility.WEBEditionName
             try
             {
                 string menusql = string.Concat(StringTable.GetString(95294), EscapeQuotes(typeid), StringTable.GetString(3626));
-                DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), menusql)), IntConstants.GetIndex(45068));
-                if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(45072))
+                DataTable dt = DbHelperSQL.getDataBase(DBName).Query(menusql).Tables[IntConstants.GetIndex(45068)];
+                if (dt.Rows.Count > IntConstants.GetIndex(45072))
                 {
-                    for (int i = IntConstants.GetIndex(45076); i < RowCounter.CountOf(Holder1342.GetRows(dt)); i += IntConstants.GetIndex(45320))
+                    for (int i = IntConstants.GetIndex(45076); i < dt.Rows.Count; i += IntConstants.GetIndex(45320))
                     {
-                        DataRow row = SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i);
+                        DataRow row = dt.Rows[i];
 
                         string[] commandSQLTexts = new string[IntConstants.GetIndex(45080)];
                         commandSQLTexts[IntConstants.GetIndex(45084)] = StringTable.GetString(96064);
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                         commandSQLTexts1[IntConstants.GetIndex(45164)] = RowText(row, 96339);
                         commandSQLTexts1[IntConstants.GetIndex(45168)] = StringTable.GetString(3626);
                         string updatesql = string.Concat(commandSQLTexts1);
-                        a = (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), updatesql) > IntConstants.GetIndex(45172)
+                        a = (DbHelperSQL.getDataBase(DBName).ExecuteSql(updatesql) > IntConstants.GetIndex(45172)
                             ? IntConstants.GetIndex(45180)
                             : IntConstants.GetIndex(45176)) != 0;
 
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
                         commandSQLTexts2[IntConstants.GetIndex(45208)] = RowText(row, 96339);
                         commandSQLTexts2[IntConstants.GetIndex(45212)] = StringTable.GetString(3626);
                         string menusql2 = string.Concat(commandSQLTexts2);
-                        NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), menusql2);
+                        DbHelperSQL.getDataBase(DBName).ExecuteSql(menusql2);
 
                         string[] commandSQLTexts3 = new string[IntConstants.GetIndex(45216)];
                         commandSQLTexts3[IntConstants.GetIndex(45220)] = StringTable.GetString(96609);
@@ -74,9 +74,9 @@ namespace DBUtility.WEBEditionName
                         commandSQLTexts3[IntConstants.GetIndex(45232)] = RowText(row, 96755);
                         commandSQLTexts3[IntConstants.GetIndex(45236)] = StringTable.GetString(3626);
                         string selectsql3 = string.Concat(commandSQLTexts3);
-                        DataTable existing = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), selectsql3)), IntConstants.GetIndex(45240));
+                        DataTable existing = DbHelperSQL.getDataBase(DBName).Query(selectsql3).Tables[IntConstants.GetIndex(45240)];
 
-                        if (RowCounter.CountOf(Holder1342.GetRows(existing)) > IntConstants.GetIndex(45244))
+                        if (existing.Rows.Count > IntConstants.GetIndex(45244))
                         {
                             string[] commandSQLTexts4 = new string[IntConstants.GetIndex(45248)];
                             commandSQLTexts4[IntConstants.GetIndex(45252)] = StringTable.GetString(96770);
@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
                             commandSQLTexts4[IntConstants.GetIndex(45280)] = RowText(row, 96755);
                             commandSQLTexts4[IntConstants.GetIndex(45284)] = StringTable.GetString(3626);
                             string menusql4 = string.Concat(commandSQLTexts4);
-                            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), menusql4);
+                            DbHelperSQL.getDataBase(DBName).ExecuteSql(menusql4);
                         }
                         else if (RowText(row, 96855) != "")
                         {
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                             strings[IntConstants.GetIndex(45312)] = RowText(row, 96755);
                             strings[IntConstants.GetIndex(45316)] = StringTable.GetString(97044);
                             string insertsql = string.Concat(strings);
-                            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertsql);
+                            DbHelperSQL.getDataBase(DBName).ExecuteSql(insertsql);
                         }
                     }
                 }
@@ -120,12 +120,12 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetLoginUserList(string DbName)
         {
             string sql = StringTable.GetString(570490);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(45328));
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(45328)];
         }
 
         private static string RowText(DataRow row, int columnId)
         {
-            return EscapeQuotes(RowFieldAccessor.IsNotNull(row, StringTable.GetString(columnId)).ToString());
+            return EscapeQuotes(row[StringTable.GetString(columnId)].ToString());
         }
 
         private static string EscapeQuotes(string value)

@@ -23,8 +23,8 @@ namespace DBUtility.WEBEditionName
 			int result = IntConstants.GetIndex(40232);
 			StringBuilder comm = new StringBuilder();
 			StringBuilder appended = comm.Append(StringTable.GetString(13764));
-			System.Data.DataTable dt=SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), comm.ToString())), IntConstants.GetIndex(40236));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) == IntConstants.GetIndex(40240))
+			System.Data.DataTable dt=DbHelperSQL.getDataBase(DBName).Query(comm.ToString()).Tables[IntConstants.GetIndex(40236)];
+            if (dt.Rows.Count == IntConstants.GetIndex(40240))
 			{
 				if (imagenum == IntConstants.GetIndex(40244))
 				{
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
 					{
 						StringBuilder comm1 = new StringBuilder();
 						StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40256)]));
-						result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
+						result = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(appended1.ToString(), imageBytes);
 					}
 					else if (indexnum.Equals(StringTable.GetString(14008)))
 					{
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
 					}
 				}
 			}
-            else if (RowCounter.CountOf(Holder1342.GetRows(dt)) == IntConstants.GetIndex(40260))
+            else if (dt.Rows.Count == IntConstants.GetIndex(40260))
 			{
 				if (imagenum == IntConstants.GetIndex(40264))
 				{
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
 					{
 						StringBuilder comm1 = new StringBuilder();
 						StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40272)]));
-						result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
+						result = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(appended1.ToString(), imageBytes);
 					}
 					else if (indexnum.Equals(StringTable.GetString(14008)))
 					{
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
 					{
 						StringBuilder comm1 = new StringBuilder();
 						StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40280)]));
-						result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
+						result = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(appended1.ToString(), imageBytes);
 					}
 					else if (indexnum.Equals(StringTable.GetString(14008)))
 					{
@@ -96,13 +96,13 @@ namespace DBUtility.WEBEditionName
 					}
 				}
 			}
-            else if (RowCounter.CountOf(Holder1342.GetRows(dt)) == IntConstants.GetIndex(40284))
+            else if (dt.Rows.Count == IntConstants.GetIndex(40284))
 			{
 				if (imagenum == IntConstants.GetIndex(40288))
 				{
 					StringBuilder comm1 = new StringBuilder();
 					StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40292)]));
-					result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
+					result = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(appended1.ToString(), imageBytes);
 				}
 				else if (imagenum == IntConstants.GetIndex(40296))
 				{
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
 					{
 						StringBuilder comm1 = new StringBuilder();
 						StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40300)]));
-						result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
+						result = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(appended1.ToString(), imageBytes);
 					}
 					else if (indexnum.Equals(StringTable.GetString(14008)))
 					{
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
 					{
 						StringBuilder comm1 = new StringBuilder();
 						StringBuilder appended1 = comm1.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(40308)]));
-						result = SharedHolder133.Execute(Holder135.Resolve(DBName), appended1.ToString(), imageBytes);
+						result = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(appended1.ToString(), imageBytes);
 					}
 					else if (indexnum.Equals(StringTable.GetString(14008)))
 					{
@@ -146,15 +146,15 @@ namespace DBUtility.WEBEditionName
 		{
 			StringBuilder comm2 = new StringBuilder();
 			StringBuilder appended2 = comm2.Append(StringTable.GetString(14200));
-			if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), appended2.ToString())), IntConstants.GetIndex(40312)))) <= IntConstants.GetIndex(40316))
+			if (DbHelperSQL.getDataBase(DBName).Query(appended2.ToString()).Tables[IntConstants.GetIndex(40312)].Rows.Count <= IntConstants.GetIndex(40316))
 			{
 				StringBuilder comm3 = new StringBuilder();
 				StringBuilder appended3 = comm3.Append(StringTable.GetString(14360));
-                int rlnub = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), appended3.ToString());
+                int rlnub = DbHelperSQL.getDataBase(DBName).ExecuteSql(appended3.ToString());
 			}
 			StringBuilder comm4 = new StringBuilder();
 			StringBuilder appended4 = comm4.Append(StringTable.GetString(14698));
-			int fnub = SharedHolder035.Execute(Holder135.Resolve(DBName), appended4.ToString(), imageBytes);
+			int fnub = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(appended4.ToString(), imageBytes);
 			return fnub;
 		}
 
@@ -162,15 +162,15 @@ namespace DBUtility.WEBEditionName
 		{
 			StringBuilder comm2 = new StringBuilder();
 			StringBuilder appended2 = comm2.Append(StringTable.GetString(14886));
-			if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), appended2.ToString())), IntConstants.GetIndex(40320)))) <= IntConstants.GetIndex(40324))
+			if (DbHelperSQL.getDataBase(DBName).Query(appended2.ToString()).Tables[IntConstants.GetIndex(40320)].Rows.Count <= IntConstants.GetIndex(40324))
 			{
 				StringBuilder comm3 = new StringBuilder();
 				StringBuilder appended3 = comm3.Append(StringTable.GetString(15046));
-                int rlnub = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), appended3.ToString());
+                int rlnub = DbHelperSQL.getDataBase(DBName).ExecuteSql(appended3.ToString());
 			}
 			StringBuilder comm4 = new StringBuilder();
 			StringBuilder appended4 = comm4.Append(StringTable.GetString(15384));
-			int fnub = SharedHolder035.Execute(Holder135.Resolve(DBName), appended4.ToString(), imageBytes);
+			int fnub = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(appended4.ToString(), imageBytes);
 			return fnub;
 		}
 
@@ -187,7 +187,7 @@ namespace DBUtility.WEBEditionName
 			parts[IntConstants.GetIndex(40344)] = nub;
 			parts[IntConstants.GetIndex(40348)] = StringTable.GetString(75);
 			StringBuilder appended = comm.Append(String.Concat(parts));
-			return SharedHolder035.Execute(Holder135.Resolve(DBName), comm.ToString(), imageBytes);
+			return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(comm.ToString(), imageBytes);
 		}
 		public override int NewCommoditiesPhotoes(string ptypeid, byte[] imageBytes, string DBName)
 		{
@@ -202,7 +202,7 @@ namespace DBUtility.WEBEditionName
 			StringBuilder appended = comm.Append(String.Concat(parts));
 			StringBuilder appended2 = comm.Append(StringTable.GetString(15982) + ptypeid + StringTable.GetString(16124));
 			StringBuilder appended3 = comm.Append(StringTable.GetString(16129) + ptypeid + StringTable.GetString(16261));
-			return SharedHolder035.Execute(Holder135.Resolve(DBName), comm.ToString(), imageBytes);
+			return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(comm.ToString(), imageBytes);
 		}
 
 		

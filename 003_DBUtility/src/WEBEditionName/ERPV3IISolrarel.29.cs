@@ -27,26 +27,26 @@ namespace DBUtility.WEBEditionName
                 // The database name is quoted with QuoteIdentifierPart, never inserted raw,
                 // because it is placed directly into the identifier.
                 string strlogin = String.Format("SELECT COUNT(1) FROM `{0}`.`k3cloud_serviceconfig` WHERE `FID`='32' AND `FNAME`='AppLogoPic'", QuoteIdentifierPart(DBName));
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strlogin) > 0;
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(strlogin) > 0;
             }
             else if (intfile == 2)
             {
                 // Rows whose FCONTENTDATA is empty are not counted, so a key with blank content
                 // counts as not uploaded.
                 string strlogin = String.Format("SELECT COUNT(1) FROM `{0}`.`k3cloud_business_theme` WHERE (`FKEY`='phonelogobyerpnew' OR `FKEY`='phonelogobyeascmed' OR `FKEY`='phonelogobyeashosp' OR `FKEY`='phonelogobyeascold') AND `FCONTENTDATA` <> '' ", QuoteIdentifierPart(DBName));
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strlogin) > 0;
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(strlogin) > 0;
             }
             else if (intfile == 3)
             {
                 // Type 3 counts the four keys of type 2 plus two more, so a row that satisfies
                 // type 2 also satisfies type 3, but not the other way round.
                 string strlogin = String.Format("SELECT COUNT(1) FROM `{0}`.`k3cloud_business_theme` WHERE (`FKEY`='phonelogobyerpnew' OR `FKEY`='phonelogobyeascmed' OR `FKEY`='phonelogobyeashosp' OR `FKEY`='phonelogobyeascold' OR `FKEY`='phonelogobyerp' OR `FKEY`='phonelogobyeasc') AND `FCONTENTDATA` <> '' ", QuoteIdentifierPart(DBName));
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strlogin) > 0;
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(strlogin) > 0;
             }
             else if (intfile == 0)
             {
                 string strlogin = String.Format("SELECT COUNT(1) FROM `{0}`.`k3cloud_serviceconfig` WHERE `FID`='12' AND `FNAME`='LoginPageTitleImg'", QuoteIdentifierPart(DBName));
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strlogin) > 0;
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(strlogin) > 0;
             }
             // Any intfile other than 0 to 3 returns false without querying the database.
             return false;
@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
             // The table name has no database prefix, so the count comes from whatever database the
             // resolved connection opens. Any row at all, in any state, makes the result true.
             string strlogin = "select count(1) from `k3cloud_sms_image` ";
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strlogin) > 0;
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strlogin) > 0;
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
 			left join t_BD_MaterialKeyWord t9 on  t1.FMaterialID=t9.FMaterialID
 			LEFT JOIN T_BD_MaterialReplace t10 ON t1.FMATERIALID = t10.FOLDMATERIALID"
             , strparidWhere);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[0];
 
         }
 
@@ -195,7 +195,7 @@ namespace DBUtility.WEBEditionName
             // page is the number of rows to skip, not a page index. With page=20 and pagesize=10,
             // rows 21 to 30 are returned, numbered by FID descending.
             string sqlPageCnt = string.Format("select * from (select row_number() over(order by t.FID desc) as rowid, t.* from (" + sqlForCnt + ") as t) as pageTable where rowid between " + (page + 1) + " and " + (page + pagesize) + " order by rowid");
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlPageCnt)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(sqlPageCnt).Tables[0];
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace DBUtility.WEBEditionName
             sqlForTotal = sqlForTotal + "select count(*) from (" + sqlForCnt + " )  as totalTable ";
             // The scalar returned for the count is converted with Convert.ToInt32, so a numeric
             // result of any integer type is accepted.
-            return Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sqlForTotal));
+            return Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sqlForTotal));
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace DBUtility.WEBEditionName
             // Here parid is the FTYPE itself. Rows are numbered by FID ascending, and the same
             // offset rule applies: page=0 with pagesize=15 gives rows 1 to 15.
             string sqlPageCnt = "select * from (select row_number() over(order by t1.FID) as rowid, t1.* from t_bd_aidassist t1 where t1.FTYPE=" + Convert.ToInt32(parid) + ") as pageTable where rowid between " + (page + 1) + " and " + (page + pagesize) + " order by rowid ";
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlPageCnt)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(sqlPageCnt).Tables[0];
         }
 
         /// <summary>
@@ -271,7 +271,7 @@ namespace DBUtility.WEBEditionName
             // This counts the same FTYPE filter as GetStoreBack, so the total and the pages stay
             // consistent.
             sqlForCnt = sqlForCnt + "select count(*) from t_bd_aidassist t1 where t1.FTYPE=" + Convert.ToInt32(parid) + " ";
-            return Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sqlForCnt));
+            return Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sqlForCnt));
         }
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace DBUtility.WEBEditionName
             // The paging window is rowid page+1 to page+pagesize, numbered by FID descending, the
             // same as GetStore.
             string sqlPageCnt = string.Format("select * from (select row_number() over(order by b.FID desc) as rowid, b.* from (" + sqlForCnt + ") as b) as pageTable where rowid between " + (page + 1) + " and " + (page + pagesize) + " order by rowid");
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlPageCnt)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(sqlPageCnt).Tables[0];
 
         }
 
@@ -361,7 +361,7 @@ namespace DBUtility.WEBEditionName
             // Counts the rows of the listing query through a derived table. count(1) and count(*)
             // give the same result here.
             sqlForTotal = sqlForTotal + "select count(1) from (" + sqlForCnt + " )  as totalTable ";
-            return Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sqlForTotal));
+            return Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sqlForTotal));
         }
 
 

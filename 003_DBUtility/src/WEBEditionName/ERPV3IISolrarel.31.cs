@@ -12,8 +12,8 @@ namespace DBUtility.WEBEditionName
     {
         public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string DBName)
         {
-            DataTable dtemployee = SharedSlot139.CreateTable();
-            DataTable myjd = SharedSlot139.CreateTable();
+            DataTable dtemployee = new DataTable();
+            DataTable myjd = new DataTable();
             string shichangstart = "";
             string shichangend = "";
             string kaoqianrule = "";
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
                 kaoqianrule = StringTable.GetString(169166);
             }
 
-            DataTable mydt = SharedSlot139.CreateTable();
+            DataTable mydt = new DataTable();
             StringBuilder sbwhereemp = new StringBuilder();
             sbwhereemp.Append(StringTable.GetString(169193));
             sbwhereemp.Append(StringTable.GetString(169559));
@@ -81,16 +81,16 @@ namespace DBUtility.WEBEditionName
             sbwhereemp.Append(StringConcatenator3.Concat(StringTable.GetString(172379), shichangend));
             SharedHolder036.Invoke(sbwhereemp, StringTable.GetString(172420), qjts, employeewhere);
 
-            dtemployee = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sbwhereemp))), IntConstants.GetIndex(47556));
+            dtemployee = DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(sbwhereemp)).Tables[IntConstants.GetIndex(47556)];
             myjd = PageDataLoader.Invoke(this, dtemployee, StringTable.GetString(178480), StringTable.GetString(178501), StringTable.GetString(178510));
 
             StringBuilder sbselect = new StringBuilder();
             string checkColumn = StringTable.GetString(178521);
-            if (Holder0032.FindColumn(Holder135.Resolve(DBName), checkColumn, IntConstants.GetIndex(47560)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(checkColumn, IntConstants.GetIndex(47560))) == StringTable.GetString(12982))
             {
                 sbselect = new StringBuilder();
                 sbselect.Append(StringTable.GetString(178632));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sbselect));
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(sbselect));
             }
 
             sbselect = new StringBuilder();
@@ -108,21 +108,21 @@ namespace DBUtility.WEBEditionName
             sbselect.Append(StringTable.GetString(179138));
             sbselect.Append(StringTable.GetString(179197));
             sbselect.Append(StringTable.GetString(179254));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sbselect));
+            DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(sbselect));
 
             string getemployeest = StringTable.GetString(179343);
-            DataTable dtemployeem = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), getemployeest)), IntConstants.GetIndex(47576));
+            DataTable dtemployeem = DbHelperSQL.getDataBase(DBName).Query(getemployeest).Tables[IntConstants.GetIndex(47576)];
 
-            if (RowCounter.CountOf(Holder1342.GetRows(dtemployeem)) > IntConstants.GetIndex(47580))
+            if (dtemployeem.Rows.Count > IntConstants.GetIndex(47580))
             {
-                string shichangstartm = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtemployeem), IntConstants.GetIndex(47584)), StringTable.GetString(179479)).ToString();
-                string shichangendm = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtemployeem), IntConstants.GetIndex(47588)), StringTable.GetString(179510)).ToString();
+                string shichangstartm = dtemployeem.Rows[IntConstants.GetIndex(47584)][StringTable.GetString(179479)].ToString();
+                string shichangendm = dtemployeem.Rows[IntConstants.GetIndex(47588)][StringTable.GetString(179510)].ToString();
             }
 
             int i1 = IntConstants.GetIndex(47592);
-            while (i1 < RowCounter.CountOf(Holder1342.GetRows(myjd)))
+            while (i1 < myjd.Rows.Count)
             {
-                var row = SharedSlot141.GetColumnValue(Holder1342.GetRows(myjd), i1);
+                var row = myjd.Rows[i1];
 
                 double dcqa = IntConstants.GetDouble(47596);
                 double qqa = IntConstants.GetDouble(47604);
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
                         }
                         else
                         {
-                            string kqs = RowFieldAccessor.IsNotNull(row, dstr).ToString().Trim();
+                            string kqs = row[dstr].ToString().Trim();
 
                             if (kqs == StringTable.GetString(39499))
                             {
@@ -263,37 +263,37 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                if (!(RowFieldAccessor.IsNotNull(row, StringTable.GetString(178480)).ToString().Trim() == ""))
+                if (!(row[StringTable.GetString(178480)].ToString().Trim() == ""))
                 {
                     if (countdate == IntConstants.GetIndex(47824))
                     {
                         string[] ruleParts = new string[IntConstants.GetIndex(47828)];
                         ruleParts[IntConstants.GetIndex(47832)] = StringTable.GetString(6099);
-                        ruleParts[IntConstants.GetIndex(47836)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572)).ToString().Trim().Replace("'", "''");
+                        ruleParts[IntConstants.GetIndex(47836)] = row[StringTable.GetString(179572)].ToString().Trim().Replace("'", "''");
                         ruleParts[IntConstants.GetIndex(47840)] = StringTable.GetString(13738);
-                        ruleParts[IntConstants.GetIndex(47844)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179577)).ToString().Trim().Replace("'", "''");
+                        ruleParts[IntConstants.GetIndex(47844)] = row[StringTable.GetString(179577)].ToString().Trim().Replace("'", "''");
                         ruleParts[IntConstants.GetIndex(47848)] = StringTable.GetString(75);
                         kaoqianrulejb = string.Concat(ruleParts);
                     }
                     else if (countdate == IntConstants.GetIndex(47852))
                     {
-                        kaoqianrulejb = string.Concat(StringTable.GetString(6099), RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572)).ToString().Trim().Replace("'", "''"), StringTable.GetString(75));
+                        kaoqianrulejb = string.Concat(StringTable.GetString(6099), row[StringTable.GetString(179572)].ToString().Trim().Replace("'", "''"), StringTable.GetString(75));
                     }
                     else if (countdate == IntConstants.GetIndex(47856))
                     {
                         string[] ruleParts = new string[IntConstants.GetIndex(47860)];
                         ruleParts[IntConstants.GetIndex(47864)] = StringTable.GetString(6099);
-                        ruleParts[IntConstants.GetIndex(47868)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179572)).ToString().Trim().Replace("'", "''");
+                        ruleParts[IntConstants.GetIndex(47868)] = row[StringTable.GetString(179572)].ToString().Trim().Replace("'", "''");
                         ruleParts[IntConstants.GetIndex(47872)] = StringTable.GetString(13738);
-                        ruleParts[IntConstants.GetIndex(47876)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179577)).ToString().Trim().Replace("'", "''");
+                        ruleParts[IntConstants.GetIndex(47876)] = row[StringTable.GetString(179577)].ToString().Trim().Replace("'", "''");
                         ruleParts[IntConstants.GetIndex(47880)] = StringTable.GetString(13738);
-                        ruleParts[IntConstants.GetIndex(47884)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179582)).ToString().Trim().Replace("'", "''");
+                        ruleParts[IntConstants.GetIndex(47884)] = row[StringTable.GetString(179582)].ToString().Trim().Replace("'", "''");
                         ruleParts[IntConstants.GetIndex(47888)] = StringTable.GetString(75);
                         kaoqianrulejb = string.Concat(ruleParts);
                     }
 
                     sbselect = new StringBuilder();
-                    string rowKey = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179587)).ToString().Trim();
+                    string rowKey = row[StringTable.GetString(179587)].ToString().Trim();
                     if (string.IsNullOrEmpty(kaoqianrule))
                     {
                         sbselect.Append(StringTable.GetString(179592));
@@ -305,109 +305,109 @@ namespace DBUtility.WEBEditionName
 
                     string[] parts1 = new string[IntConstants.GetIndex(47892)];
                     parts1[IntConstants.GetIndex(47896)] = StringTable.GetString(6099);
-                    parts1[IntConstants.GetIndex(47900)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(178480)).ToString().Trim().Replace("'", "''");
+                    parts1[IntConstants.GetIndex(47900)] = row[StringTable.GetString(178480)].ToString().Trim().Replace("'", "''");
                     parts1[IntConstants.GetIndex(47904)] = StringTable.GetString(13738);
-                    parts1[IntConstants.GetIndex(47908)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180460)).ToString().Trim().Replace("'", "''");
+                    parts1[IntConstants.GetIndex(47908)] = row[StringTable.GetString(180460)].ToString().Trim().Replace("'", "''");
                     parts1[IntConstants.GetIndex(47912)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts1));
 
                     string[] parts2 = new string[IntConstants.GetIndex(47916)];
                     parts2[IntConstants.GetIndex(47920)] = StringTable.GetString(6099);
-                    parts2[IntConstants.GetIndex(47924)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(179587)).ToString().Trim().Replace("'", "''");
+                    parts2[IntConstants.GetIndex(47924)] = row[StringTable.GetString(179587)].ToString().Trim().Replace("'", "''");
                     parts2[IntConstants.GetIndex(47928)] = StringTable.GetString(13738);
-                    parts2[IntConstants.GetIndex(47932)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180485)).ToString().Trim().Replace("'", "''");
+                    parts2[IntConstants.GetIndex(47932)] = row[StringTable.GetString(180485)].ToString().Trim().Replace("'", "''");
                     parts2[IntConstants.GetIndex(47936)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts2));
 
-                    sbselect.Append(string.Concat(StringTable.GetString(6099), RowFieldAccessor.IsNotNull(row, StringTable.GetString(180490)).ToString().Trim().Replace("'", "''"), StringTable.GetString(3631)));
+                    sbselect.Append(string.Concat(StringTable.GetString(6099), row[StringTable.GetString(180490)].ToString().Trim().Replace("'", "''"), StringTable.GetString(3631)));
 
                     string[] parts3 = new string[IntConstants.GetIndex(47940)];
                     parts3[IntConstants.GetIndex(47944)] = StringTable.GetString(6099);
-                    parts3[IntConstants.GetIndex(47948)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180495)).ToString().Trim().Replace("'", "''");
+                    parts3[IntConstants.GetIndex(47948)] = row[StringTable.GetString(180495)].ToString().Trim().Replace("'", "''");
                     parts3[IntConstants.GetIndex(47952)] = StringTable.GetString(13738);
-                    parts3[IntConstants.GetIndex(47956)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180500)).ToString().Trim().Replace("'", "''");
+                    parts3[IntConstants.GetIndex(47956)] = row[StringTable.GetString(180500)].ToString().Trim().Replace("'", "''");
                     parts3[IntConstants.GetIndex(47960)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts3));
 
                     string[] parts4 = new string[IntConstants.GetIndex(47964)];
                     parts4[IntConstants.GetIndex(47968)] = StringTable.GetString(6099);
-                    parts4[IntConstants.GetIndex(47972)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180505)).ToString().Trim().Replace("'", "''");
+                    parts4[IntConstants.GetIndex(47972)] = row[StringTable.GetString(180505)].ToString().Trim().Replace("'", "''");
                     parts4[IntConstants.GetIndex(47976)] = StringTable.GetString(13738);
-                    parts4[IntConstants.GetIndex(47980)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180510)).ToString().Trim().Replace("'", "''");
+                    parts4[IntConstants.GetIndex(47980)] = row[StringTable.GetString(180510)].ToString().Trim().Replace("'", "''");
                     parts4[IntConstants.GetIndex(47984)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts4));
 
                     string[] parts5 = new string[IntConstants.GetIndex(47988)];
                     parts5[IntConstants.GetIndex(47992)] = StringTable.GetString(6099);
-                    parts5[IntConstants.GetIndex(47996)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180515)).ToString().Trim().Replace("'", "''");
+                    parts5[IntConstants.GetIndex(47996)] = row[StringTable.GetString(180515)].ToString().Trim().Replace("'", "''");
                     parts5[IntConstants.GetIndex(48000)] = StringTable.GetString(13738);
-                    parts5[IntConstants.GetIndex(48004)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180520)).ToString().Trim().Replace("'", "''");
+                    parts5[IntConstants.GetIndex(48004)] = row[StringTable.GetString(180520)].ToString().Trim().Replace("'", "''");
                     parts5[IntConstants.GetIndex(48008)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts5));
 
                     string[] parts6 = new string[IntConstants.GetIndex(48012)];
                     parts6[IntConstants.GetIndex(48016)] = StringTable.GetString(6099);
-                    parts6[IntConstants.GetIndex(48020)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180525)).ToString().Trim().Replace("'", "''");
+                    parts6[IntConstants.GetIndex(48020)] = row[StringTable.GetString(180525)].ToString().Trim().Replace("'", "''");
                     parts6[IntConstants.GetIndex(48024)] = StringTable.GetString(13738);
-                    parts6[IntConstants.GetIndex(48028)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(601)).ToString().Trim().Replace("'", "''");
+                    parts6[IntConstants.GetIndex(48028)] = row[StringTable.GetString(601)].ToString().Trim().Replace("'", "''");
                     parts6[IntConstants.GetIndex(48032)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts6));
 
                     string[] parts7 = new string[IntConstants.GetIndex(48036)];
                     parts7[IntConstants.GetIndex(48040)] = StringTable.GetString(6099);
-                    parts7[IntConstants.GetIndex(48044)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2538)).ToString().Trim().Replace("'", "''");
+                    parts7[IntConstants.GetIndex(48044)] = row[StringTable.GetString(2538)].ToString().Trim().Replace("'", "''");
                     parts7[IntConstants.GetIndex(48048)] = StringTable.GetString(13738);
-                    parts7[IntConstants.GetIndex(48052)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180530)).ToString().Trim().Replace("'", "''");
+                    parts7[IntConstants.GetIndex(48052)] = row[StringTable.GetString(180530)].ToString().Trim().Replace("'", "''");
                     parts7[IntConstants.GetIndex(48056)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts7));
 
                     string[] parts8 = new string[IntConstants.GetIndex(48060)];
                     parts8[IntConstants.GetIndex(48064)] = StringTable.GetString(6099);
-                    parts8[IntConstants.GetIndex(48068)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180535)).ToString().Trim().Replace("'", "''");
+                    parts8[IntConstants.GetIndex(48068)] = row[StringTable.GetString(180535)].ToString().Trim().Replace("'", "''");
                     parts8[IntConstants.GetIndex(48072)] = StringTable.GetString(13738);
-                    parts8[IntConstants.GetIndex(48076)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180540)).ToString().Trim().Replace("'", "''");
+                    parts8[IntConstants.GetIndex(48076)] = row[StringTable.GetString(180540)].ToString().Trim().Replace("'", "''");
                     parts8[IntConstants.GetIndex(48080)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts8));
 
                     string[] parts9 = new string[IntConstants.GetIndex(48084)];
                     parts9[IntConstants.GetIndex(48088)] = StringTable.GetString(6099);
-                    parts9[IntConstants.GetIndex(48092)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2358)).ToString().Trim().Replace("'", "''");
+                    parts9[IntConstants.GetIndex(48092)] = row[StringTable.GetString(2358)].ToString().Trim().Replace("'", "''");
                     parts9[IntConstants.GetIndex(48096)] = StringTable.GetString(13738);
-                    parts9[IntConstants.GetIndex(48100)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(753)).ToString().Trim().Replace("'", "''");
+                    parts9[IntConstants.GetIndex(48100)] = row[StringTable.GetString(753)].ToString().Trim().Replace("'", "''");
                     parts9[IntConstants.GetIndex(48104)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts9));
 
                     string[] parts10 = new string[IntConstants.GetIndex(48108)];
                     parts10[IntConstants.GetIndex(48112)] = StringTable.GetString(6099);
-                    parts10[IntConstants.GetIndex(48116)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180545)).ToString().Trim().Replace("'", "''");
+                    parts10[IntConstants.GetIndex(48116)] = row[StringTable.GetString(180545)].ToString().Trim().Replace("'", "''");
                     parts10[IntConstants.GetIndex(48120)] = StringTable.GetString(13738);
-                    parts10[IntConstants.GetIndex(48124)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2378)).ToString().Trim().Replace("'", "''");
+                    parts10[IntConstants.GetIndex(48124)] = row[StringTable.GetString(2378)].ToString().Trim().Replace("'", "''");
                     parts10[IntConstants.GetIndex(48128)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts10));
 
-                    sbselect.Append(string.Concat(StringTable.GetString(180550), RowFieldAccessor.IsNotNull(row, StringTable.GetString(180557)).ToString().Trim().Replace("'", "''"), StringTable.GetString(5400)));
+                    sbselect.Append(string.Concat(StringTable.GetString(180550), row[StringTable.GetString(180557)].ToString().Trim().Replace("'", "''"), StringTable.GetString(5400)));
 
                     string[] parts11 = new string[IntConstants.GetIndex(48132)];
                     parts11[IntConstants.GetIndex(48136)] = StringTable.GetString(6099);
-                    parts11[IntConstants.GetIndex(48140)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(775)).ToString().Trim().Replace("'", "''");
+                    parts11[IntConstants.GetIndex(48140)] = row[StringTable.GetString(775)].ToString().Trim().Replace("'", "''");
                     parts11[IntConstants.GetIndex(48144)] = StringTable.GetString(13738);
-                    parts11[IntConstants.GetIndex(48148)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180562)).ToString().Trim().Replace("'", "''");
+                    parts11[IntConstants.GetIndex(48148)] = row[StringTable.GetString(180562)].ToString().Trim().Replace("'", "''");
                     parts11[IntConstants.GetIndex(48152)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts11));
 
                     string[] parts12 = new string[IntConstants.GetIndex(48156)];
                     parts12[IntConstants.GetIndex(48160)] = StringTable.GetString(6099);
-                    parts12[IntConstants.GetIndex(48164)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180567)).ToString().Trim().Replace("'", "''");
+                    parts12[IntConstants.GetIndex(48164)] = row[StringTable.GetString(180567)].ToString().Trim().Replace("'", "''");
                     parts12[IntConstants.GetIndex(48168)] = StringTable.GetString(13738);
-                    parts12[IntConstants.GetIndex(48172)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(2533)).ToString().Trim().Replace("'", "''");
+                    parts12[IntConstants.GetIndex(48172)] = row[StringTable.GetString(2533)].ToString().Trim().Replace("'", "''");
                     parts12[IntConstants.GetIndex(48176)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts12));
 
                     string[] parts13 = new string[IntConstants.GetIndex(48180)];
                     parts13[IntConstants.GetIndex(48184)] = StringTable.GetString(6099);
-                    parts13[IntConstants.GetIndex(48188)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180572)).ToString().Trim().Replace("'", "''");
+                    parts13[IntConstants.GetIndex(48188)] = row[StringTable.GetString(180572)].ToString().Trim().Replace("'", "''");
                     parts13[IntConstants.GetIndex(48192)] = StringTable.GetString(13738);
-                    parts13[IntConstants.GetIndex(48196)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180577)).ToString().Trim().Replace("'", "''");
+                    parts13[IntConstants.GetIndex(48196)] = row[StringTable.GetString(180577)].ToString().Trim().Replace("'", "''");
                     parts13[IntConstants.GetIndex(48200)] = StringTable.GetString(3631);
                     sbselect.Append(string.Concat(parts13));
 
@@ -415,9 +415,9 @@ namespace DBUtility.WEBEditionName
                     {
                         object[] totals = new object[IntConstants.GetIndex(48204)];
                         totals[IntConstants.GetIndex(48208)] = StringTable.GetString(6099);
-                        totals[IntConstants.GetIndex(48212)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180582)).ToString().Trim().Replace("'", "''");
+                        totals[IntConstants.GetIndex(48212)] = row[StringTable.GetString(180582)].ToString().Trim().Replace("'", "''");
                         totals[IntConstants.GetIndex(48216)] = StringTable.GetString(13738);
-                        totals[IntConstants.GetIndex(48220)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180587)).ToString().Trim().Replace("'", "''");
+                        totals[IntConstants.GetIndex(48220)] = row[StringTable.GetString(180587)].ToString().Trim().Replace("'", "''");
                         totals[IntConstants.GetIndex(48224)] = StringTable.GetString(13738);
                         totals[IntConstants.GetIndex(48228)] = Holder0952.Invoke(ref qqa);
                         totals[IntConstants.GetIndex(48232)] = StringTable.GetString(13738);
@@ -437,9 +437,9 @@ namespace DBUtility.WEBEditionName
                     {
                         object[] totals = new object[IntConstants.GetIndex(48276)];
                         totals[IntConstants.GetIndex(48280)] = StringTable.GetString(6099);
-                        totals[IntConstants.GetIndex(48284)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180582)).ToString().Trim().Replace("'", "''");
+                        totals[IntConstants.GetIndex(48284)] = row[StringTable.GetString(180582)].ToString().Trim().Replace("'", "''");
                         totals[IntConstants.GetIndex(48288)] = StringTable.GetString(13738);
-                        totals[IntConstants.GetIndex(48292)] = RowFieldAccessor.IsNotNull(row, StringTable.GetString(180587)).ToString().Trim().Replace("'", "''");
+                        totals[IntConstants.GetIndex(48292)] = row[StringTable.GetString(180587)].ToString().Trim().Replace("'", "''");
                         totals[IntConstants.GetIndex(48296)] = StringTable.GetString(5400);
                         totals[IntConstants.GetIndex(48300)] = kaoqianrulejb;
                         totals[IntConstants.GetIndex(48304)] = StringTable.GetString(65462);
@@ -458,15 +458,15 @@ namespace DBUtility.WEBEditionName
                         sbselect.Append(string.Concat(totals));
                     }
 
-                    NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sbselect));
+                    DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(sbselect));
                 }
                 i1 += IntConstants.GetIndex(48360);
             }
 
             int countemployee = Holder1212.Invoke(this, DBName);
             string sfrom = StringTable.GetString(180592);
-            mydt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sfrom)), IntConstants.GetIndex(48364));
-            count = RowCounter.CountOf(Holder1342.GetRows(mydt));
+            mydt = DbHelperSQL.getDataBase(DBName).Query(sfrom).Tables[IntConstants.GetIndex(48364)];
+            count = mydt.Rows.Count;
 
             object[] sqlp = new object[IntConstants.GetIndex(48368)];
             sqlp[IntConstants.GetIndex(48372)] = StringTable.GetString(180669);
@@ -477,11 +477,11 @@ namespace DBUtility.WEBEditionName
             sqlp[IntConstants.GetIndex(48396)] = page + pagesize;
             sfrom = string.Concat(sqlp);
 
-            mydt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sfrom)), IntConstants.GetIndex(48400));
+            mydt = DbHelperSQL.getDataBase(DBName).Query(sfrom).Tables[IntConstants.GetIndex(48400)];
 
             sbselect = new StringBuilder();
             sbselect.Append(StringTable.GetString(178632));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sbselect));
+            DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(sbselect));
 
             return mydt;
         }

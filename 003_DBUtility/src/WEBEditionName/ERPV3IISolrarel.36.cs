@@ -24,10 +24,10 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbCountRezord = new StringBuilder();
             bool rnflage = IntConstants.GetIndex(49404) != 0;
             string c = string.Concat(StringTable.GetString(193265), uniqueid, StringTable.GetString(193407), CusercodeT);
-            DataTable dsCountRez = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49408));
-            if (RowCounter.CountOf(Holder1342.GetRows(dsCountRez)) > IntConstants.GetIndex(49412))
+            DataTable dsCountRez = DbHelperSQL.getDataBase(DbName).Query(c).Tables[IntConstants.GetIndex(49408)];
+            if (dsCountRez.Rows.Count > IntConstants.GetIndex(49412))
             {
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dsCountRez), IntConstants.GetIndex(49416)), IntConstants.GetIndex(49420)).ToString()) > IntConstants.GetIndex(49424))
+                if (int.Parse(dsCountRez.Rows[IntConstants.GetIndex(49416)][IntConstants.GetIndex(49420)].ToString()) > IntConstants.GetIndex(49424))
                 {
                     rnflage = IntConstants.GetIndex(49428) != 0;
                 }
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                     arrycom[IntConstants.GetIndex(49536)] = virualname;
                     arrycom[IntConstants.GetIndex(49540)] = StringTable.GetString(22323);
                     sbCountRezord.Append(string.Concat(arrycom));
-                    rnflage = (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbCountRezord)) >= IntConstants.GetIndex(49544) ? IntConstants.GetIndex(49552) : IntConstants.GetIndex(49548)) != 0;
+                    rnflage = (DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(sbCountRezord)) >= IntConstants.GetIndex(49544) ? IntConstants.GetIndex(49552) : IntConstants.GetIndex(49548)) != 0;
                 }
             }
             return rnflage;
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = StringTable.GetString(191077);
             }
             string c = StringConcatenator3.Concat(StringTable.GetString(193787), VirualName);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49556));
+            return DbHelperSQL.getDataBase(DbName).Query(c).Tables[IntConstants.GetIndex(49556)];
         }
         public override DataTable GetDataBy(string virualname, string DbName)
         {
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
             }
             string c = string.Concat(StringTable.GetString(193967), virualname, StringTable.GetString(194078));
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49560));
+            return DbHelperSQL.getDataBase(DbName).Query(c).Tables[IntConstants.GetIndex(49560)];
         }
 
         public override bool UpdateWltdata(Model.Belrator_Register model, string virualname, string DbName)
@@ -165,7 +165,7 @@ namespace DBUtility.WEBEditionName
             int b = SingletonHolder116.ToText(sbSqlEx).IndexOf(StringTable.GetString(64));
             sbSqlEx.Remove(b, IntConstants.GetIndex(49564));
             sbSqlEx.Append(string.Concat(StringTable.GetString(194661), SingletonHolder47.GetValue(model), StringTable.GetString(4546), virualnameT));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSqlEx)) > IntConstants.GetIndex(49568))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(sbSqlEx)) > IntConstants.GetIndex(49568))
             {
                 return IntConstants.GetIndex(49572) != 0;
             }
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = StringTable.GetString(194708);
             }
             string c = string.Concat(StringTable.GetString(194781), VirualName, StringTable.GetString(194949));
-            return int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), c)), IntConstants.GetIndex(49580))), IntConstants.GetIndex(49584)), IntConstants.GetIndex(49588)).ToString());
+            return int.Parse(DbHelperSQL.getDataBase(DbName).Query(c).Tables[IntConstants.GetIndex(49580)].Rows[IntConstants.GetIndex(49584)][IntConstants.GetIndex(49588)].ToString());
         }
         public override bool DelImieInfo(string pcid, string uniqueid, string VirualName,string DbName)
         {
@@ -206,7 +206,7 @@ namespace DBUtility.WEBEditionName
             a[IntConstants.GetIndex(49608)] = VirualName;
             a[IntConstants.GetIndex(49612)] = StringTable.GetString(195092);
             string sbSqlExOther = string.Concat(a);
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(sbSqlExOther)) <= IntConstants.GetIndex(49616))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(sbSqlExOther)) <= IntConstants.GetIndex(49616))
             {
                 return IntConstants.GetIndex(49620) != 0;
             }
@@ -227,7 +227,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sbSqlExOther = string.Concat(StringTable.GetString(195197), VirualName, StringTable.GetString(195278));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sbSqlExOther) <= IntConstants.GetIndex(49628))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(sbSqlExOther) <= IntConstants.GetIndex(49628))
             {
                 return IntConstants.GetIndex(49632) != 0;
             }

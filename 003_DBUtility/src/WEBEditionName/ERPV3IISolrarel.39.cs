@@ -48,12 +48,12 @@ WHERE  ICStockBill.FBillNo=@billnumberid
 WHERE  ICStockBill.FBillNo!= @billnumberid ) t_SelectFBillNo on t_SelectFBillNo.InterID=Icstockbillentry.FlowId
 left join  t_Group on t_Group.FID=ICStockBillentry.FlowId
 WHERE ICStockBill.FBillNo = @billnumberid  )t WHERE  RowNumber between   ((@page-1)*@pageSize+1) and @page*@pageSize and t.FBillNo='" + SqlValue(billnumberid) + "'";
-            DataTable dt = ConnectionFactory.Build(Holder135.Resolve(DBName), sqlcount).Tables[0];
+            DataTable dt = DbHelperSQL.getDataBase(DBName).Query(sqlcount).Tables[0];
             string sql = @"select count(*)
 FROM  dbo.ICStockBillentry with(nolock)
 INNER JOIN  dbo.ICStockBill with(nolock)ON ICStockBill.fInterID=ICStockBillentry.fInterID
 WHERE ICStockBill.FBillNo ='" + SqlValue(billnumberid) + "'";
-            DataTable dtall = ConnectionFactory.Build(Holder135.Resolve(DBName), sql).Tables[0];
+            DataTable dtall = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[0];
             count = Convert.ToInt32(dtall.Rows[0][0].ToString());
             return dt;
         }
@@ -74,11 +74,11 @@ WHERE ICStockBill.FBillNo ='" + SqlValue(billnumberid) + "'";
             // A work table with a name of its own is built on every call, so two users listing bills at once do not share one.
             string billList = "t_WB_BillList_" + Guid.NewGuid().ToString("N");
             string sqlExists = @"select count(*) from sysobjects where name='" + billList + "' and xtype='U'";
-            if (Holder0032.FindColumn(Holder135.Resolve(DBName), sqlExists, 0) == "1")
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(sqlExists, 0)) == "1")
             {
                 strSql = new StringBuilder();
                 strSql.Append(@"drop table " + billList);
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), strSql.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(strSql.ToString());
             }
             strSql = new StringBuilder();
             strSql.Append(@"create table " + billList + "(");
@@ -86,7 +86,7 @@ WHERE ICStockBill.FBillNo ='" + SqlValue(billnumberid) + "'";
             strSql.Append(@"BilIType nvarchar(50),FlowIDOn nvarchar(50),BillGatherName nvarchar(50),CustName nvarchar(50),Adress nvarchar(150),Linker nvarchar(50),Phone nvarchar(50),Remark nvarchar(250),");
             strSql.Append(@"FlowIDCheck nvarchar(50),CloseDate nvarchar(50),ObjectID nvarchar(50),FlowIDFI nvarchar(150),FilingTime nvarchar(50),NodeFlowID nvarchar(150),NodeFlowName nvarchar(150),");
             strSql.Append(@"NodeFlowMark nvarchar(150),NodeFlowIDTo nvarchar(150),EquipName nvarchar(150),PrintTimes nvarchar(50))");
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), strSql.ToString());
+            DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(strSql.ToString());
             string sqlInsert = @"INSERT INTO " + billList + @"(InterID,Number ,ProdOrderNo ,BillType ,BillTypeID ,OID ,OIDItem ,FlowID ,CompleteTime ,Details ,BilIType ,FlowIDOn , BillGatherName ,CustName ,Adress ,Linker ,Phone , Remark ,FlowIDCheck ,CloseDate ,ObjectID,FlowIDFI,FilingTime,NodeFlowID,NodeFlowName,NodeFlowMark,NodeFlowIDTo,EquipName,PrintTimes)
 SELECT a.InterID, a.Number,a.FBillNo as ProdOrderNo,(case when isnull(t5.FName,'')='' then '普通工序' else t5.FName end) as BillType, t5.FId as BillTypeID,t5.FId OID,t5.FId OIDItem,a.flowId as FlowID
 ,convert(nvarchar(100),a.WBStartDate,120) as CompleteTime,case FCheckPass when 1 then '已经完成' else '待完成' end as Details,case when isnull(t5.FName,'')='' then '普通工序' else t5.FName end as BilIType,case when isnull(a.BillNo,'')='' then 'WB_ProcessCnonProdTrans' else a.BillNo end as FlowIDOn, isnull(a.BillNo,'WB_ProcessCnonProdTrans') as BillGatherName
@@ -98,7 +98,7 @@ case when isnull(a.FlowId,'')='' or isnull(a.FlowId,'')='待完成' then 'WB_Pro
 ,isnull((select max(Isnull(r.FPrintTimes,0)) from t_PrintRecord r with(nolock) inner join t_ProdOrder t on t.FId=r.FSourceQueryId where t.FBillNo=v.FBillNo ),0) as PrintTimes
  from ICStockBill v with(nolock) inner join ICStockBillEntry a with(nolock) on a.FInterId=v.FInterID
  inner join t_ProdOrder with(nolock) on t_ProdOrder.FBillNo=v.FBillNo left join t_Base_ExtpropertyItem with(nolock) on t_Base_ExtpropertyItem.FItemId=t_ProdOrder.FClass2 left join t_Dept_Plan t3 with(nolock) on t3.FPlanTransId=t_Base_ExtpropertyItem.FItemId left join t_Stock t4 with(nolock) on t4.FItemID=t_ProdOrder.FStockID left join t_Department t5 with(nolock) on t5.FDeptID=t_ProdOrder.FDeptID left join t_Emp t7 with(nolock) on t7.FItemId=t_ProdOrder.FPlanerID left join t_Equipment t9 with(nolock) on t9.FEquipID=a.FEquipmentID  where cast(FQtyCheckDate  as DATE)=cast(getdate() as DATE) " + sWhere;
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sqlInsert);
+            DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sqlInsert);
             strSql = new StringBuilder();
             strSql.Append(@"select * from (");
             strSql.Append(@"select top " + pageSize + @" InterID,Number,ProdOrderNo,BillType,BillTypeID,OID,OIDItem,FlowID,CompleteTime,Details,");
@@ -112,10 +112,10 @@ case when isnull(a.FlowId,'')='' or isnull(a.FlowId,'')='待完成' then 'WB_Pro
             strSql.Append(@" order by cast(CompleteTime as DateTime) desc");
             strSql.Append(@") t order by cast(CompleteTime as DateTime) desc");
             string sqlCount = "select InterID from " + billList;
-            DataTable dtcunt = ConnectionFactory.Build(Holder135.Resolve(DBName), sqlCount).Tables[0];
+            DataTable dtcunt = DbHelperSQL.getDataBase(DBName).Query(sqlCount).Tables[0];
             recordCount = dtcunt.Rows.Count;
-            DataTable result = ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString()).Tables[0];
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), "drop table " + billList);
+            DataTable result = DbHelperSQL.getDataBase(DBName).Query(strSql.ToString()).Tables[0];
+            DbHelperSQL.getDataBase(DBName).ExecuteNonQuery("drop table " + billList);
             return result;
         }
 
@@ -131,7 +131,7 @@ left join t_PrintRecord t7 on t7.FSourceQueryId=t6.FId and t7.FClassType=0
 full join t_SelTran t4 on t7.FClassTypeID=t4.FInterID
 inner join t_Department t5 on t5.FDeptID=t4.FOrgBillTypeID
 where 1=1 order by ISNULL(t5.FCode,'')+'_'+t4.FName ASC";
-            return ConnectionFactory.Build(Holder135.Resolve(DBName), sSql).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(sSql).Tables[0];
         }
 
         //获取生产单明细
@@ -146,7 +146,7 @@ left join t_PrintRecord t7 on t7.FSourceQueryId=t6.FId and t7.FClassType=0
 full join t_SelTran t4 on t7.FClassTypeID=t4.FInterID
 inner join t_Department t5 on t5.FDeptID=t4.FOrgBillTypeID
 )t order by t.FIndexName asc";
-            return ConnectionFactory.Build(Holder135.Resolve(DbName), strSql).Tables[0];
+            return DbHelperSQL.getDataBase(DbName).Query(strSql).Tables[0];
         }
 
         //生产单设置上下移动
@@ -158,7 +158,7 @@ inner join t_Department t5 on t5.FDeptID=t4.FOrgBillTypeID
 
                 strSql.Append(@"update t_Extproperty set FOrder=" + (Utils.ObjToInt(Sort) - 1) + " where FBillType= '" + SqlValue(Num) + "'");
                 strSql.Append(@"update t_Extproperty set FOrder=" + (Utils.ObjToInt(Sorton) + 1) + " where FBillType= '" + SqlValue(Numon) + "'");
-                if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strSql.ToString()) > 0) return true;
+                if (DbHelperSQL.getDataBase(DBName).ExecuteSql(strSql.ToString()) > 0) return true;
                 else return false;
             }
             return false;
@@ -168,7 +168,7 @@ inner join t_Department t5 on t5.FDeptID=t4.FOrgBillTypeID
         public override bool UpdatSetIsHide(string isHide, string BillName, string DBName)
         {
             string sSql = @"update dbo.t_Extproperty set FIsShow='" + SqlValue(isHide) + "' where FBillType = '" + SqlValue(BillName) + "'";
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sSql) > 0) return true;
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(sSql) > 0) return true;
             else return false;
         }
 
@@ -182,7 +182,7 @@ inner join t_Department t5 on t5.FDeptID=t4.FOrgBillTypeID
             }
 
             string strSql = @"SELECT a.FBillNo as Number,a.FInterID,b.FName as SourceName,c.FName as IndexName,'http://'+CONVERT(varchar(100), ISNULL(b.FItemTypeID,'')) +'/Download_File_'+cast(a.FInterID as nvarchar(20))+'/'+t1.FItemValue as Img FROM t_jzcol a left join t_jzcol t1 on a.FInterID=t1.FParentId left join t_Extproperty b on a.FBillType=b.FId left join t_Extpropertytype c on c.FInterID=a.FBillType WHERE isnull(b.FItemTypeID,'')!='' and a.FBillNO='" + SqlValue(Billid) + @"'" + sType + @"";
-            return ConnectionFactory.Build(Holder135.Resolve(DBName), strSql).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[0];
         }
 
         //设置节假日保存
@@ -191,21 +191,21 @@ inner join t_Department t5 on t5.FDeptID=t4.FOrgBillTypeID
             string strSQl = @"if not exists(select * from t_PositionAttendance where FAttendanceDate ='" + SqlValue(KaoqinDate) + "' and FType='" + SqlValue(type) + "') ";
             strSQl += @"insert into t_PositionAttendance(FAttendanceDate,FType,FEndDate) values('" + SqlValue(KaoqinDate) + "','" + SqlValue(type) + "','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
 
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strSQl);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strSQl);
         }
 
         //设置节假日查询
         public override DataTable GetHolidayList(string aType, string DBName)
         {
             string sqlCount = @"select 0 as RowNumber,ROW_NUMBER() OVER (ORDER BY FAttendanceID asc) AS FIndex,FAttendanceID as FNumber,'0' as IsCheckOne,* from t_PositionAttendance";
-            return ConnectionFactory.Build(Holder135.Resolve(DBName), sqlCount).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(sqlCount).Tables[0];
         }
 
         //删除节假日
         public override int DelHolidayData(string num, string DBName)
         {
             string strSQL = @"delete t_PositionAttendance where FAttendanceID = '" + SqlValue(num) + "'";
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strSQL);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strSQL);
         }
     }
 }

@@ -57,11 +57,11 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder tempSql = new StringBuilder();
             string checkSql = Support.StringTable.GetString(223405);
-            if (Support.Holder0032.FindColumn(Support.Holder135.Resolve(DBName), checkSql, Support.IntConstants.GetIndex(50260)) == Support.StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(checkSql, Support.IntConstants.GetIndex(50260))) == Support.StringTable.GetString(12982))
             {
                 tempSql = new StringBuilder();
                 tempSql.Append(Support.StringTable.GetString(223510));
-                Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(tempSql));
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(Support.SingletonHolder116.ToText(tempSql));
             }
 
             tempSql = new StringBuilder();
@@ -69,14 +69,14 @@ namespace DBUtility.WEBEditionName
             {
                 tempSql.Append(Support.StringTable.GetString(partId));
             }
-            Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(tempSql));
+            DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(Support.SingletonHolder116.ToText(tempSql));
 
             string insertSql = Support.StringConcatenator3.Concat(Support.StringTable.GetString(224557), Support.SingletonHolder116.ToText(asbSql));
-            Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), insertSql);
+            DbHelperSQL.getDataBase(DBName).Query(insertSql);
 
             string sql = Support.StringTable.GetString(224979);
-            DataTable result = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(50268));
-            count = int.Parse(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(result), Support.IntConstants.GetIndex(50272)), Support.IntConstants.GetIndex(50276)).ToString());
+            DataTable result = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[Support.IntConstants.GetIndex(50268)];
+            count = int.Parse(result.Rows[Support.IntConstants.GetIndex(50272)][Support.IntConstants.GetIndex(50276)].ToString());
 
             object[] pageParts = new object[Support.IntConstants.GetIndex(50280)];
             pageParts[Support.IntConstants.GetIndex(50284)] = Support.StringTable.GetString(183997);
@@ -86,7 +86,7 @@ namespace DBUtility.WEBEditionName
             pageParts[Support.IntConstants.GetIndex(50300)] = Support.StringTable.GetString(225450);
             sql = string.Concat(pageParts);
 
-            result = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(sql))), Support.IntConstants.GetIndex(50304));
+            result = DbHelperSQL.getDataBase(DBName).Query(Support.SingletonHolder116.ToText(sql)).Tables[Support.IntConstants.GetIndex(50304)];
             return result;
         }
 
@@ -94,7 +94,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = string.Concat(Support.StringTable.GetString(609587), EscapeSqlLiteral(typeId), Support.StringTable.GetString(3626));
 
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sql)), Support.IntConstants.GetIndex(50308));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[Support.IntConstants.GetIndex(50308)];
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = Support.StringTable.GetString(225679);
 
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), sql) > Support.IntConstants.GetIndex(50312);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) > Support.IntConstants.GetIndex(50312);
         }
     }
 }

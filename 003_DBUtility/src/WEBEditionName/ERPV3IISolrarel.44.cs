@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
                 object isWash = (char)IntConstants.GetIndex(51156);
                 now = DateTime.Now;
                 insertSql = SqlFormatter.Format(ruleFormat, billType, isWash, DateFormatter.Format(ref now));
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(insertSql);
             }
             else
             {
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                 paraValues[dateIndex] = DateFormatter.Format(ref now);
 
                 insertSql = string.Format(insertFormat, paraValues);
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(insertSql);
             }
         }
         /// <summary>
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                 object isWash = (char)IntConstants.GetIndex(51184);
                 now = DateTime.Now;
                 insertSql = SqlFormatter.Format(ruleFormat, billType, isWash, DateFormatter.Format(ref now));
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(insertSql);
             }
             else
             {
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
                 paraValues[dateIndex] = DateFormatter.Format(ref now);
 
                 insertSql = string.Format(insertFormat, paraValues);
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), insertSql);
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(insertSql);
             }
         }
     #endregion
@@ -108,19 +108,19 @@ namespace DBUtility.WEBEditionName
                         strSql = StringConcatenator3.Concat(strSql, SharedSlot088.FormatParam(StringTable.GetString(61451), EscapeSqlText(s)));
                     }
                 }
-                DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51300));
+                DataTable dt = DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(51300)];
                 string shopNos = string.Empty;
-                for (int i = IntConstants.GetIndex(51304); i < RowCounter.CountOf(Holder1342.GetRows(dt)); i += IntConstants.GetIndex(51328))
+                for (int i = IntConstants.GetIndex(51304); i < dt.Rows.Count; i += IntConstants.GetIndex(51328))
                 {
                     string insertFormat = StringTable.GetString(248821);
                     object[] paraValues = new object[IntConstants.GetIndex(51308)];
                     paraValues[IntConstants.GetIndex(51312)] = EscapeSqlText(billNid);
-                    paraValues[IntConstants.GetIndex(51316)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(29112));
-                    paraValues[IntConstants.GetIndex(51320)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(29095));
-                    paraValues[IntConstants.GetIndex(51324)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), i), StringTable.GetString(248932));
+                    paraValues[IntConstants.GetIndex(51316)] = dt.Rows[i][StringTable.GetString(29112)];
+                    paraValues[IntConstants.GetIndex(51320)] = dt.Rows[i][StringTable.GetString(29095)];
+                    paraValues[IntConstants.GetIndex(51324)] = dt.Rows[i][StringTable.GetString(248932)];
                     shopNos = StringConcatenator3.Concat(shopNos, string.Format(insertFormat, paraValues));
                 }
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), shopNos) > IntConstants.GetIndex(51332);
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(shopNos) > IntConstants.GetIndex(51332);
             }
             catch
             {
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder insertSql = new StringBuilder();
             string tableExist = StringTable.GetString(239254);
-            if (Gorse.EscapeText(Holder135.Resolve(DBName), tableExist).ToString() == StringTable.GetString(12982))
+            if (DbHelperSQL.getDataBase(DBName).GetSingle(tableExist).ToString() == StringTable.GetString(12982))
             {
                 return IntConstants.GetIndex(51212) != 0;
             }
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
             insertSql.Append(StringTable.GetString(239602));
             insertSql.Append(StringTable.GetString(239691));
             insertSql.Append(StringTable.GetString(239778));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(insertSql));
+            DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(insertSql));
             return IntConstants.GetIndex(51216) != 0;
         }
 
@@ -179,8 +179,8 @@ namespace DBUtility.WEBEditionName
             }
             string strSql = SqlFormatter.Format(StringTable.GetString(240184), strWhere, (object)(page + IntConstants.GetIndex(51220)), (object)(page + pageSize));
             string strSql2 = SharedSlot088.FormatParam(StringTable.GetString(244116), strWhere);
-            counts = (int)Gorse.EscapeText(Holder135.Resolve(DBName), strSql2);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51224));
+            counts = (int)DbHelperSQL.getDataBase(DBName).GetSingle(strSql2);
+            return DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(51224)];
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace DBUtility.WEBEditionName
             sqlRuleStr = string.Concat(sqlRuleStr, StringTable.GetString(248186), Id, StringTable.GetString(22679));
             sqlRuleStr = string.Concat(sqlRuleStr, StringTable.GetString(248293), Id, StringTable.GetString(22679));
             sqlRuleStr = string.Concat(sqlRuleStr, StringTable.GetString(248402), Id, StringTable.GetString(22679));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlRuleStr) <= IntConstants.GetIndex(51252))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlRuleStr) <= IntConstants.GetIndex(51252))
             {
                 return IntConstants.GetIndex(51256) != 0;
             }
@@ -216,7 +216,7 @@ namespace DBUtility.WEBEditionName
         {
             string strSql = string.Concat(StringTable.GetString(248511), EscapeSqlText(type), StringTable.GetString(248657));
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51264));
+            return DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(51264)];
 
         }
 
@@ -236,9 +236,9 @@ namespace DBUtility.WEBEditionName
             }
             string strSql = SqlFormatter.Format(StringTable.GetString(248945), (object)(page + IntConstants.GetIndex(51340)), (object)(page + pagesize), billNid);
             string billSql = SharedSlot088.FormatParam(StringTable.GetString(250307), billNid);
-            count = (int)Gorse.EscapeText(Holder135.Resolve(DBName), billSql);
+            count = (int)DbHelperSQL.getDataBase(DBName).GetSingle(billSql);
             //获取单据信息
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(51344));
+            return DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(51344)];
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace DBUtility.WEBEditionName
         {
             string delPromoBtype = InstanceHolder012.FormatCommand(StringTable.GetString(251057), EscapeSqlText(btypeid), EscapeSqlText(billnumberId));
 
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), delPromoBtype) <= IntConstants.GetIndex(51348))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(delPromoBtype) <= IntConstants.GetIndex(51348))
             {
                 return IntConstants.GetIndex(51352) != 0;
             }

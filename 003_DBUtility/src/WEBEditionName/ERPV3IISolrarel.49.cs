@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             // One ERP_PType row is written for every ERP_BType row of this bill, so duplicates in
             // ERP_BType give duplicate rows here.
             string sqlstr = " select exbnumberid,exjstbid from ERP_BType where BillNumberID='" + SqlText(BillNumberID) + "'";
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr)), 0);
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, 0);
             if (dt.Rows.Count > 0)
             {
                 sqlstr = string.Empty;
@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
                     existbnumberid = Convert.ToString(dt.Rows[i]["exbnumberid"]);
 
                     string sqlstrbnumber = "select SheetNo,exconsignsumcode from ERP_Sheet where BillNumberID='" + SqlText(existbnumberid) + "'";
-                    DataTable dtbnumber = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstrbnumber)), 0);
+                    DataTable dtbnumber = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstrbnumber).Tables, 0);
                     // When no sheet is found, exdh and exconsignsumcode are left empty.
                     if (dtbnumber.Rows.Count > 0)
                     {
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
             // The header check reads ERP_PType, so InsertPtype must have written this bill first,
             // or the bill is flagged as failed.
             string exbnumber = "select top 1 BillNumberID from ERP_PType where BillNumberID='" + SqlText(billNumberID) + "'";
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), exbnumber)), 0);
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(exbnumber).Tables, 0);
             exbnumber = string.Empty;
             if (dt.Rows.Count > 0)
             {
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             // row.
             string exdh = "select top 1 exdh from ERP_StockInBill where BillNumberID='" + SqlText(billNumberID) + "'";
 
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), exdh)), 0);
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(exdh).Tables, 0);
             exdh = string.Empty;
             if (dt.Rows.Count > 0)
             {
@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
             string existbnumberid = string.Empty;
             // This follows the same pattern as InsertStock, on ERP_ExchangeInBill.
             string exdh = "select top 1 exdh from ERP_ExchangeInBill where BillNumberID='" + SqlText(billNumberID) + "'";
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), exdh)), 0);
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(exdh).Tables, 0);
             exdh = string.Empty;
             if (dt.Rows.Count > 0)
             {
@@ -185,7 +185,7 @@ namespace DBUtility.WEBEditionName
             string sql = "select top 1 * from ERP_ExchangeInBill";
             // When the first row of ERP_ExchangeInBill reads back as empty, the column changes are
             // skipped and the method still returns true.
-            if (Convert.ToString(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)) == string.Empty)
+            if (Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql)) == string.Empty)
             {
                 return true;
             }
@@ -217,7 +217,7 @@ namespace DBUtility.WEBEditionName
 
             // The number of affected rows is not checked; the method always returns true once the
             // batch has run.
-            int col = Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sb.ToString());
+            int col = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sb.ToString());
 
             return true;
         }

@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
                     }
                 }
                 string fieldValue2 = string.Format(DataAccessHelpers.ResourceStrings.GetString(614409), str2);
-                DataTable tableData = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue2)), 0);
+                DataTable tableData = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(fieldValue2).Tables, 0);
                 if (tableData.Rows.Count > 0 && tableData != null)
                 {
                     string fieldValue3 = string.Empty;
@@ -71,8 +71,8 @@ namespace DBUtility.WEBEditionName
             }
     
             string SQL1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(281718), page + 1, page + pagesize);
-            count = Convert.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(282468)));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SQL1)), 0);
+            count = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(DataAccessHelpers.ResourceStrings.GetString(282468)));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SQL1).Tables, 0);
         }
 
         public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
@@ -106,8 +106,8 @@ namespace DBUtility.WEBEditionName
             }
             string SQL = string.Format(DataAccessHelpers.ResourceStrings.GetString(282868), str, page + 1, page + pageSize);
             string str3 = string.Format(DataAccessHelpers.ResourceStrings.GetString(286920), str);
-            counts = Convert.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str3));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SQL)), 0);
+            counts = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(str3));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SQL).Tables, 0);
         }
 
         public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)

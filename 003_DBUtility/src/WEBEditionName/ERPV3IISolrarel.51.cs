@@ -64,11 +64,11 @@ namespace DBUtility.WEBEditionName
                 }
                 kq1 = StringTable.GetString(195092);
                 DataTable Kqtemp = DataQueryRunner.Query(this, StringTable.GetString(14008), minDate, DBName);
-                if (RowCounter.CountOf(Holder1342.GetRows(Kqtemp)) > IntConstants.GetIndex(52696))
+                if (Kqtemp.Rows.Count > IntConstants.GetIndex(52696))
                 {
-                    for (int i = IntConstants.GetIndex(52700); i < RowCounter.CountOf(Holder1342.GetRows(Kqtemp)); i += IntConstants.GetIndex(52704))
+                    for (int i = IntConstants.GetIndex(52700); i < Kqtemp.Rows.Count; i += IntConstants.GetIndex(52704))
                     {
-                        kq1 = string.Concat(kq1, StringTable.GetString(293238), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Kqtemp), i), StringTable.GetString(293277)).ToString(), StringTable.GetString(151464));
+                        kq1 = string.Concat(kq1, StringTable.GetString(293238), Kqtemp.Rows[i][StringTable.GetString(293277)].ToString(), StringTable.GetString(151464));
                     }
                 }
             }
@@ -97,11 +97,11 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder sqlLog = new StringBuilder();
             string sqlTempLogName = StringTable.GetString(300259);
-            if (Gorse.EscapeText(Holder135.Resolve(DBName), sqlTempLogName).ToString() == StringTable.GetString(12982))
+            if (DbHelperSQL.getDataBase(DBName).GetSingle(sqlTempLogName).ToString() == StringTable.GetString(12982))
             {
                 sqlLog = new StringBuilder();
                 sqlLog.Append(StringTable.GetString(300372));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlLog));
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(sqlLog));
             }
 
             sqlLog = new StringBuilder();
@@ -123,19 +123,19 @@ namespace DBUtility.WEBEditionName
             sqlLog.Append(StringTable.GetString(301200));
             sqlLog.Append(StringTable.GetString(301251));
             sqlLog.Append(StringTable.GetString(301314));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlLog));
+            DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(sqlLog));
 
             string sqlResult = StringConcatenator3.Concat(StringTable.GetString(301375), sql);
-            ConnectionFactory.Build(Holder135.Resolve(DBName), sqlResult);
+            DbHelperSQL.getDataBase(DBName).Query(sqlResult);
 
             string sqlLog2 = StringTable.GetString(301807);
-            DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlLog2)), IntConstants.GetIndex(52732));
+            DataTable dataTable = DbHelperSQL.getDataBase(DBName).Query(sqlLog2).Tables[IntConstants.GetIndex(52732)];
 
-            recordCount = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(52736)), IntConstants.GetIndex(52740)).ToString());
+            recordCount = int.Parse(dataTable.Rows[IntConstants.GetIndex(52736)][IntConstants.GetIndex(52740)].ToString());
 
             sqlLog2 = InstanceHolder012.FormatCommand(StringTable.GetString(301876), page + IntConstants.GetIndex(52744), page + pageSize);
 
-            DataTable dataTable1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlLog2))), IntConstants.GetIndex(52748));
+            DataTable dataTable1 = DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(sqlLog2)).Tables[IntConstants.GetIndex(52748)];
 
             return dataTable1;
         }
@@ -194,11 +194,11 @@ namespace DBUtility.WEBEditionName
                 }
                 kq1 = StringTable.GetString(195092);
                 DataTable Kqtemp = DataQueryRunner.Query(this, StringTable.GetString(14008), minDate, DBName);
-                if (RowCounter.CountOf(Holder1342.GetRows(Kqtemp)) > IntConstants.GetIndex(52772))
+                if (Kqtemp.Rows.Count > IntConstants.GetIndex(52772))
                 {
-                    for (int i = IntConstants.GetIndex(52776); i < RowCounter.CountOf(Holder1342.GetRows(Kqtemp)); i += IntConstants.GetIndex(52780))
+                    for (int i = IntConstants.GetIndex(52776); i < Kqtemp.Rows.Count; i += IntConstants.GetIndex(52780))
                     {
-                        kq1 = string.Concat(kq1, StringTable.GetString(293238), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(Kqtemp), i), StringTable.GetString(293277)).ToString(), StringTable.GetString(151464));
+                        kq1 = string.Concat(kq1, StringTable.GetString(293238), Kqtemp.Rows[i][StringTable.GetString(293277)].ToString(), StringTable.GetString(151464));
                     }
                 }
             }
@@ -225,7 +225,7 @@ namespace DBUtility.WEBEditionName
             sqlArgs[IntConstants.GetIndex(52800)] = kq1;
             sql = string.Format(StringTable.GetString(302784), sqlArgs);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(52804));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(52804)];
         }
 
         private static string QuoteSql(string value)

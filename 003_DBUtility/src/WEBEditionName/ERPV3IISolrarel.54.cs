@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                 StringBuilder SbVisibility = new StringBuilder();
                 SbVisibility.Append(string.Concat(StringTable.GetString(315886), safeUserid, StringTable.GetString(39298)));
 
-                string DbtVisibility = Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(SbVisibility), IntConstants.GetIndex(53348));
+                string DbtVisibility = System.Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(SingletonHolder116.ToText(SbVisibility), IntConstants.GetIndex(53348)));
                 if (DbtVisibility == StringTable.GetString(14008))
                 {
                     string[] parts = new string[IntConstants.GetIndex(53352)];
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), visibility)), IntConstants.GetIndex(53560));
+            return DbHelperSQL.getDataBase(DBName).Query(visibility).Tables[IntConstants.GetIndex(53560)];
         }
     }
 }

@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             string sqlUserId = EscapeSqlLiteral(UserId);
 
             //创建表
-            DataTable dt2 = SharedSlot139.CreateTable();
+            DataTable dt2 = new DataTable();
             //加列
             DataAccessInitializer.BuildColumns(dt2);
 
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string QuerySql = string.Concat(StringTable.GetString(316392), sqlUserId, StringTable.GetString(39298));
-                string queryMode = Holder0032.FindColumn(Holder135.Resolve(DBName), QuerySql, IntConstants.GetIndex(53644));
+                string queryMode = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(QuerySql, IntConstants.GetIndex(53644)));
 
                 if (queryMode == StringTable.GetString(14008))
                 {
@@ -235,7 +235,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return InstanceHolder099.Build(Holder135.Resolve(DBName), strsql, dt2);
+            return DbHelperSQL.getDataBase(DBName).QueryDataTable(strsql, dt2);
         }
     }
 }

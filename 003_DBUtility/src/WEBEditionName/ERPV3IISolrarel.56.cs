@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
            else
            {
                string strSql = string.Concat(StringTable.GetString(319631), EscapeSql(userid), StringTable.GetString(39298));
-               string c = Holder0032.FindColumn(Holder135.Resolve(DBName), strSql, IntConstants.GetIndex(54064));
+               string c = System.Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(strSql, IntConstants.GetIndex(54064)));
                if (c == StringTable.GetString(14008))
                {               
                    string[] key = new string[IntConstants.GetIndex(54068)];
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
                
            }
 
-           return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strsql)), IntConstants.GetIndex(54276));
+           return DbHelperSQL.getDataBase(DBName).Query(strsql).Tables[IntConstants.GetIndex(54276)];
        }
        #endregion
         #region 商品权限
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
            parameters[IntConstants.GetIndex(54292)] = ParameterFactory.Create(StringTable.GetString(40009), pcode);
            parameters[IntConstants.GetIndex(54296)] = ParameterFactory.Create(StringTable.GetString(40028), zt);
            parameters[IntConstants.GetIndex(54300)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-           bool boolReturnValue  = Ivy.RunProcedure(Holder135.Resolve(DBName), StringTable.GetString(319918), parameters);
+           bool boolReturnValue  = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(319918), parameters) != 0;
            return IntConstants.GetIndex(54304);
        }
        #endregion
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
            parameters[IntConstants.GetIndex(54320)] = ParameterFactory.Create(StringTable.GetString(40009), atypeid);
            parameters[IntConstants.GetIndex(54324)] = ParameterFactory.Create(StringTable.GetString(40028), zt);
            parameters[IntConstants.GetIndex(54328)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-           bool boolReturnValue  = Ivy.RunProcedure(Holder135.Resolve(DBName), StringTable.GetString(319918), parameters);
+           bool boolReturnValue  = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(319918), parameters) != 0;
            return IntConstants.GetIndex(54332);
        }
        #endregion
@@ -174,7 +174,7 @@ namespace DBUtility.WEBEditionName
            parameters[IntConstants.GetIndex(54348)] = ParameterFactory.Create(StringTable.GetString(40009), pcode);
            parameters[IntConstants.GetIndex(54352)] = ParameterFactory.Create(StringTable.GetString(40028), zt);
            parameters[IntConstants.GetIndex(54356)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-           bool boolReturnValue = Ivy.RunProcedure(Holder135.Resolve(DBName), StringTable.GetString(319918), parameters);
+           bool boolReturnValue = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(319918), parameters) != 0;
            return IntConstants.GetIndex(54360);
        }
        #endregion 
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
            StringBuilder sql = new StringBuilder();
            sql.Append(string.Concat(StringTable.GetString(319975), strWhere, StringTable.GetString(53330)));
 
-           return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(54364));
+           return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(sql)).Tables[IntConstants.GetIndex(54364)];
        }
 
        public override int DeleteCopyRights(string loginid, string fromid, string DBName)
@@ -203,7 +203,7 @@ namespace DBUtility.WEBEditionName
            key[IntConstants.GetIndex(54384)] = EscapeSql(fromid);
            key[IntConstants.GetIndex(54388)] = StringTable.GetString(75);
            strSql.Append(string.Concat(key));
-           return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql));
+           return DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(sql));
        }
        #endregion
     }

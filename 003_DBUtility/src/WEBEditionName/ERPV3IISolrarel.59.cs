@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(329259), inBtype);
-            DataTable dtBill = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(55016));
+            DataTable dtBill = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(55016));
             if (dtBill != null)
             {
                 if (dtBill.Rows.Count > 0)
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sbSQL = new StringBuilder();
             string TableName = DataAccessHelpers.ResourceStrings.GetString(330822);
-            if (Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), TableName).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982))
+            if (DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(TableName).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982))
             {
                 return false;
             }
@@ -132,8 +132,8 @@ namespace DBUtility.WEBEditionName
             bool isTableExts = this.IsTableExtHttpPromoPtype(DBName);
             string getHttpPtypeSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(331691), page + DataAccessHelpers.IntConstants.GetIndex(55096), page + pagesize, billNid);
             string hphCount = string.Format(DataAccessHelpers.ResourceStrings.GetString(332611), billNid);
-            count = (int)Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), hphCount);
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), getHttpPtypeSql)), DataAccessHelpers.IntConstants.GetIndex(55100));
+            count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(hphCount);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(getHttpPtypeSql).Tables, DataAccessHelpers.IntConstants.GetIndex(55100));
         }
 
 
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
         public override bool BoolHttpBillBtype(string billnumberId, string DBName)
         {
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(333448), billnumberId);
-            return Convert.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)) > 0;
+            return Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql)) > 0;
         }
 
         public override bool SaveAddHttpBill(string billnumberId, string httpBillName, string btypeid, string staDate, string endDate, string LoginID, string DBName)

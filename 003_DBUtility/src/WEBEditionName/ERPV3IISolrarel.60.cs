@@ -51,10 +51,9 @@ namespace DBUtility.WEBEditionName
         public override bool IsHaveDealersData(string DbName)
         {
             string sql = DataAccessHelpers.ResourceStrings.GetString(339808);
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(
-                    Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                        DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)),
-                    DataAccessHelpers.IntConstants.GetIndex(55240)))) >
+            if (DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(
+                    DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
+                    DataAccessHelpers.IntConstants.GetIndex(55240)).Rows) >
                 DataAccessHelpers.IntConstants.GetIndex(55244))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(55248) != 0;
@@ -87,8 +86,7 @@ namespace DBUtility.WEBEditionName
 
 
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)),
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
                 DataAccessHelpers.IntConstants.GetIndex(55256));
         }
 
@@ -114,8 +112,7 @@ namespace DBUtility.WEBEditionName
                 VirualName,
                 DataAccessHelpers.ResourceStrings.GetString(340310));
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)),
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
                 DataAccessHelpers.IntConstants.GetIndex(55260));
         }
 
@@ -199,8 +196,7 @@ namespace DBUtility.WEBEditionName
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(340454),
                 theVirtualName, DataAccessHelpers.ResourceStrings.GetString(193116));
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)),
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
                 DataAccessHelpers.IntConstants.GetIndex(55380));
         }
 
@@ -219,16 +215,12 @@ namespace DBUtility.WEBEditionName
 
             DataTable dtUser =
                 DataAccessHelpers.DataTableQuery.Wrap(
-                    Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                        DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)),
+                    DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
                     DataAccessHelpers.IntConstants.GetIndex(55388));
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dtUser)) >
+            if (DataAccessHelpers.IntComparer.CountOf(dtUser.Rows) >
                 DataAccessHelpers.IntConstants.GetIndex(55392))
             {
-                if (int.Parse(Support.ColumnAccessor.ReadValue(
-                            Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dtUser),
-                                DataAccessHelpers.IntConstants.GetIndex(55396)),
-                            DataAccessHelpers.IntConstants.GetIndex(55400)).ToString()) >
+                if (int.Parse(dtUser.Rows[DataAccessHelpers.IntConstants.GetIndex(55396)][DataAccessHelpers.IntConstants.GetIndex(55400)].ToString()) >
                     DataAccessHelpers.IntConstants.GetIndex(55404))
                 {
                     flag = DataAccessHelpers.IntConstants.GetIndex(55408) != 0;
@@ -296,8 +288,7 @@ namespace DBUtility.WEBEditionName
 
             return
                 DataAccessHelpers.DataTableQuery.Wrap(
-                    Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                        DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)),
+                    DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
                     DataAccessHelpers.IntConstants.GetIndex(55528));
         }
     }

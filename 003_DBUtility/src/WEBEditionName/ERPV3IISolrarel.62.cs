@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDataByDate(string contion, string DbName)
         {
             string cmdText = Support.StringConcatenator3.Concat(Support.StringTable.GetString(344095), contion);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), cmdText)), Support.IntConstants.GetIndex(55716));
+            return DbHelperSQL.getDataBase(DbName).Query(cmdText).Tables[Support.IntConstants.GetIndex(55716)];
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetImgType(string DbName)
         {
             string cmdText = Support.StringTable.GetString(344451);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), cmdText)), Support.IntConstants.GetIndex(55720));
+            return DbHelperSQL.getDataBase(DbName).Query(cmdText).Tables[Support.IntConstants.GetIndex(55720)];
         }
     }
 }

@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
             type_Array[4] = StringTable.GetString(347946);
             string sql = string.Concat(type_Array);
 
-            DataTable Data = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), 0);
+            DataTable Data = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[0];
 
 
             StringBuilder strsql = new StringBuilder();
@@ -46,11 +46,11 @@ namespace DBUtility.WEBEditionName
 
             string sql_DaShang = StringTable.GetString(345800);
 
-            if (Holder0032.FindColumn(Holder135.Resolve(DbName), sql_DaShang, IntConstants.GetIndex(55924)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(sql_DaShang, IntConstants.GetIndex(55924))) == StringTable.GetString(12982))
             {
                 strWhere = new StringBuilder();
                 strWhere.Append(StringTable.GetString(345905));
-                int isExist = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strWhere.ToString());
+                int isExist = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strWhere.ToString());
             }
 
             strWhere = new StringBuilder();
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
             strWhere.Append(StringTable.GetString(129560));
             strWhere.Append(StringTable.GetString(346256));
             strWhere.Append(StringTable.GetString(346311));
-            int qr = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strWhere.ToString());
+            int qr = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strWhere.ToString());
 
             strWhere = new StringBuilder();
             if (Data.Rows.Count > 0)
@@ -87,16 +87,16 @@ namespace DBUtility.WEBEditionName
                         + EscapeSql(row[StringTable.GetString(346620)].ToString()) + StringTable.GetString(13738)
                         + EscapeSql(eTypeid) + StringTable.GetString(97044));
                 }
-                int isInsert = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strWhere.ToString());
+                int isInsert = DbHelperSQL.getDataBase(DbName).ExecuteSql(strWhere.ToString());
             }
 
             strWhere = new StringBuilder();
             strWhere.Append(StringTable.GetString(348069));
-            int isExist1 = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strWhere.ToString());
+            int isExist1 = DbHelperSQL.getDataBase(DbName).ExecuteSql(strWhere.ToString());
 
             strWhere = new StringBuilder();
             strWhere.Append(StringTable.GetString(346999));
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), strWhere.ToString())), 0);
+            DataTable dt = DbHelperSQL.getDataBase(DbName).Query(strWhere.ToString()).Tables[0];
 
             //读取记录  转换数据模型
             List<Belrator_UpimageModel> copyList = new List<Belrator_UpimageModel>();
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
                             model.HandorOn = dt.Rows[i][StringTable.GetString(347072)].ToString();
                             model.ImgName = dt.Rows[i][StringTable.GetString(346654)].ToString() + StringTable.GetString(347083) + dt.Rows[i][StringTable.GetString(149157)].ToString();
                             string sql_image = StringTable.GetString(347102) + dt.Rows[i][StringTable.GetString(149157)].ToString() + StringTable.GetString(347179);
-                            DataTable listtb = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql_image)), 0);
+                            DataTable listtb = DbHelperSQL.getDataBase(DbName).Query(sql_image).Tables[0];
                             var List = new List<Belrator_UpimageDetaModel>();
                             Belrator_UpimageDetaModel upImage_Model = null;
                             if (listtb != null)
@@ -144,7 +144,7 @@ namespace DBUtility.WEBEditionName
 
             strWhere = new StringBuilder();
             strWhere.Append(StringTable.GetString(345905));
-            int isUpdate = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strWhere.ToString());
+            int isUpdate = DbHelperSQL.getDataBase(DbName).ExecuteSql(strWhere.ToString());
             return copyList;
         }
         #endregion

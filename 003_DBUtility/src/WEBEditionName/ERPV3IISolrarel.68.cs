@@ -23,18 +23,18 @@ namespace DBUtility.WEBEditionName
 
             // When the column lookup does not match the expected value, four statements run first,
             // so every later query in this call sees their result.
-            if (!DataAccessHelpers.StringEquality.AreEqual(Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), SingletonHolder116.ToText(stockSearch), DataAccessHelpers.IntConstants.GetIndex(56648)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (!DataAccessHelpers.StringEquality.AreEqual(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).GetSingle(SingletonHolder116.ToText(stockSearch), DataAccessHelpers.IntConstants.GetIndex(56648))), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 whereStringList = DataAccessHelpers.StringBuilderFactory.Create();
                 DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(354837));
                 DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(354914));
                 DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(354991));
                 DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(355056));
-                SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), SingletonHolder116.ToText(whereStringList));
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(SingletonHolder116.ToText(whereStringList));
             }
 
             string goodssearch = DataAccessHelpers.ResourceStrings.GetString(355109);
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), goodssearch)), DataAccessHelpers.IntConstants.GetIndex(56652));
+            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(goodssearch).Tables, DataAccessHelpers.IntConstants.GetIndex(56652));
             // Both filters start empty, so an empty argument adds no condition and an all-empty
             // call queries without filters.
             string freeSummary = string.Empty;
@@ -42,9 +42,9 @@ namespace DBUtility.WEBEditionName
             string whereString;
             DataTable countTable;
 
-            if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56656))
+            if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(56656))
             {
-                string configValue = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56660)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString();
+                string configValue = dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56660)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString();
                 char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(56664)];
                 separators[DataAccessHelpers.IntConstants.GetIndex(56668)] = (char)DataAccessHelpers.IntConstants.GetIndex(56672);
                 // The setting value must split into enough parts for this index; fewer parts throw
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
                 }
                 // Either condition selects the first page template; otherwise the stock setting
                 // decides the query.
-                if (DataAccessHelpers.StringEquality.AreEqual(yesIN, DataAccessHelpers.ResourceStrings.GetString(12982)) || RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56680)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
+                if (DataAccessHelpers.StringEquality.AreEqual(yesIN, DataAccessHelpers.ResourceStrings.GetString(12982)) || dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56680)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
                 {
                     string otherStrS = DataAccessHelpers.ResourceStrings.GetString(624714);
                     // Slot order must match the placeholders in the template: page size, page,
@@ -92,14 +92,14 @@ namespace DBUtility.WEBEditionName
                 else
                 {
                     goodssearch = DataAccessHelpers.ResourceStrings.GetString(363754);
-                    dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), goodssearch)), DataAccessHelpers.IntConstants.GetIndex(56704));
+                    dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(goodssearch).Tables, DataAccessHelpers.IntConstants.GetIndex(56704));
                     string Usestock = string.Empty;
                     // If the stock settings come back without enough rows, goodssearch still holds
                     // the stock settings query, so the final query below reruns it and that table
                     // is returned.
-                    if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56708))
+                    if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(56708))
                     {
-                        string stockConfig = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56712)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString();
+                        string stockConfig = dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56712)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString();
                         char[] stockSeparators = new char[DataAccessHelpers.IntConstants.GetIndex(56716)];
                         stockSeparators[DataAccessHelpers.IntConstants.GetIndex(56720)] = (char)DataAccessHelpers.IntConstants.GetIndex(56724);
                         Usestock = DataAccessHelpers.StringSplitter.Split(stockConfig, stockSeparators)[DataAccessHelpers.IntConstants.GetIndex(56728)];
@@ -117,15 +117,15 @@ namespace DBUtility.WEBEditionName
                 }
                 // Replaces the settings table with the rows of whichever query text goodssearch
                 // now holds.
-                dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), goodssearch)), DataAccessHelpers.IntConstants.GetIndex(56756));
+                dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(goodssearch).Tables, DataAccessHelpers.IntConstants.GetIndex(56756));
             }
             // The count query uses whereString2 only, so it ignores page and page size and counts
             // every matching record.
             whereString = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(373294), whereString2);
-            countTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), whereString)), DataAccessHelpers.IntConstants.GetIndex(56760));
+            countTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(whereString).Tables, DataAccessHelpers.IntConstants.GetIndex(56760));
             // count is the number of rows the count query returns, not a scalar value read from
             // it.
-            count = DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(countTable));
+            count = DataAccessHelpers.IntComparer.CountOf(countTable.Rows);
             return dataTable;
         }
 
@@ -136,27 +136,27 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetSaleReportPriceDetail(string billid, string DbName)
         {
             string otherStrS = DataAccessHelpers.ResourceStrings.GetString(355109);
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), otherStrS)), DataAccessHelpers.IntConstants.GetIndex(56764));
-            if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56768))
+            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(otherStrS).Tables, DataAccessHelpers.IntConstants.GetIndex(56764));
+            if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(56768))
             {
-                string configValue = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56772)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString();
+                string configValue = dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56772)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString();
                 char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(56776)];
                 separators[DataAccessHelpers.IntConstants.GetIndex(56780)] = (char)DataAccessHelpers.IntConstants.GetIndex(56784);
 
                 // Same two conditions as in the list query. Keep them in step so the list and the
                 // detail always read the same source.
-                if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.StringSplitter.Split(configValue, separators)[DataAccessHelpers.IntConstants.GetIndex(56788)], DataAccessHelpers.ResourceStrings.GetString(12982)) || RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56792)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
+                if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.StringSplitter.Split(configValue, separators)[DataAccessHelpers.IntConstants.GetIndex(56788)], DataAccessHelpers.ResourceStrings.GetString(12982)) || dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56792)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
                 {
                     otherStrS = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(374672), EscapeSqlLiteral(billid), DataAccessHelpers.ResourceStrings.GetString(379660));
                 }
                 else
                 {
                     otherStrS = DataAccessHelpers.ResourceStrings.GetString(363754);
-                    dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), otherStrS)), DataAccessHelpers.IntConstants.GetIndex(56796));
+                    dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(otherStrS).Tables, DataAccessHelpers.IntConstants.GetIndex(56796));
                     string Usestock = string.Empty;
-                    if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(56800))
+                    if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(56800))
                     {
-                        string stockConfig = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(56804)), DataAccessHelpers.ResourceStrings.GetString(27927)).ToString();
+                        string stockConfig = dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56804)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString();
                         char[] stockSeparators = new char[DataAccessHelpers.IntConstants.GetIndex(56808)];
                         stockSeparators[DataAccessHelpers.IntConstants.GetIndex(56812)] = (char)DataAccessHelpers.IntConstants.GetIndex(56816);
                         Usestock = DataAccessHelpers.StringSplitter.Split(stockConfig, stockSeparators)[DataAccessHelpers.IntConstants.GetIndex(56820)];
@@ -165,7 +165,7 @@ namespace DBUtility.WEBEditionName
                         otherStrS = InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(642304), Usestock, EscapeSqlLiteral(billid));
                     }
                 }
-                dataTable = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), otherStrS)), DataAccessHelpers.IntConstants.GetIndex(56824));
+                dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(otherStrS).Tables, DataAccessHelpers.IntConstants.GetIndex(56824));
             }
             return dataTable;
         }

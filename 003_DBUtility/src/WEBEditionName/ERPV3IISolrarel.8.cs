@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string _userSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(39197), EscapeSqlLiteral(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string _dbType = Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), _userSql, DataAccessHelpers.IntConstants.GetIndex(41684));
+                string _dbType = System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(_userSql, DataAccessHelpers.IntConstants.GetIndex(41684)));
 
                 if (DataAccessHelpers.StringEquality.AreEqual(_dbType, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), _strsql)), DataAccessHelpers.IntConstants.GetIndex(41896));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(_strsql).Tables, DataAccessHelpers.IntConstants.GetIndex(41896));
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder _StringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
             _StringBuilder = DataAccessHelpers.StringBuilderAppender.Append(_StringBuilder, SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(39818), EscapeSqlLiteral(PtypeCode)));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(_StringBuilder))), DataAccessHelpers.IntConstants.GetIndex(41900));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SingletonHolder116.ToText(_StringBuilder)).Tables, DataAccessHelpers.IntConstants.GetIndex(41900));
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace DBUtility.WEBEditionName
             parameters[DataAccessHelpers.IntConstants.GetIndex(41920)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
             parameters[DataAccessHelpers.IntConstants.GetIndex(41924)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
 
-            if (Ivy.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(41928);
             }

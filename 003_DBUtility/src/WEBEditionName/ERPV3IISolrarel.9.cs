@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string sql_P25 = string.Concat(StringTable.GetString(40517), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
-                string sqlTL = Holder0032.FindColumn(Holder135.Resolve(DBName), sql_P25, IntConstants.GetIndex(42016));
+                string sqlTL = System.Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(sql_P25, IntConstants.GetIndex(42016)));
                 if (sqlTL == StringTable.GetString(14008))
                 {
                     string[] strs = new string[IntConstants.GetIndex(42020)];
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
                     sql = string.Format(string.Concat(strs), new object[IntConstants.GetIndex(42224)]);
                 }
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(42228));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(42228)];
         }
         #endregion
 
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
             parameters[IntConstants.GetIndex(42244)] = ParameterFactory.Create(StringTable.GetString(40009), BCode);
             parameters[IntConstants.GetIndex(42248)] = ParameterFactory.Create(StringTable.GetString(40028), BZT);
             parameters[IntConstants.GetIndex(42252)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            if (Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0)
             {
                 return IntConstants.GetIndex(42256);
             }

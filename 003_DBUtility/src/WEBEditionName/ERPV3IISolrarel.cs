@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             int nResult = -1;
             string[] arrsqlstr = { "select ", limit, ",loginid from logintable where loginid=" + SqlEscape(loginid) + "" };
             System.Text.StringBuilder sbSql = new System.Text.StringBuilder(String.Concat(arrsqlstr));
-            DataTable MyDT = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBname), sbSql.ToString())), Support.IntConstants.GetIndex(39992));
+            DataTable MyDT = DbHelperSQL.getDataBase(DBname).Query(sbSql.ToString()).Tables[Support.IntConstants.GetIndex(39992)];
 
             if (MyDT.Rows.Count > 0)
                 if (MyDT.Rows[0][0].ToString() == "1")
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
 
            string[] arrsqlstr = { "select * from YWB_TYPEB WHERE YW_TYPENAME='EditPasswords' AND YW_PTYPEID=", SqlEscape(username), "  " };
            sbSql.Append(String.Concat(arrsqlstr));
-           if (Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), sbSql.ToString())), Support.IntConstants.GetIndex(40020)).Rows.Count > 0)
+           if (DbHelperSQL.getDataBase(DBName).Query(sbSql.ToString()).Tables[Support.IntConstants.GetIndex(40020)].Rows.Count > 0)
            {
                if (password == passwords)
                {
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
        {
            int nRightMessageIdentifier = -1;
            string strQueryUpLimitWay = "#013_300001#";
-           if (Support.Holder0032.FindColumn(Support.Holder135.Resolve(DBName), strQueryUpLimitWay, Support.IntConstants.GetIndex(40040)) == "1")
+           if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(strQueryUpLimitWay, Support.IntConstants.GetIndex(40040))) == "1")
            {
                if (DBName == "scrapping"
                    || DBName == "WMSCK"
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
                }
                string strConditions = String.Concat("select SP_AuditState,SP_APOpenSurface,0 as RightState from cusapply where id=", SqlEscape(loginid), "");
 
-               DataTable result = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), strConditions)), Support.IntConstants.GetIndex(40152));
+               DataTable result = DbHelperSQL.getDataBase(DBName).Query(strConditions).Tables[Support.IntConstants.GetIndex(40152)];
                if (result.Rows.Count > 0)
                {
 
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
             System.Text.StringBuilder sbSql = new System.Text.StringBuilder();
             string[] arrsqlstr = { "SELECT SEAL_PTYPENO FROM FTP_IMAGE_DETAIL WHERE SEAL_TYPE=", SqlEscape(ptypeid), " and SEAL_PTYPENAME=", SqlEscape(nubcount), " " };
             sbSql.Append(String.Concat(arrsqlstr));
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), sbSql.ToString());
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sbSql.ToString());
         }
 
        public override int NewSeal(string ptypeid, string nub, byte[] imageBytes, string DBName)
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
             System.Text.StringBuilder sbSql = new System.Text.StringBuilder();
             string[] arrsqlstr = { "UPDATE FTP_IMAGE_DETAIL SET SEAL_PTYPE_BACKUPS1=", SqlEscape(ptypeid), " where SEAL_TYPE=", SqlEscape(nub), "" };
             sbSql.Append(string.Format(String.Concat(arrsqlstr), new object[Support.IntConstants.GetIndex(40228)]));
-            return Support.SharedHolder035.Execute(Support.Holder135.Resolve(DBName), sbSql.ToString(), imageBytes);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sbSql.ToString(), imageBytes);
         }
     }
 }

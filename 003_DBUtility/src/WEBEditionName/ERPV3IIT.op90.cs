@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
 
             #endregion [ 参数列表结束 ]
 
-            if (Support.Ivy.RunProcedure(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return 1;
             }
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string ssql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(51469), safeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string flg = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), ssql, 0);
+                string flg = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(ssql, 0));
                 if (string.Equals(flg, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     strWhere = string.Concat(new string[] {
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere)), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strWhere).Tables, 0);
         }
 
         public override int UpdateWLTStaffMemberRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
 
             #endregion [ 参数列表结束 ]
 
-            if (Support.Ivy.RunProcedure(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return 1;
             }

@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
 
             #region  生成sql
 
-            DataAccessInitializer.Initialize(SharedSlot139.CreateTable());
+            DataAccessInitializer.Initialize(new DataTable());
             if (typeId != "CW_BA")
             {
                 cw_fk_Status = string.Concat(StringTable.GetString(42143), typeId, StringTable.GetString(75));
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string sql = string.Concat(StringTable.GetString(45234), UserId, StringTable.GetString(39298));
-                string dt = Holder0032.FindColumn(Holder135.Resolve(DBName), sql, IntConstants.GetIndex(85616));
+                string dt = System.Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(sql, IntConstants.GetIndex(85616)));
                 if (dt == StringTable.GetString(14008))
                 {
                     if (typeId == StringTable.GetString(28256))
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strRemindWhere)), IntConstants.GetIndex(85852));
+            return DbHelperSQL.getDataBase(DBName).Query(strRemindWhere).Tables[IntConstants.GetIndex(85852)];
             #endregion
         }
 
@@ -184,7 +184,7 @@ namespace DBUtility.WEBEditionName
             parameters[IntConstants.GetIndex(85872)] = ParameterFactory.Create(StringTable.GetString(40028), PZT);
             parameters[IntConstants.GetIndex(85876)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
             int rowsAffected;
-            if (Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0)
             {
                 rowsAffected = IntConstants.GetIndex(85880);
             }

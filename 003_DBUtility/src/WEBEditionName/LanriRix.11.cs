@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string strSql_ckgl = string.Concat(StringTable.GetString(51469), UserId, StringTable.GetString(39298));
-                string grpcfld = Holder0032.FindColumn(Holder135.Resolve(DBName), strSql_ckgl, IntConstants.GetIndex(85948));
+                string grpcfld = System.Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(strSql_ckgl, IntConstants.GetIndex(85948)));
                 if (grpcfld == StringTable.GetString(14008))
                 {
                     if (ParId == StringTable.GetString(28256))
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(86228));
+            return DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(86228)];
         }
 
         public override int UpdateWLTStaffMemberRights(string EditionName,string AtypeId, string PZT, string UserId, string DBName)
@@ -155,7 +155,7 @@ namespace DBUtility.WEBEditionName
             parameters[IntConstants.GetIndex(86244)] = ParameterFactory.Create(StringTable.GetString(40009), AtypeId);
             parameters[IntConstants.GetIndex(86248)] = ParameterFactory.Create(StringTable.GetString(40028), PZT);
             parameters[IntConstants.GetIndex(86252)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            if (Ivy.RunProcedure(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, System.Data.CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0)
             {
                 return IntConstants.GetIndex(86256);
             }
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override System.Data.DataTable GetWLTBranchList(string sqlWhere, string order, string ParId, string UserId, string DBName)
         {
-            return SharedSlot139.CreateTable();
+            return new System.Data.DataTable();
         }
         /// <summary>
         /// 更新网络通"部门"模块权限
@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName
             parameters[IntConstants.GetIndex(86276)] = ParameterFactory.Create(StringTable.GetString(40009), PCode);
             parameters[IntConstants.GetIndex(86280)] = ParameterFactory.Create(StringTable.GetString(40028), PZT);
             parameters[IntConstants.GetIndex(86284)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            if (Ivy.RunProcedure(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, System.Data.CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0)
             {
                 return IntConstants.GetIndex(86288);
             }
@@ -195,7 +195,7 @@ namespace DBUtility.WEBEditionName
             System.Text.StringBuilder sb = new StringBuilder();
             sb.Append(string.Concat(StringTable.GetString(903086), where, StringTable.GetString(53330)));
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb))), IntConstants.GetIndex(86296));
+            return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(sb)).Tables[IntConstants.GetIndex(86296)];
         }
    }
 }

@@ -91,12 +91,12 @@ namespace DBUtility.WEBEditionName
             sb.Append(string.Concat(StringTable.GetString(101319), where, StringTable.GetString(101342)));
             sb.Append(StringTable.GetString(101351));
 
-            retDt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sb.ToString())), IntConstants.GetIndex(88028));
+            retDt = DbHelperSQL.getDataBase(DBName).Query(sb.ToString()).Tables[IntConstants.GetIndex(88028)];
             count = retDt.Rows.Count;
 
             sb = new StringBuilder();
             sb.Append(string.Format(StringTable.GetString(936424), pagesize, page, where));
-            retDt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sb.ToString())), IntConstants.GetIndex(88032));
+            retDt = DbHelperSQL.getDataBase(DBName).Query(sb.ToString()).Tables[IntConstants.GetIndex(88032)];
 
             int index = IntConstants.GetIndex(88036);
             while (index < retDt.Rows.Count)
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
             cmWayList.Append(StringTable.GetString(939996));
             cmWayList.Append(string.Concat(StringTable.GetString(940270), where));
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmWayList.ToString())), IntConstants.GetIndex(88068));
+            return DbHelperSQL.getDataBase(DBName).Query(cmWayList.ToString()).Tables[IntConstants.GetIndex(88068)];
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace DBUtility.WEBEditionName
         public override int DeleteCollectionInfo(string nub, string DBName)
         {
             string sql = string.Format(StringTable.GetString(103497), EscapeSql(nub));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql);
         }
 
         private static string ToSqlNumber(string value)

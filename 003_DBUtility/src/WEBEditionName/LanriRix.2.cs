@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName {
             }
             System.Text.StringBuilder sql = new System.Text.StringBuilder();
             sql.Append(SingletonHolder45.Format(StringTable.GetString(16321), where, StringTable.GetString(16465)));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83212));
+            return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(sql)).Tables[IntConstants.GetIndex(83212)];
         }
 
         public override System.Data.DataTable GetPhotosWallList(string ptypeid, string DBName) {
@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName {
             }
             System.Text.StringBuilder sql = new System.Text.StringBuilder();
             sql.Append(ScopedHolder092.Format(StringTable.GetString(16321), where));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83216));
+            return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(sql)).Tables[IntConstants.GetIndex(83216)];
         }
 
         public override System.Data.DataTable GetWallShowPhotoes(string numcount, string ptypeid, string DBName) {
@@ -43,24 +43,24 @@ namespace DBUtility.WEBEditionName {
             }
             System.Text.StringBuilder sql = new System.Text.StringBuilder();
             sql.Append(SingletonHolder45.Format(StringTable.GetString(886497), where, StringTable.GetString(16919)));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83244));
+            return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(sql)).Tables[IntConstants.GetIndex(83244)];
         }
 
         public override int InsertImages(string typeid, string DBName) {
             System.Text.StringBuilder first = new System.Text.StringBuilder();
             int result = IntConstants.GetIndex(83248);
             first.Append(string.Concat(StringTable.GetString(886879), typeid, StringTable.GetString(887117)));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(first)) > IntConstants.GetIndex(83252)) {
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(first)) > IntConstants.GetIndex(83252)) {
                 result += IntConstants.GetIndex(83256);
             } else {
                 System.Text.StringBuilder second = new System.Text.StringBuilder();
                 second.Append(string.Concat(StringTable.GetString(887291), typeid, StringTable.GetString(887529)));
-                if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(second)) > IntConstants.GetIndex(83260)) {
+                if (DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(second)) > IntConstants.GetIndex(83260)) {
                     result += IntConstants.GetIndex(83264);
                 } else {
                     System.Text.StringBuilder third = new System.Text.StringBuilder();
                     third.Append(string.Concat(StringTable.GetString(887699), typeid, StringTable.GetString(887937)));
-                    if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(third)) > IntConstants.GetIndex(83268)) {
+                    if (DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(third)) > IntConstants.GetIndex(83268)) {
                         result += IntConstants.GetIndex(83272);
                     }
                 }
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName {
 
         public override System.Data.DataTable GetUnitName(string typeid, string DBName) {
             string sql = SharedSlot088.FormatParam(StringTable.GetString(18262), typeid);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(83276));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(83276)];
         }
 
         public override System.Data.DataTable GetCustomersInfo(int page, int pagesize, ref int count, string typeid, string leveal, string DBName) {
@@ -87,10 +87,10 @@ namespace DBUtility.WEBEditionName {
                 }
             }
             string countSql = SharedSlot088.FormatParam(StringTable.GetString(845263), where);
-            count = (int)Gorse.EscapeText(Holder135.Resolve(DBName), countSql);
+            count = (int)DbHelperSQL.getDataBase(DBName).GetSingle(countSql);
             System.Text.StringBuilder sql = new System.Text.StringBuilder();
             sql.Append(SqlFormatter.Format(StringTable.GetString(846105), where, pagesize, page));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83304));
+            return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(sql)).Tables[IntConstants.GetIndex(83304)];
         }
 
         public override int SaveLatLong(string Lat, string Long, string typeid, string DBName) {
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName {
             parts[IntConstants.GetIndex(83340)] = typeid;
             parts[IntConstants.GetIndex(83344)] = StringTable.GetString(21808);
             string sql = string.Concat(parts);
-            int result = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            int result = DbHelperSQL.getDataBase(DBName).ExecuteSql(sql);
             if (result == 0) {
                 string[] insertParts = new string[IntConstants.GetIndex(83348)];
                 insertParts[IntConstants.GetIndex(83352)] = StringTable.GetString(21819);
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName {
                 insertParts[insertDateIndex] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734));
                 insertParts[IntConstants.GetIndex(83384)] = StringTable.GetString(395167);
                 sql = string.Concat(insertParts);
-                result = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+                result = DbHelperSQL.getDataBase(DBName).ExecuteSql(sql);
             }
             return result;
         }
@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName {
         public override System.Data.DataTable GetWLTCustomersTreeList(string DBName) {
             System.Text.StringBuilder sql = new System.Text.StringBuilder();
             sql.Append(StringTable.GetString(888297));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(83388));
+            return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(sql)).Tables[IntConstants.GetIndex(83388)];
         }
 
         public override int GetAddressResolution(string btypeid, string Longitude, string Latitude, string DBName) {
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName {
             parts[dateIndex] = ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734));
             parts[IntConstants.GetIndex(83428)] = StringTable.GetString(22323);
             sql.Append(string.Concat(parts));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql));
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(sql));
         }
     }
 }

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable Getlodecus(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
             string _strWhere = Support.SharedSlot088.FormatParam(Support.StringTable.GetString(943682), strWhere);
-            count = (int)Support.Gorse.EscapeText(Support.Holder135.Resolve(DBName), _strWhere);
+            count = (int)DbHelperSQL.getDataBase(DBName).GetSingle(_strWhere);
             System.Text.StringBuilder strsql = new System.Text.StringBuilder();
             object[] parts = new object[Support.IntConstants.GetIndex(88464)];
             parts[Support.IntConstants.GetIndex(88468)] = Support.StringTable.GetString(696991);
@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             parts[Support.IntConstants.GetIndex(88500)] = Support.StringTable.GetString(701177);
             strsql.Append(string.Format(string.Concat(parts), new object[Support.IntConstants.GetIndex(88504)]));
 
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql))), Support.IntConstants.GetIndex(88508));
+            return DbHelperSQL.getDataBase(DBName).Query(Support.SingletonHolder116.ToText(strsql)).Tables[Support.IntConstants.GetIndex(88508)];
         }
 
         #endregion
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                 parts[Support.IntConstants.GetIndex(88652)] = Support.StringTable.GetString(75);
                 strsql.Append(string.Concat(parts));
             }
-            return Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql));
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(Support.SingletonHolder116.ToText(strsql));
         }
 
         #endregion
@@ -98,10 +98,10 @@ namespace DBUtility.WEBEditionName
             int _type = Support.IntConstants.GetIndex(88656);
             System.Text.StringBuilder strsql = new System.Text.StringBuilder();
             strsql.Append(string.Concat(Support.StringTable.GetString(115841), BtypeLode, Support.StringTable.GetString(75)));
-            System.Data.DataTable dt = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql))), Support.IntConstants.GetIndex(88660));
-            if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dt)) > Support.IntConstants.GetIndex(88664))
+            System.Data.DataTable dt = DbHelperSQL.getDataBase(DBName).Query(Support.SingletonHolder116.ToText(strsql)).Tables[Support.IntConstants.GetIndex(88660)];
+            if (dt.Rows.Count > Support.IntConstants.GetIndex(88664))
             {
-                _type = Support.RowCounter.CountOf(Support.Holder1342.GetRows(dt));
+                _type = dt.Rows.Count;
             }
 
             System.Text.StringBuilder strsql2 = new System.Text.StringBuilder();
@@ -112,9 +112,9 @@ namespace DBUtility.WEBEditionName
             parts[Support.IntConstants.GetIndex(88684)] = BtypeLode;
             parts[Support.IntConstants.GetIndex(88688)] = Support.StringTable.GetString(75);
             strsql2.Append(string.Concat(parts));
-            System.Data.DataTable dt2 = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql2))), Support.IntConstants.GetIndex(88692));
+            System.Data.DataTable dt2 = DbHelperSQL.getDataBase(DBName).Query(Support.SingletonHolder116.ToText(strsql2)).Tables[Support.IntConstants.GetIndex(88692)];
             int Num = Support.IntConstants.GetIndex(88696);
-            if (Support.RowCounter.CountOf(Support.Holder1342.GetRows(dt2)) <= Support.IntConstants.GetIndex(88700))
+            if (dt2.Rows.Count <= Support.IntConstants.GetIndex(88700))
             {
                 _type += Support.IntConstants.GetIndex(88704);
                 System.Text.StringBuilder strsql3 = new System.Text.StringBuilder();
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
                 values[Support.IntConstants.GetIndex(88748)] = _type;
                 values[Support.IntConstants.GetIndex(88752)] = Support.StringTable.GetString(116246);
                 strsql3.Append(string.Concat(values));
-                Num = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DBName), Support.SingletonHolder116.ToText(strsql3));
+                Num = DbHelperSQL.getDataBase(DBName).ExecuteSql(Support.SingletonHolder116.ToText(strsql3));
             }
             return Num;
         }

@@ -24,11 +24,11 @@ namespace DBUtility.WEBEditionName
                 sWhere3.Append(StringTable.GetString(128867));
                 // When the lookup returns the expected value, the statement in the lookup table is
                 // run first, so the work table is rebuilt from scratch on every call.
-                if (Holder0032.FindColumn(Holder135.Resolve(DBName), sWhere3.ToString(), IntConstants.GetIndex(89048)) == StringTable.GetString(12982))
+                if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(sWhere3.ToString(), IntConstants.GetIndex(89048))) == StringTable.GetString(12982))
                 {
                     sWhere2 = new StringBuilder();
                     sWhere2.Append(StringTable.GetString(128986));
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sWhere2.ToString());
+                    DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sWhere2.ToString());
                 }
                 sWhere2 = new StringBuilder();
                 sWhere2.Append(StringTable.GetString(129041));
@@ -46,22 +46,22 @@ namespace DBUtility.WEBEditionName
                 sWhere2.Append(StringTable.GetString(587174));
                 // The work table must exist before the insert below fills it; the statement is
                 // assembled from fragments appended in a fixed order.
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sWhere2.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sWhere2.ToString());
                 StringBuilder sqlList = new StringBuilder();
                 sqlList.Append(string.Format(StringTable.GetString(587233) + sWhere1));
                 // Stages the matching rows using the date and bill filter; the count and the page
                 // read below both depend on this having run.
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlList.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlList.ToString());
                 StringBuilder sqlPage = new StringBuilder();
                 string sql = StringTable.GetString(130072);
                 // Convert.ToInt32 throws if the scalar is not numeric; a null or DBNull result
                 // gives 0.
-                count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sql));
+                count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sql));
                 // The page number and page size are placed into the SQL text as they are given, so
                 // page 3 with a page size of 20 yields "select top 20" followed by the fragment
                 // and then 3.
                 sqlPage.Append(string.Format("select top " + pagesize + StringTable.GetString(712763) + page + StringTable.GetString(713055)));
-                return ConnectionFactory.Build(Holder135.Resolve(DBName), sqlPage.ToString()).Tables[0];
+                return DbHelperSQL.getDataBase(DBName).Query(sqlPage.ToString()).Tables[0];
             }
             else
             {
@@ -70,11 +70,11 @@ namespace DBUtility.WEBEditionName
                 StringBuilder sWhere2 = new StringBuilder();
                 StringBuilder sWhere3 = new StringBuilder();
                 sWhere3.Append(StringTable.GetString(128867));
-                if (Holder0032.FindColumn(Holder135.Resolve(DBName), sWhere3.ToString(), IntConstants.GetIndex(89088)) == StringTable.GetString(12982))
+                if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(sWhere3.ToString(), IntConstants.GetIndex(89088))) == StringTable.GetString(12982))
                 {
                     sWhere2 = new StringBuilder();
                     sWhere2.Append(StringTable.GetString(128986));
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sWhere2.ToString());
+                    DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sWhere2.ToString());
                 }
                 sWhere2 = new StringBuilder();
                 sWhere2.Append(StringTable.GetString(129041));
@@ -90,15 +90,15 @@ namespace DBUtility.WEBEditionName
                 sWhere2.Append(StringTable.GetString(587127));
                 sWhere2.Append(StringTable.GetString(129615));
                 sWhere2.Append(StringTable.GetString(587174));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sWhere2.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sWhere2.ToString());
                 StringBuilder sqlList = new StringBuilder();
                 sqlList.Append(string.Format(StringTable.GetString(587233) + sWhere1));
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlList.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlList.ToString());
                 StringBuilder sqlPage = new StringBuilder();
                 string sql = StringTable.GetString(130072);
-                count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sql));
+                count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sql));
                 sqlPage.Append(string.Format("select top " + pagesize + StringTable.GetString(957569) + page + StringTable.GetString(713055)));
-                return ConnectionFactory.Build(Holder135.Resolve(DBName), sqlPage.ToString()).Tables[0];
+                return DbHelperSQL.getDataBase(DBName).Query(sqlPage.ToString()).Tables[0];
             }
         }
         /// <summary>
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
             // Looks up an earlier plan for the same client; only the first row's PlanID is linked,
             // so with several rows the choice depends on the row order returned.
             string strSql = "select * from CallPlanning WHERE EnTypeID='" + QuoteSqlValue(etypeid) + StringTable.GetString(135848);
-            DataTable dt = ConnectionFactory.Build(Holder135.Resolve(DBName), strSql).Tables[0];
+            DataTable dt = DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[0];
 
             // With no earlier plan, sqlStr stays empty and an empty EpPlanID is inserted.
             if (dt.Rows.Count > 0)
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
             int day = ts.Days + 15;
             strSql = "INSERT INTO CallPlanning(EnTypeID,PlanID,EpPlanID,EmpID,DataGuid,StartDate,EndDate,DelayDay,PlanTitle,CreateId,state) " +
                 "SELECT '" + QuoteSqlValue(etypeid) + "',installPlanID,'" + QuoteSqlValue(sqlStr) + StringTable.GetString(107435) + QuoteSqlValue(strdate) + "','" + QuoteSqlValue(enddate) + StringTable.GetString(135991) + day + StringTable.GetString(96868) + QuoteSqlValue(LoginId) + StringTable.GetString(136008) + QuoteSqlValue(billid) + "'";
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strSql);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strSql);
         }
 
         /// <summary>

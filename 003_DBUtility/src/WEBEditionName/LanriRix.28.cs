@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89932)] = EscapeSql(billid);
 			sqlParts[DataAccessHelpers.IntConstants.GetIndex(89936)] = DataAccessHelpers.ResourceStrings.GetString(22323);
 			DataAccessHelpers.StringBuilderAppender.Append(PartSql, string.Concat(sqlParts));
-			return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(PartSql))), DataAccessHelpers.IntConstants.GetIndex(89940));
+			return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(PartSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(89940));
 		}
 
 		public override int DelNoSaveSimpleCallPlanning(string count, string issave, string DBName)
@@ -102,13 +102,13 @@ namespace DBUtility.WEBEditionName
 			}
 			customerString = DataAccessHelpers.StringTrimmer.Remove(customerString, customerString.Length - DataAccessHelpers.IntConstants.GetIndex(89992), DataAccessHelpers.IntConstants.GetIndex(89996));
 			DataAccessHelpers.StringBuilderAppender.Append(PartSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(976729), customerString, DataAccessHelpers.ResourceStrings.GetString(12543)));
-			return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(PartSql))), DataAccessHelpers.IntConstants.GetIndex(90000));
+			return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(PartSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(90000));
 		}
 
 		public override DataTable GetDealersSysdata(string DBName)
 		{
 			StringBuilder sql = new StringBuilder(DataAccessHelpers.ResourceStrings.GetString(977561));
-			return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sql))), DataAccessHelpers.IntConstants.GetIndex(90004));
+			return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(sql)).Tables, DataAccessHelpers.IntConstants.GetIndex(90004));
 		}
 	}
 }

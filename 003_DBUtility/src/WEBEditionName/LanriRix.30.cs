@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             //要查的sql语句检索指定数据库更新文件路径
             string sqlstr = string.Format(StringTable.GetString(162807), EscapeSqlOrEmpty(path), StringTable.GetString(163147));
             //更新方法,成功返回true,失败返回false
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlstr) > IntConstants.GetIndex(90244);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlstr) > IntConstants.GetIndex(90244);
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
         {
             //要查的sql语句
             string sqlstr = StringTable.GetString(163826);
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlstr) > IntConstants.GetIndex(90248);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlstr) > IntConstants.GetIndex(90248);
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string sqlstr = string.Format(StringTable.GetString(980867), strWhere, StringTable.GetString(981171));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlstr)), IntConstants.GetIndex(90252));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlstr).Tables[IntConstants.GetIndex(90252)];
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
 
             //指定数据库查询
             string sqlStr = string.Format(StringTable.GetString(877086), strWhere, pagesize, page);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr)), IntConstants.GetIndex(90256));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlStr).Tables[IntConstants.GetIndex(90256)];
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
             //返回countSql字符串
             string countStr = StringTable.GetString(165385) + strWhere + StringTable.GetString(45231);
 
-            return Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), countStr));
+            return Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(countStr));
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetStoreBack(int pagesize, int page, string parid, string DBName)
         {
             string sqlStr = string.Format(StringTable.GetString(878248), pagesize, page, EscapeSqlOrEmpty(parid));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr)), IntConstants.GetIndex(90260));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlStr).Tables[IntConstants.GetIndex(90260)];
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName
         {
             string countStr = StringTable.GetString(981372) + EscapeSqlOrEmpty(parid) + StringTable.GetString(97044);
 
-            return Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), countStr));
+            return Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(countStr));
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetBranch(string selType, string nameORcode, int pagesize, int page, string parid, string DBName)
         {
-            return SharedSlot139.CreateTable();
+            return new DataTable();
         }
 
          /// <summary>
@@ -221,7 +221,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetBranchBack(int pagesize, int page, string parid, string DBName)
         {
-            return SharedSlot139.CreateTable();
+            return new DataTable();
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace DBUtility.WEBEditionName
             }
             string sqlstr = StringTable.GetString(981638) + strWhere;
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlstr)), IntConstants.GetIndex(90272));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlstr).Tables[IntConstants.GetIndex(90272)];
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace DBUtility.WEBEditionName
                 strWhere = StringTable.GetString(981959) + EscapeSqlOrEmpty(aCondition) + StringTable.GetString(102952);
             }
             string sqlstr = StringTable.GetString(982006) + strWhere;
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlstr)), IntConstants.GetIndex(90276));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlstr).Tables[IntConstants.GetIndex(90276)];
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace DBUtility.WEBEditionName
                 sqlstr += strWhere;
             }
             //执行sql语句返回指定数据
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlstr)), IntConstants.GetIndex(90280));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlstr).Tables[IntConstants.GetIndex(90280)];
         }
 
         /// <summary>

@@ -24,8 +24,8 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string DBName)
         {
-            DataTable temp = SharedSlot139.CreateTable();
-            DataTable data = SharedSlot139.CreateTable();
+            DataTable temp = new DataTable();
+            DataTable data = new DataTable();
             string lunchhour = "";
             string lunchid = "";
             string M = "";
@@ -66,23 +66,23 @@ namespace DBUtility.WEBEditionName
                 lunchid = StringTable.GetString(168996);
                 M = StringTable.GetString(169166);
             }
-            DataTable result = SharedSlot139.CreateTable();
+            DataTable result = new DataTable();
             StringBuilder LastWeek = new StringBuilder();
             AppendParts(LastWeek, 169193, 169559, 169919, 170145);
             LastWeek.Append(StringConcatenator3.Concat(StringTable.GetString(170413), lunchhour));
             AppendParts(LastWeek, 170510, 170666, 170814, 170929, 171044, 171161, 171272, 171385, 171523, 171691, 171863, 172037, 172207);
             LastWeek.Append(StringConcatenator3.Concat(StringTable.GetString(172379), lunchid));
             SharedHolder036.AppendFilters(LastWeek, StringTable.GetString(172420), sql, sql1);
-            temp = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(LastWeek))), IntConstants.GetIndex(90316));
+            temp = DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(LastWeek)).Tables[IntConstants.GetIndex(90316)];
             data = PageDataLoader.Load(this, temp, StringTable.GetString(178480), StringTable.GetString(178501), StringTable.GetString(178510));
 
             StringBuilder sb = new StringBuilder();
             string tableName = StringTable.GetString(178521);
-            if (Holder0032.FindColumn(Holder135.Resolve(DBName), tableName, IntConstants.GetIndex(90320)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(tableName, IntConstants.GetIndex(90320))) == StringTable.GetString(12982))
             {
                 sb = new StringBuilder();
                 sb.Append(StringTable.GetString(178632));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(sb));
             }
             sb = new StringBuilder();
             AppendParts(sb, 178679, 178732, 178807, 178868);
@@ -91,10 +91,10 @@ namespace DBUtility.WEBEditionName
                 sb.Append(SingletonHolder45.Format(StringTable.GetString(178925), i, StringTable.GetString(178932)));
             }
             AppendParts(sb, 178969, 179028, 179085, 179138, 179197, 179254);
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
+            DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(sb));
 
             int j = IntConstants.GetIndex(90352);
-            while (j < RowCounter.CountOf(Holder1342.GetRows(data)))
+            while (j < data.Rows.Count)
             {
                 double rze = IntConstants.GetDouble(90356);
                 double rz = IntConstants.GetDouble(90364);
@@ -315,14 +315,14 @@ namespace DBUtility.WEBEditionName
                         values[IntConstants.GetIndex(91112)] = StringTable.GetString(22323);
                         sb.Append(string.Concat(values));
                     }
-                    NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
+                    DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(sb));
                 }
                 j += IntConstants.GetIndex(91120);
             }
             int total = Holder1212.GetTotal(this, DBName);
             string pageSql = StringTable.GetString(180592);
-            result = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(91124));
-            count = RowCounter.CountOf(Holder1342.GetRows(result));
+            result = DbHelperSQL.getDataBase(DBName).Query(pageSql).Tables[IntConstants.GetIndex(91124)];
+            count = result.Rows.Count;
             object[] pageParts = new object[IntConstants.GetIndex(91128)];
             pageParts[IntConstants.GetIndex(91132)] = StringTable.GetString(110099);
             pageParts[IntConstants.GetIndex(91136)] = pagesize;
@@ -332,10 +332,10 @@ namespace DBUtility.WEBEditionName
             pageParts[IntConstants.GetIndex(91152)] = page;
             pageParts[IntConstants.GetIndex(91156)] = StringTable.GetString(982613);
             pageSql = string.Concat(pageParts);
-            result = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(91160));
+            result = DbHelperSQL.getDataBase(DBName).Query(pageSql).Tables[IntConstants.GetIndex(91160)];
             sb = new StringBuilder();
             sb.Append(StringTable.GetString(178632));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(sb));
+            DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(sb));
             return result;
         }
 
@@ -355,7 +355,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         private static string CellText(DataTable table, int row, string column)
         {
-            return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column).ToString().Trim();
+            return table.Rows[row][column].ToString().Trim();
         }
 
         /// <summary>
@@ -363,7 +363,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         private static void SetCell(DataTable table, int row, string column, string value)
         {
-            RowValueSetter.SetValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), row), column, value);
+            RowValueSetter.SetValue(table.Rows[row], column, value);
         }
 
         /// <summary>

@@ -22,14 +22,14 @@ namespace DBUtility.WEBEditionName
             // weeks is escaped before it is formatted into the SQL, so a quote inside it cannot
             // end the string literal.
             string SqlLast = string.Concat(StringTable.GetString(185018), SqlText(weeks), StringTable.GetString(181232));
-            DataTable dt_edate = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SqlLast)), IntConstants.GetIndex(91620));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt_edate)) > IntConstants.GetIndex(91624))
+            DataTable dt_edate = DbHelperSQL.getDataBase(DBName).Query(SqlLast).Tables[IntConstants.GetIndex(91620)];
+            if (dt_edate.Rows.Count > IntConstants.GetIndex(91624))
             {
                 // Each pass puts a prefix before the current row's value, and field values that
                 // are null are replaced with a default text first.
-                for (int i = IntConstants.GetIndex(91628); i < RowCounter.CountOf(Holder1342.GetRows(dt_edate)); i += IntConstants.GetIndex(91632))
+                for (int i = IntConstants.GetIndex(91628); i < dt_edate.Rows.Count; i += IntConstants.GetIndex(91632))
                 {
-                    datecount = StringConcatenator3.Concat(datecount, StringConcatenator3.Concat(StringTable.GetString(64), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_edate), i), StringTable.GetString(185196)).ToString()));
+                    datecount = StringConcatenator3.Concat(datecount, StringConcatenator3.Concat(StringTable.GetString(64), dt_edate.Rows[i][StringTable.GetString(185196)].ToString()));
                 }
                 // The leading characters are cut off after the loop. The result stays "" when the
                 // query returns no rows.
@@ -52,13 +52,13 @@ namespace DBUtility.WEBEditionName
             // The starting value is what gets returned when no row matches the date.
             bool isok = IntConstants.GetIndex(91640) != 0;
             string SqlLast = string.Concat(StringTable.GetString(181090), SqlText(weeks), StringTable.GetString(185203));
-            DataTable dt_edate = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SqlLast)), IntConstants.GetIndex(91644));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt_edate)) > IntConstants.GetIndex(91648))
+            DataTable dt_edate = DbHelperSQL.getDataBase(DBName).Query(SqlLast).Tables[IntConstants.GetIndex(91644)];
+            if (dt_edate.Rows.Count > IntConstants.GetIndex(91648))
             {
 
                 // Only the first row's column is compared with a fixed text. Any other rows are
                 // ignored.
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt_edate), IntConstants.GetIndex(91652)), IntConstants.GetIndex(91656)).ToString() == StringTable.GetString(39499))
+                if (dt_edate.Rows[IntConstants.GetIndex(91652)][IntConstants.GetIndex(91656)].ToString() == StringTable.GetString(39499))
                 {
                     isok = IntConstants.GetIndex(91660) != 0;
                 }
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetUserDataTable(string DBName)
         {
             string SqlStr = StringTable.GetString(185236);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SqlStr)), IntConstants.GetIndex(91668));
+            return DbHelperSQL.getDataBase(DBName).Query(SqlStr).Tables[IntConstants.GetIndex(91668)];
 
         }
 
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
             // The filter text is placed directly into the SQL string, so every user value must go
             // through SqlText first.
             string SqlJoin = SharedSlot088.FormatParam(StringTable.GetString(187941), where);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SqlJoin)), IntConstants.GetIndex(91672));
+            return DbHelperSQL.getDataBase(DBName).Query(SqlJoin).Tables[IntConstants.GetIndex(91672)];
         }
 
 
@@ -197,10 +197,10 @@ namespace DBUtility.WEBEditionName
             Parameter[IntConstants.GetIndex(91696)] = StringTable.GetString(985243);
             Parameter[IntConstants.GetIndex(91700)] = strwhere;
             string ss = string.Concat(Parameter);
-            DataTable dt1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), ss)), IntConstants.GetIndex(91704));
+            DataTable dt1 = DbHelperSQL.getDataBase(DBName).Query(ss).Tables[IntConstants.GetIndex(91704)];
             // The total row count comes from a full query, not from the page, so the caller gets
             // the count of every match even though only one page is returned.
-            count = RowCounter.CountOf(Holder1342.GetRows(dt1));
+            count = dt1.Rows.Count;
 
             string[] Parameter1 = null;
             Parameter1 = new string[IntConstants.GetIndex(91708)];
@@ -218,11 +218,11 @@ namespace DBUtility.WEBEditionName
             string strbook = StringTable.GetString(739126);
             // The table named by strbook is looked up first, and the statement after this check
             // runs only when that lookup gives the expected result.
-            if (Holder0032.FindColumn(Holder135.Resolve(DBName), strbook, IntConstants.GetIndex(91740)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(strbook, IntConstants.GetIndex(91740))) == StringTable.GetString(12982))
             {
                 sqlBuilder = new StringBuilder();
                 sqlBuilder.Append(StringTable.GetString(739241));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlBuilder));
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(sqlBuilder));
             }
 
             // The statement built here runs before the fill below, which needs what it sets up, so
@@ -243,12 +243,12 @@ namespace DBUtility.WEBEditionName
             sqlBuilder.Append(StringTable.GetString(739734));
             sqlBuilder.Append(StringTable.GetString(129340));
             sqlBuilder.Append(StringTable.GetString(739789));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlBuilder));
+            DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(sqlBuilder));
 
             // The fill statement joins a fixed prefix with the same clause parts that the count
             // query used, so both select the same rows.
             string SqlFill = StringConcatenator3.Concat(StringTable.GetString(739838), ss1);
-            ConnectionFactory.Build(Holder135.Resolve(DBName), SqlFill);
+            DbHelperSQL.getDataBase(DBName).Query(SqlFill);
 
             // The paging text interleaves fixed fragments with pagesize and page, so the page
             // values sit between the SQL pieces in this exact order.
@@ -259,7 +259,7 @@ namespace DBUtility.WEBEditionName
             PageParameter[IntConstants.GetIndex(91764)] = page;
             PageParameter[IntConstants.GetIndex(91768)] = StringTable.GetString(740476);
             string SqlJoin = string.Concat(PageParameter);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(SqlJoin))), IntConstants.GetIndex(91772));
+            return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(SqlJoin)).Tables[IntConstants.GetIndex(91772)];
         }
 
 
@@ -270,7 +270,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable ImageType(string DBName)
         {
             string SqlStr = string.Format(StringTable.GetString(188579), new object[IntConstants.GetIndex(91776)]);          
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SqlStr)), IntConstants.GetIndex(91780));
+            return DbHelperSQL.getDataBase(DBName).Query(SqlStr).Tables[IntConstants.GetIndex(91780)];
         }
 
 
@@ -286,7 +286,7 @@ namespace DBUtility.WEBEditionName
             string SqlStr = InstanceHolder012.FormatCommand(StringTable.GetString(188827), SqlText(isstop), SqlText(typeusercode));
             // The result counts as true only when the execute call returns more than the
             // threshold. A zero or failing result returns the other value.
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SqlStr) > IntConstants.GetIndex(91784))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(SqlStr) > IntConstants.GetIndex(91784))
             {
                 return IntConstants.GetIndex(91792) != 0;
             }
@@ -308,14 +308,14 @@ namespace DBUtility.WEBEditionName
             // The new number is the current highest code with its prefix cut off, parsed, then
             // incremented. If the code held is "T005", the new number is 6, given that the cut
             // length and increment fit this. A value that is not numeric makes the parse fail.
-            int Num = int.Parse(Gorse.EscapeText(Holder135.Resolve(DBName), SqlStr).ToString().Substring(IntConstants.GetIndex(91796))) + IntConstants.GetIndex(91800);
+            int Num = int.Parse(DbHelperSQL.getDataBase(DBName).GetSingle(SqlStr).ToString().Substring(IntConstants.GetIndex(91796))) + IntConstants.GetIndex(91800);
             string strPrefix = string.Empty;
             // The number is formatted back into a code with padding, so the codes keep a fixed
             // width.
             strPrefix = string.Format(StringTable.GetString(189105), (object)Num);
             // typename is escaped, but strPrefix is not, since it is built only from a number.
             string SqlStr2 = InstanceHolder012.FormatCommand(StringTable.GetString(189114), strPrefix, SqlText(typename));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SqlStr2) > IntConstants.GetIndex(91808))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(SqlStr2) > IntConstants.GetIndex(91808))
             {
                 return IntConstants.GetIndex(91816) != 0;
             }

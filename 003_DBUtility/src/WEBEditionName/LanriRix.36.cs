@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
                 + Support.StringTable.GetString(192828) + id
                 + Support.StringTable.GetString(192942) + virualname
                 + Support.StringTable.GetString(192957);
-            if (Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DbName), pt_textkey) < 1)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(pt_textkey) < 1)
             {
                 return 0==1;
             }
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
                 virualname = Support.StringTable.GetString(192881);
             }
             string pt_textkey = Support.StringTable.GetString(192962) + virualname + Support.StringTable.GetString(193116);
-            return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), pt_textkey).Tables[0];
+            return DbHelperSQL.getDataBase(DbName).Query(pt_textkey).Tables[0];
         }
         /// <summary>
         /// 更新注册数据项
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
             System.Text.StringBuilder Sb = new System.Text.StringBuilder();
             bool thisreturn = 0==0;
             string pt_textkey = Support.StringTable.GetString(193265) + uniqueid + Support.StringTable.GetString(193407) + virualname_se;
-            DataTable thisdt = Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), pt_textkey).Tables[0];
+            DataTable thisdt = DbHelperSQL.getDataBase(DbName).Query(pt_textkey).Tables[0];
             if (thisdt.Rows.Count > 0)
             {   
                 if (int.Parse(thisdt.Rows[1 - 1][Support.IntConstants.GetIndex(92204)].ToString()) > 1)
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
                         + Support.StringTable.GetString(13738) + banben
                         + Support.StringTable.GetString(193772) + virualname
                         + Support.StringTable.GetString(22323));
-                    thisreturn = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DbName), Sb.ToString()) < 1 ? 0==1 : 1==1;
+                    thisreturn = DbHelperSQL.getDataBase(DbName).ExecuteSql(Sb.ToString()) < 1 ? 0==1 : 1==1;
                 }
             }
             return thisreturn;
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = Support.StringTable.GetString(191077);
             }
             string pt_textkey = Support.StringTable.GetString(193787) + VirualName;
-            return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), pt_textkey).Tables[0];
+            return DbHelperSQL.getDataBase(DbName).Query(pt_textkey).Tables[0];
         }
         public override System.Data.DataTable GetDataBy(string virualname, string DbName)
         {
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                 virualname = Support.StringTable.GetString(193900);
             }
             string pt_textkey = Support.StringTable.GetString(193967) + virualname + Support.StringTable.GetString(194078);
-            return Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), pt_textkey).Tables[0];
+            return DbHelperSQL.getDataBase(DbName).Query(pt_textkey).Tables[0];
         }
         public override bool UpdateWltdata(Model.Belrator_Register model, string virualname, string DbName)
         {
@@ -184,7 +184,7 @@ namespace DBUtility.WEBEditionName
             int intcount = sb.ToString().LastIndexOf(Support.StringTable.GetString(64));
             sb.Remove(intcount, 1);
             sb.Append(Support.StringTable.GetString(194661) + Support.SingletonHolder47.GetValue(model) + Support.StringTable.GetString(4546));
-            if (Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DbName), sb.ToString()) > 0)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(sb.ToString()) > 0)
             {
                 return 1==1;
             }

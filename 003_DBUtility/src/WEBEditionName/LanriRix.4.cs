@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
       strArray[IntConstants.GetIndex(83712)] = EscapeSql(classid);
       strArray[IntConstants.GetIndex(83716)] = StringTable.GetString(75);
       StringBuilder stringBuilder3 = stringBuilder2.Append(string.Concat(strArray));
-      return RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1))), IntConstants.GetIndex(83720))));
+      return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(stringBuilder1)).Tables[IntConstants.GetIndex(83720)].Rows.Count;
     }
 
     public override int NewRelationship(string nub, string ptypeid, string classid, string DBName)
@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
       strArray[IntConstants.GetIndex(83748)] = EscapeSql(classid);
       strArray[IntConstants.GetIndex(83752)] = StringTable.GetString(27096);
       StringBuilder stringBuilder3 = stringBuilder2.Append(string.Concat(strArray));
-      return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1));
+      return DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder1));
     }
 
     public override int DeleteCommoditiesPhotoes(string ptypeid, string count, string DBName)
@@ -48,10 +48,10 @@ namespace DBUtility.WEBEditionName
       strArray[IntConstants.GetIndex(83772)] = EscapeSql(count);
       strArray[IntConstants.GetIndex(83776)] = StringTable.GetString(75);
       stringBuilder2.Append(string.Concat(strArray));
-      int num2 = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1));
+      int num2 = DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder1));
       StringBuilder stringBuilder3 = new StringBuilder();
       stringBuilder3.Append(string.Concat(StringTable.GetString(27206), ptypeid, StringTable.GetString(75)));
-      int num3 = RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder3))), IntConstants.GetIndex(83780))));
+      int num3 = DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(stringBuilder3)).Tables[IntConstants.GetIndex(83780)].Rows.Count;
       StringBuilder stringBuilder5 = new StringBuilder();
       if (num3 == IntConstants.GetIndex(83784))
       {
@@ -81,15 +81,15 @@ namespace DBUtility.WEBEditionName
           return num2;
         stringBuilder5.Append(string.Concat(StringTable.GetString(27307), ptypeid, StringTable.GetString(16124)));
       }
-      return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder5));
+      return DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder5));
     }
 
     public override string IsStockStandards(string DBName)
     {
       string str = StringTable.GetString(27767);
-      DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), str)), IntConstants.GetIndex(83816));
-      if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(83820))
-        return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(83824)), StringTable.GetString(27927)).ToString();
+      DataTable dataTable = DbHelperSQL.getDataBase(DBName).Query(str).Tables[IntConstants.GetIndex(83816)];
+      if (dataTable.Rows.Count > IntConstants.GetIndex(83820))
+        return dataTable.Rows[IntConstants.GetIndex(83824)][StringTable.GetString(27927)].ToString();
       return "";
     }
 
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
       strArray[IntConstants.GetIndex(83860)] = btypeid;
       strArray[IntConstants.GetIndex(83864)] = StringTable.GetString(28104);
       StringBuilder stringBuilder3 = stringBuilder2.Append(string.Concat(strArray));
-      return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder1));
+      return DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder1));
     }
   }
 }

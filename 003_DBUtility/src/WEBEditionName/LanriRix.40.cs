@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
 			string text2 = StringTable.GetString(223405);
 			// The setup statement runs only when the column lookup matches the expected value, so
 			// it runs before the main statement on line 96, which may rely on it.
-			if (Equals(Holder0032.FindColumn(Holder135.Resolve(DBName), text2, IntConstants.GetIndex(93032)), StringTable.GetString(12982)))
+			if (Equals(Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(text2, IntConstants.GetIndex(93032))), StringTable.GetString(12982)))
 			{
 				strSql = new StringBuilder();
 				strSql.Append(StringTable.GetString(223510));

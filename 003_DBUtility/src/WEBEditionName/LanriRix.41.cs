@@ -14,11 +14,11 @@ namespace DBUtility.WEBEditionName
         {
             btypeid = EscapeSqlValue(btypeid);
             string strWhere = string.Concat(StringTable.GetString(225849), btypeid, StringTable.GetString(64635));
-            System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93088));
+            System.Data.DataTable dt = DbHelperSQL.getDataBase(DBName).Query(strWhere).Tables[IntConstants.GetIndex(93088)];
 
             string tempSAPID = string.Empty;
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(93092))
-            { tempSAPID = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(93096)), StringTable.GetString(225968)).ToString(); }
+            if (dt.Rows.Count > IntConstants.GetIndex(93092))
+            { tempSAPID = dt.Rows[IntConstants.GetIndex(93096)][StringTable.GetString(225968)].ToString(); }
             else
             {
                 tempSAPID = SharedSlot100.GetTypeName(this);
@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
                 paras[IntConstants.GetIndex(93116)] = btypeid;
                 paras[IntConstants.GetIndex(93120)] = StringTable.GetString(226171);
                 strWhere = string.Concat(paras);
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere);
+                DbHelperSQL.getDataBase(DBName).ExecuteSql(strWhere);
             }
             string strWhereBType = "";
             if (!string.IsNullOrEmpty(btypeid)) { strWhereBType = string.Concat(StringTable.GetString(226194), btypeid, StringTable.GetString(4546)); }
@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
             if (string.IsNullOrEmpty(ptypeid))
             {
                 strValue2 = SharedSlot088.FormatParam(StringTable.GetString(1007543), strWhereBType);
-                return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strValue2)), IntConstants.GetIndex(93124));
+                return DbHelperSQL.getDataBase(DBName).Query(strValue2).Tables[IntConstants.GetIndex(93124)];
             }
 
             string strWhereString = ptypeid;
@@ -61,27 +61,27 @@ namespace DBUtility.WEBEditionName
                 }
             }
             strValue2 = InstanceHolder012.FormatCommand(StringTable.GetString(1008785), strValue, btypeid);
-            System.Data.DataTable dt3 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strValue2)), IntConstants.GetIndex(93160));
+            System.Data.DataTable dt3 = DbHelperSQL.getDataBase(DBName).Query(strValue2).Tables[IntConstants.GetIndex(93160)];
 
-            if (RowCounter.CountOf(Holder1342.GetRows(dt3)) > IntConstants.GetIndex(93164))
+            if (dt3.Rows.Count > IntConstants.GetIndex(93164))
             {
                 string strWhereUpdate = string.Empty;
-                for (int i = IntConstants.GetIndex(93168); i < RowCounter.CountOf(Holder1342.GetRows(dt3)); i += IntConstants.GetIndex(93200))
+                for (int i = IntConstants.GetIndex(93168); i < dt3.Rows.Count; i += IntConstants.GetIndex(93200))
                 {
                     string[] paras = new string[IntConstants.GetIndex(93172)];
                     paras[IntConstants.GetIndex(93176)] = strWhereUpdate;
                     paras[IntConstants.GetIndex(93180)] = StringTable.GetString(228504);
                     paras[IntConstants.GetIndex(93184)] = tempSAPID;
                     paras[IntConstants.GetIndex(93188)] = StringTable.GetString(13738);
-                    paras[IntConstants.GetIndex(93192)] = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt3), i), StringTable.GetString(228740)).ToString();
+                    paras[IntConstants.GetIndex(93192)] = dt3.Rows[i][StringTable.GetString(228740)].ToString();
                     paras[IntConstants.GetIndex(93196)] = StringTable.GetString(228753);
                     strWhereUpdate = string.Concat(paras);
                 }
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhereUpdate);
+                DbHelperSQL.getDataBase(DBName).ExecuteSql(strWhereUpdate);
             }
 
             strValue2 = SharedSlot088.FormatParam(StringTable.GetString(1009775), strWhereBType);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strValue2)), IntConstants.GetIndex(93204));
+            return DbHelperSQL.getDataBase(DBName).Query(strValue2).Tables[IntConstants.GetIndex(93204)];
         }
         /// <summary>
         /// 报表报警价查看
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override System.Data.DataTable GetExcelPtypeStock(string StartTime, string EndTime, string cusid, string empid, string DBName)
         {
-            return SharedSlot139.CreateTable();
+            return new System.Data.DataTable();
         }
         /// <summary>
         /// 更新报警价
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
                 strWhere = string.Concat(paras);
             }
 
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strWhere);
         }
         /// <summary>
         /// 删除价格异常
@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
             paras[IntConstants.GetIndex(93328)] = EscapeSqlValue(btypeid);
             paras[IntConstants.GetIndex(93332)] = StringTable.GetString(75);
             string strWhere = string.Concat(paras);
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere) <= IntConstants.GetIndex(93336))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(strWhere) <= IntConstants.GetIndex(93336))
             { return IntConstants.GetIndex(93340) != 0; }
             return IntConstants.GetIndex(93344) != 0;
         }
@@ -179,7 +179,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable CheckCusPtypeAlarmSet(string btypeid, string DBName)
         {
             string strWhere = SharedSlot088.FormatParam(StringTable.GetString(1010833), EscapeSqlValue(btypeid));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93348));
+            return DbHelperSQL.getDataBase(DBName).Query(strWhere).Tables[IntConstants.GetIndex(93348)];
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetPersonList(string DBName)
         {
             string strWhere = StringTable.GetString(231364);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93352));
+            return DbHelperSQL.getDataBase(DBName).Query(strWhere).Tables[IntConstants.GetIndex(93352)];
         }
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace DBUtility.WEBEditionName
         public override int IsHavePerson(string LoginID, string DBName)
         {
             string strWhere = string.Concat(StringTable.GetString(231668), EscapeSqlValue(LoginID), StringTable.GetString(75));
-            return RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(93356))));
+            return DbHelperSQL.getDataBase(DBName).Query(strWhere).Tables[IntConstants.GetIndex(93356)].Rows.Count;
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace DBUtility.WEBEditionName
                 values[IntConstants.GetIndex(93392)] = StringTable.GetString(15975);
                 strSql.Append(string.Concat(values));
             }
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql));
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(strSql));
         }
         /// <summary>
         /// 删除管理员
@@ -237,7 +237,7 @@ namespace DBUtility.WEBEditionName
         public override int DelPersonData(string LoginID, string DBName)
         {
             string strWhere = string.Concat(StringTable.GetString(232087), EscapeSqlValue(LoginID), StringTable.GetString(3626));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strWhere);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strWhere);
         }
     }
 }

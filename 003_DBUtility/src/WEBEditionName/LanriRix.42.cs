@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
             bool saveStatus = IntConstants.GetIndex(93400) != 0;
             string sql = StringTable.GetString(232208);
             DateTime now;
-            if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(93404))), IntConstants.GetIndex(93408)), IntConstants.GetIndex(93412)).ToString() == StringTable.GetString(39499))
+            if (DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(93404)].Rows[IntConstants.GetIndex(93408)][IntConstants.GetIndex(93412)].ToString() == StringTable.GetString(39499))
             {
                 string[] insertParts = new string[IntConstants.GetIndex(93416)];
                 insertParts[IntConstants.GetIndex(93420)] = StringTable.GetString(232299);
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
                 insertParts[IntConstants.GetIndex(93512)] = EscapeSql(ifPhoto);
                 insertParts[IntConstants.GetIndex(93516)] = StringTable.GetString(97044);
                 string sql2 = string.Concat(insertParts);
-                saveStatus = (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql2) > IntConstants.GetIndex(93520) ? IntConstants.GetIndex(93528) : IntConstants.GetIndex(93524)) != 0;
+                saveStatus = (DbHelperSQL.getDataBase(DBName).ExecuteSql(sql2) > IntConstants.GetIndex(93520) ? IntConstants.GetIndex(93528) : IntConstants.GetIndex(93524)) != 0;
             }
             else
             {
@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
                 updateParts[IntConstants.GetIndex(93628)] = EscapeSql(ifPhoto);
                 updateParts[IntConstants.GetIndex(93632)] = StringTable.GetString(4546);
                 string sql2 = string.Concat(updateParts);
-                saveStatus = (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql2) > IntConstants.GetIndex(93636) ? IntConstants.GetIndex(93644) : IntConstants.GetIndex(93640)) != 0;
+                saveStatus = (DbHelperSQL.getDataBase(DBName).ExecuteSql(sql2) > IntConstants.GetIndex(93636) ? IntConstants.GetIndex(93644) : IntConstants.GetIndex(93640)) != 0;
             }
             return saveStatus;
         }
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = StringTable.GetString(232208);
             string sql2 = string.Empty;
-            if (((int)Gorse.EscapeText(Holder135.Resolve(DBName), sql)) > IntConstants.GetIndex(93648))
+            if (((int)DbHelperSQL.getDataBase(DBName).GetSingle(sql)) > IntConstants.GetIndex(93648))
             {
                 sql2 = SharedSlot088.FormatParam(StringTable.GetString(233216), EscapeSql(lonLat));
             }
@@ -94,13 +94,13 @@ namespace DBUtility.WEBEditionName
                 DateTime now = DateTime.Now;
                 sql2 = InstanceHolder012.FormatCommand(insertText, value, ScopedHolder101.FormatDate(ref now, StringTable.GetString(21734)));
             }
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql2) > IntConstants.GetIndex(93652);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql2) > IntConstants.GetIndex(93652);
         }
 
         public override System.Data.DataTable GetAttendanceSetting(string DBName)
         {
             string sql = StringTable.GetString(233497);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(93656));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(93656)];
         }
     }
 }

@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder SQlStringTable = new StringBuilder();
             const string tableName = "tb_upms_promoptype";
-            if (Convert.ToString(Gorse.EscapeText(Holder135.Resolve(DBName), tableName)) == "1")
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(tableName)) == "1")
             {
                 return true;
             }
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder dd10 = SQlStringTable.Append("constraint PK_TB_UPMS_PROMOPTYPE primary key nonclustered (typeid)");
             StringBuilder dd11 = SQlStringTable.Append(") ");
 
-            int s = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SQlStringTable.ToString());
+            int s = DbHelperSQL.getDataBase(DBName).ExecuteSql(SQlStringTable.ToString());
             return true;
         }
         #endregion
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
                 }
                 String sql = string.Format("select a.typeid from tb_upms_promoptype as a join tb_upms_promotion as b on a.typeid = b.typeid  join tb_upms_promdetail as c on b.proid = c.pmrof and ((cpMode=2 and dateadd(day, 1, dpEffDate) > getdate()) or (cpMode=3 and '%Y%M%d' between dpEffDate and dpTerDate))",
                                                  dates, EscapeSqlValue(billNid));
-                DataTable dt = ConnectionFactory.Build(Holder135.Resolve(DBName), sql).Tables[0];
+                DataTable dt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[0];
                 if (dt == null || dt.Rows.Count < 1)
                 {
                     return false;
@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
                                               dt.Rows[j]["id"] };
                         upsql = sql4 + string.Format("update tb_upms_active set vdate=0,cpType=4,remark=concat(remark,'','{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','修改'),vDate1=0,vDate2=0,vDate3=0,vDate4=0,vDate5=0,vDate6=0,vDate7=0  where vdate={8} and id='{9}' \r\n       ", updateArgs);
                     }
-                    return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), upsql) > 0;
+                    return DbHelperSQL.getDataBase(DBName).ExecuteSql(upsql) > 0;
                 }
             }
             catch
@@ -113,8 +113,8 @@ namespace DBUtility.WEBEditionName
                 string.Format("select top {0} a.* from tb_upms_promoptype as a where typeid not in  (select top {1} typeid from tb_upms_promoptype  where typeid in (SELECT typeid FROM tb_upms_promotion WHERE  vdate=1 AND centid='{2}' AND (((cpMod=2 OR cpMod=1) AND  DATEADD(day,1,dpEffDate)>GETDATE()) OR (cpMod=3 AND '%Y%M%d' BETWEEN dpEffDate AND dpTerDate))) order by a.typeid desc) order by pTypeSource", pagesize, page,
                                     EscapeSqlValue(billNid));
             string countsql = string.Format("SELECT * FROM tb_upms_promotion WHERE  vdate=1 AND centid='{0}' AND (((cpMod=2 OR cpMod=1) AND  DATEADD(day,1,dpEffDate)>GETDATE()) OR (cpMod=3 AND '%Y%M%d' BETWEEN dpEffDate AND dpTerDate))", EscapeSqlValue(billNid));
-            count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), countsql));
-            DataTable dt = ConnectionFactory.Build(Holder135.Resolve(DBName), orderBystr).Tables[0];
+            count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(countsql));
+            DataTable dt = DbHelperSQL.getDataBase(DBName).Query(orderBystr).Tables[0];
             return dt;
         }
         #endregion
@@ -122,14 +122,14 @@ namespace DBUtility.WEBEditionName
         public override bool DelPromoPtypeByID(string typeid, string billNumberID, string DBName)
         {
             string sql = string.Format("delete from tb_upms_promoptype where typeid ='{0}' and vdate =1 and centid='{1}'", EscapeSqlValue(typeid), EscapeSqlValue(billNumberID));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) > 0;
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) > 0;
         }
         #endregion
         #region 修改类型自由价格值
         public override bool SetPrices(string price, string billNumberID, string DBName)
         {
             string sql = string.Format("update tb_upms_promoptype set prices='{0}' where vdate=1 and centid='{1}'", EscapeSqlValue(price), EscapeSqlValue(billNumberID));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) > 0;
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) > 0;
         }
         #endregion
         #region 修改促销类型
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
             {
                 sql += string.Format("update tb_upms_promoptype set {1}='{2}' where typeid='{0}' and vdate=1 and centid='{3}'", EscapeSqlValue(typeid), QuoteIdentifier(fieldName2), EscapeSqlValue(fieldValue2), EscapeSqlValue(billNumberID));
             }
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) > 0;
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) > 0;
         }
         #endregion
         #region 促销方案自由款式
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder SQlStringTable = new StringBuilder();
             const string tableName = "tb_upms_promoetype";
 
-            if (Convert.ToString(Gorse.EscapeText(Holder135.Resolve(DBName), tableName)) == "1")
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(tableName)) == "1")
             {
                 return true;
             }
@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder dd5 = SQlStringTable.Append("constraint PK_TB_UPMS_PROMOETYPE primary key nonclustered (proid, typeid, id)");
             StringBuilder dd6 = SQlStringTable.Append(")");
 
-            int s = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SQlStringTable.ToString());
+            int s = DbHelperSQL.getDataBase(DBName).ExecuteSql(SQlStringTable.ToString());
             return true;
             #endregion
         }

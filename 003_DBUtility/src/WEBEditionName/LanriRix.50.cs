@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             public int InsertGift(string BillNumberID, string DBName)
             {
                 string sql = string.Format(StringTable.GetString(1035196), EscapeSql(BillNumberID), StringTable.GetString(22679));
-                DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), 0);
+                DataTable dt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[0];
                 string sumvipzf = string.Empty;
                 string vipID = string.Empty;
                 string jfCount = string.Empty;
@@ -40,14 +40,14 @@ namespace DBUtility.WEBEditionName
                         infoa[3] = sumvipzf;
                         infoa[4] = StringTable.GetString(3626);
                         string vipsql = string.Concat(infoa);
-                        DataTable vipNameJfdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), vipsql)), 0);
+                        DataTable vipNameJfdt = DbHelperSQL.getDataBase(DBName).Query(vipsql).Tables[0];
                         if (vipNameJfdt.Rows.Count > 0)
                         {
                             jfCount = EscapeSql(Convert.ToString(vipNameJfdt.Rows[0][StringTable.GetString(236874)]));
                             tzrq = EscapeSql(Convert.ToString(vipNameJfdt.Rows[0][StringTable.GetString(29112)]));
                         }
                         string vipdtsql = string.Format(StringTable.GetString(1035298), vipID, StringTable.GetString(75));
-                        DataTable vipdt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), vipdtsql)), 0);
+                        DataTable vipdt = DbHelperSQL.getDataBase(DBName).Query(vipdtsql).Tables[0];
                         if (vipdt.Rows.Count == 0)
                         {
                             i++;
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
                         i++;
                     }
                 }
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql);
             }
 
 
@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
             {
             StringBuilder sql = new StringBuilder();
             string tableName = StringTable.GetString(280111);
-            if (Convert.ToString(Gorse.EscapeText(Holder135.Resolve(DBName), tableName)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(tableName)) == StringTable.GetString(12982))
             {
                 return true;
             }
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
             sql.Append(StringTable.GetString(254172));
             sql.Append(StringTable.GetString(254249));
 
-            int pl = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sql.ToString());
+            int pl = DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sql.ToString());
             return true;
 
             }
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
                     }
 
                     sql = string.Format(StringTable.GetString(1035507), ptype_Ids, EscapeSql(billNid));
-                    DataTable dttttt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), 0);
+                    DataTable dttttt = DbHelperSQL.getDataBase(DBName).Query(sql).Tables[0];
                     if (dttttt.Rows.Count > 0 && dttttt != null)
                     {
                         //数据添加
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
                             addinfoList[8] = EscapeSqlValue(row[StringTable.GetString(228740)]);
                             alsql = alsqlstr + string.Format(insertsql, addinfoList);
                         }//END_foreach
-                        int n = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), alsql);
+                        int n = DbHelperSQL.getDataBase(DBName).ExecuteSql(alsql);
                     }
                     return true;
                 }
@@ -198,16 +198,16 @@ namespace DBUtility.WEBEditionName
                 }
                 string jhRow = string.Format(StringTable.GetString(760840), (object)pagesize, (object)page);
 
-                count = Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), StringTable.GetString(884588)));
+                count = Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(StringTable.GetString(884588)));
 
-                return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), jhRow)), 0);
+                return DbHelperSQL.getDataBase(DBName).Query(jhRow).Tables[0];
             }//END_SavePromoGive;
 
 
             public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
             {
                 string sql = string.Format(StringTable.GetString(290719), EscapeSql(pqty), EscapeSql(billNumberID));
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) > 0;
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) > 0;
             }
 
 
@@ -220,7 +220,7 @@ namespace DBUtility.WEBEditionName
             public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
             {
                 string sql = string.Format(StringTable.GetString(282726), EscapeSql(typeid), EscapeSql(billnumberid));
-                return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) > 0;
+                return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) > 0;
             }
 
 

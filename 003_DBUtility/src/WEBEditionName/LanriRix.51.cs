@@ -55,8 +55,8 @@ namespace DBUtility.WEBEditionName
             string sqlList = SqlFormatter.Format(StringTable.GetString(761619), where, (object)pageSize, (object)page);
 
             string sql = SharedSlot088.FormatParam(StringTable.GetString(286920), where);
-            counts = (int)Gorse.EscapeText(Holder135.Resolve(DBName), sql);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlList)), IntConstants.GetIndex(95208));
+            counts = (int)DbHelperSQL.getDataBase(DBName).GetSingle(sql);
+            return DbHelperSQL.getDataBase(DBName).Query(sqlList).Tables[IntConstants.GetIndex(95208)];
         }
 
         #endregion
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
         public override bool SetQty(string qty, string DBName)
         {
             string sql = SharedSlot088.FormatParam(StringTable.GetString(290644), EscapeSql(qty));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) > IntConstants.GetIndex(95212);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) > IntConstants.GetIndex(95212);
         }
 
         #endregion
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
                 }
                 sql = StringConcatenator3.Concat(sql, SqlFormatter.Format(StringTable.GetString(290834), EscapeSql(typeid), fieldName2, EscapeSql(fieldValue2)));
             }
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) > IntConstants.GetIndex(95216);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) > IntConstants.GetIndex(95216);
         }
 
         #endregion
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
             objs8[IntConstants.GetIndex(95292)] = DBName;
             string sql8 = string.Format(spCall, objs8);
 
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql8) > IntConstants.GetIndex(95296);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql8) > IntConstants.GetIndex(95296);
 
             #endregion
         }
@@ -185,7 +185,7 @@ namespace DBUtility.WEBEditionName
             string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
         {
             string sql2 = SharedSlot088.FormatParam(StringTable.GetString(291579), EscapeSql(billnumberId));
-            int Counts = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql2);
+            int Counts = DbHelperSQL.getDataBase(DBName).ExecuteSql(sql2);
 
             #region 前台增加的判断是否已经存在相同的时间
 
@@ -214,7 +214,7 @@ namespace DBUtility.WEBEditionName
             objs8[IntConstants.GetIndex(95348)] = SingletonHolder100.ToText(ref sameCount);
             objs8[IntConstants.GetIndex(95352)] = EscapeSql(billnumberId);
             string sql8 = string.Format(spCall, objs8);
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql8) > IntConstants.GetIndex(95356);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql8) > IntConstants.GetIndex(95356);
 
             #endregion
         }

@@ -61,14 +61,14 @@ namespace DBUtility.WEBEditionName
                 DataTable orgTable = Holder107.Query(this, StringTable.GetString(14008), dateNow, DBName);
                 // Organization rows only widen orgFilter when the lookup returns any; with none,
                 // the filter keeps its starting text alone.
-                if (RowCounter.CountOf(Holder1342.GetRows(orgTable)) > IntConstants.GetIndex(95380))
+                if (orgTable.Rows.Count > IntConstants.GetIndex(95380))
                 {
-                    for (int rowIndex = IntConstants.GetIndex(95384); rowIndex < RowCounter.CountOf(Holder1342.GetRows(orgTable)); rowIndex += IntConstants.GetIndex(95388))
+                    for (int rowIndex = IntConstants.GetIndex(95384); rowIndex < orgTable.Rows.Count; rowIndex += IntConstants.GetIndex(95388))
                     {
                         // Each row appends one quoted organization value, with a null column
                         // replaced by a fixed fallback string, so the filter never holds an empty
                         // entry from a null.
-                        orgFilter = string.Concat(orgFilter, StringTable.GetString(293238), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(orgTable), rowIndex), StringTable.GetString(293277)).ToString(), StringTable.GetString(151464));
+                        orgFilter = string.Concat(orgFilter, StringTable.GetString(293238), orgTable.Rows[rowIndex][StringTable.GetString(293277)].ToString(), StringTable.GetString(151464));
                     }
                 }
             }
@@ -103,11 +103,11 @@ namespace DBUtility.WEBEditionName
             string checkTableSQL = StringTable.GetString(300259);
             // The staging table is dropped only when the existence check returns the matching
             // flag, so the create below never collides with a leftover table from an earlier call.
-            if (Gorse.EscapeText(Holder135.Resolve(DBName), checkTableSQL).ToString() == StringTable.GetString(12982))
+            if (DbHelperSQL.getDataBase(DBName).GetSingle(checkTableSQL).ToString() == StringTable.GetString(12982))
             {
                 sbCommand = new StringBuilder();
                 sbCommand.Append(StringTable.GetString(300372));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sbCommand));
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(sbCommand));
                 IntConstants.GetIndex(95412);
             }
 
@@ -132,18 +132,18 @@ namespace DBUtility.WEBEditionName
             sbCommand.Append(StringTable.GetString(301200));
             sbCommand.Append(StringTable.GetString(301251));
             sbCommand.Append(StringTable.GetString(301314));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(sbCommand));
+            DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(sbCommand));
 
             // The insert has to finish before the count is read, otherwise recordCount and the
             // page would describe different contents.
             string insertSQL = StringConcatenator3.Concat(StringTable.GetString(301375), punchListSQL);
-            ConnectionFactory.Build(Holder135.Resolve(DBName), insertSQL);
+            DbHelperSQL.getDataBase(DBName).Query(insertSQL);
 
             string querySQL = StringTable.GetString(301807);
-            DataTable aliFrom = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), querySQL)), IntConstants.GetIndex(95416));
+            DataTable aliFrom = DbHelperSQL.getDataBase(DBName).Query(querySQL).Tables[IntConstants.GetIndex(95416)];
             // The total comes from the first column of the first row of the count query; an empty
             // staging table still yields a row, so recordCount is zero rather than an exception.
-            recordCount = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(aliFrom), IntConstants.GetIndex(95420)), IntConstants.GetIndex(95424)).ToString());
+            recordCount = int.Parse(aliFrom.Rows[IntConstants.GetIndex(95420)][IntConstants.GetIndex(95424)].ToString());
 
             // The paging statement is joined from fixed text around pageSize and page, so both are
             // written as numbers and no escaping is needed for them.
@@ -154,7 +154,7 @@ namespace DBUtility.WEBEditionName
             pageArgs[IntConstants.GetIndex(95444)] = page;
             pageArgs[IntConstants.GetIndex(95448)] = StringTable.GetString(769773);
             querySQL = string.Concat(pageArgs);
-            aliFrom = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(querySQL))), IntConstants.GetIndex(95452));
+            aliFrom = DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(querySQL)).Tables[IntConstants.GetIndex(95452)];
             return aliFrom;
         }
     }

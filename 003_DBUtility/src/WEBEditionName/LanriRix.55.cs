@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
 
                 // The lookup result picks the variant. Two values are recognised, and any other
                 // result falls to the last branch.
-                string sthsql = Holder0032.FindColumn(Holder135.Resolve(DBName), wCSgetSalesmanCommodity, IntConstants.GetIndex(96024));
+                string sthsql = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(wCSgetSalesmanCommodity, IntConstants.GetIndex(96024)));
                 if (sthsql == StringTable.GetString(14008))
                 {
                     // When parid equals the same fixed entry used for userid above, the variant
@@ -184,7 +184,7 @@ namespace DBUtility.WEBEditionName
             #endregion
             // The connection is resolved from DBName the same way as for the lookup, so both
             // queries run against one database.
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), str)), IntConstants.GetIndex(96304));
+            return DbHelperSQL.getDataBase(DBName).Query(str).Tables[IntConstants.GetIndex(96304)];
         }
     }
 }

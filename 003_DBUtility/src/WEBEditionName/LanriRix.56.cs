@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
             string str_code = "";
             string str_id = "";
             string str_value = "";
-            DataTable ReturnValue = SharedSlot139.CreateTable();
+            DataTable ReturnValue = new DataTable();
             string escapedTypeId = typeId == null ? null : typeId.Replace("'", "''");
             if (typeId != "")
             {
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string str_userspk = string.Concat(StringTable.GetString(316392), safeUserId, StringTable.GetString(39298));
-                string str_panduan = Holder0032.FindColumn(Holder135.Resolve(DBName), str_userspk, IntConstants.GetIndex(96372));
+                string str_panduan = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(str_userspk, IntConstants.GetIndex(96372)));
                 if (str_panduan == StringTable.GetString(14008))
                 {
                     if (typeId == StringTable.GetString(28256))
@@ -153,13 +153,13 @@ namespace DBUtility.WEBEditionName
                     strSql = string.Concat(strullo5);
                 }
             }
-            ReturnValue = InstanceHolder099.Build(Holder135.Resolve(DBName), strSql, ReturnValue);
+            ReturnValue = DbHelperSQL.getDataBase(DBName).QueryDataTable(strSql, ReturnValue);
             return ReturnValue;
         }
 
         public override DataTable GetDealerBranchSelector(string strWhere, string order, string parid, string userid, string DBName)
         {
-            return SharedSlot139.CreateTable();
+            return new DataTable();
         }
 
         public override int UpdateCommoditiesRights(string EditionName, string pcode, string zt, string userid, string DBName)
@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
             paramsb[IntConstants.GetIndex(96616)] = ParameterFactory.Create(StringTable.GetString(40009), pcode);
             paramsb[IntConstants.GetIndex(96620)] = ParameterFactory.Create(StringTable.GetString(40028), zt);
             paramsb[IntConstants.GetIndex(96624)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            bool bwe = Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(319918), paramsb);
+            bool bwe = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(319918), paramsb) != 0;
             return IntConstants.GetIndex(96628);
         }
         public override int UpdateBankRights(string EditionName, string atypeid, string zt, string userid, string DBName)
@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
             paramsb[IntConstants.GetIndex(96644)] = ParameterFactory.Create(StringTable.GetString(40009), atypeid);
             paramsb[IntConstants.GetIndex(96648)] = ParameterFactory.Create(StringTable.GetString(40028), zt);
             paramsb[IntConstants.GetIndex(96652)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            bool bwe = Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(319918), paramsb);
+            bool bwe = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(319918), paramsb) != 0;
             return IntConstants.GetIndex(96656);
         }
         public override int UpdateBranchRights(string EditionName, string pcode, string zt, string userid, string DBName)
@@ -195,14 +195,14 @@ namespace DBUtility.WEBEditionName
             paramsb[IntConstants.GetIndex(96672)] = ParameterFactory.Create(StringTable.GetString(40009), pcode);
             paramsb[IntConstants.GetIndex(96676)] = ParameterFactory.Create(StringTable.GetString(40028), zt);
             paramsb[IntConstants.GetIndex(96680)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            bool bwe = Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(319918), paramsb);
+            bool bwe = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(319918), paramsb) != 0;
             return IntConstants.GetIndex(96684);
         }
         public override DataTable GetCopyDealerRightsList(string strWhere, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
             strSql = strSql.Append(string.Concat(StringTable.GetString(1045468), strWhere, StringTable.GetString(53330)));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql))), IntConstants.GetIndex(96688));
+            return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(strSql)).Tables[IntConstants.GetIndex(96688)];
         }
     }
 }

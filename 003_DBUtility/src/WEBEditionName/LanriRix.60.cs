@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
             }
             string strSQL = string.Format(@"SELECT * FROM voucher
                                             WHERE BillNID ='{0}' {1} and billdate <='{2}' and Grouptype=1", QuoteSafe(billNid), str, QuoteSafe(staDate));
-            if (Support2.NonQueryExecutor.ExecuteScalar(Support2.Holder135.Resolve(DBName), strSQL) <= 0)
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(strSQL) <= 0)
             {
                 return false;
             }
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
             string Sql = @"select obj.Name, sc.Name, typ.Name, sc.Length from sysobjects obj
 			inner join syscolumns sc ON obj.Id = sc.Id inner join systypes typ ON typ.xtype = sc.xtype 
 			where obj.Name = 'realclient'";
-            if (Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0).Rows.Count > 0)
+            if (DbHelperSQL.getDataBase(DbName).Query(Sql).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
             }
             string Sql = String.Format(@"select isnull(uniqueid,'') uniqueid, isnull(pcid,'') pcid, isnull(Company,'') Company, isnull(sheng,'') sheng, 
                                 isnull(shi,'') shi, isnull(contact,'') contact, isnull(tel,'') tel, usercount, payfor, banben from realclient where {0} {1}", TabName, "order by uniqueid");
-            return Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0);
+            return DbHelperSQL.getDataBase(DbName).Query(Sql).Tables[0];
         }
         /// <summary>
         /// 获取注册信息
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
             }
             string Sql = String.Format(@"select top 1 isnull(ctype,'') ctype, isnull(uniqueid,'') uniqueid, isnull(pcid,'') pcid, isnull(Company,'') Company, isnull(sheng,'') sheng,
                         isnull(shi,'') shi, isnull(RegisterType,'') RegisterType, isnull(contact,'') contact, isnull(tel,'') tel, usercount, payfor, banben  from realclient where {1}", TabName, TabName);
-            return Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0);
+            return DbHelperSQL.getDataBase(DbName).Query(Sql).Tables[0];
         }
         /// <summary>
         /// 修改注册信息
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
             arrdata[23] = virtualsql;
             arrdata[24] = " ";
             string Sql = string.Concat(arrdata);
-            if (Support2.NonQueryExecutor.ExecuteScalar(Support2.Holder135.Resolve(DbName), Sql) < 1)
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(Sql) < 1)
             {
                 return false;
             }
@@ -185,7 +185,7 @@ namespace DBUtility.WEBEditionName
                 virtualsql = " acountid=1";
             }
             string Sql = String.Format(@"select isnull(lxr,'') lxr,isnull(lxrtel,'') lxrtel from accountinfo where {0}", virtualsql);
-            return Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0);
+            return DbHelperSQL.getDataBase(DbName).Query(Sql).Tables[0];
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace DBUtility.WEBEditionName
             bool result = false;
 
             string Sql = string.Format(@"select imeno,marca,convert(datetime,createdata) createdata,createUser, isnull(convert(datetime,newimeno,100),'') newimeno, isnull(convert(datetime,newimeno,120),'') createnewimeno,getdate() getdateate from device where uniqueid='{0}'", QuoteSafe(uniqueid));
-            DataTable dtH = Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0);
+            DataTable dtH = DbHelperSQL.getDataBase(DbName).Query(Sql).Tables[0];
 
             if (dtH.Rows.Count > 0)
             {
@@ -247,7 +247,7 @@ namespace DBUtility.WEBEditionName
                     arrdata[23] = QuoteSafe(banben);
                     arrdata[24] = "'";
                     sb.Append(string.Concat(arrdata));
-                    result = (Support2.NonQueryExecutor.ExecuteScalar(Support2.Holder135.Resolve(DbName), sb.ToString()) > 0 ? true : false);
+                    result = (DbHelperSQL.getDataBase(DbName).ExecuteSql(sb.ToString()) > 0 ? true : false);
                 }
             }
             return result;
@@ -265,7 +265,7 @@ namespace DBUtility.WEBEditionName
                 TabName = "1=2";
             }
             string Sql = string.Format(@"select uniqueid,contact,tel,(case when convert(varchar(7),convert(datetime,getdate()),120)<convert(varchar(7),convert(datetime,dateadd(day,90,getdate())),120) then 0 else 1 end) isvisible  from realclient  where {0}", TabName);
-            return Support2.SharedSlot120.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(Support2.Holder135.Resolve(DbName), Sql)), 0);
+            return DbHelperSQL.getDataBase(DbName).Query(Sql).Tables[0];
         }
     }
 }

@@ -6,11 +6,11 @@ namespace DBUtility.WEBEditionName {
     public partial class LanriRix : BaseWEBEditionName {
         public override DataTable GetDataByDate(string contion,string DbName) {
             string strsql = Support.StringConcatenator3.Concat(Support.StringTable.GetString(344095), contion);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strsql)), Support.IntConstants.GetIndex(98024));
+            return DbHelperSQL.getDataBase(DbName).Query(strsql).Tables[Support.IntConstants.GetIndex(98024)];
         }
         public override DataTable GetImgType(string DbName) {
             string strsql = Support.StringTable.GetString(344451);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), strsql)), Support.IntConstants.GetIndex(98028));
+            return DbHelperSQL.getDataBase(DbName).Query(strsql).Tables[Support.IntConstants.GetIndex(98028)];
         }
     }
 }

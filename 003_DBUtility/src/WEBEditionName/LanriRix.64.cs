@@ -32,11 +32,11 @@ namespace DBUtility.WEBEditionName
             DataTable logoetypeIdList = QueryTable(DbName, getECInfoDeSql, IntConstants.GetIndex(98228));
             StringBuilder deWhereSql = new StringBuilder();
             string tableName = StringTable.GetString(345800);
-            if (Holder0032.FindColumn(Holder135.Resolve(DbName), tableName, IntConstants.GetIndex(98232)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(tableName, IntConstants.GetIndex(98232))) == StringTable.GetString(12982))
             {
                 deWhereSql = new StringBuilder();
                 deWhereSql.Append(StringTable.GetString(345905));
-                int iissCount = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(deWhereSql));
+                int iissCount = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(deWhereSql));
             }
             deWhereSql = new StringBuilder();
             int[] createParts = { 345946, 178732, 345993, 346044, 129224, 346093, 346148, 223977, 346205, 129560, 346256, 346311 };
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
             {
                 deWhereSql.Append(StringTable.GetString(part));
             }
-            int pagenum = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(deWhereSql));
+            int pagenum = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(deWhereSql));
 
             deWhereSql = new StringBuilder();
             if (CountRows(logoetypeIdList) > IntConstants.GetIndex(98240))
@@ -77,12 +77,12 @@ namespace DBUtility.WEBEditionName
                     values[IntConstants.GetIndex(98332)] = StringTable.GetString(97044);
                     deWhereSql.Append(string.Concat(values));
                 }
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(deWhereSql));
+                DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(deWhereSql));
             }
 
             deWhereSql = new StringBuilder();
             deWhereSql.Append(StringTable.GetString(348069));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(deWhereSql));
+            DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(deWhereSql));
 
             deWhereSql = new StringBuilder();
             deWhereSql.Append(StringTable.GetString(346999));
@@ -137,24 +137,24 @@ namespace DBUtility.WEBEditionName
 
             deWhereSql = new StringBuilder();
             deWhereSql.Append(StringTable.GetString(345905));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(deWhereSql));
+            DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(deWhereSql));
 
             return Imglist;
         }
 
         private static DataTable QueryTable(string DbName, string sql, int mode)
         {
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), mode);
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[mode];
         }
 
         private static int CountRows(DataTable table)
         {
-            return RowCounter.CountOf(Holder1342.GetRows(table));
+            return table.Rows.Count;
         }
 
         private static string ReadCell(DataTable table, int rowIndex, string column)
         {
-            return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), column).ToString();
+            return table.Rows[rowIndex][column].ToString();
         }
     }
 }

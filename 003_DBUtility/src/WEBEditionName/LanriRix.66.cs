@@ -34,17 +34,17 @@ namespace DBUtility.WEBEditionName
             Cels[4] = Support.StringTable.GetString(350485);
             string StrSQL = string.Concat(Cels);
 
-            DataTable dt = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), StrSQL)), Support.IntConstants.GetIndex(98572));
+            DataTable dt = DbHelperSQL.getDataBase(DbName).Query(StrSQL).Tables[Support.IntConstants.GetIndex(98572)];
             StringBuilder SB = new StringBuilder();
 
             // Checks whether the scratch table is already there and drops it if so. Without this,
             // the create statement below would run against a table that already exists.
             string csql = Support.StringTable.GetString(345800);
-            if (Support.Holder0032.FindColumn(Support.Holder135.Resolve(DbName), csql, Support.IntConstants.GetIndex(98576)) == Support.StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(csql, Support.IntConstants.GetIndex(98576))) == Support.StringTable.GetString(12982))
             {
                 SB = new StringBuilder();
                 SB.Append(Support.StringTable.GetString(345905));
-                int num = Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), SB.ToString());
+                int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SB.ToString());
             }
 
             SB = new StringBuilder();
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
             SB.Append(Support.StringTable.GetString(129560));
             SB.Append(Support.StringTable.GetString(346256));
             SB.Append(Support.StringTable.GetString(346311));
-            int created = Support.SingletonHolder044.ExecuteNonQuery(Support.Holder135.Resolve(DbName), SB.ToString());
+            int created = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SB.ToString());
 
             SB = new StringBuilder();
             // The batched insert runs only when the first query returned rows. With no rows the
@@ -102,18 +102,18 @@ namespace DBUtility.WEBEditionName
                     SB.Append(string.Concat(values));
                     Index += 1;
                 }
-                int inserted = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DbName), SB.ToString());
+                int inserted = DbHelperSQL.getDataBase(DbName).ExecuteSql(SB.ToString());
             }
 
             // This statement runs between the insert and the read-back and works on the scratch
             // table, so it has to stay after the insert.
             SB = new StringBuilder();
             SB.Append(Support.StringTable.GetString(350723));
-            int x1 = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DbName), SB.ToString());
+            int x1 = DbHelperSQL.getDataBase(DbName).ExecuteSql(SB.ToString());
 
             SB = new StringBuilder();
             SB.Append(Support.StringTable.GetString(346999));
-            DataTable data = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), SB.ToString())), Support.IntConstants.GetIndex(98692));
+            DataTable data = DbHelperSQL.getDataBase(DbName).Query(SB.ToString()).Tables[Support.IntConstants.GetIndex(98692)];
             List<Belrator_UpimageModel> Model = new List<Belrator_UpimageModel>();
             if (data != null)
             {
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
                             // the detail query, so a quote in the stored value cannot end the
                             // literal early.
                             string timeSql = string.Concat(Support.StringTable.GetString(347102), SqlText(data.Rows[i][Support.StringTable.GetString(149157)].ToString()), Support.StringTable.GetString(347179));
-                            DataTable timeD = Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), timeSql)), Support.IntConstants.GetIndex(98700));
+                            DataTable timeD = DbHelperSQL.getDataBase(DbName).Query(timeSql).Tables[Support.IntConstants.GetIndex(98700)];
 
                             List<Belrator_UpimageDetaModel> BelratorM = new List<Belrator_UpimageDetaModel>();
                             Belrator_UpimageDetaModel Detamodel;
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
             // until the next call drops it.
             SB = new StringBuilder();
             SB.Append(Support.StringTable.GetString(345905));
-            int x2 = Support.NonQueryExecutor.ExecuteScalar(Support.Holder135.Resolve(DbName), SB.ToString());
+            int x2 = DbHelperSQL.getDataBase(DbName).ExecuteSql(SB.ToString());
             return Model;
         }
     }

@@ -19,18 +19,18 @@ namespace DBUtility.WEBEditionName
             sqlYesOrNo.Append(StringTable.GetString(354701));
 
             //先查询是否有相关的配置
-            if (Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlYesOrNo.ToString(), IntConstants.GetIndex(98956)) != StringTable.GetString(12982))
+            if (Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).GetSingle(sqlYesOrNo.ToString(), IntConstants.GetIndex(98956))) != StringTable.GetString(12982))
             {
                 strSql = new StringBuilder();
                 strSql.Append(StringTable.GetString(354837));
                 strSql.Append(StringTable.GetString(354914));
                 strSql.Append(StringTable.GetString(354991));
                 strSql.Append(StringTable.GetString(355056));
-                int retcount = SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql.ToString());
+                int retcount = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(strSql.ToString());
             }
             string inputText = StringTable.GetString(355109);
 
-            DataTable dtUsePriceTrack = ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), inputText).Tables[0];
+            DataTable dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
 
             string useCurrPrice = string.Empty;
             string useOtherPrice = string.Empty;
@@ -70,13 +70,13 @@ namespace DBUtility.WEBEditionName
                     args[3] = useOtherPrice;
                     inputText = string.Format(StringTable.GetString(1056824), args);
                     string countText = string.Format(StringTable.GetString(1066518), useCurrPrice, useOtherPrice);
-                    DataTable dt = ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), countText).Tables[0];
+                    DataTable dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(countText).Tables[0];
                     count = dt.Rows.Count;
                 }
                 else
                 {
                     inputText = StringTable.GetString(363754);
-                    dtUsePriceTrack = ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), inputText).Tables[0];
+                    dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
                     string content = string.Empty;
                     if (dtUsePriceTrack.Rows.Count > 0)
                     {
@@ -92,12 +92,12 @@ namespace DBUtility.WEBEditionName
                         args[4] = useOtherPrice;
                         inputText = string.Format(StringTable.GetString(1070058), args);
                         string countText = string.Format(StringTable.GetString(1079714), content, useCurrPrice, useOtherPrice);
-                        DataTable dtTemp = ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), countText).Tables[0];
+                        DataTable dtTemp = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(countText).Tables[0];
 
                         count = dtTemp.Rows.Count;
                     }
                 }
-                dtUsePriceTrack = ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), inputText).Tables[0];
+                dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
             }
             return dtUsePriceTrack;
         }
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetSaleReportPriceDetail(string billid, string DbName)
         {
             string inputText = StringTable.GetString(355109);
-            DataTable dtUsePriceTrack = ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), inputText).Tables[0];
+            DataTable dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
 
             if (dtUsePriceTrack.Rows.Count > 0)
             {
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
                 {
                     inputText = StringTable.GetString(363754);
 
-                    dtUsePriceTrack = ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), inputText).Tables[0];
+                    dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
 
                     string content = string.Empty;
                     if (dtUsePriceTrack.Rows.Count > 0)
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
                         inputText = string.Format(StringTable.GetString(1087454), content, QuoteSqlValue(billid));
                     }
                 }
-                dtUsePriceTrack = ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), inputText).Tables[0];
+                dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
             }
             return dtUsePriceTrack;
         }

@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string rightsSql = string.Concat(StringTable.GetString(39197), safeUserId, StringTable.GetString(39298));
-                string unionUserStr = Holder0032.FindColumn(Holder135.Resolve(DBName), rightsSql, IntConstants.GetIndex(84420));
+                string unionUserStr = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(rightsSql, IntConstants.GetIndex(84420)));
                 if (unionUserStr == StringTable.GetString(14008))
                 {
                     if (ParId == StringTable.GetString(28256))
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
                     sql = string.Concat(array);
                 }
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[0];
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
             sb = sb.Append(SharedSlot088.FormatParam(StringTable.GetString(39818), safePtypeCode));
             string array = sb.ToString();
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), array)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(array).Tables[0];
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
             sqlParameter[2] = ParameterFactory.Create(StringTable.GetString(40009), PCode);
             sqlParameter[3] = ParameterFactory.Create(StringTable.GetString(40028), PZT);
             sqlParameter[4] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            if (Ivy.RunProcedure(Holder135.Resolve(DBName), StringTable.GetString(40068), sqlParameter) == true)
+            if ((DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), sqlParameter) != 0) == true)
             {
                 result = 1;
             }

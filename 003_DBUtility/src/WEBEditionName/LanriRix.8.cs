@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
                 string strDocumentarySql = string.Concat(StringTable.GetString(40517), EscapeSql(UserId), StringTable.GetString(39298));
                 // The returned account type picks the query variant below. Any value other than
                 // the two checked falls to the last branch.
-                string strDocumentary = Holder0032.FindColumn(Holder135.Resolve(DBName), strDocumentarySql, IntConstants.GetIndex(84820));
+                string strDocumentary = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(strDocumentarySql, IntConstants.GetIndex(84820)));
 
                 if (strDocumentary == StringTable.GetString(14008))
                 {
@@ -207,7 +207,7 @@ namespace DBUtility.WEBEditionName
             #endregion 用户列表查询权限 结束
             // The connection is resolved from DBName, and the assembled text is run as a single
             // command whose rows are returned as a DataTable.
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWTListRightsSql)), IntConstants.GetIndex(85124));
+            return DbHelperSQL.getDataBase(DBName).Query(strWTListRightsSql).Tables[IntConstants.GetIndex(85124)];
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace DBUtility.WEBEditionName
             ParamsParts[IntConstants.GetIndex(85148)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
             // The stored procedure's name comes from the string table. Only a true result from the
             // call selects the success code.
-            if (Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), ParamsParts))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), ParamsParts) != 0)
             {
                 return IntConstants.GetIndex(85152);
             }

@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
                 string strSQL = string.Concat(StringTable.GetString(41524), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
                 // The lookup runs against the database resolved from DBName, the same one the
                 // final query uses.
-                string strSQLWhere = Holder0032.FindColumn(Holder135.Resolve(DBName), strSQL, IntConstants.GetIndex(85232));
+                string strSQLWhere = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(strSQL, IntConstants.GetIndex(85232)));
                 if (strSQLWhere == StringTable.GetString(14008))
                 {
                     if (ParId == StringTable.GetString(28256))
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
             }
             // Every branch ends here, and the text built above runs against the database resolved
             // from DBName.
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strsql)), IntConstants.GetIndex(85516));
+            return DbHelperSQL.getDataBase(DBName).Query(strsql).Tables[IntConstants.GetIndex(85516)];
             #endregion
 
         }
@@ -218,7 +218,7 @@ namespace DBUtility.WEBEditionName
             };
             // SZT is passed through unchecked, so values other than 1 or 0 reach the procedure as
             // they are.
-            if (Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0)
             {
                 // The int result reflects only the boolean from Execute.
                 return IntConstants.GetIndex(85544);

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sbsel = new StringBuilder();
             sbsel.Append(StringTable.GetString(13764));
             // Only the row count of this result is used; the row contents are never read.
-            System.Data.DataTable dtsel = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sbsel.ToString())), IntConstants.GetIndex(83048));
+            System.Data.DataTable dtsel = DbHelperSQL.getDataBase(DBName).Query(sbsel.ToString()).Tables[IntConstants.GetIndex(83048)];
             if (dtsel.Rows.Count == IntConstants.GetIndex(83052))
             {
                 if (imagenum == IntConstants.GetIndex(83056))
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
                         // caller input reaches this statement; the image bytes are passed
                         // separately to the executor.
                         sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83068)]));
-                        m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
+                        m = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sqlUpdate.ToString(), imageBytes);
                     }
                     else if (indexnum.Equals(StringTable.GetString(14008)))
                     {
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
                     {
                         StringBuilder sqlUpdate = new StringBuilder();
                         sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83084)]));
-                        m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
+                        m = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sqlUpdate.ToString(), imageBytes);
                     }
                     else if (indexnum.Equals(StringTable.GetString(14008)))
                     {
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
                     {
                         StringBuilder sqlUpdate = new StringBuilder();
                         sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83092)]));
-                        m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
+                        m = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sqlUpdate.ToString(), imageBytes);
                     }
                     else if (indexnum.Equals(StringTable.GetString(14008)))
                     {
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
                 {
                     StringBuilder sqlUpdate = new StringBuilder();
                     sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83104)]));
-                    m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
+                    m = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sqlUpdate.ToString(), imageBytes);
                 }
                 else if (imagenum == IntConstants.GetIndex(83108))
                 {
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                     {
                         StringBuilder sqlUpdate = new StringBuilder();
                         sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83112)]));
-                        m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
+                        m = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sqlUpdate.ToString(), imageBytes);
                     }
                     else if (indexnum.Equals(StringTable.GetString(14008)))
                     {
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
                     {
                         StringBuilder sqlUpdate = new StringBuilder();
                         sqlUpdate.Append(string.Format(StringTable.GetString(14011), new object[IntConstants.GetIndex(83120)]));
-                        m = SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdate.ToString(), imageBytes);
+                        m = DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sqlUpdate.ToString(), imageBytes);
                     }
                     else if (indexnum.Equals(StringTable.GetString(14008)))
                     {
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sqlSelect = new StringBuilder();
             sqlSelect.Append(StringTable.GetString(14200));
-            System.Data.DataTable dtCount = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlSelect.ToString())), IntConstants.GetIndex(83124));
+            System.Data.DataTable dtCount = DbHelperSQL.getDataBase(DBName).Query(sqlSelect.ToString()).Tables[IntConstants.GetIndex(83124)];
             // The insert-or-prepare statement runs only when the count query returns at most the
             // threshold number of rows; its result is discarded. The second statement below always
             // runs, and its result is what the method returns.
@@ -153,31 +153,31 @@ namespace DBUtility.WEBEditionName
                 sqlUpdate.Append(StringTable.GetString(14360));
                 // The result is assigned to a local that is never read; the statement runs only
                 // for its effect on the database.
-                int m = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlUpdate.ToString());
+                int m = DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlUpdate.ToString());
             }
             // This statement runs whether or not the conditional statement above ran, so it must
             // be valid in both database states.
             StringBuilder sqlUpdatezh = new StringBuilder();
             sqlUpdatezh.Append(StringTable.GetString(14698));
-            return SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdatezh.ToString(), imageBytes);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sqlUpdatezh.ToString(), imageBytes);
         }
 
         public override int UpdateImage3(byte[] imageBytes, string DBName)
         {
             StringBuilder sqlSelect = new StringBuilder();
             sqlSelect.Append(StringTable.GetString(14886));
-            System.Data.DataTable dtCount = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlSelect.ToString())), IntConstants.GetIndex(83132));
+            System.Data.DataTable dtCount = DbHelperSQL.getDataBase(DBName).Query(sqlSelect.ToString()).Tables[IntConstants.GetIndex(83132)];
             // This follows the same pattern as UpdateImage2: the first statement runs only at or
             // below the row threshold, and the second always runs and gives the return value.
             if (dtCount.Rows.Count <= IntConstants.GetIndex(83136))
             {
                 StringBuilder sqlUpdate = new StringBuilder();
                 sqlUpdate.Append(StringTable.GetString(15046));
-                int m = NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlUpdate.ToString());
+                int m = DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlUpdate.ToString());
             }
             StringBuilder sqlUpdatezh = new StringBuilder();
             sqlUpdatezh.Append(StringTable.GetString(15384));
-            return SharedHolder133.Invoke(Holder135.Resolve(DBName), sqlUpdatezh.ToString(), imageBytes);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sqlUpdatezh.ToString(), imageBytes);
         }
 
         public override int UpdateCommoditiesImages(string ptypeid, string nub, byte[] imageBytes, string DBName)
@@ -195,7 +195,7 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.GetIndex(83156)] = EscapeSqlText(nub);
             parts[IntConstants.GetIndex(83160)] = StringTable.GetString(75);
             sbsel2.Append(string.Concat(parts));
-            return SharedHolder035.Invoke(Holder135.Resolve(DBName), sbsel2.ToString(), imageBytes);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sbsel2.ToString(), imageBytes);
         }
 
         public override int NewCommoditiesPhotoes(string ptypeid, byte[] imageBytes, string DBName)
@@ -215,7 +215,7 @@ namespace DBUtility.WEBEditionName
             sbins.Append(string.Concat(parts));
             sbins.Append(string.Concat(StringTable.GetString(15982), safeTypeId, StringTable.GetString(16124)));
             sbins.Append(string.Concat(StringTable.GetString(16129), safeTypeId, StringTable.GetString(16261)));
-            return SharedHolder035.Invoke(Holder135.Resolve(DBName), sbins.ToString(), imageBytes);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(sbins.ToString(), imageBytes);
         }
 
         /// <summary>

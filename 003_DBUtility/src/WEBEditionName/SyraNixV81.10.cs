@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
                 // The role found for this user picks the query shape. Any result that matches
                 // neither of the two compared values falls through to the last branch, which
                 // filters by UserId.
-                string strtemp = Support2.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), tempStr, DataAccessHelpers.IntConstants.GetIndex(59492));
+                string strtemp = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(tempStr, DataAccessHelpers.IntConstants.GetIndex(59492)));
                 if (DataAccessHelpers.StringEquality.AreEqual(strtemp, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     // This role's query and the next one carry no UserId fragment, so their rows
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
             }
             // The same DBName is resolved here as for the role lookup, so the rights query and the
             // lookup read from one database.
-            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(59644));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(59644));
         }
         /// <summary>
         /// Stores a user's rights for one account type under EditionName. PZT, UserId and AtypeId
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
             sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59668)] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
             // Only the boolean from Execute decides which of the two constants is returned. No row
             // count is passed back to the caller.
-            if (Support2.Ivy.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), sqlParameters))
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), sqlParameters) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(59672);
             }

@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
             string strCond = "isquicksettle = 1 and ptypeid <> 100";
             StringBuilder strb = new StringBuilder();
             StringBuilder strSql = strb.AppendFormat("select ptypeid,ptypename,typeids,unit,weighing from da_xp_ptypeset where {0}", strCond);
-            DataTable rs = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strb.ToString())), 0);
+            DataTable rs = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strb.ToString()).Tables, 0);
             return rs;
         }
         /// <summary>
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
             strb = strb.Append(string.Concat(values));
             // The UPDATE runs through a table query and returns its row count, which is normally
             // zero because an UPDATE returns no rows.
-            int Result = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strb.ToString())), 0).Rows.Count;
+            int Result = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strb.ToString()).Tables, 0).Rows.Count;
             return Result;
         }
 

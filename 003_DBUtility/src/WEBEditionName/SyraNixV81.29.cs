@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable seleceMainImage(string DBName)
         {
             string str = "select * from configinfo where Control_id=1";
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str)), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str).Tables, 0);
         }
     }
 }

@@ -9,13 +9,13 @@ namespace DBUtility.WEBEditionName
         {
             string text = "";
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(185018), SqlText(weeks), DataAccessHelpers.ResourceStrings.GetString(181232));
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(65420));
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(65424))
+            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(65420));
+            if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(65424))
             {
                 int num = DataAccessHelpers.IntConstants.GetIndex(65428);
-                while (num < DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)))
+                while (num < DataAccessHelpers.IntComparer.CountOf(dataTable.Rows))
                 {
-                    text = Support.StringConcatenator3.Concat(text, Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(64), Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), num), DataAccessHelpers.ResourceStrings.GetString(185196)).ToString()));
+                    text = Support.StringConcatenator3.Concat(text, Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(64), dataTable.Rows[num][DataAccessHelpers.ResourceStrings.GetString(185196)].ToString()));
                     num += DataAccessHelpers.IntConstants.GetIndex(65432);
                 }
                 text = text.Substring(DataAccessHelpers.IntConstants.GetIndex(65436));
@@ -27,10 +27,10 @@ namespace DBUtility.WEBEditionName
         {
             bool result = DataAccessHelpers.IntConstants.GetIndex(65440) != 0;
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(181090), SqlText(weeks), DataAccessHelpers.ResourceStrings.GetString(185203));
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(65444));
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(65448))
+            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(65444));
+            if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(65448))
             {
-                if (DataAccessHelpers.StringEquality.AreEqual(Support.ColumnAccessor.ReadValue(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(dataTable), DataAccessHelpers.IntConstants.GetIndex(65452)), DataAccessHelpers.IntConstants.GetIndex(65456)).ToString(), DataAccessHelpers.ResourceStrings.GetString(39499)))
+                if (DataAccessHelpers.StringEquality.AreEqual(dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(65452)][DataAccessHelpers.IntConstants.GetIndex(65456)].ToString(), DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
                     result = DataAccessHelpers.IntConstants.GetIndex(65460) != 0;
                 }
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetUserDataTable(string DBName)
         {
             string sql = DataAccessHelpers.ResourceStrings.GetString(185236);
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(65468));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(65468));
         }
 
         public override DataTable GetPhotoQueryUrl(string bdate, string edate, string etypeid, string btypeid, string imagetype, string chk1, string DBName)
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
                 text = Support.StringConcatenator3.Concat(text, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185634), imagetype));
             }
             string sql = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(187941), text);
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(65472));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(65472));
         }
 
         public override DataTable GetPhotoQueryList(string bdate, string edate, string etypeid, string btypeid, string imagetype, string chk1, int pagesize, int page, ref int count, string DBName)
@@ -126,8 +126,8 @@ namespace DBUtility.WEBEditionName
             countParts[DataAccessHelpers.IntConstants.GetIndex(65500)] = s;
             countParts[DataAccessHelpers.IntConstants.GetIndex(65504)] = DataAccessHelpers.ResourceStrings.GetString(150335);
             string sql2 = string.Concat(countParts);
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql2)), DataAccessHelpers.IntConstants.GetIndex(65508));
-            count = DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable));
+            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql2).Tables, DataAccessHelpers.IntConstants.GetIndex(65508));
+            count = DataAccessHelpers.IntComparer.CountOf(dataTable.Rows);
             string[] listParts = DataAccessHelpers.StringArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(65512));
             listParts[DataAccessHelpers.IntConstants.GetIndex(65516)] = DataAccessHelpers.ResourceStrings.GetString(738462);
             listParts[DataAccessHelpers.IntConstants.GetIndex(65520)] = s;
@@ -138,11 +138,11 @@ namespace DBUtility.WEBEditionName
             string sqlString = string.Concat(listParts) ?? "";
             StringBuilder stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
             string text2 = DataAccessHelpers.ResourceStrings.GetString(739126);
-            if (DataAccessHelpers.StringEquality.AreEqual(Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), text2, DataAccessHelpers.IntConstants.GetIndex(65540)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (DataAccessHelpers.StringEquality.AreEqual(System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(text2, DataAccessHelpers.IntConstants.GetIndex(65540))), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
                 DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(739241));
-                Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(stringBuilder));
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(Support.SingletonHolder116.ToText(stringBuilder));
             }
             stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(739292));
@@ -160,9 +160,9 @@ namespace DBUtility.WEBEditionName
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(739734));
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(129340));
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(739789));
-            Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(stringBuilder));
+            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(Support.SingletonHolder116.ToText(stringBuilder));
             string sql3 = Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(739838), sqlString);
-            Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql3);
+            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql3);
             object[] values = new object[DataAccessHelpers.IntConstants.GetIndex(65548)];
             values[DataAccessHelpers.IntConstants.GetIndex(65552)] = DataAccessHelpers.ResourceStrings.GetString(183997);
             values[DataAccessHelpers.IntConstants.GetIndex(65556)] = pagesize;
@@ -170,13 +170,13 @@ namespace DBUtility.WEBEditionName
             values[DataAccessHelpers.IntConstants.GetIndex(65564)] = page;
             values[DataAccessHelpers.IntConstants.GetIndex(65568)] = DataAccessHelpers.ResourceStrings.GetString(740476);
             string procedureName = string.Concat(values);
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(procedureName))), DataAccessHelpers.IntConstants.GetIndex(65572));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(procedureName)).Tables, DataAccessHelpers.IntConstants.GetIndex(65572));
         }
 
         public override DataTable ImageType(string DBName)
         {
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(188579), new object[DataAccessHelpers.IntConstants.GetIndex(65576)]);
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(65580));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(65580));
         }
 
         public override bool UpdateImgType(string isstop, string typeusercode, string DBName)
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
         public override bool AddImgType(string typename, string DBName)
         {
             string sql = DataAccessHelpers.ResourceStrings.GetString(188963);
-            string s = Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).ToString();
+            string s = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql).ToString();
             string empty = string.Empty;
             int num = int.Parse(s.Substring(DataAccessHelpers.IntConstants.GetIndex(65596))) + DataAccessHelpers.IntConstants.GetIndex(65600);
             empty = string.Format(DataAccessHelpers.ResourceStrings.GetString(189105), (object)num);

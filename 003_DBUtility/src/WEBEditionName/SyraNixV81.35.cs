@@ -13,15 +13,15 @@ namespace DBUtility.WEBEditionName
     {
         private static DataTable QueryTable(string dbName, string sql, int resultIndex)
         {
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), resultIndex);
+            return DbHelperSQL.getDataBase(dbName).Query(sql).Tables[resultIndex];
         }
 
         public override bool IsImgType(string typename, string DBName)
         {
             string sql = SharedSlot088.FormatParam(StringTable.GetString(189254), SqlText(typename));
             DataTable dt = QueryTable(DBName, sql, IntConstants.GetIndex(65620));
-            var row = SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(65624));
-            if (((int)ColumnAccessor.ReadValue(row, IntConstants.GetIndex(65628))) <= IntConstants.GetIndex(65632))
+            var row = dt.Rows[IntConstants.GetIndex(65624)];
+            if (((int)row[IntConstants.GetIndex(65628)]) <= IntConstants.GetIndex(65632))
             {
                 return IntConstants.GetIndex(65636) != 0;
             }
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                 return IntConstants.GetIndex(65644) != 0;
             }
             string sql = InstanceHolder012.FormatCommand(StringTable.GetString(189426), SqlText(typename), SqlText(num));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) <= IntConstants.GetIndex(65648))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) <= IntConstants.GetIndex(65648))
             {
                return IntConstants.GetIndex(65652) != 0;
             }
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
         public override bool deleteImgData(string BillId, string typeid, string DBName)
         {
             string sql = InstanceHolder012.FormatCommand(StringTable.GetString(189547), SqlText(BillId), SqlText(typeid));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) <= IntConstants.GetIndex(65660))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) <= IntConstants.GetIndex(65660))
             {
                return IntConstants.GetIndex(65664) != 0;
             }
@@ -77,14 +77,14 @@ namespace DBUtility.WEBEditionName
         {
             string returnStr = "";
             string sqlStr = StringTable.GetString(191400);
-            if (Holder0032.FindColumn(Holder135.Resolve(DbName), sqlStr, IntConstants.GetIndex(65684)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(sqlStr, IntConstants.GetIndex(65684))) == StringTable.GetString(12982))
             {
                 string ifsql = StringTable.GetString(191517);
                 DataTable dt = QueryTable(DbName, ifsql, IntConstants.GetIndex(65688));
-                if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(65692))
+                if (dt.Rows.Count > IntConstants.GetIndex(65692))
                 {
-                    var row = SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(65696));
-                    var value = ColumnAccessor.ReadValue(row, IntConstants.GetIndex(65700)).ToString().Trim();
+                    var row = dt.Rows[IntConstants.GetIndex(65696)];
+                    var value = row[IntConstants.GetIndex(65700)].ToString().Trim();
                     if (value == "")
                     {
                         returnStr = StringTable.GetString(191683);
@@ -102,17 +102,17 @@ namespace DBUtility.WEBEditionName
         { 
             string returnStr = "";
             string sqlStr = StringTable.GetString(191697);
-            if (RowCounter.CountOf(Holder1342.GetRows(QueryTable(DbName, sqlStr, IntConstants.GetIndex(65704)))) > IntConstants.GetIndex(65708))
+            if (QueryTable(DbName, sqlStr, IntConstants.GetIndex(65704)).Rows.Count > IntConstants.GetIndex(65708))
             {
-                var firstRow = SharedSlot141.GetColumnValue(Holder1342.GetRows(QueryTable(DbName, sqlStr, IntConstants.GetIndex(65712))), IntConstants.GetIndex(65716));
-                if (ColumnAccessor.ReadValue(firstRow, IntConstants.GetIndex(65720)).ToString() == StringTable.GetString(12982))
+                var firstRow = QueryTable(DbName, sqlStr, IntConstants.GetIndex(65712)).Rows[IntConstants.GetIndex(65716)];
+                if (firstRow[IntConstants.GetIndex(65720)].ToString() == StringTable.GetString(12982))
                 {
                     returnStr = StringTable.GetString(12982);
                 }
                 else
                 {
-                    var secondRow = SharedSlot141.GetColumnValue(Holder1342.GetRows(QueryTable(DbName, sqlStr, IntConstants.GetIndex(65724))), IntConstants.GetIndex(65728));
-                    if (ColumnAccessor.ReadValue(secondRow, IntConstants.GetIndex(65732)).ToString() == StringTable.GetString(39499))
+                    var secondRow = QueryTable(DbName, sqlStr, IntConstants.GetIndex(65724)).Rows[IntConstants.GetIndex(65728)];
+                    if (secondRow[IntConstants.GetIndex(65732)].ToString() == StringTable.GetString(39499))
                     {
                         returnStr = StringTable.GetString(39499);
                     }
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
         public override bool GetRegister(string DbName)
         {
             string sql = StringTable.GetString(191901);
-            if (RowCounter.CountOf(Holder1342.GetRows(QueryTable(DbName, sql, IntConstants.GetIndex(65736)))) > IntConstants.GetIndex(65740))
+            if (QueryTable(DbName, sql, IntConstants.GetIndex(65736)).Rows.Count > IntConstants.GetIndex(65740))
             {
                 return IntConstants.GetIndex(65744) != 0;
             }
@@ -187,7 +187,7 @@ namespace DBUtility.WEBEditionName
             tempArr[IntConstants.GetIndex(65848)] = StringTable.GetString(3626);
             tempArr[IntConstants.GetIndex(65852)] = temstr;
             string sqlStr = string.Concat(tempArr);
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sqlStr) < IntConstants.GetIndex(65856))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(sqlStr) < IntConstants.GetIndex(65856))
             {
                  return IntConstants.GetIndex(65860) != 0;
             }

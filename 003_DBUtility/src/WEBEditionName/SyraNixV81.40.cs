@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
         public override int DelHolidayData(string num, string DBName)
         {
             string SDelHolidayPayWhere = string.Concat(StringTable.GetString(217339), EscapeSqlValue(num), StringTable.GetString(3626));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SDelHolidayPayWhere);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(SDelHolidayPayWhere);
         }
         #endregion
 
@@ -83,11 +83,11 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder strStockTable = new StockOutSql();
             string checkName = StringTable.GetString(223405);
-            if (Holder0032.FindColumn(Holder135.Resolve(DBName), checkName, IntConstants.GetIndex(66836)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(checkName, IntConstants.GetIndex(66836))) == StringTable.GetString(12982))
             {
                 strStockTable = new StockOutSql();
                 StockOutSql sqlPrepare = strStockTable.Append(StringTable.GetString(223510));
-                int prepareResult = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strStockTable));
+                int prepareResult = DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(strStockTable));
             }
 
             strStockTable = new StockOutSql();
@@ -111,14 +111,14 @@ namespace DBUtility.WEBEditionName
             StockOutSql sql44 = strStockTable.Append(StringTable.GetString(224386));
             StockOutSql sql45 = strStockTable.Append(StringTable.GetString(224443));
             StockOutSql sql46 = strStockTable.Append(StringTable.GetString(224500));
-            int fillResult = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strStockTable));
+            int fillResult = DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(strStockTable));
 
             string PtypeStockSql = StringConcatenator3.Concat(StringTable.GetString(224557), SingletonHolder116.ToText(strPtypeStock));
-            DataSet dsPtypeStock = ConnectionFactory.Build(Holder135.Resolve(DBName), PtypeStockSql);
+            DataSet dsPtypeStock = DbHelperSQL.getDataBase(DBName).Query(PtypeStockSql);
 
             string PtypeStock = StringTable.GetString(224979);
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), PtypeStock)), IntConstants.GetIndex(66844));
-            count = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(66848)), IntConstants.GetIndex(66852)).ToString());
+            DataTable dt = DbHelperSQL.getDataBase(DBName).Query(PtypeStock).Tables[IntConstants.GetIndex(66844)];
+            count = int.Parse(dt.Rows[IntConstants.GetIndex(66848)][IntConstants.GetIndex(66852)].ToString());
 
             object[] pageArgs = new object[IntConstants.GetIndex(66856)];
             pageArgs[IntConstants.GetIndex(66860)] = StringTable.GetString(183997);
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
             pageArgs[IntConstants.GetIndex(66872)] = page;
             pageArgs[IntConstants.GetIndex(66876)] = StringTable.GetString(225450);
             PtypeStock = string.Concat(pageArgs);
-            dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(PtypeStock))), IntConstants.GetIndex(66880));
+            dt = DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(PtypeStock)).Tables[IntConstants.GetIndex(66880)];
             return dt;
         }
         #endregion
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPtypeById(string typeId, string DBName)
         {
             string SqlPtype = string.Concat(StringTable.GetString(476042), EscapeSqlValue(typeId), StringTable.GetString(3626));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SqlPtype)), IntConstants.GetIndex(66884));
+            return DbHelperSQL.getDataBase(DBName).Query(SqlPtype).Tables[IntConstants.GetIndex(66884)];
         }
         #endregion
 
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelPtypeAlarmSetNull(string DBName)
         {
             string SqlDelPtype = StringTable.GetString(225679);
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SqlDelPtype) > IntConstants.GetIndex(66888);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(SqlDelPtype) > IntConstants.GetIndex(66888);
         }
         #endregion
 

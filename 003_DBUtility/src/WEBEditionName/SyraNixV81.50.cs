@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
             {
                 StringBuilder sqlTitle = new StringBuilder();
                 sqlTitle.Append(string.Concat(StringTable.GetString(315886), safeUserid, StringTable.GetString(39298)));
-                string dbType = Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(sqlTitle), IntConstants.GetIndex(69200));
+                string dbType = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(SingletonHolder116.ToText(sqlTitle), IntConstants.GetIndex(69200)));
                 if (dbType == StringTable.GetString(14008))
                 {
                     string[] sqlFiledArr = new string[IntConstants.GetIndex(69204)];
@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr)), IntConstants.GetIndex(69412));
+            return DbHelperSQL.getDataBase(DBName).Query(sqlStr).Tables[IntConstants.GetIndex(69412)];
         }
     }
 }

@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string sql = SqlFormatter.Format(StringTable.GetString(774339), SqlText(billNid), typeSql, SqlText(staDate));
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql) <= IntConstants.GetIndex(70572))
+            if (DbHelperSQL.getDataBase(DBName).ExecuteSql(sql) <= IntConstants.GetIndex(70572))
             {
                 return IntConstants.GetIndex(70576) != 0;
             }
@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsHaveDealersData(string DbName)
         {
             string sql = StringTable.GetString(339808);
-            if (RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70584)))) > IntConstants.GetIndex(70588))
+            if (DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(70584)].Rows.Count > IntConstants.GetIndex(70588))
             {
                 return IntConstants.GetIndex(70592) != 0;
             }
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
                 sAdd = StringTable.GetString(195128);
             }
             string sql = string.Concat(StringTable.GetString(339931), sAdd, StringTable.GetString(149500));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70600));
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(70600)];
         }
 
         public override DataTable GetDealersRegisterInfo(string VirualName, string DbName)
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
                 sAdd = StringTable.GetString(195128);
             }
             string sql = string.Concat(StringTable.GetString(340201), sAdd, StringTable.GetString(340310));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70604));
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(70604)];
         }
         /// <summary>
         /// 说明：更新注册信息
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
                 StringTable.GetString(192942), BanBen,
                 StringTable.GetString(192957)
             });
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(70712))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(sql) < IntConstants.GetIndex(70712))
             {
                 return IntConstants.GetIndex(70716) != 0;
             }
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
                 BanBen = StringTable.GetString(192881);
             }
             string sql = string.Concat(StringTable.GetString(340454), BanBen, StringTable.GetString(193116));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70724));
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(70724)];
         }
         /// <summary>
         /// 解释：更新机器上传信息
@@ -137,10 +137,10 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             bool result = IntConstants.GetIndex(70728) != 0;
             string sql = string.Concat(StringTable.GetString(340622), SqlText(uniqueid), StringTable.GetString(193407));
-            DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70732));
-            if (RowCounter.CountOf(Holder1342.GetRows(dataTable)) > IntConstants.GetIndex(70736))
+            DataTable dataTable = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(70732)];
+            if (dataTable.Rows.Count > IntConstants.GetIndex(70736))
             {
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dataTable), IntConstants.GetIndex(70740)), IntConstants.GetIndex(70744)).ToString()) > IntConstants.GetIndex(70748))
+                if (int.Parse(dataTable.Rows[IntConstants.GetIndex(70740)][IntConstants.GetIndex(70744)].ToString()) > IntConstants.GetIndex(70748))
                 {
                     result = IntConstants.GetIndex(70752) != 0;
                 }
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
                         StringTable.GetString(13738), SqlText(banben),
                         StringTable.GetString(27096)
                     }));
-                    result = (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(strSql)) > IntConstants.GetIndex(70860) ? IntConstants.GetIndex(70868) : IntConstants.GetIndex(70864)) != 0;
+                    result = (DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(strSql)) > IntConstants.GetIndex(70860) ? IntConstants.GetIndex(70868) : IntConstants.GetIndex(70864)) != 0;
                 }
             }
             return result;
@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
                 sAdd = StringTable.GetString(191077);
             }
             string sql = StringConcatenator3.Concat(StringTable.GetString(341106), sAdd);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(70872));
+            return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(70872)];
         }
     }
 }

@@ -6,12 +6,12 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDataByDate(string contion, string DbName)
         {
             string cndstr = Support.StringConcatenator3.Concat(Support.StringTable.GetString(344095), contion);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), cndstr)), Support.IntConstants.GetIndex(71060));
+            return DbHelperSQL.getDataBase(DbName).Query(cndstr).Tables[Support.IntConstants.GetIndex(71060)];
         }
         public override DataTable GetImgType(string DbName)
         {
             string cndstr = Support.StringTable.GetString(344451);
-            return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DbName), cndstr)), Support.IntConstants.GetIndex(71064));
+            return DbHelperSQL.getDataBase(DbName).Query(cndstr).Tables[Support.IntConstants.GetIndex(71064)];
         }
     }
 }

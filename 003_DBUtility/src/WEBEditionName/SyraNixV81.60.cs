@@ -31,16 +31,16 @@ namespace DBUtility.WEBEditionName
             para[2] = "year";
             para[3] = SqlText(Date);
             para[4] = "desc";
-            var dt = ConnectionFactory.Build(Holder135.Resolve(DbName), string.Concat(para)).Tables[0];
+            var dt = DbHelperSQL.getDataBase(DbName).Query(string.Concat(para)).Tables[0];
 
             StringBuilder strSql = new StringBuilder();
             StringBuilder strSql1 = new StringBuilder();
 
-            if (Holder0032.FindColumn(Holder135.Resolve(DbName), "Detail", 0).Equals("null"))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle("Detail", 0)).Equals("null"))
             {
                 strSql1 = new StringBuilder();
                 strSql1.Append("select y.year,y.yy_id,m.type,y.q1,y.q2,y.zt from " + PresentationNorm.DbName + ".year_push_detail y left join " + PresentationNorm.DbName + ".year_push_main m on y.id=m.id ");
-                int existDateNum = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql1.ToString());
+                int existDateNum = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql1.ToString());
             }
 
             strSql1 = new StringBuilder();
@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
             strSql1.Append("INNER JOIN Belrator_Upimage UpImage ");
             strSql1.Append("ON Date.Belrator_UpimageId = UpImage.Id ");
             strSql1.Append("where type='detail'");
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), strSql1.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql1.ToString());
 
             strSql1 = new StringBuilder();
             // All inserts are batched into one statement text and sent in a single call. Nothing
@@ -64,14 +64,14 @@ namespace DBUtility.WEBEditionName
                     // match through yy_id.
                     strSql1.Append("values('" + SqlText(dt.Rows[i]["price"].ToString()) + "','" + SqlText(dt.Rows[i]["type"].ToString()) + "','" + SqlText(Date) + "','" + SqlText(dt.Rows[i]["yy_id"].ToString()) + "','" + SqlText(dt.Rows[i]["title"].ToString()) + "','" + SqlText(dt.Rows[i]["sale"].ToString()) + "','" + SqlText(dt.Rows[i]["salelimit"].ToString()) + "','" + SqlText(dt.Rows[i]["saleint"].ToString()) + "','" + SqlText(dt.Rows[i]["yy_id"].ToString()) + "','" + SqlText(dt.Rows[i]["yy_id"].ToString()) + "');");
                 }
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strSql1.ToString());
+                DbHelperSQL.getDataBase(DbName).ExecuteSql(strSql1.ToString());
             }
 
             strSql1 = new StringBuilder();
             // With no condition, zt=1 reaches every row in year_push_detail, including rows left
             // from earlier calls.
             strSql1.Append("update year_push_detail set zt=1");
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strSql1.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteSql(strSql1.ToString());
 
             strSql.Append("select y.year,c.zt,c.type,y.yy_id,pte.title,ene.content,dm.pic1 from " + PresentationNorm.DbName + ".year_push_detail pte   ");
             strSql.Append("left join " + PresentationNorm.DbName + ".year_push_main y ");
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append($"left join {PresentationNorm.DbName}.member_data dm on y.member_id=dm.id "); //关联作者
             strSql.Append($"left join {PresentationNorm.DbName}.year_push_english ene on pte.yp_row_no=ene.yp_row_no");
 
-            DataTable newDt = ConnectionFactory.Build(Holder135.Resolve(DbName), strSql.ToString()).Tables[0];
+            DataTable newDt = DbHelperSQL.getDataBase(DbName).Query(strSql.ToString()).Tables[0];
             List<Belrator_UpimageModel> List = new List<Belrator_UpimageModel>();
             // An empty or missing result still returns an empty list, never null.
             if (newDt != null)
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                         Model.weburl = string.Concat(newDt.Rows[i]["pic1"].ToString(), "/", newDt.Rows[i]["yy_id"].ToString());
 
                         string strwhere = "select * from Belrator_UpimageDeta where Belrator_UpimageId='" + SqlText(newDt.Rows[i]["yy_id"].ToString()) + "'";
-                        DataTable ArticleData = ConnectionFactory.Build(Holder135.Resolve(DbName), strwhere).Tables[0];
+                        DataTable ArticleData = DbHelperSQL.getDataBase(DbName).Query(strwhere).Tables[0];
                         List<Belrator_UpimageDetaModel> ListDeta = new List<Belrator_UpimageDetaModel>();
                         Belrator_UpimageDetaModel ModelDeta;
                         // A page whose detail query returns nothing gets an empty ListDeta rather
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
 
             strSql1 = new StringBuilder();
             strSql1.Append("select y.year,y.yy_id,m.type,y.q1,y.q2,y.zt from " + PresentationNorm.DbName + ".year_push_detail y left join " + PresentationNorm.DbName + ".year_push_main m on y.id=m.id ");
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), strSql1.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteSql(strSql1.ToString());
             return List;
         }
     }

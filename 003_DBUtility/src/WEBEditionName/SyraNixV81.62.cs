@@ -22,14 +22,14 @@ namespace DBUtility.WEBEditionName
 			StringBuilder id = new StringBuilder();
 			id.Append(DataAccessHelpers.ResourceStrings.GetString(354701));
 			// The extra statements run only when the looked-up column value is not "1".
-			if (!object.Equals(Support.Holder0032.FindColumn(DBUtility.PasswordHelp.DecryptDES(DbName), id.ToString(), DataAccessHelpers.IntConstants.GetIndex(71992)), "1"))
+			if (!object.Equals(Convert.ToString(DBUtility.PasswordHelp.DecryptDES(DbName).GetSingle(id.ToString(), DataAccessHelpers.IntConstants.GetIndex(71992))), "1"))
 			{
 				strSql = new StringBuilder();
 				strSql.Append(DataAccessHelpers.ResourceStrings.GetString(354837));
 				strSql.Append(DataAccessHelpers.ResourceStrings.GetString(354914));
 				strSql.Append(DataAccessHelpers.ResourceStrings.GetString(354991));
 				strSql.Append(DataAccessHelpers.ResourceStrings.GetString(355056));
-				Support.SingletonHolder044.ExecuteNonQuery(DBUtility.PasswordHelp.DecryptDES(DbName), strSql.ToString());
+				DBUtility.PasswordHelp.DecryptDES(DbName).ExecuteNonQuery(strSql.ToString());
 			}
 			string text = "X_Sale_ReportSale_PriceList";
 			DataTable dataTable = DbHelperSQL.Query(DBUtility.PasswordHelp.DecryptDES(DbName), text).Tables[0];

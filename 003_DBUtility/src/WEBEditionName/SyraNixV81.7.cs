@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
                 // three query shapes below is used. UserId is escaped because it is joined into
                 // the SQL text and not passed as a parameter.
                 string cmdText = string.Concat(StringTable.GetString(39197), EscapeSql(UserId), StringTable.GetString(39298));
-                string TableValue = Holder0032.FindColumn(Holder135.Resolve(DBName), cmdText, IntConstants.GetIndex(58520));
+                string TableValue = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(cmdText, IntConstants.GetIndex(58520)));
                 if (TableValue == StringTable.GetString(14008))
                 {
                     string[] strings2 = new string[IntConstants.GetIndex(58524)];
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
                     where = string.Format(string.Concat(strings4), new object[IntConstants.GetIndex(58728)]);
                 }
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), where)), IntConstants.GetIndex(58732));
+            return DbHelperSQL.getDataBase(DBName).Query(where).Tables[IntConstants.GetIndex(58732)];
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder stringBuilder = new StringBuilder();
             stringBuilder.Append(SharedSlot088.FormatParam(StringTable.GetString(39818), EscapeSql(PtypeCode)));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder))), IntConstants.GetIndex(58736));
+            return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(stringBuilder)).Tables[IntConstants.GetIndex(58736)];
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
             array[IntConstants.GetIndex(58760)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
             // The result is reduced to one of two return codes, chosen by whether Execute reports
             // success.
-            if (Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), array))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), array) != 0)
             {
                 return IntConstants.GetIndex(58764);
             }

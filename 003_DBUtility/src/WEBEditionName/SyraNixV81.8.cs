@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
             {
 
                 string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40517), EscapeSql(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string rst = Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql, DataAccessHelpers.IntConstants.GetIndex(58852));
+                string rst = System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql, DataAccessHelpers.IntConstants.GetIndex(58852)));
                 if (DataAccessHelpers.StringEquality.AreEqual(rst, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] str_arr = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(58856));
@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str_where)), DataAccessHelpers.IntConstants.GetIndex(59064));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str_where).Tables, DataAccessHelpers.IntConstants.GetIndex(59064));
         }
 
         public override int UpdateWLTCompaniesRights(string EditionName, string BCode, string BZT, string UserId, string DBName)
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
             p[DataAccessHelpers.IntConstants.GetIndex(59084)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), BZT);
             p[DataAccessHelpers.IntConstants.GetIndex(59088)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
 
-            if (Ivy.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), p))
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), p) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(59092);
             }

@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
 				// The user id is placed into the lookup text, so it is escaped the same way as in
 				// the main queries.
 				string userQuery = string.Concat(StringTable.GetString(41524), EscapeSql(UserId), StringTable.GetString(39298));
-				string userType = Holder0032.FindColumn(Holder135.Resolve(DBName), userQuery, IntConstants.GetIndex(59180));
+				string userType = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(userQuery, IntConstants.GetIndex(59180)));
 				// Only two type values get a query of their own. Any other value, including an
 				// empty result, falls through to the last branch.
 				bool isFirstType = userType == StringTable.GetString(14008);
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
 			}
 			// The query runs on the connection resolved from DBName, which is the same database
 			// the user type was read from.
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlStr)), IntConstants.GetIndex(59392));
+			return DbHelperSQL.getDataBase(DBName).Query(sqlStr).Tables[IntConstants.GetIndex(59392)];
 		}
 
 		/// <summary>
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
 			parameters[IntConstants.GetIndex(59408)] = ParameterFactory.Create(StringTable.GetString(40009), SCode);
 			parameters[IntConstants.GetIndex(59412)] = ParameterFactory.Create(StringTable.GetString(40028), SZT);
 			parameters[IntConstants.GetIndex(59416)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-			bool succeeded = Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters);
+			bool succeeded = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0;
 			int result;
 			if (succeeded)
 			{

@@ -25,10 +25,10 @@ namespace DBUtility.WEBEditionName
             int Etypeid_id = IntConstants.GetIndex(56840);
             StringBuilder sql = new StringBuilder(InstanceHolder012.FormatCommand(StringTable.GetString(12650), limit, EscapeSql(loginid)));  //权限
 
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBname), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(56844));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(56848))
+            DataTable dt = DbHelperSQL.getDataBase(DBname).Query(SingletonHolder116.ToText(sql)).Tables[IntConstants.GetIndex(56844)];
+            if (dt.Rows.Count > IntConstants.GetIndex(56848))
             {
-                if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(56852)), IntConstants.GetIndex(56856)).ToString() == StringTable.GetString(12982))
+                if (dt.Rows[IntConstants.GetIndex(56852)][IntConstants.GetIndex(56856)].ToString() == StringTable.GetString(12982))
                 {
                     Etypeid_id = IntConstants.GetIndex(56860);
                 }
@@ -52,8 +52,8 @@ namespace DBUtility.WEBEditionName
             StringBuilder sql = new StringBuilder();
             sql.Append(string.Concat(StringTable.GetString(13004), EscapeSql(username), StringTable.GetString(75)));
 
-            DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(sql))), IntConstants.GetIndex(56872));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(56876))
+            DataTable dt = DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(sql)).Tables[IntConstants.GetIndex(56872)];
+            if (dt.Rows.Count > IntConstants.GetIndex(56876))
             {
                 if (Holder1283.Transform(password) == Holder1283.Transform(strKey))
                 {
@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
             int Limit = IntConstants.GetIndex(56888);
 
             string phead = StringTable.GetString(13099);
-            if (Holder0032.FindColumn(Holder135.Resolve(DBName), phead, IntConstants.GetIndex(56892)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(phead, IntConstants.GetIndex(56892))) == StringTable.GetString(12982))
             {
                 if (IsMessageEdition(DBName))
                 {
@@ -82,11 +82,11 @@ namespace DBUtility.WEBEditionName
                 {
                     string baseMenu = string.Concat(StringTable.GetString(13290), EscapeSql(loginid), StringTable.GetString(13405));
 
-                    DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), baseMenu)), IntConstants.GetIndex(57004));
+                    DataTable dt = DbHelperSQL.getDataBase(DBName).Query(baseMenu).Tables[IntConstants.GetIndex(57004)];
 
-                    if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(57008))
+                    if (dt.Rows.Count > IntConstants.GetIndex(57008))
                     {
-                        if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(57012)), IntConstants.GetIndex(57016)).ToString() == StringTable.GetString(12982))
+                        if (dt.Rows[IntConstants.GetIndex(57012)][IntConstants.GetIndex(57016)].ToString() == StringTable.GetString(12982))
                         {
                             Limit = IntConstants.GetIndex(57020);
                         }
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.GetIndex(57048)] = EscapeSql(nubcount);
             parts[IntConstants.GetIndex(57052)] = StringTable.GetString(75);
             stringBuilder.Append(string.Concat(parts));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder));
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(stringBuilder));
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.GetIndex(57072)] = EscapeSql(nub);
             parts[IntConstants.GetIndex(57076)] = StringTable.GetString(13745);
             stringBuilder.Append(string.Format(string.Concat(parts), new object[IntConstants.GetIndex(57080)]));
-            return SharedHolder035.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(stringBuilder), imageBytes);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSqlInsertImg(SingletonHolder116.ToText(stringBuilder), imageBytes);
         }
     }
 }

@@ -129,11 +129,11 @@ namespace DBUtility.WEBEditionName
 		{
 			StringBuilder sbsql = new StringBuilder();
 			string sql = ResourceStrings.GetString(208728);
-			if (StringEquality.AreEqual(Support.Holder0032.FindColumn(DatabaseNameResolver.Resolve(DBName), sql, IntConstants.GetIndex(124224)), ResourceStrings.GetString(12982)))
+			if (StringEquality.AreEqual(Convert.ToString(DatabaseNameResolver.Resolve(DBName).GetSingle(sql, IntConstants.GetIndex(124224))), ResourceStrings.GetString(12982)))
 			{
 				sbsql = new StringBuilder();
 				StringBuilder strCardTypeTitle = sbsql.Append(ResourceStrings.GetString(208847));
-				int i = Support.SingletonHolder044.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), sbsql.ToString());
+				int i = DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sbsql.ToString());
 			}
 			sbsql = new StringBuilder();
 			StringBuilder stckContionStat = sbsql.Append(ResourceStrings.GetString(208902));
@@ -141,9 +141,9 @@ namespace DBUtility.WEBEditionName
 			StringBuilder stckGoodsFeeStat = sbsql.Append(ResourceStrings.GetString(208963));
 			StringBuilder stckAddVipStat = sbsql.Append(ResourceStrings.GetString(209020));
 			StringBuilder stckConsumeStat = sbsql.Append(ResourceStrings.GetString(209081));
-			int i1 = Support.SingletonHolder044.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), sbsql.ToString());
+			int i1 = DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sbsql.ToString());
 			string sqlStat = ResourceStrings.GetString(209116) + contion;
-			int i2 = Support.SingletonHolder044.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), sqlStat);
+			int i2 = DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sqlStat);
 			string sqlCustomer = ResourceStrings.GetString(209546);
 			dtTitle = DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), sqlCustomer).Tables[0];
 			sbsql = new StringBuilder();

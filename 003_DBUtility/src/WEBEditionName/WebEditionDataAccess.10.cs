@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             string strsql = "";
             string strMY2 = "";
             string strMY3 = "";
-            DataAccessInitializer.Initialize(SharedSlot139.CreateTable());
+            DataAccessInitializer.Initialize(new DataTable());
             if (typeId != "")
             {
                 strdacrwhere = string.Concat(StringTable.GetString(42143), typeId, StringTable.GetString(75));
@@ -24,12 +24,12 @@ namespace DBUtility.WEBEditionName
                 strdacrwhere = StringTable.GetString(42172);
             }
             string strsqlMY = StringTable.GetString(399676);
-            DataTable dtMY = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strsqlMY)), IntConstants.GetIndex(26624));
-            if (RowCounter.CountOf(Holder1342.GetRows(dtMY)) > IntConstants.GetIndex(26628))
+            DataTable dtMY = DbHelperSQL.getDataBase(DBName).Query(strsqlMY).Tables[IntConstants.GetIndex(26624)];
+            if (dtMY.Rows.Count > IntConstants.GetIndex(26628))
             {
-                if (!(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtMY), IntConstants.GetIndex(26632)), IntConstants.GetIndex(26636)).ToString() == ""))
+                if (!(dtMY.Rows[IntConstants.GetIndex(26632)][IntConstants.GetIndex(26636)].ToString() == ""))
                 {
-                    if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtMY), IntConstants.GetIndex(26640)), IntConstants.GetIndex(26644)).ToString() == StringTable.GetString(399816))
+                    if (dtMY.Rows[IntConstants.GetIndex(26640)][IntConstants.GetIndex(26644)].ToString() == StringTable.GetString(399816))
                     {
                         if (typeId == StringTable.GetString(28256))
                             strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(399829));
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
                             strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(399966));
                         }
                     }
-                    else if (ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtMY), IntConstants.GetIndex(26652)), IntConstants.GetIndex(26656)).ToString() == StringTable.GetString(400288))
+                    else if (dtMY.Rows[IntConstants.GetIndex(26652)][IntConstants.GetIndex(26656)].ToString() == StringTable.GetString(400288))
                     {
                         if (typeId == StringTable.GetString(28256))
                             strdacrwhere = StringConcatenator3.Concat(strdacrwhere, StringTable.GetString(399829));
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string sql = string.Concat(StringTable.GetString(45234), UserId, StringTable.GetString(39298));
-                string str = Holder0032.FindColumn(Holder135.Resolve(DBName), sql, IntConstants.GetIndex(26740));
+                string str = System.Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(sql, IntConstants.GetIndex(26740)));
 
                 if (str == StringTable.GetString(14008))
                 {
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
                     cmdText = string.Concat(pieces);
                 }
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), cmdText)), IntConstants.GetIndex(26916));
+            return DbHelperSQL.getDataBase(DBName).Query(cmdText).Tables[IntConstants.GetIndex(26916)];
         }
 
         public override int UpdateWLTBankRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
             parameters[IntConstants.GetIndex(26932)] = ParameterFactory.Create(StringTable.GetString(40009), AtypeId);
             parameters[IntConstants.GetIndex(26936)] = ParameterFactory.Create(StringTable.GetString(40028), PZT);
             parameters[IntConstants.GetIndex(26940)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            if (Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0)
                 return IntConstants.GetIndex(26944);
             else
                 return IntConstants.GetIndex(26948);

@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
 				string userQuery=string.Concat(Support.StringTable.GetString(51469), EscapeSqlLiteral(UserId), Support.StringTable.GetString(39298));
 				// The type is read from the database named by DBName, so it can differ between
 				// databases for the same user.
-				string userType=Support.Holder0032.FindColumn(Support.Holder135.Resolve(DBName),userQuery,Support.IntConstants.GetIndex(27012));
+				string userType=Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(userQuery, Support.IntConstants.GetIndex(27012)));
 				// Only two type values get their own query. Any other value falls through to the
 				// last branch.
 				if(userType == Support.StringTable.GetString(14008))
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
 				}
 			}
 			// Runs the built text against DBName's connection.
-			return Support.SharedSlot120.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(Support.Holder135.Resolve(DBName),sqlText)),Support.IntConstants.GetIndex(27164));
+			return DbHelperSQL.getDataBase(DBName).Query(sqlText).Tables[Support.IntConstants.GetIndex(27164)];
 		}
 		/// <summary>
 		/// Saves the rights through a stored procedure. The result is one of two fixed codes,
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
 			parameters[Support.IntConstants.GetIndex(27180)]=Support.ParameterFactory.CreateParameter(Support.StringTable.GetString(40009),AtypeId);
 			parameters[Support.IntConstants.GetIndex(27184)]=Support.ParameterFactory.CreateParameter(Support.StringTable.GetString(40028),PZT);
 			parameters[Support.IntConstants.GetIndex(27188)]=Support.ParameterFactory.CreateParameter(Support.StringTable.GetString(40043),EditionName);
-			if(Support.Ivy.Execute(Support.Holder135.Resolve(DBName),Support.StringTable.GetString(40068),parameters))
+			if(DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, Support.StringTable.GetString(40068), parameters) != 0)
 			{
 				return Support.IntConstants.GetIndex(27192);
 			}

@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
             }
             sql = StringConcatenator3.Concat(sql,
                 SqlFormatter.Format(StringTable.GetString(431032), w, page + IntConstants.GetIndex(29088), page + pagesize));
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(29092));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(29092)];
         }
         public override int GetcustomerSelect(string selType, string nameORcode, string parid, string DBName)
         {
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             sqlwhere = string.Concat(sqlwhere, StringTable.GetString(98423), w, StringTable.GetString(45231));
-            return System.Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sqlwhere));
+            return System.Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sqlwhere));
         }
         public override DataTable GetBackcustomerSelect(int pagesize, int page, string parid, string DBName)
         {
@@ -55,12 +55,12 @@ namespace DBUtility.WEBEditionName
                 parid = StringTable.GetString(28256);
             }
             string sql = SqlFormatter.Format(StringTable.GetString(431906), EscapeSql(parid), page + IntConstants.GetIndex(29096), page + pagesize);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(29100));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(29100)];
         }
         public override int GetBackcustomerSelect(string parid, string DBName)
         {
             var input = string.Concat(StringTable.GetString(432970), EscapeSql(parid), StringTable.GetString(97044));
-            return System.Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), input));
+            return System.Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(input));
         }
     }
 }

@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
             int int1 = 200;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select * from Lodes where csid=N'" + BtypeLode + "'");
-            DataTable dt = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            DataTable dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
 
             ///判断是否存在此数据
             if (dt.Rows.Count > 0)
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append("select * from Customers where Remarks4!='*' and csid=N'" + strWhere + "' and Remarks3=N'" + BtypeLode + "'");
-            DataTable dt1 = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql1.ToString()).Tables[0];
+            DataTable dt1 = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql1.ToString()).Tables[0];
             int va = 0;
 
             if (dt1.Rows.Count <= 0)
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
             }
             strSql.Append("select * from Customers where csid like '%99999999%' " + StrWhere + " ORDER BY " + BtypeLode + "");
             ///遍历顺序值
-            DataTable dt = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            DataTable dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
             int result = 0;
             ///假如此表的数量大于0
             if (dt.Rows.Count > 0)
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
                 StringBuilder strSql1 = new StringBuilder();
                 strSql1.Append("select * from Lodes where csid=N'" + BtypeLode + "'");
                 ///遍历顺序值
-                DataTable dt1 = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql1.ToString()).Tables[0];
+                DataTable dt1 = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql1.ToString()).Tables[0];
                 if (dt1.Rows.Count > 0)
                 {
                     int1 = dt1.Rows.Count;

@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
             }
             string strSql = InstanceHolder012.FormatCommand(StringTable.GetString(437480), strSql1, strSql2);
 
-            count = RowCounter.CountOf(Holder1342.GetRows(SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql)), IntConstants.GetIndex(29968))));
+            count = DbHelperSQL.getDataBase(DBName).Query(strSql).Tables[IntConstants.GetIndex(29968)].Rows.Count;
 
 
             string sql = StringTable.GetString(440742);
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
             parms[IntConstants.GetIndex(29992)] = page + pagesize;
             string execSql = string.Format(sql, parms);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), execSql)), IntConstants.GetIndex(29996));
+            return DbHelperSQL.getDataBase(DBName).Query(execSql).Tables[IntConstants.GetIndex(29996)];
 
         }
 
@@ -86,11 +86,11 @@ namespace DBUtility.WEBEditionName
                 strSql2 = new StringBuilder();
                 strSql3 = new StringBuilder();
                 strSql3.Append(StringTable.GetString(128867));
-                if (Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql3), IntConstants.GetIndex(30000)) == StringTable.GetString(12982))
+                if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(SingletonHolder116.ToText(strSql3), IntConstants.GetIndex(30000))) == StringTable.GetString(12982))
                 {
                     strSql2 = new StringBuilder();
                     strSql2.Append(StringTable.GetString(128986));
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
+                    DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(strSql2));
 
                 }
                 strSql2 = new StringBuilder();
@@ -107,18 +107,18 @@ namespace DBUtility.WEBEditionName
                 strSql2.Append(StringTable.GetString(129615));
                 strSql2.Append(StringTable.GetString(129674));
                 strSql2.Append(StringTable.GetString(129731));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(strSql2));
 
                 strSql4 = new StringBuilder();
                 strSql4.Append(string.Format(ScopedHolder092.Format(StringTable.GetString(129780), strSql1), new object[IntConstants.GetIndex(30004)]));
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql4));
+                DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(strSql4));
 
                 strSql5 = new StringBuilder();
                 strSql6 = StringTable.GetString(130072);
-                count = (int)Gorse.EscapeText(Holder135.Resolve(DBName), strSql6);
+                count = (int)DbHelperSQL.getDataBase(DBName).GetSingle(strSql6);
 
                 strSql5.Append(string.Format(StringTable.GetString(130143), (object)(page + IntConstants.GetIndex(30008)), (object)(page + pagesize)));
-                return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql5))), IntConstants.GetIndex(30012));
+                return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(strSql5)).Tables[IntConstants.GetIndex(30012)];
             }
             else
             {
@@ -127,11 +127,11 @@ namespace DBUtility.WEBEditionName
                 strSql2 = new StringBuilder();
                 strSql3 = new StringBuilder();
                 strSql3.Append(StringTable.GetString(128867));
-                if (Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql3), IntConstants.GetIndex(30016)) == StringTable.GetString(12982))
+                if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(SingletonHolder116.ToText(strSql3), IntConstants.GetIndex(30016))) == StringTable.GetString(12982))
                 {
                     strSql2 = new StringBuilder();
                     strSql2.Append(StringTable.GetString(128986));
-                    SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
+                    DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(strSql2));
 
                 }
                 strSql2 = new StringBuilder();
@@ -148,18 +148,18 @@ namespace DBUtility.WEBEditionName
                 strSql2.Append(StringTable.GetString(129615));
                 strSql2.Append(StringTable.GetString(129674));
                 strSql2.Append(StringTable.GetString(129731));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql2));
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(SingletonHolder116.ToText(strSql2));
 
                 strSql4 = new StringBuilder();
                 strSql4.Append(string.Format(ScopedHolder092.Format(StringTable.GetString(129780), strSql1), new object[IntConstants.GetIndex(30020)]));
-                NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql4));
+                DbHelperSQL.getDataBase(DBName).ExecuteSql(SingletonHolder116.ToText(strSql4));
 
                 strSql5 = new StringBuilder();
                 strSql6 = StringTable.GetString(130072);
-                count = (int)Gorse.EscapeText(Holder135.Resolve(DBName), strSql6);
+                count = (int)DbHelperSQL.getDataBase(DBName).GetSingle(strSql6);
 
                 strSql5.Append(string.Format(StringTable.GetString(130143), (object)(page + IntConstants.GetIndex(30024)), (object)(page + pagesize)));
-                return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SingletonHolder116.ToText(strSql5))), IntConstants.GetIndex(30028));
+                return DbHelperSQL.getDataBase(DBName).Query(SingletonHolder116.ToText(strSql5)).Tables[IntConstants.GetIndex(30028)];
             }
         }
         /// <summary>
@@ -177,10 +177,10 @@ namespace DBUtility.WEBEditionName
             string beginuserid = string.Empty;
             string strSql2 = string.Concat(StringTable.GetString(135745), EscapeSqlText(etypeid), StringTable.GetString(135848));
 
-            System.Data.DataTable dt = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql2)), IntConstants.GetIndex(30032));
-            if (RowCounter.CountOf(Holder1342.GetRows(dt)) > IntConstants.GetIndex(30036))
+            System.Data.DataTable dt = DbHelperSQL.getDataBase(DBName).Query(strSql2).Tables[IntConstants.GetIndex(30032)];
+            if (dt.Rows.Count > IntConstants.GetIndex(30036))
             {
-                beginuserid = RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), IntConstants.GetIndex(30040)), StringTable.GetString(135883)).ToString();
+                beginuserid = dt.Rows[IntConstants.GetIndex(30040)][StringTable.GetString(135883)].ToString();
             }
             DateTime begindate = DateTime.Parse(strdate);
             TimeSpan t2 = DateTime.Parse(enddate) - begindate;
@@ -206,7 +206,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = string.Concat(parms);
 
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sql);
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(sql);
 
         }
     }

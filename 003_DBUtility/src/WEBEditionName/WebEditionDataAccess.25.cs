@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
                StringBuilder strSql2 = new StringBuilder();
                strSql2.Append(DataAccessHelpers.ResourceStrings.GetString(149347) + billid + DataAccessHelpers.ResourceStrings.GetString(149479) + num + DataAccessHelpers.ResourceStrings.GetString(149500));
                strSql2.Append(DataAccessHelpers.ResourceStrings.GetString(149505) + billid + DataAccessHelpers.ResourceStrings.GetString(75));
-               if (Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql2.ToString()).Tables[0].Rows.Count <= 0)
+               if (DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql2.ToString()).Tables[0].Rows.Count <= 0)
                {
                    StringBuilder strSql3 = new StringBuilder();
                    strSql3.Append(DataAccessHelpers.ResourceStrings.GetString(149620) + billid + DataAccessHelpers.ResourceStrings.GetString(75));
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"select * from CM_Customer " + strWhere + "");
-            DataTable _dtCustomer = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            DataTable _dtCustomer = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
             
             if (_dtCustomer.Rows.Count > 0)
             {
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append(@"select CustomerID,Abbrname from CM_Customer " + strWhere + "");
-            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql1.ToString()).Tables[0];
+            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql1.ToString()).Tables[0];
 
         }
 
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"select ETypeID from CM_CustomerPlanMT where ETypeID='" + EscapeSql(etypeid) + "' and  CONVERT(nvarchar(50),GETDATE(),112)='" + EscapeSql(date) + "'");
-            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
         }
 
         public override DataTable GetEmBaiCusPlanById(string billid, ref int sort, string DBName)
@@ -92,12 +92,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(145187) + billid + DataAccessHelpers.ResourceStrings.GetString(151473));
 
-            DataTable _datatableEmBai = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            DataTable _datatableEmBai = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
             sort = _datatableEmBai.Rows.Count;//通过获取拜访数量来判断排序从哪开始
 
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append(DataAccessHelpers.ResourceStrings.GetString(151510) + billid + DataAccessHelpers.ResourceStrings.GetString(151473));
-            _datatableEmBai = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql1.ToString()).Tables[0];
+            _datatableEmBai = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql1.ToString()).Tables[0];
             return _datatableEmBai;
         }
 
@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"select '' note from CM_CustomerPlanDT where State='" + EscapeSql(lode) + "'  and BillID='" + EscapeSql(billid) + "' group by CustomerID");
-            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
         }
         public override string GenerateId()
         {
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"select CustomerID, Abbrname from CM_Customer a where not exists (select 1 from CM_CustomerPlanDT where CustomerID = a.CustomerID and LoginID = '" + lode + DataAccessHelpers.ResourceStrings.GetString(3626));
-            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
         }
     }
 }

@@ -47,8 +47,7 @@ namespace DBUtility.WEBEditionName
                                                     LEFT JOIN employee e on t1.creator=e.employeeid
                                                          where 1=1 " + strWhere + @" order by t1.simplecallplanningdate desc ";
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), 0);
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
         }
 
 
@@ -62,8 +61,7 @@ namespace DBUtility.WEBEditionName
                        "c.customername,e.loginname,e.ename from simplecallplanning t1 LEFT JOIN customer c on t1.customerid=c.customerid " +
                        "LEFT JOIN employee e on t1.creator=e.employeeid  order by t1.simplecallplanningdate desc ");
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql.ToString())), 0);
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql.ToString()).Tables, 0);
         }
 
         /// <summary>
@@ -89,8 +87,7 @@ namespace DBUtility.WEBEditionName
                 "select b.* from simplecallplanning a inner join simplecallplanningdetail b on a.scpid = b.scpid where " +
                 "a.billid = '" + EscapeSqlLiteral(billid) + "'");
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql.ToString())), 0);
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql.ToString()).Tables, 0);
         }
 
         /// <summary>
@@ -103,8 +100,7 @@ namespace DBUtility.WEBEditionName
                        "simplecallplanningdetail b on a.scpid = b.scpid inner join customer c on a.customerid = c.customerid " +
                        "where a.billid = '" + EscapeSqlLiteral(billid) + "' order by b.num");
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql.ToString())), 0);
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql.ToString()).Tables, 0);
         }
 
         /// <summary>
@@ -126,10 +122,8 @@ namespace DBUtility.WEBEditionName
                 sqlcount.Append("select count(*) from simplecallplanning a inner join " +
                                 "simplecallplanningdetail b on a.scpId = b.scpId " +
                                 "where a.billid='" + EscapeSqlLiteral(billid) + "'");
-                if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(
-                        DataAccessHelpers.DataTableQuery.Wrap(
-                            Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount.ToString())), 0))) <= 0)
+                if (DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(
+                            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlcount.ToString()).Tables, 0).Rows) <= 0)
                 {
                     StringBuilder update = new StringBuilder();
                     update.Append("update callplanning set scpstate=1 where billid = '" + EscapeSqlLiteral(billid) + "'");
@@ -148,8 +142,7 @@ namespace DBUtility.WEBEditionName
             sql.Append("select a.* from customer a where 1=1 " + where + " and customerid not in (select customerid from " +
                        "simplecallplanning where billid = '" + EscapeSqlLiteral(billid) + "')");
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql.ToString())), 0);
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql.ToString()).Tables, 0);
         }
 
         /// <summary>
@@ -189,8 +182,7 @@ namespace DBUtility.WEBEditionName
             sqlAll.Append("select * from customer where (" + pscustomerid + ") and customerid not in(select customerid from simplecallplanning where " +
                           "billid = '" + EscapeSqlLiteral(billid) + "')");
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlAll.ToString())), 0);
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlAll.ToString()).Tables, 0);
         }
 
         public override int DelNoSaveSimpleCallPlanning(string count, string issave, string DBName)

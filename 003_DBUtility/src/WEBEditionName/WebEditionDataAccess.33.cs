@@ -34,11 +34,11 @@ namespace DBUtility.WEBEditionName
         {
             string istop = "";
             string sql = StringTable.GetString(191400);
-            if (Holder0032.FindColumn(Holder135.Resolve(DbName), sql, IntConstants.GetIndex(32792)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(sql, IntConstants.GetIndex(32792))) == StringTable.GetString(12982))
             {
                 string sql1 = StringTable.GetString(191517);
                 DataTable s2 = QueryTable(DbName, sql1, IntConstants.GetIndex(32796));
-                if (RowCounter.CountOf(Holder1342.GetRows(s2)) > IntConstants.GetIndex(32800))
+                if (s2.Rows.Count > IntConstants.GetIndex(32800))
                 {
                     if (ReadCellText(s2, IntConstants.GetIndex(32804), IntConstants.GetIndex(32808)).Trim() == "")
                     {
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
         {
             string istop = "";
             string sql = StringTable.GetString(191697);
-            if (RowCounter.CountOf(Holder1342.GetRows(QueryTable(DbName, sql, IntConstants.GetIndex(32812)))) > IntConstants.GetIndex(32816))
+            if (QueryTable(DbName, sql, IntConstants.GetIndex(32812)).Rows.Count > IntConstants.GetIndex(32816))
             {
                 if (ReadCellText(QueryTable(DbName, sql, IntConstants.GetIndex(32820)), IntConstants.GetIndex(32824), IntConstants.GetIndex(32828)) == StringTable.GetString(12982))
                 {
@@ -84,7 +84,7 @@ namespace DBUtility.WEBEditionName
         public override bool GetRegister(string DbName)
         {
             string sql = StringTable.GetString(191901);
-            if (RowCounter.CountOf(Holder1342.GetRows(QueryTable(DbName, sql, IntConstants.GetIndex(32844)))) > IntConstants.GetIndex(32848))
+            if (QueryTable(DbName, sql, IntConstants.GetIndex(32844)).Rows.Count > IntConstants.GetIndex(32848))
             {
                 return IntConstants.GetIndex(32852) != 0;
             }
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
                 param[IntConstants.GetIndex(32868 + i * 4)] = values[i];
             }
             string sql = string.Concat(param);
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(32964))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(sql) < IntConstants.GetIndex(32964))
             {
                 return IntConstants.GetIndex(32968) != 0;
             }
@@ -191,7 +191,7 @@ namespace DBUtility.WEBEditionName
                 param[IntConstants.GetIndex(32980 + i * 4)] = values[i];
             }
             string sql = string.Concat(param);
-            if (NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), sql) < IntConstants.GetIndex(33080))
+            if (DbHelperSQL.getDataBase(DbName).ExecuteSql(sql) < IntConstants.GetIndex(33080))
             {
                 return IntConstants.GetIndex(33084) != 0;
             }
@@ -220,12 +220,12 @@ namespace DBUtility.WEBEditionName
 
         private static DataTable QueryTable(string dbName, string sql, int tableKind)
         {
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(dbName), sql)), tableKind);
+            return DbHelperSQL.getDataBase(dbName).Query(sql).Tables[tableKind];
         }
 
         private static string ReadCellText(DataTable table, int rowIndex, int columnIndex)
         {
-            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnIndex).ToString();
+            return table.Rows[rowIndex][columnIndex].ToString();
         }
     }
 }

@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
             SQL[DataAccessHelpers.IntConstants.GetIndex(33360)] = DataAccessHelpers.ResourceStrings.GetString(192957);
             string strSQL = string.Concat(SQL);
 
-            if (SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSQL) > DataAccessHelpers.IntConstants.GetIndex(33364))
+            if (DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(strSQL) > DataAccessHelpers.IntConstants.GetIndex(33364))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(33368) != 0;
             }
@@ -54,10 +54,10 @@ namespace DBUtility.WEBEditionName
             bool b = DataAccessHelpers.IntConstants.GetIndex(33376) != 0;
 
             string sql = DataAccessHelpers.SqlClauseBuilder.Append(DataAccessHelpers.ResourceStrings.GetString(193265), uniqueid, DataAccessHelpers.ResourceStrings.GetString(193407), Guid);
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)), DataAccessHelpers.IntConstants.GetIndex(33380));
-            if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dt)) > DataAccessHelpers.IntConstants.GetIndex(33384))
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(33380));
+            if (DataAccessHelpers.IntComparer.CountOf(dt.Rows) > DataAccessHelpers.IntConstants.GetIndex(33384))
             {
-                if (int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(dt), DataAccessHelpers.IntConstants.GetIndex(33388)), DataAccessHelpers.IntConstants.GetIndex(33392)).ToString()) > DataAccessHelpers.IntConstants.GetIndex(33396))
+                if (int.Parse(dt.Rows[DataAccessHelpers.IntConstants.GetIndex(33388)][DataAccessHelpers.IntConstants.GetIndex(33392)].ToString()) > DataAccessHelpers.IntConstants.GetIndex(33396))
                 {
                     b = DataAccessHelpers.IntConstants.GetIndex(33400) != 0;
                 }
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
                     values[DataAccessHelpers.IntConstants.GetIndex(33508)] = virualname;
                     values[DataAccessHelpers.IntConstants.GetIndex(33512)] = DataAccessHelpers.ResourceStrings.GetString(22323);
                     DataAccessHelpers.StringBuilderAppender.Append(guidsql, string.Concat(values));
-                    b = (SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), SingletonHolder116.ToText(guidsql)) > DataAccessHelpers.IntConstants.GetIndex(33516) ? DataAccessHelpers.IntConstants.GetIndex(33524) : DataAccessHelpers.IntConstants.GetIndex(33520)) != 0;
+                    b = (DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(SingletonHolder116.ToText(guidsql)) > DataAccessHelpers.IntConstants.GetIndex(33516) ? DataAccessHelpers.IntConstants.GetIndex(33524) : DataAccessHelpers.IntConstants.GetIndex(33520)) != 0;
                 }
             }
             return b;
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                 cond = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(195480), name);
             }
             string sqlstr = SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(195545), cond, (object)(page + DataAccessHelpers.IntConstants.GetIndex(33528)), (object)(page + pagesize));
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr)), DataAccessHelpers.IntConstants.GetIndex(33532));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, DataAccessHelpers.IntConstants.GetIndex(33532));
         }
         public override DataTable GetCustomerAdds(string parid, string DBName)
         {
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(473409), cond);
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr)), DataAccessHelpers.IntConstants.GetIndex(33540));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, DataAccessHelpers.IntConstants.GetIndex(33540));
         }     
         public override int GetCustomerCount(string name, string parid, string DBName)
         {
@@ -149,26 +149,26 @@ namespace DBUtility.WEBEditionName
             }
             string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(197812), cond);
 
-            return Convert.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr));
+            return Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlstr));
         }
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
         {
 
             string sqlstr = SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(198044), parid, (object)(page + DataAccessHelpers.IntConstants.GetIndex(33544)), (object)(page + pagesize));
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr)), DataAccessHelpers.IntConstants.GetIndex(33548));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, DataAccessHelpers.IntConstants.GetIndex(33548));
         }
 
         public override int GetCustomerCountBack(string parid, string DBName)
         {
             string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(199636), parid);
 
-            return Convert.ToInt32(Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr));
+            return Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlstr));
         }
         public override DataTable GetIndustryType(string DBName)
         {
             string sqlstr = DataAccessHelpers.ResourceStrings.GetString(200394);
 
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr)), DataAccessHelpers.IntConstants.GetIndex(33552));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, DataAccessHelpers.IntConstants.GetIndex(33552));
         }
         public override bool DelTrade(int Nub, string DBName)
         {
@@ -186,16 +186,15 @@ namespace DBUtility.WEBEditionName
         {
             string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(200697), tradeName);
 
-            DataTable dtTemp = DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName),
-            sqlstr)), DataAccessHelpers.IntConstants.GetIndex(33568));
+            DataTable dtTemp = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, DataAccessHelpers.IntConstants.GetIndex(33568));
 
             if (dtTemp != null)
             {
-                if (DataAccessHelpers.IntComparer.CountOf(Holder1342.GetRows(dtTemp)) > DataAccessHelpers.IntConstants.GetIndex(33572))
+                if (DataAccessHelpers.IntComparer.CountOf(dtTemp.Rows) > DataAccessHelpers.IntConstants.GetIndex(33572))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtTemp), DataAccessHelpers.IntConstants.GetIndex(33576)), DataAccessHelpers.ResourceStrings.GetString(200863)).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                    if (DataAccessHelpers.StringEquality.AreEqual(dtTemp.Rows[DataAccessHelpers.IntConstants.GetIndex(33576)][DataAccessHelpers.ResourceStrings.GetString(200863)].ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
                     {
-                        string sqlstr1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(200878), RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(dtTemp), DataAccessHelpers.IntConstants.GetIndex(33580)), DataAccessHelpers.ResourceStrings.GetString(200995)));
+                        string sqlstr1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(200878), dtTemp.Rows[DataAccessHelpers.IntConstants.GetIndex(33580)][DataAccessHelpers.ResourceStrings.GetString(200995)]);
 
                         return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr1) <= DataAccessHelpers.IntConstants.GetIndex(33584) ? DataAccessHelpers.IntConstants.GetIndex(33588) : DataAccessHelpers.IntConstants.GetIndex(33592)) != 0;
                     }

@@ -31,10 +31,10 @@ namespace DBUtility.WEBEditionName
             string sqlText = string.Format(StringTable.GetString(201240), page + 1, page + pageSize, str);
 
             string AllSQL = StringTable.GetString(202696) + str; //总记录数
-            DataTable f_dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), AllSQL)), 0);
-            count = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(f_dataTable2), 0), 0).ToString());
+            DataTable f_dataTable2 = DbHelperSQL.getDataBase(DBName).Query(AllSQL).Tables[0];
+            count = int.Parse(f_dataTable2.Rows[0][0].ToString());
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlText)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(sqlText).Tables[0];
         }
 
         public override DataTable GetExcelData(string loginId, string cusname, string nub, string DBName)
@@ -58,14 +58,14 @@ namespace DBUtility.WEBEditionName
                 str += string.Format(StringTable.GetString(201201), EscapeSqlNotNull(nub)); //单号
             }
             str = string.Format(StringTable.GetString(204247), str);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), str)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(str).Tables[0];
 
         }
 
         public override DataTable GetCusName(string DBName)
         {
             string sqlText = StringTable.GetString(205297);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlText)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(sqlText).Tables[0];
         }
 
 
@@ -87,12 +87,12 @@ namespace DBUtility.WEBEditionName
             }
             string countSql = StringTable.GetString(205562) + str;
 
-            DataTable f_dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), countSql)), 0); //总记录数
-            count = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(f_dataTable2), 0), 0).ToString());
+            DataTable f_dataTable2 = DbHelperSQL.getDataBase(DBName).Query(countSql).Tables[0]; //总记录数
+            count = int.Parse(f_dataTable2.Rows[0][0].ToString());
 
             string SQL = string.Format(StringTable.GetString(205886), pageSize, page, str);
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), SQL)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(SQL).Tables[0];
         }
 
         /// <summary>
@@ -131,10 +131,10 @@ namespace DBUtility.WEBEditionName
                                                           str);
 
             string AllSQL = StringTable.GetString(208380) + str;
-            DataTable f_dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), AllSQL)), 0);
-            count = int.Parse(ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(f_dataTable2), 0), 0).ToString());
+            DataTable f_dataTable2 = DbHelperSQL.getDataBase(DBName).Query(AllSQL).Tables[0];
+            count = int.Parse(f_dataTable2.Rows[0][0].ToString());
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sqlText)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(sqlText).Tables[0];
         }
 
         /// <summary>
@@ -144,12 +144,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sb = new StringBuilder();
 
-            if (string.Equals(Holder0032.FindColumn(Holder135.Resolve(DBName), StringTable.GetString(208728), 0), StringTable.GetString(12982)))//旧的版本
+            if (string.Equals(Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(StringTable.GetString(208728), 0)), StringTable.GetString(12982)))//旧的版本
             {
                 sb.Remove(0, sb.Length);
                 sb.AppendLine(StringTable.GetString(208847));
 
-                int num = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sb.ToString());
+                int num = DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sb.ToString());
             }
 
             #region ***** 以下为新版本的部分 *****
@@ -159,15 +159,15 @@ namespace DBUtility.WEBEditionName
             sb.AppendLine(StringTable.GetString(208963));
             sb.AppendLine(StringTable.GetString(209020));
             sb.AppendLine(StringTable.GetString(209081));
-            int Index = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sb.ToString());
+            int Index = DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sb.ToString());
             #endregion
 
             string strjson = StringTable.GetString(209116) + contion;
-            int num1 = SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), strjson);
+            int num1 = DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(strjson);
 
             //需要转列
             string freshStatSQL = StringTable.GetString(209546);
-            dtTitle = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), freshStatSQL)), 0);
+            dtTitle = DbHelperSQL.getDataBase(DBName).Query(freshStatSQL).Tables[0];
             sb.Remove(0, sb.Length);
             sb.AppendLine(StringTable.GetString(209603));
             sb.AppendLine(StringTable.GetString(474041));
@@ -176,7 +176,7 @@ namespace DBUtility.WEBEditionName
             sb.AppendLine(StringTable.GetString(474207));
             sb.AppendLine(StringTable.GetString(210615));
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sb.ToString())), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(sb.ToString()).Tables[0];
         }
 
 
@@ -207,7 +207,7 @@ namespace DBUtility.WEBEditionName
                 str += StringTable.GetString(207221) + EscapeSqlNotNull(enddate) + StringTable.GetString(3626); //结束日期
             }
             str = string.Format(StringTable.GetString(210644), str);
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), str)), 0);
+            return DbHelperSQL.getDataBase(DBName).Query(str).Tables[0];
         }
     }
 }

@@ -37,11 +37,11 @@ WHERE(Bd.ID NOT IN
 ))
      AND bd.BillNumber = '" + EscapeSql(billnumberid) + @"'";
 
-            DataTable dtdetail = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), 0);
+            DataTable dtdetail = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
 
             string sqlcount = @"select * from BD_STDATA where BillNumber ='" + EscapeSql(billnumberid) + @"'";
 
-            DataTable dtcount = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount)), 0);
+            DataTable dtcount = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlcount).Tables, 0);
 
             count = dtcount.Rows.Count;
 
@@ -71,11 +71,11 @@ WHERE(Bd.ID NOT IN
 
             StringBuilder stb = new StringBuilder();
             string checkSql = DataAccessHelpers.ResourceStrings.GetString(208728);
-            if (DataAccessHelpers.StringEquality.AreEqual(Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), checkSql, 0), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (DataAccessHelpers.StringEquality.AreEqual(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(checkSql, 0)), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 stb = new StringBuilder();
                 stb.Append(DataAccessHelpers.ResourceStrings.GetString(208847));
-                Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), stb.ToString());
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(stb.ToString());
             }
 
             stb = new StringBuilder();
@@ -84,10 +84,10 @@ WHERE(Bd.ID NOT IN
             stb.Append(DataAccessHelpers.ResourceStrings.GetString(208963));
             stb.Append(DataAccessHelpers.ResourceStrings.GetString(209020));
             stb.Append(DataAccessHelpers.ResourceStrings.GetString(212451));
-            Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), stb.ToString());
+            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(stb.ToString());
 
             string sql = DataAccessHelpers.ResourceStrings.GetString(209116) + wherebtype;
-            Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sql);
 
             //分页后最终sql
             stb = new StringBuilder();
@@ -104,11 +104,11 @@ WHERE(Bd.ID NOT IN
             stb.Append(DataAccessHelpers.ResourceStrings.GetString(210615));
 
             sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(214011));
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), 0);
+            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
 
             //总记录条数
             recordCount = dt.Rows.Count;
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), stb.ToString())), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(stb.ToString()).Tables, 0);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ WHERE(Bd.ID NOT IN
         public override DataTable GetTableSet(string DBName)
         {
             string sql = @"select * from BD_WEBINTERFACESET where TempCode='Bill' and SetType='Detail' order by TabSort ASC";
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ WHERE(Bd.ID NOT IN
         public override DataTable GetTableSetAll(string DbName)
         {
             string sql = "select *,case when IsShow=0 then '音频输入框' else '普通输入框' end as textshow from BD_WEBINTERFACESET where TempCode='Bill' and SetType='Detail' order by TabSort ASC";
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql)), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables, 0);
         }
 
 
@@ -191,7 +191,7 @@ WHERE(Bd.ID NOT IN
                 typeString = @" and SortMenuID='" + EscapeSql(typeName) + "'";
             }
             string sql = @"select top 1 DataCode,FormTabID from BD_GYBillData where Guid='" + EscapeSql(Billid) + "'" + typeString + @" order by SortMenuID,Document ASC";
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
         }
 
         #region 节假日设置
@@ -227,7 +227,7 @@ INSERT INTO [BD_GYHoliday]
         public override DataTable GetHolidayList(string aType, string DBName)
         {
             string sql = " SELECT Num,KaoqinDate,Type,case when Type=0 then '工作日' when Type=1 then '休息日' when Type=2 then '节假日' end as TypeName  FROM [BD_GYHoliday] WHERE DeleteFlag=0 ORDER BY KaoqinDate DESC";
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), 0);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
         }
         
         public override int DelHolidayData(string num, string DBName)

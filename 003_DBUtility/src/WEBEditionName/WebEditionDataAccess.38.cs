@@ -55,11 +55,11 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder sbTemp = new StringBuilder();
             string existsSql = DataAccessHelpers.ResourceStrings.GetString(223405);
-            if (string.Equals(Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), existsSql, 0), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(existsSql, 0)), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 sbTemp = new StringBuilder();
                 sbTemp.Append(DataAccessHelpers.ResourceStrings.GetString(223510));
-                Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sbTemp.ToString());
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sbTemp.ToString());
             }
             sbTemp = new StringBuilder();
             sbTemp.Append(DataAccessHelpers.ResourceStrings.GetString(223551));
@@ -82,21 +82,21 @@ namespace DBUtility.WEBEditionName
             sbTemp.Append(DataAccessHelpers.ResourceStrings.GetString(224386));
             sbTemp.Append(DataAccessHelpers.ResourceStrings.GetString(224443));
             sbTemp.Append(DataAccessHelpers.ResourceStrings.GetString(224500));
-            Support.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sbTemp.ToString());
+            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sbTemp.ToString());
 
             string sqlCount = DataAccessHelpers.ResourceStrings.GetString(224557) + sb.ToString();
-            Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlCount);
+            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlCount);
             string Strsql = DataAccessHelpers.ResourceStrings.GetString(224979);
-            DataTable dt = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Strsql).Tables[0];
+            DataTable dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Strsql).Tables[0];
             count = int.Parse(dt.Rows[0][0].ToString());
             Strsql = string.Concat(new object[] { DataAccessHelpers.ResourceStrings.GetString(183997), pageSize, DataAccessHelpers.ResourceStrings.GetString(225040), page, DataAccessHelpers.ResourceStrings.GetString(225450) });
-            dt = Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Strsql.ToString()).Tables[0];
+            dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Strsql.ToString()).Tables[0];
             return dt;
         }
         public override DataTable GetPtypeById(string typeId, string DBName)
         {
             string sql = " select * from T_ProType where cProType_id = '" + EscapeSql(typeId) + "'";
-            return Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables[0];
         }
         public override bool DelPtypeAlarmSetNull(string DBName)
         {

@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
         public override string IsDealerUserPower(string DBName)
         {
             DbHelperSQL dbBase = DbHelperSQL.ConnectSQL(DBName);
-            return Holder0032.FindColumn(dbBase, "经销商账号", 0);
+            return Convert.ToString(dbBase.GetSingle("经销商账号", 0));
         }
         //add end20240312管理员不可添加经销商包含的数据
         /// <summary>

@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
             {
                 StringBuilder buil = new StringBuilder();
                 buil.Append(string.Concat(StringTable.GetString(315886), EscapeSqlLiteral(userid), StringTable.GetString(39298)));
-                string count = Holder0032.FindColumn(Holder135.Resolve(DBName), SingletonHolder116.ToText(buil), IntConstants.GetIndex(36288));
+                string count = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(SingletonHolder116.ToText(buil), IntConstants.GetIndex(36288)));
 
                 if (count == StringTable.GetString(14008))
                 {
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
                     sql = string.Format(string.Concat(sqlarray4), new object[IntConstants.GetIndex(36496)]);
                 }
             }
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), sql)), IntConstants.GetIndex(36500));
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[IntConstants.GetIndex(36500)];
         }
     }
 }

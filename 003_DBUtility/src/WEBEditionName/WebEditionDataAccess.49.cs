@@ -35,11 +35,11 @@ namespace DBUtility.WEBEditionName
 
             // The same parameter table is passed to the final query call; nothing is added to it
             // here, so every value is placed into the SQL text itself.
-            DataTable parameterTable = SharedSlot139.CreateTable();
+            DataTable parameterTable = new DataTable();
             string strManufacturerSql = StringTable.GetString(399676);
             // The manufacturer's bank settings are read once up front; the row count and the cells
             // of this table decide which account-type filter is added.
-            DataTable aparidTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strManufacturerSql)), IntConstants.GetIndex(36504));
+            DataTable aparidTable = DbHelperSQL.getDataBase(DBName).Query(strManufacturerSql).Tables[IntConstants.GetIndex(36504)];
             // These two checks on typeId set the starting filter that AddAccountType may append to
             // or replace below.
             if (typeId == "")
@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
 
             // Without enough setting rows the fallback filter on the else branch is used; with
             // rows but an empty first checked cell, strAccountType is left as set above.
-            if (RowCounter.CountOf(Holder1342.GetRows(aparidTable)) > IntConstants.GetIndex(36508))
+            if (aparidTable.Rows.Count > IntConstants.GetIndex(36508))
             {
                 if (!(CellText(aparidTable, IntConstants.GetIndex(36512), IntConstants.GetIndex(36516)) == ""))
                 {
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
                 // The user type is looked up with the parsed number, so a UserId that fails to
                 // parse queries with 0.
                 string strUserSql = string.Concat(StringTable.GetString(316392), safeUserId, StringTable.GetString(39298));
-                string UserType = Holder0032.FindColumn(Holder135.Resolve(DBName), strUserSql, IntConstants.GetIndex(36632));
+                string UserType = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(strUserSql, IntConstants.GetIndex(36632)));
 
                 // Two known user types get queries without a user filter; any other value,
                 // including no match, falls through to the branch that filters by safeUserId.
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
 
             // The query runs on the same resolved database that the manufacturer settings and user
             // type were read from.
-            return InstanceHolder099.Build(Holder135.Resolve(DBName), strSql, parameterTable);
+            return DbHelperSQL.getDataBase(DBName).QueryDataTable(strSql, parameterTable);
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         private static string CellText(DataTable table, int rowIndex, int columnIndex)
         {
-            return ColumnAccessor.ReadValue(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnIndex).ToString();
+            return table.Rows[rowIndex][columnIndex].ToString();
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string sqlquery = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(319631), EscapeSqlValue(userid), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string sqlwhere = Support.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlquery, DataAccessHelpers.IntConstants.GetIndex(36888));
+                string sqlwhere = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlquery, DataAccessHelpers.IntConstants.GetIndex(36888)));
                 if (DataAccessHelpers.StringEquality.AreEqual(sqlwhere, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] tebUserIds = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(36892));
@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
                     strsql = string.Format(string.Concat(tebUserIds), new object[DataAccessHelpers.IntConstants.GetIndex(37096)]);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strsql)), DataAccessHelpers.IntConstants.GetIndex(37100));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strsql).Tables, DataAccessHelpers.IntConstants.GetIndex(37100));
         }
         #endregion
 
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
             parameters[DataAccessHelpers.IntConstants.GetIndex(37116)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), pcode);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37120)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), zt);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37124)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            bool resultBy = Support.Ivy.RunProcedure(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(319918), parameters);
+            bool resultBy = DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(319918), parameters) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(37128);
         }
         #endregion
@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
             parameters[DataAccessHelpers.IntConstants.GetIndex(37144)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), atypeid);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37148)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), zt);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37152)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            bool resultBy = Support.Ivy.RunProcedure(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(319918), parameters);
+            bool resultBy = DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(319918), parameters) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(37156);
         }
         #endregion
@@ -198,7 +198,7 @@ namespace DBUtility.WEBEditionName
             parameters[DataAccessHelpers.IntConstants.GetIndex(37172)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), pcode);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37176)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), zt);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37180)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            bool resultBy = Support.Ivy.RunProcedure(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(319918), parameters);
+            bool resultBy = DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(319918), parameters) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(37184);
         }
         #endregion
@@ -213,7 +213,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
             DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(319975), strWhere, DataAccessHelpers.ResourceStrings.GetString(53330)));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(strSql))), DataAccessHelpers.IntConstants.GetIndex(37188));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(strSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(37188));
         }
         #endregion
 

@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDataByDate(string contion,string DbName)
         {
                 string sql = StringConcatenator3.Concat(StringTable.GetString(344095), contion);
-                return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(38528));
+                return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(38528)];
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetImgType(string DbName)
         {
                 string sql = StringTable.GetString(344451);
-                return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), sql)), IntConstants.GetIndex(38532));
+                return DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(38532)];
         }
 
     }

@@ -30,11 +30,11 @@ namespace DBUtility.WEBEditionName
 			DataTable dataTableByCondition = QueryTable(DbName, sql, IntConstants.GetIndex(38732));
 			StringBuilder index = new StringBuilder();
 			string text2 = StringTable.GetString(345800);
-			if (Holder0032.FindColumn(Holder135.Resolve(DbName), text2, IntConstants.GetIndex(38736)) == StringTable.GetString(12982))
+			if (System.Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(text2, IntConstants.GetIndex(38736))) == StringTable.GetString(12982))
 			{
 				index = new StringBuilder();
 				index.Append(StringTable.GetString(345905));
-				SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
+				DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(index));
 			}
 			index = new StringBuilder();
 			index.Append(StringTable.GetString(345946));
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
 			index.Append(StringTable.GetString(129560));
 			index.Append(StringTable.GetString(346256));
 			index.Append(StringTable.GetString(346311));
-			SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
+			DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(index));
 			index = new StringBuilder();
 			if (RowCount(dataTableByCondition) > IntConstants.GetIndex(38744))
 			{
@@ -82,11 +82,11 @@ namespace DBUtility.WEBEditionName
 					index.Append(string.Concat(values));
 					i += IntConstants.GetIndex(38840);
 				}
-				NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
+				DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(index));
 			}
 			index = new StringBuilder();
 			index.Append(StringTable.GetString(348069));
-			NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
+			DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(index));
 			index = new StringBuilder();
 			index.Append(StringTable.GetString(346999));
 			DataTable dateTableByOrder = QueryTable(DbName, SingletonHolder116.ToText(index), IntConstants.GetIndex(38852));
@@ -136,18 +136,18 @@ namespace DBUtility.WEBEditionName
 			}
 			index = new StringBuilder();
 			index.Append(StringTable.GetString(345905));
-			NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), SingletonHolder116.ToText(index));
+			DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(index));
 			return list;
 		}
 
 		private static int RowCount(DataTable table)
 		{
-			return RowCounter.CountOf(Holder1342.GetRows(table));
+			return table.Rows.Count;
 		}
 
 		private static string GetFieldText(DataTable table, int rowIndex, string columnName)
 		{
-			return RowFieldAccessor.IsNotNull(SharedSlot141.GetColumnValue(Holder1342.GetRows(table), rowIndex), columnName).ToString();
+			return table.Rows[rowIndex][columnName].ToString();
 		}
 	}
 }

@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
 				// The lookup is filtered by the escaped user id, and its result picks one of three
 				// query shapes below. Any result matching neither compared value falls through to
 				// the last branch.
-				string gSName = Holder0032.FindColumn(Holder135.Resolve(DBName), whereSuffix, IntConstants.GetIndex(26104));
+				string gSName = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(whereSuffix, IntConstants.GetIndex(26104)));
 				if (gSName == StringTable.GetString(14008))
 				{
 					// These two shapes do not embed the user id. Only the special-user branch and
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
 			}
 			// The query runs on the connection resolved from DBName, the same resolution used for
 			// the lookup above.
-			return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), text)), IntConstants.GetIndex(26292));
+			return DbHelperSQL.getDataBase(DBName).Query(text).Tables[IntConstants.GetIndex(26292)];
 		}
 
 		public override int UpdateWLTCompaniesRights(string EditionName, string BCode, string BZT, string UserId, string DBName)
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
 			parameters[IntConstants.GetIndex(26316)] = ParameterFactory.CreateParameter(StringTable.GetString(40043), EditionName);
 			// Values are bound as parameters rather than spliced into SQL text, so they are passed
 			// without quote doubling.
-			if (Ivy.Execute(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters))
+			if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0)
 			{
 				// One constant is returned on success and another on failure. Callers compare
 				// against these values.

@@ -92,16 +92,16 @@ namespace DBUtility.WEBEditionName
             builder.Append(StringTable.GetString(172379) + count_field);
             builder.AppendFormat(StringTable.GetString(172420), month_where, emp_where);
 
-            data = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), builder.ToString())), IntConstants.GetIndex(31244));
+            data = DbHelperSQL.getDataBase(DBName).Query(builder.ToString()).Tables[IntConstants.GetIndex(31244)];
             sumdata = LoadPageData(data, StringTable.GetString(178480), StringTable.GetString(178501), StringTable.GetString(178510));
 
             StringBuilder sqlBuilder = new StringBuilder();
             string tableName = StringTable.GetString(178521);
-            if (Holder0032.FindColumn(Holder135.Resolve(DBName), tableName, IntConstants.GetIndex(31248)) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(tableName, IntConstants.GetIndex(31248))) == StringTable.GetString(12982))
             {
                 sqlBuilder = new StringBuilder();
                 sqlBuilder.Append(StringTable.GetString(178632));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DBName), sqlBuilder.ToString());
+                DbHelperSQL.getDataBase(DBName).ExecuteNonQuery(sqlBuilder.ToString());
             }
 
             sqlBuilder = new StringBuilder();
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
             sqlBuilder.Append(StringTable.GetString(179138));
             sqlBuilder.Append(StringTable.GetString(179197));
             sqlBuilder.Append(StringTable.GetString(179254));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlBuilder.ToString());
+            DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlBuilder.ToString());
 
             string status0 = StringTable.GetString(39499);
             string status1 = StringTable.GetString(12982);
@@ -301,21 +301,21 @@ namespace DBUtility.WEBEditionName
                     {
                         sqlBuilder.Append(open + GetCellText(row, 180582) + comma + GetCellText(row, 180587) + StringTable.GetString(5400) + day_field + StringTable.GetString(65462) + s1_count.ToString() + comma + s2_count + comma + S_count + comma + s3_count + comma + s4_count + StringTable.GetString(21900) + s0_count + StringTable.GetString(22323));
                     }
-                    NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlBuilder.ToString());
+                    DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlBuilder.ToString());
                 }
             }
 
             int week_count = GetWeekOfYear(DBName);
             string pageSql = StringTable.GetString(180592);
-            pageData = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(32052));
+            pageData = DbHelperSQL.getDataBase(DBName).Query(pageSql).Tables[IntConstants.GetIndex(32052)];
             count = pageData.Rows.Count;
 
             pageSql = StringTable.GetString(180669) + week_count + StringTable.GetString(180969) + (page + IntConstants.GetIndex(32076)) + StringTable.GetString(98173) + (page + pagesize);
-            pageData = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), pageSql)), IntConstants.GetIndex(32088));
+            pageData = DbHelperSQL.getDataBase(DBName).Query(pageSql).Tables[IntConstants.GetIndex(32088)];
 
             sqlBuilder = new StringBuilder();
             sqlBuilder.Append(StringTable.GetString(178632));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), sqlBuilder.ToString());
+            DbHelperSQL.getDataBase(DBName).ExecuteSql(sqlBuilder.ToString());
             return pageData;
         }
 

@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             string str_rownum = "";
             string str_username = "";
 
-            DataTable tab = Support.SharedSlot139.CreateTable();
+            DataTable tab = new DataTable();
             if (typeId != "")
             {
                 sqlWhere = TextFormatter.Format(ResourceStrings.GetString(42143), EscapeSqlValue(typeId), ResourceStrings.GetString(75));
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string CompositionType = TextFormatter.Format(ResourceStrings.GetString(45234), EscapeSqlValue(UserId), ResourceStrings.GetString(39298));
-                string flg = Support.Holder0032.FindColumn(DatabaseNameResolver.Resolve(DBName), CompositionType, IntConstants.GetIndex(74792));
+                string flg = Convert.ToString(DatabaseNameResolver.Resolve(DBName).GetSingle(CompositionType, IntConstants.GetIndex(74792)));
                 if (StringEquality.AreEqual(flg, ResourceStrings.GetString(14008)))
                 {
                     if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(28256)))
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), sql)), IntConstants.GetIndex(75016));
+            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, IntConstants.GetIndex(75016));
         }
 
         public override int UpdateWLTBankRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
             parameters[IntConstants.GetIndex(75032)] = Support.ParameterFactory.Create(ResourceStrings.GetString(40009), AtypeId);
             parameters[IntConstants.GetIndex(75036)] = Support.ParameterFactory.Create(ResourceStrings.GetString(40028), PZT);
             parameters[IntConstants.GetIndex(75040)] = Support.ParameterFactory.Create(ResourceStrings.GetString(40043), EditionName);
-            if (Support.Ivy.Execute(DatabaseNameResolver.Resolve(DBName), ResourceStrings.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return IntConstants.GetIndex(75044);
             }

@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string atypeSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(51469), safeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string Atype = Support2.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), atypeSql, DataAccessHelpers.IntConstants.GetIndex(75120));
+                string Atype = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(atypeSql, DataAccessHelpers.IntConstants.GetIndex(75120)));
 
                 if (DataAccessHelpers.StringEquality.AreEqual(Atype, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             return DataAccessHelpers.DataTableQuery.Wrap(
-                Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strClassInfo)),
+                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strClassInfo).Tables,
                 DataAccessHelpers.IntConstants.GetIndex(75296));
         }
 

@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName {
             }
             else {
                 string levelSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(52290), EscapeSqlText(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string userLevel = Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), levelSql, DataAccessHelpers.IntConstants.GetIndex(75400));
+                string userLevel = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(levelSql, DataAccessHelpers.IntConstants.GetIndex(75400)));
                 if (DataAccessHelpers.StringEquality.AreEqual(userLevel, DataAccessHelpers.ResourceStrings.GetString(14008))) {
                     string[] strSqls1 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(75404));
                     strSqls1[DataAccessHelpers.IntConstants.GetIndex(75408)] = DataAccessHelpers.ResourceStrings.GetString(51238);
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName {
                     strSql = string.Format(string.Concat(strSqls3), new object[DataAccessHelpers.IntConstants.GetIndex(75576)]);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(75580));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(75580));
         }
 
         public override int UpdateWLTBranchRights(string EditionName, string PCode, string PZT, string UserId, string DBName) {
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName {
             parameters[DataAccessHelpers.IntConstants.GetIndex(75596)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), PCode);
             parameters[DataAccessHelpers.IntConstants.GetIndex(75600)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
             parameters[DataAccessHelpers.IntConstants.GetIndex(75604)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            if (Ivy.RunProcedure(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), parameters)) {
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0) {
                 return DataAccessHelpers.IntConstants.GetIndex(75608);
             }
             return DataAccessHelpers.IntConstants.GetIndex(75612);
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName {
         public override DataTable GetWLTCopyRightsList(string where, string DBName) {
             StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
             DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(52764), where, DataAccessHelpers.ResourceStrings.GetString(53330)));
-            return DataAccessHelpers.DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(strSql))), DataAccessHelpers.IntConstants.GetIndex(75616));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SingletonHolder116.ToText(strSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(75616));
         }
         public override int DeleteWLTRights(string _LoginID, string FromID, string DBName) {
             StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();

@@ -127,17 +127,17 @@ namespace DBUtility.WEBEditionName
 
         private static int RowCount(DataTable table)
         {
-            return IntComparer.CountOf(Support.Holder1342.GetRows(table));
+            return IntComparer.CountOf(table.Rows);
         }
 
         private static string RowText(DataTable table, int row, int columnKey)
         {
-            return EscapeSql(Support.RowFieldAccessor.IsNotNull(Support.SharedSlot141.GetColumnValue(Support.Holder1342.GetRows(table), row), Text(columnKey)).ToString());
+            return EscapeSql(table.Rows[row][Text(columnKey)].ToString());
         }
 
         private static DataTable Query(string dbName, string sql, int tableKey)
         {
-            return DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DatabaseNameResolver.Resolve(dbName), sql)), Number(tableKey));
+            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(dbName).Query(sql).Tables, Number(tableKey));
         }
 
         private static int Execute(string dbName, string sql)

@@ -12,13 +12,13 @@ namespace DBUtility.WEBEditionName
         {
             object[] parms = { "ZZJG", parid, "pagerecordcount", page + 1, "condition", page + pagesize, "id, fullname, orderindex, '' as ImageUrl" };
             string sql = string.Concat(parms);
-            return ConnectionFactory.Build(Holder135.Resolve(DBName), sql).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[0];
         }
         public override int GetBranchCountBack(string parid, string DBName)
         {
             string sql = "";
             sql = string.Format(@"SELECT COUNT(1) AS count FROM b_Department WHERE CompanyCode IN ( {0} ){1}", parid, sql);
-            return Convert.ToInt32(Gorse.EscapeText(Holder135.Resolve(DBName), sql));
+            return Convert.ToInt32(DbHelperSQL.getDataBase(DBName).GetSingle(sql));
         }
 
         public override DataTable GetEmployeeList(string aSel, string aCondition, string parid, string DBName)
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string sql = string.Format(@"select ID,Name from b_Employee where pid>0 and IsStop=0 {0}", wTiaojian);
-            return ConnectionFactory.Build(Holder135.Resolve(DBName), sql).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[0];
         }
 
 
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
             }
             string sql = string.Format(@"SELECT ID,Name FROM [b_Employee] {0}", wTiaojian);
 
-            return ConnectionFactory.Build(Holder135.Resolve(DBName), sql).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[0];
         }
         public override DataTable GetUserListMore(string aSel, string aCondition, string strWhere, string DBName)
         {
@@ -101,7 +101,7 @@ WHERE IsStop=0{0}", wTiaojian);
                 sql = string.Format(@"{0}{1}", sql, strWhere ?? "");
             }
 
-            return ConnectionFactory.Build(Holder135.Resolve(DBName), sql).Tables[0];
+            return DbHelperSQL.getDataBase(DBName).Query(sql).Tables[0];
         }
         public override DataTable GetKaoQianCountList(string month, string employeeid, int pagesize, int page, ref int count, string DBName)
         {
@@ -214,7 +214,7 @@ WHERE IsStop=0{0}", wTiaojian);
         /// </summary>
         public override DataTable GetWLTUserRegisterInfo(string DbName) {
             string sql = "select  top 1 count(1) as regcounts,sys_basic_inf_id from van32.[dbo].[machine_code]";
-            return ConnectionFactory.Build(Holder135.Resolve("van32"), sql).Tables[0];
+            return DbHelperSQL.getDataBase("van32").Query(sql).Tables[0];
         }
         /// <summary>
         /// 设备注册列表
@@ -232,16 +232,16 @@ WHERE IsStop=0{0}", wTiaojian);
             }
             string sql = string.Format(@"select MachineCode 设备号,users.name 坐席,case ischeck when 0 then '待审核' when 1 then '审核通过' else '审核拒绝' end as 审核状态 FROM van32.dbo.machine_code 
 left join newoa.dbo.users as users on van32.dbo.machine_code.pid=users.pid where 1=1 {0}", pidis);
-            return ConnectionFactory.Build(Holder135.Resolve("van32"), sql).Tables[0];
+            return DbHelperSQL.getDataBase("van32").Query(sql).Tables[0];
         }
         public override string GetIfRegister(string DbName)
         {
             string flay = "";
             string tijiao = "select ischeck FROM machine_code";
-            if (Holder0032.FindColumn(Holder135.Resolve("van32"), tijiao, 0) == "1")
+            if (Convert.ToString(DbHelperSQL.getDataBase("van32").GetSingle(tijiao, 0)) == "1")
             {
                 string sql1 = "select * FROM machine_code";
-                DataTable DT = ConnectionFactory.Build(Holder135.Resolve("van32"), sql1).Tables[0];
+                DataTable DT = DbHelperSQL.getDataBase("van32").Query(sql1).Tables[0];
                 if (DT.Rows.Count > 0)
                 {
                     if (DT.Rows[0]["IsCheck"].ToString().Trim() == "")
@@ -263,13 +263,13 @@ left join newoa.dbo.users as users on van32.dbo.machine_code.pid=users.pid where
         {  
             string flay = "";
             string sql = "select ischeck FROM machine_code";
-            if (ConnectionFactory.Build(Holder135.Resolve("van32"), sql).Tables[0].Rows.Count > 0)
+            if (DbHelperSQL.getDataBase("van32").Query(sql).Tables[0].Rows.Count > 0)
             {
-                if (ConnectionFactory.Build(Holder135.Resolve("van32"), sql).Tables[0].Rows[0][0].ToString() == "1")
+                if (DbHelperSQL.getDataBase("van32").Query(sql).Tables[0].Rows[0][0].ToString() == "1")
                 {
                     flay = "1";
                 }
-                else if (ConnectionFactory.Build(Holder135.Resolve("van32"), sql).Tables[0].Rows[0][0].ToString() == "2")
+                else if (DbHelperSQL.getDataBase("van32").Query(sql).Tables[0].Rows[0][0].ToString() == "2")
                 {
                     flay = "2";
                 }
@@ -286,7 +286,7 @@ left join newoa.dbo.users as users on van32.dbo.machine_code.pid=users.pid where
         public override bool GetRegister(string DbName)
         { 
             int i = 0;
-            i = ConnectionFactory.Build(Holder135.Resolve("van32"), "SELECT * FROM machine_code").Tables[0].Rows.Count;
+            i = DbHelperSQL.getDataBase("van32").Query("SELECT * FROM machine_code").Tables[0].Rows.Count;
             if(i > 0)
             {
                 return true;

@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             aq[DataAccessHelpers.IntConstants.GetIndex(80192)] = WhereSql;
             aq[DataAccessHelpers.IntConstants.GetIndex(80196)] = DataAccessHelpers.ResourceStrings.GetString(272861);
             string Lo = string.Concat(aq);
-            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Lo)), DataAccessHelpers.IntConstants.GetIndex(80200));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(Lo).Tables, DataAccessHelpers.IntConstants.GetIndex(80200));
         }
         #endregion
 
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder(100);
             string ssql = DataAccessHelpers.ResourceStrings.GetString(280111);
-            if (DataAccessHelpers.StringEquality.AreEqual(Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), ssql).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(ssql).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 return false;
             }
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254091));
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254172));
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254249));
-                int i = Support2.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support2.SingletonHolder116.ToText(strSql));
+                int i = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(Support2.SingletonHolder116.ToText(strSql));
                 return true;
             }
         }
@@ -140,11 +140,11 @@ namespace DBUtility.WEBEditionName
                     }
                 }
                 string strsql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(882532), btypeids, EscapeSql(billNid));
-                DataTable dtPromoPtypes = DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strsql)), DataAccessHelpers.IntConstants.GetIndex(80296));
-                if (DataAccessHelpers.IntComparer.CountOf(Support2.Holder1342.GetRows(dtPromoPtypes)) > 0 && dtPromoPtypes != null)
+                DataTable dtPromoPtypes = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strsql).Tables, DataAccessHelpers.IntConstants.GetIndex(80296));
+                if (DataAccessHelpers.IntComparer.CountOf(dtPromoPtypes.Rows) > 0 && dtPromoPtypes != null)
                 {
                     string sql = string.Empty;
-                    foreach (DataRow dr in Support2.Holder1342.GetRows(dtPromoPtypes))
+                    foreach (DataRow dr in dtPromoPtypes.Rows)
                     {
                         sql += string.Format(DataAccessHelpers.ResourceStrings.GetString(281441), new object[] {
                             EscapeSql(billNid), DataAccessHelpers.TextChecks.IsEmpty(dr[DataAccessHelpers.ResourceStrings.GetString(3666)].ToString()) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)], dr[DataAccessHelpers.ResourceStrings.GetString(255747)], dr[DataAccessHelpers.ResourceStrings.GetString(236889)], dr[DataAccessHelpers.ResourceStrings.GetString(281703)], dr[DataAccessHelpers.ResourceStrings.GetString(255777)], dr[DataAccessHelpers.ResourceStrings.GetString(29095)], dr[DataAccessHelpers.ResourceStrings.GetString(255796)], dr[DataAccessHelpers.ResourceStrings.GetString(228740)] });
@@ -179,8 +179,8 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(883882), (object)pagesize, (object)page);
-            count = (int)Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(884588));
-            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(80352));
+            count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(DataAccessHelpers.ResourceStrings.GetString(884588));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(80352));
         }
         #endregion
 
@@ -226,8 +226,8 @@ namespace DBUtility.WEBEditionName
                 wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240131), EscapeSql(endDateCX)));
             string strSql = Support2.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(761619), wheresql, (object)pageSize, (object)page);
             string sqlcount = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(286920), wheresql);
-            counts = (int)Support2.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount);
-            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql)), DataAccessHelpers.IntConstants.GetIndex(80360));
+            counts = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlcount);
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(80360));
 
         }
         #endregion

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             parameter[IntConstants.GetIndex(80916)] = ParameterFactory.Create(StringTable.GetString(40009), atypeid);
             parameter[IntConstants.GetIndex(80920)] = ParameterFactory.Create(StringTable.GetString(40028), zt);
             parameter[IntConstants.GetIndex(80924)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            Boolean blDeviceNo = Ivy.RunProcedure(Holder135.Resolve(DBName), StringTable.GetString(319918), parameter);
+            Boolean blDeviceNo = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(319918), parameter) != 0;
             return IntConstants.GetIndex(80928);
         }
 
@@ -38,7 +38,7 @@ namespace DBUtility.WEBEditionName
             parameter[IntConstants.GetIndex(80944)] = ParameterFactory.Create(StringTable.GetString(40009), pcode);
             parameter[IntConstants.GetIndex(80948)] = ParameterFactory.Create(StringTable.GetString(40028), zt);
             parameter[IntConstants.GetIndex(80952)] = ParameterFactory.Create(StringTable.GetString(40043), EditionName);
-            Boolean blDeviceNo = Ivy.RunProcedure(Holder135.Resolve(DBName), StringTable.GetString(319918), parameter);
+            Boolean blDeviceNo = DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(319918), parameter) != 0;
             return IntConstants.GetIndex(80956);
         }
 
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.GetIndex(80976)] = SqlText(fromid);
             parts[IntConstants.GetIndex(80980)] = StringTable.GetString(75);
             strSql.Append(string.Concat(parts));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strSql.ToString());
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strSql.ToString());
         }
         /// <summary>
         /// 复制基本权限【LoginId，fromid，DBName】
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.GetIndex(81080)] = SqlText(fromid);
             parts[IntConstants.GetIndex(81084)] = StringTable.GetString(16124);
             strSql.Append(string.Concat(parts));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strSql.ToString());
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strSql.ToString());
         }
         /// <summary>
         /// 复制代理商调价权限sql【LoginId，fromid，DBName】
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.GetIndex(81112)] = SqlText(fromid);
             parts[IntConstants.GetIndex(81116)] = StringTable.GetString(16124);
             strSql.Append(string.Concat(parts));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strSql.ToString());
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strSql.ToString());
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
             parts[IntConstants.GetIndex(81144)] = SqlText(limittype);
             parts[IntConstants.GetIndex(81148)] = StringTable.GetString(16124);
             strSql.Append(string.Concat(parts));
-            return NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DBName), strSql.ToString());
+            return DbHelperSQL.getDataBase(DBName).ExecuteSql(strSql.ToString());
         }
 
         /// <summary>
@@ -191,12 +191,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder strCount = new StringBuilder();
             strCount.Append(string.Format(StringTable.GetString(323732), strWhere));
 
-            count = (int)Gorse.EscapeText(Holder135.Resolve(DBName), strCount.ToString());
+            count = (int)DbHelperSQL.getDataBase(DBName).GetSingle(strCount.ToString());
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format(StringTable.GetString(323839), pagesize, page, strWhere));
 
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strSql.ToString())), IntConstants.GetIndex(81176));
+            return DbHelperSQL.getDataBase(DBName).Query(strSql.ToString()).Tables[IntConstants.GetIndex(81176)];
         }
     }
 }

@@ -23,19 +23,19 @@ namespace DBUtility.WEBEditionName
                     str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(251648), str2));
             }
             string commandText = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(329259), str1);
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText)), DataAccessHelpers.IntConstants.GetIndex(81592));
-            if (dataTable != null && DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(dataTable)) > DataAccessHelpers.IntConstants.GetIndex(81596))
+            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(commandText).Tables, DataAccessHelpers.IntConstants.GetIndex(81592));
+            if (dataTable != null && DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(81596))
             {
-                IEnumerator enumerator = Support.SharedSlot123.GetEnumerator(Support.Holder1342.GetRows(dataTable));
+                IEnumerator enumerator = dataTable.Rows.GetEnumerator();
                 try
                 {
-                    while (Support.InstanceHolder111.MoveNext(enumerator))
+                    while (enumerator.MoveNext())
                     {
-                        DataRow dataRow = Support.DataRowCast.ToDataRow(Support.SingletonHolder035.GetCurrent(enumerator));
+                        DataRow dataRow = (DataRow)enumerator.Current;
                         string format = DataAccessHelpers.ResourceStrings.GetString(329328);
                         object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(81600)];
                         args[DataAccessHelpers.IntConstants.GetIndex(81604)] = SqlText(billNid);
-                        args[DataAccessHelpers.IntConstants.GetIndex(81608)] = Support.RowFieldAccessor.IsNotNull(dataRow, DataAccessHelpers.ResourceStrings.GetString(248932));
+                        args[DataAccessHelpers.IntConstants.GetIndex(81608)] = dataRow[DataAccessHelpers.ResourceStrings.GetString(248932)];
                         args[DataAccessHelpers.IntConstants.GetIndex(81612)] = DateTime.Now;
                         args[DataAccessHelpers.IntConstants.GetIndex(81616)] = Support.SentinelHolder041.GetUserInfo(this);
                         string sqlStr = string.Format(format, args);
@@ -44,9 +44,9 @@ namespace DBUtility.WEBEditionName
                 }
                 finally
                 {
-                    IDisposable disposable = Support.DisposableCast.AsDisposable(enumerator);
+                    IDisposable disposable = enumerator as IDisposable;
                     if (disposable != null)
-                        Support.InstanceHolder029.DisposeItem(disposable);
+                        disposable.Dispose();
                 }
             }
             return DataAccessHelpers.IntConstants.GetIndex(81620) != 0;
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
         {
             System.Text.StringBuilder stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
             string commandText = DataAccessHelpers.ResourceStrings.GetString(330822);
-            if (DataAccessHelpers.StringEquality.AreEqual(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(commandText).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(81624) != 0;
             }
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
             ref int count,
             string DBName)
         {
-            return Support.SharedSlot139.CreateTable();
+            return new DataTable();
         }
 
         public override bool SethttpPricQty(string price, string qty, string billNid, string DBName)
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
         public override bool BoolHttpBillBtype(string billnumberId, string DBName)
         {
             string commandText = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(774031), SqlText(billnumberId));
-            return Convert.ToInt32(Support.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), commandText)) > DataAccessHelpers.IntConstants.GetIndex(81680);
+            return Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(commandText)) > DataAccessHelpers.IntConstants.GetIndex(81680);
         }
 
         public override bool SaveAddHttpBill(
@@ -197,19 +197,19 @@ namespace DBUtility.WEBEditionName
         public override bool IsHaveDealersData(string DbName)
         {
             string commandText = DataAccessHelpers.ResourceStrings.GetString(339808);
-            if (DataAccessHelpers.IntComparer.CountOf(Support.Holder1342.GetRows(DataAccessHelpers.DataTableQuery.Wrap(Support.Lilac.CreateCommand(Support.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), commandText)), DataAccessHelpers.IntConstants.GetIndex(81720)))) > DataAccessHelpers.IntConstants.GetIndex(81724))
+            if (DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(commandText).Tables, DataAccessHelpers.IntConstants.GetIndex(81720)).Rows) > DataAccessHelpers.IntConstants.GetIndex(81724))
                 return DataAccessHelpers.IntConstants.GetIndex(81728) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(81732) != 0;
         }
 
         public override DataTable GetDealersData(string VirualName, string DbName)
         {
-            return Support.SharedSlot139.CreateTable();
+            return new DataTable();
         }
 
         public override DataTable GetDealersRegisterInfo(string VirualName, string DbName)
         {
-            return Support.SharedSlot139.CreateTable();
+            return new DataTable();
         }
 
         public override bool UpdateDealersRegisterInfo(
@@ -266,7 +266,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetDealerstRegisterIstop(string virtualname, string DbName)
         {
-            return Support.SharedSlot139.CreateTable();
+            return new DataTable();
         }
     }
 }

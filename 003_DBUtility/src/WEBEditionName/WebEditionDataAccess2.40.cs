@@ -29,14 +29,14 @@ namespace DBUtility.WEBEditionName
             strArrays[3] = SqlText(imgType);
             strArrays[4] = StringTable.GetString(348991);
             string str = string.Concat(strArrays);
-            DataTable dataTable = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), str)), 0);
+            DataTable dataTable = DbHelperSQL.getDataBase(DbName).Query(str).Tables[0];
             StringBuilder stringBuilder1 = new StringBuilder();
             string str1 = StringTable.GetString(345800);
-            if (Holder0032.FindColumn(Holder135.Resolve(DbName), str1, 1) == StringTable.GetString(12982))
+            if (Convert.ToString(DbHelperSQL.getDataBase(DbName).GetSingle(str1, 1)) == StringTable.GetString(12982))
             {
                 stringBuilder1 = new StringBuilder();
                 stringBuilder1.Append(StringTable.GetString(345905));
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), stringBuilder1.ToString());
+                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(stringBuilder1.ToString());
             }
             stringBuilder1 = new StringBuilder();
             stringBuilder1.Append(StringTable.GetString(345946));
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
             stringBuilder1.Append(StringTable.GetString(129560));
             stringBuilder1.Append(StringTable.GetString(346256));
             stringBuilder1.Append(StringTable.GetString(346311));
-            SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), stringBuilder1.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(stringBuilder1.ToString());
             stringBuilder1 = new StringBuilder();
             if (dataTable.Rows.Count > 0)
             {
@@ -82,14 +82,14 @@ namespace DBUtility.WEBEditionName
                     values[20] = StringTable.GetString(97044);
                     stringBuilder1.Append(string.Concat(values));
                 }
-                SingletonHolder044.ExecuteNonQuery(Holder135.Resolve(DbName), stringBuilder1.ToString());
+                DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(stringBuilder1.ToString());
             }
             stringBuilder1 = new StringBuilder();
             stringBuilder1.Append(StringTable.GetString(349315));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), stringBuilder1.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteSql(stringBuilder1.ToString());
             stringBuilder1 = new StringBuilder();
             stringBuilder1.Append(StringTable.GetString(346999));
-            DataTable dataTable1 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), stringBuilder1.ToString())), 0);
+            DataTable dataTable1 = DbHelperSQL.getDataBase(DbName).Query(stringBuilder1.ToString()).Tables[0];
             List<Belrator_UpimageModel> belratorUpimageModels = new List<Belrator_UpimageModel>();
             if (dataTable1 != null)
             {
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                             belratorUpimageModel.DiscAddr = Convert.ToString(dataTable1.Rows[i][StringTable.GetString(347072)]);
                             belratorUpimageModel.FilePath = string.Concat(Convert.ToString(dataTable1.Rows[i][StringTable.GetString(346654)]), StringTable.GetString(347083), Convert.ToString(dataTable1.Rows[i][StringTable.GetString(149157)]));
                             string detailSql = string.Concat(StringTable.GetString(347102), Convert.ToString(dataTable1.Rows[i][StringTable.GetString(149157)]), StringTable.GetString(347179));
-                            DataTable dataTable2 = SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DbName), detailSql)), 0);
+                            DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(detailSql).Tables[0];
                             List<Belrator_UpimageDetaModel> belratorUpimageDetaModels = new List<Belrator_UpimageDetaModel>();
                             Belrator_UpimageDetaModel belratorUpimageDetaModel = null;
                             if (dataTable2 != null)
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             }
             stringBuilder1 = new StringBuilder();
             stringBuilder1.Append(StringTable.GetString(345905));
-            NonQueryExecutor.ExecuteScalar(Holder135.Resolve(DbName), stringBuilder1.ToString());
+            DbHelperSQL.getDataBase(DbName).ExecuteSql(stringBuilder1.ToString());
             return belratorUpimageModels;
         }
     }

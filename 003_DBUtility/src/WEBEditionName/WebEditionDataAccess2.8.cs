@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40517), EscapeSqlLiteral(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string PermissionFlag = Support2.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql, DataAccessHelpers.IntConstants.GetIndex(74148));
+                string PermissionFlag = System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql, DataAccessHelpers.IntConstants.GetIndex(74148)));
                 if(DataAccessHelpers.StringEquality.AreEqual(PermissionFlag, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] strW2;
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
                 sql = string.Format(string.Concat(strW4), new object[DataAccessHelpers.IntConstants.GetIndex(74356)]);
 				}
 			}
-            return DataAccessHelpers.DataTableQuery.Wrap(Support2.Lilac.CreateCommand(Support2.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(74360));
+            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(74360));
         }
 
         public override int UpdateWLTCompaniesRights(string EditionName, string BCode, string BZT, string UserId, string DBName)
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                 Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043),EditionName),
 			};
 
-            if (Support2.Ivy.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(74388);
             }

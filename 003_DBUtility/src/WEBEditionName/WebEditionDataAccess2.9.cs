@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
                 // Reads the user's rights setting. That single value picks which of the three
                 // queries below gets built.
                 string sql = string.Concat(StringTable.GetString(41524), EscapeSqlLiteral(UserId), StringTable.GetString(39298));
-                string Authorization = Holder0032.FindColumn(Holder135.Resolve(DBName), sql, IntConstants.GetIndex(74476));
+                string Authorization = Convert.ToString(DbHelperSQL.getDataBase(DBName).GetSingle(sql, IntConstants.GetIndex(74476)));
                 // This branch and the next filter only by the shared fragments and JYXM. Only the
                 // final else branch adds the user id to the query.
                 if (Authorization == StringTable.GetString(14008))
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             // The finished text runs as built against the database resolved from DBName.
-            return SharedSlot120.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(Holder135.Resolve(DBName), strWhere)), IntConstants.GetIndex(74688));
+            return DbHelperSQL.getDataBase(DBName).Query(strWhere).Tables[IntConstants.GetIndex(74688)];
         }
         /// <summary>
         /// Values go to the procedure as command parameters, so unlike the read path they are not
@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
             parameters[IntConstants.GetIndex(74712)] = ParameterFactory.MakeInParam(StringTable.GetString(40043), EditionName);
             // The result depends only on the bool from RunSql. Callers get one of two fixed codes
             // and no error detail.
-            if (Ivy.RunSql(Holder135.Resolve(DBName), StringTable.GetString(40068), parameters))
+            if (DbHelperSQL.NonQuery(DbHelperSQL.getDataBase(DBName).connectionString, CommandType.StoredProcedure, StringTable.GetString(40068), parameters) != 0)
             {
                 return IntConstants.GetIndex(74716);
             }
