@@ -6,6 +6,6 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
 
     public static class PageDataLoader
     {
-        public static DataTable Load(BaseWEBEditionName edition, DataTable table, string rowField, string columnField, string valueField) { return Support.PageDataLoader.Load(edition, table, rowField, columnField, valueField); }
+        public static DataTable Load(BaseWEBEditionName edition, DataTable table, string rowField, string columnField, string valueField) { return edition.GetCrossTable(table, rowField, columnField, valueField); }
     }
 }

@@ -371,27 +371,27 @@ namespace DBUtility.PhoneInterface
                 {
                     try
                     {
-                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(SingletonHolder052.Get(insertP)))));
-                        string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
-                        if (!SentinelHolder132.Exists(folder))
+                        Bitmap image = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(SingletonHolder052.Get(insertP))));
+                        string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+                        if (!Directory.Exists(folder))
                         {
-                            ScopedHolder109.CreateDirectory(folder);
+                            Directory.CreateDirectory(folder);
                         }
                         string[] pathParts = new string[IntConstants.GetIndex(233760)];
-                        pathParts[IntConstants.GetIndex(233764)] = ScopedHolder088.GetPath();
+                        pathParts[IntConstants.GetIndex(233764)] = AppDomain.CurrentDomain.BaseDirectory;
                         pathParts[IntConstants.GetIndex(233768)] = StringTable.GetString(1224075);
                         pathParts[IntConstants.GetIndex(233772)] = FileNamePart(AlphaHolder.Get(insertP));
                         pathParts[IntConstants.GetIndex(233776)] = FileNamePart(Holder0923.Get(insertP));
                         pathParts[IntConstants.GetIndex(233780)] = StringTable.GetString(1224127);
                         string filePath = string.Concat(pathParts);
                         string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(insertP)), FileNamePart(Holder0923.Get(insertP)), StringTable.GetString(1224127));
-                        SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
-                        InstanceHolder067.Release(image);
+                        image.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+                        image.Dispose();
                         byte[] imageBytes;
-                        using (FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(233784)))
+                        using (FileStream stream = new FileStream(filePath, (FileMode)IntConstants.GetIndex(233784)))
                         {
                             imageBytes = new byte[checked((int)Sage.LengthOf(stream))];
-                            imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.LengthOf(stream)));
+                            imageBytes = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.LengthOf(stream)));
                         }
                         try
                         {

@@ -458,29 +458,29 @@ namespace DBUtility.PhoneInterface
                         {
                             try
                             {
-                                Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Create(Base64Decoder.Decode(Convert.FromBase64String(Holder1023.GetValue(jsondata)))));
-                                string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
-                                if (!SentinelHolder132.Exists(folder))
+                                Bitmap picture = (Bitmap)ScopedHolder045.Create(new MemoryStream(Convert.FromBase64String(Holder1023.GetValue(jsondata))));
+                                string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+                                if (!Directory.Exists(folder))
                                 {
-                                    DirectoryInfo dir = ScopedHolder109.Create(folder);
+                                    DirectoryInfo dir = Directory.CreateDirectory(folder);
                                 }
                                 string namePartA = FileNamePart(SharedHolder142.GetValue(jsondata));
                                 string namePartB = FileNamePart(IdFormatter.GetValue(jsondata));
                                 string[] pathParts = new string[IntConstants.GetIndex(234564)];
-                                pathParts[IntConstants.GetIndex(234568)] = ScopedHolder088.GetPath();
+                                pathParts[IntConstants.GetIndex(234568)] = AppDomain.CurrentDomain.BaseDirectory;
                                 pathParts[IntConstants.GetIndex(234572)] = StringTable.GetString(1224075);
                                 pathParts[IntConstants.GetIndex(234576)] = namePartA;
                                 pathParts[IntConstants.GetIndex(234580)] = namePartB;
                                 pathParts[IntConstants.GetIndex(234584)] = StringTable.GetString(1224127);
                                 string fullPath = string.Concat(pathParts);
                                 string fileName = string.Concat(StringTable.GetString(1224136), namePartA, namePartB, StringTable.GetString(1224127));
-                                SingletonHolder002.Save(picture, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
-                                InstanceHolder067.Release(picture);
+                                picture.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+                                picture.Dispose();
                                 byte[] bytes;
-                                using (FileStream stream = Fenugreek.Open(fullPath, (FileMode)IntConstants.GetIndex(234588)))
+                                using (FileStream stream = new FileStream(fullPath, (FileMode)IntConstants.GetIndex(234588)))
                                 {
                                     bytes = new byte[Sage.LengthOf(stream)];
-                                    bytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.Get(Sage.LengthOf(stream)));
+                                    bytes = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.LengthOf(stream)));
                                 }
                                 try
                                 {

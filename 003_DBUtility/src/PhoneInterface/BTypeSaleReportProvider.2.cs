@@ -163,16 +163,16 @@ namespace DBUtility.PhoneInterface
 						{
 							continue;
 						}
-						Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(imageText))));
-						string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
-						if (!SentinelHolder132.Exists(folder))
+						Bitmap image = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(imageText)));
+						string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+						if (!Directory.Exists(folder))
 						{
-							ScopedHolder109.CreateDirectory(folder);
+							Directory.CreateDirectory(folder);
 						}
 						string imageStem = FileNamePart(SingletonHolder116.ToText(AlphaHolder.Get(insertP)) + SingletonHolder116.ToText(Holder0923.Get(insertP)));
 						string imagePath = string.Concat(new object[]
 						{
-							ScopedHolder088.GetPath(),
+							AppDomain.CurrentDomain.BaseDirectory,
 							StringTable.GetString(1224075),
 							imageStem,
 							index + IntConstants.GetIndex(171440),
@@ -185,12 +185,12 @@ namespace DBUtility.PhoneInterface
 							index + IntConstants.GetIndex(171468),
 							StringTable.GetString(1224127)
 						});
-						SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), imageName));
-						InstanceHolder067.Release(image);
+						image.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, imageName));
+						image.Dispose();
 						byte[] imageBytes;
-						using (FileStream stream = Fenugreek.Open(imagePath, (FileMode)IntConstants.GetIndex(171476)))
+						using (FileStream stream = new FileStream(imagePath, (FileMode)IntConstants.GetIndex(171476)))
 						{
-							imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToInt(Sage.LengthOf(stream)));
+							imageBytes = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.LengthOf(stream)));
 						}
 						try
 						{

@@ -356,15 +356,15 @@ namespace DBUtility.PhoneInterface
 					string imageText = row[StringTable.GetString(1224035)].ToString().Trim();
 					if (!string.IsNullOrEmpty(imageText))
 					{
-						Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(imageText))));
-						string imageDirectory = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
-						if (!SentinelHolder132.Exists(imageDirectory))
+						Bitmap bitmap = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(imageText)));
+						string imageDirectory = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+						if (!Directory.Exists(imageDirectory))
 						{
-							ScopedHolder109.CreateDirectory(imageDirectory);
+							Directory.CreateDirectory(imageDirectory);
 						}
 						string rowKey = row[StringTable.GetString(1224110)].ToString();
 						string[] pathParts = new string[IntConstants.GetIndex(172712)];
-						pathParts[IntConstants.GetIndex(172716)] = ScopedHolder088.GetBasePath();
+						pathParts[IntConstants.GetIndex(172716)] = AppDomain.CurrentDomain.BaseDirectory;
 						pathParts[IntConstants.GetIndex(172720)] = StringTable.GetString(1224075);
 						pathParts[IntConstants.GetIndex(172724)] = FileNamePart(Holder0783.Read(updateP));
 						pathParts[IntConstants.GetIndex(172728)] = FileNamePart(SingletonHolder114.Read(updateP));
@@ -378,10 +378,10 @@ namespace DBUtility.PhoneInterface
 						nameParts[IntConstants.GetIndex(172756)] = FileNamePart(rowKey);
 						nameParts[IntConstants.GetIndex(172760)] = StringTable.GetString(1224127);
 						string imageName = string.Concat(nameParts);
-						SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.GetDirectory(SingletonHolder105.GetStartupPath()), imageName));
-						InstanceHolder067.Release(bitmap);
-						FileStream stream = Fenugreek.Open(imagePath, (FileMode)IntConstants.GetIndex(172764));
-						byte[] imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.GetLength(stream)));
+						bitmap.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, imageName));
+						bitmap.Dispose();
+						FileStream stream = new FileStream(imagePath, (FileMode)IntConstants.GetIndex(172764));
+						byte[] imageBytes = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.GetLength(stream)));
 						stream.Close();
 						try
 						{

@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
 
             // The two queries chosen above fill the first two sets. The remaining eleven always
             // use fixed queries, whatever the configuration value is.
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1264526), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1264526), connectstr, EditionName);
             if (!isok)
             {
                 // Each failure returns a separate constant, but callers only see a bool. Later
@@ -167,84 +167,84 @@ namespace DBUtility.PhoneInterface
                 return IntConstants.GetIndex(173104) != 0;
             }
 
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), secondSql, StringTable.GetString(1263465), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), secondSql, StringTable.GetString(1263465), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173108) != 0;
             }
 
             firstSql = StringTable.GetString(1703731);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1265535), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1265535), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173112) != 0;
             }
 
             firstSql = StringTable.GetString(1704859);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1270053), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1270053), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173116) != 0;
             }
 
             firstSql = StringTable.GetString(1589330);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1271557), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1271557), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173120) != 0;
             }
 
             firstSql = StringTable.GetString(1705995);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1274282), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1274282), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173124) != 0;
             }
 
             firstSql = StringTable.GetString(1756789);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1279363), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1279363), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173128) != 0;
             }
 
             firstSql = StringTable.GetString(1591516);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1280682), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1280682), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173132) != 0;
             }
 
             firstSql = StringTable.GetString(1592008);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1281475), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1281475), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173136) != 0;
             }
 
             firstSql = StringTable.GetString(1592360);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1282286), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1282286), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173140) != 0;
             }
 
             firstSql = StringTable.GetString(1592722);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1593066), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1593066), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173144) != 0;
             }
 
             firstSql = StringTable.GetString(1708581);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1283966), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1283966), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173148) != 0;
             }
 
             firstSql = StringTable.GetString(1593935);
-            isok = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1284395), connectstr, EditionName);
+            isok = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), firstSql, StringTable.GetString(1284395), connectstr, EditionName);
             if (!isok)
             {
                 return IntConstants.GetIndex(173152) != 0;

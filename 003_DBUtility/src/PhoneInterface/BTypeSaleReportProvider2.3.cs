@@ -264,14 +264,14 @@ namespace DBUtility.PhoneInterface
 					{
 						if (!string.IsNullOrEmpty(images.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))
 						{
-							Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.LoadImage(Base64Decoder.Decode(Convert.FromBase64String(images.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))));
-							string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
-							if (!SentinelHolder132.Exists(folder))
+							Bitmap image = (Bitmap)ScopedHolder045.LoadImage(new MemoryStream(Convert.FromBase64String(images.Rows[index][StringTable.GetString(1224035)].ToString().Trim())));
+							string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+							if (!Directory.Exists(folder))
 							{
-								ScopedHolder109.Create(folder);
+								Directory.CreateDirectory(folder);
 							}
 							object[] pathParts = new object[IntConstants.GetIndex(176624)];
-							pathParts[IntConstants.GetIndex(176628)] = ScopedHolder088.GetPath();
+							pathParts[IntConstants.GetIndex(176628)] = AppDomain.CurrentDomain.BaseDirectory;
 							pathParts[IntConstants.GetIndex(176632)] = StringTable.GetString(1224075);
 							pathParts[IntConstants.GetIndex(176636)] = FileNamePart(SingletonHolder116.ToText(AlphaHolder.Get(request)));
 							pathParts[IntConstants.GetIndex(176640)] = FileNamePart(SingletonHolder116.ToText(Holder0923.Get(request)));
@@ -285,10 +285,10 @@ namespace DBUtility.PhoneInterface
 							nameParts[IntConstants.GetIndex(176672)] = index + IntConstants.GetIndex(176676);
 							nameParts[IntConstants.GetIndex(176680)] = StringTable.GetString(1224127);
 							string fileName = string.Concat(nameParts);
-							SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
-							InstanceHolder067.Release(image);
-							FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(176684));
-							byte[] imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.GetLength(stream)));
+							image.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+							image.Dispose();
+							FileStream stream = new FileStream(filePath, (FileMode)IntConstants.GetIndex(176684));
+							byte[] imageBytes = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.GetLength(stream)));
 							stream.Close();
 							try
 							{

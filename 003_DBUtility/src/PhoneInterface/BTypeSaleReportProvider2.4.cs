@@ -114,14 +114,14 @@ namespace DBUtility.PhoneInterface
                     // is returned to the caller as is.
                     if (!str2.Equals("0"))
                     {
-                        BasePhoneInterface edition = ScopedHolder130.GetEdition(editionname);
+                        BasePhoneInterface edition = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
                         // When the business-scope check succeeds, the extended data is updated
                         // directly; otherwise it goes through the audit path instead.
-                        if (ExistenceChecker.UpdateBusinessScope(edition, DbName, str2))
+                        if (edition.UpdateCustomerifexists(DbName, str2))
                         {
                             // Address is passed twice and mobile is passed twice, in both this
                             // call and the audit call, so one input fills two fields.
-                            if (Holder078.HZ_UnitExtend_Updata(edition, DbName, str2, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
+                            if (edition.UpdateCustomerupdate(DbName, str2, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                             {
                             }
                         }

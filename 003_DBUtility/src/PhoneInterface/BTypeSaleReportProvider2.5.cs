@@ -160,12 +160,12 @@ namespace DBUtility.PhoneInterface
             // The copy steps run one after another in a fixed order, and the first failure returns
             // false at once. Tables filled by earlier steps are left as they are. connectstr and
             // EditionName are passed unchanged to every step.
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1264526), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1264526), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql2, StringTable.GetString(1263465), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql2, StringTable.GetString(1263465), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
@@ -173,67 +173,67 @@ namespace DBUtility.PhoneInterface
             // From here on the query for each step is fixed and does not depend on the edition row
             // chosen above.
             selectSql = StringTable.GetString(1703731);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1265535), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1265535), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1704859);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1270053), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1270053), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1589330);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1271557), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1271557), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1705995);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1274282), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1274282), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1706593);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1279363), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1279363), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1591516);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1280682), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1280682), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1592008);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1281475), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1281475), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1592360);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1282286), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1282286), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1592722);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1593066), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1593066), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1708581);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1283966), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1283966), connectstr, EditionName);
             if (!bRet)
             {
                 return false;
             }
             selectSql = StringTable.GetString(1593935);
-            bRet = SentinelHolder102.Resolve(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1284395), connectstr, EditionName);
+            bRet = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), selectSql, StringTable.GetString(1284395), connectstr, EditionName);
             if (!bRet)
             {
                 return false;

@@ -204,16 +204,16 @@ namespace DBUtility.PhoneInterface
             try
             {
                 //判断是否有代传数据
-                if (ExistenceChecker.Exists(this, DbName, BTypeID))
+                if (this.UpdateCustomerifexists(DbName, BTypeID))
                 {
-                    if (Holder078.Submit(this, DbName, BTypeID, ETypeID, OldAddress, NewAddress, UpdateReason, Person, Mobile, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, btypename, phone, priceType))
+                    if (this.UpdateCustomerupdate(DbName, BTypeID, ETypeID, OldAddress, NewAddress, UpdateReason, Person, Mobile, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, btypename, phone, priceType))
                     {
                         result = true;
                     }
                 }
                 else
                 {
-                    if (RecordUpdater.Update(this, DbName, BTypeID, ETypeID, OldAddress, NewAddress, UpdateReason, Person, Mobile, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, btypename, phone, priceType, oldPriceType))
+                    if (this.insertdata(DbName, BTypeID, ETypeID, OldAddress, NewAddress, UpdateReason, Person, Mobile, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, btypename, phone, priceType, oldPriceType))
                     {
                         result = true;
                     }

@@ -158,78 +158,78 @@ namespace DBUtility.PhoneInterface
             // Each fill must succeed before the next runs; the first false is returned at once and
             // later tables are left unfilled, so the order of these calls is the order in which
             // tables get data.
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1264526), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1264526), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), detailSql, StringTable.GetString(1263465), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), detailSql, StringTable.GetString(1263465), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1703731);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1265535), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1265535), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1704859);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1270053), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1270053), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1589330);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1271557), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1271557), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1705995);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1274282), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1274282), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1706593);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1279363), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1279363), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1591516);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1280682), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1280682), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1592008);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1281475), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1281475), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1592360);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1282286), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1282286), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1592722);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1593066), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1593066), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1708581);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1283966), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1283966), connectstr, EditionName);
             if (!ret)
             {
                 return ret;
             }
             querySql = StringTable.GetString(1593935);
-            ret = SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1284395), connectstr, EditionName);
+            ret = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), querySql, StringTable.GetString(1284395), connectstr, EditionName);
             if (!ret)
             {
                 return ret;

@@ -554,25 +554,25 @@ namespace DBUtility.PhoneInterface
                     {
                         try
                         {
-                            Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(Holder1023.Get(ufz)))));
-                            string folder = StringConcatenator3.Concat(ScopedHolder088.Get(), StringTable.GetString(1224046));
-                            if (!SentinelHolder132.Check(folder))
+                            Bitmap image = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(Holder1023.Get(ufz))));
+                            string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+                            if (!Directory.Exists(folder))
                             {
-                                ScopedHolder109.Create(folder);
+                                Directory.CreateDirectory(folder);
                             }
                             string[] pathParts = new string[IntConstants.GetIndex(217776)];
-                            pathParts[IntConstants.GetIndex(217780)] = ScopedHolder088.Get();
+                            pathParts[IntConstants.GetIndex(217780)] = AppDomain.CurrentDomain.BaseDirectory;
                             pathParts[IntConstants.GetIndex(217784)] = StringTable.GetString(1224075);
                             pathParts[IntConstants.GetIndex(217788)] = FileNamePart(SharedHolder142.Get(ufz));
                             pathParts[IntConstants.GetIndex(217792)] = FileNamePart(IdFormatter.Get(ufz));
                             pathParts[IntConstants.GetIndex(217796)] = StringTable.GetString(1224127);
                             string localPath = string.Concat(pathParts);
                             string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(ufz)), FileNamePart(IdFormatter.Get(ufz)), StringTable.GetString(1224127));
-                            SingletonHolder002.Save(image, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
-                            InstanceHolder067.Release(image);
-                            FileStream stream = Fenugreek.Open(localPath, (FileMode)IntConstants.GetIndex(217800));
+                            image.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+                            image.Dispose();
+                            FileStream stream = new FileStream(localPath, (FileMode)IntConstants.GetIndex(217800));
                             byte[] imageData = new byte[checked((int)Sage.LengthOf(stream))];
-                            imageData = SharedSlot011.Read(StreamReaderFactory.Create(stream), BufferSizeProvider.Get(Sage.LengthOf(stream)));
+                            imageData = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.LengthOf(stream)));
                             stream.Close();
                             try
                             {

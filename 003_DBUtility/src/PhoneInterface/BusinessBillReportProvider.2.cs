@@ -144,14 +144,14 @@ namespace DBUtility.PhoneInterface
                             // The edition-specific interface comes from editionname, so the
                             // existence check and update below run against that edition's
                             // implementation.
-                            BasePhoneInterface api = ScopedHolder130.Create(editionname);
+                            BasePhoneInterface api = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
 
                             // If a creator and location record already exists for this ID, it is
                             // updated. Otherwise a new one is added with loginid as the creating
                             // user.
-                            if (ExistenceChecker.Exists(api, DbName, rtn))
+                            if (api.UpdateCustomerifexists(DbName, rtn))
                             {
-                                if (Holder078.Update(api, DbName, rtn, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance,LineID,FullName,LinkMobile1 ,pricetype))
+                                if (api.UpdateCustomerupdate(DbName, rtn, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                                 {
                                 }
                             }

@@ -147,59 +147,59 @@ namespace DBUtility.PhoneInterface
 
             // Each fill takes a query, a target table, the source connection string and the
             // edition. A false result ends the sync right away, and later tables are not filled.
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1264526), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1264526), connectstr, EditionName);
             if (!res)
                 return false;
             // The item table is filled after the main table, using the query from the same version
             // branch, so the two stay in step.
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFillItem, StringTable.GetString(1263465), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFillItem, StringTable.GetString(1263465), connectstr, EditionName);
             if (!res)
                 return false;
 
             // From here on, the queries do not depend on the version. The tables are filled in a
             // fixed order and the sync stops at the first failure.
             sqlFill = StringTable.GetString(1703731);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1265535), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1265535), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1704859);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1270053), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1270053), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1589330);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1271557), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1271557), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1705995);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1274282), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1274282), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1756789);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1279363), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1279363), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1591516);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1280682), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1280682), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1592008);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1281475), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1281475), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1592360);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1282286), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1282286), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1592722);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1593066), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1593066), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1708581);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1283966), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1283966), connectstr, EditionName);
             if (!res)
                 return false;
             sqlFill = StringTable.GetString(1593935);
-            res = SentinelHolder102.Format(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1284395), connectstr, EditionName);
+            res = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlFill, StringTable.GetString(1284395), connectstr, EditionName);
             if (!res)
                 return false;
 

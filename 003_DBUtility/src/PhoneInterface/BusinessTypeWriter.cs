@@ -105,8 +105,8 @@ namespace DBUtility.PhoneInterface
 				{
 					if (!UtilityClass.SameString(str1, ""))
 					{
-						BasePhoneInterface phoneAddCustomerZZInterface = ScopedHolder130.Create(editionname);
-						if (ExistenceChecker.Exists(phoneAddCustomerZZInterface, DbName, str1))
+						BasePhoneInterface phoneAddCustomerZZInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+						if (phoneAddCustomerZZInterface.UpdateCustomerifexists(DbName, str1))
 						{
 							if (phoneAddCustomerZZInterface.UpdateCustomerupdate(DbName, str1, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
 							{

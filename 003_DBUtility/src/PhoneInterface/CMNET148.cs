@@ -121,72 +121,72 @@ namespace DBUtility.PhoneInterface
                 strsql = StringTable.GetString(1702067);
                 strsql2 = StringTable.GetString(1702991);
             }
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1264526), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1264526), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql2, StringTable.GetString(1263465), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql2, StringTable.GetString(1263465), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1704859);
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1270053), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1270053), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1589330);
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1271557), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1271557), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1705995);
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1274282), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1274282), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1706593);
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1279363), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1279363), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1591516);
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1280682), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1280682), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1592008);
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1281475), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1281475), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1592360);
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1282286), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1282286), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1592722);
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1593066), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1593066), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1708581);
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1283966), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1283966), connectstr, EditionName);
             if (!flag)
             {
                 return false;
             }
             strsql = StringTable.GetString(1593935);
-            flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1284395), connectstr, EditionName);
+            flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strsql, StringTable.GetString(1284395), connectstr, EditionName);
             if (!flag)
             {
                 return false;

@@ -104,12 +104,12 @@ namespace DBUtility.PhoneInterface
                 // marker value.
                 if (!(rel == StringTable.GetString(3519)))
                 {
-                    BasePhoneInterface _IBasePhoneInterface = ScopedHolder130.Create(editionname);
+                    BasePhoneInterface _IBasePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
                     // An existing profile is updated and a missing one is added, so repeating the
                     // call does not create a second profile for the same rel.
-                    if (ExistenceChecker.Exists(_IBasePhoneInterface, DbName, rel))
+                    if (_IBasePhoneInterface.UpdateCustomerifexists(DbName, rel))
                     {
-                        Holder078.Update(_IBasePhoneInterface, DbName, rel, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
+                        _IBasePhoneInterface.UpdateCustomerupdate(DbName, rel, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
                     }
                     else
                     { 

@@ -57,97 +57,97 @@ namespace DBUtility.PhoneInterface
             // the method with its return value, and the copies after it are not attempted, so
             // tables already copied stay in the local store.
             strTable = StringTable.GetString(1873750);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1873882), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1873882), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186040) != 0;
             }
             strTable = StringTable.GetString(1873919);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1874059), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1874059), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186044) != 0;
             }
             strTable = StringTable.GetString(1874106);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1874264), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1874264), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186048) != 0;
             }
             strTable = StringTable.GetString(1874311);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1874741), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1874741), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186052) != 0;
             }
             strTable = StringTable.GetString(1877280);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1877440), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1877440), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186056) != 0;
             }
             strTable = StringTable.GetString(1877945);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1878054), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1878054), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186060) != 0;
             }
             strTable = StringTable.GetString(1878081);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1878267), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1878267), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186064) != 0;
             }
             strTable = StringTable.GetString(1878328);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1878704), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1878704), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186068) != 0;
             }
             strTable = StringTable.GetString(1880511);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1880723), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1880723), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186072) != 0;
             }
             strTable = StringTable.GetString(1880758);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1881052), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1881052), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186076) != 0;
             }
             strTable = StringTable.GetString(1881091);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1881309), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1881309), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186080) != 0;
             }
             strTable = StringTable.GetString(1890828);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1881636), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1881636), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186084) != 0;
             }
             strTable = StringTable.GetString(1882417);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1882605), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1882605), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186088) != 0;
             }
             strTable = StringTable.GetString(1883222);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1883438), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1883438), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186092) != 0;
             }
             strTable = StringTable.GetString(1891078);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884082), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884082), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186096) != 0;
             }
             strTable = StringTable.GetString(1884109);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884289), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884289), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186100) != 0;
             }
             strTable = StringTable.GetString(1884326);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884546), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884546), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186104) != 0;
             }
             strTable = StringTable.GetString(1884583);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884789), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884789), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186108) != 0;
             }
             strTable = StringTable.GetString(1884824);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884974), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1884974), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186112) != 0;
             }
@@ -170,32 +170,32 @@ namespace DBUtility.PhoneInterface
             // The copy for the setting-dependent table is the only step whose source varies with
             // the stored setting rather than with the edition; every other step before this uses a
             // fixed source.
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1886241), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1886241), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186120) != 0;
             }
             strTable = StringTable.GetString(1886809);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1887035), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1887035), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186124) != 0;
             }
             strTable = StringTable.GetString(1887607);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1887765), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1887765), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186128) != 0;
             }
             strTable = StringTable.GetString(1887812);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1888000), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1888000), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186132) != 0;
             }
             strTable = StringTable.GetString(1888039);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1888237), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1888237), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186136) != 0;
             }
             strTable = StringTable.GetString(1888292);
-            if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1888460), connectstr, EditionName))
+            if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1888460), connectstr, EditionName))
             {
                 return IntConstants.GetIndex(186140) != 0;
             }
@@ -209,7 +209,7 @@ namespace DBUtility.PhoneInterface
                 if (EditionName.Contains(StringTable.GetString(1891444)))
                 {
                     strTable = StringTable.GetString(1891449);
-                    if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
+                    if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
                     {
                         return IntConstants.GetIndex(186144) != 0;
                     }
@@ -217,7 +217,7 @@ namespace DBUtility.PhoneInterface
                 else if (EditionName.Contains(StringTable.GetString(1892257)))
                 {
                     strTable = StringTable.GetString(1892264);
-                    if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
+                    if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
                     {
                         return IntConstants.GetIndex(186148) != 0;
                     }
@@ -225,7 +225,7 @@ namespace DBUtility.PhoneInterface
                 else if (EditionName.Contains(StringTable.GetString(1893672)))
                 {
                     strTable = StringTable.GetString(1893679);
-                    if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
+                    if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
                     {
                         return IntConstants.GetIndex(186152) != 0;
                     }
@@ -233,7 +233,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     strTable = StringTable.GetString(1895411);
-                    if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
+                    if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889226), connectstr, EditionName))
                     {
                         return IntConstants.GetIndex(186156) != 0;
                     }
@@ -241,27 +241,27 @@ namespace DBUtility.PhoneInterface
                 // These five copies run only for editions that passed the test above, and only
                 // after the edition-specific copy has succeeded.
                 strTable = StringTable.GetString(1889267);
-                if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889427), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889427), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186160) != 0;
                 }
                 strTable = StringTable.GetString(1889472);
-                if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889632), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889632), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186164) != 0;
                 }
                 strTable = StringTable.GetString(1889677);
-                if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889837), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1889837), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186168) != 0;
                 }
                 strTable = StringTable.GetString(1889882);
-                if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1890152), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1890152), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186172) != 0;
                 }
                 strTable = StringTable.GetString(1890199);
-                if (!SentinelHolder102.TransferTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1890433), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), strTable, StringTable.GetString(1890433), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(186176) != 0;
                 }

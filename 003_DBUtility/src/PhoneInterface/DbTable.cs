@@ -101,7 +101,7 @@ namespace DBUtility.PhoneInterface
 
             // The register is created after the batch step and is needed by both branches below to
             // resolve the edition-specific view name.
-            dbRegiste = Holder1352.Create();
+            dbRegiste = new Belrator_Register();
             virtualTable = "";
             // A blank or whitespace-only virualName falls back to the edition taken from the
             // register; otherwise the edition is looked up by that name. Either way virtualTable

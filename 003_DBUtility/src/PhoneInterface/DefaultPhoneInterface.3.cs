@@ -496,29 +496,29 @@ namespace DBUtility.PhoneInterface
 				{
 					try
 					{
-						System.Drawing.Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(Convert.FromBase64String(Holder1023.Get(jsonObj)))));
-						string folder = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
-						if (!SentinelHolder132.Exists(folder))
+						System.Drawing.Bitmap image = (System.Drawing.Bitmap)ScopedHolder045.CreateImage(new MemoryStream(Convert.FromBase64String(Holder1023.Get(jsonObj))));
+						string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+						if (!Directory.Exists(folder))
 						{
-							DirectoryInfo directory = ScopedHolder109.CreateDirectory(folder);
+							DirectoryInfo directory = Directory.CreateDirectory(folder);
 						}
 						string[] pathParts = new string[IntConstants.GetIndex(204468)];
-						pathParts[IntConstants.GetIndex(204472)] = ScopedHolder088.GetBasePath();
+						pathParts[IntConstants.GetIndex(204472)] = AppDomain.CurrentDomain.BaseDirectory;
 						pathParts[IntConstants.GetIndex(204476)] = StringTable.GetString(1224075);
 						pathParts[IntConstants.GetIndex(204480)] = FileNamePart(SharedHolder142.Get(jsonObj));
 						pathParts[IntConstants.GetIndex(204484)] = FileNamePart(IdFormatter.Get(jsonObj));
 						pathParts[IntConstants.GetIndex(204488)] = StringTable.GetString(1224127);
 						string filePath = string.Concat(pathParts);
 						string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(jsonObj)), FileNamePart(IdFormatter.Get(jsonObj)), StringTable.GetString(1224127));
-						SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.GetDirectory()), fileName));
-						InstanceHolder067.Dispose(image);
-						FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(204492));
+						image.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+						image.Dispose();
+						FileStream stream = new FileStream(filePath, (FileMode)IntConstants.GetIndex(204492));
 						byte[] bytes;
 						using (stream)
 						using (var reader = StreamReaderFactory.Create(stream))
 						{
 							bytes = new byte[checked((int)Sage.GetLength(stream))];
-							bytes = SharedSlot011.ReadBytes(reader, BufferSizeProvider.ToInt(Sage.GetLength(stream)));
+							bytes = reader.ReadBytes(Convert.ToInt32(Sage.GetLength(stream)));
 						}
 						try
 						{

@@ -50,11 +50,11 @@ namespace DBUtility.PhoneInterface
             Holder0542.Add(dictionary2, StringTable.GetString(1226847), StringTable.GetString(39499));
             Holder0542.Add(dictionary2, StringTable.GetString(1226866), "");
             Holder0542.Add(dictionary2, StringTable.GetString(1226877), CreditLimitAccessor.Get(insertP));
-            Holder0542.Add(dictionary2, StringTable.GetString(1226902), InstanceHolder063.Get(insertP));
-            Holder0542.Add(dictionary2, StringTable.GetString(1226927), SharedSlot010.Get(insertP));
-            Holder0542.Add(dictionary2, StringTable.GetString(1226952), InstanceHolder078.Get(insertP));
-            Holder0542.Add(dictionary2, StringTable.GetString(1226977), SharedSlot038.Get(insertP));
-            Holder0542.Add(dictionary2, StringTable.GetString(1227002), FaxAccessor.Get(insertP));
+            Holder0542.Add(dictionary2, StringTable.GetString(1226902), insertP.txt_fizy);
+            Holder0542.Add(dictionary2, StringTable.GetString(1226927), insertP.fuwqtime);
+            Holder0542.Add(dictionary2, StringTable.GetString(1226952), insertP.zhucehj);
+            Holder0542.Add(dictionary2, StringTable.GetString(1226977), insertP.hegezhh);
+            Holder0542.Add(dictionary2, StringTable.GetString(1227002), insertP.zhuchqtime);
             Holder0542.Add(dictionary2, StringTable.GetString(1227025), FieldAccessor.Get(insertP));
             Holder0542.Add(dictionary2, StringTable.GetString(1227052), AddressGetter.Get(insertP));
             Holder0542.Add(dictionary2, StringTable.GetString(1227079), InstanceHolder25.Get(insertP));
@@ -110,14 +110,14 @@ namespace DBUtility.PhoneInterface
             {
                 if (!string.IsNullOrEmpty(dataTable.Rows[i][StringTable.GetString(1224035)].ToString().Trim()))
                 {
-                    Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.CreateImage(Base64Decoder.Decode(Convert.FromBase64String(dataTable.Rows[i][StringTable.GetString(1224035)].ToString().Trim()))));
-                    string text2 = StringConcatenator3.Concat(ScopedHolder088.GetDirectory(), StringTable.GetString(1224046));
-                    if (!SentinelHolder132.Exists(text2))
+                    Bitmap bitmap = (Bitmap)ScopedHolder045.CreateImage(new MemoryStream(Convert.FromBase64String(dataTable.Rows[i][StringTable.GetString(1224035)].ToString().Trim())));
+                    string text2 = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+                    if (!Directory.Exists(text2))
                     {
-                        DirectoryInfo directoryInfo = ScopedHolder109.CreateDirectory(text2);
+                        DirectoryInfo directoryInfo = Directory.CreateDirectory(text2);
                     }
                     object[] pathParts = new object[IntConstants.GetIndex(267044)];
-                    pathParts[IntConstants.GetIndex(267048)] = ScopedHolder088.GetDirectory();
+                    pathParts[IntConstants.GetIndex(267048)] = AppDomain.CurrentDomain.BaseDirectory;
                     pathParts[IntConstants.GetIndex(267052)] = StringTable.GetString(1224075);
                     pathParts[IntConstants.GetIndex(267056)] = AlphaHolder.Get(insertP);
                     pathParts[IntConstants.GetIndex(267060)] = Holder0923.Get(insertP);
@@ -131,11 +131,11 @@ namespace DBUtility.PhoneInterface
                     nameParts[IntConstants.GetIndex(267092)] = i + IntConstants.GetIndex(267096);
                     nameParts[IntConstants.GetIndex(267100)] = StringTable.GetString(1224127);
                     string text3 = string.Concat(nameParts);
-                    SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.GetPath()), text3));
-                    InstanceHolder067.Release(bitmap);
-                    FileStream stream = Fenugreek.Open(path, (FileMode)IntConstants.GetIndex(267104));
+                    bitmap.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, text3));
+                    bitmap.Dispose();
+                    FileStream stream = new FileStream(path, (FileMode)IntConstants.GetIndex(267104));
                     byte[] array4 = new byte[checked((int)Sage.GetLength(stream))];
-                    array4 = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.GetLength(stream)));
+                    array4 = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.GetLength(stream)));
                     stream.Close();
                     string imageSql;
                     DateTime now;

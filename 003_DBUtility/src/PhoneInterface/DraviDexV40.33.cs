@@ -276,62 +276,62 @@ namespace DBUtility.PhoneInterface
             if (typeid == StringTable.GetString(14008))
             {
                 string Sql = StringTable.GetString(2975196);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1264526), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1264526), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(2976310);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1263465), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1263465), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(2977098);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1270053), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1270053), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(1268416);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1268852), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1268852), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(1271331);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1271557), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1271557), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(2978406);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1274282), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1274282), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(2979152);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1279363), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1279363), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(2980542);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1280682), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1280682), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(2981332);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1281475), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1281475), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(2981900);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1282286), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1282286), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(2982570);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1283966), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1283966), connectstr, EditionName))
                 {
                     return false;
                 }
                 Sql = StringTable.GetString(2983416);
-                if (!SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1284395), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), Sql, StringTable.GetString(1284395), connectstr, EditionName))
                 {
                     return false;
                 }

@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
                 Dictionary<string, object> execParam = new Dictionary<string, object>();
                 DataTable dataTable = new DataTable();
                 int num = IntConstants.GetIndex(144984);
-                if (CardDateConverter.Get(back) == StringTable.GetString(1445094))
+                if (back.StartDate == StringTable.GetString(1445094))
                 {
                     num = IntConstants.GetIndex(144988);
                 }
@@ -30,22 +30,22 @@ namespace DBUtility.PhoneInterface
                 Holder0542.Set(dictionary, StringTable.GetString(1429019), VipModelMapper.Get(back));
                 Holder0542.Set(dictionary, StringTable.GetString(1445097), StringTable.GetString(1445110));
                 Holder0542.Set(dictionary, StringTable.GetString(1445117), StringTable.GetString(3519));
-                Holder0542.Set(dictionary, StringTable.GetString(1445136), CardNoExtractor.Get(back));
-                Holder0542.Set(dictionary, StringTable.GetString(1445159), CardNoConverter.Get(back));
-                Holder0542.Set(dictionary, StringTable.GetString(1445170), SingletonHolder131.Convert(CardNoConverter.Get(back)));
+                Holder0542.Set(dictionary, StringTable.GetString(1445136), back.OtherID);
+                Holder0542.Set(dictionary, StringTable.GetString(1445159), back.CardID);
+                Holder0542.Set(dictionary, StringTable.GetString(1445170), SingletonHolder131.Convert(back.CardID));
                 Holder0542.Set(dictionary, StringTable.GetString(1236126), CardTypeExtractor.Get(back));
                 Holder0542.Set(dictionary, StringTable.GetString(234937), SharedHolder031.Get(back));
                 Holder0542.Set(dictionary, StringTable.GetString(1445183), VipPhoneReader.Get(back));
-                Holder0542.Set(dictionary, StringTable.GetString(1445198), int.Parse(AmountExtractor.Get(back)));
+                Holder0542.Set(dictionary, StringTable.GetString(1445198), int.Parse(back.Amounts));
                 Holder0542.Set(dictionary, StringTable.GetString(1445213), num);
-                Holder0542.Set(dictionary, StringTable.GetString(1445222), Holder0892.Get(back));
-                Holder0542.Set(dictionary, StringTable.GetString(1445241), SentinelHolder096.Get(back));
-                Holder0542.Set(dictionary, StringTable.GetString(1445250), Holder0372.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445222), back.CardSort);
+                Holder0542.Set(dictionary, StringTable.GetString(1445241), back.Name);
+                Holder0542.Set(dictionary, StringTable.GetString(1445250), back.Mobile);
                 Holder0542.Set(dictionary, StringTable.GetString(1445261), "");
                 Holder0542.Set(dictionary, StringTable.GetString(1445280), "");
-                Holder0542.Set(dictionary, StringTable.GetString(1445293), SentinelHolder060.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(1445293), back.Department);
                 Holder0542.Set(dictionary, StringTable.GetString(1445308), StringTable.GetString(39499));
-                Holder0542.Set(dictionary, StringTable.GetString(29375), InstanceHolder26.Get(back));
+                Holder0542.Set(dictionary, StringTable.GetString(29375), back.Tag);
                 Holder0542.Set(dictionary, StringTable.GetString(1445327), StringTable.GetString(39499));
                 Holder0542.Set(dictionary, StringTable.GetString(1445348), StringTable.GetString(39499));
                 Holder0542.Set(dictionary, StringTable.GetString(1445367), StringTable.GetString(12982));
@@ -75,9 +75,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] textBuilder = new string[5];
                     textBuilder[0] = StringTable.GetString(1445581);
-                    textBuilder[1] = EscapeSql(CardNoExtractor.Get(back));
+                    textBuilder[1] = EscapeSql(back.OtherID);
                     textBuilder[2] = StringTable.GetString(1445694);
-                    textBuilder[3] = EscapeSql(CardNoConverter.Get(back));
+                    textBuilder[3] = EscapeSql(back.CardID);
                     textBuilder[4] = StringTable.GetString(3626);
                     string where = string.Concat(textBuilder);
                     DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(where).Tables[IntConstants.GetIndex(145044)];

@@ -55,11 +55,11 @@ namespace DBUtility.PhoneInterface
             parameter.Add(StringTable.GetString(1226847), StringTable.GetString(39499));
             parameter.Add(StringTable.GetString(1226866), "");
             parameter.Add(StringTable.GetString(1226877), CreditLimitAccessor.Get(PtypeInfo));
-            parameter.Add(StringTable.GetString(1226902), InstanceHolder063.Get(PtypeInfo));
-            parameter.Add(StringTable.GetString(1226927), SharedSlot010.Get(PtypeInfo));
-            parameter.Add(StringTable.GetString(1226952), InstanceHolder078.Get(PtypeInfo));
-            parameter.Add(StringTable.GetString(1226977), SharedSlot038.Get(PtypeInfo));
-            parameter.Add(StringTable.GetString(1227002), FaxAccessor.Get(PtypeInfo));
+            parameter.Add(StringTable.GetString(1226902), PtypeInfo.txt_fizy);
+            parameter.Add(StringTable.GetString(1226927), PtypeInfo.fuwqtime);
+            parameter.Add(StringTable.GetString(1226952), PtypeInfo.zhucehj);
+            parameter.Add(StringTable.GetString(1226977), PtypeInfo.hegezhh);
+            parameter.Add(StringTable.GetString(1227002), PtypeInfo.zhuchqtime);
             parameter.Add(StringTable.GetString(1227025), FieldAccessor.Get(PtypeInfo));
             parameter.Add(StringTable.GetString(1227052), AddressGetter.Get(PtypeInfo));
             parameter.Add(StringTable.GetString(1227079), InstanceHolder25.Get(PtypeInfo));
@@ -242,7 +242,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (FaxNumberAccessor.Get(PtypeInfo) == "")
                     {
-                        InstanceHolder28.Set(PtypeInfo, StringTable.GetString(39499));
+                        PtypeInfo.origincode = StringTable.GetString(39499);
                     }
                     string GetBtype = StringTable.GetString(1223730) + SqlText(SharedSlot054.Get(PtypeInfo)) + StringTable.GetString(16124);
                     DataTable ds5 = DbEntry.DB(DbName).Query(GetBtype).Tables[0];
@@ -296,13 +296,13 @@ namespace DBUtility.PhoneInterface
                     {
                         Bitmap bitmap = (Bitmap)Image.FromStream(new MemoryStream(Convert.FromBase64String(
                             images.Rows[n][StringTable.GetString(1224035)].ToString().Trim())));
-                        string imgPath = string.Concat(ScopedHolder088.Call(), StringTable.GetString(1224046));
+                        string imgPath = string.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
                         if (!Directory.Exists(imgPath))
                         {
                             Directory.CreateDirectory(imgPath);
                         }
                         object[] objArray1 = new object[6];
-                        objArray1[0] = ScopedHolder088.Call();
+                        objArray1[0] = AppDomain.CurrentDomain.BaseDirectory;
                         objArray1[1] = StringTable.GetString(1224075);
                         objArray1[2] = FileNamePart(AlphaHolder.Get(PtypeInfo));
                         objArray1[3] = FileNamePart(Holder0923.Get(PtypeInfo));
@@ -318,7 +318,7 @@ namespace DBUtility.PhoneInterface
                         objArray2[4] = StringTable.GetString(1224127);
                         string text2 = string.Concat(objArray2);
 
-                        bitmap.Save(FilePathComposer.Call(FileNameBuilder.Call(SingletonHolder105.Call()), text2));
+                        bitmap.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, text2));
                         bitmap.Dispose();
 
                         byte[] data;
@@ -500,10 +500,10 @@ namespace DBUtility.PhoneInterface
                 {
                     if (i != StringTable.GetString(3519))
                     {
-                        BasePhoneInterface phoneInterface = ScopedHolder130.Call(editionname);
-                        if (ExistenceChecker.Call(phoneInterface, DbName, i))
+                        BasePhoneInterface phoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                        if (phoneInterface.UpdateCustomerifexists(DbName, i))
                         {
-                            Holder078.Call(phoneInterface, DbName, i, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
+                            phoneInterface.UpdateCustomerupdate(DbName, i, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
                         }
                         else
                         {

@@ -48,11 +48,11 @@ namespace DBUtility.PhoneInterface
 			para1.Add(StringTable.GetString(1226847), StringTable.GetString(39499));
 			para1.Add(StringTable.GetString(1226866), "");
 			para1.Add(StringTable.GetString(1226877), CreditLimitAccessor.Invoke(insertP));
-			para1.Add(StringTable.GetString(1226902), InstanceHolder063.Invoke(insertP));
-			para1.Add(StringTable.GetString(1226927), SharedSlot010.Invoke(insertP));
-			para1.Add(StringTable.GetString(1226952), InstanceHolder078.Invoke(insertP));
-			para1.Add(StringTable.GetString(1226977), SharedSlot038.Invoke(insertP));
-			para1.Add(StringTable.GetString(1227002), FaxAccessor.Invoke(insertP));
+			para1.Add(StringTable.GetString(1226902), insertP.txt_fizy);
+			para1.Add(StringTable.GetString(1226927), insertP.fuwqtime);
+			para1.Add(StringTable.GetString(1226952), insertP.zhucehj);
+			para1.Add(StringTable.GetString(1226977), insertP.hegezhh);
+			para1.Add(StringTable.GetString(1227002), insertP.zhuchqtime);
 			para1.Add(StringTable.GetString(1227025), FieldAccessor.Invoke(insertP));
 			para1.Add(StringTable.GetString(1227052), AddressGetter.Invoke(insertP));
 			para1.Add(StringTable.GetString(1227079), InstanceHolder25.Invoke(insertP));
@@ -113,10 +113,10 @@ namespace DBUtility.PhoneInterface
 				{
 					StringTable.GetString(1493057), TMPDT.Rows[0][0].ToString(),
 					StringTable.GetString(13738), SqlText(CreditLimitAccessor.Invoke(insertP)),
-					StringTable.GetString(13738), SqlText(InstanceHolder063.Invoke(insertP)),
-					StringTable.GetString(13738), SqlText(SharedSlot010.Invoke(insertP)),
-					StringTable.GetString(13738), SqlText(InstanceHolder078.Invoke(insertP)),
-					StringTable.GetString(13738), SqlText(SharedSlot038.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(insertP.txt_fizy),
+					StringTable.GetString(13738), SqlText(insertP.fuwqtime),
+					StringTable.GetString(13738), SqlText(insertP.zhucehj),
+					StringTable.GetString(13738), SqlText(insertP.hegezhh),
 					StringTable.GetString(13738), SqlText(FieldAccessor.Invoke(insertP)),
 					StringTable.GetString(13738), SqlText(AddressGetter.Invoke(insertP)),
 					StringTable.GetString(13738), SqlText(InstanceHolder25.Invoke(insertP)),
@@ -126,7 +126,7 @@ namespace DBUtility.PhoneInterface
 					StringTable.GetString(13738), SqlText(InstanceHolder39.Invoke(insertP)),
 					StringTable.GetString(13738), SqlText(Holder0893.Invoke(insertP)),
 					StringTable.GetString(13738), SqlText(InsertLineReader.Invoke(insertP)),
-					StringTable.GetString(13738), SqlText(FaxAccessor.Invoke(insertP)),
+					StringTable.GetString(13738), SqlText(insertP.zhuchqtime),
 					StringTable.GetString(13738), SqlText(Holder1383.Invoke(insertP)),
 					StringTable.GetString(97044)
 				});
@@ -183,7 +183,7 @@ namespace DBUtility.PhoneInterface
 				{
 					if (Holder0722.Invoke(insertP) == "")
 					{
-						SharedHolder071.Invoke(insertP, StringTable.GetString(39499));
+						insertP.brandcode = StringTable.GetString(39499);
 					}
 					string sqlFind = string.Concat(StringTable.GetString(1223730), SqlText(InstanceHolder022.Invoke(insertP)), StringTable.GetString(16124));
 					DataTable unitDT = DbHelperSQL.getDataBase(DbName).Query(sqlFind).Tables[0];
@@ -217,7 +217,7 @@ namespace DBUtility.PhoneInterface
 				{
 					if (FaxNumberAccessor.Invoke(insertP) == "")
 					{
-						InstanceHolder28.Invoke(insertP, StringTable.GetString(39499));
+						insertP.origincode = StringTable.GetString(39499);
 					}
 					string sqlFind = string.Concat(StringTable.GetString(1223730), SqlText(SharedSlot054.Invoke(insertP)), StringTable.GetString(16124));
 					DataTable unitDT = DbHelperSQL.getDataBase(DbName).Query(sqlFind).Tables[0];
@@ -258,14 +258,14 @@ namespace DBUtility.PhoneInterface
 						if (!string.IsNullOrEmpty(imageDT.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))
 						{
 							Bitmap bitmap = (Bitmap)Image.FromStream(new MemoryStream(Convert.FromBase64String(imageDT.Rows[index][StringTable.GetString(1224035)].ToString().Trim())));
-							string folder = string.Concat(ScopedHolder088.Invoke(), StringTable.GetString(1224046));
+							string folder = string.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
 							if (!Directory.Exists(folder))
 							{
 								Directory.CreateDirectory(folder);
 							}
-							string fullPath = string.Concat(new object[] { ScopedHolder088.Invoke(), StringTable.GetString(1224075), FileNamePart(AlphaHolder.Invoke(insertP)), FileNamePart(Holder0923.Invoke(insertP)), index + 1, StringTable.GetString(1224127) });
+							string fullPath = string.Concat(new object[] { AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224075), FileNamePart(AlphaHolder.Invoke(insertP)), FileNamePart(Holder0923.Invoke(insertP)), index + 1, StringTable.GetString(1224127) });
 							string relativePath = string.Concat(new object[] { StringTable.GetString(1224136), FileNamePart(AlphaHolder.Invoke(insertP)), FileNamePart(Holder0923.Invoke(insertP)), index + 1, StringTable.GetString(1224127) });
-							bitmap.Save(FilePathComposer.Invoke(FileNameBuilder.Invoke(SingletonHolder105.Invoke()), relativePath));
+							bitmap.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, relativePath));
 							bitmap.Dispose();
 							FileStream fileStream = new FileStream(fullPath, FileMode.Open);
 							byte[] imageBytes = new BinaryReader(fileStream).ReadBytes(Convert.ToInt32(fileStream.Length));
@@ -414,8 +414,8 @@ namespace DBUtility.PhoneInterface
 				{
 					if (success != StringTable.GetString(3519))
 					{
-						BasePhoneInterface baseInterface = ScopedHolder130.Invoke(editionname);
-						if (ExistenceChecker.Invoke(baseInterface, DbName, success))
+						BasePhoneInterface baseInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+						if (baseInterface.UpdateCustomerifexists(DbName, success))
 						{
 							baseInterface.UpdateCustomerupdate(DbName, success, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
 						}

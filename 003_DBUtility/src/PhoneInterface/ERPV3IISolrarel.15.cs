@@ -168,19 +168,19 @@ if (EditionName == StringTable.GetString(1049))
 sqlText = StringTable.GetString(1262693);
 // Each copy stops the method on the first failure, so tables later in this sequence stay unfilled
 // while earlier ones keep their new rows.
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1263465), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1263465), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1935771);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1264526), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1264526), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1936819);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1265535), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1265535), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -189,19 +189,19 @@ return false;
 else
 {
 sqlText = StringTable.GetString(1265548);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1263465), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1263465), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1937825);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1264526), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1264526), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1938891);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1265535), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1265535), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -210,7 +210,7 @@ return false;
 if (EditionName == StringTable.GetString(1452) || EditionName == StringTable.GetString(1554) || EditionName == StringTable.GetString(1477) || EditionName == StringTable.GetString(1502) || EditionName == StringTable.GetString(1527))
 {
 sqlText = StringTable.GetString(1939915);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1270053), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1270053), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -219,20 +219,20 @@ return false;
 else
 {
 sqlText = StringTable.GetString(1942253);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1270053), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1270053), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 }
 sqlText = StringTable.GetString(1589330);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1271557), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1271557), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1943437);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1274282), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1274282), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -247,7 +247,7 @@ sqlText = StringTable.GetString(1947521);
 }
 // The edition list for this query and the next three is the same five-name list as at line 190; an
 // edition added to one list and not the others gets mixed column sets.
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1279363), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1279363), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -260,7 +260,7 @@ else
 {
 sqlText = StringTable.GetString(1950223);
 }
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1280682), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1280682), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -273,7 +273,7 @@ else
 {
 sqlText = StringTable.GetString(1951183);
 }
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1281475), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1281475), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -286,7 +286,7 @@ else
 {
 sqlText = StringTable.GetString(1951967);
 }
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1282286), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1282286), connectstr, EditionName);
 if (!r)
 {
 return false;
@@ -307,25 +307,25 @@ filesql1.Append(StringTable.GetString(1952769));
 filesql1.Append(StringTable.GetString(1283632));
 filesql1.Append(StringTable.GetString(1283695));
 filesql1.Append(StringTable.GetString(1952987));
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), filesql1.ToString(), StringTable.GetString(1283966), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), filesql1.ToString(), StringTable.GetString(1283966), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1245502);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1283989), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1283989), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1246688);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1284030), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1284030), connectstr, EditionName);
 if (!r)
 {
 return false;
 }
 sqlText = StringTable.GetString(1953104);
-r = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1284395), connectstr, EditionName);
+r = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sqlText, StringTable.GetString(1284395), connectstr, EditionName);
 if (!r)
 {
 return false;

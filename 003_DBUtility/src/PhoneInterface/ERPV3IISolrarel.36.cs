@@ -115,7 +115,7 @@ namespace DBUtility.PhoneInterface
                 DataTable ds = new DataTable();
                 int Code = IntConstants.GetIndex(200292);
 
-                if (CardDateConverter.Convert(back) == StringTable.GetString(1445094))
+                if (back.StartDate == StringTable.GetString(1445094))
                 {
                     Code = IntConstants.GetIndex(200296);
                 }
@@ -127,22 +127,22 @@ namespace DBUtility.PhoneInterface
                 Holder0542.Add(htable, StringTable.GetString(1429019), VipModelMapper.Map(back));
                 Holder0542.Add(htable, StringTable.GetString(1445097), StringTable.GetString(1445110));
                 Holder0542.Add(htable, StringTable.GetString(1445117), StringTable.GetString(3519));
-                Holder0542.Add(htable, StringTable.GetString(1445136), CardNoExtractor.Extract(back));
-                Holder0542.Add(htable, StringTable.GetString(1445159), CardNoConverter.Convert(back));
-                Holder0542.Add(htable, StringTable.GetString(1445170), SingletonHolder131.Format(CardNoConverter.Convert(back)));
+                Holder0542.Add(htable, StringTable.GetString(1445136), back.OtherID);
+                Holder0542.Add(htable, StringTable.GetString(1445159), back.CardID);
+                Holder0542.Add(htable, StringTable.GetString(1445170), SingletonHolder131.Format(back.CardID));
                 Holder0542.Add(htable, StringTable.GetString(1236126), CardTypeExtractor.Extract(back));
                 Holder0542.Add(htable, StringTable.GetString(234937), SharedHolder031.GetValue(back));
                 Holder0542.Add(htable, StringTable.GetString(1445183), VipPhoneReader.Read(back));
-                Holder0542.Add(htable, StringTable.GetString(1445198), int.Parse(AmountExtractor.Extract(back)));
+                Holder0542.Add(htable, StringTable.GetString(1445198), int.Parse(back.Amounts));
                 Holder0542.Add(htable, StringTable.GetString(1445213), Code);
-                Holder0542.Add(htable, StringTable.GetString(1445222), Holder0892.GetValue(back));
-                Holder0542.Add(htable, StringTable.GetString(1445241), SentinelHolder096.GetValue(back));
-                Holder0542.Add(htable, StringTable.GetString(1445250), Holder0372.GetValue(back));
+                Holder0542.Add(htable, StringTable.GetString(1445222), back.CardSort);
+                Holder0542.Add(htable, StringTable.GetString(1445241), back.Name);
+                Holder0542.Add(htable, StringTable.GetString(1445250), back.Mobile);
                 Holder0542.Add(htable, StringTable.GetString(1445261), "");
                 Holder0542.Add(htable, StringTable.GetString(1445280), "");
-                Holder0542.Add(htable, StringTable.GetString(1445293), SentinelHolder060.GetValue(back));
+                Holder0542.Add(htable, StringTable.GetString(1445293), back.Department);
                 Holder0542.Add(htable, StringTable.GetString(1445308), StringTable.GetString(39499));
-                Holder0542.Add(htable, StringTable.GetString(29375), InstanceHolder26.GetValue(back));
+                Holder0542.Add(htable, StringTable.GetString(29375), back.Tag);
                 Holder0542.Add(htable, StringTable.GetString(1445327), StringTable.GetString(39499));
                 Holder0542.Add(htable, StringTable.GetString(1445348), StringTable.GetString(39499));
                 Holder0542.Add(htable, StringTable.GetString(1445367), StringTable.GetString(12982));
@@ -177,9 +177,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] par = new string[IntConstants.GetIndex(200328)];
                     par[IntConstants.GetIndex(200332)] = StringTable.GetString(1445581);
-                    par[IntConstants.GetIndex(200336)] = EscapeSqlLiteral(CardNoExtractor.Extract(back));
+                    par[IntConstants.GetIndex(200336)] = EscapeSqlLiteral(back.OtherID);
                     par[IntConstants.GetIndex(200340)] = StringTable.GetString(1445694);
-                    par[IntConstants.GetIndex(200344)] = EscapeSqlLiteral(CardNoConverter.Convert(back));
+                    par[IntConstants.GetIndex(200344)] = EscapeSqlLiteral(back.CardID);
                     par[IntConstants.GetIndex(200348)] = StringTable.GetString(3626);
                     string sql = string.Concat(par);
                     DataTable dt1 = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(200352)];

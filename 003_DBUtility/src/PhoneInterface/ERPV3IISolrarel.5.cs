@@ -48,11 +48,11 @@ namespace DBUtility.PhoneInterface
             insertColumns.Add(StringTable.GetString(1226847), StringTable.GetString(39499));
             insertColumns.Add(StringTable.GetString(1226866), "");
             insertColumns.Add(StringTable.GetString(1226877), CreditLimitAccessor.Get(ip));
-            insertColumns.Add(StringTable.GetString(1226902), InstanceHolder063.Get(ip));
-            insertColumns.Add(StringTable.GetString(1226927), SharedSlot010.Get(ip));
-            insertColumns.Add(StringTable.GetString(1226952), InstanceHolder078.Get(ip));
-            insertColumns.Add(StringTable.GetString(1226977), SharedSlot038.Get(ip));
-            insertColumns.Add(StringTable.GetString(1227002), FaxAccessor.Get(ip));
+            insertColumns.Add(StringTable.GetString(1226902), ip.txt_fizy);
+            insertColumns.Add(StringTable.GetString(1226927), ip.fuwqtime);
+            insertColumns.Add(StringTable.GetString(1226952), ip.zhucehj);
+            insertColumns.Add(StringTable.GetString(1226977), ip.hegezhh);
+            insertColumns.Add(StringTable.GetString(1227002), ip.zhuchqtime);
             insertColumns.Add(StringTable.GetString(1227025), FieldAccessor.Get(ip));
             insertColumns.Add(StringTable.GetString(1227052), AddressGetter.Get(ip));
             insertColumns.Add(StringTable.GetString(1227079), InstanceHolder25.Get(ip));
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (Holder0722.Get(ip) == "")
                     {
-                        SharedHolder071.Set(ip, StringTable.GetString(39499));
+                        ip.brandcode = StringTable.GetString(39499);
                     }
                     string lookupSql = string.Concat(StringTable.GetString(1223730), SqlText(InstanceHolder022.Get(ip)), StringTable.GetString(16124));
                     DataTable lookup = Query(DbName, lookupSql, 193872);
@@ -235,7 +235,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (FaxNumberAccessor.Get(ip) == "")
                     {
-                        InstanceHolder28.Set(ip, StringTable.GetString(39499));
+                        ip.origincode = StringTable.GetString(39499);
                     }
                     string lookupSql = string.Concat(StringTable.GetString(1223730), SqlText(SharedSlot054.Get(ip)), StringTable.GetString(16124));
                     DataTable lookup = Query(DbName, lookupSql, 194008);
@@ -288,15 +288,15 @@ namespace DBUtility.PhoneInterface
                 {
                     if (!string.IsNullOrEmpty(FieldText(images, row, StringTable.GetString(1224035)).Trim()))
                     {
-                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(FieldText(images, row, StringTable.GetString(1224035)).Trim()))));
-                        string folder = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
-                        if (!SentinelHolder132.Exists(folder))
+                        Bitmap image = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(FieldText(images, row, StringTable.GetString(1224035)).Trim())));
+                        string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+                        if (!Directory.Exists(folder))
                         {
-                            ScopedHolder109.Create(folder);
+                            Directory.CreateDirectory(folder);
                         }
 
                         object[] readParts = new object[IntConstants.GetIndex(194148)];
-                        readParts[IntConstants.GetIndex(194152)] = ScopedHolder088.GetBasePath();
+                        readParts[IntConstants.GetIndex(194152)] = AppDomain.CurrentDomain.BaseDirectory;
                         readParts[IntConstants.GetIndex(194156)] = StringTable.GetString(1224075);
                         readParts[IntConstants.GetIndex(194160)] = FileNamePart(AlphaHolder.Get(ip));
                         readParts[IntConstants.GetIndex(194164)] = FileNamePart(Holder0923.Get(ip));
@@ -312,11 +312,11 @@ namespace DBUtility.PhoneInterface
                         saveParts[IntConstants.GetIndex(194204)] = StringTable.GetString(1224127);
                         string saveName = string.Concat(saveParts);
 
-                        SingletonHolder002.Save(image, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.GetRoot()), saveName));
-                        InstanceHolder067.Release(image);
+                        image.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, saveName));
+                        image.Dispose();
 
-                        FileStream stream = Fenugreek.Open(readPath, (FileMode)IntConstants.GetIndex(194208));
-                        byte[] imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToCount(Sage.GetLength(stream)));
+                        FileStream stream = new FileStream(readPath, (FileMode)IntConstants.GetIndex(194208));
+                        byte[] imageBytes = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.GetLength(stream)));
                         stream.Close();
 
                         try

@@ -225,10 +225,10 @@ namespace DBUtility.PhoneInterface
                 {
                     if (!(CustomerCode == StringTable.GetString(3519)))
                     {
-                        BasePhoneInterface phoneInterface = ScopedHolder130.GetPhoneInterface(editionname);
-                        if (ExistenceChecker.UserCodeApprovedValidate(phoneInterface, DbName, CustomerCode))
+                        BasePhoneInterface phoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                        if (phoneInterface.UpdateCustomerifexists(DbName, CustomerCode))
                         {
-                            if (Holder078.UploadCheck(phoneInterface, DbName, CustomerCode, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
+                            if (phoneInterface.UpdateCustomerupdate(DbName, CustomerCode, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype))
                             {
                             }
                         }

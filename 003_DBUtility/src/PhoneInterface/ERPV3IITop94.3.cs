@@ -50,11 +50,11 @@ namespace DBUtility.PhoneInterface
 			dictionary16.Add(StringTable.GetString(1226847), StringTable.GetString(39499));
 			dictionary16.Add(StringTable.GetString(1226866), "");
 			dictionary16.Add(StringTable.GetString(1226877), CreditLimitAccessor.Get(insertP));
-			dictionary16.Add(StringTable.GetString(1226902), InstanceHolder063.Get(insertP));
-			dictionary16.Add(StringTable.GetString(1226927), SharedSlot010.Get(insertP));
-			dictionary16.Add(StringTable.GetString(1226952), InstanceHolder078.Get(insertP));
-			dictionary16.Add(StringTable.GetString(1226977), SharedSlot038.Get(insertP));
-			dictionary16.Add(StringTable.GetString(1227002), FaxAccessor.Get(insertP));
+			dictionary16.Add(StringTable.GetString(1226902), insertP.txt_fizy);
+			dictionary16.Add(StringTable.GetString(1226927), insertP.fuwqtime);
+			dictionary16.Add(StringTable.GetString(1226952), insertP.zhucehj);
+			dictionary16.Add(StringTable.GetString(1226977), insertP.hegezhh);
+			dictionary16.Add(StringTable.GetString(1227002), insertP.zhuchqtime);
 			dictionary16.Add(StringTable.GetString(1227025), FieldAccessor.Get(insertP));
 			dictionary16.Add(StringTable.GetString(1227052), AddressGetter.Get(insertP));
 			dictionary16.Add(StringTable.GetString(1227079), InstanceHolder25.Get(insertP));
@@ -184,7 +184,7 @@ namespace DBUtility.PhoneInterface
 				{
 					if (Holder0722.Get(insertP) == "")
 					{
-						SharedHolder071.Set(insertP, StringTable.GetString(39499));
+						insertP.brandcode = StringTable.GetString(39499);
 					}
 					string sqlWhere7 = string.Concat(StringTable.GetString(1223730), EscapeSqlLiteral(InstanceHolder022.Get(insertP)), StringTable.GetString(16124));
 					DataTable dataTable6 = DbHelperSQL.getDataBase(DbName).Query(sqlWhere7).Tables[IntConstants.GetIndex(187208)];
@@ -232,7 +232,7 @@ namespace DBUtility.PhoneInterface
 				{
 					if (FaxNumberAccessor.Get(insertP) == "")
 					{
-						InstanceHolder28.Set(insertP, StringTable.GetString(39499));
+						insertP.origincode = StringTable.GetString(39499);
 					}
 					string sqlWhere10 = string.Concat(StringTable.GetString(1223730), EscapeSqlLiteral(SharedSlot054.Get(insertP)), StringTable.GetString(16124));
 					DataTable dataTable8 = DbHelperSQL.getDataBase(DbName).Query(sqlWhere10).Tables[IntConstants.GetIndex(187344)];
@@ -286,14 +286,14 @@ namespace DBUtility.PhoneInterface
 					{
 						if (!string.IsNullOrEmpty(dataTable10.Rows[i][StringTable.GetString(1224035)].ToString().Trim()))
 						{
-							Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(dataTable10.Rows[i][StringTable.GetString(1224035)].ToString().Trim()))));
-							string text = StringConcatenator3.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
-							if (!SentinelHolder132.Exists(text))
+							Bitmap bitmap = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(dataTable10.Rows[i][StringTable.GetString(1224035)].ToString().Trim())));
+							string text = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+							if (!Directory.Exists(text))
 							{
-								DirectoryInfo physicsPath = ScopedHolder109.CreateDirectory(text);
+								DirectoryInfo physicsPath = Directory.CreateDirectory(text);
 							}
                             object[] array13 = new object[IntConstants.GetIndex(187484)];
-                            array13[IntConstants.GetIndex(187488)] = ScopedHolder088.GetBasePath();
+                            array13[IntConstants.GetIndex(187488)] = AppDomain.CurrentDomain.BaseDirectory;
                             array13[IntConstants.GetIndex(187492)] = StringTable.GetString(1224075);
                             array13[IntConstants.GetIndex(187496)] = FileNamePart(AlphaHolder.Get(insertP));
                             array13[IntConstants.GetIndex(187500)] = FileNamePart(Holder0923.Get(insertP));
@@ -307,11 +307,11 @@ namespace DBUtility.PhoneInterface
                             array14[IntConstants.GetIndex(187532)] = (object)(i + IntConstants.GetIndex(187536));
                             array14[IntConstants.GetIndex(187540)] = StringTable.GetString(1224127);
 							string text2 = string.Concat(array14);
-							SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.GetRoot()), text2));
-							InstanceHolder067.Release(bitmap);
-							FileStream fileStream = Fenugreek.Open(path, (FileMode)IntConstants.GetIndex(187544));
+							bitmap.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, text2));
+							bitmap.Dispose();
+							FileStream fileStream = new FileStream(path, (FileMode)IntConstants.GetIndex(187544));
 							byte[] array15 = new byte[((int)Sage.GetLength(fileStream))];
-							array15 = SharedSlot011.ReadBytes(StreamReaderFactory.Create(fileStream), BufferSizeProvider.ToCount(Sage.GetLength(fileStream)));
+							array15 = StreamReaderFactory.Create(fileStream).ReadBytes(Convert.ToInt32(Sage.GetLength(fileStream)));
 							fileStream.Close();
 							try
 							{

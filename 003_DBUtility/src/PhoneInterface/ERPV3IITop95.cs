@@ -55,11 +55,11 @@ namespace DBUtility.PhoneInterface
             dic.Add(StringTable.GetString(1226847), StringTable.GetString(39499));
             dic.Add(StringTable.GetString(1226866), "");
             dic.Add(StringTable.GetString(1226877), CreditLimitAccessor.Get(ip));
-            dic.Add(StringTable.GetString(1226902), InstanceHolder063.Get(ip));
-            dic.Add(StringTable.GetString(1226927), SharedSlot010.Get(ip));
-            dic.Add(StringTable.GetString(1226952), InstanceHolder078.Get(ip));
-            dic.Add(StringTable.GetString(1226977), SharedSlot038.Get(ip));
-            dic.Add(StringTable.GetString(1227002), FaxAccessor.Get(ip));
+            dic.Add(StringTable.GetString(1226902), ip.txt_fizy);
+            dic.Add(StringTable.GetString(1226927), ip.fuwqtime);
+            dic.Add(StringTable.GetString(1226952), ip.zhucehj);
+            dic.Add(StringTable.GetString(1226977), ip.hegezhh);
+            dic.Add(StringTable.GetString(1227002), ip.zhuchqtime);
             dic.Add(StringTable.GetString(1227025), FieldAccessor.Get(ip));
             dic.Add(StringTable.GetString(1227052), AddressGetter.Get(ip));
             dic.Add(StringTable.GetString(1227079), InstanceHolder25.Get(ip));
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (Holder0722.Get(ip) == "")
                     {
-                        SharedHolder071.Set(ip, StringTable.GetString(39499));
+                        ip.brandcode = StringTable.GetString(39499);
                     }
                     string selectUnit = StringTable.GetString(1223730) + EscapeSql(InstanceHolder022.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = DbHelperSQL.getDataBase(DbName).Query(selectUnit).Tables[0];
@@ -181,7 +181,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (FaxNumberAccessor.Get(ip) == "")
                     {
-                        InstanceHolder28.Set(ip, StringTable.GetString(39499));
+                        ip.origincode = StringTable.GetString(39499);
                     }
                     string selectUnit = StringTable.GetString(1223730) + EscapeSql(SharedSlot054.Get(ip)) + StringTable.GetString(16124);
                     DataTable dtUnit = DbHelperSQL.getDataBase(DbName).Query(selectUnit).Tables[0];
@@ -214,12 +214,12 @@ namespace DBUtility.PhoneInterface
                         {
                             //把字符串转成图片 
                             Bitmap bitmap = (Bitmap)Image.FromStream(new MemoryStream(Convert.FromBase64String(dtImages.Rows[index][StringTable.GetString(1224035)].ToString().Trim())));
-                            string folder = ScopedHolder088.GetRootPath() + StringTable.GetString(1224046);
+                            string folder = AppDomain.CurrentDomain.BaseDirectory + StringTable.GetString(1224046);
                             if (!Directory.Exists(folder))
                             {
                                 Directory.CreateDirectory(folder);
                             }
-                            string filePath = string.Concat(new object[] { ScopedHolder088.GetRootPath(), StringTable.GetString(1224075), FileNamePart(AlphaHolder.Get(ip)), FileNamePart(Holder0923.Get(ip)), index + IntConstants.GetIndex(188636), StringTable.GetString(1224127) });
+                            string filePath = string.Concat(new object[] { AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224075), FileNamePart(AlphaHolder.Get(ip)), FileNamePart(Holder0923.Get(ip)), index + IntConstants.GetIndex(188636), StringTable.GetString(1224127) });
                             string relativePath = string.Concat(new object[] { StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(ip)), FileNamePart(Holder0923.Get(ip)), index + IntConstants.GetIndex(188664), StringTable.GetString(1224127) });
                             bitmap.Save(HttpContext.Current.Server.MapPath(relativePath));
                             bitmap.Dispose();
@@ -376,10 +376,10 @@ namespace DBUtility.PhoneInterface
                 {
                     if (!(BTypeID == StringTable.GetString(3519)))
                     {
-                        BasePhoneInterface phoneInterface = ScopedHolder130.Create(editionname);
-                        if (ExistenceChecker.Exists(phoneInterface, DbName, BTypeID))
+                        BasePhoneInterface phoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+                        if (phoneInterface.UpdateCustomerifexists(DbName, BTypeID))
                         {
-                            Holder078.Update(phoneInterface, DbName, BTypeID, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
+                            phoneInterface.UpdateCustomerupdate(DbName, BTypeID, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
                         }
                         else
                         {

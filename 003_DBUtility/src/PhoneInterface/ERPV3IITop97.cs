@@ -107,11 +107,11 @@ namespace DBUtility.PhoneInterface
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226847), Support.StringTable.GetString(39499));
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226866), "");
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226877), Support.CreditLimitAccessor.Get(product));
-            Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226902), Support.InstanceHolder063.Get(product));
-            Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226927), Support.SharedSlot010.Get(product));
-            Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226952), Support.InstanceHolder078.Get(product));
-            Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226977), Support.SharedSlot038.Get(product));
-            Support.Holder0542.Add(parameters, Support.StringTable.GetString(1227002), Support.FaxAccessor.Get(product));
+            Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226902), product.txt_fizy);
+            Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226927), product.fuwqtime);
+            Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226952), product.zhucehj);
+            Support.Holder0542.Add(parameters, Support.StringTable.GetString(1226977), product.hegezhh);
+            Support.Holder0542.Add(parameters, Support.StringTable.GetString(1227002), product.zhuchqtime);
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1227025), Support.FieldAccessor.Get(product));
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1227052), Support.AddressGetter.Get(product));
             Support.Holder0542.Add(parameters, Support.StringTable.GetString(1227079), Support.InstanceHolder25.Get(product));
@@ -244,7 +244,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (Support.Holder0722.Get(product) == "")
                     {
-                        Support.SharedHolder071.Set(product, Support.StringTable.GetString(39499));
+                        product.brandcode = Support.StringTable.GetString(39499);
                     }
                     string codeSql = string.Concat(Support.StringTable.GetString(1223730), EscapeSql(Support.InstanceHolder022.Get(product)), Support.StringTable.GetString(16124));
                     System.Data.DataTable codeRows = DbHelperSQL.getDataBase(DbName).Query(codeSql).Tables[Support.IntConstants.GetIndex(190508)];
@@ -291,7 +291,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (Support.FaxNumberAccessor.Get(product) == "")
                     {
-                        Support.InstanceHolder28.Set(product, Support.StringTable.GetString(39499));
+                        product.origincode = Support.StringTable.GetString(39499);
                     }
                     string codeSql = string.Concat(Support.StringTable.GetString(1223730), EscapeSql(Support.SharedSlot054.Get(product)), Support.StringTable.GetString(16124));
                     System.Data.DataTable codeRows = DbHelperSQL.getDataBase(DbName).Query(codeSql).Tables[Support.IntConstants.GetIndex(190644)];
@@ -344,14 +344,14 @@ namespace DBUtility.PhoneInterface
                     {
                         if (!string.IsNullOrEmpty(images.Rows[row][Support.StringTable.GetString(1224035)].ToString().Trim()))
                         {
-                            System.Drawing.Bitmap image = Support.BitmapCast.ToBitmap(Support.ScopedHolder045.FromStream(Support.Base64Decoder.Decode(System.Convert.FromBase64String(images.Rows[row][Support.StringTable.GetString(1224035)].ToString().Trim()))));
-                            string folder = Support.StringConcatenator3.Concat(Support.ScopedHolder088.GetPath(), Support.StringTable.GetString(1224046));
-                            if (!Support.SentinelHolder132.Exists(folder))
+                            System.Drawing.Bitmap image = (System.Drawing.Bitmap)Support.ScopedHolder045.FromStream(new System.IO.MemoryStream(System.Convert.FromBase64String(images.Rows[row][Support.StringTable.GetString(1224035)].ToString().Trim())));
+                            string folder = Support.StringConcatenator3.Concat(System.AppDomain.CurrentDomain.BaseDirectory, Support.StringTable.GetString(1224046));
+                            if (!System.IO.Directory.Exists(folder))
                             {
-                                Support.ScopedHolder109.Create(folder);
+                                System.IO.Directory.CreateDirectory(folder);
                             }
                             object[] pathParts = new object[Support.IntConstants.GetIndex(190784)];
-                            pathParts[Support.IntConstants.GetIndex(190788)] = Support.ScopedHolder088.GetPath();
+                            pathParts[Support.IntConstants.GetIndex(190788)] = System.AppDomain.CurrentDomain.BaseDirectory;
                             pathParts[Support.IntConstants.GetIndex(190792)] = Support.StringTable.GetString(1224075);
                             pathParts[Support.IntConstants.GetIndex(190796)] = FileNamePart(Support.AlphaHolder.Get(product));
                             pathParts[Support.IntConstants.GetIndex(190800)] = FileNamePart(Support.Holder0923.Get(product));
@@ -365,10 +365,10 @@ namespace DBUtility.PhoneInterface
                             nameParts[Support.IntConstants.GetIndex(190832)] = row + Support.IntConstants.GetIndex(190836);
                             nameParts[Support.IntConstants.GetIndex(190840)] = Support.StringTable.GetString(1224127);
                             string imageName = string.Concat(nameParts);
-                            Support.SingletonHolder002.Save(image, Support.FilePathComposer.Compose(Support.FileNameBuilder.Build(Support.SingletonHolder105.Current()), imageName));
-                            Support.InstanceHolder067.Dispose(image);
-                            System.IO.FileStream stream = Support.Fenugreek.Open(imagePath, (System.IO.FileMode)Support.IntConstants.GetIndex(190844));
-                            byte[] imageBytes = Support.SharedSlot011.ReadBytes(Support.StreamReaderFactory.Create(stream), Support.BufferSizeProvider.ToInt32(Support.Sage.GetLength(stream)));
+                            image.Save(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, imageName));
+                            image.Dispose();
+                            System.IO.FileStream stream = new System.IO.FileStream(imagePath, (System.IO.FileMode)Support.IntConstants.GetIndex(190844));
+                            byte[] imageBytes = Support.StreamReaderFactory.Create(stream).ReadBytes(System.Convert.ToInt32(Support.Sage.GetLength(stream)));
                             stream.Close();
                             string imageSql;
                             System.DateTime now;

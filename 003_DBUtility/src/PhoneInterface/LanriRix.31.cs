@@ -20,17 +20,17 @@ namespace DBUtility.PhoneInterface
 
                 Holder0542.Add(paramDict, StringTable.GetString(2606968), StringTable.GetString(7942));
                 Holder0542.Add(paramDict, StringTable.GetString(2606985), "");
-                Holder0542.Add(paramDict, StringTable.GetString(2048441), CardNoExtractor.Get(back));
+                Holder0542.Add(paramDict, StringTable.GetString(2048441), back.OtherID);
                 Holder0542.Add(paramDict, StringTable.GetString(2048280), CardTypeExtractor.Get(back));
                 Holder0542.Add(paramDict, StringTable.GetString(2606998), SharedHolder031.Get(back));
-                paramDict.Add(StringTable.GetString(2607017), (object)int.Parse(AmountExtractor.Get(back)));
+                paramDict.Add(StringTable.GetString(2607017), (object)int.Parse(back.Amounts));
                 Holder0542.Add(paramDict, StringTable.GetString(2607038), StringTable.GetString(39499));
-                Holder0542.Add(paramDict, StringTable.GetString(2048206), CardNoConverter.Get(back));
-                Holder0542.Add(paramDict, StringTable.GetString(2048263), SentinelHolder060.Get(back));
-                Holder0542.Add(paramDict, StringTable.GetString(2048227), SentinelHolder096.Get(back));
-                Holder0542.Add(paramDict, StringTable.GetString(2607057), Holder0892.Get(back));
-                Holder0542.Add(paramDict, StringTable.GetString(2048310), Holder0372.Get(back));
-                Holder0542.Add(paramDict, StringTable.GetString(29375), InstanceHolder26.Get(back));
+                Holder0542.Add(paramDict, StringTable.GetString(2048206), back.CardID);
+                Holder0542.Add(paramDict, StringTable.GetString(2048263), back.Department);
+                Holder0542.Add(paramDict, StringTable.GetString(2048227), back.Name);
+                Holder0542.Add(paramDict, StringTable.GetString(2607057), back.CardSort);
+                Holder0542.Add(paramDict, StringTable.GetString(2048310), back.Mobile);
+                Holder0542.Add(paramDict, StringTable.GetString(29375), back.Tag);
                 Holder0542.Add(paramDict, StringTable.GetString(1227504), SentinelHolder055.Get(back));
                 Holder0542.Add(paramDict, StringTable.GetString(2607080), StringTable.GetString(39499));
                 Holder0542.Add(paramDict, StringTable.GetString(2607097), StringTable.GetString(39499));
@@ -54,9 +54,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] strArr = new string[IntConstants.GetIndex(245088)];
                     strArr[IntConstants.GetIndex(245092)] = StringTable.GetString(2607226);
-                    strArr[IntConstants.GetIndex(245096)] = EscapeSql(CardNoExtractor.Get(back));
+                    strArr[IntConstants.GetIndex(245096)] = EscapeSql(back.OtherID);
                     strArr[IntConstants.GetIndex(245100)] = StringTable.GetString(2607325);
-                    strArr[IntConstants.GetIndex(245104)] = EscapeSql(CardNoConverter.Get(back));
+                    strArr[IntConstants.GetIndex(245104)] = EscapeSql(back.CardID);
                     strArr[IntConstants.GetIndex(245108)] = StringTable.GetString(151464);
                     string sql = string.Concat(strArr);
                     DataTable resultTab = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(245112)];

@@ -318,14 +318,14 @@ namespace DBUtility.PhoneInterface
                 {
                     if (!string.IsNullOrEmpty(dtImages.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))
                     {
-                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(dtImages.Rows[index][StringTable.GetString(1224035)].ToString().Trim()))));
-                        string imageDirectory = StringConcatenator3.Concat(ScopedHolder088.GetBaseDirectory(), StringTable.GetString(1224046));
-                        if (!SentinelHolder132.Exists(imageDirectory))
+                        Bitmap image = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(dtImages.Rows[index][StringTable.GetString(1224035)].ToString().Trim())));
+                        string imageDirectory = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+                        if (!Directory.Exists(imageDirectory))
                         {
-                            ScopedHolder109.Create(imageDirectory);
+                            Directory.CreateDirectory(imageDirectory);
                         }
                         object[] fullPathParts = new object[IntConstants.GetIndex(239096)];
-                        fullPathParts[IntConstants.GetIndex(239100)] = ScopedHolder088.GetBaseDirectory();
+                        fullPathParts[IntConstants.GetIndex(239100)] = AppDomain.CurrentDomain.BaseDirectory;
                         fullPathParts[IntConstants.GetIndex(239104)] = StringTable.GetString(1224075);
                         fullPathParts[IntConstants.GetIndex(239108)] = FileNamePart(AlphaHolder.Get(InsertPmodel));
                         fullPathParts[IntConstants.GetIndex(239112)] = FileNamePart(Holder0923.Get(InsertPmodel));
@@ -339,17 +339,17 @@ namespace DBUtility.PhoneInterface
                         fileNameParts[IntConstants.GetIndex(239144)] = index + IntConstants.GetIndex(239148);
                         fileNameParts[IntConstants.GetIndex(239152)] = StringTable.GetString(1224127);
                         string fileName = string.Concat(fileNameParts);
-                        SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.GetDirectory(SingletonHolder105.Get()), fileName));
-                        InstanceHolder067.Release(image);
-                        FileStream imageStream = Fenugreek.Open(fullPath, (FileMode)IntConstants.GetIndex(239156));
-                        byte[] imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(imageStream), BufferSizeProvider.GetSize(Sage.GetLength(imageStream)));
+                        image.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+                        image.Dispose();
+                        FileStream imageStream = new FileStream(fullPath, (FileMode)IntConstants.GetIndex(239156));
+                        byte[] imageBytes = StreamReaderFactory.Create(imageStream).ReadBytes(Convert.ToInt32(Sage.GetLength(imageStream)));
                         imageStream.Close();
                         if (index == 0)
                         {
                             sqlText = string.Concat(StringTable.GetString(2447549), qg, StringTable.GetString(2049085));
                             int affected = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlText, imageBytes);
                         }
-                        PictureStore.Save(this, DbName, qg, imageBytes, index + IntConstants.GetIndex(239160));
+                        this.InsertHHPtypeImg(DbName, qg, imageBytes, index + IntConstants.GetIndex(239160));
                     }
                     index += IntConstants.GetIndex(239164);
                 }

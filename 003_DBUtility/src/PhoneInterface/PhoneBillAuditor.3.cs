@@ -29,7 +29,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt_SelectVip = DbHelperSQL.getDataBase(DbName).Query(strSelectVip).Tables[IntConstants.GetIndex(180060)];
             if (dt_SelectVip.Rows.Count > IntConstants.GetIndex(180064))
             {
-                ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
+                ReturnBool = this.CMAuditing(DbName, BillNumberId, BillType, OperatorId, A20151102);
             }
             else
             {
@@ -93,7 +93,7 @@ namespace DBUtility.PhoneInterface
                             {
                                 if (dt_Package.Rows[IntConstants.GetIndex(180224)][IntConstants.GetIndex(180228)].ToString() == StringTable.GetString(39499))
                                 {
-                                    ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
+                                    ReturnBool = this.CMAuditing(DbName, BillNumberId, BillType, OperatorId, A20151102);
                                 }
                                 else
                                 {
@@ -111,7 +111,7 @@ namespace DBUtility.PhoneInterface
                                     {
                                         if (dt_Customer.Rows[IntConstants.GetIndex(180272)][IntConstants.GetIndex(180276)].ToString() == StringTable.GetString(39499))
                                         {
-                                            ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
+                                            ReturnBool = this.CMAuditing(DbName, BillNumberId, BillType, OperatorId, A20151102);
                                         }
                                         else
                                         {
@@ -141,7 +141,7 @@ namespace DBUtility.PhoneInterface
                         {
                             if (dt_item.Rows[IntConstants.GetIndex(180320)][IntConstants.GetIndex(180324)].ToString() == StringTable.GetString(39499))
                             {
-                                ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
+                                ReturnBool = this.CMAuditing(DbName, BillNumberId, BillType, OperatorId, A20151102);
                             }
                             else
                             {
@@ -159,7 +159,7 @@ namespace DBUtility.PhoneInterface
                                 {
                                     if (dt_Data_DocNumberAll_Scrstr.Rows[IntConstants.GetIndex(180368)][IntConstants.GetIndex(180372)].ToString() == StringTable.GetString(39499))
                                     {
-                                        ReturnBool = SentinelHolder017.AuditOnce(this, DbName, BillNumberId, BillType, OperatorId, A20151102);
+                                        ReturnBool = this.CMAuditing(DbName, BillNumberId, BillType, OperatorId, A20151102);
                                     }
                                     else
                                     {

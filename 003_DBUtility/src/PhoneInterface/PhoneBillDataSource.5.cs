@@ -503,28 +503,28 @@ namespace DBUtility.PhoneInterface
 					{
 						try
 						{
-							Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(Holder1023.Get(updatePFZ)))));
-							string text5 = string.Concat(ScopedHolder088.Get(), StringTable.GetString(1224046));
-							if (!SentinelHolder132.Check(text5))
+							Bitmap bitmap = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(Holder1023.Get(updatePFZ))));
+							string text5 = string.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+							if (!Directory.Exists(text5))
 							{
-								ScopedHolder109.Create(text5);
+								Directory.CreateDirectory(text5);
 							}
 							string[] pathParts = new string[IntConstants.GetIndex(222572)];
-							pathParts[IntConstants.GetIndex(222576)] = ScopedHolder088.Get();
+							pathParts[IntConstants.GetIndex(222576)] = AppDomain.CurrentDomain.BaseDirectory;
 							pathParts[IntConstants.GetIndex(222580)] = StringTable.GetString(1224075);
 							pathParts[IntConstants.GetIndex(222584)] = FileNamePart(SharedHolder142.Get(updatePFZ));
 							pathParts[IntConstants.GetIndex(222588)] = FileNamePart(IdFormatter.Get(updatePFZ));
 							pathParts[IntConstants.GetIndex(222592)] = StringTable.GetString(1224127);
 							string text6 = string.Concat(pathParts);
 							string text7 = string.Concat(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(updatePFZ)), FileNamePart(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
-							SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Map(SingletonHolder105.Current()), text7));
-							InstanceHolder067.Release(bitmap);
-							FileStream fileStream = Fenugreek.Open(text6, (FileMode)IntConstants.GetIndex(222596));
+							bitmap.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, text7));
+							bitmap.Dispose();
+							FileStream fileStream = new FileStream(text6, (FileMode)IntConstants.GetIndex(222596));
 							byte[] imageBytes;
 							using (fileStream)
 							using (var reader = StreamReaderFactory.Create(fileStream))
 							{
-								imageBytes = SharedSlot011.Read(reader, BufferSizeProvider.Convert(Sage.Size(fileStream)));
+								imageBytes = reader.ReadBytes(Convert.ToInt32(Sage.Size(fileStream)));
 							}
 							try
 							{

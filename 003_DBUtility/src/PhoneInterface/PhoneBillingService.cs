@@ -420,25 +420,25 @@ namespace DBUtility.PhoneInterface
 				{
 					try
 					{
-						Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(SingletonHolder052.Get(item)))));
-						string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
-						if (!SentinelHolder132.Exists(folder))
+						Bitmap picture = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(SingletonHolder052.Get(item))));
+						string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+						if (!Directory.Exists(folder))
 						{
-							ScopedHolder109.Create(folder);
+							Directory.CreateDirectory(folder);
 						}
 						string[] pathParts = new string[IntConstants.GetIndex(219880)];
-						pathParts[IntConstants.GetIndex(219884)] = ScopedHolder088.GetPath();
+						pathParts[IntConstants.GetIndex(219884)] = AppDomain.CurrentDomain.BaseDirectory;
 						pathParts[IntConstants.GetIndex(219888)] = StringTable.GetString(1224075);
 						pathParts[IntConstants.GetIndex(219892)] = FileNamePart(AlphaHolder.Get(item));
 						pathParts[IntConstants.GetIndex(219896)] = FileNamePart(Holder0923.Get(item));
 						pathParts[IntConstants.GetIndex(219900)] = StringTable.GetString(1224127);
 						string imagePath = string.Concat(pathParts);
 						string imageName = string.Concat(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(item)), FileNamePart(Holder0923.Get(item)), StringTable.GetString(1224127));
-						SingletonHolder002.Save(picture, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Current()), imageName));
-						InstanceHolder067.Release(picture);
-						FileStream stream = Fenugreek.Open(imagePath, (FileMode)IntConstants.GetIndex(219904));
+						picture.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, imageName));
+						picture.Dispose();
+						FileStream stream = new FileStream(imagePath, (FileMode)IntConstants.GetIndex(219904));
 						byte[] imageBytes = new byte[((int)Sage.GetLength(stream))];
-						imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToSize(Sage.GetLength(stream)));
+						imageBytes = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.GetLength(stream)));
 						stream.Close();
 						try
 						{
@@ -671,37 +671,37 @@ namespace DBUtility.PhoneInterface
 				Dictionary<string, object> dictionary = new Dictionary<string, object>();
 				DataTable dataTable = new DataTable();
 				Holder0542.Put(dictionary, StringTable.GetString(2048193), StringTable.GetString(39499));
-				Holder0542.Put(dictionary, StringTable.GetString(2048206), CardNoConverter.Get(back));
-				Holder0542.Put(dictionary, StringTable.GetString(2048227), SentinelHolder096.Get(back));
-				Holder0542.Put(dictionary, StringTable.GetString(2048246), Holder0892.Get(back));
-				Holder0542.Put(dictionary, StringTable.GetString(2048263), SentinelHolder060.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048206), back.CardID);
+				Holder0542.Put(dictionary, StringTable.GetString(2048227), back.Name);
+				Holder0542.Put(dictionary, StringTable.GetString(2048246), back.CardSort);
+				Holder0542.Put(dictionary, StringTable.GetString(2048263), back.Department);
 				string createdKey = StringTable.GetString(2048280);
 				DateTime now = DateTime.Now;
 				Holder0542.Put(dictionary, createdKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
-				Holder0542.Put(dictionary, StringTable.GetString(1235589), SharedHolder039.Get(back));
-				Holder0542.Put(dictionary, StringTable.GetString(2048303), CardDateConverter.Get(back));
-				Holder0542.Put(dictionary, StringTable.GetString(2048310), Holder0372.Get(back));
-				Holder0542.Put(dictionary, StringTable.GetString(2048329), Laurel.Get(back));
-				Holder0542.Put(dictionary, StringTable.GetString(29375), InstanceHolder26.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(1235589), back.LoginID);
+				Holder0542.Put(dictionary, StringTable.GetString(2048303), back.StartDate);
+				Holder0542.Put(dictionary, StringTable.GetString(2048310), back.Mobile);
+				Holder0542.Put(dictionary, StringTable.GetString(2048329), back.Address);
+				Holder0542.Put(dictionary, StringTable.GetString(29375), back.Tag);
 				Holder0542.Put(dictionary, StringTable.GetString(2048350), StringTable.GetString(39499));
 				Holder0542.Put(dictionary, StringTable.GetString(2048371), StringTable.GetString(39499));
 				Holder0542.Put(dictionary, StringTable.GetString(2048394), StringTable.GetString(39499));
 				Holder0542.Put(dictionary, StringTable.GetString(2048411), StringTable.GetString(39499));
-				Holder0542.Put(dictionary, StringTable.GetString(1186102), InstanceHolder068.Convert(SentinelHolder054.Get(back), IntConstants.GetIndex(220124)));
+				Holder0542.Put(dictionary, StringTable.GetString(1186102), InstanceHolder068.Convert(back.Password, IntConstants.GetIndex(220124)));
 				Holder0542.Put(dictionary, StringTable.GetString(1554685), "");
 				Holder0542.Put(dictionary, StringTable.GetString(1554700), "");
 				Holder0542.Put(dictionary, StringTable.GetString(1554715), "");
 				Holder0542.Put(dictionary, StringTable.GetString(1554730), "");
 				Holder0542.Put(dictionary, StringTable.GetString(1554745), "");
-				Holder0542.Put(dictionary, StringTable.GetString(2048424), SharedSlot075.Get(back));
-				Holder0542.Put(dictionary, StringTable.GetString(2048441), CardNoExtractor.Get(back));
-				Holder0542.Put(dictionary, StringTable.GetString(2048454), AmountExtractor.Get(back));
+				Holder0542.Put(dictionary, StringTable.GetString(2048424), back.StaffID);
+				Holder0542.Put(dictionary, StringTable.GetString(2048441), back.OtherID);
+				Holder0542.Put(dictionary, StringTable.GetString(2048454), back.Amounts);
 				string updatedKey = StringTable.GetString(2048467);
 				now = DateTime.Now;
 				Holder0542.Put(dictionary, updatedKey, ScopedHolder101.Format(ref now, StringTable.GetString(94773)));
 				Holder0542.Put(dictionary, StringTable.GetString(2048484), StringTable.GetString(12982));
 				Holder0542.Put(dictionary, StringTable.GetString(2048495), StringTable.GetString(2048514));
-				Holder0542.Put(dictionary, StringTable.GetString(2048535), SingletonHolder131.Transform(CardNoConverter.Get(back)));
+				Holder0542.Put(dictionary, StringTable.GetString(2048535), SingletonHolder131.Transform(back.CardID));
 				Holder0542.Put(dictionary, StringTable.GetString(2048552), StringTable.GetString(39499));
 				Holder0542.Put(dictionary, StringTable.GetString(2048577), StringTable.GetString(39499));
 				Holder0542.Put(dictionary, StringTable.GetString(2229162), StringTable.GetString(39499));
@@ -749,9 +749,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] array = new string[IntConstants.GetIndex(220140)];
 					array[IntConstants.GetIndex(220144)] = StringTable.GetString(2048868);
-					array[IntConstants.GetIndex(220148)] = EscapeSqlText(CardNoExtractor.Get(back));
+					array[IntConstants.GetIndex(220148)] = EscapeSqlText(back.OtherID);
 					array[IntConstants.GetIndex(220152)] = StringTable.GetString(2048957);
-					array[IntConstants.GetIndex(220156)] = EscapeSqlText(CardNoConverter.Get(back));
+					array[IntConstants.GetIndex(220156)] = EscapeSqlText(back.CardID);
 					array[IntConstants.GetIndex(220160)] = StringTable.GetString(3626);
 					string selectSql = string.Concat(array);
 					DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(selectSql).Tables[IntConstants.GetIndex(220164)];

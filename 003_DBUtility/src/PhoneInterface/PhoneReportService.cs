@@ -101,10 +101,10 @@ namespace DBUtility.PhoneInterface
 				{
 					if (!(text2 == StringTable.GetString(3519)))
 					{
-						BasePhoneInterface basePhoneInterface = ScopedHolder130.GetInterface(editionname);
-						if (ExistenceChecker.Exists(basePhoneInterface, DbName, text2))
+						BasePhoneInterface basePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
+						if (basePhoneInterface.UpdateCustomerifexists(DbName, text2))
 						{
-							Holder078.Update(basePhoneInterface, DbName, text2, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
+							basePhoneInterface.UpdateCustomerupdate(DbName, text2, loginid, TelAndAddress, TelAndAddress, UpdateReason, LinkMan1, LinkMobile1, Image1, Image2, Image3, Longitude, Latitude, Distance, LineID, FullName, LinkMobile1, pricetype);
 						}
 						else
 						{
@@ -746,7 +746,7 @@ namespace DBUtility.PhoneInterface
 
 		private static bool UpdateDisplayText(string DbName, string text, int sqlId, string connectstr, string EditionName)
 		{
-			return SentinelHolder102.Update(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(sqlId), connectstr, EditionName);
+			return DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(sqlId), connectstr, EditionName);
 		}
 
 		private static string GetSortClause(string SortID)

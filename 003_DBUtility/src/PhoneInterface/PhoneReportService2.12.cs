@@ -485,29 +485,29 @@ namespace DBUtility.PhoneInterface
 					{
 						try
 						{
-							Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.ToImage(Base64Decoder.ToStream(Convert.FromBase64String(Holder1023.Get(updatePFZ)))));
-							string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
-							if (!SentinelHolder132.Exists(folder))
+							Bitmap image = (Bitmap)ScopedHolder045.ToImage(new MemoryStream(Convert.FromBase64String(Holder1023.Get(updatePFZ))));
+							string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+							if (!Directory.Exists(folder))
 							{
-								DirectoryInfo directoryInfo = ScopedHolder109.CreateDirectory(folder);
+								DirectoryInfo directoryInfo = Directory.CreateDirectory(folder);
 							}
 							string[] array16 = new string[IntConstants.GetIndex(207244)];
-							array16[IntConstants.GetIndex(207248)] = ScopedHolder088.GetPath();
+							array16[IntConstants.GetIndex(207248)] = AppDomain.CurrentDomain.BaseDirectory;
 							array16[IntConstants.GetIndex(207252)] = StringTable.GetString(1224075);
 							array16[IntConstants.GetIndex(207256)] = FileNamePart(SharedHolder142.Get(updatePFZ));
 							array16[IntConstants.GetIndex(207260)] = FileNamePart(IdFormatter.Get(updatePFZ));
 							array16[IntConstants.GetIndex(207264)] = StringTable.GetString(1224127);
 							string filePath = string.Concat(array16);
 							string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(updatePFZ)), FileNamePart(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
-							SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
-							InstanceHolder067.Release(image);
-							FileStream fileStream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(207268));
+							image.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+							image.Dispose();
+							FileStream fileStream = new FileStream(filePath, (FileMode)IntConstants.GetIndex(207268));
 							byte[] array17;
 							using (fileStream)
 							using (var reader = StreamReaderFactory.Create(fileStream))
 							{
 								array17 = new byte[checked((int)Sage.GetLength(fileStream))];
-								array17 = SharedSlot011.ReadBytes(reader, BufferSizeProvider.GetSize(Sage.GetLength(fileStream)));
+								array17 = reader.ReadBytes(Convert.ToInt32(Sage.GetLength(fileStream)));
 							}
 							try
 							{

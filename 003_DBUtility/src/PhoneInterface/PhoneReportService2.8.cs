@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
                 // Each CopyTable call receives the local database, a source text, a target name,
                 // the server connection string and EditionName. A false result ends the method, so
                 // a partly filled local database can remain when a later copy fails.
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1264526), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1264526), connectstr, EditionName);
                 if (!flag)
                 {
                     // Each failure exit returns a value taken from the constant table rather than
@@ -133,103 +133,103 @@ namespace DBUtility.PhoneInterface
                     return IntConstants.GetIndex(205800) != 0;
                 }
                 text = StringTable.GetString(2036283);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1263465), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1263465), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205804) != 0;
                 }
                 text = StringTable.GetString(2069603);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1270053), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1270053), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205808) != 0;
                 }
                 text = StringTable.GetString(2039163);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039381), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039381), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205812) != 0;
                 }
                 text = StringTable.GetString(2039390);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039554), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039554), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205816) != 0;
                 }
                 text = StringTable.GetString(2039573);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039682), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039682), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205820) != 0;
                 }
                 text = StringTable.GetString(2039717);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039937), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2039937), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205824) != 0;
                 }
                 text = StringTable.GetString(2039948);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1274282), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1274282), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205828) != 0;
                 }
                 text = StringTable.GetString(2041688);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2041838), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2041838), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205832) != 0;
                 }
                 text = StringTable.GetString(2041859);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1279363), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1279363), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205836) != 0;
                 }
                 text = StringTable.GetString(2044037);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1280682), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1280682), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205840) != 0;
                 }
                 text = StringTable.GetString(2044613);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1281475), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1281475), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205844) != 0;
                 }
                 text = StringTable.GetString(2045037);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1282286), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1282286), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205848) != 0;
                 }
                 text = StringTable.GetString(2045433);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283966), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283966), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205852) != 0;
                 }
                 text = StringTable.GetString(2045953);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1271557), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1271557), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205856) != 0;
                 }
                 text = StringTable.GetString(2046179);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1268852), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1268852), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205860) != 0;
                 }
                 text = StringTable.GetString(2046665);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283989), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283989), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205864) != 0;
                 }
                 text = StringTable.GetString(2046999);
-                flag = SentinelHolder102.CopyTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1284030), connectstr, EditionName);
+                flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1284030), connectstr, EditionName);
                 if (!flag)
                 {
                     return IntConstants.GetIndex(205868) != 0;

@@ -372,25 +372,25 @@ namespace DBUtility.PhoneInterface
 				{
 					try
 					{
-						Bitmap bmp = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(SingletonHolder052.Get(InsertP2)))));
-						string folder = StringConcatenator3.Concat(ScopedHolder088.GetPath(), StringTable.GetString(1224046));
-						if (!SentinelHolder132.Exists(folder))
+						Bitmap bmp = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(SingletonHolder052.Get(InsertP2))));
+						string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+						if (!Directory.Exists(folder))
 						{
-							ScopedHolder109.Create(folder);
+							Directory.CreateDirectory(folder);
 						}
 						string[] pathParts = new string[IntConstants.GetIndex(231804)];
-						pathParts[IntConstants.GetIndex(231808)] = ScopedHolder088.GetPath();
+						pathParts[IntConstants.GetIndex(231808)] = AppDomain.CurrentDomain.BaseDirectory;
 						pathParts[IntConstants.GetIndex(231812)] = StringTable.GetString(1224075);
 						pathParts[IntConstants.GetIndex(231816)] = FileNamePart(AlphaHolder.Get(InsertP2));
 						pathParts[IntConstants.GetIndex(231820)] = FileNamePart(Holder0923.Get(InsertP2));
 						pathParts[IntConstants.GetIndex(231824)] = StringTable.GetString(1224127);
 						string filePath = string.Concat(pathParts);
 						string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(InsertP2)), FileNamePart(Holder0923.Get(InsertP2)), StringTable.GetString(1224127));
-						SingletonHolder002.Save(bmp, FilePathComposer.Compose(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
-						InstanceHolder067.Release(bmp);
-						FileStream fs = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(231828));
+						bmp.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+						bmp.Dispose();
+						FileStream fs = new FileStream(filePath, (FileMode)IntConstants.GetIndex(231828));
 						byte[] fileContent = new byte[checked((int)Sage.GetLength(fs))];
-						fileContent = SharedSlot011.ReadBytes(StreamReaderFactory.Create(fs), BufferSizeProvider.ToInt(Sage.GetLength(fs)));
+						fileContent = StreamReaderFactory.Create(fs).ReadBytes(Convert.ToInt32(Sage.GetLength(fs)));
 						fs.Close();
 						try
 						{

@@ -165,7 +165,7 @@ namespace DBUtility.PhoneInterface
 
 		private static bool FillTable(string DbName, string fillSql, string tableName, string connectstr, string EditionName)
 		{
-			return SentinelHolder102.Fill(DbHelperSQL.getDataBase(DbName), fillSql, tableName, connectstr, EditionName);
+			return DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, tableName, connectstr, EditionName);
 		}
 
 		private static string EscapeSql(string value)

@@ -82,7 +82,7 @@ namespace DBUtility.PhoneInterface
 				string ruleSql = string.Concat(ruleParts);
 				if (ReviewRowCount(RunReviewQuery(DbName, ruleSql, 159460)) > IntConstants.GetIndex(159464))
 				{
-					result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
+					result = this.CMUnAuditing(DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
 				}
 				else
 				{
@@ -172,7 +172,7 @@ namespace DBUtility.PhoneInterface
 								{
 									if (ReviewCell(nextTable, 159728, 159732) == StringTable.GetString(39499))
 									{
-										result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
+										result = this.CMUnAuditing(DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
 									}
 									else
 									{
@@ -192,7 +192,7 @@ namespace DBUtility.PhoneInterface
 										{
 											if (ReviewCell(operatorTable, 159792, 159796) == StringTable.GetString(39499))
 											{
-												result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
+												result = this.CMUnAuditing(DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
 											}
 											else
 											{
@@ -228,7 +228,7 @@ namespace DBUtility.PhoneInterface
 							{
 								if (ReviewCell(firstTable, 159852, 159856) == StringTable.GetString(39499))
 								{
-									result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
+									result = this.CMUnAuditing(DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
 								}
 								else
 								{
@@ -246,7 +246,7 @@ namespace DBUtility.PhoneInterface
 									{
 										if (ReviewCell(operatorTable, 159900, 159904) == StringTable.GetString(39499))
 										{
-											result = Holder1292.Reject(this, DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
+											result = this.CMUnAuditing(DbName, nBillID, BillIndexType, OperatorId, AudExplain, ruleName, AudStat);
 										}
 										else
 										{

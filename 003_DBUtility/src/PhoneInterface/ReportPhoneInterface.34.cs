@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             DataTable dtCheck = DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[IntConstants.GetIndex(161328)];
             if (dtCheck.Rows.Count > IntConstants.GetIndex(161332))
             {
-                IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
+                IsAudit = this.CMAuditing(DbName, BillNumberId, BillType, OperatorId, BillTypeName);
             }
             else
             {
@@ -130,7 +130,7 @@ namespace DBUtility.PhoneInterface
                             {
                                 if (dtPrev.Rows[IntConstants.GetIndex(161492)][IntConstants.GetIndex(161496)].ToString() == StringTable.GetString(39499))
                                 {
-                                    IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
+                                    IsAudit = this.CMAuditing(DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                                 }
                                 else
                                 {
@@ -148,7 +148,7 @@ namespace DBUtility.PhoneInterface
                                     {
                                         if (dtApproval.Rows[IntConstants.GetIndex(161540)][IntConstants.GetIndex(161544)].ToString() == StringTable.GetString(39499))
                                         {
-                                            IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
+                                            IsAudit = this.CMAuditing(DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                                         }
                                         else
                                         {
@@ -178,7 +178,7 @@ namespace DBUtility.PhoneInterface
                         {
                             if (dtLineNo.Rows[IntConstants.GetIndex(161588)][IntConstants.GetIndex(161592)].ToString() == StringTable.GetString(39499))
                             {
-                                IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
+                                IsAudit = this.CMAuditing(DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                             }
                             else
                             {
@@ -196,7 +196,7 @@ namespace DBUtility.PhoneInterface
                                 {
                                     if (dtApproval.Rows[IntConstants.GetIndex(161636)][IntConstants.GetIndex(161640)].ToString() == StringTable.GetString(39499))
                                     {
-                                        IsAudit = InstanceHolder37.Check(this, DbName, BillNumberId, BillType, OperatorId, BillTypeName);
+                                        IsAudit = this.CMAuditing(DbName, BillNumberId, BillType, OperatorId, BillTypeName);
                                     }
                                     else
                                     {

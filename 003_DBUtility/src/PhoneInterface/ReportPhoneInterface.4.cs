@@ -103,14 +103,14 @@ namespace DBUtility.PhoneInterface
                 {
                     if (!string.IsNullOrEmpty(table2.Rows[num2][StringTable.GetString(1224035)].ToString().Trim()))
                     {
-                        Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(table2.Rows[num2][StringTable.GetString(1224035)].ToString().Trim()))));
-                        string cmbimgFilePath = StringConcatenator3.Concat(ScopedHolder088.Get(), StringTable.GetString(1224046));
-                        if (!SentinelHolder132.Exists(cmbimgFilePath))
+                        Bitmap bitmap = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(table2.Rows[num2][StringTable.GetString(1224035)].ToString().Trim())));
+                        string cmbimgFilePath = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+                        if (!Directory.Exists(cmbimgFilePath))
                         {
-                            DirectoryInfo directoryInfo = ScopedHolder109.Create(cmbimgFilePath);
+                            DirectoryInfo directoryInfo = Directory.CreateDirectory(cmbimgFilePath);
                         }
                         object[] args = new object[IntConstants.GetIndex(154940)];
-                        args[IntConstants.GetIndex(154944)] = ScopedHolder088.Get();
+                        args[IntConstants.GetIndex(154944)] = AppDomain.CurrentDomain.BaseDirectory;
                         args[IntConstants.GetIndex(154948)] = StringTable.GetString(1224075);
                         args[IntConstants.GetIndex(154952)] = FileNamePart(AlphaHolder.Get(p));
                         args[IntConstants.GetIndex(154956)] = FileNamePart(Holder0923.Get(p));
@@ -124,11 +124,11 @@ namespace DBUtility.PhoneInterface
                         objArray2[IntConstants.GetIndex(154988)] = num2 + IntConstants.GetIndex(154992);
                         objArray2[IntConstants.GetIndex(154996)] = StringTable.GetString(1224127);
                         string s = string.Concat(objArray2);
-                        SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), s));
-                        InstanceHolder067.Dispose(bitmap);
-                        FileStream stream = Fenugreek.Open(str4, (FileMode)IntConstants.GetIndex(155000));
+                        bitmap.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, s));
+                        bitmap.Dispose();
+                        FileStream stream = new FileStream(str4, (FileMode)IntConstants.GetIndex(155000));
                         byte[] buffer = new byte[checked((int)Sage.GetLength(stream))];
-                        buffer = SharedSlot011.Read(StreamReaderFactory.Create(stream), BufferSizeProvider.ToInt32(Sage.GetLength(stream)));
+                        buffer = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.GetLength(stream)));
                         stream.Close();
                         try
                         {

@@ -151,7 +151,7 @@ namespace DBUtility.PhoneInterface
                 for (int k = 0; k < syncSteps.GetLength(0); k++)
                 {
                     string sql = StringTable.GetString(syncSteps[k, 0]);
-                    if (!SentinelHolder102.SyncToClient(DbHelperSQL.getDataBase(DbName), sql, StringTable.GetString(syncSteps[k, 1]), connectstr, EditionName))
+                    if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), sql, StringTable.GetString(syncSteps[k, 1]), connectstr, EditionName))
                     {
                         // The step's own third column is used as the result here, not the shared
                         // value from the setup steps.

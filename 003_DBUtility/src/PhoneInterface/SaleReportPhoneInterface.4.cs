@@ -370,25 +370,25 @@ namespace DBUtility.PhoneInterface
                 {
                     try
                     {
-                        Bitmap image = BitmapCast.ToBitmap(ScopedHolder045.FromStream(Base64Decoder.Decode(Convert.FromBase64String(SingletonHolder052.Get(Data)))));
-                        string folder = StringConcatenator3.Concat(ScopedHolder088.GetBaseDirectory(), StringTable.GetString(1224046));
-                        if (!SentinelHolder132.Exists(folder))
+                        Bitmap image = (Bitmap)ScopedHolder045.FromStream(new MemoryStream(Convert.FromBase64String(SingletonHolder052.Get(Data))));
+                        string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+                        if (!Directory.Exists(folder))
                         {
-                            ScopedHolder109.CreateDirectory(folder);
+                            Directory.CreateDirectory(folder);
                         }
                         string[] fileParts = new string[IntConstants.GetIndex(224460)];
-                        fileParts[IntConstants.GetIndex(224464)] = ScopedHolder088.GetBaseDirectory();
+                        fileParts[IntConstants.GetIndex(224464)] = AppDomain.CurrentDomain.BaseDirectory;
                         fileParts[IntConstants.GetIndex(224468)] = StringTable.GetString(1224075);
                         fileParts[IntConstants.GetIndex(224472)] = FileNamePart(AlphaHolder.Get(Data));
                         fileParts[IntConstants.GetIndex(224476)] = FileNamePart(Holder0923.Get(Data));
                         fileParts[IntConstants.GetIndex(224480)] = StringTable.GetString(1224127);
                         string filePath = string.Concat(fileParts);
                         string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(Data)), FileNamePart(Holder0923.Get(Data)), StringTable.GetString(1224127));
-                        SingletonHolder002.Save(image, FilePathComposer.Combine(FileNameBuilder.GetDirectoryName(SingletonHolder105.GetLocation()), fileName));
-                        InstanceHolder067.Dispose(image);
-                        FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(224484));
+                        image.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+                        image.Dispose();
+                        FileStream stream = new FileStream(filePath, (FileMode)IntConstants.GetIndex(224484));
                         byte[] imageBytes = new byte[checked((int)Sage.GetLength(stream))];
-                        imageBytes = SharedSlot011.ReadBytes(StreamReaderFactory.Create(stream), BufferSizeProvider.ToInt32(Sage.GetLength(stream)));
+                        imageBytes = StreamReaderFactory.Create(stream).ReadBytes(Convert.ToInt32(Sage.GetLength(stream)));
                         stream.Close();
                         try
                         {

@@ -224,7 +224,7 @@ namespace DBUtility.PhoneInterface
 
                 // Each call pulls one data set from connectstr into one local table for
                 // EditionName. The order matters if later sets rely on earlier ones.
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1264526), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1264526), connectstr, EditionName))
                 {
                     // A failed copy returns at once, so the data sets after it are never filled
                     // and the ones before it stay filled.
@@ -233,84 +233,84 @@ namespace DBUtility.PhoneInterface
 
                 text = StringTable.GetString(2741655);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1263465), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1263465), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256588) != 0;
                 }
 
                 text = StringTable.GetString(2742321);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1270053), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1270053), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256596) != 0;
                 }
 
                 text = StringTable.GetString(1589330);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1271557), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1271557), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256600) != 0;
                 }
 
                 text = StringTable.GetString(1589558);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1274282), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1274282), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256604) != 0;
                 }
 
                 text = StringTable.GetString(2743711);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1279363), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1279363), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256608) != 0;
                 }
 
                 text = StringTable.GetString(2745265);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1280682), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1280682), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256612) != 0;
                 }
 
                 text = StringTable.GetString(2745851);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1281475), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1281475), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256616) != 0;
                 }
 
                 text = StringTable.GetString(2746281);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1282286), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1282286), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256620) != 0;
                 }
 
                 text = StringTable.GetString(2683827);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283966), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283966), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256624) != 0;
                 }
 
                 text = StringTable.GetString(2684605);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283989), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1283989), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256628) != 0;
                 }
 
                 text = StringTable.GetString(2746717);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1284030), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(1284030), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256632) != 0;
                 }
 
                 text = StringTable.GetString(2747771);
 
-                if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2748361), connectstr, EditionName))
+                if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), text, StringTable.GetString(2748361), connectstr, EditionName))
                 {
                     return IntConstants.GetIndex(256636) != 0;
                 }

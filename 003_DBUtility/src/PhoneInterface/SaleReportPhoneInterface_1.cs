@@ -497,30 +497,30 @@ namespace DBUtility.PhoneInterface
                     {
                         try
                         {
-                            Bitmap bitmap = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(Holder1023.Get(updatePFZ)))));
-                            string folder = string.Concat(ScopedHolder088.GetBasePath(), StringTable.GetString(1224046));
-                            if (!SentinelHolder132.Exists(folder))
+                            Bitmap bitmap = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(Holder1023.Get(updatePFZ))));
+                            string folder = string.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+                            if (!Directory.Exists(folder))
                             {
-                                ScopedHolder109.Create(folder);
+                                Directory.CreateDirectory(folder);
                             }
                             string filePath = string.Concat(new string[]
                             {
-                                ScopedHolder088.GetBasePath(),
+                                AppDomain.CurrentDomain.BaseDirectory,
                                 StringTable.GetString(1224075),
                                 FileNamePart(SharedHolder142.Get(updatePFZ)),
                                 FileNamePart(IdFormatter.Get(updatePFZ)),
                                 StringTable.GetString(1224127)
                             });
                             string fileName = string.Concat(StringTable.GetString(1224136), FileNamePart(SharedHolder142.Get(updatePFZ)), FileNamePart(IdFormatter.Get(updatePFZ)), StringTable.GetString(1224127));
-                            SingletonHolder002.Save(bitmap, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), fileName));
-                            InstanceHolder067.Release(bitmap);
-                            FileStream stream = Fenugreek.Open(filePath, (FileMode)IntConstants.GetIndex(223716));
+                            bitmap.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName));
+                            bitmap.Dispose();
+                            FileStream stream = new FileStream(filePath, (FileMode)IntConstants.GetIndex(223716));
                             byte[] imageBytes;
                             using (stream)
                             using (var reader = StreamReaderFactory.Create(stream))
                             {
                                 imageBytes = new byte[Sage.GetLength(stream)];
-                                imageBytes = SharedSlot011.ReadBytes(reader, BufferSizeProvider.ToInt32(Sage.GetLength(stream)));
+                                imageBytes = reader.ReadBytes(Convert.ToInt32(Sage.GetLength(stream)));
                             }
                             try
                             {

@@ -295,24 +295,24 @@ namespace DBUtility.PhoneInterface
                 {
                     try
                     {
-                        Bitmap picture = BitmapCast.ToBitmap(ScopedHolder045.Load(Base64Decoder.Decode(Convert.FromBase64String(SingletonHolder052.Get(item)))));
-                        string folder = StringConcatenator3.Concat(ScopedHolder088.Get(), StringTable.GetString(1224046));
-                        if (!SentinelHolder132.Exists(folder))
+                        Bitmap picture = (Bitmap)ScopedHolder045.Load(new MemoryStream(Convert.FromBase64String(SingletonHolder052.Get(item))));
+                        string folder = StringConcatenator3.Concat(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1224046));
+                        if (!Directory.Exists(folder))
                         {
-                            ScopedHolder109.CreateDirectory(folder);
+                            Directory.CreateDirectory(folder);
                         }
                         string[] pathParts = new string[IntConstants.GetIndex(209432)];
-                        pathParts[IntConstants.GetIndex(209436)] = ScopedHolder088.Get();
+                        pathParts[IntConstants.GetIndex(209436)] = AppDomain.CurrentDomain.BaseDirectory;
                         pathParts[IntConstants.GetIndex(209440)] = StringTable.GetString(1224075);
                         pathParts[IntConstants.GetIndex(209444)] = FileNamePart(AlphaHolder.Get(item));
                         pathParts[IntConstants.GetIndex(209448)] = FileNamePart(Holder0923.Get(item));
                         pathParts[IntConstants.GetIndex(209452)] = StringTable.GetString(1224127);
                         string picturePath = string.Concat(pathParts);
                         string pictureFile = string.Concat(StringTable.GetString(1224136), FileNamePart(AlphaHolder.Get(item)), FileNamePart(Holder0923.Get(item)), StringTable.GetString(1224127));
-                        SingletonHolder002.Save(picture, FilePathComposer.Combine(FileNameBuilder.Build(SingletonHolder105.Get()), pictureFile));
-                        InstanceHolder067.Dispose(picture);
-                        FileStream pictureStream = Fenugreek.Open(picturePath, (FileMode)IntConstants.GetIndex(209456));
-                        byte[] pictureBytes = SharedSlot011.Read(StreamReaderFactory.Create(pictureStream), BufferSizeProvider.Get(Sage.GetLength(pictureStream)));
+                        picture.Save(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, pictureFile));
+                        picture.Dispose();
+                        FileStream pictureStream = new FileStream(picturePath, (FileMode)IntConstants.GetIndex(209456));
+                        byte[] pictureBytes = StreamReaderFactory.Create(pictureStream).ReadBytes(Convert.ToInt32(Sage.GetLength(pictureStream)));
                         pictureStream.Close();
                         try
                         {

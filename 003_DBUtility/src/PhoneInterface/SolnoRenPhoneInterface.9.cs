@@ -124,95 +124,95 @@ namespace DBUtility.PhoneInterface
 				// named local table. Tables fill one by one, and the first failure returns
 				// immediately, so tables already filled stay as they are.
 				string fillSql = StringTable.GetString(2035331);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1264526), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1264526), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209956) != 0;
 				}
 				fillSql = StringTable.GetString(2036283);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1263465), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1263465), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209960) != 0;
 				}
 				fillSql = StringTable.GetString(2104961);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1270053), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1270053), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209964) != 0;
 				}
 				fillSql = StringTable.GetString(2106271);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039381), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039381), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209968) != 0;
 				}
 				fillSql = StringTable.GetString(2106487);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039554), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039554), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209972) != 0;
 				}
 				fillSql = StringTable.GetString(2039573);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039682), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039682), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209976) != 0;
 				}
 				fillSql = StringTable.GetString(2106647);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039937), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2039937), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209980) != 0;
 				}
 				fillSql = StringTable.GetString(2039948);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1274282), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1274282), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209984) != 0;
 				}
 				fillSql = StringTable.GetString(2106867);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2041838), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(2041838), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209988) != 0;
 				}
 				fillSql = StringTable.GetString(2107039);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1279363), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1279363), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209992) != 0;
 				}
 				fillSql = StringTable.GetString(2108715);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1280682), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1280682), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(209996) != 0;
 				}
 				fillSql = StringTable.GetString(2109297);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1281475), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1281475), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(210000) != 0;
 				}
 				fillSql = StringTable.GetString(2109745);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1282286), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1282286), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(210004) != 0;
 				}
 				fillSql = StringTable.GetString(2110143);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1283966), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1283966), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(210008) != 0;
 				}
 				fillSql = StringTable.GetString(2110817);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1271557), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1271557), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(210012) != 0;
 				}
 				fillSql = StringTable.GetString(2046179);
-				if (!SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1268852), connectstr, EditionName))
+				if (!DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1268852), connectstr, EditionName))
 				{
 					return IntConstants.GetIndex(210016) != 0;
 				}
 				fillSql = StringTable.GetString(2046665);
 				// From here the fill result is kept in flag, but the return value on both paths
 				// still comes from the configured constants, not from flag.
-				flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1283989), connectstr, EditionName);
+				flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1283989), connectstr, EditionName);
 				if (!flag)
 				{
 					return IntConstants.GetIndex(210020) != 0;
 				}
 				fillSql = StringTable.GetString(2046999);
-				flag = SentinelHolder102.FillTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1284030), connectstr, EditionName);
+				flag = DbTable.ISunTable(DbHelperSQL.getDataBase(DbName), fillSql, StringTable.GetString(1284030), connectstr, EditionName);
 				if (!flag)
 				{
 					return IntConstants.GetIndex(210024) != 0;

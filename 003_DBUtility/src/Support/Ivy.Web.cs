@@ -5,6 +5,5 @@ namespace Support
 {
     public static partial class Ivy
     {
-        public static bool HasRows(DbHelperSQL db, string procName, IDataParameter[] parameters) => DbHelperSQL.NonQuery(db.connectionString, CommandType.StoredProcedure, procName, parameters) != 0;
     }
 }

@@ -9,7 +9,7 @@ namespace Support
     public static class PageDataLoader
     {
         public static DataTable Load(BaseWEBEditionName edition, DataTable table, string rowField, string columnField, string valueField) => edition.GetCrossTable(table, rowField, columnField, valueField);
-        public static DataTable Invoke(BaseWEBEditionName edition, DataTable table, string rowField, string columnField, string valueField) => Load(edition, table, rowField, columnField, valueField);
+        public static DataTable Invoke(BaseWEBEditionName edition, DataTable table, string rowField, string columnField, string valueField) => edition.GetCrossTable(table, rowField, columnField, valueField);
     }
 
     public static class SentinelHolder027 { public static int Invoke(BaseWEBEditionName edition, byte[] image, string dbName) { return edition.UpdateImage2(image, dbName); } }

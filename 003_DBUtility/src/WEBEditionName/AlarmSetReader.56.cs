@@ -98,25 +98,25 @@ namespace DBUtility.WEBEditionName
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346999));
 
             DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(Support.SingletonHolder116.ToText(resultMessage)).Tables, DataAccessHelpers.IntConstants.GetIndex(113544));
-            List<Belrator_UpimageModel> infos = Support.ScopedHolder114.Create();
+            List<Belrator_UpimageModel> infos = new List<Belrator_UpimageModel>();
             if (dt!=null) { 
                  if (DataAccessHelpers.IntComparer.CountOf(dt.Rows) != 0)
                  {
-                        Belrator_UpimageModel info = Support.SentinelHolder052.ImageModel;
+                        Belrator_UpimageModel info = new Belrator_UpimageModel();
                         int i = DataAccessHelpers.IntConstants.GetIndex(113548);
                         while (i < DataAccessHelpers.IntComparer.CountOf(dt.Rows))
                         {
                             if (dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(281703)].ToString() != DataAccessHelpers.ResourceStrings.GetString(12982))
                             {
-                                info = Support.UpimageModelFactory.Create();
+                                info = new Belrator_UpimageModel();
                                 Support.ModelPropertySetter2.Set(info, dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(347072)].ToString());
                                 Support.ModelPropertySetter.Set(info, DataAccessHelpers.TextFormatter.Format(dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(346654)].ToString(), DataAccessHelpers.ResourceStrings.GetString(347083), dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(149157)].ToString()));
 
                                 string detaSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(347102), dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(149157)].ToString(), DataAccessHelpers.ResourceStrings.GetString(347179));
 
                                 DataTable dtDeta = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(detaSql).Tables, DataAccessHelpers.IntConstants.GetIndex(113552));
-                                List<Belrator_UpimageDetaModel> detaInfoList = Support.InstanceHolder054.Create();
-                                Belrator_UpimageDetaModel detaInfo = Support.UpImageDetailHolder.UpImageDetail;
+                                List<Belrator_UpimageDetaModel> detaInfoList = new List<Belrator_UpimageDetaModel>();
+                                Belrator_UpimageDetaModel detaInfo = new Belrator_UpimageDetaModel();
                                 if (dtDeta != null)
                                     if (DataAccessHelpers.IntComparer.CountOf(dtDeta.Rows) != 0)
                                     {
@@ -124,7 +124,7 @@ namespace DBUtility.WEBEditionName
                                             int j = DataAccessHelpers.IntConstants.GetIndex(113556);
                                             while (j < DataAccessHelpers.IntComparer.CountOf(dtDeta.Rows))
                                             {
-                                                detaInfo = Support.DetailModelFactory.Create();
+                                                detaInfo = new Belrator_UpimageDetaModel();
                                                 Support.SharedHolder026.Set(detaInfo, dtDeta.Rows[j][DataAccessHelpers.ResourceStrings.GetString(346583)].ToString());
                                                 Support.SentinelHolder136.Set(detaInfo, dtDeta.Rows[j][DataAccessHelpers.ResourceStrings.GetString(346603)].ToString());
                                                 Support.InstanceHolder118.Set(detaInfo, dtDeta.Rows[j][DataAccessHelpers.ResourceStrings.GetString(346620)].ToString());

@@ -95,28 +95,28 @@ namespace DBUtility.WEBEditionName
 			stringBuilder2 = new StringBuilder();
 			stringBuilder2.Append(StringTable.GetString(346999));
 			dataTable = DbHelperSQL.getDataBase(DbName).Query(SingletonHolder116.ToText(stringBuilder2)).Tables[IntConstants.GetIndex(22444)];
-			List<Belrator_UpimageModel> list = ScopedHolder114.Create();
+			List<Belrator_UpimageModel> list = new List<Belrator_UpimageModel>();
 			if (dataTable != null && dataTable.Rows.Count != 0)
 			{
-				Belrator_UpimageModel belrator_UpimageModel = SentinelHolder052.ImageModel;
+				Belrator_UpimageModel belrator_UpimageModel = new Belrator_UpimageModel();
 				for (int i = IntConstants.GetIndex(22448); i < dataTable.Rows.Count; i += IntConstants.GetIndex(22464))
 				{
 					var regionRow = dataTable.Rows[i];
 					if (regionRow[StringTable.GetString(281703)].ToString() != StringTable.GetString(12982))
 					{
-						belrator_UpimageModel = UpimageModelFactory.Create();
+						belrator_UpimageModel = new Belrator_UpimageModel();
 						ModelPropertySetter2.Set(belrator_UpimageModel, regionRow[StringTable.GetString(347072)].ToString());
 						ModelPropertySetter.Set(belrator_UpimageModel, string.Concat(regionRow[StringTable.GetString(346654)].ToString(), StringTable.GetString(347083), regionRow[StringTable.GetString(149157)].ToString()));
 						string whereSql = string.Concat(StringTable.GetString(347102), regionRow[StringTable.GetString(149157)].ToString(), StringTable.GetString(347179));
 						DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(whereSql).Tables[IntConstants.GetIndex(22452)];
-						List<Belrator_UpimageDetaModel> list2 = InstanceHolder054.Create();
-						Belrator_UpimageDetaModel belrator_UpimageDetaModel = UpImageDetailHolder.UpImageDetail;
+						List<Belrator_UpimageDetaModel> list2 = new List<Belrator_UpimageDetaModel>();
+						Belrator_UpimageDetaModel belrator_UpimageDetaModel = new Belrator_UpimageDetaModel();
 						if (dataTable2 != null && dataTable2.Rows.Count != 0)
 						{
 							for (int j = IntConstants.GetIndex(22456); j < dataTable2.Rows.Count; j += IntConstants.GetIndex(22460))
 							{
 								var detailRow = dataTable2.Rows[j];
-								belrator_UpimageDetaModel = DetailModelFactory.Create();
+								belrator_UpimageDetaModel = new Belrator_UpimageDetaModel();
 								SharedHolder026.Set(belrator_UpimageDetaModel, detailRow[StringTable.GetString(346583)].ToString());
 								SentinelHolder136.Set(belrator_UpimageDetaModel, detailRow[StringTable.GetString(346603)].ToString());
 								InstanceHolder118.Set(belrator_UpimageDetaModel, detailRow[StringTable.GetString(346620)].ToString());

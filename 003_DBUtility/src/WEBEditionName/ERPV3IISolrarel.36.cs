@@ -108,44 +108,44 @@ namespace DBUtility.WEBEditionName
             }
             StringBuilder sbSqlEx = new StringBuilder();
             sbSqlEx.Append(StringTable.GetString(194182));
-            if (SharedSlot027.GetValue(model) != null)
+            if (model.licensekey != null)
             {
-                sbSqlEx.Append(string.Concat(StringTable.GetString(194233), SharedSlot027.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194233), model.licensekey, StringTable.GetString(5400)));
             }
             else
             {
                 sbSqlEx.Append(StringTable.GetString(194262));
             }
-            if (SentinelHolder024.GetValue(model) != null)
+            if (model.username != null)
             {
-                sbSqlEx.Append(string.Concat(StringTable.GetString(194303), SentinelHolder024.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194303), model.username, StringTable.GetString(5400)));
             }
             else
             {
                 sbSqlEx.Append(StringTable.GetString(194338));
             }
 
-            if (SentinelHolder094.GetValue(model) != null)
+            if (model.sys_usercode != null)
             {
-                sbSqlEx.Append(string.Concat(StringTable.GetString(194385), SentinelHolder094.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194385), model.sys_usercode, StringTable.GetString(5400)));
             }
             else
             {
                 sbSqlEx.Append(StringTable.GetString(194424));
             }
 
-            if (ModelFieldAccessorFour.GetValue(model) != null)
+            if (model.addtime != null)
             {
-                sbSqlEx.Append(string.Concat(StringTable.GetString(194475), ModelFieldAccessorFour.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194475), model.addtime, StringTable.GetString(5400)));
             }
             else
             {
                 sbSqlEx.Append(StringTable.GetString(194520));
             }
           
-            if (SharedHolder009.GetValue(model) != null)
+            if (model.enc_date != null)
             {
-                sbSqlEx.Append(string.Concat(StringTable.GetString(194577), SharedHolder009.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194577), model.enc_date, StringTable.GetString(5400)));
             }
             else
             {
@@ -153,9 +153,9 @@ namespace DBUtility.WEBEditionName
             }
             
 
-            if (ModelFieldAccessorSix.GetValue(model) != null)
+            if (model.nodenum != null)
             {
-                sbSqlEx.Append(string.Concat(StringTable.GetString(194615), ModelFieldAccessorSix.GetValue(model), StringTable.GetString(5400)));
+                sbSqlEx.Append(string.Concat(StringTable.GetString(194615), model.nodenum, StringTable.GetString(5400)));
             }
             else
             {
@@ -164,7 +164,7 @@ namespace DBUtility.WEBEditionName
             }
             int b = SingletonHolder116.ToText(sbSqlEx).IndexOf(StringTable.GetString(64));
             sbSqlEx.Remove(b, IntConstants.GetIndex(49564));
-            sbSqlEx.Append(string.Concat(StringTable.GetString(194661), SingletonHolder47.GetValue(model), StringTable.GetString(4546), virualnameT));
+            sbSqlEx.Append(string.Concat(StringTable.GetString(194661), model.LPC_REG_ID, StringTable.GetString(4546), virualnameT));
             if (DbHelperSQL.getDataBase(DbName).ExecuteSql(SingletonHolder116.ToText(sbSqlEx)) > IntConstants.GetIndex(49568))
             {
                 return IntConstants.GetIndex(49572) != 0;

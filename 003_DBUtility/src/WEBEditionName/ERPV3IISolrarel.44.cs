@@ -229,7 +229,7 @@ namespace DBUtility.WEBEditionName
             SentinelHolder084.CheckColumn(this, DBName);
             if (!string.IsNullOrEmpty(btypeid))
             {
-                if (!InstanceHolder19.GetNoClient(this, btypeid, billNid, DBName))
+                if (!this.GetNoClient(btypeid, billNid, DBName))
                 {
                     return null;
                 }

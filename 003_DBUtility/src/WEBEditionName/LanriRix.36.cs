@@ -133,49 +133,49 @@ namespace DBUtility.WEBEditionName
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             sb.Append(Support.StringTable.GetString(194182));
-            if (Support.SharedSlot027.GetValue(model) != null)
+            if (model.licensekey != null)
             {
-                sb.Append(Support.StringTable.GetString(194233) + Support.SharedSlot027.GetValue(model) + Support.StringTable.GetString(5400));
+                sb.Append(Support.StringTable.GetString(194233) + model.licensekey + Support.StringTable.GetString(5400));
             }
             else
             {
                 sb.Append(Support.StringTable.GetString(194262));
             }
-            if (Support.SentinelHolder024.GetValue(model) != null)
+            if (model.username != null)
             {
-                sb.Append(Support.StringTable.GetString(194303) + Support.SentinelHolder024.GetValue(model) + Support.StringTable.GetString(5400));
+                sb.Append(Support.StringTable.GetString(194303) + model.username + Support.StringTable.GetString(5400));
             }
             else
             {
                 sb.Append(Support.StringTable.GetString(194338));
             }
-            if (Support.SentinelHolder094.GetValue(model) != null)
+            if (model.sys_usercode != null)
             {
-                sb.Append(Support.StringTable.GetString(194385) + Support.SentinelHolder094.GetValue(model) + Support.StringTable.GetString(5400));
+                sb.Append(Support.StringTable.GetString(194385) + model.sys_usercode + Support.StringTable.GetString(5400));
             }
             else
             {
                 sb.Append(Support.StringTable.GetString(194424));
             }
-            if (Support.ModelFieldAccessorFour.GetValue(model) != null)
+            if (model.addtime != null)
             {
-                sb.Append(Support.StringTable.GetString(194475) + Support.ModelFieldAccessorFour.GetValue(model) + Support.StringTable.GetString(5400));
+                sb.Append(Support.StringTable.GetString(194475) + model.addtime + Support.StringTable.GetString(5400));
             }
             else
             {
                 sb.Append(Support.StringTable.GetString(194520));
             }
-            if (Support.SharedHolder009.GetValue(model) != null)
+            if (model.enc_date != null)
             {
-                sb.Append(Support.StringTable.GetString(194577) + Support.SharedHolder009.GetValue(model) + Support.StringTable.GetString(5400));
+                sb.Append(Support.StringTable.GetString(194577) + model.enc_date + Support.StringTable.GetString(5400));
             }
             else
             {
                 sb.Append(Support.StringTable.GetString(194590));
             }
-            if (Support.ModelFieldAccessorSix.GetValue(model) != null)
+            if (model.nodenum != null)
             {
-                sb.Append(Support.StringTable.GetString(194615) + Support.ModelFieldAccessorSix.GetValue(model) + Support.StringTable.GetString(5400));
+                sb.Append(Support.StringTable.GetString(194615) + model.nodenum + Support.StringTable.GetString(5400));
             }
             else
             {
@@ -183,7 +183,7 @@ namespace DBUtility.WEBEditionName
             }
             int intcount = sb.ToString().LastIndexOf(Support.StringTable.GetString(64));
             sb.Remove(intcount, 1);
-            sb.Append(Support.StringTable.GetString(194661) + Support.SingletonHolder47.GetValue(model) + Support.StringTable.GetString(4546));
+            sb.Append(Support.StringTable.GetString(194661) + model.LPC_REG_ID + Support.StringTable.GetString(4546));
             if (DbHelperSQL.getDataBase(DbName).ExecuteSql(sb.ToString()) > 0)
             {
                 return 1==1;

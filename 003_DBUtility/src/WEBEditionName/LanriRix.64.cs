@@ -87,14 +87,14 @@ namespace DBUtility.WEBEditionName
             deWhereSql = new StringBuilder();
             deWhereSql.Append(StringTable.GetString(346999));
             DataTable typeTable = QueryTable(DbName, SingletonHolder116.ToText(deWhereSql), IntConstants.GetIndex(98348));
-            List<Belrator_UpimageModel> Imglist = ScopedHolder114.CreateList();
+            List<Belrator_UpimageModel> Imglist = new List<Belrator_UpimageModel>();
 
             //遍历重定义原来图片表的字段
             if (typeTable != null)
             {
                 if (CountRows(typeTable) != 0)
                 {
-                    Belrator_UpimageModel imgModel = SentinelHolder052.ImageModel;
+                    Belrator_UpimageModel imgModel = new Belrator_UpimageModel();
                     for (int iType = IntConstants.GetIndex(98352); iType < CountRows(typeTable); iType += IntConstants.GetIndex(98368))
                     {
                         if (!(ReadCell(typeTable, iType, StringTable.GetString(281703)) != StringTable.GetString(12982)))
@@ -102,21 +102,21 @@ namespace DBUtility.WEBEditionName
                             continue;
                         }
                         string typeCode = ReadCell(typeTable, iType, StringTable.GetString(149157));
-                        imgModel = UpimageModelFactory.Create();
+                        imgModel = new Belrator_UpimageModel();
                         ModelPropertySetter2.Set(imgModel, ReadCell(typeTable, iType, StringTable.GetString(347072)));
                         ModelPropertySetter.Set(imgModel, string.Concat(ReadCell(typeTable, iType, StringTable.GetString(346654)), StringTable.GetString(347083), typeCode));
                         string detailSql = string.Concat(StringTable.GetString(347102), EscapeSqlValue(typeCode), StringTable.GetString(347179));
                         DataTable detailTable = QueryTable(DbName, detailSql, IntConstants.GetIndex(98356));
 
-                        List<Belrator_UpimageDetaModel> detaModelList = InstanceHolder054.CreateList();
-                        Belrator_UpimageDetaModel detaModel = UpImageDetailHolder.UpImageDetail;
+                        List<Belrator_UpimageDetaModel> detaModelList = new List<Belrator_UpimageDetaModel>();
+                        Belrator_UpimageDetaModel detaModel = new Belrator_UpimageDetaModel();
                         if (detailTable != null)
                         {
                             if (CountRows(detailTable) != 0)
                             {
                                 for (int iDetail = IntConstants.GetIndex(98360); iDetail < CountRows(detailTable); iDetail += IntConstants.GetIndex(98364))
                                 {
-                                    detaModel = DetailModelFactory.Create();
+                                    detaModel = new Belrator_UpimageDetaModel();
                                     SharedHolder026.Set(detaModel, ReadCell(detailTable, iDetail, StringTable.GetString(346583)));
                                     SentinelHolder136.Set(detaModel, ReadCell(detailTable, iDetail, StringTable.GetString(346603)));
                                     InstanceHolder118.Set(detaModel, ReadCell(detailTable, iDetail, StringTable.GetString(346620)));

@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
 			index = new StringBuilder();
 			index.Append(StringTable.GetString(346999));
 			DataTable dateTableByOrder = QueryTable(DbName, SingletonHolder116.ToText(index), IntConstants.GetIndex(38852));
-			List<Belrator_UpimageModel> list = ScopedHolder114.Create();
+			List<Belrator_UpimageModel> list = new List<Belrator_UpimageModel>();
 			if (dateTableByOrder != null)
 			{
 				if (RowCount(dateTableByOrder) != 0)
@@ -100,12 +100,12 @@ namespace DBUtility.WEBEditionName
 					{
 						if (GetFieldText(dateTableByOrder, j, StringTable.GetString(281703)) != StringTable.GetString(12982))
 						{
-							Belrator_UpimageModel belrator_UpimageModel = UpimageModelFactory.Create();
+							Belrator_UpimageModel belrator_UpimageModel = new Belrator_UpimageModel();
 							ModelPropertySetter2.Set(belrator_UpimageModel, GetFieldText(dateTableByOrder, j, StringTable.GetString(347072)));
 							ModelPropertySetter.Set(belrator_UpimageModel, string.Concat(GetFieldText(dateTableByOrder, j, StringTable.GetString(346654)), StringTable.GetString(347083), GetFieldText(dateTableByOrder, j, StringTable.GetString(149157))));
 							string detailSql = string.Concat(StringTable.GetString(347102), EscapeSql(GetFieldText(dateTableByOrder, j, StringTable.GetString(149157))), StringTable.GetString(347179));
 							DataTable detailTable = QueryTable(DbName, detailSql, IntConstants.GetIndex(38860));
-							List<Belrator_UpimageDetaModel> list2 = InstanceHolder054.Create();
+							List<Belrator_UpimageDetaModel> list2 = new List<Belrator_UpimageDetaModel>();
 							if (detailTable != null)
 							{
 								if (RowCount(detailTable) != 0)
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
 									int k = IntConstants.GetIndex(38864);
 									while (k < RowCount(detailTable))
 									{
-										Belrator_UpimageDetaModel belrator_UpimageModel2 = DetailModelFactory.Create();
+										Belrator_UpimageDetaModel belrator_UpimageModel2 = new Belrator_UpimageDetaModel();
 										SharedHolder026.Set(belrator_UpimageModel2, GetFieldText(detailTable, k, StringTable.GetString(346583)));
 										SentinelHolder136.Set(belrator_UpimageModel2, GetFieldText(detailTable, k, StringTable.GetString(346603)));
 										InstanceHolder118.Set(belrator_UpimageModel2, GetFieldText(detailTable, k, StringTable.GetString(346620)));

@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
             paramDic[2] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), AtypeId);
             paramDic[3] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
             paramDic[4] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            if (Support2.Ivy.HasRows(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(40068), paramDic))
+            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), paramDic) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(75324);
             }
