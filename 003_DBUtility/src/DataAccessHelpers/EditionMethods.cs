@@ -13,9 +13,4 @@ namespace DBUtility.WEBEditionName.DataAccessHelpers
 
 namespace Support
 {
-    // The proxy of DraviDexV40.42 for the edition's InsertPromotionBtype (kept here as it needs DraviDexV40 alone).
-    public static class SingletonHolder095
-    {
-        public static int InsertBtype(DBUtility.WEBEditionName.DraviDexV40 edition, string billNumberId, string btypeId, string dbName) => edition.InsertPromotionBtype(billNumberId, btypeId, dbName);
-    }
 }

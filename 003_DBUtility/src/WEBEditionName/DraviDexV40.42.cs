@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
                     if (num4 > DataAccessHelpers.IntConstants.GetIndex(125216))
                     {
                         DataAccessHelpers.PromotionRecorder.InsertPtype(this, str6, ptypeId, price, DBName);
-                        Support.SingletonHolder095.InsertBtype(this, str6, btypeId, DBName);
+                        this.InsertPromotionBtype(str6, btypeId, DBName);
                         DataAccessHelpers.PromotionCounter.Insert(this, str6, countValue, DBName);
                         DataAccessHelpers.PromotionTally.Insert(this, str6, tallyValue, DBName);
                     }
