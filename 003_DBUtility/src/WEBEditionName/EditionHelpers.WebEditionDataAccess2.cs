@@ -271,8 +271,6 @@ namespace DBUtility.WEBEditionName
 
 namespace Support
 {
-    /// <summary>The gift write of SavePromoGive (the same arguments and use as the other editions' SavePromoGive call there).</summary>
-    public static class Holder095 { public static bool Run(DBUtility.WEBEditionName.WebEditionDataAccess2 edition, string btypeId, string billNid, string dbName) => edition.SavePromoGive(btypeId, billNid, dbName); }
     public static class SentinelHolder133 // method of its first argument: each edition calls a different table check there
     {
         public static bool Run(DBUtility.WEBEditionName.BaseWEBEditionName edition, string dbName) => throw new HiddenLiteralException("The member that Support.SentinelHolder133.Run stands for is hidden; it is not part of this source.");

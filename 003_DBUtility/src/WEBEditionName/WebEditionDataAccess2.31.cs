@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
             bool created = Support2.SentinelHolder133.Run(this, DBName);
             if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
             {
-                if (!Support2.Holder095.Run(this, btypeid, billNid, DBName))
+                if (!this.SavePromoGive(btypeid, billNid, DBName))
                 {
                     return null;
                 }
