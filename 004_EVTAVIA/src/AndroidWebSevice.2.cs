@@ -28,35 +28,35 @@ namespace EVTAVIA
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]//加上这个注解，返回的值为Json 格式
         public string GetZTData(string CodeWord)
         {
-            TestZT testZt = TestZTFactory.Invoke();
-            if (SharedHolder132.AreDifferent(CodeWord, StringTable.Get(1869)))
+            TestZT testZt = new BLL.Interface.TestZT();
+            if (CodeWord != StringTable.Get(1869))
             {
                 return SharedHolder5.Invoke(StringTable.Get(2122));
             }
-            string key = InstanceHolder1078.Call(Holder034.Call(Holder049.Invoke()), StringTable.Get(3347));
-            char[] chars = CharArrayFactory.Create(IntConstants.Code(748));
+            string key = Holder034.Call(System.Configuration.ConfigurationManager.AppSettings)[StringTable.Get(3347)];
+            char[] chars = new char[IntConstants.Code(748)];
             chars[IntConstants.Code(752)] = (char)IntConstants.Code(756);
-            string trimmedKey = InstanceHolder1158.Call(key, chars);
-            string zt = InstanceHolder1078.Call(Holder034.Call(Holder049.Invoke()), StringTable.Get(2068));
-            char[] chars1 = CharArrayFactory.Create(IntConstants.Code(760));
+            string trimmedKey = key.TrimEnd(chars);
+            string zt = Holder034.Call(System.Configuration.ConfigurationManager.AppSettings)[StringTable.Get(2068)];
+            char[] chars1 = new char[IntConstants.Code(760)];
             chars1[IntConstants.Code(764)] = (char)IntConstants.Code(768);
-            string trimmedZt = InstanceHolder1158.Call(zt, chars1);
+            string trimmedZt = zt.TrimEnd(chars1);
 
-            int ports = SelfHolder060.Call(trimmedKey, StringTable.Get(3352));
-            int ztsj = SelfHolder060.Call(trimmedZt, StringTable.Get(3352));
+            int ports = trimmedKey.IndexOf(StringTable.Get(3352), StringComparison.Ordinal);
+            int ztsj = trimmedZt.IndexOf(StringTable.Get(3352), StringComparison.Ordinal);
 
-            string htp = InstanceHolder1009.Call(trimmedKey, ports + IntConstants.Code(772));
-            string ztPart = InstanceHolder1009.Call(trimmedZt, ztsj + IntConstants.Code(776));
+            string htp = trimmedKey.Substring(ports + IntConstants.Code(772));
+            string ztPart = trimmedZt.Substring(ztsj + IntConstants.Code(776));
 
-            if (SuffixChecker.Call(htp, StringTable.Get(3355)))
+            if (htp.EndsWith(StringTable.Get(3355), StringComparison.Ordinal))
             {
-                return SharedHolder5.Invoke(NimbusProvider.Call(testZt));
+                return SharedHolder5.Invoke(testZt.GetListData());
             }
-            if (SharedHolder132.AreDifferent(InstanceHolder1197.Call(QuillProvider.Call(htp)), InstanceHolder1197.Call(QuillProvider.Call(ztPart))))
+            if (InstanceHolder1197.Call(DBUtility.PhoneInterface.DESEncrypt.Decrypt(htp)) != InstanceHolder1197.Call(DBUtility.PhoneInterface.DESEncrypt.Decrypt(ztPart)))
             {
-                return SharedHolder5.Invoke(Holder0692.Call(testZt, htp));
+                return SharedHolder5.Invoke(testZt.GetListvirtualData(htp));
             }
-            return SharedHolder5.Invoke(NimbusProvider.Call(testZt));
+            return SharedHolder5.Invoke(testZt.GetListData());
         }
 
         [WebMethod(Description = "检测账套")]
@@ -66,34 +66,34 @@ namespace EVTAVIA
             ZTCode = SaveParamHolder.Invoke(this, ZTCode);
             DbName = SaveParamHolder.Invoke(this, DbName);
             
-            TestZT testZt = TestZTFactory.Invoke();
+            TestZT testZt = new BLL.Interface.TestZT();
 
-            string Base64String = InstanceHolder1078.Call(Holder034.Call(Holder049.Invoke()), StringTable.Get(3347));
-            char[] p = CharArrayFactory.Create(IntConstants.Code(780));
+            string Base64String = Holder034.Call(System.Configuration.ConfigurationManager.AppSettings)[StringTable.Get(3347)];
+            char[] p = new char[IntConstants.Code(780)];
             p[IntConstants.Code(784)] = (char)IntConstants.Code(788);
-            string Base64Stringq = InstanceHolder1158.Call(Base64String, p);
+            string Base64Stringq = Base64String.TrimEnd(p);
 
 
-            string Base64String12 = InstanceHolder1078.Call(Holder034.Call(Holder049.Invoke()), StringTable.Get(2068));
-            char[] w = CharArrayFactory.Create(IntConstants.Code(792));
+            string Base64String12 = Holder034.Call(System.Configuration.ConfigurationManager.AppSettings)[StringTable.Get(2068)];
+            char[] w = new char[IntConstants.Code(792)];
             w[IntConstants.Code(796)] = (char)IntConstants.Code(800);
-            string Base64Stringqw = InstanceHolder1158.Call(Base64String12, w);
+            string Base64Stringqw = Base64String12.TrimEnd(w);
 
-            int pu = SelfHolder060.Call(Base64Stringq, StringTable.Get(3352));
-            int zt = SelfHolder060.Call(Base64Stringqw, StringTable.Get(3352));
+            int pu = Base64Stringq.IndexOf(StringTable.Get(3352), StringComparison.Ordinal);
+            int zt = Base64Stringqw.IndexOf(StringTable.Get(3352), StringComparison.Ordinal);
 
-            string ues = InstanceHolder1009.Call(Base64Stringq, pu + IntConstants.Code(804));
-            string ytc = InstanceHolder1009.Call(Base64Stringqw, zt + IntConstants.Code(808));
+            string ues = Base64Stringq.Substring(pu + IntConstants.Code(804));
+            string ytc = Base64Stringqw.Substring(zt + IntConstants.Code(808));
 
-            if (SuffixChecker.Call(ues, StringTable.Get(3355)))
+            if (ues.EndsWith(StringTable.Get(3355), StringComparison.Ordinal))
             {
-                return InstanceHolder102.Call(testZt, ZTCode);
+                return testZt.GetList(ZTCode);
             }
-            if (SharedHolder132.AreDifferent(InstanceHolder1197.Call(QuillProvider.Call(ues)), InstanceHolder1197.Call(QuillProvider.Call(ytc))))
+            if (InstanceHolder1197.Call(DBUtility.PhoneInterface.DESEncrypt.Decrypt(ues)) != InstanceHolder1197.Call(DBUtility.PhoneInterface.DESEncrypt.Decrypt(ytc)))
             {
-                return PortCheckHolder.Call(testZt, ZTCode, ues);
+                return testZt.GetListvirytual(ZTCode, ues);
             }
-            return InstanceHolder102.Call(testZt, ZTCode);
+            return testZt.GetList(ZTCode);
         }
 
         [WebMethod(Description = "检测手机")]
@@ -104,52 +104,52 @@ namespace EVTAVIA
             try
             {
                
-                PhoneCheckedRootObject checkValue = (PhoneCheckedRootObject)GourdProvider.Invoke(BelratorValue, SingletonHolder076.Invoke(typeof(PhoneCheckedRootObject).TypeHandle));
+                PhoneCheckedRootObject checkValue = (PhoneCheckedRootObject)JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(PhoneCheckedRootObject).TypeHandle));
 
-                if (SharedHolder132.AreDifferent(InstanceHolder1197.Call(InstanceHolder92.Call(checkValue)), StringTable.Get(1869)))
+                if (InstanceHolder1197.Call(InstanceHolder92.Call(checkValue)) != StringTable.Get(1869))
                 {
                     return StringTable.Get(3368);
                 }
 
-                string Base64String = InstanceHolder1078.Call(Holder034.Call(Holder049.Invoke()), StringTable.Get(3347));
-                char[] chars = CharArrayFactory.Create(IntConstants.Code(812));
+                string Base64String = Holder034.Call(System.Configuration.ConfigurationManager.AppSettings)[StringTable.Get(3347)];
+                char[] chars = new char[IntConstants.Code(812)];
                 chars[IntConstants.Code(816)] = (char)IntConstants.Code(820);
-                string Base64Stringq = InstanceHolder1158.Call(Base64String, chars);
+                string Base64Stringq = Base64String.TrimEnd(chars);
 
 
-                string Base64String12 = InstanceHolder1078.Call(Holder034.Call(Holder049.Invoke()), StringTable.Get(2068));
-                char[] chars1 = CharArrayFactory.Create(IntConstants.Code(824));
+                string Base64String12 = Holder034.Call(System.Configuration.ConfigurationManager.AppSettings)[StringTable.Get(2068)];
+                char[] chars1 = new char[IntConstants.Code(824)];
                 chars1[IntConstants.Code(828)] = (char)IntConstants.Code(832);
-                string Base64Stringqw = InstanceHolder1158.Call(Base64String12, chars1);
+                string Base64Stringqw = Base64String12.TrimEnd(chars1);
 
-                int p = SelfHolder060.Call(Base64Stringq, StringTable.Get(3352));
-                int zt = SelfHolder060.Call(Base64Stringqw, StringTable.Get(3352));
+                int p = Base64Stringq.IndexOf(StringTable.Get(3352), StringComparison.Ordinal);
+                int zt = Base64Stringqw.IndexOf(StringTable.Get(3352), StringComparison.Ordinal);
 
-                string tsu = InstanceHolder1009.Call(Base64Stringq, p + IntConstants.Code(836));
-                string ttu = InstanceHolder1009.Call(Base64Stringqw, zt + IntConstants.Code(840));
-
-
+                string tsu = Base64Stringq.Substring(p + IntConstants.Code(836));
+                string ttu = Base64Stringqw.Substring(zt + IntConstants.Code(840));
 
 
-                if (SuffixChecker.Call(tsu, StringTable.Get(3355)))
+
+
+                if (tsu.EndsWith(StringTable.Get(3355), StringComparison.Ordinal))
                 {
-                    returnStr = InstanceHolder0087.Call(InstanceHolder063.Invoke(), InstanceHolder0954.Call(checkValue), PhoneValueHolder.Call(checkValue), SelfHolder103.Call(checkValue), InstanceHolder1388.Call(checkValue), InstanceHolder0549.Call(checkValue), InstanceHolder94.Call(checkValue), VelvetNook.Call(checkValue), InstanceHolder20.Call(checkValue));
+                    returnStr = InstanceHolder0087.Call(InstanceHolder063.Invoke(), InstanceHolder0954.Call(checkValue), checkValue.PhoneNumber, SelfHolder103.Call(checkValue), InstanceHolder1388.Call(checkValue), InstanceHolder0549.Call(checkValue), InstanceHolder94.Call(checkValue), VelvetNook.Call(checkValue), InstanceHolder20.Call(checkValue));
                  
                 }
-                else if (SharedHolder132.AreDifferent(InstanceHolder1197.Call(QuillProvider.Call(tsu)), InstanceHolder1197.Call(QuillProvider.Call(ttu))))
+                else if (InstanceHolder1197.Call(DBUtility.PhoneInterface.DESEncrypt.Decrypt(tsu)) != InstanceHolder1197.Call(DBUtility.PhoneInterface.DESEncrypt.Decrypt(ttu)))
                 {
-                    returnStr = SingletonHolder142.Call(PhoneServiceHolder.Invoke(), InstanceHolder0954.Call(checkValue), PhoneValueHolder.Call(checkValue), SelfHolder103.Call(checkValue), InstanceHolder1388.Call(checkValue), InstanceHolder0549.Call(checkValue), InstanceHolder94.Call(checkValue), VelvetNook.Call(checkValue), InstanceHolder20.Call(checkValue), tsu);
+                    returnStr = SingletonHolder142.Call(PhoneServiceHolder.Invoke(), InstanceHolder0954.Call(checkValue), checkValue.PhoneNumber, SelfHolder103.Call(checkValue), InstanceHolder1388.Call(checkValue), InstanceHolder0549.Call(checkValue), InstanceHolder94.Call(checkValue), VelvetNook.Call(checkValue), InstanceHolder20.Call(checkValue), tsu);
                    
 
                 }
                 else
                 {
-                    returnStr = InstanceHolder0087.Call(InstanceHolder063.Invoke(), InstanceHolder0954.Call(checkValue), PhoneValueHolder.Call(checkValue), SelfHolder103.Call(checkValue), InstanceHolder1388.Call(checkValue), InstanceHolder0549.Call(checkValue), InstanceHolder94.Call(checkValue), VelvetNook.Call(checkValue), InstanceHolder20.Call(checkValue));
+                    returnStr = InstanceHolder0087.Call(InstanceHolder063.Invoke(), InstanceHolder0954.Call(checkValue), checkValue.PhoneNumber, SelfHolder103.Call(checkValue), InstanceHolder1388.Call(checkValue), InstanceHolder0549.Call(checkValue), InstanceHolder94.Call(checkValue), VelvetNook.Call(checkValue), InstanceHolder20.Call(checkValue));
                 }
             }
             catch(Exception ex)
             {
-                return InstanceHolder1357.Call(ex);
+                return ex.Message;
             }
             return returnStr;
         }
@@ -158,30 +158,8 @@ namespace EVTAVIA
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]//加上这个注解，返回的值为Json 格式
         public string GetDealersBusinessInReport(string BelratorValue)
         {
-            GetBusinessInReportRootObject checkValue = (GetBusinessInReportRootObject)GourdProvider.Invoke(BelratorValue, SingletonHolder076.Invoke(typeof(GetBusinessInReportRootObject).TypeHandle));
-            return SharedHolder5.Invoke(SelfHolder090.Call(InstanceHolder0024.Invoke(),
-                InstanceHolder0782.Call(checkValue),
-                InstanceHolder1068.Call(checkValue),
-                InstanceHolder0547.Call(checkValue),
-                SelfHolder104.Call(checkValue),
-                InstanceHolder0157.Call(checkValue),
-                Holder083.Call(checkValue),
-                InstanceHolder1126.Call(checkValue),
-                FrostNook.Call(checkValue),
-                InstanceHolder1069.Call(checkValue),
-                InstanceHolder0293.Call(checkValue),
-                InstanceHolder0163.Call(checkValue),
-                ReportValueHolder13.Call(checkValue),
-                ReportValueHolder14.Call(checkValue),
-                InstanceHolder06.Call(checkValue),
-                InstanceHolder1016.Call(checkValue),
-                SilverReef.Call(checkValue),
-                InstanceHolder0065.Call(checkValue),
-                SilverKiln.Call(checkValue),
-                InstanceHolder1138.Call(checkValue),
-                ReportValueHolder21.Call(checkValue),
-                InstanceHolder1443.Call(checkValue),
-                ReportValueHolder23.Call(checkValue)));
+            GetBusinessInReportRootObject checkValue = (GetBusinessInReportRootObject)JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(GetBusinessInReportRootObject).TypeHandle));
+            return SharedHolder5.Invoke(new BLL.Interface.GetBusinessInReport().DealersGetList(checkValue.DbName, checkValue.EditionName, checkValue.SortID, checkValue.STypeID_, checkValue.IsBusiness, checkValue.BTypeID_, checkValue.ETypeID_, checkValue.ETypeID2_, checkValue.KTypeID_, checkValue.DTypeID_, checkValue.BillCode, checkValue.BillType, checkValue.Comment, checkValue.BeginDate, checkValue.EndDate, checkValue.JHBeginDate, checkValue.JHEndDate, checkValue.ZT, checkValue.DJTQ, checkValue.CountNub, checkValue.UserID, checkValue.PTypeID_));
         }
 
       
@@ -189,19 +167,19 @@ namespace EVTAVIA
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]//加上这个注解，返回的值为Json 格式
         public string GetDealersBTypeAPTotalReport(string BelratorValue)
         {
-            GetBTypeAPTotalReportRootObject checkValue = (GetBTypeAPTotalReportRootObject)GourdProvider.Invoke(BelratorValue, SingletonHolder076.Invoke(typeof(GetBTypeAPTotalReportRootObject).TypeHandle));
+            GetBTypeAPTotalReportRootObject checkValue = (GetBTypeAPTotalReportRootObject)JsonConvert.DeserializeObject(BelratorValue, Type.GetTypeFromHandle(typeof(GetBTypeAPTotalReportRootObject).TypeHandle));
 
-            InstanceHolder0644.Invoke().connectionString = StringFormatter.Invoke(InstanceHolder1344.Invoke(), StringTable.Get(2486), InstanceHolder1117.Call(checkValue));
+            InstanceHolder0644.Invoke().connectionString = StringFormatter.Invoke(InstanceHolder1344.Invoke(), StringTable.Get(2486), checkValue.DbName);
 
 
-            if (SharedHolder132.AreDifferent(InstanceHolder1197.Call(GlacierProvider.Call(checkValue)), StringTable.Get(1869)))
+            if (InstanceHolder1197.Call(GlacierProvider.Call(checkValue)) != StringTable.Get(1869))
             {
                 return "";
             }
 
             int rows = IntConstants.Code(844);
 
-            if (SingletonHolder038.Invoke(InstanceHolder1197.Call(SilverDune.Call(checkValue)), ""))
+            if (InstanceHolder1197.Call(checkValue.BTypeID_) == "")
             {
                 InstanceHolder0322.Call(checkValue, StringTable.Get(1884));
             }
@@ -209,8 +187,7 @@ namespace EVTAVIA
             {
                 rows = IntConstants.Code(848);
             }
-            return SharedHolder5.Invoke(InstanceHolder04.Call(InstanceHolder0995.Invoke(), InstanceHolder1117.Call(checkValue), InstanceHolder0288.Call(checkValue), InstanceHolder0927.Call(checkValue), SilverDune.Call(checkValue),
-                rows, InstanceHolder0086.Call(checkValue), SingletonHolder044.Call(checkValue)));
+            return SharedHolder5.Invoke(new BLL.Interface.GetBTypeAPTotalReport().DealersGetList(checkValue.DbName, checkValue.EditionName, checkValue.STypeID_, checkValue.BTypeID_, rows, checkValue.CountNub, checkValue.UserId));
         }      
     }
 }
