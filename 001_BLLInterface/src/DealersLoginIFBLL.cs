@@ -15,7 +15,7 @@ namespace BLL.Interface
             // The edition name is resolved to its full name before the call, and that resolved
             // value, not the edition name itself, is what gets passed on.
             string GetSupplierCode = Singletons.SingletonHolder1074.GetLongName(EditionName);
-            return Singletons.SingletonHolder005.UpdatePassword(GetSupplierCode, DbName, userid, oldpwd, newpwd);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(GetSupplierCode).UpdateDelarsPassword(DbName, userid, oldpwd, newpwd);
         }
 
 
@@ -25,7 +25,7 @@ namespace BLL.Interface
             // the same way.
             string EmployeeID = EditionName;            
             string GetSupplierCode = Singletons.SingletonHolder1074.GetLongName(EmployeeID);
-            return Singletons.InstanceHolder1354.GetLogin(GetSupplierCode, DbName, UserID, PassWord);
+            return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(GetSupplierCode).GetDelarsLogin(DbName, UserID, PassWord);
 
         }
     }

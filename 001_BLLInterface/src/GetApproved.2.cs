@@ -26,7 +26,7 @@ namespace BLL.Interface
             DBUtility.PhoneInterface.BasePhoneInterface vhone = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(name);
             List<Split> spllist = new List<Split>();
             DataTable dttable = new DataTable();
-            dttable = TableHolder.Table;
+            dttable = new DataTable();
             // An all-blank result from GetBillIndexType, including a whitespace-only one, means no
             // mapping for this name, so the caller's BillIndexType is used unchanged.
             string indexType = Billtype.GetBillTypeid(BillIndexType, name);

@@ -40,7 +40,7 @@ namespace BLL.Interface
                 // A newly added column holds DBNull in every existing row, and DBNull converts to
                 // an empty string. So for those editions the waiting-approver field comes through
                 // empty.
-                Dt.Columns.Add(ColumnNameLookup.Get(1786), System.Type.GetType(BoolColumnTypeName.Get()));
+                Dt.Columns.Add(ColumnNameLookup.Get(1786), System.Type.GetType(typeof(bool).FullName));
             }
             for (int i = IntConstants.Get(408); i < HidCount; i += IntConstants.Get(664))
             {
@@ -51,7 +51,7 @@ namespace BLL.Interface
                 if (IsOneOf(editionname, 1801, 1822, 1843, 1864, 1885, 1906, 1929, 1950, 1971))
                 {
                     DataRow row = Dt.Rows[i];
-                    AuditState = EditionNameFormatter.Invoke(editionname, CellText(row, 2009));
+                    AuditState = DBUtility.Billtype.GetBillType(editionname, CellText(row, 2009));
                     NoApproved item = new NoApproved();
                     StaticHolder087.Invoke(item, CellText(row, 2026));
                     SingletonHolder0812.Invoke(item, CellText(row, 898));
@@ -71,7 +71,7 @@ namespace BLL.Interface
                 else if (IsOneOf(editionname, 960, 985, 1006, 1027, 1048, 1069, 1084, 1101, 1118, 1143, 1168, 1193, 1218, 1243, 1268, 1295))
                 {
                     DataRow row = Dt.Rows[i];
-                    AuditState = EditionNameFormatter.Invoke(editionname, CellText(row, 2009));
+                    AuditState = DBUtility.Billtype.GetBillType(editionname, CellText(row, 2009));
                     NoApproved item = new NoApproved();
                     StaticHolder087.Invoke(item, CellText(row, 2026));
                     SingletonHolder0812.Invoke(item, CellText(row, 898));
@@ -91,7 +91,7 @@ namespace BLL.Interface
                 else if (IsOneOf(editionname, 434, 1320, 1345, 1370, 1395, 1420, 1445, 1495, 1520, 1545, 1564, 1470))
                 {
                     DataRow row = Dt.Rows[i];
-                    AuditState = EditionNameFormatter.Invoke(editionname, CellText(row, 2009));
+                    AuditState = DBUtility.Billtype.GetBillType(editionname, CellText(row, 2009));
                     string stateName = "";
                     // The state column is compared against three fixed values. Any other value,
                     // including an empty cell, leaves stateName empty for this item.
@@ -130,7 +130,7 @@ namespace BLL.Interface
                     DataRow row = Dt.Rows[i];
                     // For this group the audit state is built from two columns, not just the
                     // single state column the other groups use.
-                    AuditState = InstanceHolder0872.Invoke(editionname, CellText(row, 2237), CellText(row, 2252));
+                    AuditState = DBUtility.Billtype.GetBillTypeCM(editionname, CellText(row, 2237), CellText(row, 2252));
                     // If building an item throws, that row is left out and the loop moves on to
                     // the next row. Items already added stay in the list.
                     try
@@ -159,7 +159,7 @@ namespace BLL.Interface
                 else if (IsOneOf(editionname, 1992))
                 {
                     DataRow row = Dt.Rows[i];
-                    AuditState = EditionNameFormatter.Invoke(editionname, CellText(row, 2009));
+                    AuditState = DBUtility.Billtype.GetBillType(editionname, CellText(row, 2009));
                     NoApproved item = new NoApproved();
                     StaticHolder087.Invoke(item, CellText(row, 2026));
                     SingletonHolder0812.Invoke(item, CellText(row, 898));

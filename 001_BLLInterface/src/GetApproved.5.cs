@@ -74,7 +74,7 @@ namespace BLL.Interface
                 if (Array.IndexOf(StatusEditions, editionname) >= 0)
                 {
                     string strBillClass = "";
-                    strBillClass = EditionNameFormatter.Format(editionname, Convert.ToString(row["单据类型"]));
+                    strBillClass = DBUtility.Billtype.GetBillType(editionname, Convert.ToString(row["单据类型"]));
 
                     // SpecialBillTypes and SpecialBillStates are parallel arrays: a type at index
                     // n maps to the state at index n, so both must keep the same length and order.
@@ -107,7 +107,7 @@ namespace BLL.Interface
                 else if (Array.IndexOf(AuditEditions, editionname) >= 0)
                 {
                     string strBillClass = "";
-                    strBillClass = EditionNameFormatter.Format(editionname, Convert.ToString(row["单据类型"]));
+                    strBillClass = DBUtility.Billtype.GetBillType(editionname, Convert.ToString(row["单据类型"]));
 
                     string auditText = "";
                     // AuditFlags and AuditFlagTexts are parallel arrays of three entries; an
@@ -137,7 +137,7 @@ namespace BLL.Interface
                 else if (Array.IndexOf(AlternateEditions, editionname) >= 0)
                 {
                     string strBillClass = "";
-                    strBillClass = EditionNameFormatter.Format(editionname, Cell(row, 2237));
+                    strBillClass = DBUtility.Billtype.GetBillType(editionname, Cell(row, 2237));
 
                     Approved appd = new Approved();
                     appd.BillNumber = Cell(row, 2275);

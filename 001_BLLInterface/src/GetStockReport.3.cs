@@ -42,7 +42,7 @@ namespace BLL.Interface
             // rather than an exception for a missing column.
             if (!dt.Columns.Contains(ColumnNameLookup.Get(8591)))
             {
-                dt.Columns.Add(ColumnNameLookup.Get(8591), Type.GetType(BoolColumnTypeName.Get()));
+                dt.Columns.Add(ColumnNameLookup.Get(8591), Type.GetType(typeof(bool).FullName));
             }
 
             if (!dt.Columns.Contains(ColumnNameLookup.Get(8608)))

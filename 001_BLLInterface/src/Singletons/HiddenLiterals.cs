@@ -37,18 +37,6 @@ namespace Singletons
         public static int Get(int index) { throw Hidden.Literal("IntConstants", index); }
     }
 
-    /// <summary>The type name of a boolean column.</summary>
-    public static class BoolColumnTypeName
-    {
-        public static string Get() { return typeof(bool).FullName; }
-    }
-
-    /// <summary>A new table, which the caller replaces with its own query's.</summary>
-    public static class TableHolder
-    {
-        public static DataTable Table { get { return new System.Data.DataTable(); } }
-    }
-
     // Setters of one NoApproved field each; which field is hidden.
     public static class StaticHolder087 { public static void Invoke(NoApproved item, string value) { throw Hidden.Member("Singletons.StaticHolder087"); } }
     public static class SingletonHolder0812 { public static void Invoke(NoApproved item, string value) { throw Hidden.Member("Singletons.SingletonHolder0812"); } }
