@@ -19,7 +19,7 @@ namespace DBUtility
                 // There is no WHERE clause, so every row of qp_t_CollectionInfo gets the same
                 // state value.
                 string sqlstr = string.Format("UPDATE qp_t_CollectionInfo SET state='{0}'", EscapeQuotes(nub));
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr);
+                return new DbHelperSQL(DBName).ExecuteSql(sqlstr);
             }
 
             /// <summary>
@@ -132,7 +132,7 @@ namespace DBUtility
                 string[] strArray = new string[] { " union select C5.id,C5.fullname,null signimage,C5.pyjm,C5.ckjuli,C5.status from qp_t_Customer C5 where C5.id='", btypestr, "' or '", btypestr, "'='' group by C5.id", strUnionAll };
                 sqlStr2.Append(string.Concat(strArray));
 
-                return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlStr2.ToString()).Tables[0];
+                return new DbHelperSQL(DBName).Query(sqlStr2.ToString()).Tables[0];
             }
 
             /// <summary>
@@ -154,7 +154,7 @@ namespace DBUtility
                         EscapeQuotes(name), "','", EscapeQuotes(date), "','", EscapeQuotes(date), "','", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "')"
                 };
                 sqlapp.Append(string.Concat(Strings));
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr.ToString());
+                return new DbHelperSQL(DBName).ExecuteSql(sqlStr.ToString());
             }
 
             /// <summary>
@@ -173,7 +173,7 @@ namespace DBUtility
                 // and operateTime is left unchanged.
                 string[] Strings = new string[] { "update qp_t_SeniorCallPlanning set businessemployeeID='", EscapeQuotes(etypeid), "',operatorName='", EscapeQuotes(name), "',createTimer='", EscapeQuotes(date), "',updateTime='", EscapeQuotes(date), "' where billId='", EscapeQuotes(billid), "'" };
                 sqlapp.Append(string.Concat(Strings));
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr.ToString());
+                return new DbHelperSQL(DBName).ExecuteSql(sqlStr.ToString());
             }
 
             /// <summary>
@@ -190,7 +190,7 @@ namespace DBUtility
                 // exists.
                 string[] Strings = new string[] { "select * from qp_t_SeniorCallPlanning where billId='", EscapeQuotes(billid), "'and customerID='", EscapeQuotes(customerid), "' " };
                 sqlapp.Append(string.Concat(Strings));
-                return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlStr.ToString()).Tables[0];
+                return new DbHelperSQL(DBName).Query(sqlStr.ToString()).Tables[0];
             }
 
 
@@ -206,14 +206,14 @@ namespace DBUtility
                 // The count covers the whole Customer table, independent of the page requested. It
                 // is returned through the ref parameter before the page is read.
                 string getCount = "select count(*) from Customer";
-                count = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(getCount));
+                count = Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(getCount));
 
                 StringBuilder sqlStr = new StringBuilder();
                 // SQLite reads "limit a,b" as offset a, then at most b rows. For example, page 0
                 // with pagesize 20 gives "limit 1,20", which skips one row and returns up to 20
                 // rows. page 2 with pagesize 20 gives "limit 3,20".
                 sqlStr.Append(string.Format("select * from Customer limit {0},{1}", page + 1, pagesize));
-                return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlStr.ToString()).Tables[0];
+                return new DbHelperSQL(DBName).Query(sqlStr.ToString()).Tables[0];
             }
 
             /// <summary>
@@ -229,7 +229,7 @@ namespace DBUtility
                 // count is 0 when the name is free for that employee.
                 string[] sqlStr = new string[] { " select * from Customer where fullname ='", EscapeQuotes(lodeName), "' and etypeid='", EscapeQuotes(etypeid), "'" };
                 string sqlStr1 = string.Concat(sqlStr);
-                return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlStr1).Tables[0].Rows.Count;
+                return new DbHelperSQL(DBName).Query(sqlStr1).Tables[0].Rows.Count;
             }
 
             private static string EscapeQuotes(string value)

@@ -61,7 +61,7 @@ namespace DBUtility.PhoneInterface
                     str.Append("");
                     str.Append("exec sp_CustomerAmountDetail_List \t'" + SqlText(BillNumberID) + "','" + SqlText(BillTypeID) + "'\\VJ'" + orderby);
                 }
-                dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
+                dt = DbHelperSQL.FillTable(DbHelperSQL.GetConnectionString(DbName), CommandType.Text, str.ToString(), null, dt);
             }
             else if ((IsBusiness == "厂家直派订单") || (IsBusiness == "公司内部往来"))
             {
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
                     str.Append("");
                     str.Append("exec sp_CustomerAmountDetail_List \t'" + SqlText(BillNumberID) + "','" + SqlText(BillTypeID) + "'\\VJ'");
                     str.Append("" + orderby);
-                    dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
+                    dt = DbHelperSQL.FillTable(DbHelperSQL.GetConnectionString(DbName), CommandType.Text, str.ToString(), null, dt);
                 }
                 else
                 {
@@ -110,7 +110,7 @@ namespace DBUtility.PhoneInterface
                     str.Append("exec sp_CustomerAmountDetail_List_new 'tyTemp" + temptable + "','" + SqlText(BillNumberID) + "', '");
                     str.Append("");
                     str.Append("" + SqlText(BillNumberID) + "','" + SqlText(BillTypeID) + "'\\VJ'" + receiveType + "','" + orderby);
-                    dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
+                    dt = DbHelperSQL.FillTable(DbHelperSQL.GetConnectionString(DbName), CommandType.Text, str.ToString(), null, dt);
                     if (!dt.Columns.Contains("OrderIDs"))
                     {
                         dt.Columns.Add("OrderIDs", typeof(string));
@@ -182,12 +182,12 @@ namespace DBUtility.PhoneInterface
                 str.Append("" + SqlText(BillNumberID) + "', '");
                 str.Append("");
                 str.Append("exec sp_CustomerAmountDetail_List \t'" + SqlText(BillNumberID) + "','" + SqlText(BillTypeID) + "'\\VJ'" + orderby);
-                dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
+                dt = DbHelperSQL.FillTable(DbHelperSQL.GetConnectionString(DbName), CommandType.Text, str.ToString(), null, dt);
             }
             else
             {
                 str.Append("");
-                dt = DataAccessHelpers.Query(DbHelperSQL.GetConnectionString(DbName), str.ToString(), dt);
+                dt = DbHelperSQL.FillTable(DbHelperSQL.GetConnectionString(DbName), CommandType.Text, str.ToString(), null, dt);
             }
             return dt;
         }

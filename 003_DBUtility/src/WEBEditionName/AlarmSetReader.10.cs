@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string s = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(45234), EscapeSqlValue(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string sqlf = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(s, DataAccessHelpers.IntConstants.GetIndex(101804)));
+                string sqlf = Convert.ToString(new DbHelperSQL(DBName).GetSingle(s, DataAccessHelpers.IntConstants.GetIndex(101804)));
 
                 if (sqlf == DataAccessHelpers.ResourceStrings.GetString(14008))
                 {
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
                     sql = string.Concat(fcc);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(101956));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(101956)];
         }
 
         public override int UpdateWLTBankRights(string EditionName,string AtypeId,string PZT,string UserId,string DBName)
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
             paraf2[2] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), AtypeId);
             paraf2[3] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
             paraf2[4] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), paraf2) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), paraf2) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(101984);
             }

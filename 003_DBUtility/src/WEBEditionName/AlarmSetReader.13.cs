@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName {
 
             char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(102708)];
             separators[DataAccessHelpers.IntConstants.GetIndex(102712)] = (char)DataAccessHelpers.IntConstants.GetIndex(102716);
-            System.String[] arraybrand = DataAccessHelpers.StringSplitter.Split(brandArr, separators);
+            System.String[] arraybrand = brandArr.Split(separators);
 
             System.String GroupIDStr = DataAccessHelpers.ResourceStrings.GetString(403581);
 
@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName {
             for (int i = DataAccessHelpers.IntConstants.GetIndex(102720); i < arraybrand.Length; i += DataAccessHelpers.IntConstants.GetIndex(102740)) {
                 System.String brand = arraybrand[i].Substring(DataAccessHelpers.IntConstants.GetIndex(102724), arraybrand[i].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(102728)));
 
-                if (DataAccessHelpers.StringEquality.AreEqual(brand, DataAccessHelpers.ResourceStrings.GetString(28256))) {
+                if (string.Equals(brand, DataAccessHelpers.ResourceStrings.GetString(28256))) {
                     GroupIDStr = Support.StringConcatenator3.Concat(GroupIDStr, string.Format(DataAccessHelpers.ResourceStrings.GetString(61341), (object)DataAccessHelpers.IntConstants.GetIndex(102732)));
                     saveBrand = Support.StringConcatenator3.Concat(saveBrand, string.Format(DataAccessHelpers.ResourceStrings.GetString(61341), (object)DataAccessHelpers.IntConstants.GetIndex(102736)));
                 } else if (i == 0) {
@@ -50,19 +50,19 @@ namespace DBUtility.WEBEditionName {
 
 
 
-            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlGroup);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlBrand) > DataAccessHelpers.IntConstants.GetIndex(102744);
+            new DbHelperSQL(DBName).ExecuteSql(sqlGroup);
+            return new DbHelperSQL(DBName).ExecuteSql(sqlBrand) > DataAccessHelpers.IntConstants.GetIndex(102744);
         }
 
         /// <summary>
         /// 快捷查询时商品
         /// </summary>
         public override System.Data.DataTable GetFastCommodities(String DBName) {
-            System.Text.StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
+            System.Text.StringBuilder strSql = new StringBuilder();
 
             DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(38561));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(strSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(102748));
+            return new DbHelperSQL(DBName).Query(Support.SingletonHolder116.ToText(strSql)).Tables[DataAccessHelpers.IntConstants.GetIndex(102748)];
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName {
         /// </summary>
         public override bool DelPtypeGroupSet(string ptypeId, string typeid, string DBName) {
 
-            System.String[] arrayStr = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(102752));
+            System.String[] arrayStr = new string[DataAccessHelpers.IntConstants.GetIndex(102752)];
             arrayStr[DataAccessHelpers.IntConstants.GetIndex(102756)] = DataAccessHelpers.ResourceStrings.GetString(62262);
 
             arrayStr[DataAccessHelpers.IntConstants.GetIndex(102760)] = EscapeSql(ptypeId);
@@ -79,7 +79,7 @@ namespace DBUtility.WEBEditionName {
             arrayStr[DataAccessHelpers.IntConstants.GetIndex(102772)] = DataAccessHelpers.ResourceStrings.GetString(75);
 
             System.String GroupIDStr = string.Format(string.Concat(arrayStr), new object[DataAccessHelpers.IntConstants.GetIndex(102776)]);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), GroupIDStr) > DataAccessHelpers.IntConstants.GetIndex(102780);
+            return new DbHelperSQL(DBName).ExecuteSql(GroupIDStr) > DataAccessHelpers.IntConstants.GetIndex(102780);
         }
 
 
@@ -88,9 +88,9 @@ namespace DBUtility.WEBEditionName {
         /// 批量删除UF_Collection表
         /// </summary>
         public override int DelCollection(string nub, string DBName) {
-            System.Text.StringBuilder strsql = DataAccessHelpers.StringBuilderFactory.Create();
+            System.Text.StringBuilder strsql = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(strsql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(62410), EscapeSql(nub), DataAccessHelpers.ResourceStrings.GetString(75)));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(strsql));
+            return new DbHelperSQL(DBName).ExecuteSql(Support.SingletonHolder116.ToText(strsql));
         }
 
 
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName {
         /// </summary>
         public override int DeleteUserRights(string LoginID, int Num, string DBName) {
             LoginID = EscapeSql(LoginID);
-            System.Text.StringBuilder strszBLL = DataAccessHelpers.StringBuilderFactory.Create();
+            System.Text.StringBuilder strszBLL = new StringBuilder();
             object[] kvp = new object[DataAccessHelpers.IntConstants.GetIndex(102784)];
             kvp[DataAccessHelpers.IntConstants.GetIndex(102788)] = DataAccessHelpers.ResourceStrings.GetString(62507);
             kvp[DataAccessHelpers.IntConstants.GetIndex(102792)] = LoginID;
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName {
 
             DataAccessHelpers.StringBuilderAppender.Append(strszBLL, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(64321), LoginID, DataAccessHelpers.ResourceStrings.GetString(16124)));
 
-            System.String[] szArray = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(102808));
+            System.String[] szArray = new string[DataAccessHelpers.IntConstants.GetIndex(102808)];
             szArray[DataAccessHelpers.IntConstants.GetIndex(102812)] = DataAccessHelpers.ResourceStrings.GetString(64420);
             szArray[DataAccessHelpers.IntConstants.GetIndex(102816)] = LoginID;
             szArray[DataAccessHelpers.IntConstants.GetIndex(102820)] = DataAccessHelpers.ResourceStrings.GetString(64519);
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName {
             szArray[DataAccessHelpers.IntConstants.GetIndex(102828)] = DataAccessHelpers.ResourceStrings.GetString(22679);
 
             DataAccessHelpers.StringBuilderAppender.Append(strszBLL, string.Concat(szArray));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(strszBLL));
+            return new DbHelperSQL(DBName).ExecuteSql(Support.SingletonHolder116.ToText(strszBLL));
         }
 
 
@@ -160,9 +160,9 @@ namespace DBUtility.WEBEditionName {
         /// </summary>
         public override int RepeatLoginID(string LoginID, string DBName) {
 
-            System.Text.StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
+            System.Text.StringBuilder strSql = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(64548), EscapeSql(LoginID), DataAccessHelpers.ResourceStrings.GetString(64635)));
-            return DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(strSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(102832)).Rows);
+            return new DbHelperSQL(DBName).Query(Support.SingletonHolder116.ToText(strSql)).Tables[DataAccessHelpers.IntConstants.GetIndex(102832)].Rows.Count;
 
         }
 
@@ -171,11 +171,11 @@ namespace DBUtility.WEBEditionName {
         /// </summary>
         public override int OnlineVerificationAndRevOrStop(string loginsetOrIsStop, string LoginID, string OperationType, string DBName) {
             LoginID = EscapeSql(LoginID);
-            System.Text.StringBuilder strszBLL = DataAccessHelpers.StringBuilderFactory.Create();
+            System.Text.StringBuilder strszBLL = new StringBuilder();
 
-            if (!DataAccessHelpers.TextChecks.IsEmpty(OperationType)) {
-                if (DataAccessHelpers.StringEquality.AreEqual(OperationType, DataAccessHelpers.ResourceStrings.GetString(64672))) {
-                    if (DataAccessHelpers.StringEquality.AreEqual(loginsetOrIsStop, DataAccessHelpers.ResourceStrings.GetString(12982))) {
+            if (!string.IsNullOrEmpty(OperationType)) {
+                if (string.Equals(OperationType, DataAccessHelpers.ResourceStrings.GetString(64672))) {
+                    if (string.Equals(loginsetOrIsStop, DataAccessHelpers.ResourceStrings.GetString(12982))) {
                         //验证
                         DataAccessHelpers.StringBuilderAppender.Append(strszBLL, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(64709), LoginID, DataAccessHelpers.ResourceStrings.GetString(16124)));
                     } else {
@@ -185,9 +185,9 @@ namespace DBUtility.WEBEditionName {
                 }
             }
 
-            if (!DataAccessHelpers.TextChecks.IsEmpty(OperationType)) {
-                if (DataAccessHelpers.StringEquality.AreEqual(OperationType, DataAccessHelpers.ResourceStrings.GetString(64927))) {
-                    if (DataAccessHelpers.StringEquality.AreEqual(loginsetOrIsStop, DataAccessHelpers.ResourceStrings.GetString(12982))) {
+            if (!string.IsNullOrEmpty(OperationType)) {
+                if (string.Equals(OperationType, DataAccessHelpers.ResourceStrings.GetString(64927))) {
+                    if (string.Equals(loginsetOrIsStop, DataAccessHelpers.ResourceStrings.GetString(12982))) {
                         //验证
                         DataAccessHelpers.StringBuilderAppender.Append(strszBLL, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(64946), LoginID, DataAccessHelpers.ResourceStrings.GetString(16124)));
 
@@ -199,7 +199,7 @@ namespace DBUtility.WEBEditionName {
                 }
             }
 
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(strszBLL));
+            return new DbHelperSQL(DBName).ExecuteSql(Support.SingletonHolder116.ToText(strszBLL));
         }
 
     }

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             {
                 strSqlModify = Support.InstanceHolder012.FormatCommand(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_PricePriority_LB, (Convert.ToInt32(Sort) - 1), EscapeSqlLiteral(Pricekey));
                 strSqlModify = string.Concat(strSqlModify, Support.InstanceHolder012.FormatCommand(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_PricePriority_LB, (Convert.ToInt32(Sorton) + 2), EscapeSqlLiteral(Pricekeyon)));
-                if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSqlModify) > 0)
+                if (new DbHelperSQL(DBName).ExecuteSql(strSqlModify) > 0)
                 {
                         return true;
                 }
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
             getModifyCustomerList_sbsql.Append(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetModifyCustomerList_NINE);
             getModifyCustomerList_sbsql.Append(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetModifyCustomerList_TEN);
             getModifyCustomerList_sbsql.Append(DataAccessHelpers.TextFormatter.Format(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetModifyCustomerList_ELEVEN, whereSql, DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetTableName_ORDERBY_ONE));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(getModifyCustomerList_sbsql.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(getModifyCustomerList_sbsql.ToString()).Tables[0];
         }
 
 
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
         public override int DeleteModifyBtype(string id, string DBName)
         {
             string strSqlDelete = Support.SharedSlot088.FormatParam(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_DELETE_GetModifyCustomerList, EscapeSqlLiteral(id));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSqlDelete);
+            return new DbHelperSQL(DBName).ExecuteSql(strSqlDelete);
         }
 
 
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
             strSleselectCustomerImage[5] = EscapeSqlLiteral(id);//查询客户对应的证件id
             strSleselectCustomerImage[6] = DataBaseConfig.StoredProcedureConstant.PubConstant_BugConstant_EightSign;
             string updateCustomerImage_getCustomerImg = string.Concat(strSleselectCustomerImage);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(updateCustomerImage_getCustomerImg).Tables, 0);
+            return new DbHelperSQL(DBName).Query(updateCustomerImage_getCustomerImg).Tables[0];
         }
 
 
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
             updateBtypeModify_getBtype.Append(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_GetModifyCustomerList_NINE);
             updateBtypeModify_getBtype.Append(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_BtypeModifySelect_THREE);
             updateBtypeModify_getBtype.Append(DataAccessHelpers.TextFormatter.Format(DataBaseConfig.WEBEditName_QFBJII74_SQLTEXT_BtypeModifySelect_SIX, EscapeSqlLiteral(typeid), DataBaseConfig.StoredProcedureConstant.PubConstant_BugConstant_EightSign));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(updateBtypeModify_getBtype.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(updateBtypeModify_getBtype.ToString()).Tables[0];
         }
 
 
@@ -192,7 +192,7 @@ namespace DBUtility.WEBEditionName
             //当前操作时间
             newMsgBsysn[6] = updateBtypeModify_strTime;
             updateBtypeModify_mstr_step03 = string.Format(updateBtypeModify_mstr_step03, newMsgBsysn);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), updateBtypeModify_mstr_step03);
+            return new DbHelperSQL(DBName).ExecuteSql(updateBtypeModify_mstr_step03);
         }
 
         public override bool CustomerCheck(string cid,string loginId, string DBName)
@@ -214,7 +214,7 @@ namespace DBUtility.WEBEditionName
             customerCheck_newMsg[7] = EscapeSqlLiteral(cid);
             customerCheck_newMsg[8] = DataBaseConfig.StoredProcedureConstant.PubConstant_BugConstant_EightSign;
             customerCheck_mstr_qfbjidString = string.Concat(customerCheck_newMsg);
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), customerCheck_mstr_qfbjidString) > 0)
+            if (new DbHelperSQL(DBName).ExecuteSql(customerCheck_mstr_qfbjidString) > 0)
             {
                 return true;
             }

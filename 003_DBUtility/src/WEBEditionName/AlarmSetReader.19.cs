@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
         public override int DeleteCollectionInfo(string nub, string DBName)
         {
               string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(103497), EscapeSql(nub));
-              return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+              return new DbHelperSQL(DBName).ExecuteSql(sql);
         }
         /// <summary>
         /// 获取拜访记录
@@ -21,13 +21,13 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCusSignimageCountList(string starttime, string endtime, string btypeid, string ifs, string chk1, string chk2, string DBName)
         {
             DataTable tab = new DataTable();
-            StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder sbSql = new StringBuilder();
             string where = "";
             string WebWhere = "";
             string wherein = "";
-            if (DataAccessHelpers.StringEquality.AreEqual(ifs, DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(ifs, DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
-                if (DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+                if (string.IsNullOrEmpty(btypeid))
                 {
                     btypeid = DataAccessHelpers.ResourceStrings.GetString(28256);
                     where = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(103610), btypeid, DataAccessHelpers.ResourceStrings.GetString(103643));
@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+                if (!string.IsNullOrEmpty(btypeid))
                 {
                     where = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(103706), EscapeSql(btypeid), DataAccessHelpers.ResourceStrings.GetString(103737));
                     wherein = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(103776), EscapeSql(btypeid), DataAccessHelpers.ResourceStrings.GetString(3626));
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
 
             string strRef = "";
 
-            if (DataAccessHelpers.StringEquality.AreEqual(btypeid, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            if (string.Equals(btypeid, DataAccessHelpers.ResourceStrings.GetString(28256)))
             {
                 strRef = "";
             }
@@ -55,18 +55,18 @@ namespace DBUtility.WEBEditionName
                 strRef = EscapeSql(btypeid);
             }
 
-            if (!DataAccessHelpers.TextChecks.IsEmpty(starttime))
+            if (!string.IsNullOrEmpty(starttime))
             {
                 wherein = DataAccessHelpers.SqlClauseBuilder.Append(wherein, DataAccessHelpers.ResourceStrings.GetString(103838), EscapeSql(starttime), DataAccessHelpers.ResourceStrings.GetString(3626));
                 WebWhere = DataAccessHelpers.SqlClauseBuilder.Append(WebWhere, DataAccessHelpers.ResourceStrings.GetString(696676), EscapeSql(starttime), DataAccessHelpers.ResourceStrings.GetString(3626));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(endtime))
+            if (!string.IsNullOrEmpty(endtime))
             {
                 wherein = DataAccessHelpers.SqlClauseBuilder.Append(wherein, DataAccessHelpers.ResourceStrings.GetString(103966), EscapeSql(endtime), DataAccessHelpers.ResourceStrings.GetString(3626));
                 WebWhere = DataAccessHelpers.SqlClauseBuilder.Append(WebWhere, DataAccessHelpers.ResourceStrings.GetString(433982), EscapeSql(endtime), DataAccessHelpers.ResourceStrings.GetString(4546));
             }
             string chkSql = string.Empty;
-            if (DataAccessHelpers.StringEquality.AreEqual(chk1, DataAccessHelpers.ResourceStrings.GetString(104094)))
+            if (string.Equals(chk1, DataAccessHelpers.ResourceStrings.GetString(104094)))
             {
                 chkSql = Support.StringConcatenator3.Concat(chkSql, DataAccessHelpers.ResourceStrings.GetString(104097));
             }
@@ -74,7 +74,7 @@ namespace DBUtility.WEBEditionName
             {
                 chkSql = Support.StringConcatenator3.Concat(chkSql, DataAccessHelpers.ResourceStrings.GetString(104134));
             }
-            if (DataAccessHelpers.StringEquality.AreEqual(chk2, DataAccessHelpers.ResourceStrings.GetString(104175)))
+            if (string.Equals(chk2, DataAccessHelpers.ResourceStrings.GetString(104175)))
             {
                 chkSql = Support.StringConcatenator3.Concat(chkSql, DataAccessHelpers.ResourceStrings.GetString(104178));
             }
@@ -107,25 +107,25 @@ namespace DBUtility.WEBEditionName
 
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(106627), strRef, DataAccessHelpers.ResourceStrings.GetString(106708), strRef, DataAccessHelpers.ResourceStrings.GetString(106827), chkSql }));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(sbSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(104076));
+            return new DbHelperSQL(DBName).Query(Support.SingletonHolder116.ToText(sbSql)).Tables[DataAccessHelpers.IntConstants.GetIndex(104076)];
         }
         /// <summary>
         /// 新增行程安排
         /// </summary>
         public override int NewSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
-            StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder sbSql = new StringBuilder();
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(106870), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107232), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(name), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(13738), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107245), DateTime.Now.ToString(DataAccessHelpers.ResourceStrings.GetString(21734)), DataAccessHelpers.ResourceStrings.GetString(107314) }));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql));
+            return new DbHelperSQL(DBName).ExecuteSql(Support.SingletonHolder116.ToText(sbSql));
         }
         /// <summary>
         /// 更新行程安排
         /// </summary>
         public override int UpdateSeniorCallPlanning(string billid, string etypeid, string date, string name, string DBName)
         {
-            StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder sbSql = new StringBuilder();
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(107323), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(107408), EscapeSql(name), DataAccessHelpers.ResourceStrings.GetString(107435), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107460), EscapeSql(date), DataAccessHelpers.ResourceStrings.GetString(107483), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(22679) }));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(sbSql));
+            return new DbHelperSQL(DBName).ExecuteSql(Support.SingletonHolder116.ToText(sbSql));
         }
 
         /// <summary>
@@ -133,9 +133,9 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable SelectCustomersByCusId(string billid, string customerid, string DBName)
         {
-            StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder sbSql = new StringBuilder();
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(107516), EscapeSql(billid), DataAccessHelpers.ResourceStrings.GetString(107627), EscapeSql(customerid), DataAccessHelpers.ResourceStrings.GetString(75) }));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(sbSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(104208));
+            return new DbHelperSQL(DBName).Query(Support.SingletonHolder116.ToText(sbSql)).Tables[DataAccessHelpers.IntConstants.GetIndex(104208)];
         }
 
         /// <summary>
@@ -144,16 +144,16 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTableBtypeLode(int page, int pagesize, ref int count, string DBName)
         {
             string Pagecount = DataAccessHelpers.ResourceStrings.GetString(107664);
-            count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(Pagecount);
-            StringBuilder sbSql = DataAccessHelpers.StringBuilderFactory.Create();
+            count = (int)new DbHelperSQL(DBName).GetSingle(Pagecount);
+            StringBuilder sbSql = new StringBuilder();
             sbSql = DataAccessHelpers.StringBuilderAppender.Append(sbSql, string.Format(string.Concat(new object[] { DataAccessHelpers.ResourceStrings.GetString(696991), pagesize, DataAccessHelpers.ResourceStrings.GetString(697014), page, DataAccessHelpers.ResourceStrings.GetString(697454) }), new object[DataAccessHelpers.IntConstants.GetIndex(104236)]));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(sbSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(104240));
+            return new DbHelperSQL(DBName).Query(Support.SingletonHolder116.ToText(sbSql)).Tables[DataAccessHelpers.IntConstants.GetIndex(104240)];
         }
 
         public override int ifExistLodeName(string lodeName, string type, string etypeid, string DBName)
         {
             string sql = string.Concat(new string[] { DataAccessHelpers.ResourceStrings.GetString(108440), EscapeSql(lodeName), DataAccessHelpers.ResourceStrings.GetString(108541), EscapeSql(etypeid), DataAccessHelpers.ResourceStrings.GetString(3626) });
-            return DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(104268)).Rows);
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(104268)].Rows.Count;
         }
     }
 }

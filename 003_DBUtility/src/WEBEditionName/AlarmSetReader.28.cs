@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
 
             // One batch holds every UPDATE; false is returned when the affected row count is zero
             // or less.
-            if (SqlHelper.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), strSql) <= 0)
+            if (SqlHelper.ExecuteNonQuery(new DbHelperSQL(DBName), strSql) <= 0)
             {
                 return false;
             }
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateMainImage(string DBName, string path)
         {
             var strSql = string.Format("UPDATE MainImages SET {1}='{0}'", EscapeSqlLiteral(path), "imagename");
-            return SqlHelper.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), strSql) > 0;
+            return SqlHelper.ExecuteNonQuery(new DbHelperSQL(DBName), strSql) > 0;
         }
 
         public override bool LoadMainImage(string DBName, int intfile)
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
                 // name + 1 appends the character "1" to the escaped DBName, e.g. "Shop" becomes
                 // "Shop1".
                 var strSqlTemp = "UPDATE MainImages SET imagename='" + name + 1 + "',FileType='Image/jpg'";
-                return SqlHelper.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), strSqlTemp) > 0;
+                return SqlHelper.ExecuteNonQuery(new DbHelperSQL(DBName), strSqlTemp) > 0;
             }
             if (intfile == 2)
             {
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
                 var strSqlTemp = "UPDATE MainImages SET imagename='" + name + 1
                     + "',FileType='Log/Ico';UPDATE MainImages SET imagename='" + name + 0
                     + "',FileType='Image/jpg'";
-                return SqlHelper.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), strSqlTemp) > 0;
+                return SqlHelper.ExecuteNonQuery(new DbHelperSQL(DBName), strSqlTemp) > 0;
             }
             if (intfile == 3)
             {
@@ -99,14 +99,14 @@ namespace DBUtility.WEBEditionName
                     + "',FileType='Log/Ico';UPDATE MainImages SET imagename='" + name + 0
                     + "',FileType='Log/Ico';UPDATE MainImages SET imagename='" + name + 0
                     + "',FileType='Image/jpg'";
-                return SqlHelper.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), strSqlTemp) > 0;
+                return SqlHelper.ExecuteNonQuery(new DbHelperSQL(DBName), strSqlTemp) > 0;
             }
             if (intfile == 0)
             {
                 // Clears the table and reseeds its identity, so the next inserted row starts the
                 // numbering again.
                 var strSqlTemp = "DELETE FROM MainImages;DBCC CHECKIDENT ('MainImages', RESEED, 0)";
-                return SqlHelper.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), strSqlTemp) > 0;
+                return SqlHelper.ExecuteNonQuery(new DbHelperSQL(DBName), strSqlTemp) > 0;
             }
             return false;
         }
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateMainLog(string DBName, string path)
         {
             var strSql = string.Format("UPDATE MainImages SET {1}='{0}'", EscapeSqlLiteral(path), "Dbfilepath");
-            return SqlHelper.ExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), strSql) > 0;
+            return SqlHelper.ExecuteNonQuery(new DbHelperSQL(DBName), strSql) > 0;
         }
     }
 }

@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
 operbaseinfo.AccountNo,operbaseinfo.LoginName,operbaseinfo.OperatorName,operbaseinfo.OperatorNo
 from
 operbaseinfo where  AccountNo in (select OperatorID from myqengineopeinfo) {0}", strSql);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strFormat).Tables, DataAccessHelpers.IntConstants.GetIndex(106388));
+            return new DbHelperSQL(DBName).Query(strFormat).Tables[DataAccessHelpers.IntConstants.GetIndex(106388)];
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ operbaseinfo where  AccountNo  in (select OperatorID from myqengineopeinfo) {0}"
                 strFormat = strFormat + (strWhere + "");            
             }
             
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strFormat).Tables, DataAccessHelpers.IntConstants.GetIndex(106392));
+            return new DbHelperSQL(DBName).Query(strFormat).Tables[DataAccessHelpers.IntConstants.GetIndex(106392)];
         }
     }
 }

@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
                 + ResourceStrings.GetString(192942) + strTableName
                 + ResourceStrings.GetString(192957);
 
-            if (NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), strSql) < IntConstants.GetIndex(108284))
+            if (new DbHelperSQL(DbName).ExecuteSql(strSql) < IntConstants.GetIndex(108284))
             {
                 return IntConstants.GetIndex(108288) != 0;
             }
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
                 strTableName = ResourceStrings.GetString(192881);
             }
             string strSql = TextFormatter.Format(ResourceStrings.GetString(192962), strTableName, ResourceStrings.GetString(193116));
-            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(strSql).Tables, IntConstants.GetIndex(108296));
+            return new DbHelperSQL(DbName).Query(strSql).Tables[IntConstants.GetIndex(108296)];
         }
 
         public override bool UpdateRegisterData(string type, string uniqueid, string pcid, string Cusercode, string Company, string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor, string banben, string virualname, string DbName)
@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder newQuery = new StringBuilder();
             bool IsUpdate = IntConstants.GetIndex(108300) != 0;
             string strIDSQL = SqlClauseBuilder.Append(ResourceStrings.GetString(193265), uniqueid, ResourceStrings.GetString(193407), strTableName);
-            DataTable dtPcID = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(strIDSQL).Tables, IntConstants.GetIndex(108304));
+            DataTable dtPcID = new DbHelperSQL(DbName).Query(strIDSQL).Tables[IntConstants.GetIndex(108304)];
             if (dtPcID.Rows.Count > IntConstants.GetIndex(108308))
             {
                 if (int.Parse(dtPcID.Rows[IntConstants.GetIndex(108312)][IntConstants.GetIndex(108316)].ToString()) > IntConstants.GetIndex(108320))
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                         + ResourceStrings.GetString(193772) + virualname
                         + ResourceStrings.GetString(22323));
 
-                    IsUpdate = (NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), newQuery.ToString()) >= IntConstants.GetIndex(108440) ? IntConstants.GetIndex(108448) : IntConstants.GetIndex(108444)) != 0;
+                    IsUpdate = (new DbHelperSQL(DbName).ExecuteSql(newQuery.ToString()) >= IntConstants.GetIndex(108440) ? IntConstants.GetIndex(108448) : IntConstants.GetIndex(108444)) != 0;
                 }
             }
 
@@ -135,7 +135,7 @@ namespace DBUtility.WEBEditionName
 
             string strSqlw = Support.StringConcatenator3.Concat(ResourceStrings.GetString(193787), VirualName);
 
-            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(strSqlw).Tables, IntConstants.GetIndex(108452));
+            return new DbHelperSQL(DbName).Query(strSqlw).Tables[IntConstants.GetIndex(108452)];
         }
 
         public override DataTable GetDataBy(string virualname, string DbName)
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
                 virualname = ResourceStrings.GetString(193900);
             }
             string strSql = TextFormatter.Format(ResourceStrings.GetString(193967), virualname, ResourceStrings.GetString(194078));
-            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(strSql).Tables, IntConstants.GetIndex(108456));
+            return new DbHelperSQL(DbName).Query(strSql).Tables[IntConstants.GetIndex(108456)];
         }
 
         public override bool UpdateWltdata(Model.Belrator_Register model, string virualname, string DbName)
@@ -226,7 +226,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strqureies = newQueryBuilder.Remove(strnum, IntConstants.GetIndex(108460));
             StringBuilder strwhere = strqureies.Append(SqlClauseBuilder.Append(ResourceStrings.GetString(194661), model.LPC_REG_ID, ResourceStrings.GetString(4546), strTableName));
 
-            return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), newQueryBuilder.ToString()) > IntConstants.GetIndex(108464) ? IntConstants.GetIndex(108468) != 0 : IntConstants.GetIndex(108472) != 0;
+            return new DbHelperSQL(DbName).ExecuteSql(newQueryBuilder.ToString()) > IntConstants.GetIndex(108464) ? IntConstants.GetIndex(108468) != 0 : IntConstants.GetIndex(108472) != 0;
         }
     }
 }

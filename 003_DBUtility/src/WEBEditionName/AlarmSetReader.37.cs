@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
         public override bool AddTrade(string tradeName, string DBName)
         {
             string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(200697), EscapeSql(tradeName));
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(108764));
+            DataTable dt = new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(108764)];
 
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
                 {
                     string updateSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(200878), dt.Rows[0][DataAccessHelpers.ResourceStrings.GetString(200995)]);
 
-                    if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), updateSql) <= 0)
+                    if (new DbHelperSQL(DBName).ExecuteSql(updateSql) <= 0)
                     {
                         return false;
                     }
@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
 
             string insertSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(201002), EscapeSql(tradeName));
 
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql) > 0)
+            if (new DbHelperSQL(DBName).ExecuteSql(insertSql) > 0)
             {
                 return true;
             }
@@ -66,9 +66,9 @@ namespace DBUtility.WEBEditionName
                         + "where t.rowNumber between {0} and {1} ", page + 1, (page + pageSize), strFilter);
 
             string strSqlCount = DataAccessHelpers.ResourceStrings.GetString(202696) + strFilter;
-            DataTable dtCount = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSqlCount).Tables, DataAccessHelpers.IntConstants.GetIndex(108812));
+            DataTable dtCount = new DbHelperSQL(DBName).Query(strSqlCount).Tables[DataAccessHelpers.IntConstants.GetIndex(108812)];
             count = int.Parse(dtCount.Rows[0][0].ToString());
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(108864));
+            return new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(108864)];
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace DBUtility.WEBEditionName
 
             string strSql = string.Format("select sk.*,bd.tradeName from BD_CustomerSign as sk left join BD_Trade as bd on sk.cTradeId=bd.id where sk.IsDelete=0 {0}", strFilter);
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(108872));
+            return new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(108872)];
         }
 
 
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCusName(string DBName)
         {
             string strSql = string.Format("select distinct cLinkmanName from BD_CustomerSign where cLinkmanName!='' and cLinkmanName is not null");
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(108876));
+            return new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(108876)];
         }
 
 
@@ -138,11 +138,11 @@ namespace DBUtility.WEBEditionName
 
             string strSql = DataAccessHelpers.ResourceStrings.GetString(745901) + strFilter;
 
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(108880));
+            DataTable dt = new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(108880)];
             count = int.Parse(dt.Rows[0][0].ToString());
 
             string newSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(205886), pageSize, page, strFilter);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(newSql).Tables, DataAccessHelpers.IntConstants.GetIndex(108892));
+            return new DbHelperSQL(DBName).Query(newSql).Tables[DataAccessHelpers.IntConstants.GetIndex(108892)];
         }
 
         /// <summary>
@@ -178,9 +178,9 @@ namespace DBUtility.WEBEditionName
 
             string strSqlCount = DataAccessHelpers.ResourceStrings.GetString(208380) + strFilter;
 
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSqlCount).Tables, DataAccessHelpers.IntConstants.GetIndex(108896));
+            DataTable dt = new DbHelperSQL(DBName).Query(strSqlCount).Tables[DataAccessHelpers.IntConstants.GetIndex(108896)];
             count = int.Parse(dt.Rows[0][0].ToString());
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(108908));
+            return new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(108908)];
         }
 
         /// <summary>
@@ -190,11 +190,11 @@ namespace DBUtility.WEBEditionName
         {
             System.Text.StringBuilder spb = new System.Text.StringBuilder();
             string sql = "select * from CustomerTypeList";
-            if (Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql, DataAccessHelpers.IntConstants.GetIndex(108912))) == DataAccessHelpers.ResourceStrings.GetString(12982))
+            if (Convert.ToString(new DbHelperSQL(DBName).GetSingle(sql, DataAccessHelpers.IntConstants.GetIndex(108912))) == DataAccessHelpers.ResourceStrings.GetString(12982))
             {
                 spb = new System.Text.StringBuilder();
                 spb.Append("select sc.id as id");
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(spb.ToString());
+                new DbHelperSQL(DBName).ExecuteNonQuery(spb.ToString());
             }
 
             spb = new System.Text.StringBuilder();
@@ -203,13 +203,13 @@ namespace DBUtility.WEBEditionName
             spb.Append(DataAccessHelpers.ResourceStrings.GetString(208963));
             spb.Append(DataAccessHelpers.ResourceStrings.GetString(209020));
             spb.Append(DataAccessHelpers.ResourceStrings.GetString(209081));
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(spb.ToString());
+            new DbHelperSQL(DBName).ExecuteNonQuery(spb.ToString());
 
             string strSqlStat = DataAccessHelpers.ResourceStrings.GetString(209116) + contion;
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(strSqlStat);
+            new DbHelperSQL(DBName).ExecuteNonQuery(strSqlStat);
 
             string strSqlTitle = DataAccessHelpers.ResourceStrings.GetString(209546);
-            dtTitle = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSqlTitle).Tables, DataAccessHelpers.IntConstants.GetIndex(108920));
+            dtTitle = new DbHelperSQL(DBName).Query(strSqlTitle).Tables[DataAccessHelpers.IntConstants.GetIndex(108920)];
 
             spb = new System.Text.StringBuilder();
             spb.Append("select count(sc.id) as countNum,sc.cTradeTypes as cTradeTypes  from  BD_CustomerSign sc  ");
@@ -220,7 +220,7 @@ namespace DBUtility.WEBEditionName
             spb.Append(" left join City as ct on sc.cityId=ct.nID left join(select distinct cLoginId from BD_CustomerSign)as w on u.nUserID=w.cLoginId  where 0 = 0 ");
             spb.Append(" group by sc.cTradeTypes ");
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(spb.ToString()).Tables, DataAccessHelpers.IntConstants.GetIndex(108924));
+            return new DbHelperSQL(DBName).Query(spb.ToString()).Tables[DataAccessHelpers.IntConstants.GetIndex(108924)];
         }
     }
 }

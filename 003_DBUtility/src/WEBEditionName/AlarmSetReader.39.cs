@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             // Rows are flagged invalid rather than removed, so the row count returned is the
             // number of matching records.
             sqlstr = "update Class  set IsInvalid=1 where [num]=" + "'" + EscapeSql(num) +"'"+"";
-            return SqlHelper.TranExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), sqlstr);
+            return SqlHelper.TranExecuteNonQuery(new DbHelperSQL(DBName), sqlstr);
         }
         public override DataTable GetPtypeStock(string StartTime, string EndTime, string cusid, string empid, int pageSize, int page, ref int count, string DBName)
         {
@@ -78,11 +78,11 @@ namespace DBUtility.WEBEditionName
             string checkSql = ResourceStrings.GetString(223405);
             // The temporary table is dropped only when the existence check finds it, so the create
             // below does not fail on a leftover table from an earlier call.
-            if (Convert.ToString(DatabaseNameResolver.Resolve(DBName).GetSingle(checkSql, IntConstants.GetIndex(109148))) == ResourceStrings.GetString(12982))
+            if (Convert.ToString(new DbHelperSQL(DBName).GetSingle(checkSql, IntConstants.GetIndex(109148))) == ResourceStrings.GetString(12982))
             {
                 sqlTemp = new StringBuilder();
                 sqlTemp.Append(ResourceStrings.GetString(223510));
-                DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sqlTemp.ToString());
+                new DbHelperSQL(DBName).ExecuteNonQuery(sqlTemp.ToString());
             }
             sqlTemp = new StringBuilder();
             sqlTemp.Append(ResourceStrings.GetString(223551));
@@ -107,15 +107,15 @@ namespace DBUtility.WEBEditionName
             sqlTemp.Append(ResourceStrings.GetString(224500));
             // The create, fill, count and page steps run as separate calls in this order; each
             // later step reads the table the earlier one produced.
-            DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sqlTemp.ToString());
+            new DbHelperSQL(DBName).ExecuteNonQuery(sqlTemp.ToString());
 
             // The report select is appended to an insert prefix, so its column list and order must
             // match the temporary table built above.
             string insertSql = ResourceStrings.GetString(224557) + sb.ToString();
-            DatabaseNameResolver.Resolve(DBName).Query(insertSql);
+            new DbHelperSQL(DBName).Query(insertSql);
 
             string sql = ResourceStrings.GetString(224979);
-            DataTable dt = DatabaseNameResolver.Resolve(DBName).Query(sql).Tables[0];
+            DataTable dt = new DbHelperSQL(DBName).Query(sql).Tables[0];
             // The count query must return at least one row with a numeric first column, or the
             // indexer or int.Parse throws.
             count = int.Parse(dt.Rows[0][0].ToString());
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
             // The page query is built from pageSize and page as numbers, so both must already be
             // validated integers; page numbering base is set by the surrounding query text.
             sql = string.Concat(ResourceStrings.GetString(183997), pageSize, ResourceStrings.GetString(1126758), page, ResourceStrings.GetString(225450));
-            dt = DatabaseNameResolver.Resolve(DBName).Query(sql).Tables[0];
+            dt = new DbHelperSQL(DBName).Query(sql).Tables[0];
             return dt;
         }
         #region 获取药品类型
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPtypeById(string typeId, string DBName)
         {
             string sqlwhere = string.Format("{0}'{1}'{2}", " where TypeId=", EscapeSql(typeId),"");
-            return DatabaseNameResolver.Resolve(DBName).Query(string.Format("select * from MedicineType {0}", sqlwhere)).Tables[0];
+            return new DbHelperSQL(DBName).Query(string.Format("select * from MedicineType {0}", sqlwhere)).Tables[0];
         }
         #endregion
 
@@ -143,7 +143,7 @@ namespace DBUtility.WEBEditionName
             // Removes every class row whose FirstTypeID is 1, 2 or 3; true means at least one row
             // was deleted.
             string sql= "DELETE FROM Class WHERE (FirstTypeID IN (1, 2, 3));";
-            return SqlHelper.TranExecuteNonQuery(DatabaseNameResolver.Resolve(DBName), sql) > 0;
+            return SqlHelper.TranExecuteNonQuery(new DbHelperSQL(DBName), sql) > 0;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(13738) + EscapeSqlQuotes(Longitude));
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(13738) + EscapeSqlQuotes(Latitude));
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(13738) + DateTime.Now.ToString(DataAccessHelpers.ResourceStrings.GetString(21734)) + "'");
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(strSql.ToString());
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(",@Token=" + "'" + DateTime.Now.ToString(DataAccessHelpers.ResourceStrings.GetString(21734)) + "'");
             strSql.Append(",@btypeid=" + "'" + EscapeSqlQuotes(btypeid) + "'");
             strSql.Append(",@Stocklocationid=" + "'" + "B*' ");
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(strSql.ToString());
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(22469) + EscapeSqlQuotes(btypeid) + "'");
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0).Rows.Count;
+            return new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0].Rows.Count;
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
         {
             string strSql = DataAccessHelpers.ResourceStrings.GetString(22566) + EscapeSqlQuotes(typeid) + DataAccessHelpers.ResourceStrings.GetString(22679);
             strSql = strSql + DataAccessHelpers.ResourceStrings.GetString(22686) + EscapeSqlQuotes(typeid) + DataAccessHelpers.ResourceStrings.GetString(13738) + EscapeSqlQuotes(value1) + DataAccessHelpers.ResourceStrings.GetString(13738) + EscapeSqlQuotes(value2) + "'";
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
+            return new DbHelperSQL(DBName).ExecuteSql(strSql);
         }
 
         /// <summary>
@@ -80,10 +80,10 @@ namespace DBUtility.WEBEditionName
                     temp = DataAccessHelpers.ResourceStrings.GetString(22936) + EscapeSqlQuotes(typeid) + "','" + EscapeSqlQuotes(typeid) + DataAccessHelpers.ResourceStrings.GetString(652342);
                 }
             }
-            count = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(DataAccessHelpers.ResourceStrings.GetString(23024) + temp).Tables, 0).Rows.Count;
+            count = new DbHelperSQL(DBName).Query(DataAccessHelpers.ResourceStrings.GetString(23024) + temp).Tables[0].Rows.Count;
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format(DataAccessHelpers.ResourceStrings.GetString(1093295), temp, page + 1, page + pagesize));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(653835));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             string strName = "";
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(25216) + EscapeSqlQuotes(ptypeid) + "'");
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0);
+            DataTable dt = new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -121,10 +121,10 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetTagsList(int page, int pagesize, ref int count, string strWhere, string DBName)
         {
             string str = DataAccessHelpers.ResourceStrings.GetString(25469) + strWhere;
-            count = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(str));
+            count = Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(str));
             StringBuilder strSql = new StringBuilder();
             strSql.Append(string.Format(DataAccessHelpers.ResourceStrings.GetString(654421), strWhere, pagesize, page));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(25988) + EscapeSqlQuotes(classname) + DataAccessHelpers.ResourceStrings.GetString(26091));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0).Rows.Count;
+            return new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0].Rows.Count;
         }
 
         /// <summary>
@@ -149,13 +149,13 @@ namespace DBUtility.WEBEditionName
                 strSql += DataAccessHelpers.ResourceStrings.GetString(13738) + EscapeSqlQuotes(classname);
                 strSql += DataAccessHelpers.ResourceStrings.GetString(13738) + EscapeSqlQuotes(comment);
                 strSql += DataAccessHelpers.ResourceStrings.GetString(26287);
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
+                return new DbHelperSQL(DBName).ExecuteSql(strSql);
             }
             strSql = "update Base_TagClass ";
             strSql += "set CLASSNAME=N'" + EscapeSqlQuotes(classname) + "'";
             strSql += ",COMMENT=N'" + EscapeSqlQuotes(comment) + "'";
             strSql += " where CODE=N'" + EscapeSqlQuotes(nub) + "'";
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
+            return new DbHelperSQL(DBName).ExecuteSql(strSql);
         }
 
         private static string EscapeSqlQuotes(string value)

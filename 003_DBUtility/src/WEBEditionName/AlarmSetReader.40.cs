@@ -9,47 +9,47 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCusPtypeAlarmSet(string btypeid, string ptypeid, string DBName)
         {
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(225849), EscapeSqlValue(btypeid), DataAccessHelpers.ResourceStrings.GetString(64635));
-            DataTable btypeTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(109204));
+            DataTable btypeTable = new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(109204)];
             string creditValue = string.Empty;
-            if (DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.Holder1342.GetRows(btypeTable)) > DataAccessHelpers.IntConstants.GetIndex(109208))
+            if (btypeTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(109208))
             {
-                creditValue = DataAccessHelpers.SingletonHolder116.ToText(DataAccessHelpers.RowFieldAccessor.IsNotNull(DataAccessHelpers.SharedSlot141.GetColumnValue(DataAccessHelpers.Holder1342.GetRows(btypeTable), DataAccessHelpers.IntConstants.GetIndex(109212)), DataAccessHelpers.ResourceStrings.GetString(225968)));
+                creditValue = btypeTable.Rows[DataAccessHelpers.IntConstants.GetIndex(109212)][DataAccessHelpers.ResourceStrings.GetString(225968)].ToString();
             }
             else
             {
                 creditValue = DataAccessHelpers.SharedSlot100.Evaluate(this);
-                string[] updateParts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(109216));
+                string[] updateParts = new string[DataAccessHelpers.IntConstants.GetIndex(109216)];
                 updateParts[DataAccessHelpers.IntConstants.GetIndex(109220)] = DataAccessHelpers.ResourceStrings.GetString(225993);
                 updateParts[DataAccessHelpers.IntConstants.GetIndex(109224)] = creditValue;
                 updateParts[DataAccessHelpers.IntConstants.GetIndex(109228)] = DataAccessHelpers.ResourceStrings.GetString(13738);
                 updateParts[DataAccessHelpers.IntConstants.GetIndex(109232)] = EscapeSqlValue(btypeid);
                 updateParts[DataAccessHelpers.IntConstants.GetIndex(109236)] = DataAccessHelpers.ResourceStrings.GetString(226171);
-                sql = DataAccessHelpers.StringJoiner.Join(updateParts);
-                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+                sql = string.Concat(updateParts);
+                new DbHelperSQL(DBName).ExecuteSql(sql);
             }
             string btypeFilter = "";
-            if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 btypeFilter = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(226194), EscapeSqlValue(btypeid), DataAccessHelpers.ResourceStrings.GetString(4546));
             }
             string ptypeFilter = string.Empty;
             string querySql = string.Empty;
-            if (DataAccessHelpers.TextChecks.IsEmpty(ptypeid))
+            if (string.IsNullOrEmpty(ptypeid))
             {
                 querySql = DataAccessHelpers.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(476198), btypeFilter);
-                return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), querySql)), DataAccessHelpers.IntConstants.GetIndex(109240));
+                return new DbHelperSQL(DBName).Query(querySql).Tables[DataAccessHelpers.IntConstants.GetIndex(109240)];
             }
             string ptypeList = ptypeid;
-            char[] separators = DataAccessHelpers.CharArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(109244));
+            char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(109244)];
             separators[DataAccessHelpers.IntConstants.GetIndex(109248)] = (char)DataAccessHelpers.IntConstants.GetIndex(109252);
-            string[] ptypeItems = DataAccessHelpers.StringSplitter.Split(ptypeList, separators);
+            string[] ptypeItems = ptypeList.Split(separators);
             string missingSql;
             DataTable missingTable;
             int index = DataAccessHelpers.IntConstants.GetIndex(109256);
-            while (index < DataAccessHelpers.StringArrayLength.GetLength(ptypeItems))
+            while (index < ptypeItems.Length)
             {
-                string ptypeNo = DataAccessHelpers.Holder0293.Substring(ptypeItems[index], DataAccessHelpers.IntConstants.GetIndex(109260), DataAccessHelpers.SentinelHolder038.IndexOf(ptypeItems[index], (char)DataAccessHelpers.IntConstants.GetIndex(109264)));
-                if (DataAccessHelpers.StringEquality.AreEqual(ptypeNo, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                string ptypeNo = ptypeItems[index].Substring(DataAccessHelpers.IntConstants.GetIndex(109260), ptypeItems[index].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(109264)));
+                if (string.Equals(ptypeNo, DataAccessHelpers.ResourceStrings.GetString(28256)))
                 {
                     ptypeFilter = DataAccessHelpers.StringConcatenator3.Concat(ptypeFilter, DataAccessHelpers.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227301), DataAccessHelpers.IntConstants.GetIndex(109268)));
                 }
@@ -64,40 +64,40 @@ namespace DBUtility.WEBEditionName
                 index += DataAccessHelpers.IntConstants.GetIndex(109272);
             }
             missingSql = DataAccessHelpers.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(477214), ptypeFilter, EscapeSqlValue(btypeid));
-            missingTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), missingSql)), DataAccessHelpers.IntConstants.GetIndex(109276));
-            if (DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.Holder1342.GetRows(missingTable)) > DataAccessHelpers.IntConstants.GetIndex(109280))
+            missingTable = new DbHelperSQL(DBName).Query(missingSql).Tables[DataAccessHelpers.IntConstants.GetIndex(109276)];
+            if (missingTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(109280))
             {
                 string insertSql = string.Empty;
                 int row = DataAccessHelpers.IntConstants.GetIndex(109284);
-                while (row < DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.Holder1342.GetRows(missingTable)))
+                while (row < missingTable.Rows.Count)
                 {
-                    string[] insertParts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(109288));
+                    string[] insertParts = new string[DataAccessHelpers.IntConstants.GetIndex(109288)];
                     insertParts[DataAccessHelpers.IntConstants.GetIndex(109292)] = insertSql;
                     insertParts[DataAccessHelpers.IntConstants.GetIndex(109296)] = DataAccessHelpers.ResourceStrings.GetString(228504);
                     insertParts[DataAccessHelpers.IntConstants.GetIndex(109300)] = creditValue;
                     insertParts[DataAccessHelpers.IntConstants.GetIndex(109304)] = DataAccessHelpers.ResourceStrings.GetString(13738);
-                    insertParts[DataAccessHelpers.IntConstants.GetIndex(109308)] = DataAccessHelpers.SingletonHolder116.ToText(DataAccessHelpers.RowFieldAccessor.IsNotNull(DataAccessHelpers.SharedSlot141.GetColumnValue(DataAccessHelpers.Holder1342.GetRows(missingTable), row), DataAccessHelpers.ResourceStrings.GetString(228740)));
+                    insertParts[DataAccessHelpers.IntConstants.GetIndex(109308)] = missingTable.Rows[row][DataAccessHelpers.ResourceStrings.GetString(228740)].ToString();
                     insertParts[DataAccessHelpers.IntConstants.GetIndex(109312)] = DataAccessHelpers.ResourceStrings.GetString(228753);
-                    insertSql = DataAccessHelpers.StringJoiner.Join(insertParts);
+                    insertSql = string.Concat(insertParts);
                     row += DataAccessHelpers.IntConstants.GetIndex(109316);
                 }
-                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
+                new DbHelperSQL(DBName).ExecuteSql(insertSql);
             }
             querySql = DataAccessHelpers.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(476198), btypeFilter);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), querySql)), DataAccessHelpers.IntConstants.GetIndex(109320));
+            return new DbHelperSQL(DBName).Query(querySql).Tables[DataAccessHelpers.IntConstants.GetIndex(109320)];
         }
 
         public override DataTable GetExcelPtypeStock(string StartTime, string EndTime, string cusid, string empid, string DBName)
         {
-            StringBuilder sb = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder sb = new StringBuilder();
             var dtp = "";
-            if (!DataAccessHelpers.TextChecks.IsEmpty(StartTime))
+            if (!string.IsNullOrEmpty(StartTime))
                 dtp = DataAccessHelpers.SqlClauseBuilder.Append(dtp, DataAccessHelpers.ResourceStrings.GetString(217440), EscapeSqlValue(StartTime), DataAccessHelpers.ResourceStrings.GetString(3626));
-            if (!DataAccessHelpers.TextChecks.IsEmpty(EndTime))
+            if (!string.IsNullOrEmpty(EndTime))
                 dtp = DataAccessHelpers.SqlClauseBuilder.Append(dtp, DataAccessHelpers.ResourceStrings.GetString(217483), EscapeSqlValue(EndTime), DataAccessHelpers.ResourceStrings.GetString(3626));
-            if (!DataAccessHelpers.TextChecks.IsEmpty(cusid))
+            if (!string.IsNullOrEmpty(cusid))
                 dtp = DataAccessHelpers.SqlClauseBuilder.Append(dtp, DataAccessHelpers.ResourceStrings.GetString(217528), EscapeSqlValue(cusid), DataAccessHelpers.ResourceStrings.GetString(3626));
-            if (!DataAccessHelpers.TextChecks.IsEmpty(empid))
+            if (!string.IsNullOrEmpty(empid))
                 dtp = DataAccessHelpers.SqlClauseBuilder.Append(dtp, DataAccessHelpers.ResourceStrings.GetString(217565), EscapeSqlValue(empid), DataAccessHelpers.ResourceStrings.GetString(3626));
 
             DataAccessHelpers.StringBuilderAppender.Append(sb, DataAccessHelpers.ResourceStrings.GetString(228800));
@@ -127,15 +127,15 @@ namespace DBUtility.WEBEditionName
             DataAccessHelpers.StringBuilderAppender.Append(sb, DataAccessHelpers.ResourceStrings.GetString(222817));
             DataAccessHelpers.StringBuilderAppender.Append(sb, DataAccessHelpers.ResourceStrings.GetString(223011));
             DataAccessHelpers.StringBuilderAppender.Append(sb, DataAccessHelpers.ResourceStrings.GetString(229763));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.SingletonHolder116.ToText(sb))), DataAccessHelpers.IntConstants.GetIndex(109324));
+            return new DbHelperSQL(DBName).Query(DataAccessHelpers.SingletonHolder116.ToText(sb)).Tables[DataAccessHelpers.IntConstants.GetIndex(109324)];
         }
 
         public override int UpdatePtypeAlarmSetValue(string btypeid, string fieldValue, string fieldValue2, string type, string billnumberid, string DBName)
         {
             var sql = "";
-            if (DataAccessHelpers.StringEquality.AreEqual(type, DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(type, DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
-                string[] parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(109328));
+                string[] parts = new string[DataAccessHelpers.IntConstants.GetIndex(109328)];
                 parts[DataAccessHelpers.IntConstants.GetIndex(109332)] = DataAccessHelpers.ResourceStrings.GetString(229937);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109336)] = EscapeSqlValue(fieldValue);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109340)] = DataAccessHelpers.ResourceStrings.GetString(230048);
@@ -145,11 +145,11 @@ namespace DBUtility.WEBEditionName
                 parts[DataAccessHelpers.IntConstants.GetIndex(109356)] = DataAccessHelpers.ResourceStrings.GetString(230108);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109360)] = EscapeSqlValue(billnumberid);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109364)] = DataAccessHelpers.ResourceStrings.GetString(75);
-                sql = DataAccessHelpers.StringJoiner.Join(parts);
+                sql = string.Concat(parts);
             }
-            else if (DataAccessHelpers.StringEquality.AreEqual(type, DataAccessHelpers.ResourceStrings.GetString(14008)))
+            else if (string.Equals(type, DataAccessHelpers.ResourceStrings.GetString(14008)))
             {
-                string[] parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(109368));
+                string[] parts = new string[DataAccessHelpers.IntConstants.GetIndex(109368)];
                 parts[DataAccessHelpers.IntConstants.GetIndex(109372)] = DataAccessHelpers.ResourceStrings.GetString(230149);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109376)] = EscapeSqlValue(fieldValue);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109380)] = DataAccessHelpers.ResourceStrings.GetString(230073);
@@ -157,11 +157,11 @@ namespace DBUtility.WEBEditionName
                 parts[DataAccessHelpers.IntConstants.GetIndex(109388)] = DataAccessHelpers.ResourceStrings.GetString(230108);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109392)] = EscapeSqlValue(billnumberid);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109396)] = DataAccessHelpers.ResourceStrings.GetString(75);
-                sql = DataAccessHelpers.StringJoiner.Join(parts);
+                sql = string.Concat(parts);
             }
-            else if (DataAccessHelpers.StringEquality.AreEqual(type, DataAccessHelpers.ResourceStrings.GetString(14197)))
+            else if (string.Equals(type, DataAccessHelpers.ResourceStrings.GetString(14197)))
             {
-                string[] parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(109400));
+                string[] parts = new string[DataAccessHelpers.IntConstants.GetIndex(109400)];
                 parts[DataAccessHelpers.IntConstants.GetIndex(109404)] = DataAccessHelpers.ResourceStrings.GetString(230254);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109408)] = EscapeSqlValue(fieldValue);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109412)] = DataAccessHelpers.ResourceStrings.GetString(230073);
@@ -169,9 +169,9 @@ namespace DBUtility.WEBEditionName
                 parts[DataAccessHelpers.IntConstants.GetIndex(109420)] = DataAccessHelpers.ResourceStrings.GetString(230108);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109424)] = EscapeSqlValue(billnumberid);
                 parts[DataAccessHelpers.IntConstants.GetIndex(109428)] = DataAccessHelpers.ResourceStrings.GetString(75);
-                sql = DataAccessHelpers.StringJoiner.Join(parts);
+                sql = string.Concat(parts);
             }
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            return new DbHelperSQL(DBName).ExecuteSql(sql);
         }
     }
 }

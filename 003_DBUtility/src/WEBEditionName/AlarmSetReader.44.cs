@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             //判断当前日之前是否有未审核的单据
             string sql = FormatSql("SELECT TOP 1 StartDate,EndDate FROM FormalDate WHERE " +
                          "StartDateName = 'BeginDate' AND Closed = 0 AND assname = '{0}'", EscapeSqlValue(billnumberId));
-            int num = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            int num = SQLHelper.Execute(new DbHelperSQL(DBName), sql);
             bool unCheck = DBValidate.IsCheckDateUnChecked(this, billnumberId, DBName); //发货单验收单
             bool unCheck1 = DBValidate.IsCheckDateUnCheckedOut(this, billnumberId, DBName); //收款付款单
             bool rCheck = DBValidate.IsReceiveUnChecked(this, billnumberId, DBName);
@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
                             };
             str = FormatSql(str, parms);
             //判断日期设定时间是否大于最大审核单据日期
-            if (SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str) > 0)
+            if (SQLHelper.Execute(new DbHelperSQL(DBName), str) > 0)
             {
                 return true;
             }
@@ -67,9 +67,9 @@ namespace DBUtility.WEBEditionName
         public int SavePromoPtype(string billNumberId, string DBName)
         {
             string table = GetSql(AlarmSetReader_BillInfo.Promo_Pricetype, EscapeSqlValue(billNumberId), DateTime.Now);
-            int num = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), table);
+            int num = SQLHelper.Execute(new DbHelperSQL(DBName), table);
             string sql = FormatSql(AlarmSetReader_BillInfo.insrtPromoPTypeList, EscapeSqlValue(billNumberId));
-            return (int)SQLHelper.Scale(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            return (int)SQLHelper.Scale(new DbHelperSQL(DBName), sql);
         }
         /// <summary>
         /// 存在库存的商品，只添加不存在的会员编码
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
         public bool SavePromoStock(string billNumberId, string DBName)
         {
             string table = GetSql(AlarmSetReader_BillInfo.Promo_Stock, EscapeSqlValue(billNumberId), DateTime.Now);
-            int num = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), table);
+            int num = SQLHelper.Execute(new DbHelperSQL(DBName), table);
             return num > 0;
         }
         /// <summary>
@@ -86,38 +86,38 @@ namespace DBUtility.WEBEditionName
         public bool SavePromoBtype(string billNumberID, string DBName)
         {
             string table = GetSql(AlarmSetReader_BillInfo.Promo_Btype, EscapeSqlValue(billNumberID), DateTime.Now);
-            int num = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), table);
+            int num = SQLHelper.Execute(new DbHelperSQL(DBName), table);
             return num > 0;
         }
         public bool SavePromoEmploee(string billNumberID, string DBName)
         {
             string table = GetSql(AlarmSetReader_BillInfo.Promo_Emploee, EscapeSqlValue(billNumberID), DateTime.Now);
-            int num = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), table);
+            int num = SQLHelper.Execute(new DbHelperSQL(DBName), table);
             return num > 0;
         }
 
         public bool SavePromoRule_list(string billNumberID, string DBName)
         {
             string table = GetSql(AlarmSetReader_BillInfo.Promo_ProRule, DateTime.Now, EscapeSqlValue(billNumberID));
-            if (SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), table) <= 0)
+            if (SQLHelper.Execute(new DbHelperSQL(DBName), table) <= 0)
             {//查询不到规则的时候插入一个默认值
                 table = GetSql(AlarmSetReader_BillInfo.Promo_ProRule_Default, EscapeSqlValue(billNumberID), DateTime.Now);
-                int count = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), table);
+                int count = SQLHelper.Execute(new DbHelperSQL(DBName), table);
             }
             return this.SavePromoPtype(billNumberID, DBName) > 0;
         }
         public override bool ClearPromo(string DBName)
         {
             string sql = FormatSql(AlarmSetReader_ViewInfo.SrptPromoClear1);
-            int num = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            int num = SQLHelper.Execute(new DbHelperSQL(DBName), sql);
             sql = FormatSql(AlarmSetReader_ViewInfo.SrptPromoClear2);
-            int num1 = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            int num1 = SQLHelper.Execute(new DbHelperSQL(DBName), sql);
             sql = FormatSql(AlarmSetReader_ViewInfo.SrptPromoClear3);
-            int num2 = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            int num2 = SQLHelper.Execute(new DbHelperSQL(DBName), sql);
             sql = FormatSql(AlarmSetReader_ViewInfo.SrptPromoClear4);
-            int num3 = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            int num3 = SQLHelper.Execute(new DbHelperSQL(DBName), sql);
             sql = FormatSql(AlarmSetReader_ViewInfo.SrptPromoClear5);
-            int num4 = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            int num4 = SQLHelper.Execute(new DbHelperSQL(DBName), sql);
             return num4 > 0;
         }
 
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
                               "'"
                           };
             string sql = Tools.CombStr(parm);
-            return SQLHelper.GetDataSet(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql).Tables[0];
+            return SQLHelper.GetDataSet(new DbHelperSQL(DbName), sql).Tables[0];
         }
         /// <summary>
         /// IMie更新
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
                                   "'"
                               };
             string sql = Tools.CombStr(strArray);
-            int number = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql);
+            int number = SQLHelper.Execute(new DbHelperSQL(DbName), sql);
             return number >= (int)ResultFlag.successful;
 
         }
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
         {
             string sql = FormatSql(AlarmSetReader_ViewInfo.peaking, EscapeSqlValue(imie), "1");
             sql = sql + AlarmSetReader_ViewInfo.OneFormData + EscapeSqlValue(imie) + " = ";
-            int num = SQLHelper.Execute(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql);
+            int num = SQLHelper.Execute(new DbHelperSQL(DbName), sql);
             if (num >= (int)ResultFlag.successful)
             {
                 return true;
@@ -204,7 +204,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder str = new StringBuilder();
             string sql = "IF OBJECT_ID('Promo_PtypeList') IS NOT NULL SELECT 1 ELSE SELECT 0";
-            if (SQLHelper.Scale(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).ToString() == "1")
+            if (SQLHelper.Scale(new DbHelperSQL(DBName), sql).ToString() == "1")
             {
                 return true;
             }
@@ -221,7 +221,7 @@ namespace DBUtility.WEBEditionName
             str.Append(" ) ");
             str.Append(" select * into Promo_PtypeList from srptPromoTaskCustomers_List ");
             str.Append(" select * into Promo_Ptype FROM srptPromoTaskCustomers ");
-            int number = SQLHelper.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str.ToString());
+            int number = SQLHelper.ExecuteNonQuery(new DbHelperSQL(DBName), str.ToString());
             return number > (int)ResultFlag.Unsuccessful;
         }
     }

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             {
                 rptParentRegionsql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlValue(parid), DataAccessHelpers.ResourceStrings.GetString(75));
             }
-            if (DataAccessHelpers.StringEquality.AreEqual(parid, "") || parid == null)
+            if (string.Equals(parid, "") || parid == null)
             {
                 rptParentRegionsql = DataAccessHelpers.ResourceStrings.GetString(660405);
             }
@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             patternser2 = DataAccessHelpers.ResourceStrings.GetString(38749);
             condition1 = DataAccessHelpers.ResourceStrings.GetString(38768);
             condition2 = DataAccessHelpers.ResourceStrings.GetString(38787);
-            if (DataAccessHelpers.StringEquality.AreEqual(userid, DataAccessHelpers.ResourceStrings.GetString(38804)))
+            if (string.Equals(userid, DataAccessHelpers.ResourceStrings.GetString(38804)))
             {
                 string[] patArray1 = {
 			DataAccessHelpers.ResourceStrings.GetString(315673),
@@ -51,10 +51,10 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
+                StringBuilder strSql = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(315886), EscapeSqlValue(userid), DataAccessHelpers.ResourceStrings.GetString(39298)));
-                string getpartnerState = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(Support.SingletonHolder116.ToText(strSql), DataAccessHelpers.IntConstants.GetIndex(111512)));
-                if (DataAccessHelpers.StringEquality.AreEqual(getpartnerState, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                string getpartnerState = Convert.ToString(new DbHelperSQL(DBName).GetSingle(Support.SingletonHolder116.ToText(strSql), DataAccessHelpers.IntConstants.GetIndex(111512)));
+                if (string.Equals(getpartnerState, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] Cat2 = {
 				DataAccessHelpers.ResourceStrings.GetString(39341),
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
 				condition2
 			}; partnerSqlWhere = string.Format(string.Concat(Cat2), new object[DataAccessHelpers.IntConstants.GetIndex(111576)]);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(getpartnerState, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(getpartnerState, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
                     string[] Cat3 = {
 				DataAccessHelpers.ResourceStrings.GetString(39502),
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
 			}; partnerSqlWhere = string.Format(string.Concat(Cat4), new object[DataAccessHelpers.IntConstants.GetIndex(111720)]);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(partnerSqlWhere).Tables, DataAccessHelpers.IntConstants.GetIndex(111724));
+            return new DbHelperSQL(DBName).Query(partnerSqlWhere).Tables[DataAccessHelpers.IntConstants.GetIndex(111724)];
         }
     }
 }

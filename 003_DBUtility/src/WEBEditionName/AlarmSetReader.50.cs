@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
                 ResourceStrings.GetString(321729), DateTime.Now.ToString(ResourceStrings.GetString(21734)),
                 ResourceStrings.GetString(322284), SqlValue(fromid),
                 ResourceStrings.GetString(16124) }));
-            return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), fromEntity.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(fromEntity.ToString());
         }
 
         public override int CopyDealerPariceRights(string loginid, string fromid, string DBName)
@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
                 ResourceStrings.GetString(322484), SqlValue(loginid),
                 ResourceStrings.GetString(56346), SqlValue(fromid),
                 ResourceStrings.GetString(16124) }));
-            return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), fromEntity.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(fromEntity.ToString());
         }
 
         public override int UpdateDealerRights(string userid, string limittype, string limitvalue, string DBName)
@@ -49,55 +49,55 @@ namespace DBUtility.WEBEditionName
                 ResourceStrings.GetString(37287), SqlValue(userid),
                 ResourceStrings.GetString(37322), SqlValue(limittype),
                 ResourceStrings.GetString(16124) }));
-            return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), fromEntity.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(fromEntity.ToString());
         }
 
         public override DataTable GetDealerMobileTree(string DBName)
         {
             StringBuilder fromEntity = new StringBuilder();
             fromEntity.Append(ResourceStrings.GetString(322741));
-            return DatabaseNameResolver.Resolve(DBName).Query(fromEntity.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(fromEntity.ToString()).Tables[0];
         }
 
         public override DataTable GetDealerSerTree(string DBName)
         {
             StringBuilder fromEntity = new StringBuilder();
             fromEntity.Append(ResourceStrings.GetString(323123));
-            return DatabaseNameResolver.Resolve(DBName).Query(fromEntity.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(fromEntity.ToString()).Tables[0];
         }
 
         public override DataTable DealersNoticesList(int page, int pagesize, ref int count, string begindate, string enddate, string title, string DBName)
         {
             StringBuilder fromEntity = new StringBuilder();
-            if (!TextChecks.IsEmpty(begindate) && TextChecks.IsEmpty(enddate))
+            if (!string.IsNullOrEmpty(begindate) && string.IsNullOrEmpty(enddate))
             {
                 fromEntity.Append(string.Concat(ResourceStrings.GetString(323481), SqlValue(begindate), ResourceStrings.GetString(75)));
             }
-            else if (TextChecks.IsEmpty(begindate) && !TextChecks.IsEmpty(enddate))
+            else if (string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
                 fromEntity.Append(string.Concat(ResourceStrings.GetString(323481), SqlValue(enddate), ResourceStrings.GetString(75)));
             }
-            else if (!TextChecks.IsEmpty(begindate) && !TextChecks.IsEmpty(enddate))
+            else if (!string.IsNullOrEmpty(begindate) && !string.IsNullOrEmpty(enddate))
             {
                 fromEntity.Append(string.Concat(new string[] {
                     ResourceStrings.GetString(323564), SqlValue(begindate),
                     ResourceStrings.GetString(323663), SqlValue(enddate),
                     ResourceStrings.GetString(75) }));
             }
-            else if (TextChecks.IsEmpty(title))
+            else if (string.IsNullOrEmpty(title))
             {
                 fromEntity.Append(ResourceStrings.GetString(45231));
             }
-            if (!TextChecks.IsEmpty(title))
+            if (!string.IsNullOrEmpty(title))
             {
                 fromEntity.Append(string.Concat(ResourceStrings.GetString(323678), SqlValue(title), ResourceStrings.GetString(323727)));
             }
             StringBuilder builder = new StringBuilder();
             builder.Append(string.Format(ResourceStrings.GetString(323732), fromEntity));
-            count = Convert.ToInt32(DatabaseNameResolver.Resolve(DBName).GetSingle(builder.ToString()));
+            count = Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(builder.ToString()));
             StringBuilder builder2 = new StringBuilder();
             builder2.Append(string.Format(ResourceStrings.GetString(323839), pagesize, page, fromEntity));
-            return DatabaseNameResolver.Resolve(DBName).Query(builder2.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(builder2.ToString()).Tables[0];
         }
 
         public override int NewNotice(string noticeid, string title, string begindate, string enddate, string createtime, string content, string loginid, string imageBytes, string DBName)
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
                 ResourceStrings.GetString(13738), SqlValue(imageBytes),
                 ResourceStrings.GetString(13738), DateTime.Now.ToString(ResourceStrings.GetString(21734)),
                 ResourceStrings.GetString(22323) }));
-            return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), fromEntity.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(fromEntity.ToString());
         }
     }
 }

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
         public override List<Belrator_UpimageModel> GetDataByCusDetail(string bTypeid, string dateType, string pagetype, string DbName)
         {
             string sqlBetweenStr = "";
-            if (DataAccessHelpers.StringEquality.AreEqual(dateType, DataAccessHelpers.ResourceStrings.GetString(344673)))
+            if (string.Equals(dateType, DataAccessHelpers.ResourceStrings.GetString(344673)))
             {
                 sqlBetweenStr = DataAccessHelpers.ResourceStrings.GetString(344684);
             }
@@ -19,26 +19,26 @@ namespace DBUtility.WEBEditionName
                 sqlBetweenStr = DataAccessHelpers.ResourceStrings.GetString(344759);
             }
 
-            string[] condList = DataAccessHelpers.StringArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(113400));
+            string[] condList = new string[DataAccessHelpers.IntConstants.GetIndex(113400)];
             condList[DataAccessHelpers.IntConstants.GetIndex(113404)] = DataAccessHelpers.ResourceStrings.GetString(344834);
             condList[DataAccessHelpers.IntConstants.GetIndex(113408)] = sqlBetweenStr;
             condList[DataAccessHelpers.IntConstants.GetIndex(113412)] = DataAccessHelpers.ResourceStrings.GetString(344968);
             condList[DataAccessHelpers.IntConstants.GetIndex(113416)] = EscapeSql(bTypeid);
             condList[DataAccessHelpers.IntConstants.GetIndex(113420)] = DataAccessHelpers.ResourceStrings.GetString(497126);
             string condition = string.Concat(condList);
-            DataTable dtData = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(condition).Tables, DataAccessHelpers.IntConstants.GetIndex(113424));
+            DataTable dtData = new DbHelperSQL(DbName).Query(condition).Tables[DataAccessHelpers.IntConstants.GetIndex(113424)];
 
-            StringBuilder resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder resultMessage = new StringBuilder();
 
             string strIsExists = DataAccessHelpers.ResourceStrings.GetString(345800);
-            if (DataAccessHelpers.StringEquality.AreEqual(System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).GetSingle(strIsExists, DataAccessHelpers.IntConstants.GetIndex(113428))), DataAccessHelpers.ResourceStrings.GetString(12982))) {
-                resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            if (string.Equals(System.Convert.ToString(new DbHelperSQL(DbName).GetSingle(strIsExists, DataAccessHelpers.IntConstants.GetIndex(113428))), DataAccessHelpers.ResourceStrings.GetString(12982))) {
+                resultMessage = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(345905));
 
-                int Result = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(Support.SingletonHolder116.ToText(resultMessage));
+                int Result = new DbHelperSQL(DbName).ExecuteNonQuery(Support.SingletonHolder116.ToText(resultMessage));
             }
 
-            resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            resultMessage = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(345946));
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(178732));
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(345993));
@@ -52,16 +52,16 @@ namespace DBUtility.WEBEditionName
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346256));
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346311));
 
-            int resultCreate = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(Support.SingletonHolder116.ToText(resultMessage));
+            int resultCreate = new DbHelperSQL(DbName).ExecuteNonQuery(Support.SingletonHolder116.ToText(resultMessage));
 
-            resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
-            if (DataAccessHelpers.IntComparer.CountOf(dtData.Rows) > DataAccessHelpers.IntConstants.GetIndex(113436))
+            resultMessage = new StringBuilder();
+            if (dtData.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(113436))
             {
                 int i = DataAccessHelpers.IntConstants.GetIndex(113440);
-                while (i < DataAccessHelpers.IntComparer.CountOf(dtData.Rows))
+                while (i < dtData.Rows.Count)
                 {
                     DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346364));
-                    string[] values = DataAccessHelpers.StringArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(113444));
+                    string[] values = new string[DataAccessHelpers.IntConstants.GetIndex(113444)];
                     values[DataAccessHelpers.IntConstants.GetIndex(113448)] = DataAccessHelpers.ResourceStrings.GetString(346560);
                     values[DataAccessHelpers.IntConstants.GetIndex(113452)] = EscapeSql(dtData.Rows[i][DataAccessHelpers.ResourceStrings.GetString(346583)].ToString());
                     values[DataAccessHelpers.IntConstants.GetIndex(113456)] = DataAccessHelpers.ResourceStrings.GetString(13738);
@@ -87,24 +87,24 @@ namespace DBUtility.WEBEditionName
                     i += DataAccessHelpers.IntConstants.GetIndex(113532);
                 }
 
-                int resultinsert = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage));
+                int resultinsert = new DbHelperSQL(DbName).ExecuteSql(Support.SingletonHolder116.ToText(resultMessage));
             }
 
-            resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            resultMessage = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346669));
-            int resultDetadele = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage));
+            int resultDetadele = new DbHelperSQL(DbName).ExecuteSql(Support.SingletonHolder116.ToText(resultMessage));
 
-            resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            resultMessage = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(346999));
 
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(Support.SingletonHolder116.ToText(resultMessage)).Tables, DataAccessHelpers.IntConstants.GetIndex(113544));
+            DataTable dt = new DbHelperSQL(DbName).Query(Support.SingletonHolder116.ToText(resultMessage)).Tables[DataAccessHelpers.IntConstants.GetIndex(113544)];
             List<Belrator_UpimageModel> infos = new List<Belrator_UpimageModel>();
             if (dt!=null) { 
-                 if (DataAccessHelpers.IntComparer.CountOf(dt.Rows) != 0)
+                 if (dt.Rows.Count != 0)
                  {
                         Belrator_UpimageModel info = new Belrator_UpimageModel();
                         int i = DataAccessHelpers.IntConstants.GetIndex(113548);
-                        while (i < DataAccessHelpers.IntComparer.CountOf(dt.Rows))
+                        while (i < dt.Rows.Count)
                         {
                             if (dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(281703)].ToString() != DataAccessHelpers.ResourceStrings.GetString(12982))
                             {
@@ -114,15 +114,15 @@ namespace DBUtility.WEBEditionName
 
                                 string detaSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(347102), dt.Rows[i][DataAccessHelpers.ResourceStrings.GetString(149157)].ToString(), DataAccessHelpers.ResourceStrings.GetString(347179));
 
-                                DataTable dtDeta = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(detaSql).Tables, DataAccessHelpers.IntConstants.GetIndex(113552));
+                                DataTable dtDeta = new DbHelperSQL(DbName).Query(detaSql).Tables[DataAccessHelpers.IntConstants.GetIndex(113552)];
                                 List<Belrator_UpimageDetaModel> detaInfoList = new List<Belrator_UpimageDetaModel>();
                                 Belrator_UpimageDetaModel detaInfo = new Belrator_UpimageDetaModel();
                                 if (dtDeta != null)
-                                    if (DataAccessHelpers.IntComparer.CountOf(dtDeta.Rows) != 0)
+                                    if (dtDeta.Rows.Count != 0)
                                     {
                                         {
                                             int j = DataAccessHelpers.IntConstants.GetIndex(113556);
-                                            while (j < DataAccessHelpers.IntComparer.CountOf(dtDeta.Rows))
+                                            while (j < dtDeta.Rows.Count)
                                             {
                                                 detaInfo = new Belrator_UpimageDetaModel();
                                                 Support.SharedHolder026.Set(detaInfo, dtDeta.Rows[j][DataAccessHelpers.ResourceStrings.GetString(346583)].ToString());
@@ -149,10 +149,10 @@ namespace DBUtility.WEBEditionName
                  }
             }
 
-            resultMessage = DataAccessHelpers.StringBuilderFactory.Create();
+            resultMessage = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(resultMessage, DataAccessHelpers.ResourceStrings.GetString(345905));
 
-            int resultClear = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Support.SingletonHolder116.ToText(resultMessage));
+            int resultClear = new DbHelperSQL(DbName).ExecuteSql(Support.SingletonHolder116.ToText(resultMessage));
 
             return infos;
         }

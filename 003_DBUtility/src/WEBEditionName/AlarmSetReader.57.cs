@@ -13,7 +13,7 @@ namespace DBUtility.WEBEditionName
 			string text = "";
 			// The chosen date period selects which fixed condition text goes into the source
 			// query. Any value other than the one matched here falls to the second text.
-			if (DataAccessHelpers.StringEquality.AreEqual(dateType, DataAccessHelpers.ResourceStrings.GetString(344673)))
+			if (string.Equals(dateType, DataAccessHelpers.ResourceStrings.GetString(344673)))
 			{
 				text = DataAccessHelpers.ResourceStrings.GetString(344684);
 			}
@@ -29,17 +29,17 @@ namespace DBUtility.WEBEditionName
 			array[3] = EscapeSql(eTypeid);
 			array[4] = DataAccessHelpers.ResourceStrings.GetString(347946);
 			string s = string.Concat(array);
-			DataTable qdxsalebase = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(s).Tables, 0);
+			DataTable qdxsalebase = new DbHelperSQL(DbName).Query(s).Tables[0];
 			StringBuilder stringBuilder2 = new StringBuilder();
 			string text2 = DataAccessHelpers.ResourceStrings.GetString(345800);
 			// The working table is dropped first if the column check says it already exists, so
 			// that the create statement below does not fail on a table left over from an earlier
 			// run.
-			if (DataAccessHelpers.StringEquality.AreEqual(System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).GetSingle(text2, 0)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+			if (string.Equals(System.Convert.ToString(new DbHelperSQL(DbName).GetSingle(text2, 0)), DataAccessHelpers.ResourceStrings.GetString(12982)))
 			{
 				stringBuilder2 = new StringBuilder();
 				stringBuilder2.Append(DataAccessHelpers.ResourceStrings.GetString(345905));
-				DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(stringBuilder2.ToString());
+				new DbHelperSQL(DbName).ExecuteNonQuery(stringBuilder2.ToString());
 			}
 			stringBuilder2 = new StringBuilder();
 			stringBuilder2.Append(DataAccessHelpers.ResourceStrings.GetString(345946));
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
 			stringBuilder2.Append(DataAccessHelpers.ResourceStrings.GetString(129560));
 			stringBuilder2.Append(DataAccessHelpers.ResourceStrings.GetString(346256));
 			stringBuilder2.Append(DataAccessHelpers.ResourceStrings.GetString(346311));
-			DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(stringBuilder2.ToString());
+			new DbHelperSQL(DbName).ExecuteNonQuery(stringBuilder2.ToString());
 			stringBuilder2 = new StringBuilder();
 			// When the period query returns no rows, no insert batch is sent and the working table
 			// stays empty. The method then returns an empty list.
@@ -96,16 +96,16 @@ namespace DBUtility.WEBEditionName
 					stringBuilder2.Append(string.Concat(array2));
 					num2++;
 				}
-				DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), stringBuilder2.ToString());
+				new DbHelperSQL(DbName).ExecuteSql(stringBuilder2.ToString());
 			}
 			stringBuilder2 = new StringBuilder();
 			// This statement runs after the inserts and before the table is read back, so it works
 			// on the full set of loaded rows.
 			stringBuilder2.Append(DataAccessHelpers.ResourceStrings.GetString(348069));
-			DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), stringBuilder2.ToString());
+			new DbHelperSQL(DbName).ExecuteSql(stringBuilder2.ToString());
 			stringBuilder2 = new StringBuilder();
 			stringBuilder2.Append(DataAccessHelpers.ResourceStrings.GetString(346999));
-			DataTable list = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(stringBuilder2.ToString()).Tables, 0);
+			DataTable list = new DbHelperSQL(DbName).Query(stringBuilder2.ToString()).Tables[0];
 			List<Belrator_UpimageModel> value = new List<Belrator_UpimageModel>();
 			if (list != null)
 			{
@@ -128,7 +128,7 @@ namespace DBUtility.WEBEditionName
 							// by the parent's value in this column. With many parents this means
 							// one round trip per item.
 							string childSql = DataAccessHelpers.ResourceStrings.GetString(347102) + EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(149157)].ToString()) + DataAccessHelpers.ResourceStrings.GetString(347179);
-							DataTable childDt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(childSql).Tables, 0);
+							DataTable childDt = new DbHelperSQL(DbName).Query(childSql).Tables[0];
 							List<Belrator_UpimageDetaModel> list2 = new List<Belrator_UpimageDetaModel>();
 							// A null or empty child result still adds the item, with an empty
 							// detail list.
@@ -164,7 +164,7 @@ namespace DBUtility.WEBEditionName
 			// the start of the next call.
 			stringBuilder2 = new StringBuilder();
 			stringBuilder2.Append(DataAccessHelpers.ResourceStrings.GetString(345905));
-			DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), stringBuilder2.ToString());
+			new DbHelperSQL(DbName).ExecuteSql(stringBuilder2.ToString());
 			return value;
 		}
 	}

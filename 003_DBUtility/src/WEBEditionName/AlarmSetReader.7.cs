@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string strSql = DataAccessHelpers.TextFormatter.Format(SQLOBJREPLACE.Order["根据用户取全部商品权限大类List_2"], EscapeSqlValue(UserId), SQLOBJREPLACE.Order["DBName"]);
-                string strBrowserList = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(strSql, 0));
+                string strBrowserList = Convert.ToString(new DbHelperSQL(DBName).GetSingle(strSql, 0));
 
                 if (strBrowserList == "")
                 {
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
                     strexist = string.Concat(str);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strexist).Tables, 0);
+            return new DbHelperSQL(DBName).Query(strexist).Tables[0];
         }
 
         //*******************前台获取商品组成部分****************************
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sql = new StringBuilder();
             sql.Append(Support.SharedSlot088.FormatParam(SQLOBJREPLACE.Order["商品list"], EscapeSqlValue(PtypeCode)));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sql.ToString()).Tables[0];
         }
 
         #region　根据用户取商品权限
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
             parameters[2] = new System.Data.SqlClient.SqlParameter(ColumnData.Order["商品编号字符串"], PCode);
             parameters[3] = new System.Data.SqlClient.SqlParameter(ColumnData.Order["本期组合状态"], PZT);
             parameters[4] = new System.Data.SqlClient.SqlParameter(ColumnData.Order["版本名称"], EditionName);
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, SQLOBJREPLACE.Order["整体修改商品表GC_Update_CommoditiesRights"], parameters) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, SQLOBJREPLACE.Order["整体修改商品表GC_Update_CommoditiesRights"], parameters) != 0)
             {
                 return 1;  //成功
             }

@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
             }
             // This check runs after the one above, so when ParId is empty its value replaces
             // whatever the earlier branch put in scode.
-            if (DataAccessHelpers.StringEquality.AreEqual(ParId, ""))
+            if (string.Equals(ParId, ""))
             {
                 scode = DataAccessHelpers.ResourceStrings.GetString(660479);
             }
@@ -43,12 +43,12 @@ namespace DBUtility.WEBEditionName
             text6 = DataAccessHelpers.ResourceStrings.GetString(38787);
             // A UserId equal to this fixed value gets its own query, and no per-user lookup
             // against the database is made.
-            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
+            if (string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
             {
                 // The slots are joined in index order into one statement. Fixed fragments
                 // alternate with the values between them, so moving or dropping a slot breaks the
                 // statement.
-                string[] rights = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(101412));
+                string[] rights = new string[DataAccessHelpers.IntConstants.GetIndex(101412)];
                 rights[DataAccessHelpers.IntConstants.GetIndex(101416)] = DataAccessHelpers.ResourceStrings.GetString(41199);
                 rights[DataAccessHelpers.IntConstants.GetIndex(101420)] = text3;
                 rights[DataAccessHelpers.IntConstants.GetIndex(101424)] = DataAccessHelpers.ResourceStrings.GetString(41250);
@@ -78,10 +78,10 @@ namespace DBUtility.WEBEditionName
                 string spName = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(41524), safeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
                 // The value read here for this user picks one of three query shapes. Any result
                 // that matches neither fixed value falls through to the final else branch.
-                string text7 = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(spName, DataAccessHelpers.IntConstants.GetIndex(101492)));
-                if (DataAccessHelpers.StringEquality.AreEqual(text7, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                string text7 = Convert.ToString(new DbHelperSQL(DBName).GetSingle(spName, DataAccessHelpers.IntConstants.GetIndex(101492)));
+                if (string.Equals(text7, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
-                    string[] rights2 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(101496));
+                    string[] rights2 = new string[DataAccessHelpers.IntConstants.GetIndex(101496)];
                     rights2[DataAccessHelpers.IntConstants.GetIndex(101500)] = DataAccessHelpers.ResourceStrings.GetString(41625);
                     rights2[DataAccessHelpers.IntConstants.GetIndex(101504)] = text3;
                     rights2[DataAccessHelpers.IntConstants.GetIndex(101508)] = DataAccessHelpers.ResourceStrings.GetString(41250);
@@ -98,9 +98,9 @@ namespace DBUtility.WEBEditionName
                     rights2[DataAccessHelpers.IntConstants.GetIndex(101552)] = text6;
                     text = string.Format(string.Concat(rights2), new object[DataAccessHelpers.IntConstants.GetIndex(101556)]);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(text7, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(text7, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
-                    string[] rights3 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(101560));
+                    string[] rights3 = new string[DataAccessHelpers.IntConstants.GetIndex(101560)];
                     rights3[DataAccessHelpers.IntConstants.GetIndex(101564)] = DataAccessHelpers.ResourceStrings.GetString(41779);
                     rights3[DataAccessHelpers.IntConstants.GetIndex(101568)] = text3;
                     rights3[DataAccessHelpers.IntConstants.GetIndex(101572)] = DataAccessHelpers.ResourceStrings.GetString(41250);
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
                     // This fallback and the fixed-UserId branch splice safeUserId into the query
                     // text. The two role branches above filter only by scode and the shared
                     // fragments, not by the user.
-                    string[] rights4 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(101624));
+                    string[] rights4 = new string[DataAccessHelpers.IntConstants.GetIndex(101624)];
                     rights4[DataAccessHelpers.IntConstants.GetIndex(101628)] = DataAccessHelpers.ResourceStrings.GetString(41931);
                     rights4[DataAccessHelpers.IntConstants.GetIndex(101632)] = text3;
                     rights4[DataAccessHelpers.IntConstants.GetIndex(101636)] = DataAccessHelpers.ResourceStrings.GetString(41250);
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
             }
             // DBName is resolved the same way as for the lookup above, so the lookup and the query
             // read the same database.
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(text).Tables, DataAccessHelpers.IntConstants.GetIndex(101704));
+            return new DbHelperSQL(DBName).Query(text).Tables[DataAccessHelpers.IntConstants.GetIndex(101704)];
         }
         /// <summary>
         /// Saves warehouse rights through a stored procedure. Returns one of two constants, chosen
@@ -166,7 +166,7 @@ namespace DBUtility.WEBEditionName
             array[DataAccessHelpers.IntConstants.GetIndex(101728)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
             // The procedure name is a fixed resource value, and the parameters are bound by the
             // names set above, so each name must match the procedure's own parameters.
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), array) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), array) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(101732);
             }

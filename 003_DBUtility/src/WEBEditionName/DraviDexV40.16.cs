@@ -140,20 +140,20 @@ namespace DBUtility.WEBEditionName
 				}));
 			}
 
-			return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), stringBuilder.ToString());
+			return new DbHelperSQL(DBName).ExecuteSql(stringBuilder.ToString());
 		}
 
 		public override DataTable GetAutoCheckInList(int page, int pagesize, ref int count, string DBName)
 		{
 			string text = ResourceStrings.GetString(66705);
 
-			count = Convert.ToInt32(DatabaseNameResolver.Resolve(DBName).GetSingle(text));
+			count = Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(text));
 
 			StringBuilder stringBuilder = new StringBuilder();
 			
 				stringBuilder.Append(string.Format(ResourceStrings.GetString(67051), page + 1, page + pagesize));
 
-			return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(stringBuilder.ToString()).Tables, 0);
+			return new DbHelperSQL(DBName).Query(stringBuilder.ToString()).Tables[0];
 		}
 
 		public override DataTable GetALLAutoCheckInList(string DBName)
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
 		
 				stringBuilder.Append(ResourceStrings.GetString(67907));
 				
-			return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(stringBuilder.ToString()).Tables, 0);
+			return new DbHelperSQL(DBName).Query(stringBuilder.ToString()).Tables[0];
 		}
 
 		public override DataTable GetTimeSpanSign(string DBName)
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
 				stringBuilder.Append("select  M_TimeSpan from For_Parameter ");
 			
 
-			return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(stringBuilder.ToString()).Tables, 0);
+			return new DbHelperSQL(DBName).Query(stringBuilder.ToString()).Tables[0];
 		}
 
 		public override int UpdateTimeSpanSign(string tine, string DBName)
@@ -187,7 +187,7 @@ namespace DBUtility.WEBEditionName
 			
 				stringBuilder.Append(string.Format("update For_Parameter set M_TimeSpan={0} where M_MID=0 and M_Type=0 ", tine));
 				
-			return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), stringBuilder.ToString());
+			return new DbHelperSQL(DBName).ExecuteSql(stringBuilder.ToString());
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
                 ResourceStrings.GetString(75)));
             }
 
-            return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(strSql.ToString());
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
             int AreaNum = IntConstants.GetIndex(120240);
             StringBuilder striSql = new StringBuilder(); 
             striSql.Append(String.Concat(ResourceStrings.GetString(115841), BtypeLode, ResourceStrings.GetString(75)));
-            DataTable iDt = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(striSql.ToString()).Tables, IntConstants.GetIndex(120244));
+            DataTable iDt = new DbHelperSQL(DBName).Query(striSql.ToString()).Tables[IntConstants.GetIndex(120244)];
             if (iDt.Rows.Count > IntConstants.GetIndex(120248))
             {
                 AreaNum = iDt.Rows.Count;
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder jSql = new StringBuilder();
             jSql.Append(String.Concat(ResourceStrings.GetString(115944), strWhere, ResourceStrings.GetString(116047),
                         BtypeLode, ResourceStrings.GetString(75)));
-            DataTable jDt = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(jSql.ToString()).Tables, IntConstants.GetIndex(120276));
+            DataTable jDt = new DbHelperSQL(DBName).Query(jSql.ToString()).Tables[IntConstants.GetIndex(120276)];
             int result = IntConstants.GetIndex(120280);
             if (jDt.Rows.Count <= IntConstants.GetIndex(120284))
             {
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
                     BtypeLode, ResourceStrings.GetString(13738), loginid, ResourceStrings.GetString(13738),
                     DateTime.Now.ToString(), ResourceStrings.GetString(13738), AreaNum,
                     ResourceStrings.GetString(116246)));
-                result = NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), pSql.ToString());
+                result = new DbHelperSQL(DBName).ExecuteSql(pSql.ToString());
             }
             return result;
         }
@@ -102,14 +102,14 @@ namespace DBUtility.WEBEditionName
                 }
                 iSql.Append(String.Concat(ResourceStrings.GetString(116396), strFindW,
                 ResourceStrings.GetString(575357), BtypeLode, ResourceStrings.GetString(97044)));
-                DataTable iDt = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(iSql.ToString()).Tables, IntConstants.GetIndex(120364));
+                DataTable iDt = new DbHelperSQL(DBName).Query(iSql.ToString()).Tables[IntConstants.GetIndex(120364)];
                 int AreaNum = IntConstants.GetIndex(120368);
                 if (iDt.Rows.Count > IntConstants.GetIndex(120372))
                 {
                     int F5 = IntConstants.GetIndex(120376);
                     StringBuilder pSql = new StringBuilder();
                     pSql.Append(String.Concat(ResourceStrings.GetString(115841), BtypeLode, ResourceStrings.GetString(75)));
-                    DataTable jDt = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(pSql.ToString()).Tables, IntConstants.GetIndex(120380));
+                    DataTable jDt = new DbHelperSQL(DBName).Query(pSql.ToString()).Tables[IntConstants.GetIndex(120380)];
                     if (jDt.Rows.Count > IntConstants.GetIndex(120384)) {
                         F5 = jDt.Rows.Count;
                     }
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
                             ResourceStrings.GetString(13738), BtypeLode, ResourceStrings.GetString(13738), loginid,
                             ResourceStrings.GetString(13738), DateTime.Now.ToString(), ResourceStrings.GetString(13738),
                             F5, ResourceStrings.GetString(116246));
-                        AreaNum = NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), kSql);
+                        AreaNum = new DbHelperSQL(DBName).ExecuteSql(kSql);
                     }
                 }
                 return AreaNum;
@@ -138,8 +138,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             strSql.Append(String.Concat(ResourceStrings.GetString(116897), num, ResourceStrings.GetString(116992), lodeid,
             ResourceStrings.GetString(117117), num, ResourceStrings.GetString(75)));
-            return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName),
-                 strSql.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(strSql.ToString());
         }
     }
 }

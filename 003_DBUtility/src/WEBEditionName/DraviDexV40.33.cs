@@ -33,11 +33,11 @@ namespace DBUtility.WEBEditionName
                 wheres = $"{wheres} {"AND".ToUpper()} A.EMPLOYEEID = '{employee.Replace("'", "''")}'";
             var builder = new StringBuilder();
             var tableName = DataAccessHelpers.ResourceStrings.GetString(182884);
-            if (Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(tableName, DataAccessHelpers.IntConstants.GetIndex(122912))) == DataAccessHelpers.ResourceStrings.GetString(12982))
+            if (Convert.ToString(new DbHelperSQL(DBName).GetSingle(tableName, DataAccessHelpers.IntConstants.GetIndex(122912))) == DataAccessHelpers.ResourceStrings.GetString(12982))
             {
                 builder = new StringBuilder();
                 builder.Append(DataAccessHelpers.ResourceStrings.GetString(182997));
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(builder.ToString());
+                new DbHelperSQL(DBName).ExecuteNonQuery(builder.ToString());
             }
             builder = new StringBuilder();
             builder.Append(DataAccessHelpers.ResourceStrings.GetString(183046));
@@ -46,9 +46,9 @@ namespace DBUtility.WEBEditionName
             builder.Append(DataAccessHelpers.ResourceStrings.GetString(183146));
             builder.Append(DataAccessHelpers.ResourceStrings.GetString(183211));
             builder.Append(DataAccessHelpers.ResourceStrings.GetString(183268));
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(builder.ToString());
+            new DbHelperSQL(DBName).ExecuteNonQuery(builder.ToString());
             var sql = string.Concat(DataAccessHelpers.ResourceStrings.GetString(183319), wheres, DataAccessHelpers.ResourceStrings.GetString(183699));
-            count = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            count = new DbHelperSQL(DBName).ExecuteSql(sql);
             sql = string.Concat(new object[]
             {
                 DataAccessHelpers.ResourceStrings.GetString(183997),
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
                 page,
                 DataAccessHelpers.ResourceStrings.GetString(184242)
             });
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(122944));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(122944)];
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
 
             }
             sql.Append($") A LEFT JOIN ATT_EMPLOYEE B ON A.EMPLOYEEID = B.EMPLOYEEID {"ORDER BY".ToUpper()} A.EMPLOYEEID,A.PLATONTIME");
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql.ToString()).Tables, DataAccessHelpers.IntConstants.GetIndex(122952));
+            return new DbHelperSQL(DBName).Query(sql.ToString()).Tables[DataAccessHelpers.IntConstants.GetIndex(122952)];
         }
 
         /// <summary>

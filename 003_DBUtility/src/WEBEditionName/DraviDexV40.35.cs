@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetRegisteList(string VirualName, string DbName)
         {
 
-            if (!TextChecks.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
                 VirualName = TextFormatter.Format(ResourceStrings.GetString(191056), EscapeSql(VirualName), ResourceStrings.GetString(3626));
             }
@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
 
             }
             string vn = TextFormatter.Format(ResourceStrings.GetString(191144), VirualName, ResourceStrings.GetString(5350));
-            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(vn).Tables, IntConstants.GetIndex(123300));
+            return new DbHelperSQL(DbName).Query(vn).Tables[IntConstants.GetIndex(123300)];
         }
         /// <summary>
         /// 判断是否注册
@@ -31,13 +31,13 @@ namespace DBUtility.WEBEditionName
         {
             string register = string.Empty;
             string sqlstr = ResourceStrings.GetString(191400);
-            if (StringEquality.AreEqual(Convert.ToString(DatabaseNameResolver.Resolve(DbName).GetSingle(sqlstr, IntConstants.GetIndex(123304))), ResourceStrings.GetString(12982)))
+            if (string.Equals(Convert.ToString(new DbHelperSQL(DbName).GetSingle(sqlstr, IntConstants.GetIndex(123304))), ResourceStrings.GetString(12982)))
             {
                 String sqls = ResourceStrings.GetString(191517);
-                DataTable tb = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqls).Tables, IntConstants.GetIndex(123308));
-                if (IntComparer.CountOf(tb.Rows) > IntConstants.GetIndex(123312))
+                DataTable tb = new DbHelperSQL(DbName).Query(sqls).Tables[IntConstants.GetIndex(123308)];
+                if (tb.Rows.Count > IntConstants.GetIndex(123312))
                 {
-                    if (StringEquality.AreEqual(tb.Rows[IntConstants.GetIndex(123316)][IntConstants.GetIndex(123320)].ToString().Trim(), ""))
+                    if (string.Equals(tb.Rows[IntConstants.GetIndex(123316)][IntConstants.GetIndex(123320)].ToString().Trim(), ""))
                     {
                         register = ResourceStrings.GetString(191683);
                     }
@@ -54,13 +54,13 @@ namespace DBUtility.WEBEditionName
         {
             string Tijiao = string.Empty;
             String sqls = ResourceStrings.GetString(191697);
-            if (IntComparer.CountOf(DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqls).Tables, IntConstants.GetIndex(123324)).Rows) > IntConstants.GetIndex(123328))
+            if (new DbHelperSQL(DbName).Query(sqls).Tables[IntConstants.GetIndex(123324)].Rows.Count > IntConstants.GetIndex(123328))
             {
-                if (StringEquality.AreEqual(DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqls).Tables, IntConstants.GetIndex(123332)).Rows[IntConstants.GetIndex(123336)][IntConstants.GetIndex(123340)].ToString(), ResourceStrings.GetString(12982)))
+                if (string.Equals(new DbHelperSQL(DbName).Query(sqls).Tables[IntConstants.GetIndex(123332)].Rows[IntConstants.GetIndex(123336)][IntConstants.GetIndex(123340)].ToString(), ResourceStrings.GetString(12982)))
                 {
                     Tijiao = ResourceStrings.GetString(12982);
                 }
-                else if (StringEquality.AreEqual(DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqls).Tables, IntConstants.GetIndex(123344)).Rows[IntConstants.GetIndex(123348)][IntConstants.GetIndex(123352)].ToString(), ResourceStrings.GetString(39499)))
+                else if (string.Equals(new DbHelperSQL(DbName).Query(sqls).Tables[IntConstants.GetIndex(123344)].Rows[IntConstants.GetIndex(123348)][IntConstants.GetIndex(123352)].ToString(), ResourceStrings.GetString(39499)))
                 {
                     Tijiao = ResourceStrings.GetString(39499);
                 }
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
         {
             String sqlstr = ResourceStrings.GetString(191901);
 
-            if (IntComparer.CountOf(DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqlstr).Tables, IntConstants.GetIndex(123356)).Rows) > IntConstants.GetIndex(123360))
+            if (new DbHelperSQL(DbName).Query(sqlstr).Tables[IntConstants.GetIndex(123356)].Rows.Count > IntConstants.GetIndex(123360))
             {
                 return IntConstants.GetIndex(123364) != 0;
             }
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetAllRegisterInfo(string virtualname, string DbName)
         {
             String virname = String.Empty;
-            if (!TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
 
                 virname = TextFormatter.Format(ResourceStrings.GetString(191056), EscapeSql(virtualname), ResourceStrings.GetString(75));
@@ -98,12 +98,12 @@ namespace DBUtility.WEBEditionName
             }
             string l_sqlstr = TextFormatter.Format(ResourceStrings.GetString(192073), virname, ResourceStrings.GetString(192399));
 
-            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(l_sqlstr).Tables, IntConstants.GetIndex(123372));
+            return new DbHelperSQL(DbName).Query(l_sqlstr).Tables[IntConstants.GetIndex(123372)];
         }
         public override bool UpdateGetRegisterID(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
         {
             string virname = String.Empty;
-            if (!TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
 
                 virname = TextFormatter.Format(ResourceStrings.GetString(192448), EscapeSql(virtualname), ResourceStrings.GetString(75));
@@ -118,7 +118,7 @@ namespace DBUtility.WEBEditionName
                            + EscapeSql(Shi) + ResourceStrings.GetString(192688) + EscapeSql(RegisterType) + ResourceStrings.GetString(192721) + EscapeSql(Person) + ResourceStrings.GetString(192742)
                            + EscapeSql(Tel) + ResourceStrings.GetString(192759) + EscapeSql(Usercount) + ResourceStrings.GetString(192786) + EscapeSql(Payfor) + ResourceStrings.GetString(192807)
                            + EscapeSql(banben) + ResourceStrings.GetString(192828) + EscapeSql(id) + ResourceStrings.GetString(3626) + virname;
-            if (NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), str) < IntConstants.GetIndex(123476))
+            if (new DbHelperSQL(DbName).ExecuteSql(str) < IntConstants.GetIndex(123476))
             {
                 return IntConstants.GetIndex(123480) != 0;
             }
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
         public override bool SaveRegSoftware(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
         {
             String virname = String.Empty;
-            if (!TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
 
                 virname = TextFormatter.Format(ResourceStrings.GetString(191056), EscapeSql(virtualname), ResourceStrings.GetString(75));
@@ -141,7 +141,7 @@ namespace DBUtility.WEBEditionName
                            + EscapeSql(Shi) + ResourceStrings.GetString(192688) + EscapeSql(RegisterType) + ResourceStrings.GetString(192721) + EscapeSql(Person) + ResourceStrings.GetString(192742)
                            + EscapeSql(Tel) + ResourceStrings.GetString(192759) + EscapeSql(Usercount) + ResourceStrings.GetString(192786) + EscapeSql(Payfor) + ResourceStrings.GetString(192807)
                            + EscapeSql(banben) + ResourceStrings.GetString(192828) + EscapeSql(id) + ResourceStrings.GetString(192942) + virname + ResourceStrings.GetString(192957);
-            if (NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), str) < IntConstants.GetIndex(123592))
+            if (new DbHelperSQL(DbName).ExecuteSql(str) < IntConstants.GetIndex(123592))
             {
                 return IntConstants.GetIndex(123596) != 0;
             }
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
         {
 
             String virname = String.Empty;
-            if (!TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
                 virname = TextFormatter.Format(ResourceStrings.GetString(191056), EscapeSql(virtualname), ResourceStrings.GetString(75));
             }
@@ -162,7 +162,7 @@ namespace DBUtility.WEBEditionName
 
             string l_sqlstr = TextFormatter.Format(ResourceStrings.GetString(192962), virname, ResourceStrings.GetString(193116));
 
-            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(l_sqlstr).Tables, IntConstants.GetIndex(123604));
+            return new DbHelperSQL(DbName).Query(l_sqlstr).Tables[IntConstants.GetIndex(123604)];
         }
     }
 }

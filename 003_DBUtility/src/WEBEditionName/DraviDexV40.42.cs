@@ -8,16 +8,16 @@ namespace DBUtility.WEBEditionName
         public override bool ImportPeriodPromotionData(string billCode, string staDate, string endDate1, string btypeids, string LoginId, string DBName)
         {
             string str = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(612657), SqlText(endDate1), SqlText(staDate));
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str).Tables, DataAccessHelpers.IntConstants.GetIndex(125092));
+            DataTable dataTable = new DbHelperSQL(DBName).Query(str).Tables[DataAccessHelpers.IntConstants.GetIndex(125092)];
             string sql = string.Empty;
             string str3 = string.Empty;
             string str4 = string.Empty;
             string str5 = string.Empty;
             string str6 = string.Empty;
             string str7 = string.Empty;
-            if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(125096))
+            if (dataTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(125096))
             {
-                for (int i = DataAccessHelpers.IntConstants.GetIndex(125100); i < DataAccessHelpers.IntComparer.CountOf(dataTable.Rows); i += DataAccessHelpers.IntConstants.GetIndex(125220))
+                for (int i = DataAccessHelpers.IntConstants.GetIndex(125100); i < dataTable.Rows.Count; i += DataAccessHelpers.IntConstants.GetIndex(125220))
                 {
                     billCode = GetNewBillCode(DBName);
                     str6 = Support.SharedSlot100.NewId(this);
@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
                     int codeIndex = DataAccessHelpers.IntConstants.GetIndex(125112);
                     char[] separator = new char[DataAccessHelpers.IntConstants.GetIndex(125116)];
                     separator[DataAccessHelpers.IntConstants.GetIndex(125120)] = (char)DataAccessHelpers.IntConstants.GetIndex(125124);
-                    args[codeIndex] = DataAccessHelpers.StringSplitter.Split(billCode, separator)[DataAccessHelpers.IntConstants.GetIndex(125128)];
+                    args[codeIndex] = billCode.Split(separator)[DataAccessHelpers.IntConstants.GetIndex(125128)];
                     args[DataAccessHelpers.IntConstants.GetIndex(125132)] = str7;
                     args[DataAccessHelpers.IntConstants.GetIndex(125136)] = SqlText(LoginId);
                     int dateIndex = DataAccessHelpers.IntConstants.GetIndex(125140);
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                     args[DataAccessHelpers.IntConstants.GetIndex(125180)] = DataAccessHelpers.ResourceStrings.GetString(236470);
                     args[DataAccessHelpers.IntConstants.GetIndex(125184)] = DateTime.Now;
                     sql = string.Format(str11, args);
-                    string[] strArray = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(125188));
+                    string[] strArray = new string[DataAccessHelpers.IntConstants.GetIndex(125188)];
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125192)] = sql;
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125196)] = DataAccessHelpers.ResourceStrings.GetString(236487);
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125200)] = str6;
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                     strArray[timeIndex] = Support.DateFormatter.Format(ref time);
                     strArray[DataAccessHelpers.IntConstants.GetIndex(125212)] = DataAccessHelpers.ResourceStrings.GetString(29924);
                     sql = string.Concat(strArray);
-                    int num4 = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+                    int num4 = new DbHelperSQL(DBName).ExecuteSql(sql);
                     string ptypeId = dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(236629)].ToString();
                     string price = dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(236644)].ToString();
                     string btypeId = dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(236669)].ToString();
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
                     string tallyValue = dataTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(96891)].ToString();
                     if (num4 > DataAccessHelpers.IntConstants.GetIndex(125216))
                     {
-                        DataAccessHelpers.PromotionRecorder.InsertPtype(this, str6, ptypeId, price, DBName);
+                        this.InsertPromotionPtype(str6, ptypeId, price, DBName);
                         this.InsertPromotionBtype(str6, btypeId, DBName);
                         DataAccessHelpers.PromotionCounter.Insert(this, str6, countValue, DBName);
                         DataAccessHelpers.PromotionTally.Insert(this, str6, tallyValue, DBName);
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
             DataTable dataSetByTemplate = Support.SingletonHolder011.QueryTable(this, DataAccessHelpers.ResourceStrings.GetString(39499), DBName);
             string str;
             DateTime time;
-            if (!DataAccessHelpers.StringEquality.AreEqual(dataSetByTemplate.Rows[DataAccessHelpers.IntConstants.GetIndex(125232)][DataAccessHelpers.IntConstants.GetIndex(125236)].ToString(), ""))
+            if (!string.Equals(dataSetByTemplate.Rows[DataAccessHelpers.IntConstants.GetIndex(125232)][DataAccessHelpers.IntConstants.GetIndex(125236)].ToString(), ""))
             {
                 str = dataSetByTemplate.Rows[DataAccessHelpers.IntConstants.GetIndex(125240)][DataAccessHelpers.IntConstants.GetIndex(125244)].ToString().Substring(DataAccessHelpers.IntConstants.GetIndex(125248));
             }
@@ -104,7 +104,7 @@ namespace DBUtility.WEBEditionName
                 int num = int.Parse(str3.Substring(DataAccessHelpers.IntConstants.GetIndex(125260)));
                 string str6 = str4;
                 time = DateTime.Now;
-                if (DataAccessHelpers.StringEquality.AreEqual(str6, Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(235017))))
+                if (string.Equals(str6, Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(235017))))
                 {
                     num += DataAccessHelpers.IntConstants.GetIndex(125264);
                     stand = Support.StringConcatenator3.Concat(str4, Support.SingletonHolder042.Format(ref num, DataAccessHelpers.ResourceStrings.GetString(236699)));
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
                     stand = Support.StringConcatenator3.Concat(Support.ScopedHolder101.FormatDate(ref time, DataAccessHelpers.ResourceStrings.GetString(235017)), DataAccessHelpers.ResourceStrings.GetString(236716));
                 }
             }
-            if (DataAccessHelpers.IntComparer.CountOf(dataSetByTemplate.Rows) > DataAccessHelpers.IntConstants.GetIndex(125268))
+            if (dataSetByTemplate.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(125268))
             {
                 newBillCode = Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(236733), stand);
             }
@@ -125,10 +125,10 @@ namespace DBUtility.WEBEditionName
         public int InsertPromotionPtype(string billNumberID, string ptypeid, string price, string DBName)
         {
             string str = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(236742), ptypeid, DataAccessHelpers.ResourceStrings.GetString(75));
-            DataTable tableData = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str).Tables, DataAccessHelpers.IntConstants.GetIndex(125272));
+            DataTable tableData = new DbHelperSQL(DBName).Query(str).Tables[DataAccessHelpers.IntConstants.GetIndex(125272)];
             string num = string.Empty;
             string str3 = string.Empty;
-            if (DataAccessHelpers.IntComparer.CountOf(tableData.Rows) > DataAccessHelpers.IntConstants.GetIndex(125276))
+            if (tableData.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(125276))
             {
                 num = tableData.Rows[DataAccessHelpers.IntConstants.GetIndex(125280)][DataAccessHelpers.ResourceStrings.GetString(236874)].ToString();
                 str3 = tableData.Rows[DataAccessHelpers.IntConstants.GetIndex(125284)][DataAccessHelpers.ResourceStrings.GetString(236889)].ToString();
@@ -146,21 +146,21 @@ namespace DBUtility.WEBEditionName
             DateTime time = DateTime.Now;
             args[dateIndex] = Support.DateFormatter.Format(ref time);
             string insertSql = string.Format(str4, args);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
+            return new DbHelperSQL(DBName).ExecuteSql(insertSql);
         }
 
         public int InsertPromotionBtype(string billNumberID, string btypeid, string DBName)
         {
             string str = string.Empty;
             DateTime time;
-            if (DataAccessHelpers.TextChecks.IsEmpty(btypeid) || DataAccessHelpers.StringEquality.AreEqual(btypeid, DataAccessHelpers.ResourceStrings.GetString(38804)))
+            if (string.IsNullOrEmpty(btypeid) || string.Equals(btypeid, DataAccessHelpers.ResourceStrings.GetString(38804)))
             {
                 string str2 = DataAccessHelpers.ResourceStrings.GetString(614005);
                 string billNumber = billNumberID;
                 object obj3 = (char)DataAccessHelpers.IntConstants.GetIndex(125328);
                 time = DateTime.Now;
                 str = Support.SqlFormatter.Format(str2, billNumber, obj3, Support.DateFormatter.Format(ref time));
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str);
+                return new DbHelperSQL(DBName).ExecuteSql(str);
             }
             string str4 = DataAccessHelpers.ResourceStrings.GetString(237730);
             object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(125332)];
@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
             time = DateTime.Now;
             args[dateIndex] = Support.DateFormatter.Format(ref time);
             str = string.Format(str4, args);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str);
+            return new DbHelperSQL(DBName).ExecuteSql(str);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName {
                 object[] objParamItem = { billNumberID, (char)0, DateTime.Now.AddHours(0).AddMinutes(0).AddSeconds(0) };
                 strSql = string.Format(sql, objParamItem);
 
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
+                return new DbHelperSQL(DBName).ExecuteSql(strSql);
             } else {
 
                 string sql_CK = DataAccessHelpers.ResourceStrings.GetString(238348);
@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName {
                 strSql = string.Format(sql_CK, _parameterValue);//string格式化
 
 
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
+                return new DbHelperSQL(DBName).ExecuteSql(strSql);
             }
         }
         //插入促销会员表
@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName {
                 object[] objParamItem = { billNumberID, (char)0, DateTime.Now.AddHours(0).AddMinutes(0).AddSeconds(0) };
                 strSql = string.Format(sql, objParamItem);
 
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
+                return new DbHelperSQL(DBName).ExecuteSql(strSql);
             } else {
 
                 string sql_CK = DataAccessHelpers.ResourceStrings.GetString(238972);
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName {
                 strSql = string.Format(sql_CK, _parameterValue);//string格式化
 
 
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
+                return new DbHelperSQL(DBName).ExecuteSql(strSql);
             }
         }
         //添加部分赠送类型表
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName {
             StringBuilder strSql = new StringBuilder();
             string sql_Bis = DataAccessHelpers.ResourceStrings.GetString(239254);
 
-            if (DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql_Bis).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982)) {
+            if (new DbHelperSQL(DBName).GetSingle(sql_Bis).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982)) {
                 return true;
             }
             strSql = new StringBuilder();
@@ -61,7 +61,7 @@ namespace DBUtility.WEBEditionName {
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(239691));
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(239778));
 
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(strSql.ToString());
+            new DbHelperSQL(DBName).ExecuteNonQuery(strSql.ToString());
 
             return true;
         }
@@ -94,9 +94,9 @@ namespace DBUtility.WEBEditionName {
 
             string sqlCount = string.Format(DataAccessHelpers.ResourceStrings.GetString(244116), Where_Sql);
 
-            counts = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlCount));
+            counts = Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(sqlCount));
 
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables[0];
+            return new DbHelperSQL(DBName).Query(sql).Tables[0];
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName {
             strSqlAdd += DataAccessHelpers.ResourceStrings.GetString(248293) + Id + statementEnd;
             strSqlAdd += DataAccessHelpers.ResourceStrings.GetString(248402) + Id + statementEnd;
 
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSqlAdd) > 0 ? true : false;
+            return new DbHelperSQL(DBName).ExecuteSql(strSqlAdd) > 0 ? true : false;
 
         }
         /// <summary>
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName {
                 string.Format(
                     "select BillNumberID from [QP_SaleRuleMainTable] where  isnull(BillNumberID,'')<>'' and BillType='{0}' and left(BillNumberID,2)='PM' and isnumeric(stuff(BillNumberID,1,9,''))=1  order by cast(stuff(BillNumberID,1,9,'')as int) desc",
                     SqlText(type));
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables[0];
+            return new DbHelperSQL(DBName).Query(sql).Tables[0];
         }
         public bool GetNoClient(string btypeid, string billNid, string DBName) {
             try {
@@ -156,7 +156,7 @@ namespace DBUtility.WEBEditionName {
                     }
                     index++;
                 }
-                DataTable dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strWhere).Tables[0];
+                DataTable dt = new DbHelperSQL(DBName).Query(strWhere).Tables[0];
 
                 string strBin = string.Empty;
 
@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName {
 
                     j += 1;
                 }
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strBin) > 0 ? true : false;
+                return new DbHelperSQL(DBName).ExecuteSql(strBin) > 0 ? true : false;
             } catch {
                 return false;
             }
@@ -185,15 +185,15 @@ namespace DBUtility.WEBEditionName {
 
             string sqlCount = string.Format(DataAccessHelpers.ResourceStrings.GetString(250307), billNid);
 
-            count = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlCount));
+            count = Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(sqlCount));
 
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables[0];
+            return new DbHelperSQL(DBName).Query(sql).Tables[0];
         }
         //删除赠送客户类型
         public override bool DelPromoBtypeByID(string btypeid, string billnumberId, string DBName) {
             string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(251057), SqlText(btypeid), SqlText(billnumberId));
 
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > 0 ? true : false;
+            return new DbHelperSQL(DBName).ExecuteSql(strSql) > 0 ? true : false;
         }
         #endregion
 

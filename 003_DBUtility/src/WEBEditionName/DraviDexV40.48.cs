@@ -32,8 +32,8 @@ namespace DBUtility.WEBEditionName
 
                 for (int i = DataAccessHelpers.IntConstants.GetIndex(126628); i < btypeidTemp.Length; i += DataAccessHelpers.IntConstants.GetIndex(126644))
                 {
-                    string temptypeid = DataAccessHelpers.Holder0293.Extract(btypeidTemp[i], DataAccessHelpers.IntConstants.GetIndex(126632), DataAccessHelpers.SentinelHolder038.Find(btypeidTemp[i], (char)DataAccessHelpers.IntConstants.GetIndex(126636)));
-                    if (DataAccessHelpers.StringEquality.AreEqual(temptypeid, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                    string temptypeid = btypeidTemp[i].Substring(DataAccessHelpers.IntConstants.GetIndex(126632), btypeidTemp[i].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(126636)));
+                    if (string.Equals(temptypeid, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     {
                         strPromoBillNumbers += string.Format(DataAccessHelpers.ResourceStrings.GetString(227301), DataAccessHelpers.IntConstants.GetIndex(126640));
                     }
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
                     }
                 }
                 string sql1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(614409), strPromoBillNumbers);
-                DataTable dt1 = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql1)), DataAccessHelpers.IntConstants.GetIndex(126648));
+                DataTable dt1 = new DbHelperSQL(DBName).Query(sql1).Tables[DataAccessHelpers.IntConstants.GetIndex(126648)];
                 if (dt1.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(126652) && dt1 != null)
                 {
                     string strWhere1 = string.Empty;
@@ -55,7 +55,7 @@ namespace DBUtility.WEBEditionName
                     {
                         object[] args = new object[DataAccessHelpers.IntConstants.GetIndex(126656)];
                         args[DataAccessHelpers.IntConstants.GetIndex(126660)] = EscapeSql(billNid);
-                        args[DataAccessHelpers.IntConstants.GetIndex(126664)] = string.IsNullOrEmpty(DataAccessHelpers.SingletonHolder116.ToText(dr[DataAccessHelpers.ResourceStrings.GetString(3666)])) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)];
+                        args[DataAccessHelpers.IntConstants.GetIndex(126664)] = string.IsNullOrEmpty(dr[DataAccessHelpers.ResourceStrings.GetString(3666)].ToString()) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)];
                         args[DataAccessHelpers.IntConstants.GetIndex(126668)] = dr[DataAccessHelpers.ResourceStrings.GetString(255747)];
                         args[DataAccessHelpers.IntConstants.GetIndex(126672)] = dr[DataAccessHelpers.ResourceStrings.GetString(236889)];
                         args[DataAccessHelpers.IntConstants.GetIndex(126676)] = dr[DataAccessHelpers.ResourceStrings.GetString(281703)];
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
                         args[DataAccessHelpers.IntConstants.GetIndex(126692)] = dr[DataAccessHelpers.ResourceStrings.GetString(228740)];
                         strWhere1 += string.Format(DataAccessHelpers.ResourceStrings.GetString(281441), args);
                     }
-                    DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere1);
+                    new DbHelperSQL(DBName).ExecuteSql(strWhere1);
                 }
                 return DataAccessHelpers.IntConstants.GetIndex(126696) != 0;
                 #endregion
@@ -102,8 +102,8 @@ namespace DBUtility.WEBEditionName
             //获取添加的促销赠送            
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(281718), page + DataAccessHelpers.IntConstants.GetIndex(126704), page + pagesize);//分页显示商品
 
-            count = Convert.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.ResourceStrings.GetString(282468)));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(126708));
+            count = Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(DataAccessHelpers.ResourceStrings.GetString(282468)));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(126708)];
         }
 
         #endregion
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
         public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
         {
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(282726), EscapeSql(typeid), EscapeSql(billnumberid));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(126712);
+            return new DbHelperSQL(DBName).ExecuteSql(sql) > DataAccessHelpers.IntConstants.GetIndex(126712);
         }
 
         #endregion
@@ -167,9 +167,9 @@ namespace DBUtility.WEBEditionName
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(282868), strSql, page + DataAccessHelpers.IntConstants.GetIndex(126716), page + pageSize);//分页显示商品
 
             string sql1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(286920), strSql);
-            counts = Convert.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql1));
+            counts = Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(sql1));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(126720));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(126720)];
         }
 
         #endregion
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
         public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
         {
             string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(290719), EscapeSql(pqty), EscapeSql(billNumberID));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > DataAccessHelpers.IntConstants.GetIndex(126724);
+            return new DbHelperSQL(DBName).ExecuteSql(strSql) > DataAccessHelpers.IntConstants.GetIndex(126724);
         }
 
         #endregion
@@ -202,7 +202,7 @@ namespace DBUtility.WEBEditionName
         public override bool SetQty(string qty, string DBName)
         {
             string strSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(290644), EscapeSql(qty));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > DataAccessHelpers.IntConstants.GetIndex(126728);
+            return new DbHelperSQL(DBName).ExecuteSql(strSql) > DataAccessHelpers.IntConstants.GetIndex(126728);
         }
 
         #endregion
@@ -234,7 +234,7 @@ namespace DBUtility.WEBEditionName
                 }
                 strSql = strSql + string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), EscapeSql(typeid), fieldName2, EscapeSql(fieldValue2));
             }
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > DataAccessHelpers.IntConstants.GetIndex(126732);
+            return new DbHelperSQL(DBName).ExecuteSql(strSql) > DataAccessHelpers.IntConstants.GetIndex(126732);
         }
 
         #endregion
@@ -274,8 +274,8 @@ namespace DBUtility.WEBEditionName
             args[DataAccessHelpers.IntConstants.GetIndex(126760)] = EscapeSql(txtbfullname);
             args[DataAccessHelpers.IntConstants.GetIndex(126764)] = EscapeSql(loginid);
             int dateIndex = DataAccessHelpers.IntConstants.GetIndex(126768);
-            DateTime now = DataAccessHelpers.InstanceHolder044.Now();
-            args[dateIndex] = DataAccessHelpers.DateFormatter2.Replace(DataAccessHelpers.ScopedHolder015.Format(ref now), DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
+            DateTime now = DateTime.Now;
+            args[dateIndex] = DataAccessHelpers.ScopedHolder015.Format(ref now).Replace(DataAccessHelpers.ResourceStrings.GetString(313), DataAccessHelpers.ResourceStrings.GetString(88886));
             args[DataAccessHelpers.IntConstants.GetIndex(126772)] = EscapeSql(pmStartDate);
             args[DataAccessHelpers.IntConstants.GetIndex(126776)] = EscapeSql(pmEndDate);
             args[DataAccessHelpers.IntConstants.GetIndex(126780)] = strArray.Length;
@@ -286,11 +286,11 @@ namespace DBUtility.WEBEditionName
             int pseq = DataAccessHelpers.EmployeeCounter.Count(this, billnumberId, DBName);
             args[seqIndex] = pseq.ToString();
             args[DataAccessHelpers.IntConstants.GetIndex(126800)] = EscapeSql(rsRemark);
-            args[DataAccessHelpers.IntConstants.GetIndex(126804)] = DataAccessHelpers.InstanceHolder044.Now();
+            args[DataAccessHelpers.IntConstants.GetIndex(126804)] = DateTime.Now;
             args[DataAccessHelpers.IntConstants.GetIndex(126808)] = DBName;
             string strWhere8 = string.Format(format, args);
 
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere8) > DataAccessHelpers.IntConstants.GetIndex(126812);
+            return new DbHelperSQL(DBName).ExecuteSql(strWhere8) > DataAccessHelpers.IntConstants.GetIndex(126812);
         }
 
         #endregion
@@ -316,7 +316,7 @@ namespace DBUtility.WEBEditionName
         {
 
             string strWhere5 = string.Format(DataAccessHelpers.ResourceStrings.GetString(291579), EscapeSql(billnumberId));
-            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere5);
+            new DbHelperSQL(DBName).ExecuteSql(strWhere5);
             bool E_Merch_Cat1 = DataAccessHelpers.PmStartChecker.Check(this, billnumberId, DBName);
             bool E_Merch_Cat2 = DataAccessHelpers.Holder121.Check(this, billnumberId, DBName);
             bool BillType1 = DataAccessHelpers.Holder0343.Check(this, billnumberId, DBName);
@@ -340,7 +340,7 @@ namespace DBUtility.WEBEditionName
             args[seqIndex] = pseq.ToString();
             args[DataAccessHelpers.IntConstants.GetIndex(126868)] = EscapeSql(billnumberId);
             string strWhere8 = string.Format(format, args);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strWhere8) > DataAccessHelpers.IntConstants.GetIndex(126872);
+            return new DbHelperSQL(DBName).ExecuteSql(strWhere8) > DataAccessHelpers.IntConstants.GetIndex(126872);
 
         }
 

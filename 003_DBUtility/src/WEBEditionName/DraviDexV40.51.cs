@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
             }
             // This runs after the block above with the same condition, so for a null or "0" parid
             // this assignment is the one the query uses.
-            if (DataAccessHelpers.StringEquality.AreEqual(parid, "0") || parid == null)
+            if (string.Equals(parid, "0") || parid == null)
             {
                 sqlPanicBuyWhere = DataAccessHelpers.ResourceStrings.GetString(38691);
             }
@@ -37,7 +37,7 @@ namespace DBUtility.WEBEditionName
             sqlCMID = DataAccessHelpers.ResourceStrings.GetString(38787);
             // A userid equal to this fixed resource value skips the database lookup and always
             // gets the first query shape.
-            if (DataAccessHelpers.StringEquality.AreEqual(userid, DataAccessHelpers.ResourceStrings.GetString(38804)))
+            if (string.Equals(userid, DataAccessHelpers.ResourceStrings.GetString(38804)))
             {
                 string[] str = {DataAccessHelpers.ResourceStrings.GetString(315673), sqlInfoID
                             , DataAccessHelpers.ResourceStrings.GetString(38866), sqlCMID
@@ -52,14 +52,14 @@ namespace DBUtility.WEBEditionName
             }
             else
             {
-                System.Text.StringBuilder userWhere = DataAccessHelpers.StringBuilderFactory.Create();
+                System.Text.StringBuilder userWhere = new StringBuilder();
                 StringBuilder sbUserwhere = DataAccessHelpers.StringBuilderAppender.Append(userWhere, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(315886), EscapeSqlLiteral(userid), DataAccessHelpers.ResourceStrings.GetString(39298)));
                 // Reads one value for this user from the database named by DBName. That value
                 // picks which of the three query shapes below is built.
-                string IdId = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(SingletonHolder116.ToText(userWhere), DataAccessHelpers.IntConstants.GetIndex(127548)));
+                string IdId = Convert.ToString(new DbHelperSQL(DBName).GetSingle(SingletonHolder116.ToText(userWhere), DataAccessHelpers.IntConstants.GetIndex(127548)));
                 // Neither this branch nor the next one puts userid into the query text. Only the
                 // fallback branch and the branch for the fixed userid above do.
-                if (DataAccessHelpers.StringEquality.AreEqual(IdId, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                if (string.Equals(IdId, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     // The fragments and values must stay in this alternating order, because they
                     // are joined with no separator. Some fragments, like sqlC_Price, are used in
@@ -73,7 +73,7 @@ namespace DBUtility.WEBEditionName
                                 , DataAccessHelpers.ResourceStrings.GetString(39176), sqlCMID };
                     until = string.Format(string.Concat(str), new object[DataAccessHelpers.IntConstants.GetIndex(127612)]);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(IdId, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(IdId, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
                     string[] str = {DataAccessHelpers.ResourceStrings.GetString(39502), sqlC_Price
                                 , DataAccessHelpers.ResourceStrings.GetString(38923), sqlInfoID
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             // Every branch assigns until, so the command never runs with the empty initial text.
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(until).Tables, DataAccessHelpers.IntConstants.GetIndex(127760));
+            return new DbHelperSQL(DBName).Query(until).Tables[DataAccessHelpers.IntConstants.GetIndex(127760)];
         }
     }
 }

@@ -33,14 +33,14 @@ namespace DBUtility.WEBEditionName
 
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(622394), billNid, filter, staDate);
 
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(129628) ? DataAccessHelpers.IntConstants.GetIndex(129636) != 0 : DataAccessHelpers.IntConstants.GetIndex(129632) != 0);
+            return (new DbHelperSQL(DBName).ExecuteSql(sql) > DataAccessHelpers.IntConstants.GetIndex(129628) ? DataAccessHelpers.IntConstants.GetIndex(129636) != 0 : DataAccessHelpers.IntConstants.GetIndex(129632) != 0);
         }
 
 
         public override bool IsHaveDealersData(string DbName)
         {
             string sqlcount = DataAccessHelpers.ResourceStrings.GetString(339808);
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlcount).Tables[DataAccessHelpers.IntConstants.GetIndex(129640)].Rows.Count > DataAccessHelpers.IntConstants.GetIndex(129644) ? DataAccessHelpers.IntConstants.GetIndex(129648) != 0 : DataAccessHelpers.IntConstants.GetIndex(129652) != 0;
+            return new DbHelperSQL(DbName).Query(sqlcount).Tables[DataAccessHelpers.IntConstants.GetIndex(129640)].Rows.Count > DataAccessHelpers.IntConstants.GetIndex(129644) ? DataAccessHelpers.IntConstants.GetIndex(129648) != 0 : DataAccessHelpers.IntConstants.GetIndex(129652) != 0;
         }
 
         public override DataTable GetDealersData(string VirualName, string DbName)
@@ -51,7 +51,7 @@ namespace DBUtility.WEBEditionName
             else
                 VirualName = DataAccessHelpers.ResourceStrings.GetString(195128);
             string  sql= string.Format( DataAccessHelpers.ResourceStrings.GetString(339931), VirualName, DataAccessHelpers.ResourceStrings.GetString(149500));
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql).Tables[DataAccessHelpers.IntConstants.GetIndex(129656)];
+            return new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(129656)];
         }
 
         public override DataTable GetDealersRegisterInfo(string VirualName, string DbName)
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(340201), VirualName, DataAccessHelpers.ResourceStrings.GetString(340310));
 
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql).Tables[DataAccessHelpers.IntConstants.GetIndex(129660)];
+            return new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(129660)];
         }
 
         public override bool UpdateDealersRegisterInfo(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = string.Concat(cstr);
 
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql) < DataAccessHelpers.IntConstants.GetIndex(129768) ? DataAccessHelpers.IntConstants.GetIndex(129772) != 0 : DataAccessHelpers.IntConstants.GetIndex(129776) != 0;
+            return new DbHelperSQL(DbName).ExecuteSql(sql) < DataAccessHelpers.IntConstants.GetIndex(129768) ? DataAccessHelpers.IntConstants.GetIndex(129772) != 0 : DataAccessHelpers.IntConstants.GetIndex(129776) != 0;
         }
 
         public override DataTable GetDealerstRegisterIstop(string virtualname, string DbName)
@@ -123,7 +123,7 @@ namespace DBUtility.WEBEditionName
                 addtime = DataAccessHelpers.ResourceStrings.GetString(192881);
             }
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(340454), addtime, DataAccessHelpers.ResourceStrings.GetString(193116));
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql).Tables[DataAccessHelpers.IntConstants.GetIndex(129780)];
+            return new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(129780)];
         }
 
         public override bool UpdateDealersImieInfo(string type, string uniqueid, string pcid, string Cusercode, string Company, string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor, string banben, string DbName)
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
             bool IsUpdate = DataAccessHelpers.IntConstants.GetIndex(129784) != 0;
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(340622), uniqueid, DataAccessHelpers.ResourceStrings.GetString(496937));
 
-            DataTable uniqueidtable = DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql).Tables[DataAccessHelpers.IntConstants.GetIndex(129788)];
+            DataTable uniqueidtable = new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(129788)];
             if (uniqueidtable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(129792))
             {
                 if (int.Parse(uniqueidtable.Rows[DataAccessHelpers.IntConstants.GetIndex(129796)][DataAccessHelpers.IntConstants.GetIndex(129800)].ToString()) > DataAccessHelpers.IntConstants.GetIndex(129804))
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
                     cstr[DataAccessHelpers.IntConstants.GetIndex(129912)] = DataAccessHelpers.ResourceStrings.GetString(27096);
                     oSB.Append(string.Concat(cstr));
 
-                    IsUpdate = (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), oSB.ToString()) > DataAccessHelpers.IntConstants.GetIndex(129916) ? DataAccessHelpers.IntConstants.GetIndex(129924) : DataAccessHelpers.IntConstants.GetIndex(129920)) != 0;
+                    IsUpdate = (new DbHelperSQL(DbName).ExecuteSql(oSB.ToString()) > DataAccessHelpers.IntConstants.GetIndex(129916) ? DataAccessHelpers.IntConstants.GetIndex(129924) : DataAccessHelpers.IntConstants.GetIndex(129920)) != 0;
                 }
             }
             return IsUpdate;
@@ -186,7 +186,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(341106), VirualName);
 
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql).Tables[DataAccessHelpers.IntConstants.GetIndex(129928)]; 
+            return new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(129928)]; 
         }
     }
 }

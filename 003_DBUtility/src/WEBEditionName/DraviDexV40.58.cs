@@ -90,7 +90,7 @@ namespace DBUtility.WEBEditionName
 
             upsql.Append(string.Format(" WHERE Imie='{0}' {1}", EscapeSql(model.Imie), strVirualSql));
 
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), upsql.ToString()) > 0)
+            if (new DbHelperSQL(DbName).ExecuteSql(upsql.ToString()) > 0)
             {
                 return "1" == "1";
             }
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
             }
 
             string strSql = string.Format("SELECT Count(ID) FROM QP_TopImieRegister WHERE state=0 {1}", DbName, VirualName);
-            return Convert.ToInt32(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql).Tables[0].Rows[0][0].ToString());
+            return Convert.ToInt32(new DbHelperSQL(DbName).Query(strSql).Tables[0].Rows[0][0].ToString());
         }
 
         public override bool DelDealersImieInfo(string pcid, string uniqueid, string VirualName, string DbName)
@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
             strSql[2] = "' ";
             strSql[3] = VirualName;
             string UPSql = string.Concat(strSql);
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), UPSql) <= 0)
+            if (new DbHelperSQL(DbName).ExecuteSql(UPSql) <= 0)
             {
                 return "1" != "1";
             }
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
             }
             string UPSql = string.Format("DELETE FROM QP_TopImieRegister {1}", DbName, VirualName);
 
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), UPSql) > 0)
+            if (new DbHelperSQL(DbName).ExecuteSql(UPSql) > 0)
             {
                 return "1" == "1";
             }
@@ -165,19 +165,19 @@ namespace DBUtility.WEBEditionName
             string strwhere = "";
             if (!string.IsNullOrEmpty(name))
             {
-                strwhere = string.Concat(strwhere, " AND Name='", DataAccessHelpers.StaticHolder010.Normalize(name), "' ");
+                strwhere = string.Concat(strwhere, " AND Name='", name.Trim(), "' ");
             }
             if (!string.IsNullOrEmpty(type))
             {
-                strwhere = string.Concat(strwhere, " AND [TYPE]='", DataAccessHelpers.StaticHolder010.Normalize(type), "' ");
+                strwhere = string.Concat(strwhere, " AND [TYPE]='", type.Trim(), "' ");
             }
             if (!string.IsNullOrEmpty(tel))
             {
-                strwhere = string.Concat(strwhere, " And TelPhone='", DataAccessHelpers.StaticHolder010.Normalize(tel), "' ");
+                strwhere = string.Concat(strwhere, " And TelPhone='", tel.Trim(), "' ");
             }
             if (!string.IsNullOrEmpty(imie))
             {
-                strwhere = string.Concat(strwhere, " And Imie='", DataAccessHelpers.StaticHolder010.Normalize(imie), "' ");
+                strwhere = string.Concat(strwhere, " And Imie='", imie.Trim(), "' ");
             }
 
             if(!string.IsNullOrEmpty(virualname))
@@ -189,7 +189,7 @@ namespace DBUtility.WEBEditionName
                 virualname = "";
             }
             string strSql = string.Concat("SELECT * FROM QP_TopImieRegister WHERE state=0 ", virualname, strwhere, " ORDER BY ID DESC");
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql).Tables[0];
+            return new DbHelperSQL(DbName).Query(strSql).Tables[0];
         }
 
         public override bool UpdateDealersUserUpID(string Guid, string upid, string VirualName, string DbName)
@@ -210,7 +210,7 @@ namespace DBUtility.WEBEditionName
             strSql[4] = "' AND state=0";
             strSql[5] = VirualName;
             string UPSql = string.Concat(strSql);
-            if (DataAccessHelpers.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), UPSql) > 0)
+            if (new DbHelperSQL(DbName).ExecuteNonQuery(UPSql) > 0)
             {
                 return "1" == "1";
             }
@@ -228,7 +228,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = "";
             }
             string UPSql = string.Format("UPDATE QP_TopImieRegister SET Imie='{1}' WHERE Imie='{0}' {2}", EscapeSql(imie), "0", VirualName);
-            if (DataAccessHelpers.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), UPSql) > 0)
+            if (new DbHelperSQL(DbName).ExecuteNonQuery(UPSql) > 0)
             {
                 return "1" == "1";
             }
@@ -257,7 +257,7 @@ namespace DBUtility.WEBEditionName
             strSql[4] = "' ";
             strSql[5] = VirualName;
             string UPSql = string.Concat(strSql);
-            if (DataAccessHelpers.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), UPSql) <= 0)
+            if (new DbHelperSQL(DbName).ExecuteNonQuery(UPSql) <= 0)
             {
                 return "1" != "1";
             }
@@ -267,19 +267,19 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDataByCus(string contion, string DbName)
         {
             string strSql = "SELECT * FROM sk_customer WHERE " + contion;
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql).Tables[0];
+            return new DbHelperSQL(DbName).Query(strSql).Tables[0];
         }
 
         public override DataTable GetDataByEmp(string contion, string DbName)
         {
             string strSql = "SELECT * \r\n                                                    FROM [sk_employee] WHERE " + contion;
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql).Tables[0];
+            return new DbHelperSQL(DbName).Query(strSql).Tables[0];
         }
 
         public override DataTable GetDataByImgType(string contion, string DbName)
         {
             string strSql = "SELECT AE_KIND, AE_ADDR \r\n                                                FROM AE WHERE " + contion;
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql).Tables[0];
+            return new DbHelperSQL(DbName).Query(strSql).Tables[0];
         }
 
         private static string EscapeSql(object value)

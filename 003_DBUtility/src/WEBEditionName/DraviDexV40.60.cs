@@ -31,16 +31,16 @@ namespace DBUtility.WEBEditionName
             // eTypeid is spliced into the SQL text, so it goes through SqlText to double its
             // single quotes.
             string sqlWhere = ResourceStrings.GetString(347210) + strtitle + ResourceStrings.GetString(347366) + SqlText(eTypeid) + ResourceStrings.GetString(347946);
-            DataTable et = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqlWhere).Tables, DataAccessHelpers.IntConstants.GetIndex(130320));
+            DataTable et = new DbHelperSQL(DbName).Query(sqlWhere).Tables[DataAccessHelpers.IntConstants.GetIndex(130320)];
             StringBuilder fsbsql = new StringBuilder();
             string sql = ResourceStrings.GetString(345800);
             // The command at line 34 runs only when this column lookup returns the string compared
             // here; otherwise it is skipped.
-            if (Convert.ToString(DatabaseNameResolver.Resolve(DbName).GetSingle(sql, DataAccessHelpers.IntConstants.GetIndex(130324))) == ResourceStrings.GetString(12982))
+            if (Convert.ToString(new DbHelperSQL(DbName).GetSingle(sql, DataAccessHelpers.IntConstants.GetIndex(130324))) == ResourceStrings.GetString(12982))
             {
                 fsbsql = new StringBuilder();
                 fsbsql.Append(ResourceStrings.GetString(345905));
-                int m = DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(fsbsql.ToString());
+                int m = new DbHelperSQL(DbName).ExecuteNonQuery(fsbsql.ToString());
             }
             fsbsql = new StringBuilder();
             fsbsql.Append(ResourceStrings.GetString(345946));
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
 
             // This statement is built from fixed strings only and runs even when no task rows were
             // read, so the stored notices are refreshed on every call.
-            int k = DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(fsbsql.ToString());
+            int k = new DbHelperSQL(DbName).ExecuteNonQuery(fsbsql.ToString());
             int i = 0;
             fsbsql = new StringBuilder();
             // With no task rows, nothing is inserted and the batch is never sent, so an empty
@@ -84,14 +84,14 @@ namespace DBUtility.WEBEditionName
                         + SqlText(et.Rows[j][ResourceStrings.GetString(346620)].ToString()) + ResourceStrings.GetString(13738)
                         + SqlText(eTypeid) + ResourceStrings.GetString(97044));
                 }
-                i = DatabaseNameResolver.Resolve(DbName).ExecuteSql(fsbsql.ToString());
+                i = new DbHelperSQL(DbName).ExecuteSql(fsbsql.ToString());
             }
             fsbsql = new StringBuilder();
             fsbsql.Append(ResourceStrings.GetString(348069));
-            i = DatabaseNameResolver.Resolve(DbName).ExecuteSql(fsbsql.ToString());
+            i = new DbHelperSQL(DbName).ExecuteSql(fsbsql.ToString());
             fsbsql = new StringBuilder();
             fsbsql.Append(ResourceStrings.GetString(346999));
-            DataTable flowDT = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(fsbsql.ToString()).Tables, DataAccessHelpers.IntConstants.GetIndex(130440));
+            DataTable flowDT = new DbHelperSQL(DbName).Query(fsbsql.ToString()).Tables[DataAccessHelpers.IntConstants.GetIndex(130440)];
             List<Belrator_UpimageModel> model = new List<Belrator_UpimageModel>();
             if (flowDT != null)
             {
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
                             // The detail query is keyed by the same row column that feeds the
                             // display value and line 108, escaped before splicing.
                             string detailSql = ResourceStrings.GetString(347102) + SqlText(flowDT.Rows[j][ResourceStrings.GetString(149157)].ToString()) + ResourceStrings.GetString(347179);
-                            DataTable fdt = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(detailSql).Tables, DataAccessHelpers.IntConstants.GetIndex(130448));
+                            DataTable fdt = new DbHelperSQL(DbName).Query(detailSql).Tables[DataAccessHelpers.IntConstants.GetIndex(130448)];
                             List<Belrator_UpimageDetaModel> dataModel = new List<Belrator_UpimageDetaModel>();
                             Belrator_UpimageDetaModel itemModel;
                             // A null or empty detail table still yields a notification, with an
@@ -151,7 +151,7 @@ namespace DBUtility.WEBEditionName
             // The command from line 34 runs again here with no column check, after the results
             // have been read.
             fsbsql.Append(ResourceStrings.GetString(345905));
-            i = DatabaseNameResolver.Resolve(DbName).ExecuteSql(fsbsql.ToString());
+            i = new DbHelperSQL(DbName).ExecuteSql(fsbsql.ToString());
             return model;
         }
     }

@@ -100,14 +100,14 @@ namespace DBUtility.WEBEditionName
                     };
                     sWhere.Append(String.Concat(values));
                 }
-                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(SQLHelper.OpenString(DbName), sWhere.ToString());
+                DbHelperSQL.ExecuteSql(SQLHelper.OpenString(DbName), sWhere.ToString());
             }
 
             sWhere = new StringBuilder();
             // This must run after the batch insert, because the read at 98 depends on the rows it
             // prepares.
             sWhere.Append(DataAccessHelpers.ResourceStrings.GetString(350723));
-            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(SQLHelper.OpenString(DbName), sWhere.ToString());
+            DbHelperSQL.ExecuteSql(SQLHelper.OpenString(DbName), sWhere.ToString());
 
             sWhere = new StringBuilder();
             sWhere.Append(DataAccessHelpers.ResourceStrings.GetString(346999));
@@ -173,7 +173,7 @@ namespace DBUtility.WEBEditionName
             // Runs the same statement as 38 to clean up the work table. It is skipped if any
             // earlier step throws.
             sWhere.Append(DataAccessHelpers.ResourceStrings.GetString(345905));
-            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(SQLHelper.OpenString(DbName), sWhere.ToString());
+            DbHelperSQL.ExecuteSql(SQLHelper.OpenString(DbName), sWhere.ToString());
             return lst;
 
         }

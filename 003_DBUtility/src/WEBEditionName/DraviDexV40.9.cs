@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
 
             // This check runs after the one above, so when it matches, its clause replaces
             // whatever the first check stored in strOrderWhere.
-            if (DataAccessHelpers.StringEquality.AreEqual(ParId, ""))
+            if (string.Equals(ParId, ""))
             {
                 strOrderWhere = DataAccessHelpers.ResourceStrings.GetString(40140);
             }
@@ -41,12 +41,12 @@ namespace DBUtility.WEBEditionName
             strshareState = DataAccessHelpers.ResourceStrings.GetString(38768);
             strOpenState = DataAccessHelpers.ResourceStrings.GetString(38787);
             // Only this branch skips the rights lookup and builds its text straight from UserId.
-            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
+            if (string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
             {
                 // The array size must cover every index assigned below. Parts are joined in index
                 // order, so adding or moving a fragment means changing both the size and the
                 // positions, or the statement comes out malformed.
-                string[] strcolums = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(116476));
+                string[] strcolums = new string[DataAccessHelpers.IntConstants.GetIndex(116476)];
                 strcolums[DataAccessHelpers.IntConstants.GetIndex(116480)] = DataAccessHelpers.ResourceStrings.GetString(40217);
                 strcolums[DataAccessHelpers.IntConstants.GetIndex(116484)] = strFirstID;
                 strcolums[DataAccessHelpers.IntConstants.GetIndex(116488)] = DataAccessHelpers.ResourceStrings.GetString(40266);
@@ -77,12 +77,12 @@ namespace DBUtility.WEBEditionName
 
                 // The string read back picks the shape. Any value other than the two compared
                 // below, including one neither branch expects, falls through to the final branch.
-                string rightCount = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(strRights, DataAccessHelpers.IntConstants.GetIndex(116556)));
+                string rightCount = Convert.ToString(new DbHelperSQL(DBName).GetSingle(strRights, DataAccessHelpers.IntConstants.GetIndex(116556)));
                 // Neither this shape nor the next puts UserId into the statement. They differ only
                 // in the fragment that follows strshareState.
-                if (DataAccessHelpers.StringEquality.AreEqual(rightCount, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                if (string.Equals(rightCount, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
-                    string[] strcolums = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(116560));
+                    string[] strcolums = new string[DataAccessHelpers.IntConstants.GetIndex(116560)];
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116564)] = DataAccessHelpers.ResourceStrings.GetString(40618);
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116568)] = strFirstID;
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116572)] = DataAccessHelpers.ResourceStrings.GetString(40266);
@@ -99,9 +99,9 @@ namespace DBUtility.WEBEditionName
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116616)] = strOpenState;
                     strSql = string.Format(string.Concat(strcolums), new object[DataAccessHelpers.IntConstants.GetIndex(116620)]);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(rightCount, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(rightCount, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
-                    string[] strcolums = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(116624));
+                    string[] strcolums = new string[DataAccessHelpers.IntConstants.GetIndex(116624)];
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116628)] = DataAccessHelpers.ResourceStrings.GetString(40618);
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116632)] = strFirstID;
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116636)] = DataAccessHelpers.ResourceStrings.GetString(40266);
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
                 {
                     // Like the first branch, this shape embeds the escaped UserId and repeats
                     // strFirstID three times.
-                    string[] strcolums = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(116688));
+                    string[] strcolums = new string[DataAccessHelpers.IntConstants.GetIndex(116688)];
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116692)] = DataAccessHelpers.ResourceStrings.GetString(40881);
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116696)] = strFirstID;
                     strcolums[DataAccessHelpers.IntConstants.GetIndex(116700)] = DataAccessHelpers.ResourceStrings.GetString(40266);
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
 
             // DBName is resolved the same way as for the rights lookup, so the query and the
             // lookup reach the same database.
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(116768));
+            return new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(116768)];
         }
 
 
@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
             parameters[DataAccessHelpers.IntConstants.GetIndex(116792)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
             // The command name comes from the resource table, so the parameter names above must
             // match the ones that command declares.
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(116796);
             }

@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             {
                 OrderText = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42143), typeId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
-            if (DataAccessHelpers.StringEquality.AreEqual(typeId, ""))
+            if (string.Equals(typeId, ""))
             {
                 OrderText = DataAccessHelpers.ResourceStrings.GetString(42172);
             }
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
             OfferText = DataAccessHelpers.ResourceStrings.GetString(42282);
             LoanText = DataAccessHelpers.ResourceStrings.GetString(38787);
             string TestText = DataAccessHelpers.ResourceStrings.GetString(42305);
-            if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
             {
                 OrderText = Support.StringConcatenator3.Concat(OrderText, DataAccessHelpers.ResourceStrings.GetString(42447));
             }
@@ -60,7 +60,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (typeId.Length >= DataAccessHelpers.IntConstants.GetIndex(8920))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(42802)))
+                    if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(42802)))
                     {
                         TestText = "";
                         OrderText = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42823), typeId, DataAccessHelpers.ResourceStrings.GetString(43663));
@@ -75,9 +75,9 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            if (string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(28256)))
             {
-                string[] SelectString = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(8924));
+                string[] SelectString = new string[DataAccessHelpers.IntConstants.GetIndex(8924)];
                 SelectString[DataAccessHelpers.IntConstants.GetIndex(8928)] = DataAccessHelpers.ResourceStrings.GetString(44906);
                 SelectString[DataAccessHelpers.IntConstants.GetIndex(8932)] = SaleText;
                 SelectString[DataAccessHelpers.IntConstants.GetIndex(8936)] = DataAccessHelpers.ResourceStrings.GetString(44949);
@@ -99,12 +99,12 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string LoginSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(45234), UserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string LoginType = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(LoginSql, DataAccessHelpers.IntConstants.GetIndex(8992)));
-                if (DataAccessHelpers.StringEquality.AreEqual(LoginType, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                string LoginType = Convert.ToString(new DbHelperSQL(DBName).GetSingle(LoginSql, DataAccessHelpers.IntConstants.GetIndex(8992)));
+                if (string.Equals(LoginType, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     if (typeId.Length == 0)
                     {
-                        string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(8996));
+                        string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(8996)];
                         ss[DataAccessHelpers.IntConstants.GetIndex(9000)] = DataAccessHelpers.ResourceStrings.GetString(45335);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9004)] = ContractText;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9008)] = DataAccessHelpers.ResourceStrings.GetString(44968);
@@ -121,9 +121,9 @@ namespace DBUtility.WEBEditionName
                         ss[DataAccessHelpers.IntConstants.GetIndex(9052)] = OrderText;
                         StrSql = string.Concat(ss);
                     }
-                    else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                    else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     {
-                        string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9056));
+                        string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(9056)];
                         ss[DataAccessHelpers.IntConstants.GetIndex(9060)] = DataAccessHelpers.ResourceStrings.GetString(45335);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9064)] = ContractText;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9068)] = DataAccessHelpers.ResourceStrings.GetString(44968);
@@ -145,9 +145,9 @@ namespace DBUtility.WEBEditionName
                     {
                         StrSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(45823), typeId, DataAccessHelpers.ResourceStrings.GetString(46459));
                     }
-                    else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(46647)))
+                    else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(46647)))
                     {
-                        string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9124));
+                        string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(9124)];
                         ss[DataAccessHelpers.IntConstants.GetIndex(9128)] = DataAccessHelpers.ResourceStrings.GetString(46668);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9132)] = UserId;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9136)] = DataAccessHelpers.ResourceStrings.GetString(47044);
@@ -157,7 +157,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else
                     {
-                        string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9148));
+                        string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(9148)];
                         ss[DataAccessHelpers.IntConstants.GetIndex(9152)] = DataAccessHelpers.ResourceStrings.GetString(46668);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9156)] = UserId;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9160)] = DataAccessHelpers.ResourceStrings.GetString(47044);
@@ -166,11 +166,11 @@ namespace DBUtility.WEBEditionName
                         StrSql = string.Concat(ss);
                     }
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(LoginType, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(LoginType, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
+                    if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
                     {
-                        string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9172));
+                        string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(9172)];
                         ss[DataAccessHelpers.IntConstants.GetIndex(9176)] = DataAccessHelpers.ResourceStrings.GetString(45335);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9180)] = ContractText;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9184)] = DataAccessHelpers.ResourceStrings.GetString(44968);
@@ -191,9 +191,9 @@ namespace DBUtility.WEBEditionName
                     {
                         StrSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(47645), typeId, DataAccessHelpers.ResourceStrings.GetString(48249));
                     }
-                    else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(48549)))
+                    else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(48549)))
                     {
-                        string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9236));
+                        string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(9236)];
                         ss[DataAccessHelpers.IntConstants.GetIndex(9240)] = DataAccessHelpers.ResourceStrings.GetString(48570);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9244)] = UserId;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9248)] = DataAccessHelpers.ResourceStrings.GetString(47044);
@@ -203,7 +203,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else
                     {
-                        string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9260));
+                        string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(9260)];
                         ss[DataAccessHelpers.IntConstants.GetIndex(9264)] = DataAccessHelpers.ResourceStrings.GetString(48570);
                         ss[DataAccessHelpers.IntConstants.GetIndex(9268)] = UserId;
                         ss[DataAccessHelpers.IntConstants.GetIndex(9272)] = DataAccessHelpers.ResourceStrings.GetString(48946);
@@ -214,7 +214,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (typeId.Length == 0)
                 {
-                    string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9284));
+                    string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(9284)];
                     ss[DataAccessHelpers.IntConstants.GetIndex(9288)] = DataAccessHelpers.ResourceStrings.GetString(45335);
                     ss[DataAccessHelpers.IntConstants.GetIndex(9292)] = ContractText;
                     ss[DataAccessHelpers.IntConstants.GetIndex(9296)] = DataAccessHelpers.ResourceStrings.GetString(44968);
@@ -232,9 +232,9 @@ namespace DBUtility.WEBEditionName
                     ss[DataAccessHelpers.IntConstants.GetIndex(9344)] = DataAccessHelpers.ResourceStrings.GetString(3600);
                     StrSql = string.Concat(ss);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
                 {
-                    string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9348));
+                    string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(9348)];
                     ss[DataAccessHelpers.IntConstants.GetIndex(9352)] = DataAccessHelpers.ResourceStrings.GetString(45335);
                     ss[DataAccessHelpers.IntConstants.GetIndex(9356)] = ContractText;
                     ss[DataAccessHelpers.IntConstants.GetIndex(9360)] = DataAccessHelpers.ResourceStrings.GetString(44968);
@@ -256,9 +256,9 @@ namespace DBUtility.WEBEditionName
                 {
                     StrSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(49721), typeId, DataAccessHelpers.ResourceStrings.GetString(50387));
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(46647)))
+                else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(46647)))
                 {
-                    string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9416));
+                    string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(9416)];
                     ss[DataAccessHelpers.IntConstants.GetIndex(9420)] = DataAccessHelpers.ResourceStrings.GetString(50569);
                     ss[DataAccessHelpers.IntConstants.GetIndex(9424)] = UserId;
                     ss[DataAccessHelpers.IntConstants.GetIndex(9428)] = DataAccessHelpers.ResourceStrings.GetString(47044);
@@ -268,7 +268,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] ss = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(9440));
+                    string[] ss = new string[DataAccessHelpers.IntConstants.GetIndex(9440)];
                     ss[DataAccessHelpers.IntConstants.GetIndex(9444)] = DataAccessHelpers.ResourceStrings.GetString(50569);
                     ss[DataAccessHelpers.IntConstants.GetIndex(9448)] = UserId;
                     ss[DataAccessHelpers.IntConstants.GetIndex(9452)] = DataAccessHelpers.ResourceStrings.GetString(47044);
@@ -277,7 +277,7 @@ namespace DBUtility.WEBEditionName
                     StrSql = string.Concat(ss);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(StrSql).Tables, DataAccessHelpers.IntConstants.GetIndex(9464));
+            return new DbHelperSQL(DBName).Query(StrSql).Tables[DataAccessHelpers.IntConstants.GetIndex(9464)];
         }
 
         private static string EscapeSqlText(string value)

@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
                     strSQL = string.Concat(paramsArray);
                 }
             }
-            return DataTableQuery.Wrap(Lilac.CreateCommand(ConnectionFactory.Build(CommonFun.hjodbcserver(DBName), strSQL)), CommandType.Text);
+            return DataTableQuery.Wrap(CommonFun.hjodbcserver(DBName).Query(strSQL).Tables, CommandType.Text);
         }
         public override int UpdateWLTStaffMemberRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
         {

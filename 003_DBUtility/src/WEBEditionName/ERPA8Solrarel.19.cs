@@ -85,12 +85,12 @@ namespace DBUtility.WEBEditionName
 
         private static DataTable QueryTable(string DBName, string sql)
         {
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+            return new DbHelperSQL(DBName).Query(sql).Tables[0];
         }
 
         private static int RunSql(string DBName, string sql)
         {
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            return new DbHelperSQL(DBName).ExecuteSql(sql);
         }
     }
 }

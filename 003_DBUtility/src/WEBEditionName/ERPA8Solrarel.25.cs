@@ -13,18 +13,18 @@ namespace DBUtility.WEBEditionName
         {
             string condition = string.Empty;
             string conOpp = string.Empty;
-            if (!DataAccessHelpers.TextChecks.IsEmpty(userid))
+            if (!string.IsNullOrEmpty(userid))
             {
                 condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117140), EscapeSqlText(userid), DataAccessHelpers.ResourceStrings.GetString(3626));
             }
 
-            if (!DataAccessHelpers.TextChecks.IsEmpty(begindate))
+            if (!string.IsNullOrEmpty(begindate))
             {
                 condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117177), EscapeSqlText(begindate), DataAccessHelpers.ResourceStrings.GetString(3626));
 
                 conOpp = DataAccessHelpers.SqlClauseBuilder.Append(conOpp, DataAccessHelpers.ResourceStrings.GetString(117214), EscapeSqlText(begindate), DataAccessHelpers.ResourceStrings.GetString(3626));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(enddate))
+            if (!string.IsNullOrEmpty(enddate))
             {
                 condition = DataAccessHelpers.SqlClauseBuilder.Append(condition, DataAccessHelpers.ResourceStrings.GetString(117289), EscapeSqlText(enddate), DataAccessHelpers.ResourceStrings.GetString(3626));
 
@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
 
             string strSql = InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(117401), condition, conOpp);
 
-            count = DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(12624)).Rows);
+            count = new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(12624)].Rows.Count;
 
             string pageTemplate = DataAccessHelpers.ResourceStrings.GetString(120631);
             object[] pageArgs = new object[DataAccessHelpers.IntConstants.GetIndex(12628)];
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
             pageArgs[DataAccessHelpers.IntConstants.GetIndex(12648)] = page + pagesize;
             string mainSql = string.Format(pageTemplate, pageArgs);
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(mainSql).Tables, DataAccessHelpers.IntConstants.GetIndex(12652));
+            return new DbHelperSQL(DBName).Query(mainSql).Tables[DataAccessHelpers.IntConstants.GetIndex(12652)];
         }
 
         public override DataTable GetVisitDetailList(int page, int pagesize, ref int count, string state, string billid, string billdate, string enddate, string DBName)
@@ -51,23 +51,23 @@ namespace DBUtility.WEBEditionName
             StringBuilder timecon, pageBuild, tableCheck, pageInsert, pageResult;
             string countSql;
 
-            if (DataAccessHelpers.StringEquality.AreEqual(state, DataAccessHelpers.ResourceStrings.GetString(39499)))
+            if (string.Equals(state, DataAccessHelpers.ResourceStrings.GetString(39499)))
             {
-                timecon = DataAccessHelpers.StringBuilderFactory.Create();
+                timecon = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(timecon, SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(125291), EscapeSqlText(billid)));
 
-                pageBuild = DataAccessHelpers.StringBuilderFactory.Create();
-                tableCheck = DataAccessHelpers.StringBuilderFactory.Create();
+                pageBuild = new StringBuilder();
+                tableCheck = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(tableCheck, DataAccessHelpers.ResourceStrings.GetString(128867));
 
-                if (DataAccessHelpers.StringEquality.AreEqual(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(SingletonHolder116.ToText(tableCheck), DataAccessHelpers.IntConstants.GetIndex(12656))), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                if (string.Equals(Convert.ToString(new DbHelperSQL(DBName).GetSingle(SingletonHolder116.ToText(tableCheck), DataAccessHelpers.IntConstants.GetIndex(12656))), DataAccessHelpers.ResourceStrings.GetString(12982)))
                 {
-                    pageBuild = DataAccessHelpers.StringBuilderFactory.Create();
+                    pageBuild = new StringBuilder();
                     DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(128986));
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(SingletonHolder116.ToText(pageBuild));
+                    new DbHelperSQL(DBName).ExecuteNonQuery(SingletonHolder116.ToText(pageBuild));
                 }
 
-                pageBuild = DataAccessHelpers.StringBuilderFactory.Create();
+                pageBuild = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129041));
                 DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129102));
                 DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129175));
@@ -81,36 +81,36 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129615));
                 DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129674));
                 DataAccessHelpers.StringBuilderAppender.Append(pageBuild, DataAccessHelpers.ResourceStrings.GetString(129731));
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(SingletonHolder116.ToText(pageBuild));
+                new DbHelperSQL(DBName).ExecuteNonQuery(SingletonHolder116.ToText(pageBuild));
 
-                pageInsert = DataAccessHelpers.StringBuilderFactory.Create();
+                pageInsert = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(pageInsert, string.Format(ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(129780), timecon), new object[DataAccessHelpers.IntConstants.GetIndex(12660)]));
-                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(pageInsert));
+                new DbHelperSQL(DBName).ExecuteSql(SingletonHolder116.ToText(pageInsert));
 
-                pageResult = DataAccessHelpers.StringBuilderFactory.Create();
+                pageResult = new StringBuilder();
                 countSql = DataAccessHelpers.ResourceStrings.GetString(130072);
-                count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(countSql);
+                count = (int)new DbHelperSQL(DBName).GetSingle(countSql);
                 DataAccessHelpers.StringBuilderAppender.Append(pageResult, InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(130143), page + DataAccessHelpers.IntConstants.GetIndex(12664), page + pagesize));
 
-                return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SingletonHolder116.ToText(pageResult)).Tables, DataAccessHelpers.IntConstants.GetIndex(12668));
+                return new DbHelperSQL(DBName).Query(SingletonHolder116.ToText(pageResult)).Tables[DataAccessHelpers.IntConstants.GetIndex(12668)];
             }
             else
             {
-                StringBuilder filter = DataAccessHelpers.StringBuilderFactory.Create();
+                StringBuilder filter = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(filter, SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(130647), EscapeSqlText(billid), EscapeSqlText(billdate), EscapeSqlText(enddate)));
 
-                StringBuilder setupSql = DataAccessHelpers.StringBuilderFactory.Create();
-                StringBuilder tableCheckSql = DataAccessHelpers.StringBuilderFactory.Create();
+                StringBuilder setupSql = new StringBuilder();
+                StringBuilder tableCheckSql = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(tableCheckSql, DataAccessHelpers.ResourceStrings.GetString(128867));
 
-                if (DataAccessHelpers.StringEquality.AreEqual(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(SingletonHolder116.ToText(tableCheckSql), DataAccessHelpers.IntConstants.GetIndex(12672))), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                if (string.Equals(Convert.ToString(new DbHelperSQL(DBName).GetSingle(SingletonHolder116.ToText(tableCheckSql), DataAccessHelpers.IntConstants.GetIndex(12672))), DataAccessHelpers.ResourceStrings.GetString(12982)))
                 {
-                    setupSql = DataAccessHelpers.StringBuilderFactory.Create();
+                    setupSql = new StringBuilder();
                     DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(128986));
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(SingletonHolder116.ToText(setupSql));
+                    new DbHelperSQL(DBName).ExecuteNonQuery(SingletonHolder116.ToText(setupSql));
                 }
 
-                setupSql = DataAccessHelpers.StringBuilderFactory.Create();
+                setupSql = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129041));
                 DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129102));
                 DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129175));
@@ -124,18 +124,18 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129615));
                 DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129674));
                 DataAccessHelpers.StringBuilderAppender.Append(setupSql, DataAccessHelpers.ResourceStrings.GetString(129731));
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(SingletonHolder116.ToText(setupSql));
+                new DbHelperSQL(DBName).ExecuteNonQuery(SingletonHolder116.ToText(setupSql));
 
-                StringBuilder insertSql = DataAccessHelpers.StringBuilderFactory.Create();
+                StringBuilder insertSql = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(insertSql, string.Format(ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(129780), filter), new object[DataAccessHelpers.IntConstants.GetIndex(12676)]));
-                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(insertSql));
+                new DbHelperSQL(DBName).ExecuteSql(SingletonHolder116.ToText(insertSql));
 
-                StringBuilder resultSql = DataAccessHelpers.StringBuilderFactory.Create();
+                StringBuilder resultSql = new StringBuilder();
                 string totalSql = DataAccessHelpers.ResourceStrings.GetString(130072);
-                count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(totalSql);
+                count = (int)new DbHelperSQL(DBName).GetSingle(totalSql);
                 DataAccessHelpers.StringBuilderAppender.Append(resultSql, InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(130143), page + DataAccessHelpers.IntConstants.GetIndex(12680), page + pagesize));
 
-                return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SingletonHolder116.ToText(resultSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(12684));
+                return new DbHelperSQL(DBName).Query(SingletonHolder116.ToText(resultSql)).Tables[DataAccessHelpers.IntConstants.GetIndex(12684)];
             }
         }
 
@@ -143,8 +143,8 @@ namespace DBUtility.WEBEditionName
         {
             string iBillID = string.Empty;
             string strSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(135745), EscapeSqlText(etypeid), DataAccessHelpers.ResourceStrings.GetString(135848));
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(12688));
-            if (DataAccessHelpers.IntComparer.CountOf(dt.Rows) > DataAccessHelpers.IntConstants.GetIndex(12692))
+            DataTable dt = new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(12688)];
+            if (dt.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(12692))
             {
                 iBillID = dt.Rows[DataAccessHelpers.IntConstants.GetIndex(12696)][DataAccessHelpers.ResourceStrings.GetString(135883)].ToString();
             }
@@ -172,7 +172,7 @@ namespace DBUtility.WEBEditionName
             values[DataAccessHelpers.IntConstants.GetIndex(12764)] = DataAccessHelpers.ResourceStrings.GetString(75);
             strSql = string.Concat(values);
 
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
+            return new DbHelperSQL(DBName).ExecuteSql(strSql);
         }
     }
 }

@@ -291,11 +291,11 @@ from ctm a(nolock) where a.btypeid in('01','02','03','04','05','06') and fstate 
         {
             StringBuilder sb;
             string checkSql = DataAccessHelpers.ResourceStrings.GetString(208728);
-            if (DataAccessHelpers.StringEquality.AreEqual(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(checkSql, DataAccessHelpers.IntConstants.GetIndex(16368))), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(Convert.ToString(new DbHelperSQL(DBName).GetSingle(checkSql, DataAccessHelpers.IntConstants.GetIndex(16368))), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 sb = new StringBuilder();
                 sb.Append(DataAccessHelpers.ResourceStrings.GetString(208847));
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sb.ToString());
+                new DbHelperSQL(DBName).ExecuteNonQuery(sb.ToString());
             }
 
             sb = new StringBuilder();
@@ -304,10 +304,10 @@ from ctm a(nolock) where a.btypeid in('01','02','03','04','05','06') and fstate 
             sb.Append(DataAccessHelpers.ResourceStrings.GetString(208963));
             sb.Append(DataAccessHelpers.ResourceStrings.GetString(209020));
             sb.Append(DataAccessHelpers.ResourceStrings.GetString(209081));
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sb.ToString());
+            new DbHelperSQL(DBName).ExecuteNonQuery(sb.ToString());
 
             string strSql = DataAccessHelpers.ResourceStrings.GetString(209116) + contion;
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(strSql);
+            new DbHelperSQL(DBName).ExecuteNonQuery(strSql);
 
             string titleSql = DataAccessHelpers.ResourceStrings.GetString(209546);
             dtTitle = DataBaseSource.GetData(DBName, titleSql);

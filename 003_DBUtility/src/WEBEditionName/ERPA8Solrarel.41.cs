@@ -19,39 +19,39 @@ namespace DBUtility.WEBEditionName
         {
             btypeid = SqlText(btypeid);
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(225849), btypeid, DataAccessHelpers.ResourceStrings.GetString(64635));
-            DataTable ds = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(16660));
+            DataTable ds = new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(16660)];
             string topTime = string.Empty;
-            if (DataAccessHelpers.IntComparer.CountOf(ds.Rows) > DataAccessHelpers.IntConstants.GetIndex(16664))
+            if (ds.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(16664))
             {
                 topTime = ds.Rows[DataAccessHelpers.IntConstants.GetIndex(16668)][DataAccessHelpers.ResourceStrings.GetString(225968)].ToString();
             }
             else
             {
                 topTime = Support.SharedSlot100.GetDefault(this);
-                string[] names = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(16672));
+                string[] names = new string[DataAccessHelpers.IntConstants.GetIndex(16672)];
                 names[DataAccessHelpers.IntConstants.GetIndex(16676)] = DataAccessHelpers.ResourceStrings.GetString(225993);
                 names[DataAccessHelpers.IntConstants.GetIndex(16680)] = topTime;
                 names[DataAccessHelpers.IntConstants.GetIndex(16684)] = DataAccessHelpers.ResourceStrings.GetString(13738);
                 names[DataAccessHelpers.IntConstants.GetIndex(16688)] = btypeid;
                 names[DataAccessHelpers.IntConstants.GetIndex(16692)] = DataAccessHelpers.ResourceStrings.GetString(226171);
                 sql = string.Concat(names);
-                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+                new DbHelperSQL(DBName).ExecuteSql(sql);
             }
             string btypeFilter = "";
-            if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 btypeFilter = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(226194), btypeid, DataAccessHelpers.ResourceStrings.GetString(4546));
             }
             string sql_gl = string.Empty;
             string querySql = string.Empty;
-            if (DataAccessHelpers.TextChecks.IsEmpty(ptypeid))
+            if (string.IsNullOrEmpty(ptypeid))
             {
                 querySql = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(226243), btypeFilter);
-                return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(querySql).Tables, DataAccessHelpers.IntConstants.GetIndex(16696));
+                return new DbHelperSQL(DBName).Query(querySql).Tables[DataAccessHelpers.IntConstants.GetIndex(16696)];
             }
             char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(16700)];
             separators[DataAccessHelpers.IntConstants.GetIndex(16704)] = (char)DataAccessHelpers.IntConstants.GetIndex(16708);
-            string[] ptypeIds = DataAccessHelpers.StringSplitter.Split(ptypeid, separators);
+            string[] ptypeIds = ptypeid.Split(separators);
             string unionSql;
             DataTable dtgl;
             int index = DataAccessHelpers.IntConstants.GetIndex(16712);
@@ -59,7 +59,7 @@ namespace DBUtility.WEBEditionName
             {
                 string ptypeItem = ptypeIds[index].Substring(DataAccessHelpers.IntConstants.GetIndex(16716), ptypeIds[index].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(16720)));
                 ptypeItem = SqlText(ptypeItem);
-                if (DataAccessHelpers.StringEquality.AreEqual(ptypeItem, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                if (string.Equals(ptypeItem, DataAccessHelpers.ResourceStrings.GetString(28256)))
                 {
                     sql_gl = Support.StringConcatenator3.Concat(sql_gl, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(227301), DataAccessHelpers.IntConstants.GetIndex(16724)));
                 }
@@ -74,14 +74,14 @@ namespace DBUtility.WEBEditionName
                 index += DataAccessHelpers.IntConstants.GetIndex(16728);
             }
             unionSql = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(227514), sql_gl, btypeid);
-            dtgl = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(unionSql).Tables, DataAccessHelpers.IntConstants.GetIndex(16732));
-            if (DataAccessHelpers.IntComparer.CountOf(dtgl.Rows) > DataAccessHelpers.IntConstants.GetIndex(16736))
+            dtgl = new DbHelperSQL(DBName).Query(unionSql).Tables[DataAccessHelpers.IntConstants.GetIndex(16732)];
+            if (dtgl.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(16736))
             {
                 string sqlinsert = string.Empty;
                 int insertnum = DataAccessHelpers.IntConstants.GetIndex(16740);
-                while (insertnum < DataAccessHelpers.IntComparer.CountOf(dtgl.Rows))
+                while (insertnum < dtgl.Rows.Count)
                 {
-                    string[] name1 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(16744));
+                    string[] name1 = new string[DataAccessHelpers.IntConstants.GetIndex(16744)];
                     name1[DataAccessHelpers.IntConstants.GetIndex(16748)] = sqlinsert;
                     name1[DataAccessHelpers.IntConstants.GetIndex(16752)] = DataAccessHelpers.ResourceStrings.GetString(228504);
                     name1[DataAccessHelpers.IntConstants.GetIndex(16756)] = topTime;
@@ -91,10 +91,10 @@ namespace DBUtility.WEBEditionName
                     sqlinsert = string.Concat(name1);
                     insertnum += DataAccessHelpers.IntConstants.GetIndex(16772);
                 }
-                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlinsert);
+                new DbHelperSQL(DBName).ExecuteSql(sqlinsert);
             }
             querySql = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(226243), btypeFilter);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(querySql).Tables, DataAccessHelpers.IntConstants.GetIndex(16776));
+            return new DbHelperSQL(DBName).Query(querySql).Tables[DataAccessHelpers.IntConstants.GetIndex(16776)];
         }
         /// <summary>
         /// 导出报表库存
@@ -105,21 +105,21 @@ namespace DBUtility.WEBEditionName
             EndTime = SqlText(EndTime);
             cusid = SqlText(cusid);
             empid = SqlText(empid);
-            StringBuilder Sql = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder Sql = new StringBuilder();
             string strWhere = "";
-            if (!DataAccessHelpers.TextChecks.IsEmpty(StartTime))
+            if (!string.IsNullOrEmpty(StartTime))
             {
                 strWhere = DataAccessHelpers.SqlClauseBuilder.Append(strWhere, DataAccessHelpers.ResourceStrings.GetString(217440), StartTime, DataAccessHelpers.ResourceStrings.GetString(3626));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(EndTime))
+            if (!string.IsNullOrEmpty(EndTime))
             {
                 strWhere = DataAccessHelpers.SqlClauseBuilder.Append(strWhere, DataAccessHelpers.ResourceStrings.GetString(217483), EndTime, DataAccessHelpers.ResourceStrings.GetString(3626));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(cusid))
+            if (!string.IsNullOrEmpty(cusid))
             {
                 strWhere = DataAccessHelpers.SqlClauseBuilder.Append(strWhere, DataAccessHelpers.ResourceStrings.GetString(217528), cusid, DataAccessHelpers.ResourceStrings.GetString(3626));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(empid))
+            if (!string.IsNullOrEmpty(empid))
             {
                 strWhere = DataAccessHelpers.SqlClauseBuilder.Append(strWhere, DataAccessHelpers.ResourceStrings.GetString(217565), empid, DataAccessHelpers.ResourceStrings.GetString(3626));
             }
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
             DataAccessHelpers.StringBuilderAppender.Append(Sql, DataAccessHelpers.ResourceStrings.GetString(222817));
             DataAccessHelpers.StringBuilderAppender.Append(Sql, DataAccessHelpers.ResourceStrings.GetString(223011));
             DataAccessHelpers.StringBuilderAppender.Append(Sql, DataAccessHelpers.ResourceStrings.GetString(229763));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(Sql)).Tables, DataAccessHelpers.IntConstants.GetIndex(16780));
+            return new DbHelperSQL(DBName).Query(Support.SingletonHolder116.ToText(Sql)).Tables[DataAccessHelpers.IntConstants.GetIndex(16780)];
         }
 
         public override int UpdatePtypeAlarmSetValue(string btypeid, string fieldValue, string fieldValue2, string type, string billnumberid, string DBName)
@@ -160,9 +160,9 @@ namespace DBUtility.WEBEditionName
             fieldValue2 = SqlText(fieldValue2);
             billnumberid = SqlText(billnumberid);
             string sql = "";
-            if (DataAccessHelpers.StringEquality.AreEqual(type, DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(type, DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
-                string[] names = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(16784));
+                string[] names = new string[DataAccessHelpers.IntConstants.GetIndex(16784)];
                 names[DataAccessHelpers.IntConstants.GetIndex(16788)] = DataAccessHelpers.ResourceStrings.GetString(229937);
                 names[DataAccessHelpers.IntConstants.GetIndex(16792)] = fieldValue;
                 names[DataAccessHelpers.IntConstants.GetIndex(16796)] = DataAccessHelpers.ResourceStrings.GetString(230048);
@@ -174,9 +174,9 @@ namespace DBUtility.WEBEditionName
                 names[DataAccessHelpers.IntConstants.GetIndex(16820)] = DataAccessHelpers.ResourceStrings.GetString(75);
                 sql = string.Concat(names);
             }
-            else if (DataAccessHelpers.StringEquality.AreEqual(type, DataAccessHelpers.ResourceStrings.GetString(14008)))
+            else if (string.Equals(type, DataAccessHelpers.ResourceStrings.GetString(14008)))
             {
-                string[] nameq = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(16824));
+                string[] nameq = new string[DataAccessHelpers.IntConstants.GetIndex(16824)];
                 nameq[DataAccessHelpers.IntConstants.GetIndex(16828)] = DataAccessHelpers.ResourceStrings.GetString(230149);
                 nameq[DataAccessHelpers.IntConstants.GetIndex(16832)] = fieldValue;
                 nameq[DataAccessHelpers.IntConstants.GetIndex(16836)] = DataAccessHelpers.ResourceStrings.GetString(230073);
@@ -186,9 +186,9 @@ namespace DBUtility.WEBEditionName
                 nameq[DataAccessHelpers.IntConstants.GetIndex(16852)] = DataAccessHelpers.ResourceStrings.GetString(75);
                 sql = string.Concat(nameq);
             }
-            else if (DataAccessHelpers.StringEquality.AreEqual(type, DataAccessHelpers.ResourceStrings.GetString(14197)))
+            else if (string.Equals(type, DataAccessHelpers.ResourceStrings.GetString(14197)))
             {
-                string[] names3 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(16856));
+                string[] names3 = new string[DataAccessHelpers.IntConstants.GetIndex(16856)];
                 names3[DataAccessHelpers.IntConstants.GetIndex(16860)] = DataAccessHelpers.ResourceStrings.GetString(230254);
                 names3[DataAccessHelpers.IntConstants.GetIndex(16864)] = fieldValue;
                 names3[DataAccessHelpers.IntConstants.GetIndex(16868)] = DataAccessHelpers.ResourceStrings.GetString(230073);
@@ -198,7 +198,7 @@ namespace DBUtility.WEBEditionName
                 names3[DataAccessHelpers.IntConstants.GetIndex(16884)] = DataAccessHelpers.ResourceStrings.GetString(75);
                 sql = string.Concat(names3);
             }
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            return new DbHelperSQL(DBName).ExecuteSql(sql);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
                                         THEN 0 WHEN PT.Rate LIKE '%.%' THEN '' else PT.Rate END,'')) as Rate1 FROM Period P INNER JOIN PeriodPType PT ON P.ID=PT.PeriodID 
                                         WHERE P.BillStateID=34293 AND P.EndDate>='{0}'  AND p.Begindate<='{1}') P INNER JOIN BTypeClass B ON P.BTypeID=B.BTypeID
                                         INNER JOIN PTypeClass PT ON PT.PTypeID=P.PTypeID", SqlText(endDate1), SqlText(staDate));///促销起始日期小于单据开始中日期
-            DataTable promotionPType = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(17236));
+            DataTable promotionPType = new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(17236)];
             string insertSql = string.Empty;
             string beginDate = string.Empty;
             string endDate = string.Empty;
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                     parts[DataAccessHelpers.IntConstants.GetIndex(17352)] = date.ToString();
                     parts[DataAccessHelpers.IntConstants.GetIndex(17356)] = DataAccessHelpers.ResourceStrings.GetString(29924);
                     insertSql = string.Concat(parts);
-                    int result = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
+                    int result = new DbHelperSQL(DBName).ExecuteSql(insertSql);
                     string ptypeid = promotionPType.Rows[index][DataAccessHelpers.ResourceStrings.GetString(236629)].ToString();
                     string price = promotionPType.Rows[index][DataAccessHelpers.ResourceStrings.GetString(236644)].ToString();
                     string btypeid = promotionPType.Rows[index][DataAccessHelpers.ResourceStrings.GetString(236669)].ToString();
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
         public int InsertPromotionPtype(string billNumberID, string ptypeid, string price, string DBName)
         {
             string findSql = DataAccessHelpers.ResourceStrings.GetString(236742) + ptypeid + DataAccessHelpers.ResourceStrings.GetString(75);
-            DataTable dTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), findSql)), DataAccessHelpers.IntConstants.GetIndex(17416));
+            DataTable dTable = new DbHelperSQL(DBName).Query(findSql).Tables[DataAccessHelpers.IntConstants.GetIndex(17416)];
             string ptajc = string.Empty;
             string ptypecode = string.Empty;
             if (dTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(17420))
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
             DateTime now = DateTime.Now;
             values[DataAccessHelpers.IntConstants.GetIndex(17468)] = now.ToString();
             string insertSql = string.Format(insertFormat, values);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
+            return new DbHelperSQL(DBName).ExecuteSql(insertSql);
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace DBUtility.WEBEditionName
                 object flag = (char)DataAccessHelpers.IntConstants.GetIndex(17472);
                 now = DateTime.Now;
                 insertSql = string.Format(allFormat, billNumberID, flag, now.ToString());
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
+                return new DbHelperSQL(DBName).ExecuteSql(insertSql);
             }
             string insertFormat = DataAccessHelpers.ResourceStrings.GetString(237730);
             object[] values = new object[DataAccessHelpers.IntConstants.GetIndex(17476)];
@@ -199,7 +199,7 @@ namespace DBUtility.WEBEditionName
             now = DateTime.Now;
             values[DataAccessHelpers.IntConstants.GetIndex(17496)] = now.ToString();
             insertSql = string.Format(insertFormat, values);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
+            return new DbHelperSQL(DBName).ExecuteSql(insertSql);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
                 SupplierGuid = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42143), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
 
-            if (DataAccessHelpers.StringEquality.AreEqual(typeId, ""))
+            if (string.Equals(typeId, ""))
             {
                 SupplierGuid = DataAccessHelpers.ResourceStrings.GetString(42172);
             }
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
             email = DataAccessHelpers.ResourceStrings.GetString(42282);
             areaname = DataAccessHelpers.ResourceStrings.GetString(38787);
             string contactorname_weixin = DataAccessHelpers.ResourceStrings.GetString(42305);
-            if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
             {
                 SupplierGuid = Support.StringConcatenator3.Concat(SupplierGuid, DataAccessHelpers.ResourceStrings.GetString(42447));
             }
@@ -54,7 +54,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (typeId.Length >= DataAccessHelpers.IntConstants.GetIndex(19804))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(42802)))
+                    if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(42802)))
                     {
                         contactorname_weixin = "";
                         SupplierGuid = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(42823), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(43663));
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            if (string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(28256)))
             {
                 String[] sArray = {
                     DataAccessHelpers.ResourceStrings.GetString(316173), supcode, DataAccessHelpers.ResourceStrings.GetString(44949), supcode_weixin,
@@ -82,10 +82,10 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string userSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(316392), safeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string chk = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(userSql, DataAccessHelpers.IntConstants.GetIndex(19876)));
-                if (DataAccessHelpers.StringEquality.AreEqual(chk, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                string chk = Convert.ToString(new DbHelperSQL(DBName).GetSingle(userSql, DataAccessHelpers.IntConstants.GetIndex(19876)));
+                if (string.Equals(chk, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
+                    if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
                     {
                         String[] sArray2 = {
                             DataAccessHelpers.ResourceStrings.GetString(45335), supcode_weixin, DataAccessHelpers.ResourceStrings.GetString(44968), areaname,
@@ -99,7 +99,7 @@ namespace DBUtility.WEBEditionName
                     {
                         sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(316679), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(317121));
                     }
-                    else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(46647)))
+                    else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(46647)))
                     {
                         String[] sArray4 = {
                             DataAccessHelpers.ResourceStrings.GetString(317305), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
@@ -116,9 +116,9 @@ namespace DBUtility.WEBEditionName
                         sql = string.Concat(sArray3);
                     }
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(chk, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(chk, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
+                    if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
                     {
                         String[] sArray2 = {
                             DataAccessHelpers.ResourceStrings.GetString(45335), supcode_weixin, DataAccessHelpers.ResourceStrings.GetString(44968), areaname,
@@ -132,7 +132,7 @@ namespace DBUtility.WEBEditionName
                     {
                         sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(317865), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(48249));
                     }
-                    else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(48549)))
+                    else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(48549)))
                     {
                         String[] sArray4 = {
                             DataAccessHelpers.ResourceStrings.GetString(318483), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
@@ -149,7 +149,7 @@ namespace DBUtility.WEBEditionName
                         sql = string.Concat(sArray3);
                     }
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
+                else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)) || typeId.Length == 0)
                 {
                     String[] sql_ary = {
                         DataAccessHelpers.ResourceStrings.GetString(45335), supcode_weixin, DataAccessHelpers.ResourceStrings.GetString(44968), areaname,
@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
                 {
                     sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(317865), safeTypeId, DataAccessHelpers.ResourceStrings.GetString(48249));
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(46647)))
+                else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(46647)))
                 {
                     String[] sArray = {
                         DataAccessHelpers.ResourceStrings.GetString(319043), safeUserId, DataAccessHelpers.ResourceStrings.GetString(47044),
@@ -181,7 +181,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).QueryDataTable(sql, db);
+            return new DbHelperSQL(DBName).QueryDataTable(sql, db);
         }
     }
 }

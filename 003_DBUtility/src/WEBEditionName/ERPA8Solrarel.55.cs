@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             {
                 strJoin = DataAccessHelpers.TextFormatter.Format(Res.GetString(38662), SqlText(parid), Res.GetString(75));
             }
-            if (DataAccessHelpers.StringEquality.AreEqual(parid, ""))
+            if (string.Equals(parid, ""))
             {
                 strJoin = Res.GetString(38691);
             }
@@ -30,9 +30,9 @@ namespace DBUtility.WEBEditionName
             _cpisDeleted = Res.GetString(38749);
             kzrights = Res.GetString(38768);
             cpcondition = Res.GetString(38787);
-            if (DataAccessHelpers.StringEquality.AreEqual(userid, Res.GetString(38804)))
+            if (string.Equals(userid, Res.GetString(38804)))
             {
-                string[] reserr = DataAccessHelpers.StringArrayFactory.CreateArray(Ints.GetIndex(20216));
+                string[] reserr = new string[Ints.GetIndex(20216)];
                 reserr[Ints.GetIndex(20220)] = Res.GetString(38815);
                 reserr[Ints.GetIndex(20224)] = _cpisDeleted;
                 reserr[Ints.GetIndex(20228)] = Res.GetString(38866);
@@ -56,10 +56,10 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string formatstr = DataAccessHelpers.TextFormatter.Format(Res.GetString(319631), SqlText(userid), Res.GetString(39298));
-                string temsql = System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(formatstr, Ints.GetIndex(20296)));
-                if (DataAccessHelpers.StringEquality.AreEqual(temsql, Res.GetString(14008)))
+                string temsql = System.Convert.ToString(new DbHelperSQL(DBName).GetSingle(formatstr, Ints.GetIndex(20296)));
+                if (string.Equals(temsql, Res.GetString(14008)))
                 {
-                    string[] restem = DataAccessHelpers.StringArrayFactory.CreateArray(Ints.GetIndex(20300));
+                    string[] restem = new string[Ints.GetIndex(20300)];
                     restem[Ints.GetIndex(20304)] = Res.GetString(39341);
                     restem[Ints.GetIndex(20308)] = iskzf;
                     restem[Ints.GetIndex(20312)] = Res.GetString(38923);
@@ -76,9 +76,9 @@ namespace DBUtility.WEBEditionName
                     restem[Ints.GetIndex(20356)] = cpcondition;
                     sql = string.Format(string.Concat(restem), new object[Ints.GetIndex(20360)]);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(temsql, Res.GetString(39499)))
+                else if (string.Equals(temsql, Res.GetString(39499)))
                 {
-                    string[] rescol = DataAccessHelpers.StringArrayFactory.CreateArray(Ints.GetIndex(20364));
+                    string[] rescol = new string[Ints.GetIndex(20364)];
                     rescol[Ints.GetIndex(20368)] = Res.GetString(39341);
                     rescol[Ints.GetIndex(20372)] = iskzf;
                     rescol[Ints.GetIndex(20376)] = Res.GetString(38923);
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] resall = DataAccessHelpers.StringArrayFactory.CreateArray(Ints.GetIndex(20428));
+                    string[] resall = new string[Ints.GetIndex(20428)];
                     resall[Ints.GetIndex(20432)] = Res.GetString(39502);
                     resall[Ints.GetIndex(20436)] = iskzf;
                     resall[Ints.GetIndex(20440)] = Res.GetString(38923);
@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
                     sql = string.Format(string.Concat(resall), new object[Ints.GetIndex(20504)]);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, Ints.GetIndex(20508));
+            return new DbHelperSQL(DBName).Query(sql).Tables[Ints.GetIndex(20508)];
         }
         /// <summary>
         /// 更新商品编辑权限
@@ -133,7 +133,7 @@ namespace DBUtility.WEBEditionName
             reserr[Ints.GetIndex(20524)] = Support.ParameterFactory.Create(Res.GetString(40009), pcode);
             reserr[Ints.GetIndex(20528)] = Support.ParameterFactory.Create(Res.GetString(40028), zt);
             reserr[Ints.GetIndex(20532)] = Support.ParameterFactory.Create(Res.GetString(40043), EditionName);
-            Support.Ivy.RunProcedure(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Res.GetString(319918), reserr);
+            Support.Ivy.RunProcedure(new DbHelperSQL(DBName), Res.GetString(319918), reserr);
             return Ints.GetIndex(20536);
         }
         /// <summary>
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
             reserr[Ints.GetIndex(20552)] = Support.ParameterFactory.Create(Res.GetString(40009), atypeid);
             reserr[Ints.GetIndex(20556)] = Support.ParameterFactory.Create(Res.GetString(40028), zt);
             reserr[Ints.GetIndex(20560)] = Support.ParameterFactory.Create(Res.GetString(40043), EditionName);
-            Support.Ivy.RunProcedure(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Res.GetString(319918), reserr);
+            Support.Ivy.RunProcedure(new DbHelperSQL(DBName), Res.GetString(319918), reserr);
             return Ints.GetIndex(20564);
         }
         /// <summary>
@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
             reserr[Ints.GetIndex(20580)] = Support.ParameterFactory.Create(Res.GetString(40009), pcode);
             reserr[Ints.GetIndex(20584)] = Support.ParameterFactory.Create(Res.GetString(40028), zt);
             reserr[Ints.GetIndex(20588)] = Support.ParameterFactory.Create(Res.GetString(40043), EditionName);
-            Support.Ivy.RunProcedure(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Res.GetString(319918), reserr);
+            Support.Ivy.RunProcedure(new DbHelperSQL(DBName), Res.GetString(319918), reserr);
             return Ints.GetIndex(20592);
         }
         /// <summary>
@@ -171,25 +171,25 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetCopyDealerRightsList(string strWhere, string DBName)
         {
-            StringBuilder cptrigview = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder cptrigview = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(cptrigview, DataAccessHelpers.TextFormatter.Format(Res.GetString(319975), strWhere, Res.GetString(53330)));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(cptrigview)).Tables, Ints.GetIndex(20596));
+            return new DbHelperSQL(DBName).Query(Support.SingletonHolder116.ToText(cptrigview)).Tables[Ints.GetIndex(20596)];
         }
         /// <summary>
         /// 删除复制权限
         /// </summary>
         public override int DeleteCopyRights(string loginid, string fromid, string DBName)
         {
-            StringBuilder cptrigview = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder cptrigview = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(cptrigview, DataAccessHelpers.TextFormatter.Format(Res.GetString(320555), SqlText(loginid), Res.GetString(16124)));
-            string[] parts = DataAccessHelpers.StringArrayFactory.CreateArray(Ints.GetIndex(20600));
+            string[] parts = new string[Ints.GetIndex(20600)];
             parts[Ints.GetIndex(20604)] = Res.GetString(320664);
             parts[Ints.GetIndex(20608)] = SqlText(loginid);
             parts[Ints.GetIndex(20612)] = Res.GetString(320960);
             parts[Ints.GetIndex(20616)] = SqlText(fromid);
             parts[Ints.GetIndex(20620)] = Res.GetString(75);
             DataAccessHelpers.StringBuilderAppender.Append(cptrigview, string.Concat(parts));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(cptrigview));
+            return new DbHelperSQL(DBName).ExecuteSql(Support.SingletonHolder116.ToText(cptrigview));
         }
     }
 }

@@ -48,7 +48,7 @@ namespace DBUtility.WEBEditionName
             String hql = String.Format(@"select a.*,ierp.own.fn_sys_date2str(a.dDate) as dDates from {0}.own.t_itf_httpbill a inner join (SELECT {0}.own.t_itf_httpbill.cid,{0}.own.t_itf_httpbill.dDate,COUNT(*) as count ,'{2}' as sdate    FROM  {0}.own.t_itf_httpbill  INNER JOIN   {0}.own.t_itf_httpbilldetail  ON   {0}.own.t_itf_httpbill.cid =  {0}.own.t_itf_httpbilldetail.cid group by {0}.own.t_itf_httpbill.cid,{0}.own.t_itf_httpbill.dDate)b on a.cid=b.cid;", QuoteIdentifier(billNid), DateWhere, Quote(staDate), Quote(billNid));
             // Returns true only when the helper's scalar result is greater than zero. Zero or a
             // negative value gives false.
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), hql) > 0)
+            if (new DbHelperSQL(DBName).ExecuteSql(hql) > 0)
             {
                 return true;
             }
@@ -66,7 +66,7 @@ namespace DBUtility.WEBEditionName
             var PingMingData = @"select  max(cname) From eas_systemmasterdata.ad.ServerInfo ";
             // An aggregate without GROUP BY yields exactly one row, even when ServerInfo is empty
             // (the value is then NULL).
-            if (DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), PingMingData).Tables[0].Rows.Count > 0)
+            if (new DbHelperSQL(DbName).Query(PingMingData).Tables[0].Rows.Count > 0)
             {
                 return true;
             }
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
     1,a.ddatecreate,a.cdatapath
 from eas_systemmasterdata.ad.ServerInfo as a
 {0} order by a.ddatecreate desc", VirualName);
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), PingMingData).Tables[0];
+            return new DbHelperSQL(DbName).Query(PingMingData).Tables[0];
         }
         /// <summary>
         /// »ñÈ¡³¤¾­ÏúÉÌ×¢²áÐÅÏ¢
@@ -159,7 +159,7 @@ from eas_systemmasterdata.ad.ServerInfo as a
 														                    FROM @unit as unit
 														                    INNER JOIN eas_systemmasterdata.ad.ServerInfo as dsys on dsys.cmasterunitid = unit.cmasterunitid",
                                   VirualName);
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), PingMingData).Tables[0];
+            return new DbHelperSQL(DbName).Query(PingMingData).Tables[0];
         }
         /// <summary>
         /// ÐÞ¸Ä³¤¾­ÏúÉÌ×¢²áÐÅÏ¢(ÕâÀïÐèÒªÐµÄÔÆÊý¾Ý¿â)
@@ -220,7 +220,7 @@ virtualsql,
 };
             string PingMingData = string.Join("", str);
             // Returns true only when the helper's scalar result is positive.
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), PingMingData) > 0)
+            if (new DbHelperSQL(DbName).ExecuteSql(PingMingData) > 0)
             {
                 return true;
             }
@@ -293,7 +293,7 @@ virtualsql,
 
             // The returned table is the single-column result of the final select, which is NULL
             // when no unit matched.
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), PingMingData).Tables[0];
+            return new DbHelperSQL(DbName).Query(PingMingData).Tables[0];
 
         }
         /// <summary>
@@ -317,7 +317,7 @@ virtualsql,
             // goes into {0}.
             var PingMingData = String.Format("{1}, b.cprovincename,a.cname as firmname, c.ccityname,d.uselock, d.upaymoney,d.udayforfree,d.ulockuserqualty,e.ccontactperson as contact,cphone as phone from eas_virtual_config.[ad].Mmasterunit as a  left join eas_virtual_config.[ad].Mprovince as b on a.cprovince = b.cprovinceid left join eas_virtual_config.[ad].Mcity as c on a.ccity = c.ccityId  left join eas_virtual_config.[ad].SysMasterCtrlsConsign as d on a.cmasterunitid = d.cmasterunitid left join eas_virtual_config.[ad].Mmasterunit as e on a.cmasterunitid = e.cmasterunitid where a.cseries = '{0}'", Quote(uniqueid), hql);
 
-            var MyData = DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), PingMingData).Tables[0];
+            var MyData = new DbHelperSQL(DbName).Query(PingMingData).Tables[0];
             // When no row matches uniqueid, flag stays false and nothing is inserted.
             if (MyData.Rows.Count >= 1)
             {
@@ -362,7 +362,7 @@ virtualsql,
                             };
                     stringBuilder.Append(string.Join("", str));
                     // Success depends on the helper returning a positive scalar for the insert.
-                    flag = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), stringBuilder.ToString()) > 0 ? true : false;
+                    flag = new DbHelperSQL(DbName).ExecuteSql(stringBuilder.ToString()) > 0 ? true : false;
 
                 }
             }
@@ -399,7 +399,7 @@ sys.uselock as uselock, sys.upaymoney as upaymoney, sys.udayforfree as udayforfr
 from eas_virtual_config.[ad].ImeiRegisterInfo as imei 
 INNER JOIN eas_virtual_config.[ad].Mmasterunit as m on m.cmasterunitid=imei.userid
 INNER JOIN eas_virtual_config.[ad].SysMasterCtrlsConsign as sys on m.cmasterunitid = sys.cmasterunitid){0}", VirualName);
-            return DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), PingMingData).Tables[0];
+            return new DbHelperSQL(DbName).Query(PingMingData).Tables[0];
         }
     }
 }

@@ -32,7 +32,7 @@ namespace DBUtility.WEBEditionName
             numRqustr[IntConstants.GetIndex(22148)] = ResourceStrings.GetString(347946);
             string condition = string.Concat(numRqustr);
 
-            DataTable dt1 = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(condition).Tables, IntConstants.GetIndex(22152));
+            DataTable dt1 = new DbHelperSQL(DbName).Query(condition).Tables[IntConstants.GetIndex(22152)];
             StringBuilder sbReq1 = new StringBuilder();
 
             StringBuilder sqlRqu = new StringBuilder();
@@ -40,11 +40,11 @@ namespace DBUtility.WEBEditionName
             // The work table is dropped or cleared first when the column lookup matches, so rows
             // left from an earlier call are not read back in as if they belonged to this product
             // type.
-            if (Convert.ToString(DatabaseNameResolver.Resolve(DbName).GetSingle(tablename, IntConstants.GetIndex(22156))) == ResourceStrings.GetString(12982))
+            if (Convert.ToString(new DbHelperSQL(DbName).GetSingle(tablename, IntConstants.GetIndex(22156))) == ResourceStrings.GetString(12982))
             {
                 sqlRqu = new StringBuilder();
                 sqlRqu.Append(ResourceStrings.GetString(345905));
-                int num3 = DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(sqlRqu.ToString());
+                int num3 = new DbHelperSQL(DbName).ExecuteNonQuery(sqlRqu.ToString());
             }
 
             // The work table's SQL is built from twelve fragments appended to one builder. The
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sqlRqu10 = sqlRqu.Append(ResourceStrings.GetString(129560));
             StringBuilder sqlRqu11 = sqlRqu.Append(ResourceStrings.GetString(346256));
             StringBuilder sqlRqu12 = sqlRqu.Append(ResourceStrings.GetString(346311));
-            int num4 = DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(sqlRqu.ToString());
+            int num4 = new DbHelperSQL(DbName).ExecuteNonQuery(sqlRqu.ToString());
 
 
             sqlRqu = new StringBuilder();
@@ -104,18 +104,18 @@ namespace DBUtility.WEBEditionName
                     condition9[IntConstants.GetIndex(22256)] = ResourceStrings.GetString(97044);
                     StringBuilder sb2 = sbReq2.Append(string.Concat(condition9));
                 }
-                num4 = NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), sqlRqu.ToString());
+                num4 = new DbHelperSQL(DbName).ExecuteSql(sqlRqu.ToString());
             }
 
             // This statement runs on the staged rows after the insert batch and before the read
             // that builds the result, so it has to stay between those two steps.
             sqlRqu = new StringBuilder();
             sbReq1 = sqlRqu.Append(ResourceStrings.GetString(348069));
-            num4 = NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), sqlRqu.ToString());
+            num4 = new DbHelperSQL(DbName).ExecuteSql(sqlRqu.ToString());
 
             sqlRqu = new StringBuilder();
             sqlRqu = sqlRqu.Append(ResourceStrings.GetString(346999));
-            DataTable dt2 = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqlRqu.ToString()).Tables, IntConstants.GetIndex(22272));
+            DataTable dt2 = new DbHelperSQL(DbName).Query(sqlRqu.ToString()).Tables[IntConstants.GetIndex(22272)];
 
             List<Belrator_UpimageModel> models1 = new List<Belrator_UpimageModel>();
             // A null table or an empty table both fall through and give an empty list, never null.
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
                             model.Desrc = string.Concat(dt2.Rows[i][ResourceStrings.GetString(346654)].ToString(), ResourceStrings.GetString(347083), dt2.Rows[i][ResourceStrings.GetString(149157)].ToString());
                             //获取图片列表的数据集
                             string sqlcond = string.Concat(ResourceStrings.GetString(347102), SqlValue(dt2.Rows[i][ResourceStrings.GetString(149157)].ToString()), ResourceStrings.GetString(347179));
-                            DataTable dtData = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sqlcond).Tables, IntConstants.GetIndex(22280));
+                            DataTable dtData = new DbHelperSQL(DbName).Query(sqlcond).Tables[IntConstants.GetIndex(22280)];
                             List<Belrator_UpimageDetaModel> modelDetails = new List<Belrator_UpimageDetaModel>();
                             Belrator_UpimageDetaModel modeldeta = new Belrator_UpimageDetaModel();
                             if (dtData != null)
@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
             // step is skipped if anything above throws an exception.
             sqlRqu = new StringBuilder();
             sbReq1 = sqlRqu.Append(ResourceStrings.GetString(345905));
-            num4 = NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), sqlRqu.ToString());
+            num4 = new DbHelperSQL(DbName).ExecuteSql(sqlRqu.ToString());
             return models1;
         }
     }

@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
                 t2 = TextFormatter.Format(ResourceStrings.GetString(42143), sqlTypeId, ResourceStrings.GetString(75));
             }
 
-            if (StringEquality.AreEqual(typeId, CommonCs.FLOW_FINISH_ID))
+            if (string.Equals(typeId, CommonCs.FLOW_FINISH_ID))
             {
                 t2 = ResourceStrings.GetString(42172);
             }
@@ -40,7 +40,7 @@ namespace DBUtility.WEBEditionName
             t14 = ResourceStrings.GetString(38787);
             ShenPiShuoMin = ResourceStrings.GetString(42305);
 
-            if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(28256)))
+            if (string.Equals(typeId, ResourceStrings.GetString(28256)))
             {
                 t2 = Support.StringConcatenator3.Concat(t2, ResourceStrings.GetString(42447));
             }
@@ -53,7 +53,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (typeId.Length >= IntConstants.GetIndex(42600))
                 {
-                    if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(42802)))
+                    if (string.Equals(typeId, ResourceStrings.GetString(42802)))
                     {
                         ShenPiShuoMin = "";
                         t2 = TextFormatter.Format(ResourceStrings.GetString(42823), sqlTypeId, ResourceStrings.GetString(43663));
@@ -68,9 +68,9 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            if (StringEquality.AreEqual(UserId, ResourceStrings.GetString(28256)))
+            if (string.Equals(UserId, ResourceStrings.GetString(28256)))
             {
-                string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42604));
+                string[] strNewsql = new string[IntConstants.GetIndex(42604)];
                 strNewsql[IntConstants.GetIndex(42608)] = ResourceStrings.GetString(44906);
                 strNewsql[IntConstants.GetIndex(42612)] = t4;
                 strNewsql[IntConstants.GetIndex(42616)] = ResourceStrings.GetString(44949);
@@ -92,13 +92,13 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string userSql = TextFormatter.Format(ResourceStrings.GetString(45234), sqlUserId, ResourceStrings.GetString(39298));
-                string dbMode = Convert.ToString(DatabaseNameResolver.Resolve(DBName).GetSingle(userSql, IntConstants.GetIndex(42672)));
+                string dbMode = Convert.ToString(new DbHelperSQL(DBName).GetSingle(userSql, IntConstants.GetIndex(42672)));
 
-                if (StringEquality.AreEqual(dbMode, ResourceStrings.GetString(14008)))
+                if (string.Equals(dbMode, ResourceStrings.GetString(14008)))
                 {
                     if (typeId.Length == 0)
                     {
-                        string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42676));
+                        string[] strNewsql = new string[IntConstants.GetIndex(42676)];
                         strNewsql[IntConstants.GetIndex(42680)] = ResourceStrings.GetString(45335);
                         strNewsql[IntConstants.GetIndex(42684)] = t6;
                         strNewsql[IntConstants.GetIndex(42688)] = ResourceStrings.GetString(44968);
@@ -115,9 +115,9 @@ namespace DBUtility.WEBEditionName
                         strNewsql[IntConstants.GetIndex(42732)] = t2;
                         sql = string.Concat(strNewsql);
                     }
-                    else if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(28256)))
+                    else if (string.Equals(typeId, ResourceStrings.GetString(28256)))
                     {
-                        string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42736));
+                        string[] strNewsql = new string[IntConstants.GetIndex(42736)];
                         strNewsql[IntConstants.GetIndex(42740)] = ResourceStrings.GetString(45335);
                         strNewsql[IntConstants.GetIndex(42744)] = t6;
                         strNewsql[IntConstants.GetIndex(42748)] = ResourceStrings.GetString(44968);
@@ -140,9 +140,9 @@ namespace DBUtility.WEBEditionName
                     {
                         sql = TextFormatter.Format(ResourceStrings.GetString(45823), sqlTypeId, ResourceStrings.GetString(46459));
                     }
-                    else if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(46647)))
+                    else if (string.Equals(typeId, ResourceStrings.GetString(46647)))
                     {
-                        string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42804));
+                        string[] strNewsql = new string[IntConstants.GetIndex(42804)];
                         strNewsql[IntConstants.GetIndex(42808)] = ResourceStrings.GetString(46668);
                         strNewsql[IntConstants.GetIndex(42812)] = sqlUserId;
                         strNewsql[IntConstants.GetIndex(42816)] = ResourceStrings.GetString(47044);
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else
                     {
-                        string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42828));
+                        string[] strNewsql = new string[IntConstants.GetIndex(42828)];
                         strNewsql[IntConstants.GetIndex(42832)] = ResourceStrings.GetString(46668);
                         strNewsql[IntConstants.GetIndex(42836)] = sqlUserId;
                         strNewsql[IntConstants.GetIndex(42840)] = ResourceStrings.GetString(47044);
@@ -161,12 +161,12 @@ namespace DBUtility.WEBEditionName
                         sql = string.Concat(strNewsql);
                     }
                 }
-                else if (StringEquality.AreEqual(dbMode, ResourceStrings.GetString(39499)))
+                else if (string.Equals(dbMode, ResourceStrings.GetString(39499)))
                 {
-                    if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(28256))
+                    if (string.Equals(typeId, ResourceStrings.GetString(28256))
                         || typeId.Length == 0)
                     {
-                        string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42852));
+                        string[] strNewsql = new string[IntConstants.GetIndex(42852)];
                         strNewsql[IntConstants.GetIndex(42856)] = ResourceStrings.GetString(45335);
                         strNewsql[IntConstants.GetIndex(42860)] = t6;
                         strNewsql[IntConstants.GetIndex(42864)] = ResourceStrings.GetString(44968);
@@ -188,9 +188,9 @@ namespace DBUtility.WEBEditionName
                     {
                         sql = TextFormatter.Format(ResourceStrings.GetString(47645), sqlTypeId, ResourceStrings.GetString(48249));
                     }
-                    else if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(48549)))
+                    else if (string.Equals(typeId, ResourceStrings.GetString(48549)))
                     {
-                        string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42916));
+                        string[] strNewsql = new string[IntConstants.GetIndex(42916)];
                         strNewsql[IntConstants.GetIndex(42920)] = ResourceStrings.GetString(48570);
                         strNewsql[IntConstants.GetIndex(42924)] = sqlUserId;
                         strNewsql[IntConstants.GetIndex(42928)] = ResourceStrings.GetString(47044);
@@ -200,7 +200,7 @@ namespace DBUtility.WEBEditionName
                     }
                     else
                     {
-                        string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42940));
+                        string[] strNewsql = new string[IntConstants.GetIndex(42940)];
                         strNewsql[IntConstants.GetIndex(42944)] = ResourceStrings.GetString(48570);
                         strNewsql[IntConstants.GetIndex(42948)] = sqlUserId;
                         strNewsql[IntConstants.GetIndex(42952)] = ResourceStrings.GetString(48946);
@@ -211,7 +211,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else if (typeId.Length == 0)
                 {
-                    string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(42964));
+                    string[] strNewsql = new string[IntConstants.GetIndex(42964)];
                     strNewsql[IntConstants.GetIndex(42968)] = ResourceStrings.GetString(45335);
                     strNewsql[IntConstants.GetIndex(42972)] = t6;
                     strNewsql[IntConstants.GetIndex(42976)] = ResourceStrings.GetString(44968);
@@ -229,9 +229,9 @@ namespace DBUtility.WEBEditionName
                     strNewsql[IntConstants.GetIndex(43024)] = ResourceStrings.GetString(3600);
                     sql = string.Concat(strNewsql);
                 }
-                else if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(28256)))
+                else if (string.Equals(typeId, ResourceStrings.GetString(28256)))
                 {
-                    string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(43028));
+                    string[] strNewsql = new string[IntConstants.GetIndex(43028)];
                     strNewsql[IntConstants.GetIndex(43032)] = ResourceStrings.GetString(45335);
                     strNewsql[IntConstants.GetIndex(43036)] = t6;
                     strNewsql[IntConstants.GetIndex(43040)] = ResourceStrings.GetString(44968);
@@ -254,9 +254,9 @@ namespace DBUtility.WEBEditionName
                 {
                     sql = TextFormatter.Format(ResourceStrings.GetString(49721), sqlTypeId, ResourceStrings.GetString(50387));
                 }
-                else if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(46647)))
+                else if (string.Equals(typeId, ResourceStrings.GetString(46647)))
                 {
-                    string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(43096));
+                    string[] strNewsql = new string[IntConstants.GetIndex(43096)];
                     strNewsql[IntConstants.GetIndex(43100)] = ResourceStrings.GetString(50569);
                     strNewsql[IntConstants.GetIndex(43104)] = sqlUserId;
                     strNewsql[IntConstants.GetIndex(43108)] = ResourceStrings.GetString(47044);
@@ -266,7 +266,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] strNewsql = StringArrayFactory.CreateArray(IntConstants.GetIndex(43120));
+                    string[] strNewsql = new string[IntConstants.GetIndex(43120)];
                     strNewsql[IntConstants.GetIndex(43124)] = ResourceStrings.GetString(50569);
                     strNewsql[IntConstants.GetIndex(43128)] = sqlUserId;
                     strNewsql[IntConstants.GetIndex(43132)] = ResourceStrings.GetString(47044);
@@ -276,7 +276,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, IntConstants.GetIndex(43144));
+            return new DbHelperSQL(DBName).Query(sql).Tables[IntConstants.GetIndex(43144)];
         }
     }
 }

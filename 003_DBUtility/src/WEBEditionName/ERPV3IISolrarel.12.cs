@@ -20,7 +20,7 @@ namespace DBUtility.WEBEditionName
             {
                 _FatherIDWhere = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlValue(ParId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
-            if (DataAccessHelpers.StringEquality.AreEqual(ParId, ""))
+            if (string.Equals(ParId, ""))
             {
                 _FatherIDWhere = DataAccessHelpers.ResourceStrings.GetString(38691);
             }
@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
             _Name = DataAccessHelpers.ResourceStrings.GetString(38749);
             _Isprice = DataAccessHelpers.ResourceStrings.GetString(38768);
             _Isbuyprice = DataAccessHelpers.ResourceStrings.GetString(38787);
-            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
+            if (string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
             {
                 string[] arr = new string[16];
                 arr[0] = DataAccessHelpers.ResourceStrings.GetString(38815);
@@ -52,8 +52,8 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string _SqlRights = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(52290), _SafeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string _keyworld = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(_SqlRights, DataAccessHelpers.IntConstants.GetIndex(43532)));
-                if (DataAccessHelpers.StringEquality.AreEqual(_keyworld, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                string _keyworld = Convert.ToString(new DbHelperSQL(DBName).GetSingle(_SqlRights, DataAccessHelpers.IntConstants.GetIndex(43532)));
+                if (string.Equals(_keyworld, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] arr = new string[12];
                     arr[0] = DataAccessHelpers.ResourceStrings.GetString(39502);
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
                     arr[11] = _FatherIDWhere;
                     _Sql = string.Format(String.Concat(arr), new object[DataAccessHelpers.IntConstants.GetIndex(43588)]);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(_keyworld, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(_keyworld, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
                     string[] arr = new string[12];
                     arr[0] = DataAccessHelpers.ResourceStrings.GetString(39502);
@@ -109,7 +109,7 @@ namespace DBUtility.WEBEditionName
                     _Sql = string.Format(String.Concat(arr), new object[DataAccessHelpers.IntConstants.GetIndex(43716)]);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(_Sql).Tables, DataAccessHelpers.IntConstants.GetIndex(43720));
+            return new DbHelperSQL(DBName).Query(_Sql).Tables[DataAccessHelpers.IntConstants.GetIndex(43720)];
         }
 
         public override int UpdateWLTBranchRights(string EditionName, string PCode, string PZT, string UserId, string DBName)
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
 					Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), PCode),
 					Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT),
 					Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName)};
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(43748);
             }
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder arr = new StringBuilder();
             StringBuilder _Sql = arr.Append(DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(52764), where, DataAccessHelpers.ResourceStrings.GetString(53330)));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(arr.ToString()).Tables, DataAccessHelpers.IntConstants.GetIndex(43756));
+            return new DbHelperSQL(DBName).Query(arr.ToString()).Tables[DataAccessHelpers.IntConstants.GetIndex(43756)];
         }
 
         public override int DeleteWLTRights(string _LoginID, string FromID, string DBName)
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
             _str[3] = EscapeSqlValue(FromID);
             _str[4] = DataAccessHelpers.ResourceStrings.GetString(75);
             StringBuilder _Sql2 = _Sql1.Append(String.Concat(_str));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), arr.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(arr.ToString());
 
         }
 

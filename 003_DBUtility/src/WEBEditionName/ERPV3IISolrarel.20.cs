@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(101185));
             strSql.Append(string.Concat(DataAccessHelpers.ResourceStrings.GetString(101319), strWhere, DataAccessHelpers.ResourceStrings.GetString(101342)));
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(101351));
-            table = DBHelperSQLP.QuerySP(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            table = DBHelperSQLP.QuerySP(new DbHelperSQL(DBName), strSql.ToString()).Tables[0];
             // count is the size of the full unpaged result, not the page, because the first query
             // has no row window.
             count = table.Rows.Count;
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.ResourceStrings.GetString(45231)
             }));
 
-            table = DBHelperSQLP.QuerySP(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            table = DBHelperSQLP.QuerySP(new DbHelperSQL(DBName), strSql.ToString()).Tables[0];
 
             // Rows with an empty value in the first time column are skipped entirely, so they get
             // neither a duration nor a gap and do not become the "previous" row for the next one.
@@ -226,7 +226,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(103055));
             strSql.Append(string.Concat(DataAccessHelpers.ResourceStrings.GetString(571963), endStr));
-            return DBHelperSQLP.QuerySP(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString()).Tables[0];
+            return DBHelperSQLP.QuerySP(new DbHelperSQL(DBName), strSql.ToString()).Tables[0];
         }
         #endregion 【收藏管理】基本资料-No.5【7450】点击收藏管理,弹出收藏列表
 

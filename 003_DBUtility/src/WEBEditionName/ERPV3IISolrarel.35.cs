@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
         {
             // Filters by site only when a name is given; otherwise the fallback text is used in
             // the query.
-            if (!Helpers.TextChecks.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
                 VirualName = Helpers.TextFormatter.Format(Text(191056), EscapeSql(VirualName), Text(3626));
             }
@@ -33,20 +33,20 @@ namespace DBUtility.WEBEditionName
         {
             string IsExistBarcode = "";
             string sqlBarcode = Text(191400);
-            string strcodeInfo = Helpers.ColumnFinder.FindColumn(Helpers.DatabaseNameResolver.Resolve(DbName), sqlBarcode, Index(49100));
+            string strcodeInfo = Convert.ToString(new DbHelperSQL(DbName).GetSingle(sqlBarcode, Index(49100)));
             // The registration table is queried only when the column lookup matches the expected
             // text; otherwise the result stays empty.
-            if (Helpers.StringEquality.AreEqual(strcodeInfo, Text(12982)))
+            if (string.Equals(strcodeInfo, Text(12982)))
             {
                 string sqlselecetReg = Text(191517);
                 DataTable dtReg = QueryTable(DbName, sqlselecetReg, 49104);
                 // When the row count is not above the threshold, the result stays empty.
-                if (Helpers.IntComparer.CountOf(Helpers.RowSource.GetRows(dtReg)) > Index(49108))
+                if (dtReg.Rows.Count > Index(49108))
                 {
-                    string number = Helpers.TextNormalizer.Normalize(ReadCell(dtReg, 49112, 49116));
+                    string number = ReadCell(dtReg, 49112, 49116).Trim();
                     // An empty normalized value and a non-empty one map to two different result
                     // texts.
-                    if (Helpers.StringEquality.AreEqual(number, ""))
+                    if (string.Equals(number, ""))
                     {
                         IsExistBarcode = Text(191683);
                     }
@@ -67,14 +67,14 @@ namespace DBUtility.WEBEditionName
             string sqlselreg = Text(191697);
             // The same query runs up to three times, once for the count and once for each
             // comparison, so a row change between runs can give mixed results.
-            if (Helpers.IntComparer.CountOf(Helpers.RowSource.GetRows(QueryTable(DbName, sqlselreg, 49120))) > Index(49124))
+            if (QueryTable(DbName, sqlselreg, 49120).Rows.Count > Index(49124))
             {
-                if (Helpers.StringEquality.AreEqual(ReadCell(QueryTable(DbName, sqlselreg, 49128), 49132, 49136), Text(12982)))
+                if (string.Equals(ReadCell(QueryTable(DbName, sqlselreg, 49128), 49132, 49136), Text(12982)))
                 {
                     strerr = Text(12982);
 
                 }
-                else if (Helpers.StringEquality.AreEqual(ReadCell(QueryTable(DbName, sqlselreg, 49140), 49144, 49148), Text(39499)))
+                else if (string.Equals(ReadCell(QueryTable(DbName, sqlselreg, 49140), 49144, 49148), Text(39499)))
                 {
                     strerr = Text(39499);
 
@@ -95,7 +95,7 @@ namespace DBUtility.WEBEditionName
             DataTable anDataTable = QueryTable(DbName, strsql, 49152);
             // Each branch returns a flag read from the key table, not a literal, so the count
             // check alone does not fix the result.
-            if (Helpers.IntComparer.CountOf(Helpers.RowSource.GetRows(anDataTable)) > Index(49156))
+            if (anDataTable.Rows.Count > Index(49156))
             {
                 return Index(49160) != 0;
             }
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetAllRegisterInfo(string virtualname, string DbName)
         {
             string virpath = "";
-            if (!Helpers.TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
                 virpath = Helpers.TextFormatter.Format(Text(191056), EscapeSql(virtualname), Text(75));
             }
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateGetRegisterID(string Cusercode, string Company, string Sheng, string Shi, string RegisterType, string Person, string Tel, string Usercount, string Payfor, string banben, string id, string virtualname, string DbName)
         {
             string virpath = "";
-            if (!Helpers.TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
                 // This method builds its site filter from different fragments than the other
                 // methods.
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
             string strsql = JoinParts(49172, 49176, new string[] { Text(192548), EscapeSql(Cusercode), Text(192631), EscapeSql(Company), Text(192654), EscapeSql(Sheng), Text(192673), EscapeSql(Shi), Text(192688), EscapeSql(RegisterType), Text(192721), EscapeSql(Person), Text(192742), EscapeSql(Tel), Text(192759), EscapeSql(Usercount), Text(192786), EscapeSql(Payfor), Text(192807), EscapeSql(banben), Text(192828), EscapeSql(id), Text(3626), virpath });
             // The scalar result is compared against a looked-up threshold, and each branch returns
             // its own looked-up flag, so the meaning of true depends on the key table.
-            if (Helpers.NonQueryExecutor.ExecuteScalar(Helpers.DatabaseNameResolver.Resolve(DbName), strsql) < Index(49272))
+            if (new DbHelperSQL(DbName).ExecuteSql(strsql) < Index(49272))
             {
                 return Index(49276) != 0;
             }
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
         public override bool SaveRegSoftware(string Cusercode,string Company,string Sheng,string Shi,string RegisterType,string Person,string Tel,string Usercount,string Payfor,string banben,string id, string virtualname,string DbName)
         {
             string virpath = "";
-            if (!Helpers.TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
                 virpath = Helpers.TextFormatter.Format(Text(191056), EscapeSql(virtualname), Text(75));
             }
@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
             // trailing text after virpath.
             string strsql = JoinParts(49284, 49288, new string[] { Text(192548), EscapeSql(Cusercode), Text(192631), EscapeSql(Company), Text(192654), EscapeSql(Sheng), Text(192673), EscapeSql(Shi), Text(192688), EscapeSql(RegisterType), Text(192721), EscapeSql(Person), Text(192742), EscapeSql(Tel), Text(192759), EscapeSql(Usercount), Text(192786), EscapeSql(Payfor), Text(192807), EscapeSql(banben), Text(192828), EscapeSql(id), Text(192942), virpath, Text(192957) });
             // Uses the same threshold pattern as the update, with its own keys.
-            if (Helpers.NonQueryExecutor.ExecuteScalar(Helpers.DatabaseNameResolver.Resolve(DbName), strsql) < Index(49388))
+            if (new DbHelperSQL(DbName).ExecuteSql(strsql) < Index(49388))
             {
                 return Index(49392) != 0;
             }
@@ -167,7 +167,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetRegisterIDIstop(string virtualname, string DbName)
         {
             string virpath = "";
-            if (!Helpers.TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
                 virpath = Helpers.TextFormatter.Format(Text(191056), EscapeSql(virtualname), Text(75));
             }
@@ -190,19 +190,19 @@ namespace DBUtility.WEBEditionName
         {
             // The table key is resolved to an index before it is passed to the wrapper, so callers
             // pass keys, not indexes.
-            return Helpers.DataTableQuery.Wrap(Helpers.CommandFactory.CreateCommand(Helpers.ConnectionFactory.Build(Helpers.DatabaseNameResolver.Resolve(DbName), sql)), Index(tableKey));
+            return new DbHelperSQL(DbName).Query(sql).Tables[Index(tableKey)];
         }
         private static string ReadCell(DataTable table, int rowKey, int columnKey)
         {
             // The row and column keys are resolved to indexes; an empty table can fail here, so
             // callers check the row count first.
-            return Helpers.ValueText.ToText(Helpers.ColumnAccessor.ReadValue(Helpers.RowAccessor.GetColumnValue(Helpers.RowSource.GetRows(table), Index(rowKey)), Index(columnKey)));
+            return table.Rows[Index(rowKey)][Index(columnKey)].ToString();
         }
         private static string JoinParts(int sizeKey, int firstSlotKey, string[] values)
         {
             // The array size comes from sizeKey and must cover every slot index looked up below,
             // or the assignment throws IndexOutOfRangeException.
-            string[] parts = Helpers.StringArrayFactory.Create(Index(sizeKey));
+            string[] parts = new string[Index(sizeKey)];
             for (int i = 0; i < values.Length; i++)
             {
                 // Each value goes into the slot whose index is read from keys firstSlotKey,
@@ -211,7 +211,7 @@ namespace DBUtility.WEBEditionName
                 // them.
                 parts[Index(firstSlotKey + i * 4)] = values[i];
             }
-            return Helpers.StringJoiner.Join(parts);
+            return string.Concat(parts);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             string TableName = "Ps_PromotionStock";
 
-            if (DbHelperSQL.GetSingle(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), TableName).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982))
+            if (DbHelperSQL.GetSingle(new DbHelperSQL(DBName), TableName).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982))
             {
                 return false;
             }
@@ -30,7 +30,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql5 =strSql.Append("MANAGE_ID [INT] null, ");
             StringBuilder strSql6 =strSql.Append("[SEX_TEXT] [nvarchar](200) NULL      ");
             
-            int cmd = DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+            int cmd = DbHelperSQL.ExecuteSql(new DbHelperSQL(DBName), strSql.ToString());
             return cmd > 0;
         }
 
@@ -65,14 +65,14 @@ namespace DBUtility.WEBEditionName
                     }
                 }
 
-                DataTable PromoStockTable = DbHelperSQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCommand).Tables[0];
+                DataTable PromoStockTable = DbHelperSQL.Query(new DbHelperSQL(DBName), strCommand).Tables[0];
                 string strCount = string.Empty;
                 for (int i = 0; i < PromoStockTable.Rows.Count; i++)
                 {
                     string RowCount = strCount;
                     strCount = RowCount + string.Format("Select {0} As PromoNid,{1} As OldBillNid,{2} As BTypeId1", ToSqlId(billNid), PromoStockTable.Rows[i]["ID"].ToString(), PromoStockTable.Rows[i]["PromoNid"].ToString(), PromoStockTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(248932)].ToString());
                 }
-                return DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount) > 0;
+                return DbHelperSQL.ExecuteSql(new DbHelperSQL(DBName), strCount) > 0;
             }
             catch
             {
@@ -102,9 +102,9 @@ namespace DBUtility.WEBEditionName
 
             string StrSql1 = string.Format("Select Count(*) From Ps_PromotionStock Where PromoNid ={0}", ToSqlId(billNid));
 
-            count = ToInt32(DbHelperSQL.GetSingle(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), StrSql1));
+            count = ToInt32(DbHelperSQL.GetSingle(new DbHelperSQL(DBName), StrSql1));
 
-            return DbHelperSQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql).Tables[0];
+            return DbHelperSQL.Query(new DbHelperSQL(DBName), strSql).Tables[0];
         }
         /// <summary>
         /// 从数据库删除一条促销断货单
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
         public override bool DelPromoStockByID(string typeid, string billNumberID, string DBName)
         {
             string strSql = string.Format("Delete from Ps_PromotionStock Where ID = {0} And PromoNid = {1}", ToSqlId(typeid), ToSqlId(billNumberID));
-            return DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql) > 0;
+            return DbHelperSQL.ExecuteSql(new DbHelperSQL(DBName), strSql) > 0;
         }
 
         private static string ToSqlId(string value)
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             string TableName = "Ps_PromotionPType";
 
-            if (DbHelperSQL.GetSingle(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), TableName).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982))
+            if (DbHelperSQL.GetSingle(new DbHelperSQL(DBName), TableName).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982))
             {
                 return false;
             }
@@ -155,7 +155,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql12 = strSql.Append("SEX_TEXT [nvarchar] (200) null ");
             
 
-            int cmd = DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+            int cmd = DbHelperSQL.ExecuteSql(new DbHelperSQL(DBName), strSql.ToString());
             return cmd > 0;
         }
 
@@ -192,7 +192,7 @@ namespace DBUtility.WEBEditionName
                 }
                 string StrSql = string.Format(@"Select Distinct IH.FilterD From BArchive As IH Left JOIN 
                                                    PS_PromotionPType As NH ON IH.BTypeId=NH.ID Where IH.BTypeId1 in ({0})", strCommand);
-                DataTable PromoStockTable = DbHelperSQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), StrSql).Tables[0];
+                DataTable PromoStockTable = DbHelperSQL.Query(new DbHelperSQL(DBName), StrSql).Tables[0];
 
                 string strCount = string.Empty;
                 for (int i = 0; i < PromoStockTable.Rows.Count; i++)
@@ -210,7 +210,7 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(12982),
                         PromoStockTable.Rows[i][DataAccessHelpers.ResourceStrings.GetString(228740)].ToString());
                 }
-                return DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strCount) > 0;
+                return DbHelperSQL.ExecuteSql(new DbHelperSQL(DBName), strCount) > 0;
             }
             catch
             {

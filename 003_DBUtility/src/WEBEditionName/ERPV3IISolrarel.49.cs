@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             // One ERP_PType row is written for every ERP_BType row of this bill, so duplicates in
             // ERP_BType give duplicate rows here.
             string sqlstr = " select exbnumberid,exjstbid from ERP_BType where BillNumberID='" + SqlText(BillNumberID) + "'";
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, 0);
+            DataTable dt = new DbHelperSQL(DBName).Query(sqlstr).Tables[0];
             if (dt.Rows.Count > 0)
             {
                 sqlstr = string.Empty;
@@ -42,7 +42,7 @@ namespace DBUtility.WEBEditionName
                     existbnumberid = Convert.ToString(dt.Rows[i]["exbnumberid"]);
 
                     string sqlstrbnumber = "select SheetNo,exconsignsumcode from ERP_Sheet where BillNumberID='" + SqlText(existbnumberid) + "'";
-                    DataTable dtbnumber = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstrbnumber).Tables, 0);
+                    DataTable dtbnumber = new DbHelperSQL(DBName).Query(sqlstrbnumber).Tables[0];
                     // When no sheet is found, exdh and exconsignsumcode are left empty.
                     if (dtbnumber.Rows.Count > 0)
                     {
@@ -69,7 +69,7 @@ namespace DBUtility.WEBEditionName
                     SqlText(Convert.ToString(dt.Rows[i]["exjstbid"])),
                     DateTime.Now.ToString());
                 }
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr);
+                return new DbHelperSQL(DBName).ExecuteSql(sqlstr);
 
             }
             else
@@ -81,7 +81,7 @@ namespace DBUtility.WEBEditionName
                 where b.BillNumberID='" + SqlText(BillNumberID) + "' ";
                 sqlstr += " delete ERP_PType where BillNumberID='" + SqlText(BillNumberID) + "' ";
 
-                int xc = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr);
+                int xc = new DbHelperSQL(DBName).ExecuteSql(sqlstr);
                 return 1;
             }
         }
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
             // The header check reads ERP_PType, so InsertPtype must have written this bill first,
             // or the bill is flagged as failed.
             string exbnumber = "select top 1 BillNumberID from ERP_PType where BillNumberID='" + SqlText(billNumberID) + "'";
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(exbnumber).Tables, 0);
+            DataTable dt = new DbHelperSQL(DBName).Query(exbnumber).Tables[0];
             exbnumber = string.Empty;
             if (dt.Rows.Count > 0)
             {
@@ -113,11 +113,11 @@ namespace DBUtility.WEBEditionName
                 // bill; when none exist, nothing is written.
                 string noinsertSql = string.Format(@"update ERP_Ptype set ExBillFlag ='Fail' , exstate='{1}',ExMsg= '此表头单号不存在!'
                     ,exenteruser=123,exentertime='{2}' where BillNumberID='{0}' ", SqlText(billNumberID), '2', DateTime.Now.ToString());
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), noinsertSql);
+                return new DbHelperSQL(DBName).ExecuteSql(noinsertSql);
             }
             // exsheetnoself is always written as '0' for a new child row.
             string exsql = string.Format("insert into ERP_JsTd_Child(BillNumberID,exjbillnumberid,exsheetnoself,createdate)values('{0}','{1}','{2}','{3}') ", SqlText(billNumberID), SqlText(exbnumberid), '0', DateTime.Now.ToString());
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), exsql);
+            return new DbHelperSQL(DBName).ExecuteSql(exsql);
         }
         #endregion
 
@@ -134,7 +134,7 @@ namespace DBUtility.WEBEditionName
             // row.
             string exdh = "select top 1 exdh from ERP_StockInBill where BillNumberID='" + SqlText(billNumberID) + "'";
 
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(exdh).Tables, 0);
+            DataTable dt = new DbHelperSQL(DBName).Query(exdh).Tables[0];
             exdh = string.Empty;
             if (dt.Rows.Count > 0)
             {
@@ -146,12 +146,12 @@ namespace DBUtility.WEBEditionName
                 // nothing is changed.
                 string noinsertSql = string.Format(@"update ERP_StockInBill set ExBillFlag ='Fail' , exstate='{1}',ExMsg= '此表头单号不存在!'
                     ,exentertime='{2}' where BillNumberID='{0}' ", SqlText(billNumberID), '2', DateTime.Now.ToString());
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), noinsertSql);
+                return new DbHelperSQL(DBName).ExecuteSql(noinsertSql);
             }
             // Values are formatted with DateTime.Now.ToString(), so the stored date text follows
             // the server's culture settings.
             var insertSql = string.Format(@"insert into ERP_StockInBill (BillNumberID,exdh,exsheetnoself,createdate) values('{0}','{1}','{2}','{3}')", SqlText(billNumberID), SqlText(existbnumberid), '0', DateTime.Now.ToString());
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
+            return new DbHelperSQL(DBName).ExecuteSql(insertSql);
         }
 
         #endregion
@@ -163,7 +163,7 @@ namespace DBUtility.WEBEditionName
             string existbnumberid = string.Empty;
             // This follows the same pattern as InsertStock, on ERP_ExchangeInBill.
             string exdh = "select top 1 exdh from ERP_ExchangeInBill where BillNumberID='" + SqlText(billNumberID) + "'";
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(exdh).Tables, 0);
+            DataTable dt = new DbHelperSQL(DBName).Query(exdh).Tables[0];
             exdh = string.Empty;
             if (dt.Rows.Count > 0)
             {
@@ -173,10 +173,10 @@ namespace DBUtility.WEBEditionName
             {
                 string noinsertSql = string.Format(@"update ERP_ExchangeInBill set ExBillFlag ='Fail' , exstate='{1}',ExMsg= '此表头单号不存在!'
                     ,exentertime='{2}' where BillNumberID='{0}' ", SqlText(billNumberID), '2', DateTime.Now.ToString());
-                return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), noinsertSql);
+                return new DbHelperSQL(DBName).ExecuteSql(noinsertSql);
             }
             var insertSql = string.Format(@"insert into ERP_ExchangeInBill (BillNumberID,exdh,exsheetnoself,createdate) values('{0}','{1}','{2}','{3}')", SqlText(billNumberID), SqlText(existbnumberid), '0', DateTime.Now.ToString());
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
+            return new DbHelperSQL(DBName).ExecuteSql(insertSql);
         }
 
         public bool CreatePromoPtype_List(string  DBName)
@@ -185,7 +185,7 @@ namespace DBUtility.WEBEditionName
             string sql = "select top 1 * from ERP_ExchangeInBill";
             // When the first row of ERP_ExchangeInBill reads back as empty, the column changes are
             // skipped and the method still returns true.
-            if (Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql)) == string.Empty)
+            if (Convert.ToString(new DbHelperSQL(DBName).GetSingle(sql)) == string.Empty)
             {
                 return true;
             }
@@ -217,7 +217,7 @@ namespace DBUtility.WEBEditionName
 
             // The number of affected rows is not checked; the method always returns true once the
             // batch has run.
-            int col = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sb.ToString());
+            int col = new DbHelperSQL(DBName).ExecuteNonQuery(sb.ToString());
 
             return true;
         }

@@ -31,7 +31,7 @@ namespace DBUtility.WEBEditionName
                     }
                 }
                 string fieldValue2 = string.Format(DataAccessHelpers.ResourceStrings.GetString(614409), str2);
-                DataTable tableData = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(fieldValue2).Tables, 0);
+                DataTable tableData = new DbHelperSQL(DBName).Query(fieldValue2).Tables[0];
                 if (tableData.Rows.Count > 0 && tableData != null)
                 {
                     string fieldValue3 = string.Empty;
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
                         values[8] = row[DataAccessHelpers.ResourceStrings.GetString(228740)];
                         fieldValue3 = fieldValue3 + string.Format(DataAccessHelpers.ResourceStrings.GetString(281441), values);
                     }
-                    DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue3);
+                    new DbHelperSQL(DBName).ExecuteSql(fieldValue3);
                 }
                 return true;
             }
@@ -71,14 +71,14 @@ namespace DBUtility.WEBEditionName
             }
     
             string SQL1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(281718), page + 1, page + pagesize);
-            count = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(DataAccessHelpers.ResourceStrings.GetString(282468)));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SQL1).Tables, 0);
+            count = Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(DataAccessHelpers.ResourceStrings.GetString(282468)));
+            return new DbHelperSQL(DBName).Query(SQL1).Tables[0];
         }
 
         public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
         {
             string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(282726), SqlText(typeid), SqlText(billnumberid));
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
+            return (new DbHelperSQL(DBName).ExecuteSql(fieldValue) > 0);
         }
 
         public override DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, int pageSize, int page, ref int counts, string DBName)
@@ -106,20 +106,20 @@ namespace DBUtility.WEBEditionName
             }
             string SQL = string.Format(DataAccessHelpers.ResourceStrings.GetString(282868), str, page + 1, page + pageSize);
             string str3 = string.Format(DataAccessHelpers.ResourceStrings.GetString(286920), str);
-            counts = Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(str3));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SQL).Tables, 0);
+            counts = Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(str3));
+            return new DbHelperSQL(DBName).Query(SQL).Tables[0];
         }
 
         public override bool SetPtypeqty(string pqty, string billNumberID, string DBName)
         {
             string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290719), SqlText(pqty), SqlText(billNumberID));
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
+            return (new DbHelperSQL(DBName).ExecuteSql(fieldValue) > 0);
         }
 
         public override bool SetQty(string qty, string DBName)
         {
             string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290644), SqlText(qty));
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
+            return (new DbHelperSQL(DBName).ExecuteSql(fieldValue) > 0);
         }
 
         public override bool SetPromoptype_List(string typeid, string fieldValue, string fieldName, string fieldValue2, string fieldName2, string DBName)
@@ -137,7 +137,7 @@ namespace DBUtility.WEBEditionName
                 }
                 fieldValue3 = fieldValue3 + string.Format(DataAccessHelpers.ResourceStrings.GetString(290834), SqlText(typeid), fieldName2, SqlText(fieldValue2));
             }
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue3) > 0);
+            return (new DbHelperSQL(DBName).ExecuteSql(fieldValue3) > 0);
         }
 
         public override bool AddSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
@@ -164,13 +164,13 @@ namespace DBUtility.WEBEditionName
             values[13] = DateTime.Now;
             values[14] = DBName;
             string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(290951), values);
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue) > 0);
+            return (new DbHelperSQL(DBName).ExecuteSql(fieldValue) > 0);
         }
 
         public override bool EditSavePromoGive(string check, string pmStartDate, string pmEndDate, string strdatename, string enddatename, string txtbfullname, string rsRemark, string billNid, string billnumberId, string loginid, string DBName)
         {
             string fieldValue = string.Format(DataAccessHelpers.ResourceStrings.GetString(291579), SqlText(billnumberId));
-            int valuec = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue);
+            int valuec = new DbHelperSQL(DBName).ExecuteSql(fieldValue);
             bool IsRePromoPlugInSql = isRepromoPlugIn(billnumberId, DBName);
             bool IsRePromoPtypeSql = isRePromoPtype(billnumberId, DBName);
             bool IsRePromoPlugSql = isRePromoPlug(billnumberId, DBName);
@@ -188,7 +188,7 @@ namespace DBUtility.WEBEditionName
             values[8] = GetPromoPwQty(billnumberId, DBName).ToString();
             values[9] = SqlText(billnumberId);
             string fieldValue2 = string.Format(DataAccessHelpers.ResourceStrings.GetString(265296), values);
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), fieldValue2) > 0);
+            return (new DbHelperSQL(DBName).ExecuteSql(fieldValue2) > 0);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(329259), inBtype);
-            DataTable dtBill = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(55016));
+            DataTable dtBill = new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(55016)];
             if (dtBill != null)
             {
                 if (dtBill.Rows.Count > 0)
@@ -44,7 +44,7 @@ namespace DBUtility.WEBEditionName
                         string sqlCommBill = DataAccessHelpers.ResourceStrings.GetString(329328);
                         object[] HttpBillParams = new object[] { billNid, dr[DataAccessHelpers.ResourceStrings.GetString(248932)], DateTime.Now, Support.SharedSlot079.GetValue(this) };
                         string sBill = string.Format(sqlCommBill, HttpBillParams);
-                        int iSuccess = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sBill);
+                        int iSuccess = new DbHelperSQL(DBName).ExecuteSql(sBill);
                     }
                 }
             }
@@ -58,7 +58,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder sbSQL = new StringBuilder();
             string TableName = DataAccessHelpers.ResourceStrings.GetString(330822);
-            if (DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(TableName).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982))
+            if (new DbHelperSQL(DBName).GetSingle(TableName).ToString() == DataAccessHelpers.ResourceStrings.GetString(12982))
             {
                 return false;
             }
@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
             sbSQL.Append(DataAccessHelpers.ResourceStrings.GetString(331174));
             sbSQL.Append(DataAccessHelpers.ResourceStrings.GetString(254004));
             sbSQL.Append(DataAccessHelpers.ResourceStrings.GetString(254249));
-            int iSuccess = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sbSQL.ToString());
+            int iSuccess = new DbHelperSQL(DBName).ExecuteSql(sbSQL.ToString());
             return true;
         }
 
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
                 }
                 string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(331259), inPtype, billNid);
                 string PHSBSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(331513), sql);
-                int iSuccess = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), PHSBSql);
+                int iSuccess = new DbHelperSQL(DBName).ExecuteSql(PHSBSql);
                 return true;
             }
             catch
@@ -122,7 +122,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetHttpPtype(string btypeid, string billNid, int pagesize, int page, ref int count, string DBName)
         {
             bool isTableExt = this.IsTableExtHttpPromoPtype(DBName);
-            if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 if (!this.CreateHttpPromoBtype(btypeid, billNid, DBName))
                 {
@@ -132,8 +132,8 @@ namespace DBUtility.WEBEditionName
             bool isTableExts = this.IsTableExtHttpPromoPtype(DBName);
             string getHttpPtypeSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(331691), page + DataAccessHelpers.IntConstants.GetIndex(55096), page + pagesize, billNid);
             string hphCount = string.Format(DataAccessHelpers.ResourceStrings.GetString(332611), billNid);
-            count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(hphCount);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(getHttpPtypeSql).Tables, DataAccessHelpers.IntConstants.GetIndex(55100));
+            count = (int)new DbHelperSQL(DBName).GetSingle(hphCount);
+            return new DbHelperSQL(DBName).Query(getHttpPtypeSql).Tables[DataAccessHelpers.IntConstants.GetIndex(55100)];
         }
 
 
@@ -141,19 +141,19 @@ namespace DBUtility.WEBEditionName
         public override bool SethttpPricQty(string price, string qty, string billNid, string DBName)
         {
             string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(333187), EscapeSql(qty), EscapeSql(price), EscapeSql(billNid));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr) > 0;
+            return new DbHelperSQL(DBName).ExecuteSql(sqlstr) > 0;
         }
 
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
         {
             string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(333337), field, value, tyepid);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr) > 0;
+            return new DbHelperSQL(DBName).ExecuteSql(sqlstr) > 0;
         }
 
         public override bool BoolHttpBillBtype(string billnumberId, string DBName)
         {
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(333448), billnumberId);
-            return Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql)) > 0;
+            return Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(sql)) > 0;
         }
 
         public override bool SaveAddHttpBill(string billnumberId, string httpBillName, string btypeid, string staDate, string endDate, string LoginID, string DBName)
@@ -161,10 +161,10 @@ namespace DBUtility.WEBEditionName
             string sql = DataAccessHelpers.ResourceStrings.GetString(334090);
             object[] HubParams = new object[] { billnumberId, httpBillName, btypeid, staDate, endDate, LoginID, DateTime.Now };
             string sbSQL = string.Format(sql, HubParams);
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sbSQL) > 0)
+            if (new DbHelperSQL(DBName).ExecuteSql(sbSQL) > 0)
             {
                 string bhSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(334464), DateTime.Now, billnumberId);
-                if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), bhSql) > 0)
+                if (new DbHelperSQL(DBName).ExecuteSql(bhSql) > 0)
                 {
                     return this.SaveHttpPromoBtype(DBName);
                 }
@@ -177,12 +177,12 @@ namespace DBUtility.WEBEditionName
             string sql = DataAccessHelpers.ResourceStrings.GetString(335342);
             object[] HubParams = new object[] { billnumberId, httpBillName, btypeid, staDate, endDate, LoginID };
             string sbSQL = string.Format(sql, HubParams);
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sbSQL) > 0)
+            if (new DbHelperSQL(DBName).ExecuteSql(sbSQL) > 0)
             {
                 string bbhSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(335732), billnumberId);
-                int delBbh = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), bbhSql);
+                int delBbh = new DbHelperSQL(DBName).ExecuteSql(bbhSql);
                 string sSql = string.Format(DataAccessHelpers.ResourceStrings.GetString(334464), DateTime.Now, billnumberId);
-                if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sSql) > 0)
+                if (new DbHelperSQL(DBName).ExecuteSql(sSql) > 0)
                 {
                     return this.SaveHttpPromoBtype(DBName);
                 }
@@ -194,19 +194,19 @@ namespace DBUtility.WEBEditionName
         {
             bool isTableExtHP = this.IsTableExtHttpPromoPtype(DBName);
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(621357), billNid);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > 0;
+            return new DbHelperSQL(DBName).ExecuteSql(sql) > 0;
         }
 
         public override bool DelHttpPtype(string typeid, string billnid, string DBName)
         {
             string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(336791), EscapeSql(billnid), EscapeSql(typeid));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr) > 0;
+            return new DbHelperSQL(DBName).ExecuteSql(sqlstr) > 0;
         }
 
         public override bool ClearHttpPromoPtype(string DBName)
         {
             string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(336921), new object[DataAccessHelpers.IntConstants.GetIndex(55208)]);
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr) > 0)
+            if (new DbHelperSQL(DBName).ExecuteSql(sqlstr) > 0)
             {
                 return true;
             }

@@ -8,13 +8,13 @@ namespace DBUtility.WEBEditionName
         public override bool IntoHttpBill(string staDate, string endDate, string btypeid, string billNid, string DBName)
         {
             string filter = string.Empty;
-            if (!DataAccessHelpers.TextChecks.IsEmpty(staDate))
+            if (!string.IsNullOrEmpty(staDate))
             {
                 filter = DataAccessHelpers.SqlClauseBuilder.Append(filter,
                     DataAccessHelpers.ResourceStrings.GetString(622307), EscapeSqlText(staDate),
                     DataAccessHelpers.ResourceStrings.GetString(3626));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(endDate))
+            if (!string.IsNullOrEmpty(endDate))
             {
                 filter = DataAccessHelpers.SqlClauseBuilder.Append(filter,
                     DataAccessHelpers.ResourceStrings.GetString(337362), EscapeSqlText(endDate),
@@ -22,7 +22,7 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 filter = DataAccessHelpers.SqlClauseBuilder.Append(filter,
                     DataAccessHelpers.ResourceStrings.GetString(337451), EscapeSqlText(btypeid),
@@ -35,8 +35,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = Support.SqlFormatter.Concat(
                 DataAccessHelpers.ResourceStrings.GetString(622394), EscapeSqlText(billNid), filter, EscapeSqlText(staDate));
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) <=
+            if (new DbHelperSQL(DBName).ExecuteSql(sql) <=
                 DataAccessHelpers.IntConstants.GetIndex(55228))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(55232) != 0;
@@ -51,9 +50,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsHaveDealersData(string DbName)
         {
             string sql = DataAccessHelpers.ResourceStrings.GetString(339808);
-            if (DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
-                    DataAccessHelpers.IntConstants.GetIndex(55240)).Rows) >
+            if (new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(55240)].Rows.Count >
                 DataAccessHelpers.IntConstants.GetIndex(55244))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(55248) != 0;
@@ -66,7 +63,7 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetDealersData(string VirualName, string DbName)
         {
-            if (!DataAccessHelpers.TextChecks.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
                 VirualName = DataAccessHelpers.TextFormatter.Format(
                     DataAccessHelpers.ResourceStrings.GetString(195287),
@@ -85,14 +82,12 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.ResourceStrings.GetString(149500));
 
 
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
-                DataAccessHelpers.IntConstants.GetIndex(55256));
+            return new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(55256)];
         }
 
         public override DataTable GetDealersRegisterInfo(string VirualName, string DbName)
         {
-            if (!DataAccessHelpers.TextChecks.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
                 VirualName = DataAccessHelpers.TextFormatter.Format(
                     DataAccessHelpers.ResourceStrings.GetString(195287),
@@ -111,9 +106,7 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.ResourceStrings.GetString(340201),
                 VirualName,
                 DataAccessHelpers.ResourceStrings.GetString(340310));
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
-                DataAccessHelpers.IntConstants.GetIndex(55260));
+            return new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(55260)];
         }
 
 
@@ -127,7 +120,7 @@ namespace DBUtility.WEBEditionName
         {
             string theVirtualName = "";
 
-            if (!DataAccessHelpers.TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
                 theVirtualName = DataAccessHelpers.TextFormatter.Format(
                     DataAccessHelpers.ResourceStrings.GetString(191056),
@@ -139,7 +132,7 @@ namespace DBUtility.WEBEditionName
                 theVirtualName = DataAccessHelpers.ResourceStrings.GetString(192881);
             }
 
-            string[] listSqlInto = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(55264));
+            string[] listSqlInto = new string[DataAccessHelpers.IntConstants.GetIndex(55264)];
             listSqlInto[DataAccessHelpers.IntConstants.GetIndex(55268)] = DataAccessHelpers.ResourceStrings.GetString(340357);
             listSqlInto[DataAccessHelpers.IntConstants.GetIndex(55272)] = EscapeSqlText(Cusercode);
             listSqlInto[DataAccessHelpers.IntConstants.GetIndex(55276)] = DataAccessHelpers.ResourceStrings.GetString(192631);
@@ -167,8 +160,7 @@ namespace DBUtility.WEBEditionName
             listSqlInto[DataAccessHelpers.IntConstants.GetIndex(55364)] = DataAccessHelpers.ResourceStrings.GetString(192957);
             string sql = string.Concat(listSqlInto);
 
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql) <
+            if (new DbHelperSQL(DbName).ExecuteSql(sql) <
                 DataAccessHelpers.IntConstants.GetIndex(55368))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(55372) != 0;
@@ -180,7 +172,7 @@ namespace DBUtility.WEBEditionName
         {
             string theVirtualName = "";
 
-            if (!DataAccessHelpers.TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
             {
                 theVirtualName = DataAccessHelpers.TextFormatter.Format(
                     DataAccessHelpers.ResourceStrings.GetString(191056),
@@ -195,9 +187,7 @@ namespace DBUtility.WEBEditionName
 
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(340454),
                 theVirtualName, DataAccessHelpers.ResourceStrings.GetString(193116));
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
-                DataAccessHelpers.IntConstants.GetIndex(55380));
+            return new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(55380)];
         }
 
         public override bool UpdateDealersImieInfo(string type, string uniqueid, string pcid, string Cusercode,
@@ -205,7 +195,7 @@ namespace DBUtility.WEBEditionName
             string Sheng, string Shi, string Person, string Tel, string Usercount, string PayFor, string banben,
             string DbName)
         {
-            System.Text.StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
+            System.Text.StringBuilder strSql = new System.Text.StringBuilder();
 
             bool flag = DataAccessHelpers.IntConstants.GetIndex(55384) != 0;
 
@@ -214,10 +204,8 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.ResourceStrings.GetString(496937));
 
             DataTable dtUser =
-                DataAccessHelpers.DataTableQuery.Wrap(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
-                    DataAccessHelpers.IntConstants.GetIndex(55388));
-            if (DataAccessHelpers.IntComparer.CountOf(dtUser.Rows) >
+                new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(55388)];
+            if (dtUser.Rows.Count >
                 DataAccessHelpers.IntConstants.GetIndex(55392))
             {
                 if (int.Parse(dtUser.Rows[DataAccessHelpers.IntConstants.GetIndex(55396)][DataAccessHelpers.IntConstants.GetIndex(55400)].ToString()) >
@@ -227,7 +215,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(55412));
+                    string[] parts = new string[DataAccessHelpers.IntConstants.GetIndex(55412)];
                     parts[DataAccessHelpers.IntConstants.GetIndex(55416)] = DataAccessHelpers.ResourceStrings.GetString(340778);
                     parts[DataAccessHelpers.IntConstants.GetIndex(55420)] = EscapeSqlText(type);
                     parts[DataAccessHelpers.IntConstants.GetIndex(55424)] = DataAccessHelpers.ResourceStrings.GetString(13738);
@@ -255,9 +243,7 @@ namespace DBUtility.WEBEditionName
                     parts[DataAccessHelpers.IntConstants.GetIndex(55512)] = DataAccessHelpers.ResourceStrings.GetString(27096);
                     DataAccessHelpers.StringBuilderAppender.Append(strSql, string.Concat(parts));
 
-                    flag = (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(
-                               DataAccessHelpers.DatabaseNameResolver.Resolve(DbName),
-                               Support.SingletonHolder116.ToText(strSql)) >
+                    flag = (new DbHelperSQL(DbName).ExecuteSql(Support.SingletonHolder116.ToText(strSql)) >
                            DataAccessHelpers.IntConstants.GetIndex(55516)
                         ? DataAccessHelpers.IntConstants.GetIndex(55524)
                         : DataAccessHelpers.IntConstants.GetIndex(55520)) != 0;
@@ -269,7 +255,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetDealersUserLife(string VirualName, string DbName)
         {
-            if (!DataAccessHelpers.TextChecks.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
                 VirualName = DataAccessHelpers.TextFormatter.Format(
                     DataAccessHelpers.ResourceStrings.GetString(191056),
@@ -287,9 +273,7 @@ namespace DBUtility.WEBEditionName
             string sql = Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(341106), VirualName);
 
             return
-                DataAccessHelpers.DataTableQuery.Wrap(
-                    DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables,
-                    DataAccessHelpers.IntConstants.GetIndex(55528));
+                new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(55528)];
         }
     }
 }

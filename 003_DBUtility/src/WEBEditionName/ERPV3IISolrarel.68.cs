@@ -17,24 +17,24 @@ namespace DBUtility.WEBEditionName
         /// </summary>
         public override DataTable GetSaleReportPriceList(string stardate, string enddate, string userid, string btypeId, int pagesize, int page, ref int count, string DbName)
         {
-            StringBuilder whereStringList = DataAccessHelpers.StringBuilderFactory.Create();
-            StringBuilder stockSearch = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder whereStringList = new StringBuilder();
+            StringBuilder stockSearch = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(stockSearch, DataAccessHelpers.ResourceStrings.GetString(354701));
 
             // When the column lookup does not match the expected value, four statements run first,
             // so every later query in this call sees their result.
-            if (!DataAccessHelpers.StringEquality.AreEqual(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).GetSingle(SingletonHolder116.ToText(stockSearch), DataAccessHelpers.IntConstants.GetIndex(56648))), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (!string.Equals(Convert.ToString(new DbHelperSQL(DbName).GetSingle(SingletonHolder116.ToText(stockSearch), DataAccessHelpers.IntConstants.GetIndex(56648))), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
-                whereStringList = DataAccessHelpers.StringBuilderFactory.Create();
+                whereStringList = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(354837));
                 DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(354914));
                 DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(354991));
                 DataAccessHelpers.StringBuilderAppender.Append(whereStringList, DataAccessHelpers.ResourceStrings.GetString(355056));
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(SingletonHolder116.ToText(whereStringList));
+                new DbHelperSQL(DbName).ExecuteNonQuery(SingletonHolder116.ToText(whereStringList));
             }
 
             string goodssearch = DataAccessHelpers.ResourceStrings.GetString(355109);
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(goodssearch).Tables, DataAccessHelpers.IntConstants.GetIndex(56652));
+            DataTable dataTable = new DbHelperSQL(DbName).Query(goodssearch).Tables[DataAccessHelpers.IntConstants.GetIndex(56652)];
             // Both filters start empty, so an empty argument adds no condition and an all-empty
             // call queries without filters.
             string freeSummary = string.Empty;
@@ -42,42 +42,42 @@ namespace DBUtility.WEBEditionName
             string whereString;
             DataTable countTable;
 
-            if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(56656))
+            if (dataTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(56656))
             {
                 string configValue = dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56660)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString();
                 char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(56664)];
                 separators[DataAccessHelpers.IntConstants.GetIndex(56668)] = (char)DataAccessHelpers.IntConstants.GetIndex(56672);
                 // The setting value must split into enough parts for this index; fewer parts throw
                 // IndexOutOfRangeException.
-                string yesIN = DataAccessHelpers.StringSplitter.Split(configValue, separators)[DataAccessHelpers.IntConstants.GetIndex(56676)];
+                string yesIN = configValue.Split(separators)[DataAccessHelpers.IntConstants.GetIndex(56676)];
                 // The start date must be handled first: Format replaces both filters, while the
                 // later steps append to them.
-                if (!DataAccessHelpers.TextChecks.IsEmpty(stardate))
+                if (!string.IsNullOrEmpty(stardate))
                 {
                     // Every argument goes through EscapeSqlLiteral before it is placed inside a
                     // quoted literal.
                     freeSummary = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(355271), EscapeSqlLiteral(stardate), DataAccessHelpers.ResourceStrings.GetString(75));
                     whereString2 = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(355271), EscapeSqlLiteral(stardate), DataAccessHelpers.ResourceStrings.GetString(75));
                 }
-                if (!DataAccessHelpers.TextChecks.IsEmpty(enddate))
+                if (!string.IsNullOrEmpty(enddate))
                 {
                     freeSummary = DataAccessHelpers.SqlClauseBuilder.Append(freeSummary, DataAccessHelpers.ResourceStrings.GetString(355360), EscapeSqlLiteral(enddate), DataAccessHelpers.ResourceStrings.GetString(75));
                     whereString2 = DataAccessHelpers.SqlClauseBuilder.Append(whereString2, DataAccessHelpers.ResourceStrings.GetString(355360), EscapeSqlLiteral(enddate), DataAccessHelpers.ResourceStrings.GetString(75));
                 }
                 // The user filter goes only into whereString2, so freeSummary is never narrowed by
                 // employee.
-                if (!DataAccessHelpers.TextChecks.IsEmpty(userid))
+                if (!string.IsNullOrEmpty(userid))
                 {
                     whereString2 = DataAccessHelpers.SqlClauseBuilder.Append(whereString2, DataAccessHelpers.ResourceStrings.GetString(355449), EscapeSqlLiteral(userid), DataAccessHelpers.ResourceStrings.GetString(75));
                 }
-                if (!DataAccessHelpers.TextChecks.IsEmpty(btypeId))
+                if (!string.IsNullOrEmpty(btypeId))
                 {
                     freeSummary = DataAccessHelpers.SqlClauseBuilder.Append(freeSummary, DataAccessHelpers.ResourceStrings.GetString(355486), EscapeSqlLiteral(btypeId), DataAccessHelpers.ResourceStrings.GetString(75));
                     whereString2 = DataAccessHelpers.SqlClauseBuilder.Append(whereString2, DataAccessHelpers.ResourceStrings.GetString(355486), EscapeSqlLiteral(btypeId), DataAccessHelpers.ResourceStrings.GetString(75));
                 }
                 // Either condition selects the first page template; otherwise the stock setting
                 // decides the query.
-                if (DataAccessHelpers.StringEquality.AreEqual(yesIN, DataAccessHelpers.ResourceStrings.GetString(12982)) || dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56680)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
+                if (string.Equals(yesIN, DataAccessHelpers.ResourceStrings.GetString(12982)) || dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56680)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
                 {
                     string otherStrS = DataAccessHelpers.ResourceStrings.GetString(624714);
                     // Slot order must match the placeholders in the template: page size, page,
@@ -92,17 +92,17 @@ namespace DBUtility.WEBEditionName
                 else
                 {
                     goodssearch = DataAccessHelpers.ResourceStrings.GetString(363754);
-                    dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(goodssearch).Tables, DataAccessHelpers.IntConstants.GetIndex(56704));
+                    dataTable = new DbHelperSQL(DbName).Query(goodssearch).Tables[DataAccessHelpers.IntConstants.GetIndex(56704)];
                     string Usestock = string.Empty;
                     // If the stock settings come back without enough rows, goodssearch still holds
                     // the stock settings query, so the final query below reruns it and that table
                     // is returned.
-                    if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(56708))
+                    if (dataTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(56708))
                     {
                         string stockConfig = dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56712)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString();
                         char[] stockSeparators = new char[DataAccessHelpers.IntConstants.GetIndex(56716)];
                         stockSeparators[DataAccessHelpers.IntConstants.GetIndex(56720)] = (char)DataAccessHelpers.IntConstants.GetIndex(56724);
-                        Usestock = DataAccessHelpers.StringSplitter.Split(stockConfig, stockSeparators)[DataAccessHelpers.IntConstants.GetIndex(56728)];
+                        Usestock = stockConfig.Split(stockSeparators)[DataAccessHelpers.IntConstants.GetIndex(56728)];
                         string otherStrS = DataAccessHelpers.ResourceStrings.GetString(632926);
                         // This template takes five slots, with the stock value placed between page
                         // and the two filters.
@@ -117,15 +117,15 @@ namespace DBUtility.WEBEditionName
                 }
                 // Replaces the settings table with the rows of whichever query text goodssearch
                 // now holds.
-                dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(goodssearch).Tables, DataAccessHelpers.IntConstants.GetIndex(56756));
+                dataTable = new DbHelperSQL(DbName).Query(goodssearch).Tables[DataAccessHelpers.IntConstants.GetIndex(56756)];
             }
             // The count query uses whereString2 only, so it ignores page and page size and counts
             // every matching record.
             whereString = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(373294), whereString2);
-            countTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(whereString).Tables, DataAccessHelpers.IntConstants.GetIndex(56760));
+            countTable = new DbHelperSQL(DbName).Query(whereString).Tables[DataAccessHelpers.IntConstants.GetIndex(56760)];
             // count is the number of rows the count query returns, not a scalar value read from
             // it.
-            count = DataAccessHelpers.IntComparer.CountOf(countTable.Rows);
+            count = countTable.Rows.Count;
             return dataTable;
         }
 
@@ -136,8 +136,8 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetSaleReportPriceDetail(string billid, string DbName)
         {
             string otherStrS = DataAccessHelpers.ResourceStrings.GetString(355109);
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(otherStrS).Tables, DataAccessHelpers.IntConstants.GetIndex(56764));
-            if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(56768))
+            DataTable dataTable = new DbHelperSQL(DbName).Query(otherStrS).Tables[DataAccessHelpers.IntConstants.GetIndex(56764)];
+            if (dataTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(56768))
             {
                 string configValue = dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56772)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString();
                 char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(56776)];
@@ -145,27 +145,27 @@ namespace DBUtility.WEBEditionName
 
                 // Same two conditions as in the list query. Keep them in step so the list and the
                 // detail always read the same source.
-                if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.StringSplitter.Split(configValue, separators)[DataAccessHelpers.IntConstants.GetIndex(56788)], DataAccessHelpers.ResourceStrings.GetString(12982)) || dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56792)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
+                if (string.Equals(configValue.Split(separators)[DataAccessHelpers.IntConstants.GetIndex(56788)], DataAccessHelpers.ResourceStrings.GetString(12982)) || dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56792)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString().Contains(DataAccessHelpers.ResourceStrings.GetString(355523)))
                 {
                     otherStrS = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(374672), EscapeSqlLiteral(billid), DataAccessHelpers.ResourceStrings.GetString(379660));
                 }
                 else
                 {
                     otherStrS = DataAccessHelpers.ResourceStrings.GetString(363754);
-                    dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(otherStrS).Tables, DataAccessHelpers.IntConstants.GetIndex(56796));
+                    dataTable = new DbHelperSQL(DbName).Query(otherStrS).Tables[DataAccessHelpers.IntConstants.GetIndex(56796)];
                     string Usestock = string.Empty;
-                    if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(56800))
+                    if (dataTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(56800))
                     {
                         string stockConfig = dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(56804)][DataAccessHelpers.ResourceStrings.GetString(27927)].ToString();
                         char[] stockSeparators = new char[DataAccessHelpers.IntConstants.GetIndex(56808)];
                         stockSeparators[DataAccessHelpers.IntConstants.GetIndex(56812)] = (char)DataAccessHelpers.IntConstants.GetIndex(56816);
-                        Usestock = DataAccessHelpers.StringSplitter.Split(stockConfig, stockSeparators)[DataAccessHelpers.IntConstants.GetIndex(56820)];
+                        Usestock = stockConfig.Split(stockSeparators)[DataAccessHelpers.IntConstants.GetIndex(56820)];
                         // Only billid is escaped here; Usestock is taken from the stored settings
                         // and inserted as read.
                         otherStrS = InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(642304), Usestock, EscapeSqlLiteral(billid));
                     }
                 }
-                dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(otherStrS).Tables, DataAccessHelpers.IntConstants.GetIndex(56824));
+                dataTable = new DbHelperSQL(DbName).Query(otherStrS).Tables[DataAccessHelpers.IntConstants.GetIndex(56824)];
             }
             return dataTable;
         }
@@ -177,7 +177,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsCheckReport(string billid, string DbName)
         {
             string otherStrS = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(386097), EscapeSqlLiteral(billid), DataAccessHelpers.ResourceStrings.GetString(386186));
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), otherStrS) <= DataAccessHelpers.IntConstants.GetIndex(56828))
+            if (new DbHelperSQL(DbName).ExecuteSql(otherStrS) <= DataAccessHelpers.IntConstants.GetIndex(56828))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(56832) != 0;
             }

@@ -28,7 +28,7 @@ namespace DBUtility.WEBEditionName
             {
                 _where = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlLiteral(ParId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
-            if (DataAccessHelpers.StringEquality.AreEqual(ParId, ""))
+            if (string.Equals(ParId, ""))
             {
                 _where = DataAccessHelpers.ResourceStrings.GetString(38691);
             }
@@ -38,9 +38,9 @@ namespace DBUtility.WEBEditionName
             _gmmc = DataAccessHelpers.ResourceStrings.GetString(38768);
             _pplxs = DataAccessHelpers.ResourceStrings.GetString(38787);
 
-            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
+            if (string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
             {
-                string[] _parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(41604));
+                string[] _parts = new string[DataAccessHelpers.IntConstants.GetIndex(41604)];
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41608)] = DataAccessHelpers.ResourceStrings.GetString(38815);
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41612)] = _jydj;
                 _parts[DataAccessHelpers.IntConstants.GetIndex(41616)] = DataAccessHelpers.ResourceStrings.GetString(38866);
@@ -64,11 +64,11 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string _userSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(39197), EscapeSqlLiteral(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string _dbType = System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(_userSql, DataAccessHelpers.IntConstants.GetIndex(41684)));
+                string _dbType = System.Convert.ToString(new DbHelperSQL(DBName).GetSingle(_userSql, DataAccessHelpers.IntConstants.GetIndex(41684)));
 
-                if (DataAccessHelpers.StringEquality.AreEqual(_dbType, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                if (string.Equals(_dbType, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
-                    string[] _parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(41688));
+                    string[] _parts = new string[DataAccessHelpers.IntConstants.GetIndex(41688)];
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41692)] = DataAccessHelpers.ResourceStrings.GetString(39341);
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41696)] = _hspm;
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41700)] = DataAccessHelpers.ResourceStrings.GetString(38923);
@@ -85,9 +85,9 @@ namespace DBUtility.WEBEditionName
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41744)] = _pplxs;
                     _strsql = string.Format(string.Concat(_parts), new object[DataAccessHelpers.IntConstants.GetIndex(41748)]);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(_dbType, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(_dbType, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
-                    string[] _parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(41752));
+                    string[] _parts = new string[DataAccessHelpers.IntConstants.GetIndex(41752)];
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41756)] = DataAccessHelpers.ResourceStrings.GetString(39502);
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41760)] = _hspm;
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41764)] = DataAccessHelpers.ResourceStrings.GetString(38923);
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] _parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(41816));
+                    string[] _parts = new string[DataAccessHelpers.IntConstants.GetIndex(41816)];
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41820)] = DataAccessHelpers.ResourceStrings.GetString(39502);
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41824)] = _hspm;
                     _parts[DataAccessHelpers.IntConstants.GetIndex(41828)] = DataAccessHelpers.ResourceStrings.GetString(38923);
@@ -129,7 +129,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(_strsql).Tables, DataAccessHelpers.IntConstants.GetIndex(41896));
+            return new DbHelperSQL(DBName).Query(_strsql).Tables[DataAccessHelpers.IntConstants.GetIndex(41896)];
         }
 
         /// <summary>
@@ -140,10 +140,10 @@ namespace DBUtility.WEBEditionName
         /// <returns></returns>
         public override DataTable GetCommoditiesByGroup(string PtypeCode, string DBName)
         {
-            StringBuilder _StringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder _StringBuilder = new StringBuilder();
             _StringBuilder = DataAccessHelpers.StringBuilderAppender.Append(_StringBuilder, SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(39818), EscapeSqlLiteral(PtypeCode)));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SingletonHolder116.ToText(_StringBuilder)).Tables, DataAccessHelpers.IntConstants.GetIndex(41900));
+            return new DbHelperSQL(DBName).Query(SingletonHolder116.ToText(_StringBuilder)).Tables[DataAccessHelpers.IntConstants.GetIndex(41900)];
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace DBUtility.WEBEditionName
             parameters[DataAccessHelpers.IntConstants.GetIndex(41920)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
             parameters[DataAccessHelpers.IntConstants.GetIndex(41924)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
 
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(41928);
             }

@@ -27,7 +27,7 @@ namespace DBUtility.WEBEditionName
 
             #endregion [ 参数列表结束 ]
 
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return 1;
             }
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string ssql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(51469), safeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string flg = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(ssql, 0));
+                string flg = Convert.ToString(new DbHelperSQL(DBName).GetSingle(ssql, 0));
                 if (string.Equals(flg, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     strWhere = string.Concat(new string[] {
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strWhere).Tables, 0);
+            return new DbHelperSQL(DBName).Query(strWhere).Tables[0];
         }
 
         public override int UpdateWLTStaffMemberRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
@@ -136,7 +136,7 @@ namespace DBUtility.WEBEditionName
 
             #endregion [ 参数列表结束 ]
 
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return 1;
             }

@@ -25,7 +25,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = "";
             }
             string StrSql = string.Format(@"SELECT  COUNT(1) AS Cnt FROM   dbo.CMPY_CRM_CompanyRegister  AS A WITH ( NOLOCK ) {0}                                InNER JOIN dbo.CMPY_CRM_CompanyRegister AS B WITH ( NOLOCK ) ON A.CompanyId = B.CompanyId WHERE  A.Deleted = 0                                 AND A.Status IN ( 0, 1 )", VirualName);
-            return int.Parse(DbHelperSQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), StrSql).Tables[0].Rows[0][0].ToString());
+            return int.Parse(DbHelperSQL.Query(new DbHelperSQL(DbName), StrSql).Tables[0].Rows[0][0].ToString());
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace DBUtility.WEBEditionName
                 new SqlParameter("@endcause","开启涂改狂是复苏")
              };
             string StrSql = DbHelperSQL.ReturnProc("Proc_CRM_SystemCancelCompanyRegisterApplication", param);
-            if (Convert.ToInt32(DbHelperSQL.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), StrSql)) > 0)
+            if (Convert.ToInt32(DbHelperSQL.ExecuteScalar(new DbHelperSQL(DbName), StrSql)) > 0)
             {
                 return true;
             }
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = "";
             }
             string StrSql = string.Format(@"SELECT  COUNT(1) AS Cnt FROM    dbo.CMPY_CRM_CompanyRegister AS A WITH(NOLOCK) {0} WHERE   A.GUID ='1A78584A-40AD-4CDE-A359-481C74DDB39E' ", VirualName);
-            if (Convert.ToInt32(DbHelperSQL.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), StrSql)) > 0)
+            if (Convert.ToInt32(DbHelperSQL.ExecuteScalar(new DbHelperSQL(DbName), StrSql)) > 0)
             {
                 return true;
             }
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
                 new SqlParameter("@virualname",VirualName),
              };
             string StrSql = DbHelperSQL.ReturnProc("proc_CRMOperationCompanyRegisterApplication", param);
-            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), StrSql) > 0)
+            if (DbHelperSQL.ExecuteSql(new DbHelperSQL(DbName), StrSql) > 0)
             {
                 return true;
             }
@@ -120,7 +120,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder pp = new StringBuilder();
             bool bl = true;
             string StrSql1 = string.Format(@"SELECT  A.EndTime FROM dbo.CMPY_CRM_CompanyRegister AS A WITH(NOLOCK) {0} WHERE   A.UniqueID = '{1}'", str, EscapeSql(uniqueid));
-            DataTable code = DbHelperSQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), StrSql1).Tables[0];
+            DataTable code = DbHelperSQL.Query(new DbHelperSQL(DbName), StrSql1).Tables[0];
 
             if (code.Rows.Count <= 0)
             {
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
                     pp.AppendFormat("PayFor='{0}',", EscapeSql(PayFor));
                     pp.AppendFormat("RemindCount='{0}'", EscapeSql(banben));
                     pp.AppendFormat(" WHERE CompanyID=(SELECT CompanyID FROM dbo.vw_BD_CompanyRef WHERE RefCode = '{0}') AND Deleted = 0 AND Status IN(0, 1) ", EscapeSql(virualname));
-                    bl = DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), pp.ToString()) > 0 ? false : true;
+                    bl = DbHelperSQL.ExecuteSql(new DbHelperSQL(DbName), pp.ToString()) > 0 ? false : true;
 
                 }
             }
@@ -186,7 +186,7 @@ WHERE A.Deleted=0 AND A.CustomerModel = 1 {0}
 ) AS A)AS B WHERE B.MyRow>({2}-1)*{1} AND B.MyRow<={2}*{1}", sqlparid, pagesize, page);
 
 
-            return DbHelperSQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), StrSql).Tables[0];
+            return DbHelperSQL.Query(new DbHelperSQL(DBName), StrSql).Tables[0];
 
         }
 
@@ -216,7 +216,7 @@ LEFT JOIN  dbo.[vw_BD_CustomerClass] AS B  ON A.CATID=B.ClassID
 WHERE A.Deleted=0 AND A.CustomerModel = 1 {0}  ORDER BY CustomerID 
 ", sqlparid);
 
-            return DbHelperSQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), StrSql).Tables[0];
+            return DbHelperSQL.Query(new DbHelperSQL(DBName), StrSql).Tables[0];
 
         }
 
@@ -243,7 +243,7 @@ OR  A.Shi Like '%{0}%') ", EscapeSql(name));
 WITH(NOLOCK) ON A.CATID=B.ClassID
 WHERE A.Deleted=0 AND A.CustomerModel = 1 {0}", sqlparid);
 
-            return Convert.ToInt32(DbHelperSQL.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), StrSql));
+            return Convert.ToInt32(DbHelperSQL.ExecuteScalar(new DbHelperSQL(DBName), StrSql));
 
         }
 
@@ -261,7 +261,7 @@ LEFT JOIN  dbo.CMPY_CRM_CustomerClass AS B WITH(NOLOCK)ON A.CATID=B.ClassID
 WHERE A.Deleted=1 AND A.CustomerModel = 1 And A.ParentID='{0}' 
 )AS C WHERE C.MyRow>({2}-1)*{1} AND C.MyRow<={2}*{1}", EscapeSql(parid), pagesize, page);
 
-            return DbHelperSQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), StrSql).Tables[0];
+            return DbHelperSQL.Query(new DbHelperSQL(DBName), StrSql).Tables[0];
 
         }
 
@@ -272,7 +272,7 @@ WHERE A.Deleted=1 AND A.CustomerModel = 1 And A.ParentID='{0}'
  	WHERE A.Deleted=1 AND A.CustomerModel = 1 And A.ParentID = '{0}'
  				 ", EscapeSql(parid));
 
-            return Convert.ToInt32(DbHelperSQL.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), StrSql));
+            return Convert.ToInt32(DbHelperSQL.ExecuteScalar(new DbHelperSQL(DBName), StrSql));
 
         }
 
@@ -280,13 +280,13 @@ WHERE A.Deleted=1 AND A.CustomerModel = 1 And A.ParentID='{0}'
         {
 
             string Sql = @"SELECT ClassID,ClassName FROM dbo.CMPY_CRM_CustomerClass WHERE Deleted=0";
-            return DbHelperSQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Sql).Tables[0];
+            return DbHelperSQL.Query(new DbHelperSQL(DBName), Sql).Tables[0];
         }
 
         public override bool DelTrade(int Nub, string DBName)
         {
             string Sql = String.Format("Delete  From dbo.CMPY_CRM_CustomerClass Where ClassID='{0}' ", Nub);
-            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Sql) > 0)
+            if (DbHelperSQL.ExecuteSql(new DbHelperSQL(DBName), Sql) > 0)
             {
                 return true;
             }

@@ -15,7 +15,7 @@ namespace DBUtility.WEBEditionName
 			string endDate = endDate1;
 			DateTime now = DateTime.Now;
 			string query = string.Format(queryFormat, SqlText(startDate), SqlText(endDate), now.ToString(StringTable.GetString(94773)));
-			DataTable pos = ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), query).Tables[IntConstants.GetIndex(93660)];
+			DataTable pos = new DbHelperSQL(DBName).Query(query).Tables[IntConstants.GetIndex(93660)];
 			string sqlText = string.Empty;
 			string firstValue = string.Empty;
 			string secondValue = string.Empty;
@@ -65,12 +65,12 @@ namespace DBUtility.WEBEditionName
 					sqlArray[IntConstants.GetIndex(93788)] = DateTime.Now.ToShortDateString();
 					sqlArray[IntConstants.GetIndex(93792)] = StringTable.GetString(29924);
 					sqlText = string.Concat(sqlArray);
-					int affected = NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), sqlText);
+					int affected = new DbHelperSQL(DBName).ExecuteSql(sqlText);
 					string productValue = pos.Rows[i][StringTable.GetString(236669)].ToString();
 					string productTypeValue = pos.Rows[i][StringTable.GetString(236684)].ToString();
 					string extraValue = pos.Rows[i][StringTable.GetString(96891)].ToString();
 					string detailSql = string.Concat(StringTable.GetString(1013231), promotionCode, StringTable.GetString(75));
-					DataTable posIn = ConnectionFactory.Build(DatabaseNameResolver.Resolve(DBName), detailSql).Tables[IntConstants.GetIndex(93796)];
+					DataTable posIn = new DbHelperSQL(DBName).Query(detailSql).Tables[IntConstants.GetIndex(93796)];
 					if (affected > IntConstants.GetIndex(93800))
 					{
 						int count = posIn.Rows.Count;
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
 						{
 							sqlText = string.Concat(StringTable.GetString(279083), promotionCode, StringTable.GetString(22679));
 							sqlText = string.Concat(sqlText, StringTable.GetString(279190), promotionCode, StringTable.GetString(22679));
-							NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), sqlText);
+							new DbHelperSQL(DBName).ExecuteSql(sqlText);
 						}
 						else
 						{
@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
 							sqlArray2[IntConstants.GetIndex(93820)] = promotionCode;
 							sqlArray2[IntConstants.GetIndex(93824)] = StringTable.GetString(22679);
 							sqlText = string.Concat(sqlArray2);
-							NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DBName), sqlText);
+							new DbHelperSQL(DBName).ExecuteSql(sqlText);
 							this.InsertBillPosDetails(posIn, DBName);
 							this.UpdateProduct(promotionCode, productValue, DBName);
 							this.UpdateProductType(promotionCode, productTypeValue, DBName);

@@ -119,7 +119,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql2 = builder.Remove(n, 1);
 
             StringBuilder strSql3 = builder.Append(string.Format(" WHERE Unique_number = '{0}' AND namech = '{1}'", SqlValue(model.Unique_number), name));
-            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql3.ToString()) > 0)
+            if (DbHelperSQL.ExecuteSql(new DbHelperSQL(DbName), strSql3.ToString()) > 0)
             {
                 return true;
             }
@@ -140,7 +140,7 @@ namespace DBUtility.WEBEditionName
             }
             string sqlstr = string.Format("SELECT COUNT(*) FROM {0}" + " WITH(NOLOCK)", VirualName);
 
-            return Convert.ToInt32(DbHelperSQL.ExecuteDataset(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr).Tables[0].Rows[0][0]);
+            return Convert.ToInt32(DbHelperSQL.ExecuteDataset(new DbHelperSQL(DbName), sqlstr).Tables[0].Rows[0][0]);
         }
         public override bool DelDealersImieInfo(string pcid, string uniqueid, string VirualName, string DbName)
         {
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
             str[3] = SqlValue(uniqueid);
             str[4] = "' AND namech = '二级经销商'";
             string sqlstr = string.Concat(str);
-            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr) > 0)
+            if (DbHelperSQL.ExecuteSql(new DbHelperSQL(DbName), sqlstr) > 0)
             {
                 return true;
             }
@@ -180,7 +180,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = "Partner_info";
             }
             string sqlstr = string.Format("TRUNCATE TABLE {0}", VirualName);
-            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr) != 0)
+            if (DbHelperSQL.ExecuteSql(new DbHelperSQL(DbName), sqlstr) != 0)
             {
                 return true;
             }
@@ -218,7 +218,7 @@ namespace DBUtility.WEBEditionName
                 virualname = "Partner_info";
             }
             string sqlstr = string.Format("SELECT * FROM {0}" + " WHERE isDel = 0" + "{1}", virualname, str5);
-            return DbHelperSQL.ExecuteDataset(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr).Tables[0];
+            return DbHelperSQL.ExecuteDataset(new DbHelperSQL(DbName), sqlstr).Tables[0];
 
 
         }
@@ -242,7 +242,7 @@ namespace DBUtility.WEBEditionName
             str[5] = SqlValue(Guid) + "' AND namech = '二级经销商'";
             string sqlstr = string.Concat(str);
 
-            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr) > 0)
+            if (DbHelperSQL.ExecuteSql(new DbHelperSQL(DbName), sqlstr) > 0)
             {
                 return true;
             }
@@ -264,7 +264,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = "Partner_info";
             }
             string sqlstr = string.Format("UPDATE {0}" + " SET isDel = '0'" + " WHERE Unique_number = '{1}'" + " AND Union_Number = '{2}'", VirualName, SqlValue(imie), "0");
-            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr) > 0)
+            if (DbHelperSQL.ExecuteSql(new DbHelperSQL(DbName), sqlstr) > 0)
             {
                 return true;
             }
@@ -293,7 +293,7 @@ namespace DBUtility.WEBEditionName
             str[5] = SqlValue(Guid) + "' AND namech = '二级经销商'";
             string sqlstr = string.Concat(str);
 
-            if (DbHelperSQL.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr) > 0)
+            if (DbHelperSQL.ExecuteSql(new DbHelperSQL(DbName), sqlstr) > 0)
             {
                 return true;
             }
@@ -305,17 +305,17 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetDataByCus(string contion, string DbName)
         {
             string sqlstr = string.Concat("SELECT * FROM Cust_File_All WHERE 1=1  ", contion);
-            return DbHelperSQL.ExecuteDataset(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr).Tables[0];
+            return DbHelperSQL.ExecuteDataset(new DbHelperSQL(DbName), sqlstr).Tables[0];
         }
         public override DataTable GetDataByEmp(string contion, string DbName)
         {
             string sqlstr = string.Concat("SELECT * FROM Emp_File_All WHERE 1=1 ", contion);
-            return DbHelperSQL.ExecuteDataset(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr).Tables[0];
+            return DbHelperSQL.ExecuteDataset(new DbHelperSQL(DbName), sqlstr).Tables[0];
         }
         public override DataTable GetDataByImgType(string contion, string DbName)
         {
             string sqlstr = string.Concat("SELECT * FROM Img_TypeCount WHERE 1=1 ", contion);
-            return DbHelperSQL.ExecuteDataset(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlstr).Tables[0];
+            return DbHelperSQL.ExecuteDataset(new DbHelperSQL(DbName), sqlstr).Tables[0];
         }
     }
 }

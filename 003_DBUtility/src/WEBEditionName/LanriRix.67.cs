@@ -19,18 +19,18 @@ namespace DBUtility.WEBEditionName
             sqlYesOrNo.Append(StringTable.GetString(354701));
 
             //先查询是否有相关的配置
-            if (Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).GetSingle(sqlYesOrNo.ToString(), IntConstants.GetIndex(98956))) != StringTable.GetString(12982))
+            if (Convert.ToString(new DbHelperSQL(DbName).GetSingle(sqlYesOrNo.ToString(), IntConstants.GetIndex(98956))) != StringTable.GetString(12982))
             {
                 strSql = new StringBuilder();
                 strSql.Append(StringTable.GetString(354837));
                 strSql.Append(StringTable.GetString(354914));
                 strSql.Append(StringTable.GetString(354991));
                 strSql.Append(StringTable.GetString(355056));
-                int retcount = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(strSql.ToString());
+                int retcount = new DbHelperSQL(DbName).ExecuteNonQuery(strSql.ToString());
             }
             string inputText = StringTable.GetString(355109);
 
-            DataTable dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
+            DataTable dtUsePriceTrack = new DbHelperSQL(DbName).Query(inputText).Tables[0];
 
             string useCurrPrice = string.Empty;
             string useOtherPrice = string.Empty;
@@ -41,22 +41,22 @@ namespace DBUtility.WEBEditionName
                 separator[0] = (char)IntConstants.GetIndex(98980);
                 string[] strArray = strLast.Split(separator);
                 string needCode = strArray[IntConstants.GetIndex(98984)];
-                if (!DataAccessHelpers.TextChecks.IsEmpty(stardate))
+                if (!string.IsNullOrEmpty(stardate))
                 {
                     useCurrPrice += StringTable.GetString(1056584) + QuoteSqlValue(stardate) + StringTable.GetString(75);
                     useOtherPrice += StringTable.GetString(1056584) + QuoteSqlValue(stardate) + StringTable.GetString(75);
                 }
-                if (!DataAccessHelpers.TextChecks.IsEmpty(enddate))
+                if (!string.IsNullOrEmpty(enddate))
                 {
                     useCurrPrice += StringTable.GetString(1056665) + QuoteSqlValue(enddate) + StringTable.GetString(75);
                     useOtherPrice += StringTable.GetString(1056665) + QuoteSqlValue(enddate) + StringTable.GetString(75);
 
                 }
-                if (!DataAccessHelpers.TextChecks.IsEmpty(userid))
+                if (!string.IsNullOrEmpty(userid))
                 {
                     useOtherPrice += StringTable.GetString(1056746) + QuoteSqlValue(userid) + StringTable.GetString(75);
                 }
-                if (!DataAccessHelpers.TextChecks.IsEmpty(btypeId))
+                if (!string.IsNullOrEmpty(btypeId))
                 {
                     useCurrPrice += StringTable.GetString(1056785) + QuoteSqlValue(btypeId) + StringTable.GetString(75);
                     useOtherPrice += StringTable.GetString(1056785) + QuoteSqlValue(btypeId) + StringTable.GetString(75);
@@ -70,13 +70,13 @@ namespace DBUtility.WEBEditionName
                     args[3] = useOtherPrice;
                     inputText = string.Format(StringTable.GetString(1056824), args);
                     string countText = string.Format(StringTable.GetString(1066518), useCurrPrice, useOtherPrice);
-                    DataTable dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(countText).Tables[0];
+                    DataTable dt = new DbHelperSQL(DbName).Query(countText).Tables[0];
                     count = dt.Rows.Count;
                 }
                 else
                 {
                     inputText = StringTable.GetString(363754);
-                    dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
+                    dtUsePriceTrack = new DbHelperSQL(DbName).Query(inputText).Tables[0];
                     string content = string.Empty;
                     if (dtUsePriceTrack.Rows.Count > 0)
                     {
@@ -92,12 +92,12 @@ namespace DBUtility.WEBEditionName
                         args[4] = useOtherPrice;
                         inputText = string.Format(StringTable.GetString(1070058), args);
                         string countText = string.Format(StringTable.GetString(1079714), content, useCurrPrice, useOtherPrice);
-                        DataTable dtTemp = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(countText).Tables[0];
+                        DataTable dtTemp = new DbHelperSQL(DbName).Query(countText).Tables[0];
 
                         count = dtTemp.Rows.Count;
                     }
                 }
-                dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
+                dtUsePriceTrack = new DbHelperSQL(DbName).Query(inputText).Tables[0];
             }
             return dtUsePriceTrack;
         }
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
         public override System.Data.DataTable GetSaleReportPriceDetail(string billid, string DbName)
         {
             string inputText = StringTable.GetString(355109);
-            DataTable dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
+            DataTable dtUsePriceTrack = new DbHelperSQL(DbName).Query(inputText).Tables[0];
 
             if (dtUsePriceTrack.Rows.Count > 0)
             {
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
                 {
                     inputText = StringTable.GetString(363754);
 
-                    dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
+                    dtUsePriceTrack = new DbHelperSQL(DbName).Query(inputText).Tables[0];
 
                     string content = string.Empty;
                     if (dtUsePriceTrack.Rows.Count > 0)
@@ -138,7 +138,7 @@ namespace DBUtility.WEBEditionName
                         inputText = string.Format(StringTable.GetString(1087454), content, QuoteSqlValue(billid));
                     }
                 }
-                dtUsePriceTrack = DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(inputText).Tables[0];
+                dtUsePriceTrack = new DbHelperSQL(DbName).Query(inputText).Tables[0];
             }
             return dtUsePriceTrack;
         }
@@ -146,7 +146,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsCheckReport(string billid, string DbName)
         {
             string sql = "SELECT * FROM Cus_CheckListPrice WHERE BillId= '" + QuoteSqlValue(billid) + "' AND Verification = 3";
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sql) > 0)
+            if (new DbHelperSQL(DbName).ExecuteSql(sql) > 0)
             {
                 return true;
             }

@@ -30,25 +30,25 @@ namespace DBUtility.WEBEditionName
             // Conditions here and at 30 are the same, so both blocks run together. The base filter
             // is assigned first and the suffix is appended to it, and swapping the two would lose
             // the base.
-            if (DataAccessHelpers.StringEquality.AreEqual(typeId, "") || DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            if (string.Equals(typeId, "") || string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
             {
                 strBankRights = DataAccessHelpers.ResourceStrings.GetString(660516);
             }
-            if (DataAccessHelpers.StringEquality.AreEqual(typeId, "") || DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            if (string.Equals(typeId, "") || string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(28256)))
             {
                 strBankRights = Support2.StringConcatenator3.Concat(strBankRights, DataAccessHelpers.ResourceStrings.GetString(660555));
             }
             else if (typeId.Length <= DataAccessHelpers.IntConstants.GetIndex(59428))
             {
-                if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(38804)))
+                if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(38804)))
                 {
                     strBankRights = DataAccessHelpers.ResourceStrings.GetString(660723);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(660909)))
+                else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(660909)))
                 {
                     strBankRights = DataAccessHelpers.ResourceStrings.GetString(660920);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(typeId, DataAccessHelpers.ResourceStrings.GetString(661033)))
+                else if (string.Equals(typeId, DataAccessHelpers.ResourceStrings.GetString(661033)))
                 {
                     strBankRights = DataAccessHelpers.ResourceStrings.GetString(661044);
                 }
@@ -68,11 +68,11 @@ namespace DBUtility.WEBEditionName
             strdanjuname = DataAccessHelpers.ResourceStrings.GetString(38787);
             // This UserId value gets its own query shape and skips the role lookup, but it is
             // still added to the filter.
-            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            if (string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(28256)))
             {
                 // Fragments are joined in slot order. The array size must cover the highest slot,
                 // and the order of fragments fixes the SQL text.
-                string[] sdata = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(59432));
+                string[] sdata = new string[DataAccessHelpers.IntConstants.GetIndex(59432)];
                 sdata[DataAccessHelpers.IntConstants.GetIndex(59436)] = DataAccessHelpers.ResourceStrings.GetString(401484);
                 sdata[DataAccessHelpers.IntConstants.GetIndex(59440)] = strdanjuid;
                 sdata[DataAccessHelpers.IntConstants.GetIndex(59444)] = DataAccessHelpers.ResourceStrings.GetString(401519);
@@ -95,12 +95,12 @@ namespace DBUtility.WEBEditionName
                 // The role found for this user picks the query shape. Any result that matches
                 // neither of the two compared values falls through to the last branch, which
                 // filters by UserId.
-                string strtemp = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(tempStr, DataAccessHelpers.IntConstants.GetIndex(59492)));
-                if (DataAccessHelpers.StringEquality.AreEqual(strtemp, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                string strtemp = Convert.ToString(new DbHelperSQL(DBName).GetSingle(tempStr, DataAccessHelpers.IntConstants.GetIndex(59492)));
+                if (string.Equals(strtemp, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     // This role's query and the next one carry no UserId fragment, so their rows
                     // are filtered only by strBankRights and the shared column fragments.
-                    string[] sdata = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(59496));
+                    string[] sdata = new string[DataAccessHelpers.IntConstants.GetIndex(59496)];
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59500)] = DataAccessHelpers.ResourceStrings.GetString(51238);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59504)] = strdanjuid;
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59508)] = DataAccessHelpers.ResourceStrings.GetString(401519);
@@ -113,9 +113,9 @@ namespace DBUtility.WEBEditionName
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59536)] = strBankRights;
                     strSql = string.Concat(sdata);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(strtemp, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(strtemp, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
-                    string[] sdata = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(59540));
+                    string[] sdata = new string[DataAccessHelpers.IntConstants.GetIndex(59540)];
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59544)] = DataAccessHelpers.ResourceStrings.GetString(51238);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59548)] = strdanjuid;
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59552)] = DataAccessHelpers.ResourceStrings.GetString(401519);
@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] sdata = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(59584));
+                    string[] sdata = new string[DataAccessHelpers.IntConstants.GetIndex(59584)];
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59588)] = DataAccessHelpers.ResourceStrings.GetString(51238);
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59592)] = strdanjuid;
                     sdata[DataAccessHelpers.IntConstants.GetIndex(59596)] = DataAccessHelpers.ResourceStrings.GetString(401519);
@@ -150,7 +150,7 @@ namespace DBUtility.WEBEditionName
             }
             // The same DBName is resolved here as for the role lookup, so the rights query and the
             // lookup read from one database.
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(59644));
+            return new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(59644)];
         }
         /// <summary>
         /// Stores a user's rights for one account type under EditionName. PZT, UserId and AtypeId
@@ -169,7 +169,7 @@ namespace DBUtility.WEBEditionName
             sqlParameters[DataAccessHelpers.IntConstants.GetIndex(59668)] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
             // Only the boolean from Execute decides which of the two constants is returned. No row
             // count is passed back to the caller.
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), sqlParameters) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), sqlParameters) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(59672);
             }

@@ -60,8 +60,8 @@ namespace DBUtility.WEBEditionName
     @"(a.typeid = c.btypeID)  and ptypeid={1})"+
     @"AND a.typeid in ({0})", dss, ptypeid);
             // This batch runs before the one built in inserts, and its result is not used.
-            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlins);
-            int result12 = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), inserts);
+            new DbHelperSQL(DBName).ExecuteSql(sqlins);
+            int result12 = new DbHelperSQL(DBName).ExecuteSql(inserts);
             // Only the second batch decides the return value; true means the executor reported a
             // count above zero.
             return (int)result12 > 0;
@@ -77,7 +77,7 @@ namespace DBUtility.WEBEditionName
             string strCond = "isquicksettle = 1 and ptypeid <> 100";
             StringBuilder strb = new StringBuilder();
             StringBuilder strSql = strb.AppendFormat("select ptypeid,ptypename,typeids,unit,weighing from da_xp_ptypeset where {0}", strCond);
-            DataTable rs = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strb.ToString()).Tables, 0);
+            DataTable rs = new DbHelperSQL(DBName).Query(strb.ToString()).Tables[0];
             return rs;
         }
         /// <summary>
@@ -97,7 +97,7 @@ namespace DBUtility.WEBEditionName
             parm[3] = TypeIdLiteral(typeid);
             parm[4] = "";
             string strSql = string.Concat(parm);
-            int result = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql);
+            int result = new DbHelperSQL(DBName).ExecuteSql(strSql);
             return (int)result > 0;
         }
         /// <summary>
@@ -113,7 +113,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = strb.AppendFormat("select ptypeid,ptypename,typeids,unit,weighing  from da_xp_ptypeset where {0} ", strCond);
             // The SELECT goes through the scalar executor, so the caller gets that executor's
             // result, not a row set.
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strb.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(strb.ToString());
         }
         
         /// <summary>
@@ -160,7 +160,7 @@ namespace DBUtility.WEBEditionName
             // These deletes run after the copy in the same batch, so the rights reach Admin_ID
             // '100' before they are taken from this login.
             strb.Append(string.Concat(deleteValues));
-            int Result = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strb.ToString());
+            int Result = new DbHelperSQL(DBName).ExecuteSql(strb.ToString());
             return Result;
         }
         /// <summary>
@@ -178,7 +178,7 @@ namespace DBUtility.WEBEditionName
             strb = strb.Append(string.Concat(values));
             // The UPDATE runs through a table query and returns its row count, which is normally
             // zero because an UPDATE returns no rows.
-            int Result = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strb.ToString()).Tables, 0).Rows.Count;
+            int Result = new DbHelperSQL(DBName).Query(strb.ToString()).Tables[0].Rows.Count;
             return Result;
         }
 
@@ -225,7 +225,7 @@ namespace DBUtility.WEBEditionName
                     }
                 }
             }
-            int Result = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strb.ToString());
+            int Result = new DbHelperSQL(DBName).ExecuteSql(strb.ToString());
             return Result;
         }
 

@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 string SqlHZ = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(95294), EscapeSql(typeid), DataAccessHelpers.ResourceStrings.GetString(3626));
-                DataTable MinfoHZ = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SqlHZ)), 0);
+                DataTable MinfoHZ = new DbHelperSQL(DBName).Query(SqlHZ).Tables[0];
                 int MirowsHZ = Convert.ToInt32(MinfoHZ.Rows.Count);
                 if (MirowsHZ > 0)
                 {
@@ -52,7 +52,7 @@ namespace DBUtility.WEBEditionName
                         cols1[4] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString());
                         cols1[5] = DataAccessHelpers.ResourceStrings.GetString(3626);
                         GJ = string.Concat(cols1);
-                        Flag = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), GJ) > 0;
+                        Flag = new DbHelperSQL(DBName).ExecuteSql(GJ) > 0;
 
                         string[] cols2 = new string[7];
                         cols2[0] = DataAccessHelpers.ResourceStrings.GetString(96465);
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                         cols2[5] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96339)].ToString());
                         cols2[6] = DataAccessHelpers.ResourceStrings.GetString(3626);
                         string SqlUp = string.Concat(cols2);
-                        DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SqlUp);
+                        new DbHelperSQL(DBName).ExecuteSql(SqlUp);
 
                         string[] cols3 = new string[5];
                         cols3[0] = DataAccessHelpers.ResourceStrings.GetString(96609);
@@ -72,7 +72,7 @@ namespace DBUtility.WEBEditionName
                         cols3[3] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96755)].ToString());
                         cols3[4] = DataAccessHelpers.ResourceStrings.GetString(3626);
                         string SqlCheck = string.Concat(cols3);
-                        DataTable MinfoCheck = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SqlCheck)), 0);
+                        DataTable MinfoCheck = new DbHelperSQL(DBName).Query(SqlCheck).Tables[0];
                         string SqlIn = "";
                         if (MinfoCheck.Rows.Count > 0)
                         {
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
                             cols4[7] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96755)].ToString());
                             cols4[8] = DataAccessHelpers.ResourceStrings.GetString(3626);
                             SqlIn = string.Concat(cols4);
-                            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SqlIn);
+                            new DbHelperSQL(DBName).ExecuteSql(SqlIn);
                         }
                         else if (row[DataAccessHelpers.ResourceStrings.GetString(96855)].ToString() == "")
                         {
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
                             cols5[5] = EscapeSql(row[DataAccessHelpers.ResourceStrings.GetString(96755)].ToString());
                             cols5[6] = DataAccessHelpers.ResourceStrings.GetString(97044);
                             SqlIn = string.Concat(cols5);
-                            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SqlIn);
+                            new DbHelperSQL(DBName).ExecuteSql(SqlIn);
                         }
                     }
                 }
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetLoginUserList(string DbName)
         {
             string Sql = DataAccessHelpers.ResourceStrings.GetString(570490);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), Sql)), 0);
+            return new DbHelperSQL(DbName).Query(Sql).Tables[0];
         }
     }
 }

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
 
         public override DataTable GetVisitDetailList(int page, int pagesize, ref int count, string state, string billid, string billdate, string enddate, string DBName)
         {
-            if (DataAccessHelpers.StringEquality.AreEqual(state, DataAccessHelpers.ResourceStrings.GetString(39499)))
+            if (string.Equals(state, DataAccessHelpers.ResourceStrings.GetString(39499)))
             {
                 return QueryVisitDetail(page, pagesize, ref count, billid, billdate, enddate, DBName, 709291, 129102, 129780, 713055, 62684);
             }
@@ -18,69 +18,57 @@ namespace DBUtility.WEBEditionName
 
         private DataTable QueryVisitDetail(int page, int pagesize, ref int count, string billid, string billdate, string enddate, string DBName, int selectId, int secondColumnId, int fillId, int orderId, int indexBase)
         {
-            StringBuilder strselect = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder strselect = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(strselect, DataAccessHelpers.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(selectId), EscapeSqlLiteral(billid), EscapeSqlLiteral(billdate), EscapeSqlLiteral(enddate)));
 
-            StringBuilder strtable = DataAccessHelpers.StringBuilderFactory.Create();
-            StringBuilder strcheck = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder strtable = new StringBuilder();
+            StringBuilder strcheck = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(strcheck, DataAccessHelpers.ResourceStrings.GetString(128867));
-            if (DataAccessHelpers.StringEquality.AreEqual(
-                    DataAccessHelpers.Holder0032.FindColumn(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.SingletonHolder116.ToText(strcheck), DataAccessHelpers.IntConstants.GetIndex(indexBase)),
-                    DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(Convert.ToString(new DbHelperSQL(DBName).GetSingle(DataAccessHelpers.SingletonHolder116.ToText(strcheck), DataAccessHelpers.IntConstants.GetIndex(indexBase))), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
-                strtable = DataAccessHelpers.StringBuilderFactory.Create();
+                strtable = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(strtable, DataAccessHelpers.ResourceStrings.GetString(128986));
-                DataAccessHelpers.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.SingletonHolder116.ToText(strtable));
+                new DbHelperSQL(DBName).ExecuteNonQuery(DataAccessHelpers.SingletonHolder116.ToText(strtable));
             }
 
-            strtable = DataAccessHelpers.StringBuilderFactory.Create();
+            strtable = new StringBuilder();
             int[] tableParts = { 129041, secondColumnId, 129175, 129224, 129281, 129340, 129397, 129454, 129511, 129560, 129615, 129674, 129731 };
             foreach (int partId in tableParts)
             {
                 DataAccessHelpers.StringBuilderAppender.Append(strtable, DataAccessHelpers.ResourceStrings.GetString(partId));
             }
-            DataAccessHelpers.SingletonHolder044.ExecuteNonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.SingletonHolder116.ToText(strtable));
+            new DbHelperSQL(DBName).ExecuteNonQuery(DataAccessHelpers.SingletonHolder116.ToText(strtable));
 
-            StringBuilder strfill = DataAccessHelpers.StringBuilderFactory.Create();
-            DataAccessHelpers.StringBuilderAppender.Append(strfill, DataAccessHelpers.ScopedHolder118.FormatSql(
-                DataAccessHelpers.ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(fillId), strselect),
-                DataAccessHelpers.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(indexBase + 4))));
-            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.SingletonHolder116.ToText(strfill));
+            StringBuilder strfill = new StringBuilder();
+            DataAccessHelpers.StringBuilderAppender.Append(strfill, string.Format(DataAccessHelpers.ScopedHolder092.Format(DataAccessHelpers.ResourceStrings.GetString(fillId), strselect), new object[DataAccessHelpers.IntConstants.GetIndex(indexBase + 4)]));
+            new DbHelperSQL(DBName).ExecuteSql(DataAccessHelpers.SingletonHolder116.ToText(strfill));
 
-            StringBuilder strpage = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder strpage = new StringBuilder();
             string strTotal = DataAccessHelpers.ResourceStrings.GetString(130072);
-            count = DataAccessHelpers.Int32Unboxer.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strTotal));
+            count = (int)new DbHelperSQL(DBName).GetSingle(strTotal);
 
-            object[] pageParts = DataAccessHelpers.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(indexBase + 8));
+            object[] pageParts = new object[DataAccessHelpers.IntConstants.GetIndex(indexBase + 8)];
             pageParts[DataAccessHelpers.IntConstants.GetIndex(indexBase + 12)] = DataAccessHelpers.ResourceStrings.GetString(696991);
             pageParts[DataAccessHelpers.IntConstants.GetIndex(indexBase + 16)] = pagesize;
             pageParts[DataAccessHelpers.IntConstants.GetIndex(indexBase + 20)] = DataAccessHelpers.ResourceStrings.GetString(712763);
             pageParts[DataAccessHelpers.IntConstants.GetIndex(indexBase + 24)] = page;
             pageParts[DataAccessHelpers.IntConstants.GetIndex(indexBase + 28)] = DataAccessHelpers.ResourceStrings.GetString(orderId);
-            DataAccessHelpers.StringBuilderAppender.Append(strpage, DataAccessHelpers.ScopedHolder118.FormatSql(
-                DataAccessHelpers.ScopedHolder093.Join(pageParts),
-                DataAccessHelpers.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(indexBase + 32))));
+            DataAccessHelpers.StringBuilderAppender.Append(strpage, string.Format(string.Concat(pageParts), new object[DataAccessHelpers.IntConstants.GetIndex(indexBase + 32)]));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.SingletonHolder116.ToText(strpage))),
-                DataAccessHelpers.IntConstants.GetIndex(indexBase + 36));
+            return new DbHelperSQL(DBName).Query(DataAccessHelpers.SingletonHolder116.ToText(strpage)).Tables[DataAccessHelpers.IntConstants.GetIndex(indexBase + 36)];
         }
 
         public override int SaveCallPlanning(string billid, string strdate, string enddate, string etypeid, string LoginId, string DBName)
         {
             string note = string.Empty;
             string selectSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(135745), EscapeSqlLiteral(etypeid), DataAccessHelpers.ResourceStrings.GetString(135848));
-            DataTable dtBC = DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql)),
-                DataAccessHelpers.IntConstants.GetIndex(62764));
-            if (DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.Holder1342.GetRows(dtBC)) > DataAccessHelpers.IntConstants.GetIndex(62768))
+            DataTable dtBC = new DbHelperSQL(DBName).Query(selectSql).Tables[DataAccessHelpers.IntConstants.GetIndex(62764)];
+            if (dtBC.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(62768))
             {
-                note = DataAccessHelpers.SingletonHolder116.ToText(DataAccessHelpers.RowFieldAccessor.IsNotNull(
-                    DataAccessHelpers.SharedSlot141.GetColumnValue(DataAccessHelpers.Holder1342.GetRows(dtBC), DataAccessHelpers.IntConstants.GetIndex(62772)),
-                    DataAccessHelpers.ResourceStrings.GetString(135883)));
+                note = dtBC.Rows[DataAccessHelpers.IntConstants.GetIndex(62772)][DataAccessHelpers.ResourceStrings.GetString(135883)].ToString();
             }
-            DateTime begintime = DataAccessHelpers.DateParser.Parse(strdate);
-            TimeSpan ts = DataAccessHelpers.SharedSlot031.Subtract(DataAccessHelpers.DateParser.Parse(enddate), begintime);
+            DateTime begintime = DateTime.Parse(strdate);
+            TimeSpan ts = DateTime.Parse(enddate) - begintime;
             int days = DataAccessHelpers.DayCounter.GetDays(ref ts) + DataAccessHelpers.IntConstants.GetIndex(62776);
 
             object[] values =
@@ -94,14 +82,14 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.ResourceStrings.GetString(136008), EscapeSqlLiteral(billid),
                 DataAccessHelpers.ResourceStrings.GetString(75)
             };
-            object[] insertParts = DataAccessHelpers.ObjectArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(62780));
+            object[] insertParts = new object[DataAccessHelpers.IntConstants.GetIndex(62780)];
             for (int k = 0; k < values.Length; k++)
             {
                 insertParts[DataAccessHelpers.IntConstants.GetIndex(62784 + 4 * k)] = values[k];
             }
-            string insertSql = DataAccessHelpers.ScopedHolder093.Join(insertParts);
+            string insertSql = string.Concat(insertParts);
 
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), insertSql);
+            return new DbHelperSQL(DBName).ExecuteSql(insertSql);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
                 sqlStr += string.Format("{1}='{0}',", IsDefaultPrice.Replace("'", "''"), this.GetVarName(x => IsDefaultPrice));
             }
             sqlStr = "update ConfigInfo set " + sqlStr.TrimEnd(',') + " where Control_id='1' ";
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > 0);
+            return (new DbHelperSQL(DBName).ExecuteSql(sqlStr) > 0);
         }
 
         public override string GetVarName(Expression<Func<string, string>> exp)
@@ -56,19 +56,19 @@ namespace DBUtility.WEBEditionName
         public override bool UpdateMainImage(string DBName, string path)
         {
             string sqlStr = "update ConfigInfo set StockTopPictures='" + (path ?? "").Replace("'", "''") + "' where Control_id='1' ";
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > 0);
+            return (new DbHelperSQL(DBName).ExecuteSql(sqlStr) > 0);
         }
 
         public override bool UpdateMainLog(string DBName, string path)
         {
             string sqlStr = "update ConfigInfo set StockTopPictures='" + (path ?? "").Replace("'", "''") + "' where Control_id='1' ";
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > 0);
+            return (new DbHelperSQL(DBName).ExecuteSql(sqlStr) > 0);
         }
 
         public override DataTable seleceMainImage(string DBName)
         {
             string str = "select * from configinfo where Control_id=1";
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str).Tables, 0);
+            return new DbHelperSQL(DBName).Query(str).Tables[0];
         }
     }
 }

@@ -9,11 +9,11 @@ namespace DBUtility.WEBEditionName
         {
             string text = "";
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(185018), SqlText(weeks), DataAccessHelpers.ResourceStrings.GetString(181232));
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(65420));
-            if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(65424))
+            DataTable dataTable = new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(65420)];
+            if (dataTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(65424))
             {
                 int num = DataAccessHelpers.IntConstants.GetIndex(65428);
-                while (num < DataAccessHelpers.IntComparer.CountOf(dataTable.Rows))
+                while (num < dataTable.Rows.Count)
                 {
                     text = Support.StringConcatenator3.Concat(text, Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(64), dataTable.Rows[num][DataAccessHelpers.ResourceStrings.GetString(185196)].ToString()));
                     num += DataAccessHelpers.IntConstants.GetIndex(65432);
@@ -27,10 +27,10 @@ namespace DBUtility.WEBEditionName
         {
             bool result = DataAccessHelpers.IntConstants.GetIndex(65440) != 0;
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(181090), SqlText(weeks), DataAccessHelpers.ResourceStrings.GetString(185203));
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(65444));
-            if (DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(65448))
+            DataTable dataTable = new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(65444)];
+            if (dataTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(65448))
             {
-                if (DataAccessHelpers.StringEquality.AreEqual(dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(65452)][DataAccessHelpers.IntConstants.GetIndex(65456)].ToString(), DataAccessHelpers.ResourceStrings.GetString(39499)))
+                if (string.Equals(dataTable.Rows[DataAccessHelpers.IntConstants.GetIndex(65452)][DataAccessHelpers.IntConstants.GetIndex(65456)].ToString(), DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
                     result = DataAccessHelpers.IntConstants.GetIndex(65460) != 0;
                 }
@@ -45,7 +45,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetUserDataTable(string DBName)
         {
             string sql = DataAccessHelpers.ResourceStrings.GetString(185236);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(65468));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(65468)];
         }
 
         public override DataTable GetPhotoQueryUrl(string bdate, string edate, string etypeid, string btypeid, string imagetype, string chk1, string DBName)
@@ -56,28 +56,28 @@ namespace DBUtility.WEBEditionName
             etypeid = SqlText(etypeid);
             btypeid = SqlText(btypeid);
             imagetype = SqlText(imagetype);
-            if (!DataAccessHelpers.TextChecks.IsEmpty(bdate))
+            if (!string.IsNullOrEmpty(bdate))
             {
                 text = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185390), bdate);
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(edate))
+            if (!string.IsNullOrEmpty(edate))
             {
                 text = Support.StringConcatenator3.Concat(text, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185469), edate));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 text = Support.StringConcatenator3.Concat(text, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185550), btypeid));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(etypeid))
+            if (!string.IsNullOrEmpty(etypeid))
             {
                 text = Support.StringConcatenator3.Concat(text, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(187894), etypeid));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(imagetype))
+            if (!string.IsNullOrEmpty(imagetype))
             {
                 text = Support.StringConcatenator3.Concat(text, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185634), imagetype));
             }
             string sql = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(187941), text);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(65472));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(65472)];
         }
 
         public override DataTable GetPhotoQueryList(string bdate, string edate, string etypeid, string btypeid, string imagetype, string chk1, int pagesize, int page, ref int count, string DBName)
@@ -88,28 +88,28 @@ namespace DBUtility.WEBEditionName
             etypeid = SqlText(etypeid);
             btypeid = SqlText(btypeid);
             imagetype = SqlText(imagetype);
-            if (!DataAccessHelpers.TextChecks.IsEmpty(bdate))
+            if (!string.IsNullOrEmpty(bdate))
             {
                 text = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185390), bdate);
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(edate))
+            if (!string.IsNullOrEmpty(edate))
             {
                 text = Support.StringConcatenator3.Concat(text, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185469), edate));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 text = Support.StringConcatenator3.Concat(text, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185550), btypeid));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(etypeid))
+            if (!string.IsNullOrEmpty(etypeid))
             {
                 text = Support.StringConcatenator3.Concat(text, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185593), etypeid));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(imagetype))
+            if (!string.IsNullOrEmpty(imagetype))
             {
                 text = Support.StringConcatenator3.Concat(text, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(185634), imagetype));
             }
             string s = string.Empty;
-            if (DataAccessHelpers.StringEquality.AreEqual(chk1, DataAccessHelpers.ResourceStrings.GetString(104094)))
+            if (string.Equals(chk1, DataAccessHelpers.ResourceStrings.GetString(104094)))
             {
                 s = DataAccessHelpers.ResourceStrings.GetString(185685);
             }
@@ -117,7 +117,7 @@ namespace DBUtility.WEBEditionName
             {
                 s = DataAccessHelpers.ResourceStrings.GetString(185716);
             }
-            string[] countParts = DataAccessHelpers.StringArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(65476));
+            string[] countParts = new string[DataAccessHelpers.IntConstants.GetIndex(65476)];
             countParts[DataAccessHelpers.IntConstants.GetIndex(65480)] = DataAccessHelpers.ResourceStrings.GetString(738164);
             countParts[DataAccessHelpers.IntConstants.GetIndex(65484)] = s;
             countParts[DataAccessHelpers.IntConstants.GetIndex(65488)] = DataAccessHelpers.ResourceStrings.GetString(186507);
@@ -126,9 +126,9 @@ namespace DBUtility.WEBEditionName
             countParts[DataAccessHelpers.IntConstants.GetIndex(65500)] = s;
             countParts[DataAccessHelpers.IntConstants.GetIndex(65504)] = DataAccessHelpers.ResourceStrings.GetString(150335);
             string sql2 = string.Concat(countParts);
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql2).Tables, DataAccessHelpers.IntConstants.GetIndex(65508));
-            count = DataAccessHelpers.IntComparer.CountOf(dataTable.Rows);
-            string[] listParts = DataAccessHelpers.StringArrayFactory.Create(DataAccessHelpers.IntConstants.GetIndex(65512));
+            DataTable dataTable = new DbHelperSQL(DBName).Query(sql2).Tables[DataAccessHelpers.IntConstants.GetIndex(65508)];
+            count = dataTable.Rows.Count;
+            string[] listParts = new string[DataAccessHelpers.IntConstants.GetIndex(65512)];
             listParts[DataAccessHelpers.IntConstants.GetIndex(65516)] = DataAccessHelpers.ResourceStrings.GetString(738462);
             listParts[DataAccessHelpers.IntConstants.GetIndex(65520)] = s;
             listParts[DataAccessHelpers.IntConstants.GetIndex(65524)] = DataAccessHelpers.ResourceStrings.GetString(186507);
@@ -136,15 +136,15 @@ namespace DBUtility.WEBEditionName
             listParts[DataAccessHelpers.IntConstants.GetIndex(65532)] = DataAccessHelpers.ResourceStrings.GetString(187843);
             listParts[DataAccessHelpers.IntConstants.GetIndex(65536)] = s;
             string sqlString = string.Concat(listParts) ?? "";
-            StringBuilder stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder stringBuilder = new StringBuilder();
             string text2 = DataAccessHelpers.ResourceStrings.GetString(739126);
-            if (DataAccessHelpers.StringEquality.AreEqual(System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(text2, DataAccessHelpers.IntConstants.GetIndex(65540))), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(System.Convert.ToString(new DbHelperSQL(DBName).GetSingle(text2, DataAccessHelpers.IntConstants.GetIndex(65540))), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
-                stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
+                stringBuilder = new StringBuilder();
                 DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(739241));
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(Support.SingletonHolder116.ToText(stringBuilder));
+                new DbHelperSQL(DBName).ExecuteNonQuery(Support.SingletonHolder116.ToText(stringBuilder));
             }
-            stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
+            stringBuilder = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(739292));
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(183101));
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(739349));
@@ -160,9 +160,9 @@ namespace DBUtility.WEBEditionName
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(739734));
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(129340));
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(739789));
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(Support.SingletonHolder116.ToText(stringBuilder));
+            new DbHelperSQL(DBName).ExecuteNonQuery(Support.SingletonHolder116.ToText(stringBuilder));
             string sql3 = Support.StringConcatenator3.Concat(DataAccessHelpers.ResourceStrings.GetString(739838), sqlString);
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql3);
+            new DbHelperSQL(DBName).Query(sql3);
             object[] values = new object[DataAccessHelpers.IntConstants.GetIndex(65548)];
             values[DataAccessHelpers.IntConstants.GetIndex(65552)] = DataAccessHelpers.ResourceStrings.GetString(183997);
             values[DataAccessHelpers.IntConstants.GetIndex(65556)] = pagesize;
@@ -170,20 +170,20 @@ namespace DBUtility.WEBEditionName
             values[DataAccessHelpers.IntConstants.GetIndex(65564)] = page;
             values[DataAccessHelpers.IntConstants.GetIndex(65568)] = DataAccessHelpers.ResourceStrings.GetString(740476);
             string procedureName = string.Concat(values);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(procedureName)).Tables, DataAccessHelpers.IntConstants.GetIndex(65572));
+            return new DbHelperSQL(DBName).Query(Support.SingletonHolder116.ToText(procedureName)).Tables[DataAccessHelpers.IntConstants.GetIndex(65572)];
         }
 
         public override DataTable ImageType(string DBName)
         {
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(188579), new object[DataAccessHelpers.IntConstants.GetIndex(65576)]);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(65580));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(65580)];
         }
 
         public override bool UpdateImgType(string isstop, string typeusercode, string DBName)
         {
             bool result;
             string sql = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(188827), isstop, typeusercode);
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) <= DataAccessHelpers.IntConstants.GetIndex(65584))
+            if (new DbHelperSQL(DBName).ExecuteSql(sql) <= DataAccessHelpers.IntConstants.GetIndex(65584))
             {
                 result = DataAccessHelpers.IntConstants.GetIndex(65588) != 0;
             }
@@ -197,13 +197,13 @@ namespace DBUtility.WEBEditionName
         public override bool AddImgType(string typename, string DBName)
         {
             string sql = DataAccessHelpers.ResourceStrings.GetString(188963);
-            string s = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql).ToString();
+            string s = new DbHelperSQL(DBName).GetSingle(sql).ToString();
             string empty = string.Empty;
             int num = int.Parse(s.Substring(DataAccessHelpers.IntConstants.GetIndex(65596))) + DataAccessHelpers.IntConstants.GetIndex(65600);
             empty = string.Format(DataAccessHelpers.ResourceStrings.GetString(189105), (object)num);
             string sql2 = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(189114), empty, SqlText(typename));
             bool result;
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql2) <= DataAccessHelpers.IntConstants.GetIndex(65608))
+            if (new DbHelperSQL(DBName).ExecuteSql(sql2) <= DataAccessHelpers.IntConstants.GetIndex(65608))
             {
                 result = DataAccessHelpers.IntConstants.GetIndex(65612) != 0;
             }

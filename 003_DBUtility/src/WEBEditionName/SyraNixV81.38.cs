@@ -16,7 +16,7 @@ namespace DBUtility.WEBEditionName
         public override bool AddTrade(string tradeName, string DBName)
         {
             string str = string.Format(DataAccessHelpers.ResourceStrings.GetString(200697), EscapeSqlLiteral(tradeName));
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str).Tables, 0);
+            DataTable dt = new DbHelperSQL(DBName).Query(str).Tables[0];
 
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -26,14 +26,14 @@ namespace DBUtility.WEBEditionName
                     str = string.Format(DataAccessHelpers.ResourceStrings.GetString(200878),
                         dt.Rows[0][DataAccessHelpers.ResourceStrings.GetString(200995)]);
                     //the data is exist
-                    return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str) > 0;
+                    return new DbHelperSQL(DBName).ExecuteSql(str) > 0;
                 }
 
                 return false;
             }
 
             str = string.Format(DataAccessHelpers.ResourceStrings.GetString(201002), EscapeSqlLiteral(tradeName));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), str) > 0;
+            return new DbHelperSQL(DBName).ExecuteSql(str) > 0;
         }
 
         /// <summary>
@@ -61,11 +61,11 @@ namespace DBUtility.WEBEditionName
 
             string sqlselect = string.Format(DataAccessHelpers.ResourceStrings.GetString(201240), (page + 1), (page + pageSize), contion);
             string sqlcount = string.Format("{0}{1}", DataAccessHelpers.ResourceStrings.GetString(202696), contion);
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlcount).Tables, 0);
+            DataTable dt = new DbHelperSQL(DBName).Query(sqlcount).Tables[0];
 
             count = int.Parse(dt.Rows[0][0].ToString());
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlselect).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sqlselect).Tables[0];
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace DBUtility.WEBEditionName
                 contion = contion + string.Format(DataAccessHelpers.ResourceStrings.GetString(201201), EscapeSqlLiteral(nub));
             }
             string sqlselect = string.Format(DataAccessHelpers.ResourceStrings.GetString(204247), contion);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlselect).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sqlselect).Tables[0];
         }
         /// <summary>
         /// 获取已绑定的客户名称
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCusName(string DBName)
         {
             string str = DataAccessHelpers.ResourceStrings.GetString(205297);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str).Tables, 0);
+            return new DbHelperSQL(DBName).Query(str).Tables[0];
         }
 
         /// <summary>
@@ -136,11 +136,11 @@ namespace DBUtility.WEBEditionName
                 contion = contion + string.Format(DataAccessHelpers.ResourceStrings.GetString(205517), EscapeSqlLiteral(nub));
             }
             string cmdstr = DataAccessHelpers.ResourceStrings.GetString(745901) + contion;
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(cmdstr).Tables, 0);
+            DataTable dt = new DbHelperSQL(DBName).Query(cmdstr).Tables[0];
             count = int.Parse(dt.Rows[0][0].ToString());
 
             string sqlselect = string.Format(DataAccessHelpers.ResourceStrings.GetString(205886), pageSize, page, contion);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlselect).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sqlselect).Tables[0];
         }
         /// <summary>
         /// 会员领取查询
@@ -176,9 +176,9 @@ namespace DBUtility.WEBEditionName
 
             string sqlselect = string.Format(DataAccessHelpers.ResourceStrings.GetString(207284), pageSize, page, contion);
             string str = DataAccessHelpers.ResourceStrings.GetString(208380) + contion;
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str).Tables, 0);
+            DataTable dt = new DbHelperSQL(DBName).Query(str).Tables[0];
             count = int.Parse(dt.Rows[0][0].ToString());
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlselect).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sqlselect).Tables[0];
         }
 
         /// <summary>
@@ -192,12 +192,12 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             string sql = DataAccessHelpers.ResourceStrings.GetString(208728);
-            if (string.Equals(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql, 0)),
+            if (string.Equals(Convert.ToString(new DbHelperSQL(DBName).GetSingle(sql, 0)),
                 DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 strSql = new StringBuilder();
                 strSql.Append(DataAccessHelpers.ResourceStrings.GetString(208847));
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(strSql.ToString());
+                new DbHelperSQL(DBName).ExecuteNonQuery(strSql.ToString());
             }
             strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(208902));
@@ -206,12 +206,12 @@ namespace DBUtility.WEBEditionName
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(209020));
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(209081));
 
-            int nub = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(strSql.ToString());
+            int nub = new DbHelperSQL(DBName).ExecuteNonQuery(strSql.ToString());
             string cmdstr = DataAccessHelpers.ResourceStrings.GetString(209116) + contion;
-            int nub2 = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(cmdstr);
+            int nub2 = new DbHelperSQL(DBName).ExecuteNonQuery(cmdstr);
             string sqlselectHeads = DataAccessHelpers.ResourceStrings.GetString(209546);
             //获取标题
-            dtTitle = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlselectHeads).Tables, 0);
+            dtTitle = new DbHelperSQL(DBName).Query(sqlselectHeads).Tables[0];
             strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(209603));
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(746219));
@@ -220,7 +220,7 @@ namespace DBUtility.WEBEditionName
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(746346));
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(746770));
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
         }
     }
 }

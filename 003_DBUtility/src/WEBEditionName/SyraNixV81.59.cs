@@ -44,17 +44,17 @@ namespace DBUtility.WEBEditionName
             strArr[3] = imgType;
             strArr[4] = ResourceStrings.GetString(348991);
             string strwhere = string.Concat(strArr);
-            DataTable dt = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(strwhere).Tables, 0);
+            DataTable dt = new DbHelperSQL(DbName).Query(strwhere).Tables[0];
 
             //图片的集合
             StringBuilder sb_img = new StringBuilder();
             StringBuilder SBPicMain = new StringBuilder();
             string sql_exists = ResourceStrings.GetString(345800);
-            if (System.Convert.ToString(DatabaseNameResolver.Resolve(DbName).GetSingle(sql_exists, 0)) == ResourceStrings.GetString(12982))
+            if (System.Convert.ToString(new DbHelperSQL(DbName).GetSingle(sql_exists, 0)) == ResourceStrings.GetString(12982))
             {
                 SBPicMain = new StringBuilder();
                 SBPicMain.Append(ResourceStrings.GetString(345905));
-                int picmaincount = DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(SBPicMain.ToString());
+                int picmaincount = new DbHelperSQL(DbName).ExecuteNonQuery(SBPicMain.ToString());
             }
 
             StringBuilder sb_Maindetail = new StringBuilder();
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
             sb_Maindetail.Append(ResourceStrings.GetString(129560));
             sb_Maindetail.Append(ResourceStrings.GetString(346256));
             sb_Maindetail.Append(ResourceStrings.GetString(346311));
-            int detailcount = DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(sb_Maindetail.ToString());
+            int detailcount = new DbHelperSQL(DbName).ExecuteNonQuery(sb_Maindetail.ToString());
 
             StringBuilder sb_MainInsert = new StringBuilder();
             if (dt.Rows.Count > 0)
@@ -90,16 +90,16 @@ namespace DBUtility.WEBEditionName
                         + dt.Rows[i][ResourceStrings.GetString(346603)].ToString() + ResourceStrings.GetString(13738)
                         + imgType + ResourceStrings.GetString(97044));
                 }
-                int insertcount = DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(sb_MainInsert.ToString());
+                int insertcount = new DbHelperSQL(DbName).ExecuteNonQuery(sb_MainInsert.ToString());
             }
 
             StringBuilder sb_Main_once = new StringBuilder();
             sb_Main_once.Append(ResourceStrings.GetString(349315));
-            int updatecount = NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), sb_Main_once.ToString());
+            int updatecount = new DbHelperSQL(DbName).ExecuteSql(sb_Main_once.ToString());
 
             StringBuilder sb_Main_twice = new StringBuilder();
             sb_Main_twice.Append(ResourceStrings.GetString(346999));
-            DataTable dt2 = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sb_Main_twice.ToString()).Tables, 0);
+            DataTable dt2 = new DbHelperSQL(DbName).Query(sb_Main_twice.ToString()).Tables[0];
             List<Belrator_UpimageModel> listUpImg = new List<Belrator_UpimageModel>();
             Belrator_UpimageModel UpImg;
             if (dt2 != null)
@@ -114,7 +114,7 @@ namespace DBUtility.WEBEditionName
                             UpImg.imgname = dt2.Rows[i][ResourceStrings.GetString(347072)].ToString();
                             UpImg.imgclass = dt2.Rows[i][ResourceStrings.GetString(346654)].ToString() + ResourceStrings.GetString(347083) + dt2.Rows[i][ResourceStrings.GetString(149157)].ToString();
                             string sql_detail = ResourceStrings.GetString(347102) + dt2.Rows[i][ResourceStrings.GetString(149157)].ToString() + ResourceStrings.GetString(347179);
-                            DataTable dt_Maindetail = DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DbName).Query(sql_detail).Tables, 0);
+                            DataTable dt_Maindetail = new DbHelperSQL(DbName).Query(sql_detail).Tables[0];
                             List<Belrator_UpimageDetaModel> listUpImgDeta = new List<Belrator_UpimageDetaModel>();
                             Belrator_UpimageDetaModel UpImgDta;
                             if (dt_Maindetail != null)
@@ -148,7 +148,7 @@ namespace DBUtility.WEBEditionName
 
             SBPicMain = new StringBuilder();
             SBPicMain.Append(ResourceStrings.GetString(345905));
-            int cleanupcount = NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(DbName), SBPicMain.ToString());
+            int cleanupcount = new DbHelperSQL(DbName).ExecuteSql(SBPicMain.ToString());
 
             return listUpImg;
 

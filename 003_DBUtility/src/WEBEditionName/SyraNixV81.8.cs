@@ -26,7 +26,7 @@ namespace DBUtility.WEBEditionName
             {
                  sqlWhere2 = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40111), ParId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
-            if (DataAccessHelpers.StringEquality.AreEqual(ParId, ""))
+            if (string.Equals(ParId, ""))
             {
                 sqlWhere2 = DataAccessHelpers.ResourceStrings.GetString(660442);
             }
@@ -36,9 +36,9 @@ namespace DBUtility.WEBEditionName
              filed3 =  DataAccessHelpers.ResourceStrings.GetString(38768);
              filed4 =  DataAccessHelpers.ResourceStrings.GetString(38787);
 
-            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
+            if (string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
             {
-                string[] str_arr = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(58772));
+                string[] str_arr = new string[DataAccessHelpers.IntConstants.GetIndex(58772)];
                 str_arr[DataAccessHelpers.IntConstants.GetIndex(58776)] = DataAccessHelpers.ResourceStrings.GetString(40217);
                 str_arr[DataAccessHelpers.IntConstants.GetIndex(58780)] = filed1;
                 str_arr[DataAccessHelpers.IntConstants.GetIndex(58784)] = DataAccessHelpers.ResourceStrings.GetString(40266);
@@ -64,10 +64,10 @@ namespace DBUtility.WEBEditionName
             {
 
                 string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40517), EscapeSql(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string rst = System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql, DataAccessHelpers.IntConstants.GetIndex(58852)));
-                if (DataAccessHelpers.StringEquality.AreEqual(rst, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                string rst = System.Convert.ToString(new DbHelperSQL(DBName).GetSingle(sql, DataAccessHelpers.IntConstants.GetIndex(58852)));
+                if (string.Equals(rst, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
-                    string[] str_arr = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(58856));
+                    string[] str_arr = new string[DataAccessHelpers.IntConstants.GetIndex(58856)];
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58860)] = DataAccessHelpers.ResourceStrings.GetString(40618);
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58864)] = filed1;
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58868)] = DataAccessHelpers.ResourceStrings.GetString(40266);
@@ -85,9 +85,9 @@ namespace DBUtility.WEBEditionName
 
                     str_where = string.Format(string.Concat(str_arr), new object[DataAccessHelpers.IntConstants.GetIndex(58916)]);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(rst, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(rst, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
-                    string[] str_arr = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(58920));
+                    string[] str_arr = new string[DataAccessHelpers.IntConstants.GetIndex(58920)];
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58924)] = DataAccessHelpers.ResourceStrings.GetString(40618);
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58928)] = filed1;
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58932)] = DataAccessHelpers.ResourceStrings.GetString(40266);
@@ -107,7 +107,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] str_arr = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(58984));
+                    string[] str_arr = new string[DataAccessHelpers.IntConstants.GetIndex(58984)];
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58988)] = DataAccessHelpers.ResourceStrings.GetString(40881);
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58992)] = filed1;
                     str_arr[DataAccessHelpers.IntConstants.GetIndex(58996)] = DataAccessHelpers.ResourceStrings.GetString(40266);
@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(str_where).Tables, DataAccessHelpers.IntConstants.GetIndex(59064));
+            return new DbHelperSQL(DBName).Query(str_where).Tables[DataAccessHelpers.IntConstants.GetIndex(59064)];
         }
 
         public override int UpdateWLTCompaniesRights(string EditionName, string BCode, string BZT, string UserId, string DBName)
@@ -145,7 +145,7 @@ namespace DBUtility.WEBEditionName
             p[DataAccessHelpers.IntConstants.GetIndex(59084)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), BZT);
             p[DataAccessHelpers.IntConstants.GetIndex(59088)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
 
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), p) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), p) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(59092);
             }

@@ -19,23 +19,23 @@ namespace DBUtility.WEBEditionName
 		public override DataTable GetData(string loginId, string cusname, string nub, int pageSize, int page, ref int count, string DBName)
 		{
 			string con = "";
-			if (!TextChecks.IsEmpty(loginId))
+			if (!string.IsNullOrEmpty(loginId))
 			{
 				con += string.Format(ResourceStrings.GetString(201105), loginId.Replace("'", "''"));
 			}
-			if (!TextChecks.IsEmpty(cusname))
+			if (!string.IsNullOrEmpty(cusname))
 			{
 				con += string.Format(ResourceStrings.GetString(201148), cusname.Replace("'", "''"));
 			}
-			if (!TextChecks.IsEmpty(nub))
+			if (!string.IsNullOrEmpty(nub))
 			{
 				con += string.Format(ResourceStrings.GetString(201201), nub.Replace("'", "''"));
 			}
 			string sql = string.Format(ResourceStrings.GetString(201240), page + IntConstants.GetIndex(124124), page + pageSize, con);
 			string countSql = ResourceStrings.GetString(202696) + con;
-			DataTable dt = DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), countSql).Tables[0];
+			DataTable dt = DBHelper.SqlQuery(new DbHelperSQL(DBName), countSql).Tables[0];
 			count = int.Parse(dt.Rows[0][0].ToString());
-			return DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+			return DBHelper.SqlQuery(new DbHelperSQL(DBName), sql).Tables[0];
 		}
 		/// <summary>
 		/// 导出Excel用
@@ -43,20 +43,20 @@ namespace DBUtility.WEBEditionName
 		public override DataTable GetExcelData(string loginId, string cusname, string nub, string DBName)
 		{
 			string con = "";
-			if (!TextChecks.IsEmpty(loginId))
+			if (!string.IsNullOrEmpty(loginId))
 			{
 				con += string.Format(ResourceStrings.GetString(201105), loginId.Replace("'", "''"));
 			}
-			if (!TextChecks.IsEmpty(cusname))
+			if (!string.IsNullOrEmpty(cusname))
 			{
 				con += string.Format(ResourceStrings.GetString(204184), cusname.Replace("'", "''"));
 			}
-			if (!TextChecks.IsEmpty(nub))
+			if (!string.IsNullOrEmpty(nub))
 			{
 				con += string.Format(ResourceStrings.GetString(201201), nub.Replace("'", "''"));
 			}
 			string sql = string.Format(ResourceStrings.GetString(204247), con);
-			return DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+			return DBHelper.SqlQuery(new DbHelperSQL(DBName), sql).Tables[0];
 		}
 		/// <summary>
 		/// 客户档案获取默认联系人
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
 		public override DataTable GetCusName(string DBName)
 		{
 			string sql = ResourceStrings.GetString(205297);
-			return DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+			return DBHelper.SqlQuery(new DbHelperSQL(DBName), sql).Tables[0];
 		}
 
 
@@ -74,23 +74,23 @@ namespace DBUtility.WEBEditionName
 		public override DataTable GetContent(string loginId, string cusname, string nub, int pageSize, int page, ref int count, string DBName)
 		{
 			string con = "";
-			if (!TextChecks.IsEmpty(loginId))
+			if (!string.IsNullOrEmpty(loginId))
 			{
 				con += string.Format(ResourceStrings.GetString(201105), loginId.Replace("'", "''"));
 			}
-			if (!TextChecks.IsEmpty(cusname))
+			if (!string.IsNullOrEmpty(cusname))
 			{
 				con += string.Format(ResourceStrings.GetString(204184), cusname.Replace("'", "''"));
 			}
-			if (!TextChecks.IsEmpty(nub))
+			if (!string.IsNullOrEmpty(nub))
 			{
 				con += string.Format(ResourceStrings.GetString(205517), nub.Replace("'", "''"));
 			}
 			string countSql = ResourceStrings.GetString(1163452) + con;
-			DataTable dt = DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), countSql).Tables[0];
+			DataTable dt = DBHelper.SqlQuery(new DbHelperSQL(DBName), countSql).Tables[0];
 			count = int.Parse(dt.Rows[0][0].ToString());
 			string sql = string.Format(ResourceStrings.GetString(205886), pageSize, page, con);
-			return DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+			return DBHelper.SqlQuery(new DbHelperSQL(DBName), sql).Tables[0];
 		}
 
 		/// <summary>
@@ -99,27 +99,27 @@ namespace DBUtility.WEBEditionName
 		public override DataTable GetCustomerCard(string begindate, string enddate, string btypeid, string loginid, int pageSize, int page, ref int count, string DBName)
 		{
 			string conn = "";
-			if (!TextChecks.IsEmpty(btypeid))
+			if (!string.IsNullOrEmpty(btypeid))
 			{
 				conn += ResourceStrings.GetString(207080) + btypeid.Replace("'", "''") + ResourceStrings.GetString(3626);
 			}
-			if (!TextChecks.IsEmpty(loginid))
+			if (!string.IsNullOrEmpty(loginid))
 			{
 				conn += ResourceStrings.GetString(207119) + loginid.Replace("'", "''") + ResourceStrings.GetString(3626);
 			}
-			if (!TextChecks.IsEmpty(begindate))
+			if (!string.IsNullOrEmpty(begindate))
 			{
 				conn += ResourceStrings.GetString(207158) + begindate.Replace("'", "''") + ResourceStrings.GetString(3626);
 			}
-			if (!TextChecks.IsEmpty(enddate))
+			if (!string.IsNullOrEmpty(enddate))
 			{
 				conn += ResourceStrings.GetString(207221) + enddate.Replace("'", "''") + ResourceStrings.GetString(3626);
 			}
 			string sqlCard = string.Format(ResourceStrings.GetString(207284), pageSize, page, conn);
 			string sqlCardCount = ResourceStrings.GetString(208380) + conn;
-			DataTable dt = DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), sqlCardCount).Tables[0];
+			DataTable dt = DBHelper.SqlQuery(new DbHelperSQL(DBName), sqlCardCount).Tables[0];
 			count = int.Parse(dt.Rows[0][0].ToString());
-			return DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), sqlCard).Tables[0];
+			return DBHelper.SqlQuery(new DbHelperSQL(DBName), sqlCard).Tables[0];
 		}
 
 		/// <summary>
@@ -129,11 +129,11 @@ namespace DBUtility.WEBEditionName
 		{
 			StringBuilder sbsql = new StringBuilder();
 			string sql = ResourceStrings.GetString(208728);
-			if (StringEquality.AreEqual(Convert.ToString(DatabaseNameResolver.Resolve(DBName).GetSingle(sql, IntConstants.GetIndex(124224))), ResourceStrings.GetString(12982)))
+			if (string.Equals(Convert.ToString(new DbHelperSQL(DBName).GetSingle(sql, IntConstants.GetIndex(124224))), ResourceStrings.GetString(12982)))
 			{
 				sbsql = new StringBuilder();
 				StringBuilder strCardTypeTitle = sbsql.Append(ResourceStrings.GetString(208847));
-				int i = DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sbsql.ToString());
+				int i = new DbHelperSQL(DBName).ExecuteNonQuery(sbsql.ToString());
 			}
 			sbsql = new StringBuilder();
 			StringBuilder stckContionStat = sbsql.Append(ResourceStrings.GetString(208902));
@@ -141,11 +141,11 @@ namespace DBUtility.WEBEditionName
 			StringBuilder stckGoodsFeeStat = sbsql.Append(ResourceStrings.GetString(208963));
 			StringBuilder stckAddVipStat = sbsql.Append(ResourceStrings.GetString(209020));
 			StringBuilder stckConsumeStat = sbsql.Append(ResourceStrings.GetString(209081));
-			int i1 = DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sbsql.ToString());
+			int i1 = new DbHelperSQL(DBName).ExecuteNonQuery(sbsql.ToString());
 			string sqlStat = ResourceStrings.GetString(209116) + contion;
-			int i2 = DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sqlStat);
+			int i2 = new DbHelperSQL(DBName).ExecuteNonQuery(sqlStat);
 			string sqlCustomer = ResourceStrings.GetString(209546);
-			dtTitle = DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), sqlCustomer).Tables[0];
+			dtTitle = DBHelper.SqlQuery(new DbHelperSQL(DBName), sqlCustomer).Tables[0];
 			sbsql = new StringBuilder();
 			StringBuilder strTitle1 = sbsql.Append(ResourceStrings.GetString(209603));
 			StringBuilder strTitle2 = sbsql.Append(ResourceStrings.GetString(209668));
@@ -153,7 +153,7 @@ namespace DBUtility.WEBEditionName
 			StringBuilder strTitle4 = sbsql.Append(ResourceStrings.GetString(210040));
 			StringBuilder strTitle5 = sbsql.Append(ResourceStrings.GetString(210155));
 			StringBuilder strTitle6 = sbsql.Append(ResourceStrings.GetString(210615));
-			return DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), sbsql.ToString()).Tables[0];
+			return DBHelper.SqlQuery(new DbHelperSQL(DBName), sbsql.ToString()).Tables[0];
 		}
 		/// <summary>
 		/// 会员卡统计导出Excel
@@ -161,25 +161,25 @@ namespace DBUtility.WEBEditionName
 		public override DataTable GetExcelCustomerCard(string begindate, string enddate, string btypeid, string loginid, string DBName)
 		{
 			string conn = "";
-			if (!TextChecks.IsEmpty(btypeid))
+			if (!string.IsNullOrEmpty(btypeid))
 			{
 				conn += ResourceStrings.GetString(207080) + btypeid.Replace("'", "''") + ResourceStrings.GetString(3626);
 			}
-			if (!TextChecks.IsEmpty(loginid))
+			if (!string.IsNullOrEmpty(loginid))
 			{
 				conn += ResourceStrings.GetString(207119) + loginid.Replace("'", "''") + ResourceStrings.GetString(3626);
 			}
-			if (!TextChecks.IsEmpty(begindate))
+			if (!string.IsNullOrEmpty(begindate))
 			{
 				conn += ResourceStrings.GetString(207158) + begindate.Replace("'", "''") + ResourceStrings.GetString(3626);
 			}
-			if (!TextChecks.IsEmpty(enddate))
+			if (!string.IsNullOrEmpty(enddate))
 			{
 				conn += ResourceStrings.GetString(207221) + enddate.Replace("'", "''") + ResourceStrings.GetString(3626);
 			}
 			string sql = string.Format(ResourceStrings.GetString(210644), conn);
 
-			return DBHelper.SqlQuery(DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+			return DBHelper.SqlQuery(new DbHelperSQL(DBName), sql).Tables[0];
 		}
 	}
 }

@@ -52,8 +52,8 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.ResourceStrings.GetString(55980), fromId,
                 DataAccessHelpers.ResourceStrings.GetString(16124)
             };
-            StringBuilder strSql_ = DataAccessHelpers.StringBuilderAppender.Append(sb, DataAccessHelpers.StringJoiner.Join(strCollection));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.SingletonHolder116.ToText(strSql));
+            StringBuilder strSql_ = DataAccessHelpers.StringBuilderAppender.Append(sb, string.Concat(strCollection));
+            return new DbHelperSQL(DBName).ExecuteSql(DataAccessHelpers.SingletonHolder116.ToText(strSql));
         }
 
         public override int UpdateWLTPriceRights(string _LoginID, string FromID, string DBName)
@@ -68,8 +68,8 @@ namespace DBUtility.WEBEditionName
             strCollection[4] = DataAccessHelpers.ResourceStrings.GetString(56346);
             strCollection[5] = EscapeSql(FromID);
             strCollection[6] = DataAccessHelpers.ResourceStrings.GetString(16124);
-            StringBuilder str_ = DataAccessHelpers.StringBuilderAppender.Append(sb, DataAccessHelpers.StringJoiner.Join(strCollection));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), DataAccessHelpers.SingletonHolder116.ToText(strSql));
+            StringBuilder str_ = DataAccessHelpers.StringBuilderAppender.Append(sb, string.Concat(strCollection));
+            return new DbHelperSQL(DBName).ExecuteSql(DataAccessHelpers.SingletonHolder116.ToText(strSql));
         }
 
 
@@ -84,17 +84,17 @@ namespace DBUtility.WEBEditionName
         {
 
             string strsql = string.Format(DataAccessHelpers.ResourceStrings.GetString(56478), EscapeSql(LimitId));
-            count = DataAccessHelpers.Int32Unboxer.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strsql));
+            count = (int)new DbHelperSQL(DBName).GetSingle(strsql);
 
 
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(56672), EscapeSql(LimitId), (page+1), page + pagesize);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(27712));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(27712)];
         }
 
         public override DataTable GetTreeTabel(string DBName,string sql)
         {
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(27716));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(27716)];
 
         }
 
@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
         {
 
             string sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(57622), EscapeSql(sort), DataAccessHelpers.ResourceStrings.GetString(75));
-            count = DataAccessHelpers.Int32Unboxer.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql));
+            count = (int)new DbHelperSQL(DBName).GetSingle(sql);
 
             string sqlspt = @"  select * from (select ROW_NUMBER() over(order by [LimitId] asc) 行号 ,sort,LName,RName,LocationId,LimitId, ";
             sqlspt += @"CASE when exists(select top 1 * from [Belrator_BasicRights] WHERE LocationId = Belrator_UserLimitType.LocationId AND [SELECT]='1' AND RightsId in (select RightsId from Belrator_UserRights WHERE LimitId = '{3}' and LoginId = 'Guest')) then '支持' else '不支持' end as [SELECT] ";
@@ -110,7 +110,7 @@ namespace DBUtility.WEBEditionName
             sqlspt += @"from Belrator_UserLimitType ";
             sqlspt += @")A where 行号 between '{1}' and '{2}' order by [Sort] desc ";
             string s = string.Format(sqlspt, EscapeSql(sort), (page + 1), (page + pagesize), EscapeSql(LimitId));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), s)), DataAccessHelpers.IntConstants.GetIndex(27744));
+            return new DbHelperSQL(DBName).Query(s).Tables[DataAccessHelpers.IntConstants.GetIndex(27744)];
         }
 
 
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
 where LimitId='{2}'
 ", QuoteIdentifier(LimitType), EscapeSql(LimitValue), EscapeSql(LimitId), EscapeSql(Sort));
 
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > 0;
+            return new DbHelperSQL(DBName).ExecuteSql(sql) > 0;
         }
 
 
@@ -129,7 +129,7 @@ where LimitId='{2}'
 
         public override bool UpdateLimitGroupSetList(string LimitValue, string LimitId, string LimitType,string DBName)
         {
-            string replacevalue = DataAccessHelpers.DateFormatter2.Replace(LimitType, "'", "''");
+            string replacevalue = LimitType.Replace("'", "''");
 
             replacevalue = DataAccessHelpers.TextFormatter.Format("%", replacevalue, "%");
 
@@ -140,7 +140,7 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
 		@Value = '{0}',
 		@Indicator = '{1}'
 ", EscapeSql(LimitValue), EscapeSql(LimitId), replacevalue);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > 0;
+            return new DbHelperSQL(DBName).ExecuteSql(sql) > 0;
         }
         #endregion
 
@@ -152,21 +152,21 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
         {
             string sqlcoutn = "select count(*) from VIEW_PtypeGroup";
 
-            count = DataAccessHelpers.Int32Unboxer.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcoutn));
+            count = (int)new DbHelperSQL(DBName).GetSingle(sqlcoutn);
 
             string sql = string.Format(@"SELECT * FROM (select ROW_NUMBER() over(order by ptypeCode asc) 行号, * FROM VIEW_PtypeGroup)A WHERE 行号 between {0} and {1}", (page + 1), page + pagesize);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(27780));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(27780)];
         }
 
 
         public override DataTable GetPtypeGroupSet(string PtypeCode, int pagesize, int page, ref int count,string DBName)
         {
             string sqlcount = string.Format(@"select count(*) from VIEW_PtypeGroupSet where ptypeCode = '{0}'", EscapeSql(PtypeCode));
-            count = DataAccessHelpers.Int32Unboxer.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount));
+            count = (int)new DbHelperSQL(DBName).GetSingle(sqlcount);
 
 
             string sql = string.Format(@"SELECT * FROM (select ROW_NUMBER() over(order by ptypeCode asc) 行号,* FROM VIEW_PtypeGroupSet where ptypeCode ='{2}')A WHERE 行号 between {0} and {1}", (page + 1), page + pagesize, EscapeSql(PtypeCode));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.Lilac.CreateCommand(DataAccessHelpers.ConnectionFactory.Build(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)), DataAccessHelpers.IntConstants.GetIndex(27788));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(27788)];
         }
 
 
@@ -179,9 +179,9 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
             collection[3] = "' or ";
             collection[4] = "[ptypeName] = '";
             collection[5] = EscapeSql(ptypeName) + "' ";
-            string sql = DataAccessHelpers.StringJoiner.Join(collection);
+            string sql = string.Concat(collection);
 
-            return DataAccessHelpers.Int32Unboxer.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)) > 0;
+            return ((int)new DbHelperSQL(DBName).GetSingle(sql)) > 0;
         }
 
 
@@ -189,8 +189,8 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
 
         public override bool AddPtypeGroup(string ptypeCode, string ptypeName, string comment,string DBName)
         {
-            string sql = string.Format(@"insert into ACC_PtypeGroup([ptypeCode],[ptypeName],[create_user_id],[comment],[createtime]) values('{0}','{1}','{2}','{3}','{4}')", EscapeSql(ptypeCode), EscapeSql(ptypeName), "0", EscapeSql(comment),DataAccessHelpers.InstanceHolder044.Now().ToString("yyyy-MM-dd HH:mm:ss"));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > 0;
+            string sql = string.Format(@"insert into ACC_PtypeGroup([ptypeCode],[ptypeName],[create_user_id],[comment],[createtime]) values('{0}','{1}','{2}','{3}','{4}')", EscapeSql(ptypeCode), EscapeSql(ptypeName), "0", EscapeSql(comment),DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            return new DbHelperSQL(DBName).ExecuteSql(sql) > 0;
         }
 
 
@@ -206,9 +206,9 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
             collection[5] = EscapeSql(ptypeName) + "') and ptype_id<>'";
             collection[6] = EscapeSql(ptypeId) + "'";
             collection[7] = DataAccessHelpers.ResourceStrings.GetString(75);
-            string sql = DataAccessHelpers.StringJoiner.Join(collection);
+            string sql = string.Concat(collection);
 
-            return DataAccessHelpers.Int32Unboxer.ToInt32(DataAccessHelpers.Gorse.EscapeText(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql)) > 0;
+            return ((int)new DbHelperSQL(DBName).GetSingle(sql)) > 0;
         }
 
 
@@ -216,7 +216,7 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
         public override bool EditPtypeGroup(string ptypeId, string ptypeCode, string ptypeName, string comment,string DBName)
         {
             string sql = string.Format(@" update ACC_PtypeGroup set ptypeCode='{1}',ptypeName='{2}',comment='{3}' where ptype_id='{0}' ", EscapeSql(ptypeId), EscapeSql(ptypeCode), EscapeSql(ptypeName), EscapeSql(comment));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > 0;
+            return new DbHelperSQL(DBName).ExecuteSql(sql) > 0;
         }
 
 
@@ -224,7 +224,7 @@ EXEC	@return_value = [dbo].[UpdateUserLimitByCurrentObject]
         {
             string sql = DataAccessHelpers.TextFormatter.Format("delete ACC_PtypeGroup where ptype_id='", EscapeSql(ptypeId), "';");
             sql = DataAccessHelpers.SqlClauseBuilder.Append(sql, "delete ACC_CustPtypeRlation where ptype_id='", EscapeSql(ptypeId), "';");
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > 0;
+            return new DbHelperSQL(DBName).ExecuteSql(sql) > 0;
         }
         #endregion
 

@@ -18,7 +18,7 @@ namespace DBUtility.WEBEditionName
             try
             {
                 string sql = string.Concat("429707", EscapeSqlWithBackslash(typeid), "3626");
-                DataTable dataTable = DbHelperMySQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql).Tables[0];
+                DataTable dataTable = DbHelperMySQL.Query(new DbHelperSQL(DBName), sql).Tables[0];
                 if (dataTable.Rows.Count > 0)
                 {
                     int num = 0;
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
                         content = string.Concat(names);
                         // Overwritten on each pass, so a failure on an earlier row is not
                         // reflected in the final result.
-                        result = DbHelperMySQL.UpOrInsert(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), content) > 0;
+                        result = DbHelperMySQL.UpOrInsert(new DbHelperSQL(DBName), content) > 0;
                         names = new string[]
                         {
                             "96465",
@@ -68,7 +68,7 @@ namespace DBUtility.WEBEditionName
                             "3626"
                         };
                         string content2 = string.Concat(names);
-                        DbHelperMySQL.UpOrInsert(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), content2);
+                        DbHelperMySQL.UpOrInsert(new DbHelperSQL(DBName), content2);
                         names = new string[]
                         {
                             "96609",
@@ -80,7 +80,7 @@ namespace DBUtility.WEBEditionName
                         string content3 = string.Concat(names);
                         // Lookup that decides the branch below: rows found mean the summary row is
                         // updated in place.
-                        DataTable existing = DbHelperMySQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), content3).Tables[0];
+                        DataTable existing = DbHelperMySQL.Query(new DbHelperSQL(DBName), content3).Tables[0];
                         if (existing.Rows.Count > 0)
                         {
                             names = new string[]
@@ -96,7 +96,7 @@ namespace DBUtility.WEBEditionName
                                 "75"
                             };
                             string content4 = string.Concat(names);
-                            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), content4);
+                            new DbHelperSQL(DBName).ExecuteSql(content4);
                         }
                         else if (dataTable.Rows[num]["96855"].ToString() == "")
                         {
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
                                 "97044"
                             };
                             string content5 = string.Concat(names);
-                            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), content5);
+                            new DbHelperSQL(DBName).ExecuteSql(content5);
                         }
                         num++;
                     }
@@ -128,7 +128,7 @@ namespace DBUtility.WEBEditionName
             // Converting to GBK and sorting with gbk_chinese_ci orders Chinese names by GBK code
             // order instead of the column's own collation. Only rows with IsOpen = '1' are listed.
             string safeSql = "SELECT * FROM Sys_Users where IsOpen = '1' ORDER BY CONVERT(name USING gbk) COLLATE gbk_chinese_ci ASC";
-            return DbHelperMySQL.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), safeSql).Tables[0];
+            return DbHelperMySQL.Query(new DbHelperSQL(DbName), safeSql).Tables[0];
         }
         /// <summary>
         /// Backslashes are doubled as well as quotes, because MySQL treats a backslash inside a

@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             {
                 strSql.Append("UPDATE Customers SET " + sort + "=" + lodeid + " WHERE " + lodeid + ">=N'" + EscapeSql(num) + "';UPDATE Lodes SET " + sort + "=1+" + sort + " WHERE id=N'" + EscapeSql(num) + "' AND csid=N'" + EscapeSql(lodeid) + "'");
             }
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(strSql.ToString());
         }
         /// <summary>
         ///查询一个区域里面的客户的顺序值
@@ -36,7 +36,7 @@ namespace DBUtility.WEBEditionName
             int int1 = 200;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select * from Lodes where csid=N'" + BtypeLode + "'");
-            DataTable dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
+            DataTable dt = new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
 
             ///判断是否存在此数据
             if (dt.Rows.Count > 0)
@@ -47,7 +47,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append("select * from Customers where Remarks4!='*' and csid=N'" + strWhere + "' and Remarks3=N'" + BtypeLode + "'");
-            DataTable dt1 = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql1.ToString()).Tables[0];
+            DataTable dt1 = new DbHelperSQL(DBName).Query(strSql1.ToString()).Tables[0];
             int va = 0;
 
             if (dt1.Rows.Count <= 0)
@@ -56,7 +56,7 @@ namespace DBUtility.WEBEditionName
                 int1 = int1 + 1000;
                 StringBuilder strSql2 = new StringBuilder();
                 strSql2.Append("INSERT INTO Lodes VALUES(N'" + strWhere + "',N'" + BtypeLode + "',N'" + loginid + "',N'" + DateTime.Now.ToString() + "',N'" + int1 + "')");
-                va = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql2.ToString());
+                va = new DbHelperSQL(DBName).ExecuteSql(strSql2.ToString());
             }
             return va;
         }
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
             }
             strSql.Append("select * from Customers where csid like '%99999999%' " + StrWhere + " ORDER BY " + BtypeLode + "");
             ///遍历顺序值
-            DataTable dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
+            DataTable dt = new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
             int result = 0;
             ///假如此表的数量大于0
             if (dt.Rows.Count > 0)
@@ -88,7 +88,7 @@ namespace DBUtility.WEBEditionName
                 StringBuilder strSql1 = new StringBuilder();
                 strSql1.Append("select * from Lodes where csid=N'" + BtypeLode + "'");
                 ///遍历顺序值
-                DataTable dt1 = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql1.ToString()).Tables[0];
+                DataTable dt1 = new DbHelperSQL(DBName).Query(strSql1.ToString()).Tables[0];
                 if (dt1.Rows.Count > 0)
                 {
                     int1 = dt1.Rows.Count;
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                     ///加100
                     int1 = int1 + 100;
                     StrWhere = "INSERT INTO Lodes VALUES(N'" + dt.Rows[int3][0].ToString() + "',N'" + BtypeLode + "',N'" + loginid + "',N'" + DateTime.Now.ToString() + "',N'" + int1 + "')";
-                    result = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), StrWhere);
+                    result = new DbHelperSQL(DBName).ExecuteSql(StrWhere);
                     int3 += 1;
                 }
                 #endregion
@@ -116,7 +116,7 @@ namespace DBUtility.WEBEditionName
             int rint = 0;
             StringBuilder strSql = new StringBuilder();
             strSql.Append("UPDATE Customers SET Lode=NUll WHERE Lode=N'" + EscapeSql(num) + "';UPDATE Lodes SET Lode=Lode-1 WHERE csid=N'" + EscapeSql(lodeid) + "' AND Lode>N'" + EscapeSql(num) + "'");
-            rint = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+            rint = new DbHelperSQL(DBName).ExecuteSql(strSql.ToString());
             return rint;
         }
 

@@ -16,10 +16,10 @@ namespace DBUtility.WEBEditionName
                 searchWhere = "and t2.peitem='汽车型号检查'";
             }
             string strCount = string.Format(" SELECT t.name,p.etypeid,p.etypename,p.lastyeardate,t1.status,t2.pkid,t2.loginid,t2.mtypevalue,t2.frommodify,t2.NOTES,t2.treepath FROM ehr_mpersoninfo t LEFT JOIN model_belrator t1 ON t.number=t1.belratorloginid LEFT JOIN model_belratorpermission t2 ON t.number=t2.loginid LEFT JOIN ehr_minfo p on t.number=p.number where t2.mtypevalue is not null {0} ", searchWhere);
-            count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(strCount);
+            count = (int)new DbHelperSQL(DBName).GetSingle(strCount);
             StringBuilder strWhere = new StringBuilder();
             StringBuilder selectSql = strWhere.Append(string.Format(@"SELECT * FROM (SELECT ROWNUM rn,t.name,p.etypeid,p.etypename,p.lastyeardate,t1.status,t2.pkid,t2.loginid,t2.mtypevalue,t2.frommodify,t2.NOTES,t2.treepath FROM ehr_mpersoninfo t LEFT JOIN model_belrator t1 ON t.number=t1.belratorloginid LEFT JOIN model_belratorpermission t2 ON t.number=t2.loginid  left join ehr_minfo p on t.number=p.number  where t2.mtypevalue is not null {0}) t WHERE rn> {1} AND rn<={2}", searchWhere, (page + 0), (page + pagesize)));
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(selectSql.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(selectSql.ToString()).Tables[0];
         }
 
         public override System.Data.DataTable GetNotInRights(string loginid, string DBName)
@@ -34,7 +34,7 @@ namespace DBUtility.WEBEditionName
                                               left join ehr_mpersoninfo t1 on t.loginid=t1.number
                                               left join ehr_mmpermissionsubset t2 on t.pkid=t2.rolename
                                               ) and t.flag='T' and t.number='{0}' ", EscapeSql(loginid));
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strWhere).Tables[0];
+            return new DbHelperSQL(DBName).Query(strWhere).Tables[0];
         }
 
         public override System.Data.DataTable GetData(int page, int pagesize, ref int count, string loginid, string DBName)
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                                               left join ehr_minfo n on t.number=n.number
                                               where nvl(t1.vgculpermission,'F')='T' 
                                               and p.loginid='{0}' ", EscapeSql(loginid));
-            count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(strCount);
+            count = (int)new DbHelperSQL(DBName).GetSingle(strCount);
             StringBuilder strWhere = new StringBuilder();
             StringBuilder selectSql = strWhere.Append(string.Format(@"select *  from(   select rownum rn, p.mtypevalue,p.peitem,p.pkid,p.loginid,p.frommodify,p.treepath,p.notes,g.status,n.etypeid,n.etypename,n.lastyeardate,t.name from ehr_mpersoninfo t left join ehr_mpermission t1 on t.number=t1.loginid
                                               left join ehr_mmpermissionsubset t2 on t1.pkid=t2.rolename
@@ -55,19 +55,19 @@ namespace DBUtility.WEBEditionName
                                               left join ehr_minfo n on t.number=n.number
                                               where nvl(t1.vgculpermission,'F')='T' 
                                               and p.loginid='{0}' ) t where rn>{1} and rn<={2}", EscapeSql(loginid), (page + 0), (page + pagesize)));
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(selectSql.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(selectSql.ToString()).Tables[0];
         }
 
         public override int UpdateJurisdiction(string loginid, string sqlstr, string DBName)
         {
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr);
+            return new DbHelperSQL(DBName).ExecuteSql(sqlstr);
         }
 
         public override int DelJurisdiction(string num, string rightid, string DBName)
         {
             StringBuilder strWhere = new StringBuilder();
             StringBuilder selectSql = strWhere.Append(DataAccessHelpers.ResourceStrings.GetString(137923) + EscapeSql(rightid) + DataAccessHelpers.ResourceStrings.GetString(69058) + EscapeSql(num) + DataAccessHelpers.ResourceStrings.GetString(75));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(selectSql.ToString());
         }
 
         public override DataTable GetCallPlanningList(int page, int pagesize, ref int count,string loginid,string date,string endDate, string DBName)
@@ -88,43 +88,43 @@ namespace DBUtility.WEBEditionName
             }
 
             string strCount = string.Format(" select count(*) from(select t.objectid,t1.name,t.callplanningdate,(t.total-t.complete)as complete,t2.etypename,t2.deptname from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number left join ehr_minfo t2 on t.createid=t2.number where 1=1 {0}) t ", searchSql);
-            count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(strCount);
+            count = (int)new DbHelperSQL(DBName).GetSingle(strCount);
             StringBuilder strWhere = new StringBuilder();
             StringBuilder selectSql = strWhere.Append(string.Format(@"select * from (select rownum rn, t.objectid,t1.name,t.callplanningdate,(t.total-t.complete)as complete,t2.etypename,t2.deptname from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number left join ehr_minfo t2 on t.createid=t2.number where 1=1 {0}) t1 where rn<={2} and rn>{1} ", searchSql, (page + 0), (page + pagesize)));
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(selectSql.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(selectSql.ToString()).Tables[0];
         }
 
         public override DataTable GetAllCallPlanningList(string DBName)
         {
             StringBuilder selectSql = new StringBuilder();
             selectSql.Append(@"select * from(select t.objectid,t1.name,t.callplanningdate,(t.total-t.complete)as complete from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number) t");
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(selectSql.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(selectSql.ToString()).Tables[0];
         }
 
         public override int DelCallPlanning(string billid, string DBName)
         {
             StringBuilder selectSql = new StringBuilder();
             selectSql.Append(" delete from model_callplanning where objectid='" + EscapeSql(billid) + "'");
-            int result = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString());
+            int result = new DbHelperSQL(DBName).ExecuteSql(selectSql.ToString());
             selectSql = new StringBuilder();
             selectSql.Append(" delete from model_callplanningaccount where billid='" + EscapeSql(billid) + "'");
-            return result + DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString());
+            return result + new DbHelperSQL(DBName).ExecuteSql(selectSql.ToString());
         }
 
         public override DataTable GetCallPlanningDetailList(int page, int pagesize, ref int count, string loginid, string date, string DBName)
         {
             string strCount = string.Format(@"select count(*) from (select t.objectid,t.customername,t.accountid,t.createid as createid,t1.name,t1.loginid,(t.total-t.complete)as flag from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number where t.createid like '%{0}%' and to_char(t.callplanningdate,'yyyy-mm-dd')=to_char(to_date('{1}', 'YYYY-MM-DD hh24:mi:ss'),'yyyy-mm-dd')) t1", EscapeSql(loginid), EscapeSql(date));
-            count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(strCount);
+            count = (int)new DbHelperSQL(DBName).GetSingle(strCount);
             StringBuilder strWhere = new StringBuilder();
             StringBuilder selectSql = strWhere.Append(string.Format(@"select * from(select rownum rn,t.objectid,t.customername,t.accountid,t.createid as createid,t1.name,t1.loginid,(t.total-t.complete)as flag from model_callplanning t left join ehr_mpersoninfo t1 on t.createid=t1.number where t.createid like '%{0}%' and to_char(t.callplanningdate,'yyyy-mm-dd')=to_char(to_date('{1}', 'YYYY-MM-DD hh24:mi:ss'),'yyyy-mm-dd')) t1 where rn >{2} and rn <={3}", EscapeSql(loginid), EscapeSql(date), (page + 0), (page + pagesize)));
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(selectSql.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(selectSql.ToString()).Tables[0];
         }
 
         public override DataTable GetNewCallPlanningList(string Billid, ref string etypeid, ref string date, string DBName)
         {
             StringBuilder selectSql = new StringBuilder();
             selectSql.Append(@"select rn,customername,objectid,accountid,customerid,createid,department,(case when flag=0 then '已派工'else '未派工' end) as flag2,lastyeardate,endate,(case when flag=0 then '#FF3300'when flag=2 then 'Black' else 'blue' end) as flag,(case when (to_date(to_char(lastyeardate,'YYYY-MM-DD'),'yyyy-MM-dd')>to_date(to_char(sysdate,'YYYY-MM-DD'),'yyyy-MM-dd')- 15 and to_date(to_char(endate,'YYYY-MM-DD'),'yyyy-MM-dd')>to_date(to_char(sysdate,'YYYY-MM-DD'),'yyyy-MM-dd')- 15 and flag<>2) then '#FF3300'else 'Black' end) as flag1 from(select row_number()over(order by customername,accountid,lastyeardate)as rn,customername,objectid,accountid,customerid,createid,department,flag,to_char(lastyeardate,'YYYY-MM-DD') as lastyeardate,to_char(endate,'YYYY-MM-DD') as endate from model_callplanningaccount where billid='" + EscapeSql(Billid) + "')");
-            DataTable dtEmployee = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(selectSql.ToString()).Tables[0];
+            DataTable dtEmployee = new DbHelperSQL(DBName).Query(selectSql.ToString()).Tables[0];
             if (dtEmployee.Rows.Count > 0)
             {
                 if (string.IsNullOrEmpty(dtEmployee.Rows[0]["department"].ToString()))
@@ -137,18 +137,18 @@ namespace DBUtility.WEBEditionName
                     }
                 }
             }
-            int count = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), selectSql.ToString());
+            int count = new DbHelperSQL(DBName).ExecuteSql(selectSql.ToString());
             selectSql = new StringBuilder();
             selectSql.Append(string.Format("select count(*) from model_callplanningaccount where flag<=1 and billid='{0}'", EscapeSql(Billid)));
             StringBuilder selectSql2 = new StringBuilder();
             selectSql2.Append(string.Format("select count(*) from model_callplanningaccount where billid='{0}'", EscapeSql(Billid)));
-            dtEmployee = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(selectSql2.ToString()).Tables[0];
+            dtEmployee = new DbHelperSQL(DBName).Query(selectSql2.ToString()).Tables[0];
             if (dtEmployee.Rows.Count > 0)
             {
                 etypeid = dtEmployee.Rows[0][DataAccessHelpers.ResourceStrings.GetString(96891)].ToString();
                 date = dtEmployee.Rows[0][DataAccessHelpers.ResourceStrings.GetString(149157)].ToString();
             }
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(selectSql.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(selectSql.ToString()).Tables[0];
         }
     }
 }

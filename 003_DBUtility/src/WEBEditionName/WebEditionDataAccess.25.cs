@@ -12,18 +12,18 @@ namespace DBUtility.WEBEditionName
        {
              StringBuilder strSql = new StringBuilder();
              strSql.Append(@"Delete  CM_CustomerPlanDT where BillID in ('" + billid + DataAccessHelpers.ResourceStrings.GetString(149287) + customerid + "' and  IsCheck='" + num + DataAccessHelpers.ResourceStrings.GetString(3626));
-             int a = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+             int a = new DbHelperSQL(DBName).ExecuteSql(strSql.ToString());
 
            if (a > 0)
            {
                StringBuilder strSql2 = new StringBuilder();
                strSql2.Append(DataAccessHelpers.ResourceStrings.GetString(149347) + billid + DataAccessHelpers.ResourceStrings.GetString(149479) + num + DataAccessHelpers.ResourceStrings.GetString(149500));
                strSql2.Append(DataAccessHelpers.ResourceStrings.GetString(149505) + billid + DataAccessHelpers.ResourceStrings.GetString(75));
-               if (DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql2.ToString()).Tables[0].Rows.Count <= 0)
+               if (new DbHelperSQL(DBName).Query(strSql2.ToString()).Tables[0].Rows.Count <= 0)
                {
                    StringBuilder strSql3 = new StringBuilder();
                    strSql3.Append(DataAccessHelpers.ResourceStrings.GetString(149620) + billid + DataAccessHelpers.ResourceStrings.GetString(75));
-                   a = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql3.ToString());
+                   a = new DbHelperSQL(DBName).ExecuteSql(strSql3.ToString());
                }
            }
            return a;
@@ -44,14 +44,14 @@ namespace DBUtility.WEBEditionName
                strSql.Append(@" update CM_CustomerPlanDT set Sort=" + (sort) + " where customerid ='" + EscapeSql(newcustomerid) + "' and Billid='" + EscapeSql(billid) + "'");
            }
 
-           return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+           return new DbHelperSQL(DBName).ExecuteSql(strSql.ToString());
        }
 
         public override DataTable GetCusByLode(string strWhere, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"select * from CM_Customer " + strWhere + "");
-            DataTable _dtCustomer = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
+            DataTable _dtCustomer = new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
             
             if (_dtCustomer.Rows.Count > 0)
             {
@@ -66,25 +66,25 @@ namespace DBUtility.WEBEditionName
                         strSqlSort.Append("Update CM_Customer Set Sort=" + i + "  Where CustomerID='" + _dtCustomer.Rows[j][DataAccessHelpers.ResourceStrings.GetString(145433)].ToString() + DataAccessHelpers.ResourceStrings.GetString(150322) + strWhere + " ");
                         j = j + 1;
                     }
-                    int k = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSqlSort.ToString());
+                    int k = new DbHelperSQL(DBName).ExecuteSql(strSqlSort.ToString());
                 }
             }
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append(@"select CustomerID,Abbrname from CM_Customer " + strWhere + "");
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql1.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(strSql1.ToString()).Tables[0];
 
         }
 
         public override int SaveCustomerLine(string sql, string DBName)
         {
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            return new DbHelperSQL(DBName).ExecuteSql(sql);
         }
 
         public override DataTable IfExistDate(string etypeid, string date, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"select ETypeID from CM_CustomerPlanMT where ETypeID='" + EscapeSql(etypeid) + "' and  CONVERT(nvarchar(50),GETDATE(),112)='" + EscapeSql(date) + "'");
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
         }
 
         public override DataTable GetEmBaiCusPlanById(string billid, ref int sort, string DBName)
@@ -92,12 +92,12 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             strSql.Append(DataAccessHelpers.ResourceStrings.GetString(145187) + billid + DataAccessHelpers.ResourceStrings.GetString(151473));
 
-            DataTable _datatableEmBai = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
+            DataTable _datatableEmBai = new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
             sort = _datatableEmBai.Rows.Count;//通过获取拜访数量来判断排序从哪开始
 
             StringBuilder strSql1 = new StringBuilder();
             strSql1.Append(DataAccessHelpers.ResourceStrings.GetString(151510) + billid + DataAccessHelpers.ResourceStrings.GetString(151473));
-            _datatableEmBai = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql1.ToString()).Tables[0];
+            _datatableEmBai = new DbHelperSQL(DBName).Query(strSql1.ToString()).Tables[0];
             return _datatableEmBai;
         }
 
@@ -105,7 +105,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"select '' note from CM_CustomerPlanDT where State='" + EscapeSql(lode) + "'  and BillID='" + EscapeSql(billid) + "' group by CustomerID");
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
         }
         public override string GenerateId()
         {
@@ -121,7 +121,7 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append(@"select CustomerID, Abbrname from CM_Customer a where not exists (select 1 from CM_CustomerPlanDT where CustomerID = a.CustomerID and LoginID = '" + lode + DataAccessHelpers.ResourceStrings.GetString(3626));
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables[0];
+            return new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
         }
     }
 }

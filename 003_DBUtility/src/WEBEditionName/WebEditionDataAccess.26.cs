@@ -46,8 +46,7 @@ namespace DBUtility.WEBEditionName
                                                     LEFT JOIN customer c on t1.customerid=c.customerid
                                                     LEFT JOIN employee e on t1.creator=e.employeeid
                                                          where 1=1 " + strWhere + @" order by t1.simplecallplanningdate desc ";
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sql).Tables[0];
         }
 
 
@@ -60,8 +59,7 @@ namespace DBUtility.WEBEditionName
             sql.Append("select t1.scpid, t1.billid,t1.simplecallplanningdate,t1.customerid,t1.status," +
                        "c.customername,e.loginname,e.ename from simplecallplanning t1 LEFT JOIN customer c on t1.customerid=c.customerid " +
                        "LEFT JOIN employee e on t1.creator=e.employeeid  order by t1.simplecallplanningdate desc ");
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sql.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -73,8 +71,7 @@ namespace DBUtility.WEBEditionName
             sql.Append("declare @scpId bigint;Select @scpId = scpId from simplecallplanning where billid='" + EscapeSqlLiteral(billid) +
                        "';delete from simplecallplanningdetail where scpid = @scpId;delete from simplecallplanning where billid='" +
                        EscapeSqlLiteral(billid) + "'");
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(sql.ToString());
         }
 
         /// <summary>
@@ -86,8 +83,7 @@ namespace DBUtility.WEBEditionName
             sql.Append(
                 "select b.* from simplecallplanning a inner join simplecallplanningdetail b on a.scpid = b.scpid where " +
                 "a.billid = '" + EscapeSqlLiteral(billid) + "'");
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sql.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -99,8 +95,7 @@ namespace DBUtility.WEBEditionName
             sql.Append("select b.*,a.customerid,c.customername from simplecallplanning a inner join " +
                        "simplecallplanningdetail b on a.scpid = b.scpid inner join customer c on a.customerid = c.customerid " +
                        "where a.billid = '" + EscapeSqlLiteral(billid) + "' order by b.num");
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sql.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -112,8 +107,7 @@ namespace DBUtility.WEBEditionName
             sql.Append("declare @scpId bigint;select @scpId = scpId from simplecallplanning " +
                        "where billid = '" + EscapeSqlLiteral(billid) + "' and customerid = '" + EscapeSqlLiteral(customerid) +
                        "';delete from simplecallplanningdetail where scpid = @scpId and num = '" + EscapeSqlLiteral(num) + "'");
-            int flag = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql.ToString());
+            int flag = new DbHelperSQL(DBName).ExecuteSql(sql.ToString());
             if (flag > 0)
             {
                 StringBuilder sqlcount = new StringBuilder();
@@ -122,13 +116,11 @@ namespace DBUtility.WEBEditionName
                 sqlcount.Append("select count(*) from simplecallplanning a inner join " +
                                 "simplecallplanningdetail b on a.scpId = b.scpId " +
                                 "where a.billid='" + EscapeSqlLiteral(billid) + "'");
-                if (DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(
-                            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlcount.ToString()).Tables, 0).Rows) <= 0)
+                if (new DbHelperSQL(DBName).Query(sqlcount.ToString()).Tables[0].Rows.Count <= 0)
                 {
                     StringBuilder update = new StringBuilder();
                     update.Append("update callplanning set scpstate=1 where billid = '" + EscapeSqlLiteral(billid) + "'");
-                    DataAccessHelpers.NonQueryExecutor.ExecuteScalar(
-                        DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), update.ToString());
+                    new DbHelperSQL(DBName).ExecuteSql(update.ToString());
                 }
             }
             return flag;
@@ -141,8 +133,7 @@ namespace DBUtility.WEBEditionName
             StringBuilder sql = new StringBuilder();
             sql.Append("select a.* from customer a where 1=1 " + where + " and customerid not in (select customerid from " +
                        "simplecallplanning where billid = '" + EscapeSqlLiteral(billid) + "')");
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sql.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -181,8 +172,7 @@ namespace DBUtility.WEBEditionName
             pscustomerid = pscustomerid.Remove(pscustomerid.Length - 3, 3);
             sqlAll.Append("select * from customer where (" + pscustomerid + ") and customerid not in(select customerid from simplecallplanning where " +
                           "billid = '" + EscapeSqlLiteral(billid) + "')");
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlAll.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sqlAll.ToString()).Tables[0];
         }
 
         public override int DelNoSaveSimpleCallPlanning(string count, string issave, string DBName)
@@ -200,8 +190,7 @@ namespace DBUtility.WEBEditionName
                     "delete from customercallplanning where cpid in(select cpid from simplecallplanning where " +
                     "creator = '" + EscapeSqlLiteral(count) + "' and status = 0)");
             }
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlcount.ToString());
+            return new DbHelperSQL(DBName).ExecuteSql(sqlcount.ToString());
         }
 
         #endregion

@@ -10,7 +10,7 @@ namespace DBUtility.WEBEditionName
     {
         public override bool LeavingorRestong(string Guid,string deleted, string VirualName, string DbName)
         {
-            if (!DataAccessHelpers.TextChecks.IsEmpty(VirualName))
+            if (!string.IsNullOrEmpty(VirualName))
             {
                 VirualName = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(195287), VirualName, DataAccessHelpers.ResourceStrings.GetString(3626));
             }
@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = DataAccessHelpers.ResourceStrings.GetString(195128);
                 
             }
-            string[] SQL = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(33332));
+            string[] SQL = new string[DataAccessHelpers.IntConstants.GetIndex(33332)];
             SQL[DataAccessHelpers.IntConstants.GetIndex(33336)] = DataAccessHelpers.ResourceStrings.GetString(195310);
             SQL[DataAccessHelpers.IntConstants.GetIndex(33340)] = deleted;
             SQL[DataAccessHelpers.IntConstants.GetIndex(33344)] = DataAccessHelpers.ResourceStrings.GetString(195397);
@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
             SQL[DataAccessHelpers.IntConstants.GetIndex(33360)] = DataAccessHelpers.ResourceStrings.GetString(192957);
             string strSQL = string.Concat(SQL);
 
-            if (DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(strSQL) > DataAccessHelpers.IntConstants.GetIndex(33364))
+            if (new DbHelperSQL(DbName).ExecuteNonQuery(strSQL) > DataAccessHelpers.IntConstants.GetIndex(33364))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(33368) != 0;
             }
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
         public override bool Updatep(string type,string uniqueid,string pcid,string Cusercode,string Company, string Sheng, string Shi, string Person, string Tel,string Usercount,string PayFor,string banben, string virualname, string DbName)
         {
             string Guid = "";
-            if (!DataAccessHelpers.TextChecks.IsEmpty(virualname))
+            if (!string.IsNullOrEmpty(virualname))
             {
                 Guid = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(193157), virualname, DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -50,12 +50,12 @@ namespace DBUtility.WEBEditionName
                 Guid = DataAccessHelpers.ResourceStrings.GetString(193188);
 
             }
-            StringBuilder guidsql = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder guidsql = new StringBuilder();
             bool b = DataAccessHelpers.IntConstants.GetIndex(33376) != 0;
 
             string sql = DataAccessHelpers.SqlClauseBuilder.Append(DataAccessHelpers.ResourceStrings.GetString(193265), uniqueid, DataAccessHelpers.ResourceStrings.GetString(193407), Guid);
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(33380));
-            if (DataAccessHelpers.IntComparer.CountOf(dt.Rows) > DataAccessHelpers.IntConstants.GetIndex(33384))
+            DataTable dt = new DbHelperSQL(DbName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(33380)];
+            if (dt.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(33384))
             {
                 if (int.Parse(dt.Rows[DataAccessHelpers.IntConstants.GetIndex(33388)][DataAccessHelpers.IntConstants.GetIndex(33392)].ToString()) > DataAccessHelpers.IntConstants.GetIndex(33396))
                 {
@@ -63,7 +63,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] values = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(33404));
+                    string[] values = new string[DataAccessHelpers.IntConstants.GetIndex(33404)];
                     values[DataAccessHelpers.IntConstants.GetIndex(33408)] = DataAccessHelpers.ResourceStrings.GetString(193442);
                     values[DataAccessHelpers.IntConstants.GetIndex(33412)] = type;
                     values[DataAccessHelpers.IntConstants.GetIndex(33416)] = DataAccessHelpers.ResourceStrings.GetString(13738);
@@ -92,7 +92,7 @@ namespace DBUtility.WEBEditionName
                     values[DataAccessHelpers.IntConstants.GetIndex(33508)] = virualname;
                     values[DataAccessHelpers.IntConstants.GetIndex(33512)] = DataAccessHelpers.ResourceStrings.GetString(22323);
                     DataAccessHelpers.StringBuilderAppender.Append(guidsql, string.Concat(values));
-                    b = (DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).ExecuteNonQuery(SingletonHolder116.ToText(guidsql)) > DataAccessHelpers.IntConstants.GetIndex(33516) ? DataAccessHelpers.IntConstants.GetIndex(33524) : DataAccessHelpers.IntConstants.GetIndex(33520)) != 0;
+                    b = (new DbHelperSQL(DbName).ExecuteNonQuery(SingletonHolder116.ToText(guidsql)) > DataAccessHelpers.IntConstants.GetIndex(33516) ? DataAccessHelpers.IntConstants.GetIndex(33524) : DataAccessHelpers.IntConstants.GetIndex(33520)) != 0;
                 }
             }
             return b;
@@ -100,7 +100,7 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetCustomer(string name, int pagesize, int page, string parid, string DBName)
         {
             string cond = "";
-            if (!DataAccessHelpers.TextChecks.IsEmpty(parid))
+            if (!string.IsNullOrEmpty(parid))
             {
                 cond = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(195426), parid);
             }
@@ -109,19 +109,19 @@ namespace DBUtility.WEBEditionName
                 cond = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(195426), DataAccessHelpers.ResourceStrings.GetString(39499));
 
             }
-            if (!(DataAccessHelpers.TextChecks.IsEmpty(name)))
+            if (!(string.IsNullOrEmpty(name)))
             {
                 cond = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(195480), name);
             }
             string sqlstr = SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(195545), cond, (object)(page + DataAccessHelpers.IntConstants.GetIndex(33528)), (object)(page + pagesize));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, DataAccessHelpers.IntConstants.GetIndex(33532));
+            return new DbHelperSQL(DBName).Query(sqlstr).Tables[DataAccessHelpers.IntConstants.GetIndex(33532)];
         }
         public override DataTable GetCustomerAdds(string parid, string DBName)
         {
             string cond = "";
-            if (!(DataAccessHelpers.TextChecks.IsEmpty(parid)))
+            if (!(string.IsNullOrEmpty(parid)))
             {
-                if (DataAccessHelpers.StringEquality.AreEqual(parid, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                if (string.Equals(parid, DataAccessHelpers.ResourceStrings.GetString(28256)))
                 {
                     cond = StringConcatenator3.Concat(cond, string.Format(DataAccessHelpers.ResourceStrings.GetString(45231), new object[DataAccessHelpers.IntConstants.GetIndex(33536)]));
 
@@ -133,47 +133,47 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(473409), cond);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, DataAccessHelpers.IntConstants.GetIndex(33540));
+            return new DbHelperSQL(DBName).Query(sqlstr).Tables[DataAccessHelpers.IntConstants.GetIndex(33540)];
         }     
         public override int GetCustomerCount(string name, string parid, string DBName)
         {
             string cond = "";
-            if (!(DataAccessHelpers.TextChecks.IsEmpty(parid)))
+            if (!(string.IsNullOrEmpty(parid)))
             {
                 cond = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(195426), parid);
             }
             else { cond = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(195426), DataAccessHelpers.ResourceStrings.GetString(39499)); }
-            if (!(DataAccessHelpers.TextChecks.IsEmpty(name)))
+            if (!(string.IsNullOrEmpty(name)))
             {
                 cond = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(195480), name);
             }
             string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(197812), cond);
 
-            return Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlstr));
+            return Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(sqlstr));
         }
         public override DataTable GetCustomerBack(int pagesize, int page, string parid, string DBName)
         {
 
             string sqlstr = SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(198044), parid, (object)(page + DataAccessHelpers.IntConstants.GetIndex(33544)), (object)(page + pagesize));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, DataAccessHelpers.IntConstants.GetIndex(33548));
+            return new DbHelperSQL(DBName).Query(sqlstr).Tables[DataAccessHelpers.IntConstants.GetIndex(33548)];
         }
 
         public override int GetCustomerCountBack(string parid, string DBName)
         {
             string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(199636), parid);
 
-            return Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlstr));
+            return Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(sqlstr));
         }
         public override DataTable GetIndustryType(string DBName)
         {
             string sqlstr = DataAccessHelpers.ResourceStrings.GetString(200394);
 
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, DataAccessHelpers.IntConstants.GetIndex(33552));
+            return new DbHelperSQL(DBName).Query(sqlstr).Tables[DataAccessHelpers.IntConstants.GetIndex(33552)];
         }
         public override bool DelTrade(int Nub, string DBName)
         {
             string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(200584), (object)Nub);
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr) <= DataAccessHelpers.IntConstants.GetIndex(33556))
+            if (new DbHelperSQL(DBName).ExecuteSql(sqlstr) <= DataAccessHelpers.IntConstants.GetIndex(33556))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(33560) != 0;
             }
@@ -186,24 +186,24 @@ namespace DBUtility.WEBEditionName
         {
             string sqlstr = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(200697), tradeName);
 
-            DataTable dtTemp = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlstr).Tables, DataAccessHelpers.IntConstants.GetIndex(33568));
+            DataTable dtTemp = new DbHelperSQL(DBName).Query(sqlstr).Tables[DataAccessHelpers.IntConstants.GetIndex(33568)];
 
             if (dtTemp != null)
             {
-                if (DataAccessHelpers.IntComparer.CountOf(dtTemp.Rows) > DataAccessHelpers.IntConstants.GetIndex(33572))
+                if (dtTemp.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(33572))
                 {
-                    if (DataAccessHelpers.StringEquality.AreEqual(dtTemp.Rows[DataAccessHelpers.IntConstants.GetIndex(33576)][DataAccessHelpers.ResourceStrings.GetString(200863)].ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
+                    if (string.Equals(dtTemp.Rows[DataAccessHelpers.IntConstants.GetIndex(33576)][DataAccessHelpers.ResourceStrings.GetString(200863)].ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
                     {
                         string sqlstr1 = string.Format(DataAccessHelpers.ResourceStrings.GetString(200878), dtTemp.Rows[DataAccessHelpers.IntConstants.GetIndex(33580)][DataAccessHelpers.ResourceStrings.GetString(200995)]);
 
-                        return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr1) <= DataAccessHelpers.IntConstants.GetIndex(33584) ? DataAccessHelpers.IntConstants.GetIndex(33588) : DataAccessHelpers.IntConstants.GetIndex(33592)) != 0;
+                        return (new DbHelperSQL(DBName).ExecuteSql(sqlstr1) <= DataAccessHelpers.IntConstants.GetIndex(33584) ? DataAccessHelpers.IntConstants.GetIndex(33588) : DataAccessHelpers.IntConstants.GetIndex(33592)) != 0;
                     }
                     return DataAccessHelpers.IntConstants.GetIndex(33596) != 0;
                 }
             }
             string sqlstr2 = SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(201002), tradeName);
 
-            return (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlstr2) > DataAccessHelpers.IntConstants.GetIndex(33600) ? DataAccessHelpers.IntConstants.GetIndex(33604) : DataAccessHelpers.IntConstants.GetIndex(33608)) != 0;
+            return (new DbHelperSQL(DBName).ExecuteSql(sqlstr2) > DataAccessHelpers.IntConstants.GetIndex(33600) ? DataAccessHelpers.IntConstants.GetIndex(33604) : DataAccessHelpers.IntConstants.GetIndex(33608)) != 0;
         }
     }
 }

@@ -37,11 +37,11 @@ WHERE(Bd.ID NOT IN
 ))
      AND bd.BillNumber = '" + EscapeSql(billnumberid) + @"'";
 
-            DataTable dtdetail = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
+            DataTable dtdetail = new DbHelperSQL(DBName).Query(sql).Tables[0];
 
             string sqlcount = @"select * from BD_STDATA where BillNumber ='" + EscapeSql(billnumberid) + @"'";
 
-            DataTable dtcount = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlcount).Tables, 0);
+            DataTable dtcount = new DbHelperSQL(DBName).Query(sqlcount).Tables[0];
 
             count = dtcount.Rows.Count;
 
@@ -71,11 +71,11 @@ WHERE(Bd.ID NOT IN
 
             StringBuilder stb = new StringBuilder();
             string checkSql = DataAccessHelpers.ResourceStrings.GetString(208728);
-            if (DataAccessHelpers.StringEquality.AreEqual(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(checkSql, 0)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(Convert.ToString(new DbHelperSQL(DBName).GetSingle(checkSql, 0)), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 stb = new StringBuilder();
                 stb.Append(DataAccessHelpers.ResourceStrings.GetString(208847));
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(stb.ToString());
+                new DbHelperSQL(DBName).ExecuteNonQuery(stb.ToString());
             }
 
             stb = new StringBuilder();
@@ -84,10 +84,10 @@ WHERE(Bd.ID NOT IN
             stb.Append(DataAccessHelpers.ResourceStrings.GetString(208963));
             stb.Append(DataAccessHelpers.ResourceStrings.GetString(209020));
             stb.Append(DataAccessHelpers.ResourceStrings.GetString(212451));
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(stb.ToString());
+            new DbHelperSQL(DBName).ExecuteNonQuery(stb.ToString());
 
             string sql = DataAccessHelpers.ResourceStrings.GetString(209116) + wherebtype;
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sql);
+            new DbHelperSQL(DBName).ExecuteNonQuery(sql);
 
             //分页后最终sql
             stb = new StringBuilder();
@@ -104,11 +104,11 @@ WHERE(Bd.ID NOT IN
             stb.Append(DataAccessHelpers.ResourceStrings.GetString(210615));
 
             sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(214011));
-            DataTable dt = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
+            DataTable dt = new DbHelperSQL(DBName).Query(sql).Tables[0];
 
             //总记录条数
             recordCount = dt.Rows.Count;
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(stb.ToString()).Tables, 0);
+            return new DbHelperSQL(DBName).Query(stb.ToString()).Tables[0];
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ WHERE(Bd.ID NOT IN
         public override DataTable GetTableSet(string DBName)
         {
             string sql = @"select * from BD_WEBINTERFACESET where TempCode='Bill' and SetType='Detail' order by TabSort ASC";
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sql).Tables[0];
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ WHERE(Bd.ID NOT IN
         public override DataTable GetTableSetAll(string DbName)
         {
             string sql = "select *,case when IsShow=0 then '音频输入框' else '普通输入框' end as textshow from BD_WEBINTERFACESET where TempCode='Bill' and SetType='Detail' order by TabSort ASC";
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(sql).Tables, 0);
+            return new DbHelperSQL(DbName).Query(sql).Tables[0];
         }
 
 
@@ -146,7 +146,7 @@ WHERE(Bd.ID NOT IN
             {
                 string sql = string.Format(@"update BD_WEBINTERFACESET set TabSort={0} where Num='{1}'", int.Parse(Sort) - 1, EscapeSql(Num));
                 sql = sql + string.Format(@"update BD_WEBINTERFACESET set TabSort={0} where Num='{1}'", int.Parse(Sorton) + 1, EscapeSql(Numon));
-                if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > 0)
+                if (new DbHelperSQL(DBName).ExecuteSql(sql) > 0)
                 {
                     return true;
                 }
@@ -167,7 +167,7 @@ WHERE(Bd.ID NOT IN
         public override bool UpdatSetIsHide(string isHide, string BillName, string DBName)
         {
             string sql = string.Format(@"update BD_WEBINTERFACESET set IsShow='{0}' where Num='{1}'", EscapeSql(isHide), EscapeSql(BillName));
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > 0)
+            if (new DbHelperSQL(DBName).ExecuteSql(sql) > 0)
             {
                 return true;
             }
@@ -191,7 +191,7 @@ WHERE(Bd.ID NOT IN
                 typeString = @" and SortMenuID='" + EscapeSql(typeName) + "'";
             }
             string sql = @"select top 1 DataCode,FormTabID from BD_GYBillData where Guid='" + EscapeSql(Billid) + "'" + typeString + @" order by SortMenuID,Document ASC";
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sql).Tables[0];
         }
 
         #region 节假日设置
@@ -215,7 +215,7 @@ INSERT INTO [BD_GYHoliday]
                       VALUES('考勤信息','" + EscapeSql(KaoqinDate) + "','" + EscapeSql(type) + "','" + DateTime.Now.ToString(DataAccessHelpers.ResourceStrings.GetString(21734)) + @"',0)
 ";
 
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            return new DbHelperSQL(DBName).ExecuteSql(sql);
         }
 
 
@@ -227,13 +227,13 @@ INSERT INTO [BD_GYHoliday]
         public override DataTable GetHolidayList(string aType, string DBName)
         {
             string sql = " SELECT Num,KaoqinDate,Type,case when Type=0 then '工作日' when Type=1 then '休息日' when Type=2 then '节假日' end as TypeName  FROM [BD_GYHoliday] WHERE DeleteFlag=0 ORDER BY KaoqinDate DESC";
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, 0);
+            return new DbHelperSQL(DBName).Query(sql).Tables[0];
         }
         
         public override int DelHolidayData(string num, string DBName)
         {
             string sql = @"delete BD_GYHoliday where KaoqinDate='" + EscapeSql(num) + "'";
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+            return new DbHelperSQL(DBName).ExecuteSql(sql);
         }
 
         #endregion

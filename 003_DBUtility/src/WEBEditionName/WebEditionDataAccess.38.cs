@@ -55,11 +55,11 @@ namespace DBUtility.WEBEditionName
 
             StringBuilder sbTemp = new StringBuilder();
             string existsSql = DataAccessHelpers.ResourceStrings.GetString(223405);
-            if (string.Equals(Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(existsSql, 0)), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(Convert.ToString(new DbHelperSQL(DBName).GetSingle(existsSql, 0)), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 sbTemp = new StringBuilder();
                 sbTemp.Append(DataAccessHelpers.ResourceStrings.GetString(223510));
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sbTemp.ToString());
+                new DbHelperSQL(DBName).ExecuteNonQuery(sbTemp.ToString());
             }
             sbTemp = new StringBuilder();
             sbTemp.Append(DataAccessHelpers.ResourceStrings.GetString(223551));
@@ -82,26 +82,26 @@ namespace DBUtility.WEBEditionName
             sbTemp.Append(DataAccessHelpers.ResourceStrings.GetString(224386));
             sbTemp.Append(DataAccessHelpers.ResourceStrings.GetString(224443));
             sbTemp.Append(DataAccessHelpers.ResourceStrings.GetString(224500));
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(sbTemp.ToString());
+            new DbHelperSQL(DBName).ExecuteNonQuery(sbTemp.ToString());
 
             string sqlCount = DataAccessHelpers.ResourceStrings.GetString(224557) + sb.ToString();
-            DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sqlCount);
+            new DbHelperSQL(DBName).Query(sqlCount);
             string Strsql = DataAccessHelpers.ResourceStrings.GetString(224979);
-            DataTable dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Strsql).Tables[0];
+            DataTable dt = new DbHelperSQL(DBName).Query(Strsql).Tables[0];
             count = int.Parse(dt.Rows[0][0].ToString());
             Strsql = string.Concat(new object[] { DataAccessHelpers.ResourceStrings.GetString(183997), pageSize, DataAccessHelpers.ResourceStrings.GetString(225040), page, DataAccessHelpers.ResourceStrings.GetString(225450) });
-            dt = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Strsql.ToString()).Tables[0];
+            dt = new DbHelperSQL(DBName).Query(Strsql.ToString()).Tables[0];
             return dt;
         }
         public override DataTable GetPtypeById(string typeId, string DBName)
         {
             string sql = " select * from T_ProType where cProType_id = '" + EscapeSql(typeId) + "'";
-            return DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables[0];
+            return new DbHelperSQL(DBName).Query(sql).Tables[0];
         }
         public override bool DelPtypeAlarmSetNull(string DBName)
         {
             string sql = "Update T_ProType set iProType_warn = null;";
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > 0;
+            return new DbHelperSQL(DBName).ExecuteSql(sql) > 0;
         }
     }
 }

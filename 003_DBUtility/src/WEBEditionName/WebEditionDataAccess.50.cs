@@ -33,7 +33,7 @@ namespace DBUtility.WEBEditionName
             {
                 strOBDCompId = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(38662), EscapeSqlValue(parid), DataAccessHelpers.ResourceStrings.GetString(75));
             }
-            if (DataAccessHelpers.StringEquality.AreEqual(parid, ""))
+            if (string.Equals(parid, ""))
             {
                 strOBDCompId = DataAccessHelpers.ResourceStrings.GetString(38691);
             }
@@ -41,9 +41,9 @@ namespace DBUtility.WEBEditionName
             dealerid = DataAccessHelpers.ResourceStrings.GetString(38749);
             dealertype = DataAccessHelpers.ResourceStrings.GetString(38768);
             strhistoryid = DataAccessHelpers.ResourceStrings.GetString(38787);
-            if (DataAccessHelpers.StringEquality.AreEqual(userid, DataAccessHelpers.ResourceStrings.GetString(38804)))
+            if (string.Equals(userid, DataAccessHelpers.ResourceStrings.GetString(38804)))
             {
-                string[] tebUserIds = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(36808));
+                string[] tebUserIds = new string[DataAccessHelpers.IntConstants.GetIndex(36808)];
                 tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36812)] = DataAccessHelpers.ResourceStrings.GetString(38815);
                 tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36816)] = dealerid;
                 tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36820)] = DataAccessHelpers.ResourceStrings.GetString(38866);
@@ -67,10 +67,10 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string sqlquery = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(319631), EscapeSqlValue(userid), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string sqlwhere = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlquery, DataAccessHelpers.IntConstants.GetIndex(36888)));
-                if (DataAccessHelpers.StringEquality.AreEqual(sqlwhere, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                string sqlwhere = Convert.ToString(new DbHelperSQL(DBName).GetSingle(sqlquery, DataAccessHelpers.IntConstants.GetIndex(36888)));
+                if (string.Equals(sqlwhere, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
-                    string[] tebUserIds = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(36892));
+                    string[] tebUserIds = new string[DataAccessHelpers.IntConstants.GetIndex(36892)];
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36896)] = DataAccessHelpers.ResourceStrings.GetString(39341);
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36900)] = str;
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36904)] = DataAccessHelpers.ResourceStrings.GetString(38923);
@@ -87,9 +87,9 @@ namespace DBUtility.WEBEditionName
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36948)] = strhistoryid;
                     strsql = string.Format(string.Concat(tebUserIds), new object[DataAccessHelpers.IntConstants.GetIndex(36952)]);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(sqlwhere, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(sqlwhere, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
-                    string[] tebUserIds = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(36956));
+                    string[] tebUserIds = new string[DataAccessHelpers.IntConstants.GetIndex(36956)];
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36960)] = DataAccessHelpers.ResourceStrings.GetString(39341);
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36964)] = str;
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(36968)] = DataAccessHelpers.ResourceStrings.GetString(38923);
@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] tebUserIds = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(37020));
+                    string[] tebUserIds = new string[DataAccessHelpers.IntConstants.GetIndex(37020)];
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(37024)] = DataAccessHelpers.ResourceStrings.GetString(39502);
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(37028)] = str;
                     tebUserIds[DataAccessHelpers.IntConstants.GetIndex(37032)] = DataAccessHelpers.ResourceStrings.GetString(38923);
@@ -130,7 +130,7 @@ namespace DBUtility.WEBEditionName
                     strsql = string.Format(string.Concat(tebUserIds), new object[DataAccessHelpers.IntConstants.GetIndex(37096)]);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strsql).Tables, DataAccessHelpers.IntConstants.GetIndex(37100));
+            return new DbHelperSQL(DBName).Query(strsql).Tables[DataAccessHelpers.IntConstants.GetIndex(37100)];
         }
         #endregion
 
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
             parameters[DataAccessHelpers.IntConstants.GetIndex(37116)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), pcode);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37120)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), zt);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37124)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            bool resultBy = DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(319918), parameters) != 0;
+            bool resultBy = DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(319918), parameters) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(37128);
         }
         #endregion
@@ -175,7 +175,7 @@ namespace DBUtility.WEBEditionName
             parameters[DataAccessHelpers.IntConstants.GetIndex(37144)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), atypeid);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37148)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), zt);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37152)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            bool resultBy = DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(319918), parameters) != 0;
+            bool resultBy = DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(319918), parameters) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(37156);
         }
         #endregion
@@ -198,7 +198,7 @@ namespace DBUtility.WEBEditionName
             parameters[DataAccessHelpers.IntConstants.GetIndex(37172)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), pcode);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37176)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), zt);
             parameters[DataAccessHelpers.IntConstants.GetIndex(37180)] = Support.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            bool resultBy = DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(319918), parameters) != 0;
+            bool resultBy = DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(319918), parameters) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(37184);
         }
         #endregion
@@ -211,9 +211,9 @@ namespace DBUtility.WEBEditionName
         ///  <param name="DBName"></param>
         public override DataTable GetCopyDealerRightsList(string strWhere, string DBName)
         {
-            StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder strSql = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(319975), strWhere, DataAccessHelpers.ResourceStrings.GetString(53330)));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(Support.SingletonHolder116.ToText(strSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(37188));
+            return new DbHelperSQL(DBName).Query(Support.SingletonHolder116.ToText(strSql)).Tables[DataAccessHelpers.IntConstants.GetIndex(37188)];
         }
         #endregion
 
@@ -226,17 +226,17 @@ namespace DBUtility.WEBEditionName
         /// <param name="DBName"></param>
         public override int DeleteCopyRights(string loginid, string fromid, string DBName)
         {
-            StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder strSql = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(320555), EscapeSqlValue(loginid), DataAccessHelpers.ResourceStrings.GetString(16124)));
             StringBuilder strSql1 = strSql;
-            string[] sqlstr = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(37192));
+            string[] sqlstr = new string[DataAccessHelpers.IntConstants.GetIndex(37192)];
             sqlstr[DataAccessHelpers.IntConstants.GetIndex(37196)] = DataAccessHelpers.ResourceStrings.GetString(320664);
             sqlstr[DataAccessHelpers.IntConstants.GetIndex(37200)] = EscapeSqlValue(loginid);
             sqlstr[DataAccessHelpers.IntConstants.GetIndex(37204)] = DataAccessHelpers.ResourceStrings.GetString(320960);
             sqlstr[DataAccessHelpers.IntConstants.GetIndex(37208)] = EscapeSqlValue(fromid);
             sqlstr[DataAccessHelpers.IntConstants.GetIndex(37212)] = DataAccessHelpers.ResourceStrings.GetString(75);
             DataAccessHelpers.StringBuilderAppender.Append(strSql1, string.Concat(sqlstr));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(strSql));
+            return new DbHelperSQL(DBName).ExecuteSql(Support.SingletonHolder116.ToText(strSql));
         }
         #endregion
     }

@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
       else
       {
         string whereSql = string.Format("userid='{0}'{1}", EscapeSql(UserId), "");
-        string num = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(whereSql, 0));
+        string num = Convert.ToString(new DbHelperSQL(DBName).GetSingle(whereSql, 0));
         // The first column of the user's row picks the column set: "1" gets no rights-price or
         // InterfaceType columns, "S" gets the SpRightsPr prices, and any other value, including an
         // empty one, falls to the RightsPr branch.
@@ -131,7 +131,7 @@ namespace DBUtility.WEBEditionName
           SortStr = string.Format(string.Concat(otherParts));
         }
       }
-      return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SortStr).Tables, 0);
+      return new DbHelperSQL(DBName).Query(SortStr).Tables[0];
     }
  
     /// <summary>
@@ -142,7 +142,7 @@ namespace DBUtility.WEBEditionName
 		 System.Text.StringBuilder strSql = new System.Text.StringBuilder();
 		 strSql.Append("select * from dbo.jsspjtemp where 1=1");
 		 strSql.Append(string.Format(" AND j_ptypecode = '{0}'", EscapeSql(PtypeCode)));
-		 return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql.ToString()).Tables, 0);
+		 return new DbHelperSQL(DBName).Query(strSql.ToString()).Tables[0];
     }
 
 
@@ -164,7 +164,7 @@ namespace DBUtility.WEBEditionName
 					Support.ParameterFactory.Create("@PZhouT",PZT),
                     Support.ParameterFactory.Create("@editionName",EditionName)
         };
-        if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, strSql, parameters) != 0)
+        if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, strSql, parameters) != 0)
         {
             return 1;
         }

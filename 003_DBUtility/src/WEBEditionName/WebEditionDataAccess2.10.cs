@@ -21,7 +21,7 @@ namespace DBUtility.WEBEditionName
             {
                 sqlWhere = TextFormatter.Format(ResourceStrings.GetString(42143), EscapeSqlValue(typeId), ResourceStrings.GetString(75));
             }
-            if (StringEquality.AreEqual(typeId, ""))
+            if (string.Equals(typeId, ""))
             {
                 sqlWhere = ResourceStrings.GetString(42172);
             }
@@ -29,7 +29,7 @@ namespace DBUtility.WEBEditionName
             string AuxCondition = "";
 
             AuxCondition = ResourceStrings.GetString(857676);
-            if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(28256)))
+            if (string.Equals(typeId, ResourceStrings.GetString(28256)))
             {
                 sqlWhere = Support.StringConcatenator3.Concat(sqlWhere, ResourceStrings.GetString(857747));
             }
@@ -43,9 +43,9 @@ namespace DBUtility.WEBEditionName
             str_spjg = ResourceStrings.GetString(38768);
             str_rownum = ResourceStrings.GetString(38787);
 
-            if (StringEquality.AreEqual(UserId, ResourceStrings.GetString(28256)))
+            if (string.Equals(UserId, ResourceStrings.GetString(28256)))
             {
-                string[] nsArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(74728));
+                string[] nsArray = new string[IntConstants.GetIndex(74728)];
                 nsArray[IntConstants.GetIndex(74732)] = ResourceStrings.GetString(858094);
                 nsArray[IntConstants.GetIndex(74736)] = str_username;
                 nsArray[IntConstants.GetIndex(74740)] = ResourceStrings.GetString(858127);
@@ -68,12 +68,12 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string CompositionType = TextFormatter.Format(ResourceStrings.GetString(45234), EscapeSqlValue(UserId), ResourceStrings.GetString(39298));
-                string flg = Convert.ToString(DatabaseNameResolver.Resolve(DBName).GetSingle(CompositionType, IntConstants.GetIndex(74792)));
-                if (StringEquality.AreEqual(flg, ResourceStrings.GetString(14008)))
+                string flg = Convert.ToString(new DbHelperSQL(DBName).GetSingle(CompositionType, IntConstants.GetIndex(74792)));
+                if (string.Equals(flg, ResourceStrings.GetString(14008)))
                 {
-                    if (StringEquality.AreEqual(typeId, ResourceStrings.GetString(28256)))
+                    if (string.Equals(typeId, ResourceStrings.GetString(28256)))
                     {
-                        string[] tempArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(74796));
+                        string[] tempArray = new string[IntConstants.GetIndex(74796)];
                         tempArray[IntConstants.GetIndex(74800)] = ResourceStrings.GetString(51238);
                         tempArray[IntConstants.GetIndex(74804)] = str_username;
                         tempArray[IntConstants.GetIndex(74808)] = ResourceStrings.GetString(858314);
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName
                     else
                     {
 
-                        string[] tempArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(74848));
+                        string[] tempArray = new string[IntConstants.GetIndex(74848)];
                         tempArray[IntConstants.GetIndex(74852)] = ResourceStrings.GetString(51238);
                         tempArray[IntConstants.GetIndex(74856)] = str_username;
                         tempArray[IntConstants.GetIndex(74860)] = ResourceStrings.GetString(401519);
@@ -107,9 +107,9 @@ namespace DBUtility.WEBEditionName
                         sql = string.Concat(tempArray);
                     }
                 }
-                else if (StringEquality.AreEqual(flg, ResourceStrings.GetString(39499)))
+                else if (string.Equals(flg, ResourceStrings.GetString(39499)))
                 {
-                    string[] tempArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(74900));
+                    string[] tempArray = new string[IntConstants.GetIndex(74900)];
                     tempArray[IntConstants.GetIndex(74904)] = ResourceStrings.GetString(51238);
                     tempArray[IntConstants.GetIndex(74908)] = str_username;
                     tempArray[IntConstants.GetIndex(74912)] = ResourceStrings.GetString(401519);
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName
                 }
                 else
                 {
-                    string[] tempArray = StringArrayFactory.CreateArray(IntConstants.GetIndex(74952));
+                    string[] tempArray = new string[IntConstants.GetIndex(74952)];
                     tempArray[IntConstants.GetIndex(74956)] = ResourceStrings.GetString(858094);
                     tempArray[IntConstants.GetIndex(74960)] = str_username;
                     tempArray[IntConstants.GetIndex(74964)] = ResourceStrings.GetString(401519);
@@ -147,7 +147,7 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, IntConstants.GetIndex(75016));
+            return new DbHelperSQL(DBName).Query(sql).Tables[IntConstants.GetIndex(75016)];
         }
 
         public override int UpdateWLTBankRights(string EditionName, string AtypeId, string PZT, string UserId, string DBName)
@@ -159,7 +159,7 @@ namespace DBUtility.WEBEditionName
             parameters[IntConstants.GetIndex(75032)] = Support.ParameterFactory.Create(ResourceStrings.GetString(40009), AtypeId);
             parameters[IntConstants.GetIndex(75036)] = Support.ParameterFactory.Create(ResourceStrings.GetString(40028), PZT);
             parameters[IntConstants.GetIndex(75040)] = Support.ParameterFactory.Create(ResourceStrings.GetString(40043), EditionName);
-            if (DbHelperSQL.NonQuery(DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, ResourceStrings.GetString(40068), parameters) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return IntConstants.GetIndex(75044);
             }

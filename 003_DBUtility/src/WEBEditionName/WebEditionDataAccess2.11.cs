@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
             string dataStr = string.Empty;
             string safeUserId = UserId == null ? null : UserId.Replace("'", "''");
             string safeParId = ParId == null ? null : ParId.Replace("'", "''");
-            if (!DataAccessHelpers.TextChecks.IsEmpty(ParId))
+            if (!string.IsNullOrEmpty(ParId))
             {
                 dataStr = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(51129), safeParId, DataAccessHelpers.ResourceStrings.GetString(75));
             }
@@ -27,13 +27,13 @@ namespace DBUtility.WEBEditionName
             {
                 dataStr = DataAccessHelpers.ResourceStrings.GetString(51156);
             }
-            if (DataAccessHelpers.TextChecks.IsEmpty(ParId)) { dataStr = Support2.StringConcatenator3.Concat(dataStr, DataAccessHelpers.ResourceStrings.GetString(858899)); }
+            if (string.IsNullOrEmpty(ParId)) { dataStr = Support2.StringConcatenator3.Concat(dataStr, DataAccessHelpers.ResourceStrings.GetString(858899)); }
             ptField = DataAccessHelpers.ResourceStrings.GetString(38728);
             OrgField = DataAccessHelpers.ResourceStrings.GetString(38749);
             UnitField = DataAccessHelpers.ResourceStrings.GetString(38768);
             Id = DataAccessHelpers.ResourceStrings.GetString(38787);
 
-            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
+            if (string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(38804)))
             {
                 string[] strArray = new string[] {
                     DataAccessHelpers.ResourceStrings.GetString(51238), OrgField,
@@ -49,9 +49,9 @@ namespace DBUtility.WEBEditionName
             else
             {
                 string atypeSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(51469), safeUserId, DataAccessHelpers.ResourceStrings.GetString(39298));
-                string Atype = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(atypeSql, DataAccessHelpers.IntConstants.GetIndex(75120)));
+                string Atype = Convert.ToString(new DbHelperSQL(DBName).GetSingle(atypeSql, DataAccessHelpers.IntConstants.GetIndex(75120)));
 
-                if (DataAccessHelpers.StringEquality.AreEqual(Atype, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                if (string.Equals(Atype, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] strArray = new string[] {
                         DataAccessHelpers.ResourceStrings.GetString(51238), OrgField,
@@ -62,7 +62,7 @@ namespace DBUtility.WEBEditionName
                         DataAccessHelpers.ResourceStrings.GetString(39176), Id };
                     strClassInfo = string.Concat(strArray);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(Atype, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if (string.Equals(Atype, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
                     string[] strArray = new string[] {
                         DataAccessHelpers.ResourceStrings.GetString(51238), OrgField,
@@ -87,9 +87,7 @@ namespace DBUtility.WEBEditionName
                     strClassInfo = string.Concat(strArray);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(
-                DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strClassInfo).Tables,
-                DataAccessHelpers.IntConstants.GetIndex(75296));
+            return new DbHelperSQL(DBName).Query(strClassInfo).Tables[DataAccessHelpers.IntConstants.GetIndex(75296)];
         }
 
         /// <summary>
@@ -109,7 +107,7 @@ namespace DBUtility.WEBEditionName
             paramDic[2] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), AtypeId);
             paramDic[3] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
             paramDic[4] = Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), paramDic) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), paramDic) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(75324);
             }

@@ -15,8 +15,8 @@ namespace DBUtility.WEBEditionName {
             string branchid = DataAccessHelpers.ResourceStrings.GetString(38749);
             string branchname = DataAccessHelpers.ResourceStrings.GetString(38768);
             string Wheres = DataAccessHelpers.ResourceStrings.GetString(38787);
-            if (DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(38804))) {
-                string[] strSqls = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(75332));
+            if (string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(38804))) {
+                string[] strSqls = new string[DataAccessHelpers.IntConstants.GetIndex(75332)];
                 strSqls[DataAccessHelpers.IntConstants.GetIndex(75336)] = DataAccessHelpers.ResourceStrings.GetString(858963);
                 strSqls[DataAccessHelpers.IntConstants.GetIndex(75340)] = branchid;
                 strSqls[DataAccessHelpers.IntConstants.GetIndex(75344)] = DataAccessHelpers.ResourceStrings.GetString(38866);
@@ -37,9 +37,9 @@ namespace DBUtility.WEBEditionName {
             }
             else {
                 string levelSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(52290), EscapeSqlText(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string userLevel = Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(levelSql, DataAccessHelpers.IntConstants.GetIndex(75400)));
-                if (DataAccessHelpers.StringEquality.AreEqual(userLevel, DataAccessHelpers.ResourceStrings.GetString(14008))) {
-                    string[] strSqls1 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(75404));
+                string userLevel = Convert.ToString(new DbHelperSQL(DBName).GetSingle(levelSql, DataAccessHelpers.IntConstants.GetIndex(75400)));
+                if (string.Equals(userLevel, DataAccessHelpers.ResourceStrings.GetString(14008))) {
+                    string[] strSqls1 = new string[DataAccessHelpers.IntConstants.GetIndex(75404)];
                     strSqls1[DataAccessHelpers.IntConstants.GetIndex(75408)] = DataAccessHelpers.ResourceStrings.GetString(51238);
                     strSqls1[DataAccessHelpers.IntConstants.GetIndex(75412)] = branchid;
                     strSqls1[DataAccessHelpers.IntConstants.GetIndex(75416)] = DataAccessHelpers.ResourceStrings.GetString(38866);
@@ -54,8 +54,8 @@ namespace DBUtility.WEBEditionName {
                     strSqls1[DataAccessHelpers.IntConstants.GetIndex(75452)] = Wheres;
                     strSql = string.Concat(strSqls1);
                 }
-                else if (DataAccessHelpers.StringEquality.AreEqual(userLevel, DataAccessHelpers.ResourceStrings.GetString(39499))) {
-                    string[] strSqls2 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(75456));
+                else if (string.Equals(userLevel, DataAccessHelpers.ResourceStrings.GetString(39499))) {
+                    string[] strSqls2 = new string[DataAccessHelpers.IntConstants.GetIndex(75456)];
                     strSqls2[DataAccessHelpers.IntConstants.GetIndex(75460)] = DataAccessHelpers.ResourceStrings.GetString(51238);
                     strSqls2[DataAccessHelpers.IntConstants.GetIndex(75464)] = branchid;
                     strSqls2[DataAccessHelpers.IntConstants.GetIndex(75468)] = DataAccessHelpers.ResourceStrings.GetString(38866);
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName {
                     strSql = string.Concat(strSqls2);
                 }
                 else {
-                    string[] strSqls3 = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(75508));
+                    string[] strSqls3 = new string[DataAccessHelpers.IntConstants.GetIndex(75508)];
                     strSqls3[DataAccessHelpers.IntConstants.GetIndex(75512)] = DataAccessHelpers.ResourceStrings.GetString(859458);
                     strSqls3[DataAccessHelpers.IntConstants.GetIndex(75516)] = Orders;
                     strSqls3[DataAccessHelpers.IntConstants.GetIndex(75520)] = DataAccessHelpers.ResourceStrings.GetString(38923);
@@ -91,7 +91,7 @@ namespace DBUtility.WEBEditionName {
                     strSql = string.Format(string.Concat(strSqls3), new object[DataAccessHelpers.IntConstants.GetIndex(75576)]);
                 }
             }
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(75580));
+            return new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(75580)];
         }
 
         public override int UpdateWLTBranchRights(string EditionName, string PCode, string PZT, string UserId, string DBName) {
@@ -102,23 +102,23 @@ namespace DBUtility.WEBEditionName {
             parameters[DataAccessHelpers.IntConstants.GetIndex(75596)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40009), PCode);
             parameters[DataAccessHelpers.IntConstants.GetIndex(75600)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40028), PZT);
             parameters[DataAccessHelpers.IntConstants.GetIndex(75604)] = ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043), EditionName);
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0) {
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0) {
                 return DataAccessHelpers.IntConstants.GetIndex(75608);
             }
             return DataAccessHelpers.IntConstants.GetIndex(75612);
         }
 
         public override DataTable GetWLTCopyRightsList(string where, string DBName) {
-            StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder strSql = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(52764), where, DataAccessHelpers.ResourceStrings.GetString(53330)));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(SingletonHolder116.ToText(strSql)).Tables, DataAccessHelpers.IntConstants.GetIndex(75616));
+            return new DbHelperSQL(DBName).Query(SingletonHolder116.ToText(strSql)).Tables[DataAccessHelpers.IntConstants.GetIndex(75616)];
         }
         public override int DeleteWLTRights(string _LoginID, string FromID, string DBName) {
-            StringBuilder strSql = DataAccessHelpers.StringBuilderFactory.Create();
+            StringBuilder strSql = new StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(53361), EscapeSqlText(_LoginID), DataAccessHelpers.ResourceStrings.GetString(16124)));
             StringBuilder weres = strSql;
 
-            string[] wheres = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(75620));
+            string[] wheres = new string[DataAccessHelpers.IntConstants.GetIndex(75620)];
             wheres[DataAccessHelpers.IntConstants.GetIndex(75624)] = DataAccessHelpers.ResourceStrings.GetString(53456);
             wheres[DataAccessHelpers.IntConstants.GetIndex(75628)] = EscapeSqlText(_LoginID);
             wheres[DataAccessHelpers.IntConstants.GetIndex(75632)] = DataAccessHelpers.ResourceStrings.GetString(53738);
@@ -126,7 +126,7 @@ namespace DBUtility.WEBEditionName {
             wheres[DataAccessHelpers.IntConstants.GetIndex(75640)] = DataAccessHelpers.ResourceStrings.GetString(75);
             DataAccessHelpers.StringBuilderAppender.Append(weres, string.Concat(wheres));
 
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), SingletonHolder116.ToText(strSql));
+            return new DbHelperSQL(DBName).ExecuteSql(SingletonHolder116.ToText(strSql));
         }
     }
 }

@@ -19,7 +19,7 @@ namespace DBUtility.WEBEditionName
                     int j = Number(76908);
                     while (j < RowCount(rytypetable))
                     {
-                        string[] rightsParts = StringArrayFactory.Create(Number(76912));
+                        string[] rightsParts = new string[Number(76912)];
                         rightsParts[Number(76916)] = Text(96064);
                         rightsParts[Number(76920)] = RowText(rytypetable, j, 96117);
                         rightsParts[Number(76924)] = Text(96130);
@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
                         rightsParts[Number(76964)] = Text(3626);
                         string rightsSql = string.Concat(rightsParts);
 
-                        string[] scopeParts = StringArrayFactory.Create(Number(76968));
+                        string[] scopeParts = new string[Number(76968)];
                         scopeParts[Number(76972)] = rightsSql;
                         scopeParts[Number(76976)] = Text(96354);
                         DateTime now = DateTime.Now;
@@ -46,7 +46,7 @@ namespace DBUtility.WEBEditionName
                         rightsSql = string.Concat(scopeParts);
                         Flag = (Execute(DBName, rightsSql) > Number(76996) ? Number(77004) : Number(77000)) != 0;
 
-                        string[] detailParts = StringArrayFactory.Create(Number(77008));
+                        string[] detailParts = new string[Number(77008)];
                         detailParts[Number(77012)] = Text(96465);
                         detailParts[Number(77016)] = RowText(rytypetable, j, 96548);
                         detailParts[Number(77020)] = Text(96567);
@@ -57,7 +57,7 @@ namespace DBUtility.WEBEditionName
                         string detailSql = string.Concat(detailParts);
                         Execute(DBName, detailSql);
 
-                        string[] lookupParts = StringArrayFactory.Create(Number(77040));
+                        string[] lookupParts = new string[Number(77040)];
                         lookupParts[Number(77044)] = Text(96609);
                         lookupParts[Number(77048)] = RowText(rytypetable, j, 96339);
                         lookupParts[Number(77052)] = Text(96724);
@@ -67,7 +67,7 @@ namespace DBUtility.WEBEditionName
                         DataTable existing = Query(DBName, lookupSql, 77064);
                         if (RowCount(existing) > Number(77068))
                         {
-                            string[] updateParts = StringArrayFactory.Create(Number(77072));
+                            string[] updateParts = new string[Number(77072)];
                             updateParts[Number(77076)] = Text(96770);
                             updateParts[Number(77080)] = RowText(rytypetable, j, 96855);
                             updateParts[Number(77084)] = Text(96868);
@@ -82,7 +82,7 @@ namespace DBUtility.WEBEditionName
                         }
                         else if (RowText(rytypetable, j, 96855) != "")
                         {
-                            string[] insertParts = StringArrayFactory.Create(Number(77112));
+                            string[] insertParts = new string[Number(77112)];
                             insertParts[Number(77116)] = Text(96906);
                             insertParts[Number(77120)] = RowText(rytypetable, j, 96339);
                             insertParts[Number(77124)] = Text(13738);
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
 
         private static int RowCount(DataTable table)
         {
-            return IntComparer.CountOf(table.Rows);
+            return table.Rows.Count;
         }
 
         private static string RowText(DataTable table, int row, int columnKey)
@@ -137,12 +137,12 @@ namespace DBUtility.WEBEditionName
 
         private static DataTable Query(string dbName, string sql, int tableKey)
         {
-            return DataTableQuery.Wrap(DatabaseNameResolver.Resolve(dbName).Query(sql).Tables, Number(tableKey));
+            return new DbHelperSQL(dbName).Query(sql).Tables[Number(tableKey)];
         }
 
         private static int Execute(string dbName, string sql)
         {
-            return NonQueryExecutor.ExecuteScalar(DatabaseNameResolver.Resolve(dbName), sql);
+            return new DbHelperSQL(dbName).ExecuteSql(sql);
         }
     }
 }

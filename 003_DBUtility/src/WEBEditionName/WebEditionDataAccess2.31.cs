@@ -13,45 +13,45 @@ namespace DBUtility.WEBEditionName
         {
             string WhereSql = "";
             string TofenSql = "";
-            if (!DataAccessHelpers.TextChecks.IsEmpty(name))
+            if (!string.IsNullOrEmpty(name))
             {
                 WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272308), name.Trim(), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(type))
+            if (!string.IsNullOrEmpty(type))
             {
                 WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272353), type.Trim(), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(tel))
+            if (!string.IsNullOrEmpty(tel))
             {
                 WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272400), tel.Trim(), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
-            if (!DataAccessHelpers.TextChecks.IsEmpty(imie))
+            if (!string.IsNullOrEmpty(imie))
             {
                 WhereSql = DataAccessHelpers.SqlClauseBuilder.Append(WhereSql, DataAccessHelpers.ResourceStrings.GetString(272445), imie.Trim(), DataAccessHelpers.ResourceStrings.GetString(166666));
             }
             TofenSql = DataAccessHelpers.ResourceStrings.GetString(882523);
-            string[] aq = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(80176));
+            string[] aq = new string[DataAccessHelpers.IntConstants.GetIndex(80176)];
             aq[DataAccessHelpers.IntConstants.GetIndex(80180)] = DataAccessHelpers.ResourceStrings.GetString(272493);
             aq[DataAccessHelpers.IntConstants.GetIndex(80184)] = TofenSql;
             aq[DataAccessHelpers.IntConstants.GetIndex(80188)] = DataAccessHelpers.ResourceStrings.GetString(192957);
             aq[DataAccessHelpers.IntConstants.GetIndex(80192)] = WhereSql;
             aq[DataAccessHelpers.IntConstants.GetIndex(80196)] = DataAccessHelpers.ResourceStrings.GetString(272861);
             string Lo = string.Concat(aq);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(Lo).Tables, DataAccessHelpers.IntConstants.GetIndex(80200));
+            return new DbHelperSQL(DbName).Query(Lo).Tables[DataAccessHelpers.IntConstants.GetIndex(80200)];
         }
         #endregion
 
         #region 商 店 信 息
         public override bool UpdateUserUpID(string Guid, string upid, string VirualName, string DbName)
         {
-            string[] aq = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(80204));
+            string[] aq = new string[DataAccessHelpers.IntConstants.GetIndex(80204)];
             aq[DataAccessHelpers.IntConstants.GetIndex(80208)] = DataAccessHelpers.ResourceStrings.GetString(272890);
             aq[DataAccessHelpers.IntConstants.GetIndex(80212)] = EscapeSql(upid);
             aq[DataAccessHelpers.IntConstants.GetIndex(80216)] = DataAccessHelpers.ResourceStrings.GetString(195397);
             aq[DataAccessHelpers.IntConstants.GetIndex(80220)] = EscapeSql(Guid);
             aq[DataAccessHelpers.IntConstants.GetIndex(80224)] = DataAccessHelpers.ResourceStrings.GetString(272971);
             string strSql = string.Concat(aq);
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql) > 0)
+            if (new DbHelperSQL(DbName).ExecuteSql(strSql) > 0)
                 return true;
             else
                 return false;
@@ -65,7 +65,7 @@ namespace DBUtility.WEBEditionName
 
             string strSql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(273056), EscapeSql(imie), DataAccessHelpers.ResourceStrings.GetString(75));
             strSql = DataAccessHelpers.SqlClauseBuilder.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(273151), EscapeSql(imie), DataAccessHelpers.ResourceStrings.GetString(75));
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), strSql) > 0)
+            if (new DbHelperSQL(DbName).ExecuteSql(strSql) > 0)
                 return true;
             else
                 return false;
@@ -87,7 +87,7 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strSql = new StringBuilder(100);
             string ssql = DataAccessHelpers.ResourceStrings.GetString(280111);
-            if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(ssql).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(new DbHelperSQL(DBName).GetSingle(ssql).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 return false;
             }
@@ -106,7 +106,7 @@ namespace DBUtility.WEBEditionName
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254091));
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254172));
                 DataAccessHelpers.StringBuilderAppender.Append(strSql, DataAccessHelpers.ResourceStrings.GetString(254249));
-                int i = DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).ExecuteNonQuery(Support2.SingletonHolder116.ToText(strSql));
+                int i = new DbHelperSQL(DBName).ExecuteNonQuery(Support2.SingletonHolder116.ToText(strSql));
                 return true;
             }
         }
@@ -122,12 +122,12 @@ namespace DBUtility.WEBEditionName
         {
             try
             {
-                string[] Data = DataAccessHelpers.StringSplitter.Split(btypeid, new char[] { '|' });
+                string[] Data = btypeid.Split(new char[] { '|' });
                 string btypeids = string.Empty;
                 for (int i = 0; i < Data.Length; i++)
                 {
                     string temp = Data[i].Substring(0, Data[i].IndexOf('B'));
-                    if (DataAccessHelpers.StringEquality.AreEqual(temp, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                    if (string.Equals(temp, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     {
                         btypeids += string.Format(DataAccessHelpers.ResourceStrings.GetString(227301), (object)DataAccessHelpers.IntConstants.GetIndex(80288));
                     }
@@ -140,16 +140,16 @@ namespace DBUtility.WEBEditionName
                     }
                 }
                 string strsql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(882532), btypeids, EscapeSql(billNid));
-                DataTable dtPromoPtypes = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strsql).Tables, DataAccessHelpers.IntConstants.GetIndex(80296));
-                if (DataAccessHelpers.IntComparer.CountOf(dtPromoPtypes.Rows) > 0 && dtPromoPtypes != null)
+                DataTable dtPromoPtypes = new DbHelperSQL(DBName).Query(strsql).Tables[DataAccessHelpers.IntConstants.GetIndex(80296)];
+                if (dtPromoPtypes.Rows.Count > 0 && dtPromoPtypes != null)
                 {
                     string sql = string.Empty;
                     foreach (DataRow dr in dtPromoPtypes.Rows)
                     {
                         sql += string.Format(DataAccessHelpers.ResourceStrings.GetString(281441), new object[] {
-                            EscapeSql(billNid), DataAccessHelpers.TextChecks.IsEmpty(dr[DataAccessHelpers.ResourceStrings.GetString(3666)].ToString()) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)], dr[DataAccessHelpers.ResourceStrings.GetString(255747)], dr[DataAccessHelpers.ResourceStrings.GetString(236889)], dr[DataAccessHelpers.ResourceStrings.GetString(281703)], dr[DataAccessHelpers.ResourceStrings.GetString(255777)], dr[DataAccessHelpers.ResourceStrings.GetString(29095)], dr[DataAccessHelpers.ResourceStrings.GetString(255796)], dr[DataAccessHelpers.ResourceStrings.GetString(228740)] });
+                            EscapeSql(billNid), string.IsNullOrEmpty(dr[DataAccessHelpers.ResourceStrings.GetString(3666)].ToString()) ? DataAccessHelpers.ResourceStrings.GetString(255738) : dr[DataAccessHelpers.ResourceStrings.GetString(3666)], dr[DataAccessHelpers.ResourceStrings.GetString(255747)], dr[DataAccessHelpers.ResourceStrings.GetString(236889)], dr[DataAccessHelpers.ResourceStrings.GetString(281703)], dr[DataAccessHelpers.ResourceStrings.GetString(255777)], dr[DataAccessHelpers.ResourceStrings.GetString(29095)], dr[DataAccessHelpers.ResourceStrings.GetString(255796)], dr[DataAccessHelpers.ResourceStrings.GetString(228740)] });
                     }
-                    int k = DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql);
+                    int k = new DbHelperSQL(DBName).ExecuteSql(sql);
                 }
                 return true;
             }
@@ -171,7 +171,7 @@ namespace DBUtility.WEBEditionName
         {
 
             bool created = Support2.SentinelHolder133.Run(this, DBName);
-            if (!DataAccessHelpers.TextChecks.IsEmpty(btypeid))
+            if (!string.IsNullOrEmpty(btypeid))
             {
                 if (!this.SavePromoGive(btypeid, billNid, DBName))
                 {
@@ -179,8 +179,8 @@ namespace DBUtility.WEBEditionName
                 }
             }
             string sql = string.Format(DataAccessHelpers.ResourceStrings.GetString(883882), (object)pagesize, (object)page);
-            count = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(DataAccessHelpers.ResourceStrings.GetString(884588));
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(80352));
+            count = (int)new DbHelperSQL(DBName).GetSingle(DataAccessHelpers.ResourceStrings.GetString(884588));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(80352)];
         }
         #endregion
 
@@ -193,7 +193,7 @@ namespace DBUtility.WEBEditionName
         public override bool delPromoPtype_List(string typeid, string billnumberid, string DBName)
         {
             string sql = Support2.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(282726), EscapeSql(typeid), EscapeSql(billnumberid));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(80356);
+            return new DbHelperSQL(DBName).ExecuteSql(sql) > DataAccessHelpers.IntConstants.GetIndex(80356);
         }
         #endregion
 
@@ -214,20 +214,20 @@ namespace DBUtility.WEBEditionName
         public override DataTable GetPromoGive(string ptypeId, string strDateLD, string endDateLD, string strDateCX, string endDateCX, int pageSize, int page, ref int counts, string DBName)
         {
             string wheresql = string.Empty;
-            if (!DataAccessHelpers.TextChecks.IsEmpty(ptypeId))
+            if (!string.IsNullOrEmpty(ptypeId))
                 wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239865), EscapeSql(ptypeId)));
-            if (!DataAccessHelpers.TextChecks.IsEmpty(strDateLD))
+            if (!string.IsNullOrEmpty(strDateLD))
                 wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239908), EscapeSql(strDateLD)));
-            if (!DataAccessHelpers.TextChecks.IsEmpty(endDateLD))
+            if (!string.IsNullOrEmpty(endDateLD))
                 wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(239993), EscapeSql(endDateLD)));
-            if (!DataAccessHelpers.TextChecks.IsEmpty(strDateCX))
+            if (!string.IsNullOrEmpty(strDateCX))
                 wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240078), EscapeSql(strDateCX)));
-            if (!DataAccessHelpers.TextChecks.IsEmpty(endDateCX))
+            if (!string.IsNullOrEmpty(endDateCX))
                 wheresql = Support2.StringConcatenator3.Concat(wheresql, Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(240131), EscapeSql(endDateCX)));
             string strSql = Support2.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(761619), wheresql, (object)pageSize, (object)page);
             string sqlcount = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(286920), wheresql);
-            counts = (int)DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sqlcount);
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(strSql).Tables, DataAccessHelpers.IntConstants.GetIndex(80360));
+            counts = (int)new DbHelperSQL(DBName).GetSingle(sqlcount);
+            return new DbHelperSQL(DBName).Query(strSql).Tables[DataAccessHelpers.IntConstants.GetIndex(80360)];
 
         }
         #endregion
@@ -241,7 +241,7 @@ namespace DBUtility.WEBEditionName
         public override bool SetQty(string qty, string DBName)
         {
             string sql = Support2.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(290644), EscapeSql(qty));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sql) > DataAccessHelpers.IntConstants.GetIndex(80364);
+            return new DbHelperSQL(DBName).ExecuteSql(sql) > DataAccessHelpers.IntConstants.GetIndex(80364);
         }
         #endregion
 

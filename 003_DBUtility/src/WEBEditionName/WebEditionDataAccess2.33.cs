@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             string[] x = { DataAccessHelpers.ResourceStrings.GetString(311394), EscapeSqlValue(loginid), DataAccessHelpers.ResourceStrings.GetString(69058), EscapeSqlValue(num), DataAccessHelpers.ResourceStrings.GetString(75) };
             strSql.Append(string.Concat(x));
             strSql.Append(string.Format(DataAccessHelpers.ResourceStrings.GetString(311491), EscapeSqlValue(loginid), DataAccessHelpers.ResourceStrings.GetString(75)));
-            return SQLHelper.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+            return SQLHelper.ExecuteSql(new DbHelperSQL(DBName), strSql.ToString());
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace DBUtility.WEBEditionName
             customerids = customerids.Remove(customerids.Length - 1, 1);
 
             strSql.Append(string.Format(DataAccessHelpers.ResourceStrings.GetString(885635), customerids, DataAccessHelpers.ResourceStrings.GetString(12543)));
-            DataSet dtsq = SQLHelper.Query(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+            DataSet dtsq = SQLHelper.Query(new DbHelperSQL(DBName), strSql.ToString());
             // Only the first result set is returned.
             return dtsq.Tables[0];
         }
@@ -112,7 +112,7 @@ namespace DBUtility.WEBEditionName
                 }
             }
              // With no rows the batch is an empty string, and it is still executed.
-             return SQLHelper.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+             return SQLHelper.ExecuteSql(new DbHelperSQL(DBName), strSql.ToString());
         }
 
 
@@ -127,7 +127,7 @@ namespace DBUtility.WEBEditionName
                 //隔离业务表
                 strSql.Append("Update dms_Stemp set InputUserId='" + EscapeSqlValue(id) + "' where InputUserId='" + EscapeSqlValue(name) + "' ");//[业务表]录入员
 
-               return SQLHelper.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+               return SQLHelper.ExecuteSql(new DbHelperSQL(DBName), strSql.ToString());
         }
 
         //客户端>设置业务经办人标识
@@ -139,7 +139,7 @@ namespace DBUtility.WEBEditionName
                 // btypeId are unchanged.
                 strSql.Append("Update dms_straction set infoSource='1' where btypeId='" + EscapeSqlValue(btypeid) + "' and fullname='" + EscapeSqlValue(fullname) + "' ");
 
-               return SQLHelper.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+               return SQLHelper.ExecuteSql(new DbHelperSQL(DBName), strSql.ToString());
         }
 
         //客户端>台账用户权限设置  修改经销商权限用户信息
@@ -152,7 +152,7 @@ namespace DBUtility.WEBEditionName
                 // LoginName is {8} and identifies the row.
                 strSql.Append(string.Format(DataAccessHelpers.ResourceStrings.GetString(314005), x));
 
-                return SQLHelper.ExecuteSql(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), strSql.ToString());
+                return SQLHelper.ExecuteSql(new DbHelperSQL(DBName), strSql.ToString());
           }
 
          //客户端>台账用户权限设置   修改经销商权限用户信息
@@ -192,7 +192,7 @@ namespace DBUtility.WEBEditionName
                     new SqlParameter("@zt", zt),
                     new SqlParameter("@editionName", EditionName)
 					};
-                SQLHelper.RunProc(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sSql, parameters);
+                SQLHelper.RunProc(new DbHelperSQL(DBName), sSql, parameters);
 
             // Always returns 1, whatever the procedure affected.
             return 1;

@@ -10,12 +10,12 @@ namespace DBUtility.WEBEditionName
         {
             char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(81560)];
             separators[DataAccessHelpers.IntConstants.GetIndex(81564)] = (char)DataAccessHelpers.IntConstants.GetIndex(81568);
-            string[] strArray = DataAccessHelpers.StringSplitter.Split(btypeid, separators);
+            string[] strArray = btypeid.Split(separators);
             string str1 = string.Empty;
             for (int index = DataAccessHelpers.IntConstants.GetIndex(81572); index < strArray.Length; index += DataAccessHelpers.IntConstants.GetIndex(81588))
             {
                 string str2 = SqlText(strArray[index].Substring(DataAccessHelpers.IntConstants.GetIndex(81576), strArray[index].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(81580))));
-                if (DataAccessHelpers.StringEquality.AreEqual(str2, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                if (string.Equals(str2, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(81584)));
                 else if (index == 0)
                     str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(251571), str2));
@@ -23,8 +23,8 @@ namespace DBUtility.WEBEditionName
                     str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(251648), str2));
             }
             string commandText = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(329259), str1);
-            DataTable dataTable = DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(commandText).Tables, DataAccessHelpers.IntConstants.GetIndex(81592));
-            if (dataTable != null && DataAccessHelpers.IntComparer.CountOf(dataTable.Rows) > DataAccessHelpers.IntConstants.GetIndex(81596))
+            DataTable dataTable = new DbHelperSQL(DBName).Query(commandText).Tables[DataAccessHelpers.IntConstants.GetIndex(81592)];
+            if (dataTable != null && dataTable.Rows.Count > DataAccessHelpers.IntConstants.GetIndex(81596))
             {
                 IEnumerator enumerator = dataTable.Rows.GetEnumerator();
                 try
@@ -39,7 +39,7 @@ namespace DBUtility.WEBEditionName
                         args[DataAccessHelpers.IntConstants.GetIndex(81612)] = DateTime.Now;
                         args[DataAccessHelpers.IntConstants.GetIndex(81616)] = Support.SentinelHolder041.GetUserInfo(this);
                         string sqlStr = string.Format(format, args);
-                        DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr);
+                        new DbHelperSQL(DBName).ExecuteSql(sqlStr);
                     }
                 }
                 finally
@@ -54,14 +54,14 @@ namespace DBUtility.WEBEditionName
 
         public override bool CreateHttpPromoPtype(string DBName)
         {
-            System.Text.StringBuilder stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
+            System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
             string commandText = DataAccessHelpers.ResourceStrings.GetString(330822);
-            if (DataAccessHelpers.StringEquality.AreEqual(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(commandText).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
+            if (string.Equals(new DbHelperSQL(DBName).GetSingle(commandText).ToString(), DataAccessHelpers.ResourceStrings.GetString(12982)))
             {
                 return DataAccessHelpers.IntConstants.GetIndex(81624) != 0;
             }
 
-            stringBuilder = DataAccessHelpers.StringBuilderFactory.Create();
+            stringBuilder = new System.Text.StringBuilder();
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(330941));
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(239420));
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(239507));
@@ -71,7 +71,7 @@ namespace DBUtility.WEBEditionName
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(331174));
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(254004));
             DataAccessHelpers.StringBuilderAppender.Append(stringBuilder, DataAccessHelpers.ResourceStrings.GetString(254249));
-            DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), Support.SingletonHolder116.ToText(stringBuilder));
+            new DbHelperSQL(DBName).ExecuteSql(Support.SingletonHolder116.ToText(stringBuilder));
             return DataAccessHelpers.IntConstants.GetIndex(81628) != 0;
         }
 
@@ -81,12 +81,12 @@ namespace DBUtility.WEBEditionName
             {
                 char[] separators = new char[DataAccessHelpers.IntConstants.GetIndex(81632)];
                 separators[DataAccessHelpers.IntConstants.GetIndex(81636)] = (char)DataAccessHelpers.IntConstants.GetIndex(81640);
-                string[] strArray = DataAccessHelpers.StringSplitter.Split(ptypeId, separators);
+                string[] strArray = ptypeId.Split(separators);
                 string str1 = string.Empty;
                 for (int index = DataAccessHelpers.IntConstants.GetIndex(81644); index < strArray.Length; index += DataAccessHelpers.IntConstants.GetIndex(81660))
                 {
                     string str2 = SqlText(strArray[index].Substring(DataAccessHelpers.IntConstants.GetIndex(81648), strArray[index].IndexOf((char)DataAccessHelpers.IntConstants.GetIndex(81652))));
-                    if (DataAccessHelpers.StringEquality.AreEqual(str2, DataAccessHelpers.ResourceStrings.GetString(28256)))
+                    if (string.Equals(str2, DataAccessHelpers.ResourceStrings.GetString(28256)))
                     {
                         str1 = Support.StringConcatenator3.Concat(str1, Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(61341), DataAccessHelpers.IntConstants.GetIndex(81656)));
                     }
@@ -101,7 +101,7 @@ namespace DBUtility.WEBEditionName
                 }
                 string selectStr = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(331259), str1, SqlText(billNid));
                 string sqlStr = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(331513), selectStr);
-                DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr);
+                new DbHelperSQL(DBName).ExecuteSql(sqlStr);
                 return DataAccessHelpers.IntConstants.GetIndex(81664) != 0;
             }
             catch
@@ -124,19 +124,19 @@ namespace DBUtility.WEBEditionName
         public override bool SethttpPricQty(string price, string qty, string billNid, string DBName)
         {
             string sqlStr = Support.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(333187), SqlText(qty), SqlText(price), SqlText(billNid));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81672);
+            return new DbHelperSQL(DBName).ExecuteSql(sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81672);
         }
 
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
         {
             string sqlStr = Support.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(333337), field, value, tyepid);
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81676);
+            return new DbHelperSQL(DBName).ExecuteSql(sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81676);
         }
 
         public override bool BoolHttpBillBtype(string billnumberId, string DBName)
         {
             string commandText = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(774031), SqlText(billnumberId));
-            return Convert.ToInt32(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(commandText)) > DataAccessHelpers.IntConstants.GetIndex(81680);
+            return Convert.ToInt32(new DbHelperSQL(DBName).GetSingle(commandText)) > DataAccessHelpers.IntConstants.GetIndex(81680);
         }
 
         public override bool SaveAddHttpBill(
@@ -167,19 +167,19 @@ namespace DBUtility.WEBEditionName
         {
             Support.ConnectionChecker.Check(this, DBName);
             string sqlStr = Support.SharedSlot088.FormatParam(DataAccessHelpers.ResourceStrings.GetString(493525), SqlText(billNid));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81692);
+            return new DbHelperSQL(DBName).ExecuteSql(sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81692);
         }
 
         public override bool DelHttpPtype(string typeid, string billnid, string DBName)
         {
             string sqlStr = Support.InstanceHolder012.FormatCommand(DataAccessHelpers.ResourceStrings.GetString(336791), SqlText(billnid), SqlText(typeid));
-            return DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81696);
+            return new DbHelperSQL(DBName).ExecuteSql(sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81696);
         }
 
         public override bool ClearHttpPromoPtype(string DBName)
         {
             string sqlStr = string.Format(DataAccessHelpers.ResourceStrings.GetString(336921), new object[DataAccessHelpers.IntConstants.GetIndex(81700)]);
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName), sqlStr) <= DataAccessHelpers.IntConstants.GetIndex(81704))
+            if (new DbHelperSQL(DBName).ExecuteSql(sqlStr) <= DataAccessHelpers.IntConstants.GetIndex(81704))
                 return DataAccessHelpers.IntConstants.GetIndex(81708) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(81712) != 0;
         }
@@ -197,7 +197,7 @@ namespace DBUtility.WEBEditionName
         public override bool IsHaveDealersData(string DbName)
         {
             string commandText = DataAccessHelpers.ResourceStrings.GetString(339808);
-            if (DataAccessHelpers.IntComparer.CountOf(DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName).Query(commandText).Tables, DataAccessHelpers.IntConstants.GetIndex(81720)).Rows) > DataAccessHelpers.IntConstants.GetIndex(81724))
+            if (new DbHelperSQL(DbName).Query(commandText).Tables[DataAccessHelpers.IntConstants.GetIndex(81720)].Rows.Count > DataAccessHelpers.IntConstants.GetIndex(81724))
                 return DataAccessHelpers.IntConstants.GetIndex(81728) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(81732) != 0;
         }
@@ -228,11 +228,11 @@ namespace DBUtility.WEBEditionName
             string DbName)
         {
             string str1 = "";
-            if (!DataAccessHelpers.TextChecks.IsEmpty(virtualname))
+            if (!string.IsNullOrEmpty(virtualname))
                 str1 = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(191056), virtualname, DataAccessHelpers.ResourceStrings.GetString(75));
             else
                 str1 = DataAccessHelpers.ResourceStrings.GetString(192881);
-            string[] parts = DataAccessHelpers.StringArrayFactory.CreateArray(DataAccessHelpers.IntConstants.GetIndex(81736));
+            string[] parts = new string[DataAccessHelpers.IntConstants.GetIndex(81736)];
             parts[DataAccessHelpers.IntConstants.GetIndex(81740)] = DataAccessHelpers.ResourceStrings.GetString(340357);
             parts[DataAccessHelpers.IntConstants.GetIndex(81744)] = SqlText(Cusercode);
             parts[DataAccessHelpers.IntConstants.GetIndex(81748)] = DataAccessHelpers.ResourceStrings.GetString(192631);
@@ -259,7 +259,7 @@ namespace DBUtility.WEBEditionName
             parts[DataAccessHelpers.IntConstants.GetIndex(81832)] = str1;
             parts[DataAccessHelpers.IntConstants.GetIndex(81836)] = DataAccessHelpers.ResourceStrings.GetString(192957);
             string sqlStr = string.Concat(parts);
-            if (DataAccessHelpers.NonQueryExecutor.ExecuteScalar(DataAccessHelpers.DatabaseNameResolver.Resolve(DbName), sqlStr) < DataAccessHelpers.IntConstants.GetIndex(81840))
+            if (new DbHelperSQL(DbName).ExecuteSql(sqlStr) < DataAccessHelpers.IntConstants.GetIndex(81840))
                 return DataAccessHelpers.IntConstants.GetIndex(81844) != 0;
             return DataAccessHelpers.IntConstants.GetIndex(81848) != 0;
         }

@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
             }
 
 
-            if(DataAccessHelpers.StringEquality.AreEqual(ParId, ""))
+            if(string.Equals(ParId, ""))
             {
                 ObjClassw =DataAccessHelpers.ResourceStrings.GetString(660442);
             }
@@ -35,7 +35,7 @@ namespace DBUtility.WEBEditionName
 			tParId = DataAccessHelpers.ResourceStrings.GetString(38787);
 
 
-            if(DataAccessHelpers.StringEquality.AreEqual(UserId, DataAccessHelpers.ResourceStrings.GetString(28256)))
+            if(string.Equals(UserId, DataAccessHelpers.ResourceStrings.GetString(28256)))
             {
                 string[] strW1;
             strW1 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40217),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40285),tName,DataAccessHelpers.ResourceStrings.GetString(40433),UserId,DataAccessHelpers.ResourceStrings.GetString(40470),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
@@ -44,14 +44,14 @@ namespace DBUtility.WEBEditionName
             else
             {
                 sql = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40517), EscapeSqlLiteral(UserId), DataAccessHelpers.ResourceStrings.GetString(39298));
-                string PermissionFlag = System.Convert.ToString(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).GetSingle(sql, DataAccessHelpers.IntConstants.GetIndex(74148)));
-                if(DataAccessHelpers.StringEquality.AreEqual(PermissionFlag, DataAccessHelpers.ResourceStrings.GetString(14008)))
+                string PermissionFlag = System.Convert.ToString(new DbHelperSQL(DBName).GetSingle(sql, DataAccessHelpers.IntConstants.GetIndex(74148)));
+                if(string.Equals(PermissionFlag, DataAccessHelpers.ResourceStrings.GetString(14008)))
                 {
                     string[] strW2;
                 strW2 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40618),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40669),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
                 sql = string.Format(string.Concat(strW2), new object[DataAccessHelpers.IntConstants.GetIndex(74212)]);
             }
-                else if(DataAccessHelpers.StringEquality.AreEqual(PermissionFlag, DataAccessHelpers.ResourceStrings.GetString(39499)))
+                else if(string.Equals(PermissionFlag, DataAccessHelpers.ResourceStrings.GetString(39499)))
                 {
                     string[] strW3;
                 strW3 =new string[] {DataAccessHelpers.ResourceStrings.GetString(40618),tName,DataAccessHelpers.ResourceStrings.GetString(40266),InWT,DataAccessHelpers.ResourceStrings.GetString(38866),tParId,DataAccessHelpers.ResourceStrings.GetString(38885),tName,DataAccessHelpers.ResourceStrings.GetString(38908),InWLT,DataAccessHelpers.ResourceStrings.GetString(40776),ObjClassw,DataAccessHelpers.ResourceStrings.GetString(39176),tParId};
@@ -64,7 +64,7 @@ namespace DBUtility.WEBEditionName
                 sql = string.Format(string.Concat(strW4), new object[DataAccessHelpers.IntConstants.GetIndex(74356)]);
 				}
 			}
-            return DataAccessHelpers.DataTableQuery.Wrap(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).Query(sql).Tables, DataAccessHelpers.IntConstants.GetIndex(74360));
+            return new DbHelperSQL(DBName).Query(sql).Tables[DataAccessHelpers.IntConstants.GetIndex(74360)];
         }
 
         public override int UpdateWLTCompaniesRights(string EditionName, string BCode, string BZT, string UserId, string DBName)
@@ -78,7 +78,7 @@ namespace DBUtility.WEBEditionName
                 Support2.ParameterFactory.Create(DataAccessHelpers.ResourceStrings.GetString(40043),EditionName),
 			};
 
-            if (DbHelperSQL.NonQuery(DataAccessHelpers.DatabaseNameResolver.Resolve(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
+            if (DbHelperSQL.NonQuery(new DbHelperSQL(DBName).connectionString, CommandType.StoredProcedure, DataAccessHelpers.ResourceStrings.GetString(40068), parameters) != 0)
             {
                 return DataAccessHelpers.IntConstants.GetIndex(74388);
             }
