@@ -78,9 +78,9 @@ namespace Model
         public static string Logo { get { throw MissingValue.Error("HF_BaseInfo.Logo"); } }
     }
 
-    /// <summary>The web service's answer codes (AndroidWebSevice.12). The code never shows their numbers: declaration order.</summary>
+    /// <summary>The web service's answer codes (AndroidWebSevice.DailyPlansAndTodayData). The code never shows their numbers: declaration order.</summary>
     public enum Result { Success, OverDue, Error }
 
-    /// <summary>Receivable or payable statistics, for the linear report of AndroidWebSevice.3. The code never shows their numbers: declaration order.</summary>
+    /// <summary>Receivable or payable statistics, for the linear report of AndroidWebSevice.DealerLoginAndBTypeNotes. The code never shows their numbers: declaration order.</summary>
     public enum Belrator_WxPushSetType { IsReceivableStatistics, IsPayableStatistics }
 }

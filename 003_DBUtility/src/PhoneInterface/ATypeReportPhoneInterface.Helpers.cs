@@ -17,7 +17,7 @@ namespace DBUtility.PhoneInterface
 
         static Support.HiddenLiteralException Hidden(string name) { return new Support.HiddenLiteralException("The value of " + name + " is not part of this source."); }
 
-        // The SQL texts and message codes of InsertVipCard (ATypeReportPhoneInterface.15.cs); their values are not part of this source.
+        // The SQL texts and message codes of InsertVipCard (ATypeReportPhoneInterface.InsertVipCard.cs); their values are not part of this source.
         static class SQLStringNew { public static string VIP_InsertVip { get { throw Hidden("SQLStringNew.VIP_InsertVip"); } } }
         static class NVL
         {

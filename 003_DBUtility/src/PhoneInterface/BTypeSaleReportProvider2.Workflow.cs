@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 
 namespace DBUtility.PhoneInterface
 {
-    // The approval workflow that GetReview (BTypeSaleReportProvider2.2.cs) runs on. Its SQL texts (by SqlKey), its
+    // The approval workflow that GetReview (BTypeSaleReportProvider2.GetReview.cs) runs on. Its SQL texts (by SqlKey), its
     // review categories, its column and parameter names and its workflow steps are not part of this source: those
     // members say so when called. What the callers show plainly (running SQL, reading a row's value, the updates of
     // SingleValueObject, the query of GetSqlStr.Select) is written here.

@@ -1,6 +1,6 @@
 namespace DBUtility.PhoneInterface
 {
-    // Helpers that BasicInfoSqliteWriter.2.cs calls by these names.
+    // Helpers that BasicInfoSqliteWriter.PriceTypeBasicInfoFillSqlite.cs calls by these names.
     partial class BasicInfoSqliteWriter
     {
         static class ConvertTool

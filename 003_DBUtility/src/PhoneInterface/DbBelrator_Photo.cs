@@ -1,6 +1,6 @@
 namespace DBUtility.PhoneInterface
 {
-    /// <summary>The pictures of Belrator_Photo, read for the phone's SQLite file (DbTable.3.cs).</summary>
+    /// <summary>The pictures of Belrator_Photo, read for the phone's SQLite file (DbTable.SQLServerReadToSQLitePicPublic.cs).</summary>
     public static class DbBelrator_Photo
     {
         /// <summary>The number of rows of the account set's table.</summary>

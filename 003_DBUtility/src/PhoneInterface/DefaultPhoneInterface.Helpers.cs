@@ -2,7 +2,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    // Helpers that DefaultPhoneInterface.5.cs (the fill of the phone's SQLite file) calls by these names.
+    // Helpers that DefaultPhoneInterface.PriceTypeBasicInfoFillSqlite.cs (the fill of the phone's SQLite file) calls by these names.
     internal partial class DefaultPhoneInterface
     {
         static Support.HiddenLiteralException Hidden(string name) { return new Support.HiddenLiteralException("Where " + name + " writes the rows (the SQLite file, its tables and their columns) is not part of this source."); }

@@ -4,7 +4,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    // What the weighing entry (InsertPtype, ERPA8Top96.2.cs) calls by these names. It comes from the weighbridge
+    // What the weighing entry (InsertPtype, ERPA8Top96.InsertPtype.cs) calls by these names. It comes from the weighbridge
     // program: its settings, its SQL texts by number, its bill numbering, its statement service (OperaSql and
     // OperaDataTable take JSON lists), its background steps and its controller are not part of this source, and
     // those members say so when called. What the callers show plainly is written here.

@@ -4,7 +4,7 @@ using System.Data;
 
 namespace DBUtility.PhoneInterface
 {
-    // Helpers that ERPV3IITop94.4.cs (AddBtype) calls by these names. The customer table's initial values,
+    // Helpers that ERPV3IITop94.AddBtype.cs (AddBtype) calls by these names. The customer table's initial values,
     // its numbering and the constants of the system they come from are not part of this source.
     public partial class ERPV3IITop94
     {

@@ -27,7 +27,7 @@ namespace DBUtility.PhoneInterface
 {
     partial class LanriRix
     {
-        /// <summary>The offline-data calls of LanriRix.8.cs.</summary>
+        /// <summary>The offline-data calls of LanriRix.CYListsAndSqliteFill.cs.</summary>
         protected static class IQueryable
         {
             public static DataTable AInfoOfT3(string dbName, string sql, DataTable table) { return DbHelperSQL.Query(DbHelperSQL.GetConnectionString(dbName), sql, table); }

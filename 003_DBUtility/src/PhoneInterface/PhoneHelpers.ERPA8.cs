@@ -501,7 +501,7 @@ namespace DBUtility
 
 namespace DBUtility
 {
-    /// <summary>The DBUtility.Common calls of ERPA8Solrarel.4.cs.</summary>
+    /// <summary>The DBUtility.Common calls of ERPA8Solrarel.GetTodaySaleInfo.cs.</summary>
     public static class Common
     {
         public static string GetConnectionString(string dbName) { return DbHelperSQL.GetConnectionString(dbName); }

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace DBUtility
 {
-    /// <summary>Calls that SolnoRenPhoneInterface.11.cs takes in with "using static".</summary>
+    /// <summary>Calls that SolnoRenPhoneInterface.GetFZSaleDetaillxReport.cs takes in with "using static".</summary>
     public static class CommDBHelper
     {
         public static class Func

@@ -7,9 +7,9 @@ namespace Support
     // kind of member it stands for. Their call sites were set beside the plain pieces of the same jobs (the same hidden
     // keys in the same order); those that the code names are written in ModelProxies.cs. These remain because:
     // - InsertP, UpdatePFZ and Belrator_Upimage* proxies: the plain pieces read different members at the same place, so
-    //   one proxy stands for several; e.g. AddressAccessor is ip.Address in PhoneBillDataSource.2 (beside
-    //   SolnoRenPhoneInterface.5), jt.date in ERPA8Solrarel.5 (beside ERPA8Top95) and insertP.Fabriccode in
-    //   DefaultPhoneInterface.2; AddressGetter is WeChat, bno_qcode or Supplier; SharedHolder026 is ImgName, Id,
+    //   one proxy stands for several; e.g. AddressAccessor is ip.Address in PhoneBillDataSource.InsertPtype (beside
+    //   SolnoRenPhoneInterface.InsertPtype), jt.date in ERPA8Solrarel.InsertPtype (beside ERPA8Top95) and insertP.Fabriccode in
+    //   DefaultPhoneInterface.InsertPtype; AddressGetter is WeChat, bno_qcode or Supplier; SharedHolder026 is ImgName, Id,
     //   BigOrderID, Imgurl or mazainimgid; UpdatePFZ (no property) has only InsertP counterparts (ParameterGetter:
     //   Address or Fabriccode). The names are no guide.
     // - UpdateP, Belrator_Signing, Belrator_BillIndex_List and the other InsertVip proxies: no plain piece of the same
@@ -17,9 +17,9 @@ namespace Support
     //   fit several properties or none.
     // - "method of its first argument": no part holds such a method of that class (IsSamePGive, NewId, ...), or the plain
     //   pieces call different ones (SharedSlot100); InstanceHolder35 is DraviDexV40's private GetNewBillCode
-    //   (ERPA8Solrarel.43 calls its own at that place), which no outside class can call.
-    // - "call": Md5Hasher and InstanceHolder068 stand where SaleReportPhoneInterface.27 calls AES.MD5Encrypt, and
-    //   SingletonHolder131 where it calls MeldeTra.Encrypt and where LanriRix.6 calls ToSimpInitials; AES, MeldeTra and
+    //   (ERPA8Solrarel.PeriodPromotionImport calls its own at that place), which no outside class can call.
+    // - "call": Md5Hasher and InstanceHolder068 stand where SaleReportPhoneInterface.InsertVipCard calls AES.MD5Encrypt, and
+    //   SingletonHolder131 where it calls MeldeTra.Encrypt and where LanriRix.AddBtypeAndSerialStock calls ToSimpInitials; AES, MeldeTra and
     //   ToSimpInitials are in no part. DataAccessInitializer and Holder1283 have no plain counterpart.
 
     public static class Acacia // model property

@@ -320,7 +320,7 @@ namespace DBUtility.WEBEditionName
         }
     }
 
-    /// <summary>SyraNixV81.30's Convert: values read from the database and text put into SQL.</summary>
+    /// <summary>SyraNixV81.LogoStoreAndBranchLists's Convert: values read from the database and text put into SQL.</summary>
     internal static class SyraNixDBConvert
     {
         /// <summary>The value as a whole number; 0 when it is null, DBNull or empty.</summary>

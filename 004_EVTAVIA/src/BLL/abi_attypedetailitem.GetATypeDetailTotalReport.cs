@@ -4,7 +4,7 @@ using DBUtility.PhoneInterface;
 namespace BLL
 {
     /// <summary>
-    /// A bank account's ledger (银行帐户明细帐) of AndroidWebSevice.4.asmx.cs, handed on to the site's edition's
+    /// A bank account's ledger (银行帐户明细帐) of AndroidWebSevice.ReceivablePayableReports.asmx.cs, handed on to the site's edition's
     /// GetATypeTotalDetailList (appSettings "EditionName"): the account's database is a hidden literal (string-table index,
     /// Support.StringTable), branch = OrgID, account = FilterATypeGuide, user ""; the answer holds the rows and the total.
     /// Fund state, plan item and bill scope have no counterpart there and are not passed on.

@@ -2,7 +2,7 @@ using System.Configuration;
 
 namespace EVTAVIA
 {
-    /// <summary>The service's constants for the GPS sign-in methods (AndroidWebSevice.9).</summary>
+    /// <summary>The service's constants for the GPS sign-in methods (AndroidWebSevice.BaiduSigns).</summary>
     public static partial class Constant
     {
         public const string FLAG_YES = "1";

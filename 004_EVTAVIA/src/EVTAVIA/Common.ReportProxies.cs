@@ -1,7 +1,7 @@
 namespace EVTAVIA
 {
     /// <summary>
-    /// The report helpers of AndroidWebSevice.3.asmx.cs. GetValidate(n) with an index stands where a hidden string was
+    /// The report helpers of AndroidWebSevice.StockReports.asmx.cs. GetValidate(n) with an index stands where a hidden string was
     /// (the map: "1869/1884 appear as literal ints where a secret string belongs"); the Get*() / JsonHelper.Get*(report, ...)
     /// pairs are proxies of a report class and its method, both hidden.
     /// </summary>

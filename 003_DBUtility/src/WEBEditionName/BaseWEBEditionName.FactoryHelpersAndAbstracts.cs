@@ -7,7 +7,7 @@ namespace DBUtility.WEBEditionName
 {
     /// <summary>
     /// The factory, the helpers the editions reach through base., and the members the editions override beyond
-    /// those declared in BaseWEBEditionName.2.cs, taken from the overrides' signatures (ref where editions
+    /// those declared in BaseWEBEditionName.LodeAndCallPlanAbstracts.cs, taken from the overrides' signatures (ref where editions
     /// differed in ref/out).
     /// </summary>
     public abstract partial class BaseWEBEditionName

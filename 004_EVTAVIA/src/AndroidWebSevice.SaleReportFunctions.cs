@@ -2,7 +2,7 @@ namespace EVTAVIA
 {
     public partial class AndroidWebSevice
     {
-        // The sales reports of AndroidWebSevice.5.asmx.cs run on a report engine: the request carries names and values (not the
+        // The sales reports of AndroidWebSevice.SaleReports.asmx.cs run on a report engine: the request carries names and values (not the
         // ids that the editions' Get*SaleReport methods of 003 take), sort ids and fields, a data source, sheet codes and a
         // report key (keyId, an int-constant index). No 001/003 class holds that engine, so the queries are not part of this source.
         private string GetPTypeSaleReportFun(JsonClass.GetPTypeSaleReportRootObject request) { throw SaleReportHidden("GetPTypeSaleReportFun"); }

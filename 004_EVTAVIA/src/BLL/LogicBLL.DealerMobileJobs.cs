@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 namespace BLL
 {
     /// <summary>
-    /// The dealers' (经销商) jobs of AndroidWebSevice.3: login and password through 001's DealersLoginIFBLL, memos and
+    /// The dealers' (经销商) jobs of AndroidWebSevice.DealerLoginAndBTypeNotes: login and password through 001's DealersLoginIFBLL, memos and
     /// product images through the site's edition (appSettings "EditionName"), the receivable linear report through 001's
     /// GetBTypeAPTotalReport. The database is the connection string or db name the caller passes.
     /// </summary>

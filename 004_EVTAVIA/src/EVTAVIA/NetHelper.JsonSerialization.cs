@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 
 namespace EVTAVIA
 {
-    /// <summary>The JSON reading and writing of AndroidWebSevice.4.asmx.cs.</summary>
+    /// <summary>The JSON reading and writing of AndroidWebSevice.ReceivablePayableReports.asmx.cs.</summary>
     public static partial class NetHelper
     {
         public static object DeserializeObject(string value, Type type) { return JsonConvert.DeserializeObject(value, type); }

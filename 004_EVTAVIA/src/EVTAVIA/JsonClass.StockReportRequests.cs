@@ -2,7 +2,7 @@ namespace EVTAVIA
 {
     public partial class JsonClass
     {
-        // The requests of the stock and sale reports of AndroidWebSevice.3.asmx.cs (names as the callers write them).
+        // The requests of the stock and sale reports of AndroidWebSevice.StockReports.asmx.cs (names as the callers write them).
         public class GetStockARTotalReport { public string AdminDepartID { get; set; } public string AdminID { get; set; } public string AdminType { get; set; } public string EndYM { get; set; } public string ManageDepartID { get; set; } public string StartYM { get; set; } public string version { get; set; } }
         public class GetStockAreaReportRootObject { public string AdminID { get; set; } public string AdminType { get; set; } public string CargoID { get; set; } public string FactoryID { get; set; } public string ManageDepartID { get; set; } public string ProductID { get; set; } public string ProductType { get; set; } public string StyleOfPacking { get; set; } public string WareHouse { get; set; } public string version { get; set; } }
         public class GetStockDetailReportRootObject { public string AdminID { get; set; } public string AdminType { get; set; } public string CName { get; set; } public string EndTime { get; set; } public string IsRate { get; set; } public string ManageDepartID { get; set; } public string Mobile { get; set; } public string Name { get; set; } public string OnlyMarkers { get; set; } public string StartTime { get; set; } public string TownID { get; set; } public string form { get; set; } public string version { get; set; } }

@@ -1,7 +1,7 @@
 namespace BLL
 {
     /// <summary>
-    /// The virtual stock's distribution (虚拟库存分布表) of AndroidWebSevice.4.asmx.cs. The editions' GetXNStockAreaReport takes a
+    /// The virtual stock's distribution (虚拟库存分布表) of AndroidWebSevice.ReceivablePayableReports.asmx.cs. The editions' GetXNStockAreaReport takes a
     /// database, goods/stock ids and decimal places, none of which the request carries (it has the checked token, working
     /// area, agency, work group, staff, customer and material filters), and the abi_xnsto_area table stands in no schema here.
     /// </summary>

@@ -4,7 +4,7 @@ using DBUtility.PhoneInterface;
 namespace BLL
 {
     /// <summary>
-    /// Cash and bank balances (现金银行余额) of AndroidWebSevice.4.asmx.cs, handed on to the site's edition (appSettings
+    /// Cash and bank balances (现金银行余额) of AndroidWebSevice.ReceivablePayableReports.asmx.cs, handed on to the site's edition (appSettings
     /// "EditionName"): the account's database is a hidden literal (string-table index, Support.StringTable), branch = OrgID,
     /// account = FilterATypeGuide; the request has no class, decimal places or user ("" each); dates, fund state, scope and
     /// the zero-balance switch have no counterpart there and are not passed on.

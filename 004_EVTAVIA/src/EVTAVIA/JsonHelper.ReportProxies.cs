@@ -1,6 +1,6 @@
 namespace EVTAVIA
 {
-    /// <summary>The report proxies of AndroidWebSevice.3.asmx.cs: report.Method(...) as JSON, with the report class and method hidden.</summary>
+    /// <summary>The report proxies of AndroidWebSevice.StockReports.asmx.cs: report.Method(...) as JSON, with the report class and method hidden.</summary>
     public static partial class JsonHelper
     {
         internal static Support.HiddenLiteralException Hidden(string proxy) { return new Support.HiddenLiteralException("The member that " + proxy + " stands for is hidden; it is not part of this source."); }

@@ -6,7 +6,7 @@ using DBUtility;
 namespace EVTAVIA
 {
     /// <summary>
-    /// The GPS sign-in jobs of BLL.Interface.Belrator_Signing (001) that AndroidWebSevice.9 calls, on the tables
+    /// The GPS sign-in jobs of BLL.Interface.Belrator_Signing (001) that AndroidWebSevice.BaiduSigns calls, on the tables
     /// Belrator_Signing (one row a sign-in, columns as Model.Belrator_Signing names them) and
     /// Belrator_SignCount (one row a user and day) of the database <c>dataBaseName</c>.
     /// The day of a sign-in is the date part (yyyy-MM-dd) of its TrackTime.

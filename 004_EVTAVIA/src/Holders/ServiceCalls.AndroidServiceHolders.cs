@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace Holders
 {
-    // Wrappers of AndroidWebSevice.2.cs (GetZTData, TestZT, PhoneChecked, GetDealersBusinessInReport, GetDealersBTypeAPTotalReport),
+    // Wrappers of AndroidWebSevice.ZtChecksAndDealerReports.cs (GetZTData, TestZT, PhoneChecked, GetDealersBusinessInReport, GetDealersBTypeAPTotalReport),
     // written as the plain calls they stand for; the hidden literals go to 003's Support tables.
     public static partial class StringTable { public static string Get(int index) { return Support.StringTable.Get(index); } }
     public static partial class IntConstants { public static int Code(int index) { return Support.IntConstants.Code(index); } }

@@ -2,7 +2,7 @@ using System.Configuration;
 
 namespace EVTAVIA
 {
-    /// <summary>The databases of the dealers' methods (AndroidWebSevice.3): the account set's, and the WeChat login's (appSettings "WxLogin").</summary>
+    /// <summary>The databases of the dealers' methods (AndroidWebSevice.DealerLoginAndBTypeNotes): the account set's, and the WeChat login's (appSettings "WxLogin").</summary>
     public static partial class RALMEVELConstant
     {
         public static string ConnectionString = ConfigurationManager.AppSettings["ConnectionString"];

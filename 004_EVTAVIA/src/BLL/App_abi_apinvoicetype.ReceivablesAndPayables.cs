@@ -7,7 +7,7 @@ using DBUtility.PhoneInterface;
 namespace BLL
 {
     /// <summary>
-    /// Receivables and payables (应收应付) of AndroidWebSevice.4.asmx.cs. Its callers pass indices where hidden literals stood:
+    /// Receivables and payables (应收应付) of AndroidWebSevice.ReceivablePayableReports.asmx.cs. Its callers pass indices where hidden literals stood:
     /// the account (a string-table index, read here as the account's database through Support.StringTable, whose table is not
     /// part of this source) and a second key (an int-constant index). The receivable and payable lists go on to 001's
     /// GetStockReport for the site's edition (appSettings "EditionName"): branch = OrgID, unit = FilterBdGuide, first page;

@@ -1,7 +1,7 @@
 namespace BLL
 {
     /// <summary>
-    /// Visit counts (统计拜访数) of AndroidWebSevice.4.asmx.cs. No 001/003 method counts visits by workers, visit type and
+    /// Visit counts (统计拜访数) of AndroidWebSevice.ReceivablePayableReports.asmx.cs. No 001/003 method counts visits by workers, visit type and
     /// customer (the editions have visit lists and visit sales only), and the abi_visit table stands in no schema here.
     /// The second form takes the branch as a hidden literal (an int-constant index).
     /// </summary>
