@@ -34,7 +34,7 @@ namespace BLL.Interface
             {
                 indexType = BillIndexType;
             }
-            // This result replaces the table taken from TableHolder, so the rows always come from
+            // This result replaces the empty table made above, so the rows always come from
             // GetSplit.
             dttable = vhone.GetSplit(DbName, STypeID_, OperatorId, BillNumberId, indexType, jj);
 

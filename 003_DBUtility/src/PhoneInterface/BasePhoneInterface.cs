@@ -63,7 +63,7 @@ namespace DBUtility.PhoneInterface
             // passed on as null instead of throwing on Replace. Only this argument is escaped; the
             // third argument comes from the string table.
             string strSql = string.Concat(StringTable.GetString(1170716), BTypeID == null ? null : BTypeID.Replace("'", "''"), StringTable.GetString(16124));
-            // DbName picks the target through Holder135.Resolve, and strSql is the text handed on
+            // DbName picks the target through DbHelperSQL.getDataBase, and strSql is the text handed on
             // with it. The rows and cell checked below all come from this one table.
             DataTable dt = DbHelperSQL.getDataBase(DbName).Query(strSql).Tables[IntConstants.GetIndex(131248)];
             // A cell is read only when the row count exceeds the IntConstants threshold. At or

@@ -117,7 +117,7 @@ namespace DBUtility.PhoneInterface
 				return flag;
 			}
 			// The basic-data fill applies only to this pricing type. The comparison is done
-			// through Holder1332.AreEqual, not the == operator.
+			// with the == operator.
 			if (typeid == StringTable.GetString(14008))
 			{
 				// Each FillTable call runs a query over connectstr and writes the rows into the

@@ -9,7 +9,7 @@ namespace DBUtility.WEBEditionName
 {
     /// <summary>
     /// Data access for the web edition against this ERP schema. Each method builds its SQL text,
-    /// resolves the connection from DBName through Holder135, and returns a table, a count or a
+    /// resolves the connection from DBName through DbHelperSQL.getDataBase, and returns a table, a count or a
     /// flag.
     /// </summary>
     public partial class ERPV3IISolrarel : BaseWEBEditionName
