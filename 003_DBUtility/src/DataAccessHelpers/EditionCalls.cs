@@ -3,7 +3,7 @@ using System;
 namespace DBUtility.WEBEditionName.DataAccessHelpers
 {
     // Calls of a method of the edition passed first whose name is hidden (as their Support namesakes' are):
-    // they stop with Support.HiddenLiteralException. The named ones are in EditionMethods.cs.
+    // they stop with Support.HiddenLiteralException. The named ones are in EditionMethods.Base.cs.
 
     public static class EmployeeCounter { public static int Count(object edition, object billNumberId, object dbName) { return Support.EmployeeCounter.Count(edition, billNumberId, dbName); } }
     public static class Holder0343 { public static bool Check(object edition, object billNumberId, object dbName) { return Support.Holder0343.Check(edition, billNumberId, dbName); } }

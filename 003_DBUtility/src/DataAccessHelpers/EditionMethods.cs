@@ -1,9 +1,0 @@
-using System.Data;
-
-namespace DBUtility.WEBEditionName.DataAccessHelpers
-{
-}
-
-namespace Support
-{
-}

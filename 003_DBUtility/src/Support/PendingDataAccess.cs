@@ -1,6 +1,0 @@
-using DBUtility;
-using DBUtility.PhoneInterface;
-
-namespace Support
-{
-}

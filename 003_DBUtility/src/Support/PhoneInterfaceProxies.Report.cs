@@ -1,5 +1,0 @@
-using DBUtility.PhoneInterface;
-
-namespace Support
-{
-}

@@ -1,6 +1,0 @@
-using System.Data;
-using DBUtility.WEBEditionName;
-
-namespace Support
-{
-}

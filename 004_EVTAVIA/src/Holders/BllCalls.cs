@@ -1,7 +1,0 @@
-using System.Collections.Generic;
-using System.Data;
-using BLL.Interface;
-
-namespace Holders
-{
-}
