@@ -36,9 +36,9 @@ namespace DBUtility.PhoneInterface
             {
                 string[] SqlP = new string[IntConstants.GetIndex(233952)];
                 SqlP[IntConstants.GetIndex(233956)] = StringTable.GetString(2029717);
-                SqlP[IntConstants.GetIndex(233960)] = IdFormatter.GetValue(jsondata);
+                SqlP[IntConstants.GetIndex(233960)] = EscapeSql(IdFormatter.GetValue(jsondata));
                 SqlP[IntConstants.GetIndex(233964)] = StringTable.GetString(2028941);
-                SqlP[IntConstants.GetIndex(233968)] = StringConverter.GetValue(jsondata);
+                SqlP[IntConstants.GetIndex(233968)] = EscapeSql(StringConverter.GetValue(jsondata));
                 SqlP[IntConstants.GetIndex(233972)] = StringTable.GetString(3626);
                 string SQL = string.Concat(SqlP);
                 DataTable Enotable = DbHelperSQL.getDataBase(DbName).Query(SQL).Tables[IntConstants.GetIndex(233976)];
@@ -48,7 +48,7 @@ namespace DBUtility.PhoneInterface
                 }
 
                 string foundCode = "";
-                SQL = string.Concat(StringTable.GetString(2029816), StringConverter.GetValue(jsondata), StringTable.GetString(3626));
+                SQL = string.Concat(StringTable.GetString(2029816), EscapeSql(StringConverter.GetValue(jsondata)), StringTable.GetString(3626));
                 Enotable = DbHelperSQL.getDataBase(DbName).Query(SQL).Tables[IntConstants.GetIndex(233992)];
                 if (Enotable.Rows.Count > IntConstants.GetIndex(233996))
                 {
@@ -58,9 +58,9 @@ namespace DBUtility.PhoneInterface
 
                 string[] SqlcP = new string[IntConstants.GetIndex(234008)];
                 SqlcP[IntConstants.GetIndex(234012)] = StringTable.GetString(2027863);
-                SqlcP[IntConstants.GetIndex(234016)] = StringConverter.GetValue(jsondata);
+                SqlcP[IntConstants.GetIndex(234016)] = EscapeSql(StringConverter.GetValue(jsondata));
                 SqlcP[IntConstants.GetIndex(234020)] = StringTable.GetString(2028941);
-                SqlcP[IntConstants.GetIndex(234024)] = StringConverter.GetValue(jsondata);
+                SqlcP[IntConstants.GetIndex(234024)] = EscapeSql(StringConverter.GetValue(jsondata));
                 SqlcP[IntConstants.GetIndex(234028)] = StringTable.GetString(4546);
                 SQL = string.Concat(SqlcP);
                 Enotable = DbHelperSQL.getDataBase(DbName).Query(SQL).Tables[IntConstants.GetIndex(234032)];
@@ -73,9 +73,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] SqldP = new string[IntConstants.GetIndex(234048)];
                     SqldP[IntConstants.GetIndex(234052)] = StringTable.GetString(2029921);
-                    SqldP[IntConstants.GetIndex(234056)] = IdFormatter.GetValue(jsondata);
+                    SqldP[IntConstants.GetIndex(234056)] = EscapeSql(IdFormatter.GetValue(jsondata));
                     SqldP[IntConstants.GetIndex(234060)] = StringTable.GetString(2029978);
-                    SqldP[IntConstants.GetIndex(234064)] = StringConverter.GetValue(jsondata);
+                    SqldP[IntConstants.GetIndex(234064)] = EscapeSql(StringConverter.GetValue(jsondata));
                     SqldP[IntConstants.GetIndex(234068)] = StringTable.GetString(3626);
                     SQL = string.Concat(SqldP);
                     int ret1 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SQL);
@@ -84,9 +84,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] SqleP = new string[IntConstants.GetIndex(234072)];
                     SqleP[IntConstants.GetIndex(234076)] = StringTable.GetString(2030015);
-                    SqleP[IntConstants.GetIndex(234080)] = SharedHolder142.GetValue(jsondata);
+                    SqleP[IntConstants.GetIndex(234080)] = EscapeSql(SharedHolder142.GetValue(jsondata));
                     SqleP[IntConstants.GetIndex(234084)] = StringTable.GetString(2029978);
-                    SqleP[IntConstants.GetIndex(234088)] = StringConverter.GetValue(jsondata);
+                    SqleP[IntConstants.GetIndex(234088)] = EscapeSql(StringConverter.GetValue(jsondata));
                     SqleP[IntConstants.GetIndex(234092)] = StringTable.GetString(3626);
                     SQL = string.Concat(SqleP);
                     int ret2 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SQL);
@@ -95,9 +95,9 @@ namespace DBUtility.PhoneInterface
                 {
                     string[] SqlfP = new string[IntConstants.GetIndex(234096)];
                     SqlfP[IntConstants.GetIndex(234100)] = StringTable.GetString(2030072);
-                    SqlfP[IntConstants.GetIndex(234104)] = InstanceHolder018.GetValue(jsondata);
+                    SqlfP[IntConstants.GetIndex(234104)] = EscapeSql(InstanceHolder018.GetValue(jsondata));
                     SqlfP[IntConstants.GetIndex(234108)] = StringTable.GetString(2029978);
-                    SqlfP[IntConstants.GetIndex(234112)] = StringConverter.GetValue(jsondata);
+                    SqlfP[IntConstants.GetIndex(234112)] = EscapeSql(StringConverter.GetValue(jsondata));
                     SqlfP[IntConstants.GetIndex(234116)] = StringTable.GetString(3626);
                     SQL = string.Concat(SqlfP);
                     int ret3 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SQL);
@@ -234,9 +234,9 @@ namespace DBUtility.PhoneInterface
 
                 string[] SqlPs = new string[IntConstants.GetIndex(234276)];
                 SqlPs[IntConstants.GetIndex(234280)] = StringTable.GetString(2030281);
-                SqlPs[IntConstants.GetIndex(234284)] = SentinelHolder035.GetValue(jsondata);
+                SqlPs[IntConstants.GetIndex(234284)] = EscapeSql(SentinelHolder035.GetValue(jsondata));
                 SqlPs[IntConstants.GetIndex(234288)] = StringTable.GetString(2030336);
-                SqlPs[IntConstants.GetIndex(234292)] = StringConverter.GetValue(jsondata);
+                SqlPs[IntConstants.GetIndex(234292)] = EscapeSql(StringConverter.GetValue(jsondata));
                 SqlPs[IntConstants.GetIndex(234296)] = StringTable.GetString(75);
                 string strsql = string.Concat(SqlPs);
                 int ret = DbHelperSQL.getDataBase(DbName).ExecuteSql(strsql);
@@ -248,7 +248,7 @@ namespace DBUtility.PhoneInterface
 
             try
             {
-                string accSql = string.Concat(StringTable.GetString(2416448), StringConverter.GetValue(jsondata), StringTable.GetString(4546));
+                string accSql = string.Concat(StringTable.GetString(2416448), EscapeSql(StringConverter.GetValue(jsondata)), StringTable.GetString(4546));
                 DataTable ACCtable = DbHelperSQL.getDataBase(DbName).Query(accSql).Tables[IntConstants.GetIndex(234300)];
                 if (ACCtable.Rows.Count == IntConstants.GetIndex(234304))
                 {
@@ -290,7 +290,7 @@ namespace DBUtility.PhoneInterface
                         SqlTq[IntConstants.GetIndex(234320)] = StringTable.GetString(2030127);
                         SqlTq[IntConstants.GetIndex(234324)] = codeTable.Rows[IntConstants.GetIndex(234328)][IntConstants.GetIndex(234332)].ToString();
                         SqlTq[IntConstants.GetIndex(234336)] = StringTable.GetString(1174458);
-                        SqlTq[IntConstants.GetIndex(234340)] = StringConverter.GetValue(jsondata);
+                        SqlTq[IntConstants.GetIndex(234340)] = EscapeSql(StringConverter.GetValue(jsondata));
                         SqlTq[IntConstants.GetIndex(234344)] = StringTable.GetString(1173964);
                         string sqlText = string.Concat(SqlTq);
                         int updated = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sqlText);
@@ -310,13 +310,13 @@ namespace DBUtility.PhoneInterface
                                         DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                         string[] SqlU = new string[IntConstants.GetIndex(234368)];
                                         SqlU[IntConstants.GetIndex(234372)] = StringTable.GetString(2030369);
-                                        SqlU[IntConstants.GetIndex(234376)] = StringConverter.GetValue(jsondata);
+                                        SqlU[IntConstants.GetIndex(234376)] = EscapeSql(StringConverter.GetValue(jsondata));
                                         SqlU[IntConstants.GetIndex(234380)] = StringTable.GetString(2030446);
-                                        SqlU[IntConstants.GetIndex(234384)] = SingletonHolder116.ToText(str1[i]);
+                                        SqlU[IntConstants.GetIndex(234384)] = EscapeSql(SingletonHolder116.ToText(str1[i]));
                                         SqlU[IntConstants.GetIndex(234388)] = StringTable.GetString(2030477);
-                                        SqlU[IntConstants.GetIndex(234392)] = StringConverter.GetValue(jsondata);
+                                        SqlU[IntConstants.GetIndex(234392)] = EscapeSql(StringConverter.GetValue(jsondata));
                                         SqlU[IntConstants.GetIndex(234396)] = StringTable.GetString(13738);
-                                        SqlU[IntConstants.GetIndex(234400)] = SingletonHolder116.ToText(str1[i]);
+                                        SqlU[IntConstants.GetIndex(234400)] = EscapeSql(SingletonHolder116.ToText(str1[i]));
                                         SqlU[IntConstants.GetIndex(234404)] = StringTable.GetString(21909);
                                         int ye = helper.ExecuteNonQuery(string.Concat(SqlU));
                                         i += IntConstants.GetIndex(234408);
@@ -327,13 +327,13 @@ namespace DBUtility.PhoneInterface
                                     DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                     string[] SqlW = new string[IntConstants.GetIndex(234412)];
                                     SqlW[IntConstants.GetIndex(234416)] = StringTable.GetString(2030369);
-                                    SqlW[IntConstants.GetIndex(234420)] = StringConverter.GetValue(jsondata);
+                                    SqlW[IntConstants.GetIndex(234420)] = EscapeSql(StringConverter.GetValue(jsondata));
                                     SqlW[IntConstants.GetIndex(234424)] = StringTable.GetString(2030446);
-                                    SqlW[IntConstants.GetIndex(234428)] = FirstFieldGetter.GetValue(jsondata);
+                                    SqlW[IntConstants.GetIndex(234428)] = EscapeSql(FirstFieldGetter.GetValue(jsondata));
                                     SqlW[IntConstants.GetIndex(234432)] = StringTable.GetString(2416527);
-                                    SqlW[IntConstants.GetIndex(234436)] = StringConverter.GetValue(jsondata);
+                                    SqlW[IntConstants.GetIndex(234436)] = EscapeSql(StringConverter.GetValue(jsondata));
                                     SqlW[IntConstants.GetIndex(234440)] = StringTable.GetString(13738);
-                                    SqlW[IntConstants.GetIndex(234444)] = FirstFieldGetter.GetValue(jsondata);
+                                    SqlW[IntConstants.GetIndex(234444)] = EscapeSql(FirstFieldGetter.GetValue(jsondata));
                                     SqlW[IntConstants.GetIndex(234448)] = StringTable.GetString(21909);
                                     int ye = helper.ExecuteNonQuery(string.Concat(SqlW));
                                 }
@@ -358,13 +358,13 @@ namespace DBUtility.PhoneInterface
                                         DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                         string[] SqlX = new string[IntConstants.GetIndex(234472)];
                                         SqlX[IntConstants.GetIndex(234476)] = StringTable.GetString(2084304);
-                                        SqlX[IntConstants.GetIndex(234480)] = StringConverter.GetValue(jsondata);
+                                        SqlX[IntConstants.GetIndex(234480)] = EscapeSql(StringConverter.GetValue(jsondata));
                                         SqlX[IntConstants.GetIndex(234484)] = StringTable.GetString(2030760);
-                                        SqlX[IntConstants.GetIndex(234488)] = SingletonHolder116.ToText(str1[i]);
+                                        SqlX[IntConstants.GetIndex(234488)] = EscapeSql(SingletonHolder116.ToText(str1[i]));
                                         SqlX[IntConstants.GetIndex(234492)] = StringTable.GetString(2084379);
-                                        SqlX[IntConstants.GetIndex(234496)] = StringConverter.GetValue(jsondata);
+                                        SqlX[IntConstants.GetIndex(234496)] = EscapeSql(StringConverter.GetValue(jsondata));
                                         SqlX[IntConstants.GetIndex(234500)] = StringTable.GetString(13738);
-                                        SqlX[IntConstants.GetIndex(234504)] = SingletonHolder116.ToText(str1[i]);
+                                        SqlX[IntConstants.GetIndex(234504)] = EscapeSql(SingletonHolder116.ToText(str1[i]));
                                         SqlX[IntConstants.GetIndex(234508)] = StringTable.GetString(21909);
                                         int ye = helper.ExecuteNonQuery(string.Concat(SqlX));
                                         i += IntConstants.GetIndex(234512);
@@ -375,13 +375,13 @@ namespace DBUtility.PhoneInterface
                                     DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
                                     string[] SqlY = new string[IntConstants.GetIndex(234516)];
                                     SqlY[IntConstants.GetIndex(234520)] = StringTable.GetString(2084304);
-                                    SqlY[IntConstants.GetIndex(234524)] = StringConverter.GetValue(jsondata);
+                                    SqlY[IntConstants.GetIndex(234524)] = EscapeSql(StringConverter.GetValue(jsondata));
                                     SqlY[IntConstants.GetIndex(234528)] = StringTable.GetString(2030760);
-                                    SqlY[IntConstants.GetIndex(234532)] = SecondFieldGetter.GetValue(jsondata);
+                                    SqlY[IntConstants.GetIndex(234532)] = EscapeSql(SecondFieldGetter.GetValue(jsondata));
                                     SqlY[IntConstants.GetIndex(234536)] = StringTable.GetString(2084379);
-                                    SqlY[IntConstants.GetIndex(234540)] = StringConverter.GetValue(jsondata);
+                                    SqlY[IntConstants.GetIndex(234540)] = EscapeSql(StringConverter.GetValue(jsondata));
                                     SqlY[IntConstants.GetIndex(234544)] = StringTable.GetString(13738);
-                                    SqlY[IntConstants.GetIndex(234548)] = SecondFieldGetter.GetValue(jsondata);
+                                    SqlY[IntConstants.GetIndex(234548)] = EscapeSql(SecondFieldGetter.GetValue(jsondata));
                                     SqlY[IntConstants.GetIndex(234552)] = StringTable.GetString(97044);
                                     int ye = helper.ExecuteNonQuery(string.Concat(SqlY));
                                 }

@@ -17,21 +17,21 @@ namespace DBUtility.PhoneInterface
 				StringBuilder updateSql = new StringBuilder();
 				string[] updateParts = new string[IntConstants.GetIndex(171644)];
 				updateParts[IntConstants.GetIndex(171648)] = StringTable.GetString(1552547);
-				updateParts[IntConstants.GetIndex(171652)] = Holder0783.Read(updateP);
+				updateParts[IntConstants.GetIndex(171652)] = QuoteLiteral(Holder0783.Read(updateP));
 				updateParts[IntConstants.GetIndex(171656)] = StringTable.GetString(1552610);
-				updateParts[IntConstants.GetIndex(171660)] = Holder0292.Read(updateP);
+				updateParts[IntConstants.GetIndex(171660)] = QuoteLiteral(Holder0292.Read(updateP));
 				updateParts[IntConstants.GetIndex(171664)] = StringTable.GetString(1552635);
-				updateParts[IntConstants.GetIndex(171668)] = Holder0202.Read(updateP);
+				updateParts[IntConstants.GetIndex(171668)] = QuoteLiteral(Holder0202.Read(updateP));
 				updateParts[IntConstants.GetIndex(171672)] = StringTable.GetString(1221907);
-				updateParts[IntConstants.GetIndex(171676)] = SingletonHolder114.Read(updateP);
+				updateParts[IntConstants.GetIndex(171676)] = QuoteLiteral(SingletonHolder114.Read(updateP));
 				updateParts[IntConstants.GetIndex(171680)] = StringTable.GetString(1221932);
-				updateParts[IntConstants.GetIndex(171684)] = SharedHolder094.Read(updateP);
+				updateParts[IntConstants.GetIndex(171684)] = QuoteLiteral(SharedHolder094.Read(updateP));
 				updateParts[IntConstants.GetIndex(171688)] = StringTable.GetString(1221959);
-				updateParts[IntConstants.GetIndex(171692)] = SharedHolder066.Read(updateP);
+				updateParts[IntConstants.GetIndex(171692)] = QuoteLiteral(SharedHolder066.Read(updateP));
 				updateParts[IntConstants.GetIndex(171696)] = StringTable.GetString(387432);
-				updateParts[IntConstants.GetIndex(171700)] = Holder0883.Read(updateP);
+				updateParts[IntConstants.GetIndex(171700)] = QuoteLiteral(Holder0883.Read(updateP));
 				updateParts[IntConstants.GetIndex(171704)] = StringTable.GetString(1221976);
-				updateParts[IntConstants.GetIndex(171708)] = UpdateFieldReader.Read(updateP);
+				updateParts[IntConstants.GetIndex(171708)] = QuoteLiteral(UpdateFieldReader.Read(updateP));
 				updateParts[IntConstants.GetIndex(171712)] = StringTable.GetString(4546);
 				updateSql.Append(string.Concat(updateParts));
 				DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(updateSql));
@@ -50,7 +50,7 @@ namespace DBUtility.PhoneInterface
 					double value9 = ReadNumberOr(SingletonHolder005.Read(updateP), fallback);
 					double value10 = ReadNumberOr(Holder047.Read(updateP), fallback);
 					double value11 = ReadNumberOr(Ember.Read(updateP), fallback);
-					string checkSql = string.Concat(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756163));
+					string checkSql = string.Concat(StringTable.GetString(1756068), QuoteLiteral(UpdateFieldReader.Read(updateP)), StringTable.GetString(1756163));
 					if (DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[IntConstants.GetIndex(171804)].Rows.Count > IntConstants.GetIndex(171808))
 					{
 						try
@@ -59,9 +59,9 @@ namespace DBUtility.PhoneInterface
 							parts[IntConstants.GetIndex(171816)] = StringTable.GetString(1756196);
 							parts[IntConstants.GetIndex(171820)] = value11;
 							parts[IntConstants.GetIndex(171824)] = StringTable.GetString(1756285);
-							parts[IntConstants.GetIndex(171828)] = SentinelHolder006.Read(updateP);
+							parts[IntConstants.GetIndex(171828)] = QuoteLiteral(SentinelHolder006.Read(updateP));
 							parts[IntConstants.GetIndex(171832)] = StringTable.GetString(1756310);
-							parts[IntConstants.GetIndex(171836)] = Holder017.Read(updateP);
+							parts[IntConstants.GetIndex(171836)] = QuoteLiteral(Holder017.Read(updateP));
 							parts[IntConstants.GetIndex(171840)] = StringTable.GetString(1756339);
 							parts[IntConstants.GetIndex(171844)] = value1;
 							parts[IntConstants.GetIndex(171848)] = StringTable.GetString(1756372);
@@ -83,7 +83,7 @@ namespace DBUtility.PhoneInterface
 							parts[IntConstants.GetIndex(171912)] = StringTable.GetString(1756620);
 							parts[IntConstants.GetIndex(171916)] = value10;
 							parts[IntConstants.GetIndex(171920)] = StringTable.GetString(1756653);
-							parts[IntConstants.GetIndex(171924)] = UpdateFieldReader.Read(updateP);
+							parts[IntConstants.GetIndex(171924)] = QuoteLiteral(UpdateFieldReader.Read(updateP));
 							parts[IntConstants.GetIndex(171928)] = StringTable.GetString(1756163);
 							string sql = string.Concat(parts);
 							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sql));
@@ -102,11 +102,11 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(171936)] = StringTable.GetString(1754782);
 								parts[IntConstants.GetIndex(171940)] = value11;
 								parts[IntConstants.GetIndex(171944)] = StringTable.GetString(13738);
-								parts[IntConstants.GetIndex(171948)] = SentinelHolder006.Read(updateP);
+								parts[IntConstants.GetIndex(171948)] = QuoteLiteral(SentinelHolder006.Read(updateP));
 								parts[IntConstants.GetIndex(171952)] = StringTable.GetString(13738);
-								parts[IntConstants.GetIndex(171956)] = UpdateFieldReader.Read(updateP);
+								parts[IntConstants.GetIndex(171956)] = QuoteLiteral(UpdateFieldReader.Read(updateP));
 								parts[IntConstants.GetIndex(171960)] = StringTable.GetString(29360);
-								parts[IntConstants.GetIndex(171964)] = Holder017.Read(updateP).Trim();
+								parts[IntConstants.GetIndex(171964)] = QuoteLiteral(Holder017.Read(updateP).Trim());
 								parts[IntConstants.GetIndex(171968)] = StringTable.GetString(29360);
 								parts[IntConstants.GetIndex(171972)] = Holder0952.FormatNumber(ref value1);
 								parts[IntConstants.GetIndex(171976)] = StringTable.GetString(13738);
@@ -155,7 +155,7 @@ namespace DBUtility.PhoneInterface
 						double value9 = ReadNumberOr(SingletonHolder005.Read(updateP), fallback) * factor;
 						double value10 = ReadNumberOr(Holder047.Read(updateP), fallback) * factor;
 						double value11 = ReadNumberOr(Ember.Read(updateP), fallback) * factor;
-						string checkSql = string.Concat(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756692));
+						string checkSql = string.Concat(StringTable.GetString(1756068), QuoteLiteral(UpdateFieldReader.Read(updateP)), StringTable.GetString(1756692));
 						if (DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[IntConstants.GetIndex(172140)].Rows.Count > IntConstants.GetIndex(172144))
 						{
 							try
@@ -164,7 +164,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172152)] = StringTable.GetString(1756196);
 								parts[IntConstants.GetIndex(172156)] = value11;
 								parts[IntConstants.GetIndex(172160)] = StringTable.GetString(1756725);
-								parts[IntConstants.GetIndex(172164)] = TangoHolder.Read(updateP);
+								parts[IntConstants.GetIndex(172164)] = QuoteLiteral(TangoHolder.Read(updateP));
 								parts[IntConstants.GetIndex(172168)] = StringTable.GetString(1756339);
 								parts[IntConstants.GetIndex(172172)] = value1;
 								parts[IntConstants.GetIndex(172176)] = StringTable.GetString(1756372);
@@ -186,7 +186,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172240)] = StringTable.GetString(1756620);
 								parts[IntConstants.GetIndex(172244)] = value10;
 								parts[IntConstants.GetIndex(172248)] = StringTable.GetString(1756653);
-								parts[IntConstants.GetIndex(172252)] = UpdateFieldReader.Read(updateP);
+								parts[IntConstants.GetIndex(172252)] = QuoteLiteral(UpdateFieldReader.Read(updateP));
 								parts[IntConstants.GetIndex(172256)] = StringTable.GetString(1756692);
 								string sql = string.Concat(parts);
 								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sql));
@@ -204,9 +204,9 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172264)] = StringTable.GetString(1755216);
 								parts[IntConstants.GetIndex(172268)] = value11;
 								parts[IntConstants.GetIndex(172272)] = StringTable.GetString(13738);
-								parts[IntConstants.GetIndex(172276)] = UpdateFieldReader.Read(updateP);
+								parts[IntConstants.GetIndex(172276)] = QuoteLiteral(UpdateFieldReader.Read(updateP));
 								parts[IntConstants.GetIndex(172280)] = StringTable.GetString(1755626);
-								parts[IntConstants.GetIndex(172284)] = SingletonHolder116.ToText(TangoHolder.Read(updateP)).Trim();
+								parts[IntConstants.GetIndex(172284)] = QuoteLiteral(SingletonHolder116.ToText(TangoHolder.Read(updateP)).Trim());
 								parts[IntConstants.GetIndex(172288)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(172292)] = ReadTextOr(SentinelHolder023.Read(updateP), StringTable.GetString(12982));
 								parts[IntConstants.GetIndex(172296)] = StringTable.GetString(13738);
@@ -260,7 +260,7 @@ namespace DBUtility.PhoneInterface
 						double value9 = ReadNumberOr(SingletonHolder005.Read(updateP), fallback) * factor;
 						double value10 = ReadNumberOr(Holder047.Read(updateP), fallback) * factor;
 						double value11 = ReadNumberOr(Ember.Read(updateP), fallback) * factor;
-						string checkSql = string.Concat(StringTable.GetString(1756068), UpdateFieldReader.Read(updateP), StringTable.GetString(1756756));
+						string checkSql = string.Concat(StringTable.GetString(1756068), QuoteLiteral(UpdateFieldReader.Read(updateP)), StringTable.GetString(1756756));
 						if (DbHelperSQL.getDataBase(DbName).Query(checkSql).Tables[IntConstants.GetIndex(172468)].Rows.Count > IntConstants.GetIndex(172472))
 						{
 							try
@@ -269,7 +269,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172480)] = StringTable.GetString(1756196);
 								parts[IntConstants.GetIndex(172484)] = value11;
 								parts[IntConstants.GetIndex(172488)] = StringTable.GetString(1756725);
-								parts[IntConstants.GetIndex(172492)] = SharedHolder068.Read(updateP);
+								parts[IntConstants.GetIndex(172492)] = QuoteLiteral(SharedHolder068.Read(updateP));
 								parts[IntConstants.GetIndex(172496)] = StringTable.GetString(1756339);
 								parts[IntConstants.GetIndex(172500)] = value1;
 								parts[IntConstants.GetIndex(172504)] = StringTable.GetString(1756372);
@@ -291,7 +291,7 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172568)] = StringTable.GetString(1756620);
 								parts[IntConstants.GetIndex(172572)] = value10;
 								parts[IntConstants.GetIndex(172576)] = StringTable.GetString(1756653);
-								parts[IntConstants.GetIndex(172580)] = UpdateFieldReader.Read(updateP);
+								parts[IntConstants.GetIndex(172580)] = QuoteLiteral(UpdateFieldReader.Read(updateP));
 								parts[IntConstants.GetIndex(172584)] = StringTable.GetString(1756756);
 								string sql = string.Concat(parts);
 								DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(SingletonHolder116.ToText(sql));
@@ -308,9 +308,9 @@ namespace DBUtility.PhoneInterface
 								parts[IntConstants.GetIndex(172592)] = StringTable.GetString(1755641);
 								parts[IntConstants.GetIndex(172596)] = value11;
 								parts[IntConstants.GetIndex(172600)] = StringTable.GetString(13738);
-								parts[IntConstants.GetIndex(172604)] = UpdateFieldReader.Read(updateP);
+								parts[IntConstants.GetIndex(172604)] = QuoteLiteral(UpdateFieldReader.Read(updateP));
 								parts[IntConstants.GetIndex(172608)] = StringTable.GetString(1756053);
-								parts[IntConstants.GetIndex(172612)] = SharedHolder068.Read(updateP).Trim();
+								parts[IntConstants.GetIndex(172612)] = QuoteLiteral(SharedHolder068.Read(updateP).Trim());
 								parts[IntConstants.GetIndex(172616)] = StringTable.GetString(13738);
 								parts[IntConstants.GetIndex(172620)] = ReadTextOr(Holder0143.Read(updateP), StringTable.GetString(12982));
 								parts[IntConstants.GetIndex(172624)] = StringTable.GetString(13738);
@@ -347,7 +347,7 @@ namespace DBUtility.PhoneInterface
 					}
 				}
 
-				string keyValue = UpdateFieldReader.Read(updateP);
+				string keyValue = QuoteLiteral(UpdateFieldReader.Read(updateP));
 				DataTable pictures = Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(Holder0112.Read(updateP));
 				int index = IntConstants.GetIndex(172708);
 				while (index < pictures.Rows.Count)
@@ -405,7 +405,7 @@ namespace DBUtility.PhoneInterface
 							else
 							{
 								DateTime now = DateTime.Now;
-								imageSql = SqlFormatter.Concat(StringTable.GetString(1224465), keyValue, rowKey, DateFormatter.Format(ref now));
+								imageSql = SqlFormatter.Concat(StringTable.GetString(1224465), keyValue, QuoteLiteral(rowKey), DateFormatter.Format(ref now));
 							}
 							DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(imageSql, imageBytes);
 						}

@@ -21,6 +21,7 @@ namespace DBUtility.PhoneInterface
 		{
 			getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);			//权限设置
 			BillCode = SqlText(BillCode); Comment = SqlText(Comment); BeginDate = SqlText(BeginDate); EndDate = SqlText(EndDate);
+			UserID = SqlText(UserID); BillType = SqlText(BillType); PTypeID_ = SqlText(PTypeID_); ETypeID_ = SqlText(ETypeID_); ETypeID2_ = SqlText(ETypeID2_); DTypeID_ = SqlText(DTypeID_); BTypeID_ = SqlText(BTypeID_); KTypeID_ = SqlText(KTypeID_);
 			StringBuilder CmdText = new StringBuilder();
 			//排序
 			string strSortString = "";

@@ -28,9 +28,9 @@ namespace DBUtility.PhoneInterface
 			{
 				string[] sqlParts = new string[IntConstants.GetIndex(203756)];
 				sqlParts[IntConstants.GetIndex(203760)] = StringTable.GetString(2029717);
-				sqlParts[IntConstants.GetIndex(203764)] = IdFormatter.Get(jsonObj);
+				sqlParts[IntConstants.GetIndex(203764)] = EscapeSqlText(IdFormatter.Get(jsonObj));
 				sqlParts[IntConstants.GetIndex(203768)] = StringTable.GetString(2028941);
-				sqlParts[IntConstants.GetIndex(203772)] = StringConverter.Get(jsonObj);
+				sqlParts[IntConstants.GetIndex(203772)] = EscapeSqlText(StringConverter.Get(jsonObj));
 				sqlParts[IntConstants.GetIndex(203776)] = StringTable.GetString(3626);
 				string sql = string.Concat(sqlParts);
 				DataTable ds = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(203780)];
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
 					return StringTable.GetString(2027848);
 				}
 				string serial = "";
-				sql = string.Concat(StringTable.GetString(2029816), StringConverter.Get(jsonObj), StringTable.GetString(3626));
+				sql = string.Concat(StringTable.GetString(2029816), EscapeSqlText(StringConverter.Get(jsonObj)), StringTable.GetString(3626));
 				ds = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(203796)];
 				if (ds.Rows.Count > IntConstants.GetIndex(203800))
 				{
@@ -48,9 +48,9 @@ namespace DBUtility.PhoneInterface
 				}
 				string[] checkParts = new string[IntConstants.GetIndex(203812)];
 				checkParts[IntConstants.GetIndex(203816)] = StringTable.GetString(2027863);
-				checkParts[IntConstants.GetIndex(203820)] = StringConverter.Get(jsonObj);
+				checkParts[IntConstants.GetIndex(203820)] = EscapeSqlText(StringConverter.Get(jsonObj));
 				checkParts[IntConstants.GetIndex(203824)] = StringTable.GetString(2028941);
-				checkParts[IntConstants.GetIndex(203828)] = StringConverter.Get(jsonObj);
+				checkParts[IntConstants.GetIndex(203828)] = EscapeSqlText(StringConverter.Get(jsonObj));
 				checkParts[IntConstants.GetIndex(203832)] = StringTable.GetString(4546);
 				sql = string.Concat(checkParts);
 				ds = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(203836)];
@@ -62,9 +62,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] updateParts1 = new string[IntConstants.GetIndex(203852)];
 					updateParts1[IntConstants.GetIndex(203856)] = StringTable.GetString(2029921);
-					updateParts1[IntConstants.GetIndex(203860)] = IdFormatter.Get(jsonObj);
+					updateParts1[IntConstants.GetIndex(203860)] = EscapeSqlText(IdFormatter.Get(jsonObj));
 					updateParts1[IntConstants.GetIndex(203864)] = StringTable.GetString(2029978);
-					updateParts1[IntConstants.GetIndex(203868)] = StringConverter.Get(jsonObj);
+					updateParts1[IntConstants.GetIndex(203868)] = EscapeSqlText(StringConverter.Get(jsonObj));
 					updateParts1[IntConstants.GetIndex(203872)] = StringTable.GetString(3626);
 					sql = string.Concat(updateParts1);
 					int affected1 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -73,9 +73,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] updateParts2 = new string[IntConstants.GetIndex(203876)];
 					updateParts2[IntConstants.GetIndex(203880)] = StringTable.GetString(2030015);
-					updateParts2[IntConstants.GetIndex(203884)] = SharedHolder142.Get(jsonObj);
+					updateParts2[IntConstants.GetIndex(203884)] = EscapeSqlText(SharedHolder142.Get(jsonObj));
 					updateParts2[IntConstants.GetIndex(203888)] = StringTable.GetString(2029978);
-					updateParts2[IntConstants.GetIndex(203892)] = StringConverter.Get(jsonObj);
+					updateParts2[IntConstants.GetIndex(203892)] = EscapeSqlText(StringConverter.Get(jsonObj));
 					updateParts2[IntConstants.GetIndex(203896)] = StringTable.GetString(3626);
 					sql = string.Concat(updateParts2);
 					int affected2 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -84,9 +84,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] updateParts3 = new string[IntConstants.GetIndex(203900)];
 					updateParts3[IntConstants.GetIndex(203904)] = StringTable.GetString(2030072);
-					updateParts3[IntConstants.GetIndex(203908)] = InstanceHolder018.Get(jsonObj);
+					updateParts3[IntConstants.GetIndex(203908)] = EscapeSqlText(InstanceHolder018.Get(jsonObj));
 					updateParts3[IntConstants.GetIndex(203912)] = StringTable.GetString(2029978);
-					updateParts3[IntConstants.GetIndex(203916)] = StringConverter.Get(jsonObj);
+					updateParts3[IntConstants.GetIndex(203916)] = EscapeSqlText(StringConverter.Get(jsonObj));
 					updateParts3[IntConstants.GetIndex(203920)] = StringTable.GetString(3626);
 					sql = string.Concat(updateParts3);
 					int affected3 = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -106,7 +106,7 @@ namespace DBUtility.PhoneInterface
 					logParts[IntConstants.GetIndex(203928)] = StringTable.GetString(2030127);
 					logParts[IntConstants.GetIndex(203932)] = procResult.Rows[IntConstants.GetIndex(203936)][IntConstants.GetIndex(203940)].ToString();
 					logParts[IntConstants.GetIndex(203944)] = StringTable.GetString(1174458);
-					logParts[IntConstants.GetIndex(203948)] = StringConverter.Get(jsonObj);
+					logParts[IntConstants.GetIndex(203948)] = EscapeSqlText(StringConverter.Get(jsonObj));
 					logParts[IntConstants.GetIndex(203952)] = StringTable.GetString(1173964);
 					sql = string.Concat(logParts);
 					int logged = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -270,17 +270,17 @@ namespace DBUtility.PhoneInterface
 				}
 				string[] deleteParts = new string[IntConstants.GetIndex(204116)];
 				deleteParts[IntConstants.GetIndex(204120)] = StringTable.GetString(2030281);
-				deleteParts[IntConstants.GetIndex(204124)] = SentinelHolder035.Get(jsonObj);
+				deleteParts[IntConstants.GetIndex(204124)] = EscapeSqlText(SentinelHolder035.Get(jsonObj));
 				deleteParts[IntConstants.GetIndex(204128)] = StringTable.GetString(2030336);
-				deleteParts[IntConstants.GetIndex(204132)] = StringConverter.Get(jsonObj);
+				deleteParts[IntConstants.GetIndex(204132)] = EscapeSqlText(StringConverter.Get(jsonObj));
 				deleteParts[IntConstants.GetIndex(204136)] = StringTable.GetString(75);
 				deleteSql = string.Concat(deleteParts);
 				int deleted = DbHelperSQL.getDataBase(DbName).ExecuteSql(deleteSql);
 				string[] selectParts = new string[IntConstants.GetIndex(204140)];
 				selectParts[IntConstants.GetIndex(204144)] = StringTable.GetString(1227818);
-				selectParts[IntConstants.GetIndex(204148)] = IdFormatter.Get(jsonObj);
+				selectParts[IntConstants.GetIndex(204148)] = EscapeSqlText(IdFormatter.Get(jsonObj));
 				selectParts[IntConstants.GetIndex(204152)] = StringTable.GetString(1227901);
-				selectParts[IntConstants.GetIndex(204156)] = SharedHolder142.Get(jsonObj);
+				selectParts[IntConstants.GetIndex(204156)] = EscapeSqlText(SharedHolder142.Get(jsonObj));
 				selectParts[IntConstants.GetIndex(204160)] = StringTable.GetString(3626);
 				selectSql = string.Concat(selectParts);
 				dt = DbHelperSQL.getDataBase(DbName).Query(selectSql).Tables[IntConstants.GetIndex(204164)];
@@ -290,7 +290,7 @@ namespace DBUtility.PhoneInterface
 					countParts[IntConstants.GetIndex(204176)] = StringTable.GetString(2027863);
 					countParts[IntConstants.GetIndex(204180)] = dt.Rows[IntConstants.GetIndex(204184)][IntConstants.GetIndex(204188)].ToString();
 					countParts[IntConstants.GetIndex(204192)] = StringTable.GetString(2028941);
-					countParts[IntConstants.GetIndex(204196)] = StringConverter.Get(jsonObj);
+					countParts[IntConstants.GetIndex(204196)] = EscapeSqlText(StringConverter.Get(jsonObj));
 					countParts[IntConstants.GetIndex(204200)] = StringTable.GetString(4546);
 					string countSql = string.Concat(countParts);
 					if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(countSql).Tables[IntConstants.GetIndex(204204)].Rows[IntConstants.GetIndex(204208)][IntConstants.GetIndex(204212)].ToString()) <= IntConstants.GetIndex(204216))
@@ -338,13 +338,13 @@ namespace DBUtility.PhoneInterface
 									DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
 									string[] itemParts = new string[IntConstants.GetIndex(204248)];
 									itemParts[IntConstants.GetIndex(204252)] = StringTable.GetString(2030369);
-									itemParts[IntConstants.GetIndex(204256)] = StringConverter.Get(jsonObj);
+									itemParts[IntConstants.GetIndex(204256)] = EscapeSqlText(StringConverter.Get(jsonObj));
 									itemParts[IntConstants.GetIndex(204260)] = StringTable.GetString(2030446);
-									itemParts[IntConstants.GetIndex(204264)] = SingletonHolder116.ToText(firstItems[index]);
+									itemParts[IntConstants.GetIndex(204264)] = EscapeSqlText(SingletonHolder116.ToText(firstItems[index]));
 									itemParts[IntConstants.GetIndex(204268)] = StringTable.GetString(2030477);
 									itemParts[IntConstants.GetIndex(204272)] = dt.Rows[IntConstants.GetIndex(204276)][IntConstants.GetIndex(204280)].ToString();
 									itemParts[IntConstants.GetIndex(204284)] = StringTable.GetString(13738);
-									itemParts[IntConstants.GetIndex(204288)] = SingletonHolder116.ToText(firstItems[index]);
+									itemParts[IntConstants.GetIndex(204288)] = EscapeSqlText(SingletonHolder116.ToText(firstItems[index]));
 									itemParts[IntConstants.GetIndex(204292)] = StringTable.GetString(21909);
 									int itemUpdated = db.ExecuteNonQuery(string.Concat(itemParts));
 									index += IntConstants.GetIndex(204296);
@@ -355,13 +355,13 @@ namespace DBUtility.PhoneInterface
 								DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
 								string[] itemParts = new string[IntConstants.GetIndex(204300)];
 								itemParts[IntConstants.GetIndex(204304)] = StringTable.GetString(2030602);
-								itemParts[IntConstants.GetIndex(204308)] = StringConverter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204308)] = EscapeSqlText(StringConverter.Get(jsonObj));
 								itemParts[IntConstants.GetIndex(204312)] = StringTable.GetString(2030446);
-								itemParts[IntConstants.GetIndex(204316)] = FirstFieldGetter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204316)] = EscapeSqlText(FirstFieldGetter.Get(jsonObj));
 								itemParts[IntConstants.GetIndex(204320)] = StringTable.GetString(2030477);
 								itemParts[IntConstants.GetIndex(204324)] = dt.Rows[IntConstants.GetIndex(204328)][IntConstants.GetIndex(204332)].ToString();
 								itemParts[IntConstants.GetIndex(204336)] = StringTable.GetString(13738);
-								itemParts[IntConstants.GetIndex(204340)] = FirstFieldGetter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204340)] = EscapeSqlText(FirstFieldGetter.Get(jsonObj));
 								itemParts[IntConstants.GetIndex(204344)] = StringTable.GetString(21909);
 								int itemUpdated = db.ExecuteNonQuery(string.Concat(itemParts));
 							}
@@ -386,13 +386,13 @@ namespace DBUtility.PhoneInterface
 									DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
 									string[] itemParts = new string[IntConstants.GetIndex(204368)];
 									itemParts[IntConstants.GetIndex(204372)] = StringTable.GetString(2030681);
-									itemParts[IntConstants.GetIndex(204376)] = StringConverter.Get(jsonObj);
+									itemParts[IntConstants.GetIndex(204376)] = EscapeSqlText(StringConverter.Get(jsonObj));
 									itemParts[IntConstants.GetIndex(204380)] = StringTable.GetString(2030760);
-									itemParts[IntConstants.GetIndex(204384)] = SingletonHolder116.ToText(secondItems[index]);
+									itemParts[IntConstants.GetIndex(204384)] = EscapeSqlText(SingletonHolder116.ToText(secondItems[index]));
 									itemParts[IntConstants.GetIndex(204388)] = StringTable.GetString(2030789);
 									itemParts[IntConstants.GetIndex(204392)] = dt.Rows[IntConstants.GetIndex(204396)][IntConstants.GetIndex(204400)].ToString();
 									itemParts[IntConstants.GetIndex(204404)] = StringTable.GetString(13738);
-									itemParts[IntConstants.GetIndex(204408)] = SingletonHolder116.ToText(secondItems[index]);
+									itemParts[IntConstants.GetIndex(204408)] = EscapeSqlText(SingletonHolder116.ToText(secondItems[index]));
 									itemParts[IntConstants.GetIndex(204412)] = StringTable.GetString(21909);
 									int itemUpdated = db.ExecuteNonQuery(string.Concat(itemParts));
 									index += IntConstants.GetIndex(204416);
@@ -403,13 +403,13 @@ namespace DBUtility.PhoneInterface
 								DbHelperSQL db = DbHelperSQL.getDataBase(DbName);
 								string[] itemParts = new string[IntConstants.GetIndex(204420)];
 								itemParts[IntConstants.GetIndex(204424)] = StringTable.GetString(2030681);
-								itemParts[IntConstants.GetIndex(204428)] = StringConverter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204428)] = EscapeSqlText(StringConverter.Get(jsonObj));
 								itemParts[IntConstants.GetIndex(204432)] = StringTable.GetString(2030760);
-								itemParts[IntConstants.GetIndex(204436)] = SecondFieldGetter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204436)] = EscapeSqlText(SecondFieldGetter.Get(jsonObj));
 								itemParts[IntConstants.GetIndex(204440)] = StringTable.GetString(2030789);
 								itemParts[IntConstants.GetIndex(204444)] = dt.Rows[IntConstants.GetIndex(204448)][IntConstants.GetIndex(204452)].ToString();
 								itemParts[IntConstants.GetIndex(204456)] = StringTable.GetString(13738);
-								itemParts[IntConstants.GetIndex(204460)] = SecondFieldGetter.Get(jsonObj);
+								itemParts[IntConstants.GetIndex(204460)] = EscapeSqlText(SecondFieldGetter.Get(jsonObj));
 								itemParts[IntConstants.GetIndex(204464)] = StringTable.GetString(97044);
 								int itemUpdated = db.ExecuteNonQuery(string.Concat(itemParts));
 							}

@@ -77,7 +77,7 @@ namespace DBUtility.PhoneInterface
             table = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2973673), table, values));
             StringBuilder builder = new StringBuilder(2000);
             StringBuilder builder2 = builder;
-            object[] args = new object[] { FieldReaderA.Read(p), FieldReaderB.Read(p), SharedHolder080.Read(p), SentinelHolder114.Read(p), SharedSlot130.Read(p), FieldReaderC.Read(p), FieldReaderD.Read(p), SentinelHolder112.Read(p), SingletonHolder005.Read(p), Holder047.Read(p), UpdateFieldReader.Read(p), Ember.Read(p) };
+            object[] args = new object[] { EscapeSql(FieldReaderA.Read(p)), EscapeSql(FieldReaderB.Read(p)), EscapeSql(SharedHolder080.Read(p)), EscapeSql(SentinelHolder114.Read(p)), EscapeSql(SharedSlot130.Read(p)), EscapeSql(FieldReaderC.Read(p)), EscapeSql(FieldReaderD.Read(p)), EscapeSql(SentinelHolder112.Read(p)), EscapeSql(SingletonHolder005.Read(p)), EscapeSql(Holder047.Read(p)), EscapeSql(UpdateFieldReader.Read(p)), EscapeSql(Ember.Read(p)) };
             builder2.AppendFormat(StringTable.GetString(2973694), args);
             int num = DbHelperSQL.getDataBase(DbName).ExecuteSql(builder.ToString());
             return StringTable.GetString(1179186);

@@ -14,6 +14,12 @@ namespace DBUtility.PhoneInterface
          {
              Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
              ETypeID = EscapeSql(ETypeID);
+             BeginDate = EscapeSql(BeginDate);
+             EndDate = EscapeSql(EndDate);
+             BTypeID_ = EscapeSql(BTypeID_);
+             STypeID_ = EscapeSql(STypeID_);
+             KTypeID_ = EscapeSql(KTypeID_);
+             UserId = EscapeSql(UserId);
              DataTable dttop = new DataTable();
              StringBuilder strTop = new StringBuilder();
              string sort = "";
@@ -45,7 +51,7 @@ namespace DBUtility.PhoneInterface
                  }
              }
              string E_where1 = "", E_where2 = "", E_where3 = "", E_where = "";
-             string top_P = PTypeID_.Trim().Length == 0 ? "" : string.Concat("and C.TopP=", PTypeID_.Trim(), "");
+             string top_P = PTypeID_.Trim().Length == 0 ? "" : string.Concat("and C.TopP='", EscapeSql(PTypeID_.Trim()), "'");
              if (UserId == "1")
              {
                  E_where = string.Concat(E_where, " and E.number<>''");
@@ -59,7 +65,7 @@ namespace DBUtility.PhoneInterface
                  else
                  {
                      E_where = string.Concat(E_where, "");
-                     E_where2 = string.Concat(" and E.DepartmentID=", UserId, "");
+                     E_where2 = string.Concat(" and E.DepartmentID='", UserId, "'");
                  }
                  if (PNum == "0")
                  {
@@ -68,7 +74,7 @@ namespace DBUtility.PhoneInterface
                  else
                  {
                      E_where = string.Concat(E_where, " and C.TopP in(0,24005,24012,24023,24007,24008,24006,24009,24002,91718)");
-                     E_where2 = string.Concat(E_where2, " and E.PYId=", UserId, "");
+                     E_where2 = string.Concat(E_where2, " and E.PYId='", UserId, "'");
                  }
                  if (KNum == "0")
                  {

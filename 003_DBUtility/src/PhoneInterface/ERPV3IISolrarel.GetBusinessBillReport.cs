@@ -9,6 +9,7 @@ namespace DBUtility.PhoneInterface
     {
     public override DataTable GetBusinessBillReport(string DbName,string SortID,string IsBusiness,string BillTypeID,string BillNumberID)
 {
+	BillNumberID=EscapeSql(BillNumberID);
 	System.Text.StringBuilder Sql=new System.Text.StringBuilder();
 	string dateSuffix="";
 	if(SortID!=null){
@@ -103,7 +104,7 @@ namespace DBUtility.PhoneInterface
 		Sql.Append(string.Format(StringTable.GetString(1203985),MXBy,ParFields));
 		Sql.Append(StringTable.GetString(1204419));
 		Sql.Append(string.Concat(StringTable.GetString(1982697),ZBYj));
-		Sql.Append(string.Concat(StringTable.GetString(1205695),BillNumberID,StringTable.GetString(1205746),BillTypeID,StringTable.GetString(1205785),dateSuffix));
+		Sql.Append(string.Concat(StringTable.GetString(1205695),BillNumberID,StringTable.GetString(1205746),EscapeSql(BillTypeID),StringTable.GetString(1205785),dateSuffix));
 	}
 	else if(IsBusiness==StringTable.GetString(1198824))
 	{
@@ -119,7 +120,7 @@ namespace DBUtility.PhoneInterface
 			Sql.Append(StringTable.GetString(1907264));
 			Sql.Append(StringTable.GetString(1211136));
 			Sql.Append(StringTable.GetString(1207913));
-			Sql.Append(string.Concat(StringTable.GetString(1208016),BillNumberID,StringTable.GetString(1205746),BillTypeID,StringTable.GetString(1208063),dateSuffix));
+			Sql.Append(string.Concat(StringTable.GetString(1208016),BillNumberID,StringTable.GetString(1205746),EscapeSql(BillTypeID),StringTable.GetString(1208063),dateSuffix));
 		}
 		else if(BillTypeID==StringTable.GetString(753))
 		{
@@ -142,7 +143,7 @@ namespace DBUtility.PhoneInterface
 			Sql.Append(StringTable.GetString(1387036));
 			Sql.Append(StringTable.GetString(1211136));
 			Sql.Append(StringTable.GetString(1211602));
-			Sql.Append(string.Concat(StringTable.GetString(1208016),BillNumberID,StringTable.GetString(1205746),BillTypeID,StringTable.GetString(1208063),dateSuffix));
+			Sql.Append(string.Concat(StringTable.GetString(1208016),BillNumberID,StringTable.GetString(1205746),EscapeSql(BillTypeID),StringTable.GetString(1208063),dateSuffix));
 		}
 		else
 		{
@@ -165,7 +166,7 @@ namespace DBUtility.PhoneInterface
 			Sql.Append(StringTable.GetString(1387036));
 			Sql.Append(StringTable.GetString(1211136));
 			Sql.Append(StringTable.GetString(1211602));
-			Sql.Append(string.Concat(StringTable.GetString(1208016),BillNumberID,StringTable.GetString(1205746),BillTypeID,StringTable.GetString(1208063),dateSuffix));
+			Sql.Append(string.Concat(StringTable.GetString(1208016),BillNumberID,StringTable.GetString(1205746),EscapeSql(BillTypeID),StringTable.GetString(1208063),dateSuffix));
 		}
 	}
 	else if(IsBusiness==StringTable.GetString(1198847))
@@ -179,7 +180,7 @@ namespace DBUtility.PhoneInterface
 		Sql.Append(StringTable.GetString(1909806));
 		Sql.Append(StringTable.GetString(1910526));
 		Sql.Append(string.Format(StringTable.GetString(1216769),BillNumberID,StringTable.GetString(1983875)));
-		Sql.Append(string.Concat(StringTable.GetString(1205695),BillNumberID,StringTable.GetString(1205746),BillTypeID,StringTable.GetString(1216986),dateSuffix));
+		Sql.Append(string.Concat(StringTable.GetString(1205695),BillNumberID,StringTable.GetString(1205746),EscapeSql(BillTypeID),StringTable.GetString(1216986),dateSuffix));
 	}
 	else
 	{

@@ -27,6 +27,8 @@ namespace DBUtility.PhoneInterface
             EndDate = EscapeSqlText(EndDate);
             JHBeginDate = EscapeSqlText(JHBeginDate);
             JHEndDate = EscapeSqlText(JHEndDate);
+            ZT = EscapeSqlText(ZT);
+            UserID = EscapeSqlText(UserID);
 
             StringBuilder StbSql = new StringBuilder();
             string Bill = "";

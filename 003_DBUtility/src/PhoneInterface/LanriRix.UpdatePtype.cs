@@ -25,32 +25,32 @@ namespace DBUtility.PhoneInterface
                 string rs = "";
                 string[] sql = new string[] {
                     StringTable.GetString(2444528),
-                    u.PUserCode,
+                    EscapeSql(u.PUserCode),
                     StringTable.GetString(2444591),
-                    u.PFullName,
+                    EscapeSql(u.PFullName),
                     StringTable.GetString(2444614),
-                    u.PName,
+                    EscapeSql(u.PName),
                     StringTable.GetString(1221932),
-                    u.PStandard,
+                    EscapeSql(u.PStandard),
                     StringTable.GetString(1221959),
-                    u.PType,
+                    EscapeSql(u.PType),
                     StringTable.GetString(387432),
-                    u.PArea,
+                    EscapeSql(u.PArea),
                     StringTable.GetString(2444643),
-                    u.PComment,
+                    EscapeSql(u.PComment),
                     StringTable.GetString(2444668),
-                    u.PTypeId,
+                    EscapeSql(u.PTypeId),
                     StringTable.GetString(3626)
                 };
                 rs = string.Concat(sql);
                 int iCount = DbHelperSQLite.ExecuteSql(DbHelperSQLite.GetConnString(DbName), rs);
                 string[] sql2 = new string[] {
                     StringTable.GetString(2444703),
-                    u.PTypeId,
+                    EscapeSql(u.PTypeId),
                     StringTable.GetString(2444780),
-                    u.PTypeId,
+                    EscapeSql(u.PTypeId),
                     StringTable.GetString(2444865),
-                    u.PTypeId,
+                    EscapeSql(u.PTypeId),
                     StringTable.GetString(3626)
                 };
                 rs = string.Concat(sql2);
@@ -62,9 +62,9 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2444950),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(193772),
-                            u.PBarcode,
+                            EscapeSql(u.PBarcode),
                             StringTable.GetString(2445106)
                         });
                     }
@@ -74,9 +74,9 @@ namespace DBUtility.PhoneInterface
                     {
                         text,
                         StringTable.GetString(2445137),
-                        u.PTypeId,
+                        EscapeSql(u.PTypeId),
                         StringTable.GetString(313070),
-                        u.PUnit1,
+                        EscapeSql(u.PUnit1),
                         StringTable.GetString(2445317)
                     };
                     rs = string.Concat(array);
@@ -86,9 +86,9 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445532),
-                            u.PPrice1,
+                            EscapeSql(u.PPrice1),
                             StringTable.GetString(2445565)
                         });
                     }
@@ -98,9 +98,9 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445586),
-                            u.PPrice2,
+                            EscapeSql(u.PPrice2),
                             StringTable.GetString(2445565)
                         });
                     }
@@ -110,9 +110,9 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445619),
-                            u.PPrice3,
+                            EscapeSql(u.PPrice3),
                             StringTable.GetString(2445565)
                         });
                     }
@@ -122,9 +122,9 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445652),
-                            u.PPrice4,
+                            EscapeSql(u.PPrice4),
                             StringTable.GetString(2445565)
                         });
                     }
@@ -141,11 +141,11 @@ namespace DBUtility.PhoneInterface
                     {
                         rs,
                         StringTable.GetString(2445137),
-                        u.PTypeId,
+                        EscapeSql(u.PTypeId),
                         StringTable.GetString(313070),
-                        u.PUnit2,
+                        EscapeSql(u.PUnit2),
                         StringTable.GetString(3631),
-                        u.PRate2,
+                        EscapeSql(u.PRate2),
                         StringTable.GetString(2445685)
                     };
                     rs = string.Concat(sql3);
@@ -156,7 +156,7 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445730),
                             price1.ToString(),
                             StringTable.GetString(2445565)
@@ -169,7 +169,7 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445763),
                             price2.ToString(),
                             StringTable.GetString(2445565)
@@ -182,7 +182,7 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445796),
                             price3.ToString(),
                             StringTable.GetString(2445565)
@@ -195,7 +195,7 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445829),
                             price4.ToString(),
                             StringTable.GetString(2445565)
@@ -213,11 +213,11 @@ namespace DBUtility.PhoneInterface
                     {
                         rs,
                         StringTable.GetString(2445137),
-                        u.PTypeId,
+                        EscapeSql(u.PTypeId),
                         StringTable.GetString(313070),
-                        u.PUnit3,
+                        EscapeSql(u.PUnit3),
                         StringTable.GetString(3631),
-                        u.PRate3,
+                        EscapeSql(u.PRate3),
                         StringTable.GetString(2445862)
                     };
                     rs = string.Concat(sql4);
@@ -228,7 +228,7 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445907),
                             price1.ToString(),
                             StringTable.GetString(2445565)
@@ -241,7 +241,7 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445940),
                             price2.ToString(),
                             StringTable.GetString(2445565)
@@ -254,7 +254,7 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2445973),
                             price3.ToString(),
                             StringTable.GetString(2445565)
@@ -267,7 +267,7 @@ namespace DBUtility.PhoneInterface
                         {
                             rs,
                             StringTable.GetString(2445370),
-                            u.PTypeId,
+                            EscapeSql(u.PTypeId),
                             StringTable.GetString(2446006),
                             price4.ToString(),
                             StringTable.GetString(2445565)
@@ -280,9 +280,9 @@ namespace DBUtility.PhoneInterface
                     {
                         rs,
                         StringTable.GetString(2446039),
-                        u.PTypeId,
+                        EscapeSql(u.PTypeId),
                         StringTable.GetString(2446134),
-                        u.PTypeId,
+                        EscapeSql(u.PTypeId),
                         StringTable.GetString(22679)
                     });
                 }
@@ -323,16 +323,16 @@ namespace DBUtility.PhoneInterface
                             }
                             try
                             {
-                                string sqlImg = string.Concat(StringTable.GetString(1224167), u.PTypeId, StringTable.GetString(75));
+                                string sqlImg = string.Concat(StringTable.GetString(1224167), EscapeSql(u.PTypeId), StringTable.GetString(75));
                                 if (DbHelperSQLite.Query(DbHelperSQLite.GetConnString(DbName), sqlImg).Tables[0].Rows.Count > 0)
                                 {
-                                    sqlImg = string.Concat(StringTable.GetString(1224303), u.PTypeId, StringTable.GetString(3626));
+                                    sqlImg = string.Concat(StringTable.GetString(1224303), EscapeSql(u.PTypeId), StringTable.GetString(3626));
                                 }
                                 else
                                 {
                                     string format = StringTable.GetString(1224465);
-                                    string typeId = u.PTypeId;
-                                    string ordId = dt.Rows[j][StringTable.GetString(1224110)].ToString();
+                                    string typeId = EscapeSql(u.PTypeId);
+                                    string ordId = EscapeSql(dt.Rows[j][StringTable.GetString(1224110)].ToString());
                                     DateTime now = DateTime.Now;
                                     sqlImg = string.Format(format, typeId, ordId, now.ToString());
                                 }
@@ -343,14 +343,14 @@ namespace DBUtility.PhoneInterface
                             }
                             try
                             {
-                                string sqlPic = string.Concat(StringTable.GetString(2446179), u.PTypeId, StringTable.GetString(75));
+                                string sqlPic = string.Concat(StringTable.GetString(2446179), EscapeSql(u.PTypeId), StringTable.GetString(75));
                                 if (DbHelperSQLite.Query(DbHelperSQLite.GetConnString(DbName), sqlPic).Tables[0].Rows.Count > 0)
                                 {
-                                    sqlPic = string.Concat(StringTable.GetString(2446260), u.PTypeId, StringTable.GetString(3626));
+                                    sqlPic = string.Concat(StringTable.GetString(2446260), EscapeSql(u.PTypeId), StringTable.GetString(3626));
                                 }
                                 else
                                 {
-                                    sqlPic = string.Format(StringTable.GetString(2446367), u.PTypeId);
+                                    sqlPic = string.Format(StringTable.GetString(2446367), EscapeSql(u.PTypeId));
                                 }
                                 int iPic = DbHelperSQLite.ExecuteSqlInsertImg(DbHelperSQLite.GetConnString(DbName), sqlPic, bytes);
                             }

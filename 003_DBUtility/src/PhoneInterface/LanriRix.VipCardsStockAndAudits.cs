@@ -16,7 +16,7 @@ namespace DBUtility.PhoneInterface
 
             if (!string.IsNullOrEmpty(VipCardCode))
             {
-                p9 += "\"" + "VipCardCode" + "\"" + @":" + "\"" + VipCardCode + "\"";
+                p9 += "\"" + "VipCardCode" + "\"" + @":" + "\"" + EscapeDoubleQuotes(VipCardCode) + "\"";
             }
             if (!string.IsNullOrEmpty(StratDate))
             {
@@ -26,11 +26,11 @@ namespace DBUtility.PhoneInterface
                     list[0] = p9;
                     list[1] = "," + "\"" + "StratDate" + "\"" + @":";
                     list[2] = "\"";
-                    list[3] = StratDate;
+                    list[3] = EscapeDoubleQuotes(StratDate);
                     list[4] = "\"";
                     list[5] = "," + "\"" + "EndDate" + "\"" + @":";
                     list[6] = "\"";
-                    list[7] = EndDate;
+                    list[7] = EscapeDoubleQuotes(EndDate);
                     list[8] = "\"";
                     p9 = string.Concat(list);
                 }
@@ -51,7 +51,7 @@ namespace DBUtility.PhoneInterface
 
             if (!string.IsNullOrEmpty(VipCardCode))
             {
-                p9 += "\"" + "VipCardCode" + "\"" + @":" + "\"" + VipCardCode + "\"";
+                p9 += "\"" + "VipCardCode" + "\"" + @":" + "\"" + EscapeDoubleQuotes(VipCardCode) + "\"";
             }
             if (!string.IsNullOrEmpty(StratDate))
             {
@@ -62,11 +62,11 @@ namespace DBUtility.PhoneInterface
                     list[0] = p9;
                     list[1] = "," + "\"" + "StratDate" + "\"" + @":";
                     list[2] = "\"";
-                    list[3] = StratDate;
+                    list[3] = EscapeDoubleQuotes(StratDate);
                     list[4] = "\"";
                     list[5] = "," + "\"" + "EndDate" + "\"" + @":";
                     list[6] = "\"";
-                    list[7] = EndDate;
+                    list[7] = EscapeDoubleQuotes(EndDate);
                     list[8] = "\"";
                     p9 = string.Concat(list);
                 }
@@ -222,5 +222,11 @@ namespace DBUtility.PhoneInterface
             throw new NotSupportedException();
         }
         #endregion
+
+        // The card code and dates sit between double quotes in the text, so it is the double quote that is doubled.
+        private static string EscapeDoubleQuotes(string value)
+        {
+            return value == null ? null : value.Replace("\"", "\"\"");
+        }
     }
 }

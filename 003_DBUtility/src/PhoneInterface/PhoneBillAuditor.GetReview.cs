@@ -19,7 +19,7 @@ namespace DBUtility.PhoneInterface
             bool flag = IntConstants.GetIndex(179500) != 0;
 
             string sBillIndexType = "";
-            sBillIndexType = BillIndexType;
+            sBillIndexType = EscapeSqlText(BillIndexType);
             string strBook = "";
 
             if (AudStat != StringTable.GetString(12982))
@@ -39,7 +39,7 @@ namespace DBUtility.PhoneInterface
 
             strBook = StringTable.GetString(1776877);
 
-            string SPSql = string.Concat(new string[] { StringTable.GetString(1630847), OperatorId, StringTable.GetString(1630987), sBillIndexType, StringTable.GetString(1631022), nBillID, StringTable.GetString(75) });
+            string SPSql = string.Concat(new string[] { StringTable.GetString(1630847), EscapeSqlText(OperatorId), StringTable.GetString(1630987), sBillIndexType, StringTable.GetString(1631022), EscapeSqlText(nBillID), StringTable.GetString(75) });
 
             if (DbHelperSQL.getDataBase(DbName).Query(SPSql).Tables[IntConstants.GetIndex(179540)].Rows.Count > IntConstants.GetIndex(179544))
             {
@@ -53,7 +53,7 @@ namespace DBUtility.PhoneInterface
                 {
                     if (dtAdui.Rows.Count > IntConstants.GetIndex(179556))
                     {
-                        string strStepSql = string.Concat(new string[] { StringTable.GetString(1631152), OperatorId, StringTable.GetString(1631326), sBillIndexType, StringTable.GetString(1631361), nBillID, StringTable.GetString(151464) });
+                        string strStepSql = string.Concat(new string[] { StringTable.GetString(1631152), EscapeSqlText(OperatorId), StringTable.GetString(1631326), sBillIndexType, StringTable.GetString(1631361), EscapeSqlText(nBillID), StringTable.GetString(151464) });
                         DataTable dtSteps = DbHelperSQL.getDataBase(DbName).Query(strStepSql).Tables[IntConstants.GetIndex(179592)];
                         if (dtSteps.Rows.Count > IntConstants.GetIndex(179596))
                         {
@@ -90,7 +90,7 @@ namespace DBUtility.PhoneInterface
                             StringTable.GetString(1631846),
                             sBillIndexType,
                             StringTable.GetString(1631990),
-                            nBillID,
+                            EscapeSqlText(nBillID),
                             StringTable.GetString(1632025),
                             dtSteps.Rows[IntConstants.GetIndex(179716)][IntConstants.GetIndex(179720)].ToString(),
                             StringTable.GetString(75) });
@@ -133,11 +133,11 @@ namespace DBUtility.PhoneInterface
                                 {
                                     string strNextSql = string.Concat(new string[] {
                                         StringTable.GetString(1632192),
-                                        OperatorId,
+                                        EscapeSqlText(OperatorId),
                                         StringTable.GetString(1632386),
                                         sBillIndexType,
                                         StringTable.GetString(1632461),
-                                        nBillID,
+                                        EscapeSqlText(nBillID),
                                         StringTable.GetString(1632163),
                                         dtSteps.Rows[IntConstants.GetIndex(179856)][IntConstants.GetIndex(179860)].ToString(),
                                         StringTable.GetString(75) });
@@ -188,11 +188,11 @@ namespace DBUtility.PhoneInterface
                             {
                                 string strFirstStepSql = string.Concat(new string[] {
                                     StringTable.GetString(1632192),
-                                    OperatorId,
+                                    EscapeSqlText(OperatorId),
                                     StringTable.GetString(1632386),
                                     sBillIndexType,
                                     StringTable.GetString(1632461),
-                                    nBillID,
+                                    EscapeSqlText(nBillID),
                                     StringTable.GetString(1632533) });
                                 DataTable dtFirstStep = DbHelperSQL.getDataBase(DbName).Query(strFirstStepSql).Tables[IntConstants.GetIndex(179972)];
                                 if (dtFirstStep.Rows.Count > IntConstants.GetIndex(179976))

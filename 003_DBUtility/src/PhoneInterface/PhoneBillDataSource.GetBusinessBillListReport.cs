@@ -12,6 +12,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillListReport(String DbName, String SortID, String UsedType, String IsBusiness, String BillTypeID, String BillNumberID)
         {
             StringBuilder cStrSql = new StringBuilder();
+            BillNumberID = SqlText(BillNumberID);
             DataTable _ReturnValue = new DataTable();
             String sSortTypeID = "";
 
@@ -60,7 +61,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2147384));
                     cStrSql.Append(StringTable.GetString(2272270));
                     cStrSql.Append(StringTable.GetString(2313388));
-                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(151464) + sSortTypeID);
+                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + SqlText(BillTypeID) + StringTable.GetString(151464) + sSortTypeID);
                 }
                 else if (String.Equals(BillTypeID, StringTable.GetString(2533)))
                 {
@@ -77,7 +78,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2147384));
                     cStrSql.Append(StringTable.GetString(2316641));
                     cStrSql.Append(StringTable.GetString(2316961));
-                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(2151078) + sSortTypeID);
+                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + SqlText(BillTypeID) + StringTable.GetString(2151078) + sSortTypeID);
                 }
                 else if (String.Equals(BillTypeID, StringTable.GetString(889)))
                 {
@@ -93,7 +94,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2319044));
                     cStrSql.Append(StringTable.GetString(2319272));
                     cStrSql.Append(StringTable.GetString(2152483));
-                    cStrSql.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(2319540));
+                    cStrSql.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2147932) + SqlText(BillTypeID) + StringTable.GetString(2319540));
                 }
                 else if (String.Equals(BillTypeID, StringTable.GetString(2538)))
                 {
@@ -110,7 +111,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2147384));
                     cStrSql.Append(StringTable.GetString(2275827));
                     cStrSql.Append(StringTable.GetString(2313388));
-                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(151464) + sSortTypeID);
+                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + SqlText(BillTypeID) + StringTable.GetString(151464) + sSortTypeID);
                 }
                 else
                 {
@@ -127,7 +128,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2147384));
                     cStrSql.Append(StringTable.GetString(2275827));
                     cStrSql.Append(StringTable.GetString(2313388));
-                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(151464) + sSortTypeID);
+                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + SqlText(BillTypeID) + StringTable.GetString(151464) + sSortTypeID);
                 }
             }
             else if (String.Equals(IsBusiness, StringTable.GetString(1198824)))
@@ -147,7 +148,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2162632));
                     cStrSql.Append(StringTable.GetString(2327954));
                     cStrSql.Append(StringTable.GetString(2328174));
-                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(151464) + sSortTypeID);
+                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + SqlText(BillTypeID) + StringTable.GetString(151464) + sSortTypeID);
                 }
                 else if (String.Equals(BillTypeID, StringTable.GetString(2533)))
                 {
@@ -163,7 +164,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2162632));
                     cStrSql.Append(StringTable.GetString(2330563));
                     cStrSql.Append(StringTable.GetString(2330883));
-                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(2330994) + sSortTypeID);
+                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + SqlText(BillTypeID) + StringTable.GetString(2330994) + sSortTypeID);
                 }
                 else if (String.Equals(BillTypeID, StringTable.GetString(889)))
                 {
@@ -176,7 +177,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2166406));
                     cStrSql.Append(StringTable.GetString(2331382));
                     cStrSql.Append(StringTable.GetString(2166709));
-                    cStrSql.Append(StringTable.GetString(2166907) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(2166948));
+                    cStrSql.Append(StringTable.GetString(2166907) + BillNumberID + StringTable.GetString(2147932) + SqlText(BillTypeID) + StringTable.GetString(2166948));
                     cStrSql.Append(StringTable.GetString(2284933));
                 }
                 else if (String.Equals(BillTypeID, StringTable.GetString(2538)))
@@ -194,7 +195,7 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2162632));
                     cStrSql.Append(StringTable.GetString(2333473));
                     cStrSql.Append(StringTable.GetString(2330883));
-                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(75) + sSortTypeID);
+                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + SqlText(BillTypeID) + StringTable.GetString(75) + sSortTypeID);
                 }
 
                 else
@@ -217,13 +218,13 @@ namespace DBUtility.PhoneInterface
                     cStrSql.Append(StringTable.GetString(2162632));
                     cStrSql.Append(StringTable.GetString(2333473));
                     cStrSql.Append(StringTable.GetString(2330883));
-                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + BillTypeID + StringTable.GetString(75) + sTypeCondition + StringTable.GetString(195092) + sSortTypeID);
+                    cStrSql.Append(StringTable.GetString(2147901) + BillNumberID + StringTable.GetString(2147932) + SqlText(BillTypeID) + StringTable.GetString(75) + sTypeCondition + StringTable.GetString(195092) + sSortTypeID);
                 }
 
             }
             else if (String.Equals(IsBusiness, StringTable.GetString(1198847)))
             {
-                cStrSql.Append(StringTable.GetString(2336535) + BillNumberID + StringTable.GetString(1529809) + BillTypeID + StringTable.GetString(2169863));
+                cStrSql.Append(StringTable.GetString(2336535) + BillNumberID + StringTable.GetString(1529809) + SqlText(BillTypeID) + StringTable.GetString(2169863));
                 cStrSql.Append(StringTable.GetString(2337263));
                 cStrSql.Append(StringTable.GetString(2337683));
                 cStrSql.Append(StringTable.GetString(2338091));
@@ -243,7 +244,7 @@ namespace DBUtility.PhoneInterface
                 cStrSql.Append(StringTable.GetString(2343853));
                 cStrSql.Append(StringTable.GetString(2176452));
                 cStrSql.Append(StringTable.GetString(2344295));
-                cStrSql.Append(StringTable.GetString(2176643) + BillNumberID + StringTable.GetString(1511989) + BillTypeID + StringTable.GetString(4546));
+                cStrSql.Append(StringTable.GetString(2176643) + BillNumberID + StringTable.GetString(1511989) + SqlText(BillTypeID) + StringTable.GetString(4546));
                 cStrSql.Append(StringTable.GetString(2344354));
                 cStrSql.Append(StringTable.GetString(2290367));
                 cStrSql.Append(StringTable.GetString(2344449));

@@ -9,6 +9,7 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetBusinessBillReport(string DbName, string SortID, string IsBusiness, string BillTypeID, string BillNumberID)
         {
             StringBuilder stringBuilder = new StringBuilder();
+            BillNumberID = SqlText(BillNumberID);
             string str = "";
             if (SortID != null)
             {
@@ -57,7 +58,7 @@ namespace DBUtility.PhoneInterface
             {
                 if (BillTypeID == StringTable.GetString(601))
                 {
-                    stringBuilder.Append(StringTable.GetString(2177795) + BillTypeID + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2298882) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2298903));
+                    stringBuilder.Append(StringTable.GetString(2177795) + SqlText(BillTypeID) + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2298882) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2298903));
                     stringBuilder.Append(StringTable.GetString(2299725));
                     stringBuilder.Append(StringTable.GetString(2178753));
                     stringBuilder.Append(StringTable.GetString(2179139));
@@ -72,11 +73,11 @@ namespace DBUtility.PhoneInterface
                     stringBuilder.Append(StringTable.GetString(2264130));
                     stringBuilder.Append(StringTable.GetString(2264169));
                     stringBuilder.Append(StringTable.GetString(2264441));
-                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2181514) + BillTypeID + StringTable.GetString(4546) + str);
+                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2181514) + SqlText(BillTypeID) + StringTable.GetString(4546) + str);
                 }
                 else if (BillTypeID == StringTable.GetString(2538))
                 {
-                    stringBuilder.Append(StringTable.GetString(2177795) + BillTypeID + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2300953) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2301099));
+                    stringBuilder.Append(StringTable.GetString(2177795) + SqlText(BillTypeID) + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2300953) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2301099));
                     stringBuilder.Append(StringTable.GetString(2299725));
                     stringBuilder.Append(StringTable.GetString(2301949));
                     stringBuilder.Append(StringTable.GetString(2179139));
@@ -91,11 +92,11 @@ namespace DBUtility.PhoneInterface
                     stringBuilder.Append(StringTable.GetString(2303143));
                     stringBuilder.Append(StringTable.GetString(2264169));
                     stringBuilder.Append(StringTable.GetString(2264441));
-                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2181514) + BillTypeID + StringTable.GetString(4546) + str);
+                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2181514) + SqlText(BillTypeID) + StringTable.GetString(4546) + str);
                 }
                 else if (BillTypeID == StringTable.GetString(753) || BillTypeID == StringTable.GetString(2533))
                 {
-                    stringBuilder.Append(StringTable.GetString(2177795) + BillTypeID + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2303182) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2301099));
+                    stringBuilder.Append(StringTable.GetString(2177795) + SqlText(BillTypeID) + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2303182) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2301099));
                     stringBuilder.Append(StringTable.GetString(2299725));
                     stringBuilder.Append(StringTable.GetString(2178753));
                     stringBuilder.Append(StringTable.GetString(2179139));
@@ -110,11 +111,11 @@ namespace DBUtility.PhoneInterface
                     stringBuilder.Append(StringTable.GetString(2303143));
                     stringBuilder.Append(StringTable.GetString(2264169));
                     stringBuilder.Append(StringTable.GetString(2264441));
-                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2181514) + BillTypeID + StringTable.GetString(4546) + str);
+                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2181514) + SqlText(BillTypeID) + StringTable.GetString(4546) + str);
                 }
                 else
                 {
-                    stringBuilder.Append(StringTable.GetString(2177795) + BillTypeID + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2300953) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2301099));
+                    stringBuilder.Append(StringTable.GetString(2177795) + SqlText(BillTypeID) + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2300953) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2301099));
                     stringBuilder.Append(StringTable.GetString(2299725));
                     stringBuilder.Append(StringTable.GetString(2178753));
                     stringBuilder.Append(StringTable.GetString(2179139));
@@ -129,14 +130,14 @@ namespace DBUtility.PhoneInterface
                     stringBuilder.Append(StringTable.GetString(2303143));
                     stringBuilder.Append(StringTable.GetString(2264169));
                     stringBuilder.Append(StringTable.GetString(2264441));
-                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2181514) + BillTypeID + StringTable.GetString(4546) + str);
+                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2181514) + SqlText(BillTypeID) + StringTable.GetString(4546) + str);
                 }
             }
             else if (IsBusiness == StringTable.GetString(1198824))
             {
                 if (BillTypeID == StringTable.GetString(601))
                 {
-                    stringBuilder.Append(StringTable.GetString(2177795) + BillTypeID + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2298882) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2303674));
+                    stringBuilder.Append(StringTable.GetString(2177795) + SqlText(BillTypeID) + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2298882) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2303674));
                     stringBuilder.Append(StringTable.GetString(2299725));
                     stringBuilder.Append(StringTable.GetString(2178753));
                     stringBuilder.Append(StringTable.GetString(2179139));
@@ -151,11 +152,11 @@ namespace DBUtility.PhoneInterface
                     stringBuilder.Append(StringTable.GetString(2305276));
                     stringBuilder.Append(StringTable.GetString(2305317));
                     stringBuilder.Append(StringTable.GetString(2305589));
-                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2182695) + BillTypeID + StringTable.GetString(4546) + str);
+                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2182695) + SqlText(BillTypeID) + StringTable.GetString(4546) + str);
                 }
                 else if (BillTypeID == StringTable.GetString(2538))
                 {
-                    stringBuilder.Append(StringTable.GetString(2305644) + BillTypeID + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2305669) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2303674));
+                    stringBuilder.Append(StringTable.GetString(2305644) + SqlText(BillTypeID) + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2305669) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2303674));
                     stringBuilder.Append(StringTable.GetString(2305776));
                     stringBuilder.Append(StringTable.GetString(2301949));
                     stringBuilder.Append(StringTable.GetString(2179139));
@@ -170,11 +171,11 @@ namespace DBUtility.PhoneInterface
                     stringBuilder.Append(StringTable.GetString(2305276));
                     stringBuilder.Append(StringTable.GetString(2305317));
                     stringBuilder.Append(StringTable.GetString(2305589));
-                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2182695) + BillTypeID + StringTable.GetString(4546) + str);
+                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2182695) + SqlText(BillTypeID) + StringTable.GetString(4546) + str);
                 }
                 else if (BillTypeID == StringTable.GetString(753) || BillTypeID == StringTable.GetString(2533))
                 {
-                    stringBuilder.Append(StringTable.GetString(2264597) + BillTypeID + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2306828) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2306933));
+                    stringBuilder.Append(StringTable.GetString(2264597) + SqlText(BillTypeID) + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2306828) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2306933));
                     stringBuilder.Append(StringTable.GetString(2305776));
                     stringBuilder.Append(StringTable.GetString(2178753));
                     stringBuilder.Append(StringTable.GetString(2179139));
@@ -189,11 +190,11 @@ namespace DBUtility.PhoneInterface
                     stringBuilder.Append(StringTable.GetString(2305276));
                     stringBuilder.Append(StringTable.GetString(2305317));
                     stringBuilder.Append(StringTable.GetString(2305589));
-                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2182695) + BillTypeID + StringTable.GetString(4546) + str);
+                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2182695) + SqlText(BillTypeID) + StringTable.GetString(4546) + str);
                 }
                 else
                 {
-                    stringBuilder.Append(StringTable.GetString(2264597) + BillTypeID + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2307791) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2303674));
+                    stringBuilder.Append(StringTable.GetString(2264597) + SqlText(BillTypeID) + StringTable.GetString(2177814) + BillNumberID + StringTable.GetString(2307791) + str4 + StringTable.GetString(2262517) + str5 + StringTable.GetString(2262556) + str6 + StringTable.GetString(2303674));
                     stringBuilder.Append(StringTable.GetString(2305776));
                     stringBuilder.Append(StringTable.GetString(2178753));
                     stringBuilder.Append(StringTable.GetString(2179139));
@@ -208,17 +209,17 @@ namespace DBUtility.PhoneInterface
                     stringBuilder.Append(StringTable.GetString(2305276));
                     stringBuilder.Append(StringTable.GetString(2305317));
                     stringBuilder.Append(StringTable.GetString(2305589));
-                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2182695) + BillTypeID + StringTable.GetString(4546) + str);
+                    stringBuilder.Append(StringTable.GetString(2181477) + BillNumberID + StringTable.GetString(2182695) + SqlText(BillTypeID) + StringTable.GetString(4546) + str);
                 }
             }
             else if (IsBusiness == StringTable.GetString(1198847))
             {
-                stringBuilder.Append(StringTable.GetString(2307900) + BillTypeID + StringTable.GetString(2307925));
+                stringBuilder.Append(StringTable.GetString(2307900) + SqlText(BillTypeID) + StringTable.GetString(2307925));
                 stringBuilder.Append(StringTable.GetString(2183515));
                 stringBuilder.Append(StringTable.GetString(2183671));
                 stringBuilder.Append(StringTable.GetString(2183853));
                 stringBuilder.Append(StringTable.GetString(2184001));
-                stringBuilder.Append(StringTable.GetString(2184179) + BillNumberID + StringTable.GetString(1529809) + BillTypeID + StringTable.GetString(2308627));
+                stringBuilder.Append(StringTable.GetString(2184179) + BillNumberID + StringTable.GetString(1529809) + SqlText(BillTypeID) + StringTable.GetString(2308627));
                 stringBuilder.Append(StringTable.GetString(2184737));
                 stringBuilder.Append(StringTable.GetString(2268597));
                 stringBuilder.Append(StringTable.GetString(2185533));
@@ -236,7 +237,7 @@ namespace DBUtility.PhoneInterface
                 stringBuilder.Append(StringTable.GetString(2188309));
                 stringBuilder.Append(StringTable.GetString(2188414) + BillNumberID + StringTable.GetString(2188586));
                 stringBuilder.Append(StringTable.GetString(2188605));
-                stringBuilder.Append(StringTable.GetString(2188634) + BillNumberID + StringTable.GetString(2188665) + BillTypeID + StringTable.GetString(151464) + str);
+                stringBuilder.Append(StringTable.GetString(2188634) + BillNumberID + StringTable.GetString(2188665) + SqlText(BillTypeID) + StringTable.GetString(151464) + str);
             }
             else
             {

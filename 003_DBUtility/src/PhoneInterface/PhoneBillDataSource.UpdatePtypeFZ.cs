@@ -23,9 +23,9 @@ namespace DBUtility.PhoneInterface
 			{
 				string[] array = new string[IntConstants.GetIndex(221812)];
 				array[IntConstants.GetIndex(221816)] = StringTable.GetString(2029717);
-				array[IntConstants.GetIndex(221820)] = IdFormatter.Get(updatePFZ);
+				array[IntConstants.GetIndex(221820)] = SqlText(IdFormatter.Get(updatePFZ));
 				array[IntConstants.GetIndex(221824)] = StringTable.GetString(2028941);
-				array[IntConstants.GetIndex(221828)] = StringConverter.Get(updatePFZ);
+				array[IntConstants.GetIndex(221828)] = SqlText(StringConverter.Get(updatePFZ));
 				array[IntConstants.GetIndex(221832)] = StringTable.GetString(3626);
 				string cmdText = string.Concat(array);
 				DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(cmdText).Tables[IntConstants.GetIndex(221836)];
@@ -34,7 +34,7 @@ namespace DBUtility.PhoneInterface
 					return StringTable.GetString(2027848);
 				}
 				string text = "";
-				cmdText = string.Concat(StringTable.GetString(2029816), StringConverter.Get(updatePFZ), StringTable.GetString(3626));
+				cmdText = string.Concat(StringTable.GetString(2029816), SqlText(StringConverter.Get(updatePFZ)), StringTable.GetString(3626));
 				dataTable2 = DbHelperSQL.getDataBase(DbName).Query(cmdText).Tables[IntConstants.GetIndex(221852)];
 				if (dataTable2.Rows.Count > IntConstants.GetIndex(221856))
 				{
@@ -42,9 +42,9 @@ namespace DBUtility.PhoneInterface
 				}
 				string[] array3 = new string[IntConstants.GetIndex(221868)];
 				array3[IntConstants.GetIndex(221872)] = StringTable.GetString(2027863);
-				array3[IntConstants.GetIndex(221876)] = StringConverter.Get(updatePFZ);
+				array3[IntConstants.GetIndex(221876)] = SqlText(StringConverter.Get(updatePFZ));
 				array3[IntConstants.GetIndex(221880)] = StringTable.GetString(2028941);
-				array3[IntConstants.GetIndex(221884)] = StringConverter.Get(updatePFZ);
+				array3[IntConstants.GetIndex(221884)] = SqlText(StringConverter.Get(updatePFZ));
 				array3[IntConstants.GetIndex(221888)] = StringTable.GetString(4546);
 				cmdText = string.Concat(array3);
 				dataTable2 = DbHelperSQL.getDataBase(DbName).Query(cmdText).Tables[IntConstants.GetIndex(221892)];
@@ -56,9 +56,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] startParts = new string[IntConstants.GetIndex(221908)];
 					startParts[IntConstants.GetIndex(221912)] = StringTable.GetString(2029921);
-					startParts[IntConstants.GetIndex(221916)] = IdFormatter.Get(updatePFZ);
+					startParts[IntConstants.GetIndex(221916)] = SqlText(IdFormatter.Get(updatePFZ));
 					startParts[IntConstants.GetIndex(221920)] = StringTable.GetString(2029978);
-					startParts[IntConstants.GetIndex(221924)] = StringConverter.Get(updatePFZ);
+					startParts[IntConstants.GetIndex(221924)] = SqlText(StringConverter.Get(updatePFZ));
 					startParts[IntConstants.GetIndex(221928)] = StringTable.GetString(3626);
 					cmdText = string.Concat(startParts);
 					DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cmdText);
@@ -67,9 +67,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] endParts = new string[IntConstants.GetIndex(221932)];
 					endParts[IntConstants.GetIndex(221936)] = StringTable.GetString(2030015);
-					endParts[IntConstants.GetIndex(221940)] = SharedHolder142.Get(updatePFZ);
+					endParts[IntConstants.GetIndex(221940)] = SqlText(SharedHolder142.Get(updatePFZ));
 					endParts[IntConstants.GetIndex(221944)] = StringTable.GetString(2029978);
-					endParts[IntConstants.GetIndex(221948)] = StringConverter.Get(updatePFZ);
+					endParts[IntConstants.GetIndex(221948)] = SqlText(StringConverter.Get(updatePFZ));
 					endParts[IntConstants.GetIndex(221952)] = StringTable.GetString(3626);
 					cmdText = string.Concat(endParts);
 					DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cmdText);
@@ -78,9 +78,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] viewParts = new string[IntConstants.GetIndex(221956)];
 					viewParts[IntConstants.GetIndex(221960)] = StringTable.GetString(2030072);
-					viewParts[IntConstants.GetIndex(221964)] = InstanceHolder018.Get(updatePFZ);
+					viewParts[IntConstants.GetIndex(221964)] = SqlText(InstanceHolder018.Get(updatePFZ));
 					viewParts[IntConstants.GetIndex(221968)] = StringTable.GetString(2029978);
-					viewParts[IntConstants.GetIndex(221972)] = StringConverter.Get(updatePFZ);
+					viewParts[IntConstants.GetIndex(221972)] = SqlText(StringConverter.Get(updatePFZ));
 					viewParts[IntConstants.GetIndex(221976)] = StringTable.GetString(3626);
 					cmdText = string.Concat(viewParts);
 					DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cmdText);
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
 					procParts[IntConstants.GetIndex(221984)] = StringTable.GetString(2030127);
 					procParts[IntConstants.GetIndex(221988)] = procTable.Rows[IntConstants.GetIndex(221992)][IntConstants.GetIndex(221996)].ToString();
 					procParts[IntConstants.GetIndex(222000)] = StringTable.GetString(1174458);
-					procParts[IntConstants.GetIndex(222004)] = StringConverter.Get(updatePFZ);
+					procParts[IntConstants.GetIndex(222004)] = SqlText(StringConverter.Get(updatePFZ));
 					procParts[IntConstants.GetIndex(222008)] = StringTable.GetString(1173964);
 					cmdText = string.Concat(procParts);
 					DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(cmdText);
@@ -255,9 +255,9 @@ namespace DBUtility.PhoneInterface
 					dataTable = ProcedureExecutor.Execute(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2030262), dataTable, dictionary2));
 					string[] logParts = new string[IntConstants.GetIndex(222172)];
 					logParts[IntConstants.GetIndex(222176)] = StringTable.GetString(2030281);
-					logParts[IntConstants.GetIndex(222180)] = SentinelHolder035.Get(updatePFZ);
+					logParts[IntConstants.GetIndex(222180)] = SqlText(SentinelHolder035.Get(updatePFZ));
 					logParts[IntConstants.GetIndex(222184)] = StringTable.GetString(2030336);
-					logParts[IntConstants.GetIndex(222188)] = StringConverter.Get(updatePFZ);
+					logParts[IntConstants.GetIndex(222188)] = SqlText(StringConverter.Get(updatePFZ));
 					logParts[IntConstants.GetIndex(222192)] = StringTable.GetString(75);
 					string logSql = string.Concat(logParts);
 					DbHelperSQL.getDataBase(DbName).ExecuteSql(logSql);
@@ -268,9 +268,9 @@ namespace DBUtility.PhoneInterface
 				}
 				string[] registerParts = new string[IntConstants.GetIndex(222196)];
 				registerParts[IntConstants.GetIndex(222200)] = StringTable.GetString(1227818);
-				registerParts[IntConstants.GetIndex(222204)] = IdFormatter.Get(updatePFZ);
+				registerParts[IntConstants.GetIndex(222204)] = SqlText(IdFormatter.Get(updatePFZ));
 				registerParts[IntConstants.GetIndex(222208)] = StringTable.GetString(1227901);
-				registerParts[IntConstants.GetIndex(222212)] = SharedHolder142.Get(updatePFZ);
+				registerParts[IntConstants.GetIndex(222212)] = SqlText(SharedHolder142.Get(updatePFZ));
 				registerParts[IntConstants.GetIndex(222216)] = StringTable.GetString(3626);
 				string registerSql = string.Concat(registerParts);
 				DataTable registerTable = DbHelperSQL.getDataBase(DbName).Query(registerSql).Tables[IntConstants.GetIndex(222220)];
@@ -280,7 +280,7 @@ namespace DBUtility.PhoneInterface
 					countParts[IntConstants.GetIndex(222232)] = StringTable.GetString(2027863);
 					countParts[IntConstants.GetIndex(222236)] = registerTable.Rows[IntConstants.GetIndex(222240)][IntConstants.GetIndex(222244)].ToString();
 					countParts[IntConstants.GetIndex(222248)] = StringTable.GetString(2028941);
-					countParts[IntConstants.GetIndex(222252)] = StringConverter.Get(updatePFZ);
+					countParts[IntConstants.GetIndex(222252)] = SqlText(StringConverter.Get(updatePFZ));
 					countParts[IntConstants.GetIndex(222256)] = StringTable.GetString(4546);
 					string countSql = string.Concat(countParts);
 					if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(countSql).Tables[IntConstants.GetIndex(222260)].Rows[IntConstants.GetIndex(222264)][IntConstants.GetIndex(222268)].ToString()) <= IntConstants.GetIndex(222272))
@@ -328,13 +328,13 @@ namespace DBUtility.PhoneInterface
 									DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 									string[] parts = new string[IntConstants.GetIndex(222304)];
 									parts[IntConstants.GetIndex(222308)] = StringTable.GetString(2030369);
-									parts[IntConstants.GetIndex(222312)] = StringConverter.Get(updatePFZ);
+									parts[IntConstants.GetIndex(222312)] = SqlText(StringConverter.Get(updatePFZ));
 									parts[IntConstants.GetIndex(222316)] = StringTable.GetString(2030446);
-									parts[IntConstants.GetIndex(222320)] = SingletonHolder116.ToText(items[index]);
+									parts[IntConstants.GetIndex(222320)] = SqlText(SingletonHolder116.ToText(items[index]));
 									parts[IntConstants.GetIndex(222324)] = StringTable.GetString(2030477);
 									parts[IntConstants.GetIndex(222328)] = registerTable.Rows[IntConstants.GetIndex(222332)][IntConstants.GetIndex(222336)].ToString();
 									parts[IntConstants.GetIndex(222340)] = StringTable.GetString(13738);
-									parts[IntConstants.GetIndex(222344)] = SingletonHolder116.ToText(items[index]);
+									parts[IntConstants.GetIndex(222344)] = SqlText(SingletonHolder116.ToText(items[index]));
 									parts[IntConstants.GetIndex(222348)] = StringTable.GetString(21909);
 									helper.ExecuteNonQuery(string.Concat(parts));
 									index += IntConstants.GetIndex(222352);
@@ -345,13 +345,13 @@ namespace DBUtility.PhoneInterface
 								DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 								string[] parts = new string[IntConstants.GetIndex(222356)];
 								parts[IntConstants.GetIndex(222360)] = StringTable.GetString(2030602);
-								parts[IntConstants.GetIndex(222364)] = StringConverter.Get(updatePFZ);
+								parts[IntConstants.GetIndex(222364)] = SqlText(StringConverter.Get(updatePFZ));
 								parts[IntConstants.GetIndex(222368)] = StringTable.GetString(2030446);
-								parts[IntConstants.GetIndex(222372)] = FirstFieldGetter.Get(updatePFZ);
+								parts[IntConstants.GetIndex(222372)] = SqlText(FirstFieldGetter.Get(updatePFZ));
 								parts[IntConstants.GetIndex(222376)] = StringTable.GetString(2030477);
 								parts[IntConstants.GetIndex(222380)] = registerTable.Rows[IntConstants.GetIndex(222384)][IntConstants.GetIndex(222388)].ToString();
 								parts[IntConstants.GetIndex(222392)] = StringTable.GetString(13738);
-								parts[IntConstants.GetIndex(222396)] = FirstFieldGetter.Get(updatePFZ);
+								parts[IntConstants.GetIndex(222396)] = SqlText(FirstFieldGetter.Get(updatePFZ));
 								parts[IntConstants.GetIndex(222400)] = StringTable.GetString(21909);
 								helper.ExecuteNonQuery(string.Concat(parts));
 							}
@@ -376,13 +376,13 @@ namespace DBUtility.PhoneInterface
 									DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 									string[] parts = new string[IntConstants.GetIndex(222424)];
 									parts[IntConstants.GetIndex(222428)] = StringTable.GetString(2084227);
-									parts[IntConstants.GetIndex(222432)] = StringConverter.Get(updatePFZ);
+									parts[IntConstants.GetIndex(222432)] = SqlText(StringConverter.Get(updatePFZ));
 									parts[IntConstants.GetIndex(222436)] = StringTable.GetString(2030760);
-									parts[IntConstants.GetIndex(222440)] = SingletonHolder116.ToText(items[index]);
+									parts[IntConstants.GetIndex(222440)] = SqlText(SingletonHolder116.ToText(items[index]));
 									parts[IntConstants.GetIndex(222444)] = StringTable.GetString(2030789);
 									parts[IntConstants.GetIndex(222448)] = registerTable.Rows[IntConstants.GetIndex(222452)][IntConstants.GetIndex(222456)].ToString();
 									parts[IntConstants.GetIndex(222460)] = StringTable.GetString(13738);
-									parts[IntConstants.GetIndex(222464)] = SingletonHolder116.ToText(items[index]);
+									parts[IntConstants.GetIndex(222464)] = SqlText(SingletonHolder116.ToText(items[index]));
 									parts[IntConstants.GetIndex(222468)] = StringTable.GetString(21909);
 									helper.ExecuteNonQuery(string.Concat(parts));
 									index += IntConstants.GetIndex(222472);
@@ -393,13 +393,13 @@ namespace DBUtility.PhoneInterface
 								DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 								string[] parts = new string[IntConstants.GetIndex(222476)];
 								parts[IntConstants.GetIndex(222480)] = StringTable.GetString(2084304);
-								parts[IntConstants.GetIndex(222484)] = StringConverter.Get(updatePFZ);
+								parts[IntConstants.GetIndex(222484)] = SqlText(StringConverter.Get(updatePFZ));
 								parts[IntConstants.GetIndex(222488)] = StringTable.GetString(2030760);
-								parts[IntConstants.GetIndex(222492)] = SecondFieldGetter.Get(updatePFZ);
+								parts[IntConstants.GetIndex(222492)] = SqlText(SecondFieldGetter.Get(updatePFZ));
 								parts[IntConstants.GetIndex(222496)] = StringTable.GetString(2084379);
 								parts[IntConstants.GetIndex(222500)] = registerTable.Rows[IntConstants.GetIndex(222504)][IntConstants.GetIndex(222508)].ToString();
 								parts[IntConstants.GetIndex(222512)] = StringTable.GetString(13738);
-								parts[IntConstants.GetIndex(222516)] = SecondFieldGetter.Get(updatePFZ);
+								parts[IntConstants.GetIndex(222516)] = SqlText(SecondFieldGetter.Get(updatePFZ));
 								parts[IntConstants.GetIndex(222520)] = StringTable.GetString(21909);
 								helper.ExecuteNonQuery(string.Concat(parts));
 							}
@@ -413,11 +413,11 @@ namespace DBUtility.PhoneInterface
 						DbHelperSQL helper = DbHelperSQL.getDataBase(DbName);
 						string[] parts = new string[IntConstants.GetIndex(222524)];
 						parts[IntConstants.GetIndex(222528)] = StringTable.GetString(2344871);
-						parts[IntConstants.GetIndex(222532)] = InstanceHolder018.Get(updatePFZ);
+						parts[IntConstants.GetIndex(222532)] = SqlText(InstanceHolder018.Get(updatePFZ));
 						parts[IntConstants.GetIndex(222536)] = StringTable.GetString(2344942);
-						parts[IntConstants.GetIndex(222540)] = FirstFieldGetter.Get(updatePFZ);
+						parts[IntConstants.GetIndex(222540)] = SqlText(FirstFieldGetter.Get(updatePFZ));
 						parts[IntConstants.GetIndex(222544)] = StringTable.GetString(2344965);
-						parts[IntConstants.GetIndex(222548)] = SecondFieldGetter.Get(updatePFZ);
+						parts[IntConstants.GetIndex(222548)] = SqlText(SecondFieldGetter.Get(updatePFZ));
 						parts[IntConstants.GetIndex(222552)] = StringTable.GetString(2344986);
 						parts[IntConstants.GetIndex(222556)] = registerTable.Rows[IntConstants.GetIndex(222560)][IntConstants.GetIndex(222564)].ToString();
 						parts[IntConstants.GetIndex(222568)] = StringTable.GetString(75);

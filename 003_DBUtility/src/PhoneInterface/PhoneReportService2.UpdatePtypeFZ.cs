@@ -22,9 +22,9 @@ namespace DBUtility.PhoneInterface
 			{
 				string[] text = new string[IntConstants.GetIndex(206532)];
 				text[IntConstants.GetIndex(206536)] = StringTable.GetString(2029717);
-				text[IntConstants.GetIndex(206540)] = IdFormatter.Get(updatePFZ);
+				text[IntConstants.GetIndex(206540)] = EscapeSql(IdFormatter.Get(updatePFZ));
 				text[IntConstants.GetIndex(206544)] = StringTable.GetString(2028941);
-				text[IntConstants.GetIndex(206548)] = StringConverter.Get(updatePFZ);
+				text[IntConstants.GetIndex(206548)] = EscapeSql(StringConverter.Get(updatePFZ));
 				text[IntConstants.GetIndex(206552)] = StringTable.GetString(3626);
 				string sql = string.Concat(text);
 				DataTable dataTable2 = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(206556)];
@@ -33,7 +33,7 @@ namespace DBUtility.PhoneInterface
 					return StringTable.GetString(2027848);
 				}
 				string text2 = "";
-				sql = string.Concat(StringTable.GetString(2029816), StringConverter.Get(updatePFZ), StringTable.GetString(3626));
+				sql = string.Concat(StringTable.GetString(2029816), EscapeSql(StringConverter.Get(updatePFZ)), StringTable.GetString(3626));
 				dataTable2 = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(206572)];
 				if (dataTable2.Rows.Count > IntConstants.GetIndex(206576))
 				{
@@ -42,9 +42,9 @@ namespace DBUtility.PhoneInterface
 				}
 				string[] text3 = new string[IntConstants.GetIndex(206588)];
 				text3[IntConstants.GetIndex(206592)] = StringTable.GetString(2027863);
-				text3[IntConstants.GetIndex(206596)] = StringConverter.Get(updatePFZ);
+				text3[IntConstants.GetIndex(206596)] = EscapeSql(StringConverter.Get(updatePFZ));
 				text3[IntConstants.GetIndex(206600)] = StringTable.GetString(2028941);
-				text3[IntConstants.GetIndex(206604)] = StringConverter.Get(updatePFZ);
+				text3[IntConstants.GetIndex(206604)] = EscapeSql(StringConverter.Get(updatePFZ));
 				text3[IntConstants.GetIndex(206608)] = StringTable.GetString(4546);
 				sql = string.Concat(text3);
 				dataTable2 = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(206612)];
@@ -56,9 +56,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] array = new string[IntConstants.GetIndex(206628)];
 					array[IntConstants.GetIndex(206632)] = StringTable.GetString(2029921);
-					array[IntConstants.GetIndex(206636)] = IdFormatter.Get(updatePFZ);
+					array[IntConstants.GetIndex(206636)] = EscapeSql(IdFormatter.Get(updatePFZ));
 					array[IntConstants.GetIndex(206640)] = StringTable.GetString(2029978);
-					array[IntConstants.GetIndex(206644)] = StringConverter.Get(updatePFZ);
+					array[IntConstants.GetIndex(206644)] = EscapeSql(StringConverter.Get(updatePFZ));
 					array[IntConstants.GetIndex(206648)] = StringTable.GetString(3626);
 					sql = string.Concat(array);
 					int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -67,9 +67,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] array2 = new string[IntConstants.GetIndex(206652)];
 					array2[IntConstants.GetIndex(206656)] = StringTable.GetString(2030015);
-					array2[IntConstants.GetIndex(206660)] = SharedHolder142.Get(updatePFZ);
+					array2[IntConstants.GetIndex(206660)] = EscapeSql(SharedHolder142.Get(updatePFZ));
 					array2[IntConstants.GetIndex(206664)] = StringTable.GetString(2029978);
-					array2[IntConstants.GetIndex(206668)] = StringConverter.Get(updatePFZ);
+					array2[IntConstants.GetIndex(206668)] = EscapeSql(StringConverter.Get(updatePFZ));
 					array2[IntConstants.GetIndex(206672)] = StringTable.GetString(3626);
 					sql = string.Concat(array2);
 					int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -78,9 +78,9 @@ namespace DBUtility.PhoneInterface
 				{
 					string[] array3 = new string[IntConstants.GetIndex(206676)];
 					array3[IntConstants.GetIndex(206680)] = StringTable.GetString(2030072);
-					array3[IntConstants.GetIndex(206684)] = InstanceHolder018.Get(updatePFZ);
+					array3[IntConstants.GetIndex(206684)] = EscapeSql(InstanceHolder018.Get(updatePFZ));
 					array3[IntConstants.GetIndex(206688)] = StringTable.GetString(2029978);
-					array3[IntConstants.GetIndex(206692)] = StringConverter.Get(updatePFZ);
+					array3[IntConstants.GetIndex(206692)] = EscapeSql(StringConverter.Get(updatePFZ));
 					array3[IntConstants.GetIndex(206696)] = StringTable.GetString(3626);
 					sql = string.Concat(array3);
 					int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -96,7 +96,7 @@ namespace DBUtility.PhoneInterface
 					array4[IntConstants.GetIndex(206704)] = StringTable.GetString(2030127);
 					array4[IntConstants.GetIndex(206708)] = dataTable3.Rows[IntConstants.GetIndex(206712)][IntConstants.GetIndex(206716)].ToString();
 					array4[IntConstants.GetIndex(206720)] = StringTable.GetString(1174458);
-					array4[IntConstants.GetIndex(206724)] = StringConverter.Get(updatePFZ);
+					array4[IntConstants.GetIndex(206724)] = EscapeSql(StringConverter.Get(updatePFZ));
 					array4[IntConstants.GetIndex(206728)] = StringTable.GetString(1173964);
 					sql = string.Concat(array4);
 					int num = DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -255,9 +255,9 @@ namespace DBUtility.PhoneInterface
 					dataTable = ProcedureExecutor.GetTable(DbHelperSQL.getDataBase(DbName).RunProcedure(StringTable.GetString(2030262), dataTable, dictionary2));
 					string[] array5 = new string[IntConstants.GetIndex(206892)];
 					array5[IntConstants.GetIndex(206896)] = StringTable.GetString(2030281);
-					array5[IntConstants.GetIndex(206900)] = SentinelHolder035.Get(updatePFZ);
+					array5[IntConstants.GetIndex(206900)] = EscapeSql(SentinelHolder035.Get(updatePFZ));
 					array5[IntConstants.GetIndex(206904)] = StringTable.GetString(2030336);
-					array5[IntConstants.GetIndex(206908)] = StringConverter.Get(updatePFZ);
+					array5[IntConstants.GetIndex(206908)] = EscapeSql(StringConverter.Get(updatePFZ));
 					array5[IntConstants.GetIndex(206912)] = StringTable.GetString(75);
 					string sqlText = string.Concat(array5);
 					int num = DbHelperSQL.getDataBase(DbName).ExecuteSql(sqlText);
@@ -268,9 +268,9 @@ namespace DBUtility.PhoneInterface
 				}
 				string[] array6 = new string[IntConstants.GetIndex(206916)];
 				array6[IntConstants.GetIndex(206920)] = StringTable.GetString(1227818);
-				array6[IntConstants.GetIndex(206924)] = IdFormatter.Get(updatePFZ);
+				array6[IntConstants.GetIndex(206924)] = EscapeSql(IdFormatter.Get(updatePFZ));
 				array6[IntConstants.GetIndex(206928)] = StringTable.GetString(1227901);
-				array6[IntConstants.GetIndex(206932)] = SharedHolder142.Get(updatePFZ);
+				array6[IntConstants.GetIndex(206932)] = EscapeSql(SharedHolder142.Get(updatePFZ));
 				array6[IntConstants.GetIndex(206936)] = StringTable.GetString(3626);
 				string sql2 = string.Concat(array6);
 				dataTable4 = DbHelperSQL.getDataBase(DbName).Query(sql2).Tables[IntConstants.GetIndex(206940)];
@@ -280,7 +280,7 @@ namespace DBUtility.PhoneInterface
 					array7[IntConstants.GetIndex(206952)] = StringTable.GetString(2027863);
 					array7[IntConstants.GetIndex(206956)] = dataTable4.Rows[IntConstants.GetIndex(206960)][IntConstants.GetIndex(206964)].ToString();
 					array7[IntConstants.GetIndex(206968)] = StringTable.GetString(2028941);
-					array7[IntConstants.GetIndex(206972)] = StringConverter.Get(updatePFZ);
+					array7[IntConstants.GetIndex(206972)] = EscapeSql(StringConverter.Get(updatePFZ));
 					array7[IntConstants.GetIndex(206976)] = StringTable.GetString(4546);
 					string sql3 = string.Concat(array7);
 					if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(sql3).Tables[IntConstants.GetIndex(206980)].Rows[IntConstants.GetIndex(206984)][IntConstants.GetIndex(206988)].ToString()) <= IntConstants.GetIndex(206992))
@@ -328,13 +328,13 @@ namespace DBUtility.PhoneInterface
 									DbHelperSQL dbHelperSQL = DbHelperSQL.getDataBase(DbName);
 									string[] array10 = new string[IntConstants.GetIndex(207024)];
 									array10[IntConstants.GetIndex(207028)] = StringTable.GetString(2030369);
-									array10[IntConstants.GetIndex(207032)] = StringConverter.Get(updatePFZ);
+									array10[IntConstants.GetIndex(207032)] = EscapeSql(StringConverter.Get(updatePFZ));
 									array10[IntConstants.GetIndex(207036)] = StringTable.GetString(2030446);
-									array10[IntConstants.GetIndex(207040)] = SingletonHolder116.ToText(array9[num2]);
+									array10[IntConstants.GetIndex(207040)] = EscapeSql(SingletonHolder116.ToText(array9[num2]));
 									array10[IntConstants.GetIndex(207044)] = StringTable.GetString(2030477);
 									array10[IntConstants.GetIndex(207048)] = dataTable4.Rows[IntConstants.GetIndex(207052)][IntConstants.GetIndex(207056)].ToString();
 									array10[IntConstants.GetIndex(207060)] = StringTable.GetString(13738);
-									array10[IntConstants.GetIndex(207064)] = SingletonHolder116.ToText(array9[num2]);
+									array10[IntConstants.GetIndex(207064)] = EscapeSql(SingletonHolder116.ToText(array9[num2]));
 									array10[IntConstants.GetIndex(207068)] = StringTable.GetString(21909);
 									int r0 = dbHelperSQL.ExecuteNonQuery(string.Concat(array10));
 									num2 += IntConstants.GetIndex(207072);
@@ -345,13 +345,13 @@ namespace DBUtility.PhoneInterface
 								DbHelperSQL dbHelperSQL2 = DbHelperSQL.getDataBase(DbName);
 								string[] array11 = new string[IntConstants.GetIndex(207076)];
 								array11[IntConstants.GetIndex(207080)] = StringTable.GetString(2030602);
-								array11[IntConstants.GetIndex(207084)] = StringConverter.Get(updatePFZ);
+								array11[IntConstants.GetIndex(207084)] = EscapeSql(StringConverter.Get(updatePFZ));
 								array11[IntConstants.GetIndex(207088)] = StringTable.GetString(2030446);
-								array11[IntConstants.GetIndex(207092)] = FirstFieldGetter.Get(updatePFZ);
+								array11[IntConstants.GetIndex(207092)] = EscapeSql(FirstFieldGetter.Get(updatePFZ));
 								array11[IntConstants.GetIndex(207096)] = StringTable.GetString(2030477);
 								array11[IntConstants.GetIndex(207100)] = dataTable4.Rows[IntConstants.GetIndex(207104)][IntConstants.GetIndex(207108)].ToString();
 								array11[IntConstants.GetIndex(207112)] = StringTable.GetString(13738);
-								array11[IntConstants.GetIndex(207116)] = FirstFieldGetter.Get(updatePFZ);
+								array11[IntConstants.GetIndex(207116)] = EscapeSql(FirstFieldGetter.Get(updatePFZ));
 								array11[IntConstants.GetIndex(207120)] = StringTable.GetString(21909);
 								int r = dbHelperSQL2.ExecuteNonQuery(string.Concat(array11));
 							}
@@ -376,13 +376,13 @@ namespace DBUtility.PhoneInterface
 									DbHelperSQL dbHelperSQL3 = DbHelperSQL.getDataBase(DbName);
 									string[] array14 = new string[IntConstants.GetIndex(207144)];
 									array14[IntConstants.GetIndex(207148)] = StringTable.GetString(2084227);
-									array14[IntConstants.GetIndex(207152)] = StringConverter.Get(updatePFZ);
+									array14[IntConstants.GetIndex(207152)] = EscapeSql(StringConverter.Get(updatePFZ));
 									array14[IntConstants.GetIndex(207156)] = StringTable.GetString(2030760);
-									array14[IntConstants.GetIndex(207160)] = SingletonHolder116.ToText(array13[num3]);
+									array14[IntConstants.GetIndex(207160)] = EscapeSql(SingletonHolder116.ToText(array13[num3]));
 									array14[IntConstants.GetIndex(207164)] = StringTable.GetString(2030789);
 									array14[IntConstants.GetIndex(207168)] = dataTable4.Rows[IntConstants.GetIndex(207172)][IntConstants.GetIndex(207176)].ToString();
 									array14[IntConstants.GetIndex(207180)] = StringTable.GetString(13738);
-									array14[IntConstants.GetIndex(207184)] = SingletonHolder116.ToText(array13[num3]);
+									array14[IntConstants.GetIndex(207184)] = EscapeSql(SingletonHolder116.ToText(array13[num3]));
 									array14[IntConstants.GetIndex(207188)] = StringTable.GetString(21909);
 									int r2 = dbHelperSQL3.ExecuteNonQuery(string.Concat(array14));
 									num3 += IntConstants.GetIndex(207192);
@@ -393,13 +393,13 @@ namespace DBUtility.PhoneInterface
 								DbHelperSQL dbHelperSQL4 = DbHelperSQL.getDataBase(DbName);
 								string[] array15 = new string[IntConstants.GetIndex(207196)];
 								array15[IntConstants.GetIndex(207200)] = StringTable.GetString(2084304);
-								array15[IntConstants.GetIndex(207204)] = StringConverter.Get(updatePFZ);
+								array15[IntConstants.GetIndex(207204)] = EscapeSql(StringConverter.Get(updatePFZ));
 								array15[IntConstants.GetIndex(207208)] = StringTable.GetString(2030760);
-								array15[IntConstants.GetIndex(207212)] = SecondFieldGetter.Get(updatePFZ);
+								array15[IntConstants.GetIndex(207212)] = EscapeSql(SecondFieldGetter.Get(updatePFZ));
 								array15[IntConstants.GetIndex(207216)] = StringTable.GetString(2084379);
 								array15[IntConstants.GetIndex(207220)] = dataTable4.Rows[IntConstants.GetIndex(207224)][IntConstants.GetIndex(207228)].ToString();
 								array15[IntConstants.GetIndex(207232)] = StringTable.GetString(13738);
-								array15[IntConstants.GetIndex(207236)] = SecondFieldGetter.Get(updatePFZ);
+								array15[IntConstants.GetIndex(207236)] = EscapeSql(SecondFieldGetter.Get(updatePFZ));
 								array15[IntConstants.GetIndex(207240)] = StringTable.GetString(21909);
 								int r3 = dbHelperSQL4.ExecuteNonQuery(string.Concat(array15));
 							}

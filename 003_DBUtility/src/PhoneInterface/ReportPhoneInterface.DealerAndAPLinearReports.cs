@@ -34,10 +34,10 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                NoHavingSql = string.Format("a.BTypeID not in ({0})", LoginID);
-                POrderSql = string.Format("  and P.B_KTypeID in ({0}) ", LoginID);
-                OrderSql = string.Format("  and z.B_KTypeID in ({0}) ", LoginID);
-                ZPayableSql = string.Format(" and  P.B_KTypeID in ({0}) ", LoginID);
+                NoHavingSql = string.Format("a.BTypeID not in ({0})", ToQuotedIdList(LoginID));
+                POrderSql = string.Format("  and P.B_KTypeID in ({0}) ", ToQuotedIdList(LoginID));
+                OrderSql = string.Format("  and z.B_KTypeID in ({0}) ", ToQuotedIdList(LoginID));
+                ZPayableSql = string.Format(" and  P.B_KTypeID in ({0}) ", ToQuotedIdList(LoginID));
             }
             strsql.Append(" select");
             strsql.Append("  a.BTypeID,");
@@ -83,9 +83,9 @@ namespace DBUtility.PhoneInterface
             strsql.Append("    where ");
             strsql.Append(NoHavingSql);
             strsql.Append(" and a.STypeID in (");
-            strsql.Append(KTypeID_);
+            strsql.Append(ToQuotedIdList(KTypeID_));
             strsql.Append(",");
-            strsql.Append(PTypeID_);
+            strsql.Append(ToQuotedIdList(PTypeID_));
             strsql.Append(")");
             strsql.Append("  union all");
             strsql.Append("  select");
@@ -111,9 +111,9 @@ namespace DBUtility.PhoneInterface
             strsql.Append("  (select * from Base_BType P where 1=1");
             strsql.Append(POrderSql);
             strsql.Append(" and (P.B_KTypeID=");
-            strsql.Append(KTypeID_);
+            strsql.Append(ToQuotedIdList(KTypeID_));
             strsql.Append(" or P.B_KTypeID=");
-            strsql.Append(PTypeID_);
+            strsql.Append(ToQuotedIdList(PTypeID_));
             strsql.Append(")) P ");
             strsql.Append("  union all");
             strsql.Append("  select");
@@ -138,9 +138,9 @@ namespace DBUtility.PhoneInterface
             strsql.Append("  from (select * from Base_BType z where 1=1");
             strsql.Append(OrderSql);
             strsql.Append(" and z.B_KTypeID in (");
-            strsql.Append(KTypeID_);
+            strsql.Append(ToQuotedIdList(KTypeID_));
             strsql.Append(",");
-            strsql.Append(PTypeID_);
+            strsql.Append(ToQuotedIdList(PTypeID_));
             strsql.Append(")) B ");
             strsql.Append("    union all");
             strsql.Append("  select");
@@ -165,9 +165,9 @@ namespace DBUtility.PhoneInterface
             strsql.Append("  from (select * from Base_BType P where 1=1");
             strsql.Append(ZPayableSql);
             strsql.Append(" and P.B_KTypeID in (");
-            strsql.Append(KTypeID_);
+            strsql.Append(ToQuotedIdList(KTypeID_));
             strsql.Append(",");
-            strsql.Append(PTypeID_);
+            strsql.Append(ToQuotedIdList(PTypeID_));
             strsql.Append(")) B ");
             strsql.Append("  ) a");
             strsql.Append("  group by a.BTypeID,a.BTypeCode,a.FullName");
@@ -189,7 +189,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
-                PTypeSql = String.Format(" and P.BTypeID={0}", BTypeID_);
+                PTypeSql = String.Format(" and P.BTypeID={0}", ToQuotedIdList(BTypeID_));
             }
             if (UserId.CompareTo("2946") == 0)
             {
@@ -204,8 +204,8 @@ namespace DBUtility.PhoneInterface
             else
             {
                 KType = "1";
-                PTypeID = String.Format("  and  KTypeID in (select KTypeID from Power_UKMap where UTypeID={0})", UserId);
-                Ntype = String.Format("  and  B.BTypeID in (select BTypeID from Power_Role as W  inner join Life_BType as B on W.B_Level=B.BpropertyBTypeID{0})", UserId);
+                PTypeID = String.Format("  and  KTypeID in (select KTypeID from Power_UKMap where UTypeID={0})", ToQuotedIdList(UserId));
+                Ntype = String.Format("  and  B.BTypeID in (select BTypeID from Power_Role as W  inner join Life_BType as B on W.B_Level=B.BpropertyBTypeID{0})", ToQuotedIdList(UserId));
             }
             strsql.Append("  select");
             strsql.Append("  a.BTypeID,");

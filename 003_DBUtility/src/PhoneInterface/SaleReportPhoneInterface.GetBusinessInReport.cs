@@ -12,6 +12,7 @@ namespace DBUtility.PhoneInterface
         {
             getUserPower(DbName, UserID, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             BillCode = SqlText(BillCode); Comment = SqlText(Comment); BeginDate = SqlText(BeginDate); EndDate = SqlText(EndDate);
+            BillType = SqlText(BillType); ZT = SqlText(ZT); JHBeginDate = SqlText(JHBeginDate); JHEndDate = SqlText(JHEndDate); PTypeID_ = SqlText(PTypeID_); ETypeID_ = SqlText(ETypeID_); ETypeID2_ = SqlText(ETypeID2_); DTypeID_ = SqlText(DTypeID_); BTypeID_ = SqlText(BTypeID_); KTypeID_ = SqlText(KTypeID_);
             StringBuilder sb = new StringBuilder();
             string strOrder = "";
             if (SortID != null)
@@ -67,7 +68,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    where5 = where5 + StringTable.GetString(2383777) + UserID + StringTable.GetString(3626);
+                    where5 = where5 + StringTable.GetString(2383777) + SqlText(UserID) + StringTable.GetString(3626);
                 }
                 if (KNum == StringTable.GetString(12982))
                 {
@@ -75,7 +76,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    where5 = where5 + StringTable.GetString(2383927) + UserID + StringTable.GetString(3626);
+                    where5 = where5 + StringTable.GetString(2383927) + SqlText(UserID) + StringTable.GetString(3626);
                 }
                 string where7 = "";
                 string where10 = "";
@@ -87,7 +88,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    where10 = StringTable.GetString(2192294) + UserID + StringTable.GetString(3626);
+                    where10 = StringTable.GetString(2192294) + SqlText(UserID) + StringTable.GetString(3626);
                 }
                 if (!string.IsNullOrWhiteSpace(PTypeID_))
                 {
@@ -104,14 +105,14 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            where7 = StringTable.GetString(2189209) + UserID + StringTable.GetString(3626);
+                            where7 = StringTable.GetString(2189209) + SqlText(UserID) + StringTable.GetString(3626);
                             if (KNum != StringTable.GetString(12982))
                             {
                                 string[] lstParms = new string[5];
                                 lstParms[0] = StringTable.GetString(2254995);
-                                lstParms[1] = UserID;
+                                lstParms[1] = SqlText(UserID);
                                 lstParms[2] = StringTable.GetString(2189611);
-                                lstParms[3] = UserID;
+                                lstParms[3] = SqlText(UserID);
                                 lstParms[4] = StringTable.GetString(4546);
                                 where7 = string.Concat(lstParms);
                             }
@@ -122,7 +123,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            where10 = StringTable.GetString(2255247) + UserID + StringTable.GetString(3626);
+                            where10 = StringTable.GetString(2255247) + SqlText(UserID) + StringTable.GetString(3626);
                         }
                     }
                 }
@@ -240,7 +241,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    where8 = where8 + StringTable.GetString(2385057) + UserID + StringTable.GetString(3626);
+                    where8 = where8 + StringTable.GetString(2385057) + SqlText(UserID) + StringTable.GetString(3626);
                 }
                 if (KNum == StringTable.GetString(12982))
                 {
@@ -248,7 +249,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    where8 = where8 + StringTable.GetString(2385205) + UserID + StringTable.GetString(2385349);
+                    where8 = where8 + StringTable.GetString(2385205) + SqlText(UserID) + StringTable.GetString(2385349);
                 }
                 string where11 = "";
                 string where10 = "";
@@ -260,7 +261,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    where10 = StringTable.GetString(2192294) + UserID + StringTable.GetString(3626);
+                    where10 = StringTable.GetString(2192294) + SqlText(UserID) + StringTable.GetString(3626);
                 }
                 if (PTypeID_.ToString() != "")
                 {
@@ -277,14 +278,14 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            where11 = StringTable.GetString(2189209) + UserID + StringTable.GetString(4546);
+                            where11 = StringTable.GetString(2189209) + SqlText(UserID) + StringTable.GetString(4546);
                             if (KNum != StringTable.GetString(12982))
                             {
                                 string[] lstParms2 = new string[5];
                                 lstParms2[0] = StringTable.GetString(2189357);
-                                lstParms2[1] = UserID;
+                                lstParms2[1] = SqlText(UserID);
                                 lstParms2[2] = StringTable.GetString(1544385);
-                                lstParms2[3] = UserID;
+                                lstParms2[3] = SqlText(UserID);
                                 lstParms2[4] = StringTable.GetString(4546);
                                 where11 = string.Concat(lstParms2);
                             }
@@ -295,7 +296,7 @@ namespace DBUtility.PhoneInterface
                         }
                         else
                         {
-                            where10 = StringTable.GetString(2255247) + UserID + StringTable.GetString(3626);
+                            where10 = StringTable.GetString(2255247) + SqlText(UserID) + StringTable.GetString(3626);
                         }
                     }
                 }

@@ -23,7 +23,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(1468318));
             sb.Append(StringTable.GetString(2833876));
             sb.Append(StringTable.GetString(2834028));
-            sb.Append(StringTable.GetString(2834196) + Btypeid + StringTable.GetString(1468754) + BeginDate + StringTable.GetString(1324267) + EndDate + StringTable.GetString(3626));
+            sb.Append(StringTable.GetString(2834196) + SqlText(Btypeid) + StringTable.GetString(1468754) + SqlText(BeginDate) + StringTable.GetString(1324267) + SqlText(EndDate) + StringTable.GetString(3626));
             sb.Append(StringTable.GetString(2834241));
             sb.Append(StringTable.GetString(2834453));
             sb.Append(StringTable.GetString(1250746));
@@ -36,7 +36,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(2835132));
             sb.Append(StringTable.GetString(2835153));
             sb.Append(StringTable.GetString(2835262));
-            sb.Append(StringTable.GetString(2834196) + Btypeid + StringTable.GetString(1468754) + BeginDate + StringTable.GetString(1324267) + EndDate + StringTable.GetString(75));
+            sb.Append(StringTable.GetString(2834196) + SqlText(Btypeid) + StringTable.GetString(1468754) + SqlText(BeginDate) + StringTable.GetString(1324267) + SqlText(EndDate) + StringTable.GetString(75));
             sb.Append(StringTable.GetString(2835359));
             sb.Append(StringTable.GetString(2835531));
 
@@ -71,7 +71,7 @@ namespace DBUtility.PhoneInterface
             sb.Append(StringTable.GetString(2837184));
             SqliteUtilitycs.ExecSqlTran(DbName, sb.ToString());
 
-            psData = SqliteUtilitycs.Query(DbName, StringTable.GetString(1472711) + Btypeid + StringTable.GetString(3626)).Tables[0];
+            psData = SqliteUtilitycs.Query(DbName, StringTable.GetString(1472711) + SqlText(Btypeid) + StringTable.GetString(3626)).Tables[0];
 
             string sqlClear = StringTable.GetString(1472782);
             SqliteUtilitycs.ExecSqlTran(DbName, sqlClear);

@@ -21,9 +21,9 @@ namespace DBUtility.PhoneInterface
                 string sql = string.Concat(new string[]
                 {
                     StringTable.GetString(2029717),
-                    IdFormatter.Get(updatePFZ),
+                    EscapeSql(IdFormatter.Get(updatePFZ)),
                     StringTable.GetString(2028941),
-                    StringConverter.Get(updatePFZ),
+                    EscapeSql(StringConverter.Get(updatePFZ)),
                     StringTable.GetString(3626)
                 });
                 DataTable dataTable = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(223004)];
@@ -32,7 +32,7 @@ namespace DBUtility.PhoneInterface
                     return StringTable.GetString(2027848);
                 }
                 string text = "";
-                sql = string.Concat(StringTable.GetString(2029816), StringConverter.Get(updatePFZ), StringTable.GetString(3626));
+                sql = string.Concat(StringTable.GetString(2029816), EscapeSql(StringConverter.Get(updatePFZ)), StringTable.GetString(3626));
                 dataTable = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(223020)];
                 if (dataTable.Rows.Count > IntConstants.GetIndex(223024))
                 {
@@ -41,9 +41,9 @@ namespace DBUtility.PhoneInterface
                 sql = string.Concat(new string[]
                 {
                     StringTable.GetString(2027863),
-                    StringConverter.Get(updatePFZ),
+                    EscapeSql(StringConverter.Get(updatePFZ)),
                     StringTable.GetString(2028941),
-                    StringConverter.Get(updatePFZ),
+                    EscapeSql(StringConverter.Get(updatePFZ)),
                     StringTable.GetString(4546)
                 });
                 dataTable = DbHelperSQL.getDataBase(DbName).Query(sql).Tables[IntConstants.GetIndex(223060)];
@@ -56,9 +56,9 @@ namespace DBUtility.PhoneInterface
                     sql = string.Concat(new string[]
                     {
                         StringTable.GetString(2029921),
-                        IdFormatter.Get(updatePFZ),
+                        EscapeSql(IdFormatter.Get(updatePFZ)),
                         StringTable.GetString(2029978),
-                        StringConverter.Get(updatePFZ),
+                        EscapeSql(StringConverter.Get(updatePFZ)),
                         StringTable.GetString(3626)
                     });
                     DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -68,9 +68,9 @@ namespace DBUtility.PhoneInterface
                     sql = string.Concat(new string[]
                     {
                         StringTable.GetString(2030015),
-                        SharedHolder142.Get(updatePFZ),
+                        EscapeSql(SharedHolder142.Get(updatePFZ)),
                         StringTable.GetString(2029978),
-                        StringConverter.Get(updatePFZ),
+                        EscapeSql(StringConverter.Get(updatePFZ)),
                         StringTable.GetString(3626)
                     });
                     DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -80,9 +80,9 @@ namespace DBUtility.PhoneInterface
                     sql = string.Concat(new string[]
                     {
                         StringTable.GetString(2030072),
-                        InstanceHolder018.Get(updatePFZ),
+                        EscapeSql(InstanceHolder018.Get(updatePFZ)),
                         StringTable.GetString(2029978),
-                        StringConverter.Get(updatePFZ),
+                        EscapeSql(StringConverter.Get(updatePFZ)),
                         StringTable.GetString(3626)
                     });
                     DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -99,7 +99,7 @@ namespace DBUtility.PhoneInterface
                         StringTable.GetString(2030127),
                         procTable.Rows[IntConstants.GetIndex(223160)][IntConstants.GetIndex(223164)].ToString(),
                         StringTable.GetString(1174458),
-                        StringConverter.Get(updatePFZ),
+                        EscapeSql(StringConverter.Get(updatePFZ)),
                         StringTable.GetString(1173964)
                     });
                     DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(sql);
@@ -259,9 +259,9 @@ namespace DBUtility.PhoneInterface
                     string updateSql = string.Concat(new string[]
                     {
                         StringTable.GetString(2030281),
-                        SentinelHolder035.Get(updatePFZ),
+                        EscapeSql(SentinelHolder035.Get(updatePFZ)),
                         StringTable.GetString(2030336),
-                        StringConverter.Get(updatePFZ),
+                        EscapeSql(StringConverter.Get(updatePFZ)),
                         StringTable.GetString(75)
                     });
                     DbHelperSQL.getDataBase(DbName).ExecuteSql(updateSql);
@@ -273,9 +273,9 @@ namespace DBUtility.PhoneInterface
                 string recordSql = string.Concat(new string[]
                 {
                     StringTable.GetString(1227818),
-                    IdFormatter.Get(updatePFZ),
+                    EscapeSql(IdFormatter.Get(updatePFZ)),
                     StringTable.GetString(1227901),
-                    SharedHolder142.Get(updatePFZ),
+                    EscapeSql(SharedHolder142.Get(updatePFZ)),
                     StringTable.GetString(3626)
                 });
                 DataTable recordTable = DbHelperSQL.getDataBase(DbName).Query(recordSql).Tables[IntConstants.GetIndex(223388)];
@@ -286,7 +286,7 @@ namespace DBUtility.PhoneInterface
                         StringTable.GetString(2027863),
                         recordTable.Rows[IntConstants.GetIndex(223408)][IntConstants.GetIndex(223412)].ToString(),
                         StringTable.GetString(2028941),
-                        StringConverter.Get(updatePFZ),
+                        EscapeSql(StringConverter.Get(updatePFZ)),
                         StringTable.GetString(4546)
                     });
                     if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(countSql).Tables[IntConstants.GetIndex(223428)].Rows[IntConstants.GetIndex(223432)][IntConstants.GetIndex(223436)].ToString()) <= IntConstants.GetIndex(223440))
@@ -334,13 +334,13 @@ namespace DBUtility.PhoneInterface
                                     string[] parts = new string[]
                                     {
                                         StringTable.GetString(2030369),
-                                        StringConverter.Get(updatePFZ),
+                                        EscapeSql(StringConverter.Get(updatePFZ)),
                                         StringTable.GetString(2030446),
-                                        SingletonHolder116.ToText(firstValues[index]),
+                                        EscapeSql(SingletonHolder116.ToText(firstValues[index])),
                                         StringTable.GetString(2030477),
                                         recordTable.Rows[IntConstants.GetIndex(223500)][IntConstants.GetIndex(223504)].ToString(),
                                         StringTable.GetString(13738),
-                                        SingletonHolder116.ToText(firstValues[index]),
+                                        EscapeSql(SingletonHolder116.ToText(firstValues[index])),
                                         StringTable.GetString(21909)
                                     };
                                     db.ExecuteNonQuery(string.Concat(parts));
@@ -353,13 +353,13 @@ namespace DBUtility.PhoneInterface
                                 string[] parts = new string[]
                                 {
                                     StringTable.GetString(2030602),
-                                    StringConverter.Get(updatePFZ),
+                                    EscapeSql(StringConverter.Get(updatePFZ)),
                                     StringTable.GetString(2030446),
-                                    FirstFieldGetter.Get(updatePFZ),
+                                    EscapeSql(FirstFieldGetter.Get(updatePFZ)),
                                     StringTable.GetString(2030477),
                                     recordTable.Rows[IntConstants.GetIndex(223552)][IntConstants.GetIndex(223556)].ToString(),
                                     StringTable.GetString(13738),
-                                    FirstFieldGetter.Get(updatePFZ),
+                                    EscapeSql(FirstFieldGetter.Get(updatePFZ)),
                                     StringTable.GetString(21909)
                                 };
                                 db.ExecuteNonQuery(string.Concat(parts));
@@ -385,13 +385,13 @@ namespace DBUtility.PhoneInterface
                                     string[] parts = new string[]
                                     {
                                         StringTable.GetString(2084227),
-                                        StringConverter.Get(updatePFZ),
+                                        EscapeSql(StringConverter.Get(updatePFZ)),
                                         StringTable.GetString(2030760),
-                                        SingletonHolder116.ToText(secondValues[index]),
+                                        EscapeSql(SingletonHolder116.ToText(secondValues[index])),
                                         StringTable.GetString(2030789),
                                         recordTable.Rows[IntConstants.GetIndex(223620)][IntConstants.GetIndex(223624)].ToString(),
                                         StringTable.GetString(13738),
-                                        SingletonHolder116.ToText(secondValues[index]),
+                                        EscapeSql(SingletonHolder116.ToText(secondValues[index])),
                                         StringTable.GetString(21909)
                                     };
                                     db.ExecuteNonQuery(string.Concat(parts));
@@ -404,13 +404,13 @@ namespace DBUtility.PhoneInterface
                                 string[] parts = new string[]
                                 {
                                     StringTable.GetString(2084304),
-                                    StringConverter.Get(updatePFZ),
+                                    EscapeSql(StringConverter.Get(updatePFZ)),
                                     StringTable.GetString(2030760),
-                                    SecondFieldGetter.Get(updatePFZ),
+                                    EscapeSql(SecondFieldGetter.Get(updatePFZ)),
                                     StringTable.GetString(2084379),
                                     recordTable.Rows[IntConstants.GetIndex(223672)][IntConstants.GetIndex(223676)].ToString(),
                                     StringTable.GetString(13738),
-                                    SecondFieldGetter.Get(updatePFZ),
+                                    EscapeSql(SecondFieldGetter.Get(updatePFZ)),
                                     StringTable.GetString(21909)
                                 };
                                 db.ExecuteNonQuery(string.Concat(parts));
