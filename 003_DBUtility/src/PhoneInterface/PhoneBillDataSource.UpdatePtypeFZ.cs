@@ -484,7 +484,7 @@ namespace DBUtility.PhoneInterface
 							dictionary2 = new Dictionary<string, object>();
 							dictionary2.Add(StringTable.GetString(2029368), StringTable.GetString(2029468));
 							dictionary2.Add(StringTable.GetString(277953), StringConverter.Get(updatePFZ));
-							dictionary2.Add(StringTable.GetString(3666), InstanceHolder01.Get(updatePFZ));
+							dictionary2.Add(StringTable.GetString(3666), EighthFileNameGetter.Get(updatePFZ));
 							DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary2);
 						}
 						if (Holder1273.Get(updatePFZ) != "")

@@ -478,7 +478,7 @@ namespace DBUtility.PhoneInterface
                             dictionary = new Dictionary<string, object>();
                             Holder0542.Put(dictionary, StringTable.GetString(2029368), StringTable.GetString(2029468));
                             Holder0542.Put(dictionary, StringTable.GetString(277953), StringConverter.Get(updatePFZ));
-                            Holder0542.Put(dictionary, StringTable.GetString(3666), InstanceHolder01.Get(updatePFZ));
+                            Holder0542.Put(dictionary, StringTable.GetString(3666), EighthFileNameGetter.Get(updatePFZ));
                             DbHelperSQL.getDataBase(DbName).Insert(StringTable.GetString(2029391), dictionary);
                         }
                         if (Holder1273.Get(updatePFZ) != "")
