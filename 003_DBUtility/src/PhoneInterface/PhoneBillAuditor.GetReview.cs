@@ -79,6 +79,7 @@ namespace DBUtility.PhoneInterface
                                     if (int.Parse(DbHelperSQL.getDataBase(DbName).Query(strFlagSql).Tables[IntConstants.GetIndex(179668)].Rows[IntConstants.GetIndex(179672)][IntConstants.GetIndex(179676)].ToString()) >= IntConstants.GetIndex(179680))
                                     {
                                         dtSteps.Rows.RemoveAt(icounti);
+                                        continue;
                                     }
                                 }
                                 icounti += IntConstants.GetIndex(179684);

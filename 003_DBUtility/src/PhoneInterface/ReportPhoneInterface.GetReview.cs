@@ -127,6 +127,7 @@ namespace DBUtility.PhoneInterface
 										if (int.Parse(ReviewCell(RunReviewQuery(DbName, countSql, 159588), 159592, 159596)) >= IntConstants.GetIndex(159600))
 										{
 											stepTable.Rows.RemoveAt(row);
+											row -= IntConstants.GetIndex(159604);
 										}
 									}
 								}
