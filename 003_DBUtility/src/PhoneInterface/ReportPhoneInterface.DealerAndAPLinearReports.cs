@@ -196,7 +196,7 @@ namespace DBUtility.PhoneInterface
                 KType = "12";
                 Ntype = "  and  ods_flag=1";
             }
-            if (BNum.CompareTo("2946") == 0)
+            else if (BNum.CompareTo("2946") == 0)
             {
                 KType = "12";
                 Ntype = "  and  ods_flag=1";
