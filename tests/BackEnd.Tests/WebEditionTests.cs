@@ -915,5 +915,37 @@ namespace BackEnd.Tests
             Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("WebEditionDataAccess2").UploadImageSeals("seal.png", new byte[] { 1 }, "BackEndTests"));
             Assert.Equal("seal.png", DbHelperSQL.GetSingle(null, "SELECT TypeValue FROM SetInformation"));
         }
+
+        [Fact]
+        public void DraviDexV40UpdatingAnHttpBillStoresItsDates()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "HBill", "HPType", "BType" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE HBill (bid int, bname nvarchar(50), objid int, begdate datetime, enddate datetime, empid int)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE HPType (billnid int)");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE BType (recid int, fullname nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO HBill VALUES (1, N'Old', 1, NULL, NULL, 1)");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("DraviDexV40").SaveUpdateHttpBill("1", "Spring", "2", "2024-05-01", "2024-05-31", "3", "BackEndTests"));
+            Assert.Equal(new DateTime(2024, 5, 1), Convert.ToDateTime(DbHelperSQL.GetSingle(null, "SELECT begdate FROM HBill")));
+            Assert.Equal(new DateTime(2024, 5, 31), Convert.ToDateTime(DbHelperSQL.GetSingle(null, "SELECT enddate FROM HBill")));
+        }
+
+        [Fact]
+        public void ErpV3UpdatingDealerDataTakesTheEmployeeGuidListWithOrWithoutQuotes()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "woo_userregister", "HrEmployees" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE HrEmployees (EmpGuid nvarchar(50), Employeename nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE woo_userregister (UniqueID nvarchar(50), CONTACTUPID nvarchar(50), CONTACTUSER nvarchar(50), CONTACT_IDCARD nvarchar(50), CONTACT_TEL nvarchar(50), CONTACT_SEX nvarchar(50), CONTACT_AGE nvarchar(50), CONTACT_HOMETOWN nvarchar(50), CONTACT_SALESMAN nvarchar(50), CONTACT_MONARYBACKDATE nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO HrEmployees VALUES (N'E1', N'Ann'), (N'E2', N'Bob')");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO woo_userregister (UniqueID, CONTACTUPID) VALUES (N'U1', N'Bob')");
+            BaseWEBEditionName edition = WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel");
+            Assert.True(edition.UpdateDealersData(new Model.Belrator_Register { UniqueID = "U1", CONTACT_USER = "Carl" }, "E1,E2", "BackEndTests"));
+            Assert.Equal("Carl", DbHelperSQL.GetSingle(null, "SELECT CONTACTUSER FROM woo_userregister"));
+            Assert.True(edition.UpdateDealersData(new Model.Belrator_Register { UniqueID = "U1", CONTACT_USER = "Dora" }, "'E1','E2'", "BackEndTests"));
+            Assert.Equal("Dora", DbHelperSQL.GetSingle(null, "SELECT CONTACTUSER FROM woo_userregister"));
+        }
     }
 }

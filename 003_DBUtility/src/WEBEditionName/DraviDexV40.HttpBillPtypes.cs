@@ -268,9 +268,9 @@ namespace DBUtility.WEBEditionName
         #region
         public override bool SaveUpdateHttpBill(string billnumberId, string httpBillName, string btypeid, string staDate, string endDate, string LoginID, string DBName)
         {
-            string sqlupdate = " update HBill set bname='{0}',objid={1},begdate={2},enddate={3},empid={4} where bid={5} ";
+            string sqlupdate = " update HBill set bname='{0}',objid={1},begdate='{2}',enddate='{3}',empid={4} where bid={5} ";
 
-            sqlupdate = string.Format(sqlupdate, (httpBillName ?? string.Empty).Replace("'", "''"), SqlNumberInvariant(btypeid), staDate, endDate, SqlNumberInvariant(LoginID), SqlNumberInvariant(billnumberId));
+            sqlupdate = string.Format(sqlupdate, (httpBillName ?? string.Empty).Replace("'", "''"), SqlNumberInvariant(btypeid), EscapeSqlText(staDate), EscapeSqlText(endDate), SqlNumberInvariant(LoginID), SqlNumberInvariant(billnumberId));
 
             if (OleDbHelper.ExecuteNonQuery(dboledb.OleDb(DBName), sqlupdate) > 0)
             {

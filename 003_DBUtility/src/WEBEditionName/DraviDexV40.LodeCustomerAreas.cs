@@ -25,19 +25,19 @@ namespace DBUtility.WEBEditionName
             if (String.Equals(operation, ResourceStrings.GetString(114915)))
             {
                 strSql.Append(String.Concat(
-                ResourceStrings.GetString(114920), sort, ResourceStrings.GetString(115110), lodeid,
-                ResourceStrings.GetString(115137), lodeid, ResourceStrings.GetString(115172), num,
-                ResourceStrings.GetString(115193), sort, ResourceStrings.GetString(115276), sort,
-                ResourceStrings.GetString(115422), num, ResourceStrings.GetString(115449), lodeid,
+                ResourceStrings.GetString(114920), EscapeSqlText(sort), ResourceStrings.GetString(115110), EscapeSqlText(lodeid),
+                ResourceStrings.GetString(115137), EscapeSqlText(lodeid), ResourceStrings.GetString(115172), EscapeSqlText(num),
+                ResourceStrings.GetString(115193), EscapeSqlText(sort), ResourceStrings.GetString(115276), EscapeSqlText(sort),
+                ResourceStrings.GetString(115422), EscapeSqlText(num), ResourceStrings.GetString(115449), EscapeSqlText(lodeid),
                 ResourceStrings.GetString(75)));
             }
             else
             {
                 strSql.Append(String.Concat(
-                ResourceStrings.GetString(115480), sort, ResourceStrings.GetString(115110), lodeid,
-                ResourceStrings.GetString(115137),lodeid,ResourceStrings.GetString(115670), num,
-                ResourceStrings.GetString(115193), sort, ResourceStrings.GetString(115695), sort,
-                ResourceStrings.GetString(115422), num,ResourceStrings.GetString(115449), lodeid,
+                ResourceStrings.GetString(115480), EscapeSqlText(sort), ResourceStrings.GetString(115110), EscapeSqlText(lodeid),
+                ResourceStrings.GetString(115137),EscapeSqlText(lodeid),ResourceStrings.GetString(115670), EscapeSqlText(num),
+                ResourceStrings.GetString(115193), EscapeSqlText(sort), ResourceStrings.GetString(115695), EscapeSqlText(sort),
+                ResourceStrings.GetString(115422), EscapeSqlText(num),ResourceStrings.GetString(115449), EscapeSqlText(lodeid),
                 ResourceStrings.GetString(75)));
             }
 
@@ -136,8 +136,8 @@ namespace DBUtility.WEBEditionName
         public override int DelCusLode(string num, string lodeid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(String.Concat(ResourceStrings.GetString(116897), num, ResourceStrings.GetString(116992), lodeid,
-            ResourceStrings.GetString(117117), num, ResourceStrings.GetString(75)));
+            strSql.Append(String.Concat(ResourceStrings.GetString(116897), EscapeSqlText(num), ResourceStrings.GetString(116992), EscapeSqlText(lodeid),
+            ResourceStrings.GetString(117117), EscapeSqlText(num), ResourceStrings.GetString(75)));
             return new DbHelperSQL(DBName).ExecuteSql(strSql.ToString());
         }
     }

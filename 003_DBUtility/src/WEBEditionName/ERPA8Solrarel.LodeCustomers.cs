@@ -21,10 +21,10 @@ public partial class ERPA8Solrarel : BaseWEBEditionName
 
         if (operation == Sql(114915))
         {
-            strSql.Append(Sql(114920) + sort + Sql(115110) + lodeid + Sql(115137) + lodeid + Sql(115172) + num + Sql(115193) + sort + Sql(115276) + sort + Sql(115422) + num + Sql(115449) + lodeid + Sql(75));
+            strSql.Append(Sql(114920) + SqlText(sort) + Sql(115110) + SqlText(lodeid) + Sql(115137) + SqlText(lodeid) + Sql(115172) + SqlText(num) + Sql(115193) + SqlText(sort) + Sql(115276) + SqlText(sort) + Sql(115422) + SqlText(num) + Sql(115449) + SqlText(lodeid) + Sql(75));
         }
         else {
-            strSql.Append(Sql(115480) + sort + Sql(115110) + lodeid + Sql(115137) + lodeid + Sql(115670) + num + Sql(115193) + sort + Sql(115695) + sort + Sql(115422) + num + Sql(115449) + lodeid + Sql(75));
+            strSql.Append(Sql(115480) + SqlText(sort) + Sql(115110) + SqlText(lodeid) + Sql(115137) + SqlText(lodeid) + Sql(115670) + SqlText(num) + Sql(115193) + SqlText(sort) + Sql(115695) + SqlText(sort) + Sql(115422) + SqlText(num) + Sql(115449) + SqlText(lodeid) + Sql(75));
         }
 
         return DBUtility.SqlHelper.ExecuteNonQuery(DBUtility.PubConstant.GetConnectionString(DBName), strSql.ToString());
@@ -100,7 +100,7 @@ public partial class ERPA8Solrarel : BaseWEBEditionName
     public override int DelCusLode(string num, string lodeid, string DBName)
     {
         System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-        strSql.Append(Sql(116897) + num + Sql(116992) + lodeid + Sql(117117) + num + Sql(75));
+        strSql.Append(Sql(116897) + SqlText(num) + Sql(116992) + SqlText(lodeid) + Sql(117117) + SqlText(num) + Sql(75));
         return DBUtility.SqlHelper.ExecuteNonQuery(DBUtility.PubConstant.GetConnectionString(DBName), strSql.ToString());
     }
 

@@ -27,14 +27,14 @@ namespace DBUtility.WEBEditionName
                     return SQLHelper.ExecteNonQuery(WebApiDBHelper.GetConnection(DBName), sbSQL.ToString());
                 }
 
-                sbSQL.Append(string.Format(@"update extra.Notice set Title='{0}',lastop='{1}',begindate='{2}',enddate='{3}',Content='{4}',dtime='{5}',pubdate=GETDATE(),image={6} where aqfwh='{7}' ", SqlText(title), SqlText(loginid), SqlText(begindate), SqlText(enddate), SqlText(content), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), imageBytes,SqlText(noticeid)));
+                sbSQL.Append(string.Format(@"update extra.Notice set Title='{0}',lastop='{1}',begindate='{2}',enddate='{3}',Content='{4}',dtime='{5}',pubdate=GETDATE(),image='{6}' where aqfwh='{7}' ", SqlText(title), SqlText(loginid), SqlText(begindate), SqlText(enddate), SqlText(content), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlText(imageBytes),SqlText(noticeid)));
 
                 return SQLHelper.ExecteNonQuery(WebApiDBHelper.GetConnection(DBName), sbSQL.ToString());
             }
             else
             {
 
-                sbSQL.Append(string.Format(@"update extra.Notice set Title='{0}',lastop='{1}',begindate='{2}',enddate='{3}',Content='{4}',dtime='{5}',pubdate=GETDATE(),image={6} where aqfwh='{7}' ", SqlText(title), SqlText(loginid), SqlText(begindate), SqlText(enddate), SqlText(content), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), imageBytes, SqlText(noticeid)));
+                sbSQL.Append(string.Format(@"update extra.Notice set Title='{0}',lastop='{1}',begindate='{2}',enddate='{3}',Content='{4}',dtime='{5}',pubdate=GETDATE(),image='{6}' where aqfwh='{7}' ", SqlText(title), SqlText(loginid), SqlText(begindate), SqlText(enddate), SqlText(content), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), SqlText(imageBytes), SqlText(noticeid)));
 
                 return SQLHelper.ExecteNonQuery(WebApiDBHelper.GetConnection(DBName), sbSQL.ToString());
             }

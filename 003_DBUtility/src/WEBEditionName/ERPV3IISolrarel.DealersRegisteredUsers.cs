@@ -17,7 +17,7 @@ namespace DBUtility.WEBEditionName
             string createby = "";
             if (!string.IsNullOrEmpty(virualname))
             {
-                createby = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0}))", virualname, "Employeename");
+                createby = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0}))", SqlQuoteList(virualname), "Employeename");
             }
             else
             {
@@ -111,7 +111,7 @@ namespace DBUtility.WEBEditionName
         {
             if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = string.Format(" {1} from HrEmployees where HrEmployees.EmpGuid in({0})", VirualName, "Employeeguid");
+                VirualName = string.Format(" {1} from HrEmployees where HrEmployees.EmpGuid in({0})", SqlQuoteList(VirualName), "Employeeguid");
             }
             else
             {
@@ -128,7 +128,7 @@ namespace DBUtility.WEBEditionName
 
             if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = string.Format(" {1} from HrEmployees where HrEmployees.EmpGuid in({0})", VirualName, "Employeeguid");
+                VirualName = string.Format(" {1} from HrEmployees where HrEmployees.EmpGuid in({0})", SqlQuoteList(VirualName), "Employeeguid");
             }
             else
             {
@@ -158,7 +158,7 @@ namespace DBUtility.WEBEditionName
         {
             if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0})", VirualName, "Employeeguid");
+                VirualName = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0})", SqlQuoteList(VirualName), "Employeeguid");
             }
             else
             {
@@ -198,7 +198,7 @@ namespace DBUtility.WEBEditionName
 
             if (!string.IsNullOrEmpty(virualname))
             {
-                virualname = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0})", virualname, "Employeename");
+                virualname = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0})", SqlQuoteList(virualname), "Employeename");
             }
             else
             {
@@ -212,7 +212,7 @@ namespace DBUtility.WEBEditionName
         {
             if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0}))", VirualName, "Employeename");
+                VirualName = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0}))", SqlQuoteList(VirualName), "Employeename");
             }
             else
             {
@@ -242,7 +242,7 @@ namespace DBUtility.WEBEditionName
         {
             if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0}))", VirualName, "Employeename");
+                VirualName = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0}))", SqlQuoteList(VirualName), "Employeename");
             }
             else
             {
@@ -265,7 +265,7 @@ namespace DBUtility.WEBEditionName
         {
             if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0}))", VirualName, "Employeename");
+                VirualName = string.Format("{1} from HrEmployees where HrEmployees.EmpGuid in({0}))", SqlQuoteList(VirualName), "Employeename");
             }
             else
             {

@@ -146,7 +146,11 @@ namespace DBUtility.WEBEditionName
 
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
         {
-            string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(333337), field, value, tyepid);
+            if (!IsColumnName(field))
+            {
+                return false;
+            }
+            string sqlstr = string.Format(DataAccessHelpers.ResourceStrings.GetString(333337), field, EscapeSql(value), EscapeSql(tyepid));
             return new DbHelperSQL(DBName).ExecuteSql(sqlstr) > 0;
         }
 

@@ -14,11 +14,11 @@ namespace DBUtility.WEBEditionName
             StringBuilder strSql = new StringBuilder();
             if ((operation == StringTable.GetString(114915)))
             {
-                strSql.Append(StringTable.GetString(114920)).Append(sort).Append(StringTable.GetString(115110)).Append(lodeid).Append(StringTable.GetString(115137)).Append(lodeid).Append(StringTable.GetString(115172)).Append(num).Append(StringTable.GetString(115193)).Append(sort).Append(StringTable.GetString(115276)).Append(sort).Append(StringTable.GetString(115422)).Append(num).Append(StringTable.GetString(115449)).Append(lodeid).Append(StringTable.GetString(75));
+                strSql.Append(StringTable.GetString(114920)).Append(EscapeSql(sort)).Append(StringTable.GetString(115110)).Append(EscapeSql(lodeid)).Append(StringTable.GetString(115137)).Append(EscapeSql(lodeid)).Append(StringTable.GetString(115172)).Append(EscapeSql(num)).Append(StringTable.GetString(115193)).Append(EscapeSql(sort)).Append(StringTable.GetString(115276)).Append(EscapeSql(sort)).Append(StringTable.GetString(115422)).Append(EscapeSql(num)).Append(StringTable.GetString(115449)).Append(EscapeSql(lodeid)).Append(StringTable.GetString(75));
             }
             else
             {
-                strSql.Append(StringTable.GetString(115480)).Append(sort).Append(StringTable.GetString(115110)).Append(lodeid).Append(StringTable.GetString(115137)).Append(lodeid).Append(StringTable.GetString(115670)).Append(num).Append(StringTable.GetString(115193)).Append(sort).Append(StringTable.GetString(115695)).Append(sort).Append(StringTable.GetString(115422)).Append(num).Append(StringTable.GetString(115449)).Append(lodeid).Append(StringTable.GetString(75));
+                strSql.Append(StringTable.GetString(115480)).Append(EscapeSql(sort)).Append(StringTable.GetString(115110)).Append(EscapeSql(lodeid)).Append(StringTable.GetString(115137)).Append(EscapeSql(lodeid)).Append(StringTable.GetString(115670)).Append(EscapeSql(num)).Append(StringTable.GetString(115193)).Append(EscapeSql(sort)).Append(StringTable.GetString(115695)).Append(EscapeSql(sort)).Append(StringTable.GetString(115422)).Append(EscapeSql(num)).Append(StringTable.GetString(115449)).Append(EscapeSql(lodeid)).Append(StringTable.GetString(75));
             }
             return DbHelperSQL.ExecuteSql(DbConnectionFactory.ConnectionString(DBName), strSql.ToString());
         }
@@ -85,7 +85,7 @@ namespace DBUtility.WEBEditionName
         public override int DelCusLode(string num, string lodeid, string DBName)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append(StringTable.GetString(116897)).Append(num).Append(StringTable.GetString(116992)).Append(lodeid).Append(StringTable.GetString(117117)).Append(num).Append(StringTable.GetString(75));
+            strSql.Append(StringTable.GetString(116897)).Append(EscapeSql(num)).Append(StringTable.GetString(116992)).Append(EscapeSql(lodeid)).Append(StringTable.GetString(117117)).Append(EscapeSql(num)).Append(StringTable.GetString(75));
             return DbHelperSQL.ExecuteSql(DbConnectionFactory.ConnectionString(DBName), strSql.ToString());
         }
 	}

@@ -43,21 +43,21 @@ namespace DBUtility.WEBEditionName
             {
                 string[] parts = new string[Support.IntConstants.GetIndex(88512)];
                 parts[Support.IntConstants.GetIndex(88516)] = Support.StringTable.GetString(114920);
-                parts[Support.IntConstants.GetIndex(88520)] = sort;
+                parts[Support.IntConstants.GetIndex(88520)] = EscapeSqlText(sort);
                 parts[Support.IntConstants.GetIndex(88524)] = Support.StringTable.GetString(115110);
-                parts[Support.IntConstants.GetIndex(88528)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88528)] = EscapeSqlText(lodeid);
                 parts[Support.IntConstants.GetIndex(88532)] = Support.StringTable.GetString(115137);
-                parts[Support.IntConstants.GetIndex(88536)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88536)] = EscapeSqlText(lodeid);
                 parts[Support.IntConstants.GetIndex(88540)] = Support.StringTable.GetString(115172);
-                parts[Support.IntConstants.GetIndex(88544)] = num;
+                parts[Support.IntConstants.GetIndex(88544)] = EscapeSqlText(num);
                 parts[Support.IntConstants.GetIndex(88548)] = Support.StringTable.GetString(115193);
-                parts[Support.IntConstants.GetIndex(88552)] = sort;
+                parts[Support.IntConstants.GetIndex(88552)] = EscapeSqlText(sort);
                 parts[Support.IntConstants.GetIndex(88556)] = Support.StringTable.GetString(115276);
-                parts[Support.IntConstants.GetIndex(88560)] = sort;
+                parts[Support.IntConstants.GetIndex(88560)] = EscapeSqlText(sort);
                 parts[Support.IntConstants.GetIndex(88564)] = Support.StringTable.GetString(115422);
-                parts[Support.IntConstants.GetIndex(88568)] = num;
+                parts[Support.IntConstants.GetIndex(88568)] = EscapeSqlText(num);
                 parts[Support.IntConstants.GetIndex(88572)] = Support.StringTable.GetString(115449);
-                parts[Support.IntConstants.GetIndex(88576)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88576)] = EscapeSqlText(lodeid);
                 parts[Support.IntConstants.GetIndex(88580)] = Support.StringTable.GetString(75);
                 strsql.Append(string.Concat(parts));
             }
@@ -65,21 +65,21 @@ namespace DBUtility.WEBEditionName
             {
                 string[] parts = new string[Support.IntConstants.GetIndex(88584)];
                 parts[Support.IntConstants.GetIndex(88588)] = Support.StringTable.GetString(115480);
-                parts[Support.IntConstants.GetIndex(88592)] = sort;
+                parts[Support.IntConstants.GetIndex(88592)] = EscapeSqlText(sort);
                 parts[Support.IntConstants.GetIndex(88596)] = Support.StringTable.GetString(115110);
-                parts[Support.IntConstants.GetIndex(88600)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88600)] = EscapeSqlText(lodeid);
                 parts[Support.IntConstants.GetIndex(88604)] = Support.StringTable.GetString(115137);
-                parts[Support.IntConstants.GetIndex(88608)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88608)] = EscapeSqlText(lodeid);
                 parts[Support.IntConstants.GetIndex(88612)] = Support.StringTable.GetString(115670);
-                parts[Support.IntConstants.GetIndex(88616)] = num;
+                parts[Support.IntConstants.GetIndex(88616)] = EscapeSqlText(num);
                 parts[Support.IntConstants.GetIndex(88620)] = Support.StringTable.GetString(115193);
-                parts[Support.IntConstants.GetIndex(88624)] = sort;
+                parts[Support.IntConstants.GetIndex(88624)] = EscapeSqlText(sort);
                 parts[Support.IntConstants.GetIndex(88628)] = Support.StringTable.GetString(115695);
-                parts[Support.IntConstants.GetIndex(88632)] = sort;
+                parts[Support.IntConstants.GetIndex(88632)] = EscapeSqlText(sort);
                 parts[Support.IntConstants.GetIndex(88636)] = Support.StringTable.GetString(115422);
-                parts[Support.IntConstants.GetIndex(88640)] = num;
+                parts[Support.IntConstants.GetIndex(88640)] = EscapeSqlText(num);
                 parts[Support.IntConstants.GetIndex(88644)] = Support.StringTable.GetString(115449);
-                parts[Support.IntConstants.GetIndex(88648)] = lodeid;
+                parts[Support.IntConstants.GetIndex(88648)] = EscapeSqlText(lodeid);
                 parts[Support.IntConstants.GetIndex(88652)] = Support.StringTable.GetString(75);
                 strsql.Append(string.Concat(parts));
             }

@@ -9,9 +9,9 @@ namespace DBUtility.WEBEditionName {
             if (ptypeid != "") {
                 string[] parts = new string[IntConstants.GetIndex(83188)];
                 parts[IntConstants.GetIndex(83192)] = StringTable.GetString(16288);
-                parts[IntConstants.GetIndex(83196)] = ptypeid;
+                parts[IntConstants.GetIndex(83196)] = EscapeSqlText(ptypeid);
                 parts[IntConstants.GetIndex(83200)] = StringTable.GetString(13565);
-                parts[IntConstants.GetIndex(83204)] = numcount;
+                parts[IntConstants.GetIndex(83204)] = EscapeSqlText(numcount);
                 parts[IntConstants.GetIndex(83208)] = StringTable.GetString(75);
                 where.Append(string.Concat(parts));
             }
@@ -23,7 +23,7 @@ namespace DBUtility.WEBEditionName {
         public override System.Data.DataTable GetPhotosWallList(string ptypeid, string DBName) {
             System.Text.StringBuilder where = new System.Text.StringBuilder();
             if (ptypeid != "") {
-                where.Append(string.Concat(StringTable.GetString(16288), ptypeid, StringTable.GetString(3626)));
+                where.Append(string.Concat(StringTable.GetString(16288), EscapeSqlText(ptypeid), StringTable.GetString(3626)));
             }
             System.Text.StringBuilder sql = new System.Text.StringBuilder();
             sql.Append(ScopedHolder092.Format(StringTable.GetString(16321), where));
@@ -35,9 +35,9 @@ namespace DBUtility.WEBEditionName {
             if (SingletonHolder116.ToText(ptypeid).Trim() != "") {
                 string[] parts = new string[IntConstants.GetIndex(83220)];
                 parts[IntConstants.GetIndex(83224)] = StringTable.GetString(16288);
-                parts[IntConstants.GetIndex(83228)] = ptypeid;
+                parts[IntConstants.GetIndex(83228)] = EscapeSqlText(ptypeid);
                 parts[IntConstants.GetIndex(83232)] = StringTable.GetString(16500);
-                parts[IntConstants.GetIndex(83236)] = numcount;
+                parts[IntConstants.GetIndex(83236)] = EscapeSqlText(numcount);
                 parts[IntConstants.GetIndex(83240)] = StringTable.GetString(3626);
                 where.Append(string.Concat(parts));
             }

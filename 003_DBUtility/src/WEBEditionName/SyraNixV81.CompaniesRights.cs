@@ -24,7 +24,7 @@ namespace DBUtility.WEBEditionName
 
             if (ParId != "")
             {
-                 sqlWhere2 = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40111), ParId, DataAccessHelpers.ResourceStrings.GetString(75));
+                 sqlWhere2 = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(40111), EscapeSql(ParId), DataAccessHelpers.ResourceStrings.GetString(75));
             }
             if (string.Equals(ParId, ""))
             {

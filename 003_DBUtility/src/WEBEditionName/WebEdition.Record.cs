@@ -30,8 +30,8 @@ namespace DBUtility.WEBEditionName
         {
             StringBuilder strsql = new StringBuilder();
             strsql.Append("select count(1) from " + this.CommodityAttributesName + " where Guid=");
-            strsql.Append(ptypeid);
-            strsql.Append(" and " + AttributeClassName + "=" + classid + "");
+            strsql.Append("'" + EscapeSql(ptypeid) + "'");
+            strsql.Append(" and " + AttributeClassName + "='" + EscapeSql(classid) + "'");
 
             return Convert.ToInt32(SpWebEdition.Query(DBName, strsql.ToString()).Tables[0].Rows[0][0]);
         }
@@ -41,11 +41,11 @@ namespace DBUtility.WEBEditionName
             strsql.Append("insert into " + this.CommodityAttributesName + "(");
             strsql.Append("CommoditiesPropertyID,Guid,AttributeClass)");
             strsql.Append(" values (");
-            strsql.Append(nub);
+            strsql.Append("'" + EscapeSql(nub) + "'");
             strsql.Append(",");
-            strsql.Append(ptypeid);
+            strsql.Append("'" + EscapeSql(ptypeid) + "'");
             strsql.Append(",");
-            strsql.Append(classid);
+            strsql.Append("'" + EscapeSql(classid) + "'");
             strsql.Append(")");
             return SpWebEdition.ExecuteSql(DBName, strsql.ToString());
 

@@ -32,20 +32,20 @@ namespace DBUtility.WEBEditionName
         string priceMode = setting.Split(separator)[IntConstants.GetIndex(39488)];
         if (!string.IsNullOrEmpty(stardate))
         {
-          empty2 = string.Concat(StringTable.GetString(497759), stardate, StringTable.GetString(75));
-          empty3 = string.Concat(StringTable.GetString(497759), stardate, StringTable.GetString(75));
+          empty2 = string.Concat(StringTable.GetString(497759), EscapeSql(stardate), StringTable.GetString(75));
+          empty3 = string.Concat(StringTable.GetString(497759), EscapeSql(stardate), StringTable.GetString(75));
         }
         if (!string.IsNullOrEmpty(enddate))
         {
-          empty2 = string.Concat(empty2, StringTable.GetString(497796), enddate, StringTable.GetString(75));
-          empty3 = string.Concat(empty3, StringTable.GetString(497796), enddate, StringTable.GetString(75));
+          empty2 = string.Concat(empty2, StringTable.GetString(497796), EscapeSql(enddate), StringTable.GetString(75));
+          empty3 = string.Concat(empty3, StringTable.GetString(497796), EscapeSql(enddate), StringTable.GetString(75));
         }
         if (!string.IsNullOrEmpty(userid))
-          empty3 = string.Concat(empty3, StringTable.GetString(355449), userid, StringTable.GetString(75));
+          empty3 = string.Concat(empty3, StringTable.GetString(355449), EscapeSql(userid), StringTable.GetString(75));
         if (!string.IsNullOrEmpty(btypeId))
         {
-          empty2 = string.Concat(empty2, StringTable.GetString(355486), btypeId, StringTable.GetString(75));
-          empty3 = string.Concat(empty3, StringTable.GetString(355486), btypeId, StringTable.GetString(75));
+          empty2 = string.Concat(empty2, StringTable.GetString(355486), EscapeSql(btypeId), StringTable.GetString(75));
+          empty3 = string.Concat(empty3, StringTable.GetString(355486), EscapeSql(btypeId), StringTable.GetString(75));
         }
         if ((priceMode == StringTable.GetString(12982)) || dataTable.Rows[IntConstants.GetIndex(39492)][StringTable.GetString(27927)].ToString().Contains(StringTable.GetString(355523)))
         {

@@ -129,7 +129,11 @@ namespace DBUtility.WEBEditionName
 
         public override bool SetPriceOrQtyOrComment(string value, string field, string tyepid, string DBName)
         {
-            string sqlStr = Support.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(333337), field, value, tyepid);
+            if (!IsColumnName(field))
+            {
+                return false;
+            }
+            string sqlStr = Support.SqlFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(333337), field, SqlText(value), SqlText(tyepid));
             return new DbHelperSQL(DBName).ExecuteSql(sqlStr) > DataAccessHelpers.IntConstants.GetIndex(81676);
         }
 
