@@ -46,7 +46,7 @@ namespace DBUtility.PhoneInterface
             string sWaiXie4 = "", sWaiXie5 = "", where7 = "", where8 = "";
             string where10, where11, where12;
             if (KTypeID_.ToString().Trim() == "")
-            { where7 = StringTable.GetString(1334897) + KTypeID_ + StringTable.GetString(472134);
+            { where7 = StringTable.GetString(1334897) + EscapeSql(KTypeID_) + StringTable.GetString(472134);
             }
             else
             {
@@ -54,20 +54,20 @@ namespace DBUtility.PhoneInterface
                 for (int k = 0; k < kTypes.Length; k++)
                 {
                     if (k == 0)
-                    { where7 = where7 + StringTable.GetString(1319527) + kTypes[k] + StringTable.GetString(102952); }
+                    { where7 = where7 + StringTable.GetString(1319527) + EscapeSql(kTypes[k]) + StringTable.GetString(102952); }
                     else if (k == kTypes.Length - 1)
-                    { where7 = where7 + StringTable.GetString(1319576) + kTypes[k] + StringTable.GetString(1228787); }
+                    { where7 = where7 + StringTable.GetString(1319576) + EscapeSql(kTypes[k]) + StringTable.GetString(1228787); }
                     else
-                    { where7 = where7 + StringTable.GetString(1319576) + kTypes[k] + StringTable.GetString(472134); }
+                    { where7 = where7 + StringTable.GetString(1319576) + EscapeSql(kTypes[k]) + StringTable.GetString(472134); }
                 }
             }
             if (STypeID_.ToString().Trim() == "")
             {
-                where8 = StringTable.GetString(1319478) + STypeID_ + StringTable.GetString(472134);
+                where8 = StringTable.GetString(1319478) + EscapeSql(STypeID_) + StringTable.GetString(472134);
             }
             else if (!STypeID_.Equals(StringTable.GetString(64)))
             {
-                where8 = StringTable.GetString(1319478) + STypeID_ + StringTable.GetString(472134);
+                where8 = StringTable.GetString(1319478) + EscapeSql(STypeID_) + StringTable.GetString(472134);
             }
             else
             {
@@ -75,11 +75,11 @@ namespace DBUtility.PhoneInterface
                 for (int k = 0; k < sTypes.Length; k++)
                 {
                     if (k == 0)
-                    { where8 = where8 + StringTable.GetString(1319619) + sTypes[k] + StringTable.GetString(472134); }
+                    { where8 = where8 + StringTable.GetString(1319619) + EscapeSql(sTypes[k]) + StringTable.GetString(472134); }
                     else if (k == sTypes.Length - 1)
-                    { where8 = where8 + StringTable.GetString(1319668) + sTypes[k] + StringTable.GetString(1228787); }
+                    { where8 = where8 + StringTable.GetString(1319668) + EscapeSql(sTypes[k]) + StringTable.GetString(1228787); }
                     else
-                    { where8 = where8 + StringTable.GetString(1319668) + sTypes[k] + StringTable.GetString(472134); }
+                    { where8 = where8 + StringTable.GetString(1319668) + EscapeSql(sTypes[k]) + StringTable.GetString(472134); }
                 }
             }
             where10 = "";
@@ -103,9 +103,9 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     sWaiXie6 = StringTable.GetString(1335029);
-                    where10 = StringTable.GetString(1335156) + UserId + StringTable.GetString(4546);
+                    where10 = StringTable.GetString(1335156) + EscapeSql(UserId) + StringTable.GetString(4546);
                     where11 = StringTable.GetString(1961398);
-                    where12 = StringTable.GetString(1961515) + UserId + StringTable.GetString(3626);
+                    where12 = StringTable.GetString(1961515) + EscapeSql(UserId) + StringTable.GetString(3626);
                 }
                 if (PNum == StringTable.GetString(12982))
                 {
@@ -113,13 +113,13 @@ namespace DBUtility.PhoneInterface
                 }
                 else if (BNum == StringTable.GetString(12982))
                 {
-                    sWaiXie7 = StringTable.GetString(1335189) + UserId + StringTable.GetString(150322);
+                    sWaiXie7 = StringTable.GetString(1335189) + EscapeSql(UserId) + StringTable.GetString(150322);
                     where11 = StringTable.GetString(1961398);
-                    where12 = StringTable.GetString(1961515) + UserId + StringTable.GetString(3626);
+                    where12 = StringTable.GetString(1961515) + EscapeSql(UserId) + StringTable.GetString(3626);
                 }
                 else
                 {
-                    string[] fr = new string[]{StringTable.GetString(1335335), UserId, StringTable.GetString(1335565), UserId, StringTable.GetString(150322)};
+                    string[] fr = new string[]{StringTable.GetString(1335335), EscapeSql(UserId), StringTable.GetString(1335565), EscapeSql(UserId), StringTable.GetString(150322)};
                     sWaiXie7 = string.Concat(fr);
                 }
                 if (ENum == StringTable.GetString(12982))
@@ -129,7 +129,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     sWaiXie4 = StringTable.GetString(1335602);
-                    sWaiXie5 = StringTable.GetString(1335717) + UserId + StringTable.GetString(3626);
+                    sWaiXie5 = StringTable.GetString(1335717) + EscapeSql(UserId) + StringTable.GetString(3626);
                 }
             }
             sp.Append(StringTable.GetString(1335752));
@@ -141,18 +141,18 @@ namespace DBUtility.PhoneInterface
             sp.Append(StringTable.GetString(1337542));
             sp.Append(StringTable.GetString(1337718));
             sp.Append(StringTable.GetString(1337980));
-            object[] fr1 = new object[]{StringTable.GetString(1334322), sWaiXie6, StringTable.GetString(1338164), BTypeID_, StringTable.GetString(1287715), j, StringTable.GetString(1338259)};
+            object[] fr1 = new object[]{StringTable.GetString(1334322), sWaiXie6, StringTable.GetString(1338164), EscapeSql(BTypeID_), StringTable.GetString(1287715), j, StringTable.GetString(1338259)};
             sp.Append(string.Concat(fr1));
             sp.Append(StringTable.GetString(1338352));
             string[] fr2 = new string[]{StringTable.GetString(1338650), sWaiXie4, where11, StringTable.GetString(1338691), sWaiXie7, StringTable.GetString(195092)};
             sp.Append(string.Concat(fr2));
             sp.Append(StringTable.GetString(1338728) + sWaiXie5 + where12);
             sp.Append(StringTable.GetString(1338922));
-            string[] fr3 = new string[]{StringTable.GetString(1339045), BeginDate, StringTable.GetString(1324267), EndDate, StringTable.GetString(1339084), DTypeID_, StringTable.GetString(1339131), PTypeID_, StringTable.GetString(1324400), where7, where8};
+            string[] fr3 = new string[]{StringTable.GetString(1339045), EscapeSql(BeginDate), StringTable.GetString(1324267), EscapeSql(EndDate), StringTable.GetString(1339084), EscapeSql(DTypeID_), StringTable.GetString(1339131), EscapeSql(PTypeID_), StringTable.GetString(1324400), where7, where8};
             sp.Append(string.Concat(fr3));
-            object[] fr4 = new object[]{StringTable.GetString(1324411), ETypeID, StringTable.GetString(1339180), BTypeID_, StringTable.GetString(1287715), j, StringTable.GetString(1339291)};
+            object[] fr4 = new object[]{StringTable.GetString(1324411), EscapeSql(ETypeID), StringTable.GetString(1339180), EscapeSql(BTypeID_), StringTable.GetString(1287715), j, StringTable.GetString(1339291)};
             sp.Append(string.Concat(fr4));
-            object[] fr5 = new object[]{StringTable.GetString(1339300), BTypeID_, StringTable.GetString(1287715), j, StringTable.GetString(192957)};
+            object[] fr5 = new object[]{StringTable.GetString(1339300), EscapeSql(BTypeID_), StringTable.GetString(1287715), j, StringTable.GetString(192957)};
             sp.Append(string.Concat(fr5));
             sp.Append(StringTable.GetString(1339393));
             sp.Append(StringTable.GetString(1328378) + sWaiXie6 + StringTable.GetString(1339645));
@@ -160,13 +160,13 @@ namespace DBUtility.PhoneInterface
             sp.Append(StringTable.GetString(1339836));
             sp.Append(StringTable.GetString(1340112));
             sp.Append(StringTable.GetString(1340244));
-            sp.Append(StringTable.GetString(1340371) + BeginDate + StringTable.GetString(1340456) + EndDate + StringTable.GetString(3626));
+            sp.Append(StringTable.GetString(1340371) + EscapeSql(BeginDate) + StringTable.GetString(1340456) + EscapeSql(EndDate) + StringTable.GetString(3626));
             sp.Append(StringTable.GetString(1340499));
             sp.Append(StringTable.GetString(1340552));
-            sp.Append(StringTable.GetString(1340677) + BTypeID_ + StringTable.GetString(1340740) + BTypeID_ + StringTable.GetString(97044));
+            sp.Append(StringTable.GetString(1340677) + EscapeSql(BTypeID_) + StringTable.GetString(1340740) + EscapeSql(BTypeID_) + StringTable.GetString(97044));
             sp.Append(StringTable.GetString(1340773));
             sp.Append(StringTable.GetString(1340872));
-            string[] fr6 = new string[]{StringTable.GetString(1340955), BTypeID_, StringTable.GetString(1340998), BTypeID_, StringTable.GetString(1341033), where10, where3};
+            string[] fr6 = new string[]{StringTable.GetString(1340955), EscapeSql(BTypeID_), StringTable.GetString(1340998), EscapeSql(BTypeID_), StringTable.GetString(1341033), where10, where3};
             sp.Append(string.Concat(fr6));
             return DbHelperSQL.getDataBase(DbName).QueryDataTable(sp.ToString(), dt);
         }

@@ -80,7 +80,7 @@ namespace DBUtility.PhoneInterface
 				}
 				else
 				{
-					PTypeOnDate = StringTable.GetString(1284801) + UserId + StringTable.GetString(75);
+					PTypeOnDate = StringTable.GetString(1284801) + EscapeSqlLiteral(UserId) + StringTable.GetString(75);
 					KTypeID = StringTable.GetString(1319806);
 					radioScopeTerminal = StringTable.GetString(1319847);
 				}
@@ -91,7 +91,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    STypeID = StringTable.GetString(1319884) + UserId + StringTable.GetString(3626);
+                    STypeID = StringTable.GetString(1319884) + EscapeSqlLiteral(UserId) + StringTable.GetString(3626);
                     Storage = StringTable.GetString(1957212);
                 }
 
@@ -102,7 +102,7 @@ namespace DBUtility.PhoneInterface
 				else
 				{
 					SupplierID = StringTable.GetString(1996466);
-					ETypeDetail = StringTable.GetString(1996587) + UserId + StringTable.GetString(151464);
+					ETypeDetail = StringTable.GetString(1996587) + EscapeSqlLiteral(UserId) + StringTable.GetString(151464);
 				}
 
 			}

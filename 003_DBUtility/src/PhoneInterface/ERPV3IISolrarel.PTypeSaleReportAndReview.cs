@@ -78,7 +78,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else if (Num == "1".PadRight(12, '0'))
                 {
-                    PageStr = " and T_PageHead.[FromAddr]='" + UserId + "150322";
+                    PageStr = " and T_PageHead.[FromAddr]='" + EscapeSql(UserId) + "150322";
                 }
                 else
                 {

@@ -47,32 +47,32 @@ namespace DBUtility.PhoneInterface
             DataTable dt_Result = new DataTable();
             if (BillType == StringTable.GetString(601))
             {
-                string sql = StringTable.GetString(1238775) + BillNumberId + StringTable.GetString(1238874) + PtypeId + " ";
+                string sql = StringTable.GetString(1238775) + EscapeSql(BillNumberId) + StringTable.GetString(1238874) + EscapeSql(PtypeId) + " ";
                 dt_Result = SqlHelper.ExecuteDataset(base.GetConnStr(DbName), CommandType.Text, sql).Tables[0];
             }
             else if (BillType == StringTable.GetString(695))
             {
-                string sql = StringTable.GetString(1238936) + BillNumberId + StringTable.GetString(1238874) + PtypeId + " ";
+                string sql = StringTable.GetString(1238936) + EscapeSql(BillNumberId) + StringTable.GetString(1238874) + EscapeSql(PtypeId) + " ";
                 dt_Result = SqlHelper.ExecuteDataset(base.GetConnStr(DbName), CommandType.Text, sql).Tables[0];
             }
             else if (BillType == StringTable.GetString(665))
             {
-                string sql = StringTable.GetString(1239043) + BillNumberId + StringTable.GetString(1238874) + PtypeId + " ";
+                string sql = StringTable.GetString(1239043) + EscapeSql(BillNumberId) + StringTable.GetString(1238874) + EscapeSql(PtypeId) + " ";
                 dt_Result = SqlHelper.ExecuteDataset(base.GetConnStr(DbName), CommandType.Text, sql).Tables[0];
             }
             else if (BillType == StringTable.GetString(677))
             {
-                string sql = StringTable.GetString(1239140) + BillNumberId + StringTable.GetString(1239245) + PtypeId + StringTable.GetString(3626);
+                string sql = StringTable.GetString(1239140) + EscapeSql(BillNumberId) + StringTable.GetString(1239245) + EscapeSql(PtypeId) + StringTable.GetString(3626);
                 dt_Result = SqlHelper.ExecuteDataset(base.GetConnStr(DbName), CommandType.Text, sql).Tables[0];
             }
             else if (BillType == StringTable.GetString(753))
             {
-                string sql = StringTable.GetString(1239274) + BillNumberId + StringTable.GetString(1238874) + PtypeId + StringTable.GetString(3626);
+                string sql = StringTable.GetString(1239274) + EscapeSql(BillNumberId) + StringTable.GetString(1238874) + EscapeSql(PtypeId) + StringTable.GetString(3626);
                 dt_Result = SqlHelper.ExecuteDataset(base.GetConnStr(DbName), CommandType.Text, sql).Tables[0];
             }
             else if (BillType == StringTable.GetString(2262) || BillType == StringTable.GetString(2269))
             {
-                string sql = StringTable.GetString(1239373) + BillNumberId + StringTable.GetString(1238874) + PtypeId + StringTable.GetString(3626);
+                string sql = StringTable.GetString(1239373) + EscapeSql(BillNumberId) + StringTable.GetString(1238874) + EscapeSql(PtypeId) + StringTable.GetString(3626);
                 dt_Result = SqlHelper.ExecuteDataset(base.GetConnStr(DbName), CommandType.Text, sql).Tables[0];
             }
             return dt_Result;
@@ -84,13 +84,13 @@ namespace DBUtility.PhoneInterface
             string strSql = "";
             if (KtypeId != "")
             {
-                strSql = strSql + StringTable.GetString(1560585) + KtypeId + " ";
+                strSql = strSql + StringTable.GetString(1560585) + EscapeSql(KtypeId) + " ";
             }
             if (STypeID_ != "")
             {
-                strSql = strSql + StringTable.GetString(1560618) + STypeID_ + " ";
+                strSql = strSql + StringTable.GetString(1560618) + EscapeSql(STypeID_) + " ";
             }
-            string sql = StringTable.GetString(1929140) + PtypeId + StringTable.GetString(1929776) + strSql + StringTable.GetString(1929825);
+            string sql = StringTable.GetString(1929140) + EscapeSql(PtypeId) + StringTable.GetString(1929776) + strSql + StringTable.GetString(1929825);
             dt_Result = SqlHelper.ExecuteDataset(base.GetConnStr(DbName), CommandType.Text, sql).Tables[0];
 
             return dt_Result;

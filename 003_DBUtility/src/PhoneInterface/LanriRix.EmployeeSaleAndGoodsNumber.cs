@@ -11,6 +11,12 @@ namespace DBUtility.PhoneInterface
         {
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
             ETypeID = EscapeSql(ETypeID);
+            BeginDate = EscapeSql(BeginDate);
+            EndDate = EscapeSql(EndDate);
+            BTypeID_ = EscapeSql(BTypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
+            PTypeID_ = EscapeSql(PTypeID_);
+            UserId = EscapeSql(UserId);
             DataTable dataTable = new DataTable();
 
             StringBuilder strSql = new StringBuilder();
