@@ -118,6 +118,30 @@ namespace DBUtility.PhoneInterface
             return value == null ? null : value.Replace("'", "''");
         }
 
+        /// <summary>
+        /// Quotes each comma-separated item of an IN list on its own, so "1,'2'" becomes '1','2':
+        /// an item that comes already quoted is unquoted first, then each item is escaped and quoted.
+        /// An empty or blank list is returned as it is.
+        /// </summary>
+        protected static string QuoteSqlList(string value)
+        {
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                return value;
+            }
+            string[] items = value.Split(',');
+            for (int i = 0; i < items.Length; i++)
+            {
+                string item = items[i].Trim();
+                if (item.Length >= 2 && item[0] == '\'' && item[item.Length - 1] == '\'')
+                {
+                    item = item.Substring(1, item.Length - 2).Replace("''", "'");
+                }
+                items[i] = "'" + EscapeSqlText(item) + "'";
+            }
+            return string.Join(",", items);
+        }
+
         public DataTable GetData(string DbName,string BTypeID)
         {
             DateTime vDt = DateTime.Now; string vDateTime = ScopedHolder101.DateTimeToStr(ref vDt, StringTable.GetString(94773)); string sql;

@@ -131,24 +131,5 @@ namespace DBUtility.PhoneInterface
 		{
 			return value == null ? null : value.Replace("'", "''");
 		}
-
-		private static string QuoteSqlList(string value)
-		{
-			if (string.IsNullOrWhiteSpace(value))
-			{
-				return value;
-			}
-			string[] items = value.Split(',');
-			for (int i = 0; i < items.Length; i++)
-			{
-				string item = items[i].Trim();
-				if (item.Length >= 2 && item[0] == '\'' && item[item.Length - 1] == '\'')
-				{
-					item = item.Substring(1, item.Length - 2).Replace("''", "'");
-				}
-				items[i] = "'" + EscapeSql(item) + "'";
-			}
-			return string.Join(",", items);
-		}
 	}
 }

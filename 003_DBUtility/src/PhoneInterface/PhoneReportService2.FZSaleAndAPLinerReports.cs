@@ -57,25 +57,25 @@ namespace DBUtility.PhoneInterface
 
             string[] dateRange = new string[IntConstants.GetIndex(205160)];
             dateRange[IntConstants.GetIndex(205164)] = StringTable.GetString(2060866);
-            dateRange[IntConstants.GetIndex(205168)] = BeginDate;
+            dateRange[IntConstants.GetIndex(205168)] = EscapeSqlValue(BeginDate);
             dateRange[IntConstants.GetIndex(205172)] = StringTable.GetString(1510496);
-            dateRange[IntConstants.GetIndex(205176)] = EndDate;
+            dateRange[IntConstants.GetIndex(205176)] = EscapeSqlValue(EndDate);
             dateRange[IntConstants.GetIndex(205180)] = StringTable.GetString(3626);
             str.Append(string.Concat(dateRange));
 
             string[] typeFilter = new string[IntConstants.GetIndex(205184)];
             typeFilter[IntConstants.GetIndex(205188)] = StringTable.GetString(1324306);
-            typeFilter[IntConstants.GetIndex(205192)] = PTypeID_;
+            typeFilter[IntConstants.GetIndex(205192)] = EscapeSqlValue(PTypeID_);
             typeFilter[IntConstants.GetIndex(205196)] = StringTable.GetString(1324347);
-            typeFilter[IntConstants.GetIndex(205200)] = BTypeID_;
+            typeFilter[IntConstants.GetIndex(205200)] = EscapeSqlValue(BTypeID_);
             typeFilter[IntConstants.GetIndex(205204)] = StringTable.GetString(1324400);
             str.Append(string.Concat(typeFilter));
 
             string[] stockFilter = new string[IntConstants.GetIndex(205208)];
             stockFilter[IntConstants.GetIndex(205212)] = StringTable.GetString(1959883);
-            stockFilter[IntConstants.GetIndex(205216)] = KTypeID_;
+            stockFilter[IntConstants.GetIndex(205216)] = EscapeSqlValue(KTypeID_);
             stockFilter[IntConstants.GetIndex(205220)] = StringTable.GetString(1959928);
-            stockFilter[IntConstants.GetIndex(205224)] = ETypeID;
+            stockFilter[IntConstants.GetIndex(205224)] = EscapeSqlValue(ETypeID);
             stockFilter[IntConstants.GetIndex(205228)] = StringTable.GetString(1408475);
             str.Append(string.Concat(stockFilter));
 
@@ -109,7 +109,7 @@ namespace DBUtility.PhoneInterface
             }
             if (BTypeID_.Length > IntConstants.GetIndex(205236))
             {
-                BType_SP3 = string.Concat(StringTable.GetString(2062284), BTypeID_, StringTable.GetString(3626));
+                BType_SP3 = string.Concat(StringTable.GetString(2062284), EscapeSqlValue(BTypeID_), StringTable.GetString(3626));
             }
 
             str.Append(StringTable.GetString(2062315));

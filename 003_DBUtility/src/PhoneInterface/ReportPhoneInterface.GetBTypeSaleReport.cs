@@ -56,6 +56,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
+                UserId = EscapeSql(UserId);
                 if (BNum == StringTable.GetString(12982))
                 {
                     strBNumA = StringTable.GetString(1334975);

@@ -96,6 +96,7 @@ namespace DBUtility.PhoneInterface
             BTypeID_ = EscapeSql(BTypeID_);
             KTypeID_ = EscapeSql(KTypeID_);
             ETypeID = EscapeSql(ETypeID);
+            DTypeID_ = EscapeSql(DTypeID_);
             s1.Append(StringTable.GetString(1628669));
             s1.Append(StringTable.GetString(1628877));
             s1.Append(StringTable.GetString(1629013));

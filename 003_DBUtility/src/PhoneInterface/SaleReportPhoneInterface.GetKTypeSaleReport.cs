@@ -41,6 +41,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
+                UserId = EscapeSql(UserId);
                 if (PNum == StringTable.GetString(12982))
                 {
                     PTypeField = PTypeField + StringTable.GetString(195092);

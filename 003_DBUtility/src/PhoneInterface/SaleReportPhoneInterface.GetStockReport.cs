@@ -18,6 +18,10 @@ namespace DBUtility.PhoneInterface
                                                  string PTypeID_, string STypeID_, int j, string UserId, int NotZreo)
         {
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            UserId = EscapeSql(UserId);
+            PTypeID_ = EscapeSql(PTypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
+            STypeID_ = EscapeSql(STypeID_);
             DataTable dt = new DataTable();
             StringBuilder sbd = new StringBuilder();
 

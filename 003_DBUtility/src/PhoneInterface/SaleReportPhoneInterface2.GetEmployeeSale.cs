@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
+using System.Globalization;
 using System.Text;
 
 namespace DBUtility.PhoneInterface
@@ -82,14 +83,14 @@ namespace DBUtility.PhoneInterface
             SqlBuilder.Append("				AND info2.cCode = h.cDLCode)");
             SqlBuilder.Append("		WHERE");
             SqlBuilder.Append("			(A.resourceType = 1)");
-            SqlBuilder.Append("			AND A.bookDate  Between '" + BeginDate + "' And '" + EndDate + "'");
+            SqlBuilder.Append("			AND A.bookDate  Between '" + EscapeSql(BeginDate) + "' And '" + EscapeSql(EndDate) + "'");
             SqlBuilder.Append("			AND B.SonID is Null AND B.Status=0 ");
-            SqlBuilder.Append("			And dbo.UFRETURNPtypeIDs(" + PTypeID_ + ",A.PTypeID) ='1' ");
-            SqlBuilder.Append("		and dbo.UFRETURNBTypeIDs(" + BTypeID_ + ",A.BTypeID)='1'");
-            SqlBuilder.Append("		and dbo.UFRETURNKTypeIDs(" + KTypeID_ + ",A.KTypeID)='1'");
-            SqlBuilder.Append("			AND (C.ETypeID = " + ETypeID + " Or " + ETypeID + " = 0)");
+            SqlBuilder.Append("			And dbo.UFRETURNPtypeIDs(" + SqlNumber(PTypeID_) + ",A.PTypeID) ='1' ");
+            SqlBuilder.Append("		and dbo.UFRETURNBTypeIDs(" + SqlNumber(BTypeID_) + ",A.BTypeID)='1'");
+            SqlBuilder.Append("		and dbo.UFRETURNKTypeIDs(" + SqlNumber(KTypeID_) + ",A.KTypeID)='1'");
+            SqlBuilder.Append("			AND (C.ETypeID = " + SqlNumber(ETypeID) + " Or " + SqlNumber(ETypeID) + " = 0)");
             SqlBuilder.Append("	) a LEFT JOIN employee E ON (a.ETypeID = E.ETypeID) Where 1=1 ");
-            SqlBuilder.Append("          And  (E.ETypeID  = " + ETypeID + " Or " + ETypeID + " = 0)");
+            SqlBuilder.Append("          And  (E.ETypeID  = " + SqlNumber(ETypeID) + " Or " + SqlNumber(ETypeID) + " = 0)");
             SqlBuilder.Append(@" GROUP BY E.ETypeID,E.FullName,
                                                                             a.iOrder,
                                                                               a.dcpdate, 
@@ -97,6 +98,18 @@ namespace DBUtility.PhoneInterface
             SqlBuilder.Append(" ORDER BY a.dcpdate," + SortCmd);
 
             return SQLiteHelper.Query(ReplaceNull(DbName), SqlBuilder.ToString(), Result);
+        }
+
+        /// <summary>
+        /// Passes the text through unchanged only when it parses as a plain decimal with an
+        /// optional sign and point in the invariant culture. Anything else becomes "0". For example
+        /// "12" stays "12" and "-3" stays "-3", while "1,000", "1e3" and null all give "0".
+        /// Only digits, a sign and a point reach the SQL.
+        /// </summary>
+        private static string SqlNumber(string value)
+        {
+            decimal number;
+            return decimal.TryParse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out number) ? value : "0";
         }
     }
 }

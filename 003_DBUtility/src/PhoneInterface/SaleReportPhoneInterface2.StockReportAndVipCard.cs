@@ -37,7 +37,7 @@ namespace DBUtility.PhoneInterface
             string strVstockSum = "";
             string strJGPrice = "";
             int intKCQZ = 0;
-            string strJGTypeSql = "select JGTypeID from Station_Users where userid=" + UserId + " and customid=0";
+            string strJGTypeSql = "select JGTypeID from Station_Users where userid=" + SqlNumber(UserId) + " and customid=0";
             DataTable dtVstock = InvokeQuery(GetConnectionString(DbName), strJGTypeSql).Tables[0];
             if (dtVstock.Rows.Count > 0)
             {
@@ -65,7 +65,7 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    strJGPrice = "@JGTypeID Price ,'" + UserId + "'";
+                    strJGPrice = "@JGTypeID Price ,'" + EscapeSql(UserId) + "'";
                 }
                 if (CommonUtility.IsEquals(KNum, "1"))
                 {
@@ -73,11 +73,11 @@ namespace DBUtility.PhoneInterface
                 }
                 else if (CommonUtility.IsEquals(PNum, "1"))
                 {
-                    strVstockSum = "SumMoney*" + UserId + " Money ,0 Rebate,";
+                    strVstockSum = "SumMoney*" + SqlNumber(UserId) + " Money ,0 Rebate,";
                 }
                 else
                 {
-                    string[] sumParts = { " ,Stockqty Amount, ", UserId, " Price,qty*", UserId, " Money ,0 Rebate," };
+                    string[] sumParts = { " ,Stockqty Amount, ", SqlNumber(UserId), " Price,qty*", SqlNumber(UserId), " Money ,0 Rebate," };
                     strVstockSum = string.Concat(sumParts);
                 }
             }

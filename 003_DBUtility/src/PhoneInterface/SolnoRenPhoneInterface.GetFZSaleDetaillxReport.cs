@@ -72,7 +72,7 @@ namespace DBUtility.PhoneInterface
                 string[] STypeIdArray = STypeID_.Split(',');
                 if (STypeIdArray.Length == 1)
                 {
-                    PTypeIdString = "AND GoodsInfo.SType IN(" + STypeID_ + ")";
+                    PTypeIdString = "AND GoodsInfo.SType IN(" + QuoteSqlList(STypeID_) + ")";
                 }
                 else
                 {
@@ -81,15 +81,15 @@ namespace DBUtility.PhoneInterface
                     {
                         if (i == 0)
                         {
-                            PTypeIdString += "GoodsInfo.SType in(" + STypeIdArray[i] + ")";
+                            PTypeIdString += "GoodsInfo.SType in(" + QuoteSqlList(STypeIdArray[i]) + ")";
                         }
                         else if (i == STypeIdArray.Length - 1)
                         {
-                            PTypeIdString += "OR GoodsInfo.SType in(" + STypeIdArray[i] + "))";
+                            PTypeIdString += "OR GoodsInfo.SType in(" + QuoteSqlList(STypeIdArray[i]) + "))";
                         }
                         else
                         {
-                            PTypeIdString += "OR GoodsInfo.SType in(" + STypeIdArray[i] + ")";
+                            PTypeIdString += "OR GoodsInfo.SType in(" + QuoteSqlList(STypeIdArray[i]) + ")";
                         }
 
                     }
@@ -105,8 +105,8 @@ namespace DBUtility.PhoneInterface
             TempSql.Append(" INNER JOIN BranchType ON ComputerHead.BranchType=BranchType.BranchTypeID");
             TempSql.Append(" Where ComputerHead.BillZF=0");
             TempSql.Append(" AND ComputerHead.BillDate>='" + EscapeSql(BeginDate) + "'  AND ComputerHead.BillDate<='" + EscapeSql(EndDate) + "' " + StrSTypeID + ClientIDStr_ + GoodsIDStr_);
-            TempSql.Append(" AND GoodsInfo.SType in(" + PTypeID_ + ") AND ComputerHead.BranchID in(" + BTypeID_ + ")");
-            TempSql.Append(" AND ComputerHead.ClientType in(" + KTypeID_ + ") AND ComputerHead.SManID in(" + ETypeID + ") " + PTypeIdString);
+            TempSql.Append(" AND GoodsInfo.SType in(" + QuoteSqlList(PTypeID_) + ") AND ComputerHead.BranchID in(" + QuoteSqlList(BTypeID_) + ")");
+            TempSql.Append(" AND ComputerHead.ClientType in(" + QuoteSqlList(KTypeID_) + ") AND ComputerHead.SManID in(" + QuoteSqlList(ETypeID) + ") " + PTypeIdString);
             TempSql.Append(" AND SManInfo.SManTypeID like '0%'");
             TempSql.Append(" " + StrSaleOutBack);
 
