@@ -947,5 +947,19 @@ namespace BackEnd.Tests
             Assert.True(edition.UpdateDealersData(new Model.Belrator_Register { UniqueID = "U1", CONTACT_USER = "Dora" }, "'E1','E2'", "BackEndTests"));
             Assert.Equal("Dora", DbHelperSQL.GetSingle(null, "SELECT CONTACTUSER FROM woo_userregister"));
         }
+
+        [Fact]
+        public void ErpV3ConfirmingADealerFindsItByAnOrdinaryDeviceId()
+        {
+            StandIn.EnsureStarted();
+            foreach (string table in new[] { "woo_userregister", "HrEmployees" })
+                DbHelperSQL.ExecuteSql(null, "IF OBJECT_ID('" + table + "') IS NOT NULL DROP TABLE " + table);
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE HrEmployees (EmpGuid nvarchar(50), Employeename nvarchar(50))");
+            DbHelperSQL.ExecuteSql(null, "CREATE TABLE woo_userregister (PCID nvarchar(50), DeleteFlag int, CONTACTUPID nvarchar(50), CONTACT_COMFIRM int)");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO HrEmployees VALUES (N'E1', N'Ann')");
+            DbHelperSQL.ExecuteSql(null, "INSERT INTO woo_userregister VALUES (N'PC-7', 0, N'Ann', 0), (N'PC-8', 0, N'Ann', 0)");
+            Assert.True(WEBEditionNameManger.getPhoneInterfaceVersion("ERPV3IISolrarel").UpdateDealersOne("PC-7", "E1", "BackEndTests"));
+            Assert.Equal("PC-7", DbHelperSQL.GetSingle(null, "SELECT PCID FROM woo_userregister WHERE CONTACT_COMFIRM = 1"));
+        }
     }
 }

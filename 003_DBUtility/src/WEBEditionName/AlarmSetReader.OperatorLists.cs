@@ -19,11 +19,11 @@ namespace DBUtility.WEBEditionName
             string strSql = string.Empty;
             if (aSel == "39499")
             {
-                strSql += string.Format(@" where {0} ", aCondition);
+                strSql += string.Format(@" and {0} ", aCondition);
             }
             else if (aSel == "12982")
             {
-                strSql += string.Format(@" where  OrgBasisInfo.OrgCode = '{0}' ", (aCondition ?? "").Replace("'", "''"));
+                strSql += string.Format(@" and  OrgBasisInfo.OrgCode = '{0}' ", (aCondition ?? "").Replace("'", "''"));
             }
    
             var strFormat = string.Format(@"SELECT
@@ -46,11 +46,11 @@ operbaseinfo where  AccountNo in (select OperatorID from myqengineopeinfo) {0}",
             string strSql = string.Empty;
             if (aSel == "39499")
             {
-                strSql += string.Format(@" where {0} ", aCondition);
+                strSql += string.Format(@" and {0} ", aCondition);
             }
             else if (aSel == "12982")
             {
-                strSql += string.Format(@" where  OrgBasisInfo.OrgCode = '{0}' ", (aCondition ?? "").Replace("'", "''"));
+                strSql += string.Format(@" and  OrgBasisInfo.OrgCode = '{0}' ", (aCondition ?? "").Replace("'", "''"));
             }
    
             var strFormat = string.Format(@"SELECT

@@ -249,7 +249,7 @@ namespace DBUtility.WEBEditionName
                 VirualName = "CreateByName)";
             }
 
-            string s1 = string.Concat("update woo_userregister set CONTACT_COMFIRM=1 where PCID=", imie, " and DeleteFlag=0 and CONTACTUPID in(select ", VirualName);
+            string s1 = string.Concat("update woo_userregister set CONTACT_COMFIRM=1 where PCID=", SqlQuote(imie), " and DeleteFlag=0 and CONTACTUPID in(select ", VirualName);
            
             if (DbHelperSQL.ExecuteSql(base.getConnectionString(DbName), s1) > 0)
             {

@@ -26,14 +26,14 @@ namespace DBUtility.WEBEditionName
         {
             int totalCount = Convert.ToInt32(1);
             StringBuilder strSql1 = new StringBuilder();
-            strSql1.Append(StringTable.GetString(115841) + BtypeLode + StringTable.GetString(75));
+            strSql1.Append(StringTable.GetString(115841) + EscapeSql(BtypeLode) + StringTable.GetString(75));
             DataTable dataTable4 = DbHelperSQL.Query(DbConnectionFactory.ConnectionString(DBName), strSql1.ToString()).Tables[0];
             if (Convert.ToInt32(dataTable4.Rows.Count) > 15)
             {
                 totalCount = Convert.ToInt32(dataTable4.Rows.Count);
             }
             StringBuilder strSql2 = new StringBuilder();
-            strSql2.Append(StringTable.GetString(115944)).Append(strWhere).Append(StringTable.GetString(116047)).Append(BtypeLode).Append(StringTable.GetString(75));
+            strSql2.Append(StringTable.GetString(115944)).Append(EscapeSql(strWhere)).Append(StringTable.GetString(116047)).Append(EscapeSql(BtypeLode)).Append(StringTable.GetString(75));
             DataTable data = DbHelperSQL.Query(DbConnectionFactory.ConnectionString(DBName), strSql2.ToString()).Tables[0];
             int temp = 0;
             if (data.Rows.Count <= 15)
@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
                 totalCount += 30;
 
                 StringBuilder strSql = new StringBuilder();
-                strSql.Append(StringTable.GetString(116076) + strWhere + StringTable.GetString(13738) + BtypeLode + StringTable.GetString(13738) + loginid + StringTable.GetString(13738) + DateTime.Now.ToString() + StringTable.GetString(13738) + totalCount + StringTable.GetString(116246));
+                strSql.Append(StringTable.GetString(116076) + EscapeSql(strWhere) + StringTable.GetString(13738) + EscapeSql(BtypeLode) + StringTable.GetString(13738) + EscapeSql(loginid) + StringTable.GetString(13738) + DateTime.Now.ToString() + StringTable.GetString(13738) + totalCount + StringTable.GetString(116246));
                 temp = DbHelperSQL.ExecuteSql(DbConnectionFactory.ConnectionString(DBName), strSql.ToString());
             }
             return temp;
@@ -57,16 +57,16 @@ namespace DBUtility.WEBEditionName
             }
             else if (strWhere.ToString().Trim() != "")
             {
-                condition = StringTable.GetString(116302) + strWhere + StringTable.GetString(116347);
+                condition = StringTable.GetString(116302) + EscapeSql(strWhere) + StringTable.GetString(116347);
             }
-            strSql.Append(StringTable.GetString(116396)).Append(condition).Append(StringTable.GetString(575357)).Append(BtypeLode).Append(StringTable.GetString(97044));
+            strSql.Append(StringTable.GetString(116396)).Append(condition).Append(StringTable.GetString(575357)).Append(EscapeSql(BtypeLode)).Append(StringTable.GetString(97044));
             DataTable data = DbHelperSQL.Query(DbConnectionFactory.ConnectionString(DBName), strSql.ToString()).Tables[0];
             int result = IntConstants.GetIndex(46164);
             if (data.Rows.Count > IntConstants.GetIndex(46168))
             {
                 int totalCount = IntConstants.GetIndex(46172);
                 StringBuilder strSql1 = new StringBuilder();
-                strSql1.Append(StringTable.GetString(115841) + BtypeLode + StringTable.GetString(75));
+                strSql1.Append(StringTable.GetString(115841) + EscapeSql(BtypeLode) + StringTable.GetString(75));
                 DataTable fieldTable = DbHelperSQL.Query(DbConnectionFactory.ConnectionString(DBName), strSql1.ToString()).Tables[0];
                 if (fieldTable.Rows.Count > IntConstants.GetIndex(46180))
                 {
@@ -75,7 +75,7 @@ namespace DBUtility.WEBEditionName
                 for (int i = 0; i < data.Rows.Count; i++)
                 {
                     totalCount += IntConstants.GetIndex(46188);
-                    string insertSql = StringTable.GetString(116729) + data.Rows[i][IntConstants.GetIndex(46204)].ToString() + StringTable.GetString(13738) + BtypeLode + StringTable.GetString(13738) + loginid + StringTable.GetString(13738) + DateTime.Now.ToString() + StringTable.GetString(13738) + totalCount + StringTable.GetString(116246);
+                    string insertSql = StringTable.GetString(116729) + data.Rows[i][IntConstants.GetIndex(46204)].ToString() + StringTable.GetString(13738) + EscapeSql(BtypeLode) + StringTable.GetString(13738) + EscapeSql(loginid) + StringTable.GetString(13738) + DateTime.Now.ToString() + StringTable.GetString(13738) + totalCount + StringTable.GetString(116246);
                     result = DbHelperSQL.ExecuteSql(DbConnectionFactory.ConnectionString(DBName), insertSql);
                 }
             }

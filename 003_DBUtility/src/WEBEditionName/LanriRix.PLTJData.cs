@@ -14,7 +14,7 @@ namespace DBUtility.WEBEditionName
             bool Succflag = IntConstants.GetIndex(87604) != 0;
             try
             {
-                string Entityname = string.Concat(StringTable.GetString(930240), typeid, StringTable.GetString(3626));
+                string Entityname = string.Concat(StringTable.GetString(930240), EscapeSqlText(typeid), StringTable.GetString(3626));
                 DataTable DTS = DbHelperSQL.getDataBase(DBName).Query(Entityname).Tables[IntConstants.GetIndex(87608)];
                 if (DTS.Rows.Count > IntConstants.GetIndex(87612))
                 {

@@ -108,7 +108,7 @@ namespace DBUtility.WEBEditionName
             string[] dataArray = check.Split(new char[] { '|' });
             string strsql = @"INSERT INTO  PB_PromoMaster(BillNumberID,BillNID,PromoName,CreateBy,CreateTime,PromoType,PromoStartTime,PromoEndTime,ScopeBrandType
 ,ScopeStartTime,ScopeEndTime,Remark,UpdateTime)
-values('{0}','{1}','{2}','{3}','{4}',{5},'{6}','{7}',{8},'{9}','{10}','{11}','{12}')";
+values('{0}','{1}','{2}','{3}','{4}','{8}','{5}','{6}',{11},'{9}','{10}','{12}','{13}')";
 
             string strResult = string.Format(strsql, EscapeSql(billnumberId), EscapeSql(billNid), EscapeSql(txtbfullname), EscapeSql(loginid), SafeValue.GetSystemTimeString(), EscapeSql(pmStartDate), EscapeSql(pmEndDate), SafeValue.SafeInt(dataArray.Length, 0), EscapeSql(check), EscapeSql(strdatename), EscapeSql(enddatename), SafeValue.SafeInt(this.CreatePromoAssemblyNumber(billnumberId, DBName), 0), EscapeSql(rsRemark), DateTime.Now);
 
