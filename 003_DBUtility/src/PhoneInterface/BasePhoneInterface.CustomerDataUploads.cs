@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Web;
 using System.Collections.Generic;
 using System.Web.Security;
@@ -140,6 +141,18 @@ namespace DBUtility.PhoneInterface
                 items[i] = "'" + EscapeSqlText(item) + "'";
             }
             return string.Join(",", items);
+        }
+
+        /// <summary>
+        /// Passes the text through unchanged only when it parses as a plain decimal with an
+        /// optional sign and point in the invariant culture. Anything else becomes "0". For example
+        /// "12.5" stays "12.5" and "-3" stays "-3", while "1,000", "1e3" and null all give "0".
+        /// Only digits, a sign and a point reach the SQL.
+        /// </summary>
+        protected static string SqlNumber(string value)
+        {
+            decimal number;
+            return decimal.TryParse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out number) ? value : "0";
         }
 
         public DataTable GetData(string DbName,string BTypeID)
