@@ -20,6 +20,11 @@ namespace DBUtility.PhoneInterface
         {
 
             getUserPower(DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            BTypeID_ = EscapeSql(BTypeID_);
+            PTypeID_ = EscapeSql(PTypeID_);
+            ETypeID = EscapeSql(ETypeID);
+            STypeID_ = EscapeSql(STypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
             DataTable dt = new DataTable();
             StringBuilder Sql = new StringBuilder();
             string Ckbh = "";
@@ -40,6 +45,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
+                UserId = EscapeSql(UserId);
                 if (PNum == "0")
                 {
                     Ckbh = Ckbh + "195092";

@@ -124,7 +124,7 @@ namespace DBUtility.PhoneInterface
         /// an item that comes already quoted is unquoted first, then each item is escaped and quoted.
         /// An empty or blank list is returned as it is.
         /// </summary>
-        protected static string QuoteSqlList(string value)
+        protected internal static string QuoteSqlList(string value)
         {
             if (string.IsNullOrWhiteSpace(value))
             {

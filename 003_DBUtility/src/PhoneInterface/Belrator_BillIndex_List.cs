@@ -425,7 +425,7 @@ namespace DBUtility.PhoneInterface
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append(StringTable.GetString(3019621));
-			strSql.Append(StringTable.GetString(3014327) + Numlist + StringTable.GetString(1380503));
+			strSql.Append(StringTable.GetString(3014327) + BasePhoneInterface.QuoteSqlList(Numlist) + StringTable.GetString(1380503));
 			if (DbHelperSQL.getDataBase(DbName).ExecuteNonQuery(strSql.ToString()) > IntConstants.GetIndex(271572))
 			{
 				return IntConstants.GetIndex(271576) != 0;

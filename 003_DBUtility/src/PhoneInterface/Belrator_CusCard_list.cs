@@ -307,7 +307,7 @@ namespace DBUtility.PhoneInterface
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from Belrator_CusCard_list ");
-            strSql.Append(" where BillNumberID in (" + Numlist + ")  ");
+            strSql.Append(" where BillNumberID in (" + BasePhoneInterface.QuoteSqlList(Numlist) + ")  ");
             int rows = DbHelperSQL.ExecuteSql(DbNameHelperSql.GetDbNameHelperSql(DbName), strSql.ToString());
             if (rows > 0)
             {

@@ -66,19 +66,19 @@ namespace DBUtility.PhoneInterface
             string str = "";
             if (Convert.ToString(name) != "")
             {
-                str = string.Concat(str, " and name=", EscapeSql(Convert.ToString(name)), "");
+                str = string.Concat(str, " and name='", EscapeSql(Convert.ToString(name)), "'");
             }
             if (Convert.ToString(type) != "")
             {
-                str = string.Concat(str, " and type=", EscapeSql(Convert.ToString(type)), "");
+                str = string.Concat(str, " and type='", EscapeSql(Convert.ToString(type)), "'");
             }
             if (Convert.ToString(tel) != "")
             {
-                str = string.Concat(str, " and tel=", EscapeSql(Convert.ToString(tel)), "");
+                str = string.Concat(str, " and tel='", EscapeSql(Convert.ToString(tel)), "'");
             }
             if (Convert.ToString(imie) != "")
             {
-                str = string.Concat(str, " and Guid=", EscapeSql(Convert.ToString(imie)), "");
+                str = string.Concat(str, " and Guid='", EscapeSql(Convert.ToString(imie)), "'");
             }
             string[] parm = new string[5];
             parm[0] = "WHERE";

@@ -237,7 +237,7 @@ namespace DBUtility.PhoneInterface
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from Daily ");
-			strSql.Append(" where Nub in ("+Nublist + ")  ");
+			strSql.Append(" where Nub in ("+BasePhoneInterface.QuoteSqlList(Nublist) + ")  ");
 
 			return (CSqlHelp.s_CSqlHelp.delete(g_PARAM.traceFlagDb(DbName), strSql.ToString()) > 0);
 		}

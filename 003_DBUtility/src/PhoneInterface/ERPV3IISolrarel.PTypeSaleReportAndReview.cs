@@ -69,8 +69,8 @@ namespace DBUtility.PhoneInterface
                 }
                 else
                 {
-                    DepStr = "dt.[Depid]" + UserId + "3626";
-                    UserStr = "Operator" + UserId + "60";
+                    DepStr = "dt.[Depid]" + SqlNumber(UserId) + "3626";
+                    UserStr = "Operator" + SqlNumber(UserId) + "60";
                 }
                 if (BNum == "1".PadRight(12, '0'))
                 {
@@ -85,9 +85,9 @@ namespace DBUtility.PhoneInterface
                     PageStr = string.Concat(new string[]
 			        {
 				    " and T_PageHead.[FromAddr] IN (",
-				    UserId,
+				    SqlNumber(UserId),
 				    ") and T_PageHead.[MainFactory] in (",
-				    UserId,
+				    SqlNumber(UserId),
 				    "150322"
 			        });
                 }
@@ -98,7 +98,7 @@ namespace DBUtility.PhoneInterface
                 else
                 {
                     BillTypeStr = "";
-                    BillTypeStr1 = " and dbo.b_pagehead.FromAddr " + UserId + "3626";
+                    BillTypeStr1 = " and dbo.b_pagehead.FromAddr " + SqlNumber(UserId) + "3626";
                 }
             }
             sl.Append("select PageHead.pageid,PageBody.pagebid,  CONVERT(varchar(10), PageHead.BillDate, 120) AS BillDate ");

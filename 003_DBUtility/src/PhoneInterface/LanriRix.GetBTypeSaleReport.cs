@@ -53,6 +53,7 @@ namespace DBUtility.PhoneInterface
             }
             else
             {
+                UserId = SqlNumber(UserId);
                 if (BNum == "0")
                 {
                     bTypeFilter = " and BT.SortNo in(select BTypeSort from [MIS.左点ERP_2].dbo.KU_PRISE2010 order by BTypeSort) ";

@@ -10,6 +10,13 @@ namespace DBUtility.PhoneInterface
         public override DataTable GetProcurementDetailStat(string DbName, string SortID, string STypeID_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_,string UserId)
         {
             Support.Fuchsia.Load(this, DbName, UserId, ref PNum, ref BNum, ref KNum, ref ANum, ref SNum, ref ENum);
+            ETypeID = EscapeSql(ETypeID);
+            BeginDate = EscapeSql(BeginDate);
+            EndDate = EscapeSql(EndDate);
+            BTypeID_ = EscapeSql(BTypeID_);
+            KTypeID_ = EscapeSql(KTypeID_);
+            PTypeID_ = EscapeSql(PTypeID_);
+            UserId = EscapeSql(UserId);
             DataTable dtTemp = new DataTable();
             StringBuilder strWhere = new StringBuilder();
             string SortName = "";

@@ -92,19 +92,19 @@ namespace DBUtility.PhoneInterface
             string strWhere = "";
             if (!string.Concat(name).Equals(""))
             {
-                strWhere = strWhere + " AND " + "loginid=" + name + "";
+                strWhere = strWhere + " AND " + "loginid='" + PubConstant.GetSqlValue(name) + "'";
             }
             if (!string.Concat(type).Equals(""))
             {
-                strWhere = strWhere + " AND " + "phonetype=" + type + "";
+                strWhere = strWhere + " AND " + "phonetype='" + PubConstant.GetSqlValue(type) + "'";
             }
             if (!string.Concat(tel).Equals(""))
             {
-                strWhere = strWhere + " AND " + "phonetel=" + tel + "";
+                strWhere = strWhere + " AND " + "phonetel='" + PubConstant.GetSqlValue(tel) + "'";
             }
             if (!string.Concat(imie).Equals(""))
             {
-                strWhere = strWhere + " AND " + "imeistr=" + imie + "";
+                strWhere = strWhere + " AND " + "imeistr='" + PubConstant.GetSqlValue(imie) + "'";
             }
 
             string[] strParameters = { "select * from VUsers where ", virtualname, strWhere, " ORDER BY QIDONGCISHU DESC" };

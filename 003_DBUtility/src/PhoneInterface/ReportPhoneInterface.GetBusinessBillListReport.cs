@@ -16,6 +16,8 @@ namespace DBUtility.PhoneInterface
             StringBuilder strSql = new StringBuilder();
             DataTable resulttable = new DataTable();
             string strWhere = "";
+            BillNumberID = EscapeSql(BillNumberID);
+            BillTypeID = EscapeSql(BillTypeID);
             if (SortID != null)
             {
                 if (SortID.ToString().Trim() == StringTable.GetString(12982))
