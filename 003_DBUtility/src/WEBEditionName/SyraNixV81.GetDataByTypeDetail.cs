@@ -41,7 +41,7 @@ namespace DBUtility.WEBEditionName
 
             strArr[1] = pagetype2;
             strArr[2] = ResourceStrings.GetString(348401);
-            strArr[3] = imgType;
+            strArr[3] = EscapeSql(imgType);
             strArr[4] = ResourceStrings.GetString(348991);
             string strwhere = string.Concat(strArr);
             DataTable dt = new DbHelperSQL(DbName).Query(strwhere).Tables[0];
@@ -79,16 +79,16 @@ namespace DBUtility.WEBEditionName
                 {
                     sb_MainInsert.Append(ResourceStrings.GetString(346364));
                     sb_MainInsert.Append(ResourceStrings.GetString(346560)
-                        + dt.Rows[i][ResourceStrings.GetString(346583)].ToString() + ResourceStrings.GetString(13738)
-                        + dt.Rows[i][ResourceStrings.GetString(346594)].ToString() + ResourceStrings.GetString(13738)
-                        + dt.Rows[i][ResourceStrings.GetString(149157)].ToString() + ResourceStrings.GetString(13738)
-                        + dt.Rows[i][ResourceStrings.GetString(281703)].ToString() + ResourceStrings.GetString(13738)
-                        + dt.Rows[i][ResourceStrings.GetString(346603)].ToString() + ResourceStrings.GetString(13738)
-                        + dt.Rows[i][ResourceStrings.GetString(346620)].ToString() + ResourceStrings.GetString(13738)
-                        + dt.Rows[i][ResourceStrings.GetString(178510)].ToString() + ResourceStrings.GetString(13738)
-                        + dt.Rows[i][ResourceStrings.GetString(346639)].ToString() + ResourceStrings.GetString(13738)
-                        + dt.Rows[i][ResourceStrings.GetString(346603)].ToString() + ResourceStrings.GetString(13738)
-                        + imgType + ResourceStrings.GetString(97044));
+                        + EscapeSql(dt.Rows[i][ResourceStrings.GetString(346583)].ToString()) + ResourceStrings.GetString(13738)
+                        + EscapeSql(dt.Rows[i][ResourceStrings.GetString(346594)].ToString()) + ResourceStrings.GetString(13738)
+                        + EscapeSql(dt.Rows[i][ResourceStrings.GetString(149157)].ToString()) + ResourceStrings.GetString(13738)
+                        + EscapeSql(dt.Rows[i][ResourceStrings.GetString(281703)].ToString()) + ResourceStrings.GetString(13738)
+                        + EscapeSql(dt.Rows[i][ResourceStrings.GetString(346603)].ToString()) + ResourceStrings.GetString(13738)
+                        + EscapeSql(dt.Rows[i][ResourceStrings.GetString(346620)].ToString()) + ResourceStrings.GetString(13738)
+                        + EscapeSql(dt.Rows[i][ResourceStrings.GetString(178510)].ToString()) + ResourceStrings.GetString(13738)
+                        + EscapeSql(dt.Rows[i][ResourceStrings.GetString(346639)].ToString()) + ResourceStrings.GetString(13738)
+                        + EscapeSql(dt.Rows[i][ResourceStrings.GetString(346603)].ToString()) + ResourceStrings.GetString(13738)
+                        + EscapeSql(imgType) + ResourceStrings.GetString(97044));
                 }
                 int insertcount = new DbHelperSQL(DbName).ExecuteNonQuery(sb_MainInsert.ToString());
             }

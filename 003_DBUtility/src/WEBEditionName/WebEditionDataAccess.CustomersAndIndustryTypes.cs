@@ -12,7 +12,7 @@ namespace DBUtility.WEBEditionName
         {
             if (!string.IsNullOrEmpty(VirualName))
             {
-                VirualName = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(195287), VirualName, DataAccessHelpers.ResourceStrings.GetString(3626));
+                VirualName = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(195287), EscapeSql(VirualName), DataAccessHelpers.ResourceStrings.GetString(3626));
             }
             else
             {
@@ -21,9 +21,9 @@ namespace DBUtility.WEBEditionName
             }
             string[] SQL = new string[DataAccessHelpers.IntConstants.GetIndex(33332)];
             SQL[DataAccessHelpers.IntConstants.GetIndex(33336)] = DataAccessHelpers.ResourceStrings.GetString(195310);
-            SQL[DataAccessHelpers.IntConstants.GetIndex(33340)] = deleted;
+            SQL[DataAccessHelpers.IntConstants.GetIndex(33340)] = EscapeSql(deleted);
             SQL[DataAccessHelpers.IntConstants.GetIndex(33344)] = DataAccessHelpers.ResourceStrings.GetString(195397);
-            SQL[DataAccessHelpers.IntConstants.GetIndex(33348)] = Guid;
+            SQL[DataAccessHelpers.IntConstants.GetIndex(33348)] = EscapeSql(Guid);
             SQL[DataAccessHelpers.IntConstants.GetIndex(33352)] = DataAccessHelpers.ResourceStrings.GetString(192942);
             SQL[DataAccessHelpers.IntConstants.GetIndex(33356)] = VirualName;
             SQL[DataAccessHelpers.IntConstants.GetIndex(33360)] = DataAccessHelpers.ResourceStrings.GetString(192957);
@@ -43,7 +43,7 @@ namespace DBUtility.WEBEditionName
             string Guid = "";
             if (!string.IsNullOrEmpty(virualname))
             {
-                Guid = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(193157), virualname, DataAccessHelpers.ResourceStrings.GetString(75));
+                Guid = DataAccessHelpers.TextFormatter.Format(DataAccessHelpers.ResourceStrings.GetString(193157), EscapeSql(virualname), DataAccessHelpers.ResourceStrings.GetString(75));
             }
             else
             {
@@ -89,7 +89,7 @@ namespace DBUtility.WEBEditionName
                     values[DataAccessHelpers.IntConstants.GetIndex(33496)] = DataAccessHelpers.ResourceStrings.GetString(13738);
                     values[DataAccessHelpers.IntConstants.GetIndex(33500)] = banben;
                     values[DataAccessHelpers.IntConstants.GetIndex(33504)] = DataAccessHelpers.ResourceStrings.GetString(193772);
-                    values[DataAccessHelpers.IntConstants.GetIndex(33508)] = virualname;
+                    values[DataAccessHelpers.IntConstants.GetIndex(33508)] = EscapeSql(virualname);
                     values[DataAccessHelpers.IntConstants.GetIndex(33512)] = DataAccessHelpers.ResourceStrings.GetString(22323);
                     DataAccessHelpers.StringBuilderAppender.Append(guidsql, string.Concat(values));
                     b = (new DbHelperSQL(DbName).ExecuteNonQuery(SingletonHolder116.ToText(guidsql)) > DataAccessHelpers.IntConstants.GetIndex(33516) ? DataAccessHelpers.IntConstants.GetIndex(33524) : DataAccessHelpers.IntConstants.GetIndex(33520)) != 0;

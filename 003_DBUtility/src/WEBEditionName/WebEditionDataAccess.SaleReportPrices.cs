@@ -102,7 +102,7 @@ namespace DBUtility.WEBEditionName
         separator[IntConstants.GetIndex(39596)] = (char) IntConstants.GetIndex(39600);
         if ((s.Split(separator)[IntConstants.GetIndex(39604)] == StringTable.GetString(12982)) || dataTable1.Rows[IntConstants.GetIndex(39608)][StringTable.GetString(27927)].ToString().Contains(StringTable.GetString(355523)))
         {
-          cmdText = SharedSlot088.FormatParam(StringTable.GetString(524851), billid);
+          cmdText = SharedSlot088.FormatParam(StringTable.GetString(524851), EscapeSql(billid));
         }
         else
         {
@@ -115,7 +115,7 @@ namespace DBUtility.WEBEditionName
             char[] chArray1 = new char[IntConstants.GetIndex(39624)];
             chArray1[IntConstants.GetIndex(39628)] = (char) IntConstants.GetIndex(39632);
             str = s1.Split(chArray1)[IntConstants.GetIndex(39636)];
-            cmdText = InstanceHolder012.FormatCommand(StringTable.GetString(531443), str, billid);
+            cmdText = InstanceHolder012.FormatCommand(StringTable.GetString(531443), str, EscapeSql(billid));
           }
         }
         dataTable1 = DbHelperSQL.getDataBase(DbName).Query(cmdText).Tables[IntConstants.GetIndex(39640)];
@@ -125,7 +125,7 @@ namespace DBUtility.WEBEditionName
 
     public override bool IsCheckReport(string billid, string DbName)
     {
-      string cmdText = string.Concat(StringTable.GetString(386097), billid, StringTable.GetString(386186));
+      string cmdText = string.Concat(StringTable.GetString(386097), EscapeSql(billid), StringTable.GetString(386186));
       if (DbHelperSQL.getDataBase(DbName).ExecuteSql(cmdText) <= IntConstants.GetIndex(39644))
         return IntConstants.GetIndex(39648) != 0;
       return IntConstants.GetIndex(39652) != 0;

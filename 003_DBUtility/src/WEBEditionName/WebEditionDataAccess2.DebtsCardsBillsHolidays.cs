@@ -228,9 +228,9 @@ namespace DBUtility.WEBEditionName
             string type = string.Empty;
             if (!StringHelper.BoolStrIsNull(typeName))
             {
-                type = string.Format(SQLstr.GetImageTypeName, typeName, SQLstr.GetImageTypeWhere);
+                type = string.Format(SQLstr.GetImageTypeName, EscapeSql(typeName), SQLstr.GetImageTypeWhere);
             }
-            string strSql = string.Concat(SQLstr.ImageView, Billid, SQLstr.GetImageTypeWhere,
+            string strSql = string.Concat(SQLstr.ImageView, EscapeSql(Billid), SQLstr.GetImageTypeWhere,
                 type, SQLstr.GetImageInputCode);
             return DbHelperSQLite.Query(SQLiteHelper.GetConnection(DBName), strSql).Tables[Ordinal.Zero];
         }
