@@ -27,7 +27,7 @@ namespace EVTAVIA
         {
             Model.JsonClass.GetSaleDetailReportRootObject cReq = JsonConvert.DeserializeObject<Model.JsonClass.GetSaleDetailReportRootObject>(BelratorValue);
 
-            if (cReq.BelratorKey != "Belrator_Interface_Key")
+            if (cReq.BelratorKey != System.Configuration.ConfigurationManager.AppSettings["BelratorKey"])
             {
                 return "";
             }
@@ -40,7 +40,7 @@ namespace EVTAVIA
         {
             Model.JsonClass.FZSearchFZGetBillCourseRootObject cReq = JsonConvert.DeserializeObject<Model.JsonClass.FZSearchFZGetBillCourseRootObject>(BelratorValue);
 
-            if (cReq.BelratorKey != "Belrator_Interface_Key")
+            if (cReq.BelratorKey != System.Configuration.ConfigurationManager.AppSettings["BelratorKey"])
             {
                 return "";
             }
@@ -52,7 +52,7 @@ namespace EVTAVIA
         {
             Model.JsonClass.GetFZFZGetBillCourseDetailRootObject cReq = JsonConvert.DeserializeObject<Model.JsonClass.GetFZFZGetBillCourseDetailRootObject>(BelratorValue);
 
-            if (cReq.BelratorKey != "Belrator_Interface_Key")
+            if (cReq.BelratorKey != System.Configuration.ConfigurationManager.AppSettings["BelratorKey"])
             {
                 return "";
             }
@@ -108,7 +108,7 @@ namespace EVTAVIA
             List<Model.JsonClass.Successs> list = new List<Model.JsonClass.Successs>();
 
             string Message = "";
-            if (cReq.BelratorKey != "Belrator_Interface_Key")
+            if (cReq.BelratorKey != System.Configuration.ConfigurationManager.AppSettings["BelratorKey"])
             {
                 Message = "密钥不对，请提供合法密钥";
                 list.Add(new Model.JsonClass.Successs { Message = Message });
@@ -140,7 +140,7 @@ namespace EVTAVIA
             List<Model.JsonClass.Successs> list = new List<Model.JsonClass.Successs>();
 
             string Message = "";
-            if (cReq.BelratorKey != "Belrator_Interface_Key")
+            if (cReq.BelratorKey != System.Configuration.ConfigurationManager.AppSettings["BelratorKey"])
             {
                 Message = "密钥不对，请提供合法密钥";
                 list.Add(new Model.JsonClass.Successs { Message = Message });
